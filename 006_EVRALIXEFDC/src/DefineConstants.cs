@@ -1,0 +1,564 @@
+using System;
+using System.IO;
+
+namespace EVRALIX.EFDC
+{
+    /// <summary>
+    /// Class for Checking values against observed data.
+    /// </summary>
+    public class CheckingValues
+    {
+
+        protected Model m_model;
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public Parameters ParID;
+        public Parameters VarID;
+        public OutputType FileID;
+        public float ValueCheck { get; set; } = 0;
+
+        public double[] Statistics;
+
+        protected float m_min = float.NaN;
+        protected float m_max = float.NaN;
+
+        public float[][] BaseData;
+        public float[][] CheckData;
+        public double[] BaseTimes;
+        public double[] CheckTimes;
+        public DateTime basedate;
+
+        public bool IsUsed { get; set; } = false;
+
+        public CheckingValues()
+        {
+            // Statistics has 20 slots, matching the layout filled by ErrorStatistics. Slots 3 and
+            // 4 start at sentinels so that the first real value replaces them.
+            Statistics = new double[20];
+            Statistics[3] = double.MaxValue;
+            Statistics[4] = double.MinValue;
+        }
+
+        public DateTime TimeMin
+        {
+            get
+            {
+                // An empty BaseTimes yields basedate itself. Otherwise the times are day offsets
+                // from basedate.
+                if (BaseTimes.Length < 1) { return basedate; }
+                return basedate.AddDays(BaseTimes[0]);
+            }
+        }
+
+        public DateTime TimeMax
+        {
+            get
+            {
+                if (BaseTimes.Length < 1) { return basedate; }
+                return basedate.AddDays(BaseTimes[BaseTimes.Length - 1]);
+            }
+        }
+
+        public double ValueMin
+        {
+            // When CheckData has no rows, NaN is returned instead of m_min or m_max. CheckData
+            // must not be null.
+            get { return CheckData.GetLength(0) > 0 ? m_min : float.NaN; }
+        }
+
+        public double ValueMax
+        {
+            get { return CheckData.GetLength(0) > 0 ? m_max : float.NaN; }
+        }
+
+        #region Methods
+
+        public float[] Interpolation(double time, float TimeTol)
+        {
+            const float MPERD = 1440;
+            int Az;
+            int ia;
+            int ib;
+            int ic;
+            int id;
+            // TimeTol is in minutes and BaseTimes are in days, so dividing by 1440 minutes per day
+            // turns the tolerance into days. For example, a 30-minute tolerance becomes 30/1440,
+            // about 0.0208 days.
+            double TIMTOL = TimeTol / MPERD;
+            double DBTI;
+            double TBI = 1; // linear interpolation factor
+
+            // Only the shorter of BaseData and BaseTimes is searched, so a longer array never
+            // leads to an index out of range. Fewer than two points gives no interval and returns
+            // null.
+            Az = Math.Min(BaseData.Length - 1, BaseTimes.Length - 1);
+            if (Az < 1) { return null; }
+
+            ia = 0; // index of begining time bundary
+            ib = Az; // index of end time bundary
+            // A time outside the series, even after widening each end by the tolerance, returns
+            // null rather than extrapolating. ErrorStatistics skips such check times.
+            if (time < (BaseTimes[ia] - TIMTOL) || time > (BaseTimes[ib] + TIMTOL)) { return null; }
+            // try to find the relevant interval to intepolate
+            while (ib - ia > 1)
+            {
+                ic = (int)Math.Floor((ia + ib) / 2.0);
+                if (time >= BaseTimes[ic])
+                {
+                    ia = ic;
+                }
+                else
+                {
+                    ib = ic;
+                }
+            }
+
+            DBTI = BaseTimes[ib] - BaseTimes[ia];
+
+            // The column count comes from the first row. A later row with fewer columns throws
+            // inside the loop, and the catch then returns null.
+            int Nmax = BaseData[0].Length;
+            float[] dataInterp;
+            // check if simulation time is near one of the boundaries
+            if (Math.Abs(time - BaseTimes[ia]) <= TIMTOL)
+            {
+                return BaseData[ia];
+            }
+
+            if (Math.Abs(time - BaseTimes[ib]) <= TIMTOL)
+            {
+                return BaseData[ib];
+            }
+
+            // check to see if the time interval surronding the simulation time is too small
+            if (Math.Abs(DBTI) <= TIMTOL)
+            {
+                dataInterp = new float[Nmax];
+                for (id = 0; id < Nmax; id++)
+                {
+                    dataInterp[id] = (float)(0.5 * (BaseData[ia][id] + BaseData[ib][id]));
+                }
+                return dataInterp;
+            }
+            // lets interpolate between the upper and lower time series points
+            try
+            {
+                // This is the linear weight between the two points. For example, points at days
+                // 1.0 and 2.0 with time 1.25 give TBI 0.25, which yields 0.75*A + 0.25*B.
+                TBI = (time - BaseTimes[ia]) / DBTI;
+                dataInterp = new float[Nmax];
+                for (id = 0; id < Nmax; id++)
+                {
+                    dataInterp[id] = (float)(BaseData[ia][id] + TBI * (BaseData[ib][id] - BaseData[ia][id]));
+                }
+                return dataInterp;
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Compares cval.CheckData at cval.CheckTimes with this object's BaseData interpolated at
+        /// the same times. Stats indices: 0 count, 1-2 time range as OLE dates, 3 observed mean, 4
+        /// model mean, 5 mean error, 6 MAE as a percent of the observed sum, 7 MAE, 8 RMSE, 9 RMSE
+        /// as a percent of the observed range, 10 the ratio computed into MNEMA, 11-12 observed
+        /// min/max, 13-14 min/max error, 15-16 column of that error, 17-18 time of that error.
+        /// </summary>
+        public void ErrorStatistics(CheckingValues cval, float TimeTol, out double[] Stats)
+        {
+            int it;
+            int Num = 0;
+
+            Stats = new double[20];
+            // An empty cval returns all-zero Stats without touching the min/max sentinels.
+            if (cval.BaseData.GetLength(0) < 1) { return; }
+
+            DateTime Ti;
+            double er, err;
+
+            double Obs_Mean = 0.0, Mod_Mean = 0.0, Mod_Bias = 0.0;
+            double NEMA = 0.0, NMAE = 0.0, MNEMA = 0, NRMSE = 0, NR2 = 0;
+
+            DateTime Tmax = TimeMax;
+            DateTime Tmin = TimeMin;
+
+            double valMax = double.MinValue;
+            double valMin = double.MaxValue;
+
+            // The sentinels guarantee that the first error becomes both the extreme minimum and
+            // the extreme maximum.
+            Stats[14] = double.MinValue;
+            Stats[13] = double.MaxValue;
+
+            for (it = 0; it < cval.CheckTimes.Length; it++)
+            {
+
+                // Check times that are NaN, and times that have no matching CheckData row, are
+                // ignored.
+                if (!Double.IsNaN(cval.CheckTimes[it]) && it < cval.CheckData.Length)
+                {
+                    Ti = basedate.AddDays(cval.CheckTimes[it]);
+                    float[] yterp = Interpolation(cval.CheckTimes[it], TimeTol);
+                    if (yterp == null) { continue; }
+                    for (int iheader = 0; iheader < yterp.Length; iheader++)
+                    {
+                        // Only the NaN test on the model value is made here. An observed NaN still
+                        // enters every sum.
+                        if (!Double.IsNaN(yterp[iheader]) && iheader < cval.CheckData[it].Length)
+                        {
+                            valMax = Math.Max(valMax, cval.CheckData[it][iheader]);
+                            valMin = Math.Min(valMin, cval.CheckData[it][iheader]);
+
+                            // The error is model minus observed, so a positive Mod_Bias means the
+                            // model reads high.
+                            er = yterp[iheader] - cval.CheckData[it][iheader];
+                            Stats[14] = Math.Max(Stats[14], er);
+                            Stats[13] = Math.Min(Stats[13], er);
+                            // The equality test after Math.Min records where the current extreme
+                            // occurred. On ties, the later sample wins.
+                            if (Stats[13] == er)
+                            {
+                                Stats[15] = iheader;
+                                Stats[17] = cval.CheckTimes[it];
+                            }
+                            if (Stats[14] == er)
+                            {
+                                Stats[16] = iheader;
+                                Stats[18] = cval.CheckTimes[it];
+                            }
+
+                            err = er * er;
+                            Num++;
+                            Obs_Mean += cval.CheckData[it][iheader];
+                            Mod_Mean += yterp[iheader];
+                            Mod_Bias += er; // ME
+                            NEMA += Math.Abs(er); // MAE
+                            NRMSE += err;
+                            MNEMA += cval.CheckData[it][iheader] * cval.CheckData[it][iheader];
+                            // date
+                            if (Tmax > Ti) { Tmax = Ti; }
+                            if (Tmin < Ti) { Tmin = Ti; }
+                        }
+                    }
+                }
+            }
+
+            // Nothing guards these divisions when Num is 0. In that case the floating-point
+            // results are NaN or infinity, not exceptions.
+            Mod_Bias /= Num;
+            // This percentage uses the sum of the observed values, because Obs_Mean is not yet
+            // divided by Num at this point.
+            NMAE = 100 * NEMA / Obs_Mean;
+            NEMA /= Num;
+
+            Obs_Mean /= Num;
+            Mod_Mean /= Num;
+            // The denominator is the sum of squares of observed deviations from their mean,
+            // sum(o^2) - N*mean^2. This value is 1 minus SSE over that sum. For example,
+            // observations 1 and 3 give 10 - 2*4 = 2.
+            MNEMA = 1.0 - NRMSE / (MNEMA - Num * Obs_Mean * Obs_Mean);
+            NRMSE = Math.Sqrt(NRMSE / Num);
+
+            // The RMSE is scaled by the observed range, valMax - valMin. For example, RMSE 0.5
+            // over the range 1..3 gives 25.
+            NR2 = 100 * NRMSE / (valMax - valMin);
+
+            Stats[0] = Num;
+            // With no matched samples, the time range falls back to the full extent of the base
+            // series.
+            if (Num > 0)
+            {
+                Stats[1] = Tmax.ToOADate();
+                Stats[2] = Tmin.ToOADate();
+            }
+            else
+            {
+                // TimeMin and TimeMax read BaseTimes, so BaseTimes must be set even when Num is 0.
+                Stats[1] = TimeMin.ToOADate();
+                Stats[2] = TimeMax.ToOADate();
+            }
+            Stats[3] = Obs_Mean;
+            Stats[4] = Mod_Mean;
+            Stats[5] = Mod_Bias;
+            Stats[6] = NMAE;
+            Stats[7] = NEMA;
+            Stats[8] = NRMSE;
+            Stats[9] = NR2;
+            Stats[10] = MNEMA;
+
+            Stats[11] = valMin;
+            Stats[12] = valMax;
+
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Bank protection class
+    /// </summary>
+    public class ChannelModifier
+    {
+        public Int32 MDCHTYP; // type of modifier == 1 for U only, == 2 for U and V
+        public Int32 IMDCHH, JMDCHH; // I,J index of cell being modified to redirect its outflow
+        public Int32 IMDCHU, JMDCHU; // I,J index of entire cell as future wet as 
+        public Int32 IMDCHV, JMDCHV; // I,J index of entire cell as future wet at
+        public float CHANLEN; // Estimated width or length of the feature or features that the modifier represents [L]
+        public float PMDCH; // [none] [none] Loss coefficient for the channel modifier
+
+        /// <summary>
+        /// The I,J indices address cells through model.Grid.Cell, so they must be valid for that
+        /// grid.
+        /// </summary>
+        public Cell Host(Model model) { return model.Grid.Cell(IMDCHH, JMDCHH); }
+
+        public Cell Reciever(Model model)
+        {
+            // Type 1 redirects to the U cell. Every other type value uses the V cell.
+            return MDCHTYP == 1 ? model.Grid.Cell(IMDCHU, JMDCHU) : model.Grid.Cell(IMDCHV, JMDCHV);
+        }
+
+        public override int GetHashCode()
+        {
+            // Only the six cell indices feed the hash. MDCHTYP, CHANLEN and PMDCH do not.
+            return (new { IMDCHH, JMDCHH, IMDCHU, JMDCHU, IMDCHV, JMDCHV }).GetHashCode();
+        }
+        public override string ToString()
+        {
+            var s = CheckingRowHeaders.MOD73_JCHANU;
+
+            // The format string receives the host pair followed by the receiver pair chosen by
+            // MDCHTYP, the same choice that Reciever makes.
+            return MDCHTYP == 1 ? string.Format(s, this.IMDCHH, this.JMDCHH, this.IMDCHU, this.JMDCHU) : string.Format(s, this.IMDCHH, this.JMDCHH, this.IMDCHV, this.JMDCHV);
+        }
+
+    }
+    public static class Versions
+    {
+        #region Version DateTime stamps for model execution.
+        public static DateTime V20170914;
+        public static DateTime V20170117;
+        public static DateTime V19900101;
+        public static DateTime V20180101;
+        public static DateTime V20190611;
+        public static DateTime V20190628;
+        public static DateTime V20210601;
+        public static DateTime V20211012;
+
+        /// <summary>
+        /// Each field is passed as its own default value, so it still holds the zero DateTime if
+        /// parsing fails.
+        /// </summary>
+        static Versions()
+        {
+            Versions.V20170914 = Utilities.ParseTime("2017/09/14 00:00:00", Versions.V20170914, "");
+
+            Versions.V20170117 = Utilities.ParseTime("2017/01/17 00:00:00", Versions.V20170117, "");
+
+            Versions.V19900101 = Utilities.ParseTime("1990/01/01 00:00:00", Versions.V19900101, "");
+
+            Versions.V20180101 = Utilities.ParseTime("2018/01/01 00:00:00", Versions.V20180101, "");
+
+            Versions.V20190611 = Utilities.ParseTime("2019/06/11 00:00:00", Versions.V20190611, "");
+
+            Versions.V20190628 = Utilities.ParseTime("2019/06/28 00:00:00", Versions.V20190628, "");
+
+            Versions.V20210601 = Utilities.ParseTime("2021/06/01 00:00:00", Versions.V20210601, "");
+
+            Versions.V20211012 = Utilities.ParseTime("2021/10/12 00:00:00", Versions.V20211012, "");
+        }
+
+        #endregion
+    }
+    /// <summary>
+    /// Constant values.
+    /// </summary>
+    public static class Constants
+    {
+        /// <summary>
+        /// The value 2.393e-07 equals 1/(1000*4184) m^3·K/J.
+        /// </summary>
+        public const float RHOWCPI = (float)2.393e-07; // Inverse of 1/ρC where ρ=1000 kg/m3 and C=4184 J/K/kg, so: RHOWCPI =  10-3/(4184*ρ)
+        /// <summary>
+        /// NODATA and the other static fields are not readonly, so any code can change them at run
+        /// time.
+        /// </summary>
+        public static double NODATA = -999.0;
+        public static double GRAV = 9.80665; //g: GRAV = 9.80665 [m/s^2^]
+        public static double EPSILON6 = 1e-06; //  1E-06
+        public static double EPSILON9 = 1e-09; //  1E-09
+
+        public static int HeaderLengthCheck = 15;
+
+        public enum InputFormat
+        {
+            EEMS103 = -1,
+            EEMS10 = 0,
+            EEMS85 = 1,
+
+        }
+
+        /// <summary>
+        /// Model version
+        /// </summary>
+        public const string ProductVer = "10.3.0";
+
+        public static string Warning = "Warning: ";
+        public static string Success = "Saved Successfully";
+        public static string ErrorPrefix = "Error: ";
+        public static string DataIsImportedSuccessfully = "Data is imported successfully.";
+        public static string AccessConnection = "Cannot open the file. Please install Microsoft Access Database Engine 2010 Redistributable. https://www.microsoft.com/en-us/download/details.aspx?id=13255";
+        public static string InvalidNumericValue = "Invalid numeric value at Row: ";
+        public static string PleasePressAddNewButton = "Please press Add-New-Series button to create a new datasets.";
+        public static string OnlyCellforBCGroup = "Cell is only allowable for boundary condition group.";
+        public static string FinishSmoothingSeries = "Finished smoothing time series.";
+        public static string RemoveDataPoints = "Data points are removed according to optiosn selected.";
+        public static string TimeSeriesDataSmoothing = "Time Series Data Smoothing";
+        public static string SeriesIsInitialized = "Warning:  Selected Time Series is initialized. Please select another time series for editing.";
+        public static string SeriesUndoResetConfirmation = "Do you want to undo to the original (reset) dataset?";
+        public static string SeriesDeleteConfirmation = "Do you want to delete this series?";
+        public static string CurrentCellDeleteConfirmation = "Do you want to delete all data in current Grid Cell?";
+        public static string AllCellsDeleteConfirmation = "Do you want to delete all data?";
+        public static string StringNotFound = "String Not Found";
+        public static string CanNotGenerateTideSeries = "Can not generate tide elevation series.";
+        public static string TooManyPointForGeneratingTideSeries = "Too many points for generating tide elevation series.";
+        public static string BoundaryConditionTimeSeries = "Boundary Condition Time Series";
+        public static string FlowAccelerationFoundAtTidalInlet = "Flow accelaration found at tidal inlet.";
+        public const int CellNE = 1;
+        public const int CellSE = 2;
+        public const int CellSW = 3;
+        public const int CellNW = 4;
+        public const int CellQD = 5;
+
+        public static string Change_N_Cells = "Do you want to delete this series or current cell?";
+        public static string INotValid = "i is not valid";
+        public static string JNotValid = "j is not valid";
+        public static string CellNotValid = "Cell i and j are not valid";
+        public static string CellExists = "Cell i and j already exists";
+
+        public static string BoundaryGroupIsEmpty = Warning + "Boundary Condition group is empty.";
+        public static string ProceedAnyways = "Do you want to proceed anyways?";
+        public static string InconsistentBoundarySpec = Warning + "Current cell has inconsistent boundary specification with others.";
+
+        public static int NONE_SERIES_ID = -1;
+        public static int NONE_SERIES_INDEX = 0;
+        public static string NONE_SERIES_NAME = "<NONE>";
+        public static string IgnoringBadSeries = Warning + "One of data series in tide elevation is ignored because of mismatched data length.";
+        public static string AngleIsNotValid = "Orientation Angle is not valid.";
+        public static string InterpolationFormTitle = "Cell Interpolation";
+        public static string POCFractionIsNotValid = "POC Fraction is not valid.";
+        public static string POPFractionIsNotValid = "POP Fraction is not valid.";
+        public static string PONFractionIsNotValid = "PON Fraction is not valid.";
+        public static string DoYouWantToDeleteAllSeries = "Do you want to delete all series?";
+        public static string EFDC10WillNotStart = "Incorrect entry for SVPT. EFDC 10 will not start.";
+        public static string NotUsed = "Not used";
+        public static string PercentOfFinerInvalid = "Sediment class fraction is not valid.";
+        public static string DoYouWantToDeleteBedCore = "Do you want to delete all Bed Layer Data?";
+        public static string ValueIsInvalid = "Invalid Value.";
+        public static string CriteriaDoNotMatch = "Detail criteria for row selection do not match any row.";
+
+        //EFDC Series Dialog
+        public static string ImportSeriesCorrectDateFormat = "Time series are read with the correct file name. If the time series is correctly loaded and the date/time format is incorrect, then no data series would be found.";
+        public static string ImportSeriesIncorrectDateFormat = "You are entering the incorrect file. Please check HelpM3 for the details on specifying the file name.";
+
+        public static string FieldFileNotSave = "Horizontal K Multiplier file is not saved.";
+        public static string FieldHeaderSaveOnly = "Vertical K Multiplier file is not saved.";
+        public static string FieldFileSaveSuccess = "Field data has been saved successfully.";
+
+        public static string DyeUnitTooltip = "CWCTMG is the unit for the dye concentration, where CWC is generally ug/L and TMG is, say, seconds, hours, days, etc..";
+        public static string DataTimeSeriesFormatTooltip = "Click \"?\" to know more about Data format.";
+        public static string SillIsLowerThanBottomElevation = "Sill elevation is lower than the channel bottom. If a value of zero is entered, then the channel bottom will be used as the sill.";
+    }
+    /// <summary>
+    /// Filename constants for fast lookup.
+    /// </summary>
+    public static class FileEE
+    {
+        public const string EFDC = "EFDC.EE";
+        public const string EFDC_DS = "EFDC.DS";
+        public const string EFDC_LOG = "EFDC_LOG.EE";
+        public const string EFDC_LOG_HTML = "EFDC_LOG.HTML";
+        public const string HARCONST = "HARCONST.EE";
+        public const string CalTS_Dat = "CalTS_Data.dat";
+        public const string CalHF_Dat = "CalHF_Data.dat";
+        public const string CalCP_Dat = "CalCP_Data.dat";
+        public const string CalVP_Dat = "CalVP_Data.dat";
+        public const string CalLP_Dat = "CalLP_Data.dat";
+        public const string CalFX_Dat = "CalFX_Data.dat";
+        public const string CalCR_Dat = "CalCR_Data.dat";
+        public const string CalCRP_Dat = "CalCRP_Data.dat";
+        public const string CalTS_Fmt = "CalTS_Format.EE";
+        public const string CalHF_Fmt = "CalHF_Format.EE";
+        public const string CalCP_Fmt = "CalCP_Format.EE";
+        public const string CalVP_Fmt = "CalVP_Format.EE";
+        public const string CalLP_Fmt = "CalLP_Format.EE";
+        public const string CalFX_Fmt = "CalFX_Format.EE";
+        public const string CalCR_Fmt = "CalCR_Format.EE";
+        public const string CalCRP_Fmt = "CalCRP_Format.EE";
+        public const string CalHF_Lay = "CalHF_Layout.tsl";
+        public const string CalTS_Lay = "CalTS_Layout.tsl";
+        public const string CalCP_Lay = "CalCP_Layout.tsl";
+        public const string CalVP_Lay = "CalVP_Layout.vpl";
+        public const string CalLP_Lay = "CalLP_Layout.lpl";
+        public const string CalFX_Lay = "CalFX_Layout.tsl";
+        public const string CalCR_Lay = "CalCR_Layout.tsl";
+        public const string CalCRP_Lay = "CalCRP_Layout.vpl";
+        public const string TS_Lay = "TS_Layout.tsl";
+        public const string SWAN = "SWAN.EE";
+        public const string MDB = "Data/EFDC.MDB";
+
+
+        public static string PlotExtention = ".emf";
+
+
+        public const string HelpIndex = "index.htm";
+        public const string Help2DH = "Help2DH.htm";
+        public const string Help2DV = "Help2DV.htm";
+        public const string HelpTS = "HelpTS.htm";
+        public const string HelpVP = "HelpVP.htm";
+        public const string HelpLP = "HelpLP.htm";
+        public const string HelpCalib = "HelpCalib.htm";
+        public const string Help3DView = "Help3DView.htm";
+        public const string HelpTimeSeriesFormat = "HelpTimeSeriesFormat.htm";
+    }
+    /// <summary>
+    /// Folder constants for lookup.
+    /// </summary>
+    public static class FolderEE
+    {
+        #region Output
+
+        /// <summary>
+        /// Folder names end in a backslash, which separates them from whatever name is appended
+        /// after them.
+        /// </summary>
+        public const string OUTPUT = "#output\\";
+        public const string ANALYSIS = "#analysis\\";
+        public const string EXPORT = "#calib_export\\";
+        public const string PLOTS = "#calib_plots\\";
+        public const string ANIMATIONS = "#animations\\";
+        public const string REPORTS = "#reports\\";
+        public const string STATS = "#calib_stats\\";
+        public const string HABITAT = "#habitat\\";
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Path.Combine joins the names. CreateDirectory builds any missing parent folders and does
+        /// nothing if the path already exists.
+        /// </summary>
+        public static string CheckFolder(string parentFolder, string subFolder)
+        {
+            string path = System.IO.Path.Combine(parentFolder, subFolder);
+            if (!System.IO.Directory.Exists(path))
+            {
+                System.IO.Directory.CreateDirectory(path);
+            }
+            return path;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,63 @@
+using System.Windows.Forms;
+using OpenTK;
+
+namespace EVRALIX.EFDC.Parameter
+{
+    /// <summary>
+    /// Horizontal eddy viscosity, taken from the hydrodynamic setup as either one global value or a
+    /// per-cell map.
+    /// </summary>
+    public class HorizontalEddyViscosity : Parameter
+    {
+        public HorizontalEddyViscosity(Model model) : base(model, Parameters.AHO)
+        {
+            Name = "Horizontal Eddy Viscosity";
+            Desc = "Calibration coefficient that determines the level of horizontal turbulence in the hydrodynamic model";
+            Abbr = "AHO";
+
+            this.Group = Group.Hydrodynamics;
+            m_editable = true;
+
+            m_NC = 1;
+            m_NK = 1;
+            m_units = new Units[] { new UnitViscositySqMeterPerSecond(), new UnitViscositySqMeterPerSecond() };
+            m_out = null;
+            m_ValidMin = 0.0f;
+            m_3D = View3DType.BottomGradient;
+            ViewOpt = VIEW_LP | VIEW_2DV | VIEW_2DH | VIEW_3D;
+        }
+
+        public override float[][] GetPlanViewValues(double time, int timeIdx, LayerOptions lyrOpts, int[] cellIdx = null)
+        {
+            int LC = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
+            float[] values = new float[LC];
+            int cIdx;
+
+            for (int c = 0; c < LC; c++)
+            {
+                cIdx = cellIdx == null ? c : cellIdx[c];
+                // A non-negative AHO applies to every cell; a negative AHO switches to per-cell
+                // values from MapAHO.
+                if (m_model.HydroModule.AHO >= 0)
+                    values[c] = m_model.HydroModule.isHMD(cIdx) ? (float)m_model.HydroModule.AHO : float.NaN;
+                else
+                    values[c] = m_model.HydroModule.isHMD(cIdx) ? m_model.HydroModule.MapAHO[cIdx] : float.NaN;
+            }
+
+            return new float[][] { values };
+        }
+
+        /// <summary>
+        /// Single-component wrapper around the plan view; the time arguments do not change the
+        /// result.
+        /// </summary>
+        public override float[][][] GetValues(double time, int timeIdx, int[] cellIdx = null)
+        {
+            int LC = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
+            LayerOptions lyrOpts = new LayerOptions();
+            lyrOpts.Level = 0;
+            float[][] values_LC = GetPlanViewValues(time, timeIdx, lyrOpts, cellIdx);
+            return new float[][][] { values_LC };
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace EVRALIX.EFDC.Parameter
+{
+    /// <summary>
+    /// 指定在3d图上绘制的数据类型
+    /// </summary>
+    public enum View3DType
+    {
+        /// <summary>
+        /// 无
+        /// </summary>
+        None,
+        /// <summary>
+        /// None is zero, so a default View3DType draws nothing on the 3D view.
+        /// </summary>
+        SurfaceGradient,
+        SurfaceShade,
+        BottomGradient,
+        BottomShade,
+        VolumeWC,
+        VolumeBed,
+        VolumeZLJ,
+        VectorSurface,
+        VectorWC,
+        VectorBed,
+        SurfaceTrack,
+        BottomTrack
+    }
+}

@@ -1,0 +1,58 @@
+using System.ComponentModel;
+
+namespace EVRALIX.EFDC
+{
+    /// <summary>
+    /// 水柱剖面
+    /// </summary>
+    public enum WCOption
+    {
+        /// <summary>
+        /// 按层指定
+        /// </summary>
+        [Description("By Layer")]
+        ByLayer = -1,
+
+        /// <summary>
+        /// 深度平均值
+        /// </summary>
+        [Description("Depth Average")]
+        DepthAvg = 0,
+
+        /// <summary>
+        /// 指定深度
+        /// </summary>
+        [Description("Fixed Depth")]
+        FixedDepth = -2,
+
+        /// <summary>
+        /// 指定高程
+        /// </summary>
+        [Description("Fixed Elevation")]
+        FixedElevation = -3,
+
+        /// <summary>
+        /// 抽取/退回
+        /// </summary>
+        [Description("Withdrawal/Return")]
+        WithdrawalReturn = -4,
+
+        /// <summary>
+        /// 全部图层
+        /// </summary>
+        [Description("All Layers")]
+        AllLayers = -5,
+
+        /// <summary>
+        /// 最小-平均-最大
+        /// </summary>
+        [Description("Min-Avg-Max")]
+        MinMaxAvg = -6,
+
+        /// <summary>
+        /// 底层
+        /// </summary>
+        [Description("Bottom layer")]
+        BotLay = -7
+    }
+}

@@ -1,0 +1,50 @@
+using System.ComponentModel;
+
+namespace EVRALIX.EFDC
+{
+    /// <summary>
+    /// Specify what coefficient should be plotted in terms of biological growth limitation
+    /// </summary>
+    public enum WQBioGrowthFactorOptions
+    {
+        /// <summary>
+        /// Constant Net Growth Factor
+        /// </summary>
+        [Description("Net Growth Factor")]
+        Net_Growth_Factor,
+
+        /// <summary>
+        /// Light Growth Limitation
+        /// 光照限制
+        /// </summary>
+        [Description("Light Limitation")]
+        Light_Limitation,
+
+        /// <summary>
+        /// Temperature Growth Limitation
+        /// </summary>
+        [Description("Temperature Limitation")]
+        Temperature_Limitation,
+
+        /// <summary>
+        /// Limiting Nutrient Phosphorus or Nitorgen
+        /// 限制营养磷或氮
+        /// </summary>
+        [Description("Limiting Nutrient: P or N")]
+        Limiting_Nutrient_PorN,
+
+        /// <summary>
+        /// Phosphorous Limitation
+        /// 磷限制
+        /// </summary>
+        [Description("Phosphorous Limitation")]
+        Phosphorous_Limitation,
+
+        /// <summary>
+        /// Nitrogen Limitation
+        /// 氮的限制
+        /// </summary>
+        [Description("Nitrogen Limitation")]
+        Nitrogen_Limitation
+    }
+}

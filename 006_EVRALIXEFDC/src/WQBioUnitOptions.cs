@@ -1,0 +1,40 @@
+using System.ComponentModel;
+
+namespace EVRALIX.EFDC
+{
+    /// <summary>
+    /// 生物生长的结果单位
+    /// </summary>
+    public enum WQBioUnitOptions
+    {
+        /// <summary>
+        /// mg碳/l
+        /// </summary>
+        [Description("mg C/L")]
+        mg_C_Per_L,
+
+        /// <summary>
+        /// ug叶绿素-a/l
+        /// </summary>
+        [Description("ug Chl-a/L")]
+        ug_Chla_Per_L,
+
+        /// <summary>
+        /// g碳/平方米
+        /// </summary>
+        [Description("g C/m²")]
+        g_C_Per_m2,
+
+        /// <summary>
+        /// mg叶绿素-a/平方米
+        /// </summary>
+        [Description("mg Chl-a/m²")]
+        mg_Chla_Per_m2,
+
+        /// <summary>
+        /// g生物量/平方米
+        /// </summary>
+        [Description("g Biomass/m²")]
+        g_Biomass_Per_m2
+    }
+}

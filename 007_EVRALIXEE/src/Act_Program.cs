@@ -1,0 +1,40 @@
+using System;
+using EVRALIX.EFDC;
+
+namespace EVRALIX.EE {
+    public class Act_Program {
+        public Act_Program() {
+        }
+
+        public static string ProdName = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1979914693 ^ -1979882975);
+        public static string ProdVersion = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247455231);
+        public static string ProdSubVersion = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678) ^ -1500032976);
+        /// <summary>
+        /// DateTime.Parse follows the current culture and throws if the text does not parse.
+        /// Because this runs in a static initializer, such a failure surfaces as a
+        /// TypeInitializationException on first use of Act_Program.
+        /// </summary>
+        public static DateTime VersionDate = DateTime.Parse(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-78597962 >> 4 ^ -4943875));
+        public static DateTime ReleaseDate = DateTime.Parse(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507270910));
+        public static string ProdNameVersion = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1074255282);
+
+        public static bool PMCBypass = false;
+        public static string BetaText = "";
+        public static int DemoLevel = -1;
+        public static string DemoLimits = "";
+        public static int ActivedFormIdx = 0;
+
+        public static DateTime PMCBegin = new DateTime(2021, 3, 1);
+        public static DateTime PMCEnd = new DateTime(2022, 5, 1);
+
+        public static void Init() {
+            // This is set on every call, whatever PMCBypass holds.
+            EFDC_Data.Version = 10.3f;
+            // PMCBypass must be set before Init runs. Setting it afterwards leaves ReleaseDate
+            // unchanged until Init is called again.
+            if (PMCBypass) {
+                ReleaseDate = DateTime.Parse(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1189073019 + 299803130) ^ 1488975561));
+            }
+        }
+    }
+}

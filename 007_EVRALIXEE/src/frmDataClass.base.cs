@@ -1,0 +1,219 @@
+using System;
+using System.Windows.Forms;
+using EVRALIX.EFDC;
+
+namespace EVRALIX.EE
+{
+    public partial class frmDataClass : System.Windows.Forms.Form
+    { 
+        private ConcentrationDataSeries CopyConcentrationSeries(ConcentrationDataSeries source)
+        {
+            ConcentrationDataSeries concentrationDataSeries = new ConcentrationDataSeries(((EFDC_DataSeries)source).Type, ((EFDC_DataSeries)source).ColCnt, ((EFDC_DataSeries)source).ClassCnt, m_index + 1);
+            float timeSeriesFileSize = EE_BoundaryDataEdit.GetTimeSeriesFileSize(m_model, ((EFDC_DataSeries)source).Type);
+            try
+            {
+                // The series is copied only when the model's time-series file is under the size
+                // limit. Otherwise the source object itself is returned, so the name suffix below
+                // is appended to the existing series' own Name.
+                if (timeSeriesFileSize < EVRALIX.CommonLib.MAX_TIME_SERIES_FILE_SIZE)
+                {
+                    concentrationDataSeries.CloneSeries(source);
+                }
+                else
+                {
+                    concentrationDataSeries = source;
+                }
+                ((EFDC_DataSeries)concentrationDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(272509495)) ^ -272306979);
+                return concentrationDataSeries;
+            }
+            catch
+            {
+                // If cloning throws, the method falls back to returning the source. The suffix is
+                // still appended, so the caller always gets a non-null series whenever source is
+                // non-null.
+                concentrationDataSeries = source;
+                ((EFDC_DataSeries)concentrationDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-57865215 ^ -58182379);
+                return concentrationDataSeries;
+            }
+        }
+
+        private WaterQualityDataSeries CopyWaterQualitySeries(WaterQualityDataSeries source)
+        {
+            WaterQualityDataSeries waterQualityDataSeries = new WaterQualityDataSeries(((EFDC_DataSeries)source).ColCnt, ((EFDC_DataSeries)source).ClassCnt, m_index + 1, m_model.WQModule.IWQPSL);
+            float timeSeriesFileSize = EE_BoundaryDataEdit.GetTimeSeriesFileSize(m_model, ((EFDC_DataSeries)source).Type);
+            try
+            {
+                // The same size rule as for concentration series applies: clone below the limit,
+                // reuse the source object at or above it.
+                if (timeSeriesFileSize < EVRALIX.CommonLib.MAX_TIME_SERIES_FILE_SIZE)
+                {
+                    ((ConcentrationDataSeries)waterQualityDataSeries).CloneSeries((ConcentrationDataSeries)source);
+                }
+                else
+                {
+                    waterQualityDataSeries = source;
+                }
+                ((EFDC_DataSeries)waterQualityDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1077998522 ^ -1078315694);
+                return waterQualityDataSeries;
+            }
+            catch
+            {
+                waterQualityDataSeries = source;
+                ((EFDC_DataSeries)waterQualityDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1260025738 ^ 1260342942);
+                return waterQualityDataSeries;
+            }
+        }
+
+        private void DuplicateSeries_Click(object sender, System.EventArgs e)
+        {
+            ConcentrationDataSeries concentrationDataSeries = null;
+            if (b5d4NMC8aZY.Items.Count == 0)
+            {
+                return;
+            }
+            // GetData runs on the currently active series before that series is copied or replaced
+            // as m_active.
+            GetData(m_active);
+            // m_ready stays false while the list is rebuilt. It is set back to true only when a
+            // series is actually added below.
+            m_ready = false;
+            // The new series will sit at index m_data.Count once added, and its number is m_index
+            // + 1. With 3 series, m_index becomes 3 and the copy is numbered 4.
+            m_index = m_data.Count;
+            switch (m_type)
+            {
+                case DataSeriesType.WaterQuality:
+                    {
+                        WaterQualityDataSeries waterQualityDataSeries = new WaterQualityDataSeries(((EFDC_DataSeries)m_active).ColCnt, ((EFDC_DataSeries)m_active).ClassCnt, m_index + 1, m_model.WQModule.IWQPSL);
+                        float timeSeriesFileSize = EE_BoundaryDataEdit.GetTimeSeriesFileSize(m_model, ((EFDC_DataSeries)m_active).Type);
+                        try
+                        {
+                            // At or above the size limit, m_active itself is renamed and added
+                            // again to m_data rather than copied.
+                            if (timeSeriesFileSize < EVRALIX.CommonLib.MAX_TIME_SERIES_FILE_SIZE)
+                            {
+                                ((ConcentrationDataSeries)waterQualityDataSeries).CloneSeries(m_active);
+                            }
+                            else
+                            {
+                                waterQualityDataSeries = (m_active as WaterQualityDataSeries);
+                            }
+                            ((EFDC_DataSeries)waterQualityDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742482401);
+                        }
+                        catch
+                        {
+                            waterQualityDataSeries = (m_active as WaterQualityDataSeries);
+                            ((EFDC_DataSeries)waterQualityDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(450626056)) ^ -450444052);
+                        }
+                        m_active = waterQualityDataSeries;
+                        break;
+                    }
+                // Each case sets m_par to the model parameter linked to that series type.
+                case DataSeriesType.Wind:
+                    concentrationDataSeries = CopyConcentrationSeries(m_active);
+                    m_par = m_model.GetParameter(Parameters.DXD);
+                    break;
+                case DataSeriesType.Solar:
+                    concentrationDataSeries = CopyConcentrationSeries(m_active);
+                    m_par = m_model.GetParameter(Parameters.DYD);
+                    break;
+                case DataSeriesType.Air_Temp:
+                    concentrationDataSeries = CopyConcentrationSeries(m_active);
+                    m_par = m_model.GetParameter(Parameters.SELATMPT);
+                    break;
+                case DataSeriesType.W2:
+                    concentrationDataSeries = CopyConcentrationSeries(m_active);
+                    m_par = m_model.GetParameter(Parameters.SELATMPT);
+                    break;
+                case DataSeriesType.Air_Temp_2:
+                    concentrationDataSeries = CopyConcentrationSeries(m_active);
+                    m_par = m_model.GetParameter(Parameters.SELATMPT);
+                    break;
+                case DataSeriesType.TSK:
+                    concentrationDataSeries = CopyConcentrationSeries(m_active);
+                    m_par = m_model.GetParameter(Parameters.TSKIN);
+                    break;
+                // Humidity and Shade create no copy, so concentrationDataSeries stays null and
+                // m_active keeps pointing at the existing series.
+                case DataSeriesType.Humidity:
+                    m_par = m_model.GetParameter(Parameters.SELHUMI);
+                    break;
+                case DataSeriesType.Shade:
+                    break;
+            }
+            // Only the cases that called CopyConcentrationSeries replace m_active here. The
+            // water-quality case has already assigned it.
+            if (concentrationDataSeries != null)
+            {
+                m_active = concentrationDataSeries;
+            }
+            // The same object may already be in m_data when it was reused rather than cloned.
+            // m_ready and the flag set below change only inside this block.
+            if (m_active != null)
+            {
+                m_data.Add(m_active);
+                // Clearing DataSource before reassigning the same list forces the control to
+                // rebind and show the newly added entry.
+                W8a468Pc8hO.DataSource = null;
+                W8a468Pc8hO.DataSource = m_data;
+                W8a468Pc8hO.SelectedIndex = m_index;
+                ShowData(m_data[m_index]);
+                // Maximum is raised before Value so that the new position, m_index + 1, is within
+                // range when it is set.
+                bXl46k8FTvL.Maximum = (decimal)m_data.Count;
+                bXl46k8FTvL.Value = (decimal)(m_index + 1);
+                yjO46eZcKQf.Text = m_data.Count.ToString();
+                m_ready = true;
+                SJL4NKhkuoY = true;
+            }
+            // These two controls are enabled even when no series was added.
+            jmA460F49eB.Enabled = true;
+            IOt46LVsFHS.Enabled = true;
+        }
+
+        private void ToolStripAction1_Click(object sender, System.EventArgs e)
+        {
+            Jgw481E9tj5(sender, e);
+        }
+
+        private void ToolStripAction2_Click(object sender, System.EventArgs e)
+        {
+            kvs48MdIfv9(sender, e);
+        }
+
+        private void ToolStripAction3_Click(object sender, System.EventArgs e)
+        {
+            Jfi4NSO3l5S(sender, e);
+        }
+
+        private void ToolStripAction4_Click(object sender, System.EventArgs e)
+        {
+            mRK4NX7IrkP();
+        }
+
+        private void NoAction_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        private void SelectFirstClass(object sender, System.EventArgs e)
+        {
+            // SelectedIndex is set only when the list has items, because setting index 0 on an
+            // empty list would be out of range.
+            if (b5d4NMC8aZY.Items != null && b5d4NMC8aZY.Items.Count > 0)
+            {
+                b5d4NMC8aZY.SelectedIndex = 0;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // This runs only on explicit disposal, not from the finalizer path, and only if the
+            // field was created.
+            if (disposing && BI84NteE8qN != null)
+            {
+                BI84NteE8qN.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

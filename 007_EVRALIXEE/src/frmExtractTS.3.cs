@@ -1,0 +1,73 @@
+namespace EVRALIX.EE
+{
+    public partial class frmExtractTS : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// whichList 0 gives cell-count units, 1 gives areal mass units; any other value leaves the
+        /// list empty, so setting SelectedIndex to 0 below would fail on an empty list.
+        /// </summary>
+        private void populateDisplayDDL(int whichList = 0)
+        {
+            System.Collections.Generic.Dictionary<EVRALIX.EFDC.WQBioUnitOptions, string> unitsDict = new System.Collections.Generic.Dictionary<EVRALIX.EFDC.WQBioUnitOptions, string>();
+
+            if (whichList == 0)
+            {
+                unitsDict.Add(EVRALIX.EFDC.WQBioUnitOptions.CELLS, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioUnitOptions.CELLS));
+                unitsDict.Add(EVRALIX.EFDC.WQBioUnitOptions.LOG_CELLS, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioUnitOptions.LOG_CELLS));
+            }
+            else if (whichList == 1)
+            {
+                unitsDict.Add(EVRALIX.EFDC.WQBioUnitOptions.MGC_M2, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioUnitOptions.MGC_M2));
+                unitsDict.Add(EVRALIX.EFDC.WQBioUnitOptions.MG_M2, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioUnitOptions.MG_M2));
+                unitsDict.Add(EVRALIX.EFDC.WQBioUnitOptions.LOG_MG_M2, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioUnitOptions.LOG_MG_M2));
+            }
+
+            // Clearing DataSource first makes the control drop the old binding before the new
+            // list, which may hold a different key type, is attached.
+            this.apWpPCib8eT.DataSource = null;
+            this.apWpPCib8eT.DataSource = new System.Windows.Forms.BindingSource(unitsDict, null);
+            // The enum key is shown and its description string is the value, so SelectedValue
+            // returns the description text.
+            this.apWpPCib8eT.DisplayMember = "Key";
+            this.apWpPCib8eT.ValueMember = "Value";
+            // Selection is reset to the first entry every time the list is rebuilt.
+            this.apWpPCib8eT.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// This fills the same list control as populateDisplayDDL, so whichever method runs last
+        /// decides its contents.
+        /// </summary>
+        private void populateBedAvgDDL()
+        {
+            System.Collections.Generic.Dictionary<EVRALIX.EFDC.WQBioGrowthFactorOptions, string> bedAvgDict = new System.Collections.Generic.Dictionary<EVRALIX.EFDC.WQBioGrowthFactorOptions, string>();
+
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Average, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Average));
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Irradiance, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Irradiance));
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Nitrogen, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Nitrogen));
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Oxygen, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Oxygen));
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Phosphorus, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Phosphorus));
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature));
+
+            this.apWpPCib8eT.DataSource = null;
+            this.apWpPCib8eT.DataSource = new System.Windows.Forms.BindingSource(bedAvgDict, null);
+            this.apWpPCib8eT.DisplayMember = "Key";
+            this.apWpPCib8eT.ValueMember = "Value";
+            this.apWpPCib8eT.SelectedIndex = 0;
+        }
+
+        /// <param name="show"></param>
+        private void positionDisplayGroupBox(bool show)
+        {
+            this.vDEpSvO4g9L.Visible = show;
+            this.dVgpSH11DZr.Visible = show;
+
+            // Shrinking happens only when hiding and nothing grows the group back when showing, so
+            // two hide calls in a row shrink it twice.
+            if (!show)
+            {
+                this.ECgpScF3FjG.Height = this.ECgpScF3FjG.Height - this.dVgpSH11DZr.Height - this.fdTpTrZiXpB;
+            }
+        }
+    }
+}

@@ -1,0 +1,562 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using EVRALIX.EFDC;
+using EVRALIX.EEChart;
+using EVRALIX;
+using System.Linq;
+using EFDCGrid;
+using System.Drawing.Drawing2D;
+using Utilities.DGGrid;
+
+namespace EVRALIX.EE
+{
+	public partial class frmHabitat : Form
+	{
+		/// <summary>
+		/// Creates the habitat folder first so the dialog opens in it. This does nothing if the
+		/// folder already exists.
+		/// </summary>
+		void LoadHCLFile(object sender, EventArgs args)
+		{
+			Directory.CreateDirectory(Path.Combine(FolderSettings.ModelFolder,"habitat"));
+
+			var habitatModule = Model.HabitatModule;
+			try
+			{
+				OpenFileDialog openFileDialog1 = new OpenFileDialog();
+				openFileDialog1.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, "habitat");
+				openFileDialog1.Title = "Select Living Stream habitat file";
+				openFileDialog1.Filter = "HCL files (*.hcl)|*.hcl";
+				openFileDialog1.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, "habitat");
+
+				//Show the dialog. Only process the file if the user clicks OK.
+				if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
+				{
+					JoK5neM4vo.Visible = true;
+					// If the file fails to match, this returns before HCLSettings is replaced or
+					// the controls are refilled, so the form keeps showing the previous settings.
+					if (!habitatModule.ReadCriteriaFile(openFileDialog1.FileName)) {
+						MessageBox.Show(Constants.CriteriaDoNotMatch, EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						return;
+					}
+					habitatModule.HCLSettings = openFileDialog1.FileName;
+					SetControl();
+				} else {
+					JoK5neM4vo.Visible = false;
+				}
+			}
+			catch (Exception e)
+			{
+				// Any exception from the dialog or from reading the file is reported as an invalid
+				// HCL file.
+				MessageBox.Show(e.Message, "This does not look like a valid *.HCL file.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+
+		/// <summary>
+		/// Fills up to five criterion slots, one per array entry. Slots past the array length keep
+		/// their current contents. A null or empty array leaves every criterion slot untouched.
+		/// </summary>
+		void SetControl()
+		{
+			if (Hf6YzJ1ft3.HabitatCriteria == null)
+				return;
+
+			if (Hf6YzJ1ft3.HabitatCriteria.Length > 0)
+			{
+				
+				FillCombo(mIE5IgY6wx, 0, false);
+				mIE5IgY6wx.Enabled = true;
+				nNV55koOTU.Text = Hf6YzJ1ft3.HabitatCriteria[0].vMin.ToString();
+				CHI5qPhOh0.Text = Hf6YzJ1ft3.HabitatCriteria[0].vMax.ToString();
+				ugc5OLTuGv.Text = Hf6YzJ1ft3.HabitatCriteria[0].Layer.ToString();
+				bFi5SqZ0X5.Checked = Hf6YzJ1ft3.HabitatCriteria[0].ShowValues;
+				// The layer box is enabled only when the selected criterion allows a layer choice.
+				ugc5OLTuGv.Enabled = CanShowLayer(mIE5IgY6wx);
+			}
+
+			if (Hf6YzJ1ft3.HabitatCriteria.Length > 1)
+			{
+				FillCombo(YJ55wCDPsL, 1, false);
+				YJ55wCDPsL.Enabled = true;
+				UH15YHNPLG.Text = Hf6YzJ1ft3.HabitatCriteria[1].vMin.ToString();
+				xG75iGDkDd.Text = Hf6YzJ1ft3.HabitatCriteria[1].vMax.ToString();
+				cvm5GoqO7t.Text = Hf6YzJ1ft3.HabitatCriteria[1].Layer.ToString();
+				dLd5TruPeC.Checked = Hf6YzJ1ft3.HabitatCriteria[1].ShowValues;
+				cvm5GoqO7t.Enabled = CanShowLayer(YJ55wCDPsL);
+			}
+
+			if (Hf6YzJ1ft3.HabitatCriteria.Length > 2)
+			{
+				FillCombo(P0f5bUDqhr, 2, false);
+				P0f5bUDqhr.Enabled = true;
+				buR5RhqdM7.Text = Hf6YzJ1ft3.HabitatCriteria[2].vMin.ToString();
+				X9a5r2h1Zf.Text = Hf6YzJ1ft3.HabitatCriteria[2].vMax.ToString();
+				Dxw5xZ6VrN.Text = Hf6YzJ1ft3.HabitatCriteria[2].Layer.ToString();
+				nsc5ljtgFp.Checked = Hf6YzJ1ft3.HabitatCriteria[2].ShowValues;
+				Dxw5xZ6VrN.Enabled = CanShowLayer(P0f5bUDqhr);
+			}
+
+			if (Hf6YzJ1ft3.HabitatCriteria.Length > 3)
+			{
+				FillCombo(tRP5EOYehv, 3, false);
+				tRP5EOYehv.Enabled = true;
+				f2t53nZQvU.Text = Hf6YzJ1ft3.HabitatCriteria[3].vMin.ToString();
+				zIV5WLosjV.Text = Hf6YzJ1ft3.HabitatCriteria[3].vMax.ToString();
+				rVl5ByVHfd.Text = Hf6YzJ1ft3.HabitatCriteria[3].Layer.ToString();
+				ohV5UTp8IK.Checked = Hf6YzJ1ft3.HabitatCriteria[3].ShowValues;
+				rVl5ByVHfd.Enabled = CanShowLayer(tRP5EOYehv);
+			}
+
+			if (Hf6YzJ1ft3.HabitatCriteria.Length > 4)
+			{				
+				FillCombo(ftq50Q7yXW, 4, false);
+				ftq50Q7yXW.Enabled = true;
+				JC45spS1X1.Text = Hf6YzJ1ft3.HabitatCriteria[4].vMin.ToString();
+				IpA5jLlD1Z.Text = Hf6YzJ1ft3.HabitatCriteria[4].vMax.ToString();
+				d995PqC9Me.Text = Hf6YzJ1ft3.HabitatCriteria[4].Layer.ToString();
+				Toy5uCycHJ.Checked = Hf6YzJ1ft3.HabitatCriteria[4].ShowValues;
+				d995PqC9Me.Enabled = CanShowLayer(ftq50Q7yXW);
+			}
+
+			Rvx08xLev2.Text = Hf6YzJ1ft3.HabStart.ToString();
+			SFn0vvV5Dp.Text = Hf6YzJ1ft3.HabEnd.ToString();
+			EQY5MIyWI2.Text = Hf6YzJ1ft3.HabitatRun;
+			ej80LPtIw2.Text = Hf6YzJ1ft3.HSCIndexFile;
+			// HabRAvg is used directly as a combo index, so it must lie within the combo's item
+			// range.
+			Dod5Q4qQRZ.SelectedIndex = (int)Hf6YzJ1ft3.HabRAvg;
+			zHM52KAUUe.Text = Hf6YzJ1ft3.HabitatSubDomainFile;
+
+			eBdENoy2lS.Text = Hf6YzJ1ft3.HCLSettings;
+		}
+		
+		void SaveHSCFile(object sender, EventArgs args)
+		{
+			Directory.CreateDirectory(Path.Combine(FolderSettings.ModelFolder, "habitat"));
+			
+			try
+			{
+				SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+				saveFileDialog1.Title = "Save Living Stream HSC file";
+				saveFileDialog1.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, "habitat");
+				saveFileDialog1.FileName = string.Format("{0}", KMr0YvMek6.Text);
+				saveFileDialog1.Filter = "Living Stream HSC files (*.hsc)|*.hsc";
+
+				//Show the dialog. Only process the file if the user clicks OK.
+				if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
+				{
+					FXvEegDIRn.Text = saveFileDialog1.FileName;
+					// HSCSettings is set before the write, so it keeps the new path even if
+					// writing fails.
+					Hf6YzJ1ft3.HSCSettings = saveFileDialog1.FileName;
+					try
+					{
+						// Opening the StreamWriter creates or truncates the file before the
+						// controls are read into the module.
+						using (StreamWriter sw = new StreamWriter(saveFileDialog1.FileName))
+						{
+							GetHSCControls();
+							Hf6YzJ1ft3.WriteHabitatSCriteria(sw);
+						}
+					}
+					catch (Exception ex)
+					{
+						EVRALIX.CommonLib.ShowReadWriteFileError(saveFileDialog1.FileName, ex, true);
+					}
+					// The working folder moves to the chosen folder even when the write reported
+					// an error.
+					FolderSettings.SetWorkingFolder(Path.GetDirectoryName(saveFileDialog1.FileName));
+				}
+			}
+			catch (Exception e)
+			{
+				System.Windows.Forms.MessageBox.Show(e.Message, "HSC Parameters cannot be saved.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}		
+
+		void SaveHCLFile(object sender, EventArgs args)
+		{
+			Directory.CreateDirectory(Path.Combine(FolderSettings.ModelFolder, "habitat"));
+
+			try
+			{
+				SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+				saveFileDialog1.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, "habitat");
+				saveFileDialog1.Title = "Save Living Stream HCL file";
+				saveFileDialog1.FileName = string.Format("{0}", EQY5MIyWI2.Text);
+				saveFileDialog1.Filter = "HCL files (*.hcl)|*.hcl";
+
+				//Show the dialog. Only process the file if the user clicks OK.
+				if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
+				{
+					eBdENoy2lS.Text = saveFileDialog1.FileName;
+					Hf6YzJ1ft3.HCLSettings = saveFileDialog1.FileName;
+					// Controls are copied into the module before the file is opened, so the
+					// written criteria match the form.
+					GetControls();
+					try
+					{
+						using (StreamWriter sw = new StreamWriter(saveFileDialog1.FileName))
+						{
+							Hf6YzJ1ft3.WriteHabitatCriteria(sw);
+						}
+					}
+					catch (Exception ex)
+					{
+						EVRALIX.CommonLib.ShowReadWriteFileError(saveFileDialog1.FileName, ex, true);
+					}
+					FolderSettings.SetWorkingFolder(Path.GetDirectoryName(saveFileDialog1.FileName));
+				}
+			}
+			catch (Exception e)
+			{
+				System.Windows.Forms.MessageBox.Show(e.Message, "HCL Parameters cannot be saved.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+		
+		/// <summary>
+		/// Turns a combo position (SelectedIndex + 1) into the model's parameter code. Order
+		/// matters here. Codes 1 to 6 are matched first and return at once, so a description is
+		/// only looked at for codes above 6. For example, combo index 1 gives code 2, which becomes
+		/// -3.
+		/// </summary>
+		private void UpdateParams(HabitatType criterion)
+		{
+			if (criterion.iParam == 1)
+			{
+				criterion.iParam = 1000;
+				return;
+			}
+
+			if (criterion.iParam == 2)
+			{
+				criterion.iParam = -3;
+				return;
+			}
+
+			if (criterion.iParam == 3)
+			{
+				criterion.iParam = 0;
+				return;
+			}
+
+			if (criterion.iParam == 4)
+			{
+				criterion.iParam = -4;
+				criterion.Class = 1;
+				return;
+			}
+
+			if (criterion.iParam == 5)
+			{
+				criterion.iParam = 106;
+				criterion.Other = 0.0f;
+				criterion.Class = 1;
+				return;
+			}
+
+			if (criterion.iParam == 6)
+			{
+				criterion.iParam = -10;
+				criterion.Class = 1;
+				return;
+			}
+			
+			// This is checked after the numeric cases, so "Reach Destination" is matched by name
+			// only when its code is above 6.
+			if (criterion.Desc == "Reach Destination")
+			{
+				criterion.iParam = -6;
+				criterion.Class = 0;
+				return;
+			}
+			
+			if (criterion.iParam > 6)
+			{
+				// Average Salinity
+				// Average Temperature
+				// Subdaily Temperature
+				// Average Sediment Resuspension
+				// Subdaily Sediment Resuspension
+				// Shear Stress
+				// Average pH
+
+				switch (criterion.Desc)
+				{
+					case "Average Salinity":
+						criterion.iParam = 1;
+						break;
+					case "Average Temperature":
+						criterion.iParam = 2;
+						break;
+					case "Subdaily Temperature":
+						criterion.iParam = 3;
+						break;
+					case "Average Sediment Resuspension":
+						criterion.iParam = 4;
+						break;
+					case "Subdaily Sediment Resuspension":
+						criterion.iParam = 5;
+						break;
+					case "Shear Stress":
+						criterion.iParam = 6;
+						break;
+					case "Average pH":
+						criterion.iParam = 7;
+						break;
+				}
+
+				// This runs after the switch, so it tests the remapped code: Shear Stress (6) and
+				// Average pH (7) get Class 1.
+				if (criterion.iParam == 6 || criterion.iParam == 7)
+					criterion.Class = 1;
+
+				var groups = m_model.Parameters.QuantityGroupsWQ(false);
+
+				if (m_model.IsWaterQualityOn)
+				{
+					// Class becomes the index of the water-quality group whose name matches the
+					// description. It is only set when water quality is on. groups must hold at
+					// least NWQV entries.
+					for (int n = 0; n < m_model.WQModule.NWQV; n++)
+					{
+						if (criterion.Desc == "Water Quality " + groups[n])
+							criterion.Class = n;
+					}
+				}
+
+				// A description beginning with "Chem Data" gets code 8, whatever the switch
+				// assigned.
+				if (criterion.Desc.IndexOf("Chem Data") == 0)
+					criterion.iParam = 8;				
+			}
+		}
+		
+		
+		/// <summary>
+		/// This does the same mapping as the HabitatType overload, but acts on the item through a
+		/// cast to HabitatType.
+		/// </summary>
+		private void UpdateParams(HSCType item)
+		{
+			if (((HabitatType)item).iParam == 1)
+			{
+				((HabitatType)item).iParam = 1000;
+				return;
+			}
+
+			if (((HabitatType)item).iParam == 2)
+			{
+				((HabitatType)item).iParam = -3;
+				return;
+			}
+
+			if (((HabitatType)item).iParam == 3)
+			{
+				((HabitatType)item).iParam = 0;
+				return;
+			}
+
+			if (((HabitatType)item).iParam == 4)
+			{
+				((HabitatType)item).iParam = -4;
+				((HabitatType)item).Class = 1;
+				return;
+			}
+
+			if (((HabitatType)item).iParam == 5)
+			{
+				((HabitatType)item).iParam = 106;
+				((HabitatType)item).Other = 0.0f;
+				((HabitatType)item).Class = 1;
+				return;
+			}
+
+			if (((HabitatType)item).iParam == 6)
+			{
+				((HabitatType)item).iParam = -10;
+				((HabitatType)item).Class = 1;
+				return;
+			}
+			
+			if (((HabitatType)item).Desc == "Reach Destination")
+			{
+				((HabitatType)item).iParam = -6;
+				((HabitatType)item).Class = 0;
+				return;
+			}
+			
+			if (((HabitatType)item).iParam > 6)
+			{
+				// Average Salinity
+				// Average Temperature
+				// Subdaily Temperature
+				// Average Sediment Resuspension
+				// Subdaily Sediment Resuspension
+				// Shear Stress
+				// Average pH
+
+				switch (((HabitatType)item).Desc)
+				{
+					case "Average Salinity":
+						((HabitatType)item).iParam = 1;
+						break;
+					case "Average Temperature":
+						((HabitatType)item).iParam = 2;
+						break;
+					case "Subdaily Temperature":
+						((HabitatType)item).iParam = 3;
+						break;
+					case "Average Sediment Resuspension":
+						((HabitatType)item).iParam = 4;
+						break;
+					case "Subdaily Sediment Resuspension":
+						((HabitatType)item).iParam = 5;
+						break;
+					case "Shear Stress":
+						((HabitatType)item).iParam = 6;
+						break;
+					case "Average pH":
+						((HabitatType)item).iParam = 7;
+						break;
+				}
+
+				if (((HabitatType)item).iParam == 6 || ((HabitatType)item).iParam == 7)
+					((HabitatType)item).Class = 1;
+
+				var groups = m_model.Parameters.QuantityGroupsWQ(false);
+
+				if (m_model.IsWaterQualityOn)
+				{
+					for (int n = 0; n < m_model.WQModule.NWQV; n++)
+					{
+						if (((HabitatType)item).Desc == "Water Quality " + groups[n])
+							((HabitatType)item).Class = n;
+					}
+				}
+
+				if (((HabitatType)item).Desc.IndexOf("Chem Data") == 0)
+					((HabitatType)item).iParam = 8;				
+			}
+		}
+
+
+		/// <summary>
+		/// Copies the five criterion slots back into the module.
+		/// </summary>
+		private void GetControls()
+		{
+			HabitatModule hModule = Hf6YzJ1ft3;
+			HabitatType ht = new HabitatType();			
+			int count = 0;
+			// This pass counts slots up to the first one that is disabled or has nothing selected
+			// (index 0). Later slots are not counted, and the array is resized to that count.
+			for (int n = 0; n < 5; n++)
+			{
+				var combobox1 = this.Controls.Find(string.Format("cboCriteri{0}", n+1), true).FirstOrDefault() as ComboBox;
+
+				if (!combobox1.Enabled || combobox1.SelectedIndex == 0) break;
+				count++;
+			}
+			ArrayResize.Resize1D(ref hModule.HabitatCriteria,count);
+			count = 0;
+			for (int n = 0; n < 5; n++)
+			{
+				var combobox1 = this.Controls.Find(string.Format("cboCriteri{0}", n+1), true).FirstOrDefault() as ComboBox;
+				// This pass skips unused slots instead of stopping at them.
+				if (combobox1.Enabled == true && combobox1.SelectedIndex != 0)
+				{
+					ht = hModule.HabitatCriteria[count++];
+					if (ht == null)
+					{
+						ht = new HabitatType();
+						hModule.HabitatCriteria[count-1] = ht;
+					}
+
+					ht.Desc = combobox1.Text;
+					// SelectedIndex + 1 is the raw code that UpdateParams expects. Index 0 never
+					// gets here.
+					ht.iParam = combobox1.SelectedIndex + 1;
+					UpdateParams(ht);
+					hModule.UpdateParam(ht);
+					double.TryParse((this.Controls.Find(String.Format("txtCriteriaVMin{0}",n + 1), true).FirstOrDefault() as TextBox).Text, out ht.vMin);
+					double.TryParse((this.Controls.Find(String.Format("V9d4JJQKueng{0}",n + 1), true).FirstOrDefault() as TextBox).Text, out ht.vMax);
+					var chk = this.Controls.Find(String.Format("PmA4HU6Fipj{0}", n + 1), true).FirstOrDefault() as CheckBox;
+					ht.ShowValues = chk.Checked;
+					var txt = this.Controls.Find(String.Format("4iI4DkMelZ9{0}", n + 1), true).FirstOrDefault() as TextBox;
+					
+					// IndexOf > 0 means a '-' in the first position, as in a negative number, does
+					// not count as a range. "2-4" sets Layer -2 and "2:4" sets Layer -1. In both
+					// cases KMin and KMax come from the two parts.
+					if (txt.Text.IndexOf('-') > 0 || txt.Text.IndexOf(':') > 0)
+					{
+						if (txt.Text.IndexOf('-') > 0)
+						{
+							string[] layers = txt.Text.Split('-');
+							int.TryParse(layers[0],out ht.KMin);
+							int.TryParse(layers[1],out ht.KMax);
+							ht.Layer = -2;
+						}
+						else
+						{
+							string[] layers = txt.Text.Split(':');
+							int.TryParse(layers[0],out ht.KMin);
+							int.TryParse(layers[1],out ht.KMax);
+							ht.Layer = -1;
+						}
+
+						// The bounds are swapped so that KMin <= KMax. For example, "5-2" gives
+						// KMin 2 and KMax 5.
+						if (ht.KMax < ht.KMin)
+						{
+							int t = ht.KMax;
+							ht.KMax = ht.KMin;
+							ht.KMin = t;
+						}
+
+						// Only KMax is checked against 1..KC. A failure returns before the run
+						// settings below are read.
+						if (ht.KMax < 1 || ht.KMax > m_model.Grid.KC)
+						{
+							MessageBox.Show("Layer range is incorrect.", EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							return;
+						}
+					}
+					else
+					{					
+						int.TryParse((this.Controls.Find(String.Format("hbLnNXUhdys{0}", n + 1), true).FirstOrDefault() as TextBox).Text.Trim(), out ht.Layer);
+						// Layer 0 means every layer. For example, with KC = 5 it gives KMin 1 and
+						// KMax 5. A single layer from 1 to KC sets both bounds to that layer.
+						if (ht.Layer == 0)
+						{
+							ht.KMax = m_model.Grid.KC;
+							ht.KMin = 1;
+						}
+						else if (ht.Layer >=0 && ht.Layer <= m_model.Grid.KC)
+						{
+							ht.KMin = ht.Layer;
+							ht.KMax = ht.Layer;
+						}
+						else
+						{
+							// A negative layer or one above KC stops here, before the run settings
+							// and nHab are updated.
+							MessageBox.Show("Layer option is incorrect.", EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							return;
+						}
+					}
+				}
+			}
+			double.TryParse(Rvx08xLev2.Text, out hModule.HabStart);
+			double.TryParse(SFn0vvV5Dp.Text, out hModule.HabEnd);
+			hModule.HabitatRun = EQY5MIyWI2.Text;
+			hModule.HabitatSubDomainFile = zHM52KAUUe.Text;
+			hModule.HSCIndexFile = ej80LPtIw2.Text;
+			hModule.HabRAvg = Dod5Q4qQRZ.SelectedIndex;
+			// nHab is the number of slots counted in the first pass.
+			hModule.nHab = count;
+		}
+	}
+}

@@ -1,0 +1,706 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+using System.Linq;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+using EVRALIX;
+using EVRALIX.EFDC;
+
+namespace EVRALIX.EE
+{
+	public partial class frmLPTInputSetting : Form
+	{
+		private void btnDrifters_Click(object sender, System.EventArgs e)
+		{
+			double xMin = double.MaxValue;
+			double yMin = double.MaxValue;
+			double xMax = double.MinValue;
+			double yMax = double.MinValue;
+			bool useShape = false;
+			float xRande = 0, yRande = 0;
+			double diff = 0;
+			List<Polyline3D> polygons = new List<Polyline3D>();
+			Point3D center = new Point3D();
+			uint num_drifters = 0;
+
+			if (!uint.TryParse(naQpaQBOOpf.Text, out num_drifters))
+			{
+				MessageBox.Show("Unable to parse number of drifter Input to integer.  Please revise.");
+				return;
+			}
+			if (Act_Program.DemoLevel == 1)
+			{
+				if (num_drifters + A8tpyDyaR7e.Count > 10)
+				{
+					System.Windows.MessageBox.Show("The free version is limited to 10 drifters.  Please use serial #accession.");
+					return;
+				}
+			}
+
+			double.TryParse(p52py1EwXOt.Text, out GDmpypcJcJV.LPTModule.DrifterXMax);
+			double.TryParse(SmppyyZKUvb.Text, out GDmpypcJcJV.LPTModule.DrifterXMin);
+			double.TryParse(KrKpytEY13s.Text, out GDmpypcJcJV.LPTModule.DrifterYMax);
+			double.TryParse(G0EpyK4jS3u.Text, out GDmpypcJcJV.LPTModule.DrifterYMin);
+			if (num_drifters < 1)
+				return;
+
+			if (S7gpybF7sfN.Checked && !System.IO.File.Exists(k9fpye6GE2K.Text))
+			{
+				MessageBox.Show("Defined polygon file for random drifter generation not found.  Search area will be defined by upper/lower coordinates.");
+			}
+			if (!(S7gpybF7sfN.Checked) && System.IO.File.Exists(k9fpye6GE2K.Text))
+			{
+				if (System.Windows.Forms.MessageBox.Show("Defined polygon file for random drifter generation exists but is not checked for use.  Check to use this polygon file?") == DialogResult.No)
+				{
+					return;
+				}
+			}
+
+			if (S7gpybF7sfN.Checked && System.IO.File.Exists(k9fpye6GE2K.Text))
+			{
+				OverlayLayer p2d = new OverlayLayer();
+
+				p2d.LoadFromFileP2D(k9fpye6GE2K.Text);
+
+				foreach (Object obj in p2d.Objects)
+				{
+					if (obj is Polyline3D)
+					{
+						polygons.Add(obj as Polyline3D);
+					}
+				}
+				if (polygons.Count < 1 || (polygons[0] as PointCollection).Points.Count < 2)
+				{
+					MessageBox.Show("Invalid file for random drifter generation region check.  Search area will be defined by upper/lower coordinates.");
+					return;
+				}
+				useShape = true;
+				GetCenter(polygons, center);
+			}
+
+			if (GDmpypcJcJV.LPTModule.DrifterXMax < GDmpypcJcJV.LPTModule.DrifterXMin)
+			{
+				diff = GDmpypcJcJV.LPTModule.DrifterXMax;
+				GDmpypcJcJV.LPTModule.DrifterXMax = GDmpypcJcJV.LPTModule.DrifterXMin;
+				GDmpypcJcJV.LPTModule.DrifterXMin = diff;
+			}
+			if (GDmpypcJcJV.LPTModule.DrifterYMax < GDmpypcJcJV.LPTModule.DrifterYMin)
+			{
+				diff = GDmpypcJcJV.LPTModule.DrifterYMax;
+				GDmpypcJcJV.LPTModule.DrifterYMax = GDmpypcJcJV.LPTModule.DrifterYMin;
+				GDmpypcJcJV.LPTModule.DrifterYMin = diff;
+			}
+
+			float.TryParse(vLWpydQtcwL.Text, out xRande);
+			float.TryParse(k2YpyI06HiJ.Text, out yRande);
+			if (useShape)
+			{
+				btnSearchForDrifterRegion_Click(sender, e);
+				if (u5WpywEVnTT.Checked && xRande == 0 && yRande == 0)
+				{
+					xMin = center.X;
+					xMax = center.X;
+					yMin = center.Y;
+					yMax = center.Y;
+				}
+				else
+				{
+					xMin = double.MaxValue;
+					yMin = double.MaxValue;
+					xMax = double.MinValue;
+					yMax = double.MinValue;
+
+					foreach (Polyline3D pl in polygons)
+					{
+						foreach (Point3D pt in pl.Points)
+						{
+							xMin = Math.Min(xMin, pt.X);
+							xMax = Math.Max(xMax, pt.X);
+							yMin = Math.Min(yMin, pt.Y);
+							yMax = Math.Max(yMax, pt.Y);
+						}
+					}
+				}
+
+				SmppyyZKUvb.Text = xMin.ToString();
+				p52py1EwXOt.Text = xMax.ToString();
+				G0EpyK4jS3u.Text = yMin.ToString();
+				KrKpytEY13s.Text = yMax.ToString();
+				if (u5WpywEVnTT.Checked)
+				{
+					center.X = (xMin + xMax) / 2;
+					center.Y = (yMin + yMax) / 2;
+				}
+				else
+				{
+					xRande = (float)(xMax - xMin) / 2;
+					yRande = (float)(yMax - yMin) / 2;
+					if (xRande == 0 || yRande == 0)
+					{
+						System.Windows.MessageBox.Show("Drifter release region is 0 by 0 meteres.  Please revise.");
+						return;
+					}
+					center.X = (xMin + xMax) / 2;
+					center.Y = (yMin + yMax) / 2;
+				}
+				GDmpypcJcJV.LPTModule.DrifterXMin = xMin;
+				GDmpypcJcJV.LPTModule.DrifterXMax = xMax;
+				GDmpypcJcJV.LPTModule.DrifterYMin = yMin;
+				GDmpypcJcJV.LPTModule.DrifterYMax = yMax;
+			}
+			else
+			{
+				if (!u5WpywEVnTT.Checked)
+				{
+					xRande = (float)(GDmpypcJcJV.LPTModule.DrifterXMax - GDmpypcJcJV.LPTModule.DrifterXMin) / 2;
+					yRande = (float)(GDmpypcJcJV.LPTModule.DrifterYMax - GDmpypcJcJV.LPTModule.DrifterYMin) / 2;
+					if (xRande == 0 || yRande == 0)
+					{
+						System.Windows.MessageBox.Show("Drifter release region is 0 by 0 meteres.  Please revise.");
+						return;
+					}
+					center.X = (GDmpypcJcJV.LPTModule.DrifterXMax + GDmpypcJcJV.LPTModule.DrifterXMin) / 2;
+					center.Y = (GDmpypcJcJV.LPTModule.DrifterYMax + GDmpypcJcJV.LPTModule.DrifterYMin) / 2;
+				}
+			}
+
+			uint idx = 0;
+			float drifter_z = 0;
+			if (!maHpa71eHC7.Checked)
+			{
+				drifter_z = Utilities.ParseFlt(J60pa46PCCa.Text, drifter_z);
+			}
+			float x = (float)(GDmpypcJcJV.LPTModule.DrifterXMin - xRande), y = (float)(GDmpypcJcJV.LPTModule.DrifterYMin - yRande);
+			int num_rand = 0;
+			bool ptIn = false, zIn = false;
+			IODiagnostic theLog;
+			Random rand, rand2;
+			DrifterPosition drifter;
+
+			pTspadWGgoP.Visible = true;
+			R2dpaIrKLgw.Visible = true;
+			theLog = new IODiagnostic(this.jxOpawBjqlq, R2dpaIrKLgw, pTspadWGgoP.ProgressBar);
+			rand = new Random();
+			rand2 = new Random();
+			drifter = new DrifterPosition(GDmpypcJcJV, 2);
+			theLog.Reset(0);
+			Utilities.isEscape = false;
+			do
+			{
+				if (Utilities.AskToESC("the drifter generation") || Utilities.isEscape)
+				{
+					break;
+				}
+				num_rand++;
+
+				if (u5WpywEVnTT.Checked)	//uniform distribution
+				{
+					x += xRande;
+				}
+				else
+				{
+					diff = rand2.NextDouble();
+					diff = xRande * (diff * 2 - 1);
+					x = (float)(center.X + diff);
+					diff = rand2.NextDouble();
+					diff = yRande * (diff * 2 - 1);
+					y = (float)(center.Y + diff);
+
+					if (num_rand % 100 == 0)
+					{
+						theLog.Text = "Generating Drifters..." + string.Format("{0:G3}", num_rand);
+					}
+				}
+
+				Cell cell = null;
+				ptIn = false;
+				// For all cells
+				foreach (Cell pCell in GDmpypcJcJV.Grid.Cells)
+				{
+					if (pCell != null && pCell.Contains(x, y, false))
+					{
+						cell = pCell;
+						ptIn = true;
+						break;
+					}
+				}
+				if (ptIn)
+				{
+					ptIn = false;
+					if (polygons.Count > 0)
+					{
+						foreach (Polyline3D pline in polygons)
+						{
+							if (PointInPolygon.CrossingsTest(new Point3D(x, y, 0), pline.Points, false))
+							{
+								ptIn = true;
+								break;
+							}
+						}
+					}
+					else if (x < GDmpypcJcJV.LPTModule.DrifterXMax && x > GDmpypcJcJV.LPTModule.DrifterXMin && y < GDmpypcJcJV.LPTModule.DrifterYMax && y > GDmpypcJcJV.LPTModule.DrifterYMin)
+					{
+						ptIn = true;
+					}
+				}
+
+				if (ptIn && cell != null)
+				{
+					drifter = new DrifterPosition(GDmpypcJcJV, 2);
+					drifter.X[0] = x;
+					drifter.Y[0] = y;
+					drifter.L[0] = cell.ID;
+					if (mAepaARVvnD.Checked || maHpa71eHC7.Checked)
+					{
+						if (mAepaARVvnD.Checked)
+						{
+							if (cell.Depth >= drifter_z)
+							{
+								drifter.Z[0] = drifter_z;
+								zIn = true;
+							}
+							else
+							{
+								ptIn = false;
+							}
+						}
+						else
+						{
+							drifter.Z[0] = (float)(rand.NextDouble() * cell.Depth);
+							zIn = true;
+						}
+						if (ptIn)
+						{
+							if (!GDmpypcJcJV.LPTModule.GetEFDCIndex(x, y, ref cell))
+							{
+								drifter.Z[0] = -999;
+							}
+							else
+							{
+								drifter.Z[0] = cell.Depth + cell.BELV - drifter.Z[0];
+							}
+						}
+					}
+					else
+					{
+						GDmpypcJcJV.LPTModule.GetEFDCIndex(x, y, ref cell);
+						if (drifter_z < cell.Depth + cell.BELV && drifter_z > cell.BELV)
+						{
+							drifter.Z[0] = drifter_z;
+							zIn = true;
+						}
+						else
+						{
+							zIn = false;
+							MessageBox.Show(string.Format("Starting Z-Location at set {0} level not in the cell.  Please revise.", IPXpaZUmOk9.Checked ? "feet" : "meters"));
+							break;
+						}
+					}
+				}
+				else
+				{
+					if (xRande == 0 || yRande == 0)
+					{
+						System.Windows.MessageBox.Show("Drifter release region is 0 by 0 meteres.  Please revise.");
+						return;
+					}
+					if (u5WpywEVnTT.Checked && x > GDmpypcJcJV.LPTModule.DrifterXMax)	//uniform distribution
+					{
+						x = (float)(GDmpypcJcJV.LPTModule.DrifterXMin - xRande);
+						y += yRande;
+						theLog.Text = "Generating Drifters..." + string.Format("{0:G4}", y);
+						if (y > GDmpypcJcJV.LPTModule.DrifterYMax)
+						{
+							break;
+						}
+					}
+				}
+
+				if (ptIn & zIn)
+				{
+					drifter.Group = Gl1pyC8L0P5.SelectedIndex + 1;
+					drifter.DayStart = LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].DayStart;
+					drifter.DayEnd = LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].DayEnd;
+
+					idx++;
+					A8tpyDyaR7e.Add(drifter);
+				}
+			}
+			while (idx < num_drifters && (x < GDmpypcJcJV.Grid.Xmax || x > GDmpypcJcJV.Grid.Xmin));
+
+			LPTModule.Drifter_Group_Count(A8tpyDyaR7e, LQNpy4bGSOx, LQNpy4bGSOx.Count, ref GDmpypcJcJV.LPTModule.OilTotalVolume, ref GDmpypcJcJV.LPTModule.OilTotalMass);
+			OverViewDrifterSettings();
+
+			theLog.Text = string.Format("Added {0} drifters of {1} drifters.", idx, A8tpyDyaR7e.Count);
+			System.Windows.MessageBox.Show(string.Format("Added {0} drifters in group {1}.  Group contains {2} of {3} drifters in list.", idx, LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].ID, LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].NumDrifters, A8tpyDyaR7e.Count));
+		}
+
+
+		private void OverViewDrifterSettings()
+		{
+			string sFormat = "";
+
+			nc7paNmv7HS.Text = A8tpyDyaR7e.Count.ToString(sFormat);
+			ybQpa0fpjeg.Text = A8tpyDyaR7e.Count.ToString(sFormat);
+
+			if (OE1pyAlMvbn >= 0 && OE1pyAlMvbn < LQNpy4bGSOx.Count)
+			{
+				ygOpyuFhWJH.Text = LQNpy4bGSOx[OE1pyAlMvbn].NumDrifters.ToString(sFormat);
+			}
+
+			tSHpavEwAXU.Text = GDmpypcJcJV.LPTModule.OilTotalVolume.ToString(sFormat);
+			if (GDmpypcJcJV.LPTModule.OilTotalMass < 1000)
+			{
+				X9epaLJnoJ2.Text = GDmpypcJcJV.LPTModule.OilTotalMass.ToString(sFormat + "0.00");
+			}
+			else
+			{
+				X9epaLJnoJ2.Text = GDmpypcJcJV.LPTModule.OilTotalMass.ToString(sFormat);
+			}
+		}
+
+
+		// This method converts the list of Polyline3D to a single Point (the center of the shapes).
+		private void GetCenter(List<Polyline3D> polylineshape, Point3D p_CenterPoint)
+		{
+			Point3D centerptinpolyline = new Point3D();
+			Point3D centerpt = new Point3D();
+
+			centerpt.X = 0;
+			centerpt.Y = 0;
+			//Add the center points of each region to the overall center point.
+			foreach (Polyline3D pl in polylineshape)
+			{
+				centerptinpolyline.X = 0;
+				centerptinpolyline.Y = 0;
+
+				foreach (Point3D pt in pl.Points)
+				{
+					centerptinpolyline.X = centerptinpolyline.X + pt.X;
+					centerptinpolyline.Y = centerptinpolyline.Y + pt.Y;
+				}
+				//Get the center of the ply.
+				centerptinpolyline.X = centerptinpolyline.X / pl.Points.Count;
+				centerptinpolyline.Y = centerptinpolyline.Y / pl.Points.Count;
+
+				centerpt.X = centerpt.X + centerptinpolyline.X;
+				centerpt.Y = centerpt.Y + centerptinpolyline.Y;
+			}
+			//Get the overall center pass it back to the original point.
+			centerpt.X = centerpt.X / polylineshape.Count;
+			centerpt.Y = centerpt.Y / polylineshape.Count;
+			p_CenterPoint.X = centerpt.X;
+			p_CenterPoint.Y = centerpt.Y;
+		}
+
+		private void btnAddGroup_Click(object sender, System.EventArgs e)
+		{
+			if (Gl1pyC8L0P5.SelectedIndex >= 0)
+			{
+				//remove group from list
+				LQNpy4bGSOx.RemoveAt(Gl1pyC8L0P5.SelectedIndex);
+
+				gygpy7kreBt = true;
+
+				int removedIndex = Gl1pyC8L0P5.SelectedIndex;
+
+				Gl1pyC8L0P5.DataSource = new BindingSource(LQNpy4bGSOx, null);
+				OE1pyAlMvbn = Gl1pyC8L0P5.SelectedIndex;
+				ReadStartingDrifterInfo();
+
+				gygpy7kreBt = false;
+				int idx2 = -1;
+
+				//Remove all drifters assigned to this starting group.
+				Func<DrifterPosition, bool> csChange = (pr) =>
+				{
+					return pr.Group != removedIndex + 1;
+				};
+
+				A8tpyDyaR7e = A8tpyDyaR7e.Where(csChange).ToList();
+
+				idx2 = -1;
+
+				//update drifter groups
+				for (int idx = 0; idx < A8tpyDyaR7e.Count; ++idx)
+				{
+					if (removedIndex != A8tpyDyaR7e[idx].Group - 1)
+					{						
+						idx2++;
+						if (A8tpyDyaR7e[idx2].Group - 1 >= removedIndex)
+						{
+							A8tpyDyaR7e[idx2].Group--;
+
+							A8tpyDyaR7e[idx2].Group = A8tpyDyaR7e[idx2].Group < 1 ? 1 : A8tpyDyaR7e[idx2].Group;
+						}
+					}
+				}
+				LPTModule.Drifter_Group_Count(A8tpyDyaR7e, LQNpy4bGSOx, LQNpy4bGSOx.Count, ref GDmpypcJcJV.LPTModule.OilTotalVolume, ref GDmpypcJcJV.LPTModule.OilTotalMass);
+				OverViewDrifterSettings();
+			}
+		}
+
+		private void btnSetDateRange_Click(object sender, System.EventArgs e)
+		{
+			vg4pysRcZtX.Text = "";
+
+			if (LQNpy4bGSOx[OE1pyAlMvbn].NumDrifters < 2)	//no need to distributed drifters
+				return;
+
+			if (VerifyDayStart() == false)
+				return;
+
+			Generic_Options g_options = new Generic_Options();
+			g_options.Caption = "Set Time Period For Selected Group";
+			g_options.nOpts = 2;
+
+			g_options.Prompt = new string[g_options.nOpts];
+			g_options.Def = new string[g_options.nOpts];
+			g_options.DefToolTips = new string[g_options.nOpts];
+
+			g_options.Prompt[0] = "DAYstart";
+			g_options.Prompt[1] = "DayEnd";
+
+			if (LQNpy4bGSOx[OE1pyAlMvbn].DayStart == LQNpy4bGSOx[OE1pyAlMvbn].DayEnd)
+			{
+				g_options.Def[0] = NNupyrA5GuG.Text;
+				g_options.Def[1] = O7PpyWL27NJ.Text;
+			}
+			else
+			{
+				g_options.Def[0] = LQNpy4bGSOx[OE1pyAlMvbn].DayStart.ToString();
+				g_options.Def[1] = LQNpy4bGSOx[OE1pyAlMvbn].DayEnd.ToString();
+			}
+
+			frmOptionView g_form = new frmOptionView(g_options);
+
+			Utilities.SetControlCenter(this, g_form);
+			g_form.ShowDialog(this);
+			if (g_form.DialogResult == DialogResult.Cancel)
+			{
+				return;
+			}
+
+			double dStart = 0;
+			double dEnd = 0;
+			double dDiff = 0;
+			double dDS = 0;
+
+			dStart = Utilities.ParseDbl(g_options.Def[0], dStart);
+			dEnd = Utilities.ParseDbl(g_options.Def[1], dEnd);
+
+			dDiff = (dEnd - dStart) / (LQNpy4bGSOx[OE1pyAlMvbn].NumDrifters - 1);
+
+			double.TryParse(O7PpyWL27NJ.Text, out dDS);
+
+			//set daterange in drifter for this group
+			for (int idx = 0; idx < A8tpyDyaR7e.Count; ++idx)
+			{
+				if (OE1pyAlMvbn == A8tpyDyaR7e[idx].Group - 1)
+				{
+					A8tpyDyaR7e[idx].DayStart = dStart;
+					A8tpyDyaR7e[idx].DayEnd = dDS;
+					dStart = dStart + dDiff;
+				}
+			}
+
+			vg4pysRcZtX.Text = "Drifters Distributed";
+
+			LQNpy4bGSOx[OE1pyAlMvbn].IsDistributed = true;
+		}
+
+		private void btnGetDrifterShapefile_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				System.Windows.Forms.OpenFileDialog fd = new OpenFileDialog();
+
+				fd.Title = "Specify Drifter Release Region Shapefile";
+				fd.Filter = "P2D Files (*.p2d)|*.p2d|All Files (*.*)|*.*";
+
+				fd.InitialDirectory = FolderSettings.GetWorkingFolder();
+
+				if (fd.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+				{
+					k9fpye6GE2K.Text = fd.FileName;
+					FolderSettings.SetWorkingFolder(System.IO.Path.GetDirectoryName(fd.FileName));
+				}
+			}
+			catch (Exception exc)
+			{
+				System.Windows.Forms.MessageBox.Show(exc.Message, "Oil Spill Input", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+
+		private void bt_UnitConvert_Click(object sender, System.EventArgs e)
+		{
+			EVRALIX.frmUnitConvert frm = new EVRALIX.frmUnitConvert();
+			Utilities.SetControlCenter(this, frm);
+			frm.ShowDialog(this);
+		}
+
+		private void distributeDrifterGroupEquallyToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			if (eSypyqKnoh5.Checked)
+			{
+				LQNpy4bGSOx[OE1pyAlMvbn].IsDistributed = true;
+			}
+			cBApyiGk6CJ.Enabled = !eSypyqKnoh5.Checked;
+			if (gygpy7kreBt)
+			{
+				return;
+			}
+			UpdateDrifterSettings();
+		}
+
+		private void ShallowBottomPartialVerticalDistributionCkK_CheckedChanged(object sender, EventArgs e)
+		{
+			kJlpahV6XTT.Visible = nugpaXvZRxv.Checked;
+			EVRALIX.TrackLogs.InsertCode(78002, "");
+		}
+
+		private void chkEnableGroupSettings_CheckedChanged(object sender, EventArgs e)
+		{
+			BCQpaGhMxO4.Enabled = cJ1paxNeDIq.Checked;
+			LTapaCrB7E7.Enabled = cJ1paxNeDIq.Checked;
+			ptxpa1TcSNI.Enabled = cJ1paxNeDIq.Checked;
+		}
+
+		private void SearchAreaShapeP2dDrifterGCCKchanged(bool _Value)
+		{
+			M3spy3YlW24.Visible = !_Value;
+			Tb7pyj0HYfp.Visible = !_Value;
+
+			CHhpa8HXlDg.Visible = _Value;
+			tSHpavEwAXU.Visible = _Value;
+			O5LpaHpSAEb.Visible = _Value;
+			X9epaLJnoJ2.Visible = _Value;
+
+			Uxdpy5WbXGX.TabPages[1].Enabled = !_Value;
+			rYQpyPO2dfV.Enabled = _Value;
+		}
+
+		private void useStartingGroupPolygonRegin_CheckedChanged(object sender, EventArgs e)
+		{
+			if (whMpySGms4V.Focused == false)
+			{
+				return;
+			}
+			SearchAreaShapeP2dDrifterGCCKchanged(whMpySGms4V.Checked);
+			UpdateDrifterSettings();
+		}
+
+		private void rbDistributedZLevel_CheckedChanged(object sender, System.EventArgs e)
+		{
+			if (n46payUuOXq.Checked)
+			{
+				fT0paDie9HD.Visible = true;
+				fT0paDie9HD.Text = "OR Distributed Z-Level";
+				J60pa46PCCa.Visible = true;
+
+				TrackLogs.InsertCode(83004, "");
+			}
+		}
+
+		private void cb_StartGroups_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			if (Gl1pyC8L0P5.SelectedIndex >= 0)
+			{
+				InputBoxResult result = InputBox.Show("", "Rename Start Group", LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].ID);
+
+				if (result.ReturnCode == System.Windows.Forms.DialogResult.OK)
+				{
+					LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].ID = result.Text;
+					Gl1pyC8L0P5.DataSource = new BindingSource(LQNpy4bGSOx, null);
+				}
+			}
+		}
+
+		private void SetHelpTopic()
+		{
+			if (fd6pyQQHSnk.SelectedIndex == 1)
+			{
+				this.Tag = "LPT_Drifters";
+			}
+		}
+
+		private void frmLPTInputSetting_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			SetHelpTopic();
+			EVRALIX.CommonLib.ShowHelp(this);
+		}
+
+		private void frmLPTInputSetting_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs evt)
+		{
+			SetHelpTopic();
+			EVRALIX.CommonLib.ShowHelp(this);
+			evt.Handled = true;
+		}
+
+		#region Help Item Codes for Drifter Releases
+
+		private void txtDrifterRegion_Enter(object sender, System.EventArgs e)
+		{
+			EVRALIX.TrackLogs.InsertCode(78001, "");
+		}
+
+		private void txtLowerLeftCorner_LostFocus(object sender, System.EventArgs e)
+		{
+			EVRALIX.TrackLogs.InsertCode(79001, "");
+		}
+
+		private void nudDefineShapefileP2DDrifter_ValueChanged(object sender, System.EventArgs e)
+		{
+			EVRALIX.TrackLogs.InsertCode(79002, "");
+		}
+
+		private void nudSweptLineStart_ValueChanged(object sender, System.EventArgs e)
+		{
+			EVRALIX.TrackLogs.InsertCode(80001, "");
+		}
+
+		private void nudSweptLineEnd_ValueChanged(object sender, System.EventArgs e)
+		{
+			EVRALIX.TrackLogs.InsertCode(80002, "");
+		}
+
+		private void txtSweptLineWidth_TextChanged(object sender, System.EventArgs e)
+		{
+			EVRALIX.TrackLogs.InsertCode(80003, "");
+		}
+		#endregion
+
+		private void nudSelectGroup_ValueChanged(object sender, System.EventArgs e)
+		{
+			if (Gl1pyC8L0P5.Items.Count > 0)
+			{
+				if (CyspaFyBRwJ.Value > Gl1pyC8L0P5.Items.Count)
+				{
+					CyspaFyBRwJ.Value = Gl1pyC8L0P5.Items.Count;
+				}
+				OE1pyAlMvbn = (int)CyspaFyBRwJ.Value - 1;
+				Gl1pyC8L0P5.SelectedIndex = OE1pyAlMvbn;
+			}
+		}
+
+		private void btnApplyMovementSettings_Click(object sender, System.EventArgs e)
+		{
+			bool chk = WtCptAw7waq.SelectedIndex > 0;
+			aJypt4GX1CT.Enabled = chk;
+			ITLptmrYllX.Enabled = chk;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && ujXpyVBsAHB != null)
+			{
+				ujXpyVBsAHB.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -1,0 +1,29 @@
+namespace EVRALIX.EE
+{
+    public partial class frmLProfile
+    {
+        private void LoadGrowthFactors()
+        {
+            System.Collections.Generic.Dictionary<EVRALIX.EFDC.WQBioGrowthFactorOptions, string> dictionary = new System.Collections.Generic.Dictionary<EVRALIX.EFDC.WQBioGrowthFactorOptions, string>();
+            dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.DissolvedOxygen, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.DissolvedOxygen));
+            dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Salinity, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Salinity));
+            dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.VelocityMagnitude, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.VelocityMagnitude));
+            dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.WaterDepth, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.WaterDepth));
+            dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature));
+            dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Total, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Total));
+            this.BURpKVtGmHx.DataSource = null;
+            this.BURpKVtGmHx.DataSource = new System.Windows.Forms.BindingSource(dictionary, null);
+            this.BURpKVtGmHx.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92117058);
+            this.BURpKVtGmHx.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-2130192606 ^ 2130384723);
+            this.BURpKVtGmHx.SelectedIndex = 0;
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && tCvpIqeRjEq != null)
+            {
+                tCvpIqeRjEq.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,110 @@
+using EVRALIX.EFDC;
+using System;
+using System.Windows.Forms;
+
+namespace EVRALIX.EE
+{
+    /// <summary>
+    /// Starts disabled and centred on its parent; the caller must set Enabled before any control
+    /// accepts input.
+    /// </summary>
+    public class frmLinkageLegacy : Form
+    {
+        private EVRALIX.EFDC.Model _model;
+
+        private System.ComponentModel.IContainer components;
+
+        private GroupBox grpLinkage;
+
+        private TextBox txtValue;
+
+        private CheckBox chkEnable;
+
+        private Label lblValue;
+
+        public frmLinkageLegacy()
+        {
+            VMv9MdDj0S87agEeT1VX.oZI8EgDj5wgRMOydusQ9.M5IDWr0VDSm();
+            InitializeComponent();
+            // Set after InitializeComponent so the icon comes from the running executable.
+            base.Icon = System.Drawing.Icon.ExtractAssociatedIcon(System.Windows.Forms.Application.ExecutablePath);
+        }
+
+        /// <summary>
+        /// Passing null returns early and keeps the previously stored model rather than clearing
+        /// it.
+        /// </summary>
+        public void SetControls(EVRALIX.EFDC.Model model)
+        {
+            if ((object)model == null)
+            {
+                return;
+            }
+            _model = model;
+        }
+
+        private void OnApply(object sender, EventArgs e)
+        {
+            _ = _model;
+        }
+
+        /// <summary>
+        /// Only disposes the components container when called from Dispose, not from the finalizer.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            grpLinkage = new GroupBox();
+            txtValue = new TextBox();
+            chkEnable = new CheckBox();
+            lblValue = new Label();
+            grpLinkage.SuspendLayout();
+            SuspendLayout();
+            grpLinkage.Controls.Add((System.Windows.Forms.Control)txtValue);
+            grpLinkage.Controls.Add((System.Windows.Forms.Control)chkEnable);
+            grpLinkage.Controls.Add((System.Windows.Forms.Control)lblValue);
+            grpLinkage.Location = new System.Drawing.Point(12, 12);
+            grpLinkage.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -384228829);
+            grpLinkage.Size = new System.Drawing.Size(293, 48);
+            grpLinkage.TabIndex = 28;
+            grpLinkage.TabStop = false;
+            grpLinkage.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435302684);
+            txtValue.Location = new System.Drawing.Point(252, 17);
+            txtValue.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(968233399 ^ 968342001);
+            txtValue.Size = new System.Drawing.Size(35, 20);
+            txtValue.TabIndex = 31;
+            chkEnable.AutoSize = true;
+            chkEnable.Location = new System.Drawing.Point(6, 19);
+            chkEnable.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-276598196 >> 3 ^ -34479033);
+            chkEnable.Size = new System.Drawing.Size(45, 17);
+            chkEnable.TabIndex = 30;
+            chkEnable.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-2049530230 ^ -2049538464);
+            chkEnable.UseVisualStyleBackColor = true;
+            lblValue.Location = new System.Drawing.Point(86, 17);
+            lblValue.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104713258);
+            lblValue.Size = new System.Drawing.Size(164, 20);
+            lblValue.TabIndex = 29;
+            lblValue.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 116852156);
+            lblValue.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+            base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            base.ClientSize = new System.Drawing.Size(317, 71);
+            Controls.Add((System.Windows.Forms.Control)grpLinkage);
+            base.Enabled = false;
+            base.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(785308945 >> 5 ^ 24361856);
+            base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 722281363);
+            grpLinkage.ResumeLayout(false);
+            grpLinkage.PerformLayout();
+            ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,169 @@
+#pragma warning disable 1591
+
+using EVRALIX;
+using EVRALIX.EE;
+using EVRALIX.EFDC.Fields;
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EVRALIX.EE
+{
+    public partial class frmSEDZLJInput : Form
+    {
+        protected override void Dispose(bool disposing)
+        {
+            // iGpt1sG1cR is released only on explicit disposal, not from the finalizer path.
+            if (disposing && 
+                (iGpt1sG1cR != null))
+            {
+                iGpt1sG1cR.Dispose();
+            };
+
+            base.Dispose(disposing);
+        }
+
+        private void cmbSedClass_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Only selections made while the combo has focus are logged, so setting the index from
+            // code records nothing.
+            if (x8y1a3rTvq.Focused)
+                switch (x8y1a3rTvq.SelectedIndex)
+                {
+                    case 0:
+                        TrackLogs.InsertCode(65001, "");
+                        break;
+
+                    case 1:
+                        TrackLogs.InsertCode(65002, "");
+                        break;
+
+                    case 2:
+                        TrackLogs.InsertCode(65003, "");
+                        break;
+                }
+        }
+
+        private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            // When H68tadHQVo is 3, every column after the second is greyed and locked; otherwise
+            // the cell is unlocked again, since cells are reused and would keep a previous lock.
+            if (H68tadHQVo == 3 && e.ColumnIndex > 1)
+            {
+                GS6MwXRxge.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = Color.LightGray;
+                GS6MwXRxge.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
+            }
+            else
+                GS6MwXRxge.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
+        }
+
+        private void EditErosionRate(object sender, EventArgs e)
+        {
+            EditField(ref kNftxCQJED.SedZLJ_ERate, ref kNftxCQJED.SedZLJ_ERateFlag, FieldDataType.SedTDensityProfile);
+        }
+
+        private void EditField(ref EfdcField field, ref int fileFlag, FieldDataType dataType)
+        {
+            // A missing field is created on first edit, so the caller's reference is never null
+            // after this call.
+            field = field ?? new EfdcField(kNftxCQJED, dataType, 2, "");
+
+            field.Type = dataType;
+            field.FileFlag = fileFlag;
+
+            frmDataField dlg = new frmDataField(m_parent, kNftxCQJED, field, dataType);
+            Utilities.SetControlCenter(this, dlg);
+            // Only OK copies the edited field and its file flag back through the refs; cancelling
+            // leaves both as they were, apart from the Type and FileFlag set above.
+            if (dlg.ShowDialog(this) == DialogResult.OK)
+            {
+                field = dlg.Field ;
+                fileFlag = field.FileFlag;
+            }
+        }
+
+        private void frmSEDZLJInput_Load(object sender, EventArgs e)
+        {
+            HqNaySJAQp(sender, null);
+        }
+
+        private void frmSEDZLJInput_Closing(object sender, CancelEventArgs e)
+        {
+            CommonLib.ShowHelp(this);
+        }
+
+        private void frmSEDZLJInput_HelpButtonClicked(object sender, HelpEventArgs e)
+        {
+            Control c = (Control)sender;
+            CommonLib.ShowHelp(this);
+            e.Handled = true;
+        }
+
+        private void grid_KeyDown(object sender, KeyEventArgs e)
+        {
+            DataGrid.dgvData_KeyDown(sender, e, YTDfkagTDN, null);
+        }
+
+        private void UpdateView()
+        {
+        }
+
+        private void FillSettlingGrid()
+        {
+            DataTable l_dt1 = new DataTable("Settling Settings");
+
+            l_dt1.Columns.Add("Layer");
+            l_dt1.Columns.Add("Sand [cm/sec]");
+            l_dt1.Columns.Add("Cohesive [cm/sec]");
+            l_dt1.Columns.Add("Mixed Sand [cm/sec]");
+
+            DataRow l_d7 = null;
+            for (int l_i = 0; l_i < C8btw3D007; l_i++)
+            {
+                l_d7 = l_dt1.NewRow();   // Adds new row to datatable
+                l_d7[0] = string.Format("Top Layer{0,5}", l_i + 1);
+                l_dt1.Rows.Add(l_d7);
+            }
+
+            // The first loop's "Top Layer" labels are always overwritten here, so column 0 ends up
+            // holding mZKtYAuslE entries; ewTtEnRP3x is indexed by sediment class first (0 sand, 1
+            // cohesive, 2 mixed sand), then by layer, and each must have at least C8btw3D007
+            // entries.
+            for (int l_i = 0; l_i < C8btw3D007; l_i++)
+            {
+                l_dt1.Rows[l_i][0] = mZKtYAuslE[l_i];
+                l_dt1.Rows[l_i][1] = ewTtEnRP3x[0][l_i];
+                l_dt1.Rows[l_i][2] = ewTtEnRP3x[1][l_i];
+                l_dt1.Rows[l_i][3] = ewTtEnRP3x[2][l_i];
+            }
+
+            CuVMZdO5LW.AutoGenerateColumns = true;
+            CuVMZdO5LW.DataSource = l_dt1;
+            CuVMZdO5LW.Columns[0].Width = 70;
+            CuVMZdO5LW.Columns[0].ReadOnly = true;
+
+            CuVMZdO5LW.RowHeadersVisible = false;
+
+            foreach (DataGridViewColumn l_c in CuVMZdO5LW.Columns)
+            {
+                l_c.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+        }
+
+        private void cmbTopoFlag_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // tB1tK43OKp suppresses this handler while the combo is filled from code, so loading
+            // does not overwrite TopoFlag.
+            if (tB1tK43OKp)
+                return;
+
+            kNftxCQJED.TopoFlag = paZMfbhl4v.SelectedIndex;
+            // kXHMMaKf5p is usable only for a nonzero topography option.
+            kXHMMaKf5p.Enabled = (kNftxCQJED.TopoFlag > 0);
+        }
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,785 @@
+using System;
+using System.Windows.Forms;
+using EVRALIX.EFDC;
+using Microsoft.VisualBasic;
+
+namespace EVRALIX.EE;
+
+
+public partial class frmSedORGInput : System.Windows.Forms.Form
+{
+    private void ShowDiagenesisOptions()
+    {
+        if (RA7pfwmmNdl.SedimentModule is null)
+        {
+            return;
+        }
+        // Out-of-range option codes are reset to 0 before the switch. Without this, no radio
+        // button would be checked.
+        if (jbppfIOj9Wr.ISNDAL < 0 | jbppfIOj9Wr.ISNDAL > 2)
+            jbppfIOj9Wr.ISNDAL = 0;
+        switch (jbppfIOj9Wr.ISNDAL)
+        {
+            case 0:
+                HOwpzBLQss3.Checked = true;
+
+                break;
+            case 1:
+                kZIpzP27SAE.Checked = true;
+
+                break;
+            case 2:
+                lKvpzSUHbQN.Checked = true;
+
+                break;
+        }
+        if (jbppfIOj9Wr.IALTYP < 0 | jbppfIOj9Wr.IALTYP > 1)
+            jbppfIOj9Wr.IALTYP = 0;
+        // IALSTUP is shown but only becomes visible for the third ISNDAL option, through
+        // UpdateNdalControls.
+        wphpzUvgkLL.Checked = jbppfIOj9Wr.IALTYP == 0;
+        pU9pzCwYoOI.Checked = jbppfIOj9Wr.IALTYP == 1;
+        nhkpzJIA3QD.Checked = jbppfIOj9Wr.IALSTUP > 0;
+        if (jbppfIOj9Wr.ISEDEFF < 0 | jbppfIOj9Wr.ISEDEFF > 2)
+            jbppfIOj9Wr.ISEDEFF = 0;
+        switch (jbppfIOj9Wr.ISEDEFF)
+        {
+            case 0:
+                QYwpzemlhxx.Checked = true;
+
+                break;
+            case 1:
+                FYlpz6eG9dL.Checked = true;
+
+                break;
+            case 2:
+                EslpzNuVv2C.Checked = true;
+
+                break;
+        }
+        hompzg2rrAe.Text = jbppfIOj9Wr.COEHEFF.ToString();
+        Nx2pzkm73U5.Text = jbppfIOj9Wr.COEHEFF2.ToString();
+        vCUpzu0U3Oa.Text = jbppfIOj9Wr.HBEDAL.ToString();
+        xYdpzwgppVw.Checked = RA7pfwmmNdl.SedimentBed.ISBEDMAP > 0;
+        UpdateNdalControls();
+    }
+    private void NdalOptionA_CheckedChanged(object sender, EventArgs e)
+    {
+        UpdateNdalControls();
+    }
+    private void NdalOptionB_CheckedChanged(object sender, EventArgs e)
+    {
+        UpdateNdalControls();
+    }
+    private void NdalOptionC_CheckedChanged(object sender, EventArgs e)
+    {
+        UpdateNdalControls();
+    }
+    private void UpdateNdalControls()
+    {
+        if (lKvpzSUHbQN.Checked)
+        {
+            U2rpzhFi6fg.Visible = true;
+            nhkpzJIA3QD.Visible = true;
+        }
+        else
+        {
+            U2rpzhFi6fg.Visible = false;
+            nhkpzJIA3QD.Visible = false;
+        }
+    }
+
+    private void SedEffNone_CheckedChanged(object sender, EventArgs e)
+    {
+        hompzg2rrAe.Enabled = false;
+        Nx2pzkm73U5.Enabled = false;
+    }
+
+    private void SedEffSingle_CheckedChanged(object sender, EventArgs e)
+    {
+        hompzg2rrAe.Enabled = true;
+        Nx2pzkm73U5.Enabled = false;
+    }
+    private void SedEffDouble_CheckedChanged(object sender, EventArgs e)
+    {
+        hompzg2rrAe.Enabled = true;
+        Nx2pzkm73U5.Enabled = true;
+    }
+
+    private void EnableBedInterpolation(bool enable)
+    {
+        gdNpzWeGCja.Enabled = enable;
+        QvrpzjT8jbb.Enabled = enable;
+    }
+
+    private void SedIntOptionA_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableBedInterpolation(false);
+        TrackLogs.InsertCode(66001, "");
+    }
+
+    private void SedIntOptionB_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableBedInterpolation(false);
+
+        TrackLogs.InsertCode(66002, "");
+    }
+
+    private void SedIntOptionC_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableBedInterpolation(true);
+        TrackLogs.InsertCode(66003, "");
+    }
+
+    private void SedIntOptionD_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableBedInterpolation(true);
+        TrackLogs.InsertCode(66004, "");
+    }
+
+    private void ShowSedIntOptions()
+    {
+        if (slqpfKoS9YW is null)
+        {
+            return;
+        }
+        // ISEDINT is clamped into 0–3 rather than reset, so too-large values select the last
+        // option.
+        if (jbppfIOj9Wr.ISEDINT < 0)
+            jbppfIOj9Wr.ISEDINT = 0;
+        else if (jbppfIOj9Wr.ISEDINT > 3)
+            jbppfIOj9Wr.ISEDINT = 3;
+        switch (jbppfIOj9Wr.ISEDINT)
+        {
+            case 0:
+                NZLpzsfE0al.Checked = true;
+
+                break;
+            case 1:
+                YnGpziJvO6q.Checked = true;
+
+                break;
+            case 2:
+                SSTpzqkZSS5.Checked = true;
+
+                break;
+            case 3:
+                AT4pzrkZYAn.Checked = true;
+
+                break;
+        }
+        if (jbppfIOj9Wr.ISEDBINT < 0)
+            jbppfIOj9Wr.ISEDBINT = 0;
+        else if (jbppfIOj9Wr.ISEDBINT > 1)
+            jbppfIOj9Wr.ISEDBINT = 1;
+        if (jbppfIOj9Wr.ISEDBINT == 0)
+        {
+            gdNpzWeGCja.Checked = true;
+        }
+        else
+        {
+            QvrpzjT8jbb.Checked = true;
+        }
+    }
+
+    private void ClassCount_KeyDown(object sender, KeyEventArgs e)
+    {
+        if (e.KeyCode == Keys.Return)
+        {
+            UpdateClassCount();
+        }
+    }
+    /// <summary>
+    /// The class count is accepted only in the range 0–20. An unchanged value skips the resize, so
+    /// pressing Return and then losing focus does not resize twice.
+    /// </summary>
+    private void UpdateClassCount()
+    {
+        // Validate if the number of sediment classes is valid 
+        if (!DataValid.NumericTextValid(vCepoNi9AS4, hgCponSHp2V, "JSED", null, -1, 0f, 20f))
+            return;
+
+        int tempI = 0;
+        int.TryParse(hgCponSHp2V.Text, out tempI); // If text can't be parsed to integer, it will be 0 (also validated above)
+        if (tempI != AAcpfaomHY4)
+        {
+            AAcpfaomHY4 = tempI;
+            // The size array is resized before the classes, because ResizeClasses and the grid
+            // refresh use the new count.
+            ArrayResize.Resize1D(ref LlWpffw4hZB, qe4pfEJkjME());
+            // resize classes keeping existing classes values
+            SedimentModule.ResizeClasses(RA7pfwmmNdl, ref jfvpfMc8qKe, AAcpfaomHY4, Fr7pftwgmZH, -1f);
+            xLypM3xRegp();
+            UyrpML0VDr6();
+        }
+    }
+
+    private void LayerCount_KeyDown(object sender, KeyEventArgs e)
+    {
+        if (e.KeyCode == Keys.Return)
+            UpdateLayerCount();
+    }
+
+    private void ClassCount_Validated(object sender, EventArgs e)
+    {
+        UpdateClassCount();
+    }
+    private void LayerCount_Validated(object sender, EventArgs e)
+    {
+        UpdateLayerCount();
+    }
+    private void UpdateLayerCount()
+    {
+        // Validate first if the number of bed layers is valid
+        if (!DataValid.NumericTextValid(vCepoNi9AS4, mRypo7oMlee, "Left", null, -1, 0f, 20f))
+            return;
+
+        // Convert newly entered layer count to integer
+        int tempI = 0;
+        int.TryParse(mRypo7oMlee.Text, out tempI); // If text can't be parsed to integer, it will be 0 (validated above)
+        // A changed layer count resizes the classes through ResizeClasses, which keeps the
+        // existing class values. The counter's maximum is then updated so it cannot select a
+        // removed layer.
+        if (tempI != Fr7pftwgmZH)
+        {
+            // If it is different than the existing layer count, resize the existing classes
+            Fr7pftwgmZH = tempI;
+            // Redim existing sediment classes based on new layer count
+            SedimentModule.ResizeClasses(RA7pfwmmNdl, ref jfvpfMc8qKe, AAcpfaomHY4, Fr7pftwgmZH, -1f);
+            ArrayResize.Resize1D(ref LlWpffw4hZB, qe4pfEJkjME());
+            // Update grid
+            PqRpMwiuMk4();
+            UyrpML0VDr6();
+            LTapFq5qpmb.Maximum = Fr7pftwgmZH;
+        }
+    }
+    /// <summary>
+    /// The flag count is accepted in the range 0–99, and only the stored count changes. Nothing is
+    /// resized here.
+    /// </summary>
+    private void UpdateFlagCount()
+    {
+        if (!DataValid.NumericTextValid(vCepoNi9AS4, L0ppoZxm14Z, "NSEDFLAG", null, -1, 0f, 99f))
+            return;
+        int tempI = 0;
+        int.TryParse(L0ppoZxm14Z.Text, out tempI); // If text can't be parsed to integer, it will be 0 (also validated above)
+        if (tempI != MRgpfyITefZ)
+        {
+            MRgpfyITefZ = tempI;
+        }
+    }
+
+    private void FlagCount_KeyDown(object sender, KeyEventArgs e)
+    {
+        if (e.KeyCode == Keys.Return)
+            UpdateFlagCount();
+    }
+    private void FlagCount_Validated(object sender, EventArgs e)
+    {
+        UpdateFlagCount();
+    }
+    private void ParametersGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+    {
+        var str = "";
+
+        // Tooltips are chosen by row index, so reordering the grid rows changes which text each
+        // row gets. Rows not listed get an empty tooltip.
+        switch (e.RowIndex)
+        {
+            case 4:
+                {
+                    // The row 4 text depends on the density unit choice.
+                    if (RRopFe9xHUp.Checked)
+                    {
+                        str = "Expressed in terms of wet bulk density (g/cm^3)";
+                        str += Constants.vbCrLf;
+                        str += "You can choose different units on the Options - Preferences menu";
+                    }
+                    else
+                    {
+                        str = "Expressed in terms of specific solids density (g/cm^3)";
+                        str += Constants.vbCrLf;
+                        str += "This value is used to convert the fall velocities entered in";
+                        str += Constants.vbCrLf;
+                        str += "the grid below from dimensionless units to m/day" + Constants.vbCrLf;
+                        str += "You may need to manually adjust the converted values of";
+                        str += Constants.vbCrLf;
+                        str += "the fall velocities.";
+                    }
+                }
+                break;
+            case 5:
+                {
+                    str = "Specific to G-Model simulations only! See the EFDC+ User Manual";
+                    str += Constants.vbCrLf;
+                    str += "for details on the G-Model";
+                }
+
+                break;
+            case 8:
+                {
+                    str += "Only available if bed sediment composition specified is from" + Constants.vbCrLf;
+                    str += "Bed Liyers or Routing with Bed Layers" + Constants.vbCrLf;
+                    str += "May be adjusted locally from the grid below. Non-cohesive classes might" + Constants.vbCrLf;
+                    str += "be assigned very low critical stress values" + Constants.vbCrLf;
+                }
+
+                break;
+            case 9:
+                {
+                    str += "Only available if bed sediment composition specified" + Constants.vbCrLf;
+                    str += "is from Bed Layers or Routing with Bed Layers" + Constants.vbCrLf;
+                    str += "Actual erosion will be a function of the excess stress"+Constants.vbCrLf;
+                    str += "and the current fraction this class represents" + Constants.vbCrLf;
+                    str += "May be adjusted locally from the grid below";
+                }
+
+                break;
+            case 10:
+                {
+                    str += "For Bed Layers only: the dry bulk density of this class," + Constants.vbCrLf;
+                    str += "If a value is input here it used instead of the effective" + Constants.vbCrLf;
+                    str += "settling velocity arising solely from water depth" + Constants.vbCrLf;
+                }
+
+                break;
+            case 11:
+                {
+                    str += "Wet bulk density must be greater than or equal to 1.1 g/cm^3";
+                    str += Constants.vbCrLf;
+                    str += "Solids density must be greater than or equal to 2.0 g/cm^3";
+                    str += Constants.vbCrLf;
+                    str += "You can specify different units on the Options - Preferences menu" + Constants.vbCrLf;
+                    str += "Depositional layers are limited to values between 1.0 and 4.0";
+                }
+
+                break;
+            case 12:
+                {
+                    str += "Specifies if the fall velocity is changed in relation" + Constants.vbCrLf;
+                    str += "to bottom stress sheer (ISSBSTR site ID 1st column of bottom roughness file)";
+                }
+
+                break;
+            case 13:
+                {
+                    str = "Only valid with Bed Layers or Routing Reference with Bed Layers";
+                }
+
+                break;
+        }
+    
+        
+        krbpFArJbJW.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = str;
+    }
+
+   
+    /// <summary>
+    /// Runs per layer in a fixed order: thickness, then class fractions, then porosity, then wet
+    /// density. Each property is interpolated from the core values onto every grid cell by
+    /// inverse-distance weighting with power dPower.
+    /// </summary>
+    private void InterpolateCores(ScatterLayer pLayerUnsat, ScatterLayer pLayerSat, int nLayers, double[] xx, double[] yy, double dPower)
+    {
+        for (var l = 0; l < nLayers; l++)
+        {
+            InterpolateLayerProperty(pLayerUnsat, pLayerSat, nLayers, 1, l, xx, yy, dPower);
+            InterpolateLayerFractions(pLayerUnsat, pLayerSat, nLayers, l, xx, yy, dPower);
+            InterpolateLayerProperty(pLayerUnsat, pLayerSat, nLayers, 2, l, xx, yy, dPower);
+            InterpolateLayerProperty(pLayerUnsat, pLayerSat, nLayers, 3, l, xx, yy, dPower);
+        }
+    }
+    /// <summary>
+    /// i selects the property: 1 is thickness, 2 is porosity and 3 is wet density. Values are read
+    /// from the cores in pLayerSat but counted by pLayerUnsat.Count, so both layers must hold the
+    /// same number of cores in the same order as xx and yy.
+    /// </summary>
+    private void InterpolateLayerProperty(ScatterLayer pLayerUnsat, ScatterLayer pLayerSat, int nLayers, int i, int l, double[] xx, double[] yy, double dPower)
+    {
+        float[] val = new float[pLayerUnsat.Count];
+     
+        if (i == 1)
+        {
+            f4NpovuiBWk.Text = $"SEDZLJ:  interpolating bottom layer filter thickness - layer {l}";
+        }
+        else if (i == 2)
+        {
+            f4NpovuiBWk.Text = $"SEDZLJ:  interpolating bottom layer filter porosity - layer {l}";
+        }
+        else if (i == 3)
+        {
+            f4NpovuiBWk.Text = $"SEDZLJ:  interpolating bottom layer wet density - layer {l}";
+        }
+        // DoEvents lets the status label repaint during the long per-cell loops.
+        Application.DoEvents();
+     
+        for (var ot = 0; ot < pLayerUnsat.Count; ot++)
+        {
+            BedCore core = (BedCore)((ScatterLayer)pLayerSat).Objects[ot];
+
+            if (i == 1)
+            {
+                val[ot] = core.Layers[   l].Thickness;
+            }
+            else if (i == 2)
+            {
+                val[ot] = core.Layers[ l].Porosity;
+            }
+            else if (i == 3)
+            {
+                val[ot] = core.Layers[l ].BulkDen;
+            }
+        }
+
+        for (int c = 0; c < RA7pfwmmNdl.Grid.LC; c++)
+        {
+            // Grid cells are fetched by 1-based index, while the IC arrays are stored 0-based at
+            // c.
+            var cell = RA7pfwmmNdl.Grid.Cell(c + 1);
+            double cx = cell.Xc;
+            double cy = cell.Yc;
+
+            if (i == 1)
+            {
+                // TopLayerIC is set to nLayers here for every cell. StackLayers later replaces it
+                // with the actual top non-empty layer.
+                slqpfKoS9YW.TopLayerIC[c] = nLayers;
+                slqpfKoS9YW.ThicknessIC[c][l] =(float) Interpolation2D.Interpolate_XYZ_Field(  cx, cy,  xx,  yy,   val, 0f, dPower, Interpolation2D.PowerInvDist,  0, Interpolation2D.nQuads);
+            }
+            else if (i == 2)
+            {
+                slqpfKoS9YW.PorosityIC[c][l] = (float)Interpolation2D.Interpolate_XYZ_Field(cx, cy,  xx, yy,  val, 0f, dPower, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
+            }
+            else if (i == 3)
+            {
+                slqpfKoS9YW.WetDensityIC[c][l] = (float)Interpolation2D.Interpolate_XYZ_Field(cx, cy, xx,  yy,  val, 0f, dPower, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
+            }
+
+        }
+    }
+
+    /// <summary>
+    /// Interpolates each class fraction of layer l separately onto every cell, using
+    /// RA7pfwmmNdl.NSXD as the class count.
+    /// </summary>
+    private void InterpolateLayerFractions(ScatterLayer pLayerUnsat, ScatterLayer pLayerSat, int nLayers, int l, double[] xx, double[] yy, double dPower)
+    {
+        int nClasses = RA7pfwmmNdl.NSXD;
+        float[] val = new float[pLayerUnsat.Count];
+   
+        f4NpovuiBWk.Text = $"SEDZLJ:  interpolating initial fractions - layer {l}";
+               Application.DoEvents();
+
+        for (var i = 0; i < nClasses; i++)
+        {
+            for (var ot = 0; ot < pLayerUnsat.Count; ot++)
+            {
+                BedCore core = (BedCore)((ScatterLayer)pLayerSat).Objects[ot];
+                val[ot] = core.Fractions[i, l];
+            }
+
+            for (int c = 0; c < RA7pfwmmNdl.Grid.LC; c++)
+            {
+                var cell = RA7pfwmmNdl.Grid.Cell(c + 1);
+                double cx = cell.Xc;
+                double cy = cell.Yc;
+                slqpfKoS9YW.FractionIC[i][ c][ l] = (float)Interpolation2D.Interpolate_XYZ_Field(
+                cx, cy, xx, yy, val, 0f, dPower, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Merges thin bed layers per cell using MRgpfyITefZ as the layer count. Each cell first has
+    /// zero-thickness layers squeezed out, then layers are scanned from TopLayerIC downward and any
+    /// layer thinner than minFilter is folded into its neighbour.
+    /// </summary>
+    private void StackLayers(float minFilter)
+    {
+        int l = 1;
+   
+        f4NpovuiBWk.Text = "Stacking Layers";
+               Application.DoEvents();
+
+        for (var c = 0; c < RA7pfwmmNdl.Grid.LC; c++)
+        {
+            // The sum over the first MRgpfyITefZ layers decides whether the cell has any bed at
+            // all. A zero or negative total takes the else branch, which resets the cell to a
+            // single layer.
+            float totalFilter = 0f;
+            l = 0;
+
+            for (; l < MRgpfyITefZ; l++)
+            {
+                totalFilter += slqpfKoS9YW.ThicknessIC[c][l];
+            }
+
+            if (totalFilter > 0f)
+            {
+                l = 0;
+                // The issue counter bounds the compaction loop. Every pass increments it, whether
+                // it shifts layers down or advances l, so the loop ends even when empty layers
+                // keep being pulled into the same slot.
+                var issue = 0;
+
+
+                while (true)
+                {
+                    // A non-positive layer is removed by shifting every layer above it down one
+                    // index. The vacated top slot is then zeroed. l is not advanced, so the layer
+                    // that moved into l is tested next.
+                    if (slqpfKoS9YW.ThicknessIC[c][l] <= 0)
+                    {
+                        var k = l;
+
+                        for (; k < MRgpfyITefZ - 1; k++)
+                        {
+                            slqpfKoS9YW.ThicknessIC[ c][k] = slqpfKoS9YW.ThicknessIC[ c][ k + 1];
+                            slqpfKoS9YW.WetDensityIC[ c][ k] = slqpfKoS9YW.WetDensityIC[ c][ k + 1];
+                            slqpfKoS9YW.PorosityIC[ c][ k] = slqpfKoS9YW.PorosityIC[ c][ k + 1];
+                            slqpfKoS9YW.VoidRatioIC[ c][ k] = slqpfKoS9YW.VoidRatioIC[ c][ k + 1];
+                            for (var i = 0; i < qe4pfEJkjME(); i++)
+                            {
+                                slqpfKoS9YW.FractionIC[i][ c][ k] = slqpfKoS9YW.FractionIC[i][ c][ k + 1];
+                                slqpfKoS9YW.MassIC[i][ c][ k] = slqpfKoS9YW.MassIC[i][ c][ k + 1];
+                            }
+                        }
+
+                        slqpfKoS9YW.ThicknessIC[ c][ k] = 0f;
+                        slqpfKoS9YW.WetDensityIC[ c][ k] = 0f;
+                        slqpfKoS9YW.PorosityIC[ c][ k] = 0f;
+                        slqpfKoS9YW.VoidRatioIC[ c][ k] = 0f;
+                        issue++;
+                        // The continue re-tests the same l after a shift. It stops once issue
+                        // exceeds the layer count, so a column of all-empty layers cannot loop
+                        // forever.
+                        if (issue <= MRgpfyITefZ)
+                        {
+                            continue;
+                        }
+                        break;
+                    }
+
+                    l++;
+                    issue++;
+
+                    if (l > MRgpfyITefZ)
+                    {
+                        break;
+                    }
+                }
+
+                // After compaction, TopLayerIC ends at the highest positive-thickness layer. Void
+                // ratio is recomputed there from porosity as n/(1-n); for example, porosity 0.4
+                // gives 0.4/0.6 ≈ 0.667.
+                l = 0;
+
+                for (; l < MRgpfyITefZ; l++)
+                {
+                    if (slqpfKoS9YW.ThicknessIC[c][l] > 0f)
+                    {
+                        slqpfKoS9YW.TopLayerIC[c] = l;
+                        slqpfKoS9YW.VoidRatioIC[c][ l] = slqpfKoS9YW.PorosityIC[c][ l] / (1f - slqpfKoS9YW.PorosityIC[c][ l]);
+                        for (var i = 0; i < qe4pfEJkjME(); i++)
+                        {
+                            // Mass per class is fraction × thickness × (wet density − porosity ×
+                            // 1000) × 1000. For example, fraction 0.5, thickness 0.1, wet density
+                            // 1800 and porosity 0.4 give 0.5 × 0.1 × (1800 − 400) × 1000 = 70000.
+                            slqpfKoS9YW.MassIC[i][ c][ l] = slqpfKoS9YW.FractionIC[i][ c][ l] * slqpfKoS9YW.ThicknessIC[c][l] * (slqpfKoS9YW.WetDensityIC[c][l] - slqpfKoS9YW.PorosityIC[c][ l] * 1000f) * 1000f;
+                        }
+                    }
+                    else
+                    {
+                        // Empty layers take the void ratio of the layer below and get zero mass.
+                        // This reads l - 1, so it relies on layer 0 being non-empty when the total
+                        // thickness is positive.
+                        slqpfKoS9YW.VoidRatioIC[c][ l] = slqpfKoS9YW.VoidRatioIC[c][ l - 1];
+                        for (var i = 0; i < qe4pfEJkjME(); i++)
+                        {
+                            slqpfKoS9YW.MassIC[i][  c][ l] = 0f;
+                        }
+                    }
+                }
+
+                // Thin-layer merging starts at the top layer, with q as the layer beneath. It
+                // stops when q drops below 1, so layer 0 is never used as q here.
+                l = slqpfKoS9YW.TopLayerIC[c];
+                var q = l - 1;
+                issue = 0;
+
+                while (true)
+                {
+                    if (q < 1)
+                    {
+                        break;
+                    }
+
+                    // So... deposition layers that are extreemly small, have their texture lost...
+                    // combining them into the base layer.
+                    if (slqpfKoS9YW.ThicknessIC[c][l] < minFilter - 0.001)
+                    {
+                        // When the thin layer is layer 1, the pair is redirected so that layer 2
+                        // is the one merged into layer 1. If layer 2 is empty there is nothing to
+                        // merge with, and merging ends for this cell.
+                        if (l == 1)
+                        {
+                            if (MRgpfyITefZ > 1)
+                            {
+                                if (slqpfKoS9YW.ThicknessIC[c][2] <= 0)
+                                {
+                                    break;
+                                }
+
+                                l = 2;
+                                q = 1;
+                            }
+                        }
+
+                        // After the swap, l is the lower-index layer that receives the merge and q
+                        // is the one absorbed. Properties are blended by thickness weight. For
+                        // example, thicknesses 0.002 and 0.018 give weights 0.1 and 0.9 on a
+                        // combined 0.02.
+                        Utilities.Swap(ref l, ref q);
+                        totalFilter = slqpfKoS9YW.ThicknessIC[c][l] + slqpfKoS9YW.ThicknessIC[c][q];
+                        double order = slqpfKoS9YW.ThicknessIC[c][l] / totalFilter;
+                        double d = slqpfKoS9YW.ThicknessIC[c][q] / totalFilter;
+                        slqpfKoS9YW.ThicknessIC[c][l] = totalFilter;
+                        slqpfKoS9YW.WetDensityIC[c][l] = (float)(slqpfKoS9YW.WetDensityIC[c][l] * order + slqpfKoS9YW.WetDensityIC[c][q] * d);
+                        slqpfKoS9YW.PorosityIC[c][l] = (float)(slqpfKoS9YW.PorosityIC[c][l] * order + slqpfKoS9YW.PorosityIC[c][q] * d);
+                        slqpfKoS9YW.VoidRatioIC[c][l] = (float)(slqpfKoS9YW.VoidRatioIC[c][l] * order + slqpfKoS9YW.VoidRatioIC[c][q] * d);
+                        for (var i = 0; i < qe4pfEJkjME(); i++)
+                        {
+                            slqpfKoS9YW.FractionIC[i][  c][ l] = (float)(slqpfKoS9YW.FractionIC[i][  c][ l] * order + slqpfKoS9YW.FractionIC[i][  c][ q] * d);
+                            slqpfKoS9YW.MassIC[i][  c][ l] = (float)(slqpfKoS9YW.MassIC[i][  c][ l] * order + slqpfKoS9YW.MassIC[i][  c][ q] * d);
+                        }
+                        // The absorbed slot is closed by shifting the layers above it down one
+                        // index, then zeroing the freed top slot. This keeps non-empty layers
+                        // contiguous from index 0.
+                        q = l + 1;
+
+                        for (; q < MRgpfyITefZ; q++)
+                        {
+                            slqpfKoS9YW.ThicknessIC[c][q] = slqpfKoS9YW.ThicknessIC[c][q + 1];
+                            slqpfKoS9YW.WetDensityIC[c][q] = slqpfKoS9YW.WetDensityIC[c][q + 1];
+                            slqpfKoS9YW.PorosityIC[c][q] = slqpfKoS9YW.PorosityIC[c][q + 1];
+                            slqpfKoS9YW.VoidRatioIC[c][q] = slqpfKoS9YW.VoidRatioIC[c][q + 1];
+                            for (var i = 0; i < qe4pfEJkjME(); i++)
+                            {
+                                slqpfKoS9YW.FractionIC[i][c  ][q] = slqpfKoS9YW.FractionIC[i][c][ q + 1];
+                                slqpfKoS9YW.MassIC[i][  c][ q] = slqpfKoS9YW.MassIC[i][  c][ q + 1];
+                            }
+                        }
+
+                        slqpfKoS9YW.ThicknessIC[c][q] = 0f;
+                        slqpfKoS9YW.WetDensityIC[c][q] = 0f;
+                        slqpfKoS9YW.PorosityIC[c][q] = 0f;
+                        slqpfKoS9YW.VoidRatioIC[c][q] = 0f;
+                        for (var i = 0; i < qe4pfEJkjME(); i++)
+                        {
+                            slqpfKoS9YW.FractionIC[i][ c][ q] = 0f;
+                            slqpfKoS9YW.MassIC[i][  c][  q] = 0f;
+                         }
+                        // q is reset below the merged layer, so the merged layer, now possibly
+                        // thick enough, is re-tested against the next layer down.
+                        q = l - 1;
+                    }
+                    else
+                    {
+                        l--;
+                        q = l - 1;
+                    }
+                }
+
+                // TopLayerIC is recomputed as the last index before the first empty layer, because
+                // merging shifted the stack.
+                l = 0;
+
+                for (; l < MRgpfyITefZ; l++)
+                {
+                    if (slqpfKoS9YW.ThicknessIC[c][l] <= 0)
+                    {
+                        break;
+                    }
+                    slqpfKoS9YW.TopLayerIC[c]  = l;
+                }
+            }
+
+            else
+            {
+                // A cell with no bed keeps only layer 0's values. Every higher layer and its
+                // fractions and masses are cleared.
+                slqpfKoS9YW.TopLayerIC[c] = 1;
+                l = 1;
+
+                for (; l < MRgpfyITefZ; l++)
+                {
+                    slqpfKoS9YW.ThicknessIC[c][ l] = 0f;
+                    slqpfKoS9YW.WetDensityIC[c][ l] = 0f;
+                    slqpfKoS9YW.PorosityIC[c][ l] = 0f;
+                    slqpfKoS9YW.VoidRatioIC[c][ l] = 0f;
+                    for (var i = 0; i < qe4pfEJkjME(); i++)
+                    {
+                        slqpfKoS9YW.FractionIC[i][  c][ l] = 0f;
+                        slqpfKoS9YW.MassIC[i][  c][ l] = 0f;
+                    }
+                }
+            } 
+        }
+    }
+    /// <summary>
+    /// Converts each core sample's cumulative passing curve into per-class fractions, using
+    /// LlWpffw4hZB as the class size limits.
+    /// </summary>
+    private void CalculateCoreFractions(ScatterLayer layer)
+    {
+   
+        f4NpovuiBWk.Text = "Calculating Fractions";
+                Application.DoEvents();
+
+        float[] Pct = new float[qe4pfEJkjME()];
+
+        for (var k = 0; k < layer.Count; k++)
+        {
+            BedCore core = (BedCore)((ScatterLayer)layer).Objects[k];
+            core.Fractions = new float[qe4pfEJkjME(), core.Count];
+
+            for (var i = 0; i < core.Count; i++)
+            {
+                BedSample bed = core.Layers[i];
+
+                // If the last passing value exceeds 1.05, the curve is taken to be in percent and
+                // scaled to 0–1. The 0.05 margin leaves room for fractional curves that slightly
+                // exceed 1.
+                if (bed.Data[bed.Count - 1].Passing > 1.05)
+                {
+                    for (var j = 0; j < bed.Count; j++)
+                    {
+                        bed.Data[j].Passing = bed.Data[j].Passing / 100f;
+                    }
+                }
+
+                for (var j = 0; j < qe4pfEJkjME(); j++)
+                {
+                    // The last class always takes the remainder up to 100% passing, so the
+                    // fractions in a sample sum to 1 before rounding. For example, cumulative
+                    // values 0.2, 0.7 and 1 give fractions 0.2, 0.5 and 0.3.
+                    if (j == qe4pfEJkjME() - 1)
+                    {
+                        Pct[j] = 1f;
+                    }
+                    else
+                    {
+                        Pct[j] = bed.GrainSizeFraction(LlWpffw4hZB[j]);
+                    }
+                    core.Fractions[j, i] = j == 0 ? Pct[j] : Pct[j] - Pct[j - 1];
+                    // Each fraction is rounded to 4 decimals, so the sum may differ slightly from
+                    // 1.
+                    core.Fractions[j, i] = (float)Math.Round((double)core.Fractions[j, i], 4);
+                }
+            }
+        }
+    }
+
+
+
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using EVRALIX;
+using EVRALIX.EE_General;
+using System.Runtime.CompilerServices;
+
+namespace EVRALIX.EE
+{
+    /// <summary>
+    /// Summary description for frmWQ.
+    /// </summary>
+    public partial class frmWQ : System.Windows.Forms.Form
+    {
+        private void cmdLoadIC_Click(object sender, EventArgs e)
+        {
+            // Only tabs 1 and 2 load initial conditions; any other tab does nothing.
+            if (TCModel.SelectedIndex == 1)
+            {
+                try
+                {
+                    OpenFileDialog dlgOpen = new OpenFileDialog();
+                    dlgOpen.Title = "Open WQ3D.INP";
+                    dlgOpen.Filter = "Water Quality 3D Initial Conditions input files (*.INP)|*.INP";
+                    dlgOpen.InitialDirectory = FolderSettings.ModelFolder;
+
+                    if (dlgOpen.ShowDialog(this) == DialogResult.OK)
+                    {
+                        // This reader is given the model work path plus only the file name, so the
+                        // folder the user picked is not passed on, unlike the WQWCRST branch
+                        // below.
+                        wq.Read_WQ_ICI(m_model.WorkPath, Path.GetFileName(dlgOpen.FileName), wq.IC);
+                        FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dlgOpen.FileName));
+                    }
+                    // Controls are refreshed even when the dialog is cancelled; an exception from
+                    // reading skips this and shows the message instead.
+                    InitControls();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "EVRALIXEnvironmentExplorer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            else if (TCModel.SelectedIndex == 2)
+            {
+                try
+                {
+                    OpenFileDialog dlgOpen = new OpenFileDialog();
+                    dlgOpen.Title = "Open WQWCRST.INP";
+                    dlgOpen.Filter = "Water Quality input files (*.INP)|*.INP";
+                    dlgOpen.InitialDirectory = FolderSettings.ModelFolder;
+
+                    if (dlgOpen.ShowDialog(this) == DialogResult.OK)
+                    {
+                        // Here the chosen file's own folder is passed, so the file is read from
+                        // wherever the user browsed to.
+                        string tPath= Path.GetDirectoryName(dlgOpen.FileName);
+                        string tFileName= Path.GetFileName(dlgOpen.FileName);
+                        wq.Read_WQWCRST(tPath, tFileName, wq.IC);
+                        FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dlgOpen.FileName));
+                    }
+                    InitControls();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "EVRALIXEnvironmentExplorer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+        }
+        private void cmdSChanges_Click(object sender, EventArgs e)
+        {
+        }
+        private void cmdLightOpts_Click(object sender, EventArgs e)
+        {
+            GenOpts.Caption = "Light Extinction";
+            GenOpts.nOpts = 4;
+            GenOpts.Prompt = new string[GenOpts.nOpts];
+            GenOpts.Def = new string[GenOpts.nOpts];
+            GenOpts.DefToolTips = new string[GenOpts.nOpts];
+            int i = 0;
+            GenOpts.Prompt[i + 0] = "'Background     (1/m)'";
+            GenOpts.Prompt[i + 1] = "'TSS            (1/m per g/m3)'";
+            GenOpts.Prompt[i + 2] = "'Chlorophyll(1)(1/m per ug/L)'";
+            GenOpts.Prompt[i + 3] = "'Chlorophyll(2)(1/m per ug/L)'";
+
+            // The dialog reads its initial values from GenOpts.Def and writes the edited text back
+            // into the same array, which is why the results are parsed from Def after OK.
+            GenOpts.Def[i + 0] = wq.TRHDR.ToString();
+            GenOpts.Def[i + 1] = wq.TRMNL.ToString();
+            GenOpts.Def[i + 2] = wq.KTHDR.ToString();
+            GenOpts.Def[i + 3] = wq.KTMNL.ToString();
+
+            frmOptionView dlg = new frmOptionView(null);
+            Utilities.SetControlCenter(this, dlg);
+            if (dlg.ShowDialog(this) == DialogResult.OK)
+            {
+                i = 0;
+                // TryParse writes 0 into the field when the text does not parse, so a blank or
+                // malformed entry sets the coefficient to zero rather than keeping its old value.
+                float.TryParse(GenOpts.Def[i + 0], out wq.TRHDR);
+                float.TryParse(GenOpts.Def[i + 1], out wq.TRMNL);
+                float.TryParse(GenOpts.Def[i + 2], out wq.KTHDR);
+                float.TryParse(GenOpts.Def[i + 3], out wq.KTMNL);
+            }
+        }
+        private void IC_initType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            int iIndex = this.IC_initType.SelectedIndex;
+            float fC = 0.0f;
+            // Indexes 0 and 1 (and -1 when nothing is selected) give 1.0; indexes above 4 leave
+            // the constant at 0.
+            if (iIndex < 2)
+            {
+                fC = 1.0f;
+            }
+            else if (iIndex == 2)
+            {
+                fC = 3.933f;
+            }
+            else if (iIndex == 3 || iIndex == 4)
+            {
+                fC = 5.32f;
+            }
+            // The constant is shown with the current culture's number format.
+            this.Type6BedFormula.Text = fC.ToString();
+        }
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose( bool disposing )
+        {
+            if(disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose( disposing );
+        }
+    }
+}

@@ -1,0 +1,794 @@
+using System;
+using EVRALIX.EFDC;
+
+namespace EVRALIX.EE
+{
+    public partial class frmZooplanktonGroup : System.Windows.Forms.Form
+    {
+        #region Event Handlers
+
+        #region Begin/End condition set
+        /// <summary>
+        /// The sum check runs again whenever this field loses focus. On failure the error goes on
+        /// the shared label and focus goes back to this field. On success, Clear removes every
+        /// error on the provider, not just this one.
+        /// </summary>
+        private void txtDOA_Validating(object sender, System.EventArgs e)
+        {
+            if (!UOVppPNHVhB())
+            {
+                khMpAxkltI6.SetError(QKWpATTQ6AF, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507271628));
+                nGCpDzPKbrA.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtDOB_Validating(object sender, System.EventArgs e)
+        {
+            if (!UOVppPNHVhB())
+            {
+                khMpAxkltI6.SetError(QKWpATTQ6AF, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -384260901));
+                sfJpAGvdW4B.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtDOF_Validating(object sender, System.EventArgs e)
+        {
+            if (!UOVppPNHVhB())
+            {
+                khMpAxkltI6.SetError(QKWpATTQ6AF, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1735853193));
+                mxqpD0iaPol.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Parses the two zooplankton fraction fields and reports whether they add up to one. A
+        /// blank field counts as 0. A field that fails to parse gets its own error and also counts
+        /// as 0, because TryParse writes 0 on failure. So "abc" plus 1 still passes the sum check.
+        /// </summary>
+        private bool CheckZooplanktonFractions()
+        {
+            // Both values stay 0 unless their field parses, so a field can be blank without
+            // tripping an error.
+            var fractionA = 0.0f;
+            var fractionB = 0.0f;
+            if (wfypDKQfSww.Text.Trim() != "" && !(float.TryParse(wfypDKQfSww.Text, out fractionA)))
+            {
+                khMpAxkltI6.SetError(wfypDKQfSww, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1607504012 >> 4 ^ -100437175));
+                wfypDKQfSww.Focus();
+            }
+            else
+            {
+                // Clears only this field's error and leaves the others alone.
+                khMpAxkltI6.SetError(wfypDKQfSww, "");
+            }
+
+            if (oLapD5B8h9Q.Text.Trim() != "" && !(float.TryParse(oLapD5B8h9Q.Text, out fractionB)))
+            {
+                khMpAxkltI6.SetError(oLapD5B8h9Q, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(785308945 >> 5 ^ 24638294));
+                oLapD5B8h9Q.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(oLapD5B8h9Q, "");
+            }
+
+            // The sum is shown whether or not it is valid, so the user can see how far off it is.
+            OtHpAPcTXys.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867360250), (fractionA + fractionB));
+            // The sum is taken in float and compared with a tolerance of 1e-6, not checked for
+            // exact equality. For example, 0.25 + 0.75 gives 1.0 and passes, while 0.3 + 0.6 gives
+            // 0.9 and fails.
+            return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
+        }
+
+        /// <summary>
+        /// Same rules as the zooplankton check: blank or unparseable fields count as 0, and the sum
+        /// must be within 1e-6 of one.
+        /// </summary>
+        private bool CheckAlgaeFractions()
+        {
+            var fractionA = 0.0f;
+            var fractionB = 0.0f;
+
+            if (lK1pD9VSNn0.Text.Trim() != "" && !(float.TryParse(lK1pD9VSNn0.Text, out fractionA)))
+            {
+                khMpAxkltI6.SetError(lK1pD9VSNn0, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1750658569 ^ 627969585 ^ -1295476104));
+                lK1pD9VSNn0.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(lK1pD9VSNn0, "");
+            }
+
+            if (gOcpDvxTpW2.Text.Trim() != "" && !(float.TryParse(gOcpDvxTpW2.Text, out fractionB)))
+            {
+                khMpAxkltI6.SetError(gOcpDvxTpW2, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1424388848 ^ -1424488271));
+                gOcpDvxTpW2.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(gOcpDvxTpW2, "");
+            }
+
+            SPQpA3b7Tpw.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465723401), (fractionA + fractionB));
+            return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
+        }
+
+        /// <summary>
+        /// Every field in a set calls the same check, so editing one field updates the sum for the
+        /// whole set.
+        /// </summary>
+        private void txtZooA_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckZooplanktonFractions())
+            {
+                // The error goes on the sum label, not on the field, because the fault is in the
+                // total.
+                khMpAxkltI6.SetError(OtHpAPcTXys, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1543412711 ^ 1543445979));
+                wfypDKQfSww.Focus();
+            }
+            else
+            {
+                // Clear removes all errors, including per-field parse errors the check just set.
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtZooB_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckZooplanktonFractions())
+            {
+                khMpAxkltI6.SetError(OtHpAPcTXys, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1394387769));
+                oLapD5B8h9Q.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtAlgaeA_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckAlgaeFractions())
+            {
+                khMpAxkltI6.SetError(SPQpA3b7Tpw, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(87534535 ^ 87436795));
+                lK1pD9VSNn0.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtAlgaeB_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckAlgaeFractions())
+            {
+                khMpAxkltI6.SetError(SPQpA3b7Tpw, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~129881141 ^ -129782282));
+                gOcpDvxTpW2.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Does nothing. It exists so an event can be wired to a handler.
+        /// </summary>
+        private void NoOpHandler(object sender, System.EventArgs e)
+        {
+        }
+
+        private void txtNutrientsA_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckNutrientFractions())
+            {
+                khMpAxkltI6.SetError(FPlpAsWB2Q9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(587445569 ^ -1964034138 ^ -1444084517));
+                yxQpD8cJqZL.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Four-way version of the fraction check. All four values, blank ones counted as 0, must
+        /// add up to one within 1e-6. For example, 0.25 four times passes.
+        /// </summary>
+        private bool CheckNutrientFractions()
+        {
+            var fractionA = 0.0f;
+            var fractionB = 0.0f;
+            var fractionC = 0.0f;
+            var fractionD = 0.0f;
+
+            if (TsppDur0pH7.Text.Trim() != "" && !(float.TryParse(TsppDur0pH7.Text, out fractionA)))
+            {
+                khMpAxkltI6.SetError(TsppDur0pH7, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259345530));
+                TsppDur0pH7.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(TsppDur0pH7, "");
+            }
+
+            if (yexpDS0nh0P.Text.Trim() != "" && !(float.TryParse(yexpDS0nh0P.Text, out fractionB)))
+            {
+                khMpAxkltI6.SetError(yexpDS0nh0P, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(679318654 + -360028858) ^ 319192186));
+                yexpDS0nh0P.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(yexpDS0nh0P, "");
+            }
+
+            if (bn9pDgwPMjZ.Text.Trim() != "" && !(float.TryParse(bn9pDgwPMjZ.Text, out fractionC)))
+            {
+                khMpAxkltI6.SetError(bn9pDgwPMjZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-656249745 ^ -656152111));
+                bn9pDgwPMjZ.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(bn9pDgwPMjZ, "");
+            }
+
+            if (yxQpD8cJqZL.Text.Trim() != "" && !(float.TryParse(yxQpD8cJqZL.Text, out fractionD)))
+            {
+                khMpAxkltI6.SetError(yxQpD8cJqZL, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162176793));
+                yxQpD8cJqZL.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(yxQpD8cJqZL, "");
+            }
+
+            // Uses the same format call as the zooplankton total, so the two sums display alike.
+            FPlpAsWB2Q9.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867360250), (fractionA + fractionB + fractionC + fractionD));
+            return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB + fractionC + fractionD), 1E-06);
+        }
+
+        private void txtNutrientsB_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckNutrientFractions())
+            {
+                khMpAxkltI6.SetError(FPlpAsWB2Q9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001421997));
+                bn9pDgwPMjZ.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtNutrientsC_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckNutrientFractions())
+            {
+                khMpAxkltI6.SetError(FPlpAsWB2Q9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(844220550 ^ 844123834));
+                yexpDS0nh0P.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtNutrientsD_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckNutrientFractions())
+            {
+                khMpAxkltI6.SetError(FPlpAsWB2Q9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541844847));
+                TsppDur0pH7.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtPhosA_Validating(object sender, System.EventArgs e)
+        {
+            if (!CJHppumi6ep())
+            {
+                khMpAxkltI6.SetError(WAApARlQyfZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-289089772 ^ -289058520));
+                KnbpDN5DWU3.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtPhosB_Validating(object sender, System.EventArgs e)
+        {
+            if (!CJHppumi6ep())
+            {
+                khMpAxkltI6.SetError(WAApARlQyfZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1445686252 ^ -1445653976));
+                LkrpDUJC1o1.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtPhosC_Validating(object sender, System.EventArgs e)
+        {
+            if (!CJHppumi6ep())
+            {
+                khMpAxkltI6.SetError(WAApARlQyfZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-814769718 + 260628345) ^ -554041473));
+                fADpDBYMKcX.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtPhosD_Validating(object sender, System.EventArgs e)
+        {
+            if (!CJHppumi6ep())
+            {
+                khMpAxkltI6.SetError(WAApARlQyfZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247454487));
+                KR9pDJFAsmb.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtSilicaA_Validating(object sender, System.EventArgs e)
+        {
+            if (!uSAppgOredw())
+            {
+                khMpAxkltI6.SetError(w6wpAYBqeL4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-212853004 ^ -212756280));
+                UurpDjuBrL2.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtSilicaB_Validating(object sender, System.EventArgs e)
+        {
+            if (!uSAppgOredw())
+            {
+                khMpAxkltI6.SetError(w6wpAYBqeL4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-564937786 ^ -565035526));
+                RTjpDr5p40m.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtSilicaC_Validating(object sender, System.EventArgs e)
+        {
+            if (!uSAppgOredw())
+            {
+                khMpAxkltI6.SetError(w6wpAYBqeL4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128886827));
+                C9kpDGBOhM9.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Same two-field rule as the other checks: blank or unparseable counts as 0, and the sum
+        /// must be within 1e-6 of one.
+        /// </summary>
+        private bool CheckCarbonFractions()
+        {
+            var fractionA = 0.0f;
+            var fractionB = 0.0f;
+            if (dLDp4fkUTG1.Text.Trim() != "" && !(float.TryParse(dLDp4fkUTG1.Text, out fractionA)))
+            {
+                khMpAxkltI6.SetError(dLDp4fkUTG1, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435581608));
+                dLDp4fkUTG1.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(dLDp4fkUTG1, "");
+            }
+
+            if (y7sp4aBIltS.Text.Trim() != "" && !(float.TryParse(y7sp4aBIltS.Text, out fractionB)))
+            {
+                khMpAxkltI6.SetError(y7sp4aBIltS, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92037412));
+                y7sp4aBIltS.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(y7sp4aBIltS, "");
+            }
+
+            LNGpAWu9kdZ.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191091525), (fractionA + fractionB));
+            return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
+        }
+
+        /// <summary>
+        /// Same two-field rule: blank or unparseable counts as 0, and the sum must be within 1e-6
+        /// of one.
+        /// </summary>
+        private bool CheckParticulateFractions()
+        {
+            var fractionA = 0.0f;
+            var fractionB = 0.0f;
+            if (CWfp4F5eFH0.Text.Trim() != "" && !(float.TryParse(CWfp4F5eFH0.Text, out fractionA)))
+            {
+                khMpAxkltI6.SetError(CWfp4F5eFH0, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1979914693 ^ -1979882619));
+                CWfp4F5eFH0.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(CWfp4F5eFH0, "");
+            }
+            if (QO1p4tuenWL.Text.Trim() != "" && !(float.TryParse(QO1p4tuenWL.Text, out fractionB)))
+            {
+                khMpAxkltI6.SetError(QO1p4tuenWL, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-628761013 ^ -628859915));
+                QO1p4tuenWL.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.SetError(QO1p4tuenWL, "");
+            }
+
+            GCBpAOs0Z7H.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546339022), (fractionA + fractionB));
+            return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
+        }
+
+        private void txtCarbA_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckCarbonFractions())
+            {
+                khMpAxkltI6.SetError(LNGpAWu9kdZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-635665781 ^ 635632456));
+                dLDp4fkUTG1.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtCarbB_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckCarbonFractions())
+            {
+                khMpAxkltI6.SetError(LNGpAWu9kdZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(367687729 - -402334483) ^ 769924472));
+                y7sp4aBIltS.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtPartA_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckParticulateFractions())
+            {
+                khMpAxkltI6.SetError(GCBpAOs0Z7H, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546295004));
+                CWfp4F5eFH0.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+
+        private void txtPartB_Validating(object sender, System.EventArgs e)
+        {
+            if (!CheckParticulateFractions())
+            {
+                khMpAxkltI6.SetError(GCBpAOs0Z7H, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1451493529 ^ 1451593381));
+                QO1p4tuenWL.Focus();
+            }
+            else
+            {
+                khMpAxkltI6.Clear();
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Opens the zone editor on the same objects this dialog holds, so edits made there are
+        /// seen here.
+        /// </summary>
+        private void cmdPOMZone_Click(object sender, System.EventArgs e)
+        {
+            frmWQZones zonesForm = new frmWQZones(OsRp4vFr9uU, r62p4NdJMRW, sN5p480iOwi, NtTp4HEv2u7);
+
+            EVRALIX.Utilities.SetControlCenter(this, zonesForm);
+            if (zonesForm.ShowDialog(this).Equals(System.Windows.Forms.DialogResult.OK))
+            {
+                // Only an OK result refreshes the zone count shown here. Cancel leaves the display
+                // as it was.
+                bkypAtT0hOh.Text = r62p4NdJMRW.NWQZ.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Switches the displayed group to the one picked in the list.
+        /// </summary>
+        private void lstZooPlankton_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            // The flag is set while code rebinds or fills the list. This return stops those
+            // programmatic changes from being handled as user picks.
+            if (ux3p46nPBTh)
+                return;
+
+            // GetControls runs before the current group changes, so it acts on the group still on
+            // screen.
+            GetControls();
+            var selectedIndex = qqKpZ7mgo7u.SelectedIndex;
+            // An index of -1, which a list reports when nothing is selected, falls outside the
+            // range and is ignored.
+            if (m_Classes.Count > 0 && EVRALIX.Utilities.IsBetween((double)selectedIndex, 0.0, (double)(m_Classes.Count - 1)))
+            {
+                // The numeric selector is 1-based and the list is 0-based. Setting it raises
+                // ValueChanged, which selects the same index again.
+                HcMpZZ1PAhh.Value = selectedIndex + 1;
+                NtTp4HEv2u7 = m_Classes[selectedIndex];
+                // The flag stays set while the group is loaded into the controls, so change events
+                // raised by filling them do not re-enter here.
+                ux3p46nPBTh = true;
+                IqkppvPc0CT();
+                zyVppNYQLEK();
+                ux3p46nPBTh = false;
+            }
+        }
+
+        /// <summary>
+        /// Grows or shrinks the group list to the count typed in. Text that is not a whole number,
+        /// or a negative count, is ignored and nothing changes.
+        /// </summary>
+        private void txtNumClasses_Validating(object sender, System.EventArgs e)
+        {
+            var requestedCount = 0;
+            if (int.TryParse(fWmpZDSoF5k.Text, out requestedCount) && requestedCount >= 0)
+            {
+                m_Classes = m_Classes ?? new System.Collections.Generic.List<EVRALIX.EFDC.ZooplanktonClass>();
+                var count = m_Classes.Count;
+                // Removal works from the end, so the groups kept keep their positions.
+                for (; count > requestedCount; count += -1)
+                {
+                    m_Classes.RemoveAt(count - 1);
+                    // Keeps the entries of r62p4NdJMRW in step with the groups. Group k (1-based)
+                    // sits at 19 + bNWp4k9pgHy + k - 1. With bNWp4k9pgHy = 2, dropping group 3
+                    // removes entry 23.
+                    r62p4NdJMRW.RemoveAt(19 + bNWp4k9pgHy + count - 1);
+                }
+
+                while (count < requestedCount)
+                {
+                    // New groups get 1-based numbers that continue from the current count. Growing
+                    // from 2 to 4 adds groups 3 and 4.
+                    count += 1;
+                    var newClass = new EVRALIX.EFDC.ZooplanktonClass(count, r62p4NdJMRW.NWQZ, OsRp4vFr9uU.NALGAE);
+                    newClass.Name = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-602619929 + -708005354) ^ -1310479951), count);
+                    EVRALIX.EFDC.ZooplanktonClass addedClass = newClass;
+                    m_Classes.Add(addedClass);
+                }
+
+                var selectedIndex = qqKpZ7mgo7u.SelectedIndex;
+                ux3p46nPBTh = true;
+                // Clearing DataSource first forces the list to rebind. A List<T> raises no change
+                // events, so setting the same list again would not refresh it.
+                qqKpZ7mgo7u.DataSource = null;
+                qqKpZ7mgo7u.DataSource = m_Classes;
+                ux3p46nPBTh = false;
+                if (m_Classes.Count > 0)
+                {
+                    // Reselects the old index after rebinding. The flag is already cleared, so
+                    // this fires a real selection change.
+                    qqKpZ7mgo7u.SelectedIndex = selectedIndex;
+                }
+
+                // Caps the selector at the new count and disables it when there are no groups.
+                HcMpZZ1PAhh.Maximum = requestedCount;
+                HcMpZZ1PAhh.Enabled = requestedCount > 0;
+
+                if (HcMpZZ1PAhh.Value > requestedCount)
+                {
+                    HcMpZZ1PAhh.Value = requestedCount;
+                }
+
+                // When groups exist, the selector is lifted from 0 to 1 so it always points at a
+                // group.
+                if (HcMpZZ1PAhh.Value == 0m && requestedCount > 0m)
+                {
+                    HcMpZZ1PAhh.Value = 1;
+                }
+
+                // The module is created on first need, once there is a group to hold.
+                if (sN5p480iOwi == null)
+                {
+                    sN5p480iOwi = new EVRALIX.EFDC.ZooplanktonModule(OsRp4vFr9uU);
+                }
+            }
+        }
+
+        private void txtNumClasses_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.KeyCode == System.Windows.Forms.Keys.Return)
+            {
+                // Enter applies the count at once, without waiting for focus to leave the field.
+                txtNumClasses_Validating(sender, e);
+            }
+        }
+
+        private void numClass_ValueChanged(object sender, System.EventArgs e)
+        {
+            if (ux3p46nPBTh)
+            {
+                return;
+            }
+
+            // Converts the 1-based selector value to a list index. Out-of-range values, such as 0
+            // when there are no groups, are ignored.
+            var classIndex = (int)(HcMpZZ1PAhh.Value - 1);
+            if (EVRALIX.Utilities.IsBetween((double)classIndex, 0.0, (double)(m_Classes.Count - 1)))
+            {
+                qqKpZ7mgo7u.SelectedIndex = classIndex;
+            }
+        }
+
+        private void txtName_Validating(object sender, System.EventArgs e)
+        {
+            // Rebinds only when the typed name differs from the current group's name. The list
+            // shows names, and rebinding is the only way to refresh it.
+            V2Qp4eXikGF = NtTp4HEv2u7 != null && Tmep4C5MI4S.Name != NtTp4HEv2u7.Name;
+            if (V2Qp4eXikGF)
+            {
+                var selectedIndex = qqKpZ7mgo7u.SelectedIndex;
+                ux3p46nPBTh = true;
+                qqKpZ7mgo7u.DataSource = null;
+                qqKpZ7mgo7u.DataSource = m_Classes;
+                // Selection is restored while the flag is still set, so the rebind does not reload
+                // the group.
+                qqKpZ7mgo7u.SelectedIndex = selectedIndex;
+                ux3p46nPBTh = false;
+            }
+        }
+
+        private void Field_Changed(object sender, System.EventArgs e)
+        {
+            // Marks the dialog as changed whenever any field it is wired to changes.
+            V2Qp4eXikGF = true;
+        }
+
+        private void txtName_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (e.KeyCode == System.Windows.Forms.Keys.Return)
+            {
+                txtName_Validating(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// Deletes the group shown in the selector, after the user confirms.
+        /// </summary>
+        private void cmdDelete_Click(object sender, System.EventArgs e)
+        {
+            var classIndex = (int)(HcMpZZ1PAhh.Value - 1);
+            if (EVRALIX.Utilities.IsBetween((double)classIndex, 0.0, (double)(m_Classes.Count - 1)))
+            {
+                if (System.Windows.Forms.MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259395994), m_Classes[classIndex].Name), EE_Config.ApplicationName(), System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question).Equals(System.Windows.Forms.DialogResult.OK))
+                {
+                    // Entries after classIndex move down by one. The selector and the r62p4NdJMRW
+                    // entry are adjusted to match.
+                    m_Classes.RemoveAt(classIndex);
+                    qqKpZ7mgo7u.DataSource = null;
+                    qqKpZ7mgo7u.DataSource = m_Classes;
+                    fWmpZDSoF5k.Text = m_Classes.Count.ToString();
+                    var count = m_Classes.Count;
+                    HcMpZZ1PAhh.Maximum = count;
+                    HcMpZZ1PAhh.Enabled = count > 0;
+                    // Minimum drops to 0 only when no groups are left, so an empty list can show
+                    // 0.
+                    HcMpZZ1PAhh.Minimum = count > 0 ? 1 : 0;
+                    if (HcMpZZ1PAhh.Value > count)
+                    {
+                        HcMpZZ1PAhh.Value = count;
+                    }
+
+                    if (HcMpZZ1PAhh.Value == 0m && count > 0m)
+                    {
+                        HcMpZZ1PAhh.Value = 1;
+                    }
+
+                    // The index is 0-based here, so this is the same slot as 19 + bNWp4k9pgHy + k
+                    // - 1 for the 1-based group k.
+                    r62p4NdJMRW.RemoveAt(19 + bNWp4k9pgHy + classIndex);
+                }
+            }
+        }
+
+        private void cmdCancel_Click(object sender, System.EventArgs e)
+        {
+            // Puts back the list saved in m_Classesbk, so edits made to m_Classes are dropped.
+            this.m_Classes = m_Classesbk;
+            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        }
+
+        /// <summary>
+        /// Appends one group numbered count + 1, then keeps the count field and the selector in
+        /// step, as the count field does.
+        /// </summary>
+        private void cmdNew_Click(object sender, System.EventArgs e)
+        {
+            m_Classes = m_Classes ?? new System.Collections.Generic.List<EVRALIX.EFDC.ZooplanktonClass>();
+            var count = m_Classes.Count;
+            count += 1;
+            EVRALIX.EFDC.ZooplanktonClass newClass = new ZooplanktonClass(count, r62p4NdJMRW.NWQZ, OsRp4vFr9uU.NALGAE);
+            newClass.Name = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104606170), count);
+            EVRALIX.EFDC.ZooplanktonClass addedClass = newClass;
+            m_Classes.Add(addedClass);
+            fWmpZDSoF5k.Text = count.ToString();
+            var selectedIndex = qqKpZ7mgo7u.SelectedIndex;
+            // The flag covers the rebind so it does not load a group. Selection is then restored
+            // with the flag cleared.
+            ux3p46nPBTh = true;
+            qqKpZ7mgo7u.DataSource = null;
+            qqKpZ7mgo7u.DataSource = m_Classes;
+            ux3p46nPBTh = false;
+            if (m_Classes.Count > 0)
+            {
+                qqKpZ7mgo7u.SelectedIndex = selectedIndex;
+            }
+
+            HcMpZZ1PAhh.Maximum = count;
+            HcMpZZ1PAhh.Enabled = count > 0;
+
+            if (HcMpZZ1PAhh.Value > count)
+            {
+                HcMpZZ1PAhh.Value = count;
+            }
+
+            if (HcMpZZ1PAhh.Value == 0m && count > 0m)
+            {
+                HcMpZZ1PAhh.Value = 1;
+            }
+
+            if (sN5p480iOwi == null)
+            {
+                sN5p480iOwi = new EVRALIX.EFDC.ZooplanktonModule(OsRp4vFr9uU);
+            }
+        }
+
+        private void cmdOkay_Click(object sender, System.EventArgs e)
+        {
+        }
+        #endregion
+
+        #region Protected decls
+
+        protected override void Dispose(bool disposing)
+        {
+            // Ybhp494fvgT is disposed only when disposing is true. Managed objects must not be
+            // touched from a finalizer.
+            if (disposing && Ybhp494fvgT != null)
+            {
+                Ybhp494fvgT.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+    }
+}
