@@ -132,6 +132,10 @@ namespace EVRALIX
         #region 成员变量
 
         public const string KERNEL32_DLL = "kernel32.dll";
+        private const string COMMA_DELIMITER = ",";
+        private const string COMMA_DELIMITER_UNICODE = "&#";
+        private const string UNICODE_ESCAPE = "&#";
+        private const string TERMINATOR = ";";
         private string m_fileName;
         private bool m_disposed = false;
         #endregion //成员变量
@@ -194,8 +198,9 @@ namespace EVRALIX
         public void WriteString(string Section, string Key, string Value)
         {
             // The value is passed as UTF-16 bytes because the write import marshals lpString as a
-            // raw byte array, not a string; the bytes carry no terminating NUL of their own.
-            byte[] buffer = Encoding.Unicode.GetBytes(Value);
+            // raw byte array, not a string; the terminating NUL is added, since the callee reads
+            // up to it.
+            byte[] buffer = Encoding.Unicode.GetBytes(Value + "\0");
             WritePrivateProfileStringW(Section, Key, buffer, m_fileName);
             // Every write flushes at once, so typed writers that call Flush again flush twice.
             this.Flush();
