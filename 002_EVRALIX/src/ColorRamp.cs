@@ -7,7 +7,6 @@ using System.Xml;
 using SystemIOPath = System.IO.Path;
 using SysColor = System.Drawing.Color;
 using OpenTK;
-using 三维;
 using System.ComponentModel;
 using EVRALIX.Properties;
 

@@ -681,7 +681,7 @@ namespace EVRALIX
             if (Light.LightOn && m_material != null && m_material.UseMaterial)
                 m_material.Setup();
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
             // Texturing happens only when the viewer already has Texture2D enabled and this layer
             // has a texture and texture coordinates.

@@ -253,7 +253,7 @@ namespace EVRALIX
             if (symbol.Size <= 0) return;
             GL.Color4(symbol.FillColor);
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
             GL.Enable(EnableCap.PointSmooth);
             GL.PointSize(symbol.Size);
             GL.Begin(PrimitiveType.Points);

@@ -1208,7 +1208,7 @@ void main()
             // Client array state set by the draw paths below is restored by the matching pop.
             GL.PushClientAttrib(ClientAttribMask.ClientVertexArrayBit);
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
             Viewer.SetLineStyle(m_pen);
             if (viewer.VersionGL >= 1500)

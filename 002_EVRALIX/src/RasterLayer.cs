@@ -518,7 +518,7 @@ namespace EVRALIX
                         GL.Disable(EnableCap.Lighting); // Turn light off otherwise white
 
                         GL.Enable(EnableCap.Blend);
-                        GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                        GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
                         GL.Enable(EnableCap.Texture2D);
 

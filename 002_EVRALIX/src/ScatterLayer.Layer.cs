@@ -58,7 +58,7 @@ namespace EVRALIX
                 GL.Disable(EnableCap.Light0);
                 GL.Disable(EnableCap.Lighting);
                 GL.Enable(EnableCap.Blend);
-                GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
                 DrawPoints3D();
                 GL.Disable(EnableCap.Blend);
                 if (lighting)

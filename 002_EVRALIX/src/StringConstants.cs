@@ -18,6 +18,33 @@ namespace EVRALIX
         /// </summary>
         public static string FormatMillions = @"#,##0,million";
         public static string FontName = @"Verdana";
+
+        // Key names of a label style in a settings file: prefix + Dot + key, then Assign.
+        public static string Dot = @".";
+        public static string Assign = @"={0}";
+        public static string Align = @"Align";
+        public static string Font = @"Font";
+        public static string TextColor = @"TextColor";
+        public static string FillColor = @"FillColor";
+        public static string TextOutline = @"TextOutline";
+        public static string BoxOutline = @"BoxOutline";
+        public static string IsBgFilled = @"IsBgFilled";
+        public static string IsOutlined = @"IsOutlined";
+        public static string IsBoxVisible = @"IsBoxVisible";
+        public static string HAlign = @"HAlign";
+        public static string VAlign = @"VAlign";
+
+        // Compass letters of the north arrow symbols.
+        public const char N = 'N';
+        public const char E = 'E';
+        public const char W = 'W';
+        public const char S = 'S';
+
+        // Layer context menu items.
+        public static string PropertyMenu = @"Layer &Properties...";
+        public static string ZoomExtentMenu = @"Zoom To Layer &Extent";
+        public static string ExportMenu = @"E&xport Data ...";
+        public static string RemoveLayerMenu = @"&Remove Layer";
     }
 
     public class FileNames

@@ -523,7 +523,7 @@ namespace EVRALIX
                     {
                         GL.Color4(brush.Color);
                         GL.Enable(EnableCap.Blend);
-                        GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                        GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
                         GL.Begin(PrimitiveType.TriangleFan);
                         viewer.Vertex(x0, y0, z0);
                         // The centre is emitted first as the hub of the triangle fan. Because
@@ -539,7 +539,7 @@ namespace EVRALIX
                     {
                         Viewer.SetLineStyle(pen);
                         GL.Enable(EnableCap.Blend);
-                        GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                        GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
                         GL.Begin(PrimitiveType.LineLoop);
                         for (int i = 0; i < Symbol.Length; i++) viewer.Vertex(Symbol[i].X, Symbol[i].Y, z0);
                         GL.End();
@@ -560,7 +560,7 @@ namespace EVRALIX
                         GL.LineWidth(pen.Width);
                         GL.Color4(pen.Color);
                         GL.Enable(EnableCap.Blend);
-                        GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                        GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
                         GL.Begin(PrimitiveType.Lines);
                         for (int i = 0; i < Symbol.Length; i++)
                         {
@@ -585,7 +585,7 @@ namespace EVRALIX
                         GL.LineWidth(pen.Width);
                         GL.Color4(pen.Color);
                         GL.Enable(EnableCap.Blend);
-                        GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                        GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
                         // These symbols are open paths or paths that close themselves, so
                         // LineStrip keeps them from getting an extra closing segment.
                         GL.Begin(PrimitiveType.LineStrip);

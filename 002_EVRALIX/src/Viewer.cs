@@ -840,7 +840,7 @@ namespace EVRALIX
         public virtual void DrawLine(Pen pen, Point3D pt1, Point3D pt2)
         {
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
             SetLineStyle(pen);
             GL.Begin(PrimitiveType.LineStrip);
             Vertex(pt1);
@@ -1473,7 +1473,7 @@ namespace EVRALIX
             if (lights)
                 GL.Disable(EnableCap.Lighting);
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
             GL.Enable(EnableCap.Texture2D);
             GL.TexEnv(TextureEnvTarget.TextureEnv, TextureEnvParameter.TextureEnvMode, (int)TextureEnvMode.Modulate);
             // Nearest filtering keeps glyph pixels sharp, without blurring between texels.

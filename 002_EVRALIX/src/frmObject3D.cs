@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using OpenTK;
-using DropDownControl;
 using Common;
 
 namespace EVRALIX
