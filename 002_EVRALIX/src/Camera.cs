@@ -35,7 +35,7 @@ namespace EVRALIX
 		public Vector3 Reference; // Where the camera is pointing at
 		public float Distance
 		{
-			get { return Vector3.Distance(this.Position, Reference); }
+			get { return (this.Position - Reference).Length; }
 		}
 
 		public Camera()

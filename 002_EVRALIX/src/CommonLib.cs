@@ -18,6 +18,7 @@ namespace EVRALIX
         public static string EEMS10_SETTING_FILE = "eCube2021.ini";
         public static string Session = "EEMS10";
         public static bool IsCVLGridApp = false;
+        public static string AppName = "EVRALIX";
         /// <summary>
         /// Forms carry their help article ID in Tag; a form with no Tag opens nothing, and a
         /// non-string Tag throws on the cast.

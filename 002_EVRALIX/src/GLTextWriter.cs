@@ -87,7 +87,7 @@ namespace EVRALIX
             {
                 throw new InvalidOperationException("No graphics context is current on the calling thread");
             }
-            this.TextureImage = new Bitmap(TextureWidth, TextureHeight, PixelFormat.Format32bppArgb);
+            this.TextureImage = new Bitmap(TextureWidth, TextureHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             this.TextureImage.MakeTransparent();
         }
 

@@ -331,6 +331,11 @@ namespace EVRALIX
             return ColorRamp.HexToColor(colorStr);
         }
 
+        public Color ReadColor(string Section, string Key, Color color)
+        {
+            return ReadColor(Section, Key, color.ToArgb().ToString("x8"));
+        }
+
         public Color ReadBgColor(string Section, string Key)
         {
             string colorStr = ReadString(Section, Key, "");

@@ -510,7 +510,7 @@ namespace EVRALIX
                 vector.FileName = fileName;
                 if (vector.Objects != null)
                 {
-                    foreach (var obj in vector.Objects)
+                    foreach (Object3D obj in vector.Objects)
                     {
                         if (obj != null)
                         {

@@ -487,7 +487,7 @@ namespace EVRALIX
                 this.TexToWorld(cx[i], cy[i], out x[i], out y[i]);
                 GL.TexCoord2(cx[i], cy[i]);
                 m_viewer.Vertex(x[i], y[i], z);
-                this.Bounds.Add(x[i], y[i]);
+                this.Bounds.Add(x[i], y[i], z);
             }
 
             GL.End();

@@ -2467,7 +2467,7 @@ namespace EVRALIX
                     return null;
                 }
 
-                CVL_Grid grid = new CVL_Grid(CVL_Grid.CVL_TYPE.CVL_G, false);
+                CVL_Grid grid = new CVL_Grid(0, false);
                 grid.SetGridNodes(X, Y, Code);
                 return grid;
             }

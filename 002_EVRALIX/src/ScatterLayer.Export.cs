@@ -218,7 +218,7 @@ namespace EVRALIX
             // A 3D layer needs m_viewer set here so the new points can be pushed to the scene.
             if (m_isView3D)
             {
-                Update3D(m_viewer, 0);
+                Update3D(m_viewer, 0, 0);
             }
         }
     }

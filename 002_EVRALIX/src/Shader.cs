@@ -47,7 +47,7 @@ namespace EVRALIX
                     string info;
 
                     GL.GetShader(shader, ShaderParameter.InfoLogLength, out length);
-                    GL.GetShaderInfoLog(shader, length, out length, out info);
+                    info = GL.GetShaderInfoLog(shader);
 
                     if(!string.IsNullOrWhiteSpace(info))
                     {

@@ -220,6 +220,7 @@ namespace EVRALIX
         /// </summary>
         public class Mapnik : OsmTileSource
         {
+            public Mapnik() : base("OSM Carto", "") { m_id = TileSourceType.OSM_Carto; }
             private static string external_ref_server = thistring.NnLJDUMSvKkYX1;
             private static string[] serverLetters = new String[] { thistring.xBY6x3GgmU0vzuz, thistring.BrYqD2NiuDHczU0, thistring.dhnqDfgdagCju5csm5A };
             private int serverIdx = 0;
@@ -231,6 +232,13 @@ namespace EVRALIX
                 serverIdx = (serverIdx + 1) % serverLetters.Length;
                 return url;
             }
+        }
+
+        // The tile server addresses of these sources are not in the program's files: set Url to
+        // use one.
+        public class TransportMap : OsmTileSource
+        {
+            public TransportMap() : base("OSM Transport", "") { m_id = TileSourceType.OSM_Transport; }
         }
     }
 
@@ -251,6 +259,27 @@ namespace EVRALIX
         public override string getTilePath(int zoom, int tilex, int tiley)
         {
             return thistring.Fmz4rv9ZYpM + zoom.ToString() + thistring.nVUUYVmWU0K + tiley.ToString() + thistring.Wyb1qJU4Cjg + tilex.ToString();
+        }
+
+        public class Imagery : EsriTileSource
+        {
+            public Imagery() : base("ESRI Imagery", "") { m_id = TileSourceType.ESRI_Imagery; }
+        }
+        public class Ocean : EsriTileSource
+        {
+            public Ocean() : base("ESRI Ocean", "") { m_id = TileSourceType.ESRI_Ocean; }
+        }
+        public class Street : EsriTileSource
+        {
+            public Street() : base("ESRI Street", "") { m_id = TileSourceType.ESRI_Street; }
+        }
+        public class Terrain : EsriTileSource
+        {
+            public Terrain() : base("ESRI Terrain", "") { m_id = TileSourceType.ESRI_Terrain; }
+        }
+        public class Topo : EsriTileSource
+        {
+            public Topo() : base("ESRI Topo", "") { m_id = TileSourceType.ESRI_Topo; }
         }
     }
 
@@ -482,7 +511,7 @@ namespace EVRALIX
             }
             using (System.IO.StreamWriter file = new System.IO.StreamWriter(fileName))
             {
-                file.WriteLine(thistring.UTOT, Program.AppName);
+                file.WriteLine(thistring.UTOT, CommonLib.AppName);
                 file.WriteLine(thistring.YOxA0H7m54, m_points.Count);       // n. of points
                 file.WriteLine(thistring.fOuqiD05XZ5yR, m_triangles.Count);
                 file.WriteLine(thistring.c4Hmr3bMRa);

@@ -1,4 +1,3 @@
-using CustomControls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using OpenTK;
-using Common;
 
 namespace EVRALIX
 {
@@ -656,7 +655,7 @@ namespace EVRALIX
             this.colorMatColor.AnchorSize = new Size(75, 22);
             this.colorMatColor.BackColor = Color.White;
             this.colorMatColor.Color = Color.White;
-            this.colorMatColor.DockSide = DockSideStyle.Left;
+            this.colorMatColor.DockSide = DropDownControl.DockSideStyle.Left;
             this.colorMatColor.Location = new Point(318, 137);
             this.colorMatColor.Name = "colorMatColor";
             this.colorMatColor.Size = new Size(75, 22);

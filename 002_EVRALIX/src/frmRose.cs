@@ -626,7 +626,7 @@ namespace EVRALIX
             // info text
             TextLabel tl_info = new TextLabel();
             tl_info.Style.Font = f1;
-            tl_info.Style.VAlign = VisualStyles.VerticalAlignment.Bottom;
+            tl_info.Style.VAlign = System.Windows.Forms.VisualStyles.VerticalAlignment.Bottom;
             tl_info.Style.HAlign = HorizontalAlignment.Left;
             tl_info.Text = string.Format("Count = {0} ({1})", m_records, m_dirOutOpt == 1 ? "Flow" : "From");
             //------------
