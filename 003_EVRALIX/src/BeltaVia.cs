@@ -141,6 +141,11 @@ namespace EVRALIX {
 		public RectangleF PrevRec = new RectangleF();
 		public RectangleF LastRec = new RectangleF();
 		public int ChartType = 0;
+		/// <summary>
+		/// Values of ChartType: PRF charts draw no legend entries, Curve and LOG charts add the
+		/// legend's subtitle.
+		/// </summary>
+		public enum ChartTypes { Scatter, Curve, LOG, PRF }
 		public event EventHandler<PaintEventArgs> PrePaint;
 		public event EventHandler<PaintEventArgs> PostPaint;
 		[Browsable(false), EditorBrowsable(EditorBrowsableState.Never), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -245,7 +245,7 @@ namespace EVRALIX {
         float xx, yy;
         xx = p[0].X;
         yy = p[0].Y;
-        DataPoint o = m_parent.ScreenCoords(m_xaxis, m_yaxis, new DataPoint((float)m_xaxis.MinVal, y));
+        PointF o = m_parent.ScreenCoords(m_xaxis, m_yaxis, new DataPoint((float)m_xaxis.MinVal, y));
 
         if (!Horizontal) {
           if (HAlign == 0) {
@@ -343,7 +343,7 @@ namespace EVRALIX {
     /// </summary>
     public void WriteIniFile(StreamWriter fo, string prefix) {
       fo.WriteLine(prefix + ".Title={0}", this.Title);
-      global::IniFile.WriteColor(fo, prefix + ".Textcolor={0}", Textcolor);
+      IniFile.WriteColor(fo, prefix + ".Textcolor={0}", Textcolor);
       fo.WriteLine(prefix + ".Visible={0}", this.Visible);
       fo.WriteLine(prefix + ".ShowLine={0}", this.m_showline);
       fo.WriteLine(prefix + ".ShowSymbol={0}", this.m_showsymbol);
@@ -353,12 +353,12 @@ namespace EVRALIX {
       fo.WriteLine(prefix + ".Horizontal={0}", this.Horizontal);
       fo.WriteLine(prefix + ".HAlign={0}", this.HAlign);
       fo.WriteLine(prefix + ".Value={0}", this.Value);
-      global::IniFile.WriteColor(fo, prefix + ".Bgcolor={0}", Bgcolor);
-      global::IniFile.WriteFont(fo, prefix + ".Font", Font);
+      IniFile.WriteColor(fo, prefix + ".Bgcolor={0}", Bgcolor);
+      IniFile.WriteFont(fo, prefix + ".Font", Font);
       fo.WriteLine(prefix + ".useBGTitle={0}", this.useBGTitle);
-      global::IniFile.WriteSymbol(fo, prefix + ".Symbol", m_symbol);
+      IniFile.WriteSymbol(fo, prefix + ".Symbol", m_symbol);
       fo.WriteLine(prefix + ".SymbolLoc={0}", this.SymbolLoc);
-      global::IniFile.WritePen(fo, prefix + ".LineStyle", m_line);
+      IniFile.WritePen(fo, prefix + ".LineStyle", m_line);
     }
 
     /// <summary>
@@ -366,7 +366,7 @@ namespace EVRALIX {
     /// </summary>
     public void WriteIniFile11(StreamWriter fo) {
       fo.WriteLine("Title={0}", this.Title);
-      global::IniFile.WriteColor(fo, "Textcolor={0}", Textcolor);
+      IniFile.WriteColor(fo, "Textcolor={0}", Textcolor);
       fo.WriteLine("Visible={0}", this.Visible);
       fo.WriteLine("ShowLine={0}", this.m_showline);
       fo.WriteLine("ShowSymbol={0}", this.m_showsymbol);
@@ -374,15 +374,15 @@ namespace EVRALIX {
       fo.WriteLine("Horizontal={0}", this.Horizontal);
       fo.WriteLine("HAlign={0}", this.HAlign);
       fo.WriteLine("Value={0}", this.Value);
-      global::IniFile.WriteColor(fo, "Bgcolor={0}", Bgcolor);
-      global::IniFile.WriteFont(fo, "Font", Font);
+      IniFile.WriteColor(fo, "Bgcolor={0}", Bgcolor);
+      IniFile.WriteFont(fo, "Font", Font);
       fo.WriteLine("useBGTitle={0}", this.useBGTitle);
-      global::IniFile.WriteSymbol(fo, "Symbol", m_symbol);
+      IniFile.WriteSymbol(fo, "Symbol", m_symbol);
       fo.WriteLine("SymbolLoc={0}", this.SymbolLoc);
-      global::IniFile.WritePen(fo, "LineStyle", m_line);
+      IniFile.WritePen(fo, "LineStyle", m_line);
     }
 
-    public void ReadIniFile(global::IniFile fi, string section, string prefix) {
+    public void ReadIniFile(IniFile fi, string section, string prefix) {
       Title = fi.ReadString(section, prefix + ".Title", "NoName");
       Visible = fi.ReadBoolean(section, prefix + ".Visible", false);
       m_showline = fi.ReadBoolean(section, prefix + ".ShowLine", false);
@@ -402,7 +402,7 @@ namespace EVRALIX {
       m_symbol = fi.ReadSymbol(section, prefix + ".Symbol");
     }
 
-    public void ReadIniFile11(global::IniFile fi, string section, string prefix) {
+    public void ReadIniFile11(IniFile fi, string section, string prefix) {
       string sectionName = section + "." + prefix;
       Dictionary<string, string> sect = new Dictionary<string, string>();
 
@@ -435,7 +435,7 @@ namespace EVRALIX {
     /// This reads the older format, which uses different key names. Its single UseMarker flag
     /// controls visibility, the line and the symbol together.
     /// </summary>
-    public void ReadIniFile084(global::IniFile fi, string section) {
+    public void ReadIniFile084(IniFile fi, string section) {
       Title = fi.ReadString(section, "Legend", "NoName");
       Visible = fi.ReadBoolean(section, "UseMarker", false);
       m_showline = Visible;

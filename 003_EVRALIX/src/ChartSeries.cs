@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using CRAMS.Dvs;
-
 namespace EVRALIX
 {
 	/// <summary>

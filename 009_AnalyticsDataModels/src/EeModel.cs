@@ -88,10 +88,10 @@ namespace Analytics.DataModels
             // With no Muid there is nothing to match on, so the lookup is skipped and the model is
             // treated as absent.
             if (Muid == null) { return false; }
-            // A record matches only when both the muid and the stored "detailHash" field agree, so
+            // A record matches only when both the muid and the stored "hash" field agree, so
             // the same dimensions with different details count as a different model.
             var muidFilter = Builders<BsonDocument>.Filter.Eq("muid", Muid);
-            var detailFilter = Builders<BsonDocument>.Filter.Eq("detailHash", Hash);
+            var detailFilter = Builders<BsonDocument>.Filter.Eq("hash", Hash);
             var docFilter = Builders<BsonDocument>.Filter.And(muidFilter, detailFilter);
             if (Database.Instance.FindOne<BsonDocument>("models", docFilter) == null) { return false; }
             return true;
@@ -162,7 +162,7 @@ namespace Analytics.DataModels
         public static EeModel FromDatabase(string muid, string hash)
         {
             var muidFilter = Builders<BsonDocument>.Filter.Eq("muid", muid);
-            var detailFilter = Builders<BsonDocument>.Filter.Eq("detailHash", hash);
+            var detailFilter = Builders<BsonDocument>.Filter.Eq("hash", hash);
             var docFilter = Builders<BsonDocument>.Filter.And(muidFilter, detailFilter);
             var result = Database.Instance.FindOne<BsonDocument>("models", docFilter);
             if (result == null)

@@ -1099,7 +1099,7 @@ namespace EVRALIX
         {
         }
 
-        private void lbxLayers_KeyPress(object sender, KeyPressEventArgs e)
+        private void lbxLayers_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             // Marking key presses handled stops the list box from jumping to rows by typed
             // letters.
