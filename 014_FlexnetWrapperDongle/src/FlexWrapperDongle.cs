@@ -4,8 +4,8 @@ using Flexnet.WrapperDongle.Helpers;
 using Flexnet.WrapperDongle.Objects;
 using Flexnet.WrapperDongle.Objects.Activate;
 using Flexnet.WrapperDongle.Objects.Deactivate;
-using Flexnet.WrapperDongle.Signatures;
-using Flexnet.WrapperDongle.Structs;
+using Flexnet.Wrapper.Signatures;
+using Flexnet.Wrapper.Structs;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Specialized;
@@ -1474,7 +1474,7 @@ namespace Flexnet.WrapperDongle
             var initPropHandle = new InitPropertyHandleStruct();
             var sharedFileHandle = new InitPropertyTypeStruct()
             {
-                Value = (long)InitPropertyTypeEnum.NativeSecure
+                Value = (int)InitPropertyTypeEnum.NativeSecure
             };
             var leaveHandleOpen = new InitValueTypeStruct
             {

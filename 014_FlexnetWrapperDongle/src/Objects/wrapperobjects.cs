@@ -22,7 +22,7 @@ namespace Flexnet.WrapperDongle.Objects
             failedResponse = new XmlDocument();
         }
 
-        public XmlDocument failedResponse { get; set; }
+        public XmlNode failedResponse { get; set; }
 
 
         public int foreignError { get; set; }
@@ -87,7 +87,7 @@ namespace Flexnet.WrapperDongle.Objects
 
         public ForeignData foreignData { get; set; }
 
-        public XmlDocument result { get; set; }
+        public XmlNode result { get; set; }
 
         public bool success { get; set; }
 
@@ -95,7 +95,7 @@ namespace Flexnet.WrapperDongle.Objects
         /// Each access builds a new XML document from the current state, including the nested
         /// foreign data.
         /// </summary>
-        public string InnerXml { get { return Helpers.Common.SerializeToXml(this).InnerXml; } }
+        public string InnerXml { get { return Helpers.Common.SerializeToXml(this).OuterXml; } }
         public string InnerText
         {
             get { return Helpers.Common.SerializeToXml(this).InnerText; }
