@@ -339,7 +339,7 @@ namespace EVRALIX
                             m_model.Results.OutputBC.Open();
                             // Structure flows come from the model's boundary output file, which is
                             // opened only for this read and closed again.
-                            m_model.Results.OutputBC.ReadHydStrFlow(bcGroup.PrimaryId - 1, ref this.m_XVal, ref this.m_YVal);
+                            m_model.Results.OutputBC.ReadHydStrFlow(bcGroup.PrimaryId - 1, out this.m_XVal, out this.m_YVal);
                             this.m_model.Results.OutputBC.Close();
                         }
                     }
