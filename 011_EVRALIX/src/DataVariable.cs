@@ -1,15 +1,8 @@
 using System;
+using EVRALIX;
 
 namespace EEMeshPlot
 {
-    /// <summary>
-    /// Time axis of an online data set or variable: None when it has none.
-    /// </summary>
-    public enum TimeOption
-    {
-        None = 0,
-    }
-
     /// <summary>
     /// Time span of one file of an online data set.
     /// </summary>
