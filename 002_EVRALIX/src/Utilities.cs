@@ -351,6 +351,8 @@ namespace EVRALIX
         {
             var objects = Assembly.GetAssembly(typeof(T)).GetTypes()
                 .Where(t => t.IsClass && !t.IsAbstract && t.IsSubclassOf(typeof(T)))
+                // Without arguments only the classes that can be made without any are listed.
+                .Where(t => (constructorArgs != null && constructorArgs.Length > 0) || t.GetConstructor(Type.EmptyTypes) != null)
                 .Select(t => (T)Activator.CreateInstance(t, constructorArgs)).ToList();
             objects.Sort(CompareAny);
             return objects;
