@@ -7,7 +7,6 @@ using TriangleNet;
 using TriangleNet.Geometry;
 using TriangleNet.Meshing;
 using TriangleNet.Topology;
-using TriangleNet.Smoothing;
 
 
 namespace EVRALIX
@@ -82,7 +81,7 @@ namespace EVRALIX
         {
             // An empty list throws here, because points[count - 1] is read before any check.
             int count = points.Count;
-            Polygon polygon = new Polygon(count);
+            TriangleNet.Geometry.Polygon polygon = new TriangleNet.Geometry.Polygon(count);
             // Starting "previous" at the last point lets boundary type 2 add the closing segment
             // from last to first at i = 0.
             Vertex previous = points[count - 1];
@@ -126,7 +125,7 @@ namespace EVRALIX
 
             Dictionary<int, Vertex> dict = new Dictionary<int, Vertex>();
             Vertex p1, p2;
-            Polygon polygon = new Polygon();
+            TriangleNet.Geometry.Polygon polygon = new TriangleNet.Geometry.Polygon();
             foreach (Spline spline in splines)
             {
                 // count is reused to hold the spline ID, which becomes the label of new vertices

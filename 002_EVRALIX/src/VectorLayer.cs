@@ -15,10 +15,8 @@ using OpenTK.Graphics;
 
 using TriangleNet;
 using TriangleNet.Geometry;
-using TriangleNet.Tools;
 using TriangleNet.Topology;
 using TriangleNet.Meshing;
-using TriangleNet.Meshing.Algorithm;
 using EVRALIX.EE;
 
 namespace EVRALIX
@@ -392,7 +390,7 @@ namespace EVRALIX
                 }
             }
             npts = m_objects.Count;
-            Polygon polygon = new Polygon(npts);
+            TriangleNet.Geometry.Polygon polygon = new TriangleNet.Geometry.Polygon(npts);
             int j1, j2, j3;
             int j5 = 0;
             for (int j = 0; j < npts; j++)
