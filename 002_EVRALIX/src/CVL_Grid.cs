@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
-using Triangle.Meshing;
 
 namespace EVRALIX
 {

@@ -50,7 +50,7 @@ namespace EVRALIX {
         #region Public constructors
         public ColorRampComboBox() {
 			DropDownStyle = ComboBoxStyle.DropDownList;
-			DrawMode = DrawMode.OwnerDrawFixed;
+			DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
 			DrawItem += ColorScheme_DrawItem;
 		}
         #endregion

@@ -264,7 +264,7 @@ namespace EVRALIX
             this.reverseCheckBox.TabIndex = 20;
             this.reverseCheckBox.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-(272509495)) ^ -272506619);
             this.reverseCheckBox.UseVisualStyleBackColor = true;
-            this.colorRampComboBox.DrawMode = DrawMode.OwnerDrawVariable;
+            this.colorRampComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.colorRampComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.colorRampComboBox.FormattingEnabled = true;
             this.colorRampComboBox.Items.AddRange(new object[]

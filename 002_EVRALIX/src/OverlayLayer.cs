@@ -3315,7 +3315,7 @@ namespace EVRALIX
 
             base.WriteIniFile(fo, Section);
 
-            fo.WriteLine("{0}={1}", DataIO.KEY_SHOW, m_show);
+            fo.WriteLine("{0}={1}", DataIO.KEY_SHOW, m_visible);
             fo.WriteLine("{0}={1}", DataIO.KEY_NAME, Name);
             fo.WriteLine("{0}={1}", DataIO.KEY_FILE, "");
             fo.WriteLine("{0}={1}", DataIO.KEY_PROJECT, "");

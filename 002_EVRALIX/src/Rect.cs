@@ -172,7 +172,8 @@ namespace EVRALIX {
 			else if (Object is System.Drawing.Rectangle) {
 				// A Rectangle compares equal when its edges match, so Equals is not symmetric with
 				// Rectangle.Equals.
-				return Equals(new Rect((System.Drawing.Rectangle)Object));
+				System.Drawing.Rectangle r = (System.Drawing.Rectangle)Object;
+				return Equals(new Rect(r.Left, r.Top, r.Right, r.Bottom));
 			}
 
 			return false;

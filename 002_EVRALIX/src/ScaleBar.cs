@@ -114,8 +114,8 @@ namespace EVRALIX
             var newMaxX = factor * m_viewer.Bounds.Max.X + (1 - factor) * currentCenter.X;
             var newMaxY = factor * m_viewer.Bounds.Max.Y + (1 - factor) * currentCenter.Y;
 
-            m_viewer.Bounds.Min.Assign(newMinX, newMinY);
-            m_viewer.Bounds.Max.Assign(newMaxX, newMaxY);
+            m_viewer.Bounds.Min.Assign(newMinX, newMinY, m_viewer.Bounds.Min.Z);
+            m_viewer.Bounds.Max.Assign(newMaxX, newMaxY, m_viewer.Bounds.Max.Z);
         }
 
         // OnPaint

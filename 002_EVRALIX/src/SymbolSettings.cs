@@ -277,7 +277,7 @@ namespace EVRALIX
       // 
       // styleComboBox
       // 
-      styleComboBox.DrawMode = DrawMode.OwnerDrawVariable;
+      styleComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
       styleComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
       styleComboBox.FormattingEnabled = true;
       styleComboBox.Location = new Point(76, 16);

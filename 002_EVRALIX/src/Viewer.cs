@@ -1044,7 +1044,7 @@ namespace EVRALIX
         {
             double ptx, pty, ptz;
             float radius = size / 2;
-            PointF[] pts = SymbolShape.Shape((SymbolStyle)idx, 0, 0);
+            PointF[] pts = SymbolShape.Shape((SymbolStyle)idx, 0, 0, 1);
             // Styles above 30 may return a null shape and are not guarded here.
             if (idx <= 30 && pts == null)
                 return; //The returned array of pts could be null for a xmarker style (idx > 30)
