@@ -547,6 +547,12 @@ BOOL PrintWindow(void *hwnd, void *hdc, unsigned int flags)
     return ok;
 }
 
+/* Under Mono a metafile handle is the libgdiplus metafile, which the managed Metafile still owns and
+   which libgdiplus cannot write as EMF: no file is written, and nothing is freed here. */
+void *CopyEnhMetaFileW(void *hemf, const WCHAR *file) { return NULL; }
+void *CopyEnhMetaFile(void *hemf, const WCHAR *file) { return NULL; }
+BOOL DeleteEnhMetaFile(void *hemf) { return 1; }
+
 /* Window messages go to Mono's own controls, which no native call reaches: nothing is done. */
 intptr_t SendMessage(void *hwnd, unsigned int msg, uintptr_t wparam, intptr_t lparam) { return 0; }
 intptr_t SendMessageW(void *hwnd, unsigned int msg, uintptr_t wparam, intptr_t lparam) { return 0; }
