@@ -1,11 +1,14 @@
 using System;
+using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using EVRALIX;
+using OpenTK.Graphics.OpenGL;
 using Xunit;
 
-// The program's window code on the Win32 stand-in (stubs/Win32), as Mono runs it under Xvfb.
+// The program's window code on the Win32 and GLControl stand-ins (stubs/), as Mono runs it under Xvfb.
 public class WindowsTests
 {
     static T OnSta<T>(Func<T> f)
@@ -38,5 +41,49 @@ public class WindowsTests
             }
         });
         Assert.Equal("A,B", order);
+    }
+
+    static void Settle()
+    {
+        var clock = Stopwatch.StartNew();
+        while (clock.ElapsedMilliseconds < 300)
+            Application.DoEvents();
+    }
+
+    [Fact]
+    public void AWindowCaptureHoldsWhatTheWindowShows()
+    {
+        var pixel = OnSta(() =>
+        {
+            using (var form = new Form { BackColor = Color.Red, Width = 200, Height = 150 })
+            {
+                form.Show();
+                Settle();
+                using (Bitmap capture = WinCapture.PrintWindow(form.Handle))
+                    return capture.GetPixel(capture.Width / 2, capture.Height / 2);
+            }
+        });
+        Assert.Equal(Color.Red.ToArgb(), pixel.ToArgb());
+    }
+
+    [Fact]
+    public void AGLViewCaptureHoldsWhatGLDrew()
+    {
+        var pixel = OnSta(() =>
+        {
+            using (var form = new Form { Width = 200, Height = 150 })
+            {
+                var view = new OpenTK.GLControl { Dock = DockStyle.Fill, VSync = false };
+                form.Controls.Add(view);
+                form.Show();
+                Settle();
+                view.MakeCurrent();
+                GL.ClearColor(0f, 1f, 0f, 1f);
+                GL.Clear(ClearBufferMask.ColorBufferBit);
+                using (Bitmap capture = WinCapture.OpenGL2Bitmap(view, new Rectangle(10, 10, 40, 20)))
+                    return capture.GetPixel(20, 10);
+            }
+        });
+        Assert.Equal(Color.Lime.ToArgb(), pixel.ToArgb());
     }
 }
