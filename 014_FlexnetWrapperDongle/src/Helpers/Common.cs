@@ -224,6 +224,11 @@ namespace Flexnet.WrapperDongle.Helpers
             {
                 result = "N/A";
             }
+            catch (NotImplementedException)
+            {
+                // Mono's WMI has no classes: the same answer as when WMI finds none.
+                result = "N/A";
+            }
             return result;
         }
 

@@ -1,0 +1,13 @@
+namespace PelriRio
+{
+    /// <summary>The kinds of licence (LicInfo.type).</summary>
+    public enum LicType
+    {
+        None,
+        Demo,
+        Trial,
+        MultiTrial,
+        Rental,
+        Perpetual
+    }
+}
