@@ -145,11 +145,11 @@ namespace EVRALIX
         public Dictionary<string, string> ReadSection(string Section)
         {
             // The section is read as UTF-16 into a fixed 65534-byte buffer, which holds 32767
-            // characters; the API passes nSize as a character count, so 65534 here is larger than
-            // the buffer can hold in characters. Entries come back as "key=value" pairs separated
+            // characters; the API takes nSize as a character count, so half the byte length is
+            // passed. Entries come back as "key=value" pairs separated
             // by NUL, ending in a double NUL.
             var buffer = new byte[65534];
-            GetPrivateProfileSectionW(Section, buffer, 65534, m_fileName);
+            GetPrivateProfileSectionW(Section, buffer, buffer.Length / 2, m_fileName);
             // Trimming NULs first drops the unused tail of the buffer, so Split yields only the
             // real entries and not a run of empty strings.
             var strs = Encoding.Unicode.GetString(buffer).Trim('\0').Split('\0');
@@ -180,7 +180,7 @@ namespace EVRALIX
             // The return value is the number of characters copied, excluding the terminating NUL;
             // when the key is missing it is the length of Default, which the API has copied into
             // the buffer.
-            int bufLen = GetPrivateProfileStringW(Section, Key, Default, buffer, 1024, m_fileName);
+            int bufLen = GetPrivateProfileStringW(Section, Key, Default, buffer, buffer.Length / 2, m_fileName);
             // The whole 1024-byte buffer is decoded, trailing NULs included, so the string must be
             // cut to bufLen characters before use.
             string ValueString = Encoding.Unicode.GetString(buffer);
