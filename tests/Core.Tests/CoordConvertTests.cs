@@ -1,0 +1,81 @@
+using System.Globalization;
+using System.Windows.Forms;
+using EVRALIX;
+using Xunit;
+
+// The coordinate converter (011's program opens frmCoordConvert(48)).
+public class CoordConvertTests
+{
+    static double Num(Form f, string box) => double.Parse(Ui.Field<TextBox>(f, box).Text, CultureInfo.CurrentCulture);
+
+    static void Convert(Form f, string system, bool fromGeo, string x, string y, bool toGeo)
+    {
+        Ui.Select(Ui.Field<ComboBox>(f, "cboSourceCoordSys"), system);
+        Ui.Select(Ui.Field<ComboBox>(f, "cboDestCoordSys"), system);
+        Ui.Field<RadioButton>(f, fromGeo ? "rbSourceGeo" : "rbSourceUtm").Checked = true;
+        Ui.Field<RadioButton>(f, toGeo ? "rbDestGeo" : "rbDestUtm").Checked = true;
+        Ui.Field<TextBox>(f, "txtSourceX").Text = x;
+        Ui.Field<TextBox>(f, "txtSourceY").Text = y;
+        Ui.Field<Button>(f, "btnConvert").PerformClick();
+    }
+
+    [Fact]
+    public void ConvertsGeographicToUtmZone48AndBack()
+    {
+        var r = Ui.OnSta(() =>
+        {
+            using (var f = new frmCoordConvert(48))
+            {
+                f.Show();
+                // 105 E is zone 48's central meridian: the easting is the false easting and the
+                // northing k0 times the GRS 80 meridian arc to 10 N (1105854.833 m).
+                Convert(f, "NAD83", true, "105:00:00", "10:00:00", false);
+                double e0 = Num(f, "txtDestX"), n0 = Num(f, "txtDestY");
+                Convert(f, "NAD83", true, "106:30:00", "10:45:00", false);
+                double e1 = Num(f, "txtDestX"), n1 = Num(f, "txtDestY");
+                Convert(f, "NAD83", false, e1.ToString("R"), n1.ToString("R"), true);
+                return new[] { e0, n0, e1, Num(f, "txtDestX"), Num(f, "txtDestY") };
+            }
+        });
+        Assert.Equal(500000.0, r[0], 3);
+        Assert.Equal(1105412.491, r[1], 2);
+        Assert.InRange(r[2], 663000, 665000);
+        Assert.Equal(106.5, r[3], 7);
+        Assert.Equal(10.75, r[4], 7);
+    }
+
+    [Fact]
+    public void MatchesThePublishedTransverseMercatorExampleOnClarke1866()
+    {
+        // Clarke 1866, 40 30 N 73 30 W, central meridian 75 W (zone 18), k0 0.9996:
+        // x = 127106.5 m (plus the false easting), y = 4484124.4 m.
+        var r = Ui.OnSta(() =>
+        {
+            using (var f = new frmCoordConvert(18))
+            {
+                f.Show();
+                Convert(f, "NAD27", true, "-73:30:00", "40:30:00", false);
+                return new[] { Num(f, "txtDestX"), Num(f, "txtDestY") };
+            }
+        });
+        Assert.Equal(627106.5, r[0], 0);
+        Assert.Equal(4484124.4, r[1], 0);
+    }
+
+    [Fact]
+    public void AnEmptyOrNonNumericEntryIsReadAsZero()
+    {
+        var shown = Ui.OnSta(() =>
+        {
+            using (var f = new frmCoordConvert(48))
+            {
+                f.Show();
+                Ui.Field<TextBox>(f, "txtSourceX").Text = "abc";
+                Ui.Field<TextBox>(f, "txtSourceY").Text = "12";
+                Ui.Field<TextBox>(f, "txtSourceY").Text = "";
+                return Ui.Field<TextBox>(f, "txtGeoLon").Text + " " + Ui.Field<TextBox>(f, "txtGeoLat").Text;
+            }
+        });
+        Assert.Equal("0:0:0.000 0:0:0.000", shown);
+    }
+}
