@@ -940,7 +940,7 @@ namespace EVRALIX
             BitMiracle.LibTiff.Classic.Tiff tiff = null;
             try
             {
-                tiff = BitMiracle.LibTiff.Classic.Tiff.Open(FileName, "r");
+                tiff = BitMiracle.LibTiff.Classic.Tiff.Open(strFileName, "r");
             }
             catch (Exception ex)
             {

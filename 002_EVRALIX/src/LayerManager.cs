@@ -670,7 +670,6 @@ namespace EVRALIX
                     return LoadVectorFile(viewer, fileName, layerName, LayerType.Shapefile, coordtran, handler, isView3D, true);
                 case ".kml":
                 case ".kmz":
-                case ".dae":
                     return LoadVectorFile(viewer, fileName, layerName, LayerType.Keyhole, coordtran, handler, isView3D, true);
                 case ".tfw":
                 case ".jpw":
@@ -682,6 +681,7 @@ namespace EVRALIX
                 case ".jpg":
                 case ".bmp":
                     return LoadRasterFile(viewer, fileName, layerName, coordtran, handler, isView3D, true);
+                case ".dae":
                 case ".obj":
                 case ".iges":
                 case ".igs":

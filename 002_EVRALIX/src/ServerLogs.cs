@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 using System.IO;
 using System.Web.Script.Serialization;
+using Flexnet.Wrapper.Dongle.Objects.DemoLicense;
 
 namespace EVRALIX
 {
