@@ -398,7 +398,10 @@ namespace EVRALIX.EFDC
             EEMS103 = -1,
             EEMS10 = 0,
             EEMS85 = 1,
-
+            // Names the save dialog and the project settings writer use for the same layouts.
+            NonGVC = EEMS10,
+            GVC = EEMS85,
+            EE10 = EEMS10,
         }
 
         /// <summary>

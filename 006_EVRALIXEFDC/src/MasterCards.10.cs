@@ -6,11 +6,6 @@ namespace EVRALIX.EFDC
 {
     public partial class MasterCards
     {
-        /// <summary>
-        /// Every header block starts with this value, so it has to be set before any CardHeader
-        /// method runs; if it is null, WriteLine writes an empty line in its place.
-        /// </summary>
-        public static string strSeparator;
 
         /// <summary>
         /// Writes the comment block for card 34 into header; the same text comes out on every call

@@ -7,14 +7,8 @@ using DataTable = System.Data.DataTable;
 
 namespace EVRALIX.EFDC
 {
-    public class MasterCards
+    public partial class MasterCards
     {
-        /// <summary>
-        /// Shared by every CardHeader method and written as the first line of each block, so it
-        /// must be set before any of them runs. A null value still writes an empty line, because
-        /// TextWriter.WriteLine treats a null string as empty.
-        /// </summary>
-        public static String strSeparator;
         /// <summary>
         /// 报告文件头信息
         /// </summary>

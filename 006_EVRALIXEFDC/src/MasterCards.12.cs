@@ -5,7 +5,7 @@ namespace EVRALIX.EFDC
 {
 	public partial class MasterCards
 	{
-		public static string strSeparator = "C------------------------------------------------------------------------C";
+		public static string strSeparatorBoxed = "C------------------------------------------------------------------------C";
 
 		#region Card Header
 		static string strC42A1 = "C Active/Inactive Cell Control";
@@ -34,7 +34,7 @@ namespace EVRALIX.EFDC
 		public static void CardHeader_C42A(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
 		{
 			StringWriter sw = new StringWriter();
-			sw.WriteLine(MasterCards.strSeparator);
+			sw.WriteLine(MasterCards.strSeparatorBoxed);
 			sw.WriteLine(strC42A1);
 			// strC42A2 is written before strC42A2a, so the order of output does not follow the
 			// field suffixes; keep the call order, not the names, as the layout reference.
@@ -80,7 +80,7 @@ namespace EVRALIX.EFDC
 		public static void CardHeader_C43(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
 		{
 			StringWriter sw = new StringWriter();
-			sw.WriteLine(MasterCards.strSeparator);
+			sw.WriteLine(MasterCards.strSeparatorBoxed);
 			sw.WriteLine(strC43_01);
 			sw.WriteLine(strC43_02);
 			// strC43_03 is the asterisk rule line and is written many times in this method, so
@@ -178,7 +178,7 @@ namespace EVRALIX.EFDC
 		public static void CardHeader_C43A_EEMS10Format(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
 		{
 			StringWriter sw = new StringWriter();
-			sw.WriteLine(MasterCards.strSeparator);
+			sw.WriteLine(MasterCards.strSeparatorBoxed);
 
 			sw.WriteLine(strC43A_10_01);
 			sw.WriteLine(strC43A_10_02);
@@ -210,7 +210,7 @@ namespace EVRALIX.EFDC
 		public static void CardHeader_C43A_EEMS84Format(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
 		{
 			StringWriter sw = new StringWriter();
-			sw.WriteLine(MasterCards.strSeparator);
+			sw.WriteLine(MasterCards.strSeparatorBoxed);
 
 			sw.WriteLine(strC43A_84_01);
 			sw.WriteLine(strC43A_84_02);
@@ -277,7 +277,7 @@ namespace EVRALIX.EFDC
 		public static void CardHeader_C43B(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
 		{
 			StringWriter sw = new StringWriter();
-			sw.WriteLine(MasterCards.strSeparator);
+			sw.WriteLine(MasterCards.strSeparatorBoxed);
 			sw.WriteLine(strC43B01);
 			sw.WriteLine(strC43B02);
 			sw.WriteLine(strC43B03);
@@ -312,7 +312,7 @@ namespace EVRALIX.EFDC
 		public static void CardHeader_C43C(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
 		{
 			StringWriter sw = new StringWriter();
-			sw.WriteLine(MasterCards.strSeparator);
+			sw.WriteLine(MasterCards.strSeparatorBoxed);
 
 			sw.WriteLine(strC43C01);
 			sw.WriteLine(strC43C02);
@@ -357,7 +357,7 @@ namespace EVRALIX.EFDC
 		public static void CardHeader_C43D(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
 		{
 			StringWriter sw = new StringWriter();
-			sw.WriteLine(MasterCards.strSeparator);
+			sw.WriteLine(MasterCards.strSeparatorBoxed);
 			sw.WriteLine(strC43D01);
 			sw.WriteLine(strC43D02);
 			sw.WriteLine(strC43D03);
@@ -400,7 +400,7 @@ namespace EVRALIX.EFDC
 		public static void CardHeader_C43E(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
 		{
 			StringWriter sw = new StringWriter();
-			sw.WriteLine(MasterCards.strSeparator);
+			sw.WriteLine(MasterCards.strSeparatorBoxed);
 			sw.WriteLine(strC43E01);
 			sw.WriteLine(strC43E02);
 			sw.WriteLine(strC43E03);

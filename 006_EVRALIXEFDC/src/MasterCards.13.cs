@@ -5,12 +5,6 @@ namespace EVRALIX.EFDC
 {
     public partial class MasterCards
     {
-        /// <summary>
-        /// Written as the first line of every header block here. If it is left null,
-        /// StringWriter.WriteLine writes just an empty line in its place, so set it before calling
-        /// any CardHeader method.
-        /// </summary>
-        public static string strSeparator;
 
         /// <summary>
         /// Builds the comment header for card C44. GVC models get the extra BVEL, EMIN, VMINC and

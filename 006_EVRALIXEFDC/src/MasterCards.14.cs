@@ -15,13 +15,13 @@ namespace EVRALIX.EFDC
     /// Each static method returns the comment block that goes above one main control card. Every
     /// line begins with C, and each method sets header on every path, sometimes to an empty string.
     /// </summary>
-    public class MasterCards
+    public partial class MasterCards
     {
         /// <summary>
         /// Shared by every card header as its first line. It starts with C so the input reader
         /// treats it as a comment line like the rest of the header.
         /// </summary>
-        public static string strSeparator = "C--------------------------------------------------------";
+        public static string strSeparatorShort = "C--------------------------------------------------------";
 
         /// <summary>
         ///     Creates card header for main control card C46
@@ -37,7 +37,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
             // C46 always writes the separator first, whichever layout follows, so this header is
             // never empty.
-            sw.WriteLine(strSeparator);
+            sw.WriteLine(strSeparatorShort);
             // The long layout is used when either condition holds, so a GVC model always gets it,
             // even when the file format is the EEMS10 default.
             if (fileFormat == Constants.InputFormat.EEMS85 || model.IsEFDC_GVC)
@@ -102,7 +102,7 @@ namespace EVRALIX.EFDC
             // rather than holding only the separator.
             if (!model.IsEFDC_GVC)
             {
-                sw.WriteLine(strSeparator);
+                sw.WriteLine(strSeparatorShort);
                 sw.WriteLine("C   [IN_HYDRO] [ISDRY] [IDIST] [IGRIDV] [ICALENDAR] [NMASS]  [IRESTART]  [IWR] [ICCA] [ICCG] ICGAP NADVR IPRECISION ISPLIT ISTRI ISTEA ISPH ISTERSOL ISADVH (IASO/ISAVWE/IBACKUP)");
                 sw.WriteLine("C     IHDFIN   IHDFOUT  ISNAPFILE ISNAPOUT N_CPUS NESTOUT IUSECOMPRESS");
                 sw.WriteLine("C   IN_HYDRO, ISDRY        Hydrodynamic input and wetting-drying options");
@@ -140,7 +140,7 @@ namespace EVRALIX.EFDC
                 // caller gets no separator either.
                 if (model.IceModule != null && model.ISICE >= 3)
                 {
-                    sw.WriteLine(strSeparator);
+                    sw.WriteLine(strSeparatorShort);
                     sw.WriteLine("C   GENERAL SNAPSHOT MODEL CONTROL PARAMETERS");
                     sw.WriteLine("C   last update: December Missing");
                     sw.WriteLine("C   ISICE          Ice module option");
@@ -177,7 +177,7 @@ namespace EVRALIX.EFDC
             // GVC models get an empty header here, the same rule C46A, C46B and C46D follow.
             if (!model.IsEFDC_GVC)
             {
-                sw.WriteLine(strSeparator);
+                sw.WriteLine(strSeparatorShort);
                 sw.WriteLine("C   KC ISADZB  ISLOD ITMAX  MRAMP WSPDEC IBACKUP ZBRADJ HPFLAG  ZBR     PTRAN GRAV FILETRANS START_SEC WATERSTAGE");
                 sw.WriteLine("C   KC          Number of vertical layers");
                 sw.WriteLine("C   ISADZB      Bottom roughness adjustment option");
@@ -218,7 +218,7 @@ namespace EVRALIX.EFDC
                 // yields an empty header, not a bare separator.
                 if (model.NASER > 0)
                 {
-                    sw.WriteLine(strSeparator);
+                    sw.WriteLine(strSeparatorShort);
                     sw.WriteLine("C   ATMOSPHERIC AND AUXILIARY FILE CONTROL");
                     sw.WriteLine("C");
                     sw.WriteLine("C   NASER            Number of atmospheric time series");
@@ -259,7 +259,7 @@ namespace EVRALIX.EFDC
             // false the header is empty. Unlike C46A to C46D, it does not test IsEFDC_GVC.
             if (model.IsEFDC_EVRALIX && model.IsDyeOn)
             {
-                sw.WriteLine(strSeparator);
+                sw.WriteLine(strSeparatorShort);
                 sw.WriteLine("C   DYE AND TIMING CONTROL PARAMETERS");
                 sw.WriteLine("C");
                 sw.WriteLine("C   IDNOP      Output option");
@@ -294,7 +294,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
             // C47 always starts with the separator, whatever the model or format, so its header is
             // never empty.
-            sw.WriteLine(strSeparator);
+            sw.WriteLine(strSeparatorShort);
             sw.WriteLine("C   TIME STEP CONTROL PARAMETERS");
             sw.WriteLine("C");
             sw.WriteLine("C   NTSPTC        Number of time steps per reference period");

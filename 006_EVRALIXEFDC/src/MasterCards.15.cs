@@ -8,14 +8,8 @@ namespace EVRALIX.EFDC
     /// Builds the commented header text written above cards C48 to C59 of the input control file.
     /// Each method fills its out parameter and leaves the Model and the card data itself untouched.
     /// </summary>
-    public class MasterCards
+    public partial class MasterCards
     {
-        /// <summary>
-        /// Shared by every header method and written at the start of each header. If it is still
-        /// null when a header is built, WriteLine(string) writes an empty line in its place, so it
-        /// needs setting before any header is generated.
-        /// </summary>
-        public static  string strSeparator;
 
         #region Card Header Generators
 

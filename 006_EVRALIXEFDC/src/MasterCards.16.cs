@@ -9,7 +9,6 @@ namespace EVRALIX.EFDC
     {
 
         // These statements declare module level variables... 
-        public static string strSeparator;
 
         /// <summary>
         /// Writes the comment header for card group C60 into header; the caller places it before

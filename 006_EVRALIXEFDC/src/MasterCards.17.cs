@@ -4,11 +4,6 @@ namespace EVRALIX.EFDC
 {
 	public partial class MasterCards
 	{
-		/// <summary>
-		/// Shared by every CardHeader method of this partial class and written first in each block;
-		/// it is never assigned here, so a null value writes an empty line.
-		/// </summary>
-		public static string strSeparator;
 
 		/// <summary>
 		/// Emits the commented header for card C69. The GVC variant spreads the columns over

@@ -4,11 +4,6 @@ namespace EVRALIX.EFDC
 {
     public partial class MasterCards
     {
-        /// <summary>
-        /// Shared by every CardHeader_* method. Each header opens with this value, so changing it
-        /// changes all of these cards at once. If it is null, WriteLine emits only a line break.
-        /// </summary>
-        public static string strSeparator;
 
         /// <summary>
         /// Builds the header text for the C74 card.

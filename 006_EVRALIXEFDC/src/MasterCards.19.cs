@@ -2,9 +2,8 @@ using System.IO;
 
 namespace EVRALIX.EFDC
 {
-    public class MasterCards
+    public partial class MasterCards
     {
-        public static string strSeparator;
         /// <summary>
         /// Every CardHeader method builds a whole block of fixed text. The model and fileFormat
         /// parameters are accepted so all cards share one signature, but only C88 through C91A read

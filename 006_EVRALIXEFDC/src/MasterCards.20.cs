@@ -4,8 +4,8 @@ namespace EVRALIX.EFDC
 {
     public partial class MasterCards
     {
-        public static string strSeparator = "*** ==============================================================";
-        public static string strAsterisks = "*************************************************************";
+        public static string strSeparatorStars = "*** ==============================================================";
+        public static string strAsterisksShort = "*************************************************************";
         
         /// <summary>
         /// fileFormat is not read here; every format gets the same block of two separator lines and
@@ -16,12 +16,12 @@ namespace EVRALIX.EFDC
             StringWriter writer = new StringWriter();
             if (!model.IsEFDC_GVC)
             {
-                writer.WriteLine(strSeparator);
+                writer.WriteLine(strSeparatorStars);
                 writer.WriteLine("***");
                 writer.WriteLine("***");
                 writer.WriteLine("***");
                 writer.WriteLine("***");
-                writer.WriteLine(strSeparator);
+                writer.WriteLine(strSeparatorStars);
                 writer.WriteLine("***");
                 writer.WriteLine("***");
                 writer.WriteLine("***");

@@ -9,9 +9,9 @@ namespace EVRALIX.EFDC
 
     public partial class MasterCards
     {
-        public static string strSeparator = "|--------|---------|---------|---------|---------|---------|---------|---------|---------|---------|";
+        public static string strColumnRuler = "|--------|---------|---------|---------|---------|---------|---------|---------|---------|---------|";
 
-        public static string strAsterisks = "********************************************************************************";
+        public static string strAsterisksRuler = "********************************************************************************";
 
         /// <summary> Builds the Transport Card 5 </summary>
         public static string TransportHeader(Model model, string CardNo, InputFormat fileFormat = InputFormat.EEMS10)
@@ -141,7 +141,7 @@ namespace EVRALIX.EFDC
         {
             StringWriter sb = new StringWriter();
 
-            sb.WriteLine(strAsterisks);
+            sb.WriteLine(strAsterisksRuler);
             sb.WriteLine("C1 - EMS CONTROL INPUTS");
             sb.WriteLine("C1");
             sb.WriteLine("C1 PROJECT TITLE");
@@ -185,13 +185,13 @@ namespace EVRALIX.EFDC
             // rounded to one digit.
             sb.WriteLine("C1 Release " + model.EERelease.ToString("0.0") + " (EE)");
 
-            sb.WriteLine(strAsterisks);
+            sb.WriteLine(strAsterisksRuler);
 
             // The title is written as it is; a title with line breaks spreads over several lines,
             // and only the first starts with the C1 tag.
             sb.WriteLine("C1 " + model.ProjectTitle);
 
-            sb.WriteLine(strAsterisks);
+            sb.WriteLine(strAsterisksRuler);
 
             sb.WriteLine("C1");
             sb.WriteLine("C1");
@@ -207,7 +207,7 @@ namespace EVRALIX.EFDC
             // line.
             StringWriter sb = new StringWriter();
 
-            sb.WriteLine(strSeparator);
+            sb.WriteLine(strColumnRuler);
             sb.WriteLine("C1A -MULTI-CARD INPUT# CONTROL INPUTS");
             sb.WriteLine("C1A");
 
@@ -253,7 +253,7 @@ namespace EVRALIX.EFDC
         {
             StringWriter sb = new StringWriter();
 
-            sb.WriteLine(strSeparator);
+            sb.WriteLine(strColumnRuler);
             sb.WriteLine("C2 - HYDRODYNAMIC, EE TRANSPORT, SEDIMENT, TOXICS, AND WQ");
             sb.WriteLine("C2");
             sb.WriteLine("C2                   ----------");
@@ -317,7 +317,7 @@ namespace EVRALIX.EFDC
         {
             StringWriter sb = new StringWriter();
 
-            sb.WriteLine(strSeparator);
+            sb.WriteLine(strColumnRuler);
             sb.WriteLine("C2A - MULTI-CARD INPUT# MODEL BATHYMETRY, GRID, 1-D WW, 1-D CL");
             sb.WriteLine("C2A");
             sb.WriteLine("C2A- Fixed-Structure C Grid");

@@ -7,11 +7,6 @@ namespace EVRALIX.EFDC
 {
   public partial class MasterCards
   {
-    /// <summary>
-    /// Written first by every card header in this class, so it must be assigned before any
-    /// CardHeader method runs.
-    /// </summary>
-    public static string   strSeparator;
 
     /// <summary>
     /// Builds the comment block placed before card 7. Every line starts with "C", so nothing here

@@ -10,10 +10,6 @@ namespace EVRALIX.EFDC
     {
         #region Public Variables
 
-        /// <summary>
-        /// The comment character or string(ccc) that will be used when writing an input file.
-        /// </summary>
-        public static string strSeparator;
 
         #endregion Public Variables
         #region Write Master Card Headers

@@ -11,13 +11,13 @@ namespace EVRALIX.EFDC
         /// Every header starts with this separator. It already ends in CRLF, so WriteLine adds a
         /// second line break and a blank line always follows the separator.
         /// </summary>
-        public static string strSeparator = Constants.STR_CARD_SEPARATOR + "\r\n";
+        public static string strCardSeparator = Constants.STR_CARD_SEPARATOR + "\r\n";
         public static void CardHeader_C16(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             // The lines are collected in memory and returned through header. Nothing is written to
             // a file here.
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C16 - Dry-day evapotranspiration from bed sediments");
             strWriter.WriteLine("C The byte depth (top) for each layer are defined here.");
             strWriter.WriteLine("C EVAPSED  KL");
@@ -44,7 +44,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C17(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C17 - WQ Options");
             strWriter.WriteLine("C SDMDWQ - Manual DWQ adjustment factor");
             strWriter.WriteLine("C SOLARADJ - adjusts short wave radiation");
@@ -91,7 +91,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C18_EEMS10Format(Model model, out string header)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C18 - TMDL Parameters");
             strWriter.WriteLine("C NWQTMDLITEM- Water column TMDL targets");
             strWriter.WriteLine("C NSedTMDLITEM - Bed TMDL targets");
@@ -134,7 +134,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C18_EEMS84Format(Model model, out string header)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card C18");
             strWriter.WriteLine("C QC_TMDL - ratio of mean flow for year to mean flow for period");
             strWriter.WriteLine("C ");
@@ -184,7 +184,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C19_EEMS10Format(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C19 - Model Inputs");
             strWriter.WriteLine("C BEN - Sorption");
             strWriter.WriteLine("C APOC - Particulate Organic Nitrogen:Carbon");
@@ -212,7 +212,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C19_EEMS84Format(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C19 - Model Inputs");
             strWriter.WriteLine("C BEN - Sorption");
             strWriter.WriteLine("C APOC - Particulate Organic Nitrogen:Carbon");
@@ -251,7 +251,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C20_EEMS10Format(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C20 - WQ Model Settings");
             // Eight placeholder "C" lines follow the AP line in this layout. The older layout
             // writes only seven, so the two C20 headers differ by one line.
@@ -280,7 +280,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C20_EEMS84Format(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C20 - WQ Model Settings");
             // Seven placeholder lines here against eight in the EEMS10 layout. Keep each count as
             // it is when editing either writer, because the two layouts are not meant to match.
@@ -321,7 +321,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C21_EEMS10Format(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C21 - Inputs specific to each phytoplankton/algal group");
             strWriter.WriteLine("C BTHETAW - Temperature-Correction Coefficient for Water Column Algae");
             strWriter.WriteLine("C KLCHC - Fractional Content of Internal Light Requirement for Group 1");
@@ -344,7 +344,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C21_EEMS84Format(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C21 - Inputs specific to each phytoplankton/algal group");
             strWriter.WriteLine("C BTHETAW - Temperature-Correction Coefficient for Water Column Algae");
             strWriter.WriteLine("C KLCHC - Fractional Content of Internal Light Requirement for Group 1");
@@ -376,7 +376,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C21A(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strWriter = new StringWriter();
-            strWriter.WriteLine(strSeparator);
+            strWriter.WriteLine(strCardSeparator);
             strWriter.WriteLine("C Card: C21A - Inputs specific to each phytoplankton/algal group");
             strWriter.WriteLine("C BTWMG1 -  Basal metabolism rate coefficient for Group 1");
             strWriter.WriteLine("C KGPPHOTO - Fixed/Dynamic internal light limitation flag  for Phytoplankton Group 1");

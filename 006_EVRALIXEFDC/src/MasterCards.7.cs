@@ -7,12 +7,6 @@ namespace EVRALIX.EFDC
     {
         #region Properties
 
-        /// <summary>
-        /// Shared by every card header and written as each header's first line. If it is null,
-        /// StringWriter.WriteLine writes only a line break, so the header starts with an empty
-        /// line.
-        /// </summary>
-        public static string strSeparator;
 
         #endregion
         #region Methods

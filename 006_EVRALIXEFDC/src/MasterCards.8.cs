@@ -4,11 +4,6 @@ namespace EVRALIX.EFDC
 {
     public partial class MasterCards
     {
-        /// <summary>
-        /// Written as the first line of every header. The field is static, so one value is shared
-        /// by all callers and must be set before any header is built.
-        /// </summary>
-        public static string strSeparator;
 
         /// <summary>
         /// Writes the header for card C27 and returns it through header. Each line ends with the

@@ -6,14 +6,8 @@ namespace EVRALIX.EFDC
     /// This class is a designated collection of methods that collect
     /// text strings to be written to the main model input file.
     /// </summary>
-    public class MasterCards
+    public partial class MasterCards
     {
-        /// <summary>
-        /// Shared by every method here and written as the first line of each block. Set it before
-        /// any header is built. If it is null, WriteLine emits only a line break, so the block
-        /// still begins with a blank line.
-        /// </summary>
-        public static string strSeparator;
 
         /// <summary>
         /// Writes the Card's header and titles to a string variable

@@ -143,8 +143,8 @@ namespace EVRALIX.EFDC
         public void LoadASCII(
                   string folder,
                   IODiagnostic diag,
-                  BackgroundWorker worker,
-                  DoWorkEventArgs e
+                  BackgroundWorker worker = null,
+                  DoWorkEventArgs e = null
                   )
         {
             if (diag != null)

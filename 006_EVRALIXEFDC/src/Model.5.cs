@@ -9,8 +9,6 @@ namespace EVRALIX.EFDC
 {
     public partial class Model
     {
-        public List<LookupTableDataSeries> STRSER;
-
         #region Input Functions
 
         public void ReadInputSediments(string folder, string msg, IODiagnostic diag)

@@ -193,7 +193,7 @@ namespace EVRALIX.EFDC
         /// <returns>
         /// Returns 2 if the configuration is a known one, 1 if it is small enough for the demo, otherwise 3.
         /// </returns>
-        public int DemoVersion(out string msg, bool showMsg)
+        public int DemoVersion(ref string msg, bool showMsg)
         {
             bool flag = false;
             int result = 0;
