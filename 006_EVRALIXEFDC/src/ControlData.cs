@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Text.RegularExpressions;
-using EVRALIX.Interface;
 using Newtonsoft.Json;
 
 namespace EVRALIX.EFDC

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EVRALIX.Common;
-using EVRALIX.DAL;
 
 namespace EVRALIX.EFDC
 {

@@ -4,13 +4,7 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using EVRALIX.Hydro.AQUATOX;
-using EVRALIX.Hydro.AQUATOX.Organism;
-using EVRALIX.EFDC.ControlStructures;
 using EVRALIX.EFDC.Fields;
-using EVRALIX.Main.Diagnostics;
-using EVRALIX.Spatial;
-using EVRALIX.EFDC.WaterQuality;
 
 
 namespace EVRALIX.EFDC

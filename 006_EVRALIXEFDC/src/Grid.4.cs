@@ -1,8 +1,6 @@
-using EVRALIX.Generic;
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using JSHARP.PORT;
 
 namespace EVRALIX.EFDC
 {

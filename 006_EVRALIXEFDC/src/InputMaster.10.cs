@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Utility;
-using EVRALIX.UI;
 using System.Windows.Forms;
 
 namespace EVRALIX.EFDC

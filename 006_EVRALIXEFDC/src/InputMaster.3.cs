@@ -1,12 +1,9 @@
-using EVRALIX.Common;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EVRALIX.ConnectData;
-using static EVRALIX.Common.Utilities;
+using static EVRALIX.Utilities;
 using System.Linq;
-using EVRALIX.EFDC.Optimize;
 using j6kWU9ZiXb5iwhfiWxy4;
 namespace EVRALIX.EFDC
 {

@@ -1,9 +1,5 @@
-using Constants;
-using EVRALIX.EFDC.DataSets;
-using EVRALIX.EFDC.DataSets.BedHeatData;
-using EVRALIX.EFDC.DataSets.WindWaveHeatData;
+using static EVRALIX.EFDC.Constants;
 using System;
-using static EVRALIX.EFDC.LinqExtensions;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EVRALIX.Utility;
-using EVRALIX.EFDC.Common;
 
 namespace EVRALIX.EFDC {
     public partial class InputMaster : IDisposable {

@@ -1,6 +1,5 @@
 using System.Diagnostics.Eventing.Reader;
 using EVRALIX;
-using EVRALIX.Windows;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,6 +1,5 @@
-using EVRALIX.Common;
 using System.IO;
-using static EVRALIX.Common.Constants;
+using static EVRALIX.EFDC.Constants;
 
 namespace EVRALIX.EFDC
 {

@@ -1,4 +1,3 @@
-using Common;
 using System.IO;
 
 namespace EVRALIX.EFDC

@@ -3,10 +3,7 @@ using System.CodeDom;
 using System.IO;
 using System.Linq;
 using EVRALIX.EFDC.Properties;
-using CalveLin.EVRALIXUtilities;
-using Message = CalveLin.EVRALIXUtilities.Message;
 using System.Reflection;
-using CalveLin.Text;
 
 
 namespace EVRALIX.EFDC

@@ -1,4 +1,3 @@
-using EVRALIX.EEMS;
 using System.IO;
 
 namespace EVRALIX.EFDC

@@ -2,7 +2,6 @@ using static EVRALIX.EFDC.Constants;
 
 namespace EVRALIX.EFDC
 {
-    using EVRALIX.IOLib.Card;
     using System.IO;
 
     using static EVRALIX.EFDC.Constants;

@@ -1,6 +1,5 @@
 using System.IO;
 
-using EVRALIX.FormatEthan;
 using Newtonsoft.Json;
 
 namespace EVRALIX.EFDC

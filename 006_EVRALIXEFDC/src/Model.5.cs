@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using EVRALIX.EFDC.Fields;
-using EVRALIX.EFDC.Drifters;
-using EVRALIX.MathExtentions;
-using EVRALIX.Dataset.NetCDF;
 
 namespace EVRALIX.EFDC
 {

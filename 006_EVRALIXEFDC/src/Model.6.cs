@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using EVRALIX.CSharpLib;
 using IOPath = System.IO.Path;
 using IOFile = System.IO.File;
-using IODiagnostic = EVRALIX.Common.IODiagnostic;
 
 namespace EVRALIX.EFDC
 {

@@ -8,7 +8,6 @@ using EVRALIX.EFDC.Parameter;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Group = EVRALIX.EFDC.Parameter.Group;
 
 namespace EVRALIX.EFDC
 {

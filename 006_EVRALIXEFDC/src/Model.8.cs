@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-using EVRALIX.Common;
 
 
 namespace EVRALIX.EFDC

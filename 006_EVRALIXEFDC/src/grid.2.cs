@@ -1,4 +1,3 @@
-using DSIWASP;
 using System;
 using System.Collections.Generic;
 using System.IO;
