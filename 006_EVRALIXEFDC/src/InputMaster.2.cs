@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EVRALIX.EFDC;
 using static EVRALIX.EFDC.InputUtilities;
-using static EVRALIX.EFDC.Utilities;
+using static EVRALIX.Utilities;
 
 namespace EVRALIX.EFDC
 {

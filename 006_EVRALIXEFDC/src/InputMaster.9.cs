@@ -365,7 +365,7 @@ namespace EVRALIX.EFDC
                 {
                     var tline = cardLines[i];
 
-                    var tokenMatch = Regex.Match(tline, @"(C[\d+]?[A-Z]{0,2}[1-2]?[a-z]?)"); // for example, C11A gets parsed out of the string 'C11A    0    0    1    0    0    1'
+                    var tokenMatch = Regex.Match(tline, @"(C\d+[A-Z]{0,2}[1-2]?[a-z]?)"); // for example, C11A gets parsed out of the string 'C11A    0    0    1    0    0    1'
                     // Lines with no token yield an empty string. They match no branch and are
                     // skipped.
                     var currentToken = tokenMatch.Success ? tokenMatch.Value.Trim() : string.Empty; // if the token was found, return the value, else empty
@@ -454,7 +454,7 @@ namespace EVRALIX.EFDC
                         InputCard.RemoveCard(c_EEMS10_Input_Cards, currentToken);
                     }
 
-                    else if (currentToken == "C9A") // ICNUM -- ICNUM_RW_BL_NEW
+                    else if (currentToken == "C9B") // ICNUM -- ICNUM_RW_BL_NEW
                     {
                         ReadCard_C9A(ref model, ref i, cardLines, currentToken, diag, ref isWRCountKnown);
                         InputCard.RemoveCard(c_EEMS10_Input_Cards, currentToken);

@@ -176,6 +176,8 @@ namespace EVRALIX.EFDC
             InputCard.AddCard(cards, nameof(CardHeader_C91B), new HeaderFunction(CardHeader_C91B));
             // No other card is conditional, so the length of the list depends only on the two
             // format checks and the grid flag.
+            // Cards go by their card number ("C9A"), the token the reader and the writer use.
+            cards.ForEach(c => c.Name = c.Name.Replace("CardHeader_", ""));
             return cards;
         }
     }

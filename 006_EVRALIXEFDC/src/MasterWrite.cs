@@ -136,6 +136,76 @@ namespace EVRALIX.EFDC
             }
         }
 
+        /// <summary>
+        /// What each card of MasterCards.InputCards carries under its header, by card number.
+        /// </summary>
+        static readonly Dictionary<string, string> CardData = new Dictionary<string, string>
+        {
+            { "C1", "TITLE2$" }, { "C1A", "TITLE4$" }, { "C2", "TITLE5$" }, { "C2A", "TITLERST$" }, { "C3", "PARAM$" },
+            { "C4", "LTRAN$" }, { "C5", "MISCHD$" }, { "C6", "SCALAR$" }, { "C7", "TIME$" }, { "C8", "TIMEDATA$" },
+            { "C9", "OPTION$" }, { "C9A", "OPTION2$" }, { "C10", "DZC$" }, { "C11", "COORDINATE$" }, { "C11A", "HORIZCORR$" },
+            { "C11B", "ROTH$" }, { "C12", "VDIFF$" }, { "C12A", "BOTSHR$" }, { "C13", "SELFP$" }, { "C14", "STARTUP$" },
+            { "C14A", "WAVE2$" }, { "C14B", "WAVE$" }, { "C14C", "TOPOGRAPHY$" }, { "C15", "TIDE$" }, { "C16", "NPS$" },
+            { "C17", "FOR$" }, { "C18", "BCS$" }, { "C19", "BCW$" }, { "C20", "BCE$" }, { "C21", "BCN$" },
+            { "C21A", "ELCDBC$" }, { "C21B", "ELCELL$" }, { "C21C", "VELCELL$" }, { "C22", "SEDZLJ$" }, { "C23", "CONST$" },
+            { "C24", "FLOWOPT$" }, { "C25", "FLOWCELL$" }, { "C26", "FLOWCONC$" }, { "C27", "FLOWSED$" }, { "C28", "JETGEOM$" },
+            { "C29", "JETPARAM$" }, { "C30", "JETFLOW$" }, { "C31", "JETCONC$" }, { "C32", "JETSED$" }, { "C32A", "STRUCTCELL$" },
+            { "C32B", "HYDSTR$" }, { "C33", "STRUCTCTL$" }, { "C33A", "WRCELL$" }, { "C34", "WRCTL$" }, { "C35", "WRCONC$" },
+            { "C36", "WRSED$" }, { "C36A", "SEDOPT$" }, { "C36B", "BEDSTRESS$" }, { "C37", "ARMOR$" }, { "C38", "MORPH$" },
+            { "C39", "BEDMECH$" }, { "C40", "COHESIVE$" }, { "C41", "COHRESUSP$" }, { "C42", "NONCOHESIVE$" }, { "C42A", "NONCOHEQ$" },
+            { "C43", "BEDLOAD$" }, { "C43A", "TOXICS$" }, { "C43B", "TXINPUT$" }, { "C43C", "PARAMSET$" }, { "C43D", "KINETICS$" },
+            { "C43E", "TOXPARAMS$" }, { "C44", "PARTPARAMS$" }, { "C44A", "TOXDIFF$" }, { "C45", "TOXVOL$" }, { "C45A", "TOXADV$" },
+            { "C45B", "TOXPART$" }, { "C45C", "TOXORGC$" }, { "C45D", "TOXPARTC$" }, { "C45E", "FPOC$" }, { "C46", "FPOC2$" },
+            { "C46A", "TXBUG$" }, { "C46B", "COND$" }, { "C46C", "ICEPRT$" }, { "C46D", "ICECOEFF$" }, { "C46E", "METEOR" },
+            { "C47", "SUNTHFAC$" }, { "C48", "DYE$" }, { "C49", "CBS$" }, { "C50", "WSS$" }, { "C51", "SEDS$" },
+            { "C52", "WPS$" }, { "C53", "SEPS$" }, { "C54", "CBW$" }, { "C55", "WSW$" }, { "C56", "SEDW$" },
+            { "C57", "WPW$" }, { "C58", "SEPW$" }, { "C59", "CBE$" }, { "C60", "WSE$" }, { "C61", "SEDE$" },
+            { "C62", "WPE$" }, { "C63", "SEPE$" }, { "C64", "CBN$" }, { "C65", "WSN$" }, { "C66", "SEDN$" },
+            { "C66A", "WPN$" }, { "C66B", "SEPN$" }, { "C67", "DUMPC$" }, { "C68", "CELLDMPC$" }, { "C69", "LPT$" },
+            { "C70", "POINTPART$" }, { "C71", "FLCO$" }, { "C71A", "DUMPF$" }, { "C71B", "LINE2$" }, { "C72", "OILSPL$" },
+            { "C73", "HYDBL$" }, { "C74", "LINE$" }, { "C75", "LINE1$" }, { "C76", "VELS$" }, { "C77", "CELLSPV$" },
+            { "C78", "CELLPV$" }, { "C79", "VELV$" }, { "C80", "CELLVPV$" }, { "C81", "CELLpPV$" }, { "C82", "OUTPUT2$" },
+            { "C83", "OUTPUT211$" }, { "C84", "OUTPUT3$" }, { "C85", "ORIGIN$" }, { "C86", "OUTPUT4$" }, { "C87", "VARY$" },
+            { "C88", "VARYT$" }, { "C89", "CELLLATLONG$" }, { "C90", "OUTPUT5$" }, { "C91", "OUTPUT6$" }, { "C91A", "OUTPUT7$" },
+            { "C91B", "OUTPUTNC$" },
+        };
+
+        /// <summary>
+        /// The label the reader dispatches to a card's reader, where it is not the card number itself
+        /// (InputMaster.ReadFromFile reads C3 with the "C4" label, and so on).
+        /// </summary>
+        static readonly Dictionary<string, string> CardLabels = new Dictionary<string, string>
+        {
+            { "C2A", "C3" }, { "C3", "C4" }, { "C4", "C5" }, { "C5", "C6" }, { "C6", "C7" }, { "C7", "C8" }, { "C8", "C9" },
+            { "C9", "C9A" }, { "C9A", "C9B" }, { "C33", "C32C" }, { "C54", "C54A" }, { "C55", "C55A" }, { "C56", "C56A" }, { "C57", "C57A" },
+            { "C58", "C58A" }, { "C71B", "C72" }, { "C72", "C73" }, { "C73", "C74" }, { "C74", "C75" }, { "C75", "C76" }, { "C76", "C77" },
+            { "C77", "C78" }, { "C78", "C79" }, { "C79", "C80" }, { "C80", "C80A" },
+        };
+
+        /// <summary>
+        /// The lines between a card's header and its data: a blank comment (a card label left in the
+        /// header takes it as its data line, not the label), a "!" comment, one line the reader skips
+        /// and the card label, which is the line the reader pairs with the data that follows it. The
+        /// label also carries what the reader looks for on it: the short title, the file variant and
+        /// the optional fields of the time and restart cards.
+        /// </summary>
+        static void WriteCardLabel(StreamWriter fo, Model model, string card)
+        {
+            string label = CardLabels.TryGetValue(card, out string l) ? l : card;
+            if (card == "C1")
+                label += " Short Title: " + model.ProjectTitle;
+            else if (card == "C1A" && model.IsEFDC_EVRALIX)
+                label += " EEMS: EFDC_EVRALIX";
+            else if (card == "C7" && !model.IsEFDC_GVC)
+                label += " C7Z";
+            else if (card == "C2A" && model.Restart.ISRESTI == 1 && model.Restart.ICONTINUE == 1)
+                label += " .RST";
+            fo.WriteLine("C");
+            fo.WriteLine("!");
+            fo.WriteLine("C");
+            fo.WriteLine(label);
+        }
+
         #region Utility Methods
         /// <summary>
         /// Normalises output and linkage flags before the file is written. It mutates the model, so
@@ -541,7 +611,7 @@ namespace EVRALIX.EFDC
 
                     foreach (InputCard card in cards)
                     {
-                        string cardName = card.Name;
+                        string cardName = CardData.TryGetValue(card.Name, out string data) ? data : card.Name;
                         commented = "";
                         // The card's Function builds the header or comment block for this card and
                         // returns it in commented. Cards without a Function write no header.
@@ -586,6 +656,8 @@ namespace EVRALIX.EFDC
                         {
                             fo.Write(commented);
                         }
+
+                        WriteCardLabel(fo, model, card.Name);
 
                         // Every card starts from width 7 integers and E6 values. A card that needs
                         // another width sets its own, so widths never leak from one card to the
@@ -3214,11 +3286,11 @@ namespace EVRALIX.EFDC
         #region Constructor
         /// <summary>
         /// Sets the default formats once, from Settings.ValueLength, when the class is first used.
-        /// The indent is a width-1 field.
+        /// The indent is one space.
         /// </summary>
         static MasterWrite()
         {
-            formatIndent = "{0, 1}";
+            formatIndent = " ";
             formatVal = String.Format("{{0, {0}}}", Settings.ValueLength);
             formatInt = String.Format("{{0, {0}}}", Settings.ValueLength);
         }
