@@ -474,6 +474,76 @@ namespace EVRALIX.EFDC
         public static string DyeUnitTooltip = "CWCTMG is the unit for the dye concentration, where CWC is generally ug/L and TMG is, say, seconds, hours, days, etc..";
         public static string DataTimeSeriesFormatTooltip = "Click \"?\" to know more about Data format.";
         public static string SillIsLowerThanBottomElevation = "Sill elevation is lower than the channel bottom. If a value of zero is entered, then the channel bottom will be used as the sill.";
+
+        #region Input file names and markers
+        /// <summary>
+        /// Names of the model's input files. The save writes them under these names and the load
+        /// reads them back under the same (upper case, as the save compares them).
+        /// </summary>
+        public const string FILE_CSC = "EFDC.INP";
+        public const string FILE_FLOW = "QSER.INP", FILE_WITH = "QWRS.INP", FILE_WSEL = "WSELDATA.INP";
+        public const string FILE_TSER = "TSER.INP", FILE_VELTMSER = "VELTMSER.INP", CELL_LXLYH = "LXLY.INP";
+        public const string FILE_ASER = "ASER.INP", FILE_WIND = "WSER.INP", FILE_DXDYMAP = "DXDY.INP", FILE_LACFLAG = "LACFLAG.INP";
+        public const string FILE_GWSE = "GWSER.INP", FILE_HT0 = "HT0.INP", FILE_MRT = "MRT.INP", FILE_HW = "HW.INP";
+        public const string FILE_FWDEBMAP = "FWDEBMAP.INP", FILE_ICMAP = "ICMAP.INP", FILE_SAV = "SAV.INP", FILE_EEG = "EEG.INP";
+        public const string FILE_POINT_SEDI = "POINTSED.INP", VIRST_LYRSZ_RDX = "VIRSTLYR.INP", FILE_FIB = "FIB", FILE_ROUGH = "ROUGH.INP";
+        public const string FILE_CST = "CST.INP", FILE_VEG = "VEGE.INP", FILE_GWTR = "GWATER.INP", FILE_GWT = "GWSEEP.INP", FILE_GWZ = "GWMAP.INP";
+        public const string FILE_LID = "SHOW.INP", FILE_TEMPBED = "TSED.INP", FILE_BEDTEMP = "TEMB.INP", FILE_MODCHAN = "MODCHAN.INP";
+        public const string FILE_MAPMD = "MAPHMD.INP", FILE_AHMAP = "AHMAP.INP", FILE_AVMAP = "AVMAP.INP";
+        public const string FILE_SHADMAP = "SHADEMAP.INP", FILE_SVHEATFACT = "SVHTFACT.INP";
+        public const string FILE_SAL = "SSER.INP", FILE_TEM = "TSER.INP", FILE_DYE = "DSER.INP", FILE_COHE = "SDSER.INP", FILE_NSED = "SNSER.INP";
+        public const string FILE_TOX = "TXSER.INP", FILE_SAL_2 = "SALT.INP", FILE_TEM_2 = "TEMP.INP", FILE_DYE_2 = "DYE.INP", FILE_SFL = "SFL.INP";
+        public const string FILE_ZOO = "ZOOPL.INP", FILE_SED = "SEDB.INP", FILE_TSED_1 = "TOXB.INP", FILE_TSED_2 = "TOXW.INP", FILE_TSED_3 = "TOXD.INP";
+        public const string FILE_WQ = "WQ3DWC.INP", FILE_NIKIM = "RESTART.INP", FILE_HAR = "HARMONIC.INP";
+        public const string FILE_QCTLT = "QCTL.INP", FILE_QCTL = "QCTLSER.INP", FILE_QCTRULES = "QCTRULES.INP";
+        public const string FILE_ICE_NET = "ICE.INP", FILE_ICE_THICKNESS = "ICETHICK.INP", FILE_ZLJ_ERATE = "ERATE.INP";
+        public const string FILE_WAVE = "WAVE.INP", FILE_WAVE_TIMES = "WAVETIME.INP", FILE_WAVE_CELLS = "WAVECELL.INP";
+        public const string FILE_SNAPSHOT = "SSOUT.TRL", FILE_SAV_2 = "SUBDTIN.INP", FILE_LPT = "drift.inp", FILE_MHK = "MHKinput.txt";
+        public const string MASK_INPUT_QCTL_OPT = FILE_QCTL, MASK_INPUT_HSTRUCT_OPT = FILE_QCTLT;
+        public const string PSFilename = FILE_SAL, TMPFilename = FILE_TEM, DyeFilename = FILE_DYE;
+        public const string SedimentFilename = FILE_COHE, SedFluxFilename = FILE_NSED, BuiltInToxicsFilename = FILE_TOX;
+        public const string SedimentFilenameMsg = "Cohesive sediment series file not found: cohesive series count set to 0";
+        public const string SedFluxFilenameMsg = "Noncohesive sediment series file not found: noncohesive series count set to 0";
+        public const string BuiltInToxicsFilenameMsg = "Toxic series file not found: toxic series count set to 0";
+        public const string FOLDER_SPATIALDATA = "SpatialData";
+
+        /// <summary>Extensions of the "EFDC" series file names written by the boundary series writer.</summary>
+        public const string C1cohExtension = "_SDSER.INP", C2CNHExtension = "_SNSER.INP", QSERTOXExtension = "_TXSER.INP";
+        public const string C3TOXExtension = "_TXDRY.INP", C4TOXExtension = "_TXWET.INP", C2DYEExtension = "_DSER.INP";
+
+        /// <summary>Markers the master file reader looks for on a card's header line.</summary>
+        public const string BCCoordsComment = "TPCOORDS", EE2002Comment = "NDYE", HarmonicMultipleFrequenciesComment = "NPFORT";
+        public const string IsNewWaveForceFlag = "WVNEWF";
+
+        /// <summary>First lines of the grid files; comment lines, so that the readers skip them.</summary>
+        public const string EFDC10Header = "C EFDC10", CELL_CHAR_VEG = "C CELL_CHAR_VEG";
+        public const string STR_CARD_SEPARATOR = "C-------------------------------------------------------------------------------";
+
+        public const string DownloadRestart = "Writing a restart file of the initial conditions...";
+        public const double SecondsInDay = 86400.0;
+
+        /// <summary>Tags that start the special lines of a series file.</summary>
+        public static class LineEncoders
+        {
+            public const string DSS = "DSS", Tag = "TAG";
+        }
+
+        /// <summary>Comment lines of the master file's card headers; card numbers written before the transport and sediment headers.</summary>
+        public const string MB = "C", MC = "C", MH = "C", MWC = "C", M56 = "C ", M15_SHOW = "C ";
+        public const string M1 = "C", M2 = "C", M3 = "C", M4 = "C", M5 = "C", M6 = "C";
+        public const string M7 = "C", M8 = "C", M9 = "C", M10 = "C", M11 = "C", M12 = "C";
+        public const string M13 = "C", M14 = "C", M14_C30 = "C", M15 = "C", M15_C29 = "C", M16 = "C";
+        public const string M17 = "C", M18 = "C", M19 = "C", M20 = "C", M21 = "C", M22 = "C";
+        public const string M23 = "C", M24 = "C", M25 = "C", M26 = "C", M28 = "C", M30 = "C";
+        public const string M31 = "C", M32 = "C", M34 = "C", M36_WQV = "C", M38 = "C", M39 = "C";
+        public const string M40_Outputs = "C", M41 = "C", M42 = "C", M43 = "C", M43_36 = "C", M44 = "C";
+        public const string M45 = "C", M46 = "C", M47 = "C", M47_Outputs = "C", M48 = "C", M49 = "C";
+        public const string M52 = "C", M52_36 = "C", M52_36Temp = "C", M53_36 = "C", M54 = "C", M55 = "C";
+        public const string M57 = "C", M58 = "C", M59 = "C", M61_SED = "C", M62 = "C", M63 = "C";
+        public const string M64 = "C", M65_Outputs = "C", M66 = "C", M67 = "C", M68_WQV = "C", M69_WQV = "C";
+        public const string M74 = "C", M515_36 = "C", M516_GVC = "C", M517_GVC = "C", M518_GVC = "C", M519_GVC = "C";
+        public const string M520_36 = "C", M622 = "C";
+        #endregion
     }
     /// <summary>
     /// Filename constants for fast lookup.

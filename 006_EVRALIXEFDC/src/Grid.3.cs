@@ -68,7 +68,7 @@ namespace EVRALIX.EFDC
                     }
 
                     for(int k = 0; k < kc; k++)
-                      float.TryParse(sta[k], out cell.DZC[k + klc - 1]);
+                      float.TryParse(sta[k + 3], out cell.DZC[k + klc - 1]);
                   }
                 }
                 else
@@ -232,36 +232,92 @@ namespace EVRALIX.EFDC
     {
       CheckCellMap();
 
-      WriteCellMap(model, Path.Combine(strPath, "MDF.inp"), diag, fileFormat);
+      WriteCellMap(model, Path.Combine(strPath, model.GridFile), diag, fileFormat);
       WriteCellBoundaryMap(model, Path.Combine(strPath, "MBC.inp"), diag, fileFormat);
-      WriteTransitGridLXY(model.HydroModule.ISVEG, Path.Combine(strPath, "LXY.inp"), diag, fileFormat);
-      WriteCellDepths(Path.Combine(strPath, "CELL_HEIGHT_DEPTH.INP"), diag, fileFormat);
-      WriteCellDXDY(Path.Combine(strPath, "CELL_DX_DY.INP"), diag, fileFormat);
+      WriteTransitGridLXY(model.HydroModule.ISVEG, Path.Combine(strPath, model.OBCDynamicOut), diag, fileFormat);
+      WriteCORNERS_INP(Path.Combine(strPath, model.RSTIFile), diag, fileFormat);
+      WriteCELLS_INP(Path.Combine(strPath, model.CellFile), diag, fileFormat);
 
       if(IGRIDV >= 1)
       {
-        WriteCellVegetation(Path.Combine(strPath, "CELL_VEGETATION.INP"), diag, fileFormat);
+        WriteCellDepths(Path.Combine(strPath, "DZG.INP"), diag, fileFormat);
         WriteVegetationParameters(Path.Combine(model.AnalysisPath, "VEGPARMS.Dynamic"), diag);
       }
 
       if(ISMASK > 0)
-        WriteMaskCellMap(Path.Combine(strPath, "MASK.INP"), diag, fileFormat);
+        WriteMASK_INP(Path.Combine(strPath, "MASK.INP"), diag, fileFormat);
 
       if(NBLOCKED > 0)
-        WriteCellBlockedMap(Path.Combine(strPath, "CELL_BLOCKED_FACES.INP"), diag, fileFormat);
+        WriteBLOCKAGE_INP(Path.Combine(strPath, "BLOCKED.INP"), diag, fileFormat);
 
       if(ISPGNS == 1 || ISPGNS == 3)
-        WriteCellVelocity(Path.Combine(strPath, "PGNS_VELOCITY.INP"), diag, fileFormat);
+        WriteNORTHSOUTH_INP(Path.Combine(strPath, "GXY.OUT"), diag, fileFormat);
 
       if(ISPGNS == 2 || ISPGNS == 3)
-        WriteCellPosition(Path.Combine(strPath, "PGNS_POSITION.INP"), diag, fileFormat);
+        WriteEASTWEST_INP(Path.Combine(strPath, "GCDCHAR.INP"), diag, fileFormat);
 
       String courant = Path.Combine(strPath, "COURANT.INP");
 
       if(!File.Exists(courant))
       {
         UpdateDecomp(null);
-        Decomp.SaveJSON(courant.ToLower());
+        Decomp.SaveJSON(courant);
+      }
+    }
+
+    /// <summary>
+    /// Each cell's bottom layer and layer fractions, as ReadCellDepth reads them: I J KL, the
+    /// fractions of the layers KL to KC, and the cell's depth.
+    /// </summary>
+    private void WriteCellDepths(String filename, IODiagnostic diag, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
+    {
+      if(!IsReady)
+        return;
+
+      try
+      {
+        using(StreamWriter sw = new StreamWriter(filename))
+        {
+          sw.WriteLine("C  " + Model.ProjectTitle);
+          sw.WriteLine("C  I    J    KL    DZ(KL..KC)    DEPTH");
+
+          foreach(Cell cell in m_Cells)
+          {
+            float[] dz = cell.DZC ?? DZC;
+            sw.Write("{0,5} {1,5} {2,5}", cell.Col, cell.Row, cell.KL);
+            for(int k = cell.KL - 1; k < KC; k++)
+              sw.Write(" {0:0.######}", dz[k]);
+            sw.WriteLine(" {0:" + Settings.HeightFormat + "}", cell.Depth);
+          }
+        }
+      }
+      catch(Exception e)
+      {
+        CommonLib.ShowReadWriteFileError(filename, e, true);
+      }
+    }
+
+    /// <summary>
+    /// Each active cell's vegetation class, kept with the analysis files.
+    /// </summary>
+    private void WriteVegetationParameters(String filename, IODiagnostic diag)
+    {
+      try
+      {
+        Directory.CreateDirectory(Path.GetDirectoryName(filename));
+        using(StreamWriter sw = new StreamWriter(filename))
+        {
+          sw.WriteLine("C  I    J    VEG");
+          foreach(Cell cell in m_Cells)
+          {
+            if(cell.IsActive)
+              sw.WriteLine("{0,5} {1,5} {2,5}", cell.Col, cell.Row, cell.Veg);
+          }
+        }
+      }
+      catch(Exception e)
+      {
+        CommonLib.ShowReadWriteFileError(filename, e, true);
       }
     }
 
@@ -406,7 +462,7 @@ namespace EVRALIX.EFDC
 
       try
       {
-        using(StreamWriter sw = new StreamWriter(filename.ToLower()))
+        using(StreamWriter sw = new StreamWriter(filename))
         {
           if(fileFormat == Constants.InputFormat.EEMS85)
           {
@@ -449,9 +505,9 @@ namespace EVRALIX.EFDC
             {
               #region J index labels
               if(JC > 999)
-                sw.Write("C{0:d4}   ", row);
+                sw.Write("{0:d4}   ", row);
               else
-                sw.Write("C{0:d3}   ", row);
+                sw.Write("{0:d3}   ", row);
 
               for(int i = start; i <= stop; i++)
               {
@@ -479,7 +535,7 @@ namespace EVRALIX.EFDC
 
       try
       {
-        using(StreamWriter sw = new StreamWriter(filename.ToLower()))
+        using(StreamWriter sw = new StreamWriter(filename))
         {
           bool isBC = false;
 
@@ -555,13 +611,13 @@ namespace EVRALIX.EFDC
       if(!IsReady)
         return;
 
-      String frmt = Settings.HeightFormat + " " + Settings.HeightFormat + " " + Settings.HeightFormat + " " + Settings.HeightFormat + " " + Settings.HeightFormat + " " + Settings.HeightFormat + " " + Settings.HeightFormat2;
+      String frmt = "{0,5} {1,5} {2:" + Settings.LengthFormat + "} {3:" + Settings.LengthFormat + "} {4:" + Settings.HeightFormat + "} {5:" + Settings.HeightFormat + "} {6:" + Settings.HeightFormat2 + "}";
 
       Console.WriteLine(Resources.WriteCellMap, "CELL_DX_DY.INP");
 
       try
       {
-        using(StreamWriter sw = new StreamWriter(filename.ToLower()))
+        using(StreamWriter sw = new StreamWriter(filename))
         {          
           Int32 ACTIVE = m_Cells.Count + 1;
 

@@ -33,12 +33,12 @@ namespace EVRALIX.EFDC
 			// Widths and thousands separators follow the current culture. For example, column 1234
 			// is written as "    1,234" in a 9-wide field. The '#' patterns print nothing for a
 			// zero fraction, so 0.5 appears as ".5".
-			string fmt = "{0,9:#,##0} {1,9:#,##0} {2,11:#,##0.00} {3,11:#,##0.00} {4,10:#.######} {5,10:#.######} {6,10:#.######} {7,10:#.######}";
+			string fmt = "{0,9:0} {1,9:0} {2,11:0.00} {3,11:0.00} {4,10:0.######} {5,10:0.######} {6,10:0.######} {7,10:0.######}";
 			try
 			{
 				// The whole path is lowercased, including the directory part, not just the file
 				// name.
-				using (StreamWriter sw = new StreamWriter(filename.ToLower()))
+				using (StreamWriter sw = new StreamWriter(filename))
 				{
 					if (f == Constants.InputFormat.EEMS85)
 					{
@@ -97,14 +97,14 @@ namespace EVRALIX.EFDC
 						//  EEMS(EFDC_Ver) 16Sep04 (10.0) for compatible
 						sw.WriteLine(";****  {0} (Version {2})  ****;", "Grid & Bathymetry Information for the EFDLPC", this.m_Cells.Count, EFDC_Data.Version);
 						sw.WriteLine(";****  Title: " + this.Model.ProjectTitle);
-						sw.WriteLine("MC               ;Maximum dimension for scratch arrays");
+						sw.WriteLine(";MC              ;Maximum dimension for scratch arrays");
 						if (this.Model.HydroModule.ISCORV > 0)
 						{
-							sw.WriteLine("ISCORV           ;coriolis w/Latitude");
+							sw.WriteLine(";ISCORV          ;coriolis w/Latitude");
 						}
 						else
 						{
-							sw.WriteLine("ISCORV           ;Cartesian Coordinates");
+							sw.WriteLine(";ISCORV          ;Cartesian Coordinates");
 						}
 
 						for (int c = 1; c <= m_ColCnt; c++)
@@ -151,10 +151,10 @@ namespace EVRALIX.EFDC
 
 			// Write the file
 			Console.WriteLine("Writing the {0}", "Model Cell Corner Coordinate Data File (CORNERS.INP)");
-			string fmt = "{0,9:#,##0} {1,9:#,##0} {2,14:#,##0.00} {3,14:#,##0.00}";
+			string fmt = " {0,14:0.00} {1,14:0.00}";
 			try
 			{
-				using (StreamWriter sw = new StreamWriter(filename.ToLower()))
+				using (StreamWriter sw = new StreamWriter(filename))
 				{
 					if (f == Constants.InputFormat.EEMS85)
 					{
@@ -189,7 +189,7 @@ namespace EVRALIX.EFDC
 					{
 						sw.WriteLine(";****  {0} (Version {1})  ****;", "Corner Coordinate Information for the EFDLPC", EFDC_Data.Version);
 						sw.WriteLine(";****  Title: " + this.Model.ProjectTitle);
-						sw.Write("{0}  {1}", "IC", "JC");
+						sw.Write(";{0}  {1}", "IC", "JC");
 						for (int i = 1; i <= 4; i++)
 						{
 							sw.Write(fmt, "X" + i.ToString(), "Y" + i.ToString());
@@ -227,7 +227,7 @@ namespace EVRALIX.EFDC
 			Console.WriteLine("Writing the {0}", "Cell Masking File (MASK.INP)");
 			try
 			{
-				using (StreamWriter sw = new StreamWriter(filename.ToLower()))
+				using (StreamWriter sw = new StreamWriter(filename))
 				{
 					//  EEMS(EFDC_Ver) 16Sep04 (10.0) for compatible
 					sw.WriteLine(";****  {0} (Version {1})  ****;", "Cell Masking Data for the EFDLPC", EFDC_Data.Version);
@@ -317,7 +317,7 @@ namespace EVRALIX.EFDC
 			Console.WriteLine("Writing the {0}", "Cell Blockage File (BLOCKAGE.INP)");
 			try
 			{
-				using (StreamWriter sw = new StreamWriter(filename.ToLower()))
+				using (StreamWriter sw = new StreamWriter(filename))
 				{
 					//  EEMS(EFDC_Ver) 16Sep04 (10.0) for compatible
 					sw.WriteLine(";****  {0} (Version {1})  ****;", "Cell Blockage Data for the EFDLPC", EFDC_Data.Version);
@@ -341,7 +341,7 @@ namespace EVRALIX.EFDC
 						// is skipped too.
 						if ((c != null) && ((c.BLDRAFTU + c.BLSILLU + c.BLDRAFTV + c.BLSILLV) != 0.0f))
 						{
-							sw.WriteLine("{0,13:#,##0} {1,8:#,##0} | {2,5:#,##0} {3,9:#,##0.0} {4,9:#,##0.0} | {5,5:#,##0} {6,9:#,##0.0} {7,9:#,##0.0}",
+							sw.WriteLine("{0,13:0} {1,8:0} {2,5:0} {3,9:0.0} {4,9:0.0} {5,5:0} {6,9:0.0} {7,9:0.0}",
 								c.Col, c.Row, c.BLANCHORU, c.BLDRAFTU, c.BLSILLU, c.BLANCHORV, c.BLDRAFTV, c.BLSILLV);
 							blkcnt++;
 						}
@@ -390,7 +390,7 @@ namespace EVRALIX.EFDC
 			Console.WriteLine("Writing the {0}", "North-South Connection File (NORTHSOUTH.INP)");
 			try
 			{
-				using (StreamWriter sw = new StreamWriter(filename.ToLower()))
+				using (StreamWriter sw = new StreamWriter(filename))
 				{
 					if (f == Constants.InputFormat.EEMS85)
 					{
@@ -445,7 +445,7 @@ namespace EVRALIX.EFDC
 			Console.WriteLine("Writing the {0}", "East-West Connection File (EASTWEST.INP)");
 			try
 			{
-				using (StreamWriter sw = new StreamWriter(filename.ToLower()))
+				using (StreamWriter sw = new StreamWriter(filename))
 				{
 					if (f == Constants.InputFormat.EEMS85)
 					{

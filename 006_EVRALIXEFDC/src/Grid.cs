@@ -637,7 +637,7 @@ namespace EVRALIX.EFDC
                 if (IGRIDV == 1)
                 {
                     diag.Text = "Layering";
-                    EN_Layering(Path.Combine(strPath, @"DZG.INP"), diag);
+                    ReadCellDepth(Path.Combine(strPath, @"DZG.INP"), diag);
                 }
                 else if (IGRIDV == 2) SetSGZ(false, DZC, true);
             }
@@ -645,25 +645,25 @@ namespace EVRALIX.EFDC
             if (ISPGNS == 1 || ISPGNS == 3)
             {
                 diag.Text = "Horizontal Coordinates";
-                EN_HorizontalCoordinates(Path.Combine(strPath, @"GXY.OUT"), diag);
+                ReadNS(Path.Combine(strPath, @"GXY.OUT"), diag);
             }
 
             if (ISPGNS == 2 || ISPGNS == 3)
             {
                 diag.Text = "Orthogonal Coordinates";
-                EN_OrthogonalCoordinates(Path.Combine(strPath, @"GCDCHAR.INP"), diag);
+                ReadEW(Path.Combine(strPath, @"GCDCHAR.INP"), diag);
             }
 
             if (ISMASK > 0)
             {
                 diag.Text = "Cell Mask";
-                EN_CellMask(Path.Combine(strPath, @"MASK.INP"), diag);
+                ReadMask(Path.Combine(strPath, @"MASK.INP"), diag);
             }
 
             if (NBLOCKED > 0)
             {
                 diag.Text = "Blocked Cells";
-                EN_BlockedCells(Path.Combine(strPath, @"BLOCKED.INP"), diag);
+                ReadMHK(Path.Combine(strPath, @"BLOCKED.INP"), diag);
             }
 
             diag.Text = "Gathering Statistics";
@@ -683,28 +683,28 @@ namespace EVRALIX.EFDC
             diag.Text = "Read Grid File";
             // The grid is read first because the wind sheltering, model base and later steps
             // depend on the cells existing.
-            EN_Read_Grid(Path.Combine(strPath, @"RESTART.OUT"), diag);
+            ReadEFDCCalGrid(Path.Combine(strPath, this.Model.GridFile), diag);
             if (this.Model != null && this.Model.WindModule != null)
                 this.Model.WindModule.InitWindSheltering();
-            diag.Text = "Model.inp";
-            EN_GetModelBase(this.Model, Path.Combine(strPath, @"Model.inp"), diag);
+            diag.Text = this.Model.OBCDynamicOut;
+            ReadDOX(this.Model, Path.Combine(strPath, this.Model.OBCDynamicOut), diag);
 
-            // The cell map is checked before EFDC.INP is read.
+            // The cell map is checked before the cell centres are read.
             CheckCellMap();
-            diag.Text = "EFDC.INP";
-            EN_GetProbAncillary(Path.Combine(strPath, @"EFDC.INP"), diag);
+            diag.Text = this.Model.CellFile;
+            ReadCell(Path.Combine(strPath, this.Model.CellFile), diag);
 
             diag.Text = "Hotstart";
-            if (File.Exists(Path.Combine(strPath, @"EFDC.HOT")))
+            if (File.Exists(Path.Combine(strPath, this.Model.RSTIFile)))
             {
-                EN_GetHotStart(Path.Combine(strPath, @"EFDC.HOT"), diag);
+                ReadXY(Path.Combine(strPath, this.Model.RSTIFile), diag);
             }
             else
             {
                 // Without a hotstart file, corner coordinates are rebuilt. Each corner becomes the
                 // average of the cell's own corner and the matching corners of up to three
                 // neighbours that share it.
-                MessageBox.Show("EFDC.HOT wasn't found.", "Warning");
+                MessageBox.Show(this.Model.RSTIFile + " wasn't found.", "Warning");
                 diag.Text = "Synthesize horizontal grid location";
                 // Averages go into a separate array so that every cell averages the original,
                 // unmodified neighbour corners. They are written back only in the second loop.
@@ -849,10 +849,10 @@ namespace EVRALIX.EFDC
                 CheckCellCorners(false);
             }
 
-            if (File.Exists(Path.Combine(strPath, @"Decomp.json")))
+            if (File.Exists(Path.Combine(strPath, @"COURANT.INP")))
             {
-                // Decomposition is applied only if Decomp.json exists.
-                var dcmp = Decomposition.LoadDecompJSON(Path.Combine(strPath, @"Decomp.json"));
+                // Decomposition is applied only if its file exists.
+                var dcmp = Decomposition.LoadDecompJSON(Path.Combine(strPath, @"COURANT.INP"));
                 UpdateDecomp(dcmp);
             }
             IsReady = m_CelCnt > 0;

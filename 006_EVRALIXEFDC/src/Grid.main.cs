@@ -969,12 +969,12 @@ namespace EVRALIX.EFDC
                         CLS.Add(c);
                     }
                     else {
-                        if (row == i + 1 && col == j + 1) {
+                        if (col == i + 1 && row == j + 1) {
                             this.CellIndices.Add(-1);
                             this.m_CellMap[i, j] = ++id;
                             // The created cell gets code QD, and ret is its new 1-based ID. ret
                             // stays -1 if no new cell was made.
-                            Cell c = new Cell(this, id, row, col, (int)CellCodes.QD);
+                            Cell c = new Cell(this, id, col, row, (int)CellCodes.QD);
                             result = c;
                             CLS.Add(c);
                             ret = id;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EVRALIX.EFDC;
 using static EVRALIX.EFDC.InputUtilities;
-using static EVRALIX.Utilities;
 
 namespace EVRALIX.EFDC
 {
@@ -33,12 +32,12 @@ namespace EVRALIX.EFDC
                     {
                         // Each Parse call takes the current model value as its fallback, so a
                         // field that cannot be parsed keeps that value.
-                        model.Grid.KC = ParseInt(strLine[0], model.Grid.KC);
-                        model.HydroModule.KSIG = ParseInt(strLine[1], model.HydroModule.KSIG);
-                        model.HydroModule.ISETGVC = ParseInt(strLine[2], model.HydroModule.ISETGVC);
-                        model.HydroModule.SELVREF = ParseDbl(strLine[3], model.HydroModule.SELVREF);
-                        model.HydroModule.BELVREF = ParseDbl(strLine[4], model.HydroModule.BELVREF);
-                        model.HydroModule.ISGVCCK = ParseInt(strLine[5], model.HydroModule.ISGVCCK);
+                        model.Grid.KC = Utilities.ParseInt(strLine[0], model.Grid.KC);
+                        model.HydroModule.KSIG = Utilities.ParseInt(strLine[1], model.HydroModule.KSIG);
+                        model.HydroModule.ISETGVC = Utilities.ParseInt(strLine[2], model.HydroModule.ISETGVC);
+                        model.HydroModule.SELVREF = Utilities.ParseDbl(strLine[3], model.HydroModule.SELVREF);
+                        model.HydroModule.BELVREF = Utilities.ParseDbl(strLine[4], model.HydroModule.BELVREF);
+                        model.HydroModule.ISGVCCK = Utilities.ParseInt(strLine[5], model.HydroModule.ISGVCCK);
                         // KSIG must lie in 1..KC. Anything outside is replaced by KC, not clipped;
                         // for example, KC=5 with KSIG=0 or 9 gives KSIG=5.
                         if (model.HydroModule.KSIG < 1 || model.HydroModule.KSIG > model.Grid.KC)
@@ -140,8 +139,8 @@ namespace EVRALIX.EFDC
                 if (stat > 1)
                     try
                     {
-                        i = ParseInt(strLine[0], i);
-                        model.Grid.DZC[j] = ParseFlt(strLine[1], model.Grid.DZC[j]);
+                        i = Utilities.ParseInt(strLine[0], i);
+                        model.Grid.DZC[j] = Utilities.ParseFlt(strLine[1], model.Grid.DZC[j]);
                     }
                     catch
                     {
@@ -177,19 +176,19 @@ namespace EVRALIX.EFDC
             {
                 try
                 {
-                    model.HydroModule.DX = ParseDbl(strLine[0], model.HydroModule.DX);
-                    model.HydroModule.DY = ParseDbl(strLine[1], model.HydroModule.DY);
-                    model.HydroModule.DXYCVT = ParseDbl(strLine[2], model.HydroModule.DXYCVT);
-                    model.HydroModule.IMD = ParseInt(strLine[3], model.HydroModule.IMD);
-                    model.HydroModule.ZBRADJ = ParseDbl(strLine[4], model.HydroModule.ZBRADJ);
-                    model.HydroModule.ZBRCVRT = ParseDbl(strLine[5], model.HydroModule.ZBRCVRT);
-                    model.HydroModule.HMIN = ParseDbl(strLine[6], model.HydroModule.HMIN);
-                    model.HydroModule.HADJ = ParseDbl(strLine[7], model.HydroModule.HADJ);
-                    model.HydroModule.HCVRT = ParseDbl(strLine[8], model.HydroModule.HCVRT);
-                    model.HydroModule.HDRY = ParseFlt(strLine[9], model.HydroModule.HDRY);
-                    model.HydroModule.HWET = ParseFlt(strLine[10], model.HydroModule.HWET);
-                    model.HydroModule.BELADJ = ParseDbl(strLine[11], model.HydroModule.BELADJ);
-                    model.HydroModule.BELCVRT = ParseDbl(strLine[12], model.HydroModule.BELCVRT);
+                    model.HydroModule.DX = Utilities.ParseDbl(strLine[0], model.HydroModule.DX);
+                    model.HydroModule.DY = Utilities.ParseDbl(strLine[1], model.HydroModule.DY);
+                    model.HydroModule.DXYCVT = Utilities.ParseDbl(strLine[2], model.HydroModule.DXYCVT);
+                    model.HydroModule.IMD = Utilities.ParseInt(strLine[3], model.HydroModule.IMD);
+                    model.HydroModule.ZBRADJ = Utilities.ParseDbl(strLine[4], model.HydroModule.ZBRADJ);
+                    model.HydroModule.ZBRCVRT = Utilities.ParseDbl(strLine[5], model.HydroModule.ZBRCVRT);
+                    model.HydroModule.HMIN = Utilities.ParseDbl(strLine[6], model.HydroModule.HMIN);
+                    model.HydroModule.HADJ = Utilities.ParseDbl(strLine[7], model.HydroModule.HADJ);
+                    model.HydroModule.HCVRT = Utilities.ParseDbl(strLine[8], model.HydroModule.HCVRT);
+                    model.HydroModule.HDRY = Utilities.ParseFlt(strLine[9], model.HydroModule.HDRY);
+                    model.HydroModule.HWET = Utilities.ParseFlt(strLine[10], model.HydroModule.HWET);
+                    model.HydroModule.BELADJ = Utilities.ParseDbl(strLine[11], model.HydroModule.BELADJ);
+                    model.HydroModule.BELCVRT = Utilities.ParseDbl(strLine[12], model.HydroModule.BELCVRT);
 
                     // *** Hardcode a couple options for now as they are no longer
                     // *** user options since they were read in.
@@ -241,15 +240,15 @@ namespace EVRALIX.EFDC
             {
                 try
                 {
-                    model.HydroModule.ICK2COR = ParseInt(strLine[0], model.HydroModule.ICK2COR);
-                    model.HydroModule.CK2UUM = ParseDbl(strLine[1], model.HydroModule.CK2UUM);
-                    model.HydroModule.CK2VVM = ParseDbl(strLine[2], model.HydroModule.CK2VVM);
-                    model.HydroModule.CK2UVM = ParseDbl(strLine[3], model.HydroModule.CK2UVM);
-                    model.HydroModule.CK2UUC = ParseDbl(strLine[4], model.HydroModule.CK2UUC);
-                    model.HydroModule.CK2VVC = ParseDbl(strLine[5], model.HydroModule.CK2VVC);
-                    model.HydroModule.CK2UVC = ParseDbl(strLine[6], model.HydroModule.CK2UVC);
-                    model.HydroModule.CK2FCX = ParseDbl(strLine[7], model.HydroModule.CK2FCX);
-                    model.HydroModule.CK2FCY = ParseDbl(strLine[8], model.HydroModule.CK2FCY);
+                    model.HydroModule.ICK2COR = Utilities.ParseInt(strLine[0], model.HydroModule.ICK2COR);
+                    model.HydroModule.CK2UUM = Utilities.ParseDbl(strLine[1], model.HydroModule.CK2UUM);
+                    model.HydroModule.CK2VVM = Utilities.ParseDbl(strLine[2], model.HydroModule.CK2VVM);
+                    model.HydroModule.CK2UVM = Utilities.ParseDbl(strLine[3], model.HydroModule.CK2UVM);
+                    model.HydroModule.CK2UUC = Utilities.ParseDbl(strLine[4], model.HydroModule.CK2UUC);
+                    model.HydroModule.CK2VVC = Utilities.ParseDbl(strLine[5], model.HydroModule.CK2VVC);
+                    model.HydroModule.CK2UVC = Utilities.ParseDbl(strLine[6], model.HydroModule.CK2UVC);
+                    model.HydroModule.CK2FCX = Utilities.ParseDbl(strLine[7], model.HydroModule.CK2FCX);
+                    model.HydroModule.CK2FCY = Utilities.ParseDbl(strLine[8], model.HydroModule.CK2FCY);
                     // The correction switch stays on only with exactly two layers. With any other
                     // KC it is forced off, whatever the file says.
                     if (model.Grid.KC != 2) model.HydroModule.ICK2COR = 0;
@@ -296,9 +295,9 @@ namespace EVRALIX.EFDC
                     if (strCard.Contains(StringTable.Get(703875731 ^ 704537189)) &&
                         strCard.Contains(StringTable.Get(1496166135 ^ 1495762941)))
                     {
-                        model.HydroModule.ISCORTBC = ParseInt(strLine[0], model.HydroModule.ISCORTBC);
-                        model.HydroModule.ISCORTBCD = ParseInt(strLine[1], model.HydroModule.ISCORTBCD);
-                        model.HydroModule.FSCORTBC = ParseDbl(strLine[2], model.HydroModule.FSCORTBC);
+                        model.HydroModule.ISCORTBC = Utilities.ParseInt(strLine[0], model.HydroModule.ISCORTBC);
+                        model.HydroModule.ISCORTBCD = Utilities.ParseInt(strLine[1], model.HydroModule.ISCORTBCD);
+                        model.HydroModule.FSCORTBC = Utilities.ParseDbl(strLine[2], model.HydroModule.FSCORTBC);
                     }
                 }
                 catch
@@ -339,15 +338,15 @@ namespace EVRALIX.EFDC
                     // those come from C12A instead.
                     if (model.IsEFDC_GVC || model.GenEVRALIX == 3)
                     {
-                        model.HydroModule.AHO = ParseDbl(strLine[0], model.HydroModule.AHO);
-                        model.HydroModule.AHD = ParseDbl(strLine[1], model.HydroModule.AHD);
-                        model.HydroModule.AVO = ParseDbl(strLine[2], model.HydroModule.AVO);
-                        model.HydroModule.ABO = ParseDbl(strLine[3], model.HydroModule.ABO);
-                        model.HydroModule.AVMX = ParseDbl(strLine[4], model.HydroModule.AVMX);
-                        model.HydroModule.ABMX = ParseDbl(strLine[5], model.HydroModule.ABMX);
-                        model.HydroModule.VISMUD = ParseDbl(strLine[6], model.HydroModule.VISMUD);
-                        model.HydroModule.AVCON = ParseDbl(strLine[7], model.HydroModule.AVCON);
-                        model.HydroModule.ZBRWALL = ParseDbl(strLine[8], model.HydroModule.ZBRWALL);
+                        model.HydroModule.AHO = Utilities.ParseDbl(strLine[0], model.HydroModule.AHO);
+                        model.HydroModule.AHD = Utilities.ParseDbl(strLine[1], model.HydroModule.AHD);
+                        model.HydroModule.AVO = Utilities.ParseDbl(strLine[2], model.HydroModule.AVO);
+                        model.HydroModule.ABO = Utilities.ParseDbl(strLine[3], model.HydroModule.ABO);
+                        model.HydroModule.AVMX = Utilities.ParseDbl(strLine[4], model.HydroModule.AVMX);
+                        model.HydroModule.ABMX = Utilities.ParseDbl(strLine[5], model.HydroModule.ABMX);
+                        model.HydroModule.VISMUD = Utilities.ParseDbl(strLine[6], model.HydroModule.VISMUD);
+                        model.HydroModule.AVCON = Utilities.ParseDbl(strLine[7], model.HydroModule.AVCON);
+                        model.HydroModule.ZBRWALL = Utilities.ParseDbl(strLine[8], model.HydroModule.ZBRWALL);
                     }
                     else
                     {
@@ -360,31 +359,31 @@ namespace EVRALIX.EFDC
                         // has VISMUD in field 6.
                         if (bNew | bVisMud)
                         {
-                            model.HydroModule.AHO = ParseDbl(strLine[0], model.HydroModule.AHO);
-                            model.HydroModule.AHD = ParseDbl(strLine[1], model.HydroModule.AHD);
-                            model.HydroModule.AVO = ParseDbl(strLine[2], model.HydroModule.AVO);
-                            model.HydroModule.ABO = ParseDbl(strLine[3], model.HydroModule.ABO);
-                            model.HydroModule.AVMX = ParseDbl(strLine[4], model.HydroModule.AVMX);
-                            model.HydroModule.ABMX = ParseDbl(strLine[5], model.HydroModule.ABMX);
-                            model.HydroModule.VISMUD = ParseDbl(strLine[6], model.HydroModule.VISMUD);
-                            model.HydroModule.AVCON = ParseDbl(strLine[7], model.HydroModule.AVCON);
-                            model.HydroModule.ZBRWALL = ParseDbl(strLine[8], model.HydroModule.ZBRWALL);
-                            model.HydroModule.ISAVBMN = ParseInt(strLine[9], model.HydroModule.ISAVBMN);
-                            model.HydroModule.ISFAVB = ParseInt(strLine[10], model.HydroModule.ISFAVB);
-                            model.HydroModule.ISINWV = ParseInt(strLine[11], model.HydroModule.ISINWV);
+                            model.HydroModule.AHO = Utilities.ParseDbl(strLine[0], model.HydroModule.AHO);
+                            model.HydroModule.AHD = Utilities.ParseDbl(strLine[1], model.HydroModule.AHD);
+                            model.HydroModule.AVO = Utilities.ParseDbl(strLine[2], model.HydroModule.AVO);
+                            model.HydroModule.ABO = Utilities.ParseDbl(strLine[3], model.HydroModule.ABO);
+                            model.HydroModule.AVMX = Utilities.ParseDbl(strLine[4], model.HydroModule.AVMX);
+                            model.HydroModule.ABMX = Utilities.ParseDbl(strLine[5], model.HydroModule.ABMX);
+                            model.HydroModule.VISMUD = Utilities.ParseDbl(strLine[6], model.HydroModule.VISMUD);
+                            model.HydroModule.AVCON = Utilities.ParseDbl(strLine[7], model.HydroModule.AVCON);
+                            model.HydroModule.ZBRWALL = Utilities.ParseDbl(strLine[8], model.HydroModule.ZBRWALL);
+                            model.HydroModule.ISAVBMN = Utilities.ParseInt(strLine[9], model.HydroModule.ISAVBMN);
+                            model.HydroModule.ISFAVB = Utilities.ParseInt(strLine[10], model.HydroModule.ISFAVB);
+                            model.HydroModule.ISINWV = Utilities.ParseInt(strLine[11], model.HydroModule.ISINWV);
                         }
                         else
                         {
-                            model.HydroModule.AHO = ParseDbl(strLine[0], model.HydroModule.AHO);
-                            model.HydroModule.AHD = ParseDbl(strLine[1], model.HydroModule.AHD);
-                            model.HydroModule.AVO = ParseDbl(strLine[2], model.HydroModule.AVO);
-                            model.HydroModule.ABO = ParseDbl(strLine[3], model.HydroModule.ABO);
-                            model.HydroModule.AVMX = ParseDbl(strLine[4], model.HydroModule.AVMX);
-                            model.HydroModule.ABMX = ParseDbl(strLine[5], model.HydroModule.ABMX);
-                            model.HydroModule.AVCON = ParseDbl(strLine[6], model.HydroModule.AVCON);
-                            model.HydroModule.ZBRWALL = ParseDbl(strLine[7], model.HydroModule.ZBRWALL);
-                            model.HydroModule.ISAVBMN = ParseInt(strLine[8], model.HydroModule.ISAVBMN);
-                            model.HydroModule.ISFAVB = ParseInt(strLine[9], model.HydroModule.ISFAVB);
+                            model.HydroModule.AHO = Utilities.ParseDbl(strLine[0], model.HydroModule.AHO);
+                            model.HydroModule.AHD = Utilities.ParseDbl(strLine[1], model.HydroModule.AHD);
+                            model.HydroModule.AVO = Utilities.ParseDbl(strLine[2], model.HydroModule.AVO);
+                            model.HydroModule.ABO = Utilities.ParseDbl(strLine[3], model.HydroModule.ABO);
+                            model.HydroModule.AVMX = Utilities.ParseDbl(strLine[4], model.HydroModule.AVMX);
+                            model.HydroModule.ABMX = Utilities.ParseDbl(strLine[5], model.HydroModule.ABMX);
+                            model.HydroModule.AVCON = Utilities.ParseDbl(strLine[6], model.HydroModule.AVCON);
+                            model.HydroModule.ZBRWALL = Utilities.ParseDbl(strLine[7], model.HydroModule.ZBRWALL);
+                            model.HydroModule.ISAVBMN = Utilities.ParseInt(strLine[8], model.HydroModule.ISAVBMN);
+                            model.HydroModule.ISFAVB = Utilities.ParseInt(strLine[9], model.HydroModule.ISFAVB);
                             // A blank eleventh field means the line uses the older layout, one
                             // field shorter, so values are shifted down one slot. For example,
                             // fields 7..9 = 1,1,1 with field 10 blank give ISAVBMN=1, ISFAVB=1,
@@ -399,7 +398,7 @@ namespace EVRALIX.EFDC
                             }
                             else
                             {
-                                model.HydroModule.ISINWV = ParseInt(strLine[10], model.HydroModule.ISINWV);
+                                model.HydroModule.ISINWV = Utilities.ParseInt(strLine[10], model.HydroModule.ISINWV);
                             }
                         }
                     }
@@ -490,19 +489,19 @@ namespace EVRALIX.EFDC
                     {
                         if (model.IsEFDC_GVC || model.GenEVRALIX == 3)
                         {
-                            model.HydroModule.ISSTAB = ParseInt(strLine[0], model.HydroModule.ISSTAB);
-                            model.HydroModule.ISSQL = ParseInt(strLine[1], model.HydroModule.ISSQL);
-                            model.HydroModule.ISAVBMN = ParseInt(strLine[2], model.HydroModule.ISAVBMN);
-                            model.HydroModule.ISFAVB = ParseInt(strLine[3], model.HydroModule.ISFAVB);
-                            model.HydroModule.ISINWV = ParseInt(strLine[4], model.HydroModule.ISINWV);
-                            model.HydroModule.ISLLIM = ParseInt(strLine[5], model.HydroModule.ISLLIM);
-                            model.HydroModule.IFPROX = ParseInt(strLine[6], model.HydroModule.IFPROX);
+                            model.HydroModule.ISSTAB = Utilities.ParseInt(strLine[0], model.HydroModule.ISSTAB);
+                            model.HydroModule.ISSQL = Utilities.ParseInt(strLine[1], model.HydroModule.ISSQL);
+                            model.HydroModule.ISAVBMN = Utilities.ParseInt(strLine[2], model.HydroModule.ISAVBMN);
+                            model.HydroModule.ISFAVB = Utilities.ParseInt(strLine[3], model.HydroModule.ISFAVB);
+                            model.HydroModule.ISINWV = Utilities.ParseInt(strLine[4], model.HydroModule.ISINWV);
+                            model.HydroModule.ISLLIM = Utilities.ParseInt(strLine[5], model.HydroModule.ISLLIM);
+                            model.HydroModule.IFPROX = Utilities.ParseInt(strLine[6], model.HydroModule.IFPROX);
                             // XYRATIO is read only when the header carries its marker; otherwise
                             // it is set to 0.
                             model.HydroModule.XYRATIO = (strCard.Contains(StringTable.Get(unchecked(-(272509495)) ^ -271844137))
-                                ? ParseInt(strLine[7], model.HydroModule.XYRATIO)
+                                ? Utilities.ParseInt(strLine[7], model.HydroModule.XYRATIO)
                                 : 0);
-                            model.HydroModule.BC_EDGEFACTOR = ParseDbl(strLine[8], model.HydroModule.BC_EDGEFACTOR);
+                            model.HydroModule.BC_EDGEFACTOR = Utilities.ParseDbl(strLine[8], model.HydroModule.BC_EDGEFACTOR);
                             // ISTOPT[0] always mirrors ISSTAB after this card.
                             model.ISTOPT[0] = model.HydroModule.ISSTAB; // 2021-11 new mudflats is ALWAYS tran opt
                         }
@@ -546,31 +545,31 @@ namespace EVRALIX.EFDC
                     // header. When it does, the line uses the twelve-field layout.
                     if (strCard.IndexOf(StringTable.Get(unchecked(488909907 - -2145286189) ^ -1660383802)) > 0)
                     {
-                        model.HydroModule.VKC = ParseDbl(strLine[0], model.HydroModule.VKC);
-                        model.HydroModule.CTURB1 = ParseDbl(strLine[1], model.HydroModule.CTURB1);
-                        model.HydroModule.CTURB2 = ParseDbl(strLine[2], model.HydroModule.CTURB2);
-                        model.HydroModule.CTE1 = ParseDbl(strLine[3], model.HydroModule.CTE1);
-                        model.HydroModule.CTE2 = ParseDbl(strLine[4], model.HydroModule.CTE2);
-                        model.HydroModule.CTE3 = ParseDbl(strLine[5], model.HydroModule.CTE3);
-                        model.HydroModule.CTE4 = ParseDbl(strLine[6], model.HydroModule.CTE4);
-                        model.HydroModule.CTE5 = ParseDbl(strLine[7], model.HydroModule.CTE5);
-                        model.HydroModule.RIQMAX = ParseDbl(strLine[8], model.HydroModule.RIQMAX);
-                        model.HydroModule.QQMIN = ParseDbl(strLine[9], model.HydroModule.QQMIN);
-                        model.HydroModule.QQLMIN = ParseDbl(strLine[10], model.HydroModule.QQLMIN);
-                        model.HydroModule.DMLMIN = ParseDbl(strLine[11], model.HydroModule.DMLMIN);
+                        model.HydroModule.VKC = Utilities.ParseDbl(strLine[0], model.HydroModule.VKC);
+                        model.HydroModule.CTURB1 = Utilities.ParseDbl(strLine[1], model.HydroModule.CTURB1);
+                        model.HydroModule.CTURB2 = Utilities.ParseDbl(strLine[2], model.HydroModule.CTURB2);
+                        model.HydroModule.CTE1 = Utilities.ParseDbl(strLine[3], model.HydroModule.CTE1);
+                        model.HydroModule.CTE2 = Utilities.ParseDbl(strLine[4], model.HydroModule.CTE2);
+                        model.HydroModule.CTE3 = Utilities.ParseDbl(strLine[5], model.HydroModule.CTE3);
+                        model.HydroModule.CTE4 = Utilities.ParseDbl(strLine[6], model.HydroModule.CTE4);
+                        model.HydroModule.CTE5 = Utilities.ParseDbl(strLine[7], model.HydroModule.CTE5);
+                        model.HydroModule.RIQMAX = Utilities.ParseDbl(strLine[8], model.HydroModule.RIQMAX);
+                        model.HydroModule.QQMIN = Utilities.ParseDbl(strLine[9], model.HydroModule.QQMIN);
+                        model.HydroModule.QQLMIN = Utilities.ParseDbl(strLine[10], model.HydroModule.QQLMIN);
+                        model.HydroModule.DMLMIN = Utilities.ParseDbl(strLine[11], model.HydroModule.DMLMIN);
                     }
                     else
                     {
                         // In the nine-field layout, fields 6..8 hold QQMIN, QQLMIN and DMLMIN.
-                        model.HydroModule.VKC = ParseDbl(strLine[0], model.HydroModule.VKC);
-                        model.HydroModule.CTURB1 = ParseDbl(strLine[1], model.HydroModule.CTURB1);
-                        model.HydroModule.CTURB2 = ParseDbl(strLine[2], model.HydroModule.CTURB2);
-                        model.HydroModule.CTE1 = ParseDbl(strLine[3], model.HydroModule.CTE1);
-                        model.HydroModule.CTE2 = ParseDbl(strLine[4], model.HydroModule.CTE2);
-                        model.HydroModule.CTE3 = ParseDbl(strLine[5], model.HydroModule.CTE3);
-                        model.HydroModule.QQMIN = ParseDbl(strLine[6], model.HydroModule.QQMIN);
-                        model.HydroModule.QQLMIN = ParseDbl(strLine[7], model.HydroModule.QQLMIN);
-                        model.HydroModule.DMLMIN = ParseDbl(strLine[8], model.HydroModule.DMLMIN);
+                        model.HydroModule.VKC = Utilities.ParseDbl(strLine[0], model.HydroModule.VKC);
+                        model.HydroModule.CTURB1 = Utilities.ParseDbl(strLine[1], model.HydroModule.CTURB1);
+                        model.HydroModule.CTURB2 = Utilities.ParseDbl(strLine[2], model.HydroModule.CTURB2);
+                        model.HydroModule.CTE1 = Utilities.ParseDbl(strLine[3], model.HydroModule.CTE1);
+                        model.HydroModule.CTE2 = Utilities.ParseDbl(strLine[4], model.HydroModule.CTE2);
+                        model.HydroModule.CTE3 = Utilities.ParseDbl(strLine[5], model.HydroModule.CTE3);
+                        model.HydroModule.QQMIN = Utilities.ParseDbl(strLine[6], model.HydroModule.QQMIN);
+                        model.HydroModule.QQLMIN = Utilities.ParseDbl(strLine[7], model.HydroModule.QQLMIN);
+                        model.HydroModule.DMLMIN = Utilities.ParseDbl(strLine[8], model.HydroModule.DMLMIN);
 
                         // *** Old version of EFDC.inp...so hardcode.
                         model.HydroModule.VKC = 0.4;
@@ -667,19 +666,19 @@ namespace EVRALIX.EFDC
             if (stat >= 9)
                 try
                 {
-                    model.MTIDE = ParseInt(strLine[0], model.MTIDE);
-                    model.NWSER = ParseInt(strLine[1], model.NWSER);
-                    model.NASER = ParseInt(strLine[2], model.NASER);
-                    model.ISGWIT = ParseInt(strLine[3], model.ISGWIT);
-                    model.ISCHAN = ParseInt(strLine[4], model.ISCHAN);
-                    model.ISWAVE = ParseInt(strLine[5], model.ISWAVE);
-                    model.ITIDASM = ParseInt(strLine[6], model.ITIDASM);
-                    model.ISPERC = ParseInt(strLine[7], model.ISPERC);
-                    model.ISBODYF = ParseInt(strLine[8], model.ISBODYF);
+                    model.MTIDE = Utilities.ParseInt(strLine[0], model.MTIDE);
+                    model.NWSER = Utilities.ParseInt(strLine[1], model.NWSER);
+                    model.NASER = Utilities.ParseInt(strLine[2], model.NASER);
+                    model.ISGWIT = Utilities.ParseInt(strLine[3], model.ISGWIT);
+                    model.ISCHAN = Utilities.ParseInt(strLine[4], model.ISCHAN);
+                    model.ISWAVE = Utilities.ParseInt(strLine[5], model.ISWAVE);
+                    model.ITIDASM = Utilities.ParseInt(strLine[6], model.ITIDASM);
+                    model.ISPERC = Utilities.ParseInt(strLine[7], model.ISPERC);
+                    model.ISBODYF = Utilities.ParseInt(strLine[8], model.ISBODYF);
                     // The tenth field, ISPNHYDS, is read only for these generations or when the
                     // header carries the marker. Otherwise it is forced to 0.
                     if (model.IsEFDC_TT || model.GenEVRALIX > 1 || strCard.Contains(StringTable.Get(unchecked(-1330938153 + -1782524272) ^ 1181121589)))
-                        model.ISPNHYDS = ParseInt(strLine[9], model.ISPNHYDS);
+                        model.ISPNHYDS = Utilities.ParseInt(strLine[9], model.ISPNHYDS);
                     else model.ISPNHYDS = 0;
 
                     // Percolation needs groundwater option 3. ISPERC=1 with ISGWIT=1 gives
@@ -692,7 +691,7 @@ namespace EVRALIX.EFDC
 
                     // The eleventh field is optional. When it is absent, prop wash is turned off.
                     if (stat > 10)
-                        model.ISPROPWASH = ParseInt(strLine[10], model.ISPROPWASH);
+                        model.ISPROPWASH = Utilities.ParseInt(strLine[10], model.ISPROPWASH);
                     else
                         model.ISPROPWASH = 0;
                 }

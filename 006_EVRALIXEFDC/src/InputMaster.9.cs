@@ -11,15 +11,15 @@ namespace EVRALIX.EFDC
     public partial class InputMaster : System.IDisposable
     {
         /// <summary>
-        /// Reads input.inp from the model's work folder into the model. It makes two passes: the
+        /// Reads the master input file from the model's work folder into the model. It makes two passes: the
         /// first scans header and comment lines to detect the format variant, the version and the
         /// card layout, and collects the card lines. The second hands each collected card to its
         /// reader. Returns false only when the file is missing.
         /// </summary>
         public static bool ReadFromFile(Model model, IODiagnostic diag)
         {
-            string fileName = Path.Combine(model.WorkPath, "input.inp");
-            diag.WorkingFile = "input.inp";
+            string fileName = Path.Combine(model.WorkPath, model.inputFilename);
+            diag.WorkingFile = model.inputFilename;
             diag.Text = "Reading " + diag.WorkingFile;
 
             try
@@ -27,7 +27,7 @@ namespace EVRALIX.EFDC
                 // what if the file does not exist?
                 if (!File.Exists(fileName))
                 {
-                    string msg = "The specified input.inp file does not exist: " + fileName;
+                    string msg = "The specified " + model.inputFilename + " file does not exist: " + fileName;
                     diag.AddError(msg);
                     Console.WriteLine(msg);
                     return false;

@@ -593,9 +593,9 @@ namespace EVRALIX.EFDC
 
             try
             {
-                // The path is lower-cased before the file is opened. The file is created or
-                // overwritten at that name.
-                using (StreamWriter fo = new StreamWriter(fileName.ToLower()))
+                // The file is created or overwritten at that name, in its own case: the open dialog
+                // and the reader look for it by that name, and on Linux names differ by case.
+                using (StreamWriter fo = new StreamWriter(fileName))
                 {
                     #region set up some reference objects
                     List<InputCard> cards = MasterCards.InputCards(model, fileFormat);

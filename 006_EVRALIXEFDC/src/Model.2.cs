@@ -79,7 +79,7 @@ namespace EVRALIX.EFDC
             }
             if (this.WQModule != null)
             {
-                this.WQModule.ResizeWCLayers(kc, null);
+                this.WQModule.ResizeWCLayers(kc);
             }
             if (this.LPTModule != null)
             {
@@ -525,11 +525,11 @@ namespace EVRALIX.EFDC
         {
             this.fileList = new FileInventory(WorkPath);
 
-            this.fileList.Add("mpm.tmp");
-            this.fileList.Add("msm.tmp");
-            this.fileList.Add("mcm.inp");
-            this.fileList.Add("mdm.tmp");
-            this.fileList.Add("mfl.bin");
+            this.fileList.Add(this.inputFilename);
+            this.fileList.Add(this.GridFile);
+            this.fileList.Add(this.OBCDynamicOut);
+            this.fileList.Add(this.RSTIFile);
+            this.fileList.Add(this.CellFile);
 
             // Groundwater option 1 needs one boundary file and option 2 another; option 3 needs
             // the aquifer file only when classes exist.

@@ -192,40 +192,40 @@ namespace EVRALIX.EFDC
         public static void CheckFields(Model model)
         {
             if (model.Topo == null)
-                model.TopoFlag = (int)FieldTags.EFDC_NIL;
+                model.TopoFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.Roughness == null)
-                model.RoughnessFlag = (int)FieldTags.EFDC_NIL;
+                model.RoughnessFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.Vegetation == null)
-                model.VegetationFlag = (int)FieldTags.EFDC_NIL;
+                model.VegetationFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.Seepage == null)
-                model.SeepageFlag = (int)FieldTags.EFDC_NIL;
+                model.SeepageFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.Wind == null)
-                model.WindFlag = (int)FieldTags.EFDC_NIL;
+                model.WindFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.Pressure == null)
-                model.PressureFlag = (int)FieldTags.EFDC_NIL;
+                model.PressureFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.Rainfall == null)
-                model.RainfallFlag = (int)FieldTags.EFDC_NIL;
+                model.RainfallFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.Evaporation == null)
-                model.EvaporationFlag = (int)FieldTags.EFDC_NIL;
+                model.EvaporationFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.WindShelter == null)
-                model.WindShelterFlag = (int)FieldTags.EFDC_NIL;
+                model.WindShelterFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.AtmShading == null)
-                model.AtmShadingFlag = (int)FieldTags.EFDC_NIL;
+                model.AtmShadingFlag = (int)Fields.FieldFileType.NotUsed;
 
             if (model.IsIceOn && model.IceThickness == null)
-                model.IceThicknessFlag = (int)FieldTags.EFDC_NIL;
+                model.IceThicknessFlag = (int)Fields.FieldFileType.NotUsed;
 
             if(model.IsSedimentOn && model.SedimentModule.IsSedZLJ && model.SedZLJ_ERate == null)
-                model.SedZLJ_ERateFlag = (int)FieldTags.EFDC_NIL;
+                model.SedZLJ_ERateFlag = (int)Fields.FieldFileType.NotUsed;
 
         }
 

@@ -104,7 +104,7 @@ namespace EVRALIX.EFDC
 
             string msgPrefix = "Writing ";
 
-            WritingInputFile();
+            Calculate();
 
             MasterWrite.WriteToFile(this, path, folder, diag, fileFormat);
 

@@ -57,7 +57,7 @@ namespace EVRALIX.EFDC
             {
                 times = Results.GetTimes(Results.OutputRPEM, forced, diag);
             }
-            else if (par.Group == EVRALIX.EFDC.Parameter.Group.SedimentDiagenesis)
+            else if (par.Group == Group.SedimentDiagenesis)
             {
                 // Without a sediment module, the default times stay.
                 if (SedimentModule != null)
@@ -65,7 +65,7 @@ namespace EVRALIX.EFDC
                     times = Results.GetTimes(Results.OutputSD, forced, diag);
                 }
             }
-            else if (par.Group == EVRALIX.EFDC.Parameter.Group.LPT)
+            else if (par.Group == Group.LPT)
             {
                 times = Results.GetTimes(Results.OutputLPT, forced, diag);
             }
@@ -135,7 +135,7 @@ namespace EVRALIX.EFDC
                 }
             }
 
-            else if (par.Group == EVRALIX.EFDC.Parameter.Group.Fields)
+            else if (par.Group == Group.Fields)
             {
                 // Input fields take their times from the field object itself, not from result
                 // files. A Fields ID not listed here keeps the default times.
@@ -220,7 +220,7 @@ namespace EVRALIX.EFDC
             // contain the point, which one's Depth is returned is not fixed.
             Parallel.ForEach(Grid.Cells, (c, ls) =>
             {
-                if (c.CheckXY(x, y))
+                if (c.Contains(x, y))
                 {
                     Z = c.Depth;
                     ls.Break();
@@ -405,14 +405,14 @@ namespace EVRALIX.EFDC
 
         /// <summary>
         /// True when either check recognises the model as one of the published sample models. Both
-        /// take the same values read by get_indat5_0_a_indat5_1_indat5_4_indat5_5.
+        /// take the same values read by ComputeGridStatistics.
         /// </summary>
         public bool isEvralixWebsiteModel()
         {
             double indat5_0_a, indat5_1, indat5_4; int indat5_5;
-            get_indat5_0_a_indat5_1_indat5_4_indat5_5(out indat5_0_a, out indat5_1, out indat5_4, out indat5_5);
+            ComputeGridStatistics(out indat5_0_a, out indat5_1, out indat5_4, out indat5_5);
             bool v1 = checkIndatModel(indat5_0_a, indat5_1, indat5_4, indat5_5);
-            bool v2 = checkForEvralixWebModel(indat5_0_a, indat5_1, indat5_4);
+            bool v2 = IsDemoConfiguration(indat5_0_a, indat5_1, indat5_4);
             if (v1 || v2) { 
                 return true;
             }

@@ -200,7 +200,7 @@ namespace EVRALIX.EFDC
             // flag is always false here, so the registered check always runs first.
             if (!flag)
             {
-                flag = IsRegisteredConfiguration(a, b, c, flagCount);
+                flag = checkIndatModel(a, b, c, flagCount);
             }
 
             // The fixed demo list is consulted only when the registered check fails.

@@ -16,6 +16,8 @@ namespace EVRALIX.EFDC
         /// </summary>
         public static string TimeFormat => "F" + TimePrec;
         public static string HeightFormat => "F" + HeightPrec;
+        /// <summary>Format of roughness heights, three digits finer than the other heights.</summary>
+        public static string HeightFormat2 => "F" + (HeightPrec + 3);
         public static string LengthFormat => "F" + LengthPrec;
 
         /// <summary>
