@@ -32,10 +32,10 @@ namespace EVRALIX.EFDC
 
             // A zero time scale defaults to 86400. Unlike the withdrawal series, there is no value
             // scale to default here.
-            if (m_TimeScale < Constants.EPSILON9) m_TimeScale = 86400.0;
+            if (TimeScale < Constants.EPSILON9) TimeScale = 86400.0;
 
             string lookup = JulianTimeFormat();
-            fo.Write(":SERIES ASCII {0} {1} {2} {3} ", InType, RowCnt, m_TimeScale, m_TimeOffset);
+            fo.Write(":SERIES ASCII {0} {1} {2} {3} ", InType, RowCnt, TimeScale, TimeOffset);
             for (int n = 0; n < 6; ++n)
             {
                 fo.Write("{0} ", MiscData[n]);

@@ -16,6 +16,11 @@ namespace EVRALIX.EFDC
         public static string m_filename = "";
         public static int m_header = 0;
         public static int HeaderLengthCheck = 15;
+        /// <summary>Prefix of the console messages of the series readers.</summary>
+        public static string MessageHeader = "EFDC_Data: ";
+        /// <summary>The control rules file, and the name it had in the older (2.6) models.</summary>
+        public static string strDefRulesFile = Constants.FILE_QCTRULES;
+        public static string strDefRulesFile_26 = "QCTRULES.DAT";
 
         //----------------------------------------------------------------------
         public static string HeaderText(Model model, DataSeriesType type, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)

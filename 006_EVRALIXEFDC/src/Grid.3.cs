@@ -1,4 +1,5 @@
 using System;
+using EVRALIX.EFDC.Properties;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -458,7 +459,7 @@ namespace EVRALIX.EFDC
       if(!IsReady)
         return;
 
-      Console.WriteLine(Resources.WriteCellMap, "MDF.INP");
+      Console.WriteLine(Resources.WriteCellMap, Path.GetFileName(filename));
 
       try
       {
@@ -531,7 +532,7 @@ namespace EVRALIX.EFDC
       if(!IsReady)
         return;
 
-      Console.WriteLine(Resources.WriteCellMap, "MBC.INP");
+      Console.WriteLine(Resources.WriteCellMap, Path.GetFileName(filename));
 
       try
       {
@@ -613,7 +614,7 @@ namespace EVRALIX.EFDC
 
       String frmt = "{0,5} {1,5} {2:" + Settings.LengthFormat + "} {3:" + Settings.LengthFormat + "} {4:" + Settings.HeightFormat + "} {5:" + Settings.HeightFormat + "} {6:" + Settings.HeightFormat2 + "}";
 
-      Console.WriteLine(Resources.WriteCellMap, "CELL_DX_DY.INP");
+      Console.WriteLine(Resources.WriteCellMap, Path.GetFileName(filename));
 
       try
       {

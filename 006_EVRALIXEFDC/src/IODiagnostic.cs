@@ -1,4 +1,5 @@
 using System;
+using EVRALIX.EFDC.Properties;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;

@@ -264,17 +264,17 @@ namespace EVRALIX.EFDC
         {
             // A zero or near-zero scale falls back to 86400 for time, treating times as days
             // written in seconds, and to 1 for values.
-            if (m_TimeScale < Constants.EPSILON9) m_TimeScale = 86400.0;
-            if (m_ValueScale < Constants.EPSILON9) m_ValueScale = 1.0f;
+            if (TimeScale < Constants.EPSILON9) TimeScale = 86400.0;
+            if (ValueScale < Constants.EPSILON9) ValueScale = 1.0f;
 
             string lookup = JulianTimeFormat();
-            fo.WriteLine(":SERIES ASCII {0} {1} {2} {3} {4} {5} \"{6}\"", InType, RowCnt, m_TimeScale, m_TimeOffset, m_ValueScale, m_ValueOffset, Name);
+            fo.WriteLine(":SERIES ASCII {0} {1} {2} {3} {4} {5} \"{6}\"", InType, RowCnt, TimeScale, TimeOffset, ValueScale, ValueOffset, Name);
             for (int n = 0; n < m_RowCnt; ++n)
             {
                 fo.Write(lookup, Times[n]);
                 // A weighted series writes a single value per row: column 0 divided by that row's
                 // weight, followed by the WT marker.
-                if (m_IsWeighting)
+                if (IsWeighting)
                 {
                     fo.WriteLine(" " + Formats[0] + "  WT", Values[n, 0] / Weights[n]); // Write weighted value
                 }

@@ -116,5 +116,42 @@ namespace EVRALIX.EFDC.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+    
+        
+        internal static string ExportingEEMS {
+            get {
+                return ResourceManager.GetString("ExportingEEMS", resourceCulture);
+            }
+        }
+        
+        internal static string strDone {
+            get {
+                return ResourceManager.GetString("strDone", resourceCulture);
+            }
+        }
+        
+        internal static string strIODiagnostic_String {
+            get {
+                return ResourceManager.GetString("strIODiagnostic_String", resourceCulture);
+            }
+        }
+        
+        internal static string strIODiagnostic_String2 {
+            get {
+                return ResourceManager.GetString("strIODiagnostic_String2", resourceCulture);
+            }
+        }
+        
+        internal static string strIODiagnostic_String3 {
+            get {
+                return ResourceManager.GetString("strIODiagnostic_String3", resourceCulture);
+            }
+        }
+        
+        internal static string WriteCellMap {
+            get {
+                return ResourceManager.GetString("WriteCellMap", resourceCulture);
+            }
+        }
     }
 }
