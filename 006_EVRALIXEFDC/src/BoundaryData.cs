@@ -7,6 +7,8 @@ namespace EVRALIX.EFDC
     [System.Serializable]
     public class ConcentrationDataSeries : EFDC_DataSeries
     {
+        /// <summary>The series' name in an external DSS store, from its DSS line.</summary>
+        public string DSSName;
         public float[,,] Values;        //k, j, i
         public float[] ValueScale;
         public float[] ValueOffset;

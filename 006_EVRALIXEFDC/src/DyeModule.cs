@@ -6,6 +6,13 @@ namespace EVRALIX.EFDC
 {
     public class DyeModule:WCTransportModule<DyeClass>
     {
+        /// <summary>The dye series file read after the dye module's own file.</summary>
+        public string DCS = Constants.FILE_DYE;
+
+        public DyeModule(Model model) : base(model, ConstituentType.Dye)
+        {
+        }
+
         /// <summary>
         /// Setting the count resizes the class list and layer arrays, and clears ICStats so the
         /// statistics are rebuilt.

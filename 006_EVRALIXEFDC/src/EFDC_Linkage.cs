@@ -12,6 +12,9 @@ namespace EVRALIX.EFDC
     /// </summary>
     public class EFDC_Linkage
     {
+        /// <summary>The linkage (SHOW) file and the subset time file the model reads and writes.</summary>
+        public string FileName = Constants.FILE_LID, SubsetFile = Constants.FILE_SAV_2;
+
         #region fields  
         /// <summary>
         /// Reference back to the model

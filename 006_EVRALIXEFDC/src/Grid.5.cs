@@ -76,7 +76,7 @@ namespace EVRALIX.EFDC
             {
                 using (StreamWriter writer = new StreamWriter(filename.ToLower()))
                 {
-                    writer.WriteLine("/* CELLS {0} {1} PGC_EFDC PSIZE_EFDC {2,8:##} */", ncolumns, m_Cells.Count, Constants.EFDC_Data.Version);
+                    writer.WriteLine("/* CELLS {0} {1} PGC_EFDC PSIZE_EFDC {2,8:##} */", ncolumns, m_Cells.Count, EFDC_Data.Version);
                     writer.WriteLine("/* "+ Model.ProjectTitle);
                     writer.WriteLine("/* Z-index offset */");
                     writer.Write("      ");

@@ -554,9 +554,9 @@ namespace EVRALIX.EFDC {
         ///<summary>Updates the boundary cell indices.</summary>
         void edit(IndexMapper Check, Func<int, int> FlipForJ) {
             foreach (var g in Model.BcGroupLevel) {
-                g.Type = FlipForJ(g.Type);
+                g.Type = (BoundaryType)FlipForJ((int)g.Type);
                 foreach (BcLevelCell c in g.Cells) {
-                    c.Type = FlipForJ(c.Type);
+                    c.Type = (BoundaryType)FlipForJ((int)c.Type);
                     Check(c.IBBC, c.JBBC, out int ci, out int cj);
                     c.SetCellIndices(Model, ci, cj);
                 }

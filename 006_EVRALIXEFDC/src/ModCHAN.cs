@@ -10,6 +10,8 @@ namespace EVRALIX.EFDC
     /// </summary>
     public class ModChan
     {
+        /// <summary>The channel file the model reads and writes.</summary>
+        public string FileName = Constants.FILE_MODCHAN;
         #region Members
         /// <summary>
         /// Current model instance.

@@ -140,14 +140,14 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
-        /// Event handler that forwards any change as ModelChanged with this model as sender and
+        /// Event handler that forwards any change as OnChanged with this model as sender and
         /// null event args.
         /// </summary>
         public void Changed(object sender, EventArgs e)
         {
-            if (this.ModelChanged != null)
+            if (this.OnChanged != null)
             {
-                this.ModelChanged(this, null);
+                this.OnChanged(this, null);
             }
         }
 

@@ -52,9 +52,6 @@ namespace EVRALIX.EFDC
         public int[] FileLinesList => fileList == null ? new int[0] : fileList.List.Select(x => x.LineCount).ToArray();
         #endregion
 
-        /// <summary>Raised by Changed when anything of the model changes.</summary>
-        public event EventHandler ModelChanged;
-
         /// <summary>
         /// Sizes the per-layer water column arrays of the model, its modules and its series to the
         /// grid that has been read, so the snapshot and restart readers can fill them.

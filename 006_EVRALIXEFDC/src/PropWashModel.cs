@@ -11,6 +11,8 @@ namespace EVRALIX.EFDC
 {
     public class PropWashModel
     {
+        /// <summary>The propwash file the model reads.</summary>
+        public string FileName = "PROPWASH.INP";
         protected Model m_model;
         
         public PropWashMesh mesh; //output mesh being written

@@ -8,6 +8,8 @@ namespace EVRALIX.EFDC
 {
     public class Restart
     {
+        /// <summary>The main and temperature restart files the load reads.</summary>
+        public string outMainFile = Constants.FILE_NIKIM, outTempFile = "TEMP.RST";
         public int ISRESTI;
         public int ISRESTO;
         public int ISRESTR;

@@ -7,6 +7,10 @@ namespace EVRALIX.EFDC
 {
     public class SedimentModule:WCTransportModule<SedimentClass>
     {
+        public SedimentModule(Model model) : base(model, ConstituentType.Sediment)
+        {
+        }
+
         public float MorphD;
         public float[][] ThicknessIC;
         public float[][] WetDensityIC;

@@ -15,6 +15,9 @@ namespace EVRALIX.EFDC
     /// </summary>
     public class ShellfishModule : WCTransportModule<ShellfishClass>
     {
+        /// <summary>The shellfish module's input file.</summary>
+        public string SHLFINP = "SHELLFISH.INP";
+
         /// <summary>        
         /// Property: if(NHR>0) allocate(HarvestTimes(NHR),HarvestWeight(NC,NHR)) ! NHR - Number of shellfish harvests
         /// </summary>

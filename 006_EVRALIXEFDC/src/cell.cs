@@ -632,7 +632,7 @@ namespace EVRALIX.EFDC
 
             GL.Color4(color);
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
             List<Point3D> pts = GetPoints();
             // Five points begin Quads, four begin Triangles; quad mode also passes the repeated
@@ -828,7 +828,7 @@ namespace EVRALIX.EFDC
             if (!isHole)
             {
                 GL.Enable(EnableCap.Blend);
-                GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
                 List<Point3D> pts = GetPoints();
                 List<Color> col = GetColors(color);
@@ -882,7 +882,7 @@ namespace EVRALIX.EFDC
 
             _cell = (Cell)obj;
             DataGridView DGV = (DataGridView)control.Data;
-            _eecell.BindCell(DGV, _cell);
+            _eecell.BindCell(DGV, _cell, null, _cell.Grid.Model, null);
             control.Source = obj;
             // Handlers are cleared before subscribing so repeated calls do not stack updates.
             control.ClearHandler();
@@ -898,7 +898,7 @@ namespace EVRALIX.EFDC
             if (sender is EvralixControl)
             {
                 DataGridView DGV = (DataGridView)((EvralixControl)sender).Data;
-                _eecell.UpdateCell(DGV, _cell);
+                _eecell.UpdateCell(DGV, _cell, _cell.Grid.Model);
             }
         }
         /// <summary>
