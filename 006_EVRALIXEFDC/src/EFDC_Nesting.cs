@@ -366,7 +366,7 @@ namespace EVRALIX.EFDC
                             // on the coarse profile. For example, with coarse DZC of 0.5 and 0.5
                             // and values of 10 and 20, the padded x values are 0, 0.5, 0.5, 1. A
                             // fine DZC of 0.25 then falls in the first segment.
-                            nestedIC[I][J] = Interpolation1D.Interpolate(DZCI, CICI, DZCCc[J]);
+                            nestedIC[I][J] = Interpolation1D.Interpolate(DZCI, CICI, DZCCc[J], false);
                         }
                     }
                 }
@@ -787,7 +787,7 @@ namespace EVRALIX.EFDC
             {
                 for (int SQ = 0; SQ < KT; SQ++)
                 {
-                    WaterQualityDataSeries dst = new WaterQualityDataSeries(fine.Grid.KC, fine.WQModule.NWQV, SQ + 1);
+                    WaterQualityDataSeries dst = new WaterQualityDataSeries(fine.Grid.KC, fine.WQModule.NWQV, SQ + 1, fine.WQModule.IWQPSL);
                     dst.Name = SQ < KF2 ? bQSER[SQ].Name : bPSER[SQ - KF2].Name;
                     dst.RowCnt = NTS;
                     dst.ValueScale = ArrayResize.Assign<float>(coarse.WQModule.NWQV, 1f);
@@ -1606,7 +1606,7 @@ namespace EVRALIX.EFDC
                 {
                     Transect tran = new Transect(coarse, polyBuild[P]);
                     float[][] cts = ComputeConcentrationTimeSeries(coarse, par, tran, depthTS, velTS, conc, 0, LT - 1, -1, prog);
-                    WaterQualityDataSeries ds = new WaterQualityDataSeries(KC, fine.WQModule.NWQV, cnt + 1);
+                    WaterQualityDataSeries ds = new WaterQualityDataSeries(KC, fine.WQModule.NWQV, cnt + 1, fine.WQModule.IWQPSL);
                     fine.WQModule.CWQSR.Add(ds);
                     ds.RowCnt = LT;
                     for (int T = 0; T < LT; T++)

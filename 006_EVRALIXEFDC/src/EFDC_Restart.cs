@@ -337,7 +337,7 @@ namespace EVRALIX.EFDC
                 diag.MoveForward(step++);
 
 
-                data = (model.GetParameter(Parameters.WaterQuality) as WaterQuality).GetValues(timeValue, tsTarget);
+                data = (model.GetParameter(Parameters.WaterQuality) as Parameter.WaterQuality).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
                 // The values are first copied into the existing arrays for classes present in
                 // both; after that the property is replaced by the loaded array anyway.
@@ -366,7 +366,7 @@ namespace EVRALIX.EFDC
 
                 ParticlePosition item = model.GetParameter(Parameters.LPT_LLA) as ParticlePosition;
                 // Only the first list of positions returned is used as the starting drifter set.
-                List<DrifterPosition>[] data2 = item.GetData(timeValue, 0);
+                List<DrifterPosition>[] data2 = item.GetData(timeValue, 0, 0f);
                 if (data2 == null) return false;
 
                 item.SetICDrifters(data2[0], model.LPTModule.Drifters);

@@ -35,7 +35,7 @@ namespace EVRALIX.EFDC
 
                 // The hash is taken before any parsing, so it reflects the file exactly as it is
                 // on disk.
-                model.MD5Hash = GetFileHash(fileName);
+                model.MD5Hash = ComputeFileHash(fileName);
 
                 // try reading the file
                 string[] lines = File.ReadAllLines(fileName);
@@ -722,7 +722,7 @@ namespace EVRALIX.EFDC
                             }
                             else
                             {
-                                model.SedimentModule.ResizeArrays(model.Grid.LC, model.KB, model.NSED, model.NSND);
+                                model.SedimentModule.ResizeArrays(model.Grid.LC, model.KB, model.NSED, model.NSND, 0f);
                             }
                             if (model.SedimentBed != null)
                             {

@@ -27,7 +27,7 @@ namespace EVRALIX.EFDC
                     HarmonicDataSeries temp = new HarmonicDataSeries(j + 1, model.Tides);
                     for (int c = 0; c < model.MTIDE; c++)
                     {
-                        String TideName = model.Tides[c].ID;
+                        String TideName = model.Tides[c].SYMBOL;
 
                         if (InputUtilities.ParseDataLine(strLines[++idx], out strArray, out Comment, false) >= 4)
                         {

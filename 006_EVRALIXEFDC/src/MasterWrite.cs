@@ -171,15 +171,16 @@ namespace EVRALIX.EFDC
         };
 
         /// <summary>
-        /// The label the reader dispatches to a card's reader, where it is not the card number itself
-        /// (InputMaster.ReadFromFile reads C3 with the "C4" label, and so on).
+        /// The label of each card whose data InputMaster.ReadFromFile reads back: the token it
+        /// dispatches to the card's reader (it reads C3 under the "C4" label, and so on). The cards
+        /// from C14 on are numbered otherwise by the reader than by MasterCards, so their data goes
+        /// under the label "C0", which no reader takes, and is not read back.
         /// </summary>
         static readonly Dictionary<string, string> CardLabels = new Dictionary<string, string>
         {
-            { "C2A", "C3" }, { "C3", "C4" }, { "C4", "C5" }, { "C5", "C6" }, { "C6", "C7" }, { "C7", "C8" }, { "C8", "C9" },
-            { "C9", "C9A" }, { "C9A", "C9B" }, { "C33", "C32C" }, { "C54", "C54A" }, { "C55", "C55A" }, { "C56", "C56A" }, { "C57", "C57A" },
-            { "C58", "C58A" }, { "C71B", "C72" }, { "C72", "C73" }, { "C73", "C74" }, { "C74", "C75" }, { "C75", "C76" }, { "C76", "C77" },
-            { "C77", "C78" }, { "C78", "C79" }, { "C79", "C80" }, { "C80", "C80A" },
+            { "C1", "C1" }, { "C1A", "C1A" }, { "C2", "C2" }, { "C2A", "C3" }, { "C3", "C4" }, { "C4", "C5" }, { "C5", "C6" },
+            { "C6", "C7" }, { "C7", "C8" }, { "C8", "C9" }, { "C9", "C9A" }, { "C9A", "C9B" }, { "C10", "C10" }, { "C11", "C11" },
+            { "C11A", "C11A" }, { "C11B", "C11B" }, { "C12", "C12" }, { "C12A", "C12A" }, { "C13", "C13" },
         };
 
         /// <summary>
@@ -191,7 +192,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         static void WriteCardLabel(StreamWriter fo, Model model, string card)
         {
-            string label = CardLabels.TryGetValue(card, out string l) ? l : card;
+            string label = CardLabels.TryGetValue(card, out string l) ? l : "C0";
             if (card == "C1")
                 label += " Short Title: " + model.ProjectTitle;
             else if (card == "C1A" && model.IsEFDC_EVRALIX)

@@ -289,7 +289,10 @@ namespace EVRALIX.EFDC
         [Description("Normal Inflow/Outflow (L^3/T) with dry cell redistribution")]
         BoundaryFlowMultiplier6 = 5,
         [Description("Normal Inflow/Outflow (L^3/T) with volume redistribution")]
-        BoundaryFlowMultiplier7 = 6
+        BoundaryFlowMultiplier7 = 6,
+        /// <summary>The multiplier comes from the flow series itself.</summary>
+        [Description("Variable, from the flow series")]
+        VARIABLE = 7
     }
     /// <summary>
     /// Numbering starts at 1, so 0 matches no member; a defaulted field of this type holds an
