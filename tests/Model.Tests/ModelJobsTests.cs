@@ -1,0 +1,168 @@
+using System;
+using System.IO;
+using System.Linq;
+using EVRALIX.EFDC;
+using Xunit;
+
+namespace Model.Tests
+{
+    /// <summary>
+    /// The model jobs of part 006: a new model from a generated grid is saved with the program's own
+    /// writers and opened again; save and save-as give back the same grid, cells and settings; a
+    /// folder without the master input file is refused.
+    /// </summary>
+    public class ModelJobsTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "model-tests-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        string Folder(string name)
+        {
+            string path = Path.Combine(root, name);
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        /// <summary>
+        /// A new model as File > New makes it from a generated grid: 3 x 3 water cells of 100 m in a
+        /// 7 x 7 map, two layers.
+        /// </summary>
+        static EVRALIX.EFDC.Model NewModel()
+        {
+            var model = new EVRALIX.EFDC.Model();
+            var grid = new Grid(model);
+            grid.IC = 7;
+            grid.JC = 7;
+            for (int j = 3; j <= 5; j++)
+            {
+                for (int i = 3; i <= 5; i++)
+                {
+                    Cell cell = null;
+                    grid.AddCell(i, j, ref cell);
+                }
+            }
+            foreach (Cell cell in grid.Cells)
+            {
+                double x0 = 100.0 * cell.Col, y0 = 100.0 * cell.Row;
+                cell.X = new[] { x0, x0, x0 + 100, x0 + 100 };
+                cell.Y = new[] { y0, y0 + 100, y0 + 100, y0 };
+                cell.Xc = x0 + 50;
+                cell.Yc = y0 + 50;
+                cell.DX = cell.DY = 100;
+                cell.CUE = cell.CVN = 1;
+                cell.BELV = -2 - 0.5f * cell.Col;
+                cell.Depth = 1 + 0.25f * cell.Row;
+                cell.Rough = 0.02f;
+            }
+            model.Grid = grid;
+            model.Grid.Model = model;
+            model.Grid.IsReady = model.Grid.LC > 0;
+            model.Grid.KC = 2;
+            model.WindModule.InitWindSheltering();
+            model.RunID = "EE_1";
+            model.ProjectTitle = "Three by three";
+            model.RunTitle = "Model tests run";
+            model.Timing.NTC = 5;
+            model.Timing.TBEGIN = 2.5;
+            return model;
+        }
+
+        static void Save(EVRALIX.EFDC.Model model, string folder)
+        {
+            model.SaveASCII(folder, new IODiagnostic(), null, null);
+        }
+
+        /// <summary>Opens a folder as LoadASCII does, with the read errors left to the caller.</summary>
+        static EVRALIX.EFDC.Model Open(string folder)
+        {
+            var model = new EVRALIX.EFDC.Model();
+            var diag = new IODiagnostic { WorkPath = folder };
+            model.LoadFromFiles(diag);
+            Assert.True(diag.ErrorCount == 0, diag.Errors);
+            return model;
+        }
+
+        static void AssertSame(EVRALIX.EFDC.Model expected, EVRALIX.EFDC.Model actual)
+        {
+            Assert.Equal(expected.Grid.IC, actual.Grid.IC);
+            Assert.Equal(expected.Grid.JC, actual.Grid.JC);
+            Assert.Equal(expected.Grid.LC, actual.Grid.LC);
+            Assert.Equal(expected.Grid.KC, actual.Grid.KC);
+            foreach (Cell e in expected.Grid.Cells)
+            {
+                Cell a = actual.Grid.Cell(e.Col, e.Row);
+                Assert.NotNull(a);
+                Assert.Equal(e.Code, a.Code);
+                Assert.Equal(e.DX, a.DX, 3);
+                Assert.Equal(e.DY, a.DY, 3);
+                Assert.Equal(e.BELV, a.BELV, 3);
+                Assert.Equal(e.Depth, a.Depth, 3);
+                Assert.Equal(e.Rough, a.Rough, 5);
+                Assert.Equal(e.Xc, a.Xc, 2);
+                Assert.Equal(e.Yc, a.Yc, 2);
+                for (int k = 0; k < 4; k++)
+                {
+                    Assert.Equal(e.X[k], a.X[k], 2);
+                    Assert.Equal(e.Y[k], a.Y[k], 2);
+                }
+            }
+            Assert.Equal(expected.ProjectTitle, actual.ProjectTitle);
+            Assert.Equal(expected.RunTitle, actual.RunTitle);
+            Assert.Equal(expected.Timing.NTC, actual.Timing.NTC);
+            Assert.Equal(expected.Timing.TBEGIN, actual.Timing.TBEGIN, 4);
+            Assert.Equal(expected.IsEFDC_EVRALIX, actual.IsEFDC_EVRALIX);
+            Assert.Equal(expected.IsEFDC_GVC, actual.IsEFDC_GVC);
+        }
+
+        [Fact]
+        public void NewModelFromGeneratedGridIsWrittenAndOpens()
+        {
+            string folder = Folder("new");
+            var model = NewModel();
+
+            Save(model, folder);
+
+            // The master file under the name the open dialog looks for, the grid files under the
+            // names of the file inventory.
+            Assert.True(File.Exists(Path.Combine(folder, "EFDC.INP")));
+            foreach (string name in new[] { model.GridFile, model.OBCDynamicOut, model.RSTIFile, model.CellFile })
+                Assert.True(File.Exists(Path.Combine(folder, name)), name);
+            var opened = Open(folder);
+            Assert.Equal(9, opened.Grid.LC);
+            Assert.Equal(9, opened.Grid.Cells.Count(c => c.Col >= 3 && c.Col <= 5 && c.Row >= 3 && c.Row <= 5));
+        }
+
+        [Fact]
+        public void SaveAndSaveAsGiveBackTheSameModel()
+        {
+            string first = Folder("first"), second = Folder("second");
+            var model = NewModel();
+            Save(model, first);
+
+            var opened = Open(first);
+            AssertSame(model, opened);
+
+            // Save in place, then save as to another folder, and read both back.
+            Save(opened, first);
+            AssertSame(model, Open(first));
+            Save(opened, second);
+            AssertSame(model, Open(second));
+        }
+
+        [Fact]
+        public void FolderWithoutMasterFileIsRefused()
+        {
+            string folder = Folder("empty");
+            var model = new EVRALIX.EFDC.Model { WorkPath = folder };
+            var diag = new IODiagnostic { WorkPath = folder };
+
+            Assert.False(InputMaster.ReadFromFile(model, diag));
+            Assert.Equal(1, diag.ErrorCount);
+            Assert.Contains("EFDC.INP", diag.Errors);
+        }
+    }
+}
