@@ -391,6 +391,32 @@ namespace EVRALIX.EFDC
         public static double EPSILON6 = 1e-06; //  1E-06
         public static double EPSILON9 = 1e-09; //  1E-09
 
+        #region Result files and parameter texts
+        /// <summary>
+        /// Result file names are FILE_PRO_PREFIX + FILE_X + FILE_RES_EXT (EE_WS.OUT, ..., as
+        /// FileOut lists them); without the prefix they are looked for as WS.OUT, ....
+        /// </summary>
+        public const string FILE_PRO_PREFIX = "EE_", FILE_RES_EXT = ".OUT";
+        public const string FILE_WS = "WS", FILE_VEL = "VEL", FILE_WC = "WC", FILE_BC = "BC", FILE_BED = "BED";
+        public const string FILE_SD = "SD", FILE_RPEM = "RPEM", FILE_SEDDF = "SEDZLJ", FILE_SHF = "SHF", FILE_ARRAY = "ARRAYS";
+        public const string FILE_WQ_WC_RESTART = FileOut.WQWCRST;
+        /// <summary>High-frequency result files: FILE_HF_PREFIX + the parameter + the 4-digit location.</summary>
+        public const string FILE_HF_PREFIX = "EE_EFDC_HF_";
+        /// <summary>Prefixes naming the reader of a parameter's high-frequency file; filter_files formats sub and the location.</summary>
+        public const string PrefixNameHYD = "HYD", PrefixNameWC = "WC", PrefixNameWQ = "WQ";
+        public const string filter_files = "{0}{1}.OUT", sub = "_HF";
+        /// <summary>Minutes in a day: time tolerances are given in minutes, times in days.</summary>
+        public const double MinInDay = 1440.0;
+        public const string MSG_ESC_TS = "Do you want to cancel loading the time series?";
+        public const string NUMBER_OF_CELL_INCONSISTENT_INSIDE = "The number of cells or layers in the output file does not match the model.";
+        public const string TableHeader_Total = "Total", ClassNameHeader = "Class ";
+        public const string TSSName = "Total Suspended Sediments", TSSDesc = "Total Suspended Sediments", TSSAbbrev = "TSS";
+        public const string CohsName = "Cohesive Sediment", CohsName_Calm = "Sediment", CohsDesc = "Cohesive Sediment", CohsAbbrev = "SED";
+        public const string NoncohsName = "Non-cohesive Sediment", NoncohsDesc = "Non-cohesive Sediment", NoncohsAbbrev = "SND";
+        public const string BACKEName = "Background Extinction Coefficient", BACKEDesc = "Background Extinction Coefficient", BACKEAbbrev = "BACKE";
+        public const string ExtinctionCoeffName = "Extinction Coeff.", ExtinctionCoeffDesc = "Light Extinction Coefficient", ExtinctionCoeffAbbrev = "Ke";
+        #endregion
+
         public static int HeaderLengthCheck = 15;
 
         public enum InputFormat

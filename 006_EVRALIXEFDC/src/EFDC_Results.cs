@@ -463,7 +463,7 @@ namespace EVRALIX.EFDC
             else
             {
                 string phf = Path.Combine(m_model.WorkPath, Constants.FILE_HF_PREFIX + 
-                    string.Format("{0}{1}", Parameters.Bottom_Elevation.AsString(), (isub + 1).ToString("D4")));
+                    string.Format("{0}{1}", Parameters.Bottom_Elevation.ToString(), (isub + 1).ToString("D4")));
                 if (!File.Exists(phf))
                     return m_model.Grid.Cells[cell.ID - 1].BELV;
 
@@ -503,7 +503,7 @@ namespace EVRALIX.EFDC
             else
             {
                 string phf = Path.Combine(m_model.WorkPath, Constants.FILE_HF_PREFIX + 
-                    string.Format("{0}{1}", Parameters.WaterDepth.AsString(), (isub + 1).ToString("D4")));
+                    string.Format("{0}{1}", Parameters.WaterDepth.ToString(), (isub + 1).ToString("D4")));
                 if (!File.Exists(phf))
                     return m_model.Grid.Cells[cell.ID - 1].Depth;
 

@@ -312,34 +312,34 @@ namespace EVRALIX.EFDC
             #region dimensions
             // Only the last nc_def_dim return code is checked below; an earlier failure goes
             // unseen unless a later call also fails.
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "time", new IntPtr((long)ScientificData.NCConstants.NC_UNLIMITED), ref time_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "row", new IntPtr(row_len), ref row_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "col", new IntPtr(col_len), ref col_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "lyr", new IntPtr(lyr_len), ref lyr_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "cnr", new IntPtr(cnr_len), ref cnr_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "dye", new IntPtr(m_model.NDYE), ref dye_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "tox", new IntPtr(m_model.NTOX), ref tox_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "sed", new IntPtr(m_model.NSED), ref sed_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "snd", new IntPtr(m_model.NSND), ref snd_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "sxd", new IntPtr(m_model.NSXD), ref sxd_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "cwq", new IntPtr(m_model.WQModule.NWQV), ref cwq_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "alg", new IntPtr(m_model.NALGAE), ref alg_dim);
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "zoo", new IntPtr(m_model.NZOOP), ref zoo_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "time", new IntPtr((long)ScientificData.NCConstants.NC_UNLIMITED), out time_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "row", new IntPtr(row_len), out row_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "col", new IntPtr(col_len), out col_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "lyr", new IntPtr(lyr_len), out lyr_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "cnr", new IntPtr(cnr_len), out cnr_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "dye", new IntPtr(m_model.NDYE), out dye_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "tox", new IntPtr(m_model.NTOX), out tox_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "sed", new IntPtr(m_model.NSED), out sed_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "snd", new IntPtr(m_model.NSND), out snd_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "sxd", new IntPtr(m_model.NSXD), out sxd_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "cwq", new IntPtr(m_model.WQModule.NWQV), out cwq_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "alg", new IntPtr(m_model.NALGAE), out alg_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "zoo", new IntPtr(m_model.NZOOP), out zoo_dim);
             // lpt is defined only when drifters exist; DefineCSVars returns 1 (an error) when they
             // are null, which aborts creation if Vars[42] is enabled.
             if (m_model.LPTModule.Drifters != null)
             {
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "lpt", new IntPtr(m_model.LPTModule.Drifters.Count), ref lpt_dim);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "lpt", new IntPtr(m_model.LPTModule.Drifters.Count), out lpt_dim);
             }
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "kb", new IntPtr(m_model.KB), ref kb_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "kb", new IntPtr(m_model.KB), out kb_dim);
 
             if (Vars[8].Enabled)
             {
                wave_len = m_model.WaveModule.WaveCells.Length;
                // timew_len is 0 here, so timew is a second unlimited dimension, which needs the
                // NETCDF4 format chosen at creation.
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "timew", new IntPtr(timew_len), ref timew_dim);
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "wave", new IntPtr(wave_len), ref wave_dim);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "timew", new IntPtr(timew_len), out timew_dim);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "wave", new IntPtr(wave_len), out wave_dim);
             }
 
             if (CheckNcError(iRetVal, "Error - nc_def_dim failed", diag))
@@ -354,7 +354,7 @@ namespace EVRALIX.EFDC
                int[] dimids;
                // Coordnate Information
                dimids = new int[] { 0 };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "crs", ScientificData.NcType.NC_CHAR, 0, dimids, ref nc_crs);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "crs", ScientificData.NcType.NC_CHAR, 0, dimids, out nc_crs);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_crs, "grid_mapping_name", "transverse_mercator");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_crs, "false_easting", 0.0f);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_crs, "longitude_of_central_meridian", 637813.7f);
@@ -364,7 +364,7 @@ namespace EVRALIX.EFDC
                   return iRetVal;
                }
                dimids = new int[] { row_dim, col_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "xc", ScientificData.NcType.NC_FLOAT, 2, dimids, ref nc_xc);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "xc", ScientificData.NcType.NC_FLOAT, 2, dimids, out nc_xc);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_xc, "standard_name", "projection_x_coordinate");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_xc, "long_name", "cell_center_x_coordinate");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_xc, "units", "m");
@@ -376,7 +376,7 @@ namespace EVRALIX.EFDC
                   return iRetVal;
                }
                dimids = new int[] { row_dim, col_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "yc", ScientificData.NcType.NC_FLOAT, 2, dimids, ref nc_yc);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "yc", ScientificData.NcType.NC_FLOAT, 2, dimids, out nc_yc);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_yc, "standard_name", "projection_y_coordinate");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_yc, "long_name", "cell_center_y_coordinate");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_yc, "units", "m");
@@ -388,13 +388,13 @@ namespace EVRALIX.EFDC
                   return iRetVal;
                }
                dimids = new int[] { row_dim, col_dim, cnr_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "xb", ScientificData.NcType.NC_FLOAT, 3, dimids, ref nc_xb);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "xb", ScientificData.NcType.NC_FLOAT, 3, dimids, out nc_xb);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_xb, "_FillValue", missing_value);
                if (CheckNcError(iRetVal, "putAtt Failed: xb", diag))
                {
                   return iRetVal;
                }
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "yb", ScientificData.NcType.NC_FLOAT, 3, dimids, ref nc_yb);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "yb", ScientificData.NcType.NC_FLOAT, 3, dimids, out nc_yb);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_yb, "_FillValue", missing_value);
                if (CheckNcError(iRetVal, "putAtt Failed: yb", diag))
                {
@@ -406,10 +406,10 @@ namespace EVRALIX.EFDC
             if (m_model.Grid.IGRIDV > 0)
             {
                var dimids = new int[] { row_dim, col_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "LayerCountAtCell", ScientificData.NcType.NC_FLOAT, 2, dimids, ref nc_kc);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "LayerCountAtCell", ScientificData.NcType.NC_FLOAT, 2, dimids, out nc_kc);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_kc, "long_name", "Layer Count Based on Cell Bathymetry");
                dimids = new int[] { row_dim, col_dim, lyr_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "sigma", ScientificData.NcType.NC_FLOAT, 3, dimids, ref nc_sig);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "sigma", ScientificData.NcType.NC_FLOAT, 3, dimids, out nc_sig);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_sig, "standard_name", "ocean_zone_coordinate");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_sig, "long_name", "nominal depth below sea level");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_sig, "units", "m");
@@ -423,7 +423,7 @@ namespace EVRALIX.EFDC
             else
             {
                var dimids = new int[] { lyr_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "sigma", ScientificData.NcType.NC_FLOAT, 1, dimids, ref nc_sig);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "sigma", ScientificData.NcType.NC_FLOAT, 1, dimids, out nc_sig);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_sig, "standard_name", "ocean_sigma_coordinate");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_sig, "long_name", "nominal depth below sea level");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_sig, "units", "m");
@@ -434,7 +434,7 @@ namespace EVRALIX.EFDC
                }
             }
             var dim1ids = new int[] { time_dim };
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "time", ScientificData.NcType.NC_FLOAT, 1, dim1ids, ref nc_tim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "time", ScientificData.NcType.NC_FLOAT, 1, dim1ids, out nc_tim);
             iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_tim, "standard_name", "time");
             iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_tim, "long_name", "time since base date");
             iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_tim, "units", "days since " + m_model.Timing.BASEDATE);
@@ -447,7 +447,7 @@ namespace EVRALIX.EFDC
             if (Vars[8].Enabled)
             {
                dim1ids[0] = timew_dim;
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "timew", ScientificData.NcType.NC_FLOAT, 1, dim1ids, ref nc_timw);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, "timew", ScientificData.NcType.NC_FLOAT, 1, dim1ids, out nc_timw);
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_timw, "standard_name", "time");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_timw, "long_name", "time since base date");
                iRetVal = ScientificData.NetCDFWrapper.putAtt(ncId, nc_timw, "units", "days since " + m_model.Timing.BASEDATE);
@@ -511,7 +511,7 @@ namespace EVRALIX.EFDC
          int iRetVal = 0;
          int[] dimids;
          dimids = new int[2] { time_dim, lpt_dim };
-         iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncID, "trk_yc", ScientificData.NcType.NC_DOUBLE, 2, dimids, ref nc_trk_yc);
+         iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncID, "trk_yc", ScientificData.NcType.NC_DOUBLE, 2, dimids, out nc_trk_yc);
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_yc, "standard_name", "northing");
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_yc, "Coordinates", "ProjectionCoordinateSystem");
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_yc, "long_name", "y-coordinates of the particles");
@@ -524,7 +524,7 @@ namespace EVRALIX.EFDC
          }
 
          dimids = new int[2] { time_dim, lpt_dim };
-         iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncID, "trk_xc", ScientificData.NcType.NC_DOUBLE, 2, dimids, ref nc_trk_xc);
+         iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncID, "trk_xc", ScientificData.NcType.NC_DOUBLE, 2, dimids, out nc_trk_xc);
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_xc, "standard_name", "easting");
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_xc, "Coordinates", "ProjectionCoordinateSystem");
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_xc, "long_name", "x-coordinates of the particles");
@@ -537,7 +537,7 @@ namespace EVRALIX.EFDC
          }
 
          dimids = new int[2] { time_dim, lpt_dim };
-         iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncID, "trk_sig", ScientificData.NcType.NC_FLOAT, 2, dimids, ref nc_trk_sig);
+         iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncID, "trk_sig", ScientificData.NcType.NC_FLOAT, 2, dimids, out nc_trk_sig);
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_sig, "long_name", "");
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_sig, "units", "");
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_sig, "Coordinates", "ProjectionCoordinateSystem");
@@ -548,7 +548,7 @@ namespace EVRALIX.EFDC
          }
 
          dimids = new int[2] { time_dim, lpt_dim };
-         iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncID, "trk_vol", ScientificData.NcType.NC_FLOAT, 2, dimids, ref nc_trk_vol);
+         iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncID, "trk_vol", ScientificData.NcType.NC_FLOAT, 2, dimids, out nc_trk_vol);
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_vol, "long_name", "");
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_vol, "units", "");
          iRetVal = ScientificData.NetCDFWrapper.putAtt(ncID, nc_trk_vol, "Coordinates", "ProjectionCoordinateSystem");
@@ -572,75 +572,75 @@ namespace EVRALIX.EFDC
          {
             case 0:
                dimids = new int[2] { timew_dim, wave_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 2, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 2, dimids, out varId);
                break;
             case 1:
                dimids = new int[1] { time_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 1, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 1, dimids, out varId);
                break;
             case 2:
                dimids = new int[2] { row_dim, col_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 2, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 2, dimids, out varId);
                break;
             case 3:
                dimids = new int[3] { time_dim, row_dim, col_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 3, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 3, dimids, out varId);
                break;
             case 4:
                dimids = new int[4] { time_dim, row_dim, col_dim, lyr_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 4, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 4, dimids, out varId);
                break;
             case 5:
                dimids = new int[5] { time_dim, row_dim, col_dim, lyr_dim, sed_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, out varId);
                break;
             case 6:
                dimids = new int[5] { time_dim, row_dim, col_dim, lyr_dim, snd_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, out varId);
                break;
             case 7:
                dimids = new int[5] { time_dim, row_dim, col_dim, lyr_dim, tox_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, out varId);
                break;
             case 8:
                dimids = new int[5] { time_dim, row_dim, col_dim, lyr_dim, cwq_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, out varId);
                break;
             case 9:
                dimids = new int[2] { time_dim, lpt_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 2, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 2, dimids, out varId);
                break;
             case 10:
                dimids = new int[5] { time_dim, row_dim, col_dim, lyr_dim, dye_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, out varId);
                break;
             case 11:
                dimids = new int[4] { time_dim, row_dim, col_dim, kb_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 4, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 4, dimids, out varId);
                break;
             case 12:
                dimids = new int[5] { time_dim, row_dim, col_dim, kb_dim, sxd_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, out varId);
                break;
             case 13:
                dimids = new int[4] { time_dim, row_dim, col_dim, sxd_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 4, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 4, dimids, out varId);
                break;
             case 14:
                dimids = new int[5] { time_dim, row_dim, col_dim, kb_dim, tox_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, out varId);
                break;
             case 15:
                dimids = new int[4] { time_dim, row_dim, col_dim, tox_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 4, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 4, dimids, out varId);
                break;
             case 16:
                dimids = new int[5] { time_dim, row_dim, col_dim, lyr_dim, alg_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, out varId);
                break;
             case 17:
                dimids = new int[5] { time_dim, row_dim, col_dim, lyr_dim, zoo_dim };
-               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, ref varId);
+               iRetVal = ScientificData.NetCDFWrapper.nc_def_var(ncId, var.Name, ScientificData.NcType.NC_FLOAT, 5, dimids, out varId);
                break;
             default:
                break;
@@ -704,7 +704,7 @@ namespace EVRALIX.EFDC
          int i = 0, j = 0;
          double lat = 0, lon = 0;
 
-         EVRALIX.EFDC.Projection proj = new Projection();
+         Projection proj = new Projection();
          proj.Zone = m_model.UTMZ;
 
          Grid grid = m_model.Grid;

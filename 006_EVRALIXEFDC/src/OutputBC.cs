@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using EVRALIX.EFDC;
-using EVRALIX.EFDC.Groundwater;
 using System.Windows.Forms;
 
 namespace EVRALIX.EFDC
@@ -101,7 +100,7 @@ namespace EVRALIX.EFDC
 
 			if (string.IsNullOrEmpty(fileName))
 			{
-				m_FileName = Path.Combine(model.WorkPath, Constants.BCFileName);
+				m_FileName = Path.Combine(model.WorkPath, FileOut.BC);
 			}
 		}// OUTPUTBC = function(model, fileName)
 

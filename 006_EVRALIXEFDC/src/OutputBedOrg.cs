@@ -366,7 +366,7 @@ namespace EVRALIX.EFDC
             // is relative to its start.
             ReadBuffer(timeIdx);
 
-            ModelSediment msed = m_model.SedimentModule;
+            SedimentModule msed = m_model.SedimentModule;
             SedimentBed sedbed = m_model.SedimentBed;
 
             int ptr = 0;
@@ -465,7 +465,7 @@ namespace EVRALIX.EFDC
         {
             ReadBuffer(timeIdx);
 
-            ModelSediment msed = m_model.SedimentModule;
+            SedimentModule msed = m_model.SedimentModule;
             SedimentBed sedbed = m_model.SedimentBed;
 
             //---- Read data into local buffer matrix ---
@@ -649,15 +649,15 @@ namespace EVRALIX.EFDC
 
         public float[] ReadOtherBeds(Parameters parId, int timeIdx, int lyrIdx = 0, int clsIdx = 1, object dist = null, int[] cellIdx = null)
         {
-            ModelSediment sed = m_model.SedimentModule;
+            SedimentModule sed = m_model.SedimentModule;
 
             // Mass, Fraction, D50, NetDzDt, Bed_Thick, Bed_Porosity, Bed_WetDensity, Bed_VoidRatio
             float[][][] var = ReadData(parId, timeIdx, cellIdx);
             // Layers are first combined by lyrIdx and dist using thickness and top layer, then
             // classes are combined into one value per cell.
-            var = VerticalAggregation.AggregationBed(m_model, lyrIdx, dist, m_TopLayer, m_Thickness, var, cellIdx);
+            float[][] bed = VerticalAggregation.AggregationBed(m_model, lyrIdx, dist, m_TopLayer, m_Thickness, var, cellIdx);
 
-            return VerticalAggregation.AggregationByClass(var, 1, 1);
+            return VerticalAggregation.AggregationByClass(bed, 1, 1);
         }
 
         float[] ReadOtherBeds84(int timeIdx, int lyrIdx, object dist, int[] cellIdx = null)
@@ -665,7 +665,7 @@ namespace EVRALIX.EFDC
             int LC = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
 
             float[] var = new float[LC];
-            ModelSediment sed = m_model.SedimentModule;
+            SedimentModule sed = m_model.SedimentModule;
             SedimentBed bed = m_model.SedimentBed;
 
             float[][][] dat = ReadData(Parameters.Bed_Porosity, timeIdx, cellIdx);
@@ -704,7 +704,7 @@ namespace EVRALIX.EFDC
         public float[][] GetSedimentBedOutByLayer(Parameters parId, int timeIdx, double timeValue = 0, int lyrIdx = 0, int clsIdx = 0, object dist = null, int[] cellIdx = null)
         {
             int snaps = SnapShots;
-            ModelSediment msed = m_model.SedimentModule;
+            SedimentModule msed = m_model.SedimentModule;
             SedimentBed bed = m_model.SedimentBed;
             float[] fltData = null;
 
@@ -839,7 +839,7 @@ namespace EVRALIX.EFDC
             int ncell = (cellIdx == null) ? m_LC : cellIdx.Length;
 
             ArrayResize.Resize3D<float>(ref var, nc, ncell, KB);
-            ModelSediment sedment = m_model.SedimentModule;
+            SedimentModule sedment = m_model.SedimentModule;
             SedimentBed sedbed = m_model.SedimentBed;
 
             // Before 107 fractions are read from the file; from 107 they are derived from the
@@ -903,7 +903,7 @@ namespace EVRALIX.EFDC
             // arrays cover every cell.
             ArrayResize.Resize3D<float>(ref var, nc, m_LC, KB);
 
-            ModelSediment sedment = m_model.SedimentModule;
+            SedimentModule sedment = m_model.SedimentModule;
             SedimentBed sedbed = m_model.SedimentBed;
 
             if (Version < 107) // BED_FracSed, BED_FracSnd

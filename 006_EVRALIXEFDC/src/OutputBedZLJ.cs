@@ -215,7 +215,7 @@ namespace EVRALIX.EFDC
             this.m_TimeOffset = 0;
             this.m_FieldOffset = 4;
             // The block lead-in is 8 bytes: the 4-byte float time plus 4 more.
-            this.m_FieldOffset += 4L;
+            this.m_FieldOffset += 4;
             // The header size is recomputed from the fixed 32 bytes plus one int per cell. This
             // replaces the value read from the file.
             this.m_HeaderSize = (long)(32 + this.m_LC * 4);

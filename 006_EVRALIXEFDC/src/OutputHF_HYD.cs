@@ -10,6 +10,11 @@ namespace EVRALIX.EFDC
 	/// </summary>
 	public class OutputHF_HYD: Output
 	{
+		/// <summary>
+		/// Prefix of the hydrodynamic high-frequency files, as parameters name them.
+		/// </summary>
+		public const string PrefixStr = "HYD";
+
 		public int nPoints;
 		private int m_Version;
 

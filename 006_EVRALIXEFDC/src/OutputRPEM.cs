@@ -31,7 +31,7 @@ namespace EVRALIX.EFDC
 
             // An empty name falls back to the standard output file in the model's work path.
             if (string.IsNullOrEmpty(fileName))
-                m_FileName = Path.Combine(model.WorkPath, Constants.RPEM_OUTPUT);
+                m_FileName = Path.Combine(model.WorkPath, FileOut.RPEM);
         }
 
         private void DecideCellCount()

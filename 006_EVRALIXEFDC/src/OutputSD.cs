@@ -11,7 +11,7 @@ namespace EVRALIX.EFDC
       m_TimeOffset = 0;
       m_FieldOffset = 4;
       if (string.IsNullOrEmpty(fileName))
-        m_FileName = Path.Combine(model.WorkPath, CommonFileNames.WQSEDFLUX);
+        m_FileName = Path.Combine(model.WorkPath, FileOut.SD);
     }
 
     public override void Open(string fileName, bool isScan = false)
@@ -114,7 +114,7 @@ namespace EVRALIX.EFDC
       //! Sanity check
       if (m_model != null && m_KC != m_model.Grid.KC)
       {
-        MessageBox.Show("Inconsistent layer number in the " + CommonFileNames.WQSEDFLUX + ".");
+        MessageBox.Show("Inconsistent layer number in the " + FileOut.SD + ".");
         Close();
         return false;
       }
@@ -181,7 +181,7 @@ namespace EVRALIX.EFDC
       //! Sanity check
       if (m_model != null && m_KC != m_model.Grid.KC)
       {
-        MessageBox.Show("Inconsistent layer number in the " + CommonFileNames.WQSEDFLUX + ".");
+        MessageBox.Show("Inconsistent layer number in the " + FileOut.SD + ".");
         Close();
         return false;
       }

@@ -7,6 +7,11 @@ namespace EVRALIX.EFDC
 {
     public class OutputVel : Output
     {
+        /// <summary>
+        /// Bytes of one stored velocity component (a float).
+        /// </summary>
+        private const int m_Sizeof = sizeof(float);
+
         public float[] RSSBCE;
         public float[] RSSBCW;
         public float[] RSSBCS;

@@ -1,10 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using EVRALIX.Common.Globals;
-using EVRALIX.Common.Utility;
 using EVRALIX.EFDC.Parameter;
-using EVRALIX.EFDC.Structure;
 
 namespace EVRALIX.EFDC {
     /// <summary>

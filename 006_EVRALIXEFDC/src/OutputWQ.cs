@@ -848,8 +848,8 @@ namespace EVRALIX.EFDC {
             // When nothing was read for a water quality parameter, the model's initial condition
             // for the requested cells is returned in its place.
             if (result == null) {
-                if (m_model.GetParameter(parId) is WaterQuality) {
-                    result = ((WaterQuality)(object)m_model.GetParameter(parId)).GetIC(cellIdx);
+                if (m_model.GetParameter(parId) is Parameter.WaterQuality) {
+                    result = ((Parameter.WaterQuality)(object)m_model.GetParameter(parId)).GetIC(cellIdx);
                 }
             }
             return result;

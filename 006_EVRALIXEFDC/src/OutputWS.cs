@@ -105,7 +105,7 @@ namespace EVRALIX.EFDC
 
             m_LC = m_Reader.ReadInt32();
             m_KC = 1;
-            AddParam(Parameters.TimeStep, 1, 1, 1, 0, typeof(float));
+            AddParam(Parameters.TimeStep, 1, 1, 1, 0, typeof(float), 1, 0);
             AddParam(Parameters.WaterDepth, 1, 1, 1, 0, typeof(float), m_LC, 0);
             m_LayerSize = 4;
             m_CellSize = m_LayerSize;

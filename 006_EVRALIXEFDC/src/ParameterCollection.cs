@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using EVRALIX.HYDRO;
 using System.IO;
 
 namespace EVRALIX.EFDC
@@ -91,7 +90,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.Empty && ((q.Value.View3D != 0) && ((q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_3D) != 0)))
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && ((q.Value.View3D != 0) && ((q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_3D) != 0)))
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -107,7 +106,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.Empty && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -123,7 +122,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.Empty  && q.Value.IsEditable && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None  && q.Value.IsEditable && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -140,7 +139,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.Empty && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DV) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DV) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -171,7 +170,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.Empty && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_VP) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_VP) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -202,7 +201,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         public List<string> QuantityGroupsWQ(bool withUnit=true)
         {
-            var qnt = (from q in m_qnts where q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.Empty && q.Value.Group==Group.WaterQuality select q).ToList();
+            var qnt = (from q in m_qnts where q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && q.Value.Group==Group.WaterQuality select q).ToList();
             var mapping = new List<string>();
             for (Int32 i = 1; i < m_model.WQModule.NWQV + 1; ++i)
             {
@@ -225,7 +224,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.Empty && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_LP) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_LP) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -254,7 +253,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.Empty && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_TS) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_TS) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -479,7 +478,7 @@ namespace EVRALIX.EFDC
             {
                 List<Parameter.Parameter> qnts;
                 if (group != Group.LPT)
-                    qnts = (from q in m_qnts where q.Value.Group == @group && q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.Empty select q.Value).ToList();
+                    qnts = (from q in m_qnts where q.Value.Group == @group && q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None select q.Value).ToList();
                 else
                 {
                     if(!m_model.LPTModule.IsOil())
@@ -525,7 +524,7 @@ namespace EVRALIX.EFDC
         {
             if (m_model.IsNoncohesiveOn)
             {
-                var wcFilePath = Path.Combine(m_model.WorkPath, OutputWC.WQ_WC_01_FILE_NAME);
+                var wcFilePath = Path.Combine(m_model.WorkPath, FileOut.WC);
                 if (File.Exists(wcFilePath))
                 {
                     var outputWC = m_model.Results.OutputWC;
@@ -950,7 +949,7 @@ namespace EVRALIX.EFDC
                 var obj = (Parameter.SedimentDiagenesis)Activator.CreateInstance(t, m_model);
                 // An Empty ID is never stored, which matches the Empty filters used by the group
                 // listings.
-                if (obj.ID != Parameters.Empty)
+                if (obj.ID != Parameters.None)
                 {
                     if (!ActivateQuantity(obj.ID, active))
                         AddParameter(obj.ID, obj);

@@ -594,6 +594,12 @@ namespace EVRALIX.EFDC
 
         [Description("Ref. Part. Org. Carbon")]
         WQ_ROC = 1704,
+        /// <summary>
+        /// First of the water-quality variables stored one by one in the WQ output (the file's save
+        /// index 0): save index i reads as RSED0 + i, from WQ_ROC on.
+        /// </summary>
+        [Description("Ref. Part. Org. Carbon")]
+        RSED0 = WQ_ROC,
 
         [Description("Lab. Part. Org. Carbon")]
         WQ_LOC = 1705,

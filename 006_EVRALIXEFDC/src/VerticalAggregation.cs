@@ -5,6 +5,12 @@ namespace EVRALIX.EFDC
 {
     public class VerticalAggregation
     {
+        /// <summary>
+        /// Layer option of a level given as an elevation above the bed: the bottom elevation is read
+        /// with the depth.
+        /// </summary>
+        public const int LYR_OPT_BELV = -3;
+
         public static string LayerName(int lyrOpt, int KC, object level)
         {
             try
@@ -46,12 +52,12 @@ namespace EVRALIX.EFDC
             string refStr = par.Name;
             if (clsOpt > 0) refStr = "C" + clsOpt + par.Name;
             // Bed load is not stored by layer, so it never carries a layer label.
-            if (!noLayer && par.ID != EFDC.Parameter.Parameters.Bed_Load)
+            if (!noLayer && par.ID != Parameters.Bed_Load)
                 refStr = refStr + LayerName(lyrOpt, KC, level);
 
             // Class 0 means all classes combined. The weighted-average tag is left off velocities,
             // because those are not mixed by class.
-            if (clsOpt == 0 && par.Classes > 1 && par.Group != Parameter.Group.Velocities)
+            if (clsOpt == 0 && par.Classes > 1 && par.Group != Group.Velocities)
                 refStr = refStr + " Wt Avg";
             return refStr;
         }
@@ -400,21 +406,21 @@ namespace EVRALIX.EFDC
             string refStr = par.Name;
             switch (par.ID)
             {
-                case Parameter.Parameters.Bed_Change:
-                case Parameter.Parameters.Bed_Top:
-                case Parameter.Parameters.Bed_NetRate:
-                case Parameter.Parameters.Bed_ErosionRate:
-                case Parameter.Parameters.Bed_DepositionRate:
-                case Parameter.Parameters.Bed_ToxicLoad:
-                case Parameter.Parameters.Bed_LoadFlux:
-                case Parameter.Parameters.Bed_CoreZone:
+                case Parameters.Bed_Change:
+                case Parameters.Bed_Top:
+                case Parameters.Bed_NetRate:
+                case Parameters.Bed_ErosionRate:
+                case Parameters.Bed_DepositionRate:
+                case Parameters.Bed_ToxicLoad:
+                case Parameters.Bed_LoadFlux:
+                case Parameters.Bed_CoreZone:
                     clsIdx = -1;
                     noLayer = true; 
                     break;
-                case Parameter.Parameters.Bed_WetDensity:
-                case Parameter.Parameters.Bed_Porosity:
-                case Parameter.Parameters.Bed_D50:
-                case Parameter.Parameters.Bed_Thick:
+                case Parameters.Bed_WetDensity:
+                case Parameters.Bed_Porosity:
+                case Parameters.Bed_D50:
+                case Parameters.Bed_Thick:
                     clsIdx = -1;
                     break;
             }

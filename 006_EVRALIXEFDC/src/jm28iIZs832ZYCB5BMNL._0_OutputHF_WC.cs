@@ -8,6 +8,11 @@ namespace EVRALIX.EFDC
     /// </summary>
     public class OutputHF_WC : Output
     {
+        /// <summary>
+        /// Prefix of the water-column high-frequency files, as parameters name them.
+        /// </summary>
+        public const string PrefixStr = "WC";
+
         private int m_NPts;
         public OutputHF_WC(Model model, string fileName = "")
             : base(model, fileName)

@@ -14,6 +14,21 @@ namespace EVRALIX
 	/// </summary>
 	public class LayerOptions
 	{
+		/// <summary>
+		/// Values of LayerOption for the water column (VerticalAggregation): a positive value is a
+		/// 1-based layer, 0 takes the whole column, -2 a level below the surface, -3 an elevation
+		/// above the bed, -4 the cells of a withdrawal group, -6 depths chosen by the user, and -1
+		/// keeps every layer (the 3D values).
+		/// </summary>
+		public const int Surface = 0;
+		public const int LAYER_2D_INTEGRATED = 0;
+		public const int LAYER_3D_EXACTVALUE = -1;
+		public const int Level_Surface = -2;
+		public const int Level_Bottom = -3;
+		public const int LAYER_2D_ATBED = -3;
+		public const int Level_BCKreleases = -4;
+		public const int Level_CustomDepths = -6;
+
 		// water column
 		public int StationId = 0;
 

@@ -1,4 +1,3 @@
-using Common;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

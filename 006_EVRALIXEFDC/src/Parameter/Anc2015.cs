@@ -368,7 +368,7 @@ namespace EVRALIX.EFDC.Parameter
             // to the caller through the ref parameter.
             timeIdxEnd = times == null ? timeIdxEnd : Math.Min(timeIdxEnd, times.Length - 1);
             int numt = timeIdxEnd - timeIdxBegin + 1;
-            ArrayResize.Resize3D(ref data, n, numt);
+            ArrayResize.Resize3D(ref data, n, numt, 1);
             // When no times are stored, every step uses TBEGIN, so each step asks for the same
             // moment.
             double t1 = times == null ? m_model.Timing.TBEGIN : times[timeIdxBegin];
@@ -599,7 +599,7 @@ namespace EVRALIX.EFDC.Parameter
             double[] times = m_model.GetTimes(ID);
             timeIdxEnd = times == null ? timeIdxEnd : Math.Min(timeIdxEnd, times.Length - 1);
             int numt = timeIdxEnd - timeIdxBegin + 1;
-            ArrayResize.Resize3D<float>(ref data, n, numt);
+            ArrayResize.Resize3D<float>(ref data, n, numt, 1);
             double t1 = times == null ? m_model.Timing.TBEGIN : times[timeIdxBegin];
             double t2 = times == null ? m_model.Timing.TEND : times[timeIdxEnd];
             if (m_diag != null)

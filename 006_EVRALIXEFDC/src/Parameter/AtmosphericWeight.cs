@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using EVRALIX.EFDC.Atmosphere;
 
 namespace EVRALIX.EFDC.Parameter
 {

@@ -1,4 +1,3 @@
-using EVRALIX.EFDC.Sediment;
 using System;
 using System.Linq;
 
@@ -55,7 +54,7 @@ namespace EVRALIX.EFDC.Parameter
             }
 
             m_ValidMin = 0;
-            this.m_3D = m_model.SedimentModule.IsSedZLJ ? View3DType.SedimentBedZLJ : View3DType.SedimentBed;
+            this.m_3D = m_model.SedimentModule.IsSedZLJ ? View3DType.VolumeZLJ : View3DType.VolumeBed;
 
             ViewOpt = VIEW_TS | VIEW_VP | VIEW_LP | VIEW_2DV | VIEW_2DH | VIEW_3D;
 
@@ -481,7 +480,7 @@ namespace EVRALIX.EFDC.Parameter
             {
                 if (layer == null)
                 {
-                    layer = new EE_Surface(0, m_model, this);
+                    layer = new EE_Surface(0, m_model, this, null, true, View3DType.None);
                     ((EE_Surface)layer).DataLoading += UpdateLayerData2DH;
                 }
                 layer.Level = lyrOpts.Level;

@@ -17,9 +17,9 @@ namespace EVRALIX.EFDC.Parameter
       Abbr = "Bed Sediment D50";
       m_NC = 1;
       m_NK = model.KB;
-      m_units = new Format.Units[2];
-      m_units[0] = new Format.UnitLengthMicrometer();
-      m_units[1] = new Format.UnitLengthInch();
+      m_units = new Units[2];
+      m_units[0] = new UnitLengthMicrometer();
+      m_units[1] = new UnitLengthInch();
     }
 
     protected float[] Get_BedD50(int timeIdx, int lyrOpt, int[] topLayer, float[][][] fraction, float[][] thickness, int[] cellIdx = null)
@@ -259,7 +259,7 @@ namespace EVRALIX.EFDC.Parameter
         t = timeIdxBegin + i;
 
         // Escape Checking
-        if (Utilities.AskToESC(Constant.MSG_ESC_TS) || Utilities.isEscape)
+        if (Utilities.AskToESC(Constants.MSG_ESC_TS) || Utilities.isEscape)
         {
           // TC and timeIdxEnd report only the steps actually filled.
           TC = i; timeIdxEnd = t - 1;

@@ -1,4 +1,3 @@
-using EVRALIX.EFDC.Sediment;
 
 namespace EVRALIX.EFDC.Parameter
 {

@@ -1,4 +1,3 @@
-using EVRALIX.EFDC.Sediment;
 using System;
 
 namespace EVRALIX.EFDC.Parameter

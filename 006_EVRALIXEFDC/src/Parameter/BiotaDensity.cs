@@ -1050,7 +1050,7 @@ namespace EVRALIX.EFDC.Parameter
                         timeIdxEnd = timeIdx - 1;
                         break;
                     }
-                    float value = GetValue_Withdrawal(this.m_model, curtime, this.ID, timeIdx, layervalues);
+                    float value = GetValue_Withdrawal(this.m_model, curtime, BCGroup, timeIdx, layervalues);
                     for (int c = 0; c < nCells; c++)
                     {
                         cellIndex = (cellIdx == null) ? c : cellIdx[c];
@@ -1092,7 +1092,7 @@ namespace EVRALIX.EFDC.Parameter
                             lyrOpts.LayerOption,
                             concs_WT[0][c],
                             elev,
-                            botelv);
+                            botelv, lyrOpts.Level);
 
                         for (int k = 0; k < data[c][t].Length; k++)
                         {

@@ -2,9 +2,6 @@ using System;
 using System.IO;
 
 
-using EVRALIX.EFDC.Diagnostics;
-using EVRALIX.EFDC.Results;
-using EVRALIX.EFDC.TS;
 
 namespace EVRALIX.EFDC.Parameter
 {
@@ -289,7 +286,7 @@ namespace EVRALIX.EFDC.Parameter
                                     v = time;
                                     // Computed radiation uses the current model time for every
                                     // record, with cloud data taken from column 6 of the record.
-                                    SR = SolarRadiation.Compute_SolRad(model.Timing.DateBase, v, model.Longitude, model.Latitude, CHPX.ASER[0].Values[LSR, 6]);
+                                    SR = EVRALIX.EFDC.SolarRadiation.Compute_SolRad(model.Timing.DateBase, v, model.Longitude, model.Latitude, CHPX.ASER[0].Values[LSR, 6]);
                                 }
                                 else
                                 {
@@ -634,7 +631,7 @@ namespace EVRALIX.EFDC.Parameter
                 // retrieve all classes values
                 float[][][] WQ = GetValuesAllClasses(time, timeIdx, cellIdx);
 
-                vals = ArrayResize.New(m_NC, nsize, m_NK);              
+                vals = ArrayResize.New<float>(m_NC, nsize, m_NK);              
                 double limN, limP, limS, limL, limT;
                 // The solar radiation is set once for this time, before any cell is evaluated.
                 EVRALIX.EFDC.WaterQuality.Set_SolarRad(m_model, time);  //set solar radiation
@@ -676,7 +673,7 @@ namespace EVRALIX.EFDC.Parameter
                                         vals[nc][nr][nl] = (float)limL;
                                     else if (WQBIOGROWTHOPTS == WQBioGrowthFactorOptions.Temperature_Limitation)
                                         vals[nc][nr][nl] = (float)limT;
-                                    else if (WQBIOGROWTHOPTS == WQBioGrowthFactorOptions.Multiplied_Light_Nutrient_Temperature)
+                                    else if (WQBIOGROWTHOPTS == WQBioGrowthFactorOptions.Net_Growth_Factor)
                                     {
                                         // The combined factor multiplies temperature, light and
                                         // the limiting nutrient.

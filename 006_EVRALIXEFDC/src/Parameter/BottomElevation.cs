@@ -1,5 +1,4 @@
 using System;
-using EVRALIX.Graphics3D;
 
 namespace EVRALIX.EFDC.Parameter
 {
@@ -19,9 +18,9 @@ namespace EVRALIX.EFDC.Parameter
       m_editable = true;
       m_NC = 1;
       m_NK = 1;
-      m_units = new Format.Units[2];
-      m_units[0] = new Format.UnitLengthMeter();
-      m_units[1] = new Format.UnitLengthFoot();
+      m_units = new Units[2];
+      m_units[0] = new UnitLengthMeter();
+      m_units[1] = new UnitLengthFoot();
 
       m_out = model.Results.OutputWC;
       m_outHF = model.Results.OutputHFHYD;
@@ -156,7 +155,7 @@ namespace EVRALIX.EFDC.Parameter
       if (cell.Depth < m_model.HydroModule.HMIN) { cell.Depth = (float)m_model.HydroModule.HMIN; }
     }
 
-    public override void BuildLayer3D(Graphics3D.View3D viewer, 
+    public override void BuildLayer3D(View3D viewer, 
       ref EFDC_Layer layer, double time, int timeIdx, 
       LayerOptions lyrOpts, int[] cellIdx = null)
     {
@@ -170,7 +169,7 @@ namespace EVRALIX.EFDC.Parameter
         // Use Surface layer to present bottom
         if (layer == null)
         {
-          layer = new EE_Surface(0, m_model, this, null, true, EVRALIX.Graphics3D.View3DType.BottomGradient);
+          layer = new EE_Surface(0, m_model, this, null, true, View3DType.BottomGradient);
           layer.IsView3D = true;
         }
         (layer as EE_Surface).UpdateData3D(values, layer.ColorRamp);

@@ -1,4 +1,3 @@
-using EVRALIX.Graphics3D;
 namespace EVRALIX.EFDC.Parameter
 {
   /// <summary>
@@ -13,9 +12,9 @@ namespace EVRALIX.EFDC.Parameter
 
       m_NC = 1;
       m_NK = 1;
-      m_units = new Format.Units[2];
-      m_units[0] = new Format.UnitDimensionless();
-      m_units[1] = new Format.UnitDimensionless();
+      m_units = new Units[2];
+      m_units[0] = new UnitDimensionless();
+      m_units[1] = new UnitDimensionless();
       this.ViewOpt = VIEW_2DH | VIEW_3D;
     }
 
@@ -33,7 +32,7 @@ namespace EVRALIX.EFDC.Parameter
 
       layer.IsLabeled = true;
       if (layer.IsUserChanged == false) { layer.Name = Name; }
-      (layer as CalibrationStationLayer).FormatStation();
+      (layer as CalibrationStationLayer).FormatStation(null);
     }
   }
 }

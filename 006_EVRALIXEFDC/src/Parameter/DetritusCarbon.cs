@@ -1,7 +1,3 @@
-using EFDC.Controls.Wrappers;
-using EFDC.Map;
-using EFDC.Simulation;
-using EFDC.Wrappers;
 
 namespace EVRALIX.EFDC.Parameter
 {

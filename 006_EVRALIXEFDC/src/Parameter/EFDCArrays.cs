@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using EVRALIX.Graphics3D;
 
 namespace EVRALIX.EFDC.Parameter
 {
@@ -99,7 +98,7 @@ namespace EVRALIX.EFDC.Parameter
         time = times != null ? times[t] : m_model.Timing.TBEGIN;
 
         // Escape Checking
-        if (Utilities.AskToESC(Constant.MSG_ESC_TS) || Utilities.isEscape)
+        if (Utilities.AskToESC(Constants.MSG_ESC_TS) || Utilities.isEscape)
         {
           TC = i; timeIdxEnd = t - 1; break;
         }

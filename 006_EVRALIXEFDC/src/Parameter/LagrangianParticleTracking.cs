@@ -447,7 +447,7 @@ namespace EVRALIX.EFDC.Parameter
             int count = drEntry.Length;
             // Data is sized by cells and time steps, and each entry holds a single state value at
             // index 0.
-            ArrayResize.Resize3D<float>(ref data, dim, count);
+            ArrayResize.Resize3D<float>(ref data, dim, count, 1);
             if (m_diag != null)
                 m_diag.Reset(count);
             for (int j = 0; j < count; j++)

@@ -39,7 +39,7 @@ namespace EVRALIX.EFDC.Parameter
             if (!layer.IsUserChanged)
                 layer.Name = Name;
             // The grid is always drawn at the surface whatever the requested layer option.
-            layer.LayerOption = LayerOption.Surface;  // 0
+            layer.LayerOption = LayerOptions.Surface;  // 0
             layer.FixedTime = true;
             layer.TimeIdx = 0;
             layer.IsLegendOn = true;

@@ -170,7 +170,7 @@ namespace EVRALIX.EFDC.Parameter
             for (k = 0; k < LC; k++)
             {
                 j = cellIdx == null ? k : cellIdx[k];
-                int LIJ = m_model.Grid.Cells[j];
+                int LIJ = m_model.Grid.Cells[j].ID;
                 output[k] = new float[m_NK];
                 for (i = 0; i < m_NK; i++)
                 {

@@ -136,6 +136,13 @@ namespace EVRALIX.EFDC.Parameter {
       m_units = new Units[] { new UnitDimensionless(), new UnitDimensionless() };
     }
 
+    /// <summary>
+    /// Called first by parameters whose texts are set in plain characters: their name, description
+    /// and abbreviation are used as written, so there is nothing to convert.
+    /// </summary>
+    protected void SetUnicode() {
+    }
+
     public virtual int TimeIndex(double time, int timeIdx) {
       // Returns an index only when the output has no cached Times array. Otherwise it returns -1,
       // and callers treat -1 as "no index".
@@ -707,7 +714,7 @@ namespace EVRALIX.EFDC.Parameter {
         if (layer == null) {
           // The handler is attached only when the layer is created, so reused layers do not gain
           // duplicate subscriptions.
-          layer = new EE_Surface(0, m_model, this);
+          layer = new EE_Surface(0, m_model, this, null, true, View3DType.None);
           layer.DataLoading += new System.EventHandler<EFDCDataEventArgs>(UpdateLayerData2DH);
         }
         // A name or format the user has changed is kept.
@@ -750,7 +757,7 @@ namespace EVRALIX.EFDC.Parameter {
           name += VerticalAggregation.LayerName(lyrOpt, m_model.Grid.KC, fixedLevel);
 
         if (layer == null) {
-          layer = new EE_Vector2D(0, m_model, this, values);
+          layer = new EE_Vector2D(0, m_model, this, values, View3DType.None);
           layer.DataLoading += new System.EventHandler<EFDCDataEventArgs>(UpdateVectorData2DH);
         }
         if (!layer.IsUserChanged) layer.Name = name;

@@ -14,9 +14,9 @@ namespace EVRALIX.EFDC.Parameter
             Desc = StringTable.Value("WQ_POC_Desc");
             Abbr = StringTable.Value("WQ_POC_Abbr");
             m_NC = 1;
-            m_units = new DataObjects.Units[] {
-				new DataObjects.UnitDensityMilligramPerLiter(),
-				new DataObjects.UnitDensityMilligramPerLiter()
+            m_units = new Units[] {
+				new UnitDensityMilligramPerLiter(),
+				new UnitDensityMilligramPerLiter()
 			};
         }
         /// <summary>
@@ -164,7 +164,7 @@ namespace EVRALIX.EFDC.Parameter
         /// The file is opened here only if it was closed, and closed again afterwards, so a file
         /// the caller already had open stays open.
         /// </summary>
-        public override float[][] GetValuesHF(double time, int timeIdx, int isub, int nPts, int iPt, DataObjects.Cell cell = null)
+        public override float[][] GetValuesHF(double time, int timeIdx, int isub, int nPts, int iPt, Cell cell = null)
         {
             string fname = GetFileNameHF(isub);
             // Returns null when the file for this subset does not exist, so callers must handle a
@@ -187,7 +187,7 @@ namespace EVRALIX.EFDC.Parameter
         /// <summary>
         /// Single point version of GetValues103. The result is indexed [0][layer].
         /// </summary>
-        public float[][] GetValuesHF10300(double time, int timeIdx, int nPts, int iPt, DataObjects.Cell cell = null)
+        public float[][] GetValuesHF10300(double time, int timeIdx, int nPts, int iPt, Cell cell = null)
         {
             var wq = m_model.WQModule;
 
@@ -245,7 +245,7 @@ namespace EVRALIX.EFDC.Parameter
 
             return wqData;
         }
-        public float[][] GetValuesHF102(double time, int timeIdx, int nPts, int iPt, DataObjects.Cell cell = null)
+        public float[][] GetValuesHF102(double time, int timeIdx, int nPts, int iPt, Cell cell = null)
         {
             var wq = m_model.WQModule;
 

@@ -1,9 +1,7 @@
 using System;
 
-using EVRALIX.Common;
 
 
-using Environment = EVRALIX.Common.Environment;
 
 namespace EVRALIX.EFDC.Parameter
 {
@@ -99,7 +97,7 @@ namespace EVRALIX.EFDC.Parameter
             }
             // Fresh zero-filled array. Layers below a cell's bottom keep zero because the loop
             // never touches them.
-            float[][][] values = EVRALIX.Common.ArrayResize.New<float>(1, n, this.m_NK);
+            float[][][] values = ArrayResize.New<float>(1, n, this.m_NK);
             for (int ii = 0; ii < n; ii++)
             {
                 int ic = (cellIdx == null) ? ii : cellIdx[ii];
@@ -121,7 +119,7 @@ namespace EVRALIX.EFDC.Parameter
                         // example, bio = 2.0 with a ratio of 0.17 adds 0.34.
                         for (int ib = 0; ib < m_model.NALGAE; ib++)
                         {
-                            EVRALIX.EFDC.PhytoClass class_ = m_model.PhytoModule.Classes[ib];
+                            PhytoplanktonClass class_ = m_model.PhytoModule.Classes[ib];
                             if (class_.mobility_flag == 1)
                                 values[0][ii][k] += bio[ib][ii][k] * class_.stoichiometry.nitrogen_to_carbon_ratio;
                         }
@@ -194,7 +192,7 @@ namespace EVRALIX.EFDC.Parameter
                 if (tmp != null)
                     chc_chd_chg_ron_lon[4] = tmp[0];
             }
-            float[][][] values = EVRALIX.Common.ArrayResize.New<float>(1, n, this.m_NK);
+            float[][][] values = ArrayResize.New<float>(1, n, this.m_NK);
             for (int ii = 0; ii < n; ii++)
             {
                 int ic = (cellIdx == null) ? ii : cellIdx[ii];
@@ -263,7 +261,7 @@ namespace EVRALIX.EFDC.Parameter
                 if (t != null)
                     ron_lon[1] = t[0][0];
             }
-            float[][] values = EVRALIX.Common.ArrayResize.New<float>(1, this.m_NK);
+            float[][] values = ArrayResize.New<float>(1, this.m_NK);
             for (int k = cell.KL - 1; k < this.m_NK; k++)
             {
                 for (int ip = 0; ip < 2; ip++)
@@ -275,7 +273,7 @@ namespace EVRALIX.EFDC.Parameter
                 {
                     for (int ib = 0; ib < m_model.NALGAE; ib++)
                     {
-                        EVRALIX.EFDC.PhytoClass class_ = m_model.PhytoModule.Classes[ib];
+                        PhytoplanktonClass class_ = m_model.PhytoModule.Classes[ib];
                         if (class_.mobility_flag == 1)
                             values[0][k] += bio[ib][k] * class_.stoichiometry.nitrogen_to_carbon_ratio;
                     }
@@ -334,7 +332,7 @@ namespace EVRALIX.EFDC.Parameter
                 if (t != null)
                     chc_chd_chg_ron_lon[4] = t[0][0];
             }
-            float[][] values = EVRALIX.Common.ArrayResize.New<float>(1, this.m_NK);
+            float[][] values = ArrayResize.New<float>(1, this.m_NK);
             for (int k = cell.KL - 1; k < this.m_NK; k++)
             {
                 if (chc_chd_chg_ron_lon[0] != null)

@@ -1,5 +1,4 @@
 using System;
-using EVRALIX.EFDC.DataObjects;
 
 namespace EVRALIX.EFDC.Parameter
 {
@@ -15,9 +14,9 @@ namespace EVRALIX.EFDC.Parameter
             Desc = StringTable.Value("WQ_POP_Desc");
             Abbr = StringTable.Value("WQ_POP_Abbr");
             m_NC = 1;
-            m_units = new DataObjects.Units[] {
-				new DataObjects.UnitDensityMilligramPerLiter(),
-				new DataObjects.UnitDensityMilligramPerLiter()
+            m_units = new Units[] {
+				new UnitDensityMilligramPerLiter(),
+				new UnitDensityMilligramPerLiter()
 			};
         }
         public override float[][][] GetValues(double time, int timeIdx, int[] cellIdx = null)
@@ -187,7 +186,7 @@ namespace EVRALIX.EFDC.Parameter
         /// Unlike the carbon version, this does not open or close the high-frequency file, so
         /// m_outHF must already exist and be open.
         /// </summary>
-        public override float[][] GetValuesHF(double time, int timeIdx, int isub, int nPts, int iPt, DataObjects.Cell cell = null)
+        public override float[][] GetValuesHF(double time, int timeIdx, int isub, int nPts, int iPt, Cell cell = null)
         {
             if (IsVer103()) return GetValuesHF10300(time, timeIdx, nPts, iPt, cell);
             else return GetValuesHF102(time, timeIdx, nPts, iPt, cell);
@@ -196,7 +195,7 @@ namespace EVRALIX.EFDC.Parameter
         /// Single point version of GetValues103. The P4D value is added to the total before the
         /// ratio is computed from it.
         /// </summary>
-        public float[][] GetValuesHF10300(double time, int timeIdx, int nPts, int iPt, DataObjects.Cell cell = null)
+        public float[][] GetValuesHF10300(double time, int timeIdx, int nPts, int iPt, Cell cell = null)
         {
             var wq = m_model.WQModule;
 
@@ -263,7 +262,7 @@ namespace EVRALIX.EFDC.Parameter
         /// Single point version of GetValues102. The ratio from vals[5] scales only the three algae
         /// groups.
         /// </summary>
-        public float[][] GetValuesHF102(double time, int timeIdx, int nPts, int iPt, DataObjects.Cell cell = null)
+        public float[][] GetValuesHF102(double time, int timeIdx, int nPts, int iPt, Cell cell = null)
         {
             var wq = m_model.WQModule;
 

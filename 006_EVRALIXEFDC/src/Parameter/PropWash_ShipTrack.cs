@@ -1,13 +1,5 @@
 using EVRALIX.EFDC.Parameter;
-using EFDC.Controls.Wrappers;
-using EFDC.Controls.DynamicForms;
-using EFDC.IO;
-using EFDC.Layers;
-using EFDC.Map;
-using EFDC.Simulation;
-using EFDC.Wrappers;
 using Newtonsoft.Json;
-using ShipInfo = EFDC.Simulation.ShipInfo;
 using System;
 using System.Data;
 using System.IO;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using EVRALIX.EFDC;
-using EVRALIX.Common;
 
 namespace EVRALIX.EFDC.Parameter
 {

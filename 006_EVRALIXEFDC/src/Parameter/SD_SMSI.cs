@@ -55,7 +55,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             int lc = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
             float[][][] val = null;
-            float[][] pv = ArrayResize.New(1, lc);
+            float[][] pv = ArrayResize.New<float>(1, lc);
             GetLayerName(lyrOpts.ClassOption, lyrOpts.LayerOption);
             // Option 0 reads SD_SMPSI, option 1 reads SD_SM1SI and option 2 reads SD_SM2SI. With
             // any other option, val stays null and the loop below throws.
@@ -136,7 +136,7 @@ namespace EVRALIX.EFDC.Parameter
         public override float[][] GetPlanViewValues(double time, int timeIdx, LayerOptions lyrOpts, int[] cellIdx = null)
         {
             int lc = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
-            float[][] pv = ArrayResize.New(1, lc);
+            float[][] pv = ArrayResize.New<float>(1, lc);
             GetLayerName(lyrOpts.ClassOption, lyrOpts.LayerOption);
             // The total demand for option 0 is the carbon part plus the nutrient part, a sum
             // rather than a mean. For example, 1.2 + 0.3 gives 1.5.
@@ -231,7 +231,7 @@ namespace EVRALIX.EFDC.Parameter
             int lc = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
             float[][][] val = GetValues(time, timeIdx, cellIdx);
             if(val == null) return null;
-            float[][] pv = ArrayResize.New(1, lc);
+            float[][] pv = ArrayResize.New<float>(1, lc);
 
             for (int i = 0; i < lc; i++)
                 pv[0][i] = val[0][i][0];
@@ -310,7 +310,7 @@ namespace EVRALIX.EFDC.Parameter
         public override float[][] GetPlanViewValues(double time, int timeIdx, LayerOptions lyrOpts, int[] cellIdx = null)
         {
             int lc = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
-            float[][] val = ArrayResize.New(1, lc);
+            float[][] val = ArrayResize.New<float>(1, lc);
             for (int i = 0; i < lc; i++)
                 val[0][i] = (float)m_model.WQModule.SD.WQSedZn[cellIdx == null ? i : cellIdx[i]];
             return val;

@@ -17,7 +17,7 @@ namespace EVRALIX.EFDC.Parameter
         public override float[][] GetPlanViewValues(double time, int timeIdx, LayerOptions lyrOpts, int[] cellIdx = null)
         {
             int lc = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
-            float[][] pv = ArrayResize.New(1, lc);
+            float[][] pv = ArrayResize.New<float>(1, lc);
             GetLayerName(lyrOpts.ClassOption, lyrOpts.LayerOption);
             // Layer option 0 averages the two sub-layers cell by cell, 1 shows sub-layer 1 and 2
             // shows sub-layer 2. Any other option returns an all-zero array.

@@ -1,5 +1,3 @@
-using EVRALIX.EFDC.Model;
-using EVRALIX.Func;
 
 namespace EVRALIX.EFDC.Parameter
 {

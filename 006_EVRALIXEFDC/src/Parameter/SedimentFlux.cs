@@ -34,7 +34,7 @@ namespace EVRALIX.EFDC.Parameter
         public override float[][] GetPlanViewValues(double time, int timeIdx, LayerOptions lyrOpts, int[] cellIdx = null)
         {
             int lc = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
-            float[][] pv = ArrayResize.New(1, lc);
+            float[][] pv = ArrayResize.New<float>(1, lc);
             // Any failure in reading the flux or temperature is swallowed. The array is then
             // returned as it stood, holding zeros or whatever was filled before the failure.
             try

@@ -1,4 +1,3 @@
-using EVRALIX.EFDC.VectorFunctions;
 using System;
 namespace EVRALIX.EFDC.Parameter
 {
@@ -228,7 +227,7 @@ namespace EVRALIX.EFDC.Parameter
             {
                 cid = i + timeIdxBegin;
 
-                if ((Utilities.AskToESC(Constants.UpdateMessageInterval) || Utilities.isEscape))
+                if ((Utilities.AskToESC(Constants.MSG_ESC_TS) || Utilities.isEscape))
                 {
                     snap = i;
                     timeIdxEnd = cid - 1;
@@ -306,7 +305,7 @@ namespace EVRALIX.EFDC.Parameter
             {
                 timeIdx = timeIdxBegin + i;
 
-                if ((Utilities.AskToESC(Constants.UpdateMessageInterval) || Utilities.isEscape))
+                if ((Utilities.AskToESC(Constants.MSG_ESC_TS) || Utilities.isEscape))
                 {
                     snap = i;
                     timeIdxEnd = timeIdx - 1;

@@ -1,9 +1,7 @@
 using System;
 
-using EVRALIX.Common;
 
 
-using Environment = EVRALIX.Common.Environment;
 
 namespace EVRALIX.EFDC.Parameter
 {
@@ -72,7 +70,7 @@ namespace EVRALIX.EFDC.Parameter
 
             int n, ic;
             n = (cellIdx == null) ? this.m_model.Grid.LC : cellIdx.Length;
-            float[][][] values = EVRALIX.Common.ArrayResize.New<float>(1, n, this.m_NK);
+            float[][][] values = ArrayResize.New<float>(1, n, this.m_NK);
             if (data != null)
             {
                 for (int ii = 0; ii < n; ii++)
@@ -148,7 +146,7 @@ namespace EVRALIX.EFDC.Parameter
                             // each with the same module-wide C2DW factor.
                             for (int ib = 0; ib < m_model.NALGAE; ib++)
                             {
-                                EVRALIX.EFDC.PhytoClass class_ = m_model.PhytoModule.Classes[ib];
+                                PhytoplanktonClass class_ = m_model.PhytoModule.Classes[ib];
                                 if (class_.mobility_flag == 1)
                                     values[0][ii][k] += (float)(bio[ib][ii][k] * wqm.C2DW);
                             }
@@ -191,7 +189,7 @@ namespace EVRALIX.EFDC.Parameter
 
             int n, ic;
             n = (cellIdx == null) ? this.m_model.Grid.LC : cellIdx.Length;
-            float[][][] values = EVRALIX.Common.ArrayResize.New<float>(1, n, this.m_NK);
+            float[][][] values = ArrayResize.New<float>(1, n, this.m_NK);
             if (data != null)
             {
                 for (int ii = 0; ii < n; ii++)
@@ -300,7 +298,7 @@ namespace EVRALIX.EFDC.Parameter
 
             float[][] data = tss.GetValuesHF(time, timeIdx, isub, nPts, iPt, cell);
 
-            float[][] values = EVRALIX.Common.ArrayResize.New<float>(1, this.m_NK);
+            float[][] values = ArrayResize.New<float>(1, this.m_NK);
             if (data != null)
             {
                 for (int k = cell.KL - 1; k < this.m_NK; k++)
@@ -366,7 +364,7 @@ namespace EVRALIX.EFDC.Parameter
                     }
                     for (int ib = 0; ib < m_model.NALGAE; ib++)
                     {
-                        EVRALIX.EFDC.PhytoClass class_ = m_model.PhytoModule.Classes[ib];
+                        PhytoplanktonClass class_ = m_model.PhytoModule.Classes[ib];
                         if (class_.mobility_flag == 1)
                             values[0][k] += (float)(bio[ib][k] * wqm.C2DW);
                     }
@@ -389,7 +387,7 @@ namespace EVRALIX.EFDC.Parameter
 
             float[][] data = tss.GetValuesHF(time, timeIdx, isub, nPts, iPt, cell);
 
-            float[][] values = EVRALIX.Common.ArrayResize.New<float>(1, this.m_NK);
+            float[][] values = ArrayResize.New<float>(1, this.m_NK);
             if (data != null)
             {
                 for (int k = cell.KL - 1; k < this.m_NK; k++)

@@ -1,4 +1,3 @@
-using EVRALIX.EFDC.VectorFunctions;
 
 namespace EVRALIX.EFDC.Parameter
 {
@@ -54,7 +53,7 @@ namespace EVRALIX.EFDC.Parameter
             for (i = 0; i < snap; i++)
             {
                 timeIdx = timeIdxBegin + i;
-                if ((Utilities.AskToESC(Constants.UpdateMessageInterval) || Utilities.isEscape))
+                if ((Utilities.AskToESC(Constants.MSG_ESC_TS) || Utilities.isEscape))
                 {
                     snap = i;
                     timeIdxEnd = timeIdx - 1;

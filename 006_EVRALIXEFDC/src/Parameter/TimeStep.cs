@@ -1,5 +1,4 @@
 using System;
-using EVRALIX.Common;
 using EVRALIX.EFDC;
 
 namespace EVRALIX.EFDC.Parameter

@@ -1,4 +1,3 @@
-using EVRALIX.Common;
 
 namespace EVRALIX.EFDC.Parameter
 {

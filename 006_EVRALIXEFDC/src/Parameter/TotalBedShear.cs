@@ -391,7 +391,7 @@ namespace EVRALIX.EFDC.Parameter
             m_outHF.Times[0] = m_model.Timing.TBEGIN;
 
             var depParam = m_model.GetParameter(Parameters.WaterDepth);
-            var path_wse = Path.Combine(m_model.WorkPath, $@"1\EFDC_HF.{depParam.Acronym}{locationIdx + 1:0000}");
+            var path_wse = Path.Combine(m_model.WorkPath, $@"1\EFDC_HF.{depParam.Abbr}{locationIdx + 1:0000}");
             if (!File.Exists(path_wse))
             {
                 if (!isPreOpenedHF_WC)

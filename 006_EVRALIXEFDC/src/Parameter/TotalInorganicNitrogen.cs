@@ -1,3 +1,4 @@
+using ModuleTimer = System.Diagnostics.Stopwatch;
 namespace EVRALIX.EFDC.Parameter
 {
     /// <summary>
@@ -40,7 +41,7 @@ namespace EVRALIX.EFDC.Parameter
             // get nitrogen companent data
             if (timeIdx > 0)
             {
-                WQDefLib WQDF = m_model.Results.OutputWQ;
+                OutputWQ WQDF = m_model.Results.OutputWQ;
 
                 values = m_out.ReadData(Parameters.WQ_NHX, timeIdx, cellIdx);
                 if (values != null) { values2[0] = values[0]; }

@@ -165,11 +165,11 @@ namespace EVRALIX.EFDC.Parameter
             string file = GetFileNameHF(isub);
             if (!File.Exists(file)) return null;
             // hydrodynamics.
-            if (m_outHF == null && m_prefixNameHF == HdrPrefix.HYD) m_outHF = new OutputHF_HYD(m_model, file);
+            if (m_outHF == null && m_prefixNameHF == Constants.PrefixNameHYD) m_outHF = new OutputHF_HYD(m_model, file);
             // water column.
-            if (m_outHF == null && m_prefixNameHF == HdrPrefix.WC) m_outHF = new OutputHF_WC(m_model, file);
+            if (m_outHF == null && m_prefixNameHF == Constants.PrefixNameWC) m_outHF = new OutputHF_WC(m_model, file);
             // water quality.
-            if (m_outHF == null && m_prefixNameHF == HdrPrefix.WQ) m_outHF = new OutputHF_WQ(m_model, file);
+            if (m_outHF == null && m_prefixNameHF == Constants.PrefixNameWQ) m_outHF = new OutputHF_WQ(m_model, file);
             // A file that was already open stays open; only a file opened here is closed again.
             bool isOpened = m_outHF.IsOpened;
             if (!isOpened)

@@ -1,6 +1,5 @@
 using System.IO;
 using Newtonsoft.Json;
-using EVRALIX.EFDC.IO;
 
 namespace EVRALIX.EFDC.Parameter
 {

@@ -1,3 +1,4 @@
+using ModuleTimer = System.Diagnostics.Stopwatch;
 using System.IO;
 
 namespace EVRALIX.EFDC.Parameter

@@ -1,4 +1,3 @@
-using EVRALIX.EFDC.Output;
 using System;
 
 namespace EVRALIX.EFDC.Parameter
@@ -60,7 +59,7 @@ namespace EVRALIX.EFDC.Parameter
             // conditions.
             if (timeIdx > 0)
             {
-                int outputWQ = m_model.Results.OutputWQ;
+                OutputWQ outputWQ = m_model.Results.OutputWQ;
                 values = m_out.ReadData(Parameters.WQ_ROP, timeIdx, cellIdx);
                 if (values != null)
                     _values[0] = values[0];
@@ -153,7 +152,7 @@ namespace EVRALIX.EFDC.Parameter
 
             if (timeIdx > 0)
             {
-                int outputWQ = m_model.Results.OutputWQ;
+                OutputWQ outputWQ = m_model.Results.OutputWQ;
                 values = m_out.ReadData(Parameters.WQ_CHC, timeIdx, cellIdx);
                 if (values != null)
                     _values[0] = values[0];

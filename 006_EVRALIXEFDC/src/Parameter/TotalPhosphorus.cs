@@ -1,3 +1,4 @@
+using ModuleTimer = System.Diagnostics.Stopwatch;
 using System;
 using System.IO;
 

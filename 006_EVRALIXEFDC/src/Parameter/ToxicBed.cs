@@ -92,7 +92,7 @@ namespace EVRALIX.EFDC.Parameter
                 m_out = m_model.Results.OutputBedORG;
 
             m_ValidMin = 0;
-            m_3D = m_model.SedimentModule.IsSedZLJ ? View3DType.SedBed_ToxicConcentration : View3DType.Sed_PC;
+            m_3D = m_model.SedimentModule.IsSedZLJ ? View3DType.VolumeZLJ : View3DType.VolumeBed;
             ViewOpt = VIEW_TS | VIEW_VP | VIEW_LP | VIEW_2DV | VIEW_2DH | VIEW_3D;
         }
 
@@ -530,7 +530,7 @@ namespace EVRALIX.EFDC.Parameter
 
             if (values == null) return null;
 
-            float[][] classValues = GetClassValues(values, lyrOpts.ClassOption, cellIdx);
+            float[][] classValues = GetClassValues(values, lyrOpts.ClassOption, cellIdx)?[0];
             return classValues;
         }
 

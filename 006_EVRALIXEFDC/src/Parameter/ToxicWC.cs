@@ -513,7 +513,7 @@ namespace EVRALIX.EFDC.Parameter
         /// </summary>
         public static string GetToxOpt(int toxOpt, out Units[] units)
         {
-            string unitType = " " + Units.UNIT_CONC;
+            string unitType = " " + EVRALIX.Units.UNIT_CONC;
             string name = "";
             units = new Units[2] { new UnitDensityMicrogramPerLiter(), new UnitDensityMicrogramPerLiter() };
             switch (toxOpt)
@@ -534,26 +534,26 @@ namespace EVRALIX.EFDC.Parameter
         {
             string name = "";
             string CLASS = "CLASS";
-            sunits = Units.UNIT_CONC;
+            sunits = EVRALIX.Units.UNIT_CONC;
             if (toxOpt == 0)
             {
                 name = "Total Toxic";
-                sunits = Units.UNIT_CONC;
+                sunits = EVRALIX.Units.UNIT_CONC;
             }
             else if (toxOpt == 1)
             {
                 name = "Dissolved Toxic" + CLASS;
-                sunits = Units.UNIT_CONC;
+                sunits = EVRALIX.Units.UNIT_CONC;
             }
             else if (toxOpt == 2)
             {
                 name = "Total Toxics Assoc w/ DOC" + CLASS;
-                sunits = Units.UNIT_CONC;
+                sunits = EVRALIX.Units.UNIT_CONC;
             }
             else if (toxOpt == 3)
             {
                 name = "Total Toxics Assoc w/ Susp Org" + CLASS;
-                sunits = Units.UNIT_CONC;
+                sunits = EVRALIX.Units.UNIT_CONC;
             }
             else if (toxOpt == 4)
             {
@@ -573,7 +573,7 @@ namespace EVRALIX.EFDC.Parameter
             else if (toxOpt == 7)
             {
                 name = "Total Toxics on Suspended Organic and in Water" + CLASS;
-                sunits = Units.UNIT_CONC;
+                sunits = EVRALIX.Units.UNIT_CONC;
             }
             // clsIdx 0 appends "(Out)". A positive value appends the class number and name, and
             // the closing parenthesis is not added. Negative values append nothing.

@@ -1,4 +1,3 @@
-using EVRALIX.EFDC.Output;
 using System;
 
 namespace EVRALIX.EFDC.Parameter

@@ -592,7 +592,7 @@ namespace EVRALIX.EFDC.Parameter
             // The direction color scheme is applied only while the user has not changed the layer
             // colors, so a user's choice is kept.
             if (layer.IsUserChanged == false)
-                layer.ColorRamp = new DirectionColorScheme(); 
+                layer.ColorRamp = new AngularColorScheme(); 
         }
     }
 }

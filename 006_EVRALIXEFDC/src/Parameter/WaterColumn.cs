@@ -203,7 +203,7 @@ namespace EVRALIX.EFDC.Parameter
             {
                 timeIdx = timeIdxBegin + t;
 
-                if (Utilities.AskToESC(globals.escOptions) || Utilities.isEscape)
+                if (Utilities.AskToESC(Constants.MSG_ESC_TS) || Utilities.isEscape)
                 {
                     // On cancel, the count and the end index are cut to the steps already done.
                     // The caller can then ignore the unfilled tail of data.
@@ -229,7 +229,7 @@ namespace EVRALIX.EFDC.Parameter
                 {
                     // Withdrawal is computed once per step over the boundary-condition cells of
                     // BCGroup. The same value is then written to every selected cell.
-                    int[] wcCells = WaterColumn.GetBCCells(m_model, BCGroup);
+                    int[] wcCells = GetBCCells(m_model, BCGroup);
                     float[][] conc2 = GetLayeredValues(-1.0, timeIdx, lyrOpts, wcCells);
                     float value = GetValue_Withdrawal(m_model, timeBegin, BCGroup, timeIdx, conc2);
                     // A null layered read ends the series at the previous step, the same as a
@@ -426,7 +426,7 @@ namespace EVRALIX.EFDC.Parameter
             {
                 timeIdx = timeIdxBegin + t;
                 
-                if (Utilities.AskToESC(globals.escOptions) || Utilities.isEscape)
+                if (Utilities.AskToESC(Constants.MSG_ESC_TS) || Utilities.isEscape)
                 {
                     timeIdxCount = t;
                     timeIdxEnd = timeIdx - 1;
@@ -840,7 +840,7 @@ namespace EVRALIX.EFDC.Parameter
             {
                 timeIdx = timeIdxBegin + t;
 
-                if (Utilities.AskToESC(globals.escOptions) || Utilities.isEscape)
+                if (Utilities.AskToESC(Constants.MSG_ESC_TS) || Utilities.isEscape)
                 {
                     timeIdxCount = t;
                     timeIdxEnd = timeIdx - 1;
@@ -1003,7 +1003,7 @@ namespace EVRALIX.EFDC.Parameter
             {
                 timeIdx = timeIdxBegin + t;
 
-                if (Utilities.AskToESC(globals.escOptions) || Utilities.isEscape)
+                if (Utilities.AskToESC(Constants.MSG_ESC_TS) || Utilities.isEscape)
                 {
                     timeIdxCount = t;
                     timeIdxEnd = timeIdx - 1;

@@ -1,4 +1,3 @@
-using EVRALIX.CSharp2D.Grids;
 using System;
 using System.IO;
 
@@ -192,7 +191,7 @@ namespace EVRALIX.EFDC.Parameter
 
             return values;
         } // GetTimeSeriesValues
-        public override float GetPlanViewValuesHF(double time, int timeIdx, LayerOptions lyrOpts, int isub, int nPts, int iPt, EVRALIX.CSharp2D.Grids.Cell cell)
+        public override float GetPlanViewValuesHF(double time, int timeIdx, LayerOptions lyrOpts, int isub, int nPts, int iPt, Cell cell)
         {
             
             var data = m_outHF.ReadDataHF(ID, timeIdx, nPts, iPt, cell);
@@ -247,7 +246,7 @@ namespace EVRALIX.EFDC.Parameter
                                                         ref double[] times,
                                                         Single Tolerence,
                                                         LayerOptions lyrOpts,
-                                                        EVRALIX.CSharp2D.Grids.Cell cell,
+                                                        Cell cell,
                                                         IODiagnostic m_diag = null,
                                                         bool isClose = true
                                                         )

@@ -1,4 +1,3 @@
-using EVRALIX.CSharp2D.Grids.EE;
 using OpenTK.Graphics.OpenGL;
 using System;
 using System.Linq;
@@ -29,7 +28,7 @@ namespace EVRALIX.EFDC.Parameter
             float[] values = m_model.Results.GetWaterElevation(time, timeIdx);
             return new float[][] { values };
         } // GetPlanViewValues
-        public override float GetPlanViewValuesHF(double time, int timeIdx, LayerOptions lyrOpts, int isub, int nPts, int iPt, EVRALIX.CSharp2D.Grids.Cell cell)
+        public override float GetPlanViewValuesHF(double time, int timeIdx, LayerOptions lyrOpts, int isub, int nPts, int iPt, Cell cell)
         {
             
             var data = m_outHF.ReadDataHF(Parameters.WaterElevation, timeIdx, nPts, iPt, cell);

@@ -1,4 +1,3 @@
-using QuariLia;
 using System;
 using System.IO;
 using System.Linq;

@@ -119,7 +119,7 @@ namespace EVRALIX.EFDC.Parameter
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][] result = null;
 
-            EVRALIX.EFDC.ArrayResize.Resize2D(ref result, m_NC, cc);
+            ArrayResize.Resize2D(ref result, m_NC, cc);
 
             // The result has already been sized at this point, but it is thrown away when no
             // source array is given. The check therefore has to stay ahead of the module loop,
@@ -196,7 +196,7 @@ namespace EVRALIX.EFDC.Parameter
             int i;
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             bool isInvalid = false;
             if (m_model.ISWAVE == 1 || m_model.ISWAVE == 2)
@@ -282,7 +282,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             for (int c = 0; c < m_NC; c++)
             {
@@ -337,7 +337,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             for (int c = 0; c < m_NC; c++)
             {
@@ -400,7 +400,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             for (int c = 0; c < m_NC; c++)
             {
@@ -506,7 +506,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             for (int c = 0; c < m_NC; c++)
             {
@@ -703,7 +703,7 @@ namespace EVRALIX.EFDC.Parameter
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
 
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             double theta;
             const double D2R = (Math.PI / 180.0);
@@ -794,7 +794,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             for (int c = 0; c < m_NC; c++)
             {
@@ -854,7 +854,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             for (int c = 0; c < m_NC; c++)
             {
@@ -915,7 +915,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             for (int c = 0; c < m_NC; c++)
             {
@@ -973,7 +973,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             float[][][] result = null;
-            EVRALIX.EFDC.ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
+            ArrayResize.Resize3D(ref result, m_NC, cc, m_NK);
 
             for (int c = 0; c < m_NC; c++)
             {

@@ -1,4 +1,3 @@
-using EVRALIX.CSharp2D.Grids;
 
 namespace EVRALIX.EFDC.Parameter
 {

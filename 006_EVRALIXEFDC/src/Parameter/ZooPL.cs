@@ -23,7 +23,7 @@ namespace EVRALIX.EFDC.Parameter
         /// Uses the base layer, then renames it with the class and vertical layer label unless the
         /// user has renamed it, so manual names survive a rebuild.
         /// </summary>
-        public override void BuildLayer2DH(ref EVRALIX.PlotInterface.EFDC_Layer layer, double time, int timeIdx,
+        public override void BuildLayer2DH(ref EFDC_Layer layer, double time, int timeIdx,
             LayerOptions lyrOpts)
         {
             base.BuildLayer2DH(ref layer, time, timeIdx, lyrOpts);
