@@ -1,3 +1,4 @@
+using EVRALIX.EFDC.Properties;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using EVRALIX.EFDC.Properties;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -57,6 +57,16 @@ namespace EVRALIX.EFDC
         public double X, Y;
         public int I, J;
         public string Name;
+
+        /// <summary>Copies every value of loc (a subset's copy of its stations).</summary>
+        public void UpdateSetting(Location loc)
+        {
+            X = loc.X;
+            Y = loc.Y;
+            I = loc.I;
+            J = loc.J;
+            Name = loc.Name;
+        }
     }
 
     /// <summary>Row headers of the checking reports.</summary>

@@ -1,3 +1,4 @@
+using EVRALIX.EFDC.Properties;
 using System;
 
 namespace EVRALIX.EFDC.Parameter

@@ -1,3 +1,4 @@
+using EVRALIX.EFDC.Properties;
 
 namespace EVRALIX.EFDC.Parameter
 {
@@ -8,9 +9,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishCellDryMeatWeight(Model model) : base(model, Parameters.SHF_WQAQ)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_WQAQ_DESC;
-            Abbr = Resource.SHFPARAM_SHF_WQAQ_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_WQAQ_DESC;
+            Abbr = Resources.SHFPARAM_SHF_WQAQ_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             // One value per cell, not per layer, because the quantity is a column total.
             m_NK = 1;
@@ -66,9 +67,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishCellWeight(Model model) : base(model, Parameters.SHF_CELL_C)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_CELL_C_DESC;
-            Abbr = Resource.SHFPARAM_SHF_CELL_C_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_CELL_C_DESC;
+            Abbr = Resources.SHFPARAM_SHF_CELL_C_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             // Stored per layer, so each cell carries KC values.
             m_NK = model.Grid.KC;
@@ -82,9 +83,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishIndividualCarbonWeight(Model model) : base(model, Parameters.SHF_INDI_C)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_INDI_C_DESC;
-            Abbr = Resource.SHFPARAM_SHF_INDI_C_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_INDI_C_DESC;
+            Abbr = Resources.SHFPARAM_SHF_INDI_C_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = model.Grid.KC;
         }
@@ -97,9 +98,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishIndividualDryWeight(Model model) : base(model, Parameters.SHF_DW)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_DW_DESC;
-            Abbr = Resource.SHFPARAM_SHF_DW_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_DW_DESC;
+            Abbr = Resources.SHFPARAM_SHF_DW_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = model.Grid.KC;
         }
@@ -143,9 +144,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishLength(Model model) : base(model, Parameters.SHF_LEN)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_LEN_DESC;
-            Abbr = Resource.SHFPARAM_SHF_LEN_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_LEN_DESC;
+            Abbr = Resources.SHFPARAM_SHF_LEN_ABBR;
             // The second unit is the alternate display unit, here inches instead of millimetres.
             m_units = new Units[2] { new UnitLengthMillimeter(), new UnitLengthInch() };
             m_NK = model.Grid.KC;
@@ -156,9 +157,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishIndividuals(Model model) : base(model, Parameters.SHF_INDI)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_INDI_DESC;
-            Abbr = Resource.SHFPARAM_SHF_INDI_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_INDI_DESC;
+            Abbr = Resources.SHFPARAM_SHF_INDI_ABBR;
             m_units = new Units[2] { new UnitCountIndividuals(), new UnitCountIndividuals() };
             m_NK = model.Grid.KC;
         }
@@ -168,9 +169,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishCellIndividuals(Model model) : base(model, Parameters.SHF_WQEA)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_WQEA_DESC;
-            Abbr = Resource.SHFPARAM_SHF_WQEA_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_WQEA_DESC;
+            Abbr = Resources.SHFPARAM_SHF_WQEA_ABBR;
             m_units = new Units[2] { new UnitCountIndividuals(), new UnitCountIndividuals() };
             m_NK = 1;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;
@@ -223,9 +224,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishDeathIndividuals(Model model) : base(model, Parameters.SHF_INDI_D)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_INDI_D_DESC;
-            Abbr = Resource.SHFPARAM_SHF_INDI_D_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_INDI_D_DESC;
+            Abbr = Resources.SHFPARAM_SHF_INDI_D_ABBR;
             m_units = new Units[2] { new UnitCountIndividuals(), new UnitCountIndividuals() };
             m_NK = model.Grid.KC;
         }
@@ -235,10 +236,10 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishHarvestedIndividuals(Model model) : base(model, Parameters.SHF_INDI_H)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
             // Desc takes the ABBR resource and Abbr takes the DESC resource.
-            Desc = Resource.SHFPARAM_SHF_INDI_H_ABBR;
-            Abbr = Resource.SHFPARAM_SHF_INDI_H_DESC;
+            Desc = Resources.SHFPARAM_SHF_INDI_H_ABBR;
+            Abbr = Resources.SHFPARAM_SHF_INDI_H_DESC;
             m_units = new Units[2] { new UnitCountIndividuals(), new UnitCountIndividuals() };
             m_NK = model.Grid.KC;
         }
@@ -248,9 +249,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishHarvestedWeight(Model model) : base(model, Parameters.SHF_HARV_C)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_HARV_C_DESC;
-            Abbr = Resource.SHFPARAM_SHF_HARV_C_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_HARV_C_DESC;
+            Abbr = Resources.SHFPARAM_SHF_HARV_C_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = model.Grid.KC;
         }
@@ -259,9 +260,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishNetProduction(Model model) : base(model, Parameters.SHF_NP)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_NP_DESC;
-            Abbr = Resource.SHFPARAM_SHF_NP_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_NP_DESC;
+            Abbr = Resources.SHFPARAM_SHF_NP_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = model.Grid.KC;
         }
@@ -271,9 +272,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishTissueProduction(Model model) : base(model, Parameters.SHF_PR)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_PR_DESC;
-            Abbr = Resource.SHFPARAM_SHF_PR_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_PR_DESC;
+            Abbr = Resources.SHFPARAM_SHF_PR_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = model.Grid.KC;
         }
@@ -283,9 +284,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishCumulativeReproductiveBiomass(Model model) : base(model, Parameters.SHF_CRB)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_CRB_DESC;
-            Abbr = Resource.SHFPARAM_SHF_CRB_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_CRB_DESC;
+            Abbr = Resources.SHFPARAM_SHF_CRB_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = model.Grid.KC;
         }
@@ -295,9 +296,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishSpawn(Model model) : base(model, Parameters.SHF_SPAWN)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_SPAWN_DESC_;
-            Abbr = Resource.SHFPARAM_SHF_SPAWN_ABBR_;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_SPAWN_DESC_;
+            Abbr = Resources.SHFPARAM_SHF_SPAWN_ABBR_;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = model.Grid.KC;
         }
@@ -307,8 +308,8 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishStokingDensity(Model model) : base(model, Parameters.SHF_DENS)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_DENS_DESC;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_DENS_DESC;
             // This quantity has no abbreviation.
             Abbr = "";
             m_units = new Units[2] { new UnitStockingDensityPerCubicMeter(), new UnitStockingDensityPerCubicMeter() };
@@ -359,9 +360,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishFiltrationRate(Model model) : base(model, Parameters.SHF_FR)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_FR_DESC;
-            Abbr = Resource.SHFPARAM_SHF_FR_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_FR_DESC;
+            Abbr = Resources.SHFPARAM_SHF_FR_ABBR;
             m_units = new Units[2] { new UnitFiltrationRate(), new UnitFiltrationRate() };
             // Rate and flux outputs below hold one value per cell and share the same time series,
             // profile, horizontal and 3D views.
@@ -374,14 +375,14 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishBasalMetabolicRate(Model model) : base(model, Parameters.SHF_BMG)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_BMG_DESC;
-            Abbr = Resource.SHFPARAM_SHF_BMG_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_BMG_DESC;
+            Abbr = Resources.SHFPARAM_SHF_BMG_ABBR;
             m_units = new Units[2] { new UnitPerDay(), new UnitPerDay() };
             m_NK = 1;
             // Basal metabolic rates are small per-day values, so they are shown in exponent
             // format.
-            m_format = Resource.FORMAT_EXP2;
+            m_format = Resources.FORMAT_EXP2;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;
         }
     }
@@ -390,9 +391,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishRespiration(Model model) : base(model, Parameters.SHF_RESPI)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_RESPI_DESC;
-            Abbr = Resource.SHFPARAM_SHF_RESPI_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_RESPI_DESC;
+            Abbr = Resources.SHFPARAM_SHF_RESPI_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = 1;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;
@@ -403,9 +404,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishIngestion(Model model) : base(model, Parameters.SHF_GRAZI)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_GRAZI_DESC;
-            Abbr = Resource.SHFPARAM_SHF_GRAZI_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_GRAZI_DESC;
+            Abbr = Resources.SHFPARAM_SHF_GRAZI_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = 1;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;
@@ -416,9 +417,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishDeath(Model model) : base(model, Parameters.SHF_DEATH)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_DEATH_DESC;
-            Abbr = Resource.SHFPARAM_SHF_DEATH_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_DEATH_DESC;
+            Abbr = Resources.SHFPARAM_SHF_DEATH_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = 1;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;
@@ -429,9 +430,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishFeces(Model model) : base(model, Parameters.SHF_FECAL)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_FECAL_DESC;
-            Abbr = Resource.SHFPARAM_SHF_FECAL_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_FECAL_DESC;
+            Abbr = Resources.SHFPARAM_SHF_FECAL_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = 1;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;
@@ -442,9 +443,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishUrine(Model model) : base(model, Parameters.SHF_URINE)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_URINE_DESC;
-            Abbr = Resource.SHFPARAM_SHF_URINE_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_URINE_DESC;
+            Abbr = Resources.SHFPARAM_SHF_URINE_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = 1;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;
@@ -455,9 +456,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishRPOC(Model model) : base(model, Parameters.SHF_RPOC)
         { 
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_RPOC_DESC;
-            Abbr = Resource.SHFPARAM_SHF_RPOC_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_RPOC_DESC;
+            Abbr = Resources.SHFPARAM_SHF_RPOC_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = 1;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;
@@ -468,9 +469,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishLPOC(Model model) : base(model, Parameters.SHF_LPOC)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_LPOC_DESC;
-            Abbr = Resource.SHFPARAM_SHF_LPOC_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_LPOC_DESC;
+            Abbr = Resources.SHFPARAM_SHF_LPOC_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = 1;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;
@@ -481,9 +482,9 @@ namespace EVRALIX.EFDC.Parameter
     {
         public ShellfishDOC(Model model) : base(model, Parameters.SHF_DOC)
         {
-            Name = Resource.SHEET_SHFPARAM_WSHPARAM;
-            Desc = Resource.SHFPARAM_SHF_DOC_DESC;
-            Abbr = Resource.SHFPARAM_SHF_DOC_ABBR;
+            Name = Resources.SHEET_SHFPARAM_WSHPARAM;
+            Desc = Resources.SHFPARAM_SHF_DOC_DESC;
+            Abbr = Resources.SHFPARAM_SHF_DOC_ABBR;
             m_units = new Units[2] { new UnitWeightGramCarbon(), new UnitWeightGramCarbon() };
             m_NK = 1;
             ViewOpt = Parameter.VIEW_TS | Parameter.VIEW_LP | Parameter.VIEW_2DH | Parameter.VIEW_3D;

@@ -558,12 +558,12 @@ namespace EVRALIX.EFDC.Parameter
             else if (toxOpt == 4)
             {
                 name = "Susp Org Tox Conc" + CLASS;
-                sunits = Units.UNIT_DENS;
+                sunits = EVRALIX.Units.UNIT_DENS;
             }
             else if (toxOpt == 5)
             {
                 name = "DOC conc" + CLASS;
-                sunits = Units.UNIT_DENS;
+                sunits = EVRALIX.Units.UNIT_DENS;
             }
             else if (toxOpt == 6)
             {

@@ -153,5 +153,527 @@ namespace EVRALIX.EFDC.Properties {
                 return ResourceManager.GetString("WriteCellMap", resourceCulture);
             }
         }
+        
+        internal static string ReadingOutputTimestamps_ {
+            get {
+                return ResourceManager.GetString("ReadingOutputTimestamps_", resourceCulture);
+            }
+        }
+        
+        internal static string ReadingOutputTimestamps {
+            get {
+                return ResourceManager.GetString("ReadingOutputTimestamps", resourceCulture);
+            }
+        }
+        
+        internal static string ReadingOutput_ {
+            get {
+                return ResourceManager.GetString("ReadingOutput_", resourceCulture);
+            }
+        }
+        
+        internal static string ReadingTimesSnapshot {
+            get {
+                return ResourceManager.GetString("ReadingTimesSnapshot", resourceCulture);
+            }
+        }
+        
+        internal static string Done_ {
+            get {
+                return ResourceManager.GetString("Done_", resourceCulture);
+            }
+        }
+        
+        internal static string Version_0__IC_1__JC_2__LC_3__HeaderSize_4__FieldSize_5__TimeOffset_6__FieldOffset_7__B {
+            get {
+                return ResourceManager.GetString("Version_0__IC_1__JC_2__LC_3__HeaderSize_4__FieldSize_5__TimeOffset_6__FieldOffset_7__B", resourceCulture);
+            }
+        }
+        
+        internal static string EOF_reached {
+            get {
+                return ResourceManager.GetString("EOF_reached", resourceCulture);
+            }
+        }
+        
+        internal static string Failed_to_read_the_requested_output {
+            get {
+                return ResourceManager.GetString("Failed_to_read_the_requested_output", resourceCulture);
+            }
+        }
+        
+        internal static string str4Skypping {
+            get {
+                return ResourceManager.GetString("str4Skypping", resourceCulture);
+            }
+        }
+        
+        internal static string strFileIsDifferent {
+            get {
+                return ResourceManager.GetString("strFileIsDifferent", resourceCulture);
+            }
+        }
+        
+        internal static string str4Reading {
+            get {
+                return ResourceManager.GetString("str4Reading", resourceCulture);
+            }
+        }
+        
+        internal static string strTo {
+            get {
+                return ResourceManager.GetString("strTo", resourceCulture);
+            }
+        }
+        
+        internal static string Atmospheric {
+            get {
+                return ResourceManager.GetString("Atmospheric", resourceCulture);
+            }
+        }
+        
+        internal static string ParameterDescription_Atmospheric {
+            get {
+                return ResourceManager.GetString("ParameterDescription_Atmospheric", resourceCulture);
+            }
+        }
+        
+        internal static string WaterTemperature {
+            get {
+                return ResourceManager.GetString("WaterTemperature", resourceCulture);
+            }
+        }
+        
+        internal static string AtmosphericPressure {
+            get {
+                return ResourceManager.GetString("AtmosphericPressure", resourceCulture);
+            }
+        }
+        
+        internal static string ParameterDescription_Atmospheric_Pressure {
+            get {
+                return ResourceManager.GetString("ParameterDescription_Atmospheric_Pressure", resourceCulture);
+            }
+        }
+        
+        internal static string AirPressureAbbr {
+            get {
+                return ResourceManager.GetString("AirPressureAbbr", resourceCulture);
+            }
+        }
+        
+        internal static string AirTemperature {
+            get {
+                return ResourceManager.GetString("AirTemperature", resourceCulture);
+            }
+        }
+        
+        internal static string AtmosphericTemperatureGageEquivalent {
+            get {
+                return ResourceManager.GetString("AtmosphericTemperatureGageEquivalent", resourceCulture);
+            }
+        }
+        
+        internal static string AirTemperatureAbbr {
+            get {
+                return ResourceManager.GetString("AirTemperatureAbbr", resourceCulture);
+            }
+        }
+        
+        internal static string RelativeHumidity {
+            get {
+                return ResourceManager.GetString("RelativeHumidity", resourceCulture);
+            }
+        }
+        
+        internal static string ParameterDescription_RelativeHumidity {
+            get {
+                return ResourceManager.GetString("ParameterDescription_RelativeHumidity", resourceCulture);
+            }
+        }
+        
+        internal static string RelativeHumidityAbbr {
+            get {
+                return ResourceManager.GetString("RelativeHumidityAbbr", resourceCulture);
+            }
+        }
+        
+        internal static string Rainfall {
+            get {
+                return ResourceManager.GetString("Rainfall", resourceCulture);
+            }
+        }
+        
+        internal static string ParameterDescription_Rainfall {
+            get {
+                return ResourceManager.GetString("ParameterDescription_Rainfall", resourceCulture);
+            }
+        }
+        
+        internal static string RainfallAbbr {
+            get {
+                return ResourceManager.GetString("RainfallAbbr", resourceCulture);
+            }
+        }
+        
+        internal static string Evaporation {
+            get {
+                return ResourceManager.GetString("Evaporation", resourceCulture);
+            }
+        }
+        
+        internal static string ParameterDescription_Evaporation {
+            get {
+                return ResourceManager.GetString("ParameterDescription_Evaporation", resourceCulture);
+            }
+        }
+        
+        internal static string EvaporationAbbr {
+            get {
+                return ResourceManager.GetString("EvaporationAbbr", resourceCulture);
+            }
+        }
+        
+        internal static string SolarRadiation {
+            get {
+                return ResourceManager.GetString("SolarRadiation", resourceCulture);
+            }
+        }
+        
+        internal static string ParameterDescription_SolarRadiation {
+            get {
+                return ResourceManager.GetString("ParameterDescription_SolarRadiation", resourceCulture);
+            }
+        }
+        
+        internal static string SolarRadiationAbbr {
+            get {
+                return ResourceManager.GetString("SolarRadiationAbbr", resourceCulture);
+            }
+        }
+        
+        internal static string CloudCover {
+            get {
+                return ResourceManager.GetString("CloudCover", resourceCulture);
+            }
+        }
+        
+        internal static string ParameterDescription_CloudCover {
+            get {
+                return ResourceManager.GetString("ParameterDescription_CloudCover", resourceCulture);
+            }
+        }
+        
+        internal static string Shading {
+            get {
+                return ResourceManager.GetString("Shading", resourceCulture);
+            }
+        }
+        
+        internal static string SHEET_SHFPARAM_WSHPARAM {
+            get {
+                return ResourceManager.GetString("SHEET_SHFPARAM_WSHPARAM", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_BMG_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_BMG_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_BMG_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_BMG_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_CELL_C_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_CELL_C_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_CELL_C_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_CELL_C_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_CRB_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_CRB_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_CRB_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_CRB_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_DEATH_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_DEATH_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_DEATH_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_DEATH_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_DENS_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_DENS_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_DOC_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_DOC_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_DOC_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_DOC_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_DW_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_DW_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_DW_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_DW_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_FECAL_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_FECAL_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_FECAL_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_FECAL_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_FR_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_FR_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_FR_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_FR_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_GRAZI_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_GRAZI_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_GRAZI_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_GRAZI_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_HARV_C_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_HARV_C_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_HARV_C_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_HARV_C_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_INDI_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_INDI_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_INDI_C_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_INDI_C_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_INDI_C_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_INDI_C_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_INDI_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_INDI_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_INDI_D_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_INDI_D_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_INDI_D_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_INDI_D_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_INDI_H_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_INDI_H_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_INDI_H_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_INDI_H_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_LEN_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_LEN_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_LEN_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_LEN_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_LPOC_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_LPOC_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_LPOC_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_LPOC_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_NP_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_NP_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_NP_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_NP_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_PR_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_PR_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_PR_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_PR_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_RESPI_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_RESPI_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_RESPI_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_RESPI_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_RPOC_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_RPOC_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_RPOC_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_RPOC_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_SPAWN_ABBR_ {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_SPAWN_ABBR_", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_SPAWN_DESC_ {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_SPAWN_DESC_", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_URINE_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_URINE_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_URINE_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_URINE_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_WQAQ_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_WQAQ_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_WQAQ_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_WQAQ_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_WQEA_ABBR {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_WQEA_ABBR", resourceCulture);
+            }
+        }
+        
+        internal static string SHFPARAM_SHF_WQEA_DESC {
+            get {
+                return ResourceManager.GetString("SHFPARAM_SHF_WQEA_DESC", resourceCulture);
+            }
+        }
+        
+        internal static string FORMAT_EXP2 {
+            get {
+                return ResourceManager.GetString("FORMAT_EXP2", resourceCulture);
+            }
+        }
     }
 }
