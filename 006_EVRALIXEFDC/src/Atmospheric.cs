@@ -131,7 +131,7 @@ namespace EVRALIX.EFDC
         /// <param name="parId"></param>
         /// <param name="timeValue"></param>
         /// <returns></returns>
-        public float GetComponents(EFDC_DataSeries.Parameters parId, double timeValue)
+        public float GetComponents(Parameters parId, double timeValue)
         {
             int nIdx = 0;
 

@@ -13,7 +13,7 @@ using OpenTK.Graphics.OpenGL;
 using CE_Lib;
 namespace EVRALIX.EFDC
 {
- public class EE_BedCoreViewLayer : CE_Lib.ScatterLayer
+ public class EE_BedCoreViewLayer : ScatterLayer
  {
   protected bool m_ShowID;
 

@@ -259,9 +259,9 @@ namespace EVRALIX.EFDC
                 int i = 0;
                 foreach (var obj in m_loc.Objects)
                 {
-                    if (obj is EFDC.Polyline3D)
+                    if (obj is Polyline3D)
                     {
-                        foreach (var v in (obj as EFDC.Polyline3D).Points)
+                        foreach (var v in (obj as Polyline3D).Points)
                         {
                             var val = ex[i][0];
                             var x = ex[i][1];
@@ -345,9 +345,9 @@ namespace EVRALIX.EFDC
             var vel_polyline = new Polyline3D();
             foreach (var obj in layer.Objects)
             {
-                if (obj is EFDC.Polyline3D)
+                if (obj is Polyline3D)
                 {
-                    foreach (var v in (obj as EFDC.Polyline3D).Points)
+                    foreach (var v in (obj as Polyline3D).Points)
                     {
                         foreach (var cell in m_model.Grid.Cells)
                             if (cell.IsPointInside(v.X, v.Y))
@@ -373,7 +373,7 @@ namespace EVRALIX.EFDC
 
             var vel_layer = new OverlayLayer();
             var vel_polyline = new Polyline3D();
-            var vel_pnts = new List<EFDC.Point3D>();
+            var vel_pnts = new List<Point3D>();
             // In a 3D view the viewer's bounds set the point grid; otherwise the layer's own
             // bounds do.
             if (m_viewer != null && m_isView3D)
@@ -556,7 +556,7 @@ namespace EVRALIX.EFDC
             float z = 0;
             foreach (var obj in m_loc.Objects)
             {
-                if (obj is EFDC.Polyline3D) N += (obj as EFDC.Polyline3D).PointCount;
+                if (obj is Polyline3D) N += (obj as Polyline3D).PointCount;
             }
             // With no location points, Update2DH falls back to the per-cell array.
             if (N == 0) return false;
@@ -585,9 +585,9 @@ namespace EVRALIX.EFDC
             int L = 0;
             foreach (var obj in m_loc.Objects)
             {
-                if (obj is EFDC.Polyline3D)
+                if (obj is Polyline3D)
                 {
-                    foreach (var pnt in (obj as EFDC.Polyline3D).Points)
+                    foreach (var pnt in (obj as Polyline3D).Points)
                     {
                         // Each location point is interpolated from the cell centres, with NaN
                         // standing in for no value. Both components must come back as numbers
@@ -645,9 +645,9 @@ namespace EVRALIX.EFDC
                 int n = 0;
                 foreach (var obj in m_loc.Objects)
                 {
-                    if (obj is EFDC.Polyline3D)
+                    if (obj is Polyline3D)
                     {
-                        foreach (var pnt in (obj as EFDC.Polyline3D).Points)
+                        foreach (var pnt in (obj as Polyline3D).Points)
                         {
                             var val = ex[n][0];
                             var x = ex[n][1];

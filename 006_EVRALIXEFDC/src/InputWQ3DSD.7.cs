@@ -15,7 +15,7 @@ namespace EVRALIX.EFDC
         /// model's water quality, phytoplankton and sediment diagenesis settings are read, and any
         /// existing file at the target path is overwritten.
         /// </summary>
-        public static void WriteToFileJSON(Model model, string fileName, IO.IODiagnostic diag)
+        public static void WriteToFileJSON(Model model, string fileName, IODiagnostic diag)
         {
             WaterQualityModule wqModule = model.WQModule;
             PhytoplanktonModule phytoModule = model.PhytoModule;

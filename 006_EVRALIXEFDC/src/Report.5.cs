@@ -21,11 +21,11 @@ namespace EVRALIX.EFDC
 
 			// Stats hold base units; FromBase converts them for display only, so English models
 			// show feet and all others show meters.
-			Units.UnitLength unitLength;
+			UnitLength unitLength;
 			if (model.Units == UnitSystem.English)
-				unitLength = new Units.UnitLengthFoot();
+				unitLength = new UnitLengthFoot();
 			else
-				unitLength = new Units.UnitLengthMeter();
+				unitLength = new UnitLengthMeter();
 
 			// GridStatistics can leave NaN or the double extremes in the bathymetry stats when no
 			// cell contributes a value, so each one is reset to 0 here so the table prints 0.0
@@ -65,11 +65,11 @@ namespace EVRALIX.EFDC
 
 			model.Grid.GridStatistics();
 
-			Units.UnitLength unitLength;
+			UnitLength unitLength;
 			if (model.Units == UnitSystem.English)
-				unitLength = new Units.UnitLengthFoot();
+				unitLength = new UnitLengthFoot();
 			else
-				unitLength = new Units.UnitLengthMeter();
+				unitLength = new UnitLengthMeter();
 
 			StringWriter report = new StringWriter();
 			WriteReportHeader(report, "Water Depth", isSeparated);
@@ -282,13 +282,13 @@ namespace EVRALIX.EFDC
 
 			model.TempModule.Statistics(model.TempModule.IC);
 
-			Units.UnitTemperature unitTemp;
+			UnitTemperature unitTemp;
 			// Temperature stats are kept in base units and converted for display, as Fahrenheit
 			// for English models and Celsius otherwise.
 			if (model.Units == UnitSystem.English)
-				unitTemp = new Units.UnitTemperatureFahrenheit();
+				unitTemp = new UnitTemperatureFahrenheit();
 			else
-				unitTemp = new Units.UnitTemperatureCelsius();
+				unitTemp = new UnitTemperatureCelsius();
 
 			StringWriter report = new StringWriter();
 			WriteReportHeader(report, "Temperature", isSeparated);

@@ -847,7 +847,7 @@ namespace EVRALIX.EFDC
                 // tracks untouched; these early returns leave the wait cursor set.
                 if (layer1.Objects == null || layer1.Objects.Count <= 0) return;
 
-                List<EVRALIX.EFDC.Polyline3D> oLines = new List<EVRALIX.EFDC.Polyline3D>();
+                List<Polyline3D> oLines = new List<Polyline3D>();
                 foreach (object obj in layer1.Objects)
                 {
                     if (obj is Polyline3D)

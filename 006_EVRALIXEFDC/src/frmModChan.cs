@@ -250,7 +250,7 @@ namespace EVRALIX.EFDC
             this.chkIsVisible = new System.Windows.Forms.CheckBox();
             this.edtLayerName = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
-            this.lineEditor1 = new EVRALIX.EFDC.LineSettings();
+            this.lineEditor1 = new LineSettings();
             this.grpChanModifier = new System.Windows.Forms.GroupBox();
             this.lstChannelModifiers = new System.Windows.Forms.ListBox();
             this.grpLayerProps = new System.Windows.Forms.GroupBox();
@@ -671,7 +671,7 @@ namespace EVRALIX.EFDC
         private System.Windows.Forms.CheckBox chkIsVisible;
         private System.Windows.Forms.TextBox edtLayerName;
         private System.Windows.Forms.Label label12;
-        private EVRALIX.EFDC.LineSettings lineEditor1;
+        private LineSettings lineEditor1;
         private System.Windows.Forms.GroupBox grpChanModifier;
         private System.Windows.Forms.ListBox lstChannelModifiers;
         private System.Windows.Forms.GroupBox grpLayerProps;

@@ -414,8 +414,8 @@ namespace EVRALIX.EFDC
 			this.label10 = new System.Windows.Forms.Label();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			this.btnSetBaseDate = new System.Windows.Forms.Button();
-			this.lineSettings1 = new EVRALIX.EFDC.LineSettings();
-			this.LineTrackPlot = new EVRALIX.EFDC.LineSettings();
+			this.lineSettings1 = new LineSettings();
+			this.LineTrackPlot = new LineSettings();
 			((System.ComponentModel.ISupportInitialize)(this.numShip)).BeginInit();
 			this.SuspendLayout();
 			// 
