@@ -10,7 +10,6 @@ using OpenTK.Graphics.OpenGL;
 
 
 
-using CE_Lib;
 namespace EVRALIX.EFDC
 {
  public class EE_BedCoreViewLayer : ScatterLayer
