@@ -12,6 +12,8 @@ namespace EVRALIX
         public static string FormatDate = @"MM/dd/yyyy";
         public static string FormatTime = @"HH:mm";
         public static string FormatDateTime = @"MM/dd/yyyy HH:mm";
+        /// <summary>A time in days (Julian days from the model's base date).</summary>
+        public static string FormatJulianDay = @"0.0000";
         /// <summary>
         /// In a .NET numeric format, a comma just before the literal text divides by 1000 once;
         /// "million" is literal text.

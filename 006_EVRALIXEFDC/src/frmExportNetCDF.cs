@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Drawing;
-using EVRALIX.EFDC.Core;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
