@@ -223,7 +223,7 @@ namespace EVRALIX.EFDC
                         // A starred line naming both EFDC_EVRALIX and Hydrodynamic marks the
                         // general EVRALIX layout. This is the foundC12 case, which later forces
                         // GenEVRALIX to 3.
-                        if (tline.StartsWith("*") && tline.IndexOf("EFDC_EVRALIX") > 0 && tline.IndexOf("Hydrodynamic") > 0)
+                        if (tline.StartsWith("*") && tline.IndexOf("EFDC_EVRALIX") > 0 && tline.IndexOf("HYDRODYNAMIC") > 0)
                         {
                             // General EVRALIX Hydrodynamics
                             foundC12 = true;

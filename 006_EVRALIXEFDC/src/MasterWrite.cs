@@ -173,35 +173,45 @@ namespace EVRALIX.EFDC
         /// <summary>
         /// The label of each card whose data InputMaster.ReadFromFile reads back: the token it
         /// dispatches to the card's reader (it reads C3 under the "C4" label, and so on). The cards
-        /// from C14 on are numbered otherwise by the reader than by MasterCards, so their data goes
-        /// under the label "C0", which no reader takes, and is not read back.
+        /// from C14 on are numbered otherwise by the reader than by MasterCards, and C13's reader
+        /// picks its layout by a marker this code base does not hold; their data goes under the
+        /// label "C0", which no reader takes, and is not read back.
         /// </summary>
         static readonly Dictionary<string, string> CardLabels = new Dictionary<string, string>
         {
             { "C1", "C1" }, { "C1A", "C1A" }, { "C2", "C2" }, { "C2A", "C3" }, { "C3", "C4" }, { "C4", "C5" }, { "C5", "C6" },
             { "C6", "C7" }, { "C7", "C8" }, { "C8", "C9" }, { "C9", "C9A" }, { "C9A", "C9B" }, { "C10", "C10" }, { "C11", "C11" },
-            { "C11A", "C11A" }, { "C11B", "C11B" }, { "C12", "C12" }, { "C12A", "C12A" }, { "C13", "C13" },
+            { "C11A", "C11A" }, { "C11B", "C11B" }, { "C12", "C12" }, { "C12A", "C12A" },
         };
 
         /// <summary>
         /// The lines between a card's header and its data: a blank comment (a card label left in the
         /// header takes it as its data line, not the label), a "!" comment, one line the reader skips
         /// and the card label, which is the line the reader pairs with the data that follows it. The
-        /// label also carries what the reader looks for on it: the short title, the file variant and
-        /// the optional fields of the time and restart cards.
+        /// label also carries what the reader looks for on it: the short title, and the layouts of
+        /// the solution and time cards. Before the first label, a starred line names the file
+        /// variant of an EVRALIX model (its general hydrodynamic layout).
         /// </summary>
         static void WriteCardLabel(StreamWriter fo, Model model, string card)
         {
             string label = CardLabels.TryGetValue(card, out string l) ? l : "C0";
             if (card == "C1")
                 label += " Short Title: " + model.ProjectTitle;
-            else if (card == "C1A" && model.IsEFDC_EVRALIX)
-                label += " EEMS: EFDC_EVRALIX";
+            else if (card == "C3" && !model.IsEFDC_GVC)
+                label += " CH1";
             else if (card == "C7" && !model.IsEFDC_GVC)
                 label += " C7Z";
             else if (card == "C2A" && model.Restart.ISRESTI == 1 && model.Restart.ICONTINUE == 1)
                 label += " .RST";
             fo.WriteLine("C");
+            if (card == "C1" && model.IsEFDC_EVRALIX)
+            {
+                // A comment block of its own, so the reader still takes the short title from the
+                // line it looks at after the next "!".
+                fo.WriteLine("!");
+                fo.WriteLine("C");
+                fo.WriteLine("*  EEMS: EFDC_EVRALIX HYDRODYNAMIC");
+            }
             fo.WriteLine("!");
             fo.WriteLine("C");
             fo.WriteLine(label);
