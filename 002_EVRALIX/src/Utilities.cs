@@ -22,7 +22,7 @@ namespace EVRALIX
         public const int MILLION = 1000000;
 
         /// <summary>First characters that mark a comment line in the model's input files.</summary>
-        public static char[] Comments = { 'C', 'c', '*', '#', '!' };
+        public static char[] Comments = { 'C', 'c', '*', '#', '!', ';' };
 
         /// <summary>The comment mark written at the start of the comment lines of an input file.</summary>
         public static string _CommentLineChar = "C";
