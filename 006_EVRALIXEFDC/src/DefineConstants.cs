@@ -520,11 +520,11 @@ namespace EVRALIX.EFDC
         public const string FILE_SAL = "SSER.INP", FILE_TEM = "TSER.INP", FILE_DYE = "DSER.INP", FILE_COHE = "SDSER.INP", FILE_NSED = "SNSER.INP";
         public const string FILE_TOX = "TXSER.INP", FILE_SAL_2 = "SALT.INP", FILE_TEM_2 = "TEMP.INP", FILE_DYE_2 = "DYE.INP", FILE_SFL = "SFL.INP";
         public const string FILE_ZOO = "ZOOPL.INP", FILE_SED = "SEDB.INP", FILE_TSED_1 = "TOXB.INP", FILE_TSED_2 = "TOXW.INP", FILE_TSED_3 = "TOXD.INP";
-        public const string FILE_WQ = "WQ3DWC.INP", FILE_NIKIM = "RESTART.INP", FILE_HAR = "HARMONIC.INP";
+        public const string FILE_WQ = "WQ", FILE_NIKIM = "RESTART.INP", FILE_HAR = "HARMONIC.INP";
         public const string FILE_QCTLT = "QCTL.INP", FILE_QCTL = "QCTLSER.INP", FILE_QCTRULES = "QCTRULES.INP";
         public const string FILE_ICE_NET = "ICE.INP", FILE_ICE_THICKNESS = "ICETHICK.INP", FILE_ZLJ_ERATE = "ERATE.INP";
         public const string FILE_WAVE = "WAVE.INP", FILE_WAVE_TIMES = "WAVETIME.INP", FILE_WAVE_CELLS = "WAVECELL.INP";
-        public const string FILE_SNAPSHOT = "SSOUT.TRL", FILE_SAV_2 = "SUBDTIN.INP", FILE_LPT = "drift.inp", FILE_MHK = "MHKinput.txt";
+        public const string FILE_SNAPSHOT = "SSOUT.TRL", FILE_SAV_2 = "SUBDTIN.INP", FILE_LPT = "DRIFTER", FILE_MHK = "MHKinput.txt";
         public const string MASK_INPUT_QCTL_OPT = FILE_QCTL, MASK_INPUT_HSTRUCT_OPT = FILE_QCTLT;
         public const string PSFilename = FILE_SAL, TMPFilename = FILE_TEM, DyeFilename = FILE_DYE;
         public const string SedimentFilename = FILE_COHE, SedFluxFilename = FILE_NSED, BuiltInToxicsFilename = FILE_TOX;

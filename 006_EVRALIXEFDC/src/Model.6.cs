@@ -553,7 +553,8 @@ namespace EVRALIX.EFDC
             if (!IsEFDC_GVC && IsLPTOn && LPTModule.ISPD > 0)
             {
                 diag.Text = string.Concat(msgPrefix, Constants.FILE_LPT);
-                LPTModule.Write_Drifter(workPath, Constants.FILE_LPT, fileFormat);
+                // Under the name the load reads the drifters from (ReadInputLPT).
+                LPTModule.Write_Drifter(workPath, "drift.inp", fileFormat);
                 diag.MoveForward(5);
             }
 
