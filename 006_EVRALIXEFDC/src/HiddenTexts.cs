@@ -19,6 +19,12 @@ namespace EVRALIX.EFDC
         }
     }
 
+    public static class StringsLog
+    {
+        /// <summary>A text by its name: the name stands as the placeholder.</summary>
+        public const string ERROR_CONVERT = "ERROR_CONVERT";
+    }
+
     public static class JCSChar
     {
         /// <summary>Texts by their keys: each key stands as its own placeholder.</summary>
