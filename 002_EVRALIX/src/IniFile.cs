@@ -348,9 +348,9 @@ namespace EVRALIX
 
         public void WriteColor(string Section, string Key, Color color)
         {
-            // ToArgb already includes alpha, so "X6" prints all eight hex digits after the "ff"
-            // prefix; for opaque red, 0xFFFF0000, the text is "ffFFFF0000".
-            this.WriteString(Section, Key, string.Format("ff{0:X6}", color.ToArgb()));
+            // ToArgb already includes alpha, so its eight hex digits are written, as ReadColor
+            // reads them; for opaque red, 0xFFFF0000, the text is "FFFF0000".
+            this.WriteString(Section, Key, string.Format("{0:X8}", color.ToArgb()));
             this.Flush();
         }
         public static void WriteColor(StreamWriter fo, string Key, Color color)

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using EVRALIX;
 using Xunit;
@@ -16,7 +17,7 @@ public class CoordConvertTests
         Ui.Field<RadioButton>(f, toGeo ? "rbDestGeo" : "rbDestUtm").Checked = true;
         Ui.Field<TextBox>(f, "txtSourceX").Text = x;
         Ui.Field<TextBox>(f, "txtSourceY").Text = y;
-        Ui.Field<Button>(f, "btnConvert").PerformClick();
+        Ui.Click(f, "btnConvert");
     }
 
     [Fact]
@@ -77,5 +78,51 @@ public class CoordConvertTests
             }
         });
         Assert.Equal("0:0:0.000 0:0:0.000", shown);
+    }
+}
+
+public class CoordConvertFileTests
+{
+    [Fact]
+    public void ConvertsATextFileOfPointsFromGeographicToUtmZone48()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "core-points-" + System.Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string input = Path.Combine(dir, "points.xyz"), output = Path.Combine(dir, "utm.xyz");
+        File.WriteAllText(input, "105.0,10.0,0\n106.5,10.75,0\n");
+        try
+        {
+            var said = Ui.OnSta(() =>
+            {
+                using (var f = new frmCoordConvertFile(48))
+                {
+                    f.Show();
+                    Ui.Select(Ui.Field<ComboBox>(f, "cboSourceCoordSys"), "NAD83");
+                    Ui.Select(Ui.Field<ComboBox>(f, "cboTargetCoordSys"), "NAD83");
+                    // As the Browse button does with the file picked.
+                    var layer = new OverlayLayer(0);
+                    layer.ReadFromFile(input);
+                    typeof(frmCoordConvertFile).GetField("layer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(f, layer);
+                    Ui.Field<Button>(f, "btnConvert").Enabled = layer.Objects.Count > 0;
+                    Ui.Field<TextBox>(f, "txtOutputFile").Text = output;
+                    // The scale boxes' preset text is hidden (a placeholder here): typed as a user would.
+                    Ui.Field<TextBox>(f, "txtSourceScale").Text = "0.9996";
+                    Ui.Field<TextBox>(f, "txtTargetScale").Text = "0.9996";
+                    using (var closer = new DialogCloser())
+                    {
+                        Ui.Click(f, "btnConvert");
+                        return closer.Texts.Count;
+                    }
+                }
+            });
+            string[] rows = File.ReadAllLines(output);
+            Assert.Equal(2, rows.Length);
+            string[] a = rows[0].Split(','), b = rows[1].Split(',');
+            Assert.Equal(500000.0, double.Parse(a[0], CultureInfo.InvariantCulture), 2);
+            Assert.Equal(1105412.491, double.Parse(a[1], CultureInfo.InvariantCulture), 2);
+            Assert.InRange(double.Parse(b[0], CultureInfo.InvariantCulture), 663000, 665000);
+            Assert.Equal(1, said);
+        }
+        finally { Directory.Delete(dir, true); }
     }
 }

@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using BitMiracle.LibTiff.Classic;
+using EVRALIX;
+using Xunit;
+
+// Files read into the layers the views draw, through the layer manager as the program opens them.
+public class LayerTests
+{
+    static string Data(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+
+    [Fact]
+    public void AShapefileIsReadIntoAnOverlayLayer()
+    {
+        var lines = Ui.OnSta(() =>
+        {
+            var viewer = new View2D();
+            // The program asks which attribute labels the shapes: the first column is taken.
+            using (new DialogCloser(f => { if (f is frmShapeAttributes) Ui.Click(f, "button1"); else f.Close(); }))
+            {
+                var layer = (OverlayLayer)new LayerManager(viewer).LoadLayerFromFile(viewer, LayerType.Shapefile, Data("lines.shp"), new CoordTrans());
+                return layer.Objects.OfType<Polyline3D>().ToList();
+            }
+        });
+        Assert.Equal(new[] { "Coast", "Canal" }, lines.Select(l => l.Name.Trim()));
+        Assert.Equal(new[] { 3, 2 }, lines.Select(l => l.PointCount));
+        // With no .prj the shapes are longitude/latitude, projected into the UTM zone of the first
+        // point (48): 105 E 10 N is the zone's false easting and k0 times the meridian arc.
+        Assert.Equal(500000.0, lines[0].Points[0].X, 3);
+        Assert.Equal(1105412.49, lines[0].Points[0].Y, 1);
+        Assert.True(lines[1].Points[1].X > 503000);
+    }
+
+    [Fact]
+    public void AnAsciiDemIsReadIntoADemLayer()
+    {
+        var viewer = new View2D();
+        var dem = (DemLayer)new LayerManager(viewer).LoadDEMFile(viewer, Data("dem.asc"), "dem", LayerType.DEM_ArcGIS_Ascii, new CoordTrans(), null);
+        Assert.Equal(3, dem.NX);
+        Assert.Equal(2, dem.NY);
+        Assert.Equal(100.0, dem.DX);
+        // The no-data cell (-9999) is left out of the limits.
+        Assert.Equal(1f, dem.Zmin);
+        Assert.Equal(6f, dem.Zmax);
+        Assert.Equal(500300.0, dem.Xmax);
+    }
+
+    [Fact]
+    public void AGeoTiffIsReadIntoADemLayer()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-dem-" + Guid.NewGuid().ToString("N") + ".tif");
+        short[,] z = { { 10, 20, 30 }, { 40, 50, -5 } };
+        // The GeoTIFF tags are not among LibTiff's own: they are declared for writing, as a GeoTIFF
+        // writer does.
+        Tiff.TiffExtendProc parent = null;
+        parent = Tiff.SetTagExtender(t =>
+        {
+            t.MergeFieldInfo(new[] {
+                new TiffFieldInfo(TiffTag.GEOTIFF_MODELPIXELSCALETAG, -1, -1, TiffType.DOUBLE, FieldBit.Custom, false, true, "ModelPixelScale"),
+                new TiffFieldInfo(TiffTag.GEOTIFF_MODELTIEPOINTTAG, -1, -1, TiffType.DOUBLE, FieldBit.Custom, false, true, "ModelTiepoint") }, 2);
+            if (parent != null) parent(t);
+        });
+        using (Tiff tif = Tiff.Open(path, "w"))
+        {
+            tif.SetField(TiffTag.IMAGEWIDTH, 3);
+            tif.SetField(TiffTag.IMAGELENGTH, 2);
+            tif.SetField(TiffTag.BITSPERSAMPLE, 16);
+            tif.SetField(TiffTag.SAMPLESPERPIXEL, 1);
+            tif.SetField(TiffTag.SAMPLEFORMAT, SampleFormat.INT);
+            tif.SetField(TiffTag.ROWSPERSTRIP, 2);
+            tif.SetField(TiffTag.ORIENTATION, Orientation.TOPLEFT);
+            tif.SetField(TiffTag.PHOTOMETRIC, Photometric.MINISBLACK);
+            tif.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+            tif.SetField(TiffTag.GEOTIFF_MODELPIXELSCALETAG, 3, new double[] { 30, 30, 0 });
+            tif.SetField(TiffTag.GEOTIFF_MODELTIEPOINTTAG, 6, new double[] { 0, 0, 0, 500000, 1100060, 0 });
+            for (int r = 0; r < 2; r++)
+            {
+                byte[] row = new byte[6];
+                Buffer.BlockCopy(new[] { z[r, 0], z[r, 1], z[r, 2] }, 0, row, 0, 6);
+                tif.WriteScanline(row, r);
+            }
+        }
+        Tiff.SetTagExtender(parent);
+        try
+        {
+            var dem = new DemLayer(new View2D(), 1);
+            dem.ReadGeoTIFF(path);
+            Assert.Equal(3, dem.NX);
+            Assert.Equal(2, dem.NY);
+            Assert.Equal(30.0, dem.DX);
+            Assert.Equal(-5f, dem.Zmin);
+            Assert.Equal(50f, dem.Zmax);
+        }
+        finally { File.Delete(path); }
+    }
+
+    [Fact]
+    public void AColladaModelIsReadIntoAnOverlayLayer()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-model-" + Guid.NewGuid().ToString("N") + ".dae");
+        File.WriteAllText(path, Dae);
+        try
+        {
+            var viewer = new View2D();
+            var layer = (OverlayLayer)new LayerManager(viewer).LoadLayerFromFile(viewer, LayerType.Polyline2D, path, new CoordTrans());
+            var model = Assert.Single(layer.Objects.OfType<Object3D>());
+            // Each triangle gets its own three vertices.
+            Assert.Equal(6, model.Vertices.Length);
+            Assert.Equal(6, model.Indices.Length);
+            Assert.Equal(path, model.FilePath);
+        }
+        finally { File.Delete(path); }
+    }
+
+    // A unit square of two triangles.
+    const string Dae = @"<?xml version=""1.0"" encoding=""utf-8""?>
+<COLLADA xmlns=""http://www.collada.org/2005/11/COLLADASchema"" version=""1.4.1"">
+  <asset><unit meter=""1"" name=""meter""/><up_axis>Z_UP</up_axis></asset>
+  <library_geometries>
+    <geometry id=""square"" name=""square"">
+      <mesh>
+        <source id=""square-pos"">
+          <float_array id=""square-pos-array"" count=""12"">0 0 0 1 0 0 1 1 0 0 1 0</float_array>
+          <technique_common><accessor source=""#square-pos-array"" count=""4"" stride=""3"">
+            <param name=""X"" type=""float""/><param name=""Y"" type=""float""/><param name=""Z"" type=""float""/>
+          </accessor></technique_common>
+        </source>
+        <vertices id=""square-vtx""><input semantic=""POSITION"" source=""#square-pos""/></vertices>
+        <triangles count=""2""><input semantic=""VERTEX"" source=""#square-vtx"" offset=""0""/><p>0 1 2 0 2 3</p></triangles>
+      </mesh>
+    </geometry>
+  </library_geometries>
+  <library_visual_scenes>
+    <visual_scene id=""scene"">
+      <node id=""n"" name=""n""><matrix>1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1</matrix><instance_geometry url=""#square""/></node>
+    </visual_scene>
+  </library_visual_scenes>
+  <scene><instance_visual_scene url=""#scene""/></scene>
+</COLLADA>";
+}

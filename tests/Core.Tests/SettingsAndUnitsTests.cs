@@ -1,0 +1,58 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EVRALIX;
+using Xunit;
+
+public class SettingsAndUnitsTests
+{
+    [Fact]
+    public void SettingsWrittenThroughIniFileAreReadBackFromTheFile()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-settings-" + System.Guid.NewGuid().ToString("N") + ".ini");
+        try
+        {
+            using (var ini = new IniFile(path))
+            {
+                ini.WriteString("Layer", "Name", "Coast line");
+                ini.WriteInteger("Layer", "Count", 7);
+                ini.WriteFloat("Layer", "Scale", 2.5);
+                ini.WriteColor("Layer", "Color", Color.FromArgb(255, 10, 20, 30));
+                ini.WriteString("Layer", "Name", "Shore");
+            }
+            var back = new IniFile(path);
+            Assert.Equal("Shore", back.ReadString("Layer", "Name", ""));
+            Assert.Equal(7, back.ReadInteger("Layer", "Count", 0));
+            Assert.Equal(2.5, back.ReadFloat("Layer", "Scale", 0));
+            Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), back.ReadColor("Layer", "Color").ToArgb());
+            Assert.Equal("none", back.ReadString("Layer", "Missing", "none"));
+            Assert.Equal(4, back.ReadSection("Layer").Count);
+            string text = File.ReadAllText(path);
+            Assert.Contains("[Layer]", text);
+            Assert.Contains("Name=Shore", text);
+        }
+        finally { File.Delete(path); }
+    }
+
+    [Fact]
+    public void TheUnitConverterConvertsAValueWithinACategory()
+    {
+        string shown = Ui.OnSta(() =>
+        {
+            using (var f = new frmUnitConvert())
+            {
+                f.Show();
+                Ui.Select(Ui.Field<ComboBox>(f, "cboCategory"), "Length");
+                var input = Ui.Field<ComboBox>(f, "cboInputUnit");
+                var output = Ui.Field<ComboBox>(f, "cboOutputUnit");
+                input.SelectedItem = input.Items.Cast<object>().First(u => u is UnitLengthMile);
+                output.SelectedItem = output.Items.Cast<object>().First(u => u is UnitLengthFoot);
+                Ui.Field<TextBox>(f, "txtInput").Text = "2";
+                Ui.Click(f, "btnConvert");
+                return Ui.Field<TextBox>(f, "txtOutput").Text;
+            }
+        });
+        Assert.Equal(10560.0, double.Parse(shown), 3);
+    }
+}
