@@ -3,6 +3,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
+// Mono's Windows Forms keeps one UI at a time: the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 // Runs the program's forms on an STA thread (under Xvfb) and reaches their designer fields.
 static class Ui
 {
