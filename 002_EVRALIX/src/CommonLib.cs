@@ -19,6 +19,15 @@ namespace EVRALIX
         public static string Session = "EEMS10";
         public static bool IsCVLGridApp = false;
         public static string AppName = "EVRALIX";
+
+        /// <summary>
+        /// Reports the progress of a long task (e.g. a grid flip) on the console.
+        /// </summary>
+        public static void SetStatus(string status)
+        {
+            Console.WriteLine(status);
+        }
+
         /// <summary>
         /// Forms carry their help article ID in Tag; a form with no Tag opens nothing, and a
         /// non-string Tag throws on the cast.
