@@ -1,6 +1,7 @@
 /* Stand-in for the Win32 host (kernel32, user32, gdi32, Shcore) under Mono on Linux: the functions the
  * program imports, mapped here by dllmap entries in EVRALIXEE.dll.config. The kernel32 INI functions
- * read and write real INI files (UTF-8, CRLF lines; names compare without case); the window functions
+ * read and write real INI files (UTF-8, or UTF-16LE where the file starts with that byte-order mark, as
+ * Windows does; CRLF lines; names compare without case); the window functions
  * answer from the X server that Mono's Windows Forms draws on (a control's handle is its X11 client
  * window). Strings arrive as UTF-16, as Mono marshals LPWStr. */
 #include <stdint.h>
@@ -78,7 +79,7 @@ static char *path_of(const WCHAR *w)
 
 /* ---------- INI files ---------- */
 
-typedef struct { char **line; int n, cap; } Ini;
+typedef struct { char **line; int n, cap, utf16; } Ini;
 
 static void ini_add(Ini *ini, int at, const char *text, size_t len)
 {
@@ -121,6 +122,19 @@ static int ini_load(const char *path, Ini *ini)
     fclose(f);
     char *p = buf, *end = buf + size;
     if (size >= 3 && memcmp(p, "\xEF\xBB\xBF", 3) == 0) p += 3;
+    else if (size >= 2 && memcmp(p, "\xFF\xFE", 2) == 0) {
+        /* UTF-16LE: decoded to UTF-8 lines here, written back as UTF-16LE by ini_save */
+        size_t n = (size - 2) / 2, i;
+        WCHAR *w = malloc((n + 1) * sizeof(WCHAR));
+        for (i = 0; i < n; i++)
+            w[i] = (WCHAR)((unsigned char)buf[2 + 2 * i] | ((unsigned char)buf[3 + 2 * i] << 8));
+        w[n] = 0;
+        free(buf);
+        buf = p = to_utf8(w);
+        end = buf + strlen(buf);
+        free(w);
+        ini->utf16 = 1;
+    }
     while (p < end) {
         char *nl = memchr(p, '\n', end - p), *e = nl ? nl : end;
         size_t len = e - p;
@@ -137,8 +151,23 @@ static BOOL ini_save(const char *path, Ini *ini)
     FILE *f = fopen(path, "wb");
     int i;
     if (!f) return 0;
-    for (i = 0; i < ini->n; i++)
-        fprintf(f, "%s\r\n", ini->line[i]);
+    if (ini->utf16) {
+        fwrite("\xFF\xFE", 1, 2, f);
+        for (i = 0; i < ini->n; i++) {
+            size_t len = strlen(ini->line[i]), n, j;
+            WCHAR *w = malloc((len + 2) * sizeof(WCHAR));
+            n = from_utf8(ini->line[i], len, w, len);
+            w[n++] = '\r';
+            w[n++] = '\n';
+            for (j = 0; j < n; j++) {
+                fputc(w[j] & 0xFF, f);
+                fputc(w[j] >> 8, f);
+            }
+            free(w);
+        }
+    } else
+        for (i = 0; i < ini->n; i++)
+            fprintf(f, "%s\r\n", ini->line[i]);
     return fclose(f) == 0;
 }
 
