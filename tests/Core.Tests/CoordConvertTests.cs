@@ -7,6 +7,19 @@ using Xunit;
 // The coordinate converter (011's program opens frmCoordConvert(48)).
 public class CoordConvertTests
 {
+    [Fact]
+    public void TheConverterProgramStartsAndStaysOpen()
+    {
+        string exe = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "CoordConvert.exe");
+        var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardError = true };
+        using (var p = System.Diagnostics.Process.Start(psi))
+        {
+            bool ended = p.WaitForExit(5000);
+            if (!ended) p.Kill();
+            Assert.False(ended, ended ? p.StandardError.ReadToEnd() : "");
+        }
+    }
+
     static double Num(Form f, string box) => double.Parse(Ui.Field<TextBox>(f, box).Text, CultureInfo.CurrentCulture);
 
     static void Convert(Form f, string system, bool fromGeo, string x, string y, bool toGeo)
