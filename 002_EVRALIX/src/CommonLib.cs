@@ -28,6 +28,8 @@ namespace EVRALIX
             Console.WriteLine(status);
         }
 
+        /// <summary>Field separators of the data lines the 006 modules read: blanks, tabs or commas (regular expressions); one blank.</summary>
+        public static string Delimiters = @"[\s,]+", RxSplitStr = @"[\s,]+", blankDelimiter = " ";
         /// <summary>
         /// Forms carry their help article ID in Tag; a form with no Tag opens nothing, and a
         /// non-string Tag throws on the cast.

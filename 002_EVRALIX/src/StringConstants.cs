@@ -14,6 +14,8 @@ namespace EVRALIX
         public static string FormatDateTime = @"MM/dd/yyyy HH:mm";
         /// <summary>A time in days (Julian days from the model's base date).</summary>
         public static string FormatJulianDay = @"0.0000";
+        /// <summary>A date and time to the second, as the SWAN control file writes them.</summary>
+        public static string CodeFormatDateSeconds = @"yyyyMMdd.HHmmss";
         /// <summary>
         /// In a .NET numeric format, a comma just before the literal text divides by 1000 once;
         /// "million" is literal text.
@@ -59,6 +61,8 @@ namespace EVRALIX
         public static string Velocity = @"cb3d_wqmvels.dat";
         public static string Pressure = @"cb3d_wqprspd.dat";
         public static string Wind = @"cb3d_wqwinds.dat";
+        /// <summary>The series files of the groundwater module and of salinity, temperature and dye (006 GroundwaterData.cs).</summary>
+        public static string GroundwaterFileName = @"GWSER.INP", SalinityFileName = @"SSER.INP", TempFileName = @"TSER.INP", DyeFileName = @"DSER.INP";
     }
 
     public class FilterString

@@ -297,8 +297,8 @@ namespace EVRALIX.EFDC
 
             // Defaults are seeded before the file is opened, so a missing or partly parsed file
             // still leaves every cell set.
-            if (m_model.NASER > 0) SetTEMB(Math.Abs(TEMBO));
-            else SetTEMB(Math.Abs(m_model.TEMO));
+            if (m_model.NASER > 0) SetTEMB((float)Math.Abs(TEMBO));
+            else SetTEMB((float)Math.Abs(m_model.TEMO));
 
             if (!File.Exists(fileName))
             {

@@ -9,6 +9,9 @@ namespace EVRALIX.EFDC
         /// </summary>
         public class BedSedimentChange : BedSediment
         {
+            /// <summary>The parameter's name and description (its description in Parameters) and abbreviation.</summary>
+            static readonly string mds = EnumHelper.GetDescription(Parameters.Bed_Change), zds = mds, wds = "";
+
             /// <summary>
             /// Constructor
             /// </summary>

@@ -9,6 +9,9 @@ namespace EVRALIX.EFDC
         /// </summary>
         public class BedSedimentDensity : BedSediment
         {
+            /// <summary>The parameter's name and description (its description in Parameters).</summary>
+            static readonly string n2s = EnumHelper.GetDescription(Parameters.Bed_WetDensity), o2s = n2s;
+
             /// <summary>
             /// Constructor
             /// </summary>

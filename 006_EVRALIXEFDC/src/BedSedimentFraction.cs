@@ -11,6 +11,9 @@ namespace EVRALIX.EFDC
         /// </summary>
         public class BedSedimentFraction : BedSediment
         {
+            /// <summary>The parameter's name and description (its description in Parameters).</summary>
+            static readonly string k34s = EnumHelper.GetDescription(Parameters.Bed_Frac), l34s = k34s;
+
             /// <summary>
             /// Constructor
             /// </summary>

@@ -12,6 +12,9 @@ namespace EVRALIX.EFDC
         /// </summary>
         public class BedSedimentMass : BedSediment
         {
+            /// <summary>The parameter's name and description (its description in Parameters).</summary>
+            static readonly string kgs = EnumHelper.GetDescription(Parameters.Bed_Mass), lgs = kgs;
+
             /// <summary>
             /// Constructor
             /// </summary>

@@ -9,6 +9,9 @@ namespace EVRALIX.EFDC
         /// </summary>
         public class BedSedimentPorosity : BedSediment
         {
+            /// <summary>The parameter's name and description (its description in Parameters).</summary>
+            static readonly string p2s = EnumHelper.GetDescription(Parameters.Bed_Porosity), q2s = p2s;
+
             /// <summary>
             /// Constructor
             /// </summary>

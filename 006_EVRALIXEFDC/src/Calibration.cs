@@ -679,7 +679,7 @@ namespace EVRALIX.EFDC
                 if (Utilities.IsBetween(FluxPoly[k].Bounds.Min.X, model.Grid.Xmin, model.Grid.Xmax) && Utilities.IsBetween(FluxPoly[k].Bounds.Min.Y, model.Grid.Ymin, model.Grid.Ymax)
                  && Utilities.IsBetween(FluxPoly[k].Bounds.Max.X, model.Grid.Xmin, model.Grid.Xmax) && Utilities.IsBetween(FluxPoly[k].Bounds.Max.Y, model.Grid.Ymin, model.Grid.Ymax))
                 {
-                    TotL = EVRALIX.EFDC.Geometry.PolyLength(pnts);
+                    TotL = EVRALIX.Geometry.PolyLength(pnts);
                     Dt = model.Grid.MinDxDy();
                     List<Cell> Clist = new List<Cell>();
                     List<Cell> CListRead = new List<Cell>();
@@ -687,7 +687,7 @@ namespace EVRALIX.EFDC
                     // is stepped over.
                     for (TS = 0; TS < TotL; TS += Dt / 10)
                     {
-                        EVRALIX.EFDC.Geometry.PolySlider(pnts, TS, ref PX, ref PY);
+                        EVRALIX.Geometry.PolySlider(pnts, TS, ref PX, ref PY);
                         foreach (Cell cc in model.Grid.Cells)
                             if (cc.IsPointInside(PX, PY))
                             {

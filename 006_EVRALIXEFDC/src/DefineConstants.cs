@@ -570,6 +570,69 @@ namespace EVRALIX.EFDC
         public const string M74 = "C", M515_36 = "C", M516_GVC = "C", M517_GVC = "C", M518_GVC = "C", M519_GVC = "C";
         public const string M520_36 = "C", M622 = "C";
         #endregion
+
+        #region Module files and texts
+        public const double DEGREES_TO_RADIANS = Math.PI / 180.0, DEGtoRAD = DEGREES_TO_RADIANS;
+        /// <summary>Field separators of the wave and ice data lines: blanks, tabs or commas.</summary>
+        public const string StringSplit = @"[\s,]+", DelimiterChars = StringSplit;
+        public const string TAB = "\t", StatusPrefix = "  ";
+        /// <summary>Initial condition files of the water column transport modules.</summary>
+        public const string SALIN = FILE_SAL_2, TEMPR = FILE_TEM_2, DYE = FILE_DYE_2, SDTMASS = FILE_SFL, TOXM = ToxicModule.FileWC;
+        public const string AtmosphericFilename = FILE_ASER, WindConstant = FILE_WIND, WindMap = "WINDMAP.INP", ICE = FILE_ICE_NET, ICE_Weights = "ICEMAP.INP";
+        /// <summary>Sections of the project settings file (FileEE.EFDC) that hold the stations of a weight map.</summary>
+        public const string EE_WindPars = "WIND_PARS";
+        /// <summary>The project settings files the groundwater class names are read from, the second when the first is missing.</summary>
+        public const string OutputLog = FileEE.EFDC, FileNameLst = FileEE.EFDC_DS;
+        /// <summary>The prop-wash folder and its files under the model folder.</summary>
+        public const string PropWash = "PropWash", Default_Ships_Filename = "propwash_ships.json", Default_Tracks_Filename = "propwash_tracks.json", Default_Mesh_Filename = "propwash_mesh.json";
+        /// <summary>Format of one constituent value: the width follows (" {0," + width + "}").</summary>
+        public const string Constituent = " {0,";
+        public const string Error9990 = "File not found: {0}", ErrorFloatConversion = "Class {0}: could not read {1}", DiagReadInput = "Reading ";
+        /// <summary>Card markers of the zooplankton file, as its card headers begin.</summary>
+        public const string C0 = "C0", C1 = "C1", C2 = "C2 ", C3 = "C3 ", C4 = "C4 ", C5 = "C5 ", C6 = "C6 ", C7 = "C7 ", C8 = "C8 ", C9 = "C9 ";
+        public const string C10 = "C10", C11 = "C11", C12 = "C12", C13 = "C13";
+
+        /// <summary>Values of Model.WriteOption (0 writes every file).</summary>
+        public static class WriteOption
+        {
+            public const int Changes_Only = 1;
+        }
+
+        /// <summary>The water quality files named by FileNames[(int)InputFilesEnum.X].</summary>
+        public enum InputFilesEnum { WQWCRST, WQICI, WQALGMP }
+
+        public static readonly FileNameTable FileNames = new FileNameTable();
+
+        public class FileNameTable
+        {
+            public string this[int file]
+            {
+                get
+                {
+                    switch ((InputFilesEnum)file)
+                    {
+                        case InputFilesEnum.WQWCRST: return Utilities.SWWQCs2;
+                        case InputFilesEnum.WQICI: return Utilities.SWWQCri;
+                        default: return InputWQ3DWC_Zone.JSON_ZN_ALGAE_INFILE;
+                    }
+                }
+            }
+
+            /// <summary>The shellfish species and farm files.</summary>
+            public string SHL => "SHELLFISH.JSON";
+            public string SFL => "SHELLFISH_FARM.JSON";
+        }
+
+        /// <summary>
+        /// Header lines of the water quality initial condition and restart files: each begins with
+        /// a comment mark, so that the readers skip them; the column names follow FCOL.
+        /// </summary>
+        public const string FVER = "C VERSION", FTITLE = "C TITLE: ", FICI = "C WATER QUALITY INITIAL CONDITIONS", FIC1 = "C   I   J  VALUES BY WATER QUALITY VARIABLE", FAC = "C";
+        public const string FCOL = "C  L", FROW = "K", FLAY = "", FRPHA = "CHC", FRPHB = "CHD", FRPHC = "CHG", FDO = "DO", FTAM = "TAM";
+        public const string FORN = "RPON LPON DON", FORP = "RPOP LPOP DOP", FNHX = "NHX", FNOX = "NOX", FPO4 = "PO4", FPOS = "POS", FPO4D = "PO4D", FBSI = "BSI";
+        public const string FSAS = "SA", FHS = "HS", FSU = "SU", FCH4 = "CH4", FCO2 = "CO2", FSF = "SF", FBC1 = "BC1", FNOD = "NOD";
+        public const string FPOMaster = "POM", FLPOM = "LPOM", FRPOMaster = "RPOM", FRPOM = "RPO", FDOM = "DOM", FALPPhytoNonVariable = "ALG", FZooConstant = "ZOO";
+        #endregion
     }
     /// <summary>
     /// Filename constants for fast lookup.

@@ -10,7 +10,7 @@ namespace EVRALIX.EFDC
     /// The collection of data for the time series.
     /// </summary>
     //----------------------------------------------------------------------
-    public class EFDC_Data
+    public partial class EFDC_Data
     {
         public static float Version = 10.30f;                             // EFDC version compatible with files
         public static string m_filename = "";

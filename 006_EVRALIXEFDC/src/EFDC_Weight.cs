@@ -83,6 +83,26 @@ namespace EVRALIX.EFDC
 			m_series = series;
 		}
 
+		/// <summary>
+		/// Follows the grid's cell count: the weights of existing cells stay, the weights of new
+		/// cells are each station's share (1 / station count).
+		/// </summary>
+		public void UpdateCellIndices()
+		{
+			if (m_Grid == null || m_Grid.LC == m_CellCnt) return;
+			int old = m_CellCnt;
+			m_CellCnt = m_Grid.LC;
+			float avg = 1.0f / m_StnCnt;
+			for (var n = 0; n < m_TimeCnt; n++)
+			{
+				for (var s = 0; s <= m_StnCnt; s++)
+				{
+					Array.Resize(ref m_Weights[n, s], m_CellCnt);
+					for (var i = old; i < m_CellCnt; i++) m_Weights[n, s][i] = avg;
+				}
+			}
+		}
+
 		public void UpdateTimes(Timing timing)
 		{
 			m_timing = timing;

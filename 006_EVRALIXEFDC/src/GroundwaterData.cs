@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.IO;
 
-using AxisConvert;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

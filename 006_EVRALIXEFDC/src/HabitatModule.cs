@@ -90,7 +90,7 @@ namespace EVRALIX.EFDC
             if (myModel == null)
                 return false;
 
-            using (global::IniFile ini = new global::IniFile(strFileName))
+            using (IniFile ini = new IniFile(strFileName))
             {
                 ReadIniFile_HSC(ini, "HSC");
 
@@ -108,7 +108,7 @@ namespace EVRALIX.EFDC
             if (myModel == null)
                 return false;
 
-            using (global::IniFile ini = new global::IniFile(strFileName))
+            using (IniFile ini = new IniFile(strFileName))
             {
                 ReadIniFile_HCL(ini, "HCL");
 
@@ -123,7 +123,7 @@ namespace EVRALIX.EFDC
         /// <summary>
         /// Unlike the criteria reader, nHab is not capped here.
         /// </summary>
-        void ReadIniFile_HSC(global::IniFile ini, string section)
+        void ReadIniFile_HSC(IniFile ini, string section)
         {
             HabitatRun = ini.ReadString(section, "RunName", "HSC");
             HabitatAnalysis = ini.ReadInteger(section, "Type", 0);
@@ -136,7 +136,7 @@ namespace EVRALIX.EFDC
             HabCells = ini.ReadBoolean(section, "Isolate", false);
             nHab = ini.ReadInteger(section, "Variables", 0);
         }
-        void ReadIniFile_HCL(global::IniFile ini, string section)
+        void ReadIniFile_HCL(IniFile ini, string section)
         {
             HabitatRun = ini.ReadString(section, "RunName", "HCL");
             HabitatAnalysis = ini.ReadInteger(section, "Type", 0);
@@ -156,7 +156,7 @@ namespace EVRALIX.EFDC
         /// so later sections are ignored. nHab is read separately and is not checked against this
         /// count.
         /// </summary>
-        bool ReadHFC_200910(global::IniFile ini)
+        bool ReadHFC_200910(IniFile ini)
         {
             int i = 0;
             for (; i < 5; i++)
@@ -178,7 +178,7 @@ namespace EVRALIX.EFDC
         /// Fails when the parameter's module is off; HabHSC[n] then stays null and the caller stops
         /// the load.
         /// </summary>
-        bool ReadHscVariable(global::IniFile ini, string s, int n)
+        bool ReadHscVariable(IniFile ini, string s, int n)
         {
             HSCType HABHSC = new HSCType();
             HABHSC.Desc = ini.ReadString(s, "Desc", string.Empty);
@@ -817,7 +817,7 @@ namespace EVRALIX.EFDC
         /// <summary>
         /// Same VAR1..VAR5 scan as the curve reader, feeding HabitatCriteria.
         /// </summary>
-        bool ReadCriteriaVariables(global::IniFile ini)
+        bool ReadCriteriaVariables(IniFile ini)
         {
             int i = 0;
             for (; i < 5; i++)
@@ -835,7 +835,7 @@ namespace EVRALIX.EFDC
             }
             return true;
         }
-        bool ReadCriteriaVariable(global::IniFile ini, string s, int n)
+        bool ReadCriteriaVariable(IniFile ini, string s, int n)
         {
             HabitatType HABITATCRITERIA = new HabitatType();
             HABITATCRITERIA.Desc = ini.ReadString(s, "Desc", string.Empty);
@@ -855,7 +855,7 @@ namespace EVRALIX.EFDC
             return true;
         }
 
-        void ReadTvsq(global::IniFile ini, string s)
+        void ReadTvsq(IniFile ini, string s)
         {
             int num = ini.ReadInteger(s, "TVSQData", 0);
             TVSQ = new TimeSeriesData();

@@ -8,6 +8,9 @@ namespace EVRALIX.EFDC
 {
     public class IODiagnostic
     {
+        /// <summary>Codes of InputMaster.AddToErrorLog: a card with too few values, a value that does not convert.</summary>
+        public enum detailTypes { INSUFFICIENT_ENTRIES = 1, DATACONVERSION = 2 }
+
         protected int m_errcnt;
         protected StringBuilder m_errmsg;
 

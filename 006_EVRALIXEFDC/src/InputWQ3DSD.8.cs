@@ -2,7 +2,7 @@ using System;
 
 namespace EVRALIX.EFDC
 {
-    public class InputWQ3DSD : IDisposable
+    public partial class InputWQ3DSD : IDisposable
     {
         /// <summary>
         /// Static, so the file name is shared by every instance.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using EVRALIX.EFDC.Views;
 using OpenTK;
 
 namespace EVRALIX.EFDC

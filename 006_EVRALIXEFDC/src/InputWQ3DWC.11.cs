@@ -56,7 +56,7 @@ namespace EVRALIX.EFDC
                     }
                 }
                 
-                JSON.ToInt(wqminp, "IWQZT", ref wqm.IWQLVL);
+                EVRALIX.JSON.ToInt(wqminp, "IWQZT", ref wqm.IWQLVL);
                 if(wqminp.ContainsKey("NWQV"))
                     wqm.NWQV = Utilities.ParseInt(wqminp["NWQV"].ToString(), wqm.NWQV);
                 if (wqminp.ContainsKey("NWQZ"))
@@ -66,20 +66,20 @@ namespace EVRALIX.EFDC
                     // further down, and one column for each kinetic zone.
                     ArrayResize.Resize2D<float>(ref wqm.KineticZones, 11, wqm.NWQZ);
                 }
-                JSON.ToInt(wqminp, "NWQPSMX", ref wqm.NWQPS);
-                JSON.ToInt(wqminp, "NWQTD", ref wqm.NWQTD);
-                JSON.ToInt(wqminp, "NWQTS", ref wqm.NWQTS);
-                JSON.ToInt(wqminp, "NTSWQV", ref wqm.NTSWQV);
+                EVRALIX.JSON.ToInt(wqminp, "NWQPSMX", ref wqm.NWQPS);
+                EVRALIX.JSON.ToInt(wqminp, "NWQTD", ref wqm.NWQTD);
+                EVRALIX.JSON.ToInt(wqminp, "NWQTS", ref wqm.NWQTS);
+                EVRALIX.JSON.ToInt(wqminp, "NTSWQV", ref wqm.NTSWQV);
                 if (wqminp.ContainsKey("NSMZ"))
                     wqm.NSMZ = Utilities.ParseInt(wqminp["NSMZ"].ToString(), wqm.NSMZ);
-                JSON.ToInt(wqminp, "NTSSMV", ref wqm.NTSSMV);
-                JSON.ToInt(wqminp, "NSMTS", ref wqm.NSMTS);
-                JSON.ToFlt(wqminp, "WQKDPT", ref wqm.WQKDPT);
-                JSON.ToInt(wqminp, "ISRPEM", ref wqm.ISRPEM);
+                EVRALIX.JSON.ToInt(wqminp, "NTSSMV", ref wqm.NTSSMV);
+                EVRALIX.JSON.ToInt(wqminp, "NSMTS", ref wqm.NSMTS);
+                EVRALIX.JSON.ToFlt(wqminp, "WQKDPT", ref wqm.WQKDPT);
+                EVRALIX.JSON.ToInt(wqminp, "ISRPEM", ref wqm.ISRPEM);
 
                 int NALGAE = 0;
                 int NZOOP = 0;
-                JSON.ToInt(wqminp, "NZP", ref NALGAE);
+                EVRALIX.JSON.ToInt(wqminp, "NZP", ref NALGAE);
                 // The class lists are rebuilt from scratch. A missing or zero count leaves a list
                 // empty, and the stored count is then taken from the list size.
                 zoop.Classes.Clear();
@@ -89,7 +89,7 @@ namespace EVRALIX.EFDC
                 }
                 zoop.NZOOP = zoop.Classes.Count;
 
-                JSON.ToInt(wqminp, "NPL", ref NZOOP);
+                EVRALIX.JSON.ToInt(wqminp, "NPL", ref NZOOP);
                 phyto.Classes.Clear();
                 for (int i = 0; i < NZOOP; i++)
                 {
@@ -128,30 +128,30 @@ namespace EVRALIX.EFDC
 
                 }
 
-                JSON.ToInt(wqminp, "IWQSI", ref wqm.IWQSI);
-                JSON.ToInt(wqminp, "ISSFFARM", ref model.ISSFFARM);
-                JSON.ToInt(wqminp, "IZOOP", ref model.IZOOP);
-                JSON.ToInt(wqminp, "IDNOTRVA", ref wqm.IDNOTRVA);
-                JSON.ToInt(wqminp, "IWQSRP", ref wqm.IWQSRP);
-                JSON.ToInt(wqminp, "IWQSTOX", ref wqm.IWQSTOX);
-                JSON.ToInt(wqminp, "IWQVLIM", ref wqm.IWQVLIM);
-                JSON.ToFlt(wqminp, "WQHRAVG", ref wqm.WQHRAVG);
-                JSON.ToInt(wqminp, "IWQNC", ref wqm.IWQNC);
-                JSON.ToInt(wqminp, "IWQRST", ref wqm.IWQRST);
-                JSON.ToInt(wqminp, "NDMWQ", ref wqm.NDMWQ);
-                JSON.ToInt(wqminp, "LDMWQ", ref wqm.LDMWQ);
-                JSON.ToInt(wqminp, "IWQICI", ref wqm.IWQICI);
-                JSON.ToInt(wqminp, "IWQPSL", ref wqm.IWQPSL);
-                JSON.ToInt(wqminp, "IWQNPL", ref wqm.IWQNPL);
-                JSON.ToInt(wqminp, "IWQZONES", ref wqm.IWQZONES);
+                EVRALIX.JSON.ToInt(wqminp, "IWQSI", ref wqm.IWQSI);
+                EVRALIX.JSON.ToInt(wqminp, "ISSFFARM", ref model.ISSFFARM);
+                EVRALIX.JSON.ToInt(wqminp, "IZOOP", ref model.IZOOP);
+                EVRALIX.JSON.ToInt(wqminp, "IDNOTRVA", ref wqm.IDNOTRVA);
+                EVRALIX.JSON.ToInt(wqminp, "IWQSRP", ref wqm.IWQSRP);
+                EVRALIX.JSON.ToInt(wqminp, "IWQSTOX", ref wqm.IWQSTOX);
+                EVRALIX.JSON.ToInt(wqminp, "IWQVLIM", ref wqm.IWQVLIM);
+                EVRALIX.JSON.ToFlt(wqminp, "WQHRAVG", ref wqm.WQHRAVG);
+                EVRALIX.JSON.ToInt(wqminp, "IWQNC", ref wqm.IWQNC);
+                EVRALIX.JSON.ToInt(wqminp, "IWQRST", ref wqm.IWQRST);
+                EVRALIX.JSON.ToInt(wqminp, "NDMWQ", ref wqm.NDMWQ);
+                EVRALIX.JSON.ToInt(wqminp, "LDMWQ", ref wqm.LDMWQ);
+                EVRALIX.JSON.ToInt(wqminp, "IWQICI", ref wqm.IWQICI);
+                EVRALIX.JSON.ToInt(wqminp, "IWQPSL", ref wqm.IWQPSL);
+                EVRALIX.JSON.ToInt(wqminp, "IWQNPL", ref wqm.IWQNPL);
+                EVRALIX.JSON.ToInt(wqminp, "IWQZONES", ref wqm.IWQZONES);
 
                 if (wqminp.ContainsKey("SOLRAD"))
                 {
                     var _jobject = JObject.Parse(wqminp["SOLRAD"].ToString());
-                    JSON.ToInt(_jobject, "IWQSUN", ref wqm.IWQSUN);
-                    JSON.ToFlt(_jobject, "I0", ref wqm.I0);
-                    JSON.ToFlt(_jobject, "IsMIN", ref wqm.IsMIN);
-                    JSON.ToFlt(_jobject, "FD", ref wqm.FD);
+                    EVRALIX.JSON.ToInt(_jobject, "IWQSUN", ref wqm.IWQSUN);
+                    EVRALIX.JSON.ToFlt(_jobject, "I0", ref wqm.I0);
+                    EVRALIX.JSON.ToFlt(_jobject, "IsMIN", ref wqm.IsMIN);
+                    EVRALIX.JSON.ToFlt(_jobject, "FD", ref wqm.FD);
                     if(_jobject.ContainsKey("Chl"))
                     {
                         var _aobject0 = JArray.Parse(_jobject["Chl"].ToString());
@@ -167,8 +167,8 @@ namespace EVRALIX.EFDC
                             wqm.CIm = Utilities.ParseFlt(_aobject0[3].ToString(), wqm.CIm);
                     }
 
-                    JSON.ToFlt(_jobject, "PARadj", ref wqm.PARadj);
-                    JSON.ToFlt(_jobject, "SIceAdj", ref wqm.SIceAdj);
+                    EVRALIX.JSON.ToFlt(_jobject, "PARadj", ref wqm.PARadj);
+                    EVRALIX.JSON.ToFlt(_jobject, "SIceAdj", ref wqm.SIceAdj);
                 }
 
                 #region Light atteunuation
@@ -181,13 +181,13 @@ namespace EVRALIX.EFDC
                     wqm.KeDOC = 0;
                     var _jobject = JObject.Parse(wqminp["LightExt"].ToString());
 
-                    JSON.ToInt(_jobject, "NDLTAVG", ref wqm.NDLTAVG);
-                    JSON.ToDbl(_jobject, "KeTSS", ref wqm.Model.KeTSS);
-                    JSON.ToFlt(_jobject, "KeChl", ref wqm.KeChl);
-                    JSON.ToFlt(_jobject, "KeChle", ref wqm.KeChle);
-                    JSON.ToFlt(_jobject, "KePOC", ref wqm.KePOC);
-                    JSON.ToFlt(_jobject, "KeDOC", ref wqm.KeDOC);
-                    JSON.ToFlt(_jobject, "Keb", ref wqm.Keb);
+                    EVRALIX.JSON.ToInt(_jobject, "NDLTAVG", ref wqm.NDLTAVG);
+                    wqm.Model.KeTSS = EVRALIX.JSON.ToDbl(_jobject, "KeTSS", wqm.Model.KeTSS);
+                    EVRALIX.JSON.ToFlt(_jobject, "KeChl", ref wqm.KeChl);
+                    EVRALIX.JSON.ToFlt(_jobject, "KeChle", ref wqm.KeChle);
+                    EVRALIX.JSON.ToFlt(_jobject, "KePOC", ref wqm.KePOC);
+                    EVRALIX.JSON.ToFlt(_jobject, "KeDOC", ref wqm.KeDOC);
+                    EVRALIX.JSON.ToFlt(_jobject, "Keb", ref wqm.Keb);
                 }
                 #endregion
                 #region Kinetics
@@ -195,14 +195,14 @@ namespace EVRALIX.EFDC
                 {
                     var _jobject = JObject.Parse(wqminp["Kinetics"].ToString());
 
-                    JSON.ToInt(_jobject, "IWQKA", ref wqm.IWQKA);
+                    EVRALIX.JSON.ToInt(_jobject, "IWQKA", ref wqm.IWQKA);
                     // Row 0 of the zone table mirrors IWQKA. It is written again after the final
                     // resize.
                     wqm.KineticZones[0, 0] = wqm.IWQKA;
 
-                    JSON.ToFlt(_jobject, "KRO", ref wqm.KRO);
-                    JSON.ToFlt(_jobject, "KTR", ref wqm.KTR);
-                    JSON.ToFlt(_jobject, "ReaAdj", ref wqm.ReaAdj);
+                    EVRALIX.JSON.ToFlt(_jobject, "KRO", ref wqm.KRO);
+                    EVRALIX.JSON.ToFlt(_jobject, "KTR", ref wqm.KTR);
+                    EVRALIX.JSON.ToFlt(_jobject, "ReaAdj", ref wqm.ReaAdj);
                 }
                 #endregion
                 #region Kinetic_Nutrients
@@ -211,8 +211,8 @@ namespace EVRALIX.EFDC
 
                     var _jobject = JObject.Parse(wqminp["Kinetic_Nutrients"].ToString());
 
-                    JSON.ToFlt(_jobject, "KPO4p", ref wqm.KPO4p);
-                    JSON.ToFlt(_jobject, "KSAp", ref wqm.KSAp);
+                    EVRALIX.JSON.ToFlt(_jobject, "KPO4p", ref wqm.KPO4p);
+                    EVRALIX.JSON.ToFlt(_jobject, "KSAp", ref wqm.KSAp);
                 }
                 #endregion
                 #region Kinetic Rates
@@ -220,8 +220,8 @@ namespace EVRALIX.EFDC
                 {
                     var _jobject = JObject.Parse(wqminp["Kinetic_Rates"].ToString());
 
-                    JSON.ToFlt(_jobject, "TRHDR", ref wqm.TRHDR);
-                    JSON.ToFlt(_jobject, "KTHDR", ref wqm.KTHDR);
+                    EVRALIX.JSON.ToFlt(_jobject, "TRHDR", ref wqm.TRHDR);
+                    EVRALIX.JSON.ToFlt(_jobject, "KTHDR", ref wqm.KTHDR);
 
                     if (_jobject.ContainsKey("C_DO"))
                     {
@@ -229,22 +229,22 @@ namespace EVRALIX.EFDC
                         if (_bobject.ContainsKey("Coeff_Arr"))
                         {
                             var _cobject = JObject.Parse(_bobject["Coeff_Arr"].ToString());
-                            JSON.ToFlt(_cobject, "KRC", ref wqm.KRC);
-                            JSON.ToFlt(_cobject, "KLC", ref wqm.KLC);
-                            JSON.ToFlt(_cobject, "KDC", ref wqm.KDC);
+                            EVRALIX.JSON.ToFlt(_cobject, "KRC", ref wqm.KRC);
+                            EVRALIX.JSON.ToFlt(_cobject, "KLC", ref wqm.KLC);
+                            EVRALIX.JSON.ToFlt(_cobject, "KDC", ref wqm.KDC);
 
                         }
                         if (_bobject.ContainsKey("Coeff_Arr_algae"))
                         {
                             var _cobject = JObject.Parse(_bobject["Coeff_Arr_algae"].ToString());
-                            JSON.ToFlt(_cobject, "KRC", ref wqm.KRCalg);
-                            JSON.ToFlt(_cobject, "KLC", ref wqm.KLCalg);
-                            JSON.ToFlt(_cobject, "KDC", ref wqm.KDCalg);
+                            EVRALIX.JSON.ToFlt(_cobject, "KRC", ref wqm.KRCalg);
+                            EVRALIX.JSON.ToFlt(_cobject, "KLC", ref wqm.KLCalg);
+                            EVRALIX.JSON.ToFlt(_cobject, "KDC", ref wqm.KDCalg);
                         }
                         if (_bobject.ContainsKey("C_DOm_algae"))
                         {
                             var _cobject = JObject.Parse(_bobject["C_DOm_algae"].ToString());
-                            JSON.ToFlt(_cobject, "KDC", ref wqm.KDCalgm);
+                            EVRALIX.JSON.ToFlt(_cobject, "KDC", ref wqm.KDCalgm);
                         }
                     }
 
@@ -256,17 +256,17 @@ namespace EVRALIX.EFDC
                         {
                             var _cobject = JObject.Parse(_bobject["Coeff_Arr"].ToString());
 
-                            JSON.ToFlt(_cobject, "KRP", ref wqm.KRP);
-                            JSON.ToFlt(_cobject, "KLP", ref wqm.KLP);
-                            JSON.ToFlt(_cobject, "KDP", ref wqm.KDP);
+                            EVRALIX.JSON.ToFlt(_cobject, "KRP", ref wqm.KRP);
+                            EVRALIX.JSON.ToFlt(_cobject, "KLP", ref wqm.KLP);
+                            EVRALIX.JSON.ToFlt(_cobject, "KDP", ref wqm.KDP);
                         }
                         if (_bobject.ContainsKey("Coeff_Arr_algae"))
                         {
                             var _cobject = JObject.Parse(_bobject["Coeff_Arr_algae"].ToString());
 
-                            JSON.ToFlt(_cobject, "KRP", ref wqm.KRPalg);
-                            JSON.ToFlt(_cobject, "KLP", ref wqm.KLPalg);
-                            JSON.ToFlt(_cobject, "KDP", ref wqm.KDPalg);
+                            EVRALIX.JSON.ToFlt(_cobject, "KRP", ref wqm.KRPalg);
+                            EVRALIX.JSON.ToFlt(_cobject, "KLP", ref wqm.KLPalg);
+                            EVRALIX.JSON.ToFlt(_cobject, "KDP", ref wqm.KDPalg);
                         }
 
                         if (_bobject.ContainsKey("CParams"))
@@ -292,17 +292,17 @@ namespace EVRALIX.EFDC
                         {
                             var _cobject = JObject.Parse(_bobject["Coeff_Arr"].ToString());
 
-                            JSON.ToFlt(_cobject, "KRN", ref wqm.KRN);
-                            JSON.ToFlt(_cobject, "KLN", ref wqm.KLN);
-                            JSON.ToFlt(_cobject, "KDN", ref wqm.KDN);
+                            EVRALIX.JSON.ToFlt(_cobject, "KRN", ref wqm.KRN);
+                            EVRALIX.JSON.ToFlt(_cobject, "KLN", ref wqm.KLN);
+                            EVRALIX.JSON.ToFlt(_cobject, "KDN", ref wqm.KDN);
                         }
                         if (_bobject.ContainsKey("Coeff_Arr_algae"))
                         {
                             var _cobject = JObject.Parse(_bobject["Coeff_Arr_algae"].ToString());
 
-                            JSON.ToFlt(_cobject, "KRN", ref wqm.KRNalg);
-                            JSON.ToFlt(_cobject, "KLN", ref wqm.KLNalg);
-                            JSON.ToFlt(_cobject, "KDN", ref wqm.KDNalg);
+                            EVRALIX.JSON.ToFlt(_cobject, "KRN", ref wqm.KRNalg);
+                            EVRALIX.JSON.ToFlt(_cobject, "KLN", ref wqm.KLNalg);
+                            EVRALIX.JSON.ToFlt(_cobject, "KDN", ref wqm.KDNalg);
                         }
                     }
                 }
@@ -312,8 +312,8 @@ namespace EVRALIX.EFDC
                 if (wqminp.ContainsKey("Constituents"))
                 {
                     var _jobject = JObject.Parse(wqminp["Constituents"].ToString());
-                    JSON.ToFlt(_jobject, "TRMNL", ref wqm.TRMNL);
-                    JSON.ToFlt(_jobject, "KTMNL", ref wqm.KTMNL);
+                    EVRALIX.JSON.ToFlt(_jobject, "TRMNL", ref wqm.TRMNL);
+                    EVRALIX.JSON.ToFlt(_jobject, "KTMNL", ref wqm.KTMNL);
 
 
                     // This section runs after Kinetic_Rates. When both sections give KDC, KDP or
@@ -322,27 +322,27 @@ namespace EVRALIX.EFDC
                     {
                         var _cobject = JObject.Parse(_jobject["C_DO"].ToString());
                         if (_cobject.ContainsKey("Coeff_Arr"))
-                            JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr"].ToString()), "KDC", ref wqm.KDC);
+                            EVRALIX.JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr"].ToString()), "KDC", ref wqm.KDC);
                         if (_cobject.ContainsKey("Coeff_Arr_algae"))
-                            JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr_algae"].ToString()), "KDC", ref wqm.KDCalg);
+                            EVRALIX.JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr_algae"].ToString()), "KDC", ref wqm.KDCalg);
                         if (_cobject.ContainsKey("C_DOm_algae"))
-                            JSON.ToFlt(JObject.Parse(_cobject["C_DOm_algae"].ToString()), "KDC", ref wqm.KDCalgm);
+                            EVRALIX.JSON.ToFlt(JObject.Parse(_cobject["C_DOm_algae"].ToString()), "KDC", ref wqm.KDCalgm);
                     }
                     if (_jobject.ContainsKey("P"))
                     {
                         var _cobject = JObject.Parse(_jobject["P"].ToString());
                         if (_cobject.ContainsKey("Coeff_Arr"))
-                            JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr"].ToString()), "KDP", ref wqm.KDP);
+                            EVRALIX.JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr"].ToString()), "KDP", ref wqm.KDP);
                         if (_cobject.ContainsKey("Coeff_Arr_algae"))
-                            JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr_algae"].ToString()), "KDP", ref wqm.KDPalg);
+                            EVRALIX.JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr_algae"].ToString()), "KDP", ref wqm.KDPalg);
                     }
                     if (_jobject.ContainsKey("N"))
                     {
                         var _cobject = JObject.Parse(_jobject["N"].ToString());
                         if (_cobject.ContainsKey("Coeff_Arr"))
-                            JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr"].ToString()), "KDN", ref wqm.KDN);
+                            EVRALIX.JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr"].ToString()), "KDN", ref wqm.KDN);
                         if (_cobject.ContainsKey("Coeff_Arr_algae"))
-                            JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr_algae"].ToString()), "KDN", ref wqm.KDNalg);
+                            EVRALIX.JSON.ToFlt(JObject.Parse(_cobject["Coeff_Arr_algae"].ToString()), "KDN", ref wqm.KDNalg);
                     }
                 }
                 #endregion
@@ -350,71 +350,71 @@ namespace EVRALIX.EFDC
                 if (wqminp.ContainsKey("Non_diagenesis"))
                 {
                     var _jobject = JObject.Parse(wqminp["Non_diagenesis"].ToString());
-                    JSON.ToFlt(_jobject, "ANDC", ref wqm.ANDC);
-                    JSON.ToFlt(_jobject, "rNitM", ref wqm.rNitM);
-                    JSON.ToFlt(_jobject, "KHNitDO", ref wqm.KHNitDO);
-                    JSON.ToFlt(_jobject, "KHNitN", ref wqm.KHNitN);
-                    JSON.ToFlt(_jobject, "TNit", ref wqm.TNit);
-                    JSON.ToFlt(_jobject, "KNit1", ref wqm.KNit1);
-                    JSON.ToFlt(_jobject, "Knit2", ref wqm.Knit2);
+                    EVRALIX.JSON.ToFlt(_jobject, "ANDC", ref wqm.ANDC);
+                    EVRALIX.JSON.ToFlt(_jobject, "rNitM", ref wqm.rNitM);
+                    EVRALIX.JSON.ToFlt(_jobject, "KHNitDO", ref wqm.KHNitDO);
+                    EVRALIX.JSON.ToFlt(_jobject, "KHNitN", ref wqm.KHNitN);
+                    EVRALIX.JSON.ToFlt(_jobject, "TNit", ref wqm.TNit);
+                    EVRALIX.JSON.ToFlt(_jobject, "KNit1", ref wqm.KNit1);
+                    EVRALIX.JSON.ToFlt(_jobject, "Knit2", ref wqm.Knit2);
                 }
                 #endregion
                 #region Sod
                 if (wqminp.ContainsKey("Sod"))
                 {
                     var _jobject = JObject.Parse(wqminp["Sod"].ToString());
-                    JSON.ToFlt(_jobject, "KHORDO", ref wqm.KHORDO);
-                    JSON.ToFlt(_jobject, "KHDNN", ref wqm.KHDNN);
-                    JSON.ToFlt(_jobject, "AANOX", ref wqm.AANOX);
+                    EVRALIX.JSON.ToFlt(_jobject, "KHORDO", ref wqm.KHORDO);
+                    EVRALIX.JSON.ToFlt(_jobject, "KHDNN", ref wqm.KHDNN);
+                    EVRALIX.JSON.ToFlt(_jobject, "AANOX", ref wqm.AANOX);
                 }
                 #endregion
                 #region Sediment_reaeration
                 if (wqminp.ContainsKey("Sediment_reaeration"))
                 {
                     var _jobject = JObject.Parse(wqminp["Sediment_reaeration"].ToString());
-                    JSON.ToFlt(_jobject, "KSU", ref wqm.KSU);
-                    JSON.ToFlt(_jobject, "TRSUA", ref wqm.TRSUA);
-                    JSON.ToFlt(_jobject, "KTSUA", ref wqm.KTSUA);
+                    EVRALIX.JSON.ToFlt(_jobject, "KSU", ref wqm.KSU);
+                    EVRALIX.JSON.ToFlt(_jobject, "TRSUA", ref wqm.TRSUA);
+                    EVRALIX.JSON.ToFlt(_jobject, "KTSUA", ref wqm.KTSUA);
                 }
                 #endregion
                 #region TAM
                 if (wqminp.ContainsKey("TAM"))
                 {
                     var _jobject = JObject.Parse(wqminp["TAM"].ToString());
-                    JSON.ToFlt(_jobject, "KHbmf", ref wqm.KHbmf);
-                    JSON.ToFlt(_jobject, "BFTAM", ref wqm.BFTAM);
-                    JSON.ToFlt(_jobject, "Ttam", ref wqm.Ttam);
-                    JSON.ToFlt(_jobject, "Ktam", ref wqm.Ktam);
-                    JSON.ToFlt(_jobject, "TAMdmx", ref wqm.TAMdmx);
-                    JSON.ToFlt(_jobject, "Kdotam", ref wqm.Kdotam);
+                    EVRALIX.JSON.ToFlt(_jobject, "KHbmf", ref wqm.KHbmf);
+                    EVRALIX.JSON.ToFlt(_jobject, "BFTAM", ref wqm.BFTAM);
+                    EVRALIX.JSON.ToFlt(_jobject, "Ttam", ref wqm.Ttam);
+                    EVRALIX.JSON.ToFlt(_jobject, "Ktam", ref wqm.Ktam);
+                    EVRALIX.JSON.ToFlt(_jobject, "TAMdmx", ref wqm.TAMdmx);
+                    EVRALIX.JSON.ToFlt(_jobject, "Kdotam", ref wqm.Kdotam);
                 }
                 #endregion
                 #region Set_FCB
                 if (wqminp.ContainsKey("Set_FCB"))
                 {
                     var _jobject = JObject.Parse(wqminp["Set_FCB"].ToString());
-                    JSON.ToFlt(_jobject, "KFCB", ref wqm.KFCB);
-                    JSON.ToFlt(_jobject, "TFCB", ref wqm.TFCB);
+                    EVRALIX.JSON.ToFlt(_jobject, "KFCB", ref wqm.KFCB);
+                    EVRALIX.JSON.ToFlt(_jobject, "TFCB", ref wqm.TFCB);
                 }
                 #endregion
                 #region solid_or_dis
                 if (wqminp.ContainsKey("solid_or_dis"))
                 {
                     var _jobject = JObject.Parse(wqminp["solid_or_dis"].ToString());
-                    JSON.ToFlt(_jobject, "KHCOD", ref wqm.KHCOD);
-                    JSON.ToFlt(_jobject, "KCD", ref wqm.KCD);
-                    JSON.ToFlt(_jobject, "TRCOD", ref wqm.TRCOD);
-                    JSON.ToFlt(_jobject, "KTCOD", ref wqm.KTCOD);
+                    EVRALIX.JSON.ToFlt(_jobject, "KHCOD", ref wqm.KHCOD);
+                    EVRALIX.JSON.ToFlt(_jobject, "KCD", ref wqm.KCD);
+                    EVRALIX.JSON.ToFlt(_jobject, "TRCOD", ref wqm.TRCOD);
+                    EVRALIX.JSON.ToFlt(_jobject, "KTCOD", ref wqm.KTCOD);
                 }
                 #endregion
                 #region Light_Ingress
                 if (wqminp.ContainsKey("Light_Ingress"))
                 {
                     var _jobject = JObject.Parse(wqminp["Light_Ingress"].ToString());
-                    JSON.ToInt(_jobject, "IWQSTL", ref wqm.IWQSTL);
-                    JSON.ToFlt(_jobject, "WSrp", ref wqm.WSrp);
-                    JSON.ToFlt(_jobject, "WSlp", ref wqm.WSlp);
-                    JSON.ToFlt(_jobject, "WSs", ref wqm.WSs);
+                    EVRALIX.JSON.ToInt(_jobject, "IWQSTL", ref wqm.IWQSTL);
+                    EVRALIX.JSON.ToFlt(_jobject, "WSrp", ref wqm.WSrp);
+                    EVRALIX.JSON.ToFlt(_jobject, "WSlp", ref wqm.WSlp);
+                    EVRALIX.JSON.ToFlt(_jobject, "WSs", ref wqm.WSs);
                     // Rows 8 to 10 of the zone table mirror the settling rates. They are written
                     // again after the final resize.
                     wqm.KineticZones[8, 0] = wqm.WSrp;
@@ -426,18 +426,18 @@ namespace EVRALIX.EFDC
                 if (wqminp.ContainsKey("Diagenesis"))
                 {
                     var _jobject = JObject.Parse(wqminp["Diagenesis"].ToString());
-                    JSON.ToInt(_jobject, "IWQBEN", ref wqm.IWQBEN);
-                    JSON.ToInt(_jobject, "NSMG", ref wqm.NSMG);
+                    EVRALIX.JSON.ToInt(_jobject, "IWQBEN", ref wqm.IWQBEN);
+                    EVRALIX.JSON.ToInt(_jobject, "NSMG", ref wqm.NSMG);
                     if (_jobject.ContainsKey("Flx_Fcts"))
                     {
                         var _bobject = JObject.Parse(_jobject["Flx_Fcts"].ToString());
-                        JSON.ToFlt(_bobject, "FPO4", ref wqm.FPO4);
-                        JSON.ToFlt(_bobject, "FNH4", ref wqm.FNH4);
-                        JSON.ToFlt(_bobject, "FNO3", ref wqm.FNO3);
-                        JSON.ToFlt(_bobject, "FSAD", ref wqm.FSAD);
-                        JSON.ToFlt(_bobject, "FCOD", ref wqm.FCOD);
-                        JSON.ToFlt(_bobject, "SOD", ref wqm.SOD);
-                        JSON.ToFlt(_bobject, "STEMFAC", ref wqm.STEMFAC);
+                        EVRALIX.JSON.ToFlt(_bobject, "FPO4", ref wqm.FPO4);
+                        EVRALIX.JSON.ToFlt(_bobject, "FNH4", ref wqm.FNH4);
+                        EVRALIX.JSON.ToFlt(_bobject, "FNO3", ref wqm.FNO3);
+                        EVRALIX.JSON.ToFlt(_bobject, "FSAD", ref wqm.FSAD);
+                        EVRALIX.JSON.ToFlt(_bobject, "FCOD", ref wqm.FCOD);
+                        EVRALIX.JSON.ToFlt(_bobject, "SOD", ref wqm.SOD);
+                        EVRALIX.JSON.ToFlt(_bobject, "STEMFAC", ref wqm.STEMFAC);
                     }
                 }
                 #endregion
@@ -490,7 +490,7 @@ namespace EVRALIX.EFDC
                             // that order.
                             for (int i = 0; i < jarry.Count && i < wqm.NWQOBS; i++)
                             {
-                                WQ_Boundary cell = ParseBoundaryJSON(jarry[i].ToString(), model, BoundaryType.South);
+                                WQ_Boundary cell = JsonToWQ_Boundary(jarry[i].ToString(), model, BoundaryType.South);
                                 wqm.bcCells.Add(cell);
                             }
                         }
@@ -524,7 +524,7 @@ namespace EVRALIX.EFDC
                             // ignored.
                             for (int i = 0; i < jarry.Count && i < wqm.NWQOBW; i++)
                             {
-                                WQ_Boundary cell = ParseBoundaryJSON(jarry[i].ToString(), model, BoundaryType.West);
+                                WQ_Boundary cell = JsonToWQ_Boundary(jarry[i].ToString(), model, BoundaryType.West);
                                 wqm.bcCells.Add(cell);
                             }
                         }
@@ -559,7 +559,7 @@ namespace EVRALIX.EFDC
                             // ignored.
                             for (int i = 0; i < jarry.Count && i < wqm.NWQOBE; i++)
                             {
-                                WQ_Boundary cell = ParseBoundaryJSON(jarry[i].ToString(), model, BoundaryType.East);
+                                WQ_Boundary cell = JsonToWQ_Boundary(jarry[i].ToString(), model, BoundaryType.East);
                                 wqm.bcCells.Add(cell);
                             }
                         }
@@ -593,7 +593,7 @@ namespace EVRALIX.EFDC
                             // ignored.
                             for (int i = 0; i < jarry.Count && i < wqm.NWQOBN; i++)
                             {
-                                WQ_Boundary cell = ParseBoundaryJSON(jarry[i].ToString(), model, BoundaryType.North);
+                                WQ_Boundary cell = JsonToWQ_Boundary(jarry[i].ToString(), model, BoundaryType.North);
                                 wqm.bcCells.Add(cell);
                             }
                         }
@@ -607,8 +607,8 @@ namespace EVRALIX.EFDC
                     // Otherwise the existing list is kept.
                     wqm.psCells = new List<WQ_PointSource>();
                     var _jobject = JObject.Parse(wqminp["Point_Source"].ToString());
-                    JSON.ToInt(_jobject, "NWQPS", ref wqm.NWQPS);
-                    JSON.ToInt(_jobject, "NPSTMSR", ref wqm.NPSTMSR);
+                    EVRALIX.JSON.ToInt(_jobject, "NWQPS", ref wqm.NWQPS);
+                    EVRALIX.JSON.ToInt(_jobject, "NPSTMSR", ref wqm.NPSTMSR);
 
                     if (_jobject.ContainsKey("Array"))
                     {
@@ -624,11 +624,11 @@ namespace EVRALIX.EFDC
                             {
                                 pntsource.Name = jjobject["Name"].ToString();
                             }
-                            JSON.ToInt(jjobject, "I", ref pntsource.I);
-                            JSON.ToInt(jjobject, "J", ref pntsource.J);
-                            JSON.ToInt(jjobject, "K", ref pntsource.K);
-                            JSON.ToInt(jjobject, "N", ref pntsource.N);
-                            JSON.ToFlt(jjobject, "XPSQ", ref pntsource.XPSQ);
+                            EVRALIX.JSON.ToInt(jjobject, "I", ref pntsource.I);
+                            EVRALIX.JSON.ToInt(jjobject, "J", ref pntsource.J);
+                            EVRALIX.JSON.ToInt(jjobject, "K", ref pntsource.K);
+                            EVRALIX.JSON.ToInt(jjobject, "N", ref pntsource.N);
+                            EVRALIX.JSON.ToFlt(jjobject, "XPSQ", ref pntsource.XPSQ);
                             // The constant flow starts equal to the flow read from the file.
                             pntsource.QConst = pntsource.XPSQ;
 
@@ -709,7 +709,7 @@ namespace EVRALIX.EFDC
                 if (wqminp.ContainsKey("XDS"))
                 {
                     var _jobject = JObject.Parse(wqminp["XDS"].ToString());
-                    JSON.ToFlt(_jobject, "XDSQ", ref wqm.XDSQ);
+                    EVRALIX.JSON.ToFlt(_jobject, "XDSQ", ref wqm.XDSQ);
                     // XDSQ and the constituent loads are read from the same object.
                     wqm.XDSL = ReadConstituentArray(model, _jobject);
                 }

@@ -1,8 +1,5 @@
 using System;
-using EVRALIX.EFDC.Model;
 using System.Windows.Forms;
-using EVRALIX.EFDC.Model.WaterQuality;
-using EVRALIX.EFDC.Model.WaterQuality.Kinetics;
 
 namespace EVRALIX.EFDC
 {

@@ -14,7 +14,7 @@ namespace EVRALIX.EFDC
             {
                 if (title[i] != null)
                 {
-                    title[i] = title[i].Replace(EVRALIXStrings.Comma, "").Trim();
+                    title[i] = title[i].Replace(C.Comma, "").Trim();
                     var titles = title[i].Split(',');
                     titles = titles.Where(s => !string.IsNullOrWhiteSpace(s)).Select(s => s.Replace("\"", "")).ToArray();
                     title[i] = string.Join("\", \"", titles);

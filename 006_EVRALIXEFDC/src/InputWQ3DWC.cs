@@ -1,8 +1,6 @@
-using EVRALIX.DwfEditorCommon;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using WPF;
 
 namespace EVRALIX.EFDC
 {
@@ -16,6 +14,9 @@ namespace EVRALIX.EFDC
         /// This is shared static state, so all instances and readers see the same value.
         /// </summary>
         private static string cardText;
+
+        /// <summary>The separator line each card header of the file begins with (a comment line).</summary>
+        internal static readonly string rtZZu8tUew6 = Constants.STR_CARD_SEPARATOR;
 
         #region Public Methods
 

@@ -1,4 +1,3 @@
-using EVRALIX.Units;
 using System;
 using System.Text;
 

@@ -782,6 +782,11 @@ namespace EVRALIX.EFDC
         WQ_Growth_Factor = 1767,
         [Description("Biota Density")]
         WQ_Bio_Density = 1768,
+        /// <summary>The water quality station parameters that also take the temperature of the snapshots (surface to bottom).</summary>
+        [Description("Surface Temperature")]
+        SNAPSHOT_TEMP_SURF_io = 1769,
+        [Description("Bottom Temperature")]
+        SNAPSHOT_TEMP_BOTT_io = 1770,
         #endregion
 
         #region RPEM / Groundwater

@@ -296,6 +296,8 @@ public class PhytoplanktonClass : WaterColumnClass
 {
     public int CDGM = -1;
     public int mobility_flag = 1;
+    /// <summary>Macroalgae are the fixed (non-mobile) algae: mobility_flag 0.</summary>
+    public bool IsMacroalgae => mobility_flag == 0;
     public int group_index;
     public int salinity_toxicity_flag;
     public int vegetative_limit;

@@ -354,7 +354,7 @@ namespace EVRALIX.EFDC
                                 stoich = JObject.Parse(jobj["stoichiometry"].ToString());
                                 if (stoich.ContainsKey("factor_to_modify_C_to_P_ratio"))
                                 {
-                                    JSON.ToFlt(stoich, "factor_to_modify_C_to_P_ratio", ref nullvalue);
+                                    EVRALIX.JSON.ToFlt(stoich, "factor_to_modify_C_to_P_ratio", ref nullvalue);
                                     phyr.groups[idx].stoichiometry.factor_to_modify_C_to_P_ratio = nullvalue;
                                 }
                             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EVRALIX.Streams;
 using System.IO;
 
 namespace EVRALIX.EFDC

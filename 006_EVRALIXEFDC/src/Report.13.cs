@@ -63,11 +63,11 @@ namespace EVRALIX.EFDC
                     {
                         if (module.Classes[0].ICFLAG == 0)
                         {
-                            return ForReport(name, unit, module.Classes[0].IC, module.Classes[0].IC, module.Classes[0].IC, isTable);
+                            return RemarksNotZero(name, unit, module.Classes[0].IC, module.Classes[0].IC, module.Classes[0].IC, isTable);
                         }
                         else
                         {
-                            return ForReport(name, unit, stats[0][0], stats[0][1], stats[0][2], isTable);
+                            return RemarksNotZero(name, unit, stats[0][0], stats[0][1], stats[0][2], isTable);
                         }
                     }
                 }
@@ -85,14 +85,14 @@ namespace EVRALIX.EFDC
                         // 输出单组初始值信息
                         if (module.Classes[0].ICFLAG == 0)
                         {
-                            return ForReport(name, unit, module.Classes[0].IC, module.Classes[0].IC, module.Classes[0].IC, isTable);
+                            return RemarksNotZero(name, unit, module.Classes[0].IC, module.Classes[0].IC, module.Classes[0].IC, isTable);
                         }
                         else
                         {
                             // A single group with a non-zero ICFLAG and null stats falls through
                             // to the empty-string return.
                             if (stats != null)
-                                return ForReport(name, unit, stats[0][0], stats[0][1], stats[0][2], isTable);
+                                return RemarksNotZero(name, unit, stats[0][0], stats[0][1], stats[0][2], isTable);
                         }
                     }
                 }

@@ -314,7 +314,7 @@ namespace EVRALIX.EFDC
 
         public static string RampUpOptionsReport(Model model, bool isSeparated = true)
         {
-            HydroModel hydro = model.HydroModule;
+            HydrodynamicModule hydro = model.HydroModule;
 
             ReportTable eb;
 

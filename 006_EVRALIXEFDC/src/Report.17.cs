@@ -41,7 +41,7 @@ namespace EVRALIX.EFDC
                     WriteTableRow(strWriter, "Simulation End Time", model.Results.Times[model.Results.Times.Length - 1].ToString("MM/dd/yyyy HH:mm"), true);
                     // TIMELOG.OUT is read here, before the run statistics rows. RunTitle, CPUDesc
                     // and CPUTime are written after this call, so the call has to come first.
-                    model.ReadTIMELOG(Path.Combine(model.WorkPath, "TIMELOG.OUT"));
+                    model.ReadTIMELOG(Path.Combine(model.WorkPath, "TIMELOG.OUT"), null);
 
                     WriteTableCategoryRow(strWriter, "Simulation Run Statistics");
                     WriteTableRow(strWriter, "Run Title", model.RunTitle, true);

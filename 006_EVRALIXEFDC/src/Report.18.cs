@@ -37,7 +37,7 @@ namespace EVRALIX.EFDC
                 Station str = list[i];
                 // The parName produced as an out value here is replaced on the next line; only
                 // unitOptions is kept from this call. unitText is always empty when passed.
-                unitOptions = Station.GetUnitOptions(str, str.SubOpt, out parName, unitText);
+                unitOptions = Station.GetUnitOptions(str, str.SubOpt, ref parName, unitText);
                 parName = Calibration.GetParName(model, str, true, true);
                 sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1162144935 ^ 1161926927), new object[] { i + 1, str.Name, str.X, str.Y });
 

@@ -202,17 +202,17 @@ namespace EVRALIX.EFDC
                         foreach (BcJetPlumeCell c in grpBc.Cells) sumQ += (float)c.QQJP;
                     }
                     // Salinity
-                    SalinityInfo(sw, model, grpBc, sumQ);
+                    WriteSalinityRows(sw, model, grpBc, sumQ);
                     // Temperature
-                    TemperatureInfo(sw, model, grpBc, sumQ);
+                    WriteTemperatureRows(sw, model, grpBc, sumQ);
                     // Dye
-                    DyeInfo(sw, model, grpBc, sumQ);
+                    WriteDyeRows(sw, model, grpBc, sumQ);
                     // Sediment
-                    SedimentInfo(sw, model, grpBc, sumQ);
+                    WriteSedimentRows(sw, model, grpBc, sumQ);
                     // Toxic
-                    ToxicInfo(sw, model, grpBc, sumQ);
+                    WriteToxicRows(sw, model, grpBc, sumQ);
                     // Water quality
-                    WqInfo(sw, model, grpBc, sumQ);
+                    WriteWaterQualityRows(sw, model, grpBc, sumQ);
                 }
             }
         }

@@ -462,11 +462,11 @@ namespace EVRALIX.EFDC
         {
             if ((layer as EFDC_Layer).Parameter.Group == EFDC.Group.Velocities)
             {
-                return ReportVelocities(model, selection, timeIdx, timevalue, layer, isSeparated);
+                return Layer_VELocity_Red_Statistics(model, selection, timeIdx, timevalue, layer, isSeparated);
             }
             else
             {
-                return ReportWaterColumn(model, selection, timeIdx, timevalue, layer, isSeparated);
+                return Layer_Report_Statistics(model, selection, timeIdx, timevalue, layer, isSeparated);
             }
         }
         /// <summary>

@@ -98,14 +98,14 @@ namespace EVRALIX.EFDC
 
                 // Every listed cell counts toward the total table, wet or dry.
                 result[0, 0]++;
-                Report_Layers_Summary(groupid, model.Grid.Cells[ID], lysfactor, h[ID], v, ref result);
+                AddStatistics(groupid, model.Grid.Cells[ID], lysfactor, h[ID], v, ref result);
 
                 // A cell is wet only when its depth exceeds HOFF and it has a real value. NaN
                 // values stay out of the wet table.
                 if (h[ID] > model.HOFF && !float.IsNaN(v))
                 {
                     result_wet[0, 0]++;
-                    Report_Layers_Summary(groupid, model.Grid.Cells[ID], lysfactor, h[ID], v, ref result_wet);
+                    AddStatistics(groupid, model.Grid.Cells[ID], lysfactor, h[ID], v, ref result_wet);
                     if(PartVol != null && !float.IsNaN(PartVol[ID]))
                     {
                         result_wet[0, 2] += PartVol[ID];
@@ -115,8 +115,8 @@ namespace EVRALIX.EFDC
 
             // The final pass gets no data for the total table and the layer data for the wet
             // table. Only the wet table carries parameter statistics.
-            Report_Layers_Summary(groupid, option, null, ref result);
-            Report_Layers_Summary(groupid, option, data, ref result_wet);
+            ReportStatistics(groupid, option, null, ref result);
+            ReportStatistics(groupid, option, data, ref result_wet);
 
             string FORMATstr2 = EVRALIX.EFDC.Properties.Resources.STR_014;
             StringWriter sw = new StringWriter();
@@ -203,9 +203,9 @@ namespace EVRALIX.EFDC
                 double s = Math.Sqrt(u * u + v1 * v1);
 
                 /// Speed, U, V
-                UpdateResult(ref result, 0, s);
-                UpdateResult(ref result, 1, u);
-                UpdateResult(ref result, 2, v1);
+                SetValue(ref result, 0, s);
+                SetValue(ref result, 1, u);
+                SetValue(ref result, 2, v1);
 
                 float s1 = 0f, s2 = 0f;
 
@@ -224,8 +224,8 @@ namespace EVRALIX.EFDC
                 }
 
                 /// M, N
-                UpdateResult(ref result, 3, s1);
-                UpdateResult(ref result, 4, s2);
+                SetValue(ref result, 3, s1);
+                SetValue(ref result, 4, s2);
             }
         }
 
@@ -464,7 +464,7 @@ namespace EVRALIX.EFDC
 
                         if (!float.IsNaN(v))
                         {
-                            r[0, 0]++; Report_Layers_Summary(pp.Group, model.Grid.Cells[ID], lysfactor, hd[ID], v, ref r);
+                            r[0, 0]++; AddStatistics(pp.Group, model.Grid.Cells[ID], lysfactor, hd[ID], v, ref r);
 
                             if(PartVol != null && !float.IsNaN(PartVol[ID]))
                             {
@@ -474,7 +474,7 @@ namespace EVRALIX.EFDC
                     }
                 }
 
-                Report_Layers_Summary(pp.Group, option, data, ref r);
+                ReportStatistics(pp.Group, option, data, ref r);
 
                 sum = r[3, 0];
                 v1 = r[0, 2];

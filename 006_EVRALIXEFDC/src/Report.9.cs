@@ -32,7 +32,7 @@ namespace EVRALIX.EFDC
 
             LayerOptions layerOptions = Station.GetLayerOption(stn);
             className = Calibration.GetClassName(model, stn.Parameter, layerOptions, true);
-            unitOptions = Station.GetUnitOptions(stn, stn.SubOpt, out param, className);
+            unitOptions = Station.GetUnitOptions(stn, stn.SubOpt, ref param, className);
 
             // This replaces the name that GetUnitOptions returned through param. The unitOptions
             // array is still used further down, in the default case.

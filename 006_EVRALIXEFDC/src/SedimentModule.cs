@@ -508,8 +508,8 @@ namespace EVRALIX.EFDC
                     }
                     else
                     {
-                        fo.WriteLine("{0," + (26 - EFDC_Data.Version.Length).ToString() + "}{1," +
-                                     (EFDC_Data.Version.Length + 1).ToString() + "}", "SEDBLBC.INP", EFDC_Data.Version);
+                        fo.WriteLine("{0," + (26 - EFDC_Data.Version.ToString().Length).ToString() + "}{1," +
+                                     (EFDC_Data.Version.ToString().Length + 1).ToString() + "}", "SEDBLBC.INP", EFDC_Data.Version);
                         fo.WriteLine("C  " + m_model.ProjectTitle);
                         fo.WriteLine("C ");
                         fo.WriteLine("C  Lower-Left Corner Diagonal Cell Coordinates ( Dmn I , Dmn J )");
@@ -538,7 +538,7 @@ namespace EVRALIX.EFDC
                             var cn = cell.North;
                             var cs = cell.South;
 
-                            foreach (var item2 in item.Cells)
+                            foreach (BcStructCell item2 in item.Cells)
                             {
                                 if (item2.ID == item1.ID) continue;
                                 // A neighbour that belongs to the same structure group is ignored.

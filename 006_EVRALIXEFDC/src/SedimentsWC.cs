@@ -1,5 +1,3 @@
-using EVRALIX.EFDC.IO;
-using EVRALIX.EFDC.Results;
 using System.IO;
 
 namespace EVRALIX.EFDC
@@ -24,7 +22,7 @@ namespace EVRALIX.EFDC
             if (string.IsNullOrEmpty(m_model.WorkPath)) return;
             // Open does nothing unless the model has a work folder and this results file exists
             // there, so m_output can stay null.
-            string filename = System.IO.Path.Combine(m_model.WorkPath, EFDC.OutputFile.qywc_bin);
+            string filename = System.IO.Path.Combine(m_model.WorkPath, Constants.FILE_PRO_PREFIX + Constants.FILE_WC + Constants.FILE_RES_EXT);
             if (File.Exists(filename) == false) return;
 
             m_output = m_model.Results.OutputWC;

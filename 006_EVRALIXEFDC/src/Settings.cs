@@ -5,6 +5,8 @@ namespace EVRALIX.EFDC
     public class Settings
     {
         public static int TimePrec = 4;
+        /// <summary>The field separator of the restart files' lines.</summary>
+        public static string FieldSeparator = ",";
 
         public static int HeightPrec = 3;
 

@@ -798,7 +798,7 @@ namespace EVRALIX.EFDC
             {
                 // Any write error is shown to the user. A file that was partly written is left on
                 // disk.
-                Common.CommonLib.ShowReadWriteFileError(fileName, ex, true);
+                CommonLib.ShowReadWriteFileError(fileName, ex, true);
             }
         }
 
@@ -1186,7 +1186,7 @@ namespace EVRALIX.EFDC
             }
             catch (Exception ex)
             {
-                Common.CommonLib.ShowReadWriteFileError(fileName, ex, true);
+                CommonLib.ShowReadWriteFileError(fileName, ex, true);
             }
         }
 
@@ -1247,7 +1247,7 @@ namespace EVRALIX.EFDC
                     }
                 }
             }
-            catch (Exception ex) { Common.CommonLib.ShowReadWriteFileError(fileName, ex, true); }
+            catch (Exception ex) { CommonLib.ShowReadWriteFileError(fileName, ex, true); }
         }
 
         /// <summary>
@@ -1365,7 +1365,7 @@ namespace EVRALIX.EFDC
                     }
                 }
             }
-            catch (Exception ex) { Common.CommonLib.ShowReadWriteFileError(fileName, ex, true); }
+            catch (Exception ex) { CommonLib.ShowReadWriteFileError(fileName, ex, true); }
         }
         #endregion
 

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
-using EVRALIX.EFDC.GL;
 
 namespace EVRALIX.EFDC
 {

@@ -22,6 +22,9 @@ namespace EVRALIX.EFDC
         }
 
 
+        /// <summary>The header's one entry, as the salinity module's.</summary>
+        const string ID_NC = "Model";
+
         public override void InitializeHeaderArray()
         {
             header.Clear();

@@ -1,4 +1,3 @@
-using EVRALIX.Forms;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,6 +7,9 @@ namespace EVRALIX.EFDC
 {
     public class VegData : EFDC_Data
     {
+        /// <summary>The vegetation series file, written under the name its header gives.</summary>
+        const string timeSeriesFileName = FileInp.VEGSER, inputFileName = FileInp.VEGSER;
+
         /// <summary>
         /// Replaces the contents of Data with the series read from the file; a missing file returns
         /// early and leaves Data untouched.

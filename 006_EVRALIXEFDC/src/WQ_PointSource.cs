@@ -1,5 +1,3 @@
-using EVRALIX.EFDC.IO;
-using EVRALIX.EFDC.IO.Web;
 namespace EVRALIX.EFDC
 {
 	public class WQ_PointSource

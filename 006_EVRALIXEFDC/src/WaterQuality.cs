@@ -1,4 +1,3 @@
-using EVRALIX.EFDC.IOUtil;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using EVRALIXUtilities;
 using System.Collections.Generic;
 
 namespace EVRALIX.EFDC

@@ -173,10 +173,10 @@ namespace EVRALIX.EFDC
             }
 
             // The benthic arrays are sized to LC before either sediment option below fills them.
-            Array.Resize(ref d6CZS4jQXiU.XBENMUD, m_model.Grid.LC);
-            d6CZS4jQXiU.IBENMAP = new int[2][];
-            d6CZS4jQXiU.IBENMAP[0] = new int[m_model.Grid.LC];
-            d6CZS4jQXiU.IBENMAP[1] = new int[m_model.Grid.LC];
+            Array.Resize(ref SD.XBENMUD, m_model.Grid.LC);
+            SD.IBENMAP = new int[2][];
+            SD.IBENMAP[0] = new int[m_model.Grid.LC];
+            SD.IBENMAP[1] = new int[m_model.Grid.LC];
 
             // Read Initial Conditions
             if (IWQICI > 0)
@@ -197,19 +197,19 @@ namespace EVRALIX.EFDC
                     InputWQ3DSD.ReadFromFile(this, strPath, "wq3dsd.inp", diag);
 
                 // Sediment Diagenesis Zonation File
-                if (NSMZ > 1) d6CZS4jQXiU.Read_WQ_DiagenZones(strPath);
+                if (NSMZ > 1) SD.Read_WQ_DiagenZones(strPath);
 
                 // An iICI of 1 reads diagenesis initial values from wq3dbc.ini and an iICI of 2
                 // from the wq_wcr.rst restart; other values read nothing.
-                if (d6CZS4jQXiU.iICI == 1)
-                    d6CZS4jQXiU.Read_WQ_DiagenICI(Path.Combine(strPath, "wq3dbc.ini"), d6CZS4jQXiU.iICI);
-                else if (d6CZS4jQXiU.iICI == 2)
-                    d6CZS4jQXiU.Read_WQ_DiagenICI(Path.Combine(strPath, "wq_wcr.rst"), d6CZS4jQXiU.iICI);
+                if (SD.iICI == 1)
+                    SD.Read_WQ_DiagenICI(Path.Combine(strPath, "wq3dbc.ini"), SD.iICI);
+                else if (SD.iICI == 2)
+                    SD.Read_WQ_DiagenICI(Path.Combine(strPath, "wq_wcr.rst"), SD.iICI);
             }
             else if (IWQBEN == 2)     // Interpolated Sed-Water Flux
             {
-                d6CZS4jQXiU.Read_WQ_BENFLX(wq, strPath, ref errorInFile);
-                d6CZS4jQXiU.Read_WQ_BenMap(strPath, ref errorInFile);
+                SD.Read_WQ_BENFLX(wq, strPath, ref errorInFile);
+                SD.Read_WQ_BenMap(strPath, ref errorInFile);
             }
             //------------------------------------------------------
             // QSUN Sunday and PSL (WQ Point Source Loads) Files	

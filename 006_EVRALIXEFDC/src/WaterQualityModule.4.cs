@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-using EFDC_Diagnostics;
 using Newtonsoft.Json.Linq;
 
 namespace EVRALIX.EFDC

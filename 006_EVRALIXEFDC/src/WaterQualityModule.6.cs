@@ -13,7 +13,7 @@ namespace EVRALIX.EFDC {
 			try {
 				Console.WriteLine(StringDecryptor.Get(unchecked(-(1394420997)) ^ -1393990399));
 				WaterQualityModule waterQuality = m_model.WQModule;
-				PhytoModule phytoModule = m_model.PhytoModule;
+				PhytoplanktonModule phytoModule = m_model.PhytoModule;
 				string s0 = StringDecryptor.Get(527848753 ^ 527498993);
 				// Indent strings are built by repeating s0: s1 is two units, s2 is three and s3 is
 				// four. s2 and s3 are built but not used in this method.

@@ -33,6 +33,8 @@ namespace EVRALIX.EFDC
                 strFile = Path.Combine(strPath, "wq3dwc.json");
                 Console.WriteLine("Writing WQv10.3 WC Parameters File");
                 InputWQ3DWC.WriteToFileJSON(model, strFile, diag);
+                // The file the model is opened from (InputWQ3DWC.TITLE_INFILE).
+                InputWQ3DWC.WriteToJSON(model, strFile);
 
                 // Phytoplankton files are skipped when there are no algae, so a model with NALGAE
                 // of zero gets no phytoplankton parameter files.
@@ -61,6 +63,8 @@ namespace EVRALIX.EFDC
                     InputWQRPEM.WriteToFile(model, strPath, mdbFile, fileFormat);
                     string rpemFile = Path.Combine(strPath, "wq_rpem.json".ToLower());
                     InputWQRPEM.WriteToFileJSON(model, rpemFile, diag);
+                    // The file the model is opened from.
+                    InputWQRPEM.WriteToJSON(model, Path.Combine(strPath, InputWQRPEM.JSON_FILE));
                 }
                 // Both RPEM initial-condition files are written whatever the format, one as JSON
                 // and one as text, and both go under strPath.
@@ -124,12 +128,14 @@ namespace EVRALIX.EFDC
 
                     string sedFluxFileJSON = Path.Combine(strPath, "wq_benthos.json");
                     InputWQ3DSD.WriteToFileJSON(m_model, sedFluxFileJSON, diag);
+                    // The file the model is opened from.
+                    InputWQ3DSD.WriteToJSON(m_model, Path.Combine(strPath, InputWQ3DSD.TITLE_INFILE));
                 }
             }
             else if(IWQBEN == 2)
             {
-                d6CZS4jQXiU.Create_WQ_BENFLX( strPath, fileFormat ) ;
-                d6CZS4jQXiU.Create_WQ_BenMap( strPath ) ;
+                SD.Create_WQ_BENFLX( strPath, fileFormat ) ;
+                SD.Create_WQ_BenMap( strPath ) ;
             }
 
             // Zone files are written only when there is at least one zone. The main zone map is
@@ -158,7 +164,7 @@ namespace EVRALIX.EFDC
                     // one zone, the file is not needed.
                     if (NSMZ > 1)
                     {
-                        d6CZS4jQXiU.Create_WQ_DiagenZones(strPath, fileFormat);
+                        SD.Create_WQ_DiagenZones(strPath, fileFormat);
                     }
                 }
                 else//fileFormat == Constants.InputFormat.EEMS10
@@ -181,7 +187,7 @@ namespace EVRALIX.EFDC
 
                     if (NSMZ > 1)
                     {
-                        d6CZS4jQXiU.Create_WQ_DiagenZones(strPath, fileFormat);
+                        SD.Create_WQ_DiagenZones(strPath, fileFormat);
                     }
                 }
             }
@@ -190,7 +196,7 @@ namespace EVRALIX.EFDC
             // any zone files.
             if (IWQBEN == 1)
             {
-                d6CZS4jQXiU.Create_WQ_DiagenICI(strPath, fileFormat);
+                SD.Create_WQ_DiagenICI(strPath, fileFormat);
             }
         }
 
@@ -349,14 +355,14 @@ namespace EVRALIX.EFDC
         public void WriteIniFile(StreamWriter fo)
         {
             fo.WriteLine("# WQ WINDOW");
-            fo.WriteLine("WQ_POLY     ='{0}'", zUGZSDLKmjl.PolyFile);
+            fo.WriteLine("WQ_POLY     ='{0}'", RPEM.PolyFile);
             fo.WriteLine("X_GROUND    = 0");
             fo.WriteLine("NWQSR = {0}", m_model.WQModule.CWQSR.Count);
         }
         public void ReadIniFile(IniFile fi)
         {
             // An empty string is used when the key is missing.
-            zUGZSDLKmjl.PolyFile = fi.ReadString("WQ_WINDOW", "WQ_POLY", "");
+            RPEM.PolyFile = fi.ReadString("WQ_WINDOW", "WQ_POLY", "");
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace EVRALIX.EFDC
 {
     //##CODE_SMART_BEGIN@constants
-    public class WaterQualityModule : WCTransportModule<WaterQualityClass>
+    public partial class WaterQualityModule : WCTransportModule<WaterQualityClass>
     {
         public const int FIXEDPARAMS = 19;
 

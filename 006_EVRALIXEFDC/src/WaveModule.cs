@@ -5,11 +5,7 @@ using System.Text.RegularExpressions;
 using System.IO;
 using System.Windows.Forms;
 
-using EVRALIXUtilityLib;
-using DeepCopyByExpressionTrees;
-using ArrayResize;
-using Interpolation2D;
-using static Interpolation2D.Interpolation2D;
+using static EVRALIX.Interpolation2D;
 
 
 namespace EVRALIX.EFDC
@@ -128,21 +124,21 @@ namespace EVRALIX.EFDC
             ResizeArrayBlock(lc, nBlocks);
 
             // The location arrays follow nSWNLOC, which is 0 until a locations file is read.
-            ArrayResize.ArrayResize.Resize1D(ref XCEL, nSWNLOC);
-            ArrayResize.ArrayResize.Resize1D(ref YCEL, nSWNLOC);
+            ArrayResize.Resize1D(ref XCEL, nSWNLOC);
+            ArrayResize.Resize1D(ref YCEL, nSWNLOC);
         }
 
         //EFDC_Explorer中，解耦后，Waves.cs里必须有的预留阵列
         public void ResizeArrayBlock(int lc, int nBlocks)
         {
-            ArrayResize.ArrayResize.Resize2D(ref Height, nBlocks, lc);
-            ArrayResize.ArrayResize.Resize2D(ref Direction, nBlocks, lc);
-            ArrayResize.ArrayResize.Resize2D(ref Period, nBlocks, lc);
-            ArrayResize.ArrayResize.Resize2D(ref Length, nBlocks, lc);
-            ArrayResize.ArrayResize.Resize2D(ref Dissipation, nBlocks, lc);
-            ArrayResize.ArrayResize.Resize2D(ref Sxx, nBlocks, lc);
-            ArrayResize.ArrayResize.Resize2D(ref Sxy, nBlocks, lc);
-            ArrayResize.ArrayResize.Resize2D(ref Syy, nBlocks, lc);
+            ArrayResize.Resize2D(ref Height, nBlocks, lc);
+            ArrayResize.Resize2D(ref Direction, nBlocks, lc);
+            ArrayResize.Resize2D(ref Period, nBlocks, lc);
+            ArrayResize.Resize2D(ref Length, nBlocks, lc);
+            ArrayResize.Resize2D(ref Dissipation, nBlocks, lc);
+            ArrayResize.Resize2D(ref Sxx, nBlocks, lc);
+            ArrayResize.Resize2D(ref Sxy, nBlocks, lc);
+            ArrayResize.Resize2D(ref Syy, nBlocks, lc);
         }
 
         /// <summary>
@@ -887,7 +883,7 @@ namespace EVRALIX.EFDC
             double[] cen_y = new double[lc];
 
             float[][] d_in = null;
-            ArrayResize.ArrayResize.Resize2D(ref d_in, 5, lc);   //H, Dir, Tp, Len, diss
+            ArrayResize.Resize2D(ref d_in, 5, lc);   //H, Dir, Tp, Len, diss
             xmin = XCEL.Min();
             xmax = XCEL.Max();
             ymin = YCEL.Min();
@@ -940,7 +936,7 @@ namespace EVRALIX.EFDC
                 // same order as d_in.
                 for (c1 = 0; c1 < 5; c1++)
                 {
-                    result = Interpolation2D.Interpolation2D.Interpolate_XYZ_Field(p_c.Xc, p_c.Yc, cen_x, cen_y, d_in[c1], 0, d_max, PowerInvDist, SearchMethods.Closest, nQuads);
+                    result = Interpolation2D.Interpolate_XYZ_Field(p_c.Xc, p_c.Yc, cen_x, cen_y, d_in[c1], 0, d_max, PowerInvDist, SearchMethods.Closest, nQuads);
                     //方法必要元素设为0
 
                     if (c1 == 0)   //H, Dir, Period, Length, Diss
@@ -990,8 +986,8 @@ namespace EVRALIX.EFDC
             }
             // The point count set here fixes how many lines ReadSwanTable expects per block.
             nSWNLOC = len - i;
-            ArrayResize.ArrayResize.Resize1D(ref XCEL, nSWNLOC);
-            ArrayResize.ArrayResize.Resize1D(ref YCEL, nSWNLOC);
+            ArrayResize.Resize1D(ref XCEL, nSWNLOC);
+            ArrayResize.Resize1D(ref YCEL, nSWNLOC);
             diag.Reset(nSWNLOC);
             for (int x=0;x<nSWNLOC; x++)
             {

@@ -9,6 +9,9 @@ namespace EVRALIX.EFDC
 {
   public class WindData : EFDC_Data
   {
+    /// <summary>The message of a missing wind series file, and the name its write errors report.</summary>
+    const string resReadFileError = "Wind series file not found ({0})", resDataToFileError = Constants.FILE_WIND;
+
     static public List<string> header = new List<string>();
 
     public static string FileHeader(Model model, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
@@ -290,7 +293,7 @@ namespace EVRALIX.EFDC
       try
       {
         using StreamWriter sw = new StreamWriter(filePath.ToLower());
-        string s = FileHeader(model, format).TrimCRLF();
+        string s = Utilities.TrimCRLF(FileHeader(model, format));
         sw.WriteLine(s);
         // The EEMS 8.5 layout has no series-format block; the other layout takes its formats from
         // the first series only.

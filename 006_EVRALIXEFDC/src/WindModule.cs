@@ -1,4 +1,5 @@
 using EVRALIX.EFDC.Parameter;
+using EVRALIX.EFDC.Properties;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -155,7 +155,7 @@ namespace EVRALIX.EFDC
             // Point Sources.
             if (m_model.ZoopModule.source_load_option == 2)
             {
-                ZooplanktonData.WriteToFile(m_model, m_model.WQModule.CWQSR, DataSeriesType.Zooplankton, m_model.Grid.KC, m_model.WQModule.NWQV, strPath, diag);
+                ZooPlanktonData.WriteToFile(m_model, m_model.WQModule.CWQSR, DataSeriesType.Zooplankton, m_model.Grid.KC, m_model.WQModule.NWQV, strPath, diag);
             }
         }
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using Common;
 
 namespace EVRALIX
 {

@@ -135,7 +135,7 @@ namespace EVRALIX
                     }
                     var tmp = Regex.Split(SR.ReadLine().Trim(), @"\s+");
                     var nBedCores = Utilities.ParseInt(tmp[tmp.Length - 1]);
-                    var layer = new EE_BedCoreViewLayer(null);
+                    var layer = new EE_BedCoreViewLayer(null, 0);
                     layer.Size = 5f;
                     layer.IsSmooth = true;
                     layer.ColorRamp = null;
@@ -143,7 +143,7 @@ namespace EVRALIX
                     for (int k = 0; k < nBedCores; k++)
                     {
                         var core = new BedCore(k + 1);
-                        core.ReadFromFile(SR);
+                        core.ReadFromFile(SR, null);
                         layer.Objects.Add(core);
                     }
                     return layer;
@@ -375,7 +375,7 @@ namespace EVRALIX
                      // handed to each core. Otherwise null is passed.
                      var mBeddata = sline.Substring(0, 5).ToUpper() == "BEDGU" ? ReadCoreEx(strFileName) : null;
 
-                     var layer = new EE_BedCoreViewLayer(null);
+                     var layer = new EE_BedCoreViewLayer(null, 0);
                      layer.Size = 5f;
                      layer.IsSmooth = true;
                      layer.Name = "Bed_Cores";

@@ -675,5 +675,359 @@ namespace EVRALIX.EFDC.Properties {
                 return ResourceManager.GetString("FORMAT_EXP2", resourceCulture);
             }
         }
+        
+        internal static string STR_25 {
+            get {
+                return ResourceManager.GetString("STR_25", resourceCulture);
+            }
+        }
+        
+        internal static string STR_27 {
+            get {
+                return ResourceManager.GetString("STR_27", resourceCulture);
+            }
+        }
+        
+        internal static string STR_028 {
+            get {
+                return ResourceManager.GetString("STR_028", resourceCulture);
+            }
+        }
+        
+        internal static string STR_26 {
+            get {
+                return ResourceManager.GetString("STR_26", resourceCulture);
+            }
+        }
+        
+        internal static string STR_215 {
+            get {
+                return ResourceManager.GetString("STR_215", resourceCulture);
+            }
+        }
+        
+        internal static string STR_248 {
+            get {
+                return ResourceManager.GetString("STR_248", resourceCulture);
+            }
+        }
+        
+        internal static string STR_006 {
+            get {
+                return ResourceManager.GetString("STR_006", resourceCulture);
+            }
+        }
+        
+        internal static string STR_29 {
+            get {
+                return ResourceManager.GetString("STR_29", resourceCulture);
+            }
+        }
+        
+        internal static string STR_026 {
+            get {
+                return ResourceManager.GetString("STR_026", resourceCulture);
+            }
+        }
+        
+        internal static string STR_014 {
+            get {
+                return ResourceManager.GetString("STR_014", resourceCulture);
+            }
+        }
+        
+        internal static string STR_101 {
+            get {
+                return ResourceManager.GetString("STR_101", resourceCulture);
+            }
+        }
+        
+        internal static string STR_017 {
+            get {
+                return ResourceManager.GetString("STR_017", resourceCulture);
+            }
+        }
+        
+        internal static string STR_100 {
+            get {
+                return ResourceManager.GetString("STR_100", resourceCulture);
+            }
+        }
+        
+        internal static string STR_155 {
+            get {
+                return ResourceManager.GetString("STR_155", resourceCulture);
+            }
+        }
+        
+        internal static string STR_103 {
+            get {
+                return ResourceManager.GetString("STR_103", resourceCulture);
+            }
+        }
+        
+        internal static string STR_018 {
+            get {
+                return ResourceManager.GetString("STR_018", resourceCulture);
+            }
+        }
+        
+        internal static string STR_104 {
+            get {
+                return ResourceManager.GetString("STR_104", resourceCulture);
+            }
+        }
+        
+        internal static string STR_105 {
+            get {
+                return ResourceManager.GetString("STR_105", resourceCulture);
+            }
+        }
+        
+        internal static string STR_106 {
+            get {
+                return ResourceManager.GetString("STR_106", resourceCulture);
+            }
+        }
+        
+        internal static string STR_107 {
+            get {
+                return ResourceManager.GetString("STR_107", resourceCulture);
+            }
+        }
+        
+        internal static string STR_108 {
+            get {
+                return ResourceManager.GetString("STR_108", resourceCulture);
+            }
+        }
+        
+        internal static string STR_109 {
+            get {
+                return ResourceManager.GetString("STR_109", resourceCulture);
+            }
+        }
+        
+        internal static string STR_110 {
+            get {
+                return ResourceManager.GetString("STR_110", resourceCulture);
+            }
+        }
+        
+        internal static string STR_111 {
+            get {
+                return ResourceManager.GetString("STR_111", resourceCulture);
+            }
+        }
+        
+        internal static string STR_112 {
+            get {
+                return ResourceManager.GetString("STR_112", resourceCulture);
+            }
+        }
+        
+        internal static string STR_019 {
+            get {
+                return ResourceManager.GetString("STR_019", resourceCulture);
+            }
+        }
+        
+        internal static string STR_024 {
+            get {
+                return ResourceManager.GetString("STR_024", resourceCulture);
+            }
+        }
+        
+        internal static string STR_113 {
+            get {
+                return ResourceManager.GetString("STR_113", resourceCulture);
+            }
+        }
+        
+        internal static string STR_114 {
+            get {
+                return ResourceManager.GetString("STR_114", resourceCulture);
+            }
+        }
+        
+        internal static string STR_115 {
+            get {
+                return ResourceManager.GetString("STR_115", resourceCulture);
+            }
+        }
+        
+        internal static string STR_020 {
+            get {
+                return ResourceManager.GetString("STR_020", resourceCulture);
+            }
+        }
+        
+        internal static string STR_021 {
+            get {
+                return ResourceManager.GetString("STR_021", resourceCulture);
+            }
+        }
+        
+        internal static string STR_022 {
+            get {
+                return ResourceManager.GetString("STR_022", resourceCulture);
+            }
+        }
+        
+        internal static string STR_217 {
+            get {
+                return ResourceManager.GetString("STR_217", resourceCulture);
+            }
+        }
+        
+        internal static string STR_220 {
+            get {
+                return ResourceManager.GetString("STR_220", resourceCulture);
+            }
+        }
+        
+        internal static string STR_211 {
+            get {
+                return ResourceManager.GetString("STR_211", resourceCulture);
+            }
+        }
+        
+        internal static string STR_237 {
+            get {
+                return ResourceManager.GetString("STR_237", resourceCulture);
+            }
+        }
+        
+        internal static string STR_233 {
+            get {
+                return ResourceManager.GetString("STR_233", resourceCulture);
+            }
+        }
+        
+        internal static string STR_234 {
+            get {
+                return ResourceManager.GetString("STR_234", resourceCulture);
+            }
+        }
+        
+        internal static string STR_235 {
+            get {
+                return ResourceManager.GetString("STR_235", resourceCulture);
+            }
+        }
+        
+        internal static string STR_238 {
+            get {
+                return ResourceManager.GetString("STR_238", resourceCulture);
+            }
+        }
+        
+        internal static string STR_218 {
+            get {
+                return ResourceManager.GetString("STR_218", resourceCulture);
+            }
+        }
+        
+        internal static string STR_219 {
+            get {
+                return ResourceManager.GetString("STR_219", resourceCulture);
+            }
+        }
+        
+        internal static string STR_239 {
+            get {
+                return ResourceManager.GetString("STR_239", resourceCulture);
+            }
+        }
+        
+        internal static string STR_216 {
+            get {
+                return ResourceManager.GetString("STR_216", resourceCulture);
+            }
+        }
+        
+        internal static string STR_228 {
+            get {
+                return ResourceManager.GetString("STR_228", resourceCulture);
+            }
+        }
+        
+        internal static string STR_240 {
+            get {
+                return ResourceManager.GetString("STR_240", resourceCulture);
+            }
+        }
+        
+        internal static string STR_241 {
+            get {
+                return ResourceManager.GetString("STR_241", resourceCulture);
+            }
+        }
+        
+        internal static string STR_242 {
+            get {
+                return ResourceManager.GetString("STR_242", resourceCulture);
+            }
+        }
+        
+        internal static string STR_243 {
+            get {
+                return ResourceManager.GetString("STR_243", resourceCulture);
+            }
+        }
+        
+        internal static string STR_244 {
+            get {
+                return ResourceManager.GetString("STR_244", resourceCulture);
+            }
+        }
+        
+        internal static string STR_245 {
+            get {
+                return ResourceManager.GetString("STR_245", resourceCulture);
+            }
+        }
+        
+        internal static string STR_246 {
+            get {
+                return ResourceManager.GetString("STR_246", resourceCulture);
+            }
+        }
+        
+        internal static string Error_in_wind_data_file_for_0__The_value_returned_by_model_is_unrecognizable {
+            get {
+                return ResourceManager.GetString("Error_in_wind_data_file_for_0__The_value_returned_by_model_is_unrecognizable", resourceCulture);
+            }
+        }
+        
+        internal static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+        
+        internal static string Error_when_reading_wind_data_0 {
+            get {
+                return ResourceManager.GetString("Error_when_reading_wind_data_0", resourceCulture);
+            }
+        }
+        
+        internal static string Input6File_Extension {
+            get {
+                return ResourceManager.GetString("Input6File_Extension", resourceCulture);
+            }
+        }
+        
+        internal static string Code_Page_WindowsLatin1 {
+            get {
+                return ResourceManager.GetString("Code_Page_WindowsLatin1", resourceCulture);
+            }
+        }
+        
+        internal static string Input6File_Header {
+            get {
+                return ResourceManager.GetString("Input6File_Header", resourceCulture);
+            }
+        }
     }
 }
