@@ -14,8 +14,8 @@ namespace EVRALIX.EE {
         /// Because this runs in a static initializer, such a failure surfaces as a
         /// TypeInitializationException on first use of Act_Program.
         /// </summary>
-        public static DateTime VersionDate = DateTime.Parse(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-78597962 >> 4 ^ -4943875));
-        public static DateTime ReleaseDate = DateTime.Parse(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507270910));
+        public static DateTime VersionDate = ParseDate(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-78597962 >> 4 ^ -4943875));
+        public static DateTime ReleaseDate = ParseDate(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507270910));
         public static string ProdNameVersion = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1074255282);
 
         public static bool PMCBypass = false;
@@ -27,13 +27,23 @@ namespace EVRALIX.EE {
         public static DateTime PMCBegin = new DateTime(2021, 3, 1);
         public static DateTime PMCEnd = new DateTime(2022, 5, 1);
 
+        /// <summary>
+        /// The dates are hidden strings too, and the hidden-string stand-in gives a placeholder,
+        /// not a date: where the text does not parse, the date is today's, so the start goes on
+        /// (and a licence's maintenance date is checked against the present day).
+        /// </summary>
+        private static DateTime ParseDate(string text) {
+            DateTime date;
+            return DateTime.TryParse(text, out date) ? date : DateTime.Today;
+        }
+
         public static void Init() {
             // This is set on every call, whatever PMCBypass holds.
             EFDC_Data.Version = 10.3f;
             // PMCBypass must be set before Init runs. Setting it afterwards leaves ReleaseDate
             // unchanged until Init is called again.
             if (PMCBypass) {
-                ReleaseDate = DateTime.Parse(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1189073019 + 299803130) ^ 1488975561));
+                ReleaseDate = ParseDate(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1189073019 + 299803130) ^ 1488975561));
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Text;
-using UserControls;
 namespace EVRALIX.EE
 {
     /// <summary>
@@ -119,8 +118,9 @@ namespace EVRALIX.EE
                         string r = Path.GetPathRoot(path2);
                         if (roots2.Contains(r))
                         {
-                            // A model is kept only if its folder holds EE_Input_File.npt.
-                            if (File.Exists(Path.Combine(path2, "EE_Input_File.npt")))
+                            // A model is kept only if its folder holds the master input file, the
+                            // file the open dialog asks for (nothing writes an EE_Input_File.npt).
+                            if (File.Exists(Path.Combine(path2, "EFDC.INP")))
                                 RecentModels.Models.Add(path2);
                         }
                     }

@@ -210,7 +210,7 @@ namespace EVRALIX.EE
             // ListBoxMessages
             // 
             ListBoxMessages.Dock = DockStyle.Fill;
-            ListBoxMessages.DrawMode = DrawMode.OwnerDrawVariable;
+            ListBoxMessages.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             ListBoxMessages.FormattingEnabled = true;
             ListBoxMessages.Location = new Point(0, 27);
             ListBoxMessages.Name = "ListBoxMessages";

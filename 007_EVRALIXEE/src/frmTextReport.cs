@@ -4,6 +4,7 @@ using System.IO;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using EVRALIX.EE.Properties;
 
 namespace EVRALIX.EE
 {

@@ -9,7 +9,7 @@ namespace EVRALIX.EE.Properties
 	/// </summary>
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
 	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-	internal class Resources
+	internal partial class Resources
 	{
 		/// <summary>
 		/// Created on first use by the ResourceManager getter and then reused for every later
@@ -44,7 +44,7 @@ namespace EVRALIX.EE.Properties
 					// The base name must match the embedded resource table's name in this assembly
 					// exactly. If it differs, every lookup below throws
 					// MissingManifestResourceException.
-					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("EVRALIX.EE.Properties.Resources", typeof(Resources).Assembly);
+					global::System.Resources.ResourceManager temp = new BlankResourceManager("EVRALIX.EE.Properties.Resources", typeof(Resources).Assembly);
 					// The manager is built in a local and published in a single assignment.
 					// Because of that, another reader never sees a half-initialized field.
 					resourceMan = temp;
