@@ -1,9 +1,5 @@
-using ACTIVATEv4;
 using Analytics;
-using EVRALIX.Controls;
 using EVRALIX.EE;
-using EVRALIX.TelUsage;
-using EVRALIXLib;
 using Sentry;
 using System;
 using System.ComponentModel;

@@ -4,12 +4,9 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Kml;
 using EVRALIX;
-using BeltaVia;
 using EVRALIX.EFDC;
-using EVRALIX.EFDC.Constants;
-using EVRALIX.EFDC.Comparison;
+using static EVRALIX.EFDC.Constants;
 using Newtonsoft.Json;
 
 namespace EVRALIX.EE
@@ -245,7 +242,7 @@ namespace EVRALIX.EE
             Utilities.SetControlCenter(this, frm);
             if (frm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
-                this.Jtc4qCy10ys.ShowForm();
+                this.log_frm.ShowForm();
                 EVRALIX.EFDC.Grid grid = frm.EFDC_Grid;
                 if (grid != null)
                 {
@@ -268,21 +265,21 @@ namespace EVRALIX.EE
                     // IDs.
                     model.RunID = string.Format("EE_{0}", (m_manager.Models.Count + 1));
                     this.m_manager.Add(model);
-                    this.SetEEVersionBlocks();
+                    this.EnableFunctions();
 
                     model.Parameters.AddParameters();
 
                     // Setting the DataSource to null first makes the combo box rebind, so the new
                     // model appears in the list.
-                    this.mDq4slYYgvE.ComboBox.DataSource = null;
-                    this.mDq4slYYgvE.ComboBox.DataSource = this.m_manager.Models;
+                    this.cboActiveModels.ComboBox.DataSource = null;
+                    this.cboActiveModels.ComboBox.DataSource = this.m_manager.Models;
 
                     this.SetActiveModel(model);
                     this.ShowActiveModel(true);
 
-                    if (this.xbb4qheXr8q.WindowState == FormWindowState.Minimized)
+                    if (this.m_activeChildForm.WindowState == FormWindowState.Minimized)
                     {
-                        this.xbb4qheXr8q.WindowState = FormWindowState.Normal;
+                        this.m_activeChildForm.WindowState = FormWindowState.Normal;
                     }
                 }
             }
@@ -295,7 +292,7 @@ namespace EVRALIX.EE
             string path = (EE_Settings.RecentModels.Models.Count == 0 ? "" : EE_Settings.RecentModels.Models[EE_Settings.RecentModels.Models.Count - 1]);
             if (this.diag == null)
             {
-                this.diag = new IODiagnostic(this.t3R4qBjqaC4, this.FVB4sVg3AZR, this.JUX4sQWfoK9.ProgressBar, "");
+                this.diag = new IODiagnostic(this.statusStrip, this.statusLabel, this.statusBar.ProgressBar, "");
             }
             frmExplorer2 frm = new frmExplorer2(path, this.diag);
             frm.Tag = "Open";
@@ -326,9 +323,9 @@ namespace EVRALIX.EE
                 // This turns off cross-thread checks for the whole process, not just for the run
                 // dialog. The run form's callbacks depend on this.
                 Control.CheckForIllegalCrossThreadCalls = false;
-                frmRun frm = new frmRun((EVRALIX.EFDC.Model)this.m_manager.ActiveModel, frmMain_OnRefreshData, m_lic);
+                frmRun frm = new frmRun((EVRALIX.EFDC.Model)this.m_manager.ActiveModel, UpdatePlots, m_lic);
                 frm.parent = this;
-                frm.OnExited += new EventHandler(frmRun_OnExited);
+                frm.OnExited += new EventHandler(lsmiRefreshModelOutput_Click);
                 Utilities.SetControlCenter(this, frm);
                 frm.ShowDialog(this);
             }
@@ -348,12 +345,12 @@ namespace EVRALIX.EE
                 this.m_manager.Remove(m);
                 // The shared time array is rebuilt from the models that remain, and the combo is
                 // rebound only if any models are left.
-                this.JnM4RMw9b7t.SetTimeArray(this.m_manager, this.m_manager.TimeArray, 0);
-                this.mDq4slYYgvE.ComboBox.DataSource = null;
+                this.timeControl1.SetTimeArray(this.m_manager, this.m_manager.TimeArray, 0);
+                this.cboActiveModels.ComboBox.DataSource = null;
                 if(this.m_manager.Models.Count > 0)
-                    this.mDq4slYYgvE.ComboBox.DataSource = this.m_manager.Models;
+                    this.cboActiveModels.ComboBox.DataSource = this.m_manager.Models;
                 this.ShowActiveModel(true);
-                this.SetEEVersionBlocks();
+                this.EnableFunctions();
             }
         }
 
@@ -382,12 +379,12 @@ namespace EVRALIX.EE
                     {
                         frm.Visible = true;
                     }
-                    this.xbb4qheXr8q = (frm as frmModelControl);
+                    this.m_activeChildForm = (frm as frmModelControl);
                     return;
                 }
             }
             if (a != null)
-                OpenForm(a);
+                GoToNewModel(a);
         }
 
         /// <summary>
@@ -402,7 +399,7 @@ namespace EVRALIX.EE
             }
             var model = (this.m_manager.ActiveModel as Model);
 
-            EVRALIX.EFDC.IODiagnostic m_diag = new IODiagnostic(this.t3R4qBjqaC4, this.FVB4sVg3AZR, this.JUX4sQWfoK9.ProgressBar, "");
+            EVRALIX.EFDC.IODiagnostic m_diag = new IODiagnostic(this.statusStrip, this.statusLabel, this.statusBar.ProgressBar, "");
             Cursor.Current = Cursors.WaitCursor;
             if (!Directory.Exists(folder))
                 return;
@@ -435,7 +432,7 @@ namespace EVRALIX.EE
             // the work subfolder, and reloads times and parameters from there.
             if (isSaveAs)
             {
-                int curIndex = this.mDq4slYYgvE.SelectedIndex;
+                int curIndex = this.cboActiveModels.SelectedIndex;
                 this.UnselectKmlButtons((Model)this.m_manager.ActiveModel);
                 model.RunID = System.IO.Path.GetFileName(folder);
                 model.WorkPath = folder;
@@ -451,15 +448,15 @@ namespace EVRALIX.EE
                 RescanOutput(model);
                 model.Results.Times = null;
                 m_manager.UpdateAllTimes();
-                this.JnM4RMw9b7t.SetTimeArray(this.m_manager, this.m_manager.TimeArray, 0);
+                this.timeControl1.SetTimeArray(this.m_manager, this.m_manager.TimeArray, 0);
                 RefreshModelParameters(model);
-                this.mDq4slYYgvE.ComboBox.DataSource = null;
-                this.mDq4slYYgvE.ComboBox.DataSource = this.m_manager.Models;
+                this.cboActiveModels.ComboBox.DataSource = null;
+                this.cboActiveModels.ComboBox.DataSource = this.m_manager.Models;
                 // The previous selection may no longer exist after the rebind, so an out-of-range
                 // index is ignored.
                 try
                 {
-                    this.mDq4slYYgvE.SelectedIndex = curIndex;
+                    this.cboActiveModels.SelectedIndex = curIndex;
                 }
                 catch
                 {
@@ -511,7 +508,7 @@ namespace EVRALIX.EE
                         m.fileList = new FileInventory(path);
                     m.fileList.WorkPath = path;
                     this.ui_UpdateActiveModelFolder(path);
-                    this.Jtc4qCy10ys.BringToFront();
+                    this.log_frm.BringToFront();
                     return;
                 }
                 else if (System.IO.File.Exists(System.IO.Path.Combine(path, "RUN_EE.BAT")))
@@ -530,14 +527,14 @@ namespace EVRALIX.EE
                     m.fileList.WorkPath = path;
                     UpdateRecentModels(path);
                     this.ui_UpdateActiveModelFolder(path);
-                    this.Jtc4qCy10ys.BringToFront();
+                    this.log_frm.BringToFront();
                 }
             }
         }
 
         void ui_UpdateActiveModelFolder(string path) {
-            this.jAu459bbEhp.Text = path;
-            this.jAu459bbEhp.ToolTipText = "Model Folder: " + path + "; click mouse to expland the textbox";
+            this.txtActiveGEOMFile.Text = path;
+            this.txtActiveGEOMFile.ToolTipText = "Model Folder: " + path + "; click mouse to expland the textbox";
         }
 
         private void AddKmlTracerStationsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -545,7 +542,7 @@ namespace EVRALIX.EE
             if (m_manager != null && ActiveModel != null)
             {
                 frmCellMap frmCellMapTool = new frmCellMap(this, m_manager);
-                frmCellMapTool.OnRefreshData += new EventHandler(frmMain_OnRefreshData);
+                frmCellMapTool.OnRefreshData += new EventHandler(UpdatePlots);
                 frmCellMapTool.Show();
                 TrackLogs.InsertCode(4002, "");
             }

@@ -51,7 +51,7 @@ namespace EVRALIX.EE
                                 // array pushed to the time control, starting at index 0.
                                 model.CheckOutput(diag);
                                 m_manager.UpdateAllTimes();
-                                JnM4RMw9b7t.SetTimeArray(m_manager, m_manager.TimeArray, 0);
+                                timeControl1.SetTimeArray(m_manager, m_manager.TimeArray, 0);
 
                                 bFoundMatch = true;
                                 break;
@@ -123,8 +123,8 @@ namespace EVRALIX.EE
 
                 // in case that the user changed the default settings and the output table for currently selected control is open
                 // then refresh it without additional actions
-                if (xbb4qheXr8q != null && xbb4qheXr8q.Visible)
-                    xbb4qheXr8q.RefreshReport();
+                if (m_activeChildForm != null && m_activeChildForm.Visible)
+                    m_activeChildForm.RefreshReport();
 
                 // The options event is logged only when the dialog returns OK. A cancelled dialog
                 // changes no culture and logs nothing.
@@ -145,8 +145,8 @@ namespace EVRALIX.EE
                 frm.timeControl1_GlobalCheck(sender, e);
 
                 frm.GotoTimeClicked += this.OnGotoTime_Click;
-                frm.SettingTimeFrameClicked += this.OnTimeSetting_Click;
-                frm.onActiveMode += this.frm2DH_onActiveRefreshToolMode;
+                frm.SettingTimeFrameClicked += this.goToTimeStepsToolStripMenuItem_Click;
+                frm.onActiveMode += this.OnMapAction;
 
                 // Use manual start position so form positions are retained
                 frm.StartPosition = FormStartPosition.Manual;
@@ -316,7 +316,7 @@ namespace EVRALIX.EE
                     // The handler is added again on every switch, and nothing here removes it.
                     // Repeated switches on the same view therefore stack subscriptions, and the
                     // refresh runs once per stacked handler.
-                    frm.onActiveMode += this.frm2DH_onActiveRefreshToolMode;
+                    frm.onActiveMode += this.OnMapAction;
 
                     TrackLogs.InsertCode(7002, "");
                 }
@@ -333,7 +333,7 @@ namespace EVRALIX.EE
                 {
                     var frm = (frmView2D)this.ActiveMdiChild;
                     frm.ChangeMouseModeState(MouseMode.Arrow);
-                    frm.onActiveMode += this.frm2DH_onActiveRefreshToolMode;
+                    frm.onActiveMode += this.OnMapAction;
                 }
             }
 
@@ -399,7 +399,7 @@ namespace EVRALIX.EE
                 {
                     var frm = (frmView2D)this.ActiveMdiChild;
                     frm.ChangeMouseModeState(MouseMode.Arrow);
-                    frm.onActiveMode += this.frm2DH_onActiveRefreshToolMode;
+                    frm.onActiveMode += this.OnMapAction;
                 }
                 return;
             }
@@ -416,7 +416,7 @@ namespace EVRALIX.EE
                 {
                     var frm = (frmView2D)this.ActiveMdiChild;
                     frm.ChangeMouseModeState((MouseMode)iDisplayType);
-                    frm.onActiveMode += this.frm2DH_onActiveRefreshToolMode;
+                    frm.onActiveMode += this.OnMapAction;
                 }
             }
 
@@ -470,7 +470,7 @@ namespace EVRALIX.EE
                 {
                     var frm = (frmView2D)this.ActiveMdiChild;
                     frm.ChangeMouseModeState((MouseMode)iDisplayType);
-                    frm.onActiveMode += this.frm2DH_onActiveRefreshToolMode;
+                    frm.onActiveMode += this.OnMapAction;
                 }
             }
             else // turning off
@@ -481,7 +481,7 @@ namespace EVRALIX.EE
                 {
                     var frm = (frmView2D)this.ActiveMdiChild;
                     frm.ChangeMouseModeState(MouseMode.Arrow);
-                    frm.onActiveMode += this.frm2DH_onActiveRefreshToolMode;
+                    frm.onActiveMode += this.OnMapAction;
                 }
             }
 

@@ -12,7 +12,6 @@ using Sentry;
 using EVRALIX;
 using EVRALIX.FileFormats;
 using EVRALIX.EFDC;
-using EVRALIX.DataBases;
 using AviFile;
 
 namespace EVRALIX.EE
@@ -216,7 +215,7 @@ namespace EVRALIX.EE
                 frmView3D view3d = new frmView3D(this, m_manager);
                 view3d.timeControl1_GlobalCheck(sender, e);
                 view3d.GotoTimeClicked += OnGotoTime_Click;
-                view3d.SettingTimeFrameClicked += OnSettingTimeFrame_Click;
+                view3d.SettingTimeFrameClicked += goToTimeStepsToolStripMenuItem_Click;
                 view3d.StartPosition = FormStartPosition.Manual;
                 view3d.Show();
                 // Menu and toolbar launches log different codes; the menu branch returns so only
@@ -244,7 +243,7 @@ namespace EVRALIX.EE
                 frmView3D view3d = new frmView3D(this, m_manager);
                 view3d.timeControl1_GlobalCheck(sender, e);
                 view3d.GotoTimeClicked += OnGotoTime_Click;
-                view3d.SettingTimeFrameClicked += OnSettingTimeFrame_Click;
+                view3d.SettingTimeFrameClicked += goToTimeStepsToolStripMenuItem_Click;
                 view3d.StartPosition = FormStartPosition.Manual;
                 // The new 3D view is shown only if the settings dialog is accepted; otherwise it
                 // is closed without ever showing.
@@ -314,7 +313,7 @@ namespace EVRALIX.EE
             else
             {
                 LoadModel(new EVRALIX.EFDC.Model(), folder, false);
-                AddRecentModel(folder);
+                UpdateRecentModels(folder);
                 loaded = true;
             }
             return loaded;
@@ -382,7 +381,7 @@ namespace EVRALIX.EE
             if (m_manager == null || ActiveModel == null)
                 return;
 
-            using (frmWinCapt frm = new frmWinCapt(this, (EVRALIX.EFDC.Model)m_manager.ActiveModel, timeControlMain.TimeArray, 0, 0d, 0d))
+            using (frmWinCapt frm = new frmWinCapt(this, (EVRALIX.EFDC.Model)m_manager.ActiveModel, timeControl1.TimeArray, 0, 0d, 0d))
             {
                 Utilities.SetControlCenter(this, frm);
                 if (frm.ShowDialog(this) == DialogResult.OK)
@@ -483,7 +482,7 @@ namespace EVRALIX.EE
             TrackLogs.InsertCode(38002, "");
             double startTime = times[0];
             double endTime = times[times.Length - 1];
-            frmWinCapt frm = new frmWinCapt(this, model, timeControlMain.TimeArray, 2, startTime, endTime);
+            frmWinCapt frm = new frmWinCapt(this, model, timeControl1.TimeArray, 2, startTime, endTime);
             Utilities.SetControlCenter(this, frm);
             if (frm.ShowDialog(this) != DialogResult.OK)
                 return;
@@ -520,9 +519,9 @@ namespace EVRALIX.EE
             if (endIndex < times.Length)
                 endIndex++;
 
-            timeControlMain.Play = true;
+            timeControl1.Play = true;
             List<object> forms = frm.ExportForms;
-            timeControlMain.Index = startIndex;
+            timeControl1.Index = startIndex;
             int frame = 0;
             // Frame 0 is captured before the AVI stream exists because AddVideoStream takes this
             // bitmap to set the frame size and first frame.
@@ -538,7 +537,7 @@ namespace EVRALIX.EE
                 for (int timeIndex = startIndex + 1; timeIndex <= endIndex; timeIndex += options.TimeSkip)
                 {
                     frame++;
-                    timeControlMain.Index = timeIndex;
+                    timeControl1.Index = timeIndex;
                     // restoreLayers is true only when the next step would reach or pass endIndex,
                     // so layer visibility saved at frame 0 is put back only on the last captured
                     // frame.
@@ -549,12 +548,12 @@ namespace EVRALIX.EE
                     if (Utilities.AskToESC("TEXT_10") || Utilities.isEscape)
                         break;
                 }
-                timeControlMain.Play = false;
+                timeControl1.Play = false;
                 aviManager.Close();
             }
             catch (Exception ex)
             {
-                timeControlMain.Play = false;
+                timeControl1.Play = false;
                 bitmap.Dispose();
                 aviManager.Close();
                 Console.Write(ex.Message);
@@ -588,23 +587,23 @@ namespace EVRALIX.EE
             // first so only one mode shows as active. A checked item turns back to plain Select.
             if (!isChecked)
             {
-                UncheckToolStripButtons(tlsSelection);
-                UncheckMenuItems(tsmSelection);
-                UncheckMenuItems(tsmPolyTool);
+                ToolbarReset(ebq4sUWfFTG);
+                ToolbarReset(EaS43BZyDj9);
+                ToolbarReset(D0643pJe18i);
                 if (mode > 0 && this.ActiveMdiChild is frmView2D)
                 {
                     frmView2D view2d = (frmView2D)this.ActiveMdiChild;
                     view2d.ChangeMouseModeState((EVRALIX.MouseMode)mode);
                     // The handler is added on every click, so repeated clicks add more
                     // subscriptions to the same view.
-                    view2d.onActiveMode += OnActiveModeChanged;
+                    view2d.onActiveMode += OnMapAction;
                 }
             }
             else if (this.ActiveMdiChild is frmView2D)
             {
                 frmView2D view2d = (frmView2D)this.ActiveMdiChild;
                 view2d.ChangeMouseModeState(EVRALIX.MouseMode.Select);
-                view2d.onActiveMode += OnActiveModeChanged;
+                view2d.onActiveMode += OnMapAction;
             }
 
             // The sender's check is flipped after the others are cleared, so clearing does not
@@ -643,9 +642,9 @@ namespace EVRALIX.EE
 
         private void tsmPolyToolReset_Click(object sender, System.EventArgs e)
         {
-            UncheckToolStripButtons(tlsSelection);
-            UncheckMenuItems(tsmSelection);
-            UncheckMenuItems(tsmPolyTool);
+            ToolbarReset(ebq4sUWfFTG);
+            ToolbarReset(EaS43BZyDj9);
+            ToolbarReset(D0643pJe18i);
             ((frmView2D)this.ActiveMdiChild).ResetPolyTool();
         }
 
@@ -743,7 +742,7 @@ namespace EVRALIX.EE
                     {
                         EFDC.CompositeLayer tsline = new EFDC.CompositeLayer(((EFDC_Layer)lyr).ID);
                         tsline.UpdateSetting(lyr);
-                        if (ActivateToolboxForm(tsline, false))
+                        if (CheckLayerPermission(tsline, false))
                         {
                             model.VPLayers.AddLayer(tsline, true, true);
                         }
@@ -752,7 +751,7 @@ namespace EVRALIX.EE
                     {
                         EFDC.CompositeVector tsline = new EFDC.CompositeVector(((EFDC_Layer)lyr).ID);
                         tsline.UpdateSetting(lyr);
-                        if (ActivateToolboxForm(tsline, false))
+                        if (CheckLayerPermission(tsline, false))
                         {
                             model.TSLayers.AddLayer(tsline, true, true);
                         }
@@ -761,7 +760,7 @@ namespace EVRALIX.EE
                     {
                         EFDC_Layer tsline = new EFDC_Layer(((EFDC_Layer)lyr).ID);
                         tsline.UpdateSetting(lyr);
-                        if (ActivateToolboxForm(tsline, false))
+                        if (CheckLayerPermission(tsline, false))
                         {
                             model.TSLayers.AddLayer(tsline, true, true);
                         }
@@ -769,7 +768,7 @@ namespace EVRALIX.EE
                 }
 
                 frmPlotTS plotTS = new frmPlotTS(this, model, m_manager);
-                plotTS.TSPlotType = TimeSeriesPlotType.DEFAULT;
+                plotTS.TSPlotType = TimeSeriesPlotType.ExtractResult;
                 EFDCChart chart = plotTS.EFDC_Chart;
                 frmExtractTS frm = new frmExtractTS(this, m_manager,  model, model.TSLayers, chart, selectedCells, false);
                 Utilities.SetControlCenter(this, frm);

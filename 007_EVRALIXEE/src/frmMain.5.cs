@@ -10,8 +10,7 @@ namespace EVRALIX.EE
 {
     using EFDC;
     using static EVRALIX.TrackLogs;
-    using EVRALIX.Common;
-    using EVRALIX.GLWidget;
+    using EVRALIX.EE.Properties;
     using System.Collections.Generic;
     using System.Collections.Concurrent;
 
@@ -173,7 +172,7 @@ namespace EVRALIX.EE
 
             // The time index is read before the plot form is built and written back afterwards, so
             // building the form cannot move the main time control.
-            int ti = JnM4RMw9b7t.Index;
+            int ti = timeControl1.Index;
 
             frmPlotLP frm = new frmPlotLP(this, model, m_manager);
             frm.OnToggleJulianDates += new EventHandler(OnToggleJulianDates);
@@ -181,13 +180,13 @@ namespace EVRALIX.EE
 
             chart.PrePaint += new EventHandler<PaintEventArgs>(DrawWaterMark);
             Cursor = Cursors.WaitCursor;
-            JnM4RMw9b7t.Index = ti;
+            timeControl1.Index = ti;
             frm.Text = Resources.RessouceManager.GetResString(Resources.Messages.LProfiles);
             frm.GotoTimeClicked += new EventHandler<EventArgs>(OnGotoTime_Click);
-            frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(OnSettingTimeFrameClicked);
+            frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(goToTimeStepsToolStripMenuItem_Click);
             chart.Profiles = GetProfiles(model, LProfiles);
 
-            frmLProfile frmSel = new frmLProfile(model, m_manager, JnM4RMw9b7t.Index, chart);
+            frmLProfile frmSel = new frmLProfile(model, m_manager, timeControl1.Index, chart);
             frmSel.Drapfile = model.DrapeFile;
             frmSel.LPOpt = model.LPOpt;
             frmSel.Text = Resources.RessouceManager.GetResString(Resources.Messages.LProfiles);
@@ -210,7 +209,7 @@ namespace EVRALIX.EE
                     model.IJin = frmSel.IJin;
                     frm.EFDC_Chart.Profiles = frmSel.Profiles;
                     LProfiles = frmSel.Profiles;
-                    double julian = JnM4RMw9b7t.GetTime(model.Timing.DateBase);
+                    double julian = timeControl1.GetTime(model.Timing.DateBase);
                     Cursor = Cursors.WaitCursor;
                     frm.LongitudinalProfiles(model, frm.EFDC_Chart, frmSel.ListCells, julian, frmSel.LPOpt, frmSel.IJin, null);
                     if (!string.IsNullOrEmpty(model.ProjectTitle)) frm.EFDC_Chart.MainTitle.Text = model.ProjectTitle;
@@ -284,9 +283,9 @@ namespace EVRALIX.EE
             if (!status)
             {
                 pdF4siRe0sk.Image = img;
-                UpdateEditMouseMenu(ebq4sUWfFTG);
-                UpdateEditMouseColor(pdF4siRe0sk);
-                UpdateEditMouseColor(D0643pJe18i);
+                ToolbarReset(ebq4sUWfFTG);
+                ToolbarReset(pdF4siRe0sk);
+                ToolbarReset(D0643pJe18i);
                 // A type of 0 only updates the menus and colours; it is never passed to the 2D
                 // view as a mode.
                 if (type > 0 && ActiveMdiChild is frmView2D)
@@ -295,7 +294,7 @@ namespace EVRALIX.EE
                     frm.ChangeMouseModeState((MouseMode)type);
                     // Each call adds another handler to onActiveMode without removing earlier
                     // ones, so repeated clicks on the same view add more subscriptions.
-                    frm.onActiveMode += new EventHandler(mnuPlotMouseMode_Click);
+                    frm.onActiveMode += new EventHandler(OnMapAction);
                 }
             }
             else
@@ -305,7 +304,7 @@ namespace EVRALIX.EE
                 {
                     frmView2D frm = (frmView2D)ActiveMdiChild;
                     frm.ChangeMouseModeState(MouseMode.INTERACT);
-                    frm.onActiveMode += new EventHandler(mnuPlotMouseMode_Click);
+                    frm.onActiveMode += new EventHandler(OnMapAction);
                 }
             }
 
@@ -383,20 +382,20 @@ namespace EVRALIX.EE
                 Cursor = Cursors.WaitCursor;
 
                 List<EFDC.Cell> cells = frmSelCells.ListCell;
-                int ti = JnM4RMw9b7t.Index;
+                int ti = timeControl1.Index;
                 frm.OnToggleJulianDates += new EventHandler(OnToggleJulianDates);
                 chart.PrePaint += new EventHandler<PaintEventArgs>(DrawWaterMark);
-                JnM4RMw9b7t.Index = ti;
+                timeControl1.Index = ti;
                 frm.VPLayers = model.VPLayers;
                 // The cells picked in the dialog become the model's selection, so the next
                 // vertical-profile command starts from them.
                 model.ListSelCells = cells;
                 frm.SelCells = cells;
-                frm.TimeIndex = JnM4RMw9b7t.Index;
-                double time = JnM4RMw9b7t.GetTime(model.Timing.DateBase);
+                frm.TimeIndex = timeControl1.Index;
+                double time = timeControl1.GetTime(model.Timing.DateBase);
                 frm.GotoTimeClicked += new EventHandler<EventArgs>(OnGotoTime_Click);
                 frm.OnTime += new EventHandler(OnGoTime);
-                frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(OnSettingTimeFrameClicked);
+                frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(goToTimeStepsToolStripMenuItem_Click);
                 frm.UpdateSeriesAxis();
                 frm.VerticalProfilesPlot(diag, time, true);
 
@@ -420,9 +419,9 @@ namespace EVRALIX.EE
 
         private void mnuStartFrame_Click(object sender, EventArgs e)
         {
-            Jtc4qCy10ys.Position = new Point(ClientRectangle.Left, ClientRectangle.Height - Jtc4qCy10ys.Height - saO4quUE8Bw);
-            Jtc4qCy10ys.ShowForm();
-            Jtc4qCy10ys.Location = Jtc4qCy10ys.Position;
+            log_frm.Position = new Point(ClientRectangle.Left, ClientRectangle.Height - log_frm.Height - pdY);
+            log_frm.ShowForm();
+            log_frm.Location = log_frm.Position;
 
             TrackLogs.InsertCode(42006, "");
 
@@ -434,7 +433,7 @@ namespace EVRALIX.EE
             // The area available for arranging is the client area minus the heights of the four
             // docked bars. Example: a 900-pixel client height with bars of 25, 25, 22 and 30
             // leaves 798 pixels.
-            Rectangle rect = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height - Dgs4qYo51Cl.Height - aE34sL3UCW0.Height - HFy4sHcl7NM.Height - t3R4qBjqaC4.Height);
+            Rectangle rect = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height - menuStripMain.Height - toolStripContainerMain.Height - toolStrip1.Height - statusStrip.Height);
 
             frmWinMan frm;
             // A caller may pass a list of windows as sender to arrange only those; otherwise all
@@ -488,7 +487,7 @@ namespace EVRALIX.EE
 
             if (model == null) return;
 
-            int ti = JnM4RMw9b7t.Index;
+            int ti = timeControl1.Index;
 
             TrackLogs.InsertCode(21001, "");
 
@@ -497,7 +496,7 @@ namespace EVRALIX.EE
             EFDCChart chart = frm.EFDC_Chart;
 
             chart.PrePaint += new EventHandler<PaintEventArgs>(DrawWaterMark);
-            JnM4RMw9b7t.Index = ti;
+            timeControl1.Index = ti;
 
             // The global time check runs before the time events are hooked up, so the events added
             // below are not raised by this initial call.
@@ -505,12 +504,12 @@ namespace EVRALIX.EE
 
             frm.GotoTimeClicked += new EventHandler<EventArgs>(OnGotoTime_Click);
             frm.OnTime += new EventHandler(OnGoTime);
-            frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(OnSettingTimeFrameClicked);
+            frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(goToTimeStepsToolStripMenuItem_Click);
             frm.Text = frm.ToString();
 
             chart.Profiles = GetProfiles(model, VSProfiles, true);
 
-            frmLProfile frmSel = new frmLProfile(model, m_manager, JnM4RMw9b7t.Index, chart, true);
+            frmLProfile frmSel = new frmLProfile(model, m_manager, timeControl1.Index, chart, true);
             frmSel.Text = Resources.RessouceManager.GetResString(Resources.Messages.VLProfiles);
             frmSel.Drapfile = model.DrapeFile;
             frmSel.LPOpt = model.LPOpt;
@@ -549,7 +548,7 @@ namespace EVRALIX.EE
                         Plot2DVView(frm, e);
                         Cursor = Cursors.WaitCursor;
                         frm.EFDC_Chart.SubTitle.Visible = false;
-                        frm.UpdateTime(JnM4RMw9b7t.UseGlobal, JnM4RMw9b7t.Value, true, null);
+                        frm.UpdateTime(timeControl1.UseGlobal, timeControl1.Value, true, null);
                         // The separator is added only when both titles are set; the run title is
                         // always appended, so an empty project title yields just the run title.
                         frm.EFDC_Chart.MainTitle.Text = (string.IsNullOrEmpty(model.ProjectTitle) || string.IsNullOrEmpty(model.RunTitle)) ? model.ProjectTitle : model.ProjectTitle + Resources.Messages.Nh;
@@ -583,7 +582,7 @@ namespace EVRALIX.EE
 
             if (model == null) return;
 
-            int ti = JnM4RMw9b7t.Index;
+            int ti = timeControl1.Index;
 
             TrackLogs.InsertCode(21001, "");
 
@@ -595,11 +594,11 @@ namespace EVRALIX.EE
 
             EFDCChart chart = frm.EFDC_Chart;
 
-            JnM4RMw9b7t.Index = ti;
+            timeControl1.Index = ti;
 
             frm.Text = frm.ToString();
 
-            frmLProfile frmSel = new frmLProfile(model, m_manager, JnM4RMw9b7t.Index, chart, true);
+            frmLProfile frmSel = new frmLProfile(model, m_manager, timeControl1.Index, chart, true);
             frmSel.Text = Resources.RessouceManager.GetResString(Resources.Messages.VLProfiles);
             frmSel.Drapfile = model.DrapeFile;
             frmSel.LPOpt = model.LPOpt;
@@ -629,7 +628,7 @@ namespace EVRALIX.EE
                     {
                         Plot2DVView(frm, e);
                         Cursor = Cursors.WaitCursor;
-                        frm.UpdateTime(JnM4RMw9b7t.UseGlobal, JnM4RMw9b7t.Value, true, null);
+                        frm.UpdateTime(timeControl1.UseGlobal, timeControl1.Value, true, null);
                         frm.UpdateAxis_Profiles(true, false);
                         frm.Show();
                     }
@@ -653,7 +652,7 @@ namespace EVRALIX.EE
 
             if (frm.showLPOpt)
             {
-                frmLProfile frmSel = new frmLProfile(model, m_manager, JnM4RMw9b7t.Index, frm.EFDC_Chart, true);
+                frmLProfile frmSel = new frmLProfile(model, m_manager, timeControl1.Index, frm.EFDC_Chart, true);
                 frmSel.Text = Resources.RessouceManager.GetResString(Resources.Messages.VLProfiles);
                 Cursor = Cursors.WaitCursor;
                 // iProfile counts from 1 on the chart while the dialog selection counts from 0.

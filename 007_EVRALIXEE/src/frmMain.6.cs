@@ -21,7 +21,7 @@ namespace EVRALIX.EE
             if (sender is EVRALIX.frmChartViewSetting) dfdc_chart = ((EVRALIX.frmChartViewSetting)sender).EFDCChart;
             else if (sender is EFDCChart) dfdc_chart = sender as EFDCChart;
             EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)m_manager.ActiveModel;
-            EVRALIX.frmLProfile frm = new EVRALIX.frmLProfile(model, m_manager, JnM4RMw9b7t.Index, dfdc_chart, true);
+            EVRALIX.frmLProfile frm = new EVRALIX.frmLProfile(model, m_manager, timeControl1.Index, dfdc_chart, true);
             frm.Text = "Transect Profiles 2DV";
             this.Cursor = Cursors.WaitCursor;
 
@@ -108,7 +108,7 @@ namespace EVRALIX.EE
                     new EVRALIX.EFDC.frm2DVViewPropeties(prf);
                 // For sediment parameters the layer selector is bounded by model.KB and starts at
                 // the layer's current option.
-                if (lay.Parameter.Group == EFDC.Parameter.Groups.Sediment)
+                if (lay.Parameter.Group == EVRALIX.EFDC.Group.Sediment)
                 {
                     frmc.SetnudSedLayer(model.KB, lay.LayerOption);
                 }
@@ -116,7 +116,7 @@ namespace EVRALIX.EE
                 if (frmc.ShowDialog(this) == DialogResult.OK)
                 {
                     // flag special operation for sediments
-                    if (lay.Parameter.Group == EFDC.Parameter.Groups.Sediment)
+                    if (lay.Parameter.Group == EVRALIX.EFDC.Group.Sediment)
                     {
                         lay.LayerOption = frmc.GetnudSedLayer();
                     }
@@ -131,7 +131,7 @@ namespace EVRALIX.EE
             }
             // The view is refreshed against the global time after every dialog, whether it was
             // confirmed or cancelled.
-            f.UpdateTime(JnM4RMw9b7t.UseGlobal, JnM4RMw9b7t.Value, false);
+            f.UpdateTime(timeControl1.UseGlobal, timeControl1.Value, false);
             f.UpdateAxis_Profiles(false, false);
             this.Cursor = Cursors.Default;
         }
@@ -148,7 +148,7 @@ namespace EVRALIX.EE
             {
                 // get the previous profiles for default distance
                 f.EFDC_Chart.Profiles = this.GetProfiles(model, LProfiles, false);
-                EVRALIX.frmLProfile frm = new EVRALIX.frmLProfile(model, m_manager, JnM4RMw9b7t.Index, f.EFDC_Chart, false);
+                EVRALIX.frmLProfile frm = new EVRALIX.frmLProfile(model, m_manager, timeControl1.Index, f.EFDC_Chart, false);
                 frm.Text = "Transect Profiles LPT";
                 this.Cursor = Cursors.WaitCursor;
                 // link model's shape files to dialog
@@ -451,7 +451,7 @@ namespace EVRALIX.EE
             {
                 ToolStripMenuItem rmdl = new ToolStripMenuItem(EE_Settings.RecentModels.Models[i-1]);
                 rmdl.Click += new EventHandler(reOpenModelToolStripMenuItem_Click);
-                rmdl.MouseDown += new MouseEventHandler(tsMenuMdlDropdown_MouseDown);
+                rmdl.MouseDown += new MouseEventHandler(lblMenuItem_MouseDown_Copy);
                 this.T9U43kG24Ip.DropDownItems.Add(rmdl);
             }
         }
@@ -474,7 +474,7 @@ namespace EVRALIX.EE
                     return;
                 }
                 this.LoadModel(new EVRALIX.EFDC.Model(), name, false);
-                AddRecentModel(name);
+                UpdateRecentModels(name);
 
                 EVRALIX.TrackLogs.InsertCode(2003, "");
             }
@@ -499,28 +499,28 @@ namespace EVRALIX.EE
                     fv.UpdateGridLayers();
                     // 2D, 2DV, VP, LP and 3D views are all reset to the active model's DateBegin,
                     // while control panes are left as they are and cell maps are only redrawn.
-                    fv.UpdateTime(true, model.Timing.DateBegin, JnM4RMw9b7t.Play);
+                    fv.UpdateTime(true, model.Timing.DateBegin, timeControl1.Play);
                     fv.GetCellInfo(true);
                 }
                 else if (f is frmPlot2DVView)
                 {
                     EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)m_manager.ActiveModel;
-                    ((frmPlot2DVView)f).UpdateTime(true, model.Timing.DateBegin, JnM4RMw9b7t.Play);
+                    ((frmPlot2DVView)f).UpdateTime(true, model.Timing.DateBegin, timeControl1.Play);
                 }
                 else if (f is frmPlotVP)
                 {
                     EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)m_manager.ActiveModel;
-                    ((frmPlotVP)f).UpdateTime(true, model.Timing.DateBegin, JnM4RMw9b7t.Play);
+                    ((frmPlotVP)f).UpdateTime(true, model.Timing.DateBegin, timeControl1.Play);
                 }
                 else if (f is frmPlotLP)
                 {
                     EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)m_manager.ActiveModel;
-                    ((frmPlotLP)f).UpdateTime(true, model.Timing.DateBegin, JnM4RMw9b7t.Play);
+                    ((frmPlotLP)f).UpdateTime(true, model.Timing.DateBegin, timeControl1.Play);
                 }
                 else if (f is frmView3D)
                 {
                     EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)m_manager.ActiveModel;
-                    ((frmView3D)f).UpdateTime(true, model.Timing.DateBegin, JnM4RMw9b7t.Play);
+                    ((frmView3D)f).UpdateTime(true, model.Timing.DateBegin, timeControl1.Play);
                 }
                 else if (f is frmCellMap)
                 {
@@ -551,10 +551,10 @@ namespace EVRALIX.EE
                 // 0.01-day step gives 1440 * 0.01 / 2 = 7.2. When the step is NaN (no usable
                 // results), a tolerance of 1.0 is used instead.
                 m_manager.TimeArray.Tolerance = double.IsNaN(tinterv) ? 1.0 : 1440.0 * tinterv / 2.0;
-                EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)mDq4slYYgvE.SelectedItem;
+                EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)cboActiveModels.SelectedItem;
                 if (model != null)
                 {
-                    m_manager.SetActiveModel(model, (object)JnM4RMw9b7t);
+                    m_manager.SetActiveModel(model, (object)timeControl1);
                     this.ShowActiveModel(true);
                 }
                 ChangeTimeOptions(sender, e);
@@ -575,7 +575,7 @@ namespace EVRALIX.EE
             if (sender is MenuItem && ((MenuItem)sender).Tag != null) tm = ((MenuItem)sender).Tag as EVRALIX.TimeFrame;
             // The current time is captured before the dialog opens, so each view keeps the same
             // moment when its time frames are rebuilt.
-            double curtime = JnM4RMw9b7t.GetTime(model.Timing.DateBase);
+            double curtime = timeControl1.GetTime(model.Timing.DateBase);
 
             Form f = this.ActiveMdiChild;
             if (f is frmView2D)
@@ -655,13 +655,13 @@ namespace EVRALIX.EE
             {
                 float d = (float)sender;
                 DateTime dt = ((EVRALIX.EFDC.Model)m_manager.ActiveModel).Timing.DateBase.AddDays(d);
-                JnM4RMw9b7t.SetTime(dt);
+                timeControl1.SetTime(dt);
                 UpdateTime(dt);
             }
             else if (sender is DateTime)
             {
                 DateTime dt = (DateTime)sender;
-                JnM4RMw9b7t.SetTime(dt);
+                timeControl1.SetTime(dt);
                 UpdateTime(dt);
             }
         }

@@ -373,19 +373,19 @@ namespace EVRALIX.EE
             if (model == null)
                 return;
 
-            // The time index of JnM4RMw9b7t is saved before the form is built and restored
+            // The time index of timeControl1 is saved before the form is built and restored
             // afterwards. This keeps the main window's time selection as it was before the form's
             // construction.
-            int index = JnM4RMw9b7t.Index;
+            int index = timeControl1.Index;
             TrackLogs.InsertCode(21001, "");
             frmPlot2DVView frm = new frmPlot2DVView(this, model, Manager, -1);
             frm.OnToggleJulianDates += OnToggleJulianDates;
             EFDCChart chart = frm.EFDC_Chart;
             chart.PrePaint += DrawWaterMark;
-            JnM4RMw9b7t.Index = index;
+            timeControl1.Index = index;
             frm.timeControl1_GlobalCheck(sender, e);
             frm.GotoTimeClicked += OnGotoTime_Click;
-            frm.SettingTimeFrameClicked += SettingTimeFrame_Click;
+            frm.SettingTimeFrameClicked += goToTimeStepsToolStripMenuItem_Click;
             frm.Text = frm.ToString();
             // Profiles are taken from the set last used for vertical slices (VSProfiles), so the
             // dialog starts from the user's previous selection.
@@ -436,17 +436,17 @@ namespace EVRALIX.EE
             if (model == null)
                 return;
 
-            int index = JnM4RMw9b7t.Index;
+            int index = timeControl1.Index;
             TrackLogs.InsertCode(21001, "");
             frmPlotLP frm = new frmPlotLP(this, model, Manager);
             frm.OnToggleJulianDates += OnToggleJulianDates;
             EFDCChart chart = frm.EFDC_Chart;
             chart.PrePaint += DrawWaterMark;
-            JnM4RMw9b7t.Index = index;
+            timeControl1.Index = index;
             frm.timeControl1_GlobalCheck(sender, e);
             frm.GotoTimeClicked += OnGotoTime_Click;
             frm.OnTime += OnGoTime;
-            frm.SettingTimeFrameClicked += SettingTimeFrame_Click;
+            frm.SettingTimeFrameClicked += goToTimeStepsToolStripMenuItem_Click;
             frm.Text = frm.ToString();
             chart.Profiles = GetProfiles(model, LProfiles, true);
             string title = "Line Profile";
@@ -489,15 +489,15 @@ namespace EVRALIX.EE
             if (model == null)
                 return;
 
-            int index = JnM4RMw9b7t.Index;
+            int index = timeControl1.Index;
             frmPlotVP frm = new frmPlotVP(this, model, Manager);
             frm.OnToggleJulianDates += OnToggleJulianDates;
             frm.EFDC_Chart.PrePaint += DrawWaterMark;
-            JnM4RMw9b7t.Index = index;
+            timeControl1.Index = index;
             frm.timeControl1_GlobalCheck(sender, e);
             frm.GotoTimeClicked += OnGotoTime_Click;
             frm.OnTime += OnGoTime;
-            frm.SettingTimeFrameClicked += SettingTimeFrame_Click;
+            frm.SettingTimeFrameClicked += goToTimeStepsToolStripMenuItem_Click;
             frm.Text = frm.ToString();
             string title = "Vertical Profile";
             frmSaveLoadSettings settings = new frmSaveLoadSettings(frm, title, true);

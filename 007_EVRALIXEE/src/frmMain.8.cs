@@ -64,7 +64,7 @@ namespace EVRALIX.EE
                     // This button follows only the parameter group (WEFF or WWPP) and is set
                     // regardless of IsEditable. It is left unchanged when the layer or parameter
                     // is null.
-                    Bxj4YmUoehi.Enabled = weffLayer.Parameter.Group == EFDC_DATA_GROUPS.WEFF || weffLayer.Parameter.Group == EFDC_DATA_GROUPS.WWPP;
+                    Bxj4YmUoehi.Enabled = weffLayer.Parameter.Group == EFDC.Group.WEFF || weffLayer.Parameter.Group == EFDC.Group.WWPP;
 
                     if (weffLayer.IsEditable && lyr is EVRALIX.EFDC.EE_Surface)
                     {
@@ -140,30 +140,30 @@ namespace EVRALIX.EE
                     msi43Z7mHQo.Checked = true;
                     D0643pJe18i.Image = msi43Z7mHQo.Image;
                     break;
-                // Modification modes reset the other tool group through pmD4WXSthgo and show the
+                // Modification modes reset the other tool group through ToolbarReset and show the
                 // chosen item on pdF4siRe0sk.
                 case MouseMode.Select2DEQG:
-                    pmD4WXSthgo(pdF4siRe0sk);
+                    ToolbarReset(pdF4siRe0sk);
                     HjK4s3blrpm.Checked = true;
                     pdF4siRe0sk.Image = HjK4s3blrpm.Image;
                     break;
                 case MouseMode.BalanceModification:
-                    pmD4WXSthgo(pdF4siRe0sk);
+                    ToolbarReset(pdF4siRe0sk);
                     RPU4sRtGY9p.Checked = true;
                     pdF4siRe0sk.Image = RPU4sRtGY9p.Image;
                     break;
                 case MouseMode.TopoModification:
-                    pmD4WXSthgo(pdF4siRe0sk);
+                    ToolbarReset(pdF4siRe0sk);
                     aWE4sYQRmLr.Checked = true;
                     pdF4siRe0sk.Image = aWE4sYQRmLr.Image;
                     break;
                 case MouseMode.WindWaterTransport:
-                    pmD4WXSthgo(pdF4siRe0sk);
+                    ToolbarReset(pdF4siRe0sk);
                     oH04s5ry1Pf.Checked = true;
                     pdF4siRe0sk.Image = oH04s5ry1Pf.Image;
                     break;
                 case MouseMode.ModelingDesign:
-                    pmD4WXSthgo(pdF4siRe0sk);
+                    ToolbarReset(pdF4siRe0sk);
                     GPW4s0KEP4r.Checked = true;
                     pdF4siRe0sk.Image = GPW4s0KEP4r.Image;
                     break;
@@ -180,7 +180,7 @@ namespace EVRALIX.EE
                 // item (HjK4s3blrpm), the same state as Select2DEQG.
                 default:
                     ResetPolyTool();
-                    pmD4WXSthgo(pdF4siRe0sk);
+                    ToolbarReset(pdF4siRe0sk);
                     HjK4s3blrpm.Checked = true;
                     pdF4siRe0sk.Image = HjK4s3blrpm.Image;
                     break;
@@ -191,11 +191,11 @@ namespace EVRALIX.EE
         {
             // Ctrl+A with a tracked window: the first press restores it if it is minimized;
             // otherwise the active model is shown.
-            if (e.Modifiers == Keys.Control && e.KeyCode == Keys.A && xbb4qheXr8q != null)
+            if (e.Modifiers == Keys.Control && e.KeyCode == Keys.A && m_activeChildForm != null)
             {
-                if (xbb4qheXr8q.WindowState == FormWindowState.Minimized)
+                if (m_activeChildForm.WindowState == FormWindowState.Minimized)
                 {
-                    xbb4qheXr8q.WindowState = FormWindowState.Normal;
+                    m_activeChildForm.WindowState = FormWindowState.Normal;
                 }
                 else
                 {
@@ -304,7 +304,7 @@ namespace EVRALIX.EE
             ((BeltaVia)frm.EFDC_Chart).PrePaint += new System.EventHandler<PaintEventArgs>((this as frmMain).DrawWaterMark);
             frm.OnToggleJulianDates += new EventHandler(this.OnToggleJulianDates);
             // None means no preset plot type; the user chooses the series in the form.
-            frm.TSPlotType = TimeSeriesPlotType.None;
+            frm.TSPlotType = TimeSeriesPlotType.BlankTSPlot;
             Utilities.SetControlCenter(this, frm);
             frm.Show();
         }
@@ -325,13 +325,13 @@ namespace EVRALIX.EE
             frmLic.ShowDialog(this);
             // After the licence dialog closes, the title, dongle check and licence-dependent state
             // are refreshed so changes made in the dialog take effect at once.
-            pi94jynAS8P();
+            SetTitleText();
             CheckDongleWorker();
-            G7S4ibTP5iJ();
+            CheckDemoMenu();
         }
         public void UpdateTitle(object sender, EventArgs e)
         {
-            pi94jynAS8P();
+            SetTitleText();
         }
         private void outputCheck(object sender, EventArgs e)
         {
@@ -465,9 +465,9 @@ namespace EVRALIX.EE
             foreach (Form frm in this.MdiChildren)
             {
                 if (frm is frmView2D)
-                    (frm as frmView2D).UpdateTime(true, JnM4RMw9b7t.Value, JnM4RMw9b7t.Play);
+                    (frm as frmView2D).UpdateTime(true, timeControl1.Value, timeControl1.Play);
                 else if (frm is frmView3D)
-                    (frm as frmView3D).UpdateTime(true, JnM4RMw9b7t.Value, JnM4RMw9b7t.Play);
+                    (frm as frmView3D).UpdateTime(true, timeControl1.Value, timeControl1.Play);
             }
         }
         /// <summary>
@@ -482,32 +482,32 @@ namespace EVRALIX.EE
                 int gap = 8;
                 int x = 0;
                 int y = 0;
-                int h = this.Dgs4qYo51Cl.Height;
+                int h = this.menuStripMain.Height;
                 int TW = 28;
                 // Strip height is the font height plus 6, with a minimum of 28; for example, a
                 // 15-pixel font gives 21, which is raised to 28.
-                h = this.CwV4svnsSrY.Font.Height + 6; h = h < TW ? TW : h;
-                this.aE34sL3UCW0.Dock = DockStyle.Top;
-                this.aE34sL3UCW0.TopToolStripPanel.SuspendLayout();
+                h = this.lblActiveModel.Font.Height + 6; h = h < TW ? TW : h;
+                this.toolStripContainerMain.Dock = DockStyle.Top;
+                this.toolStripContainerMain.TopToolStripPanel.SuspendLayout();
                 // The panel is cleared before the strips are added again, so calling this
                 // repeatedly does not duplicate strips.
-                this.aE34sL3UCW0.TopToolStripPanel.Controls.Clear();
-                this.aE34sL3UCW0.TopToolStripPanel.Controls.Add(this.N5u4qOYvemZ);
-                this.aE34sL3UCW0.TopToolStripPanel.Controls.Add(this.ebq4sUWfFTG);
-                this.aE34sL3UCW0.TopToolStripPanel.Controls.Add(this.O6D4bSNPfGt);
-                this.aE34sL3UCW0.TopToolStripPanel.Controls.Add(this.KfQ43jeGKsf);
-                this.aE34sL3UCW0.TopToolStripPanel.Controls.Add(this.epW4RAGsr2i);
-                this.aE34sL3UCW0.TopToolStripPanel.Controls.Add(this.JnM4RMw9b7t);
-                this.aE34sL3UCW0.ContentPanel.Controls.Add(this.HFy4sHcl7NM);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Clear();
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.toolStrip2);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.ebq4sUWfFTG);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.O6D4bSNPfGt);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.KfQ43jeGKsf);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.epW4RAGsr2i);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.timeControl1);
+                this.toolStripContainerMain.ContentPanel.Controls.Add(this.toolStrip1);
                 // Moves the first strip to child index 1 in the panel's control order.
-                this.aE34sL3UCW0.TopToolStripPanel.Controls.SetChildIndex(this.N5u4qOYvemZ, 1);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.SetChildIndex(this.toolStrip2, 1);
 
                 y = 0;
-                HFy4sHcl7NM.Location = new System.Drawing.Point(3, y);
-                N5u4qOYvemZ.Size = new System.Drawing.Size(350, h);
-                N5u4qOYvemZ.Location = new System.Drawing.Point(3, y);
-                N5u4qOYvemZ.Left = 3;
-                x = N5u4qOYvemZ.Right + gap;
+                toolStrip1.Location = new System.Drawing.Point(3, y);
+                toolStrip2.Size = new System.Drawing.Size(350, h);
+                toolStrip2.Location = new System.Drawing.Point(3, y);
+                toolStrip2.Left = 3;
+                x = toolStrip2.Right + gap;
 
                 ebq4sUWfFTG.AutoSize = false;
                 ebq4sUWfFTG.Location = new System.Drawing.Point(x, y);
@@ -531,13 +531,13 @@ namespace EVRALIX.EE
                 epW4RAGsr2i.Size = new System.Drawing.Size(555, h);
                 if (epW4RAGsr2i.Visible) x = epW4RAGsr2i.Right + gap;
 
-                JnM4RMw9b7t.Location = new System.Drawing.Point(x, y);
-                JnM4RMw9b7t.Size = new System.Drawing.Size(540, h);
+                timeControl1.Location = new System.Drawing.Point(x, y);
+                timeControl1.Size = new System.Drawing.Size(540, h);
                 // The time bar is always placed last and advances x whether or not it is visible.
-                x = JnM4RMw9b7t.Right + gap;
+                x = timeControl1.Right + gap;
 
-                this.N5u4qOYvemZ.Left = 3;
-                this.aE34sL3UCW0.TopToolStripPanel.ResumeLayout();
+                this.toolStrip2.Left = 3;
+                this.toolStripContainerMain.TopToolStripPanel.ResumeLayout();
             }
             catch { }
         }
@@ -655,7 +655,7 @@ namespace EVRALIX.EE
             if (model == null) return;
             // The time is read before the dialog opens, so the redraw uses the time as it was when
             // the menu was clicked.
-            double time = JnM4RMw9b7t.GetTime(model.Timing.DateBase);
+            double time = timeControl1.GetTime(model.Timing.DateBase);
             if (this.ActiveMdiChild is frmPlotLP)
             {
                 frmPlotLP frm = this.ActiveMdiChild as frmPlotLP;
@@ -723,7 +723,7 @@ namespace EVRALIX.EE
             Cursor.Current = Cursors.WaitCursor;
             model.CheckOutput(diag);
             m_manager.UpdateAllTimes();
-            this.JnM4RMw9b7t.SetTimeArray(m_manager, m_manager.TimeArray, 0);
+            this.timeControl1.SetTimeArray(m_manager, m_manager.TimeArray, 0);
             this.Fcd45gDSXFR.Enabled = model.Results.IsOutputWSReady;
             Cursor.Current = Cursors.Default;
         }
@@ -764,7 +764,7 @@ namespace EVRALIX.EE
                 frm.timeControl1_GlobalCheck(null, null);
                 frm.GotoTimeClicked += new EventHandler<EventArgs>(OnGotoTime_Click);
                 frm.onActiveMode += new EventHandler(OnMapAction);
-                frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(E304rU0p5c3);
+                frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(goToTimeStepsToolStripMenuItem_Click);
                 frm.StartPosition = FormStartPosition.Manual;
                 frmSaveLoadSettings dlg = new frmSaveLoadSettings(frm, "Calibration", true);
                 if (dlg.ShowDialog() == DialogResult.OK)
@@ -789,7 +789,7 @@ namespace EVRALIX.EE
         {
             EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)m_manager.ActiveModel;
             // now is read before the validity checks, but it is only used once those checks pass.
-            DateTime now = JnM4RMw9b7t.Value;
+            DateTime now = timeControl1.Value;
 
             if (model == null || model.Results.Times == null || model.Results.Times.Length < 2)
             {

@@ -31,11 +31,11 @@ namespace EVRALIX.EE
             {
                 MessageBox.Show("Workstation is NOT using the correct Region number decimal separator '.' (full stop) \n Go to Microsoft Windows Control Panel->Clock, Language ,and Region->Region to locate this setting.");
             }
-            EVRALIX.EFDC.IODiagnostic iod = new IODiagnostic(t3R4qBjqaC4, FVB4sVg3AZR, JUX4sQWfoK9.ProgressBar);
+            EVRALIX.EFDC.IODiagnostic iod = new IODiagnostic(statusStrip, statusLabel, statusBar.ProgressBar);
             EE_Config config = new EE_Config(model);
-            Jtc4qCy10ys.ShowForm();
-            if (Jtc4qCy10ys.Visible) {
-                Jtc4qCy10ys.BringToFront();
+            log_frm.ShowForm();
+            if (log_frm.Visible) {
+                log_frm.BringToFront();
             }
 
             model.WorkPath = strFolder;
@@ -83,8 +83,8 @@ namespace EVRALIX.EE
                 // The data source is set to null first so the combo box rebinds and shows the
                 // updated list. Any binding failure is swallowed, so the load goes on with a stale
                 // list.
-                mDq4slYYgvE.ComboBox.DataSource = null;
-                mDq4slYYgvE.ComboBox.DataSource = m_manager.Models;
+                cboActiveModels.ComboBox.DataSource = null;
+                cboActiveModels.ComboBox.DataSource = m_manager.Models;
             }
             catch
             {
@@ -121,7 +121,7 @@ namespace EVRALIX.EE
             EVRALIX.CommonLib.SaveSetting("MRU_0", EVRALIX.FolderSettings.ModelFolder);
 
             Cursor.Current = Cursors.Default;
-            mDq4slYYgvE.SelectedItem = model;
+            cboActiveModels.SelectedItem = model;
             Fcd45gDSXFR.Enabled = model.Results.IsOutputWSReady;
 
             if (LicInfo.IsReportUsage)
@@ -140,7 +140,7 @@ namespace EVRALIX.EE
                 EVRALIX.TrackLogs.InsertParameters(model.IsSalinityOn, model.IsTemperatureOn, model.IsDyeOn, model.IsShellfishOn, model.IsSedimentOn, model.IsToxicsOn, model.IsWaterQualityOn, model.ISWAVE > 0, model.IsLPTOn);
             }
             Console.WriteLine("Model Loaded");
-            Jtc4qCy10ys.BringToFront();
+            log_frm.BringToFront();
 
         }
 
@@ -176,7 +176,7 @@ namespace EVRALIX.EE
             if (LicInfo.IsActivated && m_lic.IsFeatDemo())
             {
                 Act_Program.DemoLevel = model.DemoVersion(ref Act_Program.DemoLimits, showMsg);
-                SetDemoStatus();
+                CheckDemoMenu();
             }
 
         }
@@ -194,9 +194,9 @@ namespace EVRALIX.EE
             if (e.UserState.GetType() == typeof(string))
             {
                 string message = (string)e.UserState;
-                FVB4sVg3AZR.Text = message;
+                statusLabel.Text = message;
             }
-            JUX4sQWfoK9.Value = e.ProgressPercentage;
+            statusBar.Value = e.ProgressPercentage;
 
         }
 
@@ -211,17 +211,17 @@ namespace EVRALIX.EE
             EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)m_manager.ActiveModel;
             if (e.Cancelled)
             {
-                FVB4sVg3AZR.Text = "ModelLoading Cancelled";
+                statusLabel.Text = "ModelLoading Cancelled";
                 return;
             }
             else if (e.Error != null)
             {
-                FVB4sVg3AZR.Text = "Error while loading warning";
+                statusLabel.Text = "Error while loading warning";
                 return;
             }
             else
             {
-                FVB4sVg3AZR.Text = "ModelLoading Complete";
+                statusLabel.Text = "ModelLoading Complete";
             }
 
             if (model != null)
@@ -229,8 +229,8 @@ namespace EVRALIX.EE
                 EE_Boundary.SetHarmonics(model);
                 m_manager.Add(model);
                 SetReferencePoints();
-                mDq4slYYgvE.ComboBox.DataSource = null;
-                mDq4slYYgvE.ComboBox.DataSource = m_manager.Models;
+                cboActiveModels.ComboBox.DataSource = null;
+                cboActiveModels.ComboBox.DataSource = m_manager.Models;
             }
         }
 
@@ -253,10 +253,10 @@ namespace EVRALIX.EE
         {
             try
             {
-                if (!string.IsNullOrEmpty(jAu459bbEhp.Text))
+                if (!string.IsNullOrEmpty(txtActiveGEOMFile.Text))
                 {
-                    System.Windows.Forms.Clipboard.SetText(jAu459bbEhp.Text);
-                    System.Windows.Forms.MessageBox.Show(jAu459bbEhp.Text + " copied to clipboard.", EE_Config.ApplicationName(),
+                    System.Windows.Forms.Clipboard.SetText(txtActiveGEOMFile.Text);
+                    System.Windows.Forms.MessageBox.Show(txtActiveGEOMFile.Text + " copied to clipboard.", EE_Config.ApplicationName(),
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }
             }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using EE_UI.Controls;
 
 namespace EVRALIX.EE
 {
@@ -11,8 +12,8 @@ namespace EVRALIX.EE
   {
     protected override void Dispose(bool disposing)
     {
-      if (disposing && (C674qPOpbij != null))
-        C674qPOpbij.Dispose();
+      if (disposing && (components != null))
+        components.Dispose();
       base.Dispose(disposing);
     }
 
@@ -222,7 +223,7 @@ namespace EVRALIX.EE
 
     public void SetLogConsole()
     {
-      Jtc4qCy10ys.SetLogConsole();
+      log_frm.SetLogConsole();
     }
 
     private void CheckAutoGenerate(object sender, EventArgs e)
@@ -293,10 +294,10 @@ namespace EVRALIX.EE
     {
       if (ActiveMdiChild is frmView2D)
       {
-        SetDisable3DTools(ebq4sUWfFTG);
-        DisableToolItem(EaS43BZyDj9);
-        DisableToolItem(pdF4siRe0sk);
-        DisableToolItem(D0643pJe18i);
+        ToolbarReset(ebq4sUWfFTG);
+        ToolbarReset(EaS43BZyDj9);
+        ToolbarReset(pdF4siRe0sk);
+        ToolbarReset(D0643pJe18i);
         ((frmView2D)ActiveMdiChild).StartMeasurement();
       }
     }
@@ -317,13 +318,13 @@ namespace EVRALIX.EE
     private void CurInterval_KeyDown(object sender, KeyEventArgs e)
     {
       if(e.KeyCode == Keys.Return)
-        CheckInterval(txtCurInterval, e);
+        OptionChartProcessing(txtCurInterval, e);
     }
 
     private void MaxInterval_KeyDown(object sender, KeyEventArgs e)
     {
       if (e.KeyCode == Keys.Return)
-        CheckInterval(Mk14wvSPxTR, e);
+        OptionChartProcessing(Mk14wvSPxTR, e);
     }
 
     private void CloseModels_Click(object sender, EventArgs e)
@@ -340,23 +341,23 @@ namespace EVRALIX.EE
       {
         EFDC.Model M = (EFDC.Model)m_manager.Models[i];
         Console.WriteLine(iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(1213974142) + M.WorkPath);
-        UnloadModel(M);
+        CloseModel(M);
       }
       m_manager.Models.Clear();
 
-      JnM4RMw9b7t.Times = null;
-      mDq4slYYgvE.ComboBox.DataSource = null;
+      timeControl1.Times = null;
+      cboActiveModels.ComboBox.DataSource = null;
 
-      bkh4sN4ppIN.Text = string.Empty;
-      VX94sennyMk.Text = string.Empty;
-      kpF4skUoE51.Text = string.Empty;
-      WlN4sXFbVsK.Text = string.Empty;
-      eql4shrkRmI.Text = string.Empty;
-      jAu459bbEhp.Text = string.Empty;
+      txtActiveLC.Text = string.Empty;
+      txtActiveKC.Text = string.Empty;
+      txtActiveKB.Text = string.Empty;
+      txtActiveTBEGIN.Text = string.Empty;
+      txtActiveTEND.Text = string.Empty;
+      txtActiveGEOMFile.Text = string.Empty;
 
-      b5K4sK4bxbE.Enabled = false;
+      btnGoToFirstTestClicked.Enabled = false;
 
-      UpdateForm();
+      EnableFunctions();
     }
 
     public void CloseExistingWindows()

@@ -175,7 +175,7 @@ namespace EVRALIX.EE
             toolStripContainerMain.Size = new Size(toolStripContainerMain.ContentPanel.Width, 2*fh);
 
             m_machineInfo = GetMachineInfo();
-            EnableToolBar(true);
+            UpdateToolLayout(true);
 
             InitializeCompassPanel();
         }
@@ -220,7 +220,7 @@ namespace EVRALIX.EE
             btnFIS.Image = tbImageList.Images[10];
             btnSEDZLJ.Image = tbImageList.Images[11];
 
-            SetMenuImages();
+            HideShowButtons();
 
             //
             // Set the size of the tools
@@ -788,7 +788,7 @@ namespace EVRALIX.EE
 
             log_frm.Location = new Point(ClientRectangle.Left, ClientRectangle.Height - log_frm.Height - pdY);
             log_frm.Position = log_frm.Location;
-            EnableToolBar(false);
+            UpdateToolLayout(false);
         }
 
         /// <summary>
@@ -873,7 +873,7 @@ namespace EVRALIX.EE
                 txtActiveKB.TextBox.Text = model.KB.ToString();
                 txtActiveTBEGIN.TextBox.Text = model.Timing.TBEGIN.ToString();
                 txtActiveTEND.TextBox.Text = model.Timing.TEND.ToString();
-                SetActiveWorkPath(model.WorkPath);
+                ui_UpdateActiveModelFolder(model.WorkPath);
             }
         }
 
@@ -984,8 +984,8 @@ namespace EVRALIX.EE
             frmModelControl frm = new frmModelControl(this, model, ref diag);
             frm.MdiParent = this;
 
-            frm.OnRefreshOutput += new EventHandler(RefreshOutput);
-            frm.OnRefreshInput  += new EventHandler(RefreshInput);
+            frm.OnRefreshOutput += new EventHandler(lsmiRefreshModelOutput_Click);
+            frm.OnRefreshInput  += new EventHandler(UpdatePlots);
 
             // The form stays hidden while its menus are built, then it is shown and pinned to the
             // top-left corner.
