@@ -119,7 +119,7 @@ namespace EVRALIX
             this.cb_FColor.AnchorSize = new System.Drawing.Size(44, 21);
             this.cb_FColor.BackColor = System.Drawing.Color.White;
             this.cb_FColor.Color = System.Drawing.Color.Transparent;
-            this.cb_FColor.DockSide = EVRALIX.DropDownControl.DockSideStyle.BOTTOM;
+            this.cb_FColor.DockSide = EVRALIX.DropDownControl.DockSideStyle.Left;
             this.cb_FColor.Location = new System.Drawing.Point(107, 20);
             this.cb_FColor.Margin = new System.Windows.Forms.Padding(2, 2, 2, 4);
             this.cb_FColor.Name = "cb_FColor";
@@ -143,7 +143,7 @@ namespace EVRALIX
             this.cb_BGColor.AnchorSize = new System.Drawing.Size(44, 21);
             this.cb_BGColor.BackColor = System.Drawing.Color.White;
             this.cb_BGColor.Color = System.Drawing.Color.Transparent;
-            this.cb_BGColor.DockSide = EVRALIX.DropDownControl.DockSideStyle.BOTTOM;
+            this.cb_BGColor.DockSide = EVRALIX.DropDownControl.DockSideStyle.Left;
             this.cb_BGColor.Location = new System.Drawing.Point(121, 20);
             this.cb_BGColor.Margin = new System.Windows.Forms.Padding(2, 2, 2, 4);
             this.cb_BGColor.Name = "cb_BGColor";

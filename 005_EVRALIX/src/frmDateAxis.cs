@@ -87,27 +87,27 @@ namespace EVRALIX
 		/// </summary>
 		private void LoadDateAxis()
 		{
-			if (chartAxis.DateAxis.TicksMajor == DateTickType.Hours)
+			if (chartAxis.DateAxis.TicksMajor == DateTickType.HourTick)
 			{
 				rdoHours.Checked = true;
 			}
-			else if (chartAxis.DateAxis.TicksMajor == DateTickType.Days)
+			else if (chartAxis.DateAxis.TicksMajor == DateTickType.DayTick)
 			{
 				rdoDays.Checked = true;
 			}
-			else if (chartAxis.DateAxis.TicksMajor == DateTickType.Months)
+			else if (chartAxis.DateAxis.TicksMajor == DateTickType.MonthTick)
 			{
 				rdoMonths.Checked = true;
 			}
-			else if (chartAxis.DateAxis.TicksMajor == DateTickType.Years)
+			else if (chartAxis.DateAxis.TicksMajor == DateTickType.YearTick)
 			{
 				rdoYears.Checked = true;
 			}
-			else if (chartAxis.DateAxis.TicksMajor == DateTickType.Seconds)
+			else if (chartAxis.DateAxis.TicksMajor == DateTickType.SecondTick)
 			{
 				rdoSeconds.Checked = true;
 			}
-			else if (chartAxis.DateAxis.TicksMajor == DateTickType.Minutes)
+			else if (chartAxis.DateAxis.TicksMajor == DateTickType.MinTick)
 			{
 				rdoMinutes.Checked = true;
 			}
@@ -130,27 +130,27 @@ namespace EVRALIX
 		{
 			if (rdoHours.Checked)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Hours;
+				chartAxis.DateAxis.TicksMajor = DateTickType.HourTick;
 			}
 			else if (rdoDays.Checked)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Days;
+				chartAxis.DateAxis.TicksMajor = DateTickType.DayTick;
 			}
 			else if (rdoMonths.Checked)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Months;
+				chartAxis.DateAxis.TicksMajor = DateTickType.MonthTick;
 			}
 			else if (rdoYears.Checked)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Years;
+				chartAxis.DateAxis.TicksMajor = DateTickType.YearTick;
 			}
 			else if (rdoSeconds.Checked)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Seconds;
+				chartAxis.DateAxis.TicksMajor = DateTickType.SecondTick;
 			}
 			else if (rdoMinutes.Checked)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Minutes;
+				chartAxis.DateAxis.TicksMajor = DateTickType.MinTick;
 			}
 			chartAxis.DateAxis.SecondTick = chkSecondTick.Checked;
 			chartAxis.DateAxis.MinuteTick = chkMinuteTick.Checked;
@@ -366,52 +366,52 @@ namespace EVRALIX
 			// that do not set Frequency keep its previous value.
 			if (num < 0.0416666679084301)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Minutes;
+				chartAxis.DateAxis.TicksMajor = DateTickType.MinTick;
 				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(926649025 + -1612466031 ^ -685809184);
 			}
 			else if (num < 1.0)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Hours;
+				chartAxis.DateAxis.TicksMajor = DateTickType.HourTick;
 				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(259312068 ^ 259320580);
 			}
 			else if (num < 3.0)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Hours;
+				chartAxis.DateAxis.TicksMajor = DateTickType.HourTick;
 				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1451502167 ^ 1451493529);
 				chartAxis.DateAxis.Frequency = 2;
 			}
 			else if (num < 30.0)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Days;
+				chartAxis.DateAxis.TicksMajor = DateTickType.DayTick;
 				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(844229212 ^ 844220550);
 				chartAxis.DateAxis.Frequency = 2;
 			}
 			else if (num < 90.0)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Days;
+				chartAxis.DateAxis.TicksMajor = DateTickType.DayTick;
 				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1904949066 ^ 1251708884 ^ -990943816);
 				chartAxis.DateAxis.Frequency = 4;
 			}
 			else if (num < 366.0)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Months;
+				chartAxis.DateAxis.TicksMajor = DateTickType.MonthTick;
 				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~1582417295 ^ -1582425970);
 			}
 			else if (num < 732.0)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Months;
+				chartAxis.DateAxis.TicksMajor = DateTickType.MonthTick;
 				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-814769718 + 260628345 ^ -554148931);
 				chartAxis.DateAxis.Frequency = 2;
 			}
 			else if (num < 1095.0)
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Months;
+				chartAxis.DateAxis.TicksMajor = DateTickType.MonthTick;
 				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1592115009 ^ -1592106431);
 				chartAxis.DateAxis.Frequency = 3;
 			}
 			else
 			{
-				chartAxis.DateAxis.TicksMajor = DateTickType.Years;
+				chartAxis.DateAxis.TicksMajor = DateTickType.YearTick;
 				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(2130280309 ^ 2130271355);
 				chartAxis.DateAxis.MonthlyTick = true;
 			}
