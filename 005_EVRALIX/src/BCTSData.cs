@@ -83,7 +83,7 @@ namespace EVRALIX
 
                 }
             }
-            else if (groupType == DataSeriesType.TXSER || groupType == DataSeriesType.TXDRY || groupType == DataSeriesType.TXWET)
+            else if (groupType == DataSeriesType.Toxics || groupType == DataSeriesType.ToxDry || groupType == DataSeriesType.ToxWet)
             {
                 if (m_model != null && m_model.ToxicModule != null)
                 {
@@ -93,7 +93,7 @@ namespace EVRALIX
                     }
                 }
             }
-            else if (groupType == DataSeriesType.SDSER)
+            else if (groupType == DataSeriesType.Cohesive)
             {
                 if (m_model != null && m_model.SedimentModule != null && ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes != null)
                 {
@@ -106,7 +106,7 @@ namespace EVRALIX
                     }
                 }
             }
-            else if (groupType == DataSeriesType.SNSER)
+            else if (groupType == DataSeriesType.NonCohesive)
             {
                 if (m_model != null && m_model.SedimentModule != null && ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes != null)
                 {
@@ -118,7 +118,7 @@ namespace EVRALIX
                     }
                 }
             }
-            else if (groupType == DataSeriesType.FixedAlgae)
+            else if (groupType == DataSeriesType.Zooplankton)
             {
                 if (m_model != null && m_model.ZoopModule != null && ((WCTransportModule<ZooplanktonClass>)m_model.ZoopModule).Classes != null)
                 {
@@ -141,58 +141,53 @@ namespace EVRALIX
             string filePath = string.Empty;
             switch (type)
             {
-                case DataSeriesType.WindStress:
+                case DataSeriesType.Wind:
                     filePath = "ps_wind.pre";
                     break;
-                case DataSeriesType.ATM:
+                case DataSeriesType.Atmospheric:
                     filePath = "ps_pres.pre";
                     break;
-                case DataSeriesType.PSER:
+                case DataSeriesType.Level:
                     filePath = "ps.pre";
                     break;
-                case DataSeriesType.QWR:
+                case DataSeriesType.WithdrawReturn:
                     filePath = "qweb.inp";
                     break;
-                case DataSeriesType.TimeFunction:
+                case DataSeriesType.Control:
                     filePath = "qctlfunc.inp";
                     break;
-                case DataSeriesType.QSER:
+                case DataSeriesType.Flow:
                     filePath = "q_channel.npt";
                     break;
-                case DataSeriesType.SDSER:
+                case DataSeriesType.Cohesive:
                     filePath = "sconc.npt";
                     break;
-                case DataSeriesType.SNSER:
+                case DataSeriesType.NonCohesive:
                     filePath = "sconn.npt";
                     break;
-                case DataSeriesType.DSER:
+                case DataSeriesType.Dye:
                     filePath = "stemp.npt";
                     break;
-                case DataSeriesType.GWSER:
+                case DataSeriesType.GroundWater:
                     filePath = "gw.npt";
                     break;
-                case DataSeriesType.ICE:
+                case DataSeriesType.Ice:
                     filePath = "ice.npt";
                     break;
-                case DataSeriesType.SSER:
+                case DataSeriesType.Salinity:
                     filePath = "stbc.npt";
                     break;
-                case DataSeriesType.IceSED:
-                    filePath = "ice_sed.npt"; break;
-                case DataSeriesType.TSER:
+                case DataSeriesType.Temp:
                     filePath = "qtrbc.inp";
                     break;
-                case DataSeriesType.TXSER:
+                case DataSeriesType.Toxics:
                     filePath = "sbctox.npt";
                     break;
-                case DataSeriesType.TXDRY:
+                case DataSeriesType.ToxDry:
                     filePath = "stoxr.npt";
                     break;
-                case DataSeriesType.TXWET:
+                case DataSeriesType.ToxWet:
                     filePath = "stoxw.npt";
-                    break;
-                case DataSeriesType.QGW:
-                    filePath = "qgw.inp";
                     break;
             }
             // Only WaterQuality reaches the multi-file branch. A type with no case in the switch
@@ -359,7 +354,7 @@ namespace EVRALIX
                             clsOption = KeyValue.EE_WQ_Utility_LoadTS_ClassAVG;
                         s.Title = quantityFlag + KeyValue.EE_WQ_Utility_LoadTS_Droper + m_data[i].Name + KeyValue.EE_WQ_Utility_LoadTS_Droper + clsOption;
 
-                        if (m_data[i].Type == DataSeriesType.SDSER)
+                        if (m_data[i].Type == DataSeriesType.Cohesive)
                         {
                             if (ClsOpt == 2)
                                 clsOption = KeyValue.EE_WQ_Utility_LoadTS_SolidsMassSum;
@@ -367,7 +362,7 @@ namespace EVRALIX
                                 clsOption = KeyValue.EE_WQ_Utility_LoadTS_SolidsMassAvg;
                             s.Title = string.Format("{0}, {1}", clsOption, m_data[i].Name);
                         }
-                        else if (m_data[i].Type == DataSeriesType.SNSER)
+                        else if (m_data[i].Type == DataSeriesType.NonCohesive)
                         {
                             if (ClsOpt == 2)
                                 clsOption = KeyValue.EE_WQ_Utility_LoadTS_BedLoadSum;
@@ -484,7 +479,7 @@ namespace EVRALIX
                                     clsOption = KeyValue.EE_WQ_Utility_LoadTS_ClassAVG;
                                 s.Title = quantityFlag + KeyValue.EE_WQ_Utility_LoadTS_Droper + m_data[i].Name + KeyValue.EE_WQ_Utility_LoadTS_Droper + clsOption;
 
-                                if (m_data[i].Type == DataSeriesType.SDSER)
+                                if (m_data[i].Type == DataSeriesType.Cohesive)
                                 {
                                     if (ClsOpt == 2)
                                         clsOption = KeyValue.EE_WQ_Utility_LoadTS_SolidsMassSum;
@@ -492,7 +487,7 @@ namespace EVRALIX
                                         clsOption = KeyValue.EE_WQ_Utility_LoadTS_SolidsMassAvg;
                                     s.Title = string.Format("{0}, {1}", clsOption, m_data[i].Name);
                                 }
-                                else if (m_data[i].Type == DataSeriesType.SNSER)
+                                else if (m_data[i].Type == DataSeriesType.NonCohesive)
                                 {
                                     if (ClsOpt == 2)
                                         clsOption = KeyValue.EE_WQ_Utility_LoadTS_BedLoadSum;
@@ -576,9 +571,9 @@ namespace EVRALIX
                                 string clsOption = KeyValue.EE_WQ_Utility_LoadTS_DropF + (j + 1).ToString();
                                 s.Title = quantityFlag + KeyValue.EE_WQ_Utility_LoadTS_Droper + m_data[i].Name + KeyValue.EE_WQ_Utility_LoadTS_Droper + clsOption;
 
-                                if (m_data[i].Type == DataSeriesType.SDSER)
+                                if (m_data[i].Type == DataSeriesType.Cohesive)
                                     s.Title = string.Format(KeyValue.EE_WQ_Utility_LoadTS_SolidsMassClass, j + 1, m_data[i].Name);
-                                else if (m_data[i].Type == DataSeriesType.SNSER)
+                                else if (m_data[i].Type == DataSeriesType.NonCohesive)
                                     s.Title = string.Format(KeyValue.EE_WQ_Utility_LoadTS_BedLoadClass, j + 1, m_data[i].Name);
                                 else if (!string.IsNullOrEmpty(quantityFlag))
                                     s.Title = quantityFlag + KeyValue.EE_WQ_Utility_LoadTS_Droper + m_data[i].Name + KeyValue.EE_WQ_Utility_LoadTS_DropD + layers[j].ToString();
@@ -654,9 +649,9 @@ namespace EVRALIX
                                             s.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, quantityFlag, units);
                                         s.YQuantity = quantity;
 
-                                        if (m_data[i].Type == DataSeriesType.SDSER)
+                                        if (m_data[i].Type == DataSeriesType.Cohesive)
                                             s.Title = string.Format(KeyValue.EE_WQ_Utility_LoadTS_DropG, (j + 1).ToString(), m_data[i].Name, (k + 1).ToString());
-                                        else if (m_data[i].Type == DataSeriesType.SNSER)
+                                        else if (m_data[i].Type == DataSeriesType.NonCohesive)
                                             s.Title = string.Format(KeyValue.EE_WQ_Utility_LoadTS_DropH, (j + 1).ToString(), m_data[i].Name, (k + 1).ToString());
                                         else if (!string.IsNullOrEmpty(quantityFlag))
                                             s.Title = quantityFlag + KeyValue.EE_WQ_Utility_LoadTS_Droper + m_data[i].Name + KeyValue.EE_WQ_Utility_LoadTS_DropD + layers[j].ToString() + KeyValue.EE_WQ_Utility_LoadTS_DropE + (k + 1).ToString();
@@ -722,8 +717,8 @@ namespace EVRALIX
                 {
                     EFDCSeries item = new EFDCSeries(chart1);
                     item.XAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Bottom, true, KeyValue.EE_WQ_Utility_LoadTS_Time, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-                    item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[Parameters.Head].Name, (Units[])null);
-                    item.YQuantity = m_model.GetParameter(Parameters.Head);
+                    item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[Parameters.WaterElevation].Name, (Units[])null);
+                    item.YQuantity = m_model.GetParameter(Parameters.WaterElevation);
                     item.Title = m_model.HARSER[j].Name;
                     double timeInterval = num4 - num3;
                     uint tsDensity;
@@ -803,8 +798,8 @@ namespace EVRALIX
             }
             EFDCSeries item = new EFDCSeries(chart1);
             item.XAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Bottom, true, KeyValue.EE_WQ_Utility_LoadTS_Time, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-            item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[Parameters.Head].Name, (Units[])null);
-            item.YQuantity = m_model.GetParameter(Parameters.Head);
+            item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[Parameters.WaterElevation].Name, (Units[])null);
+            item.YQuantity = m_model.GetParameter(Parameters.WaterElevation);
             item.Title = m_model.HARSER[iser].Name;
             double timeInterval = num4 - num3;
             uint tsDensity = timeInterval > 50 ? (uint)24 : (uint)48;
@@ -876,9 +871,9 @@ namespace EVRALIX
                 else
                     item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, quantityFlag, units);
                 item.YQuantity = quantity;
-                if (efdcdata.Type == DataSeriesType.SDSER)
+                if (efdcdata.Type == DataSeriesType.Cohesive)
                     item.Title = string.Format(KeyValue.EE_WQ_Utility_LoadTS_DropK, (clsOpt + 1), efdcdata.Name, efdcdata.Columns[i]);
-                else if (efdcdata.Type == DataSeriesType.SNSER)
+                else if (efdcdata.Type == DataSeriesType.NonCohesive)
                     item.Title = string.Format(KeyValue.EE_WQ_Utility_LoadTS_DropL, (clsOpt + 1), efdcdata.Name, efdcdata.Columns[i]);
                 else if (!string.IsNullOrEmpty(quantityFlag))
                     item.Title = quantityFlag + KeyValue.EE_WQ_Utility_LoadTS_Droper + efdcdata.Name + KeyValue.EE_WQ_Utility_LoadTS_Droper + efdcdata.Columns[i];
@@ -937,24 +932,24 @@ namespace EVRALIX
                             units = m_model_quantity != null ? m_model_quantity.Units : units;
                             // For wind stress the second column is direction, given its own
                             // right-hand axis.
-                            if (j == 1 && efdcdata.Type == DataSeriesType.WindStress)
+                            if (j == 1 && efdcdata.Type == DataSeriesType.Wind)
                             {
                                 efdcSeries.YDockType = System.Windows.Forms.DockStyle.Right;
-                                m_model_quantity = m_model.GetParameter(Parameters.TimeSeriesofWindDirection);
+                                m_model_quantity = m_model.GetParameter(Parameters.WindDirection);
                                 units = m_model_quantity != null ? m_model_quantity.Units : new Units[2] { new UnitArcDegree(), new UnitArcDegree() };
-                                efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Right, true, Utilities.GetDescription(Parameters.TimeSeriesofWindDirection), units);
+                                efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Right, true, Utilities.GetDescription(Parameters.WindDirection), units);
                                 efdcSeries.YQuantity = m_model_quantity;
                             }
-                            else if (j == 1 && efdcdata.Type == DataSeriesType.GWSER)
+                            else if (j == 1 && efdcdata.Type == DataSeriesType.GroundWater)
                             {
                                 efdcSeries.YDockType = System.Windows.Forms.DockStyle.Right;
                                 efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Right, true, KeyValue.EE_WQ_Utility_LoadTS_SolidsConc, (Units[])null);
                             }
-                            else if (efdcdata.Type == DataSeriesType.ATM)
+                            else if (efdcdata.Type == DataSeriesType.Atmospheric)
                             {
                                 efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_data[i].Columns[j], (Units[])null);
                             }
-                            else if (efdcdata.Type == DataSeriesType.QWR)
+                            else if (efdcdata.Type == DataSeriesType.WithdrawReturn)
                             {
                                 if (j == 0)
                                 {
@@ -1128,7 +1123,7 @@ namespace EVRALIX
             item.XQuantity = quantity;
             item.XAxis.Title.Text = TStableXaxis;
             //Initial the left axis for elevation
-            quantity = m_model.GetParameter(Parameters.Head);
+            quantity = m_model.GetParameter(Parameters.WaterElevation);
             units = quantity != null ? quantity.Units : new Units[2] { new UnitLengthMeter(), new UnitLengthFoot() };
             item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true,
                 quantity.Name, units);
@@ -1162,7 +1157,7 @@ namespace EVRALIX
                         item.XQuantity = quantity;
                         item.XAxis.Title.Text = TStableXaxis;
                         //Initial the left axis for elevation
-                        quantity = m_model.GetParameter(Parameters.Head);
+                        quantity = m_model.GetParameter(Parameters.WaterElevation);
                         units = quantity != null ? quantity.Units : new Units[2] { new UnitLengthMeter(), new UnitLengthFoot() };
                         item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true,
                             quantity.Name, units);
@@ -1388,64 +1383,64 @@ namespace EVRALIX
             //Refresh the chart based on the selected subset
             switch (group)
             {
-                case DataSeriesType.WindStress:
-                    LoadTSSingleAll(m_parent, model, model.WindModule.WSER, DataSeriesType.WindStress);
+                case DataSeriesType.Wind:
+                    LoadTSSingleAll(m_parent, model, model.WindModule.WSER, DataSeriesType.Wind);
                     break;
-                case DataSeriesType.TimeFunction:
-                    LoadTSSingleAll(m_parent, model, model.QCTLSER, DataSeriesType.TimeFunction);
+                case DataSeriesType.Control:
+                    LoadTSSingleAll(m_parent, model, model.QCTLSER, DataSeriesType.Control);
                     break;
-                case DataSeriesType.ATM:
-                    LoadTSSingleAll(m_parent, model, model.AtmModule.ASER, DataSeriesType.ATM);
+                case DataSeriesType.Atmospheric:
+                    LoadTSSingleAll(m_parent, model, model.AtmModule.ASER, DataSeriesType.Atmospheric);
                     break;
-                case DataSeriesType.PSER:
-                    LoadTSSingleAll(m_parent, model, model.PSER, DataSeriesType.PSER);
+                case DataSeriesType.Level:
+                    LoadTSSingleAll(m_parent, model, model.PSER, DataSeriesType.Level);
                     TrackLogs.InsertCode(100002, "");
                     break;
-                case DataSeriesType.HARSER:
+                case DataSeriesType.Harmonic:
                     LoadTS(m_parent, model, model.HARSER);
                     TrackLogs.InsertCode(101002, "");
                     break;
-                case DataSeriesType.QSER:
+                case DataSeriesType.Flow:
                     LoadTSLayer(m_parent, model, model.QSER);
                     TrackLogs.InsertCode(102002, "");
                     break;
-                case DataSeriesType.QWR:
-                    LoadTSSingleAll(m_parent, model, model.QWRSR, DataSeriesType.QWR);
+                case DataSeriesType.WithdrawReturn:
+                    LoadTSSingleAll(m_parent, model, model.QWRSR, DataSeriesType.WithdrawReturn);
                     TrackLogs.InsertCode(103002, "");
                     break;
-                case DataSeriesType.STRSER:
+                case DataSeriesType.Structure:
                     LoadTStable(m_parent, model, model.STRSER);
                     TrackLogs.InsertCode(104002, "");
                     break;
-                case DataSeriesType.SSER:
+                case DataSeriesType.Salinity:
                     LoadTSLayer(m_parent, model, model.SSER);
                     TrackLogs.InsertCode(109002, "");
                     break;
-                case DataSeriesType.TSER:
+                case DataSeriesType.Temp:
                     LoadTSLayer(m_parent, model, model.TSER);
                     TrackLogs.InsertCode(110002, "");
                     break;
-                case DataSeriesType.DSER:
+                case DataSeriesType.Dye:
                     LoadTS(m_parent, model, model.DSER, false);
                     TrackLogs.InsertCode(111002, "");
                     break;
-                case DataSeriesType.SDSER:
+                case DataSeriesType.Cohesive:
                     TrackLogs.InsertCode(119002, "");
                     LoadTS(m_parent, model, model.SDSER, false);
                     break;
-                case DataSeriesType.SNSER:
+                case DataSeriesType.NonCohesive:
                     TrackLogs.InsertCode(120002, "");
                     LoadTS(m_parent, model, model.SNSER, false);
                     break;
-                case DataSeriesType.TXSER:
+                case DataSeriesType.Toxics:
                     TrackLogs.InsertCode(122002, "");
                     LoadTS(m_parent, model, model.TXSER, false);
                     break;
-                case DataSeriesType.TXDRY:
+                case DataSeriesType.ToxDry:
                     TrackLogs.InsertCode(122002, "");
                     LoadTS(m_parent, model, model.TXDRY, false);
                     break;
-                case DataSeriesType.TXWET:
+                case DataSeriesType.ToxWet:
                     TrackLogs.InsertCode(122002, "");
                     LoadTS(m_parent, model, model.TXWET, false);
                     break;
@@ -1454,12 +1449,12 @@ namespace EVRALIX
                     TrackLogs.InsertCode(121002, "");
                     LoadTS(m_parent, model, model.SDSER, false);
                     break;
-                case DataSeriesType.ICE:
+                case DataSeriesType.Ice:
                     TrackLogs.InsertCode(118002, "");
-                    LoadTSSingleAll(m_parent, model, model.IceModule.ISER, DataSeriesType.ICE);
+                    LoadTSSingleAll(m_parent, model, model.IceModule.ISER, DataSeriesType.Ice);
                     break;
-                case DataSeriesType.GWSER:
-                    LoadTSSingleAll(m_parent, model, model.GWSER, DataSeriesType.GWSER);
+                case DataSeriesType.GroundWater:
+                    LoadTSSingleAll(m_parent, model, model.GWSER, DataSeriesType.GroundWater);
                     TrackLogs.InsertCode(107002, "");
                     break;
             }

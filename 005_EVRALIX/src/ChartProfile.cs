@@ -590,7 +590,7 @@ namespace EVRALIX
 					if (IsHDRY && IsInside(CellProfiles[i].rects[j]))
 					{
 						RectangleF rec = Tranform(CellProfiles[i].rects[j]);
-						if (ilayer.Parameter.ID == Parameters.Masking)
+						if (ilayer.Parameter.ID == Parameters.GridMask)
 						{
 							if (ilayer is MaskLayer)
 								glayer = (MaskLayer)ilayer;
@@ -654,7 +654,7 @@ namespace EVRALIX
 								// Salinity and parameter 701 cells are not filled on a Type 0
 								// chart, which leaves room for the velocity profile. Grid lines
 								// are still drawn.
-								if (!(Type == 0 && ((VelProfile != null && ilayer.Parameter != null && (int)ilayer.Parameter.ID == 701) || ilayer.Parameter.ID == Parameters.SAL)))
+								if (!(Type == 0 && ((VelProfile != null && ilayer.Parameter != null && (int)ilayer.Parameter.ID == 701) || ilayer.Parameter.ID == Parameters.Salinity)))
 								{
 									if (CellProfiles[i].data != null && CellProfiles[i].data.Length > 0 && j < CellProfiles[i].data.Length)
 									{
@@ -709,7 +709,7 @@ namespace EVRALIX
 						if (IsHDRY && IsInside(CellProfiles[i].rects[j]))
 						{
 						RectangleF rec = Tranform(CellProfiles[i].rects[j]);
-						if (!(Type == 0 && ((VelProfile != null && ilayer.Parameter != null && (int)ilayer.Parameter.ID == 701) || ilayer.Parameter.ID == Parameters.SAL)))
+						if (!(Type == 0 && ((VelProfile != null && ilayer.Parameter != null && (int)ilayer.Parameter.ID == 701) || ilayer.Parameter.ID == Parameters.Salinity)))
 						{
 							color = ((LPTLayer)ilayer).BGColor;
 							g.FillRectangle(new SolidBrush(color), rec);
@@ -1518,7 +1518,7 @@ namespace EVRALIX
 			VelProfile = new VelocityProfile(((EFDC_Layer)profile.ViewLayer).Model, profile);
 			if (((EFDC_Layer)profile.ViewLayer).Parameter == null)
 				return;
-			if (((EFDC_Layer)profile.ViewLayer).Parameter.ID == Parameters.Masking)
+			if (((EFDC_Layer)profile.ViewLayer).Parameter.ID == Parameters.GridMask)
 			{
 
 				MaskLayer lay = new MaskLayer(profile.ID, ((EFDC_Layer)profile.ViewLayer).Model);
@@ -1658,10 +1658,10 @@ namespace EVRALIX
 				EFDC.Parameter.Parameter prm = m_model.GetParameter(pr);
 				if (prm == null)
 					return;
-				if (prm.ID == Parameters.Masking)
+				if (prm.ID == Parameters.GridMask)
 				{
 					glayer = new MaskLayer(0, ((EFDC_Layer)ViewLayer).Model);
-					((EFDC_Layer)glayer).Parameter = ((EFDC_Layer)ViewLayer).Model.GetParameter(Parameters.Masking);
+					((EFDC_Layer)glayer).Parameter = ((EFDC_Layer)ViewLayer).Model.GetParameter(Parameters.GridMask);
 					// The mask block line is given a default dark-red 5-pixel pen before
 					// ReadIniFile, so it is used when the file does not override it.
 					glayer.BlockLine = new Pen(Color.DarkRed, 5);
@@ -1702,7 +1702,7 @@ namespace EVRALIX
             if (ilayer.Parameter == null) return "";
             switch (ilayer.Parameter.ID)
             {
-                case Parameters.WQKINETIC:
+                case Parameters.WaterQuality:
                     // In a vertical slice (VPSlice) the layer part of the name is left empty,
                     // because every layer is shown.
                     Parastr = VPSlice ? "" : VerticalAggregation.LayerName(ilayer.LayerOption, m_model.Grid.KC, ilayer.Level);
@@ -1718,21 +1718,21 @@ namespace EVRALIX
                     Parastr = VPSlice ? "" : VerticalAggregation.LayerName(ilayer.LayerOption, m_model.Grid.KC, ilayer.Level);
                     Parastr = ilayer.ClassOption == 0 ? "WQ Constituent - " : "WQ Constituent - " + ilayer.ClassOption.ToString() + Parastr;
                     break;
-                case Parameters.TOX:
+                case Parameters.Toxics:
                     ((EVRALIX.EFDC.Parameter.ToxicWC)ilayer.Parameter).ToxOpt = ilayer.ToxicOption;
                     Parastr = ToxicWC.GetLayerName(m_model, ilayer.ToxicOption, ilayer.LayerOption, ilayer.ClassOption, ref WQLayerName, VPSlice);
                     break;
-                case Parameters.TOXWATER:
+                case Parameters.Bed_Toxics:
                     ((EVRALIX.EFDC.Parameter.ToxicBed)ilayer.Parameter).ToxOpt = ilayer.ToxicOption;
                     Parastr = ToxicBed.GetLayerName(m_model, ilayer.ToxicOption, ilayer.LayerOption, ilayer.ClassOption, ilayer.Level, ref WQLayerName, VPSlice);
                     break;
-                case Parameters.WQZooplank:
+                case Parameters.WQ_Bio:
                     return EVRALIX.EFDC.Parameter.Biota.GetLyrName(m_model, lOpt, true, !VPSlice);
-                case Parameters.TransZC:
+                case Parameters.WQ_Bio_Density:
                     return EVRALIX.EFDC.Parameter.BiotaDensity.GetLyrName(m_model, ilayer.ClassOption, true);
-                case Parameters.WQFB:
+                case Parameters.WQ_Growth_Factor:
                     return EVRALIX.EFDC.Parameter.BiotaGrowthFactor.GetLyrName(m_model, lOpt, true, !VPSlice);
-				case Parameters.AGC:
+				case Parameters.WQ_Zoo:
                     return EVRALIX.EFDC.Parameter.ZooPL.GetLyrName(m_model, lOpt, true, !VPSlice);
                 default:
                     if (ilayer.Parameter.Group == ParameterGroup.Sediment)
@@ -1740,7 +1740,7 @@ namespace EVRALIX
                     else if (ilayer.Parameter.Group == ParameterGroup.WaterColumn || ilayer.Parameter.Group == ParameterGroup.WQ
 						|| ilayer.Parameter.Group == ParameterGroup.Bio)
 					{ 
-						if (ilayer.Parameter.ID == Parameters.DYE)
+						if (ilayer.Parameter.ID == Parameters.Dye)
 						{
 							Parastr = m_model.DyeModule.Classes[ilayer.ClassOption - 1].Name;
 						}

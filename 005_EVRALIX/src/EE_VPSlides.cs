@@ -59,7 +59,7 @@ namespace EVRALIX
 
             float[] vals = new float[cnt];
 
-            EVRALIX.EFDC.Parameter.Parameter par = model.GetParameter(EVRALIX.EFDC.Parameters.HICE);
+            EVRALIX.EFDC.Parameter.Parameter par = model.GetParameter(EVRALIX.EFDC.Parameters.IceThickness);
 
             double[] timesV = model.GetTimes(par.ID, false, null, -1);
 

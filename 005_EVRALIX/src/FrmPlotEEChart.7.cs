@@ -33,10 +33,10 @@ namespace EVRALIX
 						// IsProcess is true only while the global-time handler runs, so code that
 						// checks it can tell a change came from this form. Home calls SetTime
 						// before notifying; End only notifies.
-						if (this.timeControl1.UseGlobal && WYlAILe0rHJ != null)
+						if (this.timeControl1.UseGlobal && SetTimeGlobal != null)
 						{
 							this.IsProcess = true;
-							WYlAILe0rHJ(timeControl1.Value, e);
+							SetTimeGlobal(timeControl1.Value, e);
 							this.IsProcess = false;
 						}
 					}
@@ -45,10 +45,10 @@ namespace EVRALIX
 					if (this.timeControl1.Visible)
 					{
 						this.timeControl1.GoLast();
-						if (this.timeControl1.UseGlobal && WYlAILe0rHJ != null)
+						if (this.timeControl1.UseGlobal && SetTimeGlobal != null)
 						{
 							this.IsProcess = true;
-							WYlAILe0rHJ(timeControl1.Value, e);
+							SetTimeGlobal(timeControl1.Value, e);
 							this.IsProcess = false;
 						}
 					}
@@ -63,13 +63,13 @@ namespace EVRALIX
 							if (e.Control) timeControl1.Go(-100);
 							else if (e.Shift) timeControl1.Go(-10);
 							else timeControl1.Go(-1);
-							// In global mode the EsYAI8SyjBh handler is left to apply the new
+							// In global mode the OnTime handler is left to apply the new
 							// time, and SetTime is called only in local mode. If no handler is
 							// attached, global mode changes only the time control.
 							if (timeControl1.UseGlobal)
 							{
 								this.IsProcess = true;
-								if (EsYAI8SyjBh != null) EsYAI8SyjBh(timeControl1.Value, e);
+								if (OnTime != null) OnTime(timeControl1.Value, e);
 								this.IsProcess = false;
 							}
 							else
@@ -89,7 +89,7 @@ namespace EVRALIX
 							if (timeControl1.UseGlobal)
 							{
 								this.IsProcess = true;
-								if (EsYAI8SyjBh != null) EsYAI8SyjBh(timeControl1.Value, e);
+								if (OnTime != null) OnTime(timeControl1.Value, e);
 								this.IsProcess = false;
 							}
 							else
@@ -122,11 +122,11 @@ namespace EVRALIX
 						}
 						EEChart1.Invalidate();
 					}
-					// The Julian toggle is reported to the qYaAIHeQqpC handler in global mode and
+					// The Julian toggle is reported to the OnToggleJulianDates handler in global mode and
 					// applied locally through ToggleJulianDates otherwise.
 					if (timeControl1.UseGlobal)
 					{
-						if (qYaAIHeQqpC != null) qYaAIHeQqpC(this, e);
+						if (OnToggleJulianDates != null) OnToggleJulianDates(this, e);
 					}
 					else
 						ToggleJulianDates();
@@ -153,7 +153,7 @@ namespace EVRALIX
 						SetFilled(this.timeControl1.UseGlobal);
 						// In global mode CurTime is passed after SetFilled, not timeControl1.Value
 						// as the paging keys pass.
-						if (this.timeControl1.UseGlobal && EsYAI8SyjBh != null) EsYAI8SyjBh(this.CurTime, e);
+						if (this.timeControl1.UseGlobal && OnTime != null) OnTime(this.CurTime, e);
 					}
 					break;
 				case Keys.F2:

@@ -185,8 +185,8 @@ namespace EVRALIX
                 {
                     EFDC_Layer ly = (EFDC_Layer)EEChart1.Profiles[i].ViewLayer;
                     if (ly != null && ly.IsVisible &&
-                        !ly.FixedTime && ly.Parameter.ID != Parameters.BAROPG &&
-                        ly.Parameter.ID != Parameters.WSELB)
+                        !ly.FixedTime && ly.Parameter.ID != Parameters.AtmPressure &&
+                        ly.Parameter.ID != Parameters.WaterElevation)
                     {
                         ly.TimeIdx = timeControl1.Index;
                         // SetTimeArray replaces the array, so the Julian display flag is carried

@@ -170,9 +170,9 @@ namespace EVRALIX
 
         private void closeToolStripMenuItem_Clicks(object sender, EventArgs e)
         {
-            if (SQQAIvATLtg != null)
+            if (OnClose != null)
             {
-                SQQAIvATLtg(this, e);
+                OnClose(this, e);
             }
             Close();
         }
@@ -209,7 +209,7 @@ namespace EVRALIX
         {
             // A failed parse sets GroupIdx to 0, which the decrement then turns into -1 and the
             // clamp raises back to 0, so any non-number shows the first group.
-            int.TryParse(this.MfwAdf4NjCo.Text, out GroupIdx);
+            int.TryParse(this.txtCurStation.Text, out GroupIdx);
             // The text box shows a 1-based group number while GroupIdx is 0-based, e.g. "3"
             // selects index 2.
             GroupIdx--;
@@ -217,9 +217,9 @@ namespace EVRALIX
             // With an empty Groups list this bound is -1, which leaves GroupIdx at -1.
             if (GroupIdx > Groups.Count - 1) { GroupIdx = Groups.Count - 1; }
 
-            if (WFWAINJWNIf != null)
+            if (OncurStation != null)
             {
-                WFWAINJWNIf(this, e);
+                OncurStation(this, e);
             }
 
             EEChart1.Invalidate();
@@ -279,14 +279,5 @@ namespace EVRALIX
             this.statusStrip1.Visible = show;
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && iIpAIJehUFY != null)
-            {
-                iIpAIJehUFY.Dispose();
-            }
-            // The base class must still dispose its own components after this field is released.
-            base.Dispose(disposing);
-        }
     }
 }

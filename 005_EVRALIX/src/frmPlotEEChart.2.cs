@@ -267,7 +267,7 @@ namespace EVRALIX
                             data = prof.CellProfiles[i].data;
                             // A hit with no data, or on the Z parameter, keeps searching. cprf,
                             // par and data from that hit remain set if nothing later matches.
-                            if (data == null || lay.Parameter.ID == Parameters.Z)
+                            if (data == null || lay.Parameter.ID == Parameters.Bottom_Elevation)
                                 continue;
 
                             return;
@@ -308,7 +308,7 @@ namespace EVRALIX
         protected void GetCellInfo(PointF pt, ChartProfile Profile, CellProfile cprf, Parameter par, float[] data, int k)
         {
             // The panel is hidden first and shown again only when a cell was found.
-            zntAdga4Ck1.Visible = false;
+            lblCellInfo.Visible = false;
             if (cprf != null)
             {
                 string info = "";
@@ -335,7 +335,7 @@ namespace EVRALIX
                 // thickness.
                 var f = Profile != null ? Profile.ThickFactor : 1f;
                 var z_top = cprf.Elev;                    // Top within exaggregation thickness
-                var parZ = m_model.GetParameter(Parameters.PZ);
+                var parZ = m_model.GetParameter(Parameters.WaterElevation);
                 // Moves the top down by the exaggerated thickness of layer k, but only when the
                 // thickness array covers k.
                 if (cprf.LayThick != null && k < cprf.LayThick.Length) 
@@ -361,7 +361,7 @@ namespace EVRALIX
                 double sx = (Profile.XQuantity != null) ? Profile.XQuantity.DisplayValue(cprf.RM) : cprf.RM;
 
                 // GridCal parameters
-                if (par != null && par.Group == Parameters.GRP_CALIBRATION)
+                if (par != null && par.Group == Group.Calibration)
                 {
                     // Calibration parameters report the layer's bottom elevation and its thickness
                     // from LayThick, in place of the computed midpoint.
@@ -391,34 +391,34 @@ namespace EVRALIX
                 }
 
                 // Parameter values at point
-                if (data != null && par != null && par.ID != Parameters.PZ && par.ID != Parameters.SEDBOTZLAY && par.ID != Parameters.V)
+                if (data != null && par != null && par.ID != Parameters.WaterElevation && par.ID != Parameters.SGZBottom && par.ID != Parameters.VelVec)
                 {
                     // Converts the absolute layer index back to a 0-based index within the
                     // profile's data. With KL = 1 this is just k.
                     lidx -= cprf.cell.KL - 1;
                     eye = par.DisplayValue(data[lidx]);
 
-                    if (par.ID == Parameters.D_DEP)
+                    if (par.ID == Parameters.WaterDepth)
                         info += String.Format("\n   {0}: {1}", "     Total Depth", eye.ToString());
-                    else if (par.ID == Parameters.D_TAU)
+                    else if (par.ID == Parameters.ShearTot)
                         info += String.Format("\n   {0}: {1}", "     Total Shear Stress", eye.ToString());
-                    else if (par.ID == Parameters.WC_PIR_DENSITY || par.ID == Parameters.FIN_POR)
+                    else if (par.ID == Parameters.WQ_RHO || par.ID == Parameters.Bed_Porosity)
                         info += String.Format("\n   {0}: {1}", par.Name, eye.ToString());
-                    else if (par.Group == Parameters.GRP_WATERCOL_MASS)
+                    else if (par.Group == Group.WaterColumn)
                         info += String.Format("\n   {0}: {1}", par.Name, eye.ToString("E6"));
-                    else if (par.Group == Parameters.GRP_LPT && par.ID == Parameters.DRFTID)
+                    else if (par.Group == Group.LPT && par.ID == Parameters.LPT_Count)
                         info += String.Format("\n   {0}: {1}", "     Number of Drifters", eye.ToString("N0"));
                     else if (lidx < data.Length)
                         info += String.Format("\n   {0}: {1} {2}", par.Name, eye, par.DisplayUnits == null ? "" : par.DisplayUnits.Abbr);
                 }
                 // Vector components
-                else if (par != null && par.ID == Parameters.V)
+                else if (par != null && par.ID == Parameters.VelVec)
                 {
                     // Veldata rows hold three components. Index 0 is printed last.
                     if (cprf.Veldata != null && lidx < cprf.Veldata.Length)
                         info += String.Format("\n   {0}: {1}{3} {2}{3}", cprf.Veldata[lidx][1], cprf.Veldata[lidx][2], cprf.Veldata[lidx][0], par.DisplayUnits.Abbr);
                 }
-                else if (par != null && par.ID == Parameters.DRFTID)
+                else if (par != null && par.ID == Parameters.LPT_Count)
                 {
                     // Counts drifters whose ID equals the 1-based cell ID, and assumes the view
                     // layer is an LPTLayer.
@@ -451,8 +451,8 @@ namespace EVRALIX
                 }
 
                 // The text is set after the panel is made visible, so an empty result never shows.
-                zntAdga4Ck1.Visible = true;
-                zntAdga4Ck1.Text = info;
+                lblCellInfo.Visible = true;
+                lblCellInfo.Text = info;
             }
         }
 
@@ -469,7 +469,7 @@ namespace EVRALIX
             {
                 // Moves the panel by the cursor's offset from the press point. m_prev is not
                 // updated, so the offset is always measured from the press.
-                zntAdga4Ck1.Location = new Point(zntAdga4Ck1.Location.X - ((int)m_prev.X - e.X), zntAdga4Ck1.Location.Y - ((int)m_prev.Y - e.Y));
+                lblCellInfo.Location = new Point(lblCellInfo.Location.X - ((int)m_prev.X - e.X), lblCellInfo.Location.Y - ((int)m_prev.Y - e.Y));
             }
         }
 
@@ -480,10 +480,10 @@ namespace EVRALIX
 
         protected virtual void frm_PlotTimeSeries_Load(object sender, EventArgs e)
         {
-            zntAdga4Ck1.Visible = false;
+            lblCellInfo.Visible = false;
 
             // When this flag is false, load only hides the panel and does nothing more.
-            if (!JsHAIQ8cUqH)
+            if (!initiated)
                 return;
             
             Graphics g = EEChart1.CreateGraphics();
@@ -496,22 +496,22 @@ namespace EVRALIX
             EEChart1.Invalidate();
             picLegend.Invalidate();
 
-            igNAd204pK2.Visible = true;
+            btnApplyStyle.Visible = true;
             // Series navigation controls appear only when there is more than one group. The
             // counter starts at "1".
             if (Groups != null && Groups.Count > 1)
             {
                 btnNextSeries.Visible = true;
                 btnPreviousSeries.Visible = true;
-                MfwAdf4NjCo.Text = "1";
-                MfwAdf4NjCo.Visible = true;
+                txtCurStation.Text = "1";
+                txtCurStation.Visible = true;
             }
             tmpAxis = new ChartAxis(EEChart1, DockStyle.Left);
         }
 
         protected void EEChart1_MouseMove(object sender, MouseEventArgs e)
         {
-            if (!JsHAIQ8cUqH)
+            if (!initiated)
                 return;
             
             ChartAxis xaxis = EEChart1.PrimaryXAxis();
@@ -666,7 +666,7 @@ namespace EVRALIX
                 str += String.Format("{0}   Y: {1:0.00}", EEChart1.LeftAxis.Visible ? "   Right" : "", zzzz);
             }
             // The same readout goes to both the label and the status bar.
-            fRMAdhxiol2.Text = str;
+            txtPlotType.Text = str;
             toolStripStatusLabel2.Text = str;
         }
     }

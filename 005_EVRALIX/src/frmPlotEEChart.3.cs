@@ -17,7 +17,7 @@ namespace EVRALIX {
 
         protected void EEChart1_MouseDown(System.Object sender, System.Windows.Forms.MouseEventArgs e) {
 
-            if (!JsHAIQ8cUqH)
+            if (!initiated)
                 return;
 
             EEChart1.PrimaryXAxis();

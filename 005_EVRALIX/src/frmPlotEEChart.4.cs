@@ -606,11 +606,11 @@ namespace EVRALIX
 
                 // The two values are the 1st and 2nd hours used by Moving_AvgDate. They default to
                 // 1 and 24 when they are unset or out of order.
-                if (p0GAI9ZLkhH <= 0)
-                    p0GAI9ZLkhH = 1;
-                if (fDAAIgJJsPY <= p0GAI9ZLkhH)
-                    fDAAIgJJsPY = 24;
-                strVal = String.Format("{0}, {1}", p0GAI9ZLkhH, fDAAIgJJsPY);
+                if (m_avgHour1 <= 0)
+                    m_avgHour1 = 1;
+                if (m_avgHour2 <= m_avgHour1)
+                    m_avgHour2 = 24;
+                strVal = String.Format("{0}, {1}", m_avgHour1, m_avgHour2);
 
                 bool bFlag = false;
 
@@ -623,11 +623,11 @@ namespace EVRALIX
                     if (substrings.Length != 2) return;
                     // One successful parse is enough to continue. A failed parse writes 0 into
                     // that field.
-                    if (System.Single.TryParse(substrings[0], out p0GAI9ZLkhH))
+                    if (System.Single.TryParse(substrings[0], out m_avgHour1))
                     {
                         bFlag = true;
                     }
-                    if (System.Single.TryParse(substrings[1], out fDAAIgJJsPY))
+                    if (System.Single.TryParse(substrings[1], out m_avgHour2))
                     {
                         bFlag = true;
                     }
@@ -635,7 +635,7 @@ namespace EVRALIX
 
                 if (!bFlag) return;
 
-                if (fDAAIgJJsPY <= p0GAI9ZLkhH)
+                if (m_avgHour2 <= m_avgHour1)
                 {
                     MessageBox.Show("2nd hour must be greater than 1st hour.");
                     return;
@@ -651,9 +651,9 @@ namespace EVRALIX
                         data.Data.Add(pt);
                     if (serie.Visible && serie.Points.Count > 1)
                     {
-                        TS_General.Moving_AvgDate(data, p0GAI9ZLkhH, fDAAIgJJsPY, (float)serie.InvalidFlag, out pointList);
+                        TS_General.Moving_AvgDate(data, m_avgHour1, m_avgHour2, (float)serie.InvalidFlag, out pointList);
 
-                        serie.Title = String.Format("{0} Moving Avg({1}H)", m_series[j].Title, fDAAIgJJsPY);
+                        serie.Title = String.Format("{0} Moving Avg({1}H)", m_series[j].Title, m_avgHour2);
                         serie.Points.Clear();
                         foreach (PointF pt in pointList)
                             serie.Points.Add(new DataPoint(pt.X, pt.Y));

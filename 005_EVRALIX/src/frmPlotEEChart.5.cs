@@ -334,8 +334,8 @@ namespace EVRALIX
                 // own limits.
                 if (!XAx.AutoScale)
                 {
-                    XAx.MinVal = xOBAI2LNNBl;
-                    XAx.MaxVal = Bf2AIkAOgQo;
+                    XAx.MinVal = m_xMin;
+                    XAx.MaxVal = m_xMax;
                 }
 
                 if (OrgSeries != null)
@@ -348,14 +348,14 @@ namespace EVRALIX
                 EEChart1.Series = m_series;
                 isToggleKey[2] = false;
                 XAx.AxisType = TransformationType.None;
-                YAx.Title.Text = dkpAIeaKdy3;
+                YAx.Title.Text = m_yTitle;
             }
             else // entering this mode
             {
                 if (!XAx.AutoScale)
                 {
-                    xOBAI2LNNBl = XAx.MinVal;
-                    Bf2AIkAOgQo = XAx.MaxVal;
+                    m_xMin = XAx.MinVal;
+                    m_xMax = XAx.MaxVal;
                 }
 
                 if (m_series != null)
@@ -413,7 +413,7 @@ namespace EVRALIX
                     _ = MessageBox.Show(string.Format("EE d3.4 boxChart.frmPlotEEChart.Show_CDFs : negative minVal Info -  the Min Value is: {0} d3-7 ", XAx.MinVal));
                 }
                 // The original Y title is kept so leaving the view can put it back.
-                dkpAIeaKdy3 = YAx.Title.Text;
+                m_yTitle = YAx.Title.Text;
                 YAx.Title.Text = "Cumulative Frequency, P-Scale (%)";
                 XAx.AxisType = TransformationType.NormalProbability;
             }
@@ -552,27 +552,27 @@ namespace EVRALIX
 
                 if (sArr.Length == 1)
                 {
-                    if (!double.TryParse(sArr[0], out D7rAIXiKQi2))
+                    if (!double.TryParse(sArr[0], out m_boxInterval))
                     {
                         if (sArr[0].ToUpper() == "H")
                         {
-                            D7rAIXiKQi2 = 0.0416666679084301;
+                            m_boxInterval = 0.0416666679084301;
                         }
                         else if (sArr[0].ToUpper() == "D")
                         {
-                            D7rAIXiKQi2 = 1.0;
+                            m_boxInterval = 1.0;
                         }
                         else if (sArr[0].ToUpper() == "W")
                         {
-                            D7rAIXiKQi2 = 7.0;
+                            m_boxInterval = 7.0;
                         }
                         else if (sArr[0].ToUpper() == "M")
                         {
-                            D7rAIXiKQi2 = 30.4375;
+                            m_boxInterval = 30.4375;
                         }
                         else if (sArr[0].ToUpper() == "Y")
                         {
-                            D7rAIXiKQi2 = 365.25;
+                            m_boxInterval = 365.25;
                         }
                         else
                         {
@@ -580,27 +580,27 @@ namespace EVRALIX
                         }
                     }
                 }
-                else if (sArr.Length == 3 && double.TryParse(sArr[1], out D7rAIXiKQi2))
+                else if (sArr.Length == 3 && double.TryParse(sArr[1], out m_boxInterval))
                 {
                     if (sArr[2].ToUpper() == "H")
                     {
-                        D7rAIXiKQi2 = 0.0416666679084301 * D7rAIXiKQi2;
+                        m_boxInterval = 0.0416666679084301 * m_boxInterval;
                     }
                     else if (sArr[2].ToUpper() == "D")
                     {
-                        D7rAIXiKQi2 = 1.0 * D7rAIXiKQi2;
+                        m_boxInterval = 1.0 * m_boxInterval;
                     }
                     else if (sArr[2].ToUpper() == "W")
                     {
-                        D7rAIXiKQi2 = 7.0 * D7rAIXiKQi2;
+                        m_boxInterval = 7.0 * m_boxInterval;
                     }
                     else if (sArr[2].ToUpper() == "M")
                     {
-                        D7rAIXiKQi2 = 30.4375 * D7rAIXiKQi2;
+                        m_boxInterval = 30.4375 * m_boxInterval;
                     }
                     else if (sArr[2].ToUpper() == "Y")
                     {
-                        D7rAIXiKQi2 = 365.25 * D7rAIXiKQi2;
+                        m_boxInterval = 365.25 * m_boxInterval;
                     }
                     else
                     {

@@ -44,22 +44,22 @@ namespace EVRALIX
                 if (m_series_i.Visible && IsVisibleSeries[n])
                 {
                     nBox = 0;
-                    // Number of intervals of width D7rAIXiKQi2 needed to cover the visible X
+                    // Number of intervals of width m_boxInterval needed to cover the visible X
                     // range, rounded up. Example: range 0..100 with width 30 gives 3, then 3*30 <
                     // 100 so 4.
-                    i = (int)((XAxis.MaxVal - XAxis.MinVal) / D7rAIXiKQi2);
-                    if (i * D7rAIXiKQi2 + XAxis.MinVal < XAxis.MaxVal)
+                    i = (int)((XAxis.MaxVal - XAxis.MinVal) / m_boxInterval);
+                    if (i * m_boxInterval + XAxis.MinVal < XAxis.MaxVal)
                         i++;
                     // Intervals longer than a year start on the first of the start month, with the
                     // year chosen by GetStartYear. Month-scale intervals start on the first of the
                     // month holding the axis minimum. Shorter ones start exactly at the minimum.
-                    if (D7rAIXiKQi2 > 365)
+                    if (m_boxInterval > 365)
                     {
                         dTime = new DateTime(dBegin.Year, dBegin.Month, 1);
                         nStartMonth = EFDC_Chart.DateBase.AddDays(XAxis.MinVal).Month;
                         dTime = new DateTime(GetStartYear(EFDC_Chart.DateBase.AddDays(XAxis.MinVal), ref nMonth), nStartMonth, 1);
                     }
-                    else if (D7rAIXiKQi2 > 30)
+                    else if (m_boxInterval > 30)
                     {
                         dTime = new DateTime(dBegin.Year, dBegin.Month, 1);
                     }
@@ -101,10 +101,10 @@ namespace EVRALIX
                     m_series_i.BoxRes = new double[m_series_i.Points.Count, 5];
                     for (int j = 0; j < i; j++)
                     {
-                        t += D7rAIXiKQi2;
+                        t += m_boxInterval;
                         // Stops once an interval's right edge lies more than a quarter width past
                         // the axis maximum, so a nearly empty trailing interval is not started.
-                        if (t > XAxis.MaxVal + D7rAIXiKQi2 / 4)
+                        if (t > XAxis.MaxVal + m_boxInterval / 4)
                             break;
                         vals = new List<double>();
                         if (p >= m_series_i.Points.Count)
@@ -125,7 +125,7 @@ namespace EVRALIX
                             Utilities.Stat_BoxWhsk(vals.ToArray(), vals.Count, ref z, true);
                             // The box is placed at the interval midpoint. Example: width 30 and
                             // right edge 60 put it at 45.
-                            t0 = t - D7rAIXiKQi2 / 2;
+                            t0 = t - m_boxInterval / 2;
 
                             if (isshow)
                             {
@@ -135,7 +135,7 @@ namespace EVRALIX
                             m_series_i.BoxPos[nBox] = t0;
                             // Drawn box width is half the interval width, leaving a gap between
                             // neighbouring boxes.
-                            m_series_i.BoxWid[nBox] = D7rAIXiKQi2 * 0.5;
+                            m_series_i.BoxWid[nBox] = m_boxInterval * 0.5;
                             for (int j1 = 0; j1 < 5; j1++)
                             {
                                 m_series_i.BoxRes[nBox, j1] = z[j1];
@@ -199,7 +199,7 @@ namespace EVRALIX
             double x_min = XAxis.MinVal;
             double x_max = XAxis.MaxVal;
 
-            str = string.Format("Date range ({0:F2} to {1:F2}). Please select unit:", p0GAI9ZLkhH, fDAAIgJJsPY);
+            str = string.Format("Date range ({0:F2} to {1:F2}). Please select unit:", m_avgHour1, m_avgHour2);
 
             InputBoxResult IBR = InputBox.Show("Unit [S]econd / [M]inute / [H]our / [D]ay / [Y]ear:", "Integral", "");
             bool brec = false;
@@ -476,7 +476,7 @@ namespace EVRALIX
 
         protected void EEChart1_Load(object sender, EventArgs e)
         {
-            JsHAIQ8cUqH = true;
+            initiated = true;
             EEChart1.MouseWheel += new MouseEventHandler(EEChart1_MouseWheel);
 
             EEChart1.TopAxis.Zoomable = true;
@@ -538,8 +538,8 @@ namespace EVRALIX
 
                     // Raises the size-change notification only after the window has actually been
                     // resized.
-                    if (QXvAI6gYQjC != null)
-                        QXvAI6gYQjC(this, null);
+                    if (OnSize != null)
+                        OnSize(this, null);
                 }
             }
             Activate();

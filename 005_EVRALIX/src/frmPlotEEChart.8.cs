@@ -330,7 +330,7 @@ namespace EVRALIX
 		protected void EEChart1_MouseWheel(object sender, MouseEventArgs e)
 		{
 			// Wheel zoom is ignored unless this flag is set.
-			if (this.JsHAIQ8cUqH == false)
+			if (this.initiated == false)
 			{
 				return;
 			}
@@ -465,7 +465,7 @@ namespace EVRALIX
 			{
 				case MouseMode.ZoomBox:
 					this.Cursor = Cursors.Cross;
-					this.fRMAdhxiol2.Text = "ZoomBox";
+					this.txtPlotType.Text = "ZoomBox";
 					// Delta saves each axis span when box zoom starts.
 					this.EEChart1.BottomAxis.Delta = this.EEChart1.BottomAxis.MaxVal - this.EEChart1.BottomAxis.MinVal;
 					this.EEChart1.TopAxis.Delta = this.EEChart1.TopAxis.MaxVal - this.EEChart1.TopAxis.MinVal;
@@ -475,20 +475,20 @@ namespace EVRALIX
 					break;
 				case MouseMode.PointerMove:
 					this.Cursor = Cursors.SizeAll;
-					this.fRMAdhxiol2.Text = "PointerMove";
+					this.txtPlotType.Text = "PointerMove";
 					break;
 				// Any mode other than ZoomBox or PointerMove falls back to Default, so
 				// m_active_mode never holds an unhandled value.
 				default:
 					this.m_active_mode = MouseMode.Default;
 					this.Cursor = System.Windows.Forms.Cursors.Default;
-					this.fRMAdhxiol2.Text = "Default";
+					this.txtPlotType.Text = "Default";
 					break;
 			}
 		}
 		protected void ResetToggleChecks()
 		{
-			foreach (object tsitem in this.QGFAIubyJFf.Items)
+			foreach (object tsitem in this.MainToolStrip.Items)
 			{
 				if (tsitem is ToolStripButton)
 				{
@@ -529,7 +529,7 @@ namespace EVRALIX
 		{
 			this.GroupIdx = idx;
 			// The station box shows a one-based number while GroupIdx is zero-based.
-			this.MfwAdf4NjCo.Text = (idx + 1).ToString();
+			this.txtCurStation.Text = (idx + 1).ToString();
 		}
 		/// <summary>
 		/// update the current page index

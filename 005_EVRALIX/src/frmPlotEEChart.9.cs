@@ -340,7 +340,7 @@ namespace EVRALIX
             // The legend and the overlay control are separate controls drawn over the chart, so
             // they are repainted with every chart paint to stay on top of it.
             picLegend.Invalidate();
-            og0AdXPp4nR.Invalidate();
+            picComment.Invalidate();
         }
         #endregion
         #region button picLegend events
@@ -509,13 +509,13 @@ namespace EVRALIX
                         {
                             // A label that was never added to the panel, because its comment was
                             // hidden, is skipped and so is not disposed here.
-                            if (JewAICHZH4L.ContentPanel.Controls.Contains(picComments[i]))
+                            if (ContainerToolStripPanel.ContentPanel.Controls.Contains(picComments[i]))
                             {
                                 picComments[i].Paint -= new PaintEventHandler(picComment_Paint);
                                 picComments[i].MouseClick -= new MouseEventHandler(picComment_MouseClick);
                                 picComments[i].MouseDown -= new MouseEventHandler(picComment_MouseDown);
                                 picComments[i].MouseMove -= new MouseEventHandler(picComment_MouseMove);
-                                JewAICHZH4L.ContentPanel.Controls.Remove(picComments[i]);
+                                ContainerToolStripPanel.ContentPanel.Controls.Remove(picComments[i]);
                                 picComments[i].Dispose();
                             }
                         }
@@ -569,10 +569,10 @@ namespace EVRALIX
                         this.picComments[j].Size = new Size((int)size.Width, (int)size.Height);
                         this.picComments[j].BackColor = Color.White;
                         this.picComments[j].Show();
-                        JewAICHZH4L.ContentPanel.Controls.Add(this.picComments[j]);
+                        ContainerToolStripPanel.ContentPanel.Controls.Add(this.picComments[j]);
                         // The label is brought to the front so it draws above the chart in the
                         // same panel.
-                        JewAICHZH4L.ContentPanel.Controls[JewAICHZH4L.ContentPanel.Controls.Count - 1].BringToFront();
+                        ContainerToolStripPanel.ContentPanel.Controls[ContainerToolStripPanel.ContentPanel.Controls.Count - 1].BringToFront();
                     }
                 }
                 #endregion
@@ -752,8 +752,8 @@ namespace EVRALIX
         protected void showContourToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The menu check state is the source of truth, and the contour visibility follows it.
-            this.RKmAd6rt57M.Checked = !this.RKmAd6rt57M.Checked;
-            this.showContour_Click(this.RKmAd6rt57M.Checked);
+            this.showContourToolStripMenuItem.Checked = !this.showContourToolStripMenuItem.Checked;
+            this.showContour_Click(this.showContourToolStripMenuItem.Checked);
         }
 
         /// <summary>
@@ -839,10 +839,10 @@ namespace EVRALIX
             this.ExportAnimation();
             // After the export, the global time listener is told the current time so linked views
             // resync to where the animation left the chart.
-            if ((this.timeControl1.UseGlobal) && (this.WYlAILe0rHJ != null))
+            if ((this.timeControl1.UseGlobal) && (this.SetTimeGlobal != null))
             {
                 this.IsProcess = true;
-                this.WYlAILe0rHJ(this.timeControl1.Value, e);
+                this.SetTimeGlobal(this.timeControl1.Value, e);
                 this.IsProcess = false;
             }
         }

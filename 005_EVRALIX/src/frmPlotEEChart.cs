@@ -92,6 +92,15 @@ namespace EVRALIX
         private double m_timeOffset;
         public object ptCellInfo;
         public List<Station> CalTrack;
+        // Set when the chart has loaded; the mouse handlers do nothing before.
+        private bool initiated;
+        // The Y title saved while the probability view shows its own.
+        private string m_yTitle;
+        // The width of a box-and-whisker interval, in days.
+        private double m_boxInterval;
+        // The 1st and 2nd hours of the moving average.
+        private float m_avgHour1;
+        private float m_avgHour2;
 
         #region Constructors
         /// <summary>
@@ -243,13 +252,13 @@ namespace EVRALIX
                     {
                         switch (f.Type)
                         {
-                            case FrameType.Boundary:
-                            case FrameType.Withdrawal:
+                            case FrameType.TimeSeries:
+                            case FrameType.OpenBCTS:
                                 BoundaryType st = (BoundaryType)f.SourceType;
-                                // Water level, temperature, salinity and EEGroup frames all come
+                                // Frames of an open boundary (its face is the source type) come
                                 // from the level boundary groups. The match is on the group's ID,
                                 // not on its position in the list.
-                                if (st == BoundaryType.WaterLevel || st == BoundaryType.Temperature || st == BoundaryType.Salinity || st == BoundaryType.EEGroup)
+                                if (st == BoundaryType.South || st == BoundaryType.East || st == BoundaryType.West || st == BoundaryType.North)
                                 {
                                     foreach (BoundaryGroup bcg in m_model.BcGroupLevel)
                                         if (bcg.ID == f.SourceID)
@@ -278,7 +287,7 @@ namespace EVRALIX
                                             break;
                                         }
                                 }
-                                else if (st == BoundaryType.WithdrawalCW)
+                                else if (st == BoundaryType.WR)
                                 {
                                     // Here a group only matches when its PrimaryId also falls
                                     // inside 1..NQWRSR. A group with the right ID but an
@@ -293,7 +302,7 @@ namespace EVRALIX
                                             break;
                                         }
                                 }
-                                else if (st == BoundaryType.Structure)
+                                else if (st == BoundaryType.Struct)
                                 {
                                     foreach (BoundaryGroup bcg in m_model.BcGroupStruct)
                                         if (bcg.ID == f.SourceID)
@@ -307,7 +316,7 @@ namespace EVRALIX
                                             break;
                                         }
                                 }
-                                else if (st == BoundaryType.Jet)
+                                else if (st == BoundaryType.JetPlume)
                                 {
                                     foreach (BoundaryGroup bcg in m_model.BcGroupJet)
                                         if (bcg.ID == f.SourceID)
@@ -327,7 +336,7 @@ namespace EVRALIX
                                 // This ends the Boundary/Withdrawal case. Any boundary type not
                                 // listed above leaves the frame unlinked.
                                 break;
-                            case FrameType.Wind:
+                            case FrameType.WindVector:
                                 // Wind frames use SourceID directly as a zero-based index into
                                 // WSER, unlike the boundary cases, which match on group ID.
                                 WindDataSeries s = m_model.WindModule.WSER[f.SourceID];
@@ -335,7 +344,7 @@ namespace EVRALIX
                                 f.ID = s.Name;
                                 f.AssignData(s);
                                 break;
-                            case FrameType.Atmospheric:
+                            case FrameType.ATM:
                                 // Atmospheric frames also index ASER directly by SourceID.
                                 AtmosphericDataSeries ds = m_model.AtmModule.ASER[f.SourceID];
                                 f.Source = ds;
@@ -394,28 +403,27 @@ namespace EVRALIX
         public virtual string SubTitle { get { return EEChart1.SubTitle.Text; } set { EEChart1.SubTitle.Text = value; } }
 
         #region Controls
-        private IContainer components;
         private MenuStrip tsTitle;
         private ToolStripContainer toolStripContainer1;
         private ToolStrip toolStrip1;
         private ToolStripMenuItem toolIni;
         private ToolStripMenuItem toolReportMenu;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripSeparator toolStripMenuItem1;
         private ToolStripSeparator toolStripSeparator1;
-        private ToolStripMenuItem toolStripMenuItem2;
-        private ToolStripMenuItem toolStripMenuItem3;
+        private ToolStripSeparator toolStripMenuItem2;
+        private ToolStripSeparator toolStripMenuItem3;
         private ToolStripMenuItem toolAnimationMenu;
-        private ToolStripMenuItem toolStripMenuItem4;
-        private ToolStripMenuItem toolStripMenuItem5;
+        private ToolStripSeparator toolStripMenuItem4;
+        private ToolStripSeparator toolStripMenuItem5;
         private ToolStripMenuItem toolStripMenuItem6;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem toolStripMenuItem7;
-        private ToolStripMenuItem toolStripMenuItem8;
+        private ToolStripSeparator toolStripMenuItem8;
         private ToolStripSeparator toolStripSeparator3;
-        private ToolStripMenuItem toolStripMenuItem9;
+        private ToolStripSeparator toolStripMenuItem9;
         private ToolStripSeparator toolStripSeparator4;
-        private ToolStripMenuItem toolStripMenuItem10;
-        private ToolStripMenuItem toolStripMenuItem11;
+        private ToolStripSeparator toolStripMenuItem10;
+        private ToolStripSeparator toolStripMenuItem11;
         private ToolStripSeparator toolStripSeparator5;
         private ToolStripMenuItem toolStripMenuItem12;
         private ToolStripMenuItem toolStripMenuItem13;
@@ -454,8 +462,8 @@ namespace EVRALIX
         protected ToolStripButton btnNextSeries;
         protected ToolStripMenuItem btnSaveAllLayout;
         protected ToolStripDropDownButton btnContour;
-        private ToolStripMenuItem toolStripMenuItem17;
-        private ToolStripMenuItem toolStripMenuItem18;
+        private ToolStripSeparator toolStripMenuItem17;
+        private ToolStripSeparator toolStripMenuItem18;
         protected ToolStripButton btnSaveAll;
         protected TimeControl timeControl1;
         private ToolStripButton toolStripButton20;
@@ -471,9 +479,9 @@ namespace EVRALIX
         protected ToolStripStatusLabel toolStripStatusLabel2;
         protected ToolStripProgressBar toolStripProgressBar1;
         private ToolStripSplitButton toolStripSplitButton1;
-        private ToolStripMenuItem toolStripMenuItem19;
-        private ToolStripMenuItem toolStripMenuItem20;
-        private ToolStripMenuItem toolStripMenuItem21;
+        private ToolStripSeparator toolStripMenuItem19;
+        private ToolStripSeparator toolStripMenuItem20;
+        private ToolStripSeparator toolStripMenuItem21;
         private ToolStripMenuItem toolStripMenuItem22;
         private ToolStripMenuItem toolStripMenuItem23;
         private MenuStrip menuStrip1;
@@ -509,6 +517,80 @@ namespace EVRALIX
         protected ToolStripButton btnPreviousInterval;
         protected ToolStripButton btnNextInterval;
         protected ToolStripTextBox txtCurPage;
+        // The controls InitializeComponent creates that the list above does not hold.
+        protected MenuStrip MenuToolStrip;
+        protected ToolStripMenuItem viewToolStripMenuItem;
+        protected ToolStripMenuItem plotDataToolStripMenuItem;
+        protected ToolStripMenuItem zoomConstrolToolStripMenuItem1;
+        protected ToolStripMenuItem btnPreviousStation;
+        protected ToolStripMenuItem btnNextStation;
+        protected ToolStripMenuItem btnStyle;
+        protected ToolStripMenuItem plotToolStripMenuItem;
+        protected ToolStripMenuItem fileToolStripMenuItem1;
+        protected ToolStripMenuItem dataSeriesToolStripMenuItem;
+        protected ToolStripMenuItem importToolStripMenuItem;
+        protected ToolStripMenuItem exportToolStripMenuItem;
+        protected ToolStripMenuItem settingsToolStripMenuItem;
+        protected ToolStripMenuItem zoomExtentToolStripMenuItem1;
+        protected ToolStripMenuItem zoomInToolStripMenuItem;
+        protected ToolStripMenuItem zoomOutToolStripMenuItem;
+        protected ToolStripMenuItem saveLayoutToolStripMenuItem;
+        protected ToolStripMenuItem loadLayoutToolStripMenuItem;
+        protected ToolStripMenuItem settingToolStripMenuItem;
+        protected ToolStripContainer ContainerToolStripPanel;
+        protected Panel picBackGround;
+        protected Label lblCellInfo;
+        protected PictureBox picComment;
+        protected ToolStripStatusLabel txtPlotType;
+        protected ToolStrip MainToolStrip;
+        protected ToolStripButton btnOpen;
+        protected ToolStripButton btnSave;
+        protected ToolStripButton btnPlot;
+        protected ToolStripButton btnGraphics;
+        protected ToolStripButton btnDataSeries;
+        protected ToolStripButton btnImport;
+        protected ToolStripButton btnExport;
+        protected ToolStripButton btnComments;
+        protected ToolStripButton btnMarker;
+        protected ToolStripButton btnShowGrid;
+        protected ToolStripSplitButton btnAxisFonts;
+        protected ToolStripMenuItem AxisMenuItem;
+        protected ToolStripMenuItem increaseFontMenuItem;
+        protected ToolStripMenuItem decreaseFontMenuItem;
+        protected ToolStripMenuItem increaseLegendMenuItem;
+        protected ToolStripMenuItem decreaseLengentMenuItem;
+        protected ToolStripButton btnSetting;
+        protected ToolStripButton btnApplyStyle;
+        protected ToolStripButton btnMoveLeft;
+        protected ToolStripButton btnMoveDown;
+        protected ToolStripButton btnMoveUp;
+        protected ToolStripButton btnMoveRight;
+        protected ToolStripButton btnZoomIn;
+        protected ToolStripButton btnZoomOut;
+        protected ToolStripButton btnZoomExtents;
+        protected ToolStripButton btnSelectRange;
+        protected ToolStripButton btnSelectStation;
+        protected ToolStripButton btnSelectCell;
+        protected ToolStripTextBox txtCurStation;
+        protected ToolStripMenuItem showContourToolStripMenuItem;
+        protected ToolStripMenuItem contourSettingsToolStripMenuItem;
+        protected MenuStrip ToolStripMenu;
+        protected ToolStripMenuItem zoomConstrolToolStripMenuItem;
+        protected ToolStripMenuItem zoomInStationToolStripMenuItem;
+        protected ToolStripMenuItem zoomOutStationToolStripMenuItem;
+        protected ToolStripMenuItem viewLayerRangeToolStripMenuItem;
+        protected ToolStripMenuItem layerRangeControlToolStripMenuItem;
+        protected ToolStripMenuItem cellControlToolStripMenuItem;
+        protected ToolStripMenuItem previousCellToolStripMenuItem;
+        protected ToolStripMenuItem nextCellToolStripMenuItem;
+        protected ToolStripMenuItem foramtToolStripMenuItem;
+        protected ToolStripMenuItem layerToolStripMenuItem;
+        protected ToolStripMenuItem previousLayerToolStripMenuItem;
+        protected ToolStripMenuItem showGridToolStripMenuItem;
+        protected ToolStripMenuItem viewControlToolStripMenuItem;
+        protected ToolStripMenuItem previousNextLayerToolStripMenuItem;
+        protected ToolStripMenuItem showGridToolStripMenuItem2;
+        protected ToolStripMenuItem applyStyleToolStripMenuItem;
         #endregion
     }
 }

@@ -266,13 +266,13 @@ namespace EVRALIX
                 {
                     layer = chart.Profiles[0].ViewLayer as EFDC_Layer;
                     param = layer.Parameter;
-                    if (param.ID == Parameters.ToxicWC)
+                    if (param.ID == Parameters.Toxics)
                         toxopt = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, ref units2);
-                    else if (param.ID == Parameters.ToxicBed)
+                    else if (param.ID == Parameters.Bed_Toxics)
                         toxopt = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer.ToxicOption, ref units2);
-                    else if (param.ID == Parameters.Biota)
+                    else if (param.ID == Parameters.WQ_Bio)
                         Biota.GetUnits((WQBioUnitOptions)layer.WQOption, ref units);
-                    else if (param.ID == Parameters.BiotaDensity)
+                    else if (param.ID == Parameters.WQ_Bio_Density)
                         BiotaDensity.GetUnits((WQBioUnitOptions)layer.WQOption, ref units);
                     else
                         units2 = param.Units;
@@ -286,13 +286,13 @@ namespace EVRALIX
                     {
                         EFDC_Layer layer2 = (EFDC_Layer)p.ViewLayer;
 
-                        if (layer2.Parameter.ID == Parameters.ToxicWC)
+                        if (layer2.Parameter.ID == Parameters.Toxics)
                             EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer2.ToxicOption, ref units);
-                        else if (layer2.Parameter.ID == Parameters.ToxicBed)
+                        else if (layer2.Parameter.ID == Parameters.Bed_Toxics)
                             EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer2.ToxicOption, ref units);
-                        else if (layer2.Parameter.ID == Parameters.Biota)
+                        else if (layer2.Parameter.ID == Parameters.WQ_Bio)
                             Biota.GetUnits((WQBioUnitOptions)layer2.WQOption, ref units);
-                        else if (layer2.Parameter.ID == Parameters.BiotaDensity)
+                        else if (layer2.Parameter.ID == Parameters.WQ_Bio_Density)
                             EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)layer2.WQOption, ref units);
                         else
                             units = layer2.Parameter.Units;                        
@@ -418,28 +418,28 @@ namespace EVRALIX
                         if (iL == 0)
                             EFDC_Chart.FileName = "LP_Chart" + ((Layer)layer).Name + "_BC";
 
-                        if (layer.Parameter.ID == Parameters.ToxicWC)
+                        if (layer.Parameter.ID == Parameters.Toxics)
                             toxopt = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, ref units);
-                        else if (layer.Parameter.ID == Parameters.ToxicBed)
+                        else if (layer.Parameter.ID == Parameters.Bed_Toxics)
                             toxopt = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer.ToxicOption, ref units);
-                        else if (layer.Parameter.ID == Parameters.Biota)
+                        else if (layer.Parameter.ID == Parameters.WQ_Bio)
                         {
                             LayerOptions lyr = new LayerOptions(layer);
                             toxopt = EVRALIX.EFDC.Parameter.Biota.GetLyrName(m_model, lyr, true);
                             Biota.GetUnits((WQBioUnitOptions)layer.WQOption, ref units);
                         }
-                        else if (layer.Parameter.ID == Parameters.BiotaGrowthFactor)
+                        else if (layer.Parameter.ID == Parameters.WQ_Growth_Factor)
                         {
                             LayerOptions lyr = new LayerOptions(layer);
                             toxopt = EVRALIX.EFDC.Parameter.BiotaGrowthFactor.GetLyrName(m_model, lyr);
                             units = layer.Parameter.Units;
                         }
-                        else if (layer.Parameter.ID == Parameters.BiotaDensity)
+                        else if (layer.Parameter.ID == Parameters.WQ_Bio_Density)
                         {
                             toxopt = EVRALIX.EFDC.Parameter.BiotaDensity.GetLyrName(m_model, layer.ClassOption);
                             EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)layer.WQOption, ref units);
                         }
-                        else if (layer.Parameter.ID == Parameters.ZooPL)
+                        else if (layer.Parameter.ID == Parameters.WQ_Zoo)
                         {
                             LayerOptions lyr = new LayerOptions(layer);
                             toxopt = EVRALIX.EFDC.Parameter.ZooPL.GetLyrName(m_model, lyr);

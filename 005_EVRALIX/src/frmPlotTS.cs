@@ -522,32 +522,32 @@ namespace EVRALIX
                 }
                 unitArray = par.Units;
             }
-            else if (par.ID == EVRALIX.EFDC.Parameters.TOX_BED)
+            else if (par.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
             {
                 varName = EFDC.Parameter.ToxicBed.GetToxOpt(lyr.ToxicOption, ref unitArray);
             }
-            else if (par.ID == EVRALIX.EFDC.Parameters.TOX_WC)
+            else if (par.ID == EVRALIX.EFDC.Parameters.Toxics)
             {
                 varName = EFDC.Parameter.ToxicWC.GetToxOpt(lyr.ToxicOption, ref unitArray);
             }
-            else if (par.ID == EVRALIX.EFDC.Parameters.SEDTOXB)
+            else if (par.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
             {
                 LayerOptions opt = new LayerOptions(lyr);
                 varName = EFDC.Parameter.Biota.GetLyrName(m_model, opt, true);
                 EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, ref unitArray);
             }
-            else if (par.ID == EVRALIX.EFDC.Parameters.BIOGFACTOR)
+            else if (par.ID == EVRALIX.EFDC.Parameters.WQ_Growth_Factor)
             {
                 LayerOptions opt = new LayerOptions(lyr);
                 varName = EFDC.Parameter.BiotaGrowthFactor.GetLyrName(m_model, opt, true);
                 unitArray = par.Units;
             }
-            else if (par.ID == EVRALIX.EFDC.Parameters.BIODENSITY)
+            else if (par.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
             {
                 varName = EFDC.Parameter.BiotaDensity.GetLyrName(m_model, lyr.ClassOption, true);
                 EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, ref unitArray);
             }
-            else if (par.ID== EVRALIX.EFDC.Parameters.ZOOOUTPUT)
+            else if (par.ID== EVRALIX.EFDC.Parameters.WQ_Zoo)
             {
                 LayerOptions opt = new LayerOptions(lyr);
                 varName = EFDC.Parameter.ZooPL.GetLyrName(m_model, opt, true);
@@ -710,17 +710,17 @@ namespace EVRALIX
                 if (lyr.LayerOption != 0)
                 {
                     series.YDockType = DockStyle.Right;
-                    EFDC.Parameter.Parameter par2 = m_model.Parameters[EFDC.Parameters.WINDDIR];
+                    EFDC.Parameter.Parameter par2 = m_model.Parameters[EFDC.Parameters.WindDirection];
                     series.YAxis = new ChartAxis(EEChart1, DockStyle.Right, true, par2.Name, par2.Units);
-                    series.YQuantity = m_model.GetParameter(EFDC.Parameters.WINDDIR);
+                    series.YQuantity = m_model.GetParameter(EFDC.Parameters.WindDirection);
                 }
                 else
                 {
                     series.YDockType = DockStyle.Left;
-                    EFDC.Parameter.Parameter par1 = m_model.Parameters[EFDC.Parameters.WINDSPD];
+                    EFDC.Parameter.Parameter par1 = m_model.Parameters[EFDC.Parameters.WindSpeed];
                     series.YAxis = new ChartAxis(EEChart1, DockStyle.Left, true, par1.Name, par1.Units);
-                    series.YQuantity = m_model.GetParameter(EFDC.Parameters.WINDSPD);
-                    defaultPar = m_model.GetParameter(EFDC.Parameters.WINDSPD);
+                    series.YQuantity = m_model.GetParameter(EFDC.Parameters.WindSpeed);
+                    defaultPar = m_model.GetParameter(EFDC.Parameters.WindSpeed);
                 }
             }
 
@@ -823,19 +823,19 @@ namespace EVRALIX
                 {
                     EFDC_Layer lyr = (EFDC_Layer)TSLayers.Layers[0];
                     defaultPar = lyr.Parameter;
-                    if (defaultPar.ID == EVRALIX.EFDC.Parameters.TOX_WC)
+                    if (defaultPar.ID == EVRALIX.EFDC.Parameters.Toxics)
                     {
                         EFDC.Parameter.ToxicWC.GetToxOpt(lyr.ToxicOption, ref unitList);
                     }
-                    else if (defaultPar.ID == EVRALIX.EFDC.Parameters.TOX_BED)
+                    else if (defaultPar.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
                     {
                         EFDC.Parameter.ToxicBed.GetToxOpt(lyr.ToxicOption, ref unitList);
                     }
-                    else if (defaultPar.ID == EVRALIX.EFDC.Parameters.SEDTOXB)
+                    else if (defaultPar.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
                     {
                         EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, ref unitList);
                     }
-                    else if (defaultPar.ID == EVRALIX.EFDC.Parameters.BIODENSITY)
+                    else if (defaultPar.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                     {
                         EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, ref unitList);
                     }
@@ -850,19 +850,19 @@ namespace EVRALIX
 
                     foreach (EFDC_Layer lyr2 in TSLayers.Layers)
                     {
-                        if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.TOX_WC)
+                        if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.Toxics)
                         {
                             EFDC.Parameter.ToxicWC.GetToxOpt(lyr2.ToxicOption, ref compareUnits);
                         }
-                        else if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.TOX_BED)
+                        else if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
                         {
                             EFDC.Parameter.ToxicBed.GetToxOpt(lyr2.ToxicOption, ref compareUnits);
                         }
-                        else if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.SEDTOXB)
+                        else if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
                         {
                             EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lyr2.WQOption, ref compareUnits);
                         }
-                        else if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.BIODENSITY)
+                        else if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                         {
                             EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lyr2.WQOption, ref compareUnits);
                         }
@@ -928,7 +928,7 @@ namespace EVRALIX
                         {
                             diag.Text = "Processing Timeseries ...";
                         }
-                        if (lyr.Parameter.ID == EVRALIX.EFDC.Parameters.GRIDTS)
+                        if (lyr.Parameter.ID == EVRALIX.EFDC.Parameters.TimeStep)
                         {
                             // GetDataTS takes j0 by ref and can lower it to the number of steps
                             // actually read; the plot routines then use that updated j0.
@@ -936,13 +936,13 @@ namespace EVRALIX
                                          lyr.StationId, lyr.BlockTimeId, lyr.ToxicOption, lyr.WQOption, lyr.DOCutoff, lyr.TimeOption, lyr.TimeLen, diag);
                             GridTimeSeries(data, defaultPar, lyr, hasSurfSeries, cellIndex, i0, j0, ref setvis, diag);
                         }
-                        else if (lyr.Parameter.ID == EVRALIX.EFDC.Parameters.WINDTS)
+                        else if (lyr.Parameter.ID == EVRALIX.EFDC.Parameters.WSER)
                         {
                             // Wind and HVAC layers read their own data series, so the data array
                             // passed here is not used by them.
                             WindTimeSeries(data, defaultPar, lyr, hasSurfSeries, cellIndex, i0, j0, ref setvis);
                         }
-                        else if (lyr.Parameter.ID == EVRALIX.EFDC.Parameters.HVAC)
+                        else if (lyr.Parameter.ID == EVRALIX.EFDC.Parameters.ASER)
                         {
                             HVACTimeSeries(data, defaultPar, lyr, hasSurfSeries, cellIndex, i0, j0, ref setvis);
                         }

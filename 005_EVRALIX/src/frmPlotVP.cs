@@ -525,11 +525,11 @@ namespace EVRALIX
                     LayerOptions td = new LayerOptions((EFDC_Layer)this.VPLayers.Layers[0]);
                     quantity = ((EFDC_Layer)VPLayers.Layers[0]).Parameter;
                    
-                    if (quantity.ID == (int)EVRALIX.EFDC.Parameters.ToxWater)
+                    if (quantity.ID == (int)EVRALIX.EFDC.Parameters.Toxics)
                         txtUnits = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(((EFDC_Layer)VPLayers.Layers[0]).ToxicOption, ref parUnitList);
-                    else if (quantity.ID == (int)EVRALIX.EFDC.Parameters.ToxSediment)
+                    else if (quantity.ID == (int)EVRALIX.EFDC.Parameters.Bed_Toxics)
                         txtUnits = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(((EFDC_Layer)VPLayers.Layers[0]).ToxicOption, ref parUnitList);
-                    else if (quantity.ID == (int)EVRALIX.EFDC.Parameters.Biota)
+                    else if (quantity.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio)
                     {
                         txtUnits = EVRALIX.EFDC.Parameter.Biota.NameWithUnit( 
                             (WQBioUnitOptions)((EFDC_Layer)this.VPLayers.Layers[0]).WQOption, m_model, td, false);
@@ -537,7 +537,7 @@ namespace EVRALIX
                             (WQBioUnitOptions)((EFDC_Layer)this.VPLayers.Layers[0]).WQOption,
                             ref parUnitList);
                     }
-                    else if (quantity.ID == (int)EVRALIX.EFDC.Parameters.BiomassDensity)
+                    else if (quantity.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                     {
                         txtUnits = EVRALIX.EFDC.Parameter.BiotaDensity.GetLyrName(m_model, ((EFDC_Layer)this.VPLayers.Layers[0]).ClassOption, false);
                         EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits(
@@ -553,17 +553,17 @@ namespace EVRALIX
 
                     foreach (EFDC_Layer layer in this.VPLayers.Layers)
                     {
-                        if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.ToxWater)
+                        if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Toxics)
                             EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, ref unitList);
-                        else if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.ToxSediment)
+                        else if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Bed_Toxics)
                             EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer.ToxicOption, ref unitList);
-                        else if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Biota)
+                        else if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio)
                         {
                             EVRALIX.EFDC.Parameter.Biota.GetUnits(
                                 (WQBioUnitOptions)layer.WQOption,
                                 ref unitList);
                         }
-                        else if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.BiomassDensity)
+                        else if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                             EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)layer.WQOption, 
                                 ref unitList);
                         else
@@ -731,11 +731,11 @@ namespace EVRALIX
                                     if (!hasData)
                                         this.EFDC_Chart.BottomAxis.Title.Text = eLayer.Name;
 
-                                    if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.ToxWater)
+                                    if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Toxics)
                                         txtUnits = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(eLayer.ToxicOption, ref unitList);
-                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.ToxSediment)
+                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Bed_Toxics)
                                         txtUnits = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(eLayer.ToxicOption, ref unitList);
-                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Biota)
+                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio)
                                     {
                                         LayerOptions td1 = new LayerOptions(eLayer);
                                         txtUnits = EVRALIX.EFDC.Parameter.Biota.GetLyrName(m_model, td1);
@@ -743,14 +743,14 @@ namespace EVRALIX
                                             (WQBioUnitOptions)eLayer.WQOption,
                                             ref unitList);
                                     }
-                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.BioGrowFactor)
+                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Growth_Factor)
                                     {
                                         LayerOptions td2 = new LayerOptions(eLayer);
                                         txtUnits = EVRALIX.EFDC.Parameter.BiotaGrowthFactor.GetLyrName(m_model, 
                                             td2, true, false, false);
                                         unitList = eLayer.Parameter.Units;
                                     }
-                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.BiomassDensity)
+                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                                     {
                                         LayerOptions td3 = new LayerOptions(eLayer);
                                         txtUnits = EVRALIX.EFDC.Parameter.Biota.GetLyrName(m_model, td3);

@@ -192,7 +192,7 @@ namespace EVRALIX.EE
                                 // A ramp entry (min, bar, max) is shown unless this is a Drifter
                                 // layer drawn as plain tracks: LayerOption -999, 0 or 5. Those get
                                 // one symbol-and-line row per group instead.
-                                if (parameter.ID != Parameters.Drifter || (drifter.LayerOption != -999 && drifter.LayerOption != 0 && drifter.LayerOption != 5))
+                                if (parameter.ID != Parameters.LPT || (drifter.LayerOption != -999 && drifter.LayerOption != 0 && drifter.LayerOption != 5))
                                 {
                                     string format = drifter.Format;
                                     sf = g.MeasureString(parameter.DisplayValue((double)m_colorRamp.MinValue).ToString(format), this.m_fontText);
@@ -206,7 +206,7 @@ namespace EVRALIX.EE
                                         this.m_lw[1] = sf.Width;
                                     }
                                     maxtext = drifter.Name;
-                                    if (parameter.ID == Parameters.Drifter)
+                                    if (parameter.ID == Parameters.LPT)
                                     {
                                         if (drifter.LayerOption == 1)
                                         {
@@ -323,7 +323,7 @@ namespace EVRALIX.EE
                                 // pass. Later profiles add neither rows nor widths.
                                 return;
                             }
-                            if (layer.Parameter != null && layer.Parameter.ID == Parameters.Vectors && profile.VelProfile != null)
+                            if (layer.Parameter != null && layer.Parameter.ID == Parameters.VelVec && profile.VelProfile != null)
                             {
                                 if (profile.VelProfile.isFixedLegth)
                                 {
@@ -340,19 +340,19 @@ namespace EVRALIX.EE
                                     maxtext = maxtext + " " + profile.Title;
                                 }
                             }
-                            else if (layer.Parameter != null && layer.Parameter.ID == Parameters.WCPhosora)
+                            else if (layer.Parameter != null && layer.Parameter.ID == Parameters.Dye)
                             {
                                 // ClassOption is 1-based here; class n is read from index n - 1.
                                 maxtext = profile.Title + " " + ((WaterColumnClass)layer.Model.DyeModule.Classes[layer.ClassOption - 1]).UnitLabel + " ";
                             }
-                            else if (layer.Parameter.ID == Parameters.WCBiota || layer.Parameter.ID == Parameters.BTBiota)
+                            else if (layer.Parameter.ID == Parameters.WQ_Bio_Density || layer.Parameter.ID == Parameters.WQ_Bio)
                             {
                                 string unit = "";
-                                if (layer.Parameter.ID == Parameters.WCBiota)
+                                if (layer.Parameter.ID == Parameters.WQ_Bio_Density)
                                 {
                                     unit = BiotaDensity.GetUnitAsPrefix((WQBioUnitOptions)layer.WQOption, layer.Model, layer.ClassOption);
                                 }
-                                else if (layer.Parameter.ID == Parameters.BTBiota)
+                                else if (layer.Parameter.ID == Parameters.WQ_Bio)
                                 {
                                     unit = Biota.GetUnitGetUnitAsPrefix((WQBioUnitOptions)layer.WQOption, layer.Model, layer.ClassOption);
                                 }
@@ -378,7 +378,7 @@ namespace EVRALIX.EE
                             float lax = 0.0f;
                             // Bathymetry, mask, vector and drifter entries have no ramp, so their
                             // min and max values are not measured.
-                            if (layer.IsVisible && layer.IsLegendOn && layer.Parameter != null && (layer.Parameter.ID != Parameters.Bathymetry && layer.Parameter.ID != Parameters.Mask && layer.Parameter.ID != Parameters.Vectors && layer.Parameter.ID != Parameters.Drifter))
+                            if (layer.IsVisible && layer.IsLegendOn && layer.Parameter != null && (layer.Parameter.ID != Parameters.Bottom_Elevation && layer.Parameter.ID != Parameters.GridMask && layer.Parameter.ID != Parameters.VelVec && layer.Parameter.ID != Parameters.LPT))
                             {
                                 if (profile.ColorRamp.IsAuto)
                                 {
@@ -597,7 +597,7 @@ namespace EVRALIX.EE
                         }
                         // Drifter option-5 layers take one row per group. The layer still maps to
                         // one profile number, whichever group row is clicked.
-                        if (layer.Parameter.ID == Parameters.Drifter && layer.LayerOption == 5)
+                        if (layer.Parameter.ID == Parameters.LPT && layer.LayerOption == 5)
                         {
                             allseriesnum = allseriesnum + ((LPTLayer)layer).DrifterGroup.Count - 1;
                         }
@@ -639,7 +639,7 @@ namespace EVRALIX.EE
                     {
                         m_seriescnt++;
                         int flows = 0;
-                        if (layer.Parameter.ID == Parameters.Drifter && layer.LayerOption == 5)
+                        if (layer.Parameter.ID == Parameters.LPT && layer.LayerOption == 5)
                         {
                             flows = ((LPTLayer)layer).DrifterGroup.Count - 1;
                             m_seriescnt += flows;
@@ -726,11 +726,11 @@ namespace EVRALIX.EE
                             continue;
                         }
 
-                        show = parameter.ID != Parameters.Drifter || (drifter.LayerOption != -999 && drifter.LayerOption != 0 && drifter.LayerOption != 5);
+                        show = parameter.ID != Parameters.LPT || (drifter.LayerOption != -999 && drifter.LayerOption != 0 && drifter.LayerOption != 5);
                     }
                     else
                     {
-                        show = (layer.IsVisible && layer.IsLegendOn && layer.Parameter != null && (layer.Parameter.ID != Parameters.Bathymetry && layer.Parameter.ID != Parameters.Mask && layer.Parameter.ID != Parameters.Vectors && layer.Parameter.ID != Parameters.Drifter));
+                        show = (layer.IsVisible && layer.IsLegendOn && layer.Parameter != null && (layer.Parameter.ID != Parameters.Bottom_Elevation && layer.Parameter.ID != Parameters.GridMask && layer.Parameter.ID != Parameters.VelVec && layer.Parameter.ID != Parameters.LPT));
                     }
 
                     if (show)
@@ -828,7 +828,7 @@ namespace EVRALIX.EE
                         if (drifter.IsVisible && drifter.IsLegendOn)
                         {
                             string format = drifter.Format;
-                            show = parameter.ID != Parameters.Drifter || (drifter.LayerOption != -999 && drifter.LayerOption != 0 && drifter.LayerOption != 5);
+                            show = parameter.ID != Parameters.LPT || (drifter.LayerOption != -999 && drifter.LayerOption != 0 && drifter.LayerOption != 5);
                             if (show)
                             {
                                 mintext = parameter.DisplayValue(m_colorRamp.MinValue).ToString(format);
@@ -872,7 +872,7 @@ namespace EVRALIX.EE
                                 x1 = x1 + m_gap + m_lw[1];
                                 graphics.DrawString(maxtext, m_fontText, br, x1, y0);
                                 text = drifter.Name;
-                                if (parameter.ID == Parameters.Drifter)
+                                if (parameter.ID == Parameters.LPT)
                                 {
                                     if (drifter.LayerOption == 1)
                                     {
@@ -1029,7 +1029,7 @@ namespace EVRALIX.EE
                             // drawn. This matches the measure pass.
                             return;
                         }
-                        if (layer.Parameter != null && layer.Parameter.ID == Parameters.Vectors && prf.VelProfile != null)
+                        if (layer.Parameter != null && layer.Parameter.ID == Parameters.VelVec && prf.VelProfile != null)
                         {
                             if (prf.VelProfile.isFixedLegth)
                             {
@@ -1041,18 +1041,18 @@ namespace EVRALIX.EE
                                 text = text + " " + prf.Title;
                             }
                         }
-                        else if (layer.Parameter != null && layer.Parameter.ID == Parameters.WCPhosora)
+                        else if (layer.Parameter != null && layer.Parameter.ID == Parameters.Dye)
                         {
                             text = prf.Title + " " + ((WaterColumnClass)layer.Model.DyeModule.Classes[layer.ClassOption - 1]).UnitLabel + " ";
                         }
-                        else if (layer.Parameter.ID == Parameters.WCBiota || layer.Parameter.ID == Parameters.BTBiota)
+                        else if (layer.Parameter.ID == Parameters.WQ_Bio_Density || layer.Parameter.ID == Parameters.WQ_Bio)
                         {
                             string unit = "";
-                            if (layer.Parameter.ID == Parameters.WCBiota)
+                            if (layer.Parameter.ID == Parameters.WQ_Bio_Density)
                             {
                                 unit = BiotaDensity.GetUnitAsPrefix((WQBioUnitOptions)layer.WQOption, layer.Model, layer.ClassOption);
                             }
-                            else if (layer.Parameter.ID == Parameters.BTBiota)
+                            else if (layer.Parameter.ID == Parameters.WQ_Bio)
                             {
                                 unit = Biota.GetUnitGetUnitAsPrefix((WQBioUnitOptions)layer.WQOption, layer.Model, layer.ClassOption);
                             }
@@ -1084,7 +1084,7 @@ namespace EVRALIX.EE
                         // Line-style entries (bathymetry, mask) place their label past the line
                         // and the widest max-value slot, so the labels line up with the ramp rows.
                         textX = x1 + m_line_length + maxvalTextWidth + 2.0F * m_gap;
-                        if (layer.Parameter != null && layer.Parameter.ID != Parameters.Bathymetry && layer.Parameter.ID != Parameters.Mask && layer.Parameter.ID != Parameters.Vectors && layer.Parameter.ID != Parameters.Drifter)
+                        if (layer.Parameter != null && layer.Parameter.ID != Parameters.Bottom_Elevation && layer.Parameter.ID != Parameters.GridMask && layer.Parameter.ID != Parameters.VelVec && layer.Parameter.ID != Parameters.LPT)
                         {
                             ColorRamp cRamp = prf.ColorRamp;
                             if (parameter.ID == Parameters.WCSPreference || parameter.ID == Parameters.WCSPredongVel || parameter.ID == Parameters.WCSPstate)
@@ -1178,7 +1178,7 @@ namespace EVRALIX.EE
                             graphics.DrawString(text, m_font, br, x1, y0);
                             y0 = y0 + ss.Height + m_gap;
                         }
-                        else if (layer.Parameter != null && layer.Parameter.ID == Parameters.Vectors && prf.VelProfile != null)
+                        else if (layer.Parameter != null && layer.Parameter.ID == Parameters.VelVec && prf.VelProfile != null)
                         {
                             x1 = x0 - m_gap;
                             // The arrow starts one gap left of the column origin and is
@@ -1192,11 +1192,11 @@ namespace EVRALIX.EE
                         else
                         {
                             x1 = x0;
-                            if (layer.Parameter != null && layer.Parameter.ID == Parameters.Bathymetry)
+                            if (layer.Parameter != null && layer.Parameter.ID == Parameters.Bottom_Elevation)
                             {
                                 graphics.DrawLine(prf.LineStyle, new PointF(x1, y0 + ss.Height / 2f), new PointF(x1 + this.m_line_length, y0 + ss.Height / 2f));
                             }
-                            else if (layer.Parameter != null && layer.Parameter.ID == Parameters.Mask && layer is MaskLayer)
+                            else if (layer.Parameter != null && layer.Parameter.ID == Parameters.GridMask && layer is MaskLayer)
                             {
                                 // The mask entry draws two lines: the layer line near the top of
                                 // the row and the block line near its bottom.

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Resources;
 using EVRALIX.EFDC;
-using Common;
 using EVRALIX;
 
 namespace EVRALIX.EE
@@ -332,7 +331,7 @@ namespace EVRALIX.EE
             {
                 // grandIndex is the cell's position in the list, so the cells are numbered 0, 1, 2
                 // and so on in order.
-                Cell pCell = new Cell(null, grandIndex, cruiseCells[i].Col, cruiseCells[i].Row);
+                Cell pCell = new Cell(null, grandIndex, cruiseCells[i].Col, cruiseCells[i].Row, 0);
 
 
                 {
@@ -1220,10 +1219,10 @@ namespace EVRALIX.EE
 				for (int i = 0; i < m_profiles.Count; i++)
 				{
 					layer = m_profiles[i].ViewLayer is EVRALIX.EFDC_Layer ? (EVRALIX.EFDC_Layer)m_profiles[i].ViewLayer as EVRALIX.EFDC_Layer : null;
-					if (layer != null && layer.IsVisible && layer.Parameter != null && layer.Parameter.ID != EVRALIX.EFDC.ParameterID.ParmType_GW_Zground
-											&& layer.Parameter.ID != EVRALIX.EFDC.ParameterID.ParmType_gw_Hbase
-											&& layer.Parameter.ID != EVRALIX.EFDC.ParameterID.ParmType_gw_Hgwater
-											&& layer.Parameter.ID != EVRALIX.EFDC.ParameterID.ParmType_gw_Hgwtop)
+					if (layer != null && layer.IsVisible && layer.Parameter != null && layer.Parameter.ID != EVRALIX.EFDC.Parameters.ParmType_GW_Zground
+											&& layer.Parameter.ID != EVRALIX.EFDC.Parameters.ParmType_gw_Hbase
+											&& layer.Parameter.ID != EVRALIX.EFDC.Parameters.ParmType_gw_Hgwater
+											&& layer.Parameter.ID != EVRALIX.EFDC.Parameters.ParmType_gw_Hgwtop)
 					{
 						m_profiles[i].isBitmap = isBitmap;
 						if (m_profiles[i].IsShowContour)
@@ -1235,10 +1234,10 @@ namespace EVRALIX.EE
 				for (int i = 0; i < m_profiles.Count; i++)
 				{
 					layer = m_profiles[i].ViewLayer is EVRALIX.EFDC_Layer ? (EVRALIX.EFDC_Layer)m_profiles[i].ViewLayer as EVRALIX.EFDC_Layer : null;
-					if (layer != null && layer.IsVisible && layer.Parameter != null && (layer.Parameter.ID == EVRALIX.EFDC.ParameterID.ParmType_GW_Zground
-											|| layer.Parameter.ID == EVRALIX.EFDC.ParameterID.ParmType_gw_Hbase
-											|| layer.Parameter.ID == EVRALIX.EFDC.ParameterID.ParmType_gw_Hgwater
-											|| layer.Parameter.ID == EVRALIX.EFDC.ParameterID.ParmType_gw_Hgwtop))
+					if (layer != null && layer.IsVisible && layer.Parameter != null && (layer.Parameter.ID == EVRALIX.EFDC.Parameters.ParmType_GW_Zground
+											|| layer.Parameter.ID == EVRALIX.EFDC.Parameters.ParmType_gw_Hbase
+											|| layer.Parameter.ID == EVRALIX.EFDC.Parameters.ParmType_gw_Hgwater
+											|| layer.Parameter.ID == EVRALIX.EFDC.Parameters.ParmType_gw_Hgwtop))
 					{
 						if (m_profiles[i].IsShowContour)
 							m_profiles[i].DrawContour(g, m_rect);
@@ -1294,5 +1293,43 @@ namespace EVRALIX.EE
         }
 
         #endregion
+
+        /// <summary>
+        /// The keys of the chart settings in a layout file; each key is written by its name.
+        /// </summary>
+        public enum Parameters
+        {
+            ChartHeight,
+            ChartWidth,
+            iniFormat,
+            IsInitialize,
+            BackColor,
+            BoxPen,
+            ShowBox,
+            ShowGrid,
+            ShowMarker,
+            PadLeft,
+            PadRight,
+            PadTop,
+            PadBottom,
+            TitlePad,
+            TitleGap,
+            MainTitle,
+            SubTitle,
+            VisibleMaintitle,
+            VisibleSubtitle,
+            Legend,
+            TopAxis,
+            BottomAxis,
+            LeftAxis,
+            RightAxis,
+            NumberCurves,
+            Curve,
+            NumberMarkers,
+            Marker,
+            NumberComments,
+            Comment,
+            NumberDataFiles
+        }
     }
 }

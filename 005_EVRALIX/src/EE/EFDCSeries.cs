@@ -134,10 +134,10 @@ namespace EVRALIX.EE
         /// </summary>
         private bool CheckQtyType(Parameter param){ //skip these parameters, do not find units
             Parameters param_Id = param.ID;
-            if (param_Id == Parameters.pVEL ||
-                param_Id == Parameters.pSHEAR ||
-                param_Id == Parameters.pSHEAR_X ||
-                param_Id == Parameters.pSHEAR_Y)                
+            if (param_Id == Parameters.Velocity ||
+                param_Id == Parameters.ShearTot ||
+                param_Id == Parameters.ShearCurr ||
+                param_Id == Parameters.ShearWave)                
             { return false; }
             return true;
         }
