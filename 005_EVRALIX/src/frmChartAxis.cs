@@ -92,13 +92,8 @@ namespace EVRALIX
             m_axis.Format = txtFormat.Text;
             if (m_font != null)
                 m_axis.Font = m_font;
-            m_axis.AutoMajor = chkAutoMajor.Checked;
-            m_axis.AutoMinor = chkAutoMinor.Checked;
+            m_axis.AutoScale = chkAutoScale.Checked;
             double value;
-            if (!chkAutoMajor.Checked && double.TryParse(txtMajor.Text, out value) && value > 0)
-                m_axis.MajorInterval = value;
-            if (!chkAutoMinor.Checked && double.TryParse(txtMinor.Text, out value) && value > 0)
-                m_axis.MinorInterval = value;
             if (!chkAutoScale.Checked && m_axis.AxisType != TransformationType.DateTime)
             {
                 if (double.TryParse(txtMin.Text, out value))
@@ -112,7 +107,13 @@ namespace EVRALIX
                     m_axis.MaxView = value;
                 }
             }
-            m_axis.AutoScale = chkAutoScale.Checked;
+            // The intervals come after the scale: an automatic scale chooses its own intervals.
+            m_axis.AutoMajor = chkAutoMajor.Checked;
+            m_axis.AutoMinor = chkAutoMinor.Checked;
+            if (!chkAutoMajor.Checked && double.TryParse(txtMajor.Text, out value) && value > 0)
+                m_axis.MajorInterval = value;
+            if (!chkAutoMinor.Checked && double.TryParse(txtMinor.Text, out value) && value > 0)
+                m_axis.MinorInterval = value;
             m_axis.UpdateAxis();
         }
 

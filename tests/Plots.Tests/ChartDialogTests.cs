@@ -1,0 +1,94 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using EVRALIX;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Plots.Tests
+{
+    public class ChartDialogTests
+    {
+        // A designer field of a form.
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        // Shows the dialog as the plots do, lets the test fill it in and presses its OK button.
+        static void Confirm(Form dialog, string okButton, Action<Form> fill)
+        {
+            using (dialog)
+            {
+                dialog.Show();
+                Application.DoEvents();
+                fill(dialog);
+                Field<Button>(dialog, okButton).PerformClick();
+                Application.DoEvents();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+        }
+
+        static BeltaVia Chart()
+        {
+            var chart = new BeltaVia();
+            var level = new ChartSeries(chart) { Title = "Water level" };
+            for (int i = 0; i <= 48; i++) level.Add(i / 24.0, Math.Sin(i / 8.0));
+            chart.Add(level);
+            return chart;
+        }
+
+        [Fact]
+        public void ChangesTheAxisTitleLegendAndChartSettingsThroughTheirDialogs()
+        {
+            BeltaVia chart = Chart();
+
+            // Axis: a typed range replaces the automatic scale, with the title and tick interval.
+            Confirm(new frmChartAxis(chart, chart.LeftAxis), "btnOK", dlg =>
+            {
+                Field<TextBox>(dlg, "txtTitle").Text = "Level (m)";
+                Field<CheckBox>(dlg, "chkAutoScale").Checked = false;
+                Field<TextBox>(dlg, "txtMin").Text = "-2";
+                Field<TextBox>(dlg, "txtMax").Text = "2";
+                Field<CheckBox>(dlg, "chkAutoMajor").Checked = false;
+                Field<TextBox>(dlg, "txtMajor").Text = "0.5";
+            });
+            Assert.Equal("Level (m)", chart.LeftAxis.Title.Text);
+            Assert.False(chart.LeftAxis.AutoScale);
+            Assert.Equal(-2.0, chart.LeftAxis.MinVal);
+            Assert.Equal(2.0, chart.LeftAxis.MaxVal);
+            Assert.Equal(0.5, chart.LeftAxis.MajorInterval);
+
+            // Title: text and display of the main title.
+            Confirm(new frmChartTitle(chart.MainTitle, "Main Title"), "button2", dlg =>
+            {
+                Field<TextBox>(dlg, "txt_Tilte").Text = "Water level at cell (12, 7)";
+                Field<CheckBox>(dlg, "cb_Display").Checked = true;
+            });
+            Assert.Equal("Water level at cell (12, 7)", chart.MainTitle.Text);
+            Assert.True(chart.MainTitle.Visible);
+
+            // Legend: title and two columns.
+            Confirm(new frmChartLegend(chart.Legend), "btnOK", dlg =>
+            {
+                Field<TextBox>(dlg, "txtTitle").Text = "Stations";
+                Field<NumericUpDown>(dlg, "nudColumns").Value = 2;
+            });
+            Assert.Equal("Stations", chart.Legend.Title.Text);
+            Assert.Equal(2, chart.Legend.ColumnCount);
+
+            // Chart options: grid on, legend off; the axis chosen last is the one handed back.
+            var options = new frmChartOptions(chart);
+            Confirm(options, "btnOK", dlg =>
+            {
+                Field<CheckBox>(dlg, "chkShowGrid").Checked = true;
+                Field<CheckBox>(dlg, "chkLegend").Checked = false;
+                Field<ComboBox>(dlg, "cboAxis").SelectedIndex = 1;
+            });
+            Assert.True(chart.ShowGrid);
+            Assert.False(chart.Legend.Visible);
+            Assert.Same(chart.LeftAxis, options.EditedAxis);
+        }
+    }
+}
