@@ -16,11 +16,14 @@ namespace Plots.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
-        // Shows the dialog as the plots do, lets the test fill it in and presses its OK button.
+        // Shows the dialog as the plots do (off the screen, clear of other tests' windows), lets
+        // the test fill it in and presses its OK button.
         static void Confirm(Form dialog, string okButton, Action<Form> fill)
         {
             using (dialog)
             {
+                dialog.StartPosition = FormStartPosition.Manual;
+                dialog.Location = new System.Drawing.Point(-4000, -4000);
                 dialog.Show();
                 Application.DoEvents();
                 fill(dialog);
