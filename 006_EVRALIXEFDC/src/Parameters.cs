@@ -1037,5 +1037,28 @@ namespace EVRALIX.EFDC
         [Description("Calibration Vertical Profile")]
         CalVP = 4003,
         #endregion
+
+        #region Main window
+        /// <summary>
+        /// Quantities the main window's forms compare layers and stations with but no parameter
+        /// class registers: they use the 9100 range, so GetParameter gives null for them.
+        /// </summary>
+        [Description("PSED")]
+        PSED = 9101,
+        [Description("RKD")]
+        RKD = 9102,
+        [Description("ThetaLog")]
+        ThetaLog = 9103,
+        [Description("IC")]
+        IC = 9104,
+        [Description("Salinity Dependent Temperature")]
+        SalinityDependTemperature = 9105,
+        [Description("Temperature Dependent Salinity")]
+        TemperatureDependSalinity = 9106,
+        [Description("QAU")]
+        QAU = 9107,
+        [Description("WASER")]
+        WASER = 9108,
+        #endregion
     }
 }
