@@ -8,6 +8,11 @@ namespace EVRALIX
     [Serializable]
     public abstract class Units : IComparable<Units>
     {
+        /// <summary>
+        /// Unit labels that names carry: a concentration (µg/L, the unit of UnitDensityMicrogramPerLiter)
+        /// and a density (mg/L, UnitDensityMilligramPerLiter).
+        /// </summary>
+        public const string UNIT_CONC = "(µg/L)", UNIT_DENS = "(mg/L)";
 
         protected int m_Id;
         protected string m_Name;
