@@ -18,3 +18,20 @@ namespace R6ZSnaAotx0G7m4apiZO
         public static void w88AF3pRHCG() { }
     }
 }
+
+namespace Obfuscator.Runtime
+{
+    public static class ProtectionRuntime
+    {
+        /// <summary>The helper's start-up call; the stand-in has nothing to start.</summary>
+        public static void Initialize() { }
+    }
+}
+
+namespace Obfuscator.Strings
+{
+    public static class StringDecoder
+    {
+        public static string Decode(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
+    }
+}
