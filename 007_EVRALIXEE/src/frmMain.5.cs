@@ -76,7 +76,7 @@ namespace EVRALIX.EE
                     {
                         // For composite entries the layer type must match too, so a composite and
                         // a plain layer with the same parameter do not block each other.
-                        if (layer.Type == Layer.LayerType.TSCOMPOSITE)
+                        if (layer.Type == LayerType.TSCOMPOSITE)
                         {
                             // PSED layers are also keyed on Level, so the same sediment parameter
                             // may be added once per level; other parameters ignore Level in this
@@ -107,7 +107,7 @@ namespace EVRALIX.EE
                     {
                         // In the vertical-profile list Level and LayerOption are not compared, so
                         // two layers differing only in those count as duplicates.
-                        if (layer.Type == Layer.LayerType.TSCOMPOSITE)
+                        if (layer.Type == LayerType.TSCOMPOSITE)
                         {
                             if (layer.Type == ly.Type && 
                                 layer.Parameter.ID == ly.Parameter.ID &&

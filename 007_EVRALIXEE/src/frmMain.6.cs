@@ -21,7 +21,7 @@ namespace EVRALIX.EE
             if (sender is EVRALIX.frmChartViewSetting) dfdc_chart = ((EVRALIX.frmChartViewSetting)sender).EFDCChart;
             else if (sender is EFDCChart) dfdc_chart = sender as EFDCChart;
             EVRALIX.EFDC.Model model = (EVRALIX.EFDC.Model)m_manager.ActiveModel;
-            EVRALIX.frmLProfile frm = new EVRALIX.frmLProfile(model, m_manager, timeControl1.Index, dfdc_chart, true);
+            frmLProfile frm = new frmLProfile(model, m_manager, timeControl1.Index, dfdc_chart, true);
             frm.Text = "Transect Profiles 2DV";
             this.Cursor = Cursors.WaitCursor;
 
@@ -148,7 +148,7 @@ namespace EVRALIX.EE
             {
                 // get the previous profiles for default distance
                 f.EFDC_Chart.Profiles = this.GetProfiles(model, LProfiles, false);
-                EVRALIX.frmLProfile frm = new EVRALIX.frmLProfile(model, m_manager, timeControl1.Index, f.EFDC_Chart, false);
+                frmLProfile frm = new frmLProfile(model, m_manager, timeControl1.Index, f.EFDC_Chart, false);
                 frm.Text = "Transect Profiles LPT";
                 this.Cursor = Cursors.WaitCursor;
                 // link model's shape files to dialog
@@ -187,7 +187,7 @@ namespace EVRALIX.EE
             if (model != null)
             {
                 EVRALIX.TrackLogs.InsertCode(39003, "");
-                EVRALIX.frmFluxTools frm = new EVRALIX.frmFluxTools(this, model);
+                frmFluxTools frm = new frmFluxTools(this, model);
                 EVRALIX.Utilities.SetControlCenter(this, frm);
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
