@@ -76,11 +76,11 @@ namespace EVRALIX.EE
 
            m_pars.Add(m_basemodel.Parameters[EFDC.Parameters.IC]);
            m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.RadioactiveDecay));
-           m_pars.Add(m_basemodel.Parameters[EFDC.Parameters.BathymetryEE]);
+           m_pars.Add(m_basemodel.Parameters[EFDC.Parameters.Bottom_Elevation]);
            m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.InternalMomentum));
            if (m_basemodel.IsSedimentOn == true)
            {
-               m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.Sediment).Where(q => q.ID != EFDC.Parameters.SalinityDependTemperature && q.ID != EFDC.Parameters.TemperatureDependSalinity).ToList());
+               m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.SedimentBed).Where(q => q.ID != EFDC.Parameters.SalinityDependTemperature && q.ID != EFDC.Parameters.TemperatureDependSalinity).ToList());
                m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.SedimentTransportGroup));
                m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.TurbidityGroup));
                m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.SandTransportGroup));
@@ -88,21 +88,21 @@ namespace EVRALIX.EE
            }
            if (m_basemodel.IsToxicsOn == true)
            {
-               m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.ToxicsGroup));
+               m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.Toxics));
            }
            if (m_basemodel.IsWaterQualityOn == true)
            {
-               m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.WaterQualityGroup));
+               m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.WaterQuality));
                m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.WaterQualityTimeSeriesGroup));
            }
            if (m_basemodel.IsIceOn == true)
            {
-               m_pars.Add(m_basemodel.Parameters[EFDC.Parameters.Ice]);
+               m_pars.Add(m_basemodel.Parameters[EFDC.Parameters.IceThickness]);
            }
 
            if (m_basemodel.IsWaveOn == true)
            {
-               m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.WaveGroup));
+               m_pars.AddRange(m_basemodel.Parameters.GetQuantityByGroup(EFDC.Group.WaveParams));
            }
 
            int i = 0;
@@ -137,14 +137,14 @@ namespace EVRALIX.EE
 
             m_pars.Add(m.Parameters[EFDC.Parameters.IC]);
             m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.RadioactiveDecay));
-            m_pars.Add(m.Parameters[EFDC.Parameters.BathymetryEE]);
+            m_pars.Add(m.Parameters[EFDC.Parameters.Bottom_Elevation]);
             m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.InternalMomentum));
             // Each optional group is added only when its module is switched on in that model.
             // Because of this, the two models can differ and the intersection above matters.
             if (m.IsSedimentOn == true)
             {
                 // Two parameter IDs are excluded from the sediment group.
-                m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.Sediment).Where(q => q.ID != EFDC.Parameters.SalinityDependTemperature && q.ID != EFDC.Parameters.TemperatureDependSalinity).ToList());
+                m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.SedimentBed).Where(q => q.ID != EFDC.Parameters.SalinityDependTemperature && q.ID != EFDC.Parameters.TemperatureDependSalinity).ToList());
                 m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.SedimentTransportGroup));
                 m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.TurbidityGroup));
                 m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.SandTransportGroup));
@@ -152,21 +152,21 @@ namespace EVRALIX.EE
             }
             if (m.IsToxicsOn == true)
             {
-                m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.ToxicsGroup));
+                m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.Toxics));
             }
             if (m.IsWaterQualityOn == true)
             {
-                m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.WaterQualityGroup));
+                m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.WaterQuality));
                 m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.WaterQualityTimeSeriesGroup));
             }
             if (m.IsIceOn == true)
             {
-                m_pars.Add(m.Parameters[EFDC.Parameters.Ice]);
+                m_pars.Add(m.Parameters[EFDC.Parameters.IceThickness]);
             }
 
             if (m.IsWaveOn == true)
             {
-                m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.WaveGroup));
+                m_pars.AddRange(m.Parameters.GetQuantityByGroup(EFDC.Group.WaveParams));
             }
             return m_pars;
 

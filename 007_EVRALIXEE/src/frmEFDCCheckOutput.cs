@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using Wrapper;
 using EVRALIX.EFDC;
 using EVRALIX;
 
@@ -314,7 +313,7 @@ namespace EVRALIX.EE
 
                         // The item is passed both as the receiver and as the argument. Its
                         // Statistics array is filled through the ref parameter.
-                        item.ErrorStatistics(item, threshhold, ref item.Statistics);
+                        item.ErrorStatistics(item, threshhold, out item.Statistics);
 
                         Console.WriteLine(item.Name);
                         Console.WriteLine("Total CL containing Base Data less than threshhold = {0}", item.Statistics[0]);

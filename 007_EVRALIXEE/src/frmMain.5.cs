@@ -35,10 +35,10 @@ namespace EVRALIX.EE
             // allowed.
             switch (lyType)
             {
-                case Group.HYDRODYNAMIC:
-                case Group.LAGRANGIAN:
-                case Group.SEDIMENT:
-                case Group.WQ:
+                case Group.Hydrodynamics:
+                case Group.LPT:
+                case Group.SedimentBed:
+                case Group.WaterQuality:
                 case Group.FLOCCULATION:
                 case Group.MERCURY:
                 case Group.CARBON:
@@ -57,11 +57,11 @@ namespace EVRALIX.EE
                 {
                     case Group.SALINITY:
                     case Group.SURFACE:
-                    case Group.FORCING:
+                    case Group.Fields:
                         allowed = true;
                         break;
                 }
-                if (lyType == Group.FIELD || ly.Parameter.ID == Parameters.NONE)
+                if (lyType == Group.FIELD || ly.Parameter.ID == Parameters.None)
                     allowed = false;
             }
 

@@ -65,18 +65,18 @@ namespace EVRALIX.EE
             if (lay is EVRALIX.EFDC.MaskLayer) ql = ((EVRALIX.EFDC.MaskLayer)prf.ViewLayer);
             // The mask dialog opens only when the layer is a MaskLayer whose parameter is Mask.
             // Any other layer falls through to the parameter-ID checks below.
-            if (ql != null && ql.Parameter.ID == EVRALIX.EFDC.Parameters.Mask)
+            if (ql != null && ql.Parameter.ID == EVRALIX.EFDC.Parameters.GridMask)
             {
                 EVRALIX.frmMaskOptions frm = new EVRALIX.frmMaskOptions((EVRALIX.EFDC.MaskLayer)ql);
                 EVRALIX.Utilities.SetControlCenter(f, frm);
                 if (frm.ShowDialog() == DialogResult.OK && prf != null && lay.IsVisible &&
-                    lay.Parameter.ID == EVRALIX.EFDC.Parameters.Mask)
+                    lay.Parameter.ID == EVRALIX.EFDC.Parameters.GridMask)
                 {
                     lay = (EVRALIX.EFDC.MaskLayer)ql;
                     prf.Title = ql.Name;
                 }
             }
-            else if ( lay.Parameter.ID == EFDC.Parameters.WI)
+            else if ( lay.Parameter.ID == EFDC.Parameters.WindVector)
             {
                 EVRALIX.EFDC.frmVector2DOptions frm = new EVRALIX.EFDC.frmVector2DOptions(prf);
                 EVRALIX.Utilities.SetControlCenter(f, frm);
@@ -84,7 +84,7 @@ namespace EVRALIX.EE
                 {
                 }
             }
-            else if (lay.Parameter.ID == EVRALIX.EFDC.Parameters.GRID)
+            else if (lay.Parameter.ID == EVRALIX.EFDC.Parameters.Grid)
             {
                 EVRALIX.EFDC.frmGridOptions_2DV frm = new EVRALIX.EFDC.frmGridOptions_2DV(prf);
                 EVRALIX.Utilities.SetControlCenter(f, (Form)frm);
@@ -108,7 +108,7 @@ namespace EVRALIX.EE
                     new EVRALIX.EFDC.frm2DVViewPropeties(prf);
                 // For sediment parameters the layer selector is bounded by model.KB and starts at
                 // the layer's current option.
-                if (lay.Parameter.Group == EVRALIX.EFDC.Group.Sediment)
+                if (lay.Parameter.Group == EVRALIX.EFDC.Group.SedimentBed)
                 {
                     frmc.SetnudSedLayer(model.KB, lay.LayerOption);
                 }
@@ -116,7 +116,7 @@ namespace EVRALIX.EE
                 if (frmc.ShowDialog(this) == DialogResult.OK)
                 {
                     // flag special operation for sediments
-                    if (lay.Parameter.Group == EVRALIX.EFDC.Group.Sediment)
+                    if (lay.Parameter.Group == EVRALIX.EFDC.Group.SedimentBed)
                     {
                         lay.LayerOption = frmc.GetnudSedLayer();
                     }

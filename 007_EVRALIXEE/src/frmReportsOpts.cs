@@ -194,8 +194,8 @@ namespace EVRALIX.EE
         {
             // Parameters with a real ID are grouped by ID. Stations whose parameter ID is NONE are
             // grouped by class ID instead, so each class becomes its own summary row.
-            List<Parameters> parIds = Stations.Where(s => s.IsUsed && s.Parameter != null && s.Parameter.ID != Parameters.NONE).Select(s => s.Parameter.ID).Distinct().ToList();
-            List<int> clsIds = Stations.Where(s => s.IsUsed && s.Parameter != null && s.Parameter.ID == Parameters.NONE).Select(s=>s.ClsID).Distinct().ToList();
+            List<Parameters> parIds = Stations.Where(s => s.IsUsed && s.Parameter != null && s.Parameter.ID != Parameters.None).Select(s => s.Parameter.ID).Distinct().ToList();
+            List<int> clsIds = Stations.Where(s => s.IsUsed && s.Parameter != null && s.Parameter.ID == Parameters.None).Select(s=>s.ClsID).Distinct().ToList();
 
             // clsparIds runs parallel to parIds: entry j holds the class ID of the first station
             // found for parIds[j]. The summary loop matches stations on both, so the two lists
@@ -222,7 +222,7 @@ namespace EVRALIX.EE
             {
                 foreach (var s in Stations)
                 {
-                    if (s.Parameter != null && s.Parameter.ID == Parameters.NONE && s.ClsID == clsIds[i])
+                    if (s.Parameter != null && s.Parameter.ID == Parameters.None && s.ClsID == clsIds[i])
                     {
                         parIds.Add(s.Parameter.ID);
                         break;

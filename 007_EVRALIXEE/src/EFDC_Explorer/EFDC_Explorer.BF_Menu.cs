@@ -53,7 +53,7 @@ namespace EFDC_Explorer
             switch (mainMenuItem)
             {
                 case MainMenuItems.BathymetryField:
-                    ShowFormFieldBathymetry(FieldDataType.Bathymetry);
+                    ShowFormFieldBathymetry(FieldDataType.Topography);
                     break;
                 case MainMenuItems.RoughnessField:
                     ShowFormFieldRoughness(FieldDataType.Roughness);
@@ -68,7 +68,7 @@ namespace EFDC_Explorer
                     ShowFormFieldAtmoPressure(FieldDataType.Pressure);
                     break;
                 case MainMenuItems.ShadingField:
-                    ShowFormFieldAtmoShading(FieldDataType.Shading);
+                    ShowFormFieldAtmoShading(FieldDataType.AtmShading);
                     break;
                 case MainMenuItems.GroundwaterField:
                     // The groundwater entry edits the model's Seepage field and SeepageFlag.
@@ -79,7 +79,7 @@ namespace EFDC_Explorer
                     ShowFormFieldVigetation(FieldDataType.Vegetation);
                     break;
                 case MainMenuItems.WindVelocityField:
-                    ShowFormFieldWindVelocity(FieldDataType.WindVelocity);
+                    ShowFormFieldWindVelocity(FieldDataType.Wind);
                     break;
                 case MainMenuItems.WindShelterField:
                     ShowFormFieldWindShelter(FieldDataType.WindShelter);
