@@ -726,7 +726,7 @@ namespace EVRALIX
 					// This dereferences m_model without a null check, so a null model raises an
 					// exception, which is shown as an image save error after the export has
 					// already run.
-					FolderSettings.SetWorkingFolderByGroup(this.m_model.MD5Hash, FolderGroup.Outputs,
+					FolderSettings.SetWorkingFolderByGroup(this.m_model.MD5Hash, (int)FolderItems.Images,
 						Path.GetDirectoryName(bmpSettings.FileName));
 					if (Type == ChartType.TimeSeries)
 					{
@@ -746,6 +746,22 @@ namespace EVRALIX
 			{
 				MessageBox.Show(ex.Message, "Error Saving Image", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+		}
+
+		/// <summary>
+		/// Asks for the time to go to (a day number or a date and time) and keeps it in CurTime.
+		/// In global mode the caller hands CurTime on to the other windows; otherwise this chart
+		/// goes there itself.
+		/// </summary>
+		public void SetFilled(bool isGlobal)
+		{
+			DateTime baseDate = m_model != null ? m_model.Timing.DateBase : EEChart1.DateBase;
+			InputBoxResult result = InputBox.Show("Enter Time", "Go to Time", timeControl1.Value.ToString());
+			if (result.ReturnCode != DialogResult.OK)
+				return;
+			CurTime = Utilities.GetDateTime(result.Text, baseDate);
+			if (!isGlobal)
+				SetTime(false, CurTime);
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using EVRALIX.EE;
 using EVRALIX.EFDC;
-using EVRALIX.EFDC.Output;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -161,6 +160,17 @@ namespace EVRALIX
         private void loadLayoutToolStripMenuItem_Clicks(object sender, EventArgs e)
         {
             loadLayoutToolStripMenuItem_Click(sender, e);
+        }
+
+        protected void btnOpen_Click(object sender, EventArgs e)
+        {
+            loadLayoutToolStripMenuItem_Click(sender, e);
+        }
+
+        /// <summary>The view menu's Hide item hides the chart window.</summary>
+        protected void plotToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Hide();
         }
 
         protected virtual void frmPlotEEChart_FormClosed(object sender, FormClosedEventArgs e)

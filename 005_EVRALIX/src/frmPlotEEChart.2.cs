@@ -7,7 +7,6 @@ using EVRALIX;
 using EVRALIX.EE;
 using EVRALIX.EFDC;
 using EVRALIX.EFDC.Parameter;
-using EVRALIX.UserControls.Generics;
 
 namespace EVRALIX
 {
@@ -244,7 +243,7 @@ namespace EVRALIX
                 for (int i = 0; i < prof.CellProfiles.Count; i++)    //find closest cells from each profile
                 {
                     found = false;
-                    if (prof.Type == ProfileType.Vertical)
+                    if (prof.Type == (int)ProfileType.Vertical)
                     {
                         //make sure that cell is wet
                         if (prof.CellProfiles[i].cell != null && prof.CellProfiles[i].Depth >= prof.HDRY)
@@ -313,7 +312,7 @@ namespace EVRALIX
             {
                 string info = "";
                 if (m_manager != null)
-                    info = m_manager.TimeString(EnvHydroTimeUnits.None, "g");
+                    info = m_manager.TimeString();
 
                 // Cell ID and layer are shown 1-based, while Col and Row are shown as stored.
                 info += String.Format("\n   Cell ID: {0}   Col: {1}   Row: {2}   Layer: {3}", cprf.cell.ID + 1, cprf.cell.Col, cprf.cell.Row, k + 1);
@@ -506,7 +505,7 @@ namespace EVRALIX
                 txtCurStation.Text = "1";
                 txtCurStation.Visible = true;
             }
-            tmpAxis = new ChartAxis(EEChart1, DockStyle.Left);
+            tmpAxis = new ChartAxis(EEChart1, DockStyle.Left, false);
         }
 
         protected void EEChart1_MouseMove(object sender, MouseEventArgs e)
@@ -618,7 +617,7 @@ namespace EVRALIX
                 // own axes and not only the primary ones.
                 xaxis = EEChart1.BottomAxis;
                 pt = EEChart1.DataCoords(xaxis, yaxis, e.Location);
-                if (EEChart1.BottomAxis.AxisType == TransformationType.Date)
+                if (EEChart1.BottomAxis.AxisType == TransformationType.DateTime)
                 {
                     // Date axes are read as a day offset from DateBase. Without model units, the
                     // offset is the OLE date minus DateBase.
@@ -636,7 +635,7 @@ namespace EVRALIX
             {
                 xaxis = EEChart1.TopAxis;
                 pt = EEChart1.DataCoords(xaxis, yaxis, e.Location);
-                if (EEChart1.TopAxis.AxisType == TransformationType.Date)
+                if (EEChart1.TopAxis.AxisType == TransformationType.DateTime)
                 {
                     double dtm = xaxis.ModelUnits != null ? xaxis.ModelUnits.ConvertTo(pt.X, xaxis.DisplayUnits) : pt.X - EEChart1.DateBase.ToOADate();
                     str += String.Format("   X: {0}", EEChart1.DateBase.AddDays(dtm));

@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Linq;
 using EVRALIX.EFDC;
 
-using BeltaVia;
 
 namespace EVRALIX {
 
@@ -27,7 +26,7 @@ namespace EVRALIX {
 
             if (e.Button == System.Windows.Forms.MouseButtons.Left) {
 
-                if (EEChart1.ChartType == ChartType.VerticalProfile) {
+                if (EEChart1.ChartType == (int)ChartType.VerticalProfile) {
 
                     GetCellInfoAtPoint(e.Location);
 
@@ -89,7 +88,7 @@ namespace EVRALIX {
                         // Vertical profiles rescale from their profiles and all other charts from
                         // their series. Both calls pass false, so the titles and units just edited
                         // are not overwritten.
-                        if (EEChart1.ChartType == ChartType.VerticalProfile) {
+                        if (EEChart1.ChartType == (int)ChartType.VerticalProfile) {
                             UpdateProfileAxis(EEChart1);
                             UpdateAxis_Profiles(false, false);
                         } else {
@@ -109,7 +108,7 @@ namespace EVRALIX {
                     }
                 } else if (picked is ChartTitle) {
 
-                    frmChartTitle frm_title = new frmChartTitle(picked as ChartTitle);
+                    frmChartTitle frm_title = new frmChartTitle(picked as ChartTitle, "");
                     EVRALIX.Utilities.SetControlCenter(this, frm_title);
 
                     if (frm_title.ShowDialog(this) == DialogResult.OK) {
@@ -117,7 +116,7 @@ namespace EVRALIX {
                     }
                 } else if (picked is ChartMarker) {
 
-                    frmMarkerOptions frm_title = new frmMarkerOptions(EEChart1.Markers, (BeltaVia.BeltaVia)EEChart1, picked as ChartMarker);
+                    frmMarkerOptions frm_title = new frmMarkerOptions(EEChart1.Markers, (BeltaVia)EEChart1, picked as ChartMarker);
                     EVRALIX.Utilities.SetControlCenter(this, frm_title);
 
                     if (frm_title.ShowDialog(this) == DialogResult.OK) {
@@ -342,7 +341,7 @@ namespace EVRALIX {
 
             // 更新图表
 
-            UpdateSeriesAxisScale();
+            UpdateSeriesAxis();
 
         }
 
@@ -375,7 +374,7 @@ namespace EVRALIX {
 
                 if (m_model != null)
                     dlg.InitialDirectory = FolderSettings.GetWorkingFolderByGroup(
-                        m_model.MD5Hash, FolderSettings.enum_Group.EEChart);
+                        m_model.MD5Hash, (int)FolderItems.Data);
 
                 dlg.Filter = "文本文件 (*.csv;*.txt;*.cht)|*.csv;*.txt;*.cht";
 
@@ -395,7 +394,7 @@ namespace EVRALIX {
 
                     // 统计
 
-                    if (Type == ChartType.XYScatterLine) {
+                    if (Type == ChartType.TimeSeries) {
                         // Usage is logged with a code that depends on the chart type.
                         TrackLogs.InsertCode(27010);
                     }
@@ -408,7 +407,7 @@ namespace EVRALIX {
 
                     // The working folder is remembered only after the import returns without an
                     // exception.
-                    if (m_model != null) FolderSettings.SetWorkingFolderByGroup(m_model.MD5Hash, FolderSettings.enum_Group.EEChart,
+                    if (m_model != null) FolderSettings.SetWorkingFolderByGroup(m_model.MD5Hash, (int)FolderItems.Data,
                             Path.GetDirectoryName(dlg.FileName));
                 }
             }
@@ -434,7 +433,7 @@ namespace EVRALIX {
                 dlg.Filter = "(文本文件 (*.csv;*.txt)|*.csv;*.txt) |*.csv;*.txt| (图表文件 (*.cht)|*.cht)|*.cht";
                 dlg.Title = "导出数据";
                 if (m_model != null)
-                    dlg.InitialDirectory = FolderSettings.GetWorkingFolderByGroup(m_model.MD5Hash, FolderSettings.enum_Group.EEChart, folder);
+                    dlg.InitialDirectory = FolderSettings.GetWorkingFolderByGroup(m_model.MD5Hash, (int)FolderItems.Data, folder);
                 // The default file name is the chart file's name with the .cht extension.
                 dlg.FileName = Path.GetFileNameWithoutExtension(EFDC_Chart.FileName) + ".cht";
 
@@ -442,7 +441,7 @@ namespace EVRALIX {
 
                     if (m_model != null)
                         FolderSettings.SetWorkingFolderByGroup(m_model.MD5Hash,
-                            FolderSettings.enum_Group.EEChart, Path.GetDirectoryName(dlg.FileName));
+                            (int)FolderItems.Data, Path.GetDirectoryName(dlg.FileName));
 
                     this.Cursor = Cursors.WaitCursor;
 
@@ -530,7 +529,7 @@ namespace EVRALIX {
                                 // The vertical-profile reader takes over the stream from here.
                                 // Header is then cleared so the outer loop sees fresh input
                                 // instead of reprocessing this line.
-                                ReadVerticalProfile(sr, fileName, theset, Header, tbase, TBegin, TEnd);
+                                ReadProfileSeries(sr, theset, Header, tbase, TBegin, TEnd);
                                 Header = "";
                             }
                             else
@@ -892,6 +891,55 @@ namespace EVRALIX {
                 theset.Add(theseries);
             }
 
+        }
+
+        /// <summary>
+        /// Adds the point of one data line to the series: X is a number or a date and time (as
+        /// days after tbase), Y the next value. With both TBegin and TEnd given, a point outside
+        /// them is left out; a line that does not parse adds nothing.
+        /// </summary>
+        private void AddPoint(EVRALIX.EE.EFDCSeries series, string line, double tbase, double TBegin, double TEnd) {
+
+            if (string.IsNullOrWhiteSpace(line))
+                return;
+            string[] data = Regex.Split(line.Trim(), @"[\s,]+");
+            double x, y;
+            int iy = 1;
+            DateTime dt;
+            if (!double.TryParse(data[0], out x)) {
+                if (data.Length > 2 && DateTime.TryParse(data[0] + " " + data[1], out dt)) {
+                    x = dt.ToOADate() - tbase;
+                    iy = 2;
+                }
+                else if (DateTime.TryParse(data[0], out dt))
+                    x = dt.ToOADate() - tbase;
+                else
+                    return;
+            }
+            if (data.Length <= iy || !double.TryParse(data[iy], out y))
+                return;
+            if (TBegin != -1 && TEnd != -1 && (x < TBegin || x > TEnd))
+                return;
+            series.Add(x, y);
+        }
+
+        /// <summary>
+        /// Puts imported curves on the chart: a curve of the same title from the same file
+        /// already there takes the new points, any other is added.
+        /// </summary>
+        private void CheckSeries(List<EVRALIX.EE.EFDCSeries> theset, string fileName) {
+
+            foreach (EVRALIX.EE.EFDCSeries sr in theset) {
+                EVRALIX.EE.EFDCSeries old = EEChart1.Series.FirstOrDefault(s => s.Title == sr.Title && s.FilePath == fileName);
+                if (old == null) {
+                    EEChart1.Add(sr);
+                }
+                else {
+                    old.Points.Clear();
+                    foreach (DataPoint pt in sr.Points)
+                        old.Points.Add(pt);
+                }
+            }
         }
     }
 }

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 
 using EVRALIX.EFDC;
-using BeltaVia;
 using System.Drawing;
 using System.Text.RegularExpressions;
 
@@ -410,7 +409,7 @@ namespace EVRALIX
                             // Date axes write X as DateBase plus X days. This dereferences m_model
                             // without the null check used for DateTime_Base above.
                             foreach (DataPoint pt in serie.Points)
-                                if (EEChart1.PrimaryXAxis().AxisType == TransformationType.Date)
+                                if (EEChart1.PrimaryXAxis().AxisType == TransformationType.DateTime)
                                     sw.WriteLine("{0}\t{1}", m_model.Timing.DateBase.AddDays(pt.X).ToString(tsFormat), pt.Y);
                                 else
                                     sw.WriteLine("{0}\t{1}", pt.X, pt.Y);

@@ -1,6 +1,4 @@
 using EVRALIX.EE;
-using EVRALIX.Forms.Options;
-using EVRALIX.UCUtilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -179,13 +177,13 @@ namespace EVRALIX
                 }
                 DateTime binTime;
                 // Bins longer than a year start on the first of a month. The year comes from
-                // GetSmallestMonthDayCount, which may also update day by reference.
+                // GetStartYear, which may also update day by reference.
                 if (buckwidth > 365)
                 {
                     midMon = EFDC_Chart.DateBase.AddDays(XAx.MinVal).Month;
 
                     // Start from the year of the first month with the smallest number of days
-                    binTime = new DateTime(GetSmallestMonthDayCount(EFDC_Chart.DateBase.AddDays(XAx.MinVal), ref day), midMon, 01);
+                    binTime = new DateTime(GetStartYear(EFDC_Chart.DateBase.AddDays(XAx.MinVal), ref day), midMon, 01);
                 }
                 else if (buckwidth > 30)
                 {
@@ -347,7 +345,7 @@ namespace EVRALIX
 
                 EEChart1.Series = m_series;
                 isToggleKey[2] = false;
-                XAx.AxisType = TransformationType.None;
+                XAx.AxisType = TransformationType.Linear;
                 YAx.Title.Text = m_yTitle;
             }
             else // entering this mode
@@ -367,8 +365,8 @@ namespace EVRALIX
 
                 if (m_series.Count >= 1)
                 {
-                    var TopCnt = m_series.Where(x => x.YDockType == EFDCSeries.YDockEnum.Top).Count();   // On top axis
-                    var BotCnt = m_series.Where(x => x.YDockType == EFDCSeries.YDockEnum.Bottom).Count();   // On bottom axis
+                    var TopCnt = m_series.Where(x => x.YDockType == DockStyle.Top).Count();   // On top axis
+                    var BotCnt = m_series.Where(x => x.YDockType == DockStyle.Bottom).Count();   // On bottom axis
                     // The series number is asked for only when series are docked on both the top
                     // and bottom axes. Otherwise index stays 0 and all visible series on the dock
                     // selected by 3 are converted.
@@ -484,7 +482,7 @@ namespace EVRALIX
                     }
 
                     options.Def[0] = "True";  // default is first series
-                    var vo = new frmOptionView(options, null)
+                    var vo = new frmOptionView(options, (Form)null)
                     {
                         AutoScroll = true
                     };
@@ -608,7 +606,7 @@ namespace EVRALIX
                     }
                 }
 
-                BoxWithWiskers(BoxWisker, true);
+                ComputeStats(BoxWisker, true);
             }
             EFDC_Chart.Invalidate();
             picLegend.Invalidate();

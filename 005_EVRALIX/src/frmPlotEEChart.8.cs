@@ -40,7 +40,7 @@ namespace EVRALIX
 
 					FolderSettings.SetWorkingFolderByGroup(m_model.MD5Hash, 2, Path.GetDirectoryName(ofd.FileName));
 					// Each chart type logs its own usage code.
-					if (Type == ChartType.Timeseries)
+					if (Type == ChartType.TimeSeries)
 					{
 						TrackLogs.InsertCode(27012);
 					}
@@ -602,7 +602,7 @@ namespace EVRALIX
 			this.EEChart1.BottomAxis.AutoScale = true;
 			this.EEChart1.BottomAxis.AutoMajor = true;
 			this.EEChart1.BottomAxis.AutoMinor = true;
-			if (Type == ChartType.Timeseries)
+			if (Type == ChartType.TimeSeries)
 			{
 				TrackLogs.InsertCode(27007);
 			}

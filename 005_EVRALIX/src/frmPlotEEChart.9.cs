@@ -241,7 +241,7 @@ namespace EVRALIX
                 // ranges.
                 if (isToggleKey[1])
                 {
-                    this.StatisticsGraphisc(this.BoxWisker, true);
+                    this.ComputeStats(this.BoxWisker, true);
                 }
             }
 
@@ -417,7 +417,7 @@ namespace EVRALIX
                     // user.
                     FolderSettings.SetWorkingFolderByGroup(m_model.MD5Hash, 1, Path.GetDirectoryName(df.FileName));
                     // The logged code depends on the chart type. Other chart types log nothing.
-                    if (this.Type == ChartType.Timeseries)
+                    if (this.Type == ChartType.TimeSeries)
                         TrackLogs.InsertCode(27011);
                     else if (this.Type == ChartType.VerticalProfile)
                         TrackLogs.InsertCode(31011);
@@ -484,7 +484,7 @@ namespace EVRALIX
             if (markers.ShowDialog(this) == DialogResult.OK)
             {
                 this.EEChart1.Invalidate();
-                if (this.Type == ChartType.Timeseries)
+                if (this.Type == ChartType.TimeSeries)
                     TrackLogs.InsertCode(27003);
                 else if (this.Type == ChartType.VerticalProfile)
                     TrackLogs.InsertCode(31003);
@@ -821,7 +821,7 @@ namespace EVRALIX
                 RemovePicComments();
                 this.EEChart1.Invalidate();
                 InitPicComments();
-                if (this.Type == ChartType.Timeseries)
+                if (this.Type == ChartType.TimeSeries)
                     TrackLogs.InsertCode(27004);
                 else if (this.Type == ChartType.VerticalProfile)
                     TrackLogs.InsertCode(31004);
@@ -875,16 +875,14 @@ namespace EVRALIX
             double start = times[0];
             double EndTime = times[times.Length - 1];
             bool bGlobal = this.timeControl1.ShowGlobal;
-            frmAVIExport dialog = new frmAVIExport(
-                Path.GetFileNameWithoutExtension(this.EFDC_Chart.FileName),
-                 this.EEChart1, m_model, true, start, EndTime);
+            frmAVIExport dialog = new frmAVIExport(this, this.EEChart1, m_model, this.timeControl1.TimeArray, true, start, EndTime);
             Utilities.SetControlCenter(this, dialog);
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
                 dialog.Visible = false;
                 Application.DoEvents();
-                start = dialog.AVI.startTime;
-                EndTime = dialog.AVI.endTime;
+                start = dialog.AVI.StartTime;
+                EndTime = dialog.AVI.EndTime;
                 int i1 = 0;
                 int i2 = times.Length;
                 // i1 is the last time at or before the chosen start, and i2 the last time at or
@@ -912,7 +910,7 @@ namespace EVRALIX
                 // takes its size and format from this bitmap.
                 bmp = GetAScreenshot(this.EEChart1, dialog.Rect);
                 AviFile.AviManager aviManager = new AviFile.AviManager(dialog.ExportFile, false);
-                AviFile.VideoStream aviStream = aviManager.AddVideoStream(dialog.AVI.aviCompressed, dialog.AVI.frameRate, bmp);
+                AviFile.VideoStream aviStream = aviManager.AddVideoStream(dialog.AVI.AviCompressed, dialog.AVI.FrameRate, bmp);
                 try
                 {
                     Utilities.isEscape = false;
@@ -929,7 +927,7 @@ namespace EVRALIX
                         // Pending events are processed so the chart repaints at the new time
                         // before the next capture, and so Escape can be detected.
                         Application.DoEvents();
-                        i += dialog.AVI.timeSkip;
+                        i += dialog.AVI.TimeSkip;
                     }
                     this.timeControl1.Play = false;
                     this.timeControl1.ShowGlobal = bGlobal;
@@ -1027,7 +1025,7 @@ namespace EVRALIX
                     tmpAxis.Font.Style, GraphicsUnit.Point);
                     this.EEChart1.Invalidate();
                     // Only time-series and longitudinal charts log this action.
-                    if (this.Type == ChartType.Timeseries)
+                    if (this.Type == ChartType.TimeSeries)
                         TrackLogs.InsertCode(28001);
                     else if (this.Type == ChartType.LongitudinalProfile)
                         TrackLogs.InsertCode(36001);
