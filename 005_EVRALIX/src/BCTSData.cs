@@ -324,9 +324,9 @@ namespace EVRALIX
             if (double.IsNaN(time1) || double.IsNaN(time2))
                 return;
             // The window may be adjusted to the model's time span before any point is filtered.
-            EE_General.CheckTimeModel(m_model, ref time1, ref time2, ref tmpString);
+            EE_General.CheckTimeModel(m_model, ref time1, ref time2, out tmpString);
 
-            EFDC.Parameter.Parameter quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, ref quantityFlag, ref units);
+            EFDC.Parameter.Parameter quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, out quantityFlag, out units);
 
             quantityFlag = quantity != null ? quantity.Name : quantityFlag;
 
@@ -857,7 +857,7 @@ namespace EVRALIX
             double time1 = m_form.TimeStart;
             double time2 = m_form.TimeEnd;
             string quantityFlag = "";
-            EFDC.Parameter.Parameter quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, ref quantityFlag, ref units);
+            EFDC.Parameter.Parameter quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, out quantityFlag, out units);
 
             quantityFlag = quantity != null ? quantity.Name : quantityFlag;
 
@@ -927,7 +927,7 @@ namespace EVRALIX
                             efdcSeries.XAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Bottom, true, KeyValue.EE_WQ_Utility_LoadTS_Time, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                             // The quantity is looked up from the idxBC series for every plotted
                             // series, so all series share its type.
-                            m_model_quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, ref quantityFlag, ref units);
+                            m_model_quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, out quantityFlag, out units);
                             quantityFlag = m_model_quantity != null ? m_model_quantity.Name : quantityFlag;
                             units = m_model_quantity != null ? m_model_quantity.Units : units;
                             // For wind stress the second column is direction, given its own
@@ -1042,7 +1042,7 @@ namespace EVRALIX
             }
             EFDCChart chart1 = m_form.EFDC_Chart;
             string quantityFlag = "";
-            m_model_quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, ref quantityFlag, ref units);
+            m_model_quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, out quantityFlag, out units);
             quantityFlag = m_model_quantity != null ? m_model_quantity.Name : quantityFlag;
 
             for (int i = 0; i < m_data.Count; i++)
@@ -1231,7 +1231,7 @@ namespace EVRALIX
             string quantityFlag = "";
             quantityFlag = efdcdata.Name;
             chart1.BottomAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Bottom, true, KeyValue.EE_WQ_Utility_LoadTS_Time, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-            EFDC.Parameter.Parameter quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, ref quantityFlag, ref units);
+            EFDC.Parameter.Parameter quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, out quantityFlag, out units);
             quantityFlag = quantity != null ? quantity.Name : quantityFlag;
             chart1.LeftAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, quantityFlag, units);
             chart1.LeftAxisQuantity = quantity;
@@ -1248,7 +1248,7 @@ namespace EVRALIX
                                 KeyValue.EE_WQ_Utility_LoadTS_Time, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                             // Each series recomputes its quantity from its own type, overwriting
                             // the axis quantity name set above.
-                            quantity = EFDC_DataSeries.SeriesQuantity(m_model, m_data[i].Type, ref quantityFlag, ref units);
+                            quantity = EFDC_DataSeries.SeriesQuantity(m_model, m_data[i].Type, out quantityFlag, out units);
                             quantityFlag = quantity != null ? quantity.Name : quantityFlag;
                             item.Title = quantityFlag + KeyValue.EE_WQ_Utility_LoadTS_Droper + m_data[i].Name + KeyValue.EE_WQ_Utility_LoadTS_Droper + m_data[i].Columns[j];
                             item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, quantityFlag, units);
@@ -1318,7 +1318,7 @@ namespace EVRALIX
             }
             EFDCChart chart1 = m_form.EFDC_Chart;
             string quantityFlag = "";
-            EFDC.Parameter.Parameter quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, ref quantityFlag, ref units);
+            EFDC.Parameter.Parameter quantity = EFDC_DataSeries.SeriesQuantity(m_model, efdcdata.Type, out quantityFlag, out units);
             quantityFlag = quantity != null ? quantity.Name : quantityFlag;
 
             for (int i = 0; i < m_data.Count; i++)

@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EVRALIX.Threesome.Graphics;
 using System.Drawing.Drawing2D;
-using EVRALIX.DataTable;
 using EVRALIX.EFDC;
-using Tools;
-using Datums;
 
 namespace EVRALIX
 {

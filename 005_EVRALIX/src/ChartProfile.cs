@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Xml.Linq;
 
-using EVRALIXStat;
 using EVRALIX.EFDC;
 using EVRALIX.EFDC.Parameter;
 using EVRALIX.EE;
@@ -1578,7 +1577,7 @@ namespace EVRALIX
 			fo.WriteLine(prefix + "IsShowContour", IsShowContour);
 			fo.WriteLine(prefix + "ShowGrid", ShowGrid);
 			fo.WriteLine(prefix + "ThickFactor", ThickFactor);
-			global::IniFile.WritePen(fo, prefix + "LineStyle", LineStyle);
+			IniFile.WritePen(fo, prefix + "LineStyle", LineStyle);
 			ColorRamp.WriteIniFile(fo, prefix + "ColorRamp");
 			IniWriter.WriteColor(fo, prefix + "SColor", Color);
 			fo.WriteLine(prefix + "isSingleColor", isSingleColor);
@@ -1598,7 +1597,7 @@ namespace EVRALIX
 		/// Reads settings written by WriteIniFile. When loaddata is false, the title and the view
 		/// layer are left as they are.
 		/// </summary>
-		public void ReadIniFile(global::IniFile fi, string Section, string prefix, bool loaddata = true)
+		public void ReadIniFile(IniFile fi, string Section, string prefix, bool loaddata = true)
 		{
 			if (!string.IsNullOrEmpty(prefix) && !prefix.EndsWith("."))
 				prefix += ".";
@@ -1633,9 +1632,9 @@ namespace EVRALIX
 					return;
 				Layer lay = new Layer();
 				lay.ReadIniFile(fi, Section + "." + prefix + "ViewLayer.");
-				if ((int)lay.Type == (int)FrmMain.LayerType.DPhD)
+				if ((int)lay.Type == (int)LayerType.DPhD)
 					ViewLayer = new EFDC_Layer(0);
-				else if ((int)lay.Type == (int)FrmMain.LayerType.CompositeLayer)
+				else if ((int)lay.Type == (int)LayerType.CompositeLayer)
 					ViewLayer = new CompositeLayer(0);
 				((EFDC_Layer)ViewLayer).Model = m_model;
 				if (ViewLayer is CompositeLayer)
@@ -1735,10 +1734,10 @@ namespace EVRALIX
 				case Parameters.WQ_Zoo:
                     return EVRALIX.EFDC.Parameter.ZooPL.GetLyrName(m_model, lOpt, true, !VPSlice);
                 default:
-                    if (ilayer.Parameter.Group == ParameterGroup.Sediment)
+                    if (ilayer.Parameter.Group == Group.SedimentBed)
                         Parastr = VerticalAggregation.SedimentLayerName(m_model, ilayer.Parameter, m_model.KB, ilayer.LayerOption, ref ilayer.ClassOption, ilayer.Level, VPSlice);
-                    else if (ilayer.Parameter.Group == ParameterGroup.WaterColumn || ilayer.Parameter.Group == ParameterGroup.WQ
-						|| ilayer.Parameter.Group == ParameterGroup.Bio)
+                    else if (ilayer.Parameter.Group == Group.WaterColumn || ilayer.Parameter.Group == Group.WaterQuality
+						|| ilayer.Parameter.Group == Group.WaterQuality)
 					{ 
 						if (ilayer.Parameter.ID == Parameters.Dye)
 						{
@@ -1760,7 +1759,7 @@ namespace EVRALIX
             }
 
             // Composite layers get the secondary and base run IDs appended, in that order.
-            if (ilayer.Type == FrmMain.LayerType.CompositeLayer)
+            if (ilayer.Type == LayerType.CompositeLayer)
                 Parastr += string.Format(" - ({0}-{1})", ((CompositeLayer)ViewLayer).SecondaryLayer.Model.RunID, ((CompositeLayer)ViewLayer).BaseLayer.Model.RunID);
             return Parastr;
         }

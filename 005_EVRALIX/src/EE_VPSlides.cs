@@ -85,7 +85,7 @@ namespace EVRALIX
         /// </summary>
         private static void ABWLayer(EVRALIX.EFDC.Model model, ChartProfile chartprof, CellProfile cellprof, ref RectangleD rect, double[] times, double[] xvals)
         {
-            chartprof.Type = ChartProfile.ChartType.ABW;
+            chartprof.Type = (int)ProfileType.Vertical;
             cellprof.rects.Clear();
 
             // With one layer the rectangle is the whole water depth; otherwise the first rectangle
@@ -219,7 +219,7 @@ namespace EVRALIX
             {
                 return;     //this may be an error, but it shouldn't happen.
             }
-            chartprof.Type = ChartProfile.ChartType.ABW;
+            chartprof.Type = (int)ProfileType.Vertical;
             cellprof.rects.Clear();
             int iceidx = 0;
             // The ice value is found by the cell's position in m_cells, so IceThk must follow the

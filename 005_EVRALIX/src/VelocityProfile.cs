@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using EVRALIX.DataTable;
 using EVRALIX.EFDC;
-using EVRALIX.Threesome.Graphics;
 using System.IO;
 
 namespace EVRALIX

@@ -1413,7 +1413,7 @@ namespace EVRALIX
                         Y[j] = series.Points[j].Y;
                     }
 
-                    new FFTFilter(X, Y, minWidth, filterType, ref Xnew, ref Ynew);
+                    new FFTFilter(X, Y, minWidth, filterType, out Xnew, out Ynew);
 
                     if (Ynew != null && Ynew.Length > 0)
                     {

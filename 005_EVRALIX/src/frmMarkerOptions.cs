@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using BeltaViaCtrl;
-using BeltaVia;
 using System.Text.RegularExpressions;
 using System.Drawing.Drawing2D;
 using EVRALIX;

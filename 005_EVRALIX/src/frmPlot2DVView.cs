@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using UserControls;
 using System.Runtime.ExceptionServices;
 using EVRALIX.EE;
 using EVRALIX.EFDC;
@@ -562,7 +561,7 @@ namespace EVRALIX
         bool ShowFormLoadSettings(string sec, bool loadAll)
         {
             frmSaveLoadSettings frm = new frmSaveLoadSettings(m_model, this, sec, loadAll);
-            UserControls.Utilities.SetControlCenter(this, frm);
+            Utilities.SetControlCenter(this, frm);
             this.BeginInvoke(new Action(() => frm.ShowDialog(this)));
 
             return frm.DialogResult == DialogResult.OK;

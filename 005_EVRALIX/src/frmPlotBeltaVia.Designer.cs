@@ -63,7 +63,7 @@ namespace EVRALIX
             this.lblMouse = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.picLegend = new System.Windows.Forms.PictureBox();
-            this.beltaVia1 = new BeltaVia.BeltaVia();
+            this.beltaVia1 = new BeltaVia();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
@@ -1048,7 +1048,7 @@ namespace EVRALIX
         private System.Windows.Forms.Label lblMouse;
         private System.Windows.Forms.PictureBox pictureBox1;
         protected System.Windows.Forms.PictureBox picLegend;
-        protected BeltaVia.BeltaVia beltaVia1;
+        protected BeltaVia beltaVia1;
         private System.Windows.Forms.SplitContainer splitContainer1;
         protected System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;

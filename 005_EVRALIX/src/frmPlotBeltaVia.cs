@@ -9,16 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using AviFile;
 
-using BeltaVia;
 using EVRALIX;
-using EVRALIX.Common;
-using EVRALIX.EFDC2DPlots;
-using EVRALIX.Extensions;
-using EVRALIX.General;
-using EVRALIX.General.External_Models;
-using EVRALIX.Save_Results;
-using EVRALIX.ShpReader;
-using LibraryWQ;
 
 namespace EVRALIX
 {
@@ -306,7 +297,7 @@ namespace EVRALIX
                     beltaVia1.Invalidate();
                 }
             }
-            if (aXAxis != null && aXAxis.AxisType == TransformationType.Time)
+            if (aXAxis != null && aXAxis.AxisType == TransformationType.DateTime)
             {
                 // On a time axis X counts days from DateBase and is shown with the axis date
                 // format. Other axes show plain values to two decimals.
@@ -441,7 +432,7 @@ namespace EVRALIX
                 this.Cursor = Cursors.WaitCursor;
                 ImportFromFile(dlg.FileName);
                 // Imported data always switches the chart to scatter display.
-                beltaVia1.ChartType = BeltaVia.ChartType.Scatter;
+                beltaVia1.ChartType = (int)BeltaVia.ChartTypes.Scatter;
                 beltaVia1.Invalidate();
                 this.Cursor = Cursors.Default;
                 TrackLogs.InsertCode(27010, "");
@@ -1078,7 +1069,7 @@ namespace EVRALIX
                 if (dlg.FileName != "")
                 {
                     Cursor = Cursors.WaitCursor;
-                    using (global::IniFile lst = new global::IniFile(dlg.FileName))
+                    using (IniFile lst = new IniFile(dlg.FileName))
                     {
                         beltaVia1.ReadIniFile(lst, Section, false, false);
                     }

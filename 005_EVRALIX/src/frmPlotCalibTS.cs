@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using EVRALIX.EE;
 using EVRALIX.EFDC;
-using EVRALIXUtility;
 
 #endregion
 
@@ -38,7 +37,7 @@ namespace EVRALIX
 
         public List<Station> Stations;
 
-        public ComparisonType Calitype = ComparisonType.ByStation;
+        public ComparisonType Calitype = ComparisonType.CP;
 
         public int SettingOpt;
 
@@ -113,7 +112,7 @@ namespace EVRALIX
             if (Utilities.IsBetween(this.GroupIdx, 0, this.CalTS.Count - 1))
             {
                 this.CalTS[this.GroupIdx].Set_Properties(this.EEChart1, true,
-                    this.Calitype == ComparisonType.ByTime, true, true);
+                    this.Calitype == ComparisonType.TS, true, true);
                 this.CalTS[this.GroupIdx].IsSettingLoaded = true;
             }
         }
@@ -215,7 +214,7 @@ namespace EVRALIX
                             this.CalTS[this.GroupIdx].Series.Add(new EFDCSeries());
                         }
 
-                        this.CalTS[this.GroupIdx].Set_Properties(this.EFDC_Chart, true, this.Calitype == ComparisonType.ByTime, true, true);
+                        this.CalTS[this.GroupIdx].Set_Properties(this.EFDC_Chart, true, this.Calitype == ComparisonType.TS, true, true);
                         this.CalTS[this.GroupIdx].IsSettingLoaded = true;
 
                         this.ApplySetting = true;
@@ -267,7 +266,7 @@ namespace EVRALIX
                 this.CalTS[this.GroupIdx].Series.Add(new EFDCSeries());
             }
 
-            this.CalTS[this.GroupIdx].Set_Properties(this.EFDC_Chart, true, this.Calitype == ComparisonType.ByTime, true, true);
+            this.CalTS[this.GroupIdx].Set_Properties(this.EFDC_Chart, true, this.Calitype == ComparisonType.TS, true, true);
         }
 
         public override void dataSeriesToolStripMenuItem_Click(object sender, EventArgs e)
@@ -312,7 +311,7 @@ namespace EVRALIX
         {
             this.EEChart1.DateBase = this.m_model.Timing.DateBase;
 
-            bool boC = (this.Calitype == ComparisonType.ByTime);
+            bool boC = (this.Calitype == ComparisonType.TS);
             // Before GroupIdx changes, the current chart's layout is stored into CalTS for the
             // group being left, so it comes back when that group is shown again.
             if (this.GroupIdx < this.CalTS.Count)
@@ -370,7 +369,7 @@ namespace EVRALIX
                 }
             }
 
-            this.CalTS[this.GroupIdx].Set_Properties(this.EEChart1, true, this.Calitype == ComparisonType.ByTime, true, true);
+            this.CalTS[this.GroupIdx].Set_Properties(this.EEChart1, true, this.Calitype == ComparisonType.TS, true, true);
             // Jumps to the first group. Unlike the step buttons, the stored layout of the target
             // group is pushed back onto the chart after the event.
             this.GroupIdx = 0;
@@ -379,7 +378,7 @@ namespace EVRALIX
             if (OnPlotPrev != null)
                 OnPlotPrev(this, e);
 
-            this.EEChart1.Set_Properties(this.CalTS[this.GroupIdx], true, this.Calitype == ComparisonType.ByTime, false, true);
+            this.EEChart1.Set_Properties(this.CalTS[this.GroupIdx], true, this.Calitype == ComparisonType.TS, false, true);
 
             this.EEChart1.Invalidate();
             this.picLegend.Invalidate();
@@ -402,7 +401,7 @@ namespace EVRALIX
                     }
                 }
 
-                this.CalTS[this.GroupIdx].Set_Properties(this.EEChart1, true, this.Calitype == ComparisonType.ByTime, true, true);
+                this.CalTS[this.GroupIdx].Set_Properties(this.EEChart1, true, this.Calitype == ComparisonType.TS, true, true);
                 this.CalTS[this.GroupIdx].IsSettingLoaded = true;
             }
             
@@ -413,7 +412,7 @@ namespace EVRALIX
             if (OnPlotNext != null)
                 OnPlotNext(this, e);
 
-            this.EEChart1.Set_Properties(this.CalTS[this.GroupIdx], true, this.Calitype == ComparisonType.ByTime, false, true);
+            this.EEChart1.Set_Properties(this.CalTS[this.GroupIdx], true, this.Calitype == ComparisonType.TS, false, true);
 
             this.EEChart1.Invalidate();
             this.picLegend.Invalidate();
@@ -440,7 +439,7 @@ namespace EVRALIX
                 }
             }
 
-            this.m_efdcChart.Set_Properties(this.EEChart1, true, this.Calitype == ComparisonType.ByTime, true, true);
+            this.m_efdcChart.Set_Properties(this.EEChart1, true, this.Calitype == ComparisonType.TS, true, true);
             this.m_efdcChart.IsSettingLoaded = true;
             if (this.SeriesIdx > 0)
             {
@@ -453,7 +452,7 @@ namespace EVRALIX
                 // than overwritten by the saved layout.
                 this.m_efdcChart.BottomAxis.SetProperties(this.EEChart1.BottomAxis, true, false, false);
 
-                this.EEChart1.Set_Properties(this.m_efdcChart, true, this.Calitype == ComparisonType.ByTime, false, true);
+                this.EEChart1.Set_Properties(this.m_efdcChart, true, this.Calitype == ComparisonType.TS, false, true);
                 this.EEChart1.Invalidate();
                 this.picLegend.Invalidate();
                 this.Text = this.ToString();
@@ -483,7 +482,7 @@ namespace EVRALIX
             }
 
             this.m_efdcChart.Set_Properties(this.EEChart1, true,
-                this.Calitype == ComparisonType.ByTime, true, true);
+                this.Calitype == ComparisonType.TS, true, true);
             this.m_efdcChart.IsSettingLoaded = true;
 
             // SeriesIdx may reach nSeries, one past the last interval. The Next button stays
@@ -498,7 +497,7 @@ namespace EVRALIX
                 this.m_efdcChart.BottomAxis.SetProperties(this.EEChart1.BottomAxis, true, false, false);
 
                 this.EEChart1.Set_Properties(this.m_efdcChart, true,
-                    this.Calitype == ComparisonType.ByTime, false, true);
+                    this.Calitype == ComparisonType.TS, false, true);
                 this.EEChart1.Invalidate();
                 this.picLegend.Invalidate();
                 this.Text = this.ToString(); 
@@ -559,7 +558,7 @@ namespace EVRALIX
         {
             this.EEChart1.DateBase = this.m_model.Timing.DateBase;
 
-            bool boC = (this.Calitype == ComparisonType.ByTime);
+            bool boC = (this.Calitype == ComparisonType.TS);
             if (this.GroupIdx < this.CalTS.Count)
             {
                 if (this.CalTS[this.GroupIdx].Series.Count < this.EEChart1.Series.Count)
@@ -623,7 +622,7 @@ namespace EVRALIX
                     // group is then written as its own section, named "chart" plus the group's
                     // text.
                     this.CalTS[this.GroupIdx].Set_Properties(this.EEChart1, true,
-                        this.Calitype == ComparisonType.ByTime, true, true);
+                        this.Calitype == ComparisonType.TS, true, true);
                     try
                     {
                         // The file is overwritten and written as UTF-16 (Encoding.Unicode). A
@@ -673,7 +672,7 @@ namespace EVRALIX
             if (Utilities.IsBetween(this.GroupIdx, 0, this.CalTS.Count - 1))
             {
                 this.CalTS[this.GroupIdx].Set_Properties(this.EEChart1, true,
-                        this.Calitype == ComparisonType.ByTime, true, true);
+                        this.Calitype == ComparisonType.TS, true, true);
             }
 
             if (this.OnPlotSave != null)

@@ -143,7 +143,7 @@ namespace EVRALIX
         protected new bool MouseDown;
         protected PointF m_prev = new PointF(0.0F, 0.0F);
         protected PointF m_last = new PointF(0.0F, 0.0F);
-        public ComparisonType Calitype = ComparisonType.VerticalProfile;
+        public ComparisonType Calitype = ComparisonType.VP;
         public int SettingOpt;
         public string LayoutFile = "";
         public string LayoutFilter = "";
@@ -294,7 +294,7 @@ namespace EVRALIX
             try
             {
                 OpenFileDialog dlg = new OpenFileDialog();
-                dlg.InitialDirectory = FolderSettings.GetWorkingFolderByGroup(_model.MD5Hash, WorkingFolderGroupType.BaseTab, "");
+                dlg.InitialDirectory = FolderSettings.GetWorkingFolderByGroup(_model.MD5Hash, (int)FolderItems.Data, "");
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     this.Cursor = Cursors.WaitCursor;
@@ -1578,7 +1578,7 @@ namespace EVRALIX
                 tmp.PageUnit = GraphicsUnit.Pixel;
                 // Depth comparisons exported as bitmaps get a 30-pixel wider clip so content drawn
                 // past the chart's right edge is kept.
-                if (isBitmap && Calitype == ComparisonType.Depth)
+                if (isBitmap && Calitype == ComparisonType.CRP)
                     tmp.SetClip(new RectangleF(0.0F, 0.0F, w + 30, h));
                 else
                     tmp.SetClip(new RectangleF(0.0F, 0.0F, w, h));
@@ -2461,19 +2461,19 @@ namespace EVRALIX
             string insType = "";
             if (_model != null)
             {
-                insType = WorkingFolderGroupType.BaseTab.ToString();
+                insType = FolderItems.Data.ToString();
             }
             try
             {
                 SaveFileDialog dlg = new SaveFileDialog();
                 dlg.Filter = "Text File(s)|*.txt|All Files(*.*)|*.*";
                 dlg.Title = "Export Series to Text File(s)";
-                dlg.InitialDirectory = FolderSettings.GetWorkingFolderByGroup(_model.MD5Hash, WorkingFolderGroupType.BaseTab, insType);
+                dlg.InitialDirectory = FolderSettings.GetWorkingFolderByGroup(_model.MD5Hash, (int)FolderItems.Data, insType);
                 dlg.FileName = Path.GetFileNameWithoutExtension(this.MTChart.FileName) + ".txt";
                 MTChart.DateBase = _model.Timing.DateBase;
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    FolderSettings.SetWorkingFolderByGroup(_model.MD5Hash, WorkingFolderGroupType.BaseTab, Path.GetDirectoryName(dlg.FileName));
+                    FolderSettings.SetWorkingFolderByGroup(_model.MD5Hash, (int)FolderItems.Data, Path.GetDirectoryName(dlg.FileName));
                     this.Cursor = Cursors.WaitCursor;
                     ExportToFile(dlg.FileName);
                     this.Cursor = Cursors.Default;

@@ -72,7 +72,7 @@ namespace EVRALIX
             {
                 // The icon file is optional; any failure while building the path or loading the
                 // icon is swallowed and the default icon stays.
-                String icon = Path.Combine(Application.StartupPath + String.Format(EVRALIX.EFDC.Constants.ApplicationsIconName, 201));
+                String icon = Path.Combine(Application.StartupPath + String.Format("/icons/{0}.ico", 201));
                 if (File.Exists(icon)) this.Icon = new Icon(icon);
             }
             catch
@@ -267,13 +267,13 @@ namespace EVRALIX
                     layer = chart.Profiles[0].ViewLayer as EFDC_Layer;
                     param = layer.Parameter;
                     if (param.ID == Parameters.Toxics)
-                        toxopt = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, ref units2);
+                        toxopt = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, out units2);
                     else if (param.ID == Parameters.Bed_Toxics)
-                        toxopt = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer.ToxicOption, ref units2);
+                        toxopt = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer.ToxicOption, out units2);
                     else if (param.ID == Parameters.WQ_Bio)
-                        Biota.GetUnits((WQBioUnitOptions)layer.WQOption, ref units);
+                        Biota.GetUnits((WQBioUnitOptions)layer.WQOption, out units);
                     else if (param.ID == Parameters.WQ_Bio_Density)
-                        BiotaDensity.GetUnits((WQBioUnitOptions)layer.WQOption, ref units);
+                        BiotaDensity.GetUnits((WQBioUnitOptions)layer.WQOption, out units);
                     else
                         units2 = param.Units;
 
@@ -287,13 +287,13 @@ namespace EVRALIX
                         EFDC_Layer layer2 = (EFDC_Layer)p.ViewLayer;
 
                         if (layer2.Parameter.ID == Parameters.Toxics)
-                            EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer2.ToxicOption, ref units);
+                            EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer2.ToxicOption, out units);
                         else if (layer2.Parameter.ID == Parameters.Bed_Toxics)
-                            EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer2.ToxicOption, ref units);
+                            EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer2.ToxicOption, out units);
                         else if (layer2.Parameter.ID == Parameters.WQ_Bio)
-                            Biota.GetUnits((WQBioUnitOptions)layer2.WQOption, ref units);
+                            Biota.GetUnits((WQBioUnitOptions)layer2.WQOption, out units);
                         else if (layer2.Parameter.ID == Parameters.WQ_Bio_Density)
-                            EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)layer2.WQOption, ref units);
+                            EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)layer2.WQOption, out units);
                         else
                             units = layer2.Parameter.Units;                        
 
@@ -346,7 +346,7 @@ namespace EVRALIX
 
                     if (diag != null)
                         diag.Text = "Updating Plot...";
-                    double[] times = model.GetTimes(layer.Parameter.ID, time, ref time_index, false, null, -1);
+                    double[] times = model.GetTimes(layer.Parameter.ID, time, out time_index, false, null, -1);
                     // A negative index means no matching time, so the first step is used instead.
                     time_index = (time_index < 0) ? 0 : time_index;
                     idx = time_index;
@@ -419,14 +419,14 @@ namespace EVRALIX
                             EFDC_Chart.FileName = "LP_Chart" + ((Layer)layer).Name + "_BC";
 
                         if (layer.Parameter.ID == Parameters.Toxics)
-                            toxopt = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, ref units);
+                            toxopt = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, out units);
                         else if (layer.Parameter.ID == Parameters.Bed_Toxics)
-                            toxopt = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer.ToxicOption, ref units);
+                            toxopt = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer.ToxicOption, out units);
                         else if (layer.Parameter.ID == Parameters.WQ_Bio)
                         {
                             LayerOptions lyr = new LayerOptions(layer);
                             toxopt = EVRALIX.EFDC.Parameter.Biota.GetLyrName(m_model, lyr, true);
-                            Biota.GetUnits((WQBioUnitOptions)layer.WQOption, ref units);
+                            Biota.GetUnits((WQBioUnitOptions)layer.WQOption, out units);
                         }
                         else if (layer.Parameter.ID == Parameters.WQ_Growth_Factor)
                         {
@@ -437,7 +437,7 @@ namespace EVRALIX
                         else if (layer.Parameter.ID == Parameters.WQ_Bio_Density)
                         {
                             toxopt = EVRALIX.EFDC.Parameter.BiotaDensity.GetLyrName(m_model, layer.ClassOption);
-                            EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)layer.WQOption, ref units);
+                            EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)layer.WQOption, out units);
                         }
                         else if (layer.Parameter.ID == Parameters.WQ_Zoo)
                         {
@@ -611,7 +611,7 @@ namespace EVRALIX
 
                     if (layerx != null)
                     {
-                        if (layer.Type == LayerTypes.Composite)
+                        if (layer.Type == LayerType.Composite)
                         {
                             CompositeLayer comp_layer = (CompositeLayer)layerx;
                             float[][][] basedata = EVRALIX.EFDC.EFDC_Layers.GetDataTS(m_selcells, comp_layer.BaseLayer.Model, layer.Parameter.ID, times, idx_time,
@@ -947,9 +947,9 @@ namespace EVRALIX
             if (old_width == this.Width && old_height == this.Height)
             {
                 if (this.Parent == null)
-                    this.Size = new System.Drawing.Size(EVRALIX.EE.EFDC_Chart.cWidth + 16, EVRALIX.EE.EFDC_Chart.cHeight + 120);
+                    this.Size = new System.Drawing.Size(EVRALIX.EE.EFDCChart.cWidth + 16, EVRALIX.EE.EFDCChart.cHeight + 120);
                 else
-                    this.Size = new System.Drawing.Size(EVRALIX.EE.EFDC_Chart.cWidth + 16, EVRALIX.EE.EFDC_Chart.cHeight + 69);
+                    this.Size = new System.Drawing.Size(EVRALIX.EE.EFDCChart.cWidth + 16, EVRALIX.EE.EFDCChart.cHeight + 69);
 
             }
             else

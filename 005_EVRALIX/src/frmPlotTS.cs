@@ -9,9 +9,6 @@ using System.IO;
 
 using EVRALIX.EFDC;
 using EVRALIX.EE;
-using EVRALIX.UserControls;
-using BeltaVia;
-using Geometry;
 
 namespace EVRALIX
 {
@@ -524,17 +521,17 @@ namespace EVRALIX
             }
             else if (par.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
             {
-                varName = EFDC.Parameter.ToxicBed.GetToxOpt(lyr.ToxicOption, ref unitArray);
+                varName = EFDC.Parameter.ToxicBed.GetToxOpt(lyr.ToxicOption, out unitArray);
             }
             else if (par.ID == EVRALIX.EFDC.Parameters.Toxics)
             {
-                varName = EFDC.Parameter.ToxicWC.GetToxOpt(lyr.ToxicOption, ref unitArray);
+                varName = EFDC.Parameter.ToxicWC.GetToxOpt(lyr.ToxicOption, out unitArray);
             }
             else if (par.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
             {
                 LayerOptions opt = new LayerOptions(lyr);
                 varName = EFDC.Parameter.Biota.GetLyrName(m_model, opt, true);
-                EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, ref unitArray);
+                EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, out unitArray);
             }
             else if (par.ID == EVRALIX.EFDC.Parameters.WQ_Growth_Factor)
             {
@@ -545,7 +542,7 @@ namespace EVRALIX
             else if (par.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
             {
                 varName = EFDC.Parameter.BiotaDensity.GetLyrName(m_model, lyr.ClassOption, true);
-                EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, ref unitArray);
+                EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, out unitArray);
             }
             else if (par.ID== EVRALIX.EFDC.Parameters.WQ_Zoo)
             {
@@ -804,7 +801,7 @@ namespace EVRALIX
 
                 if (!EFDC_Chart.IsSettingLoaded)
                 {
-                    EFDC_Chart.BottomAxis.Title.Text = EFDC_Chart.BottomAxis.AxisType == TransformationType.Time ? "Time (d)" : "Data Set Index";
+                    EFDC_Chart.BottomAxis.Title.Text = EFDC_Chart.BottomAxis.AxisType == TransformationType.DateTime ? "Time (d)" : "Data Set Index";
                 } 
 
                 Cursor = Cursors.WaitCursor;
@@ -825,19 +822,19 @@ namespace EVRALIX
                     defaultPar = lyr.Parameter;
                     if (defaultPar.ID == EVRALIX.EFDC.Parameters.Toxics)
                     {
-                        EFDC.Parameter.ToxicWC.GetToxOpt(lyr.ToxicOption, ref unitList);
+                        EFDC.Parameter.ToxicWC.GetToxOpt(lyr.ToxicOption, out unitList);
                     }
                     else if (defaultPar.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
                     {
-                        EFDC.Parameter.ToxicBed.GetToxOpt(lyr.ToxicOption, ref unitList);
+                        EFDC.Parameter.ToxicBed.GetToxOpt(lyr.ToxicOption, out unitList);
                     }
                     else if (defaultPar.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
                     {
-                        EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, ref unitList);
+                        EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, out unitList);
                     }
                     else if (defaultPar.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                     {
-                        EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, ref unitList);
+                        EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lyr.WQOption, out unitList);
                     }
                     else
                     {
@@ -852,19 +849,19 @@ namespace EVRALIX
                     {
                         if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.Toxics)
                         {
-                            EFDC.Parameter.ToxicWC.GetToxOpt(lyr2.ToxicOption, ref compareUnits);
+                            EFDC.Parameter.ToxicWC.GetToxOpt(lyr2.ToxicOption, out compareUnits);
                         }
                         else if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
                         {
-                            EFDC.Parameter.ToxicBed.GetToxOpt(lyr2.ToxicOption, ref compareUnits);
+                            EFDC.Parameter.ToxicBed.GetToxOpt(lyr2.ToxicOption, out compareUnits);
                         }
                         else if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
                         {
-                            EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lyr2.WQOption, ref compareUnits);
+                            EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lyr2.WQOption, out compareUnits);
                         }
                         else if (lyr2.Parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                         {
-                            EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lyr2.WQOption, ref compareUnits);
+                            EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lyr2.WQOption, out compareUnits);
                         }
                         else
                         {
@@ -1409,7 +1406,7 @@ namespace EVRALIX
             {
                 // Time range, cells and layers are rebuilt and replotted only for
                 // ScaledtoTimeRange; the other plot types keep what the chart restored.
-                if (TSPlotType == TimeSeriesPlotType.ScaledtoTimeRange)
+                if (TSPlotType == TimeSeriesPlotType.ExtractResult)
                 {
                     if (m_model.Results.Times == null)
                     {

@@ -1,6 +1,5 @@
 #region Imports
 
-using BeltaVia;
 using EVRALIX.EFDC.Parameter;
 using System;
 using System.Collections.Generic;
@@ -216,8 +215,8 @@ namespace EVRALIX
                     // A chart series matches a layer only when every option that affects the data
                     // is equal. Segment and water-elevation series are excluded because they are
                     // the elevation and surface lines, not profiles.
-                    isFind = (eLayer != null) && (eLayer.Parameter.ID != (int)EVRALIX.EFDC.Parameters.Segment &&
-                                                  eLayer.Parameter.ID != (int)EVRALIX.EFDC.Parameter.WaterElevation.EFDCParameterID) &&
+                    isFind = (eLayer != null) && (eLayer.Parameter.ID != EVRALIX.EFDC.Parameters.Segment &&
+                                                  eLayer.Parameter.ID != EVRALIX.EFDC.Parameters.WaterElevation) &&
                              (layer.Parameter == eLayer.Parameter) &&
                              (layer.ClassOption == eLayer.ClassOption) &&
                              (layer.Type == eLayer.Type) &&
@@ -271,18 +270,18 @@ namespace EVRALIX
                     // s_idx counts the series updated so far, and the loop stops once it reaches
                     // the chart's series count.
                     if (s_idx >= this.EEChart1.Series.Count) break;
-                    modelTimes = this.m_model.GetTimes(parameter.ID, time, ref modelTimeIndex, false, null);
+                    modelTimes = this.m_model.GetTimes(parameter.ID, time, out modelTimeIndex, false, null);
                     double tr = time;
                     // When no per-parameter times exist, the data is read at index 0 and at the
                     // requested time itself. Otherwise tr snaps to the matching model output time.
                     if (modelTimes == null) modelTimeIndex = 0;
                     if (modelTimes != null) tr = modelTimes[modelTimeIndex];
 
-                    if (eLayer.Type == LayerGeom.Composite)
+                    if (eLayer.Type == LayerType.Composite)
                     {
                         EVRALIX.EFDC.CompositeLayer compLayer = (EVRALIX.EFDC.CompositeLayer)eLayers[l];
                         float[][] data_Base = EFDC_Layers.GetDataVP(selCells,
-                            ref parr2D, compLayer.BaseLayer.Model, parameter.ID, tr, modelTimeIndex, modelTimeIndex == 0,
+                            out parr2D, compLayer.BaseLayer.Model, parameter.ID, tr, modelTimeIndex, modelTimeIndex == 0,
                             ref eLayer,
                             eLayer.ClassOption,
                             eLayer.StationId,
@@ -292,7 +291,7 @@ namespace EVRALIX
                             eLayer.DOCutoff,
                             eLayer.TimeOption, eLayer.TimeLen, diag);
                         float[][] data_Second = EFDC_Layers.GetDataVP(selCells,
-                            ref parr2D, compLayer.SecondaryLayer.Model, parameter.ID, tr, modelTimeIndex, modelTimeIndex == 0,
+                            out parr2D, compLayer.SecondaryLayer.Model, parameter.ID, tr, modelTimeIndex, modelTimeIndex == 0,
                             ref eLayer,
                             eLayer.ClassOption,
                             eLayer.StationId,
@@ -306,7 +305,7 @@ namespace EVRALIX
                     else
                     {
                         matrix = EFDC_Layers.GetDataVP(selCells, 
-                            ref parr2D, m_model, parameter.ID, tr, modelTimeIndex, modelTimeIndex == 0,
+                            out parr2D, m_model, parameter.ID, tr, modelTimeIndex, modelTimeIndex == 0,
                             ref eLayer,
                             eLayer.ClassOption,
                             eLayer.StationId,
@@ -350,8 +349,8 @@ namespace EVRALIX
 
                             // Only profile series receive data points. Segment and water-elevation
                             // series are redrawn further down as horizontal lines.
-                            if (eLayer != null && eLayer.Parameter.ID != (int)EVRALIX.EFDC.Parameters.Segment && 
-                                eLayer.Parameter.ID != (int)EVRALIX.EFDC.Parameter.WaterElevation.EFDCParameterID)
+                            if (eLayer != null && eLayer.Parameter.ID != EVRALIX.EFDC.Parameters.Segment && 
+                                eLayer.Parameter.ID != EVRALIX.EFDC.Parameters.WaterElevation)
                             {
                                 // clear all series data 
                                  if (series.Points != null) series.Points.Clear();
@@ -476,10 +475,10 @@ namespace EVRALIX
             bool bDiffUnit = false;
 
             string txtUnits = "";
-            EVRALIX.EFDC.Units[] unitList = null;
-            EVRALIX.EFDC.Units[] parUnitList = null;
-            EVRALIX.EFDC.Units yPar_Unit = new UnitDimensionless();
-            EVRALIX.EFDC.Units pqy_Unit = new UnitDimensionless();
+            Units[] unitList = null;
+            Units[] parUnitList = null;
+            Units yPar_Unit = new UnitDimensionless();
+            Units pqy_Unit = new UnitDimensionless();
 
             bool bDef = EFDC_Chart.IsSettingLoaded;
 
@@ -525,24 +524,24 @@ namespace EVRALIX
                     LayerOptions td = new LayerOptions((EFDC_Layer)this.VPLayers.Layers[0]);
                     quantity = ((EFDC_Layer)VPLayers.Layers[0]).Parameter;
                    
-                    if (quantity.ID == (int)EVRALIX.EFDC.Parameters.Toxics)
-                        txtUnits = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(((EFDC_Layer)VPLayers.Layers[0]).ToxicOption, ref parUnitList);
-                    else if (quantity.ID == (int)EVRALIX.EFDC.Parameters.Bed_Toxics)
-                        txtUnits = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(((EFDC_Layer)VPLayers.Layers[0]).ToxicOption, ref parUnitList);
-                    else if (quantity.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio)
+                    if (quantity.ID == EVRALIX.EFDC.Parameters.Toxics)
+                        txtUnits = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(((EFDC_Layer)VPLayers.Layers[0]).ToxicOption, out parUnitList);
+                    else if (quantity.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
+                        txtUnits = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(((EFDC_Layer)VPLayers.Layers[0]).ToxicOption, out parUnitList);
+                    else if (quantity.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
                     {
                         txtUnits = EVRALIX.EFDC.Parameter.Biota.NameWithUnit( 
                             (WQBioUnitOptions)((EFDC_Layer)this.VPLayers.Layers[0]).WQOption, m_model, td, false);
                         EVRALIX.EFDC.Parameter.Biota.GetUnits(
                             (WQBioUnitOptions)((EFDC_Layer)this.VPLayers.Layers[0]).WQOption,
-                            ref parUnitList);
+                            out parUnitList);
                     }
-                    else if (quantity.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio_Density)
+                    else if (quantity.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                     {
                         txtUnits = EVRALIX.EFDC.Parameter.BiotaDensity.GetLyrName(m_model, ((EFDC_Layer)this.VPLayers.Layers[0]).ClassOption, false);
                         EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits(
                             (WQBioUnitOptions)((EFDC_Layer)this.VPLayers.Layers[0]).WQOption, 
-                            ref parUnitList);
+                            out parUnitList);
                     }
 
                     // A unit is picked only when the list has more than one entry, indexed by the
@@ -553,19 +552,19 @@ namespace EVRALIX
 
                     foreach (EFDC_Layer layer in this.VPLayers.Layers)
                     {
-                        if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Toxics)
-                            EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, ref unitList);
-                        else if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Bed_Toxics)
-                            EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer.ToxicOption, ref unitList);
-                        else if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio)
+                        if (layer.Parameter.ID == EVRALIX.EFDC.Parameters.Toxics)
+                            EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, out unitList);
+                        else if (layer.Parameter.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
+                            EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(layer.ToxicOption, out unitList);
+                        else if (layer.Parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
                         {
                             EVRALIX.EFDC.Parameter.Biota.GetUnits(
                                 (WQBioUnitOptions)layer.WQOption,
-                                ref unitList);
+                                out unitList);
                         }
-                        else if (layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio_Density)
+                        else if (layer.Parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                             EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)layer.WQOption, 
-                                ref unitList);
+                                out unitList);
                         else
                             unitList = layer.Parameter.Units;
                         pqy_Unit = unitList != null && unitList.Length > 1 ?
@@ -605,14 +604,14 @@ namespace EVRALIX
 
                     // timeIndex is passed by ref and may be changed per layer, so a later layer
                     // starts from the index left by the previous one.
-                    modelTimes = this.m_model.GetTimes(eLayer.Parameter.ID, time, ref timeIndex, false, null);
+                    modelTimes = this.m_model.GetTimes(eLayer.Parameter.ID, time, out timeIndex, false, null);
                     double tr = time;
 
                     if (modelTimes == null) timeIndex = 0;
                     if (modelTimes != null) tr = modelTimes[timeIndex];
 
 
-                    if (eLayer.Type == LayerGeom.Composite)
+                    if (eLayer.Type == LayerType.Composite)
                     {
                         EVRALIX.EFDC.CompositeLayer compLayer = (EVRALIX.EFDC.CompositeLayer)eLayer;
                         float[][] data_Base = null ;
@@ -620,7 +619,7 @@ namespace EVRALIX
 
                         if (compLayer.BaseLayer != null && compLayer.BaseLayer.Model != null) 
                         data_Base = EFDC_Layers.GetDataVP(m_selCells, 
-                            ref parr2D, compLayer.BaseLayer.Model, eLayer.Parameter.ID, time, timeIndex, timeIndex == 0,
+                            out parr2D, compLayer.BaseLayer.Model, eLayer.Parameter.ID, time, timeIndex, timeIndex == 0,
                             ref eLayer,
                             eLayer.ClassOption,
                             eLayer.StationId,
@@ -634,7 +633,7 @@ namespace EVRALIX
                         // secondary model.
                         if (compLayer.BaseLayer != null && compLayer.BaseLayer.Model != null) 
                         data_Second = EFDC_Layers.GetDataVP(m_selCells,
-                            ref parr2D, compLayer.SecondaryLayer.Model, eLayer.Parameter.ID, time, timeIndex, timeIndex == 0,
+                            out parr2D, compLayer.SecondaryLayer.Model, eLayer.Parameter.ID, time, timeIndex, timeIndex == 0,
                             ref eLayer,
                             eLayer.ClassOption,
                             eLayer.StationId,
@@ -649,7 +648,7 @@ namespace EVRALIX
                     else
                     {
                         matrix = EFDC_Layers.GetDataVP(m_selCells, 
-                            ref parr2D, eLayer.Model, eLayer.Parameter.ID, time, timeIndex, timeIndex == 0,
+                            out parr2D, eLayer.Model, eLayer.Parameter.ID, time, timeIndex, timeIndex == 0,
                             ref eLayer,
                             eLayer.ClassOption,
                             eLayer.StationId,
@@ -731,32 +730,32 @@ namespace EVRALIX
                                     if (!hasData)
                                         this.EFDC_Chart.BottomAxis.Title.Text = eLayer.Name;
 
-                                    if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Toxics)
-                                        txtUnits = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(eLayer.ToxicOption, ref unitList);
-                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Bed_Toxics)
-                                        txtUnits = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(eLayer.ToxicOption, ref unitList);
-                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio)
+                                    if (eLayer.Parameter.ID == EVRALIX.EFDC.Parameters.Toxics)
+                                        txtUnits = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(eLayer.ToxicOption, out unitList);
+                                    else if (eLayer.Parameter.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
+                                        txtUnits = EVRALIX.EFDC.Parameter.ToxicBed.GetToxOpt(eLayer.ToxicOption, out unitList);
+                                    else if (eLayer.Parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
                                     {
                                         LayerOptions td1 = new LayerOptions(eLayer);
                                         txtUnits = EVRALIX.EFDC.Parameter.Biota.GetLyrName(m_model, td1);
                                         EVRALIX.EFDC.Parameter.Biota.GetUnits(
                                             (WQBioUnitOptions)eLayer.WQOption,
-                                            ref unitList);
+                                            out unitList);
                                     }
-                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Growth_Factor)
+                                    else if (eLayer.Parameter.ID == EVRALIX.EFDC.Parameters.WQ_Growth_Factor)
                                     {
                                         LayerOptions td2 = new LayerOptions(eLayer);
                                         txtUnits = EVRALIX.EFDC.Parameter.BiotaGrowthFactor.GetLyrName(m_model, 
                                             td2, true, false, false);
                                         unitList = eLayer.Parameter.Units;
                                     }
-                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.WQ_Bio_Density)
+                                    else if (eLayer.Parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
                                     {
                                         LayerOptions td3 = new LayerOptions(eLayer);
                                         txtUnits = EVRALIX.EFDC.Parameter.Biota.GetLyrName(m_model, td3);
-                                        EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)eLayer.WQOption, ref unitList);
+                                        EVRALIX.EFDC.Parameter.BiotaDensity.GetUnits((WQBioUnitOptions)eLayer.WQOption, out unitList);
                                     }
-                                    else if (eLayer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Zooplankton)
+                                    else if (eLayer.Parameter.ID == EVRALIX.EFDC.Parameters.Zooplankton)
                                     {
                                         LayerOptions td4 = new LayerOptions(eLayer);
                                         txtUnits = EVRALIX.EFDC.Parameter.ZooPL.GetLyrName(m_model, td4);
@@ -1032,7 +1031,7 @@ namespace EVRALIX
                 }
                 else
                 {
-                    EVRALIX.EFDC.EFDC_Layer efdcLayer = (EVRALIX.EFDC.EFDC_Layer)layer;
+                    EFDC_Layer efdcLayer = (EFDC_Layer)layer;
                     efdcLayer.WriteIniFile(fo, "Quantity" + k++.ToString());
                 }
             }
@@ -1140,7 +1139,7 @@ namespace EVRALIX
                     
                     id = lyr.ID;
                     // support composite layer
-                    if (lyr.Type == LayerGeom.Composite)
+                    if (lyr.Type == LayerType.Composite)
                     {
                         // A composite entry is read twice: once as a plain layer to get its ID and
                         // type, and then as a CompositeLayer. Its sub-models are bound only when

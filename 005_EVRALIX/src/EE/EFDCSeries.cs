@@ -655,7 +655,7 @@ namespace EVRALIX.EE
                                     bFnoLine = false;
                                     // Bathymetry charts draw a horizontal line across the full X
                                     // range at the first point's Y.
-                                    if (Parent != null && Parent.ChartType == (int)EE_ChartVM.EEChartType.Bathymetry)
+                                    if (Parent != null && Parent.ChartType == (int)ChartType.VerticalProfile)
                                     {//only draw a line if the chart type= bathymetry
                                         lPoints.Clear();
                                         lPoints.Add(new DataPoint(axisx.MinVal, Points[0].Y));
