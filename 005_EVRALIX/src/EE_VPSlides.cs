@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
+using EVRALIX.EE;
 using EVRALIX.EFDC;
 
 
@@ -417,6 +418,102 @@ namespace EVRALIX
         public EE_VPSlides()
         {
             m_colorramp = new ColorRamp();
+        }
+
+        /// <summary>
+        /// Lays out every profile of a 2DV chart for output index idx: the cells' depth and bed
+        /// elevation at that time, then one rectangle a layer at the cell's place along the slice
+        /// (the water column stacked up from the bed, the layers of a sediment-bed quantity stacked
+        /// down from it, ice hanging from the surface). With updateAxis the profiles' value
+        /// ranges start afresh, so the caller can refit the axes to them.
+        /// </summary>
+        public static void BindingVerticalSlice(EVRALIX.EFDC.Model model, EFDCChart chart, double time, int idx, bool updateAxis)
+        {
+            if (chart.Profiles == null)
+                return;
+            foreach (ChartProfile chartprof in chart.Profiles)
+            {
+                EFDC_Layer layer = chartprof.ViewLayer as EFDC_Layer;
+                if (layer == null || layer.Parameter == null)
+                    continue;
+                m_cells = new List<EVRALIX.EFDC.Cell>();
+                List<int> ids = new List<int>();
+                foreach (CellProfile cp in chartprof.CellProfiles)
+                    if (cp.cell != null)
+                    {
+                        m_cells.Add(cp.cell);
+                        ids.Add(cp.cell.ID - 1);
+                    }
+                cellIdx = ids.ToArray();
+                SetDepElevation(m_cells, model, idx, chartprof, cellIdx);
+
+                bool isIce = layer.Parameter.ID == Parameters.IceThickness;
+                bool isBed = layer.Parameter.Group == Group.SedimentBed;
+                if (isIce)
+                    IceThk = GetIceThk(model, time, idx, cellIdx);
+                if (isBed)
+                {
+                    GetLayerThicks(model, idx, cellIdx);
+                    Toplayer = null;
+                }
+                if (updateAxis)
+                    chartprof.SetRange();
+                RectangleD rect = null;
+                foreach (CellProfile cp in chartprof.CellProfiles)
+                {
+                    if (cp.cell == null)
+                        continue;
+                    // The cell keeps its place and width along the slice.
+                    double[] xs = cp.rects.Count > 0 ? new double[] { cp.rects[0].Left, cp.rects[0].Width } : new double[] { cp.RM, 1.0 };
+                    // The base of each water-column layer, from the bed up.
+                    double[] bases = new double[model.Grid.KC + 1];
+                    bases[0] = cp.Elev;
+                    for (int i = 1; i < bases.Length; i++)
+                        bases[i] = bases[i - 1] + cp.Depth * DZCK(model, cp.cell, cp.cell.KL - 2 + i);
+                    if (isIce)
+                        IceLayer(model, chartprof, cp, idx, ref rect, xs, bases);
+                    else if (isBed)
+                        LStackLayer(model, chartprof, cp, ref rect, xs, bases);
+                    else
+                        ABWLayer(model, chartprof, cp, ref rect, xs, bases);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads each profile's quantity at the given time into its cells' values (one a layer)
+        /// and redraws the chart and its legend.
+        /// </summary>
+        public static void UpdateTimes(EFDCChart chart, PictureBox legend, EVRALIX.EFDC.Model model, double time, IODiagnostic diag)
+        {
+            if (chart.Profiles != null)
+            {
+                foreach (ChartProfile chartprof in chart.Profiles)
+                {
+                    EFDC_Layer layer = chartprof.ViewLayer as EFDC_Layer;
+                    if (layer == null || layer.Parameter == null)
+                        continue;
+                    List<int> ids = new List<int>();
+                    foreach (CellProfile cp in chartprof.CellProfiles)
+                        if (cp.cell != null)
+                            ids.Add(cp.cell.ID - 1);
+                    int idx;
+                    model.GetTimes(layer.Parameter.ID, time, out idx, false, diag);
+                    float[][][] values = layer.Parameter.GetValues(time, idx, ids.ToArray());
+                    if (values == null)
+                        continue;
+                    int n = 0;
+                    foreach (CellProfile cp in chartprof.CellProfiles)
+                        if (cp.cell != null)
+                        {
+                            cp.data = n < values[0].Length ? values[0][n] : null;
+                            chartprof.CheckValue(cp.data);
+                            n++;
+                        }
+                }
+            }
+            chart.Invalidate();
+            legend.Invalidate();
         }
     }
 }

@@ -347,7 +347,7 @@ namespace EVRALIX
         private TimeArray GetSliceTimeArray(Parameters par)
         {
             int cnt = 0;
-            TimeArray tarr = new TimeArray(m_parent, m_model.GetTimes(par, double.NaN, ref cnt), m_model.Timing.DateBase);
+            TimeArray tarr = new TimeArray(m_parent, m_model.GetTimes(par, double.NaN, out cnt), m_model.Timing.DateBase);
             if (m_model.Timing.TREF < 360)
             {
                 tarr.Tolerance = m_model.Timing.TREF / 3600.0 / 2;
@@ -523,7 +523,7 @@ namespace EVRALIX
                 // In global mode the time is rebuilt from the manager index as base date plus
                 // days.
                 double db = m_manager.GetTime(m_manager.TimeIndex);
-                tme = m_manager.ActiveModel.Timing.DateBase.AddDays(db);
+                tme = ((Model)m_manager.ActiveModel).Timing.DateBase.AddDays(db);
                 UpdateTime(timeControl1.UseGlobal, tme);
             }
             else

@@ -93,7 +93,7 @@ namespace EVRALIX
             // Without m_manager this throws, because the constructor stores it unchecked.
             timeControl1.SetTimeArray(m_manager, m_manager.TimeArray);
             timeControl1.ShowGlobal = true; //Global Time
-            timeControl1.UpdateGlobal();
+            timeControl1.UpdateGlobal(true);
 
             if (m_model != null)
                 timeControl1.BaseDate = m_model.Timing.DateBase;
@@ -947,9 +947,9 @@ namespace EVRALIX
             if (old_width == this.Width && old_height == this.Height)
             {
                 if (this.Parent == null)
-                    this.Size = new System.Drawing.Size(EVRALIX.EE.EFDCChart.cWidth + 16, EVRALIX.EE.EFDCChart.cHeight + 120);
+                    this.Size = new System.Drawing.Size(EFDC_Chart.cWidth + 16, EFDC_Chart.cHeight + 120);
                 else
-                    this.Size = new System.Drawing.Size(EVRALIX.EE.EFDCChart.cWidth + 16, EVRALIX.EE.EFDCChart.cHeight + 69);
+                    this.Size = new System.Drawing.Size(EFDC_Chart.cWidth + 16, EFDC_Chart.cHeight + 69);
 
             }
             else
