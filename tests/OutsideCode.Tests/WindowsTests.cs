@@ -58,9 +58,16 @@ public class WindowsTests
             using (var form = new Form { BackColor = Color.Red, Width = 200, Height = 150 })
             {
                 form.Show();
-                Settle();
-                using (Bitmap capture = WinCapture.PrintWindow(form.Handle))
-                    return capture.GetPixel(capture.Width / 2, capture.Height / 2);
+                // the X server paints the window when it gets to it: a loaded machine may take a while
+                var clock = Stopwatch.StartNew();
+                Color seen;
+                do
+                {
+                    Settle();
+                    using (Bitmap capture = WinCapture.PrintWindow(form.Handle))
+                        seen = capture.GetPixel(capture.Width / 2, capture.Height / 2);
+                } while (seen.ToArgb() != Color.Red.ToArgb() && clock.ElapsedMilliseconds < 10000);
+                return seen;
             }
         });
         Assert.Equal(Color.Red.ToArgb(), pixel.ToArgb());
