@@ -15,11 +15,8 @@ namespace EVRALIX.EE
     {
         private static readonly Parameters[] Constituents =
         {
-            Parameters.Flow, Parameters.Salinity, Parameters.Temperature, Parameters.Dye, Parameters.SED,
-            Parameters.Cohesive, Parameters.SND, Parameters.Toxics, Parameters.TSS, Parameters.ROC, Parameters.LOC,
-            Parameters.DOC, Parameters.PHYTO, Parameters.NH4, Parameters.NO3, Parameters.PO4t, Parameters.COD,
-            Parameters.DO, Parameters.PON, Parameters.DON, Parameters.LPOP, Parameters.LDOP, Parameters.CBODU,
-            Parameters.PO4d, Parameters.RPOP, Parameters.RPON, Parameters.SA
+            Parameters.Salinity, Parameters.Temperature, Parameters.Dye, Parameters.SED, Parameters.SND,
+            Parameters.Toxics, Parameters.TSS
         };
 
         private readonly Form m_parent;
