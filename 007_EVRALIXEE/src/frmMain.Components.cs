@@ -3549,7 +3549,7 @@ namespace EVRALIX.EE
             // statusLabel
             //
             statusLabel.Name = "statusLabel";
-            statusLabel.Text = "";
+            statusLabel.Text = "Ready";
             statusLabel.Spring = true;
             statusLabel.TextAlign = ContentAlignment.MiddleLeft;
             //
