@@ -459,9 +459,10 @@ namespace EVRALIX.EE
         private void reOpenModelToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem mi = (ToolStripMenuItem)sender;
-            // An entry only reopens when its folder still holds EE_Settings.json. Stale entries
-            // are silently ignored and stay in the list.
-            if (File.Exists(Path.Combine(mi.Text, "EE_Settings.json")))
+            // An entry only reopens when its folder still holds the master input file, the file
+            // the open dialog asks for (nothing writes an EE_Settings.json). Stale entries are
+            // silently ignored and stay in the list.
+            if (File.Exists(Path.Combine(mi.Text, EVRALIX.EFDC.Constants.FILE_CSC)))
             {
                 EVRALIX.TrackLogs.InsertCode(4009, "");
                 string name = mi.Text;
