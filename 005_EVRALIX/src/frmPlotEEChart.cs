@@ -131,7 +131,7 @@ namespace EVRALIX
             {
                 MdiParent = parent;
                 ShowToolStripMenu(false);
-                this.toolStrip1.Visible = false;
+                this.MainToolStrip.Visible = false;
             }
 
             m_model = model;
@@ -381,10 +381,10 @@ namespace EVRALIX
         /// </summary>
         protected void ShowToolStripMenu(bool hidden)
         {
-            toolIni.Visible = hidden;
-            toolAnimationMenu.Visible = hidden;
-            toolReportMenu.Visible = hidden;
-            tsTitle.Visible = hidden;
+            fileToolStripMenuItem1.Visible = hidden;
+            viewToolStripMenuItem.Visible = hidden;
+            settingsToolStripMenuItem.Visible = hidden;
+            MenuToolStrip.Visible = hidden;
         }
 
         public virtual void timeControl1_TimeScroll(object sender, EventArgs e)
