@@ -1529,7 +1529,7 @@ namespace EVRALIX.EE
 
                     // Precision gets its own section only in EE85 format. Setting always carries
                     // the same three values.
-                    if (fileFormat == EFDC.Constants.InputFormat.EE85)
+                    if (fileFormat == EFDC.Constants.InputFormat.EEMS85)
                     {
                         WriteEEPrecition(fo, "Precision");
                     }

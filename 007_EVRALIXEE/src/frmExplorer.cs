@@ -404,7 +404,7 @@ namespace EVRALIX.EE
                 { _Model.WriteOption = 2; }
             }
             // The format is set on every OK, open mode included, and depends only on rbModern.
-            this._ModelFormat = rbModern.Checked ? EFDC.Constants.InputFormat.original : EFDC.Constants.InputFormat.legacy; 
+            this._ModelFormat = rbModern.Checked ? EFDC.Constants.InputFormat.EEMS10 : EFDC.Constants.InputFormat.EEMS85; 
         }
         /// <summary>
         /// Selects the node and path of the chosen recent model.
