@@ -1204,7 +1204,7 @@ namespace EVRALIX.EFDC
             // Prefixed file names are preferred. When no prefixed WS file exists, all files are
             // looked for without the prefix, so every file follows the WS naming.
             string prefix = Constants.FILE_PRO_PREFIX;
-            string pws = Path.Combine(this.Model.WorkPath, Constants.FILE_WS + Constants.FILE_RES_EXT);
+            string pws = Path.Combine(this.Model.WorkPath, prefix + Constants.FILE_WS + Constants.FILE_RES_EXT);
             IsOutputWSReady = File.Exists(pws);
 
             if (!IsOutputWSReady)

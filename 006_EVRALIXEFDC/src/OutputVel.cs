@@ -496,7 +496,7 @@ namespace EVRALIX.EFDC
 
             if (m_ver >= 8400)
             {
-                output = ReadDataWC_084(parId, timeIdx, true);
+                output = ReadDataWC_084(Parameters.VelVec, timeIdx, true);
             }
             else if (m_ver >= 8300)
             {

@@ -1040,8 +1040,8 @@ namespace EVRALIX.EFDC
 
         #region Main window
         /// <summary>
-        /// Quantities the main window's forms compare layers and stations with but no parameter
-        /// class registers: they use the 9100 range, so GetParameter gives null for them.
+        /// Quantities the main window's and the plot forms compare layers and stations with but no
+        /// parameter class registers: they use the 9100 range, so GetParameter gives null for them.
         /// </summary>
         [Description("PSED")]
         PSED = 9101,
@@ -1059,6 +1059,32 @@ namespace EVRALIX.EFDC
         QAU = 9107,
         [Description("WASER")]
         WASER = 9108,
+        [Description("WQ Variable")]
+        WQV = 9109,
+        [Description("WQ Constituent")]
+        WQC = 9110,
+        [Description("ZBR")]
+        ZBR = 9111,
+        [Description("SEDTOX")]
+        SEDTOX = 9112,
+        [Description("DPZZ")]
+        DPZZ = 9113,
+        [Description("FSOLIDSCONC")]
+        FSOLIDSCONC = 9114,
+        [Description("River Mile")]
+        Rmile = 9115,
+        [Description("Segment")]
+        Segment = 9116,
+        [Description("Time Function")]
+        TimeFunction = 9117,
+        [Description("Y")]
+        Y = 9118,
+        [Description("WCSPreference")]
+        WCSPreference = 9119,
+        [Description("WCSPredongVel")]
+        WCSPredongVel = 9120,
+        [Description("WCSPstate")]
+        WCSPstate = 9121,
         #endregion
     }
 }
