@@ -20,29 +20,29 @@ namespace EVRALIX.EE
       switch (m_active_mode)
       {
       case EVRALIX.MouseMode.SelectLine:
-        if (b3p4akLFMZX.EditingLayer is EVRALIX.EFDC_Layer)
-          ((EVRALIX.Layer)b3p4akLFMZX.EditingLayer).SelectByLine(found, m_prev, m_current);
+        if (layerControl.EditingLayer is EVRALIX.EFDC_Layer)
+          ((EVRALIX.Layer)layerControl.EditingLayer).SelectByLine(found, m_prev, m_current);
         else
           ((EVRALIX.LayerManager)m_layers).SelectByLine(found, m_prev, m_current);
         selected = true;
         break;
       case EVRALIX.MouseMode.SelectRectangle:
-        if (b3p4akLFMZX.EditingLayer is EVRALIX.EFDC_Layer)
-          ((EVRALIX.Layer)b3p4akLFMZX.EditingLayer).SelectByRectangle(found, m_prev, m_current);
+        if (layerControl.EditingLayer is EVRALIX.EFDC_Layer)
+          ((EVRALIX.Layer)layerControl.EditingLayer).SelectByRectangle(found, m_prev, m_current);
         else
           ((EVRALIX.LayerManager)m_layers).SelectByRectangle(found, m_prev, m_current);
         selected = true;
         break;
       case EVRALIX.MouseMode.SelectCircle:
-        if (b3p4akLFMZX.EditingLayer is EVRALIX.EFDC_Layer)
-          ((EVRALIX.Layer)b3p4akLFMZX.EditingLayer).SelectByCirle(found, m_prev, m_current);
+        if (layerControl.EditingLayer is EVRALIX.EFDC_Layer)
+          ((EVRALIX.Layer)layerControl.EditingLayer).SelectByCirle(found, m_prev, m_current);
         else
           ((EVRALIX.LayerManager)m_layers).SelectByCirle(found, m_prev, m_current);
         selected = true;
         break;
       case EVRALIX.MouseMode.SelectPolygon:
-        if (b3p4akLFMZX.EditingLayer is EVRALIX.EFDC_Layer)
-          ((EVRALIX.Layer)b3p4akLFMZX.EditingLayer).SelectByPolygon(found, ((EVRALIX.PointCollection)m_poly).ToArray());
+        if (layerControl.EditingLayer is EVRALIX.EFDC_Layer)
+          ((EVRALIX.Layer)layerControl.EditingLayer).SelectByPolygon(found, ((EVRALIX.PointCollection)m_poly).ToArray());
         else
           ((EVRALIX.LayerManager)m_layers).SelectByPolygon(found, ((EVRALIX.PointCollection)m_poly).ToArray());
         ((EVRALIX.PointCollection)m_poly).Clear();
@@ -141,10 +141,10 @@ namespace EVRALIX.EE
     {
       if (m_MoveCellInfo)
       {
-        bBx4agWBsbk = (Label)sender;
+        lblInfo = (Label)sender;
         // Moves the panel by the mouse offset from the press point. The press coordinates are not
         // updated, because they are relative to the label, which moves with the cursor.
-        bBx4agWBsbk.Location = new Point(bBx4agWBsbk.Location.X - (m_oldX - e.X), bBx4agWBsbk.Location.Y - (m_oldY - e.Y));
+        lblInfo.Location = new Point(lblInfo.Location.X - (m_oldX - e.X), lblInfo.Location.Y - (m_oldY - e.Y));
       }
     }
 
@@ -161,7 +161,7 @@ namespace EVRALIX.EE
       foreach (Form form in m_parent.MdiChildren)
       {
         if (form is EVRALIX.EE.frmView2D)
-          (form as frmView2D).UpdateTime(true, this.SLZ4ajleMRI.Value, this.SLZ4ajleMRI.Play);
+          (form as frmView2D).UpdateTime(true, this.timeControl.Value, this.timeControl.Play);
       }
 
       this.Refresh();
@@ -174,13 +174,13 @@ namespace EVRALIX.EE
     {
       if (selection.Count != 1)
       {
-        Cs84a9TS1Gf.Visible = false;
+        objectProperties.Visible = false;
         return;
       }
 
       if (!(selection.Objects[0] is EVRALIX.EFDC.Cell))
       {
-        Cs84a9TS1Gf.Visible = false;
+        objectProperties.Visible = false;
         return;
       }
 
@@ -192,8 +192,8 @@ namespace EVRALIX.EE
           EVRALIX.EFDC.EE_Surface layer = (EVRALIX.EFDC.EE_Surface)item;
           if(layer.IsVisible && layer.IsEditable)
           {
-            layer.Properties(Cs84a9TS1Gf, cell);
-            kG94a6XTw39.Invalidate();
+            layer.Properties(objectProperties, cell);
+            glControl.Invalidate();
             // An editable surface takes priority and stops the search. Plain EFDC layers do not
             // stop it, so several may fill the grid in turn and the last one wins.
             break;
@@ -204,13 +204,13 @@ namespace EVRALIX.EE
           EVRALIX.EFDC_Layer layer = (EVRALIX.EFDC_Layer)item;
           if (layer.IsVisible && layer.IsEditable)
           {
-            layer.Properties(Cs84a9TS1Gf, cell);
-            kG94a6XTw39.Invalidate();
+            layer.Properties(objectProperties, cell);
+            glControl.Invalidate();
           }
         }
       }
 
-      Cs84a9TS1Gf.Focus();
+      objectProperties.Focus();
       EVRALIX.TrackLogs.InsertCode((int)EVRALIX.TrackingCode.Report_2D_Info, "");
     }
 
@@ -278,7 +278,7 @@ namespace EVRALIX.EE
 
       timeIndex = 0;
       currentTime = 0;
-      GetLayerTimes((System.DateTime)SLZ4ajleMRI.Value, layer, out currentTime, out timeIndex);
+      GetLayerTimes((System.DateTime)timeControl.Value, layer, out currentTime, out timeIndex);
 
       // The NetCDF file takes precedence over VEL.OUT; with neither present no velocity text is
       // shown at all, and this check runs even for PB, which does not read the file.
@@ -368,7 +368,7 @@ namespace EVRALIX.EE
 
     public void GetCellInfo(bool show)
     {
-      this.bBx4agWBsbk.Visible = false;
+      this.lblInfo.Visible = false;
       if (!show || this.m_selection.Count != 1)
         return;
 
@@ -386,20 +386,20 @@ namespace EVRALIX.EE
         {
           case ObjectType.ShipInfo:
 
-            this.bBx4agWBsbk.Text = si.GetShipID();
-            this.bBx4agWBsbk.Text += si.GetInfo();
-            this.bBx4agWBsbk.Visible = true;
+            this.lblInfo.Text = si.GetShipID();
+            this.lblInfo.Text += si.GetInfo();
+            this.lblInfo.Visible = true;
             break;
 
           case ObjectType.ShipTrackInfo:
 
-            this.bBx4agWBsbk.Text = si.GetShipID();
-            this.bBx4agWBsbk.Text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541907253), si.gross_tonnage);
+            this.lblInfo.Text = si.GetShipID();
+            this.lblInfo.Text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541907253), si.gross_tonnage);
             st = ((object[])so.Objects)[1] is EVRALIX.EFDC.ShipTrack ? (EVRALIX.EFDC.ShipTrack)((object[])so.Objects)[1] : null;
             if (st != null)
             {
               trackNum = so.Indices[1];
-              this.bBx4agWBsbk.Text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -383805321), trackNum + 1, si.Tracks.Count);
+              this.lblInfo.Text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -383805321), trackNum + 1, si.Tracks.Count);
               if (((object[])so.Objects).Length > 2 && ((object[])so.Objects)[2] is EVRALIX.EFDC.ShipTrackPoint)
               {
                 pointNum = so.Indices[2];
@@ -426,9 +426,9 @@ namespace EVRALIX.EE
               // Point totals are known only when a track was picked; otherwise the count shows as
               // 0.
               int count = st != null && st.track != null ? st.track.Count : 0;
-              this.bBx4agWBsbk.Text = this.bBx4agWBsbk.Text + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1095179205 >> 2 ^ 274168881) + stp.GetInfo(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2131573345 ^ -1795189775 ^ -336325802), pointNum + 1, count));
+              this.lblInfo.Text = this.lblInfo.Text + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1095179205 >> 2 ^ 274168881) + stp.GetInfo(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2131573345 ^ -1795189775 ^ -336325802), pointNum + 1, count));
             }
-            this.bBx4agWBsbk.Visible = true;
+            this.lblInfo.Visible = true;
             break;
         }
       }
@@ -441,22 +441,22 @@ namespace EVRALIX.EE
         if (this.m_selection.Objects[0] is EVRALIX.Point3D)
         {
           EVRALIX.Point3D point = (EVRALIX.Point3D)this.m_selection.Objects[0];
-          if (b3p4akLFMZX.SelectedLayer is EVRALIX.EFDC.PropWashMeshLayer)
+          if (layerControl.SelectedLayer is EVRALIX.EFDC.PropWashMeshLayer)
           {
-            EVRALIX.EFDC.PropWashMeshLayer layer = (EVRALIX.EFDC.PropWashMeshLayer)b3p4akLFMZX.SelectedLayer;
-            this.bBx4agWBsbk.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465864955), (object)layer.Name, (object)point.X, (object)point.Y, (object)point.Z);
+            EVRALIX.EFDC.PropWashMeshLayer layer = (EVRALIX.EFDC.PropWashMeshLayer)layerControl.SelectedLayer;
+            this.lblInfo.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465864955), (object)layer.Name, (object)point.X, (object)point.Y, (object)point.Z);
           }
           else
-            this.bBx4agWBsbk.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582792358), (object)point.X, (object)point.Y, (object)point.Z);
-          this.bBx4agWBsbk.Visible = true;
+            this.lblInfo.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582792358), (object)point.X, (object)point.Y, (object)point.Z);
+          this.lblInfo.Visible = true;
           return;
         }
 
         if (this.m_selection.Objects[0] is EVRALIX.EFDC.DrifterPosition)
         { 
           EVRALIX.EFDC.DrifterPosition el = (EVRALIX.EFDC.DrifterPosition)this.m_selection.Objects[0];
-          this.bBx4agWBsbk.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-973872551 >> 3 ^ -122108115), (object)el.ID);
-          this.bBx4agWBsbk.Visible = true;
+          this.lblInfo.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-973872551 >> 3 ^ -122108115), (object)el.ID);
+          this.lblInfo.Visible = true;
           return;
         }
         
@@ -473,11 +473,11 @@ namespace EVRALIX.EE
           return;
 
         cellInfo = "";
-        currentTime = this.SLZ4ajleMRI.GetTime(this.m_model.Timing.DateBase);
-        tsIndex = this.SLZ4ajleMRI.Index;
+        currentTime = this.timeControl.GetTime(this.m_model.Timing.DateBase);
+        tsIndex = this.timeControl.Index;
 
-        if (!string.IsNullOrEmpty(this.SLZ4ajleMRI.TimeArray.ToString()))
-          cellInfo = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-289089772 ^ -289248098) + this.SLZ4ajleMRI.TimeArray.ToString();
+        if (!string.IsNullOrEmpty(this.timeControl.TimeArray.ToString()))
+          cellInfo = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-289089772 ^ -289248098) + this.timeControl.TimeArray.ToString();
         else if (this.m_manager != null)
           cellInfo = this.m_manager.TimeString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 116684910), "");
 
@@ -580,16 +580,16 @@ namespace EVRALIX.EE
         string sBCinfo = EE_Boundary.ViewBcCell(m_manager.ActiveModel as EVRALIX.EFDC.Model, selectedObject);
         if (sBCinfo != string.Empty)
           cellInfo += sBCinfo;
-        this.bBx4agWBsbk.Visible = true;
-        this.bBx4agWBsbk.Text = cellInfo;
+        this.lblInfo.Visible = true;
+        this.lblInfo.Text = cellInfo;
       }
     }
 
     public void ToggleObjectProperties(out bool result)
     {
-      Cs84a9TS1Gf.Visible = !Cs84a9TS1Gf.Visible;
+      objectProperties.Visible = !objectProperties.Visible;
       // Reports the grid's new visibility so the caller can sync its toggle state.
-      result = Cs84a9TS1Gf.Visible;
+      result = objectProperties.Visible;
     }
 
     public void DeleteSelectedValues()
@@ -628,8 +628,8 @@ namespace EVRALIX.EE
             surface.OnDataSaving(surface, m_eventInfo);
 
             surface.ReDraw();
-            kG94a6XTw39.Invalidate();
-            hGX4a2OwQRH.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1161973889);
+            glControl.Invalidate();
+            statusLabel2.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1161973889);
             EVRALIX.TrackLogs.InsertCode((int)EVRALIX.TrackingCode.Report_2D_Info_DeleteSelectedCells, "");
             // Only the first visible, editable surface is cleared; later surfaces in the layer
             // list are left untouched.

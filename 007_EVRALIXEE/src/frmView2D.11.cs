@@ -36,10 +36,10 @@ namespace EVRALIX.EE
 						// values.
 						eE_Surface.OnDataSaving(eE_Surface, e);
 						eE_Surface.ReDraw();
-						kG94a6XTw39.Invalidate();
+						glControl.Invalidate();
 						// The caption is rebuilt because the edit may change what the selected
 						// layer reports.
-						hGX4a2OwQRH.Text = EVRALIXThreading.Get2DTimeStampCaption(b3p4akLFMZX.SelectedLayer, new Func<string, bool>(GeoImageLayer.ReadTimeFromFile));
+						statusLabel2.Text = EVRALIXThreading.Get2DTimeStampCaption(layerControl.SelectedLayer, new Func<string, bool>(GeoImageLayer.ReadTimeFromFile));
 						MessageBox.Show(string.Format(EVRALIX.Tools.Strings.get_Item(816), frmFillBlanks.MissingPoints, frmFillBlanks.DataPoints), EVRALIX.Tools.Strings.get_Item(223), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						TrackLogs.InsertCode(9006, "");
 						return;
@@ -69,8 +69,8 @@ namespace EVRALIX.EE
 						// slope edit does this step.
 						eE_Surface.Update2DH(eE_Surface.Data);
 						eE_Surface.ReDraw();
-						kG94a6XTw39.Invalidate();
-						hGX4a2OwQRH.Text = EVRALIXThreading.Get2DTimeStampCaption(b3p4akLFMZX.SelectedLayer, new Func<string, bool>(GeoImageLayer.ReadTimeFromFile));
+						glControl.Invalidate();
+						statusLabel2.Text = EVRALIXThreading.Get2DTimeStampCaption(layerControl.SelectedLayer, new Func<string, bool>(GeoImageLayer.ReadTimeFromFile));
 						MessageBox.Show(string.Format(EVRALIX.Tools.Strings.get_Item(817), frmSlopeIJ.Results), EVRALIX.Tools.Strings.get_Item(223), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						TrackLogs.InsertCode(9008, "");
 						return;
@@ -83,13 +83,13 @@ namespace EVRALIX.EE
 		{
 			// The GL context is made current first so that SetView and the later GL calls act on
 			// this control.
-			kG94a6XTw39.MakeCurrent();
-			m_viewer.SetView(kG94a6XTw39.ClientRectangle);
-			kG94a6XTw39.Invalidate();
+			glControl.MakeCurrent();
+			m_viewer.SetView(glControl.ClientRectangle);
+			glControl.Invalidate();
 			// The layer panel refresh is skipped while animating.
 			if (!m_viewer.IsAnimate)
 			{
-				b3p4akLFMZX.RefreshData();
+				layerControl.RefreshData();
 			}
 		}
 
@@ -315,7 +315,7 @@ namespace EVRALIX.EE
 				}
 				else if (obj is Layer)
 				{
-					(obj as Layer).SetTime(SLZ4ajleMRI.Value);
+					(obj as Layer).SetTime(timeControl.Value);
 					(obj as Layer).Draw(m_viewer);
 				}
 			}
@@ -323,9 +323,9 @@ namespace EVRALIX.EE
 
 		public void ResetPolyTool()
 		{
-			if (b3p4akLFMZX.SelectedLayer is OverlayLayer)
+			if (layerControl.SelectedLayer is OverlayLayer)
 			{
-				OverlayLayer overlayLayer = b3p4akLFMZX.SelectedLayer as OverlayLayer;
+				OverlayLayer overlayLayer = layerControl.SelectedLayer as OverlayLayer;
 				// The layer is cleared only on Yes. The local drawing state is reset either way.
 				if (MessageBox.Show(EVRALIX.Tools.Strings.get_Item(906), "", MessageBoxButtons.YesNo) == DialogResult.Yes)
 				{
@@ -337,7 +337,7 @@ namespace EVRALIX.EE
 				m_polyindex = -1;
 				m_pointindex = -1;
 				m_startdraw = false;
-				kG94a6XTw39.Invalidate();
+				glControl.Invalidate();
 			}
 		}
 
@@ -352,15 +352,15 @@ namespace EVRALIX.EE
 			// This layer is made editable before it is added, so the point and line tools can act
 			// on it right away.
 			m_layers.AddLayer(overlayLayer, true, true);
-			b3p4akLFMZX.SelectedLayer = b3p4akLFMZX.Layers[b3p4akLFMZX.Layers.Count - 1];
-			kG94a6XTw39.Invalidate();
+			layerControl.SelectedLayer = layerControl.Layers[layerControl.Layers.Count - 1];
+			glControl.Invalidate();
 		}
 
 		public void SavePolylines()
 		{
-			if (b3p4akLFMZX.SelectedLayer is OverlayLayer)
+			if (layerControl.SelectedLayer is OverlayLayer)
 			{
-				OverlayLayer overlayLayer = b3p4akLFMZX.SelectedLayer as OverlayLayer;
+				OverlayLayer overlayLayer = layerControl.SelectedLayer as OverlayLayer;
 				try
 				{
 					SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -422,7 +422,7 @@ namespace EVRALIX.EE
 						}
 						(m_parent as frmMain).ResetPolyTool();
 						ChangeMouseModeState(MouseMode.PanEventZoom);
-						kG94a6XTw39.Invalidate();
+						glControl.Invalidate();
 						break;
 					}
 				}
@@ -459,7 +459,7 @@ namespace EVRALIX.EE
 								}
 							}
 							overlayLayer.IsLabeled = polyline3D.ShowRiverMiles;
-							kG94a6XTw39.Invalidate();
+							glControl.Invalidate();
 						}
 						// Returns true once an eligible layer and selection exist, even if the
 						// dialog was cancelled.
@@ -473,7 +473,7 @@ namespace EVRALIX.EE
 
 		public bool PolyLayerSelected()
 		{
-			if (b3p4akLFMZX.SelectedLayer is OverlayLayer)
+			if (layerControl.SelectedLayer is OverlayLayer)
 			{
 				return true;
 			}
@@ -517,7 +517,7 @@ namespace EVRALIX.EE
 						{
 							m_poly = new Polyline3D(lineAt as Polyline3D);
 						}
-						kG94a6XTw39.Invalidate();
+						glControl.Invalidate();
 						break;
 					}
 				}
@@ -568,7 +568,7 @@ namespace EVRALIX.EE
 						overlayLayer2.ReplaceSelected(m_poly);
 						m_startdraw = false;
 						m_view_changed = false;
-						kG94a6XTw39.Invalidate();
+						glControl.Invalidate();
 					}
 				}
 			}
@@ -591,7 +591,7 @@ namespace EVRALIX.EE
 						// The polyline selection is reset because a removed point can leave it
 						// pointing at stale data.
 						ResetPolySelection();
-						kG94a6XTw39.Invalidate();
+						glControl.Invalidate();
 						break;
 					}
 				}
@@ -611,7 +611,7 @@ namespace EVRALIX.EE
 						{
 							break;
 						}
-						kG94a6XTw39.Invalidate();
+						glControl.Invalidate();
 						break;
 					}
 				}
@@ -684,15 +684,15 @@ namespace EVRALIX.EE
 							overlayLayer.OnViewExtent += Layer_ViewExtent;
 							overlayLayer.PropertiesChanged += Layer_PropertiesChanged;
 							m_layers.AddLayer(overlayLayer, true, true);
-							b3p4akLFMZX.ClearSelection();
-							b3p4akLFMZX.SetSelectedIndex(overlayLayer);
+							layerControl.ClearSelection();
+							layerControl.SetSelectedIndex(overlayLayer);
 						}
 						// m_poly is cleared for the custom selection because a copy of it was
 						// stored in the layer.
 						m_poly.Clear();
 					}
 					m_draw = DrawMode.None;
-					kG94a6XTw39.Invalidate();
+					glControl.Invalidate();
 				}
 			}
 			else
@@ -738,8 +738,8 @@ namespace EVRALIX.EE
 					m_layers.AddLayer(overlayLayer, true, true);
 					// The last list entry is selected on the expectation that AddLayer appended
 					// the new layer there.
-					b3p4akLFMZX.SelectedLayer = b3p4akLFMZX.Layers[b3p4akLFMZX.Layers.Count - 1];
-					b3p4akLFMZX.SetSelectedIndex(overlayLayer);
+					layerControl.SelectedLayer = layerControl.Layers[layerControl.Layers.Count - 1];
+					layerControl.SetSelectedIndex(overlayLayer);
 				}
 				else
 				{
@@ -747,7 +747,7 @@ namespace EVRALIX.EE
 				}
 			}
 			m_draw = DrawMode.None;
-			kG94a6XTw39.Invalidate();
+			glControl.Invalidate();
 		}
 
 		public void GeneratePolygonFromSelectedCells()
@@ -775,11 +775,11 @@ namespace EVRALIX.EE
 					}
 				}
 				m_layers.AddLayer(overlayLayer, true, true);
-				b3p4akLFMZX.SelectedLayer = b3p4akLFMZX.Layers[b3p4akLFMZX.Layers.Count - 1];
-				b3p4akLFMZX.SetSelectedIndex(overlayLayer);
+				layerControl.SelectedLayer = layerControl.Layers[layerControl.Layers.Count - 1];
+				layerControl.SetSelectedIndex(overlayLayer);
 			}
 			m_draw = DrawMode.None;
-			kG94a6XTw39.Invalidate();
+			glControl.Invalidate();
 		}
 
 		public void StartMeasurement()

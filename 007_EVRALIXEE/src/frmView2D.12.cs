@@ -35,7 +35,7 @@ namespace EVRALIX.EE
                 WindowState = (FormWindowState)fi.ReadInteger(section, key + "WindowState", (int)FormWindowState.Normal);
 
                 key = "Sidebar";
-                fi.ReadControl(b3p4akLFMZX as Control, section, key + "Default", true, true);
+                fi.ReadControl(layerControl as Control, section, key + "Default", true, true);
 
                 //Read in the layer manager
                 key = "Num";
@@ -74,7 +74,7 @@ namespace EVRALIX.EE
                             if (sf.ColorBar != null)
                             {
                                 sf.ColorBar.Visible = false;
-                                this.b3p4akLFMZX.Controls.Remove(sf.ColorBar);
+                                this.layerControl.Controls.Remove(sf.ColorBar);
                             }
                         }
                     }
@@ -239,7 +239,7 @@ namespace EVRALIX.EE
                                             // currently shown by the main time control. That time
                                             // is measured against this layer's model date base,
                                             // and the nearest index and time are looked up.
-                                            double date = this.SLZ4ajleMRI.GetTime(lay.Model.Timing.DateBase);
+                                            double date = this.timeControl.GetTime(lay.Model.Timing.DateBase);
                                             int ix = 0;
                                             double t = 0;
                                             this.GetLayerTimes(lay, date, out ix, out t);
@@ -328,14 +328,14 @@ namespace EVRALIX.EE
 
                     if (this.m_layers != null)
                     {
-                        b3p4akLFMZX.Layers = this.m_layers;
+                        layerControl.Layers = this.m_layers;
                     }
 
                     this.m_viewer.ReadIniFile(fi, section);
                     // The viewer is sized to the map panel's client area after its saved view is
                     // read, so the projection matches the window as it is now rather than as it
                     // was when saved.
-                    this.m_viewer.SetView(kG94a6XTw39.ClientRectangle);
+                    this.m_viewer.SetView(glControl.ClientRectangle);
 
                     key = "Legend";
                     fi.ReadControl(m_legend as Control, section, key + "Default", true, true);
@@ -344,7 +344,7 @@ namespace EVRALIX.EE
                     {
                         // The legend is refreshed only when visible, because it draws from the
                         // rebuilt layer list and the current time text.
-                        m_legend.Refresh(m_model, m_layers, SLZ4ajleMRI.ToString(), this.m_viewer);
+                        m_legend.Refresh(m_model, m_layers, timeControl.ToString(), this.m_viewer);
                         m_legend.Invalidate();
                     }
 
@@ -362,16 +362,16 @@ namespace EVRALIX.EE
                     this.ReadViewOptions(fi, section);
 
                     key = "StatusBar";
-                    fi.ReadControl(Cs84a9TS1Gf as Control, section, key + "Default", true, true);
-                    if (Cs84a9TS1Gf.Visible == true) Cs84a9TS1Gf.Invalidate();
+                    fi.ReadControl(objectProperties as Control, section, key + "Default", true, true);
+                    if (objectProperties.Visible == true) objectProperties.Invalidate();
 
                     key = "InputLegend";
-                    fi.ReadControl(O034aX1qbc2 as Control, section, key + "Default", true, true);
-                    if (O034aX1qbc2.Visible == true) O034aX1qbc2.Invalidate();
+                    fi.ReadControl(pnlInput as Control, section, key + "Default", true, true);
+                    if (pnlInput.Visible == true) pnlInput.Invalidate();
 
                     key = "CellProperties";
-                    fi.ReadControl(this.bBx4agWBsbk as Control, section, key + "Default", true, true);
-                    if (this.bBx4agWBsbk.Visible == true)
+                    fi.ReadControl(this.lblInfo as Control, section, key + "Default", true, true);
+                    if (this.lblInfo.Visible == true)
                     {
                         // The cell index is stored one-based; -1 means no selection was saved, and
                         // the properties panel is then hidden. The index is not checked against
@@ -383,16 +383,16 @@ namespace EVRALIX.EE
                             Cell cell = m_model.Grid.Cells[v - 1];
                             m_selection.Add(cell);
                             GetCellInfo(true);
-                            this.bBx4agWBsbk.Invalidate();
+                            this.lblInfo.Invalidate();
                         }
                         else
                         {
-                            this.bBx4agWBsbk.Visible = false;
+                            this.lblInfo.Visible = false;
                         }
                     }
 
                     //Update time
-                    SLZ4ajleMRI.TimeArray.ReadIniFile(fi, string.Format("{0}.Time", section), "");
+                    timeControl.TimeArray.ReadIniFile(fi, string.Format("{0}.Time", section), "");
 
                     //Update View
                     AutoScaleView(null);
@@ -418,12 +418,12 @@ namespace EVRALIX.EE
         }
         private void CollapseSidebar()
         {
-            this.CollapseToStrip(this.b3p4akLFMZX);
+            this.CollapseToStrip(this.layerControl);
             this.CollapseToStrip(this.m_legend);
             this.CollapseToStrip(this.m_compass);
             this.CollapseToStrip(this.m_scalebar);
-            this.CollapseToStrip(this.O034aX1qbc2);
-            this.CollapseToStrip(this.bBx4agWBsbk);
+            this.CollapseToStrip(this.pnlInput);
+            this.CollapseToStrip(this.lblInfo);
         }
         /// <summary>
         /// Builds a surface difference or composite from two models at the main model's current
@@ -433,8 +433,8 @@ namespace EVRALIX.EE
         private void NewComposite(IniFile fi, string key, CompositeLayer gl)
         {
             //Get the time of the main model
-            double date = this.SLZ4ajleMRI.Value.Subtract(m_model.Timing.DateBase).TotalDays;
-            int ix = this.SLZ4ajleMRI.Index;
+            double date = this.timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;
+            int ix = this.timeControl.Index;
 
             gl.Model = m_model;
             gl.ReadIniFile(fi, key);
@@ -516,8 +516,8 @@ namespace EVRALIX.EE
         private void NewComposite(IniFile fi, string key, EVRALIX.EFDC.CompositeVector gl)
         {
             //Get the time of the main model
-            double date = this.SLZ4ajleMRI.Value.Subtract(m_model.Timing.DateBase).TotalDays;
-            int ix = this.SLZ4ajleMRI.Index;
+            double date = this.timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;
+            int ix = this.timeControl.Index;
 
             gl.Model = m_model;
             gl.ReadIniFile(fi, key);

@@ -35,7 +35,7 @@ namespace EVRALIX.EE
                 // current frames.
                 foreach (TimeFrame oldFrame in m_frames)
                 {
-                    this.kG94a6XTw39.Controls.Remove(oldFrame);
+                    this.glControl.Controls.Remove(oldFrame);
                 }
                 m_frames.Clear();
                 for (int j = 0; j < count; j++)
@@ -196,7 +196,7 @@ namespace EVRALIX.EE
                 var activeModel = (Model)m_manager.ActiveModel;
                 // All frames are positioned at the slider's current time measured from the model's
                 // DateBase, and they are added to the panel through the IsNewlyCreated path.
-                time = SLZ4ajleMRI.GetTime(m_model.Timing.DateBase);
+                time = timeControl.GetTime(m_model.Timing.DateBase);
                 UpdateTimeFrames(true, time);
             }
             catch (Exception exception)
@@ -263,13 +263,13 @@ namespace EVRALIX.EE
 
                             pcell.Grid.ClearSelection();
                             pcell.IsSelected = true;
-                            kG94a6XTw39.Invalidate();
+                            glControl.Invalidate();
 
                             // The cell value is copied as text into the paste box, so pasting
                             // later parses that text again.
-                            F4l4aJsXRlB.Text = ly.GetCellValue(pcell)
+                            txtInput.Text = ly.GetCellValue(pcell)
                                 .ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 116559772));
-                            hGX4a2OwQRH.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1418312919 ^ -1418689140);
+                            statusLabel2.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1418312919 ^ -1418689140);
                             EVRALIX.TrackLogs.InsertCode(9003, "");
                             return;
                         }
@@ -287,30 +287,30 @@ namespace EVRALIX.EE
             float vv = 0.0f;
             float gg = 0.0f;
             // An unparsable paste text leaves vv at zero.
-            float.TryParse(F4l4aJsXRlB.Text, out vv);
+            float.TryParse(txtInput.Text, out vv);
 
             // gg and vv are handed to UpdateCellValue as a factor and an offset. Replace gives (0,
             // v), add gives (1, v), subtract gives (1, -v), multiply gives (v, 0) and divide gives
             // (1/v, 0). Dividing by a pasted 0 makes gg infinite.
-            if (LxM4aTf8w24.Checked)
+            if (radioButton1.Checked)
             {
                 gg = 0;
             }
-            else if (T8T4al3w51v.Checked)
+            else if (radioButton2.Checked)
             {
                 gg = 1;
             }
-            else if (e6Q4aUwlAil.Checked)
+            else if (radioButton3.Checked)
             {
                 gg = 1;
                 vv = (-vv);
             }
-            else if (ht84auOZ1aD.Checked)
+            else if (radioButton4.Checked)
             {
                 gg = vv;
                 vv = 0;
             }
-            else if (gsB4aCRCqaI.Checked)
+            else if (radioButton5.Checked)
             {
                 gg = 1.0f / vv;
                 vv = 0;
@@ -355,8 +355,8 @@ namespace EVRALIX.EE
                         m_layers.UpdateData();
 
                         AutoScaleView(ly);
-                        kG94a6XTw39.Invalidate();
-                        hGX4a2OwQRH.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104861530);
+                        glControl.Invalidate();
+                        statusLabel2.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104861530);
                         return;
                     }
                 }
@@ -367,12 +367,12 @@ namespace EVRALIX.EE
         {
             if (m_MoveCellCopy == true)
             {
-                this.O034aX1qbc2 = (System.Windows.Forms.Panel)sender;
+                this.pnlInput = (System.Windows.Forms.Panel)sender;
                 // The panel is moved by how far the mouse has shifted from the point where the
                 // button went down. For example, pressing at X=10 and moving to X=25 shifts the
                 // panel 15 pixels right. The reference point is never reset during the drag
                 // because e.X is relative to the panel, which moves along with the mouse.
-                this.O034aX1qbc2.Location = new System.Drawing.Point((this.O034aX1qbc2.Location.X - (this.m_oldX - e.X)), (this.O034aX1qbc2.Location.Y - (this.m_oldY - e.Y)));
+                this.pnlInput.Location = new System.Drawing.Point((this.pnlInput.Location.X - (this.m_oldX - e.X)), (this.pnlInput.Location.Y - (this.m_oldY - e.Y)));
             }
         }
         private void PanelCopy_MouseUp(Object sender, System.Windows.Forms.MouseEventArgs e)
@@ -390,8 +390,8 @@ namespace EVRALIX.EE
         {
             // update the water surface elevations and sediment bed elevations
             // start by getting he time and index values.
-            double time = SLZ4ajleMRI.GetTime(m_model.Timing.DateBase);
-            int index = SLZ4ajleMRI.Index;
+            double time = timeControl.GetTime(m_model.Timing.DateBase);
+            int index = timeControl.Index;
             // At index 0 nothing is reloaded.
             if (index > 0)
             {
@@ -419,7 +419,7 @@ namespace EVRALIX.EE
         {
             foreach (TimeFrame f in this.m_frames)
             {
-                if (SLZ4ajleMRI.UseGlobal)
+                if (timeControl.UseGlobal)
                 {
                     f.GotoTimeClicked -= TimeFrame_GotoTimeClicked;
                     if (this.m_parent is frmMain)
@@ -440,15 +440,15 @@ namespace EVRALIX.EE
             // set on the manager; otherwise a copy is made so this view can move on its own, and
             // the layers are then resynced.
             TimeArray t = new TimeArray(this.m_parent, m_model.Results.Times, m_model.Timing.DateBase);
-            if (SLZ4ajleMRI.UseGlobal)
+            if (timeControl.UseGlobal)
             {
                 int idx = m_manager.TimeIndex;
-                SLZ4ajleMRI.SetTimeArray(m_manager, t, idx);
+                timeControl.SetTimeArray(m_manager, t, idx);
             }
             else
             {
                 int idx = m_manager.TimeIndex;
-                SLZ4ajleMRI.CloneTimeArray(m_manager, t, idx);
+                timeControl.CloneTimeArray(m_manager, t, idx);
                 SyncLayersTime();
             }
             UpdateGotoTimeHandlers();
@@ -459,29 +459,29 @@ namespace EVRALIX.EE
         private void SyncLayersTime()
         {
             //if shared, just return, no need for syncing
-            if (SLZ4ajleMRI.UseGlobal)
+            if (timeControl.UseGlobal)
                 return;
 
             //Find the first good layer
-            for (var i = 0; i < this.b3p4akLFMZX.Layers.Count; i++)
-                if (this.b3p4akLFMZX.Layers[i] is LPTLayer || 
-                    this.b3p4akLFMZX.Layers[i] is EE_Surface ||
-                    this.b3p4akLFMZX.Layers[i] is EE_Vector2D ||
-                    this.b3p4akLFMZX.Layers[i] is PropWashMeshLayer)
+            for (var i = 0; i < this.layerControl.Layers.Count; i++)
+                if (this.layerControl.Layers[i] is LPTLayer || 
+                    this.layerControl.Layers[i] is EE_Surface ||
+                    this.layerControl.Layers[i] is EE_Vector2D ||
+                    this.layerControl.Layers[i] is PropWashMeshLayer)
                 {
-                    EFDC_Layer l = (EFDC_Layer)this.b3p4akLFMZX.Layers[i];
+                    EFDC_Layer l = (EFDC_Layer)this.layerControl.Layers[i];
                     if (l != null && l.IsVisible && l.FixedTime == false)
                     {
                         //turn off syncing here so we don't end up in infinite loop!
-                        Rls4a736iAi = true;
-                        l.TimeIdx = SLZ4ajleMRI.Index;
+                        m_stateFlag = true;
+                        l.TimeIdx = timeControl.Index;
 
                         //IsJulian is not auto-updated so that the next frame advance does not look weird.
-                        bool isJul = this.SLZ4ajleMRI.TimeArray.IsJulian;
-                        SLZ4ajleMRI.SetTimeArray(m_manager, N404yy51KD5(l.Parameter.ID, l.ClassOption), l.TimeIdx);
-                        this.SLZ4ajleMRI.TimeArray.IsJulian = isJul;
+                        bool isJul = this.timeControl.TimeArray.IsJulian;
+                        timeControl.SetTimeArray(m_manager, N404yy51KD5(l.Parameter.ID, l.ClassOption), l.TimeIdx);
+                        this.timeControl.TimeArray.IsJulian = isJul;
 
-                        Rls4a736iAi = false;
+                        m_stateFlag = false;
                         break;
                     }
                 }
@@ -490,12 +490,12 @@ namespace EVRALIX.EE
         public void timeControl1_TimeScroll(object sender, EventArgs e)
         {
             // Scroll events raised while the time array is being changed internally are ignored.
-            if (Rls4a736iAi)
+            if (m_stateFlag)
             {
                 return;
             }
 
-            UpdateTime(false, SLZ4ajleMRI.Value, SLZ4ajleMRI.Play);
+            UpdateTime(false, timeControl.Value, timeControl.Play);
         }
         #endregion
         //updates grids layers
@@ -522,7 +522,7 @@ namespace EVRALIX.EE
             }
 
             // A global time change is ignored when this view runs on its own local slider.
-            if (global && SLZ4ajleMRI.UseGlobal == false)
+            if (global && timeControl.UseGlobal == false)
             {
                 return;
             }
@@ -556,20 +556,20 @@ namespace EVRALIX.EE
                 {
                     if (this.m_parent is frmMain)
                     {
-                        (this.m_parent as frmMain).ControlsIC(SLZ4ajleMRI.Index, this.b3p4akLFMZX.SelectedLayer, this.m_selection.Objects.Count);
+                        (this.m_parent as frmMain).ControlsIC(timeControl.Index, this.layerControl.SelectedLayer, this.m_selection.Objects.Count);
                     }
-                    m_editing_mode = NMD4y112RWc();
+                    m_editing_mode = IsLayerEditable();
                 }
 
-                this.O034aX1qbc2.Visible = false;
+                this.pnlInput.Visible = false;
                 Cursor = Cursors.WaitCursor;
                 m_viewer.IsAnimate = isAnimate;
                 // The flag is cleared on both the success and the exception paths, so scroll
                 // events are not blocked for good after an error.
-                Rls4a736iAi = true; //turn off syncing here so we don't end up in infinite loop!
+                m_stateFlag = true; //turn off syncing here so we don't end up in infinite loop!
 
-                if (SLZ4ajleMRI.UseGlobal)
-                    SLZ4ajleMRI.SetTime(timeValue);
+                if (timeControl.UseGlobal)
+                    timeControl.SetTime(timeValue);
 
                 // Water depth and bed elevation are loaded only when the lookup index is above
                 // zero, so the first snapshot is not reloaded here. Bed elevation is loaded only
@@ -642,7 +642,7 @@ namespace EVRALIX.EE
                 UpdateTimeFrames(global, d);
 
                 GetCellInfo(true);
-                Rls4a736iAi = false;
+                m_stateFlag = false;
                 Cursor = Cursors.Default;
                 m_parent.Cursor = Cursors.Default;
             }
@@ -653,7 +653,7 @@ namespace EVRALIX.EE
                     diag.Text = e.Message;
                 }
 
-                Rls4a736iAi = false;
+                m_stateFlag = false;
                 m_parent.Cursor = Cursors.Default;
                 Cursor = Cursors.Default;
             }
@@ -891,14 +891,14 @@ namespace EVRALIX.EE
                 var activeModel = (Model)m_manager.ActiveModel;
                 var time = activeModel.Timing.DateBase.AddDays(f);
 
-                SLZ4ajleMRI.SetTime(time);
-                UpdateTime(true, time, SLZ4ajleMRI.Play);
+                timeControl.SetTime(time);
+                UpdateTime(true, time, timeControl.Play);
             }
             else if (sender is DateTime)
             {
                 var time = (DateTime)sender;
-                SLZ4ajleMRI.SetTime(time);
-                UpdateTime(true, time, SLZ4ajleMRI.Play);
+                timeControl.SetTime(time);
+                UpdateTime(true, time, timeControl.Play);
             }
         }
 
@@ -911,13 +911,13 @@ namespace EVRALIX.EE
                 if (t.IsNewlyCreated)
                 {
                     bool visible = t.Visible;
-                    t.AddToParent(kG94a6XTw39, false);
+                    t.AddToParent(glControl, false);
                     t.Visible = visible;
 
-                    if (this.Wwe4acwVYJS != null)
-                        t.GotoTimeClicked += this.Wwe4acwVYJS;
-                    if (this.lcB4aLXuXsE != null)
-                        t.SettingTimeFrameClicked += this.lcB4aLXuXsE;
+                    if (this.GotoTimeClicked != null)
+                        t.GotoTimeClicked += this.GotoTimeClicked;
+                    if (this.SettingTimeFrameClicked != null)
+                        t.SettingTimeFrameClicked += this.SettingTimeFrameClicked;
 
                     t.IsNewlyCreated = false;
                 }
@@ -927,7 +927,7 @@ namespace EVRALIX.EE
 
         public void RemoveTimingFrame(TimeFrame frame)
         {
-            this.kG94a6XTw39.Controls.Remove(frame);
+            this.glControl.Controls.Remove(frame);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace EVRALIX.EE
 				dpiX = graphics.DpiX;
 				dpiY = graphics.DpiY;
 			}
-			SizeF sizef = kG94a6XTw39.ClientSize;
+			SizeF sizef = glControl.ClientSize;
 			// The gap between the outer size and the client size of the drawing control is kept,
 			// so the entered size applies to the drawing area and the borders are added back.
 			int sizeDiffW = (int)(Width - sizef.Width);
@@ -66,7 +66,7 @@ namespace EVRALIX.EE
 				m_model.Results.Times[0], m_model.Results.Times[m_model.Results.Times.Length - 1],
 				m_model.Timing.DateBase.AddDays(m_model.Results.Times[0]),
 				m_model.Timing.DateBase.AddDays(m_model.Results.Times[m_model.Results.Times.Length - 1])), 
-				"MASTER user only", this.SLZ4ajleMRI.ToString());
+				"MASTER user only", this.timeControl.ToString());
 			if (result.ReturnCode != DialogResult.OK) return;
 			DateTime time = Utilities.GetDateTime(result.Text, m_model.Timing.DateBase);
 			SetTime(time);
@@ -79,13 +79,13 @@ namespace EVRALIX.EE
 		//Set current calculation time of model
 		public void SetTime(DateTime timevalue)
 		{
-			if (SLZ4ajleMRI.UseGlobal && MdiParent is frmMain)
+			if (timeControl.UseGlobal && MdiParent is frmMain)
 			{
 				(MdiParent as frmMain).SetTime(timevalue);
 			}
 			else
 			{
-				SLZ4ajleMRI.SetTime(timevalue);
+				timeControl.SetTime(timevalue);
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace EVRALIX.EE
 						double y2 = cell.Yc + lookAround * cell.DY;
 
 						m_viewer.Bounds.Assign(new Point3D(x1, y1, 0.0), new Point3D(x2, y2, 0.0));
-						m_viewer.SetView(kG94a6XTw39.ClientRectangle);
+						m_viewer.SetView(glControl.ClientRectangle);
 					}
 					ReDraw();
 				}
@@ -165,7 +165,7 @@ namespace EVRALIX.EE
 			switch (e.Button)
 			{
 				case MouseButtons.Right:
-					CommonLib.ClipboardSetText(bBx4agWBsbk.Text);
+					CommonLib.ClipboardSetText(lblInfo.Text);
 					break;
 				default:
 					break;	
@@ -175,19 +175,19 @@ namespace EVRALIX.EE
 		void picM_Tip()
 		{
 			ToolTip toolTip = new ToolTip();
-			toolTip.SetToolTip(bBx4agWBsbk, "Copy");
+			toolTip.SetToolTip(lblInfo, "Copy");
 		}
 
 		void TSTime_TimeChanged(object sender, EventArgs e)
 		{
-			m_viewer.IsAnimate = SLZ4ajleMRI.Play;
+			m_viewer.IsAnimate = timeControl.Play;
 			// The layer-dependent controls and the polyline copy are rebuilt only when the
 			// selected layer changes on a time step, not on every tick.
-			if (m_selectedlayer != b3p4akLFMZX.SelectedLayer)
+			if (m_selectedlayer != layerControl.SelectedLayer)
 			{
 				ControlsIC();
 				PolyLineChanged();
-				m_selectedlayer = b3p4akLFMZX.SelectedLayer;
+				m_selectedlayer = layerControl.SelectedLayer;
 			}			
 		}
 
@@ -200,7 +200,7 @@ namespace EVRALIX.EE
 
 		void PolyLineChanged()
 		{
-			Object obj = b3p4akLFMZX.SelectedLayer;
+			Object obj = layerControl.SelectedLayer;
 			if (obj is OverlayLayer)
 			{
 				OverlayLayer ol = obj as OverlayLayer;
@@ -226,19 +226,19 @@ namespace EVRALIX.EE
 				EVRALIX.EFDC_Layer efdcLayer = layerControl.EditingLayer as EVRALIX.EFDC_Layer;
 				// Editing is only allowed at the first time step. From a later step, the user
 				// either jumps to the first time or the layer is made non-editable.
-				if (this.SLZ4ajleMRI.Times != null
-					&& this.SLZ4ajleMRI.Times.Length > 1
-					&& this.SLZ4ajleMRI.Index > 0)
+				if (this.timeControl.Times != null
+					&& this.timeControl.Times.Length > 1
+					&& this.timeControl.Index > 0)
 				{
 					if (DialogResult.Yes ==
 						MessageBox.Show("Do you want to change current time to the initial time to edit?",
 						"", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
 					{
-						this.SLZ4ajleMRI.GoFirst();
-						if (this.SLZ4ajleMRI.UseGlobal && m_parent is frmMain)
+						this.timeControl.GoFirst();
+						if (this.timeControl.UseGlobal && m_parent is frmMain)
 						{
 							(m_parent as frmMain).ControlsIC(
-								this.SLZ4ajleMRI.Index, b3p4akLFMZX.SelectedLayer, m_selection.Objects.Count);
+								this.timeControl.Index, layerControl.SelectedLayer, m_selection.Objects.Count);
 						}
 					}
 					else
@@ -265,33 +265,33 @@ namespace EVRALIX.EE
 			// steps.
 			if (m_viewer.IsAnimate) return;
 
-			if (!(b3p4akLFMZX.SelectedLayer is EVRALIX.EFDC_Layer)) return;
+			if (!(layerControl.SelectedLayer is EVRALIX.EFDC_Layer)) return;
 
 			if (this.m_parent is frmMain)
 			{
-				(m_parent as frmMain).ControlsIC(this.SLZ4ajleMRI.Index, b3p4akLFMZX.SelectedLayer, this.m_selection.Objects.Count);
+				(m_parent as frmMain).ControlsIC(this.timeControl.Index, layerControl.SelectedLayer, this.m_selection.Objects.Count);
 			}
 
-			EVRALIX.EFDC_Layer layer = (EVRALIX.EFDC_Layer)b3p4akLFMZX.SelectedLayer;
+			EVRALIX.EFDC_Layer layer = (EVRALIX.EFDC_Layer)layerControl.SelectedLayer;
 			if (layer == null) return;
 
-			layer.TimeArray = SLZ4ajleMRI.TimeArray;
+			layer.TimeArray = timeControl.TimeArray;
 			m_GridEditing = (layer is EVRALIX.EFDC.GridLayer) && layer.IsEditable;
 			// A per-layer time array is built only for a visible layer that does not use a fixed
 			// time, while the form runs on its own time control. The layer also has to be one of
 			// the time-varying types listed.
-			if (!(SLZ4ajleMRI.UseGlobal || !layer.IsVisible || layer.FixedTime)
+			if (!(timeControl.UseGlobal || !layer.IsVisible || layer.FixedTime)
 				&& (layer is LPTLayer || layer is EE_Surface || layer is EE_Vector2D || layer is CompositeLayer
 				|| layer is PropWashMeshLayer || layer is ShipTrackLayer))
 			{
 				// This flag stays set while the time control is swapped, and is cleared once the
 				// layer has been updated for the new time.
-				this.Rls4a736iAi = true;
-				layer.TimeIdx = SLZ4ajleMRI.Index;
+				this.m_stateFlag = true;
+				layer.TimeIdx = timeControl.Index;
 
 				// Replacing the time array resets the Julian/date display choice, so it is saved
 				// here and restored afterwards.
-				bool isjulian = SLZ4ajleMRI.TimeArray.IsJulian;
+				bool isjulian = timeControl.TimeArray.IsJulian;
 				if (layer is EVRALIX.EFDC.PropWashMeshLayer || layer is EVRALIX.EFDC.ShipTrackLayer)
 				{
 					EVRALIX.TimeArray tarr = null;
@@ -305,16 +305,16 @@ namespace EVRALIX.EE
 						(layer as EVRALIX.EFDC.ShipTrackLayer).GetTimes(layer.ClassOption, false);
 					}
 					tarr = new EVRALIX.TimeArray(m_parent, layer.Times, m_model.Timing.DateBase);
-					SLZ4ajleMRI.SetTimeArray(m_manager, tarr, layer.TimeIdx);
+					timeControl.SetTimeArray(m_manager, tarr, layer.TimeIdx);
 				}
 				else
 				{
-					SLZ4ajleMRI.SetTimeArray(m_manager, _createTimeArray(layer.Parameter.ID, layer.ClassOption), layer.TimeIdx);
+					timeControl.SetTimeArray(m_manager, _createTimeArray(layer.Parameter.ID, layer.ClassOption), layer.TimeIdx);
 				}
-				SLZ4ajleMRI.TimeArray.IsJulian = isjulian;
+				timeControl.TimeArray.IsJulian = isjulian;
 				// Layers are refreshed at the current time, given as days since the model base
 				// date.
-				double time = SLZ4ajleMRI.Value.Subtract(m_model.Timing.DateBase).TotalDays;			
+				double time = timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;			
 				if (layer is EVRALIX.EFDC.CompositeLayer)
 				{
 					UpdateTimeSeries((layer as EVRALIX.EFDC.CompositeLayer), time);
@@ -325,19 +325,19 @@ namespace EVRALIX.EE
 				}
 				else if (layer != null) otherLayerType(layer, time, false);
 
-				this.Rls4a736iAi = false;
+				this.m_stateFlag = false;
 			}
 			else if (!layer.IsVisible)
 			{
 				m_selection.Clear(false);
-				bBx4agWBsbk.Visible = false;
+				lblInfo.Visible = false;
 				SelectedLayerLabel();
 			}
 			
 			this.m_editing_mode = _bCheckEditStatus();
 			if (!m_editing_mode)
 			{
-				this.O034aX1qbc2.Visible = false;
+				this.pnlInput.Visible = false;
 			}
 		}
 
@@ -345,10 +345,10 @@ namespace EVRALIX.EE
 		{
 			// Polyline editing needs the PolylineEdit mouse mode, the initial time step and
 			// exactly one selected object. The layer must also be a visible, editable EE_Surface.
-			bool bEdit = m_active_mode == MouseMode.PolylineEdit && this.SLZ4ajleMRI.Index == 0 && m_selection.Count == 1;
-			if (bEdit && b3p4akLFMZX.SelectedLayer is EVRALIX.EFDC_Layer)
+			bool bEdit = m_active_mode == MouseMode.PolylineEdit && this.timeControl.Index == 0 && m_selection.Count == 1;
+			if (bEdit && layerControl.SelectedLayer is EVRALIX.EFDC_Layer)
 			{
-				EVRALIX.EFDC_Layer layer = (EVRALIX.EFDC_Layer)b3p4akLFMZX.SelectedLayer;
+				EVRALIX.EFDC_Layer layer = (EVRALIX.EFDC_Layer)layerControl.SelectedLayer;
 				if (layer != null)
 				{
 					bEdit = bEdit && layer.IsVisible && layer.IsEditable && layer is EE_Surface;
@@ -358,7 +358,7 @@ namespace EVRALIX.EE
 			{
 				bEdit = false;
 			}
-			Cs84a9TS1Gf.Visible = bEdit;
+			objectProperties.Visible = bEdit;
 			return bEdit;
 		}
 
@@ -379,7 +379,7 @@ namespace EVRALIX.EE
 
 		void frmview2D_MouseUp(object sender, MouseEventArgs e)
 		{
-			Cs84a9TS1Gf.Focus();
+			objectProperties.Focus();
 		}
 
 		virtual public void ChangeUnitSystem(UnitSystem unit_system)
@@ -397,7 +397,7 @@ namespace EVRALIX.EE
 			{
 				m_layers.ChangeUnitSystem(unit_system);
 			}
-			kG94a6XTw39.Invalidate();
+			glControl.Invalidate();
 		}
 
 		/// <summary>
@@ -434,9 +434,9 @@ namespace EVRALIX.EE
 			m_scalebar.UpdateValue();
 			// The view is recomputed between the two scale-bar updates, so the scale is measured
 			// against the current client rectangle.
-			m_viewer.SetView(kG94a6XTw39.ClientRectangle);
+			m_viewer.SetView(glControl.ClientRectangle);
 			m_scalebar.UpdateScale();
-			kG94a6XTw39.Invalidate();
+			glControl.Invalidate();
 		}
 
 		/// <summary>
@@ -444,19 +444,19 @@ namespace EVRALIX.EE
 		/// </summary>
 		public void ChangeTimeOptions(object sender, EventArgs e)
 		{
-			if (SLZ4ajleMRI.UseGlobal && m_parent is frmMain)
+			if (timeControl.UseGlobal && m_parent is frmMain)
 			{
-				(m_parent as frmMain).UpdateTimeControl(SLZ4ajleMRI.TimeArray);
+				(m_parent as frmMain).UpdateTimeControl(timeControl.TimeArray);
 			}
 			MThreedTime();
 		}
 
 		public void UpdateTimeControl(TimeArray timeArray)
 		{
-			if (SLZ4ajleMRI.UseGlobal)
+			if (timeControl.UseGlobal)
 			{
-				SLZ4ajleMRI.UpdateTimeArray(timeArray);
-				m_legend.Refresh(m_model, m_layers, SLZ4ajleMRI.ToString(), m_viewer);
+				timeControl.UpdateTimeArray(timeArray);
+				m_legend.Refresh(m_model, m_layers, timeControl.ToString(), m_viewer);
 				m_legend.Invalidate();
 				Right_Click();
 			}
@@ -464,7 +464,7 @@ namespace EVRALIX.EE
 
 		void frmView2D_DragDrop(object sender, DragEventArgs e)
 		{
-			b3p4akLFMZX.lbxLayers_DragDrop(sender, e);
+			layerControl.lbxLayers_DragDrop(sender, e);
 		}
 
 		void frmView2D_DragEnter(object sender, DragEventArgs e)
@@ -482,8 +482,8 @@ namespace EVRALIX.EE
 		{
 			// Initial-condition edits only affect the display at the first time step, so later
 			// steps skip the refresh.
-			if (SLZ4ajleMRI.Index != 0) return;
-			double time = SLZ4ajleMRI.Value.Subtract(m_model.Timing.DateBase).TotalDays;
+			if (timeControl.Index != 0) return;
+			double time = timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;
 			foreach (object obj in m_layers)
 			{
 				if (obj is EVRALIX.EFDC_Layer)
@@ -502,8 +502,8 @@ namespace EVRALIX.EE
 		//Refresh the prop wash layers at the initial time
 		void PropWashChanged(object sender, EventArgs e)
 		{
-			if (SLZ4ajleMRI.Index != 0) return;
-			double time = SLZ4ajleMRI.Value.Subtract(m_model.Timing.DateBase).TotalDays;
+			if (timeControl.Index != 0) return;
+			double time = timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;
 			foreach (object obj in m_layers)
 			{
 				if (obj is EVRALIX.EFDC.PropWashMeshLayer)
@@ -515,7 +515,7 @@ namespace EVRALIX.EE
 
 		void SelectedLayerPropertyChanged(object sender, EventArgs e)
 		{
-			object obj = b3p4akLFMZX.SelectedLayer;
+			object obj = layerControl.SelectedLayer;
 			if (obj is EVRALIX.EFDC.ShipTrackLayer)
 			{
 				EVRALIX.EFDC.ShipTrackLayer track = (EVRALIX.EFDC.ShipTrackLayer)obj;
@@ -530,14 +530,14 @@ namespace EVRALIX.EE
 			else if (obj is EVRALIX.EFDC.PropWashMeshLayer)
 			{
 				EVRALIX.EFDC.PropWashMeshLayer mesh = (EVRALIX.EFDC.PropWashMeshLayer)obj;
-				double time = SLZ4ajleMRI.Value.Subtract(m_model.Timing.DateBase).TotalDays;
+				double time = timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;
 				otherLayerType(mesh, time, false);
 			}
 			else if (obj is OverlayLayer)
 			{
 				PolyLineChanged();
 			}
-			kG94a6XTw39.Invalidate();
+			glControl.Invalidate();
 		}
 
 		public void ChangeBaseDate(ModelManager manager)
@@ -546,7 +546,7 @@ namespace EVRALIX.EE
 			TimeArray timeArray = new TimeArray(m_parent, m_model.Results.Times, m_model.Timing.DateBase);
 			// A new base date rebuilds the time array from the raw result times and resets the
 			// control to the first step.
-			SLZ4ajleMRI.SetTimeArray(m_manager, timeArray, 0);
+			timeControl.SetTimeArray(m_manager, timeArray, 0);
 		}
 
 		void frmView2D_Activated(object sender, EventArgs e)
@@ -588,9 +588,9 @@ namespace EVRALIX.EE
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && (zkN4avOYXEV != null))
+			if (disposing && (components != null))
 			{
-				zkN4avOYXEV.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

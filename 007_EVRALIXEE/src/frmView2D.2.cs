@@ -9,7 +9,7 @@ namespace EVRALIX.EE
 	{
 		#region MOUSE Event Handlers
 
-		void MouseDown(object sender, MouseEventArgs e)
+		void glControl_MouseDown(object sender, MouseEventArgs e)
 		{
 			//do nothing if not active
 			if (this.MdiParent != null && this.MdiParent.ActiveMdiChild != this)
@@ -19,7 +19,7 @@ namespace EVRALIX.EE
 			Select(); //preselect view
 			// The GL context is made current before any screen/world conversion or redraw, because
 			// several views can share the same thread.
-			kG94a6XTw39.MakeCurrent();
+			glControl.MakeCurrent();
 
 			Point p = e.Location;
 			// RotatePoint and ScreenToWorld need the GL view to be set up, so nothing happens
@@ -115,7 +115,7 @@ namespace EVRALIX.EE
 						}
 						m_draw = DrawMode.Polyline;
 						m_poly.Add(prev);
-						this.kG94a6XTw39.Invalidate();
+						this.glControl.Invalidate();
 						break;
 					case MouseMode.Polygon2:
 						if (m_startdraw == false)
@@ -126,7 +126,7 @@ namespace EVRALIX.EE
 						}
 						m_draw = DrawMode.PolygonClosed;
 						m_poly.Add(prev);
-						this.kG94a6XTw39.Invalidate();
+						this.glControl.Invalidate();
 						break;
 					case MouseMode.Measure:
 						m_draw = DrawMode.MeasureLine;
@@ -149,13 +149,13 @@ namespace EVRALIX.EE
 						ShowRiverMiles(prev);
 						break;
 					case MouseMode.Connector:
-						object editingLayer = b3p4akLFMZX.EditingLayer;
+						object editingLayer = layerControl.EditingLayer;
 						if (editingLayer != null && editingLayer is EFDC.ConnectionLayer)
 						{
 							(editingLayer as EFDC.ConnectionLayer).AddConnectorNS(prev);
 							(editingLayer as EFDC.ConnectionLayer).AddConnectorEW(prev);
 							(editingLayer as EFDC.ConnectionLayer).ReDraw();
-							this.kG94a6XTw39.Invalidate();
+							this.glControl.Invalidate();
 							// A connector is added once per click, after which the view goes back
 							// to Normal mode.
 							m_active_mode = MouseMode.Normal;
@@ -168,7 +168,7 @@ namespace EVRALIX.EE
 						// a null check.
 						m_poly.Clear();
 						HandleRainfallLALevel(prev);
-						kG94a6XTw39.Invalidate();
+						glControl.Invalidate();
 						break;
 				}
 			}
@@ -178,7 +178,7 @@ namespace EVRALIX.EE
 				{
 					m_selection.Clear(false);
 					m_selectObject = false;
-					this.kG94a6XTw39.Invalidate();
+					this.glControl.Invalidate();
 				}
 				// Holding a modifier with the right button gives a temporary pan (Shift) or box
 				// zoom (Alt) that does not change the active mode. MouseUp clears it.
@@ -236,17 +236,17 @@ namespace EVRALIX.EE
 				}
 			}
 
-			if (this.al94aHgx3LP != null) this.al94aHgx3LP(this, e);
+			if (this.onActiveMode != null) this.onActiveMode(this, e);
 		}
 
-		void MouseMove(object sender, MouseEventArgs e)
+		void glControl_MouseMove(object sender, MouseEventArgs e)
 		{
 			//do nothing if not active
 			if (this.MdiParent != null && this.MdiParent.ActiveMdiChild != this)
 			{
 				return;
 			}
-			kG94a6XTw39.MakeCurrent();
+			glControl.MakeCurrent();
 			if (!m_GlLoaded) return;
 
 			//Draw the zoom rectangle in world coordinates
@@ -273,7 +273,7 @@ namespace EVRALIX.EE
 						EFDC.ShipInfo ship = (((object[])sel.Objects)[0] as EFDC.ShipInfo);
 						ship.MoveTrackPoint(sel.Indices[1], sel.Indices[2], current.X, current.Y);
 						sel.Layer.ReDraw();
-						kG94a6XTw39.Invalidate();
+						glControl.Invalidate();
 						GetCellInfo(true);
 					}
 				}
@@ -286,7 +286,7 @@ namespace EVRALIX.EE
 					// here; because the view itself has moved, the same world press point stays
 					// under the cursor.
 					m_viewer.Bounds.Offset((m_prev.X - m_current.X), (m_prev.Y - m_current.Y), 0);
-					m_viewer.SetView(this.kG94a6XTw39.ClientRectangle);
+					m_viewer.SetView(this.glControl.ClientRectangle);
 					this.AutoScaleView();
 					this.UpdateView();
 				}
@@ -331,9 +331,9 @@ namespace EVRALIX.EE
 				if (this.m_view_changed == true || this.m_draw != DrawMode.Normal 
 					|| (m_startdraw && this.m_active_mode == MouseMode.ThalwegElevation))
 				{
-					this.kG94a6XTw39.Invalidate();
+					this.glControl.Invalidate();
 				}
-				this.iKR4aB8BJNq.Text = String.Format("   X={0}  Y={1}", current.X, current.Y);		
+				this.statusLabel4.Text = String.Format("   X={0}  Y={1}", current.X, current.Y);		
 			}
 			else
 			{
@@ -350,13 +350,13 @@ namespace EVRALIX.EE
 						dy = curr.Start.Y - last.Start.Y;
 						(item as Object3D).OnMouseMove(dx, dy);
 						m_lastLoc = e.Location;
-						kG94a6XTw39.Invalidate();
+						glControl.Invalidate();
 					}
 				}
 			}
 		}
 		
-		void MouseUp(object sender, MouseEventArgs e)
+		void glControl_MouseUp(object sender, MouseEventArgs e)
 		{
 			// Any track-point drag ends here, even when the window is not the active MDI child, so
 			// that a drag is never left stuck.
@@ -366,14 +366,14 @@ namespace EVRALIX.EE
 			{
 				return;
 			}
-			kG94a6XTw39.MakeCurrent();
+			glControl.MakeCurrent();
 			m_view_changed = false;
 
 			if (this.m_selectObject)
 			{
 				this.m_selection.Clear(false);
 				this.m_selectObject = false;
-				this.kG94a6XTw39.Invalidate();
+				this.glControl.Invalidate();
 			}
 			AddUserDefinedLabel();
 
@@ -388,7 +388,7 @@ namespace EVRALIX.EE
 					SaveView();
 					m_viewer.Bounds.SetLimX(m_prev.X, m_current.X);
 					m_viewer.Bounds.SetLimY(m_prev.Y, m_current.Y);
-					m_viewer.SetView(this.kG94a6XTw39.ClientRectangle);
+					m_viewer.SetView(this.glControl.ClientRectangle);
 					this.AutoScaleView();
 					if (m_scalebar != null)
 						m_scalebar.UpdateScale();
@@ -415,9 +415,9 @@ namespace EVRALIX.EE
 			{//finish here
 				// The text is saved before ChangeMouseModeState and put back afterwards, because
 				// the mode change may overwrite it.
-				bBx4agWBsbk.Text = ET94aeO4aqL.Text;
+				lblInfo.Text = statusLabel.Text;
 				ChangeMouseModeState(MouseMode.Object);
-				ET94aeO4aqL.Text = bBx4agWBsbk.Text;
+				statusLabel.Text = lblInfo.Text;
 			}
 			else if (m_active_mode == MouseMode.Polyline || m_active_mode == MouseMode.Polygon
 				|| m_active_mode == MouseMode.Polygon2)
@@ -438,7 +438,7 @@ namespace EVRALIX.EE
 				{
 					m_draw = DrawMode.Normal;
 				}
-				this.kG94a6XTw39.Invalidate();
+				this.glControl.Invalidate();
 			}
 			m_temp_mode = MouseMode.Normal;
 			this.Cursor = Cursors.Default;
@@ -452,13 +452,13 @@ namespace EVRALIX.EE
 				m_moved = false;
 			}
 
-			if (this.al94aHgx3LP != null) this.al94aHgx3LP(this, e);
+			if (this.onActiveMode != null) this.onActiveMode(this, e);
 		}
 
 		/// <summary>
 		/// Zooming in and out
 		/// </summary>
-		void MouseWheel(object sender, MouseEventArgs e)
+		void glControl_MouseWheel(object sender, MouseEventArgs e)
 		{
 			if (!m_GlLoaded)
 				return;
@@ -467,7 +467,7 @@ namespace EVRALIX.EE
 			{
 				return;
 			}
-			kG94a6XTw39.MakeCurrent();
+			glControl.MakeCurrent();
 			m_mousewheel = true;
 
 			System.Drawing.Point p = e.Location;
@@ -509,12 +509,12 @@ namespace EVRALIX.EE
 
 			m_viewer.Bounds.Min.Assign(newx1, newy1, -1);
 			m_viewer.Bounds.Max.Assign(newx2, newy2, -1);
-			m_viewer.SetView(this.kG94a6XTw39.ClientRectangle);
+			m_viewer.SetView(this.glControl.ClientRectangle);
 			this.AutoScaleView();
 
 			this.UpdateView(true);
 			m_prev = new Point3D(x, y, m_prev.Z);
-			this.kG94a6XTw39.Invalidate();
+			this.glControl.Invalidate();
 			m_compass.Invalidate();
 			if (m_scalebar != null)
 				m_scalebar.UpdateScale();

@@ -19,7 +19,7 @@ namespace EVRALIX.EE
 
         /// <summary>
         /// Keyboard shortcuts for the map view. Keys are ignored unless this form is the active MDI
-        /// child (or has no MDI parent), and while Cs84a9TS1Gf has focus. Arrow and Delete keys
+        /// child (or has no MDI parent), and while objectProperties has focus. Arrow and Delete keys
         /// handled in ProcessCmdKey return true there, so they do not reach this handler.
         /// </summary>
         private void frmView2DBC_KeyDown(object sender, KeyEventArgs e)
@@ -30,8 +30,8 @@ namespace EVRALIX.EE
             {
                 return;
             }
-            // Keys typed into Cs84a9TS1Gf must not also move the cell, pan or step time.
-            if (Cs84a9TS1Gf.IsFocused)
+            // Keys typed into objectProperties must not also move the cell, pan or step time.
+            if (objectProperties.IsFocused)
             {
                 return;
             }
@@ -71,7 +71,7 @@ namespace EVRALIX.EE
                             m_model.Grid.ChangeTriangularCells();
                             foreach (Layer layer in m_layers)
                                 layer.ReDraw();
-                            kG94a6XTw39.Invalidate();
+                            glControl.Invalidate();
                         }
                         break;
                     }
@@ -85,18 +85,18 @@ namespace EVRALIX.EE
                 case Keys.F5:
                     {
                         // With no times loaded, this returns early, which also skips the
-                        // al94aHgx3LP forwarding at the end.
-                        if (SLZ4ajleMRI.TimeArray.Times == null)
+                        // onActiveMode forwarding at the end.
+                        if (timeControl.TimeArray.Times == null)
                             return;
-                        kG94a6XTw39.Invalidate();
+                        glControl.Invalidate();
                         break;
                     }
                 case Keys.F7:
                     {
                         // The flag is flipped first. With global time the main form refreshes all
                         // views, otherwise only this view is refreshed.
-                        SLZ4ajleMRI.TimeArray.IsJulian = !SLZ4ajleMRI.TimeArray.IsJulian;
-                        if (SLZ4ajleMRI.UseGlobal)
+                        timeControl.TimeArray.IsJulian = !timeControl.TimeArray.IsJulian;
+                        if (timeControl.UseGlobal)
                         {
                             if (this.m_parent is frmMain)
                                 (this.m_parent as frmMain).ToggleJulianDates();
@@ -222,41 +222,41 @@ namespace EVRALIX.EE
                     }
                 case Keys.Home:
                     {
-                        SLZ4ajleMRI.GoFirst();
-                        SetTime(SLZ4ajleMRI.Value);
+                        timeControl.GoFirst();
+                        SetTime(timeControl.Value);
                         // Only Home pushes the new index, selected layer and selection count to
                         // the main form when time is global.
-                        if (SLZ4ajleMRI.UseGlobal && m_parent is frmMain)
-                            ((frmMain)m_parent).ControlsIC(SLZ4ajleMRI.Index, b3p4akLFMZX.SelectedLayer, m_selection.Objects.Count);
+                        if (timeControl.UseGlobal && m_parent is frmMain)
+                            ((frmMain)m_parent).ControlsIC(timeControl.Index, layerControl.SelectedLayer, m_selection.Objects.Count);
                         break;
                     }
                 case Keys.End:
                     {
-                        SLZ4ajleMRI.GoLast();
-                        SetTime(SLZ4ajleMRI.Value);
+                        timeControl.GoLast();
+                        SetTime(timeControl.Value);
                         break;
                     }
                 case Keys.PageUp:
                     {
                         // Ctrl steps 100 time steps, Shift steps 10, and no modifier steps 1.
                         if (e.Control)
-                            SLZ4ajleMRI.Go(-100);
+                            timeControl.Go(-100);
                         else if (e.Shift)
-                            SLZ4ajleMRI.Go(-10);
+                            timeControl.Go(-10);
                         else
-                            SLZ4ajleMRI.Go(-1);
-                        SetTime(SLZ4ajleMRI.Value);
+                            timeControl.Go(-1);
+                        SetTime(timeControl.Value);
                         break;
                     }
                 case Keys.PageDown:
                     {
                         if (e.Control)
-                            SLZ4ajleMRI.Go(100);
+                            timeControl.Go(100);
                         else if (e.Shift)
-                            SLZ4ajleMRI.Go(10);
+                            timeControl.Go(10);
                         else
-                            SLZ4ajleMRI.Go(1);
-                        SetTime(SLZ4ajleMRI.Value);
+                            timeControl.Go(1);
+                        SetTime(timeControl.Value);
                         break;
                     }
 
@@ -310,7 +310,7 @@ namespace EVRALIX.EE
                 case Keys.I:
                     {
                         if (e.Control)
-                            bBx4agWBsbk.Visible = !bBx4agWBsbk.Visible;
+                            lblInfo.Visible = !lblInfo.Visible;
                         break;
                     }
                 case Keys.W:
@@ -339,7 +339,7 @@ namespace EVRALIX.EE
                         if (m_polyindex > -1 && !m_lstPoly[m_polyindex].Points[0].NearPoint(m_lstPoly[m_polyindex].Points[m_lstPoly[m_polyindex].PointCount - 1], m_viewer.Eps))
                         {
                             m_lstPoly[m_polyindex].Add(m_lstPoly[m_polyindex].Points[0]);
-                            kG94a6XTw39.Invalidate();
+                            glControl.Invalidate();
                         }
                         break;
                     }
@@ -350,7 +350,7 @@ namespace EVRALIX.EE
                         if (m_pointindex > -1 && m_polyindex > -1)
                         {
                             m_lstPoly[m_polyindex].RemoveAt(m_pointindex);
-                            kG94a6XTw39.Invalidate();
+                            glControl.Invalidate();
                         }
                         break;
                     }
@@ -359,7 +359,7 @@ namespace EVRALIX.EE
                         if (m_polyindex > -1 && m_lstPoly[m_polyindex].Points[0].NearPoint(m_lstPoly[m_polyindex].Points[m_lstPoly[m_polyindex].PointCount - 1], m_viewer.Eps))
                         {
                             m_lstPoly[m_polyindex].RemoveAt(m_lstPoly[m_polyindex].PointCount - 1);
-                            kG94a6XTw39.Invalidate();
+                            glControl.Invalidate();
                         }
                         break;
                     }
@@ -370,7 +370,7 @@ namespace EVRALIX.EE
                         if (m_polyindex > -1)
                         {
                             m_lstPoly.RemoveAt(m_polyindex);
-                            kG94a6XTw39.Invalidate();
+                            glControl.Invalidate();
                         }
                         break;
                     }
@@ -380,10 +380,10 @@ namespace EVRALIX.EE
                     }
             }
 
-            // Every key that reaches this point is forwarded to al94aHgx3LP subscribers, whether
+            // Every key that reaches this point is forwarded to onActiveMode subscribers, whether
             // or not it was handled above.
-            if (al94aHgx3LP != null)
-                al94aHgx3LP(this, e);
+            if (onActiveMode != null)
+                onActiveMode(this, e);
         }
 
         /// <summary>
@@ -392,18 +392,18 @@ namespace EVRALIX.EE
         /// </summary>
         public void ToggleJulianDates()
         {
-            m_legend.Refresh(m_model, m_layers, SLZ4ajleMRI.ToString(), m_viewer);
+            m_legend.Refresh(m_model, m_layers, timeControl.ToString(), m_viewer);
             m_legend.Invalidate();
-            SLZ4ajleMRI.UpdateTimeArray(SLZ4ajleMRI.TimeArray);
+            timeControl.UpdateTimeArray(timeControl.TimeArray);
             ChangeTimeOptions(null, null);
-            SLZ4ajleMRI.Invalidate();
+            timeControl.Invalidate();
         }
 
         private void ShowHideHabitatLayerOptions()
         {
             // The cast throws if the selected layer is not an EFDC_Layer. The null check only
             // covers the case where nothing is selected.
-            EVRALIX.EFDC_Layer structure = (EVRALIX.EFDC_Layer)(b3p4akLFMZX.SelectedLayer);
+            EVRALIX.EFDC_Layer structure = (EVRALIX.EFDC_Layer)(layerControl.SelectedLayer);
             if (structure == null)
             {
                 MessageBox.Show("No layer is selected, please select one.", "No layer", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -415,7 +415,7 @@ namespace EVRALIX.EE
                 {
                     (structure as EVRALIX.EFDC.HabitatLayer).GetData();
                     (structure as EVRALIX.EFDC.HabitatLayer).ReDraw();
-                    kG94a6XTw39.Invalidate();
+                    glControl.Invalidate();
                 }
             }
             else if (structure is EVRALIX.EFDC.EE_Surface)
@@ -434,9 +434,9 @@ namespace EVRALIX.EE
                     m_layers.AddLayer(hLayer, true, true);
                     // The selection is cleared first so that assigning hLayer counts as a new
                     // selection.
-                    b3p4akLFMZX.SelectedLayer = null;
-                    b3p4akLFMZX.SelectedLayer = hLayer;
-                    kG94a6XTw39.Invalidate();
+                    layerControl.SelectedLayer = null;
+                    layerControl.SelectedLayer = hLayer;
+                    glControl.Invalidate();
                 }
             }
         }
@@ -478,7 +478,7 @@ namespace EVRALIX.EE
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (Cs84a9TS1Gf.IsFocused)
+            if (objectProperties.IsFocused)
             {
                 return false;
             }
@@ -572,9 +572,9 @@ namespace EVRALIX.EE
                 // the selection. Otherwise the key is swallowed without effect.
                 case Keys.Delete | Keys.Alt:
                     {
-                        if (b3p4akLFMZX.SelectedLayer is ShipTrackLayer && m_selection.IsSelectionObject(0))
+                        if (layerControl.SelectedLayer is ShipTrackLayer && m_selection.IsSelectionObject(0))
                         {
-                            ShipTrackLayer sl = (ShipTrackLayer)b3p4akLFMZX.SelectedLayer;
+                            ShipTrackLayer sl = (ShipTrackLayer)layerControl.SelectedLayer;
                             if (sl.IsEditable)
                             {
                                 AlterProperties(sl, (SelectedObject)m_selection[0]);
@@ -584,9 +584,9 @@ namespace EVRALIX.EE
                     }
                 case Keys.B | Keys.Control:
                     {
-                        if (b3p4akLFMZX.SelectedLayer is ShipTrackLayer && m_selection.IsSelectionObject(0))
+                        if (layerControl.SelectedLayer is ShipTrackLayer && m_selection.IsSelectionObject(0))
                         {
-                            ShipTrackLayer sl = (ShipTrackLayer)b3p4akLFMZX.SelectedLayer;
+                            ShipTrackLayer sl = (ShipTrackLayer)layerControl.SelectedLayer;
                             if (sl.IsEditable)
                             {
                                 Border(sl, (SelectedObject)m_selection[0]);
@@ -596,9 +596,9 @@ namespace EVRALIX.EE
                     }
                 case Keys.Delete | Keys.Control:
                     {
-                        if (b3p4akLFMZX.SelectedLayer is ShipTrackLayer && m_selection.IsSelectionObject(0))
+                        if (layerControl.SelectedLayer is ShipTrackLayer && m_selection.IsSelectionObject(0))
                         {
-                            ShipTrackLayer sl = (ShipTrackLayer)b3p4akLFMZX.SelectedLayer;
+                            ShipTrackLayer sl = (ShipTrackLayer)layerControl.SelectedLayer;
                             if (sl.IsEditable)
                             {
 
@@ -611,9 +611,9 @@ namespace EVRALIX.EE
                 // polygon delete does not run from this path.
                 case Keys.Delete:
                     {
-                        if (b3p4akLFMZX.SelectedLayer is ShipTrackLayer && m_selection.IsSelectionObject(0))
+                        if (layerControl.SelectedLayer is ShipTrackLayer && m_selection.IsSelectionObject(0))
                         {
-                            ShipTrackLayer sl = (ShipTrackLayer)b3p4akLFMZX.SelectedLayer;
+                            ShipTrackLayer sl = (ShipTrackLayer)layerControl.SelectedLayer;
                             if (sl.IsEditable)
                             {
                                 Delete(sl, (SelectedObject)m_selection[0]);
@@ -643,7 +643,7 @@ namespace EVRALIX.EE
         {
             // The false flag with 0/0 times sets the dialog up for a single image rather than an
             // animation.
-            using(frmAVIExport dlg = new frmAVIExport(this, kG94a6XTw39, m_model, SLZ4ajleMRI.TimeArray, false, 0d, 0d))
+            using(frmAVIExport dlg = new frmAVIExport(this, glControl, m_model, timeControl.TimeArray, false, 0d, 0d))
             {
                 dlg.UpdateFormSize += new EventHandler<Rect>(dlg_UpdateFormSize);
                 Utilities.SetControlCenter(this, dlg);
@@ -654,7 +654,7 @@ namespace EVRALIX.EE
                     // given by dlg.Rect, anything still drawn over the view would appear in the
                     // image.
                     System.Threading.Thread.Sleep(250);
-                    Bitmap map = TakeScreenshot(kG94a6XTw39, dlg.Rect);
+                    Bitmap map = TakeScreenshot(glControl, dlg.Rect);
                     
                     FileFormats.ImageLib.SaveBitmap(map, dlg.ExportFile);
                     Cursor = Cursors.Default;
@@ -677,7 +677,7 @@ namespace EVRALIX.EE
             lh = e.Height;
 
             lw1 = lw + 16;
-            lh1 = lh + SLZ4ajleMRI.Height + AP64aNoJm8n.Height + 16; // 2*8=16, 8: border of window
+            lh1 = lh + timeControl.Height + statusStrip.Height + 16; // 2*8=16, 8: border of window
 
             // The size is applied only if it fits within the primary screen. Otherwise the form
             // keeps its size and a message is shown.
@@ -712,7 +712,7 @@ namespace EVRALIX.EE
         {
             try
             {
-                Control control = this.kG94a6XTw39;
+                Control control = this.glControl;
                 Point p = WinCapture.PointToCurrentScreen(control, Point.Empty);
                 // The border is split evenly on both sides. The caption is the remaining height
                 // after one border. Example: width 820 with client 800 gives border 10.
@@ -724,7 +724,7 @@ namespace EVRALIX.EE
                 Rect rect = (Rect)new Rectangle(p.X, p.Y, p1.X - p.X, p1.Y - p.Y);
 
 
-                FileFormats.ImageLib.SaveBitmap(TakeScreenshot(kG94a6XTw39, (Rectangle)rect), exportfile);
+                FileFormats.ImageLib.SaveBitmap(TakeScreenshot(glControl, (Rectangle)rect), exportfile);
             }
             catch (Exception)
             {
@@ -736,13 +736,13 @@ namespace EVRALIX.EE
             EFDC.Model model = (EFDC.Model)m_manager.ActiveModel;
             // The times array must be non-empty, because times[0] and the last element are read
             // directly.
-            double[] times = SLZ4ajleMRI.GetTimes(model.Timing.DateBase);
+            double[] times = timeControl.GetTimes(model.Timing.DateBase);
             double st = times[0];
             double end = times[times.Length - 1];
             
-            bool showglobal = SLZ4ajleMRI.ShowGlobal;
+            bool showglobal = timeControl.ShowGlobal;
             
-            frmAVIExport dlg = new frmAVIExport(this, kG94a6XTw39, m_model, SLZ4ajleMRI.TimeArray, true, st, end);
+            frmAVIExport dlg = new frmAVIExport(this, glControl, m_model, timeControl.TimeArray, true, st, end);
             Utilities.SetControlCenter(this, dlg);
             TrackLogs.InsertCode(8008, "");
             if (dlg.ShowDialog(this) == DialogResult.OK)
@@ -767,20 +767,20 @@ namespace EVRALIX.EE
 
                 // Play is set and global time display is turned off for the recording. Both are
                 // restored on every exit path below.
-                SLZ4ajleMRI.Play = true;
-                SLZ4ajleMRI.ShowGlobal = false;
-                Rls4a736iAi = false;
+                timeControl.Play = true;
+                timeControl.ShowGlobal = false;
+                m_stateFlag = false;
 
                 // The first frame is captured at index and used to create the stream, so the loop
                 // starts at index + 1.
-                SLZ4ajleMRI.Index = index;
-                Bitmap map = TakeScreenshot(this.kG94a6XTw39, dlg.Rect);
+                timeControl.Index = index;
+                Bitmap map = TakeScreenshot(this.glControl, dlg.Rect);
                 AviFile.AviManager aviManager = new AviFile.AviManager(dlg.ExportFile, false);
                 AviFile.VideoStream aviStream = aviManager.AddVideoStream(dlg.AVI.AviCompressed, dlg.AVI.FrameRate, map);
                 if (aviStream == null)
                 {
-                    SLZ4ajleMRI.ShowGlobal = showglobal;
-                    SLZ4ajleMRI.Play = false;
+                    timeControl.ShowGlobal = showglobal;
+                    timeControl.Play = false;
                     map.Dispose();
                     return;
                 }
@@ -796,8 +796,8 @@ namespace EVRALIX.EE
                             || Utilities.isEscape)
                             break;
 
-                        SLZ4ajleMRI.Index = i;
-                        map = TakeScreenshot(this.kG94a6XTw39, dlg.Rect);
+                        timeControl.Index = i;
+                        map = TakeScreenshot(this.glControl, dlg.Rect);
                         aviStream.AddFrame(map);
                         // Each frame bitmap is disposed right after it is added, to keep memory
                         // flat over long runs.
@@ -805,14 +805,14 @@ namespace EVRALIX.EE
                         Application.DoEvents();
                     }
 
-                    SLZ4ajleMRI.Play = false;
-                    SLZ4ajleMRI.ShowGlobal = showglobal;
+                    timeControl.Play = false;
+                    timeControl.ShowGlobal = showglobal;
                     aviManager.Close();
                 }
                 catch (Exception ex)
                 {
-                    SLZ4ajleMRI.ShowGlobal = showglobal;
-                    SLZ4ajleMRI.Play = false;
+                    timeControl.ShowGlobal = showglobal;
+                    timeControl.Play = false;
                     map.Dispose();
                     aviManager.Close();
                     Console.Write(ex.Message);
@@ -827,8 +827,8 @@ namespace EVRALIX.EE
         public void ChangeFormStyle(bool show)
         {
             FormBorderStyle = show ? FormBorderStyle.Sizable : FormBorderStyle.None;
-            this.SLZ4ajleMRI.Visible = show;
-            this.AP64aNoJm8n.Visible = show;
+            this.timeControl.Visible = show;
+            this.statusStrip.Visible = show;
         }
     }
 }

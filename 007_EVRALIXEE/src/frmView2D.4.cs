@@ -50,7 +50,7 @@ namespace EVRALIX.EE
         m_selection.Add(cell);
         cell.Grid.ClearSelection();
         cell.IsSelected = true;
-        kG94a6XTw39.Invalidate();
+        glControl.Invalidate();
         GetCellInfo(true);
       }
       else if (m_selection.Count == 1 && m_selection.Objects[0] is SelectedObject)
@@ -86,7 +86,7 @@ namespace EVRALIX.EE
             obj.Objects[1] = track;
             if (obj.Objects.Length > 2)
               obj.Objects[2] = track.track[pi];
-            kG94a6XTw39.Invalidate();
+            glControl.Invalidate();
             GetCellInfo(true);
           }
         }
@@ -100,7 +100,7 @@ namespace EVRALIX.EE
     public void HandleContextMenu(Point3D pt, System.Drawing.Point pos)
     {
       m_menu.MenuItems.Clear();
-      object layer = b3p4akLFMZX.SelectedLayer;
+      object layer = layerControl.SelectedLayer;
       if (layer is BoundaryLayer)
       {
         BoundaryLayer bndy = layer as BoundaryLayer;
@@ -165,7 +165,7 @@ namespace EVRALIX.EE
       else
         GeneralContextMenu(null, pt);
       if (m_menu.MenuItems.Count > 0)
-        m_menu.Show(kG94a6XTw39, pos);
+        m_menu.Show(glControl, pos);
     }
     public void ShipTrackContextMenu(ShipTrackLayer layer, Point3D pt)
     {
@@ -173,25 +173,25 @@ namespace EVRALIX.EE
       if (!m_selection.IsSelectionObject(0)) return;
       SelectedObject obj = (SelectedObject)m_selection.Objects[0];
       string template = "Move {0}";
-      AddMenuItem(string.Format(template, "Previous Ship"), EditOptions.srPrevShip, obj, pt);
+      MenuItemAdd(string.Format(template, "Previous Ship"), EditOptions.srPrevShip, obj, pt);
       if (layer.IsEditable)
       {
-        AddMenuItem(string.Format(template, "Next Ship"), EditOptions.srNextShip, obj, pt);
+        MenuItemAdd(string.Format(template, "Next Ship"), EditOptions.srNextShip, obj, pt);
         obj = (SelectedObject)m_selection[0];
         // Level above 2 means a single track point is selected, so point stepping is offered only
         // then.
         if (obj.Level > 2) //the point (track) in a shiptrack is selected
         {
-          AddMenuItem(string.Format(template, "Next Track Point"), EditOptions.srNextShipPoint, obj, pt);
-          AddMenuItem(string.Format(template, "Previous Track Point"), EditOptions.srPrevShipPoint, obj, pt);
+          MenuItemAdd(string.Format(template, "Next Track Point"), EditOptions.srNextShipPoint, obj, pt);
+          MenuItemAdd(string.Format(template, "Previous Track Point"), EditOptions.srPrevShipPoint, obj, pt);
         }
-        AddMenuItem(string.Format(template, "Next Track"), EditOptions.srNextShipTrack, obj, pt);
-        AddMenuItem(string.Format(template, "Previous Track"), EditOptions.srPrevShipTrack, obj, pt);
+        MenuItemAdd(string.Format(template, "Next Track"), EditOptions.srNextShipTrack, obj, pt);
+        MenuItemAdd(string.Format(template, "Previous Track"), EditOptions.srPrevShipTrack, obj, pt);
       }
     }
     public void GeneralContextMenu(object layer, Point3D pt)
     {
-      AddMenuItem("Clear All Selections", EditOptions.ClearSelection, null, pt);
+      MenuItemAdd("Clear All Selections", EditOptions.ClearSelection, null, pt);
     }
     /// <summary>
     /// Edit is offered only when a station lies within tolerance; Display is always added, with a
@@ -200,40 +200,40 @@ namespace EVRALIX.EE
     public void CalibrationContextMenu(object layer, Point3D pt)
     {
       float tol = (float)m_viewer.Distance(m_sel_tol);
-      if (!(b3p4akLFMZX.SelectedLayer is CalibrationStationLayer)) return;
-      CalibrationStationLayer qlyr = (CalibrationStationLayer)b3p4akLFMZX.SelectedLayer;
+      if (!(layerControl.SelectedLayer is CalibrationStationLayer)) return;
+      CalibrationStationLayer qlyr = (CalibrationStationLayer)layerControl.SelectedLayer;
       object obj = qlyr.GetObjectAt(pt, tol);
       Station stat = null;
       if (obj is Station && qlyr != null)
       {
         stat = (Station)obj;
-        AddMenuItem("Edit Weighting Station ...", EditOptions.EditStation, stat, pt);
+        MenuItemAdd("Edit Weighting Station ...", EditOptions.EditStation, stat, pt);
       }
-      AddMenuItem("Display Station Table ...", EditOptions.DisplayStation, stat, pt);
+      MenuItemAdd("Display Station Table ...", EditOptions.DisplayStation, stat, pt);
     }
     public void EE_SurfaceContextMenu(EE_Surface layer, Point3D pt)
     {
-      if (!(b3p4akLFMZX.SelectedLayer is EFDC_Layer))
+      if (!(layerControl.SelectedLayer is EFDC_Layer))
         return;
-      EFDC_Layer eLayerGC = (EFDC_Layer)b3p4akLFMZX.SelectedLayer;
+      EFDC_Layer eLayerGC = (EFDC_Layer)layerControl.SelectedLayer;
       object obj = layer.GetGridCellAtPoint(pt, 0);
       if (obj is EFDC.Cell && eLayerGC != null)
       {
         EFDC.Cell cell = (EFDC.Cell)obj;
         // Node editing applies only to the DEM topography/bathymetry group.
         if (eLayerGC.Group == ModelGroup.DemTopoBathy)
-          AddMenuItem("Edit Selected Grid Nodes ...", EditOptions.EditSelectedDemCells, cell, pt);
+          MenuItemAdd("Edit Selected Grid Nodes ...", EditOptions.EditSelectedDemCells, cell, pt);
         if (m_selection != null && m_selection.Objects.Count > 0)
         {
         //Enable ReInterpolation Method, meaning we re-run bathymetry interpolation on some subset of the grid, some subset of the bathymetry
-          AddMenuItem("Re-Interpolate Selected Grid Cells", EditOptions.ReinterpolateBathymetry, cell, pt);
-          AddMenuItem("Revert Selected Grid Cells to Previous", EditOptions.RevertSelectedCells, cell, pt);
-          AddMenuItem("Flip Polygons Along Connections", EditOptions.RefreshSelectedCells, cell, pt);
+          MenuItemAdd("Re-Interpolate Selected Grid Cells", EditOptions.ReinterpolateBathymetry, cell, pt);
+          MenuItemAdd("Revert Selected Grid Cells to Previous", EditOptions.RevertSelectedCells, cell, pt);
+          MenuItemAdd("Flip Polygons Along Connections", EditOptions.RefreshSelectedCells, cell, pt);
           // Join and split need exactly one selected object on an editable layer.
-          if (m_selection.Objects.Count == 1 && eLayerGC.IsEditable && SLZ4ajleMRI.Index == 0)
+          if (m_selection.Objects.Count == 1 && eLayerGC.IsEditable && timeControl.Index == 0)
           {
-            AddMenuItem("Join Two Grid Cells into One", EditOptions.Join2Cells, cell, pt);
-            AddMenuItem("Split One Grid Cell into Two", EditOptions.SplitCells, cell, pt);
+            MenuItemAdd("Join Two Grid Cells into One", EditOptions.Join2Cells, cell, pt);
+            MenuItemAdd("Split One Grid Cell into Two", EditOptions.SplitCells, cell, pt);
           }
         }
       }
@@ -254,27 +254,27 @@ namespace EVRALIX.EE
           // Active cells get the edit actions; an inactive cell offers only reactivation.
           if (cel != null && cel.IsActive)
           {
-            AddMenuItem("Format Selected Grid Cells", EditOptions.FormatCells, cel, pt);
-            AddMenuItem("Shift Selected Grid Cells", EditOptions.ShiftCells, cel, pt);
-            AddMenuItem("Zero Selected Grid Cells", EditOptions.ZeroCells, cel, pt);
-            AddMenuItem("Deactivate Selected Grid Cells", EditOptions.DeactivateCells, cel, pt);
+            MenuItemAdd("Format Selected Grid Cells", EditOptions.FormatCells, cel, pt);
+            MenuItemAdd("Shift Selected Grid Cells", EditOptions.ShiftCells, cel, pt);
+            MenuItemAdd("Zero Selected Grid Cells", EditOptions.ZeroCells, cel, pt);
+            MenuItemAdd("Deactivate Selected Grid Cells", EditOptions.DeactivateCells, cel, pt);
           }
           else
           {
-            AddMenuItem("Activate Selected Inactive Grid Cells", EditOptions.ReactivateCells, cel, pt);
+            MenuItemAdd("Activate Selected Inactive Grid Cells", EditOptions.ReactivateCells, cel, pt);
           }
           // The result decides which triangular-cell selections are offered: 0 offers both U and
           // V, 1 only V, 2 only U, and any other value neither.
           int t = m_model.Grid.TriangularType(m_selection.AsGridCells());
           if (t == 0)
           {
-            AddMenuItem("Select U-Velocity Triangular Cells", EditOptions.SelectTriangularCellsU, cel, pt);
-            AddMenuItem("Select V-Velocity Triangular Cells", EditOptions.SelectTriangularCellsV, cel, pt);
+            MenuItemAdd("Select U-Velocity Triangular Cells", EditOptions.SelectTriangularCellsU, cel, pt);
+            MenuItemAdd("Select V-Velocity Triangular Cells", EditOptions.SelectTriangularCellsV, cel, pt);
           }
           else if (t == 1)
-            AddMenuItem("Select V-Velocity Triangular Cells", EditOptions.SelectTriangularCellsV, cel, pt);
+            MenuItemAdd("Select V-Velocity Triangular Cells", EditOptions.SelectTriangularCellsV, cel, pt);
           else if (t == 2)
-            AddMenuItem("Select U-Velocity Triangular Cells", EditOptions.SelectTriangularCellsU, cel, pt);
+            MenuItemAdd("Select U-Velocity Triangular Cells", EditOptions.SelectTriangularCellsU, cel, pt);
         }
       }
     }
@@ -292,13 +292,13 @@ namespace EVRALIX.EE
         {
           if (cell.North == null || cell.South == null)
           {
-            AddMenuItem("Add Connection North", EditOptions.ConnectNorth, cell, pt);
-            AddMenuItem("Remove Connection North", EditOptions.DisconnectNorth, cell, pt);
+            MenuItemAdd("Add Connection North", EditOptions.ConnectNorth, cell, pt);
+            MenuItemAdd("Remove Connection North", EditOptions.DisconnectNorth, cell, pt);
           }
           if (cell.East == null || cell.West == null)
           {
-            AddMenuItem("Add Connection East", EditOptions.ConnectEast, cell, pt);
-            AddMenuItem("Remove Connection East", EditOptions.DisconnectEast, cell, pt);
+            MenuItemAdd("Add Connection East", EditOptions.ConnectEast, cell, pt);
+            MenuItemAdd("Remove Connection East", EditOptions.DisconnectEast, cell, pt);
           }
         }
         else
@@ -306,15 +306,15 @@ namespace EVRALIX.EE
           // If both connectors exist, only the north one gets a menu.
           if (north != null)
           {
-            AddMenuItem("Flip Connection North...", EditOptions.FlipConnectionNorth, cell, pt);
-            AddMenuItem("Format Connection North...", EditOptions.FormatConnectionNorth, cell, pt);
-            AddMenuItem("Delete Selected Connection North", EditOptions.DeleteConnectionNorth, cell, pt);
+            MenuItemAdd("Flip Connection North...", EditOptions.FlipConnectionNorth, cell, pt);
+            MenuItemAdd("Format Connection North...", EditOptions.FormatConnectionNorth, cell, pt);
+            MenuItemAdd("Delete Selected Connection North", EditOptions.DeleteConnectionNorth, cell, pt);
           }
           else if (east != null)
           {
-            AddMenuItem("Flip Connection East...", EditOptions.FlipConnectionEast, cell, pt);
-            AddMenuItem("Format Connection East...", EditOptions.FormatConnectionEast, cell, pt);
-            AddMenuItem("Delete Selected Connection East", EditOptions.DeleteConnectionEast, cell, pt);
+            MenuItemAdd("Flip Connection East...", EditOptions.FlipConnectionEast, cell, pt);
+            MenuItemAdd("Format Connection East...", EditOptions.FormatConnectionEast, cell, pt);
+            MenuItemAdd("Delete Selected Connection East", EditOptions.DeleteConnectionEast, cell, pt);
           }
         }
       }
@@ -331,9 +331,9 @@ namespace EVRALIX.EE
       {
         if (Math.Sqrt(Math.Pow(currentWeightStation.X - pt.X, 2) + Math.Pow(currentWeightStation.Y - pt.Y, 2)) < tol)
         { 
-          AddMenuItem("Edit Weighting Station ...", EditOptions.EditSTationWeighting, null, pt);
-          AddMenuItem("Display Weighting ISER Table ...", EditOptions.DisplayWeighting, null, pt);
-          AddMenuItem("Display Weighting Station Values ...", EditOptions.DisplayWeightingValues, null, pt);
+          MenuItemAdd("Edit Weighting Station ...", EditOptions.EditSTationWeighting, null, pt);
+          MenuItemAdd("Display Weighting ISER Table ...", EditOptions.DisplayWeighting, null, pt);
+          MenuItemAdd("Display Weighting Station Values ...", EditOptions.DisplayWeightingValues, null, pt);
           return currentWeightStation;
         }
       }
@@ -353,37 +353,37 @@ namespace EVRALIX.EE
         bool bBlockedSouth = ((cell.BLSILLU + cell.BLDRAFTU) != 0);
         bool bBlockedWest = ((cell.BLSILLV + cell.BLDRAFTV) != 0);
 
-        AddMenuItem("Format Selected Cell Mask", EditOptions.FormatMaskCell, cell, pt);
+        MenuItemAdd("Format Selected Cell Mask", EditOptions.FormatMaskCell, cell, pt);
 
         // The whole-cell action needs both faces in the same state. With mixed states no
         // whole-cell item appears, and only the per-face items below are offered.
         if (bBlockedSouth && bBlockedWest)
-          AddMenuItem("Unblock Selected Grid Cell", EditOptions.UnblockCell, cell, pt);
+          MenuItemAdd("Unblock Selected Grid Cell", EditOptions.UnblockCell, cell, pt);
         else if (bMaskedWest && bMaskedSouth)
-          AddMenuItem("Unmask Selected Grid Cell", EditOptions.UnmaskCell, cell, pt);
+          MenuItemAdd("Unmask Selected Grid Cell", EditOptions.UnmaskCell, cell, pt);
         else if (!bMaskedWest && !bMaskedSouth && !bBlockedSouth && !bBlockedWest)
         {
-          AddMenuItem("Mask Selected Grid Cell", EditOptions.MaskCell, cell, pt);
+          MenuItemAdd("Mask Selected Grid Cell", EditOptions.MaskCell, cell, pt);
           TrackLogs.InsertCode(1260004, "");
         }
 
         if (bBlockedSouth)
-          AddMenuItem("Unblock Selected Grid Cell South", EditOptions.UnblockSCellSouth, cell, pt);
+          MenuItemAdd("Unblock Selected Grid Cell South", EditOptions.UnblockSCellSouth, cell, pt);
         else if (bMaskedWest)
-          AddMenuItem("Unmask Selected Grid Cell South", EditOptions.UnmaskCellSouth, cell, pt);
+          MenuItemAdd("Unmask Selected Grid Cell South", EditOptions.UnmaskCellSouth, cell, pt);
         else
         {
-          AddMenuItem("Mask Selected Grid Cell South", EditOptions.MaskCellSouth, cell, pt);
+          MenuItemAdd("Mask Selected Grid Cell South", EditOptions.MaskCellSouth, cell, pt);
           TrackLogs.InsertCode(1260005, "");
         }
 
         if (bBlockedWest)
-          AddMenuItem("Unblock Selected Grid Cell West", EditOptions.UnblockCellWest, cell, pt);
+          MenuItemAdd("Unblock Selected Grid Cell West", EditOptions.UnblockCellWest, cell, pt);
         else if (bMaskedSouth)
-          AddMenuItem("Unmask Selected Grid Cell West", EditOptions.UnmaskCellWest, cell, pt);
+          MenuItemAdd("Unmask Selected Grid Cell West", EditOptions.UnmaskCellWest, cell, pt);
         else
         {
-          AddMenuItem("Mask Selected Grid Cell West", EditOptions.MaskCellWest, cell, pt);
+          MenuItemAdd("Mask Selected Grid Cell West", EditOptions.MaskCellWest, cell, pt);
           TrackLogs.InsertCode(1260006, "");
         }
       }

@@ -320,7 +320,7 @@ namespace EVRALIX.EE
 					}
 
 					// Redraws the map so the removed group disappears right away.
-					kG94a6XTw39.Invalidate();
+					glControl.Invalidate();
 					break;
 				}
 				case EditOptions.VIEW_BC:
@@ -331,7 +331,7 @@ namespace EVRALIX.EE
 				case EditOptions.RENAME_BC:
 				{
                     EE_Boundary.EditBcGroupLabel(this.MdiParent, m_model, options.Group);
-					kG94a6XTw39.Invalidate();					
+					glControl.Invalidate();					
 					break;
 				}
 				case EditOptions.BC_GROUP_FLOW:

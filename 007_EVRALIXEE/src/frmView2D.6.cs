@@ -21,7 +21,7 @@ namespace EVRALIX.EE
         {
             Cell cell = null;
             SelectedObject selObj = null;
-            object layer = cboLayer.SelectedLayer;
+            object layer = layerControl.SelectedLayer;
             ObjectEditOptions oeo = (ObjectEditOptions)((MenuItem)sender).Tag;
             int index = oeo.Index;
             // A negative index is clamped to 0, so the bed core cases below read the first
@@ -90,7 +90,7 @@ namespace EVRALIX.EE
                         // cells change what the surfaces cover.
                         if (gd as EE_Surface != null) (gd as EE_Surface).ReDraw();
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
 
                     if (m_parent is frmMain) ((frmMain)m_parent).UpdateActiveModelInfo();
                     break;
@@ -146,7 +146,7 @@ namespace EVRALIX.EE
                         // cells have left the grid. Every layer is then redrawn.
                         if (gd as EE_Surface != null) (gd as EE_Surface).UpdateParameterData();
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     // The radar map is hidden, since it was drawn for the grid as it stood before
                     // the deletion.
                     pnlRadarMap.Visible = false;
@@ -164,7 +164,7 @@ namespace EVRALIX.EE
                         n.Rotate();
                     }
                     (layer as GridLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     TrackLogs.InsertCode(17006, "");
                     break;
 
@@ -174,7 +174,7 @@ namespace EVRALIX.EE
                         n.AutoRotate(true);
                     }
                     (layer as GridLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     TrackLogs.InsertCode(17007, "");
                     break;
 
@@ -184,7 +184,7 @@ namespace EVRALIX.EE
                         n.Reverse();
                     }
                     (layer as GridLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     TrackLogs.InsertCode(17008, "");
 
                     break;
@@ -194,13 +194,13 @@ namespace EVRALIX.EE
                     // layer is redrawn because cell shape can affect all of them.
                     m_model.Grid.UpdateTriangularCells(cells, false);
                     foreach (Layer gd in m_layers) gd.ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.disabletriangle:
                     m_model.Grid.UpdateTriangularCells(cells, true);
                     foreach (Layer gd in m_layers) gd.ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 //=============================
@@ -219,7 +219,7 @@ namespace EVRALIX.EE
 
                     // Any connection edit here sets ISPGNS to 3 on the grid.
                     m_model.Grid.ISPGNS = 3;
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     TrackLogs.InsertCode(17009, "");
                     break;
 
@@ -245,7 +245,7 @@ namespace EVRALIX.EE
                     cgb.AddGroupNS();
                     cgb.ReDraw();
                     m_model.Grid.ISPGNS = 3;
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     TrackLogs.InsertCode(17010, "");
                     break;
 
@@ -255,46 +255,46 @@ namespace EVRALIX.EE
                     cgbNS.AddGroupEW();
                     cgbNS.ReDraw();
                     m_model.Grid.ISPGNS = 3;
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     TrackLogs.InsertCode(17012, "");
                     break;
 
                 case EditOptions.removegroup:
                     (layer as ConnectionLayer).RemoveCellNS(cell.Col, cell.Row);
                     (layer as ConnectionLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.removegroupNS:
                     (layer as ConnectionLayer).RemoveCellEW(cell.Col, cell.Row);
                     (layer as ConnectionLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.removefieldgrid:
                     ConnectionLayer crg = layer as ConnectionLayer;
                     crg.RemoveGroupNS();
                     crg.ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.removefieldgridNS:
                     ConnectionLayer crgNS = layer as ConnectionLayer;
                     crgNS.RemoveGroupEW();
                     crgNS.ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.removegridsel:
                     (layer as ConnectionLayer).RemoveSelectedNSs(cells);
                     (layer as ConnectionLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.removegroupselNS:
                     (layer as ConnectionLayer).RemoveSelectedEWs(cells);
                     (layer as ConnectionLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 //=============================
@@ -309,7 +309,7 @@ namespace EVRALIX.EE
                     if (frmBL.ShowDialog(this) != DialogResult.OK) return;
 
                     (layer as MaskLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.blockdir1:
@@ -326,7 +326,7 @@ namespace EVRALIX.EE
                         mk.ReDraw();
                         TrackLogs.InsertCode(17003, "");
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.blockdir2:
@@ -339,7 +339,7 @@ namespace EVRALIX.EE
                         mk.ReDraw();
                         TrackLogs.InsertCode(17002, "");
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.blockNS:
@@ -356,7 +356,7 @@ namespace EVRALIX.EE
                         mk.ReDraw();
                         TrackLogs.InsertCode(17004, "");
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.maskopened1:
@@ -369,7 +369,7 @@ namespace EVRALIX.EE
                         mk.UpdateBounds();
                         mk.ReDraw();
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.maskopened2:
@@ -380,7 +380,7 @@ namespace EVRALIX.EE
                         mk.UpdateBounds();
                         mk.ReDraw();
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.maskopenedNS:
@@ -395,7 +395,7 @@ namespace EVRALIX.EE
                         mk.UpdateBounds();
                         mk.ReDraw();
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.unblockdir1:
@@ -406,7 +406,7 @@ namespace EVRALIX.EE
                         mk.UpdateBounds();
                         mk.ReDraw();
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.unblockdir2:
@@ -417,7 +417,7 @@ namespace EVRALIX.EE
                         mk.UpdateBounds();
                         mk.ReDraw();
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.unblockNS:
@@ -428,7 +428,7 @@ namespace EVRALIX.EE
                         mk.UpdateBounds();
                         mk.ReDraw();
                     }
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 //=============================
@@ -444,7 +444,7 @@ namespace EVRALIX.EE
                         bdl.Labels.Remove(bdl.Labels[bdl.Labels.Count - 1]);
                     }
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
                     break;
 
@@ -453,13 +453,13 @@ namespace EVRALIX.EE
                     // view.
                     EE_Boundary.AddAdjacentBcCell(m_model, cell, m_handler_Click);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.editbccell:
                     EE_Boundary.EditBcCell(m_parent, m_model, cell, m_handler_Click);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
                     break;
 
@@ -468,7 +468,7 @@ namespace EVRALIX.EE
                     // editing a single cell.
                     EE_Boundary.EditBcCell(m_parent, m_model, cell, m_handler_Click);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
                     break;
 
@@ -477,7 +477,7 @@ namespace EVRALIX.EE
                     // boundary data is then rebuilt for the active model.
                     EE_Boundary.DeleteBcCell(m_model, m_selection, cell);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     EE_BoundaryDataEdit.UpdateBC(m_manager.ActiveModel as Model);
                     break;
 
@@ -486,14 +486,14 @@ namespace EVRALIX.EE
                     // call the same method.
                     EE_Boundary.DeleteBcGroup(m_model, cell,false, false);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     EE_BoundaryDataEdit.UpdateBC(m_manager.ActiveModel as Model);
                     break;
 
                 case EditOptions.deletebcgroupflow:
                     EE_Boundary.DeleteBcGroup(m_model, cell,false, true);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     EE_BoundaryDataEdit.UpdateBC(m_manager.ActiveModel as Model);
                     break;
 
@@ -508,7 +508,7 @@ namespace EVRALIX.EE
                 case EditOptions.EditGroupLabel:
                     EE_Boundary.EditBcGroupLabel(MdiParent, m_model, cell);
                     if (layer is BoundaryLayer) (layer as BoundaryLayer).ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.ViewStructureCtLq:
@@ -597,7 +597,7 @@ namespace EVRALIX.EE
                     if (m_selection.Objects.Count > 0 && m_selection[0] is Point3D)
                     {
                         (layer as ScatterLayer).CopyPoint(m_selection[0] as Point3D, pt);
-                        panelView.Invalidate();
+                        glControl.Invalidate();
                     }
                     break;
 
@@ -605,20 +605,20 @@ namespace EVRALIX.EE
                     if (m_selection.Objects.Count > 0 && m_selection[0] is Point3D)
                     {
                         (layer as ScatterLayer).MovePoint(m_selection[0] as Point3D, pt);
-                        panelView.Invalidate();
+                        glControl.Invalidate();
                     }
                     break;
 
                 case EditOptions.addScatterPoint:
                     (layer as ScatterLayer).CreatePoint(pt, 0f);
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.deleteScatterPoint:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is Point3D)
                     {
                         (layer as ScatterLayer).DeletePoint(m_selection[0] as Point3D);
-                        panelView.Invalidate();
+                        glControl.Invalidate();
                     }
                     break;
 
@@ -645,7 +645,7 @@ namespace EVRALIX.EE
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         (layer as LabelLayer).CopyLabel(m_selection[0] as TextLabel, pt);
-                        panelView.Invalidate();
+                        glControl.Invalidate();
                     }
                     break;
 
@@ -653,13 +653,13 @@ namespace EVRALIX.EE
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         (layer as LabelLayer).MoveLabel(m_selection[0] as TextLabel, pt);
-                        panelView.Invalidate();
+                        glControl.Invalidate();
                     }
                     break;
 
                 case EditOptions.addLabel:
                     (layer as LabelLayer).CreateLabel(pt, "");
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.deleteLabel:
@@ -669,7 +669,7 @@ namespace EVRALIX.EE
                         // The deleted label is also dropped from the selection, so later options
                         // do not act on a label that no longer exists.
                         m_selection.Objects.RemoveAt(0);
-                        panelView.Invalidate();
+                        glControl.Invalidate();
                     }
                     break;
 
@@ -677,7 +677,7 @@ namespace EVRALIX.EE
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         ((TextLabel)m_selection[0]).FlipHorizontalAlignment();
-                        panelView.Invalidate();
+                        glControl.Invalidate();
                     }
                     break;
 
@@ -685,7 +685,7 @@ namespace EVRALIX.EE
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         ((TextLabel)m_selection[0]).FlipVerticalAlignment();
-                        panelView.Invalidate();
+                        glControl.Invalidate();
                     }
                     break;
 
@@ -693,7 +693,7 @@ namespace EVRALIX.EE
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         ((TextLabel)m_selection[0]).ToggleVisibility();
-                        panelView.Invalidate();
+                        glControl.Invalidate();
                     }
                     break;
 
@@ -724,8 +724,8 @@ namespace EVRALIX.EE
                             // The new layer becomes the selected layer, so bed core editing
                             // applies to it at once.
                             m_layers.AddLayer(mslayer, true, true);
-                            cboLayer.SelectedLayer = mslayer;
-                            panelView.Invalidate();
+                            layerControl.SelectedLayer = mslayer;
+                            glControl.Invalidate();
                             EVRALIX.FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog.FileName));
                         }
                     }
@@ -745,18 +745,18 @@ namespace EVRALIX.EE
                 case EditOptions.copyBedCore:
                     if (m_selection.Objects.Count <= index || m_selection[index] as BedCore == null) break;
                     BedSediment.CopyBedCore(layer as EE_BedCoreViewLayer, m_selection[index] as BedCore, pt);
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.moveBedCore:
                     if (m_selection.Objects.Count <= index || m_selection[index] as BedCore == null) break;
                     BedSediment.MoveBedCore(layer as EE_BedCoreViewLayer, m_selection[index] as BedCore, pt);
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.addBedCore:
                     BedSediment.CreateBedCore(this, layer as EE_BedCoreViewLayer, pt);
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.deleteBedCore:
@@ -765,7 +765,7 @@ namespace EVRALIX.EE
                     if (MessageBox.Show(EVRALIX.EFDC.Constants.DoYouWantToDeleteBedCore, EE_Config.ApplicationName(), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) break;
 
                     BedSediment.DeleteBedCore(layer as EE_BedCoreViewLayer, m_selection[index] as BedCore);
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 //=============================
@@ -815,7 +815,7 @@ namespace EVRALIX.EE
                         return;
 
                     shlayer.ReDraw();
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.editshipsedtrackpt:
@@ -851,7 +851,7 @@ namespace EVRALIX.EE
 
                     // The cell info is refreshed for the new selection.
                     GetCellInfo(true);
-                    panelView.Invalidate();
+                    glControl.Invalidate();
                     break;
 
                 case EditOptions.updatept:
@@ -895,22 +895,22 @@ namespace EVRALIX.EE
                 case EditOptions.editlayervalue:
                     // Value editing uses the selected layer, while interpolation below uses the
                     // editing layer; the two can differ.
-                    if (!(cboLayer.SelectedLayer is EFDC_Layer)) return;
-                    EFDC_Layer vlayer = (EFDC_Layer)cboLayer.SelectedLayer;
+                    if (!(layerControl.SelectedLayer is EFDC_Layer)) return;
+                    EFDC_Layer vlayer = (EFDC_Layer)layerControl.SelectedLayer;
                     EditCellValue(cell, vlayer);
                     break;
 
                 case EditOptions.interpolatedata:
-                    if (cboLayer.EditingLayer is EE_Surface)
+                    if (layerControl.EditingLayer is EE_Surface)
                     {
-                        frmInterpData frmID = new frmInterpData((EE_Surface)cboLayer.EditingLayer, m_layers, m_selection);
+                        frmInterpData frmID = new frmInterpData((EE_Surface)layerControl.EditingLayer, m_layers, m_selection);
                         SetControlCenter(frmID);
                         // Cancelling the interpolation dialog returns without redrawing or
                         // logging.
                         if (frmID.ShowDialog(this) != DialogResult.OK) return;
 
-                        ((EE_Surface)cboLayer.EditingLayer).ReDraw();
-                        panelView.Invalidate();
+                        ((EE_Surface)layerControl.EditingLayer).ReDraw();
+                        glControl.Invalidate();
                         TrackLogs.InsertCode(17013, "");
                     }
                     else
@@ -930,7 +930,7 @@ namespace EVRALIX.EE
                         {
                             // Export casts the selected layer to a surface. Any other layer type
                             // throws, and the message box below catches and shows it.
-                            m_selection.ExportSelection(saveFileDialog.FileName, (EE_Surface)cboLayer.SelectedLayer);
+                            m_selection.ExportSelection(saveFileDialog.FileName, (EE_Surface)layerControl.SelectedLayer);
                             EVRALIX.FolderSettings.SetWorkingFolder(Path.GetDirectoryName(saveFileDialog.FileName));
                             TrackLogs.InsertCode(17014, "");
                         }

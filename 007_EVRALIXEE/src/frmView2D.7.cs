@@ -180,7 +180,7 @@ namespace EVRALIX.EE
             {
                 // The layer is refreshed at the current time selector value, given in days since
                 // the model base date.
-                double t = SLZ4ajleMRI.Value.Subtract(m_model.Timing.DateBase).TotalDays;
+                double t = timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;
                 EFDC_Layer lyr = (EFDC_Layer)sender;
                 VHo4y5oyc5n(lyr, t, false);
             }
@@ -205,10 +205,10 @@ namespace EVRALIX.EE
             // the control, then colour ranges are rescaled to the new extent, and only then is the
             // view redrawn.
             m_viewer.RestoreView(previous);
-            m_viewer.SetView(kG94a6XTw39.ClientRectangle);
+            m_viewer.SetView(glControl.ClientRectangle);
             AutoScaleView();
             UpdateView(true);
-            kG94a6XTw39.Invalidate();
+            glControl.Invalidate();
 
             if (m_scalebar != null)
             {
@@ -259,107 +259,107 @@ namespace EVRALIX.EE
             m_polyindex = -1;
             m_pointindex = -1;
 
-            O034aX1qbc2.Visible = false;
+            pnlInput.Visible = false;
             // The editing flag is computed before the switch because the OpenSelect case depends
             // on it.
-            m_editing_mode = NMD4y112RWc();
+            m_editing_mode = IsLayerEditable();
 
             switch (m_active_mode)
             {
                 case MouseMode.ZoomIn:
                     this.Cursor = Cursors.Cross;
-                    ET94aeO4aqL.Text = "Zoom In";
+                    statusLabel.Text = "Zoom In";
                     break;
                 case MouseMode.ZoomDrag:
                     this.Cursor = Cursors.SizeAll;
-                    ET94aeO4aqL.Text = "Pan";
+                    statusLabel.Text = "Pan";
                     break;
                 case MouseMode.RenderLine:
                     this.Cursor = Cursors.Cross;
                     m_poly.Type = PolylineType.Open;
-                    ET94aeO4aqL.Text = "Open Polyline";
+                    statusLabel.Text = "Open Polyline";
                     break;
                 case MouseMode.RenderLine_Closed:
                     this.Cursor = Cursors.Cross;
                     m_poly.Type = PolylineType.Closed;
-                    ET94aeO4aqL.Text = "Closed Polygon";
+                    statusLabel.Text = "Closed Polygon";
                     break;
                 case MouseMode.RenderLineDrag:
                     this.Cursor = Cursors.NoMove2D;
-                    ET94aeO4aqL.Text = "Move Polyline";
+                    statusLabel.Text = "Move Polyline";
                     break;
                 case MouseMode.Measure:
                     this.Cursor = Cursors.Cross;
-                    ET94aeO4aqL.Text = "Measure Distance";
+                    statusLabel.Text = "Measure Distance";
                     break;
                 case MouseMode.LayerChange:
                     this.Cursor = Cursors.No;
-                    ET94aeO4aqL.Text = "Select EE_Surface";
+                    statusLabel.Text = "Select EE_Surface";
                     break;
                 case MouseMode.LayerChange_Popup:
                     this.Cursor = Cursors.No;
-                    ET94aeO4aqL.Text = "Layer options";
+                    statusLabel.Text = "Layer options";
                     break;
                 case MouseMode.Dummy:
                     this.Cursor = Cursors.Cross;
-                    ET94aeO4aqL.Text = "This is a title placemarker for future version of software.";
+                    statusLabel.Text = "This is a title placemarker for future version of software.";
                     break;
                 case MouseMode.GeoSLocation:
                     // The cursor and label change only when ShowRiverMiles returns false.
                     if (!ShowRiverMiles())
                     {
                         this.Cursor = Cursors.Hand;
-                        ET94aeO4aqL.Text = "Input River Mile";
+                        statusLabel.Text = "Input River Mile";
                     }
                     break;
                 case MouseMode.Standard:
                     this.Cursor = Cursors.Default;
-                    ET94aeO4aqL.Text = "Select Points/Time Series";
+                    statusLabel.Text = "Select Points/Time Series";
                     break;
                 case MouseMode.StandardClick:
                     this.Cursor = Cursors.Default;
-                    ET94aeO4aqL.Text = "Select Points/Time Series";
+                    statusLabel.Text = "Select Points/Time Series";
                     break;
                 case MouseMode.StandardDrag:
                     this.Cursor = Cursors.Default;
-                    ET94aeO4aqL.Text = "Select Points/Time Series";
+                    statusLabel.Text = "Select Points/Time Series";
                     break;
                 case MouseMode.StandardSelect:
                     this.Cursor = Cursors.Default;
-                    ET94aeO4aqL.Text = "Select Points/Time Series";
+                    statusLabel.Text = "Select Points/Time Series";
                     break;
                 case MouseMode.DefinePolyline:
                     this.Cursor = Cursors.Hand;
-                    ET94aeO4aqL.Text = "Create Polyline";
+                    statusLabel.Text = "Create Polyline";
                     break;
                 case MouseMode.EluminatePolyline:
                     this.Cursor = Cursors.Cross;
-                    ET94aeO4aqL.Text = "Eleminate Polygon Vertex";
+                    statusLabel.Text = "Eleminate Polygon Vertex";
                     break;
                 case MouseMode.InsertPolyline:
                     this.Cursor = Cursors.Cross;
-                    ET94aeO4aqL.Text = "Insert Polygon Vertex";
+                    statusLabel.Text = "Insert Polygon Vertex";
                     break;
                 case MouseMode.MovePolyline:
                     this.Cursor = Cursors.Cross;
-                    ET94aeO4aqL.Text = "Move Polyline Point";
+                    statusLabel.Text = "Move Polyline Point";
                     break;
                 case MouseMode.MovePoint:
                     this.Cursor = Cursors.Cross;
-                    ET94aeO4aqL.Text = "Move Point";
+                    statusLabel.Text = "Move Point";
                     break;
                 case MouseMode.OpenSelect:
                     // The label is set only at time index zero. When nothing is selected, the
                     // previous label text stays.
-                    if (SLZ4ajleMRI.Index == 0)
+                    if (timeControl.Index == 0)
                     {
                         if (m_selection.Count == 1)
                         {
-                            ET94aeO4aqL.Text = "Edit Cell Properties";
+                            statusLabel.Text = "Edit Cell Properties";
                         }
                         else if (m_selection.Count > 1)
                         {
-                            ET94aeO4aqL.Text = "Edit Properties of Selected Cells";
+                            statusLabel.Text = "Edit Properties of Selected Cells";
                         }
                     }
 
@@ -371,23 +371,23 @@ namespace EVRALIX.EE
                     this.Cursor = Cursors.Default;
                     break;
                 case MouseMode.RowColSelect:
-                    O034aX1qbc2.Visible = true;
+                    pnlInput.Visible = true;
                     this.Cursor = Cursors.Default;
-                    ET94aeO4aqL.Text = "Pick two cells for Rectangle selection";
+                    statusLabel.Text = "Pick two cells for Rectangle selection";
                     break;
                 case MouseMode.CellCoord:
                     this.Cursor = Cursors.Cross;
-                    ET94aeO4aqL.Text = "Get Cell Coordinates";
+                    statusLabel.Text = "Get Cell Coordinates";
                     break;
                 case MouseMode.CellCoordCopy:
                     this.Cursor = Cursors.No;
-                    ET94aeO4aqL.Text = "Cell Coordinates";
+                    statusLabel.Text = "Cell Coordinates";
                     break;
                 default:
                     // Any mode not listed falls back to Standard selection.
                     m_active_mode = MouseMode.Standard;
                     this.Cursor = Cursors.Default;
-                    ET94aeO4aqL.Text = "Select Points/Time Series";
+                    statusLabel.Text = "Select Points/Time Series";
                     break;
             }
         }
@@ -399,10 +399,10 @@ namespace EVRALIX.EE
         {
             // Data is refreshed before the panel is shown or hidden, so it is current when it
             // appears.
-            b3p4akLFMZX.RefreshData();
-            b3p4akLFMZX.Visible = !b3p4akLFMZX.Visible;
-            Rjk4KEuAH4g(b3p4akLFMZX);
-            return b3p4akLFMZX.Visible;
+            layerControl.RefreshData();
+            layerControl.Visible = !layerControl.Visible;
+            Rjk4KEuAH4g(layerControl);
+            return layerControl.Visible;
         }
 
         private void ViewSettings_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -430,7 +430,7 @@ namespace EVRALIX.EE
                     lyr.ReDraw();
                 }
 
-                m_viewer.SetView(kG94a6XTw39.ClientRectangle);
+                m_viewer.SetView(glControl.ClientRectangle);
                 if (m_compass != null)
                 {
                     m_compass.UpdateCompass(m_compass.ClientRectangle);
@@ -448,7 +448,7 @@ namespace EVRALIX.EE
                 }
                 // m_scalebar is used without a null check here, unlike in RestoreView.
                 m_scalebar.UpdateScale();
-                kG94a6XTw39.Invalidate();
+                glControl.Invalidate();
             }
         }
 
@@ -457,9 +457,9 @@ namespace EVRALIX.EE
         /// </summary>
         public void GeneralStatistics()
         {
-            if (b3p4akLFMZX.SelectedLayer is EFDC_Layer)
+            if (layerControl.SelectedLayer is EFDC_Layer)
             {
-                EFDC_Layer lyr = (EFDC_Layer)b3p4akLFMZX.SelectedLayer;
+                EFDC_Layer lyr = (EFDC_Layer)layerControl.SelectedLayer;
 
                 // The type check above already rules out null, so this branch cannot be reached.
                 if (lyr == null)
@@ -469,7 +469,7 @@ namespace EVRALIX.EE
                 }
 
                 Cursor = Cursors.WaitCursor;
-                DateTime d = (DateTime)SLZ4ajleMRI.Value;
+                DateTime d = (DateTime)timeControl.Value;
                 // Rounding to six decimals keeps the time lookup stable against tiny
                 // floating-point differences in the day count.
                 double dValue = Math.Round(d.Subtract(m_model.Timing.DateBase).TotalDays, 6);

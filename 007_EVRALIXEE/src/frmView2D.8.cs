@@ -15,12 +15,12 @@ namespace EVRALIX.EE
   {
     public void GeneralStatisticsVolume()
     {
-      if (!(b3p4akLFMZX.SelectedLayer is EFDC_Layer))
+      if (!(layerControl.SelectedLayer is EFDC_Layer))
       {
         MessageBox.Show(Resources.Add(2686015, 0));
         return;
       }
-      EFDC_Layer layer = (EFDC_Layer)b3p4akLFMZX.SelectedLayer;
+      EFDC_Layer layer = (EFDC_Layer)layerControl.SelectedLayer;
       // This null test cannot fail, because the type test above already rejects a null selected
       // layer.
       if (layer == null)
@@ -244,7 +244,7 @@ namespace EVRALIX.EE
                     cell.ID.ToString()
                   )
                 );
-                kG94a6XTw39.Invalidate();
+                glControl.Invalidate();
                 // Stops after the first model layer that has a cell under the point, so
                 // overlapping model layers give one label per index layer.
                 break;
@@ -276,17 +276,17 @@ namespace EVRALIX.EE
 
     public void EditLayer_Click(object sender, EventArgs e)
     {
-      double label1 = SLZ4ajleMRI.GetTime(m_model.Timing.DateBase);
-      frmViewOpt frmViewOpt1 = new frmViewOpt(this, m_manager, label1, m_model, b3p4akLFMZX, m_layers, true, false);
+      double label1 = timeControl.GetTime(m_model.Timing.DateBase);
+      frmViewOpt frmViewOpt1 = new frmViewOpt(this, m_manager, label1, m_model, layerControl, m_layers, true, false);
       frmViewOpt1.Text = Resources.Add(701196394, 2395624);
       frmViewOpt1.Icon = Icon;
       frmViewOpt1.EditLayer_Click();
       SetControlCenter(frmViewOpt1);
       if (frmViewOpt1.ShowDialog(this) == DialogResult.OK)
       {
-        m_legend.Refresh(m_model, m_layers, SLZ4ajleMRI.ToString(), m_viewer);
+        m_legend.Refresh(m_model, m_layers, timeControl.ToString(), m_viewer);
         if (m_parent is frmMain)
-          (m_parent as frmMain).ControlsIC(SLZ4ajleMRI.Index, b3p4akLFMZX.SelectedLayer, m_selection.Objects.Count);
+          (m_parent as frmMain).ControlsIC(timeControl.Index, layerControl.SelectedLayer, m_selection.Objects.Count);
         ControlsIC();
         TrackLogs.InsertCode(20002, "");
         // Clears the selection after the legend and controls are refreshed, so the redraw and cell
@@ -299,33 +299,33 @@ namespace EVRALIX.EE
 
     private void ReloadAllLayerData(object sender, EventArgs e)
     {
-      DateTime label1 = SLZ4ajleMRI.Value;
+      DateTime label1 = timeControl.Value;
       UpdateTime(true, label1, false);
     }
 
     private void NewLayer_Click(object sender, EventArgs e)
     {
-      double label1 = SLZ4ajleMRI.GetTime(m_model.Timing.DateBase);
-      frmViewOpt frmViewOpt1 = new frmViewOpt(this, m_manager, label1, m_model, b3p4akLFMZX, m_layers, false, false);
+      double label1 = timeControl.GetTime(m_model.Timing.DateBase);
+      frmViewOpt frmViewOpt1 = new frmViewOpt(this, m_manager, label1, m_model, layerControl, m_layers, false, false);
       frmViewOpt1.Text = Resources.Add(1119376787, 67475740);
       frmViewOpt1.Icon = Icon;
       frmViewOpt1.SetLayerControls();
       Utilities.SetControlCenter(this, frmViewOpt1);
       if (frmViewOpt1.ShowDialog(this) == DialogResult.OK)
       {
-        m_legend.Refresh(m_model, m_layers, SLZ4ajleMRI.ToString(), m_viewer);
+        m_legend.Refresh(m_model, m_layers, timeControl.ToString(), m_viewer);
         // A new layer starts with every existing layer locked, so only one layer is editable at a
         // time.
         foreach (Layer layer in m_layers)
         {
-          b3p4akLFMZX.SetLayerEditable(layer, false);
+          layerControl.SetLayerEditable(layer, false);
         }
         if (frmViewOpt1.Layer != null)
         {
           frmViewOpt1.Layer.OnToggleVisibility += new EventHandler<EventArgs>(Layer_OnToggleVisibility);
           frmViewOpt1.Layer.OnExtractTSData += new EventHandler<EventArgs>(ExtractAvgTS);
-          b3p4akLFMZX.ClearSelection();
-          b3p4akLFMZX.SelectedLayer = frmViewOpt1.Layer;
+          layerControl.ClearSelection();
+          layerControl.SelectedLayer = frmViewOpt1.Layer;
         }
         // Binding runs even when the dialog returned no layer, so the layer list shows any changes
         // the dialog made itself.
@@ -342,42 +342,42 @@ namespace EVRALIX.EE
       switch (label1)
       {
         case 1:
-          zXI4Kob3ub0(m_model, false);
+          AddBedCorePropertiesLayer(m_model, false);
           TrackLogs.InsertCode(8009, "");
           break;
         case 2:
-          Vc34KfJT0Gh(m_model, false);
+          AddWaterColumnPropertiesLayer(m_model, false);
           TrackLogs.InsertCode(8010, "");
           break;
         case 3:
-          JpE4yn2GaT7();
+          AddScatterLayer();
           TrackLogs.InsertCode(8011, "");
           break;
         case 4:
-          eJX4yDiOfhk();
+          AddLabelLayer();
           TrackLogs.InsertCode(8012, "");
           break;
         case 5:
-          Nyn4y7tASDp();
+          AddOverlayLayer();
           TrackLogs.InsertCode(8014, "");
           break;
         case 6:
-          LKJ4yAY1fZG();
+          AddGraticuleLayer();
           TrackLogs.InsertCode(8013, "");
           break;
         case 7:
-          sv94yZRf6pA();
+          AddShipTrackLayer();
           TrackLogs.InsertCode(8015, "");
           break;
         case 8:
-          yQS4yVkoRF3(false);
+          AddHydrodynamicsModChanLayer(false);
           break;
         case 9:
-          EBk4KzDXItB(m_model);
+          AddBackgroundLayer(m_model);
           TrackLogs.InsertCode(125002, "");
           break;
         case 10:
-          Ufj4yc3Dd99();
+          AddBedCoreViewLayer();
           break;
       }
     }
@@ -441,8 +441,8 @@ namespace EVRALIX.EE
           {
             case 10:
               m_layers.LoadVectorDAEFile(m_viewer, open_dialog.FileName, Path.GetFileNameWithoutExtension(open_dialog.FileName), LayerType.ADvection, m_coordtran, null, false, true);
-              b3p4akLFMZX.Layers = m_layers;
-              kG94a6XTw39.Invalidate();
+              layerControl.Layers = m_layers;
+              glControl.Invalidate();
               break;
             case 9:
               // The bed core file is read with a zero offset and then made editable, so
@@ -456,18 +456,18 @@ namespace EVRALIX.EE
               scatterLayer1.OnViewExtent += new EventHandler<EventArgs>(Layer_ViewExtent);
               scatterLayer1.OnToggleVisibility += new EventHandler<EventArgs>(Layer_OnToggleVisibility);
               m_layers.AddLayer(scatterLayer1, true, true);
-              b3p4akLFMZX.SelectedLayer = scatterLayer1;
-              kG94a6XTw39.Invalidate();
+              layerControl.SelectedLayer = scatterLayer1;
+              glControl.Invalidate();
               break;
             case 3:
               m_layers.LoadLabelFile(m_viewer, open_dialog.FileName, m_coordtran, new EventHandler<EventArgs>(Layer_ViewExtent), false, true);
-              b3p4akLFMZX.Layers = m_layers;
-              kG94a6XTw39.Invalidate();
+              layerControl.Layers = m_layers;
+              glControl.Invalidate();
               break;
             case 4:
               m_layers.LoadDataFileADCP(m_viewer, open_dialog.FileName, Path.GetFileNameWithoutExtension(open_dialog.FileName), m_coordtran, new EventHandler<EventArgs>(Layer_ViewExtent), false, true);
-              b3p4akLFMZX.Layers = m_layers;
-              kG94a6XTw39.Invalidate();
+              layerControl.Layers = m_layers;
+              glControl.Invalidate();
               break;
             case 11:
               // The new layer is numbered one past the current count, and the file is read in the
@@ -479,8 +479,8 @@ namespace EVRALIX.EE
               shipTrackLayer1.OnViewExtent += new EventHandler<EventArgs>(Layer_ViewExtent);
               shipTrackLayer1.FileName = open_dialog.FileName;
               m_layers.AddLayer(shipTrackLayer1, true, true);
-              b3p4akLFMZX.Layers = m_layers;
-              kG94a6XTw39.Invalidate();
+              layerControl.Layers = m_layers;
+              glControl.Invalidate();
               break;
             default:
               if (m_coordtran != null)
@@ -492,8 +492,8 @@ namespace EVRALIX.EE
               }
               Cursor.Current = Cursors.WaitCursor;
               m_layers.LoadLayerFromFile(m_viewer, layer_type, open_dialog.FileName, m_coordtran, new EventHandler<EventArgs>(Layer_ViewExtent), false, true, null).PropertiesChanged += new EventHandler<EventArgs>(Iy04aDqa95Z);
-              b3p4akLFMZX.Layers = m_layers;
-              kG94a6XTw39.Invalidate();
+              layerControl.Layers = m_layers;
+              glControl.Invalidate();
               Cursor.Current = Cursors.Default;
               break;
           }
@@ -515,9 +515,9 @@ namespace EVRALIX.EE
       // Data is refreshed before the layer is handed to the view, so the new layer draws with
       // current values as it is selected.
       m_layers.RefreshData(null);
-      b3p4akLFMZX.Layers = m_layers;
-      b3p4akLFMZX.ClearSelection();
-      b3p4akLFMZX.SelectedLayer = layer;
+      layerControl.Layers = m_layers;
+      layerControl.ClearSelection();
+      layerControl.SelectedLayer = layer;
       // Returns the layer count after the add, which is also the new layer's one based position
       // when it is added at the end.
       return m_layers.Count;
@@ -530,12 +530,12 @@ namespace EVRALIX.EE
         // Order matters: each layer is appended, so the grid is added after the first three and
         // before the last two, and the stacking follows that order. The selection only gets the
         // model once all layers exist.
-        Vox4y4CxZ8C(m_model, false);
-        Vc34KfJT0Gh(m_model, false);
-        zXI4Kob3ub0(m_model, false);
+        AddBedShearStressLayer(m_model, false);
+        AddWaterColumnPropertiesLayer(m_model, false);
+        AddBedCorePropertiesLayer(m_model, false);
         AddGridLayer(m_model);
-        Ak44KFwcdER(m_model);
-        EBk4KzDXItB(m_model);
+        AddBedComponentLayer(m_model);
+        AddBackgroundLayer(m_model);
         m_selection.Model = m_model;
       }
     }

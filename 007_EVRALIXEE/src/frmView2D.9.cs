@@ -45,7 +45,7 @@ namespace EVRALIX.EE
 
             if (doEditing)
             {
-                layerControl1.SetLayerEditable(pLayer, true);
+                layerControl.SetLayerEditable(pLayer, true);
             }
         }
 
@@ -68,7 +68,7 @@ namespace EVRALIX.EE
 
             if (doEditing)
             {
-                layerControl1.SetLayerEditable(wLayer, true);
+                layerControl.SetLayerEditable(wLayer, true);
             }
         }
 
@@ -129,7 +129,7 @@ namespace EVRALIX.EE
             m_layers.AddLayer(m_background, false, true);
             m_layers.RefreshData();
 
-            layerControl1.Layers = m_layers;
+            layerControl.Layers = m_layers;
 
             UpdateView();
         }
@@ -142,15 +142,15 @@ namespace EVRALIX.EE
             if (bl.IsVisible)
             {
                 UpdateView();
-                m_3dview.Invalidate();
+                glControl.Invalidate();
             }
 
             if (m_compass != null && m_compass.Visible)
             {
-                m_3dview.Update();
+                glControl.Update();
                 m_compass.Invalidate();
                 m_compass.Refresh();                
-                m_3dview.Invalidate();
+                glControl.Invalidate();
             }
 
             // Pumping messages makes the redraws above show immediately, but it can also re-enter
@@ -177,7 +177,7 @@ namespace EVRALIX.EE
             // This finds the map center and zoom that fit the current viewer bounds into the 3D
             // view size, using 256-pixel tiles. The zoom result is written to the zoom field even
             // when the background is hidden.
-            OsmMercator.BestMapView(limits, m_3dview.Width, m_3dview.Height, utm, 0, 256,
+            OsmMercator.BestMapView(limits, glControl.Width, glControl.Height, utm, 0, 256,
                 out latitude, out longitude, out zoom);
 
             PointF center = new PointF((float)longitude, (float)latitude);
@@ -257,11 +257,11 @@ namespace EVRALIX.EE
 
             // The selection is cleared after adding this layer, so editing starts on the new
             // layer.
-            layerControl1.ClearSelection();
+            layerControl.ClearSelection();
 
             if (doEditing)
             {
-                layerControl1.SetLayerEditable(layer, true);
+                layerControl.SetLayerEditable(layer, true);
             }
         }
 
@@ -278,8 +278,8 @@ namespace EVRALIX.EE
 
             AddLayer(scatter);
 
-            layerControl1.ClearSelection();
-            layerControl1.SetLayerEditable(scatter, true);
+            layerControl.ClearSelection();
+            layerControl.SetLayerEditable(scatter, true);
         }
 
         private void AddLabelLayer()
@@ -295,7 +295,7 @@ namespace EVRALIX.EE
 
             AddLayer(scatter);
 
-            layerControl1.SetLayerEditable(scatter, true);
+            layerControl.SetLayerEditable(scatter, true);
         }
 
         private void AddBedCoreViewLayer()
@@ -317,9 +317,9 @@ namespace EVRALIX.EE
 
             // Selecting the new bed core layer in the layer control makes it the target of later
             // edits. It is added directly, so the layer control is not reset here.
-            layerControl1.SelectedLayer = scatter;
+            layerControl.SelectedLayer = scatter;
 
-            m_3dview.Invalidate();
+            glControl.Invalidate();
         }
 
         private void AddOverlayLayer()
@@ -336,7 +336,7 @@ namespace EVRALIX.EE
             ovl.PropertiesChanged += new EventHandler<EventArgs>(ForceRedraw);
             AddLayer(ovl);
 
-            layerControl1.SetLayerEditable(ovl, true);
+            layerControl.SetLayerEditable(ovl, true);
         }
 
         private void AddGraticuleLayer()
@@ -360,7 +360,7 @@ namespace EVRALIX.EE
             g.OnViewExtent += new EventHandler<EventArgs>(Layer_ViewExtent); ;
             
             AddLayer(g);
-            layerControl1.SetLayerEditable(g, false);
+            layerControl.SetLayerEditable(g, false);
         }
 
         private void AddHydrodynamicsModChanLayer(bool doEditing = false)
@@ -384,7 +384,7 @@ namespace EVRALIX.EE
 
             if (doEditing)
             {
-                layerControl1.SetLayerEditable(layer, true);
+                layerControl.SetLayerEditable(layer, true);
             }
         }
         
@@ -410,7 +410,7 @@ namespace EVRALIX.EE
             layer.OnModifyData += new EventHandler<EventArgs>(EditLayer_Click);
             layer.OnViewExtent += new EventHandler<EventArgs>(Layer_ViewExtent);
             AddLayer(layer);
-            layerControl1.SetLayerEditable(layer, false);
+            layerControl.SetLayerEditable(layer, false);
             // Bounds are updated after AddLayer, once the layer holds its track data.
             layer.UpdateBounds(true, 0);
         }
@@ -449,7 +449,7 @@ namespace EVRALIX.EE
 
         private void Layer_OnModifyData(object sender, EventArgs e)
         {
-            m_3dview.Invalidate();
+            glControl.Invalidate();
 
             // Editing mode is re-read on every data change, because the selected layer may have
             // changed.
@@ -468,10 +468,10 @@ namespace EVRALIX.EE
             // The main form is told about the change only when it is the parent.
             if (m_parent is frmMain)
             {
-                ((frmMain)m_parent).ControlsIC(timeControl1.Index, layerControl1.SelectedLayer, m_selection.Objects.Count);
+                ((frmMain)m_parent).ControlsIC(timeControl.Index, layerControl.SelectedLayer, m_selection.Objects.Count);
             }
 
-            selectedCells1.UpdateSelectedCells(m_model, m_selection);
+            selectedCells.UpdateSelectedCells(m_model, m_selection);
 
             m_cellinfo.Text = m_selection.Count > 0 ? m_selection.ToString() + " selected" : "";
         }
@@ -516,8 +516,8 @@ namespace EVRALIX.EE
                             m_selection.Clear(false);
                             m_selection.Add(selected);
                             m_selectObject = true;
-                            layerControl1.SelectedLayer = m_layers[I];
-                            m_3dview.Invalidate();
+                            layerControl.SelectedLayer = m_layers[I];
+                            glControl.Invalidate();
 
                             return true;
                         }
@@ -620,7 +620,7 @@ namespace EVRALIX.EE
                                     break;
                             }
 
-                            m_3dview.Invalidate();
+                            glControl.Invalidate();
                             // The break leaves the layer loop, so the return below reports true
                             // only because selected is a Cell.
                             break;
@@ -737,7 +737,7 @@ namespace EVRALIX.EE
                             // picked.
                             m_cell2info.Text = "";
 
-                            m_3dview.Invalidate();
+                            glControl.Invalidate();
                             break;
                         }
                     }

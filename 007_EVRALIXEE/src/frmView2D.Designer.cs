@@ -12,346 +12,343 @@ namespace EVRALIX.EE
 
         private void InitializeComponent()
         {
-            this.zkN4avOYXEV = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             EVRALIX.Bounds bounds1 = new EVRALIX.Bounds();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmView2D));
-            this.eAO4a8Uyl3F = new System.Windows.Forms.ToolStripContainer();
-            this.bBx4agWBsbk = new System.Windows.Forms.Label();
-            this.O034aX1qbc2 = new System.Windows.Forms.Panel();
-            this.gsB4aCRCqaI = new System.Windows.Forms.RadioButton();
-            this.ht84auOZ1aD = new System.Windows.Forms.RadioButton();
-            this.e6Q4aUwlAil = new System.Windows.Forms.RadioButton();
-            this.T8T4al3w51v = new System.Windows.Forms.RadioButton();
-            this.LxM4aTf8w24 = new System.Windows.Forms.RadioButton();
-            this.F4l4aJsXRlB = new System.Windows.Forms.TextBox();
-            this.x9I4ahX7D6v = new System.Windows.Forms.Label();
-            this.Cs84a9TS1Gf = new EVRALIX.ObjectProperties();
-            this.C234axp4psF = new EVRALIX.SelectedCells();
-            this.b3p4akLFMZX = new EVRALIX.LayerControl();
-            this.kG94a6XTw39 = new OpenTK.GLControl();
-            this.SLZ4ajleMRI = new EVRALIX.TimeControl();
-            this.UXg4aGS5own = new System.Windows.Forms.ToolStripLabel();
-            this.oqy4aOsOCbm = new System.Windows.Forms.ToolStripTextBox();
-            this.AP64aNoJm8n = new System.Windows.Forms.StatusStrip();
-            this.ET94aeO4aqL = new System.Windows.Forms.ToolStripStatusLabel();
-            this.hGX4a2OwQRH = new System.Windows.Forms.ToolStripStatusLabel();
-            this.hps4aSN0dDF = new System.Windows.Forms.ToolStripStatusLabel();
-            this.Ets4aPx4iVe = new System.Windows.Forms.ToolStripProgressBar();
-            this.iKR4aB8BJNq = new System.Windows.Forms.ToolStripStatusLabel();
-            this.eAO4a8Uyl3F.ContentPanel.SuspendLayout();
-            this.eAO4a8Uyl3F.TopToolStripPanel.SuspendLayout();
-            this.eAO4a8Uyl3F.SuspendLayout();
-            this.O034aX1qbc2.SuspendLayout();
-            this.AP64aNoJm8n.SuspendLayout();
+            this.toolStripContainer = new System.Windows.Forms.ToolStripContainer();
+            this.lblInfo = new System.Windows.Forms.Label();
+            this.pnlInput = new System.Windows.Forms.Panel();
+            this.radioButton5 = new System.Windows.Forms.RadioButton();
+            this.radioButton4 = new System.Windows.Forms.RadioButton();
+            this.radioButton3 = new System.Windows.Forms.RadioButton();
+            this.radioButton2 = new System.Windows.Forms.RadioButton();
+            this.radioButton1 = new System.Windows.Forms.RadioButton();
+            this.txtInput = new System.Windows.Forms.TextBox();
+            this.lblInput = new System.Windows.Forms.Label();
+            this.objectProperties = new EVRALIX.ObjectProperties();
+            this.selectedCells = new EVRALIX.SelectedCells();
+            this.layerControl = new EVRALIX.LayerControl();
+            this.glControl = new OpenTK.GLControl();
+            this.timeControl = new EVRALIX.TimeControl();
+            this.toolStripLabel = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripTextBox = new System.Windows.Forms.ToolStripTextBox();
+            this.statusStrip = new System.Windows.Forms.StatusStrip();
+            this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusLabel3 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.progressBar = new System.Windows.Forms.ToolStripProgressBar();
+            this.statusLabel4 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripContainer.ContentPanel.SuspendLayout();
+            this.toolStripContainer.TopToolStripPanel.SuspendLayout();
+            this.toolStripContainer.SuspendLayout();
+            this.pnlInput.SuspendLayout();
+            this.statusStrip.SuspendLayout();
             this.SuspendLayout();
             // 
-            // eAO4a8Uyl3F
+            // toolStripContainer
             // 
             // 
-            // eAO4a8Uyl3F.ContentPanel
+            // toolStripContainer.ContentPanel
             // 
-            this.eAO4a8Uyl3F.ContentPanel.Controls.Add(this.bBx4agWBsbk);
-            this.eAO4a8Uyl3F.ContentPanel.Controls.Add(this.O034aX1qbc2);
-            this.eAO4a8Uyl3F.ContentPanel.Controls.Add(this.Cs84a9TS1Gf);
-            this.eAO4a8Uyl3F.ContentPanel.Controls.Add(this.C234axp4psF);
-            this.eAO4a8Uyl3F.ContentPanel.Controls.Add(this.b3p4akLFMZX);
-            this.eAO4a8Uyl3F.ContentPanel.Controls.Add(this.kG94a6XTw39);
-            this.eAO4a8Uyl3F.ContentPanel.Size = new System.Drawing.Size(931, 307);
-            this.eAO4a8Uyl3F.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.eAO4a8Uyl3F.Location = new System.Drawing.Point(0, 0);
-            this.eAO4a8Uyl3F.Name = "eAO4a8Uyl3F";
-            this.eAO4a8Uyl3F.Size = new System.Drawing.Size(931, 335);
-            this.eAO4a8Uyl3F.TabIndex = 1;
-            this.eAO4a8Uyl3F.Text = "toolStripContainer1";
+            this.toolStripContainer.ContentPanel.Controls.Add(this.lblInfo);
+            this.toolStripContainer.ContentPanel.Controls.Add(this.pnlInput);
+            this.toolStripContainer.ContentPanel.Controls.Add(this.objectProperties);
+            this.toolStripContainer.ContentPanel.Controls.Add(this.selectedCells);
+            this.toolStripContainer.ContentPanel.Controls.Add(this.layerControl);
+            this.toolStripContainer.ContentPanel.Controls.Add(this.glControl);
+            this.toolStripContainer.ContentPanel.Size = new System.Drawing.Size(931, 307);
+            this.toolStripContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.toolStripContainer.Location = new System.Drawing.Point(0, 0);
+            this.toolStripContainer.Name = "toolStripContainer";
+            this.toolStripContainer.Size = new System.Drawing.Size(931, 335);
+            this.toolStripContainer.TabIndex = 1;
+            this.toolStripContainer.Text = "toolStripContainer1";
             // 
-            // eAO4a8Uyl3F.TopToolStripPanel
+            // toolStripContainer.TopToolStripPanel
             // 
-            this.eAO4a8Uyl3F.TopToolStripPanel.Controls.Add(this.SLZ4ajleMRI);
+            this.toolStripContainer.TopToolStripPanel.Controls.Add(this.timeControl);
             // 
-            // bBx4agWBsbk
+            // lblInfo
             // 
-            this.bBx4agWBsbk.AutoSize = true;
-            this.bBx4agWBsbk.BackColor = System.Drawing.Color.Yellow;
-            this.bBx4agWBsbk.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.bBx4agWBsbk.Location = new System.Drawing.Point(812, 131);
-            this.bBx4agWBsbk.Name = "bBx4agWBsbk";
-            this.bBx4agWBsbk.Size = new System.Drawing.Size(52, 13);
-            this.bBx4agWBsbk.TabIndex = 10;
-            this.bBx4agWBsbk.Text = "Settings";
-            this.bBx4agWBsbk.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MY54yIPGYVD);
-            this.bBx4agWBsbk.MouseDown += new System.Windows.Forms.MouseEventHandler(this.jEK4y8jQPBE);
-            this.bBx4agWBsbk.MouseMove += new System.Windows.Forms.MouseEventHandler(this.KMl4yNjpAnI);
-            this.bBx4agWBsbk.MouseUp += new System.Windows.Forms.MouseEventHandler(this.IBl4y6xWfhb);
+            this.lblInfo.AutoSize = true;
+            this.lblInfo.BackColor = System.Drawing.Color.Yellow;
+            this.lblInfo.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.lblInfo.Location = new System.Drawing.Point(812, 131);
+            this.lblInfo.Name = "lblInfo";
+            this.lblInfo.Size = new System.Drawing.Size(52, 13);
+            this.lblInfo.TabIndex = 10;
+            this.lblInfo.Text = "Settings";
+            this.lblInfo.MouseClick += new System.Windows.Forms.MouseEventHandler(this.ViewSettings_MouseClick);
+            this.lblInfo.MouseDown += new System.Windows.Forms.MouseEventHandler(this.CellInfo_MouseDown);
+            this.lblInfo.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CellInfo_MouseMove);
+            this.lblInfo.MouseUp += new System.Windows.Forms.MouseEventHandler(this.CellInfo_MouseUp);
             // 
-            // O034aX1qbc2
+            // pnlInput
             // 
-            this.O034aX1qbc2.Controls.Add(this.gsB4aCRCqaI);
-            this.O034aX1qbc2.Controls.Add(this.ht84auOZ1aD);
-            this.O034aX1qbc2.Controls.Add(this.e6Q4aUwlAil);
-            this.O034aX1qbc2.Controls.Add(this.T8T4al3w51v);
-            this.O034aX1qbc2.Controls.Add(this.LxM4aTf8w24);
-            this.O034aX1qbc2.Controls.Add(this.F4l4aJsXRlB);
-            this.O034aX1qbc2.Controls.Add(this.x9I4ahX7D6v);
-            this.O034aX1qbc2.Location = new System.Drawing.Point(388, 454);
-            this.O034aX1qbc2.Name = "O034aX1qbc2";
-            this.O034aX1qbc2.Size = new System.Drawing.Size(182, 52);
-            this.O034aX1qbc2.TabIndex = 11;
-            this.O034aX1qbc2.Visible = false;
-            this.O034aX1qbc2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ar74yi5arup);
-            this.O034aX1qbc2.MouseMove += new System.Windows.Forms.MouseEventHandler(this.qOg4yWRRC5t);
-            this.O034aX1qbc2.MouseUp += new System.Windows.Forms.MouseEventHandler(this.aff4yr3nZDr);
+            this.pnlInput.Controls.Add(this.radioButton5);
+            this.pnlInput.Controls.Add(this.radioButton4);
+            this.pnlInput.Controls.Add(this.radioButton3);
+            this.pnlInput.Controls.Add(this.radioButton2);
+            this.pnlInput.Controls.Add(this.radioButton1);
+            this.pnlInput.Controls.Add(this.txtInput);
+            this.pnlInput.Controls.Add(this.lblInput);
+            this.pnlInput.Location = new System.Drawing.Point(388, 454);
+            this.pnlInput.Name = "pnlInput";
+            this.pnlInput.Size = new System.Drawing.Size(182, 52);
+            this.pnlInput.TabIndex = 11;
+            this.pnlInput.Visible = false;
+            this.pnlInput.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PanelCopy_MouseDown);
+            this.pnlInput.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PanelCopy_MouseMove);
+            this.pnlInput.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PanelCopy_MouseUp);
             // 
-            // gsB4aCRCqaI
+            // radioButton5
             // 
-            this.gsB4aCRCqaI.AutoSize = true;
-            this.gsB4aCRCqaI.Location = new System.Drawing.Point(148, 32);
-            this.gsB4aCRCqaI.Name = "gsB4aCRCqaI";
-            this.gsB4aCRCqaI.Size = new System.Drawing.Size(30, 17);
-            this.gsB4aCRCqaI.TabIndex = 6;
-            this.gsB4aCRCqaI.TabStop = true;
-            this.gsB4aCRCqaI.Text = "3D";
-            this.gsB4aCRCqaI.UseVisualStyleBackColor = true;
+            this.radioButton5.AutoSize = true;
+            this.radioButton5.Location = new System.Drawing.Point(148, 32);
+            this.radioButton5.Name = "radioButton5";
+            this.radioButton5.Size = new System.Drawing.Size(30, 17);
+            this.radioButton5.TabIndex = 6;
+            this.radioButton5.TabStop = true;
+            this.radioButton5.Text = "3D";
+            this.radioButton5.UseVisualStyleBackColor = true;
             // 
-            // ht84auOZ1aD
+            // radioButton4
             // 
-            this.ht84auOZ1aD.AutoSize = true;
-            this.ht84auOZ1aD.Location = new System.Drawing.Point(114, 32);
-            this.ht84auOZ1aD.Name = "ht84auOZ1aD";
-            this.ht84auOZ1aD.Size = new System.Drawing.Size(29, 17);
-            this.ht84auOZ1aD.TabIndex = 5;
-            this.ht84auOZ1aD.TabStop = true;
-            this.ht84auOZ1aD.Text = "ZC";
-            this.ht84auOZ1aD.UseVisualStyleBackColor = true;
+            this.radioButton4.AutoSize = true;
+            this.radioButton4.Location = new System.Drawing.Point(114, 32);
+            this.radioButton4.Name = "radioButton4";
+            this.radioButton4.Size = new System.Drawing.Size(29, 17);
+            this.radioButton4.TabIndex = 5;
+            this.radioButton4.TabStop = true;
+            this.radioButton4.Text = "ZC";
+            this.radioButton4.UseVisualStyleBackColor = true;
             // 
-            // e6Q4aUwlAil
+            // radioButton3
             // 
-            this.e6Q4aUwlAil.AutoSize = true;
-            this.e6Q4aUwlAil.Location = new System.Drawing.Point(80, 32);
-            this.e6Q4aUwlAil.Name = "e6Q4aUwlAil";
-            this.e6Q4aUwlAil.Size = new System.Drawing.Size(28, 17);
-            this.e6Q4aUwlAil.TabIndex = 4;
-            this.e6Q4aUwlAil.TabStop = true;
-            this.e6Q4aUwlAil.Text = "ZI";
-            this.e6Q4aUwlAil.UseVisualStyleBackColor = true;
+            this.radioButton3.AutoSize = true;
+            this.radioButton3.Location = new System.Drawing.Point(80, 32);
+            this.radioButton3.Name = "radioButton3";
+            this.radioButton3.Size = new System.Drawing.Size(28, 17);
+            this.radioButton3.TabIndex = 4;
+            this.radioButton3.TabStop = true;
+            this.radioButton3.Text = "ZI";
+            this.radioButton3.UseVisualStyleBackColor = true;
             // 
-            // T8T4al3w51v
+            // radioButton2
             // 
-            this.T8T4al3w51v.AutoSize = true;
-            this.T8T4al3w51v.Location = new System.Drawing.Point(43, 32);
-            this.T8T4al3w51v.Name = "T8T4al3w51v";
-            this.T8T4al3w51v.Size = new System.Drawing.Size(31, 17);
-            this.T8T4al3w51v.TabIndex = 3;
-            this.T8T4al3w51v.TabStop = true;
-            this.T8T4al3w51v.Text = "XY";
-            this.T8T4al3w51v.UseVisualStyleBackColor = true;
+            this.radioButton2.AutoSize = true;
+            this.radioButton2.Location = new System.Drawing.Point(43, 32);
+            this.radioButton2.Name = "radioButton2";
+            this.radioButton2.Size = new System.Drawing.Size(31, 17);
+            this.radioButton2.TabIndex = 3;
+            this.radioButton2.TabStop = true;
+            this.radioButton2.Text = "XY";
+            this.radioButton2.UseVisualStyleBackColor = true;
             // 
-            // LxM4aTf8w24
+            // radioButton1
             // 
-            this.LxM4aTf8w24.AutoSize = true;
-            this.LxM4aTf8w24.Checked = true;
-            this.LxM4aTf8w24.Location = new System.Drawing.Point(6, 32);
-            this.LxM4aTf8w24.Name = "LxM4aTf8w24";
-            this.LxM4aTf8w24.Size = new System.Drawing.Size(31, 17);
-            this.LxM4aTf8w24.TabIndex = 2;
-            this.LxM4aTf8w24.TabStop = true;
-            this.LxM4aTf8w24.Text = "XZ";
-            this.LxM4aTf8w24.UseVisualStyleBackColor = true;
+            this.radioButton1.AutoSize = true;
+            this.radioButton1.Checked = true;
+            this.radioButton1.Location = new System.Drawing.Point(6, 32);
+            this.radioButton1.Name = "radioButton1";
+            this.radioButton1.Size = new System.Drawing.Size(31, 17);
+            this.radioButton1.TabIndex = 2;
+            this.radioButton1.TabStop = true;
+            this.radioButton1.Text = "XZ";
+            this.radioButton1.UseVisualStyleBackColor = true;
             // 
-            // F4l4aJsXRlB
+            // txtInput
             // 
-            this.F4l4aJsXRlB.Location = new System.Drawing.Point(70, 7);
-            this.F4l4aJsXRlB.Name = "F4l4aJsXRlB";
-            this.F4l4aJsXRlB.Size = new System.Drawing.Size(100, 20);
-            this.F4l4aJsXRlB.TabIndex = 1;
+            this.txtInput.Location = new System.Drawing.Point(70, 7);
+            this.txtInput.Name = "txtInput";
+            this.txtInput.Size = new System.Drawing.Size(100, 20);
+            this.txtInput.TabIndex = 1;
             // 
-            // x9I4ahX7D6v
+            // lblInput
             // 
-            this.x9I4ahX7D6v.AutoSize = true;
-            this.x9I4ahX7D6v.Location = new System.Drawing.Point(3, 10);
-            this.x9I4ahX7D6v.Name = "x9I4ahX7D6v";
-            this.x9I4ahX7D6v.Size = new System.Drawing.Size(64, 13);
-            this.x9I4ahX7D6v.TabIndex = 0;
-            this.x9I4ahX7D6v.Text = "Scene title:";
+            this.lblInput.AutoSize = true;
+            this.lblInput.Location = new System.Drawing.Point(3, 10);
+            this.lblInput.Name = "lblInput";
+            this.lblInput.Size = new System.Drawing.Size(64, 13);
+            this.lblInput.TabIndex = 0;
+            this.lblInput.Text = "Scene title:";
             // 
-            // Cs84a9TS1Gf
+            // objectProperties
             // 
-            this.Cs84a9TS1Gf.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.Cs84a9TS1Gf.ChangeMode = EVRALIX.ChangeSourceMode.Immediate;
-            this.Cs84a9TS1Gf.Location = new System.Drawing.Point(13, 74);
-            this.Cs84a9TS1Gf.Margin = new System.Windows.Forms.Padding(4);
-            this.Cs84a9TS1Gf.Name = "Cs84a9TS1Gf";
-            this.Cs84a9TS1Gf.Resizable = true;
-            this.Cs84a9TS1Gf.Size = new System.Drawing.Size(231, 293);
-            this.Cs84a9TS1Gf.Source = null;
-            this.Cs84a9TS1Gf.TabIndex = 9;
-            this.Cs84a9TS1Gf.Visible = false;
-            this.Cs84a9TS1Gf.KeyDown += new System.EventHandler<System.Windows.Forms.KeyEventArgs>(this.khv4yMf8xNP);
-            this.Cs84a9TS1Gf.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.D1M4yfnhJeo);
-            this.Cs84a9TS1Gf.MouseClick += new System.Windows.Forms.MouseEventHandler(this.exX4yo3N0Re);
+            this.objectProperties.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.objectProperties.ChangeMode = 0;
+            this.objectProperties.Location = new System.Drawing.Point(13, 74);
+            this.objectProperties.Margin = new System.Windows.Forms.Padding(4);
+            this.objectProperties.Name = "objectProperties";
+            this.objectProperties.Resizable = true;
+            this.objectProperties.Size = new System.Drawing.Size(231, 293);
+            this.objectProperties.Source = null;
+            this.objectProperties.TabIndex = 9;
+            this.objectProperties.Visible = false;
+            this.objectProperties.MouseClick += new System.Windows.Forms.MouseEventHandler(this.frmview2D_MouseUp);
             // 
-            // C234axp4psF
+            // selectedCells
             // 
-            this.C234axp4psF.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.C234axp4psF.Button = null;
-            this.C234axp4psF.ChangeMode = EVRALIX.ChangeSourceMode.Immediate;
-            this.C234axp4psF.Location = new System.Drawing.Point(264, 74);
-            this.C234axp4psF.Margin = new System.Windows.Forms.Padding(4);
-            this.C234axp4psF.Name = "C234axp4psF";
-            this.C234axp4psF.Resizable = true;
-            this.C234axp4psF.Size = new System.Drawing.Size(222, 209);
-            this.C234axp4psF.Source = null;
-            this.C234axp4psF.TabIndex = 12;
-            this.C234axp4psF.Visible = false;
+            this.selectedCells.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.selectedCells.Button = null;
+            this.selectedCells.ChangeMode = 0;
+            this.selectedCells.Location = new System.Drawing.Point(264, 74);
+            this.selectedCells.Margin = new System.Windows.Forms.Padding(4);
+            this.selectedCells.Name = "selectedCells";
+            this.selectedCells.Resizable = true;
+            this.selectedCells.Size = new System.Drawing.Size(222, 209);
+            this.selectedCells.Source = null;
+            this.selectedCells.TabIndex = 12;
+            this.selectedCells.Visible = false;
             // 
-            // b3p4akLFMZX
+            // layerControl
             // 
-            this.b3p4akLFMZX.Bounds = bounds1;
-            this.b3p4akLFMZX.Caption = "caption";
-            this.b3p4akLFMZX.Control = null;
-            this.b3p4akLFMZX.EditingLayer = null;
-            this.b3p4akLFMZX.LayerIndex = -1;
-            this.b3p4akLFMZX.Layers = null;
-            this.b3p4akLFMZX.Location = new System.Drawing.Point(502, 74);
-            this.b3p4akLFMZX.Margin = new System.Windows.Forms.Padding(4);
-            this.b3p4akLFMZX.Name = "b3p4akLFMZX";
-            this.b3p4akLFMZX.SelectedLayer = null;
-            this.b3p4akLFMZX.SingleView = false;
-            this.b3p4akLFMZX.Size = new System.Drawing.Size(193, 203);
-            this.b3p4akLFMZX.TabIndex = 6;
+            this.layerControl.Bounds = bounds1;
+            this.layerControl.Caption = "caption";
+            this.layerControl.Control = null;
+            this.layerControl.EditingLayer = null;
+            this.layerControl.LayerIndex = -1;
+            this.layerControl.Layers = null;
+            this.layerControl.Location = new System.Drawing.Point(502, 74);
+            this.layerControl.Margin = new System.Windows.Forms.Padding(4);
+            this.layerControl.Name = "layerControl";
+            this.layerControl.SelectedLayer = null;
+            this.layerControl.SingleView = false;
+            this.layerControl.Size = new System.Drawing.Size(193, 203);
+            this.layerControl.TabIndex = 6;
             // 
-            // kG94a6XTw39
+            // glControl
             // 
-            this.kG94a6XTw39.AllowDrop = true;
-            this.kG94a6XTw39.BackColor = System.Drawing.Color.White;
-            this.kG94a6XTw39.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.kG94a6XTw39.Location = new System.Drawing.Point(0, 0);
-            this.kG94a6XTw39.Margin = new System.Windows.Forms.Padding(4);
-            this.kG94a6XTw39.Name = "kG94a6XTw39";
-            this.kG94a6XTw39.Size = new System.Drawing.Size(931, 307);
-            this.kG94a6XTw39.TabIndex = 0;
-            this.kG94a6XTw39.VSync = false;
-            this.kG94a6XTw39.Load += new System.EventHandler(this.Dtg4K6dypOP);
-            this.kG94a6XTw39.DragDrop += new System.Windows.Forms.DragEventHandler(this.LfI4yFo1bCX);
-            this.kG94a6XTw39.DragEnter += new System.Windows.Forms.DragEventHandler(this.leE4yzSnKV1);
-            this.kG94a6XTw39.DragOver += new System.Windows.Forms.DragEventHandler(this.K064amveI2F);
-            this.kG94a6XTw39.Paint += new System.Windows.Forms.PaintEventHandler(this.VJe4KkJ06AQ);
-            this.kG94a6XTw39.KeyDown += new System.Windows.Forms.KeyEventHandler(this.aGU4KCKZkY8);
-            this.kG94a6XTw39.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Omw4KgCQt3M);
-            this.kG94a6XTw39.MouseEnter += new System.EventHandler(this.GTZ4K2D2uHu);
-            this.kG94a6XTw39.MouseMove += new System.Windows.Forms.MouseEventHandler(this.HsR4KXICuXn);
-            this.kG94a6XTw39.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PPq4KJlBDko);
-            this.kG94a6XTw39.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.Hvf4KUhBsSB);
-            this.kG94a6XTw39.Resize += new System.EventHandler(this.nwK4KeZ2W1f);
+            this.glControl.AllowDrop = true;
+            this.glControl.BackColor = System.Drawing.Color.White;
+            this.glControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.glControl.Location = new System.Drawing.Point(0, 0);
+            this.glControl.Margin = new System.Windows.Forms.Padding(4);
+            this.glControl.Name = "glControl";
+            this.glControl.Size = new System.Drawing.Size(931, 307);
+            this.glControl.TabIndex = 0;
+            this.glControl.VSync = false;
+            this.glControl.Load += new System.EventHandler(this.glControl_Load);
+            this.glControl.DragDrop += new System.Windows.Forms.DragEventHandler(this.frmView2D_DragDrop);
+            this.glControl.DragEnter += new System.Windows.Forms.DragEventHandler(this.frmView2D_DragEnter);
+            this.glControl.DragOver += new System.Windows.Forms.DragEventHandler(this.frmView2D_DragOver);
+            this.glControl.Paint += new System.Windows.Forms.PaintEventHandler(this.glControl_Paint);
+            this.glControl.MouseDown += new System.Windows.Forms.MouseEventHandler(this.glControl_MouseDown);
+            this.glControl.MouseEnter += new System.EventHandler(this.glControl_MouseEnter);
+            this.glControl.MouseMove += new System.Windows.Forms.MouseEventHandler(this.glControl_MouseMove);
+            this.glControl.MouseUp += new System.Windows.Forms.MouseEventHandler(this.glControl_MouseUp);
+            this.glControl.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.frmView2D_PreviewKeyDown);
+            this.glControl.Resize += new System.EventHandler(this.glControl_Resize);
             // 
-            // SLZ4ajleMRI
+            // timeControl
             // 
-            this.SLZ4ajleMRI.BaseDate = new System.DateTime(0L);
-            this.SLZ4ajleMRI.Dock = System.Windows.Forms.DockStyle.None;
-            this.SLZ4ajleMRI.FileName = "";
-            this.SLZ4ajleMRI.ImageScalingSize = new System.Drawing.Size(20, 20);
-            this.SLZ4ajleMRI.Index = 0;
-            this.SLZ4ajleMRI.Label = "";
-            this.SLZ4ajleMRI.Location = new System.Drawing.Point(3, 0);
-            this.SLZ4ajleMRI.Margin = new System.Windows.Forms.Padding(3);
-            this.SLZ4ajleMRI.Movable = false;
-            this.SLZ4ajleMRI.Name = "SLZ4ajleMRI";
-            this.SLZ4ajleMRI.Padding = new System.Windows.Forms.Padding(0, 0, 2, 0);
-            this.SLZ4ajleMRI.Play = false;
-            this.SLZ4ajleMRI.ShowGlobal = true;
-            this.SLZ4ajleMRI.ShowReLoad = false;
-            this.SLZ4ajleMRI.ShowSaveFile = false;
-            this.SLZ4ajleMRI.Size = new System.Drawing.Size(513, 28);
-            this.SLZ4ajleMRI.TabIndex = 13;
-            this.SLZ4ajleMRI.Times = null;
-            this.SLZ4ajleMRI.ToFile = false;
-            this.SLZ4ajleMRI.UseGlobal = true;
+            this.timeControl.BaseDate = new System.DateTime(0L);
+            this.timeControl.Dock = System.Windows.Forms.DockStyle.None;
+            this.timeControl.FileName = "";
+            this.timeControl.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.timeControl.Index = 0;
+            this.timeControl.Label = "";
+            this.timeControl.Location = new System.Drawing.Point(3, 0);
+            this.timeControl.Margin = new System.Windows.Forms.Padding(3);
+            this.timeControl.Movable = false;
+            this.timeControl.Name = "timeControl";
+            this.timeControl.Padding = new System.Windows.Forms.Padding(0, 0, 2, 0);
+            this.timeControl.Play = false;
+            this.timeControl.ShowGlobal = true;
+            this.timeControl.ShowReLoad = false;
+            this.timeControl.ShowSaveFile = false;
+            this.timeControl.Size = new System.Drawing.Size(513, 28);
+            this.timeControl.TabIndex = 13;
+            this.timeControl.Times = null;
+            this.timeControl.ToFile = false;
+            this.timeControl.UseGlobal = true;
             // 
-            // UXg4aGS5own
+            // toolStripLabel
             // 
-            this.UXg4aGS5own.Name = "UXg4aGS5own";
-            this.UXg4aGS5own.Size = new System.Drawing.Size(45, 24);
-            this.UXg4aGS5own.Text = "Search:";
+            this.toolStripLabel.Name = "toolStripLabel";
+            this.toolStripLabel.Size = new System.Drawing.Size(45, 24);
+            this.toolStripLabel.Text = "Search:";
             // 
-            // oqy4aOsOCbm
+            // toolStripTextBox
             // 
-            this.oqy4aOsOCbm.Font = new System.Drawing.Font("Courier New", 9F);
-            this.oqy4aOsOCbm.Name = "oqy4aOsOCbm";
-            this.oqy4aOsOCbm.Size = new System.Drawing.Size(100, 27);
+            this.toolStripTextBox.Font = new System.Drawing.Font("Courier New", 9F);
+            this.toolStripTextBox.Name = "toolStripTextBox";
+            this.toolStripTextBox.Size = new System.Drawing.Size(100, 27);
             // 
-            // AP64aNoJm8n
+            // statusStrip
             // 
-            this.AP64aNoJm8n.AutoSize = false;
-            this.AP64aNoJm8n.ImageScalingSize = new System.Drawing.Size(20, 20);
-            this.AP64aNoJm8n.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ET94aeO4aqL,
-            this.hGX4a2OwQRH,
-            this.hps4aSN0dDF,
-            this.Ets4aPx4iVe,
-            this.iKR4aB8BJNq});
-            this.AP64aNoJm8n.Location = new System.Drawing.Point(0, 312);
-            this.AP64aNoJm8n.Name = "AP64aNoJm8n";
-            this.AP64aNoJm8n.Size = new System.Drawing.Size(931, 23);
-            this.AP64aNoJm8n.TabIndex = 2;
-            this.AP64aNoJm8n.Text = "statusStrip1";
+            this.statusStrip.AutoSize = false;
+            this.statusStrip.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.statusLabel,
+            this.statusLabel2,
+            this.statusLabel3,
+            this.progressBar,
+            this.statusLabel4});
+            this.statusStrip.Location = new System.Drawing.Point(0, 312);
+            this.statusStrip.Name = "statusStrip";
+            this.statusStrip.Size = new System.Drawing.Size(931, 23);
+            this.statusStrip.TabIndex = 2;
+            this.statusStrip.Text = "statusStrip1";
             // 
-            // ET94aeO4aqL
+            // statusLabel
             // 
-            this.ET94aeO4aqL.Name = "ET94aeO4aqL";
-            this.ET94aeO4aqL.Size = new System.Drawing.Size(0, 18);
+            this.statusLabel.Name = "statusLabel";
+            this.statusLabel.Size = new System.Drawing.Size(0, 18);
             // 
-            // hGX4a2OwQRH
+            // statusLabel2
             // 
-            this.hGX4a2OwQRH.Name = "hGX4a2OwQRH";
-            this.hGX4a2OwQRH.Size = new System.Drawing.Size(0, 18);
+            this.statusLabel2.Name = "statusLabel2";
+            this.statusLabel2.Size = new System.Drawing.Size(0, 18);
             // 
-            // hps4aSN0dDF
+            // statusLabel3
             // 
-            this.hps4aSN0dDF.Name = "hps4aSN0dDF";
-            this.hps4aSN0dDF.Size = new System.Drawing.Size(736, 18);
-            this.hps4aSN0dDF.Spring = true;
+            this.statusLabel3.Name = "statusLabel3";
+            this.statusLabel3.Size = new System.Drawing.Size(736, 18);
+            this.statusLabel3.Spring = true;
             // 
-            // Ets4aPx4iVe
+            // progressBar
             // 
-            this.Ets4aPx4iVe.Name = "Ets4aPx4iVe";
-            this.Ets4aPx4iVe.Size = new System.Drawing.Size(180, 17);
-            this.Ets4aPx4iVe.Visible = false;
+            this.progressBar.Name = "progressBar";
+            this.progressBar.Size = new System.Drawing.Size(180, 17);
+            this.progressBar.Visible = false;
             // 
-            // iKR4aB8BJNq
+            // statusLabel4
             // 
-            this.iKR4aB8BJNq.AutoSize = false;
-            this.iKR4aB8BJNq.Name = "iKR4aB8BJNq";
-            this.iKR4aB8BJNq.Size = new System.Drawing.Size(180, 18);
+            this.statusLabel4.AutoSize = false;
+            this.statusLabel4.Name = "statusLabel4";
+            this.statusLabel4.Size = new System.Drawing.Size(180, 18);
             // 
             // frmView2D
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(931, 335);
-            this.Controls.Add(this.AP64aNoJm8n);
-            this.Controls.Add(this.eAO4a8Uyl3F);
+            this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.toolStripContainer);
             this.HelpButton = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmView2D";
             this.Tag = "view2d";
             this.Text = "Scene";
-            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.jbS4KvKPZgO);
-            this.Activated += new System.EventHandler(this.MsZ4aAQGEwN);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.mXC4KNHCFIT);
-            this.Load += new System.EventHandler(this.qpI4KQgV6Xx);
-            this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.KNQ4K84pXwZ);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.UsS4KLOEBad);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Qan4KHDfyiu);
-            this.Resize += new System.EventHandler(this.CrY4Kc9QhGs);
-            this.eAO4a8Uyl3F.ContentPanel.ResumeLayout(false);
-            this.eAO4a8Uyl3F.ContentPanel.PerformLayout();
-            this.eAO4a8Uyl3F.TopToolStripPanel.ResumeLayout(false);
-            this.eAO4a8Uyl3F.TopToolStripPanel.PerformLayout();
-            this.eAO4a8Uyl3F.ResumeLayout(false);
-            this.eAO4a8Uyl3F.PerformLayout();
-            this.O034aX1qbc2.ResumeLayout(false);
-            this.O034aX1qbc2.PerformLayout();
-            this.AP64aNoJm8n.ResumeLayout(false);
-            this.AP64aNoJm8n.PerformLayout();
+            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.frmView2D_HelpButtonClicked);
+            this.Activated += new System.EventHandler(this.frmView2D_Activated);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmView2D_FormClosing);
+            this.Load += new System.EventHandler(this.frmView2D_Load);
+            this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmView2D_HelpRequested);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmView2D_Paint);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmView2D_KeyDown);
+            this.Resize += new System.EventHandler(this.frmView2D_Resize);
+            this.toolStripContainer.ContentPanel.ResumeLayout(false);
+            this.toolStripContainer.ContentPanel.PerformLayout();
+            this.toolStripContainer.TopToolStripPanel.ResumeLayout(false);
+            this.toolStripContainer.TopToolStripPanel.PerformLayout();
+            this.toolStripContainer.ResumeLayout(false);
+            this.toolStripContainer.PerformLayout();
+            this.pnlInput.ResumeLayout(false);
+            this.pnlInput.PerformLayout();
+            this.statusStrip.ResumeLayout(false);
+            this.statusStrip.PerformLayout();
             this.ResumeLayout(false);
 
         }

@@ -84,7 +84,7 @@ namespace EVRALIX.EE
                 }
                 layer.ReDraw();
                 GetCellInfo(true);
-                this.kG94a6XTw39.Invalidate();
+                this.glControl.Invalidate();
             }
         }
 
@@ -110,7 +110,7 @@ namespace EVRALIX.EE
                     {
                         ship.BreakTrack(track, pidx);
                     }
-                    this.kG94a6XTw39.Invalidate();
+                    this.glControl.Invalidate();
                     // Layer data is refreshed because BreakTrack changes the ship's track
                     // collection.
                     m_layers.UpdateData();
@@ -173,7 +173,7 @@ namespace EVRALIX.EE
                 if (layer.ActiveMSSI != 0 && delete_ship)
                 {
                     m_layers.Remove(layer);
-                    this.bBx4agWBsbk.Visible = false;
+                    this.lblInfo.Visible = false;
                 }
                 else
                 {
@@ -181,7 +181,7 @@ namespace EVRALIX.EE
                     GetCellInfo(true);
                 }
                 m_selection.Clear(false);
-                this.kG94a6XTw39.Invalidate();
+                this.glControl.Invalidate();
                 m_layers.UpdateData();
             }
         }
@@ -209,7 +209,7 @@ namespace EVRALIX.EE
             }
             layer.ReDraw();
             m_selection.Clear(false);
-            this.kG94a6XTw39.Invalidate();
+            this.glControl.Invalidate();
             // As in track deletion, a layer tied to a single vessel is removed along with the
             // ship.
             if (layer.ActiveMSSI != 0)
@@ -226,7 +226,7 @@ namespace EVRALIX.EE
         {
             // The changed flag is reset before any branch runs. Only the Edit path can set it to
             // true.
-            hx74aQRMpqY = false;
+            m_auxFlag = false;
             if (m_WeightingSeries == null) return;
             // Series IDs are zero-based while the slots are one-based. ID 0 opens slot 1.
             int ID = m_WeightingSeries.ID + 1;                     //ID's in series are one less than the slots
@@ -249,15 +249,15 @@ namespace EVRALIX.EE
             {
                 if (m_WeightingSeries.Type == DataSeriesType.WIND)
                 {
-                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, ref m_model.WindModule.WSER, DataSeriesType.WIND, m_WeightingSeries.ID, out hx74aQRMpqY);
+                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, ref m_model.WindModule.WSER, DataSeriesType.WIND, m_WeightingSeries.ID, out m_auxFlag);
                 }
                 else if (m_WeightingSeries.Type == DataSeriesType.ATMOSPHERIC_DATA)
                 {
-                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, ref m_model.AtmModule.ASER, DataSeriesType.ATMOSPHERIC_DATA, m_WeightingSeries.ID, out hx74aQRMpqY);
+                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, ref m_model.AtmModule.ASER, DataSeriesType.ATMOSPHERIC_DATA, m_WeightingSeries.ID, out m_auxFlag);
                 }
                 else if (m_WeightingSeries.Type == DataSeriesType.ICE_COVER)
                 {
-                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, ref m_model.IceModule.ISER, DataSeriesType.ICE_COVER, m_WeightingSeries.ID, out hx74aQRMpqY);
+                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, ref m_model.IceModule.ISER, DataSeriesType.ICE_COVER, m_WeightingSeries.ID, out m_auxFlag);
                 }
             }
             else if (editMode == EditOptions.Options)
@@ -301,7 +301,7 @@ namespace EVRALIX.EE
                     {
                         m_model.IceModule.IceMap.LabelList = labels;
                     }
-                    kG94a6XTw39.Invalidate();
+                    glControl.Invalidate();
                 }
             }
         }
@@ -421,8 +421,8 @@ namespace EVRALIX.EE
         /// <param name="visible">true/false -- enables/disables table visibility.</param>
         public void ShowSelectedCells(bool visible)
         {
-            this.C234axp4psF.Visible = visible;
-            this.C234axp4psF.BindGrid(m_model, m_selection);
+            this.selectedCells.Visible = visible;
+            this.selectedCells.BindGrid(m_model, m_selection);
         }
 
         /// <summary>
@@ -444,7 +444,7 @@ namespace EVRALIX.EE
                 m_selection.Add(sender);
                 cell.Grid.ClearSelection();
                 cell.IsSelected = true;
-                this.kG94a6XTw39.Invalidate();
+                this.glControl.Invalidate();
             }
         }
 
@@ -457,7 +457,7 @@ namespace EVRALIX.EE
 
         public void ManageControls()
         {
-            frmWinCtrl wc = new frmWinCtrl(kG94a6XTw39);
+            frmWinCtrl wc = new frmWinCtrl(glControl);
 
             wc.OnApply += ControlPanel_OnApply;        //Subscribe to an event so window updates when a change occurs
             SetControlCenter(wc);
@@ -490,11 +490,11 @@ namespace EVRALIX.EE
         {
             if (ctrl == null) return;
             // Keeps the control inside the map view with a 10 px margin, and above the bottom bar
-            // whose height is AP64aNoJm8n.Height.
+            // whose height is statusStrip.Height.
             if (ctrl.Top < 0) ctrl.Top = 10;
             if (ctrl.Left < 0) ctrl.Left = 10;
-            if (ctrl.Right > kG94a6XTw39.Right) ctrl.Left = kG94a6XTw39.Right - ctrl.Width - 10;
-            if (ctrl.Bottom > kG94a6XTw39.Bottom - AP64aNoJm8n.Height) ctrl.Top = kG94a6XTw39.Bottom - AP64aNoJm8n.Height - ctrl.Height - 10;
+            if (ctrl.Right > glControl.Right) ctrl.Left = glControl.Right - ctrl.Width - 10;
+            if (ctrl.Bottom > glControl.Bottom - statusStrip.Height) ctrl.Top = glControl.Bottom - statusStrip.Height - ctrl.Height - 10;
         }
 
         #region Navigation Functions
@@ -522,10 +522,10 @@ namespace EVRALIX.EE
             dx = px2 * pix2mapx * m_viewer.Scale.X;
             dy = py2 * pix2mapy * m_viewer.Scale.Y;
             m_viewer.Bounds.Max.Assign(max_x + dx, max_y + dy, -1);
-            m_viewer.SetView(kG94a6XTw39.ClientRectangle);
+            m_viewer.SetView(glControl.ClientRectangle);
             AutoScaleView(null);
             UpdateView(true);
-            this.kG94a6XTw39.Invalidate();
+            this.glControl.Invalidate();
             if (m_scalebar != null) m_scalebar.UpdateScale();
             SaveView(false);
         }
@@ -538,10 +538,10 @@ namespace EVRALIX.EE
             if (MdiParent.ActiveMdiChild != this) return;
             SaveView(true);
             m_viewer.Bounds.Offset(dMapX, dMapY, -1);
-            m_viewer.SetView(kG94a6XTw39.ClientRectangle);
+            m_viewer.SetView(glControl.ClientRectangle);
             AutoScaleView(null);
             UpdateView(true);
-            this.kG94a6XTw39.Invalidate();
+            this.glControl.Invalidate();
             if (m_scalebar != null) m_scalebar.UpdateScale();
             SaveView(false);
         }
@@ -558,8 +558,8 @@ namespace EVRALIX.EE
             ViewExtent(m_layers.Bounds);
             if (m_compass != null && m_compass.Visible == true)
             {
-                this.kG94a6XTw39.Update();
-                this.kG94a6XTw39.Invalidate();
+                this.glControl.Update();
+                this.glControl.Invalidate();
             }
             if (m_scalebar != null && m_scalebar.Visible == true)
             {

@@ -458,7 +458,7 @@ public partial class frmView2D : System.Windows.Forms.Form
 
 	private void frmView2D_KeyDown(object sender, KeyEventArgs e)
 	{
-		HandleKeyDown(sender, e);
+		frmView2DBC_KeyDown(sender, e);
 	}
 
 	private void frmView2D_HelpButtonClicked(object sender, CancelEventArgs e)

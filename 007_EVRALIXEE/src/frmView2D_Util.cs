@@ -45,16 +45,16 @@ namespace EVRALIX.EE
                     dScale = 0.001;
                 }
             }
-            ET94aeO4aqL.Text = "dX:" + (dScale * deltaX) + " dY:" + dScale * deltaY + " angle:" + angle + " distance:" + (dScale * Distance) + " " + sUnit;
+            statusLabel.Text = "dX:" + (dScale * deltaX) + " dY:" + dScale * deltaY + " angle:" + angle + " distance:" + (dScale * Distance) + " " + sUnit;
         }
 
         private Bitmap CaptureGLBitmap()
         {
             // Forces a synchronous repaint so the back buffer holds the current frame before its
             // pixels are read.
-            kG94a6XTw39.Invalidate();
-            kG94a6XTw39.Update();
-            kG94a6XTw39.Refresh();
+            glControl.Invalidate();
+            glControl.Update();
+            glControl.Refresh();
 
             // If this is null, we don't have a valid opengl context, so there is no point
             // in running this code.
@@ -62,8 +62,8 @@ namespace EVRALIX.EE
                 throw new OpenTK.Graphics.GraphicsContextMissingException();
 
 
-            int w = kG94a6XTw39.ClientSize.Width;
-            int h = kG94a6XTw39.ClientSize.Height;
+            int w = glControl.ClientSize.Width;
+            int h = glControl.ClientSize.Height;
 
             // Bitmap throws on a zero width or height, so a minimised or collapsed view is clamped
             // to a 1x1 image.
@@ -76,7 +76,7 @@ namespace EVRALIX.EE
             // If locking the client rectangle fails, the bitmap is still flipped and returned,
             // just without the GL pixels in it.
             try
-            { data = bmp.LockBits(kG94a6XTw39.ClientRectangle, System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb); }
+            { data = bmp.LockBits(glControl.ClientRectangle, System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb); }
             catch
             { }
             if (data!=null)
@@ -122,9 +122,9 @@ namespace EVRALIX.EE
 
             }
 
-            kG94a6XTw39.Invalidate();
-            kG94a6XTw39.Update();
-            kG94a6XTw39.Refresh();
+            glControl.Invalidate();
+            glControl.Update();
+            glControl.Refresh();
 
         }
 
@@ -172,10 +172,10 @@ namespace EVRALIX.EE
                 Bitmap s = WinCapture.PrintWindow(m_scalebar.Handle);
                 g.DrawImage(s, m_scalebar.Location);
             }
-            if (bBx4agWBsbk.Visible)
+            if (lblInfo.Visible)
             {
-                Bitmap s = WinCapture.PrintWindow(bBx4agWBsbk.Handle);
-                g.DrawImage(s, bBx4agWBsbk.Location);
+                Bitmap s = WinCapture.PrintWindow(lblInfo.Handle);
+                g.DrawImage(s, lblInfo.Location);
             }
             if (m_compass.Visible)
             {
@@ -230,11 +230,11 @@ namespace EVRALIX.EE
                 IniWriter.WriteControl(fo, "Form", this);
                 fo.WriteLine("WindowState:" + ((int)WindowState));
 
-                IniWriter.WriteControl(fo, "Layers", b3p4akLFMZX);   
+                IniWriter.WriteControl(fo, "Layers", layerControl);   
             }
             if (type == 3 || type == 2)
             {
-                IniWriter.WriteControl(fo, "Selector", b3p4akLFMZX);
+                IniWriter.WriteControl(fo, "Selector", layerControl);
                 fo.WriteLine("NLayers:" + m_layers.Count);
             }
             if (type == 3 || type == 1)
@@ -244,13 +244,13 @@ namespace EVRALIX.EE
 
                 IniWriter.WriteControl(fo, "Compass", m_compass);
                 IniWriter.WriteControl(fo, "Scalebar", m_scalebar);
-                IniWriter.WriteControl(fo, "Info", Cs84a9TS1Gf);
-                IniWriter.WriteControl(fo, "Colorbar", O034aX1qbc2);
+                IniWriter.WriteControl(fo, "Info", objectProperties);
+                IniWriter.WriteControl(fo, "Colorbar", pnlInput);
 
                 // The frame count is written before the frames themselves so that a reader knows
                 // how many TimeFrameN sections follow.
                 fo.WriteLine("NTimeFrames:" + (m_frames).Count);
-                IniWriter.WriteControl(fo, "Labels", bBx4agWBsbk);
+                IniWriter.WriteControl(fo, "Labels", lblInfo);
 
                 if (m_viewer != null) 
                     m_viewer.WriteIniFile(fo, Section);
@@ -269,7 +269,7 @@ namespace EVRALIX.EE
             if (type == 3 || type == 2)
             {
                 // Output each layer's settings
-                b3p4akLFMZX.Layers.WriteIniFile(fo, Section);
+                layerControl.Layers.WriteIniFile(fo, Section);
             }
             if (type == 3 || type == 1)
             {
@@ -281,7 +281,7 @@ namespace EVRALIX.EE
 
                 }
             }
-            SLZ4ajleMRI.TimeArray.WriteIniFile(fo, String.Format("{0}TimeArray", Section));
+            timeControl.TimeArray.WriteIniFile(fo, String.Format("{0}TimeArray", Section));
         }
 
         /// <summary>
@@ -304,14 +304,14 @@ namespace EVRALIX.EE
 
 
                 val = "Layers";
-                fi.ReadControl(b3p4akLFMZX, section, val + "Info", true, true);
+                fi.ReadControl(layerControl, section, val + "Info", true, true);
 
 
 
                 m_viewer.ReadIniFile(fi, section);
                 // The saved view has to be fitted to the current client rectangle, because the
                 // window size restored above may differ from the size it had when saved.
-                m_viewer.SetView(kG94a6XTw39.ClientRectangle);
+                m_viewer.SetView(glControl.ClientRectangle);
 
                 // Read back everything about the legend
                 val = "Legend";
@@ -321,7 +321,7 @@ namespace EVRALIX.EE
 
                 if (m_legend.Visible)
                 {
-                    m_legend.Refresh(m_model, m_layers, SLZ4ajleMRI.ToString(), m_viewer);
+                    m_legend.Refresh(m_model, m_layers, timeControl.ToString(), m_viewer);
                     m_legend.Invalidate();
                 }
 
@@ -348,21 +348,21 @@ namespace EVRALIX.EE
 
                 //The Info
                 val = "Info";
-                fi.ReadControl(Cs84a9TS1Gf, section, val + "Info", true, true);
-                if (Cs84a9TS1Gf.Visible)
-                    Cs84a9TS1Gf.Invalidate();
+                fi.ReadControl(objectProperties, section, val + "Info", true, true);
+                if (objectProperties.Visible)
+                    objectProperties.Invalidate();
 
                 //The colorbar
                 val = "Colorbar";
-                fi.ReadControl(O034aX1qbc2, section, val + "Info", true, true);
-                if (O034aX1qbc2.Visible)
-                    O034aX1qbc2.Invalidate();
+                fi.ReadControl(pnlInput, section, val + "Info", true, true);
+                if (pnlInput.Visible)
+                    pnlInput.Invalidate();
 
                 val = "Labels";
-                fi.ReadControl(bBx4agWBsbk, section, val + "Info", true, true);
+                fi.ReadControl(lblInfo, section, val + "Info", true, true);
 
                 // And now the selected column...
-                if (bBx4agWBsbk.Visible)
+                if (lblInfo.Visible)
                 {
                     // Cell IDs are stored 1-based, which is why Cells is indexed with ID - 1. A
                     // stored -1 means no selection and hides the info panel.
@@ -374,14 +374,14 @@ namespace EVRALIX.EE
                         EFDC.Cell c = m_model.Grid.Cells[ID - 1];
                         m_selection.Add(c);
                         GetCellInfo(true);
-                        bBx4agWBsbk.Invalidate();
+                        lblInfo.Invalidate();
                     }
                     else
-                        bBx4agWBsbk.Visible = false;
+                        lblInfo.Visible = false;
                 }
 
 
-                SLZ4ajleMRI.TimeArray.ReadIniFile(fi, String.Format("{0}TimeArray", section), "");
+                timeControl.TimeArray.ReadIniFile(fi, String.Format("{0}TimeArray", section), "");
 
                 ReDraw();
 
@@ -402,12 +402,12 @@ namespace EVRALIX.EE
         {
             // BaseDate is set first so that the time array converts times against the current
             // model's base date.
-            SLZ4ajleMRI.BaseDate = m_model.Timing.DateBase;
+            timeControl.BaseDate = m_model.Timing.DateBase;
             // With no result times, the title shows only the run ID. Otherwise it shows the first
             // and last times, either as Julian days or as dates offset from DateBase.
             if (m_model.Results.Times == null || m_model.Results.Times.Length < 1)
                 m_Name = String.Format("EVRALIX EFDC Explorer View2D (Run ID: {0})", m_model.RunID);
-            else if (SLZ4ajleMRI.TimeArray.IsJulian)
+            else if (timeControl.TimeArray.IsJulian)
                 m_Name = String.Format("EVRALIX EFDC Explorer View2D (Run ID: {0} : {1:f1} to {2:f1})", m_model.RunID, m_model.Results.Times[0], m_model.Results.Times[m_model.Results.Times.Length - 1]);
             else
                 m_Name = String.Format("EVRALIX EFDC Explorer View2D (Run ID: {0} : {1:G} to {2:G})", m_model.RunID, m_model.Timing.DateBase.AddDays(m_model.Results.Times[0]), m_model.Timing.DateBase.AddDays(m_model.Results.Times[m_model.Results.Times.Length - 1]));
