@@ -112,11 +112,11 @@ namespace EVRALIX.EE
                 // The chart type decides which extra button set is shown. Any type other than the
                 // three named ones falls back to the 2D view buttons, without the button hidden
                 // below.
-                if ((ActiveMdiChild as EVRALIX.frmPlotTS).Type == EVRALIX.ChartType.TS_LINE)
+                if ((ActiveMdiChild as EVRALIX.frmPlotTS).Type == EVRALIX.ChartType.LongitudinalProfile)
                 {
                     this.SetAnimationButtons(this.KfQ43jeGKsf.Visible);
                 }
-                else if ((ActiveMdiChild as EVRALIX.frmPlotTS).Type == EVRALIX.ChartType.TS_LINEAR)
+                else if ((ActiveMdiChild as EVRALIX.frmPlotTS).Type == EVRALIX.ChartType.View2DV)
                 {
                     this.dG94RpRUjgc.Visible = true;
                     this.NJD43quJO79.Visible = false;
@@ -124,7 +124,7 @@ namespace EVRALIX.EE
                     this.qbm43YlG3gM.Visible = false;
                     this.SetView3DFeature(this.KfQ43jeGKsf.Visible);
                 }
-                else if ((ActiveMdiChild as EVRALIX.frmPlotTS).Type == EVRALIX.ChartType.CALIB_LINE)
+                else if ((ActiveMdiChild as EVRALIX.frmPlotTS).Type == EVRALIX.ChartType.CalibrationPlot)
                 {
                     this.SetCalibLineButtons(this.KfQ43jeGKsf.Visible);
                 }

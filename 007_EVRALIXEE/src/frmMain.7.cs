@@ -61,7 +61,7 @@ namespace EVRALIX.EE
                     // Series settings differ by chart: ENT charts open the horizontal grid
                     // properties in this window, all other charts open their own data series
                     // dialog.
-                    if (a.Type == ChartType.ENT)
+                    if (a.Type == ChartType.View2DV)
                         ActivateHorizontalGridProperties(a, e);
                     else
                         a.dataSeriesToolStripMenuItem_Click(sender, e);
@@ -137,11 +137,11 @@ namespace EVRALIX.EE
 
                     // The usage code depends on the chart type: 29xxx for LP, 33xxx for Vertical,
                     // 37xxx for TS. Other chart types log nothing here.
-                    if (a.Type == ChartType.LP)
+                    if (a.Type == ChartType.LongitudinalProfile)
                         TrackLogs.InsertCode(29003, "");
-                    else if (a.Type == ChartType.Vertical)
+                    else if (a.Type == ChartType.VerticalProfile)
                         TrackLogs.InsertCode(33003, "");
-                    else if (a.Type == ChartType.TS)
+                    else if (a.Type == ChartType.TimeSeries)
                         TrackLogs.InsertCode(37003, "");
                     break;
                 case 20:
@@ -160,11 +160,11 @@ namespace EVRALIX.EE
                     else
                         a.ChangeMouseModeState(MouseMode.None);
 
-                    if (a.Type == ChartType.LP)
+                    if (a.Type == ChartType.LongitudinalProfile)
                         TrackLogs.InsertCode(29004, "");
-                    else if (a.Type == ChartType.Vertical)
+                    else if (a.Type == ChartType.VerticalProfile)
                         TrackLogs.InsertCode(33004, "");
-                    else if (a.Type == ChartType.TS)
+                    else if (a.Type == ChartType.TimeSeries)
                         TrackLogs.InsertCode(37004, "");
                     break;
                 case 21: // animation
