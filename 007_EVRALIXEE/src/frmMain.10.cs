@@ -645,7 +645,7 @@ namespace EVRALIX.EE
                 // model yields null here.
                 EFDC.Model mdl = m_manager.ActiveModel as EFDC.Model;
                 frmPlotTS frm = new frmPlotTS(this, mdl, m_manager);
-                frm.TSPlotType = TimeSeriesPlotType.StatisticsThetaLog;
+                frm.TSPlotType = TimeSeriesPlotType.ExtractResult;
                 frm.OnToggleJulianDates += OnToggleJulianDates;
                 frm.EFDC_Chart.PrePaint += DrawWaterMark;
                 // The plot covers the model's full run, from TBEGIN to TEND.
