@@ -23,12 +23,14 @@ namespace Params.Tests
         }
 
         /// <summary>
-        /// A model written with the program's own writers and opened again: 3 x 3 water cells of
-        /// 100 m in a 7 x 7 map, two layers, depths and bottoms that differ from cell to cell.
+        /// A model written with the program's own writers: 3 x 3 water cells of 100 m in a 7 x 7
+        /// map, two layers, depths and bottoms that differ from cell to cell, one day of 24 steps.
+        /// With run set, the solver stand-in runs it in its folder first. It is then opened and its
+        /// results looked for, as the program does after a model is loaded.
         /// </summary>
-        EVRALIX.EFDC.Model OpenedModel()
+        EVRALIX.EFDC.Model OpenedModel(string name, bool run, Action<string> afterRun = null)
         {
-            string folder = Path.Combine(root, "model");
+            string folder = Path.Combine(root, name);
             Directory.CreateDirectory(folder);
             var model = new EVRALIX.EFDC.Model();
             var grid = new Grid(model);
@@ -58,7 +60,21 @@ namespace Params.Tests
             model.Grid.KC = 2;
             model.WindModule.InitWindSheltering();
             model.ProjectTitle = "Params";
+            model.Timing.NTC = 1;
+            model.Timing.NTSPTC = 24;
+            model.Timing.TBEGIN = 0;
             model.SaveASCII(folder, new IODiagnostic(), null, null);
+
+            if (run)
+            {
+                string solver = Path.Combine(Path.GetDirectoryName(typeof(ParamsJobsTests).Assembly.Location), "efdc_solver.exe");
+                var p = Process.Start(new ProcessStartInfo("mono", "\"" + solver + "\"")
+                    { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true });
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+                afterRun?.Invoke(folder);
+            }
 
             var opened = new EVRALIX.EFDC.Model();
             var diag = new IODiagnostic { WorkPath = folder };
@@ -71,7 +87,7 @@ namespace Params.Tests
         [Fact]
         public void ParameterListGivesNameUnitAndValuesPerCell()
         {
-            var model = OpenedModel();
+            var model = OpenedModel("list", false);
 
             var listed = model.Parameters.GetParametersView2DH();
             Assert.NotEmpty(listed);
@@ -98,9 +114,53 @@ namespace Params.Tests
         }
 
         [Fact]
+        public void ResultsOfARunAreReadPerCellAndLayer()
+        {
+            var model = OpenedModel("run", true);
+
+            // One record at the start and one each hour of the day.
+            Assert.True(model.Results.IsOutputWSReady);
+            double[] times = model.Results.Times;
+            Assert.Equal(25, times.Length);
+            Assert.Equal(0, times[0], 4);
+            Assert.Equal(1, times[24], 4);
+
+            // The water levels even out over the day, and the solver keeps the water's volume: the
+            // depths read at the last record hold as much water as the model's own depths.
+            var depth = model.Parameters.GetParameter(Parameters.WaterDepth);
+            float[] last = depth.GetPlanViewValues(-1, 24, new LayerOptions())[0];
+            Assert.Equal(model.Grid.Cells.Sum(c => c.Depth), last.Sum(), 2);
+            Assert.NotEqual(model.Grid.Cells[0].Depth, last[0], 3);
+
+            // Velocities per component, cell and layer; the solver gives each layer the same.
+            float[][][] vel = model.Parameters.GetParameter(Parameters.VelVec).GetValues(-1, 12);
+            Assert.Equal(3, vel.Length);
+            Assert.Equal(9, vel[0].Length);
+            Assert.Contains(vel[0].Concat(vel[1]), v => Math.Abs(v[0]) > 1e-6);
+            for (int c = 0; c < 2; c++)
+                foreach (float[] layers in vel[c])
+                    Assert.Equal(layers[0], layers[1], 6);
+        }
+
+        [Fact]
+        public void ATruncatedResultFileGivesOnlyItsWholeRecords()
+        {
+            // The last record of the water surface file is cut in half, as when a run stops while
+            // writing it.
+            var model = OpenedModel("cut", true, folder =>
+            {
+                string ws = Path.Combine(folder, "EE_WS.OUT");
+                long record = (new FileInfo(ws).Length - 24) / 25;
+                using (var f = new FileStream(ws, FileMode.Open)) f.SetLength(f.Length - record / 2);
+            });
+
+            Assert.Equal(24, model.Results.Times.Length);
+        }
+
+        [Fact]
         public void MissingResultFilesLeaveTheModelWithoutTimes()
         {
-            var model = OpenedModel();
+            var model = OpenedModel("none", false);
 
             Assert.False(model.Results.IsOutputWSReady);
             Assert.Null(model.Results.OutputWS);
@@ -111,15 +171,17 @@ namespace Params.Tests
         [Fact]
         public void NetCDFExportIsReadBackByNcdump()
         {
-            var model = OpenedModel();
-            string file = Path.Combine(root, "grid.nc");
+            var model = OpenedModel("export", true);
+            string file = Path.Combine(root, "results.nc");
 
-            // As the export form does it: the variable list first, then the chosen entries.
+            // As the export form does it: the variable list first, then the grid mapping and the
+            // hydrodynamics entry, over the run's day.
             NetCDF nc = model.NetCDF;
             nc.InitNCVars();
             nc.Vars[0].Enabled = true;
+            nc.Vars[1].Enabled = true;
             DateTime start = model.Timing.DateBase;
-            Assert.True(nc.ExportNetCDF(file, start, start, true, false, new IODiagnostic()), nc.ErrorMessage);
+            Assert.True(nc.ExportNetCDF(file, start, start.AddDays(1), true, false, new IODiagnostic()), nc.ErrorMessage);
 
             var ncdump = Process.Start(new ProcessStartInfo("ncdump", "-h \"" + file + "\"")
                 { RedirectStandardOutput = true, UseShellExecute = false });
@@ -130,7 +192,7 @@ namespace Params.Tests
             Assert.Contains("row = 3 ;", header);
             Assert.Contains("col = 3 ;", header);
             Assert.Contains("lyr = 2 ;", header);
-            foreach (string v in new[] { "xc(row, col)", "yc(row, col)", "sigma(lyr)", "time(time)", "SC(" })
+            foreach (string v in new[] { "xc(row, col)", "yc(row, col)", "sigma(lyr)", "time(time)", "SC(", "SURFACE(" })
                 Assert.Contains(v, header);
         }
     }
