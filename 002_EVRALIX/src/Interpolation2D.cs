@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace EVRALIX
 {
-    public class Interpolation2D
+    public partial class Interpolation2D
     {
         public static int nNeighbor = 3;
 

@@ -10,7 +10,7 @@ using System.Web;
 
 namespace EVRALIX
 {
-    public class TrackLogs
+    public partial class TrackLogs
     {
         public static int Interval = 120;
 

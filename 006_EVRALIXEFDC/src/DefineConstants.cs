@@ -633,6 +633,34 @@ namespace EVRALIX.EFDC
         public const string FSAS = "SA", FHS = "HS", FSU = "SU", FCH4 = "CH4", FCO2 = "CO2", FSF = "SF", FBC1 = "BC1", FNOD = "NOD";
         public const string FPOMaster = "POM", FLPOM = "LPOM", FRPOMaster = "RPOM", FRPOM = "RPO", FDOM = "DOM", FALPPhytoNonVariable = "ALG", FZooConstant = "ZOO";
         #endregion
+
+        #region Model control and run (007 slice E3)
+        /// <summary>
+        /// The run form's control batch, written in the model folder (a batch found in the
+        /// scenario folder EE_Run.WQ means a run there is already set up).
+        /// </summary>
+        public const string RunNowFile = "EE_RunNow.bat";
+        /// <summary>
+        /// The constituents the run form offers for the shown cell's display (NSTYPE), in the order
+        /// of its selection index; their texts are the ones the form compares its list with.
+        /// </summary>
+        public const string Sedimentation = "Sediment", Salinity = "Salinity", Temperature = "Temperature", Dye = "Dye",
+            Toxics = "Toxic/Algae", Cohesive = "Sed Cohesive", Noncohesive = "Sed NonCohesive", WaterQuality = "WQ";
+        public const string EFDC_Letter_A = "A", EFDC_Letter_B = "B", EFDC_Letter_C = "C", EFDC_Letter_D = "D",
+            EFDC_Letter_E = "E", EFDC_Letter_F = "F", EFDC_Letter_G = "G", EFDC_Letter_H = "H";
+        // Texts of the model control forms: as with the other missing texts, each is its own name.
+        public const string EFDCVersionIncompatibleWithCloud = "EFDCVersionIncompatibleWithCloud {0}";
+        public const string WindStressCoefFormulation_0 = "WindStressCoefFormulation_0", WindStressCoefFormulation_1 = "WindStressCoefFormulation_1",
+            WindStressCoefFormulation_2 = "WindStressCoefFormulation_2", WindStressCoefFormulation_3 = "WindStressCoefFormulation_3";
+        public const string SolarScaleShadow = "SolarScaleShadow";
+        public const string EL1UsIsNotValid = "EL1UsIsNotValid", EL2DsIsNotValid = "EL2DsIsNotValid", LengthIsNotValid = "LengthIsNotValid",
+            ManningsNIsNotValid = "ManningsNIsNotValid", Coef1IsNotValid = "Coef1IsNotValid", Coef2IsNotValid = "Coef2IsNotValid",
+            Coef3IsNotValid = "Coef3IsNotValid", Coef4IsNotValid = "Coef4IsNotValid", CsWidthIsNotValid = "CsWidthIsNotValid",
+            CsHeightIsNotValid = "CsHeightIsNotValid", S6S7CanOnlonlyBeUsedWithRectOrTriangular = "S6S7CanOnlonlyBeUsedWithRectOrTriangular",
+            HydrolicStrNameMustNotBeBlank = "HydrolicStrNameMustNotBeBlank";
+        public const string StrUpstreamWaterSurfaceElevation = "StrUpstreamWaterSurfaceElevation",
+            StrDownstreamWaterSurfaceElevation = "StrDownstreamWaterSurfaceElevation", UpstreamWaterSurfaceElevation = "UpstreamWaterSurfaceElevation";
+        #endregion
     }
     /// <summary>
     /// Filename constants for fast lookup.

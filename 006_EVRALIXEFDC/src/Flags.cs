@@ -112,6 +112,11 @@ namespace EVRALIX.EFDC
         /// </summary>
         [Description("None")]
         None = 11,
+        // The structure dialog's other kinds (S6 and S7 gates, a user's own table) and the kind
+        // of a dialog opened for a whole boundary group.
+        S6S7 = 12,
+        USER = 13,
+        BOUNDARY = 14,
     }
 
     /// <summary>

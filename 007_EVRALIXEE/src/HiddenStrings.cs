@@ -37,3 +37,11 @@ namespace EVRALIX.Tools
         public static string get_Item(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
     }
 }
+
+namespace Wasp
+{
+    public static class BCM
+    {
+        public static string YYS(string id, string key) { return "str" + id + "_" + key; }
+    }
+}

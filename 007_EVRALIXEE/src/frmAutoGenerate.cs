@@ -172,27 +172,27 @@ namespace EVRALIX.EE
             }
             switch (caliType)
             {
-                case ComparisonType.TimeSeriesCalibration:
+                case ComparisonType.TS:
                     m_outputFolder = global::System.IO.Path.Combine(m_outputFolder, EncodedStrings.Get(~204069436 ^ -204025003));
                     break;
-                case ComparisonType.CruiseTracks:
+                case ComparisonType.CP:
                     m_outputFolder = global::System.IO.Path.Combine(m_outputFolder, EncodedStrings.Get(128374093 ^ 128328689));
                     break;
-                case ComparisonType.VProfilePlot:
+                case ComparisonType.VP:
                     m_outputFolder = global::System.IO.Path.Combine(m_outputFolder, EncodedStrings.Get(
                 unchecked(-1343176046 - -232924495) ^ -1110306557));
                     break;
-                case ComparisonType.CruiseTransectPlot:
+                case ComparisonType.CR:
                     m_outputFolder = global::System.IO.Path.Combine(m_outputFolder, EncodedStrings.Get(993408909 ^ 993443973));
                     break;
-                case ComparisonType.CruiseProfilePlot:
+                case ComparisonType.CRP:
                     m_outputFolder = global::System.IO.Path.Combine(m_outputFolder, EncodedStrings.Get(1247486763 ^ 1247532037));
                     break;
-                case ComparisonType.TransectCalibration:
+                case ComparisonType.FX:
                     m_outputFolder = global::System.IO.Path.Combine(m_outputFolder, EncodedStrings.Get(
                 unchecked(-(-1142169957)) ^ 1142216241));
                     break;
-                case ComparisonType.HiFreqCalibration:
+                case ComparisonType.HF:
                     m_outputFolder = global::System.IO.Path.Combine(m_outputFolder, EncodedStrings.Get(
                 unchecked(488909907 - -2145286189) ^ -1660791814));
                     break;
@@ -530,7 +530,7 @@ namespace EVRALIX.EE
         private void btnEdit2DH_Click(object sender, EventArgs e)
         {
             frmSavedPlots form = new frmSavedPlots(this, m_model, 
-                SavedPlotType.Spatial2DHorizontal, m_model.SavedPlots_2DH);
+                SavedPlotType.View2DH, m_model.SavedPlots_2DH);
             form.EEFilter = EncodedStrings.Get(-1043233429 ^ -1043235471);
             EVRALIX.Utilities.SetControlCenter(this, form);
             if (form.ShowDialog() == DialogResult.OK)
@@ -543,7 +543,7 @@ namespace EVRALIX.EE
         private void btnEdit2DV_Click(object sender, EventArgs e)
         {
             frmSavedPlots form = new frmSavedPlots(this, m_model, 
-                SavedPlotType.Spatial2DVertical, m_model.SavedPlots_2DV);
+                SavedPlotType.View2DV, m_model.SavedPlots_2DV);
             m_model.SavedPlots_2DV = form.SavedPlots;
             form.EEFilter = EncodedStrings.Get(~-1546326241 ^ 1546381460);
             EVRALIX.Utilities.SetControlCenter(this, form);
@@ -557,7 +557,7 @@ namespace EVRALIX.EE
         private void btnEditLP_Click(object sender, EventArgs e)
         {
             frmSavedPlots form = new frmSavedPlots(this, m_model, 
-                SavedPlotType.LongterTimeSeries, m_model.SavedPlots_LP);
+                SavedPlotType.LongitudinalProfile, m_model.SavedPlots_LP);
             form.EEFilter = EncodedStrings.Get(1384072543 ^ 1384103311);
             EVRALIX.Utilities.SetControlCenter(this, form);
             if (form.ShowDialog() == DialogResult.OK)
@@ -659,7 +659,7 @@ namespace EVRALIX.EE
         private void btnEdit3D_Click(object sender, EventArgs e)
         {
             frmSavedPlots form = new frmSavedPlots(this, m_model, 
-                SavedPlotType.Spatial3D, m_model.SavedPlots_3D);
+                SavedPlotType.View3D, m_model.SavedPlots_3D);
             form.EEFilter = EncodedStrings.Get(-1308978409 ^ -1308988687);
             EVRALIX.Utilities.SetControlCenter(this, form);
             if (form.ShowDialog() == DialogResult.OK)

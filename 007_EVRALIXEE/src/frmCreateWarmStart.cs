@@ -119,7 +119,7 @@ namespace EVRALIX.EE
                     if (generated)
                     {
                         EE_Config config = new EE_Config(options.Model);
-                        config.WriteToFile(Path.Combine(options.ModelFolder, "e2k.cfg"), Constants.InputFormat.Version_VBNet);
+                        config.WriteToFile(Path.Combine(options.ModelFolder, "e2k.cfg"), Constants.InputFormat.EE10);
                         config.WriteEFDC_Log(options.ModelFolder);
                         // This path is built from the model's WorkPath, not from the new
                         // warm-start folder.

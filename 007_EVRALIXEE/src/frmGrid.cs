@@ -517,10 +517,10 @@ namespace EVRALIX.EE
             {
                 num++;
                 // num is a 1-based series index that counts SSER and TSER separately.
-                EFDC.TransportDataSeries ts = new EFDC.TransportDataSeries(EFDC.DataSeriesType.ToxicFlux, ops.ColCnt, num);
+                EFDC.TransportDataSeries ts = new EFDC.TransportDataSeries(EFDC.DataSeriesType.Salinity, ops.ColCnt, num);
                 ts.CloneSeries(ops);
                 SSER.Add(ts);
-                ts = new EFDC.TransportDataSeries(EFDC.DataSeriesType.ToxicFlux, ops.ColCnt, num);
+                ts = new EFDC.TransportDataSeries(EFDC.DataSeriesType.Salinity, ops.ColCnt, num);
                 ts.CloneSeries(ops);
                 ts.ColCnt = layer;
                 oldSSER.Add(ts);
@@ -532,12 +532,12 @@ namespace EVRALIX.EE
             foreach (EFDC.TransportDataSeries ops in model.TSER)
             {
                 num++;
-                EFDC.TransportDataSeries ts = new EFDC.TransportDataSeries(EFDC.DataSeriesType.ExtTS, ops.ColCnt, num);
+                EFDC.TransportDataSeries ts = new EFDC.TransportDataSeries(EFDC.DataSeriesType.Temp, ops.ColCnt, num);
                 ts.CloneSeries(ops);
                 TSER.Add(ts);
                 // This target copy is built with the ToxicFlux type while its source TSER copy
                 // uses ExtTS.
-                ts = new EFDC.TransportDataSeries(EFDC.DataSeriesType.ToxicFlux, ops.ColCnt, num);
+                ts = new EFDC.TransportDataSeries(EFDC.DataSeriesType.Salinity, ops.ColCnt, num);
                 ts.CloneSeries(ops);
                 ts.ColCnt = layer;
                 oldTSER.Add(ts);
@@ -732,11 +732,11 @@ namespace EVRALIX.EE
                 DZC = GetDZC();
                 if (ei_flag == 1)
                 {
-                    iret = EFDC.Grid.SigmaZ_SpecifiedBottomLayer(model, lcSum, DZC, sgzMin, vz, darr, ref KL, ref CShift0, flags);
+                    iret = EFDC.Grid.SigmaZ_SpecifiedBottomLayer(model, lcSum, DZC, sgzMin, vz, darr, out KL, out CShift0, flags);
                 }
                 else if (ei_flag == 2)
                 {
-                    iret = EFDC.Grid.SigmaZ_UniformLayerThickness(model, lcSum, DZC, sgzMin, vz, darr, (float)model.HOFF, ref KL, ref Depths, ref CShift, ref CShift0, ref CShift1);
+                    iret = EFDC.Grid.SigmaZ_UniformLayerThickness(model, lcSum, DZC, sgzMin, vz, darr, (float)model.HOFF, out KL, out Depths, out CShift, out CShift0, out CShift1);
                     // Method 2 also takes sgzMin as minkv, and buOK_Click stores that as MINKV.
                     minkv = sgzMin;
                 }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EVRALIX;
 using EVRALIX.EFDC;
-using EVRALIX.EE_General;
+using static EVRALIX.EE_General;
 #pragma warning disable 1591
 
 namespace EVRALIX.EE
@@ -237,12 +237,12 @@ namespace EVRALIX.EE
         }
         void btnCompose_Click(object sender, System.EventArgs e)
         {
-            EVRALIX.EFDC.Fields.FieldDataType fieldType = EVRALIX.EFDC.Fields.FieldDataType.INT;
+            EVRALIX.EFDC.Fields.FieldDataType fieldType = EVRALIX.EFDC.Fields.FieldDataType.Groundwater;
             // When there is no seepage field yet, a new INT field is built from SeepageFlag; it is
             // stored on the model only if the field editor returns OK.
             EVRALIX.EFDC.Fields.EfdcField ef = m_model.Seepage;
             if (m_model.Seepage == null) 
-                ef = new EVRALIX.EFDC.Fields.EfdcField(m_model, fieldType, m_model.SeepageFlag);
+                ef = new EVRALIX.EFDC.Fields.EfdcField(m_model, fieldType, (EVRALIX.EFDC.Fields.FieldFileType)m_model.SeepageFlag);
             ef.Type = fieldType;
             frmDataField frmDataField = new frmDataField(this, m_model, ef, fieldType);
             Utilities.SetControlCenter(this, frmDataField);

@@ -592,9 +592,9 @@ namespace EVRALIX.EE
                 {
                     case (int)FlowControlType.Culvert:  // culvert
                         return 0;
-                    case (int)FlowControlType.ORIFICE:  // orifice
+                    case (int)FlowControlType.Orifice:  // orifice
                         return 1;
-                    case (int)FlowControlType.WEIR: // weir
+                    case (int)FlowControlType.Weir: // weir
                         return 2;
                     case (int)FlowControlType.S6S7: // S6/S7
                         // S6S7 becomes index 4 only when XSTYPE is the S7 cross-section type. Any
@@ -618,9 +618,9 @@ namespace EVRALIX.EE
                     case 0:
                         return (int)FlowControlType.Culvert;
                     case 1:
-                        return (int)FlowControlType.ORIFICE;
+                        return (int)FlowControlType.Orifice;
                     case 2:
-                        return (int)FlowControlType.WEIR;
+                        return (int)FlowControlType.Weir;
                     case 3:
                         return (int)FlowControlType.S6S7;
                     case 4:

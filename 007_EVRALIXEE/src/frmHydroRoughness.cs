@@ -144,9 +144,9 @@ namespace EVRALIX.EE
             // A new field built here is stored on the model only if the settings dialog returns
             // OK.
             if (field == null)
-                field = new EVRALIX.EFDC.Fields.EfdcField(this._model, EVRALIX.EFDC.Fields.FieldDataType.REAL, this._model.RoughnessFlag, "");
+                field = new EVRALIX.EFDC.Fields.EfdcField(this._model, EVRALIX.EFDC.Fields.FieldDataType.Roughness, this._model.RoughnessFlag, "");
            
-            var _frmDataField = new frmDataField(this, this._model, field, EFDC.Fields.FieldDataType.REAL);
+            var _frmDataField = new frmDataField(this, this._model, field, EFDC.Fields.FieldDataType.Roughness);
             EVRALIX.Utilities.SetControlCenter(this, _frmDataField);
             if (_frmDataField.ShowDialog(this) == DialogResult.OK)
             {

@@ -276,7 +276,7 @@ namespace EVRALIX.EE
                         {
                             // Only the first component of the series value at TBEGIN is used as
                             // the elevation.
-                            double[] datarray = ((EFDC_DataSeries)m_Model.PSER[ind - 1]).Interpolate(t);
+                            double[] datarray = ((EFDC_DataSeries)m_Model.PSER[ind - 1]).Interpolate(t, 0);
                             locX.Add(c.Xc);
                             locY.Add(c.Yc);
                             locDepth.Add((float)datarray[0]);

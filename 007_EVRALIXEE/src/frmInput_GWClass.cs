@@ -215,7 +215,7 @@ namespace EVRALIX.EE
             this.button_OPEN = new Button();
             this.button_SAVE = new Button();
             this.dataGridView_DATA = new DataGridView();
-            this.dataGridView_DATA.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.dataGridView_DATA).BeginInit();
             base.SuspendLayout();
             this.button_CANCEL.DialogResult = DialogResult.Cancel;
             this.button_CANCEL.Location = new Point(0x1a7, 0xdf);
@@ -278,7 +278,7 @@ namespace EVRALIX.EE
             base.FormBorderStyle = FormBorderStyle.FixedSingle;
             base.Name = "frmInput_GWClass";
             this.Text = "Groundwater Seepage Classes";
-            this.dataGridView_DATA.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.dataGridView_DATA).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }

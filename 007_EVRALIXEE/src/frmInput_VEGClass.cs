@@ -55,7 +55,7 @@ namespace EVRALIX.EE
                     // the only ones the model holds; if Read_VEGE throws, the model keeps this
                     // empty list.
                     _model.HydroModule.VegClasses = new List<Vegetation>();
-                    _model.HydroModule.Read_VEGE(_model, Path.GetDirectoryName(fd.FileName), Path.GetFileName(fd.FileName));
+                    _model.HydroModule.Read_VEGE(_model, Path.GetDirectoryName(fd.FileName), Path.GetFileName(fd.FileName), new IODiagnostic());
                     EE_Config C = new EE_Config(_model);
                     IniFile rfig = new IniFile(Path.Combine(_model.WorkPath, _model.ConfigurationFileName));
                     C.Read_EE_Vegetation(rfig, fd.FileName);
@@ -261,7 +261,7 @@ namespace EVRALIX.EE
                     // The model now holds this same list instance, so later edits in the dialog
                     // also change the model's classes.
                     _model.HydroModule.VegClasses = this.VGClasses;
-                    _model.HydroModule.Write_VEGE(_model, sd.FileName);
+                    _model.HydroModule.Write_VEGE(_model, sd.FileName, new IODiagnostic());
                 }
             }
             catch (Exception ex)

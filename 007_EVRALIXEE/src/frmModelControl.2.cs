@@ -92,7 +92,7 @@ namespace EVRALIX.EE
 								// The tree node at index 2 is rebuilt after the modules form
 								// closes, whatever its result, so turning modules on or off
 								// changes the tree right away.
-								EE_Menu.UpdateTreeMenuNode(this.e6S4o2IsS0j, m_model, m_culture_info, this.e6S4o2IsS0j.Nodes[2]);
+								EE_Menu.UpdateTreeMenuNode(this.treeMenu, m_model, m_culture_info, this.treeMenu.Nodes[2]);
 								break;
 							case MainMenuItems.HydrodynamicModule:
 								ShowReport(m_model, selectedItem);
@@ -135,7 +135,7 @@ namespace EVRALIX.EE
 								}
 								break;
 							case MainMenuItems.Vegetation:
-								EVRALIX.EE.Hydrodynamics.frmVegetation veg = new EVRALIX.EE.Hydrodynamics.frmVegetation(m_model, this.MGa4oNA0eEi);
+								EVRALIX.EE.Hydrodynamics.frmVegetation veg = new EVRALIX.EE.Hydrodynamics.frmVegetation(m_model, this.OnRefreshInput);
 								Utilities.SetControlCenter(this.m_parent, veg);
 								if (veg.ShowDialog(this.m_parent) == DialogResult.OK)
 								{
@@ -176,7 +176,7 @@ namespace EVRALIX.EE
 								MenuModules(selectedItem, pos);
 								break;								
 							case MainMenuItems.TemperatureGeneral:
-								var tempForm=new frmTemperature(m_parent, MGa4oNA0eEi, m_model, selectedItem);
+								var tempForm=new frmTemperature(m_parent, OnRefreshInput, m_model, selectedItem);
 								Utilities.SetControlCenter(this.m_parent, tempForm);
 								if(tempForm.ShowDialog(this.m_parent) == System.Windows.Forms.DialogResult.OK)
 								{	
@@ -190,13 +190,13 @@ namespace EVRALIX.EE
 								// The initial conditions form is opened only while temperature is
 								// on; ShowForm shows it and the result is ignored here.
 								if(this.m_model.IsTemperatureOn == false) break;
-								var tempForm1 = new frmTemperature(this.m_parent, this.MGa4oNA0eEi, this.m_model, selectedItem);
+								var tempForm1 = new frmTemperature(this.m_parent, this.OnRefreshInput, this.m_model, selectedItem);
 								ShowForm(tempForm1, this.m_model, selectedItem);
 								if (tempForm1.IsDataSeriesChangedOrIceEnabled == true) this.UpdateMenu();
 								break;
 							
 							case MainMenuItems.TemperatureBC:							
-								var tempForm2=new frmTemperature(m_parent, MGa4oNA0eEi, m_model,selectedItem);					
+								var tempForm2=new frmTemperature(m_parent, OnRefreshInput, m_model,selectedItem);					
 								Utilities.SetControlCenter(this.m_parent,tempForm2);
 								if(tempForm2.ShowDialog(this.m_parent)==DialogResult.OK)
 								{
@@ -206,7 +206,7 @@ namespace EVRALIX.EE
 								break;
 
 							case MainMenuItems.TemperatureSurfaceHeatExchange:							
-								var tempForm3=new frmTemperature(m_parent, MGa4oNA0eEi, m_model, selectedItem);					
+								var tempForm3=new frmTemperature(m_parent, OnRefreshInput, m_model, selectedItem);					
 								Utilities.SetControlCenter(this.m_parent, tempForm3);
 								if(tempForm3.ShowDialog(this.m_parent)==DialogResult.OK)
 								{
@@ -215,7 +215,7 @@ namespace EVRALIX.EE
 								}
 								break;
 							case MainMenuItems.IceModule:							
-								var tempForm4=new frmTemperature(m_parent, MGa4oNA0eEi, m_model, selectedItem);					
+								var tempForm4=new frmTemperature(m_parent, OnRefreshInput, m_model, selectedItem);					
 								Utilities.SetControlCenter(this.m_parent, tempForm4);
 								if(tempForm4.ShowDialog(this.m_parent)==DialogResult.OK)	
 								{
@@ -257,7 +257,7 @@ namespace EVRALIX.EE
 								break;
 
 							case MainMenuItems.Kinetics:
-								var wQ_KineticsForm = new frmWQ(m_parent, MGa4oNA0eEi, m_model, selectedItem);
+								var wQ_KineticsForm = new frmWQ(m_parent, OnRefreshInput, m_model, selectedItem);
 								Utilities.SetControlCenter(this.m_parent, wQ_KineticsForm);
 								if (wQ_KineticsForm.ShowDialog(this.m_parent) == DialogResult.OK)
 								{
@@ -267,7 +267,7 @@ namespace EVRALIX.EE
 								break;
 
 							case MainMenuItems.SedimentFluxes:
-								var wQ_SedimentFluxesForm = new frmWQ(m_parent, MGa4oNA0eEi, m_model, selectedItem);
+								var wQ_SedimentFluxesForm = new frmWQ(m_parent, OnRefreshInput, m_model, selectedItem);
 								Utilities.SetControlCenter(this.m_parent, wQ_SedimentFluxesForm);
 								if (wQ_SedimentFluxesForm.ShowDialog(this.m_parent) == DialogResult.OK)
 								{
@@ -277,7 +277,7 @@ namespace EVRALIX.EE
 								break;
 
 							case MainMenuItems.RPEM:
-								var rpemForm = new frmWQRPEM(m_model, m_model.WQModule.RPEM, MGa4oNA0eEi);
+								var rpemForm = new frmWQRPEM(m_model, m_model.WQModule.RPEM, OnRefreshInput);
 								EVRALIX.Utilities.SetControlCenter(m_parent, rpemForm);
 
 								if (rpemForm.ShowDialog(m_parent) == DialogResult.OK)
@@ -291,7 +291,7 @@ namespace EVRALIX.EE
 								MenuModules(selectedItem, pos);
 								break;
 							case MainMenuItems.ShellfishFarmModelSetting:
-								var frmSF0 = new frmShellfishFarm(this.m_parent, this.MGa4oNA0eEi, m_model, selectedItem);
+								var frmSF0 = new frmShellfishFarm(this.m_parent, this.OnRefreshInput, m_model, selectedItem);
 								Utilities.SetControlCenter(this.m_parent, frmSF0);
 								if (frmSF0.ShowDialog(this.m_parent) == DialogResult.OK)
 								{
@@ -300,7 +300,7 @@ namespace EVRALIX.EE
 								}
 								break;
 							case MainMenuItems.ShellfishFarmSpecices:
-								var frmSF1 = new frmShellfishFarm(this.m_parent, this.MGa4oNA0eEi, m_model, selectedItem);
+								var frmSF1 = new frmShellfishFarm(this.m_parent, this.OnRefreshInput, m_model, selectedItem);
 								Utilities.SetControlCenter(this.m_parent, frmSF1);
 								if (frmSF1.ShowDialog(this.m_parent) == DialogResult.OK)
 								{
@@ -309,7 +309,7 @@ namespace EVRALIX.EE
 								}
 								break;
 							case MainMenuItems.ShellfishFarmSettings:
-								var frmSF2 = new frmShellfishFarm(this.m_parent, this.MGa4oNA0eEi, m_model, selectedItem);
+								var frmSF2 = new frmShellfishFarm(this.m_parent, this.OnRefreshInput, m_model, selectedItem);
 								Utilities.SetControlCenter(this.m_parent, frmSF2);
 								if (frmSF2.ShowDialog(this.m_parent) == DialogResult.OK)
 								{
@@ -318,7 +318,7 @@ namespace EVRALIX.EE
 								}
 								break;
 							case MainMenuItems.ShellfishFarmIC:
-								var frmSF3 = new frmShellfishFarm(this.m_parent, this.MGa4oNA0eEi, m_model, selectedItem);
+								var frmSF3 = new frmShellfishFarm(this.m_parent, this.OnRefreshInput, m_model, selectedItem);
 								Utilities.SetControlCenter(this.m_parent, frmSF3);
 								if (frmSF3.ShowDialog(this.m_parent) == DialogResult.OK)
 								{
@@ -327,7 +327,7 @@ namespace EVRALIX.EE
 								}
 								break;
 							case MainMenuItems.ShellfishFarmHarvesting:
-								var frmSF4 = new frmShellfishFarm(this.m_parent, this.MGa4oNA0eEi, m_model, selectedItem);
+								var frmSF4 = new frmShellfishFarm(this.m_parent, this.OnRefreshInput, m_model, selectedItem);
 								Utilities.SetControlCenter(this.m_parent, frmSF4);
 								if (frmSF4.ShowDialog(this.m_parent) == DialogResult.OK)
 								{
@@ -336,7 +336,7 @@ namespace EVRALIX.EE
 								}
 								break;
 							case MainMenuItems.ShellfishFarmPosition:
-								var frmSF5 = new frmShellfishFarm(this.m_parent, this.MGa4oNA0eEi, m_model, selectedItem);
+								var frmSF5 = new frmShellfishFarm(this.m_parent, this.OnRefreshInput, m_model, selectedItem);
 								Utilities.SetControlCenter(this.m_parent, frmSF5);
 								if (frmSF5.ShowDialog(this.m_parent) == DialogResult.OK)
 								{
@@ -356,24 +356,24 @@ namespace EVRALIX.EE
 							case MainMenuItems.WaveModule:
 								// Check to see if module is on
 								if(m_model.IsWaveOn == false) break;
-								ShowForm(new frmWaves(m_model, MGa4oNA0eEi), m_model, selectedItem);
-								EE_Menu.UpdateTreeMenu(this.e6S4o2IsS0j,m_model,m_culture_info,selectedItem);
+								ShowForm(new frmWaves(m_model, OnRefreshInput), m_model, selectedItem);
+								EE_Menu.UpdateTreeMenu(this.treeMenu,m_model,m_culture_info,selectedItem);
 								break;
 							
 							case MainMenuItems.LPTModule:
 								// Check to see if module is on
 								if(this.m_model.LPTModule == null) break;
-								ShowForm(new frmLPTInputSetting(m_model, MGa4oNA0eEi), m_model, selectedItem);
-								EE_Menu.UpdateTreeMenu(this.e6S4o2IsS0j,m_model,m_culture_info,selectedItem);
+								ShowForm(new frmLPTInputSetting(m_model, OnRefreshInput), m_model, selectedItem);
+								EE_Menu.UpdateTreeMenu(this.treeMenu,m_model,m_culture_info,selectedItem);
 								break;
 							case MainMenuItems.MHK:
-								ShowForm(new frmMHK(m_model, MGa4oNA0eEi), m_model, selectedItem);
-								EE_Menu.UpdateTreeMenu(this.e6S4o2IsS0j,m_model,m_culture_info,selectedItem);
+								ShowForm(new frmMHK(m_model, OnRefreshInput), m_model, selectedItem);
+								EE_Menu.UpdateTreeMenu(this.treeMenu,m_model,m_culture_info,selectedItem);
 								break;
 							case MainMenuItems.PropWash:
 								// Plots in the main window are redrawn only when the prop wash
 								// form returns OK.
-								if (ShowForm(new frmPropWash(m_model, MGa4oNA0eEi), m_model, selectedItem) == DialogResult.OK)
+								if (ShowForm(new frmPropWash(m_model, OnRefreshInput), m_model, selectedItem) == DialogResult.OK)
 								{			
 									((frmMain)this.m_parent).UpdatePlots(null,null);
 								}
@@ -383,7 +383,7 @@ namespace EVRALIX.EE
 								// set, the menu is rebuilt after the form closes whatever its
 								// result.
 								if (this.m_model.IsEFDC_GVC == false) break;
-								ShowForm(new EVRALIX.EE.GVC.frmGVC(m_model), m_model, selectedItem);
+								ShowForm(new frmGVC(m_model), m_model, selectedItem);
 								UpdateMenu();
 							break;
 
@@ -423,33 +423,33 @@ namespace EVRALIX.EE
 						switch ((MainMenuItems)menutype)
 						{
 							case MainMenuItems.Bathymetry:
-								ShowForm(new frmIC_Bathy(m_model, MGa4oNA0eEi), m_model, selectedItem);
+								ShowForm(new frmIC_Bathy(m_model, OnRefreshInput), m_model, selectedItem);
 								break;
 							case MainMenuItems.WaterDepth:
-								ShowForm(new frmIC_Depth(m_model, MGa4oNA0eEi), m_model, selectedItem);
+								ShowForm(new frmIC_Depth(m_model, OnRefreshInput), m_model, selectedItem);
 								break;
 							case MainMenuItems.Roughness:
-								ShowForm(new frmHydroRoughness(this.m_model, MGa4oNA0eEi), m_model, selectedItem);
+								ShowForm(new frmHydroRoughness(this.m_model, OnRefreshInput), m_model, selectedItem);
 								break;
 							case MainMenuItems.SalinityIC:
 								// Check to see if module is on
 								if(this.m_model.IsSalinityOn == false) break;
-								ShowForm(new frmICSalinity(m_model, MGa4oNA0eEi), m_model, selectedItem);
+								ShowForm(new frmICSalinity(m_model, OnRefreshInput), m_model, selectedItem);
 								break;
 							case MainMenuItems.TemperatureIC:
 								// Check to see if module is on
 								if(this.m_model.IsTemperatureOn == false) break;
-								ShowForm(new frmTemperature(m_parent, MGa4oNA0eEi, m_model, selectedItem), m_model, selectedItem);
+								ShowForm(new frmTemperature(m_parent, OnRefreshInput, m_model, selectedItem), m_model, selectedItem);
 								break;
 							case MainMenuItems.DyeIC:
 								// Check to see if module is on
 								if(this.m_model.IsDyeOn == false) break;
-								ShowForm(new frmIC_Dye(m_model, MGa4oNA0eEi), m_model, selectedItem);
+								ShowForm(new frmIC_Dye(m_model, OnRefreshInput), m_model, selectedItem);
 								break;
 							case MainMenuItems.SedimentWCIC:
 								// Check to see if module is on
 								if(this.m_model.IsSedimentOn == false) break;
-								ShowForm(new frmIC_SedWC(m_model, MGa4oNA0eEi), m_model, selectedItem);
+								ShowForm(new frmIC_SedWC(m_model, OnRefreshInput), m_model, selectedItem);
 								break;
 							case MainMenuItems.SedimentBedIC:
 								// Check to see if module is on
@@ -457,18 +457,18 @@ namespace EVRALIX.EE
 								// The bed form gets the layer count and sediment class counts at
 								// the moment it opens, so changes made to these after it opens are
 								// not reflected.
-								ShowForm(new frmIC_SedBed(m_model, m_model.KB, m_model.NSED, m_model.NSND, m_model.SedimentModule.ClassMax, MGa4oNA0eEi), m_model, selectedItem);
+								ShowForm(new frmIC_SedBed(m_model, m_model.KB, m_model.NSED, m_model.NSND, m_model.SedimentModule.ClassMax, OnRefreshInput), m_model, selectedItem);
 								break;
 						
 							case MainMenuItems.ToxicWCIC:
 								// Check to see if module is on
 								if(this.m_model.IsToxicsOn == false) break;
-								ShowForm(new frmIC_Toxic(m_parent, MGa4oNA0eEi, m_model, selectedItem), m_model, selectedItem);
+								ShowForm(new frmIC_Toxic(m_parent, OnRefreshInput, m_model, selectedItem), m_model, selectedItem);
 								break;
 							case MainMenuItems.ToxicBedIC:
 								// Check to see if module is on
 								if(this.m_model.IsToxicsOn == false) break;
-								ShowForm(new frmIC_Toxic(m_parent, MGa4oNA0eEi, m_model, selectedItem), m_model, selectedItem);
+								ShowForm(new frmIC_Toxic(m_parent, OnRefreshInput, m_model, selectedItem), m_model, selectedItem);
 								break;
 							case MainMenuItems.WaterQualityIC:
 								// Check to see if module is on
@@ -477,7 +477,7 @@ namespace EVRALIX.EE
 								// The fixed WaterQualityIC value is passed here rather than
 								// selectedItem, so this form always opens in its initial
 								// conditions mode.
-								ShowForm(new frmIC_WQ(m_parent, MGa4oNA0eEi, m_model, MainMenuItems.WaterQualityIC), m_model, MainMenuItems.WaterQualityIC);
+								ShowForm(new frmIC_WQ(m_parent, OnRefreshInput, m_model, MainMenuItems.WaterQualityIC), m_model, MainMenuItems.WaterQualityIC);
 								break;
 							case MainMenuItems.IceIC:
 								// Check to see if module is on
@@ -485,7 +485,7 @@ namespace EVRALIX.EE
 								// The ice initial conditions are edited through the temperature
 								// form opened in its TemperatureInitialConditions mode; it is
 								// shown only while ice is on.
-								var tempForm = new frmTemperature(m_parent, MGa4oNA0eEi, this.m_model, MainMenuItems.TemperatureInitialConditions);
+								var tempForm = new frmTemperature(m_parent, OnRefreshInput, this.m_model, MainMenuItems.TemperatureInitialConditions);
 								Utilities.SetControlCenter(this.m_parent, tempForm);
 								if(tempForm.ShowDialog(this.m_parent)==DialogResult.OK)	ShowReport(this.m_model, selectedItem);
 								break;								
@@ -547,24 +547,24 @@ namespace EVRALIX.EE
 				case MainMenuItems.WithdrawalReturnData:
 				case MainMenuItems.RatingCurveData:
 				case MainMenuItems.ControlData:
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction1_Click));
+					AddMenuItem("", tag, new EventHandler(OnViewTimeSeries));
 					// Marks that the pop-up holds time-series view actions.
 					m_isViewTS = true;
 					// Only the group whose value is 6010000 gets the second series action; the
 					// other groups sharing this case get just the first.
 					if (main == 6010000)
-						AddMenuItem("", tag, new EventHandler(SeriesMenuAction2_Click));
+						AddMenuItem("", tag, new EventHandler(OnViewWindRose));
 					break;
 
 				case MainMenuItems.HarmonicData:
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction1_Click));
+					AddMenuItem("", tag, new EventHandler(OnViewTimeSeries));
 					m_isViewTS = true;
 					break;
 
 				case MainMenuItems.FlowData:
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction1_Click));
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction3_Click));
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction4_Click));
+					AddMenuItem("", tag, new EventHandler(OnViewTimeSeries));
+					AddMenuItem("", tag, new EventHandler(OnViewCrossSection));
+					AddMenuItem("", tag, new EventHandler(OnViewTSType2));
 					m_isViewTS = true;
 					break;
 
@@ -576,22 +576,22 @@ namespace EVRALIX.EE
 				case MainMenuItems.ToxicData:
 				case MainMenuItems.WaterQualityData:
 				case MainMenuItems.ZooplanktonData:
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction5_Click));
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction1_Click));
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction4_Click));
+					AddMenuItem("", tag, new EventHandler(OnViewTSType3));
+					AddMenuItem("", tag, new EventHandler(OnViewTimeSeries));
+					AddMenuItem("", tag, new EventHandler(OnViewTSType2));
 					m_isViewTS = true;
 					break;
 
 				case MainMenuItems.ToxicDry:
 				case MainMenuItems.ToxicWet:
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction1_Click));
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction4_Click));
+					AddMenuItem("", tag, new EventHandler(OnViewTimeSeries));
+					AddMenuItem("", tag, new EventHandler(OnViewTSType2));
 					m_isViewTS = true;
 					break;
 
 				case MainMenuItems.IceData:
 				case MainMenuItems.GroundWaterData:
-					AddMenuItem("", tag, new EventHandler(SeriesMenuAction1_Click));
+					AddMenuItem("", tag, new EventHandler(OnViewTimeSeries));
 					m_isViewTS = true;
 					break;
 			}
@@ -610,19 +610,19 @@ namespace EVRALIX.EE
 			// directly.
 			if ((int)tag % 10000 != 0)
 			{
-				AddMenuItem("", tag, new EventHandler(BoundaryMenuAction1_Click));
-				AddMenuItem("", tag, new EventHandler(BoundaryMenuAction2_Click));
+				AddMenuItem("", tag, new EventHandler(treeview_bc_right_click_edit));
+				AddMenuItem("", tag, new EventHandler(Pbc_view_charts));
 				int sub = (int)tag % 10000;
 				int main = (int)tag - sub;
 				// The third boundary action is offered only in the 7020000 group.
 				if (main == 7020000)
-					AddMenuItem("", tag, new EventHandler(BoundaryMenuAction3_Click));
-				AddMenuItem("", tag, new EventHandler(BoundaryMenuAction4_Click));
-				AddMenuItem("", tag, new EventHandler(BoundaryMenuAction5_Click));
-				AddMenuItem("", tag, new EventHandler(BoundaryMenuAction6_Click));
+					AddMenuItem("", tag, new EventHandler(treeview_right_click_set_uniform));
+				AddMenuItem("", tag, new EventHandler(Pbc_view_charts_label));
+				AddMenuItem("", tag, new EventHandler(m_mnu_bc_edit_del_Click));
+				AddMenuItem("", tag, new EventHandler(m_mnu_bc_del_Click));
 				// The seventh action is left out of the 7030000 and 7040000 groups.
 				if (main != 7040000 && main != 7030000)
-					AddMenuItem("", tag, new EventHandler(BoundaryMenuAction7_Click));
+					AddMenuItem("", tag, new EventHandler(Pbc_delete));
 			}
 			else
 			{
@@ -630,7 +630,7 @@ namespace EVRALIX.EE
 			}
 			// The menu is shown in both branches, so on the group-only path it appears after
 			// EditBoundary returns and holds no items added here.
-			m_menu.Show(e6S4o2IsS0j, pos);
+			m_menu.Show(treeMenu, pos);
 		}
 
 		#endregion

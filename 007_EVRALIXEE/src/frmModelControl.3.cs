@@ -43,7 +43,7 @@ namespace EVRALIX.EE
 
                     // Runs before ShowReport so the report reflects the currently selected tree
                     // node for this field.
-                    F3T4o8NtNKq.gkXPXJIlLM(tag, e6S4o2IsS0j.SelectedNode, m_culture_info);
+                    ucChart1.SelectField(tag, treeMenu.SelectedNode, m_culture_info);
                     ShowReport(m_model, tag);
                     return;
                 }
@@ -52,14 +52,14 @@ namespace EVRALIX.EE
                 // the entry built by GetMenuItem between them.
                 if ((int)tag > 6180000 && (int)tag < 6190000)
                 {
-                    X0V4fr24qqo("Edit data", tag, new EventHandler(OnEditBCForcingData));
-                    X0V4fr24qqo("View data", tag, new EventHandler(L2D4fbe0xHI));
+                    AddMenuItem("Edit data", tag, new EventHandler(OnEditBCForcingData));
+                    AddMenuItem("View data", tag, new EventHandler(OnViewTimeSeries));
                 }
                 else
                 {
-                    X0V4fr24qqo("Edit data", tag, new EventHandler(OnEditBCForcingData));
+                    AddMenuItem("Edit data", tag, new EventHandler(OnEditBCForcingData));
                     GetMenuItem(tag);
-                    X0V4fr24qqo("View data", tag, new EventHandler(L2D4fbe0xHI));
+                    AddMenuItem("View data", tag, new EventHandler(OnViewTimeSeries));
                 }
             }
             else
@@ -68,34 +68,34 @@ namespace EVRALIX.EE
                 // and then added by the next branch, so it still gets the same entry.
                 if (tag != MainMenuItems.StructureData && tag != MainMenuItems.HarmonicData && tag != MainMenuItems.ControlRules)
                 {
-                    X0V4fr24qqo("Edit input data", tag, new EventHandler(OnLoadInputData));
+                    AddMenuItem("Edit input data", tag, new EventHandler(OnLoadInputData));
                 }
                 else if (tag == MainMenuItems.ControlRules)
                 {
-                    X0V4fr24qqo("Edit input data", tag, new EventHandler(OnLoadInputData));
+                    AddMenuItem("Edit input data", tag, new EventHandler(OnLoadInputData));
                 }
 
                 // View and edit entries are offered only when the family already holds at least
                 // one series.
                 if (GetNumberofSeries(m_model, tag) > 0)
                 {
-                    X0V4fr24qqo("View time series", tag, new EventHandler(OnViewTSType3));
-                    X0V4fr24qqo("Edit data series", tag, new EventHandler(OnEditBCForcingData));
+                    AddMenuItem("View time series", tag, new EventHandler(OnViewTSType3));
+                    AddMenuItem("Edit data series", tag, new EventHandler(OnEditBCForcingData));
                 }
 
                 if (tag == MainMenuItems.ControlRules)
                 {
-                    X0V4fr24qqo("Help", tag, new EventHandler(xTB4fw9RG1j));
+                    AddMenuItem("Help", tag, new EventHandler(OnHelpClick));
                 }
                 else if ((int)tag % 100000 != 0 || tag == MainMenuItems.DyeData)
                 {
-                    X0V4fr24qqo("Help", tag, new EventHandler(xTB4fw9RG1j));
+                    AddMenuItem("Help", tag, new EventHandler(OnHelpClick));
                 }
             }
 
             // Shown for every path except the direct field report above, which has already
             // returned.
-            m_menu.Show(e6S4o2IsS0j, pos);
+            m_menu.Show(treeMenu, pos);
             return;
         }
 
@@ -394,7 +394,7 @@ namespace EVRALIX.EE
                             break;
                         case MainMenuItems.SalinityData:
                             m_model.SSER = new List<TransportDataSeries>();
-                            TransportData.ReadFromFile(m_model.SSER, DataSeriesType.Salinity, m_model.Grid.KC, path);
+                            TransportData.ReadFromFile(m_model.SSER, DataSeriesType.Salinity, m_model.Grid.KC, path, diag);
 
                             // NCSER slots per family: 1 salinity, 2 temperature, 3 dye, 5 toxics,
                             // 6 cohesive, 7 noncohesive, 8 water quality.
@@ -403,35 +403,35 @@ namespace EVRALIX.EE
                             break;
                         case MainMenuItems.TemperatureData:
                             m_model.TSER = new List<TransportDataSeries>();
-                            TransportData.ReadFromFile(m_model.TSER, DataSeriesType.Temperature, m_model.Grid.KC, path);
+                            TransportData.ReadFromFile(m_model.TSER, DataSeriesType.Temp, m_model.Grid.KC, path, diag);
 
                             m_model.NCSER[2] = m_model.TSER.Count;
                             TrackLogs.InsertCode(110001, "");
                             break;
                         case MainMenuItems.DyeData:
                             m_model.DSER = new List<ConcentrationDataSeries>();
-                            BCSeriesData.ReadFromFile(m_model.DSER, DataSeriesType.Concentration, m_model.Grid.KC, m_model.NDYE, path);
+                            BCSeriesData.ReadFromFile(m_model.DSER, DataSeriesType.Dye, m_model.Grid.KC, m_model.NDYE, path, diag);
 
                             m_model.NCSER[3] = m_model.DSER.Count;
                             TrackLogs.InsertCode(111001, "");
                             break;
                         case MainMenuItems.CohesiveData:
                             m_model.SDSER = new List<ConcentrationDataSeries>();
-                            BCSeriesData.ReadFromFile(m_model.SDSER, DataSeriesType.Sediment, m_model.Grid.KC, m_model.NSED, path);
+                            BCSeriesData.ReadFromFile(m_model.SDSER, DataSeriesType.Cohesive, m_model.Grid.KC, m_model.NSED, path, diag);
 
                             m_model.NCSER[6] = m_model.SDSER.Count;
                             TrackLogs.InsertCode(119004, "");
                             break;
                         case MainMenuItems.NoncohesiveData:
                             m_model.SNSER = new List<ConcentrationDataSeries>();
-                            BCSeriesData.ReadFromFile(m_model.SNSER, DataSeriesType.Sand, m_model.Grid.KC, m_model.NSND, path);
+                            BCSeriesData.ReadFromFile(m_model.SNSER, DataSeriesType.NonCohesive, m_model.Grid.KC, m_model.NSND, path, diag);
 
                             m_model.NCSER[7] = m_model.SNSER.Count;
                             TrackLogs.InsertCode(120001, "");
                             break;
                         case MainMenuItems.ToxicData:
                             m_model.TXSER = new List<ConcentrationDataSeries>();
-                            BCSeriesData.ReadFromFile(m_model.TXSER, DataSeriesType.Toxics, m_model.Grid.KC, m_model.NTOX, path);
+                            BCSeriesData.ReadFromFile(m_model.TXSER, DataSeriesType.Toxics, m_model.Grid.KC, m_model.NTOX, path, diag);
 
                             m_model.NCSER[5] = m_model.TXSER.Count;
                             TrackLogs.InsertCode(122001, "");
@@ -440,19 +440,19 @@ namespace EVRALIX.EE
                             m_model.TXDRY = new List<ConcentrationDataSeries>();
                             // Dry and wet deposition series are read with a single layer instead
                             // of the grid's KC layers.
-                            BCSeriesData.ReadFromFile(m_model.TXDRY, DataSeriesType.ToxicDry, 1, m_model.NTOX, path);
+                            BCSeriesData.ReadFromFile(m_model.TXDRY, DataSeriesType.ToxDry, 1, m_model.NTOX, path, diag);
 
                             break;
                         case MainMenuItems.ToxicWet:
                             m_model.TXWET = new List<ConcentrationDataSeries>();
-                            BCSeriesData.ReadFromFile(m_model.TXWET, DataSeriesType.ToxicWet, 1, m_model.NTOX, path);
+                            BCSeriesData.ReadFromFile(m_model.TXWET, DataSeriesType.ToxWet, 1, m_model.NTOX, path, diag);
                             break;
                         case MainMenuItems.WaterQualityData:
                             m_model.WQModule.CWQSR = new List<WaterQualityDataSeries>();
                             if (m_model.WQModule.IWQPSL == 1)
                             {
                                 WaterQualityData.Read_WQ_PSL(m_model.WQModule.CWQSR, m_model.WQModule, DataSeriesType.WaterQuality,
-                                    1, m_model.WQModule.NWQV, path);
+                                    1, m_model.WQModule.NWQV, path, diag);
                             }
                             else
                             {
@@ -471,7 +471,7 @@ namespace EVRALIX.EE
                                 // Reads NWQV + 1 components per series, one more than the
                                 // point-source read above.
                                 WaterQualityData.ReadFromFile(m_model, m_model.WQModule.CWQSR, DataSeriesType.WaterQuality,
-                                    m_model.Grid.KC, m_model.WQModule.NWQV + 1, path, null, "WQINIT");
+                                    m_model.Grid.KC, m_model.WQModule.NWQV + 1, path, null);
 
                                 if (!m_model.WQModule.IsWQ102)
                                 {
@@ -546,7 +546,7 @@ namespace EVRALIX.EE
                     EE_BoundaryDataEdit.UpdateNCSER(m_model);
 
                     // update treeview
-                    EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info, _MenuItemEnum);
+                    EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info, _MenuItemEnum);
                 }
             }
             catch (Exception ex)

@@ -20,7 +20,7 @@ namespace EVRALIX.EE
         //when a ts right clicks
         void treeview_right_click(object sender, EventArgs e)
         {
-            MainMenuItems mmi = (MainMenuItems)tvwMenu.SelectedNode.Tag;
+            MainMenuItems mmi = (MainMenuItems)treeMenu.SelectedNode.Tag;
             MainMenuItems vm = (MainMenuItems)mmi;
             // A menu tag packs a category and a position: the category is the multiple of 10000
             // and the remainder is the 1-based series number. For example, a tag value of 6180003
@@ -162,7 +162,7 @@ namespace EVRALIX.EE
 
                 // The tree is rebuilt last, so it reflects the shortened lists and the reset
                 // references.
-                EE_Menu.UpdateTreeMenu(this.tvwMenu, this.m_model, this.m_culture_info, mmi);
+                EE_Menu.UpdateTreeMenu(this.treeMenu, this.m_model, this.m_culture_info, mmi);
             }
         }
 
@@ -196,17 +196,17 @@ namespace EVRALIX.EE
             {
                 case MainMenuItems.WindData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, ref m_model.WindModule.WSER, DataSeriesType.WindData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, ref m_model.WindModule.WSER, DataSeriesType.Wind, iindex, out bModelDataChanged); 
                         break;
                     }
                 case MainMenuItems.AtmosphericData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, ref m_model.AtmModule.ASER, DataSeriesType.AtmosphericData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, ref m_model.AtmModule.ASER, DataSeriesType.Atmospheric, iindex, out bModelDataChanged); 
                         break;
                     }
                 case MainMenuItems.LevelData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WSELDataSeries>(m_parent, m_model, ref m_model.PSER, DataSeriesType.WSELData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WSELDataSeries>(m_parent, m_model, ref m_model.PSER, DataSeriesType.Level, iindex, out bModelDataChanged); 
                         break;
                     }
 
@@ -217,18 +217,18 @@ namespace EVRALIX.EE
                     }
                 case MainMenuItems.FlowData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<FlowDataSeries>(m_parent, m_model, ref m_model.QSER, DataSeriesType.FlowData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<FlowDataSeries>(m_parent, m_model, ref m_model.QSER, DataSeriesType.Flow, iindex, out bModelDataChanged); 
                         break;
                     }
                 case MainMenuItems.GroundWaterData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<GroundwaterDataSeries>(m_parent, m_model, ref m_model.GWSER, DataSeriesType.GroundwaterData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<GroundwaterDataSeries>(m_parent, m_model, ref m_model.GWSER, DataSeriesType.GroundWater, iindex, out bModelDataChanged); 
                         break;
                     }
 
                 case MainMenuItems.WithdrawalReturnData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WithdrawlReturnDataSeries>(m_parent, m_model, ref m_model.QWRSR, DataSeriesType.WithdrawlReturnData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WithdrawlReturnDataSeries>(m_parent, m_model, ref m_model.QWRSR, DataSeriesType.WithdrawReturn, iindex, out bModelDataChanged); 
                         break;
                     }
 
@@ -238,7 +238,7 @@ namespace EVRALIX.EE
 
                         // After a rating curve is edited, its control-series table is refreshed at
                         // the 0-based position.
-                        MW_QCTLSERTABLE(iindex - 1, true);
+                        ExportRatingCurveGraphic(iindex - 1, true);
                         break;                
                     }
 
@@ -250,18 +250,18 @@ namespace EVRALIX.EE
 
                 case MainMenuItems.SalinityData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, ref m_model.SSER, DataSeriesType.SalinityData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, ref m_model.SSER, DataSeriesType.Salinity, iindex, out bModelDataChanged); 
                         break;
                     }
 
                 case MainMenuItems.TemperatureData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, ref m_model.TSER, DataSeriesType.TemperatureData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, ref m_model.TSER, DataSeriesType.Temp, iindex, out bModelDataChanged); 
                         break;
                     }
                 case MainMenuItems.DyeData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.DSER, DataSeriesType.DyeData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.DSER, DataSeriesType.Dye, iindex, out bModelDataChanged); 
                         break;
                     }
                 case MainMenuItems.CohesiveData:
@@ -271,7 +271,7 @@ namespace EVRALIX.EE
                         // unchanged.
                         if (m_model.NSED > 0)
                         {
-                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.SDSER, DataSeriesType.CohesiveData, iindex, out bModelDataChanged); 
+                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.SDSER, DataSeriesType.Cohesive, iindex, out bModelDataChanged); 
                         }
                         else
                         {
@@ -283,7 +283,7 @@ namespace EVRALIX.EE
                     {
                         if (m_model.NSND > 0)
                         {
-                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.SNSER, DataSeriesType.NoncohesiveData, iindex, out bModelDataChanged);
+                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.SNSER, DataSeriesType.NonCohesive, iindex, out bModelDataChanged);
                         }
                         else
                         {
@@ -295,7 +295,7 @@ namespace EVRALIX.EE
                     {
                         if (m_model.NTOX > 0)
                         {
-                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.TXSER, DataSeriesType.ToxicData, iindex, out bModelDataChanged); 
+                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.TXSER, DataSeriesType.Toxics, iindex, out bModelDataChanged); 
                         }
                         else
                         {
@@ -307,7 +307,7 @@ namespace EVRALIX.EE
                     {
                         if (m_model.NTOX > 0)
                         {
-                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.TXDRY, DataSeriesType.ToxicDry, iindex, out bModelDataChanged); 
+                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.TXDRY, DataSeriesType.ToxDry, iindex, out bModelDataChanged); 
                         }
                         else
                         {
@@ -319,7 +319,7 @@ namespace EVRALIX.EE
                     {
                         if (m_model.NTOX > 0)
                         {
-                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.TXWET, DataSeriesType.ToxicWet, iindex, out bModelDataChanged); 
+                            EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.TXWET, DataSeriesType.ToxWet, iindex, out bModelDataChanged); 
                         }
                         else
                         {
@@ -329,12 +329,12 @@ namespace EVRALIX.EE
                     }
                 case MainMenuItems.WaterQualityData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryClassWQDataSeries(m_parent, m_model, ref m_model.WQModule.CWQSR, DataSeriesType.WaterQualityData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryClassWQDataSeries(m_parent, m_model, ref m_model.WQModule.CWQSR, DataSeriesType.WaterQuality, iindex, out bModelDataChanged); 
                         break;
                     }
                 case MainMenuItems.IceData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, ref m_model.IceModule.ISER, DataSeriesType.IceData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, ref m_model.IceModule.ISER, DataSeriesType.Ice, iindex, out bModelDataChanged); 
                         break;
                     }
 
@@ -360,7 +360,7 @@ namespace EVRALIX.EE
 
                 case MainMenuItems.ControlData:
                     {
-                        EE_BoundaryDataEdit.EditBoundaryDataSeriesCTL<ControlDataSeries>(m_parent, m_model, ref m_model.QCTLSER, DataSeriesType.ControlData, iindex, out bModelDataChanged); 
+                        EE_BoundaryDataEdit.EditBoundaryDataSeriesCTL<ControlDataSeries>(m_parent, m_model, ref m_model.QCTLSER, DataSeriesType.Control, iindex, out bModelDataChanged); 
                         break;
                     }
                 // Zooplankton series are not edited through this entry point.
@@ -375,7 +375,7 @@ namespace EVRALIX.EE
             // below always runs.
             if (bModelDataChanged)
             {
-                EE_Menu.UpdateTreeMenu(this.tvwMenu, this.m_model, this.m_culture_info, selectedItem);
+                EE_Menu.UpdateTreeMenu(this.treeMenu, this.m_model, this.m_culture_info, selectedItem);
             }
 
             ShowReport(m_model, selectedItem);
@@ -537,19 +537,19 @@ namespace EVRALIX.EE
                 
                 case MainMenuItems.WindData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, m_model.WindModule.WSER, DataSeriesType.WindData, iindex);
+                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, m_model.WindModule.WSER, DataSeriesType.Wind, iindex);
                         TrackLogs.InsertCode(98002, "");
                         break;
                     }
                 case MainMenuItems.AtmosphericData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, m_model.AtmModule.ASER, DataSeriesType.AtmosphericData, iindex);
+                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, m_model.AtmModule.ASER, DataSeriesType.Atmospheric, iindex);
                         TrackLogs.InsertCode(99002, "");
                         break;
                     }
                 case MainMenuItems.LevelData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<WSELDataSeries>(m_parent, m_model, m_model.PSER, DataSeriesType.WSELData, iindex);
+                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<WSELDataSeries>(m_parent, m_model, m_model.PSER, DataSeriesType.Level, iindex);
                         TrackLogs.InsertCode(100002, "");
                         break;
                     }
@@ -562,14 +562,14 @@ namespace EVRALIX.EE
                     }
                 case MainMenuItems.FlowData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryLayerDataSeries<FlowDataSeries>(m_parent, m_model, m_model.QSER, DataSeriesType.FlowData, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryLayerDataSeries<FlowDataSeries>(m_parent, m_model, m_model.QSER, DataSeriesType.Flow, iindex, TSType);
                         TrackLogs.InsertCode(102002, "");
                         break;
                     }
 
                 case MainMenuItems.WithdrawalReturnData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<WithdrawlReturnDataSeries>(m_parent, m_model, m_model.QWRSR, DataSeriesType.WithdrawlReturnData, iindex);
+                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<WithdrawlReturnDataSeries>(m_parent, m_model, m_model.QWRSR, DataSeriesType.WithdrawReturn, iindex);
                         TrackLogs.InsertCode(103002, "");
                         break;
                     }
@@ -583,39 +583,39 @@ namespace EVRALIX.EE
 
                 case MainMenuItems.SalinityData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, m_model.SSER, DataSeriesType.SalinityData, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, m_model.SSER, DataSeriesType.Salinity, iindex, TSType);
                         TrackLogs.InsertCode(109002, "");
                         break;
                     }
 
                 case MainMenuItems.TemperatureData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, m_model.TSER, DataSeriesType.TemperatureData, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, m_model.TSER, DataSeriesType.Temp, iindex, TSType);
                         TrackLogs.InsertCode(110002, "");
                         break;
                     }
                 case MainMenuItems.DyeData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.DSER, DataSeriesType.DyeData, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.DSER, DataSeriesType.Dye, iindex, TSType);
                         TrackLogs.InsertCode(111002, "");
                         break;
                     }
                 case MainMenuItems.CohesiveData:
                     {
                         TrackLogs.InsertCode(119002, "");
-                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.SDSER, DataSeriesType.CohesiveData, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.SDSER, DataSeriesType.Cohesive, iindex, TSType);
                         break;
                     }
                 case MainMenuItems.NoncohesiveData:
                     {
                         TrackLogs.InsertCode(120002, "");
-                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.SNSER, DataSeriesType.NoncohesiveData, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.SNSER, DataSeriesType.NonCohesive, iindex, TSType);
                         break;
                     }
                 case MainMenuItems.ToxicData:
                     {
                         TrackLogs.InsertCode(122002, "");
-                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.TXSER, DataSeriesType.ToxicData, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.TXSER, DataSeriesType.Toxics, iindex, TSType);
                         break;
                     }
 
@@ -623,34 +623,34 @@ namespace EVRALIX.EE
                     {
                         // The three toxic categories log the same tracking code.
                         TrackLogs.InsertCode(122002, "");
-                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.TXDRY, DataSeriesType.ToxicDry, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.TXDRY, DataSeriesType.ToxDry, iindex, TSType);
                         break;
                     }
 
                 case MainMenuItems.ToxicWet:
                     {
                         TrackLogs.InsertCode(122002, "");
-                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.TXWET, DataSeriesType.ToxicWet, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, m_model.TXWET, DataSeriesType.ToxWet, iindex, TSType);
                         break;
                     }
 
                 case MainMenuItems.WaterQualityData:
                     {
                         TrackLogs.InsertCode(121002, "");
-                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<WaterQualityDataSeries>(m_parent, m_model, m_model.WQModule.CWQSR, DataSeriesType.WaterQualityData, iindex, TSType);
+                        EE_BoundaryDataEdit.ViewBoundaryClassDataSeries<WaterQualityDataSeries>(m_parent, m_model, m_model.WQModule.CWQSR, DataSeriesType.WaterQuality, iindex, TSType);
                         break;
                     }
 
                 case MainMenuItems.IceData:
                     {
                         TrackLogs.InsertCode(118002, "");
-                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, m_model.IceModule.ISER, DataSeriesType.IceData, iindex);
+                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, m_model.IceModule.ISER, DataSeriesType.Ice, iindex);
                         break;
                     }
 
                 case MainMenuItems.GroundWaterData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<GroundwaterDataSeries>(m_parent, m_model, m_model.GWSER, DataSeriesType.GroundwaterData, iindex);
+                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<GroundwaterDataSeries>(m_parent, m_model, m_model.GWSER, DataSeriesType.GroundWater, iindex);
                         TrackLogs.InsertCode(107002, "");
                         break;
 
@@ -658,7 +658,7 @@ namespace EVRALIX.EE
 
                 case MainMenuItems.ControlData:
                     {
-                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<ControlDataSeries>(m_parent, m_model, m_model.QCTLSER, DataSeriesType.ControlData, iindex);
+                        EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<ControlDataSeries>(m_parent, m_model, m_model.QCTLSER, DataSeriesType.Control, iindex);
                         TrackLogs.InsertCode(106002, "");
                         break;
                     }
@@ -894,7 +894,7 @@ namespace EVRALIX.EE
 
             }
             // The tree is rebuilt even if the user answers No.
-            EE_Menu.UpdateTreeMenu(this.tvwMenu, this.m_model, this.m_culture_info, mmi);
+            EE_Menu.UpdateTreeMenu(this.treeMenu, this.m_model, this.m_culture_info, mmi);
         }
 
         #endregion

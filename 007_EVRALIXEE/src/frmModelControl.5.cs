@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using EVRALIX.EFDC;
-using EVRALIX.Common;
-using EVRALIX.Editing;
 using System.Reflection;
-using EVRALIX.EE._Controls;
 
 namespace EVRALIX.EE
 {
@@ -170,7 +167,7 @@ namespace EVRALIX.EE
                 delete(bc);
 
                 EE_BoundaryDataEdit.UpdateBC(m_model);
-                EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info, id);
+                EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info, id);
                 UpdateMenu();
             }
             
@@ -186,25 +183,25 @@ namespace EVRALIX.EE
             {
                 switch (bc.Type)
                 {
-                    case BoundaryType.FLOW:
+                    case BoundaryType.Flow:
                         m_model.BcGroupFlow.RemoveAt(m_model.BcGroupFlow.FindIndex(delegate (BoundaryGroup tmp) { return ReferenceEquals(bc, tmp); }));
                         break;
-                    case BoundaryType.STRUCTURE:
+                    case BoundaryType.Struct:
                         m_model.BcGroupStruct.RemoveAt(m_model.BcGroupStruct.FindIndex(delegate (BoundaryGroup tmp) { return ReferenceEquals(bc, tmp); }));
                         // The structure count is decremented alongside the list, so NHYDST keeps
                         // tracking the number of structure groups.
                         m_model.NHYDST--;
                         break;
-                    case BoundaryType.SAL:
-                    case BoundaryType.TEMP:
-                    case BoundaryType.DYE:
-                    case BoundaryType.LEVEL:
+                    case BoundaryType.South:
+                    case BoundaryType.East:
+                    case BoundaryType.West:
+                    case BoundaryType.North:
                         m_model.BcGroupLevel.RemoveAt(m_model.BcGroupLevel.FindIndex(delegate (BoundaryGroup tmp) { return ReferenceEquals(bc, tmp); }));
                         break;
                     case BoundaryType.WR:
                         m_model.BcGroupWR.RemoveAt(m_model.BcGroupWR.FindIndex(delegate (BoundaryGroup tmp) { return ReferenceEquals(bc, tmp); }));
                         break;
-                    case BoundaryType.JET:
+                    case BoundaryType.JetPlume:
                         m_model.BcGroupJet.RemoveAt(m_model.BcGroupJet.FindIndex(delegate (BoundaryGroup tmp) { return ReferenceEquals(bc, tmp); }));
                         break;
                 }
@@ -324,11 +321,11 @@ namespace EVRALIX.EE
             // here. Groundwater has no numbered groups and falls through to its own dialog.
             if (number < 1 && index != (int)MainMenuItems.GroundWaterBC)
             {
-                SetMenuName(Language.Menu.mnu_bc_name, selectedItem, new EventHandler(m_mnu_bc_name_Click));
+                AddMenuItem(Language.Menu.mnu_bc_name, selectedItem, new EventHandler(treeview_right_click_bcs_add_bc));
 
                 if (selectedItem == MainMenuItems.Boundaries)
                 {
-                    SetMenuName(Language.Menu.mnu_spreadcheck, selectedItem, new EventHandler(m_mnu_bc_edit_spreadcheck_Click));
+                    AddMenuItem(Language.Menu.mnu_spreadcheck, selectedItem, new EventHandler(treeview_right_click_add_series));
                 }
                 return;
             }
@@ -434,7 +431,7 @@ namespace EVRALIX.EE
                     // The switch case already guarantees this condition.
                     if (index == (int)MainMenuItems.GroundWaterBC)
                     {
-                        frmGroundwater frm = new frmGroundwater(m_parent, MGa4oNA0eEi, m_model);
+                        frmGroundwater frm = new frmGroundwater(m_parent, OnRefreshInput, m_model);
                         EVRALIX.Utilities.SetControlCenter(m_parent, frm);
 
                         if (frm.ShowDialog(m_parent) == DialogResult.OK)
@@ -460,8 +457,8 @@ namespace EVRALIX.EE
             // rebuild the same report.
             SelectedReportItem = selectedItem;
             string tmp = ModelReport(model, selectedItem);
-            NOW4oXtgnbF.DocumentText = tmp;
-            NOW4oXtgnbF.Visible = true;
+            NOW_View.DocumentText = tmp;
+            NOW_View.Visible = true;
         }
         #endregion
     }

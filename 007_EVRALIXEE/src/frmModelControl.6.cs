@@ -4,12 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
-using EVRALIX.EE.Controls;
 using EVRALIX.EFDC;
-using EVRALIX.EFDC.Plots;
-using EVRALIX.EE.Controls.BoundaryCondition;
 using static System.Windows.Forms.ListView;
-using EFDC_Explorer.Model.EntityManagers;
 
 
 namespace EVRALIX.EE
@@ -405,7 +401,7 @@ namespace EVRALIX.EE
                 {
                     // The plot directory is resolved for entry i - 1 before the bounds test. An
                     // out-of-range index still yields an empty report.
-                    string plotDir = getPlotDirectory(i - 1, true);
+                    string plotDir = ExportRatingCurveGraphic(i - 1, true);
                     return ((i > 0) && (i <= model.STRSER.Count)) ? EVRALIX.EFDC.Report.RatingCurveStatistic(model, model.STRSER[i - 1], plotDir, true) : string.Empty;
                 }
             }

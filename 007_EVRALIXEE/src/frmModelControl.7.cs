@@ -29,7 +29,7 @@ namespace EVRALIX.EE
                 m_menu.MenuItems.Add(item);
             }
 
-            m_menu.Show(e6S4o2IsS0j, pos);
+            m_menu.Show(treeMenu, pos);
 		}
         public void MenuSedimentModules(MainMenuItems tag, Point pos)
         {
@@ -55,7 +55,7 @@ namespace EVRALIX.EE
             item.Tag = tag;
             m_menu.MenuItems.Add(item);
 
-            m_menu.Show(e6S4o2IsS0j, pos);
+            m_menu.Show(treeMenu, pos);
         }
 
         /// <summary>
@@ -69,28 +69,28 @@ namespace EVRALIX.EE
 			switch(tag)
 			{                
                 case MainMenuItems.SalinityModule:
-                    frmSalinity fs = new frmSalinity(m_parent, MGa4oNA0eEi, m_model);
+                    frmSalinity fs = new frmSalinity(m_parent, OnRefreshInput, m_model);
                     ShowForm(fs, m_model, tag);
                     if (fs.IsDataSeriesChanged) UpdateMenu();
-                    else EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info, tag);
+                    else EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info, tag);
                     break;
                 case MainMenuItems.TemperatureModule:
-                    frmTemperature ft = new frmTemperature(m_parent, MGa4oNA0eEi, m_model,tag);
+                    frmTemperature ft = new frmTemperature(m_parent, OnRefreshInput, m_model,tag);
                     ShowForm(ft, m_model, tag);
                     if (ft.IsDataSeriesChangedOrIceEnabled) UpdateMenu();
-                    else EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info, tag);
+                    else EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info, tag);
                     break;
 				case MainMenuItems.DyeModule:
-                    frmDye fd = new frmDye(m_parent, MGa4oNA0eEi, m_model);
+                    frmDye fd = new frmDye(m_parent, OnRefreshInput, m_model);
 					ShowForm(fd, m_model, tag);
                     if (fd.IsDataSeriesChanged) UpdateMenu();
-                    else EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info, tag);
+                    else EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info, tag);
  					break;
 				case MainMenuItems.ToxicModule:
-                    frmToxicInput ftm = new frmToxicInput(this, MGa4oNA0eEi, m_model);
+                    frmToxicInput ftm = new frmToxicInput(this, OnRefreshInput, m_model);
 					ShowForm(ftm, m_model, tag);
                     if (ftm.IsDataSeriesChanged) UpdateMenu();
-                    else EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info,tag);
+                    else EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info,tag);
 					break;
                 case MainMenuItems.SedimentModule:
                     if (m_model.SedimentModule.IsSedZLJ)
@@ -114,7 +114,7 @@ namespace EVRALIX.EE
                         int autolog1 = m_model.ISTRAN[7];
                         int oldbed = m_model.SedORG.ISEDINT;
                 
-                        frmSedORGInput fso = new frmSedORGInput(m_model, MGa4oNA0eEi);
+                        frmSedORGInput fso = new frmSedORGInput(m_model, OnRefreshInput);
                         EVRALIX.Utilities.SetControlCenter(this, fso);
 
                         SedimentBedIO sedbio = new SedimentBedIO(m_model);
@@ -142,7 +142,7 @@ namespace EVRALIX.EE
 
                                         if (ofd.ShowDialog(this) == DialogResult.OK)
                                         {
-                                            sedbio.ReadFromFiles(m_model, ofd.FileName);
+                                            sedbio.ReadFromFiles(m_model, ofd.FileName, m_diag);
                                             FolderSettings.SetWorkingFolder(Path.GetDirectoryName(ofd.FileName));
                                         }
                                     }
@@ -171,17 +171,17 @@ namespace EVRALIX.EE
 
                     // The sediment dialogs do not report data-series changes, so only the tree
                     // node is refreshed whatever the user chose.
-                    EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info, tag);
+                    EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info, tag);
                     break;
                 case MainMenuItems.WaterQualityModule:
-                    frmWQ fwq = new frmWQ(m_parent, MGa4oNA0eEi, m_model, tag);
+                    frmWQ fwq = new frmWQ(m_parent, OnRefreshInput, m_model, tag);
                     ShowForm(fwq, m_model, tag);
                     if (fwq.refreshMainMenu) this.UpdateMenu();
-                    else EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info, tag);
+                    else EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info, tag);
                     break;
                 // Shellfish farm and zooplankton never refresh the tree after their dialogs close.
                 case MainMenuItems.ShellfishFarm:
-                    frmShellfishFarm ffarm = new frmShellfishFarm(m_parent, MGa4oNA0eEi, m_model, tag);
+                    frmShellfishFarm ffarm = new frmShellfishFarm(m_parent, OnRefreshInput, m_model, tag);
                     ShowForm(ffarm, m_model, tag);
                     break;
                 case MainMenuItems.Zooplankton:
@@ -213,7 +213,7 @@ namespace EVRALIX.EE
         {
             MainMenuItems tag = (MainMenuItems)((MenuItem)a).Tag;
 
-            frmIC_SedBed fsb = new frmIC_SedBed(m_model, m_model.KB, m_model.NSED, m_model.NSND, m_model.SedimentModule.ClassMax, MGa4oNA0eEi);
+            frmIC_SedBed fsb = new frmIC_SedBed(m_model, m_model.KB, m_model.NSED, m_model.NSND, m_model.SedimentModule.ClassMax, OnRefreshInput);
             ShowForm(fsb, m_model, tag);
         }
 
@@ -229,7 +229,7 @@ namespace EVRALIX.EE
                     break;
                 case MainMenuItems.SalinityModule:
                     {
-                        frmICSalinity fis = new frmICSalinity(m_model, MGa4oNA0eEi);
+                        frmICSalinity fis = new frmICSalinity(m_model, OnRefreshInput);
                         ShowForm(fis, m_model, tag);
                     }
                     break;
@@ -238,24 +238,24 @@ namespace EVRALIX.EE
                                 // The temperature form is opened with the initial-conditions tag
                                 // rather than the module tag, which makes it show its
                                 // initial-condition view.
-                                frmTemperature fit = new frmTemperature(m_parent, MGa4oNA0eEi, m_model, MainMenuItems.TemperatureInitialConditions);
+                                frmTemperature fit = new frmTemperature(m_parent, OnRefreshInput, m_model, MainMenuItems.TemperatureInitialConditions);
 						ShowForm(fit, m_model,MainMenuItems.TemperatureInitialConditions);
                     }
                     break;
 				case MainMenuItems.DyeModule:
                     {
-                        frmIC_Dye fid = new frmIC_Dye(m_model, MGa4oNA0eEi);
+                        frmIC_Dye fid = new frmIC_Dye(m_model, OnRefreshInput);
 						ShowForm(fid, m_model, tag);
                     }
                     break;
 				case MainMenuItems.ToxicModule:
 					{
-                        frmIC_Toxic fitm = new frmIC_Toxic(m_parent, MGa4oNA0eEi, m_model, tag);
+                        frmIC_Toxic fitm = new frmIC_Toxic(m_parent, OnRefreshInput, m_model, tag);
 						ShowForm(fitm, m_model, tag);
 					}
 					break;
 				case MainMenuItems.SedimentModule:
-					ShowForm(new frmIC_SedWC(m_model, MGa4oNA0eEi), m_model, tag);
+					ShowForm(new frmIC_SedWC(m_model, OnRefreshInput), m_model, tag);
 					break;
                 // The sediment-bed tag opens the same bed editor as the Usage item.
                 case MainMenuItems.SedimentBedIC:
@@ -264,7 +264,7 @@ namespace EVRALIX.EE
                 case MainMenuItems.WaterQualityModule:
 					// Water-quality initial conditions use their own tag for both the form and the
 					// report context.
-					ShowForm(new frmIC_WQ(m_parent, MGa4oNA0eEi, m_model, MainMenuItems.WaterQualityIC), m_model, MainMenuItems.WaterQualityIC);
+					ShowForm(new frmIC_WQ(m_parent, OnRefreshInput, m_model, MainMenuItems.WaterQualityIC), m_model, MainMenuItems.WaterQualityIC);
 					break;
 			}
 		}
@@ -282,22 +282,22 @@ namespace EVRALIX.EE
                     // Salinity and temperature boundaries are edited per layer, while the other
                     // modules are edited per class. The series array is passed by ref so the
                     // editor can replace it.
-                    EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, ref m_model.SSER, DataSeriesType.SalinityBoundary, 0, out hasChanged);
+                    EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, ref m_model.SSER, DataSeriesType.Salinity, 0, out hasChanged);
                     break;
                 case MainMenuItems.TemperatureModule:
-                    EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, ref m_model.TSER, DataSeriesType.TemperatureBoundary, 0, out hasChanged);
+                    EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(m_parent, m_model, ref m_model.TSER, DataSeriesType.Temp, 0, out hasChanged);
                     break;
                 case MainMenuItems.DyeModule:
-                    EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.DSER, DataSeriesType.DyeBoundary, 0, out hasChanged);
+                    EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.DSER, DataSeriesType.Dye, 0, out hasChanged);
                     break;
                 case MainMenuItems.ToxicModule:
-                    EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.TXSER, DataSeriesType.ToxicBoundary, 0, out hasChanged);
+                    EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.TXSER, DataSeriesType.Toxics, 0, out hasChanged);
                     break;
                 case MainMenuItems.SedimentModule:
-                    EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.SDSER, DataSeriesType.SedimentBoundary, 0, out hasChanged);
+                    EE_BoundaryDataEdit.EditBoundaryClassDataSeries<ConcentrationDataSeries>(m_parent, m_model, ref m_model.SDSER, DataSeriesType.Cohesive, 0, out hasChanged);
                     break;
                 case MainMenuItems.WaterQualityModule:
-                    EE_BoundaryDataEdit.EditBoundaryClassDataSeries<WaterQualityDataSeries>(m_parent, m_model, ref m_model.WQModule.CWQSR, DataSeriesType.WQBoundary, 0, out hasChanged);
+                    EE_BoundaryDataEdit.EditBoundaryClassDataSeries<WaterQualityDataSeries>(m_parent, m_model, ref m_model.WQModule.CWQSR, DataSeriesType.WaterQuality, 0, out hasChanged);
                     break;
                 case MainMenuItems.Zooplankton:
                     break;
@@ -403,7 +403,7 @@ namespace EVRALIX.EE
                 item.Tag = tag;
                 m_menu.MenuItems.Add(item);
             }
-            m_menu.Show(e6S4o2IsS0j, pos);
+            m_menu.Show(treeMenu, pos);
         }
 
         private void GenerateOutputClick(object sender, EventArgs e)
@@ -457,14 +457,14 @@ namespace EVRALIX.EE
                         TrackLogs.InsertCode(113003, "");
                         break;
                     case MainMenuItems.HiFreqCalibration:
-                        type = ComparisonType.TSHF;
+                        type = ComparisonType.HF;
                         if (m_model.isCalViewMenu)
                         {
                             list.Add(m_model.CalHF[sn]);
                             list[0].IsUsed = true;
                         }
                         else list = (from p in m_model.CalHF where p.IsUsed select p).ToList();
-                        a.CalibrationStatistics_TS(m_model, m_diag, list, ComparisonType.TSHF,
+                        a.CalibrationStatistics_TS(m_model, m_diag, list, ComparisonType.HF,
                                       false, sn, a.TBegin, a.TEnd); 
                         TrackLogs.InsertCode(114003, "");
                         break;
@@ -571,7 +571,7 @@ namespace EVRALIX.EE
             }
             // The tree node and report are refreshed after any edit dialog closes, because records
             // may have been added or removed.
-            EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info, tag);
+            EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info, tag);
             ShowReport(m_model, tag);
         }
         /// <summary>
@@ -591,7 +591,7 @@ namespace EVRALIX.EE
                     f_ts.Enabled = true;
                     f_ts.Plot_TS(a, null, m_diag);
                     break;
-                case ComparisonType.TSC:
+                case ComparisonType.CR:
                     frmCalibTS f_ts1 = new frmCalibTS(m_parent, m_model);
                     f_ts1.Enabled = true;
                     f_ts1.Plot_Correlation(a, null, m_diag);
@@ -601,7 +601,7 @@ namespace EVRALIX.EE
                     f_vp.Enabled = true;
                     f_vp.Plots_Click(a, null, m_diag);
                     break;
-                case ComparisonType.TSHF:
+                case ComparisonType.HF:
                     frmCalibHF f_hf = new frmCalibHF(m_parent, m_model);
                     f_hf.Enabled = true;
                     f_hf.TSPlots(a, null, m_diag);
@@ -647,7 +647,7 @@ namespace EVRALIX.EE
                         TrackLogs.InsertCode(113001, "");
                         break;
                     case MainMenuItems.HiFreqCalibration:
-                    PlotContextClick(ComparisonType.TSHF, sender, e);
+                    PlotContextClick(ComparisonType.HF, sender, e);
                     TrackLogs.InsertCode(114002, "");
                         break;
                     case MainMenuItems.TransectCalibration:

@@ -8,10 +8,8 @@ using System.Windows.Forms;
 
 
 
-using base_entity;
 using EVRALIX;
 using EVRALIX.EFDC;
-using EVRALIX.Streams;
 
 
 
@@ -108,12 +106,12 @@ namespace EVRALIX.EE
 
             // The tree is rebuilt after every branch, including the error ones, so the selected
             // item stays highlighted.
-            EE_Menu.UpdateTreeMenu(e6S4o2IsS0j, m_model, m_culture_info, selectedItem);
+            EE_Menu.UpdateTreeMenu(treeMenu, m_model, m_culture_info, selectedItem);
         }
         public void CloseForm()
         {
 
-            Panel pt = siF4ogcpFG3.Panel2;
+            Panel pt = splitContainer1.Panel2;
 
             // The controls are copied to a list first because removing from Controls while
             // enumerating it would break the loop.
@@ -235,153 +233,153 @@ namespace EVRALIX.EE
         protected override void Dispose(bool disposing)
         {
             // The components container owns the image list, so disposing it releases that too.
-            if (disposing && (PbF4oeHtaOp != null))
+            if (disposing && (components != null))
             {
-                PbF4oeHtaOp.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
-            this.PbF4oeHtaOp = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmModelControl));
-            this.e6S4o2IsS0j = new System.Windows.Forms.TreeView();
-            this.ex44okLNKyX = new System.Windows.Forms.Panel();
-            this.WDD4o9yQy1T = new System.Windows.Forms.Panel();
-            this.cIK4ouKgyxA = new System.Windows.Forms.Button();
-            this.G1F4ohJ7rWH = new System.Windows.Forms.ImageList(this.PbF4oeHtaOp);
-            this.MWi4oCDPwX1 = new System.Windows.Forms.Button();
-            this.K5I4oJBtJ8f = new System.Windows.Forms.PictureBox();
-            this.siF4ogcpFG3 = new System.Windows.Forms.SplitContainer();
-            this.NOW4oXtgnbF = new System.Windows.Forms.WebBrowser();
-            this.ex44okLNKyX.SuspendLayout();
-            this.WDD4o9yQy1T.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.K5I4oJBtJ8f)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.siF4ogcpFG3)).BeginInit();
-            this.siF4ogcpFG3.Panel1.SuspendLayout();
-            this.siF4ogcpFG3.Panel2.SuspendLayout();
-            this.siF4ogcpFG3.SuspendLayout();
+            this.treeMenu = new System.Windows.Forms.TreeView();
+            this.panelMenu = new System.Windows.Forms.Panel();
+            this.WhatsNewPanel = new System.Windows.Forms.Panel();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.imageListCollapse = new System.Windows.Forms.ImageList(this.components);
+            this.btnPreview = new System.Windows.Forms.Button();
+            this.btnToggelSidebar = new System.Windows.Forms.PictureBox();
+            this.splitContainer1 = new System.Windows.Forms.SplitContainer();
+            this.NOW_View = new System.Windows.Forms.WebBrowser();
+            this.panelMenu.SuspendLayout();
+            this.WhatsNewPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.btnToggelSidebar)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
+            this.splitContainer1.Panel1.SuspendLayout();
+            this.splitContainer1.Panel2.SuspendLayout();
+            this.splitContainer1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // e6S4o2IsS0j
+            // treeMenu
             // 
-            this.e6S4o2IsS0j.AllowDrop = true;
-            this.e6S4o2IsS0j.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.e6S4o2IsS0j.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawAll;
-            this.e6S4o2IsS0j.Font = new System.Drawing.Font("Segoe UI", 9.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.e6S4o2IsS0j.HideSelection = false;
-            this.e6S4o2IsS0j.ItemHeight = 24;
-            this.e6S4o2IsS0j.Location = new System.Drawing.Point(0, 0);
-            this.e6S4o2IsS0j.Name = "treeView";
-            this.e6S4o2IsS0j.ShowNodeToolTips = true;
-            this.e6S4o2IsS0j.Size = new System.Drawing.Size(210, 472);
-            this.e6S4o2IsS0j.TabIndex = 3;
-            this.e6S4o2IsS0j.DrawNode += new System.Windows.Forms.DrawTreeNodeEventHandler(this.treeView_DrawNode);
-            this.e6S4o2IsS0j.NodeMouseHover += new System.Windows.Forms.TreeNodeMouseHoverEventHandler(this.treeView_NodeMouseHover);
-            this.e6S4o2IsS0j.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterSelect);
-            this.e6S4o2IsS0j.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeView_NodeMouseClick);
-            this.e6S4o2IsS0j.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeView_NodeMouseDoubleClick);
-            this.e6S4o2IsS0j.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treeView_KeyDown);
+            this.treeMenu.AllowDrop = true;
+            this.treeMenu.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeMenu.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawAll;
+            this.treeMenu.Font = new System.Drawing.Font("Segoe UI", 9.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.treeMenu.HideSelection = false;
+            this.treeMenu.ItemHeight = 24;
+            this.treeMenu.Location = new System.Drawing.Point(0, 0);
+            this.treeMenu.Name = "treeView";
+            this.treeMenu.ShowNodeToolTips = true;
+            this.treeMenu.Size = new System.Drawing.Size(210, 472);
+            this.treeMenu.TabIndex = 3;
+            this.treeMenu.DrawNode += new System.Windows.Forms.DrawTreeNodeEventHandler(this.treeMenu_DrawNode);
+            this.treeMenu.NodeMouseHover += new System.Windows.Forms.TreeNodeMouseHoverEventHandler(this.treeMenu_NodeMouseHover);
+            this.treeMenu.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeMenu_AfterSelect);
+            this.treeMenu.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeMenu_NodeMouseClick);
+            this.treeMenu.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeView_NodeMouseDoubleClick);
+            this.treeMenu.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treeMenu_KeyDown);
             // 
-            // ex44okLNKyX
+            // panelMenu
             // 
-            this.ex44okLNKyX.AllowDrop = true;
-            this.ex44okLNKyX.Controls.Add(this.e6S4o2IsS0j);
-            this.ex44okLNKyX.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ex44okLNKyX.Location = new System.Drawing.Point(0, 25);
-            this.ex44okLNKyX.Name = "panelTree";
-            this.ex44okLNKyX.Size = new System.Drawing.Size(210, 472);
-            this.ex44okLNKyX.TabIndex = 1;
+            this.panelMenu.AllowDrop = true;
+            this.panelMenu.Controls.Add(this.treeMenu);
+            this.panelMenu.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelMenu.Location = new System.Drawing.Point(0, 25);
+            this.panelMenu.Name = "panelTree";
+            this.panelMenu.Size = new System.Drawing.Size(210, 472);
+            this.panelMenu.TabIndex = 1;
             // 
-            // WDD4o9yQy1T
+            // WhatsNewPanel
             // 
-            this.WDD4o9yQy1T.AllowDrop = true;
-            this.WDD4o9yQy1T.Controls.Add(this.cIK4ouKgyxA);
-            this.WDD4o9yQy1T.Controls.Add(this.MWi4oCDPwX1);
-            this.WDD4o9yQy1T.Controls.Add(this.K5I4oJBtJ8f);
-            this.WDD4o9yQy1T.Dock = System.Windows.Forms.DockStyle.Top;
-            this.WDD4o9yQy1T.Location = new System.Drawing.Point(0, 0);
-            this.WDD4o9yQy1T.Name = "panelTop";
-            this.WDD4o9yQy1T.Size = new System.Drawing.Size(210, 25);
-            this.WDD4o9yQy1T.TabIndex = 1;
+            this.WhatsNewPanel.AllowDrop = true;
+            this.WhatsNewPanel.Controls.Add(this.btnClose);
+            this.WhatsNewPanel.Controls.Add(this.btnPreview);
+            this.WhatsNewPanel.Controls.Add(this.btnToggelSidebar);
+            this.WhatsNewPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.WhatsNewPanel.Location = new System.Drawing.Point(0, 0);
+            this.WhatsNewPanel.Name = "panelTop";
+            this.WhatsNewPanel.Size = new System.Drawing.Size(210, 25);
+            this.WhatsNewPanel.TabIndex = 1;
             // 
-            // cIK4ouKgyxA
+            // btnClose
             // 
-            this.cIK4ouKgyxA.ImageIndex = 6;
-            this.cIK4ouKgyxA.ImageList = this.G1F4ohJ7rWH;
-            this.cIK4ouKgyxA.Location = new System.Drawing.Point(26, 2);
-            this.cIK4ouKgyxA.Margin = new System.Windows.Forms.Padding(2);
-            this.cIK4ouKgyxA.Name = "btnTool2";
-            this.cIK4ouKgyxA.Size = new System.Drawing.Size(20, 20);
-            this.cIK4ouKgyxA.TabIndex = 7;
-            this.cIK4ouKgyxA.UseVisualStyleBackColor = true;
-            this.cIK4ouKgyxA.Click += new System.EventHandler(this.btnTool2_Click);
+            this.btnClose.ImageIndex = 6;
+            this.btnClose.ImageList = this.imageListCollapse;
+            this.btnClose.Location = new System.Drawing.Point(26, 2);
+            this.btnClose.Margin = new System.Windows.Forms.Padding(2);
+            this.btnClose.Name = "btnTool2";
+            this.btnClose.Size = new System.Drawing.Size(20, 20);
+            this.btnClose.TabIndex = 7;
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnTool2_Click);
             // 
-            // G1F4ohJ7rWH
+            // imageListCollapse
             // 
-            this.G1F4ohJ7rWH.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
-            this.G1F4ohJ7rWH.TransparentColor = System.Drawing.Color.Transparent;
-            this.G1F4ohJ7rWH.Images.SetKeyName(0, "image0");
-            this.G1F4ohJ7rWH.Images.SetKeyName(1, "image1");
-            this.G1F4ohJ7rWH.Images.SetKeyName(2, "image2");
-            this.G1F4ohJ7rWH.Images.SetKeyName(3, "image3");
-            this.G1F4ohJ7rWH.Images.SetKeyName(4, "image4");
-            this.G1F4ohJ7rWH.Images.SetKeyName(5, "image5");
-            this.G1F4ohJ7rWH.Images.SetKeyName(6, "image6");
-            this.G1F4ohJ7rWH.Images.SetKeyName(7, "image7");
-            this.G1F4ohJ7rWH.Images.SetKeyName(8, "image8");
+            this.imageListCollapse.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+            this.imageListCollapse.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageListCollapse.Images.SetKeyName(0, "image0");
+            this.imageListCollapse.Images.SetKeyName(1, "image1");
+            this.imageListCollapse.Images.SetKeyName(2, "image2");
+            this.imageListCollapse.Images.SetKeyName(3, "image3");
+            this.imageListCollapse.Images.SetKeyName(4, "image4");
+            this.imageListCollapse.Images.SetKeyName(5, "image5");
+            this.imageListCollapse.Images.SetKeyName(6, "image6");
+            this.imageListCollapse.Images.SetKeyName(7, "image7");
+            this.imageListCollapse.Images.SetKeyName(8, "image8");
             // 
-            // MWi4oCDPwX1
+            // btnPreview
             // 
-            this.MWi4oCDPwX1.ImageIndex = 4;
-            this.MWi4oCDPwX1.ImageList = this.G1F4ohJ7rWH;
-            this.MWi4oCDPwX1.Location = new System.Drawing.Point(2, 2);
-            this.MWi4oCDPwX1.Margin = new System.Windows.Forms.Padding(2);
-            this.MWi4oCDPwX1.Name = "btnTool1";
-            this.MWi4oCDPwX1.Size = new System.Drawing.Size(20, 20);
-            this.MWi4oCDPwX1.TabIndex = 6;
-            this.MWi4oCDPwX1.UseVisualStyleBackColor = true;
-            this.MWi4oCDPwX1.Click += new System.EventHandler(this.btnTool1_Click);
+            this.btnPreview.ImageIndex = 4;
+            this.btnPreview.ImageList = this.imageListCollapse;
+            this.btnPreview.Location = new System.Drawing.Point(2, 2);
+            this.btnPreview.Margin = new System.Windows.Forms.Padding(2);
+            this.btnPreview.Name = "btnTool1";
+            this.btnPreview.Size = new System.Drawing.Size(20, 20);
+            this.btnPreview.TabIndex = 6;
+            this.btnPreview.UseVisualStyleBackColor = true;
+            this.btnPreview.Click += new System.EventHandler(this.btnTool1_Click);
             // 
-            // K5I4oJBtJ8f
+            // btnToggelSidebar
             // 
-            this.K5I4oJBtJ8f.Dock = System.Windows.Forms.DockStyle.Right;
-            this.K5I4oJBtJ8f.Location = new System.Drawing.Point(189, 0);
-            this.K5I4oJBtJ8f.Name = "pictureBox";
-            this.K5I4oJBtJ8f.Size = new System.Drawing.Size(21, 25);
-            this.K5I4oJBtJ8f.TabIndex = 1;
-            this.K5I4oJBtJ8f.TabStop = false;
-            this.K5I4oJBtJ8f.Click += new System.EventHandler(this.pictureBox_Click);
-            this.K5I4oJBtJ8f.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox_Paint);
+            this.btnToggelSidebar.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btnToggelSidebar.Location = new System.Drawing.Point(189, 0);
+            this.btnToggelSidebar.Name = "pictureBox";
+            this.btnToggelSidebar.Size = new System.Drawing.Size(21, 25);
+            this.btnToggelSidebar.TabIndex = 1;
+            this.btnToggelSidebar.TabStop = false;
+            this.btnToggelSidebar.Click += new System.EventHandler(this.cmdSideBar_Click);
+            this.btnToggelSidebar.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
             // 
-            // siF4ogcpFG3
+            // splitContainer1
             // 
-            this.siF4ogcpFG3.AllowDrop = true;
-            this.siF4ogcpFG3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.siF4ogcpFG3.Location = new System.Drawing.Point(0, 0);
-            this.siF4ogcpFG3.Name = "splitContainer_Main";
+            this.splitContainer1.AllowDrop = true;
+            this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer1.Location = new System.Drawing.Point(0, 0);
+            this.splitContainer1.Name = "splitContainer_Main";
             // 
-            // siF4ogcpFG3.Panel1
+            // splitContainer1.Panel1
             // 
-            this.siF4ogcpFG3.Panel1.Controls.Add(this.ex44okLNKyX);
-            this.siF4ogcpFG3.Panel1.Controls.Add(this.WDD4o9yQy1T);
+            this.splitContainer1.Panel1.Controls.Add(this.panelMenu);
+            this.splitContainer1.Panel1.Controls.Add(this.WhatsNewPanel);
             // 
-            // siF4ogcpFG3.Panel2
+            // splitContainer1.Panel2
             // 
-            this.siF4ogcpFG3.Panel2.Controls.Add(this.NOW4oXtgnbF);
-            this.siF4ogcpFG3.Size = new System.Drawing.Size(847, 497);
-            this.siF4ogcpFG3.SplitterDistance = 210;
-            this.siF4ogcpFG3.TabIndex = 5;
+            this.splitContainer1.Panel2.Controls.Add(this.NOW_View);
+            this.splitContainer1.Size = new System.Drawing.Size(847, 497);
+            this.splitContainer1.SplitterDistance = 210;
+            this.splitContainer1.TabIndex = 5;
             // 
-            // NOW4oXtgnbF
+            // NOW_View
             // 
-            this.NOW4oXtgnbF.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.NOW4oXtgnbF.Location = new System.Drawing.Point(0, 0);
-            this.NOW4oXtgnbF.MinimumSize = new System.Drawing.Size(20, 20);
-            this.NOW4oXtgnbF.Name = "webBrowser";
-            this.NOW4oXtgnbF.Size = new System.Drawing.Size(633, 497);
-            this.NOW4oXtgnbF.TabIndex = 0;
+            this.NOW_View.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.NOW_View.Location = new System.Drawing.Point(0, 0);
+            this.NOW_View.MinimumSize = new System.Drawing.Size(20, 20);
+            this.NOW_View.Name = "webBrowser";
+            this.NOW_View.Size = new System.Drawing.Size(633, 497);
+            this.NOW_View.TabIndex = 0;
             // 
             // frmModelControl
             // 
@@ -389,27 +387,27 @@ namespace EVRALIX.EE
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(847, 497);
-            this.Controls.Add(this.siF4ogcpFG3);
+            this.Controls.Add(this.splitContainer1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmModelControl";
             this.Tag = "ModelControl";
             this.Text = "Model Control";
-            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.frmModelControl_HelpButtonClicked);
+            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.frmMain_Closing);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmModelControl_FormClosing);
             this.Load += new System.EventHandler(this.frmModelControl_Load);
             this.MdiChildActivate += new System.EventHandler(this.frmModelControl_MdiChildActivate);
-            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.frmModelControl_DragDrop);
-            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.frmModelControl_DragEnter);
-            this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmModelControl_HelpRequested);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmModelControl_KeyDown);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.frmModelControl_MouseDown);
-            this.ex44okLNKyX.ResumeLayout(false);
-            this.WDD4o9yQy1T.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.K5I4oJBtJ8f)).EndInit();
-            this.siF4ogcpFG3.Panel1.ResumeLayout(false);
-            this.siF4ogcpFG3.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.siF4ogcpFG3)).EndInit();
-            this.siF4ogcpFG3.ResumeLayout(false);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.SideBar_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.SideBar_DragEnter);
+            this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmMain_HelpRequested);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmMain_KeyDown);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.label1_MouseUp);
+            this.panelMenu.ResumeLayout(false);
+            this.WhatsNewPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.btnToggelSidebar)).EndInit();
+            this.splitContainer1.Panel1.ResumeLayout(false);
+            this.splitContainer1.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
+            this.splitContainer1.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }

@@ -6,7 +6,6 @@ namespace EVRALIX.EE
     using System.Drawing.Text;
     using System.Windows.Forms;
     using Microsoft.VisualBasic;
-    using EVRALIX.EFDC.Grid;
 
     public partial class frmModelControl : Form
     {
@@ -125,6 +124,30 @@ namespace EVRALIX.EE
                 m_compact = true;
                 btnToggelSidebar.Invalidate();
             }
+        }
+
+        /// <summary>
+        /// The two buttons over the tree collapse and expand the output view, as their tool tips
+        /// (set in the constructor) say.
+        /// </summary>
+        private void btnTool2_Click(object sender, EventArgs e)
+        {
+            this.splitContainer1.Panel2Collapsed = true;
+        }
+
+        private void btnTool1_Click(object sender, EventArgs e)
+        {
+            this.splitContainer1.Panel2Collapsed = false;
+        }
+
+        /// <summary>The control window is an MDI child, not a container: nothing to do.</summary>
+        private void frmModelControl_MdiChildActivate(object sender, EventArgs e)
+        {
+        }
+
+        private void OnHelpClick(object sender, EventArgs e)
+        {
+            EVRALIX.CommonLib.ShowHelp(this);
         }
         #endregion
         #region treeMenu

@@ -487,15 +487,15 @@ namespace EVRALIX.EE
                 // classes.
                 for (int j = 0; j < mModel.NSXD; j++)
                 {
-                    mod.FractionIC[j][i] = mod.FractionIC[j][i].Reverse().ToArray();
-                    mod.MassIC[j][i] = mod.MassIC[j][i].Reverse().ToArray();
+                    mod.FractionIC[j][i] = Enumerable.Reverse(mod.FractionIC[j][i]).ToArray();
+                    mod.MassIC[j][i] = Enumerable.Reverse(mod.MassIC[j][i]).ToArray();
                 }
 
                 // Inverse Est Values
-                if(i < mod.ThicknessIC.Length) mod.ThicknessIC[i] = mod.ThicknessIC[i].Reverse().ToArray();
-                if (i < mod.WetDensityIC.Length) mod.WetDensityIC[i] = mod.WetDensityIC[i].Reverse().ToArray();
-                if (i < mod.PorosityIC.Length) mod.PorosityIC[i] = mod.PorosityIC[i].Reverse().ToArray();
-                if (i < mod.VoidRatioIC.Length) mod.VoidRatioIC[i] = mod.VoidRatioIC[i].Reverse().ToArray();
+                if(i < mod.ThicknessIC.Length) mod.ThicknessIC[i] = Enumerable.Reverse(mod.ThicknessIC[i]).ToArray();
+                if (i < mod.WetDensityIC.Length) mod.WetDensityIC[i] = Enumerable.Reverse(mod.WetDensityIC[i]).ToArray();
+                if (i < mod.PorosityIC.Length) mod.PorosityIC[i] = Enumerable.Reverse(mod.PorosityIC[i]).ToArray();
+                if (i < mod.VoidRatioIC.Length) mod.VoidRatioIC[i] = Enumerable.Reverse(mod.VoidRatioIC[i]).ToArray();
             }
         }
         #endregion

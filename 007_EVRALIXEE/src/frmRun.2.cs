@@ -17,50 +17,50 @@ namespace EVRALIX.EE
         {
             // The output tab is shown only when there are messages to read, and the page is added
             // once so it is never duplicated.
-            if (this.G6TDpB2aBam.Items.Count > 0)
+            if (this.lst_wc.Items.Count > 0)
             {
-                if (!this.wM8DpnpXhdT.Contains(this.OCQDpSxF2bB))
+                if (!this.tabControl_run.Contains(this.tab_wc))
                 {
-                    this.wM8DpnpXhdT.TabPages.Add(OCQDpSxF2bB);
+                    this.tabControl_run.TabPages.Add(tab_wc);
                 }
 
-                this.G6TDpB2aBam.IntegralHeight = true;
+                this.lst_wc.IntegralHeight = true;
 
-                this.wM8DpnpXhdT.SelectedTab = this.OCQDpSxF2bB;
+                this.tabControl_run.SelectedTab = this.tab_wc;
             }
         }
 
         private int GetSelectedRadioButton()
         {
-            if (bHRD4v1g5NN.Text.Equals(EVRALIX.EFDC.Constants.Sedimentation))
+            if (cbo_NSTYPE.Text.Equals(EVRALIX.EFDC.Constants.Sedimentation))
             {
                 return 0;
             }
-            else if (bHRD4v1g5NN.Text.Equals(EVRALIX.EFDC.Constants.Salinity))
+            else if (cbo_NSTYPE.Text.Equals(EVRALIX.EFDC.Constants.Salinity))
             {
                 return 1;
             }
-            else if (bHRD4v1g5NN.Text.Equals(EVRALIX.EFDC.Constants.Temperature))
+            else if (cbo_NSTYPE.Text.Equals(EVRALIX.EFDC.Constants.Temperature))
             {
                 return 2;
             }
-            else if (bHRD4v1g5NN.Text.Equals(EVRALIX.EFDC.Constants.Dye))
+            else if (cbo_NSTYPE.Text.Equals(EVRALIX.EFDC.Constants.Dye))
             {
                 return 3;
             }
-            else if (bHRD4v1g5NN.Text.Equals(EVRALIX.EFDC.Constants.Toxics))
+            else if (cbo_NSTYPE.Text.Equals(EVRALIX.EFDC.Constants.Toxics))
             {
                 return 4;
             }
-            else if (bHRD4v1g5NN.Text.Equals(EVRALIX.EFDC.Constants.Cohesive))
+            else if (cbo_NSTYPE.Text.Equals(EVRALIX.EFDC.Constants.Cohesive))
             {
                 return 5;
             }
-            else if (bHRD4v1g5NN.Text.Equals(EVRALIX.EFDC.Constants.Noncohesive))
+            else if (cbo_NSTYPE.Text.Equals(EVRALIX.EFDC.Constants.Noncohesive))
             {
                 return 6;
             }
-            else if (bHRD4v1g5NN.Text.Equals(EVRALIX.EFDC.Constants.WaterQuality))
+            else if (cbo_NSTYPE.Text.Equals(EVRALIX.EFDC.Constants.WaterQuality))
             {
                 return 7;
             }
@@ -111,39 +111,39 @@ namespace EVRALIX.EE
         {
             // The list is rebuilt in the same order used by GetSelectedRadioButton, so the two
             // must be kept in step.
-            bHRD4v1g5NN.Items.Clear();
+            cbo_NSTYPE.Items.Clear();
 
-            if (m1pDpmWln3w.IsSedimentOn)
+            if (m_Model.IsSedimentOn)
             {
-                bHRD4v1g5NN.Items.Add(EVRALIX.EFDC.Constants.Sedimentation);
+                cbo_NSTYPE.Items.Add(EVRALIX.EFDC.Constants.Sedimentation);
             }
-            if (m1pDpmWln3w.IsSalinityOn)
+            if (m_Model.IsSalinityOn)
             {
-                bHRD4v1g5NN.Items.Add(EVRALIX.EFDC.Constants.Salinity);
+                cbo_NSTYPE.Items.Add(EVRALIX.EFDC.Constants.Salinity);
             }
-            if (m1pDpmWln3w.IsTemperatureOn)
+            if (m_Model.IsTemperatureOn)
             {
-                bHRD4v1g5NN.Items.Add(EVRALIX.EFDC.Constants.Temperature);
+                cbo_NSTYPE.Items.Add(EVRALIX.EFDC.Constants.Temperature);
             }
-            if (m1pDpmWln3w.IsDyeOn)
+            if (m_Model.IsDyeOn)
             {
-                bHRD4v1g5NN.Items.Add(EVRALIX.EFDC.Constants.Dye);
+                cbo_NSTYPE.Items.Add(EVRALIX.EFDC.Constants.Dye);
             }
-            if (m1pDpmWln3w.IsToxicsOn)
+            if (m_Model.IsToxicsOn)
             {
-                bHRD4v1g5NN.Items.Add(EVRALIX.EFDC.Constants.Toxics);
+                cbo_NSTYPE.Items.Add(EVRALIX.EFDC.Constants.Toxics);
             }
-            if (m1pDpmWln3w.IsCohesiveOn)
+            if (m_Model.IsCohesiveOn)
             {
-                bHRD4v1g5NN.Items.Add(EVRALIX.EFDC.Constants.Cohesive);
+                cbo_NSTYPE.Items.Add(EVRALIX.EFDC.Constants.Cohesive);
             }
-            if (m1pDpmWln3w.IsNoncohesiveOn)
+            if (m_Model.IsNoncohesiveOn)
             {
-                bHRD4v1g5NN.Items.Add(EVRALIX.EFDC.Constants.Noncohesive);
+                cbo_NSTYPE.Items.Add(EVRALIX.EFDC.Constants.Noncohesive);
             }
-            if (m1pDpmWln3w.IsWaterQualityOn)
+            if (m_Model.IsWaterQualityOn)
             {
-                bHRD4v1g5NN.Items.Add(EVRALIX.EFDC.Constants.WaterQuality);
+                cbo_NSTYPE.Items.Add(EVRALIX.EFDC.Constants.WaterQuality);
             }
         }
 
@@ -185,7 +185,7 @@ namespace EVRALIX.EE
             //if model is not EFDC_GVC or the cloud version 
             //info check if active executable is compatible with cloud
             //notify user if it is not and erequest choice of action
-            if (!m1pDpmWln3w.IsEFDC_GVC && upperName.IndexOf(cloud.ToUpper())<0)
+            if (!m_Model.IsEFDC_GVC && upperName.IndexOf(cloud.ToUpper())<0)
             {
                 DialogResult result = MessageBox.Show(string.Format(EVRALIX.EFDC.Constants.EFDCVersionIncompatibleWithCloud, cloud), "Cloud File Incompatible!",
                                 MessageBoxButtons.YesNoCancel, MessageBoxIcon.Error);
@@ -206,27 +206,27 @@ namespace EVRALIX.EE
             String scenDir;
             String controlFile;
 
-            if (m1pDpmWln3w.WorkPath != null)
+            if (m_Model.WorkPath != null)
             {
                 // A false result from this check stops the run before any output is cleared.
-                if (Ex8Dmksh8JF() == false)
+                if (CommitChanges() == false)
                 {
                     return;
                 }
 
                 //check Domain input vs logical processor count
-                if (WU3D4BoK5vW.Checked && ej2D4OBulKj.Value > 1)
+                if (chk_mpi_enable.Checked && numUD_MPICores.Value > 1)
                 {
                     string mpiRestrictionMessage = "";
-                    if(!m1pDpmWln3w.CheckMPIRestrictions(ref mpiRestrictionMessage))
+                    if(!m_Model.CheckMPIRestrictions(out mpiRestrictionMessage))
                     {
                         System.Windows.Forms.MessageBox.Show(mpiRestrictionMessage, "MPI Restriction Violation!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                 }
 
-                System.Console.SetOut(new EVRALIX.ListBoxWriter(G6TDpB2aBam));
-                scenDir = System.IO.Path.Combine(m1pDpmWln3w.WorkPath, "EE_Run.WQ");
+                System.Console.SetOut(new EVRALIX.ListBoxWriter(lst_wc));
+                scenDir = System.IO.Path.Combine(m_Model.WorkPath, "EE_Run.WQ");
                 controlFile = Path.Combine(new string[] { scenDir + "\\EE_RunNow.bat" });
 
                 //if the control file exists
@@ -234,17 +234,17 @@ namespace EVRALIX.EE
                 {
                     // An existing control file means a run is already set up; unless the box is
                     // ticked the user is sent to the options tab instead of starting.
-                    if (cMXDpV1NFpT.Checked == false)
+                    if (chkRestart.Checked == false)
                     {
                         MessageBox.Show(EVRALIX.EFDC.Constants.EFDC10WillNotStart, EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        wM8DpnpXhdT.SelectedTab = P7YD4VNMWkv;
+                        tabControl_run.SelectedTab = tab_timing;
                         return;
                     }
                     else
                     {
                         // Old result files are removed only when restart or continue is off, so a
                         // continuing restart keeps the files it reads.
-                        if ((m1pDpmWln3w.Restart.ISRESTI <= 0) || (m1pDpmWln3w.Restart.ICONTINUE <= 0))
+                        if ((m_Model.Restart.ISRESTI <= 0) || (m_Model.Restart.ICONTINUE <= 0))
                         {
                             DeleteAllFiles(scenDir);
                         }
@@ -254,16 +254,16 @@ namespace EVRALIX.EE
 
             // Demo mode permits one process only; the value is reset to 1 and the user must press
             // run again.
-            if (PelriRio.LicInfo.IsActivated && UieDppxUvxk.IsFeatDemo() && buwDpXEiYFf.Value > 1)
+            if (PelriRio.LicInfo.IsActivated && m_Lic.IsFeatDemo() && numUD_Cores.Value > 1)
             {
                 MessageBox.Show("For the demo version only single process runs are implemented. To enable multiple processes you must obtain a license and disable demo mode.", "License Requirement Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                buwDpXEiYFf.Value = 1;
+                numUD_Cores.Value = 1;
                 return;
             }
             // An empty or invalid core count is treated as 1, so any process count of 1 or more
             // triggers the warning.
-            int domains = Utilities.ParseInt(jKCDpglFcwe.Text, 1);
-            if (buwDpXEiYFf.Value >= domains)
+            int domains = Utilities.ParseInt(txt_cores.Text, 1);
+            if (numUD_Cores.Value >= domains)
             {
                 if (System.Windows.Forms.MessageBox.Show("The number of MPI Processes is greater then the number of cores being used. Continue?", "Process Check", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                 {
@@ -271,16 +271,16 @@ namespace EVRALIX.EE
                 }
             }
 
-            G6TDpB2aBam.Items.Clear();
+            lst_wc.Items.Clear();
 
-            m1pDpmWln3w.CheckAllTimeSeriesForTiming = o3dDpFQEr6y.Checked;
+            m_Model.CheckAllTimeSeriesForTiming = chkAllTS.Checked;
 
             // When the box is ticked the input check is skipped and the run starts directly.
-            if (this.cVMD4y4tpdD.Checked == false)
+            if (this.chkSkipCheck.Checked == false)
             {
-                if (m1pDpmWln3w.CheckEFDCData(o3dDpFQEr6y.Checked) == EVRALIX.EFDC.Model.CheckEFDCDataResult.Complete)
+                if (m_Model.CheckEFDCData(chkAllTS.Checked) == EVRALIX.EFDC.Model.CheckEFDCDataResult.OK)
                 {
-                    Run(WU3D4BoK5vW.Checked);
+                    Run(chk_mpi_enable.Checked);
                 }
                 else
                 {
@@ -291,18 +291,18 @@ namespace EVRALIX.EE
 
                     if (result == DialogResult.Yes)
                     {
-                        Run(WU3D4BoK5vW.Checked);
+                        Run(chk_mpi_enable.Checked);
                     }
                 }
             }
             else
             {
-                Run(WU3D4BoK5vW.Checked);
+                Run(chk_mpi_enable.Checked);
             }
 
             (parent as frmMain).SetLogConsole();
 
-            m1pDpmWln3w.isAutoGen = CQcDpOIJHFb.Checked;
+            m_Model.isAutoGen = chkGroupCells.Checked;
         }
 
         int getNumber()
@@ -310,7 +310,7 @@ namespace EVRALIX.EE
             // The combo index is offset by 4 before lookup, so index 0 maps to 5, index 16 maps to
             // 21, and any index above 16 (or none selected, -1 maps to 4) falls through the table;
             // index -1 gives 4 and -5 or lower gives 0.
-            switch (gJlD4826wwW.SelectedIndex + 4)
+            switch (cbo_Transport.SelectedIndex + 4)
             {
                 case 0:
                     return 1;
@@ -364,13 +364,13 @@ namespace EVRALIX.EE
             float s;
             bool hasChanged = false;
 
-            int.TryParse(GVdDpN1sab4.Text, out m1pDpmWln3w.ICShow);
-            int.TryParse(MmfDpvY3oad.Text, out m1pDpmWln3w.JCShow);
+            int.TryParse(txt_ICShow.Text, out m_Model.ICShow);
+            int.TryParse(txt_JCShow.Text, out m_Model.JCShow);
 
             this.Cursor = Cursors.WaitCursor;
 
             string currentDir = System.IO.Directory.GetCurrentDirectory();
-            string modelDir = m1pDpmWln3w.WorkPath != null ? m1pDpmWln3w.WorkPath : currentDir;
+            string modelDir = m_Model.WorkPath != null ? m_Model.WorkPath : currentDir;
             if (String.IsNullOrEmpty(modelDir))
             {
                 MessageBox.Show("Please select an EFDC Input Directory to run the model with.", EE_Config.ApplicationName());
@@ -381,34 +381,34 @@ namespace EVRALIX.EE
             System.IO.Directory.SetCurrentDirectory(modelDir);
             string fullControl = System.IO.Path.Combine(modelDir, EVRALIX.EFDC.Constants.RunNowFile);
 
-            String runTitle = ehnD4c1o7cu.Text;
-            double TBegin = m1pDpmWln3w.Timing.TBEGIN;
-            double TREF = m1pDpmWln3w.Timing.TREF;
+            String runTitle = txt_Run.Text;
+            double TBegin = m_Model.Timing.TBEGIN;
+            double TREF = m_Model.Timing.TREF;
             // Seeds the time step as TREF divided by steps per reference period, e.g. TREF 86400
             // with NTSPTC 8640 gives 10 seconds; the text box value below replaces it when it
             // parses.
-            double result = (double)m1pDpmWln3w.Timing.TREF / m1pDpmWln3w.Timing.NTSPTC;
-            double DTSSFAC = m1pDpmWln3w.Timing.DTSSFAC;
-            double DTSSDHDT = m1pDpmWln3w.Timing.DTSSDHDT;
-            int NTC = m1pDpmWln3w.Timing.NTC;
-            int NTSPTC = m1pDpmWln3w.Timing.NTSPTC;
-            int NRAMPUP = m1pDpmWln3w.Timing.NRAMPUP;
-            int NUPSTEP = m1pDpmWln3w.Timing.NUPSTEP;
-            double DTMAX = m1pDpmWln3w.Timing.DTMAX;
-            int ISMMC = m1pDpmWln3w.Restart.ISMMC;
-            int ISLOG = m1pDpmWln3w.Restart.ISLOG;
-            int ISINWV= m1pDpmWln3w.HydroModule.ISINWV;
-            int ISBAL = m1pDpmWln3w.Restart.ISBAL;
-            int NTSMMT = m1pDpmWln3w.Timing.NTSMMT;
+            double result = (double)m_Model.Timing.TREF / m_Model.Timing.NTSPTC;
+            double DTSSFAC = m_Model.Timing.DTSSFAC;
+            double DTSSDHDT = m_Model.Timing.DTSSDHDT;
+            int NTC = m_Model.Timing.NTC;
+            int NTSPTC = m_Model.Timing.NTSPTC;
+            int NRAMPUP = m_Model.Timing.NRAMPUP;
+            int NUPSTEP = m_Model.Timing.NUPSTEP;
+            double DTMAX = m_Model.Timing.DTMAX;
+            int ISMMC = m_Model.Restart.ISMMC;
+            int ISLOG = m_Model.Restart.ISLOG;
+            int ISINWV= m_Model.HydroModule.ISINWV;
+            int ISBAL = m_Model.Restart.ISBAL;
+            int NTSMMT = m_Model.Timing.NTSMMT;
 
-            double.TryParse(pO0Dpfu5Is3.Text, out TBegin);
-            double.TryParse(uPDDpa21Ryn.Text, out TREF);
+            double.TryParse(txt_TBEGIN.Text, out TBegin);
+            double.TryParse(txt_TREF.Text, out TREF);
             // The text box holds hours while the model stores seconds, so 24 becomes 86400; this
             // must run before NTSPTC is derived from TREF.
             TREF *= 3600.0f;
 
-            int.TryParse(l4kDp1T62rf.Text, out NTC);
-            double.TryParse(V5lDpKdCj42.Text, out result);
+            int.TryParse(txt_NTC.Text, out NTC);
+            double.TryParse(txt_NTSPTC.Text, out result);
 
             // Guards against dividing by zero or a near-zero step; when the step is below this
             // threshold NTSPTC keeps the model's current value.
@@ -419,60 +419,60 @@ namespace EVRALIX.EE
                 NTSPTC = (int)(TREF / result);
             }
 
-            int.TryParse(OWlDpbPtoJA.Text, out NRAMPUP);
-            double.TryParse(SP9DpIM5YUE.Text, out DTSSFAC);
-            double.TryParse(UI1Dp0Yr6yc.Text, out DTSSDHDT);
-            int.TryParse(QBvDpYjDtQ9.Text, out NUPSTEP);
-            double.TryParse(nKdDp3FlCpX.Text, out DTMAX);
-            ISMMC = (ibxD47tcQaD.Checked) ? -1 : 0;
-            ISLOG = (GGcD4Zqcx4r.Checked) ? 1 : 0;
-            ISBAL = (zLLD449rmTX.Checked) ? 1 : 0;
-            int.TryParse(hYxD4mLSlZh.Text, out NTSMMT);
+            int.TryParse(txt_NRAMPUP.Text, out NRAMPUP);
+            double.TryParse(txt_DTSSFAC.Text, out DTSSFAC);
+            double.TryParse(txt_DTSSDHDT.Text, out DTSSDHDT);
+            int.TryParse(txt_NUPSTEP.Text, out NUPSTEP);
+            double.TryParse(txt_DTMAX.Text, out DTMAX);
+            ISMMC = (m_NMC.Checked) ? -1 : 0;
+            ISLOG = (chkBofile.Checked) ? 1 : 0;
+            ISBAL = (chkBalancedVel.Checked) ? 1 : 0;
+            int.TryParse(txt_NTSMMT.Text, out NTSMMT);
             // The first check box wins over the second: when it is ticked ISINWV is 2 regardless
             // of the second one.
-            if(tyVDprwemrO.Checked) ISINWV=2;
-            else ISINWV=(fSgD4Ap9u3e.Checked) ? 1 : 0;
+            if(m_NWV.Checked) ISINWV=2;
+            else ISINWV=(chkNegativeDepths.Checked) ? 1 : 0;
 
             // Only a real difference against the model marks it changed, which decides whether the
             // master file is rewritten further down.
-            if ((TBegin != m1pDpmWln3w.Timing.TBEGIN) || (TREF != m1pDpmWln3w.Timing.TREF) || (NTC != m1pDpmWln3w.Timing.NTC) ||(NTSPTC != m1pDpmWln3w.Timing.NTSPTC) || (NRAMPUP != m1pDpmWln3w.Timing.NRAMPUP) || (NUPSTEP != m1pDpmWln3w.Timing.NUPSTEP) || (DTSSFAC != m1pDpmWln3w.Timing.DTSSFAC) || (DTSSDHDT != m1pDpmWln3w.Timing.DTSSDHDT) || (DTMAX != m1pDpmWln3w.Timing.DTMAX) || (ISMMC != m1pDpmWln3w.Restart.ISMMC) || (ISLOG != m1pDpmWln3w.Restart.ISLOG) || (ISINWV != m1pDpmWln3w.HydroModule.ISINWV) || (ISBAL != m1pDpmWln3w.Restart.ISBAL) || (NTSMMT != m1pDpmWln3w.Timing.NTSMMT) || (runTitle != m1pDpmWln3w.RunTitle))
+            if ((TBegin != m_Model.Timing.TBEGIN) || (TREF != m_Model.Timing.TREF) || (NTC != m_Model.Timing.NTC) ||(NTSPTC != m_Model.Timing.NTSPTC) || (NRAMPUP != m_Model.Timing.NRAMPUP) || (NUPSTEP != m_Model.Timing.NUPSTEP) || (DTSSFAC != m_Model.Timing.DTSSFAC) || (DTSSDHDT != m_Model.Timing.DTSSDHDT) || (DTMAX != m_Model.Timing.DTMAX) || (ISMMC != m_Model.Restart.ISMMC) || (ISLOG != m_Model.Restart.ISLOG) || (ISINWV != m_Model.HydroModule.ISINWV) || (ISBAL != m_Model.Restart.ISBAL) || (NTSMMT != m_Model.Timing.NTSMMT) || (runTitle != m_Model.RunTitle))
             {
-                m1pDpmWln3w.Timing.TBEGIN = TBegin;
-                m1pDpmWln3w.Timing.TREF = TREF;
-                m1pDpmWln3w.Timing.NTC = NTC;
-                m1pDpmWln3w.Timing.NTSPTC = NTSPTC;
-                m1pDpmWln3w.Timing.NRAMPUP = NRAMPUP;
-                m1pDpmWln3w.Timing.DTSSFAC = DTSSFAC;
-                m1pDpmWln3w.Timing.DTSSDHDT = DTSSDHDT;
-                m1pDpmWln3w.Timing.NUPSTEP = NUPSTEP;
-                m1pDpmWln3w.Timing.DTMAX = DTMAX;
-                m1pDpmWln3w.Restart.ISMMC = ISMMC;
-                m1pDpmWln3w.Restart.ISLOG = ISLOG;
-                m1pDpmWln3w.HydroModule.ISINWV = ISINWV;
-                m1pDpmWln3w.Restart.ISBAL = ISBAL;
-                m1pDpmWln3w.Timing.NTSMMT = NTSMMT;
+                m_Model.Timing.TBEGIN = TBegin;
+                m_Model.Timing.TREF = TREF;
+                m_Model.Timing.NTC = NTC;
+                m_Model.Timing.NTSPTC = NTSPTC;
+                m_Model.Timing.NRAMPUP = NRAMPUP;
+                m_Model.Timing.DTSSFAC = DTSSFAC;
+                m_Model.Timing.DTSSDHDT = DTSSDHDT;
+                m_Model.Timing.NUPSTEP = NUPSTEP;
+                m_Model.Timing.DTMAX = DTMAX;
+                m_Model.Restart.ISMMC = ISMMC;
+                m_Model.Restart.ISLOG = ISLOG;
+                m_Model.HydroModule.ISINWV = ISINWV;
+                m_Model.Restart.ISBAL = ISBAL;
+                m_Model.Timing.NTSMMT = NTSMMT;
 
                 hasChanged = true;
             }
 
             // These four flags follow the same check box that sets ISINWV to 1, so they are
             // switched together and never left in a mixed state.
-            if (fSgD4Ap9u3e.Checked)
+            if (chkNegativeDepths.Checked)
             {
-                m1pDpmWln3w.Restart.ISNEGH = 2;
-                m1pDpmWln3w.HydroModule.ISCCA = 1;
-                m1pDpmWln3w.HydroModule.ISCFL = 1;
-                m1pDpmWln3w.HydroModule.ISCFLM = 1;
+                m_Model.Restart.ISNEGH = 2;
+                m_Model.HydroModule.ISCCA = 1;
+                m_Model.HydroModule.ISCFL = 1;
+                m_Model.HydroModule.ISCFLM = 1;
             }
             else
             {
-                m1pDpmWln3w.Restart.ISNEGH = 0;
-                m1pDpmWln3w.HydroModule.ISCCA = 0;
-                m1pDpmWln3w.HydroModule.ISCFL = 0;
-                m1pDpmWln3w.HydroModule.ISCFLM = 0;
+                m_Model.Restart.ISNEGH = 0;
+                m_Model.HydroModule.ISCCA = 0;
+                m_Model.HydroModule.ISCFL = 0;
+                m_Model.HydroModule.ISCFLM = 0;
             }
 
-            if (!m1pDpmWln3w.IsEFDC_GVC)
+            if (!m_Model.IsEFDC_GVC)
             {
                 // Only the first three selections use the index directly; the rest encode a base
                 // of 300 to 800 plus the one-based item chosen in the second list, e.g. Toxics
@@ -482,56 +482,56 @@ namespace EVRALIX.EE
                     case 0:
                     case 1:
                     case 2:
-                        m1pDpmWln3w.NSTYPE = GetSelectedRadioButton();
+                        m_Model.NSTYPE = GetSelectedRadioButton();
                         break;
                     case 3:
-                        m1pDpmWln3w.NSTYPE = 300 + (this.gJlD4826wwW.SelectedIndex + 1);
+                        m_Model.NSTYPE = 300 + (this.cbo_Transport.SelectedIndex + 1);
                         break;
                     case 4:
-                        m1pDpmWln3w.NSTYPE = 500 + (this.gJlD4826wwW.SelectedIndex + 1);
+                        m_Model.NSTYPE = 500 + (this.cbo_Transport.SelectedIndex + 1);
                         break;
                     case 5:
-                        m1pDpmWln3w.NSTYPE = 600 + (this.gJlD4826wwW.SelectedIndex + 1);
+                        m_Model.NSTYPE = 600 + (this.cbo_Transport.SelectedIndex + 1);
                         break;
                     case 6:
-                        m1pDpmWln3w.NSTYPE = 700 + (this.gJlD4826wwW.SelectedIndex + 1);
+                        m_Model.NSTYPE = 700 + (this.cbo_Transport.SelectedIndex + 1);
                         break;
                     case 7:
-                        m1pDpmWln3w.NSTYPE = 800 + (this.gJlD4826wwW.SelectedIndex + 1);
+                        m_Model.NSTYPE = 800 + (this.cbo_Transport.SelectedIndex + 1);
                         break;
                     default:
                         break;
                 }
             }
 
-            float.TryParse(A1RDpjBYBPw.Text, out s);
+            float.TryParse(txtLinkageMinutes.Text, out s);
             // Any change in linkage minutes recomputes the output counts, e.g. TREF 86400 with 60
             // minutes gives round(86400/60/60) = 24 per reference period.
-            if (s != m1pDpmWln3w.Linkage.Linkage_Minutes)
+            if (s != m_Model.Linkage.Linkage_Minutes)
             {
-                m1pDpmWln3w.Linkage.Linkage_Minutes = s;
-                m1pDpmWln3w.Linkage.NPPPH = (int)Math.Round(m1pDpmWln3w.Timing.TREF / m1pDpmWln3w.Linkage.Linkage_Minutes / 60.0f, 0);
+                m_Model.Linkage.Linkage_Minutes = s;
+                m_Model.Linkage.NPPPH = (int)Math.Round(m_Model.Timing.TREF / m_Model.Linkage.Linkage_Minutes / 60.0f, 0);
 
                 // Rounding can reach zero when the linkage interval exceeds TREF, so the count is
                 // held at a minimum of one.
-                if (m1pDpmWln3w.Linkage.NPPPH < 1)
+                if (m_Model.Linkage.NPPPH < 1)
                 {
-                    m1pDpmWln3w.Linkage.NPPPH = 1;
+                    m_Model.Linkage.NPPPH = 1;
                 }
 
-                m1pDpmWln3w.Linkage.ISPPH = 1;
-                m1pDpmWln3w.Linkage.IPPHXY = 3;
+                m_Model.Linkage.ISPPH = 1;
+                m_Model.Linkage.IPPHXY = 3;
 
-                m1pDpmWln3w.Dummy.NPVPH = m1pDpmWln3w.Linkage.NPPPH;
-                m1pDpmWln3w.Dummy.ISVPH = 1;
-                m1pDpmWln3w.Dummy.IVPHXY = 3;
+                m_Model.Dummy.NPVPH = m_Model.Linkage.NPPPH;
+                m_Model.Dummy.ISVPH = 1;
+                m_Model.Dummy.IVPHXY = 3;
 
                 // Seven entries are set in lockstep with the linkage count, so the arrays must
                 // hold at least seven items.
                 for (int i = 0; i < 7; i++)
                 {
-                    m1pDpmWln3w.Dummy.ISSPH[i] = 1;
-                    m1pDpmWln3w.Dummy.NPSPV[i] = m1pDpmWln3w.Linkage.NPPPH;
+                    m_Model.Dummy.ISSPH[i] = 1;
+                    m_Model.Dummy.NPSPV[i] = m_Model.Linkage.NPPPH;
                 }
 
                 hasChanged = true;
@@ -539,12 +539,12 @@ namespace EVRALIX.EE
 
             // Re-applies the first check box after the edits above, so ISINWV 2 is cleared back to
             // 0 only when that box is unticked.
-            if((tyVDprwemrO.Checked && m1pDpmWln3w.HydroModule.ISINWV != 1) || (!tyVDprwemrO.Checked && m1pDpmWln3w.HydroModule.ISINWV == 2))
+            if((m_NWV.Checked && m_Model.HydroModule.ISINWV != 1) || (!m_NWV.Checked && m_Model.HydroModule.ISINWV == 2))
             {
-                if(tyVDprwemrO.Checked)
-                    m1pDpmWln3w.HydroModule.ISINWV = 2;
+                if(m_NWV.Checked)
+                    m_Model.HydroModule.ISINWV = 2;
                 else
-                    m1pDpmWln3w.HydroModule.ISINWV = 0;
+                    m_Model.HydroModule.ISINWV = 0;
 
                 hasChanged = true;
             }
@@ -555,19 +555,19 @@ namespace EVRALIX.EE
             {
                 // Writes the master file only when one of the fields above changed, so an
                 // unchanged run leaves it untouched.
-                String fname = Path.Combine(m1pDpmWln3w.WorkPath, EVRALIX.EFDC.Constants.Filename_Master);
-                EVRALIX.EFDC.MasterWrite.WriteToFile(m1pDpmWln3w, fname);
+                String fname = Path.Combine(m_Model.WorkPath, EVRALIX.EFDC.Constants.FILE_CSC);
+                EVRALIX.EFDC.MasterWrite.WriteToFile(m_Model, fname, null, null);
             }
 
-            m1pDpmWln3w.ICShow = Utilities.ParseInt(this.GVdDpN1sab4.Text, m1pDpmWln3w.ICShow);
-            m1pDpmWln3w.JCShow = Utilities.ParseInt(this.MmfDpvY3oad.Text, m1pDpmWln3w.JCShow);
+            m_Model.ICShow = Utilities.ParseInt(this.txt_ICShow.Text, m_Model.ICShow);
+            m_Model.JCShow = Utilities.ParseInt(this.txt_JCShow.Text, m_Model.JCShow);
             // Unlike the neighbouring reads this parse throws on empty or non-numeric text, which
             // aborts the run before settings are saved or the batch file starts.
-            m1pDpmWln3w.ISHPRT = long.Parse(this.TaVDpLeiiup.Text);
+            m_Model.ISHPRT = long.Parse(this.txt_ISHPRT.Text);
 
-            m1pDpmWln3w.Linkage.WriteShow(m1pDpmWln3w.WorkPath, EVRALIX.EFDC.Constants.Filename_Link);
+            m_Model.Linkage.WriteShow(m_Model.WorkPath, EVRALIX.EFDC.Constants.FILE_LID, null);
             EVRALIX.CommonLib.SaveSetting(EE_Config.ApplicationName() + ":EFDC_EXE", EFDC_EXE);
-            EVRALIX.CommonLib.SaveSetting(EE_Config.ApplicationName() + ":INTEL_MPI_EXE", buwDpXEiYFf.Value.ToString());
+            EVRALIX.CommonLib.SaveSetting(EE_Config.ApplicationName() + ":INTEL_MPI_EXE", numUD_Cores.Value.ToString());
             EVRALIX.CommonLib.SaveSetting(EE_Config.ApplicationName() + ":INTEL_MPI_HOST_FILE", INTEL_MPI_EXE);
             EVRALIX.CommonLib.SaveSetting(EE_Config.ApplicationName() + ":INTEL_MPI_HOST_FILE2", HOST_FILE);
 
@@ -578,12 +578,12 @@ namespace EVRALIX.EE
                 //log simulation info to analytics
                 var  simulation = new Analytics.DataModels.Simulation()
                 {
-                    Cores = EVRALIX.Utilities.ParseInt(this.UwxD4JAeE9n.Text, 0),
+                    Cores = EVRALIX.Utilities.ParseInt(this.txt_cores.Text, 0),
                     EfdcVersion = Path.GetFileName(EFDC_EXE),
-                    Is_Mpi = WU3D4BoK5vW.Checked,
-                    DomainCount = (int)ej2D4OBulKj.Value
+                    Is_Mpi = chk_mpi_enable.Checked,
+                    DomainCount = (int)numUD_MPICores.Value
                 };
-                Analytics.Controller.Instance.AddSimulation(simulation, m1pDpmWln3w);
+                Analytics.Controller.Instance.AddSimulation(simulation, m_Model);
             }
             catch (Exception e)
             {
@@ -592,11 +592,11 @@ namespace EVRALIX.EE
 
             // The batch file is started only when the preparation call returns true; a launch
             // failure is silently ignored.
-            if (DIvDmguMcjp(modelDir, fullControl, runExe))
+            if (WriteBatchFile(modelDir, fullControl, runExe))
             {
                 try
                 {
-                    Process.Start(fullControl);
+                    StartRunFile(fullControl);
                 }
                 catch
                 {
@@ -605,7 +605,7 @@ namespace EVRALIX.EE
 
             try
             {
-                Analytics.Controller.Instance.AddModel(m1pDpmWln3w);
+                Analytics.Controller.Instance.AddModel(m_Model);
             }
             catch (Exception e)
             {
@@ -619,11 +619,48 @@ namespace EVRALIX.EE
             Close();
         }
 
+        /// <summary>
+        /// Starts the control batch file. Windows runs it itself; elsewhere the command processor
+        /// stand-in beside the program runs it and its output goes to the program's console (the
+        /// log). The run form's owner hears of the end of the run through OnExited.
+        /// </summary>
+        private void StartRunFile(string runFile)
+        {
+            Process process;
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                process = Process.Start(runFile);
+            else
+            {
+                string cmd = Path.Combine(Path.GetDirectoryName(typeof(frmRun).Assembly.Location), "cmd.exe");
+                process = Process.Start(new ProcessStartInfo(cmd, "/c \"" + runFile + "\"")
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                    WorkingDirectory = Path.GetDirectoryName(runFile)
+                });
+                process.OutputDataReceived += (s, e) => { if (e.Data != null) Console.WriteLine(e.Data); };
+                process.ErrorDataReceived += (s, e) => { if (e.Data != null) Console.WriteLine(e.Data); };
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
+            }
+            if (process == null) return;
+            EventHandler exited = OnExited;
+            Form owner = parent;
+            process.EnableRaisingEvents = true;
+            process.Exited += (s, e) =>
+            {
+                if (exited == null) return;
+                if (owner != null && owner.IsHandleCreated) owner.BeginInvoke(exited, this, EventArgs.Empty);
+                else exited(this, EventArgs.Empty);
+            };
+        }
+
         private void OnBrowseEFDCExeClick(object sender, EventArgs e)
         {
             MessageBox.Show("DEPRECATED: BrowseEFDCExeClick is no longer available in the latest version of EFDC_Explorer.");
-            if (wAVDpADmtky != null)
-                wAVDpADmtky(this, e);
+            if (OnBrowseEFDCExe != null)
+                OnBrowseEFDCExe(this, e);
         }
 
         void runSelectEFDC_Click(object sender, System.EventArgs e)
@@ -638,7 +675,7 @@ namespace EVRALIX.EE
                 if (open.ShowDialog(this) == DialogResult.OK)
                 {
                     fileName = open.FileName;
-                    YvLDplIyu1G.Text = Path.GetFileName(fileName);
+                    txt_EFDC_EXE.Text = Path.GetFileName(fileName);
                     EFDC_EXE = fileName;
                     CommonLib.SaveSetting(EE_Config.ApplicationName() + ":EFDC_EXE", EFDC_EXE);
                 }
@@ -671,7 +708,7 @@ namespace EVRALIX.EE
             pStartInfo.CreateNoWindow = true;
 
             // Assumes the tab control has at least four pages.
-            this.wM8DpnpXhdT.SelectedIndex = 3;
+            this.tabControl_run.SelectedIndex = 3;
 
             // Ten seconds is used both for the process wait and for each of the two output waits
             // in the finally block.
@@ -738,13 +775,13 @@ namespace EVRALIX.EE
         /// </summary>
         void OnCancelClick(object sender, System.EventArgs e)
         {
-            Ex8Dmksh8JF();
+            CommitChanges();
             Close();
         }
 
         void OnQuestionClick(object sender, System.EventArgs e)
         {
-            OvNDmeEQR1k();
+            ShowRunHelp();
         }
 
     }

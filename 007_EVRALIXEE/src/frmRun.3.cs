@@ -55,35 +55,35 @@ namespace EVRALIX.EE
 
         private void tbxEDCell_LostFocus(object sender, EventArgs e)
         {
-            if (tbxEDCell.Text.Trim() != string.Empty)
+            if (txt_Cell_ID.Text.Trim() != string.Empty)
             {
-                Cell c = m_Model.Grid.Cell(Utilities.ParseInt(tbxEDCell.Text));
+                Cell c = m_Model.Grid.Cell(Utilities.ParseInt(txt_Cell_ID.Text));
                 if (c != null)
                 {
-                    tbxEDC.Text = c.Col.ToString();
-                    tbxEDR.Text = c.Row.ToString();
-                    tbxEDCell.Text = c.ID.ToString();
+                    txt_ICShow.Text = c.Col.ToString();
+                    txt_JCShow.Text = c.Row.ToString();
+                    txt_Cell_ID.Text = c.ID.ToString();
                 }
             }
         }
 
         private void tbxEDC_LostFocus(object sender, EventArgs e)
         {
-            if (tbxEDC.Text.Trim() != string.Empty && tbxEDR.Text != string.Empty)
+            if (txt_ICShow.Text.Trim() != string.Empty && txt_JCShow.Text != string.Empty)
             {
                 int c = -1;
-                int.TryParse(tbxEDC.Text, out c);
+                int.TryParse(txt_ICShow.Text, out c);
                 // TryParse leaves 0 when parsing fails, so the range check rejects bad text as
                 // well as columns outside 1 to IC.
                 if (c != -1 && c > 0 && c <= m_Model.Grid.IC)
                 {
-                    Cell cell = m_Model.Grid.Cell(Utilities.ParseInt(tbxEDC.Text), Utilities.ParseInt(tbxEDR.Text));
+                    Cell cell = m_Model.Grid.Cell(Utilities.ParseInt(txt_ICShow.Text), Utilities.ParseInt(txt_JCShow.Text));
 
                     if (cell != null)
                     {
-                        tbxEDC.Text = cell.Col.ToString();
-                        tbxEDR.Text = cell.Row.ToString();
-                        tbxEDCell.Text = cell.ID.ToString();
+                        txt_ICShow.Text = cell.Col.ToString();
+                        txt_JCShow.Text = cell.Row.ToString();
+                        txt_Cell_ID.Text = cell.ID.ToString();
                     }
                 }
             }
@@ -92,19 +92,19 @@ namespace EVRALIX.EE
 
         private void tbxEDR_LostFocus(object sender, EventArgs e)
         {
-            if (tbxEDC.Text.Trim() != string.Empty && tbxEDR.Text != string.Empty)
+            if (txt_ICShow.Text.Trim() != string.Empty && txt_JCShow.Text != string.Empty)
             {
                 int r = -1;
-                int.TryParse(tbxEDR.Text, out r);
+                int.TryParse(txt_JCShow.Text, out r);
                 if (r != -1 && r > 0 && r <= m_Model.Grid.JC)
                 {
-                    Cell cell = m_Model.Grid.Cell(Utilities.ParseInt(tbxEDC.Text), Utilities.ParseInt(tbxEDR.Text));
+                    Cell cell = m_Model.Grid.Cell(Utilities.ParseInt(txt_ICShow.Text), Utilities.ParseInt(txt_JCShow.Text));
 
                     if (cell != null)
                     {
-                        tbxEDC.Text = cell.Col.ToString();
-                        tbxEDR.Text = cell.Row.ToString();
-                        tbxEDCell.Text = cell.ID.ToString();
+                        txt_ICShow.Text = cell.Col.ToString();
+                        txt_JCShow.Text = cell.Row.ToString();
+                        txt_Cell_ID.Text = cell.ID.ToString();
                     }
                 }
             }
@@ -113,7 +113,7 @@ namespace EVRALIX.EE
         private void cbx_transport_selection_changed(object sender, EventArgs e)
         {
 
-            fill_cbxPolicy();
+            RefreshGroupSelection();
             Set_TransPol();
         }
 
@@ -122,11 +122,11 @@ namespace EVRALIX.EE
 
             // For scheme indexes 0 to 2 the code is the index itself and no policy applies.
             int n = -9;
-            int icmbo1 = cbx_transport.SelectedIndex;
-            int icmbo2 = cbxPolicy.SelectedIndex;
+            int icmbo1 = cbo_NSTYPE.SelectedIndex;
+            int icmbo2 = cbo_Transport.SelectedIndex;
             if (icmbo1 >= 3)
             {
-                if (cbxPolicy.Items.Count > 0)
+                if (cbo_Transport.Items.Count > 0)
                 {
                     // Scheme indexes from 4 upward skip the 400 block, so index 4 maps to 500; for
                     // example scheme 3 with policy 2 gives 302, and scheme 5 with policy 1 gives
@@ -206,8 +206,8 @@ namespace EVRALIX.EE
 
             float extra = 0;
 
-            int NHCOMPCUTS = (int)numNX.Value;     // IT's NHCUTS in MPI version
-            int NVCOMPCUTS = (int)numNY.Value;     // It's NVCUTS in MPI version
+            int NHCOMPCUTS = (int)numUD_MPIColumns.Value;     // IT's NHCUTS in MPI version
+            int NVCOMPCUTS = (int)numUD_MPIRows.Value;     // It's NVCUTS in MPI version
             float NWTV = 0;
 
             // NWTV counts the transported constituents, which scales the per-layer weight in the
@@ -410,29 +410,29 @@ namespace EVRALIX.EE
             {
                 // Inner subdomains subtract 4 overlap lines and the two end subdomains subtract 2,
                 // because the end ones overlap on one side only.
-                tbxGridVert.Text = (minDomainSizeH[z1] - limit[z1] + 1 - 2).ToString();
+                tb_ColumnWidth.Text = (minDomainSizeH[z1] - limit[z1] + 1 - 2).ToString();
                 for (z1 = 1; z1 < ND - 1; z1++)
-                    tbxGridVert.Text += "," + (minDomainSizeH[z1] - limit[z1] + 1 - 4).ToString();
+                    tb_ColumnWidth.Text += "," + (minDomainSizeH[z1] - limit[z1] + 1 - 4).ToString();
 
-                tbxGridVert.Text += "," + (minDomainSizeH[z1] - limit[z1] + 1 - 2);
-                tbxGridHozt.Text = m_Model.Grid.JC.ToString();
+                tb_ColumnWidth.Text += "," + (minDomainSizeH[z1] - limit[z1] + 1 - 2);
+                tb_RowHeight.Text = m_Model.Grid.JC.ToString();
 
             }
             else if (NHCOMPCUTS < NVCOMPCUTS)
             {
-                tbxGridHozt.Text = (minDomainSizeH[z1] - limit[z1] + 1 - 2).ToString();
+                tb_RowHeight.Text = (minDomainSizeH[z1] - limit[z1] + 1 - 2).ToString();
                 for (z1 = 1; z1 < ND - 1; z1++)
-                    tbxGridHozt.Text += "," + (minDomainSizeH[z1] - limit[z1] + 1 - 4).ToString();
+                    tb_RowHeight.Text += "," + (minDomainSizeH[z1] - limit[z1] + 1 - 4).ToString();
 
-                tbxGridHozt.Text += "," + (minDomainSizeH[z1] - limit[z1] + 1 - 2);
+                tb_RowHeight.Text += "," + (minDomainSizeH[z1] - limit[z1] + 1 - 2);
 
-                tbxGridVert.Text = m_Model.Grid.IC.ToString();
+                tb_ColumnWidth.Text = m_Model.Grid.IC.ToString();
 
             }
             else if (NHCOMPCUTS == 1 && NVCOMPCUTS == 1)
             {
-                tbxGridHozt.Text = m_Model.Grid.JC.ToString();
-                tbxGridVert.Text = m_Model.Grid.IC.ToString();
+                tb_RowHeight.Text = m_Model.Grid.JC.ToString();
+                tb_ColumnWidth.Text = m_Model.Grid.IC.ToString();
             }
 
         }
@@ -440,27 +440,28 @@ namespace EVRALIX.EE
 
         private void frmRun_Load(object sender, EventArgs e)
         {
-            tbxEFDC_EXE_POSITION.Text = EFDC_EXE;
-            bool showUI = cbxUseMPI.Checked;
-            cbxMPIRun.Enabled = showUI;
-            pnlMPI.Visible = showUI;
-            if (pnlMPI.Visible)
+            RefreshUI();
+            txt_EFDC_EXE.Text = EFDC_EXE;
+            bool showUI = chk_mpi_enable.Checked;
+            chk_UseHosts.Enabled = showUI;
+            panel_MPISettings.Visible = showUI;
+            if (panel_MPISettings.Visible)
             {
                 // The form grows or shrinks by the MPI group height plus a 12 pixel margin so the
                 // panel fits without leaving a gap.
-                Height += gbxMPI.Height + 12;
+                Height += grp_MPI.Height + 12;
                 initMPIOptions();
             }
             else
             {
-                Height -= gbxMPI.Height + 12;
-                if (m_Decomposition != null) m_Decomposition.Init();
+                Height -= grp_MPI.Height + 12;
+                if (m_Decomp != null) m_Decomp.Init();
             }
         }
 
         private void bbvButtonDecompose_Click(object sender, EventArgs e)
         {
-            int ND = (int)numND.Value;
+            int ND = (int)numUD_MPICores.Value;
             if (ND < 1)
             {
                 MessageBox.Show("Please enter active cell decompositions > 0.", "WARNING", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -478,8 +479,8 @@ namespace EVRALIX.EE
 
             MPI_Gorp gorp = new MPI_Gorp();
             List<MPI_Layout> ls = gorp.DecomposeLORP(m_Model.Grid, ND);
-            cbxCuts.DataSource = new BindingSource(ls, null);
-            cbxCuts.Enabled = ls != null && ls.Count > 0;
+            cbo_MPIType.DataSource = new BindingSource(ls, null);
+            cbo_MPIType.Enabled = ls != null && ls.Count > 0;
 
             Directory.SetCurrentDirectory(cur);
             Cursor = Cursors.Default;
@@ -487,54 +488,54 @@ namespace EVRALIX.EE
 
         private void cbxMPICuts_SelectedIndexChanged(object sender, EventArgs e)
         {
-            MPI_Layout ly = cbxCuts.SelectedItem as MPI_Layout;
-            if (ly != null && m_Decomposition != null)
+            MPI_Layout ly = cbo_MPIType.SelectedItem as MPI_Layout;
+            if (ly != null && m_Decomp != null)
             {
-                m_Decomposition.NH = ly.NHCuts;
-                m_Decomposition.NV = ly.NVCuts;
-                m_Decomposition.ND = ly.NActivePartitions;
-                m_Decomposition.Widths = new List<int>(ly.HCuts);
-                m_Decomposition.Heights = new List<int>(ly.VCuts);
+                m_Decomp.NH = ly.NHCuts;
+                m_Decomp.NV = ly.NVCuts;
+                m_Decomp.ND = ly.NActivePartitions;
+                m_Decomp.Widths = new List<int>(ly.HCuts);
+                m_Decomp.Heights = new List<int>(ly.VCuts);
                 // Setting a NumericUpDown outside its Minimum and Maximum throws; the value is
                 // then left unchanged.
                 try
                 {
-                    numNX.Value = m_Decomposition.NH;
+                    numUD_MPIColumns.Value = m_Decomp.NH;
                 }
                 catch { }
                 try
                 {
-                    numNY.Value = m_Decomposition.NV;
+                    numUD_MPIRows.Value = m_Decomp.NV;
                 }
                 catch { }
-                tbxGridVert.Text = m_Decomposition.WidthList;
-                tbxGridHozt.Text = m_Decomposition.HeightList;
+                tb_ColumnWidth.Text = m_Decomp.WidthList;
+                tb_RowHeight.Text = m_Decomp.HeightList;
             }
         }
 
         private void numND_ValueChanged(object sender, EventArgs e)
         {
-            int nd = (int)numNP.Value;      // cell participations per model    
-            int ND = (int)numND.Value;      // manual entry of decompositions per model
+            int nd = (int)numUD_Cores.Value;      // cell participations per model    
+            int ND = (int)numUD_MPICores.Value;      // manual entry of decompositions per model
 
             // At least one decomposition is counted, so the total MPI count is never zero.
             if (ND < 1) ND = 1;
 
             int MPIparts = ND * nd;  // # of MPI participations 
-            tbx_MPI_NDCOMPS.Text = MPIparts.ToString();
+            txt_cores.Text = MPIparts.ToString();
         }
 
         private void numNXY_ValueChanged(object sender, EventArgs e)
         {
 
-            int nh = (int)numNX.Value;   // # of subdomains in X
-            int nv = (int)numNY.Value;   // # of subdomains in Y
+            int nh = (int)numUD_MPIColumns.Value;   // # of subdomains in X
+            int nv = (int)numUD_MPIRows.Value;   // # of subdomains in Y
             if (nh < 1) nh = 1;
             if (nv < 1) nv = 1;
             int mpiD = nh * nv;    // NDCOMPCUTS, # of decompositions per model            
             try
             {
-                numND.Value = mpiD;  // NDCOMPCUTS
+                numUD_MPICores.Value = mpiD;  // NDCOMPCUTS
             }
             catch
             {
@@ -544,25 +545,25 @@ namespace EVRALIX.EE
             // sizes, since the list no longer fits.
             if (System.Convert.ToInt32((sender as NumericUpDown).Tag) == 2)
             {
-                tbxGridHozt.Text = string.Empty;
+                tb_RowHeight.Text = string.Empty;
             }
-            else tbxGridVert.Text = string.Empty;
+            else tb_ColumnWidth.Text = string.Empty;
         }
 
         private void cbxMPIRun_CheckedChanged(object sender, EventArgs e)
         {
-            if (cbxMPIRun.Checked)
+            if (chk_UseHosts.Checked)
             {
-                if (!tabControl_GridDecompose.TabPages.Contains(pageHostList))
+                if (!tabControl_run.TabPages.Contains(tab_hosts))
                 {
-                    tabControl_GridDecompose.TabPages.Insert(1, pageHostList);
+                    tabControl_run.TabPages.Insert(1, tab_hosts);
                     fillHostGrid();
                 }
             }
             else
             {
-                if (tabControl_GridDecompose.TabPages.Contains(pageHostList))
-                    tabControl_GridDecompose.TabPages.Remove(pageHostList);
+                if (tabControl_run.TabPages.Contains(tab_hosts))
+                    tabControl_run.TabPages.Remove(tab_hosts);
             }
         }
 
@@ -571,8 +572,8 @@ namespace EVRALIX.EE
             List<Host> list = readHostList(HOST_FILE);
             if (list != null)
             {
-                m_listHost = list;
-                dgHosts.DataSource = new BindingSource(m_listHost, null);
+                m_Hosts = list;
+                dgv_Hosts.DataSource = new BindingSource(m_Hosts, null);
             }
         }
 
@@ -642,11 +643,11 @@ namespace EVRALIX.EE
             // The grid is read back first, so edits made in the grid are what gets saved; rows
             // with an empty name are dropped.
             spliteHosteUser();
-            if (m_listHost == null || m_listHost.Count == 0) return;
+            if (m_Hosts == null || m_Hosts.Count == 0) return;
 
             using (StreamWriter sw = new StreamWriter(filename))
             {
-                foreach (Host h in m_listHost)
+                foreach (Host h in m_Hosts)
                 {
                     sw.Write(h.Name);
                     // Slots are written in "name: N" form, which readHostList parses back;
@@ -662,20 +663,20 @@ namespace EVRALIX.EE
         {
             int slot, max;
             List<Host> list = new List<Host>();
-            m_listHost = m_listHost ?? new List<Host>();
+            m_Hosts = m_Hosts ?? new List<Host>();
 
             // Only the list type is kept from the clone; it is cleared and refilled straight from
             // the grid rows.
-            list = DeepCopyByExpressionTrees.DeepClone(m_listHost) as List<Host>;
+            list = DeepCopyByExpressionTrees.DeepClone(m_Hosts) as List<Host>;
             list.Clear();
 
             // Commits any cell still being edited so its value is included.
-            dgHosts.EndEdit();
-            for (int i = 0; i < dgHosts.RowCount; i++)
+            dgv_Hosts.EndEdit();
+            for (int i = 0; i < dgv_Hosts.RowCount; i++)
             {
-                object o1 = dgHosts.Rows[i].Cells["User"].Value;
-                object o2 = dgHosts.Rows[i].Cells["Slots"].Value;
-                object o3 = dgHosts.Rows[i].Cells["ColMax_Cores"].Value;
+                object o1 = dgv_Hosts.Rows[i].Cells["User"].Value;
+                object o2 = dgv_Hosts.Rows[i].Cells["Slots"].Value;
+                object o3 = dgv_Hosts.Rows[i].Cells["ColMax_Cores"].Value;
 
                 if (o1 == null) continue;
                 string s = o1.ToString();
@@ -688,7 +689,7 @@ namespace EVRALIX.EE
                 list.Add(new Host() { Name = s, Slots = slot, MaxSlots = max });
             }
 
-            m_listHost = list;
+            m_Hosts = list;
         }
 
 
@@ -705,7 +706,7 @@ namespace EVRALIX.EE
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 HOST_FILE = dlg.FileName;
-                tbxHostFile.Text = HOST_FILE;
+                tbox_HostFile.Text = HOST_FILE;
                 fillHostGrid();
                 CommonLib.SaveSetting("HostFile", HOST_FILE);
             }
@@ -725,7 +726,7 @@ namespace EVRALIX.EE
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 HOST_FILE = dlg.FileName;
-                tbxHostFile.Text = HOST_FILE;
+                tbox_HostFile.Text = HOST_FILE;
                 writeHostList(HOST_FILE);
                 CommonLib.SaveSetting("HostFile", HOST_FILE);
             }
@@ -734,7 +735,7 @@ namespace EVRALIX.EE
         private void dgHosts_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             int row = e.RowIndex;
-            DataGridViewRow dr = dgHosts.Rows[row];
+            DataGridViewRow dr = dgv_Hosts.Rows[row];
             string dest = "";
             try
             {

@@ -143,6 +143,7 @@ namespace EVRALIX.EE
 
         #region Events
         public event EventHandler OnExited;
+        public event EventHandler OnBrowseEFDCExe;
         #endregion
 
         #region Init
@@ -324,6 +325,54 @@ namespace EVRALIX.EE
             int corecount = (int)(ncores * numUD_Cores.Value);
             txt_cores.Text = corecount.ToString();
             tbox_HostFile.Text = HOST_FILE;
+        }
+
+        /// <summary>The constituent lists' texts of the shown constituent, by NSTYPE's type index.</summary>
+        private string parentWQTypeString(int nstype)
+        {
+            string[] names = { EFDC.Constants.Sedimentation, EFDC.Constants.Salinity, EFDC.Constants.Temperature, EFDC.Constants.Dye,
+                EFDC.Constants.Toxics, EFDC.Constants.Cohesive, EFDC.Constants.Noncohesive, EFDC.Constants.WaterQuality };
+            return nstype >= 0 && nstype < names.Length ? names[nstype] : string.Empty;
+        }
+
+        /// <summary>The run's length in minutes: NTC reference periods of TREF seconds.</summary>
+        private double SimMinutes()
+        {
+            return m_Model.Timing.NTC * m_Model.Timing.TREF / 60.0;
+        }
+
+        /// <summary>The constituent list holds the model's transported constituents.</summary>
+        private void InitUIFromModel()
+        {
+            SetAlternateRadioButtonState();
+        }
+
+        /// <summary>
+        /// Total cores: the MPI domains (one without MPI) times the threads of each.
+        /// </summary>
+        private void Cores_ValueChanged(object sender, EventArgs e)
+        {
+            int domains = chk_mpi_enable.Checked ? (int)numUD_MPICores.Value : 1;
+            txt_cores.Text = (domains * (int)numUD_Cores.Value).ToString();
+            CommonLib.SaveSetting("Cores", ((int)numUD_Cores.Value).ToString());
+        }
+
+        /// <summary>The decomposition controls from the grid's decomposition, within the grid's size.</summary>
+        private void initMPIOptions()
+        {
+            numUD_MPICores.Maximum = Math.Max(1, m_Model.Grid.LC / 4);
+            numUD_MPIColumns.Maximum = Math.Max(1, m_Model.Grid.IC / 2);
+            numUD_MPIRows.Maximum = Math.Max(1, m_Model.Grid.JC / 2);
+            if (m_Decomp == null) return;
+            numUD_MPIColumns.Value = Math.Min(numUD_MPIColumns.Maximum, Math.Max(1, m_Decomp.NH));
+            numUD_MPIRows.Value = Math.Min(numUD_MPIRows.Maximum, Math.Max(1, m_Decomp.NV));
+            tb_ColumnWidth.Text = m_Decomp.WidthList;
+            tb_RowHeight.Text = m_Decomp.HeightList;
+        }
+
+        private void ShowRunHelp()
+        {
+            CommonLib.ShowHelp(this);
         }
 
         private void InitUIFromDecomposition()

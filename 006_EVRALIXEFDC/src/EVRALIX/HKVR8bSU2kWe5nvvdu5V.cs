@@ -455,7 +455,9 @@ namespace EVRALIX.EFDC
         [Description("Trapezoid")]
         Trapezoid = 7,
         [Description("Parabola")]
-        Parabola = 8
+        Parabola = 8,
+        [Description("S7")]
+        S7 = 9
     }
     public enum DataSeriesAction {
         Import = 0,

@@ -163,7 +163,7 @@ namespace EVRALIX.EE.Hydrodynamics
 		{
 			// The series list is passed by ref, so the editor may replace the model's list. The
 			// count is read back afterwards for that reason.
-			EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle(this, m_model, ref m_model.WindModule.WSER, DataSeriesType.WindSeries, 0, out isDataSeriesChanged);
+			EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle(this, m_model, ref m_model.WindModule.WSER, DataSeriesType.Wind, 0, out isDataSeriesChanged);
 			WindSeriesCount = m_model.WindModule.WSER.Count;
 			TrackLogs.InsertCode(52002, "");
 		}

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using EVRALIX;
 
 using EVRALIX.EFDC;
-using EVRALIX.Conversion;
 
 namespace EVRALIX.EE.Hydrodynamics
 {

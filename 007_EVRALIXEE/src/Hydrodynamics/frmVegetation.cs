@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using EVRALIX.EFDC;
-using EVRALIX.EE.UserControls;
 using EVRALIX.EFDC.Fields;
 
 
@@ -154,7 +153,7 @@ namespace EVRALIX.EE.Hydrodynamics
             FieldDataType _type = FieldDataType.Vegetation;
             // Reuses the model's field if one exists, so edits made in the field form change it
             // even if the user cancels.
-            EfdcField _tempField = m_model.Vegetation != null ? m_model.Vegetation : new EfdcField(m_model, _type, m_model.VegetationFlag);
+            EfdcField _tempField = m_model.Vegetation != null ? m_model.Vegetation : new EfdcField(m_model, _type, (FieldFileType)m_model.VegetationFlag);
             _tempField.Type = _type;
 
             frmDataField _form = new frmDataField(this, m_model, _tempField, _type);
