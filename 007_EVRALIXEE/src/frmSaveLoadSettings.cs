@@ -642,7 +642,7 @@ namespace EVRALIX.EE
                         {
                             EVRALIX.frmPlotCalibTS plotCalibTS = (EVRALIX.frmPlotCalibTS)_parent;
 
-                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.StationFlow)
+                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.TS)
                             {
                                 // Calibration readers are driven through a temporary calibration
                                 // form that writes into the parent plot. Station flow and water
@@ -655,7 +655,7 @@ namespace EVRALIX.EE
                                     false, checkBox1.Checked, readColors, true);
 #pragma warning restore CS0618
                             }
-                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.WaterQuality)
+                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.CP)
                             {
                                 frmCalibTS temp = new frmCalibTS(this, _model);
 
@@ -664,7 +664,7 @@ namespace EVRALIX.EE
                                     true, checkBox1.Checked, readColors, true);
 #pragma warning restore CS0618
                             }
-                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.FreeSurface)
+                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.FX)
                             {
                                 frmCalibFX temp = new frmCalibFX(this, _model);
 
@@ -673,7 +673,7 @@ namespace EVRALIX.EE
                                     checkBox1.Checked, readColors, true);
 #pragma warning restore CS0618
                             }
-                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.Hydraulic)
+                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.HF)
                             {
                                 frmCalibHF temp = new frmCalibHF(this, _model);
 
@@ -682,7 +682,7 @@ namespace EVRALIX.EE
                                     checkBox1.Checked, readColors, true);
 #pragma warning restore CS0618
                             }
-                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.ThermalStructure)
+                            if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.CR)
                             {
                                 frmCalibTrack temp = new frmCalibTrack(this, _model);
 
@@ -698,7 +698,7 @@ namespace EVRALIX.EE
                         {
                             EVRALIX.frmPlotCalibVP plotCalibVP = (EVRALIX.frmPlotCalibVP)_parent;
 
-                            if (plotCalibVP.Calitype == EVRALIX.EFDC.ComparisonType.VerticalProfile)
+                            if (plotCalibVP.Calitype == EVRALIX.EFDC.ComparisonType.VP)
                             {
                                 frmCalibVP t1 = new frmCalibVP(this, _model);
 
@@ -707,7 +707,7 @@ namespace EVRALIX.EE
                                     checkBox1.Checked, readColors, true);
 #pragma warning restore CS0618
                             }
-                            if (plotCalibVP.Calitype == EVRALIX.EFDC.ComparisonType.ThermalStructure)
+                            if (plotCalibVP.Calitype == EVRALIX.EFDC.ComparisonType.CRP)
                             {
                                 frmCalibTrack t1 = new frmCalibTrack(this, _model);
 
@@ -842,7 +842,7 @@ namespace EVRALIX.EE
                             {
                                 EVRALIX.frmPlotCalibTS plotCalibTS = (EVRALIX.frmPlotCalibTS)_parent;
 
-                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.StationFlow)
+                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.TS)
                                 {
                                     frmCalibTS temp = new frmCalibTS(this, _model);
 #pragma warning disable CS0618
@@ -850,7 +850,7 @@ namespace EVRALIX.EE
                                         plotCalibTS.Groups, false, true);
 #pragma warning restore CS0618
                                 }
-                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.WaterQuality)
+                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.CP)
                                 {
                                     frmCalibTS temp = new frmCalibTS(this, _model);
 #pragma warning disable CS0618
@@ -858,7 +858,7 @@ namespace EVRALIX.EE
                                         plotCalibTS.Groups, true, true);
 #pragma warning restore CS0618
                                 }
-                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.FreeSurface)
+                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.FX)
                                 {
                                     frmCalibFX temp = new frmCalibFX(this, _model);
 #pragma warning disable CS0618
@@ -866,7 +866,7 @@ namespace EVRALIX.EE
                                         plotCalibTS.Groups, true);
 #pragma warning restore CS0618
                                 }
-                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.Hydraulic)
+                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.HF)
                                 {
                                     frmCalibHF temp = new frmCalibHF(this, _model);
 #pragma warning disable CS0618
@@ -874,7 +874,7 @@ namespace EVRALIX.EE
                                         plotCalibTS.Groups, true);
 #pragma warning restore CS0618
                                 }
-                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.ThermalStructure)
+                                if (plotCalibTS.Calitype == EVRALIX.EFDC.ComparisonType.CR)
                                 {
                                     frmCalibTrack temp = new frmCalibTrack(this, _model);
 #pragma warning disable CS0618
@@ -887,7 +887,7 @@ namespace EVRALIX.EE
                             {
                                 EVRALIX.frmPlotCalibVP plotCalibVP = (EVRALIX.frmPlotCalibVP)_parent;
 
-                                if (plotCalibVP.Calitype == EVRALIX.EFDC.ComparisonType.VerticalProfile)
+                                if (plotCalibVP.Calitype == EVRALIX.EFDC.ComparisonType.VP)
                                 {
                                     frmCalibVP temp = new frmCalibVP(this, _model);
 #pragma warning disable CS0618
@@ -895,7 +895,7 @@ namespace EVRALIX.EE
                                         plotCalibVP.Groups, true);
 #pragma warning restore CS0618
                                 }
-                                if (plotCalibVP.Calitype == EVRALIX.EFDC.ComparisonType.ThermalStructure)
+                                if (plotCalibVP.Calitype == EVRALIX.EFDC.ComparisonType.CRP)
                                 {
                                     frmCalibTrack temp = new frmCalibTrack(this, _model);
 #pragma warning disable CS0618
