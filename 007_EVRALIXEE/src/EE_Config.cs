@@ -490,7 +490,7 @@ namespace EVRALIX.EE
                             bcc = flcell;
                         }
                         break;
-                    case EFDC.BoundaryType.Weir:
+                    case EFDC.BoundaryType.WR:
                         // Weir entries need six tokens: upstream I, J, K then downstream I, J, K.
                         if (arr.Length > 5)
                         {
@@ -508,7 +508,7 @@ namespace EVRALIX.EE
                             bcc = wcell;
                         }
                         break;
-                    case EFDC.BoundaryType.Structure:
+                    case EFDC.BoundaryType.Struct:
                         // Structure entries need four tokens: upstream I, J then downstream I, J.
                         if (arr.Length > 3)
                         {
@@ -815,10 +815,10 @@ namespace EVRALIX.EE
                             case EFDC.BoundaryType.Flow:
                                 this.BuildFlow(a, section, ref bg, nType, i, nGroup);
                                 break;
-                            case EFDC.BoundaryType.Weir:
+                            case EFDC.BoundaryType.WR:
                                 this.BuildWR(a, section, ref bg, nType, i, nGroup);
                                 break;
-                            case EFDC.BoundaryType.Structure:
+                            case EFDC.BoundaryType.Struct:
                                 this.BuildStructures(a, section, ref bg, nType, i, nGroup);
                                 break;
                             case EFDC.BoundaryType.JetPlume:
