@@ -451,6 +451,7 @@ namespace EVRALIX.EE
                 m_Model.HydroModule.ISINWV = ISINWV;
                 m_Model.Restart.ISBAL = ISBAL;
                 m_Model.Timing.NTSMMT = NTSMMT;
+                m_Model.RunTitle = runTitle;
 
                 hasChanged = true;
             }

@@ -1,0 +1,330 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EVRALIX;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using PelriRio;
+using Xunit;
+
+namespace Run.Tests
+{
+    /// <summary>
+    /// The jobs of part 007's model control tree and model run: the tree opens and its forms edit the
+    /// timing, modules, hydrodynamic options and initial conditions, which saving writes and
+    /// opening reads back; the run form writes the run files and starts the solver stand-in, whose
+    /// end loads the results; a warm start from a run's results; a linked and a nested model. The
+    /// licence state is the test's own: an activated full licence.
+    /// </summary>
+    public class RunJobsTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "run-tests-" + Guid.NewGuid().ToString("N"));
+
+        public RunJobsTests()
+        {
+            LicInfo.IsActivated = true;
+            LicInfo.FeatFNO = FNO.EEMS_FeatTRIAL;
+        }
+
+        public void Dispose()
+        {
+            LicInfo.IsActivated = false;
+            LicInfo.FeatFNO = "";
+            try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        static T OnSta<T>(Func<T> f)
+        {
+            T result = default(T);
+            Exception error = null;
+            var t = new Thread(() => { try { result = f(); } catch (Exception e) { error = e; } });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (error != null) throw new Exception(error.ToString());
+            return result;
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        static void Click(Form form, string button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(form, button), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A model written by the program and opened again: n x n water cells of the given size from
+        /// (x0, y0), the bottom falling to the east and the water surface to the north, two layers.
+        /// </summary>
+        string NewModel(string name, int n, double size, double x0, double y0)
+        {
+            string folder = Path.Combine(root, name);
+            Directory.CreateDirectory(folder);
+            var model = new EVRALIX.EFDC.Model();
+            var grid = new Grid(model) { IC = n + 4, JC = n + 4 };
+            for (int j = 3; j < 3 + n; j++)
+                for (int i = 3; i < 3 + n; i++)
+                {
+                    Cell cell = null;
+                    grid.AddCell(i, j, ref cell);
+                }
+            foreach (Cell cell in grid.Cells)
+            {
+                double x = x0 + size * (cell.Col - 3), y = y0 + size * (cell.Row - 3);
+                cell.X = new[] { x, x, x + size, x + size };
+                cell.Y = new[] { y, y + size, y + size, y };
+                cell.Xc = x + size / 2;
+                cell.Yc = y + size / 2;
+                cell.DX = cell.DY = (float)size;
+                cell.CUE = cell.CVN = 1;
+                cell.BELV = -2 - 0.5f * cell.Col;
+                cell.Depth = 1 + 0.25f * cell.Row + 0.5f * cell.Col;
+                cell.Rough = 0.02f;
+            }
+            model.Grid = grid;
+            model.Grid.Model = model;
+            model.Grid.IsReady = true;
+            model.Grid.KC = 2;
+            model.WindModule.InitWindSheltering();
+            model.ProjectTitle = name;
+            model.SaveASCII(folder, new IODiagnostic(), null, null);
+            return folder;
+        }
+
+        static EVRALIX.EFDC.Model Open(string folder)
+        {
+            var model = new EVRALIX.EFDC.Model();
+            var diag = new IODiagnostic { WorkPath = folder };
+            model.LoadFromFiles(diag);
+            Assert.True(diag.ErrorCount == 0, diag.Errors);
+            return model;
+        }
+
+        static string Solver
+        {
+            get { return Path.Combine(Path.GetDirectoryName(typeof(frmRun).Assembly.Location), "efdc_solver.exe"); }
+        }
+
+        /// <summary>Runs the solver in the model folder as the run's batch file does.</summary>
+        static void RunSolver(EVRALIX.EFDC.Model model)
+        {
+            using (var p = Process.Start(new ProcessStartInfo(Solver, "-tdstat=0001") { WorkingDirectory = model.WorkPath, UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
+            model.CheckOutput(new IODiagnostic());
+            Assert.True(model.Results.IsOutputWSReady);
+        }
+
+        [Fact]
+        public void TheTreeOpensAndItsFormsEditTheModelWhichSavingWritesAndOpeningReadsBack()
+        {
+            string folder = NewModel("control", 3, 100, 300, 300);
+            OnSta(() =>
+            {
+                EVRALIX.EFDC.Model model = Open(folder);
+                var diag = new IODiagnostic();
+                using (var control = new frmModelControl(null, model, ref diag))
+                {
+                    Assert.NotEmpty(Field<TreeView>(control, "treeMenu").Nodes);
+
+                    // Timing: two reference periods of 10-minute steps.
+                    using (var time = new frmTime(null, model))
+                    {
+                        Field<TextBox>(time, "txtNTC").Text = "2";
+                        Field<TextBox>(time, "txtNTSMMT").Text = "600";
+                        Click(time, "btnOK");
+                    }
+                    Assert.Equal(2, model.Timing.NTC);
+                    Assert.Equal(144, model.Timing.NTSPTC);
+
+                    // Modules: salinity on; its initial conditions: 30 everywhere.
+                    using (var modules = new frmModules(model))
+                    {
+                        Field<CheckBox>(modules, "chkDyePlumeTracer").Checked = true;
+                        Click(modules, "btnOK");
+                    }
+                    Assert.True(model.IsSalinityOn);
+                    using (var salinity = new frmICSalinity(model, null))
+                    {
+                        Field<TextBox>(salinity, "txtValue").Text = "30";
+                        Click(salinity, "btnOK");
+                    }
+
+                    // Wetting and drying depths.
+                    using (var wetdry = new EVRALIX.EE.Hydrodynamics.frmShallowWater(model))
+                    {
+                        Field<TextBox>(wetdry, "txtDryCriterion").Text = "0.05";
+                        Field<TextBox>(wetdry, "txtRewet").Text = "0.1";
+                        Click(wetdry, "btnOK");
+                    }
+                    Assert.Equal(0.05f, model.HydroModule.HDRY, 4);
+                }
+
+                string saved = Path.Combine(root, "control-saved");
+                Directory.CreateDirectory(saved);
+                model.SaveASCII(saved, new IODiagnostic(), null, null);
+                EVRALIX.EFDC.Model opened = Open(saved);
+                Assert.Equal(2, opened.Timing.NTC);
+                Assert.Equal(144, opened.Timing.NTSPTC);
+                Assert.True(opened.IsSalinityOn);
+                Assert.Equal(30f, opened.SaltModule.IC[0][4][1], 3);
+                Assert.Equal(0.05f, opened.HydroModule.HDRY, 4);
+                Assert.Equal(0.1f, opened.HydroModule.HWET, 4);
+                return true;
+            });
+        }
+
+        [Fact]
+        public void TheRunFormWritesTheRunFilesStartsTheSolverAndItsEndLoadsTheResults()
+        {
+            string folder = NewModel("run", 3, 100, 300, 300);
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(TextWriter.Synchronized(output));
+            try
+            {
+                OnSta(() =>
+                {
+                    EVRALIX.EFDC.Model model = Open(folder);
+                    frmRun.EFDC_EXE = Solver;
+                    var licence = new Act_License(false, new DateTime(2024, 1, 1), new DateTime(2024, 1, 1), "Program", "1.0", "1.0.0", "");
+                    var ended = new ManualResetEventSlim();
+                    using (var run = new frmRun(model, null, licence))
+                    {
+                        run.OnExited += (s, e) => ended.Set();
+                        run.StartPosition = FormStartPosition.Manual;
+                        run.Location = new System.Drawing.Point(-4000, -4000);
+                        run.Show();
+                        Application.DoEvents();
+                        Field<TextBox>(run, "txt_Run").Text = "Run of the test";
+                        // The run button's own work once its questions are answered.
+                        typeof(frmRun).GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(run, new object[] { false });
+                        Assert.True(ended.Wait(TimeSpan.FromMinutes(2)), "the solver did not end");
+                    }
+
+                    // The run files: the control batch naming the solver, the master file with the
+                    // changed title, the show file.
+                    Assert.Contains(Solver, File.ReadAllText(Path.Combine(folder, Constants.RunNowFile)));
+                    Assert.Equal("Run of the test", Open(folder).RunTitle);
+                    Assert.True(File.Exists(Path.Combine(folder, "show.inp")));
+                    Assert.Contains("Normal end", File.ReadAllText(Path.Combine(folder, "STDOUT.txt")));
+
+                    // The results: 25 records of a day; the water surface has levelled, the
+                    // volume is kept.
+                    model.CheckOutput(new IODiagnostic());
+                    Assert.True(model.Results.IsOutputWSReady);
+                    Assert.Equal(25, model.Results.Times.Length);
+                    Assert.Equal(1.0, model.Results.Times[24], 3);
+                    float[] last = model.Parameters.GetParameter(Parameters.WaterDepth).GetPlanViewValues(24, 0, new LayerOptions())[0];
+                    Cell[] cells = model.Grid.Cells.ToArray();
+                    double[] surface = cells.Select((c, l) => (double)c.BELV + last[l]).ToArray();
+                    Assert.True(surface.Max() - surface.Min() < cells.Max(c => c.BELV + c.Depth) - cells.Min(c => c.BELV + c.Depth));
+                    Assert.Equal(cells.Sum(c => c.Depth), last.Sum(), 2);
+                    return true;
+                });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            // The solver's progress lines came to the program's console.
+            Assert.Contains("100%", output.ToString());
+        }
+
+        [Fact]
+        public void AWarmStartTakesTheDepthsOfARunsResultsAtItsTime()
+        {
+            string folder = NewModel("warm", 3, 100, 300, 300);
+            EVRALIX.EFDC.Model model = Open(folder);
+            model.Manager = new ModelManager();
+            model.Manager.Add(model);
+            RunSolver(model);
+            float[] atHalfDay = model.Parameters.GetParameter(Parameters.WaterDepth).GetPlanViewValues(12, 0, new LayerOptions())[0];
+
+            string warm = Path.Combine(root, "warm-start");
+            Directory.CreateDirectory(warm);
+            // As the warm start form builds them for a time half a day into the run.
+            var options = new WarmStartOptions { Model = model, ModelFolder = warm, ModelTitle = "Warm start", TimeStart = 0.5,
+                TimeDuration = 1.0, IsUpdateRestart = true, IsUpdateBathymetry = true };
+            Assert.True(new EFDC_Restart().Generate(options, new IODiagnostic()));
+
+            EVRALIX.EFDC.Model started = Open(warm);
+            Assert.Equal(0.5, started.Timing.TBEGIN, 3);
+            for (int l = 0; l < started.Grid.LC; l++)
+                Assert.Equal(atHalfDay[l], started.Grid.Cells[l].Depth, 3);
+        }
+
+        [Fact]
+        public void ALinkedModelAndAModelNestedInARunModel()
+        {
+            // Linkage: a 30-minute interval gives 48 outputs a day.
+            EVRALIX.EFDC.Model coarse = Open(NewModel("coarse", 3, 100, 300, 300));
+            OnSta(() =>
+            {
+                using (var linkage = new frmLinkage(coarse))
+                {
+                    Field<TextBox>(linkage, "txtMinutes").Text = "30";
+                    Click(linkage, "btnOK");
+                }
+                return true;
+            });
+            Assert.Equal(48, coarse.Linkage.NPPPH);
+            Assert.Equal(1, coarse.Linkage.ISPPH);
+
+            // Nesting: a fine model of 50 m cells inside the run coarse one takes its bottom.
+            RunSolver(coarse);
+            EVRALIX.EFDC.Model fine = Open(NewModel("fine", 4, 50, 350, 350));
+            var manager = new ModelManager();
+            manager.Add(coarse);
+            manager.Add(fine);
+            OnSta(() =>
+            {
+                using (var nesting = new frmModelNesting(manager))
+                {
+                    nesting.Show();
+                    Application.DoEvents();
+                    Field<ComboBox>(nesting, "ComboBoxW4").SelectedItem = coarse;
+                    Field<ComboBox>(nesting, "ComboBoxW83").SelectedItem = fine;
+                    Field<CheckBox>(nesting, "CheckBoxW63").Checked = true;
+                    using (new DialogCloser())
+                        Click(nesting, "Button1");
+                    Assert.Equal(DialogResult.OK, nesting.DialogResult);
+                }
+                return true;
+            });
+            foreach (Cell cf in fine.Grid.Cells)
+            {
+                Cell cc = coarse.Grid.Cells.First(c => c.X[0] <= cf.Xc && cf.Xc < c.X[2] && c.Y[0] <= cf.Yc && cf.Yc < c.Y[1]);
+                Assert.Equal(cc.BELV, cf.BELV, 3);
+            }
+        }
+    }
+
+    /// <summary>Closes the message boxes a job shows (on the same UI thread).</summary>
+    sealed class DialogCloser : IDisposable
+    {
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        public DialogCloser()
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    if (f.Modal) f.Close();
+            };
+            timer.Start();
+        }
+
+        public void Dispose() { timer.Dispose(); }
+    }
+}
