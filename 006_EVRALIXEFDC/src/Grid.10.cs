@@ -60,6 +60,8 @@ namespace EVRALIX.EFDC
             double[] x = new double[4], y = new double[4];
             int[] n = new int[4];
             Cell cell = adCell;
+            int count = 0;
+            float depth = 0;
             void Node(int k, double nx, double ny) { x[k] += nx; y[k] += ny; n[k]++; }
             Cell Neighbor(int c, int r)
             {
@@ -69,11 +71,11 @@ namespace EVRALIX.EFDC
             }
             void Add(Cell nb)
             {
-                neighbors++;
+                count++;
                 cell.BELV += nb.BELV;
                 cell.Rough += nb.Rough;
                 cell.Veg += nb.Veg;
-                initialDepth += nb.SurfaceElevation;
+                depth += nb.SurfaceElevation;
             }
 
             // Corners: 0 south-west, 1 north-west, 2 north-east, 3 south-east.
@@ -114,7 +116,9 @@ namespace EVRALIX.EFDC
                     adCell.Y[k] = y[k] / n[k];
                 }
             }
-            return neighbors > 0;
+            neighbors = count;
+            initialDepth = depth;
+            return count > 0;
         }
     }
 }
