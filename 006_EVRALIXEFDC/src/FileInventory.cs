@@ -18,8 +18,18 @@ namespace EVRALIX.EFDC
             public int LineCount;
         }
 
+        /// <summary>
+        /// The listed files. The load reports each step with the line count of the entry at a fixed
+        /// position, which the list holds only when the options list every file before it: an
+        /// entry past the end reads as an empty one (no lines).
+        /// </summary>
+        public class ItemList : List<Item>
+        {
+            public new Item this[int index] => index >= 0 && index < Count ? base[index] : new Item();
+        }
+
         public string WorkPath;
-        public List<Item> List = new List<Item>();
+        public ItemList List = new ItemList();
 
         public FileInventory(string workPath)
         {

@@ -66,7 +66,8 @@ namespace EVRALIX.EFDC
             // "1.000000E+000" (13 characters). That is wider than a width of 7, so the width pads
             // only values whose text is shorter.
             int totLength = Math.Min(length, 6);
-            return String.Format("{{0,{0}:E{1}}}", length, totLength);
+            // A leading blank keeps a value that fills the width apart from the one before it.
+            return String.Format(" {{0,{0}:E{1}}}", length, totLength);
         }
 
         /// <summary>
@@ -182,6 +183,9 @@ namespace EVRALIX.EFDC
             { "C1", "C1" }, { "C1A", "C1A" }, { "C2", "C2" }, { "C2A", "C3" }, { "C3", "C4" }, { "C4", "C5" }, { "C5", "C6" },
             { "C6", "C7" }, { "C7", "C8" }, { "C8", "C9" }, { "C9", "C9A" }, { "C9A", "C9B" }, { "C10", "C10" }, { "C11", "C11" },
             { "C11A", "C11A" }, { "C11B", "C11B" }, { "C12", "C12" }, { "C12A", "C12A" },
+            // The transport counts (C22's reader), the sediment bed options (C36's reader) and the
+            // particle tracking switch (C67's reader), which the module files are read by.
+            { "C22", "C22" }, { "C36A", "C36" }, { "C69", "C67" },
         };
 
         /// <summary>
@@ -192,7 +196,7 @@ namespace EVRALIX.EFDC
         /// the solution and time cards. Before the first label, a starred line names the file
         /// variant of an EVRALIX model (its general hydrodynamic layout).
         /// </summary>
-        static void WriteCardLabel(StreamWriter fo, Model model, string card)
+        static void WriteCardLabel(StreamWriter fo, Model model, string card, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             string label = CardLabels.TryGetValue(card, out string l) ? l : "C0";
             if (card == "C1")
@@ -203,6 +207,8 @@ namespace EVRALIX.EFDC
                 label += " C7Z";
             else if (card == "C2A" && model.Restart.ISRESTI == 1 && model.Restart.ICONTINUE == 1)
                 label += " .RST";
+            else if (card == "C22" && fileFormat != Constants.InputFormat.EEMS85 && model.IsEFDC_EVRALIX)
+                label += " " + Constants.EE2002Comment;
             fo.WriteLine("C");
             if (card == "C1" && model.IsEFDC_EVRALIX)
             {
@@ -668,7 +674,7 @@ namespace EVRALIX.EFDC
                             fo.Write(commented);
                         }
 
-                        WriteCardLabel(fo, model, card.Name);
+                        WriteCardLabel(fo, model, card.Name, fileFormat);
 
                         // Every card starts from width 7 integers and E6 values. A card that needs
                         // another width sets its own, so widths never leak from one card to the

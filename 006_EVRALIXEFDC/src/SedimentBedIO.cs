@@ -779,7 +779,7 @@ namespace EVRALIX.EFDC
         {
             try
             {
-                using (StreamWriter fo = new StreamWriter(Path.Combine(strPath, fileName.ToLower())))
+                using (StreamWriter fo = new StreamWriter(Path.Combine(strPath, fileName)))
                 {
                     int i, iii;
 

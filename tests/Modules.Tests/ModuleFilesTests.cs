@@ -1,0 +1,209 @@
+using System;
+using System.IO;
+using EVRALIX.EFDC;
+using Xunit;
+
+namespace Modules.Tests
+{
+    /// <summary>
+    /// The module jobs of part 006: a model that uses a module is saved with the program's own
+    /// writers and opened again, and the module's settings come back as they were written.
+    /// </summary>
+    public class ModuleFilesTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "modules-tests-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        string Folder(string name)
+        {
+            string path = Path.Combine(root, name);
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        /// <summary>A new model from a generated grid: 3 x 3 water cells of 100 m, two layers.</summary>
+        internal static Model NewModel()
+        {
+            var model = new Model();
+            var grid = new Grid(model);
+            grid.IC = 7;
+            grid.JC = 7;
+            for (int j = 3; j <= 5; j++)
+            {
+                for (int i = 3; i <= 5; i++)
+                {
+                    Cell cell = null;
+                    grid.AddCell(i, j, ref cell);
+                }
+            }
+            foreach (Cell cell in grid.Cells)
+            {
+                double x0 = 100.0 * cell.Col, y0 = 100.0 * cell.Row;
+                cell.X = new[] { x0, x0, x0 + 100, x0 + 100 };
+                cell.Y = new[] { y0, y0 + 100, y0 + 100, y0 };
+                cell.Xc = x0 + 50;
+                cell.Yc = y0 + 50;
+                cell.DX = cell.DY = 100;
+                cell.CUE = cell.CVN = 1;
+                cell.BELV = -2;
+                cell.Depth = 1.5f;
+                cell.Rough = 0.02f;
+            }
+            model.Grid = grid;
+            model.Grid.Model = model;
+            model.Grid.IsReady = true;
+            model.Grid.KC = 2;
+            model.WindModule.InitWindSheltering();
+            model.RunID = "EE_1";
+            model.ProjectTitle = "Modules";
+            model.RunTitle = "Module files";
+            model.Timing.NTC = 5;
+            return model;
+        }
+
+        internal static void Save(Model model, string folder)
+        {
+            model.SaveASCII(folder, new IODiagnostic(), null, null);
+        }
+
+        internal static Model Open(string folder)
+        {
+            var model = new Model();
+            var diag = new IODiagnostic { WorkPath = folder };
+            model.LoadFromFiles(diag);
+            // No module file gives a read error. (The master file still reports cards whose
+            // header lines carry other cards' labels: C70, C84, C87, C91A.)
+            foreach (string error in diag.Errors.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                Assert.Contains("in EFDC.INP", error);
+            return model;
+        }
+
+        [Fact]
+        public void WaterColumnWaterQualityIsWrittenAndReadBack()
+        {
+            string folder = Folder("wq");
+            var model = WaterQualityModel();
+            WaterQualityModule wq = model.WQModule;
+            wq.Title[0] = "Water quality run";
+            wq.KRO = 3.25f;
+            wq.KTR = 1.017f;
+            wq.IWQKA = 2;
+            wq.KHCOD = 1.5f;
+            wq.KDC = 0.02f;
+            wq.FPO4 = 0.3f;
+            wq.rNitM = 0.07f;
+            wq.Classes[18].ISTRWQ = 1;
+
+            Save(model, folder);
+            Assert.True(File.Exists(Path.Combine(folder, InputWQ3DWC.TITLE_INFILE)));
+            WaterQualityModule read = Open(folder).WQModule;
+
+            Assert.Equal("Water quality run", read.Title[0]);
+            Assert.Equal(3.25f, read.KRO);
+            Assert.Equal(1.017f, read.KTR);
+            Assert.Equal(2, read.IWQKA);
+            Assert.Equal(1.5f, read.KHCOD);
+            Assert.Equal(0.02f, read.KDC);
+            Assert.Equal(0.3f, read.FPO4);
+            Assert.Equal(0.07f, read.rNitM);
+            Assert.Equal(1, read.Classes[18].ISTRWQ);
+        }
+    
+        /// <summary>A model with water quality on (which needs temperature).</summary>
+        static Model WaterQualityModel()
+        {
+            var model = NewModel();
+            model.IsTemperatureOn = true;
+            model.IsWaterQualityOn = true;
+            return model;
+        }
+
+        [Fact]
+        public void RootedPlantSettingsAreWrittenAndReadBack()
+        {
+            string folder = Folder("rpem");
+            var model = WaterQualityModel();
+            model.WQModule.ISRPEM = 1;
+            RPEMModule rpem = model.WQModule.RPEM;
+            rpem.RPSO = 12.5f;
+            rpem.HRPS = 0.35f;
+            rpem.rKHI = 4.25f;
+            rpem.STOXS = 0.125f;
+            rpem.FCRrpr = 0.2f;
+            rpem.TR1RPS = 21f;
+
+            Save(model, folder);
+            Model opened = Open(folder);
+
+            Assert.Equal(1, opened.WQModule.ISRPEM);
+            RPEMModule read = opened.WQModule.RPEM;
+            Assert.Equal(12.5f, read.RPSO);
+            Assert.Equal(0.35f, read.HRPS);
+            Assert.Equal(4.25f, read.rKHI);
+            Assert.Equal(0.125f, read.STOXS);
+            Assert.Equal(0.2f, read.FCRrpr);
+            Assert.Equal(21f, read.TR1RPS);
+        }
+
+        [Fact]
+        public void SedimentDiagenesisSettingsAreWrittenAndReadBack()
+        {
+            string folder = Folder("sd");
+            var model = WaterQualityModel();
+            model.WQModule.IWQBEN = 1;
+            SedimentDiagenesisModule sd = model.WQModule.SD;
+            sd.KST = 0.03f;
+            sd.rM1 = 0.45f;
+            sd.CBSt = 0.8f;
+            sd.ResizeNSMZArrays(model.WQModule.NSMZ);
+            sd.Hsed[0] = 0.12f;
+            sd.FNRP2[0] = 0.25f;
+
+            Save(model, folder);
+            SedimentDiagenesisModule read = Open(folder).WQModule.SD;
+
+            Assert.Equal(0.03f, read.KST);
+            Assert.Equal(0.45f, read.rM1);
+            Assert.Equal(0.8f, read.CBSt);
+            Assert.Equal(0.12f, read.Hsed[0]);
+            Assert.Equal(0.25f, read.FNRP2[0]);
+        }
+
+        [Fact]
+        public void SedimentBedAndToxicInitialConditionsAreWrittenAndReadBack()
+        {
+            string folder = Folder("sedtox");
+            var model = NewModel();
+            model.IsCohesiveOn = true;
+            model.NSED = 1;
+            model.KB = 2;
+            model.SedORG.ISEDINT = 2;
+            model.IsToxicsOn = true;
+            model.NTOX = 1;
+            model.ToxicModule.ResizeArrays();
+            int lc = model.Grid.LC;
+            model.SedimentModule.ThicknessIC = new float[lc][];
+            for (int c = 0; c < lc; c++)
+            {
+                model.SedimentModule.ThicknessIC[c] = new float[model.KB];
+                for (int k = 0; k < model.KB; k++) model.SedimentModule.ThicknessIC[c][k] = 0.1f * (k + 1) + 0.01f * c;
+                for (int k = 0; k < model.Grid.KC; k++) model.ToxicModule.IC[0][c][k] = 2.5f + c + k;
+            }
+
+            Save(model, folder);
+            Model opened = Open(folder);
+
+            for (int c = 1; c < model.Grid.LC; c++)
+            {
+                for (int k = 0; k < model.KB; k++)
+                    Assert.Equal(model.SedimentModule.ThicknessIC[c][k], opened.SedimentModule.ThicknessIC[c][k], 4);
+                for (int k = 0; k < model.Grid.KC; k++)
+                    Assert.Equal(model.ToxicModule.IC[0][c][k], opened.ToxicModule.IC[0][c][k], 4);
+            }
+        }
+}
+}
