@@ -621,30 +621,12 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Starts the control batch file. Windows runs it itself; elsewhere the command processor
-        /// stand-in beside the program runs it and its output goes to the program's console (the
-        /// log). The run form's owner hears of the end of the run through OnExited.
+        /// Starts the control batch file (RunFiles.Start); the run form's owner hears of the end of
+        /// the run through OnExited.
         /// </summary>
         private void StartRunFile(string runFile)
         {
-            Process process;
-            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                process = Process.Start(runFile);
-            else
-            {
-                string cmd = Path.Combine(Path.GetDirectoryName(typeof(frmRun).Assembly.Location), "cmd.exe");
-                process = Process.Start(new ProcessStartInfo(cmd, "/c \"" + runFile + "\"")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                    WorkingDirectory = Path.GetDirectoryName(runFile)
-                });
-                process.OutputDataReceived += (s, e) => { if (e.Data != null) Console.WriteLine(e.Data); };
-                process.ErrorDataReceived += (s, e) => { if (e.Data != null) Console.WriteLine(e.Data); };
-                process.BeginOutputReadLine();
-                process.BeginErrorReadLine();
-            }
+            Process process = RunFiles.Start(runFile);
             if (process == null) return;
             EventHandler exited = OnExited;
             Form owner = parent;
