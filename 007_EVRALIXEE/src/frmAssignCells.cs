@@ -196,7 +196,7 @@ namespace EVRALIX.EE
             // cells are counted here.
             AssignEverywhere(float.NaN);
 
-            Layer layer = new OverlayLayer(0, false);
+            OverlayLayer layer = new OverlayLayer(0, false);
 
             layer.ReadFromFile(path, true);
 

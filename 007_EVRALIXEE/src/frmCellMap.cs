@@ -367,7 +367,7 @@ namespace EVRALIX.EE
                             {
                                 EFDC_Layer layer = (EFDC_Layer)layerControl1.SelectedLayer;
                                 String s = m_cell.CellInfo();
-                                Parameter dep = ((EFDC_Layer)layer).Model.GetParameter(Parameters.BELV);
+                                Parameter dep = ((EFDC_Layer)layer).Model.GetParameter(Parameters.Bottom_Elevation);
                                 s += String.Format(EncodedStrings.Get(-276598196 >> 3 ^ -34392449), dep.DisplayUnits.AsPrefix(), dep.DisplayValue(m_cell.BELV));
                                 s += String.Format(EncodedStrings.Get(368546410 >> 2 ^ 92191936), dep.DisplayUnits.AsPrefix(), dep.DisplayValue(m_cell.Depth));
                                 Caption.Text = s;

@@ -167,7 +167,7 @@ namespace EVRALIX.EE
           MessageBox.Show(string.Format("Interpolated {0} steps in {1}.", NumSteps, sw1.Elapsed), EE_Config.ApplicationName());
 
           //After field interpolation, we need change current file type to grid file because current field is a memory field in RAM not a real file like grid file
-          Field.CurrentFileType = EFDC.Fields.FieldFileType.GridFile;
+          Field.CurrentFileType = EFDC.Fields.FieldFileType.Ascii;
         }
 
         // The rows are stored after interpolation so that reopening the dialog rebuilds the same

@@ -175,8 +175,8 @@ namespace EVRALIX.EE
 			try
 			{
 				OpenFileDialog loadDialog = new OpenFileDialog();
-				loadDialog.Title	= EE_Properties.Resources.S4994;
-				loadDialog.Filter = string.Concat(EVRALIX.Common.Constant.FilterComment, "|", EVRALIX.Common.Constant.FilterComment, "|", EVRALIX.Common.Constant.FilterTxt);
+				loadDialog.Title	= EVRALIX.EE.Properties.Resources.S4994;
+				loadDialog.Filter = string.Concat(FilterString.XyzFiles, "|", FilterString.TxtFiles, "|", FilterString.AllFiles);
 				loadDialog.FilterIndex	= 1;
 				loadDialog.Multiselect	= true;
 				loadDialog.InitialDirectory	= FolderSettings.GetWorkingFolder("");
@@ -199,7 +199,7 @@ namespace EVRALIX.EE
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message, EE_Properties.Resources.S4994, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(ex.Message, EVRALIX.EE.Properties.Resources.S4994, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}		
 		}
 		private void OnLoadPolygons(object sender, EventArgs e)
@@ -207,8 +207,8 @@ namespace EVRALIX.EE
 			try
 			{
 				OpenFileDialog loadDialog = new OpenFileDialog();
-				loadDialog.Title	= EE_Properties.Resources.S5350;
-				loadDialog.Filter	= string.Concat(EVRALIX.Common.Constant.FilterGeometry, "|", EVRALIX.Common.Constant.FilterPoly, "|", EVRALIX.Common.Constant.FilterSelafin, "|", EVRALIX.Common.Constant.FilterAll);
+				loadDialog.Title	= EVRALIX.EE.Properties.Resources.S5350;
+				loadDialog.Filter	= string.Concat(FilterString.VectorData, "|", FilterString.PolyFiles);
 				loadDialog.FilterIndex	= 1;
 				loadDialog.Multiselect	= true;
 				loadDialog.InitialDirectory = FolderSettings.GetWorkingFolder("");
@@ -231,7 +231,7 @@ namespace EVRALIX.EE
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message, EE_Properties.Resources.S5350, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(ex.Message, EVRALIX.EE.Properties.Resources.S5350, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}		
 		}
 		private void OnRemoveFiles(object sender, EventArgs e)
@@ -324,16 +324,16 @@ namespace EVRALIX.EE
 			// Three options in this order: power, neighbour count, quadrant count. The indices
 			// used when reading them back depend on this order.
 			int count = 3;
-			EE_General.GenOpts.Caption = EE_Properties.Resources.S3028;
+			EE_General.GenOpts.Caption = EVRALIX.EE.Properties.Resources.S3028;
 			EE_General.GenOpts.nOpts		= count;
 			EE_General.GenOpts.Prompt		= new string[count];
 			EE_General.GenOpts.Def			= new string[count];
 			EE_General.GenOpts.DefToolTips	= new string[count];
-			EE_General.GenOpts.Prompt[0]	= EE_Properties.Resources.S5063;
+			EE_General.GenOpts.Prompt[0]	= EVRALIX.EE.Properties.Resources.S5063;
 			EE_General.GenOpts.Def[0]		= m_power.ToString();
-			EE_General.GenOpts.Prompt[1]	= EE_Properties.Resources.S4354;
+			EE_General.GenOpts.Prompt[1]	= EVRALIX.EE.Properties.Resources.S4354;
 			EE_General.GenOpts.Def[1]		= m_neighbours.ToString();
-			EE_General.GenOpts.Prompt[2]	= EE_Properties.Resources.S4355;
+			EE_General.GenOpts.Prompt[2]	= EVRALIX.EE.Properties.Resources.S4355;
 			EE_General.GenOpts.Def[2]		= m_quads.ToString();
 
 			frmOptionView form	= new frmOptionView((Form)null);

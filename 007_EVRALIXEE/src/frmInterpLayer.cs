@@ -482,13 +482,13 @@ namespace EVRALIX.EE
             switch (m_method)
             {
                 case 0:
-                    results = Interpolation2D.SetValue(m_X, m_Y, ref Z, Layers, progressBar, level, 0, null, dAllK);
+                    results = Interpolation2D.SetValue(m_X, m_Y, ref Z, Layers, progressBar, level, 0);
                     break;
                 case 1:
-                    results = Interpolation2D.SetValue(m_X, m_Y, ref Z, Layers, progressBar, level, 2, null, dAllK);
+                    results = Interpolation2D.SetValue(m_X, m_Y, ref Z, Layers, progressBar, level, 2);
                     break;
                 case 2:
-                    results = Interpolation2D.SetValue(m_X, m_Y, ref Z, Layers, progressBar, level, 1, null, dAllK);
+                    results = Interpolation2D.SetValue(m_X, m_Y, ref Z, Layers, progressBar, level, 1);
                     break;
             }
             stopWatch.Stop();
@@ -510,7 +510,7 @@ namespace EVRALIX.EE
             switch (m_method)
             {
                 case 0:
-                    results = EVRALIX.Interpolation.Interpolate(m_grid, m_X, m_Y, m_depth, ref data, m_files, Layers, progressBar, m_quads, m_neighbours, m_power);
+                    results = global::Interpolations.Interpolate(m_grid, ref data, m_files, Layers, progressBar, m_quads, m_neighbours, m_power);
                     break;
                 case 1:
                     results = Interpolation2D.SetValue(m_X, m_Y, ref data, Layers, progressBar, level, 2);

@@ -92,11 +92,11 @@ namespace EVRALIX.EE
             m_seriesType = type;
             // For these series types the layer average/sum panel, including its select-all box, is
             // hidden.
-            if (m_seriesType == DataSeriesType.RPDen || m_seriesType == DataSeriesType.TSS || m_seriesType == DataSeriesType.SalSurge)
+            if (m_seriesType == DataSeriesType.Vegetation)
             {
                 panel4.Visible = false;
             }
-            else if (m_seriesType == DataSeriesType.TSS)
+            else if (m_seriesType == DataSeriesType.Notset)
             {
                 panel4.Visible = true;
             }
@@ -256,7 +256,7 @@ namespace EVRALIX.EE
 
                 
             }
-            else if (m_seriesType == DataSeriesType.Toxics || m_seriesType == DataSeriesType.SORBTOX || m_seriesType == DataSeriesType.SBDTOX)
+            else if (m_seriesType == DataSeriesType.Toxics || m_seriesType == DataSeriesType.ToxWet || m_seriesType == DataSeriesType.ToxDry)
             {
                 if (model != null && model.ToxicModule != null)
                 {
@@ -286,7 +286,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (m_seriesType == DataSeriesType.Sediment)
+            else if (m_seriesType == DataSeriesType.Cohesive)
             {
                 if (model != null && model.SedimentModule != null && model.SedimentModule.Classes != null)
                 {
@@ -304,7 +304,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (m_seriesType == DataSeriesType.SandModule)
+            else if (m_seriesType == DataSeriesType.NonCohesive)
             {
                 if (model != null && model.SedimentModule != null && model.SedimentModule.Classes != null)
                 {

@@ -375,9 +375,9 @@ namespace EVRALIX.EE
 		{
 			string file = "";
 			if (m_captype < 2)
-				file = GetSaveFileName(EVRALIX.StringConstants.FilterFilenameImage);
+				file = GetSaveFileName(EVRALIX.FilterString.BitmapImages);
 			else if (m_captype == 2)
-				file = GetSaveFileName(EVRALIX.StringConstants.FilterFilenameAvi);
+				file = GetSaveFileName("AVI Files (*.avi)|*.avi");
 
 			if (file!=null)
 				txtFilename.Text = file;

@@ -89,7 +89,7 @@ namespace EVRALIX.EFDC
                 linSty.Invalidate();
                 txtFmt.Text = chartProfile.Precision;
                 groupBox3.Visible = true;
-                if (layer.Parameter.Group == ParamGroup.Custom)
+                if (layer.Parameter.Group == Group.SedimentBed)
                 {
                     txtThickFactor.Text = chartProfile.ThickFactor.ToString();
                     label8.Visible = true;
@@ -152,7 +152,7 @@ namespace EVRALIX.EFDC
                 chartProfile.LineStyle = linSty.Style;
                 chartProfile.Precision = txtFmt.Text;
                 layer.LabelFormat = chartProfile.Precision;
-                if (layer.Parameter.Group == ParamGroup.Custom)
+                if (layer.Parameter.Group == Group.SedimentBed)
                 {
                     // If the text does not parse, TryParse sets ThickFactor to 0 rather than
                     // keeping the old value.
@@ -633,7 +633,7 @@ namespace EVRALIX.EFDC
             // 
             cboColorRamp.ColorPalette = null;
             cboColorRamp.ColorRamp = null;
-            cboColorRamp.DrawMode = DrawMode.OwnerDrawFixed;
+            cboColorRamp.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             cboColorRamp.DropDownStyle = ComboBoxStyle.DropDownList;
             cboColorRamp.FormattingEnabled = true;
             cboColorRamp.Location = new System.Drawing.Point(94, 40);

@@ -86,9 +86,9 @@ namespace EVRALIX.EFDC
             if (m_velpf != null)
             {
                 txtTitle.Text = m_velpf.Title;
-                chkShowArrow.Checked = m_velpf.ViewLayer.IsVisible;
+                chkShowArrow.Checked = ((EFDC_Layer)m_velpf.ViewLayer).IsVisible;
                 chkGrid.Checked = m_velpf.ShowGrid;
-                chkLegend.Checked = m_velpf.ViewLayer.IsLegendOn;
+                chkLegend.Checked = ((EFDC_Layer)m_velpf.ViewLayer).IsLegendOn;
                 chkAutoRange.Checked = m_velpf.ColorRamp.IsAuto;
                 chkInvertColorRamp.Checked = m_velpf.ColorRamp.IsReverse;
                 chkReverseDir.Checked = m_velpf.isReverseDir;
@@ -135,9 +135,9 @@ namespace EVRALIX.EFDC
             if (m_velpf != null)
             {
                 m_velpf.Title = txtTitle.Text;
-                m_velpf.ViewLayer.IsVisible = chkShowArrow.Checked;
+                ((EFDC_Layer)m_velpf.ViewLayer).IsVisible = chkShowArrow.Checked;
                 m_velpf.ShowGrid = chkGrid.Checked;
-                m_velpf.ViewLayer.IsLegendOn = chkLegend.Checked;
+                ((EFDC_Layer)m_velpf.ViewLayer).IsLegendOn = chkLegend.Checked;
                 m_velpf.ColorRamp.IsAuto = chkAutoRange.Checked;
                 m_velpf.ColorRamp.IsReverse = chkInvertColorRamp.Checked;
                 m_velpf.isReverseDir = chkReverseDir.Checked;
