@@ -613,7 +613,7 @@ namespace EVRALIX.EE
 
 			GL.Enable(EnableCap.Dither);
 			GL.Enable(EnableCap.Blend);
-			GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+			GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
 			m_viewer.LookAt(new Vector3(0f, 0f, 0f), new Vector3(0, -4f, 4f), true);
 
@@ -1171,7 +1171,7 @@ namespace EVRALIX.EE
                 m_IsInProgress = true;
                 if (timeControl1.UseGlobal) timeControl1.SetTime(timeValue);
 
-                m_model.GetTimes(EFDC.Parameters.Bathymetry, time, out timeIdx, false, null, -1);
+                m_model.GetTimes(EFDC.Parameters.Bottom_Elevation, time, out timeIdx, false, null, -1);
                 float[] wd = m_model.Results.GetWaterDepth(time, timeIdx, null, false);
                 float[] bathyElev = m_model.Results.GetBottomElevation(time, timeIdx, null, false);
                 // SelectionHeight is the water surface (depth plus bottom). DrawSelection lifts
@@ -1519,7 +1519,7 @@ namespace EVRALIX.EE
 		{
 			Vector3 pos = m_viewer.Camera.Position;
 			Vector3 reference = m_viewer.Camera.Reference;
-			float distance = Vector3.Distance(pos, reference);
+			float distance = (pos - reference).Length;
 
 			switch (tag)
 			{
@@ -1648,14 +1648,14 @@ namespace EVRALIX.EE
 				{
 					// Water-depth surfaces are left out of this pass and drawn last, so the
 					// semi-transparent water blends over everything already in the depth buffer.
-					if ((mlayer as EE_Surface).Parameter.ID != Parameters.WD)
+					if ((mlayer as EE_Surface).Parameter.ID != Parameters.WaterDepth)
 					{
 						(mlayer as EE_Surface).Draw3D(m_viewer);
 					}
 				}
 				else if (mlayer is EE_Layer3D)
 				{
-					if ((mlayer as EE_Layer3D).Parameter.ID != Parameters.WD)
+					if ((mlayer as EE_Layer3D).Parameter.ID != Parameters.WaterDepth)
 					{
 						(mlayer as EE_Layer3D).Draw3D(m_viewer);
 					}
@@ -1697,14 +1697,14 @@ namespace EVRALIX.EE
 
 				if (mlayer is EE_Surface)
 				{
-					if ((mlayer as EE_Surface).Parameter.ID == EFDC.Parameters.WD)
+					if ((mlayer as EE_Surface).Parameter.ID == EFDC.Parameters.WaterDepth)
 					{
 						(mlayer as EE_Surface).Draw3D(m_viewer);
 					}
 				}
 				else if (mlayer is EE_Layer3D)
 				{
-					if ((mlayer as EE_Layer3D).Parameter.ID == EFDC.Parameters.WD)
+					if ((mlayer as EE_Layer3D).Parameter.ID == EFDC.Parameters.WaterDepth)
 					{
 						(mlayer as EE_Layer3D).Draw3D(m_viewer);
 					}
@@ -1805,7 +1805,7 @@ namespace EVRALIX.EE
 			}
 			GL.LineWidth(2f);
 			GL.Color3(Color.Black);
-			m_selection.Draw(m_viewer, z);
+			m_selection.Draw(m_viewer, z, false);
 		}
 		public async void AnimateBlanking()
 		{
@@ -2332,7 +2332,7 @@ namespace EVRALIX.EE
 		private void Init_EE_Layers_Grid(EFDC.Model model)
 		{
 			GridLayer lyr = new GridLayer(m_layers.Count + 1, model, true);
-			lyr.ViewType = GridView.ALL;
+			lyr.ViewType = GridView.WaterBedColumn;
 			lyr.SetData3D(m_viewer, null, null);
 			lyr.Parameter = model.GetParameter(Parameters.Grid);
 			lyr.Group = lyr.Parameter.Group;
@@ -2360,11 +2360,11 @@ namespace EVRALIX.EE
 		private void Init_EE_Layers2dOverlay(EFDC.Model model)
 		{
 			int new_lay_id = m_layers.Count + 1;
-			EFDC.Parameter.Parameter param = model.GetParameter(EFDC.Parameters.BOTTOMSHEAR);
+			EFDC.Parameter.Parameter param = model.GetParameter(EFDC.Parameters.ShearTot);
 			float[] bottom = model.Grid.BottomElevation;
 
 			EFDC.EE_Surface lyr =
-				new EE_Surface(new_lay_id, model, param, bottom, true, EFDC.Parameter.View3DType.BOTTOM);
+				new EE_Surface(new_lay_id, model, param, bottom, true, EFDC.Parameter.View3DType.BottomGradient);
 			lyr.Update3D(m_viewer, 0, 0);
 			lyr.IsView3D = true;
 			lyr.Parameter = param;
@@ -2394,7 +2394,7 @@ namespace EVRALIX.EE
 			wcr.SingleColor = wc;
 			wcr.Opacity = 50;
 
-			EFDC.Parameter.Parameter param = model.GetParameter(EFDC.Parameters.WD);
+			EFDC.Parameter.Parameter param = model.GetParameter(EFDC.Parameters.WaterDepth);
 
 			float[] bottom = model.Grid.WaterDepth;
 			float[] bathym = model.Grid.BottomElevation;
@@ -2407,7 +2407,7 @@ namespace EVRALIX.EE
 			}
 
 			EFDC.EE_Surface lyr =
-				new EE_Surface(new_lay_id, model, param, null, true, EFDC.Parameter.View3DType.SURFACE_BOTTOM);
+				new EE_Surface(new_lay_id, model, param, null, true, EFDC.Parameter.View3DType.SurfaceShade);
 			lyr.UpdateData3D(surface, wcr);
 			lyr.Update3D(m_viewer, 0, 0);
 			lyr.IsView3D = true;
@@ -2429,7 +2429,7 @@ namespace EVRALIX.EE
 		{
             int new_lay_id = m_layers.Count + 1;
             MaskLayer lyr = new MaskLayer(new_lay_id, model, true); 
-            lyr.Parameter = model.GetParameter(Parameters.MASK);
+            lyr.Parameter = model.GetParameter(Parameters.GridMask);
             lyr.SetDataMask(m_viewer, null, null, 0, int.MaxValue, 0, int.MaxValue, 0, int.MaxValue);
             lyr.FixedLayer = true; 
             lyr.Name = lyr.Parameter.Name;
@@ -2791,7 +2791,7 @@ namespace EVRALIX.EE
             fo.WriteLine("Position={0}", EVRALIX.Light.Position);
             fo.WriteLine("Specular={0}", EVRALIX.Light.Specular);
         }
-        public void ReadIniFile(global::IniFile fi, string section, bool isLocation=true, bool isShow=true)
+        public void ReadIniFile(IniFile fi, string section, bool isLocation=true, bool isShow=true)
         {
             string key = "";
             // form setting
@@ -2855,7 +2855,7 @@ namespace EVRALIX.EE
         /// This function is read time fram settings.
         /// </summary>
         /// <param name="fi">Model Settings File</param>
-        private void ReadTimeFrames(global::IniFile fi, string Section)
+        private void ReadTimeFrames(IniFile fi, string Section)
         {
             try
             {
@@ -2887,12 +2887,13 @@ namespace EVRALIX.EE
 						EFDC.AtmosphericDataSeries ads;
 						switch (frame.Type)
 						{
-							case FrameType.BOUNDARY:
+							case FrameType.TimeSeries:
+							case FrameType.OpenBCTS:
 								bct = (EFDC.BoundaryType)frame.SourceType;
-								if (bct == EFDC.BoundaryType.LSHELLFISH ||
-									bct == EFDC.BoundaryType.RSHELLFISH ||
-									bct == EFDC.BoundaryType.LPROGRAMMABLE ||
-									bct == EFDC.BoundaryType.RPROGRAMMABLE)
+								if (bct == EFDC.BoundaryType.South ||
+									bct == EFDC.BoundaryType.East ||
+									bct == EFDC.BoundaryType.West ||
+									bct == EFDC.BoundaryType.North)
 								{
 									foreach (EFDC.BoundaryGroup bcg in m_model.BcGroupLevel)
 									{
@@ -2912,7 +2913,7 @@ namespace EVRALIX.EE
 										break;
 									}
 								}
-								else if (bct == EFDC.BoundaryType.LFLOW)
+								else if (bct == EFDC.BoundaryType.Flow)
 								{
 									foreach (EFDC.BoundaryGroup bcg in m_model.BcGroupFlow)
 									{
@@ -2930,7 +2931,7 @@ namespace EVRALIX.EE
 										break;
 									}
 								}
-								else if (bct == EFDC.BoundaryType.DPRODUCEDFLOW)
+								else if (bct == EFDC.BoundaryType.WR)
 								{
 									foreach (EFDC.BoundaryGroup bcg in m_model.BcGroupWR)
 									{
@@ -2951,7 +2952,7 @@ namespace EVRALIX.EE
 										}
 									}
 								}
-								else if (bct == EFDC.BoundaryType.DGATE)
+								else if (bct == EFDC.BoundaryType.Struct)
 								{
 									foreach (EFDC.BoundaryGroup bcg in m_model.BcGroupStruct)
 									{
@@ -2969,7 +2970,7 @@ namespace EVRALIX.EE
 										break;
 									}
 								}
-								else if (bct == EFDC.BoundaryType.DJET)
+								else if (bct == EFDC.BoundaryType.JetPlume)
 								{
 									foreach (EFDC.BoundaryGroup bcg in m_model.BcGroupJet)
 									{
@@ -2989,7 +2990,7 @@ namespace EVRALIX.EE
 								}
 								break;
 
-							case FrameType.WIND:
+							case FrameType.WindVector:
 								// The wind and atmospheric source ids are used directly as 0-based
 								// indices.
 								wds = m_model.WindModule.WSER[frame.SourceID];
@@ -2998,7 +2999,7 @@ namespace EVRALIX.EE
 								frame.AssignData(wds);
 								break;
 
-							case FrameType.ATMOSPHERIC:
+							case FrameType.ATM:
 								ads = m_model.AtmModule.ASER[frame.SourceID];
 								frame.Source = ads;
 								if (string.IsNullOrEmpty(frame.ID)) frame.ID = ads.Name;
