@@ -52,12 +52,12 @@ namespace EVRALIX.EE
                     {
                         switch (frame.Type)
                         {
-                            case FrameType.LINE:
-                            case FrameType.PROFILE:
+                            case FrameType.TimeSeries:
+                            case FrameType.OpenBCTS:
                                 // For line and profile frames SourceType holds a BoundaryType,
                                 // which chooses the boundary group collection to search.
                                 BoundaryType bndType = (BoundaryType)frame.SourceType;
-                                if (bndType == BoundaryType.SALINITY || bndType == BoundaryType.TEMP || bndType == BoundaryType.SEDIMENT || bndType == BoundaryType.TOXIC)
+                                if (bndType == BoundaryType.South || bndType == BoundaryType.East || bndType == BoundaryType.West || bndType == BoundaryType.North)
                                 {
                                     //Get the PSER/BC group
                                     foreach (BoundaryGroup _bndg in m_model.BcGroupLevel)
@@ -80,7 +80,7 @@ namespace EVRALIX.EE
                                         }
                                     }
                                 }
-                                else if (bndType == BoundaryType.FLOW)
+                                else if (bndType == BoundaryType.Flow)
                                 {
                                     //Get the QSER/BC group
                                     foreach (BoundaryGroup _bndg in m_model.BcGroupFlow)
@@ -99,7 +99,7 @@ namespace EVRALIX.EE
                                         }
                                     }
                                 }
-                                else if (bndType == BoundaryType.WATERQUALITY)
+                                else if (bndType == BoundaryType.WR)
                                 {
                                     //Get the WASR/BC group
                                     foreach (BoundaryGroup _bndg in m_model.BcGroupWR)
@@ -123,7 +123,7 @@ namespace EVRALIX.EE
                                         }
                                     }
                                 }
-                                else if (bndType == BoundaryType.HYDRO_STRUCTURE)
+                                else if (bndType == BoundaryType.Struct)
                                 {
                                     //hydro struct time series
                                     foreach (BoundaryGroup _bndg in m_model.BcGroupStruct)
@@ -142,7 +142,7 @@ namespace EVRALIX.EE
                                         }
                                     }
                                 }
-                                else if (bndType == BoundaryType.JET)
+                                else if (bndType == BoundaryType.JetPlume)
                                 {
                                     //jet
                                     foreach (BoundaryGroup _bndg in m_model.BcGroupJet)
@@ -170,7 +170,7 @@ namespace EVRALIX.EE
                                 break;
                             // For wind and ATM frames SourceID is used directly as a zero-based
                             // index into the module's series list.
-                            case FrameType.WIND:
+                            case FrameType.WindVector:
                                 //wind time series
                                 WindDataSeries dss = m_model.WindModule.WSER[frame.SourceID];
                                 frame.Source = dss;

@@ -207,9 +207,9 @@ namespace EVRALIX.EE
       if (obj is Station && qlyr != null)
       {
         stat = (Station)obj;
-        MenuItemAdd("Edit Weighting Station ...", EditOptions.EditStation, stat, pt);
+        MenuItemAdd("Edit Weighting Station ...", EditOptions.EditWeightingStation, stat, pt);
       }
-      MenuItemAdd("Display Station Table ...", EditOptions.DisplayStation, stat, pt);
+      MenuItemAdd("Display Station Table ...", EditOptions.ViewWeightingStation, stat, pt);
     }
     public void EE_SurfaceContextMenu(EE_Surface layer, Point3D pt)
     {
@@ -226,7 +226,7 @@ namespace EVRALIX.EE
         if (m_selection != null && m_selection.Objects.Count > 0)
         {
         //Enable ReInterpolation Method, meaning we re-run bathymetry interpolation on some subset of the grid, some subset of the bathymetry
-          MenuItemAdd("Re-Interpolate Selected Grid Cells", EditOptions.ReinterpolateBathymetry, cell, pt);
+          MenuItemAdd("Re-Interpolate Selected Grid Cells", EditOptions.InterpCellXYZData, cell, pt);
           MenuItemAdd("Revert Selected Grid Cells to Previous", EditOptions.RevertSelectedCells, cell, pt);
           MenuItemAdd("Flip Polygons Along Connections", EditOptions.RefreshSelectedCells, cell, pt);
           // Join and split need exactly one selected object on an editable layer.
@@ -257,11 +257,11 @@ namespace EVRALIX.EE
             MenuItemAdd("Format Selected Grid Cells", EditOptions.FormatCells, cel, pt);
             MenuItemAdd("Shift Selected Grid Cells", EditOptions.ShiftCells, cel, pt);
             MenuItemAdd("Zero Selected Grid Cells", EditOptions.ZeroCells, cel, pt);
-            MenuItemAdd("Deactivate Selected Grid Cells", EditOptions.DeactivateCells, cel, pt);
+            MenuItemAdd("Deactivate Selected Grid Cells", EditOptions.RemoveGridCell, cel, pt);
           }
           else
           {
-            MenuItemAdd("Activate Selected Inactive Grid Cells", EditOptions.ReactivateCells, cel, pt);
+            MenuItemAdd("Activate Selected Inactive Grid Cells", EditOptions.AddGridCell, cel, pt);
           }
           // The result decides which triangular-cell selections are offered: 0 offers both U and
           // V, 1 only V, 2 only U, and any other value neither.
@@ -292,13 +292,13 @@ namespace EVRALIX.EE
         {
           if (cell.North == null || cell.South == null)
           {
-            MenuItemAdd("Add Connection North", EditOptions.ConnectNorth, cell, pt);
-            MenuItemAdd("Remove Connection North", EditOptions.DisconnectNorth, cell, pt);
+            MenuItemAdd("Add Connection North", EditOptions.AddNSConnection, cell, pt);
+            MenuItemAdd("Remove Connection North", EditOptions.DeleteNSConnection, cell, pt);
           }
           if (cell.East == null || cell.West == null)
           {
-            MenuItemAdd("Add Connection East", EditOptions.ConnectEast, cell, pt);
-            MenuItemAdd("Remove Connection East", EditOptions.DisconnectEast, cell, pt);
+            MenuItemAdd("Add Connection East", EditOptions.AddEWConnection, cell, pt);
+            MenuItemAdd("Remove Connection East", EditOptions.DeleteEWConnection, cell, pt);
           }
         }
         else
@@ -308,13 +308,13 @@ namespace EVRALIX.EE
           {
             MenuItemAdd("Flip Connection North...", EditOptions.FlipConnectionNorth, cell, pt);
             MenuItemAdd("Format Connection North...", EditOptions.FormatConnectionNorth, cell, pt);
-            MenuItemAdd("Delete Selected Connection North", EditOptions.DeleteConnectionNorth, cell, pt);
+            MenuItemAdd("Delete Selected Connection North", EditOptions.DeleteNSSelected, cell, pt);
           }
           else if (east != null)
           {
             MenuItemAdd("Flip Connection East...", EditOptions.FlipConnectionEast, cell, pt);
             MenuItemAdd("Format Connection East...", EditOptions.FormatConnectionEast, cell, pt);
-            MenuItemAdd("Delete Selected Connection East", EditOptions.DeleteConnectionEast, cell, pt);
+            MenuItemAdd("Delete Selected Connection East", EditOptions.DeleteEWSelected, cell, pt);
           }
         }
       }
@@ -331,8 +331,8 @@ namespace EVRALIX.EE
       {
         if (Math.Sqrt(Math.Pow(currentWeightStation.X - pt.X, 2) + Math.Pow(currentWeightStation.Y - pt.Y, 2)) < tol)
         { 
-          MenuItemAdd("Edit Weighting Station ...", EditOptions.EditSTationWeighting, null, pt);
-          MenuItemAdd("Display Weighting ISER Table ...", EditOptions.DisplayWeighting, null, pt);
+          MenuItemAdd("Edit Weighting Station ...", EditOptions.EditWeightingStation, null, pt);
+          MenuItemAdd("Display Weighting ISER Table ...", EditOptions.ViewWeightingStation, null, pt);
           MenuItemAdd("Display Weighting Station Values ...", EditOptions.DisplayWeightingValues, null, pt);
           return currentWeightStation;
         }
@@ -353,37 +353,37 @@ namespace EVRALIX.EE
         bool bBlockedSouth = ((cell.BLSILLU + cell.BLDRAFTU) != 0);
         bool bBlockedWest = ((cell.BLSILLV + cell.BLDRAFTV) != 0);
 
-        MenuItemAdd("Format Selected Cell Mask", EditOptions.FormatMaskCell, cell, pt);
+        MenuItemAdd("Format Selected Cell Mask", EditOptions.EditBlockingMask, cell, pt);
 
         // The whole-cell action needs both faces in the same state. With mixed states no
         // whole-cell item appears, and only the per-face items below are offered.
         if (bBlockedSouth && bBlockedWest)
-          MenuItemAdd("Unblock Selected Grid Cell", EditOptions.UnblockCell, cell, pt);
+          MenuItemAdd("Unblock Selected Grid Cell", EditOptions.DeleteBothBlocks, cell, pt);
         else if (bMaskedWest && bMaskedSouth)
-          MenuItemAdd("Unmask Selected Grid Cell", EditOptions.UnmaskCell, cell, pt);
+          MenuItemAdd("Unmask Selected Grid Cell", EditOptions.DeleteBothMasks, cell, pt);
         else if (!bMaskedWest && !bMaskedSouth && !bBlockedSouth && !bBlockedWest)
         {
-          MenuItemAdd("Mask Selected Grid Cell", EditOptions.MaskCell, cell, pt);
+          MenuItemAdd("Mask Selected Grid Cell", EditOptions.AddBothMasks, cell, pt);
           TrackLogs.InsertCode(1260004, "");
         }
 
         if (bBlockedSouth)
-          MenuItemAdd("Unblock Selected Grid Cell South", EditOptions.UnblockSCellSouth, cell, pt);
+          MenuItemAdd("Unblock Selected Grid Cell South", EditOptions.DeleteSouthBlock, cell, pt);
         else if (bMaskedWest)
-          MenuItemAdd("Unmask Selected Grid Cell South", EditOptions.UnmaskCellSouth, cell, pt);
+          MenuItemAdd("Unmask Selected Grid Cell South", EditOptions.DeleteSouthMask, cell, pt);
         else
         {
-          MenuItemAdd("Mask Selected Grid Cell South", EditOptions.MaskCellSouth, cell, pt);
+          MenuItemAdd("Mask Selected Grid Cell South", EditOptions.AddSouthMask, cell, pt);
           TrackLogs.InsertCode(1260005, "");
         }
 
         if (bBlockedWest)
-          MenuItemAdd("Unblock Selected Grid Cell West", EditOptions.UnblockCellWest, cell, pt);
+          MenuItemAdd("Unblock Selected Grid Cell West", EditOptions.DeleteWestBlock, cell, pt);
         else if (bMaskedSouth)
-          MenuItemAdd("Unmask Selected Grid Cell West", EditOptions.UnmaskCellWest, cell, pt);
+          MenuItemAdd("Unmask Selected Grid Cell West", EditOptions.DeleteWestMask, cell, pt);
         else
         {
-          MenuItemAdd("Mask Selected Grid Cell West", EditOptions.MaskCellWest, cell, pt);
+          MenuItemAdd("Mask Selected Grid Cell West", EditOptions.AddWestMask, cell, pt);
           TrackLogs.InsertCode(1260006, "");
         }
       }

@@ -24,7 +24,7 @@ namespace EVRALIX.EE
                 // edit bc
 				if (layer.IsEditable)
 				{
-					this.MenuItemAdd("Edit Boundary Conditions", EditOptions.EDIT_BC, cell, pt);
+					this.MenuItemAdd("Edit Boundary Conditions", EditOptions.EditBcCell, cell, pt);
 				}
 
                 if (bc == null)
@@ -48,7 +48,7 @@ namespace EVRALIX.EE
                         // counting all eight neighbours including diagonals; an isolated empty
                         // cell gets no add item.
                         if ((sideEast != null) || (sideWest != null) || (sideNorth != null) || (sideSouth != null) || (sideNorthEast != null) || (sideNorthWest != null) || (sideSouthEast != null) || (sideSouthWest != null))
-                            this.MenuItemAdd("Add Boundary Condition", EditOptions.ADD_BC, cell, pt);
+                            this.MenuItemAdd("Add Boundary Condition", EditOptions.AddBcGroup, cell, pt);
                     }                    
                 }
 				else //bc exist
@@ -56,13 +56,13 @@ namespace EVRALIX.EE
                     if (layer.IsEditable)
 					{                        
                         this.MenuItemAdd("Move Boundary Cell", EditOptions.MOVE_BC, cell, pt);
-                        this.MenuItemAdd("Add Boundary Cell", EditOptions.ADD_BC_CELL, cell, pt);
+                        this.MenuItemAdd("Add Boundary Cell", EditOptions.AddBcCellAdjacent, cell, pt);
                         this.MenuItemAdd("Add Boundary Condition Group", EditOptions.ADD_BC_GROUP, cell, pt);
-                        this.MenuItemAdd("Remove Boundary Cell", EditOptions.REMOVE_BC, cell, pt);
-                        this.MenuItemAdd("Remove Boundary Condition Group", EditOptions.REMOVE_BC_GROUP, cell, pt);
+                        this.MenuItemAdd("Remove Boundary Cell", EditOptions.DeleteBcCell, cell, pt);
+                        this.MenuItemAdd("Remove Boundary Condition Group", EditOptions.DeleteBcGroup, cell, pt);
                     }
 
-                    this.MenuItemAdd("View Boundary Condition", EditOptions.VIEW_BC, cell, pt);
+                    this.MenuItemAdd("View Boundary Condition", EditOptions.ViewBcGroup, cell, pt);
 
                     // Structure cells never get the sediment item, even when sediment is on.
                     if (m_model.IsSedimentOn && !(bc is BcStructCell))
@@ -74,8 +74,8 @@ namespace EVRALIX.EE
 
                         if (levelCell.Model.Results.IsOutputBcReady)
 						{
-                            this.MenuItemAdd("Plot Constituent Time Series", EditOptions.BC_GROUP_PLOT, cell, pt);                            
-                            this.MenuItemAdd("Plot Flow at Points", EditOptions.BC_GROUP_FLOW, cell, pt);                            
+                            this.MenuItemAdd("Plot Constituent Time Series", EditOptions.ViewTSSBcGroup, cell, pt);                            
+                            this.MenuItemAdd("Plot Flow at Points", EditOptions.ViewBcGroupFlow, cell, pt);                            
 						}
 					}
 					else if (bc is BcFlowCell)
@@ -93,8 +93,8 @@ namespace EVRALIX.EE
 
                         if (wrCell.Model.Results.IsOutputBcReady)
                         {                            
-                            this.MenuItemAdd("Plot Constituent Time Series", EditOptions.BC_GROUP_PLOT, cell, pt);
-                            this.MenuItemAdd("Plot Flow at Points", EditOptions.BC_GROUP_FLOW, cell, pt);                                                                                                               
+                            this.MenuItemAdd("Plot Constituent Time Series", EditOptions.ViewTSSBcGroup, cell, pt);
+                            this.MenuItemAdd("Plot Flow at Points", EditOptions.ViewBcGroupFlow, cell, pt);                                                                                                               
 
                             if (wrCell.Control != null)
                                 this.MenuItemAdd("Plot Water Quality Controller", EditOptions.BC_PLOT_WQ_CONTROLLER, cell, pt);
@@ -119,8 +119,8 @@ namespace EVRALIX.EE
 
                         if (structCell.Model.Results.IsOutputBcReady)
 						{                            
-                            this.MenuItemAdd("Plot Constituent Time Series", EditOptions.BC_GROUP_PLOT, cell, pt);
-                            this.MenuItemAdd("Plot Flow at Points", EditOptions.BC_GROUP_FLOW, cell, pt);
+                            this.MenuItemAdd("Plot Constituent Time Series", EditOptions.ViewTSSBcGroup, cell, pt);
+                            this.MenuItemAdd("Plot Flow at Points", EditOptions.ViewBcGroupFlow, cell, pt);
                             
                             if (structCell.Control != null && structCell.Control.Type == 1)
 							{
@@ -137,8 +137,8 @@ namespace EVRALIX.EE
 
                         if (stockCell.Model.Results.IsOutputBcReady)
 						{
-                            this.MenuItemAdd("Plot Constituent Time Series", EditOptions.BC_GROUP_PLOT, cell, pt);
-                            this.MenuItemAdd("Plot Flow at Points", EditOptions.BC_GROUP_FLOW, cell, pt);                            
+                            this.MenuItemAdd("Plot Constituent Time Series", EditOptions.ViewTSSBcGroup, cell, pt);
+                            this.MenuItemAdd("Plot Flow at Points", EditOptions.ViewBcGroupFlow, cell, pt);                            
 						}
 					}
 				}
@@ -153,7 +153,7 @@ namespace EVRALIX.EE
 				m_selection.Clear(false);
 				m_selection.Add(BCObject);                
                 this.MenuItemAdd("Move Text", EditOptions.BC_LABEL_MOVE, null, pt);
-                this.MenuItemAdd("Edit Text", EditOptions.BC_LABEL_EDIT, null, pt);
+                this.MenuItemAdd("Edit Text", EditOptions.EditBcLabel, null, pt);
                 this.MenuItemAdd("Remove Text", EditOptions.BC_LABEL_REMOVE, null, pt);
 			}
 		}
@@ -162,10 +162,10 @@ namespace EVRALIX.EE
 			// selected bedctore			
 			if (m_selection.Objects.Count > 0 && m_selection[0] is BedCore)
 			{
-				System.Windows.Forms.MenuItem menuItemMove = this.MenuItemAdd("Move Bed Core", EditOptions.BEDCORE_MOVE, null, pt);
-				System.Windows.Forms.MenuItem menuItemProperties = this.MenuItemAdd("Modify Bed Core", EditOptions.BEDCORE_MODIFY, null, pt);
-				System.Windows.Forms.MenuItem menuItemDelete = this.MenuItemAdd("Remove Bed Core", EditOptions.BEDCORE_REMOVE, null, pt);
-				System.Windows.Forms.MenuItem menuItemCopy = this.MenuItemAdd("Copy Bed Core", EditOptions.BEDCORE_COPY, null, pt);
+				System.Windows.Forms.MenuItem menuItemMove = this.MenuItemAdd("Move Bed Core", EditOptions.MoveSedBedCore, null, pt);
+				System.Windows.Forms.MenuItem menuItemProperties = this.MenuItemAdd("Modify Bed Core", EditOptions.EditSedBedCore, null, pt);
+				System.Windows.Forms.MenuItem menuItemDelete = this.MenuItemAdd("Remove Bed Core", EditOptions.DeleteSedBedCore, null, pt);
+				System.Windows.Forms.MenuItem menuItemCopy = this.MenuItemAdd("Copy Bed Core", EditOptions.CopySedBedCore, null, pt);
 
 				// With several bed cores selected, each top-level item gets one child per core;
 				// the index i stored in the child's tag picks which selected core the action
@@ -178,16 +178,16 @@ namespace EVRALIX.EE
 						// the cast throws otherwise.
 						EVRALIX.BedCore core = (EVRALIX.BedCore)m_selection[i];
 						string strCore = string.Format("{0} D50: {1}", core.Name, core.D50);
-                        this.MenuItemAdd(menuItemMove, strCore, EditOptions.BEDCORE_MOVE, null, pt, i);
-                        this.MenuItemAdd(menuItemProperties, strCore, EditOptions.BEDCORE_MODIFY, null, pt, i);
-                        this.MenuItemAdd(menuItemDelete, strCore, EditOptions.BEDCORE_REMOVE, null, pt, i);
-                        this.MenuItemAdd(menuItemCopy, strCore, EditOptions.BEDCORE_COPY, null, pt, i);
+                        this.MenuItemAdd(menuItemMove, strCore, EditOptions.MoveSedBedCore, null, pt, i);
+                        this.MenuItemAdd(menuItemProperties, strCore, EditOptions.EditSedBedCore, null, pt, i);
+                        this.MenuItemAdd(menuItemDelete, strCore, EditOptions.DeleteSedBedCore, null, pt, i);
+                        this.MenuItemAdd(menuItemCopy, strCore, EditOptions.CopySedBedCore, null, pt, i);
 					}
 				}
 			}
             else
             {
-                this.MenuItemAdd("Add Bed Cores", EditOptions.BEDCORE_ADD, null, pt);
+                this.MenuItemAdd("Add Bed Cores", EditOptions.CreateSedBedCore, null, pt);
             }            
 		}
 
@@ -197,12 +197,12 @@ namespace EVRALIX.EE
             // and it is a point.Point3D point
             if (m_selection.Objects.Count == 1 && m_selection[0] is Point3D)
 			{
-                this.MenuItemAdd("Move Point", EditOptions.SCATTER_MOVE, null, pt);
-                this.MenuItemAdd("Edit Point Label", EditOptions.SCATTER_EDIT, null, pt);
-                this.MenuItemAdd("Remove Point", EditOptions.SCATTER_REMOVE, null, pt);
-                this.MenuItemAdd("Copy Point", EditOptions.SCATTER_COPY, null, pt);
+                this.MenuItemAdd("Move Point", EditOptions.MoveXYZDataPoint, null, pt);
+                this.MenuItemAdd("Edit Point Label", EditOptions.EditXYZDataPoint, null, pt);
+                this.MenuItemAdd("Remove Point", EditOptions.DeleteXYZDataPoint, null, pt);
+                this.MenuItemAdd("Copy Point", EditOptions.CopyXYZDataPoint, null, pt);
 			}
-            this.MenuItemAdd("Add New Point", EditOptions.SCATTER_ADD, null, pt);
+            this.MenuItemAdd("Add New Point", EditOptions.CreateXYZDataPoint, null, pt);
 		}
 
 		public void LabelContextMenu(LabelLayer layer, Point3D pt)
@@ -214,11 +214,11 @@ namespace EVRALIX.EE
 			// empty one, offers only adding text.
 			if (m_selection.Objects.Count == 1 && m_selection[0] is TextLabel)
 			{
-                this.MenuItemAdd("Move Text", EditOptions.TEXT_MOVE, null, pt);
-                this.MenuItemAdd("Remove Text", EditOptions.TEXT_REMOVE, null, pt);
+                this.MenuItemAdd("Move Text", EditOptions.MoveLabel, null, pt);
+                this.MenuItemAdd("Remove Text", EditOptions.DeleteLabel, null, pt);
 			}
 			else
-                this.MenuItemAdd("Add Text", EditOptions.TEXT_ADD, null,pt);
+                this.MenuItemAdd("Add Text", EditOptions.CreateLabel, null,pt);
 		}
 
 		/// <summary>
@@ -292,29 +292,29 @@ namespace EVRALIX.EE
 			// see which option is ass eleted
 			switch (options.Option)
 			{
-				case EditOptions.REMOVE_BC:
+				case EditOptions.DeleteBcCell:
                 {
                     // Level, gate, rating and bathymetry groups all live in the level group list,
                     // so they are deleted from BcGroupLevel; the other types each map to their own
                     // list.
-                    if (options.Group.Type == EFDC.BoundaryType.LEVEL || options.Group.Type == EFDC.BoundaryType.GATE ||
-                        options.Group.Type == EFDC.BoundaryType.RATING || options.Group.Type == EFDC.BoundaryType.BATH)
+                    if (options.Group.Type == EFDC.BoundaryType.South || options.Group.Type == EFDC.BoundaryType.East ||
+                        options.Group.Type == EFDC.BoundaryType.West || options.Group.Type == EFDC.BoundaryType.North)
 					{
                         EE_Boundary.DeleteBcGroup(m_model.BcGroupLevel, options.Group, false);
 					}
-                    else if (options.Group.Type == EFDC.BoundaryType.FLOW)
+                    else if (options.Group.Type == EFDC.BoundaryType.Flow)
                     {
                         EE_Boundary.DeleteBcGroup(m_model.BcGroupFlow, options.Group, false);
                     }
-                    else if (options.Group.Type == EFDC.BoundaryType.WITHDRAWAL_RETURN)
+                    else if (options.Group.Type == EFDC.BoundaryType.WR)
                     {
                         EE_Boundary.DeleteBcGroup(m_model.BcGroupWR, options.Group, false);
                     }
-                    else if (options.Group.Type == EFDC.BoundaryType.STRUCTURE)
+                    else if (options.Group.Type == EFDC.BoundaryType.Struct)
 					{
                         EE_Boundary.DeleteBcGroup(m_model.BcGroupStruct, options.Group, false);
 					}
-                    else if (options.Group.Type == EFDC.BoundaryType.JET)
+                    else if (options.Group.Type == EFDC.BoundaryType.JetPlume)
 					{
                         EE_Boundary.DeleteBcGroup(m_model.BcGroupJet, options.Group, false);
 					}
@@ -323,7 +323,7 @@ namespace EVRALIX.EE
 					glControl.Invalidate();
 					break;
 				}
-				case EditOptions.VIEW_BC:
+				case EditOptions.ViewBcGroup:
 				{
                     EE_Boundary.View_BCGroups(this.MdiParent, m_model, options.Group, true);										
 					break;
@@ -334,7 +334,7 @@ namespace EVRALIX.EE
 					glControl.Invalidate();					
 					break;
 				}
-				case EditOptions.BC_GROUP_FLOW:
+				case EditOptions.ViewBcGroupFlow:
 				{
                     EE_Boundary.View_BC_Group_Flow(this.MdiParent, m_model, options.Group);										
 					break;
@@ -344,13 +344,13 @@ namespace EVRALIX.EE
                     EE_Boundary.DeleteBcCellBelongGroups(options.Group, bcCell);
 					break;
 				}
-                case EditOptions.ADD_BC_CELL:
+                case EditOptions.AddBcCellAdjacent:
                 case EditOptions.MOVE_BC:
                 {
                     // The group type picks both the dialog and the cell cast; a cell of the wrong
                     // type for its group would make the cast throw.
-                    if (options.Group.Type == EFDC.BoundaryType.LEVEL || options.Group.Type == EFDC.BoundaryType.GATE || 
-                        options.Group.Type == EFDC.BoundaryType.RATING || options.Group.Type == EFDC.BoundaryType.BATH)
+                    if (options.Group.Type == EFDC.BoundaryType.South || options.Group.Type == EFDC.BoundaryType.East || 
+                        options.Group.Type == EFDC.BoundaryType.West || options.Group.Type == EFDC.BoundaryType.North)
 					{
 						frmBcOpen frm = new frmBcOpen(this, m_model, options.Group, options.Group.Type, false, (EFDC.BcLevelCell)bcCell, false);
 						// Lets the dialog ask this view to show a cell while it stays open.
@@ -358,28 +358,28 @@ namespace EVRALIX.EE
 						SetControlCenter(frm);
 						frm.ShowDialog(this);
                     }
-					else if (options.Group.Type == EFDC.BoundaryType.FLOW)
+					else if (options.Group.Type == EFDC.BoundaryType.Flow)
 					{
                         frmBcFlow frm = new frmBcFlow(this, m_model, options.Group, (EFDC.BcFlowCell)bcCell, false);
 						frm.OnShowCell += new System.EventHandler(FrmHZOnShowCell);
 						SetControlCenter(frm);
 						frm.ShowDialog(this);
 					}
-					else if (options.Group.Type == EFDC.BoundaryType.WITHDRAWAL_RETURN)
+					else if (options.Group.Type == EFDC.BoundaryType.WR)
 					{
                         frmBcWR wr = new frmBcWR(this, m_model, options.Group, (EFDC.BcWRCell)bcCell, false);
 						wr.OnShowCell += new System.EventHandler(FrmHZOnShowCell);
 						SetControlCenter(wr);
 						wr.ShowDialog(this);
 					}
-					else if (options.Group.Type == EFDC.BoundaryType.STRUCTURE)
+					else if (options.Group.Type == EFDC.BoundaryType.Struct)
 					{
                         frmBcStructure frm = new frmBcStructure(this, m_model, options.Group, (EFDC.BcStructCell)bcCell, false);
 						frm.OnShowCell += new System.EventHandler(FrmHZOnShowCell);
 						SetControlCenter(frm);
 						frm.ShowDialog(this);						
 					}
-					else if (options.Group.Type == EFDC.BoundaryType.JET)
+					else if (options.Group.Type == EFDC.BoundaryType.JetPlume)
 					{
 						frmBcJetPlume frm = new frmBcJetPlume(this, m_model, options.Group, (EFDC.BcJetPlumeCell)bcCell, false);
 						frm.OnShowCell += new System.EventHandler(FrmHZOnShowCell);
@@ -393,7 +393,7 @@ namespace EVRALIX.EE
 
 		private System.Windows.Forms.MenuItem MenuItemAdd(string text, EditOptions options, object obj, Point3D location)
 		{
-			System.Windows.Forms.MenuItem menuItem = new System.Windows.Forms.MenuItem(text, new System.EventHandler(this.Edit_Click));
+			System.Windows.Forms.MenuItem menuItem = new System.Windows.Forms.MenuItem(text, new System.EventHandler(this.m_handler_Click));
 			// Index -1 marks an item that refers to the whole selection rather than one entry in
 			// it.
 			menuItem.Tag = new ObjectEditOptions(options, location, obj, m_selection, -1);
@@ -403,15 +403,15 @@ namespace EVRALIX.EE
 			// object is selected and the clicked cell belongs to more than one group. With a
 			// single group the plain item handles the click through Edit_Click; with several, each
 			// child item carries its own group and routes to BCTypes_Click instead.
-			if ((options == EditOptions.ADD_BC_CELL ||
+			if ((options == EditOptions.AddBcCellAdjacent ||
 				 options == EditOptions.ADD_BC_GROUP ||
-				 options == EditOptions.REMOVE_BC ||
-				 options == EditOptions.VIEW_BC ||
+				 options == EditOptions.DeleteBcCell ||
+				 options == EditOptions.ViewBcGroup ||
 				 options == EditOptions.EDIT_BC_SED ||
 				 options == EditOptions.RENAME_BC ||
-				 options == EditOptions.BC_GROUP_FLOW ||
+				 options == EditOptions.ViewBcGroupFlow ||
 				 options == EditOptions.MOVE_BC ||
-				 options == EditOptions.REMOVE_BC_GROUP))
+				 options == EditOptions.DeleteBcGroup))
 			{
 				if ((m_selection.Objects.Count == 1))
 				{
@@ -442,7 +442,7 @@ namespace EVRALIX.EE
 		/// </summary>
 		private System.Windows.Forms.MenuItem MenuItemAdd(System.Windows.Forms.MenuItem mnu, string text, EditOptions options, EFDC.Cell cell, Point3D location, int index)
 		{
-			System.Windows.Forms.MenuItem menuItem = new System.Windows.Forms.MenuItem(text, new System.EventHandler(this.Edit_Click));
+			System.Windows.Forms.MenuItem menuItem = new System.Windows.Forms.MenuItem(text, new System.EventHandler(this.m_handler_Click));
             menuItem.Tag = new ObjectEditOptions(options, location, cell, m_selection, index);
 			mnu.MenuItems.Add(menuItem);
 			return menuItem;

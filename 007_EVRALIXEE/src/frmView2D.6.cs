@@ -68,7 +68,7 @@ namespace EVRALIX.EE
                 //=============================
                 // Grid Editing
                 //=============================
-                case EditOptions.activate:
+                case EditOptions.AddGridCell:
                     // Receives the cell from AddCell through ref; the loop does not read it
                     // afterwards.
                     Cell c = null;
@@ -95,7 +95,7 @@ namespace EVRALIX.EE
                     if (m_parent is frmMain) ((frmMain)m_parent).UpdateActiveModelInfo();
                     break;
 
-                case EditOptions.deactivate:
+                case EditOptions.RemoveGridCell:
                     // The cross cursor stays for the length of the deletion loop and is reset only
                     // after DeleteCells and UpdateBC finish. An exception in between would leave
                     // it in place.
@@ -156,7 +156,7 @@ namespace EVRALIX.EE
 
                     break;
 
-                case EditOptions.rotate:
+                case EditOptions.RotateGridCell:
                     foreach (Cell n in cells)
                     {
                         // Rotate, AutoRotate and Reverse change only cell geometry, so only the
@@ -168,7 +168,7 @@ namespace EVRALIX.EE
                     TrackLogs.InsertCode(17006, "");
                     break;
 
-                case EditOptions.autorotate:
+                case EditOptions.AutoRotateGridCell:
                     foreach (Cell n in cells)
                     {
                         n.AutoRotate(true);
@@ -178,7 +178,7 @@ namespace EVRALIX.EE
                     TrackLogs.InsertCode(17007, "");
                     break;
 
-                case EditOptions.reverse:
+                case EditOptions.ReverseGridCell:
                     foreach (Cell n in cells)
                     {
                         n.Reverse();
@@ -189,7 +189,7 @@ namespace EVRALIX.EE
 
                     break;
 
-                case EditOptions.enabletriangle:
+                case EditOptions.TriangularCells:
                     // The false argument goes with the enable option and true with disable. Every
                     // layer is redrawn because cell shape can affect all of them.
                     m_model.Grid.UpdateTriangularCells(cells, false);
@@ -197,7 +197,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.disabletriangle:
+                case EditOptions.QuadrangularCells:
                     m_model.Grid.UpdateTriangularCells(cells, true);
                     foreach (Layer gd in m_layers) gd.ReDraw();
                     glControl.Invalidate();
@@ -206,7 +206,7 @@ namespace EVRALIX.EE
                 //=============================
                 // Grid Connection
                 //=============================
-                case EditOptions.addgroup:
+                case EditOptions.AddNSConnection:
                     (layer as ConnectionLayer).AddConnectorN(cell.Col, cell.Row);
                     // Starts an interactive polygon add that is anchored at the clicked cell's
                     // centre. The next mouse actions complete the connection group. This needs a
@@ -223,7 +223,7 @@ namespace EVRALIX.EE
                     TrackLogs.InsertCode(17009, "");
                     break;
 
-                case EditOptions.addgroupNS:
+                case EditOptions.AddEWConnection:
                     (layer as ConnectionLayer).AddConnectorE(cell.Col, cell.Row);
                     // Despite the NS suffix, this option calls AddConnectorE and differs from
                     // addgroup only in its log code.
@@ -239,7 +239,7 @@ namespace EVRALIX.EE
                     TrackLogs.InsertCode(17011, "");
                     break;
 
-                case EditOptions.addgroupsel:
+                case EditOptions.AddNSGroup:
                     (layer as ConnectionLayer).Add2ListCells(m_model, m_selection);
                     ConnectionLayer cgb = layer as ConnectionLayer;
                     cgb.AddGroupNS();
@@ -249,7 +249,7 @@ namespace EVRALIX.EE
                     TrackLogs.InsertCode(17010, "");
                     break;
 
-                case EditOptions.addgroupselNS:
+                case EditOptions.AddEWGroup:
                     (layer as ConnectionLayer).Add2ListCells(m_model, m_selection);
                     ConnectionLayer cgbNS = layer as ConnectionLayer;
                     cgbNS.AddGroupEW();
@@ -259,39 +259,39 @@ namespace EVRALIX.EE
                     TrackLogs.InsertCode(17012, "");
                     break;
 
-                case EditOptions.removegroup:
+                case EditOptions.DeleteNSConnection:
                     (layer as ConnectionLayer).RemoveCellNS(cell.Col, cell.Row);
                     (layer as ConnectionLayer).ReDraw();
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.removegroupNS:
+                case EditOptions.DeleteEWConnection:
                     (layer as ConnectionLayer).RemoveCellEW(cell.Col, cell.Row);
                     (layer as ConnectionLayer).ReDraw();
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.removefieldgrid:
+                case EditOptions.DeleteNSGroup:
                     ConnectionLayer crg = layer as ConnectionLayer;
                     crg.RemoveGroupNS();
                     crg.ReDraw();
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.removefieldgridNS:
+                case EditOptions.DeleteEWGroup:
                     ConnectionLayer crgNS = layer as ConnectionLayer;
                     crgNS.RemoveGroupEW();
                     crgNS.ReDraw();
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.removegridsel:
+                case EditOptions.DeleteNSSelected:
                     (layer as ConnectionLayer).RemoveSelectedNSs(cells);
                     (layer as ConnectionLayer).ReDraw();
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.removegroupselNS:
+                case EditOptions.DeleteEWSelected:
                     (layer as ConnectionLayer).RemoveSelectedEWs(cells);
                     (layer as ConnectionLayer).ReDraw();
                     glControl.Invalidate();
@@ -300,7 +300,7 @@ namespace EVRALIX.EE
                 //=============================
                 // Masks
                 //=============================
-                case EditOptions.blocklayer:
+                case EditOptions.EditBlockingMask:
                     // The dialog gets the handler so it can ask the view to show a cell.
                     // Cancelling returns without redrawing the mask layer.
                     frmLayerBlock frmBL = new frmLayerBlock(m_model, cells);
@@ -312,7 +312,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.blockdir1:
+                case EditOptions.AddWestMask:
                     // Any blocking option sets ISMASK to 1. The opening and unblocking options
                     // leave ISMASK unchanged even when no masks remain.
                     m_model.Grid.ISMASK = 1;
@@ -329,7 +329,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.blockdir2:
+                case EditOptions.AddSouthMask:
                     m_model.Grid.ISMASK = 1;
                     foreach (Cell n in cells) n.MaskedSouth = true;
                     if (layer != null && layer as MaskLayer != null)
@@ -342,7 +342,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.blockNS:
+                case EditOptions.AddBothMasks:
                     m_model.Grid.ISMASK = 1;
                     foreach (Cell n in cells)
                     {
@@ -359,7 +359,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.maskopened1:
+                case EditOptions.DeleteWestMask:
                     // The maskopened options clear only the Masked flags. The unblock options
                     // below call the Clear*Masks methods on the cell instead.
                     foreach (Cell n in cells) n.MaskedWest = false;
@@ -372,7 +372,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.maskopened2:
+                case EditOptions.DeleteSouthMask:
                     foreach (Cell n in cells) n.MaskedSouth = false;
                     if (layer != null && layer as MaskLayer != null)
                     {
@@ -383,7 +383,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.maskopenedNS:
+                case EditOptions.DeleteBothMasks:
                     foreach (Cell n in cells)
                     {
                         n.MaskedWest = false;
@@ -398,7 +398,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.unblockdir1:
+                case EditOptions.DeleteWestBlock:
                     foreach (Cell n in cells) n.ClearWestMasks();
                     if (layer != null && layer as MaskLayer != null)
                     {
@@ -409,7 +409,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.unblockdir2:
+                case EditOptions.DeleteSouthBlock:
                     foreach (Cell n in cells) n.ClearSouthMasks();
                     if (layer != null && layer as MaskLayer != null)
                     {
@@ -420,7 +420,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.unblockNS:
+                case EditOptions.DeleteBothBlocks:
                     foreach (Cell n in cells) n.ClearMasks();
                     if (layer != null && layer as MaskLayer != null)
                     {
@@ -434,11 +434,11 @@ namespace EVRALIX.EE
                 //=============================
                 // Boundary Conditions
                 //=============================
-                case EditOptions.bcgroup:
+                case EditOptions.AddBcGroup:
                     // When adding the group fails, the last label on the boundary layer is
                     // removed. AddNewBcGroup evidently appends a label before it can fail. This
                     // path casts the layer directly, so it expects a boundary layer.
-                    if (EE_Boundary.AddNewBcGroup(m_parent, m_model, cells.ToArray(), m_handler_Click, layer as BoundaryLayer, BoundaryType.WaterLevel) == false)
+                    if (EE_Boundary.AddNewBcGroup(m_parent, m_model, cells.ToArray(), m_handler_Click, layer as BoundaryLayer, BoundaryType.South) == false)
                     {
                         BoundaryLayer bdl = (BoundaryLayer)layer;
                         bdl.Labels.Remove(bdl.Labels[bdl.Labels.Count - 1]);
@@ -448,7 +448,7 @@ namespace EVRALIX.EE
                     ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
                     break;
 
-                case EditOptions.bccell:
+                case EditOptions.AddBcCellAdjacent:
                     // The handler is passed along so the boundary helper can call back into this
                     // view.
                     EE_Boundary.AddAdjacentBcCell(m_model, cell, m_handler_Click);
@@ -456,14 +456,14 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.editbccell:
+                case EditOptions.EditBcCell:
                     EE_Boundary.EditBcCell(m_parent, m_model, cell, m_handler_Click);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
                     glControl.Invalidate();
                     ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
                     break;
 
-                case EditOptions.editbcgroup:
+                case EditOptions.EditBcGroup:
                     // Editing a group goes through EditBcCell with the clicked cell, the same as
                     // editing a single cell.
                     EE_Boundary.EditBcCell(m_parent, m_model, cell, m_handler_Click);
@@ -472,7 +472,7 @@ namespace EVRALIX.EE
                     ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
                     break;
 
-                case EditOptions.deletebccell:
+                case EditOptions.DeleteBcCell:
                     // Deletion takes the current selection as well as the clicked cell. The
                     // boundary data is then rebuilt for the active model.
                     EE_Boundary.DeleteBcCell(m_model, m_selection, cell);
@@ -481,7 +481,7 @@ namespace EVRALIX.EE
                     EE_BoundaryDataEdit.UpdateBC(m_manager.ActiveModel as Model);
                     break;
 
-                case EditOptions.deletebcgroup:
+                case EditOptions.DeleteBcGroup:
                     // The final flag is false here, true for deletebcgroupflow, and both otherwise
                     // call the same method.
                     EE_Boundary.DeleteBcGroup(m_model, cell,false, false);
@@ -490,28 +490,28 @@ namespace EVRALIX.EE
                     EE_BoundaryDataEdit.UpdateBC(m_manager.ActiveModel as Model);
                     break;
 
-                case EditOptions.deletebcgroupflow:
+                case EditOptions.DeleteBcGroupandSeries:
                     EE_Boundary.DeleteBcGroup(m_model, cell,false, true);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
                     glControl.Invalidate();
                     EE_BoundaryDataEdit.UpdateBC(m_manager.ActiveModel as Model);
                     break;
 
-                case EditOptions.viewbc:
+                case EditOptions.ViewBcGroup:
                     // The final flag selects the flow view; viewbcflow passes true.
                     EE_Boundary.View_BCGroups(MdiParent, m_model, cell,false);
                     break;
 
-                case EditOptions.viewbcflow:
+                case EditOptions.ViewBcFlux:
                     EE_Boundary.View_BCGroups(MdiParent, m_model, cell, true);
                     break;
-                case EditOptions.EditGroupLabel:
+                case EditOptions.EditBcLabel:
                     EE_Boundary.EditBcGroupLabel(MdiParent, m_model, cell);
                     if (layer is BoundaryLayer) (layer as BoundaryLayer).ReDraw();
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.ViewStructureCtLq:
+                case EditOptions.ViewBcCellLookupTable:
                     // The direct cast assumes any boundary found for this cell is a structure
                     // cell. A boundary of another type throws, while no boundary at all returns
                     // quietly.
@@ -520,11 +520,11 @@ namespace EVRALIX.EE
                     EE_BoundaryDataEdit.ViewBoundaryLookupTableDataSeries(MdiParent, m_model, m_model.STRSER, BCsc.NQCTLQ);
                     break;
 
-                case EditOptions.bcflowcell:
+                case EditOptions.ViewBcCellFlow:
                     EE_Boundary.View_BC_Flow_Cell(MdiParent, m_model, cell);
                     break;
 
-                case EditOptions.bcflowgroup:
+                case EditOptions.ViewBcGroupFlow:
                     EVRALIX.EFDC.BoundaryCell c1 = m_model.FindBCCell(cell);
                     // Group flow needs an assigned boundary; without one the user is told and
                     // nothing else happens.
@@ -536,15 +536,15 @@ namespace EVRALIX.EE
                     EE_Boundary.View_BC_Group_Flow(MdiParent, m_model, c1.Group);
                     break;
 
-                case EditOptions.bcflowconstant:
+                case EditOptions.ViewBcControl:
                     EE_Boundary.View_BC_Flow_Cell(MdiParent, m_model, cell);
                     break;
 
-                case EditOptions.manage:
+                case EditOptions.ManageControls:
                     ManageControls();
                     break;
 
-                case EditOptions.AddToCalibration:
+                case EditOptions.AddCalStn:
                     // Only thematic EFDC layers are accepted. The layer ID decides the comparison
                     // type: head layer is water level, station layer is salinity, temperature
                     // layer is temperature.
@@ -563,7 +563,7 @@ namespace EVRALIX.EE
                     ((CalibrationStationLayer)layer).ReDraw();
                     break;
 
-                case EditOptions.RemoveFromCalibration:
+                case EditOptions.RemoveCalStn:
                     if (!(layer is EFDC_Layer)) return;
                     EFDC_Layer cslayer1 = (EFDC_Layer)layer;
                     if (cslayer1.Parameter.ID == (int)EFDC_LayerThematicType.StationCalibrationHeadLayer)
@@ -580,11 +580,11 @@ namespace EVRALIX.EE
                 //=============================
                 // Create Scatter Point Set
                 //=============================
-                case EditOptions.newScatterLayer:
+                case EditOptions.LoadXYZData:
                     MessageBox.Show(EVRALIX.EFDC.Constants.NewScatterPointSetObjectMessage);
                     break;
 
-                case EditOptions.editScatterPoint:
+                case EditOptions.EditXYZDataPoint:
                     // Point edits act only on the first selected object, and only when it is a
                     // Point3D. Any other selection does nothing.
                     if (m_selection.Objects.Count > 0 && m_selection[0] is Point3D)
@@ -593,7 +593,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.copyScatterPoint:
+                case EditOptions.CopyXYZDataPoint:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is Point3D)
                     {
                         (layer as ScatterLayer).CopyPoint(m_selection[0] as Point3D, pt);
@@ -601,7 +601,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.moveScatterPoint:
+                case EditOptions.MoveXYZDataPoint:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is Point3D)
                     {
                         (layer as ScatterLayer).MovePoint(m_selection[0] as Point3D, pt);
@@ -609,12 +609,12 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.addScatterPoint:
+                case EditOptions.CreateXYZDataPoint:
                     (layer as ScatterLayer).CreatePoint(pt, 0f);
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.deleteScatterPoint:
+                case EditOptions.DeleteXYZDataPoint:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is Point3D)
                     {
                         (layer as ScatterLayer).DeletePoint(m_selection[0] as Point3D);
@@ -625,12 +625,12 @@ namespace EVRALIX.EE
                 //=============================
                 // Text Label
                 //=============================
-                case EditOptions.newScatterLabel:
+                case EditOptions.SaveLabels:
                     MessageBox.Show("To create a new text label, right-click on an empty area of the text label layer, " +
                         "and select the Add Text Label option.");
                     break;
 
-                case EditOptions.editLabel:
+                case EditOptions.EditLabel:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         if (layer is LabelLayer) ((LabelLayer)layer).EditLabel(m_selection[0] as TextLabel);
@@ -641,7 +641,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.copyLabel:
+                case EditOptions.CopyLabel:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         (layer as LabelLayer).CopyLabel(m_selection[0] as TextLabel, pt);
@@ -649,7 +649,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.moveLabel:
+                case EditOptions.MoveLabel:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         (layer as LabelLayer).MoveLabel(m_selection[0] as TextLabel, pt);
@@ -657,12 +657,12 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.addLabel:
+                case EditOptions.CreateLabel:
                     (layer as LabelLayer).CreateLabel(pt, "");
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.deleteLabel:
+                case EditOptions.DeleteLabel:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         (layer as LabelLayer).DeleteLabel(m_selection[0] as TextLabel);
@@ -673,7 +673,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.labelHFlip:
+                case EditOptions.FlipLabelHAlign:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         ((TextLabel)m_selection[0]).FlipHorizontalAlignment();
@@ -681,7 +681,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.labelVFlip:
+                case EditOptions.FlipLabelVAlign:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         ((TextLabel)m_selection[0]).FlipVerticalAlignment();
@@ -689,7 +689,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.labelVisibility:
+                case EditOptions.TurnOffLabel:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
                         ((TextLabel)m_selection[0]).ToggleVisibility();
@@ -700,7 +700,7 @@ namespace EVRALIX.EE
                 //=============================
                 // Bed Configuration
                 //=============================
-                case EditOptions.addsedlayer:
+                case EditOptions.LoadSedBedCore:
                     try
                     {
                         OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -735,31 +735,31 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.editBedCore:
+                case EditOptions.EditSedBedCore:
                     // Bed core options use the clamped menu index into the selection. They do
                     // nothing when the index is past the end or the object there is not a BedCore.
                     if (m_selection.Objects.Count <= index || m_selection[index] as BedCore == null) break;
                     BedSediment.EditBedCore(this, layer as EE_BedCoreViewLayer, m_selection[index] as BedCore);
                     break;
 
-                case EditOptions.copyBedCore:
+                case EditOptions.CopySedBedCore:
                     if (m_selection.Objects.Count <= index || m_selection[index] as BedCore == null) break;
                     BedSediment.CopyBedCore(layer as EE_BedCoreViewLayer, m_selection[index] as BedCore, pt);
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.moveBedCore:
+                case EditOptions.MoveSedBedCore:
                     if (m_selection.Objects.Count <= index || m_selection[index] as BedCore == null) break;
                     BedSediment.MoveBedCore(layer as EE_BedCoreViewLayer, m_selection[index] as BedCore, pt);
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.addBedCore:
+                case EditOptions.CreateSedBedCore:
                     BedSediment.CreateBedCore(this, layer as EE_BedCoreViewLayer, pt);
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.deleteBedCore:
+                case EditOptions.DeleteSedBedCore:
                     if (m_selection.Objects.Count <= index || m_selection[index] as BedCore == null) break;
                     // Deletion asks for confirmation; Cancel leaves the core in place.
                     if (MessageBox.Show(EVRALIX.EFDC.Constants.DoYouWantToDeleteBedCore, EE_Config.ApplicationName(), MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) break;
@@ -803,7 +803,7 @@ namespace EVRALIX.EE
                     MessageBox.Show("Not Yet Available in this Version");
                     break;
 
-                case EditOptions.newshipsedtrack:
+                case EditOptions.AddTrackPoint:
                     // Ship options need the first selection entry to be a SelectedObject. Its
                     // first object is taken to be the ship.
                     if (m_selection.IsSelectionObject(0) == false)
@@ -821,7 +821,7 @@ namespace EVRALIX.EE
                 case EditOptions.editshipsedtrackpt:
                     break;
 
-                case EditOptions.insertpt:
+                case EditOptions.InsertTrackPoint:
                     if (m_selection.IsSelectionObject(0) == false)
                         return;
 
@@ -854,7 +854,7 @@ namespace EVRALIX.EE
                     glControl.Invalidate();
                     break;
 
-                case EditOptions.updatept:
+                case EditOptions.MoveTrackPoint:
                     if (m_selection.IsSelectionObject(0) == false)
                         return;
 
@@ -882,7 +882,7 @@ namespace EVRALIX.EE
                     ReplaceShipData((ShipTrackLayer)layer, (SelectedObject)m_selection[0]);
                     break;
 
-                case EditOptions.removeshipsedtrackpt:
+                case EditOptions.DeleteTrackPoint:
                     if (m_selection.IsSelectionObject(0) == false)
                         return;
 
@@ -900,7 +900,7 @@ namespace EVRALIX.EE
                     EditCellValue(cell, vlayer);
                     break;
 
-                case EditOptions.interpolatedata:
+                case EditOptions.InterpCellXYZData:
                     if (layerControl.EditingLayer is EE_Surface)
                     {
                         frmInterpData frmID = new frmInterpData((EE_Surface)layerControl.EditingLayer, m_layers, m_selection);
@@ -919,7 +919,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.exportselection:
+                case EditOptions.ExportCellXYZFile:
                     try
                     {
                         SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -941,11 +941,11 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case EditOptions.generatepolygon:
+                case EditOptions.CreateCellPolyline:
                     GeneratePolygonFromSelectedCells();
                     break;
 
-                case EditOptions.editcellproperties:
+                case EditOptions.EditCellProperties:
                     EditCellProperties(m_selection);
                     break;
 
@@ -960,7 +960,7 @@ namespace EVRALIX.EE
                     ApplyEditOption(oeo.Option);
                     break;
 
-                case EditOptions.CopyCoordinate:
+                case EditOptions.GetCoordinates:
                     // The clipboard entry is stored under a custom format name, not as plain text,
                     // so it is readable only by code that asks for that name. The content is a
                     // header line "X,Y" followed by the click point, for example

@@ -232,32 +232,32 @@ namespace EVRALIX.EE
             int ID = m_WeightingSeries.ID + 1;                     //ID's in series are one less than the slots
             if (editMode == EditOptions.New)
             {
-                if (m_WeightingSeries.Type == DataSeriesType.WIND)
+                if (m_WeightingSeries.Type == DataSeriesType.Wind)
                 {
-                    EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, m_model.WindModule.WSER, DataSeriesType.WIND, ID, 0);
+                    EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, m_model.WindModule.WSER, DataSeriesType.Wind, ID, 0);
                 }
-                else if (m_WeightingSeries.Type == DataSeriesType.ATMOSPHERIC_DATA)
+                else if (m_WeightingSeries.Type == DataSeriesType.Atmospheric)
                 {
-                    EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, m_model.AtmModule.ASER, DataSeriesType.ATMOSPHERIC_DATA, ID, 0);
+                    EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, m_model.AtmModule.ASER, DataSeriesType.Atmospheric, ID, 0);
                 }
-                else if (m_WeightingSeries.Type == DataSeriesType.ICE_COVER)
+                else if (m_WeightingSeries.Type == DataSeriesType.Ice)
                 {
-                    EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, m_model.IceModule.ISER, DataSeriesType.ICE_COVER, ID, 0);
+                    EE_BoundaryDataEdit.ViewBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, m_model.IceModule.ISER, DataSeriesType.Ice, ID, 0);
                 }
             }
             else if (editMode == EditOptions.Edit)
             {
-                if (m_WeightingSeries.Type == DataSeriesType.WIND)
+                if (m_WeightingSeries.Type == DataSeriesType.Wind)
                 {
-                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, ref m_model.WindModule.WSER, DataSeriesType.WIND, m_WeightingSeries.ID, out m_auxFlag);
+                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WindDataSeries>(m_parent, m_model, ref m_model.WindModule.WSER, DataSeriesType.Wind, m_WeightingSeries.ID, out m_auxFlag);
                 }
-                else if (m_WeightingSeries.Type == DataSeriesType.ATMOSPHERIC_DATA)
+                else if (m_WeightingSeries.Type == DataSeriesType.Atmospheric)
                 {
-                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, ref m_model.AtmModule.ASER, DataSeriesType.ATMOSPHERIC_DATA, m_WeightingSeries.ID, out m_auxFlag);
+                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<AtmosphericDataSeries>(m_parent, m_model, ref m_model.AtmModule.ASER, DataSeriesType.Atmospheric, m_WeightingSeries.ID, out m_auxFlag);
                 }
-                else if (m_WeightingSeries.Type == DataSeriesType.ICE_COVER)
+                else if (m_WeightingSeries.Type == DataSeriesType.Ice)
                 {
-                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, ref m_model.IceModule.ISER, DataSeriesType.ICE_COVER, m_WeightingSeries.ID, out m_auxFlag);
+                    EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<IceDataSeries>(m_parent, m_model, ref m_model.IceModule.ISER, DataSeriesType.Ice, m_WeightingSeries.ID, out m_auxFlag);
                 }
             }
             else if (editMode == EditOptions.Options)
@@ -265,15 +265,15 @@ namespace EVRALIX.EE
                 // labels stays null for any other series type, so the loop below would throw on
                 // labels.Count.
                 LabelList labels = null;               
-                if (m_WeightingSeries.Type == DataSeriesType.WIND)
+                if (m_WeightingSeries.Type == DataSeriesType.Wind)
                 {
                     labels = m_model.WindModule.WindMap.LabelList;
                 }
-                else if (m_WeightingSeries.Type == DataSeriesType.ATMOSPHERIC_DATA)
+                else if (m_WeightingSeries.Type == DataSeriesType.Atmospheric)
                 {
                     labels = m_model.AtmModule.AtmMap.LabelList;
                 }
-                else if (m_WeightingSeries.Type == DataSeriesType.ICE_COVER)
+                else if (m_WeightingSeries.Type == DataSeriesType.Ice)
                 {
                     labels = m_model.IceModule.IceMap.LabelList;
                 }
@@ -289,15 +289,15 @@ namespace EVRALIX.EE
                 if (lbo.ShowDialog(this) == DialogResult.OK)
                 {
                     labels = lbo.Labels;
-                    if (m_WeightingSeries.Type == DataSeriesType.WIND)
+                    if (m_WeightingSeries.Type == DataSeriesType.Wind)
                     {
                         m_model.WindModule.WindMap.LabelList = labels; 
                     }
-                    else if (m_WeightingSeries.Type == DataSeriesType.ATMOSPHERIC_DATA)
+                    else if (m_WeightingSeries.Type == DataSeriesType.Atmospheric)
                     {
                         m_model.AtmModule.AtmMap.LabelList = labels;
                     }
-                    else if (m_WeightingSeries.Type == DataSeriesType.ICE_COVER)
+                    else if (m_WeightingSeries.Type == DataSeriesType.Ice)
                     {
                         m_model.IceModule.IceMap.LabelList = labels;
                     }
