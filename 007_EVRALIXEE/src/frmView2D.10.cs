@@ -67,27 +67,25 @@ namespace EVRALIX.EE
       string name;
       EVRALIX.EFDC.Parameter.Parameter parameter;
       
-      var drifterFilter = new dw();
-      drifterFilter.QNFDxOgXncE = cell;
       name = "";
       parameter = layer.Parameter;
       // Drifter layers show a count of drifters in the selected cell rather than a data value, so
       // they return before the null data check.
-      if (parameter.Group == EVRALIX.EFDC.Parameters.LPT && parameter.ID == EVRALIX.EFDC.Parameters.LPTDrifters)
+      if (parameter.Group == EVRALIX.EFDC.Group.LPT && layer is EVRALIX.EFDC.LPTLayer)
       {
-        int count = System.Linq.Enumerable.ToList<EVRALIX.EFDC.DrifterPosition>(System.Linq.Enumerable.Where<EVRALIX.EFDC.DrifterPosition>((System.Collections.Generic.IEnumerable<EVRALIX.EFDC.DrifterPosition>)((EVRALIX.EFDC.LPTLayer)layer).Drifters, new System.Func<EVRALIX.EFDC.DrifterPosition, bool>(drifterFilter.bXmDxGuRKJw))).Count;
+        int count = System.Linq.Enumerable.ToList<EVRALIX.EFDC.DrifterPosition>(System.Linq.Enumerable.Where<EVRALIX.EFDC.DrifterPosition>((System.Collections.Generic.IEnumerable<EVRALIX.EFDC.DrifterPosition>)((EVRALIX.EFDC.LPTLayer)layer).Drifters, new System.Func<EVRALIX.EFDC.DrifterPosition, bool>(d => d.L != null && d.L.Length > 1 && m_model.Grid.Cell(d.L[1]) == cell))).Count;
         return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(755366490 ^ 755191172), (object)count);
       }
       // Elevation and water depth are already written from results in the cell panel, so they are
       // skipped here to avoid showing them twice.
-      if (data == null || parameter.ID == EVRALIX.EFDC.Parameters.H || parameter.ID == EVRALIX.EFDC.Parameters.WaterDepth)
+      if (data == null || parameter.ID == EVRALIX.EFDC.Parameters.WaterElevation || parameter.ID == EVRALIX.EFDC.Parameters.WaterDepth)
         return "";
       name = "";
-      if (parameter.ID == EVRALIX.EFDC.Parameters.WSEL)
+      if (parameter.ID == EVRALIX.EFDC.Parameters.TotalHead)
         return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1700524139)) ^ -1700612205), (object)zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1888641184 >> 4 ^ -118464022), (object)data[cell.ID - 1].ToString());
-      else if (parameter.ID == EVRALIX.EFDC.Parameters.SedBedFlag)
+      else if (parameter.ID == EVRALIX.EFDC.Parameters.Bed_Map)
         return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1418312919 ^ -1418659026), (object)zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-276598196 >> 3 ^ -34306371), (object)data[cell.ID - 1].ToString());
-      if (parameter.ID == EVRALIX.EFDC.Parameters.CellMap || parameter.ID == EVRALIX.EFDC.Parameters.ZoneMap)
+      if (parameter.ID == EVRALIX.EFDC.Parameters.MPISubdomain || parameter.ID == EVRALIX.EFDC.Parameters.WQ_Zone)
         return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 116685794), (object)parameter.Desc, (object)data[cell.ID - 1].ToString());
       if (parameter.ID == EVRALIX.EFDC.Parameters.Dye)
       {
@@ -98,7 +96,7 @@ namespace EVRALIX.EE
         else
           return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1042858703), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)((EVRALIX.EFDC.WaterColumnClass)((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.DyeClass>)layer.Model.DyeModule).Classes[layer.ClassOption - 1]).Units.Abbr);
       }
-      else if (parameter.ID == EVRALIX.EFDC.Parameters.Biota)
+      else if (parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
       {
         EVRALIX.LayerOptions options;
 
@@ -107,7 +105,7 @@ namespace EVRALIX.EE
 
         return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-753834057 ^ 2076477289 ^ -1462544168), (object)name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
       }
-      else if (parameter.ID == EVRALIX.EFDC.Parameters.BiotaDensity)
+      else if (parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
       {
         name = EVRALIX.EFDC.Parameter.BiotaDensity.NameWithUnit((EVRALIX.EFDC.WQBioUnitOptions)layer.WQOption, m_model, layer.ClassOption, false);
         return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(703875731 ^ 703787669), (object)name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
@@ -119,9 +117,9 @@ namespace EVRALIX.EE
         units = parameter.DisplayUnits.Abbr;
         // Toxic parameters replace the default unit abbreviation through the ref argument with one
         // built from the toxic, layer, class and level options.
-        if (parameter.ID == EVRALIX.EFDC.Parameters.ToxicBed)
+        if (parameter.ID == EVRALIX.EFDC.Parameters.Bed_Toxics)
           EVRALIX.EFDC.Parameter.ToxicBed.GetLayerName(m_model, layer.ToxicOption, layer.LayerOption, layer.ClassOption, layer.Level, ref units, false);
-        else if (parameter.ID == EVRALIX.EFDC.Parameters.ToxicWC)
+        else if (parameter.ID == EVRALIX.EFDC.Parameters.Toxics)
           EVRALIX.EFDC.Parameter.ToxicWC.GetLayerName(m_model, layer.ToxicOption, layer.LayerOption, layer.ClassOption, ref units, false);
 
         return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546496186), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)units);
@@ -263,14 +261,14 @@ namespace EVRALIX.EE
       // before any file or result access.
       switch ((int)layer.Parameter.ID)
       {
-      case (int)EVRALIX.EFDC.Parameters.U:
-      case (int)EVRALIX.EFDC.Parameters.V:
-      case (int)EVRALIX.EFDC.Parameters.W:
-      case (int)EVRALIX.EFDC.Parameters.HEAD:
-      case (int)EVRALIX.EFDC.Parameters.HEADW:
-      case (int)EVRALIX.EFDC.Parameters.PB:
-      case (int)EVRALIX.EFDC.Parameters.QS:
-      case (int)EVRALIX.EFDC.Parameters.VEGDOT:
+      case (int)EVRALIX.EFDC.Parameters.VelX:
+      case (int)EVRALIX.EFDC.Parameters.VelY:
+      case (int)EVRALIX.EFDC.Parameters.VelZ:
+      case (int)EVRALIX.EFDC.Parameters.VelVec:
+      case (int)EVRALIX.EFDC.Parameters.VelMag:
+      case (int)EVRALIX.EFDC.Parameters.Bed_LoadVector:
+      case (int)EVRALIX.EFDC.Parameters.VelFlow:
+      case (int)EVRALIX.EFDC.Parameters.VelDir:
         break;
       default:
         return "";
@@ -303,7 +301,7 @@ namespace EVRALIX.EE
       // Fall back to the cell's static depth and elevation when no results exist for this time.
       depth = null != depths ? depths[0] : cell.Depth;
       bottom = null != bottoms ? bottoms[0] : cell.BELV;
-      if ((int)layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.PB)
+      if ((int)layer.Parameter.ID == (int)EVRALIX.EFDC.Parameters.Bed_LoadVector)
       {
         EVRALIX.EFDC.Parameter.Parameter parameter;
         EVRALIX.LayerOptions options;
@@ -313,7 +311,7 @@ namespace EVRALIX.EE
         double pbDirection;
         double magnitude;
 
-        parameter = m_model.GetParameter(EVRALIX.EFDC.Parameters.PB);
+        parameter = m_model.GetParameter(EVRALIX.EFDC.Parameters.Bed_LoadVector);
         options = new EVRALIX.LayerOptions(layer);
         values = parameter.GetPlanViewValues(currentTime, timeIndex, options, cellIndices);
         valueX = values[0][0];
@@ -361,7 +359,7 @@ namespace EVRALIX.EE
       speed = Math.Sqrt(velX * velX + velY * velY);
       // HEAD's parameter supplies display units and conversion for all velocity components,
       // whatever the layer's own parameter is.
-      velParameter = m_model.GetParameter(EVRALIX.EFDC.Parameters.HEAD);
+      velParameter = m_model.GetParameter(EVRALIX.EFDC.Parameters.VelVec);
       info = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-753834057 ^ 2076477289 ^ -1462544114), new object[] { velParameter.DisplayValue(velX), velParameter.DisplayValue(velY), velParameter.DisplayValue(velZ), direction, velParameter.DisplayValue(speed), velParameter.DisplayUnits.AsPrefix() });
       return info;
     }
@@ -377,7 +375,7 @@ namespace EVRALIX.EE
       if (this.m_selection.Objects[0] is EVRALIX.SelectedObject)
       {
         EVRALIX.SelectedObject so = (EVRALIX.SelectedObject)this.m_selection.Objects[0];
-        EVRALIX.EFDC.ShipInfo si = (EVRALIX.EFDC.ShipInfo)((object[])so.Objects)[0];
+        EVRALIX.EFDC.ShipInfo si = (EVRALIX.EFDC.ShipInfo)so.Objects[0];
         EVRALIX.EFDC.ShipTrack st = null;
         EVRALIX.EFDC.ShipTrackPoint stp = null;
         int trackNum = -1;
@@ -395,15 +393,15 @@ namespace EVRALIX.EE
 
             this.lblInfo.Text = si.GetShipID();
             this.lblInfo.Text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541907253), si.gross_tonnage);
-            st = ((object[])so.Objects)[1] is EVRALIX.EFDC.ShipTrack ? (EVRALIX.EFDC.ShipTrack)((object[])so.Objects)[1] : null;
+            st = so.Objects[1] is EVRALIX.EFDC.ShipTrack ? (EVRALIX.EFDC.ShipTrack)so.Objects[1] : null;
             if (st != null)
             {
               trackNum = so.Indices[1];
               this.lblInfo.Text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -383805321), trackNum + 1, si.Tracks.Count);
-              if (((object[])so.Objects).Length > 2 && ((object[])so.Objects)[2] is EVRALIX.EFDC.ShipTrackPoint)
+              if (so.Objects.Count > 2 && so.Objects[2] is EVRALIX.EFDC.ShipTrackPoint)
               {
                 pointNum = so.Indices[2];
-                stp = (EVRALIX.EFDC.ShipTrackPoint)((object[])so.Objects)[2];
+                stp = (EVRALIX.EFDC.ShipTrackPoint)so.Objects[2];
               }
               else if (st.track.Count > 0)
               {
@@ -411,15 +409,15 @@ namespace EVRALIX.EE
                 stp = st.track[0];
               }
             }
-            else if (((object[])so.Objects)[1] is EVRALIX.EFDC.ShipTrackPoint)
+            else if (so.Objects[1] is EVRALIX.EFDC.ShipTrackPoint)
             {
               pointNum = so.Indices[1];
-              stp = (EVRALIX.EFDC.ShipTrackPoint)((object[])so.Objects)[1];
+              stp = (EVRALIX.EFDC.ShipTrackPoint)so.Objects[1];
             }
-            else if (((object[])so.Objects).Length > 2 && ((object[])so.Objects)[2] is EVRALIX.EFDC.ShipTrackPoint)
+            else if (so.Objects.Count > 2 && so.Objects[2] is EVRALIX.EFDC.ShipTrackPoint)
             {
               pointNum = so.Indices[2];
-              stp = (EVRALIX.EFDC.ShipTrackPoint)((object[])so.Objects)[2];
+              stp = (EVRALIX.EFDC.ShipTrackPoint)so.Objects[2];
             }
             if (stp != null)
             {
@@ -489,7 +487,7 @@ namespace EVRALIX.EE
         {
           EVRALIX.EFDC.Parameter.Parameter parameter;
           
-          parameter = this.m_model.GetParameter(EVRALIX.EFDC.Parameters.H);
+          parameter = this.m_model.GetParameter(EVRALIX.EFDC.Parameters.WaterElevation);
           cellInfo += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-212853004 ^ -212646206), new object[] { parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(selectedObject.BELV) });
           cellInfo += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(450626056)) ^ -450845278), new object[] { parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(selectedObject.Depth) });
         }
@@ -510,7 +508,7 @@ namespace EVRALIX.EE
           values = this.m_model.Results.GetBottomElevation(currentTime, tsIndex, null, false);
           if (values != null)
           {
-            parameter =  this.m_model.GetParameter(EVRALIX.EFDC.Parameters.H);
+            parameter =  this.m_model.GetParameter(EVRALIX.EFDC.Parameters.WaterElevation);
             cellInfo += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1073802052), new object[] { parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(values[selectedObject.ID - 1]) });
           }
 
@@ -562,14 +560,14 @@ namespace EVRALIX.EE
             {
               switch (layer.Parameter.ID)
               {
-              case EVRALIX.EFDC.Parameters.U:
-              case EVRALIX.EFDC.Parameters.V:
-              case EVRALIX.EFDC.Parameters.W:
-              case EVRALIX.EFDC.Parameters.HEAD:
-              case EVRALIX.EFDC.Parameters.HEADW:
-              case EVRALIX.EFDC.Parameters.PB:
-              case EVRALIX.EFDC.Parameters.QS:
-              case EVRALIX.EFDC.Parameters.VEGDOT:
+              case EVRALIX.EFDC.Parameters.VelX:
+              case EVRALIX.EFDC.Parameters.VelY:
+              case EVRALIX.EFDC.Parameters.VelZ:
+              case EVRALIX.EFDC.Parameters.VelVec:
+              case EVRALIX.EFDC.Parameters.VelMag:
+              case EVRALIX.EFDC.Parameters.Bed_LoadVector:
+              case EVRALIX.EFDC.Parameters.VelFlow:
+              case EVRALIX.EFDC.Parameters.VelDir:
                 cellInfo += this.GetVelocityInfo(layer, selectedObject);
                 break;
               }

@@ -39,7 +39,7 @@ namespace EVRALIX.EE
 						glControl.Invalidate();
 						// The caption is rebuilt because the edit may change what the selected
 						// layer reports.
-						statusLabel2.Text = EVRALIXThreading.Get2DTimeStampCaption(layerControl.SelectedLayer, new Func<string, bool>(GeoImageLayer.ReadTimeFromFile));
+						statusLabel2.Text = timeControl.ToString();
 						MessageBox.Show(string.Format(EVRALIX.Tools.Strings.get_Item(816), frmFillBlanks.MissingPoints, frmFillBlanks.DataPoints), EVRALIX.Tools.Strings.get_Item(223), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						TrackLogs.InsertCode(9006, "");
 						return;
@@ -70,7 +70,7 @@ namespace EVRALIX.EE
 						eE_Surface.Update2DH(eE_Surface.Data);
 						eE_Surface.ReDraw();
 						glControl.Invalidate();
-						statusLabel2.Text = EVRALIXThreading.Get2DTimeStampCaption(layerControl.SelectedLayer, new Func<string, bool>(GeoImageLayer.ReadTimeFromFile));
+						statusLabel2.Text = timeControl.ToString();
 						MessageBox.Show(string.Format(EVRALIX.Tools.Strings.get_Item(817), frmSlopeIJ.Results), EVRALIX.Tools.Strings.get_Item(223), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						TrackLogs.InsertCode(9008, "");
 						return;
@@ -397,7 +397,7 @@ namespace EVRALIX.EE
 					{
 						// m_sel_tol is converted to a world distance at the current zoom before
 						// hit-testing.
-						object lineAt = overlayLayer.GetLineAt(pt, m_viewer.Distance(m_sel_tol));
+						object lineAt = overlayLayer.GetLineAt(pt, (float)m_viewer.Distance(m_sel_tol));
 						if (!(lineAt is Polyline3D))
 						{
 							// Only the first editable overlay layer is tried. If no line is hit
@@ -486,7 +486,7 @@ namespace EVRALIX.EE
 			{
 				if (item is OverlayLayer && (item as OverlayLayer).IsEditable)
 				{
-					object lineAt = (item as OverlayLayer).GetLineAt(pt2D, m_viewer.Distance(m_sel_tol));
+					object lineAt = (item as OverlayLayer).GetLineAt(pt2D, (float)m_viewer.Distance(m_sel_tol));
 					if (lineAt is Polyline3D)
 					{
 						// The loop does not stop, so a hit in a later editable layer replaces an
@@ -512,7 +512,7 @@ namespace EVRALIX.EE
 						{
 							break;
 						}
-						object lineAt = overlayLayer.GetLineAt(pt2D, m_viewer.Distance(m_sel_tol));
+						object lineAt = overlayLayer.GetLineAt(pt2D, (float)m_viewer.Distance(m_sel_tol));
 						if (lineAt is Polyline3D)
 						{
 							m_poly = new Polyline3D(lineAt as Polyline3D);
@@ -537,12 +537,12 @@ namespace EVRALIX.EE
 						OverlayLayer overlayLayer = item as OverlayLayer;
 						if (overlayLayer.IsEditable)
 						{
-							object lineAt = (item as OverlayLayer).GetLineAt(pt2D, m_viewer.Distance(m_sel_tol));
+							object lineAt = (item as OverlayLayer).GetLineAt(pt2D, (float)m_viewer.Distance(m_sel_tol));
 							if (lineAt is Polyline3D)
 							{
 								m_poly = new Polyline3D(lineAt as Polyline3D);
 								m_poly.Type = ((!overlayLayer.IsSmooth) ? PolylineType.Rectilinear : PolylineType.Smooth);
-								if (m_poly.GetPointAt(pt2D, m_viewer.Distance(m_sel_tol)) != null)
+								if (m_poly.GetPointAt(pt2D, (float)m_viewer.Distance(m_sel_tol)) != null)
 								{
 									m_startdraw = true;
 									m_view_changed = true;
@@ -633,7 +633,7 @@ namespace EVRALIX.EE
 				if (m_startdraw)
 				{
 					m_startdraw = false;
-					float num = m_viewer.Distance(m_sel_tol);
+					float num = (float)m_viewer.Distance(m_sel_tol);
 					if (pt2D != null)
 					{
 						// A click within the selection tolerance of the first vertex closes the

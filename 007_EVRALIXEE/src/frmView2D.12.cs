@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using EVRALIX.EFDC;
-using EVRALIX.Metrics;
 using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
-using UserControls;
 
 namespace EVRALIX.EE
 {
@@ -126,7 +124,7 @@ namespace EVRALIX.EE
                                             // that case, so a failed or multi-layer load does not
                                             // overwrite another layer's properties.
                                             int c0 = this.m_layers.Count;
-                                            layer = this.m_layers.LoadLayerFromFile(m_viewer, layer.Type, layer.FileName, this.m_coordtran, this.Layer_ViewExtent, false, keepview: true, appdata: null);
+                                            layer = this.m_layers.LoadLayerFromFile(m_viewer, layer.Type, layer.FileName, this.m_coordtran, this.Layer_ViewExtent, false, true, null);
                                             var ix0 = this.m_layers.Layers.IndexOf(layer);
                                             // When the returned layer is not found, or its index
                                             // lies outside 0..c0, the new layer is assumed to have
@@ -183,7 +181,7 @@ namespace EVRALIX.EE
                                                 break;
                                             }
                                         }
-                                        if (isok == true) { this.NewTileBackground(this.m_model); }
+                                        if (isok == true) { this.AddBackgroundLayer(this.m_model); }
                                         if (this.m_background != null)
                                         {
                                             this.m_background.ReadIniFile(fi, key);
@@ -276,10 +274,10 @@ namespace EVRALIX.EE
                                                 gl.ReadIniFile(fi, key);
 
                                                 //Get Appropriate units
-                                                if (gl.Parameter.ID == Model.MODEL_WASP_BIOMASS)
+                                                if (gl.Parameter.ID == Parameters.WQ_Bio)
                                                 {
                                                     Units[] units = null;
-                                                    EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lay.WQOption, ref units);
+                                                    EFDC.Parameter.Biota.GetUnits((EFDC.WQBioUnitOptions)lay.WQOption, out units);
                                                     // For biomass parameters the unit label depends on
                                                     // the saved WQ option. Only the first unit returned
                                                     // is used.
@@ -288,10 +286,10 @@ namespace EVRALIX.EE
                                                         gl.LayerUnits = units[0].Abbr;
                                                     }
                                                 }
-                                                else if (gl.Parameter.ID == Model.MODEL_WASP_BIOMASS_DENSITY)
+                                                else if (gl.Parameter.ID == Parameters.WQ_Bio_Density)
                                                 {
                                                     Units[] units = null;
-                                                    EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lay.WQOption, ref units);
+                                                    EFDC.Parameter.BiotaDensity.GetUnits((EFDC.WQBioUnitOptions)lay.WQOption, out units);
                                                     if (units != null)
                                                     {
                                                         gl.LayerUnits = units[0].Abbr;
@@ -359,7 +357,7 @@ namespace EVRALIX.EE
                     ((EVRALIX.EvralixControl)m_scalebar).ReadIniFile(fi, section + "." + key, "");
                     if (m_scalebar.Visible == true) { m_scalebar.Invalidate(); }
 
-                    this.ReadViewOptions(fi, section);
+                    this.ReadTimeFrames(fi, section);
 
                     key = "StatusBar";
                     fi.ReadControl(objectProperties as Control, section, key + "Default", true, true);
@@ -599,23 +597,23 @@ namespace EVRALIX.EE
         {
             if (a.Parameter == null) { return false; }
 
-            if (a.Group == EFDCGroup.Hydro)
+            if (a.Group == Group.Hydrodynamics)
             {
                 if (a.LayerOption > this.m_model.KB) { return false; }
                 if (a.ClassOption > this.m_model.NSXD) { return false; }
             }
-            else if (a.Group == EFDCGroup.Turb || a.Group == EFDCGroup.Wind)
+            else if (a.Group == Group.Atmospheric || a.Group == Group.Wind)
             {
             }
-            else if (a.Group == EFDCGroup.TOXIC)
+            else if (a.Group == Group.Toxics)
             {
-                if (a.Parameter.ID == Model.MODEL_TOXIC)
+                if (a.Parameter.ID == Parameters.Toxics)
                 {
                     // Toxic concentrations are checked against the grid layer count KC, while
                     // TXINTFLUX is checked against KB.
                     if (a.LayerOption > this.m_model.Grid.KC) { return false; }
                 }
-                else if (a.Parameter.ID == (int)Toxicity.Params.TXINTFLUX)
+                else if (a.Parameter.ID == Parameters.Bed_ToxicLoad)
                 {
                     if (a.LayerOption > this.m_model.KB) { return false; }
                 }
@@ -624,35 +622,35 @@ namespace EVRALIX.EE
                 if (this.m_model.ToxicModule.Classes == null) { return false; }
                 if (a.ClassOption > this.m_model.ToxicModule.Classes.Count) { return false; }
             }
-            else if (a.Group == EFDCGroup.Dye)
+            else if (a.Group == Group.WaterColumn)
             {
                 if (a.LayerOption > this.m_model.Grid.KC) { return false; }
 
-                if (a.Parameter.ID == (int)Model.MODEL_DYE)
+                if (a.Parameter.ID == Parameters.Dye)
                 {
                     if (this.m_model.DyeModule.Classes == null) { return false; }
                     if (a.ClassOption > this.m_model.DyeModule.Classes.Count) { return false; }
                 }
-                else if (a.Parameter.ID == Model.MODEL_SAND)
+                else if (a.Parameter.ID == Parameters.SND)
                 {
                     if (a.ClassOption > this.m_model.NSXD) { return false; }
                 }
-                else if (a.Parameter.ID == Model.MODEL_SILT)
+                else if (a.Parameter.ID == Parameters.SED)
                 {
                     if (a.ClassOption > this.m_model.NSED) { return false; }
                 }
-                else if (a.Parameter.ID == Model.MODEL_CLAY)
+                else if (a.Parameter.ID == Parameters.TSS)
                 {
                     if (a.ClassOption > this.m_model.NSND) { return false; }
                 }
             }
-            else if (a.Group == EFDCGroup.Salinity)
+            else if (a.Group == Group.Thermal)
             {
                 if (a.LayerOption > this.m_model.Grid.KC) { return false; }
                 // Salinity accepts class options up to 3 whatever the model has.
                 if (a.ClassOption > 3) { return false; }
             }
-            else if (a.Group == EFDCGroup.WQ)
+            else if (a.Group == Group.WaterQuality)
             {
                 if (a.LayerOption > this.m_model.Grid.KC) { return false; }
                 if (a.ClassOption > this.m_model.WQModule.NWQV) { return false; }

@@ -452,7 +452,7 @@ namespace EVRALIX.EE
                 SyncLayersTime();
             }
             UpdateGotoTimeHandlers();
-            MIb4K9G3KaG();
+            UpdateTitle();
         }
 
         //syncs the layers to the manager times.
@@ -478,7 +478,7 @@ namespace EVRALIX.EE
 
                         //IsJulian is not auto-updated so that the next frame advance does not look weird.
                         bool isJul = this.timeControl.TimeArray.IsJulian;
-                        timeControl.SetTimeArray(m_manager, N404yy51KD5(l.Parameter.ID, l.ClassOption), l.TimeIdx);
+                        timeControl.SetTimeArray(m_manager, _createTimeArray(l.Parameter.ID, l.ClassOption), l.TimeIdx);
                         this.timeControl.TimeArray.IsJulian = isJul;
 
                         m_stateFlag = false;
@@ -503,7 +503,7 @@ namespace EVRALIX.EE
         {
             for (int i = 0; i < this.m_layers.Count; i++)
             {
-                Layer g = this.m_layers[i];
+                Layer g = (Layer)this.m_layers[i];
                 if (g is GridLayer)
                 {
                     ((g as GridLayer) as Layer).ClearDisplayList();
@@ -574,7 +574,7 @@ namespace EVRALIX.EE
                 // Water depth and bed elevation are loaded only when the lookup index is above
                 // zero, so the first snapshot is not reloaded here. Bed elevation is loaded only
                 // when morphology is on, and its index overwrites n.
-                m_model.GetTimes(Parameters.WS, d, out n, false);
+                m_model.GetTimes(Parameters.WaterDepth, d, out n, false);
 
                 if (m_model.Results.IsOutputWSReady && n > 0)
                 {
@@ -583,7 +583,7 @@ namespace EVRALIX.EE
 
                 if (m_model.IsMorphologyOn)
                 {
-                    m_model.GetTimes(Parameters.BL, d, out n, false);
+                    m_model.GetTimes(Parameters.Bottom_Elevation, d, out n, false);
 
                     if (m_model.Results.IsOutputWCReady && n > 0)
                     {
@@ -594,7 +594,7 @@ namespace EVRALIX.EE
                 // Iterate through layers redrawing them.
                 for (int i = 0; i < m_layers.Count; i++)
                 {
-                    Layer layer = m_layers[i];
+                    Layer layer = (Layer)m_layers[i];
                     if (layer is ADCPLayer)
                     {
                         ((layer as ADCPLayer)).UpdateTime(timeValue, t);

@@ -317,13 +317,13 @@ namespace EVRALIX.EE
 				double time = timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;			
 				if (layer is EVRALIX.EFDC.CompositeLayer)
 				{
-					UpdateTimeSeries((layer as EVRALIX.EFDC.CompositeLayer), time);
+					UpdateTime_CompositeLayer((layer as EVRALIX.EFDC.CompositeLayer), time);
 				}
 				else if (layer is EVRALIX.EFDC.CompositeVector)
 				{
-					UpdateTimeSeries((layer as EVRALIX.EFDC.CompositeVector), time);
+					UpdateTime_CompositeVector((layer as EVRALIX.EFDC.CompositeVector), time);
 				}
-				else if (layer != null) otherLayerType(layer, time, false);
+				else if (layer != null) UpdateTime_Layer(layer, time, false);
 
 				this.m_stateFlag = false;
 			}
@@ -448,7 +448,7 @@ namespace EVRALIX.EE
 			{
 				(m_parent as frmMain).UpdateTimeControl(timeControl.TimeArray);
 			}
-			MThreedTime();
+			UpdateTitle();
 		}
 
 		public void UpdateTimeControl(TimeArray timeArray)
@@ -458,7 +458,7 @@ namespace EVRALIX.EE
 				timeControl.UpdateTimeArray(timeArray);
 				m_legend.Refresh(m_model, m_layers, timeControl.ToString(), m_viewer);
 				m_legend.Invalidate();
-				Right_Click();
+				ReDraw();
 			}
 		}
 
@@ -488,7 +488,7 @@ namespace EVRALIX.EE
 			{
 				if (obj is EVRALIX.EFDC_Layer)
 				{
-					otherLayerType(obj as EVRALIX.EFDC_Layer, time, false);
+					UpdateTime_Layer(obj as EVRALIX.EFDC_Layer, time, false);
 				}
 				// The model control window is refreshed once per layer in the list, not once per
 				// call.
@@ -508,7 +508,7 @@ namespace EVRALIX.EE
 			{
 				if (obj is EVRALIX.EFDC.PropWashMeshLayer)
 				{
-					otherLayerType(obj as EVRALIX.EFDC_Layer, time, false);
+					UpdateTime_Layer(obj as EVRALIX.EFDC_Layer, time, false);
 				}
 			}
 		}
@@ -531,7 +531,7 @@ namespace EVRALIX.EE
 			{
 				EVRALIX.EFDC.PropWashMeshLayer mesh = (EVRALIX.EFDC.PropWashMeshLayer)obj;
 				double time = timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;
-				otherLayerType(mesh, time, false);
+				UpdateTime_Layer(mesh, time, false);
 			}
 			else if (obj is OverlayLayer)
 			{

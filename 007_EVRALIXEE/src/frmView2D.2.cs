@@ -66,7 +66,7 @@ namespace EVRALIX.EE
 							CopyCellValue(prev);
 							break;
 						}
-						if (SelectObjectAtPoint(prev, p) == false)
+						if (SelectObjectAtPoint(prev, p, 0) == false)
 						{
 							m_selection.Clear();
 						}
@@ -83,7 +83,7 @@ namespace EVRALIX.EE
 							SelectObjectAtPoint(prev, p, 1);
 						else if ((Control.ModifierKeys & Keys.Alt) != 0)
 							SelectObjectAtPoint(prev, p, -1);
-						else if (SelectObjectAtPoint(prev, p))
+						else if (SelectObjectAtPoint(prev, p, 0))
 						{
 							if (m_active_mode == MouseMode.ObjectDrag)
 								ChangeMouseModeState(MouseMode.ObjectDrag);
@@ -131,20 +131,6 @@ namespace EVRALIX.EE
 					case MouseMode.Measure:
 						m_draw = DrawMode.MeasureLine;
 						break;
-					case MouseMode.ThalwegElevation:
-						HandleThalwegAddElevation(prev);
-						break;
-					case MouseMode.HorizontalWallElevation:
-						HandleAddHorizontalWallElevation(prev);
-						break;
-					case MouseMode.VerticalWallElevation:
-						HandleAddVerticalWallElevation(prev);
-						break;
-					
-					case MouseMode.AddTrack:
-						HandleAddWithGpsTrack(prev);
-						break;
-					
 					case MouseMode.RiverMiles:
 						ShowRiverMiles(prev);
 						break;
@@ -167,7 +153,6 @@ namespace EVRALIX.EE
 						// In this branch m_poly must already exist, because it is cleared without
 						// a null check.
 						m_poly.Clear();
-						HandleRainfallLALevel(prev);
 						glControl.Invalidate();
 						break;
 				}
@@ -229,9 +214,6 @@ namespace EVRALIX.EE
 								PasteCellValue(prev);
 							}
 							break;
-						default:
-							HandleRainfallLALevelContext(prev);
-							break;
 					}
 				}
 			}
@@ -270,7 +252,7 @@ namespace EVRALIX.EE
 					// Objects must be a ShipInfo.
 					if (sel.Level > 2)
 					{
-						EFDC.ShipInfo ship = (((object[])sel.Objects)[0] as EFDC.ShipInfo);
+						EFDC.ShipInfo ship = (sel.Objects[0] as EFDC.ShipInfo);
 						ship.MoveTrackPoint(sel.Indices[1], sel.Indices[2], current.X, current.Y);
 						sel.Layer.ReDraw();
 						glControl.Invalidate();
@@ -301,11 +283,6 @@ namespace EVRALIX.EE
 						if (this.m_active_mode == MouseMode.Polygon || this.m_active_mode == MouseMode.Polygon2 || this.m_active_mode == MouseMode.CutInputLayer)
 						{
 							this.Cursor = Cursors.Cross;
-
-							if (e.Button == MouseButtons.Left && this.m_active_mode == MouseMode.CutInputLayer)
-							{
-								HandlePolygonModify();
-							}
 						}
 						else if (this.m_active_mode == MouseMode.ThalwegElevation)
 						{

@@ -79,7 +79,7 @@ namespace EVRALIX.EE
                 //support shortcut keys
                 case Keys.F2:
                     {
-                        frmReport.ShowShortcutKeys(this.m_parent, Env.Language.Top.ReadProperty("00713"), Env.Language.Top.ReadProperty("00015"));
+                        frmReport.ShowShortcutKeys(this.m_parent, "00713", "00015");
                         break;
                     }
                 case Keys.F5:
@@ -119,13 +119,13 @@ namespace EVRALIX.EE
                         // The zoom shrinks the view by 0.2 on each side. Ctrl+Minus uses the
                         // opposite signs to undo it.
                         if (e.Control)
-                            Zoom(0.2f, 0.2f, -0.2f, -0.2f);
+                            PanExtent(0.2f, 0.2f, -0.2f, -0.2f);
                         break;
                     }
                 case Keys.OemMinus:
                     {
                         if (e.Control)
-                            Zoom(-0.2f, -0.2f, 0.2f, 0.2f);
+                            PanExtent(-0.2f, -0.2f, 0.2f, 0.2f);
                         break;
                     }
 
@@ -141,7 +141,7 @@ namespace EVRALIX.EE
                             p = new Point((int)(width + m_viewer.Viewport.Width * -0.2), height);
                             m_viewer.RotatePoint(ref p);
                             p2 = m_viewer.ScreenToWorld(p, 0, true);
-                            PanView(p2.X - p1.X, p2.Y - p1.Y);
+                            PanExtent(p2.X - p1.X, p2.Y - p1.Y);
                         }
                         else if (e.Alt)
                         {
@@ -167,7 +167,7 @@ namespace EVRALIX.EE
                             p = new Point((int)(width + m_viewer.Viewport.Width * 0.2), height);
                             m_viewer.RotatePoint(ref p);
                             p2 = m_viewer.ScreenToWorld(p, 0, true);
-                            PanView(p2.X - p1.X, p2.Y - p1.Y);
+                            PanExtent(p2.X - p1.X, p2.Y - p1.Y);
                         }
                         else if (e.Alt)
                         {
@@ -192,7 +192,7 @@ namespace EVRALIX.EE
                             p = new Point(width, (int)(height + m_viewer.Viewport.Height * 0.2));
                             m_viewer.RotatePoint(ref p);
                             p2 = m_viewer.ScreenToWorld(p, 0, true);
-                            PanView(p2.X - p1.X, p2.Y - p1.Y);
+                            PanExtent(p2.X - p1.X, p2.Y - p1.Y);
                         }
                         else
                         {
@@ -211,7 +211,7 @@ namespace EVRALIX.EE
                             p = new Point(width, (int)(height + m_viewer.Viewport.Height * -0.2));
                             m_viewer.RotatePoint(ref p);
                             p2 = m_viewer.ScreenToWorld(p, 0, true);
-                            PanView(p2.X - p1.X, p2.Y - p1.Y);
+                            PanExtent(p2.X - p1.X, p2.Y - p1.Y);
                         }
                         else
                         {
@@ -311,12 +311,6 @@ namespace EVRALIX.EE
                     {
                         if (e.Control)
                             lblInfo.Visible = !lblInfo.Visible;
-                        break;
-                    }
-                case Keys.W:
-                    {
-                        if (e.Control)
-                            ShowProfileSettings();
                         break;
                     }
                 case Keys.Z:
@@ -500,7 +494,7 @@ namespace EVRALIX.EE
                         p = new Point(width, (int)(height + m_viewer.Viewport.Height * -0.2));
                         m_viewer.RotatePoint(ref p);
                         p2 = m_viewer.ScreenToWorld(p, 0, true);
-                        PanView(p2.X - p1.X, p2.Y - p1.Y);
+                        PanExtent(p2.X - p1.X, p2.Y - p1.Y);
                         return true;
                     }
                 case Keys.Down | Keys.Shift:
@@ -511,7 +505,7 @@ namespace EVRALIX.EE
                         p = new Point(width, (int)(height + m_viewer.Viewport.Height * 0.2));
                         m_viewer.RotatePoint(ref p);
                         p2 = m_viewer.ScreenToWorld(p, 0, true);
-                        PanView(p2.X - p1.X, p2.Y - p1.Y);
+                        PanExtent(p2.X - p1.X, p2.Y - p1.Y);
                         return true;
                     }
                 case Keys.Left | Keys.Shift:
@@ -522,7 +516,7 @@ namespace EVRALIX.EE
                         p = new Point((int)(width + m_viewer.Viewport.Width * -0.2), height);
                         m_viewer.RotatePoint(ref p);
                         p2 = m_viewer.ScreenToWorld(p, 0, true);
-                        PanView(p2.X - p1.X, p2.Y - p1.Y);
+                        PanExtent(p2.X - p1.X, p2.Y - p1.Y);
                         return true;
                     }
                 case Keys.Right | Keys.Shift:
@@ -533,7 +527,7 @@ namespace EVRALIX.EE
                         p = new Point((int)(width + m_viewer.Viewport.Width * 0.2), height);
                         m_viewer.RotatePoint(ref p);
                         p2 = m_viewer.ScreenToWorld(p, 0, true);
-                        PanView(p2.X - p1.X, p2.Y - p1.Y);
+                        PanExtent(p2.X - p1.X, p2.Y - p1.Y);
                         return true;
                     }
                 case Keys.Up:
@@ -577,7 +571,7 @@ namespace EVRALIX.EE
                             ShipTrackLayer sl = (ShipTrackLayer)layerControl.SelectedLayer;
                             if (sl.IsEditable)
                             {
-                                AlterProperties(sl, (SelectedObject)m_selection[0]);
+                                ShipInfoDeleteWholeShip(sl, (SelectedObject)m_selection[0]);
                             }
                         }
                         return true;
@@ -589,7 +583,7 @@ namespace EVRALIX.EE
                             ShipTrackLayer sl = (ShipTrackLayer)layerControl.SelectedLayer;
                             if (sl.IsEditable)
                             {
-                                Border(sl, (SelectedObject)m_selection[0]);
+                                ShipInfoBreakTrack(sl, (SelectedObject)m_selection[0]);
                             }
                         }
                         return true;
@@ -602,7 +596,7 @@ namespace EVRALIX.EE
                             if (sl.IsEditable)
                             {
 
-                                RemoveSegment(sl, (SelectedObject)m_selection[0]);
+                                ShipInfoDeleteTrack(sl, (SelectedObject)m_selection[0]);
                             }
                         }
                         return true;
@@ -616,7 +610,7 @@ namespace EVRALIX.EE
                             ShipTrackLayer sl = (ShipTrackLayer)layerControl.SelectedLayer;
                             if (sl.IsEditable)
                             {
-                                Delete(sl, (SelectedObject)m_selection[0]);
+                                ShipInfoDelete(sl, (SelectedObject)m_selection[0]);
                             }
 
                         }
@@ -689,7 +683,7 @@ namespace EVRALIX.EE
             }
             else
             {
-                MessageBox.Show(Env.Language.Top.ReadProperty("00534"));
+                MessageBox.Show("00534");
             }
         }
 
@@ -792,7 +786,7 @@ namespace EVRALIX.EE
                     // stops recording early and still closes the file.
                     for (int i = index + 1; i < index2; i += dlg.AVI.TimeSkip)
                     {
-                        if (Utilities.AskToESC(Env.Language.Top.ReadProperty("00218"))
+                        if (Utilities.AskToESC("00218")
                             || Utilities.isEscape)
                             break;
 

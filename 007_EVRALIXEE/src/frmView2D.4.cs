@@ -69,7 +69,7 @@ namespace EVRALIX.EE
           ShipTrack track = ship.Tracks[ti];
           // When no point index is stored, the step is taken from 0, so dirI itself becomes the
           // point index.
-          int pi = obj.Indices.Length > 2 ? obj.Indices[2] + dirI : dirI;
+          int pi = obj.Indices.Count > 2 ? obj.Indices[2] + dirI : dirI;
           // dirI of -999 jumps to the first point and +999 to the last; ordinary steps wrap the
           // same way as tracks.
           if (pi >= track.track.Count || dirI == -999)
@@ -81,10 +81,10 @@ namespace EVRALIX.EE
           if (pi >= 0)
           {
             obj.Indices[1] = ti;
-            if (obj.Indices.Length > 2)
+            if (obj.Indices.Count > 2)
               obj.Indices[2] = pi;
             obj.Objects[1] = track;
-            if (obj.Objects.Length > 2)
+            if (obj.Objects.Count > 2)
               obj.Objects[2] = track.track[pi];
             glControl.Invalidate();
             GetCellInfo(true);
@@ -149,11 +149,11 @@ namespace EVRALIX.EE
         StationLayer l = (StationLayer)layer;
         // The station parameter picks which model's weighting series is searched.
         // m_WeightingSeries holds the hit station, or null when nothing is within tolerance.
-        if (l.Parameter.ID == EFDC_Params.EFDC_Parameters.WEIGHTING_WIND_SPEED)
+        if (l.Parameter.ID == Parameters.WindWeight)
           m_WeightingSeries = WeightingStationContextMenu(this.m_model.WindModule.WSER, pt);
-        else if (l.Parameter.ID == EFDC_Params.EFDC_Parameters.WEIGHTING_SEDIMENT_FLUX)
+        else if (l.Parameter.ID == Parameters.AtmWeight)
           m_WeightingSeries = WeightingStationContextMenu(this.m_model.AtmModule.ASER, pt);
-        else if (l.Parameter.ID == EFDC_Params.EFDC_Parameters.WEIGHTING_ICE_COVER)
+        else if (l.Parameter.ID == Parameters.IceWeight)
           m_WeightingSeries = WeightingStationContextMenu(this.m_model.IceModule.ISER, pt);
       }
       else if(layer is CalibrationStationLayer)
@@ -221,7 +221,7 @@ namespace EVRALIX.EE
       {
         EFDC.Cell cell = (EFDC.Cell)obj;
         // Node editing applies only to the DEM topography/bathymetry group.
-        if (eLayerGC.Group == ModelGroup.DemTopoBathy)
+        if (eLayerGC.Group == Group.Bottom)
           MenuItemAdd("Edit Selected Grid Nodes ...", EditOptions.EditSelectedDemCells, cell, pt);
         if (m_selection != null && m_selection.Objects.Count > 0)
         {

@@ -2,7 +2,6 @@ using EVRALIX.EFDC;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EVRALIX.Drawing;
 using OpenTK;
 using OpenTK.Graphics;
 
@@ -111,10 +110,10 @@ namespace EVRALIX.EE
                         // The second constituent plot is offered only for structures whose flow
                         // control is not one of the four upstream elevation types, and unlike the
                         // other plots it does not wait for boundary output to be ready.
-                        if (structCell.Group.FlowControlType != FlowControlType.UPSTREAM_TIDAL_ELEV &&
-                            structCell.Group.FlowControlType != FlowControlType.UPSTREAM_USER_ELEV &&
-                            structCell.Group.FlowControlType != FlowControlType.UPSTREAM_USGS_ELEV &&
-                            structCell.Group.FlowControlType != FlowControlType.UPSTREAM_WQ_GRID_ELEV)
+                        if (structCell.Group.FlowControlType != FlowControlType.FlowderivedfromUSEleWholeChannelRC &&
+                            structCell.Group.FlowControlType != FlowControlType.FlowderivedfromUpstreamDepth &&
+                            structCell.Group.FlowControlType != FlowControlType.FlowderivedfromUSandDSElevations &&
+                            structCell.Group.FlowControlType != FlowControlType.FlowderivedfromUpstreamDepthwithLowChord)
                             this.MenuItemAdd("Plot Constituent Time Series 2", EditOptions.BC_GROUP_PLOT_WD, cell, pt);
 
                         if (structCell.Model.Results.IsOutputBcReady)

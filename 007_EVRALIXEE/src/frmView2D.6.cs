@@ -147,9 +147,6 @@ namespace EVRALIX.EE
                         if (gd as EE_Surface != null) (gd as EE_Surface).UpdateParameterData();
                     }
                     glControl.Invalidate();
-                    // The radar map is hidden, since it was drawn for the grid as it stood before
-                    // the deletion.
-                    pnlRadarMap.Visible = false;
                     foreach (Layer gd in m_layers) gd.ReDraw();
                     if (m_parent is frmMain) ((frmMain)m_parent).UpdateActiveModelInfo();
                     TrackLogs.InsertCode(17005, "");
@@ -552,12 +549,12 @@ namespace EVRALIX.EE
                     Station station = null;
                     EFDC_Layer cslayer = (EFDC_Layer)layer;
 
-                    if (cslayer.Parameter.ID == (int)EFDC_LayerThematicType.StationCalibrationHeadLayer)
-                        EE_Calibration.AddtoCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.WaterLevel, out station);
-                    else if (cslayer.Parameter.ID == (int)EFDC_LayerThematicType.StationCalibrationLayer)
-                        EE_Calibration.AddtoCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.Salinity, out station);
-                    else if (cslayer.Parameter.ID == (int)EFDC_LayerThematicType.StationCalibrationTempLayer)
-                        EE_Calibration.AddtoCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.Temperature, out station);
+                    if (cslayer.Parameter.ID == Parameters.CalTS)
+                        EE_Calibration.AddtoCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.TS, out station);
+                    else if (cslayer.Parameter.ID == Parameters.CalVP)
+                        EE_Calibration.AddtoCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.VP, out station);
+                    else if (cslayer.Parameter.ID == Parameters.CalHF)
+                        EE_Calibration.AddtoCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.HF, out station);
 
                     ((CalibrationStationLayer)layer).AddLable(station);
                     ((CalibrationStationLayer)layer).ReDraw();
@@ -566,12 +563,12 @@ namespace EVRALIX.EE
                 case EditOptions.RemoveCalStn:
                     if (!(layer is EFDC_Layer)) return;
                     EFDC_Layer cslayer1 = (EFDC_Layer)layer;
-                    if (cslayer1.Parameter.ID == (int)EFDC_LayerThematicType.StationCalibrationHeadLayer)
-                        EE_Calibration.RemoveCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.WaterLevel);
-                    else if (cslayer1.Parameter.ID == (int)EFDC_LayerThematicType.StationCalibrationLayer)
-                        EE_Calibration.RemoveCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.Salinity);
-                    else if (cslayer1.Parameter.ID == (int)EFDC_LayerThematicType.StationCalibrationTempLayer)
-                        EE_Calibration.RemoveCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.Temperature);
+                    if (cslayer1.Parameter.ID == Parameters.CalTS)
+                        EE_Calibration.RemoveCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.TS);
+                    else if (cslayer1.Parameter.ID == Parameters.CalVP)
+                        EE_Calibration.RemoveCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.VP);
+                    else if (cslayer1.Parameter.ID == Parameters.CalHF)
+                        EE_Calibration.RemoveCalibration(selectedObject, m_model, m_parent, m_manager, ComparisonType.HF);
 
                     ((CalibrationStationLayer)layer).FormatStation(m_parent);
                     ((CalibrationStationLayer)layer).ReDraw();
@@ -581,7 +578,7 @@ namespace EVRALIX.EE
                 // Create Scatter Point Set
                 //=============================
                 case EditOptions.LoadXYZData:
-                    MessageBox.Show(EVRALIX.EFDC.Constants.NewScatterPointSetObjectMessage);
+                    MessageBox.Show("To create a new data point, right-click on an empty area of the scatter layer, and select the Add New Point option.");
                     break;
 
                 case EditOptions.EditXYZDataPoint:
@@ -719,7 +716,7 @@ namespace EVRALIX.EE
                             mslayer.IsEditable = true;
                             // Changes to bed cores are routed through the boundary-object edit
                             // handler, and extent requests through Layer_ViewExtent.
-                            mslayer.OnModifyData += new EventHandler<EventArgs>(m_EditBoundaryObjectHandler);
+                            mslayer.OnModifyData += new EventHandler<EventArgs>(BedCoreLayer_OnModifyData);
                             mslayer.OnViewExtent += new EventHandler<EventArgs>(Layer_ViewExtent);
                             // The new layer becomes the selected layer, so bed core editing
                             // applies to it at once.
@@ -836,7 +833,7 @@ namespace EVRALIX.EE
                     EVRALIX.EFDC.ShipTrack itrack = null;
                     int iitrackindex = -1;
 
-                    EVRALIX.EFDC.ShipTrackPoint ishippoint = ishlayer.InsertTrackPoint(ishipobject, pt, iddis, ref itrack, ref iitrackindex);
+                    EVRALIX.EFDC.ShipTrackPoint ishippoint = ishlayer.InsertTrackPoint(ishipobject, pt, iddis, out itrack, out iitrackindex);
                     // Nothing changes in the selection when no point was inserted or no track was
                     // returned.
                     if (ishippoint == null || itrack == null) return;
@@ -861,32 +858,11 @@ namespace EVRALIX.EE
                     selObj = (SelectedObject)m_selection[0];
                     break;
 
-                case EditOptions.editshipptdata:
-                    if (m_selection.IsSelectionObject(0) == false)
-                        return;
-
-                    EditShipData((ShipTrackLayer)layer, (SelectedObject)m_selection[0]);
-                    break;
-
-                case EditOptions.copyshipptdata:
-                    if (m_selection.IsSelectionObject(0) == false)
-                        return;
-
-                    CopyShipData((ShipTrackLayer)layer, (SelectedObject)m_selection[0]);
-                    break;
-
-                case EditOptions.replaceshipptdata:
-                    if (m_selection.IsSelectionObject(0) == false)
-                        return;
-
-                    ReplaceShipData((ShipTrackLayer)layer, (SelectedObject)m_selection[0]);
-                    break;
-
                 case EditOptions.DeleteTrackPoint:
                     if (m_selection.IsSelectionObject(0) == false)
                         return;
 
-                    RemoveShipData((ShipTrackLayer)layer, (SelectedObject)m_selection[0]);
+                    ShipInfoDelete((ShipTrackLayer)layer, (SelectedObject)m_selection[0]);
                     break;
 
                 //=============================

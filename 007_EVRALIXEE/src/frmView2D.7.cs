@@ -182,7 +182,7 @@ namespace EVRALIX.EE
                 // the model base date.
                 double t = timeControl.Value.Subtract(m_model.Timing.DateBase).TotalDays;
                 EFDC_Layer lyr = (EFDC_Layer)sender;
-                VHo4y5oyc5n(lyr, t, false);
+                UpdateTime_Layer(lyr, t, false);
             }
         }
 
@@ -253,7 +253,7 @@ namespace EVRALIX.EE
             m_poly.Clear();
 
             m_active_mode = mode;
-            m_draw = DrawMode.None;
+            m_draw = EVRALIX.DrawMode.None;
 
             m_startdraw = false;
             m_polyindex = -1;
@@ -401,7 +401,7 @@ namespace EVRALIX.EE
             // appears.
             layerControl.RefreshData();
             layerControl.Visible = !layerControl.Visible;
-            Rjk4KEuAH4g(layerControl);
+            KeepInView(layerControl);
             return layerControl.Visible;
         }
 

@@ -5,8 +5,7 @@ namespace EVRALIX.EE
   using System.IO;
   using System.Windows.Forms;
 
-  using CVL.DataGrid;
-  using EVRALIX.EE.Properties;
+    using EVRALIX.EE.Properties;
   using EVRALIX.EFDC;
 
   using OpenTK.Graphics.OpenGL;
@@ -76,7 +75,7 @@ namespace EVRALIX.EE
       }
       // Turns the start and end times from the dialog into result time indices. The fallback
       // values 1 and 10 stay in place unless this call overwrites them through the ref parameters.
-      DfQ4Ks3vBSe(startTime, endTime, ref startIdx, ref endIdx);
+      GetTimesArray(startTime, endTime, ref startIdx, ref endIdx);
       if (diag != null)
       {
         diag.Text = Resources.Add(393110913, 393312335);
@@ -452,7 +451,7 @@ namespace EVRALIX.EE
               scatterLayer1.Name = Resources.Add(524949883, 175236230);
               scatterLayer1.IsSelectable = true;
               scatterLayer1.IsEditable = true;
-              scatterLayer1.OnModifyData += new EventHandler<EventArgs>(oDy4KYNiFmk);
+              scatterLayer1.OnModifyData += new EventHandler<EventArgs>(BedCoreLayer_OnModifyData);
               scatterLayer1.OnViewExtent += new EventHandler<EventArgs>(Layer_ViewExtent);
               scatterLayer1.OnToggleVisibility += new EventHandler<EventArgs>(Layer_OnToggleVisibility);
               m_layers.AddLayer(scatterLayer1, true, true);
@@ -491,7 +490,7 @@ namespace EVRALIX.EE
                 m_coordtran.SecondaryZone = m_model.UTMZ;
               }
               Cursor.Current = Cursors.WaitCursor;
-              m_layers.LoadLayerFromFile(m_viewer, layer_type, open_dialog.FileName, m_coordtran, new EventHandler<EventArgs>(Layer_ViewExtent), false, true, null).PropertiesChanged += new EventHandler<EventArgs>(Iy04aDqa95Z);
+              m_layers.LoadLayerFromFile(m_viewer, layer_type, open_dialog.FileName, m_coordtran, new EventHandler<EventArgs>(Layer_ViewExtent), false, true, null).PropertiesChanged += new EventHandler<EventArgs>(Layer_PropertiesChanged);
               layerControl.Layers = m_layers;
               glControl.Invalidate();
               Cursor.Current = Cursors.Default;
@@ -543,10 +542,10 @@ namespace EVRALIX.EE
     private void AddGridLayer(EVRALIX.EFDC.Model model)
     {
       GridLayer gridLayer1 = new GridLayer(m_layers.Count + 1, model, false);
-      gridLayer1.ViewType = GridView.CellOutline;
+      gridLayer1.ViewType = GridView.TwoD;
       // The grid outline is tied to bottom elevation at time index 0 and fixed in time, so
       // changing the time does not reload it.
-      gridLayer1.Parameter = model.GetParameter(Parameters.BottomElevation);
+      gridLayer1.Parameter = model.GetParameter(Parameters.Bottom_Elevation);
       gridLayer1.Group = gridLayer1.Parameter.Group;
       gridLayer1.FixedLayer = true;
       gridLayer1.Name = gridLayer1.Parameter.Name;

@@ -26,7 +26,7 @@ namespace EVRALIX.EE
             // The ID is one more than the current layer count, so it depends on how many layers
             // were added before this one.
             ConnectionLayer pLayer = new ConnectionLayer(m_layers.Count + 1, model);
-            pLayer.Parameter = model.GetParameter(Parameters.Connect);
+            pLayer.Parameter = model.GetParameter(Parameters.GridConnection);
             pLayer.Group = pLayer.Parameter.Group;
             // These layers are fixed at time index 0 and start hidden, so adding them does not
             // change the view until the user shows them.
@@ -52,7 +52,7 @@ namespace EVRALIX.EE
         private void AddWaterColumnPropertiesLayer(Model model, bool doEditing = false)
         {
             MaskLayer wLayer = new MaskLayer(m_layers.Count + 1, model);
-            wLayer.Parameter = model.GetParameter(Parameters.Mask);
+            wLayer.Parameter = model.GetParameter(Parameters.GridMask);
             wLayer.Group = wLayer.Parameter.Group;
             wLayer.FixedLayer = true;
             wLayer.Name = wLayer.Parameter.Name;
@@ -77,7 +77,7 @@ namespace EVRALIX.EE
             int id = m_layers.Count + 1;
 
             EE_Surface layer = new EE_Surface(id, model, 
-                model.GetParameter(Parameters.Bed2D), 
+                model.GetParameter(Parameters.Bottom_Elevation), 
                 model.Grid.BottomElevation, false, EVRALIX.EFDC.Parameter.View3DType.None);
             
             layer.FixedLayer = true;
@@ -241,7 +241,7 @@ namespace EVRALIX.EE
         {
             BoundaryLayer layer = new BoundaryLayer(m_layers.Count + 1, model);
             
-            layer.Parameter = model.GetParameter(Parameters.Shield);
+            layer.Parameter = model.GetParameter(Parameters.Boundaries);
             layer.Group = layer.Parameter.Group;
             layer.FixedLayer = true;
             layer.Name = layer.Parameter.Name;
@@ -352,7 +352,7 @@ namespace EVRALIX.EE
             int utmZone = 10;
             if (Manager.Models.Count > 0)
             {
-                utmZone = Manager.ActiveModel.UTMZ;
+                utmZone = ((Model)Manager.ActiveModel).UTMZ;
             }
             GraticuleLayer g = new GraticuleLayer(myView, utmZone, id);
             g.Name = "Graticule";
@@ -367,7 +367,7 @@ namespace EVRALIX.EE
         {
             ModChanLayer layer = new ModChanLayer(m_layers.Count + 1, m_model);
             layer.Name = "Hydrodynamics";
-            layer.Parameter = m_model.GetParameter(Parameters.Packages);
+            layer.Parameter = m_model.GetParameter(Parameters.ChannelModifier);
             layer.Group = layer.Parameter.Group;
             layer.FixedLayer = true;
             layer.LayerOption = 0;
@@ -399,7 +399,7 @@ namespace EVRALIX.EE
 
             if (Manager.Models.Count > 0)
             {
-                _UTM = Manager.ActiveModel.UTMZ;
+                _UTM = ((Model)Manager.ActiveModel).UTMZ;
             }
 
             // The _UTM and myView values worked out above are not passed to this constructor.
@@ -462,7 +462,7 @@ namespace EVRALIX.EE
             }
             else
             {
-                GetCellInfo();
+                GetCellInfo(true);
             }
 
             // The main form is told about the change only when it is the parent.
@@ -473,7 +473,7 @@ namespace EVRALIX.EE
 
             selectedCells.UpdateSelectedCells(m_model, m_selection);
 
-            m_cellinfo.Text = m_selection.Count > 0 ? m_selection.ToString() + " selected" : "";
+            statusLabel4.Text = m_selection.Count > 0 ? m_selection.ToString() + " selected" : "";
         }
 
         public void ClearSelection()
@@ -532,7 +532,7 @@ namespace EVRALIX.EE
                         if (selected is List<object>)
                         {
                             m_selection.Clear(false);
-                            m_selection.AddRange((IEnumerable<object>)selected);                            
+                            m_selection.AddRange(new List<object>((IEnumerable<object>)selected));                            
                             return true;
                         }
                         else if (selected is EVRALIX.Point3D || selected is BedCore)
@@ -552,7 +552,7 @@ namespace EVRALIX.EE
                         if (selected is List<object>)
                         {
                             m_selection.Clear(false);
-                            m_selection.AddRange((IEnumerable<object>)selected);
+                            m_selection.AddRange(new List<object>((IEnumerable<object>)selected));
                             return true;
                         }
                         else if (selected is EFDC.Cell || selected is EVRALIX.Point3D || selected is EFDC.DrifterPosition)
@@ -655,9 +655,9 @@ namespace EVRALIX.EE
                                 // A level above 2 means the third entry of the object path is a
                                 // track point. Grabbing it starts a move only when the click lands
                                 // within the pick distance of that point.
-                                if (obj.Level > 2 && ((object[])obj.Objects)[2] is EFDC.ShipTrackPoint)
+                                if (obj.Level > 2 && obj.Objects[2] is EFDC.ShipTrackPoint)
                                 {
-                                    EFDC.ShipTrackPoint p = (EFDC.ShipTrackPoint)((object[])obj.Objects)[2];
+                                    EFDC.ShipTrackPoint p = (EFDC.ShipTrackPoint)obj.Objects[2];
                                     if (pt.IsCloseTo(p.x, p.y, distance))
                                     {
                                         m_movingObject = obj;
@@ -735,7 +735,7 @@ namespace EVRALIX.EE
                             
                             // Any earlier secondary cell text is cleared once a new grid cell is
                             // picked.
-                            m_cell2info.Text = "";
+                            statusLabel3.Text = "";
 
                             glControl.Invalidate();
                             break;
@@ -797,11 +797,12 @@ namespace EVRALIX.EE
             // point count tests in total.
             Parallel.For(0, cellCount, i =>
             {
-                for (int j = 0; j < layer.Points.Count; j++)
+                for (int j = 0; j < layer.Objects.Count; j++)
                 {
                     // A cell is added once for every point that falls inside its footprint, so the
                     // bag can hold the same cell several times.
-                    if (Layer.IsInFootPrint(m_model.Grid.Cells[i].MapPoints, (float)layer.Points[j].x, (float)layer.Points[j].y))
+                    Point3D point = layer.Objects[j] as Point3D;
+                    if (point != null && m_model.Grid.Cells[i].Contains(point.X, point.Y))
                     {
                         bag.Add(m_model.Grid.Cells[i]);
                     }

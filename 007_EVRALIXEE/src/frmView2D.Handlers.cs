@@ -98,7 +98,7 @@ namespace EVRALIX.EE
             {
                 ShipInfo ship = (ShipInfo)so.Objects[0];
                 ShipTrack track = (ShipTrack)so.Objects[1];
-                if (so.Objects.Length > 2 && so.Objects[2] is ShipTrackPoint)
+                if (so.Objects.Count > 2 && so.Objects[2] is ShipTrackPoint)
                 {
                     pidx = so.Indices[2];
                     pt = (ShipTrackPoint)so.Objects[2];
@@ -386,7 +386,7 @@ namespace EVRALIX.EE
             if (MdiParent is frmMain) curr_chart.PrePaint += (MdiParent as frmMain).DrawWaterMark;
 
             //Format the X-axis
-            curr_chart.BottomAxis.Title.Text = m_model.Results.TimeDisplayAxisTitle;
+            curr_chart.BottomAxis.Title.Text = EnumHelper.GetEnumDescription(timeControl.TimeArray.IsJulian ? DateTimeLabel.Scientific : DateTimeLabel.Julian);
 
             EFDCSeries series = new EFDCSeries(curr_chart);
 
@@ -396,8 +396,8 @@ namespace EVRALIX.EE
             series.Add((float)m_model.Results.Times[t1_idx], 0);
             series.Add((float)m_model.Results.Times[t2_idx], contours.ElevMax);
             series.YAxis = new ChartAxis(curr_chart, DockStyle.Left, true, " ", new Units[] { new UnitLengthMeter(), new UnitLengthFoot() });
-            series.YAxis.ModelUnits = m_model.Parameters[EFDC.Parameters.WSEL].ModelUnits;
-            series.YAxis.DisplayUnits = m_model.Parameters[EFDC.Parameters.WSEL].DisplayUnits;
+            series.YAxis.ModelUnits = m_model.Parameters[EFDC.Parameters.WaterElevation].ModelUnits;
+            series.YAxis.DisplayUnits = m_model.Parameters[EFDC.Parameters.WaterElevation].DisplayUnits;
             series.Title = layer.Parameter.Desc;
             series.IsShowContour = true;
             series.Contour = contours;
@@ -585,7 +585,7 @@ namespace EVRALIX.EE
             m_viewer.Bounds.Max.Assign(max_x + dX, max_y + dY, -1);
             SaveView(false);
             AutoScaleView(null);
-            Glsc_view_SizeChanged(null, null);
+            glControl_Resize(null, null);
         }
         #endregion
     }

@@ -331,7 +331,7 @@ public partial class frmView2D : System.Windows.Forms.Form
 		timeControl.ShowReLoad = false;
 		timeControl.Size = new System.Drawing.Size(640, 27);
 		layerControl.OnSelect += layerControl_OnSelect;
-		layerControl.OnEditingLayer += layerControl_OnEditingLayer;
+		layerControl.OnEditingLayer += layerControl1_LayerChanged;
 		KeyPreview = true;
 		diag = new EFDC.IODiagnostic(statusStrip, statusLabel, progressBar.ProgressBar, "");
 	}
@@ -355,7 +355,7 @@ public partial class frmView2D : System.Windows.Forms.Form
 		{
 			return;
 		}
-		SetTitles(m_model.ProjectTitle, m_model.RunTitle);
+		InitTitles(m_model.ProjectTitle, m_model.RunTitle);
 		timeControl.BaseDate = m_model.Timing.DateBase;
 		// Only an frmMain parent supplies a watermark; any other parent leaves it null.
 		Bitmap waterMark = ((m_parent is frmMain) ? (m_parent as frmMain).WaterMark() : null);
@@ -391,8 +391,8 @@ public partial class frmView2D : System.Windows.Forms.Form
 		// m_model is dereferenced here without a check, so a form built with no active model fails
 		// at this line.
 		m_layers.Projection.Zone = m_model.UTMZ;
-		m_layers.OnAddLayer += layers_OnAddLayer;
-		m_layers.OnOpenLayer += layers_OnOpenLayer;
+		m_layers.OnAddLayer += NewLayer_Click;
+		m_layers.OnOpenLayer += LoadLayerFile_Click;
 		m_layers.OnBindData += layers_OnBindData;
 		m_layers.OnUpdateData += layers_OnUpdateData;
 		m_layers.OnPropertiesChanged += layers_OnPropertiesChanged;
@@ -411,7 +411,7 @@ public partial class frmView2D : System.Windows.Forms.Form
 		m_legend.Location = new Point(lblInfo.Location.X + lblInfo.Width + 10, 5);
 		m_legend.MouseDown += legend_MouseDown;
 		timeControl.ShowGlobal = true;
-		timeControl.UpdateGlobal(allSelect: true);
+		timeControl.UpdateGlobal(true);
 		if (m_model != null)
 		{
 			timeControl.BaseDate = m_model.Timing.DateBase;
@@ -502,17 +502,17 @@ public partial class frmView2D : System.Windows.Forms.Form
 		m_scalebar.Location = new Point((glControl.Width - m_scalebar.Width) / 2, glControl.Height - 100);
 		m_scalebar.Visible = false;
 		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(unchecked(1004306901 + -166119206) ^ 838327709), null);
-		// The third argument is the id that contextMenuItem_Click receives. The ids do not follow
+		// The third argument is the id that DefaultLayerMenu_Click receives. The ids do not follow
 		// the order of the items, for example 6 comes before 5.
-		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(unchecked(-(450626056)) ^ -450530006), contextMenuItem_Click, 1);
-		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(435681046 ^ 435256850), contextMenuItem_Click, 2);
-		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-1662272793 ^ -1662176347), contextMenuItem_Click, 3);
-		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-1657897911 ^ -1658260163), contextMenuItem_Click, 4);
-		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-1904949066 ^ 1251708884 ^ -991310136), contextMenuItem_Click, 6);
-		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-1866506439 ^ -1866869011), contextMenuItem_Click, 5);
-		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(~1867380183 ^ -1867218902), contextMenuItem_Click, 7);
-		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-541746003 ^ -541911319), contextMenuItem_Click, 8);
-		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(unchecked(-(-1128854551)) ^ 1129217683), contextMenuItem_Click, 9);
+		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(unchecked(-(450626056)) ^ -450530006), DefaultLayerMenu_Click, 1);
+		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(435681046 ^ 435256850), DefaultLayerMenu_Click, 2);
+		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-1662272793 ^ -1662176347), DefaultLayerMenu_Click, 3);
+		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-1657897911 ^ -1658260163), DefaultLayerMenu_Click, 4);
+		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-1904949066 ^ 1251708884 ^ -991310136), DefaultLayerMenu_Click, 6);
+		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-1866506439 ^ -1866869011), DefaultLayerMenu_Click, 5);
+		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(~1867380183 ^ -1867218902), DefaultLayerMenu_Click, 7);
+		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(-541746003 ^ -541911319), DefaultLayerMenu_Click, 8);
+		layerControl.AddContextMenuItem(MemberContextMapper.GetMemberName(unchecked(-(-1128854551)) ^ 1129217683), DefaultLayerMenu_Click, 9);
 		InitializeOptions();
 	}
 

@@ -146,7 +146,7 @@ namespace EVRALIX.EE
                     la.IsVisible = show; //Label control
 
                 else if (opts.InitShowBackground)
-                    if (la is TileLayer || la.Type == E_LayerType.Image)
+                    if (la is TileLayer || la.Type == LayerType.GeoImages)
                         la.IsVisible = show; //satellite control
             }
         }
@@ -344,7 +344,7 @@ namespace EVRALIX.EE
                 if (m_scalebar.Visible)
                     m_scalebar.Invalidate();
 
-                W0x4yjBGqf4(fi, section);
+                ReadTimeFrames(fi, section);
 
                 //The Info
                 val = "Info";
@@ -385,7 +385,7 @@ namespace EVRALIX.EE
 
                 ReDraw();
 
-                H144yB7Y1eQ();
+                UpdateTitle();
 
                 Cursor = Cursors.Default;
             }

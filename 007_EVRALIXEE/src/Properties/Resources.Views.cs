@@ -7,7 +7,7 @@ namespace EVRALIX.EE.Properties
 	/// </summary>
 	internal partial class Resources
 	{
-		internal static string Add(int key, int salt)
+		internal static string Add(int key, long salt)
 		{
 			return "str" + key.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		}
