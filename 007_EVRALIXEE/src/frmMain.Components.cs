@@ -3566,7 +3566,6 @@ namespace EVRALIX.EE
             // timers and workers
             //
             timer_Timer.Tick += new System.EventHandler(CheckAutoGenerate);
-            tmrCounter.Tick += new System.EventHandler(tmrCounter_Tick);
             reportTimer.Tick += new System.EventHandler(reportTimer_Tick);
             dongleWorker.DoWork += new DoWorkEventHandler(Worker1_DoWork);
             backgroundWorkerLoadModel.WorkerReportsProgress = true;

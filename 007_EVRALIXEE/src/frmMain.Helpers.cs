@@ -224,12 +224,6 @@ namespace EVRALIX.EE
             BeginInvoke(new Action(() => statusLabel.Text = "Completed"));
         }
 
-        /// <summary>Every 30 seconds: the usage session's time is brought up to date.</summary>
-        private void tmrCounter_Tick(object sender, EventArgs e)
-        {
-            TrackLogs.UpdateSession(false);
-        }
-
         /// <summary>Every report interval: the usage records go to the server.</summary>
         private void reportTimer_Tick(object sender, EventArgs e)
         {
