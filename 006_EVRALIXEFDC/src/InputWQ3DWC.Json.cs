@@ -104,7 +104,9 @@ namespace EVRALIX.EFDC
             {
                 ["Title"] = new JArray(wq.Title.Select(t => t ?? "")),
                 ["IWQZT"] = wq.IWQLVL,
-                ["NWQV"] = wq.NWQV,
+                // The count of the layout written (the fixed constituents, algae and zooplankton),
+                // which the load sets NWQV to as well.
+                ["NWQV"] = wq.NWQV103,
                 ["NWQZ"] = wq.NWQZ,
                 ["NWQPSMX"] = wq.NWQPS,
                 ["NWQTD"] = wq.NWQTD,

@@ -12,7 +12,7 @@ namespace EVRALIX.EFDC
     /// <summary>The phytoplankton parameter file (written by PhytoplanktonModule.WriteToFiles).</summary>
     public static class InputPhyto
     {
-        public const string TITLE_INFILE = "phytoplankton_and_sediment_diagenesis";
+        public const string TITLE_INFILE = "PHYTOPLANKTON_AND_SEDIMENT_DIAGENESIS";
     }
 
     /// <summary>The program's name as the file headers give it.</summary>

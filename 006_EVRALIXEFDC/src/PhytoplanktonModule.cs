@@ -212,7 +212,7 @@ namespace EVRALIX.EFDC
         {
             // Only the EEMS10 format writes the JSON settings. The file name is lowercased.
             if (fileFormat == Constants.InputFormat.EEMS10)
-                this.WritePhytoplanktonJSON(model, Path.Combine(strPath, "PHYTOPLANKTON_AND_SEDIMENT_DIAGENESIS".ToLower()));
+                this.WritePhytoplanktonJSON(model, Path.Combine(strPath, "PHYTOPLANKTON_AND_SEDIMENT_DIAGENESIS"));
             // With m_prec = 5 this gives a field width of 14 characters.
             string fileForm1 = "{1:" + (this.m_prec + 9).ToString();
             string separator1 = Settings.TimeFormat + "''";

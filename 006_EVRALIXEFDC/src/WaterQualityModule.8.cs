@@ -20,9 +20,9 @@ namespace EVRALIX.EFDC
             try
             {
                 Console.WriteLine("  writing: WQWCRST");
-                // The file name is lowercased before opening, so the name on disk is always lower
-                // case.
-                writer = new StreamWriter(strFileName.ToLower());
+                // Written under the name the restart reader looks for (names differ by case on
+                // Linux).
+                writer = new StreamWriter(strFileName);
 
                 //EFDC
                 if (fileFormat == Constants.InputFormat.EEMS85)
@@ -275,7 +275,7 @@ namespace EVRALIX.EFDC
             try
             {
                 Console.WriteLine("  writing: WQICI");
-                Writer = new StreamWriter(strFileName.ToLower());
+                Writer = new StreamWriter(strFileName);
 
                 //EFDC
                 if (fileFormat == Constants.InputFormat.EEMS85)

@@ -87,6 +87,8 @@ namespace Modules.Tests
         {
             string folder = Folder("wq");
             var model = WaterQualityModel();
+            model.NALGAE = 1;
+            model.PhytoModule.Classes[0].growth.max_growth_rate = 2.25f;
             WaterQualityModule wq = model.WQModule;
             wq.Title[0] = "Water quality run";
             wq.KRO = 3.25f;
@@ -96,11 +98,12 @@ namespace Modules.Tests
             wq.KDC = 0.02f;
             wq.FPO4 = 0.3f;
             wq.rNitM = 0.07f;
-            wq.Classes[18].ISTRWQ = 1;
+            wq.Classes[13].ISTRWQ = 1;
 
             Save(model, folder);
             Assert.True(File.Exists(Path.Combine(folder, InputWQ3DWC.TITLE_INFILE)));
-            WaterQualityModule read = Open(folder).WQModule;
+            Model opened = Open(folder);
+            WaterQualityModule read = opened.WQModule;
 
             Assert.Equal("Water quality run", read.Title[0]);
             Assert.Equal(3.25f, read.KRO);
@@ -110,7 +113,8 @@ namespace Modules.Tests
             Assert.Equal(0.02f, read.KDC);
             Assert.Equal(0.3f, read.FPO4);
             Assert.Equal(0.07f, read.rNitM);
-            Assert.Equal(1, read.Classes[18].ISTRWQ);
+            Assert.Equal(1, read.Classes[13].ISTRWQ);
+            Assert.Equal(2.25f, opened.PhytoModule.Classes[0].growth.max_growth_rate);
         }
     
         /// <summary>A model with water quality on (which needs temperature).</summary>
