@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Linq;
-using Utility.Extensions;
 
 namespace EVRALIX.EFDC { 
     /// <summary>
@@ -1280,7 +1279,7 @@ namespace EVRALIX.EFDC {
                 {
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dialog.FileName));
                     if (m_label_list == null) m_label_list = new LabelList();   //proactive initialization
-                    using (global::IniFile pini = new global::IniFile(dialog.FileName))
+                    using (IniFile pini = new IniFile(dialog.FileName))
                     {
                         string section = "Boundaries";
                         m_label_list.ReadIniFile(pini, section, "Labels");
@@ -1308,7 +1307,7 @@ namespace EVRALIX.EFDC {
         /// </summary>
         /// <param name="fi">IniFile parser</param>
         /// <param name="section">section name</param>
-        public override void WriteIniFile(global::IniFile fi, string section)
+        public override void WriteIniFile(IniFile fi, string section)
         {
             base.WriteIniFile(fi, section);
         }
@@ -1318,7 +1317,7 @@ namespace EVRALIX.EFDC {
         /// </summary>
         /// <param name="fi">IniFile parser</param>
         /// <param name="section">section name</param>
-        public override void ReadIniFile(global::IniFile fi, string section)
+        public override void ReadIniFile(IniFile fi, string section)
         {
             LabelList labelList = new LabelList();
             labelList.ReadIniFile(fi, section, "Labels");

@@ -152,7 +152,7 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
-        /// Combines the two surfaces into ew, then updates the colour limits, corner values and
+        /// Combines the two surfaces into m_data, then updates the colour limits, corner values and
         /// contour. With no secondary layer, the base data is shown unchanged.
         /// </summary>
         public void AssignData(EE_Surface primary, EE_Surface secondary)
@@ -186,7 +186,7 @@ namespace EVRALIX.EFDC
             // slots keep their default value of 0 and do not count toward min or max.
             int basemin = Math.Min(primary.Data.Length, secondary.Data.Length);
             int basemax = Math.Max(primary.Data.Length, secondary.Data.Length);
-            ew = new float[basemax];
+            m_data = new float[basemax];
 
             switch (m_kind)
             {
@@ -197,10 +197,10 @@ namespace EVRALIX.EFDC
                         // Base cells with no matching secondary cell become NaN and are left out
                         // of the colour range.
                         if (a < 0)
-                        {  ew[i] = float.NaN; continue; }
-                        ew[i] = primary.Data[i] + m_second.Data[a];
-                        if (m_min > ew[i]) m_min = ew[i];
-                        if (m_max < ew[i]) m_max = ew[i];
+                        {  m_data[i] = float.NaN; continue; }
+                        m_data[i] = primary.Data[i] + m_second.Data[a];
+                        if (m_min > m_data[i]) m_min = m_data[i];
+                        if (m_max < m_data[i]) m_max = m_data[i];
                     }
                     break;
                 // Minuend gives base minus secondary. Subtrahend, below, gives secondary minus
@@ -210,10 +210,10 @@ namespace EVRALIX.EFDC
                     {
                         a = m_index[i];
                         if (a < 0)
-                        { ew[i] = float.NaN; continue; }
-                        ew[i] = primary.Data[i] - m_second.Data[a];
-                        if (m_min > ew[i]) m_min = ew[i];
-                        if (m_max < ew[i]) m_max = ew[i];
+                        { m_data[i] = float.NaN; continue; }
+                        m_data[i] = primary.Data[i] - m_second.Data[a];
+                        if (m_min > m_data[i]) m_min = m_data[i];
+                        if (m_max < m_data[i]) m_max = m_data[i];
                     }
                     break;
                 case ComposeType.Subtrahend:
@@ -221,10 +221,10 @@ namespace EVRALIX.EFDC
                     {
                         a = m_index[i];
                         if (a < 0)
-                        { ew[i] = float.NaN; continue; }
-                        ew[i] = m_second.Data[a] - primary.Data[i];
-                        if (m_min > ew[i]) m_min = ew[i];
-                        if (m_max < ew[i]) m_max = ew[i];
+                        { m_data[i] = float.NaN; continue; }
+                        m_data[i] = m_second.Data[a] - primary.Data[i];
+                        if (m_min > m_data[i]) m_min = m_data[i];
+                        if (m_max < m_data[i]) m_max = m_data[i];
                     }
                     break;
                 case ComposeType.Multiplication:
@@ -232,10 +232,10 @@ namespace EVRALIX.EFDC
                     {
                         a = m_index[i];
                         if (a < 0)
-                        { ew[i] = float.NaN; continue; }
-                        ew[i] = primary.Data[i] * m_second.Data[a];
-                        if (m_min > ew[i]) m_min = ew[i];
-                        if (m_max < ew[i]) m_max = ew[i];
+                        { m_data[i] = float.NaN; continue; }
+                        m_data[i] = primary.Data[i] * m_second.Data[a];
+                        if (m_min > m_data[i]) m_min = m_data[i];
+                        if (m_max < m_data[i]) m_max = m_data[i];
                     }
                     break;
                 // Dividend gives base divided by secondary, and Divisor gives secondary divided by
@@ -246,10 +246,10 @@ namespace EVRALIX.EFDC
                     {
                         a = m_index[i];
                         if (a < 0)
-                        { ew[i] = float.NaN; continue; }
-                        ew[i] = primary.Data[i] / m_second.Data[a];
-                        if (m_min > ew[i]) m_min = ew[i];
-                        if (m_max < ew[i]) m_max = ew[i];
+                        { m_data[i] = float.NaN; continue; }
+                        m_data[i] = primary.Data[i] / m_second.Data[a];
+                        if (m_min > m_data[i]) m_min = m_data[i];
+                        if (m_max < m_data[i]) m_max = m_data[i];
                     }
                     break;
                 case ComposeType.Divisor:
@@ -257,10 +257,10 @@ namespace EVRALIX.EFDC
                     {
                         a = m_index[i];
                         if (a < 0)
-                        { ew[i] = float.NaN; continue; }
-                        ew[i] = m_second.Data[a] / primary.Data[i];
-                        if (m_min > ew[i]) m_min = ew[i];
-                        if (m_max < ew[i]) m_max = ew[i];
+                        { m_data[i] = float.NaN; continue; }
+                        m_data[i] = m_second.Data[a] / primary.Data[i];
+                        if (m_min > m_data[i]) m_min = m_data[i];
+                        if (m_max < m_data[i]) m_max = m_data[i];
                     }
                     break;
                 // Hypot gives sqrt(a² + b²); for example, 3 and 4 give 5.
@@ -269,10 +269,10 @@ namespace EVRALIX.EFDC
                     {
                         a = m_index[i];
                         if (a < 0)
-                        { ew[i] = float.NaN; continue; }
-                        ew[i] = (float)Math.Sqrt(m_second.Data[a] * m_second.Data[a] + primary.Data[i] * primary.Data[i]);
-                        if (m_min > ew[i]) m_min = ew[i];
-                        if (m_max < ew[i]) m_max = ew[i];
+                        { m_data[i] = float.NaN; continue; }
+                        m_data[i] = (float)Math.Sqrt(m_second.Data[a] * m_second.Data[a] + primary.Data[i] * primary.Data[i]);
+                        if (m_min > m_data[i]) m_min = m_data[i];
+                        if (m_max < m_data[i]) m_max = m_data[i];
                     }
                     break;
             }
@@ -280,7 +280,7 @@ namespace EVRALIX.EFDC
             // dialog fills them itself when it needs them for contours.
             if (m_interp)
             {
-                m_values = m_model.Grid.GetCornerValues(ew);
+                m_values = m_model.Grid.GetCornerValues(m_data);
             }
             // Colour limits follow the new data only in auto mode, so a range the user has fixed
             // is kept.
@@ -296,7 +296,7 @@ namespace EVRALIX.EFDC
             // values from earlier data.
             if (m_showContour && m_contour == null)
             {
-                m_contour = new EE_Contour(m_model, m_colorramp, this.TimeIdx, ew, m_values, this.Parameter.ID);
+                m_contour = new EE_Contour(m_model, m_colorramp, this.TimeIdx, m_data, m_values, this.Parameter.ID);
             }
         }
 
@@ -326,9 +326,9 @@ namespace EVRALIX.EFDC
                     // needs them computed here.
                     if (!m_interp)
                     {
-                        m_values = m_model.Grid.GetCornerValues(ew);
+                        m_values = m_model.Grid.GetCornerValues(m_data);
                     }
-                    m_contour = new EE_Contour(m_model, m_colorramp, this.TimeIdx, ew, m_values, this.Parameter.ID);
+                    m_contour = new EE_Contour(m_model, m_colorramp, this.TimeIdx, m_data, m_values, this.Parameter.ID);
                     m_contour.IsReverse = m_colorramp.IsReverse;
                 }
 

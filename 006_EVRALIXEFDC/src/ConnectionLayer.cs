@@ -125,7 +125,7 @@ namespace EVRALIX.EFDC
                     OpenGL.GL.LineWidth(StyleNS.Width);
                     OpenGL.GL.Color3(StyleNS.Color);
                     OpenGL.GL.Enable(OpenGL.EnableCap.Blend);
-                    OpenGL.GL.BlendFunc(OpenGL.BlendingFactor.SrcAlpha, OpenGL.BlendingFactor.OneMinusSrcAlpha);
+                    OpenGL.GL.BlendFunc(OpenGL.BlendingFactorSrc.SrcAlpha, OpenGL.BlendingFactorDest.OneMinusSrcAlpha);
                     EVRALIX.Viewer.SetLineStyle(StyleNS);
                     OpenGL.GL.Begin(OpenGL.PrimitiveType.Lines);
                     foreach (NorthSouthConnector ns in m_model.Grid.NS)

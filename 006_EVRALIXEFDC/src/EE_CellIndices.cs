@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using EVRALIX.EFDC.Tools;
 using EVRALIX.EFDC.Parameter;
 
 namespace EVRALIX.EFDC

@@ -115,7 +115,7 @@ namespace EVRALIX.EFDC
 
             // The shade types take the per-cell flat path, and every other type blends the values
             // across shared corners.
-            if ((this.Type3D == Parameter.View3DType.SurfaceShade) || (this.Type3D == Parameter.View3DType.BottomShade))   // Shader
+            if ((this.Type3D == EFDC.Parameter.View3DType.SurfaceShade) || (this.Type3D == EFDC.Parameter.View3DType.BottomShade))   // Shader
             {
                 FlatShading(viewer, time, timeIdx, data);
             }
@@ -204,12 +204,12 @@ namespace EVRALIX.EFDC
                     // plots the averaged value itself as the height.
                     switch (Type3D)
                     {
-                        case Parameter.View3DType.Surface3D:
-                        case Parameter.View3DType.SurfaceGradient:
+                        case EFDC.Parameter.View3DType.Surface3D:
+                        case EFDC.Parameter.View3DType.SurfaceGradient:
                             zin = m_grid.VertexWSEL[n].Z;
                             break;
-                        case Parameter.View3DType.Bottom3D:
-                        case Parameter.View3DType.BottomGradient:
+                        case EFDC.Parameter.View3DType.Bottom3D:
+                        case EFDC.Parameter.View3DType.BottomGradient:
                             zin = m_grid.VertexBed[n].Z;
                             break;
                     }
@@ -300,7 +300,7 @@ namespace EVRALIX.EFDC
             int i, j;
             int z0, z1, z2, z3;
             int[] ijk;
-            Vector3[] v = (Type3D == Parameter.View3DType.BottomShade) || (Type3D == Parameter.View3DType.BottomGradient) ? m_grid.VertexBed : m_grid.VertexWSEL;
+            Vector3[] v = (Type3D == EFDC.Parameter.View3DType.BottomShade) || (Type3D == EFDC.Parameter.View3DType.BottomGradient) ? m_grid.VertexBed : m_grid.VertexWSEL;
 
             List<Vector3> vert = new List<Vector3>();
             List<Vector4> color = new List<Vector4>();

@@ -29,7 +29,7 @@ namespace EVRALIX.EFDC
         }
 
         public EE_Surface_Oil(int id, Model model, Parameter.Parameter par, float[] data, bool interp)
-             : base(id, model, par, data, interp, Parameter.View3DType.None)
+             : base(id, model, par, data, interp, EFDC.Parameter.View3DType.None)
         {
             BGColor = Color.LightYellow;
             showDomain_outline = true;

@@ -9,7 +9,6 @@ using System.Drawing.Imaging;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
 
-using Common.VisualBasic;
 
 using EVRALIX.EFDC.Parameter;
 
@@ -93,7 +92,7 @@ namespace EVRALIX.EFDC {
 
             // Builds the grid's vertex map and index on demand. This way a grid that has not been
             // prepared can still be drawn, using time 0.
-            if (grid.VertexCount == 0 || grid.VertexMap == null) grid.BuildVertexMap(0);
+            if (grid.VertexCount == 0 || grid.VertexMap == null) grid.BuildVertexMap(0, null, null);
             if (grid.VertexIndex == null) grid.BuildVertexIndex();
 
             int[,] map = grid.VertexMap;
@@ -346,7 +345,7 @@ namespace EVRALIX.EFDC {
             GL.Disable(EnableCap.ColorMaterial);
             GL.Disable(EnableCap.Lighting);
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
             DrawImmediate(viewer, selectionMode);
 

@@ -2441,7 +2441,7 @@ namespace EVRALIX.EFDC
       GL.Disable(EnableCap.Light0);
       GL.Disable(EnableCap.Lighting);// No reflection considered
       GL.Enable(EnableCap.Blend);
-      GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+      GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
       if (m_wireframe)
       {
         GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Line);

@@ -1,6 +1,4 @@
 using EVRALIX.EFDC.Parameter;
-using EVRALIX3D;
-using FoP_Common;
 using j6kWU9ZiXb5iwhfiWxy4;
 using System;
 using System.Collections.Generic;

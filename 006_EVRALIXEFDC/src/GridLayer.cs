@@ -956,11 +956,11 @@ namespace EVRALIX.EFDC
                 // VersionGL picks the drawing path: above 1500 VBO, above 1100 vertex arrays,
                 // otherwise immediate mode. All three use the same buffer built in Update3D.
                 if (viewer.VersionGL >= 1500)
-                    DrawVBO(viewer, PrimitiveType.Lines, selectionMode:selectionMode);
+                    DrawVBO(viewer, PrimitiveType.Lines, false, selectionMode:selectionMode);
                 else if (viewer.VersionGL >= 1100)
-                    DrawVertexArrays(viewer, PrimitiveType.Lines, selectionMode:selectionMode);
+                    DrawVertexArrays(viewer, PrimitiveType.Lines, false, selectionMode:selectionMode);
                 else
-                    DrawImmediate(viewer, PrimitiveType.Lines, selectionMode:selectionMode);
+                    DrawImmediate(viewer, PrimitiveType.Lines, false, selectionMode:selectionMode);
 
                 if (ShowOutline && GridOutline.Color != Color.Transparent && GridOutline.DashStyle != DashStyle.Custom)
                 {
@@ -1112,7 +1112,7 @@ namespace EVRALIX.EFDC
         {
             if (m_model != null && m_model.Grid != null)
             {
-                m_model.Grid.CheckCellCorners(force:true);
+                m_model.Grid.CheckCellCorners(true);
                 ClearDisplayList();
                 TrackLogs.InsertCode(19006, "");
             }//end if
@@ -1153,8 +1153,8 @@ namespace EVRALIX.EFDC
                         TrackLogs.InsertCode(19010, "");
                         // FilterIndex is one-based across the filter pairs, so 3 and above fall
                         // past the two kml/shp entries this dialog defines.
-                        if (dlg.FilterIndex == 3) result = ExportKML(dlg.FileName);
-                        else if (dlg.FilterIndex == 4) result = ExportShapefile(dlg.FileName);
+                        if (dlg.FilterIndex == 3) result = ExportKML(dlg.FileName, null, null);
+                        else if (dlg.FilterIndex == 4) result = ExportShapefile(dlg.FileName, null);
                         else if (dlg.FilterIndex == 5) result = ExportGridCellsMIF(dlg.FileName);
                         else result = ExportGridCells(dlg.FileName);
                         break;

@@ -5,7 +5,6 @@ using System.IO;
 using System.Drawing;
 
 using EVRALIX.EFDC.Parameter;
-using EVRALIX.ArrayResize;
 
 namespace EVRALIX.EFDC
 {
@@ -171,7 +170,7 @@ namespace EVRALIX.EFDC
             float[][] h;
             dwd = new double[nCells];
 
-            ew = new float[nCells]; // final HSC
+            m_data = new float[nCells]; // final HSC
 
             h = m_model.HabitatModule.HSC_Series(m_Time[TimeIdx], TimeIdx, wd, ref hsc, ref fhab, ref dwd, ref nnn);
             for (int i = 0; i < nCells; i++)
@@ -188,10 +187,10 @@ namespace EVRALIX.EFDC
 
                     // NaN rather than zero is stored here, so unsuitable cells are left out of the
                     // color fill.
-                    ew[i] = (fMulti > 0 ? fMulti : float.NaN);
+                    m_data[i] = (fMulti > 0 ? fMulti : float.NaN);
                 }
                 else
-                    ew[i] = float.NaN;
+                    m_data[i] = float.NaN;
             }
 
             m_ready = true;
@@ -235,7 +234,7 @@ namespace EVRALIX.EFDC
             dwd = new double[nCells];
 
             fhab = new float[nCells];
-            ew = new float[nCells]; // final HSC
+            m_data = new float[nCells]; // final HSC
 
             m_model.HabitatModule.HabitatCriteria_Series(m_Time[TimeIdx], TimeIdx, wd, ref hsc, ref dwd, ref nnn, ref fhab);
 
@@ -244,9 +243,9 @@ namespace EVRALIX.EFDC
                 // hsc is filled by HabitatCriteria_Series, and every cell with a positive value
                 // gets the same score of 1 so it draws in the single fill color.
                 if (bEl[i] >= vMin && bEl[i] <= vMax)
-                    ew[i] = (hsc[i] > 0 ? 1.0f : float.NaN);
+                    m_data[i] = (hsc[i] > 0 ? 1.0f : float.NaN);
                 else
-                    ew[i] = float.NaN;
+                    m_data[i] = float.NaN;
             }
 
             m_ready = true;
@@ -338,7 +337,7 @@ namespace EVRALIX.EFDC
                     bCont = true;
 
 
-                ew = new float[iC]; // final HSC
+                m_data = new float[iC]; // final HSC
                 for (int ic = 0; ic < iC; ic++)
                 {
                     i1 = -1;
@@ -365,9 +364,9 @@ namespace EVRALIX.EFDC
                     // Only cells that came through every check get a score of 1, and NaN is
                     // written only when Dur2 is zero.
                     if (i1 > k1)
-                        ew[ic] = 1.0f;
+                        m_data[ic] = 1.0f;
                     else if (Critical.Dur2 == 0)
-                        ew[ic] = float.NaN;
+                        m_data[ic] = float.NaN;
                 }
             }
 

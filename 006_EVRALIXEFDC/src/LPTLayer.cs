@@ -1676,7 +1676,7 @@ void main(void)
                             {
                                 if (d.X[iv] != 0 && d.Y[iv - 1] != 0 && d.X[iv + 1] != 0 && d.Y[iv + 1] != 0)
                                 {
-                                    viewer.Transform(d.X[iv], d.Y[iv], d.Z[iv], ref pk, ref LK, ref xk);
+                                    viewer.Transform(d.X[iv], d.Y[iv], d.Z[iv], out pk, out LK, out xk);
                                     if (LayerOption == 0)
                                         clr = Color.FromArgb(iv * 255 / nLength / 2, dgroup.DrifterTrace.Color);
                                     else
@@ -1789,7 +1789,7 @@ void main(void)
             // transformed point.
             xk = d.X[tm]; yk = d.Y[tm];
             zk = d.Z[tm];
-            viewer.Transform(d.X[tm], d.Y[tm], d.Z[tm], ref xk, ref yk, ref zk);
+            viewer.Transform(d.X[tm], d.Y[tm], d.Z[tm], out xk, out yk, out zk);
             // Exit markers keep the exit symbol's own colour, so no ramp colour is applied.
             if (d.isExitPos && ShowExit)
                 return;
@@ -2411,7 +2411,7 @@ void main(void)
             // UseTimeRelease is written twice. Readers take one value.
             fo.WriteLine("UseTimeRelease={0}", UseTimeRelease.ToString());
             fo.WriteLine("IsDomain_Outline={0}", IsDomain_Outline.ToString());
-            global::IniFile.WriteColor(fo, "BGColor", BGColor);
+            IniFile.WriteColor(fo, "BGColor", BGColor);
 
             int gi = 0;
             foreach (EEDrifterGroup dgroup in DrifterGroup)
@@ -2426,7 +2426,7 @@ void main(void)
         }
 
         /// Write To file
-        public override void WriteIniFile(global::IniFile fi, string Section)
+        public override void WriteIniFile(IniFile fi, string Section)
         {
             fi.WriteFloat(Section, "Min", (double)m_min);
             fi.WriteFloat(Section, "Max", (double)m_max);
@@ -2436,7 +2436,7 @@ void main(void)
 
         /// Read LPT xml Project File
         /// @param fi ini file
-        public override void ReadIniFile(global::IniFile fi, string Section)
+        public override void ReadIniFile(IniFile fi, string Section)
         {
             m_min = (float)fi.ReadFloat(Section, "Min", 0);
             m_max = (float)fi.ReadFloat(Section, "Max", 0);

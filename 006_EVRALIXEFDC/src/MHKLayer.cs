@@ -1,7 +1,6 @@
 using OpenTK.Graphics.OpenGL;
 using OpenTK;
 using EVRALIX.EFDC;
-using EVRALIX.Model;
 using System.IO;
 using System;
 using System.Drawing;

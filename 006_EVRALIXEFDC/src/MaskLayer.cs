@@ -301,7 +301,7 @@ namespace EVRALIX.EFDC
             Grid grid = m_model.Grid;
 
             if (grid.VertexCount == 0 || grid.VertexMap == null)
-                grid.BuildVertexMap(0);
+                grid.BuildVertexMap(0, null, null);
 
             if (grid.VertexIndex == null)
                 grid.BuildVertexIndex();

@@ -52,7 +52,7 @@ namespace EVRALIX.EFDC
         // Properties click
         public override void ChangePropertiesClick(object sender, System.EventArgs e)
         {
-            frmModChan frmModChan = new frmModChan(m_model, this);
+            frmModChan frmModChan = new frmModChan(m_model, this, null);
             Utilities.SetControlCenter(this.Manager.Parent, frmModChan);
             frmModChan.ShowDialog(this.Manager.Parent);
             m_manager.RefreshData(null);
@@ -96,7 +96,7 @@ namespace EVRALIX.EFDC
                     GL.LineWidth(Style.Width);
                     GL.Color3(Style.Color);
                     GL.Enable(EnableCap.Blend);
-                    GL.BlendFunc(OpenTK.Graphics.OpenGL.BlendingFactor.SrcAlpha, OpenTK.Graphics.OpenGL.BlendingFactor.OneMinusSrcAlpha);
+                    GL.BlendFunc(OpenTK.Graphics.OpenGL.BlendingFactorSrc.SrcAlpha, OpenTK.Graphics.OpenGL.BlendingFactorDest.OneMinusSrcAlpha);
                     Viewer.SetLineStyle(Style);
                     GL.Begin(PrimitiveType.Lines);
                     foreach (ChannelModifier mod_n in m_model.ModChan.SegChan)

@@ -431,7 +431,7 @@ namespace EVRALIX.EFDC
                 GL.Disable(EnableCap.Texture2D);
                 GL.Disable(EnableCap.Lighting);
                 GL.Enable(EnableCap.Blend);
-                GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+                GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
 
                 if (m_shading == ShadingStyle.Mesh)
                 {

@@ -264,7 +264,7 @@ namespace EVRALIX.EFDC
                                     // stored as NaN so they are left out of the bounds.
                                     if (pt.Lng >= -180 && pt.Lat >= -90)
                                     {
-                                        m_coordtran.Primary.Project(pt.Lng, pt.Lat, ref x, ref y);
+                                        m_coordtran.Primary.Project(pt.Lng, pt.Lat, out x, out y);
                                         pt.x = x;
                                         pt.y = y;
                                     }
@@ -418,7 +418,7 @@ namespace EVRALIX.EFDC
             if (this.m_label_list != null) this.m_label_list.Clear();
             GL.PushClientAttrib(ClientAttribMask.ClientVertexArrayBit);
             GL.Enable(EnableCap.Blend);
-            GL.BlendFunc(BlendingFactor.SrcAlpha, BlendingFactor.OneMinusSrcAlpha);
+            GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
             GL.Disable(EnableCap.DepthTest);
             GL.Disable(EnableCap.Lighting);  // can turn off lighting here
 

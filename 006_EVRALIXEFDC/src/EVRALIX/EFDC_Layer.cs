@@ -387,9 +387,9 @@ namespace EVRALIX
         /// </summary>
         public override void ReadIniFile(IniFile fi, string Section)
         {
-            Parameters parid = (Parameters)fi.ReadInteger(Section, "ParID", (int)Parameters.Null);
+            Parameters parid = (Parameters)fi.ReadInteger(Section, "ParID", (int)Parameters.None);
 
-            if (parid == EFDC.Parameters.Null)
+            if (parid == EFDC.Parameters.None)
             {
                 return;
             }
@@ -573,7 +573,7 @@ namespace EVRALIX
 
                     // The drifter position is moved into view space before it is compared, because
                     // the picked point is already in view coordinates.
-                    viewer.Transform(pos.X[tidx], pos.Y[tidx], pos.Z[tidx], ref x, ref y, ref z);
+                    viewer.Transform(pos.X[tidx], pos.Y[tidx], pos.Z[tidx], out x, out y, out z);
                     if (new Point3D(x, y, z).IsCloseTo(point, tolerance))
                     {
                         return pos;
@@ -878,7 +878,7 @@ namespace EVRALIX
             {
                 XmlElement style = KeyHoleWriter.CreateElement(xmldoc, root, "Style");
                 style.SetAttribute("id", sId);
-                KeyHoleWriter.CreateLineStyle(xmldoc, style, Color.LightGray);
+                KeyHoleWriter.CreateLineStyle(xmldoc, style, Color.LightGray, 1.0f);
                 KeyHoleWriter.CreatePolyStyle(xmldoc, style, Color.Transparent, false, true);
             }
 
@@ -905,7 +905,7 @@ namespace EVRALIX
                             XmlElement style = KeyHoleWriter.CreateElement(xmldoc, place, "Style");
 
                             style.SetAttribute("id", sId);
-                            KeyHoleWriter.CreateLineStyle(xmldoc, style, Color.LightGray);
+                            KeyHoleWriter.CreateLineStyle(xmldoc, style, Color.LightGray, 1.0f);
                             KeyHoleWriter.CreatePolyStyle(xmldoc, style, float.IsNaN(cellData[i]) ? m_nodata : m_colorramp.Interpolate(cellData[i]), true, true);
                         }
 

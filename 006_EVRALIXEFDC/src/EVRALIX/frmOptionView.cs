@@ -6,8 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using Common;
-using EVRALIXUtilities;
 using EVRALIX;
 
 namespace EVRALIX
