@@ -49,6 +49,40 @@ namespace EVRALIX
         public static string ZoomExtentMenu = @"Zoom To Layer &Extent";
         public static string ExportMenu = @"E&xport Data ...";
         public static string RemoveLayerMenu = @"&Remove Layer";
+
+        // Texts of the model's result layers (part 006): context menus, legend and export.
+        public static string MENU_CHANGE_DATA = @"Layer &Properties...";
+        public static string MENU_SET_VIEW_EXTENT = @"Zoom To Layer &Extent";
+        public static string MENU_MODIDY_DATA = @"&Modify Data...";
+        public static string MENU_EXPORT_EFDC = @"E&xport to Model Files...";
+        public static string MENU_SAVE_LABEL_SETTING = @"&Save Label Settings...";
+        public static string MENU_LOAD_LABEL_SETTING = @"&Load Label Settings...";
+        public static string MENU_LABEL_SEPERATOR = @"-";
+        public static string MENU_DELETE = @"&Remove Layer";
+        public static string Properties = @"Properties...";
+        public static string ModifyData = @"Modify Data...";
+        public static string ViewExtentsTemp = @"View Extents";
+        public static string Remove = @"Remove";
+        public static string None = @"None";
+        public static string Error = @"Error";
+        public static string LayerName = @"Layer Name";
+        public static string Time = @"Time";
+        public static string DecimalTwo = @"0.00";
+        public static string ColumntoLastOpenBoundary = @"Column Time to Last Open Boundary";
+        public static string ShapeFileExtension = @".shp";
+        public static string ExportXYZ = @"Export XYZ";
+        public static string TextFilesFilter = @"Text files (*.txt)|*.txt|All files (*.*)|*.*";
+        /// <summary>Header of an XYZ export: the value's name and units; then one "x y value" line a point.</summary>
+        public static string XYZHeaderJDFmt = @"X, Y, {0} ({1})";
+        public static string XYZFMT = @"{0} {1} {2}";
+        public static string PropWashMeshDepth = @"Depth";
+        public static string PropWashMeshSpeed = @"Speed";
+        public static string PropWashMeshPressure = @"Pressure";
+        public static string PropWashMeshBottom = @"Bottom Erosion Flux";
+        public static string UnitLengthMeter = @"m";
+        public static string UnitSpeedMeterPerSecond = @"m/s";
+        public static string UnitPressure = @"Pa";
+        public static string UnitFlux = @"g/m2/s";
     }
 
     public class FileNames

@@ -313,7 +313,7 @@ namespace EVRALIX.EFDC
             {
                 AssignData();
 
-                Log.TrackLogs.InsertCode(20001, "");
+                TrackLogs.InsertCode(20001, "");
 
                 if (m_colorbar != null)
                 {

@@ -11,6 +11,7 @@ using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
 
 using EVRALIX.EFDC.Parameter;
+using static EVRALIX.Object3D;
 
 
 namespace EVRALIX.EFDC
@@ -20,6 +21,15 @@ namespace EVRALIX.EFDC
     /// </summary>
     public class EE_Surface : EFDC_Layer, IDisposable
     {
+        /// <summary>
+        /// Values of EFDC_Layer.Blanking, as frmClip3D sets them: index (I, J, K line) clipping,
+        /// value clipping, or both.
+        /// </summary>
+        public static class BlankingTypes
+        {
+            public const int None = 0, IntervalClipping = 1, ValueClipping = 2, LinesandValueClipping = 3;
+        }
+
         /// <summary>
         /// Range of the last loaded data; unlike m_min/m_max, later edits to Min and Max do not
         /// change it.

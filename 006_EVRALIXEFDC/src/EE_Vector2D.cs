@@ -764,7 +764,7 @@ namespace EVRALIX.EFDC
 
         public override void ChangePropertiesClick(object sender, EventArgs e)
         {
-            var form = new frmVector2DOptions(this);
+            var form = new frmVectorStyle(this);
             Utilities.SetControlCenter(m_manager.Parent, form);
             form.ShowDialog(m_manager.Parent);
 

@@ -22,9 +22,9 @@ namespace EVRALIX.EFDC {
         protected float[] m_depth;
         protected float[] m_bottom;
         protected bool m_cullBack;
-        private string m_vertShader = Properties.Resources.Vert;
-        private string m_fragShader = Properties.Resources.Frag;
-        private string m_geomShader = Properties.Resources.Geom;
+        private string m_vertShader = EVRALIX.EFDC.Properties.Resources.Vert;
+        private string m_fragShader = EVRALIX.EFDC.Properties.Resources.Frag;
+        private string m_geomShader = EVRALIX.EFDC.Properties.Resources.Geom;
 
         public EE_Vector3D(int id)
             : base(id) {

@@ -431,7 +431,7 @@ namespace EVRALIX.EFDC
                             case Group.Velocities:
                             case Group.SedimentDiagenesis:
                             case Group.RPEM:
-                                times = model.GetTimes(parId, from: false);
+                                times = model.GetTimes(parId, forced: false);
                                 timeIdx = model.Results.FindTime(times, time, model.Manager.TimeArray.Tolerance);
                                 break;
                         }
@@ -579,7 +579,7 @@ namespace EVRALIX.EFDC
                             case Group.Velocities:
                             case Group.SedimentDiagenesis:
                             case Group.RPEM:
-                                times = model.GetTimes(parId, from: false);
+                                times = model.GetTimes(parId, forced: false);
                                 timeIdx = model.Results.FindTime(times, time, model.Manager.TimeArray.Tolerance);
                                 break;
                         }

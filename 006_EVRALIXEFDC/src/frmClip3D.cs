@@ -158,7 +158,7 @@ namespace EVRALIX.EFDC
                 if (layer.IsView3D)
                 {
                     layer.Update3D(layer.Viewer, layer.Time, layer.TimeIdx, null);
-                    layer.Draw3D(layer.Viewer, false);
+                    layer.Draw3D((View3D)layer.Viewer, false);
                 }
                 // Sends a Home keystroke to whichever window has focus once the dialog's work is
                 // done.

@@ -77,16 +77,16 @@ namespace EVRALIX.EFDC {
             m_InitializingForm = true;
             m_Contour = contour;
 
-            this.txtMinZ.Text = m_Contour.Zmin.ToString(JWC.S.Constants.Constants.NUMFORMAT_IJ);
-            this.txtMaxZ.Text = m_Contour.Zmax.ToString(JWC.S.Constants.Constants.NUMFORMAT_IJ);
+            this.txtMinZ.Text = m_Contour.Zmin.ToString(Constants.NUMFORMAT_IJ);
+            this.txtMaxZ.Text = m_Contour.Zmax.ToString(Constants.NUMFORMAT_IJ);
 
             // Levels is assumed to have at least one element. Start and End show its first and
             // last entries.
-            this.txtStart.Text = m_Contour.Levels[0].ToString(JWC.S.Constants.Constants.NUMFORMAT_IJ);
-            this.txtEnd.Text = m_Contour.Levels[m_Contour.Levels.Length - 1].ToString(JWC.S.Constants.Constants.NUMFORMAT_IJ);
+            this.txtStart.Text = m_Contour.Levels[0].ToString(Constants.NUMFORMAT_IJ);
+            this.txtEnd.Text = m_Contour.Levels[m_Contour.Levels.Length - 1].ToString(Constants.NUMFORMAT_IJ);
 
-            this.txtMajorInc.Text = m_Contour.MajorInc.ToString(JWC.S.Constants.Constants.NUMFORMAT_IJ);
-            this.txtMinorInc.Text = m_Contour.MinorInc.ToString(JWC.S.Constants.Constants.NUMFORMAT_IJ);
+            this.txtMajorInc.Text = m_Contour.MajorInc.ToString(Constants.NUMFORMAT_IJ);
+            this.txtMinorInc.Text = m_Contour.MinorInc.ToString(Constants.NUMFORMAT_IJ);
 
             Int32 divs = m_Contour.Levels.Length;
             // NumericUpDown has a default Maximum of 100. A level count above it is replaced by 13

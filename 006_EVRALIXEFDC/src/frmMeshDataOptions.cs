@@ -292,7 +292,7 @@ namespace EVRALIX.EFDC
             this.FillSettings.Location = new System.Drawing.Point(11, 0x75);
             this.FillSettings.Margin = new System.Windows.Forms.Padding(4);
             this.FillSettings.Name = Strings.Get(-1735819957 ^ -1735612907);
-            this.FillSettings.ShadingStyle = EVRALIX.EFDC.ShadingStyle.Point;
+            this.FillSettings.ShadingStyle = EVRALIX.ShadingStyle.Point;
             this.FillSettings.Size = new System.Drawing.Size(0x153, 0x99);
             this.FillSettings.TabIndex = 15;
             this.cmdFormat.Location = new System.Drawing.Point(0x129, 0xf0);

@@ -260,7 +260,7 @@ public class frmSedBedCoreOpt : Form
         label7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         cmbRamp.ColorPalette = null;
         cmbRamp.ColorRamp = null;
-        cmbRamp.DrawMode = DrawMode.OwnerDrawFixed;
+        cmbRamp.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
         cmbRamp.DropDownStyle = ComboBoxStyle.DropDownList;
         cmbRamp.FormattingEnabled = true;
         cmbRamp.Location = new System.Drawing.Point(122, 37);
@@ -277,7 +277,7 @@ public class frmSedBedCoreOpt : Form
         colorPoint.AnchorSize = new System.Drawing.Size(184, 17);
         colorPoint.BackColor = System.Drawing.Color.White;
         colorPoint.Color = System.Drawing.Color.White;
-        colorPoint.DockSide = BaseControls.DropDownControl.DockSideStyle.Left;
+        colorPoint.DockSide = DropDownControl.DockSideStyle.Left;
         colorPoint.Location = new System.Drawing.Point(122, 17);
         colorPoint.Name = "colorPoint";
         colorPoint.Size = new System.Drawing.Size(184, 17);

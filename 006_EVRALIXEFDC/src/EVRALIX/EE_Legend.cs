@@ -181,7 +181,7 @@ namespace EVRALIX
             // line, and Compute then gives it no height.
             if ((m_model!=null)&&(m_model.Results.Times != null) && (m_model.Results.Times.Length > 0) && n < m_model.Results.Times.Length)
             {
-                string timestring = n == 0 ? m_model.Results.Times[0] : m_model.Results.Times[n];
+                string timestring = (n == 0 ? m_model.Results.Times[0] : m_model.Results.Times[n]).ToString();
                 m_time = string.Format("Time: {0}", timestring);
             }
             else

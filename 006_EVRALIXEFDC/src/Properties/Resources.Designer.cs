@@ -1029,5 +1029,26 @@ namespace EVRALIX.EFDC.Properties {
                 return ResourceManager.GetString("Input6File_Header", resourceCulture);
             }
         }
+        
+        /// <summary>The 3D vector layer's vertex shader (GLSL).</summary>
+        internal static string Vert {
+            get {
+                return ResourceManager.GetString("Vert", resourceCulture);
+            }
+        }
+        
+        /// <summary>The 3D vector layer's geometry shader (GLSL).</summary>
+        internal static string Geom {
+            get {
+                return ResourceManager.GetString("Geom", resourceCulture);
+            }
+        }
+        
+        /// <summary>The 3D vector layer's fragment shader (GLSL).</summary>
+        internal static string Frag {
+            get {
+                return ResourceManager.GetString("Frag", resourceCulture);
+            }
+        }
     }
 }
