@@ -20,6 +20,9 @@ namespace EVRALIX.EFDC
     /// and drifter objects
     public class LPTLayer : EFDC_Layer,IDisposable
     {
+        /// <summary>Slots of the particle and track buffer arrays, as Layer.m_vbo orders them.</summary>
+        protected enum buffer { indexcount, vertices, indices, normals, uvs, colors }
+
         #region "Variables"
 
         protected float m_min;

@@ -121,7 +121,7 @@ namespace EVRALIX.EFDC
             Grid grid = m_model.Grid;
 
             Vector3[] vertexBed = grid.VertexBed;
-            float[] vertexWSEL = grid.VertexWSEL;
+            Vector3[] vertexWSEL = grid.VertexWSEL;
             int[,] vertexMap = grid.VertexMap;
 
             // Grid Col/Row are 1-based, while VertexMap is indexed from 0. The four corners are

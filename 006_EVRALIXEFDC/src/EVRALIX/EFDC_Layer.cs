@@ -730,7 +730,7 @@ namespace EVRALIX
             m_cell = (Cell)obj;
             DataGridView dgv = (DataGridView)control.Data;
 
-            m_EditCell.BindCell(dgv, m_cell, this, m_model);
+            m_EditCell.BindCell(dgv, m_cell, this, m_model, null);
             control.Source = dgv;
 
             // Old handlers are cleared before this one is added, so a single update does not write

@@ -23,6 +23,9 @@ namespace EVRALIX.EFDC.Parameter
         VectorWC,
         VectorBed,
         SurfaceTrack,
-        BottomTrack
+        BottomTrack,
+        // Heights on the water surface or on the bed, the value only colouring them (EE_Layer3D).
+        Surface3D,
+        Bottom3D
     }
 }
