@@ -1,16 +1,18 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 
-namespace EVRALIX.EFDC
+namespace EVRALIX
 {
     /// <summary>Options of a mask layer: its name, display and mask line, as for any layer.</summary>
     public class frmMaskOptions : frmLayerOptions
     {
-        public frmMaskOptions(MaskLayer layer) : base(layer) { }
+        public frmMaskOptions(EFDC.MaskLayer layer) : base(layer) { }
     }
+}
 
+namespace EVRALIX.EFDC
+{
     /// <summary>Options of a station layer: its name, display, line and labels, as for any layer.</summary>
     public class frmStationLayer : frmLayerOptions
     {
