@@ -200,10 +200,10 @@ namespace EVRALIX.EFDC
 					if(hskip == 1)	{
 						if(!noMoreNodes) {
 							text = "NODES=" + nNodes.ToString() + ", ELEMENTS=" + nElems.ToString()
-								+ ", DATAPACKING=POINT" + text;
+								+ ", DATAPACKING=POINT, " + text;
 						} else {
 							text = "NODES=" + nNodes.ToString() + "," + " ELEMENTS=" + nElems.ToString()
-								+ ", CONNECTIVITYSHAREZONE=1" + text;
+								+ ", CONNECTIVITYSHAREZONE=1, " + text;
 						}
 					}
 					sw.WriteLine(text);
@@ -314,10 +314,10 @@ namespace EVRALIX.EFDC
 					if(hskip == 1) {
 						if(!noMoreNodes) {	// SHAREZONE only when cell IDs same across timesteps
 							text = "NODES=" + nNodes.ToString() + ", ELEMENTS=" + nElems.ToString()
-								+ ", DATAPACKING=POINT" + text;
+								+ ", DATAPACKING=POINT, " + text;
 						}else{
 							text = "NODES=" + nNodes.ToString() + "," + " ELEMENTS=" + nElems.ToString()
-								+ ", CONNECTIVITYSHAREZONE=1" + text;
+								+ ", CONNECTIVITYSHAREZONE=1, " + text;
 						}
 					}
 					sw.WriteLine(text);
@@ -406,10 +406,10 @@ namespace EVRALIX.EFDC
 					if (hskip == 1) {
 						if(!noMoreNodes) {
 							text = "NODES=" + nNodes.ToString() + ", ELEMENTS=" + nElems.ToString()
-								+ ", DATAPACKING=POINT" + text;
+								+ ", DATAPACKING=POINT, " + text;
 						} else {
 							text = "NODES=" + nNodes.ToString() + "," + " ELEMENTS=" + nElems.ToString()
-								+ ", CONNECTIVITYSHAREZONE=1" + text;
+								+ ", CONNECTIVITYSHAREZONE=1, " + text;
 						}
 					}
 					sw.WriteLine(text);

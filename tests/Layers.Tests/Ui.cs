@@ -1,0 +1,61 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+// Mono's Windows Forms keeps one UI at a time: the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// Runs the program's forms and GL views on an STA thread (under Xvfb).
+static class Ui
+{
+    public static T OnSta<T>(Func<T> f)
+    {
+        T result = default(T);
+        Exception error = null;
+        var t = new Thread(() => { try { result = f(); } catch (Exception e) { error = e; } });
+        t.SetApartmentState(ApartmentState.STA);
+        t.Start();
+        t.Join();
+        if (error != null) throw new Exception(error.ToString());
+        return result;
+    }
+
+    public static void Settle(int ms = 300)
+    {
+        var clock = Stopwatch.StartNew();
+        while (clock.ElapsedMilliseconds < ms) Application.DoEvents();
+    }
+
+    // A click on the button, as Windows raises it.
+    public static void Click(object owner, string button)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Control>(owner, button), new object[] { EventArgs.Empty });
+    }
+
+    public static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+    }
+}
+
+// Answers each modal dialog a job opens, once (on the same STA thread; nested dialogs too).
+sealed class DialogAnswer : IDisposable
+{
+    readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+    readonly System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
+
+    public DialogAnswer(Action<Form> answer)
+    {
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                if (f.Modal && f.Visible && answered.Add(f)) f.BeginInvoke((Action)(() => answer(f)));
+        };
+        timer.Start();
+    }
+
+    public void Dispose() { timer.Dispose(); }
+}
