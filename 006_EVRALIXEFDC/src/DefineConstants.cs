@@ -376,7 +376,7 @@ namespace EVRALIX.EFDC
     /// <summary>
     /// Constant values.
     /// </summary>
-    public static class Constants
+    public static partial class Constants
     {
         /// <summary>
         /// The value 2.393e-07 equals 1/(1000*4184) m^3·K/J.
