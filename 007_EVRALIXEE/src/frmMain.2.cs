@@ -406,7 +406,7 @@ namespace EVRALIX.EE
             EE_Config cfg = new EE_Config(model);
             
             Console.WriteLine("write EE input: " + folder);
-            cfg.WriteToFile(Path.Combine(folder, "EEconfig.ini"), format);
+            cfg.WriteToFile(Path.Combine(folder, model.ConfigurationFileName), format);
             cfg.WriteEFDC_Log(folder);
 
             string wind_swan = Path.Combine(folder, "WINDSWAN.INP");

@@ -57,7 +57,7 @@ namespace EVRALIX.EE
             model.Units = this.m_unit;
            
             Console.WriteLine("Reading Parameters from EFDC.Inp");
-            config.ReadFromFile(Path.Combine(strFolder, "EEconfig.ini"));
+            config.ReadFromFile(Path.Combine(strFolder, model.ConfigurationFileName));
 
             model.Run_Log = config.ReadLogReport(model);
             
