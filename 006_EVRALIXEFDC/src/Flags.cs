@@ -248,7 +248,15 @@ namespace EVRALIX.EFDC
         /// Calibration group.
         /// </summary>
         [Description("Calibration")]
-        Calibration = 4000
+        Calibration = 4000,
+        /// <summary>The options 007 frmViewOpt names that have no member above.</summary>
+        BedProperties = 5000,
+        Dye = 5001,
+        NutrientWASP = 5002,
+        Output = 5003,
+        Rating = 5004,
+        Salinity = 5005,
+        Shellfish = 5006
     }
 
     /// <summary>

@@ -53,6 +53,16 @@ namespace EVRALIX.EFDC
         /// 底层
         /// </summary>
         [Description("Bottom layer")]
-        BotLay = -7
+        BotLay = -7,
+        /// <summary>The options 007 frmViewOpt names that have no member above.</summary>
+        BenthicStress = -101,
+        DailyLoads = -102,
+        DoNotPrint = -103,
+        NotActive = -104,
+        TotalLoads_From_LastTime = -105,
+        TotalLoads_From_Start = -106,
+        WD = -107,
+        Water_AtLevel = -108,
+        Water_Mid = -109
     }
 }

@@ -45,6 +45,9 @@ namespace EVRALIX.EFDC
         /// 氮的限制
         /// </summary>
         [Description("Nitrogen Limitation")]
-        Nitrogen_Limitation
+        Nitrogen_Limitation,
+        /// <summary>The options 007 frmViewOpt names that have no member above.</summary>
+        Salinity,
+        Silica
     }
 }

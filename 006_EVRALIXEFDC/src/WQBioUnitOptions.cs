@@ -35,6 +35,11 @@ namespace EVRALIX.EFDC
         /// g生物量/平方米
         /// </summary>
         [Description("g Biomass/m²")]
-        g_Biomass_Per_m2
+        g_Biomass_Per_m2,
+        /// <summary>The options 007 frmViewOpt names that have no member above.</summary>
+        BioMassPerVolume_gC,
+        BioMassPerVolume_mg,
+        BioMassPerVolume_ugC,
+        Daily
     }
 }

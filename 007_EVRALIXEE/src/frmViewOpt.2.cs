@@ -49,7 +49,7 @@ namespace EVRALIX.EE
 					IsEditable = false,
 					SameGrid = Check_CompareSameGrid.Checked,
 					SecondaryLayer = (EE_Volume)SecondLayer,
-					Kind = ComposeType.Difference
+					Kind = ComposeType.Minuend
 				};
 				CLV.Parameter = m_model.GetParameter(PAR);
 				// AssignData_Volume is called last, once the initializer has set both source
@@ -73,7 +73,7 @@ namespace EVRALIX.EE
 					IsEditable = false,
 					SameGrid = Check_CompareSameGrid.Checked,
 					SecondaryLayer = (EE_Surface)SecondLayer,
-					Kind = ComposeType.Difference,
+					Kind = ComposeType.Minuend,
 				};
 				CL.Parameter = m_model.GetParameter(PAR);
 
@@ -114,7 +114,7 @@ namespace EVRALIX.EE
 					IsEditable = false,
 					SameGrid = Check_CompareSameGrid.Checked,
 					SecondaryLayer = (EE_Surface)SecondLayer,
-					Kind = ComposeType.Difference,
+					Kind = ComposeType.Minuend,
 				};
 				CL.Parameter = m_model.GetParameter(PAR);
 				// AssignData runs before FixedTime and FixedLayer are copied from the check boxes.
@@ -137,7 +137,7 @@ namespace EVRALIX.EE
 					IsEditable = false,
 					SameGrid = Check_CompareSameGrid.Checked,
 					SecondaryLayer = (EE_Vector2D)SecondLayer,
-					Kind = ComposeType.Difference,
+					Kind = ComposeType.Minuend,
 				};
 				CV.Parameter = m_model.GetParameter(PAR);
 				// AssignData runs before FixedTime and FixedLayer are copied from the check boxes.
@@ -165,41 +165,41 @@ namespace EVRALIX.EE
             {
                 case Group.NutrientWASP:
 				case Group.Toxics:
-				case Group.WC:
-				case Group.WQ:
+				case Group.WaterColumn:
+				case Group.WaterQuality:
 
 				{
 					var dicLayerOption = new Dictionary<WCOption, String>();
-					dicLayerOption.Add(WCOption.Vertical_Average, Utilities.GetDescription<WCOption>(WCOption.Vertical_Average));
-					dicLayerOption.Add(WCOption.By_Layers, Utilities.GetDescription<WCOption>(WCOption.By_Layers));
-					dicLayerOption.Add(WCOption.Water_Bottom, Utilities.GetDescription<WCOption>(WCOption.Water_Bottom));
+					dicLayerOption.Add(WCOption.DepthAvg, Utilities.GetDescription<WCOption>(WCOption.DepthAvg));
+					dicLayerOption.Add(WCOption.ByLayer, Utilities.GetDescription<WCOption>(WCOption.ByLayer));
+					dicLayerOption.Add(WCOption.BotLay, Utilities.GetDescription<WCOption>(WCOption.BotLay));
 					dicLayerOption.Add(WCOption.Water_Mid, Utilities.GetDescription<WCOption>(WCOption.Water_Mid));
 					dicLayerOption.Add(WCOption.TotalLoads_From_Start, Utilities.GetDescription<WCOption>(WCOption.TotalLoads_From_Start));
 					this.Combo_Layer.DataSource = new BindingSource(dicLayerOption, null);
 				}
 				break;
-				case Group.Bed:
+				case Group.SedimentBed:
                 {
 					var dicLayerOption = new Dictionary<BedOption, String>();
-					dicLayerOption.Add(BedOption.Bed_OnLayers, Utilities.GetDescription<BedOption>(BedOption.Bed_OnLayers));
-					dicLayerOption.Add(BedOption.Bed_OnBottom, Utilities.GetDescription<BedOption>(BedOption.Bed_OnBottom));
-					dicLayerOption.Add(BedOption.Bed_OnTop, Utilities.GetDescription<BedOption>(BedOption.Bed_OnTop));
+					dicLayerOption.Add(BedOption.ByLayer, Utilities.GetDescription<BedOption>(BedOption.ByLayer));
+					dicLayerOption.Add(BedOption.BotLay, Utilities.GetDescription<BedOption>(BedOption.BotLay));
+					dicLayerOption.Add(BedOption.TopLay, Utilities.GetDescription<BedOption>(BedOption.TopLay));
 					this.Combo_Layer.DataSource = new BindingSource(dicLayerOption, null);
 				}
                 break;
-			case Group.Velocity:
+			case Group.Velocities:
                 {
 					var dicLayerOption = new Dictionary<WCOption, String>();
-					dicLayerOption.Add(WCOption.Vertical_Average, Utilities.GetDescription<WCOption>(WCOption.Vertical_Average));
-					dicLayerOption.Add(WCOption.By_Layers, Utilities.GetDescription<WCOption>(WCOption.By_Layers));
+					dicLayerOption.Add(WCOption.DepthAvg, Utilities.GetDescription<WCOption>(WCOption.DepthAvg));
+					dicLayerOption.Add(WCOption.ByLayer, Utilities.GetDescription<WCOption>(WCOption.ByLayer));
 					this.Combo_Layer.DataSource = new BindingSource(dicLayerOption, null);
 				}
                 break;
-				case Group.Shellfish3D:
+				case Group.ShellfishFarm:
                 {
 					var dicLayerOption = new Dictionary<WCOption, String>();
-					dicLayerOption.Add(WCOption.Vertical_Average, Utilities.GetDescription<WCOption>(WCOption.Vertical_Average));
-					dicLayerOption.Add(WCOption.By_Layers, Utilities.GetDescription<WCOption>(WCOption.By_Layers));
+					dicLayerOption.Add(WCOption.DepthAvg, Utilities.GetDescription<WCOption>(WCOption.DepthAvg));
+					dicLayerOption.Add(WCOption.ByLayer, Utilities.GetDescription<WCOption>(WCOption.ByLayer));
 					this.Combo_Layer.DataSource = new BindingSource(dicLayerOption, null);
 				}
 				break;
@@ -214,13 +214,13 @@ namespace EVRALIX.EE
         {
             try
             {
-                if (!this.Combo_Layer.Visible || Combo_Layer.SelectedItem == null) return WCOption.Vertical_Average;
+                if (!this.Combo_Layer.Visible || Combo_Layer.SelectedItem == null) return WCOption.DepthAvg;
 				var curItem = (KeyValuePair<WCOption, String>)this.Combo_Layer.SelectedItem;
 				return curItem.Key;
 			}
             catch (Exception)
             {
-                return WCOption.Vertical_Average;
+                return WCOption.DepthAvg;
             }
         }
 
@@ -232,11 +232,11 @@ namespace EVRALIX.EE
 		{
 			try
 			{
-				if (!Combo_Layer.Visible || Combo_Layer.SelectedItem == null) return BedOption.Bed_OnBottom;
+				if (!Combo_Layer.Visible || Combo_Layer.SelectedItem == null) return BedOption.BotLay;
 				var curItem = (KeyValuePair<BedOption, String>)this.Combo_Layer.SelectedItem;
 				return curItem.Key;
 			}
-            catch { return BedOption.Bed_OnBottom; }
+            catch { return BedOption.BotLay; }
 		}
 
         private WQBioUnitOptions getSelectedWQBioUnitOption()
@@ -266,7 +266,7 @@ namespace EVRALIX.EE
         /// </summary>
         private WCOption getOptionFromString(int itemIndex)
 		{
-            if (!Combo_Layer.Visible || (itemIndex < 0) || (itemIndex >= Combo_Layer.Items.Count)) return WCOption.By_Layers;
+            if (!Combo_Layer.Visible || (itemIndex < 0) || (itemIndex >= Combo_Layer.Items.Count)) return WCOption.ByLayer;
 			var selItem = (KeyValuePair<WCOption, String>)Combo_Layer.Items[itemIndex];
             return selItem.Key;	
 		}
@@ -279,14 +279,14 @@ namespace EVRALIX.EE
 		
 		private EVRALIX.EFDC.Parameter.Parameter getParameter()
 		{
-			if (m_group == Group.Shellfish3D) return m_model.GetParameter(Parameters.Shellfish3D);
+			if (m_group == Group.ShellfishFarm) return m_model.GetParameter(Parameters.Shellfish3D);
             else return ((EVRALIX.EFDC.Parameter.Parameter)this.Combo_View3DParm.SelectedItem);
 		}
 		private CellIndices getCellIndices()
 		{
-			if (this.RadioButton_3DIndices_I.Checked) return CellIndices.By_I;
-			else if (this.RadioButton_3DIndices_J.Checked) return CellIndices.By_J;
-            else return CellIndices.By_JI;
+			if (this.RadioButton_3DIndices_I.Checked) return CellIndices.ShowI;
+			else if (this.RadioButton_3DIndices_J.Checked) return CellIndices.ShowJ;
+            else return CellIndices.ShowIJ;
 		}
 		private void ChangeCV_Group(Group g)
 		{
@@ -410,8 +410,8 @@ namespace EVRALIX.EE
 			{
 				var CI = (EE_CellIndices)m_control.SelectedLayer;
 				this.ChangeCV_Parameter(CI.Parameter);
-                if (CI.DisplayMode == CellIndices.By_I) this.RadioButton_3DIndices_I.Checked = true;
-                else if (CI.DisplayMode == CellIndices.By_J) this.RadioButton_3DIndices_J.Checked = true;
+                if (CI.DisplayMode == CellIndices.ShowI) this.RadioButton_3DIndices_I.Checked = true;
+                else if (CI.DisplayMode == CellIndices.ShowJ) this.RadioButton_3DIndices_J.Checked = true;
                 else this.RadioButton_3DIndices_JI.Checked = true;
                 // NumericUpDown.Value throws ArgumentOutOfRangeException if the layer's skip value
                 // is outside the control's Minimum to Maximum range.
@@ -526,16 +526,16 @@ namespace EVRALIX.EE
 				}
 
 			}
-			else if (this.m_group == Group.Bed)
+			else if (this.m_group == Group.SedimentBed)
 			{
                 BedOption IBKV = getSelectedBedLayerOption();
                 // ISPEC carries either a layer number (By Layers, e.g. 3 for layer 3) or the
                 // option cast to int. SetLayerOption reads positive values back as layer numbers.
-                ISPEC = IBKV == BedOption.Bed_OnLayers ? (int)this.NumericUpDown3DBed.Value : (int)IBKV;
+                ISPEC = IBKV == BedOption.ByLayer ? (int)this.NumericUpDown3DBed.Value : (int)IBKV;
 				// If Text_Level does not parse, TryParse sets MSL to 0.
 				float.TryParse(Text_Level.Text, out MSL);
 			}
-			else if (this.m_group == Group.Sediment)
+			else if (this.m_group == Group.SedimentFlux)
 			{
 			}
 			else
@@ -544,19 +544,19 @@ namespace EVRALIX.EE
 				if (PAR == Parameters.WC_Velocity)
 				{
 					var wc = getSelectedLayerOption();
-                    if (wc == WCOption.By_Layers) ISPEC = (int)NumericUpDown3DBed.Value;
+                    if (wc == WCOption.ByLayer) ISPEC = (int)NumericUpDown3DBed.Value;
                     else ISPEC = (int)wc;
 				}
 				else if (PAR == Parameters.WC_TotalSedClasses)
 				{
                     BedOption IBKV = getSelectedBedLayerOption();
-                    ISPEC = IBKV == BedOption.Bed_OnLayers ? (int)NumericUpDown3DBed.Value : (int)IBKV;
+                    ISPEC = IBKV == BedOption.ByLayer ? (int)NumericUpDown3DBed.Value : (int)IBKV;
 					float.TryParse(Text_Level.Text, out MSL);
 				}
 				else
 				{
 					var wc = getSelectedLayerOption();
-                    ISPEC = wc == WCOption.By_Layers ? (int)NumericUpDown3DBed.Value : (int)wc;
+                    ISPEC = wc == WCOption.ByLayer ? (int)NumericUpDown3DBed.Value : (int)wc;
 					float.TryParse(Text_Level.Text, out MSL);
 				}
 			}
@@ -579,16 +579,16 @@ namespace EVRALIX.EE
 				this.Label_Layer.Visible = true;
 				this.Label_Layer.Text = "By Layers";
 				this.NumericUpDown3DBed.Visible = true;
-                Combo_Layer.SelectedValue = WCOption.By_Layers;
+                Combo_Layer.SelectedValue = WCOption.ByLayer;
 				// NumericUpDown.Value throws if LayerOption exceeds the control's Maximum.
 				NumericUpDown3DBed.Value = DL.LayerOption;
 			}
-			else if (DL.LayerOption == 0) this.Combo_Layer.SelectedValue = WCOption.Vertical_Average;
+			else if (DL.LayerOption == 0) this.Combo_Layer.SelectedValue = WCOption.DepthAvg;
 			else if (DL.LayerOption == -2) //Water_Bottom
 			{
 				this.Label_Layer.Visible = true;
 				this.Label_Layer.Text = "AtLevel";
-				this.Combo_Layer.SelectedValue = WCOption.Water_Bottom;
+				this.Combo_Layer.SelectedValue = WCOption.BotLay;
 				this.Text_Level.Text = DL.Level == null ? "" : DL.Level.ToString();
 			}
 			else if (DL.LayerOption == -3) //Water_Middle
@@ -600,7 +600,7 @@ namespace EVRALIX.EE
 			}
 			else if (DL.LayerOption == -4) this.Combo_Layer.SelectedValue = WCOption.Water_AtLevel;
 			else if (DL.LayerOption == -1)
-				this.Combo_Layer.SelectedValue = WCOption.By_Layers;
+				this.Combo_Layer.SelectedValue = WCOption.ByLayer;
 			else if (DL.LayerOption == -7)
 				this.Combo_Layer.SelectedValue = WCOption.TotalLoads_From_Start;
 			else if (DL.LayerOption == -6)
@@ -628,16 +628,16 @@ namespace EVRALIX.EE
 				this.Label_Layer.Visible = true;
 				this.Label_Layer.Text = "By Layers";
 				this.NumericUpDown3DBed.Visible = true;
-                Combo_Layer.SelectedValue = BedOption.Bed_OnLayers;
+                Combo_Layer.SelectedValue = BedOption.ByLayer;
 				// NumericUpDown.Value throws if LayerOption exceeds the control's Maximum.
 				this.NumericUpDown3DBed.Value = DL.LayerOption;
 			}
 			else if (DL.LayerOption == -3)
-				this.Combo_Layer.SelectedValue = BedOption.Bed_OnBottom;
+				this.Combo_Layer.SelectedValue = BedOption.BotLay;
 			else if (DL.LayerOption == 0)
-				this.Combo_Layer.SelectedValue = BedOption.Bed_Average;
+				this.Combo_Layer.SelectedValue = BedOption.AvgLays;
 			else if (DL.LayerOption == -2)
-				this.Combo_Layer.SelectedValue = BedOption.Bed_OnTop;
+				this.Combo_Layer.SelectedValue = BedOption.TopLay;
 			else if (DL.LayerOption == -4)
 				this.Combo_Layer.SelectedValue = BedOption.Bed_OnShallow;
 			else if (DL.LayerOption == -6)
@@ -656,7 +656,7 @@ namespace EVRALIX.EE
 			}
 			else if (DL.LayerOption == -7)
 			{
-				this.Combo_Layer.SelectedValue = BedOption.Bed_AtLevel;
+				this.Combo_Layer.SelectedValue = BedOption.FixedDepth;
 				this.Label_Layer.Visible = true;
                 this.Label_Layer.Text = "AtLevel";
 				this.Text_Level.Text = DL.Level == null ? "" : DL.Level.ToString();

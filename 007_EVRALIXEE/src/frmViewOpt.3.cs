@@ -19,14 +19,14 @@ namespace EVRALIX.EE
       int num = 0;
       switch (m_par.ID)
       {
-        case Parameters.Bathymetry:
+        case Parameters.Bottom_Elevation:
         case Parameters.Velocity:
         case Parameters.Stress:
         case Parameters.Shear:
         case Parameters.Dye:
         case Parameters.Hydroperiod:
         case Parameters.BruntVassala:
-        case Parameters.Coliform:
+        case Parameters.WQ_FCB:
         case Parameters.Toxic:
         case Parameters.Pathogen:
         case Parameters.WindStress:
@@ -73,14 +73,14 @@ namespace EVRALIX.EE
     {
       switch (layer.Parameter.ID)
       {
-        case Parameters.Bathymetry:
+        case Parameters.Bottom_Elevation:
         case Parameters.Velocity:
         case Parameters.Stress:
         case Parameters.Shear:
         case Parameters.Dye:
         case Parameters.Hydroperiod:
         case Parameters.BruntVassala:
-        case Parameters.Coliform:
+        case Parameters.WQ_FCB:
         case Parameters.Toxic:
         case Parameters.Pathogen:
         case Parameters.WindStress:

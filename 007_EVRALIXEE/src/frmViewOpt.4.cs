@@ -33,9 +33,9 @@ namespace EVRALIX.EE
             this.xZ44MlgJn5l.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657927903);
             switch (parameter.ID)
             {
-                case Parameters.BED_THICKNESS:
-                case Parameters.BED_D50:
-                case Parameters.BED_SHEAR_STRESS:
+                case Parameters.Bed_Thick:
+                case Parameters.Bed_D50:
+                case Parameters.Bed_TAU:
                 case Parameters.BED_CRITICAL_SHEAR:
                 case Parameters.BED_ARMOR:
                 {
@@ -48,7 +48,7 @@ namespace EVRALIX.EE
                     dictionary.Add(BedOption.ClayNonCohesive, Utilities.GetDescription(BedOption.ClayNonCohesive));
                     // Benthic stress is offered only for shear stress, not for the other bed
                     // quantities sharing this case.
-                    if (parameter.ID == Parameters.BED_SHEAR_STRESS)
+                    if (parameter.ID == Parameters.Bed_TAU)
                     {
                         dictionary.Add(BedOption.BenthicStress, Utilities.GetDescription(BedOption.BenthicStress));
                     }
@@ -68,9 +68,9 @@ namespace EVRALIX.EE
                     }
                     break;
                 }
-                case Parameters.BED_EROSION_RATE:
-                case Parameters.BED_DEPOSITION_RATE:
-                case Parameters.BED_NET_FLUX:
+                case Parameters.Bed_ErosionRate:
+                case Parameters.Bed_DepositionRate:
+                case Parameters.Bed_NetRate:
 
                     Dictionary<BedOption, string> dictionary1;
                     dictionary1 = new Dictionary<BedOption, string>();
@@ -106,9 +106,9 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case Parameters.BED_MASS:
-                case Parameters.BED_DENSITY:
-                case Parameters.BED_POROSITY:
+                case Parameters.Bed_Mass:
+                case Parameters.Bed_WetDensity:
+                case Parameters.Bed_Porosity:
                 {
                     Dictionary<BedOption, string> dictionary;
                     dictionary = new Dictionary<BedOption, string>();
@@ -142,7 +142,7 @@ namespace EVRALIX.EE
                     }
                     break;
                 }
-                case Parameters.BED_TOXIC:
+                case Parameters.Bed_Toxics:
                 {
                     this.jfU41aJ6gwe.Maximum = m_model.KB;
                     Dictionary<BedOption, string> dictionary;
@@ -244,7 +244,7 @@ namespace EVRALIX.EE
                     }
                     break;
                 }
-                case Parameters.ZOOPLANKTON:
+                case Parameters.Zooplankton:
                 {
                     this.xVF4MSQVTpi.Visible = false;
                     this.idj4MTj13xf.Visible = false;
@@ -256,7 +256,7 @@ namespace EVRALIX.EE
                     }
                     break;
                 }
-                case Parameters.SEDIMENT_TOTAL:
+                case Parameters.TSS:
                 {
                     if ((m_model.NSXD > 0x0) && m_model.SedimentModule != null)
                     {
@@ -264,7 +264,7 @@ namespace EVRALIX.EE
                     }
                     break;
                 }
-                case Parameters.COHESIVE:
+                case Parameters.SED:
                 {
                     // Cohesive classes are taken to occupy the first NSED entries of the class
                     // list. If NSED exceeds the count, Take returns every class.
@@ -274,7 +274,7 @@ namespace EVRALIX.EE
                     }
                     break;
                 }
-                case Parameters.NONCOHESIVE:
+                case Parameters.SND:
                 {
                     if (m_model.NSND > 0x0 && m_model.SedimentModule != null)
                     {
@@ -285,10 +285,10 @@ namespace EVRALIX.EE
                     }
                     break;
                 }
-                case Parameters.CURRENT_SPEED:
-                case Parameters.CURRENT_U:
-                case Parameters.CURRENT_V:
-                case Parameters.CURRENT_W:
+                case Parameters.VelMag:
+                case Parameters.VelX:
+                case Parameters.VelY:
+                case Parameters.VelZ:
                 {
                     // Current components are listed over all KC water-column layers. Their option
                     // list has no benthic entry.
@@ -373,12 +373,12 @@ namespace EVRALIX.EE
                     }
                     break;
                 }
-                case Parameters.PROPWASH_MESH:
-                case Parameters.PROPWASH_SHIP:
+                case Parameters.PropWashMesh:
+                case Parameters.Ship_Track:
                     {
                         if ((m_model.IsPropWashOn) && m_model.PropWash != null)
                         {
-                            if (parameter.ID == Parameters.PROPWASH_SHIP)
+                            if (parameter.ID == Parameters.Ship_Track)
                             {
                                 // Only ships fed from the 300 or 330 time files have tracks to
                                 // show. They are sorted by ID so the list order is stable.
@@ -450,12 +450,12 @@ namespace EVRALIX.EE
             if (type == 0x0)
             {
                 dictionary.Add(WQBioUnitOptions.BioMassPerVolume_mg, Utilities.GetDescription(WQBioUnitOptions.BioMassPerVolume_mg));
-                dictionary.Add(WQBioUnitOptions.BioMassPerVolume_ug, Utilities.GetDescription(WQBioUnitOptions.BioMassPerVolume_ug));
+                dictionary.Add(WQBioUnitOptions.ug_Chla_Per_L, Utilities.GetDescription(WQBioUnitOptions.ug_Chla_Per_L));
             }
             else if (type == 0x1)
             {
                 dictionary.Add(WQBioUnitOptions.BioMassPerVolume_ugC, Utilities.GetDescription(WQBioUnitOptions.BioMassPerVolume_ugC));
-                dictionary.Add(WQBioUnitOptions.BioMassPerVolume_mgC, Utilities.GetDescription(WQBioUnitOptions.BioMassPerVolume_mgC));
+                dictionary.Add(WQBioUnitOptions.mg_C_Per_L, Utilities.GetDescription(WQBioUnitOptions.mg_C_Per_L));
                 dictionary.Add(WQBioUnitOptions.BioMassPerVolume_gC, Utilities.GetDescription(WQBioUnitOptions.BioMassPerVolume_gC));
             }
             // The list is unbound before the new source is set, since the growth-factor options
@@ -476,11 +476,11 @@ namespace EVRALIX.EE
             Dictionary<WQBioGrowthFactorOptions, string> dictionary;
             dictionary = new Dictionary<WQBioGrowthFactorOptions, string>();
             // Both is added first so that it is the default selection at index 0.
-            dictionary.Add(WQBioGrowthFactorOptions.Both, Utilities.GetDescription(WQBioGrowthFactorOptions.Both));
-            dictionary.Add(WQBioGrowthFactorOptions.Light, Utilities.GetDescription(WQBioGrowthFactorOptions.Light));
-            dictionary.Add(WQBioGrowthFactorOptions.Nitrogen, Utilities.GetDescription(WQBioGrowthFactorOptions.Nitrogen));
-            dictionary.Add(WQBioGrowthFactorOptions.Phosphate, Utilities.GetDescription(WQBioGrowthFactorOptions.Phosphate));
-            dictionary.Add(WQBioGrowthFactorOptions.Temperature, Utilities.GetDescription(WQBioGrowthFactorOptions.Temperature));
+            dictionary.Add(WQBioGrowthFactorOptions.Limiting_Nutrient_PorN, Utilities.GetDescription(WQBioGrowthFactorOptions.Limiting_Nutrient_PorN));
+            dictionary.Add(WQBioGrowthFactorOptions.Light_Limitation, Utilities.GetDescription(WQBioGrowthFactorOptions.Light_Limitation));
+            dictionary.Add(WQBioGrowthFactorOptions.Nitrogen_Limitation, Utilities.GetDescription(WQBioGrowthFactorOptions.Nitrogen_Limitation));
+            dictionary.Add(WQBioGrowthFactorOptions.Phosphorous_Limitation, Utilities.GetDescription(WQBioGrowthFactorOptions.Phosphorous_Limitation));
+            dictionary.Add(WQBioGrowthFactorOptions.Temperature_Limitation, Utilities.GetDescription(WQBioGrowthFactorOptions.Temperature_Limitation));
             dictionary.Add(WQBioGrowthFactorOptions.Silica, Utilities.GetDescription(WQBioGrowthFactorOptions.Silica));
             this.Pug4fp5C377.DataSource = null;
             this.Pug4fp5C377.DataSource = new BindingSource(dictionary, null);

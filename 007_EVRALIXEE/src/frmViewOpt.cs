@@ -355,11 +355,11 @@ namespace EVRALIX.EE
                 EE_CellIndices eE_CellIndices = new EE_CellIndices(this.m_layers.Layers.Count + 1, this.m_model.Grid, grdElem);
                 eE_CellIndices.UpdateSetting(this.m_control.SelectedLayer as EE_CellIndices);
                 this.SetParameterBox(eE_CellIndices.Parameter);
-                if (eE_CellIndices.DisplayMode == CellIndices.I)
+                if (eE_CellIndices.DisplayMode == CellIndices.ShowI)
                 {
                     this.rdoLEFT.Checked = true;
                 }
-                else if (eE_CellIndices.DisplayMode == CellIndices.J)
+                else if (eE_CellIndices.DisplayMode == CellIndices.ShowJ)
                 {
                     this.rdoRIGHT.Checked = true;
                 }
@@ -403,7 +403,7 @@ namespace EVRALIX.EE
                 this.cboParameter.DataSource = dataSource;
                 // FindIndex gives -1 when water depth is missing, and SelectedIndex -1 clears the
                 // selection.
-                this.cboParameter.SelectedIndex = dataSource.FindIndex((Parameter a) => a.ID == Parameters.MAP_WATER_DEPTH);
+                this.cboParameter.SelectedIndex = dataSource.FindIndex((Parameter a) => a.ID == Parameters.WaterDepth);
             }
             else
             {
@@ -520,13 +520,13 @@ namespace EVRALIX.EE
                         this.txtElevDepthValue.Visible = true;
                     }
                     return;
-                case Group.HydrodynamicProperties:
-                case Group.WaterTemperature:
-                case Group.DetailedWaterColumn:
+                case Group.Hydrodynamics:
+                case Group.Thermal:
+                case Group.WaterColumn:
                 case Group.Salinity:
                 case Group.Dye:
                 case Group.SedimentFlux:
-                case Group.DetailedSedimentBed:
+                case Group.SedimentBed:
                 case Group.Output:
                     break;
                 default:
@@ -560,13 +560,13 @@ namespace EVRALIX.EE
                 this.lblThickness.Text = "Minimum Thickness";
                 this.nudWP5MinThickness.Visible = true;
             }
-            else if (wCOption2 == WCOption.ELEV)
+            else if (wCOption2 == WCOption.FixedElevation)
             {
                 this.lblThickness.Visible = true;
                 this.lblThickness.Text = "Elevation";
                 this.txtElevDepthValue.Visible = true;
             }
-            else if (wCOption2 == WCOption.DEPTH)
+            else if (wCOption2 == WCOption.FixedDepth)
             {
                 this.lblThickness.Visible = true;
                 this.lblThickness.Text = "Depth";
@@ -620,7 +620,7 @@ namespace EVRALIX.EE
             {
                 SFDepo_AllOptions(out agitated, out critical);
             }
-            if (this.m_par.ID == Parameters.EE_INDICES)
+            if (this.m_par.ID == Parameters.CellIndices)
             {
                 // Cell-index layers always take the flag-true path, even in update mode.
                 flag = true;
@@ -664,7 +664,7 @@ namespace EVRALIX.EE
                         dpArray = eFDC_Layer.LayerOption;
                     }
                 }
-                if (this.m_par.Group == Group.TransportField)
+                if (this.m_par.Group == Group.Fields)
                 {
                     // Transport fields take their time from the typed text; if parsing fails, the
                     // value falls back to the scrollbar time.
@@ -746,7 +746,7 @@ namespace EVRALIX.EE
                         dpArray = eFDC_Layer.LayerOption;
                     }
                 }
-                if (this.m_par.Group == Group.TransportField)
+                if (this.m_par.Group == Group.Fields)
                 {
                     now = Utilities.ParseDbl(this.txtNewTime.Text, now, "");
                 }

@@ -324,7 +324,22 @@ namespace EVRALIX.EFDC
         [Description("Depth Average")]
         DepthAvg = -7,
         [Description("Top Thickness")]
-        Thickness = -8
+        Thickness = -8,
+        /// <summary>The options 007 frmViewOpt names that have no member above.</summary>
+        Bed_OnDeep = -101,
+        Bed_OnShallow = -102,
+        Bed_OnShallowNoCorr = -103,
+        BenthicStress = -104,
+        CMUD = -105,
+        ClayCohesive = -106,
+        ClayNonCohesive = -107,
+        FromWaterColumn = -108,
+        NotActive = -109,
+        PZ = -110,
+        Sand = -111,
+        TZ = -112,
+        User = -113,
+        WP5MIN = -114
     }
     /// <summary>
     /// Values run 0 to 6 with no gaps, so a stored integer in that range maps directly to a member.
@@ -375,7 +390,10 @@ namespace EVRALIX.EFDC
     public enum CellIndices {
         None = 0,
         ShowIJ = 1,
-        ShowL = 2
+        ShowL = 2,
+        /// <summary>The options 007 frmViewOpt names that have no member above.</summary>
+        ShowI = 3,
+        ShowJ = 4
     }
     public enum CellMapAction {
         Add = 1,
