@@ -159,8 +159,8 @@ namespace EVRALIX.EE
 		/// </summary>
 		public void BindLayerOption(Group group)
 		{
-			this.Combo_Layer.DisplayMember = "Value";
-			this.Combo_Layer.ValueMember = "Key";
+			this.cboLayerOption.DisplayMember = "Value";
+			this.cboLayerOption.ValueMember = "Key";
             switch (group)
             {
                 case Group.NutrientWASP:
@@ -175,7 +175,7 @@ namespace EVRALIX.EE
 					dicLayerOption.Add(WCOption.BotLay, Utilities.GetDescription<WCOption>(WCOption.BotLay));
 					dicLayerOption.Add(WCOption.Water_Mid, Utilities.GetDescription<WCOption>(WCOption.Water_Mid));
 					dicLayerOption.Add(WCOption.TotalLoads_From_Start, Utilities.GetDescription<WCOption>(WCOption.TotalLoads_From_Start));
-					this.Combo_Layer.DataSource = new BindingSource(dicLayerOption, null);
+					this.cboLayerOption.DataSource = new BindingSource(dicLayerOption, null);
 				}
 				break;
 				case Group.SedimentBed:
@@ -184,7 +184,7 @@ namespace EVRALIX.EE
 					dicLayerOption.Add(BedOption.ByLayer, Utilities.GetDescription<BedOption>(BedOption.ByLayer));
 					dicLayerOption.Add(BedOption.BotLay, Utilities.GetDescription<BedOption>(BedOption.BotLay));
 					dicLayerOption.Add(BedOption.TopLay, Utilities.GetDescription<BedOption>(BedOption.TopLay));
-					this.Combo_Layer.DataSource = new BindingSource(dicLayerOption, null);
+					this.cboLayerOption.DataSource = new BindingSource(dicLayerOption, null);
 				}
                 break;
 			case Group.Velocities:
@@ -192,7 +192,7 @@ namespace EVRALIX.EE
 					var dicLayerOption = new Dictionary<WCOption, String>();
 					dicLayerOption.Add(WCOption.DepthAvg, Utilities.GetDescription<WCOption>(WCOption.DepthAvg));
 					dicLayerOption.Add(WCOption.ByLayer, Utilities.GetDescription<WCOption>(WCOption.ByLayer));
-					this.Combo_Layer.DataSource = new BindingSource(dicLayerOption, null);
+					this.cboLayerOption.DataSource = new BindingSource(dicLayerOption, null);
 				}
                 break;
 				case Group.ShellfishFarm:
@@ -200,22 +200,22 @@ namespace EVRALIX.EE
 					var dicLayerOption = new Dictionary<WCOption, String>();
 					dicLayerOption.Add(WCOption.DepthAvg, Utilities.GetDescription<WCOption>(WCOption.DepthAvg));
 					dicLayerOption.Add(WCOption.ByLayer, Utilities.GetDescription<WCOption>(WCOption.ByLayer));
-					this.Combo_Layer.DataSource = new BindingSource(dicLayerOption, null);
+					this.cboLayerOption.DataSource = new BindingSource(dicLayerOption, null);
 				}
 				break;
 			}
         }
 
         /// <summary>
-        /// If Combo_Layer is bound to BedOption keys, the cast below throws and the catch returns
+        /// If cboLayerOption is bound to BedOption keys, the cast below throws and the catch returns
         /// Vertical_Average. A hidden combo or an empty selection gives the same default.
         /// </summary>
         private WCOption getSelectedLayerOption()
         {
             try
             {
-                if (!this.Combo_Layer.Visible || Combo_Layer.SelectedItem == null) return WCOption.DepthAvg;
-				var curItem = (KeyValuePair<WCOption, String>)this.Combo_Layer.SelectedItem;
+                if (!this.cboLayerOption.Visible || cboLayerOption.SelectedItem == null) return WCOption.DepthAvg;
+				var curItem = (KeyValuePair<WCOption, String>)this.cboLayerOption.SelectedItem;
 				return curItem.Key;
 			}
             catch (Exception)
@@ -232,8 +232,8 @@ namespace EVRALIX.EE
 		{
 			try
 			{
-				if (!Combo_Layer.Visible || Combo_Layer.SelectedItem == null) return BedOption.BotLay;
-				var curItem = (KeyValuePair<BedOption, String>)this.Combo_Layer.SelectedItem;
+				if (!cboLayerOption.Visible || cboLayerOption.SelectedItem == null) return BedOption.BotLay;
+				var curItem = (KeyValuePair<BedOption, String>)this.cboLayerOption.SelectedItem;
 				return curItem.Key;
 			}
             catch { return BedOption.BotLay; }
@@ -266,56 +266,56 @@ namespace EVRALIX.EE
         /// </summary>
         private WCOption getOptionFromString(int itemIndex)
 		{
-            if (!Combo_Layer.Visible || (itemIndex < 0) || (itemIndex >= Combo_Layer.Items.Count)) return WCOption.ByLayer;
-			var selItem = (KeyValuePair<WCOption, String>)Combo_Layer.Items[itemIndex];
+            if (!cboLayerOption.Visible || (itemIndex < 0) || (itemIndex >= cboLayerOption.Items.Count)) return WCOption.ByLayer;
+			var selItem = (KeyValuePair<WCOption, String>)cboLayerOption.Items[itemIndex];
             return selItem.Key;	
 		}
 
 		private Group getGroup()
 		{
-			var curGroup = (KeyValuePair<Group, String>)this.Combo_View3DGroup.SelectedItem;
+			var curGroup = (KeyValuePair<Group, String>)this.cboGroup.SelectedItem;
 			return curGroup.Key;
 		}
 		
 		private EVRALIX.EFDC.Parameter.Parameter getParameter()
 		{
 			if (m_group == Group.ShellfishFarm) return m_model.GetParameter(Parameters.Shellfish3D);
-            else return ((EVRALIX.EFDC.Parameter.Parameter)this.Combo_View3DParm.SelectedItem);
+            else return ((EVRALIX.EFDC.Parameter.Parameter)this.cboParameter.SelectedItem);
 		}
 		private CellIndices getCellIndices()
 		{
-			if (this.RadioButton_3DIndices_I.Checked) return CellIndices.ShowI;
-			else if (this.RadioButton_3DIndices_J.Checked) return CellIndices.ShowJ;
+			if (this.rdoLEFT.Checked) return CellIndices.ShowI;
+			else if (this.rdoRIGHT.Checked) return CellIndices.ShowJ;
             else return CellIndices.ShowIJ;
 		}
 		private void ChangeCV_Group(Group g)
 		{
 			// If no item matches g, the first group (index 0) is selected.
 			int i = 0;
-			for (int n = 0; n < this.Combo_View3DGroup.Items.Count; n++)
+			for (int n = 0; n < this.cboGroup.Items.Count; n++)
 			{
-				if (((KeyValuePair<Group, String>)Combo_View3DGroup.Items[n]).Key == g)
+				if (((KeyValuePair<Group, String>)cboGroup.Items[n]).Key == g)
 				{
 					i = n;
 					break;
 				}
 			}
-			this.Combo_View3DGroup.SelectedIndex = i;
+			this.cboGroup.SelectedIndex = i;
 		}
 
 		private void ChangeCV_Parameter(EVRALIX.EFDC.Parameter.Parameter P)
 		{
 			int i = 0;
-			for (int n = 0; n < this.Combo_View3DParm.Items.Count; n++)
+			for (int n = 0; n < this.cboParameter.Items.Count; n++)
 			{
 				// Items are matched by parameter ID, not by reference.
-				if (((EVRALIX.EFDC.Parameter.Parameter)Combo_View3DParm.Items[n]).ID == P.ID)
+				if (((EVRALIX.EFDC.Parameter.Parameter)cboParameter.Items[n]).ID == P.ID)
 				{
 					i = n;
 					break;
 				}
 			}
-			Combo_View3DParm.SelectedIndex = i;
+			cboParameter.SelectedIndex = i;
 		}
 
 		//This change for compositeLayers and LPT Layer
@@ -325,14 +325,14 @@ namespace EVRALIX.EE
 			// The ID is the layer count before adding, so IDs run 0, 1, 2 in the order layers are
 			// added.
 			L.ID = this.m_layers.Count;
-			if (!m_is3D)
+			if (!isView3D)
 				L.OnViewExtent += new System.EventHandler<System.EventArgs>(m_view2D.Layer_ViewExtent);
 			//Add new layer
 			m_layers.AddLayer(L, true, true);
 			m_layers.RefreshData(null);
 			m_control.Layers = m_layers;
 			//Add events
-			if (!m_is3D)
+			if (!isView3D)
 				L.OnModifyData += new System.EventHandler<System.EventArgs>(m_view2D.EditLayer_Click);
 			else
 				L.OnModifyData += new System.EventHandler<System.EventArgs>(m_view3D.EditLayer_Click);
@@ -352,7 +352,7 @@ namespace EVRALIX.EE
 			if (ChangeColorRamp)
 			{
 				//Add events (Must Be Repeated)
-				if (!m_is3D)
+				if (!isView3D)
 				{
 					L.OnModifyData += new System.EventHandler<System.EventArgs>(m_view2D.EditLayer_Click);
 					L.OnViewExtent += new System.EventHandler<System.EventArgs>(m_view2D.Layer_ViewExtent);
@@ -381,28 +381,28 @@ namespace EVRALIX.EE
 		{
 			if (m_control == null) return;
 			var idx = m_control.LayerIndex;
-			// m_update is set before CV_SetGroup fills the controls from the selected layer.
+			// m_update is set before LoadLayerSettings fills the controls from the selected layer.
 			m_update = true;
 			this.Text_Status.Text = "";
 			if (m_control.SelectedLayer is LPTLayer)
 			{
 				var L = (LPTLayer)m_control.SelectedLayer;
 				L.Model = m_model;
-				this.CV_SetGroup(L);
+				this.LoadLayerSettings(L);
 			}
 			else if (m_control.SelectedLayer is EE_Surface)
 			{
 				var EL = (EE_Surface)m_control.SelectedLayer;
-				this.CV_SetGroup(EL);
+				this.LoadLayerSettings(EL);
                 if (m_control.SelectedLayer is EVRALIX.EFDC.CompositeLayer)
 				{
-                    Check_Composite.Checked = true;
+                    chkCompare.Checked = true;
                 }
 			}
 			else if (m_control.SelectedLayer is EE_Vector2D)
 			{
 				var EL = (EE_Vector2D)m_control.SelectedLayer;
-				this.CV_SetGroup(EL);
+				this.LoadLayerSettings(EL);
 			}
 			else if (m_control.SelectedLayer is CVL_Grid)
 			{ return; }
@@ -410,20 +410,20 @@ namespace EVRALIX.EE
 			{
 				var CI = (EE_CellIndices)m_control.SelectedLayer;
 				this.ChangeCV_Parameter(CI.Parameter);
-                if (CI.DisplayMode == CellIndices.ShowI) this.RadioButton_3DIndices_I.Checked = true;
-                else if (CI.DisplayMode == CellIndices.ShowJ) this.RadioButton_3DIndices_J.Checked = true;
-                else this.RadioButton_3DIndices_JI.Checked = true;
+                if (CI.DisplayMode == CellIndices.ShowI) this.rdoLEFT.Checked = true;
+                else if (CI.DisplayMode == CellIndices.ShowJ) this.rdoRIGHT.Checked = true;
+                else this.rdoMIDDLE.Checked = true;
                 // NumericUpDown.Value throws ArgumentOutOfRangeException if the layer's skip value
                 // is outside the control's Minimum to Maximum range.
-                this.NumericUpDown_3DIndicesI.Value = CI.SkipI;
-                this.NumericUpDown_3DIndicesJ.Value = CI.SkipJ;
-                this.CheckBox_IndicesEast.Checked = CI.ShowEast;
-                this.CheckBox_IndicesSouth.Checked = CI.ShowSouth;
+                this.nudSkipI.Value = CI.SkipI;
+                this.nudSkipJ.Value = CI.SkipJ;
+                this.chkEast.Checked = CI.ShowEast;
+                this.chkNorth.Checked = CI.ShowSouth;
 			}
 			else if (m_control.SelectedLayer is EFDC_Layer)
 			{
 				var L = (EFDC_Layer)m_control.SelectedLayer;
-				this.CV_SetGroup(L);
+				this.LoadLayerSettings(L);
 			}
 		}
 
@@ -509,16 +509,16 @@ namespace EVRALIX.EE
 					switch (ISPEC)
 					{
 						case 0:
-							TrackLogs.InsertCode((int)LogCodes.Parms_Playback_3DSalinity_IB0, "");
+							TrackLogs.InsertCode((int)TrackingCode.Parms_Playback_3DSalinity_IB0, "");
 							break;
 						case 1:
-							TrackLogs.InsertCode((int)LogCodes.Parms_Playback_3DShellfish_IB1, "");
+							TrackLogs.InsertCode((int)TrackingCode.Parms_Playback_3DShellfish_IB1, "");
 							break;
 						case 2:
-							TrackLogs.InsertCode((int)LogCodes.Parms_Playback_3DShellfish_IB2, "");
+							TrackLogs.InsertCode((int)TrackingCode.Parms_Playback_3DShellfish_IB2, "");
 							break;
 						case 3:
-							TrackLogs.InsertCode((int)LogCodes.Parms_Playback_3DShellfish_IB3, "");
+							TrackLogs.InsertCode((int)TrackingCode.Parms_Playback_3DShellfish_IB3, "");
 							break;
 						default:
 							break;
@@ -531,7 +531,7 @@ namespace EVRALIX.EE
                 BedOption IBKV = getSelectedBedLayerOption();
                 // ISPEC carries either a layer number (By Layers, e.g. 3 for layer 3) or the
                 // option cast to int. SetLayerOption reads positive values back as layer numbers.
-                ISPEC = IBKV == BedOption.ByLayer ? (int)this.NumericUpDown3DBed.Value : (int)IBKV;
+                ISPEC = IBKV == BedOption.ByLayer ? (int)this.nudLayer.Value : (int)IBKV;
 				// If Text_Level does not parse, TryParse sets MSL to 0.
 				float.TryParse(Text_Level.Text, out MSL);
 			}
@@ -544,19 +544,19 @@ namespace EVRALIX.EE
 				if (PAR == Parameters.WC_Velocity)
 				{
 					var wc = getSelectedLayerOption();
-                    if (wc == WCOption.ByLayer) ISPEC = (int)NumericUpDown3DBed.Value;
+                    if (wc == WCOption.ByLayer) ISPEC = (int)nudLayer.Value;
                     else ISPEC = (int)wc;
 				}
 				else if (PAR == Parameters.WC_TotalSedClasses)
 				{
                     BedOption IBKV = getSelectedBedLayerOption();
-                    ISPEC = IBKV == BedOption.ByLayer ? (int)NumericUpDown3DBed.Value : (int)IBKV;
+                    ISPEC = IBKV == BedOption.ByLayer ? (int)nudLayer.Value : (int)IBKV;
 					float.TryParse(Text_Level.Text, out MSL);
 				}
 				else
 				{
 					var wc = getSelectedLayerOption();
-                    ISPEC = wc == WCOption.ByLayer ? (int)NumericUpDown3DBed.Value : (int)wc;
+                    ISPEC = wc == WCOption.ByLayer ? (int)nudLayer.Value : (int)wc;
 					float.TryParse(Text_Level.Text, out MSL);
 				}
 			}
@@ -569,44 +569,44 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void SetLayerOption(EFDC_Layer DL)
 		{
-			this.NumericUpDown3DBed.Visible = false;
-			this.Label_Layer.Visible = false;
+			this.nudLayer.Visible = false;
+			this.lblLayerOption.Visible = false;
 			this.Text_Level.Visible = false;
 			// All level controls are hidden first, so only the branch taken makes its own controls
 			// visible.
 			if (DL.LayerOption > 0)
 			{
-				this.Label_Layer.Visible = true;
-				this.Label_Layer.Text = "By Layers";
-				this.NumericUpDown3DBed.Visible = true;
-                Combo_Layer.SelectedValue = WCOption.ByLayer;
+				this.lblLayerOption.Visible = true;
+				this.lblLayerOption.Text = "By Layers";
+				this.nudLayer.Visible = true;
+                cboLayerOption.SelectedValue = WCOption.ByLayer;
 				// NumericUpDown.Value throws if LayerOption exceeds the control's Maximum.
-				NumericUpDown3DBed.Value = DL.LayerOption;
+				nudLayer.Value = DL.LayerOption;
 			}
-			else if (DL.LayerOption == 0) this.Combo_Layer.SelectedValue = WCOption.DepthAvg;
+			else if (DL.LayerOption == 0) this.cboLayerOption.SelectedValue = WCOption.DepthAvg;
 			else if (DL.LayerOption == -2) //Water_Bottom
 			{
-				this.Label_Layer.Visible = true;
-				this.Label_Layer.Text = "AtLevel";
-				this.Combo_Layer.SelectedValue = WCOption.BotLay;
+				this.lblLayerOption.Visible = true;
+				this.lblLayerOption.Text = "AtLevel";
+				this.cboLayerOption.SelectedValue = WCOption.BotLay;
 				this.Text_Level.Text = DL.Level == null ? "" : DL.Level.ToString();
 			}
 			else if (DL.LayerOption == -3) //Water_Middle
 			{
-				this.Label_Layer.Visible = true;
-				this.Label_Layer.Text = "AtLevel";
-				this.Combo_Layer.SelectedValue = WCOption.Water_Mid;
+				this.lblLayerOption.Visible = true;
+				this.lblLayerOption.Text = "AtLevel";
+				this.cboLayerOption.SelectedValue = WCOption.Water_Mid;
 				this.Text_Level.Text = DL.Level == null ? "" : DL.Level.ToString();
 			}
-			else if (DL.LayerOption == -4) this.Combo_Layer.SelectedValue = WCOption.Water_AtLevel;
+			else if (DL.LayerOption == -4) this.cboLayerOption.SelectedValue = WCOption.Water_AtLevel;
 			else if (DL.LayerOption == -1)
-				this.Combo_Layer.SelectedValue = WCOption.ByLayer;
+				this.cboLayerOption.SelectedValue = WCOption.ByLayer;
 			else if (DL.LayerOption == -7)
-				this.Combo_Layer.SelectedValue = WCOption.TotalLoads_From_Start;
+				this.cboLayerOption.SelectedValue = WCOption.TotalLoads_From_Start;
 			else if (DL.LayerOption == -6)
-				this.Combo_Layer.SelectedValue = WCOption.TotalLoads_From_LastTime;
+				this.cboLayerOption.SelectedValue = WCOption.TotalLoads_From_LastTime;
 			else if (DL.LayerOption == -5)
-				this.Combo_Layer.SelectedValue = WCOption.DailyLoads;
+				this.cboLayerOption.SelectedValue = WCOption.DailyLoads;
 			// This is called directly so that controls depending on the layer choice are updated
 			// even when the selection did not change.
 			ComboBox_Layer_SelectedIndexChanged(null, null);
@@ -620,45 +620,45 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void SetBedLayerOption(EFDC_Layer DL)
 		{
-			this.NumericUpDown3DBed.Visible = false;
-			this.Label_Layer.Visible = false;
+			this.nudLayer.Visible = false;
+			this.lblLayerOption.Visible = false;
 			this.Text_Level.Visible = false;
 			if (DL.LayerOption > 0)
 			{
-				this.Label_Layer.Visible = true;
-				this.Label_Layer.Text = "By Layers";
-				this.NumericUpDown3DBed.Visible = true;
-                Combo_Layer.SelectedValue = BedOption.ByLayer;
+				this.lblLayerOption.Visible = true;
+				this.lblLayerOption.Text = "By Layers";
+				this.nudLayer.Visible = true;
+                cboLayerOption.SelectedValue = BedOption.ByLayer;
 				// NumericUpDown.Value throws if LayerOption exceeds the control's Maximum.
-				this.NumericUpDown3DBed.Value = DL.LayerOption;
+				this.nudLayer.Value = DL.LayerOption;
 			}
 			else if (DL.LayerOption == -3)
-				this.Combo_Layer.SelectedValue = BedOption.BotLay;
+				this.cboLayerOption.SelectedValue = BedOption.BotLay;
 			else if (DL.LayerOption == 0)
-				this.Combo_Layer.SelectedValue = BedOption.AvgLays;
+				this.cboLayerOption.SelectedValue = BedOption.AvgLays;
 			else if (DL.LayerOption == -2)
-				this.Combo_Layer.SelectedValue = BedOption.TopLay;
+				this.cboLayerOption.SelectedValue = BedOption.TopLay;
 			else if (DL.LayerOption == -4)
-				this.Combo_Layer.SelectedValue = BedOption.Bed_OnShallow;
+				this.cboLayerOption.SelectedValue = BedOption.Bed_OnShallow;
 			else if (DL.LayerOption == -6)
 			{
-				this.Combo_Layer.SelectedValue = BedOption.Bed_OnShallowNoCorr;
-				this.Label_Layer.Visible = true;
-				this.Label_Layer.Text = "AtLevel"; ;
+				this.cboLayerOption.SelectedValue = BedOption.Bed_OnShallowNoCorr;
+				this.lblLayerOption.Visible = true;
+				this.lblLayerOption.Text = "AtLevel"; ;
 				this.Text_Level.Text = DL.Level == null ? "" : DL.Level.ToString();
 			}
 			else if (DL.LayerOption == -8)
 			{
-				this.Combo_Layer.SelectedValue = BedOption.Bed_OnDeep;
-				this.Label_Layer.Visible = true;
-				this.Label_Layer.Text = "AtLevel"; ;
+				this.cboLayerOption.SelectedValue = BedOption.Bed_OnDeep;
+				this.lblLayerOption.Visible = true;
+				this.lblLayerOption.Text = "AtLevel"; ;
 				this.Text_Level.Text = DL.Level == null ? "" : DL.Level.ToString();
 			}
 			else if (DL.LayerOption == -7)
 			{
-				this.Combo_Layer.SelectedValue = BedOption.FixedDepth;
-				this.Label_Layer.Visible = true;
-                this.Label_Layer.Text = "AtLevel";
+				this.cboLayerOption.SelectedValue = BedOption.FixedDepth;
+				this.lblLayerOption.Visible = true;
+                this.lblLayerOption.Text = "AtLevel";
 				this.Text_Level.Text = DL.Level == null ? "" : DL.Level.ToString();
 			}
 		}

@@ -31,20 +31,20 @@ namespace EVRALIX.EE
         case Parameters.Pathogen:
         case Parameters.WindStress:
           // Offset by one so that 0 stays free for the checked box; item index 2 is stored as 3.
-          num = (xZ44MlgJn5l.Checked? 0 : pcT4M01tfq5.SelectedIndex + 1);
+          num = (chkAllClasses.Checked? 0 : cboClass.SelectedIndex + 1);
           break;
         case Parameters.WQBioGrowthFactors:
-          num = rZV4fmPI6E3.SelectedIndex + 1;
+          num = cboBioClass.SelectedIndex + 1;
           break;
         case Parameters.WQBioUnitDimensions:
         case Parameters.WQBioUnitTransformations:
           // The -1 box takes precedence over the 0 box when both are checked.
-          if (F6G4fZmA6Tk.Checked)
+          if (chkBioUnit.Checked)
             num = -1;
-          else if(YGu4fAn264V.Checked)
+          else if(chkBioAll.Checked)
             num = 0;
           else
-            num = rZV4fmPI6E3.SelectedIndex + 1;
+            num = cboBioClass.SelectedIndex + 1;
           break;
         case Parameters.ANNAGNPS:
         case Parameters.ANNAGNPSO:
@@ -53,18 +53,18 @@ namespace EVRALIX.EE
         case Parameters.LMDAGNPSCBOD:
         case Parameters.LMDAGNPSOXYGEN:
             // These groups store the raw combo index with no offset, so 0 is a real item here.
-            num = fSD4MxTpjMC.SelectedIndex;
+            num = cboAnnagnps.SelectedIndex;
           break;
         case Parameters.DoLoad:
-          num = uDp41Rapd72.SelectedIndex;
+          num = cboDoLoad.SelectedIndex;
           break;
         case Parameters.Wind1:
         case Parameters.Wind2:
           // Only Wind2 has the -1 mode; Wind1 always stores the combo index.
           if (Parameters.Wind2 == m_par.ID)
-            num = xZ44MlgJn5l.Checked ? -1 : pcT4M01tfq5.SelectedIndex;
+            num = chkAllClasses.Checked ? -1 : cboClass.SelectedIndex;
           else
-            num = pcT4M01tfq5.SelectedIndex;
+            num = cboClass.SelectedIndex;
           break;
       }
       return num;
@@ -86,21 +86,21 @@ namespace EVRALIX.EE
         case Parameters.WindStress:
           // Checking the box for 0 and selecting item ClassOption-1 for n > 0 mirrors the +1
           // offset in ComboBoxValue.
-          xZ44MlgJn5l.Checked = layer.ClassOption == 0;
+          chkAllClasses.Checked = layer.ClassOption == 0;
           if (layer.ClassOption > 0)
-            pcT4M01tfq5.SelectedIndex = layer.ClassOption - 1;
+            cboClass.SelectedIndex = layer.ClassOption - 1;
           break;
         case Parameters.WQBioGrowthFactors:
-          xZ44MlgJn5l.Checked = layer.ClassOption == 0;
+          chkAllClasses.Checked = layer.ClassOption == 0;
           if (layer.ClassOption > 0)
-            rZV4fmPI6E3.SelectedIndex = layer.ClassOption - 1;
+            cboBioClass.SelectedIndex = layer.ClassOption - 1;
           break;
         case Parameters.WQBioUnitDimensions:
         case Parameters.WQBioUnitTransformations:
-          YGu4fAn264V.Checked = layer.ClassOption == 0;
-          F6G4fZmA6Tk.Checked = layer.ClassOption == -1;
+          chkBioAll.Checked = layer.ClassOption == 0;
+          chkBioUnit.Checked = layer.ClassOption == -1;
           if (layer.ClassOption > 0)
-            rZV4fmPI6E3.SelectedIndex = layer.ClassOption - 1;
+            cboBioClass.SelectedIndex = layer.ClassOption - 1;
           break;
         case Parameters.ANNAGNPS:
         case Parameters.ANNAGNPSO:
@@ -110,19 +110,19 @@ namespace EVRALIX.EE
         case Parameters.LMDAGNPSOXYGEN:
           // The stored value goes straight into SelectedIndex; a value outside the item range
           // makes the combo throw.
-          fSD4MxTpjMC.SelectedIndex = layer.ClassOption;
+          cboAnnagnps.SelectedIndex = layer.ClassOption;
           break;
         case Parameters.DoLoad:
-          uDp41Rapd72.SelectedIndex = layer.ClassOption;
+          cboDoLoad.SelectedIndex = layer.ClassOption;
           break;
         case Parameters.Wind1:
         case Parameters.Wind2:
           {
             // The range check leaves the combo unchanged for the Wind2 value -1.
-            if (layer.ClassOption >= 0 && layer.ClassOption < pcT4M01tfq5.Items.Count)
-              pcT4M01tfq5.SelectedIndex = layer.ClassOption;
+            if (layer.ClassOption >= 0 && layer.ClassOption < cboClass.Items.Count)
+              cboClass.SelectedIndex = layer.ClassOption;
             if (layer.Parameter.ID == Parameters.Wind2)
-              xZ44MlgJn5l.Checked = layer.ClassOption == -1;
+              chkAllClasses.Checked = layer.ClassOption == -1;
             break;
           }
       }
@@ -131,9 +131,9 @@ namespace EVRALIX.EE
     {
       if (m_par.ID == Parameters.ContourPlot || m_par.ID == Parameters.ContourFillPlot || m_par.ID == Parameters.Vesicle)
       {
-        cellIndex = G2C41FVXwc9.SelectedIndex;
+        cellIndex = cboCell.SelectedIndex;
         // A disabled block combo counts as block 0.
-        blockIndex = YAq41fj4Aai.Enabled ? YAq41fj4Aai.SelectedIndex : 0;
+        blockIndex = cboBlock.Enabled ? cboBlock.SelectedIndex : 0;
       }
     }
     private void SetCoverType(EFDC_Layer layer)
@@ -142,8 +142,8 @@ namespace EVRALIX.EE
           || m_par.ID == Parameters.ContourFillPlot
           || m_par.ID == Parameters.Vesicle)
       {
-        G2C41FVXwc9.SelectedIndex = layer.StationId;
-        YAq41fj4Aai.SelectedIndex = layer.BlockTimeId;
+        cboCell.SelectedIndex = layer.StationId;
+        cboBlock.SelectedIndex = layer.BlockTimeId;
       }
     }
     private void SetWQOption(EFDC_Layer layer)
@@ -152,21 +152,21 @@ namespace EVRALIX.EE
       {
         switch (layer.WQOption)
         {
-          case 0: bJW4MIGKy9R.Checked = true; break;
-          case 1: LO14MwvqGuT.Checked = true; break;
+          case 0: rdoWQOption1.Checked = true; break;
+          case 1: rdoWQOption2.Checked = true; break;
           case 2:
-            NOC4MbRPoUT.Checked = true;
+            rdoWQOption3.Checked = true;
             // The DO cutoff box is filled only for mode 2, the only mode GetWQOption reads it back
             // for.
-            UfY4MdJO1uR.Text = layer.DOCutoff.ToString();
+            txtDOCutoff.Text = layer.DOCutoff.ToString();
             break;
         }
       }
       else if (layer.Parameter.ID == Parameters.WQBioUnitTransformations
         || layer.Parameter.ID == Parameters.WQBioUnitDimensions)
-        Pug4fp5C377.SelectedValue = (WQBioUnitOptions)(layer.WQOption);
+        cboBioOption.SelectedValue = (WQBioUnitOptions)(layer.WQOption);
       else if (layer.Parameter.ID == Parameters.WQBioGrowthFactors )
-        Pug4fp5C377.SelectedValue = (WQBioGrowthFactorOptions)(layer.WQOption);
+        cboBioOption.SelectedValue = (WQBioGrowthFactorOptions)(layer.WQOption);
     }
     private void GetWQOption(out int wqOption, out float doThreshold)
     {
@@ -174,88 +174,88 @@ namespace EVRALIX.EE
       doThreshold = 0;
       if (m_par.ID == Parameters.WQTKO)
       {
-        if (bJW4MIGKy9R.Checked)
+        if (rdoWQOption1.Checked)
           wqOption = 0;
-        else if (LO14MwvqGuT.Checked)
+        else if (rdoWQOption2.Checked)
           wqOption = 1;
-        else if (NOC4MbRPoUT.Checked)
+        else if (rdoWQOption3.Checked)
         {
           wqOption = 2;
           // Text that does not parse leaves the threshold at 0 and does not block saving.
-          float.TryParse(UfY4MdJO1uR.Text, out doThreshold);
+          float.TryParse(txtDOCutoff.Text, out doThreshold);
         }
       }
       else if ((m_par.ID == Parameters.WQBioUnitTransformations)
         || (m_par.ID == Parameters.WQBioUnitDimensions ))
-        wqOption = (int)ncS4t5VfgV9();
+        wqOption = (int)getSelectedWQBioUnitOption();
       else if (m_par.ID == Parameters.WQBioGrowthFactors )
-        wqOption = (int)HNA4t0Tp3n1();
+        wqOption = (int)getSelectedWQBioFactor();
     }
     private void SetToxicOption(EFDC_Layer layer)
     {
       if (m_par.ID == Parameters.Pathogen || m_par.ID == Parameters.Dye)
-        idj4MTj13xf.SelectedIndex = layer.ToxicOption;
+        cboToxicOption.SelectedIndex = layer.ToxicOption;
     }
     private int GetToxicOption()
     {
       if (m_par.ID == Parameters.Pathogen || m_par.ID == Parameters.Dye)
-        return idj4MTj13xf.SelectedIndex;
+        return cboToxicOption.SelectedIndex;
       // Layers without a toxic combo always store 0.
       return 0;
     }
     private void SetRules(EFDC_Layer layer)
     {
       if (layer.Model == null)
-        HZ341q6xRMi.Visible = false;
+        grpLayer.Visible = false;
       else
       {
-        HZ341q6xRMi.Visible = true;
+        grpLayer.Visible = true;
         // The layer spinner's upper bound follows the grid's KC.
-        jfU41aJ6gwe.Maximum = (decimal)layer.Model.Grid.KC;
+        nudLayer.Maximum = (decimal)layer.Model.Grid.KC;
       }
       // The controls and their item lists are rebuilt before any value is restored, so the
       // selections below index lists that already exist.
-      qro4tdMerEx(layer.Group);
+      BindLayerOption(layer.Group);
       if (layer.Parameter != null)
       {
         if (layer.Parameter.ID == Parameters.DoLoad)
         {
           // DoLoad sets its combo before its parameter setup runs, and SetSelection sets it again
           // later.
-          uDp41Rapd72.SelectedIndex = layer.ClassOption;
-          NSJ418pogpD(layer.Parameter);
+          cboDoLoad.SelectedIndex = layer.ClassOption;
+          SetupParameterOptions(layer.Parameter);
         }
         else
         {
-          Ag24tKNhjtN(layer.Parameter);
-          Vng41Vjdhcb(layer.Parameter);
+          SetupParameterOptions(layer.Parameter);
+          UpdateLayerControlVisible(layer.Parameter);
         }
       }
-      LYh4tFiVo5l(layer);
+      SetLayerOption(layer);
       SetSelection(layer);
       SetCoverType(layer);
       SetToxicOption(layer);
       SetWQOption(layer);
       // Parameter is dereferenced here without the null check used above, so a layer with no
       // parameter fails at this point.
-      if (layer.Parameter.Group == ParameterGroups.Sediment)
-        QdX4t1ZZUOd(layer.TimeOption, layer.TimeLen);
-      if (layer.Parameter.Group == ParameterGroups.LocalSpatialCalculation)
-        PGG4MjM8QYd.Text = ((EVRALIX.Layer)layer).Time.ToString();
+      if (layer.Parameter.Group == Group.SedimentFlux)
+        SetTimeOption(layer.TimeOption, layer.TimeLen);
+      if (layer.Parameter.Group == Group.ModelMetrics)
+        txtLocalTime.Text = ((EVRALIX.Layer)layer).Time.ToString();
       // The time step is restored only in update mode for a fixed-time layer with a valid index;
       // otherwise both time controls are disabled.
       if (m_update && layer != null && layer.FixedTime 
         && m_Times != null && ((EVRALIX.Layer)layer).TimeIdx >= 0)
       {
 
-        gnJ41bUo2Vw.Value = ((EVRALIX.Layer)layer).TimeIdx;
+        tbrTimes.Value = ((EVRALIX.Layer)layer).TimeIdx;
         // TimeIdx indexes m_Times directly, so it must be below m_Times' length.
-        this.bBd410FKQK1.Text = m_Times[((EVRALIX.Layer)layer).TimeIdx].ToString(DopplerHelpers.DOPPLER_DATETIME_FORMAT);
+        this.txtTime.Text = m_Times[((EVRALIX.Layer)layer).TimeIdx].ToString(StringConstants.FormatDateTime);
       }
       else
       {
-        gnJ41bUo2Vw.Enabled = false;
-        bBd410FKQK1.Enabled = false;
+        tbrTimes.Enabled = false;
+        txtTime.Enabled = false;
       }
     }
   }

@@ -25,12 +25,12 @@ namespace EVRALIX.EE
             }
             // The class list is unbound first, so a case that finds no matching module shows an
             // empty list rather than the classes of the previous quantity.
-            this.pcT4M01tfq5.DataSource = null;
-            this.pcT4M01tfq5.Enabled = true;
-            this.xZ44MlgJn5l.Enabled = true;
-            this.M9y4Mu8BQa4.Enabled = true;
-            this.rZV4fmPI6E3.Enabled = true;
-            this.xZ44MlgJn5l.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657927903);
+            this.cboClass.DataSource = null;
+            this.cboClass.Enabled = true;
+            this.chkAllClasses.Enabled = true;
+            this.grpClass.Enabled = true;
+            this.cboBioClass.Enabled = true;
+            this.chkAllClasses.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657927903);
             switch (parameter.ID)
             {
                 case Parameters.Bed_Thick:
@@ -55,16 +55,16 @@ namespace EVRALIX.EE
                     // The old source is cleared before the new BindingSource is set. The bound
                     // items are key/value pairs, and the display and value members are then set
                     // against the new source.
-                    this.KEy41d1h1HJ.DataSource = null;
-                    this.KEy41d1h1HJ.DataSource = new BindingSource(dictionary, null);
-                    this.KEy41d1h1HJ.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1004306901 + -166119206) ^ 838190711);
-                    this.KEy41d1h1HJ.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191047397);
+                    this.cboOption.DataSource = null;
+                    this.cboOption.DataSource = new BindingSource(dictionary, null);
+                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1004306901 + -166119206) ^ 838190711);
+                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191047397);
                     // Bed quantities are limited to KB layers, while water-column quantities
                     // further down use Grid.KC.
-                    this.jfU41aJ6gwe.Maximum = m_model.KB;
+                    this.nudLayer.Maximum = m_model.KB;
                     if ((m_model.NSXD > 0x0) && m_model.SedimentModule != null)
                     {
-                        pcT4M01tfq5.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes;
+                        cboClass.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes;
                     }
                     break;
                 }
@@ -78,11 +78,11 @@ namespace EVRALIX.EE
                     dictionary1.Add(BedOption.ClayCohesive, Utilities.GetDescription(BedOption.ClayCohesive));
                     dictionary1.Add(BedOption.ClayNonCohesive, Utilities.GetDescription(BedOption.ClayNonCohesive));
                     dictionary1.Add(BedOption.FromWaterColumn, Utilities.GetDescription(BedOption.FromWaterColumn));
-                    this.KEy41d1h1HJ.DataSource = null;
-                    this.KEy41d1h1HJ.DataSource = new BindingSource(dictionary1, null);
-                    this.KEy41d1h1HJ.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004594061);
-                    this.KEy41d1h1HJ.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541678813);
-                    this.jfU41aJ6gwe.Maximum = m_model.KB;
+                    this.cboOption.DataSource = null;
+                    this.cboOption.DataSource = new BindingSource(dictionary1, null);
+                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004594061);
+                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541678813);
+                    this.nudLayer.Maximum = m_model.KB;
                     // Only classes whose type is switched on are listed, cohesive first and then
                     // non-cohesive. If both types are off, the bound list is empty rather than
                     // null.
@@ -93,16 +93,16 @@ namespace EVRALIX.EE
                         if (m_model.IsCohesiveOn)
                         {
                             list1.AddRange((from c in (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes
-                                            where c.Class == SedimentClassType.Cohesive
+                                            where !c.IsNonCohesive
                                             select c).ToList());
                         }
                         if (m_model.IsNoncohesiveOn)
                         {
                             list1.AddRange((from c in (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes
-                                            where c.Class == SedimentClassType.NonCohesive
+                                            where c.IsNonCohesive
                                             select c).ToList());
                         }
-                        this.pcT4M01tfq5.DataSource = list1;
+                        this.cboClass.DataSource = list1;
                     }
                     break;
 
@@ -115,11 +115,11 @@ namespace EVRALIX.EE
                     dictionary.Add(BedOption.User, Utilities.GetDescription(BedOption.User));
                     dictionary.Add(BedOption.ClayNonCohesive, Utilities.GetDescription(BedOption.ClayNonCohesive));
                     dictionary.Add(BedOption.ClayCohesive, Utilities.GetDescription(BedOption.ClayCohesive));
-                    this.KEy41d1h1HJ.DataSource = null;
-                    this.KEy41d1h1HJ.DataSource = new BindingSource(dictionary, null);
-                    this.KEy41d1h1HJ.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742663213);
-                    this.KEy41d1h1HJ.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(87534535 ^ 87331913);
-                    this.jfU41aJ6gwe.Maximum = m_model.KB;
+                    this.cboOption.DataSource = null;
+                    this.cboOption.DataSource = new BindingSource(dictionary, null);
+                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742663213);
+                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(87534535 ^ 87331913);
+                    this.nudLayer.Maximum = m_model.KB;
                     // This follows the same filtering as the erosion case: cohesive classes first,
                     // then non-cohesive, each only when its type is on.
                     if (m_model.NSXD > 0x0 && m_model.SedimentModule != null)
@@ -129,22 +129,22 @@ namespace EVRALIX.EE
                         if (m_model.IsCohesiveOn)
                         {
                             list.AddRange((from c in (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes
-                                           where c.Class == SedimentClassType.Cohesive
+                                           where !c.IsNonCohesive
                                            select c).ToList());
                         }
                         if (m_model.IsNoncohesiveOn)
                         {
                             list.AddRange((from c in (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes
-                                           where c.Class == SedimentClassType.NonCohesive
+                                           where c.IsNonCohesive
                                            select c).ToList());
                         }
-                        this.pcT4M01tfq5.DataSource = list;
+                        this.cboClass.DataSource = list;
                     }
                     break;
                 }
                 case Parameters.Bed_Toxics:
                 {
-                    this.jfU41aJ6gwe.Maximum = m_model.KB;
+                    this.nudLayer.Maximum = m_model.KB;
                     Dictionary<BedOption, string> dictionary;
                     dictionary = new Dictionary<BedOption, string>();
                     dictionary.Add(BedOption.Sand, Utilities.GetDescription(BedOption.Sand));
@@ -152,35 +152,35 @@ namespace EVRALIX.EE
                     dictionary.Add(BedOption.ClayNonCohesive, Utilities.GetDescription(BedOption.ClayNonCohesive));
                     dictionary.Add(BedOption.NotActive, Utilities.GetDescription(BedOption.NotActive));
                     dictionary.Add(BedOption.BenthicStress, Utilities.GetDescription(BedOption.BenthicStress));
-                    this.KEy41d1h1HJ.DataSource = null;
-                    this.KEy41d1h1HJ.DataSource = new BindingSource(dictionary, null);
-                    this.KEy41d1h1HJ.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-276598196 >> 3 ^ -34598255);
-                    this.KEy41d1h1HJ.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549467924);
+                    this.cboOption.DataSource = null;
+                    this.cboOption.DataSource = new BindingSource(dictionary, null);
+                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-276598196 >> 3 ^ -34598255);
+                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549467924);
                     // Setting index 0 needs that list to hold at least one item, or the assignment
                     // throws.
-                    this.idj4MTj13xf.SelectedIndex = 0x0;
+                    this.cboToxicOption.SelectedIndex = 0x0;
                     if ((m_model.NTOX > 0x0) && m_model.ToxicModule != null)
                     {
-                        this.pcT4M01tfq5.DataSource = (m_model.ToxicModule as WCTransportModule<ToxicClass>).Classes;
+                        this.cboClass.DataSource = (m_model.ToxicModule as WCTransportModule<ToxicClass>).Classes;
                     }
                     break;
                 }
                 case Parameters.TOXIC:
                 {
-                    this.jfU41aJ6gwe.Maximum = m_model.Grid.KC;
+                    this.nudLayer.Maximum = m_model.Grid.KC;
                     Dictionary<WCOption, string> dictionary;
                     dictionary = new Dictionary<WCOption, string>();
                     dictionary.Add(WCOption.DoNotPrint, Utilities.GetDescription(WCOption.DoNotPrint));
                     dictionary.Add(WCOption.BenthicStress, Utilities.GetDescription(WCOption.BenthicStress));
                     dictionary.Add(WCOption.NotActive, Utilities.GetDescription(WCOption.NotActive));
-                    this.KEy41d1h1HJ.DataSource = null;
-                    this.KEy41d1h1HJ.DataSource = new BindingSource(dictionary, null);
-                    this.KEy41d1h1HJ.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1189073019 + 299803130) ^ 1488850605);
-                    this.KEy41d1h1HJ.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1496166135 ^ 1496224121);
-                    this.idj4MTj13xf.SelectedIndex = 0x0;
+                    this.cboOption.DataSource = null;
+                    this.cboOption.DataSource = new BindingSource(dictionary, null);
+                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1189073019 + 299803130) ^ 1488850605);
+                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1496166135 ^ 1496224121);
+                    this.cboToxicOption.SelectedIndex = 0x0;
                     if ((m_model.NTOX > 0x0) && m_model.ToxicModule != null)
                     {
-                        this.pcT4M01tfq5.DataSource = (m_model.ToxicModule as WCTransportModule<ToxicClass>).Classes;
+                        this.cboClass.DataSource = (m_model.ToxicModule as WCTransportModule<ToxicClass>).Classes;
                     }
                     break;
                 }
@@ -188,51 +188,51 @@ namespace EVRALIX.EE
                 // use them have to make them visible again themselves.
                 case Parameters.DYE:
                 {
-                    this.xVF4MSQVTpi.Visible = false;
-                    this.idj4MTj13xf.Visible = false;
-                    this.xZ44MlgJn5l.Visible = false;
+                    this.lblToxicOption.Visible = false;
+                    this.cboToxicOption.Visible = false;
+                    this.chkAllClasses.Visible = false;
                     if ((m_model.NDYE > 0x0) && m_model.DyeModule != null)
                     {
-                        this.pcT4M01tfq5.DataSource = (m_model.DyeModule as WCTransportModule<DyeClass>).Classes;
+                        this.cboClass.DataSource = (m_model.DyeModule as WCTransportModule<DyeClass>).Classes;
                     }
                     break;
                 }
                 case Parameters.ALGAE_GROWTH_LIMIT:
                 {
-                    this.YGu4fAn264V.Visible = false;
-                    this.F6G4fZmA6Tk.Visible = false;
-                    this.M9y4Mu8BQa4.Visible = false;
-                    this.C5o4MzKZFNk.Visible = true;
+                    this.chkBioAll.Visible = false;
+                    this.chkBioUnit.Visible = false;
+                    this.grpClass.Visible = false;
+                    this.grpBio.Visible = true;
                     // The unit row is hidden for growth limits, so the growth-factor label and
                     // list move up into its place. The list sits 2 pixels above the label's top.
-                    this.PPw4f44DL01.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-57865215 ^ -57696229);
-                    this.PPw4f44DL01.Top = this.YGu4fAn264V.Top;
-                    this.Pug4fp5C377.Top = this.YGu4fAn264V.Top - 0x2;
+                    this.lblClass.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-57865215 ^ -57696229);
+                    this.lblClass.Top = this.chkBioAll.Top;
+                    this.cboBioOption.Top = this.chkBioAll.Top - 0x2;
                     // The container ends 6 pixels below the label. For example, a label top of 40
                     // and height of 13 gives a height of 59.
-                    this.C5o4MzKZFNk.Height = ((this.PPw4f44DL01.Top + this.PPw4f44DL01.Height) + 0x6);
+                    this.grpBio.Height = ((this.lblClass.Top + this.lblClass.Height) + 0x6);
                     if (((m_model.NALGAE > 0x0) && (m_model.PhytoModule != null)))
                     {
-                        rZV4fmPI6E3.DataSource = GetAlgaeClassNames();
+                        cboBioClass.DataSource = GetAlgaeClassNames();
                     }
                     // The growth-factor options replace the unit options in the same list,
-                    // Pug4fp5C377.
+                    // cboBioOption.
                     LoadGrowthFactorOptions();
                     break;
                 }
                 case Parameters.ALGAE:
                 case Parameters.ALGAE_WC:
                 {
-                    this.YGu4fAn264V.Visible = true;
-                    this.F6G4fZmA6Tk.Visible = true;
-                    this.C5o4MzKZFNk.Visible = true;
-                    this.M9y4Mu8BQa4.Visible = false;
-                    this.PPw4f44DL01.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004789093);
+                    this.chkBioAll.Visible = true;
+                    this.chkBioUnit.Visible = true;
+                    this.grpBio.Visible = true;
+                    this.grpClass.Visible = false;
+                    this.lblClass.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004789093);
                     // The label is placed 6 pixels under the unit row. This is the inverse of the
                     // growth-limit layout, so switching between the two cases restores it.
-                    this.PPw4f44DL01.Top = (this.YGu4fAn264V.Top + this.YGu4fAn264V.Height) + 0x6;
-                    this.Pug4fp5C377.Top = this.PPw4f44DL01.Top - 0x2;
-                    this.C5o4MzKZFNk.Height = ((this.PPw4f44DL01.Top + this.PPw4f44DL01.Height) + 0x6);
+                    this.lblClass.Top = (this.chkBioAll.Top + this.chkBioAll.Height) + 0x6;
+                    this.cboBioOption.Top = this.lblClass.Top - 0x2;
+                    this.grpBio.Height = ((this.lblClass.Top + this.lblClass.Height) + 0x6);
                     int num14;
                     // ALGAE_WC passes 0 and gets mass units (mg, ug). ALGAE passes 1 and gets
                     // carbon units (ugC, mgC, gC).
@@ -240,19 +240,19 @@ namespace EVRALIX.EE
                     this.LoadBioUnitOptions(num14);
                     if (m_model.NALGAE > 0x0 && m_model.PhytoModule != null)
                     {
-                        this.rZV4fmPI6E3.DataSource = this.GetAlgaeClassNames();
+                        this.cboBioClass.DataSource = this.GetAlgaeClassNames();
                     }
                     break;
                 }
                 case Parameters.Zooplankton:
                 {
-                    this.xVF4MSQVTpi.Visible = false;
-                    this.idj4MTj13xf.Visible = false;
+                    this.lblToxicOption.Visible = false;
+                    this.cboToxicOption.Visible = false;
                     // Unlike dye, zooplankton keeps this control visible.
-                    this.xZ44MlgJn5l.Visible = true;
+                    this.chkAllClasses.Visible = true;
                     if ((m_model.NZOOP > 0x0) && m_model.ZoopModule != null)
                     {
-                        this.pcT4M01tfq5.DataSource = (m_model.ZoopModule as WCTransportModule<ZooplanktonClass>).Classes;
+                        this.cboClass.DataSource = (m_model.ZoopModule as WCTransportModule<ZooplanktonClass>).Classes;
                     }
                     break;
                 }
@@ -260,7 +260,7 @@ namespace EVRALIX.EE
                 {
                     if ((m_model.NSXD > 0x0) && m_model.SedimentModule != null)
                     {
-                        this.pcT4M01tfq5.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes;
+                        this.cboClass.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes;
                     }
                     break;
                 }
@@ -270,7 +270,7 @@ namespace EVRALIX.EE
                     // list. If NSED exceeds the count, Take returns every class.
                     if ((m_model.NSED > 0x0) && m_model.SedimentModule != null)
                     {
-                        this.pcT4M01tfq5.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes.Take(m_model.NSED).ToList();
+                        this.cboClass.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes.Take(m_model.NSED).ToList();
                     }
                     break;
                 }
@@ -281,7 +281,7 @@ namespace EVRALIX.EE
                         // Non-cohesive classes are whatever follows the first NSED entries. With 5
                         // classes and NSED = 2, that is the last 3. If NSED is greater than or
                         // equal to the count, the list is empty.
-                        this.pcT4M01tfq5.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes.Skip(m_model.NSED).ToList();
+                        this.cboClass.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes.Skip(m_model.NSED).ToList();
                     }
                     break;
                 }
@@ -292,15 +292,15 @@ namespace EVRALIX.EE
                 {
                     // Current components are listed over all KC water-column layers. Their option
                     // list has no benthic entry.
-                    this.jfU41aJ6gwe.Maximum = m_model.Grid.KC;
+                    this.nudLayer.Maximum = m_model.Grid.KC;
                     Dictionary<WCOption, string> dictionary2;
                     dictionary2 = new Dictionary<WCOption, string>();
                     dictionary2.Add(WCOption.DoNotPrint, Utilities.GetDescription(WCOption.DoNotPrint));
                     dictionary2.Add(WCOption.NotActive, Utilities.GetDescription(WCOption.NotActive));
-                    this.KEy41d1h1HJ.DataSource = null;
-                    this.KEy41d1h1HJ.DataSource = new BindingSource(dictionary2, null);
-                    this.KEy41d1h1HJ.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507252520);
-                    this.KEy41d1h1HJ.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(778933192 ^ 779004998);
+                    this.cboOption.DataSource = null;
+                    this.cboOption.DataSource = new BindingSource(dictionary2, null);
+                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507252520);
+                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(778933192 ^ 779004998);
                     break;
                 }
                 case Parameters.ATMOSPHERIC:
@@ -309,36 +309,36 @@ namespace EVRALIX.EE
                     // cleared and keep their earlier content.
                     if ((m_model.AtmModule.AtmMap != null) && (m_model.AtmModule.AtmMap.Times != null))
                     {
-                        this.G2C41FVXwc9.Items.Clear();
+                        this.cboCell.Items.Clear();
                         // A leading entry comes before the stations, so station i sits at list
                         // index i + 1.
-                        this.G2C41FVXwc9.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(313918051 + 1404598871) ^ 1718136470));
+                        this.cboCell.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(313918051 + 1404598871) ^ 1718136470));
                         for (int i = 0; i < m_model.AtmModule.AtmMap.StationCount; i++)
                         {
                             // A station without a matching series in ASER is skipped. Once one is
                             // skipped, the later stations no longer line up with index i + 1.
                             if (i < m_model.AtmModule.ASER.Count)
                             {
-                                this.G2C41FVXwc9.Items.Add((m_model.AtmModule.ASER[i] as EFDC_DataSeries).Name);
+                                this.cboCell.Items.Add((m_model.AtmModule.ASER[i] as EFDC_DataSeries).Name);
                             }
                         }
-                        this.G2C41FVXwc9.SelectedIndex = 0x0;
-                        this.YAq41fj4Aai.Items.Clear();
+                        this.cboCell.SelectedIndex = 0x0;
+                        this.cboBlock.Items.Clear();
                         if (m_model.AtmModule.AtmMap.TimeCount > 0x0)
                         {
-                            this.YAq41fj4Aai.Enabled = true;
+                            this.cboBlock.Enabled = true;
                             for (int j = 0; j < m_model.AtmModule.AtmMap.TimeCount; j++)
                             {
                                 // Row 0 and row 1 of Times give the two values formatted for
                                 // window j.
-                                this.YAq41fj4Aai.Items.Add(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-124136686 ^ -123797158), m_model.AtmModule.AtmMap.Times[0x0, j], m_model.AtmModule.AtmMap.Times[0x1, j]));
+                                this.cboBlock.Items.Add(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-124136686 ^ -123797158), m_model.AtmModule.AtmMap.Times[0x0, j], m_model.AtmModule.AtmMap.Times[0x1, j]));
                             }
-                            this.YAq41fj4Aai.SelectedIndex = 0x0;
+                            this.cboBlock.SelectedIndex = 0x0;
                         }
                         else
                         {
                             // With no time windows, the time list is left empty and disabled.
-                            this.YAq41fj4Aai.Enabled = false;
+                            this.cboBlock.Enabled = false;
                         }
                     }
                     break;
@@ -347,28 +347,28 @@ namespace EVRALIX.EE
                 {
                     if ((m_model.WindModule.WindMap != null) && (m_model.WindModule.WindMap.Times != null))
                     {
-                        this.G2C41FVXwc9.Items.Clear();
-                        this.G2C41FVXwc9.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259136488));
+                        this.cboCell.Items.Clear();
+                        this.cboCell.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259136488));
                         for (int i = 0; i < m_model.WindModule.WindMap.StationCount; i++)
                         {
                             // Unlike the atmospheric case, each station is read from WSER
                             // directly, so WSER must hold at least StationCount entries.
-                            this.G2C41FVXwc9.Items.Add((m_model.WindModule.WSER[i] as EFDC_DataSeries).Name);
+                            this.cboCell.Items.Add((m_model.WindModule.WSER[i] as EFDC_DataSeries).Name);
                         }
-                        this.G2C41FVXwc9.SelectedIndex = 0x0;
-                        this.YAq41fj4Aai.Items.Clear();
+                        this.cboCell.SelectedIndex = 0x0;
+                        this.cboBlock.Items.Clear();
                         if (m_model.WindModule.WindMap.TimeCount > 0x0)
                         {
-                            this.YAq41fj4Aai.Enabled = true;
+                            this.cboBlock.Enabled = true;
                             for (int j = 0; j < m_model.WindModule.WindMap.TimeCount; j++)
                             {
-                                this.YAq41fj4Aai.Items.Add(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-802676743)) ^ 802239055), m_model.WindModule.WindMap.Times[0x0, j], m_model.WindModule.WindMap.Times[0x1, j]));
+                                this.cboBlock.Items.Add(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-802676743)) ^ 802239055), m_model.WindModule.WindMap.Times[0x0, j], m_model.WindModule.WindMap.Times[0x1, j]));
                             }
-                            this.YAq41fj4Aai.SelectedIndex = 0x0;
+                            this.cboBlock.SelectedIndex = 0x0;
                         }
                         else
                         {
-                            this.YAq41fj4Aai.Enabled = false;
+                            this.cboBlock.Enabled = false;
                         }
                     }
                     break;
@@ -382,12 +382,12 @@ namespace EVRALIX.EE
                             {
                                 // Only ships fed from the 300 or 330 time files have tracks to
                                 // show. They are sorted by ID so the list order is stable.
-                                this.pcT4M01tfq5.DataSource = (from s in m_model.PropWash.Ships
-                                                               where s.InputType == Config.InputTypes.Time300File || s.InputType == Config.InputTypes.Time330File
-                                                               orderby s.ID ascending
+                                this.cboClass.DataSource = (from s in m_model.PropWash.Ships
+                                                               where s.Tracks != null && s.Tracks.Count > 0
+                                                               orderby s.mmsi ascending
                                                                select s).ToList();
-                                this.xZ44MlgJn5l.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1394356039);
-                                this.xZ44MlgJn5l.Visible = true;
+                                this.chkAllClasses.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1394356039);
+                                this.chkAllClasses.Visible = true;
                             }
                             else
                             {
@@ -400,16 +400,16 @@ namespace EVRALIX.EE
                                     // A new ToolTip is created on each call, so the one attached
                                     // earlier is not reused.
                                     ToolTip tooltipHere = new ToolTip();
-                                    tooltipHere.SetToolTip(pcT4M01tfq5, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1700524139)) ^ -1700602375));
+                                    tooltipHere.SetToolTip(cboClass, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1700524139)) ^ -1700602375));
                                 }
-                                this.pcT4M01tfq5.DataSource = outputMeshList;
+                                this.cboClass.DataSource = outputMeshList;
                             }
                         }
                         // This runs even when propwash is off. In that case the source was cleared
                         // at the top, the count is 0, and the control is disabled.
-                        if (this.pcT4M01tfq5.Items.Count == 0)
+                        if (this.cboClass.Items.Count == 0)
                         {
-                            this.M9y4Mu8BQa4.Enabled = false;
+                            this.grpClass.Enabled = false;
                         }
                     }
                     break;
@@ -460,12 +460,12 @@ namespace EVRALIX.EE
             }
             // The list is unbound before the new source is set, since the growth-factor options
             // may share it.
-            this.Pug4fp5C377.DataSource = null;
-            this.Pug4fp5C377.DataSource = new BindingSource(dictionary, null);
-            this.Pug4fp5C377.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-324982385 ^ -324971177);
-            this.Pug4fp5C377.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1525325642 - -914271059) ^ -1855294189);
+            this.cboBioOption.DataSource = null;
+            this.cboBioOption.DataSource = new BindingSource(dictionary, null);
+            this.cboBioOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-324982385 ^ -324971177);
+            this.cboBioOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1525325642 - -914271059) ^ -1855294189);
             // The first entry added becomes the default unit.
-            this.Pug4fp5C377.SelectedIndex = 0x0;
+            this.cboBioOption.SelectedIndex = 0x0;
         }
 
         /// <summary>
@@ -482,11 +482,11 @@ namespace EVRALIX.EE
             dictionary.Add(WQBioGrowthFactorOptions.Phosphorous_Limitation, Utilities.GetDescription(WQBioGrowthFactorOptions.Phosphorous_Limitation));
             dictionary.Add(WQBioGrowthFactorOptions.Temperature_Limitation, Utilities.GetDescription(WQBioGrowthFactorOptions.Temperature_Limitation));
             dictionary.Add(WQBioGrowthFactorOptions.Silica, Utilities.GetDescription(WQBioGrowthFactorOptions.Silica));
-            this.Pug4fp5C377.DataSource = null;
-            this.Pug4fp5C377.DataSource = new BindingSource(dictionary, null);
-            this.Pug4fp5C377.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678) ^ -1500076024);
-            this.Pug4fp5C377.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1381170779 ^ 1381089749);
-            this.Pug4fp5C377.SelectedIndex = 0x0;
+            this.cboBioOption.DataSource = null;
+            this.cboBioOption.DataSource = new BindingSource(dictionary, null);
+            this.cboBioOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678) ^ -1500076024);
+            this.cboBioOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1381170779 ^ 1381089749);
+            this.cboBioOption.SelectedIndex = 0x0;
         }
     }
 }

@@ -21,10 +21,10 @@ namespace EVRALIX.EE
 
         private void SetSelectorVisible(bool visible)
         {
-            xVF4MSQVTpi.Visible = visible;
-            idj4MTj13xf.Visible = visible;
+            lblToxicOption.Visible = visible;
+            cboToxicOption.Visible = visible;
             // Hiding the selector shortens this panel by the selector's height.
-            M9y4Mu8BQa4.Height = visible ? yQJ41whoGXg.Height : yQJ41whoGXg.Height - idj4MTj13xf.Height;
+            grpClass.Height = visible ? pnlClassReference.Height : pnlClassReference.Height - cboToxicOption.Height;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace EVRALIX.EE
       {
         try
         {
-          double val = EVRALIX.Utilities.ParseDbl(bBd410FKQK1.Text, 0.0,"");
+          double val = EVRALIX.Utilities.ParseDbl(txtTime.Text, 0.0,"");
           int idx = 0;
           // Out-of-range input is clamped to the first or last time, so typing any number always
           // lands on a valid step.
@@ -44,59 +44,59 @@ namespace EVRALIX.EE
               }
             }
           }
-          bBd410FKQK1.Text =val.ToString("F2");
+          txtTime.Text =val.ToString("F2");
           // Setting the slider raises its ValueChanged event, which rewrites the box with the same
           // snapped time.
-          gnJ41bUo2Vw.Value = idx;
+          tbrTimes.Value = idx;
         }
         catch
         {
           // Any parse or lookup failure resets both the box and the slider to the first time step.
-          bBd410FKQK1.Text = m_Times[0].ToString("F2");
-          gnJ41bUo2Vw.Value = 0;
+          txtTime.Text = m_Times[0].ToString("F2");
+          tbrTimes.Value = 0;
         }
       }
 		}
 
 		private void bFirst_Click(object sender, System.EventArgs e)
 		{
-      gnJ41bUo2Vw.Value =0;
+      tbrTimes.Value =0;
 		}
 
 		private void bLast_Click(object sender, System.EventArgs e)
 		{
-      gnJ41bUo2Vw.Value =m_Times.Length-1;
+      tbrTimes.Value =m_Times.Length-1;
 		}	
 
     private void hScrollBar1_ValueChanged(object sender, System.EventArgs e)
     {
-      int index = gnJ41bUo2Vw.Value;
+      int index = tbrTimes.Value;
 
       if( m_model != null && m_Times != null )
  			{
       	// The slider index is used directly as an index into m_Times, so the slider range must
       	// match the number of times.
-      	bBd410FKQK1.Text = m_Times[index].ToString("F2");
+      	txtTime.Text = m_Times[index].ToString("F2");
 			}
     }
 
     private void cbSynTime_CheckedChanged(object sender, System.EventArgs e)
     {
-      bBd410FKQK1.Enabled = Uf841EsiTDX.Checked;
-      gnJ41bUo2Vw.Enabled = Uf841EsiTDX.Checked;
+      txtTime.Enabled = cbxUseChosenTime.Checked;
+      tbrTimes.Enabled = cbxUseChosenTime.Checked;
     }
 
     private void cbNumFormat_CheckedChanged(object sender, System.EventArgs e)
     {
-      if( Vom4MiWg6PF.Checked )
+      if( chkNumFormat.Checked )
       {
-        Nn14139jMNW.Enabled = true;
-        cF04M3Qr4nO.Enabled = true;
+        cboDigits.Enabled = true;
+        cboScale.Enabled = true;
       }
       else
       {
-        Nn14139jMNW.Enabled = false;
-        cF04M3Qr4nO.Enabled = false;
+        cboDigits.Enabled = false;
+        cboScale.Enabled = false;
       }
     }
 
@@ -105,14 +105,11 @@ namespace EVRALIX.EE
     /// </summary>
     private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
     {
-      if( m_par != null )
-        CopyToClipboard(m_par.ID);
     }
 
     private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
     {
       // Raised only after DoWork finishes, so the save follows the copy.
-      SaveAs();
     }
 
     private void backgroundWorker1_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -136,19 +133,19 @@ namespace EVRALIX.EE
 
     private void SetLegendEnabled()
     {
-      doF4MKVFBlc.Visible = NOC4MbRPoUT.Checked;
-      UfY4MdJO1uR.Visible = NOC4MbRPoUT.Checked;
+      lblDOCutoff.Visible = rdoWQOption3.Checked;
+      txtDOCutoff.Visible = rdoWQOption3.Checked;
     }
 
     private void cbCompareWith_CheckedChanged(object sender, System.EventArgs e)
     {
-      Ihv4MMkfF32.Enabled = Xvj4M1YObC7.Checked;
-      A6K4MFaQ2RD.Enabled = Xvj4M1YObC7.Checked;
+      cboCompareModel.Enabled = chkCompare.Checked;
+      rdo2DH.Enabled = chkCompare.Checked;
     }
 
     private void cbCompareModels_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      m_modelCompare = (Model)Ihv4MMkfF32.SelectedItem;
+      m_modelCompare = (Model)cboCompareModel.SelectedItem;
     }
 
     private void gpModelOpt_Enter(object sender, System.EventArgs e)
@@ -173,43 +170,26 @@ namespace EVRALIX.EE
     {
       // Copying all frames disables this control, which is only needed when copying a single
       // frame.
-      pcT4M01tfq5.Enabled = !xZ44MlgJn5l.Checked;
+      cboClass.Enabled = !chkAllClasses.Checked;
     }
 
     private void cbUseTimeVersion_CheckedChanged(object sender, System.EventArgs e)
     {
-      rZV4fmPI6E3.Enabled = !F6G4fZmA6Tk.Checked;
-      int idx = 0;
-      // The F_GHOST filter selects entry 0 and every other parameter selects entry 1. This is the
-      // same rule as in cbUseCompareVersion_CheckedChanged.
-      if( (EFDC.Parameter.ParFilter)m_par.ID == EFDC.Parameter.ParFilter.F_GHOST )
-        idx = 0;
-      else
-        idx = 1;
-
-      ComboCompareWithCheckedChanged(idx);
+      cboBioClass.Enabled = !chkBioUnit.Checked;
     }
 
     private void cbUseCompareVersion_CheckedChanged(object sender, EventArgs e)
     {
-      rZV4fmPI6E3.Enabled = !YGu4fAn264V.Checked;
-      int idx = 0;
-      if( (EFDC.Parameter.ParFilter)m_par.ID == EFDC.Parameter.ParFilter.F_GHOST )
-        idx = 0;
-      else
-        idx = 1;
-
-      ComboCompareWithCheckedChanged(idx);
-
+      cboBioClass.Enabled = !chkBioAll.Checked;
     }
 
     protected override void Dispose( bool disposing )
     {
       if( disposing )
       {
-				if(XSj41iWms7Q != null)
+				if(components != null)
 				{
-					XSj41iWms7Q.Dispose();
+					components.Dispose();
 				}
 			}
 			base.Dispose( disposing );

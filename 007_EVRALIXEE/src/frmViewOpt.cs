@@ -354,7 +354,7 @@ namespace EVRALIX.EE
                 GridCellIndices grdElem = new GridCellIndices(this.m_model);
                 EE_CellIndices eE_CellIndices = new EE_CellIndices(this.m_layers.Layers.Count + 1, this.m_model.Grid, grdElem);
                 eE_CellIndices.UpdateSetting(this.m_control.SelectedLayer as EE_CellIndices);
-                this.SetParameterBox(eE_CellIndices.Parameter);
+                this.ChangeCV_Parameter(eE_CellIndices.Parameter);
                 if (eE_CellIndices.DisplayMode == CellIndices.ShowI)
                 {
                     this.rdoLEFT.Checked = true;
@@ -391,7 +391,7 @@ namespace EVRALIX.EE
                 return;
             }
             this.Cursor = Cursors.WaitCursor;
-            this.m_group = this.GroupFromControl();
+            this.m_group = this.getGroup();
             BindLayerOption(this.m_group);
             if (this.m_group == Group.Output)
             {
@@ -413,7 +413,7 @@ namespace EVRALIX.EE
                 // hide layer controls here.
                 this.OnGroupChanged(sender, e);
             }
-            this.m_par = this.ParameterFromControl();
+            this.m_par = this.getParameter();
             // The modify controls stay disabled until the time list for the new parameter is
             // loaded.
             this.m_ModifyGroupBox.Enabled = false;
@@ -464,7 +464,7 @@ namespace EVRALIX.EE
 
         private void OnGroupChanged(object sender, EventArgs e)
         {
-            this.m_par = this.ParameterFromControl();
+            this.m_par = this.getParameter();
             if (this.m_par == null)
             {
                 return;
@@ -591,7 +591,7 @@ namespace EVRALIX.EE
             _ = float.TryParse(this.txtdiral.Text, out this.m_model.IrradianceDepth);
             EFDC_Layer eFDC_Layer = null;
             // flag false means the selected layer is updated in place; a changed parameter drops
-            // the reuse and UpdateLayer is given flag true.
+            // the reuse and ReplaceLayer_2D is given flag true.
             if (this.m_update && this.m_control.SelectedLayer is EFDC_Layer)
             {
                 eFDC_Layer = (EFDC_Layer)this.m_control.SelectedLayer;
@@ -618,34 +618,34 @@ namespace EVRALIX.EE
             float critical = 0f;
             if (this.m_group == Group.SedimentFlux)
             {
-                SFDepo_AllOptions(out agitated, out critical);
+                GetWQOption(out agitated, out critical);
             }
             if (this.m_par.ID == Parameters.CellIndices)
             {
                 // Cell-index layers always take the flag-true path, even in update mode.
                 flag = true;
                 EE_CellIndices l_Param = null;
-                CellIndices mode = GetCellIndicesMode();
+                CellIndices mode = getCellIndices();
                 EFDC_Layers.UpdateIndicesLayer(index, this.m_model, this.m_par.ID, ref l_Param, mode, (int)this.nudSkipI.Value, (int)this.nudSkipJ.Value, this.chkEast.Checked, this.chkNorth.Checked);
                 l_Param.FixedTime = this.cbxUseChosenTime.Checked;
                 l_Param.FixedLayer = this.cbxUseChosenLayer.Checked;
                 if (this.m_update)
                 {
-                    UpdateLayer(l_Param, flag);
+                    ReplaceLayer_2D(l_Param, flag);
                 }
                 else
                 {
-                    AddLayer(l_Param);
+                    AddLayer_3D(l_Param);
                 }
             }
             else if (!isView3D)
             {
-                GetLayerOption(ref dpArray, ref tolerance);
-                int userScale = UserScale();
+                getSpecialConditions(ref dpArray, ref tolerance);
+                int userScale = ComboBoxValue();
                 int n_duff = 0;
                 int exp = 0;
-                GetNumberFormat(ref n_duff, ref exp);
-                int p_disLim = GetDisplayLimit();
+                GetCoverType(ref n_duff, ref exp);
+                int p_disLim = GetToxicOption();
                 if (this.m_model.Results != null && !this.m_model.Results.IsOutputWSReady)
                 {
                     // When the water-surface output is not ready the time index falls back to 0,
@@ -678,7 +678,7 @@ namespace EVRALIX.EE
                     }
                     // The compare path builds a new layer, so the reused layer is not passed in;
                     // with update, the edit handler is hooked onto the new layer.
-                    eFDC_Layer = CreateCompareLayer(index, this.m_par.ID, now, num, dpArray, tolerance, userScale, n_duff, exp, p_disLim, agitated, critical, c_selected, r_value, this.m_view2D.diag, omitData: false);
+                    eFDC_Layer = CreateCompositeLayer(index, this.m_par.ID, now, num, dpArray, tolerance, userScale, n_duff, exp, p_disLim, agitated, critical, c_selected, r_value, this.m_view2D.diag, useBeltaVia: false);
                     if (eFDC_Layer != null)
                     {
                         eFDC_Layer.FixedTime = this.cbxUseChosenTime.Checked;
@@ -686,11 +686,11 @@ namespace EVRALIX.EE
                         if (this.m_update)
                         {
                             eFDC_Layer.OnModifyData += new EventHandler<EventArgs>(this.m_view2D.EditLayer_Click);
-                            UpdateLayer(eFDC_Layer, flag);
+                            ReplaceLayer_2D(eFDC_Layer, flag);
                         }
                         else
                         {
-                            AddLayer(eFDC_Layer);
+                            AddLayer_3D(eFDC_Layer);
                         }
                     }
                 }
@@ -702,30 +702,30 @@ namespace EVRALIX.EE
                     }
                     // The layer is passed by ref: null means a new layer is created, otherwise the
                     // existing one is reconfigured.
-                    EFDC_Layers.ChangeViewOptions(index, this.m_model, this.m_par.ID, now, num, dpArray, tolerance, ref eFDC_Layer, userScale, n_duff, exp, p_disLim, agitated, critical, c_selected, r_value, this.m_view2D.diag, omitData: false, false);
+                    EFDC_Layers.ChangeViewOptions(index, this.m_model, this.m_par.ID, now, num, dpArray, tolerance, ref eFDC_Layer, userScale, n_duff, exp, p_disLim, agitated, critical, c_selected, r_value, this.m_view2D.diag, checkLayer: false, false);
                     if (eFDC_Layer != null)
                     {
                         eFDC_Layer.FixedTime = this.cbxUseChosenTime.Checked;
                         eFDC_Layer.FixedLayer = this.cbxUseChosenLayer.Checked;
                         if (this.m_update)
                         {
-                            UpdateLayer(eFDC_Layer, flag);
+                            ReplaceLayer_2D(eFDC_Layer, flag);
                         }
                         else
                         {
-                            AddLayer(eFDC_Layer);
+                            AddLayer_3D(eFDC_Layer);
                         }
                     }
                 }
             }
             else if (isView3D)
             {
-                GetLayerOption(ref dpArray, ref tolerance);
-                int userScale = UserScale();
+                getSpecialConditions(ref dpArray, ref tolerance);
+                int userScale = ComboBoxValue();
                 int n_duff = 0;
                 int exp = 0;
-                GetNumberFormat(ref n_duff, ref exp);
-                int p_disLim = GetDisplayLimit();
+                GetCoverType(ref n_duff, ref exp);
+                int p_disLim = GetToxicOption();
                 if (this.m_model.Results != null && !this.m_model.Results.IsOutputWSReady)
                 {
                     num = 0;
@@ -734,7 +734,7 @@ namespace EVRALIX.EE
                 // the 3D path.
                 if (this.m_group == Group.SedimentFlux)
                 {
-                    SFDepo_AllOptions(out agitated, out critical);
+                    GetWQOption(out agitated, out critical);
                 }
                 int c_selected = 0;
                 float r_value = 0f;
@@ -752,7 +752,7 @@ namespace EVRALIX.EE
                 }
                 if (this.chkCompare.Checked && this.m_modelCompare != null)
                 {
-                    eFDC_Layer = CreateCompareLayer3D(index, this.m_par.ID, now, num, dpArray, tolerance, userScale, n_duff, exp, p_disLim, agitated, critical, c_selected, r_value, null, omit: false);
+                    eFDC_Layer = CreateCompositeLayerVolume(index, this.m_par.ID, now, num, dpArray, tolerance, userScale, n_duff, exp, p_disLim, agitated, critical, c_selected, r_value, null, useBeltaVia: false);
                     if (eFDC_Layer != null)
                     {
                         eFDC_Layer.FixedTime = this.cbxUseChosenTime.Checked;
@@ -760,11 +760,11 @@ namespace EVRALIX.EE
                         if (this.m_update)
                         {
                             eFDC_Layer.OnModifyData += new EventHandler<EventArgs>(this.m_view3D.EditLayer_Click);
-                            UpdateLayer(eFDC_Layer, flag);
+                            ReplaceLayer_2D(eFDC_Layer, flag);
                         }
                         else
                         {
-                            AddLayer(eFDC_Layer);
+                            AddLayer_3D(eFDC_Layer);
                         }
                     }
                 }
@@ -774,18 +774,18 @@ namespace EVRALIX.EE
                     {
                         eFDC_Layer.IsUserChanged = false;
                     }
-                    EFDC_Layers.ChangeViewOptions3D(this.m_view3D.Viewer, index, this.m_model, this.m_par.ID, now, num, dpArray, tolerance, ref eFDC_Layer, userScale, n_duff, exp, p_disLim, agitated, critical, c_selected, r_value, null, omitData: false, false);
+                    EFDC_Layers.ChangeViewOptions3D(this.m_view3D.Viewer, index, this.m_model, this.m_par.ID, now, num, dpArray, tolerance, ref eFDC_Layer, userScale, n_duff, exp, p_disLim, agitated, critical, c_selected, r_value, null, checkLayer: false, false);
                     if (eFDC_Layer != null)
                     {
                         eFDC_Layer.FixedTime = this.cbxUseChosenTime.Checked;
                         eFDC_Layer.FixedLayer = this.cbxUseChosenLayer.Checked;
                         if (this.m_update)
                         {
-                            UpdateLayer(eFDC_Layer, flag);
+                            ReplaceLayer_2D(eFDC_Layer, flag);
                         }
                         else
                         {
-                            AddLayer(eFDC_Layer);
+                            AddLayer_3D(eFDC_Layer);
                         }
                     }
                 }
@@ -801,7 +801,7 @@ namespace EVRALIX.EE
                 }
                 else
                 {
-                    this.m_view3D.ReDraw(isBottom: true);
+                    this.m_view3D.ReDraw(true);
                 }
             }
             this.Layer = eFDC_Layer;
