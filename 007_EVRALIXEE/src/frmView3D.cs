@@ -18,7 +18,7 @@ using OpenTK.Graphics.OpenGL;
 using OpenTK;
 namespace EVRALIX.EE
 {
-	public class frmView3D : Form
+	public partial class frmView3D : Form
 	{
 		#region Fields
 
