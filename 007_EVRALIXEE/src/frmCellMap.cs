@@ -880,7 +880,7 @@ namespace EVRALIX.EE
                 }
                 DrawBox.Invalidate();
 
-                (MdiParent as frmMain).UpdateActiveModelInfo();
+                if (MdiParent is frmMain) (MdiParent as frmMain).UpdateActiveModelInfo();
             }
         }
 
@@ -899,7 +899,7 @@ namespace EVRALIX.EE
                 }
                 DrawBox.Invalidate();
 
-                (MdiParent as frmMain).UpdateActiveModelInfo();
+                if (MdiParent is frmMain) (MdiParent as frmMain).UpdateActiveModelInfo();
             }
         }
 
@@ -913,7 +913,7 @@ namespace EVRALIX.EE
                 int j = locs / 1000000;
                 map.AddNewCell(i, j);
 
-                (MdiParent as frmMain).UpdateActiveModelInfo();
+                if (MdiParent is frmMain) (MdiParent as frmMain).UpdateActiveModelInfo();
                 DrawBox.Invalidate();
 
                 if (OnRefreshData != null)

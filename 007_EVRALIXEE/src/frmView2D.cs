@@ -379,6 +379,8 @@ public partial class frmView2D : System.Windows.Forms.Form
 		}
 		m_viewer.Initalize2DTextList();
 		InitializeView();
+		// The model's own layers (grid, mask, connections, bed, boundaries, background) come first.
+		AddDefaultLayers();
 		ViewFullExtent();
 		layerControl.LocateAnchor();
 		objectProperties.LocateAnchor();

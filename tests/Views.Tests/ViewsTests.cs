@@ -1,0 +1,423 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EVRALIX;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using PelriRio;
+using Xunit;
+
+/// <summary>
+/// The jobs of part 007's views on a model the program writes, runs (the solver stand-in) and opens:
+/// the 2D plan view draws the grid and a result at a chosen time and layer with its legend, vectors
+/// and an overlay; it zooms, pans and selects cells; the cell map editor adds and removes cells,
+/// which the saved model keeps; the 3D view draws the grid's surfaces and its settings dialog
+/// changes the drawing; the view is captured to an image and its time steps to an AVI that ffprobe
+/// reads; a field is interpolated from scattered points onto the cells. Drawing is read back from
+/// OpenGL under Xvfb. The licence state is the test's own: an activated full licence.
+/// </summary>
+public class ViewsTests : IDisposable
+{
+    readonly string root = Path.Combine(Path.GetTempPath(), "views-tests-" + Guid.NewGuid().ToString("N"));
+
+    public ViewsTests()
+    {
+        LicInfo.IsActivated = true;
+        LicInfo.FeatFNO = FNO.EEMS_FeatTRIAL;
+    }
+
+    public void Dispose()
+    {
+        LicInfo.IsActivated = false;
+        LicInfo.FeatFNO = "";
+        try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
+    }
+
+    /// <summary>
+    /// 3 x 3 water cells of 100 m (columns and rows 3..5, x and y 300..600) in a 7 x 7 map, two
+    /// layers, the bed falling to the east; written, run for a day by the solver stand-in and opened.
+    /// </summary>
+    EVRALIX.EFDC.Model RunModel(string name)
+    {
+        string folder = Path.Combine(root, name);
+        Directory.CreateDirectory(folder);
+        var model = new EVRALIX.EFDC.Model();
+        var grid = new Grid(model) { IC = 7, JC = 7 };
+        for (int j = 3; j <= 5; j++)
+            for (int i = 3; i <= 5; i++)
+            {
+                Cell cell = null;
+                grid.AddCell(i, j, ref cell);
+            }
+        foreach (Cell cell in grid.Cells)
+        {
+            double x = 100.0 * cell.Col, y = 100.0 * cell.Row;
+            cell.X = new[] { x, x, x + 100, x + 100 };
+            cell.Y = new[] { y, y + 100, y + 100, y };
+            cell.Xc = x + 50;
+            cell.Yc = y + 50;
+            cell.DX = cell.DY = 100;
+            cell.CUE = cell.CVN = 1;
+            cell.BELV = -2 - 0.5f * cell.Col;
+            cell.Depth = 1 + 0.25f * cell.Row + 0.5f * cell.Col;
+            cell.Rough = 0.02f;
+        }
+        model.Grid = grid;
+        model.Grid.Model = model;
+        model.Grid.IsReady = true;
+        model.Grid.KC = 2;
+        model.WindModule.InitWindSheltering();
+        model.ProjectTitle = name;
+        model.Timing.NTC = 1;
+        model.Timing.NTSPTC = 24;
+        model.SaveASCII(folder, new IODiagnostic(), null, null);
+
+        string solver = Path.Combine(Path.GetDirectoryName(typeof(frmView2D).Assembly.Location), "efdc_solver.exe");
+        using (var p = Process.Start(new ProcessStartInfo(solver, "-tdstat=0001") { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true }))
+        {
+            p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+        EVRALIX.EFDC.Model opened = Open(folder);
+        opened.CheckOutput(new IODiagnostic());
+        Assert.True(opened.Results.IsOutputWSReady);
+        opened.Manager = new ModelManager();
+        opened.Manager.Add(opened);
+        return opened;
+    }
+
+    static EVRALIX.EFDC.Model Open(string folder)
+    {
+        var model = new EVRALIX.EFDC.Model();
+        var diag = new IODiagnostic { WorkPath = folder };
+        model.LoadFromFiles(diag);
+        Assert.True(diag.ErrorCount == 0, diag.Errors);
+        return model;
+    }
+
+    static void WaitFor(Func<bool> done, int ms = 20000)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!done() && clock.ElapsedMilliseconds < ms) Application.DoEvents();
+        Assert.True(done(), "timed out");
+    }
+
+    static bool Near(Color a, Color b, int tol = 12)
+    {
+        return Math.Abs(a.R - b.R) <= tol && Math.Abs(a.G - b.G) <= tol && Math.Abs(a.B - b.B) <= tol;
+    }
+
+    /// <summary>The main window's frame: the views are its MDI children.</summary>
+    static Form Main()
+    {
+        var main = new Form { IsMdiContainer = true, ClientSize = new Size(1000, 760), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
+        main.Show();
+        return main;
+    }
+
+    /// <summary>A 2D plan view of the model, opened and synced with the global time as the main window does.</summary>
+    static frmView2D Plan(Form main, EVRALIX.EFDC.Model model)
+    {
+        var view = new frmView2D(main, model.Manager);
+        view.timeControl1_GlobalCheck(null, EventArgs.Empty);
+        view.Show();
+        view.WindowState = FormWindowState.Maximized;
+        view.Activate();
+        Ui.Settle(600);
+        return view;
+    }
+
+    /// <summary>Adds a result layer through the layer options dialog, as the layer control's Add does.</summary>
+    static EFDC_Layer AddResult(frmView2D view, EVRALIX.EFDC.Model model, Parameters id, int timeIndex, int layer)
+    {
+        var parameter = model.GetParameter(id);
+        EFDC_Layer added = null;
+        using (new DialogAnswer(f =>
+        {
+            var options = (frmViewOpt)f;
+            Ui.Field<ComboBox>(options, "cboGroup").SelectedValue = parameter.Group;
+            Ui.Field<ComboBox>(options, "cboParameter").SelectedItem = parameter;
+            // The dialog's worker reads the parameter's times, then the time bar takes them.
+            WaitFor(() => Ui.Field<GroupBox>(options, "m_ModifyGroupBox").Enabled);
+            Ui.Field<HScrollBar>(options, "tbrTimes").Value = timeIndex;
+            if (layer > 0)
+            {
+                Ui.Field<ComboBox>(options, "cboLayerOption").SelectedValue = WCOption.ByLayer;
+                Ui.Field<NumericUpDown>(options, "nudLayer").Value = layer;
+            }
+            Ui.Click(options, "btnApply");
+            added = options.Layer;
+        }))
+            view.LayerManager.AddLayerClick(null, EventArgs.Empty);
+        Assert.NotNull(added);
+        Ui.Settle(400);
+        return added;
+    }
+
+    static PointF Pixel(frmView2D view, double x, double y)
+    {
+        var viewer = Ui.Field<View2D>(view, "m_viewer");
+        Ui.Field<OpenTK.GLControl>(view, "glControl").MakeCurrent();
+        return viewer.WorldToScreen(new EVRALIX.Point3D(x, y, 0));
+    }
+
+    [Fact]
+    public void ThePlanViewDrawsTheGridAResultAtAChosenTimeAndLayerWithItsLegendVectorsAndAnOverlay()
+    {
+        string overlay = Path.Combine(Path.GetTempPath(), "views-overlay-" + Guid.NewGuid().ToString("N") + ".ldb");
+        File.WriteAllLines(overlay, new[] { "L001", "2 2", "320 580", "580 580" });
+        try
+        {
+            Ui.OnSta(() =>
+            {
+                var model = RunModel("plan");
+                using (var main = Main())
+                {
+                    var view = Plan(main, model);
+                    // The model's own layers: the grid is among them.
+                    Assert.Contains(view.LayerManager.OfType<GridLayer>(), g => g.Model == model);
+
+                    // The water depth at noon, then the current of the bottom layer at noon.
+                    var depth = (EE_Surface)AddResult(view, model, Parameters.WaterDepth, 12, 0);
+                    Assert.Equal(12, depth.TimeIdx);
+                    var vectors = AddResult(view, model, Parameters.VelVec, 12, 1);
+                    Assert.Equal(1, vectors.LayerOption);
+                    view.LoadPolylines(overlay);
+                    view.ReDraw();
+                    Ui.Settle(600);
+
+                    Bitmap picture = view.GetBitmap();
+                    picture.Save(Path.Combine(Path.GetTempPath(), "views-plan.png"));
+                    // Each cell in the colour of its depth at noon (away from the centre, where the
+                    // arrow starts).
+                    float[] atNoon = model.Parameters.GetParameter(Parameters.WaterDepth).GetPlanViewValues(12, 0, new LayerOptions())[0];
+                    var colours = new HashSet<int>();
+                    for (int l = 0; l < model.Grid.LC; l++)
+                    {
+                        Cell c = model.Grid.Cells[l];
+                        PointF p = Pixel(view, c.Xc - 30, c.Yc - 30);
+                        Color seen = picture.GetPixel((int)p.X, (int)p.Y);
+                        Assert.True(Near(seen, depth.ColorRamp.Interpolate(atNoon[l])), $"cell {c.Col},{c.Row}: {seen}");
+                        colours.Add(seen.ToArgb());
+                    }
+                    Assert.True(colours.Count > 2, "the depths are drawn in more than two colours");
+                    // The overlay line runs along y = 580 over the cells.
+                    PointF onLine = Pixel(view, 470, 580);
+                    Assert.False(Near(picture.GetPixel((int)onLine.X, (int)onLine.Y), depth.ColorRamp.Interpolate(atNoon[7])), "the overlay line");
+                    // The legend stands over the view and shows the depth ramp.
+                    var legend = Ui.Field<EE_Legend>(view, "m_legend");
+                    Assert.True(legend.Visible);
+                    var shot = new Bitmap(legend.Width, legend.Height);
+                    legend.DrawToBitmap(shot, new Rectangle(0, 0, shot.Width, shot.Height));
+                    Assert.Contains(Enumerable.Range(0, shot.Width), x => Enumerable.Range(0, shot.Height).Any(y => Near(shot.GetPixel(x, y), depth.ColorRamp.Interpolate(atNoon.Max()))));
+                    view.Close();
+                }
+                return true;
+            });
+        }
+        finally { File.Delete(overlay); }
+    }
+
+    [Fact]
+    public void ThePlanViewZoomsPansAndSelectsACell()
+    {
+        Ui.OnSta(() =>
+        {
+            var model = RunModel("zoom");
+            using (var main = Main())
+            {
+                var view = Plan(main, model);
+                var viewer = Ui.Field<View2D>(view, "m_viewer");
+                double width = viewer.Bounds.SizeX;
+                double centre = viewer.Bounds.Center.X;
+
+                // Ctrl and + zoom in: the view takes 20 % off each side.
+                Call.Method(view, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Oemplus));
+                Assert.Equal(0.6 * width, viewer.Bounds.SizeX, 3);
+                // Shift and left pan the view to the west by a fifth of its width.
+                Call.Method(view, "OnKeyDown", new KeyEventArgs(Keys.Shift | Keys.Left));
+                Assert.True(viewer.Bounds.Center.X < centre - 1, "panned west");
+                view.ViewFullExtent();
+
+                // In select mode a click on a cell selects it.
+                view.ChangeMouseModeState(MouseMode.Select);
+                var gl = Ui.Field<OpenTK.GLControl>(view, "glControl");
+                Cell target = model.Grid.Cell(4, 5);
+                PointF p = Pixel(view, target.Xc, target.Yc);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, (int)p.X, (int)p.Y, 0);
+                Call.Method(gl, "OnMouseDown", click);
+                Call.Method(gl, "OnMouseUp", click);
+                Assert.Contains(target, view.Selection.Objects);
+                Assert.Equal(1, view.Selection.AsGridCells().Count);
+                view.Close();
+            }
+            return true;
+        });
+    }
+
+    [Fact]
+    public void TheCellMapEditorAddsAndRemovesCellsAndTheSavedModelKeepsThem()
+    {
+        string saved = Path.Combine(root, "cellmap-saved");
+        Ui.OnSta(() =>
+        {
+            var model = RunModel("cellmap");
+            using (var main = Main())
+            {
+                var map = new frmCellMap(main, model.Manager);
+                map.Show();
+                map.WindowState = FormWindowState.Maximized;
+                Ui.Settle(600);
+                Assert.IsType<CellMap>(Ui.Field<LayerControl>(map, "layerControl1").SelectedLayer);
+
+                // A new water cell west of the grid (column 2, row 4), as the map's Add Cell item does.
+                var add = new MenuItem { Tag = 4 * 1000000 + 2 };
+                Call.Method(map, "mnuAddCell_Click", add, EventArgs.Empty);
+                // The north-east cell is picked and deactivated.
+                Ui.Field<Selection>(map, "m_selection").Clear(false);
+                typeof(frmCellMap).GetField("m_cell", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(map, model.Grid.Cell(5, 5));
+                Call.Method(map, "mnuDeactivateCell_Click", null, EventArgs.Empty);
+                map.Close();
+            }
+            Directory.CreateDirectory(saved);
+            model.SaveASCII(saved, new IODiagnostic(), null, null);
+            return true;
+        });
+        EVRALIX.EFDC.Model opened = Open(saved);
+        Assert.NotNull(opened.Grid.Cell(2, 4));
+        Assert.True(opened.Grid.Cell(2, 4).IsActive);
+        Cell removed = opened.Grid.Cell(5, 5);
+        Assert.True(removed == null || !removed.IsActive);
+        Assert.Equal(9, opened.Grid.Cells.Count(c => c.IsActive));
+    }
+
+    [Fact]
+    public void The3DViewDrawsTheGridSurfaceAndItsSettingsChangeTheDrawing()
+    {
+        Ui.OnSta(() =>
+        {
+            var model = RunModel("view3d");
+            using (var main = Main())
+            using (var view = new frmView3D(main, model.Manager))
+            {
+                view.Show();
+                view.Size = new Size(700, 600);
+                Ui.Settle(800);
+                var gl = Ui.Field<OpenTK.GLControl>(view, "glView");
+                Func<Bitmap> draw = () => { gl.Invalidate(); gl.Update(); Ui.Settle(300); gl.MakeCurrent(); return WinCapture.OpenGL2Bitmap(gl, gl.ClientRectangle); };
+
+                Bitmap before = draw();
+                before.Save(Path.Combine(Path.GetTempPath(), "views-3d.png"));
+                Color background = before.GetPixel(2, 2);
+                // The surfaces cover the middle of the view.
+                Assert.False(Near(before.GetPixel(before.Width / 2, before.Height / 2), background, 4), "the grid's surfaces");
+
+                // The settings dialog: a red background.
+                using (new DialogAnswer(f =>
+                {
+                    Ui.Field<ColorBox>(f, "cboBackGround").Color = Color.Red;
+                    Ui.Click(f, "btnApply");
+                    f.DialogResult = DialogResult.OK;
+                }))
+                    view.EditSettings();
+                Bitmap after = draw();
+                Assert.True(Near(after.GetPixel(2, 2), Color.Red), "background " + after.GetPixel(2, 2));
+                Assert.False(Near(after.GetPixel(after.Width / 2, after.Height / 2), Color.Red), "the surfaces stay");
+            }
+            return true;
+        });
+    }
+
+    [Fact]
+    public void TheViewIsCapturedToAnImageAndItsTimeStepsToAnAviThatFfprobeReads()
+    {
+        string image = Path.Combine(root, "plan.png"), film = Path.Combine(root, "plan.avi");
+        Ui.OnSta(() =>
+        {
+            var model = RunModel("capture");
+            using (var main = Main())
+            {
+                var view = Plan(main, model);
+                AddResult(view, model, Parameters.WaterDepth, 0, 0);
+                // The image: the view as its Export Bitmap saves it.
+                view.AutoExport(image);
+                // The animation: every second step of the day at 5 frames a second, through the export dialog.
+                using (new DialogAnswer(f =>
+                {
+                    Ui.Field<TextBox>(f, "textBox3").Text = film;
+                    Ui.Field<TextBox>(f, "textBox1").Text = "5";
+                    Ui.Field<TextBox>(f, "textBox2").Text = "2";
+                    Ui.Click(f, "btnOK");
+                }))
+                    view.ExportAVI_Event(null, EventArgs.Empty);
+                view.Close();
+            }
+            return true;
+        });
+        using (var png = new Bitmap(image))
+            Assert.True(png.Width > 100 && png.Height > 100);
+
+        var ffprobe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=codec_type,width,height,nb_read_frames,avg_frame_rate -of default=nw=1 \"" + film + "\"")
+            { RedirectStandardOutput = true, UseShellExecute = false });
+        string info = ffprobe.StandardOutput.ReadToEnd();
+        ffprobe.WaitForExit();
+        Assert.Equal(0, ffprobe.ExitCode);
+        Assert.Contains("codec_type=video", info);
+        Assert.Contains("avg_frame_rate=5/1", info);
+        // 25 records: the first, then every second one from the second to the 24th (13 frames).
+        Assert.Contains("nb_read_frames=13", info);
+    }
+
+    [Fact]
+    public void AFieldIsInterpolatedFromScatteredPointsOntoTheCells()
+    {
+        string points = Path.Combine(root, "points.xyz");
+        Directory.CreateDirectory(root);
+        // Soundings at the corners of the grid and one in the middle cell.
+        File.WriteAllLines(points, new[] { "300 300 -1", "600 300 -3", "300 600 -5", "600 600 -7", "450 450 -4" });
+        float[] result = Ui.OnSta(() =>
+        {
+            var model = RunModel("interp");
+            float[] bottom = model.Grid.Cells.Select(c => c.BELV).ToArray();
+            using (var form = new frmInterp2D(model.Grid, bottom))
+            {
+                form.Show();
+                Ui.Settle();
+                // The data file as the Add button lists it; inverse distance from the points.
+                Ui.Field<List<FileItem>>(form, "m_files").Add(new FileItem(points));
+                Ui.Field<RadioButton>(form, "m_ovrGrad").Checked = true;
+                using (new DialogAnswer(f => f.Close()))
+                    Ui.Click(form, "m_applyButton");
+                Ui.Click(form, "m_okButton");
+                return form.Results;
+            }
+        });
+        Assert.Equal(9, result.Length);
+        // The middle cell takes its own sounding, every cell lies within the soundings' range.
+        int middle = 4;
+        Assert.Equal(-4f, result[middle], 1);
+        Assert.All(result, z => Assert.InRange(z, -7.01f, -0.99f));
+        // The shallow corner's cell is shallower than the deep corner's.
+        Assert.True(result[0] > result[8]);
+    }
+}
+
+/// <summary>Calls a control's own (non-public) method, as Windows Forms does for its events.</summary>
+static class Call
+{
+    public static object Method(object target, string name, params object[] args)
+    {
+        for (Type t = target.GetType(); t != null; t = t.BaseType)
+        {
+            var m = t.GetMethods(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly)
+                .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+            if (m != null) return m.Invoke(target, args);
+        }
+        throw new MissingMethodException(target.GetType().Name, name);
+    }
+}
