@@ -145,9 +145,9 @@ namespace EVRALIX.EE
                 Directory.CreateDirectory(folder);
             }
 
-            // The parent is expected to be a frmView3D or a frmView2D, because the default file
-            // name comes from it.
-            string f1 = parent is frmView3D ? (parent as frmView3D).GetExportFileName() : (parent as frmView2D).GetExportFileName();
+            // The default file name comes from the view; other parents (the chart window) give
+            // their own name.
+            string f1 = parent is frmView3D ? (parent as frmView3D).GetExportFileName() : parent is frmView2D ? (parent as frmView2D).GetExportFileName() : parent.Name;
             string f2 = m_isAVI ? ".avi" : ".png";
             textBox3.Text = Path.Combine(folder, f1 + f2);
 
