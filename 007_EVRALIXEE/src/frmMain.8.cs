@@ -621,7 +621,7 @@ namespace EVRALIX.EE
             }
             else
             {
-                EVRALIX.CommonLib.SaveSetting("m_Form", this);
+                EVRALIX.CommonLib.SaveSetting(EVRALIX.CommonLib.AppName, this);
             }
             MessageBox.Show("The current location of selected window is set to center.", EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
             EVRALIX.TrackLogs.InsertCode(42007);
@@ -636,7 +636,7 @@ namespace EVRALIX.EE
             }
             else
             {
-                EVRALIX.CommonLib.GetSetting("m_Form", this);
+                EVRALIX.CommonLib.GetSetting(EVRALIX.CommonLib.AppName, this);
             }
             EVRALIX.TrackLogs.InsertCode(42008);
         }
