@@ -3585,8 +3585,7 @@ namespace EVRALIX.EE
             IsMdiContainer = true;
             MainMenuStrip = menuStripMain;
             Name = "frmMain";
-            StartPosition = FormStartPosition.CenterScreen;
-            WindowState = FormWindowState.Maximized;
+            StartPosition = FormStartPosition.Manual;
             Load += new System.EventHandler(frmMain_Load);
             Resize += new System.EventHandler(frmMain_Resize);
             FormClosing += new FormClosingEventHandler(frmMain_Closing);

@@ -36,6 +36,8 @@ namespace EVRALIX.EE
             double x0 = (double)nudX0.Value, y0 = (double)nudY0.Value;
             // Two land columns and rows on each side, as the model's cell map frames its water cells.
             Grid grid = new Grid(columns + 4, rows + 4);
+            // The domain decomposition reads the grid's size and cell map, as a grid made for a model has it.
+            grid.Decomp = new Decomposition(grid);
             for (int j = 3; j < rows + 3; j++)
             {
                 for (int i = 3; i < columns + 3; i++)

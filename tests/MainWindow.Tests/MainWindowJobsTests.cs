@@ -1,0 +1,68 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace MainWindow.Tests
+{
+    // The start and the main window, run by the MainWindowForms helper in a process of its own (the
+    // licence code and the window's exit end it), with its folders in a folder of the test.
+    public class MainWindowJobsTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "mainwin-jobs-" + Guid.NewGuid().ToString("N"));
+
+        public MainWindowJobsTests() { Directory.CreateDirectory(dir); }
+
+        public void Dispose() { Directory.Delete(dir, true); }
+
+        string Run(string scenario, out int exitCode)
+        {
+            var exe = Path.Combine(Path.GetDirectoryName(typeof(MainWindowJobsTests).Assembly.Location), "MainWindowForms.exe");
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + scenario + " \"" + dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                Assert.True(p.WaitForExit(300000));
+                exitCode = p.ExitCode;
+                return output;
+            }
+        }
+
+        // The program's start shows its splash, checks the licence (none here), shows the activation
+        // dialog, and closing it ends the program with 0.
+        [Fact]
+        public void StartShowsTheSplashChecksTheLicenceAndEnds()
+        {
+            int code;
+            string output = Run("start", out code);
+            Assert.Contains("splash: ", output);
+            Assert.Contains("activation dialog", output);
+            Assert.DoesNotContain("still running", output);
+            Assert.Equal(0, code);
+        }
+
+        // Behind the licence check: the model named on the command line opens; File > Open refuses a
+        // folder without the master file and opens a model folder, which the window and the recent
+        // models show; the window position and the settings file are saved and read back; Close
+        // model and Exit.
+        [Fact]
+        public void MainWindowOpensSavesAndClosesModels()
+        {
+            int code;
+            string output = Run("window", out code);
+            Assert.Contains("command line: a", output);
+            Assert.Contains("menus: File Model View Plan View Output Tools Window Help", output);
+            Assert.Contains("open enabled for a folder without the master file: False", output);
+            Assert.Contains("open enabled for a model folder: True", output);
+            Assert.Contains("message: Folder does not contain the model input file 'EFDC.INP'", output);
+            Assert.Contains("opened: a, b; active b; folder box " + Path.Combine(dir, "b"), output);
+            Assert.Contains("recent: b, a", output);
+            Assert.Contains("saved settings file: True", output);
+            Assert.Contains("window position read back: True", output);
+            Assert.Contains("after close: a", output);
+            Assert.Contains("settings read back: a, b; active b", output);
+            Assert.Contains("recent after exit: a, b", output);
+            Assert.Equal(0, code);
+        }
+    }
+}
