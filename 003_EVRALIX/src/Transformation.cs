@@ -25,7 +25,14 @@ namespace EVRALIX
         /// Transformation from coordinate TimeSpan. 
         /// </summary>
         [System.ComponentModel.Description("DateTime")]
-        DateTime
+        DateTime,
+
+        /// <summary>
+        /// Normal probability scale: a value is read as a percent and placed at the standard
+        /// normal quantile of that probability (percents beyond 0.01 and 99.99 are held there).
+        /// </summary>
+        [System.ComponentModel.Description("Normal Probability")]
+        NormalProbability
     }
 
     /// <summary>
@@ -115,6 +122,11 @@ namespace EVRALIX
                 _max = Math.Log10(max);
                 
             }
+            else if (m_type == TransformationType.NormalProbability)
+            {
+                _min = Quantile(min);
+                _max = Quantile(max);
+            }
 
             // Span of the data range in the fitted space, e.g. min 10 and max 1000 in log mode
             // give 3 - 1 = 2.
@@ -165,7 +177,9 @@ namespace EVRALIX
                         return float.NaN;
 
                     return (float) (m_offset + m_scale * Math.Log10(value));
-                
+
+                case TransformationType.NormalProbability:
+                    return (float) (m_offset + m_scale * Quantile(value));
              }
             }
 
@@ -190,7 +204,48 @@ namespace EVRALIX
                     // to it, so results are always positive.
                     return Math.Pow(10, (value - m_offset) / m_scale);
 
+                case TransformationType.NormalProbability:
+                    return 100 * Probability((value - m_offset) / m_scale);
             }
+        }
+
+        /// <summary>
+        /// The standard normal quantile of a percent (the inverse of Probability), by the rational
+        /// approximations of the central region and the two tails (relative error below 1.2e-9).
+        /// </summary>
+        public static double Quantile(double percent)
+        {
+            double p = Math.Min(Math.Max(percent / 100, 1e-4), 1 - 1e-4);
+            double[] a = { -39.69683028665376, 220.9460984245205, -275.9285104469687, 138.3577518672690, -30.66479806614716, 2.506628277459239 };
+            double[] b = { -54.47609879822406, 161.5858368580409, -155.6989798598866, 66.80131188771972, -13.28068155288572 };
+            double[] c = { -0.007784894002430293, -0.3223964580411365, -2.400758277161838, -2.549732539343734, 4.374664141464968, 2.938163982698783 };
+            double[] d = { 0.007784695709041462, 0.3224671290700398, 2.445134137142996, 3.754408661907416 };
+            const double low = 0.02425;
+            double q, r;
+            if (p < low)
+            {
+                q = Math.Sqrt(-2 * Math.Log(p));
+                return (((((c[0] * q + c[1]) * q + c[2]) * q + c[3]) * q + c[4]) * q + c[5]) / ((((d[0] * q + d[1]) * q + d[2]) * q + d[3]) * q + 1);
+            }
+            if (p > 1 - low)
+            {
+                q = Math.Sqrt(-2 * Math.Log(1 - p));
+                return -(((((c[0] * q + c[1]) * q + c[2]) * q + c[3]) * q + c[4]) * q + c[5]) / ((((d[0] * q + d[1]) * q + d[2]) * q + d[3]) * q + 1);
+            }
+            q = p - 0.5;
+            r = q * q;
+            return (((((a[0] * r + a[1]) * r + a[2]) * r + a[3]) * r + a[4]) * r + a[5]) * q / (((((b[0] * r + b[1]) * r + b[2]) * r + b[3]) * r + b[4]) * r + 1);
+        }
+
+        /// <summary>The standard normal probability below z (0..1), by the complementary error function.</summary>
+        public static double Probability(double z)
+        {
+            // erfc(x) for x = |z| / sqrt(2), with fractional error below 1.2e-7.
+            double x = Math.Abs(z) / Math.Sqrt(2);
+            double t = 1 / (1 + 0.5 * x);
+            double erfc = t * Math.Exp(-x * x - 1.26551223 + t * (1.00002368 + t * (0.37409196 + t * (0.09678418 +
+                t * (-0.18628806 + t * (0.27886807 + t * (-1.13520398 + t * (1.48851587 + t * (-0.82215223 + t * 0.17087277)))))))));
+            return z >= 0 ? 1 - erfc / 2 : erfc / 2;
         }
 
         /// <summary>

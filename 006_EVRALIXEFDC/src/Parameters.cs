@@ -1127,7 +1127,13 @@ namespace EVRALIX.EFDC
         WQ_Ref_Depth = 9239,
         Wind1 = 9240,
         Wind2 = 9241,
-        WindStress = 9242
+        WindStress = 9242,
+        /// <summary>
+        /// The groundwater profile lines 005 EFDCChart draws over the other profiles that have no
+        /// member above (the ground is Bottom_Elevation, the groundwater head AGWELV).
+        /// </summary>
+        ParmType_gw_Hbase = 9301,
+        ParmType_gw_Hgwtop = 9302
         #endregion
     }
 }

@@ -93,5 +93,19 @@ namespace Plots.Tests
             Assert.False(chart.Legend.Visible);
             Assert.Same(chart.LeftAxis, options.EditedAxis);
         }
+
+        [Fact]
+        public void TheProbabilityScalePlacesPercentsAtTheirNormalQuantiles()
+        {
+            // The cumulative-frequency view puts its axis on this scale: 50 % in the middle, the
+            // 2.5 and 97.5 % points 1.96 standard deviations out, and back again.
+            Assert.Equal(0.0, Transformation.Quantile(50), 6);
+            Assert.Equal(1.959964, Transformation.Quantile(97.5), 5);
+            Assert.Equal(-1.959964, Transformation.Quantile(2.5), 5);
+            var t = new Transformation(TransformationType.NormalProbability, 1, 99, 0, 200);
+            Assert.Equal(100f, t.Forward(50), 3);
+            Assert.Equal(84.134, t.Backward(t.Forward(84.134)), 3);
+            Assert.True(t.Forward(10) < t.Forward(20) && t.Forward(20) - t.Forward(10) > t.Forward(50) - t.Forward(40));
+        }
     }
 }

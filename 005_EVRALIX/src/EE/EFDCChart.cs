@@ -1219,9 +1219,9 @@ namespace EVRALIX.EE
 				for (int i = 0; i < m_profiles.Count; i++)
 				{
 					layer = m_profiles[i].ViewLayer is EVRALIX.EFDC_Layer ? (EVRALIX.EFDC_Layer)m_profiles[i].ViewLayer as EVRALIX.EFDC_Layer : null;
-					if (layer != null && layer.IsVisible && layer.Parameter != null && layer.Parameter.ID != EVRALIX.EFDC.Parameters.ParmType_GW_Zground
+					if (layer != null && layer.IsVisible && layer.Parameter != null && layer.Parameter.ID != EVRALIX.EFDC.Parameters.Bottom_Elevation
 											&& layer.Parameter.ID != EVRALIX.EFDC.Parameters.ParmType_gw_Hbase
-											&& layer.Parameter.ID != EVRALIX.EFDC.Parameters.ParmType_gw_Hgwater
+											&& layer.Parameter.ID != EVRALIX.EFDC.Parameters.AGWELV
 											&& layer.Parameter.ID != EVRALIX.EFDC.Parameters.ParmType_gw_Hgwtop)
 					{
 						m_profiles[i].isBitmap = isBitmap;
@@ -1234,9 +1234,9 @@ namespace EVRALIX.EE
 				for (int i = 0; i < m_profiles.Count; i++)
 				{
 					layer = m_profiles[i].ViewLayer is EVRALIX.EFDC_Layer ? (EVRALIX.EFDC_Layer)m_profiles[i].ViewLayer as EVRALIX.EFDC_Layer : null;
-					if (layer != null && layer.IsVisible && layer.Parameter != null && (layer.Parameter.ID == EVRALIX.EFDC.Parameters.ParmType_GW_Zground
+					if (layer != null && layer.IsVisible && layer.Parameter != null && (layer.Parameter.ID == EVRALIX.EFDC.Parameters.Bottom_Elevation
 											|| layer.Parameter.ID == EVRALIX.EFDC.Parameters.ParmType_gw_Hbase
-											|| layer.Parameter.ID == EVRALIX.EFDC.Parameters.ParmType_gw_Hgwater
+											|| layer.Parameter.ID == EVRALIX.EFDC.Parameters.AGWELV
 											|| layer.Parameter.ID == EVRALIX.EFDC.Parameters.ParmType_gw_Hgwtop))
 					{
 						if (m_profiles[i].IsShowContour)
