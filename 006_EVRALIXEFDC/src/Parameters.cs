@@ -1133,7 +1133,16 @@ namespace EVRALIX.EFDC
         /// member above (the ground is Bottom_Elevation, the groundwater head AGWELV).
         /// </summary>
         ParmType_gw_Hbase = 9301,
-        ParmType_gw_Hgwtop = 9302
+        ParmType_gw_Hgwtop = 9302,
+        // Quantities the 007 boundary and forcing data forms (slice E5) put on their plot axes.
+        [Description("Power")]
+        PWR = 9122,
+        [Description("DX")]
+        DXD = 9123,
+        [Description("DY")]
+        DYD = 9124,
+        [Description("Skin Temperature")]
+        TSKIN = 9125,
         #endregion
     }
 }

@@ -25,13 +25,13 @@ namespace EVRALIX.EE
                 BoundaryGroup group;
                 switch (frmNew.Type)
                 {
-                    case BoundaryType.FLOW:
+                    case BoundaryType.Flow:
                         group = model.BcGroupFlow[model.BcGroupFlow.Count - 1];
                         frmBcFlow frmNewFlow = new frmBcFlow(parent, model, group, null, true);
                         Utilities.SetControlCenter(parent, frmNewFlow);
                         frmNewFlow.ShowDialog(parent);
                         break;
-                    case BoundaryType.HYDRAULIC_STRUCTURE:
+                    case BoundaryType.Struct:
                         group = model.BcGroupStruct[model.BcGroupStruct.Count - 1];
                         frmBcStructure structureNew = new frmBcStructure(parent, model, group, (BcStructCell)null, true);
                         Utilities.SetControlCenter(parent, structureNew);
@@ -39,22 +39,22 @@ namespace EVRALIX.EE
                         break;
                     // All four level types share BcGroupLevel and the frmBcOpen editor; the
                     // selected type is passed through.
-                    case BoundaryType.OPEN:
-                    case BoundaryType.DOWNSTREAM:
-                    case BoundaryType.UPSTREAM:
-                    case BoundaryType.LATERAL:
+                    case BoundaryType.South:
+                    case BoundaryType.East:
+                    case BoundaryType.West:
+                    case BoundaryType.North:
                         group = model.BcGroupLevel[model.BcGroupLevel.Count - 1];
                         frmBcOpen open = new frmBcOpen(parent, model, group, frmNew.Type, true, (BcLevelCell)null, true);
                         Utilities.SetControlCenter(parent, open);
                         open.ShowDialog(parent);
                         break;
-                    case BoundaryType.WITHDRAW_RETURN:
+                    case BoundaryType.WR:
                         group = model.BcGroupWR[model.BcGroupWR.Count - 1];
                         frmBcWR frmWR = new frmBcWR(parent, model, group, null, true);
                         Utilities.SetControlCenter(parent, frmWR);
                         frmWR.ShowDialog(parent);
                         break;
-                    case BoundaryType.JET_PLUME:
+                    case BoundaryType.JetPlume:
                         group = model.BcGroupJet[model.BcGroupJet.Count - 1];
                         frmBcJetPlume frmJet = new frmBcJetPlume(parent, model, group, null, true);
                         Utilities.SetControlCenter(parent, frmJet);
@@ -69,7 +69,7 @@ namespace EVRALIX.EE
         /// Cancelling either step returns false. The cell made by the add dialog is cast to the
         /// cell class of the chosen type, so the dialog must return a cell of that kind or null.
         /// </summary>
-        public static bool AddNewBcGroup(Form parent, Model model, Cell[] cells, EventHandler OnShowCell, BoundaryLayer lyr, BoundaryType type = BoundaryType.UPSTREAM)
+        public static bool AddNewBcGroup(Form parent, Model model, Cell[] cells, EventHandler OnShowCell, BoundaryLayer lyr, BoundaryType type = BoundaryType.West)
         {
             frmBcAddGroup frmNew = new frmBcAddGroup(model, cells, lyr, type);
             Utilities.SetControlCenter(parent, frmNew);
@@ -83,7 +83,7 @@ namespace EVRALIX.EE
                 TrackLogs.InsertCode(17001);
                 switch (frmNew.Type)
                 {
-                    case BoundaryType.FLOW:
+                    case BoundaryType.Flow:
                         group = model.BcGroupFlow[model.BcGroupFlow.Count - 1];
                         frmBcFlow frmNewFlow = new frmBcFlow(parent, model, group, (BcFlowCell)bcCell, true);
                         Utilities.SetControlCenter(parent, frmNewFlow);
@@ -93,7 +93,7 @@ namespace EVRALIX.EE
                         if (frmNewFlow.ShowDialog(parent) == DialogResult.OK)
                             return true;
                         break;
-                    case BoundaryType.HYDRAULIC_STRUCTURE:
+                    case BoundaryType.Struct:
                         group = model.BcGroupStruct[model.BcGroupStruct.Count - 1];
                         frmBcStructure structureNew = new frmBcStructure(parent, model, group, (BcStructCell)bcCell, true);
                         Utilities.SetControlCenter(parent, structureNew);
@@ -102,10 +102,10 @@ namespace EVRALIX.EE
                             return true;
 
                         break;
-                    case BoundaryType.OPEN:
-                    case BoundaryType.DOWNSTREAM:
-                    case BoundaryType.UPSTREAM:
-                    case BoundaryType.LATERAL:
+                    case BoundaryType.South:
+                    case BoundaryType.East:
+                    case BoundaryType.West:
+                    case BoundaryType.North:
                         group = model.BcGroupLevel[model.BcGroupLevel.Count - 1];
                         frmBcOpen open = new frmBcOpen(parent, model, group, frmNew.Type, true, (BcLevelCell)bcCell, true);
                         Utilities.SetControlCenter(parent, open);
@@ -114,7 +114,7 @@ namespace EVRALIX.EE
                             return true;
 
                         break;
-                    case BoundaryType.WITHDRAW_RETURN:
+                    case BoundaryType.WR:
                         group = model.BcGroupWR[model.BcGroupWR.Count - 1];
                         frmBcWR frmWR = new frmBcWR(parent, model, group, (BcWRCell)bcCell, true);
                         Utilities.SetControlCenter(parent, frmWR);
@@ -124,7 +124,7 @@ namespace EVRALIX.EE
 
 
                         break;
-                    case BoundaryType.JET_PLUME:
+                    case BoundaryType.JetPlume:
                         group = model.BcGroupJet[model.BcGroupJet.Count - 1];
                         frmBcJetPlume frmJet = new frmBcJetPlume(parent, model, group, (BcJetPlumeCell)bcCell, true);
                         Utilities.SetControlCenter(parent, frmJet);
@@ -738,12 +738,12 @@ namespace EVRALIX.EE
                 
                 // A series reference is used only when it is between 1 and NCSER for the
                 // constituent. The reference is 1-based, so 3 selects SSER[2].
-                if (group.Cells[0].ICSER[(int)ConstituentType.SALINITY] > 0 &&
-                    group.Cells[0].ICSER[(int)ConstituentType.SALINITY] <= model.NCSER[(int)ConstituentType.SALINITY])
+                if (group.Cells[0].ICSER[(int)ConstituentType.Salinity] > 0 &&
+                    group.Cells[0].ICSER[(int)ConstituentType.Salinity] <= model.NCSER[(int)ConstituentType.Salinity])
                 {
-                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.SALINITY] > 0)
+                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.Salinity] > 0)
                     {
-                        cellid = group.Cells[0].ICSER[(int)ConstituentType.SALINITY] - 1;
+                        cellid = group.Cells[0].ICSER[(int)ConstituentType.Salinity] - 1;
                     }
                     // An index outside the list falls back to the first series instead of
                     // throwing.
@@ -754,14 +754,14 @@ namespace EVRALIX.EE
 
                     EFDC.TransportDataSeries series = model.SSER[cellid];
                     AddActiveTimeSeries(model, chart, dockType, "Salinity - active",
-                             series, model.GetParameter(Parameters.SAL), 1, KC_Lvl);
+                             series, model.GetParameter(Parameters.Salinity), 1, KC_Lvl);
                 }
                 else
                 {
                     // The number after the parameter is the constituent code read by AvgBCValue: 1
                     // salinity, 2 temperature, 3 dye, 5 toxics, 6 cohesive, 7 non-cohesive.
                     AddTimeSeries(model, group, chart, dockType, "Salinity - active",
-                                   model.GetParameter(Parameters.SAL), 1, minDate, maxDate, false);
+                                   model.GetParameter(Parameters.Salinity), 1, minDate, maxDate, false);
                 }
                 // Only the first constituent drawn goes on a left axis. After it, the remaining
                 // constituents switch to the right axis.
@@ -774,12 +774,12 @@ namespace EVRALIX.EE
             //Temperature
             if (model.IsTemperatureOn && null != model.TempModule && model.TSER != null)
             {
-                if (group.Cells[0].ICSER[(int)ConstituentType.TEMPERATURE] > 0 &&
-                    group.Cells[0].ICSER[(int)ConstituentType.TEMPERATURE] <= model.NCSER[(int)ConstituentType.TEMPERATURE])
+                if (group.Cells[0].ICSER[(int)ConstituentType.Temperature] > 0 &&
+                    group.Cells[0].ICSER[(int)ConstituentType.Temperature] <= model.NCSER[(int)ConstituentType.Temperature])
                 {
-                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.TEMPERATURE] > 0)
+                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.Temperature] > 0)
                     {
-                        cellid = group.Cells[0].ICSER[(int)ConstituentType.TEMPERATURE] - 1;
+                        cellid = group.Cells[0].ICSER[(int)ConstituentType.Temperature] - 1;
                     }
                     if (cellid < 0 || cellid >= model.TSER.Count)
                     {
@@ -789,12 +789,12 @@ namespace EVRALIX.EE
                     EFDC.TransportDataSeries series = model.TSER[cellid];
 
                     AddActiveTimeSeries(model, chart, dockType, "Temperature - active",
-                                series, model.GetParameter(Parameters.TEMP), 1, KC_Lvl);
+                                series, model.GetParameter(Parameters.Temperature), 1, KC_Lvl);
                 }
                 else
                 {
                     AddTimeSeries(model, group, chart, dockType, "Temperature - active",
-                     model.GetParameter(Parameters.TEMP), 2, minDate, maxDate, false);
+                     model.GetParameter(Parameters.Temperature), 2, minDate, maxDate, false);
                 }
                 if (dockType == DockStyle.Left)
                 {
@@ -806,12 +806,12 @@ namespace EVRALIX.EE
             //Dye
             if (model.IsDyeOn && null != model.DyeModule && model.DSER != null)
             {
-                if (group.Cells[0].ICSER[(int)ConstituentType.DYE] > 0 &&
-                    group.Cells[0].ICSER[(int)ConstituentType.DYE] <= model.NCSER[(int)ConstituentType.DYE])
+                if (group.Cells[0].ICSER[(int)ConstituentType.Dye] > 0 &&
+                    group.Cells[0].ICSER[(int)ConstituentType.Dye] <= model.NCSER[(int)ConstituentType.Dye])
                 {
-                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.DYE] > 0)
+                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.Dye] > 0)
                     {
-                        cellid = group.Cells[0].ICSER[(int)ConstituentType.DYE] - 1;
+                        cellid = group.Cells[0].ICSER[(int)ConstituentType.Dye] - 1;
                     }
                     if (cellid < 0 || cellid >= model.DSER.Count)
                     {
@@ -821,12 +821,12 @@ namespace EVRALIX.EE
                     EFDC.ConcentrationDataSeries series = model.DSER[cellid];
 
                     AddActiveTimeSeries(model, group, chart, dockType, "Dye - active",
-                              model.GetParameter(Parameters.DYE), model.NDYE, series, false, 1, KC_Lvl);
+                              model.GetParameter(Parameters.Dye), model.NDYE, series, false, 1, KC_Lvl);
                 }
                 else
                 {
                     AddTimeSeries(model, group, chart, dockType, "Dye - active",
-                                   model.GetParameter(Parameters.DYE), 3, minDate, maxDate, false);
+                                   model.GetParameter(Parameters.Dye), 3, minDate, maxDate, false);
 
                 }
 
@@ -840,12 +840,12 @@ namespace EVRALIX.EE
             //Toxics
             if (model.IsToxicsOn)
             {
-                if (group.Cells[0].ICSER[(int)ConstituentType.TOXIC] > 0 &&
-                     group.Cells[0].ICSER[(int)ConstituentType.TOXIC] <= model.NCSER[(int)ConstituentType.TOXIC])
+                if (group.Cells[0].ICSER[(int)ConstituentType.Toxic] > 0 &&
+                     group.Cells[0].ICSER[(int)ConstituentType.Toxic] <= model.NCSER[(int)ConstituentType.Toxic])
                 {
-                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.TOXIC] > 0)
+                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.Toxic] > 0)
                     {
-                        cellid = group.Cells[0].ICSER[(int)ConstituentType.TOXIC] - 1;
+                        cellid = group.Cells[0].ICSER[(int)ConstituentType.Toxic] - 1;
                     }
                     if (cellid < 0 || cellid >= model.TXSER.Count)
                     {
@@ -854,12 +854,12 @@ namespace EVRALIX.EE
 
                     EFDC.ConcentrationDataSeries series = model.TXSER[cellid];
                     AddActiveTimeSeries(model, group, chart, dockType, "Toxic - active",
-                                model.GetParameter(Parameters.TOX), model.NTOX, series, false, 1, KC_Lvl);
+                                model.GetParameter(Parameters.Toxics), model.NTOX, series, false, 1, KC_Lvl);
                 }
                 else
                 {
                     AddTimeSeries(model, group, chart, dockType, "Toxic - active",
-                                   model.GetParameter(Parameters.TOX), 5, minDate, maxDate, false);
+                                   model.GetParameter(Parameters.Toxics), 5, minDate, maxDate, false);
                 }
                 if (dockType == DockStyle.Left)
                 {
@@ -873,12 +873,12 @@ namespace EVRALIX.EE
                 // The chart position of the first sediment series is recorded. AddTotalSediment
                 // later sums every series from here to the end of the chart.
                 curIdx = chart.Series.Count;
-                if (group.Cells[0].ICSER[(int)ConstituentType.COHESIVE] > 0 &&
-                    group.Cells[0].ICSER[(int)ConstituentType.COHESIVE] <= model.NCSER[(int)ConstituentType.COHESIVE])
+                if (group.Cells[0].ICSER[(int)ConstituentType.Cohesive] > 0 &&
+                    group.Cells[0].ICSER[(int)ConstituentType.Cohesive] <= model.NCSER[(int)ConstituentType.Cohesive])
                 {
-                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.COHESIVE] > 0)
+                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.Cohesive] > 0)
                     {
-                        cellid = group.Cells[0].ICSER[(int)ConstituentType.COHESIVE] - 1;
+                        cellid = group.Cells[0].ICSER[(int)ConstituentType.Cohesive] - 1;
                     }
                     if (cellid < 0 || cellid >= model.SDSER.Count)
                     {
@@ -887,12 +887,12 @@ namespace EVRALIX.EE
 
                     EFDC.ConcentrationDataSeries series = model.SDSER[cellid];
                     AddActiveTimeSeries(model, group, chart, dockType, "Sediment - active",
-                                model.GetParameter(Parameters.SEDIMENT), model.NSED, series, isTSS, 1, KC_Lvl);
+                                model.GetParameter(Parameters.SED), model.NSED, series, isTSS, 1, KC_Lvl);
                 }
                 else
                 {
                     AddTimeSeries(model, group, chart, dockType, "Sediment - active",
-                                   model.GetParameter(Parameters.SEDIMENT), 6, minDate, maxDate, isTSS);
+                                   model.GetParameter(Parameters.SED), 6, minDate, maxDate, isTSS);
                 }
                 if (dockType == DockStyle.Left)
                 {
@@ -908,12 +908,12 @@ namespace EVRALIX.EE
                 if (curIdx == -1)
                     curIdx = chart.Series.Count;
 
-                if (group.Cells[0].ICSER[(int)ConstituentType.NONCOHESIVE] > 0 &&
-                    group.Cells[0].ICSER[(int)ConstituentType.NONCOHESIVE] <= model.NCSER[(int)ConstituentType.NONCOHESIVE])
+                if (group.Cells[0].ICSER[(int)ConstituentType.NonCohesive] > 0 &&
+                    group.Cells[0].ICSER[(int)ConstituentType.NonCohesive] <= model.NCSER[(int)ConstituentType.NonCohesive])
                 {
-                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.NONCOHESIVE] > 0)
+                    if (group.Cells.Count > 0 && group.Cells[0].ICSER[(int)ConstituentType.NonCohesive] > 0)
                     {
-                        cellid = group.Cells[0].ICSER[(int)ConstituentType.NONCOHESIVE] - 1;
+                        cellid = group.Cells[0].ICSER[(int)ConstituentType.NonCohesive] - 1;
                     }
                     if (cellid < 0 || cellid >= model.SNSER.Count)
                     {
@@ -922,12 +922,12 @@ namespace EVRALIX.EE
 
                     EFDC.ConcentrationDataSeries series = model.SNSER[cellid];
                     AddActiveTimeSeries(model, group, chart, dockType, "Noncohesive - active",
-                                model.GetParameter(Parameters.NONCOHESIVE_SEDIMENT), model.NSND, series, isTSS, 1, KC_Lvl);
+                                model.GetParameter(Parameters.SND), model.NSND, series, isTSS, 1, KC_Lvl);
                 }
                 else
                 {
                     AddTimeSeries(model, group, chart, dockType, "Noncohesive - active",
-                                   model.GetParameter(Parameters.NONCOHESIVE_SEDIMENT), 7, minDate, maxDate, isTSS);
+                                   model.GetParameter(Parameters.SND), 7, minDate, maxDate, isTSS);
                 }
                 if (dockType == DockStyle.Left)
                 {
@@ -958,8 +958,8 @@ namespace EVRALIX.EE
            parameter.Units);
             curSeries.YQuantity = parameter;
 
-            if ((group.Type > BoundaryType.HYDRAULIC_STRUCTURE && group.Type < BoundaryType.WITHDRAW_RETURN) ||
-                (group.Type == BoundaryType.FLOW))
+            if ((group.Type > BoundaryType.Struct && group.Type < BoundaryType.WR) ||
+                (group.Type == BoundaryType.Flow))
             {
                 double value = AvgBCValue(model, group, col);
                 curSeries.Add(minDate, value);
@@ -1049,7 +1049,7 @@ namespace EVRALIX.EE
             EFDCSeries curSeries = new EFDCSeries(chart);
             curSeries.YDockType = DockStyle.Right;
 
-            Parameter.Parameter parameter = model.GetParameter(Parameters.TOTAL_SEDIMENT);
+            Parameter.Parameter parameter = model.GetParameter(Parameters.TSS);
             curSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             curSeries.YAxis = new ChartAxis(chart, DockStyle.Right, true, parameter != null ?
             parameter.Name : label, parameter.Units);
@@ -1164,7 +1164,7 @@ namespace EVRALIX.EE
             // enum, the two stored ends are averaged. For example, salinity 30 and 20 give 25.
             // Multi-class constituents average each class over both ends and then average over the
             // classes.
-            if (grp.Type > BoundaryType.HYDRAULIC_STRUCTURE && grp.Type < BoundaryType.WITHDRAW_RETURN)
+            if (grp.Type > BoundaryType.Struct && grp.Type < BoundaryType.WR)
             {
                 if (idx == 1 && model.IsSalinityOn && grp.SAL != null)
                 {
@@ -1213,11 +1213,11 @@ namespace EVRALIX.EE
                     value /= model.NSND;
                 }
             }
-            else if (grp.Type == BoundaryType.HYDRAULIC_STRUCTURE)
+            else if (grp.Type == BoundaryType.Struct)
             {
                 value = 0.0;
             }
-            else if (grp.Type == BoundaryType.FLOW)
+            else if (grp.Type == BoundaryType.Flow)
             {
                 // For flow groups only the first entry is used. Multi-class values are averaged
                 // over the classes.
@@ -1338,12 +1338,12 @@ namespace EVRALIX.EE
 
             EFDCSeries curSeries = new EFDCSeries(chart);
             curSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-            string descTxt = Utilities.GetDescription(Parameters.VEL);
-            Parameter.Parameter param = m.GetParameter(Parameters.VEL);
+            string descTxt = Utilities.GetDescription(Parameters.VelFlow);
+            Parameter.Parameter param = m.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt, 
                 unit);
-            curSeries.YQuantity = m.GetParameter(Parameters.VEL);
+            curSeries.YQuantity = m.GetParameter(Parameters.VelFlow);
 
             curSeries.Title = String.Format(Constants.BOUNDARY_FLOW + " [{0}]", seriesName);
 
@@ -1429,7 +1429,7 @@ namespace EVRALIX.EE
                         {
                             sumMin = sum;
 
-                            if (grp.Type == BoundaryType.FLOW)
+                            if (grp.Type == BoundaryType.Flow)
                             {
                                 foreach (BcFlowCell bcFlow in grp.Cells)
                                 {
@@ -1450,7 +1450,7 @@ namespace EVRALIX.EE
                                     }
                                 }
                             }
-                            else if (grp.Type == BoundaryType.JET_PLUME)
+                            else if (grp.Type == BoundaryType.JetPlume)
                             {
                                 foreach (BcJetPlumeCell bcFlow in grp.Cells)
                                 {
@@ -1466,7 +1466,7 @@ namespace EVRALIX.EE
                                     }
                                 }
                             }
-                            else if (grp.Type == BoundaryType.WITHDRAW_RETURN)
+                            else if (grp.Type == BoundaryType.WR)
                             {
                                 foreach (BcWRCell bcFlow in grp.Cells)
                                 {
@@ -1636,12 +1636,12 @@ namespace EVRALIX.EE
 
             EFDCSeries curSeries = new EFDCSeries(chart);
             curSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-            string descTxt = Utilities.GetDescription(Parameters.VEL);
-            Parameter.Parameter param = m.GetParameter(Parameters.VEL);
+            string descTxt = Utilities.GetDescription(Parameters.VelFlow);
+            Parameter.Parameter param = m.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt,
                 unit);
-            curSeries.YQuantity = m.GetParameter(Parameters.VEL);
+            curSeries.YQuantity = m.GetParameter(Parameters.VelFlow);
             curSeries.Title = String.Format(Constants.BOUNDARY_WITHDRAW + " [{0}]", seriesName);
             EFDC.Cell curCell;
             int nRowCnt = 0;
@@ -1802,7 +1802,7 @@ namespace EVRALIX.EE
                         curSeries = new EFDCSeries(chart);
                         curSeries.YDockType = DockStyle.Right;
                         curSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-                        curSeries.YAxis = new ChartAxis(chart, DockStyle.Right, true, Utilities.GetDescription(Parameters.VEL),
+                        curSeries.YAxis = new ChartAxis(chart, DockStyle.Right, true, Utilities.GetDescription(Parameters.VelFlow),
                             new Units[] { new UnitFlowCubicMeterPerSecond ()
                             , new UnitFlowCubicFootPerSecond()});
                         curSeries.Title = String.Format(Constants.BOUNDARY_WITHDRAW + " [{0}][{1}] " + m.QWRSR[nTag].Name, m.QWRSR[nTag].Columns[j],m.QWRSR[nTag].Units[j]);
@@ -1839,7 +1839,7 @@ namespace EVRALIX.EE
                 chart.RightAxis.UpdateTicks();
                 // The right axis title lists both velocity units and requires the VEL parameter to
                 // exist.
-                chart.RightAxis.Title.Text = Constants.VELOCITY + ":  " + m.GetParameter(Parameters.VEL).Units[1] + " (" + m.GetParameter(Parameters.VEL).Units[0] + ")";
+                chart.RightAxis.Title.Text = Constants.VELOCITY + ":  " + m.GetParameter(Parameters.VelFlow).Units[1] + " (" + m.GetParameter(Parameters.VelFlow).Units[0] + ")";
             }
 
             chart.BottomAxis.Title.Text = Constants.JULIAN_DATE;
@@ -1895,8 +1895,8 @@ namespace EVRALIX.EE
 
             EFDCSeries curSeries = new EFDCSeries(chart);
             curSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-            string descTxt = Utilities.GetDescription(Parameters.VEL);
-            Parameter.Parameter param = m.GetParameter(Parameters.VEL);
+            string descTxt = Utilities.GetDescription(Parameters.VelFlow);
+            Parameter.Parameter param = m.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt, 
                 unit);
@@ -2063,7 +2063,7 @@ namespace EVRALIX.EE
                     {
                         EFDCSeries colSeries = new EFDCSeries(chart);
                         colSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-                        colSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, Utilities.GetDescription(Parameters.VEL),
+                        colSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, Utilities.GetDescription(Parameters.VelFlow),
                             new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() });
                         colSeries.Title = String.Format(Constants.BOUNDARY_FLOW + " [{0}] {1} [{2}]", series.Columns[j], series.Name, series.Units[j]);
 
@@ -2152,11 +2152,11 @@ namespace EVRALIX.EE
             }
             EFDCSeries series = new EFDCSeries(chart);
             series.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-            string descTxt = Utilities.GetDescription(Parameters.WSEL);
-            Parameter.Parameter param = model.GetParameter(Parameters.WSEL);
+            string descTxt = Utilities.GetDescription(Parameters.WaterElevation);
+            Parameter.Parameter param = model.GetParameter(Parameters.WaterElevation);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitLengthMeter(), new UnitLengthFoot() };
             series.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt, unit);
-            series.YQuantity = model.GetParameter(Parameters.WSEL);
+            series.YQuantity = model.GetParameter(Parameters.WaterElevation);
             BcLevelCell  tag = grp.Cells[0] as BcLevelCell;
             series.Title = Constants.WATER_SURFACE + " [" + tag.IBBC + "][" + tag.JBBC + "]";
 
@@ -2288,15 +2288,15 @@ namespace EVRALIX.EE
                 double[] q0 = null;
                 float[,] d0 = null;
 
-                string descTxt = Utilities.GetDescription(Parameters.VEL);
-                Parameter.Parameter param = model.GetParameter(Parameters.VEL);
+                string descTxt = Utilities.GetDescription(Parameters.VelFlow);
+                Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
                 Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
                 
                 if (model.Results.IsOutputBcReady)
                 {
                     series.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                     series.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt,unit);
-                    series.YQuantity = model.GetParameter(Parameters.VEL);
+                    series.YQuantity = model.GetParameter(Parameters.VelFlow);
                     model.Results.OutputBC.Open();
                     model.Results.OutputBC.ReadHydStrFlow((grp.PrimaryId - 1), ref q0, ref d0);
                     model.Results.OutputBC.Close();
@@ -2312,8 +2312,8 @@ namespace EVRALIX.EE
                     series.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, descTxt,unit);
                     series.XQuantity = param;
                     
-                    descTxt = Utilities.GetDescription(Parameters.VEL);
-                    param = model.GetParameter(Parameters.DEPTH);
+                    descTxt = Utilities.GetDescription(Parameters.VelFlow);
+                    param = model.GetParameter(Parameters.WaterDepth);
                     unit = param != null ? param.Units : new Units[] { new UnitLengthMeter(), new UnitLengthFoot() };
                     series.YAxis = new ChartAxis(chart, DockStyle.Left, true, param.Name, unit);
                     series.YQuantity = param;
@@ -2482,22 +2482,22 @@ namespace EVRALIX.EE
             {
                 switch (group.Type)
                 {
-                    case EVRALIX.EFDC.BoundaryType.FLOW:
+                    case EVRALIX.EFDC.BoundaryType.Flow:
                         BoundaryFlowCondition(model, chart, group, isTSS);
                         break;
-                    case EVRALIX.EFDC.BoundaryType.HYDRAULIC_STRUCTURE:
+                    case EVRALIX.EFDC.BoundaryType.Struct:
                         BoundaryHydraulicStructure(model, chart, group, isTSS);
                         break;
-                    case EVRALIX.EFDC.BoundaryType.OPEN:
-                    case EVRALIX.EFDC.BoundaryType.DOWNSTREAM:
-                    case EVRALIX.EFDC.BoundaryType.UPSTREAM:
-                    case EVRALIX.EFDC.BoundaryType.LATERAL:
+                    case EVRALIX.EFDC.BoundaryType.South:
+                    case EVRALIX.EFDC.BoundaryType.East:
+                    case EVRALIX.EFDC.BoundaryType.West:
+                    case EVRALIX.EFDC.BoundaryType.North:
                         BoundarySideWaterSurface(model, chart, group, isTSS);
                         break;
-                    case EVRALIX.EFDC.BoundaryType.WITHDRAW_RETURN:
+                    case EVRALIX.EFDC.BoundaryType.WR:
                         BoundaryWithdrawReturn(model, chart, group);
                         break;
-                    case EVRALIX.EFDC.BoundaryType.JET_PLUME:
+                    case EVRALIX.EFDC.BoundaryType.JetPlume:
                         BoundarySetupMulti(model, chart, group);
                         break;
                 }
@@ -2573,22 +2573,22 @@ namespace EVRALIX.EE
             string text = "";
             switch (group.Type)
             {
-                case BoundaryType.FLOW:
+                case BoundaryType.Flow:
                     text = String.Format(Constants.BoundaryFlowGroup, group.Name);
                     break;
-                case BoundaryType.HYDRAULIC_STRUCTURE:
+                case BoundaryType.Struct:
                     text = String.Format(Constants.BoundaryHydraulicStruct, group.Name);
                     break;
-                case BoundaryType.OPEN:
-                case BoundaryType.DOWNSTREAM:
-                case BoundaryType.UPSTREAM:
-                case BoundaryType.LATERAL:
+                case BoundaryType.South:
+                case BoundaryType.East:
+                case BoundaryType.West:
+                case BoundaryType.North:
                     text =String.Format(Constants.BoundarySideGroup, group.Name);
                    break;
-                case BoundaryType.WITHDRAW_RETURN:
+                case BoundaryType.WR:
                     text = String.Format(Constants.BoundaryWithdrawGroup, group.Name);
                     break;
-                case BoundaryType.JET_PLUME:
+                case BoundaryType.JetPlume:
                     text = String.Format(Constants.BoundaryJetGroup, group.Name);
                     break;
             }
@@ -2640,11 +2640,11 @@ namespace EVRALIX.EE
             bool bHydStruct;
             // bHydStruct is computed for the cell's group type but is not passed to the cell
             // loader.
-            if (model.NQCTL > 0 && bcCell.Group.Type == BoundaryType.HYDRAULIC_STRUCTURE)
+            if (model.NQCTL > 0 && bcCell.Group.Type == BoundaryType.Struct)
             {
                 bHydStruct = true;
             }
-            else if (model.NQWR > 0 && bcCell.Group.Type == BoundaryType.WITHDRAW_RETURN)
+            else if (model.NQWR > 0 && bcCell.Group.Type == BoundaryType.WR)
             {
                 bHydStruct = true;
             }
@@ -2666,12 +2666,12 @@ namespace EVRALIX.EE
 
             curSeries.XAxis = new ChartAxis(eeChart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             curSeries.YDockType = DockStyle.Left;
-            string descTxt = Utilities.GetDescription(Parameters.VEL);
-            Parameter.Parameter param = model.GetParameter(Parameters.VEL);
+            string descTxt = Utilities.GetDescription(Parameters.VelFlow);
+            Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(eeChart, DockStyle.Left, true, descTxt, 
                 unit);
-            curSeries.YQuantity = model.GetParameter(Parameters.VEL);
+            curSeries.YQuantity = model.GetParameter(Parameters.VelFlow);
             curSeries.YAxis.Title.Text = Constants.FLOW_GPD;
             curSeries.Title = String.Format(Constants.BOUNDARY_FLOW + " [{0}][{1}][{2}]", bcCell.Group.Name, cell.Col, cell.Row);
 
@@ -2728,11 +2728,11 @@ namespace EVRALIX.EE
 
             EFDCSeries curSeries = new EFDCSeries(eeChart);
             bool bHydStruct;
-            if (model.NQCTL > 0 && bcGroup.Type == BoundaryType.HYDRAULIC_STRUCTURE)
+            if (model.NQCTL > 0 && bcGroup.Type == BoundaryType.Struct)
             {
                 bHydStruct = true;
             }
-            else if (model.NQWR > 0 && bcGroup.Type == BoundaryType.WITHDRAW_RETURN)
+            else if (model.NQWR > 0 && bcGroup.Type == BoundaryType.WR)
             {
                 bHydStruct = true;
             }
@@ -2756,14 +2756,14 @@ namespace EVRALIX.EE
 
             curSeries.XAxis = new ChartAxis(eeChart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             curSeries.YDockType = DockStyle.Left;
-            string descTxt = Utilities.GetDescription(Parameters.VEL);
-            Parameter.Parameter param = model.GetParameter(Parameters.VEL);
+            string descTxt = Utilities.GetDescription(Parameters.VelFlow);
+            Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(eeChart, DockStyle.Left, true, descTxt, 
                 unit);
-            curSeries.YQuantity = model.GetParameter(Parameters.VEL);
+            curSeries.YQuantity = model.GetParameter(Parameters.VelFlow);
             // Withdrawal/return groups get the FLOW axis title; all other types get FLOW_GPD.
-            curSeries.YAxis.Title.Text = bcGroup.Type == BoundaryType.WITHDRAW_RETURN? Constants.FLOW : Constants.FLOW_GPD;
+            curSeries.YAxis.Title.Text = bcGroup.Type == BoundaryType.WR? Constants.FLOW : Constants.FLOW_GPD;
             curSeries.Title = String.Format(Constants.BOUNDARY_FLOW + " [{0}]", bcGroup.Name);
             eeChart.Add(curSeries);
 
@@ -2820,11 +2820,11 @@ namespace EVRALIX.EE
             {
                 EFDCSeries curSeries = new EFDCSeries(eeChart);
                 bool bHydStruct;
-                if (model.NQCTL > 0 && bcGroup.Type == BoundaryType.HYDRAULIC_STRUCTURE)
+                if (model.NQCTL > 0 && bcGroup.Type == BoundaryType.Struct)
                 {
                     bHydStruct = true;
                 }
-                else if (model.NQWR > 0 && bcGroup.Type == BoundaryType.WITHDRAW_RETURN)
+                else if (model.NQWR > 0 && bcGroup.Type == BoundaryType.WR)
                 {
                     bHydStruct = true;
                 }
@@ -2847,12 +2847,12 @@ namespace EVRALIX.EE
 
                 curSeries.XAxis = new ChartAxis(eeChart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                 curSeries.YDockType = DockStyle.Left;
-                string descTxt = Utilities.GetDescription(Parameters.VEL);
-                Parameter.Parameter param = model.GetParameter(Parameters.VEL);
+                string descTxt = Utilities.GetDescription(Parameters.VelFlow);
+                Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
                 Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
                 curSeries.YAxis = new ChartAxis(eeChart, DockStyle.Left, true, descTxt,
                     unit);
-                curSeries.YQuantity = model.GetParameter(Parameters.VEL);
+                curSeries.YQuantity = model.GetParameter(Parameters.VelFlow);
                 curSeries.Title = String.Format(Constants.BOUNDARY_FLOW + " [{0}]", bcGroup.Name);
                 eeChart.Add(curSeries);
 
@@ -2973,24 +2973,24 @@ namespace EVRALIX.EE
         /// </summary>
         public static void DeleteBcGroup(Model model, BoundaryGroup grp, bool forced = false)
         {
-            if (grp.Type == BoundaryType.DOWNSTREAM || grp.Type == BoundaryType.OPEN ||
-                grp.Type == BoundaryType.UPSTREAM || grp.Type == BoundaryType.LATERAL)
+            if (grp.Type == BoundaryType.East || grp.Type == BoundaryType.South ||
+                grp.Type == BoundaryType.West || grp.Type == BoundaryType.North)
             {
                 DeleteBcGroup(model.BcGroupLevel, grp, forced);
             }
-            else if (grp.Type == BoundaryType.FLOW)
+            else if (grp.Type == BoundaryType.Flow)
             {
                 DeleteBcGroup(model.BcGroupFlow, grp, forced);
             }
-            else if (grp.Type == BoundaryType.WITHDRAW_RETURN)
+            else if (grp.Type == BoundaryType.WR)
             {
                 DeleteBcGroup(model.BcGroupWR, grp, forced);
             }
-            else if (grp.Type == BoundaryType.HYDRAULIC_STRUCTURE)
+            else if (grp.Type == BoundaryType.Struct)
             {
                 DeleteBcGroup(model.BcGroupStruct, grp, forced);
             }
-            else if (grp.Type == BoundaryType.JET_PLUME)
+            else if (grp.Type == BoundaryType.JetPlume)
             {
                 DeleteBcGroup(model.BcGroupJet, grp, forced);
             }
@@ -3165,8 +3165,8 @@ namespace EVRALIX.EE
                     }
                     // QSER is shared by flow and jet-plume boundaries, so references in both kinds
                     // of group are renumbered after a flow series is removed.
-                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.FLOW);
-                    AdjustOtherBC(m_model, BoundaryType.JET_PLUME, i, DataSeriesType.FLOW);
+                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.Flow);
+                    AdjustOtherBC(m_model, BoundaryType.JetPlume, i, DataSeriesType.Flow);
                 }
             }
         }
@@ -3198,8 +3198,8 @@ namespace EVRALIX.EE
                     }
                     // This is the mirror of the flow case: jet-plume and flow groups both index
                     // QSER, so both are renumbered.
-                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.FLOW);
-                    AdjustOtherBC(m_model, BoundaryType.FLOW, i, DataSeriesType.FLOW);
+                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.Flow);
+                    AdjustOtherBC(m_model, BoundaryType.Flow, i, DataSeriesType.Flow);
                 }
             }
         }
@@ -3233,7 +3233,7 @@ namespace EVRALIX.EE
                         curBcGroup.SecondaryId = 0;
                     }
                     m_model.QWRSR.RemoveAt(i);
-                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.WITHDRAW);
+                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.WithdrawReturn);
 
                 }
             }
@@ -3271,7 +3271,7 @@ namespace EVRALIX.EE
                     {
                         m_model.PSER.RemoveAt(i);
                     }
-                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.LEVEL);
+                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.Level);
                 }
             }
         }
@@ -3306,7 +3306,7 @@ namespace EVRALIX.EE
                     {
                         m_model.PSER.RemoveAt(i);
                     }
-                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.LEVEL);
+                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.Level);
                 }
             }
         }
@@ -3323,10 +3323,10 @@ namespace EVRALIX.EE
         {
             switch (bcType)
             {
-                case BoundaryType.FLOW:
+                case BoundaryType.Flow:
                     foreach (BoundaryGroup fBCGroup in m_model.BcGroupFlow)
                     {
-                        if (seriesType == DataSeriesType.FLOW)
+                        if (seriesType == DataSeriesType.Flow)
                         {
                             if (fBCGroup.PrimaryId == seriesid + 1)
                             {
@@ -3339,7 +3339,7 @@ namespace EVRALIX.EE
                         }
                         foreach (BcFlowCell aFlowCell in fBCGroup.Cells)
                         {
-                            if (seriesType == DataSeriesType.FLOW)
+                            if (seriesType == DataSeriesType.Flow)
                             {
                                 if (aFlowCell.IQSERQ == seriesid + 1)
                                 {
@@ -3354,13 +3354,13 @@ namespace EVRALIX.EE
                     }
 
                     break;
-                case BoundaryType.OPEN:
-                case BoundaryType.DOWNSTREAM:
-                case BoundaryType.UPSTREAM:
-                case BoundaryType.LATERAL:
+                case BoundaryType.South:
+                case BoundaryType.East:
+                case BoundaryType.West:
+                case BoundaryType.North:
                     foreach (BoundaryGroup fBC in m_model.BcGroupLevel)
                     {
-                        if (seriesType == DataSeriesType.LEVEL)
+                        if (seriesType == DataSeriesType.Level)
                         {
                             if (fBC.PrimaryId == seriesid + 1)
                             {
@@ -3374,7 +3374,7 @@ namespace EVRALIX.EE
                         // A harmonic deletion renumbers the group's SecondaryId and each cell's
                         // NPFOR. A level deletion renumbers the group's PrimaryId and each cell's
                         // NPSER entries.
-                        if (seriesType == DataSeriesType.HARMONIC)
+                        if (seriesType == DataSeriesType.Harmonic)
                         {
                             if (fBC.SecondaryId == seriesid + 1)
                             {
@@ -3387,7 +3387,7 @@ namespace EVRALIX.EE
                         }
                         foreach (BcLevelCell levelCell in fBC.Cells)
                         {
-                            if (seriesType == DataSeriesType.LEVEL)
+                            if (seriesType == DataSeriesType.Level)
                             {
 
                                 if (levelCell.NPSER[0] == seriesid + 1)
@@ -3412,7 +3412,7 @@ namespace EVRALIX.EE
                                     }
                                 }
                             }
-                            if (seriesType == DataSeriesType.HARMONIC)
+                            if (seriesType == DataSeriesType.Harmonic)
                             {
                                 if (levelCell.NPFOR == seriesid + 1)
                                 {
@@ -3427,10 +3427,10 @@ namespace EVRALIX.EE
                     }
                     
                     break;
-                case BoundaryType.JET_PLUME:
+                case BoundaryType.JetPlume:
                     foreach (BoundaryGroup jPBC in m_model.BcGroupJet)
                     {
-                        if (seriesType == DataSeriesType.FLOW)
+                        if (seriesType == DataSeriesType.Flow)
                         {
                             if (jPBC.PrimaryId == seriesid + 1)
                             {
@@ -3445,7 +3445,7 @@ namespace EVRALIX.EE
                         // A jet-plume group refers to two lists. PrimaryId and NQSERJP index the
                         // flow series, and SecondaryId and NQWRSERJP index the withdrawal/return
                         // series. Only the pair that matches seriesType is renumbered.
-                        if (seriesType == DataSeriesType.WITHDRAW)
+                        if (seriesType == DataSeriesType.WithdrawReturn)
                         {
                             if (jPBC.SecondaryId == seriesid + 1)
                             {
@@ -3459,7 +3459,7 @@ namespace EVRALIX.EE
 
                         foreach (BcJetPlumeCell aFlowCell in jPBC.Cells)
                         {
-                            if (seriesType == DataSeriesType.FLOW)
+                            if (seriesType == DataSeriesType.Flow)
                             {
                                 if (aFlowCell.NQSERJP == seriesid + 1)
                                 {
@@ -3471,7 +3471,7 @@ namespace EVRALIX.EE
                                 }
                             }
 
-                            if (seriesType == DataSeriesType.WITHDRAW)
+                            if (seriesType == DataSeriesType.WithdrawReturn)
                             {
                                 if (aFlowCell.NQWRSERJP == seriesid + 1)
                                 {
@@ -3487,8 +3487,8 @@ namespace EVRALIX.EE
                     break;
                 // Structure and withdrawal/return groups hold no references that this method
                 // renumbers, so nothing changes for them.
-                case BoundaryType.HYDRAULIC_STRUCTURE:
-                case BoundaryType.WITHDRAW_RETURN:
+                case BoundaryType.Struct:
+                case BoundaryType.WR:
                     return;
             }
         }
@@ -3529,122 +3529,122 @@ namespace EVRALIX.EE
         {
             switch (type)
             {
-                case ConstituentType.SALINITY:
+                case ConstituentType.Salinity:
                     if (m_model.IsSalinityOn)
                     {
                         foreach (BoundaryGroup flow in m_model.BcGroupFlow)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.SALINITY, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.Salinity, seriesid);
                         }
                         foreach (BoundaryGroup jet in m_model.BcGroupJet)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.SALINITY, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.Salinity, seriesid);
                         }
                         foreach (BoundaryGroup level in m_model.BcGroupLevel)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.SALINITY, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.Salinity, seriesid);
                         }
                     }
                     break;
-                case ConstituentType.TEMPERATURE:
+                case ConstituentType.Temperature:
                     if (m_model.IsTemperatureOn)
                     {
                         foreach (BoundaryGroup flow in m_model.BcGroupFlow)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.TEMPERATURE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.Temperature, seriesid);
                         }
                         foreach (BoundaryGroup jet in m_model.BcGroupJet)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.TEMPERATURE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.Temperature, seriesid);
                         }
                         foreach (BoundaryGroup level in m_model.BcGroupLevel)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.TEMPERATURE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.Temperature, seriesid);
                         }
                     }
                     break;
-                case ConstituentType.DYE:
+                case ConstituentType.Dye:
                     if (m_model.IsDyeOn)
                     {
                         foreach (BoundaryGroup flow in m_model.BcGroupFlow)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.DYE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.Dye, seriesid);
                         }
                         foreach (BoundaryGroup jet in m_model.BcGroupJet)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.DYE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.Dye, seriesid);
                         }
                         foreach (BoundaryGroup level in m_model.BcGroupLevel)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.DYE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.Dye, seriesid);
                         }
                     }
                     break;
-                case ConstituentType.SHELLFISH_LARVAE:
+                case ConstituentType.SFL:
                     if (m_model.IsShellfishOn)
                     {
                         foreach (BoundaryGroup flow in m_model.BcGroupFlow)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.SHELLFISH_LARVAE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.SFL, seriesid);
                         }
                         foreach (BoundaryGroup jet in m_model.BcGroupJet)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.SHELLFISH_LARVAE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.SFL, seriesid);
                         }
                         foreach (BoundaryGroup level in m_model.BcGroupLevel)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.SHELLFISH_LARVAE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.SFL, seriesid);
                         }
                     }
                     break;
-                case ConstituentType.TOXIC:
+                case ConstituentType.Toxic:
                     if (m_model.IsToxicsOn)
                     {
                         foreach (BoundaryGroup flow in m_model.BcGroupFlow)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.TOXIC, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.Toxic, seriesid);
                         }
                         foreach (BoundaryGroup jet in m_model.BcGroupJet)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.TOXIC, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.Toxic, seriesid);
                         }
                         foreach (BoundaryGroup level in m_model.BcGroupLevel)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.TOXIC, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.Toxic, seriesid);
                         }
                     }
                     break;
-                case ConstituentType.COHESIVE:
+                case ConstituentType.Cohesive:
                     if (m_model.IsCohesiveOn)
                     {
                         foreach (BoundaryGroup flow in m_model.BcGroupFlow)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.COHESIVE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.Cohesive, seriesid);
                         }
                         foreach (BoundaryGroup jet in m_model.BcGroupJet)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.COHESIVE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.Cohesive, seriesid);
                         }
                         foreach (BoundaryGroup level in m_model.BcGroupLevel)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.COHESIVE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.Cohesive, seriesid);
                         }
                     }
                     break;
-                case ConstituentType.NONCOHESIVE:
+                case ConstituentType.NonCohesive:
                     if (m_model.IsNoncohesiveOn)
                     {
                         foreach (BoundaryGroup flow in m_model.BcGroupFlow)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.NONCOHESIVE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, flow, ConstituentType.NonCohesive, seriesid);
                         }
                         foreach (BoundaryGroup jet in m_model.BcGroupJet)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.NONCOHESIVE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, jet, ConstituentType.NonCohesive, seriesid);
                         }
                         foreach (BoundaryGroup level in m_model.BcGroupLevel)
                         {
-                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.NONCOHESIVE, seriesid);
+                            DeleteEachSerieTypeInGroup(m_model, level, ConstituentType.NonCohesive, seriesid);
                         }
                     }
                     break;
@@ -3696,7 +3696,7 @@ namespace EVRALIX.EE
                         curBcGroup.SecondaryId = 0;
                     }
                     m_model.HARSER.RemoveAt(i);
-                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.HARMONIC);
+                    AdjustOtherBC(m_model, curBcGroup.Type, i, DataSeriesType.Harmonic);
                 }
             }
         }
@@ -3712,51 +3712,51 @@ namespace EVRALIX.EE
             // per-constituent series are the ones removed.
             foreach (BoundaryCell cell in grp.Cells)
             {
-                if (m_model.IsSalinityOn && cell.ICSER[(int)ConstituentType.SALINITY] > 0)
+                if (m_model.IsSalinityOn && cell.ICSER[(int)ConstituentType.Salinity] > 0)
                 {
                     // The list entry is removed first. The same 0-based index is then passed on so
                     // that other groups' references are renumbered against the shortened list.
-                    m_model.SSER.RemoveAt(cell.ICSER[(int)ConstituentType.SALINITY] - 1);
-                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.SALINITY,
-                        cell.ICSER[(int)ConstituentType.SALINITY] - 1);
+                    m_model.SSER.RemoveAt(cell.ICSER[(int)ConstituentType.Salinity] - 1);
+                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.Salinity,
+                        cell.ICSER[(int)ConstituentType.Salinity] - 1);
                 }
-                if (m_model.IsTemperatureOn && cell.ICSER[(int)ConstituentType.TEMPERATURE] > 0)
+                if (m_model.IsTemperatureOn && cell.ICSER[(int)ConstituentType.Temperature] > 0)
                 {
-                    m_model.TSER.RemoveAt(cell.ICSER[(int)ConstituentType.TEMPERATURE] - 1);
-                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.TEMPERATURE,
-                        cell.ICSER[(int)ConstituentType.TEMPERATURE] - 1);
+                    m_model.TSER.RemoveAt(cell.ICSER[(int)ConstituentType.Temperature] - 1);
+                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.Temperature,
+                        cell.ICSER[(int)ConstituentType.Temperature] - 1);
                 }
-                if (m_model.IsDyeOn && cell.ICSER[(int)ConstituentType.DYE] > 0)
+                if (m_model.IsDyeOn && cell.ICSER[(int)ConstituentType.Dye] > 0)
                 {
-                    m_model.DSER.RemoveAt(cell.ICSER[(int)ConstituentType.DYE] - 1);
-                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.DYE,
-                        cell.ICSER[(int)ConstituentType.DYE] - 1);
+                    m_model.DSER.RemoveAt(cell.ICSER[(int)ConstituentType.Dye] - 1);
+                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.Dye,
+                        cell.ICSER[(int)ConstituentType.Dye] - 1);
                 }
-                if (m_model.IsShellfishOn && cell.ICSER[(int)ConstituentType.SHELLFISH_LARVAE] > 0)
+                if (m_model.IsShellfishOn && cell.ICSER[(int)ConstituentType.SFL] > 0)
                 {
-                    m_model.SFLSR.RemoveAt(cell.ICSER[(int)ConstituentType.SHELLFISH_LARVAE] - 1);
-                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.SHELLFISH_LARVAE,
-                        cell.ICSER[(int)ConstituentType.SHELLFISH_LARVAE] - 1);
+                    m_model.SFLSR.RemoveAt(cell.ICSER[(int)ConstituentType.SFL] - 1);
+                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.SFL,
+                        cell.ICSER[(int)ConstituentType.SFL] - 1);
                 }
-                if (m_model.IsToxicsOn && cell.ICSER[(int)ConstituentType.TOXIC] > 0)
+                if (m_model.IsToxicsOn && cell.ICSER[(int)ConstituentType.Toxic] > 0)
                 {
-                    m_model.TXSER.RemoveAt(cell.ICSER[(int)ConstituentType.TOXIC] - 1);
-                   AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.TOXIC,
-                       cell.ICSER[(int)ConstituentType.TOXIC] - 1);
+                    m_model.TXSER.RemoveAt(cell.ICSER[(int)ConstituentType.Toxic] - 1);
+                   AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.Toxic,
+                       cell.ICSER[(int)ConstituentType.Toxic] - 1);
                 }
-                if (m_model.IsCohesiveOn && cell.ICSER[(int)ConstituentType.COHESIVE] > 0)
+                if (m_model.IsCohesiveOn && cell.ICSER[(int)ConstituentType.Cohesive] > 0)
                 {
-                    m_model.SDSER.RemoveAt(cell.ICSER[(int)ConstituentType.COHESIVE] - 1);
-                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.COHESIVE,
-                        cell.ICSER[(int)ConstituentType.COHESIVE] - 1);
+                    m_model.SDSER.RemoveAt(cell.ICSER[(int)ConstituentType.Cohesive] - 1);
+                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.Cohesive,
+                        cell.ICSER[(int)ConstituentType.Cohesive] - 1);
                 }
-                if (m_model.IsNoncohesiveOn && cell.ICSER[(int)ConstituentType.NONCOHESIVE] > 0)
+                if (m_model.IsNoncohesiveOn && cell.ICSER[(int)ConstituentType.NonCohesive] > 0)
                 {
                     // The index is read once before removal, so the renumbering uses the same
                     // value that was removed.
-                    int noncohesiveId = cell.ICSER[(int)ConstituentType.NONCOHESIVE] - 1;
+                    int noncohesiveId = cell.ICSER[(int)ConstituentType.NonCohesive] - 1;
                     m_model.SNSER.RemoveAt(noncohesiveId);
-                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.NONCOHESIVE,
+                    AdjustBCAfterDeleteConcentrationSeries(m_model, ConstituentType.NonCohesive,
                         noncohesiveId);
                 }
                 if (m_model.IsWaterQualityOn && cell.ICSER[(int)ConstituentType.WQ] > 0)
@@ -3784,33 +3784,33 @@ namespace EVRALIX.EE
             // must find the group; if it returns -1, RemoveAt throws.
             switch (group.Type)
             {
-                case BoundaryType.JET_PLUME:
+                case BoundaryType.JetPlume:
                     DeleteFlowDataSeriesInBCJetPlume(model, group);
                     DeleteWRSeriesInBCJetPlume(model, group);
                     model.BcGroupJet.RemoveAt(model.BcGroupJet.FindIndex(item => item.ID.Equals(group.ID)));
                     DeleteConcentrationSeriesInGroup(model, group);
                     break;
-                case BoundaryType.OPEN:
-                case BoundaryType.DOWNSTREAM:
-                case BoundaryType.UPSTREAM:
-                case BoundaryType.LATERAL:
+                case BoundaryType.South:
+                case BoundaryType.East:
+                case BoundaryType.West:
+                case BoundaryType.North:
                     DeleteFirstLevelDataSeriesInGroup(model, group);
                     DeleteSecondLevelDataSeriesInGroup(model, group);
                     DeleteHarmonicDataSeriesInGroup(model, group);
                     model.BcGroupLevel.RemoveAt(model.BcGroupLevel.FindIndex(item => item.ID.Equals(group.ID)));
                     DeleteConcentrationSeriesInGroup(model, group);
                     break;
-                case BoundaryType.FLOW:
+                case BoundaryType.Flow:
                     DeleteFlowDataSeriesInBCFlow(model, group);
                     model.BcGroupFlow.RemoveAt(model.BcGroupFlow.FindIndex(item => item.ID.Equals(group.ID)));
                     DeleteConcentrationSeriesInGroup(model, group);
                     break;
                 // Withdrawal/return and structure groups only lose the group itself. None of their
                 // data series are removed here.
-                case BoundaryType.WITHDRAW_RETURN:
+                case BoundaryType.WR:
                     model.BcGroupWR.RemoveAt(model.BcGroupWR.FindIndex(item => item.ID.Equals(group.ID)));
                     break;
-                case BoundaryType.HYDRAULIC_STRUCTURE:
+                case BoundaryType.Struct:
                     model.BcGroupStruct.RemoveAt(model.BcGroupStruct.FindIndex(item => item.ID.Equals(group.ID)));
                     break;
             }

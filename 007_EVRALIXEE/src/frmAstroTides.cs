@@ -585,8 +585,8 @@ namespace EVRALIX.EE
 
 			EFDCSeries serie1 = new EFDCSeries();
 			serie1.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, "Time (days)", new UnitTimeDay(), new UnitTimeDay());
-			serie1.YAxis = new ChartAxis(chart, DockStyle.Left, true, EFDC.Parameters[Parameters.WSEL].Name, EFDC.Parameters[Parameters.WSEL].Units);
-			serie1.YQuantity = EFDC.GetParameter(Parameters.WSEL);
+			serie1.YAxis = new ChartAxis(chart, DockStyle.Left, true, EFDC.Parameters[Parameters.WaterElevation].Name, EFDC.Parameters[Parameters.WaterElevation].Units);
+			serie1.YQuantity = EFDC.GetParameter(Parameters.WaterElevation);
 			serie1.Title = m_station.Name;
 			for (int i = 0; i < Times.Length; i++)
 			{
@@ -595,7 +595,7 @@ namespace EVRALIX.EE
 			series.Add(serie1);
 
 			frmPlotTS plot = new frmPlotTS(null, EFDC, series);
-			plot.TSPlotType = TimeSeriesPlotType.Tidal_Station_Plot;
+			plot.TSPlotType = TimeSeriesPlotType.BCTimeseriesData;
 			plot.EFDC_Chart.BottomAxis.Title.Text = "(Tide Stations)";
 			plot.EFDC_Chart.MainTitle.Text = EFDC.Title;
 			plot.EFDC_Chart.SubTitle.Text = "(@ (YYYY))";

@@ -53,9 +53,9 @@ namespace EVRALIX.EE
 				// the data source selected.
 				case MainMenuItems.None:				cboType.SelectedIndex = (int)((BoundaryType.Flow) - 1);			break;
 				case MainMenuItems.FlowBC:				cboType.SelectedIndex = (int)((BoundaryType.Flow) - 1);			break;
-				case MainMenuItems.StructureBC:			cboType.SelectedIndex = (int)((BoundaryType.Structure) - 1);	break;
-				case MainMenuItems.LevelBC:				cboType.SelectedIndex = (int)((BoundaryType.Source) - 1);		break;
-				case MainMenuItems.WithdrawalReturnBC:	cboType.SelectedIndex = (int)((BoundaryType.WithdrawalReturn) - 1); break;
+				case MainMenuItems.StructureBC:			cboType.SelectedIndex = (int)((BoundaryType.Struct) - 1);	break;
+				case MainMenuItems.LevelBC:				cboType.SelectedIndex = (int)((BoundaryType.South) - 1);		break;
+				case MainMenuItems.WithdrawalReturnBC:	cboType.SelectedIndex = (int)((BoundaryType.WR) - 1); break;
 				case MainMenuItems.JetPlumeBC:			cboType.SelectedIndex = (int)((BoundaryType.JetPlume) - 1);     break;
 				default:								break;
 			}
@@ -142,7 +142,7 @@ namespace EVRALIX.EE
 					m_model.BcGroupFlow.Add(group);
 					
 					break;
-				case BoundaryType.Structure:
+				case BoundaryType.Struct:
 					id = m_model.BcGroupStruct.Count + 1;
 					group = new BoundaryGroup(m_model, id);
 					group.Name = textBox1.Text;
@@ -180,10 +180,10 @@ namespace EVRALIX.EE
 					m_model.BcGroupStruct.Add(group);
 				
 					break;
-				case BoundaryType.Source:
-				case BoundaryType.Precipitation:
-				case BoundaryType.Evaporation:
-				case BoundaryType.Wind:
+				case BoundaryType.South:
+				case BoundaryType.East:
+				case BoundaryType.West:
+				case BoundaryType.North:
 					// Source, rain, evaporation and wind all share the level group list and cell
 					// class, and differ only by the Type stored on each cell.
 					id = m_model.BcGroupLevel.Count + 1;
@@ -220,7 +220,7 @@ namespace EVRALIX.EE
 					m_model.BcGroupLevel.Add(group);
 
 					break;
-				case BoundaryType.WithdrawalReturn:
+				case BoundaryType.WR:
 					id = m_model.BcGroupWR.Count + 1;
 					group = new BoundaryGroup(m_model, id);
 					group.Name = textBox1.Text;

@@ -723,7 +723,7 @@ namespace EVRALIX.EE
 					{
 						switch (value)
 						{
-							case ConstituentType.Salt:
+							case ConstituentType.Salinity:
 								{
 									if (m_model.IsSalinityOn == true && Utilities.ParseInt(rowValues.Value.ToString()) != 0)
 									{
@@ -747,7 +747,7 @@ namespace EVRALIX.EE
 									}
 									break;
 								}
-							case ConstituentType.Shellfish:
+							case ConstituentType.SFL:
 								{
 									if (m_model.IsShellfishOn == true && Utilities.ParseInt(rowValues.Value.ToString()) != 0)
 									{
@@ -873,7 +873,7 @@ namespace EVRALIX.EE
 
             //update the group type
             m_group.Name = tbGroupName.Text;
-			m_group.Type = BoundaryType.FlowBoundary;
+			m_group.Type = BoundaryType.Flow;
 
             //update the cell
             SaveControlData(m_cell);
@@ -1310,7 +1310,7 @@ namespace EVRALIX.EE
             // The new ID is one above the largest existing ID, so IDs stay unique even after
             // deletions.
             m_cell.ID = m_group.Cells.Count > 0 ? m_group.Cells.Max(cell => cell.ID) + 1 : m_cell.ID;
-            m_cell.Type = BoundaryType.FlowBoundary;
+            m_cell.Type = BoundaryType.Flow;
             m_cell.SetCellIndices(m_model, 0, 0);
             m_cell.QSSE = 0.0f;
             m_cell.NQSMUL = 0;

@@ -103,22 +103,22 @@ namespace EVRALIX.EE
             // "North:" and txtTableBC under "West:".
             for (int i = 0; i < m_model.BcGroupLevel.Count; i++)
             {
-                if (m_model.BcGroupLevel[i].Type == BoundaryType.OPEN_SOUTH)
+                if (m_model.BcGroupLevel[i].Type == BoundaryType.South)
                 {
                     singleCount++;
 
                 }
-                if (m_model.BcGroupLevel[i].Type == BoundaryType.OPEN_EAST)
+                if (m_model.BcGroupLevel[i].Type == BoundaryType.East)
                 {
                     alphaCount++;
 
                 }
-                if (m_model.BcGroupLevel[i].Type == BoundaryType.OPEN_NORTH)
+                if (m_model.BcGroupLevel[i].Type == BoundaryType.North)
                 {
                     staticCount++;
 
                 }
-                if (m_model.BcGroupLevel[i].Type == BoundaryType.OPEN_WEST)
+                if (m_model.BcGroupLevel[i].Type == BoundaryType.West)
                 {
                     tableCount++;
 
@@ -167,13 +167,13 @@ namespace EVRALIX.EE
 
                 switch (bcGrp.Cells[0].Type)
                 {
-                    case BoundaryType.FLOW:
-                    case BoundaryType.STRUCTURE:
-                    case BoundaryType.WITHDRAWAL_RETURN:
-                    case BoundaryType.JET_PLUME:
+                    case BoundaryType.Flow:
+                    case BoundaryType.Struct:
+                    case BoundaryType.WR:
+                    case BoundaryType.JetPlume:
                         if (m_model.QSER.Count > 0)
                         {
-                            if (bcGrp.Cells[0].Type == BoundaryType.WITHDRAWAL_RETURN)
+                            if (bcGrp.Cells[0].Type == BoundaryType.WR)
                             {
                                 // A withdrawal/return cell only uses its NQW_RQ series when its
                                 // own Type is NONE. Otherwise id becomes -1, so no series and no
@@ -194,11 +194,11 @@ namespace EVRALIX.EE
                                 // unchanged.
                                 if (id <= 0)
                                 {
-                                    if (bcGrp.Cells[0].Type == BoundaryType.JET_PLUME)
+                                    if (bcGrp.Cells[0].Type == BoundaryType.JetPlume)
                                     {
                                         txtBCFlow.Text = "Plume Diameter = " + ((BcJetPlumeCell)bcGrp.Cells[0]).QQJP.ToString("F4");
                                     }
-                                    else if (bcGrp.Cells[0].Type != BoundaryType.STRUCTURE)
+                                    else if (bcGrp.Cells[0].Type != BoundaryType.Struct)
                                     {
                                         txtBCFlow.Text = "Column Head = " + ((BcFlowCell)bcGrp.Cells[0]).QSSE.ToString("F3");
 
@@ -206,7 +206,7 @@ namespace EVRALIX.EE
                                 }
                                 else if (id < m_model.QSER.Count)
                                 {
-                                    if (bcGrp.Cells[0].Type == BoundaryType.JET_PLUME)
+                                    if (bcGrp.Cells[0].Type == BoundaryType.JetPlume)
                                     {
                                         // A jet only shows the series name when NQSERJP lies
                                         // strictly between 1 and the QSER count. Otherwise the
@@ -242,10 +242,10 @@ namespace EVRALIX.EE
 
                         }
                         break;
-                    case BoundaryType.OPEN_SOUTH:
-                    case BoundaryType.OPEN_EAST:
-                    case BoundaryType.OPEN_WEST:
-                    case BoundaryType.OPEN_NORTH:
+                    case BoundaryType.South:
+                    case BoundaryType.East:
+                    case BoundaryType.West:
+                    case BoundaryType.North:
                         if (m_model.PSER.Count > 0)
                         {
                             lblBCStart.Text = "WSE/HSer Series #";
@@ -475,7 +475,7 @@ namespace EVRALIX.EE
 
             switch( bcGrp.Type )
             {
-                case BoundaryType.FLOW:
+                case BoundaryType.Flow:
                     {
                         // The editors are centred on, and owned by, the parent form rather than
                         // this dialog.
@@ -489,7 +489,7 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.STRUCTURE:
+                case BoundaryType.Struct:
                     {
                         frmBcStructure frm = new frmBcStructure(m_parent, m_model, bcGrp, null, false);
                         Utilities.SetControlCenter(m_parent, frm);
@@ -501,11 +501,11 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.OPEN_EAST:
+                case BoundaryType.East:
                     {
                         // The type is reassigned with the value it already holds before being
                         // passed on. The four open directions differ only in this value.
-                        bcGrp.Type = BoundaryType.OPEN_EAST;
+                        bcGrp.Type = BoundaryType.East;
                         frmBcOpen frm = new frmBcOpen(m_parent, m_model, bcGrp, bcGrp.Type, false, null, false);
 
                         Utilities.SetControlCenter(m_parent, frm);
@@ -517,9 +517,9 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.OPEN_NORTH:
+                case BoundaryType.North:
                     {
-                        bcGrp.Type = BoundaryType.OPEN_NORTH;
+                        bcGrp.Type = BoundaryType.North;
                         frmBcOpen frm = new frmBcOpen(m_parent, m_model, bcGrp, bcGrp.Type, false, null, false);
 
                         Utilities.SetControlCenter(m_parent, frm);
@@ -531,9 +531,9 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.OPEN_SOUTH:
+                case BoundaryType.South:
                     {
-                        bcGrp.Type = BoundaryType.OPEN_SOUTH;
+                        bcGrp.Type = BoundaryType.South;
                         frmBcOpen frm = new frmBcOpen(m_parent, m_model, bcGrp, bcGrp.Type, false, null, false);
 
                         Utilities.SetControlCenter(m_parent, frm);
@@ -545,9 +545,9 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.OPEN_WEST:
+                case BoundaryType.West:
                     {
-                        bcGrp.Type = BoundaryType.OPEN_WEST;
+                        bcGrp.Type = BoundaryType.West;
                         frmBcOpen frm = new frmBcOpen(m_parent, m_model, bcGrp, bcGrp.Type, false, null, false);
 
                         Utilities.SetControlCenter(m_parent, frm);
@@ -559,7 +559,7 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.WITHDRAWAL_RETURN:
+                case BoundaryType.WR:
                     {
                         frmBcWR frm = new frmBcWR(m_parent, m_model, bcGrp, null, false);
                         Utilities.SetControlCenter(m_parent, frm);
@@ -571,7 +571,7 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.JET_PLUME:
+                case BoundaryType.JetPlume:
                     {
                         frmBcJetPlume frm = new frmBcJetPlume( m_parent, m_model, bcGrp, null, false);
                         Utilities.SetControlCenter(m_parent, frm);
@@ -607,8 +607,8 @@ namespace EVRALIX.EE
                     // Menu items are addressed by position in the AddRange order. Index 5 is
                     // "Distribute Flows Over Layers", which only flow groups can use. Reordering
                     // the menu changes which item this hides.
-                    contextMenuStrip1.Items[5].Visible = (bcGrp.Type == BoundaryType.FLOW);
-                    if (bcGrp.Type == BoundaryType.STRUCTURE && bcGrp.FlowControlType == FlowControlType.DS && bcGrp.FlowControlType == FlowControlType.UQ && bcGrp.FlowControlType == FlowControlType.DQ)
+                    contextMenuStrip1.Items[5].Visible = (bcGrp.Type == BoundaryType.Flow);
+                    if (bcGrp.Type == BoundaryType.Struct && bcGrp.FlowControlType == FlowControlType.DS && bcGrp.FlowControlType == FlowControlType.UQ && bcGrp.FlowControlType == FlowControlType.DQ)
                     {
                         viewSelectedBoundariesToolStripMenuItem.Visible = false;
                         showSelectedBoundaryAndTimeSeriesToolStripMenuItem.Visible = false;
@@ -652,7 +652,7 @@ namespace EVRALIX.EE
         {
             // New groups from this menu start with no cells and the OPEN_NORTH type. The counts
             // are not refreshed here.
-            EE_Boundary.AddNewBcGroup(m_parent, m_model, null, null, null, BoundaryType.OPEN_NORTH);
+            EE_Boundary.AddNewBcGroup(m_parent, m_model, null, null, null, BoundaryType.North);
             UpdateGrid();
         }
 
@@ -680,22 +680,22 @@ namespace EVRALIX.EE
 
                 switch (local.Type)
                 {
-                    case BoundaryType.FLOW:
+                    case BoundaryType.Flow:
                         m_model.BcGroupFlow.RemoveAt(m_model.BcGroupFlow.FindIndex(item => item.ID.Equals(local.ID)));
                         break;
-                    case BoundaryType.STRUCTURE:
+                    case BoundaryType.Struct:
                         m_model.BcGroupStruct.RemoveAt(m_model.BcGroupStruct.FindIndex(item => item.ID.Equals(local.ID)));
                         break;
-                    case BoundaryType.OPEN_SOUTH:
-                    case BoundaryType.OPEN_EAST:
-                    case BoundaryType.OPEN_WEST:
-                    case BoundaryType.OPEN_NORTH:
+                    case BoundaryType.South:
+                    case BoundaryType.East:
+                    case BoundaryType.West:
+                    case BoundaryType.North:
                         m_model.BcGroupLevel.RemoveAt(m_model.BcGroupLevel.FindIndex(item => item.ID.Equals(local.ID)));
                         break;
-                    case BoundaryType.WITHDRAWAL_RETURN:
+                    case BoundaryType.WR:
                         m_model.BcGroupWR.RemoveAt(m_model.BcGroupWR.FindIndex(item => item.ID.Equals(local.ID)));
                         break;
-                    case BoundaryType.JET_PLUME:
+                    case BoundaryType.JetPlume:
                         m_model.BcGroupJet.RemoveAt(m_model.BcGroupJet.FindIndex(item => item.ID.Equals(local.ID)));
                         break;
                 }
@@ -783,7 +783,7 @@ namespace EVRALIX.EE
                         }                        
                     }
                     // A group is created even when no cell was found, and it starts as OPEN_NORTH.
-                    EE_Boundary.AddNewBcGroup(m_parent, m_model, cellList.ToArray(), null, null, BoundaryType.OPEN_NORTH);
+                    EE_Boundary.AddNewBcGroup(m_parent, m_model, cellList.ToArray(), null, null, BoundaryType.North);
                     ShowData(m_model);
                     // The working folder is only remembered after the file was read and the group
                     // was added.
@@ -814,10 +814,10 @@ namespace EVRALIX.EE
         {
             switch (t)
             {
-                case BoundaryType.FLOW:
+                case BoundaryType.Flow:
                     foreach (BoundaryGroup grp in m_model.BcGroupFlow)
                     {
-                        if (dataSeriesType == DataSeriesType.QDWR)
+                        if (dataSeriesType == DataSeriesType.Flow)
                         {
                             // Series references are 1-based, and 0 means no series. When the
                             // series at 0-based index i is deleted, a reference of i + 1 becomes 0
@@ -835,7 +835,7 @@ namespace EVRALIX.EE
 
                         foreach (BcFlowCell cell in grp.Cells)
                         {
-                            if (dataSeriesType == DataSeriesType.QDWR)
+                            if (dataSeriesType == DataSeriesType.Flow)
                             {
                                 if (cell.IQSERQ == i + 1)
                                 {
@@ -849,13 +849,13 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.OPEN_SOUTH:
-                case BoundaryType.OPEN_EAST:
-                case BoundaryType.OPEN_WEST:
-                case BoundaryType.OPEN_NORTH:
+                case BoundaryType.South:
+                case BoundaryType.East:
+                case BoundaryType.West:
+                case BoundaryType.North:
                     foreach (BoundaryGroup grp in m_model.BcGroupLevel)
                     {
-                        if (dataSeriesType == DataSeriesType.PSER)
+                        if (dataSeriesType == DataSeriesType.Level)
                         {
                             if (grp.PrimaryId == i + 1)
                             {
@@ -868,7 +868,7 @@ namespace EVRALIX.EE
                         }
                         // HADV deletions move the harmonic references, meaning the group's
                         // SecondaryId and each cell's NPFOR, by the same 1-based shifting rule.
-                        if (dataSeriesType == DataSeriesType.HADV)
+                        if (dataSeriesType == DataSeriesType.Harmonic)
                         {
                             if (grp.SecondaryId == i + 1)
                             {
@@ -882,7 +882,7 @@ namespace EVRALIX.EE
 
                         foreach (BcLevelCell cell in grp.Cells)
                         {
-                            if (dataSeriesType == DataSeriesType.PSER)
+                            if (dataSeriesType == DataSeriesType.Level)
                             {
                                 if (cell.NPSER[0] == i + 1)
                                 {
@@ -908,7 +908,7 @@ namespace EVRALIX.EE
                                     }
                                 }
                             }
-                            if (dataSeriesType == DataSeriesType.HADV)
+                            if (dataSeriesType == DataSeriesType.Harmonic)
                             {
                                 if (cell.NPFOR == i + 1)
                                 {
@@ -922,10 +922,10 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.JET_PLUME:
+                case BoundaryType.JetPlume:
                     foreach (BoundaryGroup grp in m_model.BcGroupJet)
                     {
-                        if (dataSeriesType == DataSeriesType.QDWR)
+                        if (dataSeriesType == DataSeriesType.Flow)
                         {
                             if (grp.PrimaryId == i + 1)
                             {
@@ -939,7 +939,7 @@ namespace EVRALIX.EE
 
                         // QDWRC deletions move the jet's secondary series, meaning the group's
                         // SecondaryId and each cell's NQWRSERJP, and not the flow series.
-                        if (dataSeriesType == DataSeriesType.QDWRC)
+                        if (dataSeriesType == DataSeriesType.WithdrawReturn)
                         {
                             if (grp.SecondaryId == i + 1)
                             {
@@ -954,7 +954,7 @@ namespace EVRALIX.EE
 
                         foreach (BcJetPlumeCell cell in grp.Cells)
                         {
-                            if (dataSeriesType == DataSeriesType.QDWR)
+                            if (dataSeriesType == DataSeriesType.Flow)
                             {
                                 if (cell.NQSERJP == i + 1)
                                 {
@@ -966,7 +966,7 @@ namespace EVRALIX.EE
                                 }
                             }
 
-                            if (dataSeriesType == DataSeriesType.QDWRC)
+                            if (dataSeriesType == DataSeriesType.WithdrawReturn)
                             {
                                 if (cell.NQWRSERJP == i + 1)
                                 {
@@ -980,8 +980,8 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case BoundaryType.STRUCTURE:
-                case BoundaryType.WITHDRAWAL_RETURN:
+                case BoundaryType.Struct:
+                case BoundaryType.WR:
                     break;
             }
         }
@@ -1013,10 +1013,10 @@ namespace EVRALIX.EE
                     {
                         grp.PrimaryId = 0;
                     }
-                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.QDWR);
+                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.Flow);
                     // Jet/plume cells index the same QSER list as flow cells, so their references
                     // must shift too.
-                    UpdateBCDeleteDataSeries(BoundaryType.JET_PLUME, i, DataSeriesType.QDWR);
+                    UpdateBCDeleteDataSeries(BoundaryType.JetPlume, i, DataSeriesType.Flow);
                 }
             }
         }
@@ -1044,10 +1044,10 @@ namespace EVRALIX.EE
                     {
                         grp.PrimaryId = 0;
                     }
-                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.QDWR);
+                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.Flow);
                     // Flow cells share the QSER list with jet/plume cells, so their references are
                     // renumbered as well.
-                    UpdateBCDeleteDataSeries(BoundaryType.FLOW, i, DataSeriesType.QDWR);
+                    UpdateBCDeleteDataSeries(BoundaryType.Flow, i, DataSeriesType.Flow);
                 }
             }
         }
@@ -1075,7 +1075,7 @@ namespace EVRALIX.EE
                         grp.SecondaryId = 0;
                     }
                     m_model.QWRSR.RemoveAt(i);
-                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.QDWRC);
+                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.WithdrawReturn);
                 }
             }
         }
@@ -1104,7 +1104,7 @@ namespace EVRALIX.EE
                     }
 
                     m_model.PSER.RemoveAt(i);
-                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.PSER);
+                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.Level);
                 }
             }
         }
@@ -1136,7 +1136,7 @@ namespace EVRALIX.EE
                     }
 
                     m_model.PSER.RemoveAt(i);
-                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.PSER);
+                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.Level);
                 }
             }
         }
@@ -1165,7 +1165,7 @@ namespace EVRALIX.EE
                     }
 
                     m_model.HARSER.RemoveAt(i);
-                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.HADV);
+                    UpdateBCDeleteDataSeries(grp.Type, i, DataSeriesType.Harmonic);
                 }
             }
         }
@@ -1182,7 +1182,7 @@ namespace EVRALIX.EE
                 }
                 switch (local.Type)
                 {
-                    case BoundaryType.FLOW:
+                    case BoundaryType.Flow:
                         {
                             // The series are deleted before the group leaves the model. The
                             // renumbering walks the model's group lists, so the group's own
@@ -1193,15 +1193,15 @@ namespace EVRALIX.EE
                             m_model.BcGroupFlow.RemoveAt(m_model.BcGroupFlow.FindIndex(item => item.ID.Equals(local.ID)));
                             break;
                         }
-                    case BoundaryType.STRUCTURE:
+                    case BoundaryType.Struct:
                         // Structure and withdrawal/return groups are removed without deleting any
                         // series.
                         m_model.BcGroupStruct.RemoveAt(m_model.BcGroupStruct.FindIndex(item => item.ID.Equals(local.ID)));
                         break;
-                    case BoundaryType.OPEN_SOUTH:
-                    case BoundaryType.OPEN_EAST:
-                    case BoundaryType.OPEN_WEST:
-                    case BoundaryType.OPEN_NORTH:
+                    case BoundaryType.South:
+                    case BoundaryType.East:
+                    case BoundaryType.West:
+                    case BoundaryType.North:
                         {
                             // The three level deletions run in this order against the same group.
                             // Each one reads the references as already renumbered by the previous
@@ -1212,10 +1212,10 @@ namespace EVRALIX.EE
                             m_model.BcGroupLevel.RemoveAt(m_model.BcGroupLevel.FindIndex(item => item.ID.Equals(local.ID)));
                             break;
                         }
-                    case BoundaryType.WITHDRAWAL_RETURN:
+                    case BoundaryType.WR:
                         m_model.BcGroupWR.RemoveAt(m_model.BcGroupWR.FindIndex(item => item.ID.Equals(local.ID)));
                         break;
-                    case BoundaryType.JET_PLUME:
+                    case BoundaryType.JetPlume:
                         {
                             // Jet groups reference both QSER and QWRSR, so both kinds are deleted
                             // before the group is removed.
@@ -1264,54 +1264,54 @@ namespace EVRALIX.EE
         {
             switch( dst )
             {
-                case ConstituentType.SAL:
+                case ConstituentType.Salinity:
                     if (m_model.IsSalinityOn)
                     {
                         foreach (BoundaryGroup grp in m_model.BcGroupFlow)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.SAL, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Salinity, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupJet)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.SAL, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Salinity, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupLevel)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.SAL, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Salinity, i);
                         }
                     }
                     break;
-                case ConstituentType.TEM:
+                case ConstituentType.Temperature:
                     if (m_model.IsTemperatureOn)
                     {
                         foreach (BoundaryGroup grp in m_model.BcGroupFlow)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.TEM, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Temperature, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupJet)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.TEM, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Temperature, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupLevel)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.TEM, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Temperature, i);
                         }
                     }
                     break;
-                case ConstituentType.DYE:
+                case ConstituentType.Dye:
                     if (m_model.IsDyeOn)
                     {
                         foreach (BoundaryGroup grp in m_model.BcGroupFlow)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.DYE, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Dye, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupJet)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.DYE, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Dye, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupLevel)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.DYE, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Dye, i);
                         }
                     }
                     break;
@@ -1332,71 +1332,71 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case ConstituentType.TOX:
+                case ConstituentType.Toxic:
                     if (m_model.IsToxicsOn)
                     {
                         foreach (BoundaryGroup grp in m_model.BcGroupFlow)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.TOX, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Toxic, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupJet)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.TOX, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Toxic, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupLevel)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.TOX, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Toxic, i);
                         }
                     }
                     break;
-                case ConstituentType.SED:
+                case ConstituentType.Cohesive:
                     if (m_model.IsCohesiveOn)
                     {
                         foreach (BoundaryGroup grp in m_model.BcGroupFlow)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.SED, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Cohesive, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupJet)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.SED, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Cohesive, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupLevel)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.SED, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.Cohesive, i);
                         }
                     }
                     break;
-                case ConstituentType.SND:
+                case ConstituentType.NonCohesive:
                     if (m_model.IsNoncohesiveOn)
                     {
                         foreach (BoundaryGroup grp in m_model.BcGroupFlow)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.SND, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.NonCohesive, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupJet)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.SND, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.NonCohesive, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupLevel)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.SND, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.NonCohesive, i);
                         }
                     }
                     break;
-                case ConstituentType.CWQ:
+                case ConstituentType.WQ:
                     if (m_model.IsWaterQualityOn)
                     {
                         foreach (BoundaryGroup grp in m_model.BcGroupFlow)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.CWQ, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.WQ, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupJet)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.CWQ, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.WQ, i);
                         }
                         foreach (BoundaryGroup grp in m_model.BcGroupLevel)
                         {
-                            UpdateBCDeleteTS(grp, ConstituentType.CWQ, i);
+                            UpdateBCDeleteTS(grp, ConstituentType.WQ, i);
                         }
                     }
                     break;
@@ -1419,18 +1419,18 @@ namespace EVRALIX.EE
                 if (m_model.IsSalinityOn && cell.ICSER[1] > 0)
                 {
                     m_model.SSER.RemoveAt(cell.ICSER[1] - 1);
-                    UpdateBcDeleteTimeSeries(ConstituentType.SAL, cell.ICSER[1]-1);
+                    UpdateBcDeleteTimeSeries(ConstituentType.Salinity, cell.ICSER[1]-1);
 
                 }
                 if (m_model.IsTemperatureOn && cell.ICSER[2] > 0)
                 {
                     m_model.TSER.RemoveAt(cell.ICSER[2] - 1);
-                    UpdateBcDeleteTimeSeries(ConstituentType.TEM, cell.ICSER[2] - 1);
+                    UpdateBcDeleteTimeSeries(ConstituentType.Temperature, cell.ICSER[2] - 1);
                 }
                 if (m_model.IsDyeOn && cell.ICSER[3] > 0)
                 {
                     m_model.DSER.RemoveAt(cell.ICSER[3] - 1);
-                    UpdateBcDeleteTimeSeries(ConstituentType.DYE, cell.ICSER[3] - 1);
+                    UpdateBcDeleteTimeSeries(ConstituentType.Dye, cell.ICSER[3] - 1);
 
                 }
                 if (m_model.IsShellfishOn && cell.ICSER[4] > 0)
@@ -1441,22 +1441,22 @@ namespace EVRALIX.EE
                 if (m_model.IsToxicsOn && cell.ICSER[5] > 0)
                 {
                     m_model.TXSER.RemoveAt(cell.ICSER[5] - 1);
-                    UpdateBcDeleteTimeSeries(ConstituentType.TOX, cell.ICSER[5] - 1);
+                    UpdateBcDeleteTimeSeries(ConstituentType.Toxic, cell.ICSER[5] - 1);
                 }
                 if (m_model.IsCohesiveOn && cell.ICSER[6] > 0)
                 {
                     m_model.SDSER.RemoveAt(cell.ICSER[6] - 1);
-                    UpdateBcDeleteTimeSeries(ConstituentType.SED, cell.ICSER[6] - 1);
+                    UpdateBcDeleteTimeSeries(ConstituentType.Cohesive, cell.ICSER[6] - 1);
                 }
                 if (m_model.IsNoncohesiveOn && cell.ICSER[7] > 0)
                 {
                     m_model.SNSER.RemoveAt(cell.ICSER[7] - 1);
-                    UpdateBcDeleteTimeSeries(ConstituentType.SND, cell.ICSER[7] - 1);
+                    UpdateBcDeleteTimeSeries(ConstituentType.NonCohesive, cell.ICSER[7] - 1);
                 }
                 if (m_model.IsWaterQualityOn && cell.ICSER[8] > 0)
                 {
                     m_model.WQModule.CWQSR.RemoveAt(cell.ICSER[8] - 1);
-                    UpdateBcDeleteTimeSeries(ConstituentType.CWQ, cell.ICSER[8] - 1);
+                    UpdateBcDeleteTimeSeries(ConstituentType.WQ, cell.ICSER[8] - 1);
                 }
                 // The loop stops after the first cell, so only the first cell's references decide
                 // which series are removed.
@@ -1496,7 +1496,7 @@ namespace EVRALIX.EE
                 }
                 switch (local.Type)
                 {
-                    case BoundaryType.FLOW:
+                    case BoundaryType.Flow:
                         {
                             UpdateBcDeleteFlow(local);
                             m_model.BcGroupFlow.RemoveAt(m_model.BcGroupFlow.FindIndex(item => item.ID.Equals(local.ID)));
@@ -1506,13 +1506,13 @@ namespace EVRALIX.EE
                             UpdateBoundaryTS(local);
                             break;
                         }
-                    case BoundaryType.STRUCTURE:
+                    case BoundaryType.Struct:
                         m_model.BcGroupStruct.RemoveAt(m_model.BcGroupStruct.FindIndex(item => item.ID.Equals(local.ID)));
                         break;
-                    case BoundaryType.OPEN_SOUTH:
-                    case BoundaryType.OPEN_EAST:
-                    case BoundaryType.OPEN_WEST:
-                    case BoundaryType.OPEN_NORTH:
+                    case BoundaryType.South:
+                    case BoundaryType.East:
+                    case BoundaryType.West:
+                    case BoundaryType.North:
                         {
                             UpdateBcDeletePSER(local);
                             UpdateBcDeletePFORT(local);
@@ -1521,10 +1521,10 @@ namespace EVRALIX.EE
                             UpdateBoundaryTS(local);
                             break;
                         }
-                    case BoundaryType.WITHDRAWAL_RETURN:
+                    case BoundaryType.WR:
                         m_model.BcGroupWR.RemoveAt(m_model.BcGroupWR.FindIndex(item => item.ID.Equals(local.ID)));
                         break;
-                    case BoundaryType.JET_PLUME:
+                    case BoundaryType.JetPlume:
                         {
                             UpdateBcDeleteJetFlow(local);
                             UpdateBcDeleteJetFlowColumn(local);
@@ -1550,7 +1550,7 @@ namespace EVRALIX.EE
             if (MessageBox.Show("Distribute the flows of the selected boundary over the active layers?", "Distribute?", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 BoundaryGroup bcGrp = (BoundaryGroup)lboGroups.SelectedItem;
-                if (bcGrp != null && bcGrp.Type == BoundaryType.FLOW)
+                if (bcGrp != null && bcGrp.Type == BoundaryType.Flow)
                 {
                     // The first cell's IQSERQ is a 1-based flow series reference, so the series
                     // index is one less. Every flow cell in every flow group that points at the

@@ -753,7 +753,7 @@ namespace EVRALIX.EE
             }
             
             m_group.Name = this.txtGroupName.Text;
-            m_group.Type = BoundaryType.JET_PLUME;
+            m_group.Type = BoundaryType.JetPlume;
 
             // Group-wide settings from the shared boxes are copied to every cell, and unparsable
             // numbers become 0.
@@ -854,7 +854,7 @@ namespace EVRALIX.EE
             m_cell.ID = m_group.Cells.Count > 0 ? m_group.Cells.Max(cell => cell.ID) + 1 : m_cell.ID;
             txtActiveCell.Text = string.Format("{0:d}", m_cell.ID);
 
-            m_cell.Type = BoundaryType.JET_PLUME;
+            m_cell.Type = BoundaryType.JetPlume;
 
             // Constituent series slots 1 through 7 are reset to none. Slot 0 is not touched.
             for (var i = 1; i <= 7; i++)
@@ -1232,7 +1232,7 @@ namespace EVRALIX.EE
 
         private void btnEditWRSeries_Click(Object sender, EventArgs e)
         {
-            var series = EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WithdrawlReturnDataSeries>(m_parent, m_model, ref m_model.QWRSR, DataSeriesType.WithdrawalReturn, cboWRSeries.SelectedIndex, out m_seriesTotalOrNameChanged);
+            var series = EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WithdrawlReturnDataSeries>(m_parent, m_model, ref m_model.QWRSR, DataSeriesType.WithdrawReturn, cboWRSeries.SelectedIndex, out m_seriesTotalOrNameChanged);
             if (series != null)
             {
                 FillWRSeries();

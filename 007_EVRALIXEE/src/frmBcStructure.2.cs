@@ -30,7 +30,7 @@ namespace EVRALIX.EE
 
             m_group.Name = Nm34QtldVqh.Text;
             m_group.UseDefaultMasks = AM04clMoGqM.Checked;
-            m_group.Type = BoundaryType.STRUCT;
+            m_group.Type = BoundaryType.Struct;
 
             if (qpq4QaFvxWR.SelectedItem != null)
             {
@@ -224,7 +224,7 @@ namespace EVRALIX.EE
             // A new ID is one above the largest existing ID, so gaps left by deletions are not
             // reused. For example, IDs 1 and 3 give 4.
             m_cell.ID = m_group.Cells.Count > 0 ? m_group.Cells.Max(cell => cell.ID) + 1 : m_cell.ID;
-            m_cell.Type = BoundaryType.STRUCT;
+            m_cell.Type = BoundaryType.Struct;
             m_cell.NQCMINS = 1;
 
             // Series slots 1 to 7 are reset; slot 0 is left as the constructor set it.

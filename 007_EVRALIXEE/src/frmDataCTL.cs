@@ -300,7 +300,7 @@ namespace EVRALIX.EE
 
             // DAM series keep the designer header text. Any other type takes its headers from the
             // series names and units, e.g. "Flow (m3/s)".
-            if (series.Type != DataSeriesType.DAM)
+            if (series.Type != DataSeriesType.Control)
                 for (int i = 1; i <= numColumns; i++)
                     dgvData.Columns[i].HeaderText = series.Columns[i - 1] + @" (" + series.Units[i - 1] + @")";
 
@@ -486,7 +486,7 @@ namespace EVRALIX.EE
 
             // MiscData slot 4 (Adjustment Factor 5) is not shown, so only slots 0, 1, 2 and 5 can
             // be edited.
-            if (series.Type == DataSeriesType.DAM)
+            if (series.Type == DataSeriesType.Control)
             {
                 ControlDataSeries dam = (ControlDataSeries) series;
                 m_params.Rows.Add(new object[] { @"Adjustment Factor 1", dam.MiscData[0] });
@@ -528,7 +528,7 @@ namespace EVRALIX.EE
                 series.TimeOffset = Utilities.ParseDbl(dgvParam.Rows[5].Cells[1].Value.ToString(), series.TimeOffset);
 
 
-                if (m_type == DataSeriesType.DAM)
+                if (m_type == DataSeriesType.Control)
                 {
                     series.MiscData[0] = Utilities.ParseFlt(dgvParam.Rows[6].Cells[1].Value.ToString(), series.MiscData[0]);
                     // Each adjustment factor is clamped to [0, 1], e.g. 1.4 becomes 1 and -0.2
@@ -734,7 +734,7 @@ namespace EVRALIX.EE
                     series.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, DSIC_TC.msTime,
                         new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                     //Right Axis Case for Open Boundary Series-Power Follows Elevation Series
-                    if (j == 1 && m_active.Type == DataSeriesType.OBC)
+                    if (j == 1 && m_active.Type == DataSeriesType.Level)
                     {
                         series.YDockType = DockStyle.Right;
                         series.YAxis = new ChartAxis(chart, DockStyle.Right, true,
@@ -856,7 +856,7 @@ namespace EVRALIX.EE
 
             seriesList.Add(series);
             frmPlotTS frmDataPlot = new frmPlotTS(parent, m_model, seriesList);
-            frmDataPlot.TSPlotType = TimeSeriesPlotType.Series;
+            frmDataPlot.TSPlotType = TimeSeriesPlotType.BCTimeseriesData;
             frmDataPlot.EFDC_Chart.MainTitle.Text = m_model.Title;
             frmDataPlot.EFDC_Chart.SubTitle.Text = Constants.BoundaryConditionTimeSeries;
 
@@ -880,23 +880,23 @@ namespace EVRALIX.EE
                 saveDialog.InitialDirectory = FolderSettings.GetWorkingFolder(m_model.AnalysisPath);
                 switch (m_active.Type)
                 {
-                    case DataSeriesType.QSER:
+                    case DataSeriesType.Flow:
                         saveDialog.Title = @"Save Flow Series";
                         saveDialog.Filter = @"Flow Series (*.inp)|*.inp|All files (*.*)|*.*";
                         break;
-                    case DataSeriesType.OBC:
+                    case DataSeriesType.Level:
                         saveDialog.Title = @"Save Open Boundary Series";
                         saveDialog.Filter = @"Open Boundary Series (*.inp)|*.inp|All files (*.*)|*.*";
                         break;
-                    case DataSeriesType.ASER:
+                    case DataSeriesType.Atmospheric:
                         saveDialog.Title = @"Save Atmospheric Series";
                         saveDialog.Filter = @"Atmospheric Series (*.inp)|*.inp|All files (*.*)|*.*";
                         break;
-                    case DataSeriesType.WSER:
+                    case DataSeriesType.Wind:
                         saveDialog.Title = @"Save Wind Series";
                         saveDialog.Filter = @"Wind Series (*.inp)|*.inp|All files (*.*)|*.*";
                         break;
-                    case DataSeriesType.DAM:
+                    case DataSeriesType.Control:
                         saveDialog.Title = @"Save Hydraulic Control Series";
                         saveDialog.Filter = @"Hydraulic Control Series (*.inp)|*.inp|All files (*.*)|*.*";
                         break;
@@ -924,7 +924,7 @@ namespace EVRALIX.EE
 
                     // Only DAM series are written. For other types no file is written, but the
                     // working folder is still updated.
-                    if (m_active.Type == DataSeriesType.DAM)
+                    if (m_active.Type == DataSeriesType.Control)
                     {
                         List<ControlDataSeries> controls = new List<ControlDataSeries>();
                         // This cast needs every series in m_data to be a ControlDataSeries.
@@ -990,7 +990,7 @@ namespace EVRALIX.EE
             // The new series is put at the end of the list. Its number is one-based, so with 3
             // series the new one is number 4 at index 3.
             m_index = m_data.Count;
-            if (m_type == DataSeriesType.DAM)
+            if (m_type == DataSeriesType.Control)
             {
                 // For other types no new series is made, so the active series is added to the list
                 // a second time.
@@ -1239,7 +1239,7 @@ namespace EVRALIX.EE
             }
 
             frmImportData importData =
-                new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.ImportResults);
+                new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.Import);
 
             Utilities.SetControlCenter(this.m_parent, importData);
 

@@ -19,25 +19,25 @@ namespace EVRALIX.EE
             string format = IEEGlobal.m_globalFormattingSchemeCheck;
             string unit = IEEGlobal.m_unit;
             //default column number
-            int column = 1704 + b7A48EZvc21();
+            int column = 1704 + GetClassIndex();
             // With IWQPSL set to 1, the fraction grid is resized before the loop, so the loop
             // bound below already reflects the new row count.
-            if (m_type == EFDC.DataSeriesType.WaterQualityConstituent 
+            if (m_type == EFDC.DataSeriesType.WaterQuality 
                 && m_model.WQModule.IWQPSL == 1)
-                UT946OwOGhg.RowCount = nas4Nd2BCk0 + 1;
+                grdFormats.RowCount = _intColumnCount + 1;
 
             //update output formatting only for the number of rows we need
-            for (int row = 0; row < UT946OwOGhg.RowCount; row++)
+            for (int row = 0; row < grdFormats.RowCount; row++)
             {
                 //get the unit
-                unit = (string)UT946OwOGhg.Rows[row].Cells[1].Value;
+                unit = (string)grdFormats.Rows[row].Cells[1].Value;
                 // Row 0 keeps the unit typed in the grid; every later row takes the unit of the
                 // active dye or zooplankton class.
                 if (row > 0)
                 {    
-                    if (((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.DyeConcentration)
+                    if (((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.Dye)
                         unit = ((EFDC.DyeClass)m_model.DyeModule.Classes[m_class]).UnitLabel;
-                    else if(((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.ZooplanktonConcentration)
+                    else if(((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.Zooplankton)
                     {
                         //Check if Zooplankton is on and run, else Don't update
                         if (m_model.ZoopModule.Classes.Count == 0)
@@ -46,7 +46,7 @@ namespace EVRALIX.EE
                         unit = ((EFDC.ZooplanktonClass)m_model.ZoopModule.Classes[m_class]).UnitLabel;
                     }
                 }
-                if (m_type == EFDC.DataSeriesType.WaterQualityConstituent)
+                if (m_type == EFDC.DataSeriesType.WaterQuality)
                 {
                     if (m_model.WQModule.IWQPSL == 1)
                     {
@@ -54,42 +54,42 @@ namespace EVRALIX.EE
                         // set in this mode whatever the row.
                         EFDC.Parameter.Parameter param = m_model.Parameters[(EFDC.Parameters)column];
                         if (param != null)
-                            HDZ46WkSh9V.Columns[1].HeaderCell.Value = param.Abbr;
+                            grdValues.Columns[1].HeaderCell.Value = param.Abbr;
                     }
                 }
                 else
-                    HDZ46WkSh9V.Columns[row].HeaderCell.Value = UT946OwOGhg.Rows[row].Cells[0].Value?.ToString()
+                    grdValues.Columns[row].HeaderCell.Value = grdFormats.Rows[row].Cells[0].Value?.ToString()
                         + @" (" + unit + ")";
                 
                 //set the output format for each column
-                format = (string)UT946OwOGhg.Rows[row].Cells[2].Value;
+                format = (string)grdFormats.Rows[row].Cells[2].Value;
                 // The format is applied to the column with the same index as the grid row, so the
                 // data grid needs at least as many columns as there are fraction rows.
-                HDZ46WkSh9V.Columns[row].DefaultCellStyle.Format = format;
+                grdValues.Columns[row].DefaultCellStyle.Format = format;
             }
             //index of the last column
-            int colIdx = HDZ46WkSh9V.ColumnCount - 1;
+            int colIdx = grdValues.ColumnCount - 1;
 
             // The last column keeps the unit of the class for dye and zooplankton, otherwise the
             // unit read from the last fraction row; in the water quality mode with IWQPSL set to 1
             // its header is left unchanged.
-            if (((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.DyeConcentration)
+            if (((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.Dye)
             {
                 EFDC.DyeClass dye = m_model.DyeModule.Classes[m_class];
-                HDZ46WkSh9V.Columns[colIdx].HeaderCell.Value = @"Solids (" + ((EFDC.WaterColumnClass)dye).UnitLabel + @")";
+                grdValues.Columns[colIdx].HeaderCell.Value = @"Solids (" + ((EFDC.WaterColumnClass)dye).UnitLabel + @")";
             }
-            else if (((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.ZooplanktonConcentration)
+            else if (((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.Zooplankton)
             {
                 EFDC.ZooplanktonClass zoop = m_model.ZoopModule.Classes[m_class];
-                HDZ46WkSh9V.Columns[colIdx].HeaderCell.Value = @"Solids (" + ((EFDC.WaterColumnClass)zoop).UnitLabel + @")";
+                grdValues.Columns[colIdx].HeaderCell.Value = @"Solids (" + ((EFDC.WaterColumnClass)zoop).UnitLabel + @")";
             }
-            else if (((EFDC.EFDC_DataSeries)m_active).Type != EFDC.DataSeriesType.WaterQualityConstituent
+            else if (((EFDC.EFDC_DataSeries)m_active).Type != EFDC.DataSeriesType.WaterQuality
                     || m_model.WQModule.IWQPSL != 1)
-                HDZ46WkSh9V.Columns[colIdx].HeaderCell.Value = @"Solids (" + unit + @")";
+                grdValues.Columns[colIdx].HeaderCell.Value = @"Solids (" + unit + @")";
 
             // The last column always takes the format read from the last fraction row, or the
             // global default when the loop did not run.
-            HDZ46WkSh9V.Columns[colIdx].DefaultCellStyle.Format = format;
+            grdValues.Columns[colIdx].DefaultCellStyle.Format = format;
         }
         /// <summary>
         /// Show the parameters for a time series in the grid
@@ -143,14 +143,14 @@ namespace EVRALIX.EE
 
 			// Selection mode is switched to cell selection while columns are made unsortable,
 			// because column header selection cannot be set while any column still allows sorting.
-			VYw46ljKpGB.SelectionMode = DataGridViewSelectionMode.CellSelect;
-			VYw46ljKpGB.DataSource = m_params;
+			grdParameters.SelectionMode = DataGridViewSelectionMode.CellSelect;
+			grdParameters.DataSource = m_params;
             //disable the sort of each column
-            for (int col = 0; col < VYw46ljKpGB.ColumnCount; col++)
-                VYw46ljKpGB.Columns[col].SortMode = DataGridViewColumnSortMode.NotSortable;
-			VYw46ljKpGB.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
+            for (int col = 0; col < grdParameters.ColumnCount; col++)
+                grdParameters.Columns[col].SortMode = DataGridViewColumnSortMode.NotSortable;
+			grdParameters.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
 
-			DataGrid.AutoSize(VYw46ljKpGB);
+			DataGrid.AutoSize(grdParameters);
 		}
         /// <summary>
         /// Get the parameters of the time series from the grid
@@ -162,13 +162,13 @@ namespace EVRALIX.EE
 			// cell throws and leaves the remaining fields unchanged, without any message.
 			try
 			{
-				series.Longitude	= Utilities.ParseDbl(VYw46ljKpGB.Rows[0].Cells[1].Value.ToString(), series.Longitude, "");
-				series.Latitude		= Utilities.ParseDbl(VYw46ljKpGB.Rows[1].Cells[1].Value.ToString(), series.Latitude, "");
-				series.X			= Utilities.ParseDbl(VYw46ljKpGB.Rows[2].Cells[1].Value.ToString(), series.X, "");
-				series.Y			= Utilities.ParseDbl(VYw46ljKpGB.Rows[3].Cells[1].Value.ToString(), series.Y, "");
-				series.TimeScale	= Utilities.ParseDbl(VYw46ljKpGB.Rows[4].Cells[1].Value.ToString(), series.TimeScale, "");
-				series.TimeOffset	= Utilities.ParseDbl(VYw46ljKpGB.Rows[5].Cells[1].Value.ToString(), series.TimeOffset, "");
-				series.InvalidFlag	= Utilities.ParseFlt(VYw46ljKpGB.Rows[6].Cells[1].Value.ToString(), series.InvalidFlag, "");
+				series.Longitude	= Utilities.ParseDbl(grdParameters.Rows[0].Cells[1].Value.ToString(), series.Longitude, "");
+				series.Latitude		= Utilities.ParseDbl(grdParameters.Rows[1].Cells[1].Value.ToString(), series.Latitude, "");
+				series.X			= Utilities.ParseDbl(grdParameters.Rows[2].Cells[1].Value.ToString(), series.X, "");
+				series.Y			= Utilities.ParseDbl(grdParameters.Rows[3].Cells[1].Value.ToString(), series.Y, "");
+				series.TimeScale	= Utilities.ParseDbl(grdParameters.Rows[4].Cells[1].Value.ToString(), series.TimeScale, "");
+				series.TimeOffset	= Utilities.ParseDbl(grdParameters.Rows[5].Cells[1].Value.ToString(), series.TimeOffset, "");
+				series.InvalidFlag	= Utilities.ParseFlt(grdParameters.Rows[6].Cells[1].Value.ToString(), series.InvalidFlag, "");
 			}
 			catch {}
 		}
@@ -192,16 +192,16 @@ namespace EVRALIX.EE
         private void btnCompute_Click(object sender, EventArgs e)
 		{
 			Cursor.Current = Cursors.WaitCursor;
-			if (IU74NFGwDDn.Checked)
+			if (chkWeighting.Checked)
 			{
 				// Column 0 holds the time, so every remaining column is one fraction; a grid with
 				// only the time column gives rows of 0 and exits here without restoring the
 				// cursor.
-				int rows = HDZ46WkSh9V.ColumnCount - 1;
+				int rows = grdValues.ColumnCount - 1;
 				if (rows < 1)
 					return;
-				UT946OwOGhg.RowCount = rows;
-				double[] total = new double[HDZ46WkSh9V.RowCount];
+				grdFormats.RowCount = rows;
+				double[] total = new double[grdValues.RowCount];
 				double[] mean  = new double[rows];
 				double[] frac  = new double[rows];
 
@@ -210,12 +210,12 @@ namespace EVRALIX.EE
 				// and gives NaN or infinity.
 				for (int i=0; i<rows; i++)
 					mean[i] = 0;
-				for (int r=0; r<HDZ46WkSh9V.RowCount; r++)
+				for (int r=0; r<grdValues.RowCount; r++)
 				{
 					total[r] = 0;
 					for (int c=1; c<=rows; c++)
 					{
-						frac[c-1] = Utilities.ParseDbl(HDZ46WkSh9V.Rows[r].Cells[c].Value.ToString(), 0, "");
+						frac[c-1] = Utilities.ParseDbl(grdValues.Rows[r].Cells[c].Value.ToString(), 0, "");
 						total[r] += frac[c-1];
 					}
 					for (int c=0; c<rows; c++)
@@ -224,34 +224,34 @@ namespace EVRALIX.EE
 				// Averaging over the row count turns the summed per-row fractions into mean
 				// fractions, e.g. two rows giving 0.25 and 0.35 for one column yield 0.30.
 				for (int c=0; c<rows; c++)
-					mean[c] /= HDZ46WkSh9V.RowCount;
+					mean[c] /= grdValues.RowCount;
 			}
 			else
 			{
 				// Row r of this array spreads the single value in column 1 over every fraction, so
 				// data[r,c] is frac[c] times that value.
-				double[,] data = new double[HDZ46WkSh9V.RowCount,UT946OwOGhg.RowCount];
-				double[] frac = new double[UT946OwOGhg.RowCount];
-				if ((UT946OwOGhg.RowCount > 0) && (UT946OwOGhg.ColumnCount > 0))
+				double[,] data = new double[grdValues.RowCount,grdFormats.RowCount];
+				double[] frac = new double[grdFormats.RowCount];
+				if ((grdFormats.RowCount > 0) && (grdFormats.ColumnCount > 0))
 				{
 					// Fractions are read from column 0 of the first rows of the data grid, one per
 					// fraction row, so the data grid needs at least that many rows.
-					for (int i=0; i<UT946OwOGhg.RowCount; i++)
-						frac[i] = Utilities.ParseDbl(HDZ46WkSh9V.Rows[i].Cells[0].Value.ToString(), 0, "");
+					for (int i=0; i<grdFormats.RowCount; i++)
+						frac[i] = Utilities.ParseDbl(grdValues.Rows[i].Cells[0].Value.ToString(), 0, "");
 				}
 				else
 				{
 					// With no usable fractions, the value is split evenly, e.g. four rows give
 					// 0.25 each.
-					for (int i=0; i<UT946OwOGhg.RowCount; i++)
-						frac[i] = (1 / (double)UT946OwOGhg.RowCount);
+					for (int i=0; i<grdFormats.RowCount; i++)
+						frac[i] = (1 / (double)grdFormats.RowCount);
 				}
-				for (int r=0; r<HDZ46WkSh9V.RowCount; r++)
+				for (int r=0; r<grdValues.RowCount; r++)
 				{
-					data[r, 0] = Utilities.ParseDbl(HDZ46WkSh9V.Rows[r].Cells[1].Value.ToString(), 0, "");
+					data[r, 0] = Utilities.ParseDbl(grdValues.Rows[r].Cells[1].Value.ToString(), 0, "");
 					// The loop runs down to column 0 so data[r,0] is read for every other column
 					// before it is itself replaced by frac[0] times the original value.
-					for (int c=UT946OwOGhg.RowCount-1; c>=0; c--)
+					for (int c=grdFormats.RowCount-1; c>=0; c--)
 						data[r,c] = frac[c] * data[r,0];
 				}
 			}
@@ -283,7 +283,7 @@ namespace EVRALIX.EE
             m_origin = m_data;
 
             //update the array in the water quality module
-            if (m_type == EFDC.DataSeriesType.WaterQualityConstituent && m_model.IsWaterQualityOn)
+            if (m_type == EFDC.DataSeriesType.WaterQuality && m_model.IsWaterQualityOn)
             {
                 for (int i = 0; i < m_model.WQModule.NWQV; i++)
                 {
@@ -309,12 +309,12 @@ namespace EVRALIX.EE
 		{
             // Only turning the option on asks for confirmation; declining leaves the check state
             // unchanged.
-            if(!IU74NFGwDDn.Checked)//need to preserve the state of the source table
+            if(!chkWeighting.Checked)//need to preserve the state of the source table
                 if(MessageBox.Show("Notice: Any changes made in this table will be saved to the original table(s)",
                     "Do you want to procced?",MessageBoxButtons.YesNo,MessageBoxIcon.Question) != DialogResult.Yes)
                     return;
 
-			IU74NFGwDDn.Checked = !IU74NFGwDDn.Checked;
+			chkWeighting.Checked = !chkWeighting.Checked;
 		}
         /// <summary>
         /// When the tab is changed from one control to the next, need to ensure which 
@@ -326,17 +326,17 @@ namespace EVRALIX.EE
 		{
 			// Tab 1 shows the fraction grid, so two tools are disabled there, and a third is
 			// enabled only on tabs 0 and 1.
-			if (yLB46rQjZhx.SelectedIndex == 1)
+			if (tabControl.SelectedIndex == 1)
 			{
-				cJn46yNrafu.Enabled = false;
-				drk46biTUh6.Enabled = false;
+				toolStripButton3.Enabled = false;
+				toolStripButton4.Enabled = false;
 			}
 			else
 			{
-				cJn46yNrafu.Enabled = true;
-				drk46biTUh6.Enabled = true;
+				toolStripButton3.Enabled = true;
+				toolStripButton4.Enabled = true;
 			}
-			yVF46pPu09P.Enabled = (yLB46rQjZhx.SelectedIndex < 2);
+			toolStripButton2.Enabled = (tabControl.SelectedIndex < 2);
 		}
         /// <summary>
         /// Event handler that opens the viewer information to provide parameters
@@ -354,7 +354,7 @@ namespace EVRALIX.EE
 			Utilities.SetControlCenter(m_parent, info);
 			info.ShowDialog(m_parent);
             // Reselecting by name refreshes the list after the dialog may have renamed the series.
-            W8a468Pc8hO.SelectedValue = (((EFDC.EFDC_DataSeries)m_active).Name);
+            cbxSeries.SelectedValue = (((EFDC.EFDC_DataSeries)m_active).Name);
 		}
         /// <summary>
         /// EFDC tool kit copy the selected table to the clipboard to paste into
@@ -364,13 +364,13 @@ namespace EVRALIX.EE
         /// <param name="e"></param>
 		private void toolCopy_Click(object sender, EventArgs e)
 		{
-			if (yLB46rQjZhx.SelectedIndex == 0)
+			if (tabControl.SelectedIndex == 0)
 			{
-				DataGrid.CopyToClipboard(HDZ46WkSh9V);
+				DataGrid.CopyToClipboard(grdValues);
 			}
-			else if (yLB46rQjZhx.SelectedIndex == 1)
+			else if (tabControl.SelectedIndex == 1)
 			{
-				DataGrid.CopyToClipboard(UT946OwOGhg);
+				DataGrid.CopyToClipboard(grdFormats);
 			}
 		}
 
@@ -379,13 +379,13 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void toolPaste_Click(object sender, EventArgs e)
 		{
-			if (yLB46rQjZhx.SelectedIndex == 0)
+			if (tabControl.SelectedIndex == 0)
 			{
-				DataGrid.PasteFromClipboard(HDZ46WkSh9V, m_table);
+				DataGrid.PasteFromClipboard(grdValues, m_table);
 			}
-			else if (yLB46rQjZhx.SelectedIndex == 1)
+			else if (tabControl.SelectedIndex == 1)
 			{
-				DataGrid.PasteFromClipboard(UT946OwOGhg, m_params);
+				DataGrid.PasteFromClipboard(grdFormats, m_params);
 			}
 		}
 
@@ -402,49 +402,49 @@ namespace EVRALIX.EE
 			GetData(m_active);
             // The current row and column are saved first because rebinding the data source below
             // clears the selection.
-            PnN4NayvTdF = HDZ46WkSh9V.CurrentRow.Index;
-            int indexIter = HDZ46WkSh9V.CurrentCell.ColumnIndex;
+            _selectedIndex = grdValues.CurrentRow.Index;
+            int indexIter = grdValues.CurrentCell.ColumnIndex;
             
 
-			if (yLB46rQjZhx.SelectedIndex == 0)
+			if (tabControl.SelectedIndex == 0)
 			{
-				DataGrid.InsertBlankRowsUsingDataTable(HDZ46WkSh9V, m_table);
+				DataGrid.InsertBlankRowsUsingDataTable(grdValues, m_table);
 			}
-			else if (yLB46rQjZhx.SelectedIndex == 1)
+			else if (tabControl.SelectedIndex == 1)
 			{
-				DataGrid.InsertEntireRows(UT946OwOGhg);
+				DataGrid.InsertEntireRows(grdFormats);
 			}
 
-			GT746u4Ycu3.Text = HDZ46WkSh9V.Rows.Count.ToString();
+			tstSummary.Text = grdValues.Rows.Count.ToString();
 
 			BKq4NySrHQq = true;
-			HDZ46WkSh9V.SelectionMode = DataGridViewSelectionMode.CellSelect;
-			HDZ46WkSh9V.DataSource = m_table;
+			grdValues.SelectionMode = DataGridViewSelectionMode.CellSelect;
+			grdValues.DataSource = m_table;
 			// The int.MinValue starting value marks that no middle column was seen, so the last
 			// column keeps its default width when the grid has fewer than three columns.
 			int maxwidth = int.MinValue;
-			for (int i=0; i<HDZ46WkSh9V.ColumnCount; i++)
+			for (int i=0; i<grdValues.ColumnCount; i++)
 			{
-				HDZ46WkSh9V.Columns[i].Width = (i == 0 ?  100 : 84);
-				if ((i > 0) && (i < HDZ46WkSh9V.ColumnCount - 1))
+				grdValues.Columns[i].Width = (i == 0 ?  100 : 84);
+				if ((i > 0) && (i < grdValues.ColumnCount - 1))
 				{
 					// Columns whose format contains ".MM:SS" after its first character get 20
 					// extra pixels to fit the longer text.
 					if (((EFDC.EFDC_DataSeries)m_active).Formats[i-1].ToUpper().IndexOf(".MM:SS") > 0)
-						HDZ46WkSh9V.Columns[i].Width += 20;	
-					maxwidth = Math.Max(maxwidth, HDZ46WkSh9V.Columns[i].Width);
+						grdValues.Columns[i].Width += 20;	
+					maxwidth = Math.Max(maxwidth, grdValues.Columns[i].Width);
 				}
-                HDZ46WkSh9V.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+                grdValues.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
             }
-			HDZ46WkSh9V.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
+			grdValues.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
 
 			if (maxwidth != int.MinValue)
-				HDZ46WkSh9V.Columns[HDZ46WkSh9V.ColumnCount - 1].Width = maxwidth;
+				grdValues.Columns[grdValues.ColumnCount - 1].Width = maxwidth;
 
-			GT746u4Ycu3.Text = m_table.Rows.Count.ToString();
+			tstSummary.Text = m_table.Rows.Count.ToString();
             // The cell just under the saved row is selected, so inserting at the last row depends
             // on the new row existing at that index.
-            HDZ46WkSh9V.Rows[PnN4NayvTdF+1].Cells[indexIter].Selected = true;
+            grdValues.Rows[_selectedIndex+1].Cells[indexIter].Selected = true;
         }
 
         /// <summary>
@@ -458,43 +458,43 @@ namespace EVRALIX.EE
 			GetData(m_active);
             // The current position is saved before the table is rebound, since rebinding resets
             // the current cell.
-            PnN4NayvTdF = HDZ46WkSh9V.CurrentRow.Index;
-            int indexIter = HDZ46WkSh9V.CurrentCell.ColumnIndex;
+            _selectedIndex = grdValues.CurrentRow.Index;
+            int indexIter = grdValues.CurrentCell.ColumnIndex;
 
-			if (yLB46rQjZhx.SelectedIndex == 0)
+			if (tabControl.SelectedIndex == 0)
 			{
-				DataGrid.InsertEntireRowsUsingDataTable(HDZ46WkSh9V, m_table);
+				DataGrid.InsertEntireRowsUsingDataTable(grdValues, m_table);
 			}
-			else if (yLB46rQjZhx.SelectedIndex == 1)
+			else if (tabControl.SelectedIndex == 1)
 			{
-				DataGrid.InsertEntireRows(UT946OwOGhg);
+				DataGrid.InsertEntireRows(grdFormats);
 			}
-			GT746u4Ycu3.Text = HDZ46WkSh9V.Rows.Count.ToString();
+			tstSummary.Text = grdValues.Rows.Count.ToString();
 
 			BKq4NySrHQq = true;
-			HDZ46WkSh9V.SelectionMode = DataGridViewSelectionMode.CellSelect;
-			HDZ46WkSh9V.DataSource = m_table;
+			grdValues.SelectionMode = DataGridViewSelectionMode.CellSelect;
+			grdValues.DataSource = m_table;
 			int maxwidth = int.MinValue;
-			for (int i=0; i<HDZ46WkSh9V.ColumnCount; i++)
+			for (int i=0; i<grdValues.ColumnCount; i++)
 			{
-				HDZ46WkSh9V.Columns[i].Width = (i == 0 ?  100 : 84);
-				if ((i > 0) && (i < HDZ46WkSh9V.ColumnCount - 1))
+				grdValues.Columns[i].Width = (i == 0 ?  100 : 84);
+				if ((i > 0) && (i < grdValues.ColumnCount - 1))
 				{
 					if (((EFDC.EFDC_DataSeries)m_active).Formats[i-1].ToUpper().ToUpper().IndexOf(".MM:SS") > 0)
-						HDZ46WkSh9V.Columns[i].Width += 20;
-                    maxwidth = Math.Max(maxwidth, HDZ46WkSh9V.Columns[i].Width);
+						grdValues.Columns[i].Width += 20;
+                    maxwidth = Math.Max(maxwidth, grdValues.Columns[i].Width);
 
 				}
-                HDZ46WkSh9V.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+                grdValues.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
             }
-			HDZ46WkSh9V.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
+			grdValues.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
 
 			if (maxwidth != int.MinValue)
-				HDZ46WkSh9V.Columns[HDZ46WkSh9V.ColumnCount - 1].Width = maxwidth;
+				grdValues.Columns[grdValues.ColumnCount - 1].Width = maxwidth;
 
-			GT746u4Ycu3.Text = m_table.Rows.Count.ToString();
+			tstSummary.Text = m_table.Rows.Count.ToString();
             //ensure the selected row is still correctly selected
-            HDZ46WkSh9V.Rows[PnN4NayvTdF+1].Cells[indexIter].Selected = true;
+            grdValues.Rows[_selectedIndex+1].Cells[indexIter].Selected = true;
 		}
 
 		private void btnMath_Click(object sender, EventArgs e)
@@ -507,15 +507,15 @@ namespace EVRALIX.EE
 			{
 				// An unreadable operand is taken as 0, and any failure during the change is
 				// ignored without a message.
-				double val = Utilities.ParseDbl(v9946QtwIOl.Text, 0, "");
-				if (yLB46rQjZhx.SelectedIndex == 0)
+				double val = Utilities.ParseDbl(toolStripTextBox1.Text, 0, "");
+				if (tabControl.SelectedIndex == 0)
 				{
-					DataGrid.MathManipulation(HDZ46WkSh9V, op, val, ((EFDC.EFDC_DataSeries)m_active).Formats);
+					DataGrid.MathManipulation(grdValues, op, val, ((EFDC.EFDC_DataSeries)m_active).Formats);
 				}
-				else if (yLB46rQjZhx.SelectedIndex == 1)
+				else if (tabControl.SelectedIndex == 1)
 				{
 					// The fraction grid has no per-column formats, so null is passed.
-					DataGrid.MathManipulation(UT946OwOGhg, op, val, null);
+					DataGrid.MathManipulation(grdFormats, op, val, null);
 				}
 			}
 			catch{}

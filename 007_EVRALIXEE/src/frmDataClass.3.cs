@@ -16,18 +16,18 @@ namespace EVRALIX.EE
                 case DataSeriesType.Salinity:
                     TrackLogs.InsertCode(111002, "");
                     break;
-                case DataSeriesType.Toxic:
+                case DataSeriesType.Toxics:
                 case DataSeriesType.Wind:
-                case DataSeriesType.Temperature:
+                case DataSeriesType.Temp:
                     TrackLogs.InsertCode(122002, "");
                     break;
-                case DataSeriesType.STSBedLoad:
+                case DataSeriesType.Cohesive:
                     TrackLogs.InsertCode(119002, "");
                     break;
-                case DataSeriesType.Sediment:
+                case DataSeriesType.NonCohesive:
                     TrackLogs.InsertCode(120002, "");
                     break;
-                case DataSeriesType.WQ:
+                case DataSeriesType.WaterQuality:
                     TrackLogs.InsertCode(121002, "");
                     break;
                 case DataSeriesType.Zooplankton:
@@ -51,7 +51,7 @@ namespace EVRALIX.EE
             if (bclass)
             {
                 InitComboboxes();
-                if (b5d4NMC8aZY.Items.Count > 0) b5d4NMC8aZY.SelectedValue = m_class;
+                if (cbxClass.Items.Count > 0) cbxClass.SelectedValue = m_class;
             }
 
             double tsMin = Double.MaxValue;
@@ -91,7 +91,7 @@ namespace EVRALIX.EE
                     new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                 // Water quality classes mix many constituents, so the Y axis gets a generic label
                 // instead of the quantity name.
-                if (m_active.Type == DataSeriesType.WQ)
+                if (m_active.Type == DataSeriesType.WaterQuality)
                 {
                     S.YAxis = new ChartAxis(Chart, System.Windows.Forms.DockStyle.Left, true, "Concentration Value", m_units);
                 }
@@ -101,25 +101,25 @@ namespace EVRALIX.EE
                 }
 
                 S.YQuantity = m_par;
-                if (m_active.Type == DataSeriesType.STSBedLoad)
+                if (m_active.Type == DataSeriesType.Cohesive)
                 {
                     // Bed-load and sediment titles use the 1-based position in the class list;
                     // other types use the class text shown in the combo box.
-                    S.Title = string.Format("BC {0} ({1},{2})", b5d4NMC8aZY.SelectedIndex + 1, m_active.Name, m_active.Columns[i]);
+                    S.Title = string.Format("BC {0} ({1},{2})", cbxClass.SelectedIndex + 1, m_active.Name, m_active.Columns[i]);
                 }
-                else if (m_active.Type == DataSeriesType.Sediment)
+                else if (m_active.Type == DataSeriesType.NonCohesive)
                 {
-                    S.Title = string.Format("BC {0} ({1},{2})", b5d4NMC8aZY.SelectedIndex + 1, m_active.Name, m_active.Columns[i]);
+                    S.Title = string.Format("BC {0} ({1},{2})", cbxClass.SelectedIndex + 1, m_active.Name, m_active.Columns[i]);
                 }
                 else
                 {
                     if (!string.IsNullOrEmpty(Name))
                     {
-                        S.Title = Name + " (" + m_active.Name + ") Class " + b5d4NMC8aZY.Text + ", " + m_active.Columns[i];
+                        S.Title = Name + " (" + m_active.Name + ") Class " + cbxClass.Text + ", " + m_active.Columns[i];
                     }
                     else
                     {
-                        S.Title = m_active.Name + " Class " + b5d4NMC8aZY.Text + ", " + m_active.Columns[i];
+                        S.Title = m_active.Name + " Class " + cbxClass.Text + ", " + m_active.Columns[i];
                     }
                 }
 
@@ -143,7 +143,7 @@ namespace EVRALIX.EE
                 // Each pass overwrites the file name, so the chart keeps the name built for the
                 // last column. Characters that Windows forbids in file names are stripped next, so
                 // series and class text cannot break the path.
-                Chart.FileName = string.Format("{0}_{1}_{2}_{3}.csv", Name, (i + 1), m_active.Name, b5d4NMC8aZY.Text); ;
+                Chart.FileName = string.Format("{0}_{1}_{2}_{3}.csv", Name, (i + 1), m_active.Name, cbxClass.Text); ;
                 foreach (char invalidChar in Path.GetInvalidFileNameChars())
                 {
                     Chart.FileName = Chart.FileName.Replace(invalidChar.ToString(), "");
@@ -153,7 +153,7 @@ namespace EVRALIX.EE
             ChartForm.clsOpt = -1;
             foreach (EFDCSeries item in Chart.Series)
                 item.isBcTSData = true;
-            ChartForm.TSPlotType = TimeSeriesPlotType.tPlotBCData;
+            ChartForm.TSPlotType = TimeSeriesPlotType.BCTimeseriesData;
             ChartForm.TimeStart = tsMin;
             ChartForm.TimeEnd = tsMax;
             ChartForm.idxBC = this.m_index;
@@ -193,27 +193,27 @@ namespace EVRALIX.EE
                 };
                 switch (m_active.Type)
                 {
-                    case DataSeriesType.STSBedLoad:
+                    case DataSeriesType.Cohesive:
                         SaveFileDlg.Title = "Water Quality (BC) Save";
                         SaveFileDlg.Filter = "EFDC Water Quality Boundary File (*.nps)|*.nps|All Files  (*.*)|*.*";
                         SaveFileDlg.FileName = "water_quality_wqbc".ToLower();
                         break;
-                    case DataSeriesType.Sediment:
+                    case DataSeriesType.NonCohesive:
                         SaveFileDlg.Title = "Sediment (BC) Save";
                         SaveFileDlg.Filter = "EFDC Sediment Boundary File (*.sbc)|*.sbc|All Files  (*.*)|*.*";
                         SaveFileDlg.FileName = "sediment_bc".ToLower();
                         break;
-                    case DataSeriesType.Toxic:
+                    case DataSeriesType.Toxics:
                         SaveFileDlg.Title = "Toxic (BC) Save";
                         SaveFileDlg.Filter = "EFDC Toxics Boundary File (*.tbc)|*.tbc|All Files  (*.*)|*.*";
                         SaveFileDlg.FileName = "toxic_bc".ToLower();
                         break;
-                    case DataSeriesType.Temperature:
+                    case DataSeriesType.Temp:
                         SaveFileDlg.Title = "Temperature (BC) Save";
                         SaveFileDlg.Filter = "EFDC Temperature Boundary File (*.psl)|*.psl|All Files  (*.*)|*.*";
                         SaveFileDlg.FileName = "temperature_psl".ToLower();
                         break;
-                    case DataSeriesType.WQ:
+                    case DataSeriesType.WaterQuality:
                         SaveFileDlg.Title = "Water Quality (BC) Save";
                         SaveFileDlg.Filter = "EFDC Water Quality Boundary File (*.wqpsl#)|*.wqpsl#|All Files  (*.*)|*.*";
                         SaveFileDlg.FileName = "wq_bc_template".ToLower();
@@ -245,7 +245,7 @@ namespace EVRALIX.EE
                     {
                         // Column 0 of the grid holds times; columns 1..ColCnt hold values, hence
                         // the i + 1 below.
-                        m_active.Times[j] = Utilities.ParseDbl(HDZ46WkSh9V.Rows[j].Cells[0].Value.ToString(), m_active.Times[j], "");
+                        m_active.Times[j] = Utilities.ParseDbl(grdValues.Rows[j].Cells[0].Value.ToString(), m_active.Times[j], "");
                     }
                     for (int i = 0; i < m_active.ColCnt; i++)
                     {
@@ -253,14 +253,14 @@ namespace EVRALIX.EE
                         {
                             // Only the selected class is updated; values of the other classes in
                             // the series are kept unchanged.
-                            m_active.Values[m_class,j, i] = Utilities.ParseFlt(HDZ46WkSh9V.Rows[j].Cells[i + 1].Value.ToString(), m_active.Values[m_class,j, i], "");
+                            m_active.Values[m_class,j, i] = Utilities.ParseFlt(grdValues.Rows[j].Cells[i + 1].Value.ToString(), m_active.Values[m_class,j, i], "");
                         }
                     }
 
                     var bseries_info = new FileInfo(FileName);
                     switch (m_active.Type)
                     {
-                        case DataSeriesType.STSBedLoad:
+                        case DataSeriesType.Cohesive:
                             // The edited series replaces its slot in the full set, because the
                             // file is written for every boundary in m_data, not only this one.
                             m_data[m_index] = m_active;
@@ -269,22 +269,22 @@ namespace EVRALIX.EE
                             var series = new List<ConcentrationDataSeries>();
                             foreach (var item in m_data)
                                 series.Add((ConcentrationDataSeries)item);
-                            BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)series, DataSeriesType.STSBedLoad, bseries_info.FullName, diagnostics);
+                            BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)series, DataSeriesType.Cohesive, bseries_info.FullName, diagnostics);
                             break;
-                        case DataSeriesType.Sediment:
+                        case DataSeriesType.NonCohesive:
                             m_data[m_index] = m_active;
-                            BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.Sediment, bseries_info.FullName, diagnostics);
+                            BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.NonCohesive, bseries_info.FullName, diagnostics);
                             break;
-                        case DataSeriesType.Toxic:
+                        case DataSeriesType.Toxics:
                             {
                                 m_data[m_index] = m_active;
-                                BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.Toxic, bseries_info.FullName, diagnostics);
+                                BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.Toxics, bseries_info.FullName, diagnostics);
                             }
                             break;
-                        case DataSeriesType.Temperature:
+                        case DataSeriesType.Temp:
                             {
                                 m_data[m_index] = m_active;
-                                BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.Temperature, bseries_info.FullName, diagnostics);
+                                BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.Temp, bseries_info.FullName, diagnostics);
                                 break;
                             }
                         case DataSeriesType.Zooplankton:
@@ -296,7 +296,7 @@ namespace EVRALIX.EE
                                 BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)ss, DataSeriesType.Zooplankton, bseries_info.FullName, diagnostics);
                                 break;
                             }
-                        case DataSeriesType.WQ:
+                        case DataSeriesType.WaterQuality:
                             {
                                 // Water quality output also needs the layer count (KC) and the
                                 // number of WQ variables, which the concentration writer does not
@@ -305,7 +305,7 @@ namespace EVRALIX.EE
                                 var kk = new List<WaterQualityDataSeries>();
                                 foreach (var item in m_data)
                                     kk.Add((WaterQualityDataSeries)item);
-                                WaterQualityData.Write_WQ_PSL(m_model, kk, DataSeriesType.WQ, m_model.Grid.KC, m_model.WQModule.NWQV, bseries_info.FullName, diagnostics);
+                                WaterQualityData.Write_WQ_PSL(m_model, kk, DataSeriesType.WaterQuality, m_model.Grid.KC, m_model.WQModule.NWQV, bseries_info.FullName, diagnostics);
 
                                 break;
                             }
@@ -335,7 +335,7 @@ namespace EVRALIX.EE
             if (!m_ready) return;
             // Only a change made by the user reloads the grid; a change made in code while the
             // combo box is not focused is ignored.
-            if (b5d4NMC8aZY.Focused)
+            if (cbxClass.Focused)
             {
                 GetData(m_active);
                 ShowData(m_active);
@@ -344,30 +344,30 @@ namespace EVRALIX.EE
                 // handler does not feed back into this one. The selector is 1-based, the combo
                 // index 0-based.
                 m_ready = false;
-                DrG46EHe6sr.Value = b5d4NMC8aZY.SelectedIndex + 1;
+                numericUpDown1.Value = cbxClass.SelectedIndex + 1;
                 m_ready = true;
             }
         }
 
         private void InitComboboxes()
         {
-            b5d4NMC8aZY.DisplayMember = "Text";
-            b5d4NMC8aZY.ValueMember = "Value";
+            cbxClass.DisplayMember = "Text";
+            cbxClass.ValueMember = "Value";
 
-            Dictionary<int, string> nc = FillClassDictionary();
+            Dictionary<int, string> nc = GetClassNames();
 
-            b5d4NMC8aZY.DataSource = new System.Windows.Forms.BindingSource(nc, null);
+            cbxClass.DataSource = new System.Windows.Forms.BindingSource(nc, null);
 
-            DrG46EHe6sr.Minimum = 1;
+            numericUpDown1.Minimum = 1;
             // The selector range follows the class count. With no classes, Maximum (0) falls below
             // Minimum (1).
-            DrG46EHe6sr.Maximum = b5d4NMC8aZY.Items.Count;
+            numericUpDown1.Maximum = cbxClass.Items.Count;
         }
 
         private List<string> FillClassesGridView()
         {
             List<string> ClassNames = new List<string>();
-            if (m_type == DataSeriesType.WQ)
+            if (m_type == DataSeriesType.WaterQuality)
             {
                 if (m_model != null && m_model.WQModule != null)
                 {
@@ -401,7 +401,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (m_type == DataSeriesType.Toxic || m_type == DataSeriesType.Temperature || m_type == DataSeriesType.Wind)
+            else if (m_type == DataSeriesType.Toxics || m_type == DataSeriesType.Temp || m_type == DataSeriesType.Wind)
             {
                 if (m_model != null && m_model.ToxicModule != null)
                 {
@@ -411,7 +411,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (m_type == DataSeriesType.STSBedLoad)
+            else if (m_type == DataSeriesType.Cohesive)
             {
                 if (m_model != null && m_model.SedimentModule != null && m_model.SedimentModule.Classes != null)
                 {
@@ -423,7 +423,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (m_type == DataSeriesType.Sediment)
+            else if (m_type == DataSeriesType.NonCohesive)
             {
                 if (m_model != null && m_model.SedimentModule != null && m_model.SedimentModule.Classes != null)
                 {

@@ -17,7 +17,7 @@ namespace EVRALIX.EE
         {
             Dictionary<int, string> names = new Dictionary<int, string>();
 
-            if (m_type == DataSeriesType.WQ_WC)
+            if (m_type == DataSeriesType.WaterQuality)
             {
                 if (m_model != null && m_model.WQModule != null)
                 {
@@ -70,7 +70,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (m_type == DataSeriesType.Toxic || m_type == DataSeriesType.TOX || m_type == DataSeriesType.TOXID)
+            else if (m_type == DataSeriesType.Toxics)
             {
                 if (m_model != null && m_model.ToxicModule != null)
                 {
@@ -80,7 +80,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (m_type == DataSeriesType.Sediment)
+            else if (m_type == DataSeriesType.Cohesive)
             {
                 if (m_model != null && m_model.SedimentModule != null && ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes != null)
                 {
@@ -93,7 +93,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (m_type == DataSeriesType.Sand)
+            else if (m_type == DataSeriesType.NonCohesive)
             {
                 if (m_model != null && m_model.SedimentModule != null && ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes != null)
                 {
@@ -134,8 +134,8 @@ namespace EVRALIX.EE
                 GetData(m_active);
                 // The edits for the previous series are saved into m_active before the newly
                 // selected series is shown.
-                ShowData((ConcentrationDataSeries)W8a468Pc8hO.SelectedItem);
-                m_index = W8a468Pc8hO.SelectedIndex;
+                ShowData((ConcentrationDataSeries)cbxSeries.SelectedItem);
+                m_index = cbxSeries.SelectedIndex;
                 // A cleared selection reports -1, which is treated as the first series.
                 if (m_index < 0)
                 {
@@ -143,11 +143,11 @@ namespace EVRALIX.EE
                 }
                 // The spinner is set only when the 1-based index fits within its Maximum, so that
                 // assigning Value does not throw.
-                if ((decimal)(m_index + 1) <= bXl46k8FTvL.Maximum)
+                if ((decimal)(m_index + 1) <= nudSeries.Maximum)
                 {
-                    bXl46k8FTvL.Value = m_index + 1;
+                    nudSeries.Value = m_index + 1;
                 }
-                sSo46J4JeVm.Text = ((EFDC_DataSeries)m_active).Name;
+                txtSeriesName.Text = ((EFDC_DataSeries)m_active).Name;
             }
         }
 
@@ -162,9 +162,9 @@ namespace EVRALIX.EE
 
         private void OnGridRefresh(object sender, EventArgs e)
         {
-            if (HDZ46WkSh9V.DataSource != null)
+            if (grdValues.DataSource != null)
             {
-                HDZ46WkSh9V.Refresh();
+                grdValues.Refresh();
             }
         }
 

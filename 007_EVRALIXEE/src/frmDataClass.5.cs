@@ -29,7 +29,7 @@ namespace EVRALIX.EE
             EFDCChart Chart        = frmPlotWindow.EFDC_Chart;
             if ((this.m_parent as frmMain) != null) Chart.PrePaint += (this.m_parent as frmMain).DrawWaterMark;
             Chart.BottomAxis.Title.Text = "Date-Time";
-            if (bclass) InitseriesInFrmData();
+            if (bclass) InitComboboxes();
             
             // Start at the opposite extremes so the first valid series sets both bounds. If no
             // series qualifies, TimeStart stays at Double.MaxValue and TimeEnd at Double.MinValue,
@@ -56,7 +56,7 @@ namespace EVRALIX.EE
             // May narrow or adjust the range to the model's time settings and fills Date_Time;
             // every series below is clipped to the result.
             EE_General.CheckTimeModel(m_model, ref TimeStart, ref TimeEnd, ref Date_Time);
-            if (b5d4NMC8aZY.Items.Count > 0) b5d4NMC8aZY.SelectedValue = m_class;
+            if (cbxClass.Items.Count > 0) cbxClass.SelectedValue = m_class;
             // Sets m_par and m_units, which are shared by every Y axis built below, so this must
             // run before the loop.
             m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref Series_Title, ref m_units);
@@ -238,13 +238,13 @@ namespace EVRALIX.EE
                         {
                             // If v is past the end of the class list, the default title from the
                             // line above is kept.
-                            if (w < m_data.Count && v < b5d4NMC8aZY.Items.Count)
-                                es.Title = Series_Title + " - " + m_data[w].Name + " - " + b5d4NMC8aZY.Items[v].ToString();
+                            if (w < m_data.Count && v < cbxClass.Items.Count)
+                                es.Title = Series_Title + " - " + m_data[w].Name + " - " + cbxClass.Items[v].ToString();
                         }
                         else
                         {
-                            if (w < m_data.Count && v < b5d4NMC8aZY.Items.Count)
-                                es.Title = m_data[w].Name + " - " + b5d4NMC8aZY.Items[v].ToString();
+                            if (w < m_data.Count && v < cbxClass.Items.Count)
+                                es.Title = m_data[w].Name + " - " + cbxClass.Items[v].ToString();
                         }
                         es.Title += LyrOpt == 2 ? " (simp avg layers)" : " (all layers)";
                         for (int r = 0; r < m_data[w].RowCnt; r++)
@@ -282,7 +282,7 @@ namespace EVRALIX.EE
                 { // LyrOpt == 0 && ClsOpt == 0
                     // Here classes are bounded by the class list count rather than
                     // isClasses.Length, so isClasses must have at least that many entries.
-                    for (int v = 0; v < b5d4NMC8aZY.Items.Count; v++)
+                    for (int v = 0; v < cbxClass.Items.Count; v++)
                     {
                         if (!isClasses[v]) continue;
 
@@ -305,13 +305,13 @@ namespace EVRALIX.EE
                             }
                             else if (!string.IsNullOrEmpty(Series_Title))
                             {
-                                if (w < m_data.Count && v < b5d4NMC8aZY.Items.Count)
-                                    es.Title = Series_Title + " - " + m_data[w].Name + " - " + b5d4NMC8aZY.Items[v].ToString() + " - " + (u + 1).ToString();
+                                if (w < m_data.Count && v < cbxClass.Items.Count)
+                                    es.Title = Series_Title + " - " + m_data[w].Name + " - " + cbxClass.Items[v].ToString() + " - " + (u + 1).ToString();
                             }
                             else
                             {
-                                if (w < m_data.Count && v < b5d4NMC8aZY.Items.Count)
-                                    es.Title = m_data[w].Name + " - " + b5d4NMC8aZY.Items[v].ToString() + " - " + (u + 1).ToString();
+                                if (w < m_data.Count && v < cbxClass.Items.Count)
+                                    es.Title = m_data[w].Name + " - " + cbxClass.Items[v].ToString() + " - " + (u + 1).ToString();
                             }
                             // Raw values are plotted as they are, InvalidFlag cells included; no
                             // bData check applies, so every selected pair adds a series.
@@ -339,7 +339,7 @@ namespace EVRALIX.EE
                 frmPlotWindow.LyrOpt = LyrOpt;
                 foreach (var se in Chart.Series)
                    ((EFDCSeries)se).isBcTSData = true;
-                frmPlotWindow.TSPlotType = TimeSeriesPlotType.BoundaryCondition;
+                frmPlotWindow.TSPlotType = TimeSeriesPlotType.BCTimeseriesData;
                 frmPlotWindow.TimeStart = TimeStart;
                 frmPlotWindow.TimeEnd = TimeEnd;
                 frmPlotWindow.idxBC = m_index;
@@ -367,11 +367,11 @@ namespace EVRALIX.EE
         {
             // Only acts on user edits; programmatic changes to the value do nothing while the
             // control has no focus.
-            if (bXl46k8FTvL.Focused)
+            if (nudSeries.Focused)
             {
                 // The control is 1-based and the series list is 0-based, so a value of 1 selects
                 // index 0.
-                W8a468Pc8hO.SelectedIndex = (int)bXl46k8FTvL.Value - 1;
+                cbxSeries.SelectedIndex = (int)nudSeries.Value - 1;
                 ShowValues(m_active);
                 if (m_active != null)
                 {
@@ -379,25 +379,25 @@ namespace EVRALIX.EE
                     // is the time, and cells 1 and onward are the columns for m_class.
                     for (int r = 0; r < m_active.RowCnt; r++)
                     {
-                        if (HDZ46WkSh9V.DataSource != null)
+                        if (grdValues.DataSource != null)
                         {
                             // ParseDbl is given a default of 0, so a cell that cannot be parsed
                             // becomes time 0.
-                            m_active.Times[r] = Utilities.ParseDbl(HDZ46WkSh9V.Rows[r].Cells[0].Value.ToString(), 0d, "");
-                            for (int c = 0; c < m_active.ColCnt && c + 1 < HDZ46WkSh9V.Rows[r].Cells.Count; c++)
-                                float.TryParse(HDZ46WkSh9V.Rows[r].Cells[c + 1].Value.ToString(), out m_active.Values[m_class, r, c]);
+                            m_active.Times[r] = Utilities.ParseDbl(grdValues.Rows[r].Cells[0].Value.ToString(), 0d, "");
+                            for (int c = 0; c < m_active.ColCnt && c + 1 < grdValues.Rows[r].Cells.Count; c++)
+                                float.TryParse(grdValues.Rows[r].Cells[c + 1].Value.ToString(), out m_active.Values[m_class, r, c]);
                         }
                     }
                     // Stores the edited series at the index just selected, not at the old m_index.
-                    if (m_data.Count > 0) m_data[W8a468Pc8hO.SelectedIndex] = m_active;
+                    if (m_data.Count > 0) m_data[cbxSeries.SelectedIndex] = m_active;
                 }
                 if (m_data.Count > 0)
                 {
-                    if (W8a468Pc8hO.SelectedIndex < m_data.Count)
-                        ShowValues(m_data[W8a468Pc8hO.SelectedIndex]);
+                    if (cbxSeries.SelectedIndex < m_data.Count)
+                        ShowValues(m_data[cbxSeries.SelectedIndex]);
 
-                    m_index = W8a468Pc8hO.SelectedIndex;
-                    m_active = m_data[W8a468Pc8hO.SelectedIndex];
+                    m_index = cbxSeries.SelectedIndex;
+                    m_active = m_data[cbxSeries.SelectedIndex];
                 }
             }
         }

@@ -11,7 +11,7 @@ namespace EVRALIX.EE
     {
         private void btnNew_Click(object sender, EventArgs e)
         {
-            if (b5d4NMC8aZY.Items.Count == 0) return;
+            if (cbxClass.Items.Count == 0) return;
 
             // Saves grid edits into the current series before m_active is replaced by the new one.
             GetData(m_active);
@@ -25,48 +25,48 @@ namespace EVRALIX.EE
 
             switch (m_type)
             {
-                case DataSeriesType.WQINITIAL:
+                case DataSeriesType.WaterQuality:
                     m_active = new WaterQualityDataSeries(m_model.Grid.KC, m_model.WQModule.NWQV, m_index + 1, m_model.WQModule.IWQPSL);
                     break;
-                case DataSeriesType.CINITIAL:
+                case DataSeriesType.Cohesive:
                     m_active = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NSED, m_index + 1);
-                    m_par = m_model.GetParameter(Parameters.CinQS);
+                    m_par = m_model.GetParameter(Parameters.SED);
                     break;
-                case DataSeriesType.SINITIAL:
+                case DataSeriesType.NonCohesive:
                     m_active = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NSND, m_index + 1);
-                    m_par = m_model.GetParameter(Parameters.SinQS);
+                    m_par = m_model.GetParameter(Parameters.SND);
                     break;
-                case DataSeriesType.TOXINITIAL:
+                case DataSeriesType.Toxics:
                     m_active = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NTOX, m_index + 1);
-                    m_par = m_model.GetParameter(Parameters.ToxBC);
+                    m_par = m_model.GetParameter(Parameters.Toxics);
                     break;
-                case DataSeriesType.SED_FLUX:
+                case DataSeriesType.ToxDry:
                     // SED_FLUX and SET_VEL series have a single layer instead of KC layers.
                     m_active = new ConcentrationDataSeries(m_type, 1, m_model.NTOX, m_index + 1);
-                    m_par = m_model.GetParameter(Parameters.ToxBC);
+                    m_par = m_model.GetParameter(Parameters.Toxics);
                     break;
-                case DataSeriesType.SET_VEL:
+                case DataSeriesType.ToxWet:
                     m_active = new ConcentrationDataSeries(m_type, 1, m_model.NTOX, m_index + 1);
-                    m_par = m_model.GetParameter(Parameters.ToxBC);
+                    m_par = m_model.GetParameter(Parameters.Toxics);
                     break;
-                case DataSeriesType.DYE:
+                case DataSeriesType.Dye:
                     m_active = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NDYE, m_index + 1);
-                    m_par = m_model.GetParameter(Parameters.DyeQS);
+                    m_par = m_model.GetParameter(Parameters.Dye);
                     break;
-                case DataSeriesType.ZOOINITIAL:
+                case DataSeriesType.Zooplankton:
                     m_active = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NZOOP, m_index + 1);
-                    m_par = m_model.GetParameter(Parameters.ZooQS);
+                    m_par = m_model.GetParameter(Parameters.Zooplankton);
                     break;
                 // T2INITIAL creates nothing, so m_active keeps the previous series and the block
                 // below is skipped.
-                case DataSeriesType.T2INITIAL:
+                case DataSeriesType.Temp:
                     break;
             }
 
             if (m_active != null)
             {
                 //initialize weights for new data series
-                m_active.IsWeighting = IU74NFGwDDn.Checked;
+                m_active.IsWeighting = chkWeighting.Checked;
                 // Per-column arrays are sized to ColCnt, and scales default to 1 so values start
                 // unscaled. Offsets keep the zero default that Resize1D produces for new slots.
                 ArrayResize.Resize1D(ref m_active.Weights, m_active.ColCnt);
@@ -83,24 +83,24 @@ namespace EVRALIX.EE
                 m_data.Add(m_active);
 
                 //bind data to dropdown list
-                W8a468Pc8hO.DataSource = null;
-                W8a468Pc8hO.DataSource = m_data;
-                W8a468Pc8hO.SelectedIndex = m_index;
+                cbxSeries.DataSource = null;
+                cbxSeries.DataSource = m_data;
+                cbxSeries.SelectedIndex = m_index;
 
                 ShowData(m_data[m_index]);
                 // The spinner is 1-based, so its maximum is the series count and its value is
                 // index + 1.
-                bXl46k8FTvL.Maximum = m_data.Count;
-                bXl46k8FTvL.Value = m_index + 1;
+                nudSeries.Maximum = m_data.Count;
+                nudSeries.Value = m_index + 1;
 
-                yjO46eZcKQf.Text = m_data.Count.ToString();
+                txtSeriesCount.Text = m_data.Count.ToString();
                 m_ready = true;
 
-                SJL4NKhkuoY = true;
+                _SeriesTotalOrNameChanged = true;
             }
 
-            jmA460F49eB.Enabled = true;
-            IOt46LVsFHS.Enabled = true;
+            tsbApplyAllSeries.Enabled = true;
+            tsbAddSeries.Enabled = true;
         }
         private void btnDelete_Click(object sender, EventArgs e)
         {
@@ -108,17 +108,17 @@ namespace EVRALIX.EE
             if (userResponse == DialogResult.OK)
             {
                 //delete the current data series shown in the combo box
-                m_index = W8a468Pc8hO.SelectedIndex;
+                m_index = cbxSeries.SelectedIndex;
                 if (m_index >= 0 && m_index < m_data.Count)
                 {
                     m_ready = false;
-                    W8a468Pc8hO.DataSource = null;
+                    cbxSeries.DataSource = null;
 
                     m_data.RemoveAt(m_index);
 
-                    HDZ46WkSh9V.DataSource = null;
-                    HDZ46WkSh9V.Refresh();
-                    sSo46J4JeVm.Text = "";
+                    grdValues.DataSource = null;
+                    grdValues.Refresh();
+                    txtSeriesName.Text = "";
 
                     if (m_data.Count > 0)
                     {
@@ -126,78 +126,78 @@ namespace EVRALIX.EE
                         // otherwise the following series slides into the same index.
                         if (m_index >= m_data.Count) m_index = m_data.Count - 1;
 
-                        W8a468Pc8hO.DataSource = m_data;
-                        W8a468Pc8hO.SelectedIndex = m_index;
+                        cbxSeries.DataSource = m_data;
+                        cbxSeries.SelectedIndex = m_index;
 
                         ShowData(m_data[m_index]);
 
-                        bXl46k8FTvL.Value = m_index + 1;
-                        yjO46eZcKQf.Text = m_data.Count.ToString();
+                        nudSeries.Value = m_index + 1;
+                        txtSeriesCount.Text = m_data.Count.ToString();
                     }
                     else
                     {
-                        HDZ46WkSh9V.DataSource = null;
-                        sSo46J4JeVm.Text = "";
+                        grdValues.DataSource = null;
+                        txtSeriesName.Text = "";
 
                         // An empty list leaves the spinner at 0; the Maximum is updated after this
                         // for both paths.
-                        bXl46k8FTvL.Value = (decimal)0.0;
-                        yjO46eZcKQf.Text = "0";
+                        nudSeries.Value = (decimal)0.0;
+                        txtSeriesCount.Text = "0";
 
-                        W8a468Pc8hO.Items.Clear();
+                        cbxSeries.Items.Clear();
                     }
 
                     m_ready = true;
 
                     if (m_data.Count == 0)
                     {
-                        jmA460F49eB.Enabled = false;
-                        IOt46LVsFHS.Enabled = false;
+                        tsbApplyAllSeries.Enabled = false;
+                        tsbAddSeries.Enabled = false;
                     }
                 }
-                bXl46k8FTvL.Maximum = m_data.Count;
+                nudSeries.Maximum = m_data.Count;
             }
-            SJL4NKhkuoY = true;
+            _SeriesTotalOrNameChanged = true;
         }
         private void tbSeriesDescription_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {
-                if (!string.IsNullOrEmpty(sSo46J4JeVm.Text) && m_active != null)
+                if (!string.IsNullOrEmpty(txtSeriesName.Text) && m_active != null)
                 {
-                    m_active.Name = sSo46J4JeVm.Text;
+                    m_active.Name = txtSeriesName.Text;
 
                     // Rebinding resets the combo box's selection, so the index is saved and
                     // restored around it.
-                    m_index = W8a468Pc8hO.SelectedIndex;
+                    m_index = cbxSeries.SelectedIndex;
                     m_ready = false;
 
-                    W8a468Pc8hO.DataSource = null;
-                    W8a468Pc8hO.DataSource = m_data;
-                    W8a468Pc8hO.SelectedIndex = m_index;
-                    W8a468Pc8hO.Refresh();
+                    cbxSeries.DataSource = null;
+                    cbxSeries.DataSource = m_data;
+                    cbxSeries.SelectedIndex = m_index;
+                    cbxSeries.Refresh();
 
                     m_ready = true;
                 }
             }
 
-            SJL4NKhkuoY = true;
+            _SeriesTotalOrNameChanged = true;
         }
         private void dgvData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             // With IWQPSL == 1 every water-quality cell is editable. Otherwise the last grid
             // column is read-only and drawn in the control color.
-            if (m_model.IsWaterQualityOn && m_type == DataSeriesType.WQINITIAL && m_model.WQModule.IWQPSL == 1)
+            if (m_model.IsWaterQualityOn && m_type == DataSeriesType.WaterQuality && m_model.WQModule.IWQPSL == 1)
             {
-                HDZ46WkSh9V.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = Color.Empty;
-                HDZ46WkSh9V.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
+                grdValues.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = Color.Empty;
+                grdValues.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
             }
             else
             {
-                if (e.ColumnIndex == HDZ46WkSh9V.ColumnCount - 1)
+                if (e.ColumnIndex == grdValues.ColumnCount - 1)
                 {
-                    HDZ46WkSh9V.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = SystemColors.Control;
-                    HDZ46WkSh9V.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
+                    grdValues.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = SystemColors.Control;
+                    grdValues.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
                 }
             }
         }
@@ -212,8 +212,8 @@ namespace EVRALIX.EE
                 return;
             }
 
-            frmImportData frm = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.IMPORT);
-            frm.classCount = b5d4NMC8aZY.Items.Count;
+            frmImportData frm = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.Import);
+            frm.classCount = cbxClass.Items.Count;
             frm.classId = m_class;
             Utilities.SetControlCenter(this.m_parent, frm);
 
@@ -229,7 +229,7 @@ namespace EVRALIX.EE
                     m_data[m_index] = m_active;
                 }
 
-                SJL4NKhkuoY = true;
+                _SeriesTotalOrNameChanged = true;
             }
         }
         private void btnConvert_Click(object sender, EventArgs e)
@@ -237,7 +237,7 @@ namespace EVRALIX.EE
             GetData(m_active);
 
             //Open form to convert series
-            frmImportData frm = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.CONVERT);
+            frmImportData frm = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.Merge);
             Utilities.SetControlCenter(this, frm);
 
             if (frm.ShowDialog(this) == DialogResult.OK)
@@ -260,10 +260,10 @@ namespace EVRALIX.EE
             if (frm.ShowDialog(this.m_parent) == DialogResult.OK)
             {
                 int count = 0;
-                m_active = EE_BoundaryDataEdit.BreakpointConcentrationDataSeries(m_model, m_active, b5d4NMC8aZY.Items.Count, m_class, frm.val, out count);
+                m_active = EE_BoundaryDataEdit.BreakpointConcentrationDataSeries(m_model, m_active, cbxClass.Items.Count, m_class, frm.val, out count);
 
                 // The row count is read from m_table after the breakpoint reduction.
-                GT746u4Ycu3.Text = m_table.Rows.Count.ToString(); //simply update the table with the number of rows here
+                tstSummary.Text = m_table.Rows.Count.ToString(); //simply update the table with the number of rows here
                 MessageBox.Show(string.Format(Constants.RemoveDataPoints + " {0} ", count), EE_Config.ApplicationName());
                 
                 ShowData(m_active);
@@ -277,15 +277,15 @@ namespace EVRALIX.EE
         private void dgvData_KeyDown(object sender, KeyEventArgs e)
         {
             UpdateFormats();
-            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, this.HDZ46WkSh9V, this.m_table);
+            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, this.grdValues, this.m_table);
         }
         private void dgvData_SelectionChanged(object sender, EventArgs e)
         {
-            if (HDZ46WkSh9V.SelectedColumns.Count > 0)
+            if (grdValues.SelectedColumns.Count > 0)
             {
                 // When whole columns are selected, the last grid row is deselected so it is not
                 // included in column operations.
-                foreach (DataGridViewCell col in HDZ46WkSh9V.Rows[HDZ46WkSh9V.RowCount - 1].Cells)
+                foreach (DataGridViewCell col in grdValues.Rows[grdValues.RowCount - 1].Cells)
                 {
                     col.Selected = false;
                 }
@@ -308,13 +308,13 @@ namespace EVRALIX.EE
             frm.isLayers = Enumerable.Repeat(true, m_active.ColCnt).ToArray();
             frm.isSeries = new bool[m_data.Count];
             frm.m_lstcseries = m_data;
-            frm.isSeries[W8a468Pc8hO.SelectedIndex] = true;
+            frm.isSeries[cbxSeries.SelectedIndex] = true;
             frm.ShowValue(Constants.Plot_Title);
             Utilities.SetControlCenter(this.m_parent, frm);
             int clsSelOpt = 0;
             int lrSelOpt = 0;
 
-            frm.ShowClasses(m_model, b5d4NMC8aZY.SelectedIndex, "Class");
+            frm.ShowClasses(m_model, cbxClass.SelectedIndex, "Class");
             frm.ShowSeries("Series 1 to {0}");
 
             if (frm.ShowDialog(this.m_parent) == DialogResult.OK)
@@ -348,8 +348,8 @@ namespace EVRALIX.EE
                 frmReport.ShowShortcutKeys(this, "F2", "EDIT");
             }
 
-            DataTable dt = EVRALIX.DataGrid.GetDataTableFromDGV(this.UT946OwOGhg);
-            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, this.UT946OwOGhg, dt);
+            DataTable dt = EVRALIX.DataGrid.GetDataTableFromDGV(this.grdFormats);
+            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, this.grdFormats, dt);
         }
         /// <summary>
         /// Brings m_data in line with the number typed in the count box; an equal count does
@@ -361,7 +361,7 @@ namespace EVRALIX.EE
             // of data series is changed.
             ConcentrationDataSeries s = null;
             // Count-box text is parsed with ParseInt.
-            int seriesCnt = EVRALIX.Utilities.ParseInt(yjO46eZcKQf.Text.ToString());
+            int seriesCnt = EVRALIX.Utilities.ParseInt(txtSeriesCount.Text.ToString());
             int index = -1;
 
             // The requested count comes from the count text box. Growing appends new empty series
@@ -375,45 +375,45 @@ namespace EVRALIX.EE
                 {
                     switch (m_type)
                     {
-                        case DataSeriesType.WQINITIAL:
+                        case DataSeriesType.WaterQuality:
                             s = new WaterQualityDataSeries(m_model.Grid.KC, m_model.WQModule.NWQV, nextId++, m_model.WQModule.IWQPSL);
                             break;
-                        case DataSeriesType.CINITIAL:
+                        case DataSeriesType.Cohesive:
                             s = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NSED, nextId++);
-                            m_par = m_model.GetParameter(Parameters.CinQS);
+                            m_par = m_model.GetParameter(Parameters.SED);
                             break;
-                        case DataSeriesType.SINITIAL:
+                        case DataSeriesType.NonCohesive:
                             s = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NSND, nextId++);
-                            m_par = m_model.GetParameter(Parameters.SinQS);
+                            m_par = m_model.GetParameter(Parameters.SND);
                             break;
-                        case DataSeriesType.TOXINITIAL:
+                        case DataSeriesType.Toxics:
                             s = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NTOX, nextId++);
-                            m_par = m_model.GetParameter(Parameters.ToxBC);
+                            m_par = m_model.GetParameter(Parameters.Toxics);
                             break;
-                        case DataSeriesType.SED_FLUX:
+                        case DataSeriesType.ToxDry:
                             s = new ConcentrationDataSeries(m_type, 1, m_model.NTOX, nextId++);
-                            m_par = m_model.GetParameter(Parameters.ToxBC);
+                            m_par = m_model.GetParameter(Parameters.Toxics);
                             break;
-                        case DataSeriesType.SET_VEL:
+                        case DataSeriesType.ToxWet:
                             s = new ConcentrationDataSeries(m_type, 1, m_model.NTOX, nextId++);
-                            m_par = m_model.GetParameter(Parameters.ToxBC);
+                            m_par = m_model.GetParameter(Parameters.Toxics);
                             break;
-                        case DataSeriesType.DYE:
+                        case DataSeriesType.Dye:
                             s = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NDYE, nextId++);
-                            m_par = m_model.GetParameter(Parameters.DyeQS);
+                            m_par = m_model.GetParameter(Parameters.Dye);
                             break;
-                        case DataSeriesType.ZOOINITIAL:
+                        case DataSeriesType.Zooplankton:
                             s = new ConcentrationDataSeries(m_type, m_model.Grid.KC, m_model.NZOOP, nextId++);
-                            m_par = m_model.GetParameter(Parameters.ZooQS);
+                            m_par = m_model.GetParameter(Parameters.Zooplankton);
                             break;
-                        case DataSeriesType.T2INITIAL:
+                        case DataSeriesType.Temp:
                             break;
                     }
 
                     if (s != null)
                     {
                         //initialize weights for new data series
-                        s.IsWeighting = IU74NFGwDDn.Checked;
+                        s.IsWeighting = chkWeighting.Checked;
                         ArrayResize.Resize1D(ref s.Weights, s.ColCnt);
                         ArrayResize.Resize1D(ref s.ValueScale, s.ColCnt);
                         ArrayResize.Resize1D(ref s.ValueOffset, s.ColCnt);
@@ -429,7 +429,7 @@ namespace EVRALIX.EE
                     // then hold null entries.
                     m_data.Insert(m_data.Count, s);
                 }
-                bXl46k8FTvL.Maximum = m_data.Count;
+                nudSeries.Maximum = m_data.Count;
 
                 this.BindData(m_data, m_data.Count - 1);
 
@@ -437,10 +437,10 @@ namespace EVRALIX.EE
                 // above.
                 m_active = s;
                 ShowValues(m_active);
-                SJL4NKhkuoY = true;
+                _SeriesTotalOrNameChanged = true;
 
-                jmA460F49eB.Enabled = true;
-                IOt46LVsFHS.Enabled = true;
+                tsbApplyAllSeries.Enabled = true;
+                tsbAddSeries.Enabled = true;
 
             }
             else if (seriesCnt < m_data.Count)
@@ -454,31 +454,31 @@ namespace EVRALIX.EE
                     // and ZOOINITIAL both map to 10, and T2INITIAL leaves index at -1.
                     switch (m_type)
                     {
-                        case DataSeriesType.WQINITIAL:
+                        case DataSeriesType.WaterQuality:
                             index = 8;
                             break;
-                        case DataSeriesType.CINITIAL:
+                        case DataSeriesType.Cohesive:
                             index = 6;
                             break;
-                        case DataSeriesType.SINITIAL:
+                        case DataSeriesType.NonCohesive:
                             index = 7;
                             break;
-                        case DataSeriesType.TOXINITIAL:
+                        case DataSeriesType.Toxics:
                             index = 5;
                             break;
-                        case DataSeriesType.SED_FLUX:
+                        case DataSeriesType.ToxDry:
                             index = 9;
                             break;
-                        case DataSeriesType.SET_VEL:
+                        case DataSeriesType.ToxWet:
                             index = 10;
                             break;
-                        case DataSeriesType.DYE:
+                        case DataSeriesType.Dye:
                             index = 3;
                             break;
-                        case DataSeriesType.ZOOINITIAL:
+                        case DataSeriesType.Zooplankton:
                             index = 10;
                             break;
-                        case DataSeriesType.T2INITIAL:
+                        case DataSeriesType.Temp:
                             break;
                     }
                     // Boundary cell series references are updated before the list shrinks, so the
@@ -508,14 +508,14 @@ namespace EVRALIX.EE
                     // depends on where m_index stood before the trim.
                     this.BindData(m_data, m_index - 1);
                     ShowValues(m_active);
-                    bXl46k8FTvL.Maximum = seriesCnt;
-                    if (bXl46k8FTvL.Value == 0 && m_data.Count > 0) bXl46k8FTvL.Value = 1;
-                    SJL4NKhkuoY = true;
+                    nudSeries.Maximum = seriesCnt;
+                    if (nudSeries.Value == 0 && m_data.Count > 0) nudSeries.Value = 1;
+                    _SeriesTotalOrNameChanged = true;
 
                     if (m_data.Count == 0)
                     {
-                        jmA460F49eB.Enabled = false;
-                        IOt46LVsFHS.Enabled = false;
+                        tsbApplyAllSeries.Enabled = false;
+                        tsbAddSeries.Enabled = false;
                     }
                 }
             }
@@ -529,15 +529,15 @@ namespace EVRALIX.EE
         }
         private void tbSeriesDescription_TextChanged(object sender, EventArgs e)
         {
-            if (sSo46J4JeVm.Focused) SJL4NKhkuoY = true;
+            if (txtSeriesName.Focused) _SeriesTotalOrNameChanged = true;
         }
         private void checkBoxILayer_CheckedChanged(object sender, EventArgs e)
         {
             // Column 0 and the last column stay visible; only the columns between them follow the
             // checkbox.
-            for (int i = 1; i < HDZ46WkSh9V.ColumnCount - 1; i++)
+            for (int i = 1; i < grdValues.ColumnCount - 1; i++)
             {
-                HDZ46WkSh9V.Columns[i].Visible = nKd4657JYFB.Checked;
+                grdValues.Columns[i].Visible = checkBox1.Checked;
             }
         }
         private void frmDataClass_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
@@ -554,19 +554,19 @@ namespace EVRALIX.EE
                 default:
                     return;
 
-                case DataSeriesType.WQINITIAL:
+                case DataSeriesType.WaterQuality:
                     this.Tag = "0.0 Watershed/wqinit_constituents.htm";
                     return;
-                case DataSeriesType.CINITIAL:
+                case DataSeriesType.Cohesive:
                     this.Tag = "0.0 Watershed/cinit_sed.htm";
                     return;
-                case DataSeriesType.SINITIAL:
+                case DataSeriesType.NonCohesive:
                     this.Tag = "0.0 Watershed/sinit_sand.htm";
                     return;
-                case DataSeriesType.TOXINITIAL:
+                case DataSeriesType.Toxics:
                     this.Tag = "0.0 Watershed/toxinit_tox.htm";
                     return;
-                case DataSeriesType.DYE:
+                case DataSeriesType.Dye:
                     this.Tag = "0.0 Watershed/d_init_dye.htm";
                     return;
             }
@@ -604,7 +604,7 @@ namespace EVRALIX.EE
                 // Inserts one record per call to the single-insert handler.
                 for (int i = 0; i < n; i++)
                 {
-                    kvs48MdIfv9(null, null);
+                    toolInsertRow_Click(null, null);
                 }
             }
 
@@ -617,11 +617,11 @@ namespace EVRALIX.EE
                 System.Windows.Forms.ContextMenu m = new ContextMenu();
                 m.MenuItems.Add("Delete selected records", new EventHandler(OnDelete));
                 m.MenuItems.Add("Delete all records", new EventHandler(OnDeleteAll));
-                m.MenuItems.Add("Insert record", new EventHandler(kvs48MdIfv9));
-                m.MenuItems.Add("Append records", new EventHandler(Jgw481E9tj5));
+                m.MenuItems.Add("Insert record", new EventHandler(toolInsertRow_Click));
+                m.MenuItems.Add("Append records", new EventHandler(toolDuplicateRow_Click));
                 m.MenuItems.Add("Insert record range", new EventHandler(InsertRecordRange));
                 
-                m.Show(this.HDZ46WkSh9V, new System.Drawing.Point(e.X, e.Y));
+                m.Show(this.grdValues, new System.Drawing.Point(e.X, e.Y));
             }
         }
 
@@ -640,7 +640,7 @@ namespace EVRALIX.EE
             // on double-click.
             if (e.ColumnIndex == 2)
             {
-                this.UT946OwOGhg.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = Constants.DataTimeSeriesFormatTooltip;
+                this.grdFormats.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = Constants.DataTimeSeriesFormatTooltip;
             }
         }
 
@@ -650,11 +650,11 @@ namespace EVRALIX.EE
             {
                 // An empty cell value would throw here, since Value.ToString() is called without a
                 // null check.
-                EVRALIX.frmNumFormat frm = new EVRALIX.frmNumFormat(this.UT946OwOGhg.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), false);
+                EVRALIX.frmNumFormat frm = new EVRALIX.frmNumFormat(this.grdFormats.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), false);
                 Utilities.SetControlCenter(this, frm);
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
-                    this.UT946OwOGhg.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = frm.Format;
+                    this.grdFormats.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = frm.Format;
                     UpdateFormats();
                 }
             }
@@ -673,8 +673,8 @@ namespace EVRALIX.EE
 
         private void dgvFlux_KeyDown(object sender, KeyEventArgs e)
         {
-            DataTable dt = EVRALIX.DataGrid.GetDataTableFromDGV(this.VYw46ljKpGB);
-            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, this.VYw46ljKpGB, dt);
+            DataTable dt = EVRALIX.DataGrid.GetDataTableFromDGV(this.grdParameters);
+            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, this.grdParameters, dt);
         }
 
         private void nudClass_ValueChanged(object sender, EventArgs e)
@@ -682,12 +682,12 @@ namespace EVRALIX.EE
             // Ignores changes made while lists are being rebound, and changes not made by the user
             // in the spinner.
             if (!m_ready) return;
-            if (DrG46EHe6sr.Focused)
+            if (numericUpDown1.Focused)
             {
                 m_ready = false;
                 // The spinner is 1-based and the class combo box is 0-based. m_ready is cleared so
                 // the combo box's own handler does not run as well.
-                b5d4NMC8aZY.SelectedIndex = (int)DrG46EHe6sr.Value - 1;
+                cbxClass.SelectedIndex = (int)numericUpDown1.Value - 1;
                 m_ready = true;
 
                 // The grid is saved before it is redrawn for the newly selected class.
@@ -699,29 +699,29 @@ namespace EVRALIX.EE
         {
             // Tab 0 deletes rows from the data grid and tab 1 from the simulation series grid. The
             // row count shown always comes from the data grid.
-            if (this.yLB46rQjZhx.SelectedIndex == 0)
+            if (this.tabControl.SelectedIndex == 0)
             {
-                DataGrid.DeleteEntireRows(this.HDZ46WkSh9V);
+                DataGrid.DeleteEntireRows(this.grdValues);
             }
-            else if (this.yLB46rQjZhx.SelectedIndex == 1)
+            else if (this.tabControl.SelectedIndex == 1)
             {
-                DataGrid.DeleteEntireRows(this.UT946OwOGhg);
+                DataGrid.DeleteEntireRows(this.grdFormats);
             }
 
-            this.GT746u4Ycu3.Text = this.HDZ46WkSh9V.Rows.Count.ToString(); 
+            this.tstSummary.Text = this.grdValues.Rows.Count.ToString(); 
         }
 
         private void OnDeleteAll(object sender, System.EventArgs e)
         {
             // Clearing applies only on the data tab and needs a Yes.
-            if (this.yLB46rQjZhx.SelectedIndex == 0)
+            if (this.tabControl.SelectedIndex == 0)
             {
                 if (MessageBox.Show("Delete all table data?", EE_Config.ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    ((DataTable)this.HDZ46WkSh9V.DataSource)?.Clear();
+                    ((DataTable)this.grdValues.DataSource)?.Clear();
                 }
 
-                this.GT746u4Ycu3.Text = this.HDZ46WkSh9V.Rows.Count.ToString(); 
+                this.tstSummary.Text = this.grdValues.Rows.Count.ToString(); 
             }
         }
 

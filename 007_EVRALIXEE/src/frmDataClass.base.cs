@@ -67,7 +67,7 @@ namespace EVRALIX.EE
         private void DuplicateSeries_Click(object sender, System.EventArgs e)
         {
             ConcentrationDataSeries concentrationDataSeries = null;
-            if (b5d4NMC8aZY.Items.Count == 0)
+            if (cbxClass.Items.Count == 0)
             {
                 return;
             }
@@ -117,17 +117,17 @@ namespace EVRALIX.EE
                     concentrationDataSeries = CopyConcentrationSeries(m_active);
                     m_par = m_model.GetParameter(Parameters.DYD);
                     break;
-                case DataSeriesType.Air_Temp:
+                case DataSeriesType.Atmospheric:
                     concentrationDataSeries = CopyConcentrationSeries(m_active);
-                    m_par = m_model.GetParameter(Parameters.SELATMPT);
+                    m_par = m_model.GetParameter(Parameters.AtmTemp);
                     break;
                 case DataSeriesType.W2:
                     concentrationDataSeries = CopyConcentrationSeries(m_active);
-                    m_par = m_model.GetParameter(Parameters.SELATMPT);
+                    m_par = m_model.GetParameter(Parameters.AtmTemp);
                     break;
                 case DataSeriesType.Air_Temp_2:
                     concentrationDataSeries = CopyConcentrationSeries(m_active);
-                    m_par = m_model.GetParameter(Parameters.SELATMPT);
+                    m_par = m_model.GetParameter(Parameters.AtmTemp);
                     break;
                 case DataSeriesType.TSK:
                     concentrationDataSeries = CopyConcentrationSeries(m_active);
@@ -136,7 +136,7 @@ namespace EVRALIX.EE
                 // Humidity and Shade create no copy, so concentrationDataSeries stays null and
                 // m_active keeps pointing at the existing series.
                 case DataSeriesType.Humidity:
-                    m_par = m_model.GetParameter(Parameters.SELHUMI);
+                    m_par = m_model.GetParameter(Parameters.AtmHumidity);
                     break;
                 case DataSeriesType.Shade:
                     break;
@@ -154,41 +154,41 @@ namespace EVRALIX.EE
                 m_data.Add(m_active);
                 // Clearing DataSource before reassigning the same list forces the control to
                 // rebind and show the newly added entry.
-                W8a468Pc8hO.DataSource = null;
-                W8a468Pc8hO.DataSource = m_data;
-                W8a468Pc8hO.SelectedIndex = m_index;
+                cbxSeries.DataSource = null;
+                cbxSeries.DataSource = m_data;
+                cbxSeries.SelectedIndex = m_index;
                 ShowData(m_data[m_index]);
                 // Maximum is raised before Value so that the new position, m_index + 1, is within
                 // range when it is set.
-                bXl46k8FTvL.Maximum = (decimal)m_data.Count;
-                bXl46k8FTvL.Value = (decimal)(m_index + 1);
-                yjO46eZcKQf.Text = m_data.Count.ToString();
+                nudSeries.Maximum = (decimal)m_data.Count;
+                nudSeries.Value = (decimal)(m_index + 1);
+                txtSeriesCount.Text = m_data.Count.ToString();
                 m_ready = true;
-                SJL4NKhkuoY = true;
+                _SeriesTotalOrNameChanged = true;
             }
             // These two controls are enabled even when no series was added.
-            jmA460F49eB.Enabled = true;
-            IOt46LVsFHS.Enabled = true;
+            tsbApplyAllSeries.Enabled = true;
+            tsbAddSeries.Enabled = true;
         }
 
         private void ToolStripAction1_Click(object sender, System.EventArgs e)
         {
-            Jgw481E9tj5(sender, e);
+            toolDuplicateRow_Click(sender, e);
         }
 
         private void ToolStripAction2_Click(object sender, System.EventArgs e)
         {
-            kvs48MdIfv9(sender, e);
+            toolInsertRow_Click(sender, e);
         }
 
         private void ToolStripAction3_Click(object sender, System.EventArgs e)
         {
-            Jfi4NSO3l5S(sender, e);
+            toolLine_Click(sender, e);
         }
 
         private void ToolStripAction4_Click(object sender, System.EventArgs e)
         {
-            mRK4NX7IrkP();
+            UpdateList();
         }
 
         private void NoAction_Click(object sender, System.EventArgs e)
@@ -199,9 +199,9 @@ namespace EVRALIX.EE
         {
             // SelectedIndex is set only when the list has items, because setting index 0 on an
             // empty list would be out of range.
-            if (b5d4NMC8aZY.Items != null && b5d4NMC8aZY.Items.Count > 0)
+            if (cbxClass.Items != null && cbxClass.Items.Count > 0)
             {
-                b5d4NMC8aZY.SelectedIndex = 0;
+                cbxClass.SelectedIndex = 0;
             }
         }
 
@@ -209,9 +209,9 @@ namespace EVRALIX.EE
         {
             // This runs only on explicit disposal, not from the finalizer path, and only if the
             // field was created.
-            if (disposing && BI84NteE8qN != null)
+            if (disposing && components != null)
             {
-                BI84NteE8qN.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

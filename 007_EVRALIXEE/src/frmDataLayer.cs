@@ -120,7 +120,7 @@ namespace EVRALIX.EE
             m_type = type;
             m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_type, ref Title, ref m_units);
             // Layer weights apply only to flow series.
-            this.btnUpdateWeights.Visible = type == DataSeriesType.BcFlow;
+            this.btnUpdateWeights.Visible = type == DataSeriesType.Flow;
         }
 
         private void SetColumnsAutoSizeMode()
@@ -232,7 +232,7 @@ namespace EVRALIX.EE
 
             ShowParameters(series);
 
-            txtHeader.Text = EFDC_Data.HeaderText(m_model, series.Type, Constants.InputFormat.FIXED);
+            txtHeader.Text = EFDC_Data.HeaderText(m_model, series.Type, Constants.InputFormat.EEMS10);
             UpdateFormats();
 
             txtSeriesName.Text = m_active.Name;
@@ -252,7 +252,7 @@ namespace EVRALIX.EE
                 // Weighting is switched off for every type. Flow series then have their weighting
                 // and formats rebuilt from the values just read.
                 if (series != null) series.IsWeighting = false;
-                if (series.Type == DataSeriesType.BcFlow)
+                if (series.Type == DataSeriesType.Flow)
                 {
                     series.UpdateFlowWeighting();
                     series.checkFormat();
@@ -282,7 +282,7 @@ namespace EVRALIX.EE
                 formats += (String.IsNullOrEmpty(formats) ? "" : ",") + column;
             }
 
-            if (m_type != DataSeriesType.BcFlow)
+            if (m_type != DataSeriesType.Flow)
             {
                 formats = "LAYER:" + formats + ":" + series.ColCnt.ToString();
             }
@@ -373,7 +373,7 @@ namespace EVRALIX.EE
             // Each row's total is redistributed by the layer weights. With values 3 and 5 (total
             // 8) and weights 0.25 and 0.75, the row becomes 2 and 6. The weights are applied as
             // they are, so the row total stays the same only when they add up to 1.
-            if (a.Type != DataSeriesType.BcFlow) return; // Apply to flow BCs only
+            if (a.Type != DataSeriesType.Flow) return; // Apply to flow BCs only
 
             for (int i = 0; i < a.RowCnt; i++)
             {
@@ -502,7 +502,7 @@ namespace EVRALIX.EE
 
             int last = dataGridViewSeries1.ColumnCount - 1;
             // The computed last column reuses the units and format of the last layer row.
-            dataGridViewSeries1.Columns[last].HeaderCell.Value = m_type == DataSeriesType.BcFlow ? "Total" : "Average (" + units + ")";
+            dataGridViewSeries1.Columns[last].HeaderCell.Value = m_type == DataSeriesType.Flow ? "Total" : "Average (" + units + ")";
             dataGridViewSeries1.Columns[last].DefaultCellStyle.Format = format;
         }
 
@@ -917,13 +917,13 @@ namespace EVRALIX.EE
         {
             switch (m_type)
             {
-                case DataSeriesType.BcFlow:
+                case DataSeriesType.Flow:
                     TrackLogs.InsertCode(102002);
                     break;
-                case DataSeriesType.BcCohesive:
+                case DataSeriesType.Cohesive:
                     TrackLogs.InsertCode(109002);
                     break;
-                case DataSeriesType.BcNonCohesive:
+                case DataSeriesType.NonCohesive:
                     TrackLogs.InsertCode(110002);
                     break;
             }
@@ -1065,7 +1065,7 @@ namespace EVRALIX.EE
             {
                 item.isBcTSData = true;
             }
-            chartform.TSPlotType = TimeSeriesPlotType.PlotFromTSBC;
+            chartform.TSPlotType = TimeSeriesPlotType.BCTimeseriesData;
             chartform.TimeStart = TSTime;
             chartform.TimeEnd = endTime;
             chartform.idxBC = m_index;
@@ -1104,19 +1104,19 @@ namespace EVRALIX.EE
                 sfd.InitialDirectory = FolderSettings.GetWorkingFolder();
                 switch (m_active.Type)
                 {
-                    case DataSeriesType.BcFlow:
+                    case DataSeriesType.Flow:
                         sfd.Title = "Export Flow Series";
                         sfd.Filter = "Flow Series Files (*.inp)|*.inp|All Files (*.*)|*.*";
                         break;
-                    case DataSeriesType.BcCohesive:
+                    case DataSeriesType.Cohesive:
                         sfd.Title = "Export Cohesive Sediment Series";
                         sfd.Filter = "Cohesive Series Files (*.inp)|*.inp|All Files (*.*)|*.*";
                         break;
-                    case DataSeriesType.BcNonCohesive:
+                    case DataSeriesType.NonCohesive:
                         sfd.Title = "Export Non-Cohesive Sediment Series";
                         sfd.Filter = "Non-Cohesive Series Files (*.inp)|*.inp|All Files (*.*)|*.*";
                         break;
-                    case DataSeriesType.BcMud:
+                    case DataSeriesType.Salinity:
                         sfd.Title = "Export Mud Series";
                         sfd.Filter = "Mud Series Files (*.inp)|*.inp|All Files (*.*)|*.*";
                         break;
@@ -1140,7 +1140,7 @@ namespace EVRALIX.EE
                     FileInfo file = new FileInfo(sfd.FileName);
                     switch (m_active.Type)
                     {
-                        case DataSeriesType.BcFlow:
+                        case DataSeriesType.Flow:
                             // The whole group is written, not just the active series, so the
                             // edited series is stored in the list first.
                             m_data[m_index] = (FlowDataSeries)m_active;
@@ -1149,18 +1149,18 @@ namespace EVRALIX.EE
                             {
                                 flowSeries.Add((FlowDataSeries)series);
                             }
-                            FlowData.WriteToFile(m_model, flowSeries, file.FullName, diagnostic, Constants.InputFormat.FIXED);
+                            FlowData.WriteToFile(m_model, flowSeries, file.FullName, diagnostic, Constants.InputFormat.EEMS10);
                             break;
-                        case DataSeriesType.BcCohesive:
-                        case DataSeriesType.BcNonCohesive:
-                        case DataSeriesType.BcMud:
+                        case DataSeriesType.Cohesive:
+                        case DataSeriesType.NonCohesive:
+                        case DataSeriesType.Salinity:
                             m_data[m_index] = (TransportDataSeries)m_active;
                             List<TransportDataSeries> transportSeries = new List<TransportDataSeries>();
                             foreach (EFDC_DataSeries series in m_data)
                             {
                                 transportSeries.Add((TransportDataSeries)series);
                             }
-                            TransportData.WriteToFile(m_model, transportSeries, m_active.Type, file.FullName, diagnostic, Constants.InputFormat.FIXED);
+                            TransportData.WriteToFile(m_model, transportSeries, m_active.Type, file.FullName, diagnostic, Constants.InputFormat.EEMS10);
                             break;
                     }
 
@@ -1416,7 +1416,7 @@ namespace EVRALIX.EE
                 {
                     item.isBcTSData = true;
                 }
-                chartform.TSPlotType = TimeSeriesPlotType.PlotFromTSBC;
+                chartform.TSPlotType = TimeSeriesPlotType.BCTimeseriesData;
                 chartform.TimeStart = minTime;
                 chartform.TimeEnd = maxTime;
                 chartform.idxBC = m_index;
@@ -1577,7 +1577,7 @@ namespace EVRALIX.EE
                 int id = m_data.Count + 1;
                 for (int i = m_data.Count; i < count; i++)
                 {
-                    if (m_type == DataSeriesType.BcFlow)
+                    if (m_type == DataSeriesType.Flow)
                     {
                         cellSerType = 0;
                         series = new FlowDataSeries(m_model.Grid.KC, id++);
@@ -1607,7 +1607,7 @@ namespace EVRALIX.EE
                     // For example, 5 series and a count of 2 gives removeCount 3, and RemoveRange
                     // then drops indexes 2 to 4.
                     int removeCount = m_data.Count - count;
-                    if (m_type == DataSeriesType.BcFlow)
+                    if (m_type == DataSeriesType.Flow)
                     {
                         cellSerType = 0;
                     }
@@ -1670,25 +1670,25 @@ namespace EVRALIX.EE
             m_index = m_data.Count;
             switch (m_type)
             {
-                case DataSeriesType.BcFlow:
+                case DataSeriesType.Flow:
                     m_active = new FlowDataSeries(m_model.Grid.KC, m_index + 1);
                     // New flow series start with layer weighting on.
                     m_active.IsWeighting = true;
                     TrackLogs.InsertCode(102004);
                     break;
-                case DataSeriesType.BcCohesive:
+                case DataSeriesType.Cohesive:
                     m_active = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
                     TrackLogs.InsertCode(109004);
                     break;
-                case DataSeriesType.BcNonCohesive:
+                case DataSeriesType.NonCohesive:
                     m_active = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
                     TrackLogs.InsertCode(110004);
                     break;
-                case DataSeriesType.BcMud:
+                case DataSeriesType.Salinity:
                     m_active = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
                     TrackLogs.InsertCode(111004);
                     break;
-                case DataSeriesType.BcWasteLoad:
+                case DataSeriesType.Temp:
                     m_active = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
                     break;
                 default:
@@ -1804,7 +1804,7 @@ namespace EVRALIX.EE
                 return;
             }
 
-            frmImportData frm = new frmImportData(m_model, m_type, (object)m_data, m_active, DataSeriesAction.ImportAppend_SingleorVaryingLayer);
+            frmImportData frm = new frmImportData(m_model, m_type, (object)m_data, m_active, DataSeriesAction.Import);
 
             Utilities.SetControlCenter(m_parent, frm);
 
@@ -1830,7 +1830,7 @@ namespace EVRALIX.EE
 
             // Launch the import/extract dialog. It will pass a reference to the data series to m_current which
             // can be updated and shown.
-            frmImportData frm = new frmImportData(m_model, m_type, (object)m_data, m_active, DataSeriesAction.ImportExtractData);
+            frmImportData frm = new frmImportData(m_model, m_type, (object)m_data, m_active, DataSeriesAction.Merge);
             Utilities.SetControlCenter(m_parent, frm);
             if (frm.ShowDialog(m_parent) == DialogResult.OK)
             {
@@ -1943,16 +1943,16 @@ namespace EVRALIX.EE
 
             switch (m_active.Type)
             {
-                case DataSeriesType.BcFlow:
+                case DataSeriesType.Flow:
                     this.Tag = Constants.HelpFileBoundaryFlowSeries;
                     break;
-                case DataSeriesType.BcCohesive:
+                case DataSeriesType.Cohesive:
                     this.Tag = Constants.HelpFileBoundaryCohesiveSeries;
                     break;
-                case DataSeriesType.BcNonCohesive:
+                case DataSeriesType.NonCohesive:
                     this.Tag = Constants.HelpFileBoundaryNonCohesiveSeries;
                     break;
-                case DataSeriesType.BcTsvarying:
+                case DataSeriesType.Temp:
                     this.Tag = Constants.HelpFileBoundaryFlowSeries;
                     break;
             }
@@ -2121,7 +2121,7 @@ namespace EVRALIX.EE
 
             switch (m_type)
             {
-                case DataSeriesType.BcFlow:
+                case DataSeriesType.Flow:
                     // The copy gets a new id after the existing ones. Its content is cloned from
                     // the active series, and a suffix is added to its name.
                     FlowDataSeries flowSeries = new FlowDataSeries(m_model.Grid.KC, m_index + 1);
@@ -2130,28 +2130,28 @@ namespace EVRALIX.EE
                     m_active = flowSeries;
                     TrackLogs.InsertCode(102004);
                     break;
-                case DataSeriesType.BcCohesive:
+                case DataSeriesType.Cohesive:
                     TransportDataSeries transportSeries_Cohesive = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
                     ((EFDC_DataSeries)transportSeries_Cohesive).CloneSeries(m_active);
                     transportSeries_Cohesive.Name += Constants.Duplicate;
                     m_active = transportSeries_Cohesive;
                     TrackLogs.InsertCode(109004);
                     break;
-                case DataSeriesType.BcNonCohesive:
+                case DataSeriesType.NonCohesive:
                     TransportDataSeries transportSeries_NonCohesive = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
                     ((EFDC_DataSeries)transportSeries_NonCohesive).CloneSeries(m_active);
                     transportSeries_NonCohesive.Name += Constants.Duplicate;
                     m_active = transportSeries_NonCohesive;
                     TrackLogs.InsertCode(110004);
                     break;
-                case DataSeriesType.BcMud:
+                case DataSeriesType.Salinity:
                     TransportDataSeries transportSeries_Mud = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
                     ((EFDC_DataSeries)transportSeries_Mud).CloneSeries(m_active);
                     transportSeries_Mud.Name += Constants.Duplicate;
                     m_active = transportSeries_Mud;
                     TrackLogs.InsertCode(111004);
                     break;
-                case DataSeriesType.BcWasteLoad:
+                case DataSeriesType.Temp:
                     TransportDataSeries transportSeries_WasteLoad = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
                     ((EFDC_DataSeries)transportSeries_WasteLoad).CloneSeries(m_active);
                     transportSeries_WasteLoad.Name += Constants.Duplicate;

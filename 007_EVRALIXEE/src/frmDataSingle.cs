@@ -120,8 +120,8 @@ namespace EVRALIX.EE
             this.m_par = EFDC_DataSeries.SeriesQuantity(this.m_model, this.m_type, ref Title, ref this.m_units);
 
             this.btnMetOpts.Visible = (m_type == DataSeriesType.Wind); // Options button to estimate constants for windrose button
-            this.btnTides.Visible = (m_type == DataSeriesType.WSEL);
-            ShowTideControls(m_type == DataSeriesType.WSEL);
+            this.btnTides.Visible = (m_type == DataSeriesType.Level);
+            ShowTideControls(m_type == DataSeriesType.Level);
         }
         private void ShowTideControls(bool visible)
         {
@@ -233,7 +233,7 @@ namespace EVRALIX.EE
             this.txtName.Text = m_active.Name;
             // The tide interpolation option is stored as the combo index, so the combo's item
             // order must match the INTPSER values.
-            if (m_type == DataSeriesType.WSEL)
+            if (m_type == DataSeriesType.Level)
                 this.cboTideType.SelectedIndex = ((WSELDataSeries)m_active).INTPSER;
         }
         /// <summary>
@@ -842,16 +842,16 @@ namespace EVRALIX.EE
                 case DataSeriesType.Wind:
                     TrackLogs.InsertCode(98002, "");
                     break;
-                case DataSeriesType.WSEL:
+                case DataSeriesType.Level:
                     TrackLogs.InsertCode(100002, "");
                     break;
-                case DataSeriesType.HydraulicControls:
+                case DataSeriesType.Control:
                     TrackLogs.InsertCode(106002, "");
                     break;
-                case DataSeriesType.WithdrawalReturn:
+                case DataSeriesType.WithdrawReturn:
                     TrackLogs.InsertCode(103002, "");
                     break;
-                case DataSeriesType.Groundwater:
+                case DataSeriesType.GroundWater:
                     TrackLogs.InsertCode(107002, "");
                     break;
             }
@@ -932,12 +932,12 @@ namespace EVRALIX.EE
                             if (j == 1 && m_active.Type == DataSeriesType.Wind)
                             {
                                 series.YDockType = DockStyle.Right;
-                                this.m_par = m_model.GetParameter(EVRALIX.EFDC.Parameters.WinDirDeg);
+                                this.m_par = m_model.GetParameter(EVRALIX.EFDC.Parameters.WindDirection);
                                 m_units = (this.m_par != null ? this.m_par.Units : new Units[] { new UnitArcDegree(), new UnitArcDegree() });
-                                series.YAxis = new ChartAxis(chart, DockStyle.Right, true, Utilities.GetDescription(EVRALIX.EFDC.Parameters.WinDirDeg), m_units);
+                                series.YAxis = new ChartAxis(chart, DockStyle.Right, true, Utilities.GetDescription(EVRALIX.EFDC.Parameters.WindDirection), m_units);
                                 series.YQuantity = this.m_par;
                             }
-                            else if (j == 1 && m_active.Type == DataSeriesType.Groundwater)  // the secondary axis is on the right, the primary on the left
+                            else if (j == 1 && m_active.Type == DataSeriesType.GroundWater)  // the secondary axis is on the right, the primary on the left
                             {
                                 series.YDockType = DockStyle.Right;
                                 series.YAxis = new ChartAxis(chart, DockStyle.Right, true, "Return Salnity", null);
@@ -946,13 +946,13 @@ namespace EVRALIX.EE
                             {
                                 series.YAxis = new ChartAxis(chart, DockStyle.Left, true, m_data[i].Columns[j], null);
                             }
-                            else if (m_active.Type == DataSeriesType.WithdrawalReturn)
+                            else if (m_active.Type == DataSeriesType.WithdrawReturn)
                             {
                                 // For withdrawal/return, column 0 is flow on the left axis and the
                                 // other columns are return salinity on the right.
                                 if (j == 0)
                                 {
-                                    this.m_par = m_model.GetParameter(EVRALIX.EFDC.Parameters.FLX);
+                                    this.m_par = m_model.GetParameter(EVRALIX.EFDC.Parameters.VelFlow);
                                     m_units = (this.m_par != null ? this.m_par.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() });
                                     series.YAxis = new ChartAxis(chart, DockStyle.Left, true, "Flow", m_units);
                                     series.YQuantity = this.m_par;
@@ -1014,7 +1014,7 @@ namespace EVRALIX.EE
             dlg.isSeries = isSeries;
             foreach (EFDCSeries chartSeries in chart.Series)
                 chartSeries.isBcTSData = true;
-            dlg.TSPlotType = TimeSeriesPlotType.Multiple;
+            dlg.TSPlotType = TimeSeriesPlotType.BCTimeseriesData;
             dlg.isLayer = isLayer;
             dlg.TimeStart = timeStart;
             dlg.TimeEnd = timeEnd;
@@ -1048,19 +1048,19 @@ namespace EVRALIX.EE
                         dlg.Title = "Export All Wind Data Information";
                         dlg.Filter = "Wind Data (*.wnd)|*.wnd";
                         break;
-                    case DataSeriesType.WSEL:
+                    case DataSeriesType.Level:
                         dlg.Title = "Export All WSEL Data Information";
                         dlg.Filter = "Wsel Data (*.wsl)|*.wsl";
                         break;
-                    case DataSeriesType.WithdrawalReturn:
+                    case DataSeriesType.WithdrawReturn:
                         dlg.Title = "Export All Withdrawl/Returns Data Information";
                         dlg.Filter = "Withdrawal Return Data Controls (*.qwr)|*.qwr";
                         break;
-                    case DataSeriesType.HydraulicControls:
+                    case DataSeriesType.Control:
                         dlg.Title = "Export All Hydraulic Control Data Information";
                         dlg.Filter = "Hydraulic Control Data (*)|*";
                         break;
-                    case DataSeriesType.Groundwater:
+                    case DataSeriesType.GroundWater:
                         dlg.Title = "Export All Groundwater Data Information";
                         dlg.Filter = "Groundwater Data Controls (*)|*";
                         break;
@@ -1093,32 +1093,32 @@ namespace EVRALIX.EE
                             // Every entry in m_data is cast to the dialog's series type. All
                             // series in the group must be that type.
                             foreach (AtmosphericDataSeries v in m_data) { atm.Add(v); }
-                            AtmosphericData.WriteToFile(m_model, atm, fi.FullName, iod, Constants.InputFormat.Normal);
+                            AtmosphericData.WriteToFile(m_model, atm, fi.FullName, iod, Constants.InputFormat.EEMS10);
                             break;
                         case DataSeriesType.Wind:
                             List<WindDataSeries> wnd = new List<WindDataSeries>();
                             foreach (WindDataSeries v in m_data) { wnd.Add(v); }
-                            WindData.WriteToFile(m_model, wnd, fi.FullName, iod, Constants.InputFormat.Normal);
+                            WindData.WriteToFile(m_model, wnd, fi.FullName, iod, Constants.InputFormat.EEMS10);
                             break;
-                        case DataSeriesType.WSEL:
+                        case DataSeriesType.Level:
                             List<WSELDataSeries> wsel = new List<WSELDataSeries>();
                             foreach (WSELDataSeries v in m_data) { wsel.Add(v); }
-                            WSELData.WriteToFile(m_model, wsel, fi.FullName, iod, Constants.InputFormat.Normal);
+                            WSELData.WriteToFile(m_model, wsel, fi.FullName, iod, Constants.InputFormat.EEMS10);
                             break;
-                        case DataSeriesType.WithdrawalReturn:
+                        case DataSeriesType.WithdrawReturn:
                             List<WithdrawlReturnDataSeries> whrt = new List<WithdrawlReturnDataSeries>();
                             foreach (WithdrawlReturnDataSeries v in m_data) { whrt.Add(v); }
-                            WithdrawalReturnData.WriteToFile(m_model, whrt, fi.FullName, iod, Constants.InputFormat.Normal);
+                            WithdrawalReturnData.WriteToFile(m_model, whrt, fi.FullName, iod, Constants.InputFormat.EEMS10);
                             break;
-                        case DataSeriesType.HydraulicControls:
+                        case DataSeriesType.Control:
                             List<ControlDataSeries> hydC = new List<ControlDataSeries>();
                             foreach (ControlDataSeries v in m_data) { hydC.Add(v); }
-                            HydraulicControlData.WriteToFile(m_model, hydC, fi.FullName, iod, Constants.InputFormat.Normal);
+                            HydraulicControlData.WriteToFile(m_model, hydC, fi.FullName, iod, Constants.InputFormat.EEMS10);
                             break;
-                        case DataSeriesType.Groundwater:
+                        case DataSeriesType.GroundWater:
                             List<GroundwaterDataSeries> grnd = new List<GroundwaterDataSeries>();
                             foreach (GroundwaterDataSeries v in m_data) { grnd.Add(v); }
-                            GroundwaterData.WriteToFile(m_model, grnd, fi.FullName, iod, Constants.InputFormat.Normal);
+                            GroundwaterData.WriteToFile(m_model, grnd, fi.FullName, iod, Constants.InputFormat.EEMS10);
                             break;
                     }
                     // make working path only if export successful
@@ -1182,7 +1182,7 @@ namespace EVRALIX.EE
                     m_active = new WindDataSeries(m_index + 1);
                     TrackLogs.InsertCode(98004, "");
                     break;
-                case DataSeriesType.WSEL:
+                case DataSeriesType.Level:
                     m_active = new WSELDataSeries(m_index + 1);
                     TrackLogs.InsertCode(100004, "");
                     break;
@@ -1193,15 +1193,15 @@ namespace EVRALIX.EE
                 case DataSeriesType.Vegetation:
                     m_active = new VegDataSeries(m_index + 1);
                     break;
-                case DataSeriesType.HydraulicControls:
+                case DataSeriesType.Control:
                     m_active = new ControlDataSeries(m_index + 1);
                     TrackLogs.InsertCode(106004, "");
                     break;
-                case DataSeriesType.WithdrawalReturn:
+                case DataSeriesType.WithdrawReturn:
                     m_active = new WithdrawlReturnDataSeries(m_model, m_index + 1);
                     TrackLogs.InsertCode(103004, "");
                     break;
-                case DataSeriesType.Groundwater:
+                case DataSeriesType.GroundWater:
                     // The groundwater column count is 4 plus the dye, toxic and non-cohesive
                     // sediment counts of the model.
                     m_active = new GroundwaterDataSeries(m_model, 4 + m_model.NDYE + m_model.NTOX + m_model.NSXD, m_index + 1);
@@ -1255,7 +1255,7 @@ namespace EVRALIX.EE
                     copy.CloneSeries(m_active);
                     TrackLogs.InsertCode(98004, "");
                     break;
-                case DataSeriesType.WSEL:
+                case DataSeriesType.Level:
                     copy = new WSELDataSeries(m_index + 1);
                     copy.CloneSeries(m_active);
                     TrackLogs.InsertCode(100004, "");
@@ -1269,17 +1269,17 @@ namespace EVRALIX.EE
                     copy = new VegDataSeries(m_index + 1);
                     copy.CloneSeries(m_active);
                     break;
-                case DataSeriesType.HydraulicControls:
+                case DataSeriesType.Control:
                     copy = new ControlDataSeries(m_index + 1);
                     copy.CloneSeries(m_active);
                     TrackLogs.InsertCode(106004, "");
                     break;
-                case DataSeriesType.WithdrawalReturn:
+                case DataSeriesType.WithdrawReturn:
                     copy = new WithdrawlReturnDataSeries(m_model, m_index + 1);
                     copy.CloneSeries(m_active);
                     TrackLogs.InsertCode(103004, "");
                     break;
-                case DataSeriesType.Groundwater:
+                case DataSeriesType.GroundWater:
                     copy = new GroundwaterDataSeries(m_model, 4 + m_model.NDYE + m_model.NTOX + m_model.NSXD, m_index + 1);
                     copy.CloneSeries(m_active);
                     TrackLogs.InsertCode(107004, "");
@@ -1492,7 +1492,7 @@ namespace EVRALIX.EE
                 dlg.isSeries = isSeries;
                 foreach (EFDCSeries chartSeries in chart.Series)
                     chartSeries.isBcTSData = true;
-                dlg.TSPlotType = TimeSeriesPlotType.Multiple;
+                dlg.TSPlotType = TimeSeriesPlotType.BCTimeseriesData;
                 dlg.isLayer = isLayer;
                 dlg.isSUM = isSUM;
                 dlg.isAVG = isAVG;
@@ -1581,7 +1581,7 @@ namespace EVRALIX.EE
                 != DialogResult.Yes) return;
 
             //
-            frmImportData frmI = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.Initialize);
+            frmImportData frmI = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.Import);
             Utilities.SetControlCenter(m_parent, frmI);
             if (frmI.ShowDialog(m_parent) == DialogResult.OK)
                 {
@@ -1597,7 +1597,7 @@ namespace EVRALIX.EE
             GetData(m_active);
 
             //
-            frmImportData frmI = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.Append);
+            frmImportData frmI = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.Import);
             Utilities.SetControlCenter(this, frmI);
             if (frmI.ShowDialog(this) == DialogResult.OK)
             {
@@ -1716,7 +1716,7 @@ namespace EVRALIX.EE
                         case DataSeriesType.Wind:
                             newSeries = new WindDataSeries(cnt++);
                             break;
-                        case DataSeriesType.WSEL:
+                        case DataSeriesType.Level:
                             newSeries = new WSELDataSeries(cnt++);
                             break;
                         case DataSeriesType.Ice:
@@ -1725,13 +1725,13 @@ namespace EVRALIX.EE
                         case DataSeriesType.Vegetation:
                             newSeries = new VegDataSeries(cnt++);
                             break;
-                        case DataSeriesType.HydraulicControls:
+                        case DataSeriesType.Control:
                             newSeries = new ControlDataSeries(cnt++);
                             break;
-                        case DataSeriesType.WithdrawalReturn:
+                        case DataSeriesType.WithdrawReturn:
                             newSeries = new WithdrawlReturnDataSeries(m_model, cnt++);
                             break;
-                        case DataSeriesType.Groundwater:
+                        case DataSeriesType.GroundWater:
                             newSeries = new GroundwaterDataSeries(m_model, 4 + m_model.NDYE + m_model.NTOX + m_model.NSXD, cnt++);
                             break;
                     }
@@ -1763,10 +1763,10 @@ namespace EVRALIX.EE
                     // type bcType stays -1 when passed below.
                     switch (m_type)
                     {
-                        case DataSeriesType.WSEL:
+                        case DataSeriesType.Level:
                             bcType = 11;
                             break;
-                        case DataSeriesType.WithdrawalReturn:
+                        case DataSeriesType.WithdrawReturn:
                             bcType = 9;
                             break;
                     }
@@ -1866,11 +1866,11 @@ namespace EVRALIX.EE
             {
                 case DataSeriesType.Wind: this.Tag = HelpSet.WinSeriesWindData; break;
                 case DataSeriesType.Atmospheric: this.Tag = HelpSet.WinSeriesAtmData; break;
-                case DataSeriesType.WSEL: this.Tag = HelpSet.WinSeriesWSELData; break;
+                case DataSeriesType.Level: this.Tag = HelpSet.WinSeriesWSELData; break;
                 case DataSeriesType.Ice: this.Tag = "IceModuleDataSeries"; break;
-                case DataSeriesType.HydraulicControls: this.Tag = HelpSet.WinSeriesHydrDataMngmtData; break;
-                case DataSeriesType.WithdrawalReturn: this.Tag = HelpSet.WinSeriesWithRetrnData; break;
-                case DataSeriesType.Groundwater: this.Tag = HelpSet.WinSeriesGroundwaterData; break;
+                case DataSeriesType.Control: this.Tag = HelpSet.WinSeriesHydrDataMngmtData; break;
+                case DataSeriesType.WithdrawReturn: this.Tag = HelpSet.WinSeriesWithRetrnData; break;
+                case DataSeriesType.GroundWater: this.Tag = HelpSet.WinSeriesGroundwaterData; break;
             }
         }
         /// <summary>
@@ -1909,7 +1909,7 @@ namespace EVRALIX.EE
 
         private void btnWSELWU_Click(object sender, EventArgs e)
         {
-            if (m_type == DataSeriesType.WSEL)
+            if (m_type == DataSeriesType.Level)
             {
                 WSELDataSeries wsel = (WSELDataSeries)m_active;
                 // Switching to elevation plus water use makes the series two columns, and column 0
@@ -1928,7 +1928,7 @@ namespace EVRALIX.EE
 
         private void btnTWSELWU_Click(object sender, EventArgs e)
         {
-            if (m_type == DataSeriesType.WSEL)
+            if (m_type == DataSeriesType.Level)
             {
                 WSELDataSeries wsel = (WSELDataSeries)m_active;
                 // Switching back keeps only the elevation column. Values in column 1 are no longer
@@ -1953,7 +1953,7 @@ namespace EVRALIX.EE
 
         private void cboTideType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (m_type == DataSeriesType.WSEL)
+            if (m_type == DataSeriesType.Level)
                 ((WSELDataSeries)m_active).INTPSER = cboTideType.SelectedIndex;
         }
 

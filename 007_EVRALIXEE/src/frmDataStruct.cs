@@ -315,7 +315,7 @@ namespace EVRALIX.EE
             this.txtItems.Text = dgvShowData.Rows.Count.ToString();
             // The header text is rebuilt from the series Type on every redraw, so edits made on
             // the Header tab are replaced when the layer or series changes.
-            this.txtHeader.Text = EFDC.EFDC_Data.HeaderText(m_model, _selectedData.Type, EFDC.Constants.InputFormat.Full);
+            this.txtHeader.Text = EFDC.EFDC_Data.HeaderText(m_model, _selectedData.Type, EFDC.Constants.InputFormat.EEMS10);
             // Resets the wait cursor set by the public ShowValues overload.
             Cursor.Current = Cursors.Default;
         }

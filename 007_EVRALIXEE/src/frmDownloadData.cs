@@ -483,7 +483,7 @@ namespace EVRALIX.EE
                         CopyTransportDataSeries(m_model.SSER, 1, DataSeriesType.Salinity);
                         break;
                     case 2: //temperature
-                        CopyTransportDataSeries(m_model.TSER, 2, DataSeriesType.Temperature);
+                        CopyTransportDataSeries(m_model.TSER, 2, DataSeriesType.Temp);
                         break;
                     default:
                         return;

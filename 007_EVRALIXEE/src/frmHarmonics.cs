@@ -369,8 +369,8 @@ namespace EVRALIX.EE
 
 			EFDCSeries scatter = new EFDCSeries();
 			scatter.XAxis = new ChartAxis(chart, System.Windows.Forms.DockStyle.Bottom, true, EFDC.Constants.XAXIS_DAY, new EVRALIX.Units[] { new EVRALIX.UnitTimeDay(), new EVRALIX.UnitTimeDay() });
-			scatter.YAxis = new ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[EFDC.Parameters.WSEL].Name, null);
-			scatter.YQuantity = m_model.GetParameter(EFDC.Parameters.WSEL);
+			scatter.YAxis = new ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[EFDC.Parameters.WaterElevation].Name, null);
+			scatter.YQuantity = m_model.GetParameter(EFDC.Parameters.WaterElevation);
 			scatter.Title = m_model.HARSER[iser].Name;
 
 			// Get Values
@@ -465,8 +465,8 @@ namespace EVRALIX.EE
 
 			EFDCSeries scatter = new EFDCSeries();
 			scatter.XAxis = new ChartAxis(chart, System.Windows.Forms.DockStyle.Bottom, true, EFDC.Constants.XAXIS_DAY, new EVRALIX.Units[] { new EVRALIX.UnitTimeDay(), new EVRALIX.UnitTimeDay() });
-			scatter.YAxis = new ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[EFDC.Parameters.WSEL].Name, null);
-			scatter.YQuantity = m_model.GetParameter(EFDC.Parameters.WSEL);
+			scatter.YAxis = new ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[EFDC.Parameters.WaterElevation].Name, null);
+			scatter.YQuantity = m_model.GetParameter(EFDC.Parameters.WaterElevation);
 			scatter.Title = m_model.HARSER[iser].Name;
 
 			// Get Values
@@ -521,12 +521,12 @@ namespace EVRALIX.EE
             // Tagging every series as boundary data lets the plot window treat it as harmonic
             // boundary input rather than model output.
             foreach (EFDCSeries eachSeries in ((frmPlotEEChart)tsPlot).EFDC_Chart.Series) eachSeries.isBcTSData = true;   // flag that this is BC harmonic / time series data
-            tsPlot.TSPlotType = EFDC.TimeSeriesPlotType.BoundaryTideSeries;
+            tsPlot.TSPlotType = EFDC.TimeSeriesPlotType.BCTimeseriesData;
 			tsPlot.TimeStart = minTime;
 			tsPlot.TimeEnd = maxTime;
             // idxBC records which series is plotted so the plot window can step through series.
             tsPlot.idxBC = iser;   // track the selected harmonic series in case the user steps through series in the plot
-            tsPlot.bcSeriesGrpType = EFDC.DataSeriesType.HarmonicSeries; 
+            tsPlot.bcSeriesGrpType = EFDC.DataSeriesType.Harmonic; 
 			((frmPlotEEChart)tsPlot).EFDC_Chart.BottomAxis.Title.Text = "Time [Day]";
 			((frmPlotEEChart)tsPlot).EFDC_Chart.MainTitle.Text = m_model.Title;
 			((frmPlotEEChart)tsPlot).EFDC_Chart.SubTitle.Text = "Water Surface Elevation";
@@ -575,8 +575,8 @@ namespace EVRALIX.EE
 				{
 					EFDCSeries scatter = new EFDCSeries();
 					scatter.XAxis = new ChartAxis(chart, System.Windows.Forms.DockStyle.Bottom, true, EFDC.Constants.XAXIS_DAY, new EVRALIX.Units[] { new EVRALIX.UnitTimeDay(), new EVRALIX.UnitTimeDay() });
-					scatter.YAxis = new ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[EFDC.Parameters.WSEL].Name, null);
-					scatter.YQuantity = m_model.GetParameter(EFDC.Parameters.WSEL);
+					scatter.YAxis = new ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[EFDC.Parameters.WaterElevation].Name, null);
+					scatter.YQuantity = m_model.GetParameter(EFDC.Parameters.WaterElevation);
 					scatter.Title = m_model.HARSER[j].Name;
 
 					// Get Values
@@ -634,7 +634,7 @@ namespace EVRALIX.EE
 			// Show ChartForm
 			frmPlotTS tsPlot = new frmPlotTS(parent, m_model, SeriesNew);
             foreach (EFDCSeries eachSeries in ((frmPlotEEChart)tsPlot).EFDC_Chart.Series) eachSeries.isBcTSData = true;  // flag that this is BC harmonic / time series data
-            tsPlot.TSPlotType = EFDC.TimeSeriesPlotType.BoundaryTideSeries;
+            tsPlot.TSPlotType = EFDC.TimeSeriesPlotType.BCTimeseriesData;
 			tsPlot.TimeStart = minTime;
 			tsPlot.TimeEnd = maxTime;
             // The stepping index is the editor's current series, which need not be among the
@@ -658,7 +658,7 @@ namespace EVRALIX.EE
 
 		public void PlotOpt()
 		{
-            frmViewSeriesOptions frmViewSeries = new frmViewSeriesOptions(this.m_model, true, EFDC.DataSeriesType.HarmonicSeries);
+            frmViewSeriesOptions frmViewSeries = new frmViewSeriesOptions(this.m_model, true, EFDC.DataSeriesType.Harmonic);
 
 			// The option dialog starts with only the series shown in the spinner preselected.
 			frmViewSeries.isSeries = new bool[m_model.HARSER.Count];

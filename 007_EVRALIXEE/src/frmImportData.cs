@@ -514,9 +514,9 @@ namespace EVRALIX.EE
                     // These series types take no layer choice, so lyr stays 0 and every column
                     // gets the value.
                     if (m_current.Type == EFDC.DataSeriesType.HydDepth
-                        || m_current.Type == EFDC.DataSeriesType.HydWaterSurfaceElevation
-                        || m_current.Type == EFDC.DataSeriesType.HydWindSpeed
-                        || m_current.Type == EFDC.DataSeriesType.HydAirTemperature
+                        || m_current.Type == EFDC.DataSeriesType.Level
+                        || m_current.Type == EFDC.DataSeriesType.Wind
+                        || m_current.Type == EFDC.DataSeriesType.Atmospheric
                         || m_current.Type == EFDC.DataSeriesType.HydAtmPressure
                         || m_current.Type == EFDC.DataSeriesType.HydShade)
                     {
@@ -982,31 +982,31 @@ namespace EVRALIX.EE
             // series' existing times.
             switch (m_type)
             {
-                case EFDC.DataSeriesType.HydFlow:
+                case EFDC.DataSeriesType.Flow:
                 case EFDC.DataSeriesType.HydDepth:
                 case EFDC.DataSeriesType.HeatFlux:
-                case EFDC.DataSeriesType.HeatTemp:
-                case EFDC.DataSeriesType.HydAirTemperature:
-                case EFDC.DataSeriesType.HydWaterSurfaceElevation:
-                case EFDC.DataSeriesType.HydWindSpeed:
+                case EFDC.DataSeriesType.Temp:
+                case EFDC.DataSeriesType.Atmospheric:
+                case EFDC.DataSeriesType.Level:
+                case EFDC.DataSeriesType.Wind:
                 case EFDC.DataSeriesType.HydRainfall:
-                    if (m_action == EFDC.DataSeriesAction.Append)
+                    if (m_action == EFDC.DataSeriesAction.Import)
                         ImportTimeSeriesData(out lyr, msgShow);
-                    else if (m_action == EFDC.DataSeriesAction.Insert)
+                    else if (m_action == EFDC.DataSeriesAction.Merge)
                     {
                         ImportConcProfileSeriesData(out lyr);
                     }
                     break;
-                case EFDC.DataSeriesType.ConTracer:
-                case EFDC.DataSeriesType.ConSediment:
+                case EFDC.DataSeriesType.Dye:
+                case EFDC.DataSeriesType.Cohesive:
                 case EFDC.DataSeriesType.ConcChlAFree:
                 case EFDC.DataSeriesType.ConcNH4N:
                 case EFDC.DataSeriesType.ConcNO3N:
-                    if (m_action == EFDC.DataSeriesAction.Append)
+                    if (m_action == EFDC.DataSeriesAction.Import)
                     {
                         ImportConcentrationSeries(out lyr, msgShow);
                     }
-                    else if (m_action == EFDC.DataSeriesAction.Insert)
+                    else if (m_action == EFDC.DataSeriesAction.Merge)
                     {
                         ImportConcProfileSeriesData(out lyr);
                     }
@@ -1043,9 +1043,9 @@ namespace EVRALIX.EE
             EFDCChart chart = dlg.EFDC_Chart;
             if (m_type == EFDC.DataSeriesType.ConcNH4N ||
                 m_type == EFDC.DataSeriesType.ConcNO3N ||
-                m_type == EFDC.DataSeriesType.ConSediment ||
+                m_type == EFDC.DataSeriesType.Cohesive ||
                 m_type == EFDC.DataSeriesType.ConcChlAFree ||
-                m_type == EFDC.DataSeriesType.ConTracer)
+                m_type == EFDC.DataSeriesType.Dye)
             {
                 int con_num = m_c_current.ColCnt;
                 var quantity = EFDC.EFDC_DataSeries.SeriesQuantity(m_model, m_c_current.Type, ref name, ref units);
@@ -1124,7 +1124,7 @@ namespace EVRALIX.EE
         {
             // The multi-column mapping button is offered only for Append, since Insert ignores the
             // mapping.
-            if (m_action == EFDC.DataSeriesAction.Append)
+            if (m_action == EFDC.DataSeriesAction.Import)
             {
                 btnList.Visible = true;
             }
@@ -1167,7 +1167,7 @@ namespace EVRALIX.EE
                 frmImportMultiCol dlg = new frmImportMultiCol(Regex.Split(m_sample, txtDelimiters.Text)
                     .Where(x => !string.IsNullOrEmpty(x))
                     .ToArray(), txtFileName.Text);
-                if (m_type == EFDC.DataSeriesType.ConTracer || m_type == EFDC.DataSeriesType.ConSediment
+                if (m_type == EFDC.DataSeriesType.Dye || m_type == EFDC.DataSeriesType.Cohesive
                     || m_type == EFDC.DataSeriesType.ConcChlAFree || m_type == EFDC.DataSeriesType.ConcNH4N)
                 {
                     dlg.m_series = m_c_current;

@@ -20,7 +20,7 @@ namespace EVRALIX.EE
         private EFDC.LookupTableDataSeries _Series;
         protected Form m_parent;
         protected EFDC.Model m_model;
-        protected EFDC.DataSeriesType m_type = EFDC.DataSeriesType.WINDExternal;
+        protected EFDC.DataSeriesType m_type = EFDC.DataSeriesType.Wind;
         // ReSharper disable once InconsistentNaming
         private bool _seriesTotalOrNameChanged;
         // ReSharper disable once InconsistentNaming
@@ -282,7 +282,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            txt_Header.Text = EFDC.EFDC_Data.HeaderText(m_model, _Series.Type, EFDC.Constants.InputFormat.Metric);
+            txt_Header.Text = EFDC.EFDC_Data.HeaderText(m_model, _Series.Type, EFDC.Constants.InputFormat.EEMS10);
             Cursor.Current = Cursors.Default;
         }
 
@@ -726,7 +726,7 @@ namespace EVRALIX.EE
             // -1 tells the plot to use the summed layers; otherwise the one-based layer number is
             // passed.
             frm.LyrOpt = chk_Total.Checked ? -1 : (int)nudLayer.Value;
-            frm.TSPlotType = EFDC.TimeSeriesPlotType.Elev;
+            frm.TSPlotType = EFDC.TimeSeriesPlotType.BCTimeseriesData;
             frm.idxBC = m_index;
             frm.bcSeriesGrpType = m_type;
 
@@ -746,7 +746,7 @@ namespace EVRALIX.EE
 
             EFDCSeries series = new EFDCSeries(chart1);
 
-            EFDC.Parameter.Parameter p = m_model.GetParameter(EFDC.Parameters.FQ);
+            EFDC.Parameter.Parameter p = m_model.GetParameter(EFDC.Parameters.VelFlow);
             Units[] d = p != null
                 ? p.Units
                 : new Units[]
@@ -755,13 +755,13 @@ namespace EVRALIX.EE
                     new UnitFlowCubicFootPerSecond()
                 };
             series.XAxis = new ChartAxis(chart1, DockStyle.Bottom, true,
-                Utilities.GetDescription(EFDC.Parameters.FQ), d);
+                Utilities.GetDescription(EFDC.Parameters.VelFlow), d);
             chart1.BottomAxis = new ChartAxis(chart1, DockStyle.Bottom, true,
-                Utilities.GetDescription(EFDC.Parameters.FQ), d);
+                Utilities.GetDescription(EFDC.Parameters.VelFlow), d);
             series.XQuantity = p;
             series.XAxis.Title.Text = XTitle;
 
-            p = m_model.GetParameter(EFDC.Parameters.HTOP);
+            p = m_model.GetParameter(EFDC.Parameters.WaterElevation);
             d = p != null
                 ? p.Units
                 : new Units[]
@@ -786,7 +786,7 @@ namespace EVRALIX.EE
                     if (_Series.InType > 1)
                     {
                         series = new EFDCSeries(chart1);
-                        p = m_model.GetParameter(EFDC.Parameters.FQ);
+                        p = m_model.GetParameter(EFDC.Parameters.VelFlow);
                         d = p != null
                             ? p.Units
                             : new Units[]
@@ -795,10 +795,10 @@ namespace EVRALIX.EE
                                 new UnitFlowCubicFootPerSecond()
                             };
                         series.XAxis = new ChartAxis(chart1, DockStyle.Bottom, true,
-                            Utilities.GetDescription(EFDC.Parameters.FQ), d);
+                            Utilities.GetDescription(EFDC.Parameters.VelFlow), d);
                         series.XQuantity = p;
                         series.XAxis.Title.Text = XTitle;
-                        p = m_model.GetParameter(EFDC.Parameters.HTOP);
+                        p = m_model.GetParameter(EFDC.Parameters.WaterElevation);
                         d = p != null
                             ? p.Units
                             : new Units[]

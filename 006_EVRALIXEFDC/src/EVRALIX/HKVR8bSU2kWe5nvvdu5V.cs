@@ -567,7 +567,13 @@ namespace EVRALIX.EFDC
         ToxWet,
         ToxDry,
         Zooplankton,
-        RatingCurveData
+        RatingCurveData,
+        // Series kinds the 007 data forms name (import, atmosphere and boundary-load plot
+        // branches) that no reader of this model makes.
+        HydDepth, HydRainfall, HydAtmPressure, HydShade, HeatFlux,
+        ConcChlAFree, ConcNH4N, ConcNO3N,
+        Solar, W2, Air_Temp_2, TSK, Humidity, Shade,
+        CellPropInt, BoundaryCondLoad, BoundaryCondTotal, QSERWS, TSERVP
     }
     /// <summary>
     /// No explicit values, so BottomElevation is 0; a defaulted field of this type reads as bottom
