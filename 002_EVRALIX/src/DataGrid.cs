@@ -74,6 +74,12 @@ namespace EVRALIX
                 e.Graphics.DrawString(rowIdx, font, SystemBrushes.ControlText, headerBounds, centerFormat);
             }
         }
+        /// <summary>The shortcut-key help page of the data grids (they answer F2 with it).</summary>
+        public static string GetHotKey(DataGridView dgv)
+        {
+            return "F2";
+        }
+
         public static void AutoSize(DataGridView grd)
         {
             // Every column sizes to its displayed cells except the last, which fills the rest of

@@ -661,6 +661,42 @@ namespace EVRALIX.EFDC
         public const string StrUpstreamWaterSurfaceElevation = "StrUpstreamWaterSurfaceElevation",
             StrDownstreamWaterSurfaceElevation = "StrDownstreamWaterSurfaceElevation", UpstreamWaterSurfaceElevation = "UpstreamWaterSurfaceElevation";
         #endregion
+
+        #region Boundary conditions, forcing data and tides (007 slice E5)
+        // Texts of the boundary and data series forms: as with the other missing texts, each is its
+        // own name (those formatted with a value take it as {0}); the names the forms parse or show
+        // as headers are the words they stand for.
+        public const string ActiveBC = "ActiveBC", AdjacentBoundaryCellNotFound = "AdjacentBoundaryCellNotFound", ApplicationReferenceErrorCaption = "ApplicationReferenceErrorCaption";
+        public const string BCGrpError = "BCGrpError", BOUNDARY_FLOW = "BOUNDARY_FLOW", BOUNDARY_STRUCTURE = "BOUNDARY_STRUCTURE";
+        public const string BOUNDARY_WITHDRAW = "BOUNDARY_WITHDRAW", CONCENTRATION = "CONCENTRATION", CanotPlotZeroDurationSeries = "CanotPlotZeroDurationSeries";
+        public const string CaptionBCCell = "CaptionBCCell", CaptionBCGroup = "CaptionBCGroup", CfgTimeOffset = "CfgTimeOffset";
+        public const string CfgTimeScale = "CfgTimeScale", ClearGridWarningText = "ClearGridWarningText", ComputeHarmonics = "ComputeHarmonics";
+        public const string DataSeries_All_Missing = "DataSeries_All_Missing", DataTimeSeriesHeaderColumnName = "DataTimeSeriesHeaderColumnName", DataWeightingColumnHeader = "DataWeightingColumnHeader";
+        public const string DateTimeText = "DateTimeText", Duplicate = "Duplicate", EmptyData = "EmptyData";
+        public const string FL50plotAverage = "FL50plotAverage", FLOW = "FLOW", FLOW_GPD = "FLOW_GPD";
+        public const string GetTimeSeriesRange = "GetTimeSeriesRange", GroupAverageWarningText = "GroupAverageWarningText", GroupRemove = "GroupRemove";
+        public const string HeaderColumnFormat = "HeaderColumnFormat", HeaderColumnParameterName = "HeaderColumnParameterName", HeaderColumnUnits = "HeaderColumnUnits";
+        public const string HeaderColumnValues = "HeaderColumnValues", HeaderColunmWeights = "HeaderColunmWeights", HelpFileBoundaryCohesiveSeries = "HelpFileBoundaryCohesiveSeries";
+        public const string HelpFileBoundaryFlowSeries = "HelpFileBoundaryFlowSeries", HelpFileBoundaryNonCohesiveSeries = "HelpFileBoundaryNonCohesiveSeries", InvalidOptionTime = "InvalidOptionTime";
+        public const string InvalidValueFlag = "InvalidValueFlag", JULIAN_DATE = "JULIAN_DATE", MaximumDateText = "MaximumDateText";
+        public const string MinimumDateText = "MinimumDateText", NameDuplicate = "NameDuplicate", NoValidObservationsToPlotWarningText = "NoValidObservationsToPlotWarningText";
+        public const string No_Of_Records = "No_Of_Records", No_Of_Records1 = "No_Of_Records1", PlotFileTitle = "PlotFileTitle";
+        public const string PlotLayerTitle = "PlotLayerTitle", PlotSegTilte = "PlotSegTilte", PlotSeriesTitle = "PlotSeriesTitle";
+        public const string Plot_Title = "Plot_Title", RUN_TIME = "RUN_TIME", ScaleUnit = "ScaleUnit";
+        public const string TOTAL_FLOW = "TOTAL_FLOW", TSeriesGridRightClick1 = "TSeriesGridRightClick1", TSeriesGridRightClick2 = "TSeriesGridRightClick2";
+        public const string TSeriesGridRightClick31 = "TSeriesGridRightClick31", TimeScaleTitle = "TimeScaleTitle", TimeSeries = "TimeSeries";
+        public const string TotalSediment = "TotalSediment", TsSeriesGridRightClick3 = "TsSeriesGridRightClick3", TsSeriesGridRightClick4 = "TsSeriesGridRightClick4";
+        public const string UseFullSimulationPeriodText = "UseFullSimulationPeriodText", VELOCITY = "VELOCITY", WATER_SURFACE = "WATER_SURFACE";
+        public const string WATER_SURFACE_ELEVATION = "WATER_SURFACE_ELEVATION", XAXIS_DAY = "XAXIS_DAY", ZeroStepToPlotTimeSeries = "ZeroStepToPlotTimeSeries";
+        public const string ZeroValueSeriesDetected = "ZeroValueSeriesDetected";
+        public const string BoundaryFlowGroup = "BoundaryFlowGroup {0}", BoundaryHydraulicStruct = "BoundaryHydraulicStruct {0}", BoundaryJetGroup = "BoundaryJetGroup {0}";
+        public const string BoundarySideGroup = "BoundarySideGroup {0}", BoundaryWithdrawGroup = "BoundaryWithdrawGroup {0}", CanNotMatchTideConstituents = "CanNotMatchTideConstituents {0}";
+        public const string READ_ERROR = "READ_ERROR {0}", RemoveBC = "RemoveBC {0}";
+        public const string TimeLabel = "Time", X = "X", Y = "Y", Longitude = "Longitude", Latitude = "Latitude", FalseValueAsString = "False";
+        /// <summary>Time range texts the range dialog parses back as numbers (days).</summary>
+        public const string UserDefinedTimeStartFormat = "{0:0.000000}", UserDefinedTimeEndFormat = "{0:0.000000}";
+        public const string HeaderTextColumn = "Column {0}", PlotFileNameFormat = "{0}_{1}_{2}.csv";
+        #endregion
     }
     /// <summary>
     /// Filename constants for fast lookup.

@@ -1,5 +1,4 @@
 using EVRALIX.EFDC;
-using EVRALIX.TimeSeriesUtilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -949,7 +948,7 @@ namespace EVRALIX.EE
         /// takes an axis and a legend entry.
         /// </summary>
         private static void AddTimeSeries(Model model, BoundaryGroup group, EFDCChart chart, DockStyle dockType, string title, 
-                                          Parameter.Parameter parameter, int col, double minDate, double maxDate, bool visible)
+                                          EFDC.Parameter.Parameter parameter, int col, double minDate, double maxDate, bool visible)
         {
             EFDCSeries curSeries = new EFDCSeries(chart);
             curSeries.YDockType = dockType;
@@ -978,7 +977,7 @@ namespace EVRALIX.EE
         /// not -999. For example, DZC 0.4 and 0.6 with values 10 and 20 give (4 + 12) / 1.0 = 16.
         /// When no layer qualifies, the total thickness is 0 and the value is left at 0.
         /// </summary>
-        private static void AddActiveTimeSeries(Model model, EFDCChart chart, DockStyle dockType, string title, EFDC.TransportDataSeries series, Parameter.Parameter parameter, 
+        private static void AddActiveTimeSeries(Model model, EFDCChart chart, DockStyle dockType, string title, EFDC.TransportDataSeries series, EFDC.Parameter.Parameter parameter, 
             int col, bool[] KC_Lvl)
         {
             EFDCSeries curSeries = new EFDCSeries(chart);
@@ -1049,7 +1048,7 @@ namespace EVRALIX.EE
             EFDCSeries curSeries = new EFDCSeries(chart);
             curSeries.YDockType = DockStyle.Right;
 
-            Parameter.Parameter parameter = model.GetParameter(Parameters.TSS);
+            EFDC.Parameter.Parameter parameter = model.GetParameter(Parameters.TSS);
             curSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             curSeries.YAxis = new ChartAxis(chart, DockStyle.Right, true, parameter != null ?
             parameter.Name : label, parameter.Units);
@@ -1092,7 +1091,7 @@ namespace EVRALIX.EE
         /// <param name="visible">whether the series are hidden</param>
         /// <param name="col">Column</param>
         /// <param name="KC_Lvl">active layers</param>
-        private static void AddActiveTimeSeries(Model model, BoundaryGroup group, EFDCChart chart, DockStyle dockType, string title, Parameter.Parameter parameter,
+        private static void AddActiveTimeSeries(Model model, BoundaryGroup group, EFDCChart chart, DockStyle dockType, string title, EFDC.Parameter.Parameter parameter,
             int count, EFDC.ConcentrationDataSeries concentration, bool visible, int col, bool[] KC_Lvl)
         {
             
@@ -1339,7 +1338,7 @@ namespace EVRALIX.EE
             EFDCSeries curSeries = new EFDCSeries(chart);
             curSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             string descTxt = Utilities.GetDescription(Parameters.VelFlow);
-            Parameter.Parameter param = m.GetParameter(Parameters.VelFlow);
+            EFDC.Parameter.Parameter param = m.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt, 
                 unit);
@@ -1551,7 +1550,7 @@ namespace EVRALIX.EE
                 rIdx = 0;
                 for (; rIdx < nCnt; rIdx++)
                 {
-                    sumMin = (float)BoundaryLayer.GetBC_Flow(m, grp, times[rIdx], ref q0);
+                    sumMin = (float)BoundaryLayer.GetBC_Flow(m, grp, times[rIdx], out q0);
                     if (sumMin > 0f)
                     {
                         bFoundSeries = true;
@@ -1637,7 +1636,7 @@ namespace EVRALIX.EE
             EFDCSeries curSeries = new EFDCSeries(chart);
             curSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             string descTxt = Utilities.GetDescription(Parameters.VelFlow);
-            Parameter.Parameter param = m.GetParameter(Parameters.VelFlow);
+            EFDC.Parameter.Parameter param = m.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt,
                 unit);
@@ -1778,7 +1777,7 @@ namespace EVRALIX.EE
                 rIdx = 0;
                 for (; rIdx < nCnt; rIdx++)
                 {
-                    sumMin = (float)BoundaryLayer.GetBC_Flow(m, grp, times[rIdx], ref q0);
+                    sumMin = (float)BoundaryLayer.GetBC_Flow(m, grp, times[rIdx], out q0);
                     if (sumMin > 0f)
                     {
                         bFoundSeries = true;
@@ -1896,7 +1895,7 @@ namespace EVRALIX.EE
             EFDCSeries curSeries = new EFDCSeries(chart);
             curSeries.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             string descTxt = Utilities.GetDescription(Parameters.VelFlow);
-            Parameter.Parameter param = m.GetParameter(Parameters.VelFlow);
+            EFDC.Parameter.Parameter param = m.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt, 
                 unit);
@@ -2039,7 +2038,7 @@ namespace EVRALIX.EE
                 rIdx = 0;
                 for (; rIdx < nCnt; rIdx++)
                 {
-                    sumMin = (float)BoundaryLayer.GetBC_Flow(m, grp, times[rIdx], ref q0);
+                    sumMin = (float)BoundaryLayer.GetBC_Flow(m, grp, times[rIdx], out q0);
                     if (sumMin > 0f)
                     {
                         bFoundSeries = true;
@@ -2153,7 +2152,7 @@ namespace EVRALIX.EE
             EFDCSeries series = new EFDCSeries(chart);
             series.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             string descTxt = Utilities.GetDescription(Parameters.WaterElevation);
-            Parameter.Parameter param = model.GetParameter(Parameters.WaterElevation);
+            EFDC.Parameter.Parameter param = model.GetParameter(Parameters.WaterElevation);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitLengthMeter(), new UnitLengthFoot() };
             series.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt, unit);
             series.YQuantity = model.GetParameter(Parameters.WaterElevation);
@@ -2289,7 +2288,7 @@ namespace EVRALIX.EE
                 float[,] d0 = null;
 
                 string descTxt = Utilities.GetDescription(Parameters.VelFlow);
-                Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
+                EFDC.Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
                 Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
                 
                 if (model.Results.IsOutputBcReady)
@@ -2298,7 +2297,7 @@ namespace EVRALIX.EE
                     series.YAxis = new ChartAxis(chart, DockStyle.Left, true, descTxt,unit);
                     series.YQuantity = model.GetParameter(Parameters.VelFlow);
                     model.Results.OutputBC.Open();
-                    model.Results.OutputBC.ReadHydStrFlow((grp.PrimaryId - 1), ref q0, ref d0);
+                    model.Results.OutputBC.ReadHydStrFlow((grp.PrimaryId - 1), out q0, out d0);
                     model.Results.OutputBC.Close();
                     series.Title = Constants.BOUNDARY_STRUCTURE + grp.Name + " Elevations";
 
@@ -2373,7 +2372,7 @@ namespace EVRALIX.EE
                             // Downstream limits are collected only for non-radial-gate control
                             // with a known control type, and only when the table's InType is at
                             // least 2.
-                            if ((int)grp.FlowControlType > -1 && grp.FlowControlType != FlowControlType.RADIAL_GATE &&
+                            if ((int)grp.FlowControlType > -1 && grp.FlowControlType != FlowControlType.SluiceGate &&
                                 curCell != null && model.STRSER[bcGrp.PrimaryId - 1].InType >= 2)
                             {
                                 curVal = curLTSeries.HD[cnt] * curLTSeries.TimeScale - curLTSeries.TimeOffset;
@@ -2667,7 +2666,7 @@ namespace EVRALIX.EE
             curSeries.XAxis = new ChartAxis(eeChart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             curSeries.YDockType = DockStyle.Left;
             string descTxt = Utilities.GetDescription(Parameters.VelFlow);
-            Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
+            EFDC.Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(eeChart, DockStyle.Left, true, descTxt, 
                 unit);
@@ -2757,7 +2756,7 @@ namespace EVRALIX.EE
             curSeries.XAxis = new ChartAxis(eeChart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
             curSeries.YDockType = DockStyle.Left;
             string descTxt = Utilities.GetDescription(Parameters.VelFlow);
-            Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
+            EFDC.Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
             Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
             curSeries.YAxis = new ChartAxis(eeChart, DockStyle.Left, true, descTxt, 
                 unit);
@@ -2848,7 +2847,7 @@ namespace EVRALIX.EE
                 curSeries.XAxis = new ChartAxis(eeChart, DockStyle.Bottom, true, Constants.RUN_TIME, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                 curSeries.YDockType = DockStyle.Left;
                 string descTxt = Utilities.GetDescription(Parameters.VelFlow);
-                Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
+                EFDC.Parameter.Parameter param = model.GetParameter(Parameters.VelFlow);
                 Units[] unit = param != null ? param.Units : new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
                 curSeries.YAxis = new ChartAxis(eeChart, DockStyle.Left, true, descTxt,
                     unit);

@@ -365,5 +365,275 @@ namespace EVRALIX.EE
             keep.Add(rows - 1);
             return keep;
         }
+            #region Concentration grids of the boundary forms
+        // The boundary forms show a cell's concentrations in two grids. The constant grid has a
+        // row for each class of each constituent the model transports (Tag: int[] { constituent,
+        // class }, ConstituentType numbering 1-8, the cell's ICSER slots) with its name and value;
+        // the time-varying grid a row for each constituent (Tag: the constituent) with a combo of
+        // its series ("none" first, the combo cell's Tag the 1-based series index, 0 none) and an
+        // edit button.
+
+        /// <summary>The constituents the model transports (ConstituentType 1-8) and their class counts.</summary>
+        private static IEnumerable<KeyValuePair<ConstituentType, int>> Constituents(Model model)
+        {
+            int[] classes = { 0, 1, 1, model.NDYE, 1, model.NTOX, model.NSED, model.NSND, model.WQModule == null ? 0 : model.WQModule.NWQV };
+            for (int t = 1; t <= 8; t++)
+                if (model.ISTRAN[t] > 0 && classes[t] > 0 && (t != 8 || model.IsWaterQualityOn))
+                    yield return new KeyValuePair<ConstituentType, int>((ConstituentType)t, classes[t]);
+        }
+
+        private static string ConstituentName(ConstituentType type, int cls, int classes)
+        {
+            string name = Utilities.GetDescription(type);
+            return classes > 1 ? string.Format("{0} {1}", name, cls + 1) : name;
+        }
+
+        /// <summary>The cell's constant value of a constituent class (its first layer), 0 where it holds none.</summary>
+        private static float ConstantValue(BoundaryCell cell, ConstituentType type, int cls)
+        {
+            try
+            {
+                switch (type)
+                {
+                    case ConstituentType.Salinity: return cell.SAL[0];
+                    case ConstituentType.Temperature: return cell.TEM[0];
+                    case ConstituentType.Dye: return cell.DYE[0, cls];
+                    case ConstituentType.SFL: return cell.SFL[0];
+                    case ConstituentType.Toxic: return cell.TOX[0, cls];
+                    case ConstituentType.Cohesive: return cell.SED[0, cls];
+                    case ConstituentType.NonCohesive: return cell.SND[0, cls];
+                    case ConstituentType.WQ: return cell.CWQ[0, cls];
+                }
+            }
+            catch (System.Exception) { }
+            return 0f;
+        }
+
+        /// <summary>Sets a constituent class's constant value in every layer of the cell.</summary>
+        private static void SetConstantValue(BoundaryCell cell, ConstituentType type, int cls, float value)
+        {
+            Model model = cell.Model ?? (cell.Group == null ? null : cell.Group.Model);
+            int kc = model != null && model.Grid != null ? System.Math.Max(1, model.Grid.KC) : 1;
+            if (cell.SAL == null || cell.SAL.Length < kc) cell.ResizeArrays(model, kc);
+            for (int k = 0; k < cell.SAL.Length; k++)
+            {
+                switch (type)
+                {
+                    case ConstituentType.Salinity: cell.SAL[k] = value; break;
+                    case ConstituentType.Temperature: cell.TEM[k] = value; break;
+                    case ConstituentType.Dye: cell.DYE[k, cls] = value; break;
+                    case ConstituentType.SFL: cell.SFL[k] = value; break;
+                    case ConstituentType.Toxic: cell.TOX[k, cls] = value; break;
+                    case ConstituentType.Cohesive: cell.SED[k, cls] = value; break;
+                    case ConstituentType.NonCohesive: cell.SND[k, cls] = value; break;
+                    case ConstituentType.WQ: cell.CWQ[k, cls] = value; break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Fills the constant grid with the cell's values (zeros when zero is set); false when the
+        /// model transports no constituent.
+        /// </summary>
+        public static bool BindConstantConcentration(Model model, BoundaryCell cell, DataGridView dgv, bool zero)
+        {
+            dgv.Rows.Clear();
+            foreach (var kv in Constituents(model))
+                for (int c = 0; c < kv.Value; c++)
+                {
+                    int r = dgv.Rows.Add(ConstituentName(kv.Key, c, kv.Value), zero || cell == null ? 0f : ConstantValue(cell, kv.Key, c));
+                    dgv.Rows[r].Tag = new[] { (int)kv.Key, c };
+                }
+            return dgv.Rows.Count > 0;
+        }
+
+        /// <summary>Writes the constant grid's values into the given cell, or into every cell of the group.</summary>
+        public static void updateConstant(BoundaryGroup group, DataGridView dgv, BoundaryCell cell)
+        {
+            foreach (DataGridViewRow row in dgv.Rows)
+            {
+                int[] tag = row.Tag as int[];
+                if (tag == null) continue;
+                float value = Utilities.ParseFlt(System.Convert.ToString(row.Cells[1].Value), 0f, "");
+                foreach (BoundaryCell c in cell != null ? new[] { cell } : group.Cells.ToArray())
+                    SetConstantValue(c, (ConstituentType)tag[0], tag[1], value);
+            }
+        }
+
+        /// <summary>The names of a constituent's series list, as its ICSER slot refers to them.</summary>
+        private static List<string> SeriesNames(Model model, ConstituentType type)
+        {
+            IEnumerable<EFDC_DataSeries> list;
+            switch (type)
+            {
+                case ConstituentType.Salinity: list = model.SSER; break;
+                case ConstituentType.Temperature: list = model.TSER; break;
+                case ConstituentType.Dye: list = model.DSER; break;
+                case ConstituentType.SFL: list = model.SFLSR; break;
+                case ConstituentType.Toxic: list = model.TXSER; break;
+                case ConstituentType.Cohesive: list = model.SDSER; break;
+                case ConstituentType.NonCohesive: list = model.SNSER; break;
+                default: list = model.WQModule == null ? new List<EFDC_DataSeries>() : model.WQModule.CWQSR.Cast<EFDC_DataSeries>(); break;
+            }
+            var names = new List<string> { Constants.NONE_SERIES_NAME };
+            int n = 0;
+            foreach (EFDC_DataSeries s in list) names.Add(string.Format("{0}: {1}", ++n, s.Name));
+            return names;
+        }
+
+        private static void BindSeriesCombo(Model model, DataGridViewRow row, ConstituentType type, int index)
+        {
+            var combo = row.Cells[1] as DataGridViewComboBoxCell;
+            List<string> names = SeriesNames(model, type);
+            if (index < 0 || index >= names.Count) index = 0;
+            if (combo != null)
+            {
+                combo.DataSource = names;
+                combo.Value = names[index];
+            }
+            else row.Cells[1].Value = names[index];
+            row.Cells[1].Tag = index;
+        }
+
+        /// <summary>Fills the time-varying grid from the series slots icser; false when the model transports no constituent.</summary>
+        public static bool BindDataVaryingConcentration(Model model, DataGridView dgv, int[] icser)
+        {
+            dgv.Rows.Clear();
+            foreach (var kv in Constituents(model))
+            {
+                int r = dgv.Rows.Add();
+                DataGridViewRow row = dgv.Rows[r];
+                row.Tag = kv.Key;
+                row.Cells[0].Value = Utilities.GetDescription(kv.Key);
+                BindSeriesCombo(model, row, kv.Key, icser == null || (int)kv.Key >= icser.Length ? 0 : icser[(int)kv.Key]);
+            }
+            return dgv.Rows.Count > 0;
+        }
+
+        /// <summary>Writes the time-varying grid's series choices into the ICSER slots of the group and of its cells.</summary>
+        public static void updateTimeVarying(BoundaryGroup group, DataGridView dgv)
+        {
+            foreach (DataGridViewRow row in dgv.Rows)
+            {
+                if (!(row.Tag is ConstituentType)) continue;
+                int slot = (int)(ConstituentType)row.Tag;
+                int index = SelectedSeries(row);
+                if (group.ICSER != null && slot < group.ICSER.Length) group.ICSER[slot] = index;
+                foreach (BoundaryCell c in group.Cells)
+                    if (c.ICSER != null && slot < c.ICSER.Length) c.ICSER[slot] = index;
+            }
+        }
+
+        /// <summary>The row's chosen series (1-based, 0 none): the combo's value, else its cell's Tag.</summary>
+        private static int SelectedSeries(DataGridViewRow row)
+        {
+            var combo = row.Cells[1] as DataGridViewComboBoxCell;
+            var names = combo == null ? null : combo.DataSource as List<string>;
+            int index = names == null ? -1 : names.IndexOf(System.Convert.ToString(row.Cells[1].Value));
+            if (index < 0 && row.Cells[1].Tag is int) index = (int)row.Cells[1].Tag;
+            return System.Math.Max(0, index);
+        }
+
+        /// <summary>
+        /// The edit button of a time-varying row opens the constituent's series in its editor at the
+        /// chosen series; the row's combo then lists the edited series. changed: the series list
+        /// or names changed.
+        /// </summary>
+        public static void dgvVariable_CellClick(object sender, DataGridViewCellEventArgs e, Model model, Form parent, BoundaryCell cell, DataGridView dgv, out bool changed)
+        {
+            changed = false;
+            if (e.RowIndex < 0 || e.ColumnIndex != 2 || !(dgv.Rows[e.RowIndex].Tag is ConstituentType)) return;
+            DataGridViewRow row = dgv.Rows[e.RowIndex];
+            var type = (ConstituentType)row.Tag;
+            int index = SelectedSeries(row);
+            switch (type)
+            {
+                case ConstituentType.Salinity: EditBoundaryLayerDataSeries(parent, model, ref model.SSER, DataSeriesType.Salinity, index, out changed); break;
+                case ConstituentType.Temperature: EditBoundaryLayerDataSeries(parent, model, ref model.TSER, DataSeriesType.Temp, index, out changed); break;
+                case ConstituentType.Dye: EditBoundaryClassDataSeries(parent, model, ref model.DSER, DataSeriesType.Dye, index, out changed); break;
+                case ConstituentType.SFL: EditBoundaryClassDataSeries(parent, model, ref model.SFLSR, DataSeriesType.SFL, index, out changed); break;
+                case ConstituentType.Toxic: EditBoundaryClassDataSeries(parent, model, ref model.TXSER, DataSeriesType.Toxics, index, out changed); break;
+                case ConstituentType.Cohesive: EditBoundaryClassDataSeries(parent, model, ref model.SDSER, DataSeriesType.Cohesive, index, out changed); break;
+                case ConstituentType.NonCohesive: EditBoundaryClassDataSeries(parent, model, ref model.SNSER, DataSeriesType.NonCohesive, index, out changed); break;
+                case ConstituentType.WQ:
+                    if (model.WQModule != null) EditBoundaryClassWQDataSeries(parent, model, ref model.WQModule.CWQSR, DataSeriesType.WaterQuality, index, out changed);
+                    break;
+            }
+            BindSeriesCombo(model, row, type, index);
+        }
+        #endregion
+
+        #region Smoothing and hydraulic structure equations
+        /// <summary>Asks for the width (rows) of the centred moving average that smooths a series; 0 when cancelled.</summary>
+        private static int AskSmoothingWidth(Form parent)
+        {
+            InputBoxResult answer = InputBox.Show("Number of records averaged (odd, 3 or more)", Constants.TimeSeriesDataSmoothing, "3");
+            int width;
+            if (answer.ReturnCode != DialogResult.OK || !int.TryParse(answer.Text, out width) || width < 3) return 0;
+            return width | 1;
+        }
+
+        /// <summary>The centred moving average of width rows of one column (the ends average the rows they have).</summary>
+        private static float[] Smooth(int rows, int width, System.Func<int, float> value)
+        {
+            float[] result = new float[rows];
+            int half = width / 2;
+            for (int i = 0; i < rows; i++)
+            {
+                int a = System.Math.Max(0, i - half), b = System.Math.Min(rows - 1, i + half);
+                double sum = 0;
+                for (int j = a; j <= b; j++) sum += value(j);
+                result[i] = (float)(sum / (b - a + 1));
+            }
+            return result;
+        }
+
+        /// <summary>Smooths every column of a single or layered series with a centred moving average.</summary>
+        public static void SmoothDataSingleOrLayerSeries(Form parent, EFDC_DataSeries series)
+        {
+            if (series == null || series.RowCnt < 3) return;
+            int width = AskSmoothingWidth(parent);
+            if (width == 0) return;
+            for (int c = 0; c < series.ColCnt; c++)
+            {
+                float[] s = Smooth(series.RowCnt, width, i => series.Values[i, c]);
+                for (int i = 0; i < series.RowCnt; i++) series.Values[i, c] = s[i];
+            }
+            MessageBox.Show(Constants.FinishSmoothingSeries, EE_Config.ApplicationName());
+        }
+
+        /// <summary>Smooths every column of one class of a class series.</summary>
+        public static void SmoothDataClassSeries(Form parent, ConcentrationDataSeries series, int cls)
+        {
+            if (series == null || series.RowCnt < 3 || cls < 0 || cls >= series.ClassCnt) return;
+            int width = AskSmoothingWidth(parent);
+            if (width == 0) return;
+            for (int c = 0; c < series.ColCnt; c++)
+            {
+                float[] s = Smooth(series.RowCnt, width, i => series.Values[cls, i, c]);
+                for (int i = 0; i < series.RowCnt; i++) series.Values[cls, i, c] = s[i];
+            }
+            MessageBox.Show(Constants.FinishSmoothingSeries, EE_Config.ApplicationName());
+        }
+
+        /// <summary>
+        /// Edits the model's hydraulic structure equation index (1-based) with frmHydStr, for a
+        /// structure group that uses it; changed when OK.
+        /// </summary>
+        public static void EditHSEquation(Form parent, Model model, int index, out bool changed)
+        {
+            changed = false;
+            if (index < 1 || index > model.HYDSTR.Count) return;
+            HydraulicStructure str = model.HYDSTR[index - 1];
+            BoundaryGroup group = model.BcGroupStruct.FirstOrDefault(g => g.Structure == str);
+            BcStructCell cell = group == null ? null : group.Cells.OfType<BcStructCell>().FirstOrDefault();
+            Cell up = cell == null ? null : cell.GetGridCell(0), down = cell == null ? null : cell.GetGridCell(1);
+            using (var frm = new frmHydStr(model, group == null ? FlowControlType.None : group.FlowControlType, group == null ? str.Name : group.Name, str,
+                up == null ? 0f : up.BELV, down == null ? 0f : down.BELV))
+            {
+                changed = Show(parent, frm);
+            }
+        }
+        #endregion
     }
 }

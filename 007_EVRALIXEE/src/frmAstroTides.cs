@@ -584,7 +584,7 @@ namespace EVRALIX.EE
 			}
 
 			EFDCSeries serie1 = new EFDCSeries();
-			serie1.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, "Time (days)", new UnitTimeDay(), new UnitTimeDay());
+			serie1.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, "Time (days)", new Units[] { new UnitTimeDay(), new UnitTimeDay() });
 			serie1.YAxis = new ChartAxis(chart, DockStyle.Left, true, EFDC.Parameters[Parameters.WaterElevation].Name, EFDC.Parameters[Parameters.WaterElevation].Units);
 			serie1.YQuantity = EFDC.GetParameter(Parameters.WaterElevation);
 			serie1.Title = m_station.Name;

@@ -426,13 +426,13 @@ namespace EVRALIX.EE
 		{
 
             Dictionary<BoundaryFlowMultiplier, string> _dataM = new Dictionary<BoundaryFlowMultiplier, string>();
-			_dataM.Add(BoundaryFlowMultiplier.IqserIny, Utilities.GetDescription(BoundaryFlowMultiplier.IqserIny));
-			_dataM.Add(BoundaryFlowMultiplier.IqserIy, Utilities.GetDescription(BoundaryFlowMultiplier.IqserIy));
-			_dataM.Add(BoundaryFlowMultiplier.IqserIn, Utilities.GetDescription(BoundaryFlowMultiplier.IqserIn));
-			_dataM.Add(BoundaryFlowMultiplier.IqserJ, Utilities.GetDescription(BoundaryFlowMultiplier.IqserJ));
-			_dataM.Add(BoundaryFlowMultiplier.IqserJx, Utilities.GetDescription(BoundaryFlowMultiplier.IqserJx));
-			_dataM.Add(BoundaryFlowMultiplier.OtherRiver, Utilities.GetDescription(BoundaryFlowMultiplier.OtherRiver));
-            _dataM.Add(BoundaryFlowMultiplier.NiNp, Utilities.GetDescription(BoundaryFlowMultiplier.NiNp));
+			_dataM.Add(BoundaryFlowMultiplier.BoundaryFlowMultiplier1, Utilities.GetDescription(BoundaryFlowMultiplier.BoundaryFlowMultiplier1));
+			_dataM.Add(BoundaryFlowMultiplier.BoundaryFlowMultiplier2, Utilities.GetDescription(BoundaryFlowMultiplier.BoundaryFlowMultiplier2));
+			_dataM.Add(BoundaryFlowMultiplier.BoundaryFlowMultiplier3, Utilities.GetDescription(BoundaryFlowMultiplier.BoundaryFlowMultiplier3));
+			_dataM.Add(BoundaryFlowMultiplier.BoundaryFlowMultiplier4, Utilities.GetDescription(BoundaryFlowMultiplier.BoundaryFlowMultiplier4));
+			_dataM.Add(BoundaryFlowMultiplier.BoundaryFlowMultiplier5, Utilities.GetDescription(BoundaryFlowMultiplier.BoundaryFlowMultiplier5));
+			_dataM.Add(BoundaryFlowMultiplier.BoundaryFlowMultiplier6, Utilities.GetDescription(BoundaryFlowMultiplier.BoundaryFlowMultiplier6));
+            _dataM.Add(BoundaryFlowMultiplier.BoundaryFlowMultiplier7, Utilities.GetDescription(BoundaryFlowMultiplier.BoundaryFlowMultiplier7));
 
 			cboMultiplyTypes.DataSource = new BindingSource(_dataM, null);
 			cboMultiplyTypes.DisplayMember = "Value";
@@ -671,7 +671,7 @@ namespace EVRALIX.EE
 			bool isEmpty;
 
 			//check the flow factors
-			if (cbName.SelectedIndex != -1 && m_group.FlowMultiplier!=BoundaryFlowMultiplier.NiNp)
+			if (cbName.SelectedIndex != -1 && m_group.FlowMultiplier!=BoundaryFlowMultiplier.BoundaryFlowMultiplier7)
 			{
 				double newVal = 0.0;
 
@@ -910,7 +910,7 @@ namespace EVRALIX.EE
 			}
 
 			//Set the same multiplier for all cells
-			if (m_group.FlowMultiplier == BoundaryFlowMultiplier.NiNp)
+			if (m_group.FlowMultiplier == BoundaryFlowMultiplier.BoundaryFlowMultiplier7)
 			{
 				for (int i = 0; i < m_group.Cells.Count; i++)
 				{

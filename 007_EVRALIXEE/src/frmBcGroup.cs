@@ -178,7 +178,7 @@ namespace EVRALIX.EE
                                 // A withdrawal/return cell only uses its NQW_RQ series when its
                                 // own Type is NONE. Otherwise id becomes -1, so no series and no
                                 // period are shown.
-                                id = ((BcWRCell)bcGrp.Cells[0]).Type == BoundaryType.NONE ? ((BcWRCell)bcGrp.Cells[0]).NQW_RQ - 1 : -1;
+                                id = ((BcWRCell)bcGrp.Cells[0]).Type == default(BoundaryType) ? ((BcWRCell)bcGrp.Cells[0]).NQW_RQ - 1 : -1;
                                 lblBCStart.Text = "FlowTimeSeries #   SAL#";
 
                                 if (m_model.QWRSR.Count > 0 && id >= 0)
@@ -608,7 +608,7 @@ namespace EVRALIX.EE
                     // "Distribute Flows Over Layers", which only flow groups can use. Reordering
                     // the menu changes which item this hides.
                     contextMenuStrip1.Items[5].Visible = (bcGrp.Type == BoundaryType.Flow);
-                    if (bcGrp.Type == BoundaryType.Struct && bcGrp.FlowControlType == FlowControlType.DS && bcGrp.FlowControlType == FlowControlType.UQ && bcGrp.FlowControlType == FlowControlType.DQ)
+                    if (bcGrp.Type == BoundaryType.Struct && bcGrp.FlowControlType == FlowControlType.FlowderivedfromUSandDSElevations && bcGrp.FlowControlType == FlowControlType.FlowderivedfromUpstreamDepth && bcGrp.FlowControlType == FlowControlType.FlowderivedfromElevationDifference)
                     {
                         viewSelectedBoundariesToolStripMenuItem.Visible = false;
                         showSelectedBoundaryAndTimeSeriesToolStripMenuItem.Visible = false;

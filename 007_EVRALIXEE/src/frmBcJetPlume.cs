@@ -198,9 +198,9 @@ namespace EVRALIX.EE
         private void BindJetTypes()
         {
             Dictionary<JetPlumeType, string> aPair = new Dictionary<JetPlumeType, string>();
-            aPair.Add(JetPlumeType.POINT_SOURCE, Utilities.GetDescription(JetPlumeType.POINT_SOURCE));
-            aPair.Add(JetPlumeType.SSPM_FRESH, Utilities.GetDescription(JetPlumeType.SSPM_FRESH));
-            aPair.Add(JetPlumeType.SSPM_SALT, Utilities.GetDescription(JetPlumeType.SSPM_SALT));
+            aPair.Add(JetPlumeType.BypassJPCalculation, Utilities.GetDescription(JetPlumeType.BypassJPCalculation));
+            aPair.Add(JetPlumeType.UseJPWithQSERFlows, Utilities.GetDescription(JetPlumeType.UseJPWithQSERFlows));
+            aPair.Add(JetPlumeType.UseJPWithWRFlows, Utilities.GetDescription(JetPlumeType.UseJPWithWRFlows));
             cboJetType.DataSource = new BindingSource(aPair, null);
             cboJetType.DisplayMember = "Value";
             cboJetType.ValueMember = "Key";
@@ -212,8 +212,8 @@ namespace EVRALIX.EE
         private void BindEntrainmentOptions()
         {
             Dictionary<EntrainmentOption, string> aPair = new Dictionary<EntrainmentOption, string>();
-            aPair.Add(EntrainmentOption.FREE, Utilities.GetDescription(EntrainmentOption.FREE));
-            aPair.Add(EntrainmentOption.SPECIFIED_BY_USER, Utilities.GetDescription(EntrainmentOption.SPECIFIED_BY_USER));
+            aPair.Add(EntrainmentOption.UseMaxOfShearOrForced, Utilities.GetDescription(EntrainmentOption.UseMaxOfShearOrForced));
+            aPair.Add(EntrainmentOption.UseSumOfShearOrForced, Utilities.GetDescription(EntrainmentOption.UseSumOfShearOrForced));
             cboEntrainment.DataSource = new BindingSource(aPair, null);
             cboEntrainment.DisplayMember = "Value";
             cboEntrainment.ValueMember = "Key";
@@ -224,9 +224,9 @@ namespace EVRALIX.EE
         private void BindEntrainmentStops()
         {
             Dictionary<EntrainmentStop, string> aPair = new Dictionary<EntrainmentStop, string>();
-            aPair.Add(EntrainmentStop.NEVER, Utilities.GetDescription(EntrainmentStop.NEVER));
-            aPair.Add(EntrainmentStop.NEUTRAL_BUOYANCY, Utilities.GetDescription(EntrainmentStop.NEUTRAL_BUOYANCY));
-            aPair.Add(EntrainmentStop.ALREADY_INITIALIZED, Utilities.GetDescription(EntrainmentStop.ALREADY_INITIALIZED));
+            aPair.Add(EntrainmentStop.AtSpecifiedNumberOfElements, Utilities.GetDescription(EntrainmentStop.AtSpecifiedNumberOfElements));
+            aPair.Add(EntrainmentStop.CenterlinePenetrates, Utilities.GetDescription(EntrainmentStop.CenterlinePenetrates));
+            aPair.Add(EntrainmentStop.BoundaryPenetrates, Utilities.GetDescription(EntrainmentStop.BoundaryPenetrates));
             cboStopJet.DataSource = new BindingSource(aPair, null);
             cboStopJet.DisplayMember = "Value";
             cboStopJet.ValueMember = "Key";
@@ -311,11 +311,11 @@ namespace EVRALIX.EE
                     // The flow series is offered only when the jet is not salt-water coflow and
                     // QSER forcing is not selected. The withdrawal-return series is offered only
                     // for salt-water coflow.
-                    cboFlowSeries.Enabled = cboJetType.SelectedIndex != (int)JetPlumeType.SSPM_SALT && !rdoQSER.Checked;
-                    btnEditFlowSeries.Enabled = cboJetType.SelectedIndex != (int)JetPlumeType.SSPM_SALT && !rdoQSER.Checked;
+                    cboFlowSeries.Enabled = cboJetType.SelectedIndex != (int)JetPlumeType.UseJPWithWRFlows && !rdoQSER.Checked;
+                    btnEditFlowSeries.Enabled = cboJetType.SelectedIndex != (int)JetPlumeType.UseJPWithWRFlows && !rdoQSER.Checked;
 
-                    cboWRSeries.Enabled = cboJetType.SelectedIndex == (int)JetPlumeType.SSPM_SALT;
-                    btnEditWRSeries.Enabled = cboJetType.SelectedIndex == (int)JetPlumeType.SSPM_SALT;
+                    cboWRSeries.Enabled = cboJetType.SelectedIndex == (int)JetPlumeType.UseJPWithWRFlows;
+                    btnEditWRSeries.Enabled = cboJetType.SelectedIndex == (int)JetPlumeType.UseJPWithWRFlows;
 
                     if (cboFlowSeries.Enabled && m_cell.NQSERJP > -1 && cboFlowSeries.Items.Count > 0)
                     {
@@ -618,15 +618,15 @@ namespace EVRALIX.EE
 
             // Matching is by display text. A text that matches no description leaves ISENT
             // unchanged.
-            if (Utilities.GetDescription(EntrainmentOption.FREE).Equals(cboEntrainment.Text))
-                m_cell.ISENT = (int)EntrainmentOption.FREE;
-            else if (Utilities.GetDescription(EntrainmentOption.SPECIFIED_BY_USER).Equals(cboEntrainment.Text))
-                m_cell.ISENT = (int)EntrainmentOption.SPECIFIED_BY_USER;
+            if (Utilities.GetDescription(EntrainmentOption.UseMaxOfShearOrForced).Equals(cboEntrainment.Text))
+                m_cell.ISENT = (int)EntrainmentOption.UseMaxOfShearOrForced;
+            else if (Utilities.GetDescription(EntrainmentOption.UseSumOfShearOrForced).Equals(cboEntrainment.Text))
+                m_cell.ISENT = (int)EntrainmentOption.UseSumOfShearOrForced;
 
-            if (Utilities.GetDescription(EntrainmentStop.ALREADY_INITIALIZED).Equals(cboStopJet.Text))
-                m_cell.ISTJP = (int)EntrainmentStop.ALREADY_INITIALIZED;
-            else if (Utilities.GetDescription(EntrainmentStop.NEUTRAL_BUOYANCY).Equals(cboStopJet.Text))
-                m_cell.ISTJP = (int)EntrainmentStop.NEUTRAL_BUOYANCY;
+            if (Utilities.GetDescription(EntrainmentStop.BoundaryPenetrates).Equals(cboStopJet.Text))
+                m_cell.ISTJP = (int)EntrainmentStop.BoundaryPenetrates;
+            else if (Utilities.GetDescription(EntrainmentStop.CenterlinePenetrates).Equals(cboStopJet.Text))
+                m_cell.ISTJP = (int)EntrainmentStop.CenterlinePenetrates;
 
             if (this.txtDownRow.Text.Trim() != "")
             {
@@ -1301,10 +1301,10 @@ namespace EVRALIX.EE
             // series controls as ShowCell set them.
             if (cboJetType.Focused)
             {
-                cboFlowSeries.Enabled = cboJetType.SelectedIndex != (int)JetPlumeType.SSPM_SALT && !rdoQSER.Checked;
-                btnEditFlowSeries.Enabled = cboJetType.SelectedIndex != (int)JetPlumeType.SSPM_SALT && !rdoQSER.Checked;
-                cboWRSeries.Enabled = cboJetType.SelectedIndex == (int) JetPlumeType.SSPM_SALT && !rdoQSER.Checked;
-                btnEditWRSeries.Enabled = cboJetType.SelectedIndex == (int) JetPlumeType.SSPM_SALT && !rdoQSER.Checked;
+                cboFlowSeries.Enabled = cboJetType.SelectedIndex != (int)JetPlumeType.UseJPWithWRFlows && !rdoQSER.Checked;
+                btnEditFlowSeries.Enabled = cboJetType.SelectedIndex != (int)JetPlumeType.UseJPWithWRFlows && !rdoQSER.Checked;
+                cboWRSeries.Enabled = cboJetType.SelectedIndex == (int) JetPlumeType.UseJPWithWRFlows && !rdoQSER.Checked;
+                btnEditWRSeries.Enabled = cboJetType.SelectedIndex == (int) JetPlumeType.UseJPWithWRFlows && !rdoQSER.Checked;
             }
         }
 

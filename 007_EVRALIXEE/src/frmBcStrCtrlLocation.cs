@@ -103,7 +103,7 @@ namespace EVRALIX.EE {
 
 			// A control object is created only for these two types. For any other type,
 			// m_cell.Control must already be set or the reads below throw.
-			if ((controlType == ControlType.UpDownStream) || (controlType == ControlType.Upstream)) {
+			if ((controlType == ControlType.Difference) || (controlType == ControlType.Upstream)) {
 				if (m_cell.Control == null) { m_cell.Control = new ControlStructure(); }
 			}
 
@@ -123,7 +123,7 @@ namespace EVRALIX.EE {
 				txtUpBottom.Text = cUP.BELV.ToString("0.00");
 			}
 
-			if (m_controlType == ControlType.UpDownStream) { grpDownstream.Visible = true; }
+			if (m_controlType == ControlType.Difference) { grpDownstream.Visible = true; }
 			else { grpDownstream.Visible = false; }
 
 			
@@ -154,7 +154,7 @@ namespace EVRALIX.EE {
 					// old value.
 					int.TryParse(txtUpJ.Text, out m_cell.Control.JREFUP);
 					int.TryParse(txtUpI.Text, out m_cell.Control.IREFUP);
-					if (m_controlType == ControlType.UpDownStream) {
+					if (m_controlType == ControlType.Difference) {
 						int.TryParse(txtDnJ.Text, out m_cell.Control.JREFDN);
 						int.TryParse(txtDnI.Text, out m_cell.Control.IREFDN);
 					}

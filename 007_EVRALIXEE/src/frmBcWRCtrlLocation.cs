@@ -162,7 +162,7 @@ namespace EVRALIX.EE
 
       // The downstream group is shown only for diversions; for other control types the downstream
       // fields are still filled but hidden.
-      grpDownstream.Visible =  (controlType == WRControlType.Diversion);
+      grpDownstream.Visible =  (controlType == WRControlType.Difference);
     }
 
 

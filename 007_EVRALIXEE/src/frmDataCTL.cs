@@ -114,7 +114,7 @@ namespace EVRALIX.EE
             m_model = model;
             m_units = unit;
             m_type = type;
-            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_type, ref Title, ref m_units);
+            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_type, out Title, out m_units);
         }
 
         private bool m_SeriesTotalOrNameChanged;
@@ -713,7 +713,7 @@ namespace EVRALIX.EE
             T2 = m_active.Times[m_active.RowCnt - 1];
             // CheckTimeModel may narrow [T1, T2] to the model's time window. A cancelled status
             // ends the plot quietly, and any other status shows a no-data message.
-            EE_General.CheckTimeModel(m_model, ref T1, ref T2, ref status, ref Title);
+            EE_General.CheckTimeModel(m_model, ref T1, ref T2, out status);
             if (status == DSIC_TC.sChangeCancelled) return;
             if (status != "")
             {
@@ -723,7 +723,7 @@ namespace EVRALIX.EE
 
             var name = "";
 
-            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref name, ref m_units);
+            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, out name, out m_units);
             name = (m_par != null) ? m_par.Name : name;
 
             for (var j = 0; j < m_active.ColCnt; j++)
@@ -801,7 +801,7 @@ namespace EVRALIX.EE
 
             T1 = m_active.Times[0];
             T2 = m_active.Times[m_active.RowCnt - 1];
-            EE_General.CheckTimeModel(m_model, ref T1, ref T2, ref status);
+            EE_General.CheckTimeModel(m_model, ref T1, ref T2, out status);
             // A NaN limit means the time check was cancelled, so nothing is plotted.
             if (double.IsNaN(T1) || double.IsNaN(T2)) return;
             if (status != "")
@@ -811,7 +811,7 @@ namespace EVRALIX.EE
             }
 
             var name = "";
-            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref name, ref m_units);
+            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, out name, out m_units);
             name = (m_par != null) ? m_par.Name : name;
 
             EFDCChart chart = new EFDCChart();

@@ -417,7 +417,7 @@ namespace EVRALIX.EE
 
 			tstSummary.Text = grdValues.Rows.Count.ToString();
 
-			BKq4NySrHQq = true;
+			_applyToAllClasses = true;
 			grdValues.SelectionMode = DataGridViewSelectionMode.CellSelect;
 			grdValues.DataSource = m_table;
 			// The int.MinValue starting value marks that no middle column was seen, so the last
@@ -471,7 +471,7 @@ namespace EVRALIX.EE
 			}
 			tstSummary.Text = grdValues.Rows.Count.ToString();
 
-			BKq4NySrHQq = true;
+			_applyToAllClasses = true;
 			grdValues.SelectionMode = DataGridViewSelectionMode.CellSelect;
 			grdValues.DataSource = m_table;
 			int maxwidth = int.MinValue;

@@ -72,7 +72,7 @@ namespace EVRALIX.EE
                 return;
             // CheckTimeModel may clamp tsMin and tsMax to the model range. Any message it returns
             // means the data falls outside that range, and the chart is dropped.
-            EE_General.CheckTimeModel(m_model, ref tsMin, ref tsMax, ref Message);
+            EE_General.CheckTimeModel(m_model, ref tsMin, ref tsMax, out Message);
             if (Message != "")
             {
                 MessageBox.Show("Data time is outside the model time range.");
@@ -81,7 +81,7 @@ namespace EVRALIX.EE
 
             // m_units is filled by reference here and reused as the Y-axis units below. When
             // SeriesQuantity returns null, the Name it set is kept.
-            m_par = EFDC.EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref Name, ref m_units);
+            m_par = EFDC.EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, out Name, out m_units);
             Name = m_par != null ? m_par.Name : Name;
 
             for (int i = 0; i < m_active.ColCnt; i++)

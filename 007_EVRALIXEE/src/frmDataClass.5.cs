@@ -55,11 +55,11 @@ namespace EVRALIX.EE
             int              count;
             // May narrow or adjust the range to the model's time settings and fills Date_Time;
             // every series below is clipped to the result.
-            EE_General.CheckTimeModel(m_model, ref TimeStart, ref TimeEnd, ref Date_Time);
+            EE_General.CheckTimeModel(m_model, ref TimeStart, ref TimeEnd, out Date_Time);
             if (cbxClass.Items.Count > 0) cbxClass.SelectedValue = m_class;
             // Sets m_par and m_units, which are shared by every Y axis built below, so this must
             // run before the loop.
-            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref Series_Title, ref m_units);
+            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, out Series_Title, out m_units);
             Series_Title = m_par != null ? m_par.Name : Series_Title;
             for (int w = 0; w < m_data.Count; w++)
             {

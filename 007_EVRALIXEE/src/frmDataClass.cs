@@ -122,7 +122,7 @@ namespace EVRALIX.EE
             m_type = type;
             m_iClass = iClass;
 
-            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_type, ref Title, ref m_units);
+            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_type, out Title, out m_units);
         }
 
         void CheckColumnWidthSetting()

@@ -181,7 +181,7 @@ namespace EVRALIX.EE
         {
             // Distribution can only be chosen for air pressure, solar radiation and relative
             // humidity.
-            if (m_type == FieldDataType.AirPressure || m_type == FieldDataType.SolarRadiation || m_type == FieldDataType.RelativeHumidity)
+            if (m_type == FieldDataType.Pressure || m_type == FieldDataType.SolarRadiation || m_type == FieldDataType.RelativeHumidity)
             {
                 cbDistrib.Enabled = true;
             }
@@ -190,7 +190,7 @@ namespace EVRALIX.EE
                 cbDistrib.Enabled = false;
             }
 
-            if (Field.CurrentFileType == FieldFileType.SingleValue && this.m_field.Data == null)
+            if (Field.CurrentFileType == FieldFileType.NotUsed && this.m_field.Data == null)
             {
                 // state 1
                 this.UIStateConfiguration(1);
@@ -320,7 +320,7 @@ namespace EVRALIX.EE
             tbBaseDate.Text = dateBase.ToString(StringConstants.FormatDate);
             switch (m_type)
             {
-                case FieldDataType.BottomRoughness:
+                case FieldDataType.Roughness:
                     gbDimensions.Text = "Dimensions - Bottom Roughness";
                     lblDimC.Text = "nC (Cells)";
                     break;
@@ -336,11 +336,11 @@ namespace EVRALIX.EE
                     gbDimensions.Text = "Dimensions - Surface Elevation";
                     lblDimC.Text = "nC (Cells)";
                     break;
-                case FieldDataType.IceConcentration:
+                case FieldDataType.Ice:
                     gbDimensions.Text = "Dimensions - Ice Concentration";
                     lblDimC.Text = "nC (Cells)";
                     break;
-                case FieldDataType.WindVelocity:
+                case FieldDataType.Wind:
                     gbDimensions.Text = "Dimensions - Location and Velocity (XYUV)";
                     lblDimC.Text = "nC (See File)";
                     break;
@@ -356,7 +356,7 @@ namespace EVRALIX.EE
                     gbDimensions.Text = "Dimensions - Advanced FDC";
                     lblDimC.Text = "nC (See File)";
                     break;
-                case FieldDataType.AirPressure:
+                case FieldDataType.Pressure:
                     gbDimensions.Text = "Dimensions - Air Pressure";
                     lblDimC.Text = "nC (Cells)";
                     break;

@@ -30,7 +30,7 @@ namespace EVRALIX.EE
         protected int m_modified;
 
         protected string Title;
-        protected Parameter.Parameter m_par;
+        protected EFDC.Parameter.Parameter m_par;
         protected Units[] m_units;
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace EVRALIX.EE
             m_parent = parent;
             m_model = model;
             m_type = type;
-            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_type, ref Title, ref m_units);
+            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_type, out Title, out m_units);
             // Layer weights apply only to flow series.
             this.btnUpdateWeights.Visible = type == DataSeriesType.Flow;
         }
@@ -961,7 +961,7 @@ namespace EVRALIX.EE
             double TSTime = m_active.Times[0];
             double endTime = m_active.Times[m_active.RowCnt - 1];
 
-            EE_General.CheckTimeModel(m_model, ref TSTime, ref endTime, ref AxisQuantity);
+            EE_General.CheckTimeModel(m_model, ref TSTime, ref endTime, out AxisQuantity);
 
             // CheckTimeModel may return NaN times; nothing is plotted then.
             if (double.IsNaN(TSTime) || double.IsNaN(endTime)) return;
@@ -978,9 +978,9 @@ namespace EVRALIX.EE
 
             Title = m_active.Name;
 
-            ch.BottomAxis = new ChartAxis(ch, DockStyle.Bottom, true, Constants.DateTimeText, new UnitTimeDay(), new UnitTimeDay());
+            ch.BottomAxis = new ChartAxis(ch, DockStyle.Bottom, true, Constants.DateTimeText, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
 
-            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref Title, ref m_units);
+            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, out Title, out m_units);
             Title = m_par == null ? Title : m_par.Name;
             ch.LeftAxis = new ChartAxis(ch, DockStyle.Left, true, Title, m_units);
             ch.LeftAxisQuantity = m_par;
@@ -995,9 +995,9 @@ namespace EVRALIX.EE
                         {
                             isValid = true;
                             EFDCSeries dseries = new EFDCSeries();
-                            dseries.XAxis = new ChartAxis(ch, DockStyle.Bottom, true, Constants.DateTimeText, new UnitTimeDay(), new UnitTimeDay());
+                            dseries.XAxis = new ChartAxis(ch, DockStyle.Bottom, true, Constants.DateTimeText, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
 
-                            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_data[i].Type, ref Title, ref m_units);
+                            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_data[i].Type, out Title, out m_units);
                             Title = m_par == null ? Title : m_par.Name;
 
                             dseries.Title = Title + Constants.PlotSeriesTitle + m_data[i].Name + Constants.PlotLayerTitle + m_data[i].Columns[k];
@@ -1303,7 +1303,7 @@ namespace EVRALIX.EE
             // CheckTimeModel as they are.
             if (double.IsNaN(minTime) || double.IsNaN(maxTime)) return;
 
-            EE_General.CheckTimeModel(m_model, ref minTime, ref maxTime, ref AxisQuantity);
+            EE_General.CheckTimeModel(m_model, ref minTime, ref maxTime, out AxisQuantity);
             if (AxisQuantity != "")
             {
                 MessageBox.Show(Constants.NoValidObservationsToPlotWarningText);
@@ -1330,8 +1330,8 @@ namespace EVRALIX.EE
                 {
                     hasData = false;
                     EFDCSeries dseries = new EFDCSeries();
-                    dseries.XAxis = new ChartAxis(ch, DockStyle.Bottom, true, Constants.DateTimeText, new UnitTimeDay(), new UnitTimeDay());
-                    m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref title, ref m_units);
+                    dseries.XAxis = new ChartAxis(ch, DockStyle.Bottom, true, Constants.DateTimeText, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
+                    m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, out title, out m_units);
                     dseries.YAxis = new ChartAxis(ch, DockStyle.Left, true, title, m_units);
                     dseries.YQuantity = m_par;
                     dseries.Title = title + Constants.PlotSeriesTitle + m_data[i].Name;
@@ -1477,8 +1477,8 @@ namespace EVRALIX.EE
                 {
                     hasData = false;
                     EFDCSeries dseries = new EFDCSeries();
-                    dseries.XAxis = new ChartAxis(ch, DockStyle.Bottom, true, Constants.DateTimeText, new UnitTimeDay(), new UnitTimeDay());
-                    m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref title, ref m_units);
+                    dseries.XAxis = new ChartAxis(ch, DockStyle.Bottom, true, Constants.DateTimeText, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
+                    m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, out title, out m_units);
                     dseries.YAxis = new ChartAxis(ch, DockStyle.Left, true, title, m_units);
                     dseries.YQuantity = m_par;
                     dseries.Title = title + Constants.PlotSeriesTitle + m_data[i].Name;

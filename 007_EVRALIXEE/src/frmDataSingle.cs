@@ -117,7 +117,7 @@ namespace EVRALIX.EE
             this.m_units = unit;
             this.m_type= type;
             // SeriesQuantity fills Title and may replace m_units through the ref arguments.
-            this.m_par = EFDC_DataSeries.SeriesQuantity(this.m_model, this.m_type, ref Title, ref this.m_units);
+            this.m_par = EFDC_DataSeries.SeriesQuantity(this.m_model, this.m_type, out Title, out this.m_units);
 
             this.btnMetOpts.Visible = (m_type == DataSeriesType.Wind); // Options button to estimate constants for windrose button
             this.btnTides.Visible = (m_type == DataSeriesType.Level);
@@ -902,7 +902,7 @@ namespace EVRALIX.EE
             }
             // CheckTimeModel may adjust the range and reports a problem through message. An empty
             // message means the range was accepted.
-            EE_General.CheckTimeModel(m_model, ref timeStart, ref timeEnd, ref message);
+            EE_General.CheckTimeModel(m_model, ref timeStart, ref timeEnd, out message);
             if (message == "") return;
             if (message != "")
             {
@@ -920,10 +920,10 @@ namespace EVRALIX.EE
                         if (isLayer[j])
                         {
                             EFDCSeries series = new EFDCSeries();
-                            series.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, "Time", new UnitTimeDay(), new UnitTimeDay());
+                            series.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, "Time", new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                             string quantity = this.Title;
 
-                            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref quantity, ref this.m_units);
+                            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, out quantity, out this.m_units);
                             quantity = (this.m_par != null ? this.m_par.Name : quantity);
                             m_units = (this.m_par != null ? this.m_par.Units : m_units);
 
@@ -1397,7 +1397,7 @@ namespace EVRALIX.EE
 
             // ensure that first and last dates are in bounds, 
             string message = "";
-            EE_General.CheckTimeModel(m_model, ref timeStart, ref timeEnd, ref  message);
+            EE_General.CheckTimeModel(m_model, ref timeStart, ref timeEnd, out message);
             if (message != "")
             {
                 MessageBox.Show("Error in model data: No valid active times to plot.");
@@ -1416,7 +1416,7 @@ namespace EVRALIX.EE
 
             // plot selected series
             string quantity = "";
-            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, ref quantity, ref this.m_units);
+            m_par = EFDC_DataSeries.SeriesQuantity(m_model, m_active.Type, out quantity, out this.m_units);
             quantity = (this.m_par != null ? this.m_par.Name : quantity);
             for (int i = 0; i < m_data.Count; i++)
             {
@@ -1424,7 +1424,7 @@ namespace EVRALIX.EE
                 {
                     // add series
                     EFDCSeries s = new EFDCSeries();
-                    s.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, "Time", new UnitTimeDay(), new UnitTimeDay());
+                    s.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, "Time", new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                     s.YAxis = new ChartAxis(chart, DockStyle.Left, true, quantity, m_units);
                     s.YQuantity = this.m_par;
                     s.Title = m_data[i].Name;

@@ -180,7 +180,7 @@ namespace EVRALIX.EE
             {
                 BcLevelCell bc = (BcLevelCell)m_grp.Cells[i];
                 Cell c = m_model.Grid.Cell(bc.IBBC, bc.JBBC);
-                utmToLatLon.Unproject(c.Xc, c.Yc, ref lat, ref lon);
+                utmToLatLon.Unproject(c.Xc, c.Yc, out lat, out lon);
                 locationLat[i] = (float)lat;
                 locationLon[i] = (float)lon;
             }

@@ -884,7 +884,7 @@ namespace EVRALIX.EE
                     // indices stay aligned with the constituent positions.
                     foreach (var itemBCgrp in m_model.BcGroupLevel)
                     {
-                        foreach (var itemBCcell in itemBCgrp.Cells)
+                        foreach (EFDC.BcLevelCell itemBCcell in itemBCgrp.Cells)
                         {
                             EVRALIX.ArrayResize.Resize1D<float>(ref itemBCcell.PCB, m_series.Tides.Length);
                             EVRALIX.ArrayResize.Resize1D<float>(ref itemBCcell.PSB, m_series.Tides.Length);

@@ -1048,7 +1048,7 @@ namespace EVRALIX.EE
                 m_type == EFDC.DataSeriesType.Dye)
             {
                 int con_num = m_c_current.ColCnt;
-                var quantity = EFDC.EFDC_DataSeries.SeriesQuantity(m_model, m_c_current.Type, ref name, ref units);
+                var quantity = EFDC.EFDC_DataSeries.SeriesQuantity(m_model, m_c_current.Type, out name, out units);
                 name = quantity != null ? quantity.Name : name;
                 var dlgAdd = InputBox.Show("Enter the label at which to apply these values", "Input Label", "1");
                 if (dlgAdd.ReturnCode == DialogResult.OK)
@@ -1088,7 +1088,7 @@ namespace EVRALIX.EE
             else
             {
                 int con_num = m_current.ColCnt;
-                var quantity = EFDC.EFDC_DataSeries.SeriesQuantity(m_model, m_current.Type, ref name, ref units);
+                var quantity = EFDC.EFDC_DataSeries.SeriesQuantity(m_model, m_current.Type, out name, out units);
                 name = quantity != null ? quantity.Name : name;
                 for (int i = 0; i < con_num; i++)
                 {

@@ -84,5 +84,23 @@ namespace EVRALIX.EFDC.Fields
         /// </summary>
         [Description("SedZLJ")]
         SedZLJ = 13,
+
+        // Field kinds the 007 field form (frmDataField) names that no field reader here makes.
+        [Description("Solar Radiation")]
+        SolarRadiation = 14,
+        [Description("Relative Humidity")]
+        RelativeHumidity = 15,
+        [Description("Discharge")]
+        Discharge = 16,
+        [Description("Elevation Control")]
+        ElevationControl = 17,
+        [Description("Surface Elevation")]
+        SurfaceElevation = 18,
+        [Description("Hydraulic Structure")]
+        HydraulicStructure = 19,
+        [Description("Lateral Inflow")]
+        LateralInflow = 20,
+        [Description("Advanced FDC")]
+        AfdcParameters = 21,
     }
 }

@@ -24,7 +24,7 @@ namespace EVRALIX
             for (int i = 0; i < totalActiveLayers; i++)
             {
                 Cell cell = grid.Cells[i];
-                projection.Unproject(cell.Xc, cell.Yc, ref x, ref y);
+                projection.Unproject(cell.Xc, cell.Yc, out x, out y);
                 lat[i] = (float) x;
                 lon[i] = (float) y;
             }
