@@ -692,6 +692,7 @@ namespace EVRALIX.EFDC
         public const string BoundaryFlowGroup = "BoundaryFlowGroup {0}", BoundaryHydraulicStruct = "BoundaryHydraulicStruct {0}", BoundaryJetGroup = "BoundaryJetGroup {0}";
         public const string BoundarySideGroup = "BoundarySideGroup {0}", BoundaryWithdrawGroup = "BoundaryWithdrawGroup {0}", CanNotMatchTideConstituents = "CanNotMatchTideConstituents {0}";
         public const string READ_ERROR = "READ_ERROR {0}", RemoveBC = "RemoveBC {0}";
+        public const string DateTimeFormatIncorrect = "DateTimeFormatIncorrect";
         public const string TimeLabel = "Time", X = "X", Y = "Y", Longitude = "Longitude", Latitude = "Latitude", FalseValueAsString = "False";
         /// <summary>Time range texts the range dialog parses back as numbers (days).</summary>
         public const string UserDefinedTimeStartFormat = "{0:0.000000}", UserDefinedTimeEndFormat = "{0:0.000000}";

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Utilities.Display;
 using EVRALIX.EFDC;
 using System.Collections.Generic;
 using System.Drawing;
@@ -76,17 +75,17 @@ namespace EVRALIX.EE
         private void bindFlowControlType()
         {
             Dictionary<FlowControlType, string> type_data = new Dictionary<FlowControlType, string>();
-            type_data.Add(EFDC.FlowControlType.FORWARD_PLUS_BACK, EFDC.FlowControlType.FORWARD_PLUS_BACK.GetDescription());
-            type_data.Add(EFDC.FlowControlType.DIRECTIONAL, EFDC.FlowControlType.DIRECTIONAL.GetDescription());
-            type_data.Add(EFDC.FlowControlType.WEIR, EFDC.FlowControlType.WEIR.GetDescription());
-            type_data.Add(EFDC.FlowControlType.GATE_BOX, EFDC.FlowControlType.GATE_BOX.GetDescription());
-            type_data.Add(EFDC.FlowControlType.PIPE_CULVERT, EFDC.FlowControlType.PIPE_CULVERT.GetDescription());
-            type_data.Add(EFDC.FlowControlType.CHANNEL, EFDC.FlowControlType.CHANNEL.GetDescription());
-            type_data.Add(EFDC.FlowControlType.BOSS_GATE_INFLOW, EFDC.FlowControlType.BOSS_GATE_INFLOW.GetDescription());
-            type_data.Add(EFDC.FlowControlType.BOSS_GATE_AUTOFLOW, EFDC.FlowControlType.BOSS_GATE_AUTOFLOW.GetDescription());
-            type_data.Add(EFDC.FlowControlType.BOSS_GATE_OUTFLOW, EFDC.FlowControlType.BOSS_GATE_OUTFLOW.GetDescription());
-            type_data.Add(EFDC.FlowControlType.BOSS_GATE_TIDAL, EFDC.FlowControlType.BOSS_GATE_TIDAL.GetDescription());
-            type_data.Add(EFDC.FlowControlType.BOSS_GATE_AUTOGATE, EFDC.FlowControlType.BOSS_GATE_AUTOGATE.GetDescription());
+            type_data.Add(EFDC.FlowControlType.FlowderivedfromUSEleWholeChannelRC, EFDC.FlowControlType.FlowderivedfromUSEleWholeChannelRC.GetDescription());
+            type_data.Add(EFDC.FlowControlType.FlowderivedfromUpstreamDepth, EFDC.FlowControlType.FlowderivedfromUpstreamDepth.GetDescription());
+            type_data.Add(EFDC.FlowControlType.FlowderivedfromElevationDifference, EFDC.FlowControlType.FlowderivedfromElevationDifference.GetDescription());
+            type_data.Add(EFDC.FlowControlType.FlowderivedfromElevDifferencewithFlowAcceleration, EFDC.FlowControlType.FlowderivedfromElevDifferencewithFlowAcceleration.GetDescription());
+            type_data.Add(EFDC.FlowControlType.FlowderivedfromUSandDSElevations, EFDC.FlowControlType.FlowderivedfromUSandDSElevations.GetDescription());
+            type_data.Add(EFDC.FlowControlType.FlowderivedfromUpstreamDepthwithLowChord, EFDC.FlowControlType.FlowderivedfromUpstreamDepthwithLowChord.GetDescription());
+            type_data.Add(EFDC.FlowControlType.FlowderivedfromElevationDifferencewithLowChord, EFDC.FlowControlType.FlowderivedfromElevationDifferencewithLowChord.GetDescription());
+            type_data.Add(EFDC.FlowControlType.Culvert, EFDC.FlowControlType.Culvert.GetDescription());
+            type_data.Add(EFDC.FlowControlType.SluiceGate, EFDC.FlowControlType.SluiceGate.GetDescription());
+            type_data.Add(EFDC.FlowControlType.Weir, EFDC.FlowControlType.Weir.GetDescription());
+            type_data.Add(EFDC.FlowControlType.Orifice, EFDC.FlowControlType.Orifice.GetDescription());
 
             cbxFccType.DataSource = new BindingSource(type_data, null);
             cbxFccType.DisplayMember = "Value";
@@ -97,11 +96,11 @@ namespace EVRALIX.EE
         private void bindFlowMultiplier()
         {
             Dictionary<BoundaryFlowMultiplier, string> multiplier = new Dictionary<BoundaryFlowMultiplier, string>();
-            multiplier.Add(EFDC.BoundaryFlowMultiplier.Positive, EFDC.BoundaryFlowMultiplier.Positive.GetDescription());
-            multiplier.Add(EFDC.BoundaryFlowMultiplier.Negative, EFDC.BoundaryFlowMultiplier.Negative.GetDescription());
-            multiplier.Add(EFDC.BoundaryFlowMultiplier.Absolute, EFDC.BoundaryFlowMultiplier.Absolute.GetDescription());
-            multiplier.Add(EFDC.BoundaryFlowMultiplier.Signed, EFDC.BoundaryFlowMultiplier.Signed.GetDescription());
-            multiplier.Add(EFDC.BoundaryFlowMultiplier.CalculatedFlow2BC, EFDC.BoundaryFlowMultiplier.CalculatedFlow2BC.GetDescription());
+            multiplier.Add(EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier1, EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier1.GetDescription());
+            multiplier.Add(EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier2, EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier2.GetDescription());
+            multiplier.Add(EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier3, EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier3.GetDescription());
+            multiplier.Add(EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier4, EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier4.GetDescription());
+            multiplier.Add(EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier5, EFDC.BoundaryFlowMultiplier.BoundaryFlowMultiplier5.GetDescription());
 
             cbxMultiplier.DataSource = new BindingSource(multiplier, null);
             cbxMultiplier.DisplayMember = "Value";
@@ -114,10 +113,10 @@ namespace EVRALIX.EE
             {
                 KeyValuePair<EFDC.FlowControlType, string> entry = (KeyValuePair<EFDC.FlowControlType, string>)cbxFccType.SelectedItem;
 
-                if (entry.Key == FlowControlType.BOSS_GATE_AUTOFLOW
-                    || entry.Key == FlowControlType.BOSS_GATE_OUTFLOW
-                    || entry.Key == FlowControlType.BOSS_GATE_TIDAL
-                    || entry.Key == FlowControlType.BOSS_GATE_AUTOGATE)
+                if (entry.Key == FlowControlType.Culvert
+                    || entry.Key == FlowControlType.SluiceGate
+                    || entry.Key == FlowControlType.Weir
+                    || entry.Key == FlowControlType.Orifice)
                 {
                     cbxMultiplier.Enabled = false;
                     cbxControlType.Enabled = true;
@@ -133,7 +132,7 @@ namespace EVRALIX.EE
             }
             // Positive falls back to index 0, which is Positive because of insertion order in
             // bindFlowMultiplier.
-            if (m_group.FlowMultiplier != BoundaryFlowMultiplier.Positive)
+            if (m_group.FlowMultiplier != BoundaryFlowMultiplier.BoundaryFlowMultiplier1)
             {
                 cbxMultiplier.SelectedValue = m_group.FlowMultiplier;
             }
@@ -183,12 +182,12 @@ namespace EVRALIX.EE
                     // programmatic move does not run the user-scroll logic.
                     if (cell1.IQCTLU == m_cell.IQCTLU && cell1.JQCTLU == m_cell.JQCTLU)
                     {
-                        nbrStructHScrollBar.Scroll -= new ScrollEventHandler(nbrStructHScrollBar_Scroll);
+                        nbrStructHScrollBar.Scroll -= new ScrollEventHandler(XYNTIMESScroll);
                         // The bar value is 1-based: the cell at list index i shows as structure
                         // number i + 1. For example, the third cell in the group gives a value of
                         // 3.
                         nbrStructHScrollBar.Value = (i + 1);
-                        nbrStructHScrollBar.Scroll += new ScrollEventHandler(nbrStructHScrollBar_Scroll);
+                        nbrStructHScrollBar.Scroll += new ScrollEventHandler(XYNTIMESScroll);
                         break;
                     }
                 }
@@ -226,9 +225,9 @@ namespace EVRALIX.EE
         {
             // The change handler is detached while the data source is replaced, so rebinding does
             // not fire it. The explicit selection that follows does fire it.
-            this.cbxControlType.SelectedIndexChanged -= new System.EventHandler(this.cbxControl_SelectedIndexChanged);
+            this.cbxControlType.SelectedIndexChanged -= new System.EventHandler(this.CTLLISTIndexChanged);
             this.cbxControlType.DataSource = Utilities.GetDescriptionOfType(typeof(ControlType));
-            this.cbxControlType.SelectedIndexChanged += new System.EventHandler(this.cbxControl_SelectedIndexChanged);
+            this.cbxControlType.SelectedIndexChanged += new System.EventHandler(this.CTLLISTIndexChanged);
             if (m_cell != null)
             {
                 // Assumes the ControlType values run consecutively from 0 in description order, so
@@ -237,14 +236,14 @@ namespace EVRALIX.EE
             }
             // The table button shows only for control types that have a separate table. NONE has
             // no parameters, and Time is edited on the main form.
-            btnShowControlTable.Visible = (cbxControlType.SelectedIndex != (int)ControlType.NONE) && (cbxControlType.SelectedIndex != (int)ControlType.Time);
-            showControlParameters();
+            btnShowControlTable.Visible = (cbxControlType.SelectedIndex != (int)ControlType.Uncontroled) && (cbxControlType.SelectedIndex != (int)ControlType.TimeSeries);
+            CTLLISTValueIndexChanged();
 
-            if (cbxControlType.SelectedIndex == (int)ControlType.NONE)
+            if (cbxControlType.SelectedIndex == (int)ControlType.Uncontroled)
             {
                 lblControlVariables.Text = "No additional control parameters";
             }
-            else if (cbxControlType.SelectedIndex == (int)ControlType.Time)
+            else if (cbxControlType.SelectedIndex == (int)ControlType.TimeSeries)
             {
                 lblControlVariables.Text = "Enter data in the table tab on the main form.";
             }
@@ -375,8 +374,8 @@ namespace EVRALIX.EE
         private void syncStructNbrScrollToCell(bool a)
         {
             // ValueChanged is detached while the bar is moved so the sync does not re-enter
-            // scbStructIndex_ValueChanged. It is reattached at the end of the method.
-            nbrStructHScrollBar.ValueChanged -= new System.EventHandler(scbStructIndex_ValueChanged);
+            // CellNoValueChanged. It is reattached at the end of the method.
+            nbrStructHScrollBar.ValueChanged -= new System.EventHandler(CellNoValueChanged);
             
             // Sync Structure Number scroll bar with cell number
             int idx = -1;
@@ -403,7 +402,7 @@ namespace EVRALIX.EE
                 nbrStructHScrollBar.Value = idx;
             }
             lblTitle.Text = String.Format("Outfall Structures ({0}):", nbrStructHScrollBar.Value);
-            nbrStructHScrollBar.ValueChanged += new System.EventHandler(scbStructIndex_ValueChanged);
+            nbrStructHScrollBar.ValueChanged += new System.EventHandler(CellNoValueChanged);
         }
 
         /// <summary>
@@ -411,7 +410,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void refreshControlDataSeries()
         {
-            if (cbxControlType.SelectedIndex == (int)EFDC.ControlType.Time)
+            if (cbxControlType.SelectedIndex == (int)EFDC.ControlType.TimeSeries)
             {
                 cbxControlDataSeries.Items.Clear();
                 cbxControlDataSeries.Items.Add(nullSeries);
@@ -437,7 +436,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (cbxControlType.SelectedIndex == (int)EFDC.ControlType.HGLTRUE || cbxControlType.SelectedIndex == (int)EFDC.ControlType.STAGE)
+            else if (cbxControlType.SelectedIndex == (int)EFDC.ControlType.Upstream || cbxControlType.SelectedIndex == (int)EFDC.ControlType.Difference)
             {
                 List<EFDC.ControlRules> theRules = m_model.QCTRULES;
 
@@ -532,7 +531,6 @@ namespace EVRALIX.EE
             }
         }
 
-        private System.ComponentModel.IContainer components;
         private Panel pnlBottom;
         private Button btnOK;
         private Button btnCancel;

@@ -21,26 +21,26 @@ namespace EVRALIX.EE
 
             // Returning with DialogResult.None keeps the dialog open so the user can correct the
             // input; nothing is written to the group or model before this check passes.
-            if (!zT04V8BkARe()) { DialogResult = DialogResult.None; return; }
+            if (!isOpenCloseValid()) { DialogResult = DialogResult.None; return; }
 
             // The current cell's control selection and field values are stored before the
             // group-level settings and the per-cell NQCTYP loop below.
             StoreCellControl();
             StoreCurrentCell();
 
-            m_group.Name = Nm34QtldVqh.Text;
-            m_group.UseDefaultMasks = AM04clMoGqM.Checked;
+            m_group.Name = txtGroupName.Text;
+            m_group.UseDefaultMasks = chkbox_widefault.Checked;
             m_group.Type = BoundaryType.Struct;
 
-            if (qpq4QaFvxWR.SelectedItem != null)
+            if (cbxFccType.SelectedItem != null)
             {
-                var kvp = (KeyValuePair<FlowControlType, string>)qpq4QaFvxWR.SelectedItem;
+                var kvp = (KeyValuePair<FlowControlType, string>)cbxFccType.SelectedItem;
                 m_group.FlowControlType = kvp.Key;
             }
 
-            if (kbk4QnyQbaN.SelectedItem != null)
+            if (cbxMultiplier.SelectedItem != null)
             {
-                var kvp = (KeyValuePair<BoundaryFlowMultiplier, string>)kbk4QnyQbaN.SelectedItem;
+                var kvp = (KeyValuePair<BoundaryFlowMultiplier, string>)cbxMultiplier.SelectedItem;
                 m_group.FlowMultiplier = kvp.Key;
             }
 
@@ -63,33 +63,33 @@ namespace EVRALIX.EE
         {
             m_cell = null;
 
-            Hnr4cehFGgx.SelectedIndex = 0;
+            cbxControlType.SelectedIndex = 0;
 
-            fTO4QQYd03N.Text = "1";
+            txtGroupCellCount.Text = "1";
 
-            UIE4QWNYpX7.Text = "";
-            xPX4QiA2PgR.Text = "";
-            njU4QsRAC1W.Text = "";
-            Wdf4QY8qswP.Text = "";
-            i854Q5UVQj2.Text = "";
+            fccUpDownToLowestCell.Text = "";
+            fccupcellrow.Text = "";
+            fccupcellcol.Text = "";
+            fccUpWidthTextBox.Text = "";
+            fccUpBottomTextBox.Text = "";
 
-            rRj4Q28hirV.Text = "";
-            nOW4QgvE6vP.Text = "";
-            IgL4QhicLFv.Text = "";
-            Vyc4QU3OKKS.Text = "";
-            iJQ4Ql9pRC9.Text = "";
+            fccDownDownToLowestCell.Text = "";
+            fccdowncellrow.Text = "";
+            fccdowncellcol.Text = "";
+            fccDownWidthTextBox.Text = "";
+            fccDownBottomTextBox.Text = "";
 
-            beE4QOWePfM.Text = "";
-            XhJ4Q9s7gvO.Text = "";
+            fccUpDownTextBox.Text = "";
+            fccDownDownTextBox.Text = "";
 
-            KoV4c4LdhDc.Text = "1.0";
-            f7A4cpr2mTU.Text = "1";
-            jRK4cZ8i2oP.Text = "";
+            txtadjfact.Text = "1.0";
+            txtwrslfact.Text = "1";
+            qFactorTextBox.Text = "";
 
-            cDF4cHSwjBl.Text = "1";
-            vO84cLKPSEm.Text = "1";
+            fccBidirTextBox.Text = "1";
+            fccFlapTextBox.Text = "1";
 
-            UeG4cmj58Hc.SelectedIndex = 0;
+            cbxCtlStruct.SelectedIndex = 0;
         }
         private bool ValidateCellIndices()
         {
@@ -97,13 +97,13 @@ namespace EVRALIX.EE
 
             // Blank index fields are allowed here; only non-blank text that is not an integer
             // fails and receives focus.
-            if (UIE4QWNYpX7.Text.Trim() != "" && !int.TryParse(UIE4QWNYpX7.Text, out n)) { UIE4QWNYpX7.Focus(); return false; }
-            if (njU4QsRAC1W.Text.Trim() != "" && !int.TryParse(njU4QsRAC1W.Text, out n)) { njU4QsRAC1W.Focus(); return false; }
-            if (xPX4QiA2PgR.Text.Trim() != "" && !int.TryParse(xPX4QiA2PgR.Text, out n)) { xPX4QiA2PgR.Focus(); return false; }
+            if (fccUpDownToLowestCell.Text.Trim() != "" && !int.TryParse(fccUpDownToLowestCell.Text, out n)) { fccUpDownToLowestCell.Focus(); return false; }
+            if (fccupcellcol.Text.Trim() != "" && !int.TryParse(fccupcellcol.Text, out n)) { fccupcellcol.Focus(); return false; }
+            if (fccupcellrow.Text.Trim() != "" && !int.TryParse(fccupcellrow.Text, out n)) { fccupcellrow.Focus(); return false; }
 
-            if (rRj4Q28hirV.Text.Trim() != "" && !int.TryParse(rRj4Q28hirV.Text, out n)) { rRj4Q28hirV.Focus(); return false; }
-            if (IgL4QhicLFv.Text.Trim() != "" && !int.TryParse(IgL4QhicLFv.Text, out n)) { IgL4QhicLFv.Focus(); return false; }
-            if (nOW4QgvE6vP.Text.Trim() != "" && !int.TryParse(nOW4QgvE6vP.Text, out n)) { nOW4QgvE6vP.Focus(); return false; }
+            if (fccDownDownToLowestCell.Text.Trim() != "" && !int.TryParse(fccDownDownToLowestCell.Text, out n)) { fccDownDownToLowestCell.Focus(); return false; }
+            if (fccdowncellcol.Text.Trim() != "" && !int.TryParse(fccdowncellcol.Text, out n)) { fccdowncellcol.Focus(); return false; }
+            if (fccdowncellrow.Text.Trim() != "" && !int.TryParse(fccdowncellrow.Text, out n)) { fccdowncellrow.Focus(); return false; }
 
             return true;
         }
@@ -117,13 +117,13 @@ namespace EVRALIX.EE
             if (!ValidateCellIndices() || m_cell == null) { return false; }
 
             // While this flag is set, field values are not written into the cell.
-            if (XZg4VzkkMR9) { return false; }
+            if (m_bLoading) { return false; }
 
             int n;
             // A side counts as entered only when all three of its fields (index, column and row)
             // parse as integers. The cell is saved if either side is complete.
-            var hasUpstream = int.TryParse(UIE4QWNYpX7.Text, out n) && int.TryParse(xPX4QiA2PgR.Text, out n) && int.TryParse(njU4QsRAC1W.Text, out n);
-            var hasDownstream = int.TryParse(rRj4Q28hirV.Text, out n) && int.TryParse(nOW4QgvE6vP.Text, out n) && int.TryParse(IgL4QhicLFv.Text, out n);
+            var hasUpstream = int.TryParse(fccUpDownToLowestCell.Text, out n) && int.TryParse(fccupcellrow.Text, out n) && int.TryParse(fccupcellcol.Text, out n);
+            var hasDownstream = int.TryParse(fccDownDownToLowestCell.Text, out n) && int.TryParse(fccdowncellrow.Text, out n) && int.TryParse(fccdowncellcol.Text, out n);
 
             if (!hasUpstream && !hasDownstream) return false;
 
@@ -132,25 +132,25 @@ namespace EVRALIX.EE
             var downstreamCol = 0;
             var downstreamRow = 0;
 
-            if (xPX4QiA2PgR.Text.Trim() != "")
+            if (fccupcellrow.Text.Trim() != "")
             {
-                if (int.TryParse(xPX4QiA2PgR.Text.Trim(), out n)) { upstreamCol = Utilities.ParseInt(njU4QsRAC1W.Text, 0); }
-                else { MessageBox.Show(Constants.InvalidNumericValue, EE_Config.ApplicationName(), MessageBoxButtons.OK); UIE4QWNYpX7.Focus(); return false; }
+                if (int.TryParse(fccupcellrow.Text.Trim(), out n)) { upstreamCol = Utilities.ParseInt(fccupcellcol.Text, 0); }
+                else { MessageBox.Show(Constants.InvalidNumericValue, EE_Config.ApplicationName(), MessageBoxButtons.OK); fccUpDownToLowestCell.Focus(); return false; }
             }
-            if (njU4QsRAC1W.Text.Trim() != "")
+            if (fccupcellcol.Text.Trim() != "")
             {
-                if (int.TryParse(njU4QsRAC1W.Text.Trim(), out n)) { upstreamRow = Utilities.ParseInt(xPX4QiA2PgR.Text, 0); }
-                else { MessageBox.Show(Constants.InvalidNumericValue, EE_Config.ApplicationName(), MessageBoxButtons.OK); UIE4QWNYpX7.Focus(); return false; }
+                if (int.TryParse(fccupcellcol.Text.Trim(), out n)) { upstreamRow = Utilities.ParseInt(fccupcellrow.Text, 0); }
+                else { MessageBox.Show(Constants.InvalidNumericValue, EE_Config.ApplicationName(), MessageBoxButtons.OK); fccUpDownToLowestCell.Focus(); return false; }
             }
-            if (nOW4QgvE6vP.Text.Trim() != "")
+            if (fccdowncellrow.Text.Trim() != "")
             {
-                if (int.TryParse(nOW4QgvE6vP.Text.Trim(), out n)) { downstreamCol = Utilities.ParseInt(IgL4QhicLFv.Text, 0); }
-                else { MessageBox.Show(Constants.InvalidNumericValue, EE_Config.ApplicationName(), MessageBoxButtons.OK); rRj4Q28hirV.Focus(); return false; }
+                if (int.TryParse(fccdowncellrow.Text.Trim(), out n)) { downstreamCol = Utilities.ParseInt(fccdowncellcol.Text, 0); }
+                else { MessageBox.Show(Constants.InvalidNumericValue, EE_Config.ApplicationName(), MessageBoxButtons.OK); fccDownDownToLowestCell.Focus(); return false; }
             }
-            if (IgL4QhicLFv.Text.Trim() != "")
+            if (fccdowncellcol.Text.Trim() != "")
             {
-                if (int.TryParse(IgL4QhicLFv.Text.Trim(), out n)) { downstreamRow = Utilities.ParseInt(nOW4QgvE6vP.Text, 0); }
-                else { MessageBox.Show(Constants.InvalidNumericValue, EE_Config.ApplicationName(), MessageBoxButtons.OK); rRj4Q28hirV.Focus(); return false; }
+                if (int.TryParse(fccdowncellcol.Text.Trim(), out n)) { downstreamRow = Utilities.ParseInt(fccdowncellrow.Text, 0); }
+                else { MessageBox.Show(Constants.InvalidNumericValue, EE_Config.ApplicationName(), MessageBoxButtons.OK); fccDownDownToLowestCell.Focus(); return false; }
             }
 
             // When a side's fields are blank, column and row stay 0.
@@ -159,23 +159,23 @@ namespace EVRALIX.EE
 
             // A failed float.TryParse writes 0 into the field, so blank or invalid text stores 0
             // rather than keeping the old value.
-            float.TryParse(beE4QOWePfM.Text, out m_cell.HQCTLU);
-            float.TryParse(XhJ4Q9s7gvO.Text, out m_cell.HQCTLD);
-            float.TryParse(cDF4cHSwjBl.Text, out m_cell.BQCLCE);
-            int.TryParse(vO84cLKPSEm.Text, out m_cell.NQCMINS);
+            float.TryParse(fccUpDownTextBox.Text, out m_cell.HQCTLU);
+            float.TryParse(fccDownDownTextBox.Text, out m_cell.HQCTLD);
+            float.TryParse(fccBidirTextBox.Text, out m_cell.BQCLCE);
+            int.TryParse(fccFlapTextBox.Text, out m_cell.NQCMINS);
 
             var kvp = new KeyValuePair<FlowControlType, string>(FlowControlType.None, "");
-            if (qpq4QaFvxWR.SelectedItem != null)
+            if (cbxFccType.SelectedItem != null)
             {
-                kvp = (KeyValuePair<FlowControlType, string>)qpq4QaFvxWR.SelectedItem;
+                kvp = (KeyValuePair<FlowControlType, string>)cbxFccType.SelectedItem;
                 m_cell.NQCTYP = (int)kvp.Key;
             }
 
-            var tableIndex = UeG4cmj58Hc.SelectedIndex;
+            var tableIndex = cbxCtlStruct.SelectedIndex;
 
             // Flow control types at list positions 0 to 6 use rating lookup tables. Positions 7
             // and above refer to entries in the hydraulic structure list.
-            if (qpq4QaFvxWR.SelectedIndex <= 6)
+            if (cbxFccType.SelectedIndex <= 6)
             {
                 if (m_model.STRSER != null)
                 {
@@ -186,20 +186,20 @@ namespace EVRALIX.EE
                     if (m_model.STRSER.Count > 0 && tableIndex > 0 && tableIndex <= m_model.STRSER.Count) { series = m_model.STRSER[tableIndex - 1]; }
                     if (series != null)
                     {
-                        double.TryParse(KoV4c4LdhDc.Text, out series.ADDADJ);
-                        double.TryParse(f7A4cpr2mTU.Text, out series.HCTLUM);
+                        double.TryParse(txtadjfact.Text, out series.ADDADJ);
+                        double.TryParse(txtwrslfact.Text, out series.HCTLUM);
                     }
                     // NQCTLQ stores the one-based table selection, with 0 meaning none.
-                    m_cell.NQCTLQ = UeG4cmj58Hc.SelectedIndex;
+                    m_cell.NQCTLQ = cbxCtlStruct.SelectedIndex;
                 }
 
-                float.TryParse(jRK4cZ8i2oP.Text, out m_cell.QSFACTOR);
+                float.TryParse(qFactorTextBox.Text, out m_cell.QSFACTOR);
                 // QTCLMU always mirrors QSFACTOR for the table-based types.
                 m_cell.QTCLMU = m_cell.QSFACTOR;
             }
             else
             {
-                float.TryParse(f7A4cpr2mTU.Text, out m_cell.HS_FACTOR);
+                float.TryParse(txtwrslfact.Text, out m_cell.HS_FACTOR);
                 // The structure is matched by ID == selection - 1. NQCTLQ stores its one-based
                 // list position, or 0 when no ID matches. For example, a match at list position 2
                 // stores 3.
@@ -219,7 +219,7 @@ namespace EVRALIX.EE
             StoreCellControl();
             ClearCellFields();
 
-            fTO4QQYd03N.Text = (m_group.Cells.Count + 1).ToString();
+            txtGroupCellCount.Text = (m_group.Cells.Count + 1).ToString();
             m_cell = new BcStructCell(m_model);
             // A new ID is one above the largest existing ID, so gaps left by deletions are not
             // reused. For example, IDs 1 and 3 give 4.
@@ -237,36 +237,36 @@ namespace EVRALIX.EE
             m_group.Cells.Add(m_cell);
 
             // Maximum is raised before Value is assigned so the new count is within range.
-            zro4Q8NDbt3.Maximum = m_group.Cells.Count;
+            nbrStructHScrollBar.Maximum = m_group.Cells.Count;
             // The handler is detached so that moving to the new cell does not fire ValueChanged
             // and reload another cell over the new one.
-            zro4Q8NDbt3.ValueChanged -= UgG4VC5oIRi;
+            nbrStructHScrollBar.ValueChanged -= CellNoValueChanged;
             // After an empty group the range is 0..0, so Minimum returns to 1 when the first cell
             // is added.
-            if (m_group.Cells.Count == 1) zro4Q8NDbt3.Minimum = 1;
-            zro4Q8NDbt3.Value = m_group.Cells.Count;
-            waY4VoDZ49G = zro4Q8NDbt3.Value;
-            zro4Q8NDbt3.ValueChanged += UgG4VC5oIRi;
+            if (m_group.Cells.Count == 1) nbrStructHScrollBar.Minimum = 1;
+            nbrStructHScrollBar.Value = m_group.Cells.Count;
+            Last_CellNo = nbrStructHScrollBar.Value;
+            nbrStructHScrollBar.ValueChanged += CellNoValueChanged;
 
-            if (zOh4cgcBdLg.Items.Count > 0) { zOh4cgcBdLg.SelectedIndex = 0; }
+            if (cbxControlDataSeries.Items.Count > 0) { cbxControlDataSeries.SelectedIndex = 0; }
 
-            soN4VSoLqla();
+            updateGroupAndCellCount();
 
-            hto4QSAtAqM.Text = "Total Cells: " + m_group.Cells.Count;
+            lblGroupCellCount.Text = "Total Cells: " + m_group.Cells.Count;
 
             // The default gate opening fraction is split evenly across the cells. For example, 4
             // cells give 0.25.
             var num = 1.0f / m_group.Cells.Count;
-            f7A4cpr2mTU.Text = num.ToString();
+            txtwrslfact.Text = num.ToString();
 
-            UIE4QWNYpX7.Focus();
+            fccUpDownToLowestCell.Focus();
         }
         private void StoreCellControl()
         {
             if (m_cell != null)
             {
-                m_cell.Control.Idx = zOh4cgcBdLg.SelectedIndex;
-                m_cell.Control.Type = Hnr4cehFGgx.SelectedIndex;
+                m_cell.Control.Idx = cbxControlDataSeries.SelectedIndex;
+                m_cell.Control.Type = cbxControlType.SelectedIndex;
             }
         }
         /// <summary>
@@ -287,24 +287,24 @@ namespace EVRALIX.EE
                 {
                     m_cell = (BcStructCell)m_group.Cells[0];
 
-                    zro4Q8NDbt3.ValueChanged -= UgG4VC5oIRi;
-                    zro4Q8NDbt3.Minimum = 1;
-                    zro4Q8NDbt3.Maximum = m_group.Cells.Count;
-                    fTO4QQYd03N.Text = m_group.Cells.Count.ToString();
-                    zro4Q8NDbt3.ValueChanged += UgG4VC5oIRi;
+                    nbrStructHScrollBar.ValueChanged -= CellNoValueChanged;
+                    nbrStructHScrollBar.Minimum = 1;
+                    nbrStructHScrollBar.Maximum = m_group.Cells.Count;
+                    txtGroupCellCount.Text = m_group.Cells.Count.ToString();
+                    nbrStructHScrollBar.ValueChanged += CellNoValueChanged;
 
-                    CgP4nMQjKKb(true);
+                    display_BC_structure_data(true);
                 }
                 else
                 {
-                    hto4QSAtAqM.Text = "Total Cells: 0";
+                    lblGroupCellCount.Text = "Total Cells: 0";
                     ClearCellFields();
-                    CgP4nMQjKKb(true);
+                    display_BC_structure_data(true);
                 }
 
                 // An empty group gives the navigator a 0..0 range so no cell number can be
                 // selected.
-                if (m_group.Cells.Count == 0) { zro4Q8NDbt3.Maximum = 0; zro4Q8NDbt3.Minimum = 0; }
+                if (m_group.Cells.Count == 0) { nbrStructHScrollBar.Maximum = 0; nbrStructHScrollBar.Minimum = 0; }
             }
         }
         /// <summary>
@@ -318,12 +318,12 @@ namespace EVRALIX.EE
                 // The counter, fields and navigator range are reset to match the empty list.
                 m_group.Cells.Clear();
 
-                hto4QSAtAqM.Text = "Total Cells: 0";
+                lblGroupCellCount.Text = "Total Cells: 0";
                 ClearCellFields();
-                CgP4nMQjKKb(true);
+                display_BC_structure_data(true);
 
-                zro4Q8NDbt3.Maximum = 0;
-                zro4Q8NDbt3.Minimum = 0;
+                nbrStructHScrollBar.Maximum = 0;
+                nbrStructHScrollBar.Minimum = 0;
             }
         }
         /// <summary>
@@ -332,210 +332,210 @@ namespace EVRALIX.EE
         private void FlowControlType_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The flag suppresses layout changes while fields are being loaded.
-            if (XZg4VzkkMR9) return;
+            if (m_bLoading) return;
 
-            mba4cnNpn5B.Visible = true;
-            mGK4cArnmQJ.Visible = true;
-            KoV4c4LdhDc.Visible = true;
-            r3g4c75s4Si.Visible = true;
-            jRK4cZ8i2oP.Visible = true;
-            BZ34cc7qSWI.Visible = true;
-            WPg4cvaLmCu.Visible = true;
-            gTt4c8SVrb8.Visible = true;
-            vO84cLKPSEm.Visible = true;
+            grpFactors.Visible = true;
+            lblAdjFactor.Visible = true;
+            txtadjfact.Visible = true;
+            lblQFactor.Visible = true;
+            qFactorTextBox.Visible = true;
+            lblBidir.Visible = true;
+            lblFlap.Visible = true;
+            grpOptions.Visible = true;
+            fccFlapTextBox.Visible = true;
 
             // The flow coefficient field applies only to types 0 and 3.
-            jRK4cZ8i2oP.Visible = (qpq4QaFvxWR.SelectedIndex == 0 || qpq4QaFvxWR.SelectedIndex == 3);
-            r3g4c75s4Si.Visible = (qpq4QaFvxWR.SelectedIndex == 0 || qpq4QaFvxWR.SelectedIndex == 3);
+            qFactorTextBox.Visible = (cbxFccType.SelectedIndex == 0 || cbxFccType.SelectedIndex == 3);
+            lblQFactor.Visible = (cbxFccType.SelectedIndex == 0 || cbxFccType.SelectedIndex == 3);
 
-            if (qpq4QaFvxWR.SelectedIndex == 0) r3g4c75s4Si.Text = "Flow Coefficient (K)";
-            if (qpq4QaFvxWR.SelectedIndex == 3) r3g4c75s4Si.Text = "Flow Coefficient (K)";
+            if (cbxFccType.SelectedIndex == 0) lblQFactor.Text = "Flow Coefficient (K)";
+            if (cbxFccType.SelectedIndex == 3) lblQFactor.Text = "Flow Coefficient (K)";
 
             // This control is shown for type 0 and for structure-based types (7 and above).
-            CEb4cuUyJ8j.Visible = (qpq4QaFvxWR.SelectedIndex == 0 || qpq4QaFvxWR.SelectedIndex >= 7);
+            btnEditHydStruct.Visible = (cbxFccType.SelectedIndex == 0 || cbxFccType.SelectedIndex >= 7);
 
-            if (qpq4QaFvxWR.SelectedIndex == 3) { qvV4VkPPV3I(); } else { M0n4c6k3KQa.Hide(qpq4QaFvxWR); }
+            if (cbxFccType.SelectedIndex == 3) { check_Info_CTLNTIMES(); } else { toolTip.Hide(cbxFccType); }
 
             // For types below 7 the shared field holds the gate open fraction; for structure types
             // it holds the structure name.
-            if (qpq4QaFvxWR.SelectedIndex < 7) M0n4c6k3KQa.SetToolTip(f7A4cpr2mTU, "Gate open fraction"); else M0n4c6k3KQa.SetToolTip(f7A4cpr2mTU, "Structure name");
+            if (cbxFccType.SelectedIndex < 7) toolTip.SetToolTip(txtwrslfact, "Gate open fraction"); else toolTip.SetToolTip(txtwrslfact, "Structure name");
 
             // Types 5 and 6 use the extra coefficient and the minimum-count fields, which are
             // refreshed from the current cell.
-            if (qpq4QaFvxWR.SelectedIndex == 5 || qpq4QaFvxWR.SelectedIndex == 6)
+            if (cbxFccType.SelectedIndex == 5 || cbxFccType.SelectedIndex == 6)
             {
-                BZ34cc7qSWI.Visible = true;
-                cDF4cHSwjBl.Visible = true;
-                gTt4c8SVrb8.Visible = true;
-                vO84cLKPSEm.Visible = true;
-                WPg4cvaLmCu.Visible = true;
+                lblBidir.Visible = true;
+                fccBidirTextBox.Visible = true;
+                grpOptions.Visible = true;
+                fccFlapTextBox.Visible = true;
+                lblFlap.Visible = true;
                 if (m_cell != null)
                 {
-                    cDF4cHSwjBl.Text = m_cell.BQCLCE.ToString();
-                    vO84cLKPSEm.Text = m_cell.NQCMINS.ToString();
+                    fccBidirTextBox.Text = m_cell.BQCLCE.ToString();
+                    fccFlapTextBox.Text = m_cell.NQCMINS.ToString();
                 }
             }
             else
             {
-                BZ34cc7qSWI.Visible = false;
-                cDF4cHSwjBl.Visible = false;
-                gTt4c8SVrb8.Visible = false;
-                vO84cLKPSEm.Visible = false;
-                WPg4cvaLmCu.Visible = false;
+                lblBidir.Visible = false;
+                fccBidirTextBox.Visible = false;
+                grpOptions.Visible = false;
+                fccFlapTextBox.Visible = false;
+                lblFlap.Visible = false;
             }
 
-            if (qpq4QaFvxWR.SelectedIndex == 5)
+            if (cbxFccType.SelectedIndex == 5)
             {
-                iVH4cQ9wu4x.Text = "Immersed Culvert";
-                oFC4cV5sqn6.Text = "Immersed Culvert";
+                lblBidir.Text = "Immersed Culvert";
+                lblFlap.Text = "Immersed Culvert";
             }
             else
             {
-                iVH4cQ9wu4x.Text = "Overtopped Gate"; // Overtopped Gate
-                oFC4cV5sqn6.Text = "Overtopped Gate"; // Overtopped Gate
+                lblBidir.Text = "Overtopped Gate"; // Overtopped Gate
+                lblFlap.Text = "Overtopped Gate"; // Overtopped Gate
             }
 
-            Sh84nFTxQZV();
+            refreshControlDataSeries();
 
-            SrH4nyN5a3R();
+            bindControlStructureSeries();
 
             // Structure-based types hide every weir and gate field. This block runs last so it
             // overrides the visibility set above.
-            if (qpq4QaFvxWR.SelectedIndex >= 7)
+            if (cbxFccType.SelectedIndex >= 7)
             {
-                mba4cnNpn5B.Visible = false;
-                W4y4QoIhXgx.Text = "Hydraulic Structure";
-                iVH4cQ9wu4x.Text = "";
-                oFC4cV5sqn6.Text = "";
-                mGK4cArnmQJ.Visible = false;
-                KoV4c4LdhDc.Visible = false;
-                r3g4c75s4Si.Visible = false;
-                jRK4cZ8i2oP.Visible = false;
-                BZ34cc7qSWI.Visible = false;
-                cDF4cHSwjBl.Visible = false;
-                WPg4cvaLmCu.Visible = false;
-                gTt4c8SVrb8.Visible = false;
-                vO84cLKPSEm.Visible = false;
-                xSI4cD7VZmX.Text = "Structure Name";
+                grpFactors.Visible = false;
+                grpFactors.Text = "Hydraulic Structure";
+                lblBidir.Text = "";
+                lblFlap.Text = "";
+                lblAdjFactor.Visible = false;
+                txtadjfact.Visible = false;
+                lblQFactor.Visible = false;
+                qFactorTextBox.Visible = false;
+                lblBidir.Visible = false;
+                fccBidirTextBox.Visible = false;
+                lblFlap.Visible = false;
+                grpOptions.Visible = false;
+                fccFlapTextBox.Visible = false;
+                lblWselFactor.Text = "Structure Name";
             }
-            else { W4y4QoIhXgx.Text = "Weir / Gate"; xSI4cD7VZmX.Text = "Zero flow water surface elevation"; }
+            else { grpFactors.Text = "Weir / Gate"; lblWselFactor.Text = "Zero flow water surface elevation"; }
 
-            soN4VSoLqla();
+            updateGroupAndCellCount();
         }
         /// <summary>
         /// Update location and depth information when coordinates change.
         /// </summary>
         private void UpstreamCellIndex_Changed(object sender, EventArgs e)
         {
-            if (UIE4QWNYpX7.Text.Trim() != "")
+            if (fccUpDownToLowestCell.Text.Trim() != "")
             {
                 var n = -1;
-                int.TryParse(UIE4QWNYpX7.Text, out n);
+                int.TryParse(fccUpDownToLowestCell.Text, out n);
                 // Cell numbers are entered one-based and must be within 1..LC. They are
                 // decremented to the zero-based index that Grid.Cell expects.
                 if (n != -1 && n > 0 && n <= m_model.Grid.LC)
                 {
-                    Vg54cNQbK7A.SetError(UIE4QWNYpX7, "");
+                    errorProvider.SetError(fccUpDownToLowestCell, "");
                     n--;
                     var cell = m_model.Grid.Cell(n);
                     if (cell != null)
                     {
-                        njU4QsRAC1W.Text = cell.Col.ToString();
-                        xPX4QiA2PgR.Text = cell.Row.ToString();
-                        Wdf4QY8qswP.Text = cell.Depth.ToString("F2");
-                        i854Q5UVQj2.Text = cell.BELV.ToString("F2");
-                        Vg54cNQbK7A.SetError(UIE4QWNYpX7, "");
-                        Vg54cNQbK7A.SetError(njU4QsRAC1W, "");
-                        Vg54cNQbK7A.SetError(xPX4QiA2PgR, "");
-                        Vg54cNQbK7A.Clear();
+                        fccupcellcol.Text = cell.Col.ToString();
+                        fccupcellrow.Text = cell.Row.ToString();
+                        fccUpWidthTextBox.Text = cell.Depth.ToString("F2");
+                        fccUpBottomTextBox.Text = cell.BELV.ToString("F2");
+                        errorProvider.SetError(fccUpDownToLowestCell, "");
+                        errorProvider.SetError(fccupcellcol, "");
+                        errorProvider.SetError(fccupcellrow, "");
+                        errorProvider.Clear();
                     }
-                    else { Vg54cNQbK7A.SetError(UIE4QWNYpX7, Constants.CellNotValid); }
+                    else { errorProvider.SetError(fccUpDownToLowestCell, Constants.CellNotValid); }
                 }
             }
         }
         private void UpstreamColumn_Changed(object sender, EventArgs e)
         {
-            if (njU4QsRAC1W.Text.Trim() != "" && xPX4QiA2PgR.Text != "")
+            if (fccupcellcol.Text.Trim() != "" && fccupcellrow.Text != "")
             {
                 int n = -1;
-                int.TryParse(njU4QsRAC1W.Text, out n);
+                int.TryParse(fccupcellcol.Text, out n);
                 // Only the column is range-checked, against IC; a row outside the grid is caught
                 // when Grid.Cell returns null.
                 if (n != -1 && n > 0 && n <= m_model.Grid.IC)
                 {
-                    Vg54cNQbK7A.SetError(njU4QsRAC1W, "");
-                    var cell = m_model.Grid.Cell(Utilities.ParseInt(njU4QsRAC1W.Text, 0), Utilities.ParseInt(xPX4QiA2PgR.Text, 0));
+                    errorProvider.SetError(fccupcellcol, "");
+                    var cell = m_model.Grid.Cell(Utilities.ParseInt(fccupcellcol.Text, 0), Utilities.ParseInt(fccupcellrow.Text, 0));
                     if (cell != null)
                     {
-                        njU4QsRAC1W.Text = cell.Col.ToString();
-                        xPX4QiA2PgR.Text = cell.Row.ToString();
+                        fccupcellcol.Text = cell.Col.ToString();
+                        fccupcellrow.Text = cell.Row.ToString();
                         // Cell IDs are zero-based, so 1 is added to show the one-based number used
                         // in the index field.
-                        UIE4QWNYpX7.Text = (cell.ID + 1).ToString();
-                        Wdf4QY8qswP.Text = cell.Depth.ToString("F2");
-                        i854Q5UVQj2.Text = cell.BELV.ToString("F2");
-                        Vg54cNQbK7A.SetError(UIE4QWNYpX7, "");
-                        Vg54cNQbK7A.SetError(njU4QsRAC1W, "");
-                        Vg54cNQbK7A.SetError(xPX4QiA2PgR, "");
-                        Vg54cNQbK7A.Clear();
+                        fccUpDownToLowestCell.Text = (cell.ID + 1).ToString();
+                        fccUpWidthTextBox.Text = cell.Depth.ToString("F2");
+                        fccUpBottomTextBox.Text = cell.BELV.ToString("F2");
+                        errorProvider.SetError(fccUpDownToLowestCell, "");
+                        errorProvider.SetError(fccupcellcol, "");
+                        errorProvider.SetError(fccupcellrow, "");
+                        errorProvider.Clear();
                     }
-                    else { Vg54cNQbK7A.SetError(UIE4QWNYpX7, Constants.CellNotValid); }
+                    else { errorProvider.SetError(fccUpDownToLowestCell, Constants.CellNotValid); }
                 }
                 else { isValidData = false; }
             }
         }
         private void UpstreamRow_Changed(object sender, EventArgs e)
         {
-            if (njU4QsRAC1W.Text.Trim() != "" && xPX4QiA2PgR.Text != "")
+            if (fccupcellcol.Text.Trim() != "" && fccupcellrow.Text != "")
             {
                 int n = -1;
-                int.TryParse(njU4QsRAC1W.Text, out n);
+                int.TryParse(fccupcellcol.Text, out n);
                 if (n != -1 && n > 0 && n <= m_model.Grid.IC)
                 {
-                    Vg54cNQbK7A.SetError(njU4QsRAC1W, "");
-                    var cell = m_model.Grid.Cell(Utilities.ParseInt(njU4QsRAC1W.Text, 0), Utilities.ParseInt(xPX4QiA2PgR.Text, 0));
+                    errorProvider.SetError(fccupcellcol, "");
+                    var cell = m_model.Grid.Cell(Utilities.ParseInt(fccupcellcol.Text, 0), Utilities.ParseInt(fccupcellrow.Text, 0));
                     if (cell != null)
                     {
-                        njU4QsRAC1W.Text = cell.Col.ToString();
-                        xPX4QiA2PgR.Text = cell.Row.ToString();
-                        UIE4QWNYpX7.Text = (cell.ID + 1).ToString();
-                        Wdf4QY8qswP.Text = cell.Depth.ToString("F2");
-                        i854Q5UVQj2.Text = cell.BELV.ToString("F2");
-                        Vg54cNQbK7A.SetError(UIE4QWNYpX7, "");
-                        Vg54cNQbK7A.SetError(njU4QsRAC1W, "");
-                        Vg54cNQbK7A.SetError(xPX4QiA2PgR, "");
-                        Vg54cNQbK7A.Clear();
+                        fccupcellcol.Text = cell.Col.ToString();
+                        fccupcellrow.Text = cell.Row.ToString();
+                        fccUpDownToLowestCell.Text = (cell.ID + 1).ToString();
+                        fccUpWidthTextBox.Text = cell.Depth.ToString("F2");
+                        fccUpBottomTextBox.Text = cell.BELV.ToString("F2");
+                        errorProvider.SetError(fccUpDownToLowestCell, "");
+                        errorProvider.SetError(fccupcellcol, "");
+                        errorProvider.SetError(fccupcellrow, "");
+                        errorProvider.Clear();
                     }
-                    else { Vg54cNQbK7A.SetError(UIE4QWNYpX7, Constants.CellNotValid); }
+                    else { errorProvider.SetError(fccUpDownToLowestCell, Constants.CellNotValid); }
                 }
                 else { isValidData = false; }
             }
         }
         private void DownstreamCellIndex_Changed(object sender, EventArgs e)
         {
-            if (rRj4Q28hirV.Text.Trim() != "")
+            if (fccDownDownToLowestCell.Text.Trim() != "")
             {
                 var n = -1;
-                int.TryParse(rRj4Q28hirV.Text, out n);
+                int.TryParse(fccDownDownToLowestCell.Text, out n);
                 // The downstream index uses the same one-based rule as upstream: it must be within
                 // 1..LC and is decremented before lookup.
                 if (n != -1 && n > 0 && n <= m_model.Grid.LC)
                 {
-                    Vg54cNQbK7A.SetError(rRj4Q28hirV, "");
+                    errorProvider.SetError(fccDownDownToLowestCell, "");
                     n--;
                     var cell = m_model.Grid.Cell(n);
                     if (cell != null)
                     {
-                        IgL4QhicLFv.Text = cell.Col.ToString();
-                        nOW4QgvE6vP.Text = cell.Row.ToString();
-                        Vyc4QU3OKKS.Text = cell.Depth.ToString("F2");
-                        iJQ4Ql9pRC9.Text = cell.BELV.ToString("F2");
-                        Vg54cNQbK7A.SetError(rRj4Q28hirV, "");
-                        Vg54cNQbK7A.SetError(IgL4QhicLFv, "");
-                        Vg54cNQbK7A.SetError(nOW4QgvE6vP, "");
-                        Vg54cNQbK7A.Clear();
+                        fccdowncellcol.Text = cell.Col.ToString();
+                        fccdowncellrow.Text = cell.Row.ToString();
+                        fccDownWidthTextBox.Text = cell.Depth.ToString("F2");
+                        fccDownBottomTextBox.Text = cell.BELV.ToString("F2");
+                        errorProvider.SetError(fccDownDownToLowestCell, "");
+                        errorProvider.SetError(fccdowncellcol, "");
+                        errorProvider.SetError(fccdowncellrow, "");
+                        errorProvider.Clear();
                     }
-                    else { Vg54cNQbK7A.SetError(rRj4Q28hirV, Constants.CellNotValid); }
+                    else { errorProvider.SetError(fccDownDownToLowestCell, Constants.CellNotValid); }
                 }
                 else { isValidData = false;  }
             }        

@@ -15,66 +15,66 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void CTL_IQCTLDUTextChanged(object a, System.EventArgs c)
 		{
-			if (CTL_IQCTLDU.Text.Trim() != "" && CTL_JQCTLDU.Text != "")
+			if (fccdowncellcol.Text.Trim() != "" && fccdowncellrow.Text != "")
 			{
 				int f = -1;
-				int.TryParse(CTL_IQCTLDU.Text, out f);
+				int.TryParse(fccdowncellcol.Text, out f);
 
 				if (f != -1 && f > 0 && f <= m_model.Grid.IC)
 				{
-					CellErr.SetError(CTL_IQCTLDU, "");
-					EVRALIX.EFDC.Cell d = m_model.Grid.Cell(EVRALIX.Utilities.ParseInt(CTL_IQCTLDU.Text, 0, ""), EVRALIX.Utilities.ParseInt(CTL_JQCTLDU.Text, 0, ""));
+					errorProvider.SetError(fccdowncellcol, "");
+					EVRALIX.EFDC.Cell d = m_model.Grid.Cell(EVRALIX.Utilities.ParseInt(fccdowncellcol.Text, 0, ""), EVRALIX.Utilities.ParseInt(fccdowncellrow.Text, 0, ""));
 					if (d != null)
 					{
 						// Writes the resolved cell's column and row back into the boxes, and shows
 						// the 1-based cell number computed from the 0-based ID.
-						CTL_IQCTLDU.Text = d.Col.ToString();
-						CTL_JQCTLDU.Text = d.Row.ToString();
-						CTL_IJCTLD.Text = (d.ID + 1).ToString();
-						CTL_DEPTHD.Text = d.Depth.ToString("F2");
-						CTL_BELVD.Text = d.BELV.ToString("F2");
-						CellErr.SetError(CTL_IJCTLD, "");
-						CellErr.SetError(CTL_IQCTLDU, "");
-						CellErr.SetError(CTL_JQCTLDU, "");
-						CellErr.Clear();
+						fccdowncellcol.Text = d.Col.ToString();
+						fccdowncellrow.Text = d.Row.ToString();
+						fccDownDownToLowestCell.Text = (d.ID + 1).ToString();
+						fccDownWidthTextBox.Text = d.Depth.ToString("F2");
+						fccDownBottomTextBox.Text = d.BELV.ToString("F2");
+						errorProvider.SetError(fccDownDownToLowestCell, "");
+						errorProvider.SetError(fccdowncellcol, "");
+						errorProvider.SetError(fccdowncellrow, "");
+						errorProvider.Clear();
 					}
 				}
 				else
 				{
 					isValidData = false;
-					CellErr.SetError(CTL_IJCTLD, EVRALIX.EFDC.Constants.CellNotValid);
+					errorProvider.SetError(fccDownDownToLowestCell, EVRALIX.EFDC.Constants.CellNotValid);
 				}
 			}
 		}
 
 		private void CTL_IQCTLUTextChanged(object a, System.EventArgs c)
 		{
-			if (CTL_IQCTLDU.Text.Trim() != "" && CTL_JQCTLDU.Text != "")
+			if (fccdowncellcol.Text.Trim() != "" && fccdowncellrow.Text != "")
 			{
 				int f = -1;
-				int.TryParse(CTL_IQCTLDU.Text, out f);
+				int.TryParse(fccdowncellcol.Text, out f);
 
 				if (f != -1 && f > 0 && f <= m_model.Grid.IC)
 				{
-					CellErr.SetError(CTL_IQCTLDU, "");
-					EVRALIX.EFDC.Cell d = m_model.Grid.Cell(EVRALIX.Utilities.ParseInt(CTL_IQCTLDU.Text, 0, ""), EVRALIX.Utilities.ParseInt(CTL_JQCTLDU.Text, 0, ""));
+					errorProvider.SetError(fccdowncellcol, "");
+					EVRALIX.EFDC.Cell d = m_model.Grid.Cell(EVRALIX.Utilities.ParseInt(fccdowncellcol.Text, 0, ""), EVRALIX.Utilities.ParseInt(fccdowncellrow.Text, 0, ""));
 					if (d != null)
 					{
-						CTL_IQCTLDU.Text = d.Col.ToString();
-						CTL_JQCTLDU.Text = d.Row.ToString();
-						CTL_IJCTLD.Text = (d.ID + 1).ToString();
-						CTL_DEPTHD.Text = d.Depth.ToString("F2");
-						CTL_BELVD.Text = d.BELV.ToString("F2");
-						CellErr.SetError(CTL_IJCTLD, "");
-						CellErr.SetError(CTL_IQCTLDU, "");
-						CellErr.SetError(CTL_JQCTLDU, "");
-						CellErr.Clear();
+						fccdowncellcol.Text = d.Col.ToString();
+						fccdowncellrow.Text = d.Row.ToString();
+						fccDownDownToLowestCell.Text = (d.ID + 1).ToString();
+						fccDownWidthTextBox.Text = d.Depth.ToString("F2");
+						fccDownBottomTextBox.Text = d.BELV.ToString("F2");
+						errorProvider.SetError(fccDownDownToLowestCell, "");
+						errorProvider.SetError(fccdowncellcol, "");
+						errorProvider.SetError(fccdowncellrow, "");
+						errorProvider.Clear();
 					}
 				}
 				else
 				{
 					isValidData = false;
-					CellErr.SetError(CTL_IJCTLD, EVRALIX.EFDC.Constants.CellNotValid);
+					errorProvider.SetError(fccDownDownToLowestCell, EVRALIX.EFDC.Constants.CellNotValid);
 				}
 			}
 		}
@@ -90,15 +90,15 @@ namespace EVRALIX.EE
 				EVRALIX.EFDC.BcStructCell bs = (EVRALIX.EFDC.BcStructCell)m_group.Cells[i];
 				if (bs.IQCTLU != 0 && bs.JQCTLU != 0 && m_model.Grid.Cell(bs.IQCTLU, bs.JQCTLU) == null)
 				{
-					nudCellNo.Value = i + 1;
-					CellErr.SetError(CTL_IJCTLU, EVRALIX.EFDC.Constants.CellNotValid);
+					nbrStructHScrollBar.Value = i + 1;
+					errorProvider.SetError(fccUpDownToLowestCell, EVRALIX.EFDC.Constants.CellNotValid);
 					return false;
 				}
 
 				if (bs.IQCTLD != 0 && bs.JQCTLD != 0 && m_model.Grid.Cell(bs.IQCTLD, bs.JQCTLD) == null)
 				{
-					nudCellNo.Value = i + 1;
-					CellErr.SetError(CTL_IJCTLD, EVRALIX.EFDC.Constants.CellNotValid);
+					nbrStructHScrollBar.Value = i + 1;
+					errorProvider.SetError(fccDownDownToLowestCell, EVRALIX.EFDC.Constants.CellNotValid);
 					return false;
 				}
 			}
@@ -114,17 +114,17 @@ namespace EVRALIX.EE
 			if (c.KeyCode == System.Windows.Forms.Keys.Return)
 			{
 				int f = 0;
-				int.TryParse(txtCellNo.Text, out f);
+				int.TryParse(lblTitle.Text, out f);
 				if (f > 0 && f <= m_group.Cells.Count)
 				{
 					// The ValueChanged handler is detached while Value is set from code and
 					// reattached afterwards.
-					nudCellNo.ValueChanged -= CellNoValueChanged;
-					nudCellNo.Value = f;
-					Last_CellNo = nudCellNo.Value;
-					nudCellNo.ValueChanged += CellNoValueChanged;
+					nbrStructHScrollBar.ValueChanged -= CellNoValueChanged;
+					nbrStructHScrollBar.Value = f;
+					Last_CellNo = nbrStructHScrollBar.Value;
+					nbrStructHScrollBar.ValueChanged += CellNoValueChanged;
 					m_cell = (EVRALIX.EFDC.BcStructCell)m_group.Cells[f - 1];
-					Load_CellTable(true);
+					display_BC_structure_data(true);
 				}
 				// Suppresses the Return key so it does not reach the form.
 				c.SuppressKeyPress = true;
@@ -135,20 +135,20 @@ namespace EVRALIX.EE
 			{
 				// Function indexes 6 and below use a flow factor; higher indexes use the structure
 				// factor.
-				if (CTL_FUNC.SelectedIndex <= 6)
+				if (cbxFccType.SelectedIndex <= 6)
 				{
-					spToolTip.SetToolTip(tbHSW, "[Q] = flow multiplication factor)");
+					toolTip.SetToolTip(txtwrslfact, "[Q] = flow multiplication factor)");
 				}
 				else
 				{
-					spToolTip.SetToolTip(tbHSW, "[HS] = flow multiplication factor (1:5)");
+					toolTip.SetToolTip(txtwrslfact, "[HS] = flow multiplication factor (1:5)");
 				}
 
 			}
 
 			private void OL_QSFACTORMouseLeave(object a, System.EventArgs c)
 			{
-				spToolTip.Hide(tbHSW);
+				toolTip.Hide(txtwrslfact);
 			}
 
 			// Click
@@ -160,20 +160,20 @@ namespace EVRALIX.EE
 			private void check_Info_CTLNTIMES()
 			{
 				// Shows the explanatory tooltip only for function index 2.
-				if (CTL_FUNC.SelectedIndex == 2) spToolTip.SetToolTip(CTL_FUNC, EVRALIX.EFDC.Constants.FlowAccelerationFoundAtTidalInlet);
-				else spToolTip.Hide(CTL_FUNC);
+				if (cbxFccType.SelectedIndex == 2) toolTip.SetToolTip(cbxFccType, EVRALIX.EFDC.Constants.FlowAccelerationFoundAtTidalInlet);
+				else toolTip.Hide(cbxFccType);
 			}
 
 			private void OL_HSWMouseLeave(object a, System.EventArgs c)
 			{
-				spToolTip.Hide(CTL_FUNC);
+				toolTip.Hide(cbxFccType);
 			}
 
 			private void CTL_MSLSELChanged(object a, System.EventArgs c)
 			{
-				if (!XmlUpdating)
+				if (!m_bLoading)
 				{
-					cellApply_Click();
+					StoreCurrentCell();
 				}
 			}
 
@@ -187,12 +187,12 @@ namespace EVRALIX.EE
 				float z_Ref_Up = 0.0f;
 				float z_Toe_Down = 0.0f;
 
-				if (CTL_FUNC.SelectedIndex > 6)
+				if (cbxFccType.SelectedIndex > 6)
 				{
 					EVRALIX.EFDC.HydraulicStructure ST_acel = null;
 
 					// The name match ignores case and spaces.
-					i_Seri = m_model.HYDSTR.FindIndex(x => x.Name.ToUpper().Replace(" ", "") == CTL_HYDSTRNAME.Text.ToUpper().Replace(" ", ""));
+					i_Seri = m_model.HYDSTR.FindIndex(x => x.Name.ToUpper().Replace(" ", "") == cbxCtlStruct.Text.ToUpper().Replace(" ", ""));
 
 					// Find is present
 					if (m_model.HYDSTR.Count > 0 && i_Seri >= 0 && i_Seri < m_model.HYDSTR.Count)
@@ -200,11 +200,11 @@ namespace EVRALIX.EE
 						ST_acel = m_model.HYDSTR[i_Seri];
 					}
 
-					KeyValuePair<EVRALIX.EFDC.FlowControlType, string> flowControlKVP = (KeyValuePair<EVRALIX.EFDC.FlowControlType, string>)CTL_FUNC.SelectedItem;
-					float.TryParse(CTL_BELVD.Text, out z_Ref_Up);
-					float.TryParse(CTL_BELVU.Text, out z_Toe_Down);
+					KeyValuePair<EVRALIX.EFDC.FlowControlType, string> flowControlKVP = (KeyValuePair<EVRALIX.EFDC.FlowControlType, string>)cbxFccType.SelectedItem;
+					float.TryParse(fccDownBottomTextBox.Text, out z_Ref_Up);
+					float.TryParse(fccUpBottomTextBox.Text, out z_Toe_Down);
 
-					frmHydStr HStr = new frmHydStr(m_model, flowControlKVP.Key, EVRALIX_Namer.Text, ST_acel, z_Toe_Down, z_Ref_Up);
+					frmHydStr HStr = new frmHydStr(m_model, flowControlKVP.Key, txtGroupName.Text, ST_acel, z_Toe_Down, z_Ref_Up);
 					if (m_model.HYDSTR != null)
 					{
 						if (i_Seri >= 0) HStr.BindToDataSeriesComboBox(m_model.HYDSTR, m_model.HYDSTR[i_Seri]);
@@ -218,9 +218,9 @@ namespace EVRALIX.EE
 					EVRALIX.Utilities.SetControlCenter(m_parent, HStr);
 					if (HStr.ShowDialog(m_parent) == DialogResult.OK)
 					{
-						Update_CellTable();
-						if (m_model.HYDSTR.Count > 0 && HStr.Result != null) CTL_SERIESIDX.Text = HStr.Result.Name;
-						isDirty = true;
+						bindControlStructureSeries();
+						if (m_model.HYDSTR.Count > 0 && HStr.Result != null) cbxCtlStruct.Text = HStr.Result.Name;
+						seriesNumberSelectIndex = true;
 					}
 					else
 					{
@@ -231,7 +231,7 @@ namespace EVRALIX.EE
 				{
 					if (m_model.STRSER != null)
 					{
-						i_Seri = CTL_SERIESIDX.SelectedIndex;
+						i_Seri = cbxCtlStruct.SelectedIndex;
 						EVRALIX.EFDC.LookupTableDataSeries ser = null;
 
 						// Find is present
@@ -251,14 +251,14 @@ namespace EVRALIX.EE
 						if (Frm.ShowDialog(m_parent) == DialogResult.OK)
 						{
 							m_model.STRSER = Frm.Data;
-							Update_CellTable();
+							bindControlStructureSeries();
 							// Only selects the returned series if its ID is within the combo's
 							// item count.
-							if (m_model.STRSER.Count > 0 && Frm.Series != null && Frm.Series.ID + 1 <= CTL_SERIESIDX.Items.Count)
+							if (m_model.STRSER.Count > 0 && Frm.Series != null && Frm.Series.ID + 1 <= cbxCtlStruct.Items.Count)
 							{
-								CTL_SERIESIDX.SelectedIndex = Frm.Series.ID;
+								cbxCtlStruct.SelectedIndex = Frm.Series.ID;
 							}
-							isDirty = true;
+							seriesNumberSelectIndex = true;
 						}
 					}
 				}
@@ -272,7 +272,7 @@ namespace EVRALIX.EE
 			{
 				if (c.Type == System.Windows.Forms.ScrollEventType.EndScroll)
 				{
-					CellErr.Clear();
+					errorProvider.Clear();
 
 					if (m_group.Cells.Count > 0)
 					{
@@ -281,7 +281,7 @@ namespace EVRALIX.EE
 						// afterwards.
 						if (m_cell != null) cellno = m_cell.NQCTLQ;
 
-						cellApply_Click();
+						StoreCurrentCell();
 
 						if (m_cell != null) m_cell.NQCTLQ = cellno;
 
@@ -289,13 +289,13 @@ namespace EVRALIX.EE
 						// the new cell is loaded.
 						Last_CellNo = c.OldValue;
 
-						Fill_CellCombo();
+						bindControlStructureSeries();
 
-						if (nudCellNo.Value > 0)
+						if (nbrStructHScrollBar.Value > 0)
 							m_cell = (EVRALIX.EFDC.BcStructCell)m_group.Cells[c.NewValue - 1];
 
-						txtCellNo.Text = string.Format("{0}", c.NewValue);
-						Load_CellTable(c.OldValue == c.NewValue);
+						lblTitle.Text = string.Format("{0}", c.NewValue);
+						display_BC_structure_data(c.OldValue == c.NewValue);
 					}
 				}
 			}
@@ -309,8 +309,8 @@ namespace EVRALIX.EE
 			{
 				foreach (EVRALIX.EFDC.BcStructCell cell in m_group.Cells)
 				{
-					float.TryParse(tb_EVRALIX_WIDTH_K.Text, out cell.BQCLCE);
-					int.TryParse(tb_ICK_Multi.Text, out cell.NQCMINS);
+					float.TryParse(fccBidirTextBox.Text, out cell.BQCLCE);
+					int.TryParse(fccFlapTextBox.Text, out cell.NQCMINS);
 				}
 				MessageBox.Show(string.Format(EVRALIX.EFDC.Constants.Change_N_Cells, m_group.Cells.Count), EE_Config.ApplicationName());
 			}
@@ -335,31 +335,31 @@ namespace EVRALIX.EE
 				for (int i = 0; i < m_model.BcGroupStruct.Count; i++)
 					if (m_model.BcGroupStruct[i].ID == m_group.ID)
 					{
-						m_model.BcGroupStruct[i] = BG_CopyBeforeChange;
+						m_model.BcGroupStruct[i] = theClonedGroup;
 						break;
 					}
 			}
 
 			private void CTL_CONTROLTYPESelectedIndexChanged(object sender, System.EventArgs e)
 			{
-				frmBcStrCtrlIC frmStrIC = new frmBcStrCtrlIC(this, m_model, m_group, m_cell, (EVRALIX.EFDC.ControlType)CTL_CONTROLTYPE.SelectedIndex);
+				frmBcStrCtrlIC frmStrIC = new frmBcStrCtrlIC(this, m_model, m_group, m_cell, (EVRALIX.EFDC.ControlType)cbxControlType.SelectedIndex);
 				EVRALIX.Utilities.SetControlCenter(m_parent, frmStrIC);
 				frmStrIC.ShowDialog(m_parent);
 			}
 
 			private void CTL_CTLSERClick(object a, System.EventArgs c)
 			{
-				if (CTL_CONTROLTYPE.SelectedIndex == (int)EVRALIX.EFDC.ControlType.On_Off_Schedule)
+				if (cbxControlType.SelectedIndex == (int)EVRALIX.EFDC.ControlType.TimeSeries)
 				{
 					EVRALIX.EFDC.ControlDataSeries ser = null;
-					ser = EE_BoundaryDataEdit.EditBoundaryDataSeriesCTL(m_parent, m_model, ref m_model.QCTLSER, EVRALIX.EFDC.DataSeriesType.On_Off, CTLLIST.SelectedIndex, out isDirty);
+					ser = EE_BoundaryDataEdit.EditBoundaryDataSeriesCTL(m_parent, m_model, ref m_model.QCTLSER, EVRALIX.EFDC.DataSeriesType.Control, cbxControlDataSeries.SelectedIndex, out seriesNumberSelectIndex);
 
 					if (ser != null)
 					{
-						Fill_CTLLIST();
+						refreshControlDataSeries();
 						// Control list entry 0 means none, so the series position is shifted by
 						// one. A name that is not found gives FindIndex -1, which selects entry 0.
-						CTLLIST.SelectedIndex = m_model.QCTLSER.FindIndex(x => x.Name.ToUpper().Replace(" ", "") == ser.Name.ToUpper().Replace(" ", "")) + 1;
+						cbxControlDataSeries.SelectedIndex = m_model.QCTLSER.FindIndex(x => x.Name.ToUpper().Replace(" ", "") == ser.Name.ToUpper().Replace(" ", "")) + 1;
 					}
 				}
 				else
@@ -369,22 +369,22 @@ namespace EVRALIX.EE
 
 					// The cell number and list selection are converted to 0-based indexes for the
 					// rules form.
-					frmBcStrCtrlRules Frm = new frmBcStrCtrlRules(this, m_model, m_group, m_cell, nudCellNo.Value - 1, CTLLIST.SelectedIndex - 1, (EVRALIX.EFDC.ControlType)CTL_CONTROLTYPE.SelectedIndex);
+					frmBcStrCtrlRules Frm = new frmBcStrCtrlRules(this, m_model, m_group, m_cell, nbrStructHScrollBar.Value - 1, cbxControlDataSeries.SelectedIndex - 1, (EVRALIX.EFDC.ControlType)cbxControlType.SelectedIndex);
 
 					EVRALIX.Utilities.SetControlCenter(m_parent, Frm);
 
 					if (Frm.ShowDialog(m_parent) == DialogResult.OK)
 					{
-						Fill_CTLLIST();
+						refreshControlDataSeries();
 
-						if (Frm.idxControlRule != -1 && CTLLIST.Items.Count > 0)
+						if (Frm.idxControlRule != -1 && cbxControlDataSeries.Items.Count > 0)
 						{
-							CTLLIST.SelectedIndex = (int)(Frm.idxControlRule + 1);
+							cbxControlDataSeries.SelectedIndex = (int)(Frm.idxControlRule + 1);
 						}
 					}
 
 					// The form is marked dirty only when the number of control series changed.
-					if (count != m_model.QCTLSER.Count) isDirty = true;
+					if (count != m_model.QCTLSER.Count) seriesNumberSelectIndex = true;
 
 				}
 			}
@@ -393,9 +393,9 @@ namespace EVRALIX.EE
 			{
 				// Refreshes the list when the control type box has focus or when no XML update is
 				// in progress.
-				if (CTL_CONTROLTYPE.Focused || !XmlUpdating)
+				if (cbxControlType.Focused || !m_bLoading)
 				{
-					Fill_CTLLIST();
+					refreshControlDataSeries();
 					CTLLISTValueIndexChanged();
 				}
 			}
@@ -407,31 +407,31 @@ namespace EVRALIX.EE
 			/// </summary>
 			private void CTLLISTValueIndexChanged()
 			{
-				grpControlVariableSource.Visible = (CTL_CONTROLTYPE.SelectedIndex == (int)EVRALIX.EFDC.ControlType.Open_Close || CTL_CONTROLTYPE.SelectedIndex == (int)EVRALIX.EFDC.ControlType.Sluice);
-				grpControlTable.Enabled = CTL_CONTROLTYPE.SelectedIndex != (int)EVRALIX.EFDC.ControlType.None;
-				grpCtrlVariables.Enabled = CTL_CONTROLTYPE.SelectedIndex != (int)EVRALIX.EFDC.ControlType.None;
-				CTLLIST.Enabled = CTL_CONTROLTYPE.SelectedIndex != (int)EVRALIX.EFDC.ControlType.None;
+				grpControlVariableSource.Visible = (cbxControlType.SelectedIndex == (int)EVRALIX.EFDC.ControlType.Upstream || cbxControlType.SelectedIndex == (int)EVRALIX.EFDC.ControlType.Difference);
+				grpControl.Enabled = cbxControlType.SelectedIndex != (int)EVRALIX.EFDC.ControlType.Uncontroled;
+				grpControl.Enabled = cbxControlType.SelectedIndex != (int)EVRALIX.EFDC.ControlType.Uncontroled;
+				cbxControlDataSeries.Enabled = cbxControlType.SelectedIndex != (int)EVRALIX.EFDC.ControlType.Uncontroled;
 				// The series button is hidden for None and for On_Off_Schedule.
-				CTL_CTLSER.Visible = CTL_CONTROLTYPE.SelectedIndex != (int)EVRALIX.EFDC.ControlType.None && CTL_CONTROLTYPE.SelectedIndex != (int)EVRALIX.EFDC.ControlType.On_Off_Schedule;
-				Update_CellTable();
-				if (CTL_CONTROLTYPE.SelectedIndex == (int)EVRALIX.EFDC.ControlType.On_Off_Schedule)
+				btnEditControlSeries.Visible = cbxControlType.SelectedIndex != (int)EVRALIX.EFDC.ControlType.Uncontroled && cbxControlType.SelectedIndex != (int)EVRALIX.EFDC.ControlType.TimeSeries;
+				bindControlStructureSeries();
+				if (cbxControlType.SelectedIndex == (int)EVRALIX.EFDC.ControlType.TimeSeries)
 				{
-					lblCtrlVarSource.Text = "SEL(LOCUSP): monitoring location for selected water surface elevation for the On/Off Schedule Series";
+					lblControlVariables.Text = "SEL(LOCUSP): monitoring location for selected water surface elevation for the On/Off Schedule Series";
 				}
-				else if (CTL_CONTROLTYPE.SelectedIndex == (int)EVRALIX.EFDC.ControlType.Sluice || CTL_CONTROLTYPE.SelectedIndex == (int)EVRALIX.EFDC.ControlType.Open_Close)
+				else if (cbxControlType.SelectedIndex == (int)EVRALIX.EFDC.ControlType.Difference || cbxControlType.SelectedIndex == (int)EVRALIX.EFDC.ControlType.Upstream)
 				{
-					lblCtrlVarSource.Text = "BELV: bottom elevation of the control location for the Level/Elevation Schedule Series";
+					lblControlVariables.Text = "BELV: bottom elevation of the control location for the Level/Elevation Schedule Series";
 				}
 
-				if (CTL_CONTROLTYPE.SelectedIndex == (int)EVRALIX.EFDC.ControlType.None && CTLLIST.Items.Count > 0)
+				if (cbxControlType.SelectedIndex == (int)EVRALIX.EFDC.ControlType.Uncontroled && cbxControlDataSeries.Items.Count > 0)
 				{
-					CTLLIST.SelectedIndex = 0;
+					cbxControlDataSeries.SelectedIndex = 0;
 				}
 			}
 
 			private void lbPlot2D_Click(System.Object a, System.EventArgs c)
 			{
-				frmBcStrCtrlLocation frmStrloc = new frmBcStrCtrlLocation(this, m_model, m_group, m_cell, (EVRALIX.EFDC.ControlType)CTL_CONTROLTYPE.SelectedIndex);
+				frmBcStrCtrlLocation frmStrloc = new frmBcStrCtrlLocation(this, m_model, m_group, m_cell, (EVRALIX.EFDC.ControlType)cbxControlType.SelectedIndex);
 				EVRALIX.Utilities.SetControlCenter(m_parent, frmStrloc);
 				frmStrloc.ShowDialog(m_parent);
 			}
@@ -440,7 +440,7 @@ namespace EVRALIX.EE
 			{
 				// Marks the form dirty only when the user types in the name box, not when the name
 				// is set from code.
-				if (EVRALIX_Namer.Focused) isDirty = true;
+				if (txtGroupName.Focused) seriesNumberSelectIndex = true;
 			}
 
 			/// <summary>
@@ -468,14 +468,14 @@ namespace EVRALIX.EE
 				// Rating-table functions (index below 7) default the reference to the highest head
 				// in the linked series. Structure equations default it to the water surface at the
 				// current cell's upstream location.
-				if (CTL_FUNC.SelectedIndex < 7)
+				if (cbxFccType.SelectedIndex < 7)
 				{
-					if (CTL_SERIESIDX.SelectedIndex - 1 < m_model.STRSER.Count && CTL_SERIESIDX.SelectedIndex > 0)
+					if (cbxCtlStruct.SelectedIndex - 1 < m_model.STRSER.Count && cbxCtlStruct.SelectedIndex > 0)
 					{
-						EVRALIX.EFDC.LookupTableDataSeries ser = m_model.STRSER[CTL_SERIESIDX.SelectedIndex - 1];
+						EVRALIX.EFDC.LookupTableDataSeries ser = m_model.STRSER[cbxCtlStruct.SelectedIndex - 1];
 						if (ser.InType < 2 && ser.HU != null)
-							EVRALIX.EE_General.GenOpts.Def[0] = CTL_SERIESIDX.SelectedIndex > 0 ? ser.HU.Max().ToString() : "999.9";
-						else if (ser.HD != null) EVRALIX.EE_General.GenOpts.Def[0] = CTL_SERIESIDX.SelectedIndex > 0 ? ser.HD.Max().ToString() : "999.9";
+							EVRALIX.EE_General.GenOpts.Def[0] = cbxCtlStruct.SelectedIndex > 0 ? ser.HU.Max().ToString() : "999.9";
+						else if (ser.HD != null) EVRALIX.EE_General.GenOpts.Def[0] = cbxCtlStruct.SelectedIndex > 0 ? ser.HD.Max().ToString() : "999.9";
 					}
 				}
 				else if (m_cell != null)
@@ -492,14 +492,14 @@ namespace EVRALIX.EE
 				EVRALIX.frmOptionView frmOpt = new EVRALIX.frmOptionView(null);
 				EVRALIX.Utilities.SetControlCenter(this, frmOpt);
 
-				KeyValuePair<EVRALIX.EFDC.FlowControlType, string> flowControlKVP = (KeyValuePair<EVRALIX.EFDC.FlowControlType, string>)CTL_FUNC.SelectedItem;
+				KeyValuePair<EVRALIX.EFDC.FlowControlType, string> flowControlKVP = (KeyValuePair<EVRALIX.EFDC.FlowControlType, string>)cbxFccType.SelectedItem;
 
 				if (frmOpt.ShowDialog(this) == DialogResult.OK)
 				{
 					int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out intdis);
 					if (intdis < 1 || intdis > 3)
 					{
-						MessageBox.Show("Interpolation shoud be ether 1=Cell.length, 2=Cell.width or 3=Cell.area", EVRALIX.EE_Config.ApplicationName());
+						MessageBox.Show("Interpolation shoud be ether 1=Cell.length, 2=Cell.width or 3=Cell.area", EE_Config.ApplicationName());
 						return;
 					}
 
@@ -550,9 +550,9 @@ namespace EVRALIX.EE
 							// Only the Default type writes QSFACTOR, and only types above
 							// UserDefined write HS_FACTOR. Any other type leaves both factors
 							// unchanged.
-							if (flowControlKVP.Key == EVRALIX.EFDC.FlowControlType.Default) oCell.QSFACTOR = fact_ini;
+							if (flowControlKVP.Key == EVRALIX.EFDC.FlowControlType.FlowderivedfromElevationDifference) oCell.QSFACTOR = fact_ini;
 
-							else if (flowControlKVP.Key > EVRALIX.EFDC.FlowControlType.UserDefined) oCell.HS_FACTOR = fact_ini;
+							else if (flowControlKVP.Key > EVRALIX.EFDC.FlowControlType.FlowderivedfromElevationDifferencewithLowChord) oCell.HS_FACTOR = fact_ini;
 						}
 
 
@@ -569,9 +569,9 @@ namespace EVRALIX.EE
 
 							fact_ini = 0.0f;
 
-							if (flowControlKVP.Key == EVRALIX.EFDC.FlowControlType.Default) fact_ini = oCell.QSFACTOR;
+							if (flowControlKVP.Key == EVRALIX.EFDC.FlowControlType.FlowderivedfromElevationDifference) fact_ini = oCell.QSFACTOR;
 
-							else if (flowControlKVP.Key > EVRALIX.EFDC.FlowControlType.UserDefined) fact_ini = oCell.HS_FACTOR;
+							else if (flowControlKVP.Key > EVRALIX.EFDC.FlowControlType.FlowderivedfromElevationDifferencewithLowChord) fact_ini = oCell.HS_FACTOR;
 
 
 							if (checkCell != null)
@@ -591,31 +591,31 @@ namespace EVRALIX.EE
 						// shares of 0.3333 sum to 0.9999, and the largest cell gets 0.0001 more.
 						oCell = m_group.Cells[idx_max_factor] as EVRALIX.EFDC.BcStructCell;
 
-						if (flowControlKVP.Key == EVRALIX.EFDC.FlowControlType.Default) oCell.QSFACTOR = oCell.QSFACTOR + 1f - fact_cum;
-						else if (flowControlKVP.Key > EVRALIX.EFDC.FlowControlType.UserDefined) oCell.HS_FACTOR = oCell.HS_FACTOR + 1f - fact_cum;
+						if (flowControlKVP.Key == EVRALIX.EFDC.FlowControlType.FlowderivedfromElevationDifference) oCell.QSFACTOR = oCell.QSFACTOR + 1f - fact_cum;
+						else if (flowControlKVP.Key > EVRALIX.EFDC.FlowControlType.FlowderivedfromElevationDifferencewithLowChord) oCell.HS_FACTOR = oCell.HS_FACTOR + 1f - fact_cum;
 
 
-						if (CTL_FUNC.SelectedIndex < 7)
+						if (cbxFccType.SelectedIndex < 7)
 						{
-							if (m_cell != null) EVRALIX_SERIEMULT.Text = m_cell.QSFACTOR.ToString();
+							if (m_cell != null) qFactorTextBox.Text = m_cell.QSFACTOR.ToString();
 							if (m_model.STRSER != null)
 							{
 								EVRALIX.EFDC.LookupTableDataSeries ser = null;
-								int idx_ser = CTL_SERIESIDX.SelectedIndex;
+								int idx_ser = cbxCtlStruct.SelectedIndex;
 								// Find is present
 								if (m_model.STRSER.Count > 0 && idx_ser > 0 && idx_ser <= m_model.STRSER.Count)
 								{
 									ser = m_model.STRSER[idx_ser - 1]; ;
 								}
-								if (ser != null) tbHSW.Text = ser.HCTLUM.ToString();
+								if (ser != null) txtwrslfact.Text = ser.HCTLUM.ToString();
 							}
 
 						}
-						else if (m_cell != null) tbHSW.Text = m_cell.HS_FACTOR.ToString();
+						else if (m_cell != null) txtwrslfact.Text = m_cell.HS_FACTOR.ToString();
 					}
 					else
 					{
-						MessageBox.Show("All cell to piped elevation or inverted depths are negative or zero please adjust cells or invert elevation", EVRALIX.EE_Config.ApplicationName());
+						MessageBox.Show("All cell to piped elevation or inverted depths are negative or zero please adjust cells or invert elevation", EE_Config.ApplicationName());
 					}
 				}
 			}
@@ -632,8 +632,8 @@ namespace EVRALIX.EE
 				{
 					if (objCELL != null)
 					{
-						objCELL.Control.Idx = CTLLIST.SelectedIndex;
-						objCELL.Control.Type = CTL_CONTROLTYPE.SelectedIndex;
+						objCELL.Control.Idx = cbxControlDataSeries.SelectedIndex;
+						objCELL.Control.Type = cbxControlType.SelectedIndex;
 						objCELL.Control.Init = m_cell.Control.Init;
 						objCELL.Control.IREFUP = m_cell.Control.IREFUP;
 						objCELL.Control.JREFUP = m_cell.Control.JREFUP;
@@ -647,33 +647,33 @@ namespace EVRALIX.EE
 
 			/// <summary>
 			/// Gives every cell in the group the selected series or structure and the factor from
-			/// tbHSW. A factor that does not parse writes 0.
+			/// txtwrslfact. A factor that does not parse writes 0.
 			/// </summary>
 			private void OL_RGATE_XMLValueChange(System.Object a, System.EventArgs c)
 			{
-				KeyValuePair<EVRALIX.EFDC.FlowControlType, string> flowControlKVP = (KeyValuePair<EVRALIX.EFDC.FlowControlType, string>)CTL_FUNC.SelectedItem;
+				KeyValuePair<EVRALIX.EFDC.FlowControlType, string> flowControlKVP = (KeyValuePair<EVRALIX.EFDC.FlowControlType, string>)cbxFccType.SelectedItem;
 
 
 				foreach (EVRALIX.EFDC.BcStructCell objCELL in m_group.Cells)
 				{
-					if (CTL_FUNC.SelectedIndex <= 6)
+					if (cbxFccType.SelectedIndex <= 6)
 					{
 						if (m_model.STRSER != null)
 						{
 							// For rating tables, NQCTLQ takes the combo index, where 0 means none.
-							objCELL.NQCTLQ = CTL_SERIESIDX.SelectedIndex;
+							objCELL.NQCTLQ = cbxCtlStruct.SelectedIndex;
 						}
 					}
 					else
 					{
-						int gidx = m_model.HYDSTR.FindIndex(x => x.Name == CTL_HYDSTRNAME.Text);
+						int gidx = m_model.HYDSTR.FindIndex(x => x.Name == cbxCtlStruct.Text);
 						// For structures, NQCTLQ is the 1-based position in HYDSTR, or 0 if no
 						// name matches exactly. This match is case- and space-sensitive.
 						objCELL.NQCTLQ = (gidx == -1) ? 0 : (int)gidx + 1;
 					}
 
-					if (flowControlKVP.Key == EVRALIX.EFDC.FlowControlType.Default) float.TryParse(tbHSW.Text, out objCELL.QSFACTOR);
-					else if (flowControlKVP.Key > EVRALIX.EFDC.FlowControlType.UserDefined) float.TryParse(tbHSW.Text, out objCELL.HS_FACTOR);
+					if (flowControlKVP.Key == EVRALIX.EFDC.FlowControlType.FlowderivedfromElevationDifference) float.TryParse(txtwrslfact.Text, out objCELL.QSFACTOR);
+					else if (flowControlKVP.Key > EVRALIX.EFDC.FlowControlType.FlowderivedfromElevationDifferencewithLowChord) float.TryParse(txtwrslfact.Text, out objCELL.HS_FACTOR);
 				}
 
 				MessageBox.Show(string.Format(EVRALIX.EFDC.Constants.Change_N_Cells, m_group.Cells.Count), EE_Config.ApplicationName());
@@ -685,7 +685,7 @@ namespace EVRALIX.EE
 				{
 					// Return in these boxes runs the matching coordinate handler at once and
 					// suppresses the key.
-					CTL_IJCTLUTextChanged(a, c);
+					UpstreamCellIndex_Changed(a, c);
 					c.SuppressKeyPress = true;
 				}
 			}
@@ -694,7 +694,7 @@ namespace EVRALIX.EE
 			{
 				if (c.KeyCode == System.Windows.Forms.Keys.Return)
 				{
-					CTL_IJCTLDTextChanged(a, c);
+					DownstreamCellIndex_Changed(a, c);
 					c.SuppressKeyPress = true;
 				}
 			}
@@ -703,7 +703,7 @@ namespace EVRALIX.EE
 			{
 				if (c.KeyCode == System.Windows.Forms.Keys.Return)
 				{
-					CTL_JQCTLUTextChanged(a, c);
+					UpstreamRow_Changed(a, c);
 					c.SuppressKeyPress = true;
 				}
 			}
@@ -712,7 +712,7 @@ namespace EVRALIX.EE
 			{
 				if (c.KeyCode == System.Windows.Forms.Keys.Return)
 				{
-					CTL_JQCTLDTextChanged(a, c);
+					CTL_IQCTLDUTextChanged(a, c);
 					c.SuppressKeyPress = true;
 				}
 			}
@@ -749,7 +749,7 @@ namespace EVRALIX.EE
 
 			private void KG_SER_IDSelectedIndexChanged(System.Object a, System.EventArgs c)
 			{
-				if (m_cell != null) m_cell.Control.Idx = CTLLIST.SelectedIndex;
+				if (m_cell != null) m_cell.Control.Idx = cbxControlDataSeries.SelectedIndex;
 			}
 
 			/// <summary>
@@ -759,7 +759,7 @@ namespace EVRALIX.EE
 			private void cellApply_Click(System.Object a, System.EventArgs c)
 			{
 				int cell_count = 0;
-				m_model.BcGroupStruct.FindIndex(x => x.ID == m_group.ID);
+				m_groupIndex = m_model.BcGroupStruct.FindIndex(x => x.ID == m_group.ID);
 
 				List<EVRALIX.EFDC.BcStructCell> spDone = new List<EVRALIX.EFDC.BcStructCell>();
 
@@ -776,8 +776,8 @@ namespace EVRALIX.EE
 							{
 								// Only the current cell receives the selected control series and
 								// type.
-								m_cell.Control.Idx = CTLLIST.SelectedIndex;
-								m_cell.Control.Type = CTL_CONTROLTYPE.SelectedIndex;
+								m_cell.Control.Idx = cbxControlDataSeries.SelectedIndex;
+								m_cell.Control.Type = cbxControlType.SelectedIndex;
 							}
 
 						}

@@ -20,7 +20,7 @@ namespace EVRALIX.EE
             // Compares ordinally and case-sensitively with the list's current text, so names
             // differing only in case or surrounding spaces do not match. Throws if the structure
             // has no name.
-            return a.Name.Equals(UeG4cmj58Hc.Text);
+            return a.Name.Equals(cbxCtlStruct.Text);
         }
 
         /// <summary>

@@ -78,7 +78,6 @@ namespace EVRALIX.EE
             Keys Keys = eventArgs.KeyCode;
             if (Keys == Keys.Return)
             {
-                cboCrestDepth_TextChanged(eventSender, eventArgs);
                 eventArgs.SuppressKeyPress = true;
             }
         }

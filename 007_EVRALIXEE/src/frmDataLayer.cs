@@ -874,7 +874,7 @@ namespace EVRALIX.EE
                 EE_General.GenOpts.Def[1] = string.Format(Constants.UserDefinedTimeEndFormat, maxTime);
                 EE_General.GenOpts.Def[2] = Constants.FalseValueAsString;
 
-                frmOptionView x = new frmOptionView(EE_General.GenOpts, null);
+                frmOptionView x = new frmOptionView(EE_General.GenOpts, (Form)null);
                 Utilities.SetControlCenter(m_parent, x);
                 x.ShowDialog(m_parent);
                 if (x.DialogResult == System.Windows.Forms.DialogResult.Cancel)

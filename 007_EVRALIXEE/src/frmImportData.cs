@@ -975,7 +975,7 @@ namespace EVRALIX.EE
             // or a previous import. An incorrect format blocks the whole import.
             if (dateTimeFormat == EFDC.Constants.ImportSeriesIncorrectDateFormat)
             {
-                MessageBox.Show(Constants.DateTimeFormatIncorrect, EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(EFDC.Constants.DateTimeFormatIncorrect, EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             // Append rebuilds the series from the file. Insert interpolates file values onto the
