@@ -65,7 +65,9 @@ namespace EVRALIX
             double variance = pts.Average(p => (p.Value - mean) * (p.Value - mean));
             if (variance > 0) percentEnergy = 100.0 * sigmaAs / variance;
 
+            // The tide is taken about the level that fits the series best (its mean residual).
             var station = new TideStation { Tides = tides, TimeZone = 0 };
+            double level = pts.Average(p => p.Value - station.Level(p.Key, 0));
             double sum = 0;
             StreamWriter sw = string.IsNullOrEmpty(fileName) ? null : new StreamWriter(fileName);
             try
@@ -73,7 +75,7 @@ namespace EVRALIX
                 if (sw != null) sw.WriteLine("Time(days)\tObserved\tPredicted\tResidual");
                 foreach (var p in pts)
                 {
-                    double predicted = station.Level(p.Key, mean);
+                    double predicted = station.Level(p.Key, level);
                     sum += (p.Value - predicted) * (p.Value - predicted);
                     if (sw != null) sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0:0.000000}\t{1:0.0000}\t{2:0.0000}\t{3:0.0000}", p.Key, p.Value, predicted, p.Value - predicted));
                 }

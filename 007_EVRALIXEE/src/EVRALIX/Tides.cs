@@ -46,6 +46,23 @@ namespace EVRALIX
             Speed = speed;
         }
 
+        /// <summary>A record of this many days holds at least one whole cycle of the constituent.</summary>
+        public bool CheckLength(double days)
+        {
+            return Days <= days;
+        }
+
+        /// <summary>
+        /// A record of this many days tells the two constituents apart (Rayleigh's rule: their
+        /// phases drift at least one cycle apart over it); a constituent is never in conflict with
+        /// itself.
+        /// </summary>
+        public bool CheckTides(Constituent other, double days)
+        {
+            if (other == null || other.ID == ID) return true;
+            return Math.Abs(Speed - other.Speed) * 24.0 * days >= 360.0;
+        }
+
         public int CompareTo(Constituent other)
         {
             return other == null ? 1 : ID.CompareTo(other.ID);
