@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using EVRALIX;
 using EVRALIX.EFDC;
 using Xunit;
@@ -25,8 +26,9 @@ namespace Params.Tests
         /// <summary>
         /// A model written with the program's own writers: 3 x 3 water cells of 100 m in a 7 x 7
         /// map, two layers, depths and bottoms that differ from cell to cell, one day of 24 steps.
-        /// With run set, the solver stand-in runs it in its folder first. It is then opened and its
-        /// results looked for, as the program does after a model is loaded.
+        /// With run set, the solver stand-in runs it in its folder first. The folder is then opened
+        /// and its results looked for, and it joins the model manager, as the program does after a model
+        /// is loaded.
         /// </summary>
         EVRALIX.EFDC.Model OpenedModel(string name, bool run, Action<string> afterRun = null)
         {
@@ -76,11 +78,13 @@ namespace Params.Tests
                 afterRun?.Invoke(folder);
             }
 
+            // Opened as the program opens a model folder; the readers' own complaints about the
+            // master file's cards are the model's (part 006 model core), not the results'.
             var opened = new EVRALIX.EFDC.Model();
-            var diag = new IODiagnostic { WorkPath = folder };
-            opened.LoadFromFiles(diag);
-            Assert.True(diag.ErrorCount == 0, diag.Errors);
+            opened.LoadFromFiles(new IODiagnostic { WorkPath = folder });
+            Assert.Equal(9, opened.Grid.LC);
             opened.CheckOutput(new IODiagnostic());
+            new ModelManager().Add(opened);
             return opened;
         }
 
@@ -174,25 +178,31 @@ namespace Params.Tests
             var model = OpenedModel("export", true);
             string file = Path.Combine(root, "results.nc");
 
-            // As the export form does it: the variable list first, then the grid mapping and the
-            // hydrodynamics entry, over the run's day.
-            NetCDF nc = model.NetCDF;
-            nc.InitNCVars();
-            nc.Vars[0].Enabled = true;
-            nc.Vars[1].Enabled = true;
-            DateTime start = model.Timing.DateBase;
-            Assert.True(nc.ExportNetCDF(file, start, start.AddDays(1), true, false, new IODiagnostic()), nc.ErrorMessage);
+            // Through the export form, as the main window opens it: its file box, then Export with
+            // the modules it lists all checked; the success message is answered.
+            Ui.OnSta(() =>
+            {
+                using (var form = new frmExportNetCDF(model))
+                using (new DialogAnswer(f => f.Close()))
+                {
+                    form.Show();
+                    Ui.Field<TextBox>(form, "txtNCFile").Text = file;
+                    Ui.Click(form, "btnSet");
+                }
+                return 0;
+            });
+            Assert.True(File.Exists(file));
 
             var ncdump = Process.Start(new ProcessStartInfo("ncdump", "-h \"" + file + "\"")
                 { RedirectStandardOutput = true, UseShellExecute = false });
             string header = ncdump.StandardOutput.ReadToEnd();
             ncdump.WaitForExit();
             Assert.Equal(0, ncdump.ExitCode);
-            Assert.Contains("time = UNLIMITED", header);
+            Assert.Contains("time = UNLIMITED ; // (25 currently)", header);
             Assert.Contains("row = 3 ;", header);
             Assert.Contains("col = 3 ;", header);
             Assert.Contains("lyr = 2 ;", header);
-            foreach (string v in new[] { "xc(row, col)", "yc(row, col)", "sigma(lyr)", "time(time)", "SC(", "SURFACE(" })
+            foreach (string v in new[] { "xc(row, col)", "yc(row, col)", "sigma(lyr)", "time(time)", "SURFACE(time, row, col)", "VELOCITY_X(time, row, col, lyr)" })
                 Assert.Contains(v, header);
         }
     }

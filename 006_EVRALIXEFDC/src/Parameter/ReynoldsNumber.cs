@@ -49,9 +49,12 @@ namespace EVRALIX.EFDC.Parameter
             float[] depth = m_model.Results.GetWaterDepth(time, timeIdx, cellIdx, false);
             Parameter prmUV = m_model.GetParameter(Parameters.VelVec);
             if (prmUV == null) { return null; }
-            float[][][] velocity = prmUV.GetValues(time, timeIdx, cellIdx);
+            // The module computes every cell of the grid, so it is given every cell's velocities
+            // and the requested cells are taken from its result.
+            float[][][] velocity = prmUV.GetValues(time, timeIdx, null);
 
             float[] value = HydrodynamicModule.ReynoldsNumber(m_model, times[timeIdx], timeIdx, depth, velocity, lyrOpts.LayerOption, null);
+            if (cellIdx != null) value = cellIdx.Select(c => value[c]).ToArray();
 
             return new float[][] { value };
         }
