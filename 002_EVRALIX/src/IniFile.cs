@@ -353,9 +353,13 @@ namespace EVRALIX
             this.WriteString(Section, Key, string.Format("{0:X8}", color.ToArgb()));
             this.Flush();
         }
+        /// <summary>
+        /// Key is the line's format ("Name={0}") or the key alone (some callers give it so); the
+        /// colour is written as ReadColor reads it.
+        /// </summary>
         public static void WriteColor(StreamWriter fo, string Key, Color color)
         {
-            fo.WriteLine(Key, string.Format("ff{0:X6}", color.ToArgb()));
+            fo.WriteLine(Key.Contains("{0}") ? Key : Key + "={0}", string.Format("{0:X8}", color.ToArgb()));
         }
 
         public Pen ReadPen(string Section, string Prefix, Pen pen = null)
@@ -385,9 +389,9 @@ namespace EVRALIX
         }
         public static void WritePen(StreamWriter fo, string Prefix, Pen pen)
         {
-            fo.WriteLine(Prefix + ":DashStyle", (int)pen.DashStyle);
-            fo.WriteLine(Prefix + ":Width", (float)pen.Width);
-            WriteColor(fo, Prefix + ":Color", pen.Color);
+            fo.WriteLine(Prefix + ":DashStyle={0}", (int)pen.DashStyle);
+            fo.WriteLine(Prefix + ":Width={0}", (float)pen.Width);
+            WriteColor(fo, Prefix + ":Color={0}", pen.Color);
         }
 
         #region 点图层
@@ -419,12 +423,12 @@ namespace EVRALIX
         }
         public static void WriteSymbol(StreamWriter fo, string Prefix, SymbolObject sym)
         {
-            fo.WriteLine(Prefix + ":Size", (int)sym.Size);
+            fo.WriteLine(Prefix + ":Size={0}", (int)sym.Size);
             WritePen(fo, Prefix + ":Outline", sym.Outline);
-            WriteColor(fo, Prefix + ":Color", sym.FillColor);
-            fo.WriteLine(Prefix + ":Style", (int)sym.Style);
-            fo.WriteLine(Prefix + ":IsOutline", sym.IsOutline);
-            fo.WriteLine(Prefix + ":IsPixels", sym.IsPixels);
+            WriteColor(fo, Prefix + ":Color={0}", sym.FillColor);
+            fo.WriteLine(Prefix + ":Style={0}", (int)sym.Style);
+            fo.WriteLine(Prefix + ":IsOutline={0}", sym.IsOutline);
+            fo.WriteLine(Prefix + ":IsPixels={0}", sym.IsPixels);
         }
 
         #endregion
@@ -471,12 +475,12 @@ namespace EVRALIX
             if (fnt == null)
                 return;
 
-            fo.WriteLine(Prefix + ":FontName", fnt.Name);
-            fo.WriteLine(Prefix + ":FontSize", fnt.Size);
-            fo.WriteLine(Prefix + ":FontBold", fnt.Bold);
-            fo.WriteLine(Prefix + ":FontItalic", fnt.Italic);
-            fo.WriteLine(Prefix + ":FontUnderline", fnt.Underline);
-            fo.WriteLine(Prefix + ":FontStrikeout", fnt.Strikeout);
+            fo.WriteLine(Prefix + ":FontName={0}", fnt.Name);
+            fo.WriteLine(Prefix + ":FontSize={0}", fnt.Size);
+            fo.WriteLine(Prefix + ":FontBold={0}", fnt.Bold);
+            fo.WriteLine(Prefix + ":FontItalic={0}", fnt.Italic);
+            fo.WriteLine(Prefix + ":FontUnderline={0}", fnt.Underline);
+            fo.WriteLine(Prefix + ":FontStrikeout={0}", fnt.Strikeout);
         }
 
         #endregion

@@ -977,37 +977,37 @@ namespace EVRALIX.EE
 
             if (Legend.Visible)
             {
-                fo.WriteLine("{0}={1}", Parameters.Legend.ToString(), section + "." + Parameters.Legend.ToString());
+                fo.WriteLine("[{0}]", section + "." + Parameters.Legend.ToString());
                 Legend.WriteIniFile11(fo);
             }
             if (MainTitle.Visible)
             {
-                fo.WriteLine("{0}={1}", Parameters.MainTitle.ToString(), section + "." + Parameters.MainTitle.ToString());
+                fo.WriteLine("[{0}]", section + "." + Parameters.MainTitle.ToString());
                 MainTitle.WriteIniFile11(fo);
             }
             if (SubTitle.Visible)
             {
-                fo.WriteLine("{0}={1}", Parameters.SubTitle.ToString(), section + "." + Parameters.SubTitle.ToString());
+                fo.WriteLine("[{0}]", section + "." + Parameters.SubTitle.ToString());
                 SubTitle.WriteIniFile11(fo);
             }
             if (BottomAxis.Visible)
             {
-                fo.WriteLine("{0}={1}", Parameters.BottomAxis.ToString(), section + "." + Parameters.BottomAxis.ToString());
+                fo.WriteLine("[{0}]", section + "." + Parameters.BottomAxis.ToString());
                 BottomAxis.WriteIniFile11(fo);
             }
             if (LeftAxis.Visible)
             {
-                fo.WriteLine("{0}={1}", Parameters.LeftAxis.ToString(), section + "." + Parameters.LeftAxis.ToString());
+                fo.WriteLine("[{0}]", section + "." + Parameters.LeftAxis.ToString());
                 LeftAxis.WriteIniFile11(fo);
             }
             if (RightAxis.Visible)
             {
-                fo.WriteLine("{0}={1}", Parameters.RightAxis.ToString(), section + "." + Parameters.RightAxis.ToString());
+                fo.WriteLine("[{0}]", section + "." + Parameters.RightAxis.ToString());
                 RightAxis.WriteIniFile11(fo);
             }
             if (TopAxis.Visible)
             {
-                fo.WriteLine("{0}={1}", Parameters.TopAxis.ToString(), section + "." + Parameters.TopAxis.ToString());
+                fo.WriteLine("[{0}]", section + "." + Parameters.TopAxis.ToString());
                 TopAxis.WriteIniFile11(fo);
             }
 
@@ -1024,7 +1024,7 @@ namespace EVRALIX.EE
                         // Markers keep their position number even when earlier ones are hidden, so
                         // the numbering on disk can have gaps, for example Marker1 and Marker3
                         // with no Marker2.
-                        fo.WriteLine("{0}{1}={2}", Parameters.Marker.ToString() , i.ToString(),  section + "." + Parameters.Marker.ToString() + i.ToString());
+                        fo.WriteLine("[{0}]", section + "." + Parameters.Marker.ToString() + i.ToString());
                         marker.WriteIniFile11(fo);
                     }
                 }
@@ -1035,7 +1035,7 @@ namespace EVRALIX.EE
                 i++;
                 if (comment.Visible)
                 {
-                    fo.WriteLine("{0}{1}={2}", Parameters.Comment.ToString() , i.ToString() , section + "." + Parameters.Comment.ToString() + i.ToString());
+                    fo.WriteLine("[{0}]", section + "." + Parameters.Comment.ToString() + i.ToString());
                     comment.WriteIniFile11(fo);
                 }
             }
@@ -1049,7 +1049,7 @@ namespace EVRALIX.EE
                     i++;
                     if (curve.Visible)
                     {
-                        fo.WriteLine("{0}{1}={2}", Parameters.Curve.ToString() , i.ToString() , section + "." + Parameters.Curve.ToString() + i.ToString());
+                        fo.WriteLine("[{0}]", section + "." + Parameters.Curve.ToString() + i.ToString());
                         curve.WriteIniFile11(fo);
                     }
                 }

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using EVRALIX;
+using EVRALIX.EE;
+using Xunit;
+
+namespace Plots.Tests
+{
+    /// <summary>
+    /// The model charts' own parts (EFDCChart and its series): a series and a marker changed through
+    /// their dialogs, and the chart's settings saved to a layout file and loaded into a new chart.
+    /// </summary>
+    public class ChartSeriesTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "plots-chart-" + Guid.NewGuid().ToString("N"));
+
+        public ChartSeriesTests()
+        {
+            Directory.CreateDirectory(root);
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        static void ShowOffScreen(Form form)
+        {
+            form.StartPosition = FormStartPosition.Manual;
+            form.Location = new Point(-4000, -4000);
+            form.Show();
+            Application.DoEvents();
+        }
+
+        // A model chart with the water level computed and observed at a station over two days.
+        static EFDCChart Chart()
+        {
+            var chart = new EFDCChart();
+            foreach (string title in new[] { "Computed", "Measured" })
+            {
+                var series = new EFDCSeries(chart) { Title = title };
+                for (int h = 0; h <= 48; h++)
+                    series.Add(h / 24.0, Math.Sin(h / 4.0) + (title == "Measured" ? 0.1 : 0));
+                chart.Add(series);
+            }
+            return chart;
+        }
+
+        [Fact]
+        public void ChangesASeriesAndAMarkerThroughTheirDialogs()
+        {
+            EFDCChart chart = Chart();
+
+            // Series: the first one renamed and hidden; OK hands the edited series to the chart.
+            using (var dlg = new frmEFDCSeries(chart.Series, chart.Legend))
+            {
+                ShowOffScreen(dlg);
+                ListBox list = Field<ListBox>(dlg, "lstSeries");
+                list.ClearSelected();
+                list.SelectedIndex = 0;
+                TextBox title = Field<TextBox>(dlg, "txtTitle");
+                title.Text = "Model, cell (12, 7)";
+                Call(dlg, "txtTitle_KeyDown", title, new KeyEventArgs(Keys.Return));
+                Field<Button>(dlg, "cmdOK").PerformClick();
+            }
+            Assert.Equal(2, chart.Series.Count);
+            Assert.Equal("Model, cell (12, 7)", chart.Series[0].Title);
+            Assert.Equal("Measured", chart.Series[1].Title);
+
+            // Marker: a horizontal line at 0.5 with its label shown.
+            chart.InitMarker();
+            using (var dlg = new frmMarkerOptions(chart.Markers, chart))
+            {
+                ShowOffScreen(dlg);
+                ListBox list = Field<ListBox>(dlg, "lbMarkerList");
+                list.ClearSelected();
+                list.SelectedIndex = 0;
+                Field<RadioButton>(dlg, "rbHorizontal").Checked = true;
+                TextBox location = Field<TextBox>(dlg, "txMarkerLocation");
+                location.Text = "0.5";
+                Call(dlg, "tbMarkerLocation_KeyDown", location, new KeyEventArgs(Keys.Enter));
+                CheckBox label = Field<CheckBox>(dlg, "chkShowLabel");
+                label.Checked = false;
+                label.Checked = true;
+                Field<CheckBox>(dlg, "chkShowMarkers").Checked = true;
+                Field<Button>(dlg, "btnClose").PerformClick();
+            }
+            Assert.True(chart.ShowMarker);
+            Assert.True(chart.Markers[0].Horizontal);
+            Assert.Equal(0.5, chart.Markers[0].Value);
+            Assert.True(chart.Markers[0].ShowTitle);
+        }
+
+        [Fact]
+        public void SavesTheChartSettingsAndLoadsThemIntoANewChart()
+        {
+            EFDCChart chart = Chart();
+            chart.MainTitle.Text = "Water level at station 3";
+            chart.LeftAxis.Title.Text = "Level (m)";
+            chart.LeftAxis.AutoScale = false;
+            chart.LeftAxis.MinVal = -2;
+            chart.LeftAxis.MaxVal = 2;
+            chart.ShowGrid = true;
+            chart.Series[1].LineStyle = new Pen(Color.Blue, 3);
+
+            string file = Path.Combine(root, "layout.ini");
+            using (var writer = new StreamWriter(file))
+                chart.WriteIniFile(writer, "Chart");
+
+            EFDCChart loaded = Chart();
+            loaded.ReadIniFile(new IniFile(file), "Chart", true, true);
+            Assert.Equal("Water level at station 3", loaded.MainTitle.Text);
+            Assert.Equal("Level (m)", loaded.LeftAxis.Title.Text);
+            Assert.False(loaded.LeftAxis.AutoScale);
+            Assert.Equal(-2.0, loaded.LeftAxis.MinVal);
+            Assert.Equal(2.0, loaded.LeftAxis.MaxVal);
+            Assert.True(loaded.ShowGrid);
+            Assert.Equal(Color.Blue.ToArgb(), loaded.Series[1].LineStyle.Color.ToArgb());
+            Assert.Equal(3f, loaded.Series[1].LineStyle.Width);
+        }
+    }
+}
