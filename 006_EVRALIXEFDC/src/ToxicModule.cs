@@ -13,7 +13,7 @@ namespace EVRALIX.EFDC
     /// partitioning (DOCW/POCW in the water column, DOCB/POCB in the bed, the POC fractions
     /// FPOCW/FPOCB/FOCB per class) and the global options of the C44/C45 cards.
     /// </summary>
-    public class ToxicModule : WCTransportModule<ToxicClass>
+    public partial class ToxicModule : WCTransportModule<ToxicClass>
     {
         public const string FileWC = "TOXW.INP", FileBed = "TOXB.INP";
         public const string FileDOCW = "DOCW.INP", FilePOCW = "POCW.INP", FileDOCB = "DOCB.INP", FilePOCB = "POCB.INP";

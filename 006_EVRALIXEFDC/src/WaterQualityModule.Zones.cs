@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -88,6 +89,82 @@ namespace EVRALIX.EFDC
                     for (int n = 0; n < wq.NWQV && b.WQOBC[k] != null && n < b.WQOBC[k].Length; n++)
                         c.CWQ[k, n] = b.WQOBC[k][n];
             }
+        }
+
+        /// <summary>
+        /// Sets up the water quality of a group of open (level) boundary cells: each cell keeps its
+        /// water quality boundary, which takes the cell's side, or gets a new one whose bottom and
+        /// surface concentrations are the cell's initial bottom and surface layer values. The cells
+        /// then hold these concentrations (CWQ), and the boundaries are counted again by side.
+        /// </summary>
+        public static void Initialize_WQBC_Open(Model model, BoundaryGroup group)
+        {
+            WaterQualityModule wq = model == null ? null : model.WQModule;
+            if (wq == null || group == null || group.Cells == null) return;
+            if (wq.bcCells == null) wq.bcCells = new List<WQ_Boundary>();
+            foreach (BcLevelCell c in group.Cells.OfType<BcLevelCell>())
+            {
+                Cell cell = model.Grid == null ? null : model.Grid.Cell(c.IBBC, c.JBBC);
+                WQ_Boundary b = wq.bcCells.FirstOrDefault(x => x.IWQCB == c.IBBC && x.JWQCB == c.JBBC);
+                if (b == null)
+                {
+                    b = new WQ_Boundary { IWQOB = new int[wq.NWQV + 1], WQOBC = new float[2][] };
+                    b.WQOBC[0] = new float[wq.NWQV + 1];
+                    b.WQOBC[1] = new float[wq.NWQV + 1];
+                    b.SetCellIndices(c.IBBC, c.JBBC);
+                    if (cell != null && wq.IC != null)
+                    {
+                        for (int n = 0; n < wq.NWQV && n + 1 < wq.IC.Length; n++)
+                        {
+                            float[][] variable = wq.IC[n + 1];
+                            if (variable == null || cell.ID - 1 < 0 || cell.ID - 1 >= variable.Length) continue;
+                            float[] layers = variable[cell.ID - 1];
+                            if (layers == null || layers.Length == 0) continue;
+                            b.WQOBC[0][n] = layers[0];
+                            b.WQOBC[1][n] = layers[layers.Length - 1];
+                        }
+                    }
+                    wq.bcCells.Add(b);
+                }
+                b.Type = c.Type;
+                if (cell != null) b.L = cell.ID;
+                if (b.WQOBC == null) b.WQOBC = new float[2][];
+                c.CWQ = new float[2, wq.NWQV];
+                for (int k = 0; k < 2; k++)
+                    for (int n = 0; n < wq.NWQV && b.WQOBC[k] != null && n < b.WQOBC[k].Length; n++)
+                        c.CWQ[k, n] = b.WQOBC[k][n];
+            }
+            wq.NWQOBS = wq.bcCells.Count(b => b.Type == BoundaryType.South);
+            wq.NWQOBW = wq.bcCells.Count(b => b.Type == BoundaryType.West);
+            wq.NWQOBE = wq.bcCells.Count(b => b.Type == BoundaryType.East);
+            wq.NWQOBN = wq.bcCells.Count(b => b.Type == BoundaryType.North);
+        }
+
+        /// <summary>
+        /// Turns the point source loads of a model that gives them as loads (IWQPSL 1) into
+        /// concentrations: each source's constant load becomes the concentration it makes in its
+        /// constant flow (WaterQualityData.Convert_Mass_Loading), the flow boundary cells at the
+        /// source take these as their constant concentrations, and the model then reads them as
+        /// concentrations (IWQPSL 0). A model without loads is left as it is.
+        /// </summary>
+        public static void ConvertMassLoadingToConcentration(Model model)
+        {
+            WaterQualityModule wq = model == null ? null : model.WQModule;
+            if (wq == null || wq.IWQPSL != 1 || wq.psCells == null) return;
+            WaterQualityData.Convert_Mass_Loading(model);
+            wq.GetWQFlowBCs(model);
+            foreach (WQ_PointSource ps in wq.psCells)
+            {
+                if (ps.WQ == null) continue;
+                foreach (BoundaryCell c in model.BcGroupFlow.SelectMany(g => g.Cells).Where(x => x.FindBcCell(ps.I, ps.J) != null))
+                {
+                    if (c.CWQ == null) continue;
+                    for (int r = 0; r < c.CWQ.GetLength(0); r++)
+                        for (int n = 0; n < c.CWQ.GetLength(1) && n < ps.WQ.Length; n++)
+                            c.CWQ[r, n] = ps.WQ[n];
+                }
+            }
+            wq.IWQPSL = 0;
         }
 
         /// <summary>Sizes the constant concentrations of the flow boundary cells to the water quality variables.</summary>

@@ -209,5 +209,69 @@ namespace Modules.Tests
                     Assert.Equal(model.ToxicModule.IC[0][c][k], opened.ToxicModule.IC[0][c][k], 4);
             }
         }
+
+        [Fact]
+        public void ToxicBedValuesFollowTheirUnit()
+        {
+            var model = NewModel();
+            model.IsCohesiveOn = true;
+            model.NSED = 1;
+            model.KB = 2;
+            model.IsToxicsOn = true;
+            model.NTOX = 1;
+            model.ToxicModule.ResizeArrays();
+            int lc = model.Grid.LC;
+            model.SedimentModule.ThicknessIC = new float[lc][];
+            model.SedimentModule.PorosityIC = new float[lc][];
+            model.SedimentModule.SSG = new double[] { 2.65 };
+            for (int c = 0; c < lc; c++)
+            {
+                model.SedimentModule.ThicknessIC[c] = new[] { 0.2f, 0.4f };
+                model.SedimentModule.PorosityIC[c] = new[] { 0.5f, 0.5f };
+            }
+            model.ToxicModule.Classes[0].ITXBDUT = 1;
+            var edited = model.ToxicModule.CopyToxClasses(model.ToxicModule.Classes);
+            edited[0].ITXBDUT = 2;
+            var values = new float[1][][];
+            values[0] = new float[lc][];
+            for (int c = 0; c < lc; c++) values[0][c] = new[] { 10f, 10f };
+            var changed = new System.Collections.Generic.List<int> { 1, 2 };
+
+            // 10 ug/g of a bed of porosity 0.5 and specific gravity 2.65 is 13250 ug/l: 2.65 g/m2
+            // in a 0.2 m layer, 5.3 g/m2 in a 0.4 m one; the cells not changed keep their values.
+            model.ToxicModule.ConvertSLayTox(changed, 0, -1, edited, ref values);
+            Assert.Equal(2.65f, values[0][1][0], 4);
+            Assert.Equal(5.3f, values[0][2][1], 4);
+            Assert.Equal(10f, values[0][3][0]);
+            Assert.Equal("(g/m2)", edited[0].UnitLabel);
+
+            // And back, the other way round.
+            model.ToxicModule.Classes[0].ITXBDUT = 2;
+            edited[0].ITXBDUT = 1;
+            model.ToxicModule.ConvertSLayTox(changed, -1, 1, edited, ref values);
+            Assert.Equal(2.65f, values[0][1][0], 4);
+            Assert.Equal(10f, values[0][2][1], 3);
+        }
+
+        [Fact]
+        public void OpenBoundaryTakesTheCellsInitialWaterQuality()
+        {
+            var model = WaterQualityModel();
+            WaterQualityModule wq = model.WQModule;
+            Cell cell = model.Grid.Cell(3, 4);
+            float[] layers = wq.IC[3][cell.ID - 1];
+            layers[0] = 1.5f;
+            layers[layers.Length - 1] = 4.5f;
+            var group = new BoundaryGroup(model, 1);
+            var bc = new BcLevelCell(model) { Type = BoundaryType.West };
+            bc.SetCellIndices(model, 3, 4);
+            group.Cells.Add(bc);
+
+            WaterQualityModule.Initialize_WQBC_Open(model, group);
+
+            Assert.Equal(1, wq.NWQOBW);
+            Assert.Equal(1.5f, bc.CWQ[0, 2]);
+            Assert.Equal(4.5f, bc.CWQ[1, 2]);
+        }
 }
 }
