@@ -65,5 +65,19 @@ namespace Slices.Tests
             Assert.True(top.X > bottom.X && top.Y < bottom.Y);
             Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel((int)top.X - 1, (int)bottom.Y - 40).ToArgb());
         }
+
+        [Fact]
+        public void AFlatSeriesGetsAnAxisRangeAroundItsValue()
+        {
+            var chart = new BeltaVia();
+            var flat = new ChartSeries(chart);
+            flat.Add(0, 3);
+            flat.Add(1, 3);
+            chart.Add(flat);
+            Assert.Equal(2.5, chart.LeftAxis.MinVal, 6);
+            Assert.Equal(3.5, chart.LeftAxis.MaxVal, 6);
+            Assert.Equal(0, chart.BottomAxis.MinVal, 6);
+            Assert.Equal(1, chart.BottomAxis.MaxVal, 6);
+        }
     }
 }

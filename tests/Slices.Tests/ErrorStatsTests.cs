@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using EVRALIX;
 using Xunit;
@@ -60,6 +61,19 @@ namespace Slices.Tests
             // Within the 5-minute tolerance of the last time the last value stands.
             Assert.Equal(20, frmErrorStats.Interpolation(model, 1.5 + 3 / 1440.0), 9);
             Assert.True(double.IsNaN(frmErrorStats.Interpolation(model, 1.6)));
+        }
+
+        [Fact]
+        public void WithoutPairsOnlyTheCountAndTheAskedPeriodAreGiven()
+        {
+            var data = new ChartSeries();
+            data.Add(1, 5);
+            var model = new ChartSeries();
+            model.Add(3, 5);
+            model.Add(4, 6);
+            double[] stats;
+            frmErrorStats.ErrorStatistics(data, model, 0, 10, out stats);
+            Assert.Equal(new double[] { 0, 0, 10 }, stats.Take(3));
         }
     }
 }
