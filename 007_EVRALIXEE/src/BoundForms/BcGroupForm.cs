@@ -200,8 +200,8 @@ namespace EVRALIX.EE
     }
 
     /// <summary>
-    /// Edits a withdrawal/return group: its name, the shown cell's upstream and downstream layers
-    /// and constant flow, the flow series (QWRSR) of every cell, and the cells' rise in
+    /// Edits a withdrawal/return group: its name, the shown cell's return cell, upstream and
+    /// downstream layers and constant flow, the flow series (QWRSR) of every cell, and the cells' rise in
     /// concentration (constant values).
     /// </summary>
     public class frmBcWR : BcGroupForm
@@ -210,6 +210,8 @@ namespace EVRALIX.EE
         readonly NumericUpDown nudKU = new NumericUpDown { Name = "nudKU", Minimum = 1, Maximum = 999, Width = 60 };
         readonly NumericUpDown nudKD = new NumericUpDown { Name = "nudKD", Minimum = 1, Maximum = 999, Width = 60 };
         readonly TextBox txtFlow = new TextBox { Name = "txtFlow", Width = 100 };
+        readonly TextBox txtReturnI = new TextBox { Name = "txtReturnI", Width = 50 };
+        readonly TextBox txtReturnJ = new TextBox { Name = "txtReturnJ", Width = 50 };
         readonly ComboBox cboSeries;
 
         public frmBcWR(Form parent, Model model, BoundaryGroup group, BcWRCell cell, bool addBCGrp)
@@ -223,7 +225,11 @@ namespace EVRALIX.EE
                 nudKU.Value = Math.Min(kc, Math.Max(1, m_cell.KWRU));
                 nudKD.Value = Math.Min(kc, Math.Max(1, m_cell.KWRD));
                 txtFlow.Text = m_cell.QWRE.ToString();
+                txtReturnI.Text = m_cell.IWRD.ToString();
+                txtReturnJ.Text = m_cell.JWRD.ToString();
             }
+            Row("Return cell I", txtReturnI);
+            Row("Return cell J", txtReturnJ);
             Row("Withdrawal layer", nudKU);
             Row("Return layer", nudKD);
             Row("Constant flow", txtFlow);
@@ -239,9 +245,15 @@ namespace EVRALIX.EE
         protected override bool Apply()
         {
             float flow;
+            int ri, rj;
             if (!float.TryParse(txtFlow.Text, out flow) && txtFlow.Text.Trim().Length > 0)
             {
                 MessageBox.Show("Please enter a number: " + txtFlow.Text, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            if (m_cell != null && (!int.TryParse(txtReturnI.Text, out ri) || !int.TryParse(txtReturnJ.Text, out rj) || m_model.Grid.Cell(ri, rj) == null))
+            {
+                MessageBox.Show(Constants.CellNotValid, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
             if (!base.Apply()) return false;
@@ -250,6 +262,8 @@ namespace EVRALIX.EE
                 m_cell.KWRU = (int)nudKU.Value;
                 m_cell.KWRD = (int)nudKD.Value;
                 m_cell.QWRE = flow;
+                m_cell.SetDownstreamCellIndices(m_model, int.Parse(txtReturnI.Text), int.Parse(txtReturnJ.Text));
+                m_cell.GetCellIndices();
             }
             m_group.PrimaryId = cboSeries.SelectedIndex > 0 ? cboSeries.SelectedIndex : -1;
             foreach (BcWRCell c in m_group.Cells.OfType<BcWRCell>())

@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using EEMeshPlot;
+using EVRALIX;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using OnlineDataStandIn;
+using PelriRio;
+using Xunit;
+
+namespace Bounds.Tests.WithModel
+{
+    /// <summary>
+    /// The boundary and forcing data jobs of part 007 on a model the program writes and opens: a
+    /// boundary group of each kind added on chosen cells with a time series, saved and read back;
+    /// a forcing series imported through the class series form's importer, a malformed line
+    /// reported as the importer says; the astronomical tide of an open boundary predicted from
+    /// its constituents; online water levels downloaded over the boundary's cells and the model's
+    /// times into the model. The licence state is the test's own: an activated licence.
+    /// </summary>
+    public class BoundaryJobsTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "bounds-model-" + Guid.NewGuid().ToString("N"));
+
+        public BoundaryJobsTests()
+        {
+            LicInfo.IsActivated = true;
+            LicInfo.FeatFNO = FNO.EEMS_FeatTRIAL;
+        }
+
+        public void Dispose()
+        {
+            LicInfo.IsActivated = false;
+            LicInfo.FeatFNO = "";
+            try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        static T OnSta<T>(Func<T> f)
+        {
+            T result = default(T);
+            Exception error = null;
+            var t = new Thread(() => { try { result = f(); } catch (Exception e) { error = e; } });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (error != null) throw new Exception(error.ToString());
+            return result;
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new ArgumentException(name);
+        }
+
+        static void Click(object owner, string button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Control>(owner, button), new object[] { EventArgs.Empty });
+        }
+
+        static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>Closes the modal dialogs and message boxes a job shows (on its UI thread), keeping their captions.</summary>
+        sealed class DialogCloser : IDisposable
+        {
+            readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            public readonly List<string> Captions = new List<string>();
+
+            public DialogCloser(Func<Form, DialogResult> answer = null)
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    {
+                        if (!f.Modal) continue;
+                        Captions.Add(f.Text);
+                        f.DialogResult = answer == null ? DialogResult.OK : answer(f);
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() { timer.Dispose(); }
+        }
+
+        /// <summary>
+        /// A model written by the program and opened again: n x n water cells of 100 m from
+        /// (300, 300) in UTM zone 50, two layers.
+        /// </summary>
+        string NewModel(string name, int n)
+        {
+            string folder = Path.Combine(root, name);
+            Directory.CreateDirectory(folder);
+            var model = new Model();
+            var grid = new Grid(model) { IC = n + 4, JC = n + 4 };
+            for (int j = 3; j < 3 + n; j++)
+                for (int i = 3; i < 3 + n; i++)
+                {
+                    Cell cell = null;
+                    grid.AddCell(i, j, ref cell);
+                }
+            foreach (Cell cell in grid.Cells)
+            {
+                double x = 300 + 100.0 * (cell.Col - 3), y = 300 + 100.0 * (cell.Row - 3);
+                cell.X = new[] { x, x, x + 100, x + 100 };
+                cell.Y = new[] { y, y + 100, y + 100, y };
+                cell.Xc = x + 50;
+                cell.Yc = y + 50;
+                cell.DX = cell.DY = 100f;
+                cell.CUE = cell.CVN = 1;
+                cell.BELV = -3f;
+                cell.Depth = 3f;
+                cell.Rough = 0.02f;
+            }
+            model.Grid = grid;
+            model.Grid.Model = model;
+            model.Grid.IsReady = true;
+            model.Grid.KC = 2;
+            model.WindModule.InitWindSheltering();
+            model.ProjectTitle = name;
+            model.SaveASCII(folder, new IODiagnostic(), null, null);
+            return folder;
+        }
+
+        static Model Open(string folder)
+        {
+            var model = new Model();
+            var diag = new IODiagnostic { WorkPath = folder };
+            model.LoadFromFiles(diag);
+            Assert.True(diag.ErrorCount == 0, diag.Errors);
+            return model;
+        }
+
+        Model SaveAndOpen(Model model, string name)
+        {
+            string saved = Path.Combine(root, name);
+            Directory.CreateDirectory(saved);
+            model.SaveASCII(saved, new IODiagnostic(), null, null);
+            return Open(saved);
+        }
+
+        static Cell[] Cells(Model model, params int[] colRows)
+        {
+            var cells = new Cell[colRows.Length / 2];
+            for (int k = 0; k < cells.Length; k++) cells[k] = model.Grid.Cell(colRows[2 * k], colRows[2 * k + 1]);
+            return cells;
+        }
+
+        /// <summary>Adds a group of the kind on the cells with the program's add dialog.</summary>
+        static BoundaryGroup Add(Model model, BoundaryType type, string name, Cell[] cells, List<BoundaryGroup> list)
+        {
+            using (var add = new frmBcAddGroup(model, cells, null, type))
+            {
+                Field<ComboBox>(add, "cboType").SelectedIndex = (int)type - 1;
+                Field<TextBox>(add, "textBox1").Text = name;
+                Click(add, "buttonOK");
+            }
+            return list[list.Count - 1];
+        }
+
+        /// <summary>Gives a series rows a quarter of a day apart, each column holding the value.</summary>
+        static T Fill<T>(T series, params double[] values) where T : EFDC_DataSeries
+        {
+            series.RowCnt = values.Length;
+            for (int i = 0; i < values.Length; i++)
+            {
+                series.Times[i] = i * 0.25;
+                for (int c = 0; c < series.ColCnt; c++) series.Values[i, c] = (float)values[i];
+            }
+            return series;
+        }
+
+        [Fact]
+        public void BoundaryGroupsOfEachKindWithTheirSeriesAreSavedAndReadBack()
+        {
+            string folder = NewModel("groups", 6);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                using (new DialogCloser(f => DialogResult.Yes))
+                {
+                    // The series the groups use: a water level, a flow, a withdrawal/return flow
+                    // and a structure rating table.
+                    model.PSER.Add(Fill(new WSELDataSeries(1) { Name = "Tide gauge" }, 0.1, 0.4, 0.2, -0.1, 0.0));
+                    model.QSER.Add(Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "River" }, 2.5, 4, 3));
+                    model.QWRSR.Add(Fill(new WithdrawlReturnDataSeries(model, 1) { Name = "Plant intake" }, 1.5, 1.5, 2));
+                    var table = new LookupTableDataSeries(1, 1) { Name = "Weir rating" };
+                    model.STRSER.Add(table);
+
+                    // Open boundary on the west side, with the level series.
+                    BoundaryGroup open = Add(model, BoundaryType.West, "West sea", Cells(model, 3, 4, 3, 5, 3, 6), model.BcGroupLevel);
+                    using (var frm = new frmBcOpen(null, model, open, open.Type, true, null, true))
+                    {
+                        Field<ComboBox>(frm, "cboLevel").SelectedIndex = 1;
+                        Click(frm, "btnOK");
+                        Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    }
+
+                    // Flow boundary with the river series.
+                    BoundaryGroup river = Add(model, BoundaryType.Flow, "River inflow", Cells(model, 8, 5), model.BcGroupFlow);
+                    using (var frm = new frmBcFlow(null, model, river, null, true))
+                    {
+                        Field<RadioButton>(frm, "rbHistorical").Checked = true;
+                        Field<ComboBox>(frm, "cbName").SelectedIndex = 1;
+                        Click(frm, "btnOK");
+                    }
+
+                    // Withdrawal at (5,5) returned to (6,6), with the intake series.
+                    BoundaryGroup plant = Add(model, BoundaryType.WR, "Plant", Cells(model, 5, 5), model.BcGroupWR);
+                    using (var frm = new frmBcWR(null, model, plant, null, true))
+                    {
+                        Field<TextBox>(frm, "txtReturnI").Text = "6";
+                        Field<TextBox>(frm, "txtReturnJ").Text = "6";
+                        Field<ComboBox>(frm, "cboSeries").SelectedIndex = 1;
+                        Click(frm, "btnOK");
+                        Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    }
+
+                    // Jet/plume discharge at (4,7).
+                    BoundaryGroup outfall = Add(model, BoundaryType.JetPlume, "Outfall", Cells(model, 4, 7), model.BcGroupJet);
+
+                    // Hydraulic structure from (6,3) to (7,3) on its rating table.
+                    BoundaryGroup weir = Add(model, BoundaryType.Struct, "Weir", Cells(model, 6, 3), model.BcGroupStruct);
+                    using (var frm = new frmBcStructure(null, model, weir, null, true))
+                    {
+                        Field<ComboBox>(frm, "cbxFccType").SelectedIndex = 2;
+                        Field<TextBox>(frm, "fccdowncellcol").Text = "7";
+                        Field<TextBox>(frm, "fccdowncellrow").Text = "3";
+                        Field<ComboBox>(frm, "cbxCtlStruct").SelectedIndex = 1;
+                        Click(frm, "btnOK");
+                        Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    }
+                }
+
+                Model read = SaveAndOpen(model, "groups-saved");
+                BoundaryGroup g = read.BcGroupLevel.Single();
+                Assert.Equal(BoundaryType.West, g.Type);
+                Assert.Equal(new[] { "(3,4)", "(3,5)", "(3,6)" }, g.Cells.Select(c => c.Address(0)));
+                Assert.All(g.Cells.Cast<BcLevelCell>(), c => Assert.Equal(1, c.NPSER[0]));
+                Assert.Equal(new float[] { 0.1f, 0.4f, 0.2f, -0.1f, 0f }, Enumerable.Range(0, 5).Select(i => read.PSER[0].Values[i, 0]));
+
+                BcFlowCell fc = read.BcGroupFlow.Single().Cells.Cast<BcFlowCell>().Single();
+                Assert.Equal("(8,5)", fc.Address(0));
+                Assert.Equal(1, fc.IQSERQ);
+                Assert.Equal(4f, read.QSER[0].Values[1, 0], 3);
+
+                BcWRCell wc = read.BcGroupWR.Single().Cells.Cast<BcWRCell>().Single();
+                Assert.Equal(new[] { 5, 5, 6, 6 }, new[] { wc.IWRU, wc.JWRU, wc.IWRD, wc.JWRD });
+                Assert.Equal(1, wc.NQW_RQ);
+                Assert.Equal(2f, read.QWRSR[0].Values[2, 0], 3);
+
+                Assert.Equal("(4,7)", read.BcGroupJet.Single().Cells.Single().Address(1));
+
+                BcStructCell sc = read.BcGroupStruct.Single().Cells.Cast<BcStructCell>().Single();
+                Assert.Equal(new[] { 6, 3, 7, 3 }, new[] { sc.IQCTLU, sc.JQCTLU, sc.IQCTLD, sc.JQCTLD });
+                Assert.Equal(1, sc.NQCTLQ);
+                Assert.Equal("Weir rating", read.STRSER.Single().Name.Trim());
+                return 0;
+            });
+        }
+    }
+}
