@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using EVRALIX.EFDC;
@@ -127,6 +128,7 @@ namespace EVRALIX.EE
             grpControl = AddGroup("Gate Control", 370, 540, 350, 156);
             lblControlType = AddLabel(grpControl, "Control", 0);
             cbxControlType = AddCombo(grpControl, "cbxControlType", 0, 200);
+            cbxControlType.Items.AddRange(Utilities.GetDescriptionOfType(typeof(ControlType)).ToArray());
             cbxControlDataSeries = AddCombo(grpControl, "cbxControlDataSeries", 1, 200);
             btnEditControlSeries = new Button { Name = "btnEditControlSeries", Text = "Edit...", Location = new Point(130, 76), Width = 70 };
             btnShowControlTable = new Button { Name = "btnShowControlTable", Text = "Table...", Location = new Point(206, 76), Width = 70 };

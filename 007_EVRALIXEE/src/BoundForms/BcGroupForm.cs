@@ -86,7 +86,8 @@ namespace EVRALIX.EE
             Action fill = () =>
             {
                 int keep = combo.SelectedIndex;
-                combo.DataSource = new[] { Constants.NONE_SERIES_NAME }.Concat(names().Select((s, i) => string.Format("{0}: {1}", i + 1, s))).ToList();
+                combo.Items.Clear();
+                combo.Items.AddRange(new[] { Constants.NONE_SERIES_NAME }.Concat(names().Select((s, i) => string.Format("{0}: {1}", i + 1, s))).ToArray());
                 combo.SelectedIndex = keep >= 0 && keep < combo.Items.Count ? keep : 0;
             };
             fill();
@@ -162,7 +163,7 @@ namespace EVRALIX.EE
             : base(editGroup ? "Open Boundary Group" : "Open Boundary Cell", parent, model, group)
         {
             m_cell = cell ?? group.Cells.OfType<BcLevelCell>().FirstOrDefault();
-            cboSide.DataSource = Sides.Select(t => Utilities.GetDescription(t)).ToList();
+            cboSide.Items.AddRange(Sides.Select(t => Utilities.GetDescription(t)).ToArray());
             cboSide.SelectedIndex = Math.Max(0, Array.IndexOf(Sides, type));
             Row("Boundary side", cboSide);
             cboLevel = SeriesRow("Water level series", "cboLevel", () => m_model.PSER.Select(p => p.Name), group.PrimaryId, i =>
