@@ -296,8 +296,8 @@ namespace EVRALIX.EFDC
 
 			try
 			{
-				// The path is lower-cased before the file is created.
-				using (StreamWriter writer = new StreamWriter(filePath.ToLower()))
+				// The file is created under the name the reader opens (on Linux names differ by case).
+				using (StreamWriter writer = new StreamWriter(Path.Combine(Path.GetDirectoryName(filePath), "WSELData.inp")))
 				{
 					string info = Utilities.TrimCRLF(WSELData.FileHeader(model, format));
 					writer.WriteLine(info);
