@@ -63,6 +63,9 @@ namespace EVRALIX.EFDC
         TotalLoads_From_Start = -106,
         WD = -107,
         Water_AtLevel = -108,
-        Water_Mid = -109
+        Water_Mid = -109,
+        /// <summary>The options 007 EE_Calibration names that have no member above.</summary>
+        Surface = -201,
+        LayerAverage = -202
     }
 }

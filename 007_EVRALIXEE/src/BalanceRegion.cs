@@ -144,7 +144,7 @@ namespace EVRALIX.EE
                                 Array.Sort(allTimes);
 
                                 float[] allValues = new float[allTimes.Length];
-                                MassBalance.Interpolate(model, dataSeries, null, 0, 0, allTimes, ref allValues, time1, time2, factor, 1.0f, 1.0f, IS2TIM, LAYER, true);
+                                MassBalance.Interpolate<EFDC_DataSeries>(model, dataSeries, null, 0, 0, allTimes, ref allValues, time1, time2, factor, 1.0f, 1.0f, IS2TIM, LAYER, true);
 
                                 float inflowSum = (float)MassBalance.Integrate(allTimes, allValues, time1, time2);
                                 volume += inflowSum;
@@ -377,7 +377,7 @@ namespace EVRALIX.EE
                     var group = model.BcGroupFlow[index - 1];
                     BoundaryGroups.Add(group);
 
-                    foreach(var cell in group.Cells)
+                    foreach(BcFlowCell cell in group.Cells)
                     {
                         if (cell.IQSERQ > 0 && cell.IQSERQ <= model.NQSER)
                         {

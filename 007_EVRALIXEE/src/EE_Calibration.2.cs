@@ -607,13 +607,12 @@ namespace EVRALIX.EE
                 // gets mass-flux units.
                 switch (par.ID)
                 {
-                    case Parameters.Inflow:
+                    case Parameters.VelFlow:
                         Units = new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
                         break;
-                    case Parameters.HeatFlux:
+                    case Parameters.Temperature:
                         Units = new Units[] { new UnitPowerKiloJoulePerSec(), new UnitPowerKiloJoulePerSec() };
                         break;
-                    case Parameters.MassFlux:
                     default:
                         Units = new Units[] { new UnitMassFluxGramPerSec(), new UnitMassFluxGramPerSec() };
                         break;

@@ -33,7 +33,7 @@ namespace EVRALIX.EE
 
             for (int j = 0; j < stations.Count; j++)
             {
-                stations[j].UpdateFileName(EFDC.ComparisonType.CELLID, "");
+                stations[j].UpdateFileName(EFDC.ComparisonType.CP, "");
                 fileName = stations[j].FileImage;
                 chart.FileName = stations[j].FileExport;
 
@@ -125,7 +125,7 @@ namespace EVRALIX.EE
                 {
                     // ErrorStatistics fills stations[j].Statistics by reference. Indices 16, 17
                     // and 18 are read below as the squared error, the slope and the intercept.
-                    stations[j].Result.ErrorStatistics(stations[j].Data, stations[j].Parameter, ref stations[j].Statistics, false);
+                    stations[j].Result.ErrorStatistics(stations[j].Data, stations[j].Parameter, out stations[j].Statistics, false);
                     EVRALIX.Comments comments = new EVRALIX.Comments(chart);
                     string txt = string.Format("Count: {0}", stations[j].Data.Data.Count);
                     if (stations[j].Statistics != null)
@@ -176,7 +176,7 @@ namespace EVRALIX.EE
                     string sname = EFDC.Calibration.GetParName(m_model, stations[j], true, false);
                     // Hydrodynamic comparisons are labelled as water surface elevation, overriding
                     // the looked-up parameter name.
-                    if (stations[j].Parameter != null && (int)stations[j].Parameter.ID == (int)EFDC.ParameterID.Hydrodynamic) sname = "Water Surfce Elevation";
+                    if (stations[j].Parameter != null && (int)stations[j].Parameter.ID == (int)EFDC.Parameters.WaterElevation) sname = "Water Surfce Elevation";
                     EVRALIX.Units[] units = null;
                     // GetUnitOptions may rewrite sname through ref, so the axis titles use the
                     // adjusted name.
@@ -286,7 +286,7 @@ namespace EVRALIX.EE
                     // GetParName's result is used as the title.
                     units = EFDC.Station.GetUnitOptions(station, station.SubOpt, ref pWQ, cName);
                     pWQ = EFDC.Calibration.GetParName(m_model, station, true, false);
-                    if (station.Parameter != null && (int)station.Parameter.ID == (int)EFDC.ParameterID.Hydrodynamic) pWQ = "Water Surface Elevation";
+                    if (station.Parameter != null && (int)station.Parameter.ID == (int)EFDC.Parameters.WaterElevation) pWQ = "Water Surface Elevation";
                     // The first prefix adds "(" and the second, at 254, adds ": ", so a non-empty
                     // cName appears as ": (name" inside the titles.
                     cName = cName == "" ? "" : "(" + cName;
@@ -306,7 +306,7 @@ namespace EVRALIX.EE
                     bool isOK = false;
                     // Scour results always take the single-series branch; other parameters use the
                     // layer options only when their layer count equals the grid's KC.
-                    if ((int)station.Parameter.ID == (int)EFDC.ParameterID.SediScour)
+                    if ((int)station.Parameter.ID == (int)EFDC.Parameters.Bed_Change)
                     {
                         isOK = false;
                     }
@@ -319,7 +319,7 @@ namespace EVRALIX.EE
                     {
                         // ValueType.All draws the mean with lower and upper bounds, so Result must
                         // provide LBound and UBound.
-                        if (station.K == (int)EFDC.ValueType.All)
+                        if (station.K == (int)EFDC.WCOption.MinMaxAvg)
                         {
                             AddSeries(station, chart, station.Result, station.Name + " Computed (Mean" + cName + ")", cName, station.Parameter, false, 0, 0f, false);
                             if (chart.Series.Count > 0) chart.Series[chart.Series.Count - 1].LineStyle.Color = Color.Blue;
@@ -333,10 +333,10 @@ namespace EVRALIX.EE
                         else
                         {
                             string title = station.Name;
-                            if (station.K == (int)EFDC.ValueType.SURFACE) title += string.Format("Computed{0} on CELL Surface", cName, "-");
-                            else if (station.K == (int)EFDC.ValueType.BOTTOM) title += string.Format("Computed{0} on CELL Bottom", cName, "T");
-                            else if (station.K == (int)EFDC.ValueType.DEPTHAVERAGE) title += string.Format("Computed{0} on Cell Depth Average", cName, "");
-                            else if (station.K == (int)EFDC.ValueType.LAYERAVERAGE) title += string.Format("Computed{0} on Cell Layer Average", cName, "");
+                            if (station.K == (int)EFDC.WCOption.Surface) title += string.Format("Computed{0} on CELL Surface", cName, "-");
+                            else if (station.K == (int)EFDC.WCOption.BotLay) title += string.Format("Computed{0} on CELL Bottom", cName, "T");
+                            else if (station.K == (int)EFDC.WCOption.DepthAvg) title += string.Format("Computed{0} on Cell Depth Average", cName, "");
+                            else if (station.K == (int)EFDC.WCOption.LayerAverage) title += string.Format("Computed{0} on Cell Layer Average", cName, "");
                             else title += string.Format("Computed{0} on {1}", cName, station.K);
                             AddSeries(station, chart, station.Result, title, cName, station.Parameter, false, 0, 0f, false);
                             if (chart.Series.Count > 0) chart.Series[chart.Series.Count - 1].LineStyle.Color = Color.Blue;

@@ -46,21 +46,21 @@ namespace EVRALIX.EE
             Parameter c = stations[0].Parameter;
             if (c != null)
             {
-                if (c.ID == 1009)
+                if ((int)c.ID == 1009)
                 {
-                    ToxicWC.GetToxOpt(stations[0].SubOpt, ref units);
+                    ToxicWC.GetToxOpt(stations[0].SubOpt, out units);
                 }
-                else if (c.ID == 0x525)
+                else if ((int)c.ID == 0x525)
                 {
-                    ToxicBed.GetToxOpt(stations[0].SubOpt, ref units);
+                    ToxicBed.GetToxOpt(stations[0].SubOpt, out units);
                 }
-                else if (c.ID == 0x726)
+                else if ((int)c.ID == 0x726)
                 {
-                    Biota.GetUnits((WQBioUnitOptions)stations[0].SubOpt, ref units);
+                    Biota.GetUnits((WQBioUnitOptions)stations[0].SubOpt, out units);
                 }
-                else if (c.ID == 0x6e8)
+                else if ((int)c.ID == 0x6e8)
                 {
-                    BiotaDensity.GetUnits((WQBioUnitOptions)stations[0].SubOpt, ref units);
+                    BiotaDensity.GetUnits((WQBioUnitOptions)stations[0].SubOpt, out units);
                 }
                 else
                 {
@@ -82,7 +82,7 @@ namespace EVRALIX.EE
                 }
                 station.UpdateFileName(calType, name);
                 LayerOptions layerOption = Station.GetLayerOption(station);
-                title = Calibration.GetClassName(m_model, station.Parameter, layerOption, true);
+                title = EFDC.Calibration.GetClassName(m_model, station.Parameter, layerOption, true);
                 if (station.Parameter != null)
                 {
                     axisChart2.UnitSystem = station.Parameter.UnitSystem;
@@ -90,8 +90,8 @@ namespace EVRALIX.EE
                 // GetUnitOptions receives the raw class name here, before it gains its ": " prefix
                 // on the next lines. The yTitle it writes is replaced straight after.
                 pUnits_Temp = Station.GetUnitOptions(station, station.SubOpt, ref yTitle, title);
-                yTitle = Calibration.GetParName(m_model, station, true, false);
-                if ((station.Parameter != null) && (station.Parameter.ID == 0x6e7))
+                yTitle = EFDC.Calibration.GetParName(m_model, station, true, false);
+                if ((station.Parameter != null) && ((int)station.Parameter.ID == 0x6e7))
                 {
                     yTitle = "Phosphate";
                 }
@@ -122,7 +122,7 @@ namespace EVRALIX.EE
                 // Only then are replicate-based series (mean, bounds, median, single replicate)
                 // drawn. Other parameters get a single result series.
                 bool bSkipUQT = false;
-                if ((station.Parameter != null) && (station.Parameter.ID == 0x6e8))
+                if ((station.Parameter != null) && ((int)station.Parameter.ID == 0x6e8))
                 {
                     bSkipUQT = false;
                 }
@@ -173,8 +173,8 @@ namespace EVRALIX.EE
                                 // mean, 1 for the lower bound and 2 for the upper bound.
                                 if (TS_General.isApplyStyle)
                                 {
-                                    chart.Series[chart.Series.Count - 1].Set_Properties(((ChartSeries)TS_General.MMASeries[0]), true, false);
-                                    chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, ((ChartSeries)TS_General.MMASeries[0]).Title);
+                                    chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.MMASeries[0]), true, false);
+                                    chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, ((EFDCSeries)TS_General.MMASeries[0]).Title);
                                 }
                             }
                             if ((((station.Result.LBound != null) && (station.Result.LBound.Data.Count > 0))))
@@ -186,8 +186,8 @@ namespace EVRALIX.EE
                                     chart.Series[chart.Series.Count - 1].LineStyle.Color = Color.LimeGreen;
                                     if (TS_General.isApplyStyle)
                                     {
-                                        chart.Series[chart.Series.Count - 1].Set_Properties(((ChartSeries)TS_General.MMASeries[1]), true, false);
-                                        chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, ((ChartSeries)TS_General.MMASeries[1]).Title);
+                                        chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.MMASeries[1]), true, false);
+                                        chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, ((EFDCSeries)TS_General.MMASeries[1]).Title);
                                     }
                                 }
                             }
@@ -200,8 +200,8 @@ namespace EVRALIX.EE
                                     chart.Series[chart.Series.Count - 1].LineStyle.Color = Color.Cyan;
                                     if (TS_General.isApplyStyle)
                                     {
-                                        chart.Series[chart.Series.Count - 1].Set_Properties(((ChartSeries)TS_General.MMASeries[2]), true, false);
-                                        chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, ((ChartSeries)TS_General.MMASeries[2]).Title);
+                                        chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.MMASeries[2]), true, false);
+                                        chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, ((EFDCSeries)TS_General.MMASeries[2]).Title);
                                     }
                                 }
                             }
@@ -246,8 +246,8 @@ namespace EVRALIX.EE
                             chart.Series[chart.Series.Count - 1].LineStyle.Color = Color.Blue;
                             if (TS_General.isApplyStyle)
                             {
-                                chart.Series[chart.Series.Count - 1].Set_Properties(((ChartSeries)TS_General.DataSeries[0]), true, false);
-                                chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, str3, ((ChartSeries)TS_General.DataSeries[0]).Title);
+                                chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.DataSeries[0]), true, false);
+                                chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, str3, ((EFDCSeries)TS_General.DataSeries[0]).Title);
                             }
                         }
                     }
@@ -265,8 +265,8 @@ namespace EVRALIX.EE
                             // The style entry is chosen by the series' position on the chart.
                             // TS_General.DataSeries therefore needs at least as many entries as
                             // there are series plotted.
-                            seriesName = GetSeriesName(station, seriesName, title, "", ((ChartSeries)TS_General.DataSeries[chart.Series.Count - 1]).Title);
-                            chart.Series[chart.Series.Count - 1].Set_Properties(((ChartSeries)TS_General.DataSeries[chart.Series.Count - 1]), true, false);
+                            seriesName = GetSeriesName(station, seriesName, title, "", ((EFDCSeries)TS_General.DataSeries[chart.Series.Count - 1]).Title);
+                            chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.DataSeries[chart.Series.Count - 1]), true, false);
                             chart.Series[chart.Series.Count - 1].Title = seriesName;
                         }
                     }
@@ -286,13 +286,13 @@ namespace EVRALIX.EE
                         // indexed by chart position.
                         if (station.K == -6)
                         {
-                            chart.Series[chart.Series.Count - 1].Set_Properties(((ChartSeries)TS_General.MMASeries[chart.Series.Count - 1]), true, false);
-                            yTitle = GetSeriesName(station, yTitle, "", "", ((ChartSeries)TS_General.MMASeries[chart.Series.Count - 1]).Title);
+                            chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.MMASeries[chart.Series.Count - 1]), true, false);
+                            yTitle = GetSeriesName(station, yTitle, "", "", ((EFDCSeries)TS_General.MMASeries[chart.Series.Count - 1]).Title);
                         }
                         else
                         {
-                            chart.Series[chart.Series.Count - 1].Set_Properties(((ChartSeries)TS_General.DataSeries[chart.Series.Count - 1]), true, false);
-                            yTitle = GetSeriesName(station, yTitle, "", "", ((ChartSeries)TS_General.DataSeries[chart.Series.Count - 1]).Title);
+                            chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.DataSeries[chart.Series.Count - 1]), true, false);
+                            yTitle = GetSeriesName(station, yTitle, "", "", ((EFDCSeries)TS_General.DataSeries[chart.Series.Count - 1]).Title);
                         }
                         chart.Series[chart.Series.Count - 1].Title = yTitle;
                     }
@@ -314,7 +314,7 @@ namespace EVRALIX.EE
                 }
                 else if ((flag3 && (station.Ravg > 0f)))
                 {
-                    AddSeriesRunningMeanOrFilter(chart, station, num);
+                    ApplyMovingAverage(chart, station, num);
                 }
             }
             chart.IsInit = true;
@@ -469,24 +469,24 @@ namespace EVRALIX.EE
                 chart.FileName = station.FileExport;
                 if (station.Parameter != null)
                 {
-                    switch (station.Parameter.ID)
+                    switch ((int)station.Parameter.ID)
                     {
                         case 0x525:
-                            axisChart2.Title.Text = ToxicBed.GetToxOpt(station.SubOpt, ref pUnits_Temp);
+                            axisChart2.Title.Text = ToxicBed.GetToxOpt(station.SubOpt, out pUnits_Temp);
                             break;
 
                         case 0x3f1:
-                            axisChart2.Title.Text = ToxicWC.GetToxOpt(station.SubOpt, ref pUnits_Temp);
+                            axisChart2.Title.Text = ToxicWC.GetToxOpt(station.SubOpt, out pUnits_Temp);
                             break;
 
                         case 0x726:
                             axisChart2.Title.Text = station.Parameter.Name;
-                            Biota.GetUnits((WQBioUnitOptions)station.SubOpt, ref pUnits_Temp);
+                            Biota.GetUnits((WQBioUnitOptions)station.SubOpt, out pUnits_Temp);
                             break;
 
                         case 0x6e8:
                             axisChart2.Title.Text = station.Parameter.Name;
-                            BiotaDensity.GetUnits((WQBioUnitOptions)station.SubOpt, ref pUnits_Temp);
+                            BiotaDensity.GetUnits((WQBioUnitOptions)station.SubOpt, out pUnits_Temp);
                             break;
 
                         default:
@@ -527,7 +527,7 @@ namespace EVRALIX.EE
             string yTitle = "";
             // Parameter W is set as the quantity for the left axis, whatever parameters the
             // stations carry.
-            Parameter parameter = m_model.GetParameter(Parameters.W);
+            Parameter parameter = m_model.GetParameter(Parameters.VelZ);
             chart.LeftAxisQuantity = parameter;
             double num = ((m_model.Timing.TREF / ((double)m_model.Linkage.NPPPH)) / 3600.0) * 1.0;
             foreach (Station station in stations)
@@ -559,7 +559,7 @@ namespace EVRALIX.EE
                     }
                     axisChart.AutoScale = true;
                     LayerOptions layerOption = Station.GetLayerOption(station);
-                    string className = Calibration.GetClassName(m_model, station.Parameter, layerOption, true);
+                    string className = EFDC.Calibration.GetClassName(m_model, station.Parameter, layerOption, true);
                     className = (className == "") ? "" : (": " + className);
                     if (station.FluxData != null)
                     {
@@ -589,7 +589,7 @@ namespace EVRALIX.EE
                     }
                     else if (station.Ravg > 0f)
                     {
-                        AddSeriesRunningMeanOrFilter(chart, station, num);
+                        ApplyMovingAverage(chart, station, num);
                     }
                 }
             }
@@ -620,7 +620,7 @@ namespace EVRALIX.EE
 
                 double[] dOut = null;
                 double[] m_dOut = null;
-                FFTFilter filter = new FFTFilter(xData, yData, (double)Math.Abs(station.Ravg), 1, ref dOut, ref m_dOut);
+                FFTFilter filter = new FFTFilter(xData, yData, (double)Math.Abs(station.Ravg), 1, out dOut, out m_dOut);
                 // A filtered series is added only when the filter returns at least one value.
                 if (m_dOut != null && m_dOut.Length > 0)
                 {

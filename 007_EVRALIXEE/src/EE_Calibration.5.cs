@@ -40,7 +40,7 @@ namespace EVRALIX.EE
                     // passed through so the routine can recognise them. The result replaces the
                     // series points, and the title is reformatted to include the station's
                     // averaging setting.
-                    TS_General.Moving_AvgDate(timeSeriesDatum, interval, station.Ravg, (float)efdcSery.InvalidFlag, ref pointfs);
+                    TS_General.Moving_AvgDate(timeSeriesDatum, interval, station.Ravg, (float)efdcSery.InvalidFlag, out pointfs);
                     efdcSery.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-2049530230 ^ -2049454154), efdcSery.Title, station.Ravg);
                     efdcSery.Points.Clear();
                     foreach (PointF pointF in pointfs)
@@ -103,7 +103,7 @@ namespace EVRALIX.EE
                     }
                 }
                 LayerOptions layerOption = Station.GetLayerOption(stn);
-                str = Calibration.GetClassName(m_model, stn.Parameter, layerOption, true);
+                str = EFDC.Calibration.GetClassName(m_model, stn.Parameter, layerOption, true);
                 if (stn.Parameter != null)
                 {
                     chartAxi.UnitSystem = stn.Parameter.UnitSystem;
@@ -111,8 +111,8 @@ namespace EVRALIX.EE
                 // GetUnitOptions may overwrite empty through the ref argument. The next line
                 // replaces it with the parameter name either way.
                 units = Station.GetUnitOptions(stn, stn.SubOpt, ref empty, str);
-                empty = Calibration.GetParName(m_model, stn, true, false);
-                if (stn.Parameter != null && stn.Parameter.ID == 1767)
+                empty = EFDC.Calibration.GetParName(m_model, stn, true, false);
+                if (stn.Parameter != null && (int)stn.Parameter.ID == 1767)
                 {
                     empty = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582342378);
                 }
@@ -159,7 +159,7 @@ namespace EVRALIX.EE
                         num1 = eFDCChart.cruiseCells[l].Y.Max();
                     }
                 }
-                Parameter item = m_model.GetParameter(Parameters.BATHY);
+                Parameter item = m_model.GetParameter(Parameters.Bottom_Elevation);
                 eFDCChart.BottomAxis = new ChartAxis(eFDCChart, DockStyle.Bottom, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247431243), new Units[] { new UnitLengthMeter(), new UnitLengthFoot() });
                 eFDCChart.LeftAxis = new ChartAxis(eFDCChart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111736687), item.Units);
                 eFDCChart.LeftAxisQuantity = item;
@@ -242,9 +242,9 @@ namespace EVRALIX.EE
             string name = (stn.Parameter == null ? zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657929583) : stn.Parameter.Name);
             Units[] unitsArray = null;
             LayerOptions layerOption = Station.GetLayerOption(stn);
-            unitsArray = Station.GetUnitOptions(stn, stn.SubOpt, ref name, Calibration.GetClassName(m_model, stn.Parameter, layerOption, true));
-            name = Calibration.GetParName(m_model, stn, true, false);
-            if (stn.Parameter != null && stn.Parameter.ID == 1767)
+            unitsArray = Station.GetUnitOptions(stn, stn.SubOpt, ref name, EFDC.Calibration.GetClassName(m_model, stn.Parameter, layerOption, true));
+            name = EFDC.Calibration.GetParName(m_model, stn, true, false);
+            if (stn.Parameter != null && (int)stn.Parameter.ID == 1767)
             {
                 name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247430221);
             }
@@ -318,7 +318,7 @@ namespace EVRALIX.EE
                     chartAxi1.AutoMinor = true;
                     chartAxi.Visible = true;
                     chartAxi1.Visible = true;
-                    Parameter parameter = m_model.Parameters[Parameters.BATHY];
+                    Parameter parameter = m_model.Parameters[Parameters.Bottom_Elevation];
                     chartAxi1.UnitSystem = parameter.UnitSystem;
                     if (chartAxi1.Units != null && parameter.Units != null)
                     {
@@ -397,7 +397,7 @@ namespace EVRALIX.EE
                         // at least one series already exists, so the axis range has been set.
                         dataPoints3.Add(new DataPoint(eFDCChart.PrimaryXAxis().MinVal, num3));
                         dataPoints3.Add(new DataPoint(eFDCChart.PrimaryXAxis().MaxVal, num3));
-                        AddSeries(stn, eFDCChart, dataPoints3, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1525325642 - -914271059) ^ -1855446865), eFDCSery2, m_model.Parameters[Parameters.BATHY]);
+                        AddSeries(stn, eFDCChart, dataPoints3, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1525325642 - -914271059) ^ -1855446865), eFDCSery2, m_model.Parameters[Parameters.Bottom_Elevation]);
                     }
                     dataPoints3.Clear();
                     if (eFDCChart.Series.Count > 0)
@@ -406,7 +406,7 @@ namespace EVRALIX.EE
                         // which is tagged with the water-level quantity.
                         dataPoints3.Add(new DataPoint(eFDCChart.PrimaryXAxis().MinVal, stn.VPResult.pfDatas[i][0].Y));
                         dataPoints3.Add(new DataPoint(eFDCChart.PrimaryXAxis().MaxVal, stn.VPResult.pfDatas[i][0].Y));
-                        AddSeries(stn, eFDCChart, dataPoints3, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(140242155 ^ 140150437), eFDCSery2, m_model.Parameters[Parameters.WL]);
+                        AddSeries(stn, eFDCChart, dataPoints3, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(140242155 ^ 140150437), eFDCSery2, m_model.Parameters[Parameters.WaterElevation]);
                     }
                     if (eFDCChart.Series.Count > 1)
                     {

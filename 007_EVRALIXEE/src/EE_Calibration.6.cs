@@ -26,7 +26,7 @@ namespace EVRALIX.EE
             ChartAxis av = chart.PrimaryYAxis();
             fileName = "";
             chart.Series.Clear();
-            stn.UpdateFileName(ComparisonType.CR_CE, "");
+            stn.UpdateFileName(ComparisonType.CR, "");
 
             av.UnitSystem = stn.Parameter.UnitSystem;
             if (av.Units != null && stn.Parameter.Units != null)
@@ -43,7 +43,7 @@ namespace EVRALIX.EE
             av.Title.Text = Calibration.GetParName(m_model, stn, true);
             // Overrides the generic parameter name for CH4, but the title is replaced again below
             // whenever the station has a parameter.
-            if (stn.Parameter != null && stn.Parameter.ID == WQConstituents.CH4) { av.Title.Text = "Methane"; }
+            if (stn.Parameter != null && stn.Parameter.ID == Parameters.CH4) { av.Title.Text = "Methane"; }
 
             LayerOptions option = Station.GetLayerOption(stn);
             string cName = Calibration.GetClassName(m_model, stn.Parameter, option, true);
@@ -52,7 +52,7 @@ namespace EVRALIX.EE
             if (cName != "") { cName = "_[" + cName; }
 
             AddSeries(stn, chart, stn.Result, stn.Name + "_Simulated", cName, stn.Parameter);
-            AddSeries(stn, chart, (TSer)stn.Data, stn.Name + "_Observed", cName, stn.Parameter);
+            AddSeries(stn, chart, stn.Data, stn.Name + "_Observed", cName, stn.Parameter);
 
             fileName = stn.FileImage;
             chart.FileName = stn.FileExport;
@@ -67,7 +67,7 @@ namespace EVRALIX.EE
                 // The simulated series takes the observed base date before the statistics are
                 // computed, so both series are compared on the same time origin.
                 stn.Result.BaseDate = stn.Data.BaseDate;
-                stn.Result.ErrorStatistics(stn.Data, stn.Parameter, ref stn.Statistics);
+                stn.Result.ErrorStatistics(stn.Data, stn.Parameter, out stn.Statistics);
 
                 Comments text = new Comments(chart);
                 string t = String.Format("Number of data pairs: {0}", stn.Data.Data.Count);
@@ -130,7 +130,7 @@ namespace EVRALIX.EE
                 // Time is set before Show so the first render already uses the saved plot's time,
                 // which is a day offset from the model base date.
                 f.StartPosition = FormStartPosition.Manual;
-                f.UpdateTime(true, m_model.Timing.DateBase.AddDays(sp.Time));
+                f.UpdateTime(true, m_model.Timing.DateBase.AddDays(sp.Time), false);
                 f.Show();
                 string fn = Path.Combine(FilePath[2], sp.Name + ".gif");
                 f.AutoExport(fn);

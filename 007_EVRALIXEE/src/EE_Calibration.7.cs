@@ -68,7 +68,7 @@ namespace EVRALIX.EE
                 }
                 string layout = Path.Combine(EFDC.FolderEE.CheckFolder(m_model.WorkPath, "Output"), Calfilter);
 
-                global::IniFile iFile = new global::IniFile(layout);
+                IniFile iFile = new IniFile(layout);
                 if (iFile.ReadSection(Section).Count > 0)
                 {
                     diag.Text = "load layout from " + Section;
@@ -132,7 +132,7 @@ namespace EVRALIX.EE
 
 			frmPlotCalibTS frm = new frmPlotCalibTS(parent, m_model, m_model.Manager);
             frm.LayoutFile = "Calibration";
-            frm.Calitype = EFDC.ComparisonType.Water_Surface_Elevation;
+            frm.Calitype = EFDC.ComparisonType.TS;
             frm.LayoutFilter = "Cal_TimeSeries";
             EFDCChart ch = frm.EFDC_Chart as EFDCChart;
 
@@ -173,7 +173,7 @@ namespace EVRALIX.EE
                 p.IsDataLoaded = !isReload && p.IsModelLoaded;
             }
             var cTS = m_model.CalTS.Where(p => p.isCalibrated).ToList();
-            cal.CalibrationLoadModel(m_model, cTS, m_diag, EFDC.ComparisonType.Water_Surface_Elevation, m_model.Calibration.TBegin, m_model.Calibration.TEnd, false);
+            cal.CalibrationLoadModel(m_model, cTS, m_diag, EFDC.ComparisonType.TS, m_model.Calibration.TBegin, m_model.Calibration.TEnd, false);
 
             PlotTimeSeriesGroups(cal, m_model, plots, cTS, isGen, FilePaths, Errors, FileOpt, frm, ch, m_diag, 0, nPlots);
             m_diag.Done();
@@ -244,7 +244,7 @@ namespace EVRALIX.EE
 				        // nGrp is an out argument and is reassigned by this call while it also
 				        // bounds the enclosing loop, so the number of split groups can change
 				        // between iterations.
-				        PlottingStationTS(m_model, sL, EFDC.ComparisonType.Water_Surface_Elevation, ch, i, ref name, m_diag,
+				        PlottingStationTS(m_model, sL, EFDC.ComparisonType.TS, ch, i, ref name, m_diag,
 					        out nGrp, cal.isSplit, cal.Duration, Nd + 1, false);
 				        sL[0].IsLoadExported = true;
 				        // No series after loading the existing file marks the first station as
@@ -257,12 +257,12 @@ namespace EVRALIX.EE
 			        }
 			        else
 			        {
-				        PlottingStationTS(m_model, sL, EFDC.ComparisonType.Water_Surface_Elevation, ch, i, ref name, m_diag, out nGrp, cal.isSplit,
+				        PlottingStationTS(m_model, sL, EFDC.ComparisonType.TS, ch, i, ref name, m_diag, out nGrp, cal.isSplit,
 					        cal.Duration, Nd + 1, false);
 			        }
 			        // The leading backslash is part of the section name produced here, e.g.
 			        // "\Water_Surface_Elevation_2.Cal" for plot number 2.
-			        name2 = string.Format(@"\{0}_{1}.Cal", EFDC.ComparisonType.Water_Surface_Elevation, plotNum + 1);
+			        name2 = string.Format(@"\{0}_{1}.Cal", EFDC.ComparisonType.TS, plotNum + 1);
 
 			        string layoutf = "";
 			        if (cal.isUseLayout)
@@ -283,7 +283,7 @@ namespace EVRALIX.EE
 			        {
 				        if (m_diag != null)
 				        {
-					        m_diag.Prefix = (cal.isShowtype ? Utilities.GetDescription(EFDC.ComparisonType.Water_Surface_Elevation) + " " : "");
+					        m_diag.Prefix = (cal.isShowtype ? Utilities.GetDescription(EFDC.ComparisonType.TS) + " " : "");
 				        }
 				        if (m_diag != null)
 				        {
@@ -330,12 +330,12 @@ namespace EVRALIX.EE
 
 		        // FileOpt 1 selects the short report; any other value writes the full report.
 		        string stC = FileOpt == 1 ? "Time_Series_Stat.TXT" : "Time_Series_Stat_Full.TXT";
-		        name = "\\" + EFDC.ComparisonType.Water_Surface_Elevation + "_" + stC;
+		        name = "\\" + EFDC.ComparisonType.TS + "_" + stC;
 		        m_model.isCalViewMenu = false;
 		        List<EFDC.Station> stnL = m_model.CalTS.Where(p => p.isCalibrated).ToList();
-		        cal.CalibrationStatistics_TS(m_model, m_diag, stnL, EFDC.ComparisonType.Water_Surface_Elevation,
+		        cal.CalibrationStatistics_TS(m_model, m_diag, stnL, EFDC.ComparisonType.TS,
 			        false, 0, m_model.Calibration.TBegin, m_model.Calibration.TEnd);
-		        frmReportsOpts l = new frmReportsOpts(m_model, stnL, EFDC.ComparisonType.Water_Surface_Elevation, Errors);
+		        frmReportsOpts l = new frmReportsOpts(m_model, stnL, EFDC.ComparisonType.TS, Errors);
 		        l.ExportToFile(Path.Combine(FilePaths[2], name), FileOpt);
 		        if (m_diag != null)
 		        {
@@ -367,7 +367,7 @@ namespace EVRALIX.EE
 
 			frmPlotCalibTS frm = new frmPlotCalibTS(parent, m_model, m_model.Manager);
             frm.LayoutFile = @"Cal_Layout.ini";
-            frm.Calitype = EFDC.ComparisonType.Water_Surface_Elevation;
+            frm.Calitype = EFDC.ComparisonType.CP;
             frm.LayoutFilter = "Cal_Discharge";
             EFDCChart ch = frm.EFDC_Chart as EFDCChart;
 
@@ -419,7 +419,7 @@ namespace EVRALIX.EE
                 p.IsDataLoaded = !isReload && p.IsModelLoaded;
             }
             var cTS = m_model.CalTS.Where(p => p.isCalibrated).ToList();
-            cal.CalibrationLoadModel(m_model, cTS, m_diag, EFDC.ComparisonType.Discharge, m_model.Calibration.TBegin, m_model.Calibration.TEnd, false);
+            cal.CalibrationLoadModel(m_model, cTS, m_diag, EFDC.ComparisonType.CP, m_model.Calibration.TBegin, m_model.Calibration.TEnd, false);
             Utilities.isEscape = false;
             for (int i = 0; i < nPlots; i++)
             {
@@ -439,7 +439,7 @@ namespace EVRALIX.EE
 
                 PlottingStationCP(m_model, sL, ch, i, ref str, m_diag);
 
-                name = string.Format(@"\{0}_{1}.Cal", EFDC.ComparisonType.Discharge, plotNum + 1);
+                name = string.Format(@"\{0}_{1}.Cal", EFDC.ComparisonType.CP, plotNum + 1);
 
                 string layoutf = "";
                 if (cal.isUseLayout)

@@ -208,7 +208,7 @@ namespace EVRALIX.EE
             List<int> calibrationGroup = m_model.CalFlux.Where(a => a.CalitypeID == 5).Select(a => a.Group).Distinct().ToList();
             if (calibrationGroup.Count < 1) return;
 
-            frmPlotCalibTS plt = new(parent, m_model, m_model.Manager) { LayoutFile = @"Calibration_Flux.eelyt", Calitype = EFDC.ComparisonType.Flux, LayoutFilter = "Calibration Flux (*.eelyt)|*.eelyt|eeLayout (*.eelyt)|*.eelyt" };
+            frmPlotCalibTS plt = new(parent, m_model, m_model.Manager) { LayoutFile = @"Calibration_Flux.eelyt", Calitype = EFDC.ComparisonType.FX, LayoutFilter = "Calibration Flux (*.eelyt)|*.eelyt|eeLayout (*.eelyt)|*.eelyt" };
 
             EFDCChart chrt = plt.EFDC_Chart;
             chrt.DateBase = m_model.Timing.DateBase;
@@ -243,7 +243,7 @@ namespace EVRALIX.EE
             foreach (var cal in m_model.CalFlux) { cal.IsModelLoaded = !isReload && cal.IsModelLoaded; cal.IsDataLoaded = !isReload && cal.IsModelLoaded; }
 
             var calitems = m_model.CalFlux.Where(a => a.CalitypeID == 5).ToList();
-            cali.CalibrationLoadModel(m_model, calitems, m_diag, EFDC.ComparisonType.Flux, m_model.Calibration.TBegin, m_model.Calibration.TEnd);
+            cali.CalibrationLoadModel(m_model, calitems, m_diag, EFDC.ComparisonType.FX, m_model.Calibration.TBegin, m_model.Calibration.TEnd);
 
             // The escape flag is cleared so that an escape left over from an earlier run does not
             // stop this loop at once.
@@ -328,9 +328,9 @@ namespace EVRALIX.EE
 
                 imgFilename = "AutoCalibrationFxSummary" + flstat;
                 m_model.isCalViewMenu = false;
-                cali.CalibrationStatistics_FX(m_model, m_diag, calitems, EFDC.ComparisonType.Flux, false, 0, m_model.Calibration.TBegin, m_model.Calibration.TEnd);
+                cali.CalibrationStatistics_FX(m_model, m_diag, calitems, EFDC.ComparisonType.FX, false, 0, m_model.Calibration.TBegin, m_model.Calibration.TEnd);
 
-                frmReportsOpts frmr = new frmReportsOpts(m_model, calitems, EFDC.ComparisonType.Flux, Errors);
+                frmReportsOpts frmr = new frmReportsOpts(m_model, calitems, EFDC.ComparisonType.FX, Errors);
 
                 frmr.ExportToFile(Path.Combine(FilePath[2], imgFilename), FileOpt);
 

@@ -24,7 +24,7 @@ namespace EVRALIX.EE
             }
             frmPlotCalibTS calCRMap = new frmPlotCalibTS(parent, m_model, m_model.Manager, null);
             calCRMap.LayoutFile = "EE_Calibration_TS.json";
-            calCRMap.Calitype = ComparisonType.Accuracy;
+            calCRMap.Calitype = ComparisonType.CR;
             calCRMap.LayoutFilter = "LayoutCalTransect";
             EFDCChart eFDC_Chart = calCRMap.EFDC_Chart;
             eFDC_Chart.DateBase = m_model.Timing.DateBase;
@@ -39,7 +39,7 @@ namespace EVRALIX.EE
             };
             chartAxis.Title.Text = "Time (Days)";
             m_diag.Text = "Generating calibration plots ...";
-            ColorChart colorChart = new ColorChart(isPallet: false);
+            ColorChart colorChart = new ColorChart(false);
             string fTitle = "";
             string fName = "";
             Calibration calibration = m_model.Calibration;
@@ -87,7 +87,7 @@ namespace EVRALIX.EE
             // Model results for all used stations are loaded once, before the plotting loop, so
             // the loop only draws and exports. This call passes isProfile true for the transect
             // time series, while the transect profile variant passes false.
-            calibration.CalibrationLoadModel(m_model, used, m_diag, ComparisonType.Accuracy, m_model.Calibration.TBegin, m_model.Calibration.TEnd, isProfile: true);
+            calibration.CalibrationLoadModel(m_model, used, m_diag, ComparisonType.CR, m_model.Calibration.TBegin, m_model.Calibration.TEnd, isLine: true);
             // The escape flag is reset before the loop so a cancel left over from an earlier run
             // does not stop this one at the first station.
             Utilities.isEscape = false;
@@ -148,13 +148,13 @@ namespace EVRALIX.EE
                     // Axes are updated before the layout is applied and series axes after it, so
                     // layout settings act on the current axis ranges and the series then follow
                     // the final axes.
-                    calCRMap.UpdateAxis(XY: true);
+                    calCRMap.UpdateAxis(true);
                     UpdateLayoutTS(calCRMap, m_model, eFDC_Chart, TS_General.CalCR, item2, fName, j, m_diag);
                     calCRMap.UpdateSeriesAxis();
                     bool flag3 = isGen[0];
                     if (flag3)
                     {
-                        calCRMap.ExportGraphic(Path.Combine(FilePath[0], fTitle));
+                        calCRMap.ExportGraphic(Path.Combine(FilePath[0], fTitle), false);
                         m_diag.Text = $"Created {fTitle} ...";
                     }
                     bool flag4 = isGen[1];
@@ -180,8 +180,8 @@ namespace EVRALIX.EE
                 // Statistics are computed for the used stations over the calibration time window
                 // before the report form is built, because the form exports what the calibration
                 // holds.
-                calibration.CalibrationStatistics_TS(m_model, m_diag, used, ComparisonType.Accuracy, false, 0, m_model.Calibration.TBegin, m_model.Calibration.TEnd);
-                frmReportsOpts frmReportsOpts = new frmReportsOpts(m_model, used, ComparisonType.Accuracy, Errors);
+                calibration.CalibrationStatistics_TS(m_model, m_diag, used, ComparisonType.CR, false, 0, m_model.Calibration.TBegin, m_model.Calibration.TEnd);
+                frmReportsOpts frmReportsOpts = new frmReportsOpts(m_model, used, ComparisonType.CR, Errors);
                 frmReportsOpts.ExportToFile(Path.Combine(FilePath[2], fTitle), FileOpt);
                 m_diag.Text = $"Created {fTitle} ...";
             }
@@ -197,14 +197,14 @@ namespace EVRALIX.EE
             }
             frmPlotCalibVP calPro = new frmPlotCalibVP(parent, m_model);
             calPro.LayoutFile = "EE_Calibration_TS.json";
-            calPro.Calitype = ComparisonType.Accuracy;
+            calPro.Calitype = ComparisonType.CRP;
             calPro.LayoutFilter = "LayoutCalTransect";
             MultiChart mTChart = calPro.MTChart;
             // The transect profile form is fixed to two rows in one column.
             mTChart.nRows = 2;
             mTChart.nCols = 1;
             m_diag.Text = "Generating calibration plots ...";
-            ColorChart colorChart = new ColorChart(isPallet: false);
+            ColorChart colorChart = new ColorChart(false);
             string fTitle2 = "";
             string fName = "";
             Calibration calibration = m_model.Calibration;
@@ -241,7 +241,7 @@ namespace EVRALIX.EE
                 item.IsDataLoaded = (isReload ? false : item.IsModelLoaded);
             }
             List<Station> list = m_model.CalTrack.Where((Station s) => s.IsUsed).ToList();
-            calibration.CalibrationLoadModel(m_model, list, m_diag, ComparisonType.Accuracy, m_model.Calibration.TBegin, m_model.Calibration.TEnd, isProfile: false);
+            calibration.CalibrationLoadModel(m_model, list, m_diag, ComparisonType.CRP, m_model.Calibration.TBegin, m_model.Calibration.TEnd, isLine: false);
             Utilities.isEscape = false;
             int num2 = list.Count - 1;
             for (int j = 0; j <= num2; j++)
@@ -284,7 +284,7 @@ namespace EVRALIX.EE
                     bool flag3 = isGen[0];
                     if (flag3)
                     {
-                        calPro.ExportGraphic(Path.Combine(FilePath[0], fTitle2));
+                        calPro.ExportGraphic(Path.Combine(FilePath[0], fTitle2), false);
                         m_diag.Text = $"Created {fTitle2} ...";
                     }
                 }
@@ -296,8 +296,8 @@ namespace EVRALIX.EE
                 string item4 = (FileOpt == 1) ? "_Table.csv" : "_Table.htm";
                 fTitle2 = "Report_Transect_Calibration_Accuracy" + item4;
                 m_model.isCalViewMenu = false;
-                calibration.CalibrationCruiseStatistics(m_model, m_diag, list, calibration.Cruise, ComparisonType.Accuracy);
-                frmReportsOpts frmReportsOpts = new frmReportsOpts(m_model, list, ComparisonType.Accuracy, Errors);
+                calibration.CalibrationCruiseStatistics(m_model, m_diag, list, calibration.Cruise, ComparisonType.CRP);
+                frmReportsOpts frmReportsOpts = new frmReportsOpts(m_model, list, ComparisonType.CRP, Errors);
                 frmReportsOpts.ExportToFile(Path.Combine(FilePath[2], fTitle2), FileOpt);
                 m_diag.Text = $"Created {fTitle2} ...";
             }
@@ -314,11 +314,11 @@ namespace EVRALIX.EE
             }
             frmPlotCalibVP calVP = new frmPlotCalibVP(parent, m_model);
             calVP.LayoutFile = "EE_Calibration_TS.json";
-            calVP.Calitype = ComparisonType.Prediction;
+            calVP.Calitype = ComparisonType.VP;
             calVP.LayoutFilter = "LayoutCalVP";
             MultiChart mTChart = calVP.MTChart;
             m_diag.Text = "Generating calibration plots ...";
-            ColorChart colorChart = new ColorChart(isPallet: false);
+            ColorChart colorChart = new ColorChart(false);
             string fTitle = "";
             string fName = "";
             Calibration calibration = m_model.Calibration;
@@ -356,7 +356,7 @@ namespace EVRALIX.EE
             Utilities.isEscape = false;
             // The used list is built again here; it holds the same stations as list because IsUsed
             // was only read in between.
-            calibration.CalibrationLoadModel(m_model, m_model.CalVP.Where((Station s) => s.IsUsed).ToList(), m_diag, ComparisonType.Prediction, m_model.Calibration.TBegin, m_model.Calibration.TEnd, isProfile: false);
+            calibration.CalibrationLoadModel(m_model, m_model.CalVP.Where((Station s) => s.IsUsed).ToList(), m_diag, ComparisonType.VP, m_model.Calibration.TBegin, m_model.Calibration.TEnd, isLine: false);
             int num2 = list.Count - 1;
             for (int j = 0; j <= num2; j++)
             {
@@ -416,7 +416,7 @@ namespace EVRALIX.EE
                             bool flag5 = isGen[0];
                             if (flag5)
                             {
-                                calVP.ExportGraphic(Path.Combine(FilePath[0], item3));
+                                calVP.ExportGraphic(Path.Combine(FilePath[0], item3), false);
                                 m_diag.Text = $"Created {item3} ...";
                             }
                             bool flag6 = isGen[1];
@@ -441,8 +441,8 @@ namespace EVRALIX.EE
                 fTitle = "Report_Prediction_Calibration" + item4;
                 m_model.isCalViewMenu = false;
                 // The prediction report uses vertical profile statistics and takes no time window.
-                calibration.CalibrationStatistics_VP(m_model, m_diag, list, ComparisonType.Prediction);
-                frmReportsOpts frmReportsOpts = new frmReportsOpts(m_model, list, ComparisonType.Prediction, Errors);
+                calibration.CalibrationStatistics_VP(m_model, m_diag, list, ComparisonType.VP);
+                frmReportsOpts frmReportsOpts = new frmReportsOpts(m_model, list, ComparisonType.VP, Errors);
                 frmReportsOpts.ExportToFile(Path.Combine(FilePath[2], fTitle), FileOpt);
                 m_diag.Text = $"Created {fTitle} ...";
             }

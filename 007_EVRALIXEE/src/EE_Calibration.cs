@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 
 namespace EVRALIX.EE
 {
-    public class EE_Calibration
+    public partial class EE_Calibration
     {
         private Model m_model;
 
@@ -32,13 +32,13 @@ namespace EVRALIX.EE
             int iCnt = 0;
             switch (type)
             {
-                case ComparisonType.TimeSeries_1D:
+                case ComparisonType.TS:
                     iCnt = m_model.CalTS.Count;
                     break;
-                case ComparisonType.HF_TimeSeries_1D:
+                case ComparisonType.HF:
                     iCnt = m_model.CalHF.Count;
                     break;
-                case ComparisonType.VerticalProfile:
+                case ComparisonType.VP:
                     iCnt = m_model.CalVP.Count;
                     break;
             }
@@ -47,7 +47,7 @@ namespace EVRALIX.EE
             // requested type is only passed to the dialog and used to choose the target list.
             Station f = new Station(0);
 
-            f.Type = ComparisonType.TimeSeries_1D;
+            f.Type = ComparisonType.TS;
             // IDs and default names follow the current count of the target list, for example a
             // list with 4 stations gives ID 5 and name "CalSt5". After removals this can repeat an
             // ID that is still in use.
@@ -76,13 +76,13 @@ namespace EVRALIX.EE
                 f.GetViewParametersCode(m_model);
                 switch (type)
                 {
-                    case ComparisonType.TimeSeries_1D:
+                    case ComparisonType.TS:
                         m_model.CalTS.Add(f);
                         break;
-                    case ComparisonType.HF_TimeSeries_1D:
+                    case ComparisonType.HF:
                         m_model.CalHF.Add(f);
                         break;
-                    case ComparisonType.VerticalProfile:
+                    case ComparisonType.VP:
                         m_model.CalVP.Add(f);
                         break;
                 }
@@ -95,13 +95,13 @@ namespace EVRALIX.EE
             ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
             switch (type)
             {
-                case ComparisonType.TimeSeries_1D:
+                case ComparisonType.TS:
                     ((m_manager.ActiveModel as Model).Form as frmModelControl).ShowReport(m_model, MainMenuItems.TimeSeriesCalibration);
                     break;
-                case ComparisonType.HF_TimeSeries_1D:
+                case ComparisonType.HF:
                     ((m_manager.ActiveModel as Model).Form as frmModelControl).ShowReport(m_model, MainMenuItems.HiFreqCalibration);
                     break;
-                case ComparisonType.VerticalProfile:
+                case ComparisonType.VP:
                     ((m_manager.ActiveModel as Model).Form as frmModelControl).ShowReport(m_model, MainMenuItems.VProfilePlot);
                     break;
             }
@@ -118,19 +118,19 @@ namespace EVRALIX.EE
             {
                 switch (type)
                 {
-                    case ComparisonType.TimeSeries_1D:
+                    case ComparisonType.TS:
                         if (stn is Station)
                         {
                             m_model.CalTS.Remove((Station)stn);
                         }
                         break;
-                    case ComparisonType.HF_TimeSeries_1D:
+                    case ComparisonType.HF:
                         if (stn is Station)
                         {
                             m_model.CalHF.Remove((Station)stn);
                         }
                         break;
-                    case ComparisonType.VerticalProfile:
+                    case ComparisonType.VP:
                         if (stn is Station)
                         {
                             m_model.CalVP.Remove((Station)stn);
@@ -141,13 +141,13 @@ namespace EVRALIX.EE
                 ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
                 switch (type)
                 {
-                    case ComparisonType.TimeSeries_1D:
+                    case ComparisonType.TS:
                         ((m_manager.ActiveModel as Model).Form as frmModelControl).ShowReport(m_model, MainMenuItems.TimeSeriesCalibration);
                         break;
-                    case ComparisonType.HF_TimeSeries_1D:
+                    case ComparisonType.HF:
                         ((m_manager.ActiveModel as Model).Form as frmModelControl).ShowReport(m_model, MainMenuItems.HiFreqCalibration);
                         break;
-                    case ComparisonType.VerticalProfile:
+                    case ComparisonType.VP:
                         ((m_manager.ActiveModel as Model).Form as frmModelControl).ShowReport(m_model, MainMenuItems.VProfilePlot);
                         break;
                 }
@@ -213,7 +213,7 @@ namespace EVRALIX.EE
                 }
                 // FXLine is resolved only for flux stations. For other types it is kept exactly as
                 // read.
-                if (type == ComparisonType.Flux_Calc && !string.IsNullOrEmpty(stn.FXLine))
+                if (type == ComparisonType.FX && !string.IsNullOrEmpty(stn.FXLine))
                 {
                     stn.FXLine = GetFullPath(model.WorkPath, stn.FXLine);
                 }
@@ -256,15 +256,15 @@ namespace EVRALIX.EE
             // Each list is cleared and then reloaded, so stations from an earlier load do not
             // accumulate.
             model.CalTS.Clear();
-            model.CalTS.AddRange(Read_EE_Calib(model, fi, section, "NSTSCAL", ComparisonType.TimeSeries_1D));
+            model.CalTS.AddRange(Read_EE_Calib(model, fi, section, "NSTSCAL", ComparisonType.TS));
             model.CalHF.Clear();
-            model.CalHF.AddRange(Read_EE_Calib(model, fi, section, "NSTSCALHF", ComparisonType.HF_TimeSeries_1D));
+            model.CalHF.AddRange(Read_EE_Calib(model, fi, section, "NSTSCALHF", ComparisonType.HF));
             model.CalVP.Clear();
-            model.CalVP.AddRange(Read_EE_Calib(model, fi, section, "NSCAL_VP", ComparisonType.VerticalProfile));
+            model.CalVP.AddRange(Read_EE_Calib(model, fi, section, "NSCAL_VP", ComparisonType.VP));
             model.CalFlux.Clear();
-            model.CalFlux.AddRange(Read_EE_Calib(model, fi, section, "NSTSCALFLUX", ComparisonType.Flux_Calc));
+            model.CalFlux.AddRange(Read_EE_Calib(model, fi, section, "NSTSCALFLUX", ComparisonType.FX));
             model.CalTrack.Clear();
-            model.CalTrack.AddRange(Read_EE_Calib(model, fi, section, "NSTSCALTRACK", ComparisonType.Transect));
+            model.CalTrack.AddRange(Read_EE_Calib(model, fi, section, "NSTSCALTRACK", ComparisonType.CR));
             // The track station file is stored as read and is not resolved through GetFullPath.
             model.CalTrackStationFile = fi.ReadString(section, "TSCALTRACK", "");
 
@@ -358,7 +358,7 @@ namespace EVRALIX.EE
             {
                 // Entries are numbered 1..n in list order. The reader loops from 1 up to its
                 // stored count, so order and count must stay in step.
-                fo.WriteLine("{0} ({1})", keyword, ++iCnt);
+                fo.WriteLine("[{0} ({1})]", keyword, ++iCnt);
                 fo.WriteLine("STNM = " + stn.Name);
                 fo.WriteLine("IS   = {0}", stn.I);
                 fo.WriteLine("JS   = {0}", stn.J);
@@ -400,32 +400,43 @@ namespace EVRALIX.EE
         }
 
 
-        public static void Write_EE_Files(StreamWriter fo, Model model, string Section, Constants.InputFormat format = Constants.InputFormat.EFDC)
+        public static void Write_EE_Files(StreamWriter fo, Model model, string Section, Constants.InputFormat format = Constants.InputFormat.EEMS10)
         {
             // kc bounds the layer numbers that Setkf will accept for writing.
             int kc = model.Grid.KC;
 
-            Write_AutoGen(fo, model, Section);
+            // The section holds what Read_EE_File reads from it: the time tolerance and offset,
+            // the station counts and the track station file; the options go under AUTO_GEN.
+            fo.WriteLine("[{0}]", Section);
+            fo.WriteLine("CALITM = {0}", model.Calibration.TimeTol);
+            fo.WriteLine("HYD_OFFSET = {0}", model.Calibration.TimeOffset);
+            fo.WriteLine("NSTSCAL = {0}", model.CalTS.Count);
+            fo.WriteLine("NSTSCALHF = {0}", model.CalHF.Count);
+            fo.WriteLine("NSCAL_VP = {0}", model.CalVP.Count);
+            fo.WriteLine("NSTSCALFLUX = {0}", model.CalFlux.Count);
+            fo.WriteLine("NSTSCALTRACK = {0}", model.CalTrack.Count);
+            fo.WriteLine("TSCALTRACK = " + model.CalTrackStationFile);
+            Write_AutoGen(fo, model, "AUTO_GEN");
 
-            Write_EE_File(fo, model.CalTS, kc, "CONST_TCALS", ComparisonType.TimeSeries_1D);
+            Write_EE_File(fo, model.CalTS, kc, "CONST_TCALS", ComparisonType.TS);
 
-            if (format == Constants.InputFormat.Hydro) // for EFDC Hydro
+            if (format == Constants.InputFormat.EEMS85) // for EFDC Hydro
             {
                 // For the Hydro format, the same time series stations are written a second time
                 // under a second keyword.
-                Write_EE_File(fo, model.CalTS, kc, "CONST_TCALS1", ComparisonType.TimeSeries_1DH);
+                Write_EE_File(fo, model.CalTS, kc, "CONST_TCALS1", ComparisonType.TS);
             }
 
-            Write_EE_File(fo, model.CalHF, kc, "CONST_TCALSHF", ComparisonType.HF_TimeSeries_1D);
-            Write_EE_File(fo, model.CalVP, kc, "CONST_TCALSVP", ComparisonType.VerticalProfile);
-            Write_EE_File(fo, model.CalFlux, kc, "CONST_TCALSFLUX", ComparisonType.Flux_Calc);
-            Write_EE_File(fo, model.CalTrack, kc, "CONST_TCALSTRACK", ComparisonType.Transect);
+            Write_EE_File(fo, model.CalHF, kc, "CONST_TCALSHF", ComparisonType.HF);
+            Write_EE_File(fo, model.CalVP, kc, "CONST_TCALSVP", ComparisonType.VP);
+            Write_EE_File(fo, model.CalFlux, kc, "CONST_TCALSFLUX", ComparisonType.FX);
+            Write_EE_File(fo, model.CalTrack, kc, "CONST_TCALSTRACK", ComparisonType.CR);
 
         }
 
         public static void Write_AutoGen(StreamWriter fo, Model model, string Section)
         {
-            fo.WriteLine("{0}", Section);
+            fo.WriteLine("[{0}]", Section);
 
             fo.WriteLine("PlotFileExtension = " + FileEE.PlotExtention);
             fo.WriteLine("RELOAD_RESULT = " + model.Calibration.ReloadResult.ToString());

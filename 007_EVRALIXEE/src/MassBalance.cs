@@ -57,22 +57,22 @@ namespace EVRALIX.EE
             Parameter p = model.GetParameter(parId);
             switch (parId)
             {
-                case Parameters.FLOW:
+                case Parameters.WaterDepth:
                     varname = "WATER FLOW";
                     BaseTimeScale = 1.0E-6;
                     volunit = "million m3";
                     factor = new UnitVolumeMillionCubicMeter();
                     break;
-                case Parameters.SAL:
+                case Parameters.Salinity:
                     varname = "SALINITY LOAD";
                     break;
-                case Parameters.TEM:
+                case Parameters.Temperature:
                     varname = "TEMPERATURE LOAD";
                     BaseTimeScale = 1;
                     volunit = "deg-C-m3";
                     factor = new UnitTemperatureCelsius();
                     break;
-                case Parameters.DYE:
+                case Parameters.Dye:
                     varname = "DYE LOAD";
                     // Class ids are 1-based. An id outside the module's class list leaves the name
                     // blank rather than failing.
@@ -92,7 +92,7 @@ namespace EVRALIX.EE
                     // is subtracted to index the sediment class list.
                     clsname = (model.SedimentModule != null && model.SedimentModule.Classes != null && clsId > model.NSED && clsId <= model.SedimentModule.Classes.Count) ? model.SedimentModule.Classes[clsId - 1 - model.NSED].NameWithUnits() : "";
                     break;
-                case Parameters.TOX:
+                case Parameters.Toxics:
                     varname = "TOXIC LOAD";
                     clsname = (model.ToxicModule != null && model.ToxicModule.Classes != null && clsId > 0 && clsId <= model.ToxicModule.Classes.Count) ? model.ToxicModule.Classes[clsId - 1].NameWithUnits() : "";
                     BaseTimeScale = 1.0E-9;
@@ -102,7 +102,7 @@ namespace EVRALIX.EE
                 default:
                     // CWQ_DO is excluded from the water-quality range, and the two listed ids
                     // outside the range are added explicitly.
-                    if ((parId >= Parameters.CWQ_ALG0 && parId <= Parameters.CWQ_LAST && parId != Parameters.CWQ_DO)
+                    if ((parId >= Parameters.WaterQuality && parId <= Parameters.WQ_CO2 && parId != Parameters.WQ_DOX)
                         || parId == Parameters.CWQ_WQBADDOC || parId == Parameters.CWQ_WQZBADDOC)
                     {
                         BaseTimeScale = 1.0E-6;
@@ -235,15 +235,15 @@ namespace EVRALIX.EE
             // The default of 1e-6 applies to dye, sediment and water-quality parameters. SAL, TEM
             // and TOX override it below.
             double qfact = 1.0E-6;
-            if (parId == Parameters.SAL)
+            if (parId == Parameters.Salinity)
             {
                 qfact = 1.0E-3;
             }
-            else if (parId == Parameters.TEM)
+            else if (parId == Parameters.Temperature)
             {
                 qfact = 1.0;
             }
-            else if (parId == Parameters.TOX)
+            else if (parId == Parameters.Toxics)
             {
                 qfact = 1.0E-9;
             }
@@ -299,28 +299,28 @@ namespace EVRALIX.EE
 
             if (hasGWSeep)
             {
-                TimeSeries series_2 = (model.NPBS >= 1) ? OpenBoundaries(model, parId, time1, time2, clsId, chart, BoundaryType.OPEN_SOUTH) : null;
+                TimeSeries series_2 = (model.NPBS >= 1) ? OpenBoundaries(model, parId, time1, time2, clsId, chart, BoundaryType.South) : null;
                 total2 = (series_2 == null) ? 0 : series_2.Integrate(time1, time2);
                 if (series_2 != null)
                 {
                     series_2.CreateChartSeries("DOUT OPEN SOUTH OPEN " + varname, time1, time2, qfact, true, chart, DockStyle.Right);
                 }
 
-                TimeSeries series_3 = (model.NPBE >= 1) ? OpenBoundaries(model, parId, time1, time2, clsId, chart, BoundaryType.OPEN_EAST) : null;
+                TimeSeries series_3 = (model.NPBE >= 1) ? OpenBoundaries(model, parId, time1, time2, clsId, chart, BoundaryType.East) : null;
                 total3 = (series_3 == null) ? 0 : series_3.Integrate(time1, time2);
                 if (series_3 != null)
                 {
                     series_3.CreateChartSeries("IN OPEN EAST OPEN " + varname, time1, time2, qfact, true, chart, DockStyle.Right);
                 }
 
-                TimeSeries series_4 = (model.NPBW >= 1) ? OpenBoundaries(model, parId, time1, time2, clsId, chart, BoundaryType.OPEN_WEST) : null;
+                TimeSeries series_4 = (model.NPBW >= 1) ? OpenBoundaries(model, parId, time1, time2, clsId, chart, BoundaryType.West) : null;
                 total4 = (series_4 == null) ? 0 : series_4.Integrate(time1, time2);
                 if (series_4 != null)
                 {
                     series_4.CreateChartSeries("DOUT OPEN WEST " + varname, time1, time2, qfact, true, chart, DockStyle.Right);
                 }
 
-                TimeSeries series_5 = (model.NPBN >= 1) ? OpenBoundaries(model, parId, time1, time2, clsId, chart, BoundaryType.OPEN_NORTH) : null;
+                TimeSeries series_5 = (model.NPBN >= 1) ? OpenBoundaries(model, parId, time1, time2, clsId, chart, BoundaryType.North) : null;
                 total5 = (series_5 == null) ? 0 : series_5.Integrate(time1, time2);
                 if (series_5 != null)
                 {
@@ -411,7 +411,7 @@ namespace EVRALIX.EE
             {
                 alltimes = MergeTimes(new double[][] { alltimes, series_d.Times }, time1, time2);
             }
-            if (parId == Parameters.FLOW)
+            if (parId == Parameters.WaterDepth)
             {
                 if (series_b != null)
                 {
@@ -435,7 +435,7 @@ namespace EVRALIX.EE
 
             double mass_at_shutdown = alltimeseries.Interpolate(time2);
 
-            if (parId == Parameters.FLOW)
+            if (parId == Parameters.WaterDepth)
             {
                 Report.WriteTableRow(sw, "RAINFALL", string.Format(fmt1, totalRain * BaseTimeScale, volunit), false);
                 Report.WriteTableRow(sw, "EVAPORATION", string.Format(fmt1, -totalEvap * BaseTimeScale, volunit), false);
@@ -522,7 +522,7 @@ namespace EVRALIX.EE
         public static void WaterColumn(Model model, double time, int timeIdx, Parameters parId, int clsId, out double totalMass, out double totalArea)
         {
             Parameter p = null;
-            if (parId != Parameters.FLOW)
+            if (parId != Parameters.WaterDepth)
             {
                 p = model.GetParameter(parId);
             }
@@ -793,7 +793,7 @@ namespace EVRALIX.EE
             // The water-quality path applies only between CWQ_DO and CWQ_WQZBADDOC and only with
             // the module active. Concentrations of all listed boundary cells are then read in one
             // call.
-            isCw = (p != null && Utilities.IsBetween((int)parId, (int)Parameters.CWQ_DO, (int)Parameters.CWQ_WQZBADDOC) && model.IsWaterQualityOn && model.WQModule != null);
+            isCw = (p != null && Utilities.IsBetween((int)parId, (int)Parameters.WQ_DOX, (int)Parameters.CWQ_WQZBADDOC) && model.IsWaterQualityOn && model.WQModule != null);
             if (isCw)
             {
                 foreach (var bg in model.BcGroupFlow)
@@ -841,22 +841,22 @@ namespace EVRALIX.EE
 
                         switch (parId)
                         {
-                            case Parameters.FLOW:
+                            case Parameters.WaterDepth:
                                 DEFD = 1.0f;
                                 break;
-                            case Parameters.SAL:
+                            case Parameters.Salinity:
                                 if (bg.SAL != null)
                                 {
                                     DEFD = bg.SAL[0];
                                 }
                                 break;
-                            case Parameters.TEM:
+                            case Parameters.Temperature:
                                 if (bg.TEM != null)
                                 {
                                     DEFD = bg.TEM[0];
                                 }
                                 break;
-                            case Parameters.DYE:
+                            case Parameters.Dye:
                                 if ((clsId > 0) && (clsId <= model.NDYE))
                                 {
                                     // DYE, SED, SND and TOX tables are indexed [layer, class].
@@ -887,39 +887,39 @@ namespace EVRALIX.EE
                                     DEFD = bg.SND[0, clsId - 1];
                                 }
                                 break;
-                            case Parameters.TOX:
+                            case Parameters.Toxics:
                                 if ((clsId > 0) && (clsId <= model.NTOX))
                                 {
                                     DEFD = bg.TOX[0, clsId - 1];
                                 }
                                 break;
-                            case Parameters.CWQ_ALG0:
+                            case Parameters.WaterQuality:
                                 if ((clsId > 0) && (clsId <= bg.CWQ.Length))
                                 {
                                     DEFD = bg.CWQ[0, clsId - 1];
                                 }
                                 break;
-                            case Parameters.CWQ_CHC:
-                            case Parameters.CWQ_CHD:
-                            case Parameters.CWQ_CHG:
-                            case Parameters.CWQ_ROC:
-                            case Parameters.CWQ_LOC:
-                            case Parameters.CWQ_DOC:
-                            case Parameters.CWQ_ROP:
-                            case Parameters.CWQ_LOP:
-                            case Parameters.CWQ_DOP:
-                            case Parameters.CWQ_PO4D:
-                            case Parameters.CWQ_RON:
-                            case Parameters.CWQ_LON:
-                            case Parameters.CWQ_DON:
-                            case Parameters.CWQ_NH4:
-                            case Parameters.CWQ_NO3:
-                            case Parameters.CWQ_SU:
-                            case Parameters.CWQ_SA:
-                            case Parameters.CWQ_COD:
+                            case Parameters.WQ_CHC:
+                            case Parameters.WQ_CHD:
+                            case Parameters.WQ_CHG:
+                            case Parameters.WQ_ROC:
+                            case Parameters.WQ_LOC:
+                            case Parameters.WQ_DOC:
+                            case Parameters.WQ_ROP:
+                            case Parameters.WQ_LOP:
+                            case Parameters.WQ_DOP:
+                            case Parameters.WQ_P4D:
+                            case Parameters.WQ_RON:
+                            case Parameters.WQ_LON:
+                            case Parameters.WQ_DON:
+                            case Parameters.WQ_NHX:
+                            case Parameters.WQ_NOX:
+                            case Parameters.WQ_SUU:
+                            case Parameters.WQ_SAA:
+                            case Parameters.WQ_COD:
                                 // These ids are assumed to follow CWQ_CHC consecutively, so the
                                 // offset from CWQ_CHC is the column in the CWQ table.
-                                int i_index = (int)parId - (int)Parameters.CWQ_CHC;
+                                int i_index = (int)parId - (int)Parameters.WQ_CHC;
                                 DEFD = bg.CWQ[0, i_index];
                                 break;
                             case Parameters.CWQ_ALG:
@@ -982,17 +982,17 @@ namespace EVRALIX.EE
 
                         switch (parId)
                         {
-                            case Parameters.FLOW:
+                            case Parameters.WaterDepth:
                                 DEFD = 1.0f;
                                 Interpolate(model, q_ser, (List<EFDC_DataSeries>)null, 0, 0, times, ref vals, time1, time2, defC, DEFD, DEFD, KL, kc, true);
                                 break;
-                            case Parameters.SAL:
+                            case Parameters.Salinity:
                                 Interpolate(model, q_ser, model.SSER, bc.ICSER[1], clsId, times, ref vals, time1, time2, defC, DEFS, DEFS, KL, kc);
                                 break;
-                            case Parameters.TEM:
+                            case Parameters.Temperature:
                                 Interpolate(model, q_ser, model.TSER, bc.ICSER[2], clsId, times, ref vals, time1, time2, defC, DEFS, DEFS, KL, kc);
                                 break;
-                            case Parameters.DYE:
+                            case Parameters.Dye:
                                 Interpolate(model, q_ser, model.DSER, bc.ICSER[3], clsId, times, ref vals, time1, time2, defC, DEFS, DEFS, KL, kc);
                                 break;
                             case Parameters.TSS:
@@ -1005,28 +1005,28 @@ namespace EVRALIX.EE
                             case Parameters.SND:
                                 Interpolate(model, q_ser, model.SNSER, bc.ICSER[7], clsId, times, ref vals, time1, time2, defC, DEFS, DEFS, KL, kc);
                                 break;
-                            case Parameters.TOX:
+                            case Parameters.Toxics:
                                 Interpolate(model, q_ser, model.TXSER, bc.ICSER[5], clsId, times, ref vals, time1, time2, defC, DEFS, DEFS, KL, kc);
                                 break;
-                            case Parameters.CWQ_ALG0:
-                            case Parameters.CWQ_CHC:
-                            case Parameters.CWQ_CHD:
-                            case Parameters.CWQ_CHG:
-                            case Parameters.CWQ_ROC:
-                            case Parameters.CWQ_LOC:
-                            case Parameters.CWQ_DOC:
-                            case Parameters.CWQ_ROP:
-                            case Parameters.CWQ_LOP:
-                            case Parameters.CWQ_DOP:
-                            case Parameters.CWQ_PO4D:
-                            case Parameters.CWQ_RON:
-                            case Parameters.CWQ_LON:
-                            case Parameters.CWQ_DON:
-                            case Parameters.CWQ_NH4:
-                            case Parameters.CWQ_NO3:
-                            case Parameters.CWQ_SU:
-                            case Parameters.CWQ_SA:
-                            case Parameters.CWQ_COD:
+                            case Parameters.WaterQuality:
+                            case Parameters.WQ_CHC:
+                            case Parameters.WQ_CHD:
+                            case Parameters.WQ_CHG:
+                            case Parameters.WQ_ROC:
+                            case Parameters.WQ_LOC:
+                            case Parameters.WQ_DOC:
+                            case Parameters.WQ_ROP:
+                            case Parameters.WQ_LOP:
+                            case Parameters.WQ_DOP:
+                            case Parameters.WQ_P4D:
+                            case Parameters.WQ_RON:
+                            case Parameters.WQ_LON:
+                            case Parameters.WQ_DON:
+                            case Parameters.WQ_NHX:
+                            case Parameters.WQ_NOX:
+                            case Parameters.WQ_SUU:
+                            case Parameters.WQ_SAA:
+                            case Parameters.WQ_COD:
                             case Parameters.CWQ_ALG:
                             case Parameters.CWQ_DOM:
                             case Parameters.CWQ_POM:
@@ -1056,7 +1056,7 @@ namespace EVRALIX.EE
                                     clsId = (int)parId;
                                     Interpolate(model, q_ser, model.WQModule.CWQSR, bc.ICSER[8], clsId, times, ref vals, time1, time2, defC, DEFS, DEFS, KL, kc);
                                 }
-                                else if (parId >= Parameters.CWQ_ALG0 && parId <= Parameters.CWQ_WQZBADDOC && model.IsWaterQualityOn && model.WQModule != null)
+                                else if (parId >= Parameters.WaterQuality && parId <= Parameters.CWQ_WQZBADDOC && model.IsWaterQualityOn && model.WQModule != null)
                                 {
                                     clsId = (int)parId;
                                     Interpolate(model, q_ser, model.WQModule.CWQSR, bc.ICSER[8], clsId, times, ref vals, time1, time2, defC, DEFS, DEFS, KL, kc);
@@ -1210,7 +1210,7 @@ namespace EVRALIX.EE
             float[][][] cValues = null;
 
             int cs_index = -1;
-            bool isCw = (p != null && Utilities.IsBetween((int)parId, (int)Parameters.CWQ_DO, (int)Parameters.CWQ_LAST + 1) && model.IsWaterQualityOn && model.WQModule != null);
+            bool isCw = (p != null && Utilities.IsBetween((int)parId, (int)Parameters.WQ_DOX, (int)Parameters.WQ_CO2 + 1) && model.IsWaterQualityOn && model.WQModule != null);
 
             if (isCw)
             {
@@ -1263,19 +1263,19 @@ namespace EVRALIX.EE
 
                     switch (bc.Type)
                     {
-                        case (BoundaryType.OPEN_NORTH):
+                        case (BoundaryType.North):
                             q_out = CombineFlow(model, id, qs_e2, qs_n, output.LPBN);
                             break;
 
-                        case (BoundaryType.OPEN_SOUTH):
+                        case (BoundaryType.South):
                             q_out = CombineFlow(model, id, qs_e2, qs_s, output.LPBS);
                             break;
 
-                        case (BoundaryType.OPEN_EAST):
+                        case (BoundaryType.East):
                             q_out = CombineFlow(model, id, qs_e2, qs_e, output.LPBE);
                             break;
 
-                        case (BoundaryType.OPEN_WEST):
+                        case (BoundaryType.West):
                             q_out = CombineFlow(model, id, qs_e2, qs_w, output.LPBW);
                             break;
 
@@ -1292,22 +1292,22 @@ namespace EVRALIX.EE
 
                         switch (parId)
                         {
-                            case Parameters.FLOW:
+                            case Parameters.WaterDepth:
                                 botC = 1;
                                 topC = 1;
                                 Interpolate(model, q_out, (List<EFDC_DataSeries>)null, 0, 0, times, ref vals, time1, time2, factor, botC, topC, KL, kc, true);
                                 break;
-                            case Parameters.SAL:
+                            case Parameters.Salinity:
                                 botC = bg.SAL[0];
                                 topC = bg.SAL[1];
                                 Interpolate(model, q_out, model.SSER, bc.ICSER[1], clsId, times, ref vals, time1, time2, factor, botC, topC, KL, kc);
                                 break;
-                            case Parameters.TEM:
+                            case Parameters.Temperature:
                                 botC = bg.TEM[0];
                                 topC = bg.TEM[1];
                                 Interpolate(model, q_out, model.TSER, bc.ICSER[2], clsId, times, ref vals, time1, time2, factor, botC, topC, KL, kc);
                                 break;
-                            case Parameters.DYE:
+                            case Parameters.Dye:
                                 if ((clsId > 0) && (clsId <= model.NDYE))
                                 {
                                     botC = bg.DYE[0, clsId - 1];
@@ -1350,7 +1350,7 @@ namespace EVRALIX.EE
                                 }
                                 Interpolate(model, q_out, model.SNSER, bc.ICSER[7], clsId, times, ref vals, time1, time2, factor, botC, topC, KL, kc);
                                 break;
-                            case Parameters.TOX:
+                            case Parameters.Toxics:
                                 if ((clsId > 0) && (clsId <= model.NTOX))
                                 {
                                     botC = bg.TOX[0, clsId - 1];
@@ -1358,7 +1358,7 @@ namespace EVRALIX.EE
                                 }
                                 Interpolate(model, q_out, model.TXSER, bc.ICSER[5], clsId, times, ref vals, time1, time2, factor, botC, topC, KL, kc);
                                 break;
-                            case Parameters.CWQ_ALG0:
+                            case Parameters.WaterQuality:
                                 if ((clsId > 0) && (clsId <= bg.CWQ.Length))
                                 {
                                     botC = bg.CWQ[0, clsId - 1];
@@ -1569,7 +1569,7 @@ namespace EVRALIX.EE
             }
 
             int bcs = output.NBCS;
-            List<BcStructCell> bc = output.BcCells;
+            int[] bc = output.BcCells;
 
             int[] sout = output.LBCS;
 
@@ -1632,12 +1632,12 @@ namespace EVRALIX.EE
                 float[][] cvals = null;
                 Parameter p = null;
 
-                if (parId != Parameters.FLOW)
+                if (parId != Parameters.WaterDepth)
                 {
                     p = model.GetParameter(parId);
                 }
 
-                model.Results.GetWaterDepth(times[j]);
+                model.Results.GetWaterDepth(times[j], -1);
 
                 if (p != null)
                 {
@@ -1651,7 +1651,7 @@ namespace EVRALIX.EE
                     }
                 }
 
-                bool useconc = ((parId != Parameters.FLOW) && (cvals != null));
+                bool useconc = ((parId != Parameters.WaterDepth) && (cvals != null));
 
                 vals[j] = 0.0f;
 
@@ -1725,15 +1725,15 @@ namespace EVRALIX.EE
 
                 Parameter p = null;
 
-                if (parId != Parameters.FLOW)
+                if (parId != Parameters.WaterDepth)
                 {
                     p = model.GetParameter(parId);
                 }
 
-                model.Results.GetWaterDepth(times[j]);
+                model.Results.GetWaterDepth(times[j], -1);
                 if (p != null)
                 {
-                    float[][][] c = p.GetValues(times[j]);
+                    float[][][] c = p.GetValues(times[j], -1);
 
                     if (c != null)
                     {
@@ -1742,7 +1742,7 @@ namespace EVRALIX.EE
                         cvals = c[clsidx];
                     }
                 }
-                bool useconc = ((parId != Parameters.FLOW) && (cvals != null));
+                bool useconc = ((parId != Parameters.WaterDepth) && (cvals != null));
 
                 vals[j] = 0.0f;
                 for (int k = 0; k < lc; k++)
@@ -1834,7 +1834,7 @@ namespace EVRALIX.EE
                         }
                     }
                     // handle flows first
-                    if (parId == Parameters.FLOW)
+                    if (parId == Parameters.WaterDepth)
                     {
                         double qout = 0;
                         for (int j = 0; j < lc; j++)
@@ -1854,7 +1854,7 @@ namespace EVRALIX.EE
                     }
                 }
                 // update based on qseep scaled
-                if (model.ISGWIT > 0 && parId == Parameters.FLOW)
+                if (model.ISGWIT > 0 && parId == Parameters.WaterDepth)
                 {
                     if (model.ISGWIT == 3 && model.GroundwaterModule.Classes.Count > 0)
                     {
@@ -1946,7 +1946,7 @@ namespace EVRALIX.EE
 
             int lc = model.Grid.LC;
 
-            if (model.AtmModule.IEvap <= 1 && parId == Parameters.FLOW)  // either none or EVAP=RAIN-ES
+            if (model.AtmModule.IEvap <= 1 && parId == Parameters.WaterDepth)  // either none or EVAP=RAIN-ES
             {
                 int count = result_times.Length;
 
@@ -2028,7 +2028,7 @@ namespace EVRALIX.EE
                             double dt = result_times[k] - result_times[k - 1];
                         }
 
-                        model.Results.GetWaterDepth(result_times[k]);
+                        model.Results.GetWaterDepth(result_times[k], -1);
 
                         if (model.AtmModule.IEvap > 0)
                         {
@@ -2069,7 +2069,7 @@ namespace EVRALIX.EE
                     }
                 }
             }
-            else if (model.AtmModule.IEvap > 1 && parId == Parameters.FLOW) //EVAP=FUNCT
+            else if (model.AtmModule.IEvap > 1 && parId == Parameters.WaterDepth) //EVAP=FUNCT
             {
                 Parameter rainp = model.GetParameter(Parameters.CWQ_RAINP);
                 if (rainp == null) return;
@@ -2082,7 +2082,7 @@ namespace EVRALIX.EE
                 for (int j = 0; j < count; j++)
                 {
                     // find depth, rain and evap for each time point
-                    float[] WaterHeight = model.Results.GetWaterDepth(result_times[j]);
+                    float[] WaterHeight = model.Results.GetWaterDepth(result_times[j], -1);
                     float[][][] ev = evpp.GetValues(result_times[j], j);
                     float[][][] ra = rainp.GetValues(result_times[j], j);
                     float totalRain = 0;
@@ -2170,7 +2170,7 @@ namespace EVRALIX.EE
 
                 double t1 = time1;
 
-                var lastP = ser.Interpolate(time1);
+                var lastP = ser.Interpolate(time1, 0);
                 double p1 = lastP[3];
                 double e1 = lastP[4];
 
@@ -2191,7 +2191,7 @@ namespace EVRALIX.EE
                     }
                 }
 
-                double[] last = ser.Interpolate(time2);
+                double[] last = ser.Interpolate(time2, 0);
 
                 double lastrain = last[3];
                 double lastevap = last[4];

@@ -20,6 +20,8 @@ namespace EVRALIX.EE
                 _chart = value;
             }
         }
+        // The parse-command values each new option starts with (nothing else reads them yet).
+        public int OptionPreParseStartCommand, OptionPreParseEndCommand, OptionPostParseEndCommand;
         private bool _ShowPlot;
         public bool ShowPlot
         {

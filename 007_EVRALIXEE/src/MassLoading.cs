@@ -79,24 +79,24 @@ namespace EVRALIX.EE
                     }
                     break;
                 case Parameters.TSS:
-                case Parameters.ROC:
-                case Parameters.LOC:
-                case Parameters.DOC:
+                case Parameters.WQ_ROC:
+                case Parameters.WQ_LOC:
+                case Parameters.WQ_DOC:
                 case Parameters.PHYTO:
-                case Parameters.NH4:
-                case Parameters.NO3:
+                case Parameters.WQ_NHX:
+                case Parameters.WQ_NOX:
                 case Parameters.PO4t:
-                case Parameters.COD:
-                case Parameters.DO:
-                case Parameters.PON:
-                case Parameters.DON:
-                case Parameters.LPOP:
-                case Parameters.LDOP:
+                case Parameters.WQ_COD:
+                case Parameters.WQ_DOX:
+                case Parameters.WQ_LON:
+                case Parameters.WQ_DON:
+                case Parameters.WQ_LOP:
+                case Parameters.WQ_DOP:
                 case Parameters.CBODU:
-                case Parameters.PO4d:
-                case Parameters.RPOP:
-                case Parameters.RPON:
-                case Parameters.SA:
+                case Parameters.WQ_P4D:
+                case Parameters.WQ_ROP:
+                case Parameters.WQ_RON:
+                case Parameters.WQ_SAA:
                 case Parameters.NFXDG:
                 case Parameters.NFXDB:
                 case Parameters.NFXDR:
@@ -107,7 +107,7 @@ namespace EVRALIX.EE
                     qSign = 1e-6; // (Kg/day)
                     break;
 
-                case Parameters.Flow: // flow
+                case Parameters.VelFlow: // flow
                     sw.WriteLine("WQ Parameter and Loading Unit: Flow");
                     qSign = 1e-6;
                     break;
@@ -174,7 +174,7 @@ namespace EVRALIX.EE
                         cVal = 0;
                         switch (parId)
                         {
-                            case Parameters.Flow: // flow
+                            case Parameters.VelFlow: // flow
                                 cVal = 1;
                                 break;
                             case Parameters.Evaporation:
@@ -220,24 +220,24 @@ namespace EVRALIX.EE
                                     cVal = bcg.TOX[0, clsId - 1];
                                 }
                                 break;
-                            case Parameters.ROC:
-                            case Parameters.LOC:
-                            case Parameters.DOC:
+                            case Parameters.WQ_ROC:
+                            case Parameters.WQ_LOC:
+                            case Parameters.WQ_DOC:
                             case Parameters.PHYTO:
-                            case Parameters.NH4:
-                            case Parameters.NO3:
+                            case Parameters.WQ_NHX:
+                            case Parameters.WQ_NOX:
                             case Parameters.PO4t:
-                            case Parameters.COD:
-                            case Parameters.DO:
-                            case Parameters.PON:
-                            case Parameters.DON:
-                            case Parameters.LPOP:
-                            case Parameters.LDOP:
+                            case Parameters.WQ_COD:
+                            case Parameters.WQ_DOX:
+                            case Parameters.WQ_LON:
+                            case Parameters.WQ_DON:
+                            case Parameters.WQ_LOP:
+                            case Parameters.WQ_DOP:
                             case Parameters.CBODU:
-                            case Parameters.PO4d:
-                            case Parameters.RPOP:
-                            case Parameters.RPON:
-                            case Parameters.SA:
+                            case Parameters.WQ_P4D:
+                            case Parameters.WQ_ROP:
+                            case Parameters.WQ_RON:
+                            case Parameters.WQ_SAA:
                                 // Maps the enum value to a column of CWQ. This depends on these
                                 // enum members being contiguous and offset from 1704.
                                 iw = (int)parId - 1704;
@@ -286,7 +286,7 @@ namespace EVRALIX.EE
                         model.Grid.Cell(bc.IQS, bc.JQS);
                         switch (parId)
                         {
-                            case Parameters.Flow: // flow
+                            case Parameters.VelFlow: // flow
                                 // For flow the concentration multiplier is 1 at top and bottom, so
                                 // the integral is plain volume.
                                 cBot = 1;
@@ -295,17 +295,17 @@ namespace EVRALIX.EE
                                 break;
                             case Parameters.Salinity:
                                 load = Integrate<TransportDataSeries>(model, qSer, model.SSER, 
-                                       bc.ICSER[(int)SeriesType.SS], clsId, 
+                                       bc.ICSER[(int)ConstituentType.Salinity], clsId, 
                                        time1, time2, cmlt, cBot, cTop, KL, KC);
                                 break;
                             case Parameters.Temperature:
                                 load = Integrate<TransportDataSeries>(model, qSer, model.TSER, 
-                                       bc.ICSER[(int)SeriesType.TSR], clsId, 
+                                       bc.ICSER[(int)ConstituentType.Temperature], clsId, 
                                        time1, time2, cmlt, cBot, cTop, KL, KC);
                                 break;
                             case Parameters.Dye:
                                 load = Integrate<ConcentrationDataSeries>(model, qSer, model.DSER, 
-                                       bc.ICSER[(int)SeriesType.DSR], clsId, 
+                                       bc.ICSER[(int)ConstituentType.Dye], clsId, 
                                        time1, time2, cmlt, cBot, cTop, KL, KC);
                                 break;
                             case Parameters.Evaporation:
@@ -316,50 +316,50 @@ namespace EVRALIX.EE
                                 for (i = 0; i < model.NSED; i++)
                                 {
                                     load += Integrate<ConcentrationDataSeries>(model, qSer, model.SDSER, 
-                                           bc.ICSER[(int)SeriesType.SDS], i + 1,
+                                           bc.ICSER[(int)ConstituentType.Cohesive], i + 1,
                                            time1, time2, cmlt, cBot, cTop, KL, KC);
                                 }
                                 for (i = 0; i < model.NSND; i++)
                                 {
                                     load += Integrate<ConcentrationDataSeries>(model, qSer, model.SNSER, 
-                                           bc.ICSER[(int)SeriesType.SNS], i + 1,
+                                           bc.ICSER[(int)ConstituentType.NonCohesive], i + 1,
                                            time1, time2, cmlt, cBot, cTop, KL, KC);
                                 }
                                 break;
                             case Parameters.Cohesive:
                                 load = Integrate<ConcentrationDataSeries>(model, qSer, model.SDSER, 
-                                       bc.ICSER[(int)SeriesType.SDS], clsId,
+                                       bc.ICSER[(int)ConstituentType.Cohesive], clsId,
                                        time1, time2, cmlt, cBot, cTop, KL, KC);
                                 break;
                             case Parameters.SND:
                                 load = Integrate<ConcentrationDataSeries>(model, qSer, model.SNSER, 
-                                       bc.ICSER[(int)SeriesType.SNS], clsId,
+                                       bc.ICSER[(int)ConstituentType.NonCohesive], clsId,
                                        time1, time2, cmlt, cBot, cTop, KL, KC);
                                 break;
                             case Parameters.Toxics:
                                 load = Integrate<ConcentrationDataSeries>(model, qSer, model.TXSER, 
-                                       bc.ICSER[(int)SeriesType.TXS], clsId,
+                                       bc.ICSER[(int)ConstituentType.Toxic], clsId,
                                        time1, time2, cmlt, cBot, cTop, KL, KC);
                                 break;
                             case Parameters.TSS:
-                            case Parameters.ROC:
-                            case Parameters.LOC:
-                            case Parameters.DOC:
+                            case Parameters.WQ_ROC:
+                            case Parameters.WQ_LOC:
+                            case Parameters.WQ_DOC:
                             case Parameters.PHYTO:
-                            case Parameters.NH4:
-                            case Parameters.NO3:
+                            case Parameters.WQ_NHX:
+                            case Parameters.WQ_NOX:
                             case Parameters.PO4t:
-                            case Parameters.COD:
-                            case Parameters.DO:
-                            case Parameters.PON:
-                            case Parameters.DON:
-                            case Parameters.LPOP:
-                            case Parameters.LDOP:
+                            case Parameters.WQ_COD:
+                            case Parameters.WQ_DOX:
+                            case Parameters.WQ_LON:
+                            case Parameters.WQ_DON:
+                            case Parameters.WQ_LOP:
+                            case Parameters.WQ_DOP:
                             case Parameters.CBODU:
-                            case Parameters.PO4d:
-                            case Parameters.RPOP:
-                            case Parameters.RPON:
-                            case Parameters.SA:
+                            case Parameters.WQ_P4D:
+                            case Parameters.WQ_ROP:
+                            case Parameters.WQ_RON:
+                            case Parameters.WQ_SAA:
                             case Parameters.NFXDG:
                             case Parameters.NFXDB:
                             case Parameters.NFXDR:
@@ -369,7 +369,7 @@ namespace EVRALIX.EE
                                     // changed for all later cells and groups in this run.
                                     clsId = (int)parId;
                                     load = Integrate<WaterQualityDataSeries>(model, qSer, model.WQModule.CWQSR, 
-                                           bc.ICSER[(int)SeriesType.CWQS], clsId,
+                                           bc.ICSER[(int)ConstituentType.WQ], clsId,
                                            time1, time2, cmlt, cBot, cTop, KL, KC);
                                 }
                                 break;

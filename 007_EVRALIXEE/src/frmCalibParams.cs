@@ -241,18 +241,18 @@ namespace EVRALIX.EE
 
             switch (q.ID)
             {
-                case Parameters.SedimentTotal:
+                case Parameters.TSS:
                     ret = 0;
                     break;
 
-                case Parameters.SedimentCohesive:
-                case Parameters.SedimentNonCohesive:
-                case Parameters.Toxic:
+                case Parameters.SED:
+                case Parameters.SND:
+                case Parameters.Toxics:
                 case Parameters.BedSedCohesive:
                 case Parameters.BedSedMassFraction:
                 case Parameters.BedSedVolFraction:
                 case Parameters.BedSedNonCohesive:
-                case Parameters.BedToxic:
+                case Parameters.Bed_Toxics:
                 case Parameters.Zooplankton:
                     // 0 means all classes when "All" is checked; otherwise the class list index
                     // plus one, so the first class is 1.
@@ -311,7 +311,7 @@ namespace EVRALIX.EE
             SetStationLayerOption();
 
             station.ClsID = getParamaterOptions();
-            station.SubOpt = (m_Parameter.ID == Parameters.BedToxic || m_Parameter.ID == Parameters.Toxic) ? cbxCaliSubOption.SelectedIndex : 0;
+            station.SubOpt = (m_Parameter.ID == Parameters.Bed_Toxics || m_Parameter.ID == Parameters.Toxics) ? cbxCaliSubOption.SelectedIndex : 0;
 
             if (m_Parameter.Group == Group.WaterQuality)
             {
@@ -715,9 +715,9 @@ namespace EVRALIX.EE
             switch (paramid)
             {
                 case Parameters.Dye:
-                case Parameters.SedimentTotal:
-                case Parameters.SedimentCohesive:
-                case Parameters.SedimentNonCohesive:
+                case Parameters.TSS:
+                case Parameters.SED:
+                case Parameters.SND:
                 case Parameters.Zooplankton:
                     ckWQPIP_Option_Sediment.Visible = paramid != Parameters.Dye;
 
@@ -768,10 +768,10 @@ namespace EVRALIX.EE
 
                     break;
 
-                case Parameters.Toxic:
+                case Parameters.Toxics:
                 case Parameters.BedSedCohesive:
                 case Parameters.BedSedNonCohesive:
-                case Parameters.BedToxic:
+                case Parameters.Bed_Toxics:
                     ckWQPIP_Option_Sediment.Checked = option == 0;
 
                     if (option > 0 && option <= cbxCaliSuspSolidsFrac.Items.Count)
@@ -804,7 +804,7 @@ namespace EVRALIX.EE
             // quantity to select.
             if ((object)m_station.Parameter == null)
             {
-                m_station.Parameter = m_Model.GetParameter(Parameters.Temp);
+                m_station.Parameter = m_Model.GetParameter(Parameters.Temperature);
                 m_Parameter = m_station.Parameter;
             }
 
@@ -1317,7 +1317,7 @@ namespace EVRALIX.EE
 
                     nudSpecifiedCell.Maximum = (decimal)m_Model.Grid.KC;
 
-                    if (paramid == Parameters.Toxic)
+                    if (paramid == Parameters.Toxics)
                     {
                         cbxCaliSubOption.SelectedIndex = Utilities.IsBetween(station.SubOpt, 0, cbxCaliSubOption.Items.Count - 1) ? station.SubOpt : 0;
 
@@ -1333,14 +1333,14 @@ namespace EVRALIX.EE
                             cbxCaliSuspSolidsFrac.DataSource = m_Model.DyeModule.Classes;
                         }
                     }
-                    else if (paramid == Parameters.SedimentTotal)
+                    else if (paramid == Parameters.TSS)
                     {
                         if (m_Model.NSXD > 0 && (object)m_Model.SedimentModule != null)
                         {
                             cbxCaliSuspSolidsFrac.DataSource = m_Model.SedimentModule.Classes;
                         }
                     }
-                    else if (paramid == Parameters.SedimentCohesive)
+                    else if (paramid == Parameters.SED)
                     {
                         if (m_Model.NSED > 0 && (object)m_Model.SedimentModule != null)
                         {
@@ -1349,7 +1349,7 @@ namespace EVRALIX.EE
                             cbxCaliSuspSolidsFrac.DataSource = m_Model.SedimentModule.Classes.Take(m_Model.NSED).ToList();
                         }
                     }
-                    else if (paramid == Parameters.SedimentNonCohesive)
+                    else if (paramid == Parameters.SND)
                     {
                         if (m_Model.NSND > 0 && (object)m_Model.SedimentModule != null)
                         {
@@ -1499,7 +1499,7 @@ namespace EVRALIX.EE
             switch (paramid)
             {
                 case Parameters.WaterDepth:
-                case Parameters.WaterSurfaceElev:
+                case Parameters.WaterElevation:
                     if (notProfile)
                     {
                         height = UpdateGroupBoxPosition(vWCOpt, vWaterColumnSelParams, pad);
@@ -1522,14 +1522,14 @@ namespace EVRALIX.EE
                     BindParameterOptions(paramid);
                     break;
 
-                case Parameters.SedimentTotal:
-                case Parameters.SedimentCohesive:
-                case Parameters.SedimentNonCohesive:
+                case Parameters.TSS:
+                case Parameters.SED:
+                case Parameters.SND:
                     height = UpdateGroupBoxPosition(vWCOpt, vWaterColumnSelParams, pad);
 
                     // Total sediment has no class choice, so the class group is shown only for
                     // cohesive and non-cohesive.
-                    if (paramid != Parameters.SedimentTotal && notProfile)
+                    if (paramid != Parameters.TSS && notProfile)
                     {
                         height = UpdateGroupBoxPosition(toxicsGroup, vWCOpt, pad, classHeight);
                     }
@@ -1537,8 +1537,8 @@ namespace EVRALIX.EE
                     BindParameterOptions(paramid);
                     break;
 
-                case Parameters.Toxic:
-                case Parameters.BedToxic:
+                case Parameters.Toxics:
+                case Parameters.Bed_Toxics:
                     cbxCaliSubOption.Visible = true;
                     lblCaliSubOption.Visible = true;
 
@@ -1581,8 +1581,8 @@ namespace EVRALIX.EE
 
                     break;
 
-                case Parameters.SolarRadiation:
-                case Parameters.LightExtinction:
+                case Parameters.AtmSolarRadiation:
+                case Parameters.ExtinctionCoeff:
                     height = UpdateGroupBoxPosition(gbIrradianceOption, vWaterColumnSelParams, pad);
                     tIrradianceDepth.Text = m_Model.IrradianceDepth.ToString();
                     break;

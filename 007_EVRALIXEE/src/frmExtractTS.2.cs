@@ -108,18 +108,18 @@ namespace EVRALIX.EE
 			switch (param)
 			{
 				case Parameters.Velocity:
-				case Parameters.VelocityU:
-				case Parameters.VelocityV:
-				case Parameters.VelocityW:
-				case Parameters.VelocityDirection:
-				case Parameters.FlowRate:
+				case Parameters.VelX:
+				case Parameters.VelY:
+				case Parameters.VelZ:
+				case Parameters.VelDir:
+				case Parameters.VelFlow:
 				case Parameters.Density:
 				case Parameters.Turbulence:
 					// Water-column quantities limit the layer picker to the grid's layer count KC,
 					// while bed quantities below use the bed layer count KB.
 					IEqpSVqe4YT.Maximum = m_model.Grid.KC;
 					break;
-				case Parameters.LightExtinction:
+				case Parameters.ExtinctionCoeff:
 					pH9pPUxF0lI.Visible = false;
 					lLQpPlOOvFi.Visible = false;
 					R9ZpPJnamZy.Visible = true;
@@ -181,11 +181,11 @@ namespace EVRALIX.EE
 					CrKpS7I0Bsg.DisplayMember = "Value";
 					CrKpS7I0Bsg.ValueMember = "Key";
 					break;
-				case Parameters.BedMass:
-				case Parameters.BedThickness:
-				case Parameters.BedPorosity:
+				case Parameters.Bed_Mass:
+				case Parameters.Bed_Thick:
+				case Parameters.Bed_Porosity:
 				case Parameters.BedComposition:
-				case Parameters.BedDryDensity:
+				case Parameters.Bed_DryDensity:
 				case Parameters.BedVoidRatio:
 					dVgpSH11DZr.SelectedIndex = 0;
 					IEqpSVqe4YT.Maximum = m_model.KB;
@@ -211,7 +211,7 @@ namespace EVRALIX.EE
 					CrKpS7I0Bsg.DisplayMember = "Value";
 					CrKpS7I0Bsg.ValueMember = "Key";
 					break;
-				case Parameters.BedGrainSizeD50:
+				case Parameters.Bed_D50:
 				case Parameters.BedGrainSizeD90:
 				case Parameters.BedArmoring:
 					dVgpSH11DZr.SelectedIndex = 0;
@@ -237,7 +237,7 @@ namespace EVRALIX.EE
 					CrKpS7I0Bsg.DisplayMember = "Value";
 					CrKpS7I0Bsg.ValueMember = "Key";
 					break;
-				case Parameters.ToxicBed:
+				case Parameters.Bed_Toxics:
 					{
 						var bedOptions = new Dictionary<BedOption, string> {
 							{ BedOption.BedWater, Utilities.GetDescription(BedOption.BedWater) },
@@ -255,7 +255,7 @@ namespace EVRALIX.EE
 							vAQpSLlLks6.DataSource = ((WCTransportModule<ToxicClass>)m_model.ToxicModule).Classes;
 						break;
 					}
-				case Parameters.ToxicWater:
+				case Parameters.Toxics:
 					{
 						var options2 = new Dictionary<WCOption, string> {
                             { WCOption.Water, Utilities.GetDescription(WCOption.Water) },
@@ -280,15 +280,15 @@ namespace EVRALIX.EE
 					if (m_model.NDYE > 0 && m_model.DyeModule != null)
 						vAQpSLlLks6.DataSource = ((WCTransportModule<DyeClass>)m_model.DyeModule).Classes;
 					break;
-				case Parameters.TotalSediment:
+				case Parameters.TSS:
 					if (m_model.NSXD > 0 && m_model.SedimentModule != null)
 						vAQpSLlLks6.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes;
 					break;
-				case Parameters.CohesiveSediment:
+				case Parameters.SED:
 					if (m_model.NSED > 0 && m_model.SedimentModule != null)
 						vAQpSLlLks6.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Take(m_model.NSED).ToList();
 					break;
-				case Parameters.NoncohesiveSediment:
+				case Parameters.SND:
 					if (m_model.NSND > 0 && m_model.SedimentModule != null)
 						vAQpSLlLks6.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Skip(m_model.NSED).ToList();
 					break;
@@ -307,23 +307,23 @@ namespace EVRALIX.EE
 				case Parameters.ParticulateBiogenicSilica:
 				case Parameters.AvailableSilica:
 				case Parameters.ChemicalOxygenDemand:
-				case Parameters.DissolvedOxygen:
+				case Parameters.WQ_DOX:
 				case Parameters.TotalActiveMetal:
-				case Parameters.FecalColiform:
+				case Parameters.WQ_FCB:
 				case Parameters.DissolvedCarbonDioxide:
-				case Parameters.Macroalgae:
+				case Parameters.WQ_MAC:
 				case Parameters.TotalAlgae:
-				case Parameters.Chlorophyll:
-				case Parameters.TotalOrganicCarbon:
+				case Parameters.WQ_Chla:
+				case Parameters.WQ_TOC:
 				case Parameters.TotalParticulateOrganicCarbon:
 				case Parameters.TotalOrganicPhosphorus:
 				case Parameters.TotalParticulateOrganicPhosphorus:
-				case Parameters.TotalPhosphorus:
+				case Parameters.WQ_TP:
 				case Parameters.DissolvedPhosphorus:
 				case Parameters.TotalOrganicNitrogen:
 				case Parameters.TotalParticulateOrganicNitrogen:
-				case Parameters.TotalKjeldahlNitrogen:
-				case Parameters.TotalNitrogen:
+				case Parameters.WQ_TKN:
+				case Parameters.WQ_TN:
 				case Parameters.DissolvedNitrogen:
 				case Parameters.TotalSilica:
 				case Parameters.DissolvedOxygenSaturation:

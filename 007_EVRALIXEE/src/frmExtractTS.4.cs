@@ -78,7 +78,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case Parameters.AtmosphericPressure:
+                case Parameters.AtmPressure:
                     // Unlike the wind case, the atmospheric series is only bound when bVPTS is
                     // false.
                     if (!this.bVPTS)
@@ -133,7 +133,7 @@ namespace EVRALIX.EE
                     }
                     break;
 
-                case Parameters.BottomShearStress:
+                case Parameters.ShearTot:
                 case Parameters.CohesiveCoreShearStressCons:
                 case Parameters.CohesiveCoreShearStressCons1:
                     this.RCfplvQkQH7(parameterId);
@@ -143,12 +143,12 @@ namespace EVRALIX.EE
                         num = this.yPrplKTA3mg(this.Yo5pSA29KOg, this.xHBpTo1GcnZ, this.fdTpTrZiXpB, 0);
                         // Bottom shear stress uses only Yo5pSA29KOg. The cohesive shear variants
                         // also stack ECgpScF3FjG.
-                        if (parameterId != Parameters.BottomShearStress)
+                        if (parameterId != Parameters.ShearTot)
                         {
                             num = this.yPrplKTA3mg(this.ECgpScF3FjG, this.Yo5pSA29KOg, this.fdTpTrZiXpB, 0);
                         }
                     }
-                    else if (parameterId != Parameters.BottomShearStress)
+                    else if (parameterId != Parameters.ShearTot)
                     {
                         num = this.yPrplKTA3mg(this.ECgpScF3FjG, this.xHBpTo1GcnZ, this.fdTpTrZiXpB, 0);
                     }

@@ -240,7 +240,7 @@ namespace EVRALIX.EE
 
             // For shear and stress, the secondary combos overwrite the class and layer options set
             // just above.
-            if (m_param.ID == EVRALIX.EFDC.Parameters.BedShear || m_param.ID == EVRALIX.EFDC.Parameters.STRESS)
+            if (m_param.ID == EVRALIX.EFDC.Parameters.ShearTot || m_param.ID == EVRALIX.EFDC.Parameters.STRESS)
             {
                 m_layer.ClassOption = cb2.SelectedIndex;
                 m_layer.LayerOption = cb3.SelectedIndex;
@@ -452,7 +452,7 @@ namespace EVRALIX.EE
 
             switch (parameter.ID)
             {
-                case EVRALIX.EFDC.Parameters.BedShear:
+                case EVRALIX.EFDC.Parameters.ShearTot:
                 case EVRALIX.EFDC.Parameters.STRESS:
                     return (parameter.Name + Environment.NewLine + cb2.SelectedValue + Environment.NewLine + cb3.SelectedItem);
                 case EVRALIX.EFDC.Parameters.WCBED_TOXIC:
@@ -471,7 +471,7 @@ namespace EVRALIX.EE
                 case EVRALIX.EFDC.Parameters.WCTox:
                     ((EVRALIX.EFDC.Parameter.ToxicWC)parameter).ToxOpt = m_layer.ToxicOption;
                     return EVRALIX.EFDC.Parameter.ToxicWC.GetLayerName(m_model, m_layer.ToxicOption, m_layer.LayerOption, m_layer.ClassOption, ref nam, false);
-                case EVRALIX.EFDC.Parameters.BedTox:
+                case EVRALIX.EFDC.Parameters.Bed_Toxics:
                     (parameter as EVRALIX.EFDC.Parameter.ToxicBed).ToxOpt = m_layer.ToxicOption;
                     return EVRALIX.EFDC.Parameter.ToxicBed.GetLayerName(m_model, m_layer.ToxicOption, m_layer.LayerOption, m_layer.ClassOption, m_layer.Level, ref nam, false);
                 case EVRALIX.EFDC.Parameters.BOD_Veg:
@@ -498,12 +498,12 @@ namespace EVRALIX.EE
                         {
                             // For dye, ClassOption above 0 is a 1-based index into
                             // DyeModule.Classes.
-                            if (parameter.ID == EVRALIX.EFDC.Parameters.DYE && m_layer.ClassOption > 0)
+                            if (parameter.ID == EVRALIX.EFDC.Parameters.Dye && m_layer.ClassOption > 0)
                                 rgLayer = ((EVRALIX.EFDC.WaterColumnClass)(m_model.DyeModule.Classes[m_layer.ClassOption - 1])).Name + EVRALIX.EFDC.VerticalAggregation.LayerName(m_layer.LayerOption, m_model.Grid.KC, m_layer.Level);
                             else
                                 rgLayer = EVRALIX.EFDC.VerticalAggregation.LayerName(parameter, m_model.Grid.KC, m_layer.LayerOption, m_layer.Level, m_layer.ClassOption, bVPTS);
 
-                            if (parameter.ID == EVRALIX.EFDC.Parameters.DO)
+                            if (parameter.ID == EVRALIX.EFDC.Parameters.WQ_DOX)
                             {
                                 // WQOption 1 names the entry by layer. WQOption 2 names it by the
                                 // DO cutoff value.

@@ -91,25 +91,25 @@ namespace EVRALIX.EE
                     roots.Add(new ComboboxItem(parameter.Name, parameter));
             };
 
-            addParameter(EVRALIX.EFDC.Parameters.FLOW);
+            addParameter(EVRALIX.EFDC.Parameters.WaterDepth);
             if (m_model.IsSalinityOn)
-                addParameter(EVRALIX.EFDC.Parameters.SALINITY);
+                addParameter(EVRALIX.EFDC.Parameters.Salinity);
             if (m_model.IsTemperatureOn)
-                addParameter(EVRALIX.EFDC.Parameters.TEMPERATURE);
+                addParameter(EVRALIX.EFDC.Parameters.Temperature);
             if (m_model.IsDyeOn)
-                addParameter(EVRALIX.EFDC.Parameters.DYE);
+                addParameter(EVRALIX.EFDC.Parameters.Dye);
             if (m_model.IsShellfishOn)
-                addParameter(EVRALIX.EFDC.Parameters.SHELLFISH);
+                addParameter(EVRALIX.EFDC.Parameters.SFL);
             if (m_model.IsSedimentOn)
-                addParameter(EVRALIX.EFDC.Parameters.SEDIMENTS);
+                addParameter(EVRALIX.EFDC.Parameters.TSS);
             if (m_model.IsCohesiveOn)
-                addParameter(EVRALIX.EFDC.Parameters.COHESIVE);
+                addParameter(EVRALIX.EFDC.Parameters.SED);
             if (m_model.IsNoncohesiveOn)
-                addParameter(EVRALIX.EFDC.Parameters.NONCOHESIVE);
+                addParameter(EVRALIX.EFDC.Parameters.SND);
             if (m_model.IsToxicsOn)
-                addParameter(EVRALIX.EFDC.Parameters.TOXICS);
+                addParameter(EVRALIX.EFDC.Parameters.Toxics);
             if (m_model.IsWaterQualityOn)
-                addParameter(EVRALIX.EFDC.Parameters.WATERQUALITY);
+                addParameter(EVRALIX.EFDC.Parameters.WaterQuality);
 
             this.cboOptions.DataSource = roots;
         }
@@ -136,7 +136,7 @@ namespace EVRALIX.EE
                 case EVRALIX.EFDC.Parameters.SAND1:
                 case EVRALIX.EFDC.Parameters.SAND2:
                 case EVRALIX.EFDC.Parameters.SAND3:
-                case EVRALIX.EFDC.Parameters.SEDIMENT:
+                case EVRALIX.EFDC.Parameters.TSS:
                 case EVRALIX.EFDC.Parameters.SESSIONUSED1:
                 case EVRALIX.EFDC.Parameters.SESSIONUSED2:
                     if (m_model.NSXD > 0 && m_model.SedimentModule != null)
@@ -145,39 +145,38 @@ namespace EVRALIX.EE
                         this.cboParameter.Enabled = true;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.TOXICS:
-                case EVRALIX.EFDC.Parameters.TOXIC:
+                case EVRALIX.EFDC.Parameters.Toxics:
                     if (m_model.NTOX > 0 && m_model.ToxicModule != null)
                     {
                         this.cboParameter.DataSource = m_model.ToxicModule.Classes;
                         this.cboParameter.Enabled = true;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.DYE:
+                case EVRALIX.EFDC.Parameters.Dye:
                     if (m_model.NDYE > 0 && m_model.DyeModule != null)
                     {
                         this.cboParameter.DataSource = m_model.DyeModule.Classes;
                         this.cboParameter.Enabled = true;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.COHESIVE:
+                case EVRALIX.EFDC.Parameters.SED:
                     if (m_model.NSED > 0 && m_model.SedimentModule != null)
                     {
                         this.cboParameter.DataSource = m_model.SedimentModule.Classes.Take(m_model.NSED).ToList();
                         this.cboParameter.Enabled = true;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.NONCOHESIVE:
+                case EVRALIX.EFDC.Parameters.SND:
                     if (m_model.NSND > 0 && m_model.SedimentModule != null)
                     {
                         this.cboParameter.DataSource = m_model.SedimentModule.Classes.Skip(m_model.NSED).ToList();
                         this.cboParameter.Enabled = true;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.WATERQUALITY:
+                case EVRALIX.EFDC.Parameters.WaterQuality:
                     if (m_model.WQModule != null && m_model.WQModule.NWQV > 0)
                     {
-                        List<EVRALIX.EFDC.Parameter.Parameter> quatities = m_model.Parameters.GetQuatities(EVRALIX.EFDC.Group.WATERQUALITY, EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH, false, false, false);
+                        List<EVRALIX.EFDC.Parameter.Parameter> quatities = m_model.Parameters.GetQuatities(EVRALIX.EFDC.Group.WaterQuality, EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH, false, false, false);
                         this.cboParameter.DataSource = quatities;
                         this.cboParameter.SelectedIndex = quatities.FindIndex(delegate (EVRALIX.EFDC.Parameter.Parameter a)
                         {
@@ -192,7 +191,7 @@ namespace EVRALIX.EE
 
             chkTotal.Visible = cboParameter.Enabled;
             chkTotal.Checked = cboParameter.Enabled ? false : true;
-            if (parameter.ID == EVRALIX.EFDC.Parameters.WATERQUALITY)
+            if (parameter.ID == EVRALIX.EFDC.Parameters.WaterQuality)
                 chkTotal.Visible = false;
         }
 
@@ -236,10 +235,10 @@ namespace EVRALIX.EE
 
             switch (s.Parameter.ID)
             {
-                case EVRALIX.EFDC.Parameters.FLOW:
+                case EVRALIX.EFDC.Parameters.WaterDepth:
                     yUnits = new Units[] { new UnitFlowCubicMeterPerSecond(), new UnitFlowCubicFootPerSecond() };
                     break;
-                case EVRALIX.EFDC.Parameters.TEMPERATURE:
+                case EVRALIX.EFDC.Parameters.Temperature:
                     yUnits = new Units[] { new UnitPowerKiloJoulePerSec(), new UnitPowerKiloJoulePerSec() };
                     break;
                 default:
@@ -356,7 +355,7 @@ namespace EVRALIX.EE
                 case EVRALIX.EFDC.Parameters.SAND1:
                 case EVRALIX.EFDC.Parameters.SAND2:
                 case EVRALIX.EFDC.Parameters.SAND3:
-                case EVRALIX.EFDC.Parameters.SEDIMENT:
+                case EVRALIX.EFDC.Parameters.TSS:
                 case EVRALIX.EFDC.Parameters.SESSIONUSED1:
                 case EVRALIX.EFDC.Parameters.SESSIONUSED2:
                     if (!this.chkTotal.Checked && m_model.NSXD > 0 && m_model.SedimentModule != null)
@@ -365,36 +364,35 @@ namespace EVRALIX.EE
                         cell = cboParameter.SelectedIndex + 1;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.TOXICS:
-                case EVRALIX.EFDC.Parameters.TOXIC:
+                case EVRALIX.EFDC.Parameters.Toxics:
                     if (!this.chkTotal.Checked && m_model.NTOX > 0 && m_model.ToxicModule != null)
                     {
                         sDesc = m_model.ToxicModule.Classes[cboParameter.SelectedIndex].Name;
                         cell = cboParameter.SelectedIndex + 1;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.DYE:
+                case EVRALIX.EFDC.Parameters.Dye:
                     if (!this.chkTotal.Checked && m_model.NDYE > 0 && m_model.DyeModule != null)
                     {
                         sDesc = m_model.DyeModule.Classes[cboParameter.SelectedIndex].Name;
                         cell = cboParameter.SelectedIndex + 1;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.COHESIVE:
+                case EVRALIX.EFDC.Parameters.SED:
                     if (!this.chkTotal.Checked && m_model.NSED > 0 && m_model.SedimentModule != null)
                     {
                         sDesc = m_model.SedimentModule.Classes[cboParameter.SelectedIndex].Name;
                         cell = cboParameter.SelectedIndex + 1;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.NONCOHESIVE:
+                case EVRALIX.EFDC.Parameters.SND:
                     if (!this.chkTotal.Checked && m_model.NSND > 0 && m_model.SedimentModule != null)
                     {
                         sDesc = m_model.SedimentModule.Classes[cboParameter.SelectedIndex + m_model.NSED].Name;
                         cell = cboParameter.SelectedIndex + 1 + m_model.NSED;
                     }
                     break;
-                case EVRALIX.EFDC.Parameters.WATERQUALITY:
+                case EVRALIX.EFDC.Parameters.WaterQuality:
                     if (m_model.WQModule != null && m_model.WQModule.NWQV > 0 && this.cboParameter.SelectedItem is EVRALIX.EFDC.Parameter.WaterQuality)
                     {
                         parameter = this.cboParameter.SelectedItem as EVRALIX.EFDC.Parameter.WaterQuality;

@@ -251,7 +251,7 @@ namespace EVRALIX.EE
 
                     break;
 
-                case Parameters.TOX:
+                case Parameters.Toxics:
                     // TOX options begin with None, so the first entry shown means no water-column
                     // option.
                     Dictionary<WCOption, string> dictE = new Dictionary<WCOption, string>();
@@ -271,11 +271,11 @@ namespace EVRALIX.EE
 
                     break;
 
-                case Parameters.SAL:
+                case Parameters.Salinity:
                     K.Maximum = m_model.Grid.KC;
                     break;
 
-                case Parameters.DYE:
+                case Parameters.Dye:
                     K.Maximum = m_model.Grid.KC;
                     if (m_model.NDYE > 0 && m_model.DyeModule != null)
                         cmbI.DataSource = m_model.DyeModule.Classes;
@@ -300,7 +300,7 @@ namespace EVRALIX.EE
                         cmbI.DataSource = m_model.SedimentModule.Classes.Skip(m_model.NSED).ToList();
                     break;
 
-                case Parameters.TEM:
+                case Parameters.Temperature:
                     K.Maximum = m_model.Grid.KC;
                     break;
 

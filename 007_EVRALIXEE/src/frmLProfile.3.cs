@@ -226,7 +226,7 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Parameters.WQ_AL):
                 case (EVRALIX.EFDC.Parameters.WQ_CH):
                 case (EVRALIX.EFDC.Parameters.WQ_MAC):
-                case (EVRALIX.EFDC.Parameters.WQ_SAL):
+                case (EVRALIX.EFDC.Parameters.Salinity):
                     // The filter list is rebuilt on every call so that items from another
                     // parameter do not pile up. Index 0 is chosen by default.
                     h7Fpdn2an5G.Text = "Constraints";
@@ -294,22 +294,22 @@ namespace EVRALIX.EE
                     bP6pdfdEOMF.Text = ((EVRALIX.EFDC.LPTLayer)h9kpIUvtRYV).ToleraceWid.ToString();
                     mTbpdzqKeBR.Checked = ((EVRALIX.EFDC.LPTLayer)h9kpIUvtRYV).UseTolerance;
                     break;
-                case (EVRALIX.EFDC.Parameters.WQ_DO):
-                case (EVRALIX.EFDC.Parameters.WQ_NH4):
-                case (EVRALIX.EFDC.Parameters.WQ_NO3):
+                case (EVRALIX.EFDC.Parameters.WQ_DOX):
+                case (EVRALIX.EFDC.Parameters.WQ_NHX):
+                case (EVRALIX.EFDC.Parameters.WQ_NOX):
                 case (EVRALIX.EFDC.Parameters.WQ_DON):
                 case (EVRALIX.EFDC.Parameters.WQ_PON):
-                case (EVRALIX.EFDC.Parameters.WQ_PO4):
+                case (EVRALIX.EFDC.Parameters.WQ_P4D):
                 case (EVRALIX.EFDC.Parameters.WQ_PH):
                 case (EVRALIX.EFDC.Parameters.WQ_ALK):
                 case (EVRALIX.EFDC.Parameters.WQ_CO2):
                 case (EVRALIX.EFDC.Parameters.WQ_CACO3):
-                case (EVRALIX.EFDC.Parameters.WQ_TEMPERATURE):
+                case (EVRALIX.EFDC.Parameters.Temperature):
                 case (EVRALIX.EFDC.Parameters.WQ_SATDO):
                 case (EVRALIX.EFDC.Parameters.WQ_RESERVOIR):
-                case (EVRALIX.EFDC.Parameters.WQ_ECOLI):
+                case (EVRALIX.EFDC.Parameters.WQ_FCB):
                 case (EVRALIX.EFDC.Parameters.WQ_TIC):
-                case (EVRALIX.EFDC.Parameters.WQ_SALINITY):
+                case (EVRALIX.EFDC.Parameters.Salinity):
                 case (EVRALIX.EFDC.Parameters.WQ_SPINAT):
                 case (EVRALIX.EFDC.Parameters.WQ_CBOD):
                 case (EVRALIX.EFDC.Parameters.WQ_CO2AQ):

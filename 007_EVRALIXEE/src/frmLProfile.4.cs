@@ -113,7 +113,7 @@ namespace EVRALIX.EE
                 default:
                     // SHELLFISH and RPEM always use layer 1, whatever the slice mode or option
                     // combo says.
-                    if (@group == Group.WQ && (parameter.ID == Parameters.SHELLFISH || parameter.ID == Parameters.RPEM))
+                    if (@group == Group.WQ && (parameter.ID == Parameters.SFL || parameter.ID == Parameters.RPEM))
                     {
                         nLayer = 1;
                         break;

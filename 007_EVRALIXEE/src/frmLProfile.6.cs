@@ -38,7 +38,7 @@ namespace EVRALIX.EE
                     EVRALIX.Utilities.SetControlCenter(this, dialog);
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        if (this.m_ActiveProfile != null && eFDC_Layer.Parameter.ID == EFDC.Parameters.Mask)
+                        if (this.m_ActiveProfile != null && eFDC_Layer.Parameter.ID == EFDC.Parameters.GridMask)
                         {
                             this.m_ActiveProfile.Title = eFDC_Layer.Name;
                             this.m_ActiveProfile.ViewLayer = maskLayer;
@@ -390,7 +390,7 @@ namespace EVRALIX.EE
                 eFDC_Layer.TimeOption = timeOption2;
                 eFDC_Layer.TimeLen = timeLen2;
             }
-            else if (parameters == EFDC.Parameters.Mask)
+            else if (parameters == EFDC.Parameters.GridMask)
             {
                 eFDC_Layer = new EFDC.MaskLayer(eFDC_Layer.ID, this.m_model);
                 eFDC_Layer.Parameter = this.m_SelParameter;

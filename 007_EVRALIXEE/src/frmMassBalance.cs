@@ -1,6 +1,5 @@
 using EVRALIX.EFDC;
 using EVRALIX.EFDC.Parameter;
-using EVRALIX.EFDC.Parameter.Intermediate;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -63,45 +62,45 @@ namespace EVRALIX.EE
             List<ComboboxItem> list = new List<ComboboxItem>();
             if (a != null && a.Results.IsOutputWSReady && a.Results.IsOutputVelReady)
             {
-                list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_FlowVolume, Parameters.Constituent_HydrodynamicVolume));
+                list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_FlowVolume, Parameters.WaterDepth));
                 if (a.IsSalinityOn)
                 {
-                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_Salinity, Parameters.Constituent_Salt));
+                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_Salinity, Parameters.Salinity));
                 }
 
                 if (a.IsTemperatureOn)
                 {
-                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_Temperature, Parameters.Constituent_Heat));
+                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_Temperature, Parameters.Temperature));
                 }
 
                 if (a.IsDyeOn)
                 {
-                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_DYE, Parameters.Constituent_DyeClass));
+                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_DYE, Parameters.Dye));
                 }
 
                 if (a.IsSedimentOn)
                 {
-                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_SandSilt + " / " + EVRALIX.lang.frmMassBalance_Text_CLAY, Parameters.Constituent_SedimentClass));
+                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_SandSilt + " / " + EVRALIX.lang.frmMassBalance_Text_CLAY, Parameters.TSS));
                 }
 
                 if (a.IsCohesiveOn)
                 {
-                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_CLAY, Parameters.Constituent_Cohesive));
+                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_CLAY, Parameters.SED));
                 }
 
                 if (a.IsNoncohesiveOn)
                 {
-                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_SandSilt, Parameters.Constituent_Noncohesive));
+                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_SandSilt, Parameters.SND));
                 }
 
                 if (a.IsToxicsOn)
                 {
-                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_Toxics, Parameters.Constituent_ToxicClass));
+                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_Toxics, Parameters.Toxics));
                 }
 
                 if (a.IsWaterQualityOn)
                 {
-                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_WaterQuality, Parameters.Result_2DH));
+                    list.Add(new ComboboxItem(EVRALIX.lang.frmMassBalance_Text_WaterQuality, Parameters.WaterQuality));
                 }
             }
             cbBy.DataSource = list;
@@ -117,7 +116,7 @@ namespace EVRALIX.EE
             if (op == null)
                 return false;
             if (op.Times == null)
-                op.Times = op.ReadTimes((IODiagnostic)null);
+                op.Times = op.ReadTimes(false, (IODiagnostic)null);
             if (op.Times != null)
                 return op.Times.Length != 0;
             return false;
@@ -235,25 +234,25 @@ namespace EVRALIX.EE
             int count = 0;
             switch (didx)
             {
-                case Parameters.Constituent_DyeClass:
+                case Parameters.Dye:
                     count = m_model.NDYE;
                     cbMeasureBy.DataSource = new BindingSource(m_model.DyeModule.Classes, null);
                     break;
-                case Parameters.Constituent_Cohesive:
+                case Parameters.SED:
                     count = m_model.NSED;
                     // Sediment classes are stored with the NSED cohesive classes first, so
                     // Take(NSED) gives those and Skip(NSED) gives the non-cohesive remainder.
                     cbMeasureBy.DataSource = new BindingSource(m_model.SedimentModule.Classes.Take(m_model.NSED), null);
                     break;
-                case Parameters.Constituent_Noncohesive:
+                case Parameters.SND:
                     count = m_model.NSND;
                     cbMeasureBy.DataSource = new BindingSource(m_model.SedimentModule.Classes.Skip(m_model.NSED), null);
                     break;
-                case Parameters.Constituent_ToxicClass:
+                case Parameters.Toxics:
                     count = m_model.NTOX;
                     cbMeasureBy.DataSource = new BindingSource(m_model.ToxicModule.Classes, null);
                     break;
-                case Parameters.Result_2DH:
+                case Parameters.WaterQuality:
                     List<EVRALIX.EFDC.Parameter.Parameter> qs = m_model.Parameters.GetQuatities(Group.WaterQuality, EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH, false, false, false);
 
                     List<EVRALIX.EFDC.Parameter.Parameter> parameterList = new List<EVRALIX.EFDC.Parameter.Parameter>();
@@ -409,15 +408,15 @@ namespace EVRALIX.EE
                 DockStyle.Bottom,
                 true,
                 EVRALIX.lang.Chart_DateAxis,
-                new EVRALIX.UnitTimeDay(),
-                new EVRALIX.UnitTimeDay());
+                new Units[] { new EVRALIX.UnitTimeDay(),
+                new EVRALIX.UnitTimeDay() });
                 // The plot window stays hidden while the worker fills the chart and is shown once
                 // the run completes.
                 m_frmPlot.Visible = false;
                 this.m_model.AddObject(m_frmPlot);
             }
 
-            if (parameter == Parameters.Result_2DH)
+            if (parameter == Parameters.WaterQuality)
             {
                 // Water quality is chosen by a single quantity, so its ID replaces the group entry
                 // as the parameter to balance.
