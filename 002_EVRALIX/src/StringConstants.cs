@@ -2,7 +2,7 @@ using System.Drawing;
  
 namespace EVRALIX
 {
-    public class StringConstants
+    public partial class StringConstants
     {
         public static string ErrorPrefix = @"EVRALIX.net Plotter Error: ";
         /// <summary>

@@ -1,6 +1,4 @@
 using EVRALIX.EFDC;
-using EVRALIX.Metrics;
-using EVRALIX.PlotView;
 using OpenTK.Graphics;
 using System;
 using System.Collections.Generic;
@@ -20,8 +18,8 @@ namespace EVRALIX.EE
             m_stations = new List<Station>();
             foreach (var each in m_CalTS)
             {
-                each.IsModelLoaded = !Vsjpg1qVFaR.Checked && each.IsModelLoaded;
-                each.IsDataLoaded = !Vsjpg1qVFaR.Checked && each.IsModelLoaded;
+                each.IsModelLoaded = !ckReload.Checked && each.IsModelLoaded;
+                each.IsDataLoaded = !ckReload.Checked && each.IsModelLoaded;
             }
 
             if (!this.m_model.isCalViewMenu)
@@ -41,8 +39,8 @@ namespace EVRALIX.EE
                 idx = (int)(MainMenuItems)(a as MenuItem).Tag % 10000;
                 if (idx == 0)
                 {
-                    m_tsgroups = m_CalTS.Where(e => e.Plot.TimeOfDuration == true).Select(e => e.ID).Distinct().ToList();
-                    m_stations = m_CalTS.Where(e => e.Plot.TimeOfDuration == true).ToList();
+                    m_tsgroups = m_CalTS.Where(e => e.IsUsed).Select(e => e.ID).Distinct().ToList();
+                    m_stations = m_CalTS.Where(e => e.IsUsed).ToList();
                     // The all-stations branch resets idx to 1, so later code that reads idx sees a
                     // valid one-based position.
                     idx = 1;
@@ -124,7 +122,7 @@ namespace EVRALIX.EE
             form.OnPlotSave += new EventHandler(this.PlotSave);
             form.OnPlotLoad += new EventHandler(this.PlotLoad);
             form.OnClose += new EventHandler(this.ClosePlot);
-            form.OnReset += this.Reset;
+            form.OnReset += this.PlotTSScript_OnReset;
             form.OnApply += new EventHandler(this.ApplyAll);
             // The first station is drawn before the form is shown, so an empty result can be
             // caught and the form never opened.
@@ -350,7 +348,7 @@ namespace EVRALIX.EE
             frmPlotCalibTS tmp = (a as frmPlotCalibTS);
             // The name type decides which saved-settings family the dialog lists, so TS and CP
             // settings stay apart.
-            String Nametype = (a as frmPlotCalibTS).Calitype == ComparisonType.CalibrationTimeSeries ? "?TS_Calibration" : "?CP_Calibration";
+            String Nametype = (a as frmPlotCalibTS).Calitype == ComparisonType.TS ? "?TS_Calibration" : "?CP_Calibration";
             frmSaveLoadSettings frm = new frmSaveLoadSettings(tmp, m_model, Nametype, false);
             Utilities.SetControlCenter(this, frm);
             frm.ShowDialog(this);
@@ -364,7 +362,7 @@ namespace EVRALIX.EE
             }
 
             frmPlotCalibTS tmp = (a as frmPlotCalibTS);
-            String Nametype = (a as frmPlotCalibTS).Calitype == ComparisonType.CalibrationTimeSeries ? "?TS_Calibration" : "?CP_Calibration";
+            String Nametype = (a as frmPlotCalibTS).Calitype == ComparisonType.TS ? "?TS_Calibration" : "?CP_Calibration";
             frmSaveLoadSettings frm = new frmSaveLoadSettings(tmp, m_model, Nametype, true);
             Utilities.SetControlCenter(this, frm);
             frm.ShowDialog(this);
@@ -391,7 +389,7 @@ namespace EVRALIX.EE
             int stationIdx = grpidx < m_tsgroups.Count && m_tsgroups[grpidx] > 0 ? m_tsgroups[grpidx] - 1 : 0;
 
             calfrm.LayoutFile = "EE_TSLayout.ini";
-            calfrm.Calitype = ComparisonType.CalibrationTimeSeries;
+            calfrm.Calitype = ComparisonType.TS;
 
             calfrm.LayoutFilter = "TS";
             // The section name is the one-based station number padded to two digits; the layout
@@ -410,7 +408,7 @@ namespace EVRALIX.EE
 
             // Model results are loaded for all selected stations before any single station is
             // plotted.
-            m_calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.CalibrationTimeSeries, TBegin, TEnd, false);
+            m_calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.TS, TBegin, TEnd, false);
 
             List<Station> stations = new List<Station>();
 
@@ -437,13 +435,13 @@ namespace EVRALIX.EE
 
             float newV = 0.0f;
             // A value that cannot be parsed leaves newV at 0.
-            float.TryParse(this.foApgYmjjHy.Text, out newV);
+            float.TryParse(this.edDuration.Text, out newV);
 
             int numSer = 0;
-            EE_Calibration.PlottingStationTS(m_model, stations, ComparisonType.CalibrationTimeSeries, calChart, grpidx, ref legend, m_diag, out numSer, this.B3dpgqYUDiR.Checked, newV, calfrm.SeriesIdx + 1, false);
+            EE_Calibration.PlottingStationTS(m_model, stations, ComparisonType.TS, calChart, grpidx, ref legend, m_diag, out numSer, this.ckSplit.Checked, newV, calfrm.SeriesIdx + 1, false);
             // The series count is passed back to the form only in the mode controlled by this
             // checkbox.
-            if (B3dpgqYUDiR.Checked) { calfrm.nSeries = numSer; }
+            if (ckSplit.Checked) { calfrm.nSeries = numSer; }
 
             // legend is reused here as the full path of the station's export file. From this point
             // on it no longer holds legend text.
@@ -526,7 +524,7 @@ namespace EVRALIX.EE
                         m_diag.Text = m_diag.Prefix + String.Format("Export file {0}/{1}: {2}...", grpidx + 1, m_tsgroups.Count, legend);
                         if (File.Exists(Path.Combine(aa,legend)))
                         {
-                            DucpgfARVep.Visible = true;
+                            ckLoadExisting.Visible = true;
                         }
                     }
                 }
@@ -593,12 +591,12 @@ namespace EVRALIX.EE
                     form.OnPlotLoad += new EventHandler(this.PlotLoad);
                     if (isCP)
                     {
-                        form.OnPlotNext += new EventHandler(this.Plot_cal_CP);
-                        form.OnPlotPrev += new EventHandler(this.Plot_cal_CP);
-                        form.OncurStation += new EventHandler(this.Plot_cal_CP);
+                        form.OnPlotNext += new EventHandler(this.Plot_Click);
+                        form.OnPlotPrev += new EventHandler(this.Plot_Click);
+                        form.OncurStation += new EventHandler(this.Plot_Click);
                         form.OnSize += new EventHandler(this.Resize_CP);
                         form.OnClose += new EventHandler(this.CloseCP);
-                        form.OnReset += this.Reset_CP;
+                        form.OnReset += this.PlotTSScript_OnReset;
                         form.OnApply += new EventHandler(this.Apply_CP);
                     }
                     else
@@ -608,13 +606,13 @@ namespace EVRALIX.EE
                         form.OncurStation += new EventHandler(this.Plot_cal_TS);
                         form.OnSize += new EventHandler(this.Resized);
                         form.OnClose += new EventHandler(this.ClosePlot);
-                        form.OnReset += this.Reset;
+                        form.OnReset += this.PlotTSScript_OnReset;
                         form.OnApply += new EventHandler(this.ApplyAll);
                     }
                 }
                 if (isCP) 
                 { 
-                    Plot_cal_CP(form, e); 
+                    Plot_Click(form, e); 
                 }
                 else 
                 { 

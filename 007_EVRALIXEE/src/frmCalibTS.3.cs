@@ -19,16 +19,16 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void dgvData_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (this.dgvData.CurrentCell == null)
+			if (this.dataGridView1.CurrentCell == null)
 			{
 				return;
 			}
-			int columnIndex = this.dgvData.CurrentCell.ColumnIndex;
+			int columnIndex = this.dataGridView1.CurrentCell.ColumnIndex;
 			// Column 0 is never taken as a search term. A null cell leaves the previous term in
 			// place.
-			if (columnIndex > 0 && columnIndex > 0 && this.dgvData.CurrentCell.Value != null)
+			if (columnIndex > 0 && columnIndex > 0 && this.dataGridView1.CurrentCell.Value != null)
 			{
-				this.sFind = this.dgvData.CurrentCell.Value.ToString();
+				this.sFind = this.dataGridView1.CurrentCell.Value.ToString();
 				this.m_diag.Text = this.sFind;
 			}
 			if (e.Control && e.KeyCode == Keys.U)
@@ -39,43 +39,43 @@ namespace EVRALIX.EE
 					// Row i is paired with m_model.CalTS[i], so the grid rows must stay in the
 					// same order as CalTS. Only cells that already hold a value are overwritten;
 					// empty cells stay empty.
-					for (int i = 0; i < this.dgvData.Rows.Count; i++)
+					for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
 					{
-						if (this.dgvData.Rows[i].Cells[StringConstants.Space].Value != null)
+						if (this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnName].Value != null)
 						{
-							this.dgvData.Rows[i].Cells[StringConstants.Space].Value = this.m_model.CalTS[i].Name.ToString();
+							this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnName].Value = this.m_model.CalTS[i].Name.ToString();
 						}
-						if (this.dgvData.Rows[i].Cells[StringConstants.UpperCaseGap].Value != null)
+						if (this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnX].Value != null)
 						{
-							this.dgvData.Rows[i].Cells[StringConstants.UpperCaseGap].Value = this.m_model.CalTS[i].X.ToString();
+							this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnX].Value = this.m_model.CalTS[i].X.ToString();
 						}
-						if (this.dgvData.Rows[i].Cells[StringConstants.IndividualFileName].Value != null)
+						if (this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnY].Value != null)
 						{
-							this.dgvData.Rows[i].Cells[StringConstants.IndividualFileName].Value = this.m_model.CalTS[i].Y.ToString();
+							this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnY].Value = this.m_model.CalTS[i].Y.ToString();
 						}
-						if (this.dgvData.Rows[i].Cells[StringConstants.Free].Value != null)
+						if (this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnLayer].Value != null)
 						{
-							this.dgvData.Rows[i].Cells[StringConstants.Free].Value = this.m_model.CalTS[i].K.ToString();
+							this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnLayer].Value = this.m_model.CalTS[i].K.ToString();
 						}
-						if (this.dgvData.Rows[i].Cells[StringConstants.UpperCaseCo].Value != null)
+						if (this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnDepth].Value != null)
 						{
-							this.dgvData.Rows[i].Cells[StringConstants.UpperCaseCo].Value = this.m_model.CalTS[i].Depth.ToString();
+							this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnDepth].Value = this.m_model.CalTS[i].Depth.ToString();
 						}
-						if (this.dgvData.Rows[i].Cells["FileName"].Value != null)
+						if (this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnFileName].Value != null)
 						{
-							this.dgvData.Rows[i].Cells["FileName"].Value = this.m_model.CalTS[i].FileData.ToString();
+							this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnFileName].Value = this.m_model.CalTS[i].FileData.ToString();
 						}
-						if (this.dgvData.Rows[i].Cells["Obs_Series_SQO"].Value != null)
+						if (this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnFileName].Value != null)
 						{
-							this.dgvData.Rows[i].Cells["Obs_Series_SQO"].Value = this.m_model.CalTS[i].FileData.ToString();
+							this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnFileName].Value = this.m_model.CalTS[i].FileData.ToString();
 						}
-						if (this.dgvData.Rows[i].Cells[StringConstants.UpperCaseName].Value != null)
+						if (this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnFileName].Value != null)
 						{
-							this.dgvData.Rows[i].Cells[StringConstants.UpperCaseName].Value = this.m_model.CalTS[i].FileData.ToString();
+							this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnFileName].Value = this.m_model.CalTS[i].FileData.ToString();
 						}
-						if (this.dgvData.Rows[i].Cells["Time"].Value != null)
+						if (this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnFileName].Value != null)
 						{
-							this.dgvData.Rows[i].Cells["Time"].Value = this.m_model.CalTS[i].FileData.ToString();
+							this.dataGridView1.Rows[i].Cells[StringConstants.GridColumnFileName].Value = this.m_model.CalTS[i].FileData.ToString();
 						}
 					}
 				}
@@ -92,19 +92,19 @@ namespace EVRALIX.EE
 					// parse reads as 0.
 					double num = 0.0;
 					double.TryParse(frmDataSearch.strFind, out num);
-					for (int j = 0; j < this.dgvData.Rows.Count; j++)
+					for (int j = 0; j < this.dataGridView1.Rows.Count; j++)
 					{
-						for (int k = 0; k < this.dgvData.ColumnCount; k++)
+						for (int k = 0; k < this.dataGridView1.ColumnCount; k++)
 						{
-							if (this.dgvData.Rows[j].Cells[k].Value != null)
+							if (this.dataGridView1.Rows[j].Cells[k].Value != null)
 							{
 								double num2 = 0.0;
-								double.TryParse(this.dgvData.Rows[j].Cells[k].Value.ToString(), out num2);
+								double.TryParse(this.dataGridView1.Rows[j].Cells[k].Value.ToString(), out num2);
 								if (num2 == num)
 								{
 									flag = true;
-									this.dgvData.Rows[j].Cells[k].Style.BackColor = Color.Black;
-									this.dgvData.Rows[j].Cells[k].Style.ForeColor = Color.White;
+									this.dataGridView1.Rows[j].Cells[k].Style.BackColor = Color.Black;
+									this.dataGridView1.Rows[j].Cells[k].Style.ForeColor = Color.White;
 									// Stops at the first matching cell in a row, so at most one
 									// cell per row gets the black highlight.
 									break;
@@ -134,16 +134,16 @@ namespace EVRALIX.EE
 					// case.
 					if (!string.IsNullOrEmpty(this.sFind))
 					{
-						for (int l = 0; l < this.dgvData.Rows.Count; l++)
+						for (int l = 0; l < this.dataGridView1.Rows.Count; l++)
 						{
-							for (int m = 0; m < this.dgvData.ColumnCount; m++)
+							for (int m = 0; m < this.dataGridView1.ColumnCount; m++)
 							{
-								if (this.dgvData.Rows[l].Cells[m].Value != null)
+								if (this.dataGridView1.Rows[l].Cells[m].Value != null)
 								{
-									text = this.dgvData.Rows[l].Cells[m].Value.ToString().ToLower();
+									text = this.dataGridView1.Rows[l].Cells[m].Value.ToString().ToLower();
 									if (text.Contains(this.sFind))
 									{
-										this.dgvData.Rows[l].Cells[m].Value = text.Replace(this.sFind, frmDataSearch2.strReplace);
+										this.dataGridView1.Rows[l].Cells[m].Value = text.Replace(this.sFind, frmDataSearch2.strReplace);
 										// Without Replace All, only the first hit in each row is
 										// replaced, and then the next row is checked.
 										if (!frmDataSearch2.replaceAll)
@@ -166,13 +166,13 @@ namespace EVRALIX.EE
 		{
 			// The handler is detached while cells are written here, so these writes do not fire
 			// CellValueChanged. It is attached again at the end.
-			this.dgvData.CellValueChanged -= this.dgvData_CellValueChanged;
+			this.dataGridView1.CellValueChanged -= this.dgView_CellEndEdit;
 			// The loop is bounded by both the row count and the station count, so a grid longer
 			// than CalTS does not index past the list.
-			for (int i = 0; i < this.dgvData.Rows.Count && i < this.m_model.CalTS.Count; i++)
+			for (int i = 0; i < this.dataGridView1.Rows.Count && i < this.m_model.CalTS.Count; i++)
 			{
-				DataGridViewRow dataGridViewRow = this.dgvData.Rows[i];
-				DataGridViewCell dataGridViewCell = dataGridViewRow.Cells[StringConstants.UpperCaseEI];
+				DataGridViewRow dataGridViewRow = this.dataGridView1.Rows[i];
+				DataGridViewCell dataGridViewCell = dataGridViewRow.Cells[StringConstants.GridColumnFileName];
 				if (dataGridViewCell.Value != null)
 				{
 					string path = dataGridViewCell.Value.ToString().ToUpper();
@@ -187,9 +187,9 @@ namespace EVRALIX.EE
 						dataGridViewCell.Style.BackColor = Color.White;
 					}
 				}
-				dataGridViewRow.Cells["IsUsed"].Value = this.m_CalTS[i].IsUsed;
+				dataGridViewRow.Cells[StringConstants.GridColumnIsUsed].Value = this.m_CalTS[i].IsUsed;
 			}
-			this.dgvData.CellValueChanged += this.dgvData_CellValueChanged;
+			this.dataGridView1.CellValueChanged += this.dgView_CellEndEdit;
 		}
 
 		/// <summary>
@@ -198,29 +198,29 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void SetCalStation(ref System.ComponentModel.BindingList<EVRALIX.EFDC.Station> CalTS)
 		{
-			this.checkBoxNewLoadAll.Visible = false;
-			for (int i = 0; i < this.dgvData.Rows.Count && i < CalTS.Count; i++)
+			this.ckLoadExisting.Visible = false;
+			for (int i = 0; i < this.dataGridView1.Rows.Count && i < CalTS.Count; i++)
 			{
-				DataGridViewRow dataGridViewRow = this.dgvData.Rows[i];
+				DataGridViewRow dataGridViewRow = this.dataGridView1.Rows[i];
 				// A station whose X,Y lies outside the model grid is switched off before IsUsed is
 				// read, so it can never be marked used.
 				if (!this.m_model.Grid.isInside(CalTS[i].X, CalTS[i].Y))
 				{
-					dataGridViewRow.Cells["Obs_Series_Active"].Value = false;
+					dataGridViewRow.Cells[StringConstants.GridColumnIsUsed].Value = false;
 				}
 				// A null Active cell counts as unused.
-				CalTS[i].IsUsed = ((dataGridViewRow.Cells["Obs_Series_Active"].Value == null) ? false : ((bool)dataGridViewRow.Cells["Obs_Series_Active"].Value));
-				EE_Calibration.GetParams(this.m_model, CalTS[i], ComparisonType.TimeSeries, CalTS[i].ViewParID, this.checkBoxNewLoadAll.Checked);
+				CalTS[i].IsUsed = ((dataGridViewRow.Cells[StringConstants.GridColumnIsUsed].Value == null) ? false : ((bool)dataGridViewRow.Cells[StringConstants.GridColumnIsUsed].Value));
+				EE_Calibration.GetParams(this.m_model, CalTS[i], ComparisonType.TS, CalTS[i].ViewParID, this.ckLoadExisting.Checked);
 			}
-			this.textBoxNoSeries.Text = this.m_CalTS.Count.ToString();
-			this.m_calibration.ReloadResult = this.checkBoxReloadData.Checked;
-			this.m_calibration.isGenExported = this.checkBoxGenExcel.Checked;
-			this.m_calibration.isMultiColumn = this.checkBoxMultiCol.Checked;
-			this.m_calibration.isEntireDataSeries = this.checkBoxEntireData.Checked;
-			this.m_calibration.isEntireModelSeries = this.checkBoxEntireModel.Checked;
-			this.m_calibration.isLoadExisting = this.checkBoxNewLoadAll.Checked;
-			this.m_calibration.isUseLayout = this.checkBoxLayout.Checked;
-			this.SetStats();
+			this.edSeries.Text = this.m_CalTS.Count.ToString();
+			this.m_calibration.ReloadResult = this.ckReload.Checked;
+			this.m_calibration.isGenExported = this.ckExport.Checked;
+			this.m_calibration.isMultiColumn = this.cbMultiCol.Checked;
+			this.m_calibration.isEntireDataSeries = this.ckEntireDataSeries.Checked;
+			this.m_calibration.isEntireModelSeries = this.ckEntireModelSeries.Checked;
+			this.m_calibration.isLoadExisting = this.ckLoadExisting.Checked;
+			this.m_calibration.isUseLayout = this.ckUseLayout.Checked;
+			this.SetCalibVariables();
 		}
 
 		/// <summary>
@@ -230,15 +230,15 @@ namespace EVRALIX.EE
 		private void textBoxStDate_TextChanged(object sender, EventArgs e)
 		{
 			double num = 0.0;
-			double.TryParse(this.textBoxStDate.Text, out num);
-			this.textBoxStDateContinuous.Text = this.m_model.Timing.DateBase.AddDays(num).ToString(StringConstants.FormatDateTime);
+			double.TryParse(this.edTBegin.Text, out num);
+			this.edTBeginDate.Text = this.m_model.Timing.DateBase.AddDays(num).ToString(StringConstants.FormatDateTime);
 		}
 
 		private void textBoxEndDate_TextChanged(object sender, EventArgs e)
 		{
 			double num = 0.0;
-			double.TryParse(this.textBoxEndDate.Text, out num);
-			this.textBoxEndDateContinuous.Text = this.m_model.Timing.DateBase.AddDays(num).ToString(StringConstants.FormatDateTime);
+			double.TryParse(this.edTEnd.Text, out num);
+			this.edTEndDate.Text = this.m_model.Timing.DateBase.AddDays(num).ToString(StringConstants.FormatDateTime);
 		}
 
 		/// <summary>
@@ -246,8 +246,8 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void dgvData_KeyUp(object sender, KeyEventArgs e)
 		{
-			DataGrid.dgvDataCalibration_KeyDown(sender, e, this.dgvData, (DataTable)null);
-			this.textBoxNoSeries.Text = this.m_CalTS.Count.ToString();
+			DataGrid.dgvDataCalibration_KeyDown(sender, e, this.dataGridView1, (DataTable)null);
+			this.edSeries.Text = this.m_CalTS.Count.ToString();
 		}
 
 		private void frmCalibTS_HelpRequested(object sender, CancelEventArgs e)
@@ -280,14 +280,14 @@ namespace EVRALIX.EE
 		private void textBoxNoSeries_Validating(object sender, EventArgs e)
 		{
 			int num;
-			if (!int.TryParse(this.textBoxNoSeries.Text, out num))
+			if (!int.TryParse(this.edSeries.Text, out num))
 			{
 				MessageBox.Show("Unable to parse the integer.", EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
 			int num2 = 0;
 			int num3 = 0;
-			num2 = Utilities.ParseInt(this.textBoxNoSeries.Text, num2, "");
+			num2 = Utilities.ParseInt(this.edSeries.Text, num2, "");
 			if (num2 == this.m_CalTS.Count || num2 < 0)
 			{
 				return;
@@ -303,7 +303,7 @@ namespace EVRALIX.EE
 				while (num4 < num3)
 				{
 					EVRALIX.EFDC.Station station = new EVRALIX.EFDC.Station(0);
-					station.Type = ComparisonType.TimeSeries;
+					station.Type = ComparisonType.TS;
 					station.ID = num4 + 1;
 					station.Name = "TS_Series_" + (count + num4 + 1).ToString();
 					this.m_CalTS.Add(station);
@@ -321,7 +321,7 @@ namespace EVRALIX.EE
 				// LoadCalStations to rebind the grid.
 				this.m_CalTS = new System.ComponentModel.BindingList<EVRALIX.EFDC.Station>(list2);
 			}
-			this.LoadCalStations(this.m_CalTS);
+			this.ListToGrid(this.m_CalTS);
 		}
 
 		private void buttonOpenXLS_Click(object sender, EventArgs e)
@@ -330,7 +330,7 @@ namespace EVRALIX.EE
 			{
 				// Layout slot 0 defaults to Layout.xlsx in the series-analysis folder. A saved
 				// layout file is offered instead when it exists.
-				string text = FolderEE.CheckFolder(this.m_model.WorkPath, EVRALIX.EFDC.Tag.TagInGenSeriesAnalysis(false, false, true));
+				string text = FolderEE.CheckFolder(this.m_model.WorkPath, StringConstants.ESTSFolder);
 				string text2 = Path.Combine(text, "Layout.xlsx");
 				// The current path is read from m_model.Calibration but the chosen path is written
 				// to m_calibration.
@@ -355,7 +355,7 @@ namespace EVRALIX.EE
 		{
 			try
 			{
-				string text = FolderEE.CheckFolder(this.m_model.WorkPath, EVRALIX.EFDC.Tag.TagInEEInput(false));
+				string text = FolderEE.CheckFolder(this.m_model.WorkPath, "Layouts");
 				string text2 = Path.Combine(text, "Layout.xlsx");
 				// Same as the button above, but for layout slot 1, with the EE input folder as the
 				// default location.
@@ -378,24 +378,24 @@ namespace EVRALIX.EE
 
 		private void checkBoxLayout_CheckedChanged(object sender, EventArgs e)
 		{
-			this.panelExportLayout.Visible = this.checkBoxLayout.Checked;
+			this.panelOptions.Visible = this.ckUseLayout.Checked;
 		}
 
 		private void checkBoxNewLoadAll_CheckedChanged(object sender, EventArgs e)
 		{
-			this.textBoxStDate.Enabled = !this.checkBoxEntireModel.Checked;
-			this.textBoxEndDate.Enabled = !this.checkBoxEntireModel.Checked;
+			this.edTBegin.Enabled = !this.ckEntireModelSeries.Checked;
+			this.edTEnd.Enabled = !this.ckEntireModelSeries.Checked;
 		}
 
 		private void checkBoxSeriesDroggin_CheckedChanged(object sender, EventArgs e)
 		{
-			this.labelDate.Visible = this.checkBoxModifyStDateDragging.Checked;
-			this.textBoxNoDays.Visible = this.checkBoxModifyStDateDragging.Checked;
+			this.label5.Visible = this.ckSplit.Checked;
+			this.edDuration.Visible = this.ckSplit.Checked;
 		}
 
 		private void checkBoxGenExcel_CheckedChanged(object sender, EventArgs e)
 		{
-			this.checkBoxMultiCol.Enabled = this.checkBoxGenExcel.Checked;
+			this.cbMultiCol.Enabled = this.ckExport.Checked;
 		}
 
 		private void checkBoxOldView_CheckedChanged(object sender, EventArgs e)
@@ -489,7 +489,7 @@ namespace EVRALIX.EE
 		{
 			// Each click flips the shared flag, and the menu check mark follows it.
 			TS_General.isApplyStyle = !TS_General.isApplyStyle;
-			this.menuItemApplySeries.Checked = TS_General.isApplyStyle;
+			this.toolStripMenuItem3.Checked = TS_General.isApplyStyle;
 		}
 
 		private void dgvData_DataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -506,7 +506,7 @@ namespace EVRALIX.EE
 				7,
 				8
 			};
-			if (DataGrid.ValidateNumericDataGridView<float>(this.dgvData, e.RowIndex, e.ColumnIndex, array, false))
+			if (DataGrid.ValidateNumericDataGridView<float>(this.dataGridView1, e.RowIndex, e.ColumnIndex, array, false))
 			{
 				e.Cancel = true;
 			}

@@ -130,7 +130,6 @@ namespace EVRALIX.EE
             m_stations     = new List<Station>();
 
             InitializeComponent();
-        BindingCalibConstituent();
 
             Icon = System.Drawing.Icon.ExtractAssociatedIcon(Application.ExecutablePath);
 
@@ -145,7 +144,7 @@ namespace EVRALIX.EE
         private void InitializeForm()
         {
             dataGridView1.AutoGenerateColumns = false;
-            dataGridView1.TopLeftHeaderCell.Value = EVRALIXInstitution.DSILLC.EVRALIX.StringConstants.GridRowColumnHeader;
+            dataGridView1.TopLeftHeaderCell.Value = StringConstants.GridRowColumnHeader;
 
             // The form edits a working list of new Station objects built from the model's list,
             // and the grid binds to that list.
@@ -225,7 +224,7 @@ cbMultiCol.Checked           = (m_calibration.isGenExported && m_calibration.isM
 
             m_model.Calibration.isUseLayout = ckUseLayout.Checked;
 
-            GridToList(ref m_CalTS);
+            GridToList();
 
             m_model.Calibration.isSplit   = ckSplit.Checked;
 
@@ -240,7 +239,7 @@ m_model.Calibration.isMultiColumn    = cbMultiCol.Checked;
             m_model.Calibration.isEntireModelSeries = ckEntireModelSeries.Checked;
 
             m_model.Calibration.isUseLayout = ckUseLayout.Checked;
-            m_model.Calibration.LayoutFile[(int)ComparisonType.Calib] = m_calibration.LayoutFile[(int)ComparisonType.Calib];
+            m_model.Calibration.LayoutFile[(int)ComparisonType.TS] = m_calibration.LayoutFile[(int)ComparisonType.TS];
             m_model.Calibration.LayoutFile[0] = m_calibration.LayoutFile[0];
         }
         #endregion
@@ -304,7 +303,7 @@ m_model.Calibration.isMultiColumn    = cbMultiCol.Checked;
                 // Any pending cell edit is committed before syncing, so the parameter dialog sees
                 // what the user just typed.
                 dataGridView1.CommitEdit(DataGridViewDataErrorContexts.CurrentCellChange);
-                GridToList(ref m_CalTS);
+                GridToList();
 
                 // A right-click on a header or on the new-row line has no station to edit.
                 if (e.RowIndex < 0 || e.RowIndex >= m_CalTS.Count)
@@ -315,10 +314,10 @@ m_model.Calibration.isMultiColumn    = cbMultiCol.Checked;
                 if (target == null)
                 {
                     target      = new Station(0);
-                    target.Type = ComparisonType.Calib;
+                    target.Type = ComparisonType.TS;
                 }
 
-                frmCalibParams m_edit = new frmCalibParams(m_model, target, ComparisonType.Calib);
+                frmCalibParams m_edit = new frmCalibParams(m_model, target, ComparisonType.TS);
                 Utilities.SetControlCenter(m_parent, m_edit);
                 // The row is rewritten only when the dialog is accepted. On cancel, any changes
                 // made to target stay in the list but are not pushed to the grid.
@@ -344,7 +343,7 @@ m_model.Calibration.isMultiColumn    = cbMultiCol.Checked;
 
         private void miCalibTSPaste_Click(object sender, EventArgs e)
         {
-            EE_Calibration.PasteFromClipboard(dataGridView1, ComparisonType.Calib, m_CalTS.ToList());
+            EE_Calibration.PasteFromClipboard(dataGridView1, ComparisonType.TS, m_CalTS.ToList());
         }
 
         private void addToolStripMenuItem_Click(object sender, EventArgs e)
@@ -367,7 +366,7 @@ m_model.Calibration.isMultiColumn    = cbMultiCol.Checked;
             }
 
             Station s = new Station(0);
-            s.Type   = ComparisonType.Calib;
+            s.Type   = ComparisonType.TS;
 
             // Inside the list, the new entry copies the station at idx. Otherwise it is a blank
             // calibration station with group number idx+1.
@@ -416,10 +415,10 @@ ofd.Filter = "EE Calibration File|*.cls|EE Compatible File|*.eef|All files(*.*)|
                 {
                     using (IniFile iniFile = new IniFile(ofd.FileName))
                     {
-                        string gridName = EVRALIXInstitution.DSILLC.EFDC.StringConstants.EEProgName;
+                        string gridName = StringConstants.EEProgName;
                         // This replaces the list instance rather than filling it, so the grid has
                         // to be rebound to the new list below.
-                        m_CalTS = new BindingList<Station>(EE_Calibration.Read_EE_Calib(m_model, iniFile, gridName, StringConstants.TSomponentTextKey, ComparisonType.Calib ));
+                        m_CalTS = new BindingList<Station>(EE_Calibration.Read_EE_Calib(m_model, iniFile, gridName, StringConstants.TSomponentTextKey, ComparisonType.TS ));
                     }
 
                     // The working folder is remembered only after a successful read.
@@ -441,7 +440,7 @@ ofd.Filter = "EE Calibration File|*.cls|EE Compatible File|*.eef|All files(*.*)|
         {
             // The grid is synced into the list before the dialog opens, so what gets saved matches
             // what is on screen.
-            GridToList( ref m_CalTS);
+            GridToList();
 
             try
             {
@@ -457,12 +456,12 @@ sfd.FileName = "未命名";
                     {
                         using (StreamWriter sw = new StreamWriter(sfd.FileName))
                         {
-sw.WriteLine("EE", EVRALIXInstitution.DSILLC.EFDC.StringConstants.EGVersionNum);
-sw.WriteLine("SERIES", "{0}", m_CalTS.Count);
+sw.WriteLine("[{0}]", StringConstants.EEProgName);
+sw.WriteLine("{0}={1}", StringConstants.TSomponentTextKey, m_CalTS.Count);
 
                             // The file holds the header lines first, then the station records
                             // written against the grid's layer count KC.
-                            EE_Calibration.Write_EE_File(sw, m_CalTS.ToList(), m_model.Grid.KC, StringConstants.CalibComponentTextKey, ComparisonType.Calib);
+                            EE_Calibration.Write_EE_File(sw, m_CalTS.ToList(), m_model.Grid.KC, StringConstants.CalibComponentTextKey, ComparisonType.TS);
                         }
                     }
                     catch (Exception se)
@@ -493,7 +492,7 @@ sw.WriteLine("SERIES", "{0}", m_CalTS.Count);
             m_model.isCalViewMenu = false;
 
             m_diag.Text = StringConstants.TSCalibRunning;
-            m_tsgroups = GetTS_TSGroups(sender);
+            m_tsgroups = GroupsForm(sender);
 
             // If no series groups are picked, the method stops without computing anything. The
             // cursor is reset here because the normal reset further down is skipped.
@@ -505,9 +504,9 @@ sw.WriteLine("SERIES", "{0}", m_CalTS.Count);
 
             // Statistics are computed on m_stations before the report dialog opens, and the dialog
             // then reads those stations.
-            m_calibration.CalibrationStatistics_TS(m_model, m_diag, m_stations, ComparisonType.Calib, ckReload.Checked, 0, TBegin, TEnd);
+            m_calibration.CalibrationStatistics_TS(m_model, m_diag, m_stations, ComparisonType.TS, ckReload.Checked, 0, TBegin, TEnd);
 
-            frmReportsOpts m_edit = new frmReportsOpts(m_model, m_stations, ComparisonType.Calib, null);
+            frmReportsOpts m_edit = new frmReportsOpts(m_model, m_stations, ComparisonType.TS, null);
             
             // The wait cursor ends before the modal dialog, so it does not stay up while the user
             // reads the report.
@@ -560,7 +559,7 @@ sw.WriteLine("SERIES", "{0}", m_CalTS.Count);
 
             m_calibration.TimeTol = tolerance;
             m_calibration.TimeOffset = niceValue;
-            GridToList(ref m_CalTS);
+            GridToList();
 
             // CheckRUN_TIMES always returns true, so plotting is never stopped here.
             if (! CheckRUN_TIMES())
@@ -588,14 +587,14 @@ sw.WriteLine("SERIES", "{0}", m_CalTS.Count);
                     if (m_CalTS[i].Parameter == null && m_CalTS[i].VarID != 0 )
                         code = Utilities.GetDescription(m_CalTS[i].VarID);
 
-                    m_CalTS[i].FileImage = string.Format(ECTextViewFormat.CalTSLineFormat, m_CalTS[i].Prefix, m_CalTS[i].ID, m_CalTS[i].Name, code );
+                    m_CalTS[i].FileImage = string.Format(StringConstants.CalTSLineFormat, m_CalTS[i].Prefix, m_CalTS[i].ID, m_CalTS[i].Name, code );
 
                     // The export file name is the image name with the export extension swapped in.
                     m_CalTS[i].FileExport = Path.ChangeExtension(m_CalTS[i].FileImage, StringConstants.FileExtExport );
 
                     // The search stops at the first used station whose export file already exists,
                     // and that station keeps the calibration prefix.
-                    if (File.Exists(FolderEE.CheckFolder(m_model.WorkPath, FolderEE.ESTSFolder) + m_CalTS[i].FileExport))
+                    if (File.Exists(Path.Combine(FolderEE.CheckFolder(m_model.WorkPath, StringConstants.ESTSFolder), m_CalTS[i].FileExport)))
                     {
                         ckLoadExisting.Visible = true;
                         return;
@@ -605,7 +604,7 @@ sw.WriteLine("SERIES", "{0}", m_CalTS.Count);
                     // prefix. The water-surface-elevation code is used when there is no parameter.
                     m_CalTS[i].Prefix = StringConstants.HydroDynPrefix;
                     code = m_CalTS[i].Parameter == null ? StringConstants.WaterSurfaceElevation : m_CalTS[i].Parameter.Name;
-                    m_CalTS[i].FileImage = string.Format(ECTextViewFormat.CalTSLineFormat, m_CalTS[i].Prefix, m_CalTS[i].ID, m_CalTS[i].Name, code);
+                    m_CalTS[i].FileImage = string.Format(StringConstants.CalTSLineFormat, m_CalTS[i].Prefix, m_CalTS[i].ID, m_CalTS[i].Name, code);
                 }
             }
             // This is reached only when no used station has an existing export file.

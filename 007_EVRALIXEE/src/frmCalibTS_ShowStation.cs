@@ -54,7 +54,7 @@ namespace EVRALIX.EE
             {
                 CaliOrigin = sender as frmPlotCalibTS;
             }
-            CaliOrigin.Calitype = isCP ? ComparisonType.StationCP : ComparisonType.StationTS;
+            CaliOrigin.Calitype = isCP ? ComparisonType.CP : ComparisonType.TS;
             // This is the shared static list, not a copy, so charts added below are also seen by
             // other forms. If the list is null it is replaced by a local list that is never stored
             // back.
@@ -102,7 +102,7 @@ namespace EVRALIX.EE
                 {
                     // With no NumGroup key the settings sit directly in Section and only go to the
                     // current group's chart.
-                    LoadTS(fi, CalTS[CaliOrigin.GroupIdx], Section, LoadData);
+                    ReadIniFile(fi, CalTS[CaliOrigin.GroupIdx], Section, LoadData);
                 }
                 if (diag == null)
                 {
@@ -128,7 +128,7 @@ namespace EVRALIX.EE
                 }
                 else
                 {
-                    LoadTS(fi, CalTS[CaliOrigin.GroupIdx], Section, LoadData);
+                    ReadIniFile(fi, CalTS[CaliOrigin.GroupIdx], Section, LoadData);
                 }
             }
 
@@ -243,7 +243,7 @@ namespace EVRALIX.EE
 
             m_model.isCalViewMenu = false;
 
-            UpdateLocation();
+            GridToList();
             Plot_Correlation(sender, e, m_diag);
             TrackLogs.InsertCode(113002,"");
         }
@@ -270,9 +270,9 @@ namespace EVRALIX.EE
             // Stored group numbers are 1-based; this turns them into a 0-based index, and values
             // of 0 or less map to 0.
             group = m_tsgroups[grpIdx] > 0 ? m_tsgroups[grpIdx] - 1 : 0;
-            float.TryParse(lRQpgRO1QbH.Text, out dT);
+            float.TryParse(edTolerance.Text, out dT);
             dT = (float)dT / 1440;
-            CaliOrigin.Calitype = ComparisonType.StationCP;
+            CaliOrigin.Calitype = ComparisonType.CP;
             CaliOrigin.LayoutFilter = "Cal Layout Files|*.cal.csv|All Files|*.*";
             CaliOrigin.LayoutFile = "2D.layout.cal.csv";
 
@@ -292,19 +292,19 @@ namespace EVRALIX.EE
                 return;
             }
             
-            m_calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.StationTS, TBegin, TEnd);
+            m_calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.TS, TBegin, TEnd);
             var ModelS = new List<Station>();
             if (m_model.isCalViewMenu)
             {                
                 ModelS.Add(m_stations[grpIdx]);
             }
-            else if(m_stations.Where(x=>x.CalType == ComparisonType.StationTS).Select(x=>x.StationID).Distinct().ToList().Count > 1)
+            else if(m_stations.Where(x=>x.CalType == ComparisonType.TS).Select(x=>x.StationID).Distinct().ToList().Count > 1)
             {              
                 ModelS = m_stations.Where(x => x.StationID == group + 1).ToList();
             }
             else
             {
-                ModelS = m_stations.Where(x => x.CalType == ComparisonType.StationTS).ToList();   
+                ModelS = m_stations.Where(x => x.CalType == ComparisonType.TS).ToList();   
             }
             // s is filled in by the plotting call and later used as the output image file name.
             EE_Calibration.PlottingStationCP(m_model,ModelS,  Chart,grpIdx,ref  s,m_diag);
@@ -353,7 +353,7 @@ namespace EVRALIX.EE
             }
 
             Plots.ShowPage = true;
-            Plots.Groups = GetGroups(sender);
+            Plots.Groups = GroupsForm(sender);
 
             if (Plots.Groups == null || Plots.Groups.Count == 0)
             {
@@ -392,12 +392,12 @@ namespace EVRALIX.EE
             Plots.OnPlotNext += Plot_Click;
             Plots.OnPlotPrev += Plot_Click;
             Plots.OncurStation += Plot_Click;
-            Plots.OnPlotSave += Plots_OnPlotSave;
-            Plots.OnPlotLoad += Plots_OnPlotLoad;
-            Plots.OnSize += Plots_OnSize;
+            Plots.OnPlotSave += PlotSave;
+            Plots.OnPlotLoad += PlotLoad;
+            Plots.OnSize += Resize_CP;
             Plots.OnReset += PlotTSScript_OnReset;
-            Plots.OnApply += Plots_OnApply;
-            Plots.OnClose += Plots_OnClose;
+            Plots.OnApply += Apply_CP;
+            Plots.OnClose += CloseCP;
             Plots.Width = 720;
             Plots.Height = 720;
             Plots.UpdateLegendPos(110, 135);
@@ -424,7 +424,7 @@ namespace EVRALIX.EE
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            UpdateLocation();
+            GridToList();
             m_model.CalTS = m_CalTS.ToList();
             Close();
         }
@@ -441,8 +441,8 @@ namespace EVRALIX.EE
         {
             if (e.RowIndex >= 0)
             {
-                var Row = rhgpX2BQCtg.Rows[e.RowIndex];
-                var fileCell = Row.Cells[FILECOL];
+                var Row = dataGridView1.Rows[e.RowIndex];
+                var fileCell = Row.Cells[StringConstants.GridColumnFileName];
                 if (fileCell.Value != null)
                 {
                     string s = fileCell.Value.ToString().ToUpper();
@@ -470,7 +470,7 @@ namespace EVRALIX.EE
                     Yc.Style.BackColor = Color.FromArgb(255, 224, 224);
                     // A station outside the grid is unchecked automatically; fixing the location
                     // does not check it again.
-                    Row.Cells[USEDCOL].Value = false;
+                    Row.Cells[StringConstants.GridColumnIsUsed].Value = false;
                 }
                 else
                 {
@@ -484,7 +484,7 @@ namespace EVRALIX.EE
                 if (item == -999)
                 {
                     Row.Cells[5].Style.BackColor = Color.FromArgb(255, 224, 224);
-                    Row.Cells[USEDCOL].Value = false;
+                    Row.Cells[StringConstants.GridColumnIsUsed].Value = false;
                 }
                 else
                 {
@@ -492,7 +492,7 @@ namespace EVRALIX.EE
                 }
 
                 // Grid rows and m_CalTS are assumed to line up by index.
-                m_CalTS[e.RowIndex].IsUsed = Row.Cells[USEDCOL].Value!=null? (bool)Row.Cells[USEDCOL].Value:false;
+                m_CalTS[e.RowIndex].IsUsed = Row.Cells[StringConstants.GridColumnIsUsed].Value!=null? (bool)Row.Cells[StringConstants.GridColumnIsUsed].Value:false;
             }
         }
 
@@ -501,7 +501,7 @@ namespace EVRALIX.EE
         {
             if (e.KeyCode == Keys.Return)
             {
-                btnPlot_Click(sender, e);
+                PlotTS(sender, e);
             }
         }
     }
