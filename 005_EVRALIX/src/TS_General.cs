@@ -10,7 +10,7 @@ using System.IO;
 
 namespace EVRALIX
 {
-    public class TS_General
+    public partial class TS_General
     {
 
         public static List<EFDCChart> CalTS = new List<EFDCChart>();

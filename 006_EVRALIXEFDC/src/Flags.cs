@@ -256,7 +256,30 @@ namespace EVRALIX.EFDC
         Output = 5003,
         Rating = 5004,
         Salinity = 5005,
-        Shellfish = 5006
+        Shellfish = 5006,
+        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        BedSedimentOut = 6001,
+        BedTransport = 6002,
+        Biota = 6003,
+        COND = 6004,
+        ELAG = 6005,
+        GENERIC = 6006,
+        Habitat = 6007,
+        SAND = 6008,
+        SEDIMENT = 6009,
+        Sediments = 6010,
+        Time = 6011,
+        Unknown = 6012,
+        WASP = 6013,
+        WaterColumnTracers = 6014,
+        eAll = 6015,
+        eSVClay = 6016,
+        eSVMud = 6017,
+        eSVSand = 6018,
+        eSedPoreWater = 6019,
+        eSediment = 6020,
+        eSoluble = 6021,
+        eWC = 6022
     }
 
     /// <summary>

@@ -1516,6 +1516,7 @@ namespace EVRALIX.EFDC
         WQMdeg = 9762,
         WQMicr = 9763,
         Z0 = 9764,
+        WQ_SALINITY = 9767,
         ZOOP = 9765
         #endregion
     }

@@ -66,6 +66,27 @@ namespace EVRALIX.EFDC
         Water_Mid = -109,
         /// <summary>The options 007 EE_Calibration names that have no member above.</summary>
         Surface = -201,
-        LayerAverage = -202
+        LayerAverage = -202,
+        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        AirOil = -203,
+        AirWater = -204,
+        Bed = -205,
+        Computed = -206,
+        Concentration = -207,
+        Constant = -208,
+        Exponential = -209,
+        Exposure = -210,
+        Flow = -211,
+        Hydro = -212,
+        Linear = -213,
+        Loading = -214,
+        None = -215,
+        RelativeDepth = -216,
+        TopLayerPhysical = -217,
+        TotalWC = -218,
+        Water = -219,
+        eWCH1Constant = -220,
+        eWCH2Constant = -221,
+        eWCLayers = -222
     }
 }

@@ -48,6 +48,20 @@ namespace EVRALIX.EFDC
         Nitrogen_Limitation,
         /// <summary>The options 007 frmViewOpt names that have no member above.</summary>
         Salinity,
-        Silica
+        Silica,
+        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        Activity = 101,
+        AlgaeEffect = 102,
+        Average = 103,
+        Default = 104,
+        DissolvedOxygen = 105,
+        None = 106,
+        Oxygen = 107,
+        T2_MortalityMax = 108,
+        T3_EC50Max = 109,
+        Thetamin = 110,
+        Total = 111,
+        VelocityMagnitude = 112,
+        WaterDepth = 113
     }
 }

@@ -40,6 +40,23 @@ namespace EVRALIX.EFDC
         BioMassPerVolume_gC,
         BioMassPerVolume_mg,
         BioMassPerVolume_ugC,
-        Daily
+        Daily,
+        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        CELLS = 101,
+        Default = 102,
+        FBMAG_DD = 103,
+        LOG_CELLS = 104,
+        LOG_MG_M2 = 105,
+        MGC_M2 = 106,
+        MG_M2 = 107,
+        NORM_DOC = 108,
+        PtPerLiter = 109,
+        SAV_DD = 110,
+        SFBMAG_DD = 111,
+        T1_Dissociated = 112,
+        T1_SodiumCyanate = 113,
+        T1_Total = 114,
+        biomass_decay = 115,
+        biomass_grow = 116
     }
 }

@@ -15,6 +15,11 @@ namespace EVRALIX.EE
         private Model m_model;
 
         public const int nStatic = 20;
+        /// <summary>The station count line of a calibration list file: keyword and count.</summary>
+        public const string CalFileHeads = "{0}={1}";
+        /// <summary>The flux calibration grid's columns (frmCalibFX) and the data-mode keyword.</summary>
+        public const string LKDESC = "colCalib1", LKINFILE = "colCalib2", LKMODE = "colCalib2", LKEXP = "colCalib3",
+            LKMODEL = "colCalib4", LKX = "colCalib5", LKY = "colCalib6", LKISUSED = "colCalib8", LKMOD_DATA = "DATA";
         public string PlotExt;
 
         public EE_Calibration(Model model)

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace EVRALIX.EE
 {
-    public class EE_Config
+    public partial class EE_Config
     {
         #region Data
         private EFDC.Model _model = null;

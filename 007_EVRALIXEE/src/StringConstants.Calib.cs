@@ -35,5 +35,10 @@ namespace EVRALIX
         public static string FilterLayout = @"Layout files (*.ini)|*.ini|All files (*.*)|*.*";
         public static string StrErrorSavingFile = @"Error saving file";
         public static string TSCalibRunning = @"Running the time series calibration ...";
+        /// <summary>A settings file line: key and value.</summary>
+        public static string IniFormat = @"{0}={1}";
+        public static string AskUpdateTable = @"Do you want to update the table with the stations' values?";
+        public static string RequiredNumericField = @"A numeric value is required.";
+        public static string StretchEnd = @"...";
     }
 }

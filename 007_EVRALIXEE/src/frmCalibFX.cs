@@ -224,7 +224,7 @@ namespace EVRALIX.EE
                 s.VarID = Parameters.SSTAU_BED;
             }
           
-            frmCalibParams cForm = new frmCalibParams(m_model, s, ComparisonType.X335_Flux);
+            frmCalibParams cForm = new frmCalibParams(m_model, s, ComparisonType.FX);
             EVRALIX.Utilities.SetControlCenter(m_parent, cForm);
             if (cForm.ShowDialog(m_parent) == DialogResult.OK)
             {
@@ -268,7 +268,7 @@ namespace EVRALIX.EE
         private void mnu_Paste_Click(object sender, EventArgs e)
         {
 			// Send in the ref fluxes to keep
-            EE_Calibration.PasteFromClipboard(dgvCalib, ComparisonType.X335_Flux, m_CalFlux.ToList());
+            EE_Calibration.PasteFromClipboard(dgvCalib, ComparisonType.FX, m_CalFlux.ToList());
         }
         /// <summary>
         /// Handle inserting a row at a particular location
@@ -297,7 +297,7 @@ namespace EVRALIX.EE
             if (index < 0) index = 0;
             // Add one in and set default type
             Station tmp = new Station(0);
-            tmp.Type = ComparisonType.X335_Flux;
+            tmp.Type = ComparisonType.FX;
 
             // Using default option
             if (index < m_CalFlux.Count) tmp = m_CalFlux[index];
@@ -344,7 +344,7 @@ namespace EVRALIX.EE
                     {
                         // Replaces the list object, so the grid must be rebound to it on the next
                         // line.
-                        m_CalFlux = new BindingList<Station>(EE_Calibration.Read_EE_Calib(m_model, fi, MSection, DataSection, ComparisonType.X335_Flux));
+                        m_CalFlux = new BindingList<Station>(EE_Calibration.Read_EE_Calib(m_model, fi, MSection, DataSection, ComparisonType.FX));
                     }
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog1.FileName));
                     DataGridViewDataShowChanges(m_CalFlux);
@@ -383,7 +383,7 @@ namespace EVRALIX.EE
                             // The count line is written before the station data so the file reads
                             // back with the same section and key names.
                             fo.WriteLine("{0}={1}", CountSection, m_CalFlux.Count);
-                            EE_Calibration.Write_EE_File(fo, m_CalFlux.ToList(), m_model.Grid.KC, DataSection, ComparisonType.X335_Flux);
+                            EE_Calibration.Write_EE_File(fo, m_CalFlux.ToList(), m_model.Grid.KC, DataSection, ComparisonType.FX);
 
                         }
                     }
@@ -447,12 +447,12 @@ namespace EVRALIX.EE
                 return;
 
             // The window passed here is TBegin and TEnd as set by UpdateCalibSettingAll above.
-            m_calibration.CalibrationStatistics_FX(m_model, m_diag, m_stations, ComparisonType.X335_Flux, false, 0, TBegin, TEnd);
+            m_calibration.CalibrationStatistics_FX(m_model, m_diag, m_stations, ComparisonType.FX, false, 0, TBegin, TEnd);
 
             m_diag.Text = "";
             m_diag.Done();
 
-            frmReportsOpts rep = new frmReportsOpts(m_model, m_stations, ComparisonType.X335_Flux, null);
+            frmReportsOpts rep = new frmReportsOpts(m_model, m_stations, ComparisonType.FX, null);
             this.Cursor = Cursors.Default;
             EVRALIX.Utilities.SetControlCenter(this, rep);
             rep.ShowDialog(this);
@@ -496,7 +496,7 @@ namespace EVRALIX.EE
             //Add Layout.jpg image
             if (m_calibration.isUseLayout)
             {
-                string path = Path.Combine(FolderEE.CheckFolder(m_model.WorkPath, FolderEE.FN_Session), EE_Config.Def.ExportFigLayoutFile);
+                string path = Path.Combine(FolderEE.CheckFolder(m_model.WorkPath, FolderEE.ANALYSIS), EE_Config.Def.ExportFigLayoutFile);
                 // Slot 4 of LayoutFile holds the user-chosen layout; when that file is missing,
                 // the default session layout is used.
                 string argfile = m_calibration.LayoutFile[4];
@@ -581,7 +581,7 @@ namespace EVRALIX.EE
             int grpIdx = m_tsgroups[curGrp] > 0 ? m_tsgroups[curGrp] - 1 : 0;
             string file = "";
             this.Cursor = Cursors.WaitCursor;
-            frmPlot.Calitype = ComparisonType.X335_Flux;
+            frmPlot.Calitype = ComparisonType.FX;
             frmPlot.LayoutFile = EE_Config.Def.ExportFigLayoutFile;
             frmPlot.LayoutFilter = "FX";
             EFDCChart chart = frmPlot.EFDC_Chart;
@@ -590,7 +590,7 @@ namespace EVRALIX.EE
             new EVRALIX.ColorChart(false);
             chart.Series.Clear();
             string fileName = Path.Combine(m_model.WorkPath, "CalibrationFX.png");
-            m_calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.X335_Flux, TBegin, TEnd, false);
+            m_calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.FX, TBegin, TEnd, false);
 
             // Targets of this group
             List<Station> stations = new List<Station>();
@@ -624,7 +624,7 @@ namespace EVRALIX.EE
             string folder;
             if (m_calibration.isUseLayout)
             {
-                folder = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.FN_Session);
+                folder = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.ANALYSIS);
                 file = Path.Combine(folder, EE_Config.Def.ExportFigLayoutFile);
                 string argfile = m_calibration.LayoutFile[4];
                 file = File.Exists(argfile) ? argfile : file;
@@ -632,7 +632,7 @@ namespace EVRALIX.EE
             frmPlot.UpdateAxis(true, false);
             EE_Calibration.UpdateLayoutTS(sender, m_model, chart, EVRALIX.TS_General.CalFX, file, title, curGrp, m_diag, false);
             frmPlot.UpdateSeriesAxis();
-            folder = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.FN_Session);
+            folder = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.ANALYSIS);
             // fileName already holds a full path, so Path.Combine returns it unchanged and the
             // folder is ignored.
             frmPlot.ExportGraphic(Path.Combine(folder, fileName), false);
@@ -847,7 +847,7 @@ namespace EVRALIX.EE
                 }
                 // Parameter IDs are resolved again from each station's ViewParID every time, so
                 // typed parameter names take effect.
-                EE_Calibration.GetParams(m_model, stations[i], ComparisonType.X335_Flux, stations[i].ViewParID, chkLoadExist.Checked);
+                EE_Calibration.GetParams(m_model, stations[i], ComparisonType.FX, stations[i].ViewParID, chkLoadExist.Checked);
                 if (stations[i].ParID == 0)
                 {
                     stations[i].VarID = Parameters.SSTAU_BED;
@@ -982,13 +982,13 @@ namespace EVRALIX.EE
                 TEnd = m_model.Calibration.TEnd;
             }
             EVRALIX.frmPlotCalibTS frm = (!(sender is EVRALIX.frmPlotCalibTS) && m_parent is frmMain) ? new EVRALIX.frmPlotCalibTS(m_parent, m_model, (m_parent as frmMain).Manager, null) : (sender as EVRALIX.frmPlotCalibTS);
-            frm.Calitype = ComparisonType.X335_Flux;
+            frm.Calitype = ComparisonType.FX;
             int i = 0;
             bool b = false;
-            b = fi.ReadBoolean(Section, EFDC_Properties.Resource.ini_ts_Cal_isShow, b);
+            b = fi.ReadBoolean(Section, EVRALIX.EFDC.Constants.ini_ts_Cal_isShow, b);
             List<EFDCChart> m_chTS = EVRALIX.TS_General.CalFX;
 
-            i = fi.ReadInteger(Section, EFDC_Properties.Resource.str_MultGrps, i);
+            i = fi.ReadInteger(Section, EVRALIX.EFDC.Constants.str_MultGrps, i);
             // A count of i groups creates i zero placeholders, which are filled from the file only
             // when data is loaded.
             if (i >= 1) m_tsgroups = new List<int>(new int[i]);
@@ -1006,7 +1006,7 @@ namespace EVRALIX.EE
                             m_chartTS.PrePaint += (m_parent as frmMain).DrawWaterMark;
 
                         // Each group entry defaults to its own position j when the key is missing.
-                        m_tsgroups[j - 1] = fi.ReadInteger(Section, string.Format(EFDC_Properties.Resource.str_StlGrp, j), j);
+                        m_tsgroups[j - 1] = fi.ReadInteger(Section, string.Format(EVRALIX.EFDC.Constants.str_StlGrp, j), j);
 
                         m_chTS.Add(m_chartTS);
                         m_chTS[j - 1].ReadIniFile(fi, string.Format(Section + EVRALIX.TS_General.StrSec_StationChart, m_tsgroups[j - 1]), true, false);
@@ -1138,7 +1138,7 @@ namespace EVRALIX.EE
             fo.WriteLine(EVRALIX.StringConstants.IniFormat, "Path", m_model.originalFolder);
             EVRALIX.IniWriter.WriteControl(fo, EE_Config.Def.Window_FormSection, parent);
             int i = 0;
-            fo.WriteLine(EVRALIX.StringConstants.IniFormat, EFDC_Properties.Resource.ini_ts_Cal_isShow, true);
+            fo.WriteLine(EVRALIX.StringConstants.IniFormat, EVRALIX.EFDC.Constants.ini_ts_Cal_isShow, true);
             List<EFDCChart> m_chTS = EVRALIX.TS_General.CalFX;
             int curGrp = (parent as EVRALIX.frmPlotCalibTS).GroupIdx;
             m_chTS[curGrp].Set_Properties((parent as EVRALIX.frmPlotCalibTS).EFDC_Chart, true, false, false, true);
@@ -1147,14 +1147,14 @@ namespace EVRALIX.EE
             if (Groups.Count > 1)
             {
                 System.Windows.Forms.DialogResult prom = System.Windows.Forms.DialogResult.Yes;
-                if (isAsk) prom = MessageBox.Show(EFDC_Properties.Resource.str_QuesMultGrp, EE_Config.ApplicationName(), MessageBoxButtons.YesNo);
+                if (isAsk) prom = MessageBox.Show(EVRALIX.EFDC.Constants.str_QuesMultGrp, EE_Config.ApplicationName(), MessageBoxButtons.YesNo);
                 if (prom == System.Windows.Forms.DialogResult.Yes)
                 {
 
-                    fo.WriteLine(EFDC_Properties.Resource.str_MultGrps + EVRALIX.StringConstants.IniFormat, Groups.Count);
+                    fo.WriteLine(EVRALIX.StringConstants.IniFormat, EVRALIX.EFDC.Constants.str_MultGrps, Groups.Count);
                     for (i = 1; i <= Groups.Count; i++)
                     {
-                        fo.WriteLine(EFDC_Properties.Resource.str_StlGrp + EVRALIX.StringConstants.IniFormat, i, Groups[i - 1]);
+                        fo.WriteLine(EVRALIX.StringConstants.IniFormat, string.Format(EVRALIX.EFDC.Constants.str_StlGrp, i), Groups[i - 1]);
                     }
                     i = 0;
                     foreach (EFDCChart tch in m_chTS)
@@ -1187,9 +1187,9 @@ namespace EVRALIX.EE
         private void dgvCalib_ShowLogInfo(object sender, EventArgs e)
         {
             // Show the LOG of the model folder
-            frmReport frm = new frmReport(EVRALIX.EFDC.EE_Config.Def.JsonFile_Log);
+            frmReport frm = new frmReport(EE_Config.Def.JsonFile_Log);
             frm.Size = new Size(450, 700);
-            frm.LoadFile(frmReport.DocPath(EVRALIX.TrackLogs.FileName));
+            frm.LoadFile(frmReport.DocPath(FileEE.HelpCalib));
             frm.Show();
         }
         /// <summary>
@@ -1215,7 +1215,7 @@ namespace EVRALIX.EE
                 for (int i = 0; i < diff; i++)
                 {
                     Station tmps = new Station(0);
-                    tmps.Type = ComparisonType.X335_Flux;
+                    tmps.Type = ComparisonType.FX;
                     // New rows start at layer 1.
                     tmps.Z = 1;
                     m_CalFlux.Add(tmps);
@@ -1468,7 +1468,7 @@ namespace EVRALIX.EE
         {
             try
             {
-                string path = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.FN_Session);
+                string path = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.ANALYSIS);
                 string defaultFile = Path.Combine(path, EE_Config.Def.ExportFigLayoutFile);
                 string argfile = m_model.Calibration.LayoutFile[4];
                 defaultFile = File.Exists(argfile) ? argfile : defaultFile;

@@ -8,17 +8,10 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using EVRALIX;
 using EVRALIX.EFDC;
-using EVRALIX.Wifdc;
-using EE_Library;
-using frmViewSeriesOptions;
 using System.Runtime.InteropServices;
 using OpenTK;
-using EVRALIX.SVN;
-using BeltaVia;
-using EE;
 using System.Configuration;
-using EVRALIX.CVL;
-using static EFDC.Constants;
+using static EVRALIX.EFDC.Constants;
 
 namespace EVRALIX.EE
 {
@@ -160,10 +153,10 @@ namespace EVRALIX.EE
                 if (ss == null)
                 {
                     ss = new Station(0);
-                    ss.Type = ComparisonType.HFlux;
+                    ss.Type = ComparisonType.HF;
                 }
 
-                frmCalibParams frm = new frmCalibParams(m_model, ss, ComparisonType.HFlux);
+                frmCalibParams frm = new frmCalibParams(m_model, ss, ComparisonType.HF);
                 EVRALIX.Utilities.SetControlCenter(m_parent, frm);
                 if (frm.ShowDialog(m_parent) == DialogResult.OK)
                 {
@@ -187,7 +180,7 @@ namespace EVRALIX.EE
 
         private void miPaste_Click(object sender, EventArgs e)
         {
-            EE_Calibration.PasteFromClipboard(dgvStations, ComparisonType.HFlux, m_model.CalHF);
+            EE_Calibration.PasteFromClipboard(dgvStations, ComparisonType.HF, m_model.CalHF);
         }
 
         private void miDuplicateRow_Click(object sender, EventArgs e)
@@ -213,7 +206,7 @@ namespace EVRALIX.EE
             }
             Station ss;
             ss = new Station(0);
-            ss.Type = ComparisonType.HFlux;
+            ss.Type = ComparisonType.HF;
 
             ss = m_CalHF[lowestR];
 
@@ -233,16 +226,16 @@ namespace EVRALIX.EE
             try
             {
                 OpenFileDialog openFileDialog = new OpenFileDialog();
-                openFileDialog.Title = EEtscoe.DAT;
+                openFileDialog.Title = EFDCChartName.CalHFList;
                 openFileDialog.Filter = EE_ListofFilesforOpen;
                 openFileDialog.FilterIndex = 2;
                 openFileDialog.InitialDirectory = FolderSettings.GetWorkingFolder(m_model.AnalysisPath);
 
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    using (global::IniFile fi = new global::IniFile(openFileDialog.FileName))
+                    using (IniFile fi = new IniFile(openFileDialog.FileName))
                     {
-                        m_model.CalTS = EE_Calibration.Read_EE_Calib(m_model, fi, EEtscoe.DAT, EFDCChartName.CalHF, ComparisonType.HFlux);
+                        m_model.CalTS = EE_Calibration.Read_EE_Calib(m_model, fi, EFDCChartName.CalHFList, EFDCChartName.CalHF, ComparisonType.HF);
                     }
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog.FileName));
                 }
@@ -262,10 +255,10 @@ namespace EVRALIX.EE
             try
             {
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
-                saveFileDialog.Title = EEtscoe.DAT2;
+                saveFileDialog.Title = EFDCChartName.CalHFSave;
                 saveFileDialog.Filter = EE_ListofFilesforSave;
                 saveFileDialog.FilterIndex = 2;
-                saveFileDialog.FileName = EEtscoe.DAT;
+                saveFileDialog.FileName = EFDCChartName.CalHFList;
                 saveFileDialog.InitialDirectory = FolderSettings.GetWorkingFolder(m_model.AnalysisPath);
 
                 if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
@@ -274,9 +267,9 @@ namespace EVRALIX.EE
                     {
                         using (StreamWriter fo = new StreamWriter(saveFileDialog.FileName))
                         {
-                            fo.WriteLine(EE_Header.Headers, EEtscoe.DAT);
+                            fo.WriteLine(SectionFormat, EFDCChartName.CalHFList);
                             fo.WriteLine(EE_Calibration.CalFileHeads, EFDCChartName.CalHF, m_CalHF.Count);
-                            EE_Calibration.Write_EE_File(fo, m_CalHF.ToList(), m_model.Grid.KC, EFDCChartName.CalHF, ComparisonType.HFlux);
+                            EE_Calibration.Write_EE_File(fo, m_CalHF.ToList(), m_model.Grid.KC, EFDCChartName.CalHF, ComparisonType.HF);
                         }
                     }
                     catch (Exception ex)
@@ -308,12 +301,12 @@ namespace EVRALIX.EE
             // is still set.
             if (m_tsgroups == null || m_tsgroups.Count == 0) { return; }
 
-            calib.CalibrationStatistics_TS(m_model, _diag, m_stations, ComparisonType.HFlux, cbResults.Checked, 0, TBegin, TEnd);
+            calib.CalibrationStatistics_TS(m_model, _diag, m_stations, ComparisonType.HF, cbResults.Checked, 0, TBegin, TEnd);
 
             m_diag.Text = "";
             m_diag.Done();
 
-            frmReportsOpts frm = new frmReportsOpts(m_model, m_stations, ComparisonType.HFlux);
+            frmReportsOpts frm = new frmReportsOpts(m_model, m_stations, ComparisonType.HF);
             this.Cursor = Cursors.Default;
             EVRALIX.Utilities.SetControlCenter(this, frm);
             frm.ShowDialog(this);
@@ -360,7 +353,7 @@ namespace EVRALIX.EE
 
             if (calib.isUseLayout)
             {
-                string layoutf = Path.Combine(FolderEE.CheckFolder(m_model.WorkPath, FolderEE.Resource), FileDialogLayout);
+                string layoutf = Path.Combine(FolderEE.CheckFolder(m_model.WorkPath, FolderEE.ANALYSIS), FileDialogLayout);
                 string userlayout = calib.LayoutFile[3];
                 // A user-chosen layout file (LayoutFile[3]) is used when it exists. Otherwise the
                 // default layout in the Resource folder is used.
@@ -508,7 +501,7 @@ namespace EVRALIX.EE
             int curIdxBox = m_tsgroups[groupID] > 0 ? m_tsgroups[groupID] - 1 : 0;
             UpdateData();
 
-            _thisbox.Calitype = ComparisonType.HFlux;
+            _thisbox.Calitype = ComparisonType.HF;
             _thisbox.LayoutFile = FileDialogLayout;
             _thisbox.LayoutFilter = FileOpenLayoutFilter;
             _thisbox.Section = "Section  " + (curIdxBox + 1).ToString("00");
@@ -536,7 +529,7 @@ namespace EVRALIX.EE
             {
                 return;
             }
-            EEcalib.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.HFlux, TBegin, TEnd, false);
+            EEcalib.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.HF, TBegin, TEnd, false);
 
             List<Station> Result;
             // A chart opened from the view menu shows only the one station picked for that menu
@@ -559,12 +552,12 @@ namespace EVRALIX.EE
             calib = m_model.Calibration;
             if (Result == null || Result.Count == 0) { return; }
 
-            EE_Calibration.PlottingStation(m_model, Result, ComparisonType.HFlux, c, groupID, ref initFile, m_diag);
+            EE_Calibration.PlottingStation(m_model, Result, ComparisonType.HF, c, groupID, ref initFile, m_diag);
 
             // The exported chart file is named after the first plotted station and lives in the
             // Graph folder. If that file exists and load-existing is on, the station is marked as
             // loaded from it. A chart that ends up with no series also marks that station unused.
-            initFile = Path.Combine(FolderEE.CheckFolder(m_model.WorkPath, FolderEE.Graph), Result[0].FileExport);
+            initFile = Path.Combine(FolderEE.CheckFolder(m_model.WorkPath, FolderEE.PLOTS), Result[0].FileExport);
             if (!Result[0].IsLoadExported && calib.isLoadExisting && File.Exists(initFile))
             {
                 Result[0].IsLoadExported = true;
@@ -575,12 +568,12 @@ namespace EVRALIX.EE
                 }
             }
 
-            string imgLabel = string.Format("{0}_{1}", StationId.HFlux.ToName(), curIdxBox + 1);
+            string imgLabel = string.Format("{0}_{1}", ComparisonType.HF.ToString(), curIdxBox + 1);
             string chartFile;
             string layoutf = "";
             if (calib.isUseLayout)
             {
-                chartFile = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.Resource);
+                chartFile = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.ANALYSIS);
                 layoutf = Path.Combine(chartFile, FileDialogLayout);
                 string userlayout = calib.LayoutFile[3];
                 layoutf = (File.Exists(userlayout) ? userlayout : layoutf);
@@ -589,7 +582,7 @@ namespace EVRALIX.EE
             _thisbox.UpdateAxis(true, false);
             EE_Calibration.UpdateLayoutTS(sender, m_model, c, TS_General.CalHF, layoutf, imgLabel, groupID, m_diag, false);
             _thisbox.UpdateSeriesAxis();
-            chartFile = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.Resource);
+            chartFile = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.ANALYSIS);
             // The chart image is written to the Resource folder, while the CSV files below go to
             // the Graph folder.
             _thisbox.ExportGraphic(Path.Combine(chartFile, initFile), false);
@@ -597,7 +590,7 @@ namespace EVRALIX.EE
             if (calib.isGenExported)
             {
                 initFile = Path.GetFileNameWithoutExtension(initFile) + ".csv";
-                chartFile = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.Graph);
+                chartFile = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.PLOTS);
                 bool found = false;
 
                 if (c.Series != null || c.Series.Count > 0)
@@ -657,7 +650,7 @@ namespace EVRALIX.EE
             {
                 string wp = Path.Combine(m_model.WorkPath, "EFDCExplorer");
                 string section = FileSettingsPrefix + (i + 1).ToString("00");
-                global::IniFile iniFile1 = new global::IniFile(wp);
+                IniFile iniFile1 = new IniFile(wp);
                 Dictionary<string, string> readSection = new Dictionary<string, string>();
                 readSection = iniFile1.ReadSection(section);
 
@@ -1034,7 +1027,7 @@ namespace EVRALIX.EE
                 }
                 // A null Use cell counts as unused.
                 calHF[i].IsUsed = r.Cells["Id"].Value != null ? (bool)r.Cells["Id"].Value : false;
-                EE_Calibration.GetParams(m_model, calHF[i], ComparisonType.HFlux, calHF[i].ViewParID, cbLoadExisting.Checked);
+                EE_Calibration.GetParams(m_model, calHF[i], ComparisonType.HF, calHF[i].ViewParID, cbLoadExisting.Checked);
                 calHF[i].isHF = true;
 
             }
@@ -1054,7 +1047,7 @@ namespace EVRALIX.EE
         /// name, which is CalHF_1 when the section is CalHF and CalHF otherwise. The first section
         /// that has keys wins.
         /// </summary>
-        private void ReadPlotConfigs(global::IniFile fi, EFDCChart chart, string Section, bool LoadData = false)
+        private void ReadPlotConfigs(IniFile fi, EFDCChart chart, string Section, bool LoadData = false)
         {
             if (fi.ReadSection(Section).Count > 0)
             {
@@ -1088,7 +1081,7 @@ namespace EVRALIX.EE
         /// <param name="sender"></param>
         /// <param name="LoadData">True to read time series</param>
         /// <param name="isLocation">True for read window locations</param>
-        public void ReadIniFile(global::IniFile fi, string Section, object sender, bool LoadData = false, bool isLocation = true, bool isShow = true, IODiagnostic diag = null)
+        public void ReadIniFile(IniFile fi, string Section, object sender, bool LoadData = false, bool isLocation = true, bool isShow = true, IODiagnostic diag = null)
         {
             string Name = "Calibration Form";
             int grpCount = 0;
@@ -1115,7 +1108,7 @@ namespace EVRALIX.EE
                 thisform = sender as frmPlotCalibTS;
             }
 
-            thisform.Calitype = ComparisonType.HFlux;
+            thisform.Calitype = ComparisonType.HF;
             isnewcfg = fi.ReadBoolean(Section, FileIsNewKey, isnewcfg);
 
 
@@ -1286,7 +1279,7 @@ namespace EVRALIX.EE
                 {
                     Station s;
                     s = new Station(0);
-                    s.Type = ComparisonType.HFlux;
+                    s.Type = ComparisonType.HF;
                     m_CalHF.Add(s);
                 }
             }
@@ -1321,7 +1314,7 @@ namespace EVRALIX.EE
         {
             try
             {
-                string layoutf = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.Resource);
+                string layoutf = FolderEE.CheckFolder(m_model.WorkPath, FolderEE.ANALYSIS);
                 string f = Path.Combine(layoutf, FileDialogLayout);
                 string userlayout = m_model.Calibration.LayoutFile[3];
                 f = File.Exists(userlayout) ? userlayout : f;

@@ -39,7 +39,7 @@ namespace EVRALIX.EE
         public frmCalibParams()
         {
             // Default used when the form is made without a station.
-            m_CaliType = ComparisonType.TimeSeries;
+            m_CaliType = ComparisonType.TS;
 
             InitializeComponent();
 
@@ -326,7 +326,7 @@ namespace EVRALIX.EE
             station.X = tXCoord.Text.ParseDbl(station.X);
             station.Y = tYCoord.Text.ParseDbl(station.Y);
 
-            if (m_CaliType == ComparisonType.TransectPlot)
+            if (m_CaliType == ComparisonType.CR)
             {
                 // Only transect plots take Z from the Z box, which replaces any depth or boundary
                 // index stored by the layer step.
@@ -380,7 +380,7 @@ namespace EVRALIX.EE
                     // Both depth cases store the typed value in Z; a failed parse stores 0.
                     Double.TryParse(tWCCaliParam.Text, out k);
                     station.Z = k;
-                    tKVal = (int)BedOption.SpecifiedDepth;
+                    tKVal = (int)BedOption.FixedDepth;
                     break;
 
                 // relative depth
@@ -414,12 +414,12 @@ namespace EVRALIX.EE
                 }
                 else
                 {
-                    return BedOption.TopLayerPhysical;
+                    return BedOption.TopLay;
                 }
             }
             catch (Exception)
             {
-                return BedOption.TopLayerPhysical;
+                return BedOption.TopLay;
             }
         }
 
@@ -434,12 +434,12 @@ namespace EVRALIX.EE
 
             Group tSelGroup = GetCbxGroupSelVal();
 
-            if (tSelGroup == Group.BedSolids)
+            if (tSelGroup == Group.SedimentBed)
             {
                 BedOption e = GetBedOption();
                 // The "specified cell" entry is stored as the layer number itself, so K greater
                 // than zero means a layer and other values are option codes.
-                tKVal = e == BedOption.SpecifiesCell ? (Int32)nudSpecifiedCell.Value : (Int32)e;
+                tKVal = e == BedOption.ByLayer ? (Int32)nudSpecifiedCell.Value : (Int32)e;
             }
             else if (tSelGroup != Group.WaterColumnTracers)
             {
@@ -452,13 +452,13 @@ namespace EVRALIX.EE
                 else
                 {
                     WCOption e = getWCOption();
-                    tKVal = e == WCOption.SpecifiesCell ? (Int32)nudSpecifiedCell.Value : (Int32)e;
+                    tKVal = e == WCOption.ByLayer ? (Int32)nudSpecifiedCell.Value : (Int32)e;
 
                     // A failed parse leaves z at 0, but Z is only written for the two depth
                     // options.
                     Single.TryParse(tWCCaliParam.Text, out z);
 
-                    if (e == WCOption.SpecifiedDepth || e == WCOption.RelativeDepth)
+                    if (e == WCOption.FixedDepth || e == WCOption.RelativeDepth)
                     {
                         station.Z = z;
                     }
@@ -469,7 +469,7 @@ namespace EVRALIX.EE
 
             // Compares against the layer value just stored, so a bed or algae option whose number
             // equals BoundaryId would also take this branch.
-            if (tKVal == (Int32)WCOption.BoundaryId && cbxTransectsDirections.SelectedItem != null)
+            if (tKVal == (Int32)WCOption.WithdrawalReturn && cbxTransectsDirections.SelectedItem != null)
             {
                 station.Info = cbxTransectsDirections.SelectedItem.ToString();
                 // For the boundary option Z stores the list index of the chosen boundary group,
@@ -514,7 +514,7 @@ namespace EVRALIX.EE
             // in.
             switch (station.K)
             {
-                case (int)WCOption.SpecifiesCell:
+                case (int)WCOption.ByLayer:
                     lblParamK.Visible = true;
                     lblParamK.Text = "Layer:";
                     nudSpecifiedCell.Visible = true;
@@ -531,7 +531,7 @@ namespace EVRALIX.EE
                     break;
 
                 // specified depth
-                case (int)WCOption.SpecifiedDepth:
+                case (int)WCOption.FixedDepth:
                     lblParamK.Visible = true;
                     nudSpecifiedCell.Visible = true;
                     lblParamK.Text = "Layer Elev (m):";
@@ -551,7 +551,7 @@ namespace EVRALIX.EE
                     cbxWaterColumnOption.SelectedIndex = 4;
                     break;
 
-                case (int)WCOption.BoundaryId:
+                case (int)WCOption.WithdrawalReturn:
                     cbxWaterColumnOption.SelectedIndex = 5;
                     break;
             }
@@ -583,18 +583,18 @@ namespace EVRALIX.EE
                 lblParamK.Visible = true;
                 lblParamK.Text = "Layer:";
                 nudSpecifiedCell.Visible = true;
-                cbxWaterColumnOption.SelectedValue = WCOption.SpecifiesCell;
+                cbxWaterColumnOption.SelectedValue = WCOption.ByLayer;
                 nudSpecifiedCell.Value = station.K;
             }
             else if (station.K == (int)WCOption.AllLayers)
             {
                 cbxWaterColumnOption.SelectedValue = WCOption.AllLayers;
             }
-            else if (station.K == (int)WCOption.SpecifiedDepth)
+            else if (station.K == (int)WCOption.FixedDepth)
             {
                 lblParamK.Visible = true;
                 lblParamK.Text = "Specified Depth:";
-                cbxWaterColumnOption.SelectedValue = WCOption.SpecifiedDepth;
+                cbxWaterColumnOption.SelectedValue = WCOption.FixedDepth;
                 tWCCaliParam.Text = station.Z.ToString("f2");
             }
             else if (station.K == (int)WCOption.RelativeDepth)
@@ -604,9 +604,9 @@ namespace EVRALIX.EE
                 cbxWaterColumnOption.SelectedValue = WCOption.RelativeDepth;
                 tWCCaliParam.Text = station.Z.ToString("f2");
             }
-            else if (station.K == (int)WCOption.BoundaryId)
+            else if (station.K == (int)WCOption.WithdrawalReturn)
             {
-                cbxWaterColumnOption.SelectedValue = WCOption.BoundaryId;
+                cbxWaterColumnOption.SelectedValue = WCOption.WithdrawalReturn;
                 // The boundary list has to be filled before an index can be selected in it.
                 FillBCLocations();
 
@@ -633,6 +633,16 @@ namespace EVRALIX.EE
 
         // ----------------------------------------------------------------
 
+        /// <summary>
+        /// Shows the layer option widgets of the chosen quantity: the bed's for a sediment bed
+        /// quantity, the water column's for the others.
+        /// </summary>
+        private void SelBedLkupWidgets()
+        {
+            if (m_Parameter != null && m_Parameter.Group == Group.SedimentBed) SelectBedOption();
+            else SelectWCOption();
+        }
+
         private void SelectBedOption()
         {
             nudSpecifiedCell.Visible = false;
@@ -644,20 +654,20 @@ namespace EVRALIX.EE
                 lblParamK.Visible = true;
                 lblParamK.Text = "Layer:";
                 nudSpecifiedCell.Visible = true;
-                cbxWaterColumnOption.SelectedValue = BedOption.SpecifiesCell;
+                cbxWaterColumnOption.SelectedValue = BedOption.ByLayer;
                 nudSpecifiedCell.Value = station.K;
             }
-            else if (station.K == (int)BedOption.TopLayerPhysical)
+            else if (station.K == (int)BedOption.TopLay)
             {
-                cbxWaterColumnOption.SelectedValue = BedOption.TopLayerPhysical;
+                cbxWaterColumnOption.SelectedValue = BedOption.TopLay;
             }
-            else if (station.K == (int)BedOption.AllLayers)
+            else if (station.K == (int)BedOption.AllLays)
             {
-                cbxWaterColumnOption.SelectedValue = BedOption.AllLayers;
+                cbxWaterColumnOption.SelectedValue = BedOption.AllLays;
             }
-            else if (station.K == (int)BedOption.SpecifiedDepth)
+            else if (station.K == (int)BedOption.FixedDepth)
             {
-                cbxWaterColumnOption.SelectedValue = BedOption.SpecifiedDepth;
+                cbxWaterColumnOption.SelectedValue = BedOption.FixedDepth;
             }
             else if (station.K == (int)BedOption.FlowBoundary)
             {
@@ -685,14 +695,14 @@ namespace EVRALIX.EE
                 case -6:
                     return -1;
 
-                case (int)WCOption.SpecifiedDepth:
-                    return (int)WCOption.SpecifiedDepth;
+                case (int)WCOption.FixedDepth:
+                    return (int)WCOption.FixedDepth;
 
                 case (int)WCOption.RelativeDepth:
                     return (int)WCOption.RelativeDepth;
 
-                case (int)WCOption.BoundaryId:
-                    return (int)WCOption.BoundaryId;
+                case (int)WCOption.WithdrawalReturn:
+                    return (int)WCOption.WithdrawalReturn;
 
                 default:
                     // Values not matched above are kept only as a layer from 1 to KC; anything
@@ -815,7 +825,7 @@ namespace EVRALIX.EE
             lblZco.Visible = false;
             tZCoord.Visible = false;
 
-            if (m_CaliType == ComparisonType.TransectPlot)
+            if (m_CaliType == ComparisonType.CR)
             {
                 // Transect plots show an extra row of file controls, so the form grows by one
                 // button height plus 10 pixels.
@@ -906,16 +916,16 @@ namespace EVRALIX.EE
 
         // ----------------------------------------------------------------
 
-        private static List<b<string, Parameter_Codes>> GetCodesBetween(List<Parameter_Codes> codes, int lower, int upper)
+        private static List<KeyValuePair<string, Parameter_Codes>> GetCodesBetween(List<Parameter_Codes> codes, int lower, int upper)
         {
             // Both bounds are exclusive: 800 and 896 give codes 801 to 895, so the spatial plot
             // leaves out 896 to 899.
             return codes
                 .Where(x => (int)x > lower && (int)x < upper)
-                .Select(value => new b<string, Parameter_Codes>(
+                .Select(value => new KeyValuePair<string, Parameter_Codes>(
                     (Attribute.GetCustomAttribute(value.GetType().GetField(value.ToString()), typeof(DescriptionAttribute)) as DescriptionAttribute).Description,
                     value))
-                .OrderBy(item => item.value)
+                .OrderBy(item => item.Value)
                 .ToList();
         }
 
@@ -942,17 +952,17 @@ namespace EVRALIX.EE
         {
             switch (group)
             {
-                case Group.WaterColumnConstituent:
+                case Group.WaterColumn:
                 case Group.WaterQuality:
                 case Group.WaterColumnTracers:
                 case Group.Hydrodynamics:
                     Dictionary<WCOption, String> tdict = new Dictionary<WCOption, string>();
                     tdict.Add(WCOption.AllLayers, WCOption.AllLayers.GetDescription());
                     tdict.Add(WCOption.TopLayerPhysical, WCOption.TopLayerPhysical.GetDescription());
-                    tdict.Add(WCOption.SpecifiesCell, WCOption.SpecifiesCell.GetDescription());
-                    tdict.Add(WCOption.SpecifiedDepth, WCOption.SpecifiedDepth.GetDescription());
+                    tdict.Add(WCOption.ByLayer, WCOption.ByLayer.GetDescription());
+                    tdict.Add(WCOption.FixedDepth, WCOption.FixedDepth.GetDescription());
                     tdict.Add(WCOption.RelativeDepth, WCOption.RelativeDepth.GetDescription());
-                    tdict.Add(WCOption.BoundaryId, WCOption.BoundaryId.GetDescription());
+                    tdict.Add(WCOption.WithdrawalReturn, WCOption.WithdrawalReturn.GetDescription());
                     cbxWaterColumnOption.DataSource = new BindingSource(tdict, null);
                     cbxWaterColumnOption.DisplayMember = "Value";
                     cbxWaterColumnOption.ValueMember = "Key";
@@ -980,7 +990,7 @@ namespace EVRALIX.EE
                 cbxVariable.DataSource = null;
                 cbxVariable.Visible = true;
 
-                List<Parameter.Parameter> parameters = m_Model.Parameters.GetQuatities(tSelGroup, Parameter.Parameter.VIEW_TS, true, m_CaliType == ComparisonType.TransectPlot, false);
+                List<Parameter.Parameter> parameters = m_Model.Parameters.GetQuatities(tSelGroup, Parameter.Parameter.VIEW_TS, true, m_CaliType == ComparisonType.CR, false);
                 // Vertical constituent output is dropped from this list.
                 cbxVariable.DataSource = parameters.Where(q => q.ID != Parameters.WQConstituentVertical).ToList();
 
@@ -1007,9 +1017,9 @@ namespace EVRALIX.EE
 
             switch (tSelGroup)
             {
-                case Group.BedSolids:
+                case Group.SedimentBed:
                     if (cbxWaterColumnOption.SelectedValue is BedOption &&
-                        (BedOption)cbxWaterColumnOption.SelectedValue == BedOption.SpecifiesCell)
+                        (BedOption)cbxWaterColumnOption.SelectedValue == BedOption.ByLayer)
                     {
                         lblParamK.Visible = true;
                         lblParamK.Text = "Layer:";
@@ -1020,21 +1030,21 @@ namespace EVRALIX.EE
 
                 case Group.WaterLevel:
                 case Group.Hydrodynamics:
-                case Group.WaterColumnConstituent:
-                case Group.WindWaves:
+                case Group.WaterColumn:
+                case Group.WaveParams:
                 case Group.WaterQuality:
                 case Group.SedimentFlux:
                     if (cbxWaterColumnOption.SelectedValue is WCOption)
                     {
                         WCOption opt = (WCOption)cbxWaterColumnOption.SelectedValue;
 
-                        if (opt == WCOption.SpecifiesCell)
+                        if (opt == WCOption.ByLayer)
                         {
                             lblParamK.Visible = true;
                             lblParamK.Text = "Layer:";
                             nudSpecifiedCell.Visible = true;
                         }
-                        else if (opt == WCOption.SpecifiedDepth)
+                        else if (opt == WCOption.FixedDepth)
                         {
                             lblParamK.Visible = true;
                             lblParamK.Text = "Layer Elev (m):";
@@ -1046,7 +1056,7 @@ namespace EVRALIX.EE
                             lblParamK.Text = "Fraction of Depth:";
                             tWCCaliParam.Visible = true;
                         }
-                        else if (opt == WCOption.BoundaryId)
+                        else if (opt == WCOption.WithdrawalReturn)
                         {
                             FillBCLocations();
 
@@ -1061,7 +1071,7 @@ namespace EVRALIX.EE
                         }
                     }
                     else if (cbxWaterColumnOption.SelectedValue is BedOption &&
-                             (BedOption)cbxWaterColumnOption.SelectedValue == BedOption.SpecifiesCell)
+                             (BedOption)cbxWaterColumnOption.SelectedValue == BedOption.ByLayer)
                     {
                         lblParamK.Visible = true;
                         lblParamK.Text = "Layer:";
@@ -1231,9 +1241,9 @@ namespace EVRALIX.EE
                 }
 
                 Dictionary<BedOption, String> lkup = new Dictionary<BedOption, String>();
-                lkup.Add(BedOption.AllLayers, BedOption.AllLayers.GetDescription());
-                lkup.Add(BedOption.SpecifiesCell, BedOption.SpecifiesCell.GetDescription());
-                lkup.Add(BedOption.SpecifiedDepth, BedOption.SpecifiedDepth.GetDescription());
+                lkup.Add(BedOption.AllLays, BedOption.AllLays.GetDescription());
+                lkup.Add(BedOption.ByLayer, BedOption.ByLayer.GetDescription());
+                lkup.Add(BedOption.FixedDepth, BedOption.FixedDepth.GetDescription());
 
                 cbxWaterColumnOption.DataSource = new BindingSource(lkup, null);
                 cbxWaterColumnOption.DisplayMember = "Value";
@@ -1307,10 +1317,10 @@ namespace EVRALIX.EE
                     Dictionary<WCOption, String> tdict = new Dictionary<WCOption, string>();
                     tdict.Add(WCOption.AllLayers, WCOption.AllLayers.GetDescription());
                     tdict.Add(WCOption.TopLayerPhysical, WCOption.TopLayerPhysical.GetDescription());
-                    tdict.Add(WCOption.SpecifiesCell, WCOption.SpecifiesCell.GetDescription());
-                    tdict.Add(WCOption.SpecifiedDepth, WCOption.SpecifiedDepth.GetDescription());
+                    tdict.Add(WCOption.ByLayer, WCOption.ByLayer.GetDescription());
+                    tdict.Add(WCOption.FixedDepth, WCOption.FixedDepth.GetDescription());
                     tdict.Add(WCOption.RelativeDepth, WCOption.RelativeDepth.GetDescription());
-                    tdict.Add(WCOption.BoundaryId, WCOption.BoundaryId.GetDescription());
+                    tdict.Add(WCOption.WithdrawalReturn, WCOption.WithdrawalReturn.GetDescription());
                     cbxWaterColumnOption.DataSource = new BindingSource(tdict, null);
                     cbxWaterColumnOption.DisplayMember = "Value";
                     cbxWaterColumnOption.ValueMember = "Key";
@@ -1494,7 +1504,7 @@ namespace EVRALIX.EE
             int subOptionHeight = lblCaliSubOption.Top + cbxCaliSuspSolidsFrac.Height + pad;
 
             // Vertical profiles skip the layer option group, since the whole column is shown.
-            bool notProfile = m_CaliType != ComparisonType.VerticalProfile;
+            bool notProfile = m_CaliType != ComparisonType.VP;
 
             switch (paramid)
             {

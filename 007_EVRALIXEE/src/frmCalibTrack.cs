@@ -24,7 +24,7 @@ namespace EVRALIX.EE
         protected List<int> m_tsgroups;
         //cruise
         protected Cruise m_cruise;
-        protected string m_filenotfound = EVRALIX.CommonLib.GetErrorText(34);
+        protected string m_filenotfound = EVRALIX.lang.get_lang_msg(34);
         //list stations
         protected List<Station> m_stations = new List<Station>();
         //IODiagnostic
@@ -58,7 +58,7 @@ namespace EVRALIX.EE
             m_cruise = new Cruise(model);
 
             dgvCalTrack.AutoGenerateColumns = false;
-            dgvCalTrack.TopLeftHeaderCell.Value = EVRALIX.CommonLib.GetErrorText(87);
+            dgvCalTrack.TopLeftHeaderCell.Value = EVRALIX.lang.get_lang_msg(87);
 
             // The grid edits these new Station objects rather than the model's list.
             // model.CalTrack is replaced with them only on OK or after a plot.
@@ -146,7 +146,7 @@ namespace EVRALIX.EE
             frmPlotCalibVP frm = sender as frmPlotCalibVP;
             // The row and column layout is copied to every profile chart only after the user
             // confirms, and only when at least one group exists.
-            if (m_tsgroups.Count > 0 && System.Windows.Forms.MessageBox.Show(EVRALIX.CommonLib.GetErrorText(L1.M1173), EE_Config.ApplicationName(), MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+            if (m_tsgroups.Count > 0 && System.Windows.Forms.MessageBox.Show(EVRALIX.lang.get_lang_msg(1173), EE_Config.ApplicationName(), MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
                 foreach (MultiChart MT in TS_General.CalCRP)
                 {
@@ -219,10 +219,10 @@ namespace EVRALIX.EE
                 if (s == null)
                 {
                     s = new Station(0);
-                    s.Type = ComparisonType.ElevationVSTime;
+                    s.Type = ComparisonType.CR;
                 }
 
-                frmCalibParams f = new frmCalibParams(m_model, s, ComparisonType.ElevationVSTime);
+                frmCalibParams f = new frmCalibParams(m_model, s, ComparisonType.CR);
                 EVRALIX.Utilities.SetControlCenter(this.m_parent, f);
                 if (f.ShowDialog(this.m_parent) == DialogResult.OK)
                 {
@@ -254,7 +254,7 @@ namespace EVRALIX.EE
         //paste data
         private void Paste_Click(object sender, EventArgs e)
         {
-            EE_Calibration.PasteFromClipboard(dgvCalTrack, ComparisonType.ElevationVSTime, m_CalTrack.ToList());
+            EE_Calibration.PasteFromClipboard(dgvCalTrack, ComparisonType.CR, m_CalTrack.ToList());
         }
 
         //insert row to current datagrid
@@ -279,7 +279,7 @@ namespace EVRALIX.EE
             }
 
             Station sm = new Station(0);
-            sm.Type = ComparisonType.ElevationVSTime;
+            sm.Type = ComparisonType.CR;
             if (max < m_CalTrack.Count)
                 sm = m_CalTrack[max];
 
@@ -304,8 +304,8 @@ namespace EVRALIX.EE
             try
             {
                 OpenFileDialog d = new OpenFileDialog();
-                d.Title = EVRALIX.CommonLib.GetErrorText(23);
-                d.Filter = EVRALIX.CommonLib.GetFilterText(0);
+                d.Title = EVRALIX.lang.get_lang_msg(23);
+                d.Filter = EVRALIX.EFDC.Constants.EE_ListofFilesforOpen;
                 // FilterIndex is 1-based, so 2 selects the second entry of the filter list.
                 d.FilterIndex = 2;
                 d.InitialDirectory = EVRALIX.FolderSettings.GetWorkingFolder(m_model.AnalysisPath);
@@ -316,7 +316,7 @@ namespace EVRALIX.EE
                         // The file is read as an INI file under the VP_Config.DataTimeColumn
                         // section. The station file path is taken from the key
                         // CalTrackStationFile, with an empty default.
-                        m_CalTrack = new BindingList<Station>(EE_Calibration.Read_EE_Calib(m_model, fi, VP_Config.DataTimeColumn, EVRALIX.CommonLib.GetFilterText(0), ComparisonType.CrossSection));
+                        m_CalTrack = new BindingList<Station>(EE_Calibration.Read_EE_Calib(m_model, fi, VP_Config.DataTimeColumn, EVRALIX.EFDC.Constants.EE_ListofFilesforOpen, ComparisonType.CR));
                         m_model.CalTrackStationFile = fi.ReadString(VP_Config.DataTimeColumn, "CalTrackStationFile", "");
                         FolderSettings.SetWorkingFolder(Path.GetDirectoryName(d.FileName));
                         BindingEvent(m_CalTrack);
@@ -336,10 +336,10 @@ namespace EVRALIX.EE
             try
             {
                 SaveFileDialog d = new SaveFileDialog();
-                d.Title = EVRALIX.CommonLib.GetErrorText(22);
-                d.Filter = EVRALIX.CommonLib.GetFilterText(0);
+                d.Title = EVRALIX.lang.get_lang_msg(22);
+                d.Filter = EVRALIX.EFDC.Constants.EE_ListofFilesforOpen;
                 d.FilterIndex = 2;
-                d.FileName = EVRALIX.CommonLib.GetErrorText(23);
+                d.FileName = EVRALIX.lang.get_lang_msg(23);
                 d.InitialDirectory = EVRALIX.FolderSettings.GetWorkingFolder(m_model.AnalysisPath);
                 if (d.ShowDialog(this) == DialogResult.OK)
                 {
@@ -351,9 +351,9 @@ namespace EVRALIX.EE
                             // The header line, then the count line, must come before the station
                             // records that Write_EE_File writes. Together they give the section
                             // and the number of rows to read back.
-                            fo.WriteLine(EVRALIX.CommonLib.GetErrorText(46), VP_Config.DataTimeColumn);
+                            fo.WriteLine(EVRALIX.lang.get_lang_msg(46), VP_Config.DataTimeColumn);
                             fo.WriteLine("{0},{1}", "Calibrationw", m_CalTrack.Count);
-                            EE_Calibration.Write_EE_File(fo, m_CalTrack.ToList(), m_model.Grid.KC, "Calibration", ComparisonType.ElevationVSTime);
+                            EE_Calibration.Write_EE_File(fo, m_CalTrack.ToList(), m_model.Grid.KC, "Calibration", ComparisonType.CR);
                         }
                     }
 
@@ -391,7 +391,7 @@ namespace EVRALIX.EE
             // 0.0104167 day. If the text does not parse, TryParse sets tol to 0, so the starting
             // value of 15 is not kept.
             cal.TimeTol = tol / (60.0f * 24.0f);
-            diag.Text = EVRALIX.CommonLib.GetErrorText(35);
+            diag.Text = EVRALIX.lang.get_lang_msg(35);
             UpdatePlotINFO(ref m_CalTrack);
             // The groups are rebuilt from the grid's checks. With none checked, the method returns
             // early and the wait cursor is left set.
@@ -406,11 +406,11 @@ namespace EVRALIX.EE
             }
             // Statistics are built only for m_stations, which GetTsGroup has just filled with the
             // checked stations.
-            cal.CalibrationCruiseStatistics(m_model, diag, m_stations, m_cruise, ComparisonType.ElevationVSTime, false, 0);
+            cal.CalibrationCruiseStatistics(m_model, diag, m_stations, m_cruise, ComparisonType.CR, false, 0);
             m_diag.Text = "";
             m_diag.Done();
 
-            frmReportsOpts f = new frmReportsOpts(m_model, m_stations, ComparisonType.ElevationVSTime, null);
+            frmReportsOpts f = new frmReportsOpts(m_model, m_stations, ComparisonType.CR, null);
             Cursor = Cursors.Default;
             Utilities.SetControlCenter(this, f);
             f.ShowDialog(this);
@@ -441,7 +441,7 @@ namespace EVRALIX.EE
                 // or report.
                 if (isUSGS && IsUsed && !File.Exists(txtFilePath.Text))
                 {
-                    MessageBox.Show(EVRALIX.CommonLib.GetErrorText(34), EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(EVRALIX.lang.get_lang_msg(34), EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return false;
                 }
             }
@@ -529,7 +529,7 @@ namespace EVRALIX.EE
             // layout folder is used.
             if (m_model.Calibration.isUseLayout)
             {
-                string layfolder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.CommonLib.GetErrorText(20));
+                string layfolder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(20));
                 string layfile = Path.Combine(layfolder, EE_Config.ModelLayoutFormatFileName);
                 string setlayfile = m_model.Calibration.LayoutFile[7];
                 layfile = File.Exists(setlayfile) ? setlayfile : layfile;
@@ -570,7 +570,7 @@ namespace EVRALIX.EE
             // group value of 3 gives curidx 2 and section "Calib" + 3. A value of 0 or less falls
             // back to 0.
             int curidx = m_tsgroups[idx] > 0 ? m_tsgroups[idx] - 1 : 0;
-            frm.Calitype = ComparisonType.ElevationVSTime;
+            frm.Calitype = ComparisonType.CR;
             frm.LayoutFile = EE_Config.ModelLayoutFileName;
             frm.LayoutFilter = EE_Config.CalibrationFilterName;
             frm.Section = "Calib" + (curidx + 1).ToString(EVRALIX.Utilities.FloatSymbolFormat4());
@@ -587,7 +587,7 @@ namespace EVRALIX.EE
 
             // The model results for m_stations are loaded before m_stations[idx] is read. The last
             // argument differs between the time-series call and the profile call.
-            m_model.Calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.ElevationVSTime, -1, -1, true);
+            m_model.Calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.CR, -1, -1, true);
             Station s = m_stations[idx];
             EFDCChart ts = frm.EFDC_Chart;
             ChartAxis axisbottom = ts.BottomAxis;
@@ -599,13 +599,13 @@ namespace EVRALIX.EE
             axisbottom.Units = new EVRALIX.Units[] { new UnitTimeDay(), new UnitTimeDay() };
             axisbottom.Title.Text = "Date";
 
-            m_diag.Text = EVRALIX.CommonLib.GetErrorText(L1.M2592);
+            m_diag.Text = EVRALIX.lang.get_lang_msg(2592);
             ts.Series.Clear();
             ts.Comments.Clear();
 
             // The export file name is set from the VerProfile comparison type, and the chart takes
             // it as its FileName.
-            s.UpdateFileName(ComparisonType.VerProfile, "");
+            s.UpdateFileName(ComparisonType.VP, "");
             ts.FileName = s.FileExport;
             //plot graphic next station
             EE_Calibration.PlottingStationCR(m_model, s, ts, idx, ref cafn, m_diag);
@@ -619,14 +619,14 @@ namespace EVRALIX.EE
             }
             // update main title
             ts.MainTitle.Text = m_model.Title;
-            ts.SubTitle.Text = CommonLib.GetErrorText(44);
-            string MTitle = string.Format(EE_Config.ModelPlotTitle(), CommonLib.GetErrorText(47), curidx + 1);
+            ts.SubTitle.Text = EVRALIX.lang.get_lang_msg(44);
+            string MTitle = string.Format(EE_Config.ModelPlotTitle(), EVRALIX.lang.get_lang_msg(47), curidx + 1);
 
             string folder;
             string ltcafn = "";
             if (m_model.Calibration.isUseLayout)
             {
-                folder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.CommonLib.GetErrorText(20));
+                folder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(20));
                 ltcafn = Path.Combine(folder, EE_Config.ModelLayoutFormatFileName);
 
                 string setlayfile = m_model.Calibration.LayoutFile[7];
@@ -636,7 +636,7 @@ namespace EVRALIX.EE
             frm.UpdateAxis(true, false);
             EE_Calibration.UpdateLayoutTS(frm, m_model, ts, TS_General.CalCR, ltcafn, MTitle, idx, m_diag, false);
             frm.UpdateSeriesAxis();
-            folder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.CommonLib.GetErrorText(9));
+            folder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(9));
             // cafn is filled by PlottingStationCR, so the graphic is exported under the name that
             // call produced.
             frm.ExportGraphic(Path.Combine(folder, cafn), false);
@@ -672,7 +672,7 @@ namespace EVRALIX.EE
             if (ts == null)
                 return;
 
-            m_diag.Text = EVRALIX.CommonLib.GetErrorText(36);
+            m_diag.Text = EVRALIX.lang.get_lang_msg(36);
             if (curidx < 0)
             {
                 curidx = 0;
@@ -681,7 +681,7 @@ namespace EVRALIX.EE
             // The chart list is replaced on every page, so the multi-chart never holds charts from
             // the previous station.
             ts.ListCharts = new List<EFDCChart>();
-            m_model.Calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.ElevationVSTime, -1, -1, false);
+            m_model.Calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.CR, -1, -1, false);
             Station s = m_stations[idx];
             // When cruise data or its results are missing, the cursor and status bar are reset
             // before the message. Nothing is drawn for this station.
@@ -691,7 +691,7 @@ namespace EVRALIX.EE
                 System.Windows.Forms.Application.DoEvents();
                 m_diag.Text = "";
                 m_diag.Done();
-                MessageBox.Show(EVRALIX.CommonLib.GetErrorText(90) + s.Name + EVRALIX.CommonLib.GetErrorText(37));
+                MessageBox.Show(EVRALIX.lang.get_lang_msg(90) + s.Name + EVRALIX.lang.get_lang_msg(37));
                 return;
             }
 
@@ -701,12 +701,12 @@ namespace EVRALIX.EE
             EE_Calibration.PlottingStationCRP(m_model, s, ts, frm, m_cruise, idx, ref cafn, m_diag);
 
             //update main title
-            string MTitle = string.Format(EE_Config.ModelPlotTitle(), EVRALIX.CommonLib.GetErrorText(38), curidx + 1);
+            string MTitle = string.Format(EE_Config.ModelPlotTitle(), EVRALIX.lang.get_lang_msg(38), curidx + 1);
             string folder;
             string ltcafn = "";
             if (m_model.Calibration.isUseLayout)
             {
-                folder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.CommonLib.GetErrorText(20));
+                folder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(20));
                 ltcafn = Path.Combine(folder, EE_Config.ModelLayoutFormatFileNameP);
 
                 string setlayfile = m_model.Calibration.LayoutFile[5];
@@ -718,7 +718,7 @@ namespace EVRALIX.EE
             this.Cursor = Cursors.Default;
             System.Windows.Forms.Application.DoEvents();
 
-            folder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.CommonLib.GetErrorText(8));
+            folder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(8));
 
             // The third argument is passed only by the profile export. The time-series export does
             // not pass it.
@@ -803,7 +803,7 @@ namespace EVRALIX.EE
             }
             if (m_model.Calibration.isUseLayout)
             {
-                string layfolder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.CommonLib.GetErrorText(20));
+                string layfolder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(20));
                 string layfile = Path.Combine(layfolder, EE_Config.ModelLayoutFormatFileNameP);
                 string setlayfile = m_model.Calibration.LayoutFile[5];
                 layfile = File.Exists(setlayfile) ? setlayfile : layfile;
@@ -909,7 +909,7 @@ namespace EVRALIX.EE
             // already hold a value are overwritten.
             if (e.Control && (e.KeyCode == Keys.U))
             {
-                if (System.Windows.Forms.MessageBox.Show(EVRALIX.CommonLib.GetErrorText(L1.M2580), EE_Config.ApplicationName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question).Equals(DialogResult.Yes))
+                if (System.Windows.Forms.MessageBox.Show(EVRALIX.lang.get_lang_msg(2580), EE_Config.ApplicationName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question).Equals(DialogResult.Yes))
                 {
                     for (int k = 0; k < this.dgvCalTrack.Rows.Count; k++)
                     {
@@ -970,7 +970,7 @@ namespace EVRALIX.EE
                     }
                     if (!foundNumber)
                     {
-                        System.Windows.Forms.MessageBox.Show(EVRALIX.CommonLib.GetErrorText(L1.M1173), EE_Config.ApplicationName());
+                        System.Windows.Forms.MessageBox.Show(EVRALIX.lang.get_lang_msg(1173), EE_Config.ApplicationName());
                     }
                 }
             }
@@ -1079,7 +1079,7 @@ namespace EVRALIX.EE
             try
             {
                 OpenFileDialog od = new OpenFileDialog();
-                od.Title = EVRALIX.CommonLib.GetErrorText(45);
+                od.Title = EVRALIX.lang.get_lang_msg(45);
 
                 if (!File.Exists(txtFilePath.Text))
                 {
@@ -1091,7 +1091,7 @@ namespace EVRALIX.EE
                     od.InitialDirectory = Path.GetDirectoryName(txtFilePath.Text);
                 }
 
-                od.Filter = EVRALIX.CommonLib.GetErrorText(7);
+                od.Filter = EVRALIX.lang.get_lang_msg(7);
                 od.FilterIndex = 2;
                 od.RestoreDirectory = true;
                 if (od.ShowDialog(this) == DialogResult.OK)
@@ -1101,7 +1101,7 @@ namespace EVRALIX.EE
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EVRALIX.CommonLib.GetErrorText(L1.M152), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, EVRALIX.lang.get_lang_msg(152), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -1222,7 +1222,7 @@ namespace EVRALIX.EE
                 for (int i = 0; i < n; i++)
                 {
                     Station s = new Station(0);
-                    s.Type = ComparisonType.ElevationVSTime;
+                    s.Type = ComparisonType.CR;
                     m_CalTrack.Add(s);
                 }
             }
@@ -1277,7 +1277,7 @@ namespace EVRALIX.EE
                 return;
 
             EE_Calibration.SaveLayoutToFile(sender, m_model, TS_General.CalCR, EE_Config.ModelLayoutFormatFileName, EE_Config.ModelLayoutFileName, m_diag, true);
-            FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.CommonLib.GetErrorText(20));
+            FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(20));
         }
 
         //formate p close
@@ -1287,7 +1287,7 @@ namespace EVRALIX.EE
                 return;
 
             EE_Calibration.SaveLayoutToFile(sender, m_model, TS_General.CalCRP, EE_Config.ModelLayoutFormatFileNameP, EE_Config.StdProfileFileName, m_diag, true);
-            string setlayfile = Path.Combine(FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.CommonLib.GetErrorText(20)), EE_Config.ModelLayoutFormatFileNameP);
+            string setlayfile = Path.Combine(FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(20)), EE_Config.ModelLayoutFormatFileNameP);
             // The layout check box is shown only after the default profile layout file exists in
             // the layout folder.
             cbUselayout.Visible = (File.Exists(setlayfile));
@@ -1517,7 +1517,7 @@ namespace EVRALIX.EE
                 if (Groups.Count > 1)
                 {
                     if (isAsk)
-                        dl = System.Windows.Forms.MessageBox.Show(EVRALIX.CommonLib.GetErrorText(L1.M1208), EE_Config.ApplicationName(), MessageBoxButtons.YesNo);
+                        dl = System.Windows.Forms.MessageBox.Show(EVRALIX.lang.get_lang_msg(1208), EE_Config.ApplicationName(), MessageBoxButtons.YesNo);
                     if (dl == DialogResult.Yes)
                     {
                         fo.WriteLine("CalGroups={0}", Groups.Count);
@@ -1561,7 +1561,7 @@ namespace EVRALIX.EE
                 if (Groups.Count > 1)
                 {
                     if (isAsk)
-                        dl = System.Windows.Forms.MessageBox.Show(EVRALIX.CommonLib.GetErrorText(L1.M1174), EE_Config.ApplicationName(), MessageBoxButtons.YesNo);
+                        dl = System.Windows.Forms.MessageBox.Show(EVRALIX.lang.get_lang_msg(1174), EE_Config.ApplicationName(), MessageBoxButtons.YesNo);
                     if (dl == DialogResult.Yes)
                     {
                         i = 0;
@@ -1608,16 +1608,16 @@ namespace EVRALIX.EE
             }
             else
             {
-                if (fi.ReadSection(CommonLib.GetErrorText(53)).Count > 0)
+                if (fi.ReadSection(EVRALIX.lang.get_lang_msg(53)).Count > 0)
                 {
-                    f.ReadIniFile(fi, CommonLib.GetErrorText(53), isLocation, false);
+                    f.ReadIniFile(fi, EVRALIX.lang.get_lang_msg(53), isLocation, false);
                 }
                 else
                 {
                     if (Section == VP_Config.DataNameColumn)
                         Section = string.Format(Section + "-{0}", 1);
                     else
-                        Section = CommonLib.GetErrorText(2);
+                        Section = EVRALIX.lang.get_lang_msg(2);
                     if (fi.ReadSection(Section).Count > 0)
                         f.ReadIniFile(fi, Section, isLocation, false);
                 }
@@ -1635,16 +1635,16 @@ namespace EVRALIX.EE
             }
             else
             {
-                if (fi.ReadSection(CommonLib.GetErrorText(122)).Count > 0)
+                if (fi.ReadSection(EVRALIX.lang.get_lang_msg(122)).Count > 0)
                 {
-                    f.ReadIniFile(fi, CommonLib.GetErrorText(122), isLocation, false);
+                    f.ReadIniFile(fi, EVRALIX.lang.get_lang_msg(122), isLocation, false);
                 }
                 else
                 {
                     if (Section == VP_Config.DataNameColumn)
                         Section = string.Format(Section + "-{0}", 1);
                     else
-                        Section = CommonLib.GetErrorText(120);
+                        Section = EVRALIX.lang.get_lang_msg(120);
                     if (fi.ReadSection(Section).Count > 0)
                         f.ReadIniFile(fi, Section, isLocation, false);
                 }
@@ -1654,7 +1654,7 @@ namespace EVRALIX.EE
         //read from file ini
         public void ReadIniFile(IniFile fi, string Section, object sender, bool isCRLine = true, bool LoadData = false, bool isLocation = true, bool isShow = true, IODiagnostic diag = null)
         {
-            string controlname = CommonLib.GetErrorText(2);
+            string controlname = EVRALIX.lang.get_lang_msg(2);
             Form parent = null;
             int gCount = 0;
             int idx = 0;
@@ -1677,7 +1677,7 @@ namespace EVRALIX.EE
                 }
                 else
                     parent = sender as frmPlotCalibTS;
-                (parent as frmPlotCalibTS).Calitype = ComparisonType.ElevationVSTime;
+                (parent as frmPlotCalibTS).Calitype = ComparisonType.CR;
             }
             else
             {
@@ -1688,7 +1688,7 @@ namespace EVRALIX.EE
                 else
                     parent = sender as frmPlotCalibVP;
 
-                (parent as frmPlotCalibVP).Calitype = ComparisonType.ElevationVSTime;
+                (parent as frmPlotCalibVP).Calitype = ComparisonType.CR;
             }
 
             // The group list is first sized to CalGroups, all zeros. With LoadData it is then
@@ -1872,7 +1872,7 @@ namespace EVRALIX.EE
             {
                 OpenFileDialog od = new OpenFileDialog();
 
-                string stationFileFolder = FolderEE.CheckFolder(m_model.WorkPath, CommonLib.GetErrorText(20));
+                string stationFileFolder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(20));
                 string defaultFileName = System.IO.Path.Combine(stationFileFolder, EE_Config.ModelLayoutFormatFileName);
                 string setLocationFile = m_model.Calibration.LayoutFile[7];
 
@@ -1894,7 +1894,7 @@ namespace EVRALIX.EE
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EVRALIX.CommonLib.GetErrorText(L1.M152), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, EVRALIX.lang.get_lang_msg(152), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void BrowseLayoutFile(object sender, EventArgs e)
@@ -1902,7 +1902,7 @@ namespace EVRALIX.EE
 
             try
             {
-                string stationFileFolder = FolderEE.CheckFolder(m_model.WorkPath, CommonLib.GetErrorText(20));
+                string stationFileFolder = FolderEE.CheckFolder(m_model.WorkPath, EVRALIX.lang.get_lang_msg(20));
                 string defaultFileName = System.IO.Path.Combine(stationFileFolder, EE_Config.ModelLayoutFormatFileNameP);
                 // Slot 5 holds the profile layout file. It is kept separate from slot 7, which
                 // holds the time-series layout.
@@ -1925,7 +1925,7 @@ namespace EVRALIX.EE
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, EVRALIX.CommonLib.GetErrorText(L1.M152), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, EVRALIX.lang.get_lang_msg(152), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

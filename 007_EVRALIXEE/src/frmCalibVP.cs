@@ -203,9 +203,9 @@ namespace EVRALIX.EE
             if (station == null)
             {
                 station = new Station(0);
-                station.Type = ComparisonType.VPROF_Constituent;
+                station.Type = ComparisonType.VP;
             }
-            frmCalibParams frm = new frmCalibParams(m_model, station, ComparisonType.VPROF_Constituent);
+            frmCalibParams frm = new frmCalibParams(m_model, station, ComparisonType.VP);
             Utilities.SetControlCenter(m_parent, frm);
             if (frm.ShowDialog(m_parent) == DialogResult.OK)
             {
@@ -229,7 +229,7 @@ namespace EVRALIX.EE
 
         private void tsbPaste_Click(object sender, EventArgs e)
         {
-            EE_Calibration.PasteFromClipboard(dgvStations, ComparisonType.VPROF_Constituent, m_CalVP.ToList());
+            EE_Calibration.PasteFromClipboard(dgvStations, ComparisonType.VP, m_CalVP.ToList());
         }
 
         private void tsbInsert_Click(object sender, EventArgs e)
@@ -256,7 +256,7 @@ namespace EVRALIX.EE
                 firstRow = firstRow > cell.RowIndex ? cell.RowIndex : firstRow;
             }
             Station station = new Station(0);
-            station.Type = ComparisonType.VPROF_Constituent;
+            station.Type = ComparisonType.VP;
             // The inserted entry is the same Station object as the one at firstRow, so both rows
             // refer to one instance.
             station = m_CalVP[firstRow];
@@ -283,13 +283,13 @@ namespace EVRALIX.EE
                 dlg.InitialDirectory = FolderSettings.GetWorkingFolder(m_model.AnalysisPath);
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    using (global::IniFile ini = new global::IniFile(dlg.FileName))
+                    using (IniFile ini = new IniFile(dlg.FileName))
                     {
                         // Loading replaces the binding list wholesale. Stations read from the
                         // file's VPROF_Constituent section with VPROF_Station entries become the
                         // new list.
                         m_CalVP = new BindingList<Station>(EE_Calibration.Read_EE_Calib(m_model, ini, 
-                            "VPROF_Constituent", "VPROF_Station", ComparisonType.VPROF_Constituent));
+                            "VPROF_Constituent", "VPROF_Station", ComparisonType.VP));
                     }
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dlg.FileName));
                     UpdateGridViewData(m_CalVP);
@@ -324,7 +324,7 @@ namespace EVRALIX.EE
                         // per-station entries written for the grid's layer count KC.
                         writer.WriteLine("#EE_CALIB_VERSION", "VPROF$7.1");
                         writer.WriteLine("{0} {1}", "#NUM_STATIONS", m_CalVP.Count);
-                        EE_Calibration.Write_EE_File(writer, m_CalVP.ToList(), m_model.Grid.KC, "VPROF_STATION", ComparisonType.VPROF_Constituent);
+                        EE_Calibration.Write_EE_File(writer, m_CalVP.ToList(), m_model.Grid.KC, "VPROF_STATION", ComparisonType.VP);
                     }
                 }
                 catch (Exception ex)
@@ -359,10 +359,10 @@ namespace EVRALIX.EE
             {
                 return;
             }
-            calibration.CalibrationStatistics_VP(m_model, diag, m_stations, ComparisonType.VPROF_Constituent, false, 0);
+            calibration.CalibrationStatistics_VP(m_model, diag, m_stations, ComparisonType.VP, false, 0);
             diag.Text = "";
             diag.Done();
-            frmReportsOpts frm = new frmReportsOpts(m_model, m_stations, ComparisonType.VPROF_Constituent, null);
+            frmReportsOpts frm = new frmReportsOpts(m_model, m_stations, ComparisonType.VP, null);
             Cursor = Cursors.Default;
             Utilities.SetControlCenter(this, frm);
             frm.ShowDialog(this);
@@ -691,7 +691,7 @@ namespace EVRALIX.EE
             }
             // Model results for all selected stations are loaded over the current time window.
             // Only the station for groupIdx is plotted.
-            m_model.Calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.VPROF_Constituent, TBegin, TEnd, false);
+            m_model.Calibration.CalibrationLoadModel(m_model, m_stations, m_diag, ComparisonType.VP, TBegin, TEnd, false);
             // This indexes m_stations with the same groupIdx as m_tsgroups, which relies on
             // ReloadChecked building both lists in step.
             Station station = m_stations[groupIdx];
@@ -1117,7 +1117,7 @@ namespace EVRALIX.EE
                     row.Cells["colUse"].Value = false;
                 }
                 s[i].IsUsed = row.Cells["colUse"].Value != null ? (bool)row.Cells["colUse"].Value : false;
-                EE_Calibration.GetParams(m_model, s[i], ComparisonType.VPROF_Constituent, s[i].ViewParID, false);
+                EE_Calibration.GetParams(m_model, s[i], ComparisonType.VP, s[i].ViewParID, false);
             }
             m_model.Calibration.isUseLayout = chkUseLayout.Checked;
         }
@@ -1150,7 +1150,7 @@ namespace EVRALIX.EE
         /// section, "#PLOTCALIBVP", then "[PLOTCALIBVP].1" for the plain section or "[PLOTS]" for
         /// any other.
         /// </summary>
-        private void ReadChartSettings(global::IniFile fi, EFDCChart pplot, string Section, bool isLoadData = false)
+        private void ReadChartSettings(IniFile fi, EFDCChart pplot, string Section, bool isLoadData = false)
         {
             if (fi.ReadSection(Section).Count > 0)
             {
@@ -1177,7 +1177,7 @@ namespace EVRALIX.EE
             }
         }
 
-        public void ReadIniFile(global::IniFile fi, string Section, object sender, bool LoadData = false, bool isLocation = true, bool isShow = true, IODiagnostic diag = null)
+        public void ReadIniFile(IniFile fi, string Section, object sender, bool LoadData = false, bool isLocation = true, bool isShow = true, IODiagnostic diag = null)
         {
             string controller = "CONTROLLER";
             int intVal = 0;
@@ -1212,7 +1212,7 @@ namespace EVRALIX.EE
             {
                 pplot = sender as frmPlotCalibVP;
             }
-            pplot.Calitype = ComparisonType.VPROF_Constituent;
+            pplot.Calitype = ComparisonType.VP;
             List<MultiChart> list = TS_General.CalVP;
             if (list == null)
             {
@@ -1426,7 +1426,7 @@ namespace EVRALIX.EE
                 for (int i = 0; i < diff; i++)
                 {
                     Station station = new Station(0);
-                    station.Type = ComparisonType.VPROF_Constituent;
+                    station.Type = ComparisonType.VP;
                     m_CalVP.Add(station);
                 }
             }

@@ -18,7 +18,7 @@ namespace EVRALIX.EE
 			switch (group)
 			{
 				case Group.Sediments:
-				case Group.Tox:
+				case Group.Toxics:
 				case Group.WASP:
 				case Group.Dye:
 					var options = new Dictionary<WCOption, string> {
@@ -33,7 +33,7 @@ namespace EVRALIX.EE
 					CrKpS7I0Bsg.ValueMember = "Key";
 					CrKpS7I0Bsg.SelectedIndex = 0;
 					break;
-				case Group.WQ:
+				case Group.WaterQuality:
 					{
 						var opts = new Dictionary<WCOption, string> {
                             { WCOption.Water, Utilities.GetDescription(WCOption.Water) },
@@ -47,7 +47,7 @@ namespace EVRALIX.EE
 					}
 				// Unlike the other branches, this one sets no DisplayMember, ValueMember or
 				// SelectedIndex, so it keeps whatever the combo already had for those.
-				case Group.WaterTemperature:
+				case Group.Thermal:
 					var o = new Dictionary<WCOption, string> {
                         { WCOption.Water, Utilities.GetDescription(WCOption.Water) },
                         { WCOption.Surface, Utilities.GetDescription(WCOption.Surface) }

@@ -43,11 +43,11 @@ namespace EVRALIX.EE
             System.Collections.Generic.Dictionary<EVRALIX.EFDC.WQBioGrowthFactorOptions, string> bedAvgDict = new System.Collections.Generic.Dictionary<EVRALIX.EFDC.WQBioGrowthFactorOptions, string>();
 
             bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Average, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Average));
-            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Irradiance, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Irradiance));
-            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Nitrogen, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Nitrogen));
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Light_Limitation, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Light_Limitation));
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Nitrogen_Limitation, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Nitrogen_Limitation));
             bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Oxygen, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Oxygen));
-            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Phosphorus, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Phosphorus));
-            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature));
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Phosphorous_Limitation, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Phosphorous_Limitation));
+            bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature_Limitation, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature_Limitation));
 
             this.apWpPCib8eT.DataSource = null;
             this.apWpPCib8eT.DataSource = new System.Windows.Forms.BindingSource(bedAvgDict, null);

@@ -484,7 +484,7 @@ namespace EVRALIX.EE
                     return EVRALIX.EFDC.Parameter.ZooPL.GetLyrName(m_model, opt, false, !bVPTS);
                 default:
                     {
-                        if (m_layer.Parameter.Group == EVRALIX.EFDC.Group.BedSediment)
+                        if (m_layer.Parameter.Group == EVRALIX.EFDC.Group.SedimentBed)
                         {
                             // ClassOption is passed by ref, so the naming call may change the
                             // layer's class option.
@@ -494,7 +494,7 @@ namespace EVRALIX.EE
                         {
                             return parameter.Name + string.Format(" (Layer {0})", cbParam2.Text);
                         }
-                        else if (parameter.Group == EVRALIX.EFDC.Group.BedTransport || parameter.Group == EVRALIX.EFDC.Group.WaterQuality || parameter.Group == EVRALIX.EFDC.Group.Temperature)
+                        else if (parameter.Group == EVRALIX.EFDC.Group.BedTransport || parameter.Group == EVRALIX.EFDC.Group.WaterQuality || parameter.Group == EVRALIX.EFDC.Group.Thermal)
                         {
                             // For dye, ClassOption above 0 is a 1-based index into
                             // DyeModule.Classes.

@@ -309,7 +309,7 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Parameters.WQ_RESERVOIR):
                 case (EVRALIX.EFDC.Parameters.WQ_FCB):
                 case (EVRALIX.EFDC.Parameters.WQ_TIC):
-                case (EVRALIX.EFDC.Parameters.Salinity):
+                case (EVRALIX.EFDC.Parameters.WQ_SALINITY):
                 case (EVRALIX.EFDC.Parameters.WQ_SPINAT):
                 case (EVRALIX.EFDC.Parameters.WQ_CBOD):
                 case (EVRALIX.EFDC.Parameters.WQ_CO2AQ):

@@ -12,7 +12,7 @@ namespace EVRALIX.EE
             switch (group)
             {
                 case Group.COND:
-                case Group.TEMPERATURE:
+                case Group.Thermal:
                 case Group.SAND:
                     {
                         Dictionary<WCOption, string> dictionary = new Dictionary<WCOption, string>();
@@ -28,7 +28,7 @@ namespace EVRALIX.EE
                         k6Npdpybify.SelectedIndex = 0;
                         break;
                     }
-                case Group.BED:
+                case Group.SedimentBed:
                     {
                         Dictionary<BedOption, string> dictionary = new Dictionary<BedOption, string>();
                         dictionary.Add(BedOption.Constant, EVRALIX.Utilities.GetDescription(BedOption.Constant));
@@ -74,7 +74,7 @@ namespace EVRALIX.EE
             EVRALIX.EFDC.Parameter.Parameter parameter = (EVRALIX.EFDC.Parameter.Parameter)g6IpdhxH7f1.SelectedItem;
             switch (@group)
             {
-                case Group.DYE:
+                case Group.Dye:
                     switch (parameter.ID)
                     {
                         case Parameters.DYEch1:
@@ -87,7 +87,7 @@ namespace EVRALIX.EE
                             break;
                     }
                     break;
-                case Group.BED:
+                case Group.SedimentBed:
                     // In a vertical slice the bed uses KB and the water column uses Grid.KC, and
                     // the option combo is ignored. cmbBioLayer_SelectedIndexChanged skips
                     // SetLayerOptionSelections in that mode.
@@ -113,7 +113,7 @@ namespace EVRALIX.EE
                 default:
                     // SHELLFISH and RPEM always use layer 1, whatever the slice mode or option
                     // combo says.
-                    if (@group == Group.WQ && (parameter.ID == Parameters.SFL || parameter.ID == Parameters.RPEM))
+                    if (@group == Group.WaterQuality && (parameter.ID == Parameters.SFL || parameter.ID == Parameters.RPEM))
                     {
                         nLayer = 1;
                         break;
@@ -160,7 +160,7 @@ namespace EVRALIX.EE
             VL3pdmfg1be.Visible = false;
             switch (group)
             {
-                case Group.BED:
+                case Group.SedimentBed:
                     // The is-check skips the update while the combo is bound to the other option
                     // type, such as during a rebind.
                     if (k6Npdpybify.SelectedValue is BedOption)
@@ -180,13 +180,13 @@ namespace EVRALIX.EE
                         }
                     }
                     break;
-                case Group.WC:
+                case Group.WaterColumn:
                 case Group.ELAG:
                 case Group.SEDIMENT:
                 case Group.COND:
-                case Group.WQ:
-                case Group.TEMPERATURE:
-                case Group.TOX:
+                case Group.WaterQuality:
+                case Group.Thermal:
+                case Group.Toxics:
                 case Group.GENERIC:
                     if (k6Npdpybify.SelectedValue is WCOption)
                     {
@@ -320,7 +320,7 @@ namespace EVRALIX.EE
                 return;
             }
             Group group = layer.Parameter.Group;
-            if (group == Group.COND || group == Group.TEMPERATURE || group == Group.ELAG || group == Group.WQ || group == Group.WC)
+            if (group == Group.COND || group == Group.Thermal || group == Group.ELAG || group == Group.WaterQuality || group == Group.WaterColumn)
             {
                 N8NpdDsF4Sq.Visible = false;
                 MICpdA8hvBF.Visible = false;
@@ -372,7 +372,7 @@ namespace EVRALIX.EE
                 // did not match any item.
                 cmbClassOptions_SelectedIndexChanged(null, null);
             }
-            else if (layer.Group == Group.BED)
+            else if (layer.Group == Group.SedimentBed)
             {
                 N8NpdDsF4Sq.Visible = false;
                 MICpdA8hvBF.Visible = false;
@@ -410,7 +410,7 @@ namespace EVRALIX.EE
                     k6Npdpybify.SelectedValue = BedOption.Thickness;
                 }
             }
-            else if (layer.Group == Group.DYE)
+            else if (layer.Group == Group.Dye)
             {
                 switch (layer.Parameter.ID)
                 {

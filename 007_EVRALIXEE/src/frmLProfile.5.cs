@@ -211,7 +211,7 @@ namespace EVRALIX.EE
 				compositeLayer.IsEditable = false;
 				compositeLayer.SameGrid = this.wmLpKpiBJVZ.Checked;
 				compositeLayer.SecondaryLayer = compareSurface;
-				compositeLayer.Kind = ComposeType.Difference;
+				compositeLayer.Kind = ComposeType.Minuend;
 				compositeLayer.Parameter = this.m_model.GetParameter(parameterId);
 				if (this.IsValidLayer(this.wXLpIG5dsop, compositeLayer))
 				{
@@ -236,7 +236,7 @@ namespace EVRALIX.EE
 				compositeVector.IsEditable = false;
 				compositeVector.SameGrid = this.wmLpKpiBJVZ.Checked;
 				compositeVector.SecondaryLayer = compareVector;
-				compositeVector.Kind = ComposeType.Difference;
+				compositeVector.Kind = ComposeType.Minuend;
 				compositeVector.Parameter = this.m_model.GetParameter(parameterId);
 				if (this.IsValidLayer(this.wXLpIG5dsop, compositeVector))
 				{
@@ -272,7 +272,7 @@ namespace EVRALIX.EE
 				compositeLayer.SameGrid = this.wmLpKpiBJVZ.Checked;
 				compositeLayer.SecondaryLayer = compareSurface;
 				compositeLayer.SecondaryLayer.Model = this.m_modelCompare;
-				compositeLayer.Kind = ComposeType.Difference;
+				compositeLayer.Kind = ComposeType.Minuend;
 				compositeLayer.Parameter = this.m_model.GetParameter(parameterId);
 				layer = compositeLayer;
 			}
@@ -293,7 +293,7 @@ namespace EVRALIX.EE
 				compositeVector.IsEditable = false;
 				compositeVector.SameGrid = this.wmLpKpiBJVZ.Checked;
 				compositeVector.SecondaryLayer = compareVector;
-				compositeVector.Kind = ComposeType.Difference;
+				compositeVector.Kind = ComposeType.Minuend;
 				compositeVector.Parameter = this.m_model.GetParameter(parameterId);
 				layer = compositeVector;
 			}

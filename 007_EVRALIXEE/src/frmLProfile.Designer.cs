@@ -9,7 +9,7 @@ namespace EVRALIX.EE
             dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Salinity, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Salinity));
             dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.VelocityMagnitude, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.VelocityMagnitude));
             dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.WaterDepth, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.WaterDepth));
-            dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature));
+            dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature_Limitation, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature_Limitation));
             dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Total, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Total));
             this.BURpKVtGmHx.DataSource = null;
             this.BURpKVtGmHx.DataSource = new System.Windows.Forms.BindingSource(dictionary, null);

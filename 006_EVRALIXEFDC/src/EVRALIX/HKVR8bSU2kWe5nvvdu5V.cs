@@ -339,7 +339,32 @@ namespace EVRALIX.EFDC
         Sand = -111,
         TZ = -112,
         User = -113,
-        WP5MIN = -114
+        WP5MIN = -114,
+        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        All = -201,
+        AllLayersAllClasses = -202,
+        AllLayersOneClasses = -203,
+        BedWater = -204,
+        BoundaryWithCutoffDist = -205,
+        Concentration = -206,
+        Constant = -207,
+        Exponential = -208,
+        FlowBoundary = -209,
+        Fraction = -210,
+        Hydro = -211,
+        Hyperbolic = -212,
+        Layer = -213,
+        Linear = -214,
+        Power = -215,
+        StoredVolume = -216,
+        SurfaceActiveLayer = -217,
+        Toc = -218,
+        TotalSedLayers = -219,
+        TotalSurfaceLayers = -220,
+        eDryDensity = -221,
+        eMass = -222,
+        eThickness = -223,
+        eWetDensity = -224
     }
     /// <summary>
     /// Values run 0 to 6 with no gaps, so a stored integer in that range maps directly to a member.
@@ -415,7 +440,9 @@ namespace EVRALIX.EFDC
         [Description("Hydraulic Structures")]
         HydraulicStructures = 7,
         [Description("Cruise Line Plot")]
-        CR = 8
+        CR = 8,
+        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        SpatialPlot = 101
     }
     /// <summary>
     /// No explicit values are set, so Addition is 0 and each following member is one higher up to
@@ -449,7 +476,9 @@ namespace EVRALIX.EFDC
         /// against the computed result.
         /// </summary>
         [Description(@"√([Base Layer]² * [Secondary Layer]²)")]
-        Hypot
+        Hypot,
+        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        EfficiencyLayerWS = 101
     }
     /// <summary>
     /// WaterSurface is -1 and Turbulence is 0, so a defaulted field of this type reads as
