@@ -28,10 +28,10 @@ namespace EVRALIX.EE
                         { WCOption.AirWater, Utilities.GetDescription(WCOption.AirWater) },
                         { WCOption.AirOil, Utilities.GetDescription(WCOption.AirOil) }
                     };
-					CrKpS7I0Bsg.DataSource = new BindingSource(options, null);
-					CrKpS7I0Bsg.DisplayMember = "Value";
-					CrKpS7I0Bsg.ValueMember = "Key";
-					CrKpS7I0Bsg.SelectedIndex = 0;
+					cboLayerOption.DataSource = new BindingSource(options, null);
+					cboLayerOption.DisplayMember = "Value";
+					cboLayerOption.ValueMember = "Key";
+					cboLayerOption.SelectedIndex = 0;
 					break;
 				case Group.WaterQuality:
 					{
@@ -39,10 +39,10 @@ namespace EVRALIX.EE
                             { WCOption.Water, Utilities.GetDescription(WCOption.Water) },
                             { WCOption.Surface, Utilities.GetDescription(WCOption.Surface) }
                         };
-						CrKpS7I0Bsg.DataSource = new BindingSource(opts, null);
-						CrKpS7I0Bsg.DisplayMember = "Value";
-						CrKpS7I0Bsg.ValueMember = "Key";
-						CrKpS7I0Bsg.SelectedIndex = 0;
+						cboLayerOption.DataSource = new BindingSource(opts, null);
+						cboLayerOption.DisplayMember = "Value";
+						cboLayerOption.ValueMember = "Key";
+						cboLayerOption.SelectedIndex = 0;
 						break;
 					}
 				// Unlike the other branches, this one sets no DisplayMember, ValueMember or
@@ -52,7 +52,7 @@ namespace EVRALIX.EE
                         { WCOption.Water, Utilities.GetDescription(WCOption.Water) },
                         { WCOption.Surface, Utilities.GetDescription(WCOption.Surface) }
                     };
-					CrKpS7I0Bsg.DataSource = new BindingSource(o, null);
+					cboLayerOption.DataSource = new BindingSource(o, null);
 					break;
 			}
 		}
@@ -66,34 +66,34 @@ namespace EVRALIX.EE
 			// check, so the two must stay in step.
 			if (bVPTS)
 			{
-				GhUpTzWTT79.DataSource =
+				cboGroup.DataSource =
 					new BindingSource(m_model.Parameters.QuantityGroupsVP(), null);
 				if (m_model.Parameters.QuantityGroupsVP().Count < 1)
 				{
-					GhUpTzWTT79.DataSource = null;
-					SetComboConstituents();
+					cboGroup.DataSource = null;
+					cbLayItem_SelectedIndexChanged(null, null);
 					return;
 				}
 			}
 			else
 			{
-				GhUpTzWTT79.DataSource = new BindingSource(
+				cboGroup.DataSource = new BindingSource(
 					m_model.Parameters.QuantityGroupsTS(false), null);
 				if (m_model.Parameters.QuantityGroupsTS(false).Count < 1)
 				{
-					GhUpTzWTT79.DataSource = null;
-					SetComboConstituents();
+					cboGroup.DataSource = null;
+					cbLayItem_SelectedIndexChanged(null, null);
 					return;
 				}
 			}
 			// Groups are bound with Key shown and Value stored, the reverse of the option
 			// dictionaries below, where the description is the display text and the enum is the
 			// value.
-			GhUpTzWTT79.DisplayMember = "Key";
-			GhUpTzWTT79.ValueMember = "Value";
+			cboGroup.DisplayMember = "Key";
+			cboGroup.ValueMember = "Value";
 			// Runs on every non-empty path as well as the empty ones, so the constituent combo is
 			// always refreshed after the group list changes.
-			SetComboConstituents();
+			cbLayItem_SelectedIndexChanged(null, null);
 		}
 
 		/// <summary>
@@ -102,7 +102,7 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void BindParamComboBox(Parameters param)
 		{
-			PoQpPhWsCtj.Enabled = true;
+			cboClass.Enabled = true;
 			if (m_model == null)
 				return;
 			switch (param)
@@ -117,69 +117,69 @@ namespace EVRALIX.EE
 				case Parameters.Turbulence:
 					// Water-column quantities limit the layer picker to the grid's layer count KC,
 					// while bed quantities below use the bed layer count KB.
-					IEqpSVqe4YT.Maximum = m_model.Grid.KC;
+					nudLayer.Maximum = m_model.Grid.KC;
 					break;
 				case Parameters.ExtinctionCoeff:
-					pH9pPUxF0lI.Visible = false;
-					lLQpPlOOvFi.Visible = false;
-					R9ZpPJnamZy.Visible = true;
-					ECgpScF3FjG.Visible = false;
-					OaypPubm5Y3.Text = "Type of Light Extinction";
+					chkNutrient.Visible = false;
+					chkDominance.Visible = false;
+					gbWQ.Visible = true;
+					gbClass.Visible = false;
+					lblWQType.Text = "Type of Light Extinction";
 					// Without the nutrient combo shown, the label and its combo move up to the
 					// nutrient combo's row, and the panel height follows the label's new bottom
 					// plus a 6-pixel margin.
-					OaypPubm5Y3.Top = pH9pPUxF0lI.Top;
-					apWpPCib8eT.Top = pH9pPUxF0lI.Top - 2;
-					R9ZpPJnamZy.Height = OaypPubm5Y3.Top + OaypPubm5Y3.Height + 6;
-					SetWQPhytoOptions();
+					lblWQType.Top = chkNutrient.Top;
+					cboWQUnits.Top = chkNutrient.Top - 2;
+					gbWQ.Height = lblWQType.Top + lblWQType.Height + 6;
+					populateBedAvgDDL();
 					if (m_model.NALGAE > 0 && m_model.PhytoModule != null)
-						PoQpPhWsCtj.DataSource = get_phyto_class_names();
+						cboClass.DataSource = get_phyto_class_names();
 					break;
 				case Parameters.NutrientLimitation:
 				case Parameters.GrowthLimitation:
-					pH9pPUxF0lI.Visible = true;
-					lLQpPlOOvFi.Visible = true;
-					R9ZpPJnamZy.Visible = true;
-					ECgpScF3FjG.Visible = false;
-					OaypPubm5Y3.Text = "Type of nutrient";
+					chkNutrient.Visible = true;
+					chkDominance.Visible = true;
+					gbWQ.Visible = true;
+					gbClass.Visible = false;
+					lblWQType.Text = "Type of nutrient";
 					// The label sits one row below the nutrient combo with a 6-pixel gap, its
 					// combo is 2 pixels higher to line up with the label text, and the panel grows
 					// to hold both.
-					OaypPubm5Y3.Top = pH9pPUxF0lI.Top + pH9pPUxF0lI.Height + 6;
-					apWpPCib8eT.Top = OaypPubm5Y3.Top - 2;
-					R9ZpPJnamZy.Height = OaypPubm5Y3.Top + OaypPubm5Y3.Height + 6;
+					lblWQType.Top = chkNutrient.Top + chkNutrient.Height + 6;
+					cboWQUnits.Top = lblWQType.Top - 2;
+					gbWQ.Height = lblWQType.Top + lblWQType.Height + 6;
 					// GrowthLimitation passes 0 and NutrientLimitation passes 1 to the option
 					// setup.
 					var index = param == Parameters.GrowthLimitation ? 0 : 1;
-					SetWQNutrientOptions(index);
+					populateDisplayDDL(index);
 					if (m_model.NALGAE > 0 && m_model.PhytoModule != null)
-						PoQpPhWsCtj.DataSource = get_phyto_class_names();
+						cboClass.DataSource = get_phyto_class_names();
 					break;
 				case Parameters.ErosionFlux:
 				case Parameters.DepositionFlux:
 					// Each bed case resets the bed option combo to its first entry before the
 					// choices are rebuilt.
-					dVgpSH11DZr.SelectedIndex = 0;
-					IEqpSVqe4YT.Maximum = m_model.KB;
+					cboBedOption.SelectedIndex = 0;
+					nudLayer.Maximum = m_model.KB;
 					if (m_model.NSXD > 0 && m_model.SedimentModule != null)
 					{
 						// Cohesive classes are added before noncohesive ones, so the class list
 						// keeps that order whichever processes are on; with both off it is empty.
 						var scs = new List<SedimentClass>();
 						if (m_model.IsCohesiveOn)
-							scs.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.SedType == SedimentationType.Cohesive).ToList());
+							scs.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => !x.IsNonCohesive).ToList());
 						if (m_model.IsNoncohesiveOn)
-							scs.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.SedType == SedimentationType.Noncohesive).ToList());
-						vAQpSLlLks6.DataSource = scs;
+							scs.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.IsNonCohesive).ToList());
+						cboClass.DataSource = scs;
 					}
 					var bd = new Dictionary<BedOption, string> {
                         { BedOption.All, Utilities.GetDescription(BedOption.All) },
                         { BedOption.TotalSurfaceLayers, Utilities.GetDescription(BedOption.TotalSurfaceLayers) },
                         { BedOption.SurfaceActiveLayer, Utilities.GetDescription(BedOption.SurfaceActiveLayer) }
                     };
-					CrKpS7I0Bsg.DataSource = new BindingSource(bd, null);
-					CrKpS7I0Bsg.DisplayMember = "Value";
-					CrKpS7I0Bsg.ValueMember = "Key";
+					cboLayerOption.DataSource = new BindingSource(bd, null);
+					cboLayerOption.DisplayMember = "Value";
+					cboLayerOption.ValueMember = "Key";
 					break;
 				case Parameters.Bed_Mass:
 				case Parameters.Bed_Thick:
@@ -187,16 +187,16 @@ namespace EVRALIX.EE
 				case Parameters.BedComposition:
 				case Parameters.Bed_DryDensity:
 				case Parameters.BedVoidRatio:
-					dVgpSH11DZr.SelectedIndex = 0;
-					IEqpSVqe4YT.Maximum = m_model.KB;
+					cboBedOption.SelectedIndex = 0;
+					nudLayer.Maximum = m_model.KB;
 					if (m_model.NSXD > 0 && m_model.SedimentModule != null)
 					{
 						var scs2 = new List<SedimentClass>();
 						if (m_model.IsCohesiveOn)
-							scs2.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.SedType == SedimentationType.Cohesive).ToList());
+							scs2.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => !x.IsNonCohesive).ToList());
 						if (m_model.IsNoncohesiveOn)
-							scs2.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.SedType == SedimentationType.Noncohesive).ToList());
-						vAQpSLlLks6.DataSource = scs2;
+							scs2.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.IsNonCohesive).ToList());
+						cboClass.DataSource = scs2;
 					}
 					var bed2 = new Dictionary<BedOption, string> {
                         { BedOption.BedWater, Utilities.GetDescription(BedOption.BedWater) },
@@ -207,23 +207,23 @@ namespace EVRALIX.EE
 					// general bed properties.
 					if (param == Parameters.BedComposition)
 						bed2.Add(BedOption.AllLayersAllClasses, Utilities.GetDescription(BedOption.AllLayersAllClasses));
-					CrKpS7I0Bsg.DataSource = new BindingSource(bed2, null);
-					CrKpS7I0Bsg.DisplayMember = "Value";
-					CrKpS7I0Bsg.ValueMember = "Key";
+					cboLayerOption.DataSource = new BindingSource(bed2, null);
+					cboLayerOption.DisplayMember = "Value";
+					cboLayerOption.ValueMember = "Key";
 					break;
 				case Parameters.Bed_D50:
 				case Parameters.BedGrainSizeD90:
 				case Parameters.BedArmoring:
-					dVgpSH11DZr.SelectedIndex = 0;
-					IEqpSVqe4YT.Maximum = m_model.KB;
+					cboBedOption.SelectedIndex = 0;
+					nudLayer.Maximum = m_model.KB;
 					if (m_model.NSXD > 0 && m_model.SedimentModule != null)
 					{
 						var scs3 = new List<SedimentClass>();
 						if (m_model.IsCohesiveOn)
-							scs3.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.SedType == SedimentationType.Cohesive).ToList());
+							scs3.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => !x.IsNonCohesive).ToList());
 						if (m_model.IsNoncohesiveOn)
-							scs3.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.SedType == SedimentationType.Noncohesive).ToList());
-						vAQpSLlLks6.DataSource = scs3;
+							scs3.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.IsNonCohesive).ToList());
+						cboClass.DataSource = scs3;
 					}
 					// Grain size and armoring are the only bed properties that also offer the
 					// total sediment layers option.
@@ -233,9 +233,9 @@ namespace EVRALIX.EE
                         { BedOption.SurfaceActiveLayer, Utilities.GetDescription(BedOption.SurfaceActiveLayer) },
                         { BedOption.TotalSedLayers, Utilities.GetDescription(BedOption.TotalSedLayers) }
                     };
-					CrKpS7I0Bsg.DataSource = new BindingSource(bd3, null);
-					CrKpS7I0Bsg.DisplayMember = "Value";
-					CrKpS7I0Bsg.ValueMember = "Key";
+					cboLayerOption.DataSource = new BindingSource(bd3, null);
+					cboLayerOption.DisplayMember = "Value";
+					cboLayerOption.ValueMember = "Key";
 					break;
 				case Parameters.Bed_Toxics:
 					{
@@ -246,13 +246,13 @@ namespace EVRALIX.EE
 							{ BedOption.AllLayersAllClasses, Utilities.GetDescription(BedOption.AllLayersAllClasses) },
 							{ BedOption.AllLayersOneClasses, Utilities.GetDescription(BedOption.AllLayersOneClasses) }
 						};
-						CrKpS7I0Bsg.DataSource = new BindingSource(bedOptions, null);
-						CrKpS7I0Bsg.DisplayMember = "Value";
-						CrKpS7I0Bsg.ValueMember = "Key";
-						IEqpSVqe4YT.Maximum = m_model.KB;
-						dVgpSH11DZr.SelectedIndex = 0;
+						cboLayerOption.DataSource = new BindingSource(bedOptions, null);
+						cboLayerOption.DisplayMember = "Value";
+						cboLayerOption.ValueMember = "Key";
+						nudLayer.Maximum = m_model.KB;
+						cboBedOption.SelectedIndex = 0;
 						if (m_model.NTOX > 0 && m_model.ToxicModule != null)
-							vAQpSLlLks6.DataSource = ((WCTransportModule<ToxicClass>)m_model.ToxicModule).Classes;
+							cboClass.DataSource = ((WCTransportModule<ToxicClass>)m_model.ToxicModule).Classes;
 						break;
 					}
 				case Parameters.Toxics:
@@ -262,35 +262,35 @@ namespace EVRALIX.EE
                             { WCOption.AirOil, Utilities.GetDescription(WCOption.AirOil) },
                             { WCOption.Surface, Utilities.GetDescription(WCOption.Surface) }
                         };
-						CrKpS7I0Bsg.DataSource = new BindingSource(options2, null);
-						CrKpS7I0Bsg.DisplayMember = "Value";
-						CrKpS7I0Bsg.ValueMember = "Key";
-						IEqpSVqe4YT.Maximum = m_model.Grid.KC;
-						dVgpSH11DZr.SelectedIndex = 0;
+						cboLayerOption.DataSource = new BindingSource(options2, null);
+						cboLayerOption.DisplayMember = "Value";
+						cboLayerOption.ValueMember = "Key";
+						nudLayer.Maximum = m_model.Grid.KC;
+						cboBedOption.SelectedIndex = 0;
 						if (m_model.NTOX > 0 && m_model.ToxicModule != null)
-							vAQpSLlLks6.DataSource = ((WCTransportModule<ToxicClass>)m_model.ToxicModule).Classes;
+							cboClass.DataSource = ((WCTransportModule<ToxicClass>)m_model.ToxicModule).Classes;
 						break;
 					}
 				case Parameters.Salinity:
 				case Parameters.Temperature:
-					IEqpSVqe4YT.Maximum = m_model.Grid.KC;
+					nudLayer.Maximum = m_model.Grid.KC;
 					break;
 				case Parameters.Dye:
-					IEqpSVqe4YT.Maximum = m_model.Grid.KC;
+					nudLayer.Maximum = m_model.Grid.KC;
 					if (m_model.NDYE > 0 && m_model.DyeModule != null)
-						vAQpSLlLks6.DataSource = ((WCTransportModule<DyeClass>)m_model.DyeModule).Classes;
+						cboClass.DataSource = ((WCTransportModule<DyeClass>)m_model.DyeModule).Classes;
 					break;
 				case Parameters.TSS:
 					if (m_model.NSXD > 0 && m_model.SedimentModule != null)
-						vAQpSLlLks6.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes;
+						cboClass.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes;
 					break;
 				case Parameters.SED:
 					if (m_model.NSED > 0 && m_model.SedimentModule != null)
-						vAQpSLlLks6.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Take(m_model.NSED).ToList();
+						cboClass.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Take(m_model.NSED).ToList();
 					break;
 				case Parameters.SND:
 					if (m_model.NSND > 0 && m_model.SedimentModule != null)
-						vAQpSLlLks6.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Skip(m_model.NSED).ToList();
+						cboClass.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Skip(m_model.NSED).ToList();
 					break;
 				case Parameters.RefractoryPOC:
 				case Parameters.LabilePOC:
@@ -350,12 +350,12 @@ namespace EVRALIX.EE
 				case Parameters.Alkalinity:
 					// These water-quality quantities only limit the layer picker; the class combo
 					// keeps whatever it was bound to before.
-					IEqpSVqe4YT.Maximum = m_model.Grid.KC;
+					nudLayer.Maximum = m_model.Grid.KC;
 					break;
 				case Parameters.Zooplankton:
-					IEqpSVqe4YT.Maximum = m_model.Grid.KC;
+					nudLayer.Maximum = m_model.Grid.KC;
 					if (m_model.NZOOP > 0 && m_model.ZoopModule != null)
-						vAQpSLlLks6.DataSource = ((WCTransportModule<ZooplanktonClass>)m_model.ZoopModule).Classes;
+						cboClass.DataSource = ((WCTransportModule<ZooplanktonClass>)m_model.ZoopModule).Classes;
 					break;
 			}
 		}

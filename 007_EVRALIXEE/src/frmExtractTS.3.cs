@@ -24,14 +24,14 @@ namespace EVRALIX.EE
 
             // Clearing DataSource first makes the control drop the old binding before the new
             // list, which may hold a different key type, is attached.
-            this.apWpPCib8eT.DataSource = null;
-            this.apWpPCib8eT.DataSource = new System.Windows.Forms.BindingSource(unitsDict, null);
+            this.cboWQUnits.DataSource = null;
+            this.cboWQUnits.DataSource = new System.Windows.Forms.BindingSource(unitsDict, null);
             // The enum key is shown and its description string is the value, so SelectedValue
             // returns the description text.
-            this.apWpPCib8eT.DisplayMember = "Key";
-            this.apWpPCib8eT.ValueMember = "Value";
+            this.cboWQUnits.DisplayMember = "Key";
+            this.cboWQUnits.ValueMember = "Value";
             // Selection is reset to the first entry every time the list is rebuilt.
-            this.apWpPCib8eT.SelectedIndex = 0;
+            this.cboWQUnits.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -49,24 +49,24 @@ namespace EVRALIX.EE
             bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Phosphorous_Limitation, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Phosphorous_Limitation));
             bedAvgDict.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature_Limitation, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature_Limitation));
 
-            this.apWpPCib8eT.DataSource = null;
-            this.apWpPCib8eT.DataSource = new System.Windows.Forms.BindingSource(bedAvgDict, null);
-            this.apWpPCib8eT.DisplayMember = "Key";
-            this.apWpPCib8eT.ValueMember = "Value";
-            this.apWpPCib8eT.SelectedIndex = 0;
+            this.cboWQUnits.DataSource = null;
+            this.cboWQUnits.DataSource = new System.Windows.Forms.BindingSource(bedAvgDict, null);
+            this.cboWQUnits.DisplayMember = "Key";
+            this.cboWQUnits.ValueMember = "Value";
+            this.cboWQUnits.SelectedIndex = 0;
         }
 
         /// <param name="show"></param>
         private void positionDisplayGroupBox(bool show)
         {
-            this.vDEpSvO4g9L.Visible = show;
-            this.dVgpSH11DZr.Visible = show;
+            this.lblBedOption.Visible = show;
+            this.cboBedOption.Visible = show;
 
             // Shrinking happens only when hiding and nothing grows the group back when showing, so
             // two hide calls in a row shrink it twice.
             if (!show)
             {
-                this.ECgpScF3FjG.Height = this.ECgpScF3FjG.Height - this.dVgpSH11DZr.Height - this.fdTpTrZiXpB;
+                this.gbClass.Height = this.gbClass.Height - this.cboBedOption.Height - this.m_spacer;
             }
         }
     }

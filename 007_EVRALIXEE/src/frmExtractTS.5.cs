@@ -19,22 +19,22 @@ namespace EVRALIX.EE
             // unreadable time silently becomes zero rather than blocking the close.
             double.TryParse(txtTimeStart.Text, out TimeStart);
             double.TryParse(txtTimeEnd.Text, out TimeEnd);
-            LOCs = ListLocations();
+            m_listCell = GetUsedCells();
             // With no open parameter the handler returns without resetting DialogResult, so the
             // dialog closes with whatever result the button carries.
-            EVRALIX.EFDC.Parameter.Parameter pp = get_open_parameter();
+            EVRALIX.EFDC.Parameter.Parameter pp = getSelectedParameter();
             if (pp == null)
             {
                 return;
             }
-            if (LOCs == null || LOCs.Count < 1)
+            if (m_listCell == null || m_listCell.Count < 1)
             {
                 // Parameters 601, 602 and 603 may be extracted without any grid location; every
                 // other parameter needs at least one.
                 if ((int)pp.ID != 601 && (int)pp.ID != 602 && (int)pp.ID != 603)
                 {
                     MessageBox.Show("NO Locations are seleceted");
-                    dg.Focus();
+                    gridFactorEx.Focus();
                     this.DialogResult = DialogResult.None;
                     return;
                 }
@@ -53,7 +53,7 @@ namespace EVRALIX.EE
         #region helper methods
 
         /// <summary>
-        /// Returns the bed option chosen in cbo_kind, or option -3 when the combo is hidden, has no
+        /// Returns the bed option chosen in cboLayerOption, or option -3 when the combo is hidden, has no
         /// selection, or holds items that are not BedOption pairs (the failed cast lands in the
         /// catch).
         /// </summary>
@@ -61,9 +61,9 @@ namespace EVRALIX.EE
         {
             try
             {
-                if (cbo_kind.Visible && cbo_kind.SelectedItem != null)
+                if (cboLayerOption.Visible && cboLayerOption.SelectedItem != null)
                 {
-                    var kv = (KeyValuePair<BedOption, string>)cbo_kind.SelectedItem;
+                    var kv = (KeyValuePair<BedOption, string>)cboLayerOption.SelectedItem;
                     return kv.Key;
                 }
                 else
@@ -84,7 +84,7 @@ namespace EVRALIX.EE
         private void get_layer_value(ref int option, ref float level)
         {
             option = -999;
-            EVRALIX.EFDC.Parameter.Parameter p = get_open_parameter();
+            EVRALIX.EFDC.Parameter.Parameter p = getSelectedParameter();
             // For group 1300, a bed option of -1 means an explicit layer, so the layer number from
             // nudLayer replaces the option value; any other bed option is stored as is.
             if (p.Group == (EVRALIX.EFDC.Group)1300)
@@ -97,9 +97,9 @@ namespace EVRALIX.EE
             {
                 WCOption wc_option;
                 BedOption bed_option;
-                // Branches on m_parm rather than the parameter fetched above, so m_parm must
+                // Branches on m_param rather than the parameter fetched above, so m_param must
                 // already point at the open parameter when this runs.
-                switch (m_parm.ID)
+                switch (m_param.ID)
                 {
                     // Parameter 1009 takes a water-column option but no level, so txtLevel is not
                     // read and level keeps its incoming value.
@@ -108,7 +108,7 @@ namespace EVRALIX.EE
                         option = wc_option != (WCOption)(-1) ? (int)wc_option : (int)nudLayer.Value;
                         return;
                     // Parameter 1317 uses bed options even though it is outside group 1300, so it
-                    // reads cbo_kind as BedOption pairs.
+                    // reads cboLayerOption as BedOption pairs.
                     case (Parameters)1317:
                         bed_option = get_bedoption();
                         option = bed_option != (BedOption)(-1) ? (int)bed_option : (int)nudLayer.Value;
@@ -131,9 +131,9 @@ namespace EVRALIX.EE
         {
             try
             {
-                if (cbo_kind.Visible && cbo_kind.SelectedItem != null)
+                if (cboLayerOption.Visible && cboLayerOption.SelectedItem != null)
                 {
-                    var kv = (KeyValuePair<BedOption, string>)cbo_kind.SelectedItem;
+                    var kv = (KeyValuePair<BedOption, string>)cboLayerOption.SelectedItem;
                     return kv.Key;
                 }
                 else
@@ -154,9 +154,9 @@ namespace EVRALIX.EE
         {
             try
             {
-                if (cbo_kind.Visible && cbo_kind.SelectedItem != null)
+                if (cboLayerOption.Visible && cboLayerOption.SelectedItem != null)
                 {
-                    var kv = (KeyValuePair<WCOption, string>)cbo_kind.SelectedItem;
+                    var kv = (KeyValuePair<WCOption, string>)cboLayerOption.SelectedItem;
                     return kv.Key;
                 }
                 else
@@ -177,10 +177,10 @@ namespace EVRALIX.EE
         /// </summary>
         private void cbo_kind_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var grp = this.get_open_group();
+            var grp = this.getSelectedGroup();
 
             nudLayer.Visible = false;
-            cboKind_LayerOption.Visible = false;
+            lblLayerNo.Visible = false;
             txtLevel.Visible = false;
 
             switch (grp)
@@ -188,19 +188,19 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Group)1300:
                     // The type test guards the unboxing cast; when the combo holds water-column
                     // options for this group, nothing is made visible.
-                    if (cbo_kind.SelectedValue is BedOption)
+                    if (cboLayerOption.SelectedValue is BedOption)
                     {
-                        var opt = (BedOption)cbo_kind.SelectedValue;
+                        var opt = (BedOption)cboLayerOption.SelectedValue;
                         if ((int)opt == -1)
                         {
-                            cboKind_LayerOption.Visible = true;
-                            cboKind_LayerOption.Text = "Layer #";
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Layer #";
                             nudLayer.Visible = true;
                         }
                         else if ((int)opt == -8 || (int)opt == -6 || (int)opt == -7)
                         {
-                            cboKind_LayerOption.Visible = true;
-                            cboKind_LayerOption.Text = "Layer #";
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Layer #";
                             txtLevel.Visible = true;
                         }
                     }
@@ -215,41 +215,41 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Group)2800:
                     // These groups can list either water-column or bed options, so both item types
                     // are checked.
-                    if (cbo_kind.SelectedValue is WCOption)
+                    if (cboLayerOption.SelectedValue is WCOption)
                     {
-                        var opt = (WCOption)cbo_kind.SelectedValue;
+                        var opt = (WCOption)cboLayerOption.SelectedValue;
                         if ((int)opt == -1)
                         {
-                            cboKind_LayerOption.Visible = true;
-                            cboKind_LayerOption.Text = "Layer #";
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Layer #";
                             nudLayer.Visible = true;
                         }
                         else if ((int)opt == -2)
                         {
-                            cboKind_LayerOption.Visible = true;
-                            cboKind_LayerOption.Text = "Layer #";
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Layer #";
                             txtLevel.Visible = true;
                         }
                         else if ((int)opt == -3)
                         {
-                            cboKind_LayerOption.Visible = true;
-                            cboKind_LayerOption.Text = "Layer #";
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Layer #";
                             txtLevel.Visible = true;
                         }
                     }
-                    else if (cbo_kind.SelectedValue is BedOption)
+                    else if (cboLayerOption.SelectedValue is BedOption)
                     {
-                        var opt = (BedOption)cbo_kind.SelectedValue;
+                        var opt = (BedOption)cboLayerOption.SelectedValue;
                         if ((int)opt == -1)
                         {
-                            cboKind_LayerOption.Visible = true;
-                            cboKind_LayerOption.Text = "Layer #";
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Layer #";
                             nudLayer.Visible = true;
                         }
                         else if ((int)opt == -8 || (int)opt == -6 || (int)opt == -7)
                         {
-                            cboKind_LayerOption.Visible = true;
-                            cboKind_LayerOption.Text = "Layer #";
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Layer #";
                             txtLevel.Visible = true;
                         }
                     }
@@ -263,11 +263,11 @@ namespace EVRALIX.EE
         /// </summary>
         private WCOption kind_id(int _Kind)
         {
-            if (!cbo_kind.Visible || _Kind < 0 || _Kind >= cbo_kind.Items.Count)
+            if (!cboLayerOption.Visible || _Kind < 0 || _Kind >= cboLayerOption.Items.Count)
             {
                 return (WCOption)(-1);
             }
-            var kv = ((KeyValuePair<WCOption, string>)cbo_kind.Items[_Kind]);
+            var kv = ((KeyValuePair<WCOption, string>)cboLayerOption.Items[_Kind]);
             return kv.Key;
         }
 
@@ -285,20 +285,20 @@ namespace EVRALIX.EE
                 case (Parameters)1006:
                 case (Parameters)1007:
                 case (Parameters)1850:
-                    // Parameter 1003 has no checkbox option, so x3Box stays hidden and its state
+                    // Parameter 1003 has no checkbox option, so chkAllClasses stays hidden and its state
                     // is ignored for it.
-                    x3Box.Visible = (int)p.ID != 1003;
-                    if (x3Box.Visible)
+                    chkAllClasses.Visible = (int)p.ID != 1003;
+                    if (chkAllClasses.Visible)
                     {
-                        x3Box.Checked = column == 0;
+                        chkAllClasses.Checked = column == 0;
                     }
-                    if (column > 0 && column <= cbo_Layer.Items.Count)
+                    if (column > 0 && column <= cboClass.Items.Count)
                     {
-                        cbo_Layer.SelectedIndex = column - 1;
+                        cboClass.SelectedIndex = column - 1;
                     }
                     break;
                 case (Parameters)1767:
-                    x3Box.Checked = column == 0;
+                    chkAllClasses.Checked = column == 0;
                     if (column > 0)
                     {
                         cbo_WQOption.SelectedIndex = column - 1;
@@ -317,10 +317,10 @@ namespace EVRALIX.EE
                 case (Parameters)1307:
                 case (Parameters)1310:
                 case (Parameters)1317:
-                    x3Box.Checked = column == 0;
-                    if (column > 0 && column <= cbo_Layer.Items.Count)
+                    chkAllClasses.Checked = column == 0;
+                    if (column > 0 && column <= cboClass.Items.Count)
                     {
-                        cbo_Layer.SelectedIndex = column - 1;
+                        cboClass.SelectedIndex = column - 1;
                     }
                     break;
                 case (Parameters)2201:
@@ -352,20 +352,20 @@ namespace EVRALIX.EE
                     }
                     break;
                 case (Parameters)9901:
-                    // No range check: the column must be a valid cboShellfish index or -1.
-                    cboShellfish.SelectedIndex = column;
+                    // No range check: the column must be a valid cboParameter index or -1.
+                    cboParameter.SelectedIndex = column;
                     break;
                 case (Parameters)3001:
                 case (Parameters)3002:
                     // Parameters 3001 and 3002 store a 0-based layer index; -1 marks the 3002
                     // checkbox state and leaves the combo unchanged.
-                    if (column >= 0 && column < cbo_Layer.Items.Count)
+                    if (column >= 0 && column < cboClass.Items.Count)
                     {
-                        cbo_Layer.SelectedIndex = column;
+                        cboClass.SelectedIndex = column;
                     }
                     if ((int)p.ID == 3002)
                     {
-                        x3Box.Checked = column == -1;
+                        chkAllClasses.Checked = column == -1;
                     }
                     break;
                 default:
@@ -381,7 +381,7 @@ namespace EVRALIX.EE
         private void Layer_Data_To_Form2(int k_layer, object Depther = null)
         {
             nudLayer.Visible = false;
-            cboKind_LayerOption.Visible = false;
+            lblLayerNo.Visible = false;
             txtLevel.Visible = false;
             if (k_layer > 0)
             {
@@ -390,51 +390,51 @@ namespace EVRALIX.EE
                     k_layer = (int)nudLayer.Maximum;
                 }
 
-                cboKind_LayerOption.Visible = true;
-                cboKind_LayerOption.Text = "Layer #";
+                lblLayerNo.Visible = true;
+                lblLayerNo.Text = "Layer #";
                 nudLayer.Visible = true;
-                cbo_kind.SelectedValue = (WCOption)(-1);
+                cboLayerOption.SelectedValue = (WCOption)(-1);
                 nudLayer.Value = k_layer;
             }
             else if (k_layer == 0)
             {
-                cbo_kind.SelectedValue = (WCOption)0;
+                cboLayerOption.SelectedValue = (WCOption)0;
             }
             else if (k_layer == -2)
             {
-                cboKind_LayerOption.Visible = true;
-                cboKind_LayerOption.Text = "Bottom";
-                cbo_kind.SelectedValue = (WCOption)(-2);
+                lblLayerNo.Visible = true;
+                lblLayerNo.Text = "Bottom";
+                cboLayerOption.SelectedValue = (WCOption)(-2);
                 // For bottom (-2) and depth-ratio (-3) options, the stored level is shown as text,
                 // and a null level shows an empty box.
                 txtLevel.Text = Depther != null ? Depther.ToString() : "";
             }
             else if (k_layer == -3)
             {
-                cboKind_LayerOption.Visible = true;
-                cboKind_LayerOption.Text = "Depth Ratio";
-                cbo_kind.SelectedValue = (WCOption)(-3);
+                lblLayerNo.Visible = true;
+                lblLayerNo.Text = "Depth Ratio";
+                cboLayerOption.SelectedValue = (WCOption)(-3);
                 txtLevel.Text = Depther != null ? Depther.ToString() : "";
             }
             else if (k_layer == -4)
             {
-                cbo_kind.SelectedValue = (WCOption)(-4);
+                cboLayerOption.SelectedValue = (WCOption)(-4);
             }
             else if (k_layer == -1)
             {
-                cbo_kind.SelectedValue = (WCOption)(-1);
+                cboLayerOption.SelectedValue = (WCOption)(-1);
             }
             else if (k_layer == -7)
             {
-                cbo_kind.SelectedValue = (WCOption)(-7);
+                cboLayerOption.SelectedValue = (WCOption)(-7);
             }
             else if (k_layer == -6)
             {
-                cbo_kind.SelectedValue = (WCOption)(-6);
+                cboLayerOption.SelectedValue = (WCOption)(-6);
             }
             else if (k_layer == -5)
             {
-                cbo_kind.SelectedValue = (WCOption)(-5);
+                cboLayerOption.SelectedValue = (WCOption)(-5);
             }
             cbo_kind_SelectedIndexChanged(null, null);
         }
@@ -446,7 +446,7 @@ namespace EVRALIX.EE
         private void Layer_Data_To_Form(int k_layer, object Depther)
         {
             nudLayer.Visible = false;
-            cboKind_LayerOption.Visible = false;
+            lblLayerNo.Visible = false;
             txtLevel.Visible = false;
 
             if (k_layer > 0)
@@ -456,48 +456,48 @@ namespace EVRALIX.EE
                     k_layer = (int)nudLayer.Maximum;
                 }
 
-                cboKind_LayerOption.Visible = true;
-                cboKind_LayerOption.Text = "Layer #";
+                lblLayerNo.Visible = true;
+                lblLayerNo.Text = "Layer #";
                 nudLayer.Visible = true;
 
-                cbo_kind.SelectedValue = (BedOption)(-1);
+                cboLayerOption.SelectedValue = (BedOption)(-1);
                 nudLayer.Value = k_layer;
             }
             else if (k_layer == -3)
             {
-                cbo_kind.SelectedValue = (BedOption)(-3);
+                cboLayerOption.SelectedValue = (BedOption)(-3);
             }
             else if (k_layer == 0)
             {
-                cbo_kind.SelectedValue = (BedOption)0;
+                cboLayerOption.SelectedValue = (BedOption)0;
             }
             else if (k_layer == -2)
             {
-                cbo_kind.SelectedValue = (BedOption)(-2);
+                cboLayerOption.SelectedValue = (BedOption)(-2);
             }
             else if (k_layer == -4)
             {
-                cbo_kind.SelectedValue = (BedOption)(-4);
+                cboLayerOption.SelectedValue = (BedOption)(-4);
             }
             else if (k_layer == -6)
             {
-                cbo_kind.SelectedValue = (BedOption)(-6);
-                cboKind_LayerOption.Visible = true;
-                cboKind_LayerOption.Text = "Sediment Layer #";
+                cboLayerOption.SelectedValue = (BedOption)(-6);
+                lblLayerNo.Visible = true;
+                lblLayerNo.Text = "Sediment Layer #";
                 txtLevel.Text = Depther != null ? Depther.ToString() : "";
             }
             else if (k_layer == -8)
             {
-                cbo_kind.SelectedValue = (BedOption)(-8);
-                cboKind_LayerOption.Visible = true;
-                cboKind_LayerOption.Text = "Water/Sediment Layer";
+                cboLayerOption.SelectedValue = (BedOption)(-8);
+                lblLayerNo.Visible = true;
+                lblLayerNo.Text = "Water/Sediment Layer";
                 txtLevel.Text = Depther != null ? Depther.ToString() : "";
             }
             else if (k_layer == -7)
             {
-                cbo_kind.SelectedValue = (BedOption)(-7);
-                cboKind_LayerOption.Visible = true;
-                cboKind_LayerOption.Text = "Sediment Layer #";
+                cboLayerOption.SelectedValue = (BedOption)(-7);
+                lblLayerNo.Visible = true;
+                lblLayerNo.Text = "Sediment Layer #";
                 txtLevel.Text = Depther != null ? Depther.ToString() : "";
             }
         }
@@ -537,19 +537,19 @@ namespace EVRALIX.EE
         /// <summary>
         /// Encodes the control state as the layer's ClassOption. -1 means depth averaged
         /// (1768/1830) or the 3002 checkbox, 0 means the checkbox state, and positive values are
-        /// 1-based combo indexes. Example: with x3Box unchecked and cbo_Layer at index 2, parameter
+        /// 1-based combo indexes. Example: with chkAllClasses unchecked and cboClass at index 2, parameter
         /// 1006 gives 3.
         /// </summary>
         private int set_layer_column()
         {
             int ret = 0;
-            if (m_parm.ID == (Parameters)1005)
+            if (m_param.ID == (Parameters)1005)
             {
                 ret = 0;
             }
             else
             {
-                switch (m_parm.ID)
+                switch (m_param.ID)
                 {
                     case (Parameters)1006:
                     case (Parameters)1007:
@@ -559,9 +559,9 @@ namespace EVRALIX.EE
                     case (Parameters)1309:
                     case (Parameters)1310:
                     case (Parameters)1317:
-                        // With no cbo_Layer selection, SelectedIndex is -1, so the result is 0,
-                        // the same value a checked x3Box gives.
-                        ret = x3Box.Checked ? 0 : cbo_Layer.SelectedIndex + 1;
+                        // With no cboClass selection, SelectedIndex is -1, so the result is 0,
+                        // the same value a checked chkAllClasses gives.
+                        ret = chkAllClasses.Checked ? 0 : cboClass.SelectedIndex + 1;
                         break;
                     case (Parameters)1767:
                         ret = cbo_WQOption.SelectedIndex + 1;
@@ -583,7 +583,7 @@ namespace EVRALIX.EE
                         break;
                     case (Parameters)1003:
                     case (Parameters)1850:
-                        ret = cbo_Layer.SelectedIndex + 1;
+                        ret = cboClass.SelectedIndex + 1;
                         break;
                     case (Parameters)2201:
                     case (Parameters)2205:
@@ -600,17 +600,17 @@ namespace EVRALIX.EE
                         ret = cbo_GBLBPO.SelectedIndex;
                         break;
                     case (Parameters)9901:
-                        ret = cboShellfish.SelectedIndex;
+                        ret = cboParameter.SelectedIndex;
                         break;
                     case (Parameters)3001:
                     case (Parameters)3002:
-                        if (m_parm.ID == (Parameters)3002)
+                        if (m_param.ID == (Parameters)3002)
                         {
-                            ret = x3Box.Checked ? -1 : cbo_Layer.SelectedIndex;
+                            ret = chkAllClasses.Checked ? -1 : cboClass.SelectedIndex;
                         }
                         else
                         {
-                            ret = cbo_Layer.SelectedIndex;
+                            ret = cboClass.SelectedIndex;
                         }
                         break;
                     default:
@@ -626,7 +626,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void set_type_wq_1700_1710(EFDC_Layer lyr)
         {
-            EVRALIX.EFDC.Parameter.Parameter p = get_open_parameter();
+            EVRALIX.EFDC.Parameter.Parameter p = getSelectedParameter();
             if (lyr == null || p == null)
             {
                 return;
@@ -665,7 +665,7 @@ namespace EVRALIX.EE
         {
             option = 0;
             cutoff = 0f;
-            if ((int)get_open_parameter().ID == 1719)
+            if ((int)getSelectedParameter().ID == 1719)
             {
                 if (rdoDOOption0.Checked)
                 {
@@ -682,11 +682,11 @@ namespace EVRALIX.EE
                 }
             }
             // For 1830, 1768 and 1767, the option from the bio combo replaces any value set above.
-            if ((int)m_parm.ID == 1830 || (int)m_parm.ID == 1768)
+            if ((int)m_param.ID == 1830 || (int)m_param.ID == 1768)
             {
                 option = (int)get_type_wqbio_unit_1830();
             }
-            else if ((int)m_parm.ID == 1767)
+            else if ((int)m_param.ID == 1767)
             {
                 option = (int)get_type_wqbio_growrh_factor_1767();
             }
@@ -735,11 +735,11 @@ namespace EVRALIX.EE
             // The new layer's number is one past the current count; with no manager it is 0.
             int numLayers = m_layers != null ? m_layers.Layers.Count + 1 : 0;
             EFDC_Layer lyr = new EFDC_Layer(numLayers);
-            m_parm = get_open_parameter();
-            lyr.Parameter = m_parm;
+            m_param = getSelectedParameter();
+            lyr.Parameter = m_param;
             lyr.Model = m_model;
             float lyr_value = 0;
-            if (m_parm.Group == (EVRALIX.EFDC.Group)1700)
+            if (m_param.Group == (EVRALIX.EFDC.Group)1700)
             {
                 lyr.DOCutoff = Utilities.ParseFlt(txtDOCutoff.Text, lyr.DOCutoff, "");
                 // The out call overwrites the DOCutoff parsed on the line above, so the cutoff
@@ -747,7 +747,7 @@ namespace EVRALIX.EE
                 get_type_wq_1700_1710(out lyr.WQOption, out lyr.DOCutoff);
             }
 
-            if (m_parm.Group == (EVRALIX.EFDC.Group)1200)
+            if (m_param.Group == (EVRALIX.EFDC.Group)1200)
             {
                 // Writes the irradiance depth straight into the model, not into the layer; invalid
                 // text sets it to zero.
@@ -756,7 +756,7 @@ namespace EVRALIX.EE
 
             get_layer_value(ref lyr.LayerOption, ref lyr_value);
             lyr.ClassOption = set_layer_column();
-            lyr.ToxicOption = cbo_toxic.SelectedIndex;
+            lyr.ToxicOption = cboToxic.SelectedIndex;
             // Non-negative options are layer numbers with no level. -2/-3 and -6/-7/-8 keep the
             // parsed level, and -4 stores equal layer weights.
             if (lyr.LayerOption >= 0)
@@ -784,7 +784,7 @@ namespace EVRALIX.EE
 
             // Toxic class parameters take class and layer from their own combos, replacing the
             // values computed above.
-            if (m_parm.ID == (Parameters)602 || m_parm.ID == (Parameters)603)
+            if (m_param.ID == (Parameters)602 || m_param.ID == (Parameters)603)
             {
                 lyr.ClassOption = this.cboToxClass.SelectedIndex;
                 lyr.LayerOption = cboToxLayers.SelectedIndex;
@@ -794,25 +794,25 @@ namespace EVRALIX.EE
             // becomes the parameter's layer count, overriding everything set before.
             if (bVPTS)
             {
-                lyr.Level = chkTopLayer.Checked ? 1 : 0;
+                lyr.Level = ckVPTSVerticalAverage.Checked ? 1 : 0;
                 lyr.LayerOption = lyr.Parameter.Layers;
             }
 
-            if (m_parm.ID == (Parameters)9901)
+            if (m_param.ID == (Parameters)9901)
             {
-                lyr.Name = cboShellfish.Text;
+                lyr.Name = cboParameter.Text;
             }
             else
             {
                 lyr.Name = GetName(lyr, bVPTS);
             }
 
-            // Comparison layers go through Is_Custom_Layer and skip the duplicate check applied to
+            // Comparison layers go through AddLayerEfficiency1 and skip the duplicate check applied to
             // ordinary layers.
-            if (radComparisonState.Checked && m_modelCompare != null)
+            if (cbCompare.Checked && m_modelCompare != null)
             {
                 lyr.Type = (LayerType)2001;
-                Is_Custom_Layer(numLayers, m_parm.ID, lyr);
+                AddLayerEfficiency1(numLayers, m_param.ID, lyr);
             }
             else if (IsValidLayer(m_layers, lyr))
             {
@@ -820,52 +820,52 @@ namespace EVRALIX.EE
             }
 
             // Rebinding refreshes the list, then the newest (last) entry is selected.
-            lbLayers.DataSource = new BindingSource(m_layers.Layers, null);
-            if (lbLayers.SelectedItems != null)
+            cbLayers.DataSource = new BindingSource(m_layers.Layers, null);
+            if (cbLayers.SelectedItems != null)
             {
-                lbLayers.SelectedItems.Clear();
+                cbLayers.SelectedItems.Clear();
             }
 
-            if (lbLayers.Items.Count > 0)
+            if (cbLayers.Items.Count > 0)
             {
-                lbLayers.SelectedIndex = lbLayers.Items.Count - 1;
+                cbLayers.SelectedIndex = cbLayers.Items.Count - 1;
             }
         }
 
         /// <summary>
-        /// m_loading blocks re-entry while the controls are filled from the selected layer, because
+        /// loading blocks re-entry while the controls are filled from the selected layer, because
         /// setting them raises change events.
         /// </summary>
-        void lbLayers_SelectedIndexChanged(object sender, System.EventArgs e)
+        void cbLayers_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            if (m_loading)
+            if (loading)
             {
                 return;
             }
-            if (m_model == null || lbLayers.SelectedItem == null)
+            if (m_model == null || cbLayers.SelectedItem == null)
             {
                 return;
             }
 
-            if (lbLayers.SelectedItem is EFDC_Layer)
+            if (cbLayers.SelectedItem is EFDC_Layer)
             {
-                curr_layer = (EFDC_Layer)lbLayers.SelectedItem;
+                m_layer = (EFDC_Layer)cbLayers.SelectedItem;
             }
-            // curr_layer keeps its earlier value when the selected item is not an EFDC_Layer.
-            m_parm = curr_layer.Parameter;
-            if (curr_layer != null && m_parm != null)
+            // m_layer keeps its earlier value when the selected item is not an EFDC_Layer.
+            m_param = m_layer.Parameter;
+            if (m_layer != null && m_param != null)
             {
-                this.grpSelectLayer.Visible = true;
+                this.gbOptions.Visible = true;
 
-                m_loading = true;
+                loading = true;
 
-                if (curr_layer is CompositeLayer)
+                if (m_layer is CompositeLayer)
                 {
-                    radComparisonState.Checked = ((CompositeLayer)curr_layer).SecondaryLayer.Model != null;
+                    cbCompare.Checked = ((CompositeLayer)m_layer).SecondaryLayer.Model != null;
                 }
                 else
                 {
-                    radComparisonState.Checked = false;
+                    cbCompare.Checked = false;
                 }
 
                 // The secondary-model combo lists every model except the current one, so its
@@ -880,34 +880,34 @@ namespace EVRALIX.EE
                     }
                 }
 
-                if (curr_layer is CompositeLayer)
+                if (m_layer is CompositeLayer)
                 {
-                    cbo_Secondary.SelectedIndex = models.IndexOf(((CompositeLayer)curr_layer).SecondaryLayer.Model);
+                    cbCompareModel.SelectedIndex = models.IndexOf(((CompositeLayer)m_layer).SecondaryLayer.Model);
                 }
 
-                cbo_Group.SelectedValue = m_parm.Group;
+                cboGroup.SelectedValue = m_param.Group;
                 // Loading is cleared before the parameter handlers run so that their events
                 // rebuild the dependent controls; the stored values are applied after that.
-                m_loading = false;
-                if (get_open_group() == (EVRALIX.EFDC.Group)2800)
+                loading = false;
+                if (getSelectedGroup() == (EVRALIX.EFDC.Group)2800)
                 {
-                    cboShellfish.SelectedIndex = curr_layer.ClassOption;
+                    cboParameter.SelectedIndex = m_layer.ClassOption;
                 }
                 else
                 {
-                    for (int i = 0; i < cboShellfish.Items.Count; i++)
+                    for (int i = 0; i < cboParameter.Items.Count; i++)
                     {
-                        if (cboShellfish.Items[i] is EVRALIX.EFDC.Parameter.Parameter && ((EVRALIX.EFDC.Parameter.Parameter)cboShellfish.Items[i]).ID == m_parm.ID)
+                        if (cboParameter.Items[i] is EVRALIX.EFDC.Parameter.Parameter && ((EVRALIX.EFDC.Parameter.Parameter)cboParameter.Items[i]).ID == m_param.ID)
                         {
-                            cboShellfish.SelectedIndex = i;
+                            cboParameter.SelectedIndex = i;
                             break;
                         }
                     }
                 }
-                cbo_Parameter_SelectedIndexChanged(m_parm.ID);
-                cbo_Parameter_Change(m_parm, curr_layer.ClassOption);
-                cbo_toxic.SelectedIndex = curr_layer.ToxicOption > -1 && curr_layer.ToxicOption < cbo_toxic.Items.Count ? curr_layer.ToxicOption : 0;
-                Layer_Data_To_Form(m_parm.ID, curr_layer.LayerOption, curr_layer.Level);
+                ExtractTimeSeriesOptions(m_param.ID);
+                cbo_Parameter_Change(m_param, m_layer.ClassOption);
+                cboToxic.SelectedIndex = m_layer.ToxicOption > -1 && m_layer.ToxicOption < cboToxic.Items.Count ? m_layer.ToxicOption : 0;
+                Layer_Data_To_Form(m_param.ID, m_layer.LayerOption, m_layer.Level);
             }
         }
     }

@@ -21,13 +21,13 @@ namespace EVRALIX.EE
             // its selection reset.
             loading = true;
 
-            int index = lbLayers.SelectedIndex;
-            lbLayers.DataSource = new BindingSource(m_layers.Layers, null);
-            lbLayers.ClearSelected();
-            lbLayers.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            int index = cbLayers.SelectedIndex;
+            cbLayers.DataSource = new BindingSource(m_layers.Layers, null);
+            cbLayers.ClearSelected();
+            cbLayers.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
 
-            if (lbLayers.Items.Count > 0 && index >= 0 && index < lbLayers.Items.Count)
-                lbLayers.SelectedIndex = index;
+            if (cbLayers.Items.Count > 0 && index >= 0 && index < cbLayers.Items.Count)
+                cbLayers.SelectedIndex = index;
 
             loading = false;
         }
@@ -35,49 +35,49 @@ namespace EVRALIX.EE
         {
             if (loading)
                 return;
-            if (m_model == null || cbParam.SelectedItem == null)
+            if (m_model == null || cboParameter.SelectedItem == null)
                 return;
 
             EVRALIX.EFDC.Parameter.Parameter param = getSelectedParameter();
             EVRALIX.EFDC.Parameters enPar = param.ID;
 
             m_param = param;
-            LoadParameters(enPar);
+            ExtractTimeSeriesOptions(enPar);
         }
         void lbLayers_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
-                contextMenuStrip.Show(lbLayers, e.Location);
+                cmsLayers.Show(cbLayers, e.Location);
             }
         }
         void lbLayers_DoubleClick(object sender, EventArgs e)
         {
             // Indices are removed highest first so each RemoveAt leaves the lower, still-pending
             // indices pointing at the same entries.
-            foreach (int layer in lbLayers.SelectedIndices.Cast<int>().Select(l => l).Reverse())
+            foreach (int layer in cbLayers.SelectedIndices.Cast<int>().Select(l => l).Reverse())
             {
                 m_layers.RemoveAt(layer);
             }
 
             // Rebinding is needed because the list reads from a new BindingSource over the changed
             // collection and does not pick up the removals by itself.
-            lbLayers.DataSource = new BindingSource(m_layers.Layers, null);
+            cbLayers.DataSource = new BindingSource(m_layers.Layers, null);
 
             if (m_layers.Layers.Count < 1)
-                btn_Update.Visible = false;
+                btnUpdate.Visible = false;
         }
         void clearAllTimeSeriesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             m_layers.Clear();
-            lbLayers.DataSource = new BindingSource(m_layers.Layers, null);
+            cbLayers.DataSource = new BindingSource(m_layers.Layers, null);
         }
         void moveUpToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int[] selected = new int[lbLayers.SelectedIndices.Count];
+            int[] selected = new int[cbLayers.SelectedIndices.Count];
 
             for (int i = 0; i < selected.Length; i++)
-                selected[i] = lbLayers.SelectedIndices[i];
+                selected[i] = cbLayers.SelectedIndices[i];
 
             // Each selected entry is taken out and reinserted one slot higher, in selection order.
             // An entry already at index 0 wraps to the end: with 4 entries, removing index 0
@@ -101,23 +101,23 @@ namespace EVRALIX.EE
             // The flag is raised during rebinding and reselection so handlers that check it ignore
             // the selection events this causes.
             loading = true;
-            lbLayers.DataSource = new BindingSource(m_layers.Layers, null);
-            lbLayers.ClearSelected();
-            lbLayers.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            cbLayers.DataSource = new BindingSource(m_layers.Layers, null);
+            cbLayers.ClearSelected();
+            cbLayers.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
 
             for (int i = 0; i < selected.Length; i++)
             {
-                lbLayers.SelectedIndices.Add(selected[i]);
+                cbLayers.SelectedIndices.Add(selected[i]);
             }
 
             loading = false;
         }
         void moveDownToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int[] selected = new int[lbLayers.SelectedIndices.Count];
+            int[] selected = new int[cbLayers.SelectedIndices.Count];
 
             for (int i = 0; i < selected.Length; i++)
-                selected[i] = lbLayers.SelectedIndices[i];
+                selected[i] = cbLayers.SelectedIndices[i];
 
             // Each selected entry moves one slot lower. The last entry wraps to the top: with 4
             // entries, removing index 3 leaves 3, the index becomes -1, and it is reinserted at 0.
@@ -136,13 +136,13 @@ namespace EVRALIX.EE
             }
 
             loading = true;
-            lbLayers.DataSource = new BindingSource(m_layers.Layers, null);
-            lbLayers.ClearSelected();
-            lbLayers.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            cbLayers.DataSource = new BindingSource(m_layers.Layers, null);
+            cbLayers.ClearSelected();
+            cbLayers.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
 
             for (int i = 0; i < selected.Length; i++)
             {
-                lbLayers.SelectedIndices.Add(selected[i]);
+                cbLayers.SelectedIndices.Add(selected[i]);
             }
 
             loading = false;
@@ -160,18 +160,18 @@ namespace EVRALIX.EE
         /// </summary>
         private void lbAllTimeSeries_SelectedIndexChanged()
         {
-            lbLayers.DataSource = new BindingSource(m_layers.Layers, null);
+            cbLayers.DataSource = new BindingSource(m_layers.Layers, null);
 
             // m_layers is checked for null only here, after it was already used in the line above.
-            if (m_layers != null && m_layers.Layers.Count > 0 && lbLayers.Items.Count > 0 && lbLayers.SelectedIndex < 0)
-                lbLayers.SelectedIndex = 0;
+            if (m_layers != null && m_layers.Layers.Count > 0 && cbLayers.Items.Count > 0 && cbLayers.SelectedIndex < 0)
+                cbLayers.SelectedIndex = 0;
 
-            LoadParameters();
+            cbLayers_SelectedIndexChanged(null, null);
 
             if (!bVPTS)
             {
-                txtVPTSTime.Text = TimeStart.ToString("");
-                txtVPTSTimeEnd.Text = TimeEnd.ToString("");
+                txtTimeStart.Text = TimeStart.ToString("");
+                txtTimeEnd.Text = TimeEnd.ToString("");
             }
         }
         private void cbParam2_SelectedIndexChanged(object sender, EventArgs e)
@@ -185,7 +185,7 @@ namespace EVRALIX.EE
         private EVRALIX.EFDC.Parameter.Parameter getSelectedParameter()
         {
             if (getSelectedGroup() != EVRALIX.EFDC.Group.Time)
-                return (EVRALIX.EFDC.Parameter.Parameter)cbParam.SelectedItem;
+                return (EVRALIX.EFDC.Parameter.Parameter)cboParameter.SelectedItem;
             else
                 return m_model.GetParameter(EVRALIX.EFDC.Parameters.TIMESERIES);
         }
@@ -195,7 +195,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void btn_Add_Click(object sender, EventArgs e)
         {
-            m_layer = (EVRALIX.EFDC_Layer)lbLayers.SelectedItem;
+            m_layer = (EVRALIX.EFDC_Layer)cbLayers.SelectedItem;
             m_param = getSelectedParameter();
 
             // With no entry selected there is nothing to update.
@@ -212,12 +212,12 @@ namespace EVRALIX.EE
                 m_layer.DOCutoff = EVRALIX.Utilities.ParseFlt(txtDOCutoff.Text, m_layer.DOCutoff, "");
                 // The out argument overwrites the DOCutoff value that was parsed from the text box
                 // on the previous line.
-                getEWQSSOption(out m_layer.WQOption, out m_layer.DOCutoff);
+                get_type_wq_1700_1710(out m_layer.WQOption, out m_layer.DOCutoff);
             }
 
-            getTabIndex(ref m_layer.LayerOption, ref level);
-            m_layer.ClassOption = getClassIndex();
-            m_layer.ToxicOption = cbToxics.SelectedIndex;
+            get_layer_value(ref m_layer.LayerOption, ref level);
+            m_layer.ClassOption = set_layer_column();
+            m_layer.ToxicOption = cboToxic.SelectedIndex;
 
             // LayerOption 0 or higher stores a zero level. -2, -3 and -6 to -8 store the level
             // from the tab. -4 stores equal layer weights. Any other value keeps the existing
@@ -257,14 +257,14 @@ namespace EVRALIX.EE
             // Time-series entries take the combo text as their name. All others get a name built
             // from their options.
             if (m_param.ID == EVRALIX.EFDC.Parameters.TIMESERIES)
-                m_layer.Name = cbParam.Text;
+                m_layer.Name = cboParameter.Text;
             else
                 m_layer.Name = GetName(m_layer, bVPTS);
 
-            if (ckPref_CurComp.Checked && m_modelCompare != null)
+            if (cbCompare.Checked && m_modelCompare != null)
             {
                 m_layer.Type = EVRALIX.LayerType.CurrentScenarioMinusComparisonScenario;
-                GetPercentChange(m_param.ID, ref m_layer);
+                AddLayerEfficiency(m_param.ID, ref m_layer);
             }
             else
             {
@@ -276,7 +276,7 @@ namespace EVRALIX.EE
                 m_layer = layer;
             }
 
-            int layerIndex = lbLayers.SelectedIndex;
+            int layerIndex = cbLayers.SelectedIndex;
 
             // The entry is only replaced when the selection still points inside the list.
             // Otherwise the edits are not stored in the list.
@@ -492,7 +492,7 @@ namespace EVRALIX.EE
                         }
                         else if (parameter.Group == EVRALIX.EFDC.Group.BedSedimentOut)
                         {
-                            return parameter.Name + string.Format(" (Layer {0})", cbParam2.Text);
+                            return parameter.Name + string.Format(" (Layer {0})", cboSubParameter.Text);
                         }
                         else if (parameter.Group == EVRALIX.EFDC.Group.BedTransport || parameter.Group == EVRALIX.EFDC.Group.WaterQuality || parameter.Group == EVRALIX.EFDC.Group.Thermal)
                         {
@@ -535,11 +535,11 @@ namespace EVRALIX.EE
             KeyValuePair<EVRALIX.EFDC.Group, string> keyValue;
             EVRALIX.EFDC.Group grp;
 
-            if (cbGroup.SelectedItem != null && cbGroup.Items.Count > 0)
+            if (cboGroup.SelectedItem != null && cboGroup.Items.Count > 0)
             {
                 try
                 {
-                    keyValue = (KeyValuePair<EVRALIX.EFDC.Group, string>)cbGroup.SelectedItem;
+                    keyValue = (KeyValuePair<EVRALIX.EFDC.Group, string>)cboGroup.SelectedItem;
                     grp = keyValue.Key;
                 }
                 catch

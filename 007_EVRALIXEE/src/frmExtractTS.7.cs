@@ -17,15 +17,15 @@ namespace EVRALIX.EE
         private void CreateOptionGUI()
         {
             int left = 5;
-            Yo5pSA29KOg.Visible = false;
-            ECgpScF3FjG.Visible = false;
-            OUDpPce8fkk.Visible = false;
-            eMQpS4LXtC2.Left = left;
-            int top = xHBpTo1GcnZ.Top;
-            int height = xHBpTo1GcnZ.Height;
-            SetTop(eMQpS4LXtC2, xHBpTo1GcnZ, left, 0);
-            SetTop(Yo5pSA29KOg, eMQpS4LXtC2, left, 0);
-            IVgpSD4ibqq.Items.Clear();
+            gbLayerOption.Visible = false;
+            gbClass.Visible = false;
+            gbVegetation.Visible = false;
+            gbBedItems.Left = left;
+            int top = gbOptions.Top;
+            int height = gbOptions.Height;
+            Layout(gbBedItems, gbOptions, left, 0);
+            Layout(gbLayerOption, gbBedItems, left, 0);
+            cboBedItem.Items.Clear();
 
             int v = 0;
             string strBedZLJPath = Path.Combine(m_model.WorkPath, "ZLjDetail");
@@ -42,89 +42,89 @@ namespace EVRALIX.EE
             if (v == 102)
             {
 
-                IVgpSD4ibqq.Items.Add("Mud");
-                IVgpSD4ibqq.Items.Add("Clay");
-                IVgpSD4ibqq.Items.Add("Wet-Dry Density of Mud Layer");
+                cboBedItem.Items.Add("Mud");
+                cboBedItem.Items.Add("Clay");
+                cboBedItem.Items.Add("Wet-Dry Density of Mud Layer");
                 for (int i = 1; i <= NSXD; i++)
                 {
-                    IVgpSD4ibqq.Items.Add(string.Format("Wet-Dry Density of Sand Class {0}", i));
+                    cboBedItem.Items.Add(string.Format("Wet-Dry Density of Sand Class {0}", i));
                 }
-                IVgpSD4ibqq.Items.Add("Thickness of Mud Layer");
+                cboBedItem.Items.Add("Thickness of Mud Layer");
                 for (int i = 1; i <= NSXD; i++)
                 {
-                    IVgpSD4ibqq.Items.Add(string.Format("Thickness of Sand Class {0}", i));
+                    cboBedItem.Items.Add(string.Format("Thickness of Sand Class {0}", i));
                 }
-                IVgpSD4ibqq.Items.Add("Modes");
-                IVgpSD4ibqq.SelectedIndex = 0;
+                cboBedItem.Items.Add("Modes");
+                cboBedItem.SelectedIndex = 0;
             }
             else
             {
-                IVgpSD4ibqq.Items.Add("Mud");
-                IVgpSD4ibqq.Items.Add("Clay");
+                cboBedItem.Items.Add("Mud");
+                cboBedItem.Items.Add("Clay");
                 // Version 100 omits the thickness and wet-dry density entries, so item positions
                 // differ between versions and must not be assumed fixed.
                 if (v != 100)
                 {
-                    IVgpSD4ibqq.Items.Add("Thickness");
-                    IVgpSD4ibqq.Items.Add("Wet-Dry Density of Sediment Layer");
+                    cboBedItem.Items.Add("Thickness");
+                    cboBedItem.Items.Add("Wet-Dry Density of Sediment Layer");
                 }
-                IVgpSD4ibqq.Items.Add("Mass");
-                IVgpSD4ibqq.Items.Add("Thickness of Sediment Layer");
-                IVgpSD4ibqq.Items.Add("Layer Property");
-                IVgpSD4ibqq.Items.Add("Modes");
-                IVgpSD4ibqq.SelectedIndex = 0;
+                cboBedItem.Items.Add("Mass");
+                cboBedItem.Items.Add("Thickness of Sediment Layer");
+                cboBedItem.Items.Add("Layer Property");
+                cboBedItem.Items.Add("Modes");
+                cboBedItem.SelectedIndex = 0;
             }
         }
 
         private void cbLayItem_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (GhUpTzWTT79.SelectedItem != null)
+            if (cboGroup.SelectedItem != null)
             {
-                EVRALIX.EFDC.Group G = GetGroup();
+                EVRALIX.EFDC.Group G = getSelectedGroup();
                 this.Cursor = Cursors.WaitCursor;
-                yejpSpwL25q.DataSource = null;
+                cboParameter.DataSource = null;
                 if (G == Group.eAll)
                 {
-                    yejpSpwL25q.DataSource = m_model.Results.OutputArray.ListArray;
+                    cboParameter.DataSource = m_model.Results.OutputArray.ListArray;
                 }
                 else
                 {
                     // The item list depends on whether the window shows vertical profiles or time
                     // series.
-                    yejpSpwL25q.DataSource = m_model.Parameters.GetQuatities(G, bVPTS? Parameter.VIEW_VP : Parameter.VIEW_TS, false, false, false);
+                    cboParameter.DataSource = m_model.Parameters.GetQuatities(G, bVPTS? Parameter.VIEW_VP : Parameter.VIEW_TS, false, false, false);
                 }
                 BindWCOptions(G);
                 this.Cursor = Cursors.Default;
             }
             else
-                yejpSpwL25q.DataSource = null;
+                cboParameter.DataSource = null;
         }
 
         private void cbWCItem_SelectedIndexChanged(object sender, EventArgs e)
         {
-            EVRALIX.EFDC.Group G = GetGroup();
-            IEqpSVqe4YT.Visible = false;
-            MfGpSQIDEhd.Visible = false;
-            AS5pSZT7C6V.Visible = false;
+            EVRALIX.EFDC.Group G = getSelectedGroup();
+            nudLayer.Visible = false;
+            lblLayerNo.Visible = false;
+            nudItem.Visible = false;
             // Each branch hides nothing itself; all three option controls are hidden first so only
             // the ones for the current option show.
             switch(G)
             {
                 case EVRALIX.EFDC.Group.eSediment:
-                    if(CrKpS7I0Bsg.SelectedValue is EVRALIX.EFDC.BedOption)
+                    if(cboLayerOption.SelectedValue is EVRALIX.EFDC.BedOption)
                     {
-                        EVRALIX.EFDC.BedOption option = (EVRALIX.EFDC.BedOption)CrKpS7I0Bsg.SelectedValue;
+                        EVRALIX.EFDC.BedOption option = (EVRALIX.EFDC.BedOption)cboLayerOption.SelectedValue;
                         if(option == EVRALIX.EFDC.BedOption.eMass)
                         {
-                            MfGpSQIDEhd.Visible = true;
-                            MfGpSQIDEhd.Text = "Layer #:";
-                            IEqpSVqe4YT.Visible = true;
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Layer #:";
+                            nudLayer.Visible = true;
                         }
                         else if(option==BedOption.eWetDensity || option == BedOption.eDryDensity || option == BedOption.eThickness)
                         {
-                            MfGpSQIDEhd.Visible = true;
-                            MfGpSQIDEhd.Text = "Sed class #:";
-                            AS5pSZT7C6V.Visible = true;
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Sed class #:";
+                            nudItem.Visible = true;
                         }
                     }
                     break;
@@ -135,42 +135,42 @@ namespace EVRALIX.EE
                 case EVRALIX.EFDC.Group.eSoluble:
                 case EVRALIX.EFDC.Group.eSedPoreWater:
                 case EVRALIX.EFDC.Group.eAll:
-                    if(CrKpS7I0Bsg.SelectedValue is EVRALIX.EFDC.WCOption)
+                    if(cboLayerOption.SelectedValue is EVRALIX.EFDC.WCOption)
                     {
-                        EVRALIX.EFDC.WCOption option = (EVRALIX.EFDC.WCOption)CrKpS7I0Bsg.SelectedValue;
+                        EVRALIX.EFDC.WCOption option = (EVRALIX.EFDC.WCOption)cboLayerOption.SelectedValue;
                         if(option == EVRALIX.EFDC.WCOption.eWCLayers)
                         {
-                            MfGpSQIDEhd.Visible=true;
-                            MfGpSQIDEhd.Text = "Layer #:";
-                            IEqpSVqe4YT.Visible=true;
+                            lblLayerNo.Visible=true;
+                            lblLayerNo.Text = "Layer #:";
+                            nudLayer.Visible=true;
                         }
                         else if(option == EVRALIX.EFDC.WCOption.eWCH1Constant)
                         {
-                            MfGpSQIDEhd.Visible = true;
-                            MfGpSQIDEhd.Text = "2D State Variable #:";
-                            AS5pSZT7C6V.Visible = true;
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "2D State Variable #:";
+                            nudItem.Visible = true;
                         }
                         else if (option == EVRALIX.EFDC.WCOption.eWCH2Constant)
                         {
-                            MfGpSQIDEhd.Visible = true;
-                            MfGpSQIDEhd.Text = "2D State Variable #:";
-                            AS5pSZT7C6V.Visible = true;
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "2D State Variable #:";
+                            nudItem.Visible = true;
                         }
                     }
-                    else if(CrKpS7I0Bsg.SelectedValue is EVRALIX.EFDC.BedOption)
+                    else if(cboLayerOption.SelectedValue is EVRALIX.EFDC.BedOption)
                     {
-                        EVRALIX.EFDC.BedOption option = (EVRALIX.EFDC.BedOption)CrKpS7I0Bsg.SelectedValue;
+                        EVRALIX.EFDC.BedOption option = (EVRALIX.EFDC.BedOption)cboLayerOption.SelectedValue;
                         if(option == EVRALIX.EFDC.BedOption.eMass)
                         {
-                            MfGpSQIDEhd.Visible = true;
-                            MfGpSQIDEhd.Text = "Layer #:";
-                            IEqpSVqe4YT.Visible = true;
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Layer #:";
+                            nudLayer.Visible = true;
                         }
                         else if(option==BedOption.eWetDensity || option == BedOption.eDryDensity || option == BedOption.eThickness)
                         {
-                            MfGpSQIDEhd.Visible = true;
-                            MfGpSQIDEhd.Text = "Sed class #:";
-                            AS5pSZT7C6V.Visible = true;
+                            lblLayerNo.Visible = true;
+                            lblLayerNo.Text = "Sed class #:";
+                            nudItem.Visible = true;
                         }
                     }
                     break;
@@ -184,18 +184,18 @@ namespace EVRALIX.EE
 
             int n = 0;
 
-            fo.WriteLine("Layer Item={0}", s3IpTw7RVQb.Text);
-            fo.WriteLine("Item={0}",HVqpTIhgnko.Text);
+            fo.WriteLine("Layer Item={0}", txtTimeStart.Text);
+            fo.WriteLine("Item={0}",txtTimeEnd.Text);
 
             // Cells are re-read from the grid check boxes so the saved list matches what is ticked
             // now.
-            LOTpTxGADAS = GetUsedCells();
-            if (LOTpTxGADAS != null)
+            m_listCell = GetUsedCells();
+            if (m_listCell != null)
             {
-                fo.WriteLine("Cells Count={0}", LOTpTxGADAS.Count);
+                fo.WriteLine("Cells Count={0}", m_listCell.Count);
                 // The counter advances even for null cells, so a null leaves a gap in the
                 // numbering while Cells Count still includes it.
-                foreach (Cell C in LOTpTxGADAS)
+                foreach (Cell C in m_listCell)
                 {
                     n++;
                     if (C != null)
@@ -208,7 +208,7 @@ namespace EVRALIX.EE
             }
             
             fo.WriteLine("Number of Layers={0}", m_layers.Layers.Count);
-            HXMpTqvYPVM.WriteIniFile(fo, Section, false);
+            echart.WriteIniFile(fo, Section, false);
             n = 1;
             // Layer sections are numbered from 1 to match the reader, which reads "Layer" + (i +
             // 1).
@@ -233,7 +233,7 @@ namespace EVRALIX.EE
             // the child is used whenever it holds data and layers are recorded.
             if (fi.ReadSection(Section).Count > 0)
             {
-                fi.ReadControl(HXMpTqvYPVM, Section, BasePath + "cht1", true, true);
+                fi.ReadControl(echart, Section, BasePath + "cht1", true, true);
                 if (fi.ReadInteger(Section, "Number of Layers", 0) > 0 && fi.ReadSection($"{Section}.{1}").Count > 0)
                 {
                     Section = $"{Section}.{1}";
@@ -260,7 +260,7 @@ namespace EVRALIX.EE
             int NumCells = fi.ReadInteger(Section, "Cells Count", 0);
             if (LoadCells && NumCells > 0)
             {
-                LOTpTxGADAS = new List<Cell>();
+                m_listCell = new List<Cell>();
                 for (int i = 0; i < NumCells; i++)
                 {
                     // A missing ID reads as -1, and IDs that give no grid cell are dropped, so the
@@ -269,13 +269,13 @@ namespace EVRALIX.EE
                     EVRALIX.EFDC.Cell C = m_model.Grid.Cell(CellID);
                     if (C != null)
                     {
-                        LOTpTxGADAS.Add(C);
+                        m_listCell.Add(C);
                     }
                 }
             }
 
             m_layers.Clear();
-            HXMpTqvYPVM.ReadIniFile(fi, Section, true, false);
+            echart.ReadIniFile(fi, Section, true, false);
             int NumLayers = fi.ReadInteger(Section, "Number of Layers", 0);
             int i1 = 0;
             for (int i = i1; i < NumLayers; i++)
@@ -343,8 +343,8 @@ namespace EVRALIX.EE
 
         private void DoCheck()
         {
-            RsIpS9Wksxh.Visible = sMbpS6Cwya7.Checked;
-            TIJpSkipadO.Visible = sMbpS6Cwya7.Checked;
+            lblFileName.Visible = rbOutput2.Checked;
+            txtFileName.Visible = rbOutput2.Checked;
         }
 
         private void grSource_Enter(object sender, EventArgs e)
@@ -359,7 +359,7 @@ namespace EVRALIX.EE
             Utilities.SetControlCenter(this, frm);
             if (frm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
-                Settings_Load();
+                UpdateBasic();
             }
         }
 
@@ -381,21 +381,21 @@ namespace EVRALIX.EE
 
             // The grid rows and the bound list are matched by position, up to the shorter of the
             // two.
-            YxvpTjvT6ql = m_bsCells.ToList();
-            if (YxvpTjvT6ql == null)
+            m_dtfCells = m_bsCells.ToList();
+            if (m_dtfCells == null)
             {
-                YxvpTjvT6ql = new List<SelCell>();
+                m_dtfCells = new List<SelCell>();
             }
-            for (int i = 0; (i < hlbpSE5e37d.Rows.Count) && (i < YxvpTjvT6ql.Count); i++)
+            for (int i = 0; (i < gridFactorEx.Rows.Count) && (i < m_dtfCells.Count); i++)
             {
-                DataGridViewRow r = hlbpSE5e37d.Rows[i];
-                YxvpTjvT6ql[i].IsUsed = (r.Cells["Value"].Value != null) ? (bool)r.Cells["Value"].Value : false;
+                DataGridViewRow r = gridFactorEx.Rows[i];
+                m_dtfCells[i].IsUsed = (r.Cells["SEL_Column"].Value != null) ? (bool)r.Cells["SEL_Column"].Value : false;
             }
 
             List<Cell> Cells1 = new List<Cell>();
 
-            if (YxvpTjvT6ql == null) { return null; }
-            foreach (SelCell sc in YxvpTjvT6ql)
+            if (m_dtfCells == null) { return null; }
+            foreach (SelCell sc in m_dtfCells)
             {
                 if (sc.IsUsed)
                 {
@@ -409,13 +409,13 @@ namespace EVRALIX.EE
 
         private void contextCopy_Click(object sender, EventArgs e)
         {
-            DataGrid.CopyToClipboard(hlbpSE5e37d);
+            DataGrid.CopyToClipboard(gridFactorEx);
         }
 
         private void contextPaste_Click(object sender, EventArgs e)
         {
-            PrepareGridForPaste();
-            PasteFromClipboard(hlbpSE5e37d, YxvpTjvT6ql);
+            ToCell();
+            PasteFromClipboard(gridFactorEx, m_dtfCells);
         }
 
         public static void PasteFromClipboardbk(DataGridView dgv, List<SelCell> SelCells = null)

@@ -14,11 +14,11 @@ namespace EVRALIX.EE
     {
         private void BtnAddCell(object sender, System.EventArgs e)
         {
-            if (hlbpSE5e37d.SelectedCells.Count == 0) return;
+            if (gridFactorEx.SelectedCells.Count == 0) return;
 
             List<int> rows = new List<int>();
             int maxRow = -1;
-            foreach (DataGridViewCell vCell in hlbpSE5e37d.SelectedCells)
+            foreach (DataGridViewCell vCell in gridFactorEx.SelectedCells)
             {
                 if (!rows.Contains(vCell.RowIndex)) rows.Add(vCell.RowIndex);
 
@@ -30,18 +30,18 @@ namespace EVRALIX.EE
                     maxRow = (maxRow > vCell.RowIndex) ? vCell.RowIndex : maxRow;
             }
 
-            Cell vC = LOTpTxGADAS[maxRow];
+            Cell vC = m_listCell[maxRow];
             // The same Cell instance is inserted again, so the list then refers to one cell at two
             // positions.
-            LOTpTxGADAS.Insert(maxRow++, vC);
+            m_listCell.Insert(maxRow++, vC);
 
-            DisplayTable();
+            ReadNDB();
         }
 
         private void DeleteSelectedRows(object sender, EventArgs e)
         {
-            DataGrid.DeleteEntireRows(hlbpSE5e37d);
-            rTepSIBIU3t.Text = hlbpSE5e37d.RowCount.ToString();
+            DataGrid.DeleteEntireRows(gridFactorEx);
+            txtCellCount.Text = gridFactorEx.RowCount.ToString();
         }
 
         private void BtnSaveCells_Click(object sender, EventArgs e)
@@ -54,7 +54,7 @@ namespace EVRALIX.EE
 
                 // The table is read back first so the file holds any edits made in the grid, not
                 // the last list that was displayed.
-                LOTpTxGADAS = TableToCells();
+                m_listCell = GetUsedCells();
 
                 if (m_model != null)
                 {
@@ -79,9 +79,9 @@ namespace EVRALIX.EE
                             // followed by four tab-separated corner X/Y pairs.
                             vWriter.WriteLine("Saved Cell Selection Created By EFDC Explorer : version 1.1");
                             vWriter.WriteLine(m_model.WorkPath);
-                            vWriter.WriteLine("{0}", LOTpTxGADAS.Count);
+                            vWriter.WriteLine("{0}", m_listCell.Count);
 
-                            foreach (Cell c in LOTpTxGADAS)
+                            foreach (Cell c in m_listCell)
                             {
                                 vWriter.Write("{0}", c.ID);
                                 for (int i = 0; i < 4; i++)
@@ -147,8 +147,8 @@ namespace EVRALIX.EE
                             // to a different grid.
                             if (sWorkPath == m_model.WorkPath)
                             {
-                                if (LOTpTxGADAS == null) LOTpTxGADAS = new List<Cell>();
-                                LOTpTxGADAS.Clear();
+                                if (m_listCell == null) m_listCell = new List<Cell>();
+                                m_listCell.Clear();
 
                                 while (!vReader.EndOfStream)
                                 {
@@ -160,7 +160,7 @@ namespace EVRALIX.EE
                                         // the outer catch reports it.
                                         int id = Convert.ToInt32(s[0]) - 1;
                                         Cell c = m_model.Grid.Cells[id];
-                                        LOTpTxGADAS.Add(c);
+                                        m_listCell.Add(c);
                                     }
                                 }
                             }
@@ -169,8 +169,8 @@ namespace EVRALIX.EE
                                 List<Point3D> vPly = new List<Point3D>();
                                 double x = 0, y = 0;
 
-                                if (LOTpTxGADAS == null) LOTpTxGADAS = new List<Cell>();
-                                LOTpTxGADAS.Clear();
+                                if (m_listCell == null) m_listCell = new List<Cell>();
+                                m_listCell.Clear();
 
                                 while (!vReader.EndOfStream)
                                 {
@@ -197,16 +197,16 @@ namespace EVRALIX.EE
                                         // cell twice.
                                         foreach (Cell c in m_model.Grid.Cells)
                                         {
-                                            if (!LOTpTxGADAS.Contains(c) && PointInPolygon.CrossingsTest(c.Centroid, vPly, false))
+                                            if (!m_listCell.Contains(c) && PointInPolygon.CrossingsTest(c.Centroid, vPly, false))
                                             {
-                                                LOTpTxGADAS.Add(c);
+                                                m_listCell.Add(c);
                                             }
                                         }
                                     }
                                 }
                             }
 
-                            DisplayTable();
+                            ReadNDB();
 
                             EVRALIX.FolderSettings.SetWorkingFolder(Path.GetDirectoryName(vOpen.FileName));
                         }
@@ -241,35 +241,35 @@ namespace EVRALIX.EE
 
         private void DataGridView1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (hlbpSE5e37d.Rows.Count == 0) return;
+            if (gridFactorEx.Rows.Count == 0) return;
             {
                 // Tab from column 1 wraps to column 0 of the first row and opens it for editing.
                 // Handled stops the grid's default Tab move.
-                if (e.KeyCode == Keys.Tab && hlbpSE5e37d.CurrentCell.ColumnIndex == 1)
+                if (e.KeyCode == Keys.Tab && gridFactorEx.CurrentCell.ColumnIndex == 1)
                 {
                     e.Handled = true;
-                    DataGridViewCell c = hlbpSE5e37d.Rows[0].Cells[0];
-                    hlbpSE5e37d.CurrentCell = c;
-                    hlbpSE5e37d.BeginEdit(true);
+                    DataGridViewCell c = gridFactorEx.Rows[0].Cells[0];
+                    gridFactorEx.CurrentCell = c;
+                    gridFactorEx.BeginEdit(true);
                 }
             }
 
-            // ToCell rebuilds YxvpTjvT6ql from the table before the key is handled, so a paste
+            // ToCell rebuilds m_dtfCells from the table before the key is handled, so a paste
             // works against the current rows.
             ToCell();
 
-            dgvData_KeyDown(sender, e, hlbpSE5e37d, YxvpTjvT6ql);
+            dgvData_KeyDown(sender, e, gridFactorEx, m_dtfCells);
         }
 
         List<SelCell> ToCell()
         {
-            LOTpTxGADAS = TableToCells();
+            m_listCell = GetUsedCells();
 
             int n = 0;
-            if (LOTpTxGADAS == null) return null;
+            if (m_listCell == null) return null;
 
-            YxvpTjvT6ql = new List<SelCell>();
-            foreach (Cell c in LOTpTxGADAS)
+            m_dtfCells = new List<SelCell>();
+            foreach (Cell c in m_listCell)
             {
                 n++;
                 SelCell vSC = new SelCell();
@@ -284,10 +284,10 @@ namespace EVRALIX.EE
                     vSC.IsUsed = true;
                 }
 
-                YxvpTjvT6ql.Add(vSC);
+                m_dtfCells.Add(vSC);
             }
 
-            return YxvpTjvT6ql;
+            return m_dtfCells;
         }
 
         public static void dgvData_KeyDown(object sender, KeyEventArgs e, DataGridView dgv, List<SelCell> table = null)
@@ -338,32 +338,32 @@ namespace EVRALIX.EE
 
         private void tsDeleteRow_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewCell c in hlbpSE5e37d.SelectedCells)
+            foreach (DataGridViewCell c in gridFactorEx.SelectedCells)
                 if (c.Selected == true)
                 {
-                    hlbpSE5e37d.Rows.RemoveAt(c.RowIndex);
+                    gridFactorEx.Rows.RemoveAt(c.RowIndex);
                 }
 
             // The first column is renumbered from 1 after rows are removed, so the IDs stay in
             // sequence.
-            for (int i = 0; i < hlbpSE5e37d.RowCount; i++)
+            for (int i = 0; i < gridFactorEx.RowCount; i++)
             {
-                hlbpSE5e37d.Rows[i].Cells[0].Value = i + 1;
+                gridFactorEx.Rows[i].Cells[0].Value = i + 1;
             }
 
             int devWidth = 0;
-            int dataGridWidth = hlbpSE5e37d.Columns.GetColumnsWidth(DataGridViewElementStates.None);
+            int dataGridWidth = gridFactorEx.Columns.GetColumnsWidth(DataGridViewElementStates.None);
             // The window is resized to the total column width plus 4.
             this.ClientSize = new Size(dataGridWidth + devWidth + 4, this.ClientSize.Height);
         }
 
         private void ckDGLCell_CheckedChanged(object sender, EventArgs e)
         {
-            if (hlbpSE5e37d.SelectedColumns.Count > 0)
+            if (gridFactorEx.SelectedColumns.Count > 0)
             {
                 // While columns are selected, the last row is deselected so it is not part of the
                 // column selection.
-                foreach (DataGridViewCell c in hlbpSE5e37d.Rows[hlbpSE5e37d.RowCount - 1].Cells)
+                foreach (DataGridViewCell c in gridFactorEx.Rows[gridFactorEx.RowCount - 1].Cells)
                 {
                     c.Selected = false;
                 }
@@ -375,23 +375,23 @@ namespace EVRALIX.EE
             double d1 = 0;
             // The text is a day offset from the model's DateBase. Text that does not parse gives
             // 0, which shows the base date itself.
-            double.TryParse(s3IpTw7RVQb.Text, out d1);
-            qZhpPARlQR7.Text = m_model.Timing.DateBase.AddDays(d1).ToString(StringConstants.FormatDateTime);
+            double.TryParse(txtTimeStart.Text, out d1);
+            txtTimeDate.Text = m_model.Timing.DateBase.AddDays(d1).ToString(StringConstants.FormatDateTime);
         }
 
         private void BtnEndPick_Click(object sender, EventArgs e)
         {
             double d2 = 0;
-            double.TryParse(HVqpTIhgnko.Text, out d2);
-            LAfpPZ5B7Ml.Text = m_model.Timing.DateBase.AddDays(d2).ToString(StringConstants.FormatDateTime);
+            double.TryParse(txtTimeEnd.Text, out d2);
+            txtTimeEndDate.Text = m_model.Timing.DateBase.AddDays(d2).ToString(StringConstants.FormatDateTime);
         }
 
         private void Ck2PlaneWQ_CheckedChanged(object sender, EventArgs e)
         {
             // Checked maps to level 1, unchecked to 0. It is applied only when bVPTS is set and
-            // ipXpTG6gnMO exists.
-            int level = (luopPvjZNJJ.Checked) ? 1 : 0;
-            if (bVPTS && ipXpTG6gnMO != null) ipXpTG6gnMO.Level = level;
+            // XLayer exists.
+            int level = (ckVPTSVerticalAverage.Checked) ? 1 : 0;
+            if (bVPTS && XLayer != null) XLayer.Level = level;
         }
 
         private void UpdateTag()
@@ -421,7 +421,7 @@ namespace EVRALIX.EE
 
         private void dgv_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            int temp = hlbpSE5e37d.Rows.Count;
+            int temp = gridFactorEx.Rows.Count;
         }
 
         private void dgv_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -436,33 +436,33 @@ namespace EVRALIX.EE
 
         private void dgv_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (hlbpSE5e37d.Rows.Count == 0) return;
-            hlbpSE5e37d.BeginEdit(true);
+            if (gridFactorEx.Rows.Count == 0) return;
+            gridFactorEx.BeginEdit(true);
         }
 
         private void BtnExtract_Click(object sender, EventArgs e)
         {
-            // The count typed in rTepSIBIU3t drives a resize of LOTpTxGADAS. A count of 0, or text
+            // The count typed in txtCellCount drives a resize of m_listCell. A count of 0, or text
             // that does not parse, leaves everything as it is.
-            int cells = (LOTpTxGADAS == null) ? 0 : LOTpTxGADAS.Count;
+            int cells = (m_listCell == null) ? 0 : m_listCell.Count;
 
             int nR = 0;
             int RC = 0;
 
-            int.TryParse(rTepSIBIU3t.Text, out nR);
+            int.TryParse(txtCellCount.Text, out nR);
             if (nR == 0) return;
 
-            if (LOTpTxGADAS != null && nR == cells) return;
+            if (m_listCell != null && nR == cells) return;
 
             if (nR > cells)
             {
                 // add rows
                 RC = nR - cells;
-                if (LOTpTxGADAS == null) LOTpTxGADAS = new List<Cell>();
+                if (m_listCell == null) m_listCell = new List<Cell>();
                 for (int i = 0; i < RC; i++)
                 {
                     Cell vC = null;
-                    LOTpTxGADAS.Add(vC);
+                    m_listCell.Add(vC);
                 }
             }
             else
@@ -470,29 +470,29 @@ namespace EVRALIX.EE
                 // Shrinking removes the tail from index nR. For example, with 10 cells and nR = 4,
                 // Count - nR is 6, which is less than 10, so RC is 6 and RemoveRange(4, 6) leaves
                 // 4 entries.
-                RC = (LOTpTxGADAS.Count - nR >= cells) ? cells : cells - nR;
-                LOTpTxGADAS.RemoveRange(nR, RC);
+                RC = (m_listCell.Count - nR >= cells) ? cells : cells - nR;
+                m_listCell.RemoveRange(nR, RC);
             }
 
-            DisplayTable();
+            ReadNDB();
             // This needs at least one row and a second column, because editing starts on column 1
             // of the first row.
-            hlbpSE5e37d.CurrentCell = hlbpSE5e37d.Rows[0].Cells[1];
-            hlbpSE5e37d.CurrentCell.Selected = true;
-            hlbpSE5e37d.BeginEdit(true);
+            gridFactorEx.CurrentCell = gridFactorEx.Rows[0].Cells[1];
+            gridFactorEx.CurrentCell.Selected = true;
+            gridFactorEx.BeginEdit(true);
         }
 
         private void cbEfficiencyLayer_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The selected item must be a Model, or the cast throws. The result becomes the run
             // compared against m_model.
-            m_modelCompare = (Model)GCIpPga8cdx.SelectedItem;
+            m_modelCompare = (Model)cbCompareModel.SelectedItem;
         }
 
         private void ckEfficiencyLayer_CheckedChanged(object sender, EventArgs e)
         {
-            GCIpPga8cdx.Enabled = mNppP9c5OIc.Checked;
-            Dl8pP2k3JSv.Enabled = mNppP9c5OIc.Checked;
+            cbCompareModel.Enabled = cbCompare.Checked;
+            chkSameGrid.Enabled = cbCompare.Checked;
         }
 
         /// <summary>
@@ -523,9 +523,9 @@ namespace EVRALIX.EE
                 ((Layer)cl).IsSelectable = true;
                 cl.IsEditable = false;
 
-                // SameGrid follows Dl8pP2k3JSv, the checkbox enabled together with the compare-run
+                // SameGrid follows chkSameGrid, the checkbox enabled together with the compare-run
                 // list.
-                cl.SameGrid = Dl8pP2k3JSv.Checked;
+                cl.SameGrid = chkSameGrid.Checked;
                 cl.SecondaryLayer = l1;
                 cl.Kind = ComposeType.EfficiencyLayerWS;
 
@@ -563,7 +563,7 @@ namespace EVRALIX.EE
                 cl.IsSelectable = true;
                 cl.IsEditable = false;
 
-                cl.SameGrid = Dl8pP2k3JSv.Checked;
+                cl.SameGrid = chkSameGrid.Checked;
                 cl.SecondaryLayer = l1;
                 cl.Kind = ComposeType.EfficiencyLayerWS;
 
@@ -603,7 +603,7 @@ namespace EVRALIX.EE
                 cl.IsSelectable = true;
                 cl.IsEditable = false;
 
-                cl.SameGrid = Dl8pP2k3JSv.Checked;
+                cl.SameGrid = chkSameGrid.Checked;
                 cl.SecondaryLayer = l1;
                 cl.SecondaryLayer.Model = m_modelCompare;
                 cl.Kind = ComposeType.EfficiencyLayerWS;
@@ -640,7 +640,7 @@ namespace EVRALIX.EE
                 cl.IsSelectable = true;
                 cl.IsEditable = false;
 
-                cl.SameGrid = Dl8pP2k3JSv.Checked;
+                cl.SameGrid = chkSameGrid.Checked;
                 cl.SecondaryLayer = l1;
                 cl.SecondaryLayer.Model = m_modelCompare;
                 cl.Kind = ComposeType.EfficiencyLayerWS;
@@ -654,33 +654,33 @@ namespace EVRALIX.EE
 
         private void ckOutputDischarge_CheckedChanged(object sender, EventArgs e)
         {
-            // PoQpPhWsCtj is disabled while pH9pPUxF0lI is checked. The variable table is then
-            // rebuilt for the index chosen from RcQpTBv15UB.
-            PoQpPhWsCtj.Enabled = !pH9pPUxF0lI.Checked;
+            // cboClass is disabled while chkNutrient is checked. The variable table is then
+            // rebuilt for the index chosen from m_param.
+            cboClass.Enabled = !chkNutrient.Checked;
 
-            int id = ((int)RcQpTBv15UB.ID == 1830) ? 0 : 1;
-            UpdateVariableTable(id);
+            int id = ((int)m_param.ID == 1830) ? 0 : 1;
+            populateDisplayDDL(id);
         }
 
         private void ckOutputDominance_CheckedChanged(object sender, EventArgs e)
         {
-            PoQpPhWsCtj.Enabled = !lLQpPlOOvFi.Checked;
+            cboClass.Enabled = !chkDominance.Checked;
 
-            int id = ((int)RcQpTBv15UB.ID == 1830) ? 0 : 1;
-            UpdateVariableTable(id);
+            int id = ((int)m_param.ID == 1830) ? 0 : 1;
+            populateDisplayDDL(id);
         }
 
         private void ckOnlyTemperature_CheckedChanged(object sender, EventArgs e)
         {
-            vAQpSLlLks6.Enabled = !HuepSOopgbJ.Checked;
+            cboClass.Enabled = !chkAllClasses.Checked;
         }
 
         protected override void Dispose(bool disposing)
         {
-            // fgUpT3p3MIc is released only on an explicit dispose, not from a finalizer.
-            if (disposing && (fgUpT3p3MIc != null))
+            // components is released only on an explicit dispose, not from a finalizer.
+            if (disposing && (components != null))
             {
-                fgUpT3p3MIc.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 using EVRALIX.EFDC;
 using System.Threading;
 using System.ComponentModel;
-using EEChart;
 using System.Drawing;
 
 namespace EVRALIX.EE
@@ -161,7 +160,6 @@ namespace EVRALIX.EE
 
         public frmExtractTS()
         {
-            DotfuscatorDemo1.SkipRender();
             m_layers = new EFDCLayerManager(null);
             m_bs = new BindingSource();
             m_bsCells = new BindingList<SelCell>();
@@ -420,7 +418,6 @@ namespace EVRALIX.EE
         /// </summary>
         public frmExtractTS(Form parent, ModelManager manager, Model model, EFDCLayerManager layers, EFDCChart chart = null, List<Cell> ListCells = null, bool VPTS = false) : this()
         {
-            DotfuscatorDemo1.SkipRender();
             m_manager = manager;
             m_model = model;
             m_layers = layers;
@@ -451,7 +448,7 @@ namespace EVRALIX.EE
             
             gContrxTimesteps.Visible = !bVPTS;
             btnCopyData.Visible = false;
-            SetLayerList();
+            BindParameterQuantities();
             if (m_layers != null && m_layers.Layers.Count > 0)
             {
                 cbLayers.DataSource = new BindingSource(m_layers.Layers, null);
