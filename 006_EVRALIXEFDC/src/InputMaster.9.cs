@@ -365,9 +365,11 @@ namespace EVRALIX.EFDC
                 {
                     var tline = cardLines[i];
 
-                    var tokenMatch = Regex.Match(tline, @"(C\d+[A-Z]{0,2}[1-2]?[a-z]?)"); // for example, C11A gets parsed out of the string 'C11A    0    0    1    0    0    1'
-                    // Lines with no token yield an empty string. They match no branch and are
-                    // skipped.
+                    var tokenMatch = Regex.Match(tline, @"^(C\d+[A-Z]{0,2}[1-2]?[a-z]?)"); // for example, C11A gets parsed out of the string 'C11A    0    0    1    0    0    1'
+                    // The token is taken at the start of the line only, as the card headers are
+                    // found above, so a comment line that names a card ("C Card: C19 - ...") starts
+                    // no card. Lines with no token yield an empty string. They match no branch and
+                    // are skipped.
                     var currentToken = tokenMatch.Success ? tokenMatch.Value.Trim() : string.Empty; // if the token was found, return the value, else empty
 
                     // read title lines

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace EVRALIX.EFDC
@@ -634,6 +635,12 @@ namespace EVRALIX.EFDC
                         // returns it in commented. Cards without a Function write no header.
                         if (card.Function != null)
                             card.Function(model, out commented, fileFormat);
+                        // The reader takes a line that starts with a card name as that card's label
+                        // and the line after it as its data, so a header line starting with one
+                        // ("C70   CRHOM ...") is written as a comment. The first card's header opens
+                        // the file, before any label, and stays as it is.
+                        if (card.Name != "C1")
+                            commented = Regex.Replace(commented, @"(?m)^(?=C\d)", "C ");
 
                         if (cardName == "TITLE$")
                         {
