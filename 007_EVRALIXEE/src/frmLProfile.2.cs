@@ -15,8 +15,8 @@ namespace EVRALIX.EE
         /// </summary>
         private void cmbParameter_SelectedIndexChanged(Parameters p)
         {
-            cmbC3.Enabled = true;
-            // cmbC3 is re-enabled before this check, so it is on even when no model is loaded;
+            cboCompare2.Enabled = true;
+            // cboCompare2 is re-enabled before this check, so it is on even when no model is loaded;
             // every branch below reads m_model.
             if (m_model == null) return;
 
@@ -29,7 +29,7 @@ namespace EVRALIX.EE
                 case Parameters.BSED:
                 case Parameters.BSND:
                 case Parameters.STR:
-                    K.Maximum = m_model.Grid.KC;
+                    nudOptions.Maximum = m_model.Grid.KC;
                     break;
                 case Parameters.WqD0:
                 case Parameters.WqD1:
@@ -70,53 +70,53 @@ namespace EVRALIX.EE
                 case Parameters.WqD55:
                 case Parameters.WqD65:
 
-                    K.Maximum = m_model.Grid.KC;
+                    nudOptions.Maximum = m_model.Grid.KC;
                     break;
 
                 case Parameters.WqD67:
-                    chkC1.Visible = false;
-                    chkC2.Visible = false;
+                    chkCompare1.Visible = false;
+                    chkCompare2.Visible = false;
                     grpOptions.Visible = true;
-                    grpIJ.Visible = false;
-                    lblC1.Text = "ALGAE";
-                    lblC1.Top = chkC1.Top; ;
-                    cmbC1.Top = chkC1.Top;
+                    grpResolution.Visible = false;
+                    lblCompare.Text = "ALGAE";
+                    lblCompare.Top = chkCompare1.Top; ;
+                    cboCompare1.Top = chkCompare1.Top;
 
-                    PopulateC3();
+                    FillBioUnitOptions();
                     // The class list is filled only when algae classes exist and the module is
-                    // loaded; otherwise cmbC3 keeps whatever PopulateC3 gave it.
+                    // loaded; otherwise cboCompare2 keeps whatever FillBioUnitOptions gave it.
                     if (m_model.NALGAE > 0 && m_model.PhytoModule != null)
-                        cmbC3.DataSource = GetPhyClasses();
+                        cboCompare2.DataSource = GetPhyClasses();
 
                     break;
                 case Parameters.WqD68:
                 case Parameters.WqD1830:
-                    chkC1.Visible = true;
-                    chkC2.Visible = true;
+                    chkCompare1.Visible = true;
+                    chkCompare2.Visible = true;
                     grpOptions.Visible = true;
-                    grpIJ.Visible = false;
-                    lblC1.Text = "ALGAE";
-                    // With both check boxes shown, the ALGAE label sits 6 pixels below chkC1 and
+                    grpResolution.Visible = false;
+                    lblCompare.Text = "ALGAE";
+                    // With both check boxes shown, the ALGAE label sits 6 pixels below chkCompare1 and
                     // the combo 2 pixels above the label; WqD67 instead lines both up with the
-                    // hidden chkC1.
-                    lblC1.Top = chkC1.Top + chkC1.Height + 6;
-                    cmbC1.Top = lblC1.Top - 2;
+                    // hidden chkCompare1.
+                    lblCompare.Top = chkCompare1.Top + chkCompare1.Height + 6;
+                    cboCompare1.Top = lblCompare.Top - 2;
 
                     // WqD1830 fills C1/C2 with index 0 and WqD68 with index 1.
                     var index = p == Parameters.WqD1830 ? 0 : 1;
-                    PopulateC1C2(index);
+                    FillBioUnitOptions(index);
 
                     if (m_model.NALGAE > 0 && m_model.PhytoModule != null)
-                        cmbC3.DataSource = GetPhyClasses();
+                        cboCompare2.DataSource = GetPhyClasses();
 
                     break;
 
                 case Parameters.BED3:
                 case Parameters.BED4:
-                    cmbL.SelectedIndex = 0;
+                    cboBedParameter.SelectedIndex = 0;
                     // Bed parameters bound the layer by the bed layer count KB, not the
                     // water-column KC.
-                    K.Maximum = m_model.KB;
+                    nudOptions.Maximum = m_model.KB;
 
                     if (m_model.NSXD > 0 && m_model.SedimentModule != null)
                     {
@@ -126,17 +126,17 @@ namespace EVRALIX.EE
                             // Cohesive classes are added before non-cohesive ones, so the combo
                             // order follows that grouping rather than the class order in the
                             // module; if neither switch is on the list is empty.
-                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => x.SedimentType == SedimentType.COHESIVE) select x).ToList());
+                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => !x.IsNonCohesive) select x).ToList());
                         }
 
                         if (m_model.IsNoncohesiveOn)
                         {
-                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => x.SedimentType != SedimentType.COHESIVE) select x).ToList());
+                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => x.IsNonCohesive) select x).ToList());
                         }
 
-                        // This runs only when NSXD > 0 and the module is loaded; otherwise cmbI
+                        // This runs only when NSXD > 0 and the module is loaded; otherwise cboSediment
                         // keeps the data source from the previous selection.
-                        cmbI.DataSource = list;
+                        cboSediment.DataSource = list;
                     }
 
                     // A Dictionary has unique keys, so adding the same BedOption twice would throw
@@ -150,31 +150,31 @@ namespace EVRALIX.EE
                     // The dictionary is wrapped in a BindingSource because a ComboBox cannot bind
                     // to a Dictionary directly. Each item is a KeyValuePair, so the enum key is
                     // displayed and the description string is the value.
-                    cmbParameter.DataSource = new BindingSource(dictA, null);
-                    cmbParameter.DisplayMember = "Key";
-                    cmbParameter.ValueMember = "Value";
+                    cboOptions.DataSource = new BindingSource(dictA, null);
+                    cboOptions.DisplayMember = "Key";
+                    cboOptions.ValueMember = "Value";
                     break;
 
                 case Parameters.BED7:
                 case Parameters.BED8:
                 case Parameters.BED9:
-                    cmbL.SelectedIndex = 0;
-                    K.Maximum = m_model.KB;
+                    cboBedParameter.SelectedIndex = 0;
+                    nudOptions.Maximum = m_model.KB;
 
                     if (m_model.NSXD > 0 && m_model.SedimentModule != null)
                     {
                         List<SedimentClass> list = new List<SedimentClass>();
                         if (m_model.IsCohesiveOn)
                         {
-                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => x.SedimentType == SedimentType.COHESIVE) select x).ToList());
+                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => !x.IsNonCohesive) select x).ToList());
                         }
 
                         if (m_model.IsNoncohesiveOn)
                         {
-                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => x.SedimentType != SedimentType.COHESIVE) select x).ToList());
+                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => x.IsNonCohesive) select x).ToList());
                         }
 
-                        cmbI.DataSource = list;
+                        cboSediment.DataSource = list;
                     }
 
                     // BED7 to BED9 add StoredVolume to the Layer, Thickness and Fraction options
@@ -185,9 +185,9 @@ namespace EVRALIX.EE
                     dictB.Add(BedOption.Fraction, BedOption.Fraction.GetDescription());
                     dictB.Add(BedOption.StoredVolume, BedOption.StoredVolume.GetDescription());
 
-                    cmbParameter.DataSource = new BindingSource(dictB, null);
-                    cmbParameter.DisplayMember = "Key";
-                    cmbParameter.ValueMember = "Value";
+                    cboOptions.DataSource = new BindingSource(dictB, null);
+                    cboOptions.DisplayMember = "Key";
+                    cboOptions.ValueMember = "Value";
 
                     break;
 
@@ -197,23 +197,23 @@ namespace EVRALIX.EE
                 case Parameters.BED10:
                 case Parameters.BED11:
                 case Parameters.BED12:
-                    cmbL.SelectedIndex = 0;
-                    K.Maximum = m_model.KB;
+                    cboBedParameter.SelectedIndex = 0;
+                    nudOptions.Maximum = m_model.KB;
 
                     if (m_model.NSXD > 0 && m_model.SedimentModule != null)
                     {
                         List<SedimentClass> list = new List<SedimentClass>();
                         if (m_model.IsCohesiveOn)
                         {
-                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => x.SedimentType == SedimentType.COHESIVE) select x).ToList());
+                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => !x.IsNonCohesive) select x).ToList());
                         }
 
                         if (m_model.IsNoncohesiveOn)
                         {
-                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => x.SedimentType != SedimentType.COHESIVE) select x).ToList());
+                            list.AddRange((from x in m_model.SedimentModule.Classes.Where(x => x.IsNonCohesive) select x).ToList());
                         }
 
-                        cmbI.DataSource = list;
+                        cboSediment.DataSource = list;
                     }
 
                     Dictionary<BedOption, string> dictC = new Dictionary<BedOption, string>();
@@ -222,9 +222,9 @@ namespace EVRALIX.EE
                     dictC.Add(BedOption.Fraction, BedOption.Fraction.GetDescription());
 
 
-                    cmbParameter.DataSource = new BindingSource(dictC, null);
-                    cmbParameter.DisplayMember = "Key";
-                    cmbParameter.ValueMember = "Value";
+                    cboOptions.DataSource = new BindingSource(dictC, null);
+                    cboOptions.DisplayMember = "Key";
+                    cboOptions.ValueMember = "Value";
 
                     break;
 
@@ -237,17 +237,17 @@ namespace EVRALIX.EE
                     dictD.Add(BedOption.Fraction, BedOption.Fraction.GetDescription());
                     dictD.Add(BedOption.Toc, BedOption.Toc.GetDescription());
 
-                    cmbParameter.DataSource = new BindingSource(dictD, null);
-                    cmbParameter.DisplayMember = "Key";
-                    cmbParameter.ValueMember = "Value";
-                    // Selecting index 0 throws if cmbL has no items, which holds for every branch
+                    cboOptions.DataSource = new BindingSource(dictD, null);
+                    cboOptions.DisplayMember = "Key";
+                    cboOptions.ValueMember = "Value";
+                    // Selecting index 0 throws if cboBedParameter has no items, which holds for every branch
                     // that sets it.
-                    cmbL.SelectedIndex = 0;
+                    cboBedParameter.SelectedIndex = 0;
 
-                    K.Maximum = m_model.Grid.KC;
+                    nudOptions.Maximum = m_model.Grid.KC;
 
                     if (m_model.NTOX > 0 && m_model.ToxicModule != null)
-                        cmbI.DataSource = m_model.ToxicModule.Classes;
+                        cboSediment.DataSource = m_model.ToxicModule.Classes;
 
                     break;
 
@@ -260,36 +260,36 @@ namespace EVRALIX.EE
                     dictE.Add(WCOption.Loading, WCOption.Loading.GetDescription());
                     dictE.Add(WCOption.Exposure, WCOption.Exposure.GetDescription());
 
-                    cmbParameter.DataSource = new BindingSource(dictE, null);
-                    cmbParameter.DisplayMember = "Key";
-                    cmbParameter.ValueMember = "Value";
-                    cmbL.SelectedIndex = 0;
-                    K.Maximum = m_model.Grid.KC;
+                    cboOptions.DataSource = new BindingSource(dictE, null);
+                    cboOptions.DisplayMember = "Key";
+                    cboOptions.ValueMember = "Value";
+                    cboBedParameter.SelectedIndex = 0;
+                    nudOptions.Maximum = m_model.Grid.KC;
 
                     if (m_model.NTOX > 0 && m_model.ToxicModule != null)
-                        cmbI.DataSource = m_model.ToxicModule.Classes;
+                        cboSediment.DataSource = m_model.ToxicModule.Classes;
 
                     break;
 
                 case Parameters.Salinity:
-                    K.Maximum = m_model.Grid.KC;
+                    nudOptions.Maximum = m_model.Grid.KC;
                     break;
 
                 case Parameters.Dye:
-                    K.Maximum = m_model.Grid.KC;
+                    nudOptions.Maximum = m_model.Grid.KC;
                     if (m_model.NDYE > 0 && m_model.DyeModule != null)
-                        cmbI.DataSource = m_model.DyeModule.Classes;
+                        cboSediment.DataSource = m_model.DyeModule.Classes;
                     break;
 
                 case Parameters.SXD:
-                    // SXD, SED and SND leave K.Maximum as it was set by the previous parameter.
+                    // SXD, SED and SND leave nudOptions.Maximum as it was set by the previous parameter.
                     if (m_model.NSXD > 0 && m_model.SedimentModule != null)
-                        cmbI.DataSource = m_model.SedimentModule.Classes;
+                        cboSediment.DataSource = m_model.SedimentModule.Classes;
                     break;
 
                 case Parameters.SED:
                     if (m_model.NSED > 0 && m_model.SedimentModule != null)
-                        cmbI.DataSource = m_model.SedimentModule.Classes.Take(m_model.NSED).ToList();
+                        cboSediment.DataSource = m_model.SedimentModule.Classes.Take(m_model.NSED).ToList();
                     break;
 
                 case Parameters.SND:
@@ -297,18 +297,18 @@ namespace EVRALIX.EE
                     // classes come first in SedimentModule.Classes; with NSED = 2 and five
                     // classes, the last three are shown.
                     if (m_model.NSND > 0 && m_model.SedimentModule != null)
-                        cmbI.DataSource = m_model.SedimentModule.Classes.Skip(m_model.NSED).ToList();
+                        cboSediment.DataSource = m_model.SedimentModule.Classes.Skip(m_model.NSED).ToList();
                     break;
 
                 case Parameters.Temperature:
-                    K.Maximum = m_model.Grid.KC;
+                    nudOptions.Maximum = m_model.Grid.KC;
                     break;
 
                 case Parameters.WqD1850:
-                    K.Maximum = m_model.Grid.KC;
+                    nudOptions.Maximum = m_model.Grid.KC;
                     // The zooplankton list is bound only when NZOOP > 0 and ZoopModule is loaded.
                     if (m_model.NZOOP > 0 && m_model.ZoopModule != null)
-                        cmbI.DataSource = m_model.ZoopModule.Classes;                   
+                        cboSediment.DataSource = m_model.ZoopModule.Classes;                   
                     break;
 
                 default:
@@ -342,8 +342,8 @@ namespace EVRALIX.EE
         /// </summary>
         private void UpdateDisplays()
         {
-            lblC2.Visible = radCellNumber.Checked;
-            txtCellNumber.Visible = radCellNumber.Checked;
+            lblCompare2.Visible = rbStyle1.Checked;
+            txtStyle.Visible = rbStyle1.Checked;
         }
 	}
 }

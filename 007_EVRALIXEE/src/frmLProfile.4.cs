@@ -20,12 +20,12 @@ namespace EVRALIX.EE
                         dictionary.Add(WCOption.Constant, EVRALIX.Utilities.GetDescription(WCOption.Constant));
                         dictionary.Add(WCOption.Linear, EVRALIX.Utilities.GetDescription(WCOption.Linear));
                         dictionary.Add(WCOption.Exponential, EVRALIX.Utilities.GetDescription(WCOption.Exponential));
-                        k6Npdpybify.DataSource = new BindingSource(dictionary, null);
-                        k6Npdpybify.DisplayMember = "Key";
-                        k6Npdpybify.ValueMember = "Value";
+                        cboOptions.DataSource = new BindingSource(dictionary, null);
+                        cboOptions.DisplayMember = "Key";
+                        cboOptions.ValueMember = "Value";
                         // BED does not reset the selection, so the previous index is kept when the
                         // list is rebound.
-                        k6Npdpybify.SelectedIndex = 0;
+                        cboOptions.SelectedIndex = 0;
                         break;
                     }
                 case Group.SedimentBed:
@@ -34,9 +34,9 @@ namespace EVRALIX.EE
                         dictionary.Add(BedOption.Constant, EVRALIX.Utilities.GetDescription(BedOption.Constant));
                         dictionary.Add(BedOption.Exponential, EVRALIX.Utilities.GetDescription(BedOption.Exponential));
                         dictionary.Add(BedOption.Hydro, EVRALIX.Utilities.GetDescription(BedOption.Hydro));
-                        k6Npdpybify.DataSource = new BindingSource(dictionary, null);
-                        k6Npdpybify.DisplayMember = "Key";
-                        k6Npdpybify.ValueMember = "Value";
+                        cboOptions.DataSource = new BindingSource(dictionary, null);
+                        cboOptions.DisplayMember = "Key";
+                        cboOptions.ValueMember = "Value";
                         break;
                     }
                 case Group.ELAG:
@@ -44,10 +44,10 @@ namespace EVRALIX.EE
                         Dictionary<WCOption, string> dictionary = new Dictionary<WCOption, string>();
                         dictionary.Add(WCOption.Hydro, EVRALIX.Utilities.GetDescription(WCOption.Hydro));
                         dictionary.Add(WCOption.Constant, EVRALIX.Utilities.GetDescription(WCOption.Constant));
-                        k6Npdpybify.DataSource = new BindingSource(dictionary, null);
-                        k6Npdpybify.DisplayMember = "Key";
-                        k6Npdpybify.ValueMember = "Value";
-                        k6Npdpybify.SelectedIndex = 0;
+                        cboOptions.DataSource = new BindingSource(dictionary, null);
+                        cboOptions.DisplayMember = "Key";
+                        cboOptions.ValueMember = "Value";
+                        cboOptions.SelectedIndex = 0;
                         break;
                     }
             }
@@ -57,11 +57,11 @@ namespace EVRALIX.EE
         {
             // If the combo is hidden or empty, bed defaults to Exponential, while the water column
             // defaults to Hydro.
-            if (!k6Npdpybify.Visible || k6Npdpybify.SelectedItem == null)
+            if (!cboOptions.Visible || cboOptions.SelectedItem == null)
             {
                 return BedOption.Exponential;
             }
-            return ((KeyValuePair<BedOption, string>)k6Npdpybify.SelectedItem).Key;
+            return ((KeyValuePair<BedOption, string>)cboOptions.SelectedItem).Key;
         }
 
         private void GetSelectedIndex(ref int nLayer, ref float fLayer)
@@ -71,7 +71,7 @@ namespace EVRALIX.EE
             // value.
             nLayer = -999;
             Group @group = GetSelectedGroup();
-            EVRALIX.EFDC.Parameter.Parameter parameter = (EVRALIX.EFDC.Parameter.Parameter)g6IpdhxH7f1.SelectedItem;
+            EVRALIX.EFDC.Parameter.Parameter parameter = (EVRALIX.EFDC.Parameter.Parameter)cboQuantity.SelectedItem;
             switch (@group)
             {
                 case Group.Dye:
@@ -83,7 +83,7 @@ namespace EVRALIX.EE
                         case Parameters.DYEch4:
                         case Parameters.DYEch5:
                         case Parameters.DYEch6:
-                            nLayer = ohtpd7QPCP6.SelectedIndex;
+                            nLayer = cboExtra.SelectedIndex;
                             break;
                     }
                     break;
@@ -102,11 +102,11 @@ namespace EVRALIX.EE
                         // layer code. Any other option stores the enum's own integer value.
                         // SetLayerOptionSelections reads back -2, -3, -6 and -8 as bed options, so
                         // those enum values must stay equal to these codes.
-                        nLayer = ((selectedBedOption == BedOption.Constant) ? ((int)N8NpdDsF4Sq.Value) : ((int)selectedBedOption));
+                        nLayer = ((selectedBedOption == BedOption.Constant) ? ((int)nudOptions.Value) : ((int)selectedBedOption));
                     }
                     // If the text does not parse, TryParse sets fLayer to 0, so a blank or bad
                     // depth percent becomes 0 and not an error.
-                    float.TryParse(VL3pdmfg1be.Text, out fLayer);
+                    float.TryParse(txtOptions.Text, out fLayer);
                     break;
                 case Group.SAND:
                     break;
@@ -127,8 +127,8 @@ namespace EVRALIX.EE
                     // Same scheme for the water column: a constant level gives a positive layer,
                     // and Linear or Exponential store their enum value. SetLayerOptionSelections
                     // maps -2 to Linear and -3 to Exponential, so the enum values must agree.
-                    nLayer = ((wCOption == WCOption.Constant) ? ((int)N8NpdDsF4Sq.Value) : ((int)wCOption));
-                    float.TryParse(VL3pdmfg1be.Text, out fLayer);
+                    nLayer = ((wCOption == WCOption.Constant) ? ((int)nudOptions.Value) : ((int)wCOption));
+                    float.TryParse(txtOptions.Text, out fLayer);
                     break;
             }
         }
@@ -137,12 +137,12 @@ namespace EVRALIX.EE
         {
             try
             {
-                if (!k6Npdpybify.Visible || k6Npdpybify.SelectedItem == null)
+                if (!cboOptions.Visible || cboOptions.SelectedItem == null)
                 {
                     return WCOption.Hydro;
                 }
                 // The cast throws if the combo holds bed options. The catch turns that into Hydro.
-                KeyValuePair<WCOption, string> keyValuePair = (KeyValuePair<WCOption, string>)k6Npdpybify.SelectedItem;
+                KeyValuePair<WCOption, string> keyValuePair = (KeyValuePair<WCOption, string>)cboOptions.SelectedItem;
                 return keyValuePair.Key;
             }
             catch (Exception ex)
@@ -155,28 +155,28 @@ namespace EVRALIX.EE
         private void cmbClassOptions_SelectedIndexChanged(object sender, EventArgs e)
         {
             Group group = GetSelectedGroup();
-            N8NpdDsF4Sq.Visible = false;
-            MICpdA8hvBF.Visible = false;
-            VL3pdmfg1be.Visible = false;
+            nudOptions.Visible = false;
+            lblOptions.Visible = false;
+            txtOptions.Visible = false;
             switch (group)
             {
                 case Group.SedimentBed:
                     // The is-check skips the update while the combo is bound to the other option
                     // type, such as during a rebind.
-                    if (k6Npdpybify.SelectedValue is BedOption)
+                    if (cboOptions.SelectedValue is BedOption)
                     {
-                        BedOption bedOption = (BedOption)k6Npdpybify.SelectedValue;
+                        BedOption bedOption = (BedOption)cboOptions.SelectedValue;
                         if (bedOption == BedOption.Constant)
                         {
-                            MICpdA8hvBF.Visible = true;
-                            MICpdA8hvBF.Text = "Constant Level:";
-                            N8NpdDsF4Sq.Visible = true;
+                            lblOptions.Visible = true;
+                            lblOptions.Text = "Constant Level:";
+                            nudOptions.Visible = true;
                         }
                         else if (bedOption == BedOption.Thickness || bedOption == BedOption.Hyperbolic || bedOption == BedOption.Power)
                         {
-                            MICpdA8hvBF.Visible = true;
-                            MICpdA8hvBF.Text = "Level to Depth Percent (%):";
-                            VL3pdmfg1be.Visible = true;
+                            lblOptions.Visible = true;
+                            lblOptions.Text = "Level to Depth Percent (%):";
+                            txtOptions.Visible = true;
                         }
                     }
                     break;
@@ -188,42 +188,42 @@ namespace EVRALIX.EE
                 case Group.Thermal:
                 case Group.Toxics:
                 case Group.GENERIC:
-                    if (k6Npdpybify.SelectedValue is WCOption)
+                    if (cboOptions.SelectedValue is WCOption)
                     {
-                        WCOption wCOption = (WCOption)k6Npdpybify.SelectedValue;
+                        WCOption wCOption = (WCOption)cboOptions.SelectedValue;
                         if (wCOption == WCOption.Constant)
                         {
-                            MICpdA8hvBF.Visible = true;
-                            MICpdA8hvBF.Text = "Constant Level:";
-                            N8NpdDsF4Sq.Visible = true;
+                            lblOptions.Visible = true;
+                            lblOptions.Text = "Constant Level:";
+                            nudOptions.Visible = true;
                         }
                         else if (wCOption == WCOption.Linear)
                         {
-                            MICpdA8hvBF.Visible = true;
-                            MICpdA8hvBF.Text = "Level to Depth Percent (%):";
-                            VL3pdmfg1be.Visible = true;
+                            lblOptions.Visible = true;
+                            lblOptions.Text = "Level to Depth Percent (%):";
+                            txtOptions.Visible = true;
                         }
                         else if (wCOption == WCOption.Exponential)
                         {
-                            MICpdA8hvBF.Visible = true;
-                            MICpdA8hvBF.Text = "Level to Depth Percent (%):";
-                            VL3pdmfg1be.Visible = true;
+                            lblOptions.Visible = true;
+                            lblOptions.Text = "Level to Depth Percent (%):";
+                            txtOptions.Visible = true;
                         }
                     }
-                    else if (k6Npdpybify.SelectedValue is BedOption)
+                    else if (cboOptions.SelectedValue is BedOption)
                     {
-                        BedOption bedOption = (BedOption)k6Npdpybify.SelectedValue;
+                        BedOption bedOption = (BedOption)cboOptions.SelectedValue;
                         if (bedOption == BedOption.Constant)
                         {
-                            MICpdA8hvBF.Visible = true;
-                            MICpdA8hvBF.Text = "Constant Level:";
-                            N8NpdDsF4Sq.Visible = true;
+                            lblOptions.Visible = true;
+                            lblOptions.Text = "Constant Level:";
+                            nudOptions.Visible = true;
                         }
                         else if (bedOption == BedOption.Thickness || bedOption == BedOption.Hyperbolic || bedOption == BedOption.Power)
                         {
-                            MICpdA8hvBF.Visible = true;
-                            MICpdA8hvBF.Text = "Level to Depth Percent (%):";
-                            VL3pdmfg1be.Visible = true;
+                            lblOptions.Visible = true;
+                            lblOptions.Text = "Level to Depth Percent (%):";
+                            txtOptions.Visible = true;
                         }
                     }
                     break;
@@ -233,11 +233,11 @@ namespace EVRALIX.EE
         private WCOption GetWCOptionFromID(int id)
         {
             // A hidden combo or an out-of-range id gives Constant rather than an exception.
-            if (!k6Npdpybify.Visible || id < 0 || id >= k6Npdpybify.Items.Count)
+            if (!cboOptions.Visible || id < 0 || id >= cboOptions.Items.Count)
             {
                 return WCOption.Constant;
             }
-            return ((KeyValuePair<WCOption, string>)k6Npdpybify.Items[id]).Key;
+            return ((KeyValuePair<WCOption, string>)cboOptions.Items[id]).Key;
         }
 
         private void SetComboBoxSelections(EVRALIX.EFDC_Layer layer)
@@ -256,46 +256,46 @@ namespace EVRALIX.EE
                     // SED hides the all-classes box, so it must always have a specific class.
                     // GetClassOption likewise never returns 0 for SED except when nothing is
                     // selected.
-                    gNKpdkFjXUE.Visible = layer.Parameter.ID != Parameters.SED;
-                    if (gNKpdkFjXUE.Visible)
+                    chkSediment.Visible = layer.Parameter.ID != Parameters.SED;
+                    if (chkSediment.Visible)
                     {
-                        gNKpdkFjXUE.Checked = layer.ClassOption == 0;
+                        chkSediment.Checked = layer.ClassOption == 0;
                     }
                     // The range check stops an out-of-range SelectedIndex from throwing when the
                     // stored class exceeds the classes now listed.
-                    if (layer.ClassOption > 0 && layer.ClassOption <= MdMpdxNj3HS.Items.Count)
+                    if (layer.ClassOption > 0 && layer.ClassOption <= cboSediment.Items.Count)
                     {
-                        MdMpdxNj3HS.SelectedIndex = layer.ClassOption - 1;
+                        cboSediment.SelectedIndex = layer.ClassOption - 1;
                     }
                     break;
                 case Parameters.EFF:
-                    gNKpdkFjXUE.Checked = layer.ClassOption == 0;
+                    chkSediment.Checked = layer.ClassOption == 0;
                     if (layer.ClassOption > 0)
                     {
-                        I0OpKneWhih.SelectedIndex = layer.ClassOption - 1;
+                        cboClassWQ.SelectedIndex = layer.ClassOption - 1;
                     }
                     break;
                 case Parameters.SSETTLE:
                 case Parameters.BSETTLE:
-                    UqwpKcrwg9R.Checked = layer.ClassOption == 0;
+                    chkClassTotal.Checked = layer.ClassOption == 0;
                     // ClassOption 0 checks the first box and -1 checks the second. Any positive
                     // value leaves both unchecked and selects class ClassOption - 1.
-                    XsxpKLsLSAB.Checked = layer.ClassOption == -1;
+                    chkClassAverage.Checked = layer.ClassOption == -1;
                     if (layer.ClassOption > 0)
                     {
-                        I0OpKneWhih.SelectedIndex = layer.ClassOption - 1;
+                        cboClassWQ.SelectedIndex = layer.ClassOption - 1;
                     }
                     break;
                 case Parameters.TOXCW:
                 case Parameters.TOXCB:
                 case Parameters.TOXCS:
                 case Parameters.TOXPW:
-                    gNKpdkFjXUE.Checked = layer.ClassOption == 0;
-                    if (layer.ClassOption > 0 && layer.ClassOption <= MdMpdxNj3HS.Items.Count)
+                    chkSediment.Checked = layer.ClassOption == 0;
+                    if (layer.ClassOption > 0 && layer.ClassOption <= cboSediment.Items.Count)
                     {
-                        MdMpdxNj3HS.SelectedIndex = layer.ClassOption - 1;
+                        cboSediment.SelectedIndex = layer.ClassOption - 1;
                     }
-                    Eaipd6YyyOR.SelectedIndex = layer.ToxicOption;
+                    cboToxic.SelectedIndex = layer.ToxicOption;
                     break;
                 case Parameters.WASP1:
                 case Parameters.WASP2:
@@ -303,11 +303,11 @@ namespace EVRALIX.EE
                 case Parameters.WASP4:
                 case Parameters.WASP5:
                 case Parameters.WASP6:
-                    if (layer.ClassOption < ohtpd7QPCP6.Items.Count)
+                    if (layer.ClassOption < cboExtra.Items.Count)
                     {
                         // This reverses the -1 stored by GetClassOption for the first WASP entry.
                         // The guard above lets -1 through, and it maps to index 0.
-                        ohtpd7QPCP6.SelectedIndex = ((layer.ClassOption == -1) ? 0 : layer.ClassOption);
+                        cboExtra.SelectedIndex = ((layer.ClassOption == -1) ? 0 : layer.ClassOption);
                     }
                     break;
             }
@@ -322,50 +322,50 @@ namespace EVRALIX.EE
             Group group = layer.Parameter.Group;
             if (group == Group.COND || group == Group.Thermal || group == Group.ELAG || group == Group.WaterQuality || group == Group.WaterColumn)
             {
-                N8NpdDsF4Sq.Visible = false;
-                MICpdA8hvBF.Visible = false;
-                VL3pdmfg1be.Visible = false;
+                nudOptions.Visible = false;
+                lblOptions.Visible = false;
+                txtOptions.Visible = false;
                 if (layer.LayerOption == 0)
                 {
-                    k6Npdpybify.SelectedValue = WCOption.Hydro;
+                    cboOptions.SelectedValue = WCOption.Hydro;
                 }
                 else if (layer.LayerOption > 0)
                 {
-                    MICpdA8hvBF.Visible = true;
-                    MICpdA8hvBF.Text = "Constant Level:";
-                    N8NpdDsF4Sq.Visible = true;
-                    k6Npdpybify.SelectedValue = WCOption.Constant;
+                    lblOptions.Visible = true;
+                    lblOptions.Text = "Constant Level:";
+                    nudOptions.Visible = true;
+                    cboOptions.SelectedValue = WCOption.Constant;
                     // The value is clamped to Maximum before it is assigned, because NumericUpDown
                     // throws when Value is set above Maximum. This also changes the stored layer.
-                    if (layer.LayerOption > N8NpdDsF4Sq.Maximum)
+                    if (layer.LayerOption > nudOptions.Maximum)
                     {
-                        layer.LayerOption = (int)N8NpdDsF4Sq.Maximum;
+                        layer.LayerOption = (int)nudOptions.Maximum;
                     }
                     // If the level is above Grid.KC, the box keeps its previous value and the
                     // stored option stays unchanged.
                     if (layer.LayerOption <= m_model.Grid.KC)
                     {
-                        N8NpdDsF4Sq.Value = layer.LayerOption;
+                        nudOptions.Value = layer.LayerOption;
                     }
                 }
                 else if (layer.LayerOption == -2)
                 {
-                    MICpdA8hvBF.Visible = true;
-                    MICpdA8hvBF.Text = "Level to Depth Percent (%):";
-                    k6Npdpybify.SelectedValue = WCOption.Linear;
+                    lblOptions.Visible = true;
+                    lblOptions.Text = "Level to Depth Percent (%):";
+                    cboOptions.SelectedValue = WCOption.Linear;
                     // The boxing null check keeps the text empty when Level has no value.
-                    VL3pdmfg1be.Text = (((object)layer.Level == null) ? "" : ((object)layer.Level).ToString());
+                    txtOptions.Text = (((object)layer.Level == null) ? "" : ((object)layer.Level).ToString());
                 }
                 else if (layer.LayerOption == -3)
                 {
-                    MICpdA8hvBF.Visible = true;
-                    MICpdA8hvBF.Text = "Level to Depth Percent (%):";
-                    k6Npdpybify.SelectedValue = WCOption.Exponential;
-                    VL3pdmfg1be.Text = (((object)layer.Level == null) ? "" : ((object)layer.Level).ToString());
+                    lblOptions.Visible = true;
+                    lblOptions.Text = "Level to Depth Percent (%):";
+                    cboOptions.SelectedValue = WCOption.Exponential;
+                    txtOptions.Text = (((object)layer.Level == null) ? "" : ((object)layer.Level).ToString());
                 }
                 else if (layer.LayerOption == -4)
                 {
-                    k6Npdpybify.SelectedValue = WCOption.Computed;
+                    cboOptions.SelectedValue = WCOption.Computed;
                 }
                 // This recomputes the level controls' visibility from the combo's actual
                 // selection. It overrides the settings made above, for example when SelectedValue
@@ -374,40 +374,40 @@ namespace EVRALIX.EE
             }
             else if (layer.Group == Group.SedimentBed)
             {
-                N8NpdDsF4Sq.Visible = false;
-                MICpdA8hvBF.Visible = false;
-                VL3pdmfg1be.Visible = false;
+                nudOptions.Visible = false;
+                lblOptions.Visible = false;
+                txtOptions.Visible = false;
                 if (layer.LayerOption > 0)
                 {
-                    MICpdA8hvBF.Visible = true;
-                    MICpdA8hvBF.Text = "Constant Level:";
-                    N8NpdDsF4Sq.Visible = true;
-                    k6Npdpybify.SelectedValue = BedOption.Constant;
+                    lblOptions.Visible = true;
+                    lblOptions.Text = "Constant Level:";
+                    nudOptions.Visible = true;
+                    cboOptions.SelectedValue = BedOption.Constant;
                     // A bed level above KB leaves the box at its previous value.
                     if (layer.LayerOption <= m_model.KB)
                     {
-                        N8NpdDsF4Sq.Value = layer.LayerOption;
+                        nudOptions.Value = layer.LayerOption;
                     }
                 }
                 else if (layer.LayerOption == -3)
                 {
-                    k6Npdpybify.SelectedValue = BedOption.Exponential;
+                    cboOptions.SelectedValue = BedOption.Exponential;
                 }
                 else if (layer.LayerOption == 0)
                 {
-                    k6Npdpybify.SelectedValue = BedOption.Linear;
+                    cboOptions.SelectedValue = BedOption.Linear;
                 }
                 else if (layer.LayerOption == -2)
                 {
-                    k6Npdpybify.SelectedValue = BedOption.Hydro;
+                    cboOptions.SelectedValue = BedOption.Hydro;
                 }
                 else if (layer.LayerOption == -6)
                 {
-                    k6Npdpybify.SelectedValue = BedOption.Hyperbolic;
+                    cboOptions.SelectedValue = BedOption.Hyperbolic;
                 }
                 else if (layer.LayerOption == -8)
                 {
-                    k6Npdpybify.SelectedValue = BedOption.Thickness;
+                    cboOptions.SelectedValue = BedOption.Thickness;
                 }
             }
             else if (layer.Group == Group.Dye)
@@ -420,17 +420,17 @@ namespace EVRALIX.EE
                     case Parameters.DYEch4:
                     case Parameters.DYEch5:
                     case Parameters.DYEch6:
-                        if (layer.LayerOption != -999 && layer.LayerOption < ohtpd7QPCP6.Items.Count)
+                        if (layer.LayerOption != -999 && layer.LayerOption < cboExtra.Items.Count)
                         {
-                            ohtpd7QPCP6.SelectedIndex = layer.LayerOption;
+                            cboExtra.SelectedIndex = layer.LayerOption;
                         }
                         break;
                 }
             }
-            bRnpdT5xuKb.Checked = layer.FixedTime;
+            chkFixedTime.Checked = layer.FixedTime;
             // The time controls are usable only when fixed time is on.
-            fRypdlnW6Nq.Enabled = bRnpdT5xuKb.Checked;
-            w7tpdS68cA0.Enabled = bRnpdT5xuKb.Checked;
+            txtTime.Enabled = chkFixedTime.Checked;
+            tbarTime.Enabled = chkFixedTime.Checked;
         }
 
         private WQBioUnitOptions GetUnitOptionsFromCombobox()
@@ -439,11 +439,11 @@ namespace EVRALIX.EE
             {
                 // Both unit and growth options read the same combo. If its items hold the other
                 // key type, the cast fails and Default is returned.
-                if (!BURpKVtGmHx.Visible || BURpKVtGmHx.SelectedItem == null)
+                if (!cboBioUnit.Visible || cboBioUnit.SelectedItem == null)
                 {
                     return WQBioUnitOptions.Default;
                 }
-                KeyValuePair<WQBioUnitOptions, string> keyValuePair = (KeyValuePair<WQBioUnitOptions, string>)BURpKVtGmHx.SelectedItem;
+                KeyValuePair<WQBioUnitOptions, string> keyValuePair = (KeyValuePair<WQBioUnitOptions, string>)cboBioUnit.SelectedItem;
                 return keyValuePair.Key;
             }
             catch
@@ -456,11 +456,11 @@ namespace EVRALIX.EE
         {
             try
             {
-                if (!BURpKVtGmHx.Visible || BURpKVtGmHx.SelectedItem == null)
+                if (!cboBioUnit.Visible || cboBioUnit.SelectedItem == null)
                 {
                     return WQBioGrowthFactorOptions.Default;
                 }
-                KeyValuePair<WQBioGrowthFactorOptions, string> keyValuePair = (KeyValuePair<WQBioGrowthFactorOptions, string>)BURpKVtGmHx.SelectedItem;
+                KeyValuePair<WQBioGrowthFactorOptions, string> keyValuePair = (KeyValuePair<WQBioGrowthFactorOptions, string>)cboBioUnit.SelectedItem;
                 return keyValuePair.Key;
             }
             catch
@@ -472,7 +472,7 @@ namespace EVRALIX.EE
         private int GetClassOption()
         {
             int result = 0;
-            switch (((EVRALIX.EFDC.Parameter.Parameter)g6IpdhxH7f1.SelectedItem).ID)
+            switch (((EVRALIX.EFDC.Parameter.Parameter)cboQuantity.SelectedItem).ID)
             {
                 case Parameters.SND:
                     result = 0;
@@ -488,28 +488,28 @@ namespace EVRALIX.EE
                     // A checked box gives class 0, meaning no single class. Otherwise the class is
                     // the combo index plus 1, so classes are 1-based. With nothing selected,
                     // SelectedIndex is -1 and the result is also 0.
-                    result = (gNKpdkFjXUE.Checked ? 0 : (MdMpdxNj3HS.SelectedIndex + 1));
+                    result = (chkSediment.Checked ? 0 : (cboSediment.SelectedIndex + 1));
                     break;
                 case Parameters.SED:
                 case Parameters.SEDFLUX:
-                    result = MdMpdxNj3HS.SelectedIndex + 1;
+                    result = cboSediment.SelectedIndex + 1;
                     break;
                 case Parameters.EFF:
-                    result = I0OpKneWhih.SelectedIndex + 1;
+                    result = cboClassWQ.SelectedIndex + 1;
                     break;
                 case Parameters.SSETTLE:
                 case Parameters.BSETTLE:
-                    if (XsxpKLsLSAB.Checked)
+                    if (chkClassAverage.Checked)
                     {
                         result = -1;
                     }
-                    else if (UqwpKcrwg9R.Checked)
+                    else if (chkClassTotal.Checked)
                     {
                         result = 0;
                     }
                     else
                     {
-                        result = I0OpKneWhih.SelectedIndex + 1;
+                        result = cboClassWQ.SelectedIndex + 1;
                     }
                     break;
                 case Parameters.WASP1:
@@ -520,7 +520,7 @@ namespace EVRALIX.EE
                 case Parameters.WASP6:
                     // WASP index 0 is stored as -1, not 0. SetComboBoxSelections turns -1 back
                     // into index 0, so the two must change together.
-                    result = ohtpd7QPCP6.SelectedIndex;
+                    result = cboExtra.SelectedIndex;
                     if (result == 0)
                     {
                         result = -1;
@@ -528,14 +528,14 @@ namespace EVRALIX.EE
                     break;
                 case Parameters.GEN1:
                     // For GEN1 the class is the parameter combo's own index, not a class combo.
-                    result = g6IpdhxH7f1.SelectedIndex;
+                    result = cboQuantity.SelectedIndex;
                     break;
                 case Parameters.ROC1CI:
                 case Parameters.POC1CI:
                     // Unlike the other classes, this index is not shifted by 1. The check uses
-                    // kyKpIjr37eJ, the parameter last set in cmbBioLayer_SelectedIndexChanged.
+                    // m_parameter, the parameter last set in cmbBioLayer_SelectedIndexChanged.
                     // Only POC1CI with the box checked gives -1.
-                    result = ((kyKpIjr37eJ.ID != Parameters.POC1CI) ? MdMpdxNj3HS.SelectedIndex : (gNKpdkFjXUE.Checked ? -1 : MdMpdxNj3HS.SelectedIndex));
+                    result = ((m_parameter.ID != Parameters.POC1CI) ? cboSediment.SelectedIndex : (chkSediment.Checked ? -1 : cboSediment.SelectedIndex));
                     break;
             }
             return result;
@@ -543,46 +543,46 @@ namespace EVRALIX.EE
 
         private void btnLnA_Click(object sender, EventArgs e)
         {
-            if (ROcpIbGao4K.Checked)
+            if (rbDrapeFile.Checked)
             {
-                XwjpIRkjdkt.Enabled = true;
-                jYRpI3xpPlr.Enabled = true;
-                GfHpIYr7oXn.Enabled = false;
+                txtDrapeFile.Enabled = true;
+                btnBrowseDrape.Enabled = true;
+                nudIJin.Enabled = false;
             }
         }
 
         private void rbB_Click(object sender, EventArgs e)
         {
-            if (yf6pIEhqvVx.Checked)
+            if (rbLayers.Checked)
             {
-                XwjpIRkjdkt.Enabled = false;
-                jYRpI3xpPlr.Enabled = false;
-                GfHpIYr7oXn.Enabled = true;
-                EkIpI5CMksS.Text = "Column:";
+                txtDrapeFile.Enabled = false;
+                btnBrowseDrape.Enabled = false;
+                nudIJin.Enabled = true;
+                lblIJin.Text = "Column:";
                 // Value is reset before Maximum is lowered. Otherwise NumericUpDown would move
                 // Value to the new Maximum instead of 1.
-                if (GfHpIYr7oXn.Value > m_model.Grid.IC)
+                if (nudIJin.Value > m_model.Grid.IC)
                 {
-                    GfHpIYr7oXn.Value = 1m;
+                    nudIJin.Value = 1m;
                 }
-                GfHpIYr7oXn.Maximum = m_model.Grid.IC;
+                nudIJin.Maximum = m_model.Grid.IC;
             }
         }
 
         private void rbC_Click(object sender, EventArgs e)
         {
-            if (qtkpI0oLpn9.Checked)
+            if (rbInterpolate.Checked)
             {
-                XwjpIRkjdkt.Enabled = false;
-                jYRpI3xpPlr.Enabled = false;
-                GfHpIYr7oXn.Enabled = true;
-                EkIpI5CMksS.Text = "Row:";
+                txtDrapeFile.Enabled = false;
+                btnBrowseDrape.Enabled = false;
+                nudIJin.Enabled = true;
+                lblIJin.Text = "Row:";
                 // Rows are limited by Grid.JC, as columns are by Grid.IC above.
-                if (GfHpIYr7oXn.Value > m_model.Grid.JC)
+                if (nudIJin.Value > m_model.Grid.JC)
                 {
-                    GfHpIYr7oXn.Value = 1m;
+                    nudIJin.Value = 1m;
                 }
-                GfHpIYr7oXn.Maximum = m_model.Grid.JC;
+                nudIJin.Maximum = m_model.Grid.JC;
             }
         }
 
@@ -590,7 +590,7 @@ namespace EVRALIX.EE
         {
             if (GetSelectedGroup() != Group.GENERIC)
             {
-                return (EVRALIX.EFDC.Parameter.Parameter)g6IpdhxH7f1.SelectedItem;
+                return (EVRALIX.EFDC.Parameter.Parameter)cboQuantity.SelectedItem;
             }
             // GENERIC always plots GEN1, whatever item is selected.
             return m_model.GetParameter(Parameters.GEN1);
@@ -600,21 +600,21 @@ namespace EVRALIX.EE
         {
             // This handler can fire while the combo is filled before the model is set, so it
             // returns early.
-            if (m_model == null || g6IpdhxH7f1.SelectedItem == null)
+            if (m_model == null || cboQuantity.SelectedItem == null)
             {
                 return;
             }
-            EVRALIX.EFDC.Parameter.Parameter parameter = (EVRALIX.EFDC.Parameter.Parameter)g6IpdhxH7f1.SelectedItem;
-            kyKpIjr37eJ = parameter;
-            ChangeGroupPicture(parameter.ID);
-            if (WjVpIOiZqIo != null && WjVpIOiZqIo.ViewLayer is EVRALIX.EFDC_Layer)
+            EVRALIX.EFDC.Parameter.Parameter parameter = (EVRALIX.EFDC.Parameter.Parameter)cboQuantity.SelectedItem;
+            m_parameter = parameter;
+            ArrangeParameterControls(parameter.ID);
+            if (m_currentProfile != null && m_currentProfile.ViewLayer is EVRALIX.EFDC_Layer)
             {
-                SetComboBoxSelections((EVRALIX.EFDC_Layer)WjVpIOiZqIo.ViewLayer);
+                SetComboBoxSelections((EVRALIX.EFDC_Layer)m_currentProfile.ViewLayer);
                 // In a vertical slice the layer is fixed by the grid, so the stored layer option
                 // is not applied.
                 if (!VPSlice)
                 {
-                    SetLayerOptionSelections((EVRALIX.EFDC_Layer)WjVpIOiZqIo.ViewLayer);
+                    SetLayerOptionSelections((EVRALIX.EFDC_Layer)m_currentProfile.ViewLayer);
                 }
             }
         }

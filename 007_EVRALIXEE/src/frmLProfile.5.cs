@@ -18,27 +18,27 @@ namespace EVRALIX.EE
 		{
 			if (this.m_model != null)
 			{
-				if (this.g6IpdhxH7f1.SelectedItem != null)
+				if (this.cboQuantity.SelectedItem != null)
 				{
-					this.kyKpIjr37eJ = (Parameter)this.g6IpdhxH7f1.SelectedItem;
-					Parameters parameterId = this.kyKpIjr37eJ.ID;
+					this.m_parameter = (Parameter)this.cboQuantity.SelectedItem;
+					Parameters parameterId = this.m_parameter.ID;
 					// Only a vertical slice of a group 1300 parameter starts at layer KB;
 					// everything else starts at layer 1.
-					int layerOption = (this.VPSlice == true && (int)this.kyKpIjr37eJ.Group == 1300) ? this.m_model.KB : 1;
+					int layerOption = (this.VPSlice == true && (int)this.m_parameter.Group == 1300) ? this.m_model.KB : 1;
 					int toxicOption = 1;
-					int classOption = this.KikpwYFTi0B();
-					int timeIdx = (this.bRnpdT5xuKb.Checked == true) ? this.w7tpdS68cA0.Value : 0;
-					int item = checked(this.wXLpIG5dsop.Count + 1);
-					EFDC_Layer eFDC_Layer = new EFDC_Layer(item, this.m_model, this.kyKpIjr37eJ);
-					if ((int)this.kyKpIjr37eJ.Group == 1700)
+					int classOption = this.GetClassOption();
+					int timeIdx = (this.chkFixedTime.Checked == true) ? this.tbarTime.Value : 0;
+					int item = checked(this.m_profiles.Count + 1);
+					EFDC_Layer eFDC_Layer = new EFDC_Layer(item, this.m_model, this.m_parameter);
+					if ((int)this.m_parameter.Group == 1700)
 					{
-						eFDC_Layer.DOCutoff = EVRALIX.Utilities.ParseFlt(this.M5gpdsnGU78.Text, eFDC_Layer.DOCutoff, "");
-						this.MGHpIcslyAF(out eFDC_Layer.WQOption, out eFDC_Layer.DOCutoff);
+						eFDC_Layer.DOCutoff = EVRALIX.Utilities.ParseFlt(this.txtDOCutoff.Text, eFDC_Layer.DOCutoff, "");
+						this.GetWQOptions(out eFDC_Layer.WQOption, out eFDC_Layer.DOCutoff);
 					}
 					if ((int)parameterId == 1601)
 					{
 						eFDC_Layer = new LPTLayer(item, this.m_model);
-						eFDC_Layer.Parameter = this.kyKpIjr37eJ;
+						eFDC_Layer.Parameter = this.m_parameter;
 						int timeOption = 0;
 						float timeLen = 0f;
 						this.GetTimeOption(ref timeOption, ref timeLen);
@@ -47,25 +47,25 @@ namespace EVRALIX.EE
 						// For LPT the tolerance box is first overwritten with the grid's largest
 						// cell size, so the user's entry is ignored. float.TryParse yields 0 on
 						// failure, and negatives are clamped to 0.
-						this.bP6pdfdEOMF.Text = this.m_model.Grid.GetMaxDXDY().ToString();
+						this.txtTolerance.Text = this.m_model.Grid.GetMaxDXDY().ToString();
 						float toleranceWidth = 1f;
-						float.TryParse(this.bP6pdfdEOMF.Text, out toleranceWidth);
+						float.TryParse(this.txtTolerance.Text, out toleranceWidth);
 						((LPTLayer)eFDC_Layer).ToleraceWid = ((toleranceWidth < 0f) ? 0f : toleranceWidth);
-						((LPTLayer)eFDC_Layer).UseTolerance = this.mTbpdzqKeBR.Checked;
+						((LPTLayer)eFDC_Layer).UseTolerance = this.chkUseTolerance.Checked;
 					}
 					else
 					{
 						if ((int)parameterId == 1606 || (int)parameterId == 1607 || (int)parameterId == 1610 || (int)parameterId == 1608 || (int)parameterId == 1609)
 						{
 							eFDC_Layer = new EE_Surface_Oil(item);
-							eFDC_Layer.Parameter = this.kyKpIjr37eJ;
+							eFDC_Layer.Parameter = this.m_parameter;
 							eFDC_Layer.Model = this.m_model;
 							float toleranceWidth = 1f;
 							// Surface oil uses the box as the user left it. An unparseable entry
 							// gives 0.
-							float.TryParse(this.bP6pdfdEOMF.Text, out toleranceWidth);
+							float.TryParse(this.txtTolerance.Text, out toleranceWidth);
 							((EE_Surface_Oil)eFDC_Layer).ToleraceWid = ((toleranceWidth < 0f) ? 0f : toleranceWidth);
-							((EE_Surface_Oil)eFDC_Layer).UseTolerance = this.mTbpdzqKeBR.Checked;
+							((EE_Surface_Oil)eFDC_Layer).UseTolerance = this.chkUseTolerance.Checked;
 							int timeOption = 0;
 							float timeLen = 0f;
 							this.GetTimeOption(ref timeOption, ref timeLen);
@@ -75,7 +75,7 @@ namespace EVRALIX.EE
 						else if ((int)parameterId == 102)
 						{
 							eFDC_Layer = new MaskLayer(item, this.m_model);
-							eFDC_Layer.Parameter = this.kyKpIjr37eJ;
+							eFDC_Layer.Parameter = this.m_parameter;
 							eFDC_Layer.Group = eFDC_Layer.Parameter.Group;
 							eFDC_Layer.FixedLayer = true;
 							eFDC_Layer.Name = eFDC_Layer.Parameter.Name;
@@ -89,13 +89,13 @@ namespace EVRALIX.EE
 					eFDC_Layer.LayerOption = layerOption;
 					eFDC_Layer.ClassOption = classOption;
 					eFDC_Layer.ToxicOption = toxicOption;
-					eFDC_Layer.FixedTime = this.bRnpdT5xuKb.Checked;
+					eFDC_Layer.FixedTime = this.chkFixedTime.Checked;
 					eFDC_Layer.TimeIdx = timeIdx;
 					float lvl = 0f;
 					// LayerOption is passed by reference and may be replaced here, so anything set
 					// on it before this call can change.
-					this.yoXpwjp4D1e(ref eFDC_Layer.LayerOption, ref lvl);
-					eFDC_Layer.ToxicOption = this.Eaipd6YyyOR.SelectedIndex;
+					this.GetSelectedIndex(ref eFDC_Layer.LayerOption, ref lvl);
+					eFDC_Layer.ToxicOption = this.cboToxic.SelectedIndex;
 					// Level is set only outside a vertical slice. A negative option not listed
 					// below keeps whatever Level the layer already had.
 					if (!this.VPSlice)
@@ -111,17 +111,17 @@ namespace EVRALIX.EE
 					}
 					// A difference chart is built only when a comparison model is loaded.
 					// Otherwise the plain layer must pass IsValidLayer.
-					if (this.RjppKDDgc5B.Checked && this.m_modelCompare != null)
+					if (this.chkCompare.Checked && this.m_modelCompare != null)
 					{
 						eFDC_Layer.Type = (LayerType)2001;
 						eFDC_Layer.Name += string.Format("::Run {0}-Run {1}", this.m_modelCompare.RunID, this.m_model.RunID);
 						// A null result means the composite was rejected and no profile is added.
-						object obj = this.CreateCompareLayer(0, this.kyKpIjr37eJ.ID, eFDC_Layer);
+						object obj = this.CreateCompareLayer(0, this.m_parameter.ID, eFDC_Layer);
 						if (obj != null)
 						{
 							// The new profile's index is the current count, its position once
 							// appended.
-							ChartProfile chartProfile = new ChartProfile(this.oYYpIrT18AD, this.wXLpIG5dsop.Count, this.m_model);
+							ChartProfile chartProfile = new ChartProfile(this.m_chart, this.m_profiles.Count, this.m_model);
 							chartProfile.ViewLayer = obj;
 							if (obj is LPTLayer)
 							{
@@ -135,21 +135,21 @@ namespace EVRALIX.EE
 							{
 								chartProfile.VelProfile = new VelocityProfile(this.m_model, chartProfile, null, null);
 							}
-							if (this.wXLpIG5dsop != null)
+							if (this.m_profiles != null)
 							{
 								if ((int)parameterId == 1212 || (int)parameterId == 1211 || (int)parameterId == 1213)
 								{
 									chartProfile.isSingleColor = true;
 								}
 								chartProfile.isSingleColor = true;
-								this.wXLpIG5dsop.Add(chartProfile);
+								this.m_profiles.Add(chartProfile);
 							}
-							this.wHNpIAUbVIT(this.wXLpIG5dsop);
+							this.RefreshProfiles(this.m_profiles);
 						}
 					}
-					else if (this.IsValidLayer(this.wXLpIG5dsop, eFDC_Layer))
+					else if (this.IsValidLayer(this.m_profiles, eFDC_Layer))
 					{
-						ChartProfile chartProfile = new ChartProfile(this.oYYpIrT18AD, this.wXLpIG5dsop.Count, this.m_model);
+						ChartProfile chartProfile = new ChartProfile(this.m_chart, this.m_profiles.Count, this.m_model);
 						chartProfile.ViewLayer = eFDC_Layer;
 						if (eFDC_Layer is LPTLayer)
 						{
@@ -161,25 +161,25 @@ namespace EVRALIX.EE
 						{
 							chartProfile.VelProfile = new VelocityProfile(this.m_model, chartProfile, null, null);
 						}
-						if (this.wXLpIG5dsop != null)
+						if (this.m_profiles != null)
 						{
 							if ((int)parameterId == 1212 || (int)parameterId == 1211 || (int)parameterId == 1213)
 							{
 								chartProfile.isSingleColor = true;
 							}
-							this.wXLpIG5dsop.Add(chartProfile);
+							this.m_profiles.Add(chartProfile);
 						}
-						this.wHNpIAUbVIT(this.wXLpIG5dsop);
+						this.RefreshProfiles(this.m_profiles);
 					}
 					// The last list entry is selected, which is the newly added profile when one
 					// was added.
-					if (this.GXYpII7WIhI.SelectedItems != null)
+					if (this.lstLayers.SelectedItems != null)
 					{
-						this.GXYpII7WIhI.SelectedItems.Clear();
+						this.lstLayers.SelectedItems.Clear();
 					}
-					if (this.GXYpII7WIhI.Items.Count > 0)
+					if (this.lstLayers.Items.Count > 0)
 					{
-						this.GXYpII7WIhI.SelectedIndex = checked(this.GXYpII7WIhI.Items.Count - 1);
+						this.lstLayers.SelectedIndex = checked(this.lstLayers.Items.Count - 1);
 					}
 				}
 			}
@@ -209,11 +209,11 @@ namespace EVRALIX.EE
 				compositeLayer.Name = layer.Name + string.Format("::Run {0}-Run {1}", this.m_modelCompare.RunID, this.m_model.RunID);
 				compositeLayer.IsSelectable = true;
 				compositeLayer.IsEditable = false;
-				compositeLayer.SameGrid = this.wmLpKpiBJVZ.Checked;
+				compositeLayer.SameGrid = this.chkSameGrid.Checked;
 				compositeLayer.SecondaryLayer = compareSurface;
 				compositeLayer.Kind = ComposeType.Minuend;
 				compositeLayer.Parameter = this.m_model.GetParameter(parameterId);
-				if (this.IsValidLayer(this.wXLpIG5dsop, compositeLayer))
+				if (this.IsValidLayer(this.m_profiles, compositeLayer))
 				{
 					result = compositeLayer;
 					return result;
@@ -234,11 +234,11 @@ namespace EVRALIX.EE
 				compositeVector.Name = layer.Name + string.Format("::Run {0}-Run {1}", this.m_modelCompare.RunID, this.m_model.RunID);
 				compositeVector.IsSelectable = true;
 				compositeVector.IsEditable = false;
-				compositeVector.SameGrid = this.wmLpKpiBJVZ.Checked;
+				compositeVector.SameGrid = this.chkSameGrid.Checked;
 				compositeVector.SecondaryLayer = compareVector;
 				compositeVector.Kind = ComposeType.Minuend;
 				compositeVector.Parameter = this.m_model.GetParameter(parameterId);
-				if (this.IsValidLayer(this.wXLpIG5dsop, compositeVector))
+				if (this.IsValidLayer(this.m_profiles, compositeVector))
 				{
 					result = compositeVector;
 					return result;
@@ -269,7 +269,7 @@ namespace EVRALIX.EE
 				compositeLayer.Name = layer.Name + string.Format("::Run {0}-Run {1}", this.m_modelCompare.RunID, this.m_model.RunID);
 				compositeLayer.IsSelectable = true;
 				compositeLayer.IsEditable = false;
-				compositeLayer.SameGrid = this.wmLpKpiBJVZ.Checked;
+				compositeLayer.SameGrid = this.chkSameGrid.Checked;
 				compositeLayer.SecondaryLayer = compareSurface;
 				compositeLayer.SecondaryLayer.Model = this.m_modelCompare;
 				compositeLayer.Kind = ComposeType.Minuend;
@@ -291,7 +291,7 @@ namespace EVRALIX.EE
 				compositeVector.Name = layer.Name + string.Format("::Run {0}-Run {1}", this.m_modelCompare.RunID, this.m_model.RunID);
 				compositeVector.IsSelectable = true;
 				compositeVector.IsEditable = false;
-				compositeVector.SameGrid = this.wmLpKpiBJVZ.Checked;
+				compositeVector.SameGrid = this.chkSameGrid.Checked;
 				compositeVector.SecondaryLayer = compareVector;
 				compositeVector.Kind = ComposeType.Minuend;
 				compositeVector.Parameter = this.m_model.GetParameter(parameterId);
@@ -305,16 +305,16 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void GetTimeOption(ref int timeOption, ref float timeLen)
 		{
-			if (this.FEBpdKtuN64.Checked)
+			if (this.rbMode2.Checked)
 			{
 				timeOption = 1;
-				timeLen = EVRALIX.Utilities.ParseFlt(this.l5dpdt2Z75F.Text, timeLen, "");
+				timeLen = EVRALIX.Utilities.ParseFlt(this.txtMode.Text, timeLen, "");
 			}
-			else if (this.imTpdyZHpIm.Checked)
+			else if (this.rbMode3.Checked)
 			{
 				timeOption = 2;
 			}
-			else if (this.vZOpdaLwLGX.Checked)
+			else if (this.rbMode4.Checked)
 			{
 				timeOption = 3;
 			}
@@ -329,25 +329,25 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void SetTimeOption(int timeOption, float timeLen)
 		{
-			this.rZmpdIO9jCs.Enabled = true;
-			this.dTmpdgR840d.Enabled = false;
-			this.l5dpdt2Z75F.Enabled = false;
+			this.grpMode.Enabled = true;
+			this.lblMode.Enabled = false;
+			this.txtMode.Enabled = false;
 			switch (timeOption)
 			{
 			case 0:
-				this.v9xpddGxIsN.Checked = true;
+				this.rbMode1.Checked = true;
 				break;
 			case 1:
-				this.dTmpdgR840d.Enabled = true;
-				this.l5dpdt2Z75F.Enabled = true;
-				this.l5dpdt2Z75F.Text = timeLen.ToString(Conversions.ToString(1));
-				this.FEBpdKtuN64.Checked = true;
+				this.lblMode.Enabled = true;
+				this.txtMode.Enabled = true;
+				this.txtMode.Text = timeLen.ToString(Conversions.ToString(1));
+				this.rbMode2.Checked = true;
 				break;
 			case 2:
-				this.imTpdyZHpIm.Checked = true;
+				this.rbMode3.Checked = true;
 				break;
 			case 3:
-				this.vZOpdaLwLGX.Checked = true;
+				this.rbMode4.Checked = true;
 				break;
 			}
 		}
@@ -359,21 +359,21 @@ namespace EVRALIX.EE
 				if (this.VPSlice)
 				{
 					// Parameter 102 is the mask parameter used throughout this window.
-					this.kyKpIjr37eJ = this.m_model.GetParameter((Parameters)102);
-					int item = checked(this.wXLpIG5dsop.Count + 1);
-					EFDC_Layer eFDC_Layer = new EFDC_Layer(item, this.m_model, this.kyKpIjr37eJ);
+					this.m_parameter = this.m_model.GetParameter((Parameters)102);
+					int item = checked(this.m_profiles.Count + 1);
+					EFDC_Layer eFDC_Layer = new EFDC_Layer(item, this.m_model, this.m_parameter);
 					ChartProfile renderingProfile = null;
 					bool found = false;
 					// An existing mask profile is reused rather than duplicated. If it holds a
 					// plain layer, that layer is upgraded to a MaskLayer.
-					foreach (ChartProfile current in this.wXLpIG5dsop)
+					foreach (ChartProfile current in this.m_profiles)
 					{
 						if (current.ViewLayer is EFDC_Layer && (int)((EFDC_Layer)current.ViewLayer).Parameter.ID == 102)
 						{
 							if (!(current.ViewLayer is MaskLayer))
 							{
 								eFDC_Layer = new MaskLayer(item, this.m_model);
-								eFDC_Layer.Parameter = this.kyKpIjr37eJ;
+								eFDC_Layer.Parameter = this.m_parameter;
 								((MaskLayer)eFDC_Layer).BlockLine = new Pen(Color.DarkRed, 5f);
 								current.ViewLayer = eFDC_Layer;
 							}
@@ -384,26 +384,26 @@ namespace EVRALIX.EE
 					// Only when no mask profile exists is a new one appended.
 					if (!found)
 					{
-						renderingProfile = new ChartProfile(this.oYYpIrT18AD, this.wXLpIG5dsop.Count, this.m_model);
+						renderingProfile = new ChartProfile(this.m_chart, this.m_profiles.Count, this.m_model);
 						eFDC_Layer = new MaskLayer(item, this.m_model);
 						eFDC_Layer.Name = "Mask Layer";
-						eFDC_Layer.Parameter = this.kyKpIjr37eJ;
+						eFDC_Layer.Parameter = this.m_parameter;
 						((MaskLayer)eFDC_Layer).BlockLine = new Pen(Color.DarkRed, 5f);
 						renderingProfile.ViewLayer = eFDC_Layer;
 						renderingProfile.Title = "Mask Layer";
-						if (this.wXLpIG5dsop != null)
+						if (this.m_profiles != null)
 						{
-							this.wXLpIG5dsop.Add(renderingProfile);
+							this.m_profiles.Add(renderingProfile);
 						}
 					}
-					this.wHNpIAUbVIT(this.wXLpIG5dsop);
-					if (this.GXYpII7WIhI.SelectedItems != null)
+					this.RefreshProfiles(this.m_profiles);
+					if (this.lstLayers.SelectedItems != null)
 					{
-						this.GXYpII7WIhI.SelectedItems.Clear();
+						this.lstLayers.SelectedItems.Clear();
 					}
-					if (this.GXYpII7WIhI.Items.Count > 0)
+					if (this.lstLayers.Items.Count > 0)
 					{
-						this.GXYpII7WIhI.SelectedIndex = checked(this.GXYpII7WIhI.Items.Count - 1);
+						this.lstLayers.SelectedIndex = checked(this.lstLayers.Items.Count - 1);
 					}
 				}
 			}
@@ -412,19 +412,19 @@ namespace EVRALIX.EE
 		private void ProfileList_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// While this flag is set, selection changes are ignored.
-			if (!this.dNWpIWaFKEm)
+			if (!this.m_bUpdating)
 			{
 				if (this.m_model != null)
 				{
-					if (this.GXYpII7WIhI.SelectedItem != null)
+					if (this.lstLayers.SelectedItem != null)
 					{
 						// This relies on the list box rows being in the same order as the profile
 						// list.
-						this.WjVpIOiZqIo = this.wXLpIG5dsop[this.GXYpII7WIhI.SelectedIndex];
-						if (this.WjVpIOiZqIo != null && this.WjVpIOiZqIo.ViewLayer is EFDC_Layer && ((EFDC_Layer)this.WjVpIOiZqIo.ViewLayer).Parameter != null)
+						this.m_currentProfile = this.m_profiles[this.lstLayers.SelectedIndex];
+						if (this.m_currentProfile != null && this.m_currentProfile.ViewLayer is EFDC_Layer && ((EFDC_Layer)this.m_currentProfile.ViewLayer).Parameter != null)
 						{
-							this.h9kpIUvtRYV = (EFDC_Layer)this.WjVpIOiZqIo.ViewLayer;
-							this.RjppKDDgc5B.Checked = ((int)this.h9kpIUvtRYV.Type == 2001);
+							this.m_selectedLayer = (EFDC_Layer)this.m_currentProfile.ViewLayer;
+							this.chkCompare.Checked = ((int)this.m_selectedLayer.Type == 2001);
 							List<object> list = new List<object>();
 							// The comparison list holds every model except the current one. An
 							// index of -1 results when the secondary model is not among them.
@@ -435,29 +435,29 @@ namespace EVRALIX.EE
 									list.Add(model);
 								}
 							}
-							if (this.WjVpIOiZqIo.ViewLayer is CompositeLayer)
+							if (this.m_currentProfile.ViewLayer is CompositeLayer)
 							{
-								this.cOApKASTAkV.SelectedIndex = list.IndexOf(((CompositeLayer)this.WjVpIOiZqIo.ViewLayer).SecondaryLayer.Model);
+								this.cboCompareModel.SelectedIndex = list.IndexOf(((CompositeLayer)this.m_currentProfile.ViewLayer).SecondaryLayer.Model);
 							}
-							this.veupdXSlblF.SelectedValue = this.h9kpIUvtRYV.Parameter.Group;
-							this.g6IpdhxH7f1.SelectedItem = ((EFDC_Layer)this.WjVpIOiZqIo.ViewLayer).Parameter;
+							this.cboGroup.SelectedValue = this.m_selectedLayer.Parameter.Group;
+							this.cboQuantity.SelectedItem = ((EFDC_Layer)this.m_currentProfile.ViewLayer).Parameter;
 							// Only group 1600 layers carry time options to restore.
-							if ((int)this.h9kpIUvtRYV.Parameter.Group == 1600)
+							if ((int)this.m_selectedLayer.Parameter.Group == 1600)
 							{
-								this.SetTimeOption(this.h9kpIUvtRYV.TimeOption, (float)this.h9kpIUvtRYV.TimeLen);
+								this.SetTimeOption(this.m_selectedLayer.TimeOption, (float)this.m_selectedLayer.TimeLen);
 							}
-							this.RsKpwxj5ro9(this.h9kpIUvtRYV.Parameter.ID);
-							this.qvWpwqVJTfu(this.h9kpIUvtRYV);
+							this.ArrangeParameterControls(this.m_selectedLayer.Parameter.ID);
+							this.SetComboBoxSelections(this.m_selectedLayer);
 							// Layer and level controls are restored only outside a vertical slice.
 							if (!this.VPSlice)
 							{
-								this.xg6pwsroDXx(this.h9kpIUvtRYV);
+								this.SetLayerOptionSelections(this.m_selectedLayer);
 							}
-							this.I5lpdBCdVLi.Visible = true;
-							this.C7RpIovYHWU.Visible = this.VPSlice;
-							this.h9kpIUvtRYV = (EFDC_Layer)this.WjVpIOiZqIo.ViewLayer;
+							this.btnAddUser.Visible = true;
+							this.btnAddPredefined.Visible = this.VPSlice;
+							this.m_selectedLayer = (EFDC_Layer)this.m_currentProfile.ViewLayer;
 						}
-						this.SelPrf = this.GXYpII7WIhI.SelectedIndex;
+						this.SelPrf = this.lstLayers.SelectedIndex;
 					}
 				}
 			}
@@ -467,27 +467,27 @@ namespace EVRALIX.EE
 		{
 			this.ListCells = new List<Cell>();
 			double num = 0.0;
-			this.m_drapfile = this.XwjpIRkjdkt.Text;
+			this.m_drapfile = this.txtDrapeFile.Text;
 			this.m_model.DrapeFile = this.m_drapfile;
-			this.DsNpITw0boT = (int)this.GfHpIYr7oXn.Value;
-			this.m_model.IJin = this.DsNpITw0boT;
+			this.m_ijin = (int)this.nudIJin.Value;
+			this.m_model.IJin = this.m_ijin;
 			// If none of the three options is checked, the previous value is kept and passed on.
-			if (this.ROcpIbGao4K.Checked)
+			if (this.rbDrapeFile.Checked)
 			{
-				this.z00pIlDeEZb = 0;
+				this.m_lpOpt = 0;
 			}
-			else if (this.yf6pIEhqvVx.Checked)
+			else if (this.rbLayers.Checked)
 			{
-				this.z00pIlDeEZb = 1;
+				this.m_lpOpt = 1;
 			}
-			else if (this.qtkpI0oLpn9.Checked)
+			else if (this.rbInterpolate.Checked)
 			{
-				this.z00pIlDeEZb = 2;
+				this.m_lpOpt = 2;
 			}
-			this.m_model.LPOpt = this.z00pIlDeEZb;
-			this.oYYpIrT18AD.UpdateProfile(this.DsNpITw0boT, this.z00pIlDeEZb);
+			this.m_model.LPOpt = this.m_lpOpt;
+			this.m_chart.UpdateProfile(this.m_ijin, this.m_lpOpt);
 			// Get_RM fills ListCells and num by reference.
-			ChartProfile chartProfile = ChartProfile.Get_RM(this.m_model, this.oYYpIrT18AD, this.XwjpIRkjdkt.Text, ref num, ref this.ListCells);
+			ChartProfile chartProfile = ChartProfile.Get_RM(this.m_model, this.m_chart, this.txtDrapeFile.Text, out num, out this.ListCells);
 			checked
 			{
 				if (this.ListCells.Count <= 0)
@@ -507,12 +507,12 @@ namespace EVRALIX.EE
 						list.Add(new CellProfile(current));
 					}
 					int num2 = 0;
-					int num3 = this.wXLpIG5dsop.Count - 1;
+					int num3 = this.m_profiles.Count - 1;
 					for (int i = num2; i <= num3; i++)
 					{
 						// Old cells are dropped so that every profile follows the newly applied
 						// track.
-						this.wXLpIG5dsop[i].CellProfiles.Clear();
+						this.m_profiles[i].CellProfiles.Clear();
 						foreach (CellProfile current2 in list)
 						{
 							CellProfile cellProfile = new CellProfile();
@@ -524,12 +524,12 @@ namespace EVRALIX.EE
 							cellProfile.y = current2.y;
 							cellProfile.cell = current2.cell;
 							cellProfile.rects = new List<RectangleD>();
-							this.wXLpIG5dsop[i].CellProfiles.Add(cellProfile);
+							this.m_profiles[i].CellProfiles.Add(cellProfile);
 						}
-						this.wXLpIG5dsop[i].Drapedata = chartProfile.Drapedata;
-						this.wXLpIG5dsop[i].IJin = this.IJin;
-						this.wXLpIG5dsop[i].LPOpt = this.z00pIlDeEZb;
-						((EFDC_Layer)this.wXLpIG5dsop[i].ViewLayer).ColorRamp = this.wXLpIG5dsop[i].ColorRamp;
+						this.m_profiles[i].Drapedata = chartProfile.Drapedata;
+						this.m_profiles[i].IJin = this.IJin;
+						this.m_profiles[i].LPOpt = this.m_lpOpt;
+						((EFDC_Layer)this.m_profiles[i].ViewLayer).ColorRamp = this.m_profiles[i].ColorRamp;
 					}
 				}
 			}
@@ -543,13 +543,13 @@ namespace EVRALIX.EE
 			StreamWriter streamWriter = new StreamWriter(strFileName);
 			try
 			{
-				if (this.yf6pIEhqvVx.Checked)
+				if (this.rbLayers.Checked)
 				{
-					streamWriter.WriteLine("N {0}", checked((int)this.GfHpIYr7oXn.Value));
+					streamWriter.WriteLine("N {0}", checked((int)this.nudIJin.Value));
 				}
 				else
 				{
-					streamWriter.WriteLine("S {0}", checked((int)this.GfHpIYr7oXn.Value));
+					streamWriter.WriteLine("S {0}", checked((int)this.nudIJin.Value));
 				}
 				int num = 0;
 				int num2 = checked(profile.CellProfiles.Count - 1);
@@ -583,13 +583,13 @@ namespace EVRALIX.EE
 			StreamWriter streamWriter = new StreamWriter(strFileName);
 			try
 			{
-				if (this.yf6pIEhqvVx.Checked)
+				if (this.rbLayers.Checked)
 				{
-					streamWriter.WriteLine(string.Format("\"North\" {0}", checked((int)this.GfHpIYr7oXn.Value)));
+					streamWriter.WriteLine(string.Format("\"North\" {0}", checked((int)this.nudIJin.Value)));
 				}
 				else
 				{
-					streamWriter.WriteLine(string.Format("\"South\" {0}", checked((int)this.GfHpIYr7oXn.Value)));
+					streamWriter.WriteLine(string.Format("\"South\" {0}", checked((int)this.nudIJin.Value)));
 				}
 				streamWriter.WriteLine(string.Format("variables={0}, {1}, {2}, {3}, {4}, {5}, {6}", new object[]
 				{
@@ -638,7 +638,7 @@ namespace EVRALIX.EE
 				openFileDialog.InitialDirectory = FolderSettings.GetWorkingFolder(this.m_model.AnalysisPath);
 				if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 				{
-					this.XwjpIRkjdkt.Text = openFileDialog.FileName;
+					this.txtDrapeFile.Text = openFileDialog.FileName;
 					FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog.FileName));
 				}
 			}
@@ -653,31 +653,31 @@ namespace EVRALIX.EE
 		{
 			// Removal goes from the highest selected index down, so each RemoveAt leaves the
 			// indices still waiting to be removed unchanged.
-			foreach (int current in Enumerable.Reverse<int>(Enumerable.Select<int, int>(Enumerable.Cast<int>(this.GXYpII7WIhI.SelectedIndices), (int index) => index)))
+			foreach (int current in Enumerable.Reverse<int>(Enumerable.Select<int, int>(Enumerable.Cast<int>(this.lstLayers.SelectedIndices), (int index) => index)))
 			{
-				this.wXLpIG5dsop.RemoveAt(current);
+				this.m_profiles.RemoveAt(current);
 			}
-			this.wHNpIAUbVIT(this.wXLpIG5dsop);
+			this.RefreshProfiles(this.m_profiles);
 		}
 
 		private void ClearProfiles_Click(object sender, EventArgs e)
 		{
 			// The list is refreshed after clearing so that the list box does not index removed
 			// profiles.
-			this.wXLpIG5dsop.Clear();
-			this.wHNpIAUbVIT(this.wXLpIG5dsop);
+			this.m_profiles.Clear();
+			this.RefreshProfiles(this.m_profiles);
 		}
 
 		private void MoveProfileUp_Click(object sender, EventArgs e)
 		{
-			int[] array = new int[this.GXYpII7WIhI.SelectedIndices.Count];
+			int[] array = new int[this.lstLayers.SelectedIndices.Count];
 			int num = 0;
 			checked
 			{
 				int num2 = array.Length - 1;
 				for (int i = num; i <= num2; i++)
 				{
-					array[i] = this.GXYpII7WIhI.SelectedIndices[i];
+					array[i] = this.lstLayers.SelectedIndices[i];
 				}
 				int num3 = 0;
 				int num4 = array.Length - 1;
@@ -685,71 +685,71 @@ namespace EVRALIX.EE
 				// list as the earlier moves left it.
 				for (int j = num3; j <= num4; j++)
 				{
-					ChartProfile item = this.wXLpIG5dsop[array[j]];
-					this.wXLpIG5dsop.Remove(item);
+					ChartProfile item = this.m_profiles[array[j]];
+					this.m_profiles.Remove(item);
 					// The first item wraps to the end. With 3 profiles and index 0 selected, the
 					// removal leaves Count = 2, the index becomes 3, the item is inserted at 2 and
 					// the decrement leaves 2, its new position.
 					if (array[j] < 1)
 					{
-						array[j] = this.wXLpIG5dsop.Count + 1;
+						array[j] = this.m_profiles.Count + 1;
 					}
-					this.wXLpIG5dsop.Insert(array[j] - 1, item);
+					this.m_profiles.Insert(array[j] - 1, item);
 					// After the loop, the array holds the new positions, which are used to
 					// reselect the moved items.
 					array[j]--;
 				}
-				this.wHNpIAUbVIT(this.wXLpIG5dsop);
-				this.GXYpII7WIhI.ClearSelected();
+				this.RefreshProfiles(this.m_profiles);
+				this.lstLayers.ClearSelected();
 				// Multi-select has to be on before several indices are added back, otherwise only
 				// one can stay selected.
-				this.GXYpII7WIhI.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+				this.lstLayers.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
 				int num6 = 0;
 				int num7 = array.Length - 1;
 				for (int k = num6; k <= num7; k++)
 				{
-					this.GXYpII7WIhI.SelectedIndices.Add(array[k]);
+					this.lstLayers.SelectedIndices.Add(array[k]);
 				}
 			}
 		}
 
 		private void MoveProfileDown_Click(object sender, EventArgs e)
 		{
-			int[] array = new int[this.GXYpII7WIhI.SelectedIndices.Count];
+			int[] array = new int[this.lstLayers.SelectedIndices.Count];
 			int num = 0;
 			checked
 			{
 				int num2 = array.Length - 1;
 				for (int i = num; i <= num2; i++)
 				{
-					array[i] = this.GXYpII7WIhI.SelectedIndices[i];
+					array[i] = this.lstLayers.SelectedIndices[i];
 				}
 				int num3 = 0;
 				int num4 = array.Length - 1;
 				for (int j = num3; j <= num4; j++)
 				{
-					ChartProfile item = this.wXLpIG5dsop[array[j]];
-					this.wXLpIG5dsop.Remove(item);
+					ChartProfile item = this.m_profiles[array[j]];
+					this.m_profiles.Remove(item);
 					// The last item wraps to the top. With 3 profiles and index 2 selected, the
 					// removal leaves Count = 2, the index is set to -1, the item is inserted at 0
 					// and the increment leaves 0.
-					if (array[j] >= this.wXLpIG5dsop.Count)
+					if (array[j] >= this.m_profiles.Count)
 					{
 						array[j] = -1;
 					}
-					this.wXLpIG5dsop.Insert(array[j] + 1, item);
+					this.m_profiles.Insert(array[j] + 1, item);
 					// After the loop, the array holds the new positions, which are used to
 					// reselect the moved items.
 					array[j]++;
 				}
-				this.wHNpIAUbVIT(this.wXLpIG5dsop);
-				this.GXYpII7WIhI.ClearSelected();
-				this.GXYpII7WIhI.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+				this.RefreshProfiles(this.m_profiles);
+				this.lstLayers.ClearSelected();
+				this.lstLayers.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
 				int num6 = 0;
 				int num7 = array.Length - 1;
 				for (int k = num6; k <= num7; k++)
 				{
-					this.GXYpII7WIhI.SelectedIndices.Add(array[k]);
+					this.lstLayers.SelectedIndices.Add(array[k]);
 				}
 			}
 		}
@@ -758,7 +758,7 @@ namespace EVRALIX.EE
 		{
 			// Apply uses the same handler as the control it forwards to, with the same sender and
 			// arguments.
-			this.oOlpI4MlEfR(sender, e);
+			this.ApplyDrapeFile_Click(sender, e);
 		}
 	}
 }

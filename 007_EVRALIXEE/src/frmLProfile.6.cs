@@ -14,23 +14,23 @@ namespace EVRALIX.EE
         /// </summary>
         private void btnProfileOptions_Click(object sender, EventArgs e)
         {
-            if (this.lsbProfiles.SelectedItems.Count > 0)
+            if (this.lstLayers.SelectedItems.Count > 0)
             {
-                if (this.m_Profiles.Count > 0)
+                if (this.m_profiles.Count > 0)
                 {
-                    // The selected row index is used directly as an index into m_Profiles, so the
+                    // The selected row index is used directly as an index into m_profiles, so the
                     // list has to be bound to that same list in the same order.
-                    this.m_ActiveProfile = this.m_Profiles[this.lsbProfiles.SelectedIndices[0]];
+                    this.m_currentProfile = this.m_profiles[this.lstLayers.SelectedIndices[0]];
                 }
-                EFDC_Layer eFDC_Layer = this.m_ActiveProfile.ViewLayer as EFDC_Layer;
+                EFDC_Layer eFDC_Layer = this.m_currentProfile.ViewLayer as EFDC_Layer;
                 EFDC.MaskLayer maskLayer = null;
                 if (eFDC_Layer == null)
                 {
                     return;
                 }
-                if (this.m_ActiveProfile.ViewLayer is EFDC.MaskLayer)
+                if (this.m_currentProfile.ViewLayer is EFDC.MaskLayer)
                 {
-                    maskLayer = (EFDC.MaskLayer)this.m_ActiveProfile.ViewLayer;
+                    maskLayer = (EFDC.MaskLayer)this.m_currentProfile.ViewLayer;
                 }
                 if (maskLayer != null)
                 {
@@ -38,32 +38,32 @@ namespace EVRALIX.EE
                     EVRALIX.Utilities.SetControlCenter(this, dialog);
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        if (this.m_ActiveProfile != null && eFDC_Layer.Parameter.ID == EFDC.Parameters.GridMask)
+                        if (this.m_currentProfile != null && eFDC_Layer.Parameter.ID == EFDC.Parameters.GridMask)
                         {
-                            this.m_ActiveProfile.Title = eFDC_Layer.Name;
-                            this.m_ActiveProfile.ViewLayer = maskLayer;
+                            this.m_currentProfile.Title = eFDC_Layer.Name;
+                            this.m_currentProfile.ViewLayer = maskLayer;
                         }
-                        this.RefreshProfiles(this.m_Profiles);
+                        this.RefreshProfiles(this.m_profiles);
                         return;
                     }
                 }
                 else if (eFDC_Layer.Parameter.ID == EFDC.Parameters.Vector2D)
                 {
-                    EFDC.frmVector2DOptions frmVector2DOptions = new EFDC.frmVector2DOptions(this.m_ActiveProfile);
+                    EFDC.frmVector2DOptions frmVector2DOptions = new EFDC.frmVector2DOptions(this.m_currentProfile);
                     EVRALIX.Utilities.SetControlCenter(this, frmVector2DOptions);
                     if (frmVector2DOptions.ShowDialog(this) == DialogResult.OK)
                     {
-                        this.RefreshProfiles(this.m_Profiles);
+                        this.RefreshProfiles(this.m_profiles);
                         return;
                     }
                 }
                 else if (eFDC_Layer.Parameter.ID == EFDC.Parameters.WaterGrid)
                 {
-                    EFDC.frmGridOptions_2DV frmGridOptions_2DV = new EFDC.frmGridOptions_2DV(this.m_ActiveProfile);
+                    EFDC.frmGridOptions_2DV frmGridOptions_2DV = new EFDC.frmGridOptions_2DV(this.m_currentProfile);
                     EVRALIX.Utilities.SetControlCenter(this, frmGridOptions_2DV);
                     if (frmGridOptions_2DV.ShowDialog(this) == DialogResult.OK)
                     {
-                        this.RefreshProfiles(this.m_Profiles);
+                        this.RefreshProfiles(this.m_profiles);
                         return;
                     }
                 }
@@ -71,12 +71,12 @@ namespace EVRALIX.EE
                 {
                     // The LPT options dialog also edits the profile's grid flag, which is copied
                     // back only on OK.
-                    EFDC.frmLPTOptions dialog = new EFDC.frmLPTOptions((EFDC.LPTLayer)this.m_ActiveProfile.ViewLayer, true, this.m_ActiveProfile.ShowGrid);
+                    EFDC.frmLPTOptions dialog = new EFDC.frmLPTOptions((EFDC.LPTLayer)this.m_currentProfile.ViewLayer, true, this.m_currentProfile.ShowGrid);
                     EVRALIX.Utilities.SetControlCenter(this, dialog);
                     if (dialog.ShowDialog(this) == DialogResult.OK)
                     {
-                        this.m_ActiveProfile.ShowGrid = dialog.isGrid;
-                        this.RefreshProfiles(this.m_Profiles);
+                        this.m_currentProfile.ShowGrid = dialog.isGrid;
+                        this.RefreshProfiles(this.m_profiles);
                         return;
                     }
                 }
@@ -86,23 +86,23 @@ namespace EVRALIX.EE
                     // before the dialog opens, even if the dialog is cancelled.
                     if (eFDC_Layer.Parameter.ID == EFDC.Parameters.FIB || eFDC_Layer.Parameter.ID == EFDC.Parameters.ECOLI || eFDC_Layer.Parameter.ID == EFDC.Parameters.ECOLI || eFDC_Layer.Parameter.ID == EFDC.Parameters.BACTERIA)
                     {
-                        this.m_ActiveProfile.isSingleColor = true;
+                        this.m_currentProfile.isSingleColor = true;
                     }
-                    EFDC.frm2DVViewPropeties frm2DVViewPropeties = new EFDC.frm2DVViewPropeties(this.m_ActiveProfile);
+                    EFDC.frm2DVViewPropeties frm2DVViewPropeties = new EFDC.frm2DVViewPropeties(this.m_currentProfile);
                     // For sediment parameters the dialog offers a bed-layer choice up to the
                     // model's KB, starting from the layer's current option.
-                    if (eFDC_Layer.Parameter.Group == EFDC.ParameterGroup.Sediment)
+                    if (eFDC_Layer.Parameter.Group == EFDC.Group.SedimentBed)
                     {
                         frm2DVViewPropeties.SetnudSedLayer(this.m_model.KB, eFDC_Layer.LayerOption);
                     }
                     EVRALIX.Utilities.SetControlCenter(this, frm2DVViewPropeties);
                     if (frm2DVViewPropeties.ShowDialog(this) == DialogResult.OK)
                     {
-                        if (eFDC_Layer.Parameter.Group == EFDC.ParameterGroup.Sediment)
+                        if (eFDC_Layer.Parameter.Group == EFDC.Group.SedimentBed)
                         {
                             eFDC_Layer.LayerOption = frm2DVViewPropeties.GetnudSedLayer();
                         }
-                        this.RefreshProfiles(this.m_Profiles);
+                        this.RefreshProfiles(this.m_profiles);
                     }
                 }
             }
@@ -117,7 +117,7 @@ namespace EVRALIX.EE
             EVRALIX.Utilities.SetControlCenter(this, frmSaveLoadSettings);
             if (frmSaveLoadSettings.ShowDialog(this) == DialogResult.OK)
             {
-                this.AttachCharts(this.m_Profiles);
+                this.AttachCharts(this.m_profiles);
             }
         }
 
@@ -133,13 +133,13 @@ namespace EVRALIX.EE
                 {
                     streamWriter.WriteLine("[" + Section + "_Options]");
                     
-                    streamWriter.WriteLine("UseMatLayers={0}", (object)(this.nLayerControlIndex != 0 ? false : true));
+                    streamWriter.WriteLine("UseMatLayers={0}", (object)(this.m_lpOpt != 0 ? false : true));
                     streamWriter.WriteLine("Dragfile={0}", (object)this.m_drapfile);
-                    streamWriter.WriteLine("nud1={0}", (object)this.nudLayers.Value);
-                    streamWriter.WriteLine("Sig={0}", this.nLayerControlIndex == 1 ? "True" : "False");
-                    streamWriter.WriteLine("NoCharts={0}", (object)this.m_Profiles.Count);
+                    streamWriter.WriteLine("nud1={0}", (object)this.nudIJin.Value);
+                    streamWriter.WriteLine("Sig={0}", this.m_lpOpt == 1 ? "True" : "False");
+                    streamWriter.WriteLine("NoCharts={0}", (object)this.m_profiles.Count);
                     int num = 0;
-                    foreach (EVRALIX.ChartProfile current in this.m_Profiles)
+                    foreach (EVRALIX.ChartProfile current in this.m_profiles)
                     {
                         current.WriteIniFile(streamWriter, Section + "_Chart" + (num + 1).ToString("00"));
                         num++;
@@ -162,7 +162,7 @@ namespace EVRALIX.EE
             using (IniFile iniFile = new IniFile(fileName))
             {
                 this.ReadIniFile(iniFile, Section);
-                this.AttachCharts(this.m_Profiles);
+                this.AttachCharts(this.m_profiles);
                 EVRALIX.FolderSettings.SetWorkingFolder(Path.GetDirectoryName(fileName));
             }
         }
@@ -173,40 +173,40 @@ namespace EVRALIX.EE
         private void RefreshProfiles(List<EVRALIX.ChartProfile> source)
         {
             this.m_bUpdating = true;
-            this.lsbProfiles.DataSource = new BindingSource(source, null);
-            this.lsbProfiles.ClearSelected();
+            this.lstLayers.DataSource = new BindingSource(source, null);
+            this.lstLayers.ClearSelected();
             this.m_bUpdating = false;
-            if (this.lsbProfiles.Items.Count > 0)
+            if (this.lstLayers.Items.Count > 0)
             {
                 // SelPrf is only kept when it falls between 1 and the last row. Any other value,
                 // including 0 and out-of-range indexes, selects the first row.
-                this.lsbProfiles.SelectedIndex = ((this.SelPrf < this.lsbProfiles.Items.Count && this.SelPrf > 0) ? this.SelPrf : 0);
+                this.lstLayers.SelectedIndex = ((this.SelPrf < this.lstLayers.Items.Count && this.SelPrf > 0) ? this.SelPrf : 0);
             }
         }
 
         /// <summary>
-        /// Sets the layer-mode radio buttons from nLayerControlIndex: 0 uses the drape file, 1
-        /// sigma layers, 2 Z layers. The layer count is only pushed to nudLayers for modes 1 and 2.
+        /// Sets the layer-mode radio buttons from m_lpOpt: 0 uses the drape file, 1
+        /// sigma layers, 2 Z layers. The layer count is only pushed to nudIJin for modes 1 and 2.
         /// </summary>
         private void AttachCharts(List<EVRALIX.ChartProfile> source)
         {
-            if (this.nLayerControlIndex == 0)
+            if (this.m_lpOpt == 0)
             {
-                this.rbMatLayers.Checked = true;
-                this.txtDrapFile.Text = this.m_drapfile;
+                this.rbDrapeFile.Checked = true;
+                this.txtDrapeFile.Text = this.m_drapfile;
             }
             else
             {
-                this.rbMatLayers.Checked = false;
-                if (this.nLayerControlIndex == 1)
+                this.rbDrapeFile.Checked = false;
+                if (this.m_lpOpt == 1)
                 {
-                    this.rbSigmaLayers.Checked = true;
+                    this.rbLayers.Checked = true;
                 }
-                else if (this.nLayerControlIndex == 2)
+                else if (this.m_lpOpt == 2)
                 {
-                    this.rbZLayers.Checked = true;
+                    this.rbInterpolate.Checked = true;
                 }
-                this.nudLayers.Value = this.m_nLayers;
+                this.nudIJin.Value = this.m_ijin;
             }
             this.RefreshProfiles(source);
         }
@@ -316,16 +316,16 @@ namespace EVRALIX.EE
                     float.TryParse(this.txtDOCutoff.Text, out doCutoff);
                 }
             }
-            // This check uses m_SelParameter and not GetSelectedParameter, so it goes by the
+            // This check uses m_parameter and not GetSelectedParameter, so it goes by the
             // parameter stored in the last combo selection change.
-            if (this.m_SelParameter.ID == EFDC.Parameters.BiomassRate || this.m_SelParameter.ID == EFDC.Parameters.MacroalgaeRate)
+            if (this.m_parameter.ID == EFDC.Parameters.BiomassRate || this.m_parameter.ID == EFDC.Parameters.MacroalgaeRate)
             {
-                wqOption = (int)this.GetBiomassUnit();
+                wqOption = (int)this.GetUnitOptionsFromCombobox();
                 return;
             }
-            if (this.m_SelParameter.ID == EFDC.Parameters.MacroalgaeDensity)
+            if (this.m_parameter.ID == EFDC.Parameters.MacroalgaeDensity)
             {
-                wqOption = (int)this.GetDensityUnit();
+                wqOption = (int)this.GetUnitOptionsFromCombobox();
             }
         }
 
@@ -336,16 +336,16 @@ namespace EVRALIX.EE
         /// </summary>
         private void cboParameter_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.m_model == null || this.cboParameter.SelectedItem == null)
+            if (this.m_model == null || this.cboQuantity.SelectedItem == null)
             {
                 return;
             }
-            this.m_SelParameter = (EFDC.Parameter.Parameter)this.cboParameter.SelectedItem;
-            EFDC.Parameters parameters = this.m_SelParameter.ID;
+            this.m_parameter = (EFDC.Parameter.Parameter)this.cboQuantity.SelectedItem;
+            EFDC.Parameters parameters = this.m_parameter.ID;
             int value;
             // Surface slices of sediment parameters default to layer KB; every other case defaults
             // to layer 1.
-            if (this.VPSlice && this.m_SelParameter.Group == EFDC.ParameterGroup.Sediment)
+            if (this.VPSlice && this.m_parameter.Group == EFDC.Group.SedimentBed)
             {
                 value = this.m_model.KB;
             }
@@ -356,15 +356,15 @@ namespace EVRALIX.EE
             int toxicOption = 1;
             int classOption = this.GetClassOption();
             int timeIdx = this.chkFixedTime.Checked ? this.tbarTime.Value : 0;
-            EFDC_Layer eFDC_Layer = new EFDC_Layer(1, this.m_model, this.m_SelParameter);
+            EFDC_Layer eFDC_Layer = new EFDC_Layer(1, this.m_model, this.m_parameter);
             float level;
             if (parameters == EFDC.Parameters.LPT)
             {
                 eFDC_Layer = new EFDC.LPTLayer(eFDC_Layer.ID, this.m_model);
-                eFDC_Layer.Parameter = this.m_SelParameter;
+                eFDC_Layer.Parameter = this.m_parameter;
                 int timeOption = 0;
                 float timeLen = 0f;
-                this.GetTimeOptions(ref timeOption, ref timeLen);
+                this.GetTimeOption(ref timeOption, ref timeLen);
                 eFDC_Layer.TimeOption = timeOption;
                 eFDC_Layer.TimeLen = timeLen;
                 float toleraceWid;
@@ -379,21 +379,21 @@ namespace EVRALIX.EE
                 parameters == EFDC.Parameters.OilEvaporation)
             {
                 eFDC_Layer = new EFDC.EE_Surface_Oil(eFDC_Layer.ID);
-                eFDC_Layer.Parameter = this.m_SelParameter;
+                eFDC_Layer.Parameter = this.m_parameter;
                 float toleraceWid2;
                 float.TryParse(this.txtTolerance.Text, out toleraceWid2);
                 ((EFDC.EE_Surface_Oil)eFDC_Layer).ToleraceWid = (toleraceWid2 < 0f ? 0f : toleraceWid2);
                 ((EFDC.EE_Surface_Oil)eFDC_Layer).UseTolerance = this.chkUseTolerance.Checked;
                 int timeOption2 = 0;
                 float timeLen2 = 0f;
-                this.GetTimeOptions(ref timeOption2, ref timeLen2);
+                this.GetTimeOption(ref timeOption2, ref timeLen2);
                 eFDC_Layer.TimeOption = timeOption2;
                 eFDC_Layer.TimeLen = timeLen2;
             }
             else if (parameters == EFDC.Parameters.GridMask)
             {
                 eFDC_Layer = new EFDC.MaskLayer(eFDC_Layer.ID, this.m_model);
-                eFDC_Layer.Parameter = this.m_SelParameter;
+                eFDC_Layer.Parameter = this.m_parameter;
                 eFDC_Layer.Group = eFDC_Layer.Parameter.Group;
                 eFDC_Layer.FixedLayer = true;
                 eFDC_Layer.Name = eFDC_Layer.Parameter.Name;
@@ -409,11 +409,11 @@ namespace EVRALIX.EE
             eFDC_Layer.FixedTime = this.chkFixedTime.Checked;
             eFDC_Layer.TimeIdx = timeIdx;
             level = 0f;
-            // GetLayerOption may replace the default layer option and also returns the level the
+            // GetSelectedIndex may replace the default layer option and also returns the level the
             // user gave for the level-based options.
-            this.GetLayerOption(ref eFDC_Layer.LayerOption, ref level);
+            this.GetSelectedIndex(ref eFDC_Layer.LayerOption, ref level);
             eFDC_Layer.ToxicOption = this.cboToxic.SelectedIndex;
-            if (this.m_SelParameter.Group == EFDC.ParameterGroup.WQ)
+            if (this.m_parameter.Group == EFDC.Group.WaterQuality)
             {
                 eFDC_Layer.DOCutoff = Utilities.ParseFlt(this.txtDOCutoff.Text, eFDC_Layer.DOCutoff, "");
                 // The parsed text is a fallback only; GetWQOptions sets DOCutoff again and returns
@@ -445,49 +445,49 @@ namespace EVRALIX.EE
             }
             // A comparison layer is only made when the box is checked and a comparison model is
             // chosen; otherwise the layer stays a plain result layer.
-            if (this.objDump.Checked && this.m_modelCompare != null)
+            if (this.chkCompare.Checked && this.m_modelCompare != null)
             {
                 eFDC_Layer.Type = LayerType.ComparisonLayer;
-                this.Dump_Layer(this.m_SelParameter.ID, ref eFDC_Layer);
+                this.ConvertToCompareLayer(this.m_parameter.ID, ref eFDC_Layer);
             }
-            this.m_ActiveProfile.ViewLayer = eFDC_Layer;
+            this.m_currentProfile.ViewLayer = eFDC_Layer;
             // The title is built from the new layer, so it has to be set after ViewLayer is
             // assigned. The layer name then copies the title.
-            this.m_ActiveProfile.Title = this.m_ActiveProfile.GetName(this.VPSlice, this.m_model);
-            ((EFDC_Layer)this.m_ActiveProfile.ViewLayer).Name = this.m_ActiveProfile.Title;
-            if (((EFDC_Layer)this.m_ActiveProfile.ViewLayer).Parameter.ID == EFDC.Parameters.Vector2D)
+            this.m_currentProfile.Title = this.m_currentProfile.GetName(this.VPSlice, this.m_model);
+            ((EFDC_Layer)this.m_currentProfile.ViewLayer).Name = this.m_currentProfile.Title;
+            if (((EFDC_Layer)this.m_currentProfile.ViewLayer).Parameter.ID == EFDC.Parameters.Vector2D)
             {
-                this.m_ActiveProfile.VelProfile = new VelocityProfile(this.m_model, this.m_ActiveProfile, null, null);
+                this.m_currentProfile.VelProfile = new VelocityProfile(this.m_model, this.m_currentProfile, null, null);
             }
-            this.RefreshProfiles(this.m_Profiles);
+            this.RefreshProfiles(this.m_profiles);
         }
         /// <summary>
         /// Copies the layer controls into the fields read by the writers. If no radio button is
-        /// checked, nLayerControlIndex keeps its earlier value.
+        /// checked, m_lpOpt keeps its earlier value.
         /// </summary>
         private void StoreLayerSettings()
         {
-            this.m_drapfile = this.txtDrapFile.Text;
-            this.m_nLayers = (int)this.nudLayers.Value;
-            if (this.rbMatLayers.Checked)
+            this.m_drapfile = this.txtDrapeFile.Text;
+            this.m_ijin = (int)this.nudIJin.Value;
+            if (this.rbDrapeFile.Checked)
             {
-                this.nLayerControlIndex = 0;
+                this.m_lpOpt = 0;
             }
-            else if (this.rbSigmaLayers.Checked)
+            else if (this.rbLayers.Checked)
             {
-                this.nLayerControlIndex = 1;
+                this.m_lpOpt = 1;
             }
-            else if (this.rbZLayers.Checked)
+            else if (this.rbInterpolate.Checked)
             {
-                this.nLayerControlIndex = 2;
+                this.m_lpOpt = 2;
             }
             // Tolerance text that will not parse gives 0, and negative values are stored as 0.
-            if (this.m_CurrentLayer is EFDC.LPTLayer)
+            if (this.m_selectedLayer is EFDC.LPTLayer)
             {
                 float toleraceWid = 0f;
                 float.TryParse(this.txtTolerance.Text, out toleraceWid);
-                ((EFDC.LPTLayer)this.m_CurrentLayer).ToleraceWid = ((toleraceWid < 0f) ? 0f : toleraceWid);
-                ((EFDC.LPTLayer)this.m_CurrentLayer).UseTolerance = this.chkUseTolerance.Checked;
+                ((EFDC.LPTLayer)this.m_selectedLayer).ToleraceWid = ((toleraceWid < 0f) ? 0f : toleraceWid);
+                ((EFDC.LPTLayer)this.m_selectedLayer).UseTolerance = this.chkUseTolerance.Checked;
             }
         }
 
@@ -505,22 +505,22 @@ namespace EVRALIX.EE
             // UseMatLayers is True only for mode 0. With Sig this stores the three modes: True/any
             // gives 0, False/True gives 1, and False/False gives 2, the same mapping ReadIniFile
             // uses.
-            fo.WriteLine("UseMatLayers={0}", (object)(this.nLayerControlIndex != 0 ? false : true));
+            fo.WriteLine("UseMatLayers={0}", (object)(this.m_lpOpt != 0 ? false : true));
             fo.WriteLine("Dragfile={0}", (object)this.m_drapfile);
-            fo.WriteLine("nud1={0}", (object)this.nudLayers.Value);
-            fo.WriteLine("Sig={0}", this.nLayerControlIndex == 1 ? "True" : "False");
-            fo.WriteLine("NoCharts={0}", (object)this.m_Profiles.Count);
+            fo.WriteLine("nud1={0}", (object)this.nudIJin.Value);
+            fo.WriteLine("Sig={0}", this.m_lpOpt == 1 ? "True" : "False");
+            fo.WriteLine("NoCharts={0}", (object)this.m_profiles.Count);
             int num = 0;
             // Profiles are numbered from 1 with two digits here too, so the first profile gets the
             // suffix "_Options_Chart01".
-            foreach (EVRALIX.ChartProfile current in this.m_Profiles)
+            foreach (EVRALIX.ChartProfile current in this.m_profiles)
             {
                 num++;
                 current.WriteIniFile(fo, "_Options_Chart" + num.ToString("00"));
             }
-            this.chart1.WriteIniFile(fo, Section, false);
+            this.m_chart.WriteIniFile(fo, Section, false);
             num = 0;
-            foreach (EVRALIX.ChartProfile current2 in this.m_Profiles)
+            foreach (EVRALIX.ChartProfile current2 in this.m_profiles)
             {
                 num++;
                 // CompositeLayer is tested before EFDC_Layer so a composite layer is written by
@@ -539,42 +539,42 @@ namespace EVRALIX.EE
         {
             int num = 0;
             bool flag = fi.ReadBoolean(Section, "UseMatLayers", false);
-            this.nLayerControlIndex = (flag ? 0 : 1);
+            this.m_lpOpt = (flag ? 0 : 1);
             this.m_drapfile = fi.ReadString(Section, "Dragfile", "");
             this.IJin = fi.ReadInteger(Section, "tabControl1", 1);
-            if (this.nLayerControlIndex != 0)
+            if (this.m_lpOpt != 0)
             {
-                this.nLayerControlIndex = ((fi.ReadString(Section, "Sig", "True") == "True") ? 1 : 2);
+                this.m_lpOpt = ((fi.ReadString(Section, "Sig", "True") == "True") ? 1 : 2);
             }
-            this.chart1.UpdateProfile(this.IJin, this.LPOpt);
+            this.m_chart.UpdateProfile(this.IJin, this.LPOpt);
             // The chart reads its own settings before the profile list is rebuilt, so the
             // per-chart entries below are applied to a chart already set up for the stored IJin
             // value.
-            this.chart1.ReadIniFile(fi, Section, true, false);
+            this.m_chart.ReadIniFile(fi, Section, true, false);
             int num2 = fi.ReadInteger(Section, "NoCharts", 0);
             // Profiles are rebuilt from scratch with NoCharts entries; a missing or zero NoCharts
             // leaves the chart with no profiles.
-            this.chart1.Profiles.Clear();
+            this.m_chart.Profiles.Clear();
             num = 0;
             while (num < num2)
             {
-                this.chart1.Profiles.Add(new EVRALIX.ChartProfile(this.chart1, num, this.m_model));
+                this.m_chart.Profiles.Add(new EVRALIX.ChartProfile(this.m_chart, num, this.m_model));
                 num++;
             }
-            int count = this.chart1.Profiles.Count;
+            int count = this.m_chart.Profiles.Count;
             if (num2 > count)
             {
                 num = 0;
                 while (num < num2 - count)
                 {
-                    this.chart1.Profiles.Add(new EVRALIX.ChartProfile(this.chart1, num, this.m_model));
+                    this.m_chart.Profiles.Add(new EVRALIX.ChartProfile(this.m_chart, num, this.m_model));
                     num++;
                 }
             }
             num = 0;
             // Chart entries are numbered from 01 with two digits, so the third profile reads the
             // section suffix "_Options_Chart03".
-            foreach (EVRALIX.ChartProfile current in this.chart1.Profiles)
+            foreach (EVRALIX.ChartProfile current in this.m_chart.Profiles)
             {
                 num++;
                 current.ReadIniFile(fi, Section, "_Options_Chart" + num.ToString("00"), true);
@@ -602,7 +602,7 @@ namespace EVRALIX.EE
             }
             // From here on, the dialog's list and the chart share the same profile list object, so
             // edits made through the list show up in the chart.
-            this.m_Profiles = this.chart1.Profiles;
+            this.m_profiles = this.m_chart.Profiles;
         }
 
         /// <summary>
@@ -665,8 +665,8 @@ namespace EVRALIX.EE
 
         private void objDump_CheckedChanged(object sender, EventArgs e)
         {
-            this.cboCompareModel.Enabled = this.objDump.Checked;
-            this.lblCompareModel.Enabled = this.objDump.Checked;
+            this.cboCompareModel.Enabled = this.chkCompare.Checked;
+            this.lblCompareModel.Enabled = this.chkCompare.Checked;
         }
         /// <summary>
         /// Toggling the switch refills the unit list: 0 gives the biomass growth and decay units
@@ -675,14 +675,14 @@ namespace EVRALIX.EE
         private void cntFloating_CheckedChanged(object sender, EventArgs e)
         {
             this.pnlBioUnit.Enabled = !this.cntFloating.Checked;
-            int id = this.m_SelParameter.ID == EFDC.Parameters.BiomassRate ? 0 : 1;
+            int id = this.m_parameter.ID == EFDC.Parameters.BiomassRate ? 0 : 1;
             this.FillBioUnitOptions(id);
         }
 
         private void cntBiomass_CheckedChanged(object sender, EventArgs e)
         {
             this.pnlBioUnit.Enabled = !this.cntBiomass.Checked;
-            int id = this.m_SelParameter.ID == EFDC.Parameters.BiomassRate ? 0 : 1;
+            int id = this.m_parameter.ID == EFDC.Parameters.BiomassRate ? 0 : 1;
             this.FillBioUnitOptions(id);
         }
 

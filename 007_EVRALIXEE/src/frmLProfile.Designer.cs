@@ -11,17 +11,17 @@ namespace EVRALIX.EE
             dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.WaterDepth, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.WaterDepth));
             dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature_Limitation, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Temperature_Limitation));
             dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Total, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Total));
-            this.BURpKVtGmHx.DataSource = null;
-            this.BURpKVtGmHx.DataSource = new System.Windows.Forms.BindingSource(dictionary, null);
-            this.BURpKVtGmHx.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92117058);
-            this.BURpKVtGmHx.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-2130192606 ^ 2130384723);
-            this.BURpKVtGmHx.SelectedIndex = 0;
+            this.cboBioUnit.DataSource = null;
+            this.cboBioUnit.DataSource = new System.Windows.Forms.BindingSource(dictionary, null);
+            this.cboBioUnit.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92117058);
+            this.cboBioUnit.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-2130192606 ^ 2130384723);
+            this.cboBioUnit.SelectedIndex = 0;
         }
         protected override void Dispose(bool disposing)
         {
-            if (disposing && tCvpIqeRjEq != null)
+            if (disposing && components != null)
             {
-                tCvpIqeRjEq.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -329,7 +329,7 @@ namespace EVRALIX.EE
         #region Contructors
         public frmLProfile(Model model, ModelManager manager, int timeId, EFDCChart parent = null, bool verslide = false)
         {
-            xyppICrquWF();
+            InitializeComponent();
             Icon = System.Drawing.Icon.ExtractAssociatedIcon(Application.ExecutablePath);
             bgWorker.Dispose();
             bgWorker.DoWork += Worker_DoWork;
@@ -401,7 +401,7 @@ namespace EVRALIX.EE
 
             btnHideShow.Visible = false;
             SetToolTips();
-            wHNpIAUbVIT(m_profiles);
+            RefreshProfiles(m_profiles);
         }
         #endregion Contructors
         #region Methods
