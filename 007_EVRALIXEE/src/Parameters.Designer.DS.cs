@@ -300,7 +300,7 @@ namespace EVRALIX.EE
             if (m_ControlRules.Count == 0) return;
             if (m_group != null)
             {
-                foreach (var item in m_group.Cells)
+                foreach (EVRALIX.EFDC.BcStructCell item in m_group.Cells)
                 {
                     if (item.Control.Idx == cboRuleVar.SelectedIndex + 1)
                         item.Control.Idx = 0;

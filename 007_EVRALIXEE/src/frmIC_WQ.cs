@@ -59,7 +59,7 @@ namespace EVRALIX.EE {
     private void GetParameters() {
       nWQVars = 55;
       nWCParams = 9 + nWQVars;
-      m_params = WaterQuality.GetParametersWQ(!m_Model.WQModule.IsWQ102);
+      m_params = EVRALIX.EFDC.WaterQuality.GetParametersWQ(!m_Model.WQModule.IsWQ102);
     }
 
     /// <summary>
@@ -160,7 +160,7 @@ namespace EVRALIX.EE {
       var parameters = new List<string>();
 
       for (int i = 0; i < m_Model.WQModule.NWQV + 2; i++) {
-        Parameter param = m_Model.Parameters[Parameters.WQV01 + i];
+        Parameter param = m_Model.Parameters[Parameters.WQ_CHC + i];
         if (param != null) {
           parameters.Add(param.Name);
         }
@@ -389,7 +389,7 @@ namespace EVRALIX.EE {
     /// </summary>
     private void ShowAverages() {
       if (wq.IC == null) {
-        WaterColumnClass.Init(ref wq.IC, m_Model.NWQV, m_Model.Grid.LC, m_Model.Grid.KC);
+        ArrayResize.Resize3D<float>(ref wq.IC, m_Model.WQModule.NWQV, m_Model.Grid.LC, m_Model.Grid.KC);
       }
 
       wq.ICStats = null;

@@ -4,8 +4,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using EVRALIX.UC;
-using EVRALIX.EE_General;
+
+using static EVRALIX.EE_General;
 
 namespace EVRALIX.EE
 {

@@ -478,7 +478,7 @@ namespace EVRALIX.EE
             // Passes the first phytoplankton class to the zone dialog, or null when there is none.
             PhytoplanktonClass pTCLASS = ((this.phyto != null) && (this.m_Classes != null)) && (this.m_Classes.Count > 0) ? this.m_Classes[0] : null;
             frmWQZones wQZones =
-                new frmWQZones(this.m_model, this.wq, this.phyto, pTCLASS, WQZones.INFLUENCE);
+                new frmWQZones(this.m_model, this.wq, this.phyto, pTCLASS, WQZones.Kinetic);
             Utilities.SetControlCenter(this, wQZones);
             if (wQZones.ShowDialog(this) == DialogResult.OK)
             {

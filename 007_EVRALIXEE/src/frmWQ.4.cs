@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using EVRALIX;
-using EVRALIX.EE_General;
+using static EVRALIX.EE_General;
 using System.Runtime.CompilerServices;
 
 namespace EVRALIX.EE

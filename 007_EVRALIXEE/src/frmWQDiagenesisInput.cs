@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using EVRALIX;
 using EVRALIX.EFDC;
 using EVRALIX.EE;
-using EVRALIX.EE_General;
+using static EVRALIX.EE_General;
 
 namespace EVRALIX.EE
 {

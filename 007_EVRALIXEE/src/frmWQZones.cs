@@ -42,7 +42,7 @@ namespace EVRALIX.EE
             this.m_zooph = zooph;
             this.m_phyto = model.PhytoModule;
             this.m_zoocls = grp;
-            this.m_iZoneopt = EVRALIX.EFDC.WQZones.ZonesZoop;
+            this.m_iZoneopt = EVRALIX.EFDC.WQZones.Zoo;
             this.tNWQZones.ReadOnly = true;
             this.InitializeForm();
         }
@@ -61,7 +61,7 @@ namespace EVRALIX.EE
             // The text box always starts from the model's current NWQZ. InitializeForm also runs
             // after a count change, so the box is reset to the value just applied.
             this.tNWQZones.Text = this.m_wq.NWQZ.ToString();
-            if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.Kinetics)
+            if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.Kinetic)
             {
                 // Only the first call finds all three tabs. After that one tab is left, so
                 // rebuilding after a zone-count change does not remove tabs again. The higher
@@ -74,7 +74,7 @@ namespace EVRALIX.EE
 
                 this.KineticZonesInitialize();
             }
-            else if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.ZonesAlgalGroups || this.m_iZoneopt == EVRALIX.EFDC.WQZones.ZonesSAV)
+            else if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.Bio_No_Vel_Limit || this.m_iZoneopt == EVRALIX.EFDC.WQZones.Bio_Vel_Limit)
             {
                 // Same rule as above: remove index 2, then 0. Only the phytoplankton tab is kept.
                 if (this.tabControl.TabPages.Count > 2)
@@ -85,7 +85,7 @@ namespace EVRALIX.EE
 
                 this.PhytoZonesInitialize();
             }
-            else if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.ZonesZoop)
+            else if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.Zoo)
             {
                 // Remove 1 before 0 so the indices stay valid. Only the zooplankton tab is kept.
                 if (this.tabControl.TabPages.Count > 2)
@@ -104,15 +104,15 @@ namespace EVRALIX.EE
         /// </summary>
         private void InitializeNewNumberZones()
         {
-            if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.Kinetics)
+            if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.Kinetic)
             {
                 this.WriteKineticsGrid();
             }
-            else if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.ZonesAlgalGroups || this.m_iZoneopt == EVRALIX.EFDC.WQZones.ZonesSAV)
+            else if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.Bio_No_Vel_Limit || this.m_iZoneopt == EVRALIX.EFDC.WQZones.Bio_Vel_Limit)
             {
                 this.WritePhytoGrid();
             }
-            else if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.ZonesZoop)
+            else if (this.m_iZoneopt == EVRALIX.EFDC.WQZones.Zoo)
             {
                 this.WriteZooplanktonGrid();
             }
