@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using EVRALIX;
 using EVRALIX.EFDC;
 using Xunit;
 
@@ -40,6 +42,40 @@ namespace Modules.Tests
             finally
             {
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// The text report: a bed cores file, saved by the program's writer and opened as the
+        /// sediment bed dialog opens it, has its summary shown in frmTextReport.
+        /// </summary>
+        [Fact]
+        public void BedCoresReportShowsInTextReport()
+        {
+            var cores = new EE_BedCoreViewLayer(null, 0) { Name = "Cores" };
+            var core = new BedCore(1) { X = 350, Y = 420, Z = -2, Name = "North" };
+            var bed = new BedSample(1) { Thickness = 0.2f, Porosity = 0.45f, SpecGrav = 2.65f };
+            bed.Data.Add(new SamplePoint(0.1f, 20));
+            bed.Data.Add(new SamplePoint(0.5f, 80));
+            core.Layers.Add(bed);
+            cores.Objects.Add(core);
+            string file = Path.Combine(Path.GetTempPath(), "bed-cores-" + Guid.NewGuid().ToString("N") + ".dat");
+            try
+            {
+                BedSediment.SaveSedimentBedCores(cores, file);
+                EE_BedCoreViewLayer read = BedSediment.ReadSedimentBedCores(file);
+                using (var report = new EVRALIX.EE.frmTextReport(BedSediment.BedCoresInfo(read)))
+                {
+                    report.Show();
+                    string text = report.Controls.OfType<RichTextBox>().Single().Text;
+                    Assert.Contains("Number of Bed Cores: 1", text);
+                    Assert.Contains("Core 1: X = 350, Y = 420, Z = -2, Count = 1, Name = North", text);
+                    Assert.Contains("Layer 1: Porosity= 0.45, SpecGrav = 2.65,Count = 2", text);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
     }

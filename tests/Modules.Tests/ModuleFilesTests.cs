@@ -75,10 +75,8 @@ namespace Modules.Tests
             var model = new Model();
             var diag = new IODiagnostic { WorkPath = folder };
             model.LoadFromFiles(diag);
-            // No module file gives a read error. (The master file still reports cards whose
-            // header lines carry other cards' labels: C70, C84, C87, C91A.)
-            foreach (string error in diag.Errors.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
-                Assert.Contains("in EFDC.INP", error);
+            // Neither the master file nor a module file gives a read error.
+            Assert.True(diag.ErrorCount == 0, diag.Errors);
             return model;
         }
 
