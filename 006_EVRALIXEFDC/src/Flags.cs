@@ -279,7 +279,21 @@ namespace EVRALIX.EFDC
         eSedPoreWater = 6019,
         eSediment = 6020,
         eSoluble = 6021,
-        eWC = 6022
+        eWC = 6022,
+        /// <summary>The groups 007 slice E1 (main window, parameter check) names that have no member above.</summary>
+        FLOCCULATION = 7001,
+        MERCURY = 7002,
+        CARBON = 7003,
+        SURFACE = 7004,
+        FIELD = 7005,
+        WEFF = 7006,
+        WWPP = 7007,
+        RadioactiveDecay = 7008,
+        InternalMomentum = 7009,
+        SedimentTransportGroup = 7010,
+        TurbidityGroup = 7011,
+        SandTransportGroup = 7012,
+        WaterQualityTimeSeriesGroup = 7013
     }
 
     /// <summary>

@@ -462,10 +462,11 @@ namespace EVRALIX.EE
                 string[] arr = Regex.Split(str.Trim(), "\\s+");
                 switch (type)
                 {
-                    case EFDC.BoundaryType.Level:
-                    case EFDC.BoundaryType.ZSLevel:
-                    case EFDC.BoundaryType.WeirRouting:
-                    case EFDC.BoundaryType.ZLHYD:
+                    // The level (open) boundaries: the model keeps them under their side.
+                    case EFDC.BoundaryType.South:
+                    case EFDC.BoundaryType.East:
+                    case EFDC.BoundaryType.West:
+                    case EFDC.BoundaryType.North:
                         if (arr.Length > 1)
                         {
                             int x;
@@ -806,10 +807,11 @@ namespace EVRALIX.EE
                     //  build groups of cells for each kind of boundary
                     switch ((EFDC.BoundaryType)nType)
                     {
-                            case EFDC.BoundaryType.Level:
-                            case EFDC.BoundaryType.ZSLevel:
-                            case EFDC.BoundaryType.WeirRouting:
-                            case EFDC.BoundaryType.ZLHYD:
+                            // The level (open) boundaries: the model keeps them under their side.
+                            case EFDC.BoundaryType.South:
+                            case EFDC.BoundaryType.East:
+                            case EFDC.BoundaryType.West:
+                            case EFDC.BoundaryType.North:
                                 this.BuildLevels(a, section, ref bg, nType, i, nGroup);
                                 break;
                             case EFDC.BoundaryType.Flow:
@@ -1758,13 +1760,10 @@ namespace EVRALIX.EE
             {
                 EFDC.BoundaryGroup optA = _model.BcGroupLevel[i];
 
-                // The naming pattern is picked per group from its type, so ZSLevel groups get
-                // "BZSM{n}" and ZLHYD groups get "BZLM{n}". Level and WeirRouting groups get
-                // "BSM{n}". The one counter k is shared across all of these types.
-                if (optA.Type == EFDC.BoundaryType.ZSLevel) { pattern = "BZSM{0}"; }
-                else if (optA.Type == EFDC.BoundaryType.ZLHYD) { pattern = "BZLM{0}"; }
-                else if (optA.Type == EFDC.BoundaryType.Level) { pattern = "BSM{0}"; }
-                else if (optA.Type == EFDC.BoundaryType.WeirRouting) { pattern = "BSM{0}"; }
+                // The level (open) boundary groups of every side are named "BSM{n}"; the one
+                // counter k is shared across the sides.
+                if (optA.Type == EFDC.BoundaryType.South || optA.Type == EFDC.BoundaryType.East
+                    || optA.Type == EFDC.BoundaryType.West || optA.Type == EFDC.BoundaryType.North) { pattern = "BSM{0}"; }
 
                 if (!used[i])
                 {

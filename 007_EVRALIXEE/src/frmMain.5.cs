@@ -55,7 +55,7 @@ namespace EVRALIX.EE
             {
                 switch (lyType)
                 {
-                    case Group.SALINITY:
+                    case Group.Salinity:
                     case Group.SURFACE:
                     case Group.Fields:
                         allowed = true;

@@ -254,7 +254,7 @@ namespace EVRALIX.EE
                     ts.Name = string.Format("Cell({0},{1})", c.Col, c.Row);
                     ts.X = c.Xc;
                     ts.Y = c.Yc;
-                    proj.Unproject(c.Xc, c.Yc, ref ts.Longitude, ref ts.Latitude);
+                    proj.Unproject(c.Xc, c.Yc, out ts.Longitude, out ts.Latitude);
                     ts.TimeStart = model.Timing.TBEGIN;
                     ts.Duration = model.Timing.Length;
                     ts.TimeStep = 60.0;

@@ -442,7 +442,15 @@ namespace EVRALIX.EFDC
         [Description("Cruise Line Plot")]
         CR = 8,
         /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
-        SpatialPlot = 101
+        SpatialPlot = 101,
+        /// <summary>The report kinds 007 frmReportsOpts (slice E1) names: a validation report by constituent, or the calibration report (Cal).</summary>
+        TempC = 201,
+        SSC = 202,
+        TSS = 203,
+        Sal = 204,
+        Toxic = 205,
+        Hydro = 206,
+        Cal = 207
     }
     /// <summary>
     /// No explicit values are set, so Addition is 0 and each following member is one higher up to
