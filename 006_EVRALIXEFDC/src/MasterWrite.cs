@@ -187,6 +187,11 @@ namespace EVRALIX.EFDC
             // The transport counts (C22's reader), the sediment bed options (C36's reader) and the
             // particle tracking switch (C67's reader), which the module files are read by.
             { "C22", "C22" }, { "C36A", "C36" }, { "C69", "C67" },
+            // The original sediment model: bed stress, armoring, morphology and bed mechanics, the
+            // cohesive classes and their resuspension, the noncohesive classes, their equilibrium
+            // and bed load options.
+            { "C36B", "C36A" }, { "C37", "C36B" }, { "C38", "C37" }, { "C39", "C38" }, { "C40", "C39" },
+            { "C41", "C40" }, { "C42", "C41" }, { "C42A", "C42" }, { "C43", "C42A" },
         };
 
         /// <summary>
@@ -210,6 +215,12 @@ namespace EVRALIX.EFDC
                 label += " .RST";
             else if (card == "C22" && fileFormat != Constants.InputFormat.EEMS85 && model.IsEFDC_EVRALIX)
                 label += " " + Constants.EE2002Comment;
+            else if (card == "C38") // the morphology line starts with a step count, or a step and a start time
+                label += model.IsEFDC_GVC ? " DSJBedBM" : " FTZCS";
+            else if (card == "C41") // resuspension with IWRSPB and the hiding columns
+                label += " D1 & D2 & D3 & D4";
+            else if (card == "C42A") // the equilibrium line with IROUSE and RSNDM as written
+                label += " IWRSPB";
             fo.WriteLine("C");
             if (card == "C1" && model.IsEFDC_EVRALIX)
             {

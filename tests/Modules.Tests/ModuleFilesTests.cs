@@ -181,12 +181,23 @@ namespace Modules.Tests
             string folder = Folder("sedtox");
             var model = NewModel();
             model.IsCohesiveOn = true;
+            model.IsNoncohesiveOn = true;
             model.NSED = 1;
+            model.NSND = 1;
             model.KB = 2;
             model.SedORG.ISEDINT = 2;
             model.IsToxicsOn = true;
             model.NTOX = 1;
+            model.ResizeModuleArrays(model.NDYE, model.NSED, model.NSND, model.NTOX);
             model.ToxicModule.ResizeArrays();
+            // The classes and bed settings of the master file's sediment cards.
+            model.SedimentModule.Classes[0].TAUD = 0.07;
+            model.SedimentModule.Classes[0].TAUR = 0.25;
+            model.SedimentModule.Classes[1].SEDDIA = 300;
+            model.SedimentModule.Classes[1].SBDLDA = 0.8;
+            model.SedimentModule.Classes[1].RSNDM = 1.5;
+            model.SedimentBed.BEDPORC = 0.45;
+            model.SedORG.SEDMDMX = 40000;
             int lc = model.Grid.LC;
             model.SedimentModule.ThicknessIC = new float[lc][];
             for (int c = 0; c < lc; c++)
@@ -199,6 +210,13 @@ namespace Modules.Tests
             Save(model, folder);
             Model opened = Open(folder);
 
+            Assert.Equal(0.07, opened.SedimentModule.Classes[0].TAUD, 6);
+            Assert.Equal(0.25, opened.SedimentModule.Classes[0].TAUR, 6);
+            Assert.Equal(300, opened.SedimentModule.Classes[1].SEDDIA, 3);
+            Assert.Equal(0.8, opened.SedimentModule.Classes[1].SBDLDA, 6);
+            Assert.Equal(1.5, opened.SedimentModule.Classes[1].RSNDM, 6);
+            Assert.Equal(0.45, opened.SedimentBed.BEDPORC, 6);
+            Assert.Equal(40000, opened.SedORG.SEDMDMX, 3);
             for (int c = 1; c < model.Grid.LC; c++)
             {
                 for (int k = 0; k < model.KB; k++)
