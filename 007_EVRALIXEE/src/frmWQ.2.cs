@@ -52,8 +52,8 @@ namespace EVRALIX.EE
                 float.TryParse(EVRALIX.EE_General.GenOpts.Def[6], out this.wq.PARadj);
                 // Only PARadj and I0 have text boxes on this form, so just those two are
                 // refreshed.
-                this.zhdDNl7e0OC.Text = this.wq.PARadj.ToString();
-                this.Xk8DNSOKkdy.Text = this.wq.I0.ToString();
+                this.textBox5.Text = this.wq.PARadj.ToString();
+                this.textBox4.Text = this.wq.I0.ToString();
             }
         }
 
@@ -63,18 +63,18 @@ namespace EVRALIX.EE
         /// </summary>
         private void LoadGeneralSettings()
         {
-            this.UBIDNEnvqio.Visible = true;
+            this.groupBox11.Visible = true;
             if (this.phyto != null)
             {
-                this.m4CDNwe00Qb.Text = this.phyto.Classes.Count.ToString();
+                this.txtAlgaeGroupCount.Text = this.phyto.Classes.Count.ToString();
             }
             if (this.zooph != null)
             {
-                this.kOJD6QPx7BH.Text = this.zooph.Classes.Count.ToString();
+                this.txtZooplanktonGroupCount.Text = this.zooph.Classes.Count.ToString();
             }
             if (this.m_model.SFLModule != null)
             {
-                this.vHED6n8bDCe.Text = this.m_model.SFLModule.Classes.Count.ToString();
+                this.txtShellfishCount.Text = this.m_model.SFLModule.Classes.Count.ToString();
             }
             // Clamps IWQSTOX to 0 or 1: any value other than 1 becomes 0.
             if (this.wq.IWQSTOX != 1)
@@ -93,24 +93,24 @@ namespace EVRALIX.EE
             {
                 // An IWQSUN outside the filled item range throws; the exception is swallowed and
                 // the combo keeps its cleared selection.
-                this.yM2DNx1tYaf.SelectedIndex = this.wq.IWQSUN;
+                this.comboBox1.SelectedIndex = this.wq.IWQSUN;
             }
             catch
             {
             }
             // The I0 box is editable only while the first solar source is selected.
-            this.Xk8DNSOKkdy.Enabled = this.yM2DNx1tYaf.SelectedIndex == 0;
-            this.Xk8DNSOKkdy.Text = this.wq.I0.ToString();
-            this.zhdDNl7e0OC.Text = this.wq.PARadj.ToString();
+            this.textBox4.Enabled = this.comboBox1.SelectedIndex == 0;
+            this.textBox4.Text = this.wq.I0.ToString();
+            this.textBox5.Text = this.wq.PARadj.ToString();
         }
 
         private void FillSolarRadiationSources()
         {
-            this.yM2DNx1tYaf.Items.Clear();
-            this.yM2DNx1tYaf.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546334362));
-            this.yM2DNx1tYaf.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-(-259312068) ^ 259227206));
-            this.yM2DNx1tYaf.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((1004306901 + -166119206) ^ 837946643));
-            this.yM2DNx1tYaf.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1260025738 ^ 1260241022));
+            this.comboBox1.Items.Clear();
+            this.comboBox1.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546334362));
+            this.comboBox1.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-(-259312068) ^ 259227206));
+            this.comboBox1.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((1004306901 + -166119206) ^ 837946643));
+            this.comboBox1.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1260025738 ^ 1260241022));
         }
 
         /// <summary>
@@ -118,9 +118,9 @@ namespace EVRALIX.EE
         /// </summary>
         private void SaveSolarSettings()
         {
-            this.wq.IWQSUN = this.yM2DNx1tYaf.SelectedIndex;
-            float.TryParse(this.Xk8DNSOKkdy.Text, out this.wq.I0);
-            float.TryParse(this.zhdDNl7e0OC.Text, out this.wq.PARadj);
+            this.wq.IWQSUN = this.comboBox1.SelectedIndex;
+            float.TryParse(this.textBox4.Text, out this.wq.I0);
+            float.TryParse(this.textBox5.Text, out this.wq.PARadj);
         }
 
         /// <summary>
@@ -331,22 +331,22 @@ namespace EVRALIX.EE
             // The mode argument is 1 when boundary series already exist and 0 when there are none.
             if (this.wq.CWQSR.Count > 0)
             {
-                EE_BoundaryDataEdit.EditBoundaryClassWQDataSeries(this.m_parent, this.m_model, ref this.wq.CWQSR, DataSeriesType.WaterQualityBoundaryConcentration, 1, out this.refreshMainMenu, -1);
+                EE_BoundaryDataEdit.EditBoundaryClassWQDataSeries(this.m_parent, this.m_model, ref this.wq.CWQSR, DataSeriesType.WaterQuality, 1, out this.refreshMainMenu, -1);
             }
             else
             {
-                EE_BoundaryDataEdit.EditBoundaryClassWQDataSeries(this.m_parent, this.m_model, ref this.wq.CWQSR, DataSeriesType.WaterQualityBoundaryConcentration, 0, out this.refreshMainMenu, -1);
+                EE_BoundaryDataEdit.EditBoundaryClassWQDataSeries(this.m_parent, this.m_model, ref this.wq.CWQSR, DataSeriesType.WaterQuality, 0, out this.refreshMainMenu, -1);
             }
             // A deep clone keeps later edits on the form from changing the model's NWQCSR array.
             this.wq.NWQCSR = this.m_model.WQModule.NWQCSR.DeepClone<int[]>(null);
-            this.Ai7DNDBEyfy.Text = this.wq.CWQSR.Count.ToString();
+            this.txtNSpecialCondition.Text = this.wq.CWQSR.Count.ToString();
             this.m_model.WQModule.IWQLVL = iWQLVL;
             this.m_model.PhytoModule = module;
         }
 
         private void btnShowDetails_Click(object sender, EventArgs e)
         {
-            this.HHgDv1WUkXj(true);
+            this.SetupCombos(true);
         }
 
         /// <summary>
@@ -456,13 +456,13 @@ namespace EVRALIX.EE
                 // isloading is set while the form is rebuilt so change handlers do not act on
                 // half-filled controls.
                 this.isloading = true;
-                this.eB5DvXpvgql(false);
+                this.SetupCombos(false);
                 this.BindGrid();
-                this.KIhDve1tR9T();
-                this.FXKDvkBk2rS();
+                this.SetKineticControls();
+                this.SetKineticControls();
                 this.LoadGeneralSettings();
-                this.ObrDvERPGFi();
-                this.KJ2D8LprjXa();
+                this.SetGeneralControls();
+                this.UpdateBenthicInfo();
                 this.isloading = false;
             }
         }
@@ -482,7 +482,7 @@ namespace EVRALIX.EE
             Utilities.SetControlCenter(this, wQZones);
             if (wQZones.ShowDialog(this) == DialogResult.OK)
             {
-                this.oVNDNg5X9Zg.Text = this.wq.NWQZ.ToString();
+                this.txtNWQZ.Text = this.wq.NWQZ.ToString();
                 if (this.phyto != null)
                 {
                     // All modules are resized to the new zone count before the first-zone values
@@ -496,9 +496,9 @@ namespace EVRALIX.EE
                 if (this.wq != null)
                 {
                     this.wq.ResizeNWQZArrays(this.wq.m_NWQZ);
-                    this.pvLD66HTbJt.SelectedIndex = (int)this.wq.KineticZones[0, 0];
-                    this.LLkD6ePu1Ev.Text = this.wq.KineticZones[1, 0].ToString();
-                    this.QlhD6kcyPjf.Text = this.wq.KineticZones[3, 0].ToString();
+                    this.cboKaOption.SelectedIndex = (int)this.wq.KineticZones[0, 0];
+                    this.txtRO.Text = this.wq.KineticZones[1, 0].ToString();
+                    this.txtReaAdj.Text = this.wq.KineticZones[3, 0].ToString();
                 }
             }
         }
@@ -580,14 +580,14 @@ namespace EVRALIX.EE
             // does not run it twice.
             if (!this.isloading)
             {
-                if (this.rFtDNJ8OBw7.SelectedIndex == 0)
+                if (this.cboLevelOfDtl.SelectedIndex == 0)
                 {
-                    this.C3dD8EPgFN6.Enabled = false;
-                    this.tFYD8bTJmOp.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465709195);
+                    this.btnKinetics.Enabled = false;
+                    this.textBox1.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465709195);
                 }
                 else
                 {
-                    this.C3dD8EPgFN6.Enabled = true;
+                    this.btnKinetics.Enabled = true;
                     int n = 0;
                     // Normalizes ISTRWQ to 0 or 1 while counting active constituents; every
                     // zooplankton class is counted whether active or not.
@@ -617,11 +617,11 @@ namespace EVRALIX.EE
                     {
                         n += this.m_ZooClasses.Count;
                     }
-                    this.tFYD8bTJmOp.Text = n.ToString();
+                    this.textBox1.Text = n.ToString();
                 }
                 // The warning appears only for GVC models with IGRIDV 1 when the selected model
                 // index is neither 0 nor 3.
-                if ((this.m_model.IsEFDC_GVC && (this.m_model.Grid.IGRIDV == 1)) && ((this.rFtDNJ8OBw7.SelectedIndex > 0) && (this.rFtDNJ8OBw7.SelectedIndex != 3)))
+                if ((this.m_model.IsEFDC_GVC && (this.m_model.Grid.IGRIDV == 1)) && ((this.cboLevelOfDtl.SelectedIndex > 0) && (this.cboLevelOfDtl.SelectedIndex != 3)))
                 {
                     MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1424425023 ^ 1424014013), EE_Config.ApplicationName());
                 }

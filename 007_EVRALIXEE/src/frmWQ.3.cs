@@ -5,7 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using static EVRALIX.CommonLib;
 using static EVRALIX.DataGrid;
-using static EVRALIX.EE_Config;
+using static EVRALIX.EE.EE_Config;
 using static EVRALIX.FolderSettings;
 using static EVRALIX.Utilities;
 
@@ -35,19 +35,19 @@ namespace EVRALIX.EE
         {
             // The diagenesis module is built from wq.SD once and then reused, so edits from an
             // earlier OK stay in place between openings.
-            if (m_sedimentDiagenesis == null)
+            if (sd == null)
             {
-                m_sedimentDiagenesis = new SedimentDiagenesisModule(wq);
-                m_sedimentDiagenesis.GetDataFrom(wq.SD);
+                sd = new SedimentDiagenesisModule(wq);
+                sd.GetDataFrom(wq.SD);
             }
-            frmWQDiagenesisInput frmWQDiagenesisInput2 = new(m_model, m_sedimentDiagenesis, wq, ref phyto);
+            frmWQDiagenesisInput frmWQDiagenesisInput2 = new(m_model, sd, wq, ref phyto);
             EVRALIX.Utilities.SetControlCenter(this, frmWQDiagenesisInput2);
             if (frmWQDiagenesisInput2.ShowDialog(this) == DialogResult.OK)
             {
-                m_sedimentDiagenesis = frmWQDiagenesisInput2.SD;
+                sd = frmWQDiagenesisInput2.SD;
                 // Copies the edited module back into the SD of the returned WQ before wq is
                 // replaced by it.
-                frmWQDiagenesisInput2.WQ.SD.GetDataFrom(m_sedimentDiagenesis);
+                frmWQDiagenesisInput2.WQ.SD.GetDataFrom(sd);
                 wq = frmWQDiagenesisInput2.WQ;
             }
             // Refreshes the flux text from wq after the dialog closes, whether the dialog was
@@ -76,7 +76,7 @@ namespace EVRALIX.EE
                 RPEM = new RPEMModule(wq);
                 RPEM.GetDataFrom(wq.RPEM);
             }
-            frmWQRPEM frmWQRPEM2 = new(m_model, RPEM, m_mainMenu);
+            frmWQRPEM frmWQRPEM2 = new(m_model, RPEM, OnRefreshEH);
             EVRALIX.Utilities.SetControlCenter(this, frmWQRPEM2);
             if (frmWQRPEM2.ShowDialog(this) == DialogResult.OK)
             {
@@ -166,11 +166,11 @@ namespace EVRALIX.EE
         private void ApplyLoadOption()
         {
             // Layer weights apply only to option 2 (per-layer loads).
-            lblLayerWeights.Enabled = cboLoadOption.SelectedIndex == 2;
-            btnLayerWeights.Enabled = cboLoadOption.SelectedIndex == 2;
+            lblLayerWeights.Enabled = cbxParameterToSet.SelectedIndex == 2;
+            btnLayerWeights.Enabled = cbxParameterToSet.SelectedIndex == 2;
             // Options 0 and 1 both convert to total loads; any index other than 0, 1 and 2 changes
             // nothing.
-            switch (cboLoadOption.SelectedIndex)
+            switch (cbxParameterToSet.SelectedIndex)
             {
                 default:
                     return;
@@ -190,16 +190,16 @@ namespace EVRALIX.EE
         {
             // The conversion prompt runs only when the user changes the combo, so filling it in
             // code does not rewrite the load series.
-            if (cboLoadOption.Focused)
+            if (cbxParameterToSet.Focused)
             {
                 ApplyLoadOption();
             }
             // IWQPSL is then set to the combo index even when the prompt was declined, overriding
             // the value set inside SetTotalLoads or SetLayerSpecificLoads.
-            wq.IWQPSL = cboLoadOption.SelectedIndex;
+            wq.IWQPSL = cbxParameterToSet.SelectedIndex;
             if (m_model.IsZooplanktonOn)
             {
-                m_model.ZoopModule.source_load_option = cboLoadOption.SelectedIndex;
+                m_model.ZoopModule.source_load_option = cbxParameterToSet.SelectedIndex;
             }
             EnableInputs(enabled: true);
         }
@@ -228,12 +228,12 @@ namespace EVRALIX.EE
                     int num = (wq.IWQPSL == 1) ? 1 : m_model.Grid.KC;
                     // Rebuilds the path from the directory of the chosen file and its name; with
                     // Multiselect on, only the first selected file (FileName) is read.
-                    int num2 = EVRALIX.EFDC.WaterQualityData.Read_WQ_PSL(wq.CWQSR, wq, EVRALIX.EFDC.DataSeriesType.POINT, num, wq.NWQV, Path.Combine(text.Substring(0, text.LastIndexOf('\\')), Path.GetFileName(openFileDialog.FileName)), (IODiagnostic)null);
+                    int num2 = EVRALIX.EFDC.WaterQualityData.Read_WQ_PSL(wq.CWQSR, wq, EVRALIX.EFDC.DataSeriesType.WaterQuality, num, wq.NWQV, Path.Combine(text.Substring(0, text.LastIndexOf('\\')), Path.GetFileName(openFileDialog.FileName)), (IODiagnostic)null);
                     // The shown count is the value returned by Read_WQ_PSL; the series count field
                     // below shows the list size, which includes series kept from before when
                     // clearExisting is false.
                     _ = MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1506875608), num2), ApplicationName());
-                    txtLoadSeriesCount.Text = wq.CWQSR.Count.ToString();
+                    txtNSpecialCondition.Text = wq.CWQSR.Count.ToString();
                     EVRALIX.FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog.FileName));
                 }
             }
@@ -340,47 +340,47 @@ namespace EVRALIX.EE
                     break;
                 case 1:
                     btnParameterAction.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-495487485 - 1565321629 ^ -2060502038));
-                    toolTipMain.SetToolTip(btnParameterAction, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678 ^ -1500290208)));
-                    BindParameterGrid();
+                    toolTip1.SetToolTip(btnParameterAction, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678 ^ -1500290208)));
+                    RefreshICStats();
                     break;
                 case 2:
                     btnParameterAction.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 91771754);
-                    toolTipMain.SetToolTip(btnParameterAction, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1926056488 ^ 1925771824));
-                    BindParameterGrid();
+                    toolTip1.SetToolTip(btnParameterAction, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1926056488 ^ 1925771824));
+                    RefreshICStats();
                     break;
             }
         }
 
         private void EnableInputs(bool enabled)
         {
-            cboKineticsLevel.Enabled = enabled;
+            cboLevelOfDtl.Enabled = enabled;
             cboParameterMode.Enabled = enabled;
             cboConstantOption.Enabled = enabled;
-            cboLoadOption.Enabled = enabled;
-            ctlSetting01.Enabled = enabled;
-            ctlSetting02.Enabled = enabled;
-            ctlSetting03.Enabled = enabled;
-            ctlSetting04.Enabled = enabled;
-            ctlSetting05.Enabled = enabled;
-            ctlSetting06.Enabled = enabled;
+            cbxParameterToSet.Enabled = enabled;
+            button1.Enabled = enabled;
+            button2.Enabled = enabled;
+            button3.Enabled = enabled;
+            button4.Enabled = enabled;
+            button5.Enabled = enabled;
+            button6.Enabled = enabled;
             btnApply.Enabled = enabled;
-            ctlSetting07.Enabled = enabled;
-            ctlSetting08.Enabled = enabled;
-            ctlSetting09.Enabled = enabled;
-            ctlSetting10.Enabled = enabled;
-            ctlSetting11.Enabled = enabled;
-            ctlSetting12.Enabled = enabled;
-            ctlSetting13.Enabled = enabled;
+            button7.Enabled = enabled;
+            button8.Enabled = enabled;
+            button9.Enabled = enabled;
+            button10.Enabled = enabled;
+            button11.Enabled = enabled;
+            button12.Enabled = enabled;
+            button13.Enabled = enabled;
             btnLayerWeights.Enabled = enabled;
             lblLayerWeights.Enabled = enabled;
             btnRPEMSettings.Enabled = enabled;
-            ctlSetting14.Enabled = enabled;
-            ctlSetting15.Enabled = enabled;
-            ctlSetting16.Enabled = enabled;
+            button14.Enabled = enabled;
+            button15.Enabled = enabled;
+            button16.Enabled = enabled;
             btnParameterImport.Enabled = enabled;
             btnParameterExport.Enabled = enabled;
             txtGeneralValue.Enabled = enabled;
-            txtWQZoneCount.Enabled = enabled;
+            txtNWQZ.Enabled = enabled;
             if (!chkAdvancedOptions.Checked)
             {
                 btnAdvancedOptions.Enabled = false;
@@ -441,25 +441,25 @@ namespace EVRALIX.EE
             // tab holding it is selected.
             if (txtGeneralValue.Text.Trim() != "" && !double.TryParse(txtGeneralValue.Text, out result2))
             {
-                tabMain.SelectedIndex = 0;
-                errorProvider.SetError(txtGeneralValue, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130615327));
+                tabControl1.SelectedIndex = 0;
+                errorProvider1.SetError(txtGeneralValue, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130615327));
                 txtGeneralValue.Focus();
                 result = false;
             }
             else
             {
-                errorProvider.SetError(txtGeneralValue, "");
+                errorProvider1.SetError(txtGeneralValue, "");
             }
-            if (txtWQZoneCount.Text.Trim() != "" && !int.TryParse(txtWQZoneCount.Text, out result3))
+            if (txtNWQZ.Text.Trim() != "" && !int.TryParse(txtNWQZ.Text, out result3))
             {
-                tabMain.SelectedIndex = 0;
-                errorProvider.SetError(txtWQZoneCount, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1024178455 - 1987982814 ^ -964017271)));
-                txtWQZoneCount.Focus();
+                tabControl1.SelectedIndex = 0;
+                errorProvider1.SetError(txtNWQZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1024178455 - 1987982814 ^ -964017271)));
+                txtNWQZ.Focus();
                 result = false;
             }
             else
             {
-                errorProvider.SetError(txtWQZoneCount, "");
+                errorProvider1.SetError(txtNWQZ, "");
             }
             return result;
         }
@@ -470,25 +470,25 @@ namespace EVRALIX.EE
             double result2 = 0.0;
             if (txtConstantValue.Text.Trim() != "" && !double.TryParse(txtConstantValue.Text, out result2))
             {
-                tabMain.SelectedIndex = 2;
-                errorProvider.SetError(txtConstantValue, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-2049530230 ^ -2049874320));
+                tabControl1.SelectedIndex = 2;
+                errorProvider1.SetError(txtConstantValue, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-2049530230 ^ -2049874320));
                 txtConstantValue.Focus();
                 result = false;
             }
             else
             {
-                errorProvider.SetError(txtConstantValue, "");
+                errorProvider1.SetError(txtConstantValue, "");
             }
             if (txtReferenceValue.Text.Trim() != "" && !double.TryParse(txtReferenceValue.Text, out result2))
             {
-                tabMain.SelectedIndex = 2;
-                errorProvider.SetError(txtReferenceValue, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1493908599 ^ 392485439 ^ 1315448672));
+                tabControl1.SelectedIndex = 2;
+                errorProvider1.SetError(txtReferenceValue, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1493908599 ^ 392485439 ^ 1315448672));
                 txtReferenceValue.Focus();
                 result = false;
             }
             else
             {
-                errorProvider.SetError(txtReferenceValue, "");
+                errorProvider1.SetError(txtReferenceValue, "");
             }
             return result;
         }
@@ -502,7 +502,7 @@ namespace EVRALIX.EE
 
         private void dgvParameters_KeyDown(object sender, KeyEventArgs e)
         {
-            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, dgvParameters, null);
+            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, dataGridViewWQVars, null);
         }
 
         private void SetHelpTopic()
@@ -534,7 +534,7 @@ namespace EVRALIX.EE
 
         private void tabMain_SelectedIndexChanged(object sender, EventArgs e)
         {
-            switch (tabMain.SelectedIndex)
+            switch (tabControl1.SelectedIndex)
             {
                 case 0:
                     TrackLogs.InsertCode(71001, "");
@@ -563,12 +563,12 @@ namespace EVRALIX.EE
             // or rebind the grids.
             if (!isloading)
             {
-                wq.IWQLVL = cboKineticsLevel.SelectedIndex;
-                LoadKineticsLevel(false);
+                wq.IWQLVL = cboLevelOfDtl.SelectedIndex;
+                SetupCombos(false);
                 BindGrid();
-                RefreshKineticsOptions();
-                RefreshSettlingOptions();
-                RefreshOutputOptions();
+                SetKineticControls();
+                SetKineticControls();
+                SetGeneralControls();
             }
         }
 
@@ -576,7 +576,7 @@ namespace EVRALIX.EE
         {
             int nUTR = 0;
             // The zooplankton count is passed only when zooplankton is checked, and 0 otherwise.
-            if (chkZooplankton.Checked)
+            if (chkZooplanktonOn.Checked)
             {
                 nUTR = zooph.NZOOP;
             }
@@ -604,7 +604,7 @@ namespace EVRALIX.EE
                     m_model.SFLModule.ResizeArraysAlgaes(count);
                 }
                 BindGrid();
-                txtWQZoneCount.Text = wq.NWQZ.ToString();
+                txtNWQZ.Text = wq.NWQZ.ToString();
                 RefreshZoneInputs(sender, e);
             }
             txtAlgaeGroupCount.Text = phyto.Classes.Count.ToString();
@@ -612,13 +612,13 @@ namespace EVRALIX.EE
 
         private void chkZooplankton_CheckedChanged(object sender, EventArgs e)
         {
-            btnZooplanktonGroups.Enabled = chkZooplankton.Checked;
+            btnEditSettings.Enabled = chkZooplanktonOn.Checked;
             refreshMainMenu = true;
         }
 
         private void chkShellfish_CheckedChanged(object sender, EventArgs e)
         {
-            btnShellfishFarm.Enabled = chkShellfish.Checked;
+            btnShellfishSettings.Enabled = chkShellfishOn.Checked;
             refreshMainMenu = true;
         }
 
@@ -647,7 +647,7 @@ namespace EVRALIX.EE
                 wq.NWQV = 19 + phyto.NALGAE + count;
                 wq.ResizeNWQVArrays(wq.NWQV, phyto.NALGAE, zooph.NZOOP, 0);
                 BindGrid();
-                txtWQZoneCount.Text = wq.NWQZ.ToString();
+                txtNWQZ.Text = wq.NWQZ.ToString();
                 RefreshZoneInputs(sender, e);
             }
             txtZooplanktonGroupCount.Text = zooph.Classes.Count.ToString();
@@ -655,7 +655,7 @@ namespace EVRALIX.EE
 
         private void btnShellfishFarm_Click(object sender, EventArgs e)
         {
-            frmShellfishFarm frmShellfishFarm2 = new frmShellfishFarm(m_parent, m_mainMenu, m_model, MainMenuItems.ShellfishFarm);
+            frmShellfishFarm frmShellfishFarm2 = new frmShellfishFarm(m_parent, OnRefreshEH, m_model, MainMenuItems.ShellfishFarm);
             EVRALIX.Utilities.SetControlCenter(m_parent, frmShellfishFarm2);
             frmShellfishFarm2.ShowDialog();
             txtShellfishCount.Text = m_model.SFLModule.Classes.Count.ToString();

@@ -15,7 +15,7 @@ namespace EVRALIX.EE
         private void cmdLoadIC_Click(object sender, EventArgs e)
         {
             // Only tabs 1 and 2 load initial conditions; any other tab does nothing.
-            if (TCModel.SelectedIndex == 1)
+            if (tabControl1.SelectedIndex == 1)
             {
                 try
                 {
@@ -34,14 +34,14 @@ namespace EVRALIX.EE
                     }
                     // Controls are refreshed even when the dialog is cancelled; an exception from
                     // reading skips this and shows the message instead.
-                    InitControls();
+                    RefreshICStats();
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "EVRALIXEnvironmentExplorer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            else if (TCModel.SelectedIndex == 2)
+            else if (tabControl1.SelectedIndex == 2)
             {
                 try
                 {
@@ -59,7 +59,7 @@ namespace EVRALIX.EE
                         wq.Read_WQWCRST(tPath, tFileName, wq.IC);
                         FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dlgOpen.FileName));
                     }
-                    InitControls();
+                    RefreshICStats();
                 }
                 catch (Exception ex)
                 {

@@ -229,21 +229,21 @@ namespace EVRALIX.EE
         private void btnAmmoniaKinetics_Click(object sender, System.EventArgs e)
         {
             EVRALIX.EE_General.GenOpts.Caption = "Water Column Ammonia and Total Ammonia Kinetics Parameters";
-            // With chqD8yiGN7i checked the arrays hold 8 slots, otherwise 2. The branch below
+            // With chkTAMKinetics checked the arrays hold 8 slots, otherwise 2. The branch below
             // picks which slots get prompts and values.
-            if (chqD8yiGN7i.Checked) { EVRALIX.EE_General.GenOpts.nOpts = 8; }
+            if (chkTAMKinetics.Checked) { EVRALIX.EE_General.GenOpts.nOpts = 8; }
             else { EVRALIX.EE_General.GenOpts.nOpts = 2; }
             EVRALIX.EE_General.GenOpts.Prompt = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.Def = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.DefToolTips = new string[EVRALIX.EE_General.GenOpts.nOpts];
-            // This test is checked first. When NAED8aR8cK5 or LnKD8K3eleG is checked, only KPO4p
-            // and KSAp go into slots 0 and 1, even if chqD8yiGN7i is also checked.
-            if (NAED8aR8cK5.Checked || LnKD8K3eleG.Checked) {
+            // This test is checked first. When chkPO4Option1 or chkPO4Option2 is checked, only KPO4p
+            // and KSAp go into slots 0 and 1, even if chkTAMKinetics is also checked.
+            if (chkPO4Option1.Checked || chkPO4Option2.Checked) {
                 EVRALIX.EE_General.GenOpts.Prompt[0] = "Total Partition Coefficient (USER,ADDOFF,PHYSOFF)\nDefine KPO4p Partition Coefficient (l/kg)  (l/kg)";
                 EVRALIX.EE_General.GenOpts.Prompt[1] = "Total Half Saturation follows the previous Option? (POS,NEG; SEDFLUX,SEDTOX,WATERTOX)\nDefine KSAp Half Saturartion Constant for Phosphate-P (ugP/L)";
                 EVRALIX.EE_General.GenOpts.Def[0] = wq.KPO4p.ToString();
                 EVRALIX.EE_General.GenOpts.Def[1] = wq.KSAp.ToString();
-            } else if (chqD8yiGN7i.Checked) {
+            } else if (chkTAMKinetics.Checked) {
                 EVRALIX.EE_General.GenOpts.Prompt[0] = "Total Partition Coefficient (USER,ADDOFF,PHYSOFF)\nDefine KPO4p Partition Coefficient (l/kg)  (l/kg)";
                 EVRALIX.EE_General.GenOpts.Prompt[1] = "Total Half Saturation follows the previous Option? (POS,NEG; SEDFLUX,SEDTOX,WATERTOX)\nDefine KSAp Half Saturartion Constant for Phosphate-P (ugP/L)";
                 EVRALIX.EE_General.GenOpts.Prompt[2] = "Low DO Rel Diff for Nitrf (USER,ADDOFF,PHYSOFF)\nDefine KHbmf";
@@ -271,13 +271,13 @@ namespace EVRALIX.EE
             if (optsdlg.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) {
                 // Must use the same test, in the same order, as the prefill branch. Otherwise Def
                 // indices would map to the wrong fields.
-                if (NAED8aR8cK5.Checked || LnKD8K3eleG.Checked) {
+                if (chkPO4Option1.Checked || chkPO4Option2.Checked) {
                     // KPO4p is also edited from the PO4 dialog, slot 9, so a value saved here
                     // replaces the one set there, and the reverse.
                     float.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out wq.KPO4p);
                     float.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out wq.KSAp);
                 }//eif
-                else if (chqD8yiGN7i.Checked) {
+                else if (chkTAMKinetics.Checked) {
                     float.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out wq.KPO4p);
                     float.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out wq.KSAp);
                     float.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out wq.KHbmf);

@@ -7,9 +7,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EVRALIX;
 using EVRALIX.EFDC;
-using EVRALIX.Metrics;
 
-using M = EVRALIX.ArrayMath;
+
+
 using E = EVRALIX.EFDC;
 using U = EVRALIX.Utilities;
 
@@ -333,7 +333,7 @@ namespace EVRALIX.EE
             BindGrid();
             SetGeneralControls();
             SetKineticControls();
-            SetSedimentDiagenesisControls();
+            UpdateBenthicInfo();
             SetRPEMControls();
 
             // Index 0 of cmbInitWQ is the constant-value option. These buttons are turned on only
@@ -342,7 +342,7 @@ namespace EVRALIX.EE
             this.btnDeleteReactionFlux.Enabled = ((cmbInitWQ.SelectedIndex == 0) ? false : true);
             this.btnEditICField.Enabled = ((cmbInitWQ.SelectedIndex == 0) ? false : true);
 
-            UpdateControlStates();
+            EnableInputs(true);
 
             chkZooplanktonOn.Checked = m_model.IsZooplanktonOn;
             chkShellfishOn.Checked  = m_model.IsShellfishFarmOn;
@@ -536,7 +536,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (ValidateControls() && btnOK.Focused)
+            if (ValidateInputs() && btnOK.Focused)
             {
                 GetControls();
                 // The sediment diagenesis controls are read into sd before wq.SD copies from it.
