@@ -40,16 +40,7 @@ namespace EVRALIX.EE
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            foreach (var field in typeof(frmWQ).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-            {
-                // every control and column field gets its instance; names are the field names
-                if ((typeof(Control).IsAssignableFrom(field.FieldType) || typeof(DataGridViewColumn).IsAssignableFrom(field.FieldType)) && field.GetValue(this) == null)
-                {
-                    object item = Activator.CreateInstance(field.FieldType);
-                    if (item is Control control) control.Name = field.Name;
-                    field.SetValue(this, item);
-                }
-            }
+            FormLayout.CreateControls(this);
             this.toolTip1 = new ToolTip(this.components);
             this.errorProvider1 = new ErrorProvider(this.components) { ContainerControl = this };
 

@@ -13,89 +13,89 @@ namespace EVRALIX.EE
     {
       // A checked box stores 0 and an unchecked box stores 1. These flags are the reverse of the
       // check state.
-      this.m_WQ.ISRPEM = this.xIBpY7aIWme.Checked ? 0 : 1;
-      this.RPEM.IRPEMWC = this.y84p0rPnV8i.Checked ? 0 : 1;
-      this.RPEM.IRPEME = this.BO2pYNPFiqi.Checked ? 0 : 1;
-      this.RPEM.IRPEMSD = this.QIbpYLjCyyv.Checked ? 0 : 1;
-      this.RPEM.INITRPEM = this.NBZpYesuh1c.SelectedIndex;
+      this.m_WQ.ISRPEM = this.rbRPEMOff.Checked ? 0 : 1;
+      this.RPEM.IRPEMWC = this.rbWCCouplingOff.Checked ? 0 : 1;
+      this.RPEM.IRPEME = this.rbEpiphyteOff.Checked ? 0 : 1;
+      this.RPEM.IRPEMSD = this.rbSedimentOff.Checked ? 0 : 1;
+      this.RPEM.INITRPEM = this.comboBox1.SelectedIndex;
       // A failed TryParse writes 0 into the field, so blank or bad text saves as zero.
       // ValidateInputs checks only the initial-condition and nutrient boxes, not the rate and
       // kinetic boxes below.
-      int.TryParse(this.WWtpYXHirRW.Text, out this.RPEM.HRPEMIC);
-      float.TryParse(this.Gs6pYhORfSJ.Text, out this.RPEM.RPSO);
-      float.TryParse(this.POcpYOl0Rjc.Text, out this.RPEM.RPRO);
-      float.TryParse(this.beApYGHdgXA.Text, out this.RPEM.RPEO);
-      float.TryParse(this.JEspYxPaQxb.Text, out this.RPEM.RPDO);
-      float.TryParse(this.s1Wp059Z08Z.Text, out this.RPEM.SMNH4);
-      float.TryParse(this.NC2p0bg7C8A.Text, out this.RPEM.SMNO3);
-      float.TryParse(this.oTVp0daZF2B.Text, out this.RPEM.SMPO4);
-      this.RPEM.PolyFile = this.uQ1pYqQsphK.Text;
-      float.TryParse(this.gflpY5n7rnN.Text, out this.RPEM.PMRPS);
-      float.TryParse(this.nqepYd2lQmq.Text, out this.RPEM.FPRPR);
-      float.TryParse(this.xacpYImoJFX.Text, out this.RPEM.RMRPS);
-      float.TryParse(this.yUwpYwjseGo.Text, out this.RPEM.rLRPS);
-      float.TryParse(this.DsEpYbPg4CV.Text, out this.RPEM.FRPSD);
-      float.TryParse(this.lMkpYEOTVi2.Text, out this.RPEM.rKHNPRPS);
-      float.TryParse(this.XpbpY0ici9c.Text, out this.RPEM.rKSH);
-      float.TryParse(this.zNOp5mbgYk4.Text, out this.RPEM.rKHI);
-      float.TryParse(this.SI7p0aAISrl.Text, out this.RPEM.rISSOM);
-      float.TryParse(this.xjKp57iW8cu.Text, out this.RPEM.RMRPR);
-      float.TryParse(this.iP5p5ZBK5jp.Text, out this.RPEM.rLRPR);
-      float.TryParse(this.qGCp5AfEqiW.Text, out this.RPEM.rLRPD);
+      int.TryParse(this.txtHRPEMIC.Text, out this.RPEM.HRPEMIC);
+      float.TryParse(this.txtRPSO.Text, out this.RPEM.RPSO);
+      float.TryParse(this.txtRPRO.Text, out this.RPEM.RPRO);
+      float.TryParse(this.txtRPEO.Text, out this.RPEM.RPEO);
+      float.TryParse(this.txtRPDO.Text, out this.RPEM.RPDO);
+      float.TryParse(this.txtSMNH4.Text, out this.RPEM.SMNH4);
+      float.TryParse(this.txtSMNO3.Text, out this.RPEM.SMNO3);
+      float.TryParse(this.txtSMPO4.Text, out this.RPEM.SMPO4);
+      this.RPEM.PolyFile = this.txtPolyFile.Text;
+      float.TryParse(this.txtPMRPS.Text, out this.RPEM.PMRPS);
+      float.TryParse(this.txtFPRPR.Text, out this.RPEM.FPRPR);
+      float.TryParse(this.txtRMRPS.Text, out this.RPEM.RMRPS);
+      float.TryParse(this.txtLRPS.Text, out this.RPEM.rLRPS);
+      float.TryParse(this.txtFRPSD.Text, out this.RPEM.FRPSD);
+      float.TryParse(this.txtKHNPRPS.Text, out this.RPEM.rKHNPRPS);
+      float.TryParse(this.txtKSH.Text, out this.RPEM.rKSH);
+      float.TryParse(this.txtKHI.Text, out this.RPEM.rKHI);
+      float.TryParse(this.txtISSOM.Text, out this.RPEM.rISSOM);
+      float.TryParse(this.txtRMRPR.Text, out this.RPEM.RMRPR);
+      float.TryParse(this.txtLRPR.Text, out this.RPEM.rLRPR);
+      float.TryParse(this.txtLRPD.Text, out this.RPEM.rLRPD);
       // The radio buttons are checked in order, so when several are set the last checked one wins.
       // When none is checked, the earlier value stays.
-      if (this.RM8p5gGras7.Checked)
+      if (this.rbJRPRS0.Checked)
         this.RPEM.iJRPRS = 0;
-      if (this.b3Mp5Jacywn.Checked)
+      if (this.rbJRPRS1.Checked)
         this.RPEM.iJRPRS = 1;
-      if (this.w1Up5XJifT9.Checked)
+      if (this.rbJRPRS2.Checked)
         this.RPEM.iJRPRS = 2;
-      float.TryParse(this.qUEpEllrxNR.Text, out this.RPEM.rKHNRPS);
-      float.TryParse(this.Ab2pEUxSMlb.Text, out this.RPEM.rKHNRPR);
-      float.TryParse(this.FLdpEuEp0Op.Text, out this.RPEM.rKHPRPS);
-      float.TryParse(this.hv2pECfMZdk.Text, out this.RPEM.rKHPRPR);
-      float.TryParse(this.imfp0zeKqZ6.Text, out this.RPEM.rKHNRPE);
-      float.TryParse(this.hdhpEmBByD4.Text, out this.RPEM.rKHPRPE);
-      float.TryParse(this.aevpEekXcFP.Text, out this.RPEM.RPSOC);
-      float.TryParse(this.AHRpE6ngZRO.Text, out this.RPEM.RPSNC);
-      float.TryParse(this.OZfpENCQUcc.Text, out this.RPEM.RPSPC);
-      float.TryParse(this.NXWpE8GteRW.Text, out this.RPEM.RPRNC);
-      float.TryParse(this.HnDpEVvTaLK.Text, out this.RPEM.RPRPC);
-      float.TryParse(this.Le9pEncokOj.Text, out this.RPEM.RPEOC);
-      float.TryParse(this.r2QpE7Z2U29.Text, out this.RPEM.RPENC);
-      float.TryParse(this.BlnpEZUBmam.Text, out this.RPEM.RPEPC);
-      float.TryParse(this.BwZp0JT0Zdg.Text, out this.RPEM.PMRPE);
-      float.TryParse(this.aRXp0XnXTXj.Text, out this.RPEM.RMRPE);
-      float.TryParse(this.MKxp0gVB8ut.Text, out this.RPEM.rLRPE);
-      float.TryParse(this.jFtp095okDb.Text, out this.RPEM.rKHNPRPE);
-      float.TryParse(this.Ierp0pORyJP.Text, out this.RPEM.TR2RPE);
-      float.TryParse(this.f7gp0mqe8VT.Text, out this.RPEM.TR1RPE);
-      float.TryParse(this.iidp5zbWwar.Text, out this.RPEM.rKTR2RPE);
-      float.TryParse(this.BvYp5FgWNpk.Text, out this.RPEM.rKTR1RPE);
-      float.TryParse(this.Js1p0HPyqFN.Text, out this.RPEM.TP2RPE);
-      float.TryParse(this.u0Jp0LPDPtJ.Text, out this.RPEM.TP1RPE);
-      float.TryParse(this.Fuap0cbowoN.Text, out this.RPEM.rKTP2RPE);
-      float.TryParse(this.gNFp0QTNhZ7.Text, out this.RPEM.rKTP1RPE);
-      float.TryParse(this.BBop5KoIsKu.Text, out this.RPEM.TR2RPS);
-      float.TryParse(this.EtDp5dxvEwg.Text, out this.RPEM.TR1RPS);
-      float.TryParse(this.m0kp5IoShsS.Text, out this.RPEM.rKTR2RPS);
-      float.TryParse(this.b5Fp5wBkcBC.Text, out this.RPEM.rKTR1RPS);
-      float.TryParse(this.wxjp5s7hXdI.Text, out this.RPEM.TR2RPR);
-      float.TryParse(this.Mcqp5qpQQPX.Text, out this.RPEM.TR1RPR);
-      float.TryParse(this.MaPp5i1w6ew.Text, out this.RPEM.rKTR2RPR);
-      float.TryParse(this.dJKp5r5BIyM.Text, out this.RPEM.rKTR1RPR);
-      float.TryParse(this.wMsp5SUFDqU.Text, out this.RPEM.TP2RPS);
-      float.TryParse(this.teXp5TsvqJX.Text, out this.RPEM.TP1RPS);
-      float.TryParse(this.h3Ap5leRj9m.Text, out this.RPEM.rKTP2RPS);
-      float.TryParse(this.KDQp5UjIphP.Text, out this.RPEM.rKTP1RPS);
-      float.TryParse(this.HXlp01Tcecg.Text, out this.RPEM.rKeRPE);
-      float.TryParse(this.Q9Yp0PKWTp0.Text, out this.RPEM.CChlRPE);
-      float.TryParse(this.bdRp0SXGrDT.Text, out this.RPEM.rISSOEM);
+      float.TryParse(this.txtKHNRPS.Text, out this.RPEM.rKHNRPS);
+      float.TryParse(this.txtKHNRPR.Text, out this.RPEM.rKHNRPR);
+      float.TryParse(this.txtKHPRPS.Text, out this.RPEM.rKHPRPS);
+      float.TryParse(this.txtKHPRPR.Text, out this.RPEM.rKHPRPR);
+      float.TryParse(this.txtKHNRPE.Text, out this.RPEM.rKHNRPE);
+      float.TryParse(this.txtKHPRPE.Text, out this.RPEM.rKHPRPE);
+      float.TryParse(this.txtRPSOC.Text, out this.RPEM.RPSOC);
+      float.TryParse(this.txtRPSNC.Text, out this.RPEM.RPSNC);
+      float.TryParse(this.txtRPSPC.Text, out this.RPEM.RPSPC);
+      float.TryParse(this.txtRPRNC.Text, out this.RPEM.RPRNC);
+      float.TryParse(this.txtRPRPC.Text, out this.RPEM.RPRPC);
+      float.TryParse(this.txtRPEOC.Text, out this.RPEM.RPEOC);
+      float.TryParse(this.txtRPENC.Text, out this.RPEM.RPENC);
+      float.TryParse(this.txtRPEPC.Text, out this.RPEM.RPEPC);
+      float.TryParse(this.txtPMRPE.Text, out this.RPEM.PMRPE);
+      float.TryParse(this.txtRMRPE.Text, out this.RPEM.RMRPE);
+      float.TryParse(this.txtLRPE.Text, out this.RPEM.rLRPE);
+      float.TryParse(this.txtKHNPRPE.Text, out this.RPEM.rKHNPRPE);
+      float.TryParse(this.txtTR2RPE.Text, out this.RPEM.TR2RPE);
+      float.TryParse(this.txtTR1RPE.Text, out this.RPEM.TR1RPE);
+      float.TryParse(this.txtKTR2RPE.Text, out this.RPEM.rKTR2RPE);
+      float.TryParse(this.txtKTR1RPE.Text, out this.RPEM.rKTR1RPE);
+      float.TryParse(this.txtTP2RPE.Text, out this.RPEM.TP2RPE);
+      float.TryParse(this.txtTP1RPE.Text, out this.RPEM.TP1RPE);
+      float.TryParse(this.txtKTP2RPE.Text, out this.RPEM.rKTP2RPE);
+      float.TryParse(this.txtKTP1RPE.Text, out this.RPEM.rKTP1RPE);
+      float.TryParse(this.txtTR2RPS.Text, out this.RPEM.TR2RPS);
+      float.TryParse(this.txtTR1RPS.Text, out this.RPEM.TR1RPS);
+      float.TryParse(this.txtKTR2RPS.Text, out this.RPEM.rKTR2RPS);
+      float.TryParse(this.txtKTR1RPS.Text, out this.RPEM.rKTR1RPS);
+      float.TryParse(this.txtTR2RPR.Text, out this.RPEM.TR2RPR);
+      float.TryParse(this.txtTR1RPR.Text, out this.RPEM.TR1RPR);
+      float.TryParse(this.txtKTR2RPR.Text, out this.RPEM.rKTR2RPR);
+      float.TryParse(this.txtKTR1RPR.Text, out this.RPEM.rKTR1RPR);
+      float.TryParse(this.txtTP2RPS.Text, out this.RPEM.TP2RPS);
+      float.TryParse(this.txtTP1RPS.Text, out this.RPEM.TP1RPS);
+      float.TryParse(this.txtKTP2RPS.Text, out this.RPEM.rKTP2RPS);
+      float.TryParse(this.txtKTP1RPS.Text, out this.RPEM.rKTP1RPS);
+      float.TryParse(this.txtKeRPE.Text, out this.RPEM.rKeRPE);
+      float.TryParse(this.txtCChlRPE.Text, out this.RPEM.CChlRPE);
+      float.TryParse(this.txtISSOEM.Text, out this.RPEM.rISSOEM);
       // File-based initial conditions are read only when the first option is selected. With any
       // other option, the typed constants set above are kept.
-      if (this.NBZpYesuh1c.SelectedIndex != 0)
+      if (this.comboBox1.SelectedIndex != 0)
         return;
-      InputWQRPEM.ReadFromICFile(this.m_model, this.RPEM, string.Empty, string.Empty, this.NBZpYesuh1c.SelectedIndex);
+      InputWQRPEM.ReadFromICFile(this.m_model, this.RPEM, string.Empty, string.Empty, this.comboBox1.SelectedIndex);
     }
 
     private void OkButton_Click(object sender, EventArgs e)
@@ -108,8 +108,8 @@ namespace EVRALIX.EE
       InputWQRPEM.QA_Check(this.m_model);
       this.ApplyToModel();
       // Listeners are told after the values are applied. They get a null EventArgs.
-      if (this.Mh6pRtfdMSi != null)
-        this.Mh6pRtfdMSi(sender, (EventArgs) null);
+      if (this.m_refreshHandler != null)
+        this.m_refreshHandler(sender, (EventArgs) null);
       this.DialogResult = System.Windows.Forms.DialogResult.OK;
     }
 
@@ -137,7 +137,7 @@ namespace EVRALIX.EE
     private void ShootButton_Click(object sender, EventArgs e)
     {
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, this.RPEM.RP_Shoot);
-      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Submerged Root Masses (g/m²)", (object) this.LuIpYJEqvCR.Text);
+      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Submerged Root Masses (g/m²)", (object) this.label12.Text);
       EVRALIX.Utilities.SetControlCenter((System.Windows.Forms.Form) this, (System.Windows.Forms.Form) frmInterp2D);
       if (frmInterp2D.ShowDialog((System.Windows.Forms.IWin32Window) this) != System.Windows.Forms.DialogResult.OK)
         return;
@@ -150,7 +150,7 @@ namespace EVRALIX.EE
     private void RootButton_Click(object sender, EventArgs e)
     {
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, this.RPEM.RP_Root);
-      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Submerged Root Lengths (m)", (object) this.HCjpYBib5kD.Text);
+      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Submerged Root Lengths (m)", (object) this.label13.Text);
       EVRALIX.Utilities.SetControlCenter((System.Windows.Forms.Form) this, (System.Windows.Forms.Form) frmInterp2D);
       if (frmInterp2D.ShowDialog((System.Windows.Forms.IWin32Window) this) != System.Windows.Forms.DialogResult.OK)
         return;
@@ -161,7 +161,7 @@ namespace EVRALIX.EE
     private void EpiphyteButton_Click(object sender, EventArgs e)
     {
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, this.RPEM.RP_Epiphyte);
-      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Epiphyton Densities (g D.W./m²)", (object) this.V9npYPwx2J5.Text);
+      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Epiphyton Densities (g D.W./m²)", (object) this.label14.Text);
       // Unlike the other three buttons, this dialog is shown without an owner and is not centred
       // on this form.
       if (frmInterp2D.ShowDialog() != System.Windows.Forms.DialogResult.OK)
@@ -173,7 +173,7 @@ namespace EVRALIX.EE
     private void DetritusButton_Click(object sender, EventArgs e)
     {
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, this.RPEM.RP_Detritus);
-      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Detritus Densities (g D.W./m²)", (object) this.HKEpYUCpHg3.Text);
+      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Detritus Densities (g D.W./m²)", (object) this.button5.Text);
       EVRALIX.Utilities.SetControlCenter((System.Windows.Forms.Form) this, (System.Windows.Forms.Form) frmInterp2D);
       if (frmInterp2D.ShowDialog((System.Windows.Forms.IWin32Window) this) != System.Windows.Forms.DialogResult.OK)
         return;
@@ -183,7 +183,7 @@ namespace EVRALIX.EE
 
     private void PolygonCheckBox_CheckedChanged(object sender, EventArgs e)
     {
-      if (!this.y7apYiv4ZbU.Checked)
+      if (!this.checkBox1.Checked)
         return;
       try
       {
@@ -238,7 +238,7 @@ namespace EVRALIX.EE
             }
           }
           this.RPEM.nRPEMCells = index1;
-          this.OQPpRFOeuPI.Text = index1.ToString();
+          this.txtRPEMCells.Text = index1.ToString();
           // The second number is the count of shape layers, not the count of grid cells.
           System.Windows.Forms.MessageBox.Show(string.Format("{0}/{1} cell(s) selected.", (object) index1, (object) this.m_polygons.Count), EE_Config.ApplicationName());
           // Once the selection is rebuilt, cells that are no longer selected lose their shoot,
@@ -247,7 +247,7 @@ namespace EVRALIX.EE
           // The file box shows only the first chosen file, even when several files were picked and
           // loaded.
           if (openFileDialog.FileNames.Length > 0)
-            this.uQ1pYqQsphK.Text = openFileDialog.FileNames[0];
+            this.txtPolyFile.Text = openFileDialog.FileNames[0];
         }
       }
       catch (Exception ex)
@@ -260,55 +260,55 @@ namespace EVRALIX.EE
     {
       // Index 0 turns on the constant boxes and polygon picking and turns off the four spatial
       // buttons. Any other index does the reverse.
-      this.upapYu1gV8i.Enabled = this.NBZpYesuh1c.SelectedIndex != 0;
-      this.P2DpYTLuwM4.Enabled = this.NBZpYesuh1c.SelectedIndex != 0;
-      this.EtRpYlrrWJs.Enabled = this.NBZpYesuh1c.SelectedIndex != 0;
-      this.HKEpYUCpHg3.Enabled = this.NBZpYesuh1c.SelectedIndex != 0;
-      this.z7FpYCNIfWN.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.xBSpYr5biLx.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.gAwpYWTWrre.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.lUqpYj7wJhF.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.Gs6pYhORfSJ.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.POcpYOl0Rjc.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.beApYGHdgXA.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.JEspYxPaQxb.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.y7apYiv4ZbU.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.uQ1pYqQsphK.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.nTFpYsyxT58.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.dJFpY9o2o4l.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
-      this.WWtpYXHirRW.Enabled = this.NBZpYesuh1c.SelectedIndex == 0;
+      this.button2.Enabled = this.comboBox1.SelectedIndex != 0;
+      this.button3.Enabled = this.comboBox1.SelectedIndex != 0;
+      this.button4.Enabled = this.comboBox1.SelectedIndex != 0;
+      this.button5.Enabled = this.comboBox1.SelectedIndex != 0;
+      this.label8.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.label9.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.label10.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.label11.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.txtRPSO.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.txtRPRO.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.txtRPEO.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.txtRPDO.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.checkBox1.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.txtPolyFile.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.button6.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.label6.Enabled = this.comboBox1.SelectedIndex == 0;
+      this.txtHRPEMIC.Enabled = this.comboBox1.SelectedIndex == 0;
       // Warns only when polygon selection is on and no cell has been selected.
-      if (!this.y7apYiv4ZbU.Checked || this.RPEM.nRPEMCells >= 1)
+      if (!this.checkBox1.Checked || this.RPEM.nRPEMCells >= 1)
         return;
       System.Windows.Forms.MessageBox.Show("No cells are selected by the polygon file(s).", EE_Config.ApplicationName());
     }
 
     private void SetControlStates(bool useConstant)
     {
-      this.Gs6pYhORfSJ.Enabled = useConstant;
-      this.POcpYOl0Rjc.Enabled = useConstant;
-      this.beApYGHdgXA.Enabled = useConstant;
-      this.JEspYxPaQxb.Enabled = useConstant;
-      this.gQ6pY27p75e.Enabled = !useConstant;
+      this.txtRPSO.Enabled = useConstant;
+      this.txtRPRO.Enabled = useConstant;
+      this.txtRPEO.Enabled = useConstant;
+      this.txtRPDO.Enabled = useConstant;
+      this.button1.Enabled = !useConstant;
       // These four lines are overwritten right after by the lines below. Only the constant-mode
       // flag decides the final state of the spatial buttons.
-      this.upapYu1gV8i.Enabled = this.RPEM.nRPEMCells > 0;
-      this.P2DpYTLuwM4.Enabled = this.RPEM.nRPEMCells > 0;
-      this.EtRpYlrrWJs.Enabled = this.RPEM.nRPEMCells > 0;
-      this.HKEpYUCpHg3.Enabled = this.RPEM.nRPEMCells > 0;
-      this.upapYu1gV8i.Enabled = !useConstant;
-      this.P2DpYTLuwM4.Enabled = !useConstant;
-      this.EtRpYlrrWJs.Enabled = !useConstant;
-      this.HKEpYUCpHg3.Enabled = !useConstant;
+      this.button2.Enabled = this.RPEM.nRPEMCells > 0;
+      this.button3.Enabled = this.RPEM.nRPEMCells > 0;
+      this.button4.Enabled = this.RPEM.nRPEMCells > 0;
+      this.button5.Enabled = this.RPEM.nRPEMCells > 0;
+      this.button2.Enabled = !useConstant;
+      this.button3.Enabled = !useConstant;
+      this.button4.Enabled = !useConstant;
+      this.button5.Enabled = !useConstant;
     }
 
     private void InitialConditionCombo_Changed(object sender, EventArgs e)
     {
       // Acts only while the combo has focus, so index changes made by code, such as on load, do
       // not change the control states here.
-      if (!this.NBZpYesuh1c.Focused)
+      if (!this.comboBox1.Focused)
         return;
-      this.SetControlStates(this.NBZpYesuh1c.SelectedIndex == 0);
+      this.SetControlStates(this.comboBox1.SelectedIndex == 0);
     }
 
     private bool ValidateInputs()
@@ -318,82 +318,82 @@ namespace EVRALIX.EE
       float result2 = 0f;
       // Blank text passes and later saves as zero. Only text that is present and does not parse is
       // an error.
-      if (this.Gs6pYhORfSJ.Text.Trim() != "" && !float.TryParse(this.Gs6pYhORfSJ.Text, out result2))
+      if (this.txtRPSO.Text.Trim() != "" && !float.TryParse(this.txtRPSO.Text, out result2))
       {
         // Every failure switches to the second tab and takes focus, so the last failing box in
         // this order keeps the focus.
-        this.wCqpRzlWjkj.SelectedIndex = 1;
+        this.tabControl1.SelectedIndex = 1;
         // The error icon is set on the label of the value, not on the text box. The hours box
         // below is the one exception.
-        this.IZjpEYh22Jy.SetError((Control) this.LuIpYJEqvCR, "Value NOT valid.");
-        this.Gs6pYhORfSJ.Focus();
+        this.errorProvider1.SetError((Control) this.label12, "Value NOT valid.");
+        this.txtRPSO.Focus();
         flag = false;
       }
       else
-        this.IZjpEYh22Jy.SetError((Control) this.LuIpYJEqvCR, "");
-      if (this.POcpYOl0Rjc.Text.Trim() != "" && !float.TryParse(this.POcpYOl0Rjc.Text, out result2))
+        this.errorProvider1.SetError((Control) this.label12, "");
+      if (this.txtRPRO.Text.Trim() != "" && !float.TryParse(this.txtRPRO.Text, out result2))
       {
-        this.wCqpRzlWjkj.SelectedIndex = 1;
-        this.IZjpEYh22Jy.SetError((Control) this.HCjpYBib5kD, "Value NOT valid.");
-        this.POcpYOl0Rjc.Focus();
+        this.tabControl1.SelectedIndex = 1;
+        this.errorProvider1.SetError((Control) this.label13, "Value NOT valid.");
+        this.txtRPRO.Focus();
         flag = false;
       }
       else
-        this.IZjpEYh22Jy.SetError((Control) this.HCjpYBib5kD, "");
-      if (this.beApYGHdgXA.Text.Trim() != "" && !float.TryParse(this.beApYGHdgXA.Text, out result2))
+        this.errorProvider1.SetError((Control) this.label13, "");
+      if (this.txtRPEO.Text.Trim() != "" && !float.TryParse(this.txtRPEO.Text, out result2))
       {
-        this.wCqpRzlWjkj.SelectedIndex = 1;
-        this.IZjpEYh22Jy.SetError((Control) this.V9npYPwx2J5, "Value NOT valid.");
-        this.beApYGHdgXA.Focus();
+        this.tabControl1.SelectedIndex = 1;
+        this.errorProvider1.SetError((Control) this.label14, "Value NOT valid.");
+        this.txtRPEO.Focus();
         flag = false;
       }
       else
-        this.IZjpEYh22Jy.SetError((Control) this.V9npYPwx2J5, "");
-      if (this.JEspYxPaQxb.Text.Trim() != "" && !float.TryParse(this.JEspYxPaQxb.Text, out result2))
+        this.errorProvider1.SetError((Control) this.label14, "");
+      if (this.txtRPDO.Text.Trim() != "" && !float.TryParse(this.txtRPDO.Text, out result2))
       {
-        this.wCqpRzlWjkj.SelectedIndex = 1;
-        this.IZjpEYh22Jy.SetError((Control) this.L5WpYSquZfF, "Value NOT valid.");
-        this.JEspYxPaQxb.Focus();
+        this.tabControl1.SelectedIndex = 1;
+        this.errorProvider1.SetError((Control) this.label16, "Value NOT valid.");
+        this.txtRPDO.Focus();
         flag = false;
       }
       else
-        this.IZjpEYh22Jy.SetError((Control) this.L5WpYSquZfF, "");
-      if (this.s1Wp059Z08Z.Text.Trim() != "" && !float.TryParse(this.s1Wp059Z08Z.Text, out result2))
+        this.errorProvider1.SetError((Control) this.label16, "");
+      if (this.txtSMNH4.Text.Trim() != "" && !float.TryParse(this.txtSMNH4.Text, out result2))
       {
-        this.wCqpRzlWjkj.SelectedIndex = 1;
-        this.IZjpEYh22Jy.SetError((Control) this.BHLp0RPTKxS, "Value NOT valid.");
-        this.s1Wp059Z08Z.Focus();
+        this.tabControl1.SelectedIndex = 1;
+        this.errorProvider1.SetError((Control) this.label81, "Value NOT valid.");
+        this.txtSMNH4.Focus();
         flag = false;
       }
       else
-        this.IZjpEYh22Jy.SetError((Control) this.BHLp0RPTKxS, "");
-      if (this.NC2p0bg7C8A.Text.Trim() != "" && !float.TryParse(this.NC2p0bg7C8A.Text, out result2))
+        this.errorProvider1.SetError((Control) this.label81, "");
+      if (this.txtSMNO3.Text.Trim() != "" && !float.TryParse(this.txtSMNO3.Text, out result2))
       {
-        this.wCqpRzlWjkj.SelectedIndex = 1;
-        this.IZjpEYh22Jy.SetError((Control) this.U9ip00JVoxp, "Value NOT valid.");
-        this.NC2p0bg7C8A.Focus();
+        this.tabControl1.SelectedIndex = 1;
+        this.errorProvider1.SetError((Control) this.label83, "Value NOT valid.");
+        this.txtSMNO3.Focus();
         flag = false;
       }
       else
-        this.IZjpEYh22Jy.SetError((Control) this.U9ip00JVoxp, "");
-      if (this.oTVp0daZF2B.Text.Trim() != "" && !float.TryParse(this.oTVp0daZF2B.Text, out result2))
+        this.errorProvider1.SetError((Control) this.label83, "");
+      if (this.txtSMPO4.Text.Trim() != "" && !float.TryParse(this.txtSMPO4.Text, out result2))
       {
-        this.wCqpRzlWjkj.SelectedIndex = 1;
-        this.IZjpEYh22Jy.SetError((Control) this.MZXp0wxWUfE, "Value NOT valid.");
-        this.oTVp0daZF2B.Focus();
+        this.tabControl1.SelectedIndex = 1;
+        this.errorProvider1.SetError((Control) this.label85, "Value NOT valid.");
+        this.txtSMPO4.Focus();
         flag = false;
       }
       else
-        this.IZjpEYh22Jy.SetError((Control) this.MZXp0wxWUfE, "");
-      if (this.WWtpYXHirRW.Text.Trim() != "" && !int.TryParse(this.WWtpYXHirRW.Text, out result1))
+        this.errorProvider1.SetError((Control) this.label85, "");
+      if (this.txtHRPEMIC.Text.Trim() != "" && !int.TryParse(this.txtHRPEMIC.Text, out result1))
       {
-        this.wCqpRzlWjkj.SelectedIndex = 1;
-        this.IZjpEYh22Jy.SetError((Control) this.WWtpYXHirRW, "Value NOT valid.");
-        this.WWtpYXHirRW.Focus();
+        this.tabControl1.SelectedIndex = 1;
+        this.errorProvider1.SetError((Control) this.txtHRPEMIC, "Value NOT valid.");
+        this.txtHRPEMIC.Focus();
         flag = false;
       }
       else
-        this.IZjpEYh22Jy.SetError((Control) this.WWtpYXHirRW, "");
+        this.errorProvider1.SetError((Control) this.txtHRPEMIC, "");
       return flag;
     }
   }

@@ -28,164 +28,164 @@ namespace EVRALIX.EE
             _x =0;
 
             //=================nuclear decay========
-            if (BwZp0JT0Zdg.Text.Trim() != "" && !float.TryParse(BwZp0JT0Zdg.Text, out _x))
+            if (txtPMRPE.Text.Trim() != "" && !float.TryParse(txtPMRPE.Text, out _x))
             {
                 // Switches to the tab holding these entries so the flagged control and its error
                 // icon can be seen before Focus is called.
-                wCqpRzlWjkj.SelectedIndex = 5;
+                tabControl1.SelectedIndex = 5;
                 // The error icon sits on a different control from the text box that gets focus, so
                 // clearing it on success has to name that same control.
-                IZjpEYh22Jy.SetError(ovop0CTvDNt,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162281821));
-                BwZp0JT0Zdg.Focus();
+                errorProvider1.SetError(label1,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162281821));
+                txtPMRPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(ovop0CTvDNt, ""); }
+            else { errorProvider1.SetError(label1, ""); }
 
             // TryParse uses the current culture, so the accepted decimal separator follows the
             // user's regional settings.
-            if (aRXp0XnXTXj.Text.Trim() != "" && !float.TryParse(aRXp0XnXTXj.Text, out _x))
+            if (txtRMRPE.Text.Trim() != "" && !float.TryParse(txtRMRPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(aRXp0XnXTXj,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-1700524139 ^ -1700266035));
-                aRXp0XnXTXj.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(txtRMRPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-1700524139 ^ -1700266035));
+                txtRMRPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(aRXp0XnXTXj, ""); }
+            else { errorProvider1.SetError(txtRMRPE, ""); }
 
-            if (MKxp0gVB8ut.Text.Trim() != "" && !float.TryParse(MKxp0gVB8ut.Text, out _x))
+            if (txtLRPE.Text.Trim() != "" && !float.TryParse(txtLRPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(yAEp0OuK5Ia,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-36108237 ^ -35981069));
-                MKxp0gVB8ut.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(label2,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-36108237 ^ -35981069));
+                txtLRPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(yAEp0OuK5Ia, ""); }
+            else { errorProvider1.SetError(label2, ""); }
 
-            if (jFtp095okDb.Text.Trim() != "" && !float.TryParse(jFtp095okDb.Text, out _x))
+            if (txtKHNPRPE.Text.Trim() != "" && !float.TryParse(txtKHNPRPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(Ipfp0jOqvPV,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-324982385 ^ -324872027));
-                jFtp095okDb.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(label4,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-324982385 ^ -324872027));
+                txtKHNPRPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(Ipfp0jOqvPV, ""); }
+            else { errorProvider1.SetError(label4, ""); }
 
-            if (Q9Yp0PKWTp0.Text.Trim() != "" && !float.TryParse(Q9Yp0PKWTp0.Text, out _x))
+            if (txtCChlRPE.Text.Trim() != "" && !float.TryParse(txtCChlRPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
+                tabControl1.SelectedIndex = 5;
                 // The shift runs before the XOR, since >> binds tighter than ^.
-                IZjpEYh22Jy.SetError(lk5p0BkWZPZ,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-78597962 >> 4 ^ -4785511));
-                Q9Yp0PKWTp0.Focus();
+                errorProvider1.SetError(label17,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-78597962 >> 4 ^ -4785511));
+                txtCChlRPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(lk5p0BkWZPZ, ""); }
+            else { errorProvider1.SetError(label17, ""); }
 
-            if (HXlp01Tcecg.Text.Trim() != "" && !float.TryParse(HXlp01Tcecg.Text, out _x))
+            if (txtKeRPE.Text.Trim() != "" && !float.TryParse(txtKeRPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(blIp0MXsOIQ,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-1662272793 ^ -1662498585));
-                HXlp01Tcecg.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(label18,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-1662272793 ^ -1662498585));
+                txtKeRPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(blIp0MXsOIQ, ""); }
+            else { errorProvider1.SetError(label18, ""); }
 
             // Repeats the test on the same entry with the same error target, so a bad value here
             // gets a second message and focus that replace those from the check just above.
-            if (HXlp01Tcecg.Text.Trim() != "" && !float.TryParse(HXlp01Tcecg.Text, out _x))
+            if (txtKeRPE.Text.Trim() != "" && !float.TryParse(txtKeRPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(blIp0MXsOIQ,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (968233399 ^ 968221623));
-                HXlp01Tcecg.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(label18,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (968233399 ^ 968221623));
+                txtKeRPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(blIp0MXsOIQ, ""); }
+            else { errorProvider1.SetError(label18, ""); }
 
             // In each else branch SetError with an empty string clears the icon, so a corrected
             // entry loses its old error on the next run.
-            if (bdRp0SXGrDT.Text.Trim() != "" && !float.TryParse(bdRp0SXGrDT.Text, out _x))
+            if (txtISSOEM.Text.Trim() != "" && !float.TryParse(txtISSOEM.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(BaXp0WY86U7,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-1308978409 ^ -1309056657));
-                bdRp0SXGrDT.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(label19,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-1308978409 ^ -1309056657));
+                txtISSOEM.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(BaXp0WY86U7, ""); }
+            else { errorProvider1.SetError(label19, ""); }
 
             //========END RADIONUCLIDE ========
-            if (Js1p0HPyqFN.Text.Trim() != "" && !float.TryParse(Js1p0HPyqFN.Text, out _x))
+            if (txtTP2RPE.Text.Trim() != "" && !float.TryParse(txtTP2RPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
+                tabControl1.SelectedIndex = 5;
                 // The operand uses bitwise complement (~) before the XOR.
-                IZjpEYh22Jy.SetError(NXep08bTiYB,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (~1424388848 ^ -1424334651));
-                Js1p0HPyqFN.Focus();
+                errorProvider1.SetError(label20,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (~1424388848 ^ -1424334651));
+                txtTP2RPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(NXep08bTiYB, ""); }
+            else { errorProvider1.SetError(label20, ""); }
 
-            if (u0Jp0LPDPtJ.Text.Trim() != "" && !float.TryParse(u0Jp0LPDPtJ.Text, out _x))
+            if (txtTP1RPE.Text.Trim() != "" && !float.TryParse(txtTP1RPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(JZWp0vXvNcQ,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 91768196));
-                u0Jp0LPDPtJ.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(label21,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 91768196));
+                txtTP1RPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(JZWp0vXvNcQ, ""); }
+            else { errorProvider1.SetError(label21, ""); }
 
-            if (Fuap0cbowoN.Text.Trim() != "" && !float.TryParse(Fuap0cbowoN.Text, out _x))
+            if (txtKTP2RPE.Text.Trim() != "" && !float.TryParse(txtKTP2RPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
+                tabControl1.SelectedIndex = 5;
                 // unchecked lets the subtraction wrap around instead of failing to compile as a
                 // constant overflow.
-                IZjpEYh22Jy.SetError(Fuap0cbowoN,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (unchecked(-2029942482 - 2071907510) ^ 193024706));
-                Fuap0cbowoN.Focus();
+                errorProvider1.SetError(txtKTP2RPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (unchecked(-2029942482 - 2071907510) ^ 193024706));
+                txtKTP2RPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(Fuap0cbowoN, ""); }
+            else { errorProvider1.SetError(txtKTP2RPE, ""); }
 
-            if (gNFp0QTNhZ7.Text.Trim() != "" && !float.TryParse(gNFp0QTNhZ7.Text, out _x))
+            if (txtKTP1RPE.Text.Trim() != "" && !float.TryParse(txtKTP1RPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(gNFp0QTNhZ7,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-57865215 ^ -57744495));
-                gNFp0QTNhZ7.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(txtKTP1RPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-57865215 ^ -57744495));
+                txtKTP1RPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(gNFp0QTNhZ7, ""); }
+            else { errorProvider1.SetError(txtKTP1RPE, ""); }
 
-            if (Ierp0pORyJP.Text.Trim() != "" && !float.TryParse(Ierp0pORyJP.Text, out _x))
+            if (txtTR2RPE.Text.Trim() != "" && !float.TryParse(txtTR2RPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(z7ip0DXhSFj,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-57865215 ^ -57744949));
-                Ierp0pORyJP.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(label22,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-57865215 ^ -57744949));
+                txtTR2RPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(z7ip0DXhSFj, ""); }
+            else { errorProvider1.SetError(label22, ""); }
 
-            if (f7gp0mqe8VT.Text.Trim() != "" && !float.TryParse(f7gp0mqe8VT.Text, out _x))
+            if (txtTR1RPE.Text.Trim() != "" && !float.TryParse(txtTR1RPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(ieGp048JdUG,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (1496166135 ^ 1496203445));
-                f7gp0mqe8VT.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(label23,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (1496166135 ^ 1496203445));
+                txtTR1RPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(ieGp048JdUG, ""); }
+            else { errorProvider1.SetError(label23, ""); }
 
-            if (iidp5zbWwar.Text.Trim() != "" && !float.TryParse(iidp5zbWwar.Text, out _x))
+            if (txtKTR2RPE.Text.Trim() != "" && !float.TryParse(txtKTR2RPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(iidp5zbWwar,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (1162144935 ^ 1162281501));
-                iidp5zbWwar.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(txtKTR2RPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (1162144935 ^ 1162281501));
+                txtKTR2RPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(iidp5zbWwar, ""); }
+            else { errorProvider1.SetError(txtKTR2RPE, ""); }
 
-            if (BvYp5FgWNpk.Text.Trim() != "" && !float.TryParse(BvYp5FgWNpk.Text, out _x))
+            if (txtKTR1RPE.Text.Trim() != "" && !float.TryParse(txtKTR1RPE.Text, out _x))
             {
-                wCqpRzlWjkj.SelectedIndex = 5;
-                IZjpEYh22Jy.SetError(BvYp5FgWNpk,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (2130271355 ^ 2130359275));
-                BvYp5FgWNpk.Focus();
+                tabControl1.SelectedIndex = 5;
+                errorProvider1.SetError(txtKTR1RPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (2130271355 ^ 2130359275));
+                txtKTR1RPE.Focus();
                 valid = false;
             }
-            else { IZjpEYh22Jy.SetError(BvYp5FgWNpk, ""); }
+            else { errorProvider1.SetError(txtKTR1RPE, ""); }
 
             // False if any entry on the tab failed; all error markers have already been set or
             // cleared by this point.
@@ -199,7 +199,7 @@ namespace EVRALIX.EE
         /// </summary>
         private bool ValidateAllInputs()
         {
-            return w1VpRrEyrXi()&&BlrpRikvfXU()&&Sk7pRqvsV4l()&&fpupRsMqaMi()&& ValidateRadionuclideInputs();
+            return ValidateInputs()&&ValidateTabPage2()&&ValidateTabPage3()&&ValidateTabPage4()&& ValidateRadionuclideInputs();
         }
         #endregion
 
@@ -264,9 +264,9 @@ namespace EVRALIX.EE
         #region Dispose
         protected override void Dispose(bool disposing)
         {
-            // Disposes zkhpR1FFUEE when called from Dispose(); on the finalizer path (disposing
+            // Disposes components when called from Dispose(); on the finalizer path (disposing
             // false) only the base class runs.
-            if (disposing && zkhpR1FFUEE != null) { zkhpR1FFUEE.Dispose(); }
+            if (disposing && components != null) { components.Dispose(); }
             // Must run last so the base Form frees its controls and handle after this form's own
             // cleanup.
             base.Dispose(disposing);

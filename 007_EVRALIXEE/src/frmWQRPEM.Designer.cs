@@ -6,159 +6,159 @@ namespace EVRALIX.EE
 		{
 			bool isValid = true;
 			float value = 0f;
-			if (gflpY5n7rnN.Text.Trim() != "" && !float.TryParse(gflpY5n7rnN.Text, out value))
+			if (txtPMRPS.Text.Trim() != "" && !float.TryParse(txtPMRPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(SXipYRmjowb, "Please enter a valid number.");
-				gflpY5n7rnN.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label24, "Please enter a valid number.");
+				txtPMRPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(SXipYRmjowb, "");
+				errorProvider1.SetError(label24, "");
 			}
-			if (nqepYd2lQmq.Text.Trim() != "" && !float.TryParse(nqepYd2lQmq.Text, out value))
+			if (txtFPRPR.Text.Trim() != "" && !float.TryParse(txtFPRPR.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(nqepYd2lQmq, "Please enter a valid number.");
-				nqepYd2lQmq.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(txtFPRPR, "Please enter a valid number.");
+				txtFPRPR.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(nqepYd2lQmq, "");
+				errorProvider1.SetError(txtFPRPR, "");
 			}
-			if (xacpYImoJFX.Text.Trim() != "" && !float.TryParse(xacpYImoJFX.Text, out value))
+			if (txtRMRPS.Text.Trim() != "" && !float.TryParse(txtRMRPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(WfSpYtcUb1p, "Please enter a valid number.");
-				xacpYImoJFX.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label25, "Please enter a valid number.");
+				txtRMRPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(WfSpYtcUb1p, "");
+				errorProvider1.SetError(label25, "");
 			}
-			if (yUwpYwjseGo.Text.Trim() != "" && !float.TryParse(yUwpYwjseGo.Text, out value))
+			if (txtLRPS.Text.Trim() != "" && !float.TryParse(txtLRPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(VaupYaJQ6MC, "Please enter a valid number.");
-				yUwpYwjseGo.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label26, "Please enter a valid number.");
+				txtLRPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(VaupYaJQ6MC, "");
+				errorProvider1.SetError(label26, "");
 			}
-			if (DsEpYbPg4CV.Text.Trim() != "" && !float.TryParse(DsEpYbPg4CV.Text, out value))
+			if (txtFRPSD.Text.Trim() != "" && !float.TryParse(txtFRPSD.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(DsEpYbPg4CV, "Please enter a valid number.");
-				DsEpYbPg4CV.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(txtFRPSD, "Please enter a valid number.");
+				txtFRPSD.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(DsEpYbPg4CV, "");
+				errorProvider1.SetError(txtFRPSD, "");
 			}
-			if (lMkpYEOTVi2.Text.Trim() != "" && !float.TryParse(lMkpYEOTVi2.Text, out value))
+			if (txtKHNPRPS.Text.Trim() != "" && !float.TryParse(txtKHNPRPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(QTmpYysPEDV, "Please enter a valid number.");
-				lMkpYEOTVi2.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label27, "Please enter a valid number.");
+				txtKHNPRPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(QTmpYysPEDV, "");
+				errorProvider1.SetError(label27, "");
 			}
-			if (SI7p0aAISrl.Text.Trim() != "" && !float.TryParse(SI7p0aAISrl.Text, out value))
+			if (txtISSOM.Text.Trim() != "" && !float.TryParse(txtISSOM.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(XUMp0t0HdXH, "Please enter a valid number.");
-				SI7p0aAISrl.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label28, "Please enter a valid number.");
+				txtISSOM.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(XUMp0t0HdXH, "");
+				errorProvider1.SetError(label28, "");
 			}
-			if (XpbpY0ici9c.Text.Trim() != "" && !float.TryParse(XpbpY0ici9c.Text, out value))
+			if (txtKSH.Text.Trim() != "" && !float.TryParse(txtKSH.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(VGmpYK083ru, "Please enter a valid number.");
-				XpbpY0ici9c.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label29, "Please enter a valid number.");
+				txtKSH.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(VGmpYK083ru, "");
+				errorProvider1.SetError(label29, "");
 			}
-			if (zNOp5mbgYk4.Text.Trim() != "" && !float.TryParse(zNOp5mbgYk4.Text, out value))
+			if (txtKHI.Text.Trim() != "" && !float.TryParse(txtKHI.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(Kwwp5pX6DW9, "Please enter a valid number.");
-				zNOp5mbgYk4.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label30, "Please enter a valid number.");
+				txtKHI.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(Kwwp5pX6DW9, "");
+				errorProvider1.SetError(label30, "");
 			}
-			if (xjKp57iW8cu.Text.Trim() != "" && !float.TryParse(xjKp57iW8cu.Text, out value))
+			if (txtRMRPR.Text.Trim() != "" && !float.TryParse(txtRMRPR.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(pRjp5Q8r4n5, "Please enter a valid number.");
-				xjKp57iW8cu.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label31, "Please enter a valid number.");
+				txtRMRPR.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(pRjp5Q8r4n5, "");
+				errorProvider1.SetError(label31, "");
 			}
-			if (iP5p5ZBK5jp.Text.Trim() != "" && !float.TryParse(iP5p5ZBK5jp.Text, out value))
+			if (txtLRPR.Text.Trim() != "" && !float.TryParse(txtLRPR.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(ydDp5VZvpwx, "Please enter a valid number.");
-				iP5p5ZBK5jp.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label32, "Please enter a valid number.");
+				txtLRPR.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(ydDp5VZvpwx, "");
+				errorProvider1.SetError(label32, "");
 			}
-			if (qGCp5AfEqiW.Text.Trim() != "" && !float.TryParse(qGCp5AfEqiW.Text, out value))
+			if (txtLRPD.Text.Trim() != "" && !float.TryParse(txtLRPD.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(QAwp5n7OUOY, "Please enter a valid number.");
-				qGCp5AfEqiW.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label33, "Please enter a valid number.");
+				txtLRPD.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(QAwp5n7OUOY, "");
+				errorProvider1.SetError(label33, "");
 			}
-			if (UxJp5Nhp6x2.Text.Trim() != "" && !float.TryParse(UxJp5Nhp6x2.Text, out value))
+			if (textBox56.Text.Trim() != "" && !float.TryParse(textBox56.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(EPDp5ejyH4I, "Please enter a valid number.");
-				UxJp5Nhp6x2.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label34, "Please enter a valid number.");
+				textBox56.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(EPDp5ejyH4I, "");
+				errorProvider1.SetError(label34, "");
 			}
-			if (bprp58BEDo1.Text.Trim() != "" && !float.TryParse(bprp58BEDo1.Text, out value))
+			if (textBox57.Text.Trim() != "" && !float.TryParse(textBox57.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 2;
-				IZjpEYh22Jy.SetError(lcop56DE9hd, "Please enter a valid number.");
-				bprp58BEDo1.Focus();
+				tabControl1.SelectedIndex = 2;
+				errorProvider1.SetError(label35, "Please enter a valid number.");
+				textBox57.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(lcop56DE9hd, "");
+				errorProvider1.SetError(label35, "");
 			}
 			return isValid;
 		}
@@ -166,159 +166,159 @@ namespace EVRALIX.EE
 		{
 			bool isValid = true;
 			float value = 0f;
-			if (qUEpEllrxNR.Text.Trim() != "" && !float.TryParse(qUEpEllrxNR.Text, out value))
+			if (txtKHNRPS.Text.Trim() != "" && !float.TryParse(txtKHNRPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(k4JpEBJpDyi, "Please enter a valid number.");
-				qUEpEllrxNR.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label36, "Please enter a valid number.");
+				txtKHNRPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(k4JpEBJpDyi, "");
+				errorProvider1.SetError(label36, "");
 			}
-			if (Ab2pEUxSMlb.Text.Trim() != "" && !float.TryParse(Ab2pEUxSMlb.Text, out value))
+			if (txtKHNRPR.Text.Trim() != "" && !float.TryParse(txtKHNRPR.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(fWKpEPfTyi2, "Please enter a valid number.");
-				Ab2pEUxSMlb.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label37, "Please enter a valid number.");
+				txtKHNRPR.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(fWKpEPfTyi2, "");
+				errorProvider1.SetError(label37, "");
 			}
-			if (FLdpEuEp0Op.Text.Trim() != "" && !float.TryParse(FLdpEuEp0Op.Text, out value))
+			if (txtKHPRPS.Text.Trim() != "" && !float.TryParse(txtKHPRPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(JtMpES2U2nL, "Please enter a valid number.");
-				FLdpEuEp0Op.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label38, "Please enter a valid number.");
+				txtKHPRPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(JtMpES2U2nL, "");
+				errorProvider1.SetError(label38, "");
 			}
-			if (hv2pECfMZdk.Text.Trim() != "" && !float.TryParse(hv2pECfMZdk.Text, out value))
+			if (txtKHPRPR.Text.Trim() != "" && !float.TryParse(txtKHPRPR.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(frKpET9oYyH, "Please enter a valid number.");
-				hv2pECfMZdk.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label39, "Please enter a valid number.");
+				txtKHPRPR.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(frKpET9oYyH, "");
+				errorProvider1.SetError(label39, "");
 			}
-			if (imfp0zeKqZ6.Text.Trim() != "" && !float.TryParse(imfp0zeKqZ6.Text, out value))
+			if (txtKHNRPE.Text.Trim() != "" && !float.TryParse(txtKHNRPE.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(h1GpEDEEWe0, "Please enter a valid number.");
-				imfp0zeKqZ6.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label40, "Please enter a valid number.");
+				txtKHNRPE.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(h1GpEDEEWe0, "");
+				errorProvider1.SetError(label40, "");
 			}
-			if (hdhpEmBByD4.Text.Trim() != "" && !float.TryParse(hdhpEmBByD4.Text, out value))
+			if (txtKHPRPE.Text.Trim() != "" && !float.TryParse(txtKHPRPE.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(KkNpE43SAc1, "Please enter a valid number.");
-				hdhpEmBByD4.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label41, "Please enter a valid number.");
+				txtKHPRPE.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(KkNpE43SAc1, "");
+				errorProvider1.SetError(label41, "");
 			}
-			if (aevpEekXcFP.Text.Trim() != "" && !float.TryParse(aevpEekXcFP.Text, out value))
+			if (txtRPSOC.Text.Trim() != "" && !float.TryParse(txtRPSOC.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(FvNpEkemTBb, "Please enter a valid number.");
-				aevpEekXcFP.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label42, "Please enter a valid number.");
+				txtRPSOC.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(FvNpEkemTBb, "");
+				errorProvider1.SetError(label42, "");
 			}
-			if (AHRpE6ngZRO.Text.Trim() != "" && !float.TryParse(AHRpE6ngZRO.Text, out value))
+			if (txtRPSNC.Text.Trim() != "" && !float.TryParse(txtRPSNC.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(e4JpE26N58Z, "Please enter a valid number.");
-				AHRpE6ngZRO.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label43, "Please enter a valid number.");
+				txtRPSNC.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(e4JpE26N58Z, "");
+				errorProvider1.SetError(label43, "");
 			}
-			if (OZfpENCQUcc.Text.Trim() != "" && !float.TryParse(OZfpENCQUcc.Text, out value))
+			if (txtRPSPC.Text.Trim() != "" && !float.TryParse(txtRPSPC.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(thppE30G21D, "Please enter a valid number.");
-				OZfpENCQUcc.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label44, "Please enter a valid number.");
+				txtRPSPC.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(thppE30G21D, "");
+				errorProvider1.SetError(label44, "");
 			}
-			if (NXWpE8GteRW.Text.Trim() != "" && !float.TryParse(NXWpE8GteRW.Text, out value))
+			if (txtRPRNC.Text.Trim() != "" && !float.TryParse(txtRPRNC.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(gKepEsyrbKd, "Please enter a valid number.");
-				NXWpE8GteRW.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label45, "Please enter a valid number.");
+				txtRPRNC.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(gKepEsyrbKd, "");
+				errorProvider1.SetError(label45, "");
 			}
-			if (HnDpEVvTaLK.Text.Trim() != "" && !float.TryParse(HnDpEVvTaLK.Text, out value))
+			if (txtRPRPC.Text.Trim() != "" && !float.TryParse(txtRPRPC.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(bQwpEitIfHv, "Please enter a valid number.");
-				HnDpEVvTaLK.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label46, "Please enter a valid number.");
+				txtRPRPC.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(bQwpEitIfHv, "");
+				errorProvider1.SetError(label46, "");
 			}
-			if (Le9pEncokOj.Text.Trim() != "" && !float.TryParse(Le9pEncokOj.Text, out value))
+			if (txtRPEOC.Text.Trim() != "" && !float.TryParse(txtRPEOC.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(R2UpErMRyAv, "Please enter a valid number.");
-				Le9pEncokOj.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label47, "Please enter a valid number.");
+				txtRPEOC.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(R2UpErMRyAv, "");
+				errorProvider1.SetError(label47, "");
 			}
-			if (r2QpE7Z2U29.Text.Trim() != "" && !float.TryParse(r2QpE7Z2U29.Text, out value))
+			if (txtRPENC.Text.Trim() != "" && !float.TryParse(txtRPENC.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(ErgpEqruTJE, "Please enter a valid number.");
-				r2QpE7Z2U29.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label48, "Please enter a valid number.");
+				txtRPENC.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(ErgpEqruTJE, "");
+				errorProvider1.SetError(label48, "");
 			}
-			if (BlnpEZUBmam.Text.Trim() != "" && !float.TryParse(BlnpEZUBmam.Text, out value))
+			if (txtRPEPC.Text.Trim() != "" && !float.TryParse(txtRPEPC.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 3;
-				IZjpEYh22Jy.SetError(TyepEWFYabe, "Please enter a valid number.");
-				BlnpEZUBmam.Focus();
+				tabControl1.SelectedIndex = 3;
+				errorProvider1.SetError(label49, "Please enter a valid number.");
+				txtRPEPC.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(TyepEWFYabe, "");
+				errorProvider1.SetError(label49, "");
 			}
 			return isValid;
 		}
@@ -326,137 +326,137 @@ namespace EVRALIX.EE
 		{
 			bool isValid = true;
 			float value = 0f;
-			if (wMsp5SUFDqU.Text.Trim() != "" && !float.TryParse(wMsp5SUFDqU.Text, out value))
+			if (txtTP2RPS.Text.Trim() != "" && !float.TryParse(txtTP2RPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(MEgp5BqlQd4, "Please enter a valid number.");
-				wMsp5SUFDqU.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(label50, "Please enter a valid number.");
+				txtTP2RPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(MEgp5BqlQd4, "");
+				errorProvider1.SetError(label50, "");
 			}
-			if (teXp5TsvqJX.Text.Trim() != "" && !float.TryParse(teXp5TsvqJX.Text, out value))
+			if (txtTP1RPS.Text.Trim() != "" && !float.TryParse(txtTP1RPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(Q29p5PdUnMK, "Please enter a valid number.");
-				teXp5TsvqJX.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(label51, "Please enter a valid number.");
+				txtTP1RPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(Q29p5PdUnMK, "");
+				errorProvider1.SetError(label51, "");
 			}
-			if (h3Ap5leRj9m.Text.Trim() != "" && !float.TryParse(h3Ap5leRj9m.Text, out value))
+			if (txtKTP2RPS.Text.Trim() != "" && !float.TryParse(txtKTP2RPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(h3Ap5leRj9m, "Please enter a valid number.");
-				h3Ap5leRj9m.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(txtKTP2RPS, "Please enter a valid number.");
+				txtKTP2RPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(h3Ap5leRj9m, "");
+				errorProvider1.SetError(txtKTP2RPS, "");
 			}
-			if (KDQp5UjIphP.Text.Trim() != "" && !float.TryParse(KDQp5UjIphP.Text, out value))
+			if (txtKTP1RPS.Text.Trim() != "" && !float.TryParse(txtKTP1RPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(KDQp5UjIphP, "Please enter a valid number.");
-				KDQp5UjIphP.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(txtKTP1RPS, "Please enter a valid number.");
+				txtKTP1RPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(KDQp5UjIphP, "");
+				errorProvider1.SetError(txtKTP1RPS, "");
 			}
-			if (BBop5KoIsKu.Text.Trim() != "" && !float.TryParse(BBop5KoIsKu.Text, out value))
+			if (txtTR2RPS.Text.Trim() != "" && !float.TryParse(txtTR2RPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(BBop5KoIsKu, "Please enter a valid number.");
-				BBop5KoIsKu.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(txtTR2RPS, "Please enter a valid number.");
+				txtTR2RPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(BBop5KoIsKu, "");
+				errorProvider1.SetError(txtTR2RPS, "");
 			}
-			if (EtDp5dxvEwg.Text.Trim() != "" && !float.TryParse(EtDp5dxvEwg.Text, out value))
+			if (txtTR1RPS.Text.Trim() != "" && !float.TryParse(txtTR1RPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(pnbp5yvxA1U, "Please enter a valid number.");
-				EtDp5dxvEwg.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(label52, "Please enter a valid number.");
+				txtTR1RPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(pnbp5yvxA1U, "");
+				errorProvider1.SetError(label52, "");
 			}
-			if (m0kp5IoShsS.Text.Trim() != "" && !float.TryParse(m0kp5IoShsS.Text, out value))
+			if (txtKTR2RPS.Text.Trim() != "" && !float.TryParse(txtKTR2RPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(m0kp5IoShsS, "Please enter a valid number.");
-				m0kp5IoShsS.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(txtKTR2RPS, "Please enter a valid number.");
+				txtKTR2RPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(m0kp5IoShsS, "");
+				errorProvider1.SetError(txtKTR2RPS, "");
 			}
-			if (b5Fp5wBkcBC.Text.Trim() != "" && !float.TryParse(b5Fp5wBkcBC.Text, out value))
+			if (txtKTR1RPS.Text.Trim() != "" && !float.TryParse(txtKTR1RPS.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(b5Fp5wBkcBC, "Please enter a valid number.");
-				b5Fp5wBkcBC.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(txtKTR1RPS, "Please enter a valid number.");
+				txtKTR1RPS.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(b5Fp5wBkcBC, "");
+				errorProvider1.SetError(txtKTR1RPS, "");
 			}
-			if (wxjp5s7hXdI.Text.Trim() != "" && !float.TryParse(wxjp5s7hXdI.Text, out value))
+			if (txtTR2RPR.Text.Trim() != "" && !float.TryParse(txtTR2RPR.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(eshp5RxfZUM, "Please enter a valid number.");
-				wxjp5s7hXdI.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(label53, "Please enter a valid number.");
+				txtTR2RPR.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(eshp5RxfZUM, "");
+				errorProvider1.SetError(label53, "");
 			}
-			if (Mcqp5qpQQPX.Text.Trim() != "" && !float.TryParse(Mcqp5qpQQPX.Text, out value))
+			if (txtTR1RPR.Text.Trim() != "" && !float.TryParse(txtTR1RPR.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(FIHp53k975n, "Please enter a valid number.");
-				Mcqp5qpQQPX.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(label54, "Please enter a valid number.");
+				txtTR1RPR.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(FIHp53k975n, "");
+				errorProvider1.SetError(label54, "");
 			}
-			if (MaPp5i1w6ew.Text.Trim() != "" && !float.TryParse(MaPp5i1w6ew.Text, out value))
+			if (txtKTR2RPR.Text.Trim() != "" && !float.TryParse(txtKTR2RPR.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(MaPp5i1w6ew, "Please enter a valid number.");
-				MaPp5i1w6ew.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(txtKTR2RPR, "Please enter a valid number.");
+				txtKTR2RPR.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(MaPp5i1w6ew, "");
+				errorProvider1.SetError(txtKTR2RPR, "");
 			}
-			if (dJKp5r5BIyM.Text.Trim() != "" && !float.TryParse(dJKp5r5BIyM.Text, out value))
+			if (txtKTR1RPR.Text.Trim() != "" && !float.TryParse(txtKTR1RPR.Text, out value))
 			{
-				wCqpRzlWjkj.SelectedIndex = 4;
-				IZjpEYh22Jy.SetError(dJKp5r5BIyM, "Please enter a valid number.");
-				dJKp5r5BIyM.Focus();
+				tabControl1.SelectedIndex = 4;
+				errorProvider1.SetError(txtKTR1RPR, "Please enter a valid number.");
+				txtKTR1RPR.Focus();
 				isValid = false;
 			}
 			else
 			{
-				IZjpEYh22Jy.SetError(dJKp5r5BIyM, "");
+				errorProvider1.SetError(txtKTR1RPR, "");
 			}
 			return isValid;
 		}
