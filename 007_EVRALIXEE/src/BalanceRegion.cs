@@ -92,7 +92,8 @@ namespace EVRALIX.EE
             int tot = (int)((timeEnd - timeBegin) / interval + 0.5);
             bool first = true;
 
-            while (time1 < timeEnd)
+            // The steps' sum of intervals may fall a rounding short of timeEnd: no step starts there.
+            while (timeEnd - time1 > 0.000000001)
             {
                 if (bw != null && bw.WorkerReportsProgress)
                 {
@@ -356,13 +357,14 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Resolves the saved one-based IDs against the model; IDs out of range are skipped.
+        /// Resolves the saved group IDs (one-based) against the model; IDs out of range are skipped.
         /// </summary>
         public void GetBoundaryGroups(Model model)
         {
-            if (UpdateIndex > 0 && UpdateIndex <= model.QSER.Count)
+            // UpdateIndex is the series' ID, its 0-based place in QSER (as Compute reads it).
+            if (UpdateIndex >= 0 && UpdateIndex < model.QSER.Count)
             {
-                UpdateSeries = model.QSER[UpdateIndex - 1];
+                UpdateSeries = model.QSER[UpdateIndex];
             }
 
             int count = model.BcGroupFlow.Count;
@@ -385,7 +387,7 @@ namespace EVRALIX.EE
 
                             // When the update series is referenced by a cell in one of the groups,
                             // that cell's series replaces the one found by index.
-                            if (UpdateIndex == cell.IQSERQ)
+                            if (UpdateIndex + 1 == cell.IQSERQ)
                             {
                                 UpdateSeries = dataSeries;
                             }

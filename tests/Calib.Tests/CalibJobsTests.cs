@@ -1,0 +1,212 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using EVRALIX;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using Xunit;
+
+namespace Calib.Tests
+{
+    /// <summary>
+    /// The calibration, extraction, profile, flux and balance jobs of part 007 (slice E6) on a
+    /// model the program writes, the solver stand-in runs and the program opens again.
+    /// </summary>
+    public class CalibJobsTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "calib-tests-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        /// <summary>
+        /// 3 x 3 water cells of 100 m in a 7 x 7 map, two layers, depths 1.75, 2 and 2.25 m by row
+        /// (18 m in all, 180000 m3), one day of 24 steps. Before it is saved, build may add to it
+        /// (boundary groups, series).
+        /// </summary>
+        static Model NewModel(Action<Model> build = null)
+        {
+            var model = new Model();
+            var grid = new Grid(model) { IC = 7, JC = 7 };
+            for (int j = 3; j <= 5; j++)
+                for (int i = 3; i <= 5; i++)
+                {
+                    Cell cell = null;
+                    grid.AddCell(i, j, ref cell);
+                }
+            foreach (Cell cell in grid.Cells)
+            {
+                double x0 = 100.0 * cell.Col, y0 = 100.0 * cell.Row;
+                cell.X = new[] { x0, x0, x0 + 100, x0 + 100 };
+                cell.Y = new[] { y0, y0 + 100, y0 + 100, y0 };
+                cell.Xc = x0 + 50;
+                cell.Yc = y0 + 50;
+                cell.DX = cell.DY = 100;
+                cell.CUE = cell.CVN = 1;
+                cell.BELV = -2 - 0.5f * cell.Col;
+                cell.Depth = 1 + 0.25f * cell.Row;
+            }
+            model.Grid = grid;
+            grid.Model = model;
+            grid.IsReady = true;
+            grid.KC = 2;
+            model.WindModule.InitWindSheltering();
+            model.ProjectTitle = "Calib";
+            model.Timing.NTC = 1;
+            model.Timing.NTSPTC = 24;
+            model.Timing.TBEGIN = 0;
+            build?.Invoke(model);
+            return model;
+        }
+
+        /// <summary>The model above, run by the solver stand-in in its folder, then opened with its results.</summary>
+        Model RunModel(string name)
+        {
+            string folder = Path.Combine(root, name);
+            NewModel().SaveASCII(Directory.CreateDirectory(folder).FullName, new IODiagnostic(), null, null);
+
+            string solver = Path.Combine(Path.GetDirectoryName(typeof(CalibJobsTests).Assembly.Location), "efdc_solver.exe");
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + solver + "\"")
+                { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true });
+            p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+
+            var opened = new Model();
+            opened.LoadFromFiles(new IODiagnostic { WorkPath = folder });
+            opened.CheckOutput(new IODiagnostic());
+            new ModelManager().Add(opened);
+            Assert.Equal(25, opened.Results.Times.Length);
+            return opened;
+        }
+
+        /// <summary>
+        /// The same model with two flow boundaries: a river at (3,4) on series 1, 1 m3/s in each
+        /// layer, and an outlet at (5,4) on series 2 (still 0), the series numbered from 0 as the
+        /// model's reader numbers them; and a level file for the water balance, rising linearly
+        /// by 0.1 m a day.
+        /// </summary>
+        Model ModelWithFlows(string name, out string levelFile)
+        {
+            Model model = NewModel(m =>
+            {
+                m.QSER.Add(Series(new FlowDataSeries(m.Grid.KC, 0) { Name = "River" }, 1f));
+                m.QSER.Add(Series(new FlowDataSeries(m.Grid.KC, 1) { Name = "Outlet" }, 0f));
+                AddFlow(m, "River", 3, 4, 1);
+                AddFlow(m, "Outlet", 5, 4, 2);
+            });
+            levelFile = Path.Combine(Directory.CreateDirectory(Path.Combine(root, name)).FullName, "level.csv");
+            File.WriteAllText(levelFile, "-1.00,-0.100\n2.00,0.200\n");
+            return model;
+        }
+
+        static FlowDataSeries Series(FlowDataSeries series, float value)
+        {
+            series.RowCnt = 5;
+            for (int i = 0; i < 5; i++)
+            {
+                series.Times[i] = i * 0.25;
+                for (int c = 0; c < series.ColCnt; c++) series.Values[i, c] = value;
+            }
+            return series;
+        }
+
+        /// <summary>A flow boundary group on one cell and series, built as the boundary add form builds it.</summary>
+        static void AddFlow(Model model, string name, int col, int row, int series)
+        {
+            var group = new BoundaryGroup(model, model.BcGroupFlow.Count + 1) { Name = name };
+            var cell = new BcFlowCell(model) { Type = BoundaryType.Flow, Group = group, QSFACTOR = 1f, IQSERQ = series };
+            cell.SetCellIndices(model, col, row);
+            group.Cells.Add(cell);
+            model.BcGroupFlow.Add(group);
+        }
+
+        static string Row(string caption, string value)
+        {
+            return "<td class=\"tableCaption\">" + caption + "</td>\r\n <td>" + value + "</td>";
+        }
+
+        [Fact]
+        public void MassBalanceOfTheWaterOverTheRun()
+        {
+            Model model = RunModel("mass");
+
+            // As the mass balance form hands it to its worker: the water over the whole run.
+            string report = MassBalance.ComputeMassBalance(new MassBalanceOption
+                { Model = model, ParId = Parameters.WaterDepth, BeginTime = 0, EndTime = 1 }, null, null);
+
+            // The levels even out over the day, but the domain holds the same 180000 m3 of water
+            // from the first record to the last; with no boundary nothing comes in or goes out.
+            Assert.Contains(Row("MASS @BEGIN OF TIME WINDOW", "0.180 million m3"), report);
+            Assert.Contains(Row("MASS @END OF TIME WINDOW", "0.180 million m3"), report);
+            Assert.Contains(Row("CHANGE IN MASS IN WATER COLUMN", "0.000 million m3"), report);
+            Assert.Contains(Row("DUE TO UPSTREAM FLOWS", "0.000 million m3"), report);
+            Assert.Contains("BALANCE ERROR RATE ", report);
+        }
+    
+        /// <summary>
+        /// The region's level rises 0.1 m a day over its 90000 m2, 375 m3 an hour, while the
+        /// river brings 2 m3/s: the outlet series must take out 2 - 375 / 3600 = 1.896 m3/s each
+        /// hour, split over its two layers.
+        /// </summary>
+        static void AssertOutletTakesTheRest(Model model)
+        {
+            FlowDataSeries outlet = model.QSER[1];
+            Assert.Equal(48, outlet.RowCnt);
+            for (int i = 0; i < outlet.RowCnt; i++)
+                for (int c = 0; c < 2; c++)
+                    Assert.Equal(-1.8958, outlet.Values[i, c] * 2, 3);
+            double days = outlet.Times[outlet.RowCnt - 1] - outlet.Times[0];
+            Assert.InRange(outlet.Inflow, -1.8959 * 86400 * days, -1.8957 * 86400 * days);
+            Assert.Equal(1f, model.QSER[0].Values[1, 0]);
+        }
+
+        [Fact]
+        public void WaterBalanceOfARegionGivesTheFlowItsLevelNeeds()
+        {
+            string level;
+            Model model = ModelWithFlows("water", out level);
+
+            // As the water balance form sets it up: its one region (the whole grid with every
+            // flow boundary), the level series loaded for it, the outlet series chosen to update.
+            var balance = new WaterBalance(model);
+            BalanceRegion region = balance.Regions.Single();
+            Assert.Equal(90000, region.Area, 3);
+            Assert.Equal(2, region.BoundaryGroups.Count);
+            Assert.True(region.LoadWaterLevelControlSeries(level));
+            region.UpdateSeries = model.QSER[1];
+            region.UpdateIndex = region.UpdateSeries.ID;
+
+            string report = Path.Combine(root, "water", "mass_error.txt");
+            Assert.Equal(1, balance.Compute(0, 1, report));
+            AssertOutletTakesTheRest(model);
+            Assert.Contains("Outlet", File.ReadAllText(report));
+        }
+
+        [Fact]
+        public void SavedWaterBalanceSettingsUpdateTheSeriesTheyName()
+        {
+            string level;
+            Model model = ModelWithFlows("settings", out level);
+            var balance = new WaterBalance(model);
+            BalanceRegion region = balance.Regions.Single();
+            region.LoadWaterLevelControlSeries(level);
+            region.UpdateSeries = model.QSER[1];
+            region.UpdateIndex = region.UpdateSeries.ID;
+
+            // Saved and loaded as the form's settings buttons do; the level series is read again.
+            balance.UpdateRegions();
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(balance);
+            var loaded = Newtonsoft.Json.JsonConvert.DeserializeObject<WaterBalance>(json);
+            loaded.SetModel(model);
+            loaded.Regions.Single().LoadWaterLevelControlSeries(level);
+
+            Assert.Same(model.QSER[1], loaded.Regions.Single().UpdateSeries);
+            Assert.Equal(1, loaded.Compute(0, 1, null));
+            AssertOutletTakesTheRest(model);
+        }
+    }
+}
