@@ -208,5 +208,92 @@ namespace Calib.Tests
             Assert.Equal(1, loaded.Compute(0, 1, null));
             AssertOutletTakesTheRest(model);
         }
+    
+        [Fact]
+        public void CalibrationComparesObservedLevelsWithTheModelAtTheirStation()
+        {
+            Model model = RunModel("calib");
+            string folder = model.WorkPath;
+
+            // Observed water levels at cell (3,3), each 0.1 m above the model's level there.
+            var level = model.Parameters.GetParameter(Parameters.WaterElevation);
+            int l = model.Grid.Cell(3, 3).ID - 1;
+            string observed = Path.Combine(folder, "gauge.dat");
+            using (var w = new StreamWriter(observed))
+                for (int t = 0; t < 25; t++)
+                    w.WriteLine("{0:F6} {1:F6}", t / 24.0, level.GetPlanViewValues(-1, t, new LayerOptions())[0][l] + 0.1);
+
+            // The station as the calibration list keeps it: name, cell, water level (code 0), data file.
+            string list = Path.Combine(folder, "stations.ini");
+            using (var ini = new IniFile(list))
+            {
+                ini.WriteString("CONST_TCALS (1)", "STNM", "Gauge");
+                ini.WriteInteger("CONST_TCALS (1)", "IS", 3);
+                ini.WriteInteger("CONST_TCALS (1)", "JS", 3);
+                ini.WriteInteger("CONST_TCALS (1)", "PARID", 0);
+                ini.WriteString("CONST_TCALS (1)", "IN", observed);
+            }
+            var station = new Station(1);
+            using (var ini = new IniFile(list))
+                station.ReadFromFile(model, 1, ini, ComparisonType.TS);
+            model.CalTS.Add(station);
+
+            // Loaded and compared as the time-series calibration does, then the summary report.
+            Calibration cal = model.Calibration;
+            cal.CalibrationStatistics_TS(model, new IODiagnostic(), model.CalTS, ComparisonType.TS, false, 0, 0, 1);
+            double[] stats = station.Statistics;
+            Assert.Equal(25, stats[0]);
+            Assert.Equal(-0.1, stats[5], 4);
+            Assert.Equal(0.1, stats[7], 4);
+            Assert.Equal(0.1, stats[8], 4);
+            Assert.Equal(1, stats[16], 4);
+
+            cal.CalibrationStatistics(model, new IODiagnostic(), model.CalTS, ComparisonType.TS);
+            string summary = File.ReadAllText(Path.Combine(folder, "Export", "Summary_TIMESERIES.txt"));
+            Assert.Contains("Gauge", summary);
+        }
+    
+        [Fact]
+        public void FluxThroughACrossSectionSumsItsFacesFlows()
+        {
+            Model model = RunModel("flux");
+
+            // A north-south section through the middle column (x = 450 m), as a land boundary file.
+            string line = Path.Combine(model.WorkPath, "section.ldb");
+            File.WriteAllText(line, "Section\n2 2\n450 310\n450 590\n");
+
+            // As the flux tool runs it: the water's flow through the west faces of the cells the
+            // section crosses, at each output step of the run.
+            var station = new Station(0) { FXLine = line, Parameter = model.GetParameter(Parameters.WaterDepth) };
+            string message = "";
+            station.FluxTool(model, 1, model.Results.Times, 0, 24, false, ref message, -1, new IODiagnostic(), "Section");
+            TimeSeriesData flow = station.FluxData[0];
+            Assert.Equal(25, flow.Data.Count);
+
+            // Each face's flow is its velocity (as the solver writes it, on the cell's west face)
+            // times its width and the mean depth of the cells on either side, summed over the
+            // layers (each half of the depth).
+            var depth = model.Parameters.GetParameter(Parameters.WaterDepth);
+            var velocity = (OutputVel)model.Results.OutputVel;
+            int[] cells = Enumerable.Range(0, model.Grid.LC).ToArray();
+            velocity.Open(false);
+            bool moving = false;
+            for (int t = 0; t < 25; t++)
+            {
+                float[] d = depth.GetPlanViewValues(-1, t, new LayerOptions())[0];
+                float[][][] u = velocity.ReadCellDataOutput(Parameters.VelVec, t, cells);
+                double expected = 0;
+                for (int row = 3; row <= 5; row++)
+                {
+                    Cell c = model.Grid.Cell(4, row);
+                    int l = c.ID - 1, w = c.West.ID - 1;
+                    expected += 100 * (d[l] + d[w]) / 2 * (u[0][l][0] + u[0][l][1]) / 2;
+                }
+                Assert.Equal(expected, flow.Data[t].Y, 3);
+                moving |= Math.Abs(expected) > 1e-3;
+            }
+            velocity.Close();
+            Assert.True(moving);
+        }
     }
 }
