@@ -1,0 +1,138 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EVRALIX;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using PelriRio;
+using Xunit;
+
+namespace WQForms.Tests
+{
+    /// <summary>
+    /// The water-quality dialogs' jobs (007 slice E4): on a model written by the program and opened
+    /// again, the module is turned on, a dialog edits it as the program opens it, the model is saved
+    /// and the water-quality input files read back hold the edit. The licence state is the test's
+    /// own: an activated licence.
+    /// </summary>
+    public class WQFormsTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "wqforms-tests-" + Guid.NewGuid().ToString("N"));
+
+        public WQFormsTests()
+        {
+            LicInfo.IsActivated = true;
+            LicInfo.FeatFNO = FNO.EEMS_FeatTRIAL;
+        }
+
+        public void Dispose()
+        {
+            LicInfo.IsActivated = false;
+            LicInfo.FeatFNO = "";
+            try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        static void OnSta(Action action)
+        {
+            Exception error = null;
+            var t = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (error != null) throw new Exception(error.ToString());
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        static void Click(Form form, string button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Control>(form, button), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>A model of 3 x 3 water cells, two layers, temperature on, written by the program and opened again.</summary>
+        Model SavedModel(string name)
+        {
+            string folder = Path.Combine(root, name);
+            Directory.CreateDirectory(folder);
+            var model = new Model();
+            var grid = new Grid(model) { IC = 7, JC = 7 };
+            for (int j = 3; j <= 5; j++)
+                for (int i = 3; i <= 5; i++)
+                {
+                    Cell cell = null;
+                    grid.AddCell(i, j, ref cell);
+                }
+            foreach (Cell cell in grid.Cells)
+            {
+                double x0 = 100.0 * cell.Col, y0 = 100.0 * cell.Row;
+                cell.X = new[] { x0, x0, x0 + 100, x0 + 100 };
+                cell.Y = new[] { y0, y0 + 100, y0 + 100, y0 };
+                cell.Xc = x0 + 50;
+                cell.Yc = y0 + 50;
+                cell.DX = cell.DY = 100;
+                cell.CUE = cell.CVN = 1;
+                cell.BELV = -2;
+                cell.Depth = 1.5f;
+                cell.Rough = 0.02f;
+            }
+            model.Grid = grid;
+            grid.Model = model;
+            grid.IsReady = true;
+            grid.KC = 2;
+            model.WindModule.InitWindSheltering();
+            model.RunID = "EE_1";
+            model.Timing.NTC = 5;
+            model.IsTemperatureOn = true;
+            Save(model, folder);
+            return Open(folder);
+        }
+
+        static void Save(Model model, string folder)
+        {
+            model.SaveASCII(folder, new IODiagnostic(), null, null);
+        }
+
+        static Model Open(string folder)
+        {
+            var model = new Model();
+            model.LoadFromFiles(new IODiagnostic { WorkPath = folder });
+            return model;
+        }
+
+        [Fact]
+        public void RootedPlantSettingsEditedInTheRPEMDialogAreSaved()
+        {
+            Model model = SavedModel("rpem");
+            model.IsWaterQualityOn = true;
+            OnSta(() =>
+            {
+                // as the water quality dialog opens it: on a copy of the module's RPEM settings
+                var rpem = new RPEMModule(model.WQModule);
+                rpem.GetDataFrom(model.WQModule.RPEM);
+                using (var form = new frmWQRPEM(model, rpem, null))
+                {
+                    form.Show();
+                    Field<RadioButton>(form, "rbRPEMOn").Checked = true;
+                    Field<TextBox>(form, "txtRPSO").Text = "12.5";
+                    Field<TextBox>(form, "txtKHI").Text = "4.25";
+                    Field<TextBox>(form, "txtTR1RPS").Text = "21";
+                    Click(form, "button7");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                    model.WQModule.RPEM.GetDataFrom(form.RPEM);
+                }
+            });
+            Save(model, model.WorkPath);
+
+            Model read = Open(model.WorkPath);
+            Assert.Equal(1, read.WQModule.ISRPEM);
+            Assert.Equal(12.5f, read.WQModule.RPEM.RPSO);
+            Assert.Equal(4.25f, read.WQModule.RPEM.rKHI);
+            Assert.Equal(21f, read.WQModule.RPEM.TR1RPS);
+        }
+    }
+}
