@@ -15,40 +15,40 @@ namespace EVRALIX.EE
         /// </summary>
         private void txtDOA_Validating(object sender, System.EventArgs e)
         {
-            if (!UOVppPNHVhB())
+            if (!ckDeathTotal())
             {
-                khMpAxkltI6.SetError(QKWpATTQ6AF, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507271628));
-                nGCpDzPKbrA.Focus();
+                errorProvider1.SetError(txtMortalityMarineZooC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507271628));
+                txtMortalityLPOCFractC.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
         private void txtDOB_Validating(object sender, System.EventArgs e)
         {
-            if (!UOVppPNHVhB())
+            if (!ckDeathTotal())
             {
-                khMpAxkltI6.SetError(QKWpATTQ6AF, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -384260901));
-                sfJpAGvdW4B.Focus();
+                errorProvider1.SetError(txtMortalityMarineZooC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -384260901));
+                txtMortalityRPOCFractC.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
         private void txtDOF_Validating(object sender, System.EventArgs e)
         {
-            if (!UOVppPNHVhB())
+            if (!ckDeathTotal())
             {
-                khMpAxkltI6.SetError(QKWpATTQ6AF, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1735853193));
-                mxqpD0iaPol.Focus();
+                errorProvider1.SetError(txtMortalityMarineZooC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1735853193));
+                txtMortalityDOCFractC.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -63,29 +63,29 @@ namespace EVRALIX.EE
             // tripping an error.
             var fractionA = 0.0f;
             var fractionB = 0.0f;
-            if (wfypDKQfSww.Text.Trim() != "" && !(float.TryParse(wfypDKQfSww.Text, out fractionA)))
+            if (txtMetabolismDON.Text.Trim() != "" && !(float.TryParse(txtMetabolismDON.Text, out fractionA)))
             {
-                khMpAxkltI6.SetError(wfypDKQfSww, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1607504012 >> 4 ^ -100437175));
-                wfypDKQfSww.Focus();
+                errorProvider1.SetError(txtMetabolismDON, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1607504012 >> 4 ^ -100437175));
+                txtMetabolismDON.Focus();
             }
             else
             {
                 // Clears only this field's error and leaves the others alone.
-                khMpAxkltI6.SetError(wfypDKQfSww, "");
+                errorProvider1.SetError(txtMetabolismDON, "");
             }
 
-            if (oLapD5B8h9Q.Text.Trim() != "" && !(float.TryParse(oLapD5B8h9Q.Text, out fractionB)))
+            if (txtMetabolismNH4.Text.Trim() != "" && !(float.TryParse(txtMetabolismNH4.Text, out fractionB)))
             {
-                khMpAxkltI6.SetError(oLapD5B8h9Q, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(785308945 >> 5 ^ 24638294));
-                oLapD5B8h9Q.Focus();
+                errorProvider1.SetError(txtMetabolismNH4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(785308945 >> 5 ^ 24638294));
+                txtMetabolismNH4.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(oLapD5B8h9Q, "");
+                errorProvider1.SetError(txtMetabolismNH4, "");
             }
 
             // The sum is shown whether or not it is valid, so the user can see how far off it is.
-            OtHpAPcTXys.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867360250), (fractionA + fractionB));
+            txtStoichiometricC2NOrg.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867360250), (fractionA + fractionB));
             // The sum is taken in float and compared with a tolerance of 1e-6, not checked for
             // exact equality. For example, 0.25 + 0.75 gives 1.0 and passes, while 0.3 + 0.6 gives
             // 0.9 and fails.
@@ -101,27 +101,27 @@ namespace EVRALIX.EE
             var fractionA = 0.0f;
             var fractionB = 0.0f;
 
-            if (lK1pD9VSNn0.Text.Trim() != "" && !(float.TryParse(lK1pD9VSNn0.Text, out fractionA)))
+            if (txtMetabolismDOP.Text.Trim() != "" && !(float.TryParse(txtMetabolismDOP.Text, out fractionA)))
             {
-                khMpAxkltI6.SetError(lK1pD9VSNn0, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1750658569 ^ 627969585 ^ -1295476104));
-                lK1pD9VSNn0.Focus();
+                errorProvider1.SetError(txtMetabolismDOP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1750658569 ^ 627969585 ^ -1295476104));
+                txtMetabolismDOP.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(lK1pD9VSNn0, "");
+                errorProvider1.SetError(txtMetabolismDOP, "");
             }
 
-            if (gOcpDvxTpW2.Text.Trim() != "" && !(float.TryParse(gOcpDvxTpW2.Text, out fractionB)))
+            if (txtMetabolismPO4.Text.Trim() != "" && !(float.TryParse(txtMetabolismPO4.Text, out fractionB)))
             {
-                khMpAxkltI6.SetError(gOcpDvxTpW2, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1424388848 ^ -1424488271));
-                gOcpDvxTpW2.Focus();
+                errorProvider1.SetError(txtMetabolismPO4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1424388848 ^ -1424488271));
+                txtMetabolismPO4.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(gOcpDvxTpW2, "");
+                errorProvider1.SetError(txtMetabolismPO4, "");
             }
 
-            SPQpA3b7Tpw.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465723401), (fractionA + fractionB));
+            txtStoichiometricC2POrg.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465723401), (fractionA + fractionB));
             return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
         }
 
@@ -135,13 +135,13 @@ namespace EVRALIX.EE
             {
                 // The error goes on the sum label, not on the field, because the fault is in the
                 // total.
-                khMpAxkltI6.SetError(OtHpAPcTXys, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1543412711 ^ 1543445979));
-                wfypDKQfSww.Focus();
+                errorProvider1.SetError(txtStoichiometricC2NOrg, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1543412711 ^ 1543445979));
+                txtMetabolismDON.Focus();
             }
             else
             {
                 // Clear removes all errors, including per-field parse errors the check just set.
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -149,12 +149,12 @@ namespace EVRALIX.EE
         {
             if (!CheckZooplanktonFractions())
             {
-                khMpAxkltI6.SetError(OtHpAPcTXys, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1394387769));
-                oLapD5B8h9Q.Focus();
+                errorProvider1.SetError(txtStoichiometricC2NOrg, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1394387769));
+                txtMetabolismNH4.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -162,12 +162,12 @@ namespace EVRALIX.EE
         {
             if (!CheckAlgaeFractions())
             {
-                khMpAxkltI6.SetError(SPQpA3b7Tpw, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(87534535 ^ 87436795));
-                lK1pD9VSNn0.Focus();
+                errorProvider1.SetError(txtStoichiometricC2POrg, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(87534535 ^ 87436795));
+                txtMetabolismDOP.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -175,12 +175,12 @@ namespace EVRALIX.EE
         {
             if (!CheckAlgaeFractions())
             {
-                khMpAxkltI6.SetError(SPQpA3b7Tpw, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~129881141 ^ -129782282));
-                gOcpDvxTpW2.Focus();
+                errorProvider1.SetError(txtStoichiometricC2POrg, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~129881141 ^ -129782282));
+                txtMetabolismPO4.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -195,12 +195,12 @@ namespace EVRALIX.EE
         {
             if (!CheckNutrientFractions())
             {
-                khMpAxkltI6.SetError(FPlpAsWB2Q9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(587445569 ^ -1964034138 ^ -1444084517));
-                yxQpD8cJqZL.Focus();
+                errorProvider1.SetError(txtPredationTargetOfZooPlU, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(587445569 ^ -1964034138 ^ -1444084517));
+                txtPredationFractionNH4FractN.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -215,48 +215,48 @@ namespace EVRALIX.EE
             var fractionC = 0.0f;
             var fractionD = 0.0f;
 
-            if (TsppDur0pH7.Text.Trim() != "" && !(float.TryParse(TsppDur0pH7.Text, out fractionA)))
+            if (txtPredationFractionLPONFractN.Text.Trim() != "" && !(float.TryParse(txtPredationFractionLPONFractN.Text, out fractionA)))
             {
-                khMpAxkltI6.SetError(TsppDur0pH7, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259345530));
-                TsppDur0pH7.Focus();
+                errorProvider1.SetError(txtPredationFractionLPONFractN, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259345530));
+                txtPredationFractionLPONFractN.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(TsppDur0pH7, "");
+                errorProvider1.SetError(txtPredationFractionLPONFractN, "");
             }
 
-            if (yexpDS0nh0P.Text.Trim() != "" && !(float.TryParse(yexpDS0nh0P.Text, out fractionB)))
+            if (txtPredationFractionRPONFractN.Text.Trim() != "" && !(float.TryParse(txtPredationFractionRPONFractN.Text, out fractionB)))
             {
-                khMpAxkltI6.SetError(yexpDS0nh0P, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(679318654 + -360028858) ^ 319192186));
-                yexpDS0nh0P.Focus();
+                errorProvider1.SetError(txtPredationFractionRPONFractN, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(679318654 + -360028858) ^ 319192186));
+                txtPredationFractionRPONFractN.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(yexpDS0nh0P, "");
+                errorProvider1.SetError(txtPredationFractionRPONFractN, "");
             }
 
-            if (bn9pDgwPMjZ.Text.Trim() != "" && !(float.TryParse(bn9pDgwPMjZ.Text, out fractionC)))
+            if (txtPredationFractionDONFractN.Text.Trim() != "" && !(float.TryParse(txtPredationFractionDONFractN.Text, out fractionC)))
             {
-                khMpAxkltI6.SetError(bn9pDgwPMjZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-656249745 ^ -656152111));
-                bn9pDgwPMjZ.Focus();
+                errorProvider1.SetError(txtPredationFractionDONFractN, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-656249745 ^ -656152111));
+                txtPredationFractionDONFractN.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(bn9pDgwPMjZ, "");
+                errorProvider1.SetError(txtPredationFractionDONFractN, "");
             }
 
-            if (yxQpD8cJqZL.Text.Trim() != "" && !(float.TryParse(yxQpD8cJqZL.Text, out fractionD)))
+            if (txtPredationFractionNH4FractN.Text.Trim() != "" && !(float.TryParse(txtPredationFractionNH4FractN.Text, out fractionD)))
             {
-                khMpAxkltI6.SetError(yxQpD8cJqZL, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162176793));
-                yxQpD8cJqZL.Focus();
+                errorProvider1.SetError(txtPredationFractionNH4FractN, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162176793));
+                txtPredationFractionNH4FractN.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(yxQpD8cJqZL, "");
+                errorProvider1.SetError(txtPredationFractionNH4FractN, "");
             }
 
             // Uses the same format call as the zooplankton total, so the two sums display alike.
-            FPlpAsWB2Q9.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867360250), (fractionA + fractionB + fractionC + fractionD));
+            txtPredationTargetOfZooPlU.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867360250), (fractionA + fractionB + fractionC + fractionD));
             return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB + fractionC + fractionD), 1E-06);
         }
 
@@ -264,12 +264,12 @@ namespace EVRALIX.EE
         {
             if (!CheckNutrientFractions())
             {
-                khMpAxkltI6.SetError(FPlpAsWB2Q9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001421997));
-                bn9pDgwPMjZ.Focus();
+                errorProvider1.SetError(txtPredationTargetOfZooPlU, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001421997));
+                txtPredationFractionDONFractN.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -277,12 +277,12 @@ namespace EVRALIX.EE
         {
             if (!CheckNutrientFractions())
             {
-                khMpAxkltI6.SetError(FPlpAsWB2Q9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(844220550 ^ 844123834));
-                yexpDS0nh0P.Focus();
+                errorProvider1.SetError(txtPredationTargetOfZooPlU, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(844220550 ^ 844123834));
+                txtPredationFractionRPONFractN.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -290,103 +290,103 @@ namespace EVRALIX.EE
         {
             if (!CheckNutrientFractions())
             {
-                khMpAxkltI6.SetError(FPlpAsWB2Q9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541844847));
-                TsppDur0pH7.Focus();
+                errorProvider1.SetError(txtPredationTargetOfZooPlU, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541844847));
+                txtPredationFractionLPONFractN.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
         private void txtPhosA_Validating(object sender, System.EventArgs e)
         {
-            if (!CJHppumi6ep())
+            if (!ckDeathPhosphorusTotal())
             {
-                khMpAxkltI6.SetError(WAApARlQyfZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-289089772 ^ -289058520));
-                KnbpDN5DWU3.Focus();
+                errorProvider1.SetError(txtMortalityMarineZooP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-289089772 ^ -289058520));
+                txtMortalityLPOP.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
         private void txtPhosB_Validating(object sender, System.EventArgs e)
         {
-            if (!CJHppumi6ep())
+            if (!ckDeathPhosphorusTotal())
             {
-                khMpAxkltI6.SetError(WAApARlQyfZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1445686252 ^ -1445653976));
-                LkrpDUJC1o1.Focus();
+                errorProvider1.SetError(txtMortalityMarineZooP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1445686252 ^ -1445653976));
+                txtMortalityRPOP.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
         private void txtPhosC_Validating(object sender, System.EventArgs e)
         {
-            if (!CJHppumi6ep())
+            if (!ckDeathPhosphorusTotal())
             {
-                khMpAxkltI6.SetError(WAApARlQyfZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-814769718 + 260628345) ^ -554041473));
-                fADpDBYMKcX.Focus();
+                errorProvider1.SetError(txtMortalityMarineZooP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-814769718 + 260628345) ^ -554041473));
+                txtMortalityDOP.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
         private void txtPhosD_Validating(object sender, System.EventArgs e)
         {
-            if (!CJHppumi6ep())
+            if (!ckDeathPhosphorusTotal())
             {
-                khMpAxkltI6.SetError(WAApARlQyfZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247454487));
-                KR9pDJFAsmb.Focus();
+                errorProvider1.SetError(txtMortalityMarineZooP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247454487));
+                txtMortalityPO4.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
         private void txtSilicaA_Validating(object sender, System.EventArgs e)
         {
-            if (!uSAppgOredw())
+            if (!ckDeathSilicaTotal())
             {
-                khMpAxkltI6.SetError(w6wpAYBqeL4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-212853004 ^ -212756280));
-                UurpDjuBrL2.Focus();
+                errorProvider1.SetError(txtMortalitySi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-212853004 ^ -212756280));
+                txtMortalitySilicaSU.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
         private void txtSilicaB_Validating(object sender, System.EventArgs e)
         {
-            if (!uSAppgOredw())
+            if (!ckDeathSilicaTotal())
             {
-                khMpAxkltI6.SetError(w6wpAYBqeL4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-564937786 ^ -565035526));
-                RTjpDr5p40m.Focus();
+                errorProvider1.SetError(txtMortalitySi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-564937786 ^ -565035526));
+                txtMortalitySilicaSA.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
         private void txtSilicaC_Validating(object sender, System.EventArgs e)
         {
-            if (!uSAppgOredw())
+            if (!ckDeathSilicaTotal())
             {
-                khMpAxkltI6.SetError(w6wpAYBqeL4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128886827));
-                C9kpDGBOhM9.Focus();
+                errorProvider1.SetError(txtMortalitySi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128886827));
+                txtMortalitySilicaSU.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -398,27 +398,27 @@ namespace EVRALIX.EE
         {
             var fractionA = 0.0f;
             var fractionB = 0.0f;
-            if (dLDp4fkUTG1.Text.Trim() != "" && !(float.TryParse(dLDp4fkUTG1.Text, out fractionA)))
+            if (txtPredationSU_Fic.Text.Trim() != "" && !(float.TryParse(txtPredationSU_Fic.Text, out fractionA)))
             {
-                khMpAxkltI6.SetError(dLDp4fkUTG1, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435581608));
-                dLDp4fkUTG1.Focus();
+                errorProvider1.SetError(txtPredationSU_Fic, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435581608));
+                txtPredationSU_Fic.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(dLDp4fkUTG1, "");
+                errorProvider1.SetError(txtPredationSU_Fic, "");
             }
 
-            if (y7sp4aBIltS.Text.Trim() != "" && !(float.TryParse(y7sp4aBIltS.Text, out fractionB)))
+            if (txtPredationSA_Fic.Text.Trim() != "" && !(float.TryParse(txtPredationSA_Fic.Text, out fractionB)))
             {
-                khMpAxkltI6.SetError(y7sp4aBIltS, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92037412));
-                y7sp4aBIltS.Focus();
+                errorProvider1.SetError(txtPredationSA_Fic, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92037412));
+                txtPredationSA_Fic.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(y7sp4aBIltS, "");
+                errorProvider1.SetError(txtPredationSA_Fic, "");
             }
 
-            LNGpAWu9kdZ.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191091525), (fractionA + fractionB));
+            txtPredationTargetOfZooPlSi.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191091525), (fractionA + fractionB));
             return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
         }
 
@@ -430,26 +430,26 @@ namespace EVRALIX.EE
         {
             var fractionA = 0.0f;
             var fractionB = 0.0f;
-            if (CWfp4F5eFH0.Text.Trim() != "" && !(float.TryParse(CWfp4F5eFH0.Text, out fractionA)))
+            if (txtPredationFractionLPOC_C.Text.Trim() != "" && !(float.TryParse(txtPredationFractionLPOC_C.Text, out fractionA)))
             {
-                khMpAxkltI6.SetError(CWfp4F5eFH0, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1979914693 ^ -1979882619));
-                CWfp4F5eFH0.Focus();
+                errorProvider1.SetError(txtPredationFractionLPOC_C, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1979914693 ^ -1979882619));
+                txtPredationFractionLPOC_C.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(CWfp4F5eFH0, "");
+                errorProvider1.SetError(txtPredationFractionLPOC_C, "");
             }
-            if (QO1p4tuenWL.Text.Trim() != "" && !(float.TryParse(QO1p4tuenWL.Text, out fractionB)))
+            if (txtPredationFractionRPOC_C.Text.Trim() != "" && !(float.TryParse(txtPredationFractionRPOC_C.Text, out fractionB)))
             {
-                khMpAxkltI6.SetError(QO1p4tuenWL, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-628761013 ^ -628859915));
-                QO1p4tuenWL.Focus();
+                errorProvider1.SetError(txtPredationFractionRPOC_C, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-628761013 ^ -628859915));
+                txtPredationFractionRPOC_C.Focus();
             }
             else
             {
-                khMpAxkltI6.SetError(QO1p4tuenWL, "");
+                errorProvider1.SetError(txtPredationFractionRPOC_C, "");
             }
 
-            GCBpAOs0Z7H.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546339022), (fractionA + fractionB));
+            txtPredationTargetOfZooPlC.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546339022), (fractionA + fractionB));
             return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
         }
 
@@ -457,12 +457,12 @@ namespace EVRALIX.EE
         {
             if (!CheckCarbonFractions())
             {
-                khMpAxkltI6.SetError(LNGpAWu9kdZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-635665781 ^ 635632456));
-                dLDp4fkUTG1.Focus();
+                errorProvider1.SetError(txtPredationTargetOfZooPlSi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-635665781 ^ 635632456));
+                txtPredationSU_Fic.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -470,12 +470,12 @@ namespace EVRALIX.EE
         {
             if (!CheckCarbonFractions())
             {
-                khMpAxkltI6.SetError(LNGpAWu9kdZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(367687729 - -402334483) ^ 769924472));
-                y7sp4aBIltS.Focus();
+                errorProvider1.SetError(txtPredationTargetOfZooPlSi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(367687729 - -402334483) ^ 769924472));
+                txtPredationSA_Fic.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -483,12 +483,12 @@ namespace EVRALIX.EE
         {
             if (!CheckParticulateFractions())
             {
-                khMpAxkltI6.SetError(GCBpAOs0Z7H, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546295004));
-                CWfp4F5eFH0.Focus();
+                errorProvider1.SetError(txtPredationTargetOfZooPlC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546295004));
+                txtPredationFractionLPOC_C.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
 
@@ -496,12 +496,12 @@ namespace EVRALIX.EE
         {
             if (!CheckParticulateFractions())
             {
-                khMpAxkltI6.SetError(GCBpAOs0Z7H, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1451493529 ^ 1451593381));
-                QO1p4tuenWL.Focus();
+                errorProvider1.SetError(txtPredationTargetOfZooPlC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1451493529 ^ 1451593381));
+                txtPredationFractionRPOC_C.Focus();
             }
             else
             {
-                khMpAxkltI6.Clear();
+                errorProvider1.Clear();
             }
         }
         #endregion
@@ -512,14 +512,14 @@ namespace EVRALIX.EE
         /// </summary>
         private void cmdPOMZone_Click(object sender, System.EventArgs e)
         {
-            frmWQZones zonesForm = new frmWQZones(OsRp4vFr9uU, r62p4NdJMRW, sN5p480iOwi, NtTp4HEv2u7);
+            frmWQZones zonesForm = new frmWQZones(m_Model, m_myWaterQualityModule, zooplanktonModule, m_ZooplanktonKineticClass);
 
             EVRALIX.Utilities.SetControlCenter(this, zonesForm);
             if (zonesForm.ShowDialog(this).Equals(System.Windows.Forms.DialogResult.OK))
             {
                 // Only an OK result refreshes the zone count shown here. Cancel leaves the display
                 // as it was.
-                bkypAtT0hOh.Text = r62p4NdJMRW.NWQZ.ToString();
+                txtZCNQ.Text = m_myWaterQualityModule.NWQZ.ToString();
             }
         }
 
@@ -530,27 +530,27 @@ namespace EVRALIX.EE
         {
             // The flag is set while code rebinds or fills the list. This return stops those
             // programmatic changes from being handled as user picks.
-            if (ux3p46nPBTh)
+            if (m_SettingValue)
                 return;
 
             // GetControls runs before the current group changes, so it acts on the group still on
             // screen.
             GetControls();
-            var selectedIndex = qqKpZ7mgo7u.SelectedIndex;
+            var selectedIndex = cboZooPlanktonKinetClass.SelectedIndex;
             // An index of -1, which a list reports when nothing is selected, falls outside the
             // range and is ignored.
             if (m_Classes.Count > 0 && EVRALIX.Utilities.IsBetween((double)selectedIndex, 0.0, (double)(m_Classes.Count - 1)))
             {
                 // The numeric selector is 1-based and the list is 0-based. Setting it raises
                 // ValueChanged, which selects the same index again.
-                HcMpZZ1PAhh.Value = selectedIndex + 1;
-                NtTp4HEv2u7 = m_Classes[selectedIndex];
+                udZooPlanktonClasses.Value = selectedIndex + 1;
+                m_ZooplanktonKineticClass = m_Classes[selectedIndex];
                 // The flag stays set while the group is loaded into the controls, so change events
                 // raised by filling them do not re-enter here.
-                ux3p46nPBTh = true;
-                IqkppvPc0CT();
-                zyVppNYQLEK();
-                ux3p46nPBTh = false;
+                m_SettingValue = true;
+                enableButtons();
+                enableButtons();
+                m_SettingValue = false;
             }
         }
 
@@ -561,7 +561,7 @@ namespace EVRALIX.EE
         private void txtNumClasses_Validating(object sender, System.EventArgs e)
         {
             var requestedCount = 0;
-            if (int.TryParse(fWmpZDSoF5k.Text, out requestedCount) && requestedCount >= 0)
+            if (int.TryParse(numZooplanktonClass.Text, out requestedCount) && requestedCount >= 0)
             {
                 m_Classes = m_Classes ?? new System.Collections.Generic.List<EVRALIX.EFDC.ZooplanktonClass>();
                 var count = m_Classes.Count;
@@ -569,10 +569,10 @@ namespace EVRALIX.EE
                 for (; count > requestedCount; count += -1)
                 {
                     m_Classes.RemoveAt(count - 1);
-                    // Keeps the entries of r62p4NdJMRW in step with the groups. Group k (1-based)
-                    // sits at 19 + bNWp4k9pgHy + k - 1. With bNWp4k9pgHy = 2, dropping group 3
+                    // Keeps the entries of m_myWaterQualityModule in step with the groups. Group k (1-based)
+                    // sits at 19 + m_NAlgae + k - 1. With m_NAlgae = 2, dropping group 3
                     // removes entry 23.
-                    r62p4NdJMRW.RemoveAt(19 + bNWp4k9pgHy + count - 1);
+                    m_myWaterQualityModule.RemoveAt(19 + m_NAlgae + count - 1);
                 }
 
                 while (count < requestedCount)
@@ -580,46 +580,46 @@ namespace EVRALIX.EE
                     // New groups get 1-based numbers that continue from the current count. Growing
                     // from 2 to 4 adds groups 3 and 4.
                     count += 1;
-                    var newClass = new EVRALIX.EFDC.ZooplanktonClass(count, r62p4NdJMRW.NWQZ, OsRp4vFr9uU.NALGAE);
+                    var newClass = new EVRALIX.EFDC.ZooplanktonClass(count, m_myWaterQualityModule.NWQZ, m_Model.NALGAE);
                     newClass.Name = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-602619929 + -708005354) ^ -1310479951), count);
                     EVRALIX.EFDC.ZooplanktonClass addedClass = newClass;
                     m_Classes.Add(addedClass);
                 }
 
-                var selectedIndex = qqKpZ7mgo7u.SelectedIndex;
-                ux3p46nPBTh = true;
+                var selectedIndex = cboZooPlanktonKinetClass.SelectedIndex;
+                m_SettingValue = true;
                 // Clearing DataSource first forces the list to rebind. A List<T> raises no change
                 // events, so setting the same list again would not refresh it.
-                qqKpZ7mgo7u.DataSource = null;
-                qqKpZ7mgo7u.DataSource = m_Classes;
-                ux3p46nPBTh = false;
+                cboZooPlanktonKinetClass.DataSource = null;
+                cboZooPlanktonKinetClass.DataSource = m_Classes;
+                m_SettingValue = false;
                 if (m_Classes.Count > 0)
                 {
                     // Reselects the old index after rebinding. The flag is already cleared, so
                     // this fires a real selection change.
-                    qqKpZ7mgo7u.SelectedIndex = selectedIndex;
+                    cboZooPlanktonKinetClass.SelectedIndex = selectedIndex;
                 }
 
                 // Caps the selector at the new count and disables it when there are no groups.
-                HcMpZZ1PAhh.Maximum = requestedCount;
-                HcMpZZ1PAhh.Enabled = requestedCount > 0;
+                udZooPlanktonClasses.Maximum = requestedCount;
+                udZooPlanktonClasses.Enabled = requestedCount > 0;
 
-                if (HcMpZZ1PAhh.Value > requestedCount)
+                if (udZooPlanktonClasses.Value > requestedCount)
                 {
-                    HcMpZZ1PAhh.Value = requestedCount;
+                    udZooPlanktonClasses.Value = requestedCount;
                 }
 
                 // When groups exist, the selector is lifted from 0 to 1 so it always points at a
                 // group.
-                if (HcMpZZ1PAhh.Value == 0m && requestedCount > 0m)
+                if (udZooPlanktonClasses.Value == 0m && requestedCount > 0m)
                 {
-                    HcMpZZ1PAhh.Value = 1;
+                    udZooPlanktonClasses.Value = 1;
                 }
 
                 // The module is created on first need, once there is a group to hold.
-                if (sN5p480iOwi == null)
+                if (zooplanktonModule == null)
                 {
-                    sN5p480iOwi = new EVRALIX.EFDC.ZooplanktonModule(OsRp4vFr9uU);
+                    zooplanktonModule = new EVRALIX.EFDC.ZooplanktonModule(m_Model);
                 }
             }
         }
@@ -635,17 +635,17 @@ namespace EVRALIX.EE
 
         private void numClass_ValueChanged(object sender, System.EventArgs e)
         {
-            if (ux3p46nPBTh)
+            if (m_SettingValue)
             {
                 return;
             }
 
             // Converts the 1-based selector value to a list index. Out-of-range values, such as 0
             // when there are no groups, are ignored.
-            var classIndex = (int)(HcMpZZ1PAhh.Value - 1);
+            var classIndex = (int)(udZooPlanktonClasses.Value - 1);
             if (EVRALIX.Utilities.IsBetween((double)classIndex, 0.0, (double)(m_Classes.Count - 1)))
             {
-                qqKpZ7mgo7u.SelectedIndex = classIndex;
+                cboZooPlanktonKinetClass.SelectedIndex = classIndex;
             }
         }
 
@@ -653,24 +653,24 @@ namespace EVRALIX.EE
         {
             // Rebinds only when the typed name differs from the current group's name. The list
             // shows names, and rebinding is the only way to refresh it.
-            V2Qp4eXikGF = NtTp4HEv2u7 != null && Tmep4C5MI4S.Name != NtTp4HEv2u7.Name;
-            if (V2Qp4eXikGF)
+            m_Changed = m_ZooplanktonKineticClass != null && txtName.Name != m_ZooplanktonKineticClass.Name;
+            if (m_Changed)
             {
-                var selectedIndex = qqKpZ7mgo7u.SelectedIndex;
-                ux3p46nPBTh = true;
-                qqKpZ7mgo7u.DataSource = null;
-                qqKpZ7mgo7u.DataSource = m_Classes;
+                var selectedIndex = cboZooPlanktonKinetClass.SelectedIndex;
+                m_SettingValue = true;
+                cboZooPlanktonKinetClass.DataSource = null;
+                cboZooPlanktonKinetClass.DataSource = m_Classes;
                 // Selection is restored while the flag is still set, so the rebind does not reload
                 // the group.
-                qqKpZ7mgo7u.SelectedIndex = selectedIndex;
-                ux3p46nPBTh = false;
+                cboZooPlanktonKinetClass.SelectedIndex = selectedIndex;
+                m_SettingValue = false;
             }
         }
 
         private void Field_Changed(object sender, System.EventArgs e)
         {
             // Marks the dialog as changed whenever any field it is wired to changes.
-            V2Qp4eXikGF = true;
+            m_Changed = true;
         }
 
         private void txtName_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -686,36 +686,36 @@ namespace EVRALIX.EE
         /// </summary>
         private void cmdDelete_Click(object sender, System.EventArgs e)
         {
-            var classIndex = (int)(HcMpZZ1PAhh.Value - 1);
+            var classIndex = (int)(udZooPlanktonClasses.Value - 1);
             if (EVRALIX.Utilities.IsBetween((double)classIndex, 0.0, (double)(m_Classes.Count - 1)))
             {
                 if (System.Windows.Forms.MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259395994), m_Classes[classIndex].Name), EE_Config.ApplicationName(), System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question).Equals(System.Windows.Forms.DialogResult.OK))
                 {
-                    // Entries after classIndex move down by one. The selector and the r62p4NdJMRW
+                    // Entries after classIndex move down by one. The selector and the m_myWaterQualityModule
                     // entry are adjusted to match.
                     m_Classes.RemoveAt(classIndex);
-                    qqKpZ7mgo7u.DataSource = null;
-                    qqKpZ7mgo7u.DataSource = m_Classes;
-                    fWmpZDSoF5k.Text = m_Classes.Count.ToString();
+                    cboZooPlanktonKinetClass.DataSource = null;
+                    cboZooPlanktonKinetClass.DataSource = m_Classes;
+                    numZooplanktonClass.Text = m_Classes.Count.ToString();
                     var count = m_Classes.Count;
-                    HcMpZZ1PAhh.Maximum = count;
-                    HcMpZZ1PAhh.Enabled = count > 0;
+                    udZooPlanktonClasses.Maximum = count;
+                    udZooPlanktonClasses.Enabled = count > 0;
                     // Minimum drops to 0 only when no groups are left, so an empty list can show
                     // 0.
-                    HcMpZZ1PAhh.Minimum = count > 0 ? 1 : 0;
-                    if (HcMpZZ1PAhh.Value > count)
+                    udZooPlanktonClasses.Minimum = count > 0 ? 1 : 0;
+                    if (udZooPlanktonClasses.Value > count)
                     {
-                        HcMpZZ1PAhh.Value = count;
+                        udZooPlanktonClasses.Value = count;
                     }
 
-                    if (HcMpZZ1PAhh.Value == 0m && count > 0m)
+                    if (udZooPlanktonClasses.Value == 0m && count > 0m)
                     {
-                        HcMpZZ1PAhh.Value = 1;
+                        udZooPlanktonClasses.Value = 1;
                     }
 
-                    // The index is 0-based here, so this is the same slot as 19 + bNWp4k9pgHy + k
+                    // The index is 0-based here, so this is the same slot as 19 + m_NAlgae + k
                     // - 1 for the 1-based group k.
-                    r62p4NdJMRW.RemoveAt(19 + bNWp4k9pgHy + classIndex);
+                    m_myWaterQualityModule.RemoveAt(19 + m_NAlgae + classIndex);
                 }
             }
         }
@@ -736,39 +736,39 @@ namespace EVRALIX.EE
             m_Classes = m_Classes ?? new System.Collections.Generic.List<EVRALIX.EFDC.ZooplanktonClass>();
             var count = m_Classes.Count;
             count += 1;
-            EVRALIX.EFDC.ZooplanktonClass newClass = new ZooplanktonClass(count, r62p4NdJMRW.NWQZ, OsRp4vFr9uU.NALGAE);
+            EVRALIX.EFDC.ZooplanktonClass newClass = new ZooplanktonClass(count, m_myWaterQualityModule.NWQZ, m_Model.NALGAE);
             newClass.Name = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104606170), count);
             EVRALIX.EFDC.ZooplanktonClass addedClass = newClass;
             m_Classes.Add(addedClass);
-            fWmpZDSoF5k.Text = count.ToString();
-            var selectedIndex = qqKpZ7mgo7u.SelectedIndex;
+            numZooplanktonClass.Text = count.ToString();
+            var selectedIndex = cboZooPlanktonKinetClass.SelectedIndex;
             // The flag covers the rebind so it does not load a group. Selection is then restored
             // with the flag cleared.
-            ux3p46nPBTh = true;
-            qqKpZ7mgo7u.DataSource = null;
-            qqKpZ7mgo7u.DataSource = m_Classes;
-            ux3p46nPBTh = false;
+            m_SettingValue = true;
+            cboZooPlanktonKinetClass.DataSource = null;
+            cboZooPlanktonKinetClass.DataSource = m_Classes;
+            m_SettingValue = false;
             if (m_Classes.Count > 0)
             {
-                qqKpZ7mgo7u.SelectedIndex = selectedIndex;
+                cboZooPlanktonKinetClass.SelectedIndex = selectedIndex;
             }
 
-            HcMpZZ1PAhh.Maximum = count;
-            HcMpZZ1PAhh.Enabled = count > 0;
+            udZooPlanktonClasses.Maximum = count;
+            udZooPlanktonClasses.Enabled = count > 0;
 
-            if (HcMpZZ1PAhh.Value > count)
+            if (udZooPlanktonClasses.Value > count)
             {
-                HcMpZZ1PAhh.Value = count;
+                udZooPlanktonClasses.Value = count;
             }
 
-            if (HcMpZZ1PAhh.Value == 0m && count > 0m)
+            if (udZooPlanktonClasses.Value == 0m && count > 0m)
             {
-                HcMpZZ1PAhh.Value = 1;
+                udZooPlanktonClasses.Value = 1;
             }
 
-            if (sN5p480iOwi == null)
+            if (zooplanktonModule == null)
             {
-                sN5p480iOwi = new EVRALIX.EFDC.ZooplanktonModule(OsRp4vFr9uU);
+                zooplanktonModule = new EVRALIX.EFDC.ZooplanktonModule(m_Model);
             }
         }
 
@@ -781,11 +781,11 @@ namespace EVRALIX.EE
 
         protected override void Dispose(bool disposing)
         {
-            // Ybhp494fvgT is disposed only when disposing is true. Managed objects must not be
+            // components is disposed only when disposing is true. Managed objects must not be
             // touched from a finalizer.
-            if (disposing && Ybhp494fvgT != null)
+            if (disposing && components != null)
             {
-                Ybhp494fvgT.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

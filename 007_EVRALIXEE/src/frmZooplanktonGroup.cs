@@ -16,121 +16,121 @@ namespace EVRALIX.EE
         {
             // Without a bound group there is nothing to write into, so the sum labels are left as
             // they are.
-            if (this.theZooplanktonGroup == null)
+            if (this.m_ZooplanktonKineticClass == null)
                 return;
 
             // The raw text is copied first and then replaced by its cleaned form, so the stored
             // name never keeps characters that ReplaceIllegalFileChars replaces with '_'.
-            this.theZooplanktonGroup.Name = this.txtName.Text;
-            this.theZooplanktonGroup.Name = EVRALIX.Utilities.ReplaceIllegalFileChars(this.theZooplanktonGroup.Name, '_');
+            this.m_ZooplanktonKineticClass.Name = this.txtName.Text;
+            this.m_ZooplanktonKineticClass.Name = EVRALIX.Utilities.ReplaceIllegalFileChars(this.m_ZooplanktonKineticClass.Name, '_');
 
             // When float.TryParse fails it sets its out argument to 0, so a blank or unparsable
             // box silently writes 0 into the field rather than keeping the old value. The same
             // holds for every TryParse call below.
-            float.TryParse(this.txtStoichiometryNitrogen.Text,   out this.theZooplanktonGroup.stoichiometry.nitrogen_to_carbon_ratio);
-            float.TryParse(this.txtStoichiometryPhosphorus.Text, out this.theZooplanktonGroup.stoichiometry.phosphorus_to_carbon_ratio);
-            float.TryParse(this.txtStoichiometrySilica.Text,     out this.theZooplanktonGroup.stoichiometry.silica_to_carbon_ratio);
+            float.TryParse(this.txtStoichiometricC2N.Text,   out this.m_ZooplanktonKineticClass.stoichiometry.nitrogen_to_carbon_ratio);
+            float.TryParse(this.txtStoichiometricC2P.Text, out this.m_ZooplanktonKineticClass.stoichiometry.phosphorus_to_carbon_ratio);
+            float.TryParse(this.txtStoichiometricC2Si.Text,     out this.m_ZooplanktonKineticClass.stoichiometry.silica_to_carbon_ratio);
 
-            float.TryParse(this.txtGrazingOfLPOC.Text,       out this.theZooplanktonGroup.grazing.utilization_of_LPOC);
-            float.TryParse(this.txtGrazingOfRPOC.Text,       out this.theZooplanktonGroup.grazing.utilization_of_RPOC);
-            float.TryParse(this.txtGrazingOfZOOPL.Text,      out this.theZooplanktonGroup.grazing.utilization_of_ZOOPL);
-            float.TryParse(this.txtGrazingOfDOC.Text,        out this.theZooplanktonGroup.grazing.utilization_of_DOC);
-            float.TryParse(this.txtGrazingCarbonThreshold.Text, out this.theZooplanktonGroup.grazing.carbon_threshold);
-            float.TryParse(this.txtGrazingHalfDensity.Text,  out this.theZooplanktonGroup.grazing.halved_grazing_prey_density);
-            float.TryParse(this.txtGrazingMaximumRation.Text,out this.theZooplanktonGroup.grazing.maximum_ration);
+            float.TryParse(this.txtAssimilationLPOC.Text,       out this.m_ZooplanktonKineticClass.grazing.utilization_of_LPOC);
+            float.TryParse(this.txtAssimilationRPOC.Text,       out this.m_ZooplanktonKineticClass.grazing.utilization_of_RPOC);
+            float.TryParse(this.txtAssimilationZOOPL.Text,      out this.m_ZooplanktonKineticClass.grazing.utilization_of_ZOOPL);
+            float.TryParse(this.txtAssimilationDOC.Text,        out this.m_ZooplanktonKineticClass.grazing.utilization_of_DOC);
+            float.TryParse(this.txtCarbonThreshold.Text, out this.m_ZooplanktonKineticClass.grazing.carbon_threshold);
+            float.TryParse(this.txtConcentrationHalving.Text,  out this.m_ZooplanktonKineticClass.grazing.halved_grazing_prey_density);
+            float.TryParse(this.txtPredationMaxRation.Text,out this.m_ZooplanktonKineticClass.grazing.maximum_ration);
 
-            float.TryParse(this.txtGrazingLowerTemperature.Text, out this.theZooplanktonGroup.grazing.optimal_grazing.lower_temperature);
-            float.TryParse(this.txtGrazingUpperTemperature.Text, out this.theZooplanktonGroup.grazing.optimal_grazing.upper_temperature);
-            float.TryParse(this.txtGrazingLowerCoefficient.Text, out this.theZooplanktonGroup.grazing.optimal_grazing.lower_coefficient);
-            float.TryParse(this.txtGrazingUpperCoefficient.Text, out this.theZooplanktonGroup.grazing.optimal_grazing.upper_coefficient);
+            float.TryParse(this.txtOptimalOxygenLowerTemperature.Text, out this.m_ZooplanktonKineticClass.grazing.optimal_grazing.lower_temperature);
+            float.TryParse(this.txtOptimalOxygenUpperTemp.Text, out this.m_ZooplanktonKineticClass.grazing.optimal_grazing.upper_temperature);
+            float.TryParse(this.txtOptimalOxygenLowerCoefficient.Text, out this.m_ZooplanktonKineticClass.grazing.optimal_grazing.lower_coefficient);
+            float.TryParse(this.txtOptimalOxygenUpperCoefficient.Text, out this.m_ZooplanktonKineticClass.grazing.optimal_grazing.upper_coefficient);
 
-            float.TryParse(this.txtMetabolismReferenceTemperature.Text, out this.theZooplanktonGroup.metabolism.reference_temperature);
-            float.TryParse(this.txtMetabolismEffectSalinity.Text,       out this.theZooplanktonGroup.metabolism.effect_of_temperature);
-            float.TryParse(this.txtMetabolismReferenceRate.Text,        out this.theZooplanktonGroup.metabolism.reference_rate);
-            float.TryParse(this.txtMetabolismDON.Text,                  out this.theZooplanktonGroup.metabolism.fraction_of_nitrogen.DON);
-            float.TryParse(this.txtMetabolismNH4.Text,                  out this.theZooplanktonGroup.metabolism.fraction_of_nitrogen.NH4);
+            float.TryParse(this.txtMetabolismRefTemp1.Text, out this.m_ZooplanktonKineticClass.metabolism.reference_temperature);
+            float.TryParse(this.txtMetabolismTempCoefficient1.Text,       out this.m_ZooplanktonKineticClass.metabolism.effect_of_temperature);
+            float.TryParse(this.txtMetabolismReferenceZooRespirationRate1.Text,        out this.m_ZooplanktonKineticClass.metabolism.reference_rate);
+            float.TryParse(this.txtMetabolismDON.Text,                  out this.m_ZooplanktonKineticClass.metabolism.fraction_of_nitrogen.DON);
+            float.TryParse(this.txtMetabolismNH4.Text,                  out this.m_ZooplanktonKineticClass.metabolism.fraction_of_nitrogen.NH4);
             // The sum labels show what was actually stored after parsing, so a mistyped entry
             // appears here as a missing share of the total.
-            this.lblMetabolismNitrogenSum.Text = string.Format("{0}", this.theZooplanktonGroup.metabolism.fraction_of_nitrogen.DON +
-                                                                      this.theZooplanktonGroup.metabolism.fraction_of_nitrogen.NH4);
-            float.TryParse(this.txtMetabolismDOP.Text, out this.theZooplanktonGroup.metabolism.fraction_of_phosphorus.DOP);
-            float.TryParse(this.txtMetabolismPO4.Text, out this.theZooplanktonGroup.metabolism.fraction_of_phosphorus.PO4);
-            this.lblMetabolismPhosphorusSum.Text = string.Format("{0}", this.theZooplanktonGroup.metabolism.fraction_of_phosphorus.DOP +
-                                                                      this.theZooplanktonGroup.metabolism.fraction_of_phosphorus.PO4);
+            this.txtStoichiometricC2NOrg.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.metabolism.fraction_of_nitrogen.DON +
+                                                                      this.m_ZooplanktonKineticClass.metabolism.fraction_of_nitrogen.NH4);
+            float.TryParse(this.txtMetabolismDOP.Text, out this.m_ZooplanktonKineticClass.metabolism.fraction_of_phosphorus.DOP);
+            float.TryParse(this.txtMetabolismPO4.Text, out this.m_ZooplanktonKineticClass.metabolism.fraction_of_phosphorus.PO4);
+            this.txtStoichiometricC2POrg.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.metabolism.fraction_of_phosphorus.DOP +
+                                                                      this.m_ZooplanktonKineticClass.metabolism.fraction_of_phosphorus.PO4);
 
-            float.TryParse(this.txtPredationReferenceTemperature.Text, out this.theZooplanktonGroup.predation.reference_temperature);
-            float.TryParse(this.txtPredationEffectTemperature.Text,    out this.theZooplanktonGroup.predation.effect_of_temperature);
-            float.TryParse(this.txtPredationReferenceRate.Text,        out this.theZooplanktonGroup.predation.reference_rate);
+            float.TryParse(this.txtPredationReferenceTemperature.Text, out this.m_ZooplanktonKineticClass.predation.reference_temperature);
+            float.TryParse(this.txtPredationEffectOfTemperature.Text,    out this.m_ZooplanktonKineticClass.predation.effect_of_temperature);
+            float.TryParse(this.txtPredationReferenceRate.Text,        out this.m_ZooplanktonKineticClass.predation.reference_rate);
 
-            float.TryParse(this.txtPredationLPOC.Text, out this.theZooplanktonGroup.predation.fraction_of_carbon.LPOC);
-            float.TryParse(this.txtPredationRPOC.Text, out this.theZooplanktonGroup.predation.fraction_of_carbon.RPOC);
-            float.TryParse(this.txtPredationDOC.Text, out this.theZooplanktonGroup.predation.fraction_of_carbon.DOC);
-            this.lblPredationCarbonSum.Text = string.Format("{0}", this.theZooplanktonGroup.predation.fraction_of_carbon.LPOC +
-                                                                   this.theZooplanktonGroup.predation.fraction_of_carbon.RPOC +
-                                                                   this.theZooplanktonGroup.predation.fraction_of_carbon.DOC);
+            float.TryParse(this.txtPredationFractionLPOC_C.Text, out this.m_ZooplanktonKineticClass.predation.fraction_of_carbon.LPOC);
+            float.TryParse(this.txtPredationFractionRPOC_C.Text, out this.m_ZooplanktonKineticClass.predation.fraction_of_carbon.RPOC);
+            float.TryParse(this.txtPredationFractionDOCFractC.Text, out this.m_ZooplanktonKineticClass.predation.fraction_of_carbon.DOC);
+            this.txtPredationTargetOfZooPlC.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.predation.fraction_of_carbon.LPOC +
+                                                                   this.m_ZooplanktonKineticClass.predation.fraction_of_carbon.RPOC +
+                                                                   this.m_ZooplanktonKineticClass.predation.fraction_of_carbon.DOC);
 
-            float.TryParse(this.txtPredationLPON.Text, out this.theZooplanktonGroup.predation.fraction_of_nitrogen.LPON);
-            float.TryParse(this.txtPredationRPON.Text, out this.theZooplanktonGroup.predation.fraction_of_nitrogen.RPON);
-            float.TryParse(this.txtPredationDON.Text,  out this.theZooplanktonGroup.predation.fraction_of_nitrogen.DON);
-            float.TryParse(this.txtPredationNH4.Text,  out this.theZooplanktonGroup.predation.fraction_of_nitrogen.NH4);
-            this.lblPredationNitrogenSum.Text = string.Format("{0}", this.theZooplanktonGroup.predation.fraction_of_nitrogen.LPON +
-                                                                     this.theZooplanktonGroup.predation.fraction_of_nitrogen.RPON +
-                                                                     this.theZooplanktonGroup.predation.fraction_of_nitrogen.DON + 
-                                                                     this.theZooplanktonGroup.predation.fraction_of_nitrogen.NH4);
+            float.TryParse(this.txtPredationFractionLPONFractN.Text, out this.m_ZooplanktonKineticClass.predation.fraction_of_nitrogen.LPON);
+            float.TryParse(this.txtPredationFractionRPONFractN.Text, out this.m_ZooplanktonKineticClass.predation.fraction_of_nitrogen.RPON);
+            float.TryParse(this.txtPredationFractionDONFractN.Text,  out this.m_ZooplanktonKineticClass.predation.fraction_of_nitrogen.DON);
+            float.TryParse(this.txtPredationFractionNH4FractN.Text,  out this.m_ZooplanktonKineticClass.predation.fraction_of_nitrogen.NH4);
+            this.txtPredationTargetOfZooPlU.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.predation.fraction_of_nitrogen.LPON +
+                                                                     this.m_ZooplanktonKineticClass.predation.fraction_of_nitrogen.RPON +
+                                                                     this.m_ZooplanktonKineticClass.predation.fraction_of_nitrogen.DON + 
+                                                                     this.m_ZooplanktonKineticClass.predation.fraction_of_nitrogen.NH4);
             
-            float.TryParse(this.txtPredationLPOP.Text, out this.theZooplanktonGroup.predation.fraction_of_phosphorus.LPOP);
-            float.TryParse(this.txtPredationRPOP.Text, out this.theZooplanktonGroup.predation.fraction_of_phosphorus.RPOP);
-            float.TryParse(this.txtPredationDOP.Text,  out this.theZooplanktonGroup.predation.fraction_of_phosphorus.DOP);
-            float.TryParse(this.txtPredationPO4.Text,  out this.theZooplanktonGroup.predation.fraction_of_phosphorus.PO4);
-            this.lblPredationNitrogenSum.Text = string.Format("{0}", this.theZooplanktonGroup.predation.fraction_of_phosphorus.LPOP +
-                                                                      this.theZooplanktonGroup.predation.fraction_of_phosphorus.RPOP +
-                                                                      this.theZooplanktonGroup.predation.fraction_of_phosphorus.DOP +
-                                                                      this.theZooplanktonGroup.predation.fraction_of_phosphorus.PO4);
+            float.TryParse(this.txtPredationFractionLPOPFractP.Text, out this.m_ZooplanktonKineticClass.predation.fraction_of_phosphorus.LPOP);
+            float.TryParse(this.txtPredationFractionRPOPFractP.Text, out this.m_ZooplanktonKineticClass.predation.fraction_of_phosphorus.RPOP);
+            float.TryParse(this.txtPredationFractionDOPFractP.Text,  out this.m_ZooplanktonKineticClass.predation.fraction_of_phosphorus.DOP);
+            float.TryParse(this.txtPredationFractionPO4FractP.Text,  out this.m_ZooplanktonKineticClass.predation.fraction_of_phosphorus.PO4);
+            this.txtPredationTargetOfZooPlU.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.predation.fraction_of_phosphorus.LPOP +
+                                                                      this.m_ZooplanktonKineticClass.predation.fraction_of_phosphorus.RPOP +
+                                                                      this.m_ZooplanktonKineticClass.predation.fraction_of_phosphorus.DOP +
+                                                                      this.m_ZooplanktonKineticClass.predation.fraction_of_phosphorus.PO4);
 
-            float.TryParse(this.txtPredationSU.Text, out this.theZooplanktonGroup.predation.fraction_of_silica.SU);
-            float.TryParse(this.txtPredationSA.Text, out this.theZooplanktonGroup.predation.fraction_of_silica.SA);
-            this.lblPredationSilicaSum.Text = string.Format("{0}", this.theZooplanktonGroup.predation.fraction_of_silica.SA + 
-                                                                  this.theZooplanktonGroup.predation.fraction_of_silica.SU);
+            float.TryParse(this.txtPredationSU_Fic.Text, out this.m_ZooplanktonKineticClass.predation.fraction_of_silica.SU);
+            float.TryParse(this.txtPredationSA_Fic.Text, out this.m_ZooplanktonKineticClass.predation.fraction_of_silica.SA);
+            this.txtPredationTargetOfZooPlSi.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.predation.fraction_of_silica.SA + 
+                                                                  this.m_ZooplanktonKineticClass.predation.fraction_of_silica.SU);
 
 
             // Only the death fractions are enforced to sum to one before this method runs. The
             // metabolism and predation sums are displayed but never block the write.
-            float.TryParse(this.txtDeathCriticalDO.Text, out this.theZooplanktonGroup.death.critical_DO);
-            float.TryParse(this.txtDeathZeroDOrate.Text, out this.theZooplanktonGroup.death.zero_DO_rate);
+            float.TryParse(this.txtMortalityDO.Text, out this.m_ZooplanktonKineticClass.death.critical_DO);
+            float.TryParse(this.txtMortalityZO.Text, out this.m_ZooplanktonKineticClass.death.zero_DO_rate);
 
-            float.TryParse(this.txtDeathLPOC.Text, out this.theZooplanktonGroup.death.fraction_of_carbon.LPOC);
-            float.TryParse(this.txtDeathRPOC.Text, out this.theZooplanktonGroup.death.fraction_of_carbon.RPOC);
-            float.TryParse(this.txtDeathDOC.Text, out this.theZooplanktonGroup.death.fraction_of_carbon.DOC);
-            this.lblDeathCarbonSum.Text = string.Format("{0}", this.theZooplanktonGroup.death.fraction_of_carbon.LPOC +
-                                                                this.theZooplanktonGroup.death.fraction_of_carbon.RPOC +
-                                                                this.theZooplanktonGroup.death.fraction_of_carbon.DOC);
+            float.TryParse(this.txtMortalityLPOCFractC.Text, out this.m_ZooplanktonKineticClass.death.fraction_of_carbon.LPOC);
+            float.TryParse(this.txtMortalityRPOCFractC.Text, out this.m_ZooplanktonKineticClass.death.fraction_of_carbon.RPOC);
+            float.TryParse(this.txtMortalityDOCFractC.Text, out this.m_ZooplanktonKineticClass.death.fraction_of_carbon.DOC);
+            this.txtMortalityMarineZooC.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.death.fraction_of_carbon.LPOC +
+                                                                this.m_ZooplanktonKineticClass.death.fraction_of_carbon.RPOC +
+                                                                this.m_ZooplanktonKineticClass.death.fraction_of_carbon.DOC);
 
-            float.TryParse(this.txtDeathLPON.Text, out this.theZooplanktonGroup.death.fraction_of_nitrogen.LPON);
-            float.TryParse(this.txtDeathRPON.Text, out this.theZooplanktonGroup.death.fraction_of_nitrogen.RPON);
-            float.TryParse(this.txtDeathDON.Text,  out this.theZooplanktonGroup.death.fraction_of_nitrogen.DON);
-            float.TryParse(this.txtDeathNH4.Text,  out this.theZooplanktonGroup.death.fraction_of_nitrogen.NH4);
-            this.lblDeathNitrogenSum.Text = string.Format("{0}", this.theZooplanktonGroup.death.fraction_of_nitrogen.LPON +
-                                                                 this.theZooplanktonGroup.death.fraction_of_nitrogen.RPON +
-                                                                 this.theZooplanktonGroup.death.fraction_of_nitrogen.DON +
-                                                                 this.theZooplanktonGroup.death.fraction_of_nitrogen.NH4);
+            float.TryParse(this.txtMortalityLPON.Text, out this.m_ZooplanktonKineticClass.death.fraction_of_nitrogen.LPON);
+            float.TryParse(this.txtMortalityRPON.Text, out this.m_ZooplanktonKineticClass.death.fraction_of_nitrogen.RPON);
+            float.TryParse(this.txtMortalityDON.Text,  out this.m_ZooplanktonKineticClass.death.fraction_of_nitrogen.DON);
+            float.TryParse(this.txtMortalityNH4.Text,  out this.m_ZooplanktonKineticClass.death.fraction_of_nitrogen.NH4);
+            this.txtMortalityMarineZooN.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.death.fraction_of_nitrogen.LPON +
+                                                                 this.m_ZooplanktonKineticClass.death.fraction_of_nitrogen.RPON +
+                                                                 this.m_ZooplanktonKineticClass.death.fraction_of_nitrogen.DON +
+                                                                 this.m_ZooplanktonKineticClass.death.fraction_of_nitrogen.NH4);
 
-            float.TryParse(this.txtDeathLPOP.Text, out this.theZooplanktonGroup.death.fraction_of_phosphorus.LPOP);
-            float.TryParse(this.txtDeathRPOP.Text, out this.theZooplanktonGroup.death.fraction_of_phosphorus.RPOP);
-            float.TryParse(this.txtDeathDOP.Text,  out this.theZooplanktonGroup.death.fraction_of_phosphorus.DOP);
-            float.TryParse(this.txtDeathPO4.Text,  out this.theZooplanktonGroup.death.fraction_of_phosphorus.PO4);
-            this.lblDeathPhosphorusSum.Text = string.Format("{0}", this.theZooplanktonGroup.death.fraction_of_phosphorus.LPOP +
-                                                                   this.theZooplanktonGroup.death.fraction_of_phosphorus.RPOP +
-                                                                   this.theZooplanktonGroup.death.fraction_of_phosphorus.DOP +
-                                                                   this.theZooplanktonGroup.death.fraction_of_phosphorus.PO4);
+            float.TryParse(this.txtMortalityLPOP.Text, out this.m_ZooplanktonKineticClass.death.fraction_of_phosphorus.LPOP);
+            float.TryParse(this.txtMortalityRPOP.Text, out this.m_ZooplanktonKineticClass.death.fraction_of_phosphorus.RPOP);
+            float.TryParse(this.txtMortalityDOP.Text,  out this.m_ZooplanktonKineticClass.death.fraction_of_phosphorus.DOP);
+            float.TryParse(this.txtMortalityPO4.Text,  out this.m_ZooplanktonKineticClass.death.fraction_of_phosphorus.PO4);
+            this.txtMortalityMarineZooP.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.death.fraction_of_phosphorus.LPOP +
+                                                                   this.m_ZooplanktonKineticClass.death.fraction_of_phosphorus.RPOP +
+                                                                   this.m_ZooplanktonKineticClass.death.fraction_of_phosphorus.DOP +
+                                                                   this.m_ZooplanktonKineticClass.death.fraction_of_phosphorus.PO4);
 
-            float.TryParse(this.txtDeathSU.Text, out this.theZooplanktonGroup.death.fraction_of_silica.SU);
-            float.TryParse(this.txtDeathSA.Text, out this.theZooplanktonGroup.death.fraction_of_silica.SA);
-            this.lblDeathSilicaSum.Text = string.Format("{0}", this.theZooplanktonGroup.death.fraction_of_silica.SA+
-                                                              this.theZooplanktonGroup.death.fraction_of_silica.SU);
+            float.TryParse(this.txtMortalitySilicaSU.Text, out this.m_ZooplanktonKineticClass.death.fraction_of_silica.SU);
+            float.TryParse(this.txtMortalitySilicaSA.Text, out this.m_ZooplanktonKineticClass.death.fraction_of_silica.SA);
+            this.txtMortalitySi.Text = string.Format("{0}", this.m_ZooplanktonKineticClass.death.fraction_of_silica.SA+
+                                                              this.m_ZooplanktonKineticClass.death.fraction_of_silica.SU);
 
             // Assign to the output class.
-            this.theZooplanktonGroup.predator_flag = this.chkPredator.Checked ? 1 : 0;
-            this.theZooplanktonGroup.prey_flag     = this.chkPrey.Checked     ? 1 : 0;
+            this.m_ZooplanktonKineticClass.predator_flag = this.rbPredator.Checked ? 1 : 0;
+            this.m_ZooplanktonKineticClass.prey_flag     = this.rbPrey.Checked     ? 1 : 0;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -164,7 +164,7 @@ namespace EVRALIX.EE
             EVRALIX.EE_General.GenOpts.Caption = "Set of Zooplankton to Algae Preference";
             // This assumes that both PhytoModule.Classes and grazing.utilization_of_algae hold at
             // least NALGAE entries. If either holds fewer, indexing throws.
-            EVRALIX.EE_General.GenOpts.nOpts = EEMainForm.NALGAE;
+            EVRALIX.EE_General.GenOpts.nOpts = m_Model.NALGAE;
             
             EVRALIX.EE_General.GenOpts.Prompt = new string[EVRALIX.EE_General.GenOpts.nOpts];
             // Fresh arrays are sized to nOpts, so nothing from an earlier use of GenOpts carries
@@ -173,10 +173,10 @@ namespace EVRALIX.EE
             EVRALIX.EE_General.GenOpts.DefToolTips = new string[EVRALIX.EE_General.GenOpts.nOpts];
             for (i = 0; i < EVRALIX.EE_General.GenOpts.nOpts; i++)
             {
-                EVRALIX.EE_General.GenOpts.Prompt[i] = string.Format("Zooplankton's preference for {0}?", EEMainForm.PhytoModule.Classes[i].Name);
+                EVRALIX.EE_General.GenOpts.Prompt[i] = string.Format("Zooplankton's preference for {0}?", m_Model.PhytoModule.Classes[i].Name);
                 // The current preferences are passed as text defaults, and the dialog returns the
                 // edited text in the same Def array.
-                EVRALIX.EE_General.GenOpts.Def[i] = this.theZooplanktonGroup.grazing.utilization_of_algae[i].ToString();
+                EVRALIX.EE_General.GenOpts.Def[i] = this.m_ZooplanktonKineticClass.grazing.utilization_of_algae[i].ToString();
             }
 
             EVRALIX.frmOptionView dlg = new EVRALIX.frmOptionView(null);
@@ -189,7 +189,7 @@ namespace EVRALIX.EE
                     // Any entry that does not parse becomes 0, since TryParse sets val to 0 on
                     // failure.
                     float.TryParse(EVRALIX.EE_General.GenOpts.Def[i], out val);
-                    this.theZooplanktonGroup.grazing.utilization_of_algae[i] = val;
+                    this.m_ZooplanktonKineticClass.grazing.utilization_of_algae[i] = val;
                 }
             }
         }
@@ -199,12 +199,12 @@ namespace EVRALIX.EE
             // Setting Checked to the value it already has raises no CheckedChanged event. The
             // toggle between the two handlers therefore ends after one bounce and leaves exactly
             // one box checked.
-            chkPrey.Checked = !chkPredator.Checked;
+            rbPrey.Checked = !rbPredator.Checked;
         }
 
         private void chkPrey_CheckedChanged(object sender, EventArgs e)
         {
-            chkPredator.Checked = !chkPrey.Checked;
+            rbPredator.Checked = !rbPrey.Checked;
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
@@ -247,30 +247,30 @@ namespace EVRALIX.EE
 
             // An unparsable entry is flagged and takes focus, but checking goes on with 0 for that
             // value. When several entries are bad, focus ends on the last one flagged.
-            if (this.txtDeathRPOC.Text.Trim() != "" &&  !float.TryParse(this.txtDeathRPOC.Text, out RPOC))
+            if (this.txtMortalityRPOCFractC.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityRPOCFractC.Text, out RPOC))
             {
-                this.errorProvider.SetError(this.txtDeathRPOC, "Not a valid number");
-                this.txtDeathRPOC.Focus();
+                this.errorProvider1.SetError(this.txtMortalityRPOCFractC, "Not a valid number");
+                this.txtMortalityRPOCFractC.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathRPOC, "");
+            else this.errorProvider1.SetError(this.txtMortalityRPOCFractC, "");
 
-            if (this.txtDeathLPOC.Text.Trim() != "" &&  !float.TryParse(this.txtDeathLPOC.Text, out LPOC))
+            if (this.txtMortalityLPOCFractC.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityLPOCFractC.Text, out LPOC))
             {
-                this.errorProvider.SetError(this.txtDeathLPOC, "Not a valid number");
-                this.txtDeathLPOC.Focus();
+                this.errorProvider1.SetError(this.txtMortalityLPOCFractC, "Not a valid number");
+                this.txtMortalityLPOCFractC.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathLPOC, "");
+            else this.errorProvider1.SetError(this.txtMortalityLPOCFractC, "");
 
 
-            if (this.txtDeathDOC.Text.Trim() != "" &&  !float.TryParse(this.txtDeathDOC.Text, out DOC))
+            if (this.txtMortalityDOCFractC.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityDOCFractC.Text, out DOC))
             {
-                this.errorProvider.SetError(this.txtDeathDOC, "Not a valid number");
-                this.txtDeathDOC.Focus();
+                this.errorProvider1.SetError(this.txtMortalityDOCFractC, "Not a valid number");
+                this.txtMortalityDOCFractC.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathDOC, "");
+            else this.errorProvider1.SetError(this.txtMortalityDOCFractC, "");
 
             // The label is refreshed on every check, whether or not the check passes.
-            this.lblDeathCarbonSum.Text = String.Format("{0}", LPOC + RPOC + DOC);
+            this.txtMortalityMarineZooC.Text = String.Format("{0}", LPOC + RPOC + DOC);
 
             // An exact comparison with 1 would reject common entries. In float, 0.1 + 0.2 + 0.7
             // may land a few units in the last place away from 1, which is about 1.2e-7 each near
@@ -290,28 +290,28 @@ namespace EVRALIX.EE
             float RPOC = 0.0f;
             float DOC = 0.0f;
 
-            if (this.txtPredationRPOC.Text.Trim() != "" &&  !float.TryParse(this.txtPredationRPOC.Text, out RPOC))
+            if (this.txtPredationFractionRPOC_C.Text.Trim() != "" &&  !float.TryParse(this.txtPredationFractionRPOC_C.Text, out RPOC))
             {
-                this.errorProvider.SetError(this.txtPredationRPOC, "Not a valid number");
-                this.txtPredationRPOC.Focus();
+                this.errorProvider1.SetError(this.txtPredationFractionRPOC_C, "Not a valid number");
+                this.txtPredationFractionRPOC_C.Focus();
             }
-            else this.errorProvider.SetError(this.txtPredationRPOC, "");
+            else this.errorProvider1.SetError(this.txtPredationFractionRPOC_C, "");
 
-            if (this.txtPredationLPOC.Text.Trim() != "" &&  !float.TryParse(this.txtPredationLPOC.Text, out LPOC))
+            if (this.txtPredationFractionLPOC_C.Text.Trim() != "" &&  !float.TryParse(this.txtPredationFractionLPOC_C.Text, out LPOC))
             {
-                this.errorProvider.SetError(this.txtPredationLPOC, "Not a valid number");
-                this.txtPredationLPOC.Focus();
+                this.errorProvider1.SetError(this.txtPredationFractionLPOC_C, "Not a valid number");
+                this.txtPredationFractionLPOC_C.Focus();
             }
-            else this.errorProvider.SetError(this.txtPredationLPOC, "");
+            else this.errorProvider1.SetError(this.txtPredationFractionLPOC_C, "");
 
-            if (this.txtPredationDOC.Text.Trim() != "" &&  !float.TryParse(this.txtPredationDOC.Text, out DOC))
+            if (this.txtPredationFractionDOCFractC.Text.Trim() != "" &&  !float.TryParse(this.txtPredationFractionDOCFractC.Text, out DOC))
             {
-                this.errorProvider.SetError(this.txtPredationDOC, "Not a valid number");
-                this.txtPredationDOC.Focus();
+                this.errorProvider1.SetError(this.txtPredationFractionDOCFractC, "Not a valid number");
+                this.txtPredationFractionDOCFractC.Focus();
             }
-            else this.errorProvider.SetError(this.txtPredationDOC, "");
+            else this.errorProvider1.SetError(this.txtPredationFractionDOCFractC, "");
 
-            this.lblPredationCarbonSum.Text = String.Format("{0}", LPOC + RPOC + DOC);
+            this.txtPredationTargetOfZooPlC.Text = String.Format("{0}", LPOC + RPOC + DOC);
             
             // The result is true only when the three values sum to 1 within 1e-6, with blanks
             // counted as 0.
@@ -326,33 +326,33 @@ namespace EVRALIX.EE
         {
             if (!ckDeathTotal())
             {
-                this.errorProvider.SetError(this.lblDeathCarbonSum, "Values don't add up to 1.0");
-                this.txtDeathRPOC.Focus();
+                this.errorProvider1.SetError(this.txtMortalityMarineZooC, "Values don't add up to 1.0");
+                this.txtMortalityRPOCFractC.Focus();
                 return;
             }
-            else this.errorProvider.Clear();
+            else this.errorProvider1.Clear();
         }
 
         private void txtDeathLPOC_Validated(object sender, EventArgs e)
         {
             if (!ckDeathTotal())
             {
-                this.errorProvider.SetError(this.lblDeathCarbonSum, "Values don't add up to 1.0");
-                this.txtDeathLPOC.Focus();
+                this.errorProvider1.SetError(this.txtMortalityMarineZooC, "Values don't add up to 1.0");
+                this.txtMortalityLPOCFractC.Focus();
                 return;
             }
-            else this.errorProvider.Clear();
+            else this.errorProvider1.Clear();
         }
 
         private void txtDeathDOC_Validated(object sender, EventArgs e)
         {
             if (!ckDeathTotal())
             {
-                this.errorProvider.SetError(this.lblDeathCarbonSum, "Values don't add up to 1.0");
-                this.txtDeathDOC.Focus();
+                this.errorProvider1.SetError(this.txtMortalityMarineZooC, "Values don't add up to 1.0");
+                this.txtMortalityDOCFractC.Focus();
                 return;
             }
-            else this.errorProvider.Clear();
+            else this.errorProvider1.Clear();
         }
 
         /// <summary>
@@ -366,37 +366,37 @@ namespace EVRALIX.EE
             float DON = 0.0f;
             float NH4 = 0.0f;
 
-            if (this.txtDeathRPON.Text.Trim() != "" &&  !float.TryParse(this.txtDeathRPON.Text, out RPON))
+            if (this.txtMortalityRPON.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityRPON.Text, out RPON))
             {
-                this.errorProvider.SetError(this.txtDeathRPON, "Not a valid number");
-                this.txtDeathRPON.Focus();
+                this.errorProvider1.SetError(this.txtMortalityRPON, "Not a valid number");
+                this.txtMortalityRPON.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathRPON, "");
+            else this.errorProvider1.SetError(this.txtMortalityRPON, "");
 
-            if (this.txtDeathLPON.Text.Trim() != "" &&  !float.TryParse(this.txtDeathLPON.Text, out LPON))
+            if (this.txtMortalityLPON.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityLPON.Text, out LPON))
             {
-                this.errorProvider.SetError(this.txtDeathLPON, "Not a valid number");
-                this.txtDeathLPON.Focus();
+                this.errorProvider1.SetError(this.txtMortalityLPON, "Not a valid number");
+                this.txtMortalityLPON.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathLPON, "");
+            else this.errorProvider1.SetError(this.txtMortalityLPON, "");
 
-            if (this.txtDeathDON.Text.Trim() != "" &&  !float.TryParse(this.txtDeathDON.Text, out DON))
+            if (this.txtMortalityDON.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityDON.Text, out DON))
             {
-                this.errorProvider.SetError(this.txtDeathDON, "Not a valid number");
-                this.txtDeathDON.Focus();
+                this.errorProvider1.SetError(this.txtMortalityDON, "Not a valid number");
+                this.txtMortalityDON.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathDON, "");
+            else this.errorProvider1.SetError(this.txtMortalityDON, "");
 
-            if (this.txtDeathNH4.Text.Trim() != "" &&  !float.TryParse(this.txtDeathNH4.Text, out NH4))
+            if (this.txtMortalityNH4.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityNH4.Text, out NH4))
             {
-                this.errorProvider.SetError(this.txtDeathNH4, "Not a valid number");
-                this.txtDeathNH4.Focus();
+                this.errorProvider1.SetError(this.txtMortalityNH4, "Not a valid number");
+                this.txtMortalityNH4.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathNH4, "");
+            else this.errorProvider1.SetError(this.txtMortalityNH4, "");
 
             // The label is set even when the check fails, so the user can see how far the total is
             // from 1.
-            this.lblDeathNitrogenSum.Text = String.Format("{0}", RPON + LPON + DON + NH4);
+            this.txtMortalityMarineZooN.Text = String.Format("{0}", RPON + LPON + DON + NH4);
 
             return EVRALIX.Utilities.IsClose(1.0, RPON + LPON + DON + NH4, 1.0e-6);
         }
@@ -412,35 +412,35 @@ namespace EVRALIX.EE
             float DON = 0.0f;
             float NH4 = 0.0f;
 
-            if (this.txtPredationRPON.Text.Trim() != "" &&  !float.TryParse(this.txtPredationRPON.Text, out RPON))
+            if (this.txtPredationFractionRPONFractN.Text.Trim() != "" &&  !float.TryParse(this.txtPredationFractionRPONFractN.Text, out RPON))
             {
-                this.errorProvider.SetError(this.txtPredationRPON, "Not a valid number");
-                this.txtPredationRPON.Focus();
+                this.errorProvider1.SetError(this.txtPredationFractionRPONFractN, "Not a valid number");
+                this.txtPredationFractionRPONFractN.Focus();
             }
-            else this.errorProvider.SetError(this.txtPredationRPON, "");
+            else this.errorProvider1.SetError(this.txtPredationFractionRPONFractN, "");
 
-            if (this.txtPredationLPON.Text.Trim() != "" &&  !float.TryParse(this.txtPredationLPON.Text, out LPON))
+            if (this.txtPredationFractionLPONFractN.Text.Trim() != "" &&  !float.TryParse(this.txtPredationFractionLPONFractN.Text, out LPON))
             {
-                this.errorProvider.SetError(this.txtPredationLPON, "Not a valid number");
-                this.txtPredationLPON.Focus();
+                this.errorProvider1.SetError(this.txtPredationFractionLPONFractN, "Not a valid number");
+                this.txtPredationFractionLPONFractN.Focus();
             }
-            else this.errorProvider.SetError(this.txtPredationLPON, "");
+            else this.errorProvider1.SetError(this.txtPredationFractionLPONFractN, "");
 
-            if (this.txtPredationDON.Text.Trim() != "" &&  !float.TryParse(this.txtPredationDON.Text, out DON))
+            if (this.txtPredationFractionDONFractN.Text.Trim() != "" &&  !float.TryParse(this.txtPredationFractionDONFractN.Text, out DON))
             {
-                this.errorProvider.SetError(this.txtPredationDON, "Not a valid number");
-                this.txtPredationDON.Focus();
+                this.errorProvider1.SetError(this.txtPredationFractionDONFractN, "Not a valid number");
+                this.txtPredationFractionDONFractN.Focus();
             }
-            else this.errorProvider.SetError(this.txtPredationDON, "");
+            else this.errorProvider1.SetError(this.txtPredationFractionDONFractN, "");
 
-             if (this.txtPredationNH4.Text.Trim() != "" &&  !float.TryParse(this.txtPredationNH4.Text, out NH4))
+             if (this.txtPredationFractionNH4FractN.Text.Trim() != "" &&  !float.TryParse(this.txtPredationFractionNH4FractN.Text, out NH4))
             {
-                this.errorProvider.SetError(this.txtPredationNH4, "Not a valid number");
-                this.txtPredationNH4.Focus();
+                this.errorProvider1.SetError(this.txtPredationFractionNH4FractN, "Not a valid number");
+                this.txtPredationFractionNH4FractN.Focus();
             }
-            else this.errorProvider.SetError(this.txtPredationNH4, "");
+            else this.errorProvider1.SetError(this.txtPredationFractionNH4FractN, "");
 
-            this.lblPredationNitrogenSum.Text = String.Format("{0}", RPON + LPON + DON+ NH4);
+            this.txtPredationTargetOfZooPlU.Text = String.Format("{0}", RPON + LPON + DON+ NH4);
 
             return EVRALIX.Utilities.IsClose(1.0, RPON + LPON + DON+ NH4, 1.0e-6);
         }
@@ -453,41 +453,41 @@ namespace EVRALIX.EE
         {
             if (!ckDeathNitrogenTotal())
             {
-                this.errorProvider.SetError(this.lblDeathNitrogenSum, "Values don't add up to 1.0");
-                this.txtDeathRPON.Focus();
+                this.errorProvider1.SetError(this.txtMortalityMarineZooN, "Values don't add up to 1.0");
+                this.txtMortalityRPON.Focus();
                 return;
             }
-            else this.errorProvider.Clear();
+            else this.errorProvider1.Clear();
         }
         private void txtDeathLPON_Validated(object sender, EventArgs e)
         {
             if (!ckDeathNitrogenTotal())
             {
-                this.errorProvider.SetError(this.lblDeathNitrogenSum, "Values don't add up to 1.0");
-                this.txtDeathLPON.Focus();
+                this.errorProvider1.SetError(this.txtMortalityMarineZooN, "Values don't add up to 1.0");
+                this.txtMortalityLPON.Focus();
                 return;
             }
-            else this.errorProvider.Clear();
+            else this.errorProvider1.Clear();
         }
         private void txtDeathDON_Validated(object sender, EventArgs e)
         {
             if (!ckDeathNitrogenTotal())
             {
-                this.errorProvider.SetError(this.lblDeathNitrogenSum, "Values don't add up to 1.0");
-                this.txtDeathDON.Focus();
+                this.errorProvider1.SetError(this.txtMortalityMarineZooN, "Values don't add up to 1.0");
+                this.txtMortalityDON.Focus();
                 return;
             }
-            else this.errorProvider.Clear();
+            else this.errorProvider1.Clear();
         }
         private void txtDeathNH4_Validated(object sender, EventArgs e)
         {
             if (!ckDeathNitrogenTotal())
             {
-                this.errorProvider.SetError(this.lblDeathNitrogenSum, "Values don't add up to 1.0");
-                this.txtDeathNH4.Focus();
+                this.errorProvider1.SetError(this.txtMortalityMarineZooN, "Values don't add up to 1.0");
+                this.txtMortalityNH4.Focus();
                 return;
             }
-            else this.errorProvider.Clear();
+            else this.errorProvider1.Clear();
         }
 
         /// <summary>
@@ -501,36 +501,36 @@ namespace EVRALIX.EE
             float DOP = 0.0f;
             float PO4 = 0.0f;
 
-            if (this.txtDeathRPOP.Text.Trim() != "" &&  !float.TryParse(this.txtDeathRPOP.Text, out RPOP))
+            if (this.txtMortalityRPOP.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityRPOP.Text, out RPOP))
             {
-                this.errorProvider.SetError(this.txtDeathRPOP, "Not a valid number");
-                this.txtDeathRPOP.Focus();
+                this.errorProvider1.SetError(this.txtMortalityRPOP, "Not a valid number");
+                this.txtMortalityRPOP.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathRPOP, "");
+            else this.errorProvider1.SetError(this.txtMortalityRPOP, "");
 
-            if (this.txtDeathLPOP.Text.Trim() != "" &&  !float.TryParse(this.txtDeathLPOP.Text, out LPOP))
+            if (this.txtMortalityLPOP.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityLPOP.Text, out LPOP))
             {
-                this.errorProvider.SetError(this.txtDeathLPOP, "Not a valid number");
-                this.txtDeathLPOP.Focus();
+                this.errorProvider1.SetError(this.txtMortalityLPOP, "Not a valid number");
+                this.txtMortalityLPOP.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathLPOP, "");
+            else this.errorProvider1.SetError(this.txtMortalityLPOP, "");
 
-            if (this.txtDeathDOP.Text.Trim() != "" &&  !float.TryParse(this.txtDeathDOP.Text, out DOP))
+            if (this.txtMortalityDOP.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityDOP.Text, out DOP))
             {
-                this.errorProvider.SetError(this.txtDeathDOP, "Not a valid number");
-                this.txtDeathDOP.Focus();
+                this.errorProvider1.SetError(this.txtMortalityDOP, "Not a valid number");
+                this.txtMortalityDOP.Focus();
             }
-            else this.errorProvider.SetError(this.txtDeathDOP, "");
+            else this.errorProvider1.SetError(this.txtMortalityDOP, "");
 
-             if (this.txtDeathPO4.Text.Trim() != "" &&  !float.TryParse(this.txtDeathPO4.Text, out PO4))
+             if (this.txtMortalityPO4.Text.Trim() != "" &&  !float.TryParse(this.txtMortalityPO4.Text, out PO4))
              {
-                this.errorProvider.SetError(this.txtDeathPO4, "Not a valid number");
-                this.txtDeathPO4.Focus();
+                this.errorProvider1.SetError(this.txtMortalityPO4, "Not a valid number");
+                this.txtMortalityPO4.Focus();
              }
-            else this.errorProvider.SetError(this.txtDeathPO4, "");
+            else this.errorProvider1.SetError(this.txtMortalityPO4, "");
 
             // The label shows the parsed total even when the check fails.
-            this.lblDeathPhosphorusSum.Text = String.Format("{0}", RPOP + LPOP + DOP + PO4);
+            this.txtMortalityMarineZooP.Text = String.Format("{0}", RPOP + LPOP + DOP + PO4);
 
             return EVRALIX.Utilities.IsClose(1.0, RPOP + LPOP + DOP + PO4, 1.0e-6);
         }
@@ -542,11 +542,11 @@ namespace EVRALIX.EE
         {
              if (!ckDeathPhosphorusTotal())
             {
-                this.errorProvider.SetError(this.lblDeathPhosphorusSum, "Values don't add up to 1.0");
-                this.txtDeathRPOP.Focus();
+                this.errorProvider1.SetError(this.txtMortalityMarineZooP, "Values don't add up to 1.0");
+                this.txtMortalityRPOP.Focus();
                 return;
             }
-            else this.errorProvider.Clear();
+            else this.errorProvider1.Clear();
         }
     }
 }
