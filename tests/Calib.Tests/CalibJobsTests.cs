@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using EVRALIX;
 using EVRALIX.EE;
 using EVRALIX.EFDC;
@@ -63,7 +65,7 @@ namespace Calib.Tests
         }
 
         /// <summary>The model above, run by the solver stand-in in its folder, then opened with its results.</summary>
-        Model RunModel(string name)
+        internal Model RunModel(string name)
         {
             string folder = Path.Combine(root, name);
             NewModel().SaveASCII(Directory.CreateDirectory(folder).FullName, new IODiagnostic(), null, null);
@@ -294,6 +296,36 @@ namespace Calib.Tests
             }
             velocity.Close();
             Assert.True(moving);
+        }
+    
+        [Fact]
+        public void LongitudinalProfileAlongAGridColumn()
+        {
+            Model model = RunModel("profile");
+
+            // As the profile dialog applies a grid column (4) as the profile's line.
+            var chart = new EFDCChart();
+            model.IJin = 4;
+            model.LPOpt = 1;
+            chart.UpdateProfile(4, 1);
+            double length;
+            List<Cell> cells;
+            ChartProfile line = ChartProfile.Get_RM(model, chart, "", out length, out cells);
+            Assert.Equal(new[] { 3, 4, 5 }, cells.Select(c => c.Row));
+            Assert.All(cells, c => Assert.Equal(4, c.Col));
+            Assert.Equal(new double[] { 50, 150, 250 }, line.CellProfiles.Select(c => c.RM));
+            Assert.Equal(250, length);
+
+            // The water column along it at the end of the run, as the slice view reads it: its
+            // layers' thicknesses, which add up to each cell's depth.
+            var depth = model.GetParameter(Parameters.WaterDepth);
+            var profile = new ChartProfile(chart, 1, model) { ViewLayer = new EFDC_Layer(1, model, depth) };
+            foreach (CellProfile c in line.CellProfiles)
+                profile.CellProfiles.Add(new CellProfile(c));
+            chart.Profiles.Add(profile);
+            EE_VPSlides.UpdateTimes(chart, new PictureBox(), model, model.Results.Times[24], new IODiagnostic());
+            float[] d = depth.GetPlanViewValues(-1, 24, new LayerOptions())[0];
+            Assert.All(profile.CellProfiles, c => Assert.Equal(d[c.cell.ID - 1], c.data.Sum(), 4));
         }
     }
 }
