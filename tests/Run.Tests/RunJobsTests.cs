@@ -104,6 +104,8 @@ namespace Run.Tests
             var diag = new IODiagnostic { WorkPath = folder };
             model.LoadFromFiles(diag);
             Assert.True(diag.ErrorCount == 0, diag.Errors);
+            // As the program keeps its open models.
+            new ModelManager().Add(model);
             return model;
         }
 
@@ -133,7 +135,9 @@ namespace Run.Tests
             {
                 EVRALIX.EFDC.Model model = Open(folder);
                 var diag = new IODiagnostic();
-                using (var control = new frmModelControl(null, model, ref diag))
+                // The tree opens as the main window's model control job opens it, inside the window.
+                using (var main = new frmMain())
+                using (var control = new frmModelControl(main, model, ref diag))
                 {
                     Assert.NotEmpty(Field<TreeView>(control, "treeMenu").Nodes);
 
@@ -225,7 +229,7 @@ namespace Run.Tests
                     Assert.True(model.Results.IsOutputWSReady);
                     Assert.Equal(25, model.Results.Times.Length);
                     Assert.Equal(1.0, model.Results.Times[24], 3);
-                    float[] last = model.Parameters.GetParameter(Parameters.WaterDepth).GetPlanViewValues(24, 0, new LayerOptions())[0];
+                    float[] last = model.Parameters.GetParameter(Parameters.WaterDepth).GetPlanViewValues(1.0, 24, new LayerOptions())[0];
                     Cell[] cells = model.Grid.Cells.ToArray();
                     double[] surface = cells.Select((c, l) => (double)c.BELV + last[l]).ToArray();
                     Assert.True(surface.Max() - surface.Min() < cells.Max(c => c.BELV + c.Depth) - cells.Min(c => c.BELV + c.Depth));
@@ -246,10 +250,8 @@ namespace Run.Tests
         {
             string folder = NewModel("warm", 3, 100, 300, 300);
             EVRALIX.EFDC.Model model = Open(folder);
-            model.Manager = new ModelManager();
-            model.Manager.Add(model);
             RunSolver(model);
-            float[] atHalfDay = model.Parameters.GetParameter(Parameters.WaterDepth).GetPlanViewValues(12, 0, new LayerOptions())[0];
+            float[] atHalfDay = model.Parameters.GetParameter(Parameters.WaterDepth).GetPlanViewValues(0.5, 12, new LayerOptions())[0];
 
             string warm = Path.Combine(root, "warm-start");
             Directory.CreateDirectory(warm);
@@ -297,7 +299,7 @@ namespace Run.Tests
                     Field<ComboBox>(nesting, "ComboBoxW83").SelectedItem = fine;
                     Field<CheckBox>(nesting, "CheckBoxW63").Checked = true;
                     using (new DialogCloser())
-                        Click(nesting, "Button1");
+                        Click(nesting, "ButtonW7");
                     Assert.Equal(DialogResult.OK, nesting.DialogResult);
                 }
                 return true;
