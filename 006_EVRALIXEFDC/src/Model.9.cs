@@ -48,8 +48,17 @@ namespace EVRALIX.EFDC
         /// <summary>Other input files by position; entry 34 is the bed temperature file.</summary>
         public List<string> InputFileNamesList = new List<string>(Enumerable.Repeat(string.Empty, 34)) { Constants.FILE_BEDTEMP };
 
-        /// <summary>Line counts of the inventoried files, in the order of the inventory.</summary>
-        public int[] FileLinesList => fileList == null ? new int[0] : fileList.List.Select(x => x.LineCount).ToArray();
+        /// <summary>Line counts of the inventoried files, in the order of the inventory; a position
+        /// past the list reads 0 lines, as the inventory's own entries do (the load reports a step by
+        /// a fixed position, which the options may not have listed).</summary>
+        public FileLineCounts FileLinesList => new FileLineCounts(fileList);
+
+        public class FileLineCounts
+        {
+            readonly FileInventory inventory;
+            public FileLineCounts(FileInventory inventory) { this.inventory = inventory; }
+            public int this[int index] => inventory == null ? 0 : inventory.List[index].LineCount;
+        }
         #endregion
 
         /// <summary>

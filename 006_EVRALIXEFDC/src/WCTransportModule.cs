@@ -468,12 +468,15 @@ namespace EVRALIX.EFDC
                                 // so a short file leaves the remaining classes as they were.
                                 fline = sr.ReadLine().Trim();
                                 rowcount++;
-                            } while (!sr.EndOfStream && (string.IsNullOrEmpty(fline) || Utilities.Comments.Contains(fline[0]))); // OR a '; ' character
+                            } while (!sr.EndOfStream && (string.IsNullOrEmpty(fline) || Utilities.Comments.Contains(fline[0])
+                                // the EEMS10 form the writer writes: its namelist lines up to "NS=<aggregate flag>"
+                                || fline[0] == '&' || fline[0] == '/' || (fline.Contains("=") && !fline.StartsWith("NS=")))); // OR a '; ' character
                         }
                         catch { }
 
                         if (fline != null)
                         {
+                            if (fline.StartsWith("NS=")) fline = fline.Substring(3);
                             substr = Regex.Split(fline.Trim(), "\\s+");
                             if (substr.Length >= 1)
                             {
@@ -497,7 +500,8 @@ namespace EVRALIX.EFDC
                                     continue;
                                 }
 
-                                substr = Regex.Split(fline.Trim(), "\\s+");
+                                // An EEMS10 row " LCT=2,  I=3,  J=3  !  v1 v2" holds the EEMS85 row's numbers.
+                                substr = Regex.Split(Regex.Replace(fline, "[A-Z]+=|,|!", " ").Trim(), "\\s+");
 
                                 //Special check. read file might contain column header starting with a number 1
                                 if (substr.Length >= NK)
@@ -591,7 +595,8 @@ namespace EVRALIX.EFDC
             int aggregateFlag = 1;  //collectively aggregate into one file input
             int k = m_model.Grid.KC;
             //File name is always in lower case
-            string fpath = Path.Combine(strPath, fileName.ToLower());
+            // (it was: on Linux names differ by case, so the file is written under the name its reader opens)
+            string fpath = Path.Combine(strPath, fileName);
             int i, j;
             try
             {

@@ -143,6 +143,8 @@ namespace Bounds.Tests.WithModel
             var model = new Model();
             var diag = new IODiagnostic { WorkPath = folder };
             model.LoadFromFiles(diag);
+            // As the main window opens a model: its boundary groups come from the configuration file.
+            new EE_Config(model).ReadFromFile(Path.Combine(folder, model.ConfigurationFileName));
             // The master file reader misreads four cards of its own save (C70, C84, C87, C91A: a
             // 006 reader gap, see Model.Tests); every other card must read back.
             string[] errors = (diag.Errors ?? "").Split('\n').Where(l => l.Trim().Length > 0 && !System.Text.RegularExpressions.Regex.IsMatch(l, @"^Card C(70|84|87|91A),")).ToArray();
@@ -154,6 +156,8 @@ namespace Bounds.Tests.WithModel
         {
             string saved = Path.Combine(root, name);
             Directory.CreateDirectory(saved);
+            // As the main window saves a model: the configuration file, then the input files.
+            new EE_Config(model).WriteToFile(Path.Combine(saved, model.ConfigurationFileName));
             model.SaveASCII(saved, new IODiagnostic(), null, null);
             return Open(saved);
         }
