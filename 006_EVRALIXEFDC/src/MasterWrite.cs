@@ -192,6 +192,15 @@ namespace EVRALIX.EFDC
             // and bed load options.
             { "C36B", "C36A" }, { "C37", "C36B" }, { "C38", "C37" }, { "C39", "C38" }, { "C40", "C39" },
             { "C41", "C40" }, { "C42", "C41" }, { "C42A", "C42" }, { "C43", "C42A" },
+            // The toxics (the toxics form's job): the classes (the GVC layout under C43, the EVRALIX
+            // one under C43A), kinetics, volatilization, the GVC diffusion layout (C44),
+            // partitioning, carbon and deposition (C44A..C45E). The EVRALIX layouts of C43A..C43E
+            // are read only from files marked as version 8.3 or later, and the EVRALIX diffusion
+            // card (TOXDIFF$) is left unlabelled: without that mark the reader would take it in the
+            // GVC layout.
+            { "C43A", "C43" }, { "C43B", "C43A" }, { "C43C", "C43B" }, { "C43D", "C43C" }, { "C43E", "C43D" }, { "C44", "C43E" },
+            { "C45", "C44" }, { "C45A", "C44A" }, { "C45B", "C45" }, { "C45C", "C45A" }, { "C45D", "C45B" }, { "C45E", "C45C" },
+            { "C46", "C45D" }, { "C46A", "C45E" },
         };
 
         /// <summary>
@@ -205,6 +214,9 @@ namespace EVRALIX.EFDC
         static void WriteCardLabel(StreamWriter fo, Model model, string card, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             string label = CardLabels.TryGetValue(card, out string l) ? l : "C0";
+            // The GVC layouts of the toxic classes and diffusion hold data for GVC models only.
+            if ((card == "C43A" || card == "C45") && !model.IsEFDC_GVC)
+                label = "C0";
             if (card == "C1")
                 label += " Short Title: " + model.ProjectTitle;
             else if (card == "C3" && !model.IsEFDC_GVC)

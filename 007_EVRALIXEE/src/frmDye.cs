@@ -276,7 +276,7 @@ namespace EVRALIX.EE
                     if (nwqv != m_model.NDYE)
                     {
                         m_model.NDYE = nwqv;
-                        Parameter p = m_model.GetParameter(Parameters.NDYE);
+                        Parameter p = m_model.GetParameter(Parameters.Dye);
                         // The NDYE parameter's class count is kept in step with the model.
                         if (p != null) p.Classes = nwqv;
                         SetControls();

@@ -87,12 +87,12 @@ namespace EVRALIX.EE
                 for (int jj = 0; jj < m_Model.NSXD; jj++)
                 {
                     SedBed.MassIC[jj][j]
-                                  = SedBed.MassIC[jj][j].Reverse().ToArray();
+                                  = Enumerable.Reverse(SedBed.MassIC[jj][j]).ToArray();
                 }
-                SedBed.ThicknessIC[j] = SedBed.ThicknessIC[j].Reverse().ToArray();
-                SedBed.WetDensityIC[j] = SedBed.WetDensityIC[j].Reverse().ToArray();
-                SedBed.PorosityIC[j] = SedBed.PorosityIC[j].Reverse().ToArray();
-                SedBed.VoidRatioIC[j] = SedBed.VoidRatioIC[j].Reverse().ToArray();
+                SedBed.ThicknessIC[j] = Enumerable.Reverse(SedBed.ThicknessIC[j]).ToArray();
+                SedBed.WetDensityIC[j] = Enumerable.Reverse(SedBed.WetDensityIC[j]).ToArray();
+                SedBed.PorosityIC[j] = Enumerable.Reverse(SedBed.PorosityIC[j]).ToArray();
+                SedBed.VoidRatioIC[j] = Enumerable.Reverse(SedBed.VoidRatioIC[j]).ToArray();
             }
         }
 
@@ -343,7 +343,7 @@ namespace EVRALIX.EE
 
                 if (rdoDSM.Checked)
                 {
-                    BedSediment.ReadDSM(txtCorePath.Text, ref polygons, ref samples);
+                    BedSediment.ReadDSM(txtCorePath.Text, out polygons, out samples);
                     if (coreLayer != null)
                         coreLayer.Type = LayerType.SEDLAYER_DSM;
                 }
@@ -560,7 +560,7 @@ namespace EVRALIX.EE
 
             if (rdoDSM.Checked)
             {
-                BedSediment.ReadDSM(txtCorePath.Text, ref polygons, ref samples);
+                BedSediment.ReadDSM(txtCorePath.Text, out polygons, out samples);
                 if (polygons == null || samples == null)
                 {
                     Cursor = Cursors.Default;
@@ -579,7 +579,7 @@ namespace EVRALIX.EE
                 if (SedBedCorelyr != null)
                 {
                     SedBedCorelyr.Type = LayerType.SEDLAYER_DSM;
-                    frmTextReport report = new frmTextReport(BedSediment.BedCoresInfo(SedBedCorelyr));
+                    frmTextReport report = new frmTextReport(BedSediment.BedCoresInfo((EE_BedCoreViewLayer)SedBedCorelyr));
                     Utilities.SetControlCenter(this, report);
                     report.ShowDialog(this);
                 }
@@ -665,15 +665,15 @@ namespace EVRALIX.EE
                     if (m_ActiveCells == null || m_ActiveCells[j])
                     {
 
-                        m_SedModule.ThicknessIC[j] = m_SedModule.ThicknessIC[j].Reverse().ToArray();
-                        m_SedModule.WetDensityIC[j] = m_SedModule.WetDensityIC[j].Reverse().ToArray();
-                        m_SedModule.PorosityIC[j] = m_SedModule.PorosityIC[j].Reverse().ToArray();
-                        m_SedModule.VoidRatioIC[j] = m_SedModule.VoidRatioIC[j].Reverse().ToArray();
+                        m_SedModule.ThicknessIC[j] = Enumerable.Reverse(m_SedModule.ThicknessIC[j]).ToArray();
+                        m_SedModule.WetDensityIC[j] = Enumerable.Reverse(m_SedModule.WetDensityIC[j]).ToArray();
+                        m_SedModule.PorosityIC[j] = Enumerable.Reverse(m_SedModule.PorosityIC[j]).ToArray();
+                        m_SedModule.VoidRatioIC[j] = Enumerable.Reverse(m_SedModule.VoidRatioIC[j]).ToArray();
 
                         for (int jj = 0; jj < m_Model.NSXD; jj++)
                         {
-                            m_SedModule.MassIC[jj][j] = m_SedModule.MassIC[jj][j].Reverse().ToArray();
-                            m_SedModule.FractionIC[jj][j] = m_SedModule.FractionIC[jj][j].Reverse().ToArray();
+                            m_SedModule.MassIC[jj][j] = Enumerable.Reverse(m_SedModule.MassIC[jj][j]).ToArray();
+                            m_SedModule.FractionIC[jj][j] = Enumerable.Reverse(m_SedModule.FractionIC[jj][j]).ToArray();
                         }
 
                         for (int i = 0; i < 2; i++)

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EVRALIX.EFDC;
 using static EVRALIX.CommonLib;
-using EVRALIX.UserControls;
 
 namespace EVRALIX.EE
 {

@@ -23,675 +23,675 @@ namespace EVRALIX.EE
             DataGridViewCellStyle dataGridViewCellStyle9 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle10 = new DataGridViewCellStyle();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(frmSEDZLJInput));
-            groupBoxHeader = new GroupBox();
-            labelHeader1 = new Label();
-            labelHeaderNote = new Label();
-            textBoxHeader2 = new TextBox();
-            labelHeader2 = new Label();
-            textBoxHeader1 = new TextBox();
-            tabControlMain = new TabControl();
-            tabPage1 = new TabPage();
-            groupBoxOption = new GroupBox();
-            labelOption = new Label();
-            buttonOption = new Button();
-            radioButtonOption3 = new RadioButton();
-            radioButtonOption2 = new RadioButton();
-            radioButtonOption1 = new RadioButton();
-            groupBoxAction = new GroupBox();
-            buttonAction = new Button();
-            checkBoxAction = new CheckBox();
-            groupBoxFlags = new GroupBox();
-            checkBoxFlag2 = new CheckBox();
-            checkBoxFlag1 = new CheckBox();
-            groupBoxSource = new GroupBox();
-            buttonBrowse = new Button();
-            comboBoxSource = new ComboBox();
-            labelSource = new Label();
-            groupBoxSettings = new GroupBox();
-            textBoxSetting3 = new TextBox();
-            labelSetting3 = new Label();
-            checkBoxOption4 = new CheckBox();
-            textBoxSetting2 = new TextBox();
-            checkBoxOption3 = new CheckBox();
-            textBoxSetting1 = new TextBox();
-            textBoxSetting5 = new TextBox();
-            textBoxSetting4 = new TextBox();
-            labelSetting2 = new Label();
-            checkBoxOption2 = new CheckBox();
-            labelSetting5 = new Label();
-            labelSetting1 = new Label();
-            labelSetting4 = new Label();
-            checkBoxOption1 = new CheckBox();
-            tabPage2 = new TabPage();
-            groupBoxTable = new GroupBox();
-            dataGridViewTable = new DataGridView();
-            columnTable1 = new DataGridViewTextBoxColumn();
-            columnTable2 = new DataGridViewTextBoxColumn();
-            columnTable3 = new DataGridViewTextBoxColumn();
-            columnTable4 = new DataGridViewTextBoxColumn();
-            columnTable5 = new DataGridViewTextBoxColumn();
-            groupBoxTableButtons = new GroupBox();
-            buttonTable2 = new Button();
-            buttonTable1 = new Button();
-            tabPage3 = new TabPage();
-            groupBoxOutput = new GroupBox();
-            groupBoxOutputSelection = new GroupBox();
-            comboBoxOutput = new ComboBox();
-            textBoxOutput2 = new TextBox();
-            labelOutput2 = new Label();
-            textBoxOutput1 = new TextBox();
-            labelOutput1 = new Label();
-            groupBoxOutputOptions = new GroupBox();
-            textBoxOutputOption = new TextBox();
-            labelOutputOption = new Label();
-            checkBoxOutputOption2 = new CheckBox();
-            checkBoxOutputOption1 = new CheckBox();
-            groupBoxOutputGrid = new GroupBox();
-            dataGridViewOutput = new DataGridView();
-            columnOutput1 = new DataGridViewTextBoxColumn();
-            columnOutput2 = new DataGridViewTextBoxColumn();
-            columnOutput3 = new DataGridViewTextBoxColumn();
-            textBoxOutputCount = new TextBox();
-            labelOutputCount = new Label();
-            textBoxOutputInterval = new TextBox();
-            labelOutputInterval = new Label();
-            textBoxOutputValue = new TextBox();
-            labelOutputValue = new Label();
-            tabPage4 = new TabPage();
-            groupBoxData = new GroupBox();
-            dataGridViewData = new DataGridView();
-            tabPage5 = new TabPage();
-            panelCheck = new Panel();
-            groupBoxCheck = new GroupBox();
-            splitContainerCheck = new SplitContainer();
-            groupBoxCheckSummary = new GroupBox();
-            dataGridViewCheckSummary = new DataGridView();
-            groupBoxCheckCells = new GroupBox();
-            dataGridViewCheckCells = new DataGridView();
-            panelCheckBottom = new Panel();
-            textBoxCheckMax = new TextBox();
-            buttonCheckApply = new Button();
-            labelCheckMin = new Label();
-            labelCheckMax = new Label();
-            textBoxCheckMin = new TextBox();
-            panelCheckTop = new Panel();
-            textBoxCheckIndex = new TextBox();
-            labelCheckLayer = new Label();
-            numericUpDownCheckLayer = new NumericUpDown();
-            comboBoxCheckType = new ComboBox();
-            textBoxCheckValue2 = new TextBox();
-            textBoxCheckValue1 = new TextBox();
-            labelCheckValue2 = new Label();
-            labelCheckValue1 = new Label();
-            panelCheckHeader = new Panel();
-            textBoxCheckHeader = new TextBox();
-            labelCheckHeader = new Label();
-            tabPage6 = new TabPage();
-            checkBoxMethod = new CheckBox();
-            textBoxMethod = new TextBox();
-            groupBoxMethod = new GroupBox();
-            buttonMethod2 = new Button();
-            buttonMethod1 = new Button();
-            groupBoxMethodMode = new GroupBox();
-            radioButtonMethodMode2 = new RadioButton();
-            radioButtonMethodMode1 = new RadioButton();
-            textBoxMethodFile = new TextBox();
-            labelMethodFile = new Label();
-            labelMethodNote = new Label();
-            radioButtonMethod2 = new RadioButton();
-            radioButtonMethod1 = new RadioButton();
-            labelMethod = new Label();
-            tabPage7 = new TabPage();
-            checkBoxExport2 = new CheckBox();
-            checkBoxExport1 = new CheckBox();
-            comboBoxExport = new ComboBox();
-            labelExportTitle = new Label();
-            labelExport = new Label();
-            tabPage8 = new TabPage();
-            groupBoxResultsTable = new GroupBox();
-            dataGridViewResults = new DataGridView();
-            groupBoxResults2 = new GroupBox();
-            textBoxResults2 = new TextBox();
-            labelResults2 = new Label();
-            checkBoxResults2 = new CheckBox();
-            groupBoxResults1 = new GroupBox();
-            textBoxResults1 = new TextBox();
-            labelResults1 = new Label();
-            checkBoxResults1 = new CheckBox();
-            buttonCancel = new Button();
-            buttonOK = new Button();
-            statusStrip = new StatusStrip();
+            groupBox7 = new GroupBox();
+            label15 = new Label();
+            label16 = new Label();
+            txt_SedSteadyState = new TextBox();
+            label17 = new Label();
+            txtMaxDepLimit = new TextBox();
+            tabControl2 = new TabControl();
+            tabPage11 = new TabPage();
+            groupBox17 = new GroupBox();
+            label7 = new Label();
+            btnInSED = new Button();
+            rbtn_SaveCoreFile = new RadioButton();
+            rbtn_ReadCoreFile = new RadioButton();
+            cbtn_Old_format = new RadioButton();
+            groupBox10 = new GroupBox();
+            btnFindSED = new Button();
+            cb_SEDZLJ_Morphchange = new CheckBox();
+            groupBox12 = new GroupBox();
+            cb_ISTOPT6 = new CheckBox();
+            cb_SED_ZLJBedSlopeCheck = new CheckBox();
+            groupBox16 = new GroupBox();
+            btnMergeCore = new Button();
+            cmbx_SedErateMode = new ComboBox();
+            label14 = new Label();
+            groupBox14 = new GroupBox();
+            txtMinDepositsHBED = new TextBox();
+            label10 = new Label();
+            cb_Init_Bed_Cal = new CheckBox();
+            txt_Bedload_Cutoff = new TextBox();
+            cb_Activate_SEDZLJ = new CheckBox();
+            txtCoreICFile = new TextBox();
+            txtNumBedLayers = new TextBox();
+            txtSedThick = new TextBox();
+            label20 = new Label();
+            cbx_Use_DTXBUG_Bug = new CheckBox();
+            label9 = new Label();
+            label12 = new Label();
+            label13 = new Label();
+            cb_Init_From_Zero = new CheckBox();
+            tabPage12 = new TabPage();
+            groupBox15 = new GroupBox();
+            dgvCores = new DataGridView();
+            CLASS_NO1 = new DataGridViewTextBoxColumn();
+            COLUMN1 = new DataGridViewTextBoxColumn();
+            ROW1 = new DataGridViewTextBoxColumn();
+            k = new DataGridViewTextBoxColumn();
+            column5 = new DataGridViewTextBoxColumn();
+            groupBox11 = new GroupBox();
+            btnSplitCores = new Button();
+            cbtn_DTXBUG_help = new Button();
+            tabPage13 = new TabPage();
+            groupBox9 = new GroupBox();
+            groupBox13 = new GroupBox();
+            cmbx_Bank_Erosion = new ComboBox();
+            txtCurrentCoreNumber = new TextBox();
+            label8 = new Label();
+            textBox6 = new TextBox();
+            label18 = new Label();
+            groupBox23 = new GroupBox();
+            txtITBM = new TextBox();
+            label11 = new Label();
+            cbx_Bedload_Option = new CheckBox();
+            cb_Init_From_File = new CheckBox();
+            groupBox22 = new GroupBox();
+            dataGridView4 = new DataGridView();
+            column6 = new DataGridViewTextBoxColumn();
+            column7 = new DataGridViewTextBoxColumn();
+            column8 = new DataGridViewTextBoxColumn();
+            txtTCR = new TextBox();
+            label19 = new Label();
+            txtCoreLayerMultiplier = new TextBox();
+            label21 = new Label();
+            txtSedStep = new TextBox();
+            label26 = new Label();
+            tabPage14 = new TabPage();
+            groupBox18 = new GroupBox();
+            dataGridView1 = new DataGridView();
+            tabPage18 = new TabPage();
+            panel1 = new Panel();
+            groupBox19 = new GroupBox();
+            splitContainer2 = new SplitContainer();
+            groupBox21 = new GroupBox();
+            dataGridView3 = new DataGridView();
+            groupBox24 = new GroupBox();
+            dataGridView2 = new DataGridView();
+            panel2 = new Panel();
+            textBox1 = new TextBox();
+            btnUpdateInitCore = new Button();
+            label1 = new Label();
+            label2 = new Label();
+            textBox2 = new TextBox();
+            panel3 = new Panel();
+            textBox5 = new TextBox();
+            label27 = new Label();
+            numCurrentCoreLayers = new NumericUpDown();
+            comboBox1 = new ComboBox();
+            textBox3 = new TextBox();
+            textBox4 = new TextBox();
+            label3 = new Label();
+            label4 = new Label();
+            panel4 = new Panel();
+            txt_SolidsRe = new TextBox();
+            label5 = new Label();
+            tabPage15 = new TabPage();
+            cbx_Variable_Bed = new CheckBox();
+            txtDefaultCore = new TextBox();
+            Sediment_Core_Column_Setup_2 = new GroupBox();
+            btnUpdateCore = new Button();
+            btnAddPracticeCore = new Button();
+            groupBox25 = new GroupBox();
+            cbtn_New_format = new RadioButton();
+            radioButton1 = new RadioButton();
+            txtMaxDepositsHBED = new TextBox();
+            label6 = new Label();
+            label22 = new Label();
+            radioButton2 = new RadioButton();
+            radioButton3 = new RadioButton();
+            label23 = new Label();
+            tabPage16 = new TabPage();
+            checkBox1 = new CheckBox();
+            chBox_SolidsRe = new CheckBox();
+            cbx_Wave_Effects = new ComboBox();
+            label28 = new Label();
+            label29 = new Label();
+            tabPage17 = new TabPage();
+            groupBox26 = new GroupBox();
+            dgv_sl_class = new DataGridView();
+            groupBox20 = new GroupBox();
+            txt_Constant_Tau = new TextBox();
+            label24 = new Label();
+            cbx_Constant_Tau = new CheckBox();
+            groupBox22_Friction_Segregation = new GroupBox();
+            txtZBSKIN = new TextBox();
+            label25 = new Label();
+            cbx_Zero_ZBSKIN = new CheckBox();
+            btnSinglePoint = new Button();
+            button1 = new Button();
+            statusStrip1 = new StatusStrip();
             toolStripStatusLabel1 = new ToolStripStatusLabel();
             toolStripStatusLabel2 = new ToolStripStatusLabel();
-            toolStripStatusLabelSpring = new ToolStripStatusLabel();
-            toolStripProgressBar = new ToolStripProgressBar();
-            errorProvider = new ErrorProvider(components);
-            panelButtons = new Panel();
-            panelMain = new Panel();
-            toolTip = new ToolTip(components);
-            columnExtra1 = new DataGridViewTextBoxColumn();
-            columnExtra2 = new DataGridViewTextBoxColumn();
-            columnExtra3 = new DataGridViewTextBoxColumn();
-            groupBoxHeader.SuspendLayout();
-            tabControlMain.SuspendLayout();
-            tabPage1.SuspendLayout();
-            groupBoxOption.SuspendLayout();
-            groupBoxAction.SuspendLayout();
-            groupBoxFlags.SuspendLayout();
-            groupBoxSource.SuspendLayout();
-            groupBoxSettings.SuspendLayout();
-            tabPage2.SuspendLayout();
-            groupBoxTable.SuspendLayout();
-            ((ISupportInitialize)dataGridViewTable).BeginInit();
-            groupBoxTableButtons.SuspendLayout();
-            tabPage3.SuspendLayout();
-            groupBoxOutput.SuspendLayout();
-            groupBoxOutputSelection.SuspendLayout();
-            groupBoxOutputOptions.SuspendLayout();
-            groupBoxOutputGrid.SuspendLayout();
-            ((ISupportInitialize)dataGridViewOutput).BeginInit();
-            tabPage4.SuspendLayout();
-            groupBoxData.SuspendLayout();
-            ((ISupportInitialize)dataGridViewData).BeginInit();
-            tabPage5.SuspendLayout();
-            panelCheck.SuspendLayout();
-            groupBoxCheck.SuspendLayout();
-            ((ISupportInitialize)splitContainerCheck).BeginInit();
-            splitContainerCheck.Panel1.SuspendLayout();
-            splitContainerCheck.Panel2.SuspendLayout();
-            splitContainerCheck.SuspendLayout();
-            groupBoxCheckSummary.SuspendLayout();
-            ((ISupportInitialize)dataGridViewCheckSummary).BeginInit();
-            groupBoxCheckCells.SuspendLayout();
-            ((ISupportInitialize)dataGridViewCheckCells).BeginInit();
-            panelCheckBottom.SuspendLayout();
-            panelCheckTop.SuspendLayout();
-            ((ISupportInitialize)numericUpDownCheckLayer).BeginInit();
-            panelCheckHeader.SuspendLayout();
-            tabPage6.SuspendLayout();
-            groupBoxMethod.SuspendLayout();
-            groupBoxMethodMode.SuspendLayout();
-            tabPage7.SuspendLayout();
-            tabPage8.SuspendLayout();
-            groupBoxResultsTable.SuspendLayout();
-            ((ISupportInitialize)dataGridViewResults).BeginInit();
-            groupBoxResults2.SuspendLayout();
-            groupBoxResults1.SuspendLayout();
-            statusStrip.SuspendLayout();
-            ((ISupportInitialize)errorProvider).BeginInit();
-            panelButtons.SuspendLayout();
-            panelMain.SuspendLayout();
+            toolStripStatusLabel3 = new ToolStripStatusLabel();
+            toolStripProgressBar1 = new ToolStripProgressBar();
+            errorProvider1 = new ErrorProvider(components);
+            panel_consolidation = new Panel();
+            panel41 = new Panel();
+            title_help = new ToolTip(components);
+            CLASS_NO = new DataGridViewTextBoxColumn();
+            COLUMN = new DataGridViewTextBoxColumn();
+            ROW = new DataGridViewTextBoxColumn();
+            groupBox7.SuspendLayout();
+            tabControl2.SuspendLayout();
+            tabPage11.SuspendLayout();
+            groupBox17.SuspendLayout();
+            groupBox10.SuspendLayout();
+            groupBox12.SuspendLayout();
+            groupBox16.SuspendLayout();
+            groupBox14.SuspendLayout();
+            tabPage12.SuspendLayout();
+            groupBox15.SuspendLayout();
+            ((ISupportInitialize)dgvCores).BeginInit();
+            groupBox11.SuspendLayout();
+            tabPage13.SuspendLayout();
+            groupBox9.SuspendLayout();
+            groupBox13.SuspendLayout();
+            groupBox23.SuspendLayout();
+            groupBox22.SuspendLayout();
+            ((ISupportInitialize)dataGridView4).BeginInit();
+            tabPage14.SuspendLayout();
+            groupBox18.SuspendLayout();
+            ((ISupportInitialize)dataGridView1).BeginInit();
+            tabPage18.SuspendLayout();
+            panel1.SuspendLayout();
+            groupBox19.SuspendLayout();
+            ((ISupportInitialize)splitContainer2).BeginInit();
+            splitContainer2.Panel1.SuspendLayout();
+            splitContainer2.Panel2.SuspendLayout();
+            splitContainer2.SuspendLayout();
+            groupBox21.SuspendLayout();
+            ((ISupportInitialize)dataGridView3).BeginInit();
+            groupBox24.SuspendLayout();
+            ((ISupportInitialize)dataGridView2).BeginInit();
+            panel2.SuspendLayout();
+            panel3.SuspendLayout();
+            ((ISupportInitialize)numCurrentCoreLayers).BeginInit();
+            panel4.SuspendLayout();
+            tabPage15.SuspendLayout();
+            Sediment_Core_Column_Setup_2.SuspendLayout();
+            groupBox25.SuspendLayout();
+            tabPage16.SuspendLayout();
+            tabPage17.SuspendLayout();
+            groupBox26.SuspendLayout();
+            ((ISupportInitialize)dgv_sl_class).BeginInit();
+            groupBox20.SuspendLayout();
+            groupBox22_Friction_Segregation.SuspendLayout();
+            statusStrip1.SuspendLayout();
+            ((ISupportInitialize)errorProvider1).BeginInit();
+            panel_consolidation.SuspendLayout();
+            panel41.SuspendLayout();
             SuspendLayout();
             // 
-            // groupBoxHeader
-            // 
-            groupBoxHeader.Controls.Add(labelHeader1);
-            groupBoxHeader.Controls.Add(labelHeaderNote);
-            groupBoxHeader.Controls.Add(textBoxHeader2);
-            groupBoxHeader.Controls.Add(labelHeader2);
-            groupBoxHeader.Controls.Add(textBoxHeader1);
-            groupBoxHeader.Dock = DockStyle.Top;
-            groupBoxHeader.Location = new Point(0, 0);
-            groupBoxHeader.Name = "groupBoxHeader";
-            groupBoxHeader.Size = new Size(806, 71);
-            groupBoxHeader.TabIndex = 0;
-            groupBoxHeader.TabStop = false;
-            groupBoxHeader.Text = "";
-            // 
-            // labelHeader1
-            // 
-            labelHeader1.Location = new Point(101, 19);
-            labelHeader1.Name = "labelHeader1";
-            labelHeader1.Size = new Size(167, 20);
-            labelHeader1.TabIndex = 8;
-            labelHeader1.Text = "";
-            labelHeader1.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // labelHeaderNote
-            // 
-            labelHeaderNote.AutoSize = true;
-            labelHeaderNote.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            labelHeaderNote.Location = new Point(140, 47);
-            labelHeaderNote.Name = "labelHeaderNote";
-            labelHeaderNote.Size = new Size(466, 14);
-            labelHeaderNote.TabIndex = 12;
-            labelHeaderNote.Text = "";
-            // 
-            // textBoxHeader2
-            // 
-            textBoxHeader2.Location = new Point(516, 19);
-            textBoxHeader2.Name = "textBoxHeader2";
-            textBoxHeader2.Size = new Size(48, 20);
-            textBoxHeader2.TabIndex = 11;
-            textBoxHeader2.Text = "";
-            textBoxHeader2.KeyDown += new KeyEventHandler(textBoxHeader2_KeyDown);
-            textBoxHeader2.Leave += new System.EventHandler(textBoxHeader2_Leave);
-            // 
-            // labelHeader2
-            // 
-            labelHeader2.Location = new Point(343, 19);
-            labelHeader2.Name = "labelHeader2";
-            labelHeader2.Size = new Size(167, 20);
-            labelHeader2.TabIndex = 10;
-            labelHeader2.Text = "";
-            labelHeader2.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // textBoxHeader1
-            // 
-            textBoxHeader1.Location = new Point(274, 19);
-            textBoxHeader1.Name = "textBoxHeader1";
-            textBoxHeader1.Size = new Size(48, 20);
-            textBoxHeader1.TabIndex = 9;
-            textBoxHeader1.Text = "";
-            textBoxHeader1.TextChanged += new System.EventHandler(textBoxHeader1_TextChanged);
-            textBoxHeader1.KeyDown += new KeyEventHandler(textBoxHeader1_KeyDown);
-            textBoxHeader1.Leave += new System.EventHandler(textBoxHeader1_Leave);
-            // 
-            // tabControlMain
-            // 
-            tabControlMain.Controls.Add(tabPage1);
-            tabControlMain.Controls.Add(tabPage2);
-            tabControlMain.Controls.Add(tabPage3);
-            tabControlMain.Controls.Add(tabPage4);
-            tabControlMain.Controls.Add(tabPage5);
-            tabControlMain.Controls.Add(tabPage6);
-            tabControlMain.Controls.Add(tabPage7);
-            tabControlMain.Controls.Add(tabPage8);
-            tabControlMain.Dock = DockStyle.Fill;
-            tabControlMain.Location = new Point(0, 0);
-            tabControlMain.Name = "tabControlMain";
-            tabControlMain.SelectedIndex = 0;
-            tabControlMain.Size = new Size(806, 432);
-            tabControlMain.TabIndex = 1;
-            // 
-            // tabPage1
-            // 
-            tabPage1.Controls.Add(groupBoxOption);
-            tabPage1.Controls.Add(groupBoxAction);
-            tabPage1.Controls.Add(groupBoxFlags);
-            tabPage1.Controls.Add(groupBoxSource);
-            tabPage1.Controls.Add(groupBoxSettings);
-            tabPage1.Location = new Point(4, 22);
-            tabPage1.Name = "tabPage1";
-            tabPage1.Padding = new Padding(8);
-            tabPage1.Size = new Size(798, 406);
-            tabPage1.TabIndex = 0;
-            tabPage1.Text = "";
-            tabPage1.UseVisualStyleBackColor = true;
-            // 
-            // groupBoxOption
-            // 
-            groupBoxOption.Controls.Add(labelOption);
-            groupBoxOption.Controls.Add(buttonOption);
-            groupBoxOption.Controls.Add(radioButtonOption3);
-            groupBoxOption.Controls.Add(radioButtonOption2);
-            groupBoxOption.Controls.Add(radioButtonOption1);
-            groupBoxOption.Location = new Point(8, 184);
-            groupBoxOption.Name = "groupBoxOption";
-            groupBoxOption.Size = new Size(498, 99);
-            groupBoxOption.TabIndex = 1;
-            groupBoxOption.TabStop = false;
-            groupBoxOption.Text = "";
-            // 
-            // labelOption
-            // 
-            labelOption.AutoSize = true;
-            labelOption.Location = new Point(131, 77);
-            labelOption.Margin = new Padding(2, 0, 2, 0);
-            labelOption.Name = "labelOption";
-            labelOption.Size = new Size(208, 13);
-            labelOption.TabIndex = 6;
-            labelOption.Text = "";
-            // 
-            // buttonOption
-            // 
-            buttonOption.Enabled = false;
-            buttonOption.Location = new Point(376, 70);
-            buttonOption.Name = "buttonOption";
-            buttonOption.Size = new Size(90, 23);
-            buttonOption.TabIndex = 7;
-            buttonOption.Text = "";
-            buttonOption.UseVisualStyleBackColor = true;
-            buttonOption.Click += new System.EventHandler(buttonOption_Click);
-            // 
-            // radioButtonOption3
-            // 
-            radioButtonOption3.AutoEllipsis = true;
-            radioButtonOption3.Location = new Point(7, 58);
-            radioButtonOption3.Name = "radioButtonOption3";
-            radioButtonOption3.Size = new Size(341, 19);
-            radioButtonOption3.TabIndex = 5;
-            radioButtonOption3.Text = "";
-            radioButtonOption3.UseVisualStyleBackColor = true;
-            radioButtonOption3.CheckedChanged += new System.EventHandler(radioButtonOption3_CheckedChanged);
-            radioButtonOption3.Click += new System.EventHandler(radioButtonOption3_Click);
-            // 
-            // radioButtonOption2
-            // 
-            radioButtonOption2.AccessibleRole = AccessibleRole.IpAddress;
-            radioButtonOption2.AutoSize = true;
-            radioButtonOption2.Location = new Point(7, 38);
-            radioButtonOption2.Name = "radioButtonOption2";
-            radioButtonOption2.Size = new Size(280, 17);
-            radioButtonOption2.TabIndex = 4;
-            radioButtonOption2.Text = "";
-            radioButtonOption2.UseVisualStyleBackColor = true;
-            radioButtonOption2.Click += new System.EventHandler(radioButtonOption2_Click);
-            // 
-            // radioButtonOption1
-            // 
-            radioButtonOption1.AutoSize = true;
-            radioButtonOption1.Checked = true;
-            radioButtonOption1.Location = new Point(7, 19);
-            radioButtonOption1.Name = "radioButtonOption1";
-            radioButtonOption1.Size = new Size(237, 17);
-            radioButtonOption1.TabIndex = 3;
-            radioButtonOption1.TabStop = true;
-            radioButtonOption1.Text = "";
-            radioButtonOption1.UseVisualStyleBackColor = true;
-            radioButtonOption1.Click += new System.EventHandler(radioButtonOption1_Click);
-            // 
-            // groupBoxAction
-            // 
-            groupBoxAction.Controls.Add(buttonAction);
-            groupBoxAction.Controls.Add(checkBoxAction);
-            groupBoxAction.Location = new Point(8, 336);
-            groupBoxAction.Margin = new Padding(2);
-            groupBoxAction.Name = "groupBoxAction";
-            groupBoxAction.Padding = new Padding(2);
-            groupBoxAction.Size = new Size(782, 43);
-            groupBoxAction.TabIndex = 4;
-            groupBoxAction.TabStop = false;
-            groupBoxAction.Text = "";
-            // 
-            // buttonAction
-            // 
-            buttonAction.Location = new Point(586, 15);
-            buttonAction.Name = "buttonAction";
-            buttonAction.Size = new Size(74, 23);
-            buttonAction.TabIndex = 4;
-            buttonAction.Text = "";
-            buttonAction.UseVisualStyleBackColor = true;
-            buttonAction.Click += new System.EventHandler(buttonAction_Click);
-            // 
-            // checkBoxAction
-            // 
-            checkBoxAction.Location = new Point(75, 16);
-            checkBoxAction.Name = "checkBoxAction";
-            checkBoxAction.RightToLeft = RightToLeft.Yes;
-            checkBoxAction.Size = new Size(502, 20);
-            checkBoxAction.TabIndex = 3;
-            checkBoxAction.Text = "";
-            checkBoxAction.UseVisualStyleBackColor = true;
-            checkBoxAction.CheckedChanged += new System.EventHandler(checkBoxAction_CheckedChanged);
-            // 
-            // groupBoxFlags
-            // 
-            groupBoxFlags.Controls.Add(checkBoxFlag2);
-            groupBoxFlags.Controls.Add(checkBoxFlag1);
-            groupBoxFlags.Location = new Point(8, 288);
-            groupBoxFlags.Margin = new Padding(2);
-            groupBoxFlags.Name = "groupBoxFlags";
-            groupBoxFlags.Padding = new Padding(2);
-            groupBoxFlags.Size = new Size(782, 43);
-            groupBoxFlags.TabIndex = 3;
-            groupBoxFlags.TabStop = false;
-            groupBoxFlags.Text = "";
-            // 
-            // checkBoxFlag2
-            // 
-            checkBoxFlag2.AutoSize = true;
-            checkBoxFlag2.Location = new Point(239, 18);
-            checkBoxFlag2.Name = "checkBoxFlag2";
-            checkBoxFlag2.Size = new Size(109, 17);
-            checkBoxFlag2.TabIndex = 1;
-            checkBoxFlag2.Text = "";
-            checkBoxFlag2.UseVisualStyleBackColor = true;
-            // 
-            // checkBoxFlag1
-            // 
-            checkBoxFlag1.AutoSize = true;
-            checkBoxFlag1.Location = new Point(75, 18);
-            checkBoxFlag1.Name = "checkBoxFlag1";
-            checkBoxFlag1.Size = new Size(104, 17);
-            checkBoxFlag1.TabIndex = 0;
-            checkBoxFlag1.Text = "";
-            checkBoxFlag1.UseVisualStyleBackColor = true;
-            // 
-            // groupBoxSource
-            // 
-            groupBoxSource.Controls.Add(buttonBrowse);
-            groupBoxSource.Controls.Add(comboBoxSource);
-            groupBoxSource.Controls.Add(labelSource);
-            groupBoxSource.Location = new Point(525, 184);
-            groupBoxSource.Name = "groupBoxSource";
-            groupBoxSource.Size = new Size(265, 99);
-            groupBoxSource.TabIndex = 2;
-            groupBoxSource.TabStop = false;
-            groupBoxSource.Text = "";
-            // 
-            // buttonBrowse
-            // 
-            buttonBrowse.Enabled = false;
-            buttonBrowse.Location = new Point(216, 37);
-            buttonBrowse.Name = "buttonBrowse";
-            buttonBrowse.Size = new Size(39, 21);
-            buttonBrowse.TabIndex = 29;
-            buttonBrowse.Tag = "";
-            buttonBrowse.Text = "";
-            buttonBrowse.UseVisualStyleBackColor = true;
-            buttonBrowse.Click += new System.EventHandler(buttonBrowse_Click);
-            // 
-            // comboBoxSource
-            // 
-            comboBoxSource.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBoxSource.FormattingEnabled = true;
-            comboBoxSource.Items.AddRange(new object[] { "", "", "" });
-            comboBoxSource.Location = new Point(76, 37);
-            comboBoxSource.Margin = new Padding(2);
-            comboBoxSource.Name = "comboBoxSource";
-            comboBoxSource.Size = new Size(135, 21);
-            comboBoxSource.TabIndex = 28;
-            comboBoxSource.SelectedIndexChanged += new System.EventHandler(comboBoxSource_SelectedIndexChanged);
-            // 
-            // labelSource
-            // 
-            labelSource.Location = new Point(6, 37);
-            labelSource.Name = "labelSource";
-            labelSource.Size = new Size(65, 20);
-            labelSource.TabIndex = 27;
-            labelSource.Text = "";
-            labelSource.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // groupBoxSettings
-            // 
-            groupBoxSettings.Controls.Add(textBoxSetting3);
-            groupBoxSettings.Controls.Add(labelSetting3);
-            groupBoxSettings.Controls.Add(checkBoxOption4);
-            groupBoxSettings.Controls.Add(textBoxSetting2);
-            groupBoxSettings.Controls.Add(checkBoxOption3);
-            groupBoxSettings.Controls.Add(textBoxSetting1);
-            groupBoxSettings.Controls.Add(textBoxSetting5);
-            groupBoxSettings.Controls.Add(textBoxSetting4);
-            groupBoxSettings.Controls.Add(labelSetting2);
-            groupBoxSettings.Controls.Add(checkBoxOption2);
-            groupBoxSettings.Controls.Add(labelSetting5);
-            groupBoxSettings.Controls.Add(labelSetting1);
-            groupBoxSettings.Controls.Add(labelSetting4);
-            groupBoxSettings.Controls.Add(checkBoxOption1);
-            groupBoxSettings.Dock = DockStyle.Top;
-            groupBoxSettings.Location = new Point(8, 8);
-            groupBoxSettings.Name = "groupBoxSettings";
-            groupBoxSettings.Size = new Size(782, 169);
-            groupBoxSettings.TabIndex = 0;
-            groupBoxSettings.TabStop = false;
-            groupBoxSettings.Text = "";
-            // 
-            // textBoxSetting3
-            // 
-            textBoxSetting3.Location = new Point(727, 94);
-            textBoxSetting3.Name = "textBoxSetting3";
-            textBoxSetting3.Size = new Size(49, 20);
-            textBoxSetting3.TabIndex = 17;
-            textBoxSetting3.Text = "";
-            toolTip.SetToolTip(textBoxSetting3, "");
-            // 
-            // labelSetting3
-            // 
-            labelSetting3.Location = new Point(393, 94);
-            labelSetting3.Name = "labelSetting3";
-            labelSetting3.Size = new Size(330, 20);
-            labelSetting3.TabIndex = 16;
-            labelSetting3.Text = "";
-            labelSetting3.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // checkBoxOption4
-            // 
-            checkBoxOption4.BackColor = Color.White;
-            checkBoxOption4.CheckAlign = ContentAlignment.MiddleRight;
-            checkBoxOption4.Location = new Point(428, 19);
-            checkBoxOption4.Name = "checkBoxOption4";
-            checkBoxOption4.Size = new Size(348, 17);
-            checkBoxOption4.TabIndex = 4;
-            checkBoxOption4.Text = "";
-            checkBoxOption4.TextAlign = ContentAlignment.MiddleRight;
-            checkBoxOption4.UseVisualStyleBackColor = false;
-            checkBoxOption4.Visible = false;
-            // 
-            // textBoxSetting2
-            // 
-            textBoxSetting2.Location = new Point(727, 66);
-            textBoxSetting2.Name = "textBoxSetting2";
-            textBoxSetting2.Size = new Size(49, 20);
-            textBoxSetting2.TabIndex = 11;
-            textBoxSetting2.Text = "";
-            toolTip.SetToolTip(textBoxSetting2, "");
-            textBoxSetting2.KeyDown += new KeyEventHandler(textBoxSetting2_KeyDown);
-            textBoxSetting2.Leave += new System.EventHandler(textBoxSetting2_Leave);
-            // 
-            // checkBoxOption3
-            // 
-            checkBoxOption3.AutoSize = true;
-            checkBoxOption3.Location = new Point(7, 61);
-            checkBoxOption3.Name = "checkBoxOption3";
-            checkBoxOption3.Size = new Size(288, 17);
-            checkBoxOption3.TabIndex = 3;
-            checkBoxOption3.Text = "";
-            checkBoxOption3.UseVisualStyleBackColor = true;
-            // 
-            // textBoxSetting1
-            // 
-            textBoxSetting1.Location = new Point(727, 42);
-            textBoxSetting1.Name = "textBoxSetting1";
-            textBoxSetting1.Size = new Size(49, 20);
-            textBoxSetting1.TabIndex = 9;
-            textBoxSetting1.Text = "";
-            toolTip.SetToolTip(textBoxSetting1, "");
-            // 
-            // textBoxSetting5
-            // 
-            textBoxSetting5.Location = new Point(727, 143);
-            textBoxSetting5.Name = "textBoxSetting5";
-            textBoxSetting5.Size = new Size(49, 20);
-            textBoxSetting5.TabIndex = 15;
-            textBoxSetting5.Text = "";
-            toolTip.SetToolTip(textBoxSetting5, "");
-            // 
-            // textBoxSetting4
-            // 
-            textBoxSetting4.Location = new Point(727, 118);
-            textBoxSetting4.Name = "textBoxSetting4";
-            textBoxSetting4.Size = new Size(49, 20);
-            textBoxSetting4.TabIndex = 13;
-            textBoxSetting4.Text = "";
-            toolTip.SetToolTip(textBoxSetting4, "");
-            // 
-            // labelSetting2
-            // 
-            labelSetting2.Location = new Point(396, 66);
-            labelSetting2.Name = "labelSetting2";
-            labelSetting2.Size = new Size(327, 20);
-            labelSetting2.TabIndex = 10;
-            labelSetting2.Text = "";
-            labelSetting2.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // checkBoxOption2
-            // 
-            checkBoxOption2.AutoSize = true;
-            checkBoxOption2.Location = new Point(7, 39);
-            checkBoxOption2.Name = "checkBoxOption2";
-            checkBoxOption2.Size = new Size(331, 17);
-            checkBoxOption2.TabIndex = 2;
-            checkBoxOption2.Text = "";
-            checkBoxOption2.UseVisualStyleBackColor = true;
-            // 
-            // labelSetting5
-            // 
-            labelSetting5.Location = new Point(393, 143);
-            labelSetting5.Name = "labelSetting5";
-            labelSetting5.Size = new Size(330, 20);
-            labelSetting5.TabIndex = 14;
-            labelSetting5.Text = "";
-            labelSetting5.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // labelSetting1
-            // 
-            labelSetting1.Location = new Point(403, 42);
-            labelSetting1.Name = "labelSetting1";
-            labelSetting1.Size = new Size(320, 20);
-            labelSetting1.TabIndex = 8;
-            labelSetting1.Text = "";
-            labelSetting1.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // labelSetting4
-            // 
-            labelSetting4.Location = new Point(393, 118);
-            labelSetting4.Name = "labelSetting4";
-            labelSetting4.Size = new Size(330, 20);
-            labelSetting4.TabIndex = 12;
-            labelSetting4.Text = "";
-            labelSetting4.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // checkBoxOption1
-            // 
-            checkBoxOption1.AutoSize = true;
-            checkBoxOption1.Location = new Point(7, 19);
-            checkBoxOption1.Name = "checkBoxOption1";
-            checkBoxOption1.Size = new Size(322, 17);
-            checkBoxOption1.TabIndex = 1;
-            checkBoxOption1.Text = "";
-            checkBoxOption1.UseVisualStyleBackColor = true;
-            // 
-            // tabPage2
-            // 
-            tabPage2.Controls.Add(groupBoxTable);
-            tabPage2.Controls.Add(groupBoxTableButtons);
-            tabPage2.Location = new Point(4, 22);
-            tabPage2.Name = "tabPage2";
-            tabPage2.Padding = new Padding(8);
-            tabPage2.Size = new Size(798, 406);
-            tabPage2.TabIndex = 2;
-            tabPage2.Text = "";
-            tabPage2.UseVisualStyleBackColor = true;
-            // 
-            // groupBoxTable
-            // 
-            groupBoxTable.Controls.Add(dataGridViewTable);
-            groupBoxTable.Dock = DockStyle.Fill;
-            groupBoxTable.Location = new Point(151, 8);
-            groupBoxTable.Margin = new Padding(0);
-            groupBoxTable.Name = "groupBoxTable";
-            groupBoxTable.Size = new Size(639, 390);
-            groupBoxTable.TabIndex = 30;
-            groupBoxTable.TabStop = false;
-            groupBoxTable.Text = "";
-            // 
-            // dataGridViewTable
-            // 
-            dataGridViewTable.AllowUserToAddRows = false;
-            dataGridViewTable.AllowUserToDeleteRows = false;
-            dataGridViewTable.AllowUserToResizeRows = false;
-            dataGridViewTable.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            // groupBox7
+            // 
+            groupBox7.Controls.Add(label15);
+            groupBox7.Controls.Add(label16);
+            groupBox7.Controls.Add(txt_SedSteadyState);
+            groupBox7.Controls.Add(label17);
+            groupBox7.Controls.Add(txtMaxDepLimit);
+            groupBox7.Dock = DockStyle.Top;
+            groupBox7.Location = new Point(0, 0);
+            groupBox7.Name = "groupBox7";
+            groupBox7.Size = new Size(806, 71);
+            groupBox7.TabIndex = 0;
+            groupBox7.TabStop = false;
+            groupBox7.Text = "";
+            // 
+            // label15
+            // 
+            label15.Location = new Point(101, 19);
+            label15.Name = "label15";
+            label15.Size = new Size(167, 20);
+            label15.TabIndex = 8;
+            label15.Text = "";
+            label15.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // label16
+            // 
+            label16.AutoSize = true;
+            label16.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            label16.Location = new Point(140, 47);
+            label16.Name = "label16";
+            label16.Size = new Size(466, 14);
+            label16.TabIndex = 12;
+            label16.Text = "";
+            // 
+            // txt_SedSteadyState
+            // 
+            txt_SedSteadyState.Location = new Point(516, 19);
+            txt_SedSteadyState.Name = "txt_SedSteadyState";
+            txt_SedSteadyState.Size = new Size(48, 20);
+            txt_SedSteadyState.TabIndex = 11;
+            txt_SedSteadyState.Text = "";
+            txt_SedSteadyState.KeyDown += new KeyEventHandler(txt_SedSteadyState_KeyDown);
+            txt_SedSteadyState.Leave += new System.EventHandler(txt_SedSteadyState_Leave);
+            // 
+            // label17
+            // 
+            label17.Location = new Point(343, 19);
+            label17.Name = "label17";
+            label17.Size = new Size(167, 20);
+            label17.TabIndex = 10;
+            label17.Text = "";
+            label17.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // txtMaxDepLimit
+            // 
+            txtMaxDepLimit.Location = new Point(274, 19);
+            txtMaxDepLimit.Name = "txtMaxDepLimit";
+            txtMaxDepLimit.Size = new Size(48, 20);
+            txtMaxDepLimit.TabIndex = 9;
+            txtMaxDepLimit.Text = "";
+            txtMaxDepLimit.TextChanged += new System.EventHandler(txtMaxDepLimit_TextChanged);
+            txtMaxDepLimit.KeyDown += new KeyEventHandler(txtMaxDepLimit_KeyDown);
+            txtMaxDepLimit.Leave += new System.EventHandler(txtMaxDepLimit_Leave);
+            // 
+            // tabControl2
+            // 
+            tabControl2.Controls.Add(tabPage11);
+            tabControl2.Controls.Add(tabPage12);
+            tabControl2.Controls.Add(tabPage13);
+            tabControl2.Controls.Add(tabPage14);
+            tabControl2.Controls.Add(tabPage18);
+            tabControl2.Controls.Add(tabPage15);
+            tabControl2.Controls.Add(tabPage16);
+            tabControl2.Controls.Add(tabPage17);
+            tabControl2.Dock = DockStyle.Fill;
+            tabControl2.Location = new Point(0, 0);
+            tabControl2.Name = "tabControl2";
+            tabControl2.SelectedIndex = 0;
+            tabControl2.Size = new Size(806, 432);
+            tabControl2.TabIndex = 1;
+            // 
+            // tabPage11
+            // 
+            tabPage11.Controls.Add(groupBox17);
+            tabPage11.Controls.Add(groupBox10);
+            tabPage11.Controls.Add(groupBox12);
+            tabPage11.Controls.Add(groupBox16);
+            tabPage11.Controls.Add(groupBox14);
+            tabPage11.Location = new Point(4, 22);
+            tabPage11.Name = "tabPage11";
+            tabPage11.Padding = new Padding(8);
+            tabPage11.Size = new Size(798, 406);
+            tabPage11.TabIndex = 0;
+            tabPage11.Text = "";
+            tabPage11.UseVisualStyleBackColor = true;
+            // 
+            // groupBox17
+            // 
+            groupBox17.Controls.Add(label7);
+            groupBox17.Controls.Add(btnInSED);
+            groupBox17.Controls.Add(rbtn_SaveCoreFile);
+            groupBox17.Controls.Add(rbtn_ReadCoreFile);
+            groupBox17.Controls.Add(cbtn_Old_format);
+            groupBox17.Location = new Point(8, 184);
+            groupBox17.Name = "groupBox17";
+            groupBox17.Size = new Size(498, 99);
+            groupBox17.TabIndex = 1;
+            groupBox17.TabStop = false;
+            groupBox17.Text = "";
+            // 
+            // label7
+            // 
+            label7.AutoSize = true;
+            label7.Location = new Point(131, 77);
+            label7.Margin = new Padding(2, 0, 2, 0);
+            label7.Name = "label7";
+            label7.Size = new Size(208, 13);
+            label7.TabIndex = 6;
+            label7.Text = "";
+            // 
+            // btnInSED
+            // 
+            btnInSED.Enabled = false;
+            btnInSED.Location = new Point(376, 70);
+            btnInSED.Name = "btnInSED";
+            btnInSED.Size = new Size(90, 23);
+            btnInSED.TabIndex = 7;
+            btnInSED.Text = "";
+            btnInSED.UseVisualStyleBackColor = true;
+            btnInSED.Click += new System.EventHandler(btnInSED_Click);
+            // 
+            // rbtn_SaveCoreFile
+            // 
+            rbtn_SaveCoreFile.AutoEllipsis = true;
+            rbtn_SaveCoreFile.Location = new Point(7, 58);
+            rbtn_SaveCoreFile.Name = "rbtn_SaveCoreFile";
+            rbtn_SaveCoreFile.Size = new Size(341, 19);
+            rbtn_SaveCoreFile.TabIndex = 5;
+            rbtn_SaveCoreFile.Text = "";
+            rbtn_SaveCoreFile.UseVisualStyleBackColor = true;
+            rbtn_SaveCoreFile.CheckedChanged += new System.EventHandler(rbtn_SaveCoreFile_CheckedChanged);
+            rbtn_SaveCoreFile.Click += new System.EventHandler(rbtn_SaveCoreFile_Click);
+            // 
+            // rbtn_ReadCoreFile
+            // 
+            rbtn_ReadCoreFile.AccessibleRole = AccessibleRole.IpAddress;
+            rbtn_ReadCoreFile.AutoSize = true;
+            rbtn_ReadCoreFile.Location = new Point(7, 38);
+            rbtn_ReadCoreFile.Name = "rbtn_ReadCoreFile";
+            rbtn_ReadCoreFile.Size = new Size(280, 17);
+            rbtn_ReadCoreFile.TabIndex = 4;
+            rbtn_ReadCoreFile.Text = "";
+            rbtn_ReadCoreFile.UseVisualStyleBackColor = true;
+            rbtn_ReadCoreFile.Click += new System.EventHandler(rbtn_ReadCoreFile_Click);
+            // 
+            // cbtn_Old_format
+            // 
+            cbtn_Old_format.AutoSize = true;
+            cbtn_Old_format.Checked = true;
+            cbtn_Old_format.Location = new Point(7, 19);
+            cbtn_Old_format.Name = "cbtn_Old_format";
+            cbtn_Old_format.Size = new Size(237, 17);
+            cbtn_Old_format.TabIndex = 3;
+            cbtn_Old_format.TabStop = true;
+            cbtn_Old_format.Text = "";
+            cbtn_Old_format.UseVisualStyleBackColor = true;
+            cbtn_Old_format.Click += new System.EventHandler(cbtn_Old_format_Click);
+            // 
+            // groupBox10
+            // 
+            groupBox10.Controls.Add(btnFindSED);
+            groupBox10.Controls.Add(cb_SEDZLJ_Morphchange);
+            groupBox10.Location = new Point(8, 336);
+            groupBox10.Margin = new Padding(2);
+            groupBox10.Name = "groupBox10";
+            groupBox10.Padding = new Padding(2);
+            groupBox10.Size = new Size(782, 43);
+            groupBox10.TabIndex = 4;
+            groupBox10.TabStop = false;
+            groupBox10.Text = "";
+            // 
+            // btnFindSED
+            // 
+            btnFindSED.Location = new Point(586, 15);
+            btnFindSED.Name = "btnFindSED";
+            btnFindSED.Size = new Size(74, 23);
+            btnFindSED.TabIndex = 4;
+            btnFindSED.Text = "";
+            btnFindSED.UseVisualStyleBackColor = true;
+            btnFindSED.Click += new System.EventHandler(btnFindSED_Click);
+            // 
+            // cb_SEDZLJ_Morphchange
+            // 
+            cb_SEDZLJ_Morphchange.Location = new Point(75, 16);
+            cb_SEDZLJ_Morphchange.Name = "cb_SEDZLJ_Morphchange";
+            cb_SEDZLJ_Morphchange.RightToLeft = RightToLeft.Yes;
+            cb_SEDZLJ_Morphchange.Size = new Size(502, 20);
+            cb_SEDZLJ_Morphchange.TabIndex = 3;
+            cb_SEDZLJ_Morphchange.Text = "";
+            cb_SEDZLJ_Morphchange.UseVisualStyleBackColor = true;
+            cb_SEDZLJ_Morphchange.CheckedChanged += new System.EventHandler(cb_SEDZLJ_Morphchange_CheckedChanged);
+            // 
+            // groupBox12
+            // 
+            groupBox12.Controls.Add(cb_ISTOPT6);
+            groupBox12.Controls.Add(cb_SED_ZLJBedSlopeCheck);
+            groupBox12.Location = new Point(8, 288);
+            groupBox12.Margin = new Padding(2);
+            groupBox12.Name = "groupBox12";
+            groupBox12.Padding = new Padding(2);
+            groupBox12.Size = new Size(782, 43);
+            groupBox12.TabIndex = 3;
+            groupBox12.TabStop = false;
+            groupBox12.Text = "";
+            // 
+            // cb_ISTOPT6
+            // 
+            cb_ISTOPT6.AutoSize = true;
+            cb_ISTOPT6.Location = new Point(239, 18);
+            cb_ISTOPT6.Name = "cb_ISTOPT6";
+            cb_ISTOPT6.Size = new Size(109, 17);
+            cb_ISTOPT6.TabIndex = 1;
+            cb_ISTOPT6.Text = "";
+            cb_ISTOPT6.UseVisualStyleBackColor = true;
+            // 
+            // cb_SED_ZLJBedSlopeCheck
+            // 
+            cb_SED_ZLJBedSlopeCheck.AutoSize = true;
+            cb_SED_ZLJBedSlopeCheck.Location = new Point(75, 18);
+            cb_SED_ZLJBedSlopeCheck.Name = "cb_SED_ZLJBedSlopeCheck";
+            cb_SED_ZLJBedSlopeCheck.Size = new Size(104, 17);
+            cb_SED_ZLJBedSlopeCheck.TabIndex = 0;
+            cb_SED_ZLJBedSlopeCheck.Text = "";
+            cb_SED_ZLJBedSlopeCheck.UseVisualStyleBackColor = true;
+            // 
+            // groupBox16
+            // 
+            groupBox16.Controls.Add(btnMergeCore);
+            groupBox16.Controls.Add(cmbx_SedErateMode);
+            groupBox16.Controls.Add(label14);
+            groupBox16.Location = new Point(525, 184);
+            groupBox16.Name = "groupBox16";
+            groupBox16.Size = new Size(265, 99);
+            groupBox16.TabIndex = 2;
+            groupBox16.TabStop = false;
+            groupBox16.Text = "";
+            // 
+            // btnMergeCore
+            // 
+            btnMergeCore.Enabled = false;
+            btnMergeCore.Location = new Point(216, 37);
+            btnMergeCore.Name = "btnMergeCore";
+            btnMergeCore.Size = new Size(39, 21);
+            btnMergeCore.TabIndex = 29;
+            btnMergeCore.Tag = "";
+            btnMergeCore.Text = "";
+            btnMergeCore.UseVisualStyleBackColor = true;
+            btnMergeCore.Click += new System.EventHandler(btnMergeCore_Click);
+            // 
+            // cmbx_SedErateMode
+            // 
+            cmbx_SedErateMode.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbx_SedErateMode.FormattingEnabled = true;
+            cmbx_SedErateMode.Items.AddRange(new object[] { "", "", "" });
+            cmbx_SedErateMode.Location = new Point(76, 37);
+            cmbx_SedErateMode.Margin = new Padding(2);
+            cmbx_SedErateMode.Name = "cmbx_SedErateMode";
+            cmbx_SedErateMode.Size = new Size(135, 21);
+            cmbx_SedErateMode.TabIndex = 28;
+            cmbx_SedErateMode.SelectedIndexChanged += new System.EventHandler(cmbx_SedErateMode_SelectedIndexChanged);
+            // 
+            // label14
+            // 
+            label14.Location = new Point(6, 37);
+            label14.Name = "label14";
+            label14.Size = new Size(65, 20);
+            label14.TabIndex = 27;
+            label14.Text = "";
+            label14.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // groupBox14
+            // 
+            groupBox14.Controls.Add(txtMinDepositsHBED);
+            groupBox14.Controls.Add(label10);
+            groupBox14.Controls.Add(cb_Init_Bed_Cal);
+            groupBox14.Controls.Add(txt_Bedload_Cutoff);
+            groupBox14.Controls.Add(cb_Activate_SEDZLJ);
+            groupBox14.Controls.Add(txtCoreICFile);
+            groupBox14.Controls.Add(txtNumBedLayers);
+            groupBox14.Controls.Add(txtSedThick);
+            groupBox14.Controls.Add(label20);
+            groupBox14.Controls.Add(cbx_Use_DTXBUG_Bug);
+            groupBox14.Controls.Add(label9);
+            groupBox14.Controls.Add(label12);
+            groupBox14.Controls.Add(label13);
+            groupBox14.Controls.Add(cb_Init_From_Zero);
+            groupBox14.Dock = DockStyle.Top;
+            groupBox14.Location = new Point(8, 8);
+            groupBox14.Name = "groupBox14";
+            groupBox14.Size = new Size(782, 169);
+            groupBox14.TabIndex = 0;
+            groupBox14.TabStop = false;
+            groupBox14.Text = "";
+            // 
+            // txtMinDepositsHBED
+            // 
+            txtMinDepositsHBED.Location = new Point(727, 94);
+            txtMinDepositsHBED.Name = "txtMinDepositsHBED";
+            txtMinDepositsHBED.Size = new Size(49, 20);
+            txtMinDepositsHBED.TabIndex = 17;
+            txtMinDepositsHBED.Text = "";
+            title_help.SetToolTip(txtMinDepositsHBED, "");
+            // 
+            // label10
+            // 
+            label10.Location = new Point(393, 94);
+            label10.Name = "label10";
+            label10.Size = new Size(330, 20);
+            label10.TabIndex = 16;
+            label10.Text = "";
+            label10.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // cb_Init_Bed_Cal
+            // 
+            cb_Init_Bed_Cal.BackColor = Color.White;
+            cb_Init_Bed_Cal.CheckAlign = ContentAlignment.MiddleRight;
+            cb_Init_Bed_Cal.Location = new Point(428, 19);
+            cb_Init_Bed_Cal.Name = "cb_Init_Bed_Cal";
+            cb_Init_Bed_Cal.Size = new Size(348, 17);
+            cb_Init_Bed_Cal.TabIndex = 4;
+            cb_Init_Bed_Cal.Text = "";
+            cb_Init_Bed_Cal.TextAlign = ContentAlignment.MiddleRight;
+            cb_Init_Bed_Cal.UseVisualStyleBackColor = false;
+            cb_Init_Bed_Cal.Visible = false;
+            // 
+            // txt_Bedload_Cutoff
+            // 
+            txt_Bedload_Cutoff.Location = new Point(727, 66);
+            txt_Bedload_Cutoff.Name = "txt_Bedload_Cutoff";
+            txt_Bedload_Cutoff.Size = new Size(49, 20);
+            txt_Bedload_Cutoff.TabIndex = 11;
+            txt_Bedload_Cutoff.Text = "";
+            title_help.SetToolTip(txt_Bedload_Cutoff, "");
+            txt_Bedload_Cutoff.KeyDown += new KeyEventHandler(txt_Bedload_Cutoff_KeyDown);
+            txt_Bedload_Cutoff.Leave += new System.EventHandler(txt_Bedload_Cutoff_Leave);
+            // 
+            // cb_Activate_SEDZLJ
+            // 
+            cb_Activate_SEDZLJ.AutoSize = true;
+            cb_Activate_SEDZLJ.Location = new Point(7, 61);
+            cb_Activate_SEDZLJ.Name = "cb_Activate_SEDZLJ";
+            cb_Activate_SEDZLJ.Size = new Size(288, 17);
+            cb_Activate_SEDZLJ.TabIndex = 3;
+            cb_Activate_SEDZLJ.Text = "";
+            cb_Activate_SEDZLJ.UseVisualStyleBackColor = true;
+            // 
+            // txtCoreICFile
+            // 
+            txtCoreICFile.Location = new Point(727, 42);
+            txtCoreICFile.Name = "txtCoreICFile";
+            txtCoreICFile.Size = new Size(49, 20);
+            txtCoreICFile.TabIndex = 9;
+            txtCoreICFile.Text = "";
+            title_help.SetToolTip(txtCoreICFile, "");
+            // 
+            // txtNumBedLayers
+            // 
+            txtNumBedLayers.Location = new Point(727, 143);
+            txtNumBedLayers.Name = "txtNumBedLayers";
+            txtNumBedLayers.Size = new Size(49, 20);
+            txtNumBedLayers.TabIndex = 15;
+            txtNumBedLayers.Text = "";
+            title_help.SetToolTip(txtNumBedLayers, "");
+            // 
+            // txtSedThick
+            // 
+            txtSedThick.Location = new Point(727, 118);
+            txtSedThick.Name = "txtSedThick";
+            txtSedThick.Size = new Size(49, 20);
+            txtSedThick.TabIndex = 13;
+            txtSedThick.Text = "";
+            title_help.SetToolTip(txtSedThick, "");
+            // 
+            // label20
+            // 
+            label20.Location = new Point(396, 66);
+            label20.Name = "label20";
+            label20.Size = new Size(327, 20);
+            label20.TabIndex = 10;
+            label20.Text = "";
+            label20.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // cbx_Use_DTXBUG_Bug
+            // 
+            cbx_Use_DTXBUG_Bug.AutoSize = true;
+            cbx_Use_DTXBUG_Bug.Location = new Point(7, 39);
+            cbx_Use_DTXBUG_Bug.Name = "cbx_Use_DTXBUG_Bug";
+            cbx_Use_DTXBUG_Bug.Size = new Size(331, 17);
+            cbx_Use_DTXBUG_Bug.TabIndex = 2;
+            cbx_Use_DTXBUG_Bug.Text = "";
+            cbx_Use_DTXBUG_Bug.UseVisualStyleBackColor = true;
+            // 
+            // label9
+            // 
+            label9.Location = new Point(393, 143);
+            label9.Name = "label9";
+            label9.Size = new Size(330, 20);
+            label9.TabIndex = 14;
+            label9.Text = "";
+            label9.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // label12
+            // 
+            label12.Location = new Point(403, 42);
+            label12.Name = "label12";
+            label12.Size = new Size(320, 20);
+            label12.TabIndex = 8;
+            label12.Text = "";
+            label12.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // label13
+            // 
+            label13.Location = new Point(393, 118);
+            label13.Name = "label13";
+            label13.Size = new Size(330, 20);
+            label13.TabIndex = 12;
+            label13.Text = "";
+            label13.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // cb_Init_From_Zero
+            // 
+            cb_Init_From_Zero.AutoSize = true;
+            cb_Init_From_Zero.Location = new Point(7, 19);
+            cb_Init_From_Zero.Name = "cb_Init_From_Zero";
+            cb_Init_From_Zero.Size = new Size(322, 17);
+            cb_Init_From_Zero.TabIndex = 1;
+            cb_Init_From_Zero.Text = "";
+            cb_Init_From_Zero.UseVisualStyleBackColor = true;
+            // 
+            // tabPage12
+            // 
+            tabPage12.Controls.Add(groupBox15);
+            tabPage12.Controls.Add(groupBox11);
+            tabPage12.Location = new Point(4, 22);
+            tabPage12.Name = "tabPage12";
+            tabPage12.Padding = new Padding(8);
+            tabPage12.Size = new Size(798, 406);
+            tabPage12.TabIndex = 2;
+            tabPage12.Text = "";
+            tabPage12.UseVisualStyleBackColor = true;
+            // 
+            // groupBox15
+            // 
+            groupBox15.Controls.Add(dgvCores);
+            groupBox15.Dock = DockStyle.Fill;
+            groupBox15.Location = new Point(151, 8);
+            groupBox15.Margin = new Padding(0);
+            groupBox15.Name = "groupBox15";
+            groupBox15.Size = new Size(639, 390);
+            groupBox15.TabIndex = 30;
+            groupBox15.TabStop = false;
+            groupBox15.Text = "";
+            // 
+            // dgvCores
+            // 
+            dgvCores.AllowUserToAddRows = false;
+            dgvCores.AllowUserToDeleteRows = false;
+            dgvCores.AllowUserToResizeRows = false;
+            dgvCores.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle1.BackColor = SystemColors.Control;
             dataGridViewCellStyle1.Font = new Font("", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -699,9 +699,9 @@ namespace EVRALIX.EE
             dataGridViewCellStyle1.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
-            dataGridViewTable.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
-            dataGridViewTable.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            dataGridViewTable.Columns.AddRange(new DataGridViewColumn[] { columnTable1, columnTable2, columnTable3, columnTable4, columnTable5 });
+            dgvCores.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
+            dgvCores.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dgvCores.Columns.AddRange(new DataGridViewColumn[] { CLASS_NO1, COLUMN1, ROW1, k, column5 });
             dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle2.BackColor = SystemColors.Window;
             dataGridViewCellStyle2.Font = new Font("", 7.8f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -709,249 +709,249 @@ namespace EVRALIX.EE
             dataGridViewCellStyle2.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle2.WrapMode = DataGridViewTriState.False;
-            dataGridViewTable.DefaultCellStyle = dataGridViewCellStyle2;
-            dataGridViewTable.Dock = DockStyle.Fill;
-            dataGridViewTable.Location = new Point(3, 16);
-            dataGridViewTable.Name = "dataGridViewTable";
-            dataGridViewTable.RowHeadersVisible = false;
-            dataGridViewTable.RowHeadersWidth = 51;
-            dataGridViewTable.Size = new Size(633, 371);
-            dataGridViewTable.TabIndex = 0;
-            toolTip.SetToolTip(dataGridViewTable, "");
-            dataGridViewTable.CellValueChanged += new DataGridViewCellEventHandler(dataGridViewTable_CellValueChanged);
-            dataGridViewTable.KeyDown += new KeyEventHandler(dataGridViewTable_KeyDown);
+            dgvCores.DefaultCellStyle = dataGridViewCellStyle2;
+            dgvCores.Dock = DockStyle.Fill;
+            dgvCores.Location = new Point(3, 16);
+            dgvCores.Name = "dgvCores";
+            dgvCores.RowHeadersVisible = false;
+            dgvCores.RowHeadersWidth = 51;
+            dgvCores.Size = new Size(633, 371);
+            dgvCores.TabIndex = 0;
+            title_help.SetToolTip(dgvCores, "");
+            dgvCores.CellValueChanged += new DataGridViewCellEventHandler(dgvCores_CellValueChanged);
+            dgvCores.KeyDown += new KeyEventHandler(dgvCores_GridKeyDown);
             // 
-            // columnTable1
+            // CLASS_NO1
             // 
-            columnTable1.HeaderText = "";
-            columnTable1.MinimumWidth = 6;
-            columnTable1.Name = "columnTable1";
-            columnTable1.Width = 57;
+            CLASS_NO1.HeaderText = "";
+            CLASS_NO1.MinimumWidth = 6;
+            CLASS_NO1.Name = "CLASS_NO1";
+            CLASS_NO1.Width = 57;
             // 
-            // columnTable2
+            // COLUMN1
             // 
-            columnTable2.HeaderText = "";
-            columnTable2.MinimumWidth = 6;
-            columnTable2.Name = "columnTable2";
-            columnTable2.Width = 69;
+            COLUMN1.HeaderText = "";
+            COLUMN1.MinimumWidth = 6;
+            COLUMN1.Name = "COLUMN1";
+            COLUMN1.Width = 69;
             // 
-            // columnTable3
+            // ROW1
             // 
-            columnTable3.HeaderText = "";
-            columnTable3.MinimumWidth = 6;
-            columnTable3.Name = "columnTable3";
-            columnTable3.Width = 166;
+            ROW1.HeaderText = "";
+            ROW1.MinimumWidth = 6;
+            ROW1.Name = "ROW1";
+            ROW1.Width = 166;
             // 
-            // columnTable4
+            // k
             // 
-            columnTable4.HeaderText = "";
-            columnTable4.MinimumWidth = 6;
-            columnTable4.Name = "columnTable4";
-            columnTable4.Width = 184;
+            k.HeaderText = "";
+            k.MinimumWidth = 6;
+            k.Name = "k";
+            k.Width = 184;
             // 
-            // columnTable5
+            // column5
             // 
-            columnTable5.HeaderText = "";
-            columnTable5.MinimumWidth = 6;
-            columnTable5.Name = "columnTable5";
-            columnTable5.Width = 128;
+            column5.HeaderText = "";
+            column5.MinimumWidth = 6;
+            column5.Name = "column5";
+            column5.Width = 128;
             // 
-            // groupBoxTableButtons
+            // groupBox11
             // 
-            groupBoxTableButtons.Controls.Add(buttonTable2);
-            groupBoxTableButtons.Controls.Add(buttonTable1);
-            groupBoxTableButtons.Dock = DockStyle.Left;
-            groupBoxTableButtons.Location = new Point(8, 8);
-            groupBoxTableButtons.Name = "groupBoxTableButtons";
-            groupBoxTableButtons.Size = new Size(143, 390);
-            groupBoxTableButtons.TabIndex = 29;
-            groupBoxTableButtons.TabStop = false;
-            groupBoxTableButtons.Text = "";
+            groupBox11.Controls.Add(btnSplitCores);
+            groupBox11.Controls.Add(cbtn_DTXBUG_help);
+            groupBox11.Dock = DockStyle.Left;
+            groupBox11.Location = new Point(8, 8);
+            groupBox11.Name = "groupBox11";
+            groupBox11.Size = new Size(143, 390);
+            groupBox11.TabIndex = 29;
+            groupBox11.TabStop = false;
+            groupBox11.Text = "";
             // 
-            // buttonTable2
+            // btnSplitCores
             // 
-            buttonTable2.Location = new Point(17, 62);
-            buttonTable2.Name = "buttonTable2";
-            buttonTable2.Size = new Size(101, 23);
-            buttonTable2.TabIndex = 1;
-            buttonTable2.Text = "";
-            buttonTable2.UseVisualStyleBackColor = true;
-            buttonTable2.Click += new System.EventHandler(buttonTable2_Click);
+            btnSplitCores.Location = new Point(17, 62);
+            btnSplitCores.Name = "btnSplitCores";
+            btnSplitCores.Size = new Size(101, 23);
+            btnSplitCores.TabIndex = 1;
+            btnSplitCores.Text = "";
+            btnSplitCores.UseVisualStyleBackColor = true;
+            btnSplitCores.Click += new System.EventHandler(btnSplitCores_Click);
             // 
-            // buttonTable1
+            // cbtn_DTXBUG_help
             // 
-            buttonTable1.Location = new Point(17, 24);
-            buttonTable1.Name = "buttonTable1";
-            buttonTable1.Size = new Size(102, 23);
-            buttonTable1.TabIndex = 0;
-            buttonTable1.Text = "";
-            buttonTable1.UseVisualStyleBackColor = true;
-            buttonTable1.Click += new System.EventHandler(buttonTable1_Click);
+            cbtn_DTXBUG_help.Location = new Point(17, 24);
+            cbtn_DTXBUG_help.Name = "cbtn_DTXBUG_help";
+            cbtn_DTXBUG_help.Size = new Size(102, 23);
+            cbtn_DTXBUG_help.TabIndex = 0;
+            cbtn_DTXBUG_help.Text = "";
+            cbtn_DTXBUG_help.UseVisualStyleBackColor = true;
+            cbtn_DTXBUG_help.Click += new System.EventHandler(cbtn_DTXBUG_help_Click);
             // 
-            // tabPage3
+            // tabPage13
             // 
-            tabPage3.Controls.Add(groupBoxOutput);
-            tabPage3.Location = new Point(4, 22);
-            tabPage3.Name = "tabPage3";
-            tabPage3.Padding = new Padding(8);
-            tabPage3.Size = new Size(798, 406);
-            tabPage3.TabIndex = 1;
-            tabPage3.Text = "";
-            tabPage3.UseVisualStyleBackColor = true;
+            tabPage13.Controls.Add(groupBox9);
+            tabPage13.Location = new Point(4, 22);
+            tabPage13.Name = "tabPage13";
+            tabPage13.Padding = new Padding(8);
+            tabPage13.Size = new Size(798, 406);
+            tabPage13.TabIndex = 1;
+            tabPage13.Text = "";
+            tabPage13.UseVisualStyleBackColor = true;
             // 
-            // groupBoxOutput
+            // groupBox9
             // 
-            groupBoxOutput.Controls.Add(groupBoxOutputSelection);
-            groupBoxOutput.Controls.Add(groupBoxOutputOptions);
-            groupBoxOutput.Controls.Add(groupBoxOutputGrid);
-            groupBoxOutput.Controls.Add(textBoxOutputInterval);
-            groupBoxOutput.Controls.Add(labelOutputInterval);
-            groupBoxOutput.Controls.Add(textBoxOutputValue);
-            groupBoxOutput.Controls.Add(labelOutputValue);
-            groupBoxOutput.Dock = DockStyle.Fill;
-            groupBoxOutput.Location = new Point(8, 8);
-            groupBoxOutput.Name = "groupBoxOutput";
-            groupBoxOutput.Size = new Size(782, 390);
-            groupBoxOutput.TabIndex = 1;
-            groupBoxOutput.TabStop = false;
-            groupBoxOutput.Text = "";
+            groupBox9.Controls.Add(groupBox13);
+            groupBox9.Controls.Add(groupBox23);
+            groupBox9.Controls.Add(groupBox22);
+            groupBox9.Controls.Add(txtCoreLayerMultiplier);
+            groupBox9.Controls.Add(label21);
+            groupBox9.Controls.Add(txtSedStep);
+            groupBox9.Controls.Add(label26);
+            groupBox9.Dock = DockStyle.Fill;
+            groupBox9.Location = new Point(8, 8);
+            groupBox9.Name = "groupBox9";
+            groupBox9.Size = new Size(782, 390);
+            groupBox9.TabIndex = 1;
+            groupBox9.TabStop = false;
+            groupBox9.Text = "";
             // 
-            // groupBoxOutputSelection
+            // groupBox13
             // 
-            groupBoxOutputSelection.Controls.Add(comboBoxOutput);
-            groupBoxOutputSelection.Controls.Add(textBoxOutput2);
-            groupBoxOutputSelection.Controls.Add(labelOutput2);
-            groupBoxOutputSelection.Controls.Add(textBoxOutput1);
-            groupBoxOutputSelection.Controls.Add(labelOutput1);
-            groupBoxOutputSelection.Location = new Point(9, 112);
-            groupBoxOutputSelection.Name = "groupBoxOutputSelection";
-            groupBoxOutputSelection.Size = new Size(289, 106);
-            groupBoxOutputSelection.TabIndex = 6;
-            groupBoxOutputSelection.TabStop = false;
-            groupBoxOutputSelection.Text = "";
+            groupBox13.Controls.Add(cmbx_Bank_Erosion);
+            groupBox13.Controls.Add(txtCurrentCoreNumber);
+            groupBox13.Controls.Add(label8);
+            groupBox13.Controls.Add(textBox6);
+            groupBox13.Controls.Add(label18);
+            groupBox13.Location = new Point(9, 112);
+            groupBox13.Name = "groupBox13";
+            groupBox13.Size = new Size(289, 106);
+            groupBox13.TabIndex = 6;
+            groupBox13.TabStop = false;
+            groupBox13.Text = "";
             // 
-            // comboBoxOutput
+            // cmbx_Bank_Erosion
             // 
-            comboBoxOutput.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBoxOutput.FormattingEnabled = true;
-            comboBoxOutput.Items.AddRange(new object[] { "", "", "" });
-            comboBoxOutput.Location = new Point(100, 19);
-            comboBoxOutput.Name = "comboBoxOutput";
-            comboBoxOutput.Size = new Size(183, 21);
-            comboBoxOutput.TabIndex = 0;
-            comboBoxOutput.SelectedIndexChanged += new System.EventHandler(comboBoxOutput_SelectedIndexChanged);
+            cmbx_Bank_Erosion.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbx_Bank_Erosion.FormattingEnabled = true;
+            cmbx_Bank_Erosion.Items.AddRange(new object[] { "", "", "" });
+            cmbx_Bank_Erosion.Location = new Point(100, 19);
+            cmbx_Bank_Erosion.Name = "cmbx_Bank_Erosion";
+            cmbx_Bank_Erosion.Size = new Size(183, 21);
+            cmbx_Bank_Erosion.TabIndex = 0;
+            cmbx_Bank_Erosion.SelectedIndexChanged += new System.EventHandler(cmbx_Bank_Erosion_SelectedIndexChanged);
             // 
-            // textBoxOutput2
+            // txtCurrentCoreNumber
             // 
-            textBoxOutput2.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            textBoxOutput2.Location = new Point(227, 73);
-            textBoxOutput2.Name = "textBoxOutput2";
-            textBoxOutput2.ReadOnly = true;
-            textBoxOutput2.Size = new Size(55, 20);
-            textBoxOutput2.TabIndex = 4;
-            textBoxOutput2.Text = "";
+            txtCurrentCoreNumber.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            txtCurrentCoreNumber.Location = new Point(227, 73);
+            txtCurrentCoreNumber.Name = "txtCurrentCoreNumber";
+            txtCurrentCoreNumber.ReadOnly = true;
+            txtCurrentCoreNumber.Size = new Size(55, 20);
+            txtCurrentCoreNumber.TabIndex = 4;
+            txtCurrentCoreNumber.Text = "";
             // 
-            // labelOutput2
+            // label8
             // 
-            labelOutput2.Location = new Point(80, 73);
-            labelOutput2.Name = "labelOutput2";
-            labelOutput2.Size = new Size(141, 20);
-            labelOutput2.TabIndex = 3;
-            labelOutput2.Text = "";
-            labelOutput2.TextAlign = ContentAlignment.MiddleRight;
+            label8.Location = new Point(80, 73);
+            label8.Name = "label8";
+            label8.Size = new Size(141, 20);
+            label8.TabIndex = 3;
+            label8.Text = "";
+            label8.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // textBoxOutput1
+            // textBox6
             // 
-            textBoxOutput1.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            textBoxOutput1.Location = new Point(227, 47);
-            textBoxOutput1.Name = "textBoxOutput1";
-            textBoxOutput1.ReadOnly = true;
-            textBoxOutput1.Size = new Size(55, 20);
-            textBoxOutput1.TabIndex = 2;
-            textBoxOutput1.Text = "";
+            textBox6.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            textBox6.Location = new Point(227, 47);
+            textBox6.Name = "textBox6";
+            textBox6.ReadOnly = true;
+            textBox6.Size = new Size(55, 20);
+            textBox6.TabIndex = 2;
+            textBox6.Text = "";
             // 
-            // labelOutput1
+            // label18
             // 
-            labelOutput1.Location = new Point(71, 47);
-            labelOutput1.Name = "labelOutput1";
-            labelOutput1.Size = new Size(150, 20);
-            labelOutput1.TabIndex = 1;
-            labelOutput1.Text = "";
-            labelOutput1.TextAlign = ContentAlignment.MiddleRight;
+            label18.Location = new Point(71, 47);
+            label18.Name = "label18";
+            label18.Size = new Size(150, 20);
+            label18.TabIndex = 1;
+            label18.Text = "";
+            label18.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // groupBoxOutputOptions
+            // groupBox23
             // 
-            groupBoxOutputOptions.Controls.Add(textBoxOutputOption);
-            groupBoxOutputOptions.Controls.Add(labelOutputOption);
-            groupBoxOutputOptions.Controls.Add(checkBoxOutputOption2);
-            groupBoxOutputOptions.Controls.Add(checkBoxOutputOption1);
-            groupBoxOutputOptions.Location = new Point(9, 262);
-            groupBoxOutputOptions.Name = "groupBoxOutputOptions";
-            groupBoxOutputOptions.Size = new Size(289, 99);
-            groupBoxOutputOptions.TabIndex = 18;
-            groupBoxOutputOptions.TabStop = false;
-            groupBoxOutputOptions.Text = "";
+            groupBox23.Controls.Add(txtITBM);
+            groupBox23.Controls.Add(label11);
+            groupBox23.Controls.Add(cbx_Bedload_Option);
+            groupBox23.Controls.Add(cb_Init_From_File);
+            groupBox23.Location = new Point(9, 262);
+            groupBox23.Name = "groupBox23";
+            groupBox23.Size = new Size(289, 99);
+            groupBox23.TabIndex = 18;
+            groupBox23.TabStop = false;
+            groupBox23.Text = "";
             // 
-            // textBoxOutputOption
+            // txtITBM
             // 
-            textBoxOutputOption.Location = new Point(227, 42);
-            textBoxOutputOption.Name = "textBoxOutputOption";
-            textBoxOutputOption.Size = new Size(55, 20);
-            textBoxOutputOption.TabIndex = 2;
-            textBoxOutputOption.Text = "";
-            toolTip.SetToolTip(textBoxOutputOption, "");
+            txtITBM.Location = new Point(227, 42);
+            txtITBM.Name = "txtITBM";
+            txtITBM.Size = new Size(55, 20);
+            txtITBM.TabIndex = 2;
+            txtITBM.Text = "";
+            title_help.SetToolTip(txtITBM, "");
             // 
-            // labelOutputOption
+            // label11
             // 
-            labelOutputOption.Location = new Point(6, 42);
-            labelOutputOption.Name = "labelOutputOption";
-            labelOutputOption.Size = new Size(219, 20);
-            labelOutputOption.TabIndex = 1;
-            labelOutputOption.Text = "";
-            labelOutputOption.TextAlign = ContentAlignment.MiddleRight;
+            label11.Location = new Point(6, 42);
+            label11.Name = "label11";
+            label11.Size = new Size(219, 20);
+            label11.TabIndex = 1;
+            label11.Text = "";
+            label11.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // checkBoxOutputOption2
+            // cbx_Bedload_Option
             // 
-            checkBoxOutputOption2.CheckAlign = ContentAlignment.MiddleRight;
-            checkBoxOutputOption2.Location = new Point(9, 68);
-            checkBoxOutputOption2.Name = "checkBoxOutputOption2";
-            checkBoxOutputOption2.Size = new Size(273, 17);
-            checkBoxOutputOption2.TabIndex = 3;
-            checkBoxOutputOption2.Text = "";
-            checkBoxOutputOption2.TextAlign = ContentAlignment.MiddleRight;
-            toolTip.SetToolTip(checkBoxOutputOption2, "");
-            checkBoxOutputOption2.UseVisualStyleBackColor = true;
+            cbx_Bedload_Option.CheckAlign = ContentAlignment.MiddleRight;
+            cbx_Bedload_Option.Location = new Point(9, 68);
+            cbx_Bedload_Option.Name = "cbx_Bedload_Option";
+            cbx_Bedload_Option.Size = new Size(273, 17);
+            cbx_Bedload_Option.TabIndex = 3;
+            cbx_Bedload_Option.Text = "";
+            cbx_Bedload_Option.TextAlign = ContentAlignment.MiddleRight;
+            title_help.SetToolTip(cbx_Bedload_Option, "");
+            cbx_Bedload_Option.UseVisualStyleBackColor = true;
             // 
-            // checkBoxOutputOption1
+            // cb_Init_From_File
             // 
-            checkBoxOutputOption1.CheckAlign = ContentAlignment.MiddleRight;
-            checkBoxOutputOption1.Location = new Point(20, 19);
-            checkBoxOutputOption1.Name = "checkBoxOutputOption1";
-            checkBoxOutputOption1.Size = new Size(262, 17);
-            checkBoxOutputOption1.TabIndex = 0;
-            checkBoxOutputOption1.Text = "";
-            checkBoxOutputOption1.TextAlign = ContentAlignment.MiddleRight;
-            toolTip.SetToolTip(checkBoxOutputOption1, "");
-            checkBoxOutputOption1.UseVisualStyleBackColor = true;
+            cb_Init_From_File.CheckAlign = ContentAlignment.MiddleRight;
+            cb_Init_From_File.Location = new Point(20, 19);
+            cb_Init_From_File.Name = "cb_Init_From_File";
+            cb_Init_From_File.Size = new Size(262, 17);
+            cb_Init_From_File.TabIndex = 0;
+            cb_Init_From_File.Text = "";
+            cb_Init_From_File.TextAlign = ContentAlignment.MiddleRight;
+            title_help.SetToolTip(cb_Init_From_File, "");
+            cb_Init_From_File.UseVisualStyleBackColor = true;
             // 
-            // groupBoxOutputGrid
+            // groupBox22
             // 
-            groupBoxOutputGrid.Controls.Add(dataGridViewOutput);
-            groupBoxOutputGrid.Controls.Add(textBoxOutputCount);
-            groupBoxOutputGrid.Controls.Add(labelOutputCount);
-            groupBoxOutputGrid.Location = new Point(351, 45);
-            groupBoxOutputGrid.Name = "groupBoxOutputGrid";
-            groupBoxOutputGrid.Size = new Size(402, 316);
-            groupBoxOutputGrid.TabIndex = 20;
-            groupBoxOutputGrid.TabStop = false;
-            groupBoxOutputGrid.Text = "";
+            groupBox22.Controls.Add(dataGridView4);
+            groupBox22.Controls.Add(txtTCR);
+            groupBox22.Controls.Add(label19);
+            groupBox22.Location = new Point(351, 45);
+            groupBox22.Name = "groupBox22";
+            groupBox22.Size = new Size(402, 316);
+            groupBox22.TabIndex = 20;
+            groupBox22.TabStop = false;
+            groupBox22.Text = "";
             // 
-            // dataGridViewOutput
+            // dataGridView4
             // 
-            dataGridViewOutput.AllowUserToAddRows = false;
-            dataGridViewOutput.AllowUserToDeleteRows = false;
-            dataGridViewOutput.AllowUserToResizeRows = false;
-            dataGridViewOutput.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            dataGridView4.AllowUserToAddRows = false;
+            dataGridView4.AllowUserToDeleteRows = false;
+            dataGridView4.AllowUserToResizeRows = false;
+            dataGridView4.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dataGridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle3.BackColor = SystemColors.Control;
             dataGridViewCellStyle3.Font = new Font("", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -959,9 +959,9 @@ namespace EVRALIX.EE
             dataGridViewCellStyle3.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle3.WrapMode = DataGridViewTriState.True;
-            dataGridViewOutput.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle3;
-            dataGridViewOutput.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            dataGridViewOutput.Columns.AddRange(new DataGridViewColumn[] { columnOutput1, columnOutput2, columnOutput3 });
+            dataGridView4.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle3;
+            dataGridView4.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dataGridView4.Columns.AddRange(new DataGridViewColumn[] { column6, column7, column8 });
             dataGridViewCellStyle4.Alignment = DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle4.BackColor = SystemColors.Window;
             dataGridViewCellStyle4.Font = new Font("", 7.8f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -969,124 +969,124 @@ namespace EVRALIX.EE
             dataGridViewCellStyle4.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle4.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle4.WrapMode = DataGridViewTriState.False;
-            dataGridViewOutput.DefaultCellStyle = dataGridViewCellStyle4;
-            dataGridViewOutput.Location = new Point(12, 47);
-            dataGridViewOutput.Name = "dataGridViewOutput";
-            dataGridViewOutput.RowHeadersVisible = false;
-            dataGridViewOutput.RowHeadersWidth = 51;
-            dataGridViewOutput.Size = new Size(410, 249);
-            dataGridViewOutput.TabIndex = 3;
-            dataGridViewOutput.CellValueChanged += new DataGridViewCellEventHandler(dataGridViewOutput_CellValueChanged);
-            dataGridViewOutput.KeyDown += new KeyEventHandler(dataGridViewOutput_KeyDown);
+            dataGridView4.DefaultCellStyle = dataGridViewCellStyle4;
+            dataGridView4.Location = new Point(12, 47);
+            dataGridView4.Name = "dataGridView4";
+            dataGridView4.RowHeadersVisible = false;
+            dataGridView4.RowHeadersWidth = 51;
+            dataGridView4.Size = new Size(410, 249);
+            dataGridView4.TabIndex = 3;
+            dataGridView4.CellValueChanged += new DataGridViewCellEventHandler(dataGridView4_CellValueChanged);
+            dataGridView4.KeyDown += new KeyEventHandler(dataGridView4_KeyDown);
             // 
-            // columnOutput1
+            // column6
             // 
-            columnOutput1.HeaderText = "";
-            columnOutput1.MinimumWidth = 6;
-            columnOutput1.Name = "columnOutput1";
-            columnOutput1.Visible = false;
-            columnOutput1.Width = 60;
+            column6.HeaderText = "";
+            column6.MinimumWidth = 6;
+            column6.Name = "column6";
+            column6.Visible = false;
+            column6.Width = 60;
             // 
-            // columnOutput2
+            // column7
             // 
-            columnOutput2.HeaderText = "";
-            columnOutput2.MinimumWidth = 6;
-            columnOutput2.Name = "columnOutput2";
-            columnOutput2.Width = 69;
+            column7.HeaderText = "";
+            column7.MinimumWidth = 6;
+            column7.Name = "column7";
+            column7.Width = 69;
             // 
-            // columnOutput3
+            // column8
             // 
-            columnOutput3.HeaderText = "";
-            columnOutput3.MinimumWidth = 6;
-            columnOutput3.Name = "columnOutput3";
-            columnOutput3.Width = 166;
+            column8.HeaderText = "";
+            column8.MinimumWidth = 6;
+            column8.Name = "column8";
+            column8.Width = 166;
             // 
-            // textBoxOutputCount
+            // txtTCR
             // 
-            textBoxOutputCount.Location = new Point(318, 19);
-            textBoxOutputCount.Name = "textBoxOutputCount";
-            textBoxOutputCount.Size = new Size(40, 20);
-            textBoxOutputCount.TabIndex = 2;
-            textBoxOutputCount.Text = "";
-            toolTip.SetToolTip(textBoxOutputCount, "");
-            textBoxOutputCount.TextChanged += new System.EventHandler(textBoxOutputCount_TextChanged);
-            textBoxOutputCount.KeyDown += new KeyEventHandler(textBoxOutputCount_KeyDown);
+            txtTCR.Location = new Point(318, 19);
+            txtTCR.Name = "txtTCR";
+            txtTCR.Size = new Size(40, 20);
+            txtTCR.TabIndex = 2;
+            txtTCR.Text = "";
+            title_help.SetToolTip(txtTCR, "");
+            txtTCR.TextChanged += new System.EventHandler(txtTCR_TextChanged);
+            txtTCR.KeyDown += new KeyEventHandler(txtTCR_KeyDown);
             // 
-            // labelOutputCount
+            // label19
             // 
-            labelOutputCount.Location = new Point(12, 19);
-            labelOutputCount.Name = "labelOutputCount";
-            labelOutputCount.Size = new Size(300, 20);
-            labelOutputCount.TabIndex = 1;
-            labelOutputCount.Text = "";
-            labelOutputCount.TextAlign = ContentAlignment.MiddleRight;
+            label19.Location = new Point(12, 19);
+            label19.Name = "label19";
+            label19.Size = new Size(300, 20);
+            label19.TabIndex = 1;
+            label19.Text = "";
+            label19.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // textBoxOutputInterval
+            // txtCoreLayerMultiplier
             // 
-            textBoxOutputInterval.Font = new Font("", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            textBoxOutputInterval.Location = new Point(669, 19);
-            textBoxOutputInterval.Name = "textBoxOutputInterval";
-            textBoxOutputInterval.Size = new Size(40, 20);
-            textBoxOutputInterval.TabIndex = 2;
-            textBoxOutputInterval.Text = "";
-            toolTip.SetToolTip(textBoxOutputInterval, "");
-            textBoxOutputInterval.TextChanged += new System.EventHandler(textBoxOutputInterval_TextChanged);
+            txtCoreLayerMultiplier.Font = new Font("", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            txtCoreLayerMultiplier.Location = new Point(669, 19);
+            txtCoreLayerMultiplier.Name = "txtCoreLayerMultiplier";
+            txtCoreLayerMultiplier.Size = new Size(40, 20);
+            txtCoreLayerMultiplier.TabIndex = 2;
+            txtCoreLayerMultiplier.Text = "";
+            title_help.SetToolTip(txtCoreLayerMultiplier, "");
+            txtCoreLayerMultiplier.TextChanged += new System.EventHandler(txtCoreLayerMultiplier_TextChanged);
             // 
-            // labelOutputInterval
+            // label21
             // 
-            labelOutputInterval.Location = new Point(136, 19);
-            labelOutputInterval.Name = "labelOutputInterval";
-            labelOutputInterval.Size = new Size(527, 20);
-            labelOutputInterval.TabIndex = 1;
-            labelOutputInterval.Text = "";
-            labelOutputInterval.TextAlign = ContentAlignment.MiddleRight;
+            label21.Location = new Point(136, 19);
+            label21.Name = "label21";
+            label21.Size = new Size(527, 20);
+            label21.TabIndex = 1;
+            label21.Text = "";
+            label21.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // textBoxOutputValue
+            // txtSedStep
             // 
-            textBoxOutputValue.Location = new Point(249, 65);
-            textBoxOutputValue.Name = "textBoxOutputValue";
-            textBoxOutputValue.Size = new Size(49, 20);
-            textBoxOutputValue.TabIndex = 4;
-            textBoxOutputValue.Text = "";
-            toolTip.SetToolTip(textBoxOutputValue, "");
+            txtSedStep.Location = new Point(249, 65);
+            txtSedStep.Name = "txtSedStep";
+            txtSedStep.Size = new Size(49, 20);
+            txtSedStep.TabIndex = 4;
+            txtSedStep.Text = "";
+            title_help.SetToolTip(txtSedStep, "");
             // 
-            // labelOutputValue
+            // label26
             // 
-            labelOutputValue.Location = new Point(6, 65);
-            labelOutputValue.Name = "labelOutputValue";
-            labelOutputValue.Size = new Size(244, 20);
-            labelOutputValue.TabIndex = 3;
-            labelOutputValue.Text = "";
-            labelOutputValue.TextAlign = ContentAlignment.MiddleRight;
+            label26.Location = new Point(6, 65);
+            label26.Name = "label26";
+            label26.Size = new Size(244, 20);
+            label26.TabIndex = 3;
+            label26.Text = "";
+            label26.TextAlign = ContentAlignment.MiddleRight;
             // 
-            // tabPage4
+            // tabPage14
             // 
-            tabPage4.Controls.Add(groupBoxData);
-            tabPage4.Location = new Point(4, 22);
-            tabPage4.Name = "tabPage4";
-            tabPage4.Padding = new Padding(8);
-            tabPage4.Size = new Size(798, 406);
-            tabPage4.TabIndex = 3;
-            tabPage4.Text = "";
-            tabPage4.UseVisualStyleBackColor = true;
+            tabPage14.Controls.Add(groupBox18);
+            tabPage14.Location = new Point(4, 22);
+            tabPage14.Name = "tabPage14";
+            tabPage14.Padding = new Padding(8);
+            tabPage14.Size = new Size(798, 406);
+            tabPage14.TabIndex = 3;
+            tabPage14.Text = "";
+            tabPage14.UseVisualStyleBackColor = true;
             // 
-            // groupBoxData
+            // groupBox18
             // 
-            groupBoxData.Controls.Add(dataGridViewData);
-            groupBoxData.Dock = DockStyle.Fill;
-            groupBoxData.Location = new Point(8, 8);
-            groupBoxData.Name = "groupBoxData";
-            groupBoxData.Padding = new Padding(5);
-            groupBoxData.Size = new Size(782, 390);
-            groupBoxData.TabIndex = 2;
-            groupBoxData.TabStop = false;
-            groupBoxData.Text = "";
+            groupBox18.Controls.Add(dataGridView1);
+            groupBox18.Dock = DockStyle.Fill;
+            groupBox18.Location = new Point(8, 8);
+            groupBox18.Name = "groupBox18";
+            groupBox18.Padding = new Padding(5);
+            groupBox18.Size = new Size(782, 390);
+            groupBox18.TabIndex = 2;
+            groupBox18.TabStop = false;
+            groupBox18.Text = "";
             // 
-            // dataGridViewData
+            // dataGridView1
             // 
-            dataGridViewData.AllowUserToAddRows = false;
-            dataGridViewData.AllowUserToDeleteRows = false;
-            dataGridViewData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            dataGridView1.AllowUserToAddRows = false;
+            dataGridView1.AllowUserToDeleteRows = false;
+            dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dataGridViewCellStyle5.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle5.BackColor = SystemColors.Control;
             dataGridViewCellStyle5.Font = new Font("", 7.8f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1094,8 +1094,8 @@ namespace EVRALIX.EE
             dataGridViewCellStyle5.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle5.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle5.WrapMode = DataGridViewTriState.True;
-            dataGridViewData.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle5;
-            dataGridViewData.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle5;
+            dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dataGridViewCellStyle6.Alignment = DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle6.BackColor = SystemColors.Window;
             dataGridViewCellStyle6.Font = new Font("", 7.8f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1103,85 +1103,85 @@ namespace EVRALIX.EE
             dataGridViewCellStyle6.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle6.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle6.WrapMode = DataGridViewTriState.False;
-            dataGridViewData.DefaultCellStyle = dataGridViewCellStyle6;
-            dataGridViewData.Dock = DockStyle.Fill;
-            dataGridViewData.Location = new Point(5, 18);
-            dataGridViewData.Name = "dataGridViewData";
-            dataGridViewData.RowHeadersWidth = 51;
-            dataGridViewData.Size = new Size(772, 367);
-            dataGridViewData.TabIndex = 0;
-            dataGridViewData.CellLeave += new DataGridViewCellEventHandler(dataGridViewData_CellLeave);
-            dataGridViewData.CellPainting += new DataGridViewCellPaintingEventHandler(dataGridViewData_CellPainting);
-            dataGridViewData.KeyDown += new KeyEventHandler(dataGridViewData_KeyDown);
+            dataGridView1.DefaultCellStyle = dataGridViewCellStyle6;
+            dataGridView1.Dock = DockStyle.Fill;
+            dataGridView1.Location = new Point(5, 18);
+            dataGridView1.Name = "dataGridView1";
+            dataGridView1.RowHeadersWidth = 51;
+            dataGridView1.Size = new Size(772, 367);
+            dataGridView1.TabIndex = 0;
+            dataGridView1.CellLeave += new DataGridViewCellEventHandler(dataGridView1_CellLeave);
+            dataGridView1.CellPainting += new DataGridViewCellPaintingEventHandler(dataGridView1_CellPainting);
+            dataGridView1.KeyDown += new KeyEventHandler(dataGridView1_KeyDown);
             // 
-            // tabPage5
+            // tabPage18
             // 
-            tabPage5.Controls.Add(panelCheck);
-            tabPage5.Controls.Add(panelCheckHeader);
-            tabPage5.Location = new Point(4, 22);
-            tabPage5.Name = "tabPage5";
-            tabPage5.Size = new Size(798, 406);
-            tabPage5.TabIndex = 4;
-            tabPage5.Text = "";
-            tabPage5.UseVisualStyleBackColor = true;
+            tabPage18.Controls.Add(panel1);
+            tabPage18.Controls.Add(panel4);
+            tabPage18.Location = new Point(4, 22);
+            tabPage18.Name = "tabPage18";
+            tabPage18.Size = new Size(798, 406);
+            tabPage18.TabIndex = 4;
+            tabPage18.Text = "";
+            tabPage18.UseVisualStyleBackColor = true;
             // 
-            // panelCheck
+            // panel1
             // 
-            panelCheck.Controls.Add(groupBoxCheck);
-            panelCheck.Dock = DockStyle.Fill;
-            panelCheck.Location = new Point(0, 30);
-            panelCheck.Name = "panelCheck";
-            panelCheck.Size = new Size(798, 376);
-            panelCheck.TabIndex = 15;
+            panel1.Controls.Add(groupBox19);
+            panel1.Dock = DockStyle.Fill;
+            panel1.Location = new Point(0, 30);
+            panel1.Name = "panel1";
+            panel1.Size = new Size(798, 376);
+            panel1.TabIndex = 15;
             // 
-            // groupBoxCheck
+            // groupBox19
             // 
-            groupBoxCheck.Controls.Add(splitContainerCheck);
-            groupBoxCheck.Controls.Add(panelCheckBottom);
-            groupBoxCheck.Controls.Add(panelCheckTop);
-            groupBoxCheck.Dock = DockStyle.Fill;
-            groupBoxCheck.Location = new Point(0, 0);
-            groupBoxCheck.Name = "groupBoxCheck";
-            groupBoxCheck.Size = new Size(798, 376);
-            groupBoxCheck.TabIndex = 14;
-            groupBoxCheck.TabStop = false;
-            groupBoxCheck.Text = "";
+            groupBox19.Controls.Add(splitContainer2);
+            groupBox19.Controls.Add(panel2);
+            groupBox19.Controls.Add(panel3);
+            groupBox19.Dock = DockStyle.Fill;
+            groupBox19.Location = new Point(0, 0);
+            groupBox19.Name = "groupBox19";
+            groupBox19.Size = new Size(798, 376);
+            groupBox19.TabIndex = 14;
+            groupBox19.TabStop = false;
+            groupBox19.Text = "";
             // 
-            // splitContainerCheck
+            // splitContainer2
             // 
-            splitContainerCheck.Dock = DockStyle.Fill;
-            splitContainerCheck.Location = new Point(3, 52);
-            splitContainerCheck.Name = "splitContainerCheck";
-            splitContainerCheck.Orientation = Orientation.Horizontal;
+            splitContainer2.Dock = DockStyle.Fill;
+            splitContainer2.Location = new Point(3, 52);
+            splitContainer2.Name = "splitContainer2";
+            splitContainer2.Orientation = Orientation.Horizontal;
             // 
-            // splitContainerCheck.Panel1
+            // splitContainer2.Panel1
             // 
-            splitContainerCheck.Panel1.Controls.Add(groupBoxCheckSummary);
+            splitContainer2.Panel1.Controls.Add(groupBox21);
             // 
-            // splitContainerCheck.Panel2
+            // splitContainer2.Panel2
             // 
-            splitContainerCheck.Panel2.Controls.Add(groupBoxCheckCells);
-            splitContainerCheck.Size = new Size(792, 289);
-            splitContainerCheck.SplitterDistance = 129;
-            splitContainerCheck.TabIndex = 20;
+            splitContainer2.Panel2.Controls.Add(groupBox24);
+            splitContainer2.Size = new Size(792, 289);
+            splitContainer2.SplitterDistance = 129;
+            splitContainer2.TabIndex = 20;
             // 
-            // groupBoxCheckSummary
+            // groupBox21
             // 
-            groupBoxCheckSummary.Controls.Add(dataGridViewCheckSummary);
-            groupBoxCheckSummary.Dock = DockStyle.Fill;
-            groupBoxCheckSummary.Location = new Point(0, 0);
-            groupBoxCheckSummary.Name = "groupBoxCheckSummary";
-            groupBoxCheckSummary.Padding = new Padding(5);
-            groupBoxCheckSummary.Size = new Size(792, 129);
-            groupBoxCheckSummary.TabIndex = 48;
-            groupBoxCheckSummary.TabStop = false;
-            groupBoxCheckSummary.Text = "";
+            groupBox21.Controls.Add(dataGridView3);
+            groupBox21.Dock = DockStyle.Fill;
+            groupBox21.Location = new Point(0, 0);
+            groupBox21.Name = "groupBox21";
+            groupBox21.Padding = new Padding(5);
+            groupBox21.Size = new Size(792, 129);
+            groupBox21.TabIndex = 48;
+            groupBox21.TabStop = false;
+            groupBox21.Text = "";
             // 
-            // dataGridViewCheckSummary
+            // dataGridView3
             // 
-            dataGridViewCheckSummary.AllowUserToAddRows = false;
-            dataGridViewCheckSummary.AllowUserToDeleteRows = false;
-            dataGridViewCheckSummary.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            dataGridView3.AllowUserToAddRows = false;
+            dataGridView3.AllowUserToDeleteRows = false;
+            dataGridView3.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dataGridViewCellStyle7.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle7.BackColor = SystemColors.Control;
             dataGridViewCellStyle7.Font = new Font("", 7.8f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1189,8 +1189,8 @@ namespace EVRALIX.EE
             dataGridViewCellStyle7.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle7.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle7.WrapMode = DataGridViewTriState.True;
-            dataGridViewCheckSummary.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle7;
-            dataGridViewCheckSummary.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dataGridView3.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle7;
+            dataGridView3.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dataGridViewCellStyle8.Alignment = DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle8.BackColor = SystemColors.Window;
             dataGridViewCellStyle8.Font = new Font("", 7.8f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1198,35 +1198,35 @@ namespace EVRALIX.EE
             dataGridViewCellStyle8.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle8.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle8.WrapMode = DataGridViewTriState.False;
-            dataGridViewCheckSummary.DefaultCellStyle = dataGridViewCellStyle8;
-            dataGridViewCheckSummary.Dock = DockStyle.Fill;
-            dataGridViewCheckSummary.EnableHeadersVisualStyles = false;
-            dataGridViewCheckSummary.Location = new Point(5, 18);
-            dataGridViewCheckSummary.Name = "dataGridViewCheckSummary";
-            dataGridViewCheckSummary.RowHeadersVisible = false;
-            dataGridViewCheckSummary.RowHeadersWidth = 51;
-            dataGridViewCheckSummary.Size = new Size(782, 106);
-            dataGridViewCheckSummary.TabIndex = 1;
-            dataGridViewCheckSummary.CellFormatting += new DataGridViewCellFormattingEventHandler(dataGridViewCheckSummary_CellFormatting);
-            dataGridViewCheckSummary.KeyDown += new KeyEventHandler(dataGridViewCheckSummary_KeyDown);
+            dataGridView3.DefaultCellStyle = dataGridViewCellStyle8;
+            dataGridView3.Dock = DockStyle.Fill;
+            dataGridView3.EnableHeadersVisualStyles = false;
+            dataGridView3.Location = new Point(5, 18);
+            dataGridView3.Name = "dataGridView3";
+            dataGridView3.RowHeadersVisible = false;
+            dataGridView3.RowHeadersWidth = 51;
+            dataGridView3.Size = new Size(782, 106);
+            dataGridView3.TabIndex = 1;
+            dataGridView3.CellFormatting += new DataGridViewCellFormattingEventHandler(dataGridView3_CellFormatting);
+            dataGridView3.KeyDown += new KeyEventHandler(dataGridView3_KeyDown);
             // 
-            // groupBoxCheckCells
+            // groupBox24
             // 
-            groupBoxCheckCells.Controls.Add(dataGridViewCheckCells);
-            groupBoxCheckCells.Dock = DockStyle.Fill;
-            groupBoxCheckCells.Location = new Point(0, 0);
-            groupBoxCheckCells.Name = "groupBoxCheckCells";
-            groupBoxCheckCells.Padding = new Padding(5);
-            groupBoxCheckCells.Size = new Size(792, 156);
-            groupBoxCheckCells.TabIndex = 50;
-            groupBoxCheckCells.TabStop = false;
-            groupBoxCheckCells.Text = "";
+            groupBox24.Controls.Add(dataGridView2);
+            groupBox24.Dock = DockStyle.Fill;
+            groupBox24.Location = new Point(0, 0);
+            groupBox24.Name = "groupBox24";
+            groupBox24.Padding = new Padding(5);
+            groupBox24.Size = new Size(792, 156);
+            groupBox24.TabIndex = 50;
+            groupBox24.TabStop = false;
+            groupBox24.Text = "";
             // 
-            // dataGridViewCheckCells
+            // dataGridView2
             // 
-            dataGridViewCheckCells.AllowUserToAddRows = false;
-            dataGridViewCheckCells.AllowUserToDeleteRows = false;
-            dataGridViewCheckCells.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            dataGridView2.AllowUserToAddRows = false;
+            dataGridView2.AllowUserToDeleteRows = false;
+            dataGridView2.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dataGridViewCellStyle9.Alignment = DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle9.BackColor = SystemColors.Control;
             dataGridViewCellStyle9.Font = new Font("", 7.8f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1234,8 +1234,8 @@ namespace EVRALIX.EE
             dataGridViewCellStyle9.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle9.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle9.WrapMode = DataGridViewTriState.True;
-            dataGridViewCheckCells.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle9;
-            dataGridViewCheckCells.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dataGridView2.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle9;
+            dataGridView2.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dataGridViewCellStyle10.Alignment = DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle10.BackColor = SystemColors.Window;
             dataGridViewCellStyle10.Font = new Font("", 7.8f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -1243,579 +1243,579 @@ namespace EVRALIX.EE
             dataGridViewCellStyle10.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle10.SelectionForeColor = SystemColors.HighlightText;
             dataGridViewCellStyle10.WrapMode = DataGridViewTriState.False;
-            dataGridViewCheckCells.DefaultCellStyle = dataGridViewCellStyle10;
-            dataGridViewCheckCells.Dock = DockStyle.Fill;
-            dataGridViewCheckCells.Location = new Point(5, 18);
-            dataGridViewCheckCells.Name = "dataGridViewCheckCells";
-            dataGridViewCheckCells.RowHeadersVisible = false;
-            dataGridViewCheckCells.RowHeadersWidth = 51;
-            dataGridViewCheckCells.Size = new Size(782, 133);
-            dataGridViewCheckCells.TabIndex = 2;
-            toolTip.SetToolTip(dataGridViewCheckCells, "");
-            dataGridViewCheckCells.CellValueChanged += new DataGridViewCellEventHandler(dataGridViewCheckCells_CellValueChanged);
-            dataGridViewCheckCells.KeyDown += new KeyEventHandler(dataGridViewCheckCells_KeyDown);
-            // 
-            // panelCheckBottom
-            // 
-            panelCheckBottom.Controls.Add(textBoxCheckMax);
-            panelCheckBottom.Controls.Add(buttonCheckApply);
-            panelCheckBottom.Controls.Add(labelCheckMin);
-            panelCheckBottom.Controls.Add(labelCheckMax);
-            panelCheckBottom.Controls.Add(textBoxCheckMin);
-            panelCheckBottom.Dock = DockStyle.Bottom;
-            panelCheckBottom.Location = new Point(3, 341);
-            panelCheckBottom.Name = "panelCheckBottom";
-            panelCheckBottom.Size = new Size(792, 32);
-            panelCheckBottom.TabIndex = 30;
-            // 
-            // textBoxCheckMax
-            // 
-            textBoxCheckMax.Location = new Point(378, 5);
-            textBoxCheckMax.Name = "textBoxCheckMax";
-            textBoxCheckMax.Size = new Size(87, 20);
-            textBoxCheckMax.TabIndex = 4;
-            textBoxCheckMax.Text = "";
-            // 
-            // buttonCheckApply
-            // 
-            buttonCheckApply.Location = new Point(510, 4);
-            buttonCheckApply.Name = "buttonCheckApply";
-            buttonCheckApply.Size = new Size(75, 22);
-            buttonCheckApply.TabIndex = 46;
-            buttonCheckApply.Text = "";
-            toolTip.SetToolTip(buttonCheckApply, "");
-            buttonCheckApply.UseVisualStyleBackColor = true;
-            buttonCheckApply.Click += new System.EventHandler(buttonCheckApply_Click);
-            // 
-            // labelCheckMin
-            // 
-            labelCheckMin.Location = new Point(8, 5);
-            labelCheckMin.Name = "labelCheckMin";
-            labelCheckMin.Size = new Size(126, 20);
-            labelCheckMin.TabIndex = 1;
-            labelCheckMin.Text = "";
-            labelCheckMin.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // labelCheckMax
-            // 
-            labelCheckMax.Location = new Point(236, 5);
-            labelCheckMax.Name = "labelCheckMax";
-            labelCheckMax.Size = new Size(136, 20);
-            labelCheckMax.TabIndex = 3;
-            labelCheckMax.Text = "";
-            labelCheckMax.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // textBoxCheckMin
-            // 
-            textBoxCheckMin.Location = new Point(136, 5);
-            textBoxCheckMin.Name = "textBoxCheckMin";
-            textBoxCheckMin.Size = new Size(87, 20);
-            textBoxCheckMin.TabIndex = 2;
-            textBoxCheckMin.Text = "";
-            // 
-            // panelCheckTop
-            // 
-            panelCheckTop.Controls.Add(textBoxCheckIndex);
-            panelCheckTop.Controls.Add(labelCheckLayer);
-            panelCheckTop.Controls.Add(numericUpDownCheckLayer);
-            panelCheckTop.Controls.Add(comboBoxCheckType);
-            panelCheckTop.Controls.Add(textBoxCheckValue2);
-            panelCheckTop.Controls.Add(textBoxCheckValue1);
-            panelCheckTop.Controls.Add(labelCheckValue2);
-            panelCheckTop.Controls.Add(labelCheckValue1);
-            panelCheckTop.Dock = DockStyle.Top;
-            panelCheckTop.Location = new Point(3, 16);
-            panelCheckTop.Name = "panelCheckTop";
-            panelCheckTop.Size = new Size(792, 36);
-            panelCheckTop.TabIndex = 13;
-            // 
-            // textBoxCheckIndex
-            // 
-            textBoxCheckIndex.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            textBoxCheckIndex.Location = new Point(287, 8);
-            textBoxCheckIndex.Name = "textBoxCheckIndex";
-            textBoxCheckIndex.ReadOnly = true;
-            textBoxCheckIndex.Size = new Size(28, 20);
-            textBoxCheckIndex.TabIndex = 7;
-            // 
-            // labelCheckLayer
-            // 
-            labelCheckLayer.Location = new Point(240, 7);
-            labelCheckLayer.Name = "labelCheckLayer";
-            labelCheckLayer.Size = new Size(31, 20);
-            labelCheckLayer.TabIndex = 6;
-            labelCheckLayer.Text = "";
-            labelCheckLayer.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // numericUpDownCheckLayer
-            // 
-            numericUpDownCheckLayer.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            numericUpDownCheckLayer.Location = new Point(199, 7);
-            numericUpDownCheckLayer.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
-            numericUpDownCheckLayer.Name = "numericUpDownCheckLayer";
-            numericUpDownCheckLayer.ReadOnly = true;
-            numericUpDownCheckLayer.Size = new Size(35, 20);
-            numericUpDownCheckLayer.TabIndex = 5;
-            numericUpDownCheckLayer.ValueChanged += new System.EventHandler(numericUpDownCheckLayer_ValueChanged);
-            // 
-            // comboBoxCheckType
-            // 
-            comboBoxCheckType.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBoxCheckType.FormattingEnabled = true;
-            comboBoxCheckType.Items.AddRange(new object[] { "", "", "", "" });
-            comboBoxCheckType.Location = new Point(5, 7);
-            comboBoxCheckType.Name = "comboBoxCheckType";
-            comboBoxCheckType.Size = new Size(188, 21);
-            comboBoxCheckType.TabIndex = 4;
-            comboBoxCheckType.SelectedIndexChanged += new System.EventHandler(comboBoxCheckType_SelectedIndexChanged);
-            comboBoxCheckType.KeyDown += new KeyEventHandler(comboBoxCheckType_KeyDown);
-            // 
-            // textBoxCheckValue2
-            // 
-            textBoxCheckValue2.Location = new Point(699, 8);
-            textBoxCheckValue2.Name = "textBoxCheckValue2";
-            textBoxCheckValue2.Size = new Size(54, 20);
-            textBoxCheckValue2.TabIndex = 11;
-            textBoxCheckValue2.Text = "";
-            toolTip.SetToolTip(textBoxCheckValue2, "");
-            // 
-            // textBoxCheckValue1
-            // 
-            textBoxCheckValue1.Location = new Point(465, 8);
-            textBoxCheckValue1.Name = "textBoxCheckValue1";
-            textBoxCheckValue1.Size = new Size(55, 20);
-            textBoxCheckValue1.TabIndex = 9;
-            textBoxCheckValue1.Text = "";
-            toolTip.SetToolTip(textBoxCheckValue1, "");
-            // 
-            // labelCheckValue2
-            // 
-            labelCheckValue2.Location = new Point(543, 8);
-            labelCheckValue2.Name = "labelCheckValue2";
-            labelCheckValue2.Size = new Size(155, 20);
-            labelCheckValue2.TabIndex = 10;
-            labelCheckValue2.Text = "";
-            labelCheckValue2.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // labelCheckValue1
-            // 
-            labelCheckValue1.Location = new Point(322, 8);
-            labelCheckValue1.Name = "labelCheckValue1";
-            labelCheckValue1.Size = new Size(143, 20);
-            labelCheckValue1.TabIndex = 8;
-            labelCheckValue1.Text = "";
-            labelCheckValue1.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // panelCheckHeader
-            // 
-            panelCheckHeader.Controls.Add(textBoxCheckHeader);
-            panelCheckHeader.Controls.Add(labelCheckHeader);
-            panelCheckHeader.Dock = DockStyle.Top;
-            panelCheckHeader.Location = new Point(0, 0);
-            panelCheckHeader.Name = "panelCheckHeader";
-            panelCheckHeader.Size = new Size(798, 30);
-            panelCheckHeader.TabIndex = 13;
-            // 
-            // textBoxCheckHeader
-            // 
-            textBoxCheckHeader.Location = new Point(202, 7);
-            textBoxCheckHeader.Name = "textBoxCheckHeader";
-            textBoxCheckHeader.Size = new Size(48, 20);
-            textBoxCheckHeader.TabIndex = 13;
-            textBoxCheckHeader.Text = "";
-            textBoxCheckHeader.KeyDown += new KeyEventHandler(textBoxCheckHeader_KeyDown);
-            textBoxCheckHeader.Leave += new System.EventHandler(textBoxCheckHeader_Leave);
-            // 
-            // labelCheckHeader
-            // 
-            labelCheckHeader.Location = new Point(8, 7);
-            labelCheckHeader.Name = "labelCheckHeader";
-            labelCheckHeader.Size = new Size(188, 20);
-            labelCheckHeader.TabIndex = 12;
-            labelCheckHeader.Text = "";
-            labelCheckHeader.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // tabPage6
-            // 
-            tabPage6.Controls.Add(checkBoxMethod);
-            tabPage6.Controls.Add(textBoxMethod);
-            tabPage6.Controls.Add(groupBoxMethod);
-            tabPage6.Controls.Add(labelMethod);
-            tabPage6.Location = new Point(4, 22);
-            tabPage6.Name = "tabPage6";
-            tabPage6.Size = new Size(798, 406);
-            tabPage6.TabIndex = 5;
-            tabPage6.Text = "";
-            tabPage6.UseVisualStyleBackColor = true;
-            // 
-            // checkBoxMethod
-            // 
-            checkBoxMethod.AutoSize = true;
-            checkBoxMethod.Location = new Point(8, 11);
-            checkBoxMethod.Name = "checkBoxMethod";
-            checkBoxMethod.Size = new Size(234, 17);
-            checkBoxMethod.TabIndex = 0;
-            checkBoxMethod.Text = "";
-            checkBoxMethod.UseVisualStyleBackColor = true;
-            checkBoxMethod.CheckedChanged += new System.EventHandler(checkBoxMethod_CheckedChanged);
-            // 
-            // textBoxMethod
-            // 
-            textBoxMethod.Location = new Point(478, 9);
-            textBoxMethod.Name = "textBoxMethod";
-            textBoxMethod.Size = new Size(49, 20);
-            textBoxMethod.TabIndex = 2;
-            textBoxMethod.Text = "";
-            toolTip.SetToolTip(textBoxMethod, "");
-            // 
-            // groupBoxMethod
-            // 
-            groupBoxMethod.Controls.Add(buttonMethod2);
-            groupBoxMethod.Controls.Add(buttonMethod1);
-            groupBoxMethod.Controls.Add(groupBoxMethodMode);
-            groupBoxMethod.Controls.Add(textBoxMethodFile);
-            groupBoxMethod.Controls.Add(labelMethodFile);
-            groupBoxMethod.Controls.Add(labelMethodNote);
-            groupBoxMethod.Controls.Add(radioButtonMethod2);
-            groupBoxMethod.Controls.Add(radioButtonMethod1);
-            groupBoxMethod.Location = new Point(8, 36);
-            groupBoxMethod.Name = "groupBoxMethod";
-            groupBoxMethod.Size = new Size(759, 318);
-            groupBoxMethod.TabIndex = 3;
-            groupBoxMethod.TabStop = false;
-            groupBoxMethod.Text = "";
-            // 
-            // buttonMethod2
-            // 
-            buttonMethod2.Location = new Point(586, 161);
-            buttonMethod2.Name = "buttonMethod2";
-            buttonMethod2.Size = new Size(75, 23);
-            buttonMethod2.TabIndex = 9;
-            buttonMethod2.Text = "";
-            buttonMethod2.UseVisualStyleBackColor = true;
-            buttonMethod2.Click += new System.EventHandler(buttonMethod2_Click);
-            // 
-            // buttonMethod1
-            // 
-            buttonMethod1.Location = new Point(586, 130);
-            buttonMethod1.Name = "buttonMethod1";
-            buttonMethod1.Size = new Size(75, 23);
-            buttonMethod1.TabIndex = 8;
-            buttonMethod1.Text = "";
-            buttonMethod1.UseVisualStyleBackColor = true;
-            buttonMethod1.Click += new System.EventHandler(buttonMethod1_Click);
-            // 
-            // groupBoxMethodMode
-            // 
-            groupBoxMethodMode.Controls.Add(radioButtonMethodMode2);
-            groupBoxMethodMode.Controls.Add(radioButtonMethodMode1);
-            groupBoxMethodMode.Location = new Point(16, 145);
-            groupBoxMethodMode.Name = "groupBoxMethodMode";
-            groupBoxMethodMode.Size = new Size(343, 47);
-            groupBoxMethodMode.TabIndex = 5;
-            groupBoxMethodMode.TabStop = false;
-            groupBoxMethodMode.Text = "";
-            // 
-            // radioButtonMethodMode2
-            // 
-            radioButtonMethodMode2.AutoSize = true;
-            radioButtonMethodMode2.Location = new Point(151, 19);
-            radioButtonMethodMode2.Name = "radioButtonMethodMode2";
-            radioButtonMethodMode2.Size = new Size(125, 17);
-            radioButtonMethodMode2.TabIndex = 7;
-            radioButtonMethodMode2.Text = "";
-            radioButtonMethodMode2.UseVisualStyleBackColor = true;
-            // 
-            // radioButtonMethodMode1
-            // 
-            radioButtonMethodMode1.AutoSize = true;
-            radioButtonMethodMode1.Checked = true;
-            radioButtonMethodMode1.Location = new Point(22, 19);
-            radioButtonMethodMode1.Name = "radioButtonMethodMode1";
-            radioButtonMethodMode1.Size = new Size(89, 17);
-            radioButtonMethodMode1.TabIndex = 6;
-            radioButtonMethodMode1.TabStop = true;
-            radioButtonMethodMode1.Text = "";
-            radioButtonMethodMode1.UseVisualStyleBackColor = true;
-            // 
-            // textBoxMethodFile
-            // 
-            textBoxMethodFile.Location = new Point(56, 104);
-            textBoxMethodFile.Name = "textBoxMethodFile";
-            textBoxMethodFile.Size = new Size(605, 20);
-            textBoxMethodFile.TabIndex = 4;
-            toolTip.SetToolTip(textBoxMethodFile, "");
-            // 
-            // labelMethodFile
-            // 
-            labelMethodFile.AutoSize = true;
-            labelMethodFile.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            labelMethodFile.Location = new Point(13, 79);
-            labelMethodFile.Name = "labelMethodFile";
-            labelMethodFile.Size = new Size(510, 14);
-            labelMethodFile.TabIndex = 3;
-            labelMethodFile.Text = "";
-            // 
-            // labelMethodNote
-            // 
-            labelMethodNote.AutoSize = true;
-            labelMethodNote.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            labelMethodNote.Location = new Point(46, 62);
-            labelMethodNote.Name = "labelMethodNote";
-            labelMethodNote.Size = new Size(341, 14);
-            labelMethodNote.TabIndex = 2;
-            labelMethodNote.Text = "";
-            // 
-            // radioButtonMethod2
-            // 
-            radioButtonMethod2.AutoSize = true;
-            radioButtonMethod2.Location = new Point(16, 41);
-            radioButtonMethod2.Name = "radioButtonMethod2";
-            radioButtonMethod2.Size = new Size(294, 17);
-            radioButtonMethod2.TabIndex = 1;
-            radioButtonMethod2.Text = "";
-            radioButtonMethod2.UseVisualStyleBackColor = true;
-            radioButtonMethod2.CheckedChanged += new System.EventHandler(radioButtonMethod_CheckedChanged);
-            // 
-            // radioButtonMethod1
-            // 
-            radioButtonMethod1.AutoSize = true;
-            radioButtonMethod1.Checked = true;
-            radioButtonMethod1.Location = new Point(16, 19);
-            radioButtonMethod1.Name = "radioButtonMethod1";
-            radioButtonMethod1.Size = new Size(387, 17);
-            radioButtonMethod1.TabIndex = 0;
-            radioButtonMethod1.TabStop = true;
-            radioButtonMethod1.Text = "";
-            radioButtonMethod1.UseVisualStyleBackColor = true;
-            radioButtonMethod1.CheckedChanged += new System.EventHandler(radioButtonMethod_CheckedChanged);
-            // 
-            // labelMethod
-            // 
-            labelMethod.Location = new Point(270, 8);
-            labelMethod.Name = "labelMethod";
-            labelMethod.Size = new Size(202, 20);
-            labelMethod.TabIndex = 1;
-            labelMethod.Text = "";
-            labelMethod.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // tabPage7
-            // 
-            tabPage7.Controls.Add(checkBoxExport2);
-            tabPage7.Controls.Add(checkBoxExport1);
-            tabPage7.Controls.Add(comboBoxExport);
-            tabPage7.Controls.Add(labelExportTitle);
-            tabPage7.Controls.Add(labelExport);
-            tabPage7.Location = new Point(4, 22);
-            tabPage7.Name = "tabPage7";
-            tabPage7.Size = new Size(798, 406);
-            tabPage7.TabIndex = 6;
-            tabPage7.Text = "";
-            tabPage7.UseVisualStyleBackColor = true;
-            // 
-            // checkBoxExport2
-            // 
-            checkBoxExport2.AutoSize = true;
-            checkBoxExport2.Location = new Point(21, 125);
-            checkBoxExport2.Name = "checkBoxExport2";
-            checkBoxExport2.Size = new Size(153, 17);
-            checkBoxExport2.TabIndex = 4;
-            checkBoxExport2.Text = "";
-            checkBoxExport2.UseVisualStyleBackColor = true;
-            checkBoxExport2.Visible = false;
-            // 
-            // checkBoxExport1
-            // 
-            checkBoxExport1.AutoSize = true;
-            checkBoxExport1.Location = new Point(21, 102);
-            checkBoxExport1.Name = "checkBoxExport1";
-            checkBoxExport1.Size = new Size(152, 17);
-            checkBoxExport1.TabIndex = 3;
-            checkBoxExport1.Text = "";
-            checkBoxExport1.UseVisualStyleBackColor = true;
-            checkBoxExport1.Visible = false;
-            // 
-            // comboBoxExport
-            // 
-            comboBoxExport.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBoxExport.FormattingEnabled = true;
-            comboBoxExport.Items.AddRange(new object[] { "", "", "" });
-            comboBoxExport.Location = new Point(189, 30);
-            comboBoxExport.Name = "comboBoxExport";
-            comboBoxExport.Size = new Size(260, 21);
-            comboBoxExport.TabIndex = 2;
-            // 
-            // labelExportTitle
-            // 
-            labelExportTitle.AutoSize = true;
-            labelExportTitle.Location = new Point(3, 8);
-            labelExportTitle.Name = "labelExportTitle";
-            labelExportTitle.Size = new Size(224, 13);
-            labelExportTitle.TabIndex = 0;
-            labelExportTitle.Text = "";
-            // 
-            // labelExport
-            // 
-            labelExport.Location = new Point(8, 30);
-            labelExport.Name = "labelExport";
-            labelExport.Size = new Size(175, 20);
-            labelExport.TabIndex = 1;
-            labelExport.Text = "";
-            labelExport.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // tabPage8
-            // 
-            tabPage8.Controls.Add(groupBoxResultsTable);
-            tabPage8.Controls.Add(groupBoxResults2);
-            tabPage8.Controls.Add(groupBoxResults1);
-            tabPage8.Location = new Point(4, 22);
-            tabPage8.Name = "tabPage8";
-            tabPage8.Padding = new Padding(8);
-            tabPage8.Size = new Size(798, 406);
-            tabPage8.TabIndex = 7;
-            tabPage8.Text = "";
-            tabPage8.UseVisualStyleBackColor = true;
-            // 
-            // groupBoxResultsTable
-            // 
-            groupBoxResultsTable.Controls.Add(dataGridViewResults);
-            groupBoxResultsTable.Location = new Point(444, 11);
-            groupBoxResultsTable.Margin = new Padding(2);
-            groupBoxResultsTable.Name = "groupBoxResultsTable";
-            groupBoxResultsTable.Padding = new Padding(2);
-            groupBoxResultsTable.Size = new Size(344, 213);
-            groupBoxResultsTable.TabIndex = 20;
-            groupBoxResultsTable.TabStop = false;
-            groupBoxResultsTable.Text = "";
-            groupBoxResultsTable.Visible = false;
-            // 
-            // dataGridViewResults
-            // 
-            dataGridViewResults.AllowUserToAddRows = false;
-            dataGridViewResults.AllowUserToDeleteRows = false;
-            dataGridViewResults.AllowUserToResizeRows = false;
-            dataGridViewResults.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
-            dataGridViewResults.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            dataGridViewResults.Location = new Point(16, 27);
-            dataGridViewResults.Name = "dataGridViewResults";
-            dataGridViewResults.RowHeadersVisible = false;
-            dataGridViewResults.RowHeadersWidth = 51;
-            dataGridViewResults.Size = new Size(299, 163);
-            dataGridViewResults.TabIndex = 27;
-            dataGridViewResults.KeyDown += new KeyEventHandler(dataGridViewResults_KeyDown);
-            // 
-            // groupBoxResults2
-            // 
-            groupBoxResults2.Controls.Add(textBoxResults2);
-            groupBoxResults2.Controls.Add(labelResults2);
-            groupBoxResults2.Controls.Add(checkBoxResults2);
-            groupBoxResults2.Location = new Point(8, 124);
-            groupBoxResults2.Name = "groupBoxResults2";
-            groupBoxResults2.Size = new Size(431, 99);
-            groupBoxResults2.TabIndex = 19;
-            groupBoxResults2.TabStop = false;
-            groupBoxResults2.Text = "";
-            // 
-            // textBoxResults2
-            // 
-            textBoxResults2.Location = new Point(370, 54);
-            textBoxResults2.Name = "textBoxResults2";
-            textBoxResults2.Size = new Size(55, 20);
-            textBoxResults2.TabIndex = 2;
-            textBoxResults2.Text = "";
-            // 
-            // labelResults2
-            // 
-            labelResults2.Location = new Point(11, 54);
-            labelResults2.Name = "labelResults2";
-            labelResults2.Size = new Size(353, 20);
-            labelResults2.TabIndex = 1;
-            labelResults2.Text = "";
-            labelResults2.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // checkBoxResults2
-            // 
-            checkBoxResults2.CheckAlign = ContentAlignment.MiddleRight;
-            checkBoxResults2.Location = new Point(102, 31);
-            checkBoxResults2.Name = "checkBoxResults2";
-            checkBoxResults2.Size = new Size(323, 17);
-            checkBoxResults2.TabIndex = 0;
-            checkBoxResults2.Text = "";
-            checkBoxResults2.TextAlign = ContentAlignment.MiddleRight;
-            checkBoxResults2.UseVisualStyleBackColor = true;
-            // 
-            // groupBoxResults1
-            // 
-            groupBoxResults1.Controls.Add(textBoxResults1);
-            groupBoxResults1.Controls.Add(labelResults1);
-            groupBoxResults1.Controls.Add(checkBoxResults1);
-            groupBoxResults1.Location = new Point(8, 11);
-            groupBoxResults1.Name = "groupBoxResults1";
-            groupBoxResults1.Size = new Size(431, 99);
-            groupBoxResults1.TabIndex = 0;
-            groupBoxResults1.TabStop = false;
-            groupBoxResults1.Text = "";
-            // 
-            // textBoxResults1
-            // 
-            textBoxResults1.Location = new Point(370, 52);
-            textBoxResults1.Name = "textBoxResults1";
-            textBoxResults1.Size = new Size(55, 20);
-            textBoxResults1.TabIndex = 2;
-            textBoxResults1.Text = "";
-            // 
-            // labelResults1
-            // 
-            labelResults1.Location = new Point(8, 52);
-            labelResults1.Name = "labelResults1";
-            labelResults1.Size = new Size(356, 20);
-            labelResults1.TabIndex = 1;
-            labelResults1.Text = "";
-            labelResults1.TextAlign = ContentAlignment.MiddleRight;
-            // 
-            // checkBoxResults1
-            // 
-            checkBoxResults1.CheckAlign = ContentAlignment.MiddleRight;
-            checkBoxResults1.Location = new Point(116, 31);
-            checkBoxResults1.Name = "checkBoxResults1";
-            checkBoxResults1.Size = new Size(309, 17);
-            checkBoxResults1.TabIndex = 0;
-            checkBoxResults1.Text = "";
-            checkBoxResults1.TextAlign = ContentAlignment.MiddleRight;
-            checkBoxResults1.UseVisualStyleBackColor = true;
-            // 
-            // buttonCancel
-            // 
-            buttonCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            buttonCancel.DialogResult = DialogResult.Cancel;
-            buttonCancel.Location = new Point(681, 3);
-            buttonCancel.Name = "buttonCancel";
-            buttonCancel.Size = new Size(75, 23);
-            buttonCancel.TabIndex = 14;
-            buttonCancel.Text = "";
-            buttonCancel.UseVisualStyleBackColor = true;
-            // 
-            // buttonOK
-            // 
-            buttonOK.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            buttonOK.DialogResult = DialogResult.OK;
-            buttonOK.Location = new Point(599, 3);
-            buttonOK.Name = "buttonOK";
-            buttonOK.Size = new Size(75, 23);
-            buttonOK.TabIndex = 13;
-            buttonOK.Text = "";
-            buttonOK.UseVisualStyleBackColor = true;
-            buttonOK.Click += new System.EventHandler(buttonOK_Click);
-            // 
-            // statusStrip
-            // 
-            statusStrip.ImageScalingSize = new Size(20, 20);
-            statusStrip.Items.AddRange(new ToolStripItem[] { toolStripStatusLabel1, toolStripStatusLabel2, toolStripStatusLabelSpring, toolStripProgressBar });
-            statusStrip.Location = new Point(0, 539);
-            statusStrip.Name = "statusStrip";
-            statusStrip.Size = new Size(806, 22);
-            statusStrip.TabIndex = 50;
-            statusStrip.Text = "";
+            dataGridView2.DefaultCellStyle = dataGridViewCellStyle10;
+            dataGridView2.Dock = DockStyle.Fill;
+            dataGridView2.Location = new Point(5, 18);
+            dataGridView2.Name = "dataGridView2";
+            dataGridView2.RowHeadersVisible = false;
+            dataGridView2.RowHeadersWidth = 51;
+            dataGridView2.Size = new Size(782, 133);
+            dataGridView2.TabIndex = 2;
+            title_help.SetToolTip(dataGridView2, "");
+            dataGridView2.CellValueChanged += new DataGridViewCellEventHandler(dataGridView2_CellValueChanged);
+            dataGridView2.KeyDown += new KeyEventHandler(dataGridView2_KeyDown);
+            // 
+            // panel2
+            // 
+            panel2.Controls.Add(textBox1);
+            panel2.Controls.Add(btnUpdateInitCore);
+            panel2.Controls.Add(label1);
+            panel2.Controls.Add(label2);
+            panel2.Controls.Add(textBox2);
+            panel2.Dock = DockStyle.Bottom;
+            panel2.Location = new Point(3, 341);
+            panel2.Name = "panel2";
+            panel2.Size = new Size(792, 32);
+            panel2.TabIndex = 30;
+            // 
+            // textBox1
+            // 
+            textBox1.Location = new Point(378, 5);
+            textBox1.Name = "textBox1";
+            textBox1.Size = new Size(87, 20);
+            textBox1.TabIndex = 4;
+            textBox1.Text = "";
+            // 
+            // btnUpdateInitCore
+            // 
+            btnUpdateInitCore.Location = new Point(510, 4);
+            btnUpdateInitCore.Name = "btnUpdateInitCore";
+            btnUpdateInitCore.Size = new Size(75, 22);
+            btnUpdateInitCore.TabIndex = 46;
+            btnUpdateInitCore.Text = "";
+            title_help.SetToolTip(btnUpdateInitCore, "");
+            btnUpdateInitCore.UseVisualStyleBackColor = true;
+            btnUpdateInitCore.Click += new System.EventHandler(btnUpdateInitCore_Click);
+            // 
+            // label1
+            // 
+            label1.Location = new Point(8, 5);
+            label1.Name = "label1";
+            label1.Size = new Size(126, 20);
+            label1.TabIndex = 1;
+            label1.Text = "";
+            label1.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // label2
+            // 
+            label2.Location = new Point(236, 5);
+            label2.Name = "label2";
+            label2.Size = new Size(136, 20);
+            label2.TabIndex = 3;
+            label2.Text = "";
+            label2.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // textBox2
+            // 
+            textBox2.Location = new Point(136, 5);
+            textBox2.Name = "textBox2";
+            textBox2.Size = new Size(87, 20);
+            textBox2.TabIndex = 2;
+            textBox2.Text = "";
+            // 
+            // panel3
+            // 
+            panel3.Controls.Add(textBox5);
+            panel3.Controls.Add(label27);
+            panel3.Controls.Add(numCurrentCoreLayers);
+            panel3.Controls.Add(comboBox1);
+            panel3.Controls.Add(textBox3);
+            panel3.Controls.Add(textBox4);
+            panel3.Controls.Add(label3);
+            panel3.Controls.Add(label4);
+            panel3.Dock = DockStyle.Top;
+            panel3.Location = new Point(3, 16);
+            panel3.Name = "panel3";
+            panel3.Size = new Size(792, 36);
+            panel3.TabIndex = 13;
+            // 
+            // textBox5
+            // 
+            textBox5.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            textBox5.Location = new Point(287, 8);
+            textBox5.Name = "textBox5";
+            textBox5.ReadOnly = true;
+            textBox5.Size = new Size(28, 20);
+            textBox5.TabIndex = 7;
+            // 
+            // label27
+            // 
+            label27.Location = new Point(240, 7);
+            label27.Name = "label27";
+            label27.Size = new Size(31, 20);
+            label27.TabIndex = 6;
+            label27.Text = "";
+            label27.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // numCurrentCoreLayers
+            // 
+            numCurrentCoreLayers.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            numCurrentCoreLayers.Location = new Point(199, 7);
+            numCurrentCoreLayers.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
+            numCurrentCoreLayers.Name = "numCurrentCoreLayers";
+            numCurrentCoreLayers.ReadOnly = true;
+            numCurrentCoreLayers.Size = new Size(35, 20);
+            numCurrentCoreLayers.TabIndex = 5;
+            numCurrentCoreLayers.ValueChanged += new System.EventHandler(numCurrentCoreLayers_ValueChanged);
+            // 
+            // comboBox1
+            // 
+            comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
+            comboBox1.FormattingEnabled = true;
+            comboBox1.Items.AddRange(new object[] { "", "", "", "" });
+            comboBox1.Location = new Point(5, 7);
+            comboBox1.Name = "comboBox1";
+            comboBox1.Size = new Size(188, 21);
+            comboBox1.TabIndex = 4;
+            comboBox1.SelectedIndexChanged += new System.EventHandler(comboBox1_SelectedIndexChanged);
+            comboBox1.KeyDown += new KeyEventHandler(comboBox1_KeyDown);
+            // 
+            // textBox3
+            // 
+            textBox3.Location = new Point(699, 8);
+            textBox3.Name = "textBox3";
+            textBox3.Size = new Size(54, 20);
+            textBox3.TabIndex = 11;
+            textBox3.Text = "";
+            title_help.SetToolTip(textBox3, "");
+            // 
+            // textBox4
+            // 
+            textBox4.Location = new Point(465, 8);
+            textBox4.Name = "textBox4";
+            textBox4.Size = new Size(55, 20);
+            textBox4.TabIndex = 9;
+            textBox4.Text = "";
+            title_help.SetToolTip(textBox4, "");
+            // 
+            // label3
+            // 
+            label3.Location = new Point(543, 8);
+            label3.Name = "label3";
+            label3.Size = new Size(155, 20);
+            label3.TabIndex = 10;
+            label3.Text = "";
+            label3.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // label4
+            // 
+            label4.Location = new Point(322, 8);
+            label4.Name = "label4";
+            label4.Size = new Size(143, 20);
+            label4.TabIndex = 8;
+            label4.Text = "";
+            label4.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // panel4
+            // 
+            panel4.Controls.Add(txt_SolidsRe);
+            panel4.Controls.Add(label5);
+            panel4.Dock = DockStyle.Top;
+            panel4.Location = new Point(0, 0);
+            panel4.Name = "panel4";
+            panel4.Size = new Size(798, 30);
+            panel4.TabIndex = 13;
+            // 
+            // txt_SolidsRe
+            // 
+            txt_SolidsRe.Location = new Point(202, 7);
+            txt_SolidsRe.Name = "txt_SolidsRe";
+            txt_SolidsRe.Size = new Size(48, 20);
+            txt_SolidsRe.TabIndex = 13;
+            txt_SolidsRe.Text = "";
+            txt_SolidsRe.KeyDown += new KeyEventHandler(txt_SolidsRe_KeyDown);
+            txt_SolidsRe.Leave += new System.EventHandler(txt_SolidsRe_Leave);
+            // 
+            // label5
+            // 
+            label5.Location = new Point(8, 7);
+            label5.Name = "label5";
+            label5.Size = new Size(188, 20);
+            label5.TabIndex = 12;
+            label5.Text = "";
+            label5.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // tabPage15
+            // 
+            tabPage15.Controls.Add(cbx_Variable_Bed);
+            tabPage15.Controls.Add(txtDefaultCore);
+            tabPage15.Controls.Add(Sediment_Core_Column_Setup_2);
+            tabPage15.Controls.Add(label23);
+            tabPage15.Location = new Point(4, 22);
+            tabPage15.Name = "tabPage15";
+            tabPage15.Size = new Size(798, 406);
+            tabPage15.TabIndex = 5;
+            tabPage15.Text = "";
+            tabPage15.UseVisualStyleBackColor = true;
+            // 
+            // cbx_Variable_Bed
+            // 
+            cbx_Variable_Bed.AutoSize = true;
+            cbx_Variable_Bed.Location = new Point(8, 11);
+            cbx_Variable_Bed.Name = "cbx_Variable_Bed";
+            cbx_Variable_Bed.Size = new Size(234, 17);
+            cbx_Variable_Bed.TabIndex = 0;
+            cbx_Variable_Bed.Text = "";
+            cbx_Variable_Bed.UseVisualStyleBackColor = true;
+            cbx_Variable_Bed.CheckedChanged += new System.EventHandler(cbx_Variable_Bed_CheckedChanged);
+            // 
+            // txtDefaultCore
+            // 
+            txtDefaultCore.Location = new Point(478, 9);
+            txtDefaultCore.Name = "txtDefaultCore";
+            txtDefaultCore.Size = new Size(49, 20);
+            txtDefaultCore.TabIndex = 2;
+            txtDefaultCore.Text = "";
+            title_help.SetToolTip(txtDefaultCore, "");
+            // 
+            // Sediment_Core_Column_Setup_2
+            // 
+            Sediment_Core_Column_Setup_2.Controls.Add(btnUpdateCore);
+            Sediment_Core_Column_Setup_2.Controls.Add(btnAddPracticeCore);
+            Sediment_Core_Column_Setup_2.Controls.Add(groupBox25);
+            Sediment_Core_Column_Setup_2.Controls.Add(txtMaxDepositsHBED);
+            Sediment_Core_Column_Setup_2.Controls.Add(label6);
+            Sediment_Core_Column_Setup_2.Controls.Add(label22);
+            Sediment_Core_Column_Setup_2.Controls.Add(radioButton2);
+            Sediment_Core_Column_Setup_2.Controls.Add(radioButton3);
+            Sediment_Core_Column_Setup_2.Location = new Point(8, 36);
+            Sediment_Core_Column_Setup_2.Name = "Sediment_Core_Column_Setup_2";
+            Sediment_Core_Column_Setup_2.Size = new Size(759, 318);
+            Sediment_Core_Column_Setup_2.TabIndex = 3;
+            Sediment_Core_Column_Setup_2.TabStop = false;
+            Sediment_Core_Column_Setup_2.Text = "";
+            // 
+            // btnUpdateCore
+            // 
+            btnUpdateCore.Location = new Point(586, 161);
+            btnUpdateCore.Name = "btnUpdateCore";
+            btnUpdateCore.Size = new Size(75, 23);
+            btnUpdateCore.TabIndex = 9;
+            btnUpdateCore.Text = "";
+            btnUpdateCore.UseVisualStyleBackColor = true;
+            btnUpdateCore.Click += new System.EventHandler(btnUpdateCore_Click);
+            // 
+            // btnAddPracticeCore
+            // 
+            btnAddPracticeCore.Location = new Point(586, 130);
+            btnAddPracticeCore.Name = "btnAddPracticeCore";
+            btnAddPracticeCore.Size = new Size(75, 23);
+            btnAddPracticeCore.TabIndex = 8;
+            btnAddPracticeCore.Text = "";
+            btnAddPracticeCore.UseVisualStyleBackColor = true;
+            btnAddPracticeCore.Click += new System.EventHandler(btnAddPracticeCore_Click);
+            // 
+            // groupBox25
+            // 
+            groupBox25.Controls.Add(cbtn_New_format);
+            groupBox25.Controls.Add(radioButton1);
+            groupBox25.Location = new Point(16, 145);
+            groupBox25.Name = "groupBox25";
+            groupBox25.Size = new Size(343, 47);
+            groupBox25.TabIndex = 5;
+            groupBox25.TabStop = false;
+            groupBox25.Text = "";
+            // 
+            // cbtn_New_format
+            // 
+            cbtn_New_format.AutoSize = true;
+            cbtn_New_format.Location = new Point(151, 19);
+            cbtn_New_format.Name = "cbtn_New_format";
+            cbtn_New_format.Size = new Size(125, 17);
+            cbtn_New_format.TabIndex = 7;
+            cbtn_New_format.Text = "";
+            cbtn_New_format.UseVisualStyleBackColor = true;
+            // 
+            // radioButton1
+            // 
+            radioButton1.AutoSize = true;
+            radioButton1.Checked = true;
+            radioButton1.Location = new Point(22, 19);
+            radioButton1.Name = "radioButton1";
+            radioButton1.Size = new Size(89, 17);
+            radioButton1.TabIndex = 6;
+            radioButton1.TabStop = true;
+            radioButton1.Text = "";
+            radioButton1.UseVisualStyleBackColor = true;
+            // 
+            // txtMaxDepositsHBED
+            // 
+            txtMaxDepositsHBED.Location = new Point(56, 104);
+            txtMaxDepositsHBED.Name = "txtMaxDepositsHBED";
+            txtMaxDepositsHBED.Size = new Size(605, 20);
+            txtMaxDepositsHBED.TabIndex = 4;
+            title_help.SetToolTip(txtMaxDepositsHBED, "");
+            // 
+            // label6
+            // 
+            label6.AutoSize = true;
+            label6.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            label6.Location = new Point(13, 79);
+            label6.Name = "label6";
+            label6.Size = new Size(510, 14);
+            label6.TabIndex = 3;
+            label6.Text = "";
+            // 
+            // label22
+            // 
+            label22.AutoSize = true;
+            label22.Font = new Font("", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            label22.Location = new Point(46, 62);
+            label22.Name = "label22";
+            label22.Size = new Size(341, 14);
+            label22.TabIndex = 2;
+            label22.Text = "";
+            // 
+            // radioButton2
+            // 
+            radioButton2.AutoSize = true;
+            radioButton2.Location = new Point(16, 41);
+            radioButton2.Name = "radioButton2";
+            radioButton2.Size = new Size(294, 17);
+            radioButton2.TabIndex = 1;
+            radioButton2.Text = "";
+            radioButton2.UseVisualStyleBackColor = true;
+            radioButton2.CheckedChanged += new System.EventHandler(radioButtonMethod_CheckedChanged);
+            // 
+            // radioButton3
+            // 
+            radioButton3.AutoSize = true;
+            radioButton3.Checked = true;
+            radioButton3.Location = new Point(16, 19);
+            radioButton3.Name = "radioButton3";
+            radioButton3.Size = new Size(387, 17);
+            radioButton3.TabIndex = 0;
+            radioButton3.TabStop = true;
+            radioButton3.Text = "";
+            radioButton3.UseVisualStyleBackColor = true;
+            radioButton3.CheckedChanged += new System.EventHandler(radioButtonMethod_CheckedChanged);
+            // 
+            // label23
+            // 
+            label23.Location = new Point(270, 8);
+            label23.Name = "label23";
+            label23.Size = new Size(202, 20);
+            label23.TabIndex = 1;
+            label23.Text = "";
+            label23.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // tabPage16
+            // 
+            tabPage16.Controls.Add(checkBox1);
+            tabPage16.Controls.Add(chBox_SolidsRe);
+            tabPage16.Controls.Add(cbx_Wave_Effects);
+            tabPage16.Controls.Add(label28);
+            tabPage16.Controls.Add(label29);
+            tabPage16.Location = new Point(4, 22);
+            tabPage16.Name = "tabPage16";
+            tabPage16.Size = new Size(798, 406);
+            tabPage16.TabIndex = 6;
+            tabPage16.Text = "";
+            tabPage16.UseVisualStyleBackColor = true;
+            // 
+            // checkBox1
+            // 
+            checkBox1.AutoSize = true;
+            checkBox1.Location = new Point(21, 125);
+            checkBox1.Name = "checkBox1";
+            checkBox1.Size = new Size(153, 17);
+            checkBox1.TabIndex = 4;
+            checkBox1.Text = "";
+            checkBox1.UseVisualStyleBackColor = true;
+            checkBox1.Visible = false;
+            // 
+            // chBox_SolidsRe
+            // 
+            chBox_SolidsRe.AutoSize = true;
+            chBox_SolidsRe.Location = new Point(21, 102);
+            chBox_SolidsRe.Name = "chBox_SolidsRe";
+            chBox_SolidsRe.Size = new Size(152, 17);
+            chBox_SolidsRe.TabIndex = 3;
+            chBox_SolidsRe.Text = "";
+            chBox_SolidsRe.UseVisualStyleBackColor = true;
+            chBox_SolidsRe.Visible = false;
+            // 
+            // cbx_Wave_Effects
+            // 
+            cbx_Wave_Effects.DropDownStyle = ComboBoxStyle.DropDownList;
+            cbx_Wave_Effects.FormattingEnabled = true;
+            cbx_Wave_Effects.Items.AddRange(new object[] { "", "", "" });
+            cbx_Wave_Effects.Location = new Point(189, 30);
+            cbx_Wave_Effects.Name = "cbx_Wave_Effects";
+            cbx_Wave_Effects.Size = new Size(260, 21);
+            cbx_Wave_Effects.TabIndex = 2;
+            // 
+            // label28
+            // 
+            label28.AutoSize = true;
+            label28.Location = new Point(3, 8);
+            label28.Name = "label28";
+            label28.Size = new Size(224, 13);
+            label28.TabIndex = 0;
+            label28.Text = "";
+            // 
+            // label29
+            // 
+            label29.Location = new Point(8, 30);
+            label29.Name = "label29";
+            label29.Size = new Size(175, 20);
+            label29.TabIndex = 1;
+            label29.Text = "";
+            label29.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // tabPage17
+            // 
+            tabPage17.Controls.Add(groupBox26);
+            tabPage17.Controls.Add(groupBox20);
+            tabPage17.Controls.Add(groupBox22_Friction_Segregation);
+            tabPage17.Location = new Point(4, 22);
+            tabPage17.Name = "tabPage17";
+            tabPage17.Padding = new Padding(8);
+            tabPage17.Size = new Size(798, 406);
+            tabPage17.TabIndex = 7;
+            tabPage17.Text = "";
+            tabPage17.UseVisualStyleBackColor = true;
+            // 
+            // groupBox26
+            // 
+            groupBox26.Controls.Add(dgv_sl_class);
+            groupBox26.Location = new Point(444, 11);
+            groupBox26.Margin = new Padding(2);
+            groupBox26.Name = "groupBox26";
+            groupBox26.Padding = new Padding(2);
+            groupBox26.Size = new Size(344, 213);
+            groupBox26.TabIndex = 20;
+            groupBox26.TabStop = false;
+            groupBox26.Text = "";
+            groupBox26.Visible = false;
+            // 
+            // dgv_sl_class
+            // 
+            dgv_sl_class.AllowUserToAddRows = false;
+            dgv_sl_class.AllowUserToDeleteRows = false;
+            dgv_sl_class.AllowUserToResizeRows = false;
+            dgv_sl_class.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            dgv_sl_class.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dgv_sl_class.Location = new Point(16, 27);
+            dgv_sl_class.Name = "dgv_sl_class";
+            dgv_sl_class.RowHeadersVisible = false;
+            dgv_sl_class.RowHeadersWidth = 51;
+            dgv_sl_class.Size = new Size(299, 163);
+            dgv_sl_class.TabIndex = 27;
+            dgv_sl_class.KeyDown += new KeyEventHandler(dgv_sl_class_KeyDown);
+            // 
+            // groupBox20
+            // 
+            groupBox20.Controls.Add(txt_Constant_Tau);
+            groupBox20.Controls.Add(label24);
+            groupBox20.Controls.Add(cbx_Constant_Tau);
+            groupBox20.Location = new Point(8, 124);
+            groupBox20.Name = "groupBox20";
+            groupBox20.Size = new Size(431, 99);
+            groupBox20.TabIndex = 19;
+            groupBox20.TabStop = false;
+            groupBox20.Text = "";
+            // 
+            // txt_Constant_Tau
+            // 
+            txt_Constant_Tau.Location = new Point(370, 54);
+            txt_Constant_Tau.Name = "txt_Constant_Tau";
+            txt_Constant_Tau.Size = new Size(55, 20);
+            txt_Constant_Tau.TabIndex = 2;
+            txt_Constant_Tau.Text = "";
+            // 
+            // label24
+            // 
+            label24.Location = new Point(11, 54);
+            label24.Name = "label24";
+            label24.Size = new Size(353, 20);
+            label24.TabIndex = 1;
+            label24.Text = "";
+            label24.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // cbx_Constant_Tau
+            // 
+            cbx_Constant_Tau.CheckAlign = ContentAlignment.MiddleRight;
+            cbx_Constant_Tau.Location = new Point(102, 31);
+            cbx_Constant_Tau.Name = "cbx_Constant_Tau";
+            cbx_Constant_Tau.Size = new Size(323, 17);
+            cbx_Constant_Tau.TabIndex = 0;
+            cbx_Constant_Tau.Text = "";
+            cbx_Constant_Tau.TextAlign = ContentAlignment.MiddleRight;
+            cbx_Constant_Tau.UseVisualStyleBackColor = true;
+            // 
+            // groupBox22_Friction_Segregation
+            // 
+            groupBox22_Friction_Segregation.Controls.Add(txtZBSKIN);
+            groupBox22_Friction_Segregation.Controls.Add(label25);
+            groupBox22_Friction_Segregation.Controls.Add(cbx_Zero_ZBSKIN);
+            groupBox22_Friction_Segregation.Location = new Point(8, 11);
+            groupBox22_Friction_Segregation.Name = "groupBox22_Friction_Segregation";
+            groupBox22_Friction_Segregation.Size = new Size(431, 99);
+            groupBox22_Friction_Segregation.TabIndex = 0;
+            groupBox22_Friction_Segregation.TabStop = false;
+            groupBox22_Friction_Segregation.Text = "";
+            // 
+            // txtZBSKIN
+            // 
+            txtZBSKIN.Location = new Point(370, 52);
+            txtZBSKIN.Name = "txtZBSKIN";
+            txtZBSKIN.Size = new Size(55, 20);
+            txtZBSKIN.TabIndex = 2;
+            txtZBSKIN.Text = "";
+            // 
+            // label25
+            // 
+            label25.Location = new Point(8, 52);
+            label25.Name = "label25";
+            label25.Size = new Size(356, 20);
+            label25.TabIndex = 1;
+            label25.Text = "";
+            label25.TextAlign = ContentAlignment.MiddleRight;
+            // 
+            // cbx_Zero_ZBSKIN
+            // 
+            cbx_Zero_ZBSKIN.CheckAlign = ContentAlignment.MiddleRight;
+            cbx_Zero_ZBSKIN.Location = new Point(116, 31);
+            cbx_Zero_ZBSKIN.Name = "cbx_Zero_ZBSKIN";
+            cbx_Zero_ZBSKIN.Size = new Size(309, 17);
+            cbx_Zero_ZBSKIN.TabIndex = 0;
+            cbx_Zero_ZBSKIN.Text = "";
+            cbx_Zero_ZBSKIN.TextAlign = ContentAlignment.MiddleRight;
+            cbx_Zero_ZBSKIN.UseVisualStyleBackColor = true;
+            // 
+            // btnSinglePoint
+            // 
+            btnSinglePoint.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnSinglePoint.DialogResult = DialogResult.Cancel;
+            btnSinglePoint.Location = new Point(681, 3);
+            btnSinglePoint.Name = "btnSinglePoint";
+            btnSinglePoint.Size = new Size(75, 23);
+            btnSinglePoint.TabIndex = 14;
+            btnSinglePoint.Text = "";
+            btnSinglePoint.UseVisualStyleBackColor = true;
+            // 
+            // button1
+            // 
+            button1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            button1.DialogResult = DialogResult.OK;
+            button1.Location = new Point(599, 3);
+            button1.Name = "button1";
+            button1.Size = new Size(75, 23);
+            button1.TabIndex = 13;
+            button1.Text = "";
+            button1.UseVisualStyleBackColor = true;
+            button1.Click += new System.EventHandler(button1_Click);
+            // 
+            // statusStrip1
+            // 
+            statusStrip1.ImageScalingSize = new Size(20, 20);
+            statusStrip1.Items.AddRange(new ToolStripItem[] { toolStripStatusLabel1, toolStripStatusLabel2, toolStripStatusLabel3, toolStripProgressBar1 });
+            statusStrip1.Location = new Point(0, 539);
+            statusStrip1.Name = "statusStrip1";
+            statusStrip1.Size = new Size(806, 22);
+            statusStrip1.TabIndex = 50;
+            statusStrip1.Text = "";
             // 
             // toolStripStatusLabel1
             // 
@@ -1827,72 +1827,72 @@ namespace EVRALIX.EE
             toolStripStatusLabel2.Name = "toolStripStatusLabel2";
             toolStripStatusLabel2.Size = new Size(0, 17);
             // 
-            // toolStripStatusLabelSpring
+            // toolStripStatusLabel3
             // 
-            toolStripStatusLabelSpring.Name = "toolStripStatusLabelSpring";
-            toolStripStatusLabelSpring.Size = new Size(791, 17);
-            toolStripStatusLabelSpring.Spring = true;
+            toolStripStatusLabel3.Name = "toolStripStatusLabel3";
+            toolStripStatusLabel3.Size = new Size(791, 17);
+            toolStripStatusLabel3.Spring = true;
             // 
-            // toolStripProgressBar
+            // toolStripProgressBar1
             // 
-            toolStripProgressBar.Name = "toolStripProgressBar";
-            toolStripProgressBar.Size = new Size(180, 16);
-            toolStripProgressBar.Visible = false;
+            toolStripProgressBar1.Name = "toolStripProgressBar1";
+            toolStripProgressBar1.Size = new Size(180, 16);
+            toolStripProgressBar1.Visible = false;
             // 
-            // errorProvider
+            // errorProvider1
             // 
-            errorProvider.ContainerControl = this;
+            errorProvider1.ContainerControl = this;
             // 
-            // panelButtons
+            // panel_consolidation
             // 
-            panelButtons.Controls.Add(buttonCancel);
-            panelButtons.Controls.Add(buttonOK);
-            panelButtons.Dock = DockStyle.Bottom;
-            panelButtons.Location = new Point(0, 503);
-            panelButtons.Name = "panelButtons";
-            panelButtons.Size = new Size(806, 36);
-            panelButtons.TabIndex = 49;
+            panel_consolidation.Controls.Add(btnSinglePoint);
+            panel_consolidation.Controls.Add(button1);
+            panel_consolidation.Dock = DockStyle.Bottom;
+            panel_consolidation.Location = new Point(0, 503);
+            panel_consolidation.Name = "panel_consolidation";
+            panel_consolidation.Size = new Size(806, 36);
+            panel_consolidation.TabIndex = 49;
             // 
-            // panelMain
+            // panel41
             // 
-            panelMain.Controls.Add(tabControlMain);
-            panelMain.Dock = DockStyle.Fill;
-            panelMain.Location = new Point(0, 71);
-            panelMain.Name = "panelMain";
-            panelMain.Size = new Size(806, 432);
-            panelMain.TabIndex = 10;
+            panel41.Controls.Add(tabControl2);
+            panel41.Dock = DockStyle.Fill;
+            panel41.Location = new Point(0, 71);
+            panel41.Name = "panel41";
+            panel41.Size = new Size(806, 432);
+            panel41.TabIndex = 10;
             // 
-            // columnExtra1
+            // CLASS_NO
             // 
-            columnExtra1.HeaderText = "";
-            columnExtra1.MinimumWidth = 6;
-            columnExtra1.Name = "columnExtra1";
-            columnExtra1.Visible = false;
-            columnExtra1.Width = 60;
+            CLASS_NO.HeaderText = "";
+            CLASS_NO.MinimumWidth = 6;
+            CLASS_NO.Name = "CLASS_NO";
+            CLASS_NO.Visible = false;
+            CLASS_NO.Width = 60;
             // 
-            // columnExtra2
+            // COLUMN
             // 
-            columnExtra2.HeaderText = "";
-            columnExtra2.MinimumWidth = 6;
-            columnExtra2.Name = "columnExtra2";
-            columnExtra2.Width = 70;
+            COLUMN.HeaderText = "";
+            COLUMN.MinimumWidth = 6;
+            COLUMN.Name = "COLUMN";
+            COLUMN.Width = 70;
             // 
-            // columnExtra3
+            // ROW
             // 
-            columnExtra3.HeaderText = "";
-            columnExtra3.MinimumWidth = 6;
-            columnExtra3.Name = "columnExtra3";
-            columnExtra3.Width = 150;
+            ROW.HeaderText = "";
+            ROW.MinimumWidth = 6;
+            ROW.Name = "ROW";
+            ROW.Width = 150;
             // 
             // frmSEDZLJInput
             // 
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(806, 561);
-            Controls.Add(panelMain);
-            Controls.Add(panelButtons);
-            Controls.Add(statusStrip);
-            Controls.Add(groupBoxHeader);
+            Controls.Add(panel41);
+            Controls.Add(panel_consolidation);
+            Controls.Add(statusStrip1);
+            Controls.Add(groupBox7);
             HelpButton = true;
             Icon = (Icon)resources.GetObject("$this.Icon");
             MinimizeBox = false;
@@ -1901,76 +1901,76 @@ namespace EVRALIX.EE
             Tag = "";
             Text = "";
             HelpButtonClicked += new CancelEventHandler(frmSEDZLJInput_HelpButtonClicked);
-            Load += new System.EventHandler(frmSEDZLJInput_Load);
+            Load += new System.EventHandler(frmSEDZLJInput_LoadValues);
             HelpRequested += new HelpEventHandler(frmSEDZLJInput_HelpRequested);
-            Resize += new System.EventHandler(frmSEDZLJInput_Resize);
-            groupBoxHeader.ResumeLayout(false);
-            groupBoxHeader.PerformLayout();
-            tabControlMain.ResumeLayout(false);
-            tabPage1.ResumeLayout(false);
-            groupBoxOption.ResumeLayout(false);
-            groupBoxOption.PerformLayout();
-            groupBoxAction.ResumeLayout(false);
-            groupBoxFlags.ResumeLayout(false);
-            groupBoxFlags.PerformLayout();
-            groupBoxSource.ResumeLayout(false);
-            groupBoxSettings.ResumeLayout(false);
-            groupBoxSettings.PerformLayout();
-            tabPage2.ResumeLayout(false);
-            groupBoxTable.ResumeLayout(false);
-            ((ISupportInitialize)dataGridViewTable).EndInit();
-            groupBoxTableButtons.ResumeLayout(false);
-            tabPage3.ResumeLayout(false);
-            groupBoxOutput.ResumeLayout(false);
-            groupBoxOutput.PerformLayout();
-            groupBoxOutputSelection.ResumeLayout(false);
-            groupBoxOutputSelection.PerformLayout();
-            groupBoxOutputOptions.ResumeLayout(false);
-            groupBoxOutputOptions.PerformLayout();
-            groupBoxOutputGrid.ResumeLayout(false);
-            groupBoxOutputGrid.PerformLayout();
-            ((ISupportInitialize)dataGridViewOutput).EndInit();
-            tabPage4.ResumeLayout(false);
-            groupBoxData.ResumeLayout(false);
-            ((ISupportInitialize)dataGridViewData).EndInit();
-            tabPage5.ResumeLayout(false);
-            panelCheck.ResumeLayout(false);
-            groupBoxCheck.ResumeLayout(false);
-            splitContainerCheck.Panel1.ResumeLayout(false);
-            splitContainerCheck.Panel2.ResumeLayout(false);
-            ((ISupportInitialize)splitContainerCheck).EndInit();
-            splitContainerCheck.ResumeLayout(false);
-            groupBoxCheckSummary.ResumeLayout(false);
-            ((ISupportInitialize)dataGridViewCheckSummary).EndInit();
-            groupBoxCheckCells.ResumeLayout(false);
-            ((ISupportInitialize)dataGridViewCheckCells).EndInit();
-            panelCheckBottom.ResumeLayout(false);
-            panelCheckBottom.PerformLayout();
-            panelCheckTop.ResumeLayout(false);
-            panelCheckTop.PerformLayout();
-            ((ISupportInitialize)numericUpDownCheckLayer).EndInit();
-            panelCheckHeader.ResumeLayout(false);
-            panelCheckHeader.PerformLayout();
-            tabPage6.ResumeLayout(false);
-            tabPage6.PerformLayout();
-            groupBoxMethod.ResumeLayout(false);
-            groupBoxMethod.PerformLayout();
-            groupBoxMethodMode.ResumeLayout(false);
-            groupBoxMethodMode.PerformLayout();
-            tabPage7.ResumeLayout(false);
-            tabPage7.PerformLayout();
-            tabPage8.ResumeLayout(false);
-            groupBoxResultsTable.ResumeLayout(false);
-            ((ISupportInitialize)dataGridViewResults).EndInit();
-            groupBoxResults2.ResumeLayout(false);
-            groupBoxResults2.PerformLayout();
-            groupBoxResults1.ResumeLayout(false);
-            groupBoxResults1.PerformLayout();
-            statusStrip.ResumeLayout(false);
-            statusStrip.PerformLayout();
-            ((ISupportInitialize)errorProvider).EndInit();
-            panelButtons.ResumeLayout(false);
-            panelMain.ResumeLayout(false);
+            Resize += new System.EventHandler(frmSEDZLJInput_Resized);
+            groupBox7.ResumeLayout(false);
+            groupBox7.PerformLayout();
+            tabControl2.ResumeLayout(false);
+            tabPage11.ResumeLayout(false);
+            groupBox17.ResumeLayout(false);
+            groupBox17.PerformLayout();
+            groupBox10.ResumeLayout(false);
+            groupBox12.ResumeLayout(false);
+            groupBox12.PerformLayout();
+            groupBox16.ResumeLayout(false);
+            groupBox14.ResumeLayout(false);
+            groupBox14.PerformLayout();
+            tabPage12.ResumeLayout(false);
+            groupBox15.ResumeLayout(false);
+            ((ISupportInitialize)dgvCores).EndInit();
+            groupBox11.ResumeLayout(false);
+            tabPage13.ResumeLayout(false);
+            groupBox9.ResumeLayout(false);
+            groupBox9.PerformLayout();
+            groupBox13.ResumeLayout(false);
+            groupBox13.PerformLayout();
+            groupBox23.ResumeLayout(false);
+            groupBox23.PerformLayout();
+            groupBox22.ResumeLayout(false);
+            groupBox22.PerformLayout();
+            ((ISupportInitialize)dataGridView4).EndInit();
+            tabPage14.ResumeLayout(false);
+            groupBox18.ResumeLayout(false);
+            ((ISupportInitialize)dataGridView1).EndInit();
+            tabPage18.ResumeLayout(false);
+            panel1.ResumeLayout(false);
+            groupBox19.ResumeLayout(false);
+            splitContainer2.Panel1.ResumeLayout(false);
+            splitContainer2.Panel2.ResumeLayout(false);
+            ((ISupportInitialize)splitContainer2).EndInit();
+            splitContainer2.ResumeLayout(false);
+            groupBox21.ResumeLayout(false);
+            ((ISupportInitialize)dataGridView3).EndInit();
+            groupBox24.ResumeLayout(false);
+            ((ISupportInitialize)dataGridView2).EndInit();
+            panel2.ResumeLayout(false);
+            panel2.PerformLayout();
+            panel3.ResumeLayout(false);
+            panel3.PerformLayout();
+            ((ISupportInitialize)numCurrentCoreLayers).EndInit();
+            panel4.ResumeLayout(false);
+            panel4.PerformLayout();
+            tabPage15.ResumeLayout(false);
+            tabPage15.PerformLayout();
+            Sediment_Core_Column_Setup_2.ResumeLayout(false);
+            Sediment_Core_Column_Setup_2.PerformLayout();
+            groupBox25.ResumeLayout(false);
+            groupBox25.PerformLayout();
+            tabPage16.ResumeLayout(false);
+            tabPage16.PerformLayout();
+            tabPage17.ResumeLayout(false);
+            groupBox26.ResumeLayout(false);
+            ((ISupportInitialize)dgv_sl_class).EndInit();
+            groupBox20.ResumeLayout(false);
+            groupBox20.PerformLayout();
+            groupBox22_Friction_Segregation.ResumeLayout(false);
+            groupBox22_Friction_Segregation.PerformLayout();
+            statusStrip1.ResumeLayout(false);
+            statusStrip1.PerformLayout();
+            ((ISupportInitialize)errorProvider1).EndInit();
+            panel_consolidation.ResumeLayout(false);
+            panel41.ResumeLayout(false);
             ResumeLayout(false);
             PerformLayout();
         }

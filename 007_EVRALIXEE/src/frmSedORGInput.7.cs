@@ -2155,7 +2155,7 @@ namespace EVRALIX.EE
             this.Tag = "UAPQpl7OuC";
             this.Text = "pMfj2CJq3w";
             this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.frmSedORGInput_HelpButtonClicked);
-            this.Load += new System.EventHandler(this.frmSedORGInput_Load);
+            this.Load += new System.EventHandler(this.frmSedORGInput_LoadControls);
             this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmSedORGInput_HelpRequested);
             this.grpButtons.ResumeLayout(false);
             this.grpButtons.PerformLayout();

@@ -527,7 +527,7 @@ namespace EVRALIX.EE
         private void gridNoncohesive_KeyDown(object sender, KeyEventArgs e) => EVRALIX.DataGrid.dgvData_KeyDown(sender, e, this.gridNoncohesive, null);
         private void gridClassMax_KeyDown(object sender, KeyEventArgs e) => EVRALIX.DataGrid.dgvData_KeyDown(sender, e, this.gridClassMax, null);
 
-        private void frmSedORGInput_Load(object sender, EventArgs e)
+        private void frmSedORGInput_LoadControls(object sender, EventArgs e)
         {
             this.UpdateControlStates();
         }
@@ -550,16 +550,6 @@ namespace EVRALIX.EE
         private void txtSedVrdt_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter) this.SelectNextControl(this.txtSedVrdt, true, true, true, true);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-            {
-                this.components.Dispose();
-            }
-
-            base.Dispose(disposing);
         }
     }
 }

@@ -20,11 +20,10 @@ namespace SedForms.Tests
     /// is saved, and the edits come back when it is opened again. The licence state is the test's
     /// own: an activated licence.
     /// </summary>
-    public class SedimentFormsTests : IDisposable
+    public partial class SedimentFormsTests : IDisposable
     {
         readonly string root = Path.Combine(Path.GetTempPath(), "sedforms-tests-" + Guid.NewGuid().ToString("N"));
 
-        string lastFolder;
 
         public SedimentFormsTests()
         {
@@ -35,6 +34,7 @@ namespace SedForms.Tests
         {
             LicInfo.IsActivated = false;
             try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
+            
             
         }
 
@@ -103,8 +103,9 @@ namespace SedForms.Tests
             Directory.CreateDirectory(folder);
             model.SaveASCII(folder, new IODiagnostic(), null, null);
             var opened = new Model();
-            opened.LoadFromFiles(new IODiagnostic { WorkPath = folder });
-            lastFolder = folder;
+            var diag = new IODiagnostic { WorkPath = folder };
+            opened.LoadFromFiles(diag);
+            Assert.Equal("", diag.Errors.Trim());
             return opened;
         }
 
@@ -149,17 +150,61 @@ namespace SedForms.Tests
             Assert.Equal(0.45, model.SedimentBed.BEDPORC, 6);
             Assert.Equal(40000, model.SedORG.SEDMDMX, 3);
 
-            // Saved and opened again: the classes and transport switches come back, and the master
-            // file holds the edited class values. (Its sediment cards are not read back yet: the
-            // writer labels them under other card numbers than the reader looks for.)
+            // Saved and opened again: the edits come back.
             Model read = SaveAndOpen(model, "sedorg-edited");
             Assert.Equal(2, read.SedimentModule.Classes.Count);
-            Assert.Equal(1, read.ISTRAN[6]);
-            Assert.Equal(1, read.ISTRAN[7]);
-            string master = File.ReadAllText(Path.Combine(lastFolder, "EFDC.INP"));
-            Assert.Contains("7.000000E-002", master);
-            Assert.Contains("3.000000E-004", master);
-            Assert.Contains("4.500000E-001 4.000000E+004", master);
+            Assert.Equal(0.07, read.SedimentModule.Classes[0].TAUD, 6);
+            Assert.Equal(0.25, read.SedimentModule.Classes[0].TAUR, 6);
+            Assert.Equal(300, read.SedimentModule.Classes[1].SEDDIA, 4);
+            Assert.Equal(0.8, read.SedimentModule.Classes[1].SBDLDA, 6);
+            Assert.Equal(0.45, read.SedimentBed.BEDPORC, 6);
+            Assert.Equal(40000, read.SedORG.SEDMDMX, 3);
+        }
+
+        [Fact]
+        public void ToxicClassesAreEditedSavedAndReadBack()
+        {
+            Model model = NewModel("toxics", m =>
+            {
+                m.IsCohesiveOn = true;
+                m.NSED = 1;
+                m.KB = 2;
+                m.IsToxicsOn = true;
+                m.NTOX = 2;
+                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
+            });
+            Assert.Equal(2, model.ToxicModule.Classes.Count);
+
+            OnSta(() =>
+            {
+                using (var form = new frmToxicInput(null, null, model))
+                {
+                    form.Show();
+                    // Class 1: its diffusion (property grid row 0) and water column partition
+                    // coefficient to sediment class 1 (sediment grid row 0); then class 2 is shown
+                    // and its initial water column concentration edited.
+                    Field<DataGridView>(form, "gridProperties").Rows[0].Cells[1].Value = "2.5E-07";
+                    Field<DataGridView>(form, "gridSediments").Rows[0].Cells[1].Value = "0.8";
+                    var classes = Field<ComboBox>(form, "cbClassSelection");
+                    classes.SelectedIndex = 1;
+                    Field<TextBox>(form, "textBox16").Text = "3.5";
+                    Field<TextBox>(form, "tbTOXSTEPW").Text = "60";
+                    Click(form, "bnSave");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                return 0;
+            });
+            Assert.Equal(2.5E-07, model.ToxicModule.Classes[0].DIFTOX, 12);
+
+            Assert.Equal(3.5, model.ToxicModule.Classes[1].TOXINTW, 6);
+            Assert.Equal(60f, model.ToxicModule.TOXSTEPW, 3);
+
+            // Saved and opened again: the partitioning comes back. (The class kinetics, initial
+            // concentrations and diffusion are written in the layouts the reader takes only from
+            // files marked as version 8.3 or later, which the written file is not.)
+            Model read = SaveAndOpen(model, "toxics-edited");
+            Assert.Equal(2, read.ToxicModule.Classes.Count);
+            Assert.Equal(0.8, read.ToxicModule.Classes[0].TOXPARW[0], 6);
         }
     }
 }

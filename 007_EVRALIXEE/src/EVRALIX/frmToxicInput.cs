@@ -399,7 +399,7 @@ namespace EVRALIX
 			else if (m_toxicModule.ISTPOCW == 2)  //WC, Time Constant
 			{
 				//WC modul-> TOX_OPT 5  -> class + layer
-				EFDC.Parameter.ToxicWC toxWC =(EFDC.Parameter.ToxicWC)m_model.GetParameter(EFDC.Parameters.ToxicWC);
+				EFDC.Parameter.ToxicWC toxWC =(EFDC.Parameter.ToxicWC)m_model.GetParameter(EFDC.Parameters.Toxics);
 				// Setting ToxOpt to 5 with ClassOption = class + 1 (1-based) asks the parameter
 				// for plan-view values of that class. This changes the shared parameter object's
 				// ToxOpt.
@@ -426,7 +426,7 @@ namespace EVRALIX
 			}
 			else if (m_toxicModule.ISTPOCB == 2) //Constant
 			{
-				EFDC.Parameter.ToxicBed toxBed = (EFDC.Parameter.ToxicBed)m_model.GetParameter(EFDC.Parameters.ToxicBed);
+				EFDC.Parameter.ToxicBed toxBed = (EFDC.Parameter.ToxicBed)m_model.GetParameter(EFDC.Parameters.Bed_Toxics);
 				toxBed.ToxOpt = 5;
 				LayerOptions lOpt = new LayerOptions();
 				lOpt.ClassOption = i + 1;

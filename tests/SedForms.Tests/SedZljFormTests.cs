@@ -1,0 +1,61 @@
+using System.Windows.Forms;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using Xunit;
+
+namespace SedForms.Tests
+{
+    // The SEDZLJ job: joins the test project when 007 frmSEDZLJInput is in the build (it waits for
+    // EE_Config, see tests/SedForms.Tests/SedForms.Tests.csproj).
+    public partial class SedimentFormsTests
+    {
+        [Fact]
+        public void SedZljClassesAndCoresAreEditedSavedAndReadBack()
+        {
+            Model model = NewModel("sedzlj", m =>
+            {
+                m.IsCohesiveOn = true;
+                m.NSED = 2;
+                m.KB = 2;
+                m.SedimentBed.NSEDFLUME = 1;
+                m.SedZLJ.INCORE = 1;
+                m.SedZLJ.NSICM = 2;
+                m.SedZLJ.ITBM = 2;
+                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
+                m.SedZLJ.NSXD = 2;
+                m.SedZLJ.KB = 2;
+                m.SedZLJ.ResizeArray();
+            });
+            Assert.True(model.SedimentModule.IsSedZLJ);
+
+            OnSta(() =>
+            {
+                using (var form = new frmSEDZLJInput(null, model))
+                {
+                    form.Show();
+                    // Size classes: Name, D50, TCRE, TCRSUS, DWS; per class TAUCRITE, SCND; the core's
+                    // layers: TauC, DryDens, LayerThick, then the mass fraction of each class.
+                    Field<DataGridView>(form, "dataGridView1").Rows[1].Cells[2].Value = "120";
+                    Field<DataGridView>(form, "dataGridView4").Rows[0].Cells[1].Value = "0.35";
+                    var cores = Field<DataGridView>(form, "dgvCores");
+                    cores.Rows[0].Cells[3].Value = "0.15";
+                    cores.Rows[0].Cells[4].Value = "40";
+                    cores.Rows[0].Cells[5].Value = "60";
+                    Field<TextBox>(form, "txtMaxDepLimit").Text = "2.5";
+                    Click(form, "button1");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                return 0;
+            });
+
+            Model read = SaveAndOpen(model, "sedzlj-edited");
+            SedZLJModule zlj = read.SedZLJ;
+            Assert.Equal(0.35f, zlj.TAUCRITE[0], 4);
+            Assert.Equal(2.5f, zlj.MAXDEPLIMIT, 4);
+            Assert.Equal(0.15f, zlj.Cores[0].LayerThick[0], 4);
+            Assert.Equal(40f, zlj.Cores[0].MassFrac[0, 0], 4);
+            Assert.Equal(60f, zlj.Cores[0].MassFrac[0, 1], 4);
+            Assert.Equal(120f, model.SedimentModule.Classes[1].D50, 4);
+        }
+    }
+}
