@@ -206,5 +206,46 @@ namespace SedForms.Tests
             Assert.Equal(2, read.ToxicModule.Classes.Count);
             Assert.Equal(0.8, read.ToxicModule.Classes[0].TOXPARW[0], 6);
         }
+
+        [Fact]
+        public void BedCoreIsEditedSavedAndReadBack()
+        {
+            // A bed core of two layers in a core layer, as the program reads them from a core file.
+            var layer = new EE_BedCoreViewLayer(null, 0) { Name = "cores" };
+            var core = new BedCore(1) { Name = "C1", X = 150, Y = 250, Z = -2 };
+            for (int k = 0; k < 2; k++)
+            {
+                var sample = new BedSample(k + 1) { Thickness = 0.1f * (k + 1), Porosity = 0.4f, SpecGrav = 2.65f };
+                sample.Data = new System.Collections.Generic.List<SamplePoint> { new SamplePoint(0.1f, 20f), new SamplePoint(0.5f, 60f), new SamplePoint(2f, 100f) };
+                core.Layers.Add(sample);
+            }
+            layer.Objects.Add(core);
+
+            OnSta(() =>
+            {
+                using (var form = new frmSedBedCores(core))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // The first layer: its thickness and the passing percent of its middle size.
+                    Field<TextBox>(form, "txtThickness").Text = "0.25";
+                    var grid = Field<DataGridView>(form, "dgrd");
+                    foreach (DataGridViewColumn column in grid.Columns)
+                        if (column.DataPropertyName == "Passing") grid.Rows[1].Cells[column.Index].Value = 55f;
+                    Click(form, "buttonOk");
+                }
+                return 0;
+            });
+            Assert.Equal(0.25f, core.Layers[0].Thickness, 4);
+
+            string file = Path.Combine(root, "cores.dat");
+            Directory.CreateDirectory(root);
+            BedSediment.SaveSedimentBedCores(layer, file);
+            var read = (BedCore)BedSediment.ReadSedimentBedCores(file).Objects[0];
+            Assert.Equal(2, read.Count);
+            Assert.Equal(0.25f, read.Layers[0].Thickness, 4);
+            Assert.Equal(55f, read.Layers[0].Data[1].Passing, 3);
+            Assert.Equal(0.2f, read.Layers[1].Thickness, 4);
+        }
     }
 }

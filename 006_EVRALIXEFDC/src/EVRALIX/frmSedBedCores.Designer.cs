@@ -201,11 +201,12 @@ namespace EVRALIX
             // 
             // dgrd
             // 
-            this.dgrd.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dgrd.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgrd.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colDiameter,
             this.colPassing});
+            // Set once the columns are in: Mono sizes the columns as each one is added.
+            this.dgrd.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dgrd.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgrd.Location = new System.Drawing.Point(3, 16);
             this.dgrd.Name = "dgrd";
