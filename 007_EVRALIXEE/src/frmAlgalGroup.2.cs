@@ -7,7 +7,7 @@ namespace EVRALIX.EE
     {
         /// <summary>
         /// Fills every control from AlgalGroup and adjusts tab and control visibility to the
-        /// phyto-zone count and Model.IWQBEN. With no group, it only disables btnReplicate and
+        /// phyto-zone count and m_WQ.IWQBEN. With no group, it only disables btnReplicate and
         /// returns.
         /// </summary>
         private void UpdateControls()
@@ -30,7 +30,7 @@ namespace EVRALIX.EE
                 chkWinterBloom.Visible = false;
                 lbl95.Visible = false;
             }
-            else if (Model.IWQBEN != 1)
+            else if (m_WQ.IWQBEN != 1)
             {
                 if (tabControlAlgalRates.Controls.Count > 4)
                     tabControlAlgalRates.Controls.Remove(tabControlAlgalRates.TabPages[4]);
@@ -142,7 +142,7 @@ namespace EVRALIX.EE
             if (EVRALIX.Utilities.IsBetween(AlgalGroup.macroalgae_growth_velocity_limit, 0, 2)) cmbLimVel.SelectedIndex = AlgalGroup.macroalgae_growth_velocity_limit;
 
             // Shows the model-wide NWQZ value, not a field of this group.
-            txtNWQ.Text = Model.NWQZ.ToString();
+            txtNWQ.Text = m_WQ.NWQZ.ToString();
         }
 
         /// <summary>
@@ -151,8 +151,8 @@ namespace EVRALIX.EE
         public void GetControls()
         {
             // Writing back during load would copy controls that are not yet filled into
-            // AlgalGroup, so the method does nothing until FormLoading is cleared.
-            if (AlgalGroup == null || FormLoading) return;
+            // AlgalGroup, so the method does nothing until isInitializing is cleared.
+            if (AlgalGroup == null || isInitializing) return;
 
             // Holds parsed values only for the guarded assignments below. It is not reset between
             // them.
@@ -251,14 +251,14 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Validates the three PON sediment fractions, marks each non-numeric box through erpMain,
+        /// Validates the three PON sediment fractions, marks each non-numeric box through errorProvider,
         /// refreshes the SUM display and returns whether the fractions add up to 1.
         /// </summary>
         private bool CheckNPON()
         {
             // While the form is loading, the check reports success without touching error marks or
             // the sum box. This keeps half-filled controls from being flagged.
-            if (FormLoading == true) return true;
+            if (isInitializing == true) return true;
 
             float FccF = 0.0f;
             float FcgC = 0.0f;
@@ -268,34 +268,34 @@ namespace EVRALIX.EE
             // leaves FccF at 0 as well.
             if (txtFNPON.Text.Trim() != "" && !float.TryParse(txtFNPON.Text, out FccF))
             {
-                erpMain.SetError(txtFNPON, "Value must be numeric");
+                errorProvider.SetError(txtFNPON, "Value must be numeric");
                 // Each bad box takes focus in turn, so when several are invalid, focus ends on the
                 // last one checked.
                 txtFNPON.Focus();
             }
             else
             {
-                erpMain.SetError(txtFNPON, "");
+                errorProvider.SetError(txtFNPON, "");
             }
 
             if (txtFNPON2.Text.Trim() != "" && !float.TryParse(txtFNPON2.Text, out FcgC))
             {
-                erpMain.SetError(txtFNPON2, "Value must be numeric");
+                errorProvider.SetError(txtFNPON2, "Value must be numeric");
                 txtFNPON2.Focus();
             }
             else
             {
-                erpMain.SetError(txtFNPON2, "");
+                errorProvider.SetError(txtFNPON2, "");
             }
 
             if (txtFNPON3.Text.Trim() != "" && !float.TryParse(txtFNPON3.Text, out FchC))
             {
-                erpMain.SetError(txtFNPON3, "Value must be numeric");
+                errorProvider.SetError(txtFNPON3, "Value must be numeric");
                 txtFNPON3.Focus();
             }
             else
             {
-                erpMain.SetError(txtFNPON3, "");
+                errorProvider.SetError(txtFNPON3, "");
             }
 
             txtPSPON.Text = string.Format("SUM = {0:0.0000000}", FccF + FcgC + FchC);
@@ -312,39 +312,39 @@ namespace EVRALIX.EE
         /// </summary>
         private bool CheckNPOP()
         {
-            if (FormLoading == true) return true;
+            if (isInitializing == true) return true;
 
             float FccF = 0.0f;
             float FcgC = 0.0f;
             float FchC = 0.0f;
             if (txtFNPOP1.Text.Trim() != "" && !float.TryParse(txtFNPOP1.Text, out FccF))
             {
-                erpMain.SetError(txtFNPOP1, "Value must be numeric");
+                errorProvider.SetError(txtFNPOP1, "Value must be numeric");
                 txtFNPOP1.Focus();
             }
             else
             {
-                erpMain.SetError(txtFNPOP1, "");
+                errorProvider.SetError(txtFNPOP1, "");
             }
 
             if (txtFNPOP2.Text.Trim() != "" && !float.TryParse(txtFNPOP2.Text, out FcgC))
             {
-                erpMain.SetError(txtFNPOP2, "Value must be numeric");
+                errorProvider.SetError(txtFNPOP2, "Value must be numeric");
                 txtFNPOP2.Focus();
             }
             else
             {
-                erpMain.SetError(txtFNPOP2, "");
+                errorProvider.SetError(txtFNPOP2, "");
             }
 
             if (txtFNPOP3.Text.Trim() != "" && !float.TryParse(txtFNPOP3.Text, out FchC))
             {
-                erpMain.SetError(txtFNPOP3, "Value must be numeric");
+                errorProvider.SetError(txtFNPOP3, "Value must be numeric");
                 txtFNPOP3.Focus();
             }
             else
             {
-                erpMain.SetError(txtFNPOP3, "");
+                errorProvider.SetError(txtFNPOP3, "");
             }
 
             txtPSPOP.Text = string.Format("SUM = {0:0.0000000}", FccF + FcgC + FchC);
@@ -358,39 +358,39 @@ namespace EVRALIX.EE
         /// </summary>
         private bool CheckNPOC()
         {
-            if (FormLoading == true) return true;
+            if (isInitializing == true) return true;
 
             float FccF = 0.0f;
             float FcgC = 0.0f;
             float FchC = 0.0f;
             if (txtFNPOC1.Text.Trim() != "" && !float.TryParse(txtFNPOC1.Text, out FccF))
             {
-                erpMain.SetError(txtFNPOC1, "Value must be numeric");
+                errorProvider.SetError(txtFNPOC1, "Value must be numeric");
                 txtFNPOC1.Focus();
             }
             else
             {
-                erpMain.SetError(txtFNPOC1, "");
+                errorProvider.SetError(txtFNPOC1, "");
             }
 
             if (txtFNPOC2.Text.Trim() != "" && !float.TryParse(txtFNPOC2.Text, out FcgC))
             {
-                erpMain.SetError(txtFNPOC2, "Value must be numeric");
+                errorProvider.SetError(txtFNPOC2, "Value must be numeric");
                 txtFNPOC2.Focus();
             }
             else
             {
-                erpMain.SetError(txtFNPOC2, "");
+                errorProvider.SetError(txtFNPOC2, "");
             }
 
             if (txtFNPOC3.Text.Trim() != "" && !float.TryParse(txtFNPOC3.Text, out FchC))
             {
-                erpMain.SetError(txtFNPOC3, "Value must be numeric");
+                errorProvider.SetError(txtFNPOC3, "Value must be numeric");
                 txtFNPOC3.Focus();
             }
             else
             {
-                erpMain.SetError(txtFNPOC3, "");
+                errorProvider.SetError(txtFNPOC3, "");
             }
 
             txtPSPOC.Text = string.Format("SUM = {0:0.0000000}", FccF + FcgC + FchC);

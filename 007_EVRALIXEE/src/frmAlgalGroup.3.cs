@@ -10,7 +10,7 @@ namespace EVRALIX.EE
             // While the form is loading, every set reports balanced and no error marks or totals
             // are touched, so handlers fired by filling the boxes cannot move focus or flag
             // half-loaded values.
-            if (isLoading)
+            if (isInitializing)
             {
                 return true;
             }
@@ -70,7 +70,7 @@ namespace EVRALIX.EE
         /// </summary>
         private bool ValidateFractionGroup2()
         {
-            if (isLoading)
+            if (isInitializing)
             {
                 return true;
             }
@@ -128,7 +128,7 @@ namespace EVRALIX.EE
         /// </summary>
         private bool ValidateFractionGroup3()
         {
-            if (isLoading)
+            if (isInitializing)
             {
                 return true;
             }
@@ -184,7 +184,7 @@ namespace EVRALIX.EE
         /// </summary>
         private bool ValidateFractionGroup4()
         {
-            if (isLoading)
+            if (isInitializing)
             {
                 return true;
             }
@@ -219,7 +219,7 @@ namespace EVRALIX.EE
         /// </summary>
         private bool ValidateFractionGroup5()
         {
-            if (isLoading)
+            if (isInitializing)
             {
                 return true;
             }
@@ -253,7 +253,7 @@ namespace EVRALIX.EE
         /// </summary>
         private bool ValidateFractionGroup6()
         {
-            if (isLoading)
+            if (isInitializing)
             {
                 return true;
             }
@@ -307,7 +307,7 @@ namespace EVRALIX.EE
         /// </summary>
         private bool ValidateFractionGroup7()
         {
-            if (isLoading)
+            if (isInitializing)
             {
                 return true;
             }
@@ -365,7 +365,7 @@ namespace EVRALIX.EE
             GetControls();
             // This assignment must come after GetControls, or WQ would take the working copy
             // before the current edits are read into it.
-            WQ = workingWQ;
+            WQ = m_WQ;
         }
 
         /// <summary>
@@ -781,7 +781,7 @@ namespace EVRALIX.EE
         {
             if (e.KeyCode == Keys.Return)
             {
-                Confirm(sender, e);
+                ApplyControls(sender, e);
             }
         }
     }

@@ -8,9 +8,9 @@ namespace EVRALIX.EE
         //Form overrides dispose to clean up the component list.
         protected override void Dispose(bool disposing)
         {
-            if (disposing && v0tDex1Q4S3 != null)
+            if (disposing && components != null)
             {
-                v0tDex1Q4S3.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -19,124 +19,124 @@ namespace EVRALIX.EE
         {
             bool isValid = true;
             float value = 0.0f;
-            if (gmHD2qN13iH.Text.Trim() != "" && !float.TryParse(gmHD2qN13iH.Text, out value))
+            if (TextBox2.Text.Trim() != "" && !float.TryParse(TextBox2.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(Jm8D2ixU6pQ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1866857208));
-                gmHD2qN13iH.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label8, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1866857208));
+                TextBox2.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(Jm8D2ixU6pQ, "");
+                ErrorProvider1.SetError(Label8, "");
             }
 
-            if (ea8D2tWGffL.Text.Trim() != "" && !float.TryParse(ea8D2tWGffL.Text, out value))
+            if (TextBox3.Text.Trim() != "" && !float.TryParse(TextBox3.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(W9jD2bdK6UJ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1545805634));
-                ea8D2tWGffL.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1545805634));
+                TextBox3.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(W9jD2bdK6UJ, "");
+                ErrorProvider1.SetError(Label9, "");
             }
 
-            if (oYQD2aPkqyv.Text.Trim() != "" && !float.TryParse(oYQD2aPkqyv.Text, out value))
+            if (TextBox4.Text.Trim() != "" && !float.TryParse(TextBox4.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(HZZD2E4XE0I, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(279283912 ^ 279812304));
-                oYQD2aPkqyv.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label10, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(279283912 ^ 279812304));
+                TextBox4.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(HZZD2E4XE0I, "");
+                ErrorProvider1.SetError(Label10, "");
             }
 
-            if (zj5D2yTQ1Po.Text.Trim() != "" && !float.TryParse(zj5D2yTQ1Po.Text, out value))
+            if (TextBox5.Text.Trim() != "" && !float.TryParse(TextBox5.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(f49D20IOgtL, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1736348365));
-                zj5D2yTQ1Po.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label11, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1736348365));
+                TextBox5.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(f49D20IOgtL, "");
+                ErrorProvider1.SetError(Label11, "");
             }
 
-            if (a3WD2Kg5lGf.Text.Trim() != "" && !float.TryParse(a3WD2Kg5lGf.Text, out value))
+            if (TextBox6.Text.Trim() != "" && !float.TryParse(TextBox6.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(sUND25u5OFE, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1545797676));
-                a3WD2Kg5lGf.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label12, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1545797676));
+                TextBox6.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(sUND25u5OFE, "");
+                ErrorProvider1.SetError(Label12, "");
             }
 
-            if (ghRD2dEwpjQ.Text.Trim() != "" && !float.TryParse(ghRD2dEwpjQ.Text, out value))
+            if (TextBox7.Text.Trim() != "" && !float.TryParse(TextBox7.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(SIbD2Yp1eLT, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 721483579));
-                ghRD2dEwpjQ.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label13, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 721483579));
+                TextBox7.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(SIbD2Yp1eLT, "");
+                ErrorProvider1.SetError(Label13, "");
             }
 
-            if (jw2D2I2Qer9.Text.Trim() != "" && !float.TryParse(jw2D2I2Qer9.Text, out value))
+            if (TextBox8.Text.Trim() != "" && !float.TryParse(TextBox8.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(GJsD2RfDeUK, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-402020454 ^ -402540988));
-                jw2D2I2Qer9.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label14, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-402020454 ^ -402540988));
+                TextBox8.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(GJsD2RfDeUK, "");
+                ErrorProvider1.SetError(Label14, "");
             }
 
-            if (XDID2wgHObm.Text.Trim() != "" && !float.TryParse(XDID2wgHObm.Text, out value))
+            if (TextBox9.Text.Trim() != "" && !float.TryParse(TextBox9.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(wmeD23DFmxi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1144502855 ^ 1145022524));
-                XDID2wgHObm.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label15, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1144502855 ^ 1145022524));
+                TextBox9.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(wmeD23DFmxi, "");
+                ErrorProvider1.SetError(Label15, "");
             }
 
-            if (uvUDkAZky3y.Text.Trim() != "" && !float.TryParse(uvUDkAZky3y.Text, out value))
+            if (TextBox10.Text.Trim() != "" && !float.TryParse(TextBox10.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(vAFDk48vg1S, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1396931732 ^ 1397452688));
-                uvUDkAZky3y.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label16, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1396931732 ^ 1397452688));
+                TextBox10.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(vAFDk48vg1S, "");
+                ErrorProvider1.SetError(Label16, "");
             }
 
-            if (jbNDkDIHUSQ.Text.Trim() != "" && !float.TryParse(jbNDkDIHUSQ.Text, out value))
+            if (TextBox11.Text.Trim() != "" && !float.TryParse(TextBox11.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 2;
-                wclDkR4gBcs.SetError(gBaDkpa242e, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-649676458 >> 6 ^ -9631343));
-                jbNDkDIHUSQ.Focus();
+                TabControl1.SelectedIndex = 2;
+                ErrorProvider1.SetError(Label17, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-649676458 >> 6 ^ -9631343));
+                TextBox11.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(gBaDkpa242e, "");
+                ErrorProvider1.SetError(Label17, "");
             }
 
             return isValid;
@@ -146,124 +146,124 @@ namespace EVRALIX.EE
         {
             bool isValid = true;
             float value = 0.0f;
-            if (upwDkhB4OYI.Text.Trim() != "" && !float.TryParse(upwDkhB4OYI.Text, out value))
+            if (TextBox12.Text.Trim() != "" && !float.TryParse(TextBox12.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(fnMDkNMjkc8, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 117100574));
-                upwDkhB4OYI.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(Label18, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 117100574));
+                TextBox12.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(fnMDkNMjkc8, "");
+                ErrorProvider1.SetError(Label18, "");
             }
 
-            if (lRHDkJyQBeC.Text.Trim() != "" && !float.TryParse(lRHDkJyQBeC.Text, out value))
+            if (TextBox13.Text.Trim() != "" && !float.TryParse(TextBox13.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(g5pDk8L69Qv, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1736349435));
-                lRHDkJyQBeC.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(Label19, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1736349435));
+                TextBox13.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(g5pDk8L69Qv, "");
+                ErrorProvider1.SetError(Label19, "");
             }
 
-            if (nu6DkXlyoje.Text.Trim() != "" && !float.TryParse(nu6DkXlyoje.Text, out value))
+            if (TextBox14.Text.Trim() != "" && !float.TryParse(TextBox14.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(AIhDkvkYalG, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(841039941 ^ 841569495));
-                nu6DkXlyoje.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(Label20, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(841039941 ^ 841569495));
+                TextBox14.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(AIhDkvkYalG, "");
+                ErrorProvider1.SetError(Label20, "");
             }
 
-            if (Fc6DkgHGod7.Text.Trim() != "" && !float.TryParse(Fc6DkgHGod7.Text, out value))
+            if (TextBox15.Text.Trim() != "" && !float.TryParse(TextBox15.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(ABkDkHZxv2S, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1866850610));
-                Fc6DkgHGod7.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(Label21, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1866850610));
+                TextBox15.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(ABkDkHZxv2S, "");
+                ErrorProvider1.SetError(Label21, "");
             }
 
-            if (nT2Dk9qrVna.Text.Trim() != "" && !float.TryParse(nT2Dk9qrVna.Text, out value))
+            if (TextBox16.Text.Trim() != "" && !float.TryParse(TextBox16.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(sYnDkL1AQ4A, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-602619929 + -708005354) ^ -1310104401));
-                nT2Dk9qrVna.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(Label22, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-602619929 + -708005354) ^ -1310104401));
+                TextBox16.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(sYnDkL1AQ4A, "");
+                ErrorProvider1.SetError(Label22, "");
             }
 
-            if (Hw3DkklYF2j.Text.Trim() != "" && !float.TryParse(Hw3DkklYF2j.Text, out value))
+            if (TextBox17.Text.Trim() != "" && !float.TryParse(TextBox17.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(fMxDkcpYSZQ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-124136686 ^ -124664152));
-                Hw3DkklYF2j.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(Label23, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-124136686 ^ -124664152));
+                TextBox17.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(fMxDkcpYSZQ, "");
+                ErrorProvider1.SetError(Label23, "");
             }
 
-            if (jlpDk2xlDxP.Text.Trim() != "" && !float.TryParse(jlpDk2xlDxP.Text, out value))
+            if (TextBox18.Text.Trim() != "" && !float.TryParse(TextBox18.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(BleDkQoE1rK, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1005095293));
-                jlpDk2xlDxP.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(Label24, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1005095293));
+                TextBox18.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(BleDkQoE1rK, "");
+                ErrorProvider1.SetError(Label24, "");
             }
 
-            if (bblDkeDTC7f.Text.Trim() != "" && !float.TryParse(bblDkeDTC7f.Text, out value))
+            if (TextBox19.Text.Trim() != "" && !float.TryParse(TextBox19.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(YyoDkiUr5EI, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -743198307));
-                bblDkeDTC7f.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(Label25, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -743198307));
+                TextBox19.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(YyoDkiUr5EI, "");
+                ErrorProvider1.SetError(Label25, "");
             }
 
-            if (BtXDk6CeuTv.Text.Trim() != "" && !float.TryParse(BtXDk6CeuTv.Text, out value))
+            if (TextBox20.Text.Trim() != "" && !float.TryParse(TextBox20.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(BtXDk6CeuTv, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2000868961));
-                BtXDk6CeuTv.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(TextBox20, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2000868961));
+                TextBox20.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(BtXDk6CeuTv, "");
+                ErrorProvider1.SetError(TextBox20, "");
             }
 
-            if (JkQDkOYQGxm.Text.Trim() != "" && !float.TryParse(JkQDkOYQGxm.Text, out value))
+            if (TextBox21.Text.Trim() != "" && !float.TryParse(TextBox21.Text, out value))
             {
-                nwmDeGdaUcB.SelectedIndex = 3;
-                wclDkR4gBcs.SetError(vc0Dkr0VgU6, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1393900083));
-                JkQDkOYQGxm.Focus();
+                TabControl1.SelectedIndex = 3;
+                ErrorProvider1.SetError(Label26, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1393900083));
+                TextBox21.Focus();
                 isValid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(vc0Dkr0VgU6, "");
+                ErrorProvider1.SetError(Label26, "");
             }
 
             return isValid;
@@ -271,7 +271,7 @@ namespace EVRALIX.EE
 
         private bool ValidateAllInputs()
         {
-            return NKxDepHEjcY() && ValidateThirdTabInputs() && ValidateZoneInputs();
+            return VerifyProp() && ValidateThirdTabInputs() && ValidateZoneInputs();
         }
 
         private void frmWQDiagenesisInput_Load(object sender, System.EventArgs e)
@@ -294,18 +294,18 @@ namespace EVRALIX.EE
             if (e.KeyCode == global::System.Windows.Forms.Keys.Return)
             {
                 int count = 0;
-                int.TryParse(JkQDkOYQGxm.Text, out count);
+                int.TryParse(TextBox21.Text, out count);
                 WQ.NSMZ = count;
                 SD.ResizeNSMZArrays(count);
                 if (count > 0)
                 {
-                    I2tDkGGNBp1.Minimum = decimal.One;
-                    I2tDkGGNBp1.Maximum = WQ.NSMZ;
+                    NumericUpDown1.Minimum = decimal.One;
+                    NumericUpDown1.Maximum = WQ.NSMZ;
                 }
                 else
                 {
-                    I2tDkGGNBp1.Minimum = decimal.Zero;
-                    I2tDkGGNBp1.Maximum = decimal.Zero;
+                    NumericUpDown1.Minimum = decimal.Zero;
+                    NumericUpDown1.Maximum = decimal.Zero;
                 }
             }
         }
@@ -355,92 +355,92 @@ namespace EVRALIX.EE
             SaveCurrentZone();
             int count = WQ.NSMZ;
             count = count + 1;
-            JkQDkOYQGxm.Text = count.ToString();
+            TextBox21.Text = count.ToString();
             WQ.NSMZ = count;
             SD.ResizeNSMZArrays(count);
             if (count > 0)
             {
-                I2tDkGGNBp1.Minimum = decimal.One;
-                I2tDkGGNBp1.Maximum = WQ.NSMZ;
+                NumericUpDown1.Minimum = decimal.One;
+                NumericUpDown1.Maximum = WQ.NSMZ;
             }
             else
             {
-                I2tDkGGNBp1.Minimum = decimal.Zero;
-                I2tDkGGNBp1.Maximum = decimal.Zero;
+                NumericUpDown1.Minimum = decimal.Zero;
+                NumericUpDown1.Maximum = decimal.Zero;
             }
 
-            I2tDkGGNBp1.Value = count;
-            I2tDkGGNBp1.Tag = I2tDkGGNBp1.Value;
+            NumericUpDown1.Value = count;
+            NumericUpDown1.Tag = NumericUpDown1.Value;
             LoadCurrentZone();
         }
 
         private void SaveCurrentZone()
         {
-            int index = ((int)(I2tDkGGNBp1.Value)) - 1;
-            float.TryParse(upwDkhB4OYI.Text, out SD.Hsed[index]);
-            float.TryParse(lRHDkJyQBeC.Text, out SD.W2[index]);
-            float.TryParse(nu6DkXlyoje.Text, out SD.Dd[index]);
-            float.TryParse(Fc6DkgHGod7.Text, out SD.Dp[index]);
-            float.TryParse(nT2Dk9qrVna.Text, out SD.KNH4[index]);
-            float.TryParse(Hw3DkklYF2j.Text, out SD.KNO31[index]);
-            float.TryParse(jlpDk2xlDxP.Text, out SD.KNO32[index]);
-            float.TryParse(bblDkeDTC7f.Text, out SD.DP1PO4[index]);
-            float.TryParse(BtXDk6CeuTv.Text, out SD.SODmult[index]);
+            int index = ((int)(NumericUpDown1.Value)) - 1;
+            float.TryParse(TextBox12.Text, out SD.Hsed[index]);
+            float.TryParse(TextBox13.Text, out SD.W2[index]);
+            float.TryParse(TextBox14.Text, out SD.Dd[index]);
+            float.TryParse(TextBox15.Text, out SD.Dp[index]);
+            float.TryParse(TextBox16.Text, out SD.KNH4[index]);
+            float.TryParse(TextBox17.Text, out SD.KNO31[index]);
+            float.TryParse(TextBox18.Text, out SD.KNO32[index]);
+            float.TryParse(TextBox19.Text, out SD.DP1PO4[index]);
+            float.TryParse(TextBox20.Text, out SD.SODmult[index]);
         }
 
         private void LoadCurrentZone()
         {
-            int index = ((int)(I2tDkGGNBp1.Value)) - 1;
+            int index = ((int)(NumericUpDown1.Value)) - 1;
             if (SD.Hsed != null && index < SD.Hsed.Length)
             {
-                upwDkhB4OYI.Text = SD.Hsed[index].ToString();
+                TextBox12.Text = SD.Hsed[index].ToString();
             }
 
             if (SD.W2 != null && index < SD.W2.Length)
             {
-                lRHDkJyQBeC.Text = SD.W2[index].ToString();
+                TextBox13.Text = SD.W2[index].ToString();
             }
 
             if (SD.Dd != null && index < SD.Dd.Length)
             {
-                nu6DkXlyoje.Text = SD.Dd[index].ToString();
+                TextBox14.Text = SD.Dd[index].ToString();
             }
 
             if (SD.Dp != null && index < SD.Dp.Length)
             {
-                Fc6DkgHGod7.Text = SD.Dp[index].ToString();
+                TextBox15.Text = SD.Dp[index].ToString();
             }
 
             if (SD.KNH4 != null && index < SD.KNH4.Length)
             {
-                nT2Dk9qrVna.Text = SD.KNH4[index].ToString();
+                TextBox16.Text = SD.KNH4[index].ToString();
             }
 
             if (SD.KNO31 != null && index < SD.KNO31.Length)
             {
-                Hw3DkklYF2j.Text = SD.KNO31[index].ToString();
+                TextBox17.Text = SD.KNO31[index].ToString();
             }
 
             if (SD.KNO32 != null && index < SD.KNO32.Length)
             {
-                jlpDk2xlDxP.Text = SD.KNO32[index].ToString();
+                TextBox18.Text = SD.KNO32[index].ToString();
             }
 
             if (SD.DP1PO4 != null && index < SD.DP1PO4.Length)
             {
-                bblDkeDTC7f.Text = SD.DP1PO4[index].ToString();
+                TextBox19.Text = SD.DP1PO4[index].ToString();
             }
 
             if (SD.SODmult != null && index < SD.SODmult.Length)
             {
-                BtXDk6CeuTv.Text = SD.SODmult[index].ToString();
+                TextBox20.Text = SD.SODmult[index].ToString();
             }
         }
 
         private void btnDeleteZone_Click(object sender, System.EventArgs e)
         {
             int count = WQ.NSMZ;
-            int index = ((int)(I2tDkGGNBp1.Value)) - 1;
+            int index = ((int)(NumericUpDown1.Value)) - 1;
             if (System.Windows.Forms.MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507766912), index + 1), EE_Config.ApplicationName(), System.Windows.Forms.MessageBoxButtons.OKCancel, global::System.Windows.Forms.MessageBoxIcon.Question).Equals(System.Windows.Forms.DialogResult.OK))
             {
                 for (int n = index; n < count - 1; n++)
@@ -478,18 +478,18 @@ namespace EVRALIX.EE
                 }
 
                 count = count - 1;
-                JkQDkOYQGxm.Text = count.ToString();
+                TextBox21.Text = count.ToString();
                 WQ.NSMZ = count;
                 SD.ResizeNSMZArrays(count);
                 if (count > 0)
                 {
-                    I2tDkGGNBp1.Minimum = decimal.One;
-                    I2tDkGGNBp1.Maximum = WQ.NSMZ;
+                    NumericUpDown1.Minimum = decimal.One;
+                    NumericUpDown1.Maximum = WQ.NSMZ;
                 }
                 else
                 {
-                    I2tDkGGNBp1.Minimum = decimal.Zero;
-                    I2tDkGGNBp1.Maximum = decimal.Zero;
+                    NumericUpDown1.Minimum = decimal.Zero;
+                    NumericUpDown1.Maximum = decimal.Zero;
                 }
 
                 LoadCurrentZone();

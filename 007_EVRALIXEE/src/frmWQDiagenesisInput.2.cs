@@ -59,7 +59,7 @@ namespace EVRALIX.EE
             EVRALIX.EE_General.GenOpts.Def[17] = SD.GT.ToString();
 
             EVRALIX.frmOptionView f = new EVRALIX.frmOptionView(null);
-            f.ValidateData += wAdD6wG3SrB;
+            f.ValidateData += DecayConstants_ValidateData;
 
             EVRALIX.Utilities.SetControlCenter(this, f);
             if (f.ShowDialog(this) == DialogResult.OK)
@@ -88,9 +88,9 @@ namespace EVRALIX.EE
                 UpdateControls();
                 // Every non-null cell gets the same scalar from the dialog, overwriting any
                 // spatial values set earlier through btnSpatialValues.
-                for (int L = 0; L < V5pDeCc4Gau.Grid.LC; L++)
+                for (int L = 0; L < thisModel.Grid.LC; L++)
                 {
-                    EVRALIX.EFDC.Cell cell = V5pDeCc4Gau.Grid.Cells[L];
+                    EVRALIX.EFDC.Cell cell = thisModel.Grid.Cells[L];
                     if (cell != null)
                     {
                         // Cell IDs are 1-based, so Lc - 1 is the row in each SD plane; an ID of 0
@@ -150,7 +150,7 @@ namespace EVRALIX.EE
             // N, the first Resize3D dimension, iJ and Prms must all hold 18 entries, or the loops
             // index past an array.
             int N = 18;
-            int LCt = V5pDeCc4Gau.Grid.LC;
+            int LCt = thisModel.Grid.LC;
             float[][][] Vals = null;
             // Only one layer is kept (last dimension 1), matching LyrCnt = 1 on the interpolation
             // form.
@@ -168,7 +168,7 @@ namespace EVRALIX.EE
                 }
             }
             frmInterpClass<String> frmInterp;
-            frmInterp = new frmInterpClass<String>(V5pDeCc4Gau.Grid, Vals, Prms, iV, 8);
+            frmInterp = new frmInterpClass<String>(thisModel.Grid, Vals, Prms, iV, 8);
             frmInterp.LyrCnt = 1;
             EVRALIX.Utilities.SetControlCenter(this, frmInterp);
             if (frmInterp.ShowDialog(this) == DialogResult.OK)
@@ -187,16 +187,16 @@ namespace EVRALIX.EE
 
         private void UpdateControls()
         {
-            gmHD2qN13iH.Text = SD.KMDp.ToString();
-            ea8D2tWGffL.Text = SD.KST.ToString();
-            oYQD2aPkqyv.Text = SD.CBSt.ToString();
-            zj5D2yTQ1Po.Text = SD.GT.ToString();
-            a3WD2Kg5lGf.Text = SD.DifT.ToString();
-            ghRD2dEwpjQ.Text = SD.KH2Sd1.ToString();
-            jw2D2I2Qer9.Text = SD.KH2Sp1.ToString();
-            XDID2wgHObm.Text = SD.KCH4.ToString();
-            uvUDkAZky3y.Text = SD.DOcPO4.ToString();
-            jbNDkDIHUSQ.Text = SD.P2PO4.ToString();
+            TextBox2.Text = SD.KMDp.ToString();
+            TextBox3.Text = SD.KST.ToString();
+            TextBox4.Text = SD.CBSt.ToString();
+            TextBox5.Text = SD.GT.ToString();
+            TextBox6.Text = SD.DifT.ToString();
+            TextBox7.Text = SD.KH2Sd1.ToString();
+            TextBox8.Text = SD.KH2Sp1.ToString();
+            TextBox9.Text = SD.KCH4.ToString();
+            TextBox10.Text = SD.DOcPO4.ToString();
+            TextBox11.Text = SD.P2PO4.ToString();
         }
 
         /// <summary>
@@ -205,20 +205,20 @@ namespace EVRALIX.EE
         /// </summary>
         private void ReadControls()
         {
-            float.TryParse(gmHD2qN13iH.Text, out SD.KMDp); //KMDp
-            float.TryParse(ea8D2tWGffL.Text, out SD.KST); // KST
-            float.TryParse(oYQD2aPkqyv.Text, out SD.CBSt); // CBST
-            float.TryParse(zj5D2yTQ1Po.Text, out SD.GT); // GT
-            float.TryParse(a3WD2Kg5lGf.Text, out SD.DifT); // DifT
-            float.TryParse(ghRD2dEwpjQ.Text, out SD.KH2Sd1); //KH2Sd1
-            float.TryParse(jw2D2I2Qer9.Text, out SD.KH2Sp1); //KH2Sp1
-            float.TryParse(XDID2wgHObm.Text, out SD.KCH4); //KCH4
-            float.TryParse(uvUDkAZky3y.Text, out SD.DOcPO4); // DOcPO4
-            float.TryParse(jbNDkDIHUSQ.Text, out SD.P2PO4); // P2PO4
+            float.TryParse(TextBox2.Text, out SD.KMDp); //KMDp
+            float.TryParse(TextBox3.Text, out SD.KST); // KST
+            float.TryParse(TextBox4.Text, out SD.CBSt); // CBST
+            float.TryParse(TextBox5.Text, out SD.GT); // GT
+            float.TryParse(TextBox6.Text, out SD.DifT); // DifT
+            float.TryParse(TextBox7.Text, out SD.KH2Sd1); //KH2Sd1
+            float.TryParse(TextBox8.Text, out SD.KH2Sp1); //KH2Sp1
+            float.TryParse(TextBox9.Text, out SD.KCH4); //KCH4
+            float.TryParse(TextBox10.Text, out SD.DOcPO4); // DOcPO4
+            float.TryParse(TextBox11.Text, out SD.P2PO4); // P2PO4
             // Check boxes are stored as integer flags, 1 when checked and 0 otherwise.
-            SD.iHyst = (oy6D2UiSPcQ.Checked == true) ? 1 : 0; // iHYST
-            SD.iRST = (smmD2S3Pqnu.Checked == true) ? 1 : 0; // iRST
-            SD.iZB = (VAfD2TR0APB.Checked == true) ? 1 : 0; // iZB
+            SD.iHyst = (chkHysteresis.Checked == true) ? 1 : 0; // iHYST
+            SD.iRST = (chkReSusp.Checked == true) ? 1 : 0; // iRST
+            SD.iZB = (chkZeroBen.Checked == true) ? 1 : 0; // iZB
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace EVRALIX.EE
             EVRALIX.EE_General.GenOpts.Def[17] = SD.ThKC3.ToString();
 
             EVRALIX.frmOptionView f = new EVRALIX.frmOptionView(null);
-            f.ValidateData += wAdD6wG3SrB;
+            f.ValidateData += DecayConstants_ValidateData;
 
             EVRALIX.Utilities.SetControlCenter(this, f);
             if (f.ShowDialog(this) == DialogResult.OK)
@@ -305,26 +305,26 @@ namespace EVRALIX.EE
         /// </summary>
         private void LoadZoneValues()
         {
-            I2tDkGGNBp1.Value = 1;
+            NumericUpDown1.Value = 1;
             // Tag keeps the shown zone number, so a later change of the selector can tell which
             // zone the boxes still hold.
-            I2tDkGGNBp1.Tag = I2tDkGGNBp1.Value;
-            int p = (int)I2tDkGGNBp1.Value - 1;
-            JkQDkOYQGxm.Text = WQ.NSMZ.ToString();
+            NumericUpDown1.Tag = NumericUpDown1.Value;
+            int p = (int)NumericUpDown1.Value - 1;
+            TextBox21.Text = WQ.NSMZ.ToString();
             // Each array is read only when allocated and long enough; otherwise its box keeps
             // whatever text it had.
-            if (SD.Hsed != null && p < SD.Hsed.Length) upwDkhB4OYI.Text = SD.Hsed[p].ToString();
-            if (SD.W2 != null && p < SD.W2.Length) lRHDkJyQBeC.Text = SD.W2[p].ToString();
-            if (SD.Dd != null && p < SD.Dd.Length) nu6DkXlyoje.Text = SD.Dd[p].ToString();
-            if (SD.Dp != null && p < SD.Dp.Length) Fc6DkgHGod7.Text = SD.Dp[p].ToString();
-            if (SD.KNH4 != null && p < SD.KNH4.Length) nT2Dk9qrVna.Text = SD.KNH4[p].ToString();
-            if (SD.KNO31 != null && p < SD.KNO31.Length) Hw3DkklYF2j.Text = SD.KNO31[p].ToString();
-            if (SD.KNO32 != null && p < SD.KNO32.Length) jlpDk2xlDxP.Text = SD.KNO32[p].ToString();
-            if (SD.DP1PO4 != null && p < SD.DP1PO4.Length) bblDkeDTC7f.Text = SD.DP1PO4[p].ToString();
-            if (SD.SODmult != null && p < SD.SODmult.Length) BtXDk6CeuTv.Text = SD.SODmult[p].ToString();
+            if (SD.Hsed != null && p < SD.Hsed.Length) TextBox12.Text = SD.Hsed[p].ToString();
+            if (SD.W2 != null && p < SD.W2.Length) TextBox13.Text = SD.W2[p].ToString();
+            if (SD.Dd != null && p < SD.Dd.Length) TextBox14.Text = SD.Dd[p].ToString();
+            if (SD.Dp != null && p < SD.Dp.Length) TextBox15.Text = SD.Dp[p].ToString();
+            if (SD.KNH4 != null && p < SD.KNH4.Length) TextBox16.Text = SD.KNH4[p].ToString();
+            if (SD.KNO31 != null && p < SD.KNO31.Length) TextBox17.Text = SD.KNO31[p].ToString();
+            if (SD.KNO32 != null && p < SD.KNO32.Length) TextBox18.Text = SD.KNO32[p].ToString();
+            if (SD.DP1PO4 != null && p < SD.DP1PO4.Length) TextBox19.Text = SD.DP1PO4[p].ToString();
+            if (SD.SODmult != null && p < SD.SODmult.Length) TextBox20.Text = SD.SODmult[p].ToString();
             // Maximum is set last, after Value = 1. If NSMZ is 0, Maximum drops below Value, and
             // NumericUpDown raises Value to 0.
-            I2tDkGGNBp1.Maximum = (Decimal)WQ.NSMZ;
+            NumericUpDown1.Maximum = (Decimal)WQ.NSMZ;
         }
 
         /// <summary>
@@ -333,21 +333,21 @@ namespace EVRALIX.EE
         /// </summary>
         private void SaveZoneValues()
         {
-            int p = (int)I2tDkGGNBp1.Value - 1;
+            int p = (int)NumericUpDown1.Value - 1;
             // Null or short arrays are skipped, so a zone past an array's end is not saved.
-            if (SD.Hsed != null && p < SD.Hsed.Length) float.TryParse(upwDkhB4OYI.Text, out SD.Hsed[p]);
-            if (SD.W2 != null && p < SD.W2.Length) float.TryParse(lRHDkJyQBeC.Text, out SD.W2[p]);
-            if (SD.Dd != null && p < SD.Dd.Length) float.TryParse(nu6DkXlyoje.Text, out SD.Dd[p]);
-            if (SD.Dp != null && p < SD.Dp.Length) float.TryParse(Fc6DkgHGod7.Text, out SD.Dp[p]);
-            if (SD.KNH4 != null && p < SD.KNH4.Length) float.TryParse(nT2Dk9qrVna.Text, out SD.KNH4[p]);
-            if (SD.KNO31 != null && p < SD.KNO31.Length) float.TryParse(Hw3DkklYF2j.Text, out SD.KNO31[p]);
-            if (SD.KNO32 != null && p < SD.KNO32.Length) float.TryParse(jlpDk2xlDxP.Text, out SD.KNO32[p]);
-            if (SD.DP1PO4 != null && p < SD.DP1PO4.Length) float.TryParse(bblDkeDTC7f.Text, out SD.DP1PO4[p]);
-            if (SD.SODmult != null && p < SD.SODmult.Length) float.TryParse(BtXDk6CeuTv.Text, out SD.SODmult[p]);
+            if (SD.Hsed != null && p < SD.Hsed.Length) float.TryParse(TextBox12.Text, out SD.Hsed[p]);
+            if (SD.W2 != null && p < SD.W2.Length) float.TryParse(TextBox13.Text, out SD.W2[p]);
+            if (SD.Dd != null && p < SD.Dd.Length) float.TryParse(TextBox14.Text, out SD.Dd[p]);
+            if (SD.Dp != null && p < SD.Dp.Length) float.TryParse(TextBox15.Text, out SD.Dp[p]);
+            if (SD.KNH4 != null && p < SD.KNH4.Length) float.TryParse(TextBox16.Text, out SD.KNH4[p]);
+            if (SD.KNO31 != null && p < SD.KNO31.Length) float.TryParse(TextBox17.Text, out SD.KNO31[p]);
+            if (SD.KNO32 != null && p < SD.KNO32.Length) float.TryParse(TextBox18.Text, out SD.KNO32[p]);
+            if (SD.DP1PO4 != null && p < SD.DP1PO4.Length) float.TryParse(TextBox19.Text, out SD.DP1PO4[p]);
+            if (SD.SODmult != null && p < SD.SODmult.Length) float.TryParse(TextBox20.Text, out SD.SODmult[p]);
             int iNSMZ = 0;
             // The zone count changes only if its box holds a valid integer; otherwise NSMZ and the
             // arrays keep their current size.
-            if (int.TryParse(JkQDkOYQGxm.Text, out iNSMZ))
+            if (int.TryParse(TextBox21.Text, out iNSMZ))
             {
                 WQ.NSMZ = iNSMZ;
                 SD.ResizeNSMZArrays(iNSMZ);

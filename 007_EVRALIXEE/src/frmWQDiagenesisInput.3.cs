@@ -16,10 +16,10 @@ namespace  EVRALIX.EE
         /// </summary>
         private void btnFractions_Click(object sender, EventArgs e)
         {
-            // The zone index comes from the layer spinner I2tDkGGNBp1, and the caption shows Value
+            // The zone index comes from the layer spinner NumericUpDown1, and the caption shows Value
             // + 1, so the index used and the number shown differ by two.
-            int zone = (int)I2tDkGGNBp1.Value - 1;
-            EVRALIX.EE_General.GenOpts.Caption = string.Format("Reactive Fractions for Zone {0}", I2tDkGGNBp1.Value + 1);
+            int zone = (int)NumericUpDown1.Value - 1;
+            EVRALIX.EE_General.GenOpts.Caption = string.Format("Reactive Fractions for Zone {0}", NumericUpDown1.Value + 1);
             EVRALIX.EE_General.GenOpts.nOpts = 9;
             EVRALIX.EE_General.GenOpts.Prompt = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.Def = new string[EVRALIX.EE_General.GenOpts.nOpts];
@@ -97,7 +97,7 @@ namespace  EVRALIX.EE
         {
             EVRALIX.Generic_Options options = e.Options;
             DataGridView table = e.Table;
-            LGGDeuwM11Z = true;
+            m_FractionsValid = true;
 
             for (int group = 0; group < 3; group++)
             {
@@ -116,10 +116,10 @@ namespace  EVRALIX.EE
                     {
                         table.Rows[row].Cells[1].ErrorText = Constants.PONFractionIsNotValid;
                     }
-                    LGGDeuwM11Z = false;
+                    m_FractionsValid = false;
                 }
             }
-            e.Result = LGGDeuwM11Z;
+            e.Result = m_FractionsValid;
         }
 
         /// <summary>
@@ -129,11 +129,11 @@ namespace  EVRALIX.EE
         private void tsbtnMapBenToWQZone_Click(object sender, EventArgs e)
         {
             float[][] zoneMaps = new float[2][];
-            zoneMaps[0] = new float[V5pDeCc4Gau.Grid.LC];
-            zoneMaps[1] = new float[V5pDeCc4Gau.Grid.LC];
+            zoneMaps[0] = new float[thisModel.Grid.LC];
+            zoneMaps[1] = new float[thisModel.Grid.LC];
             for (int k = 0; k < 2; k++)
             {
-                for (int l = 0; l < V5pDeCc4Gau.Grid.LC; l++)
+                for (int l = 0; l < thisModel.Grid.LC; l++)
                 {
                     // Only LC entries per map are copied; any longer tail of IBENMAP is left as it
                     // is.
@@ -141,16 +141,16 @@ namespace  EVRALIX.EE
                 }
             }
 
-            switch (iDiDkqOxE94.SelectedIndex)
+            switch (ComboBox1.SelectedIndex)
             {
                 case 0:
                     {
-                        frmInterp2D frmDissolved = new frmInterp2D(V5pDeCc4Gau.Grid, zoneMaps[0]);
+                        frmInterp2D frmDissolved = new frmInterp2D(thisModel.Grid, zoneMaps[0]);
                         frmDissolved.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "Dissolved");
                         EVRALIX.Utilities.SetControlCenter(this, frmDissolved);
                         if (frmDissolved.ShowDialog(this) == DialogResult.OK)
                         {
-                            for (int l = 0; l < V5pDeCc4Gau.Grid.LC; l++)
+                            for (int l = 0; l < thisModel.Grid.LC; l++)
                             {
                                 // The cast truncates toward zero: 2.9 becomes 2, not 3.
                                 SD.IBENMAP[0][l] = (int)frmDissolved.Results[l];
@@ -160,12 +160,12 @@ namespace  EVRALIX.EE
                     }
                 case 1:
                     {
-                        frmInterp2D frmParticulate = new frmInterp2D(V5pDeCc4Gau.Grid, zoneMaps[1]);
+                        frmInterp2D frmParticulate = new frmInterp2D(thisModel.Grid, zoneMaps[1]);
                         frmParticulate.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "Particulate");
                         EVRALIX.Utilities.SetControlCenter(this, frmParticulate);
                         if (frmParticulate.ShowDialog(this) == DialogResult.OK)
                         {
-                            for (int l = 0; l < V5pDeCc4Gau.Grid.LC; l++)
+                            for (int l = 0; l < thisModel.Grid.LC; l++)
                             {
                                 SD.IBENMAP[1][l] = (int)frmParticulate.Results[l];
                             }
@@ -176,12 +176,12 @@ namespace  EVRALIX.EE
                     {
                         // The thickness map is passed in directly, not as a copy, and each result
                         // is cast to int on return, so fractional thickness values are truncated.
-                        frmInterp2D frmThickness = new frmInterp2D(V5pDeCc4Gau.Grid, SD.XBENMUD);
+                        frmInterp2D frmThickness = new frmInterp2D(thisModel.Grid, SD.XBENMUD);
                         frmThickness.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "Benthic Layer Thickness");
                         EVRALIX.Utilities.SetControlCenter(this, frmThickness);
                         if (frmThickness.ShowDialog(this) == DialogResult.OK)
                         {
-                            for (int l = 0; l < V5pDeCc4Gau.Grid.LC; l++)
+                            for (int l = 0; l < thisModel.Grid.LC; l++)
                             {
                                 SD.XBENMUD[l] = (int)frmThickness.Results[l];
                             }
@@ -192,7 +192,7 @@ namespace  EVRALIX.EE
         }
         private void tsbtnWQBenZone_Click(object sender, EventArgs e)
         {
-            frmWQZone frmZone = new frmWQZone(V5pDeCc4Gau.Grid, WQ, WQZoneType.WQSedZn);
+            frmWQZone frmZone = new frmWQZone(thisModel.Grid, WQ, WQZoneType.WQSedZn);
             EVRALIX.Utilities.SetControlCenter(this, frmZone);
 
             if (frmZone.ShowDialog(this) == DialogResult.OK)
@@ -217,7 +217,7 @@ namespace  EVRALIX.EE
 
                 if (fileOpen.ShowDialog(this) == DialogResult.OK)
                 {
-                    CS3D2Ltlom5.Text = fileOpen.FileName;
+                    txtTEMSB.Text = fileOpen.FileName;
                     EVRALIX.FolderSettings.SetWorkingFolder(Path.GetDirectoryName(fileOpen.FileName));
                 }
             }
@@ -239,44 +239,44 @@ namespace  EVRALIX.EE
         {
             // Tag holds the 1-based value last shown; subtracting 1 gives the array index. Tag 3
             // means index 2.
-            int oldTime = EVRALIX.Utilities.ParseInt(KeTD2ngrsKG.Tag.ToString(), 0, "") - 1;
-            int oldZone = EVRALIX.Utilities.ParseInt(Mu0D2pYaQV0.Tag.ToString(), 0, "") - 1;
-            int newTime = (int)KeTD2ngrsKG.Value - 1;
-            int newZone = (int)Mu0D2pYaQV0.Value - 1;
+            int oldTime = EVRALIX.Utilities.ParseInt(nBenTimes.Tag.ToString(), 0, "") - 1;
+            int oldZone = EVRALIX.Utilities.ParseInt(nBenSet.Tag.ToString(), 0, "") - 1;
+            int newTime = (int)nBenTimes.Value - 1;
+            int newZone = (int)nBenSet.Value - 1;
 
             try
             {
                 // A failed TryParse writes 0 into the array element, so a non-numeric entry
                 // silently becomes zero rather than keeping the old value.
-                float.TryParse(RsgDe0vrpV3.Text, out SD.WQC47[0, oldTime, oldZone]);
-                float.TryParse(HgQDe5H5ypQ.Text, out SD.WQC47[1, oldTime, oldZone]);
-                float.TryParse(AMNDeYOc4Ml.Text, out SD.WQC47[2, oldTime, oldZone]);
-                float.TryParse(cYmDeMGuHUO.Text, out SD.WQC47[3, oldTime, oldZone]);
-                float.TryParse(zSbDe1BB9fu.Text, out SD.WQC47[4, oldTime, oldZone]);
-                float.TryParse(dEyDetqQ2GQ.Text, out SD.WQC47[5, oldTime, oldZone]);
-                float.TryParse(F1qDeaQoon9.Text, out SD.WQC47[6, oldTime, oldZone]);
+                float.TryParse(txtSBENP.Text, out SD.WQC47[0, oldTime, oldZone]);
+                float.TryParse(txtSBENNH4.Text, out SD.WQC47[1, oldTime, oldZone]);
+                float.TryParse(txtSBENNO3.Text, out SD.WQC47[2, oldTime, oldZone]);
+                float.TryParse(txtSBENSAD.Text, out SD.WQC47[3, oldTime, oldZone]);
+                float.TryParse(txtSBENCOD.Text, out SD.WQC47[4, oldTime, oldZone]);
+                float.TryParse(txtSOD.Text, out SD.WQC47[5, oldTime, oldZone]);
+                float.TryParse(txtSTEMFAC.Text, out SD.WQC47[6, oldTime, oldZone]);
                 // BenTimes can be null while WQC47 exists, so the time box is only read and
                 // written when the array is present.
                 if (SD.BenTimes != null)
                 {
-                    double.TryParse(IL1DksjXXR9.Text, out SD.BenTimes[oldTime]);
+                    double.TryParse(txtBenTime.Text, out SD.BenTimes[oldTime]);
                 }
 
                 // Tags move to the new values only after the old slot is saved; the next call
                 // treats these as the old position.
-                KeTD2ngrsKG.Tag = KeTD2ngrsKG.Value;
-                Mu0D2pYaQV0.Tag = Mu0D2pYaQV0.Value;
+                nBenTimes.Tag = nBenTimes.Value;
+                nBenSet.Tag = nBenSet.Value;
 
-                RsgDe0vrpV3.Text = SD.WQC47[0, newTime, newZone].ToString();
-                HgQDe5H5ypQ.Text = SD.WQC47[1, newTime, newZone].ToString();
-                AMNDeYOc4Ml.Text = SD.WQC47[2, newTime, newZone].ToString();
-                cYmDeMGuHUO.Text = SD.WQC47[3, newTime, newZone].ToString();
-                zSbDe1BB9fu.Text = SD.WQC47[4, newTime, newZone].ToString();
-                dEyDetqQ2GQ.Text = SD.WQC47[5, newTime, newZone].ToString();
-                F1qDeaQoon9.Text = SD.WQC47[6, newTime, newZone].ToString();
+                txtSBENP.Text = SD.WQC47[0, newTime, newZone].ToString();
+                txtSBENNH4.Text = SD.WQC47[1, newTime, newZone].ToString();
+                txtSBENNO3.Text = SD.WQC47[2, newTime, newZone].ToString();
+                txtSBENSAD.Text = SD.WQC47[3, newTime, newZone].ToString();
+                txtSBENCOD.Text = SD.WQC47[4, newTime, newZone].ToString();
+                txtSOD.Text = SD.WQC47[5, newTime, newZone].ToString();
+                txtSTEMFAC.Text = SD.WQC47[6, newTime, newZone].ToString();
                 if (SD.BenTimes != null)
                 {
-                    IL1DksjXXR9.Text = SD.BenTimes[newTime].ToString();
+                    txtBenTime.Text = SD.BenTimes[newTime].ToString();
                 }
             }
             catch (Exception)
@@ -303,7 +303,7 @@ namespace  EVRALIX.EE
         /// </summary>
         private void SODChlA_ValueChanged(object sender, EventArgs e)
         {
-            if (KeTD2ngrsKG.Focused)
+            if (nBenTimes.Focused)
             {
                 SetSOD();
             }
@@ -316,7 +316,7 @@ namespace  EVRALIX.EE
 
         private void cbSODEditChl_CheckedChanged(object sender, EventArgs e)
         {
-            d2hD2ldeypD.Enabled = oy6D2UiSPcQ.Checked;
+            TextBox1.Enabled = chkHysteresis.Checked;
         }
         /// <summary>
         /// On Enter, applies the zone count typed in the text box. Shrinking below the previously
@@ -328,12 +328,12 @@ namespace  EVRALIX.EE
             if (e.KeyCode == Keys.Return)
             {
                 int nsmz;
-                int.TryParse(r9qD2m3PjU6.Text, out nsmz);
+                int.TryParse(txtnBenSet.Text, out nsmz);
 
                 int nBenTimes;
-                int.TryParse(NdhD27icSer.Text, out nBenTimes);
+                int.TryParse(txtnBenTimes.Text, out nBenTimes);
 
-                if (qXXDeUynHnt > nsmz)
+                if (currentnBenSet > nsmz)
                 {
                     if (MessageBox.Show(Constants.WQChlPointChange, EE_Config.ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -351,8 +351,8 @@ namespace  EVRALIX.EE
                 }
                 // The remembered counts update even when the user declines the shrink, so a second
                 // Enter with the same value skips the prompt and resizes.
-                int.TryParse(r9qD2m3PjU6.Text, out qXXDeUynHnt);
-                int.TryParse(NdhD27icSer.Text, out mL5DelrT3No);
+                int.TryParse(txtnBenSet.Text, out currentnBenSet);
+                int.TryParse(txtnBenTimes.Text, out currentnBenTimes);
 
                 // Runs on both branches; the fraction arrays follow WQ.NSMZ even if WQC47 was left
                 // unchanged.
@@ -362,13 +362,13 @@ namespace  EVRALIX.EE
                 // which throws and is swallowed by its catch.
                 if (WQ.NSMZ > 0)
                 {
-                    Mu0D2pYaQV0.Minimum = 1;
-                    Mu0D2pYaQV0.Maximum = WQ.NSMZ;
+                    nBenSet.Minimum = 1;
+                    nBenSet.Maximum = WQ.NSMZ;
                 }
                 else
                 {
-                    Mu0D2pYaQV0.Minimum = 0;
-                    Mu0D2pYaQV0.Maximum = 0;
+                    nBenSet.Minimum = 0;
+                    nBenSet.Maximum = 0;
                 }
             }
         }
@@ -382,12 +382,12 @@ namespace  EVRALIX.EE
             if (e.KeyCode == Keys.Return)
             {
                 int nsmz;
-                int.TryParse(r9qD2m3PjU6.Text, out nsmz);
+                int.TryParse(txtnBenSet.Text, out nsmz);
 
                 int nBenTimes;
-                int.TryParse(NdhD27icSer.Text, out nBenTimes);
+                int.TryParse(txtnBenTimes.Text, out nBenTimes);
 
-                if (mL5DelrT3No > nBenTimes)
+                if (currentnBenTimes > nBenTimes)
                 {
                     if (MessageBox.Show(Constants.WQSODPointChange, EE_Config.ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -396,24 +396,24 @@ namespace  EVRALIX.EE
                         // valid; the time spinner's Maximum is set to nBenTimes to match.
                         Array.Resize(ref SD.BenTimes, nBenTimes + 1);
                         EVRALIX.ArrayResize.Resize3D(ref SD.WQC47, 7, SD.nBenTimes + 1, WQ.NSMZ + 1);
-                        KeTD2ngrsKG.Maximum = SD.nBenTimes;
+                        this.nBenTimes.Maximum = SD.nBenTimes;
                     }
                 }
                 else
                 {
                     SD.nBenTimes = nBenTimes;
                     Array.Resize(ref SD.BenTimes, nBenTimes + 1);
-                    KeTD2ngrsKG.Maximum = SD.nBenTimes;
+                    this.nBenTimes.Maximum = SD.nBenTimes;
                     EVRALIX.ArrayResize.Resize3D(ref SD.WQC47, 7, SD.nBenTimes + 1, WQ.NSMZ + 1);
                 }
-                int.TryParse(r9qD2m3PjU6.Text, out qXXDeUynHnt);
-                int.TryParse(NdhD27icSer.Text, out mL5DelrT3No);
+                int.TryParse(txtnBenSet.Text, out currentnBenSet);
+                int.TryParse(txtnBenTimes.Text, out currentnBenTimes);
             }
         }
 
         private void nupdnChlSOD_ValueChanged(object sender, EventArgs e)
         {
-            if (Mu0D2pYaQV0.Focused)
+            if (nBenSet.Focused)
             {
                 SetSOD();
             }
@@ -423,74 +423,74 @@ namespace  EVRALIX.EE
         #region diagenesis
         /// <summary>
         /// Saves the layer parameters for the previous layer and shows the new one, but only when
-        /// dFEDeDntIiq() returns true; otherwise the spinner is put back to the old layer.
+        /// ValidateZoneInputs() returns true; otherwise the spinner is put back to the old layer.
         /// </summary>
         private void nupdnFlxLayer_ValueChanged(object sender, EventArgs e)
         {
-            if (I2tDkGGNBp1.Focused)
+            if (NumericUpDown1.Focused)
             {
-                int oldLayer = EVRALIX.Utilities.ParseInt(I2tDkGGNBp1.Tag.ToString(), 0, "") - 1;
-                int newLayer = (int)I2tDkGGNBp1.Value - 1;
-                if (dFEDeDntIiq())
+                int oldLayer = EVRALIX.Utilities.ParseInt(NumericUpDown1.Tag.ToString(), 0, "") - 1;
+                int newLayer = (int)NumericUpDown1.Value - 1;
+                if (ValidateZoneInputs())
                 {
                     // The old-layer writes are not bounds- or null-checked, unlike the reads
                     // below, so the arrays must already cover oldLayer.
-                    float.TryParse(upwDkhB4OYI.Text, out SD.Hsed[oldLayer]);
-                    float.TryParse(lRHDkJyQBeC.Text, out SD.W2[oldLayer]);
-                    float.TryParse(nu6DkXlyoje.Text, out SD.Dd[oldLayer]);
-                    float.TryParse(Fc6DkgHGod7.Text, out SD.Dp[oldLayer]);
-                    float.TryParse(nT2Dk9qrVna.Text, out SD.KNH4[oldLayer]);
-                    float.TryParse(Hw3DkklYF2j.Text, out SD.KNO31[oldLayer]);
-                    float.TryParse(jlpDk2xlDxP.Text, out SD.KNO32[oldLayer]);
-                    float.TryParse(bblDkeDTC7f.Text, out SD.DP1PO4[oldLayer]);
-                    float.TryParse(BtXDk6CeuTv.Text, out SD.SODmult[oldLayer]);
-                    I2tDkGGNBp1.Tag = I2tDkGGNBp1.Value;
+                    float.TryParse(TextBox12.Text, out SD.Hsed[oldLayer]);
+                    float.TryParse(TextBox13.Text, out SD.W2[oldLayer]);
+                    float.TryParse(TextBox14.Text, out SD.Dd[oldLayer]);
+                    float.TryParse(TextBox15.Text, out SD.Dp[oldLayer]);
+                    float.TryParse(TextBox16.Text, out SD.KNH4[oldLayer]);
+                    float.TryParse(TextBox17.Text, out SD.KNO31[oldLayer]);
+                    float.TryParse(TextBox18.Text, out SD.KNO32[oldLayer]);
+                    float.TryParse(TextBox19.Text, out SD.DP1PO4[oldLayer]);
+                    float.TryParse(TextBox20.Text, out SD.SODmult[oldLayer]);
+                    NumericUpDown1.Tag = NumericUpDown1.Value;
                     // Each read is guarded separately, so a short or null array leaves its text
                     // box showing the previous layer's value.
                     if (SD.Hsed != null && newLayer < SD.Hsed.Length)
                     {
-                        upwDkhB4OYI.Text = SD.Hsed[newLayer].ToString();
+                        TextBox12.Text = SD.Hsed[newLayer].ToString();
                     }
                     if (SD.W2 != null && newLayer < SD.W2.Length)
                     {
-                        lRHDkJyQBeC.Text = SD.W2[newLayer].ToString();
+                        TextBox13.Text = SD.W2[newLayer].ToString();
                     }
                     if (SD.Dd != null && newLayer < SD.Dd.Length)
                     {
-                        nu6DkXlyoje.Text = SD.Dd[newLayer].ToString();
+                        TextBox14.Text = SD.Dd[newLayer].ToString();
                     }
                     if (SD.Dp != null && newLayer < SD.Dp.Length)
                     {
-                        Fc6DkgHGod7.Text = SD.Dp[newLayer].ToString();
+                        TextBox15.Text = SD.Dp[newLayer].ToString();
                     }
                     if (SD.KNH4 != null && newLayer < SD.KNH4.Length)
                     {
-                        nT2Dk9qrVna.Text = SD.KNH4[newLayer].ToString();
+                        TextBox16.Text = SD.KNH4[newLayer].ToString();
                     }
                     if (SD.KNO31 != null && newLayer < SD.KNO31.Length)
                     {
-                        Hw3DkklYF2j.Text = SD.KNO31[newLayer].ToString();
+                        TextBox17.Text = SD.KNO31[newLayer].ToString();
                     }
                     if (SD.KNO32 != null && newLayer < SD.KNO32.Length)
                     {
-                        jlpDk2xlDxP.Text = SD.KNO32[newLayer].ToString();
+                        TextBox18.Text = SD.KNO32[newLayer].ToString();
                     }
                     if (SD.DP1PO4 != null && newLayer < SD.DP1PO4.Length)
                     {
-                        bblDkeDTC7f.Text = SD.DP1PO4[newLayer].ToString();
+                        TextBox19.Text = SD.DP1PO4[newLayer].ToString();
                     }
                     if (SD.SODmult != null && newLayer < SD.SODmult.Length)
                     {
-                        BtXDk6CeuTv.Text = SD.SODmult[newLayer].ToString();
+                        TextBox20.Text = SD.SODmult[newLayer].ToString();
                     }
                     return;
                 }
                 // The handler is detached while the value is restored so that setting Value does
                 // not re-enter this method.
-                I2tDkGGNBp1.ValueChanged -= new EventHandler(nupdnFlxLayer_ValueChanged);
-                I2tDkGGNBp1.Value = oldLayer + 1;
-                I2tDkGGNBp1.Tag = I2tDkGGNBp1.Value;
-                I2tDkGGNBp1.ValueChanged += new EventHandler(nupdnFlxLayer_ValueChanged);
+                NumericUpDown1.ValueChanged -= new EventHandler(nupdnFlxLayer_ValueChanged);
+                NumericUpDown1.Value = oldLayer + 1;
+                NumericUpDown1.Tag = NumericUpDown1.Value;
+                NumericUpDown1.ValueChanged += new EventHandler(nupdnFlxLayer_ValueChanged);
             }
         }
 
@@ -507,124 +507,124 @@ namespace  EVRALIX.EE
             float floatValue = 0;
             int intValue = 0;
 
-            if (RsgDe0vrpV3.Text.Trim() != "" && !float.TryParse(RsgDe0vrpV3.Text, out floatValue))
+            if (txtSBENP.Text.Trim() != "" && !float.TryParse(txtSBENP.Text, out floatValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(wbmD29PE6Ft, "Value must be numeric.");
-                RsgDe0vrpV3.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(Label1, "Value must be numeric.");
+                txtSBENP.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(wbmD29PE6Ft, "");
+                ErrorProvider1.SetError(Label1, "");
             }
 
-            if (HgQDe5H5ypQ.Text.Trim() != "" && !float.TryParse(HgQDe5H5ypQ.Text, out floatValue))
+            if (txtSBENNH4.Text.Trim() != "" && !float.TryParse(txtSBENNH4.Text, out floatValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(a1XD26LGlX1, "Value must be numeric.");
-                HgQDe5H5ypQ.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(Label2, "Value must be numeric.");
+                txtSBENNH4.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(a1XD26LGlX1, "");
+                ErrorProvider1.SetError(Label2, "");
             }
 
-            if (AMNDeYOc4Ml.Text.Trim() != "" && !float.TryParse(AMNDeYOc4Ml.Text, out floatValue))
+            if (txtSBENNO3.Text.Trim() != "" && !float.TryParse(txtSBENNO3.Text, out floatValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(RuOD2NraeWE, "Value must be numeric.");
-                AMNDeYOc4Ml.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(Label3, "Value must be numeric.");
+                txtSBENNO3.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(RuOD2NraeWE, "");
+                ErrorProvider1.SetError(Label3, "");
             }
 
-            if (cYmDeMGuHUO.Text.Trim() != "" && !float.TryParse(cYmDeMGuHUO.Text, out floatValue))
+            if (txtSBENSAD.Text.Trim() != "" && !float.TryParse(txtSBENSAD.Text, out floatValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(PSqD2k4ICgN, "Value must be numeric.");
-                cYmDeMGuHUO.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(Label4, "Value must be numeric.");
+                txtSBENSAD.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(PSqD2k4ICgN, "");
+                ErrorProvider1.SetError(Label4, "");
             }
 
-            if (zSbDe1BB9fu.Text.Trim() != "" && !float.TryParse(zSbDe1BB9fu.Text, out floatValue))
+            if (txtSBENCOD.Text.Trim() != "" && !float.TryParse(txtSBENCOD.Text, out floatValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(vEUD22K5peW, "Value must be numeric.");
-                zSbDe1BB9fu.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(Label5, "Value must be numeric.");
+                txtSBENCOD.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(vEUD22K5peW, "");
+                ErrorProvider1.SetError(Label5, "");
             }
 
-            if (dEyDetqQ2GQ.Text.Trim() != "" && !float.TryParse(dEyDetqQ2GQ.Text, out floatValue))
+            if (txtSOD.Text.Trim() != "" && !float.TryParse(txtSOD.Text, out floatValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(jnuD2ey1QlT, "Value must be numeric.");
-                dEyDetqQ2GQ.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(Label6, "Value must be numeric.");
+                txtSOD.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(jnuD2ey1QlT, "");
+                ErrorProvider1.SetError(Label6, "");
             }
 
-            if (F1qDeaQoon9.Text.Trim() != "" && !float.TryParse(F1qDeaQoon9.Text, out floatValue))
+            if (txtSTEMFAC.Text.Trim() != "" && !float.TryParse(txtSTEMFAC.Text, out floatValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(F1qDeaQoon9, "Value must be numeric.");
-                F1qDeaQoon9.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(txtSTEMFAC, "Value must be numeric.");
+                txtSTEMFAC.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(F1qDeaQoon9, "");
+                ErrorProvider1.SetError(txtSTEMFAC, "");
             }
 
-            if (r9qD2m3PjU6.Text.Trim() != "" && !int.TryParse(r9qD2m3PjU6.Text, out intValue))
+            if (txtnBenSet.Text.Trim() != "" && !int.TryParse(txtnBenSet.Text, out intValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(r9qD2m3PjU6, "Value must be an integer.");
-                r9qD2m3PjU6.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(txtnBenSet, "Value must be an integer.");
+                txtnBenSet.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(r9qD2m3PjU6, "");
+                ErrorProvider1.SetError(txtnBenSet, "");
             }
-            if (NdhD27icSer.Text.Trim() != "" && !int.TryParse(NdhD27icSer.Text, out intValue))
+            if (txtnBenTimes.Text.Trim() != "" && !int.TryParse(txtnBenTimes.Text, out intValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(NdhD27icSer, "Value must be an integer.");
-                NdhD27icSer.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(txtnBenTimes, "Value must be an integer.");
+                txtnBenTimes.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(NdhD27icSer, "");
+                ErrorProvider1.SetError(txtnBenTimes, "");
             }
             // The time box is checked as an integer here, while SetSOD parses it as a double, so
             // fractional times fail this check.
-            if (IL1DksjXXR9.Text.Trim() != "" && !int.TryParse(IL1DksjXXR9.Text, out intValue))
+            if (txtBenTime.Text.Trim() != "" && !int.TryParse(txtBenTime.Text, out intValue))
             {
-                nwmDeGdaUcB.SelectedIndex = 0;
-                wclDkR4gBcs.SetError(IL1DksjXXR9, "Value must be an integer.");
-                IL1DksjXXR9.Focus();
+                TabControl1.SelectedIndex = 0;
+                ErrorProvider1.SetError(txtBenTime, "Value must be an integer.");
+                txtBenTime.Focus();
                 valid = false;
             }
             else
             {
-                wclDkR4gBcs.SetError(IL1DksjXXR9, "");
+                ErrorProvider1.SetError(txtBenTime, "");
             }
             return valid;
         }

@@ -344,9 +344,9 @@ namespace EVRALIX.EE
 			this.chkZeroBen.Checked = (this.SD.iZB == 1);
 			this.ComboBox1.SelectedIndex = 0;
 			this.FillValues();
-			this.InitializeBen();
-			this.InitializeBenMC();
-			this.InitializeBGC();
+			this.LoadInitialConditionOption();
+			this.LoadZoneValues();
+			this.UpdateControls();
 			// Mode 0 allows copying from the benthic flux table, and any other mode allows a file
 			// import; the two buttons are never enabled together.
 			this.cmdCopyFromBenthicFluxes.Enabled = (this.cboBenMode.SelectedIndex == 0);
@@ -372,9 +372,9 @@ namespace EVRALIX.EE
 			// The arrays are resized before the Get calls, so the spinner indices used in GetBen
 			// fall inside the new sizes.
 			this.GetBen();
-			this.GetBenMC();
-			this.GetBGC();
-			this.GetBenOptions();
+			this.SaveZoneValues();
+			this.ReadControls();
+			this.SaveInitialConditionOption();
 			this.SD.iICI = this.cboBenMode.SelectedIndex;
 			// After this both the Org fields and the working fields refer to the same objects.
 			this.WQOrg = this.WQ;
@@ -385,12 +385,12 @@ namespace EVRALIX.EE
 		{
 			// Benthic times must increase from entry to entry; otherwise the form stays open and
 			// nothing is written back.
-			if (this.SD.BenTimes != null && !this.IsMonotonicallyIncreasing(this.SD.BenTimes))
+			if (this.SD.BenTimes != null && !this.IsMonotonic(this.SD.BenTimes))
 			{
 				MessageBox.Show(frmWQDiagenesisInput._MyResources_frmWQDiagenesisInput._015, EE_Config.ApplicationName(), MessageBoxButtons.OK);
 				return;
 			}
-			if (this.CheckAllData())
+			if (this.ValidateAllInputs())
 			{
 				this.GetControls();
 				base.DialogResult = DialogResult.OK;
@@ -603,7 +603,7 @@ namespace EVRALIX.EE
 			// GenOpts is shared static state, so the dialog reads the prompts and defaults set
 			// above, and on OK it leaves its edits in GenOpts.Def for the read-back below.
 			frmOptionView frmOptionView = new frmOptionView((Form)null);
-			frmOptionView.ValidateData += this.frmBenMore_ValidateData;
+			frmOptionView.ValidateData += this.Fractions_ValidateData;
 			Utilities.SetControlCenter(this, frmOptionView);
 			if (frmOptionView.ShowDialog(this) == DialogResult.OK)
 			{

@@ -134,5 +134,73 @@ namespace WQForms.Tests
             Assert.Equal(4.25f, read.WQModule.RPEM.rKHI);
             Assert.Equal(21f, read.WQModule.RPEM.TR1RPS);
         }
+
+        [Fact]
+        public void AlgalGroupEditedInTheAlgalGroupDialogIsSaved()
+        {
+            Model model = SavedModel("algal");
+            model.IsWaterQualityOn = true;
+            model.NALGAE = 1;
+            Save(model, model.WorkPath);
+            model = Open(model.WorkPath);
+            OnSta(() =>
+            {
+                // as the water quality dialog opens it: on working copies of the modules
+                var wq = new WaterQualityModule(model);
+                wq.GetDataFrom(model.WQModule);
+                var phyto = new PhytoplanktonModule(model);
+                phyto.GetDataFrom(model.PhytoModule);
+                var zoo = new ZooplanktonModule(model);
+                zoo.GetDataFrom(model.ZoopModule);
+                using (var form = new frmAlgalGroup(model, ref wq, phyto, zoo, phyto.Classes, 0))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Field<TextBox>(form, "txtMaximumGrowthRate").Text = "2.75";
+                    Click(form, "button1");
+                    Assert.Equal(2.75f, phyto.Classes[0].growth.max_growth_rate);
+                }
+                model.PhytoModule = phyto;
+            });
+            Save(model, model.WorkPath);
+
+            Assert.Equal(2.75f, Open(model.WorkPath).PhytoModule.Classes[0].growth.max_growth_rate);
+        }
+
+        [Fact]
+        public void SedimentDiagenesisEditedInItsDialogIsSaved()
+        {
+            Model model = SavedModel("sd");
+            model.IsWaterQualityOn = true;
+            OnSta(() =>
+            {
+                // as the water quality dialog opens it: on copies of the WQ and diagenesis modules
+                var wq = new WaterQualityModule(model);
+                wq.GetDataFrom(model.WQModule);
+                var sd = new SedimentDiagenesisModule(wq);
+                sd.GetDataFrom(wq.SD);
+                PhytoplanktonModule phyto = model.PhytoModule;
+                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Field<RadioButton>(form, "optEpCBEnd").Checked = true;
+                    Field<TextBox>(form, "TextBox3").Text = "0.03";
+                    Field<TextBox>(form, "TextBox12").Text = "0.12";
+                    Click(form, "btnOK");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                    // what the water quality dialog then does with them, and on its OK
+                    form.WQ.SD.GetDataFrom(form.SD);
+                    model.WQModule.SD.GetDataFrom(form.SD);
+                    model.WQModule.GetDataFrom(form.WQ);
+                }
+            });
+            Save(model, model.WorkPath);
+
+            Model read = Open(model.WorkPath);
+            Assert.Equal(1, read.WQModule.IWQBEN);
+            Assert.Equal(0.03f, read.WQModule.SD.KST);
+            Assert.Equal(0.12f, read.WQModule.SD.Hsed[0]);
+        }
     }
 }
