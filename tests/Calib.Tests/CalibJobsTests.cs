@@ -87,8 +87,8 @@ namespace Calib.Tests
 
         /// <summary>
         /// The same model with two flow boundaries: a river at (3,4) on series 1, 1 m3/s in each
-        /// layer, and an outlet at (5,4) on series 2 (still 0), the series numbered from 0 as the
-        /// model's reader numbers them; and a level file for the water balance, rising linearly
+        /// layer, and an outlet at (5,4) on series 2 (still 0), the series numbered and counted as
+        /// the model's reader does; and a level file for the water balance, rising linearly
         /// by 0.1 m a day.
         /// </summary>
         Model ModelWithFlows(string name, out string levelFile)
@@ -99,6 +99,7 @@ namespace Calib.Tests
                 m.QSER.Add(Series(new FlowDataSeries(m.Grid.KC, 1) { Name = "Outlet" }, 0f));
                 AddFlow(m, "River", 3, 4, 1);
                 AddFlow(m, "Outlet", 5, 4, 2);
+                m.NQSER = m.QSER.Count;
             });
             levelFile = Path.Combine(Directory.CreateDirectory(Path.Combine(root, name)).FullName, "level.csv");
             File.WriteAllText(levelFile, "-1.00,-0.100\n2.00,0.200\n");
@@ -171,21 +172,36 @@ namespace Calib.Tests
         {
             string level;
             Model model = ModelWithFlows("water", out level);
+            model.AnalysisPath = Path.GetDirectoryName(level);
 
-            // As the water balance form sets it up: its one region (the whole grid with every
-            // flow boundary), the level series loaded for it, the outlet series chosen to update.
-            var balance = new WaterBalance(model);
-            BalanceRegion region = balance.Regions.Single();
-            Assert.Equal(90000, region.Area, 3);
-            Assert.Equal(2, region.BoundaryGroups.Count);
-            Assert.True(region.LoadWaterLevelControlSeries(level));
-            region.UpdateSeries = model.QSER[1];
-            region.UpdateIndex = region.UpdateSeries.ID;
-
-            string report = Path.Combine(root, "water", "mass_error.txt");
-            Assert.Equal(1, balance.Compute(0, 1, report));
+            // Through the water balance form: its one region (the whole grid with every flow
+            // boundary) gets the level series (its file button's load), the outlet series is
+            // chosen to update, the run's window typed in, and Compute runs its worker.
+            Ui.OnSta(() =>
+            {
+                var form = new frmWaterBalance(null, model);
+                form.Show();
+                BalanceRegion region = (BalanceRegion)Ui.Field<ListBox>(form, "cbRegion").SelectedItem;
+                Assert.Equal(90000, region.Area, 3);
+                Assert.Equal(2, region.BoundaryGroups.Count);
+                Assert.True(region.LoadWaterLevelControlSeries(level));
+                Ui.Field<ComboBox>(form, "cbRegionTS").SelectedItem = model.QSER[1];
+                Ui.Field<TextBox>(form, "tbTimeStart").Text = "0";
+                Ui.Field<TextBox>(form, "tbTimeStop").Text = "1";
+                // The worker's report file is its last step (its completion, which opens the report,
+                // is not waited for: Mono posts it to the thread of the process's first window).
+                string report = Path.Combine(model.AnalysisPath, "mass_error.txt");
+                using (new DialogAnswer(f => f.Close()))
+                {
+                    Ui.Click(form, "btnCompute");
+                    for (int i = 0; i < 100 && !File.Exists(report); i++) Ui.Settle(100);
+                    Ui.Settle(300);
+                }
+                if (!form.IsDisposed) form.Close();
+                return 0;
+            });
             AssertOutletTakesTheRest(model);
-            Assert.Contains("Outlet", File.ReadAllText(report));
+            Assert.Contains("Outlet", File.ReadAllText(Path.Combine(model.AnalysisPath, "mass_error.txt")));
         }
 
         [Fact]
