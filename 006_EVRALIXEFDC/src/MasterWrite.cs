@@ -201,6 +201,9 @@ namespace EVRALIX.EFDC
             { "C43A", "C43" }, { "C43B", "C43A" }, { "C43C", "C43B" }, { "C43D", "C43C" }, { "C43E", "C43D" }, { "C44", "C43E" },
             { "C45", "C44" }, { "C45A", "C44A" }, { "C45B", "C45" }, { "C45C", "C45A" }, { "C45D", "C45B" }, { "C45E", "C45C" },
             { "C46", "C45D" }, { "C46A", "C45E" },
+            // The open boundaries: their cell counts and cells on the south, west, east and north
+            // sides.
+            { "C16", "C16" }, { "C18", "C18" }, { "C19", "C19" }, { "C20", "C20" }, { "C21", "C21" },
         };
 
         /// <summary>
@@ -227,6 +230,8 @@ namespace EVRALIX.EFDC
                 label += " .RST";
             else if (card == "C22" && fileFormat != Constants.InputFormat.EEMS85 && model.IsEFDC_EVRALIX)
                 label += " " + Constants.EE2002Comment;
+            else if (card == "C16") // the counts line carries NPFORT
+                label += " " + Constants.HarmonicMultipleFrequenciesComment;
             else if (card == "C38") // the morphology line starts with a step count, or a step and a start time
                 label += model.IsEFDC_GVC ? " DSJBedBM" : " FTZCS";
             else if (card == "C41") // resuspension with IWRSPB and the hiding columns

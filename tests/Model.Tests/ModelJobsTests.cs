@@ -68,6 +68,16 @@ namespace Model.Tests
             model.RunTitle = "Model tests run";
             model.Timing.NTC = 5;
             model.Timing.TBEGIN = 2.5;
+            // An open boundary on the west side, two cells.
+            var west = new BoundaryGroup(model, 1) { Name = "West sea", Type = BoundaryType.West };
+            foreach (int row in new[] { 3, 4 })
+            {
+                var bc = new BcLevelCell(model) { Type = BoundaryType.West, ISPBC = 1 };
+                bc.SetCellIndices(model, 3, row);
+                west.Cells.Add(bc);
+            }
+            model.BcGroupLevel.Add(west);
+            model.NPBW = 2;
             return model;
         }
 
@@ -116,6 +126,11 @@ namespace Model.Tests
             Assert.Equal(expected.Timing.TBEGIN, actual.Timing.TBEGIN, 4);
             Assert.Equal(expected.IsEFDC_EVRALIX, actual.IsEFDC_EVRALIX);
             Assert.Equal(expected.IsEFDC_GVC, actual.IsEFDC_GVC);
+            Assert.Equal(expected.NPBW, actual.NPBW);
+            BoundaryGroup west = actual.BcGroupLevel.Single();
+            Assert.Equal("West sea", west.Name);
+            Assert.Equal(BoundaryType.West, west.Type);
+            Assert.Equal(new[] { "3 3 1", "3 4 1" }, west.Cells.Cast<BcLevelCell>().Select(c => c.IBBC + " " + c.JBBC + " " + c.ISPBC));
         }
 
         [Fact]
