@@ -209,7 +209,11 @@ namespace EVRALIX
         XYZ
     }
 
-    /// <summary>What the mouse does in a view: pan, zoom, select, draw or edit.</summary>
+    /// <summary>
+    /// What the mouse does in a view: pan, zoom, select, draw or edit. The 2D view's mode switch
+    /// names some modes twice (Standard* for the normal, object and select modes, ZoomDrag for
+    /// pan): those names stand for the same values.
+    /// </summary>
     public enum MouseMode
     {
         None,
@@ -279,10 +283,6 @@ namespace EVRALIX
         SelectRectangle,
         SelectVZ,
         SelectWind,
-        Standard,
-        StandardClick,
-        StandardDrag,
-        StandardSelect,
         ThalwegElevation,
         TopoModification,
         TRIM_MAP,
@@ -291,9 +291,13 @@ namespace EVRALIX
         Zoom,
         ZOOM,
         ZoomBox,
-        ZoomDrag,
         ZoomIn,
-        ZoomTool
+        ZoomTool,
+        Standard = Normal,
+        StandardClick = Object,
+        StandardDrag = ObjectDrag,
+        StandardSelect = Select,
+        ZoomDrag = Pan
     }
 
     /// <summary>The shape of a point symbol.</summary>

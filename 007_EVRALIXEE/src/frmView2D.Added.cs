@@ -95,7 +95,8 @@ namespace EVRALIX.EE
 
         /// <summary>
         /// Each paint draws in painter's order over the projection of the current bounds: no depth
-        /// test, alpha blending for shaded layers, and the text list cleared for this frame.
+        /// test, alpha blending for shaded layers, the text list cleared and every layer drawn anew
+        /// in this frame.
         /// </summary>
         private void PrepareDrawing()
         {
@@ -104,6 +105,7 @@ namespace EVRALIX.EE
             GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
             GL.LineWidth(1f);
             m_viewer.ClearBackground();
+            ResetRedrawn();
         }
 
         /// <summary>
