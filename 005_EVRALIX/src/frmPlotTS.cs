@@ -392,7 +392,7 @@ namespace EVRALIX
                 double[] times = m_model.GetTimes(lyr.Parameter.ID, false, diag);
                 // iN is capped at the rows returned, so times[i0 + i] stays within the requested
                 // window.
-                iN = Math.Min(iN, data[cidx].Length);
+                iN = Math.Min(iN - i0 + 1, data[cidx].Length);
                 for (int i = 0; i < iN; i++)
                 {
                     if (data[cidx][i] != null)
@@ -620,10 +620,10 @@ namespace EVRALIX
                     // Full range of times for this parameter
                     double[] timesOfAllData = m_model.GetTimes(lyr.Parameter.ID, false, diag);
 
-                    // iN is the smaller of the requested end index and the rows returned, and it
-                    // stays lowered for every later cell in this layer.
-                    iN = Math.Min(iN, data[k].Length);
-                    for (int i = 0; i < iN; i++)
+                    // iN is the last requested index: the rows from i0 to it, at most the rows
+                    // returned.
+                    long rows = Math.Min(iN - i0 + 1, data[k].Length);
+                    for (int i = 0; i < rows; i++)
                     {
                         // Rows past the end of the time array are skipped; a NaN becomes
                         // InvalidFlag so the time step is still held, leaving a gap in the line.

@@ -1238,6 +1238,9 @@ namespace EVRALIX.EFDC
             AddParameter(Parameters.HazardAreaExtents, new Parameter.HazardAreaExtents(m_model));
             AddParameter(Parameters.AreaExtents, new Parameter.AreaExtents(m_model));
             AddParameter(Parameters.Boundaries, new Parameter.ModelBoundaries(m_model));
+            // The plots' axis quantities that are no model result.
+            foreach (Parameters axis in new[] { Parameters.Segment, Parameters.Rmile, Parameters.TimeFunction, Parameters.Y })
+                AddParameter(axis, new Parameter.AxisQuantity(m_model, axis));
 
             // Atmospheric (flag default = 0)
             if (m_model.NASER > 0)

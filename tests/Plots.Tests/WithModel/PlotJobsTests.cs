@@ -12,125 +12,128 @@ using Xunit;
 namespace Plots.Tests
 {
     /// <summary>
-    /// The plot jobs of part 005 on a small model: a time series at a cell (axes, title, legend),
-    /// its export as an image and as text, and its layout saved and loaded again. The series is
-    /// built as the time-series plot builds it from the model's results (there is no model run
-    /// here): the water level of a cell over two days.
+    /// The plot jobs of part 005 on a model the program writes, runs (the solver stand-in) and opens,
+    /// as the main window's plot commands build them once their cell dialog is answered: a time series
+    /// of the water level at a cell (axes, title, legend), exported as an image and as text, its layout
+    /// saved and loaded into a new plot; a vertical profile of the velocity at a cell.
     /// </summary>
     public class PlotJobsTests : IDisposable
     {
         readonly string root = Path.Combine(Path.GetTempPath(), "plots-tests-" + Guid.NewGuid().ToString("N"));
 
-        public PlotJobsTests()
-        {
-            Directory.CreateDirectory(root);
-        }
-
         public void Dispose()
         {
-            if (Directory.Exists(root)) Directory.Delete(root, true);
+            try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
         }
 
-        // Three water cells in a row, two layers.
-        static EVRALIX.EFDC.Model NewModel()
+        static Form Main()
         {
-            var model = new EVRALIX.EFDC.Model();
-            var grid = new Grid(model);
-            grid.IC = 5;
-            grid.JC = 3;
-            for (int i = 2; i <= 4; i++)
-            {
-                Cell cell = null;
-                grid.AddCell(i, 2, ref cell);
-            }
-            foreach (Cell cell in grid.Cells)
-            {
-                double x0 = 100.0 * cell.Col, y0 = 100.0 * cell.Row;
-                cell.X = new[] { x0, x0, x0 + 100, x0 + 100 };
-                cell.Y = new[] { y0, y0 + 100, y0 + 100, y0 };
-                cell.Xc = x0 + 50;
-                cell.Yc = y0 + 50;
-                cell.DX = cell.DY = 100;
-                cell.BELV = -3;
-                cell.Depth = 2;
-            }
-            model.Grid = grid;
-            model.Grid.Model = model;
-            model.Grid.KC = 2;
-            model.Timing.DateBase = new DateTime(2020, 6, 1);
-            model.RunID = "EE_1";
-            model.ProjectTitle = "Three cells";
-            return model;
+            var main = new Form { IsMdiContainer = true, ClientSize = new Size(1000, 760), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
+            main.Show();
+            return main;
         }
 
-        // The water level at a cell, hourly over two days, as GridTimeSeries makes it.
-        static EFDCSeries LevelSeries(EFDCChart chart, EVRALIX.EFDC.Model model, Cell cell)
+        /// <summary>The water level at one cell over the run, as the main window's extraction plots it.</summary>
+        static frmPlotTS LevelPlot(Form main, EVRALIX.EFDC.Model model, Cell cell)
         {
-            EVRALIX.EFDC.Parameter.Parameter level = model.GetParameter(Parameters.WaterElevation);
-            var series = new EFDCSeries(chart);
-            series.Title = string.Format("Water level ({0}, {1})", cell.Col, cell.Row);
-            series.XAxis = new ChartAxis(chart, DockStyle.Bottom, true, "Time", new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-            series.YDockType = DockStyle.Left;
-            series.YAxis = new ChartAxis(chart, DockStyle.Left, true, level.Desc, level.Units);
-            series.YQuantity = level;
-            for (int h = 0; h <= 48; h++)
-                series.Add(h / 24.0, -1 + 0.5 * Math.Sin(h * Math.PI / 12.4));
-            return series;
-        }
-
-        static frmPlotTS Plot(EVRALIX.EFDC.Model model)
-        {
-            var chart = new EFDCChart();
-            var form = new frmPlotTS(null, model, new List<EFDCSeries> { LevelSeries(chart, model, model.Grid.Cells[1]) }, false);
-            form.StartPosition = FormStartPosition.Manual;
-            form.Location = new Point(-4000, -4000);
-            form.Show();
-            Application.DoEvents();
-            return form;
+            var plot = new frmPlotTS(main, model, model.Manager);
+            plot.TSPlotType = TimeSeriesPlotType.ExtractResult;
+            model.TSLayers.AddLayer(new EFDC_Layer(1, model, model.GetParameter(Parameters.WaterElevation)), true, true);
+            double[] times = model.Results.Times;
+            plot.UpdateSeriesAxis();
+            plot.TimeseriesPlot(model.TSLayers, new List<Cell> { cell }, times[0], times[times.Length - 1], new IODiagnostic(), true);
+            plot.Show();
+            Ui.Settle();
+            return plot;
         }
 
         [Fact]
-        public void PlotsATimeSeriesAtACellAndExportsItsImageDataAndLayout()
+        public void ATimeSeriesAtACellIsPlottedExportedAndItsLayoutSavedAndLoaded()
         {
-            var model = NewModel();
-            using (frmPlotTS form = Plot(model))
+            Ui.OnSta(() =>
             {
-                EFDCChart chart = form.EFDC_Chart;
-                Assert.Single(chart.Series);
-                Assert.Equal("Water level (3, 2)", chart.Series[0].Title);
-                Assert.Equal(model.GetParameter(Parameters.WaterElevation).Desc, chart.LeftAxis.Title.Text);
-                // The axes take in the whole series: two days, levels from -1.5 to -0.5.
-                Assert.True(chart.BottomAxis.MinVal <= 0 && chart.BottomAxis.MaxVal >= 2);
-                Assert.True(chart.LeftAxis.MinVal <= -1.5 && chart.LeftAxis.MaxVal >= -0.5);
-                form.MainTitle = "Water level at a cell";
-                Assert.Equal("Water level at a cell", chart.MainTitle.Text);
-                Assert.True(chart.Legend.Visible);
-
-                // The chart as an image.
-                string png = Path.Combine(root, "chart.png");
-                form.ExportGraphic(png, false);
-                using (var image = new Bitmap(png))
-                    Assert.Equal(chart.Size, image.Size);
-
-                // Its data as text: one block a series, the times as dates.
-                string txt = Path.Combine(root, "chart.txt");
-                form.ExportToFile(txt);
-                string[] lines = File.ReadAllLines(txt);
-                Assert.Contains("Series_Count\t1", lines);
-                Assert.Contains("Length\t49\tWater level (3, 2)", lines);
-
-                // The layout, saved and loaded into a new plot.
-                string ini = Path.Combine(root, "layout.ini");
-                chart.LeftAxis.Title.Text = "Level (m)";
-                using (var writer = new StreamWriter(ini))
-                    form.WriteIniFile(writer, "Layout");
-                using (frmPlotTS again = Plot(model))
+                var model = ModelRuns.Run(Path.Combine(root, "ts"));
+                Cell cell = model.Grid.Cell(4, 4);
+                var level = model.GetParameter(Parameters.WaterElevation);
+                using (var main = Main())
                 {
-                    again.ReadIniFile(new IniFile(ini), "Layout", false);
-                    Assert.Equal("Level (m)", again.EFDC_Chart.LeftAxis.Title.Text);
-                    Assert.Equal("Water level at a cell", again.EFDC_Chart.MainTitle.Text);
+                    frmPlotTS plot = LevelPlot(main, model, cell);
+                    EFDCChart chart = plot.EFDC_Chart;
+                    EFDCSeries series = Assert.Single(chart.Series.Cast<EFDCSeries>());
+                    // One point a result time, each the cell's water level then.
+                    double[] times = model.Results.Times;
+                    Assert.Equal(times.Length, series.Points.Count);
+                    for (int t = 0; t < times.Length; t += 6)
+                    {
+                        Assert.Equal(times[t], series.Points[t].X, 4);
+                        Assert.Equal(level.GetPlanViewValues(-1, t, new LayerOptions())[0][model.Grid.Cells.IndexOf(cell)], (float)series.Points[t].Y, 4);
+                    }
+                    // Titled by its cell, on the left axis.
+                    Assert.Contains(",I(4),J(4)", series.Title);
+                    Assert.Equal(DockStyle.Left, series.YDockType);
+                    Assert.True(chart.LeftAxis.MinVal <= series.Points.Min(p => p.Y) && chart.LeftAxis.MaxVal >= series.Points.Max(p => p.Y));
+                    plot.MainTitle = "Water level at a cell";
+                    Assert.Equal("Water level at a cell", chart.MainTitle.Text);
+                    Assert.True(chart.Legend.Visible);
+
+                    // The chart as an image, its data as text.
+                    string png = Path.Combine(root, "chart.png"), txt = Path.Combine(root, "chart.txt");
+                    plot.ExportGraphic(png, false);
+                    using (var image = new Bitmap(png))
+                        Assert.Equal(chart.Size, image.Size);
+                    plot.ExportToFile(txt);
+                    string[] lines = File.ReadAllLines(txt);
+                    Assert.Contains("Series_Count\t1", lines);
+                    Assert.Contains($"Length\t{times.Length}\t{series.Title}", lines);
+
+                    // The layout, as the layout dialog writes and reads it, into a new plot.
+                    string layout = Path.Combine(root, "level.tschart");
+                    chart.LeftAxis.Title.Text = "Level (m)";
+                    using (var writer = new StreamWriter(layout, false, System.Text.Encoding.Unicode))
+                        plot.WriteIniFile(writer, "");
+                    plot.Close();
+                    using (var again = new frmPlotTS(main, model, model.Manager))
+                    {
+                        again.Show();
+                        using (var ini = new IniFile(layout))
+                            again.ReadIniFile(ini, "", true, false, false, false, new IODiagnostic());
+                        Assert.Equal("Level (m)", again.EFDC_Chart.LeftAxis.Title.Text);
+                        Assert.Equal("Water level at a cell", again.EFDC_Chart.MainTitle.Text);
+                        Assert.Equal(times.Length, Assert.Single(again.EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
+                    }
                 }
-            }
+                return true;
+            });
+        }
+
+        [Fact]
+        public void AVerticalProfileOfTheVelocityAtACellIsPlotted()
+        {
+            Ui.OnSta(() =>
+            {
+                var model = ModelRuns.Run(Path.Combine(root, "vp"));
+                Cell cell = model.Grid.Cell(4, 4);
+                using (var main = Main())
+                using (var plot = new frmPlotVP(main, model, model.Manager))
+                {
+                    // As the main window's profile command does once its cell dialog is answered.
+                    model.VPLayers.AddLayer(new EFDC_Layer(1, model, model.GetParameter(Parameters.VelMag)), true, true);
+                    plot.VPLayers = model.VPLayers;
+                    plot.SelCells = new List<Cell> { cell };
+                    model.Manager.TimeArray.SetTimeIndex(12, null);
+                    plot.TimeIndex = 12;
+                    plot.UpdateSeriesAxis();
+                    plot.VerticalProfilesPlot(new IODiagnostic(), model.Results.Times[12], true);
+                    plot.Show();
+                    Ui.Settle();
+
+                    EFDCSeries profile = Assert.Single(plot.EFDC_Chart.Series.Cast<EFDCSeries>());
+                    // A point a layer, from the bed to the surface.
+                    Assert.Equal(model.Grid.KC, profile.Points.Count);
+                    Assert.True(profile.Points[0].Y < profile.Points[1].Y);
+                }
+                return true;
+            });
         }
     }
 }
