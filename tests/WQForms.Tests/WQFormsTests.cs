@@ -105,6 +105,35 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void KineticsEditedInTheWaterQualityDialogAreSaved()
+        {
+            Model model = SavedModel("wq");
+            model.IsWaterQualityOn = true;
+            OnSta(() =>
+            {
+                // as the model control tree opens it for the kinetics
+                using (var form = new frmWQ(null, null, model, MainMenuItems.Kinetics))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Field<TextBox>(form, "txtRO").Text = "3.25";
+                    Field<ComboBox>(form, "cboKaOption").SelectedIndex = 2;
+                    // the dialog takes its values only while OK has the focus
+                    Button ok = Field<Button>(form, "btnOK");
+                    ok.Focus();
+                    Application.DoEvents();
+                    Click(form, "btnOK");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+            });
+            Save(model, model.WorkPath);
+
+            Model read = Open(model.WorkPath);
+            Assert.Equal(3.25f, read.WQModule.KRO);
+            Assert.Equal(2, read.WQModule.IWQKA);
+        }
+
+        [Fact]
         public void RootedPlantSettingsEditedInTheRPEMDialogAreSaved()
         {
             Model model = SavedModel("rpem");

@@ -19,7 +19,7 @@ namespace EVRALIX.EE
                 {
                     Type t = field.FieldType;
                     if ((typeof(Control).IsAssignableFrom(t) || typeof(DataGridViewColumn).IsAssignableFrom(t) || typeof(ToolStripItem).IsAssignableFrom(t))
-                        && !t.IsAbstract && field.GetValue(form) == null && t.GetConstructor(Type.EmptyTypes) != null)
+                        && !t.IsAbstract && !typeof(Form).IsAssignableFrom(t) && field.GetValue(form) == null && t.GetConstructor(Type.EmptyTypes) != null)
                     {
                         object item = Activator.CreateInstance(t);
                         if (item is Control control) control.Name = field.Name;
