@@ -150,7 +150,7 @@ namespace EVRALIX.EFDC {
         /// </summary>
         public static void ReadFromFile(List<FlowDataSeries> Data, int LayerCount, string filePath, IODiagnostic diag, int nser = -1) {
 
-            filePath = EFDC_Data.CheckFilePath(filePath, "QSER");
+            filePath = EFDC_Data.CheckFilePath(filePath, Constants.FILE_FLOW); // the model's flow series file (QSERT), which the writer writes
 
             // The file name is cleared before the existence check, so the message below prints an
             // empty name.
@@ -215,11 +215,11 @@ namespace EVRALIX.EFDC {
             // Nothing is written when there are no series, so an existing file on disk is left
             // untouched.
             if (data == null || data.Count == 0) return;
-            filePath = EFDC_Data.CheckFilePath(filePath, "HYD");
+            filePath = EFDC_Data.CheckFilePath(filePath, Constants.FILE_FLOW); // the name the reader opens
             try {
                 // The path is lowercased before opening, which matters on case-sensitive file
                 // systems.
-                using (StreamWriter fi = new StreamWriter(filePath.ToLower())) {
+                using (StreamWriter fi = new StreamWriter(filePath /* not lower-cased: on Linux names differ by case */)) {
                     string hdr = FileHeader(model, format);
 
                     // The trailing line break is removed from the header because WriteLine adds
@@ -372,7 +372,7 @@ namespace EVRALIX.EFDC {
             wqm.IsWR102 = false;
         }
         public static void ReadFromFile(Model model, List<WithdrawlReturnDataSeries> Data, string filePath, IODiagnostic diag, int nser = -1) {
-            filePath = EFDC_Data.CheckFilePath(filePath, "QWRSR");
+            filePath = EFDC_Data.CheckFilePath(filePath, Constants.FILE_WITH); // the model's withdrawal/return series file (QWRTFile), which the writer writes
             if (!System.IO.File.Exists(filePath)) {
                 Console.WriteLine("*** Withdrawal return file to be converted does not exist {0}", Path.GetFileName(m_filename));
                 return;
@@ -417,9 +417,9 @@ namespace EVRALIX.EFDC {
         }
         public static void WriteToFile(Model model, List<WithdrawlReturnDataSeries> data, string filePath, IODiagnostic diag, Constants.InputFormat format = Constants.InputFormat.EEMS10) {
             if (data == null || data.Count == 0) return;
-            filePath = EFDC_Data.CheckFilePath(filePath,"WQWDROUT");
+            filePath = EFDC_Data.CheckFilePath(filePath, Constants.FILE_WITH); // the name the reader opens
             try {
-                using (StreamWriter fi = new StreamWriter(filePath.ToLower())) {
+                using (StreamWriter fi = new StreamWriter(filePath /* not lower-cased: on Linux names differ by case */)) {
                     fi.WriteLine(FileHeader(data, model, format));
                     if (format != Constants.InputFormat.EEMS85) {
                         EFDC_Data.WriteSeriesFormats(fi, data[0]);
