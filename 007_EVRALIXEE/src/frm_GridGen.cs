@@ -35,7 +35,11 @@ namespace EVRALIX.EE
             double dx = (double)nudDX.Value, dy = (double)nudDY.Value;
             double x0 = (double)nudX0.Value, y0 = (double)nudY0.Value;
             // Two land columns and rows on each side, as the model's cell map frames its water cells.
-            Grid grid = new Grid(columns + 4, rows + 4);
+            // The grid is made in a model of its own, since AddCell renumbers the model's cell
+            // arrays; the main window's new model then takes the grid over.
+            Model model = new Model();
+            Grid grid = new Grid(model) { IC = columns + 4, JC = rows + 4 };
+            model.Grid = grid;
             // The domain decomposition reads the grid's size and cell map, as a grid made for a model has it.
             grid.Decomp = new Decomposition(grid);
             for (int j = 3; j < rows + 3; j++)

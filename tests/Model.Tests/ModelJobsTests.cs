@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using EVRALIX.EFDC;
 using Xunit;
 
@@ -137,7 +138,20 @@ namespace Model.Tests
         public void NewModelFromGeneratedGridIsWrittenAndOpens()
         {
             string folder = Folder("new");
-            var model = NewModel();
+            // File > New: the new-grid dialog makes 3 x 3 cells of 100 m (its other defaults), and
+            // the new model takes the grid as the main window does.
+            Grid grid;
+            using (var generator = new EVRALIX.EE.frm_GridGen("tests"))
+            {
+                Field<System.Windows.Forms.NumericUpDown>(generator, "nudColumns").Value = 3;
+                Field<System.Windows.Forms.NumericUpDown>(generator, "nudRows").Value = 3;
+                typeof(EVRALIX.EE.frm_GridGen).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(generator, new object[] { null, EventArgs.Empty });
+                grid = generator.EFDC_Grid;
+            }
+            var model = new EVRALIX.EFDC.Model { Grid = grid, RunID = "EE_1" };
+            model.Grid.Model = model;
+            model.Grid.IsReady = model.Grid.LC > 0;
+            model.WindModule.InitWindSheltering();
 
             Save(model, folder);
 
@@ -149,6 +163,15 @@ namespace Model.Tests
             var opened = Open(folder);
             Assert.Equal(9, opened.Grid.LC);
             Assert.Equal(9, opened.Grid.Cells.Count(c => c.Col >= 3 && c.Col <= 5 && c.Row >= 3 && c.Row <= 5));
+            Cell corner = opened.Grid.Cell(5, 5);
+            Assert.Equal(100, corner.DX, 3);
+            Assert.Equal(250, corner.Xc, 2);
+            Assert.Equal(-2, corner.BELV, 3);
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         [Fact]
