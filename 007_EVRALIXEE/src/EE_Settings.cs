@@ -96,7 +96,7 @@ namespace EVRALIX.EE
                     {
                         path = inifile.ReadString(section, String.Format("Model{0}", i.ToString()), "");
                         if (!string.IsNullOrEmpty(path)
-                            && RecentModels.Models.IndexOf(path) == -1)
+                            && Models.IndexOf(path) == -1)
                         {
                             //Do not confirm whether model file and directory exists here
                             Models.Add(path);

@@ -3577,7 +3577,9 @@ namespace EVRALIX.EE
             // frmMain
             //
             AllowDrop = true;
-            AutoScaleDimensions = new SizeF(6F, 13F);
+            // The window scales by DPI (the constructor sets that mode), so its sizes are given at 96 DPI.
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(1280, 800);
             Controls.Add(toolStripContainerMain);
             Controls.Add(menuStripMain);

@@ -106,6 +106,9 @@ namespace EVRALIX.EE
             // and always pushes a time to the views.
             m_time = System.DateTime.MinValue;
             m_manager = new ModelManager();
+            // The active-model list is bound to the manager's list, which tells no binding of its
+            // changes: its binding is refreshed whenever the manager's models change.
+            m_manager.OnChanged += (s, e) => ((CurrencyManager)cboActiveModels.ComboBox.BindingContext[m_manager.Models]).Refresh();
 
             // The licence object must exist before the splash screen and SetTitleText, since both
             // read it in frmMain_Load.
