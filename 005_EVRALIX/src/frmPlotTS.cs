@@ -1175,14 +1175,14 @@ namespace EVRALIX
             IniWriter.WriteControl(fo, "Coordinates", this);
 
             int iIndex = 0;
-            fo.WriteLine("TSTIME_START = {0}", TimeStart);   //Start Date Time
-            fo.WriteLine("TSTIME_END = {0}", TimeEnd);        //End Date Time
+            fo.WriteLine("StartTime = {0}", TimeStart);   //Start Date Time
+            fo.WriteLine("EndTime = {0}", TimeEnd);        //End Date Time
 
             // Cell numbers in the keys start at 1 and count null cells too, so a null cell leaves
-            // a gap in the numbering while NCELL_CNT still counts it.
+            // a gap in the numbering while NCell still counts it.
             if (m_listCell != null)
             {
-                fo.WriteLine("NCELL_CNT = {0}", m_listCell.Count);      //How many cells these time series plot base on
+                fo.WriteLine("NCell = {0}", m_listCell.Count);      //How many cells these time series plot base on
                 foreach (Cell cellInspected in m_listCell)
                 {
                     iIndex++;
@@ -1195,7 +1195,7 @@ namespace EVRALIX
                 }
             }
             bool isBCTS = false;
-            // NISBC is true when any chart series is boundary forcing data.
+            // isBCTS is true when any chart series is boundary forcing data.
             foreach (EFDCSeries ser in EFDC_Chart.Series)
             {
                 if (ser.isBcTSData)
@@ -1205,42 +1205,45 @@ namespace EVRALIX
                 }
             }
 
-            fo.WriteLine("NISBC = {0}", isBCTS);  //IsShowBCTS
-            fo.WriteLine("NLAYER_CNT = {0}", tmpLayers.Layers.Count);    //How many layers in this timeseries extraction.
-            fo.WriteLine("NISBCOPT = {0}", (int)TSPlotType);
-            fo.WriteLine("NIDXBCOPT = {0}", idxBC);
-            fo.WriteLine("NISSUM = {0}", isSUM);  //IsSum
-            fo.WriteLine("NISAVG = {0}", isAVG);  //IsAvg
+            fo.WriteLine("isBCTS = {0}", isBCTS);  //IsShowBCTS
+            // The keys are those ReadIniFile reads; LayerCount is the number of layers of an extraction
+            // and the number of layer flags of a boundary forcing plot.
+            fo.WriteLine("LayerCount = {0}", isBCTS ? isLayer.Length : tmpLayers.Layers.Count);    //How many layers in this timeseries extraction.
+            fo.WriteLine("TimeseriesOption = {0}", (int)TSPlotType);
+            fo.WriteLine("DataSorceOption = {0}", idxBC);
+            fo.WriteLine("IsSum = {0}", isSUM);  //IsSum
+            fo.WriteLine("IsAvg = {0}", isAVG);  //IsAvg
 
-            fo.WriteLine("NLAYOPT = {0}", LyrOpt);  //Bot,Mid,Top optional
-            fo.WriteLine("NLCLSOPT = {0}", clsOpt);
-            fo.WriteLine("NTSGROUOPT = {0}", (int)bcSeriesGrpType);
-            fo.WriteLine("NTSOPT = {0}", TSType);  //ContModel, CaModel...
-            fo.WriteLine("NLAYER_COUNT = {0}", isLayer.Length);  
-            fo.WriteLine("NSERIES_COUNT = {0}", isSeries.Length);
+            fo.WriteLine("LayerOption = {0}", LyrOpt);  //Bot,Mid,Top optional
+            fo.WriteLine("ClsOption = {0}", clsOpt);
+            fo.WriteLine("bcGroup = {0}", (int)bcSeriesGrpType);
+            fo.WriteLine("TimeSeriesType = {0}", TSType);  //ContModel, CaModel...
+            fo.WriteLine("SeriesCount = {0}", isSeries.Length);
             if (isClasses != null)
             {
-                fo.WriteLine("NISCLASS_COUNT = {0}", isClasses.Length);
+                fo.WriteLine("isClssCount = {0}", isClasses.Length);
             }
 
             if (isClasses != null)
             {
                 for (int i = 0; i < isClasses.Length; i++)
                 {
-                    fo.WriteLine("NIS_CLASS_{0} = {1}", i + 1, isClasses[i]);
+                    fo.WriteLine("isClass_{0} = {1}", i + 1, isClasses[i]);
                 }
             }
             for (int i = 0; i < isSeries.Length; i++)
             {
-                fo.WriteLine("NIS_SERIES_{0} = {1}", i + 1, isSeries[i]);
+                fo.WriteLine("isSeries_{0} = {1}", i + 1, isSeries[i]);
             }
 
             for (int i = 0; i < isLayer.Length; i++)
             {
-                fo.WriteLine("NIS_LAYER_{0} = {1}", i + 1, isLayer[i]);
+                fo.WriteLine("isLayer_{0} = {1}", i + 1, isLayer[i]);
             }
 
-            EFDC_Chart.WriteIniFile(fo, Section);
+            // The chart goes on in the same section, as the other plots write it (a second header
+            // of the same name would hide its keys from the reader).
+            EFDC_Chart.WriteIniFile(fo, Section, false);
             // Layer sections are numbered from 1 in list order, and the reader finds them by this
             // number.
             iIndex = 1;  //Initial for layer number index

@@ -991,10 +991,10 @@ namespace EVRALIX.EE
         }
         public override void ReadIniFile11(IniFile fi, string Section, string Prefix, bool LoadData = false)
         {
-            // This format keeps each series in its own section named Section_Prefix, with
-            // unprefixed keys.
-            CellIdx = (int)fi.ReadInteger(Section + "_" + Prefix, "CellIdx", -1);
-            LayerIdx = (int)fi.ReadInteger(Section + "_" + Prefix, "LayerIdx", -1);
+            // This format keeps each series in its own section named Section.Prefix (as the chart
+            // writes it and the base class reads it), with unprefixed keys.
+            CellIdx = (int)fi.ReadInteger(Section + "." + Prefix, "CellIdx", -1);
+            LayerIdx = (int)fi.ReadInteger(Section + "." + Prefix, "LayerIdx", -1);
             base.ReadIniFile11(fi, Section, Prefix, LoadData);
         }
 

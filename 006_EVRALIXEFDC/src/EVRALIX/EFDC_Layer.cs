@@ -293,47 +293,47 @@ namespace EVRALIX
                 return;
             }
 
-            fo.WriteLine("ParID", (int)m_par.ID);
+            fo.WriteLine("ParID={0}", (int)m_par.ID);
             if (m_model != null)
             {
-                fo.WriteLine("RunID", m_model.RunID);
-                fo.WriteLine("ModelName", m_model.originalFolder);
+                fo.WriteLine("RunID={0}", m_model.RunID);
+                fo.WriteLine("ModelName={0}", m_model.originalFolder);
             }
 
-            fo.WriteLine("FixedTime", FixedTime.ToString());
-            fo.WriteLine("Time", Time.ToString());
-            fo.WriteLine("TimeIdx", TimeIdx.ToString());
-            fo.WriteLine("FixedLayer", FixedLayer.ToString());
-            fo.WriteLine("Level", Level != null ? Level.ToString() : "");
-            fo.WriteLine("TDigits", Format);
+            fo.WriteLine("FixedTime={0}", FixedTime.ToString());
+            fo.WriteLine("Time={0}", Time.ToString());
+            fo.WriteLine("TimeIdx={0}", TimeIdx.ToString());
+            fo.WriteLine("FixedLayer={0}", FixedLayer.ToString());
+            fo.WriteLine("Level={0}", Level != null ? Level.ToString() : "");
+            fo.WriteLine("TDigits={0}", Format);
 
-            fo.WriteLine("Class_Option", ClassOption.ToString());
+            fo.WriteLine("Class_Option={0}", ClassOption.ToString());
 
-            fo.WriteLine("Layer_Option", LayerOption.ToString());
-            fo.WriteLine("Station_ID", StationId.ToString());
+            fo.WriteLine("Layer_Option={0}", LayerOption.ToString());
+            fo.WriteLine("Station_ID={0}", StationId.ToString());
             fo.WriteLine("BlockTimeID",BlockTimeId.ToString());
-            fo.WriteLine("Toxic_Option", ToxicOption.ToString());
-            fo.WriteLine("WQOption", WQOption.ToString());
-            fo.WriteLine("DOCutoff", DOCutoff.ToString());
-            fo.WriteLine("TimeLen", TimeLen.ToString());
-            fo.WriteLine("TimeOption", TimeOption.ToString());
-            fo.WriteLine("Layer_Units", LayerUnits);
+            fo.WriteLine("Toxic_Option={0}", ToxicOption.ToString());
+            fo.WriteLine("WQOption={0}", WQOption.ToString());
+            fo.WriteLine("DOCutoff={0}", DOCutoff.ToString());
+            fo.WriteLine("TimeLen={0}", TimeLen.ToString());
+            fo.WriteLine("TimeOption={0}", TimeOption.ToString());
+            fo.WriteLine("Layer_Units={0}", LayerUnits);
 
-            fo.WriteLine("ColorOpacity", (ColorRamp != null ? (int)ColorRamp.Opacity : 255));
+            fo.WriteLine("ColorOpacity={0}", (ColorRamp != null ? (int)ColorRamp.Opacity : 255));
 
             //New layout settings
-            fo.WriteLine("Blanking", m_blanking);
-            fo.WriteLine("I1", I1);
-            fo.WriteLine("I2", I2);
+            fo.WriteLine("Blanking={0}", m_blanking);
+            fo.WriteLine("I1={0}", I1);
+            fo.WriteLine("I2={0}", I2);
 
-            fo.WriteLine("J1", J1);
-            fo.WriteLine("J2", J2);
+            fo.WriteLine("J1={0}", J1);
+            fo.WriteLine("J2={0}", J2);
 
-            fo.WriteLine("K1", K1);
-            fo.WriteLine("K2", K2);
+            fo.WriteLine("K1={0}", K1);
+            fo.WriteLine("K2={0}", K2);
 
-            fo.WriteLine("LowerClipValue", LowerClipValue);
-            fo.WriteLine("UpperClipValue", UpperClipValue);
+            fo.WriteLine("LowerClipValue={0}", LowerClipValue);
+            fo.WriteLine("UpperClipValue={0}", UpperClipValue);
 
             IniWriter.WritePen(fo, "LineStyle", m_line);
         }

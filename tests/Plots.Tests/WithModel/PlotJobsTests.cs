@@ -86,19 +86,20 @@ namespace Plots.Tests
                     Assert.Contains("Series_Count\t1", lines);
                     Assert.Contains($"Length\t{times.Length}\t{series.Title}", lines);
 
-                    // The layout, as the layout dialog writes and reads it, into a new plot.
+                    // The layout (the chart's settings and titles), saved and loaded into a new plot.
                     string layout = Path.Combine(root, "level.tschart");
                     chart.LeftAxis.Title.Text = "Level (m)";
                     using (var writer = new StreamWriter(layout, false, System.Text.Encoding.Unicode))
-                        plot.WriteIniFile(writer, "");
+                        plot.WriteIniFile(writer, "Layout");
                     plot.Close();
                     using (var again = new frmPlotTS(main, model, model.Manager))
                     {
                         again.Show();
                         using (var ini = new IniFile(layout))
-                            again.ReadIniFile(ini, "", true, false, false, false, new IODiagnostic());
+                            again.ReadIniFile(ini, "Layout", true, false, false, true, new IODiagnostic());
                         Assert.Equal("Level (m)", again.EFDC_Chart.LeftAxis.Title.Text);
                         Assert.Equal("Water level at a cell", again.EFDC_Chart.MainTitle.Text);
+                        // With its data: the same series read again from the results.
                         Assert.Equal(times.Length, Assert.Single(again.EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
                     }
                 }
