@@ -1517,7 +1517,20 @@ namespace EVRALIX.EFDC
         WQMicr = 9763,
         Z0 = 9764,
         WQ_SALINITY = 9767,
-        ZOOP = 9765
+        ZOOP = 9765,
         #endregion
+        // The wave settings 007 frmWaves switches on and off with the wave module (misc).
+        ISWAVE = 9801,
+        IWVSHP = 9802,
+        WVPRD = 9803,
+        KS_WAVE = 9804,
+        WAVEFT = 9805,
+        WVLCAL = 9806,
+        WVLSH = 9807,
+        WVLSX = 9808,
+        BMUD = 9809,
+        TCRE = 9810,
+        TAUMECT = 9811,
+        ISWVSD = 9812,
     }
 }

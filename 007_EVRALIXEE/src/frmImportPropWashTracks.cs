@@ -580,7 +580,7 @@ namespace EVRALIX.EE
 						{
 							item.Lng = (float)result3;
 							item.Lat = (float)result4;
-							projection.Project((double)item.Lng, (double)item.Lat, ref result3, ref result4);
+							projection.Project((double)item.Lng, (double)item.Lat, out result3, out result4);
 						}
 						item.x = result3;
 						item.y = result4;

@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using EVRALIX;
 using EVRALIX.EFDC;
 
-using Utilities;
-
-using EEChart;
 
 namespace EVRALIX.EE
 {

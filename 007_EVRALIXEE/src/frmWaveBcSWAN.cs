@@ -293,7 +293,7 @@ namespace EVRALIX.EE
             if (cell.Value != null)
             {
                 string strPath = cell.Value.ToString().ToUpper();
-                if (!string.IsNullOrEmpty(strPath) && strPath != EFDC.NOFILE && !File.Exists(strPath))
+                if (!string.IsNullOrEmpty(strPath) && strPath != EVRALIX.EFDC.Constants.NOFILE && !File.Exists(strPath))
                 {
                     cell.Style.BackColor = Color.FromArgb(255, 224, 224);
                 }

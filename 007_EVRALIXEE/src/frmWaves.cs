@@ -358,7 +358,7 @@ namespace EVRALIX.EE
                     sLocation = System.IO.Path.Combine(swanModel.FilePath, swanModel.FileTimes);
                     try
                     {
-                        File.Copy(sLocation, System.IO.Path.Combine(mvarModel.WorkPath, EFDC.SWAN_WAVEFILE_TIM), true);
+                        File.Copy(sLocation, System.IO.Path.Combine(mvarModel.WorkPath, EFDC.Constants.SWAN_WAVEFILE_TIM), true);
                     }
                     catch { }
                 }
@@ -369,7 +369,7 @@ namespace EVRALIX.EE
                     sLocation = System.IO.Path.Combine(swanModel.FilePath, swanModel.FileOutput);
                     try
                     {
-                        File.Copy(sLocation, System.IO.Path.Combine(mvarModel.WorkPath, EFDC.SWAN_WAVEFILE_OUT), true);
+                        File.Copy(sLocation, System.IO.Path.Combine(mvarModel.WorkPath, EFDC.Constants.SWAN_WAVEFILE_OUT), true);
                     }
                     catch { }
                 }
@@ -378,13 +378,13 @@ namespace EVRALIX.EE
                     sLocation = System.IO.Path.Combine(swanModel.FilePath, swanModel.FilePoints);
                     try
                     {
-                        File.Copy(sLocation, System.IO.Path.Combine(mvarModel.WorkPath, EFDC.SWAN_WAVEFILE_TAB), true);
+                        File.Copy(sLocation, System.IO.Path.Combine(mvarModel.WorkPath, EFDC.Constants.SWAN_WAVEFILE_TAB), true);
                     }
                     catch { }
                     sLocation = System.IO.Path.Combine(swanModel.FilePath, swanModel.FileTable);
                     try
                     {
-                        File.Copy(sLocation, System.IO.Path.Combine(mvarModel.WorkPath, EFDC.SWAN_WAVEFILE_TABFLDS), true);
+                        File.Copy(sLocation, System.IO.Path.Combine(mvarModel.WorkPath, EFDC.Constants.SWAN_WAVEFILE_TABFLDS), true);
                     }
                     catch { }
                 }
