@@ -184,6 +184,8 @@ namespace EVRALIX.EFDC
             { "C1", "C1" }, { "C1A", "C1A" }, { "C2", "C2" }, { "C2A", "C3" }, { "C3", "C4" }, { "C4", "C5" }, { "C5", "C6" },
             { "C6", "C7" }, { "C7", "C8" }, { "C8", "C9" }, { "C9", "C9A" }, { "C9A", "C9B" }, { "C10", "C10" }, { "C11", "C11" },
             { "C11A", "C11A" }, { "C11B", "C11B" }, { "C12", "C12" }, { "C12A", "C12A" },
+            // The wave cards (the start-up options with ISWAVE, the wave source and its options).
+            { "C14", "C14" }, { "C14A", "C14A" }, { "C14B", "C14B" },
             // The transport counts (C22's reader), the sediment bed options (C36's reader) and the
             // particle tracking switch (C67's reader), which the module files are read by.
             { "C22", "C22" }, { "C36A", "C36" }, { "C69", "C67" },

@@ -920,78 +920,79 @@ namespace EVRALIX.EFDC
         public void WriteSettingSWAN(StreamWriter fo)
         {
 
-            fo.WriteLine("SWAN");
-            fo.WriteLine("SNM1 {0}", M1);
-            fo.WriteLine("SNN1 {0}", N1);
-            fo.WriteLine("SNM2 {0}", M2);
-            fo.WriteLine("SNN2 {0}", N2);
+            // An INI section of key=value lines, as ReadSettingsSWAN reads it through IniFile.
+            fo.WriteLine("[SWAN]");
+            fo.WriteLine("SNM1={0}", M1);
+            fo.WriteLine("SNN1={0}", N1);
+            fo.WriteLine("SNM2={0}", M2);
+            fo.WriteLine("SNN2={0}", N2);
             // BaseDate is written in the current culture's default format but read back with
             // FormatDate, so the round trip only works when the two match.
-            fo.WriteLine("SdbaseDate {0}", BaseDate);
-            fo.WriteLine("Stbegin {0}", TimeBegin);
-            fo.WriteLine("Stend {0}", TimeEnd);
-            fo.WriteLine("Ststep {0}", TimeStep);
-            fo.WriteLine("SExecutable {0}", Executable);
+            fo.WriteLine("SdbaseDate={0}", BaseDate);
+            fo.WriteLine("Stbegin={0}", TimeBegin);
+            fo.WriteLine("Stend={0}", TimeEnd);
+            fo.WriteLine("Ststep={0}", TimeStep);
+            fo.WriteLine("SExecutable={0}", Executable);
 
-            fo.WriteLine("SFilePath {0}", FilePath);
-            fo.WriteLine("FileMaster {0}", FileMaster);
-            fo.WriteLine("FileGrid {0}", FileGrid);
-            fo.WriteLine("FileDepth {0}", FileDepth);
-            fo.WriteLine("FileLevel {0}", FileLevel);
-            fo.WriteLine("FileCurrents {0}", FileCurrents);
-            fo.WriteLine("FileTimes {0}", FileTimes);
-            fo.WriteLine("FileWinds {0}", FileWinds);
-            fo.WriteLine("FilePoints {0}", FilePoints);
-            fo.WriteLine("FileOutput {0}", FileOutput);
-            fo.WriteLine("FileTable {0}", FileTable);
-
-
-
-            fo.WriteLine("Mode {0}", Mode);
-            fo.WriteLine("GenCode {0}", GenCode);
-            fo.WriteLine("GenType {0}", GenType);
-            fo.WriteLine("Dimention {0}", Dimention);
-            fo.WriteLine("BotFricType {0}", BotFricType);
-            fo.WriteLine("WCAPType {0}", WCAPType);
-            fo.WriteLine("IsAGROW {0}", IsAGROW);
-            fo.WriteLine("IsCartesian {0}", IsCartesian);
-            fo.WriteLine("IsWhitecapping {0}", IsWhitecapping);
-
-            fo.WriteLine("NFreq {0}", NFreq);
-            fo.WriteLine("MinFreq {0:F8}", MinFreq);
-            fo.WriteLine("MaxFreq {0:F8}", MaxFreq);
+            fo.WriteLine("SFilePath={0}", FilePath);
+            fo.WriteLine("FileMaster={0}", FileMaster);
+            fo.WriteLine("FileGrid={0}", FileGrid);
+            fo.WriteLine("FileDepth={0}", FileDepth);
+            fo.WriteLine("FileLevel={0}", FileLevel);
+            fo.WriteLine("FileCurrents={0}", FileCurrents);
+            fo.WriteLine("FileTimes={0}", FileTimes);
+            fo.WriteLine("FileWinds={0}", FileWinds);
+            fo.WriteLine("FilePoints={0}", FilePoints);
+            fo.WriteLine("FileOutput={0}", FileOutput);
+            fo.WriteLine("FileTable={0}", FileTable);
 
 
-            fo.WriteLine("IsQuad {0}", IsQuadruplet ? 1 : 0);
-            fo.WriteLine("IsTriad {0}", IsTriad ? 1 : 0);
-            fo.WriteLine("IsFriction {0}", IsFriction ? 1 : 0);
 
-            fo.WriteLine("RelTol {0:F8}", RelTol);
-            fo.WriteLine("HsTol {0:F8}", HsTol);
-            fo.WriteLine("Tm01Tol {0:F8}", Tm01Tol);
-            fo.WriteLine("Convergence {0:F8}", Convergence);
-            fo.WriteLine("MaxIterations {0}", MaxIterations);
+            fo.WriteLine("Mode={0}", Mode);
+            fo.WriteLine("GenCode={0}", GenCode);
+            fo.WriteLine("GenType={0}", GenType);
+            fo.WriteLine("Dimention={0}", Dimention);
+            fo.WriteLine("BotFricType={0}", BotFricType);
+            fo.WriteLine("WCAPType={0}", WCAPType);
+            fo.WriteLine("IsAGROW={0}", IsAGROW);
+            fo.WriteLine("IsCartesian={0}", IsCartesian);
+            fo.WriteLine("IsWhitecapping={0}", IsWhitecapping);
 
-            fo.WriteLine("Invalid {0:F8}", Invalid);
+            fo.WriteLine("NFreq={0}", NFreq);
+            fo.WriteLine("MinFreq={0:F8}", MinFreq);
+            fo.WriteLine("MaxFreq={0:F8}", MaxFreq);
+
+
+            fo.WriteLine("IsQuad={0}", IsQuadruplet ? 1 : 0);
+            fo.WriteLine("IsTriad={0}", IsTriad ? 1 : 0);
+            fo.WriteLine("IsFriction={0}", IsFriction ? 1 : 0);
+
+            fo.WriteLine("RelTol={0:F8}", RelTol);
+            fo.WriteLine("HsTol={0:F8}", HsTol);
+            fo.WriteLine("Tm01Tol={0:F8}", Tm01Tol);
+            fo.WriteLine("Convergence={0:F8}", Convergence);
+            fo.WriteLine("MaxIterations={0}", MaxIterations);
+
+            fo.WriteLine("Invalid={0:F8}", Invalid);
 
             // Writes "Used" with no line break, so it runs into the Level line, and the flags are
             // written later as one run of digits with no commas.
             fo.Write("Used");
-            fo.WriteLine("Level {0:F8}", Level);
-            fo.WriteLine("delta {0:F8}", delta);
-            fo.WriteLine("cds1 {0:F8}", cds1);
-            fo.WriteLine("cds2 {0:F8}", cds2);
-            fo.WriteLine("cfjon {0:F8}", cfjon);
-            fo.WriteLine("cfw {0:F8}", cfw);
-            fo.WriteLine("diameter {0:F8}", diameter);
-            fo.WriteLine("kn {0:F8}", kn);
-            fo.WriteLine("ripS {0:F8}", ripS);
-            fo.WriteLine("stpm {0:F8}", stpm);
-            fo.WriteLine("AGROW {0:F8}", AGROW);
-            fo.WriteLine("Grav {0:F8}", Grav);
-            fo.WriteLine("RHO {0:F8}", RHO);
-            fo.WriteLine("MinDepth {0:F8}", MinDepth);
-            fo.WriteLine("North {0:F8}", North);
+            fo.WriteLine("Level={0:F8}", Level);
+            fo.WriteLine("delta={0:F8}", delta);
+            fo.WriteLine("cds1={0:F8}", cds1);
+            fo.WriteLine("cds2={0:F8}", cds2);
+            fo.WriteLine("cfjon={0:F8}", cfjon);
+            fo.WriteLine("cfw={0:F8}", cfw);
+            fo.WriteLine("diameter={0:F8}", diameter);
+            fo.WriteLine("kn={0:F8}", kn);
+            fo.WriteLine("ripS={0:F8}", ripS);
+            fo.WriteLine("stpm={0:F8}", stpm);
+            fo.WriteLine("AGROW={0:F8}", AGROW);
+            fo.WriteLine("Grav={0:F8}", Grav);
+            fo.WriteLine("RHO={0:F8}", RHO);
+            fo.WriteLine("MinDepth={0:F8}", MinDepth);
+            fo.WriteLine("North={0:F8}", North);
             for (int i = 0; i < 10; i++)
                 fo.Write("{0}", Used[i] ? 1 : 0);
 
@@ -1003,15 +1004,15 @@ namespace EVRALIX.EFDC
             {
                 SwanBoundary sb = Boundaries[i];
                 var tt = string.Format("{0}", i + 1);
-                fo.WriteLine("{0}SName {1}", tt, sb.Name);
-                fo.WriteLine("{0}SType {1}", tt, sb.Type);
-                fo.WriteLine("{0}SSide {1}", tt, sb.Side);
-                fo.WriteLine("{0}Sij1 {1} {2} {3:F4} {4:F4}", tt, sb.M1, sb.N1, sb.X1, sb.Y1);
-                fo.WriteLine("{0}Sij2 {1} {2} {3:F4} {4:F4}", tt, sb.M2, sb.N2, sb.X2, sb.Y2);
-                fo.WriteLine("{0}SKind {1}", tt, sb.Kind);
-                fo.WriteLine("{0}SPar {1:F8} {2:F8} {3:F8} {4:F3}", tt, sb.Hs, sb.Tp, sb.Dm, sb.Dsp);
-                fo.WriteLine("{0}SDistance {1:F4}", tt, sb.Length);
-                fo.WriteLine("{0}NumPnts {1}", tt, sb.NumPnts);
+                fo.WriteLine("{0}SName={1}", tt, sb.Name);
+                fo.WriteLine("{0}SType={1}", tt, sb.Type);
+                fo.WriteLine("{0}SSide={1}", tt, sb.Side);
+                fo.WriteLine("{0}Sij1={1} {2} {3:F4} {4:F4}", tt, sb.M1, sb.N1, sb.X1, sb.Y1);
+                fo.WriteLine("{0}Sij2={1} {2} {3:F4} {4:F4}", tt, sb.M2, sb.N2, sb.X2, sb.Y2);
+                fo.WriteLine("{0}SKind={1}", tt, sb.Kind);
+                fo.WriteLine("{0}SPar={1:F8} {2:F8} {3:F8} {4:F3}", tt, sb.Hs, sb.Tp, sb.Dm, sb.Dsp);
+                fo.WriteLine("{0}SDistance={1:F4}", tt, sb.Length);
+                fo.WriteLine("{0}NumPnts={1}", tt, sb.NumPnts);
                 for (int j = 0; j < sb.NumPnts; j++)
                     fo.WriteLine("{0}P-{1}: {2:F1} {3:F8} {4}", tt, j + 1, sb.Seq[j], sb.Distance[j], sb.FileNames[j]);
             }

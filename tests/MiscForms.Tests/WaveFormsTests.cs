@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using Xunit;
+
+namespace MiscForms.Tests
+{
+    /// <summary>
+    /// The wave job: a model's waves are exported to SWAN's input files through the export and
+    /// SWAN settings dialogs, SWAN's table output is imported through the import dialog, and the
+    /// settings are saved and read back.
+    /// </summary>
+    public class WaveFormsTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "misc-waves-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void WavesAreExportedToSwanAndItsResultsImported()
+        {
+            string folder = Path.Combine(root, "model"), swanFolder = Path.Combine(root, "swan");
+            Directory.CreateDirectory(swanFolder);
+            Model created = Models.New();
+            created.ISWAVE = 3;
+            Models.Save(created, folder);
+            Model model = Models.Open(folder);
+
+            Ui.OnSta(() =>
+            {
+                // The export's settings (frmWaveExportSWAN joins the build with frmWaveBcSWAN):
+                // the SWAN settings dialog edits the model's SWAN run, 24 frequency bins.
+                SwanModel settings = model.WaveModule.SwanModel;
+                settings.GetDataFromModel(model);
+                using (var dialog = new frmSWANSettings(settings))
+                {
+                    dialog.Show();
+                    Models.Set(dialog, "tNFreqBin", "24");
+                    Ui.Click(dialog, "bOK");
+                }
+                settings.TimeBegin = 0;
+                settings.TimeEnd = 1;
+                settings.TimeStep = 3;
+                settings.FilePath = swanFolder;
+                // What frmWaves does with an export the dialog accepted.
+                settings.ExportToSwan(model, 0, new IODiagnostic());
+                return 0;
+            });
+
+            SwanModel swan = model.WaveModule.SwanModel;
+            string input = File.ReadAllText(Path.Combine(swanFolder, swan.FileMaster));
+            Assert.Contains("TABLE 'LOCATIONS' NOHEAD '" + swan.FileTable + "'", input);
+            Assert.Contains(" 3 HR", input);
+            string[] points = File.ReadAllLines(Path.Combine(swanFolder, swan.FilePoints));
+            Assert.Equal(9, points.Length);
+
+            // The settings come back with the model (swan_w.ef in the model folder).
+            Model reopened = Models.Open(folder);
+            var read = new SwanModel(reopened);
+            read.GetDataFromModel(reopened);
+            Assert.Equal(3.0, read.TimeStep);
+            Assert.Equal(24, read.NFreq);
+            Assert.Equal(swanFolder, read.FilePath);
+
+            // SWAN's table at the points (here written as SWAN would): height, direction,
+            // period, length, bottom velocity, dissipation, x, y.
+            string table = Path.Combine(swanFolder, swan.FileTable);
+            File.WriteAllLines(table, points.Select((p, n) =>
+            {
+                string[] xy = p.Split(' ');
+                return string.Format("{0} 45 6 30 0.1 0 {1} {2}", 0.5 + 0.1 * n, xy[0], xy[1]);
+            }));
+
+            WaveModule wave = model.WaveModule;
+            wave.ISSTEAD = 1;
+            wave.nBlocks = 1;
+            Ui.OnSta(() =>
+            {
+                using (var import = new frmWaveImportSWAN(wave, 0))
+                {
+                    import.Show();
+                    Ui.Field<ComboBox>(import, "comboTimeMode").SelectedIndex = 0;
+                    Ui.Field<RadioButton>(import, "RadioSWANTablefile").Checked = true;
+                    Models.Set(import, "txtTableFile", table);
+                    Models.Set(import, "txtTableLocFile", Path.Combine(swanFolder, swan.FilePoints));
+                    Ui.Click(import, "Button26");
+                }
+                return 0;
+            });
+
+            Assert.Equal(2, wave.SWANGRP);
+            Assert.Equal(9, wave.nSWNLOC);
+            Cell first = model.Grid.Cell(3, 3), last = model.Grid.Cell(5, 5);
+            Assert.Equal(0.5f, wave.Height[0][first.ID - 1], 4);
+            Assert.Equal(1.3f, wave.Height[0][last.ID - 1], 4);
+            Assert.Equal(45f, wave.Direction[0][last.ID - 1]);
+            Assert.True(wave.Sxx[0][last.ID - 1] != 0);
+
+            // Saved: the master file keeps the imported waves' options.
+            wave.IFWAVE = 1;
+            Models.Save(model, folder);
+            WaveModule opened = Models.Open(folder).WaveModule;
+            Assert.Equal(1, opened.IFWAVE);
+            Assert.Equal(2, opened.SWANGRP);
+            Assert.Equal(1, opened.ISSTEAD);
+        }
+    }
+}
