@@ -428,16 +428,16 @@ namespace EVRALIX.EE
         void SetupHeatExchangeSubModelDataSource()
         {
             var data = new Dictionary<SurfaceHeatExchangeSubModel, string>();
-            data.Add(SurfaceHeatExchangeSubModel.NoHeat, Utilities.GetDescription(SurfaceHeatExchangeSubModel.NoHeat));
-            data.Add(SurfaceHeatExchangeSubModel.SurfaceHeatExchange, Utilities.GetDescription(SurfaceHeatExchangeSubModel.SurfaceHeatExchange));
-            data.Add(SurfaceHeatExchangeSubModel.Bathymetric, Utilities.GetDescription(SurfaceHeatExchangeSubModel.Bathymetric));
-            data.Add(SurfaceHeatExchangeSubModel.BedHeatExchange, Utilities.GetDescription(SurfaceHeatExchangeSubModel.BedHeatExchange));
+            data.Add(SurfaceHeatExchangeSubModel.NoAtmosphericLinkage, Utilities.GetDescription(SurfaceHeatExchangeSubModel.NoAtmosphericLinkage));
+            data.Add(SurfaceHeatExchangeSubModel.FullHeatBalanceLegacy, Utilities.GetDescription(SurfaceHeatExchangeSubModel.FullHeatBalanceLegacy));
+            data.Add(SurfaceHeatExchangeSubModel.ExternalEquilibriumTemperature, Utilities.GetDescription(SurfaceHeatExchangeSubModel.ExternalEquilibriumTemperature));
+            data.Add(SurfaceHeatExchangeSubModel.ConstantEquilibriumTempCoeff, Utilities.GetDescription(SurfaceHeatExchangeSubModel.ConstantEquilibriumTempCoeff));
             // Entries 4 and 5 exist only for this model flavour; elsewhere the combo holds indexes
             // 0 to 3, and code that tests SelectedIndex 4 or 5 simply never matches.
             if (m_model.IsEFDC_EVRALIX)
             {
-                data.Add(SurfaceHeatExchangeSubModel.RadiactiveHeatModel, Utilities.GetDescription(SurfaceHeatExchangeSubModel.RadiactiveHeatModel));
-                data.Add(SurfaceHeatExchangeSubModel.SheltertestModel, Utilities.GetDescription(SurfaceHeatExchangeSubModel.SheltertestModel));
+                data.Add(SurfaceHeatExchangeSubModel.EquilibriumTempCEQUALW2Method, Utilities.GetDescription(SurfaceHeatExchangeSubModel.EquilibriumTempCEQUALW2Method));
+                data.Add(SurfaceHeatExchangeSubModel.FullHeatBalanceWithVariableExtinctionCoeff, Utilities.GetDescription(SurfaceHeatExchangeSubModel.FullHeatBalanceWithVariableExtinctionCoeff));
             }
 
             var id = m_model.ISTOPT[2];
@@ -673,7 +673,7 @@ namespace EVRALIX.EE
             // it first only matters if the call throws.
             IsDataSeriesChangedOrIceEnabled = true;
 
-            EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<IceDataSeries>(m_parent, m_model, ref m_model.IceModule.ISER,DataSeriesType.IceBoundaryConditions,0,out IsDataSeriesChangedOrIceEnabled);
+            EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<IceDataSeries>(m_parent, m_model, ref m_model.IceModule.ISER,DataSeriesType.Ice,0,out IsDataSeriesChangedOrIceEnabled);
 
             // ISER is passed by ref and may be replaced, so its count is read afterward.
             textBoxbn.Text = m_model.IceModule.ISER.Count.ToString();
