@@ -383,7 +383,7 @@ namespace EVRALIX.EE
 			mModel.LPTModule.ISPD = chkRandomWalk.Checked ? 2 : 0;
 
 			var testValue = 0.0f;
-			testValue = ParseFlt(tprIDELT.Text, testValue);
+			testValue = Utilities.ParseFlt(tprIDELT.Text, testValue);
 
 			// A zero, negative or unparsable step leaves the previous DrifterDelta in place.
 			if (testValue > 0)
@@ -413,9 +413,9 @@ namespace EVRALIX.EE
 
 			// ParseFlt is given the current value as the fallback, so bad text keeps the existing
 			// setting.
-			mModel.LPTModule.DrifterXY = ParseFlt(txtDrifterOXY.Text, mModel.LPTModule.DrifterXY);
-			mModel.LPTModule.DrifterZ = ParseFlt(txtDrifterOZ.Text, mModel.LPTModule.DrifterZ);
-			mModel.LPTModule.DrifterSlipFactor = ParseFlt(txtDrifterOSlip.Text, mModel.LPTModule.DrifterSlipFactor);
+			mModel.LPTModule.DrifterXY = Utilities.ParseFlt(txtDrifterOXY.Text, mModel.LPTModule.DrifterXY);
+			mModel.LPTModule.DrifterZ = Utilities.ParseFlt(txtDrifterOZ.Text, mModel.LPTModule.DrifterZ);
+			mModel.LPTModule.DrifterSlipFactor = Utilities.ParseFlt(txtDrifterOSlip.Text, mModel.LPTModule.DrifterSlipFactor);
 
             // TryParse writes 0 into the field when the text does not parse.
             double.TryParse(txtOSWDA.Text, out mModel.LPTModule.OSWDA);
@@ -517,10 +517,10 @@ namespace EVRALIX.EE
 				GenOpts.Def[6] = mDrifterGrpList[mGrpIndex].GVMO.ToString();
 			}
 
-			var dlgOpts = new frmOptionView(GenOpts, null) { Tag = "DriftVars_" };
+			var dlgOpts = new frmOptionView(GenOpts, (Form)null) { Tag = "DriftVars_" };
 
 
-			SetControlCenter(this, dlgOpts);
+			Utilities.SetControlCenter(this, dlgOpts);
 
 			dlgOpts.ShowDialog(this);
 
@@ -529,12 +529,12 @@ namespace EVRALIX.EE
 			if (dlgOpts.DialogResult == DialogResult.Cancel)
 				return;
 
-			mDrifterGrpList[mGrpIndex].Density = ParseDbl(GenOpts.Def[1], mDrifterGrpList[mGrpIndex].Density);
-			mDrifterGrpList[mGrpIndex].Volume = ParseDbl(GenOpts.Def[2], mDrifterGrpList[mGrpIndex].Volume);
-			mDrifterGrpList[mGrpIndex].GRAT = ParseFlt(GenOpts.Def[3], mDrifterGrpList[mGrpIndex].GRAT);
-			mDrifterGrpList[mGrpIndex].GTEM = ParseFlt(GenOpts.Def[4], mDrifterGrpList[mGrpIndex].GTEM);
-			mDrifterGrpList[mGrpIndex].GVAP = ParseFlt(GenOpts.Def[5], mDrifterGrpList[mGrpIndex].GVAP);
-			mDrifterGrpList[mGrpIndex].GVMO = ParseFlt(GenOpts.Def[6], mDrifterGrpList[mGrpIndex].GVMO);
+			mDrifterGrpList[mGrpIndex].Density = Utilities.ParseDbl(GenOpts.Def[1], mDrifterGrpList[mGrpIndex].Density);
+			mDrifterGrpList[mGrpIndex].Volume = Utilities.ParseDbl(GenOpts.Def[2], mDrifterGrpList[mGrpIndex].Volume);
+			mDrifterGrpList[mGrpIndex].GRAT = Utilities.ParseFlt(GenOpts.Def[3], mDrifterGrpList[mGrpIndex].GRAT);
+			mDrifterGrpList[mGrpIndex].GTEM = Utilities.ParseFlt(GenOpts.Def[4], mDrifterGrpList[mGrpIndex].GTEM);
+			mDrifterGrpList[mGrpIndex].GVAP = Utilities.ParseFlt(GenOpts.Def[5], mDrifterGrpList[mGrpIndex].GVAP);
+			mDrifterGrpList[mGrpIndex].GVMO = Utilities.ParseFlt(GenOpts.Def[6], mDrifterGrpList[mGrpIndex].GVMO);
 		}
 
 		private void cboOil_SelectedIndexChanged(object sender, EventArgs e)		{
