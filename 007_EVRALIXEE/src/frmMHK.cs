@@ -1179,7 +1179,6 @@ namespace EVRALIX.EE
             // 
             // dgMHKCellSettings
             // 
-            this.dgMHKCellSettings.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dgMHKCellSettings.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgMHKCellSettings.Columns.AddRange(new DataGridViewColumn[] {
             this.colCell1,
@@ -1187,6 +1186,8 @@ namespace EVRALIX.EE
             this.colCell3,
             this.colCell4,
             this.colCell5});
+            // Set once the columns are in (Mono sizes each added column against cells its rows do not have yet).
+            this.dgMHKCellSettings.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dgMHKCellSettings.Dock = DockStyle.Fill;
             this.dgMHKCellSettings.Location = new System.Drawing.Point(2, 15);
             this.dgMHKCellSettings.Margin = new Padding(2);
