@@ -10,8 +10,9 @@ using Xunit;
 namespace MiscForms.Tests
 {
     /// <summary>
-    /// The prop wash job: ship tracks (AIS records) are imported through the ship-track dialog into
-    /// the model's prop wash ships, which are saved with the model and read back.
+    /// The prop wash job: the prop wash form turns the module on, imports ship tracks (AIS records)
+    /// through the ship-track dialog and edits a ship's details; the ships are saved with the model
+    /// and read back.
     /// </summary>
     public class PropWashFormTests : IDisposable
     {
@@ -23,7 +24,7 @@ namespace MiscForms.Tests
         }
 
         [Fact]
-        public void ShipTracksAreImportedSavedAndReadBack()
+        public void ShipTracksAreImportedEditedSavedAndReadBack()
         {
             Models.Save(Models.New(), root);
             Model model = Models.Open(root);
@@ -38,42 +39,61 @@ namespace MiscForms.Tests
 
             Ui.OnSta(() =>
             {
-                using (var form = new frmImportPropWashTracks(model))
+                using (var form = new frmPropWash(model, null))
+                using (new DialogAnswer(f =>
+                {
+                    if (f is frmImportPropWashTracks)
+                    {
+                        typeof(frmImportPropWashTracks).GetField("import_file", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, records);
+                        Ui.Field<NumericUpDown>(f, "uiFirstRow").Value = 1;
+                        Ui.Field<NumericUpDown>(f, "uiMMSIColumn").Value = 1;
+                        Ui.Field<NumericUpDown>(f, "uiUTCColumn").Value = 2;
+                        Ui.Field<NumericUpDown>(f, "uiXColumn").Value = 3;
+                        Ui.Field<NumericUpDown>(f, "uiYColumn").Value = 4;
+                        Ui.Field<NumericUpDown>(f, "uiSpeedColumn").Value = 5;
+                        Ui.Field<RadioButton>(f, "rdoMeters").Checked = true;
+                        Models.Set(f, "txtSpeedFactor", "0.5");
+                        Models.Set(f, "txtBaseDate", "2026-01-01 00:00");
+                        Ui.Click(f, "btnOK");
+                        f.DialogResult = DialogResult.OK;
+                    }
+                    else
+                        f.Close();
+                }))
                 {
                     form.Show();
-                    typeof(frmImportPropWashTracks).GetField("import_file", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, records);
-                    Ui.Field<NumericUpDown>(form, "uiFirstRow").Value = 1;
-                    Ui.Field<NumericUpDown>(form, "uiMMSIColumn").Value = 1;
-                    Ui.Field<NumericUpDown>(form, "uiUTCColumn").Value = 2;
-                    Ui.Field<NumericUpDown>(form, "uiXColumn").Value = 3;
-                    Ui.Field<NumericUpDown>(form, "uiYColumn").Value = 4;
-                    Ui.Field<NumericUpDown>(form, "uiSpeedColumn").Value = 5;
-                    Ui.Field<RadioButton>(form, "rdoMeters").Checked = true;
-                    Models.Set(form, "txtSpeedFactor", "0.5");
-                    Models.Set(form, "txtBaseDate", "2026-01-01 00:00");
-                    Ui.Click(form, "btnOK");
+                    Ui.Field<CheckBox>(form, "chkActivatePropWash").Checked = true;
+                    Ui.Click(form, "button3");
+                    var list = Ui.Field<ListBox>(form, "lstShips");
+                    Assert.Equal(2, list.Items.Count);
+                    list.SelectedIndex = list.Items.Cast<ShipInfo>().ToList().FindIndex(s => s.mmsi == 366999001);
+                    Models.Set(form, "txtShipName", "Harbor Tug");
+                    Models.Set(form, "txtPropDiam", "2.5");
+                    Ui.Click(form, "button1");
                 }
                 return 0;
             });
 
-            Assert.True(model.IsPropWashOn);
+            Assert.Equal(2, model.ISPROPWASH);
             Assert.Equal(2, model.PropWash.Ships.Count);
             ShipInfo ship = model.PropWash.Ships.Single(s => s.mmsi == 366999001);
+            Assert.Equal("Harbor Tug", ship.name);
+            Assert.Equal(2.5f, ship.prop_diam);
             var points = ship.Tracks.Single().track;
             // Sorted by time, in days from the base date, speeds scaled.
             Assert.Equal(new[] { 0.25, 0.5 }, points.Select(p => Math.Round(p.t, 6)));
             Assert.Equal(320, points[0].x);
             Assert.Equal(4f, points[0].s);
 
-            // The prop wash form's OK hands the ships to the model's tracks, then the model is saved.
-            model.PropWash.UpdateShips(model.PropWash.Ships);
             Models.Save(model, root);
             var read = new PropWashModel(model);
             read.LoadFromFile(Path.Combine(root, Constants.Default_Tracks_Filename));
             Assert.Equal(2, read.Ships.Count);
-            var readPoints = read.Ships.Single(s => s.mmsi == 366999001).Tracks.Single().track;
-            Assert.Equal(0.5, readPoints[1].t, 6);
-            Assert.Equal(450, readPoints[1].y);
+            ShipInfo readShip = read.Ships.Single(s => s.mmsi == 366999001);
+            Assert.Equal("Harbor Tug", readShip.name);
+            Assert.Equal(2.5f, readShip.prop_diam);
+            Assert.Equal(0.5, readShip.Tracks.Single().track[1].t, 6);
+            Assert.Equal(450, readShip.Tracks.Single().track[1].y);
         }
     }
 }
