@@ -116,7 +116,8 @@ namespace EVRALIX.EE
 				{
 					try
 					{
-						Process.Start(text);
+						// Through the command processor stand-in where Windows does not run the batch itself.
+						RunFiles.Start(text);
 					}
 					catch
 					{
