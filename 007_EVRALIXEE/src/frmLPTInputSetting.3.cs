@@ -10,7 +10,7 @@ namespace EVRALIX.EE
         /// </summary>
         private bool IsInSelectedGroup(EVRALIX.EFDC.DrifterPosition a)
         {
-            return a.Group == Gl1pyC8L0P5.SelectedIndex + 1;
+            return a.Group == cmbOil.SelectedIndex + 1;
         }
 
         private sealed class GroupExcluder
