@@ -235,7 +235,8 @@ namespace EVRALIX.EFDC
 
       WriteCellMap(model, Path.Combine(strPath, model.GridFile), diag, fileFormat);
       WriteCellBoundaryMap(model, Path.Combine(strPath, "MBC.inp"), diag, fileFormat);
-      WriteTransitGridLXY(model.HydroModule.ISVEG, Path.Combine(strPath, model.OBCDynamicOut), diag, fileFormat);
+      // The class column also carries the MHK cells (above 90), by which the open turns MHK on.
+      WriteTransitGridLXY(model.IsMHKOn ? 1 : model.HydroModule.ISVEG, Path.Combine(strPath, model.OBCDynamicOut), diag, fileFormat);
       WriteCORNERS_INP(Path.Combine(strPath, model.RSTIFile), diag, fileFormat);
       WriteCELLS_INP(Path.Combine(strPath, model.CellFile), diag, fileFormat);
 

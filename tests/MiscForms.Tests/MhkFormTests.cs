@@ -65,18 +65,17 @@ namespace MiscForms.Tests
             Assert.Equal(9, model.MHK.Cells.Count);
             Assert.Equal(91, model.Grid.Cell(4, 4).Veg);
 
-            // Saved: the MHK input file holds the device, read back by the module's own reader.
-            // (The model's open finds MHK cells by their class above 90 in the subdomain file,
-            // which the grid writers write only with vegetation on, so the file is read here.)
+            // Saved and opened again: the cells' class marks the MHK cells, the MHK file holds the device.
             Models.Save(model, root);
-            var read = new MHKModule(model);
-            read.ReadFromFile(Path.Combine(root, Constants.FILE_MHK));
-            MHKDevice device = Assert.Single(read.Devices);
+            Model opened = Models.Open(root);
+            Assert.True(opened.IsMHKOn);
+            Assert.Equal(91, opened.Grid.Cell(4, 4).Veg);
+            MHKDevice device = Assert.Single(opened.MHK.Devices);
             Assert.Equal("TurbineA", device.ID.Trim());
             Assert.Equal(4.5f, device.WIDTHMHK);
             Assert.Equal(0.8f, device.CTMHK);
             Assert.Equal(0.5f, device.VMinCut);
-            Assert.Equal(1.25f, read.BetaP);
+            Assert.Equal(1.25f, opened.MHK.BetaP);
         }
     }
 }
