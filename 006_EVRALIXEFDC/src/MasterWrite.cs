@@ -206,6 +206,9 @@ namespace EVRALIX.EFDC
             // The open boundaries: their cell counts and cells on the south, west, east and north
             // sides.
             { "C16", "C16" }, { "C18", "C18" }, { "C19", "C19" }, { "C20", "C20" }, { "C21", "C21" },
+            // The temperature and concentration boundary counts (BSC, TEMO, HEQT, the decay rate,
+            // NCBS..NCBN).
+            { "C46B", "C46" },
         };
 
         /// <summary>
@@ -234,6 +237,8 @@ namespace EVRALIX.EFDC
                 label += " " + Constants.EE2002Comment;
             else if (card == "C16") // the counts line carries NPFORT
                 label += " " + Constants.HarmonicMultipleFrequenciesComment;
+            else if (card == "C46B" && (fileFormat == Constants.InputFormat.EEMS85 || model.IsEFDC_GVC)) // with ISBEDTEMI and KBH
+                label += " C46B";
             else if (card == "C38") // the morphology line starts with a step count, or a step and a start time
                 label += model.IsEFDC_GVC ? " DSJBedBM" : " FTZCS";
             else if (card == "C41") // resuspension with IWRSPB and the hiding columns

@@ -69,6 +69,8 @@ namespace Model.Tests
             model.RunTitle = "Model tests run";
             model.Timing.NTC = 5;
             model.Timing.TBEGIN = 2.5;
+            model.TEMO = 12.5;
+            model.HEQT = 0.3;
             // An open boundary on the west side, two cells.
             var west = new BoundaryGroup(model, 1) { Name = "West sea", Type = BoundaryType.West };
             foreach (int row in new[] { 3, 4 })
@@ -127,6 +129,8 @@ namespace Model.Tests
             Assert.Equal(expected.Timing.TBEGIN, actual.Timing.TBEGIN, 4);
             Assert.Equal(expected.IsEFDC_EVRALIX, actual.IsEFDC_EVRALIX);
             Assert.Equal(expected.IsEFDC_GVC, actual.IsEFDC_GVC);
+            Assert.Equal(expected.TEMO, actual.TEMO, 4);
+            Assert.Equal(expected.HEQT, actual.HEQT, 4);
             Assert.Equal(expected.NPBW, actual.NPBW);
             BoundaryGroup west = actual.BcGroupLevel.Single();
             Assert.Equal("West sea", west.Name);
