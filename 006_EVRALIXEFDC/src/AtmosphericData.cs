@@ -133,7 +133,7 @@ namespace EVRALIX.EFDC
     public static void ReadFromFile(ref Model model, List<AtmosphericDataSeries> Data, string filePath, IODiagnostic diag, int nser = -1)
     {
       float EFDCVersion = 0;
-      filePath = EFDC_Data.CheckFilePath(filePath, "inp");
+      filePath = EFDC_Data.CheckFilePath(filePath, Constants.AtmosphericFilename); // the file the writer writes (ASER.INP)
       if (!File.Exists(filePath))
       {
         Console.WriteLine("File not found: ", filePath);
@@ -443,7 +443,7 @@ namespace EVRALIX.EFDC
       try
       {
         // The path is lowercased and any existing file is overwritten.
-        using (StreamWriter sw = new StreamWriter(filePath.ToLower(), false))
+        using (StreamWriter sw = new StreamWriter(filePath /* not lower-cased: on Linux names differ by case */, false))
         {
           string hdr = Utilities.TrimCRLF(FileHeader(model, format));
           sw.WriteLine(hdr);

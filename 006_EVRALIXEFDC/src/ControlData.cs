@@ -191,7 +191,7 @@ namespace EVRALIX.EFDC
                 // The path is lower-cased before the file is opened. This does not matter on
                 // case-insensitive Windows file systems, but it would matter on a case-sensitive
                 // one.
-                using (StreamWriter fo = new StreamWriter(filePath.ToLower()))
+                using (StreamWriter fo = new StreamWriter(filePath /* not lower-cased: on Linux names differ by case */))
                 {
                     string strH = Utilities.TrimCRLF(FileHeader(model, format));
                     fo.WriteLine(strH);
@@ -390,7 +390,7 @@ namespace EVRALIX.EFDC
 
             try
             {
-                using (StreamWriter fo = new StreamWriter(filePath.ToLower()))
+                using (StreamWriter fo = new StreamWriter(filePath /* not lower-cased: on Linux names differ by case */))
                 {
                     string strH = Utilities.TrimCRLF(FileHeader(model, format));
                     fo.WriteLine(strH);

@@ -106,7 +106,7 @@ namespace EVRALIX.EFDC
     /// <param name="diag"></param>
     static public void ReadFromFile(Model model, List<WindDataSeries> data, string filePath, IODiagnostic diag)
     {
-      filePath = CheckFilePath(filePath, "read");
+      filePath = CheckFilePath(filePath, Constants.WindConstant); // the file the writer writes (WSER.INP)
       if (!File.Exists(filePath))
       {
         Console.WriteLine(resReadFileError, "92127946");
@@ -292,7 +292,7 @@ namespace EVRALIX.EFDC
 
       try
       {
-        using StreamWriter sw = new StreamWriter(filePath.ToLower());
+        using StreamWriter sw = new StreamWriter(filePath /* not lower-cased: on Linux names differ by case */);
         string s = Utilities.TrimCRLF(FileHeader(model, format));
         sw.WriteLine(s);
         // The EEMS 8.5 layout has no series-format block; the other layout takes its formats from
