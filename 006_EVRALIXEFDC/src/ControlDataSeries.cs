@@ -48,7 +48,7 @@ namespace EVRALIX.EFDC
                 // index.
                 for (int n = 0; n < m_ColCnt; ++n)
                 {
-                    fo.Write(" " + Formats[n], Values[m, n]);
+                    fo.Write(" {0:" + Formats[n] + "}", Values[m, n]);
 
                 }
                 fo.WriteLine();

@@ -931,7 +931,9 @@ namespace EVRALIX.EFDC
         }
         public virtual string JulianTimeFormat()
         {
-            return "YYYY:JJJ:" + TimeFormat + ":hh:mm:ss";
+            // The writers write a row's time with it, as a composite format (it was the time's
+            // pattern "YYYY:JJJ:" + TimeFormat + ":hh:mm:ss", which wrote that text, and no time, on every row).
+            return " {0:" + TimeFormat + "}";
         }
         public virtual string ColumnHeaders(Model model)
         {

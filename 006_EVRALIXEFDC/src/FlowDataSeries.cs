@@ -143,7 +143,7 @@ namespace EVRALIX.EFDC
                     double tot = 0.0;
                     for (int c = 0; c < this.m_ColCnt; c++) tot += this.Values[r, c];
 
-                    fo.WriteLine(" " + this.Formats[0] + " ", tot);
+                    fo.WriteLine(" {0:" + this.Formats[0] + "}" + " ", tot);
                 }
             }
             else
@@ -151,7 +151,7 @@ namespace EVRALIX.EFDC
                 for (int r = 0; r < this.RowCnt; r++)
                 {
                     fo.Write(format, this.Times[r]);
-                    for (int c = 0; c < this.ColCnt; c++) fo.Write(" " + this.Formats[c] + " ", this.Values[r, c]);
+                    for (int c = 0; c < this.ColCnt; c++) fo.Write(" {0:" + this.Formats[c] + "}" + " ", this.Values[r, c]);
                     fo.WriteLine();
                 }
             }

@@ -81,7 +81,7 @@ namespace EVRALIX.EFDC
             for (int r = 0; r < this.RowCnt; r++)
             {
                 fo.Write(format, this.Times[r]);
-                for (int c = 0; c < this.ColCnt; c++) fo.Write(" " + this.Formats[c] + " ", this.Values[r, c]);
+                for (int c = 0; c < this.ColCnt; c++) fo.Write(" {0:" + this.Formats[c] + "}" + " ", this.Values[r, c]);
                 fo.WriteLine();
             }
         }

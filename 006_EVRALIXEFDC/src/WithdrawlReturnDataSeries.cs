@@ -276,7 +276,7 @@ namespace EVRALIX.EFDC
                 // weight, followed by the WT marker.
                 if (IsWeighting)
                 {
-                    fo.WriteLine(" " + Formats[0] + "  WT", Values[n, 0] / Weights[n]); // Write weighted value
+                    fo.WriteLine(" {0:" + Formats[0] + "}" + "  WT", Values[n, 0] / Weights[n]); // Write weighted value
                 }
                 else
                 {
@@ -285,31 +285,31 @@ namespace EVRALIX.EFDC
                     int a, eAct = 0;
                     for (a = 0; a < 3; a++)
                     {
-                        fo.Write(" " + Formats[a], Values[n, a]);
+                        fo.Write(" {0:" + Formats[a] + "}", Values[n, a]);
                         eAct++;
                     }
                     for (a = 0; a < Model.NDYE; a++)
                     {
-                        fo.Write(" " + Formats[eAct], Values[n, eAct]);
+                        fo.Write(" {0:" + Formats[eAct] + "}", Values[n, eAct]);
                         eAct++;
                     }
 
-                    fo.Write(" " + Formats[eAct], Values[n, eAct]);
+                    fo.Write(" {0:" + Formats[eAct] + "}", Values[n, eAct]);
                     eAct++;
 
                     for (a = 0; a < Model.NTOX; a++)
                     {
-                        fo.Write(" " + Formats[eAct], Values[n, eAct]);
+                        fo.Write(" {0:" + Formats[eAct] + "}", Values[n, eAct]);
                         eAct++;
                     }
                     for (a = 0; a < Model.NSED; a++)
                     {
-                        fo.Write(" " + Formats[eAct], Values[n, eAct]);
+                        fo.Write(" {0:" + Formats[eAct] + "}", Values[n, eAct]);
                         eAct++;
                     }
                     for (a = 0; a < Model.NSND; a++)
                     {
-                        fo.Write(" " + Formats[eAct], Values[n, eAct]);
+                        fo.Write(" {0:" + Formats[eAct] + "}", Values[n, eAct]);
                         eAct++;
                     }
 
@@ -317,7 +317,7 @@ namespace EVRALIX.EFDC
                     {
                         for (a = 0; a < 19; a++)
                         {
-                            fo.Write(" " + Formats[a], Values[n, eAct]);
+                            fo.Write(" {0:" + Formats[a] + "}", Values[n, eAct]);
                             eAct++;
                         }
 
@@ -330,7 +330,7 @@ namespace EVRALIX.EFDC
                             {
                                 // eAct advances even for inactive classes, so a column is consumed
                                 // whether or not it is written.
-                                if (phyto.Classes[a].IsActive) fo.Write(" " + Formats[a], Values[n, eAct]);
+                                if (phyto.Classes[a].IsActive) fo.Write(" {0:" + Formats[a] + "}", Values[n, eAct]);
                                 eAct++;
                             }
 
@@ -340,7 +340,7 @@ namespace EVRALIX.EFDC
                         {
                             for (a = 0; a < zoop.NZOOP; a++)
                             {
-                                fo.Write(" " + Formats[a], Values[n, eAct]);
+                                fo.Write(" {0:" + Formats[a] + "}", Values[n, eAct]);
                                 eAct++;
                             }
                         }
