@@ -15,7 +15,8 @@ namespace Plots.Tests
     /// The plot jobs of part 005 on a model the program writes, runs (the solver stand-in) and opens,
     /// as the main window's plot commands build them once their cell dialog is answered: a time series
     /// of the water level at a cell (axes, title, legend), exported as an image and as text, its layout
-    /// saved and loaded into a new plot; a vertical profile of the velocity at a cell.
+    /// saved and loaded into a new plot; a vertical profile of the velocity at a cell; a longitudinal
+    /// profile of the water level along a line.
     /// </summary>
     public class PlotJobsTests : IDisposable
     {
@@ -132,6 +133,52 @@ namespace Plots.Tests
                     // A point a layer, from the bed to the surface.
                     Assert.Equal(model.Grid.KC, profile.Points.Count);
                     Assert.True(profile.Points[0].Y < profile.Points[1].Y);
+                }
+                return true;
+            });
+        }
+
+        [Fact]
+        public void ALongitudinalProfileOfTheWaterLevelAlongALineIsPlotted()
+        {
+            string line = Path.Combine(root, "track.ldb");
+            Directory.CreateDirectory(root);
+            // West to east through the middle row of cells.
+            File.WriteAllLines(line, new[] { "L001", "2 2", "310 450", "590 450" });
+            Ui.OnSta(() =>
+            {
+                var model = ModelRuns.Run(Path.Combine(root, "lp"));
+                using (var main = Main())
+                using (var plot = new frmPlotLP(main, model, model.Manager))
+                {
+                    // As the profile dialog builds it (its track line option): the line's cells, then
+                    // the water level along them.
+                    EFDCChart chart = plot.EFDC_Chart;
+                    double length;
+                    List<Cell> cells;
+                    chart.UpdateProfile(0, 0);
+                    ChartProfile track = ChartProfile.Get_RM(model, chart, line, out length, out cells);
+                    Assert.Equal(new[] { 3, 4, 5 }, cells.Select(c => c.Col));
+                    var profile = new ChartProfile(chart, 0, model) { ViewLayer = new EFDC_Layer(1, model, model.GetParameter(Parameters.WaterElevation)) };
+                    foreach (CellProfile c in track.CellProfiles)
+                        profile.CellProfiles.Add(new CellProfile(c));
+                    chart.Profiles = new List<ChartProfile> { profile };
+                    plot.LongitudinalProfiles(model, chart, cells, model.Results.Times[12], 0, 0);
+                    plot.Show();
+                    Ui.Settle();
+
+                    EFDCSeries series = Assert.Single(chart.Series.Cast<EFDCSeries>());
+                    float[] level = model.GetParameter(Parameters.WaterElevation).GetPlanViewValues(-1, 12, new LayerOptions())[0];
+                    // A point at each cell's distance along the line with the cell's level, and the
+                    // first cell's level again at distance 0, where the axis starts.
+                    Assert.Equal(track.CellProfiles.Count + 1, series.Points.Count);
+                    Assert.Equal(0, series.Points[0].X);
+                    Assert.Equal(level[model.Grid.Cells.IndexOf(cells[0])], (float)series.Points[0].Y, 4);
+                    for (int i = 0; i < track.CellProfiles.Count; i++)
+                    {
+                        Assert.Equal(track.CellProfiles[i].RM, series.Points[i + 1].X, 4);
+                        Assert.Equal(level[model.Grid.Cells.IndexOf(track.CellProfiles[i].cell)], (float)series.Points[i + 1].Y, 4);
+                    }
                 }
                 return true;
             });
