@@ -814,7 +814,9 @@ namespace EVRALIX.EE
             // quantity to select.
             if ((object)m_station.Parameter == null)
             {
-                m_station.Parameter = m_Model.GetParameter(Parameters.Temperature);
+                // A model without the temperature module has no such quantity: the water level,
+                // which every model has, is taken then.
+                m_station.Parameter = m_Model.GetParameter(Parameters.Temperature) ?? m_Model.GetParameter(Parameters.WaterElevation);
                 m_Parameter = m_station.Parameter;
             }
 

@@ -241,19 +241,28 @@ namespace Calib.Tests
                 for (int t = 0; t < 25; t++)
                     w.WriteLine("{0:F6} {1:F6}", t / 24.0, level.GetPlanViewValues(-1, t, new LayerOptions())[0][l] + 0.1);
 
-            // The station as the calibration list keeps it: name, cell, water level (code 0), data file.
-            string list = Path.Combine(folder, "stations.ini");
-            using (var ini = new IniFile(list))
+            // The station added at the cell through the station dialog, as the calibration's add
+            // does: its name, the water level quantity, its data file, included.
+            Cell at = model.Grid.Cell(3, 3);
+            var station = new Station(1) { Type = ComparisonType.TS, Name = "CalSt1", X = at.Xc, Y = at.Yc };
+            Ui.OnSta(() =>
             {
-                ini.WriteString("CONST_TCALS (1)", "STNM", "Gauge");
-                ini.WriteInteger("CONST_TCALS (1)", "IS", 3);
-                ini.WriteInteger("CONST_TCALS (1)", "JS", 3);
-                ini.WriteInteger("CONST_TCALS (1)", "PARID", 0);
-                ini.WriteString("CONST_TCALS (1)", "IN", observed);
-            }
-            var station = new Station(1);
-            using (var ini = new IniFile(list))
-                station.ReadFromFile(model, 1, ini, ComparisonType.TS);
+                using (var dialog = new frmCalibParams(model, station, ComparisonType.TS))
+                {
+                    dialog.Show();
+                    ComboBox groups = Ui.Field<ComboBox>(dialog, "cbxQuantityGroups");
+                    groups.SelectedItem = groups.Items.Cast<KeyValuePair<Group, string>>().Single(g => g.Key == Group.WaterLevel);
+                    ComboBox quantities = Ui.Field<ComboBox>(dialog, "cbxVariable");
+                    quantities.SelectedItem = quantities.Items.Cast<EVRALIX.EFDC.Parameter.Parameter>().Single(q => q.ID == Parameters.WaterElevation);
+                    Ui.Field<TextBox>(dialog, "tStationName").Text = "Gauge";
+                    Ui.Field<TextBox>(dialog, "tDatFileName").Text = observed;
+                    Ui.Field<CheckBox>(dialog, "chkIncluded").Checked = true;
+                    Ui.Click(dialog, "btnOK");
+                }
+                return 0;
+            });
+            Assert.Equal(Parameters.WaterElevation, station.Parameter.ID);
+            Assert.Equal(observed, station.FileData);
             model.CalTS.Add(station);
 
             // Loaded and compared as the time-series calibration does, then the summary report.

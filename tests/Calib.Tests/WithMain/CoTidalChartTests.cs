@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using EVRALIX;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using Xunit;
+
+namespace Calib.Tests
+{
+    /// <summary>
+    /// The co-tidal chart job through its dialog (007 frmCoTidalChart), as the 2D view opens it; it
+    /// joins the tests when the 2D view is built.
+    /// </summary>
+    public class CoTidalChartTests
+    {
+        [Fact]
+        public void CoTidalChartMapsEachConstituentsAmplitudeAndPhase()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("cotidal");
+                var tides = new List<Constituent> { TideHarmonics.Find("M2") };
+                EFDC_Layer added = Ui.OnSta(() =>
+                {
+                    using (var view = new frmView2D())
+                    using (var dialog = new frmCoTidalChart(view, model, tides))
+                    {
+                        dialog.Show();
+                        Ui.Click(dialog, "btnOK");
+                        return (EFDC_Layer)view.Added.Single();
+                    }
+                });
+                // The volume layer holds, per cell, the fit's variance and energy, then the M2
+                // amplitude and phase (degrees).
+                float[][] maps = ((EE_Volume)added).Data;
+                Assert.Equal(4, maps.Length);
+                Assert.All(maps, m => Assert.Equal(model.Grid.LC, m.Length));
+                Assert.All(maps[2], a => Assert.True(a >= 0 && !float.IsNaN(a)));
+                Assert.All(maps[3], p => Assert.InRange(p, 0f, 360f));
+                Assert.Contains(maps[2], a => a > 0);
+            }
+        }
+    }
+}
