@@ -26,8 +26,8 @@ namespace Calib.Tests
 
         /// <summary>
         /// 3 x 3 water cells of 100 m in a 7 x 7 map, two layers, depths 1.75, 2 and 2.25 m by row
-        /// (18 m in all, 180000 m3), one day of 24 steps. Before it is saved, build may add to it
-        /// (boundary groups, series).
+        /// (18 m in all, 180000 m3), one day of 24 steps; build adds what a test needs (boundary
+        /// groups, series).
         /// </summary>
         static Model NewModel(Action<Model> build = null)
         {

@@ -21,19 +21,19 @@ namespace Calib.Tests
             {
                 Model model = jobs.RunModel("cotidal");
                 var tides = new List<Constituent> { TideHarmonics.Find("M2") };
-                EFDC_Layer added = Ui.OnSta(() =>
+                EE_Volume added = Ui.OnSta(() =>
                 {
-                    using (var view = new frmView2D())
+                    using (var view = new frmView2D(null, model.Manager))
                     using (var dialog = new frmCoTidalChart(view, model, tides))
                     {
                         dialog.Show();
                         Ui.Click(dialog, "btnOK");
-                        return (EFDC_Layer)view.Added.Single();
+                        return view.LayerManager.Layers.OfType<EE_Volume>().Single();
                     }
                 });
                 // The volume layer holds, per cell, the fit's variance and energy, then the M2
                 // amplitude and phase (degrees).
-                float[][] maps = ((EE_Volume)added).Data;
+                float[][] maps = added.Data;
                 Assert.Equal(4, maps.Length);
                 Assert.All(maps, m => Assert.Equal(model.Grid.LC, m.Length));
                 Assert.All(maps[2], a => Assert.True(a >= 0 && !float.IsNaN(a)));
