@@ -209,6 +209,8 @@ namespace EVRALIX.EFDC
             // The temperature and concentration boundary counts (BSC, TEMO, HEQT, the decay rate,
             // NCBS..NCBN).
             { "C46B", "C46" },
+            // The dye classes (the dye form's job).
+            { "C48", "C46E" },
         };
 
         /// <summary>
@@ -2608,7 +2610,9 @@ namespace EVRALIX.EFDC
                                     DyeClass dye = model.DyeModule.Classes[i];
                                     // Decay rates are stored per day and written per second,
                                     // divided by 86400.
-                                    fo.WriteLine("{0, 7} {1, 7} {2, 9:F4} {3, 9:F4} {4, 9:F4} {5, 9:F4} {6, 9:F4} {7, 7} {8, 7} {9, 9} \"{10}\"", i + 1, dye.ITYPE, (float)dye.KRATE0 / 86400, (float)dye.KRATE1 / 86400,
+                                    // The rates per second in exponent form: a rate of 0.35 per day is 4.05E-06 per second,
+                                    // which four decimals wrote as 0.
+                                    fo.WriteLine("{0, 7} {1, 7} {2, 13:E6} {3, 13:E6} {4, 9:F4} {5, 9:F4} {6, 9:F4} {7, 7} {8, 7} {9, 9} \"{10}\"", i + 1, dye.ITYPE, (float)dye.KRATE0 / 86400, (float)dye.KRATE1 / 86400,
                                              dye.TADJ, dye.TREF, dye.SETTLE, dye.ICFLAG, dye.IC, dye.UnitLabel, dye.Name);
                                 }
                             }

@@ -437,8 +437,9 @@ namespace EVRALIX.EE
             DataGridViewCell valcell = row.Cells[8];  //IC cell value
             DataGridViewCell spacecell = row.Cells[9]; // IC flag cell value
 
-            // IC 
-            if (valcell.Value != null)
+            // IC (Mono raises this while Rows.Add fills the row's cells one by one: the flag cell
+            // may still be empty)
+            if (valcell.Value != null && spacecell.Value != null)
             {
                 // A checked IC flag means the typed IC value applies, so it is echoed directly.
                 // Otherwise the spatial statistics are shown, and they are computed first if

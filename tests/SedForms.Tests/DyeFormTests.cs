@@ -1,0 +1,44 @@
+using System.Windows.Forms;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using Xunit;
+
+namespace SedForms.Tests
+{
+    // The dye job: joins the test project when 007 frmDye is in the build (it waits for
+    // frmInterpClass and EE_BoundaryDataEdit, see tests/SedForms.Tests/SedForms.Tests.csproj).
+    public partial class SedimentFormsTests
+    {
+        [Fact]
+        public void DyeClassesAreEditedSavedAndReadBack()
+        {
+            Model model = NewModel("dye", m =>
+            {
+                m.IsDyeOn = true;
+                m.NDYE = 2;
+                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
+            });
+            Assert.Equal(2, model.DyeModule.Classes.Count);
+
+            OnSta(() =>
+            {
+                using (var form = new frmDye(null, null, model))
+                {
+                    form.Show();
+                    // The second dye: its decay rate at 20 C (KRATE0) and its settling.
+                    var grid = Field<DataGridView>(form, "dgvData");
+                    grid.Rows[1].Cells[3].Value = "0.35";
+                    grid.Rows[1].Cells[7].Value = "1.5";
+                    Click(form, "btnOk");
+                }
+                return 0;
+            });
+
+            Assert.Equal(0.35f, model.DyeModule.Classes[1].KRATE0, 4);
+            Model read = SaveAndOpen(model, "dye-edited");
+            Assert.Equal(2, read.DyeModule.Classes.Count);
+            Assert.Equal(0.35f, read.DyeModule.Classes[1].KRATE0, 4);
+            Assert.Equal(1.5f, read.DyeModule.Classes[1].SETTLE, 4);
+        }
+    }
+}
