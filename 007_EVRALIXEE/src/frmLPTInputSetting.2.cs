@@ -15,17 +15,17 @@ namespace EVRALIX.EE
         {
             // The spinner runs 1..Count+1 once groups exist, matching the one-based value set at
             // the end of this method; with no groups both bounds collapse toward 0 and 1.
-            CyspaFyBRwJ.Minimum = LQNpy4bGSOx.Count > 0 ? 1 : 0;
-            CyspaFyBRwJ.Maximum = LQNpy4bGSOx.Count + 1;
-            if (OE1pyAlMvbn >= 0 && OE1pyAlMvbn < LQNpy4bGSOx.Count && LQNpy4bGSOx[OE1pyAlMvbn] != null)
+            CyspaFyBRwJ.Minimum = mDrifterGrpList.Count > 0 ? 1 : 0;
+            CyspaFyBRwJ.Maximum = mDrifterGrpList.Count + 1;
+            if (mGrpIndex >= 0 && mGrpIndex < mDrifterGrpList.Count && mDrifterGrpList[mGrpIndex] != null)
             {
                 // The flag is held true only while the checkbox is set, so its change handler can
                 // tell a programmatic load from a user click.
                 gygpy7kreBt = true;
-                eSypyqKnoh5.Checked = !LQNpy4bGSOx[OE1pyAlMvbn].IsDistributed;
+                eSypyqKnoh5.Checked = !mDrifterGrpList[mGrpIndex].IsDistributed;
                 gygpy7kreBt = false;
                 cBApyiGk6CJ.Enabled = !eSypyqKnoh5.Checked;
-                if (LQNpy4bGSOx[OE1pyAlMvbn].IsDistributed)
+                if (mDrifterGrpList[mGrpIndex].IsDistributed)
                 {
                     vg4pysRcZtX.Text = "Release by    Total Drifters";
                 }
@@ -34,13 +34,13 @@ namespace EVRALIX.EE
                     vg4pysRcZtX.Text = "Release by    Drifters/m3";
                 }
 
-                Tb7pyj0HYfp.Text = LQNpy4bGSOx[OE1pyAlMvbn].WS.ToString();
+                Tb7pyj0HYfp.Text = mDrifterGrpList[mGrpIndex].WS.ToString();
 
-                GSbpyx8nL1K.Text = LQNpy4bGSOx[OE1pyAlMvbn].Volume.ToString("0.000");
+                GSbpyx8nL1K.Text = mDrifterGrpList[mGrpIndex].Volume.ToString("0.000");
                 double mass1 = 0.0;
                 // Density times volume divided by 1000; e.g. density 900 and volume 2.5 give 2.25,
                 // shown with two decimals, while 1000 or more is shown as a whole number.
-                mass1 = LQNpy4bGSOx[OE1pyAlMvbn].Density * LQNpy4bGSOx[OE1pyAlMvbn].Volume / 1000.0;
+                mass1 = mDrifterGrpList[mGrpIndex].Density * mDrifterGrpList[mGrpIndex].Volume / 1000.0;
                 if (mass1 < 1000)
                 {
                     xhUpyBVrlpH.Text = mass1.ToString("0.00");
@@ -49,33 +49,33 @@ namespace EVRALIX.EE
                 {
                     xhUpyBVrlpH.Text = mass1.ToString("0");
                 }
-                Majpyht04Ar.Checked = LQNpy4bGSOx[OE1pyAlMvbn].BedFix;
+                Majpyht04Ar.Checked = mDrifterGrpList[mGrpIndex].BedFix;
 
-                ygOpyuFhWJH.Text = LQNpy4bGSOx[OE1pyAlMvbn].NumDrifters.ToString();
+                ygOpyuFhWJH.Text = mDrifterGrpList[mGrpIndex].NumDrifters.ToString();
 
-                whMpySGms4V.Checked = LQNpy4bGSOx[OE1pyAlMvbn].OilSpill;
-                Radio_Check(LQNpy4bGSOx[OE1pyAlMvbn].OilSpill);
-                Majpyht04Ar.Checked = LQNpy4bGSOx[OE1pyAlMvbn].BedFix;
-                Tb7pyj0HYfp.Text = LQNpy4bGSOx[OE1pyAlMvbn].WS.ToString();
+                whMpySGms4V.Checked = mDrifterGrpList[mGrpIndex].OilSpill;
+                Radio_Check(mDrifterGrpList[mGrpIndex].OilSpill);
+                Majpyht04Ar.Checked = mDrifterGrpList[mGrpIndex].BedFix;
+                Tb7pyj0HYfp.Text = mDrifterGrpList[mGrpIndex].WS.ToString();
 
-                k9fpye6GE2K.Text = LQNpy4bGSOx[OE1pyAlMvbn].PolyFile;
-                NNupyrA5GuG.Text = LQNpy4bGSOx[OE1pyAlMvbn].DayStart.ToString();
-                O7PpyWL27NJ.Text = LQNpy4bGSOx[OE1pyAlMvbn].DayEnd.ToString();
-                S7gpybF7sfN.Checked = LQNpy4bGSOx[OE1pyAlMvbn].UsePoly;
+                k9fpye6GE2K.Text = mDrifterGrpList[mGrpIndex].PolyFile;
+                NNupyrA5GuG.Text = mDrifterGrpList[mGrpIndex].DayStart.ToString();
+                O7PpyWL27NJ.Text = mDrifterGrpList[mGrpIndex].DayEnd.ToString();
+                S7gpybF7sfN.Checked = mDrifterGrpList[mGrpIndex].UsePoly;
 
-                vLWpydQtcwL.Text = LQNpy4bGSOx[OE1pyAlMvbn].DelX.ToString();
-                k2YpyI06HiJ.Text = LQNpy4bGSOx[OE1pyAlMvbn].DelY.ToString();
+                vLWpydQtcwL.Text = mDrifterGrpList[mGrpIndex].DelX.ToString();
+                k2YpyI06HiJ.Text = mDrifterGrpList[mGrpIndex].DelY.ToString();
 
                 // SEEDH 0 checks the first radio button and 1 the second; any other value leaves
                 // both unchecked.
-                u5WpywEVnTT.Checked = LQNpy4bGSOx[OE1pyAlMvbn].SEEDH == 0 ? true : false;
-                rdbpyEkvCor.Checked = LQNpy4bGSOx[OE1pyAlMvbn].SEEDH == 1 ? true : false;
+                u5WpywEVnTT.Checked = mDrifterGrpList[mGrpIndex].SEEDH == 0 ? true : false;
+                rdbpyEkvCor.Checked = mDrifterGrpList[mGrpIndex].SEEDH == 1 ? true : false;
                 // Runs after SEEDH is shown so the vertical seeding buttons and step text follow
                 // the same group.
                 Radio_Seed_Check();
                 // One-based display of the zero-based group index; it must lie within the bounds
                 // set above or the assignment throws.
-                CyspaFyBRwJ.Value = OE1pyAlMvbn + 1;
+                CyspaFyBRwJ.Value = mGrpIndex + 1;
             }
         }
 
@@ -85,25 +85,25 @@ namespace EVRALIX.EE
         /// </summary>
         private bool SetModelXY()
         {
-            if (OE1pyAlMvbn >= 0 && OE1pyAlMvbn < LQNpy4bGSOx.Count && LQNpy4bGSOx[OE1pyAlMvbn] != null)
+            if (mGrpIndex >= 0 && mGrpIndex < mDrifterGrpList.Count && mDrifterGrpList[mGrpIndex] != null)
             {
-                LQNpy4bGSOx[OE1pyAlMvbn].IsDistributed = !eSypyqKnoh5.Checked;
+                mDrifterGrpList[mGrpIndex].IsDistributed = !eSypyqKnoh5.Checked;
                 // A failed parse leaves 0 in the field, since TryParse writes the default value on
                 // failure.
-                float.TryParse(Tb7pyj0HYfp.Text, out LQNpy4bGSOx[OE1pyAlMvbn].WS);
+                float.TryParse(Tb7pyj0HYfp.Text, out mDrifterGrpList[mGrpIndex].WS);
 
-                LQNpy4bGSOx[OE1pyAlMvbn].OilSpill = whMpySGms4V.Checked ? true : false;
-                LQNpy4bGSOx[OE1pyAlMvbn].BedFix = Majpyht04Ar.Checked ? true : false;
+                mDrifterGrpList[mGrpIndex].OilSpill = whMpySGms4V.Checked ? true : false;
+                mDrifterGrpList[mGrpIndex].BedFix = Majpyht04Ar.Checked ? true : false;
 
-                LQNpy4bGSOx[OE1pyAlMvbn].PolyFile = k9fpye6GE2K.Text;
+                mDrifterGrpList[mGrpIndex].PolyFile = k9fpye6GE2K.Text;
 
-                double.TryParse(vLWpydQtcwL.Text, out LQNpy4bGSOx[OE1pyAlMvbn].DelX);
-                double.TryParse(k2YpyI06HiJ.Text, out LQNpy4bGSOx[OE1pyAlMvbn].DelY);
+                double.TryParse(vLWpydQtcwL.Text, out mDrifterGrpList[mGrpIndex].DelX);
+                double.TryParse(k2YpyI06HiJ.Text, out mDrifterGrpList[mGrpIndex].DelY);
 
-                LQNpy4bGSOx[OE1pyAlMvbn].UsePoly = S7gpybF7sfN.Checked ? true : false;
+                mDrifterGrpList[mGrpIndex].UsePoly = S7gpybF7sfN.Checked ? true : false;
 
-                if (u5WpywEVnTT.Checked) { LQNpy4bGSOx[OE1pyAlMvbn].SEEDH = 0; }
-                else { LQNpy4bGSOx[OE1pyAlMvbn].SEEDH = 1; }
+                if (u5WpywEVnTT.Checked) { mDrifterGrpList[mGrpIndex].SEEDH = 0; }
+                else { mDrifterGrpList[mGrpIndex].SEEDH = 1; }
 
                 Seed_Value();
 
@@ -157,7 +157,7 @@ namespace EVRALIX.EE
             {
                 // The old values are compared before they are overwritten below; this order is
                 // what lets the notice detect a change.
-                if (end != LQNpy4bGSOx[OE1pyAlMvbn].DayEnd || start != LQNpy4bGSOx[OE1pyAlMvbn].DayStart)
+                if (end != mDrifterGrpList[mGrpIndex].DayEnd || start != mDrifterGrpList[mGrpIndex].DayStart)
                 {
                     System.Windows.MessageBox.Show("The time you set in Run Control will be displayed in the model");
                 }
@@ -165,8 +165,8 @@ namespace EVRALIX.EE
 
             }
 
-            LQNpy4bGSOx[OE1pyAlMvbn].DayStart = start;
-            LQNpy4bGSOx[OE1pyAlMvbn].DayEnd = end;
+            mDrifterGrpList[mGrpIndex].DayStart = start;
+            mDrifterGrpList[mGrpIndex].DayEnd = end;
             return true;
         }
 
@@ -178,21 +178,21 @@ namespace EVRALIX.EE
         /// </summary>
         private void Radio_Seed_Check()
         {
-            if (Gl1pyC8L0P5.SelectedIndex == -1)
+            if (cmbOil.SelectedIndex == -1)
             {
                 return;
             }
             // Each Tag must hold a whole number that fits a 16-bit integer, or the conversion
             // throws.
             int irdb = Convert.ToInt16(maHpa71eHC7.Tag);
-            maHpa71eHC7.Checked = irdb == LQNpy4bGSOx[OE1pyAlMvbn].SEEDV;
+            maHpa71eHC7.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
             irdb = Convert.ToInt16(IPXpaZUmOk9.Tag);
-            IPXpaZUmOk9.Checked = irdb == LQNpy4bGSOx[OE1pyAlMvbn].SEEDV;
+            IPXpaZUmOk9.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
             irdb = Convert.ToInt16(mAepaARVvnD.Tag);
-            mAepaARVvnD.Checked = irdb == LQNpy4bGSOx[OE1pyAlMvbn].SEEDV;
+            mAepaARVvnD.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
             irdb = Convert.ToInt16(n46payUuOXq.Tag);
-            n46payUuOXq.Checked = irdb == LQNpy4bGSOx[OE1pyAlMvbn].SEEDV;
-            J60pa46PCCa.Text = LQNpy4bGSOx[OE1pyAlMvbn].SeedD.ToString();
+            n46payUuOXq.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
+            J60pa46PCCa.Text = mDrifterGrpList[mGrpIndex].SeedD.ToString();
         }
 
         /// <summary>
@@ -201,19 +201,19 @@ namespace EVRALIX.EE
         /// </summary>
         private void Seed_Value()
         {
-            if (Gl1pyC8L0P5.SelectedIndex == -1)
+            if (cmbOil.SelectedIndex == -1)
             {
                 return;
             }
             int irdb = Convert.ToInt16(maHpa71eHC7.Tag);
-            if (maHpa71eHC7.Checked) LQNpy4bGSOx[OE1pyAlMvbn].SEEDV = irdb;
+            if (maHpa71eHC7.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
             irdb = Convert.ToInt16(IPXpaZUmOk9.Tag);
-            if (IPXpaZUmOk9.Checked) LQNpy4bGSOx[OE1pyAlMvbn].SEEDV = irdb;
+            if (IPXpaZUmOk9.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
             irdb = Convert.ToInt16(mAepaARVvnD.Tag);
-            if (mAepaARVvnD.Checked) LQNpy4bGSOx[OE1pyAlMvbn].SEEDV = irdb;
+            if (mAepaARVvnD.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
             irdb = Convert.ToInt16(n46payUuOXq.Tag);
-            if (n46payUuOXq.Checked) LQNpy4bGSOx[OE1pyAlMvbn].SEEDV = irdb;
-            double.TryParse(J60pa46PCCa.Text, out LQNpy4bGSOx[OE1pyAlMvbn].SeedD);
+            if (n46payUuOXq.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
+            double.TryParse(J60pa46PCCa.Text, out mDrifterGrpList[mGrpIndex].SeedD);
         }
 
         private void Usepoly_CheckedChanged(object sender, EventArgs e)
@@ -230,10 +230,10 @@ namespace EVRALIX.EE
 
             // Polygon seeding disables the manual extent fields and shows the polygon control
             // instead.
-            p52py1EwXOt.Enabled = !S7gpybF7sfN.Checked;
-            KrKpytEY13s.Enabled = !S7gpybF7sfN.Checked;
-            SmppyyZKUvb.Enabled = !S7gpybF7sfN.Checked;
-            G0EpyK4jS3u.Enabled = !S7gpybF7sfN.Checked;
+            txtMaxX.Enabled = !S7gpybF7sfN.Checked;
+            txtMaxY.Enabled = !S7gpybF7sfN.Checked;
+            txtMinX.Enabled = !S7gpybF7sfN.Checked;
+            txtMinY.Enabled = !S7gpybF7sfN.Checked;
             Pvlpyaqv4No.Enabled = !S7gpybF7sfN.Checked;
             zbppy6ApH9h.Visible = S7gpybF7sfN.Checked;
         }
@@ -248,20 +248,20 @@ namespace EVRALIX.EE
         private void BtnReleasePoint_Click(object sender, EventArgs e)
         {
             // A negative minimum X means no drifter extent is set yet, so the grid extent is used.
-            if (GDmpypcJcJV.LPTModule.DrifterXMin < 0)
+            if (mModel.LPTModule.DrifterXMin < 0)
             {
-                GDmpypcJcJV.LPTModule.DrifterXMin = GDmpypcJcJV.Grid.Xmin;
-                GDmpypcJcJV.LPTModule.DrifterYMin = GDmpypcJcJV.Grid.Ymin;
-                GDmpypcJcJV.LPTModule.DrifterXMax = GDmpypcJcJV.Grid.Xmax;
-                GDmpypcJcJV.LPTModule.DrifterYMax = GDmpypcJcJV.Grid.Ymax;
+                mModel.LPTModule.DrifterXMin = mModel.Grid.Xmin;
+                mModel.LPTModule.DrifterYMin = mModel.Grid.Ymin;
+                mModel.LPTModule.DrifterXMax = mModel.Grid.Xmax;
+                mModel.LPTModule.DrifterYMax = mModel.Grid.Ymax;
             }
 
             // The text boxes are always filled from the grid extent, even when a drifter extent
             // already exists.
-            p52py1EwXOt.Text = GDmpypcJcJV.Grid.Xmax.ToString();
-            SmppyyZKUvb.Text = GDmpypcJcJV.Grid.Xmin.ToString();
-            KrKpytEY13s.Text = GDmpypcJcJV.Grid.Ymax.ToString();
-            G0EpyK4jS3u.Text = GDmpypcJcJV.Grid.Ymin.ToString();
+            txtMaxX.Text = mModel.Grid.Xmax.ToString();
+            txtMinX.Text = mModel.Grid.Xmin.ToString();
+            txtMaxY.Text = mModel.Grid.Ymax.ToString();
+            txtMinY.Text = mModel.Grid.Ymin.ToString();
         }
 
         private void rdbMainChannel_CheckedChanged(object sender, EventArgs e)
@@ -310,10 +310,10 @@ namespace EVRALIX.EE
                 xPNpaPBGMXw.Text = "Fraction Of Total Flow:";
                 // Time values are divided by 3600, turning seconds into hours, e.g. 7200 shows as
                 // 2.
-                if (GDmpypcJcJV.LPTModule.DrifterDIFOP != 0)
+                if (mModel.LPTModule.DrifterDIFOP != 0)
                 {
-                    nkMpalaS7as.Text = ((GDmpypcJcJV.LPTModule.DrifterPgroupDIT) / 3600.0).ToString();
-                    pIZpaUyTa6U.Text = (GDmpypcJcJV.LPTModule.DrifterPcurrentDIT / 3600.0).ToString();
+                    nkMpalaS7as.Text = ((mModel.LPTModule.DrifterPgroupDIT) / 3600.0).ToString();
+                    pIZpaUyTa6U.Text = (mModel.LPTModule.DrifterPcurrentDIT / 3600.0).ToString();
                 }
             }
             TrackLogs.InsertCode(81001, "");
@@ -335,11 +335,11 @@ namespace EVRALIX.EE
         /// </summary>
         private void SaveDrifterSetting()
         {
-            if (Gl1pyC8L0P5.SelectedIndex == -1)
+            if (cmbOil.SelectedIndex == -1)
             {
                 return;
             }
-            EEDrifterGroup cGroup = LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex];
+            EEDrifterGroup cGroup = mDrifterGrpList[cmbOil.SelectedIndex];
             double.TryParse(NNupyrA5GuG.Text, out cGroup.DayStart);
             double.TryParse(O7PpyWL27NJ.Text, out cGroup.DayEnd);
             float.TryParse(Tb7pyj0HYfp.Text, out cGroup.WS);
@@ -351,20 +351,20 @@ namespace EVRALIX.EE
         {
             // The current edits are saved before the new group takes the selection.
             SaveDrifterSetting();
-            EEDrifterGroup cGroup = new EEDrifterGroup(GDmpypcJcJV, 1);
-            cGroup.ID = Microsoft.VisualBasic.Interaction.InputBox("Please type the group name:", "Add Group", "Drifter Group" + (LQNpy4bGSOx.Count + 1).ToString(), -1, -1);
+            EEDrifterGroup cGroup = new EEDrifterGroup(mModel, 1);
+            cGroup.ID = Microsoft.VisualBasic.Interaction.InputBox("Please type the group name:", "Add Group", "Drifter Group" + (mDrifterGrpList.Count + 1).ToString(), -1, -1);
             // An empty name, which InputBox returns on Cancel, aborts the add with nothing
             // created.
             if (cGroup.ID == "")
             {
                 return;
             }
-            LQNpy4bGSOx.Add(cGroup);
-            CyspaFyBRwJ.Minimum = LQNpy4bGSOx.Count > 0 ? 1 : 0;
-            CyspaFyBRwJ.Maximum = LQNpy4bGSOx.Count + 1;
+            mDrifterGrpList.Add(cGroup);
+            CyspaFyBRwJ.Minimum = mDrifterGrpList.Count > 0 ? 1 : 0;
+            CyspaFyBRwJ.Maximum = mDrifterGrpList.Count + 1;
             // The list is rebound to a fresh BindingSource so it shows the added group.
-            this.Gl1pyC8L0P5.DataSource = new BindingSource(LQNpy4bGSOx, null);
-            Gl1pyC8L0P5.SelectedIndex = LQNpy4bGSOx.Count - 1;
+            this.cmbOil.DataSource = new BindingSource(mDrifterGrpList, null);
+            cmbOil.SelectedIndex = mDrifterGrpList.Count - 1;
         }
 
         private void btnRemove_Click(object sender, EventArgs e)
@@ -376,8 +376,8 @@ namespace EVRALIX.EE
 
             // Drifter positions of the removed group are dropped first so the oil totals below are
             // recounted without them.
-            A8tpyDyaR7e.RemoveAll(delegate(DrifterPosition x) { return x.Index == OE1pyAlMvbn; });
-            EVRALIX.EFDC.LPTModule.Drifter_Group_Count(A8tpyDyaR7e, LQNpy4bGSOx, LQNpy4bGSOx.Count, ref GDmpypcJcJV.LPTModule.OilTotalVolume, ref GDmpypcJcJV.LPTModule.OilTotalMass);
+            mDrifters.RemoveAll(delegate(DrifterPosition x) { return x.Index == mGrpIndex; });
+            EVRALIX.EFDC.LPTModule.Drifter_Group_Count(mDrifters, mDrifterGrpList, mDrifterGrpList.Count, ref mModel.LPTModule.OilTotalVolume, ref mModel.LPTModule.OilTotalMass);
             // The polygon path is restored after removal, which would otherwise replace the text
             // box content.
             string path = k9fpye6GE2K.Text;
@@ -393,8 +393,8 @@ namespace EVRALIX.EE
             }
             // Every drifter position is cleared before the totals are recounted, so the oil volume
             // and mass reflect no drifters.
-            A8tpyDyaR7e.Clear();
-            EVRALIX.EFDC.LPTModule.Drifter_Group_Count(A8tpyDyaR7e, LQNpy4bGSOx, LQNpy4bGSOx.Count, ref GDmpypcJcJV.LPTModule.OilTotalVolume, ref GDmpypcJcJV.LPTModule.OilTotalMass);
+            mDrifters.Clear();
+            EVRALIX.EFDC.LPTModule.Drifter_Group_Count(mDrifters, mDrifterGrpList, mDrifterGrpList.Count, ref mModel.LPTModule.OilTotalVolume, ref mModel.LPTModule.OilTotalMass);
             btn_remove_Click(sender, e);
         }
     }

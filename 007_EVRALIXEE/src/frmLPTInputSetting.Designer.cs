@@ -34,17 +34,17 @@ namespace EVRALIX.EE
 			}
 			if (Act_Program.DemoLevel == 1)
 			{
-				if (num_drifters + A8tpyDyaR7e.Count > 10)
+				if (num_drifters + mDrifters.Count > 10)
 				{
 					System.Windows.MessageBox.Show("The free version is limited to 10 drifters.  Please use serial #accession.");
 					return;
 				}
 			}
 
-			double.TryParse(p52py1EwXOt.Text, out GDmpypcJcJV.LPTModule.DrifterXMax);
-			double.TryParse(SmppyyZKUvb.Text, out GDmpypcJcJV.LPTModule.DrifterXMin);
-			double.TryParse(KrKpytEY13s.Text, out GDmpypcJcJV.LPTModule.DrifterYMax);
-			double.TryParse(G0EpyK4jS3u.Text, out GDmpypcJcJV.LPTModule.DrifterYMin);
+			double.TryParse(txtMaxX.Text, out mModel.LPTModule.DrifterXMax);
+			double.TryParse(txtMinX.Text, out mModel.LPTModule.DrifterXMin);
+			double.TryParse(txtMaxY.Text, out mModel.LPTModule.DrifterYMax);
+			double.TryParse(txtMinY.Text, out mModel.LPTModule.DrifterYMin);
 			if (num_drifters < 1)
 				return;
 
@@ -82,17 +82,17 @@ namespace EVRALIX.EE
 				GetCenter(polygons, center);
 			}
 
-			if (GDmpypcJcJV.LPTModule.DrifterXMax < GDmpypcJcJV.LPTModule.DrifterXMin)
+			if (mModel.LPTModule.DrifterXMax < mModel.LPTModule.DrifterXMin)
 			{
-				diff = GDmpypcJcJV.LPTModule.DrifterXMax;
-				GDmpypcJcJV.LPTModule.DrifterXMax = GDmpypcJcJV.LPTModule.DrifterXMin;
-				GDmpypcJcJV.LPTModule.DrifterXMin = diff;
+				diff = mModel.LPTModule.DrifterXMax;
+				mModel.LPTModule.DrifterXMax = mModel.LPTModule.DrifterXMin;
+				mModel.LPTModule.DrifterXMin = diff;
 			}
-			if (GDmpypcJcJV.LPTModule.DrifterYMax < GDmpypcJcJV.LPTModule.DrifterYMin)
+			if (mModel.LPTModule.DrifterYMax < mModel.LPTModule.DrifterYMin)
 			{
-				diff = GDmpypcJcJV.LPTModule.DrifterYMax;
-				GDmpypcJcJV.LPTModule.DrifterYMax = GDmpypcJcJV.LPTModule.DrifterYMin;
-				GDmpypcJcJV.LPTModule.DrifterYMin = diff;
+				diff = mModel.LPTModule.DrifterYMax;
+				mModel.LPTModule.DrifterYMax = mModel.LPTModule.DrifterYMin;
+				mModel.LPTModule.DrifterYMin = diff;
 			}
 
 			float.TryParse(vLWpydQtcwL.Text, out xRande);
@@ -126,10 +126,10 @@ namespace EVRALIX.EE
 					}
 				}
 
-				SmppyyZKUvb.Text = xMin.ToString();
-				p52py1EwXOt.Text = xMax.ToString();
-				G0EpyK4jS3u.Text = yMin.ToString();
-				KrKpytEY13s.Text = yMax.ToString();
+				txtMinX.Text = xMin.ToString();
+				txtMaxX.Text = xMax.ToString();
+				txtMinY.Text = yMin.ToString();
+				txtMaxY.Text = yMax.ToString();
 				if (u5WpywEVnTT.Checked)
 				{
 					center.X = (xMin + xMax) / 2;
@@ -147,24 +147,24 @@ namespace EVRALIX.EE
 					center.X = (xMin + xMax) / 2;
 					center.Y = (yMin + yMax) / 2;
 				}
-				GDmpypcJcJV.LPTModule.DrifterXMin = xMin;
-				GDmpypcJcJV.LPTModule.DrifterXMax = xMax;
-				GDmpypcJcJV.LPTModule.DrifterYMin = yMin;
-				GDmpypcJcJV.LPTModule.DrifterYMax = yMax;
+				mModel.LPTModule.DrifterXMin = xMin;
+				mModel.LPTModule.DrifterXMax = xMax;
+				mModel.LPTModule.DrifterYMin = yMin;
+				mModel.LPTModule.DrifterYMax = yMax;
 			}
 			else
 			{
 				if (!u5WpywEVnTT.Checked)
 				{
-					xRande = (float)(GDmpypcJcJV.LPTModule.DrifterXMax - GDmpypcJcJV.LPTModule.DrifterXMin) / 2;
-					yRande = (float)(GDmpypcJcJV.LPTModule.DrifterYMax - GDmpypcJcJV.LPTModule.DrifterYMin) / 2;
+					xRande = (float)(mModel.LPTModule.DrifterXMax - mModel.LPTModule.DrifterXMin) / 2;
+					yRande = (float)(mModel.LPTModule.DrifterYMax - mModel.LPTModule.DrifterYMin) / 2;
 					if (xRande == 0 || yRande == 0)
 					{
 						System.Windows.MessageBox.Show("Drifter release region is 0 by 0 meteres.  Please revise.");
 						return;
 					}
-					center.X = (GDmpypcJcJV.LPTModule.DrifterXMax + GDmpypcJcJV.LPTModule.DrifterXMin) / 2;
-					center.Y = (GDmpypcJcJV.LPTModule.DrifterYMax + GDmpypcJcJV.LPTModule.DrifterYMin) / 2;
+					center.X = (mModel.LPTModule.DrifterXMax + mModel.LPTModule.DrifterXMin) / 2;
+					center.Y = (mModel.LPTModule.DrifterYMax + mModel.LPTModule.DrifterYMin) / 2;
 				}
 			}
 
@@ -174,7 +174,7 @@ namespace EVRALIX.EE
 			{
 				drifter_z = Utilities.ParseFlt(J60pa46PCCa.Text, drifter_z);
 			}
-			float x = (float)(GDmpypcJcJV.LPTModule.DrifterXMin - xRande), y = (float)(GDmpypcJcJV.LPTModule.DrifterYMin - yRande);
+			float x = (float)(mModel.LPTModule.DrifterXMin - xRande), y = (float)(mModel.LPTModule.DrifterYMin - yRande);
 			int num_rand = 0;
 			bool ptIn = false, zIn = false;
 			IODiagnostic theLog;
@@ -186,7 +186,7 @@ namespace EVRALIX.EE
 			theLog = new IODiagnostic(this.jxOpawBjqlq, R2dpaIrKLgw, pTspadWGgoP.ProgressBar);
 			rand = new Random();
 			rand2 = new Random();
-			drifter = new DrifterPosition(GDmpypcJcJV, 2);
+			drifter = new DrifterPosition(mModel, 2);
 			theLog.Reset(0);
 			Utilities.isEscape = false;
 			do
@@ -219,7 +219,7 @@ namespace EVRALIX.EE
 				Cell cell = null;
 				ptIn = false;
 				// For all cells
-				foreach (Cell pCell in GDmpypcJcJV.Grid.Cells)
+				foreach (Cell pCell in mModel.Grid.Cells)
 				{
 					if (pCell != null && pCell.Contains(x, y, false))
 					{
@@ -242,7 +242,7 @@ namespace EVRALIX.EE
 							}
 						}
 					}
-					else if (x < GDmpypcJcJV.LPTModule.DrifterXMax && x > GDmpypcJcJV.LPTModule.DrifterXMin && y < GDmpypcJcJV.LPTModule.DrifterYMax && y > GDmpypcJcJV.LPTModule.DrifterYMin)
+					else if (x < mModel.LPTModule.DrifterXMax && x > mModel.LPTModule.DrifterXMin && y < mModel.LPTModule.DrifterYMax && y > mModel.LPTModule.DrifterYMin)
 					{
 						ptIn = true;
 					}
@@ -250,7 +250,7 @@ namespace EVRALIX.EE
 
 				if (ptIn && cell != null)
 				{
-					drifter = new DrifterPosition(GDmpypcJcJV, 2);
+					drifter = new DrifterPosition(mModel, 2);
 					drifter.X[0] = x;
 					drifter.Y[0] = y;
 					drifter.L[0] = cell.ID;
@@ -275,7 +275,7 @@ namespace EVRALIX.EE
 						}
 						if (ptIn)
 						{
-							if (!GDmpypcJcJV.LPTModule.GetEFDCIndex(x, y, ref cell))
+							if (!mModel.LPTModule.GetEFDCIndex(x, y, ref cell))
 							{
 								drifter.Z[0] = -999;
 							}
@@ -287,7 +287,7 @@ namespace EVRALIX.EE
 					}
 					else
 					{
-						GDmpypcJcJV.LPTModule.GetEFDCIndex(x, y, ref cell);
+						mModel.LPTModule.GetEFDCIndex(x, y, ref cell);
 						if (drifter_z < cell.Depth + cell.BELV && drifter_z > cell.BELV)
 						{
 							drifter.Z[0] = drifter_z;
@@ -308,12 +308,12 @@ namespace EVRALIX.EE
 						System.Windows.MessageBox.Show("Drifter release region is 0 by 0 meteres.  Please revise.");
 						return;
 					}
-					if (u5WpywEVnTT.Checked && x > GDmpypcJcJV.LPTModule.DrifterXMax)	//uniform distribution
+					if (u5WpywEVnTT.Checked && x > mModel.LPTModule.DrifterXMax)	//uniform distribution
 					{
-						x = (float)(GDmpypcJcJV.LPTModule.DrifterXMin - xRande);
+						x = (float)(mModel.LPTModule.DrifterXMin - xRande);
 						y += yRande;
 						theLog.Text = "Generating Drifters..." + string.Format("{0:G4}", y);
-						if (y > GDmpypcJcJV.LPTModule.DrifterYMax)
+						if (y > mModel.LPTModule.DrifterYMax)
 						{
 							break;
 						}
@@ -322,21 +322,21 @@ namespace EVRALIX.EE
 
 				if (ptIn & zIn)
 				{
-					drifter.Group = Gl1pyC8L0P5.SelectedIndex + 1;
-					drifter.DayStart = LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].DayStart;
-					drifter.DayEnd = LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].DayEnd;
+					drifter.Group = cmbOil.SelectedIndex + 1;
+					drifter.DayStart = mDrifterGrpList[cmbOil.SelectedIndex].DayStart;
+					drifter.DayEnd = mDrifterGrpList[cmbOil.SelectedIndex].DayEnd;
 
 					idx++;
-					A8tpyDyaR7e.Add(drifter);
+					mDrifters.Add(drifter);
 				}
 			}
-			while (idx < num_drifters && (x < GDmpypcJcJV.Grid.Xmax || x > GDmpypcJcJV.Grid.Xmin));
+			while (idx < num_drifters && (x < mModel.Grid.Xmax || x > mModel.Grid.Xmin));
 
-			LPTModule.Drifter_Group_Count(A8tpyDyaR7e, LQNpy4bGSOx, LQNpy4bGSOx.Count, ref GDmpypcJcJV.LPTModule.OilTotalVolume, ref GDmpypcJcJV.LPTModule.OilTotalMass);
+			LPTModule.Drifter_Group_Count(mDrifters, mDrifterGrpList, mDrifterGrpList.Count, ref mModel.LPTModule.OilTotalVolume, ref mModel.LPTModule.OilTotalMass);
 			OverViewDrifterSettings();
 
-			theLog.Text = string.Format("Added {0} drifters of {1} drifters.", idx, A8tpyDyaR7e.Count);
-			System.Windows.MessageBox.Show(string.Format("Added {0} drifters in group {1}.  Group contains {2} of {3} drifters in list.", idx, LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].ID, LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].NumDrifters, A8tpyDyaR7e.Count));
+			theLog.Text = string.Format("Added {0} drifters of {1} drifters.", idx, mDrifters.Count);
+			System.Windows.MessageBox.Show(string.Format("Added {0} drifters in group {1}.  Group contains {2} of {3} drifters in list.", idx, mDrifterGrpList[cmbOil.SelectedIndex].ID, mDrifterGrpList[cmbOil.SelectedIndex].NumDrifters, mDrifters.Count));
 		}
 
 
@@ -344,22 +344,22 @@ namespace EVRALIX.EE
 		{
 			string sFormat = "";
 
-			nc7paNmv7HS.Text = A8tpyDyaR7e.Count.ToString(sFormat);
-			ybQpa0fpjeg.Text = A8tpyDyaR7e.Count.ToString(sFormat);
+			nc7paNmv7HS.Text = mDrifters.Count.ToString(sFormat);
+			ybQpa0fpjeg.Text = mDrifters.Count.ToString(sFormat);
 
-			if (OE1pyAlMvbn >= 0 && OE1pyAlMvbn < LQNpy4bGSOx.Count)
+			if (mGrpIndex >= 0 && mGrpIndex < mDrifterGrpList.Count)
 			{
-				ygOpyuFhWJH.Text = LQNpy4bGSOx[OE1pyAlMvbn].NumDrifters.ToString(sFormat);
+				ygOpyuFhWJH.Text = mDrifterGrpList[mGrpIndex].NumDrifters.ToString(sFormat);
 			}
 
-			tSHpavEwAXU.Text = GDmpypcJcJV.LPTModule.OilTotalVolume.ToString(sFormat);
-			if (GDmpypcJcJV.LPTModule.OilTotalMass < 1000)
+			tSHpavEwAXU.Text = mModel.LPTModule.OilTotalVolume.ToString(sFormat);
+			if (mModel.LPTModule.OilTotalMass < 1000)
 			{
-				X9epaLJnoJ2.Text = GDmpypcJcJV.LPTModule.OilTotalMass.ToString(sFormat + "0.00");
+				X9epaLJnoJ2.Text = mModel.LPTModule.OilTotalMass.ToString(sFormat + "0.00");
 			}
 			else
 			{
-				X9epaLJnoJ2.Text = GDmpypcJcJV.LPTModule.OilTotalMass.ToString(sFormat);
+				X9epaLJnoJ2.Text = mModel.LPTModule.OilTotalMass.ToString(sFormat);
 			}
 		}
 
@@ -399,17 +399,17 @@ namespace EVRALIX.EE
 
 		private void btnAddGroup_Click(object sender, System.EventArgs e)
 		{
-			if (Gl1pyC8L0P5.SelectedIndex >= 0)
+			if (cmbOil.SelectedIndex >= 0)
 			{
 				//remove group from list
-				LQNpy4bGSOx.RemoveAt(Gl1pyC8L0P5.SelectedIndex);
+				mDrifterGrpList.RemoveAt(cmbOil.SelectedIndex);
 
 				gygpy7kreBt = true;
 
-				int removedIndex = Gl1pyC8L0P5.SelectedIndex;
+				int removedIndex = cmbOil.SelectedIndex;
 
-				Gl1pyC8L0P5.DataSource = new BindingSource(LQNpy4bGSOx, null);
-				OE1pyAlMvbn = Gl1pyC8L0P5.SelectedIndex;
+				cmbOil.DataSource = new BindingSource(mDrifterGrpList, null);
+				mGrpIndex = cmbOil.SelectedIndex;
 				ReadStartingDrifterInfo();
 
 				gygpy7kreBt = false;
@@ -421,25 +421,25 @@ namespace EVRALIX.EE
 					return pr.Group != removedIndex + 1;
 				};
 
-				A8tpyDyaR7e = A8tpyDyaR7e.Where(csChange).ToList();
+				mDrifters = mDrifters.Where(csChange).ToList();
 
 				idx2 = -1;
 
 				//update drifter groups
-				for (int idx = 0; idx < A8tpyDyaR7e.Count; ++idx)
+				for (int idx = 0; idx < mDrifters.Count; ++idx)
 				{
-					if (removedIndex != A8tpyDyaR7e[idx].Group - 1)
+					if (removedIndex != mDrifters[idx].Group - 1)
 					{						
 						idx2++;
-						if (A8tpyDyaR7e[idx2].Group - 1 >= removedIndex)
+						if (mDrifters[idx2].Group - 1 >= removedIndex)
 						{
-							A8tpyDyaR7e[idx2].Group--;
+							mDrifters[idx2].Group--;
 
-							A8tpyDyaR7e[idx2].Group = A8tpyDyaR7e[idx2].Group < 1 ? 1 : A8tpyDyaR7e[idx2].Group;
+							mDrifters[idx2].Group = mDrifters[idx2].Group < 1 ? 1 : mDrifters[idx2].Group;
 						}
 					}
 				}
-				LPTModule.Drifter_Group_Count(A8tpyDyaR7e, LQNpy4bGSOx, LQNpy4bGSOx.Count, ref GDmpypcJcJV.LPTModule.OilTotalVolume, ref GDmpypcJcJV.LPTModule.OilTotalMass);
+				LPTModule.Drifter_Group_Count(mDrifters, mDrifterGrpList, mDrifterGrpList.Count, ref mModel.LPTModule.OilTotalVolume, ref mModel.LPTModule.OilTotalMass);
 				OverViewDrifterSettings();
 			}
 		}
@@ -448,7 +448,7 @@ namespace EVRALIX.EE
 		{
 			vg4pysRcZtX.Text = "";
 
-			if (LQNpy4bGSOx[OE1pyAlMvbn].NumDrifters < 2)	//no need to distributed drifters
+			if (mDrifterGrpList[mGrpIndex].NumDrifters < 2)	//no need to distributed drifters
 				return;
 
 			if (VerifyDayStart() == false)
@@ -465,15 +465,15 @@ namespace EVRALIX.EE
 			g_options.Prompt[0] = "DAYstart";
 			g_options.Prompt[1] = "DayEnd";
 
-			if (LQNpy4bGSOx[OE1pyAlMvbn].DayStart == LQNpy4bGSOx[OE1pyAlMvbn].DayEnd)
+			if (mDrifterGrpList[mGrpIndex].DayStart == mDrifterGrpList[mGrpIndex].DayEnd)
 			{
 				g_options.Def[0] = NNupyrA5GuG.Text;
 				g_options.Def[1] = O7PpyWL27NJ.Text;
 			}
 			else
 			{
-				g_options.Def[0] = LQNpy4bGSOx[OE1pyAlMvbn].DayStart.ToString();
-				g_options.Def[1] = LQNpy4bGSOx[OE1pyAlMvbn].DayEnd.ToString();
+				g_options.Def[0] = mDrifterGrpList[mGrpIndex].DayStart.ToString();
+				g_options.Def[1] = mDrifterGrpList[mGrpIndex].DayEnd.ToString();
 			}
 
 			frmOptionView g_form = new frmOptionView(g_options);
@@ -493,24 +493,24 @@ namespace EVRALIX.EE
 			dStart = Utilities.ParseDbl(g_options.Def[0], dStart);
 			dEnd = Utilities.ParseDbl(g_options.Def[1], dEnd);
 
-			dDiff = (dEnd - dStart) / (LQNpy4bGSOx[OE1pyAlMvbn].NumDrifters - 1);
+			dDiff = (dEnd - dStart) / (mDrifterGrpList[mGrpIndex].NumDrifters - 1);
 
 			double.TryParse(O7PpyWL27NJ.Text, out dDS);
 
 			//set daterange in drifter for this group
-			for (int idx = 0; idx < A8tpyDyaR7e.Count; ++idx)
+			for (int idx = 0; idx < mDrifters.Count; ++idx)
 			{
-				if (OE1pyAlMvbn == A8tpyDyaR7e[idx].Group - 1)
+				if (mGrpIndex == mDrifters[idx].Group - 1)
 				{
-					A8tpyDyaR7e[idx].DayStart = dStart;
-					A8tpyDyaR7e[idx].DayEnd = dDS;
+					mDrifters[idx].DayStart = dStart;
+					mDrifters[idx].DayEnd = dDS;
 					dStart = dStart + dDiff;
 				}
 			}
 
 			vg4pysRcZtX.Text = "Drifters Distributed";
 
-			LQNpy4bGSOx[OE1pyAlMvbn].IsDistributed = true;
+			mDrifterGrpList[mGrpIndex].IsDistributed = true;
 		}
 
 		private void btnGetDrifterShapefile_Click(object sender, EventArgs e)
@@ -547,7 +547,7 @@ namespace EVRALIX.EE
 		{
 			if (eSypyqKnoh5.Checked)
 			{
-				LQNpy4bGSOx[OE1pyAlMvbn].IsDistributed = true;
+				mDrifterGrpList[mGrpIndex].IsDistributed = true;
 			}
 			cBApyiGk6CJ.Enabled = !eSypyqKnoh5.Checked;
 			if (gygpy7kreBt)
@@ -608,14 +608,14 @@ namespace EVRALIX.EE
 
 		private void cb_StartGroups_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if (Gl1pyC8L0P5.SelectedIndex >= 0)
+			if (cmbOil.SelectedIndex >= 0)
 			{
-				InputBoxResult result = InputBox.Show("", "Rename Start Group", LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].ID);
+				InputBoxResult result = InputBox.Show("", "Rename Start Group", mDrifterGrpList[cmbOil.SelectedIndex].ID);
 
 				if (result.ReturnCode == System.Windows.Forms.DialogResult.OK)
 				{
-					LQNpy4bGSOx[Gl1pyC8L0P5.SelectedIndex].ID = result.Text;
-					Gl1pyC8L0P5.DataSource = new BindingSource(LQNpy4bGSOx, null);
+					mDrifterGrpList[cmbOil.SelectedIndex].ID = result.Text;
+					cmbOil.DataSource = new BindingSource(mDrifterGrpList, null);
 				}
 			}
 		}
@@ -676,14 +676,14 @@ namespace EVRALIX.EE
 
 		private void nudSelectGroup_ValueChanged(object sender, System.EventArgs e)
 		{
-			if (Gl1pyC8L0P5.Items.Count > 0)
+			if (cmbOil.Items.Count > 0)
 			{
-				if (CyspaFyBRwJ.Value > Gl1pyC8L0P5.Items.Count)
+				if (CyspaFyBRwJ.Value > cmbOil.Items.Count)
 				{
-					CyspaFyBRwJ.Value = Gl1pyC8L0P5.Items.Count;
+					CyspaFyBRwJ.Value = cmbOil.Items.Count;
 				}
-				OE1pyAlMvbn = (int)CyspaFyBRwJ.Value - 1;
-				Gl1pyC8L0P5.SelectedIndex = OE1pyAlMvbn;
+				mGrpIndex = (int)CyspaFyBRwJ.Value - 1;
+				cmbOil.SelectedIndex = mGrpIndex;
 			}
 		}
 
