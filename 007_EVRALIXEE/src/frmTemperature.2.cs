@@ -10,9 +10,9 @@ namespace EVRALIX.EE
     private void SetupInputs()
     {
       // This control is hidden for GVC models whatever option is chosen.
-      this.ly0D7gX8048.Visible = !this.m_model.IsEFDC_GVC;
+      this.boundaryConditionsPropertiesGroupBox.Visible = !this.m_model.IsEFDC_GVC;
       // Options 0, 2 and 3 hide both controls. Every other option shows them.
-      if (this.vbED7BkNQTB.SelectedIndex == 0 || this.vbED7BkNQTB.SelectedIndex == 2 || this.vbED7BkNQTB.SelectedIndex == 3)
+      if (this.comboBoxeheat.SelectedIndex == 0 || this.comboBoxeheat.SelectedIndex == 2 || this.comboBoxeheat.SelectedIndex == 3)
       {
         this.GkcD7GNiLVP.Visible = false;
         this.rPSD7RfyM0c.Visible = false;
@@ -24,29 +24,29 @@ namespace EVRALIX.EE
       }
       // Options 4 and 5 share one label text, and the sediment-dependent controls follow
       // IsSedimentOn.
-      if (this.vbED7BkNQTB.SelectedIndex == 4 || this.vbED7BkNQTB.SelectedIndex == 5)
+      if (this.comboBoxeheat.SelectedIndex == 4 || this.comboBoxeheat.SelectedIndex == 5)
       {
         this.lt6D7YnDx6X.Text = "Fraction of SWR penetrating to bottom";
         this.NEbD7E0Zuke.Visible = this.m_model.IsSedimentOn;
         this.NvTD70QWQ4K.Visible = this.m_model.IsSedimentOn;
         this.pBjD7KfJAuf.Visible = false;
-        this.rkSD7a1fioN.Visible = false;
+        this.textBoxShortWaveNorm.Visible = false;
         this.mUKD7Ia4d3E.Visible = false;
         this.r3bD7d7Sp3K.Visible = false;
-        this.pirD7yKNecn.Visible = false;
+        this.txtFSWRATF.Visible = false;
         this.MNvD7wB00ww.Visible = false;
         this.mivD7tKjkkQ.Visible = false;
       }
-      if (this.vbED7BkNQTB.SelectedIndex == 1)
+      if (this.comboBoxeheat.SelectedIndex == 1)
       {
         this.lt6D7YnDx6X.Text = "Heat from Suspended Sediment";
         this.NEbD7E0Zuke.Visible = false;
         this.NvTD70QWQ4K.Visible = true;
         this.pBjD7KfJAuf.Visible = true;
-        this.rkSD7a1fioN.Visible = true;
+        this.textBoxShortWaveNorm.Visible = true;
         this.mUKD7Ia4d3E.Visible = true;
         this.r3bD7d7Sp3K.Visible = true;
-        this.pirD7yKNecn.Visible = true;
+        this.txtFSWRATF.Visible = true;
         this.NvTD70QWQ4K.Visible = false;
         this.mivD7tKjkkQ.Visible = true;
       }
@@ -54,14 +54,14 @@ namespace EVRALIX.EE
       {
         this.mivD7tKjkkQ.Visible = false;
         this.pBjD7KfJAuf.Visible = false;
-        this.rkSD7a1fioN.Visible = false;
+        this.textBoxShortWaveNorm.Visible = false;
         this.r3bD7d7Sp3K.Visible = false;
-        this.pirD7yKNecn.Visible = false;
+        this.txtFSWRATF.Visible = false;
       }
-      this.rPSD7RfyM0c.Text = this.vbED7BkNQTB.SelectedIndex == 1 ? "Shortwave radiation" : "Solar Radiation";
+      this.rPSD7RfyM0c.Text = this.comboBoxeheat.SelectedIndex == 1 ? "Shortwave radiation" : "Solar Radiation";
       // Options 1 and 5 show the evaporation inputs and option 4 hides them. Other options leave
       // them as the last option set them.
-      if (this.vbED7BkNQTB.SelectedIndex == 5 || this.vbED7BkNQTB.SelectedIndex == 1)
+      if (this.comboBoxeheat.SelectedIndex == 5 || this.comboBoxeheat.SelectedIndex == 1)
       {
         this.GkcD7GNiLVP.Text = "Eva&poration Heat";
         this.feID7rkwChh.Text = "Reduced Wind Speed";
@@ -74,7 +74,7 @@ namespace EVRALIX.EE
         this.g6lD7s4w3Pe.Visible = true;
         this.QGrD7irKCqX.Visible = true;
       }
-      if (this.vbED7BkNQTB.SelectedIndex == 4)
+      if (this.comboBoxeheat.SelectedIndex == 4)
       {
         this.GkcD7GNiLVP.Text = "Ice Cover";
         this.feID7rkwChh.Text = "Wind Speed";
@@ -88,20 +88,20 @@ namespace EVRALIX.EE
         this.QGrD7irKCqX.Visible = false;
       }
       // Only option 5 allows editing this control, even when option 1 makes it visible.
-      this.SJJD7OqsVej.Enabled = this.vbED7BkNQTB.SelectedIndex == 5;
+      this.SJJD7OqsVej.Enabled = this.comboBoxeheat.SelectedIndex == 5;
       // Light extinction coefficients are shown only when water quality is on and the option is 4
       // or 5.
-      if (this.m_model.IsWaterQualityOn && (this.vbED7BkNQTB.SelectedIndex == 4 || this.vbED7BkNQTB.SelectedIndex == 5))
+      if (this.m_model.IsWaterQualityOn && (this.comboBoxeheat.SelectedIndex == 4 || this.comboBoxeheat.SelectedIndex == 5))
       {
         WaterQualityModule wqModule = this.m_model.WQModule;
-        this.lQdD7MulNiA.Visible = true;
-        this.ILgD7fRHxTI.Text = wqModule.KeDOC.ToString();
-        this.fgMDnmEtUkC.Text = wqModule.KeChl.ToString();
-        this.iy8D7z0qW0a.Text = wqModule.KePOC.ToString();
-        this.AFKD7FidS1o.Text = wqModule.KeChle.ToString();
+        this.groupBoxLightExtinction.Visible = true;
+        this.textBox16.Text = wqModule.KeDOC.ToString();
+        this.textBox17.Text = wqModule.KeChl.ToString();
+        this.textBox18.Text = wqModule.KePOC.ToString();
+        this.textBox19.Text = wqModule.KeChle.ToString();
       }
       else
-        this.lQdD7MulNiA.Visible = false;
+        this.groupBoxLightExtinction.Visible = false;
     }
 
     private void cbTemperatureModel_SelectedIndexChanged(object sender, EventArgs e)
@@ -109,44 +109,44 @@ namespace EVRALIX.EE
       // The combo index is stored directly as the temperature option code, so list positions 0 to
       // 5 must stay in that order.
       if (this.m_model != null)
-        this.m_model.ISTOPT[2] = this.vbED7BkNQTB.SelectedIndex;
+        this.m_model.ISTOPT[2] = this.comboBoxeheat.SelectedIndex;
       this.SetupInputs();
       // The same text box shows FSWRATF for option 4 and the absolute value of REVC0 for every
       // other option. REVC0 may be stored with a sign, but only its magnitude is shown.
-      if (this.vbED7BkNQTB.SelectedIndex == 4)
-        this.n7QD7WVCR6h.Text = this.m_model.AtmModule.FSWRATF.ToString();
+      if (this.comboBoxeheat.SelectedIndex == 4)
+        this.textBoxReflectFraction.Text = this.m_model.AtmModule.FSWRATF.ToString();
       else
-        this.n7QD7WVCR6h.Text = Math.Abs(this.m_model.AtmModule.REVC0).ToString();
+        this.textBoxReflectFraction.Text = Math.Abs(this.m_model.AtmModule.REVC0).ToString();
       // Option 1 shows the two shortwave ratios and FSWRATF; every other option shows WQKEB in the
       // same text box instead.
-      if (this.vbED7BkNQTB.SelectedIndex == 1)
+      if (this.comboBoxeheat.SelectedIndex == 1)
       {
-        this.quID75LYceX.Text = this.m_model.AtmModule.SWRATNF.ToString();
-        this.rkSD7a1fioN.Text = this.m_model.AtmModule.SWRATNS.ToString();
-        this.pirD7yKNecn.Text = this.m_model.AtmModule.FSWRATF.ToString();
+        this.textBoxShortWaveAtten.Text = this.m_model.AtmModule.SWRATNF.ToString();
+        this.textBoxShortWaveNorm.Text = this.m_model.AtmModule.SWRATNS.ToString();
+        this.txtFSWRATF.Text = this.m_model.AtmModule.FSWRATF.ToString();
       }
       else
-        this.quID75LYceX.Text = this.m_model.WQKEB.ToString();
+        this.textBoxShortWaveAtten.Text = this.m_model.WQKEB.ToString();
       // This block repeats the light extinction display from SetupInputs, after the text boxes
       // above have been refilled.
-      if (this.m_model.IsWaterQualityOn && (this.vbED7BkNQTB.SelectedIndex == 4 || this.vbED7BkNQTB.SelectedIndex == 5))
+      if (this.m_model.IsWaterQualityOn && (this.comboBoxeheat.SelectedIndex == 4 || this.comboBoxeheat.SelectedIndex == 5))
       {
         WaterQualityModule wqModule = this.m_model.WQModule;
-        this.lQdD7MulNiA.Visible = true;
-        this.ILgD7fRHxTI.Text = wqModule.KeDOC.ToString();
-        this.fgMDnmEtUkC.Text = wqModule.KeChl.ToString();
-        this.iy8D7z0qW0a.Text = wqModule.KePOC.ToString();
-        this.AFKD7FidS1o.Text = wqModule.KeChle.ToString();
+        this.groupBoxLightExtinction.Visible = true;
+        this.textBox16.Text = wqModule.KeDOC.ToString();
+        this.textBox17.Text = wqModule.KeChl.ToString();
+        this.textBox18.Text = wqModule.KePOC.ToString();
+        this.textBox19.Text = wqModule.KeChle.ToString();
       }
       else
-        this.lQdD7MulNiA.Visible = false;
+        this.groupBoxLightExtinction.Visible = false;
       // The control stays enabled only for options 1, 4 and 5.
-      if (this.vbED7BkNQTB.SelectedIndex == 1 || this.vbED7BkNQTB.SelectedIndex == 4 || this.vbED7BkNQTB.SelectedIndex == 5)
-        this.ly0D7gX8048.Enabled = true;
+      if (this.comboBoxeheat.SelectedIndex == 1 || this.comboBoxeheat.SelectedIndex == 4 || this.comboBoxeheat.SelectedIndex == 5)
+        this.boundaryConditionsPropertiesGroupBox.Enabled = true;
       else
-        this.ly0D7gX8048.Enabled = false;
+        this.boundaryConditionsPropertiesGroupBox.Enabled = false;
       // The usage code is 59001 plus the option index. Indexes outside 0 to 5 log nothing.
-      switch (this.vbED7BkNQTB.SelectedIndex)
+      switch (this.comboBoxeheat.SelectedIndex)
       {
         case 0:
           TrackLogs.InsertCode(59001, "");
@@ -185,7 +185,7 @@ namespace EVRALIX.EE
         return;
       this.IsDataSeriesChangedOrIceEnabled = true;
       EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<AtmosphericDataSeries>(this.m_parent, this.m_model, ref this.m_model.AtmModule.ASER, DataSeriesType.Atmospheric, 0, out this.IsDataSeriesChangedOrIceEnabled);
-      this.qiNDnOSNX6k.Text = this.m_model.AtmModule.ASER.Count.ToString();
+      this.textBox8.Text = this.m_model.AtmModule.ASER.Count.ToString();
       TrackLogs.InsertCode(61001, "");
     }
 
@@ -196,8 +196,8 @@ namespace EVRALIX.EE
       if (this.m_model.TempModule == null || this.m_model.TSER == null)
         return;
       bool flag;
-      EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(this.m_parent, this.m_model, ref this.m_model.TSER, DataSeriesType.Temperature, 0, out flag);
-      this.XXMDnlnSTqn.Text = this.m_model.TSER.Count.ToString();
+      EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(this.m_parent, this.m_model, ref this.m_model.TSER, DataSeriesType.Temp, 0, out flag);
+      this.textBox9.Text = this.m_model.TSER.Count.ToString();
     }
 
     private void btShading_Click(object sender, EventArgs e)
@@ -234,7 +234,7 @@ namespace EVRALIX.EE
       // The layer values are averaged over the water column and only the first entry of the result
       // is used, for both the displayed text and TEMO.
       float[] numArray = ((WCTransportModule<WaterColumnClass>) this.m_model.TempModule).WCAverage(((WCTransportModule<WaterColumnClass>) this.m_model.TempModule).IC[0], -1, (bool[]) null, (bool[]) null);
-      this.gNWDnhMppHq.Text = string.Format("{0:f2}", (object) numArray[0]);
+      this.textBox5.Text = string.Format("{0:f2}", (object) numArray[0]);
       // The stored initial temperature is always negative: an average of 12.5 becomes TEMO =
       // -12.5, and an average of -3 also becomes -3 rather than 3.
       this.m_model.TEMO = -Math.Abs(numArray[0]);
@@ -280,10 +280,10 @@ namespace EVRALIX.EE
       if (model.IceModule == null)
         return;
       EE_General.GenOpts.Caption = string.Format("{0}", (object) "Ice Options");
-      // The index of yGfDnYgWhNj picks the option set: 2 gives 3 prompts, 3 and above give 15, and
+      // The index of comboBoxIceType picks the option set: 2 gives 3 prompts, 3 and above give 15, and
       // any other value gives 2. Prompt, Def and the parse block after the dialog must use the
       // same slot order.
-      if (this.yGfDnYgWhNj.SelectedIndex == 2)
+      if (this.comboBoxIceType.SelectedIndex == 2)
       {
         EE_General.GenOpts.nOpts = 3;
         EE_General.GenOpts.Prompt = new string[EE_General.GenOpts.nOpts];
@@ -296,7 +296,7 @@ namespace EVRALIX.EE
         EE_General.GenOpts.Def[1] = model.IceModule.CDICE.ToString();
         EE_General.GenOpts.Def[2] = model.IceModule.RICETHK0.ToString();
       }
-      else if (this.yGfDnYgWhNj.SelectedIndex >= 3)
+      else if (this.comboBoxIceType.SelectedIndex >= 3)
       {
         EE_General.GenOpts.nOpts = 15;
         EE_General.GenOpts.Prompt = new string[EE_General.GenOpts.nOpts];
@@ -371,7 +371,7 @@ namespace EVRALIX.EE
         return;
       // The branch is chosen again from the current index. It must give the same set as before the
       // dialog, or Def indexes would not match the array that was built.
-      if (this.yGfDnYgWhNj.SelectedIndex == 2)
+      if (this.comboBoxIceType.SelectedIndex == 2)
       {
         // If TryParse fails, it writes 0 into the field, so text that cannot be read resets that
         // ice value to zero.
@@ -379,7 +379,7 @@ namespace EVRALIX.EE
         double.TryParse(EE_General.GenOpts.Def[1], out model.IceModule.CDICE);
         double.TryParse(EE_General.GenOpts.Def[2], out model.IceModule.RICETHK0);
       }
-      else if (this.yGfDnYgWhNj.SelectedIndex >= 3)
+      else if (this.comboBoxIceType.SelectedIndex >= 3)
       {
         double.TryParse(EE_General.GenOpts.Def[0], out model.IceModule.TEMPICE);
         double.TryParse(EE_General.GenOpts.Def[1], out model.IceModule.CDICE);
@@ -435,7 +435,7 @@ namespace EVRALIX.EE
       // Unlike the other atmospheric editor handler, this one logs no usage code.
       // IsDataSeriesChangedOrIceEnabled comes only from the editor's out value.
       EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<AtmosphericDataSeries>(this.m_parent, this.m_model, ref this.m_model.AtmModule.ASER, DataSeriesType.Atmospheric, 0, out this.IsDataSeriesChangedOrIceEnabled);
-      this.qiNDnOSNX6k.Text = this.m_model.AtmModule.ASER.Count.ToString();
+      this.textBox8.Text = this.m_model.AtmModule.ASER.Count.ToString();
     }
 
     private void btEditTemperatureTimeSeries_Click(object sender, EventArgs e)
@@ -444,8 +444,8 @@ namespace EVRALIX.EE
       this.IsDataSeriesChangedOrIceEnabled = true;
       if (this.m_model.TempModule == null || this.m_model.TSER == null)
         return;
-      EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(this.m_parent, this.m_model, ref this.m_model.TSER, DataSeriesType.Temperature, 0, out this.IsDataSeriesChangedOrIceEnabled);
-      this.XXMDnlnSTqn.Text = this.m_model.TSER.Count.ToString();
+      EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<TransportDataSeries>(this.m_parent, this.m_model, ref this.m_model.TSER, DataSeriesType.Temp, 0, out this.IsDataSeriesChangedOrIceEnabled);
+      this.textBox9.Text = this.m_model.TSER.Count.ToString();
       TrackLogs.InsertCode(61003, "");
     }
   }

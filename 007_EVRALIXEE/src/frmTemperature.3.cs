@@ -15,7 +15,7 @@ namespace EVRALIX.EE
         private void cboSourceNSWR_SelectedIndexChanged(object sender, EventArgs e)
         {
             // At selected indexes 2 and 3 no atmospheric options dialog is shown at all.
-            if (vbED7BkNQTB.SelectedIndex == 2 || vbED7BkNQTB.SelectedIndex == 3) return;
+            if (comboBoxeheat.SelectedIndex == 2 || comboBoxeheat.SelectedIndex == 3) return;
             EE_General.GenOpts.Caption = string.Format("Atmospheric Options: {0}", "");
             // ISTOPT[2] picks the dialog layout. A value of 1 or 4 gives 13 options, 3 gives 2,
             // and any other value gives only the wind multiplier.
@@ -284,7 +284,7 @@ namespace EVRALIX.EE
                         NGLDnnI4Yci.Text = "Ratio";
                     }
 
-                    cSQD7XjuiC8.Text = n7QD7WVCR6h.Text;
+                    cSQD7XjuiC8.Text = textBoxReflectFraction.Text;
                     cSQD7XjuiC8.Enabled = false;
                     NGLDnnI4Yci.Visible = true;
                     // The caption label is placed 5 pixels to the left of the value box.

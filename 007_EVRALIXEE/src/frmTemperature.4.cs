@@ -264,7 +264,7 @@ namespace EVRALIX.EE
                 float[] avg = this.m_model.TempModule.WCAverage(this.m_model.TempModule.IC[0], -1);
 
                 this.g5oDngimMEA.Checked = true;
-                this.gNWDnhMppHq.Text = string.Format("{0}", avg[0]);
+                this.textBox5.Text = string.Format("{0}", avg[0]);
 
                 // TEMO stores the negative of the water-column average. An average of 12.5 gives
                 // -12.5.
@@ -462,7 +462,7 @@ namespace EVRALIX.EE
                         float[] avg = this.m_model.TempModule.WCAverage(this.m_model.TempModule.IC[0], -1);
 
                         this.g5oDngimMEA.Checked = true;
-                        this.gNWDnhMppHq.Text = string.Format("{0}", avg[0]);
+                        this.textBox5.Text = string.Format("{0}", avg[0]);
 
                         this.m_model.TEMO = -Math.Abs(avg[0]);
                         if (this.m_model.ISTOPT[2] == 0)
@@ -517,8 +517,8 @@ namespace EVRALIX.EE
         {
             this.IsDataSeriesChangedOrIceEnabled = true;
 
-            O0lDnRFIhBj.Enabled = this.yGfDnYgWhNj.SelectedIndex != 0;
-            XNUDnWw5e9i.Enabled = this.yGfDnYgWhNj.SelectedIndex == 3 || this.yGfDnYgWhNj.SelectedIndex == 4;
+            O0lDnRFIhBj.Enabled = this.comboBoxIceType.SelectedIndex != 0;
+            XNUDnWw5e9i.Enabled = this.comboBoxIceType.SelectedIndex == 3 || this.comboBoxIceType.SelectedIndex == 4;
         }
 
         private void btnSetAllIC_Click(object sender, EventArgs e)
