@@ -71,7 +71,8 @@ namespace EVRALIX.EFDC
             // Header field derived from MiscData[0]; for example MiscData[0] = 9.8071 gives 1.0.
             double headmul = this.MiscData[0] / 9.8071;
 
-            fo.WriteLine(" {0,20} {1,13} {2,13} {3,13} {4,12} {5,12} {6,13} {7,8}    {8}", this.InType, this.m_RowCnt, this.TimeScale,
+            // The name in quotes, where the header reader takes it (a bare name was dropped with the text).
+            fo.WriteLine(" {0,20} {1,13} {2,13} {3,13} {4,12} {5,12} {6,13} {7,8}    \"{8}\"", this.InType, this.m_RowCnt, this.TimeScale,
                 this.TimeOffset, this.ValueScale, this.ValueOffset, headmul, INTPSER, this.Name);
 
             // An extra line is written only when InType is 1, between the header and the rows.

@@ -287,6 +287,42 @@ namespace Bounds.Tests.WithModel
             });
         }
 
+        [Fact]
+        public void AForcingSeriesEditedInItsDialogIsSavedAndReadBack()
+        {
+            string folder = NewModel("series", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.PSER.Add(Fill(new WSELDataSeries(1) { Name = "Tide gauge" }, 0.1, 0.4, 0.2));
+
+                // The series dialog as the model control tree opens it: the second level edited
+                // in its table, then OK.
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<frmDataSingle>().FirstOrDefault(f => f.Modal);
+                    if (dialog == null) return;
+                    timer.Stop();
+                    Field<DataGridView>(dialog, "dgvData").Rows[1].Cells[1].Value = "0.75";
+                    Click(dialog, "btnOK");
+                };
+                timer.Start();
+                bool changed;
+                WSELDataSeries edited = EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle(null, model, ref model.PSER, DataSeriesType.Level, 1, out changed);
+                timer.Dispose();
+                Assert.NotNull(edited);
+                Assert.Same(edited, model.PSER.Single());
+
+                Model read = SaveAndOpen(model, "series-saved");
+                WSELDataSeries series = read.PSER.Single();
+                Assert.Equal("Tide gauge", series.Name.Trim());
+                Assert.Equal(new double[] { 0, 0.25, 0.5 }, Enumerable.Range(0, 3).Select(i => Math.Round(series.Times[i], 4)));
+                Assert.Equal(new float[] { 0.1f, 0.75f, 0.2f }, Enumerable.Range(0, 3).Select(i => series.Values[i, 0]));
+                return 0;
+            });
+        }
+
         static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
@@ -333,7 +369,7 @@ namespace Bounds.Tests.WithModel
                     ds.Lat = new DataVariable("y", 3, (float)south, (float)(south + 0.02));
                     ds.Time = new DataVariable("time", 0, 0, 0);
                     ds.Fields.Add(new DataVariable { Name = "zeta", TimeOption = TimeOption.Hourly, Desc = "Water level" });
-                    string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FolderSettings.OnlineData, FileNames.WaterLevel);
+                    string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online", FileNames.WaterLevel);
                     Directory.CreateDirectory(Path.GetDirectoryName(settings));
                     OnlineDataSet.SaveToFile(new List<OnlineDataSet> { ds }, settings);
                     try
