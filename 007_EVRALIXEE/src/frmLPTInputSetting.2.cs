@@ -15,8 +15,8 @@ namespace EVRALIX.EE
         {
             // The spinner runs 1..Count+1 once groups exist, matching the one-based value set at
             // the end of this method; with no groups both bounds collapse toward 0 and 1.
-            CyspaFyBRwJ.Minimum = mDrifterGrpList.Count > 0 ? 1 : 0;
-            CyspaFyBRwJ.Maximum = mDrifterGrpList.Count + 1;
+            m_mouseCounter.Minimum = mDrifterGrpList.Count > 0 ? 1 : 0;
+            m_mouseCounter.Maximum = mDrifterGrpList.Count + 1;
             if (mGrpIndex >= 0 && mGrpIndex < mDrifterGrpList.Count && mDrifterGrpList[mGrpIndex] != null)
             {
                 // The flag is held true only while the checkbox is set, so its change handler can
@@ -59,8 +59,8 @@ namespace EVRALIX.EE
                 Tb7pyj0HYfp.Text = mDrifterGrpList[mGrpIndex].WS.ToString();
 
                 k9fpye6GE2K.Text = mDrifterGrpList[mGrpIndex].PolyFile;
-                NNupyrA5GuG.Text = mDrifterGrpList[mGrpIndex].DayStart.ToString();
-                O7PpyWL27NJ.Text = mDrifterGrpList[mGrpIndex].DayEnd.ToString();
+                tprBegT.Text = mDrifterGrpList[mGrpIndex].DayStart.ToString();
+                tprEndT.Text = mDrifterGrpList[mGrpIndex].DayEnd.ToString();
                 S7gpybF7sfN.Checked = mDrifterGrpList[mGrpIndex].UsePoly;
 
                 vLWpydQtcwL.Text = mDrifterGrpList[mGrpIndex].DelX.ToString();
@@ -75,7 +75,7 @@ namespace EVRALIX.EE
                 Radio_Seed_Check();
                 // One-based display of the zero-based group index; it must lie within the bounds
                 // set above or the assignment throws.
-                CyspaFyBRwJ.Value = mGrpIndex + 1;
+                m_mouseCounter.Value = mGrpIndex + 1;
             }
         }
 
@@ -127,30 +127,30 @@ namespace EVRALIX.EE
             double.TryParse(lXxpa37XGEI.Text, out x1);
             double.TryParse(yGdpasGdQqG.Text, out x2);
 
-            double.TryParse(NNupyrA5GuG.Text, out start);
-            double.TryParse(O7PpyWL27NJ.Text, out end);
+            double.TryParse(tprBegT.Text, out start);
+            double.TryParse(tprEndT.Text, out end);
 
             if (start > x2)
             {
-                C1ppaoPFb5v.SetError(NNupyrA5GuG, "Start is beyond selected duration.");
-                NNupyrA5GuG.Focus();
+                C1.SetError(tprBegT, "Start is beyond selected duration.");
+                tprBegT.Focus();
                 return false;
             }
             else
             {
                 // An empty message clears any earlier error mark on the field.
-                C1ppaoPFb5v.SetError(NNupyrA5GuG, "");
+                C1.SetError(tprBegT, "");
             }
 
             if (end < x1)
             {
-                C1ppaoPFb5v.SetError(O7PpyWL27NJ, "End is beyond selected duration.");
-                O7PpyWL27NJ.Focus();
+                C1.SetError(tprEndT, "End is beyond selected duration.");
+                tprEndT.Focus();
                 return false;
             }
             else
             {
-                C1ppaoPFb5v.SetError(O7PpyWL27NJ, "");
+                C1.SetError(tprEndT, "");
             }
 
             if (!eSypyqKnoh5.Checked)
@@ -340,8 +340,8 @@ namespace EVRALIX.EE
                 return;
             }
             EEDrifterGroup cGroup = mDrifterGrpList[cmbOil.SelectedIndex];
-            double.TryParse(NNupyrA5GuG.Text, out cGroup.DayStart);
-            double.TryParse(O7PpyWL27NJ.Text, out cGroup.DayEnd);
+            double.TryParse(tprBegT.Text, out cGroup.DayStart);
+            double.TryParse(tprEndT.Text, out cGroup.DayEnd);
             float.TryParse(Tb7pyj0HYfp.Text, out cGroup.WS);
             cGroup.OilSpill = whMpySGms4V.Checked;
             cGroup.IsDistributed = !eSypyqKnoh5.Checked;
@@ -360,8 +360,8 @@ namespace EVRALIX.EE
                 return;
             }
             mDrifterGrpList.Add(cGroup);
-            CyspaFyBRwJ.Minimum = mDrifterGrpList.Count > 0 ? 1 : 0;
-            CyspaFyBRwJ.Maximum = mDrifterGrpList.Count + 1;
+            m_mouseCounter.Minimum = mDrifterGrpList.Count > 0 ? 1 : 0;
+            m_mouseCounter.Maximum = mDrifterGrpList.Count + 1;
             // The list is rebound to a fresh BindingSource so it shows the added group.
             this.cmbOil.DataSource = new BindingSource(mDrifterGrpList, null);
             cmbOil.SelectedIndex = mDrifterGrpList.Count - 1;

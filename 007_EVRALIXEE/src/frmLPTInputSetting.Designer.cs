@@ -181,9 +181,9 @@ namespace EVRALIX.EE
 			Random rand, rand2;
 			DrifterPosition drifter;
 
-			pTspadWGgoP.Visible = true;
-			R2dpaIrKLgw.Visible = true;
-			theLog = new IODiagnostic(this.jxOpawBjqlq, R2dpaIrKLgw, pTspadWGgoP.ProgressBar);
+			toolStripProgressBar1.Visible = true;
+			toolStripStatusLabel1.Visible = true;
+			theLog = new IODiagnostic(this.statusStrip1, toolStripStatusLabel1, toolStripProgressBar1.ProgressBar);
 			rand = new Random();
 			rand2 = new Random();
 			drifter = new DrifterPosition(mModel, 2);
@@ -352,14 +352,14 @@ namespace EVRALIX.EE
 				ygOpyuFhWJH.Text = mDrifterGrpList[mGrpIndex].NumDrifters.ToString(sFormat);
 			}
 
-			tSHpavEwAXU.Text = mModel.LPTModule.OilTotalVolume.ToString(sFormat);
+			txtOilVol.Text = mModel.LPTModule.OilTotalVolume.ToString(sFormat);
 			if (mModel.LPTModule.OilTotalMass < 1000)
 			{
-				X9epaLJnoJ2.Text = mModel.LPTModule.OilTotalMass.ToString(sFormat + "0.00");
+				txtOilMass.Text = mModel.LPTModule.OilTotalMass.ToString(sFormat + "0.00");
 			}
 			else
 			{
-				X9epaLJnoJ2.Text = mModel.LPTModule.OilTotalMass.ToString(sFormat);
+				txtOilMass.Text = mModel.LPTModule.OilTotalMass.ToString(sFormat);
 			}
 		}
 
@@ -467,8 +467,8 @@ namespace EVRALIX.EE
 
 			if (mDrifterGrpList[mGrpIndex].DayStart == mDrifterGrpList[mGrpIndex].DayEnd)
 			{
-				g_options.Def[0] = NNupyrA5GuG.Text;
-				g_options.Def[1] = O7PpyWL27NJ.Text;
+				g_options.Def[0] = tprBegT.Text;
+				g_options.Def[1] = tprEndT.Text;
 			}
 			else
 			{
@@ -495,7 +495,7 @@ namespace EVRALIX.EE
 
 			dDiff = (dEnd - dStart) / (mDrifterGrpList[mGrpIndex].NumDrifters - 1);
 
-			double.TryParse(O7PpyWL27NJ.Text, out dDS);
+			double.TryParse(tprEndT.Text, out dDS);
 
 			//set daterange in drifter for this group
 			for (int idx = 0; idx < mDrifters.Count; ++idx)
@@ -576,9 +576,9 @@ namespace EVRALIX.EE
 			Tb7pyj0HYfp.Visible = !_Value;
 
 			CHhpa8HXlDg.Visible = _Value;
-			tSHpavEwAXU.Visible = _Value;
+			txtOilVol.Visible = _Value;
 			O5LpaHpSAEb.Visible = _Value;
-			X9epaLJnoJ2.Visible = _Value;
+			txtOilMass.Visible = _Value;
 
 			Uxdpy5WbXGX.TabPages[1].Enabled = !_Value;
 			rYQpyPO2dfV.Enabled = _Value;
@@ -678,11 +678,11 @@ namespace EVRALIX.EE
 		{
 			if (cmbOil.Items.Count > 0)
 			{
-				if (CyspaFyBRwJ.Value > cmbOil.Items.Count)
+				if (m_mouseCounter.Value > cmbOil.Items.Count)
 				{
-					CyspaFyBRwJ.Value = cmbOil.Items.Count;
+					m_mouseCounter.Value = cmbOil.Items.Count;
 				}
-				mGrpIndex = (int)CyspaFyBRwJ.Value - 1;
+				mGrpIndex = (int)m_mouseCounter.Value - 1;
 				cmbOil.SelectedIndex = mGrpIndex;
 			}
 		}
@@ -696,9 +696,9 @@ namespace EVRALIX.EE
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && ujXpyVBsAHB != null)
+			if (disposing && components != null)
 			{
-				ujXpyVBsAHB.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
