@@ -105,6 +105,27 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void HabitatRunAndTimesEditedInTheHabitatDialogAreStored()
+        {
+            Model model = SavedModel("habitat");
+            OnSta(() =>
+            {
+                // as the model control tree opens it for the habitat analysis
+                using (var form = new frmHabitat(model, MainMenuItems.HabitatAnalysis))
+                {
+                    form.Show();
+                    Field<TextBox>(form, "tbEditRunName").Text = "RunA";
+                    Field<TextBox>(form, "tbEditStartTime").Text = "0.5";
+                    Field<TextBox>(form, "tbEditEndTime").Text = "0.75";
+                    Click(form, "btnOK");
+                }
+            });
+            Assert.Equal("RunA", model.HabitatModule.HabitatRun);
+            Assert.Equal(0.5, model.HabitatModule.HabStart);
+            Assert.Equal(0.75, model.HabitatModule.HabEnd);
+        }
+
+        [Fact]
         public void KineticsEditedInTheWaterQualityDialogAreSaved()
         {
             Model model = SavedModel("wq");
