@@ -130,7 +130,7 @@ namespace EVRALIX.EFDC
             if (string.IsNullOrEmpty(strPath))
                 return;
 
-            string fileName = Path.Combine(strPath, "");
+            string fileName = Path.Combine(strPath, FileJnp.ZOOPLANKTON);
             if (!File.Exists(fileName))
             {
                 fileName = Path.Combine(strPath, "");
@@ -145,12 +145,12 @@ namespace EVRALIX.EFDC
         /// <param name="diag">Diagnostics for display.</param>
         public override void WriteToFiles(Model model, string strPath, IODiagnostic diag, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
-            WriteZooplanktonJSON(model, Path.Combine(strPath, ""));
+            WriteZooplanktonJSON(model, Path.Combine(strPath, FileJnp.ZOOPLANKTON));
             
             // The field width is the precision plus 9, so with m_prec = 5 each value is 14
             // characters wide.
             string format = Constants.Constituent + (m_prec + 9).ToString() + "";
-            WriteToFileIC(strPath, IC, 0, m_NC, "", format, fileFormat);
+            WriteToFileIC(strPath, IC, 0, m_NC, FileInp.ZOO_IC, format, fileFormat);
 
             // Point Sources.
             if (m_model.ZoopModule.source_load_option == 2)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using EVRALIX.EFDC;
 using Xunit;
 
@@ -122,6 +123,28 @@ namespace Modules.Tests
             model.IsTemperatureOn = true;
             model.IsWaterQualityOn = true;
             return model;
+        }
+
+        [Fact]
+        public async Task ZooplanktonGroupIsWrittenAndReadBack()
+        {
+            string folder = Folder("zoo");
+            var model = WaterQualityModel();
+            model.NALGAE = 1;
+            model.IsZooplanktonOn = true;
+            model.NZOOP = 1;
+            model.ZoopModule.Classes[0].grazing.maximum_ration = 2.5f;
+            model.ZoopModule.Classes[0].death.critical_DO = 3.25f;
+
+            // A save that never returns fails here instead of holding up the run.
+            Task save = Task.Run(() => Save(model, folder));
+            Assert.True(await Task.WhenAny(save, Task.Delay(TimeSpan.FromMinutes(1))) == save, "Saving a model with zooplankton did not return.");
+            await save;
+            Model opened = Open(folder);
+
+            Assert.Equal(1, opened.ZoopModule.NZOOP);
+            Assert.Equal(2.5f, opened.ZoopModule.Classes[0].grazing.maximum_ration);
+            Assert.Equal(3.25f, opened.ZoopModule.Classes[0].death.critical_DO);
         }
 
         [Fact]
