@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using Xunit;
 
 namespace MainWindow.Tests
@@ -19,12 +20,20 @@ namespace MainWindow.Tests
         {
             var exe = Path.Combine(Path.GetDirectoryName(typeof(MainWindowJobsTests).Assembly.Location), "MainWindowForms.exe");
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + scenario + " \"" + dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            using (var p = Process.Start(psi))
+            var output = new StringBuilder();
+            using (var p = new Process { StartInfo = psi })
             {
-                string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(300000));
+                p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
+                p.Start();
+                p.BeginOutputReadLine();
+                bool ended = p.WaitForExit(180000);
+                if (!ended) p.Kill();
+                p.WaitForExit();
+                string text;
+                lock (output) text = output.ToString();
+                Assert.True(ended, "still running after 3 minutes; its output:\n" + text);
                 exitCode = p.ExitCode;
-                return output;
+                return text;
             }
         }
 
