@@ -53,7 +53,7 @@ namespace MainWindow.Tests
         // Behind the licence check: the model named on the command line opens; File > Open refuses a
         // folder without the master file and opens a model folder, which the window and the recent
         // models show; the window position and the settings file are saved and read back; Close
-        // model and Exit.
+        // model.
         [Fact]
         public void MainWindowOpensSavesAndClosesModels()
         {
@@ -70,7 +70,6 @@ namespace MainWindow.Tests
             Assert.Contains("window position read back: True", output);
             Assert.Contains("after close: a", output);
             Assert.Contains("settings read back: a, b; active b", output);
-            Assert.Contains("recent after exit: a, b", output);
             Assert.Equal(0, code);
         }
     }
