@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using EVRALIX;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Plots.Tests
 {
     public class ChartDialogTests

@@ -23,7 +23,9 @@ namespace Calib.Tests
                 var tides = new List<Constituent> { TideHarmonics.Find("M2") };
                 EE_Volume added = Ui.OnSta(() =>
                 {
-                    using (var view = new frmView2D(null, model.Manager))
+                    // The 2D view always has the main window as its parent.
+                    using (var main = new Form())
+                    using (var view = new frmView2D(main, model.Manager))
                     using (var dialog = new frmCoTidalChart(view, model, tides))
                     {
                         dialog.Show();
