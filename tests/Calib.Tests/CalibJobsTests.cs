@@ -127,7 +127,7 @@ namespace Calib.Tests
             model.BcGroupFlow.Add(group);
         }
 
-        static string Row(string caption, string value)
+        internal static string Row(string caption, string value)
         {
             return "<td class=\"tableCaption\">" + caption + "</td>\r\n <td>" + value + "</td>";
         }
