@@ -82,6 +82,8 @@ namespace EVRALIX.EE
             column9 = new DataGridViewTextBoxColumn { Name = StringConstants.GridColumnRavg, HeaderText = "Running Avg", DataPropertyName = "Ravg", Width = 70 };
             checkBoxColumn1 = new frmViewSeriesOptions.GridViewCheckBoxColumn { Name = StringConstants.GridColumnIsUsed, HeaderText = "Use", DataPropertyName = "IsUsed" };
             dataGridView1.Columns.AddRange(new DataGridViewColumn[] { column1, column2, column3, column4, column5, column6, column7, column8, column9, checkBoxColumn1 });
+            // The form selects whole columns (ColumnHeaderSelect), which columns that sort on a header click forbid.
+            foreach (DataGridViewColumn column in dataGridView1.Columns) column.SortMode = DataGridViewColumnSortMode.NotSortable;
             panelGrid.Controls.Add(dataGridView1);
 
             panelButtons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
