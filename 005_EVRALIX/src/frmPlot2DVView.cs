@@ -547,7 +547,7 @@ namespace EVRALIX
 
         public override void loadLayoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (ShowFormLoadSettings("frmPlotEEChart", true))
+            if (ShowFormLoadSettings("*.chart_2d", true))
             {
                 RemovePicComments();
                 EEChart1.Invalidate();
@@ -796,7 +796,7 @@ namespace EVRALIX
 
         public override void saveLayoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowFormLoadSettings("frmPlotEEChart", false);
+            ShowFormLoadSettings("*.chart_2d", false);
         }
 
         public override void exportToolStripMenuItem_Click(object sender, EventArgs e)

@@ -714,7 +714,7 @@ namespace EVRALIX
 
         public override void loadLayoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (LoadSettings("Longitudinal Profile", true))
+            if (LoadSettings("*.chart_lp", true))
             {
                 this.RemovePicComments();
                 this.EEChart1.Invalidate();
@@ -729,7 +729,7 @@ namespace EVRALIX
 
         public override void saveLayoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-             LoadSettings("Longitudinal Profile", false);
+             LoadSettings("*.chart_lp", false);
         }
 
         private bool LoadSettings(String subName, bool isLoad)

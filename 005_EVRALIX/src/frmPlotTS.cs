@@ -171,7 +171,7 @@ namespace EVRALIX
 
         public override void loadLayoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (LoadSaveLayout(Utilities.LoadLayoutFilterCsv, true))
+            if (LoadSaveLayout("*.tschart", true))
             {
                 RemovePicComments();
 
@@ -186,7 +186,7 @@ namespace EVRALIX
 
         public override void saveLayoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            LoadSaveLayout(Utilities.SaveLayoutFilterCsv, false);
+            LoadSaveLayout("*.tschart", false);
         }
 
         public bool LoadSaveLayout(string filter, bool loadSettings)

@@ -1230,7 +1230,7 @@ namespace EVRALIX
         /// <param name="e"></param>
         public override void loadLayoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string fileType = "layout";
+            string fileType = "*.vpchart";
             if (this.LoadSaveLayout(fileType, true))
             {
                 this.RemovePicComments();
@@ -1247,7 +1247,7 @@ namespace EVRALIX
         /// </summary>
         public override void saveLayoutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string fileType = "layout";
+            string fileType = "*.vpchart";
             LoadSaveLayout(fileType, false);
         }
         #endregion

@@ -48,6 +48,30 @@ namespace Plots.Tests
             return plot;
         }
 
+        /// <summary>
+        /// Clicks the plot menu's Save or Load Layout item and answers its settings dialog with the
+        /// file (and, on a load, with its data and titles too).
+        /// </summary>
+        static void LayoutThroughMenu(frmPlotTS plot, string item, string file)
+        {
+            bool answered = false;
+            using (new DialogAnswer(f =>
+            {
+                var dialog = Assert.IsType<EVRALIX.frmSaveLoadSettings>(f);
+                Ui.Field<TextBox>(dialog, "m_Folder").Text = file;
+                Ui.Field<CheckBox>(dialog, "m_cbIncludeMetaData").Checked = item.StartsWith("load");
+                Ui.Field<CheckBox>(dialog, "m_cbIncludeExtSource").Checked = item.StartsWith("load");
+                Ui.Field<Button>(dialog, "m_OKButton").PerformClick();
+                answered = true;
+            }))
+            {
+                Ui.Field<ToolStripMenuItem>(plot, item).PerformClick();
+                for (int i = 0; i < 50 && !answered; i++) Ui.Settle(100);
+                Ui.Settle();
+            }
+            Assert.True(answered);
+        }
+
         [Fact]
         public void ATimeSeriesAtACellIsPlottedExportedAndItsLayoutSavedAndLoaded()
         {
@@ -87,17 +111,17 @@ namespace Plots.Tests
                     Assert.Contains("Series_Count\t1", lines);
                     Assert.Contains($"Length\t{times.Length}\t{series.Title}", lines);
 
-                    // The layout (the chart's settings and titles), saved and loaded into a new plot.
+                    // The layout (the chart's settings and titles), saved and loaded into a new plot
+                    // through the plot menu's Save/Load Layout and their settings dialog.
                     string layout = Path.Combine(root, "level.tschart");
                     chart.LeftAxis.Title.Text = "Level (m)";
-                    using (var writer = new StreamWriter(layout, false, System.Text.Encoding.Unicode))
-                        plot.WriteIniFile(writer, "Layout");
+                    LayoutThroughMenu(plot, "saveLayoutToolStripMenuItem", layout);
+                    Assert.True(new FileInfo(layout).Length > 100);
                     plot.Close();
                     using (var again = new frmPlotTS(main, model, model.Manager))
                     {
                         again.Show();
-                        using (var ini = new IniFile(layout))
-                            again.ReadIniFile(ini, "Layout", true, false, false, true, new IODiagnostic());
+                        LayoutThroughMenu(again, "loadLayoutToolStripMenuItem", layout);
                         Assert.Equal("Level (m)", again.EFDC_Chart.LeftAxis.Title.Text);
                         Assert.Equal("Water level at a cell", again.EFDC_Chart.MainTitle.Text);
                         // With its data: the same series read again from the results.
