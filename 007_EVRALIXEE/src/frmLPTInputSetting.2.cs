@@ -54,7 +54,7 @@ namespace EVRALIX.EE
                 ygOpyuFhWJH.Text = mDrifterGrpList[mGrpIndex].NumDrifters.ToString();
 
                 whMpySGms4V.Checked = mDrifterGrpList[mGrpIndex].OilSpill;
-                Radio_Check(mDrifterGrpList[mGrpIndex].OilSpill);
+                SearchAreaShapeP2dDrifterGCCKchanged(mDrifterGrpList[mGrpIndex].OilSpill);
                 Majpyht04Ar.Checked = mDrifterGrpList[mGrpIndex].BedFix;
                 Tb7pyj0HYfp.Text = mDrifterGrpList[mGrpIndex].WS.ToString();
 
@@ -124,8 +124,8 @@ namespace EVRALIX.EE
         {
             double start, end, x1, x2;
 
-            double.TryParse(lXxpa37XGEI.Text, out x1);
-            double.TryParse(yGdpasGdQqG.Text, out x2);
+            double.TryParse(m_drifterBeg.Text, out x1);
+            double.TryParse(m_drifterEnd.Text, out x2);
 
             double.TryParse(tprBegT.Text, out start);
             double.TryParse(tprEndT.Text, out end);
@@ -376,12 +376,12 @@ namespace EVRALIX.EE
 
             // Drifter positions of the removed group are dropped first so the oil totals below are
             // recounted without them.
-            mDrifters.RemoveAll(delegate(DrifterPosition x) { return x.Index == mGrpIndex; });
+            mDrifters.RemoveAll(delegate(DrifterPosition x) { return x.Group - 1 == mGrpIndex; });
             EVRALIX.EFDC.LPTModule.Drifter_Group_Count(mDrifters, mDrifterGrpList, mDrifterGrpList.Count, ref mModel.LPTModule.OilTotalVolume, ref mModel.LPTModule.OilTotalMass);
             // The polygon path is restored after removal, which would otherwise replace the text
             // box content.
             string path = k9fpye6GE2K.Text;
-            btn_remove_Click(sender, e);
+            btnAddGroup_Click(sender, e);
             k9fpye6GE2K.Text = path;
         }
 
@@ -395,7 +395,7 @@ namespace EVRALIX.EE
             // and mass reflect no drifters.
             mDrifters.Clear();
             EVRALIX.EFDC.LPTModule.Drifter_Group_Count(mDrifters, mDrifterGrpList, mDrifterGrpList.Count, ref mModel.LPTModule.OilTotalVolume, ref mModel.LPTModule.OilTotalMass);
-            btn_remove_Click(sender, e);
+            btnAddGroup_Click(sender, e);
         }
     }
 }

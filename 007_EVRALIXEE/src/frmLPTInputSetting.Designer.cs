@@ -99,7 +99,7 @@ namespace EVRALIX.EE
 			float.TryParse(k2YpyI06HiJ.Text, out yRande);
 			if (useShape)
 			{
-				btnSearchForDrifterRegion_Click(sender, e);
+				Usepoly_check(sender, e);
 				if (u5WpywEVnTT.Checked && xRande == 0 && yRande == 0)
 				{
 					xMin = center.X;
@@ -275,7 +275,7 @@ namespace EVRALIX.EE
 						}
 						if (ptIn)
 						{
-							if (!mModel.LPTModule.GetEFDCIndex(x, y, ref cell))
+							if (!mModel.LPTModule.GetEFDCIndex(x, y, out cell))
 							{
 								drifter.Z[0] = -999;
 							}
@@ -287,7 +287,7 @@ namespace EVRALIX.EE
 					}
 					else
 					{
-						mModel.LPTModule.GetEFDCIndex(x, y, ref cell);
+						mModel.LPTModule.GetEFDCIndex(x, y, out cell);
 						if (drifter_z < cell.Depth + cell.BELV && drifter_z > cell.BELV)
 						{
 							drifter.Z[0] = drifter_z;
@@ -344,8 +344,8 @@ namespace EVRALIX.EE
 		{
 			string sFormat = "";
 
-			nc7paNmv7HS.Text = mDrifters.Count.ToString(sFormat);
-			ybQpa0fpjeg.Text = mDrifters.Count.ToString(sFormat);
+			tprRandomWalk.Text = mDrifters.Count.ToString(sFormat);
+			txtReleased.Text = mDrifters.Count.ToString(sFormat);
 
 			if (mGrpIndex >= 0 && mGrpIndex < mDrifterGrpList.Count)
 			{
@@ -410,7 +410,7 @@ namespace EVRALIX.EE
 
 				cmbOil.DataSource = new BindingSource(mDrifterGrpList, null);
 				mGrpIndex = cmbOil.SelectedIndex;
-				ReadStartingDrifterInfo();
+				Init_Input();
 
 				gygpy7kreBt = false;
 				int idx2 = -1;
@@ -451,7 +451,7 @@ namespace EVRALIX.EE
 			if (mDrifterGrpList[mGrpIndex].NumDrifters < 2)	//no need to distributed drifters
 				return;
 
-			if (VerifyDayStart() == false)
+			if (Set_Day() == false)
 				return;
 
 			Generic_Options g_options = new Generic_Options();
@@ -554,7 +554,7 @@ namespace EVRALIX.EE
 			{
 				return;
 			}
-			UpdateDrifterSettings();
+			SaveDrifterSetting();
 		}
 
 		private void ShallowBottomPartialVerticalDistributionCkK_CheckedChanged(object sender, EventArgs e)
@@ -591,7 +591,7 @@ namespace EVRALIX.EE
 				return;
 			}
 			SearchAreaShapeP2dDrifterGCCKchanged(whMpySGms4V.Checked);
-			UpdateDrifterSettings();
+			SaveDrifterSetting();
 		}
 
 		private void rbDistributedZLevel_CheckedChanged(object sender, System.EventArgs e)
@@ -622,7 +622,7 @@ namespace EVRALIX.EE
 
 		private void SetHelpTopic()
 		{
-			if (fd6pyQQHSnk.SelectedIndex == 1)
+			if (tabControl1.SelectedIndex == 1)
 			{
 				this.Tag = "LPT_Drifters";
 			}

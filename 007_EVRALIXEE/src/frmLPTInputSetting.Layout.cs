@@ -9,12 +9,28 @@ namespace EVRALIX.EE
     /// The particle tracking (drifter) form's layout (its designer code is not in the code base):
     /// the run's timing and random walk, the vertical and horizontal tracking options and
     /// diffusivities, the drifter groups with their release window and oil totals, the search area
-    /// and the weathering options, with OK and Cancel. The controls are the fields
-    /// frmLPTInputSetting.cs declares, wired to the handlers it holds; the group helpers it calls
-    /// (GetGroupControls, InitializeTimeseries, SaveTimeseries) stand here.
+    /// and the weathering options, with OK and Cancel; a group's release (horizontal and vertical
+    /// seeding, search area or polygon, drifters added to it). The controls are the fields
+    /// frmLPTInputSetting.cs declares and those its pieces .2 and .Designer use (declared below),
+    /// wired to the handlers they hold; the group helpers it calls (GetGroupControls,
+    /// InitializeTimeseries, SaveTimeseries) stand here.
     /// </summary>
     public partial class frmLPTInputSetting
     {
+        // The controls of the pieces .2 and .Designer (their names as the pieces give them).
+        private bool gygpy7kreBt;   // set while a group is loaded into the controls
+        private CheckBox eSypyqKnoh5, Majpyht04Ar, whMpySGms4V, S7gpybF7sfN, cJ1paxNeDIq, nugpaXvZRxv;
+        private Button cBApyiGk6CJ, Pvlpyaqv4No, zbppy6ApH9h, rYQpyPO2dfV;
+        private Button btnDrifters, btn_add_new, btnRemove, btn_clear, bt_UnitConvert, btnApplyMovementSettings;
+        private Label vg4pysRcZtX, M3spy3YlW24, fT0paDie9HD, pYkpaSHAbMy, xPNpaPBGMXw, CHhpa8HXlDg, O5LpaHpSAEb;
+        private TextBox Tb7pyj0HYfp, GSbpyx8nL1K, xhUpyBVrlpH, ygOpyuFhWJH, k9fpye6GE2K, vLWpydQtcwL, k2YpyI06HiJ;
+        private TextBox J60pa46PCCa, nkMpalaS7as, pIZpaUyTa6U, naQpaQBOOpf, BCQpaGhMxO4, LTapaCrB7E7, ptxpa1TcSNI;
+        private TextBox kJlpahV6XTT, aJypt4GX1CT, ITLptmrYllX;
+        private RadioButton u5WpywEVnTT, rdbpyEkvCor, maHpa71eHC7, IPXpaZUmOk9, mAepaARVvnD, n46payUuOXq;
+        private RadioButton SuCpaT2Sh8c, yFGpauYPjNM;
+        private ComboBox WtCptAw7waq;
+        private TabControl Uxdpy5WbXGX;
+
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
@@ -86,35 +102,96 @@ namespace EVRALIX.EE
             txtOSWDB = Box(groupBox12, "txtOSWDB", 2);
 
             // Drifter groups.
-            groupBox1 = Group(tabPage13, "Groups", 6, 6, 684, 150);
+            groupBox1 = Group(tabPage13, "Groups", 6, 6, 684, 178);
             m_drifter = new Label { Name = "m_drifter", AutoSize = true, Location = new Point(10, Row(0) + 3) };
             groupOil = new Label { Name = "groupOil", AutoSize = true, Location = new Point(350, Row(0) + 3) };
             groupBox1.Controls.AddRange(new Control[] { m_drifter, groupOil });
             label2 = Caption(groupBox1, "Group", 1);
             cmbOil = new ComboBox { Name = "cmbOil", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(200, Row(1)), Width = 200 };
             m_mouseCounter = new NumericUpDown { Name = "m_mouseCounter", Location = new Point(410, Row(1)), Width = 60 };
-            button7 = new Button { Name = "button7", Text = "Properties...", Location = new Point(480, Row(1) - 2), Width = 100 };
-            groupBox1.Controls.AddRange(new Control[] { cmbOil, m_mouseCounter, button7 });
+            rYQpyPO2dfV = new Button { Name = "rYQpyPO2dfV", Text = "Properties...", Location = new Point(480, Row(1) - 2), Width = 100 };
+            groupBox1.Controls.AddRange(new Control[] { cmbOil, m_mouseCounter, rYQpyPO2dfV });
             label3 = Caption(groupBox1, "Group release begin (days)", 2);
             tprBegT = Box(groupBox1, "tprBegT", 2);
+            eSypyqKnoh5 = Check(groupBox1, "eSypyqKnoh5", "All at the group's times", 2, 310);
             label4 = Caption(groupBox1, "Group release end (days)", 3);
             tprEndT = Box(groupBox1, "tprEndT", 3);
+            cBApyiGk6CJ = Push(groupBox1, "cBApyiGk6CJ", "Distribute...", 310, 3);
+            vg4pysRcZtX = Caption(groupBox1, "", 3, 400);
             chkWriteTS = Check(groupBox1, "chkWriteTS", "Write the groups' time series", 4);
             btnLIstOilInfo = new Button { Name = "btnLIstOilInfo", Text = "List", Location = new Point(310, Row(4) - 2), Width = 80 };
             btnOptionalTSFlag = new CheckBox { Name = "btnOptionalTSFlag", Text = "No optional series", AutoSize = true, Location = new Point(400, Row(4)) };
             btnOptionalTS = new Button { Name = "btnOptionalTS", Text = "Series...", Location = new Point(560, Row(4) - 2), Width = 80 };
             groupBox1.Controls.AddRange(new Control[] { btnLIstOilInfo, btnOptionalTSFlag, btnOptionalTS });
+            btn_add_new = Push(groupBox1, "btn_add_new", "Add group...", 10, 5);
+            btnRemove = Push(groupBox1, "btnRemove", "Remove group", 100, 5);
+            btn_clear = Push(groupBox1, "btn_clear", "Remove all", 190, 5);
 
-            groupBox5 = Group(tabPage13, "Totals", 6, 160, 684, 92);
-            label17 = Caption(groupBox5, "Total volume (m3)", 0);
+            // The selected group's settings.
+            var groupSettings = Group(tabPage13, "Group Settings", 6, 188, 684, 180);
+            whMpySGms4V = Check(groupSettings, "whMpySGms4V", "Oil spill", 0);
+            Majpyht04Ar = Check(groupSettings, "Majpyht04Ar", "Fixed to the bed", 0, 200);
+            M3spy3YlW24 = Caption(groupSettings, "Settling velocity (m/s)", 1);
+            Tb7pyj0HYfp = Box(groupSettings, "Tb7pyj0HYfp", 1);
+            ygOpyuFhWJH = Box(groupSettings, "ygOpyuFhWJH", 1, 460);
+            Caption(groupSettings, "Drifters", 1, 350);
+            Caption(groupSettings, "Volume (m3)", 2);
+            GSbpyx8nL1K = Box(groupSettings, "GSbpyx8nL1K", 2);
+            Caption(groupSettings, "Mass", 2, 350);
+            xhUpyBVrlpH = Box(groupSettings, "xhUpyBVrlpH", 2, 460);
+            foreach (TextBox box in new[] { ygOpyuFhWJH, GSbpyx8nL1K, xhUpyBVrlpH }) box.ReadOnly = true;
+            cJ1paxNeDIq = Check(groupSettings, "cJ1paxNeDIq", "Group settings", 3);
+            BCQpaGhMxO4 = Box(groupSettings, "BCQpaGhMxO4", 3);
+            LTapaCrB7E7 = Box(groupSettings, "LTapaCrB7E7", 3, 310);
+            ptxpa1TcSNI = Box(groupSettings, "ptxpa1TcSNI", 3, 420);
+            nugpaXvZRxv = Check(groupSettings, "nugpaXvZRxv", "Partial vertical distribution at shallow bottom", 4);
+            kJlpahV6XTT = Box(groupSettings, "kJlpahV6XTT", 4, 420);
+            WtCptAw7waq = new ComboBox { Name = "WtCptAw7waq", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(10, Row(5)), Width = 180 };
+            WtCptAw7waq.Items.AddRange(new object[] { "0", "1", "2" });
+            groupSettings.Controls.Add(WtCptAw7waq);
+            aJypt4GX1CT = Box(groupSettings, "aJypt4GX1CT", 5);
+            ITLptmrYllX = Box(groupSettings, "ITLptmrYllX", 5, 310);
+            btnApplyMovementSettings = Push(groupSettings, "btnApplyMovementSettings", "Apply", 420, 5);
+            aJypt4GX1CT.Enabled = ITLptmrYllX.Enabled = BCQpaGhMxO4.Enabled = LTapaCrB7E7.Enabled = ptxpa1TcSNI.Enabled = false;
+            kJlpahV6XTT.Visible = false;
+
+            groupBox5 = Group(tabPage13, "Totals", 6, 372, 684, 92);
+            CHhpa8HXlDg = Caption(groupBox5, "Total volume (m3)", 0);
             txtOilVol = Box(groupBox5, "txtOilVol", 0);
-            label16 = Caption(groupBox5, "Total mass (kg)", 1);
+            O5LpaHpSAEb = Caption(groupBox5, "Total mass (t)", 1);
             txtOilMass = Box(groupBox5, "txtOilMass", 1);
             label18 = Caption(groupBox5, "Drifters released", 2);
             txtReleased = Box(groupBox5, "txtReleased", 2);
             foreach (TextBox box in new[] { txtOilVol, txtOilMass, txtReleased }) box.ReadOnly = true;
 
-            groupBox4 = Group(tabPage13, "Search Area", 6, 256, 684, 144);
+            // The group's release: horizontal (pattern, search area or polygon, drifters to add)
+            // and vertical seeding.
+            var tabRelease = new TabPage("Release");
+            tabControl1.TabPages.Add(tabRelease);
+            Uxdpy5WbXGX = new TabControl { Name = "Uxdpy5WbXGX", Dock = DockStyle.Fill };
+            var horizontal = new TabPage("Horizontal");
+            var vertical = new TabPage("Vertical");
+            Uxdpy5WbXGX.TabPages.AddRange(new[] { horizontal, vertical });
+            tabRelease.Controls.Add(Uxdpy5WbXGX);
+
+            var pattern = Group(horizontal, "Pattern", 6, 6, 670, 150);
+            u5WpywEVnTT = Radio(pattern, "u5WpywEVnTT", "Uniform", 10, 0);
+            rdbpyEkvCor = Radio(pattern, "rdbpyEkvCor", "Random", 150, 0);
+            Caption(pattern, "X step", 1);
+            vLWpydQtcwL = Box(pattern, "vLWpydQtcwL", 1);
+            Caption(pattern, "Y step", 2);
+            k2YpyI06HiJ = Box(pattern, "k2YpyI06HiJ", 2);
+            S7gpybF7sfN = Check(pattern, "S7gpybF7sfN", "Polygon", 3);
+            k9fpye6GE2K = Box(pattern, "k9fpye6GE2K", 3);
+            k9fpye6GE2K.Width = 300;
+            zbppy6ApH9h = Push(pattern, "zbppy6ApH9h", "...", 510, 3);
+            zbppy6ApH9h.Visible = false;
+            Caption(pattern, "Drifters to add", 4);
+            naQpaQBOOpf = Box(pattern, "naQpaQBOOpf", 4);
+            btnDrifters = Push(pattern, "btnDrifters", "Add drifters", 310, 4);
+            bt_UnitConvert = Push(pattern, "bt_UnitConvert", "Units...", 400, 4);
+
+            groupBox4 = Group(horizontal, "Search Area", 6, 160, 670, 144);
             label9 = Caption(groupBox4, "X minimum", 0);
             txtMinX = Box(groupBox4, "txtMinX", 0);
             label10 = Caption(groupBox4, "X maximum", 1);
@@ -125,16 +202,63 @@ namespace EVRALIX.EE
             txtMaxY = Box(groupBox4, "txtMaxY", 3);
             label19 = Caption(groupBox4, "Symbol", 4);
             txtSYMBOL = Box(groupBox4, "txtSYMBOL", 4);
+            Pvlpyaqv4No = Push(groupBox4, "Pvlpyaqv4No", "Grid extent", 310, 0);
+
+            var flow = Group(horizontal, "Seeding", 6, 308, 670, 100);
+            SuCpaT2Sh8c = Radio(flow, "SuCpaT2Sh8c", "Active", 10, 0);
+            yFGpauYPjNM = Radio(flow, "yFGpauYPjNM", "Depth", 150, 0);
+            pYkpaSHAbMy = Caption(flow, "", 0, 300);
+            xPNpaPBGMXw = Caption(flow, "", 1);
+            nkMpalaS7as = Box(flow, "nkMpalaS7as", 1);
+            pIZpaUyTa6U = Box(flow, "pIZpaUyTa6U", 2);
+
+            // Vertical seeding: each option's Tag is the group's SEEDV.
+            var seeding = Group(vertical, "Vertical Seeding", 6, 6, 670, 150);
+            maHpa71eHC7 = Radio(seeding, "maHpa71eHC7", "Center line", 10, 0);
+            IPXpaZUmOk9 = Radio(seeding, "IPXpaZUmOk9", "Main channel", 10, 1);
+            mAepaARVvnD = Radio(seeding, "mAepaARVvnD", "Channel stream line", 10, 2);
+            n46payUuOXq = Radio(seeding, "n46payUuOXq", "Distributed Z-level", 10, 3);
+            maHpa71eHC7.Tag = 0; IPXpaZUmOk9.Tag = 1; mAepaARVvnD.Tag = 2; n46payUuOXq.Tag = 3;
+            fT0paDie9HD = Caption(seeding, "", 4);
+            J60pa46PCCa = Box(seeding, "J60pa46PCCa", 4);
 
             cmdOK.Click += m_btnOK_Click;
-            button7.Click += m_btnDriftVariables_Click;
+            rYQpyPO2dfV.Click += m_btnDriftVariables_Click;
             cmbOil.SelectedIndexChanged += cboOil_SelectedIndexChanged;
+            m_mouseCounter.ValueChanged += nudSelectGroup_ValueChanged;
+            eSypyqKnoh5.CheckedChanged += distributeDrifterGroupEquallyToolStripMenuItem_Click;
+            cBApyiGk6CJ.Click += btnSetDateRange_Click;
+            whMpySGms4V.CheckedChanged += useStartingGroupPolygonRegin_CheckedChanged;
+            S7gpybF7sfN.CheckedChanged += Usepoly_CheckedChanged;
+            Pvlpyaqv4No.Click += BtnReleasePoint_Click;
+            zbppy6ApH9h.Click += btnGetDrifterShapefile_Click;
+            maHpa71eHC7.CheckedChanged += rdbCenterLine_CheckedChanged;
+            IPXpaZUmOk9.CheckedChanged += rdbMainChannel_CheckedChanged;
+            mAepaARVvnD.CheckedChanged += rdbChannelStreamLine_CheckedChanged;
+            n46payUuOXq.CheckedChanged += rbDistributedZLevel_CheckedChanged;
+            SuCpaT2Sh8c.CheckedChanged += rdbSEEDHActive_CheckedChanged;
+            yFGpauYPjNM.CheckedChanged += rdbSEEDHDepth_CheckedChanged;
+            cJ1paxNeDIq.CheckedChanged += chkEnableGroupSettings_CheckedChanged;
+            nugpaXvZRxv.CheckedChanged += ShallowBottomPartialVerticalDistributionCkK_CheckedChanged;
+            btnApplyMovementSettings.Click += btnApplyMovementSettings_Click;
+            btnDrifters.Click += btnDrifters_Click;
+            btn_add_new.Click += btn_add_new_Click;
+            btnRemove.Click += btnRemove_Click;
+            btn_clear.Click += btn_clear_Click;
+            bt_UnitConvert.Click += bt_UnitConvert_Click;
+            // Not wired: btnAddGroup_Click (it removes the selected group; the remove buttons call it
+            // after their question), cb_StartGroups_SelectedIndexChanged (renames the group through
+            // an input box, so not on each change of the list), rdbPoint_CheckedChanged and the
+            // help-code handlers of region, corner, swept-line and shapefile controls that no piece
+            // names.
+            HelpRequested += frmLPTInputSetting_HelpRequested;
+            HelpButtonClicked += frmLPTInputSetting_HelpButtonClicked;
             chkWriteTS.CheckedChanged += (s, e) => btnLIstOilInfo.Enabled = chkWriteTS.Checked;
             btnOptionalTSFlag.CheckedChanged += (s, e) => btnOptionalTS.Enabled = !btnOptionalTSFlag.Checked;
             rdbSigma.CheckedChanged += (s, e) => chkADJ.Visible = rdbSigma.Checked;
 
             CancelButton = button2;
-            ClientSize = new Size(704, 540);
+            ClientSize = new Size(704, 580);
             Controls.Add(tabControl1);
             Controls.Add(bottom);
             Controls.Add(statusStrip1);
@@ -154,25 +278,32 @@ namespace EVRALIX.EE
             return group;
         }
 
-        static Label Caption(Control parent, string text, int row)
+        static Label Caption(Control parent, string text, int row, int x = 10)
         {
-            var label = new Label { Text = text, AutoSize = true, Location = new Point(10, Row(row) + 3) };
+            var label = new Label { Text = text, AutoSize = true, Location = new Point(x, Row(row) + 3) };
             parent.Controls.Add(label);
             return label;
         }
 
-        static TextBox Box(Control parent, string name, int row)
+        static TextBox Box(Control parent, string name, int row, int x = 200)
         {
-            var box = new TextBox { Name = name, Location = new Point(200, Row(row)), Width = 100 };
+            var box = new TextBox { Name = name, Location = new Point(x, Row(row)), Width = 100 };
             parent.Controls.Add(box);
             return box;
         }
 
-        static CheckBox Check(Control parent, string name, string text, int row)
+        static CheckBox Check(Control parent, string name, string text, int row, int x = 10)
         {
-            var check = new CheckBox { Name = name, Text = text, AutoSize = true, Location = new Point(10, Row(row)) };
+            var check = new CheckBox { Name = name, Text = text, AutoSize = true, Location = new Point(x, Row(row)) };
             parent.Controls.Add(check);
             return check;
+        }
+
+        static Button Push(Control parent, string name, string text, int x, int row)
+        {
+            var button = new Button { Name = name, Text = text, Location = new Point(x, Row(row) - 2), Width = 84 };
+            parent.Controls.Add(button);
+            return button;
         }
 
         static RadioButton Radio(Control parent, string name, string text, int x, int row)
@@ -188,13 +319,10 @@ namespace EVRALIX.EE
             get { return mDrifterGrpList != null && mGrpIndex >= 0 && mGrpIndex < mDrifterGrpList.Count ? mDrifterGrpList[mGrpIndex] : null; }
         }
 
-        /// <summary>Shows the selected group's release window (its time series' begin and end).</summary>
+        /// <summary>Shows the selected group: its release window and settings (.2's Init_Input).</summary>
         private void InitializeTimeseries()
         {
-            EEDrifterGroup group = SelectedGroup;
-            if (group == null) return;
-            tprBegT.Text = group.DayStart.ToString();
-            tprEndT.Text = group.DayEnd.ToString();
+            Init_Input();
         }
 
         /// <summary>Keeps the release window typed for the selected group (text that does not parse keeps the old value).</summary>
@@ -207,13 +335,13 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Keeps the selected group's controls in its list item; the edited groups and drifters
-        /// are then to be handed to the model (true), which OK does.
+        /// Keeps the selected group's controls in its list item (.2's SetModelXY); the edited groups
+        /// and drifters are then to be handed to the model (true), which OK does, unless the
+        /// group's release window lies outside the run's release window (false).
         /// </summary>
         private bool GetGroupControls()
         {
-            SaveTimeseries();
-            return true;
+            return SetModelXY();
         }
     }
 }
