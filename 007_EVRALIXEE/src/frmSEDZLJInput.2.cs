@@ -22,38 +22,38 @@ namespace EVRALIX.EE
         {
             // The grid must have exactly IKE rows, because each row j writes into the IKE-long
             // arrays. On a mismatch nothing is copied and the module keeps its previous values.
-            if (dgERate.Rows.Count != IKE)
+            if (dgERate.Rows.Count != m_NSICM)
             {
                 return;
             }
             //.assign values to local variables
-            if (m_NLYER > 1)
+            if (m_NSEDFLUME > 1)
             {
-                for (int j = 0; j < IKE; j++)
+                for (int j = 0; j < m_NSICM; j++)
                 {
                     // When TryParse fails it writes 0 into the target, so a blank or non-numeric
                     // cell becomes 0 rather than keeping the old value. A cell whose Value is null
                     // throws on ToString.
-                    float.TryParse(dgERate.Rows[j].Cells[0].Value.ToString(), out ScndZLJ[j]);
+                    float.TryParse(dgERate.Rows[j].Cells[0].Value.ToString(), out m_scnd[j]);
                     for (int ii = 0; ii < 3; ii++)
                     {
                         // Grid columns 1 to 3 map in order to m_TauC[0], m_TauC[1] and m_TauC[2].
                         // Column 0 always goes to ScndZLJ.
-                        float.TryParse(dgERate.Rows[j].Cells[ii + 1].Value.ToString(), out m_TauC[ii][j]);
+                        float.TryParse(dgERate.Rows[j].Cells[ii + 1].Value.ToString(), out m_cads[ii][j]);
                     }
                 }
                 // The module receives the array objects themselves, not copies. Later writes into
                 // m_TauC are therefore also seen through ActDepA, ActDepN and ActDepMax.
-                _sedimentZLJModule.ActDepA = m_TauC[0];
-                _sedimentZLJModule.ActDepN = m_TauC[1];
-                _sedimentZLJModule.ActDepMax = m_TauC[2];
+                m_zlj.ActDepA = m_cads[0];
+                m_zlj.ActDepN = m_cads[1];
+                m_zlj.ActDepMax = m_cads[2];
             }
             else
             { //erosion rates
-                for (int j = 0; j < IKE; j++)
+                for (int j = 0; j < m_NSICM; j++)
                 {
-                    float.TryParse(dgERate.Rows[j].Cells[0].Value.ToString(), out ScndZLJ[j]);
-                    for (int nr = 0; nr < ITBM; nr++)
+                    float.TryParse(dgERate.Rows[j].Cells[0].Value.ToString(), out m_scnd[j]);
+                    for (int nr = 0; nr < m_ITBM; nr++)
                     {
                         // This keeps the cell index inside the grid when ITBM is larger than the
                         // number of data columns. Entries of m_ERATEND for the skipped columns
@@ -62,11 +62,11 @@ namespace EVRALIX.EE
                         {
                             // The first index of m_ERATEND follows the grid column (nr) and the
                             // second follows the grid row (j).
-                            float.TryParse(dgERate.Rows[j].Cells[nr + 1].Value.ToString(), out m_ERATEND[nr, j]);
+                            float.TryParse(dgERate.Rows[j].Cells[nr + 1].Value.ToString(), out m_cefs[nr, j]);
                         }
                     }
                 }
-                _sedimentZLJModule.ERATEND = m_ERATEND;
+                m_zlj.ERATEND = m_cefs;
             }
         }
 
@@ -78,8 +78,8 @@ namespace EVRALIX.EE
              // j is the grid row paired with each class in enumeration order. The grid therefore
              // needs at least as many rows as _sedimentClass has items.
              int j = 0;
-            if (_sedimentClass == null) { return; }
-            foreach (SedimentClass sClass in _sedimentClass)
+            if (m_classes == null) { return; }
+            foreach (SedimentClass sClass in m_classes)
             {
                 float.TryParse(dgSedimentClass.Rows[j].Cells[1].Value.ToString(), out sClass.D50);
                 float.TryParse(dgSedimentClass.Rows[j].Cells[2].Value.ToString(), out sClass.TCRE);
@@ -97,16 +97,16 @@ namespace EVRALIX.EE
         /// </summary>
         private void AssignCohesive()  //形成前模块与现实数值连接 SCND, TAUCRITE
         {
-            for (int j = 0; j < IKE; j++)
+            for (int j = 0; j < m_NSICM; j++)
             {
-                float.TryParse(dgCohesive.Rows[j].Cells[1].Value.ToString(), out ScndZLJ[j]);
-                float.TryParse(dgCohesive.Rows[j].Cells[2].Value.ToString(), out TauCritEZLJ[j]);
+                float.TryParse(dgCohesive.Rows[j].Cells[1].Value.ToString(), out m_scnd[j]);
+                float.TryParse(dgCohesive.Rows[j].Cells[2].Value.ToString(), out m_tau[j]);
             }
             // With IKE of 0 the module arrays are left untouched instead of being replaced.
-            if (IKE > 0)
+            if (m_NSICM > 0)
             {
-                _sedimentZLJModule.SCND = ScndZLJ;
-                _sedimentZLJModule.TAUCRITE = TauCritEZLJ;
+                m_zlj.SCND = m_scnd;
+                m_zlj.TAUCRITE = m_tau;
             }
         }
 
@@ -127,7 +127,7 @@ namespace EVRALIX.EE
         {
             // When the sediment transport check fails, validation stops here without showing any
             // message.
-            if (!_scour.SedimentModule.CheckSedimentTransport(null)) { return; }
+            if (!m_model.SedimentModule.CheckSedimentTransport(null)) { return; }
             if (sedZLJ.INCORE < 1) { MessageBox.Show(TextStrings.getString(408)); return; }
             // A single core forces the default core to 1 and turns VAR_BED off, whatever the user
             // entered.
@@ -153,7 +153,7 @@ namespace EVRALIX.EE
 
             for (int inc = 0; inc < sedZLJ.INCORE; inc++)
             {
-                for (int kk = 0; kk < _scour.KB; kk++)
+                for (int kk = 0; kk < m_model.KB; kk++)
                 {
                     if (kk < 2 && sedZLJ.Cores[inc].LayerThick[kk] == 0)
                     {
@@ -174,7 +174,7 @@ namespace EVRALIX.EE
             // minD50 starts at float.MaxValue. With no classes it stays there, so the check below
             // never adds a message.
             float minD50 = float.MaxValue;
-            foreach (SedimentClass sedClass in _scour.SedimentModule.Classes)
+            foreach (SedimentClass sedClass in m_model.SedimentModule.Classes)
             {
                 minD50 = Math.Min(minD50, sedClass.D50);
             }
@@ -192,7 +192,7 @@ namespace EVRALIX.EE
 
             // maxD50 starts at float.MinValue. With no classes the comparison below is never true.
             float maxD50 = float.MinValue;
-            foreach (SedimentClass sedClass in _scour.SedimentModule.Classes)
+            foreach (SedimentClass sedClass in m_model.SedimentModule.Classes)
             {
                 maxD50 = Math.Max(maxD50, sedClass.D50);
             }
@@ -209,7 +209,7 @@ namespace EVRALIX.EE
             for (int inc = 0; inc < sedZLJ.INCORE; inc++)
             {
                 bottomLayerSet = false;
-                for (int kk = 0; kk < _scour.KB; kk++)
+                for (int kk = 0; kk < m_model.KB; kk++)
                 {
                     for (int n = 0; n < sedZLJ.ITBM; n++)
                     {
@@ -255,13 +255,13 @@ namespace EVRALIX.EE
             int indx = -1;
             // The method returns false at the first invalid field, so fields further down are not
             // checked until that one is corrected.
-            if (!DataValid.NumericTextValid(m_workingInputFile, txtSCNDBASE, TextStrings.getString(672), fraCivilization, indx, float.MinValue, float.MaxValue)) { return false; }
+            if (!DataValid.NumericTextValid(errorProvider1, txtSCNDBASE, TextStrings.getString(672), tabControl2, indx, float.MinValue, float.MaxValue)) { return false; }
 
-            if (!DataValid.NumericTextValid(m_workingInputFile, txtSCNDSTEP, TextStrings.getString(945), fraCivilization, indx, float.MinValue, float.MaxValue)) { return false; }
+            if (!DataValid.NumericTextValid(errorProvider1, txtSCNDSTEP, TextStrings.getString(945), tabControl2, indx, float.MinValue, float.MaxValue)) { return false; }
             indx = 0;
-            if (!DataValid.NumericTextValid(m_workingInputFile, txtSEDSTART, TextStrings.getString(671), fraCivilization, indx, float.MinValue, float.MaxValue)) { return false; }
-            if (!DataValid.NumericTextValid(m_workingInputFile, txtMAXDEPLIMIT, TextStrings.getString(670), fraCivilization, indx, float.MinValue, float.MaxValue)) { return false; }
-            if (!DataValid.NumericTextValid(m_workingInputFile, txtHPMIN, TextStrings.getString(1024), fraCivilization, indx, float.MinValue, float.MaxValue)) { return false; }
+            if (!DataValid.NumericTextValid(errorProvider1, txt_SedSteadyState, TextStrings.getString(671), tabControl2, indx, float.MinValue, float.MaxValue)) { return false; }
+            if (!DataValid.NumericTextValid(errorProvider1, txtMaxDepLimit, TextStrings.getString(670), tabControl2, indx, float.MinValue, float.MaxValue)) { return false; }
+            if (!DataValid.NumericTextValid(errorProvider1, txtMinDepositsHBED, TextStrings.getString(1024), tabControl2, indx, float.MinValue, float.MaxValue)) { return false; }
 
             return true;
         }
@@ -276,20 +276,20 @@ namespace EVRALIX.EE
         {
             // coreIdx is fixed at 0, so the form always opens showing the first core.
             int coreIdx = 0; // active row in datagridview
-            SedimentBed cBed = _sedModule;
-            SedZLJModule sedZLJ = _scour.SedZLJ;
+            SedimentBed cBed = m_sedBed;
+            SedZLJModule sedZLJ = m_model.SedZLJ;
 
 
             // // Sediment settings
-            chkCohesiveSediments.Checked = _scour.IsCohesiveOn == true && m_NLYER > 0;
+            chkCohesiveSediments.Checked = m_model.IsCohesiveOn == true && m_NSEDFLUME > 0;
             // The cohesive frame is usable only when cohesive sediment is on and m_NLYER is
             // positive.
-            fraCohesiveZLJ.Enabled = _scour.IsCohesiveOn == true && m_NLYER > 0;
+            fraCohesiveZLJ.Enabled = m_model.IsCohesiveOn == true && m_NSEDFLUME > 0;
             // m_NLYER 3 selects SN and 2 selects EN. Any other value selects BLWC, which is the
             // only case that shows the slider frame and the ITBM box.
-            if (m_NLYER == 3)
+            if (m_NSEDFLUME == 3)
             { optSN.Checked = true; framePSliderZLJ.Visible = false; txtITBM.Visible = false; }
-            else if (m_NLYER == 2)
+            else if (m_NSEDFLUME == 2)
             {
                 optEN.Checked = true; framePSliderZLJ.Visible = false; txtITBM.Visible = false;
             }
@@ -299,41 +299,41 @@ namespace EVRALIX.EE
             chkPSlider.Enabled = optSN.Checked;
 
 
-            chkSPH.Checked = _scour.SedimentBed.ISBEDMAP > 0;
-            txtHBEDMAX.Text = _scour.SedORG.HBEDMAX.ToString();
-            txtSEDSTART.Text = cBed.SEDSTART.ToString();
-            chkSRT.Checked = _scour.ISTOPT[6] > 0;
-            chkSEDly.Checked = _scour.SedORG.ISDTXBUG > 0;
-            txtSEDSTEP.Text = cBed.SEDSTEP.ToString();
+            cb_Init_From_File.Checked = m_model.SedimentBed.ISBEDMAP > 0;
+            txtMaxDepositsHBED.Text = m_model.SedORG.HBEDMAX.ToString();
+            txt_SedSteadyState.Text = cBed.SEDSTART.ToString();
+            cb_ISTOPT6.Checked = m_model.ISTOPT[6] > 0;
+            cbx_Use_DTXBUG_Bug.Checked = m_model.SedORG.ISDTXBUG > 0;
+            txtSedStep.Text = cBed.SEDSTEP.ToString();
 
 
             // // // Morphology
             if (sedZLJ != null)
             {
-                chkMorphologicalChange.Checked = _scour.IsMorphologyOn;
-                chkLayerUpdate.Checked = sedZLJ.NCALC_BL > 0;
-                chkAngleSlopeCorrect.Checked = sedZLJ.ISSLOPE > 0;
-                chkMorphByCore.Checked = sedZLJ.VAR_BED > 0;
-                chkTwoTimeConstant.Checked = sedZLJ.NCALC_BL > 1;
-                chkUseHotStart.Checked = sedZLJ.IHTSTRT > 0;
-                txtMAXDEPLIMIT.Text = sedZLJ.MAXDEPLIMIT.ToString();
-                txtHPMIN.Text = sedZLJ.HPMIN.ToString(); //.HPMIN hpmin
+                cb_SEDZLJ_Morphchange.Checked = m_model.IsMorphologyOn;
+                cb_Init_Bed_Cal.Checked = sedZLJ.NCALC_BL > 0;
+                cb_SED_ZLJBedSlopeCheck.Checked = sedZLJ.ISSLOPE > 0;
+                cbx_Variable_Bed.Checked = sedZLJ.VAR_BED > 0;
+                cbx_Bedload_Option.Checked = sedZLJ.NCALC_BL > 1;
+                cb_Init_From_Zero.Checked = sedZLJ.IHTSTRT > 0;
+                txtMaxDepLimit.Text = sedZLJ.MAXDEPLIMIT.ToString();
+                txtMinDepositsHBED.Text = sedZLJ.HPMIN.ToString(); //.HPMIN hpmin
                 txtITBM.Text = sedZLJ.ITBM.ToString();
-                txtBEDLOADCUT.Text = sedZLJ.Bedload_Cutoff.ToString();
-                txtNSICM.Text = sedZLJ.NSICM.ToString();
+                txt_Bedload_Cutoff.Text = sedZLJ.Bedload_Cutoff.ToString();
+                txtTCR.Text = sedZLJ.NSICM.ToString();
 
                 // ISBKERO is forced into 0 to 2 before it is used as SelectedIndex. An index
                 // outside the list items would throw.
-                if (_scour.SedORG.ISBKERO < 0 || _scour.SedORG.ISBKERO > 2)
-                    _scour.SedORG.ISBKERO = 0;
+                if (m_model.SedORG.ISBKERO < 0 || m_model.SedORG.ISBKERO > 2)
+                    m_model.SedORG.ISBKERO = 0;
 
-                cboErosionLayerSelection.SelectedIndex = _scour.SedORG.ISBKERO;
+                cmbx_Bank_Erosion.SelectedIndex = m_model.SedORG.ISBKERO;
                 txtNBEPAIR.Text = cBed.NBEPAIR.ToString();
                 txtNBESER.Text = cBed.NBESER.ToString();
                 // A ZBSKIN of 0 is shown as the checked state, and the text box gets a placeholder
                 // instead of the number.
-                chkSkinStrength.Checked = (sedZLJ.ZBSKIN == 0);
-                if (chkSkinStrength.Checked)
+                cbx_Zero_ZBSKIN.Checked = (sedZLJ.ZBSKIN == 0);
+                if (cbx_Zero_ZBSKIN.Checked)
                 {
                     txtZBSKIN.Enabled = false;
                     txtZBSKIN.Text = "---"; //.ZBSKIN
@@ -349,59 +349,59 @@ namespace EVRALIX.EE
                 chkTauConst.Checked = sedZLJ.TAUCONST > 0;
                 if (!chkTauConst.Checked)
                 {
-                    txtTAUCONST.Enabled = false;
-                    txtTAUCONST.Text = "----";
+                    txt_Constant_Tau.Enabled = false;
+                    txt_Constant_Tau.Text = "----";
                 }
                 else
                 {
-                    txtTAUCONST.Enabled = true;
-                    txtTAUCONST.Text = sedZLJ.TAUCONST.ToString();
+                    txt_Constant_Tau.Enabled = true;
+                    txt_Constant_Tau.Text = sedZLJ.TAUCONST.ToString();
                 }
 
-                cbCoreFormat.Checked = sedZLJ.CF_Format == 2;
-                txtLayerMultiplier.Text = sedZLJ.LayerMultiplier.ToString();
-                txtNCore.Text = sedZLJ.INCORE.ToString();
-                if (_sedimentZLJModule.Cores != null)
+                cbtn_Old_format.Checked = sedZLJ.CF_Format == 2;
+                txtCoreLayerMultiplier.Text = sedZLJ.LayerMultiplier.ToString();
+                txt_SolidsRe.Text = sedZLJ.INCORE.ToString();
+                if (m_zlj.Cores != null)
                 {
                     // LoadInternals is true only while DataSource is assigned, which is when the
                     // combo box raises its change events.
                     LoadInternals = true;
-                    cbActiveCore.DataSource = _sedimentZLJModule.Cores.ToList();
+                    cboCoreListing.DataSource = m_zlj.Cores.ToList();
                     LoadInternals = false;
-                    if (coreIdx < cbActiveCore.Items.Count) { cbActiveCore.SelectedIndex = coreIdx; }
+                    if (coreIdx < cboCoreListing.Items.Count) { cboCoreListing.SelectedIndex = coreIdx; }
 
                     //.make sure we can load sediment core arrays
                     if (coreIdx < m_cores.Length)
                     {
-                        m_active = m_cores[coreIdx];
-                        FillSedimentySystemGrid(m_active);
+                        m_core = m_cores[coreIdx];
+                        FillLayerDefaultGrid(m_core, m_classes);
                     }
 
-                    txtCoreCount.Text = _sedimentZLJModule.Cores.Length.ToString();
+                    txtCoreCount.Text = m_zlj.Cores.Length.ToString();
                     // With no cores the spinner range is 0 to 0. Value is set only when coreIdx +
                     // 1 fits under Maximum, so assigning it cannot throw.
-                    numCore.Minimum = m_cores.Length > 0 ? 1 : 0;
-                    numCore.Maximum = m_cores.Length;
-                    if (coreIdx + 1 <= numCore.Maximum) { numCore.Value = coreIdx + 1; }
+                    numCurrentCoreLayers.Minimum = m_cores.Length > 0 ? 1 : 0;
+                    numCurrentCoreLayers.Maximum = m_cores.Length;
+                    if (coreIdx + 1 <= numCurrentCoreLayers.Maximum) { numCurrentCoreLayers.Value = coreIdx + 1; }
 
-                    if (coreIdx < _sedimentZLJModule.Cores.Length)
+                    if (coreIdx < m_zlj.Cores.Length)
                     {
-                        txtCoreWD.Text = _sedimentZLJModule.Cores[coreIdx].WaterDens.ToString();
-                        txtSolidsDens.Text = _sedimentZLJModule.Cores[coreIdx].SedDens.ToString();
-                        txtCoreX.Text = _sedimentZLJModule.Cores[coreIdx].X.ToString();
-                        txtCoreY.Text = _sedimentZLJModule.Cores[coreIdx].Y.ToString();
+                        txtCoreWD.Text = m_zlj.Cores[coreIdx].WaterDens.ToString();
+                        txtSolidsDens.Text = m_zlj.Cores[coreIdx].SedDens.ToString();
+                        txtCoreX.Text = m_zlj.Cores[coreIdx].X.ToString();
+                        txtCoreY.Text = m_zlj.Cores[coreIdx].Y.ToString();
                     }
                 }
 
 
-                txtSNL_CoreICFile.Text = sedZLJ.SNL_CoreICFile;
+                txtCoreICFile.Text = sedZLJ.SNL_CoreICFile;
                 // The default core is clamped to 1..INCORE. When INCORE is 0 only the lower bound
                 // applies, for example 0 becomes 1.
                 if (sedZLJ.SNL_DefaultCore < 1 || (sedZLJ.SNL_DefaultCore > sedZLJ.INCORE && sedZLJ.INCORE > 0))
                 {
                     sedZLJ.SNL_DefaultCore = 1;
                 }
-                txtSNL_DefaultCore.Text = sedZLJ.SNL_DefaultCore.ToString();
+                txtDefaultCore.Text = sedZLJ.SNL_DefaultCore.ToString();
                 // Only 0 and 1 are kept. Anything else becomes 0, which checks the distance
                 // option.
                 if (sedZLJ.SNL_CoreAssignment < 0 || sedZLJ.SNL_CoreAssignment > 1)
@@ -416,12 +416,12 @@ namespace EVRALIX.EE
                 cboBkero_SelectedIndexChanged(null, null);
 
                 // // Wind waves and wave shear stresses/erosion rates
-                if (_scour.WaveModule != null)
-                    if (_scour.WaveModule.IFWAVE < 0 || _scour.WaveModule.IFWAVE > 2) _scour.WaveModule.IFWAVE = 0;
+                if (m_model.WaveModule != null)
+                    if (m_model.WaveModule.IFWAVE < 0 || m_model.WaveModule.IFWAVE > 2) m_model.WaveModule.IFWAVE = 0;
 
-                ddVegetationCalc.SelectedIndex = 0;
-                if (_scour.WaveModule != null)
-                    ddVegetationCalc.SelectedIndex = _scour.WaveModule.IFWAVE;
+                cbx_Wave_Effects.SelectedIndex = 0;
+                if (m_model.WaveModule != null)
+                    cbx_Wave_Effects.SelectedIndex = m_model.WaveModule.IFWAVE;
 
 
             }
@@ -430,12 +430,12 @@ namespace EVRALIX.EE
             InitVegetationGrids();
 
             //.set phi to visible
-            if (chkMorphByCore.Checked)
+            if (cbx_Variable_Bed.Checked)
                 txtPhi.Visible = true;
             else
                 txtPhi.Visible = false;
 
-            rbCFFormatNever.Checked = _sedimentZLJModule.CF_Format == 1;
+            cbtn_New_format.Checked = m_zlj.CF_Format == 1;
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace EVRALIX.EE
         {
             int j = 1;  //row
             dgSedimentClass.Rows.Clear();
-            foreach (SedimentClass sediment in _sedimentClass)
+            foreach (SedimentClass sediment in m_classes)
             {
                 // With the "#.#####" format a zero value shows as an empty string and 0.5 shows as
                 // ".5". An empty cell later parses back to 0 in AssignClasses.
@@ -455,13 +455,13 @@ namespace EVRALIX.EE
             dgSedimentClass.RowHeadersVisible = false;
 
 
-            if (_sedimentZLJModule != null)
+            if (m_zlj != null)
             {
                 dgCohesive.Rows.Clear();
                 j = 0;
-                for (; j < IKE; j++)
+                for (; j < m_NSICM; j++)
                 {
-                    dgCohesive.Rows.Add(new object[] { j + 1, ScndZLJ[j], TauCritEZLJ[j] });
+                    dgCohesive.Rows.Add(new object[] { j + 1, m_scnd[j], m_tau[j] });
                 }
                 dgCohesive.Columns[0].ReadOnly = true;
                 dgCohesive.RowHeadersVisible = false;
@@ -469,8 +469,8 @@ namespace EVRALIX.EE
             }
 
             //.repopulate the layer distribution grid
-            FillLayerDefaultGrid(m_active, _sedimentClass);
-            FillERateSummaryTable(m_active);
+            FillLayerDefaultGrid(m_core, m_classes);
+            FillERateSummaryTable(m_core);
         }
 
         /// <summary>
@@ -490,7 +490,7 @@ namespace EVRALIX.EE
             dt.Columns.Add("Thickness [m]");
             for (int j = 0; j < m_NSXD; j++)
             {//.from the main class
-                if (m_NLYER == 3)//当NLYER==3时
+                if (m_NSEDFLUME == 3)//当NLYER==3时
                 {
                     dt.Columns.Add(String.Format("D50{0} [mm]: {1}", j + 1, Math.Round(sedTemp[j].D50, 3))).Caption = string.Format("D50 [mm]: {0}", Math.Round(sedTemp[j].D50, 3));
                 }
@@ -501,13 +501,13 @@ namespace EVRALIX.EE
             }
             DataRow dr = null;
             // One row is created for each of the KB layers.
-            for (int p = 0; p < KB; p++)
+            for (int p = 0; p < m_KB; p++)
             {
                 dr = dt.NewRow();
                 dt.Rows.Add(dr);
             }
 
-            for (int k = 0; k < KB; k++)
+            for (int k = 0; k < m_KB; k++)
             {
                 //Determine if this is the top layer or bottom layer
                 if (k == 0)
@@ -532,10 +532,10 @@ namespace EVRALIX.EE
                 dt.Rows[k][3] = core.LayerThick[k];
 
                 //.for 3 layer also write the mass fractions
-                if (m_NLYER == 3)
+                if (m_NSEDFLUME == 3)
                 {
-                    SedimentModule sedModule = _scour.SedimentModule;
-                    SedimentBed sedBed = _scour.SedimentBed;
+                    SedimentModule sedModule = m_model.SedimentModule;
+                    SedimentBed sedBed = m_model.SedimentBed;
                     double avgPercent = 0;
                     double avgArea = 0;
 
@@ -551,7 +551,7 @@ namespace EVRALIX.EE
                     double avgDryDens = 0;
                     double Rho = 0;
                     double avgRho = 0;
-                    double[] avgClassMassFraction = new double[_scour.NSXD];
+                    double[] avgClassMassFraction = new double[m_model.NSXD];
                     bool calculate = true;
                     int layer = 0;
                     mass = 0;
@@ -569,17 +569,17 @@ namespace EVRALIX.EE
                     avgRho = 0;
                     avgDryDens = 0;
 
-                    for (int j = 0; j < _scour.NSXD; j++)
+                    for (int j = 0; j < m_model.NSXD; j++)
                     {
                         avgClassMassFraction[j] = 0;
                     }
 
                     // Without NSEDFLUME the layer index is reversed. For example, with KB = 3, row
                     // k = 0 reads layer 2.
-                    if (_scour.SedimentBed.NSEDFLUME > 0) { layer = k; }
-                    else { layer = _scour.KB - k - 1; }
+                    if (m_model.SedimentBed.NSEDFLUME > 0) { layer = k; }
+                    else { layer = m_model.KB - k - 1; }
                     calculate = true;
-                    for (int i = 0; i < _scour.Grid.LC; i++)
+                    for (int i = 0; i < m_model.Grid.LC; i++)
                     {
                         // When bed mapping is on, only cells with BedMap > 0 contribute. Otherwise
                         // every cell is used.
@@ -591,7 +591,7 @@ namespace EVRALIX.EE
                         mass = 0;
                         if (calculate)
                         {
-                            for (int j = 0; j < _scour.NSXD; j++)
+                            for (int j = 0; j < m_model.NSXD; j++)
                             {
                                 if (sedModule.MassIC != null)
                                 {
@@ -606,9 +606,9 @@ namespace EVRALIX.EE
 
                             if (mass > 0)
                             {
-                                area = _scour.Grid.Cells[i].Area;
+                                area = m_model.Grid.Cells[i].Area;
                                 avgD50 = 0;
-                                for (int j = 0; j < _scour.NSXD; j++)
+                                for (int j = 0; j < m_model.NSXD; j++)
                                 {
                                     // This is the class share of the cell mass, weighted by cell
                                     // area. Masses of 3 and 1 give 0.75 and 0.25.
@@ -639,13 +639,13 @@ namespace EVRALIX.EE
                         wetDens = wetDens / avgArea;
                         Rho = avgRho / avgArea;
                         avgPor = avgPor / avgArea;
-                        for (int j = 0; j < _scour.NSXD; j++)
+                        for (int j = 0; j < m_model.NSXD; j++)
                         {
                             avgClassMassFraction[j] = avgClassMassFraction[j] / avgArea;
                         }
                     }
 
-                    for (int j = 0; j < _scour.NSXD; j++)
+                    for (int j = 0; j < m_model.NSXD; j++)
                     {
                         // The fraction is shown as a percent with one decimal, so 0.253 becomes
                         // "25.3".
@@ -671,7 +671,7 @@ namespace EVRALIX.EE
                 }
             }
             dg.DataSource = dt;
-            if (m_NLYER == 3)
+            if (m_NSEDFLUME == 3)
             {
                 dg.EnableHeadersVisualStyles = false;
                 // Headers are shaded from column 2 onward, which includes the density, thickness
@@ -696,7 +696,7 @@ namespace EVRALIX.EE
         private void FillERateSummaryTable(SedZLJCore sedZLJCore)
         {
             if (sedZLJCore == null) { return; }
-            if (m_NLYER > 1)
+            if (m_NSEDFLUME > 1)
             {
                 ERateSummaryTableA(sedZLJCore);
             }
@@ -715,7 +715,7 @@ namespace EVRALIX.EE
             DataTable dt = new DataTable("summaryTable");
             dt.Columns.Add("Erosion Rate [m/s] X Layer");
             DataRow dr;
-            for (int j = 0; j < ITBM; j++)
+            for (int j = 0; j < m_ITBM; j++)
             {
                 // The column count is limited by both ITBM and Tau.Length. Writes to cells below
                 // check the actual column count.
@@ -729,7 +729,7 @@ namespace EVRALIX.EE
             dr = null;
             dr = dt.NewRow();
             dr[0] = "Top     ";
-            for (int j = 0; j < ITBM; j++)
+            for (int j = 0; j < m_ITBM; j++)
             {
                 if (j < sedZLJCore.Tau.Length)
                 {
@@ -740,22 +740,22 @@ namespace EVRALIX.EE
             dt.Rows.Add(dr);
 
             //.middle erosion rows
-            for (int i = 0; i < KB; i++)
+            for (int i = 0; i < m_KB; i++)
             {
                 dr = dt.NewRow();
                 dr[0] = string.Format("Mid{0}", (i + 1));
                 dt.Rows.Add(dr);
             }
 
-            for (int i = 0; i < KB; i++)
+            for (int i = 0; i < m_KB; i++)
             {
-                for (int j = 0; j < ITBM; j++)
+                for (int j = 0; j < m_ITBM; j++)
                 {
                     if ((j + 1) < dt.Columns.Count && j < sedZLJCore.ERate.GetLength(1))
                     {
                         // Row 0 holds the Tau values, so layer rows start at 1 and are reversed.
                         // Row i + 1 shows ERate layer KB - i - 1.
-                        dt.Rows[i + 1][j + 1] = sedZLJCore.ERate[KB - i - 1, j];
+                        dt.Rows[i + 1][j + 1] = sedZLJCore.ERate[m_KB - i - 1, j];
                     }
                 }
             }
@@ -780,14 +780,14 @@ namespace EVRALIX.EE
             dt.Columns.Add("Erosion Rate [m/s]: Max");
 
             DataRow dr = dt.NewRow();
-            for (int i = 0; i < KB; i++)
+            for (int i = 0; i < m_KB; i++)
             {
                 dr = dt.NewRow();
                 dr[0] = String.Format("{0},Max", (i + 1));
                 dt.Rows.Add(dr);
             }
 
-            for (int i = 0; i < KB; i++)
+            for (int i = 0; i < m_KB; i++)
             {
                 // EA, EN and MaxRate need at least KB entries, one per table row.
                 dt.Rows[i][1] = sedZLJCore.EA[i];
@@ -841,9 +841,9 @@ namespace EVRALIX.EE
                 // pixels high.
                 rect.Y = rect.Y + (e.CellBounds.Height / 2);
                 rect.Height = e.CellBounds.Height / 2;
-                if (m_NLYER < 1)
+                if (m_NSEDFLUME < 1)
                 {
-                    for (int k = 0; k < _sedimentZLJModule.ITBM; k++)
+                    for (int k = 0; k < m_zlj.ITBM; k++)
                     {
                         // In this mode the rectangle is widened by half the width of each of the
                         // ITBM data columns.

@@ -87,27 +87,27 @@ namespace EVRALIX.EE
     private void btnSettlingReport_Click(object sender, EventArgs e)
     {
       // Top layer index. All initial conditions below are sampled at cell 0 of this layer.
-      int k = kNftxCQJED.Grid.KC - 1;
+      int k = m_model.Grid.KC - 1;
       int LocationType = Tu1M66Cypw.SelectedIndex;
 
       bool freshwater = true;
       // Without a temperature module or initial conditions, 20 degrees is used.
-      float Temp = kNftxCQJED.TempModule == null || kNftxCQJED.TempModule.IC == null ? 20F : kNftxCQJED.TempModule.IC[0][0][k];
+      float Temp = m_model.TempModule == null || m_model.TempModule.IC == null ? 20F : m_model.TempModule.IC[0][0][k];
       float salt = 0, sed = 0;
-      if (kNftxCQJED.IsSalinityOn && kNftxCQJED.SaltModule != null && kNftxCQJED.SaltModule.IC != null)
+      if (m_model.IsSalinityOn && m_model.SaltModule != null && m_model.SaltModule.IC != null)
       {
         // The flag passed to the density routine is true only when salinity is above 2.
-        freshwater = kNftxCQJED.SaltModule.IC[0][0][k] > 2;
-        salt = kNftxCQJED.SaltModule.IC[0][0][k];
+        freshwater = m_model.SaltModule.IC[0][0][k] > 2;
+        salt = m_model.SaltModule.IC[0][0][k];
       }
 
-      if (kNftxCQJED.IsSedimentOn && kNftxCQJED.SedimentModule != null && kNftxCQJED.SedimentModule.IC != null)
+      if (m_model.IsSedimentOn && m_model.SedimentModule != null && m_model.SedimentModule.IC != null)
       {
-        for (int n = 0; n < kNftxCQJED.NSXD; n++)
+        for (int n = 0; n < m_model.NSXD; n++)
         {
           // Total suspended sediment is summed over all NSXD classes, so it raises the water
           // density used below.
-          sed += kNftxCQJED.SedimentModule.IC[n][0][k];
+          sed += m_model.SedimentModule.IC[n][0][k];
         }
       }
 
@@ -120,10 +120,10 @@ namespace EVRALIX.EE
 
       Report.WriteReportHeader(sw, "Sediment Zhang lin jang settling velocity calculator.", true);
 
-      for (int i = 0; i < N01MEPfFcy.Rows.Count; i++)
+      for (int i = 0; i < dgSedimentClass.Rows.Count; i++)
       {
         // An unparsable diameter leaves D at 0, and the class then prints only the empty line.
-        float.TryParse(N01MEPfFcy.Rows[i].Cells[1].Value.ToString(), out D);
+        float.TryParse(dgSedimentClass.Rows[i].Cells[1].Value.ToString(), out D);
         sw.WriteLine("Class:  {0}  Diameter:  {1,8:0.00}", (i + 1), D);
         sw.WriteLine("mm     M/S        CM/S        GR/G        RE          CD          LB/Ft**2    N/M**2");
         if (D > 0)
@@ -132,7 +132,7 @@ namespace EVRALIX.EE
           {
             // Only the non-default location types take the density from the text box. A value
             // outside 0.5 to 4 falls back to 2.65.
-            float.TryParse(Jy8MeINZQq.Text, out RHOI);
+            float.TryParse(txtSolidsDens.Text, out RHOI);
             if (RHOI < 0.5 || RHOI > 4) RHOI = 2.65F;
           }
           else
@@ -140,7 +140,7 @@ namespace EVRALIX.EE
             RHOI = 2.65F;
           }
           // The value actually used is written back so the text box shows any fallback.
-          Jy8MeINZQq.Text = RHOI.ToString();
+          txtSolidsDens.Text = RHOI.ToString();
           InputValue = D / 1000000;
           // RE receives the fall velocity in m/s, and TAU receives the dimensionless grain size.
           CalcSettlingVelocities(ref InputValue, ref RHOI, ref SS, ref ZOB, ref CD, ref TAU, ref USTARI, ref RE);
@@ -182,29 +182,29 @@ namespace EVRALIX.EE
 
     private void btnCalcSettling_Click(object sender, EventArgs e)
     {
-      int k = kNftxCQJED.Grid.KC - 1;
+      int k = m_model.Grid.KC - 1;
       int LocationType = Tu1M66Cypw.SelectedIndex;
       // Without at least one class row there is nothing to compute.
-      if (N01MEPfFcy.Rows.Count < 1)
+      if (dgSedimentClass.Rows.Count < 1)
       {
         MessageBox.Show("Sediment classes must be defined.");
         return;
       }
 
       bool freshwater = true;
-      float Temp = kNftxCQJED.TempModule == null || kNftxCQJED.TempModule.IC == null ? 20F : kNftxCQJED.TempModule.IC[0][0][k];
+      float Temp = m_model.TempModule == null || m_model.TempModule.IC == null ? 20F : m_model.TempModule.IC[0][0][k];
       float salt = 0, sed = 0;
-      if (kNftxCQJED.IsSalinityOn && kNftxCQJED.SaltModule != null && kNftxCQJED.SaltModule.IC != null)
+      if (m_model.IsSalinityOn && m_model.SaltModule != null && m_model.SaltModule.IC != null)
       {
-        freshwater = kNftxCQJED.SaltModule.IC[0][0][k] > 2;
-        salt = kNftxCQJED.SaltModule.IC[0][0][k];
+        freshwater = m_model.SaltModule.IC[0][0][k] > 2;
+        salt = m_model.SaltModule.IC[0][0][k];
       }
 
-      if (kNftxCQJED.IsSedimentOn && kNftxCQJED.SedimentModule != null && kNftxCQJED.SedimentModule.IC != null)
+      if (m_model.IsSedimentOn && m_model.SedimentModule != null && m_model.SedimentModule.IC != null)
       {
-        for (int n = 0; n < kNftxCQJED.NSXD; n++)
+        for (int n = 0; n < m_model.NSXD; n++)
         {
-          sed += kNftxCQJED.SedimentModule.IC[n][0][k];
+          sed += m_model.SedimentModule.IC[n][0][k];
         }
       }
 
@@ -214,9 +214,9 @@ namespace EVRALIX.EE
       D = 0; SS = 0; RE = 0; ZOB = 0; CD = 0; TAU = 0; Ustari = 0; RHOI = 0;
       // The loop runs over the class list but indexes grid rows, so the grid must hold at least as
       // many rows as the list.
-      for (int i = 0; i < x7ot3B52nO.Count; i++)
+      for (int i = 0; i < m_classes.Count; i++)
       {
-        float.TryParse(N01MEPfFcy.Rows[i].Cells[1].Value.ToString(), out D);
+        float.TryParse(dgSedimentClass.Rows[i].Cells[1].Value.ToString(), out D);
         // A negative diameter stops the whole pass. Rows already processed keep their new values.
         // A zero diameter is computed anyway.
         if (D < 0)
@@ -227,21 +227,21 @@ namespace EVRALIX.EE
 
         if (LocationType > 0)
         {
-          float.TryParse(Jy8MeINZQq.Text, out RHOI);
+          float.TryParse(txtSolidsDens.Text, out RHOI);
           if (RHOI < 0.5 || RHOI > 4) RHOI = 2.65F;
         }
         else
         {
           RHOI = 2.65F;
         }
-        Jy8MeINZQq.Text = RHOI.ToString();
+        txtSolidsDens.Text = RHOI.ToString();
         inputValue = D / 1000000;
         CalcSettlingVelocities(ref inputValue, ref RHOI, ref SS, ref ZOB, ref CD, ref TAU, ref Ustari, ref RE);
 
         // The results are scaled by 10000 and 100 before being shown in the grid.
-        N01MEPfFcy.Rows[i].Cells[2].Value = string.Format("{0:#.0000000e#}", SS * 10000);
-        N01MEPfFcy.Rows[i].Cells[3].Value = string.Format("{0:#.0000000e#}", ZOB * 10000);
-        N01MEPfFcy.Rows[i].Cells[4].Value = string.Format("{0:#.0000000e#}", RE * 100);
+        dgSedimentClass.Rows[i].Cells[2].Value = string.Format("{0:#.0000000e#}", SS * 10000);
+        dgSedimentClass.Rows[i].Cells[3].Value = string.Format("{0:#.0000000e#}", ZOB * 10000);
+        dgSedimentClass.Rows[i].Cells[4].Value = string.Format("{0:#.0000000e#}", RE * 100);
       }
     }
 
@@ -251,13 +251,13 @@ namespace EVRALIX.EE
     /// </summary>
     private float[] GetTauValues()
     {
-      float[] values = new float[VXytbjAPys];
-      if (H68tadHQVo == 1)
+      float[] values = new float[m_ITBM];
+      if (m_NSEDFLUME == 1)
       {
-        for (int i = 0; i < VXytbjAPys; i++)
+        for (int i = 0; i < m_ITBM; i++)
         {
-          if (i + 1 < OpvMdMU3SP.ColumnCount)
-            float.TryParse(OpvMdMU3SP.Rows[0].Cells[i + 1].Value.ToString(), out values[i]);
+          if (i + 1 < dgERateSummary.ColumnCount)
+            float.TryParse(dgERateSummary.Rows[0].Cells[i + 1].Value.ToString(), out values[i]);
         }
       }
       return values;
@@ -273,59 +273,59 @@ namespace EVRALIX.EE
     {
       string s = "";
 
-      float.TryParse(hRbM2nTSCm.Text, out core.WaterDens);
-      float.TryParse(Jy8MeINZQq.Text, out core.SedDens);
-      double.TryParse(kZAM8vXLSW.Text, out core.X);
-      double.TryParse(B5MMc3vlLX.Text, out core.Y);
+      float.TryParse(txtCoreWD.Text, out core.WaterDens);
+      float.TryParse(txtSolidsDens.Text, out core.SedDens);
+      double.TryParse(txtCoreX.Text, out core.X);
+      double.TryParse(txtCoreY.Text, out core.Y);
       // Out-of-range densities are replaced before validation, so the range messages below only
       // react to these replaced values.
       if (core.WaterDens < 0.7 || core.WaterDens > 1.5) core.WaterDens = 1;
       if (core.SedDens < 1 || core.SedDens > 4) core.SedDens = 2.65F;
 
       // Update the core class
-      if (GS6MwXRxge.Rows.Count < orTtGrgar8) return;
+      if (dg.Rows.Count < m_KB) return;
 
-      for (int n = 0; n < orTtGrgar8; n++)
+      for (int n = 0; n < m_KB; n++)
       {
-        float.TryParse(GS6MwXRxge.Rows[n].Cells[1].Value.ToString(), out core.TauC[n]);
-        float.TryParse(GS6MwXRxge.Rows[n].Cells[2].Value.ToString(), out core.DryDens[n]);
-        float.TryParse(GS6MwXRxge.Rows[n].Cells[3].Value.ToString(), out core.LayerThick[n]);
+        float.TryParse(dg.Rows[n].Cells[1].Value.ToString(), out core.TauC[n]);
+        float.TryParse(dg.Rows[n].Cells[2].Value.ToString(), out core.DryDens[n]);
+        float.TryParse(dg.Rows[n].Cells[3].Value.ToString(), out core.LayerThick[n]);
         for (int k = 0; k < m_NSXD; k++)
         {
-          float.TryParse(GS6MwXRxge.Rows[n].Cells[k + 4].Value.ToString(), out core.MassFrac[n, k]);
+          float.TryParse(dg.Rows[n].Cells[k + 4].Value.ToString(), out core.MassFrac[n, k]);
         }
       }
 
       float xd;
-      for (int n = 0; n < orTtGrgar8; n++)
+      for (int n = 0; n < m_KB; n++)
       {
         // Converts each layer's wet density through the volume fraction derived from the sediment
         // density. The result is written back in place.
         xd = (core.WetDens[n] - core.SedDens) / (1 - core.SedDens);
         core.WetDens[n] = (1 - xd) * core.SedDens;
       }
-      if (H68tadHQVo == 1)
+      if (m_NSEDFLUME == 1)
       {
         // All cores share one shear array object, so a later change through any core is seen by
         // all of them.
         core.Tau = GetTauValues();
-        foreach (SedZLJCore c in JKgtsRiMT3)
+        foreach (SedZLJCore c in m_cores)
         {
           // Share with the other cores
           if (c != core)
             c.Tau = core.Tau;
         }
-        mIMtyGl8Pq = new float[orTtGrgar8, VXytbjAPys];
-        for (int n = 0; n < orTtGrgar8; n++)
+        m_erateTable = new float[m_KB, m_ITBM];
+        for (int n = 0; n < m_KB; n++)
         {
-          for (int i = 0; i < VXytbjAPys; i++)
+          for (int i = 0; i < m_ITBM; i++)
           {
-            if (i + 1 < OpvMdMU3SP.Columns.Count)
+            if (i + 1 < dgERateSummary.Columns.Count)
             {
               // Grid rows run opposite to the layer index. Row 1 fills the last layer, and row 0
               // is the shear row.
-              float.TryParse(OpvMdMU3SP.Rows[n + 1].Cells[i + 1].Value.ToString(), out core.ERate[orTtGrgar8 - n - 1, i]);
-              mIMtyGl8Pq[n, i] = core.ERate[orTtGrgar8 - n - 1, i];
+              float.TryParse(dgERateSummary.Rows[n + 1].Cells[i + 1].Value.ToString(), out core.ERate[m_KB - n - 1, i]);
+              m_erateTable[n, i] = core.ERate[m_KB - n - 1, i];
             }
           }
         }
@@ -334,14 +334,14 @@ namespace EVRALIX.EE
       {
         // The arrays are resized to the layer count before parsing so the loop below never runs
         // past their end.
-        ArrayResize.Resize1D<float>(ref core.EA, orTtGrgar8);
-        ArrayResize.Resize1D<float>(ref core.EN, orTtGrgar8);
-        ArrayResize.Resize1D<float>(ref core.MaxRate, orTtGrgar8);
-        for (int n = 0; n < orTtGrgar8; n++)
+        ArrayResize.Resize1D<float>(ref core.EA, m_KB);
+        ArrayResize.Resize1D<float>(ref core.EN, m_KB);
+        ArrayResize.Resize1D<float>(ref core.MaxRate, m_KB);
+        for (int n = 0; n < m_KB; n++)
         {
-          float.TryParse(OpvMdMU3SP.Rows[n].Cells[1].Value.ToString(), out core.EA[n]);
-          float.TryParse(OpvMdMU3SP.Rows[n].Cells[2].Value.ToString(), out core.EN[n]);
-          float.TryParse(OpvMdMU3SP.Rows[n].Cells[3].Value.ToString(), out core.MaxRate[n]);
+          float.TryParse(dgERateSummary.Rows[n].Cells[1].Value.ToString(), out core.EA[n]);
+          float.TryParse(dgERateSummary.Rows[n].Cells[2].Value.ToString(), out core.EN[n]);
+          float.TryParse(dgERateSummary.Rows[n].Cells[3].Value.ToString(), out core.MaxRate[n]);
         }
       }
 
@@ -360,7 +360,7 @@ namespace EVRALIX.EE
 
       float sumMassFrac;
 
-      for (int n = 0; n < orTtGrgar8; n++)
+      for (int n = 0; n < m_KB; n++)
       {
         sumMassFrac = 0;
 
@@ -369,7 +369,7 @@ namespace EVRALIX.EE
         {
           // Check that there is sediment
           // sum the mass fractions of the layer
-          for (int i = 0; i < W30tOvriQp; i++)
+          for (int i = 0; i < m_NSED; i++)
           {
             sumMassFrac += core.MassFrac[n, i];
           }
@@ -379,7 +379,7 @@ namespace EVRALIX.EE
           if (sumMassFrac >= 0.99 && sumMassFrac <= 1.01)
           {
             //convert from fraction to percentage if input units are fraction
-            for (int i = 0; i < W30tOvriQp; i++)
+            for (int i = 0; i < m_NSED; i++)
             {
               core.MassFrac[n, i] *= 100;
             }
@@ -392,9 +392,9 @@ namespace EVRALIX.EE
         }
       }
 
-      if (H68tadHQVo == 1)
+      if (m_NSEDFLUME == 1)
       {
-        for (int i = 1; i < VXytbjAPys; i++)
+        for (int i = 1; i < m_ITBM; i++)
         {
           if (core.Tau[i - 1] > core.Tau[i])
           {
@@ -405,16 +405,16 @@ namespace EVRALIX.EE
       else
       {
         // Validate the EA, EN and MaxRate values
-        for (int n = 0; n < orTtGrgar8; n++)
+        for (int n = 0; n < m_KB; n++)
         {
           // Messages number layers from the top, as orTtGrgar8 - n.
           if (core.EA[n] < 0 || core.EN[n] < 0)
-            s += string.Format("Erosion parameter for layer {0} must be a positive number", (orTtGrgar8 - n));
+            s += string.Format("Erosion parameter for layer {0} must be a positive number", (m_KB - n));
         }
-        for (int n = 0; n < orTtGrgar8; n++)
+        for (int n = 0; n < m_KB; n++)
         {
           if (core.MaxRate[n] < 0)
-            s += string.Format("Maximum erosion rate value for layer {0} must be a positive number", (orTtGrgar8 - n));
+            s += string.Format("Maximum erosion rate value for layer {0} must be a positive number", (m_KB - n));
         }
       }
       if (s.Length > 0)
@@ -425,13 +425,13 @@ namespace EVRALIX.EE
     {
       if (core == null)
         return;
-      Jy8MeINZQq.Text = core.SedDens.ToString();
-      hRbM2nTSCm.Text = core.WaterDens.ToString();
-      kZAM8vXLSW.Text = core.X.ToString();
-      B5MMc3vlLX.Text = core.Y.ToString();
+      txtSolidsDens.Text = core.SedDens.ToString();
+      txtCoreWD.Text = core.WaterDens.ToString();
+      txtCoreX.Text = core.X.ToString();
+      txtCoreY.Text = core.Y.ToString();
 
-      SetDryDensValues(core, x7ot3B52nO);
-      SetCorePotentialErosionArray(core);
+      FillLayerDefaultGrid(core, m_classes);
+      FillERateSummaryTable(core);
     }
 
     /// <summary>
@@ -441,25 +441,25 @@ namespace EVRALIX.EE
     {
       // This flag is set while the spinner is updated below, which blocks re-entry from its change
       // event.
-      if (tB1tK43OKp) return;
-      bool prevloading = tB1tK43OKp;
-      if (Tu1M66Cypw.SelectedIndex < 0 || yCHtdEAZmA < 0) return;
+      if (updating) return;
+      bool prevloading = updating;
+      if (Tu1M66Cypw.SelectedIndex < 0 || m_core_no < 0) return;
       if (Tu1M66Cypw.Items.Count < 1) return;
-      if (C3dtqt3Zud != null)
+      if (m_core != null)
       {
-        PutCoreValuesIntoGrid(C3dtqt3Zud);
+        PutCoreValuesIntoGrid(m_core);
         CalculateTotalHc();
       }
-      yCHtdEAZmA = Tu1M66Cypw.SelectedIndex;
-      tB1tK43OKp = true;//prevent endless recursion
+      m_core_no = Tu1M66Cypw.SelectedIndex;
+      updating = true;//prevent endless recursion
       // The spinner only moves when the new position is below its maximum.
-      if ((decimal)(yCHtdEAZmA + 1) < l44MtJFige.Maximum)
-        l44MtJFige.Value = (decimal)(yCHtdEAZmA + 1);
-      tB1tK43OKp = prevloading;
-      if (JKgtsRiMT3 != null && yCHtdEAZmA < JKgtsRiMT3.Length)
+      if ((decimal)(m_core_no + 1) < numCurrentCoreLayers.Maximum)
+        numCurrentCoreLayers.Value = (decimal)(m_core_no + 1);
+      updating = prevloading;
+      if (m_cores != null && m_core_no < m_cores.Length)
       {
-        C3dtqt3Zud = JKgtsRiMT3[yCHtdEAZmA];
-        SetCoreGridValues(C3dtqt3Zud);
+        m_core = m_cores[m_core_no];
+        SetCoreGridValues(m_core);
       }
     }
 
@@ -481,7 +481,7 @@ namespace EVRALIX.EE
           {
             using (StreamWriter sw = new StreamWriter(SaveFileDialog1.FileName))
             {
-              foreach (SedZLJCore core in JKgtsRiMT3)
+              foreach (SedZLJCore core in m_cores)
               {
                 // One line per core: X, Y, ID and a constant -999.
                 sw.WriteLine("{0}, {1}, {2}, -999", core.X, core.Y, core.ID);
@@ -559,9 +559,9 @@ namespace EVRALIX.EE
 
     private void dgvSedClasses_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
-      DataGrid.dgvData_KeyDown(sender, e, N01MEPfFcy, new DataTable());
-      UpdateSedimentClasses();
-      SetDryDensValues(C3dtqt3Zud, x7ot3B52nO);
+      DataGrid.dgvData_KeyDown(sender, e, dgSedimentClass, new DataTable());
+      AssignClasses();
+      FillLayerDefaultGrid(m_core, m_classes);
       UpdateBedLayerGrid();
     }
 
@@ -570,47 +570,47 @@ namespace EVRALIX.EE
       DataGrid.dgvData_KeyDown(sender, e, em41XNVfbS, new DataTable());
       CoresListChanged();
       CalculateTotalHc();
-      SetCorePotentialErosionArray(C3dtqt3Zud);
+      FillERateSummaryTable(m_core);
     }
     private void dgvBedLayers_Scroll(object sender, ScrollEventArgs e)
     {
-      Rectangle r = GS6MwXRxge.DisplayRectangle;
-      r.Height = GS6MwXRxge.ColumnHeadersHeight / 2;
+      Rectangle r = dg.DisplayRectangle;
+      r.Height = dg.ColumnHeadersHeight / 2;
       for (int i = 0; i < m_NSXD; i++)
       {
-        r.Width = GS6MwXRxge.Columns[i + 4].Width / 2;
+        r.Width = dg.Columns[i + 4].Width / 2;
       }
-      GS6MwXRxge.Invalidate(r);
+      dg.Invalidate(r);
     }
 
     private void dgvBedLayers_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
     {
-      Rectangle r = GS6MwXRxge.DisplayRectangle;
-      r.Height = GS6MwXRxge.ColumnHeadersHeight / 2;
+      Rectangle r = dg.DisplayRectangle;
+      r.Height = dg.ColumnHeadersHeight / 2;
       for (int i = 0; i < m_NSXD; i++)
       {
-        r.Width += GS6MwXRxge.Columns[i + 4].Width / 2;
+        r.Width += dg.Columns[i + 4].Width / 2;
       }
-      GS6MwXRxge.Invalidate(r);
+      dg.Invalidate(r);
     }
 
     private void dgvShearTable_KeyDown(object sender, KeyEventArgs e)
     {
       DataGrid.dgvData_KeyDown(sender, e, CuVMZdO5LW, new DataTable());
 
-      if (!tB1tK43OKp && H68tadHQVo == 1)
+      if (!updating && m_NSEDFLUME == 1)
         DrawChart(CuVMZdO5LW.CurrentCell.RowIndex, CuVMZdO5LW.CurrentCell.ColumnIndex, true);
     }
 
     private void dgvBedLayers_KeyDown(object sender, KeyEventArgs e)
     {
-      DataGrid.dgvData_KeyDown(sender, e, GS6MwXRxge, new DataTable());
+      DataGrid.dgvData_KeyDown(sender, e, dg, new DataTable());
     }
 
     private void dgvErosion_KeyDown(object sender, KeyEventArgs e)
     {
-      DataGrid.dgvData_KeyDown(sender, e, OpvMdMU3SP, new DataTable());
-      PutCoreValuesIntoGrid(C3dtqt3Zud);
+      DataGrid.dgvData_KeyDown(sender, e, dgERateSummary, new DataTable());
+      PutCoreValuesIntoGrid(m_core);
       CalculateTotalHc();
     }
 
@@ -633,16 +633,16 @@ namespace EVRALIX.EE
     private void NSEDChanged()
     {
       // Only accepts whole numbers from 0 to 99. Entering the current count does nothing.
-      if (!DataValid.NumericTextValid(M9M1EEe7ZA, zky1DIEheL, "Number of sediment classes", null, -1, 0F, 99F))
+      if (!DataValid.NumericTextValid(errorProvider1, txtSedThick, "Number of sediment classes", null, -1, 0F, 99F))
         return;
 
       int current;
-      int.TryParse(zky1DIEheL.Text, out current);
-      if (current == W30tOvriQp) return;
+      int.TryParse(txtSedThick.Text, out current);
+      if (current == m_NSED) return;
 
       // Changing the class count resets classes, cores and sediment arrays, so it asks for
       // confirmation first.
-      if (current != kNftxCQJED.NSED)
+      if (current != m_model.NSED)
       {
         DialogResult result;
         result = MessageBox.Show("This will clear the classes, cores, and sediment", EE_Config.ApplicationName(), MessageBoxButtons.OKCancel);
@@ -652,36 +652,36 @@ namespace EVRALIX.EE
         }
 
         //Reset the arrays
-        W30tOvriQp = current;
+        m_NSED = current;
         // The count held in OKitjVhNah is reset to 0 together with the class count.
-        OKitjVhNah = 0;
-        ArrayResize.Resize1D<float>(ref P1YttAQ6QR, m_NSXD);
-        SedimentModule.ResizeClasses(kNftxCQJED, ref x7ot3B52nO, W30tOvriQp, OKitjVhNah, qiKtiWPU6A.Bedload_Cutoff);
-        SedZLJModule.ResizeCores(ref JKgtsRiMT3, ufrtIcvqR1, orTtGrgar8, m_NSXD, VXytbjAPys);
-        kNftxCQJED.NSED = W30tOvriQp;
-        kNftxCQJED.NSND = OKitjVhNah;
-        kNftxCQJED.KB = orTtGrgar8;
-        qiKtiWPU6A.KB = orTtGrgar8;
-        EsutWVR6Rp.ResizeArrays(kNftxCQJED.Grid.LC, kNftxCQJED.KB, W30tOvriQp, kNftxCQJED.NSND, kNftxCQJED.SedZLJ.Bedload_Cutoff);
-        if (QKJtrXkf60 != null)
-          QKJtrXkf60.ResizeArrays(kNftxCQJED.Grid.LC, kNftxCQJED.KB, kNftxCQJED.NSXD);
-        if (qiKtiWPU6A != null)
-          qiKtiWPU6A.ResizeArray();
-        kNftxCQJED.ResizeModuleArrays(kNftxCQJED.NDYE, kNftxCQJED.NSED, kNftxCQJED.NSND, kNftxCQJED.NTOX);
+        m_NSND = 0;
+        ArrayResize.Resize1D<float>(ref m_floats, m_NSXD);
+        SedimentModule.ResizeClasses(m_model, ref m_classes, m_NSED, m_NSND, m_zlj.Bedload_Cutoff);
+        SedZLJModule.ResizeCores(ref m_cores, m_INCORE, m_KB, m_NSXD, m_ITBM);
+        m_model.NSED = m_NSED;
+        m_model.NSND = m_NSND;
+        m_model.KB = m_KB;
+        m_zlj.KB = m_KB;
+        m_sedMod.ResizeArrays(m_model.Grid.LC, m_model.KB, m_NSED, m_model.NSND, m_model.SedZLJ.Bedload_Cutoff);
+        if (m_sedBed != null)
+          m_sedBed.ResizeArrays(m_model.Grid.LC, m_model.KB, m_model.NSXD);
+        if (m_zlj != null)
+          m_zlj.ResizeArray();
+        m_model.ResizeModuleArrays(m_model.NDYE, m_model.NSED, m_model.NSND, m_model.NTOX);
         // Classes are resized again after the module arrays change size, so the class list matches
         // the new sizes.
-        SedimentModule.ResizeClasses(kNftxCQJED, ref x7ot3B52nO, W30tOvriQp, OKitjVhNah, qiKtiWPU6A.Bedload_Cutoff);
+        SedimentModule.ResizeClasses(m_model, ref m_classes, m_NSED, m_NSND, m_zlj.Bedload_Cutoff);
 
-        N01MEPfFcy.Rows.Clear();
+        dgSedimentClass.Rows.Clear();
         int count = 1;
-        foreach (SedimentClass c in x7ot3B52nO)
+        foreach (SedimentClass c in m_classes)
         {
           // Critical shears are shown with three significant digits.
-          N01MEPfFcy.Rows.Add(new object[] { count++, c.D50, c.TCRE.ToString(string.Format("G{0}", 3)), c.TCRSUS.ToString(string.Format("G{0}", 3)), c.DWS });
+          dgSedimentClass.Rows.Add(new object[] { count++, c.D50, c.TCRE.ToString(string.Format("G{0}", 3)), c.TCRSUS.ToString(string.Format("G{0}", 3)), c.DWS });
         }
-        N01MEPfFcy.Columns[0].ReadOnly = true;
-        N01MEPfFcy.RowHeadersVisible = false;
-        SetDryDensValues(C3dtqt3Zud, x7ot3B52nO);
+        dgSedimentClass.Columns[0].ReadOnly = true;
+        dgSedimentClass.RowHeadersVisible = false;
+        FillLayerDefaultGrid(m_core, m_classes);
         UpdateBedLayerGrid();
       }
     }

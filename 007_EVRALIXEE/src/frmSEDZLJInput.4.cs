@@ -16,29 +16,29 @@ namespace EVRALIX.EE
     {
         private void UpdatePSDClassCount()
         {
-            if (!DataValid.NumericTextValid(this.errorProvider, this.txtNumPSDClasses, "The number of sediment classes must be between 0 and 99.", null, -1, 0f, 99f))
+            if (!DataValid.NumericTextValid(this.errorProvider1, this.txtSedThick, "The number of sediment classes must be between 0 and 99.", null, -1, 0f, 99f))
             {
                 return;
             }
             int num = 0;
-            int.TryParse(txtNumPSDClasses.Text, out num);
-            if (num == this.NumPSDClasses)
+            int.TryParse(txtSedThick.Text, out num);
+            if (num == this.m_NSED)
             {
                 return;
             }
-            this.NumPSDClasses = num;
+            this.m_NSED = num;
             // PartFracs holds one fraction per class, PSD classes first and then the other
             // classes, so its length is their sum.
-            ArrayResize.Resize1D<float>(ref this.PartFracs, this.NumPSDClasses + this.NumFUGSedClasses);
-            SedimentModule.ResizeClasses(this._Model, ref this.SedimentClasses, this.NumPSDClasses, this.NumFUGSedClasses, this._SedModule.Bedload_Cutoff);
+            ArrayResize.Resize1D<float>(ref this.m_floats, this.m_NSED + this.m_NSND);
+            SedimentModule.ResizeClasses(this.m_model, ref this.m_classes, this.m_NSED, this.m_NSND, this.m_zlj.Bedload_Cutoff);
             // The cores are resized with the current profile, layer and class counts so their
             // per-class arrays match the new class list.
-            SedZLJModule.ResizeCores(ref this._SedZLJ, this.NUPt, this.CoreCount, this.m_NSXD, this.NumBedLayers);
-            this.grdSedCls.Rows.Clear();
+            SedZLJModule.ResizeCores(ref this.m_cores, this.m_INCORE, this.m_KB, this.m_NSXD, this.m_ITBM);
+            this.dgSedimentClass.Rows.Clear();
             int num2 = 1;
-            foreach (SedimentClass current in this.SedimentClasses)
+            foreach (SedimentClass current in this.m_classes)
             {
-                this.grdSedCls.Rows.Add(new object[]
+                this.dgSedimentClass.Rows.Add(new object[]
                 {
                     num2++,
                     current.D50,
@@ -47,10 +47,10 @@ namespace EVRALIX.EE
                     current.DWS
                 });
             }
-            this.grdSedCls.Columns[0].ReadOnly = true;
-            this.grdSedCls.RowHeadersVisible = false;
-            this.ViewCoreData(this._refCore, this.SedimentClasses);
-            this.UpdateCorePlot();
+            this.dgSedimentClass.Columns[0].ReadOnly = true;
+            this.dgSedimentClass.RowHeadersVisible = false;
+            this.FillLayerDefaultGrid(this.m_core, this.m_classes);
+            this.UpdatesPlot();
         }
 
         private void txtNumGeotecCores_KeyDown(object sender, KeyEventArgs evtArgs)
@@ -64,99 +64,99 @@ namespace EVRALIX.EE
         private void SetLayerCount(int value)
         {
             // Nothing happens when the value already equals the model layer count KB.
-            if (value == this._Model.KB)
+            if (value == this.m_model.KB)
             {
                 return;
             }
             // CoreCount is assigned before the prompt. On Cancel it keeps the new value while KB
             // and the module arrays keep their old sizes.
-            this.CoreCount = value;
-            if (value != this._Model.KB)
+            this.m_KB = value;
+            if (value != this.m_model.KB)
             {
                 if (MessageBox.Show("The layer count within the EFDC_HYD.inp file does not match this value. The value can be imported from the core file or changed to this value by clicking OK or this value can be discarded by clicking Cancel but the data items will not be valid were they apply. Proceed?", EE_Config.ApplicationName(), MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
                     return;
                 }
-                SedZLJModule.ResizeCores(ref this._SedZLJ, this.NUPt, this.CoreCount, this.m_NSXD, this.NumBedLayers);
+                SedZLJModule.ResizeCores(ref this.m_cores, this.m_INCORE, this.m_KB, this.m_NSXD, this.m_ITBM);
             }
             // KB is copied to both modules before the bed, hydrodynamic and sediment arrays are
             // resized to the new layer count.
-            this._Model.KB = this.CoreCount;
-            this._SedModule.KB = this.CoreCount;
-            this._bedModule.ResizeArrays(this._Model.Grid.LC, this._Model.KB, this._Model.NSED, this._Model.NSND, this._Model.SedZLJ.Bedload_Cutoff);
-            if (this._hydModule != null)
+            this.m_model.KB = this.m_KB;
+            this.m_zlj.KB = this.m_KB;
+            this.m_sedMod.ResizeArrays(this.m_model.Grid.LC, this.m_model.KB, this.m_model.NSED, this.m_model.NSND, this.m_model.SedZLJ.Bedload_Cutoff);
+            if (this.m_sedBed != null)
             {
-                this._hydModule.ResizeArrays(this._Model.Grid.LC, this._Model.KB, this._Model.NSXD);
+                this.m_sedBed.ResizeArrays(this.m_model.Grid.LC, this.m_model.KB, this.m_model.NSXD);
             }
-            if (this._SedModule != null)
+            if (this.m_zlj != null)
             {
-                this._SedModule.ResizeArray();
+                this.m_zlj.ResizeArray();
             }
         }
 
         private void UpdateGeotecCoreCount()
         {
-            if (!DataValid.NumericTextValid(this.errorProvider, this.txtNumGeotecCores, "The number of core layers must be between 0 and 99.", null, -1, 0f, 99f))
+            if (!DataValid.NumericTextValid(this.errorProvider1, this.txtNumBedLayers, "The number of core layers must be between 0 and 99.", null, -1, 0f, 99f))
             {
                 return;
             }
             int num = 0;
-            int.TryParse(txtNumGeotecCores.Text, out num);
-            if (num == this.CoreCount)
+            int.TryParse(txtNumBedLayers.Text, out num);
+            if (num == this.m_KB)
             {
                 return;
             }
             // SetLayerCount may already assign CoreCount = num and resize the cores, so the
             // comparison below runs against the value it leaves behind.
             this.SetLayerCount(num);
-            SedZLJModule.ResizeCores(ref this._SedZLJ, this._SedModule.INCORE, num, this.m_NSXD, this.NumBedLayers);
-            if (num > this.CoreCount && this._SedZLJ != null)
+            SedZLJModule.ResizeCores(ref this.m_cores, this.m_zlj.INCORE, num, this.m_NSXD, this.m_ITBM);
+            if (num > this.m_KB && this.m_cores != null)
             {
-                foreach (SedZLJCore sedZLJCore in this._SedZLJ)
+                foreach (SedZLJCore sedZLJCore in this.m_cores)
                 {
                     if (this.PSDType == 1)
                     {
                         // A fresh array is built for every core, so no two cores share one ERate
                         // instance.
-                        this._tmpE = new float[num, this.NumBedLayers];
-                        for (int i = 0; i < this.CoreCount; i++)
+                        this.m_erateTable = new float[num, this.m_ITBM];
+                        for (int i = 0; i < this.m_KB; i++)
                         {
-                            for (int j = 0; j < this.NumBedLayers; j++)
+                            for (int j = 0; j < this.m_ITBM; j++)
                             {
                                 // Existing erosion-rate rows are copied into the bottom of the
                                 // larger array, so the deepest rows stay aligned. For example,
                                 // growing from 3 to 5 rows copies old rows 2, 1, 0 into new rows
                                 // 4, 3, 2, and rows 0 and 1 stay zero.
-                                this._tmpE[num - i - 1, j] = sedZLJCore.ERate[this.CoreCount - i - 1, j];
+                                this.m_erateTable[num - i - 1, j] = sedZLJCore.ERate[this.m_KB - i - 1, j];
                             }
                         }
-                        sedZLJCore.ERate = this._tmpE;
+                        sedZLJCore.ERate = this.m_erateTable;
                     }
                 }
             }
             this.UpdatesPlot();
-            this.CoreCount = num;
+            this.m_KB = num;
             // The current combo selection is saved so it can be restored after the data source is
             // rebound.
             int num3 = (this.cboCoreListing.Items.Count > 0 && this.cboCoreListing.SelectedIndex >= 0) ? this.cboCoreListing.SelectedIndex : -1;
-            if (num3 >= 0 && num3 < this._SedZLJ.Length)
+            if (num3 >= 0 && num3 < this.m_cores.Length)
             {
                 num = num3;
                 num3 = -1;
-                this._refCore = null;
+                this.m_core = null;
                 // The flag stops the selected-index handlers from reacting while the data source
                 // is cleared and reassigned.
-                this._tmpSuspendSelectedIndexChangeEvent = true;
+                this.updating = true;
                 // The data source is set to null first so that reassigning the same array forces
                 // the list to refresh.
                 this.cboCoreListing.DataSource = null;
-                this.cboCoreListing.DataSource = this._SedZLJ;
-                this._tmpSuspendSelectedIndexChangeEvent = false;
+                this.cboCoreListing.DataSource = this.m_cores;
+                this.updating = false;
                 num3 = num;
                 this.cboCoreListing.SelectedIndex = num3;
-                this._refCore = this._SedZLJ[num3];
-                this.ViewCoreData(this._refCore, this.SedimentClasses);
-                this.ViewPropertiesForCore(this._refCore);
+                this.m_core = this.m_cores[num3];
+                this.FillLayerDefaultGrid(this.m_core, this.m_classes);
+                this.SetCoreGridValues(this.m_core);
             }
         }
 
@@ -164,7 +164,7 @@ namespace EVRALIX.EE
         {
             if (evtArgs == null || evtArgs.KeyCode == Keys.Return)
             {
-                if (!DataValid.NumericTextValid(this.errorProvider, this.txtNumSizeClasses, "The number of size classes must be between 0 and 1000.", null, -1, 0f, 1000f))
+                if (!DataValid.NumericTextValid(this.errorProvider1, this.txtNumSizeClasses, "The number of size classes must be between 0 and 1000.", null, -1, 0f, 1000f))
                 {
                     return;
                 }
@@ -185,7 +185,7 @@ namespace EVRALIX.EE
                 }
                 else
                 {
-                    ArrayResize.Resize2D<float>(ref this._efdcPercentFinerMatrix, this.NumBedLayers, this.PSDSizeClassCount);
+                    ArrayResize.Resize2D<float>(ref this._efdcPercentFinerMatrix, this.m_ITBM, this.PSDSizeClassCount);
                 }
                 this.grdPartSize.Rows.Clear();
                 for (int i = 0; i < this.PSDSizeClassCount; i++)
@@ -210,37 +210,37 @@ namespace EVRALIX.EE
                 int selectedIndex = this.cboCoreListing.SelectedIndex;
                 // NUPt is read directly from the text. An unparsable entry gives 0, which disables
                 // the core list.
-                int.TryParse(this.txtNumProfileCores.Text, out this.NUPt);
-                this.cboCoreListing.Enabled = (this.NUPt > 0);
-                SedZLJModule.ResizeCores(ref this._SedZLJ, this.NUPt, this.CoreCount, this.m_NSXD, this.NumBedLayers);
-                if (this._SedZLJ == null)
+                int.TryParse(this.txt_SolidsRe.Text, out this.m_INCORE);
+                this.cboCoreListing.Enabled = (this.m_INCORE > 0);
+                SedZLJModule.ResizeCores(ref this.m_cores, this.m_INCORE, this.m_KB, this.m_NSXD, this.m_ITBM);
+                if (this.m_cores == null)
                 {
                     return;
                 }
-                this._tmpSuspendSelectedIndexChangeEvent = true;
+                this.updating = true;
                 // The null assignment is wrapped in the suspend flag, but the new binding is not,
                 // so the selection handlers run once for the rebind.
                 this.cboCoreListing.DataSource = null;
-                this._tmpSuspendSelectedIndexChangeEvent = false;
-                this.cboCoreListing.DataSource = this._SedZLJ.ToList<SedZLJCore>();
+                this.updating = false;
+                this.cboCoreListing.DataSource = this.m_cores.ToList<SedZLJCore>();
                 // When cores exist but nothing was selected, the first core is selected.
-                if (this.NUPt > 0 && selectedIndex < 0)
+                if (this.m_INCORE > 0 && selectedIndex < 0)
                 {
                     selectedIndex = 0;
                 }
-                if (selectedIndex >= 0 && selectedIndex < this._SedZLJ.Length)
+                if (selectedIndex >= 0 && selectedIndex < this.m_cores.Length)
                 {
                     this.cboCoreListing.SelectedIndex = selectedIndex;
                 }
                 // The up-down control is 1-based and the combo index is 0-based. With no cores its
                 // range collapses to 0.
-                this.numericUpDownCoreSelection.Minimum = ((this._SedZLJ.Length > 0) ? 1 : 0);
-                this.numericUpDownCoreSelection.Maximum = this._SedZLJ.Length;
-                if (selectedIndex + 1 <= (int)this.numericUpDownCoreSelection.Maximum)
+                this.numCurrentCoreLayers.Minimum = ((this.m_cores.Length > 0) ? 1 : 0);
+                this.numCurrentCoreLayers.Maximum = this.m_cores.Length;
+                if (selectedIndex + 1 <= (int)this.numCurrentCoreLayers.Maximum)
                 {
-                    this.numericUpDownCoreSelection.Value = selectedIndex + 1;
+                    this.numCurrentCoreLayers.Value = selectedIndex + 1;
                 }
-                this.txtCoreCount.Text = this._SedZLJ.Length.ToString();
+                this.txtCoreCount.Text = this.m_cores.Length.ToString();
                 this.UpdatesPlot();
             }
         }
@@ -249,38 +249,38 @@ namespace EVRALIX.EE
         {
             if (evtArgs == null || evtArgs.KeyCode == Keys.Return)
             {
-                if (!DataValid.NumericTextValid(this.errorProvider, this.txtNumMobileLayers, "The number of bed layers must be between 0 and 1000.", null, -1, 0f, 1000f))
+                if (!DataValid.NumericTextValid(this.errorProvider1, this.txtITBM, "The number of bed layers must be between 0 and 1000.", null, -1, 0f, 1000f))
                 {
                     return;
                 }
                 int num = 0;
-                int.TryParse(this.txtNumMobileLayers.Text, out num);
-                if (num == this.NumBedLayers)
+                int.TryParse(this.txtITBM.Text, out num);
+                if (num == this.m_ITBM)
                 {
                     return;
                 }
-                this.NumBedLayers = num;
+                this.m_ITBM = num;
                 // Both matrices are resized so that switching PSD type later finds arrays of
                 // matching size.
                 ArrayResize.Resize2D<float>(ref this.PercentFinerMatrix, 3, this.PSDSizeClassCount);
-                ArrayResize.Resize2D<float>(ref this._efdcPercentFinerMatrix, this.NumBedLayers, this.PSDSizeClassCount);
-                SedZLJModule.ResizeCores(ref this._SedZLJ, this.NUPt, this.CoreCount, this.m_NSXD, this.NumBedLayers);
+                ArrayResize.Resize2D<float>(ref this._efdcPercentFinerMatrix, this.m_ITBM, this.PSDSizeClassCount);
+                SedZLJModule.ResizeCores(ref this.m_cores, this.m_INCORE, this.m_KB, this.m_NSXD, this.m_ITBM);
                 this.UpdatesPlot();
                 int selectedIndex = this.cboCoreListing.SelectedIndex;
                 // Exits when nothing is selected, before the combo is rebound and the selected
                 // core is reloaded.
-                if (selectedIndex < 0 || selectedIndex > this._SedZLJ.Length)
+                if (selectedIndex < 0 || selectedIndex > this.m_cores.Length)
                 {
                     return;
                 }
-                this._tmpSuspendSelectedIndexChangeEvent = true;
+                this.updating = true;
                 this.cboCoreListing.DataSource = null;
-                this.cboCoreListing.DataSource = this._SedZLJ.ToList<SedZLJCore>();
-                this._tmpSuspendSelectedIndexChangeEvent = false;
+                this.cboCoreListing.DataSource = this.m_cores.ToList<SedZLJCore>();
+                this.updating = false;
                 this.cboCoreListing.SelectedIndex = selectedIndex;
-                this._refCore = this._SedZLJ[selectedIndex];
+                this.m_core = this.m_cores[selectedIndex];
                 this.UpdatesPlot();
-                this.ViewPropertiesForCore(this._refCore);
+                this.SetCoreGridValues(this.m_core);
             }
         }
 
@@ -347,14 +347,14 @@ namespace EVRALIX.EE
 
         private void cboCoreListing_KeyDown(object sender, KeyEventArgs evtArgs)
         {
-            if (evtArgs.KeyCode == Keys.Return && this.CurrentCoreIndex < this._SedZLJ.Length)
+            if (evtArgs.KeyCode == Keys.Return && this.m_core_no < this.m_cores.Length)
             {
-                this._SedZLJ[this.CurrentCoreIndex].ID = this.cboCoreListing.Text;
-                this._tmpSuspendSelectedIndexChangeEvent = true;
+                this.m_cores[this.m_core_no].ID = this.cboCoreListing.Text;
+                this.updating = true;
                 this.cboCoreListing.DataSource = null;
-                this.cboCoreListing.DataSource = this._SedZLJ;
-                this._tmpSuspendSelectedIndexChangeEvent = false;
-                this.cboCoreListing.SelectedIndex = this.CurrentCoreIndex;
+                this.cboCoreListing.DataSource = this.m_cores;
+                this.updating = false;
+                this.cboCoreListing.SelectedIndex = this.m_core_no;
             }
         }
 
@@ -362,18 +362,18 @@ namespace EVRALIX.EE
         {
             if (evtArgs.KeyCode == Keys.Return)
             {
-                DataValid.NumericTextValid(this.errorProvider, this.txtNodeYmin, "The value must be between 0 and 1.", null, -1, 0f, 1f);
+                DataValid.NumericTextValid(this.errorProvider1, this.txtNodeYmin, "The value must be between 0 and 1.", null, -1, 0f, 1f);
             }
         }
 
         private void txtNodeYmin_Leave(object sender, EventArgs evtArgs)
         {
-            DataValid.NumericTextValid(this.errorProvider, this.txtNodeYmin, "The value must be between 0 and 1.", null, -1, 0f, 1f);
+            DataValid.NumericTextValid(this.errorProvider1, this.txtNodeYmin, "The value must be between 0 and 1.", null, -1, 0f, 1f);
         }
 
         private void btnApply_Click(object sender, EventArgs evtArgs)
         {
-            this.UpdateFromForm();
+            this.SaveValues();
         }
 
         private void btnUpdateCores_Click(object sender, EventArgs evtArgs)
@@ -383,14 +383,14 @@ namespace EVRALIX.EE
 
         private void numericUpDownCoreSelection_ValueChanged(object sender, EventArgs evtArgs)
         {
-            if (this._tmpSuspendSelectedIndexChangeEvent)
+            if (this.updating)
             {
                 return;
             }
             // Converts the 1-based up-down value to a 0-based combo index.
-            if ((int)this.numericUpDownCoreSelection.Value <= this._SedZLJ.Length)
+            if ((int)this.numCurrentCoreLayers.Value <= this.m_cores.Length)
             {
-                this.cboCoreListing.SelectedIndex = (int)this.numericUpDownCoreSelection.Value - 1;
+                this.cboCoreListing.SelectedIndex = (int)this.numCurrentCoreLayers.Value - 1;
             }
         }
 
@@ -419,10 +419,10 @@ namespace EVRALIX.EE
         {
             // The interpolation dialog works on a copy, so BedMap is only overwritten by the loop
             // below.
-            int num = this._Model.Grid.Cells.Count;
-            float[] array = new float[this._hydModule.BedMap.Length];
-            Array.Copy(this._hydModule.BedMap, array, this._hydModule.BedMap.Length);
-            frmInterp2D frmInterp2D = new frmInterp2D(this._Model.Grid, array);
+            int num = this.m_model.Grid.Cells.Count;
+            float[] array = new float[this.m_sedBed.BedMap.Length];
+            Array.Copy(this.m_sedBed.BedMap, array, this.m_sedBed.BedMap.Length);
+            frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, array);
             frmInterp2D.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "grid surface elevation");
             Utilities.SetControlCenter(this, frmInterp2D);
             if (frmInterp2D.ShowDialog(this) == DialogResult.OK)
@@ -431,17 +431,17 @@ namespace EVRALIX.EE
                 // thresholded.
                 array = frmInterp2D.Results;
             }
-            for (int i = 0; i < this._Model.Grid.LC; i++)
+            for (int i = 0; i < this.m_model.Grid.LC; i++)
             {
                 // Interpolated values are turned into a binary map. Values below 0.5 become 0, and
                 // all others, including exactly 0.5, become 1.
                 if (array[i] < 0.5)
                 {
-                    this._hydModule.BedMap[i] = 0;
+                    this.m_sedBed.BedMap[i] = 0;
                 }
                 else
                 {
-                    this._hydModule.BedMap[i] = 1;
+                    this.m_sedBed.BedMap[i] = 1;
                 }
             }
         }
@@ -457,7 +457,7 @@ namespace EVRALIX.EE
                 // For type 1 the first grid row is refilled from the workspace after each edit,
                 // one value per bed layer starting at column 1.
                 float[] array = this.RetrieveDataFromCoreWorkspace();
-                for (int i = 0; i < this.NumBedLayers; i++)
+                for (int i = 0; i < this.m_ITBM; i++)
                 {
                     this.grdCoreNode.Rows[0].Cells[i + 1].Value = array[i];
                 }
@@ -483,43 +483,43 @@ namespace EVRALIX.EE
 
         private void grdCoreData_CellValueChanged(object sender, DataGridViewCellEventArgs evtArgs)
         {
-            this.StoreCoreDataGrid();
+            this.PutCoreValuesIntoGrid(this.m_core);
             this.UpdatesPlot();
-            this.ViewPropertiesForCore(this._refCore);
+            this.SetCoreGridValues(this.m_core);
         }
 
         private void grdCoreProperties_CellValueChanged(object sender, DataGridViewCellEventArgs evtArgs)
         {
-            this.StoreCorePropertiesGrid();
-            this.ViewCoreData(this._refCore, this.SedimentClasses);
-            this.UpdateCorePlot();
+            this.PutCoreValuesIntoGrid(this.m_core);
+            this.FillLayerDefaultGrid(this.m_core, this.m_classes);
+            this.UpdatesPlot();
         }
 
         private void btnApplyCoreMapping_Click(object sender, EventArgs evtArgs)
         {
             int refTimeCount = 0;
-            if (this._SedZLJ == null)
+            if (this.m_cores == null)
             {
                 return;
             }
             // Only 0 (nearest core) or 1 (polygon file) can result here, so the message below is
             // never reached.
-            this._SedModule.SNL_CoreAssignment = this.rbeDefaultCore.Checked ? 0 : 1;
-            if (this._SedModule.SNL_CoreAssignment > 1)
+            this.m_zlj.SNL_CoreAssignment = this.optCoreAssignmentDist.Checked ? 0 : 1;
+            if (this.m_zlj.SNL_CoreAssignment > 1)
             {
                 MessageBox.Show("There are currently two methods available for node to sediment core mapping. By default the core mapping is based on the proximity of the first node in the SNL/SNN elements to each core. Each element then inherits it's sediment core number from the node.");
                 return;
             }
-            this._SedModule.SNL_CoreICFile = this.txtShapeFileTemp.Text;
-            int.TryParse(this.txtDefaultCoreTemp.Text, out this._SedModule.SNL_DefaultCore);
-            this.rbeDefaultCore.Checked = (this._SedModule.SNL_CoreAssignment == 0);
+            this.m_zlj.SNL_CoreICFile = this.txtCoreICFile.Text;
+            int.TryParse(this.txtDefaultCore.Text, out this.m_zlj.SNL_DefaultCore);
+            this.optCoreAssignmentDist.Checked = (this.m_zlj.SNL_CoreAssignment == 0);
             try
             {
-                if (this._SedModule.SNL_CoreAssignment == 0)
+                if (this.m_zlj.SNL_CoreAssignment == 0)
                 {
                     // A core counts as located only when both X and Y are nonzero. A core at X = 0
                     // or Y = 0 is left out of the distance search.
-                    foreach (SedZLJCore sedZLJCore in this._SedZLJ)
+                    foreach (SedZLJCore sedZLJCore in this.m_cores)
                     {
                         if (sedZLJCore.X != 0.0 && sedZLJCore.Y != 0.0)
                         {
@@ -535,18 +535,18 @@ namespace EVRALIX.EE
                     int num2 = 0;
                     int num3 = 0;
                     int num4 = 0;
-                    this.SedCoreNumbers = new int[this._Model.Grid.LC];
+                    this.m_core_ix = new int[this.m_model.Grid.LC];
                     double currentEntry = 0.0;
                     // SedCoreNumbers follows the order of Grid.Cells and stores 1-based core
                     // numbers.
-                    foreach (Cell cell in this._Model.Grid.Cells)
+                    foreach (Cell cell in this.m_model.Grid.Cells)
                     {
                         num3 = 0;
                         // The minimum distance is reset for each cell. The first located core
                         // therefore always wins the first comparison, so num2 never keeps a value
                         // from the previous cell.
                         num = double.MaxValue;
-                        foreach (SedZLJCore sedZLJCore in this._SedZLJ)
+                        foreach (SedZLJCore sedZLJCore in this.m_cores)
                         {
                             if (sedZLJCore.X != 0.0 && sedZLJCore.Y != 0.0)
                             {
@@ -564,15 +564,15 @@ namespace EVRALIX.EE
                             }
                             num3++;
                         }
-                        this.SedCoreNumbers[num4] = num2 + 1;
+                        this.m_core_ix[num4] = num2 + 1;
                         num4++;
                     }
                 }
-                else if (File.Exists(this._SedModule.SNL_CoreICFile))
+                else if (File.Exists(this.m_zlj.SNL_CoreICFile))
                 {
                     Layer layer = new OverlayLayer(1, false);
                     layer.Type = LayerType.OBSERVED_3DPoly;
-                    layer.LoadFromFile(this._SedModule.SNL_CoreICFile, null);
+                    layer.LoadFromFile(this.m_zlj.SNL_CoreICFile, null);
                     if (layer.Objects.Count < 1)
                     {
                         MessageBox.Show("No valid data layers were found.");
@@ -605,11 +605,11 @@ namespace EVRALIX.EE
                         }
                         list.Add(text);
                         num5 = -1;
-                        for (int i = 0; i < this._SedZLJ.Length; i++)
+                        for (int i = 0; i < this.m_cores.Length; i++)
                         {
                             // First the polygon name is compared with each core ID, ignoring case.
                             // A match stores the 0-based core index.
-                            if (p.Name.ToLower() == this._SedZLJ[i].ID.ToLower())
+                            if (p.Name.ToLower() == this.m_cores[i].ID.ToLower())
                             {
                                 num7++;
                                 num5 = i;
@@ -631,7 +631,7 @@ namespace EVRALIX.EE
                                 // A leading integer token from 1 to the core count is stored as
                                 // the core number.
                                 int.TryParse(array[0], out num5);
-                                if (num5 > 0 && num5 <= this._SedZLJ.Length)
+                                if (num5 > 0 && num5 <= this.m_cores.Length)
                                 {
                                     num7++;
                                     list2.Add(num5);
@@ -643,7 +643,7 @@ namespace EVRALIX.EE
                                 if (array[i].ToLower().IndexOf("core_") > 0 && array[i].Length > 10)
                                 {
                                     int.TryParse(array[i].Substring(5, 10), out num5);
-                                    if (num5 > 0 && num5 <= this._SedZLJ.Length)
+                                    if (num5 > 0 && num5 <= this.m_cores.Length)
                                     {
                                         num7++;
                                         list2.Add(num5);
@@ -660,22 +660,22 @@ namespace EVRALIX.EE
                         MessageBox.Show("No valid core conflicts were found. All features are set to the default.");
                         return;
                     }
-                    num5 = this._SedModule.SNL_DefaultCore;
+                    num5 = this.m_zlj.SNL_DefaultCore;
                     // The default core is 1-based and must lie within the core count. Every cell
                     // starts with this value.
-                    if (num5 < 1 || num5 > this._SedZLJ.Length)
+                    if (num5 < 1 || num5 > this.m_cores.Length)
                     {
                         MessageBox.Show("The default core number is not valid so there can be no mapping without it.");
                         return;
                     }
-                    this.SedCoreNumbers = new int[this._Model.Grid.Cells.Count];
-                    for (int i = 0; i < this._Model.Grid.LC; i++)
+                    this.m_core_ix = new int[this.m_model.Grid.Cells.Count];
+                    for (int i = 0; i < this.m_model.Grid.LC; i++)
                     {
-                        this.SedCoreNumbers[i] = this._SedModule.SNL_DefaultCore;
+                        this.m_core_ix[i] = this.m_zlj.SNL_DefaultCore;
                     }
-                    for (int i = 0; i < this._Model.Grid.LC; i++)
+                    for (int i = 0; i < this.m_model.Grid.LC; i++)
                     {
-                        Cell cell = this._Model.Grid.Cells[i];
+                        Cell cell = this.m_model.Grid.Cells[i];
                         for (int j = 0; j < list3.Count; j++)
                         {
                             // The first containing polygon in file order wins. The j < list2.Count
@@ -683,7 +683,7 @@ namespace EVRALIX.EE
                             // matched polygon and can therefore be shorter than list3.
                             if (Geometry.InsidePolygon(cell.Xc, cell.Yc, list3[j]) && j < list2.Count)
                             {
-                                this.SedCoreNumbers[i] = list2[j];
+                                this.m_core_ix[i] = list2[j];
                                 break;
                             }
                         }
@@ -702,7 +702,7 @@ namespace EVRALIX.EE
             this.PSDType = 1;
             this.ApplyPSDType();
             this.lblNumMobileLayers.Visible = true;
-            this.txtNumMobileLayers.Visible = true;
+            this.txtITBM.Visible = true;
             this.txtManualScale.Enabled = this.chkManualScale.Checked;
         }
 
@@ -711,7 +711,7 @@ namespace EVRALIX.EE
             this.PSDType = 2;
             this.ApplyPSDType();
             this.lblNumMobileLayers.Visible = false;
-            this.txtNumMobileLayers.Visible = false;
+            this.txtITBM.Visible = false;
             this.txtManualScale.Enabled = this.chkManualScale.Checked;
         }
 
@@ -720,7 +720,7 @@ namespace EVRALIX.EE
             this.PSDType = 3;
             this.ApplyPSDType();
             this.lblNumMobileLayers.Visible = false;
-            this.txtNumMobileLayers.Visible = false;
+            this.txtITBM.Visible = false;
             this.txtManualScale.Enabled = this.chkManualScale.Checked;
         }
 
@@ -730,7 +730,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void UpdatesPlot()
         {
-            if (this._hydModule != null && this.PSDType > 1)
+            if (this.m_sedBed != null && this.PSDType > 1)
             {
                 this.PlotPercentFinerCurves();
             }
@@ -744,21 +744,21 @@ namespace EVRALIX.EE
         {
             // With no bed layers there are no columns to build, so the grid keeps whatever it
             // showed before.
-            if (this.NumBedLayers < 1)
+            if (this.m_ITBM < 1)
             {
                 return;
             }
             DataTable dataTable = new DataTable("gridSoils");
             dataTable.Columns.Add("Phi Class");
-            for (int i = 0; i < this.NumBedLayers; i++)
+            for (int i = 0; i < this.m_ITBM; i++)
             {
                 // Headers use the first core's Tau values, one per layer, or layer index times 100
                 // when there are no profile cores. Layers beyond Tau's length get no column.
-                if (i < this._SedZLJ[0].Tau.Length)
+                if (i < this.m_cores[0].Tau.Length)
                 {
-                    if (this.NUPt > 0)
+                    if (this.m_INCORE > 0)
                     {
-                        dataTable.Columns.Add(string.Format("{0} - {1:0.0000}", i + 1, this._SedZLJ[0].Tau[i]));
+                        dataTable.Columns.Add(string.Format("{0} - {1:0.0000}", i + 1, this.m_cores[0].Tau[i]));
                     }
                     else
                     {
@@ -775,7 +775,7 @@ namespace EVRALIX.EE
             for (int i = 0; i < this.PSDSizeClassCount; i++)
             {
                 dataTable.Rows[i][0] = this.PercentFinerValue[i];
-                for (int j = 0; j < this.NumBedLayers; j++)
+                for (int j = 0; j < this.m_ITBM; j++)
                 {
                     // The matrix is indexed [layer, size class]. The bounds check skips layers
                     // that got no column above.
@@ -801,8 +801,8 @@ namespace EVRALIX.EE
         {
             // The form data is committed first so the bed initial-condition dialog receives the
             // current counts and fractions.
-            this.CommitFormData();
-            frmIC_SedBed frmIC_SedBed = new frmIC_SedBed(this._Model, this.CoreCount, this.NumPSDClasses, this.NumFUGSedClasses, this.PartFracs, null);
+            this.SaveValues();
+            frmIC_SedBed frmIC_SedBed = new frmIC_SedBed(this.m_model, this.m_KB, this.m_NSED, this.m_NSND, this.m_floats, null);
             Utilities.SetControlCenter(this, frmIC_SedBed);
             frmIC_SedBed.ShowDialog();
         }
@@ -811,14 +811,14 @@ namespace EVRALIX.EE
         {
             // The layer count is applied on every keystroke, and both the cores and the temporary
             // erosion array are resized to match.
-            int.TryParse(this.txtNumMobileLayers.Text, out this.NumBedLayers);
-            SedZLJModule.ResizeCores(ref this._SedZLJ, this.NUPt, this.CoreCount, this.m_NSXD, this.NumBedLayers);
-            ArrayResize.Resize2D<float>(ref this._tmpE, this.CoreCount, this.NumBedLayers);
+            int.TryParse(this.txtITBM.Text, out this.m_ITBM);
+            SedZLJModule.ResizeCores(ref this.m_cores, this.m_INCORE, this.m_KB, this.m_NSXD, this.m_ITBM);
+            ArrayResize.Resize2D<float>(ref this.m_erateTable, this.m_KB, this.m_ITBM);
         }
 
         private void btnSedFlume_Click(object sender, EventArgs evtArgs)
         {
-            _ = this._hydModule.NSEDFLUME;
+            _ = this.m_sedBed.NSEDFLUME;
         }
     }
 }

@@ -17,9 +17,9 @@ namespace EVRALIX.EE
         {
             // iGpt1sG1cR is released only on explicit disposal, not from the finalizer path.
             if (disposing && 
-                (iGpt1sG1cR != null))
+                (components != null))
             {
-                iGpt1sG1cR.Dispose();
+                components.Dispose();
             };
 
             base.Dispose(disposing);
@@ -50,30 +50,30 @@ namespace EVRALIX.EE
         {
             // When H68tadHQVo is 3, every column after the second is greyed and locked; otherwise
             // the cell is unlocked again, since cells are reused and would keep a previous lock.
-            if (H68tadHQVo == 3 && e.ColumnIndex > 1)
+            if (m_NSEDFLUME == 3 && e.ColumnIndex > 1)
             {
-                GS6MwXRxge.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = Color.LightGray;
-                GS6MwXRxge.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
+                dg.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.BackColor = Color.LightGray;
+                dg.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
             }
             else
-                GS6MwXRxge.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
+                dg.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
         }
 
         private void EditErosionRate(object sender, EventArgs e)
         {
-            EditField(ref kNftxCQJED.SedZLJ_ERate, ref kNftxCQJED.SedZLJ_ERateFlag, FieldDataType.SedTDensityProfile);
+            EditField(ref m_model.SedZLJ_ERate, ref m_model.SedZLJ_ERateFlag, FieldDataType.SedZLJ);
         }
 
         private void EditField(ref EfdcField field, ref int fileFlag, FieldDataType dataType)
         {
             // A missing field is created on first edit, so the caller's reference is never null
             // after this call.
-            field = field ?? new EfdcField(kNftxCQJED, dataType, 2, "");
+            field = field ?? new EfdcField(m_model, dataType, 2, "");
 
             field.Type = dataType;
             field.FileFlag = fileFlag;
 
-            frmDataField dlg = new frmDataField(m_parent, kNftxCQJED, field, dataType);
+            frmDataField dlg = new frmDataField(m_parent, m_model, field, dataType);
             Utilities.SetControlCenter(this, dlg);
             // Only OK copies the edited field and its file flag back through the refs; cancelling
             // leaves both as they were, apart from the Type and FileFlag set above.
@@ -86,7 +86,7 @@ namespace EVRALIX.EE
 
         private void frmSEDZLJInput_Load(object sender, EventArgs e)
         {
-            HqNaySJAQp(sender, null);
+            frmSEDZLJInput_LoadValues(sender, null);
         }
 
         private void frmSEDZLJInput_Closing(object sender, CancelEventArgs e)
@@ -94,11 +94,11 @@ namespace EVRALIX.EE
             CommonLib.ShowHelp(this);
         }
 
-        private void frmSEDZLJInput_HelpButtonClicked(object sender, HelpEventArgs e)
+        private void frmSEDZLJInput_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             Control c = (Control)sender;
             CommonLib.ShowHelp(this);
-            e.Handled = true;
+            e.Cancel = true;
         }
 
         private void grid_KeyDown(object sender, KeyEventArgs e)
@@ -156,12 +156,12 @@ namespace EVRALIX.EE
         {
             // tB1tK43OKp suppresses this handler while the combo is filled from code, so loading
             // does not overwrite TopoFlag.
-            if (tB1tK43OKp)
+            if (updating)
                 return;
 
-            kNftxCQJED.TopoFlag = paZMfbhl4v.SelectedIndex;
+            m_model.TopoFlag = paZMfbhl4v.SelectedIndex;
             // kXHMMaKf5p is usable only for a nonzero topography option.
-            kXHMMaKf5p.Enabled = (kNftxCQJED.TopoFlag > 0);
+            kXHMMaKf5p.Enabled = (m_model.TopoFlag > 0);
         }
     }
 }

@@ -1901,9 +1901,8 @@ namespace EVRALIX.EE
             Tag = "";
             Text = "";
             HelpButtonClicked += new CancelEventHandler(frmSEDZLJInput_HelpButtonClicked);
-            Load += new System.EventHandler(frmSEDZLJInput_LoadValues);
+            Load += new System.EventHandler(frmSEDZLJInput_Load);
             HelpRequested += new HelpEventHandler(frmSEDZLJInput_HelpRequested);
-            Resize += new System.EventHandler(frmSEDZLJInput_Resized);
             groupBox7.ResumeLayout(false);
             groupBox7.PerformLayout();
             tabControl2.ResumeLayout(false);

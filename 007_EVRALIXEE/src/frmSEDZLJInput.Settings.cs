@@ -8,8 +8,8 @@ namespace EVRALIX.EE
 {
     /// <summary>
     /// The SEDZLJ sediment dialog: the grids, the option values and the handlers that the main piece
-    /// (frmSEDZLJInput.cs) and its designer (frmSEDZLJInput.6.cs) call. Pieces .2 to .5 hold an
-    /// older version of this dialog under other control names and stay out of the build.
+    /// (frmSEDZLJInput.cs) and its designer (frmSEDZLJInput.6.cs) call. Pieces .2 to .5 hold more of
+    /// the dialog (their controls: frmSEDZLJInput.Layout.cs).
     /// Grids: dgvCores the layers of the core shown (critical stress, dry density, thickness, then
     /// the mass fraction of each class), dataGridView1 the size classes, dataGridView4 the critical
     /// stress and SCND of each size class, dataGridView3 the active layer coefficients, dataGridView2
@@ -469,18 +469,9 @@ namespace EVRALIX.EE
             this.UpdateCoreControls(sender, e);
         }
 
-        private void frmSEDZLJInput_Resized(object sender, EventArgs e)
-        {
-        }
-
         private void frmSEDZLJInput_HelpRequested(object sender, HelpEventArgs e)
         {
             e.Handled = true;
-        }
-
-        private void frmSEDZLJInput_HelpButtonClicked(object sender, CancelEventArgs e)
-        {
-            e.Cancel = true;
         }
     }
 }

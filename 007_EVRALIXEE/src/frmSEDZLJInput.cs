@@ -194,6 +194,7 @@ namespace EVRALIX.EE
         public frmSEDZLJInput(Form parent, EFDC.Model model)
         {
             InitializeComponent();
+            InitializePieces();
             this.m_parent = parent;
             LoadModel(model);
             EVRALIX.TrackLogs.InsertCode(116003, "");
