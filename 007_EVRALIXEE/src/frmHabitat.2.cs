@@ -430,13 +430,13 @@ namespace EVRALIX.EE
                     groupBox14.Visible = true;
                     // On a mismatch the method returns before HSCSettings is updated and before
                     // the controls are refilled, so the previous settings path is kept.
-                    if (m_habitat.ReadHabitatSFile(dlg.FileName) == false)
+                    if (modHabitat.ReadHabitatSFile(dlg.FileName) == false)
                     {
                         MessageBox.Show(Constants.CriteriaDoNotMatch, EE_Config.ApplicationName(),
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
-                    m_habitat.HSCSettings = dlg.FileName;
+                    modHabitat.HSCSettings = dlg.FileName;
                     PopulateUIwithHSC();
                 }
                 else
@@ -460,16 +460,16 @@ namespace EVRALIX.EE
         private void PopulateUIwithHSC()
         {
             // Without loaded curves nothing is touched, including the run-level fields at the end.
-            if (m_habitat.HabHSC == null) return;
+            if (modHabitat.HabHSC == null) return;
 
             // An empty array sets up no slot at all, not even the first, but still fills the
             // run-level fields below.
-            if (m_habitat.HabHSC.Length != 0)
+            if (modHabitat.HabHSC.Length != 0)
             {
                 _SetUI(cmbParameter1, 0);
                 cmbParameter1.Enabled = true;
-                HSCType habHsc = m_habitat.HabHSC[0];
-                txtParameter1HSC.Text = m_habitat.Curve(habHsc.HSC);
+                HSCType habHsc = modHabitat.HabHSC[0];
+                txtParameter1HSC.Text = modHabitat.Curve(habHsc.HSC);
                 txtParameter1HSCDegs.Text = _GetRangeText(habHsc.Layer, habHsc.KMin, habHsc.KMax);
                 chkParameter1.Checked = habHsc.ShowValues;
                 txtParameter1HSCDegs.Enabled = _IsVariableFromModelForCriteria(cmbParameter1);
@@ -477,42 +477,42 @@ namespace EVRALIX.EE
 
             // Reached for any non-empty array; the inner check decides whether slot 2 has a curve
             // of its own.
-            if (m_habitat.HabHSC.Length >= 1)
+            if (modHabitat.HabHSC.Length >= 1)
             {
                 _SetUI(cmbParameter2, 1);
                 cmbParameter2.Enabled = true;
-                if (m_habitat.HabHSC.Length > 1)
+                if (modHabitat.HabHSC.Length > 1)
                 {
-                    var habHsc = m_habitat.HabHSC[1];
-                    txtParameter2HSC.Text = m_habitat.Curve(habHsc.HSC);
+                    var habHsc = modHabitat.HabHSC[1];
+                    txtParameter2HSC.Text = modHabitat.Curve(habHsc.HSC);
                     txtParameter2HSCDegs.Text = _GetRangeText(habHsc.Layer, habHsc.KMin, habHsc.KMax);
                     chkParameter2.Checked = habHsc.ShowValues;
                     txtParameter2HSCDegs.Enabled = _IsVariableFromModelForCriteria(cmbParameter2);
                 }
             }
 
-            if (m_habitat.HabHSC.Length >= 2)
+            if (modHabitat.HabHSC.Length >= 2)
             {
                 _SetUI(cmbParameter3, 2);
                 cmbParameter3.Enabled = true;
-                if (m_habitat.HabHSC.Length > 2)
+                if (modHabitat.HabHSC.Length > 2)
                 {
-                    var habHsc = m_habitat.HabHSC[2];
-                    txtparameter3HSC.Text = m_habitat.Curve(habHsc.HSC);
+                    var habHsc = modHabitat.HabHSC[2];
+                    txtparameter3HSC.Text = modHabitat.Curve(habHsc.HSC);
                     txtrParameter3HSCDegs.Text = _GetRangeText(habHsc.Layer, habHsc.KMin, habHsc.KMax);
                     chkParameter3.Checked = habHsc.ShowValues;
                     txtrParameter3HSCDegs.Enabled = _IsVariableFromModelForCriteria(cmbParameter3);
                 }
             }
 
-            if (m_habitat.HabHSC.Length >= 3)
+            if (modHabitat.HabHSC.Length >= 3)
             {
                 _SetUI(cmbParameter4, 3);
                 cmbParameter4.Enabled = true;
-                if (m_habitat.HabHSC.Length > 3)
+                if (modHabitat.HabHSC.Length > 3)
                 {
-                    var habHsc = m_habitat.HabHSC[3];
-                    txtParameter4HSC.Text = m_habitat.Curve(habHsc.HSC);
+                    var habHsc = modHabitat.HabHSC[3];
+                    txtParameter4HSC.Text = modHabitat.Curve(habHsc.HSC);
                     txtParameter4HSCDegs.Text = _GetRangeText(habHsc.Layer, habHsc.KMin, habHsc.KMax);
                     chkParameter4.Checked = habHsc.ShowValues;
                     txtParameter4HSCDegs.Enabled = _IsVariableFromModelForCriteria(cmbParameter4);
@@ -520,31 +520,31 @@ namespace EVRALIX.EE
             }
 
             // With 5 curves the fifth slot is filled; there is no sixth slot for further entries.
-            if (m_habitat.HabHSC.Length >= 4)
+            if (modHabitat.HabHSC.Length >= 4)
             {
                 _SetUI(cmbParameter5, 4);
                 cmbParameter5.Enabled = true;
-                if (m_habitat.HabHSC.Length > 4)
+                if (modHabitat.HabHSC.Length > 4)
                 {
-                    var habHsc = m_habitat.HabHSC[4];
-                    txtParameter5HSC.Text = m_habitat.Curve(habHsc.HSC);
+                    var habHsc = modHabitat.HabHSC[4];
+                    txtParameter5HSC.Text = modHabitat.Curve(habHsc.HSC);
                     txtParameter5HSCDegs.Text = _GetRangeText(habHsc.Layer, habHsc.KMin, habHsc.KMax);
                     chkParameter5.Checked = habHsc.ShowValues;
                     txtParameter5HSCDegs.Enabled = _IsVariableFromModelForCriteria(cmbParameter5);
                 }
             }
 
-            txtTVS.Text = m_habitat.Curve(m_habitat.TVSQ);
-            txtHabStart.Text = m_habitat.HabStart.ToString();
-            txtHabEnd.Text = m_habitat.HabEnd.ToString();
-            txtHabTitle.Text = m_habitat.HabitatRun;
-            txtHabSubdomain.Text = m_habitat.HabitatSubDomainFile;
+            txtTVS.Text = modHabitat.Curve(modHabitat.TVSQ);
+            txtHabStart.Text = modHabitat.HabStart.ToString();
+            txtHabEnd.Text = modHabitat.HabEnd.ToString();
+            txtHabTitle.Text = modHabitat.HabitatRun;
+            txtHabSubdomain.Text = modHabitat.HabitatSubDomainFile;
             // A relative index-file path is resolved against the model's work path for display.
-            txtHabIndexFile.Text = EE_Calibration.GetFullPath(m_model.WorkPath, m_habitat.HSCIndexFile);
+            txtHabIndexFile.Text = EE_Calibration.GetFullPath(m_model.WorkPath, modHabitat.HSCIndexFile);
             // HabRAvg is used directly as an item position, so its value has to lie within the
             // averaging combo's item count.
-            cboHabAvg.SelectedIndex = (int)m_habitat.HabRAvg;
-            txtHabSet.Text = m_habitat.HSCSettings;
+            cboHabAvg.SelectedIndex = (int)modHabitat.HabRAvg;
+            txtHabSet.Text = modHabitat.HSCSettings;
         }
 
         /// <summary>

@@ -2,12 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using EVRALIX.EFDC;
-using EVRALIX.EEChart;
 using EVRALIX;
 using System.Linq;
-using EFDCGrid;
 using System.Drawing.Drawing2D;
-using Utilities.DGGrid;
 
 namespace EVRALIX.EE
 {
@@ -60,76 +57,76 @@ namespace EVRALIX.EE
 		/// </summary>
 		void SetControl()
 		{
-			if (Hf6YzJ1ft3.HabitatCriteria == null)
+			if (modHabitat.HabitatCriteria == null)
 				return;
 
-			if (Hf6YzJ1ft3.HabitatCriteria.Length > 0)
+			if (modHabitat.HabitatCriteria.Length > 0)
 			{
 				
-				FillCombo(mIE5IgY6wx, 0, false);
-				mIE5IgY6wx.Enabled = true;
-				nNV55koOTU.Text = Hf6YzJ1ft3.HabitatCriteria[0].vMin.ToString();
-				CHI5qPhOh0.Text = Hf6YzJ1ft3.HabitatCriteria[0].vMax.ToString();
-				ugc5OLTuGv.Text = Hf6YzJ1ft3.HabitatCriteria[0].Layer.ToString();
-				bFi5SqZ0X5.Checked = Hf6YzJ1ft3.HabitatCriteria[0].ShowValues;
+				_SetUI(cmbCriteria1, 0, false);
+				cmbCriteria1.Enabled = true;
+				nNV55koOTU.Text = modHabitat.HabitatCriteria[0].vMin.ToString();
+				CHI5qPhOh0.Text = modHabitat.HabitatCriteria[0].vMax.ToString();
+				ugc5OLTuGv.Text = modHabitat.HabitatCriteria[0].Layer.ToString();
+				chkCriteria1.Checked = modHabitat.HabitatCriteria[0].ShowValues;
 				// The layer box is enabled only when the selected criterion allows a layer choice.
-				ugc5OLTuGv.Enabled = CanShowLayer(mIE5IgY6wx);
+				ugc5OLTuGv.Enabled = _IsVariableFromModel(cmbCriteria1);
 			}
 
-			if (Hf6YzJ1ft3.HabitatCriteria.Length > 1)
+			if (modHabitat.HabitatCriteria.Length > 1)
 			{
-				FillCombo(YJ55wCDPsL, 1, false);
-				YJ55wCDPsL.Enabled = true;
-				UH15YHNPLG.Text = Hf6YzJ1ft3.HabitatCriteria[1].vMin.ToString();
-				xG75iGDkDd.Text = Hf6YzJ1ft3.HabitatCriteria[1].vMax.ToString();
-				cvm5GoqO7t.Text = Hf6YzJ1ft3.HabitatCriteria[1].Layer.ToString();
-				dLd5TruPeC.Checked = Hf6YzJ1ft3.HabitatCriteria[1].ShowValues;
-				cvm5GoqO7t.Enabled = CanShowLayer(YJ55wCDPsL);
+				_SetUI(cmbCriteria2, 1, false);
+				cmbCriteria2.Enabled = true;
+				UH15YHNPLG.Text = modHabitat.HabitatCriteria[1].vMin.ToString();
+				xG75iGDkDd.Text = modHabitat.HabitatCriteria[1].vMax.ToString();
+				cvm5GoqO7t.Text = modHabitat.HabitatCriteria[1].Layer.ToString();
+				chkCrit2Values.Checked = modHabitat.HabitatCriteria[1].ShowValues;
+				cvm5GoqO7t.Enabled = _IsVariableFromModel(cmbCriteria2);
 			}
 
-			if (Hf6YzJ1ft3.HabitatCriteria.Length > 2)
+			if (modHabitat.HabitatCriteria.Length > 2)
 			{
-				FillCombo(P0f5bUDqhr, 2, false);
-				P0f5bUDqhr.Enabled = true;
-				buR5RhqdM7.Text = Hf6YzJ1ft3.HabitatCriteria[2].vMin.ToString();
-				X9a5r2h1Zf.Text = Hf6YzJ1ft3.HabitatCriteria[2].vMax.ToString();
-				Dxw5xZ6VrN.Text = Hf6YzJ1ft3.HabitatCriteria[2].Layer.ToString();
-				nsc5ljtgFp.Checked = Hf6YzJ1ft3.HabitatCriteria[2].ShowValues;
-				Dxw5xZ6VrN.Enabled = CanShowLayer(P0f5bUDqhr);
+				_SetUI(cmbCriteria3, 2, false);
+				cmbCriteria3.Enabled = true;
+				buR5RhqdM7.Text = modHabitat.HabitatCriteria[2].vMin.ToString();
+				X9a5r2h1Zf.Text = modHabitat.HabitatCriteria[2].vMax.ToString();
+				Dxw5xZ6VrN.Text = modHabitat.HabitatCriteria[2].Layer.ToString();
+				chkCrit3Values.Checked = modHabitat.HabitatCriteria[2].ShowValues;
+				Dxw5xZ6VrN.Enabled = _IsVariableFromModel(cmbCriteria3);
 			}
 
-			if (Hf6YzJ1ft3.HabitatCriteria.Length > 3)
+			if (modHabitat.HabitatCriteria.Length > 3)
 			{
-				FillCombo(tRP5EOYehv, 3, false);
-				tRP5EOYehv.Enabled = true;
-				f2t53nZQvU.Text = Hf6YzJ1ft3.HabitatCriteria[3].vMin.ToString();
-				zIV5WLosjV.Text = Hf6YzJ1ft3.HabitatCriteria[3].vMax.ToString();
-				rVl5ByVHfd.Text = Hf6YzJ1ft3.HabitatCriteria[3].Layer.ToString();
-				ohV5UTp8IK.Checked = Hf6YzJ1ft3.HabitatCriteria[3].ShowValues;
-				rVl5ByVHfd.Enabled = CanShowLayer(tRP5EOYehv);
+				_SetUI(cmbCriteria4, 3, false);
+				cmbCriteria4.Enabled = true;
+				f2t53nZQvU.Text = modHabitat.HabitatCriteria[3].vMin.ToString();
+				zIV5WLosjV.Text = modHabitat.HabitatCriteria[3].vMax.ToString();
+				rVl5ByVHfd.Text = modHabitat.HabitatCriteria[3].Layer.ToString();
+				chkCrit4Values.Checked = modHabitat.HabitatCriteria[3].ShowValues;
+				rVl5ByVHfd.Enabled = _IsVariableFromModel(cmbCriteria4);
 			}
 
-			if (Hf6YzJ1ft3.HabitatCriteria.Length > 4)
+			if (modHabitat.HabitatCriteria.Length > 4)
 			{				
-				FillCombo(ftq50Q7yXW, 4, false);
-				ftq50Q7yXW.Enabled = true;
-				JC45spS1X1.Text = Hf6YzJ1ft3.HabitatCriteria[4].vMin.ToString();
-				IpA5jLlD1Z.Text = Hf6YzJ1ft3.HabitatCriteria[4].vMax.ToString();
-				d995PqC9Me.Text = Hf6YzJ1ft3.HabitatCriteria[4].Layer.ToString();
-				Toy5uCycHJ.Checked = Hf6YzJ1ft3.HabitatCriteria[4].ShowValues;
-				d995PqC9Me.Enabled = CanShowLayer(ftq50Q7yXW);
+				_SetUI(cmbCriteria5, 4, false);
+				cmbCriteria5.Enabled = true;
+				JC45spS1X1.Text = modHabitat.HabitatCriteria[4].vMin.ToString();
+				IpA5jLlD1Z.Text = modHabitat.HabitatCriteria[4].vMax.ToString();
+				d995PqC9Me.Text = modHabitat.HabitatCriteria[4].Layer.ToString();
+				chkCrit5Values.Checked = modHabitat.HabitatCriteria[4].ShowValues;
+				d995PqC9Me.Enabled = _IsVariableFromModel(cmbCriteria5);
 			}
 
-			Rvx08xLev2.Text = Hf6YzJ1ft3.HabStart.ToString();
-			SFn0vvV5Dp.Text = Hf6YzJ1ft3.HabEnd.ToString();
-			EQY5MIyWI2.Text = Hf6YzJ1ft3.HabitatRun;
-			ej80LPtIw2.Text = Hf6YzJ1ft3.HSCIndexFile;
+			Rvx08xLev2.Text = modHabitat.HabStart.ToString();
+			SFn0vvV5Dp.Text = modHabitat.HabEnd.ToString();
+			EQY5MIyWI2.Text = modHabitat.HabitatRun;
+			ej80LPtIw2.Text = modHabitat.HSCIndexFile;
 			// HabRAvg is used directly as a combo index, so it must lie within the combo's item
 			// range.
-			Dod5Q4qQRZ.SelectedIndex = (int)Hf6YzJ1ft3.HabRAvg;
-			zHM52KAUUe.Text = Hf6YzJ1ft3.HabitatSubDomainFile;
+			Dod5Q4qQRZ.SelectedIndex = (int)modHabitat.HabRAvg;
+			zHM52KAUUe.Text = modHabitat.HabitatSubDomainFile;
 
-			eBdENoy2lS.Text = Hf6YzJ1ft3.HCLSettings;
+			eBdENoy2lS.Text = modHabitat.HCLSettings;
 		}
 		
 		void SaveHSCFile(object sender, EventArgs args)
@@ -141,24 +138,24 @@ namespace EVRALIX.EE
 				SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 				saveFileDialog1.Title = "Save Living Stream HSC file";
 				saveFileDialog1.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, "habitat");
-				saveFileDialog1.FileName = string.Format("{0}", KMr0YvMek6.Text);
+				saveFileDialog1.FileName = string.Format("{0}", txtHabTitle.Text);
 				saveFileDialog1.Filter = "Living Stream HSC files (*.hsc)|*.hsc";
 
 				//Show the dialog. Only process the file if the user clicks OK.
 				if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
 				{
-					FXvEegDIRn.Text = saveFileDialog1.FileName;
+					txtHabSet.Text = saveFileDialog1.FileName;
 					// HSCSettings is set before the write, so it keeps the new path even if
 					// writing fails.
-					Hf6YzJ1ft3.HSCSettings = saveFileDialog1.FileName;
+					modHabitat.HSCSettings = saveFileDialog1.FileName;
 					try
 					{
 						// Opening the StreamWriter creates or truncates the file before the
 						// controls are read into the module.
 						using (StreamWriter sw = new StreamWriter(saveFileDialog1.FileName))
 						{
-							GetHSCControls();
-							Hf6YzJ1ft3.WriteHabitatSCriteria(sw);
+							OnOkClick();
+							modHabitat.WriteHabitatSCriteria(sw);
 						}
 					}
 					catch (Exception ex)
@@ -192,7 +189,7 @@ namespace EVRALIX.EE
 				if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
 				{
 					eBdENoy2lS.Text = saveFileDialog1.FileName;
-					Hf6YzJ1ft3.HCLSettings = saveFileDialog1.FileName;
+					modHabitat.HCLSettings = saveFileDialog1.FileName;
 					// Controls are copied into the module before the file is opened, so the
 					// written criteria match the form.
 					GetControls();
@@ -200,7 +197,7 @@ namespace EVRALIX.EE
 					{
 						using (StreamWriter sw = new StreamWriter(saveFileDialog1.FileName))
 						{
-							Hf6YzJ1ft3.WriteHabitatCriteria(sw);
+							modHabitat.WriteHabitatCriteria(sw);
 						}
 					}
 					catch (Exception ex)
@@ -448,7 +445,7 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void GetControls()
 		{
-			HabitatModule hModule = Hf6YzJ1ft3;
+			HabitatModule hModule = modHabitat;
 			HabitatType ht = new HabitatType();			
 			int count = 0;
 			// This pass counts slots up to the first one that is disabled or has nothing selected
@@ -526,7 +523,7 @@ namespace EVRALIX.EE
 					}
 					else
 					{					
-						int.TryParse((this.Controls.Find(String.Format("hbLnNXUhdys{0}", n + 1), true).FirstOrDefault() as TextBox).Text.Trim(), out ht.Layer);
+						int.TryParse((this.Controls.Find(String.Format("4iI4DkMelZ9{0}", n + 1), true).FirstOrDefault() as TextBox).Text.Trim(), out ht.Layer);
 						// Layer 0 means every layer. For example, with KC = 5 it gives KMin 1 and
 						// KMax 5. A single layer from 1 to KC sets both bounds to that layer.
 						if (ht.Layer == 0)

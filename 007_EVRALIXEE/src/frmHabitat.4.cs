@@ -4,13 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 
 
-using EVRALIX.EFDC.Forms;
-using EVRALIX.EFDC.Forms.Controls;
-using EVRALIX.EFDC.Utilities;
 
 using EVRALIX;
 using EVRALIX.EFDC;
-using EEMain.Properties;
 
 namespace EVRALIX.EE
 {
@@ -18,10 +14,10 @@ namespace EVRALIX.EE
 	{
 		private void OnOkClick()
 		{
-			HabitatModule habitat = StudyArea;
+			HabitatModule habitat = modHabitat;
 			HSCType hsc = new HSCType();
 			int nHab = 0;
-			StudyArea.HabitatRun = txtHabitatRun.Text;
+			modHabitat.HabitatRun = txtHabTitle.Text;
 
 			// The first pass only counts the leading run of criteria that are enabled and set; it
 			// stops at the first gap so that HabHSC can be sized before it is filled.
@@ -49,7 +45,7 @@ namespace EVRALIX.EE
 					}
 					hsc.Desc = cbo.Text;
 					hsc.iParam = cbo.SelectedIndex;
-					SetHSCParameters(hsc);
+					UpdateParams(hsc);
 					habitat.UpdateParam(hsc);
 
 					string[] points = (this.Controls.Find(string.Format("txtHSCCurve{0}", n + 1), true).FirstOrDefault() as TextBox).Text.Split(';');
@@ -67,7 +63,7 @@ namespace EVRALIX.EE
 						hsc.HSC.AddPoint(xVal, yVal);
 					}
 
-					int.TryParse((this.Controls.Find(string.Format("txtHSCLayer{0}", n + 1), true).FirstOrDefault() as TextBox).Text, out hsc.Layer);
+					int.TryParse((this.Controls.Find(string.Format("txtHSCLayers{0}", n + 1), true).FirstOrDefault() as TextBox).Text, out hsc.Layer);
 					CheckBox chkShow = this.Controls.Find(string.Format("chkHSCShow{0}", n + 1), true).FirstOrDefault() as CheckBox;
 					hsc.ShowValues = chkShow.Checked;
 
@@ -129,9 +125,9 @@ namespace EVRALIX.EE
 				}
 			}
 
-			string[] pairs = richTextBox1.Text.Split(';');
+			string[] pairs = txtTVS.Text.Split(';');
 			// Each pair must contain a comma; an entry without one throws on parts[1].
-			if (richTextBox1.Text != "")
+			if (txtTVS.Text != "")
 			{
 				habitat.TVSQ = new TimeSeriesData();
 				for (int y = 0; y < pairs.Length; y++)
@@ -146,19 +142,19 @@ namespace EVRALIX.EE
 					}
 				}
 			}
-			double.TryParse(HSIStart.Text, out habitat.HabStart);
-			double.TryParse(HSIEnd.Text, out habitat.HabEnd);
-			habitat.HabitatRun = txtHabitatRun.Text;
-			habitat.HabitatSubDomainFile = HSISubDomainFile.Text;
-			habitat.HSCIndexFile = HSIIndexFile.Text;
-			habitat.HabRAvg = bnInspectionDist.SelectedIndex;
+			double.TryParse(txtHabStart.Text, out habitat.HabStart);
+			double.TryParse(txtHabEnd.Text, out habitat.HabEnd);
+			habitat.HabitatRun = txtHabTitle.Text;
+			habitat.HabitatSubDomainFile = txtHabSubdomain.Text;
+			habitat.HSCIndexFile = txtHabIndexFile.Text;
+			habitat.HabRAvg = cboHabAvg.SelectedIndex;
 			habitat.nHab = nHab;
 		}
 
 		private void HSISetV2_Click(object sender, EventArgs e)
 		{
 			OnOkClick();
-			ReadControlParameters(HSISubDomainFile.Text);
+			ReadControlParameters(txtHabSubdomain.Text);
 
 			// Max_Layer is first the full cell count, used to size the active mask, then shrinks
 			// to the number of cells inside the sub-domain polygons.
@@ -175,8 +171,8 @@ namespace EVRALIX.EE
 			HSITimes = m_model.Results.Times;
 			if (HSITimes == null) return;
 
-			HSIStartTime = EVRALIX.Utilities.ParseDbl(HSIStart.Text, HSIStartTime, "");
-			HSIEndTime = EVRALIX.Utilities.ParseDbl(HSIEnd.Text, HSIEndTime, "");
+			HSIStartTime = EVRALIX.Utilities.ParseDbl(txtHabStart.Text, HSIStartTime, "");
+			HSIEndTime = EVRALIX.Utilities.ParseDbl(txtHabEnd.Text, HSIEndTime, "");
 			int TS_Begin = m_model.Results.FindTime(HSITimes, HSIStartTime, 1.0);
 			// The step count includes both end times that FindTime matched, so the window is
 			// inclusive.
@@ -209,7 +205,7 @@ namespace EVRALIX.EE
 			Progbar1.Maximum = TS_Count;
 			Progbar1.Value = 0;
 
-			m_model.HabitatModule.LoadChanelIdx(HSIIndexFile.Text, ref Interps);
+			m_model.HabitatModule.LoadChanelIdx(txtHabIndexFile.Text, ref Interps);
 			var outWS = m_model.Results.OutputWS;
 			outWS.Open(false);
 			EVRALIX.Utilities.isEscape = false;
@@ -246,9 +242,9 @@ namespace EVRALIX.EE
 					// missing series are skipped and leave the product unchanged. Example: 0.8 and
 					// 0.5 give 0.4.
 					avgIndex = 1;
-					for (int k = 0; k < StudyArea.nHab; k++)
+					for (int k = 0; k < modHabitat.nHab; k++)
 					{
-						HSCType task = StudyArea.HabHSC[k];
+						HSCType task = modHabitat.HabHSC[k];
 						if (VHSI[i][k] != null && !float.IsNaN(VHSI[i][k][j]))
 						{
 							avgIndex *= VHSI[i][k][j];
@@ -313,7 +309,7 @@ namespace EVRALIX.EE
 		private void Write_HSI_File(double area)
 		{
 			m_diag.Text = "";
-			string filepath = System.IO.Path.Combine(FolderSettings.ModelFolder, String.Format("{0}.hsi", StudyArea.HabitatRun));
+			string filepath = System.IO.Path.Combine(FolderSettings.ModelFolder, String.Format("{0}.hsi", modHabitat.HabitatRun));
 			try
 			{
 				using (System.IO.StreamWriter writer = new System.IO.StreamWriter(filepath))
@@ -327,7 +323,7 @@ namespace EVRALIX.EE
 					writer.WriteLine("??Format 7, outputs (scaled index)*area");
 					writer.WriteLine("??Format 8, add time variable value to output.");
 					writer.WriteLine("??Format 9, add (avg index)*volume as output");
-					writer.WriteLine(String.Format("?={0}", StudyArea.HabitatRun));
+					writer.WriteLine(String.Format("?={0}", modHabitat.HabitatRun));
 					// The header fields must stay in this order, because the series rows follow
 					// HABEND and are counted by it.
 					writer.WriteLine(String.Format("VALUES:{0}", Max_Layer));
@@ -415,7 +411,7 @@ namespace EVRALIX.EE
 		private void comboBox9_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			comboBoxTgtFileType.Visible = comboBox9.SelectedIndex == 2 || comboBox9.SelectedIndex == 3;
-			bnInspectionDist.Visible = comboBox9.SelectedIndex == 2 || comboBox9.SelectedIndex == 3;
+			cboHabAvg.Visible = comboBox9.SelectedIndex == 2 || comboBox9.SelectedIndex == 3;
 			comboBox7.Visible = comboBox9.SelectedIndex == 1;
 			listBox1.Visible = comboBox9.SelectedIndex == 2;
 			comboBox3.Visible = comboBox9.SelectedIndex == 2;
@@ -444,7 +440,7 @@ namespace EVRALIX.EE
 		{
 			panel1.Visible = comboBox8.SelectedIndex == 1;
 			Kmax2.Visible = comboBox8.SelectedIndex == 2;
-			richTextBox1.Visible = comboBox8.SelectedIndex == 2;
+			txtTVS.Visible = comboBox8.SelectedIndex == 2;
 			label38.Visible = comboBox8.SelectedIndex == 2;
 			label27.Visible = comboBox8.SelectedIndex == 3;
 			Power.Visible = comboBox8.SelectedIndex == 4;
@@ -500,7 +496,7 @@ namespace EVRALIX.EE
 			{
 				using (var sw = new System.IO.StreamWriter(SaveHabButton.Text))
 				{
-					sw.WriteLine($"LABEL={StudyArea.HabitatRun}");
+					sw.WriteLine($"LABEL={modHabitat.HabitatRun}");
 					sw.WriteLine($"FORMAT=P");
 					sw.WriteLine(string.Format("COLUMN={0},{1},{2}", "I", "J", "VALUE"));
 
@@ -523,7 +519,7 @@ namespace EVRALIX.EE
 
 			// Pointing the index file at the saved output lets the next series run load these
 			// interpolated values.
-			HSIIndexFile.Text = SaveHabButton.Text;
+			txtHabIndexFile.Text = SaveHabButton.Text;
 		}
 	}
 }

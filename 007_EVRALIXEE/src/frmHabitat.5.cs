@@ -101,7 +101,7 @@ namespace EVRALIX.EE
         private void plotVolumeChart(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1514479675 << 3 ^ 769077410), new EVRALIX.Units[] { new EVRALIX.UnitAreaSqMeter(), new EVRALIX.UnitAreaSqFoot() });
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92023340), Hf6YzJ1ft3.HabitatRun);
+            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92023340), modHabitat.HabitatRun);
             // Points whose shifted time index runs past the end of the time array are dropped
             // rather than throwing.
             for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], ViLYW9CfFL[i]));
@@ -133,17 +133,17 @@ namespace EVRALIX.EE
             chart.Add(theSeries);
             theSeries = new EFDCSeries(chart);
             // Only the first criterion with ShowValues set is plotted. The break stops after it.
-            for (int iHab = 0; iHab < Hf6YzJ1ft3.nHab; iHab++)
+            for (int iHab = 0; iHab < modHabitat.nHab; iHab++)
             {
                 // The axis uses the parameter's name and units when one is attached. Otherwise it
                 // falls back to the criterion description with no units.
-                if (Hf6YzJ1ft3.HabitatCriteria[iHab].ShowValues)
+                if (modHabitat.HabitatCriteria[iHab].ShowValues)
                 {
-                    if (Hf6YzJ1ft3.HabitatCriteria[iHab].Par != null)
-                        theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, Hf6YzJ1ft3.HabitatCriteria[iHab].Par.Name, Hf6YzJ1ft3.HabitatCriteria[iHab].Par.Units);
+                    if (modHabitat.HabitatCriteria[iHab].Par != null)
+                        theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, modHabitat.HabitatCriteria[iHab].Par.Name, modHabitat.HabitatCriteria[iHab].Par.Units);
                     else
-                        theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, Hf6YzJ1ft3.HabitatCriteria[iHab].Desc, null);
-                    theSeries.Title = Hf6YzJ1ft3.HabitatCriteria[iHab].Desc;
+                        theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, modHabitat.HabitatCriteria[iHab].Desc, null);
+                    theSeries.Title = modHabitat.HabitatCriteria[iHab].Desc;
                     for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], vvnYsGodls[i]));
                     chart.Add(theSeries);
                     break;
@@ -156,14 +156,14 @@ namespace EVRALIX.EE
         private void plotVolume(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662198512 ^ -1662184708), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicFoot() });
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(527848753 ^ 527926573), Hf6YzJ1ft3.HabitatRun);
+            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(527848753 ^ 527926573), modHabitat.HabitatRun);
             for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], KxOYrLb5lp[i]));
             chart.Add(theSeries);
         }
         private void plotHabitatChart(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, Hf6YzJ1ft3.HabitatCriteria[dSoYIM8Mwq].Par.Name, Hf6YzJ1ft3.HabitatCriteria[dSoYIM8Mwq].Par.Units);
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191124775) + vmyYM5m7n4.ToString() + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111737759) + Hf6YzJ1ft3.HabitatCriteria[dSoYIM8Mwq].Par.Name);
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Name, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Units);
+            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191124775) + vmyYM5m7n4.ToString() + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111737759) + modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Name);
             int indexWRTS = -1;
 
             // Finds the series whose id equals vmyYM5m7n4 minus 2. If none matches, the model
@@ -183,7 +183,7 @@ namespace EVRALIX.EE
             foreach (EVRALIX.EFDC.TimeSeriesData ts in BZGYfIIH3G)
             {
                 theSeries = new EFDCSeries(chart);
-                theSeries.YAxis = new EVRALIX.ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, Hf6YzJ1ft3.HabitatCriteria[dSoYIM8Mwq].Par.Name, Hf6YzJ1ft3.HabitatCriteria[dSoYIM8Mwq].Par.Units);
+                theSeries.YAxis = new EVRALIX.ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Name, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Units);
                 theSeries.Title = origTitle;
                 theSeries.Title += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1330938153 + -1782524272) ^ 1181582641), ts.Name);
 
@@ -200,7 +200,7 @@ namespace EVRALIX.EE
         private void plotdTdz(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1074233576), null);
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-731545453 ^ -731623371), Hf6YzJ1ft3.HabitatRun);
+            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-731545453 ^ -731623371), modHabitat.HabitatRun);
             for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], c1RYqcC7kr[i]));
             chart.Add(theSeries);
         }
@@ -208,7 +208,7 @@ namespace EVRALIX.EE
         {
             theSeries.XAxis = new EVRALIX.ChartAxis(chart, DockStyle.Bottom, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(679318654 + -360028858) ^ 319232342), new EVRALIX.Units[] { new EVRALIX.UnitFlowCubicMeterPerSecond(), new EVRALIX.UnitFlowCubicFootPerSecond() });
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130219761), new EVRALIX.Units[] { new EVRALIX.UnitAreaSqMeter(), new EVRALIX.UnitAreaSqFoot() });
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1343176046 - -232924495) ^ -1110234793), Hf6YzJ1ft3.HabitatRun);
+            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1343176046 - -232924495) ^ -1110234793), modHabitat.HabitatRun);
             EVRALIX.EFDC.TimeSeriesData temp = new EVRALIX.EFDC.TimeSeriesData();
             int iIndex = 0;
             double dValue = 0.0;
@@ -230,15 +230,15 @@ namespace EVRALIX.EE
         {
             // A parameter id of 1000 gets a generic axis with no units. Other ids take the name
             // and units of their parameter.
-            if (((EVRALIX.EFDC.HabitatType)Hf6YzJ1ft3.HabHSC[dSoYIM8Mwq]).iParam == 1000)
+            if (((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[dSoYIM8Mwq]).iParam == 1000)
             {
                 theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1308978409 ^ -1308933337), null);
                 theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004610025));
             }
             else
             {
-                theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, ((EVRALIX.EFDC.HabitatType)Hf6YzJ1ft3.HabHSC[dSoYIM8Mwq]).Par.Name, ((EVRALIX.EFDC.HabitatType)Hf6YzJ1ft3.HabHSC[dSoYIM8Mwq]).Par.Units);
-                theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662272793 ^ -1662261047), ((EVRALIX.EFDC.HabitatType)Hf6YzJ1ft3.HabHSC[dSoYIM8Mwq]).Par.Name);
+                theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[dSoYIM8Mwq]).Par.Name, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[dSoYIM8Mwq]).Par.Units);
+                theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662272793 ^ -1662261047), ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[dSoYIM8Mwq]).Par.Name);
             }
             for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], vvnYsGodls[i]));
             chart.Add(theSeries);
@@ -247,7 +247,7 @@ namespace EVRALIX.EE
         private void plotDO(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-667032687 ^ 1318815818 ^ -1767392415), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicMeter() });
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128867009), Hf6YzJ1ft3.HabitatRun);
+            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128867009), modHabitat.HabitatRun);
             // The axis and title are already set when the data is null, but no series is added, so
             // the caller's empty-chart check applies.
             if (PoVYi3NgXc == null) return;
@@ -494,7 +494,7 @@ namespace EVRALIX.EE
                     // The smoothing window is 24 times dScale. For example, a scale of 3 gives 72.
                     // Values of -999 are passed as the no-data marker.
                     if (dScale > 1f)
-                        TS_General.Moving_AvgDate(hsiOut, 24, 24f * dScale, -999, ref points);
+                        TS_General.Moving_AvgDate(hsiOut, 24, 24f * dScale, -999, out points);
                     else
                     {
                         // points is reused across series, so it must be cleared before copying the
@@ -516,7 +516,7 @@ namespace EVRALIX.EE
                 }
 
             m_diag.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1607504012 >> 4 ^ -100456529);
-            DLmY8HlDyU(Allseries, dScale);
+            SaveMap(Allseries, dScale);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace EVRALIX.EE
         void SaveMap(List<EVRALIX.EFDC.TimeSeriesData> seriesList, float criteria)
         {
             string path1 = Path.Combine(FolderSettings.ModelFolder, string.Format("habitat"));
-            string path2 = string.Format("HabitatMapSaveV100_{0}_{1:D2}.csv", Hf6YzJ1ft3.HabitatRun, criteria.ToString("0.##"));
+            string path2 = string.Format("HabitatMapSaveV100_{0}_{1:D2}.csv", modHabitat.HabitatRun, criteria.ToString("0.##"));
 
             try
             {
@@ -41,7 +41,7 @@ namespace EVRALIX.EE
                                 // written.
                                 int nCells = (ueuYKk0bYj) ? iK3YjrulHO : 1;
 
-                                sw.WriteLine(string.Format("HabitatMapSaveVersion=100 HabitatRun={0}", Hf6YzJ1ft3.HabitatRun));
+                                sw.WriteLine(string.Format("HabitatMapSaveVersion=100 HabitatRun={0}", modHabitat.HabitatRun));
                                 sw.WriteLine(string.Format("Critera={0}", criteria));
                                 sw.WriteLine(string.Format("Day={0} (-1=all)", nDays));
                                 sw.WriteLine(string.Format("nCells={0}", nCells));
@@ -184,7 +184,7 @@ namespace EVRALIX.EE
             EVRALIX.EE_General.GenOpts.DefToolTips = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.Prompt[0] = "MovingAverage#Days"; EVRALIX.EE_General.GenOpts.Prompt[1] = "MovingAverageByDays(0.5=12hrs)"; EVRALIX.EE_General.GenOpts.Prompt[2] = "MovingAverage#Days"; EVRALIX.EE_General.GenOpts.Prompt[3] = "MovingAverage#Days";
             EVRALIX.EE_General.GenOpts.Def[0] = "0"; EVRALIX.EE_General.GenOpts.Def[1] = "0"; EVRALIX.EE_General.GenOpts.Def[2] = "0"; EVRALIX.EE_General.GenOpts.Def[3] = "0";
-            EVRALIX.frmOptionView f = new frmOptionView(EVRALIX.EE_General.GenOpts, null);
+            EVRALIX.frmOptionView f = new frmOptionView(EVRALIX.EE_General.GenOpts, (Form)null);
             EVRALIX.Utilities.SetControlCenter(this, f);
             f.ShowDialog(this);
             if (f.DialogResult == DialogResult.Cancel)
@@ -196,9 +196,9 @@ namespace EVRALIX.EE
 
             // Picks the last criterion with ShowValues set, or criterion 0 if none is set. Its
             // parameter name labels the series.
-            for (int i = 0; i < Hf6YzJ1ft3.nHab; i++)
+            for (int i = 0; i < modHabitat.nHab; i++)
             {
-                if (Hf6YzJ1ft3.HabitatCriteria[i].ShowValues || i == 0)
+                if (modHabitat.HabitatCriteria[i].ShowValues || i == 0)
                 {
                     dSoYIM8Mwq = i;
                 }
@@ -226,7 +226,7 @@ namespace EVRALIX.EE
             double fCheck = eLIYt8Bn6t[iOut][abEY0lrBuP - 1];
             double fCheckAvg = eLIYt8Bn6t[iOut][0];
 
-            string t = string.Format(@"Cell{0}_{1}", vmyYM5m7n4, Hf6YzJ1ft3.HabitatCriteria[dSoYIM8Mwq].Par.Name);
+            string t = string.Format(@"Cell{0}_{1}", vmyYM5m7n4, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Name);
 
             m_diag.Text = "";
 
@@ -250,7 +250,7 @@ namespace EVRALIX.EE
             float f5 = -999f;
             bool bm = false;
 
-            d3 = Choice(ichoice);
+            d3 = GetInitialValue(ichoice);
             d4 = d3;
             t1 = 0;
             // Walk the cell's samples in time order; a change in the whole-day part of the time
@@ -300,7 +300,7 @@ namespace EVRALIX.EE
                     t2 = 0;
                     // Reset the accumulators for the next day. Choice supplies the start value,
                     // presumably 0 for average and an extreme seed for max or min.
-                    d3 = Choice(ichoice);
+                    d3 = GetInitialValue(ichoice);
                     d4 = d3;
                     bm = false;
                     tsd.Data.Add(new EVRALIX.DataPoint(d0, (d1), d2));
@@ -370,7 +370,7 @@ namespace EVRALIX.EE
                     // each call.
                     if (fScaleMoving > 1)
                     {
-                        EVRALIX.TS_General.Moving_AvgDate(tsd, 24.0, 24.0f * fScaleMoving, -999.0f, ref dvt);
+                        EVRALIX.TS_General.Moving_AvgDate(tsd, 24.0, 24.0f * fScaleMoving, -999.0f, out dvt);
 
                         tsd1.Name = fScaleMoving.ToString();
                         for (int i = 0; i < dvt.Count; i++)
@@ -396,7 +396,7 @@ namespace EVRALIX.EE
 
             m_diag.Text = "";
 
-            Parent_Resized(8);
+            ShowPlot(8);
         }
 
         private void btnLoadManning_Click(object sender, System.EventArgs e)
@@ -431,14 +431,14 @@ namespace EVRALIX.EE
                                 int.TryParse(sstrs[0], out iK3YjrulHO);
                                 int nRecords = 0;
                                 sr.ReadLine();
-                                EVRALIX.EFDC.InputUtilities.ReadDataLine(sr, ref sstrs, ref s);
+                                EVRALIX.EFDC.InputUtilities.ReadDataLine(sr, out sstrs, out s);
                                 int.TryParse(sstrs[0], out nRecords);
                                 abEY0lrBuP = nRecords;
 
                                 double s0;
                                 double s1 = 0.0;
 
-                                EVRALIX.EFDC.InputUtilities.ReadDataLine(sr, ref sstrs, ref s);
+                                EVRALIX.EFDC.InputUtilities.ReadDataLine(sr, out sstrs, out s);
                                 double.TryParse(sstrs[0], out s0);
                                 double.TryParse(sstrs[1], out s1);
 

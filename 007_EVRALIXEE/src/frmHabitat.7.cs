@@ -33,11 +33,11 @@ namespace EVRALIX.EE
 							// number of time steps, and the third gives the start and end times.
 							string[] fields = Regex.Split(streamReader.ReadLine(), "\\s+");
 							int.TryParse(fields[0], out iK3YjrulHO);
-							int nTimes = InputUtilities.ReadDataLine(streamReader, ref fields, ref txt);
+							int nTimes = InputUtilities.ReadDataLine(streamReader, out fields, out txt);
 							int.TryParse(fields[0], out nTimes);
 							double headerValue1;
 							double headerValue2 = 0.0;
-							InputUtilities.ReadDataLine(streamReader, ref fields, ref txt);
+							InputUtilities.ReadDataLine(streamReader, out fields, out txt);
 							double.TryParse(fields[0], out headerValue1);
 							double.TryParse(fields[1], out headerValue2);
 							// The line after the header decides the layout. If it reads "output
@@ -149,7 +149,7 @@ namespace EVRALIX.EE
 					}
 					catch (Exception readError)
 					{
-						CommonLib.ShowReadWriteFileError(openFileDialog.FileName, readError, showMessage: true);
+						CommonLib.ShowReadWriteFileError(openFileDialog.FileName, readError, true);
 					}
 				}
 			}
@@ -163,7 +163,7 @@ namespace EVRALIX.EE
 		{
 			frmXYEdit frmXYEdit = new frmXYEdit(m_model, bPm0QkF9XL.Text);
 			IScYYW50kJ = frmXYEdit.Data;
-			selectTab(4);
+			ShowPlot(4);
 		}
 
 		private void txtThresholdConcentrations_KeyDown(object sender, KeyEventArgs e)
@@ -202,8 +202,8 @@ namespace EVRALIX.EE
 		{
 			// The cancel prompt comes before the empty check. With zero cells, either choice
 			// returns without touching any result arrays.
-			initialize();
-			parse_start_and_end_time_textboxes(zHM52KAUUe.Text);
+			GetControls();
+			ReadControlParameters(zHM52KAUUe.Text);
 			iK3YjrulHO = m_model.Grid.LC;
 			float[] cellValues = new float[iK3YjrulHO];
 			bool[] selected = global::Interpolations.GetCells(m_model.Grid, ref cellValues, m_polygons);
@@ -275,7 +275,7 @@ namespace EVRALIX.EE
 					ArrayResize.Resize1D(ref KxOYrLb5lp, nSteps);
 					break;
 				}
-				float[] waterDepth = m_model.Results.GetWaterDepth(UwQYwMW70a[timeIndex], timeIndex, HgvY1SZ87k.ToArray(), perCellResults: false);
+				float[] waterDepth = m_model.Results.GetWaterDepth(UwQYwMW70a[timeIndex], timeIndex, HgvY1SZ87k.ToArray(), false);
 				criteria[j] = m_model.HabitatModule.HabitatCriteria_Series(UwQYwMW70a[timeIndex], timeIndex, waterDepth, ref CceYRkRE97, ref habitatValues, ref dSoYIM8Mwq, ref cellFactors, HgvY1SZ87k.ToArray());
 				vvnYsGodls[j] = 0.0;
 				PoVYi3NgXc[j] = 0.0;
@@ -286,9 +286,9 @@ namespace EVRALIX.EE
 				for (int k = 0; k < iK3YjrulHO; k++)
 				{
 					double product = 1.0;
-					for (int l = 0; l < Hf6YzJ1ft3.nHab; l++)
+					for (int l = 0; l < modHabitat.nHab; l++)
 					{
-						_ = Hf6YzJ1ft3.HabitatCriteria[l];
+						_ = modHabitat.HabitatCriteria[l];
 						if (criteria[j][l] != null && !float.IsNaN(criteria[j][l][k]))
 						{
 							product *= criteria[j][l][k];
@@ -352,7 +352,7 @@ namespace EVRALIX.EE
 			abEY0lrBuP = nSteps;
 			m_diag.Text = "Completed the multi-habitat suitability index calculations.";
 			create_hab_file();
-			selectTab(0);
+			ShowPlot(0);
 			JoK5neM4vo.Visible = true;
 		}
 
@@ -361,7 +361,7 @@ namespace EVRALIX.EE
 			Directory.CreateDirectory(Path.Combine(FolderSettings.ModelFolder, "Results"));
 			// The file name comes from HabitatRun, so a new run with the same name overwrites the
 			// earlier file.
-			string fileName = Path.Combine(FolderSettings.ModelFolder, $"Results\\{Hf6YzJ1ft3.HabitatRun}.hab");
+			string fileName = Path.Combine(FolderSettings.ModelFolder, $"Results\\{modHabitat.HabitatRun}.hab");
 			try
 			{
 				using (StreamWriter streamWriter = new StreamWriter(fileName))
@@ -374,7 +374,7 @@ namespace EVRALIX.EE
 					streamWriter.WriteLine("1 Constant = 1 Timevariable = 2");
 					streamWriter.WriteLine("1, base model on Depth Averaged Variable = 2, perform calculation at Every z-Layer = 3");
 					streamWriter.WriteLine("No probability habitat time variable = 1 Probability habitat time variable = 2");
-					streamWriter.WriteLine($"Current Output File: {Hf6YzJ1ft3.HabitatRun}");
+					streamWriter.WriteLine($"Current Output File: {modHabitat.HabitatRun}");
 					// The profile count is 1 unless per-cell mode is on. The reader uses this
 					// count to size its arrays.
 					streamWriter.WriteLine((ueuYKk0bYj ? iK3YjrulHO : 1).ToString());
@@ -420,7 +420,7 @@ namespace EVRALIX.EE
 			}
 			catch (Exception ex)
 			{
-				CommonLib.ShowReadWriteFileError(fileName, ex, showMessage: true);
+				CommonLib.ShowReadWriteFileError(fileName, ex, true);
 			}
 			// The status text and file path are set even if writing failed.
 			m_diag.Text = "HSC Habitat Map File created.";
@@ -429,20 +429,20 @@ namespace EVRALIX.EE
 
 		private void btnPlotHabitatGrd_Click(object sender, EventArgs e)
 		{
-			selectTab(6);
+			ShowPlot(6);
 		}
 
 		private void lblUpdatePlot_Click(object sender, EventArgs e)
 		{
-			selectTab(1);
+			ShowPlot(1);
 		}
 
 		protected override void Dispose(bool disposing)
 		{
-			// L9g5mAokq9 is released only on an explicit dispose, never from a finalizer call.
-			if (disposing && L9g5mAokq9 != null)
+			// components is released only on an explicit dispose, never from a finalizer call.
+			if (disposing && components != null)
 			{
-				L9g5mAokq9.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

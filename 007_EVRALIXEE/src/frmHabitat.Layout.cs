@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using EVRALIX.EFDC;
 
 namespace EVRALIX.EE
 {
@@ -67,6 +69,7 @@ namespace EVRALIX.EE
             this.ClientSize = new Size(800, 600);
             this.Controls.AddRange(new Control[] { pnlMain, pnlTop, pnlBottom, statusStrip });
             this.Text = "Habitat";
+            LayoutPieces();
         }
 
         /// <summary>A label, button, check box or group box with no text shows its name less the type prefix.</summary>
@@ -120,5 +123,239 @@ namespace EVRALIX.EE
                 checks[i].Checked = combos[i].SelectedIndex > 0;
             chkEditAllTimes.Checked = true;
         }
+
+        #region The pieces' controls and data (frmHabitat.2 .. .7) ==============================================
+
+        // critical limits (frmHabitat.2/.3): per slot the parameter, its value range, layer, durations and show check
+        private TabControl tcMain;
+        private TabPage tpHabitatFiles, tabTVS, tabHSC, tabMaps;
+        private GroupBox JoK5neM4vo, groupBox14, grpHSIAlgorithm, zhFEDri9Z9;
+        private ComboBox cmbCriteria1, cmbCriteria2, cmbCriteria3, cmbCriteria4, cmbCriteria5;
+        private TextBox nNV55koOTU, UH15YHNPLG, buR5RhqdM7, f2t53nZQvU, JC45spS1X1;
+        private TextBox CHI5qPhOh0, xG75iGDkDd, X9a5r2h1Zf, zIV5WLosjV, IpA5jLlD1Z;
+        private TextBox ugc5OLTuGv, cvm5GoqO7t, Dxw5xZ6VrN, rVl5ByVHfd, d995PqC9Me;
+        private TextBox txtCriteria1, txtCriteria2, txtCriteria3, txtCriteria4, txtCriteria5;
+        private TextBox txtCrit1Durations, txtCrit2Durations, txtCrit3Durations, txtCrit4Durations, txtCrit5Durations;
+        private CheckBox chkCriteria1, chkCrit2Values, chkCrit3Values, chkCrit4Values, chkCrit5Values;
+        private Button cmdCriteria1Edit, cmdCriteria2Edit, cmdCriteria3Edit, cmdCriteria4Edit, cmdCriteria5Edit;
+        private TextBox Rvx08xLev2, kKxEvSWMmp, SFn0vvV5Dp, PftE8Mxxxl, EQY5MIyWI2, ej80LPtIw2, zHM52KAUUe, eBdENoy2lS;
+        private ComboBox Dod5Q4qQRZ;
+        private Button cmdReadHCL, cmdSaveHCL, btnModelFile, btnLoadMap;
+
+        // habitat suitability curves (frmHabitat.2/.4): per slot the parameter, its curve, layers and show check
+        private ComboBox cmbParameter1, cmbParameter2, cmbParameter3, cmbParameter4, cmbParameter5;
+        private TextBox txtParameter1HSC, txtParameter2HSC, txtparameter3HSC, txtParameter4HSC, txtParameter5HSC;
+        private TextBox txtParameter1HSCDegs, txtParameter2HSCDegs, txtrParameter3HSCDegs, txtParameter4HSCDegs, txtParameter5HSCDegs;
+        private CheckBox chkParameter1, chkParameter2, chkParameter3, chkParameter4, chkParameter5;
+        private TextBox txtTVS, txtHabStart, txtHabEnd, txtHabTitle, txtHabSubdomain, txtHabIndexFile, m_txtTimeValuedStart, txtHabSet, txtHSIOutput;
+        private ComboBox cboHabAvg, comboBox9, comboBox8, comboBoxTgtFileType, comboBox7, comboBox3;
+        private CheckBox cbAvgIndex, cbAvgIndex2;
+        private RadioButton PresentHV, AuthorHV, AddHV, MinHV, MultHV;
+        private ListBox listBox1;
+        private Label label36, label34, label38, label27, lblUpdatePlot;
+        private TextBox textBox7, textBox8, textBox10, LastFound, Kmax2, Power, SaveHabButton, J7V0taL1Gl, SJ40cRSPx0;
+        private Panel panel1, HSIChart;
+        private ProgressBar Progbar1, q2jE4BpVsG;
+        private Button cmdReadHSC, cmdSaveHSC, HSISetV2, RunSeries, btnOverlay, btnWorkingFile;
+        private ToolTip cmd_tip;
+
+        // habitat maps and series (frmHabitat.5/.6/.7)
+        private TextBox z8X5XFQERc, cCo5gYTOEa, TY6EHCdbdI, ETe5eVjdTP, tRQEVpW9tY, YigEZNQ3bI, bPm0QkF9XL, gqW0fJswZh, pPL5NUO0N9;
+        private CheckBox fSx59TYHFQ;
+        private Button btnLoadManning, btnFileOpenHabGrd, btnEditThresholdConcentrations, btnHabMapOut, btnHabitatCalc, btnPlotHabitatGrd,
+            btnCompute, Forward, btnPlotdTdz, btnPlotVolume, btnPlotDO, btnPlotChlAArea, btnGenHSImages, btnMapAdj;
+
+        /// <summary>Which list the parameter slots show: CriticalLimitsTimeSeries, or HabitatSuitabilityAnalysis (with depth).</summary>
+        private MainMenuItems m_sims = MainMenuItems.CriticalLimitsTimeSeries;
+
+        // the HSI run (frmHabitat.4): its cells, times and per-step results
+        private int Max_Layer, iRecords, HSISeriesCnt;
+        private double HSIStartTime, HSIEndTime;
+        private double[] HSITimes, HSIAreaIndex, HSIVolume, HSIVelocity, HSIVolumeIndex, HSIAvgIndex, VDataCell;
+        private float[] Interps;
+        private bool[] HabRAvgV = new bool[2];
+
+        // the habitat map run and files (frmHabitat.5/.6/.7): times, per-step sums and per-cell series
+        private int abEY0lrBuP, iK3YjrulHO, dSoYIM8Mwq, vmyYM5m7n4;
+        private double tAGYElgR9K, B1yYbci9Hr;
+        private bool ueuYKk0bYj;
+        private double[] UwQYwMW70a, ViLYW9CfFL, QbBY3pbFSL, KxOYrLb5lp, vvnYsGodls, c1RYqcC7kr, PoVYi3NgXc, CceYRkRE97;
+        private double[][] Ow4YyAwoYN, eLIYt8Bn6t, aulYaWy8xd;
+        private List<int> HgvY1SZ87k;
+        private List<TimeSeriesData> BZGYfIIH3G;
+        private List<Point3D> IScYYW50kJ;
+
+        /// <summary>
+        /// Places the pieces' controls on a page of their own (critical limits, habitat suitability curves,
+        /// habitat maps), names those the pieces look up by name, and wires the handlers the pieces define.
+        /// </summary>
+        private void LayoutPieces()
+        {
+            cmd_tip = new ToolTip(components);
+            ComboBox[] criteria = { cmbCriteria1, cmbCriteria2, cmbCriteria3, cmbCriteria4, cmbCriteria5 };
+            TextBox[] vMin = { nNV55koOTU, UH15YHNPLG, buR5RhqdM7, f2t53nZQvU, JC45spS1X1 };
+            TextBox[] vMax = { CHI5qPhOh0, xG75iGDkDd, X9a5r2h1Zf, zIV5WLosjV, IpA5jLlD1Z };
+            TextBox[] layer = { ugc5OLTuGv, cvm5GoqO7t, Dxw5xZ6VrN, rVl5ByVHfd, d995PqC9Me };
+            TextBox[] values = { txtCriteria1, txtCriteria2, txtCriteria3, txtCriteria4, txtCriteria5 };
+            TextBox[] durations = { txtCrit1Durations, txtCrit2Durations, txtCrit3Durations, txtCrit4Durations, txtCrit5Durations };
+            CheckBox[] show = { chkCriteria1, chkCrit2Values, chkCrit3Values, chkCrit4Values, chkCrit5Values };
+            Button[] edit = { cmdCriteria1Edit, cmdCriteria2Edit, cmdCriteria3Edit, cmdCriteria4Edit, cmdCriteria5Edit };
+            ComboBox[] hsc = { cmbParameter1, cmbParameter2, cmbParameter3, cmbParameter4, cmbParameter5 };
+            TextBox[] curve = { txtParameter1HSC, txtParameter2HSC, txtparameter3HSC, txtParameter4HSC, txtParameter5HSC };
+            TextBox[] layers = { txtParameter1HSCDegs, txtParameter2HSCDegs, txtrParameter3HSCDegs, txtParameter4HSCDegs, txtParameter5HSCDegs };
+            CheckBox[] hscShow = { chkParameter1, chkParameter2, chkParameter3, chkParameter4, chkParameter5 };
+            EventHandler[] criteriaChanged = { cboVariable1_SelectedIndexChanged, cboVariable2_SelectedIndexChanged, cboVariable3_SelectedIndexChanged, cboVariable4_SelectedIndexChanged, cboVariable5_SelectedIndexChanged };
+            EventHandler[] hscChanged = { cboCrit1Var_SelectedIndexChanged, cboCrit2Var_SelectedIndexChanged, cboCrit3Var_SelectedIndexChanged, cboCrit4Var_SelectedIndexChanged, cboCrit5Var_SelectedIndexChanged };
+            KeyEventHandler[] curveKeys = { OnParameter1Change, OnParameter2Change, OnParameter3Change, OnParameter4Change, OnParameter5Change };
+
+            var criteriaControls = new List<Control>();
+            var hscControls = new List<Control>();
+            for (int n = 0; n < 5; n++)
+            {
+                // the names the pieces' OK/save code looks the slots up by (GetControls, OnOkClick)
+                criteria[n].Name = "cboCriteri" + (n + 1);
+                vMin[n].Name = "txtCriteriaVMin" + (n + 1);
+                vMax[n].Name = "V9d4JJQKueng" + (n + 1);
+                show[n].Name = "PmA4HU6Fipj" + (n + 1);
+                layer[n].Name = "4iI4DkMelZ9" + (n + 1);
+                hsc[n].Name = "cboHSC" + (n + 1);
+                curve[n].Name = "txtHSCCurve" + (n + 1);
+                layers[n].Name = "txtHSCLayers" + (n + 1);
+                hscShow[n].Name = "chkHSCShow" + (n + 1);
+                criteria[n].DropDownStyle = hsc[n].DropDownStyle = ComboBoxStyle.DropDownList;
+                criteria[n].Width = hsc[n].Width = 200;
+                criteria[n].SelectedIndexChanged += criteriaChanged[n];
+                hsc[n].SelectedIndexChanged += hscChanged[n];
+                curve[n].KeyDown += curveKeys[n];
+                curve[n].Width = 200;
+                show[n].Text = hscShow[n].Text = "Show";
+                edit[n].Text = "Edit";
+                criteriaControls.AddRange(new Control[] { criteria[n], vMin[n], vMax[n], layer[n], values[n], durations[n], edit[n], show[n] });
+                hscControls.AddRange(new Control[] { hsc[n], curve[n], layers[n], hscShow[n] });
+            }
+            foreach (ComboBox averaging in new[] { Dod5Q4qQRZ, cboHabAvg })
+            {
+                averaging.DropDownStyle = ComboBoxStyle.DropDownList;
+                averaging.Items.AddRange(new object[] { "Average", "Maximum", "Minimum", "Maximum Diurnal", "Minimum Diurnal" });
+                averaging.SelectedIndex = 0;
+            }
+            criteriaControls.AddRange(new Control[] { Rvx08xLev2, kKxEvSWMmp, SFn0vvV5Dp, PftE8Mxxxl, EQY5MIyWI2, Dod5Q4qQRZ,
+                ej80LPtIw2, btnModelFile, zHM52KAUUe, btnLoadMap, eBdENoy2lS, cmdReadHCL, cmdSaveHCL });
+            FormLayout.Flow(JoK5neM4vo, criteriaControls.ToArray());
+
+            FormLayout.Flow(grpHSIAlgorithm, cbAvgIndex, cbAvgIndex2);
+            cbAvgIndex.Tag = "1";
+            cbAvgIndex2.Tag = "2";
+            hscControls.AddRange(new Control[] { txtTVS, txtHabTitle, txtHabStart, txtHabEnd, m_txtTimeValuedStart, txtHabSubdomain, txtHabIndexFile,
+                cboHabAvg, txtHabSet, cmdReadHSC, cmdSaveHSC, grpHSIAlgorithm, PresentHV, AuthorHV, AddHV, MinHV, MultHV, HSISetV2, Progbar1,
+                txtHSIOutput, HSIChart, comboBox9, comboBoxTgtFileType, comboBox7, listBox1, comboBox3, label36, textBox7, label34, LastFound,
+                comboBox8, panel1, Kmax2, label38, label27, Power, textBox8, textBox10, btnOverlay, J7V0taL1Gl, btnWorkingFile, SJ40cRSPx0,
+                SaveHabButton, RunSeries });
+            FormLayout.Flow(groupBox14, hscControls.ToArray());
+
+            FormLayout.Flow(zhFEDri9Z9, z8X5XFQERc, cCo5gYTOEa, TY6EHCdbdI, ETe5eVjdTP, fSx59TYHFQ, tRQEVpW9tY, btnLoadManning, YigEZNQ3bI,
+                btnFileOpenHabGrd, bPm0QkF9XL, btnEditThresholdConcentrations, gqW0fJswZh, btnHabMapOut, btnHabitatCalc, q2jE4BpVsG,
+                btnPlotHabitatGrd, lblUpdatePlot, pPL5NUO0N9, btnCompute, Forward, btnPlotdTdz, btnPlotVolume, btnPlotDO, btnPlotChlAArea,
+                btnGenHSImages, btnMapAdj);
+            foreach (GroupBox g in new[] { JoK5neM4vo, groupBox14, zhFEDri9Z9 })
+                g.Dock = DockStyle.Fill;
+            grpHSIAlgorithm.Size = new Size(200, 80);
+            tabTVS.Controls.Add(JoK5neM4vo);
+            tabHSC.Controls.Add(groupBox14);
+            tabMaps.Controls.Add(zhFEDri9Z9);
+            tcMain.TabPages.AddRange(new[] { tabTVS, tabHSC, tabMaps });
+            tcMain.Dock = DockStyle.Fill;
+            tcMain.SelectedIndexChanged += tcMain_SelectedIndexChanged;
+            tpHabitatFiles.Controls.Add(tcMain);
+            tcHabitat.TabPages.Add(tpHabitatFiles);
+
+            foreach (var (control, text) in new (Control, string)[] {
+                (tpHabitatFiles, "Settings Files and Maps"), (tabTVS, "Critical Limits"), (tabHSC, "Suitability Curves"), (tabMaps, "Habitat Maps"),
+                (JoK5neM4vo, "Criteria"), (groupBox14, "Curves"), (grpHSIAlgorithm, "Index Averaging"), (zhFEDri9Z9, "Maps"),
+                (cmdReadHCL, "Open HCL..."), (cmdSaveHCL, "Save HCL..."), (btnModelFile, "Index File..."), (btnLoadMap, "Sub-domain..."),
+                (cmdReadHSC, "Open HSC..."), (cmdSaveHSC, "Save HSC..."), (cbAvgIndex, "Velocity"), (cbAvgIndex2, "Time"),
+                (PresentHV, "Present"), (AuthorHV, "Author"), (AddHV, "Add"), (MinHV, "Min"), (MultHV, "Mult"), (HSISetV2, "Run HSI"),
+                (RunSeries, "Interpolate"), (btnOverlay, "Overlay..."), (btnWorkingFile, "Working File..."), (fSx59TYHFQ, "Complete Map"),
+                (btnLoadManning, "Depth/Z..."), (btnFileOpenHabGrd, "Open HAB..."), (btnEditThresholdConcentrations, "Thresholds"),
+                (btnHabMapOut, "HAB File..."), (btnHabitatCalc, "Calculate"), (btnPlotHabitatGrd, "Plot Stations"), (lblUpdatePlot, "Update Plot"),
+                (btnCompute, "Daily Series"), (Forward, "Cell Series"), (btnPlotdTdz, "Plot dT/dz"), (btnPlotVolume, "Plot Volume"),
+                (btnPlotDO, "Plot DO"), (btnPlotChlAArea, "Plot ChlA Area"), (btnGenHSImages, "Images"), (btnMapAdj, "Adjust") })
+                control.Text = text;
+
+            cmdReadHCL.Click += LoadHCLFile;
+            cmdSaveHCL.Click += SaveHCLFile;
+            btnModelFile.Click += btnModelFile_Click;
+            btnLoadMap.Click += btnLoadMap_Click;
+            cmdReadHSC.Click += cmdReadHSC_Click;
+            cmdSaveHSC.Click += SaveHSCFile;
+            cbAvgIndex.Click += cbAvgIndex_Click;
+            cbAvgIndex2.Click += cbAvgIndex_Click;
+            PresentHV.Click += radioButton1_Click;
+            AddHV.Click += AddHV_Click;
+            MinHV.Click += MinHV_Click;
+            MultHV.Click += MultHV_Click;
+            comboBox9.SelectedIndexChanged += comboBox9_SelectedIndexChanged;
+            comboBox8.SelectedIndexChanged += comboBox8_SelectedIndexChanged;
+            HSISetV2.Click += HSISetV2_Click;
+            RunSeries.Click += RunSeries_Click;
+            btnOverlay.Click += btnOverlay_Click;
+            btnWorkingFile.Click += btnWorkingFile_Click;
+            Rvx08xLev2.TextChanged += StartDay_TextChanged;
+            SFn0vvV5Dp.TextChanged += EndTArea_TextChanged;
+            z8X5XFQERc.TextChanged += StationValue_TextChanged;
+            cCo5gYTOEa.TextChanged += StationEndTime_TextChanged;
+            btnLoadManning.Click += btnLoadManning_Click;
+            btnFileOpenHabGrd.Click += btnFileOpenHabGrd_Click;
+            btnEditThresholdConcentrations.Click += btnEditThresholdConcentrations_Click;
+            bPm0QkF9XL.KeyDown += txtThresholdConcentrations_KeyDown;
+            btnHabMapOut.Click += btnHabMapOut_Click;
+            btnHabitatCalc.Click += btnHabitatCalc_Click;
+            btnPlotHabitatGrd.Click += btnPlotHabitatGrd_Click;
+            lblUpdatePlot.Click += lblUpdatePlot_Click;
+            btnCompute.Click += btnCompute_Click;
+            Forward.Click += Forward_Click;
+            btnPlotdTdz.Click += btnPlotdTdz_Click;
+            btnPlotVolume.Click += btnPlotVolume_Click;
+            btnPlotDO.Click += btnPlotDO_Click;
+            btnPlotChlAArea.Click += btnPlotChlAArea_Click;
+            btnGenHSImages.Click += btnGenHSImages_Click;
+            btnMapAdj.Click += btnMapAdj_Click;
+            this.HelpButtonClicked += frmHabitat_HelpButtonClicked;
+            this.HelpRequested += frmHabitat_HelpRequested;
+        }
+
+        /// <summary>
+        /// Fills the parameter slots of the list m_sims names (the critical limits or the suitability
+        /// curves) from the model, each slot usable once the one before holds a parameter, and shows the
+        /// criteria or curves the habitat module holds.
+        /// </summary>
+        private void InitData(Model m)
+        {
+            bool curves = m_sims == MainMenuItems.HabitatSuitabilityAnalysis;
+            ComboBox[] slots = curves ? new[] { cmbParameter1, cmbParameter2, cmbParameter3, cmbParameter4, cmbParameter5 }
+                : new[] { cmbCriteria1, cmbCriteria2, cmbCriteria3, cmbCriteria4, cmbCriteria5 };
+            for (int n = 0; n < slots.Length; n++)
+            {
+                _SetUI(slots[n], n, curves);
+                slots[n].Enabled = n == 0 || slots[n - 1].SelectedIndex > 0;
+            }
+            if (curves)
+                PopulateUIwithHSC();
+            else
+                SetControl();
+        }
+
+        /// <summary>The number of suitability curves: the leading slots that hold a parameter (as OK counts them).</summary>
+        private void _CalcTotalFrequencies()
+        {
+            int count = 0;
+            foreach (ComboBox slot in new[] { cmbParameter1, cmbParameter2, cmbParameter3, cmbParameter4, cmbParameter5 })
+            {
+                if (!slot.Enabled || slot.SelectedIndex <= 0) break;
+                count++;
+            }
+            modHabitat.nHab = count;
+        }
+        #endregion
     }
 }

@@ -435,6 +435,10 @@ namespace EVRALIX.EE
                 this.SetHabitatControlsByDefault();
             }
 
+            // The settings files and maps page opens on the list of the menu choice.
+            this.m_sims = this.m_selectedItem == MainMenuItems.HabitatSuitabilityAnalysis ? MainMenuItems.HabitatSuitabilityAnalysis : MainMenuItems.CriticalLimitsTimeSeries;
+            tcMain.SelectedTab = this.m_sims == MainMenuItems.HabitatSuitabilityAnalysis ? tabHSC : tabTVS;
+            this.InitData(m);
         }
 
         /// <summary>
