@@ -82,5 +82,34 @@ namespace MiscForms.Tests
             Models.Save(model, root);
             Assert.True(File.Exists(Path.Combine(root, "drift.inp")));
         }
+
+        [Fact]
+        public void RemovingAGroupDropsItsDriftersAndRenumbersTheNext()
+        {
+            Models.Save(Models.New(), root);
+            Model model = Models.Open(root);
+            LPTModule lpt = model.LPTModule;
+            lpt.DrifterGroup.Add(new EEDrifterGroup(model, 2));
+            foreach (int group in new[] { 1, 1, 2, 2, 2 })
+                lpt.Drifters.Add(new DrifterPosition(model) { Group = group });
+
+            Ui.OnSta(() =>
+            {
+                using (var form = new frmLPTInputSetting(model, null))
+                using (new DialogAnswer(f => f.DialogResult = DialogResult.Yes))
+                {
+                    form.Show();
+                    Ui.Click(form, "btnRemove");
+                    Ui.Settle();
+                    Ui.Click(form, "cmdOK");
+                }
+                return 0;
+            });
+
+            EEDrifterGroup left = Assert.Single(lpt.DrifterGroup);
+            Assert.Equal("Grp_2", left.ID);
+            Assert.Equal(3, lpt.Drifters.Count);
+            Assert.All(lpt.Drifters, d => Assert.Equal(1, d.Group));
+        }
     }
 }
