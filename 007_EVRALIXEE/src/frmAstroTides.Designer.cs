@@ -369,7 +369,6 @@ namespace EVRALIX.EE
 			// 
 			// dataGridViewStationTides
 			// 
-			this.dataGridViewStationTides.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
 			dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
 			dataGridViewCellStyle8.BackColor = System.Drawing.SystemColors.Control;
 			dataGridViewCellStyle8.Font = new System.Drawing.Font(System.Windows.Forms.Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -389,6 +388,8 @@ namespace EVRALIX.EE
 			this.StationTideSeconds,
 			this.StationTideAmplitude,
 			this.StationTidePhase});
+			// Set once the columns are in: Mono sizes them over the new row, which has no cells yet while they are added.
+			this.dataGridViewStationTides.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
 			this.dataGridViewStationTides.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dataGridViewStationTides.Location = new System.Drawing.Point(3, 16);
 			this.dataGridViewStationTides.Name = "dataGridViewStationTides";

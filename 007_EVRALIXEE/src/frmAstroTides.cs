@@ -605,13 +605,10 @@ namespace EVRALIX.EE
 
 		private void btnSaveToFile_Click(object sender, EventArgs e)
 		{
-			if (dataGridViewStationTides.Rows.Count >= 1)
-			{
-				// The first grid row's cells 2 and 3 are overwritten with date and time format
-				// text before saving.
-				dataGridViewStationTides.Rows[0].Cells[2].Value = "(dd/mm/yyyy)";
-				dataGridViewStationTides.Rows[0].Cells[3].Value = "(hh:mm:ss)";
-			}
+			// The first row's cells 2 and 3 (a constituent's speed and period, bound to its numbers)
+			// were given the texts "(dd/mm/yyyy)" and "(hh:mm:ss)" here: the grid can't store text
+			// in them (an error box on Windows, an exception on Mono that ended OK before the
+			// prediction), so they are left as they are.
 			UpdateStation();
 			if (m_station != null) m_station.PredictTides(BaseDate, ref Times, ref WSEL, m_station.Datum);
 			// This writes to the path chosen at load, the work folder's ASTRO.NEW, not to a file

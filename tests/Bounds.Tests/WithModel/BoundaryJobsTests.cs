@@ -63,6 +63,9 @@ namespace Bounds.Tests.WithModel
                 FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
                 if (f != null) return (T)f.GetValue(owner);
             }
+            // A control the form made without keeping it in a field, found by its name.
+            Control[] found = owner is Control ? ((Control)owner).Controls.Find(name, true) : new Control[0];
+            if (found.Length == 1 && found[0] is T) return (T)(object)found[0];
             throw new ArgumentException(name);
         }
 
@@ -319,6 +322,90 @@ namespace Bounds.Tests.WithModel
                 Assert.Equal("Tide gauge", series.Name.Trim());
                 Assert.Equal(new double[] { 0, 0.25, 0.5 }, Enumerable.Range(0, 3).Select(i => Math.Round(series.Times[i], 4)));
                 Assert.Equal(new float[] { 0.1f, 0.75f, 0.2f }, Enumerable.Range(0, 3).Select(i => series.Values[i, 0]));
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void TheAstronomicalTideOfAnOpenBoundaryIsPredictedFromItsConstituentsSavedAndReadBack()
+        {
+            string folder = NewModel("tide", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.PSER.Add(new WSELDataSeries(1) { Name = "Tide" });
+                BoundaryGroup open;
+                using (new DialogCloser(f => DialogResult.Yes))
+                    open = Add(model, BoundaryType.West, "West sea", Cells(model, 3, 4, 3, 5), model.BcGroupLevel);
+
+                // The open boundary's level series edited from its group dialog: the series
+                // dialog's Tides button opens the tide dialog, where a station is added, given M2
+                // and K1 with their amplitudes and phases, then its name, datum and an hourly step
+                // (adding constituents shows the station's stored fields again); OK predicts the
+                // tide into the series, and the series dialog's OK keeps it.
+                int stage = 0;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var astro = Application.OpenForms.OfType<frmAstroTides>().FirstOrDefault(f => f.Modal);
+                    var single = Application.OpenForms.OfType<frmDataSingle>().FirstOrDefault(f => f.Modal);
+                    if (astro != null && stage == 1)
+                    {
+                        stage = 2;
+                        Click(astro, "buttonAddStation");
+                        var table = Field<DataGridView>(astro, "dataGridViewConstituents");
+                        table.ClearSelection();
+                        table.Rows[TideHarmonics.Find("M2").ID].Selected = true;
+                        table.Rows[TideHarmonics.Find("K1").ID].Selected = true;
+                        Click(astro, "buttonAdd2Station");
+                        var tides = Field<DataGridView>(astro, "dataGridViewStationTides");
+                        if (tides.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow) != 2) { Click(astro, "buttonCancel"); return; }
+                        tides.Rows[0].Cells["StationTideAmplitude"].Value = 0.8;
+                        tides.Rows[0].Cells["StationTidePhase"].Value = 40.0;
+                        tides.Rows[1].Cells["StationTideAmplitude"].Value = 0.3;
+                        tides.Rows[1].Cells["StationTidePhase"].Value = 200.0;
+                        Field<TextBox>(astro, "textBoxStationName").Text = "West sea tide";
+                        Field<TextBox>(astro, "textBoxDatum").Text = "1.5";
+                        Field<TextBox>(astro, "textBoxStartTimeStep").Text = "3600";
+                        Click(astro, "buttonOK");
+                    }
+                    else if (astro == null && single != null && stage == 0)
+                    {
+                        stage = 1;
+                        single.BeginInvoke((Action)(() => Click(single, "btnTides")));
+                    }
+                    else if (astro == null && single != null && stage == 2)
+                    {
+                        stage = 3;
+                        Click(single, "btnOK");
+                    }
+                };
+                timer.Start();
+                using (var frm = new frmBcOpen(null, model, open, BoundaryType.West, true, null, false))
+                {
+                    Field<ComboBox>(frm, "cboLevel").SelectedIndex = 1;
+                    Click(frm, "btnEditcboLevel");
+                    Click(frm, "btnOK");
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                }
+                timer.Dispose();
+                Assert.Equal(3, stage);
+
+                // Read back: the boundary's cells on the predicted series, hourly over the run,
+                // datum + 0.8 cos(M2 t - 40) + 0.3 cos(K1 t - 200) (speeds in degrees an hour).
+                Model read = SaveAndOpen(model, "tide-saved");
+                Assert.All(read.BcGroupLevel.Single().Cells.Cast<BcLevelCell>(), c => Assert.Equal(1, c.NPSER[0]));
+                WSELDataSeries series = read.PSER.Single();
+                Assert.Equal("West sea tide", series.Name.Trim());
+                double start = model.Timing.TBEGIN, length = model.Timing.TEND - model.Timing.TBEGIN;
+                Assert.Equal((int)Math.Floor(length * 24 + 1e-9) + 1, series.RowCnt);
+                for (int i = 0; i < series.RowCnt; i++)
+                {
+                    double t = start + i / 24.0, hours = 24 * t;
+                    Assert.Equal(t, series.Times[i], 4);
+                    double level = 1.5 + 0.8 * Math.Cos((28.9841042 * hours - 40) * Math.PI / 180) + 0.3 * Math.Cos((15.0410686 * hours - 200) * Math.PI / 180);
+                    Assert.Equal(level, series.Values[i, 0], 1e-3);
+                }
                 return 0;
             });
         }
