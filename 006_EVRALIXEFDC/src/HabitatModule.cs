@@ -870,8 +870,8 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
-        /// Serializes the points as "x y" pairs joined by the blank delimiter, e.g. (1,0),(2,1)
-        /// -&gt; "1 0" + delimiter + "2 1". Null or empty gives an empty string.
+        /// Serializes the points as "x,y" pairs joined by ';', e.g. (1,0),(2,1) -&gt; "1,0;2,1", as the
+        /// habitat form's curve boxes and its curve editor read them. Null or empty gives an empty string.
         /// </summary>
         public string Curve(TimeSeriesData HSC)
         {
@@ -883,21 +883,20 @@ namespace EVRALIX.EFDC
             {
                 for (int i = 0; i < HSC.Data.Count - 1; i++)
                 {
-                    string a = String.Format("{0} {1}", HSC.Data[i].X, HSC.Data[i].Y);
-                    xy += a + CommonLib.blankDelimiter;
+                    string a = String.Format("{0},{1}", HSC.Data[i].X, HSC.Data[i].Y);
+                    xy += a + ";";
                 }
 
-                xy += String.Format("{0} {1}", HSC.Data[HSC.Data.Count - 1].X, HSC.Data[HSC.Data.Count - 1].Y);
+                xy += String.Format("{0},{1}", HSC.Data[HSC.Data.Count - 1].X, HSC.Data[HSC.Data.Count - 1].Y);
             }
             else if (HSC.Data.Count == 1)
-                xy = String.Format("{0} {1}", HSC.Data[0].X, HSC.Data[0].Y);
+                xy = String.Format("{0},{1}", HSC.Data[0].X, HSC.Data[0].Y);
 
             return xy;
         }
 
         /// <summary>
-        /// Writes HCLDATA and TVSQDATA as section names, while the reader expects HSC and TVSQ, so
-        /// those headers do not read back under the same names.
+        /// Writes the sections and keys ReadHabitatSFile reads: VAR1.. (each named by VariableName), HSC and TVSQ.
         /// </summary>
         public void WriteHabitatSCriteria(StreamWriter fo)
         {
@@ -908,6 +907,7 @@ namespace EVRALIX.EFDC
                 s = String.Format("VAR{0}", i + 1);
 
                 fo.WriteLine("[{0}]", s);
+                fo.WriteLine("VariableName={0}", a.Desc);
                 fo.WriteLine("Desc={0}", a.Desc);
                 fo.WriteLine("ShowValues={0}", a.ShowValues);
                 fo.WriteLine("iParam={0}", a.iParam);
@@ -924,7 +924,7 @@ namespace EVRALIX.EFDC
                 }
             }
 
-            s = "HCLDATA";
+            s = "HSC";
             fo.WriteLine("[{0}]", s);
 
             fo.WriteLine("RunName={0}", HabitatRun);
@@ -939,7 +939,7 @@ namespace EVRALIX.EFDC
             fo.WriteLine("Isolate={0}", HabCells);
             fo.WriteLine("Variables={0}", nHab);
 
-            s = "TVSQDATA";
+            s = "TVSQ";
             fo.WriteLine("[{0}]", s);
 
             if (TVSQ != null)
@@ -954,7 +954,8 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
-        /// HABITATDATA is written where the reader looks for HCL, and TVSQ is not written at all.
+        /// Writes the sections and keys ReadCriteriaFile reads: VAR1.. (each named by VariableName) and HCL;
+        /// TVSQ is not written.
         /// </summary>
         public void WriteHabitatCriteria(StreamWriter fo)
         {
@@ -964,6 +965,7 @@ namespace EVRALIX.EFDC
                 HabitatType a = HabitatCriteria[i];
                 s = String.Format("VAR{0}", i + 1);
                 fo.WriteLine("[{0}]", s);
+                fo.WriteLine("VariableName={0}", a.Desc);
                 fo.WriteLine("Desc={0}", a.Desc);
                 fo.WriteLine("ShowValues={0}", a.ShowValues);
                 fo.WriteLine("iParam={0}", a.iParam);
@@ -975,7 +977,7 @@ namespace EVRALIX.EFDC
                 fo.WriteLine("vMax={0}", a.vMax);
             }
 
-            s = "HABITATDATA";
+            s = "HCL";
             fo.WriteLine("[{0}]", s);
 
             fo.WriteLine("RunName={0}", HabitatRun);
