@@ -13,7 +13,9 @@ namespace EVRALIX.EE
     /// code is missing), with the pieces' handlers wired; and the few methods those pieces call that
     /// no piece holds. Where a piece names a control or value the dialog already has under another
     /// name, the piece points at that one. The pieces' handlers for those boxes (the count boxes of
-    /// .3/.4, the core spinner) stay unwired: the main piece's handlers serve them.
+    /// .3/.4, the core spinner) stay unwired (the main piece's handlers serve those boxes), and
+    /// so does EditErosionRate (.5): no piece names its control. The form's Load runs the pieces'
+    /// InitControls (.2) before the main piece's values are shown.
     /// </summary>
     public partial class frmSEDZLJInput : Form
     {
@@ -257,7 +259,6 @@ namespace EVRALIX.EE
             this.rbPSDType3.CheckedChanged += this.rbPSDType3_CheckedChanged;
             this.x8y1a3rTvq.SelectedIndexChanged += this.cmbSedClass_SelectedIndexChanged;
             this.paZMfbhl4v.SelectedIndexChanged += this.cmbTopoFlag_SelectedIndexChanged;
-            this.kXHMMaKf5p.Click += this.EditErosionRate;
             this.txtNumSizeClasses.KeyDown += this.txtNumSizeClasses_KeyDown;
             this.txtNumSizeClasses.Leave += this.txtNumSizeClasses_Leave;
             this.txtNodeYmin.KeyDown += this.txtNodeYmin_KeyDown;

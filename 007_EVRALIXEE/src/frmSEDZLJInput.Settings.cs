@@ -464,6 +464,7 @@ namespace EVRALIX.EE
 
         private void frmSEDZLJInput_LoadValues(object sender, EventArgs e)
         {
+            this.InitControls();
             this.ShowOptionValues();
             this.UpdateOptionControls(sender, e);
             this.UpdateCoreControls(sender, e);
