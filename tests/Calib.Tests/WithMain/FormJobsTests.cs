@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EVRALIX;
@@ -42,6 +44,130 @@ namespace Calib.Tests
             }
 
             public void Dispose() { SetSynchronizationContext(before); }
+        }
+
+        /// <summary>A field of the form or of one of its base forms.</summary>
+        static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>The main window with the model opened in it, as File > New leaves it.</summary>
+        static frmMain MainWindow(Model model)
+        {
+            var main = new frmMain();
+            main.Manager.Add(model);
+            main.ShowActiveModel(true);
+            return main;
+        }
+
+        /// <summary>
+        /// Answers the extraction dialog the main window opens: the quantity (its group, then the
+        /// quantity) added as a series to extract, then OK for the listed cells.
+        /// </summary>
+        static DialogAnswer Extract(Group group, Parameters quantity)
+        {
+            return new DialogAnswer(f =>
+            {
+                ComboBox groups = Field<ComboBox>(f, "cboGroup");
+                groups.SelectedItem = groups.Items.Cast<KeyValuePair<Group, string>>().Single(g => g.Key == group);
+                ComboBox quantities = Field<ComboBox>(f, "cboParameter");
+                quantities.SelectedItem = quantities.Items.Cast<EVRALIX.EFDC.Parameter.Parameter>().Single(q => q.ID == quantity);
+                Ui.Click(f, "btnAddLayer");
+                Ui.Click(f, "btnExtract");
+            });
+        }
+
+        [Fact]
+        public void ExtractedLevelsArePlottedAndExportedToATextFile()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("extract-export");
+                string file = Path.Combine(model.WorkPath, "levels.txt");
+                Cell[] cells = { model.Grid.Cell(3, 3), model.Grid.Cell(5, 5) };
+                Ui.OnSta(() =>
+                {
+                    using (frmMain main = MainWindow(model))
+                    {
+                        // The main window's time series command for the model's selected cells.
+                        model.ListSelCells = cells.ToList();
+                        using (Extract(Group.WaterLevel, Parameters.WaterElevation))
+                            Field<ToolStripButton>(main, "btnPlotTS").PerformClick();
+                        frmPlotTS plot = main.MdiChildren.OfType<frmPlotTS>().Single();
+                        // The plot's File > Export, its save dialog answered with the file name.
+                        using (new DialogAnswer(f =>
+                        {
+                            object dialog = Field<object>(f, "owner");
+                            Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                            Field<Button>(dialog, "openSaveButton").PerformClick();
+                        }))
+                            Field<ToolStripMenuItem>(plot, "exportToolStripMenuItem").PerformClick();
+                        plot.Close();
+                    }
+                    return 0;
+                });
+
+                // One series a cell (named by its L index, I and J), each with the run's 25 levels at
+                // that cell, by time in days.
+                string[] lines = File.ReadAllLines(file);
+                Assert.Contains("Series_Count\t2", lines);
+                var level = model.GetParameter(Parameters.WaterElevation);
+                int at = 0;
+                foreach (Cell cell in cells)
+                {
+                    at = Array.FindIndex(lines, at, s => s.StartsWith("Length\t"));
+                    Assert.StartsWith(string.Format("Length\t25\tCell({0}),I({1}),J({2})", cell.ID + 1, cell.Col, cell.Row), lines[at]);
+                    for (int t = 0; t < 25; t++)
+                    {
+                        double[] row = lines[++at].Split('\t').Select(double.Parse).ToArray();
+                        Assert.Equal(model.Results.Times[t], row[0], 6);
+                        Assert.Equal(level.GetPlanViewValues(-1, t, new LayerOptions())[0][cell.ID - 1], row[1], 1e-5);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void VerticalProfileAtACellShowsEachLayersValueAtItsHeight()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("profile-cell");
+                Cell cell = model.Grid.Cell(3, 3);
+                List<double[]> points = Ui.OnSta(() =>
+                {
+                    using (frmMain main = MainWindow(model))
+                    {
+                        // The main window's vertical profile command for the selected cell, at the
+                        // time the main window's time control shows (half a day into the run).
+                        model.ListSelCells = new List<Cell> { cell };
+                        Field<TimeControl>(main, "timeControl1").Index = 12;
+                        using (Extract(Group.Velocities, Parameters.VelMag))
+                            Field<ToolStripButton>(main, "btnPlotVP").PerformClick();
+                        using (frmPlotVP plot = main.MdiChildren.OfType<frmPlotVP>().Single())
+                            return plot.EFDC_Chart.Series.Single().Points.Select(p => new[] { (double)p.X, (double)p.Y }).ToList();
+                    }
+                });
+
+                // Layer by layer, upwards: the speed the plan view shows for that layer, at the
+                // layer's middle, between the bed and the water surface of that time.
+                int l = cell.ID - 1;
+                float depth = model.GetParameter(Parameters.WaterDepth).GetPlanViewValues(-1, 12, new LayerOptions())[0][l];
+                Assert.NotEqual(cell.Depth, depth, 3);
+                var speed = model.GetParameter(Parameters.VelMag);
+                Assert.Equal(2, points.Count);
+                for (int k = 1; k <= 2; k++)
+                {
+                    Assert.Equal(speed.GetPlanViewValues(-1, 12, new LayerOptions { LayerOption = k })[0][l], points[k - 1][0], 6);
+                    Assert.Equal(cell.BELV + (k - 0.5) * depth / 2, points[k - 1][1], 4);
+                }
+            }
         }
 
         [Fact]
