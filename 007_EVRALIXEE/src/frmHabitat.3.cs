@@ -67,7 +67,7 @@ namespace EVRALIX.EE
 				cmbCriteria1.Enabled = true;
 				nNV55koOTU.Text = modHabitat.HabitatCriteria[0].vMin.ToString();
 				CHI5qPhOh0.Text = modHabitat.HabitatCriteria[0].vMax.ToString();
-				ugc5OLTuGv.Text = modHabitat.HabitatCriteria[0].Layer.ToString();
+				ugc5OLTuGv.Text = _GetRangeText(modHabitat.HabitatCriteria[0].Layer, modHabitat.HabitatCriteria[0].KMin, modHabitat.HabitatCriteria[0].KMax);
 				chkCriteria1.Checked = modHabitat.HabitatCriteria[0].ShowValues;
 				// The layer box is enabled only when the selected criterion allows a layer choice.
 				ugc5OLTuGv.Enabled = _IsVariableFromModel(cmbCriteria1);
@@ -79,7 +79,7 @@ namespace EVRALIX.EE
 				cmbCriteria2.Enabled = true;
 				UH15YHNPLG.Text = modHabitat.HabitatCriteria[1].vMin.ToString();
 				xG75iGDkDd.Text = modHabitat.HabitatCriteria[1].vMax.ToString();
-				cvm5GoqO7t.Text = modHabitat.HabitatCriteria[1].Layer.ToString();
+				cvm5GoqO7t.Text = _GetRangeText(modHabitat.HabitatCriteria[1].Layer, modHabitat.HabitatCriteria[1].KMin, modHabitat.HabitatCriteria[1].KMax);
 				chkCrit2Values.Checked = modHabitat.HabitatCriteria[1].ShowValues;
 				cvm5GoqO7t.Enabled = _IsVariableFromModel(cmbCriteria2);
 			}
@@ -90,7 +90,7 @@ namespace EVRALIX.EE
 				cmbCriteria3.Enabled = true;
 				buR5RhqdM7.Text = modHabitat.HabitatCriteria[2].vMin.ToString();
 				X9a5r2h1Zf.Text = modHabitat.HabitatCriteria[2].vMax.ToString();
-				Dxw5xZ6VrN.Text = modHabitat.HabitatCriteria[2].Layer.ToString();
+				Dxw5xZ6VrN.Text = _GetRangeText(modHabitat.HabitatCriteria[2].Layer, modHabitat.HabitatCriteria[2].KMin, modHabitat.HabitatCriteria[2].KMax);
 				chkCrit3Values.Checked = modHabitat.HabitatCriteria[2].ShowValues;
 				Dxw5xZ6VrN.Enabled = _IsVariableFromModel(cmbCriteria3);
 			}
@@ -101,7 +101,7 @@ namespace EVRALIX.EE
 				cmbCriteria4.Enabled = true;
 				f2t53nZQvU.Text = modHabitat.HabitatCriteria[3].vMin.ToString();
 				zIV5WLosjV.Text = modHabitat.HabitatCriteria[3].vMax.ToString();
-				rVl5ByVHfd.Text = modHabitat.HabitatCriteria[3].Layer.ToString();
+				rVl5ByVHfd.Text = _GetRangeText(modHabitat.HabitatCriteria[3].Layer, modHabitat.HabitatCriteria[3].KMin, modHabitat.HabitatCriteria[3].KMax);
 				chkCrit4Values.Checked = modHabitat.HabitatCriteria[3].ShowValues;
 				rVl5ByVHfd.Enabled = _IsVariableFromModel(cmbCriteria4);
 			}
@@ -112,7 +112,7 @@ namespace EVRALIX.EE
 				cmbCriteria5.Enabled = true;
 				JC45spS1X1.Text = modHabitat.HabitatCriteria[4].vMin.ToString();
 				IpA5jLlD1Z.Text = modHabitat.HabitatCriteria[4].vMax.ToString();
-				d995PqC9Me.Text = modHabitat.HabitatCriteria[4].Layer.ToString();
+				d995PqC9Me.Text = _GetRangeText(modHabitat.HabitatCriteria[4].Layer, modHabitat.HabitatCriteria[4].KMin, modHabitat.HabitatCriteria[4].KMax);
 				chkCrit5Values.Checked = modHabitat.HabitatCriteria[4].ShowValues;
 				d995PqC9Me.Enabled = _IsVariableFromModel(cmbCriteria5);
 			}

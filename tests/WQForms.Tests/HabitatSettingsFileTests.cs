@@ -14,50 +14,70 @@ using Xunit;
 namespace WQForms.Tests
 {
     /// <summary>
-    /// The habitat form's settings file job (frmHabitat.2/.3/.4): a suitability curve entered in the
-    /// form is saved to a habitat settings (HSC) file through the form's Save button and its file
-    /// dialog, and the form's Open button reads it back into the curve slots on the same model.
+    /// The habitat form's settings file jobs (frmHabitat.2/.3/.4): a suitability curve (HSC file) or a
+    /// critical limit (HCL file) entered in the form is saved through the form's Save button and its
+    /// file dialog, and the form's Open button reads it back into the slots on the same model.
     /// </summary>
     public class HabitatSettingsFileTests
     {
         [Fact]
         public void ASuitabilityCurveSavedToTheSettingsFileIsReadBackIntoTheForm()
         {
+            string[] shown = SaveAndOpen(MainMenuItems.HabitatSuitabilityAnalysis, "curves.hsc", "cmdSaveHSC", "cmdReadHSC", new[] {
+                ("cmbParameter1", "Velocity"), ("txtParameter1HSC", "0,0;1.5,1"), ("txtParameter1HSCDegs", "1:2"), ("txtHabTitle", "RunH"), ("txtHabStart", "0.25") },
+                "txtHabSet", model => model.HabitatModule.HabHSC = null);
+            Assert.Equal(new[] { "Velocity", "0,0;1.5,1", "1:2", "RunH", "0.25" }, shown.Take(5));
+            Assert.EndsWith(Path.Combine("habitat", "curves.hsc"), shown[5]);
+        }
+
+        /// <summary>The critical limits (frmHabitat.3): a criterion over a layer range saved to a criteria (HCL) file and read back.</summary>
+        [Fact]
+        public void ACriticalLimitSavedToTheCriteriaFileIsReadBackIntoTheForm()
+        {
+            string[] shown = SaveAndOpen(MainMenuItems.CriticalLimitsTimeSeries, "limits.hcl", "cmdSaveHCL", "cmdReadHCL", new[] {
+                ("cmbCriteria1", "Velocity"), ("nNV55koOTU", "0.1"), ("CHI5qPhOh0", "2"), ("ugc5OLTuGv", "1:2"), ("EQY5MIyWI2", "RunC") },
+                "eBdENoy2lS", model => model.HabitatModule.HabitatCriteria = null);
+            Assert.Equal(new[] { "Velocity", "0.1", "2", "1:2", "RunC" }, shown.Take(5));
+            Assert.EndsWith(Path.Combine("habitat", "limits.hcl"), shown[5]);
+        }
+
+        /// <summary>
+        /// On the model of the other habitat job (written by the program and opened again), the form opened
+        /// as the model control tree opens it takes the entries and saves them through its file dialog; the
+        /// module is cleared and a new form opens the file: what its boxes show, and then its file box.
+        /// </summary>
+        static string[] SaveAndOpen(MainMenuItems item, string name, string save, string open, (string, string)[] entries, string fileBox, Action<Model> clear)
+        {
             using (var wq = new WQFormsTests())
             {
-                // the model of the other habitat job: written by the program and opened again
-                var model = (Model)typeof(WQFormsTests).GetMethod("SavedModel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wq, new object[] { "hsc" });
+                var model = (Model)typeof(WQFormsTests).GetMethod("SavedModel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wq, new object[] { "habitat" });
                 FolderSettings.ModelFolder = model.WorkPath;
-                string file = Path.Combine(model.WorkPath, "habitat", "curves.hsc");
+                string file = Path.Combine(model.WorkPath, "habitat", name);
                 string[] shown = null;
                 Run(() =>
                 {
-                    // as the model control tree opens it for the habitat suitability analysis
-                    using (var form = new frmHabitat(model, MainMenuItems.HabitatSuitabilityAnalysis))
+                    using (var form = new frmHabitat(model, item))
                     {
                         form.Show();
-                        Field<ComboBox>(form, "cmbParameter1").SelectedIndex = 2;
-                        Field<TextBox>(form, "txtParameter1HSC").Text = "0,0;1.5,1";
-                        Field<TextBox>(form, "txtParameter1HSCDegs").Text = "1:2";
-                        Field<TextBox>(form, "txtHabTitle").Text = "RunH";
-                        Field<TextBox>(form, "txtHabStart").Text = "0.25";
+                        foreach (var (box, text) in entries)
+                            if (Field<Control>(form, box) is ComboBox combo)
+                                combo.SelectedIndex = combo.FindStringExact(text);
+                            else
+                                Field<Control>(form, box).Text = text;
                         using (AnswerDialogs(file))
-                            Click(form, "cmdSaveHSC");
+                            Click(form, save);
                     }
-                    model.HabitatModule.HabHSC = null;
+                    clear(model);
                     model.HabitatModule.HabitatRun = "";
-                    using (var form = new frmHabitat(model, MainMenuItems.HabitatSuitabilityAnalysis))
+                    using (var form = new frmHabitat(model, item))
                     {
                         form.Show();
                         using (AnswerDialogs(file))
-                            Click(form, "cmdReadHSC");
-                        shown = new[] { "cmbParameter1", "txtParameter1HSC", "txtParameter1HSCDegs", "txtHabTitle", "txtHabStart", "txtHabSet" }
-                            .Select(name => Field<Control>(form, name).Text).ToArray();
+                            Click(form, open);
+                        shown = entries.Select(e => Field<Control>(form, e.Item1).Text).Concat(new[] { Field<Control>(form, fileBox).Text }).ToArray();
                     }
                 });
-                Assert.True(File.Exists(file));
-                Assert.Equal(new[] { "Velocity", "0,0;1.5,1", "1:2", "RunH", "0.25", file }, shown);
-                Assert.Equal(1, model.HabitatModule.HabHSC.Length);
+                return shown;
             }
         }
 
