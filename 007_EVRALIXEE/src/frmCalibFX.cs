@@ -1276,7 +1276,10 @@ namespace EVRALIX.EE
                 if (varid == -999)
                 {
                     row.Cells[modelColIndx].Style.BackColor = Color.FromArgb(255, 224, 224);
-                    row.Cells[EE_Calibration.LKISUSED].Value = false;
+                    // Only a ticked box is unticked: Mono raises CellValueChanged (this handler) on
+                    // every write, even of the same value.
+                    if (!false.Equals(row.Cells[EE_Calibration.LKISUSED].Value))
+                        row.Cells[EE_Calibration.LKISUSED].Value = false;
                     return;
                 }
                 else

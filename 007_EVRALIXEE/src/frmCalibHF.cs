@@ -819,7 +819,10 @@ namespace EVRALIX.EE
                 {
                     x.Style.BackColor = System.Drawing.Color.FromArgb(255, 224, 224);
                     y.Style.BackColor = System.Drawing.Color.FromArgb(255, 224, 224);
-                    row.Cells["Id"].Value = false;
+                    // Only a ticked box is unticked: Mono raises CellValueChanged (this handler)
+                    // on every write, even of the same value.
+                    if (!false.Equals(row.Cells["Id"].Value))
+                        row.Cells["Id"].Value = false;
                 }
                 else
                 {
@@ -835,7 +838,8 @@ namespace EVRALIX.EE
                 if (ID == -999)
                 {
                     row.Cells[5].Style.BackColor = System.Drawing.Color.FromArgb(255, 224, 224);
-                    row.Cells["Id"].Value = false;
+                    if (!false.Equals(row.Cells["Id"].Value))
+                        row.Cells["Id"].Value = false;
                     return;
                 }
                 else

@@ -469,8 +469,10 @@ namespace EVRALIX.EE
                     Xc.Style.BackColor = Color.FromArgb(255, 224, 224);
                     Yc.Style.BackColor = Color.FromArgb(255, 224, 224);
                     // A station outside the grid is unchecked automatically; fixing the location
-                    // does not check it again.
-                    Row.Cells[StringConstants.GridColumnIsUsed].Value = false;
+                    // does not check it again. Only a ticked box is unticked: Mono raises
+                    // CellValueChanged (this handler) on every write, even of the same value.
+                    if (!false.Equals(Row.Cells[StringConstants.GridColumnIsUsed].Value))
+                        Row.Cells[StringConstants.GridColumnIsUsed].Value = false;
                 }
                 else
                 {
@@ -484,7 +486,8 @@ namespace EVRALIX.EE
                 if (item == -999)
                 {
                     Row.Cells[5].Style.BackColor = Color.FromArgb(255, 224, 224);
-                    Row.Cells[StringConstants.GridColumnIsUsed].Value = false;
+                    if (!false.Equals(Row.Cells[StringConstants.GridColumnIsUsed].Value))
+                        Row.Cells[StringConstants.GridColumnIsUsed].Value = false;
                 }
                 else
                 {

@@ -872,7 +872,10 @@ namespace EVRALIX.EE
                 if (irow == -999)
                 {
                     r.Cells[5].Style.BackColor = Color.FromArgb(255, 224, 224);
-                    r.Cells[this.clmIsUsed.Index].Value = false;
+                    // Only a ticked box is unticked: Mono raises CellValueChanged (this handler) on
+                    // every write, even of the same value.
+                    if (!false.Equals(r.Cells[this.clmIsUsed.Index].Value))
+                        r.Cells[this.clmIsUsed.Index].Value = false;
                 }
                 else
                 {

@@ -928,8 +928,10 @@ namespace EVRALIX.EE
                 xCell.Style.BackColor = System.Drawing.Color.FromArgb(255, 224, 224);
                 yCell.Style.BackColor = System.Drawing.Color.FromArgb(255, 224, 224);
                 // A station outside the grid, or one with an unknown parameter (-999 from
-                // GetParams), has its Use box cleared.
-                row.Cells["colUse"].Value = false;
+                // GetParams), has its Use box cleared, once: Mono raises CellValueChanged (this
+                // handler) on every write, even of the same value.
+                if (!false.Equals(row.Cells["colUse"].Value))
+                    row.Cells["colUse"].Value = false;
             }
             else
             {
@@ -944,7 +946,8 @@ namespace EVRALIX.EE
             if (paramId == -999)
             {
                 row.Cells[5].Style.BackColor = System.Drawing.Color.FromArgb(255, 224, 224);
-                row.Cells["colUse"].Value = false;
+                if (!false.Equals(row.Cells["colUse"].Value))
+                    row.Cells["colUse"].Value = false;
             }
             else
             {

@@ -171,6 +171,38 @@ namespace Calib.Tests
         }
 
         [Fact]
+        public void CalibrationPlotUnticksAStationOutsideTheGrid()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("calib-outside");
+                // A water level station (code 0) 1 km east of the grid, then the calibration form's Plot.
+                var station = new Station(1) { Type = ComparisonType.TS, Name = "Away", X = 1500, Y = 450, IsUsed = true,
+                    Parameter = model.GetParameter(Parameters.WaterElevation) };
+                station.GetViewParametersCode(model);
+                model.CalTS.Add(station);
+                var boxes = new List<string>();
+                bool used = Ui.OnSta(() =>
+                {
+                    using (var main = new frmMain())
+                    using (var form = new frmCalibTS(main, model))
+                    using (new DialogAnswer(f => { boxes.Add(f.GetType().Name); f.Close(); }))
+                    {
+                        form.Show(main);
+                        Ui.Settle();
+                        Ui.Click(form, "button3");
+                        Ui.Settle();
+                        return (bool)Ui.Field<DataGridView>(form, "dataGridView1").Rows[0].Cells[StringConstants.GridColumnIsUsed].Value;
+                    }
+                });
+                // Unticked (under Mono the untick re-entered the grid's handler until the stack
+                // overflowed), and with nothing to plot only the message shows, no chart.
+                Assert.False(used);
+                Assert.Equal(new[] { "MessageBoxForm" }, boxes);
+            }
+        }
+
+        [Fact]
         public void MassBalanceFormReportsTheDomainsWaterOverTheRun()
         {
             using (var jobs = new CalibJobsTests())
