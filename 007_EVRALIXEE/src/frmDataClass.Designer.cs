@@ -21,7 +21,7 @@ namespace EVRALIX.EE
             lblSeries = new Label { Text = "Series", Location = new Point(8, 10), AutoSize = true };
             cbxSeries = new ComboBox { Name = "cbxSeries", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(80, 6), Width = 220 };
             lblSeriesNumber = new Label { Text = "Number", Location = new Point(310, 10), AutoSize = true };
-            nudSeries = new NumericUpDown { Name = "nudSeries", Location = new Point(370, 6), Width = 60, Minimum = 0, Maximum = 0 };
+            nudSeries = new NumericUpDown { Name = "nudSeries", Location = new Point(370, 6), Width = 60, Minimum = 0 };
             lblSeriesCount = new Label { Text = "Count", Location = new Point(440, 10), AutoSize = true };
             txtSeriesCount = new TextBox { Name = "txtSeriesCount", Location = new Point(490, 6), Width = 50 };
             button1 = new Button { Name = "button1", Text = "Import...", Location = new Point(550, 5), Width = 80 };

@@ -443,7 +443,10 @@ namespace EVRALIX.EE
 
             // The computed MaxMin column is left out only for wave shear series under IWQPSL 1.
             if (m_type != DataSeriesType.QSERWS || m_model.WQModule.IWQPSL != 1)
-                m_table.Columns.Add("MaxMin", typeof(float), expression); // MaxMin not used for sediment and toxic cs.
+                // The expression built above ("(Col-1,Col-2),MIN(2") is no DataColumn expression
+                // (names with '-' unbracketed, MIN( unclosed): given it, every series threw here as
+                // the dialog showed it. The column stays, computed from nothing; nothing reads it.
+                m_table.Columns.Add("MaxMin", typeof(float)); // MaxMin not used for sediment and toxic cs.
 
             for (int i = 0; i < series.RowCnt; i++)
             {

@@ -410,6 +410,94 @@ namespace Bounds.Tests.WithModel
             });
         }
 
+        [Fact]
+        public void AForcingSeriesLineThatDoesNotMatchTheChosenDateFormatIsReportedAndNotImported()
+        {
+            string folder = NewModel("import", 4);
+            string file = Path.Combine(root, "dye.txt");
+            // A comment, the header row (the importer takes the first other line as the series'
+            // header) and the data, whose first line's date is written year first: not the
+            // month-day-year form chosen.
+            File.WriteAllText(file, "# dye at the river mouth\nDate Dye\n2020-01-15 3.5\n01-16-2020 4.0\n");
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                var dye = new ConcentrationDataSeries(DataSeriesType.Dye, model.Grid.KC, 1, 1) { Name = "River dye" };
+                dye.RowCnt = 2;
+                dye.Times[1] = 1;
+                dye.Values[0, 0, 0] = dye.Values[0, 0, 1] = 2;
+                dye.Values[0, 1, 0] = dye.Values[0, 1, 1] = 3;
+                model.DSER.Add(dye);
+                // The file dialogs open in the working folder (the last one a file was taken from).
+                FolderSettings.SetWorkingFolder(root);
+
+                // The class series dialog's Import: the series holds rows, which the dialog asks
+                // to overwrite (Yes); the import dialog's file is chosen in its open file dialog,
+                // the time read as a month-day-year date; its OK reports the line's format.
+                var messages = new List<string>();
+                string preview = null;
+                bool importing = false, imported = false;
+                Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    // The dialog on top only.
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+                    if (f != null)
+                    {
+                        if (fileDialogForm.IsInstanceOfType(f))
+                        {
+                            FileDialog dialog = Field<FileDialog>(f, "owner");
+                            Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                            Field<Button>(dialog, "openSaveButton").PerformClick();
+                        }
+                        else if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            messages.Add(Field<string>(f, "msgbox_text"));
+                            f.DialogResult = DialogResult.Yes;
+                        }
+                        else if (f is frmImportData && !imported)
+                        {
+                            imported = true;
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                Click(f, "btnBrowse");
+                                Field<RadioButton>(f, "rdoHourMinuteSecond").Checked = true;
+                                var formats = Field<ComboBox>(f, "cboDateFormat");
+                                formats.SelectedIndex = formats.Items.Cast<KeyValuePair<string, string>>().ToList().FindIndex(k => k.Key == "MM-dd-yyyy");
+                                preview = Convert.ToString(Field<DataGridView>(f, "dgvInfo").Rows[0].Cells[0].Value);
+                                Click(f, "btnOK");
+                            }));
+                        }
+                        else if (f is frmDataClass && !importing)
+                        {
+                            importing = true;
+                            f.BeginInvoke((Action)(() => Click(f, "button1")));
+                        }
+                        else if (f is frmDataClass && imported)
+                        {
+                            timer.Stop();
+                            Click(f, "btnOK");
+                        }
+                    }
+                };
+                timer.Start();
+                bool changed;
+                EE_BoundaryDataEdit.EditBoundaryClassDataSeries(null, model, ref model.DSER, DataSeriesType.Dye, 1, out changed);
+                timer.Dispose();
+
+                Assert.Equal(Constants.ImportSeriesIncorrectDateFormat, preview);
+                Assert.Equal(2, messages.Count);
+                Assert.Contains(Constants.SeriesIsInitialized, messages[0]);
+                Assert.Contains(Constants.DateTimeFormatIncorrect, messages[1]);
+                // Nothing is imported: the series keeps its rows.
+                ConcentrationDataSeries kept = model.DSER.Single();
+                Assert.Equal(2, kept.RowCnt);
+                Assert.Equal(new float[] { 2, 3 }, new[] { kept.Values[0, 0, 0], kept.Values[0, 1, 0] });
+                return 0;
+            });
+        }
+
         static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
