@@ -394,7 +394,7 @@ namespace EVRALIX.EFDC
                 return;
             try
             {
-                using (var sw = new StreamWriter(fileName.ToLower()))
+                using (var sw = new StreamWriter(fileName))
                 {
                     if (m_model.IsEFDC_GVC)
                     {
@@ -454,8 +454,7 @@ namespace EVRALIX.EFDC
             var header = new List<string>();
 
             if (m_model == null) return;
-            // The lowercase read of SVHTFACT elsewhere is not applied here; the name is used as
-            // given.
+            // The name is used as given, as for SVHTFACT.
             var filename = Path.Combine(m_model.WorkPath, fileName);
             if (!File.Exists(filename))
                 return;
@@ -527,7 +526,7 @@ namespace EVRALIX.EFDC
             var header = new List<string>();
 
             if (m_model == null) return;
-            var filename = Path.Combine(m_model.WorkPath, fileName.ToLower());
+            var filename = Path.Combine(m_model.WorkPath, fileName);
             if (!File.Exists(filename))
                 return;
 
@@ -601,7 +600,7 @@ namespace EVRALIX.EFDC
             if (!m_model.Grid.IsReady || PShade == null) return;
 
 
-            var fn = Path.Combine(destinationFolder, fileName.ToLower());
+            var fn = Path.Combine(destinationFolder, fileName);
 
             try
             {
@@ -660,7 +659,7 @@ namespace EVRALIX.EFDC
             var fn = Path.Combine(destinationFolder, fileName);
             try
             {
-                using (var sw = new StreamWriter(fn.ToLower()))
+                using (var sw = new StreamWriter(fn))
                 {
                     sw.WriteLine(@"C;{0,10}{1}", "--SVHTFACT", EFDC_Data.Version);
                     sw.WriteLine(@"C;" + m_model.ProjectTitle);

@@ -74,7 +74,8 @@ namespace EVRALIX.EFDC
                 sw.WriteLine(FileHeader(model, fileFormat));
                 if (data != null && data.Count > 0)
                 {
-                    sw.Write(data[0].ColumnHeaders(model));
+                    // A comment line: the reader takes the first other line for the first series' header.
+                    sw.Write(Utilities._CommentLineChar + "   " + data[0].ColumnHeaders(model));
                 }
                 return sw.ToString();
             }
@@ -464,8 +465,8 @@ namespace EVRALIX.EFDC
 
             try
             {
-                // The path is lowercased before the file is created.
-                using (StreamWriter sw = new StreamWriter(filePath.ToLower()))
+                // Created under the path the reader opens (lower-cased, it was another file on Linux).
+                using (StreamWriter sw = new StreamWriter(filePath))
                 {
                     sw.WriteLine(FileHeader(model, data, data[0].Type, format));
                     if (format != Constants.InputFormat.EEMS85)

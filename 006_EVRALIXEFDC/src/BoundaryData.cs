@@ -87,8 +87,9 @@ namespace EVRALIX.EFDC
             get { return m_ClsCnt; }
             set
             {
-                // Setting the same count again returns early, so the arrays are not reallocated.
-                if (m_ClsCnt == value) return;
+                // Setting the same count again returns early, so the arrays are not reallocated
+                // (a new series starts at the base's count of 1: its scales are made here).
+                if (m_ClsCnt == value && ValueScale != null) return;
                 m_ClsCnt = value;
                 // At least one row is kept so that Values is allocated even before any time rows
                 // exist.
@@ -423,7 +424,8 @@ namespace EVRALIX.EFDC
                 // Weighting is detected again on each write because the header flag and the data
                 // rows depend on it.
                 CheckWeighting(false, -1, 0.000001);
-                fo.WriteLine("{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}", (IsWeighting) ? 1 : 0, RowCnt, TimeScale, TimeOffset, ValueScale[0], ValueOffset[0], Name);
+                // The name in quotes, where the header reader takes it (a bare name was dropped with the text).
+                fo.WriteLine("{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t\"{6}\"", (IsWeighting) ? 1 : 0, RowCnt, TimeScale, TimeOffset, ValueScale[0], ValueOffset[0], Name);
                 // Only multi-class series other than toxic and dye write a scale and offset line
                 // for every extra class. Missing entries are written as 1 and 0.
                 if (Type != DataSeriesType.Toxics && Type != DataSeriesType.ToxDry && Type != DataSeriesType.ToxWet && Type != DataSeriesType.Dye && ClassCnt > 1)

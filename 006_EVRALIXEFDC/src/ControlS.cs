@@ -216,9 +216,8 @@ namespace EVRALIX.EFDC
             string strPath = strWorkPath.Contains(EFDC_Data.strDefRulesFile) ? strWorkPath : System.IO.Path.Combine(strWorkPath, EFDC_Data.strDefRulesFile);
             try
             {
-                // The whole path is lowercased, which affects only file systems that are case
-                // sensitive.
-                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(strPath.ToLower()))
+                // Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(strPath))
                 {
                     // The EEMS85 header has no TMODI column and no title lines.
                     if (fileFormat == Constants.InputFormat.EEMS85)

@@ -361,9 +361,8 @@ namespace EVRALIX.EFDC
             try
             {
                 
-                // The file name is lower-cased before writing, which changes the path on
-                // case-sensitive file systems.
-                using (StreamWriter sw = new StreamWriter(fileName.ToLower()))
+                // Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (StreamWriter sw = new StreamWriter(fileName))
                 {
                     if (fileFormat == Constants.InputFormat.EEMS85)
                     {
@@ -528,7 +527,7 @@ namespace EVRALIX.EFDC
             if (!m_model.Grid.IsReady)
                 return;
 
-            string filePath = Path.Combine(destinationFolder, fileName.ToLower());
+            string filePath = Path.Combine(destinationFolder, fileName);
             try
             {
                 using (StreamWriter sw = new StreamWriter(filePath, false))
@@ -735,9 +734,8 @@ namespace EVRALIX.EFDC
 
             try
             {
-                // The file name is lower-cased here as well, and nothing is written until the grid
-                // is ready.
-                using (StreamWriter sw = new StreamWriter(fileName.ToLower()))
+                // Nothing is written until the grid is ready. Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (StreamWriter sw = new StreamWriter(fileName))
                 {
                     if (fileFormat == Constants.InputFormat.EEMS85)
                     {

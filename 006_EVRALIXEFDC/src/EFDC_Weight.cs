@@ -959,7 +959,7 @@ namespace EVRALIX.EFDC
 				{
 					return;
 				}
-				using (var fo = new StreamWriter(Path.Combine(filePath, fileName.ToLower())))
+				using (var fo = new StreamWriter(Path.Combine(filePath, fileName)))
 				{
 					if (fileFormat == Constants.InputFormat.EEMS85)
 					{

@@ -293,9 +293,8 @@ namespace EVRALIX.EFDC
 
             try
             {
-                // The path is lowercased before writing, so on a case-sensitive file system the
-                // name can differ from the one read.
-                using (StreamWriter stream = new StreamWriter(filePath.ToLower()))
+                // Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (StreamWriter stream = new StreamWriter(filePath))
                 {
                     // file header
                     string header = Utilities.TrimCRLF(FileHeader(model, format));
@@ -511,9 +510,8 @@ namespace EVRALIX.EFDC
 
             try
             {
-                // The path is lowercased before writing, so on a case-sensitive file system the
-                // name can differ from the one read.
-                using (StreamWriter stream = new StreamWriter(filePath.ToLower()))
+                // Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (StreamWriter stream = new StreamWriter(filePath))
                 {
                     stream.WriteLine(FileHeader(model, data, type, format));
 

@@ -196,7 +196,7 @@ namespace EVRALIX.EFDC
 
             try
             {
-                using (StreamWriter sw = new StreamWriter(filePath.ToLower()))
+                using (StreamWriter sw = new StreamWriter(filePath))
                 {
                     // A kept header long enough to pass the length check is reprinted instead of
                     // the standard block.
@@ -383,7 +383,7 @@ namespace EVRALIX.EFDC
 
             try
             {
-                using (StreamWriter sw = new StreamWriter(filePath.ToLower()))
+                using (StreamWriter sw = new StreamWriter(filePath))
                 {
                     if (fileFormat == Constants.InputFormat.EEMS85) // Original version header
                     {

@@ -119,9 +119,8 @@ namespace EVRALIX.EFDC
 
             try
             {
-                // The path is lowercased before writing, which matters on case-sensitive file
-                // systems.
-                using (System.IO.StreamWriter m_file = new System.IO.StreamWriter(filePath.ToLower()))
+                // Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (System.IO.StreamWriter m_file = new System.IO.StreamWriter(filePath))
                 {
                     m_file.WriteLine("C     {0}  {1}", inputFileName, Version);
                     m_file.WriteLine("C     " + model.ProjectTitle);

@@ -220,7 +220,7 @@ namespace Run.Tests
                     // changed title, the show file.
                     Assert.Contains(Solver, File.ReadAllText(Path.Combine(folder, Constants.RunNowFile)));
                     Assert.Equal("Run of the test", Open(folder).RunTitle);
-                    Assert.True(File.Exists(Path.Combine(folder, "show.inp")));
+                    Assert.True(File.Exists(Path.Combine(folder, Constants.FILE_LID)));
                     Assert.Contains("Normal end", File.ReadAllText(Path.Combine(folder, "STDOUT.txt")));
 
                     // The results: 25 records of a day; the water surface has levelled, the

@@ -422,6 +422,7 @@ namespace Bounds.Tests.WithModel
             OnSta(() =>
             {
                 Model model = Open(folder);
+                model.IsDyeOn = true;
                 var dye = new ConcentrationDataSeries(DataSeriesType.Dye, model.Grid.KC, 1, 1) { Name = "River dye" };
                 dye.RowCnt = 2;
                 dye.Times[1] = 1;
@@ -490,9 +491,11 @@ namespace Bounds.Tests.WithModel
                 Assert.Equal(2, messages.Count);
                 Assert.Contains(Constants.SeriesIsInitialized, messages[0]);
                 Assert.Contains(Constants.DateTimeFormatIncorrect, messages[1]);
-                // Nothing is imported: the series keeps its rows.
-                ConcentrationDataSeries kept = model.DSER.Single();
-                Assert.Equal(2, kept.RowCnt);
+                // Nothing is imported: the series keeps its rows, and reads back as it was.
+                Model read = SaveAndOpen(model, "import-saved");
+                ConcentrationDataSeries kept = read.DSER.Single();
+                Assert.Equal("River dye", kept.Name.Trim());
+                Assert.Equal(new double[] { 0, 1 }, new[] { kept.Times[0], kept.Times[1] });
                 Assert.Equal(new float[] { 2, 3 }, new[] { kept.Values[0, 0, 0], kept.Values[0, 1, 0] });
                 return 0;
             });
