@@ -92,7 +92,7 @@ namespace EVRALIX.EFDC
 			{
 				// A negative AHD means horizontal diffusion varies by cell and comes from the
 				// AHMAP file.
-				HydroModule.Read_AHMAP(this, folder, "AHMAP", diag);
+				HydroModule.Read_AHMAP(this, folder, Constants.FILE_AHMAP, diag); // the name its writer writes ("AHMAP" was none)
 			}
 			else if (HydroModule.AHO < 0)
 			{
@@ -111,7 +111,7 @@ namespace EVRALIX.EFDC
 			}
 
 			// AVO->l, AVD->nl, AVMIN->l
-			HydroModule.Read_AVMAP(this, folder, "AVMAP", diag);
+			HydroModule.Read_AVMAP(this, folder, Constants.FILE_AVMAP, diag); // the name its writer writes
 
 			// read ground water
 			ReadInputGroundwater(folder, msg0, diag);
@@ -128,7 +128,7 @@ namespace EVRALIX.EFDC
 			if (HydroModule.ISEVER > 0)
 			{
 				diag.Text = msg0 + "Evaporation File... ";
-				HydroModule.Read_MAPHMD(this, folder, "MAPHMD", diag);
+				HydroModule.Read_MAPHMD(this, folder, Constants.FILE_MAPMD, diag); // the name its writer writes
 				MoveForward(diag, "mapHMD.INP" + ": " + fileList.List[5].LineCount + " lines read");
 			}
 

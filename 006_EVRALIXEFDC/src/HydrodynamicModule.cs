@@ -714,9 +714,8 @@ namespace EVRALIX.EFDC
             if (MapAHO == null || MapAHD == null) return;
             try
             {
-                // The lower-cased name is what gets written, which matters on case-sensitive file
-                // systems.
-                using (StreamWriter sw = new StreamWriter(fileName.ToLower()))
+                // Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (StreamWriter sw = new StreamWriter(fileName))
                 {
                     sw.WriteLine("{0}\r\nC  **CGD {1}",
                         "C  EFDC DAM INPUT FILE - CELL CENTER AHMAPH\r\n" +
@@ -814,7 +813,7 @@ namespace EVRALIX.EFDC
             if (MapAVO == null || MapABO == null) return;
             try
             {
-                using (StreamWriter sw = new StreamWriter(fileName.ToLower()))
+                using (StreamWriter sw = new StreamWriter(fileName))
                 {
                     sw.WriteLine("{0}\r\nC  **CGD {1}",
                         "C  EFDC DAM INPUT FILE - CELL CENTER AVMAP\r\n" +
@@ -908,7 +907,7 @@ namespace EVRALIX.EFDC
         {
             try
             {
-                using (StreamWriter sw = new StreamWriter(fileName.ToLower()))
+                using (StreamWriter sw = new StreamWriter(fileName))
                 {
                     sw.WriteLine("{0}\r\nC **  CGD {1}", "C  EFDC DAM INPUT FILE - CELL CENTER MAP OF WETLANDS HDM AREA", EFDC_Data.Version);
                     sw.WriteLine("C **  Project Title: " + model.ProjectTitle);
@@ -1084,7 +1083,7 @@ namespace EVRALIX.EFDC
         {
             try
             {
-                using (StreamWriter sw = new StreamWriter(fileName.ToLower()))
+                using (StreamWriter sw = new StreamWriter(fileName))
                 {
                     if (format == Constants.InputFormat.EEMS85)
                     {

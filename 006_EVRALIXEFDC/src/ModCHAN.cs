@@ -208,9 +208,8 @@ namespace EVRALIX.EFDC
 
             try
             {
-                // The file name is written in lower case, which has no effect on a Windows file
-                // system.
-                using (StreamWriter sw = new StreamWriter(fileName.ToLower()))
+                // Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (StreamWriter sw = new StreamWriter(fileName))
                 {
                     //Write header comments
                     if (fileFormat == Constants.InputFormat.EEMS85)
