@@ -22,14 +22,19 @@ namespace Calib.Tests
         /// <summary>
         /// Mono posts a background worker's completion to the thread of the process's first window
         /// (an earlier test's, ended): while this runs, the worker's progress and completion come
-        /// back to the test's own thread, which runs them as the waits pump its messages.
+        /// back to the test's own thread, which runs them as the waits pump its messages (windows
+        /// made meanwhile don't put Mono's context back).
         /// </summary>
         sealed class WorkerReplies : SynchronizationContext, IDisposable
         {
             readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
             readonly SynchronizationContext before = Current;
 
-            public WorkerReplies() { SetSynchronizationContext(this); }
+            public WorkerReplies()
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SetSynchronizationContext(this);
+            }
 
             public override void Post(SendOrPostCallback d, object state) { posted.Enqueue(() => d(state)); }
 
@@ -43,7 +48,11 @@ namespace Calib.Tests
                 }
             }
 
-            public void Dispose() { SetSynchronizationContext(before); }
+            public void Dispose()
+            {
+                SetSynchronizationContext(before);
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+            }
         }
 
         /// <summary>A field of the form or of one of its base forms.</summary>
@@ -209,27 +218,35 @@ namespace Calib.Tests
             {
                 Model model = jobs.RunModel("mass-form");
                 string report = Path.Combine(model.AnalysisPath, "mass_Balance.dat");
+                double[] volumes = null;
                 string shown = Ui.OnSta(() =>
                 {
                     using (var main = new frmMain())
                     using (var form = new frmMassBalance(main, model))
                     {
                         form.Show(main);
-                        // The flow volume (the only quantity of a model with no constituents) over the run.
+                        // The flow volume (the only quantity of a model with no constituents) over
+                        // the run, with its time series displayed.
                         ComboBox by = Ui.Field<ComboBox>(form, "cbBy");
                         Assert.Equal(Parameters.WaterDepth, (Parameters)((ComboboxItem)by.SelectedItem).Value);
                         Ui.Field<TextBox>(form, "txtExtBegin").Text = "0";
                         Ui.Field<TextBox>(form, "txtExtEnd").Text = "1";
-                        Ui.Field<CheckBox>(form, "cbDisplayTimeSeries").Checked = false;
+                        Ui.Field<CheckBox>(form, "cbDisplayTimeSeries").Checked = true;
                         using (var replies = new WorkerReplies())
                         {
                             Ui.Click(form, "btCalculate");
-                            // The worker's completion writes the report and shows it in the main window.
+                            // The worker's completion writes the report and shows it and the plot in
+                            // the main window.
                             replies.Wait(() => main.MdiChildren.OfType<frmReport>().Any());
                         }
+                        frmPlotTS plot = main.MdiChildren.OfType<frmPlotTS>().Single();
+                        volumes = plot.EFDC_Chart.Series.Single(v => v.Title.StartsWith("Volume within domain")).Points.Select(p => (double)p.Y).ToArray();
                         return File.ReadAllText(report);
                     }
                 });
+                // The domain holds the same 0.18 million m3 at each of the run's 25 records.
+                Assert.Equal(25, volumes.Length);
+                Assert.All(volumes, v => Assert.Equal(0.18, v, 4));
                 Assert.Contains(CalibJobsTests.Row("MASS @BEGIN OF TIME WINDOW", "0.180 million m3"), shown);
                 Assert.Contains(CalibJobsTests.Row("CHANGE IN MASS IN WATER COLUMN", "0.000 million m3"), shown);
             }
