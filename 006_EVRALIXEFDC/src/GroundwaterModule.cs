@@ -538,7 +538,8 @@ namespace EVRALIX.EFDC
         {
             try
             {
-                using (StreamWriter writer = new StreamWriter(fileName.ToLower()))
+                // Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (StreamWriter writer = new StreamWriter(fileName))
                 {
                     //// insert header 
                     writer.WriteLine("# GWATER input file -  date: {0}-- version: {1}", "# classes", EFDC_Data.Version);

@@ -267,8 +267,8 @@ namespace EVRALIX.EFDC
             try
             {
                 int ID;
-                // The file name is written in lower case.
-                using (StreamWriter sw = new StreamWriter(filename.ToLower()))
+                // Created under the name the reader opens (lower-cased, it was another file on Linux).
+                using (StreamWriter sw = new StreamWriter(filename))
                 {
                     try
                     {

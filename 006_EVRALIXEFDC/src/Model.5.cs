@@ -176,7 +176,7 @@ namespace EVRALIX.EFDC
             if (ISGWIT == 1)
             {
                 diag.Text = msg + "Reading Groundwater File...";
-                this.GroundwaterModule.Read_GWATER(this, Path.Combine(folder, "gwater.inp"), diag);
+                this.GroundwaterModule.Read_GWATER(this, Path.Combine(folder, Constants.FILE_GWTR), diag); // the name its writer writes
                 MoveForward(diag, "Reading Ground Water Data...");
             }
 

@@ -293,8 +293,8 @@ namespace EVRALIX.EFDC.Fields
                 return;
             try
             {
-                // The file name is lower-cased before opening.
-                using (var sw = new StreamWriter(fileName.ToLower()))
+                // The file chosen (lower-cased, it was another file, or none, on Linux).
+                using (var sw = new StreamWriter(fileName))
                 {
                     foreach (var item in list)
                     {
