@@ -165,11 +165,12 @@ namespace EVRALIX.EE
                 DataGridViewCell c = row.Cells["colFile"];
                 if (c.Value != null)
                 {
-                    string s = c.Value.ToString().ToUpper();
-                    // The file check uppercases the path, which File.Exists accepts on Windows.
+                    string s = c.Value.ToString();
+                    // The path is checked as given (upper-cased it is found only where names
+                    // ignore case).
                     // "CELL_ID" is treated as a valid entry that is not a file, so it is never
                     // flagged.
-                    if (!string.IsNullOrEmpty(s) && s != "CELL_ID" && !File.Exists(s))
+                    if (!string.IsNullOrEmpty(s) && s.ToUpper() != "CELL_ID" && !File.Exists(s))
                     {
                         c.Style.BackColor = System.Drawing.Color.FromArgb(255, 224, 224);
                     }
@@ -907,8 +908,8 @@ namespace EVRALIX.EE
             DataGridViewCell fileCell = row.Cells["colFile"];
             if (fileCell.Value != null)
             {
-                string file = fileCell.Value.ToString().ToUpper();
-                if (!string.IsNullOrEmpty(file) && file != "CELL_ID" && !File.Exists(file))
+                string file = fileCell.Value.ToString();
+                if (!string.IsNullOrEmpty(file) && file.ToUpper() != "CELL_ID" && !File.Exists(file))
                 {
                     fileCell.Style.BackColor = System.Drawing.Color.FromArgb(255, 224, 224);
                 }
@@ -1083,8 +1084,8 @@ namespace EVRALIX.EE
                 bool isMissing = false;
                 if (fileCell.Value != null)
                 {
-                    string file = fileCell.Value.ToString().ToUpper();
-                    if (!string.IsNullOrEmpty(file) && file != "CELL_ID" && !File.Exists(file))
+                    string file = fileCell.Value.ToString();
+                    if (!string.IsNullOrEmpty(file) && file.ToUpper() != "CELL_ID" && !File.Exists(file))
                     {
                         fileCell.Style.BackColor = System.Drawing.Color.FromArgb(255, 224, 224);
                         isMissing = true;

@@ -7,12 +7,16 @@
 //   mcm.inp   each cell's I J DX DY depth bottom roughness;
 //   DZG.INP   (optional) each cell's bottom layer;
 //   SHOW.INP  (optional) the cell shown on the screen and the steps between two screen lines;
+//   SALT.INP, TEMP.INP  the initial salinity and temperature of each cell's layers, read when the
+//             transport switches (C7) have them on;
 //   restart\<file>  a restart file of an earlier run, for a continuation (ISRESTI 1, ICONTINUE 1).
 // It runs the model's time in its time steps: the water surface relaxes towards one level, each cell
 // exchanging volume with its neighbours in proportion to their surface difference (the volume is
 // kept), and the exchange gives the velocities through the cells' faces (the same in every layer). It writes the run log
-// (STDOUT.txt and the screen), the water depth and velocity results (EE_WS.OUT and EE_VEL.OUT, version
-// 8400 layouts, 24 records a reference period and the start) and, when restart output is asked for
+// (STDOUT.txt and the screen), the water depth, velocity and water-column results (EE_WS.OUT,
+// EE_VEL.OUT and EE_WC.OUT, version 8400 layouts, 24 records a reference period and the start; the
+// water column carries each cell's salinity and temperature as their initial values give them, no
+// bed shear) and, when restart output is asked for
 // (ISRESTO), restart\SST_<n>.rst, and ends with exit code 0 (1 when the input can't be read).
 using System;
 using System.Collections.Generic;
@@ -28,7 +32,7 @@ static class Solver
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     static StreamWriter log;
 
-    class Cell { public int I, J, KL = 1; public double DX, DY, H, B, U, V; public Cell N, S, E, W; }
+    class Cell { public int I, J, KL = 1; public double DX, DY, H, B, U, V; public double[][] C; public Cell N, S, E, W; }
 
     static int Main(string[] args)
     {
@@ -65,12 +69,19 @@ static class Solver
         double tcon = Get(c9, 0, 86400), tbegin = Get(c9, 1, 0), tref = Get(c9, 2, 86400);
         int kc = Math.Max(1, (int)Get(c9b, 0, 1));
         int isresti = (int)Get(c2, 0, 0), isresto = (int)Get(c2, 1, 0), icontinue = (int)Get(c2, 9, 0);
+        // The transport switches (C7 rows 1 and 2: salinity, temperature) and their initial values.
+        List<string> c7 = cards.ContainsKey("C7") ? cards["C7"] : new List<string>();
+        bool[] on = new[] { 1, 2 }.Select(r => r < c7.Count && Get(Numbers(new[] { c7[r] }), 0, 0) > 0).ToArray();
         Say("Run title: {0}", title);
 
         List<Cell> cells = ReadCells(folder, out int ic, out int jc);
         if (cells == null || cells.Count == 0) { Say("*** ERROR: no cells in the cell map and cell table"); return 1; }
         int cell3D = cells.Sum(c => kc - c.KL + 1);
         Say("Grid: IC {0}, JC {1}, {2} cells, {3} layers", ic, jc, cells.Count, kc);
+        string[] icFiles = { "SALT.INP", "TEMP.INP" };
+        foreach (Cell c in cells) c.C = new double[2][];
+        for (int n = 0; n < 2; n++)
+            if (on[n]) ReadInitial(Path.Combine(folder, icFiles[n]), n, cells, kc);
 
         double time = tbegin * tcon;   // seconds from the base date
         if (isresti == 1 && icontinue == 1 && cards.ContainsKey("C3") && cards["C3"].Count > 1)
@@ -91,14 +102,17 @@ static class Solver
 
         using (var ws = new BinaryWriter(File.Create(Path.Combine(folder, "EE_WS.OUT"))))
         using (var vel = new BinaryWriter(File.Create(Path.Combine(folder, "EE_VEL.OUT"))))
+        using (var wc = new BinaryWriter(File.Create(Path.Combine(folder, "EE_WC.OUT"))))
         {
             WriteHeaders(ws, vel, cells, ic, jc, kc, cell3D);
+            WriteHeaderWC(wc, cells, ic, jc, kc, cell3D, on);
             WriteRecord(ws, vel, cells, kc, 0, time, dt);
+            WriteRecordWC(wc, cells, kc, time, on);
             for (int n = 1; n <= steps; n++)
             {
                 Step(cells, share, dt);
                 time += dt;
-                if (n % perRecord == 0 || n == steps) WriteRecord(ws, vel, cells, kc, n, time, dt);
+                if (n % perRecord == 0 || n == steps) { WriteRecord(ws, vel, cells, kc, n, time, dt); WriteRecordWC(wc, cells, kc, time, on); }
                 if (n % nshowr == 0 || n * 10 / steps != (n - 1) * 10 / steps)
                     Say("N={0,8}  TIME={1,12:0.0000} days  {2}%  H({3},{4})={5:0.0000}", n, time / 86400.0, 100 * n / steps, shown.I, shown.J, shown.H);
                 if (isresto > 0 && n % (isresto * ntsptc) == 0 && n != steps) WriteRestart(folder, cells, n, time);
@@ -247,6 +261,48 @@ static class Solver
             foreach (Cell c in cells)
                 for (int k = c.KL; k <= kc; k++) vel.Write((float)part(c));
         ws.Flush(); vel.Flush();
+    }
+
+    // An initial-condition file as the program writes it: a line a cell, "LCT=.., I=.., J=.. !"
+    // then its values from the bottom layer up.
+    static void ReadInitial(string file, int n, List<Cell> cells, int kc)
+    {
+        if (!File.Exists(file)) { Say("*** WARNING: initial condition file {0} not found, 0 everywhere", file); }
+        var map = cells.ToDictionary(c => (long)c.I << 32 | (uint)c.J);
+        foreach (Cell c in cells) c.C[n] = new double[kc];
+        foreach (string line in File.Exists(file) ? File.ReadAllLines(file) : new string[0])
+        {
+            Match m = Regex.Match(line, @"\bI=\s*(\d+),\s*J=\s*(\d+)\s*!(.*)");
+            if (!m.Success || !map.TryGetValue((long)int.Parse(m.Groups[1].Value) << 32 | uint.Parse(m.Groups[2].Value), out Cell c)) continue;
+            double[] v = Numbers(new[] { m.Groups[3].Value });
+            for (int k = 0; k < kc && k < v.Length; k++) c.C[n][k] = v[k];
+        }
+    }
+
+    // The water-column results, version 8400 layout: a header of the grid and of what is
+    // transported, then a record a time: its time in days, the bed shear (the stand-in has no bed
+    // friction: 0), and for salinity and temperature when on each cell's layers from its bottom
+    // layer up.
+    static void WriteHeaderWC(BinaryWriter wc, List<Cell> cells, int ic, int jc, int kc, int cell3D, bool[] on)
+    {
+        int block = 8 + 4 * (cells.Count + on.Count(x => x) * cell3D);
+        foreach (int v in new[] { Version, 28 * 4, block, 0, cell3D, ic, jc, kc, 0, cells.Count }) wc.Write(v);
+        foreach (bool t in on.Concat(new bool[5])) wc.Write(t ? 1 : 0);
+        // Sediment classes (cohesive, sand), toxics, waves, bed stress, bed model, bed load: none.
+        for (int n = 0; n < 7; n++) wc.Write(0);
+        wc.Write(0f);   // bed heat exchange: none
+        for (int n = 0; n < 3; n++) wc.Write(0);   // evaporation, groundwater, ice: none
+    }
+
+    static void WriteRecordWC(BinaryWriter wc, List<Cell> cells, int kc, double time, bool[] on)
+    {
+        wc.Write(time / 86400.0);
+        foreach (Cell c in cells) wc.Write(0f);
+        for (int n = 0; n < 2; n++)
+            if (on[n])
+                foreach (Cell c in cells)
+                    for (int k = c.KL; k <= kc; k++) wc.Write((float)c.C[n][k - 1]);
+        wc.Flush();
     }
 
     static void WriteRestart(string folder, List<Cell> cells, int n, double time)

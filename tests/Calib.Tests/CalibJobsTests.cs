@@ -65,10 +65,10 @@ namespace Calib.Tests
         }
 
         /// <summary>The model above, run by the solver stand-in in its folder, then opened with its results.</summary>
-        internal Model RunModel(string name)
+        internal Model RunModel(string name, Action<Model> build = null)
         {
             string folder = Path.Combine(root, name);
-            NewModel().SaveASCII(Directory.CreateDirectory(folder).FullName, new IODiagnostic(), null, null);
+            NewModel(build).SaveASCII(Directory.CreateDirectory(folder).FullName, new IODiagnostic(), null, null);
 
             string solver = Path.Combine(Path.GetDirectoryName(typeof(CalibJobsTests).Assembly.Location), "efdc_solver.exe");
             var p = Process.Start(new ProcessStartInfo("mono", "\"" + solver + "\"")
