@@ -219,7 +219,7 @@ namespace EVRALIX.EE
     {
       // This control is enabled before the temperature check, so it changes even when the method
       // returns early.
-      this.g5oDngimMEA.Enabled = true;
+      this.checkBoxNoUpdate.Enabled = true;
       if (!this.m_model.IsTemperatureOn)
         return;
       frmInterpLayer frmInterpLayer = new frmInterpLayer(this.m_model.Grid, this.m_values);
@@ -228,7 +228,7 @@ namespace EVRALIX.EE
       DialogResult dialogResult = frmInterpLayer.ShowDialog((IWin32Window) this);
       if (dialogResult != DialogResult.OK)
         return;
-      this.g5oDngimMEA.Checked = true;
+      this.checkBoxNoUpdate.Checked = true;
       ((WCTransportModule<WaterColumnClass>) this.m_model.TempModule).IC[0] = frmInterpLayer.Results;
       ((WCTransportModule<WaterColumnClass>) this.m_model.TempModule).ICStats = null;
       // The layer values are averaged over the water column and only the first entry of the result
@@ -242,7 +242,7 @@ namespace EVRALIX.EE
       // option to 4. Any other option already chosen stays as it is.
       if (this.m_model.ISTOPT[2] == 0)
         this.m_model.ISTOPT[2] = 4;
-      this.tbInitialWaterTemperature_DoubleClick(this.m_model.TEMO);
+      this.CheckRestartTemperature(this.m_model.TEMO);
       TrackLogs.InsertCode(92001, "");
       TrackLogs.InsertCode(60001, "");
     }
@@ -270,7 +270,7 @@ namespace EVRALIX.EE
       // The edited values replace TBed[0] only on OK, then the bed temperature display is
       // refreshed.
       atmModule.TBed[0] = frmInterp2D.Results;
-      this.UpdateBedTemperature();
+      this.UpdateBedTemperatureAverage();
       TrackLogs.InsertCode(60003, "");
     }
 
@@ -424,7 +424,7 @@ namespace EVRALIX.EE
         return;
       // The array is replaced only on OK, and the thickness display is refreshed afterwards.
       atmModule.TBedThk = frmInterp2D.Results;
-      this.UpdateBedThickness();
+      this.UpdateBedThicknessAverage();
       TrackLogs.InsertCode(60004, "");
     }
 

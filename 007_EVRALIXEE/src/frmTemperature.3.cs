@@ -142,7 +142,7 @@ namespace EVRALIX.EE
                     TrackLogs.InsertCode(97001, "");
                     m_model.IceModule.IceThickness = frm.Results;
                     var avg = m_model.IceModule.IceThickness.Average();
-                    y6PDnimcRIc.Text = string.Format("{0:e3}", avg);
+                    textBoxInitialIceThickness.Text = string.Format("{0:e3}", avg);
                 }
             }
         }
@@ -366,7 +366,7 @@ namespace EVRALIX.EE
         {
             // Tag holds the help topic for tabs 0 to 3. Any other tab leaves the previous topic in
             // place.
-            switch (N5tD76nmmE4.SelectedIndex)
+            switch (tabControlTemperature.SelectedIndex)
             {
                 case 0:
                     this.Tag = "Temperature Settings";

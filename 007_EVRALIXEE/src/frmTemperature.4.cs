@@ -193,13 +193,13 @@ namespace EVRALIX.EE
 
         private void frmTemperature_Closing(object sender, CancelEventArgs e)
         {
-            XokDZpew5rw();
+            SetHelpTag();
             EVRALIX.CommonLib.ShowHelp(this);
         }
 
         private void frmTemperature_HelpRequested(object sender, HelpEventArgs e)
         {
-            XokDZpew5rw();
+            SetHelpTag();
             Control ctrl = (Control)sender;
 
             EVRALIX.CommonLib.ShowHelp(this);
@@ -263,7 +263,7 @@ namespace EVRALIX.EE
                 this.m_model.TempModule.ICStats = null;
                 float[] avg = this.m_model.TempModule.WCAverage(this.m_model.TempModule.IC[0], -1);
 
-                this.g5oDngimMEA.Checked = true;
+                this.checkBoxNoUpdate.Checked = true;
                 this.textBox5.Text = string.Format("{0}", avg[0]);
 
                 // TEMO stores the negative of the water-column average. An average of 12.5 gives
@@ -275,7 +275,7 @@ namespace EVRALIX.EE
                 {
                     this.m_model.ISTOPT[2] = 4;
                 }
-                HfbDZD3fDvZ(m_model.TEMO);
+                CheckRestartTemperature(m_model.TEMO);
                 Console.WriteLine("Set from Initial/Boundary Conditions");
                 TrackLogs.InsertCode(60002, "");
             }
@@ -461,7 +461,7 @@ namespace EVRALIX.EE
                         this.m_model.TempModule.ICStats = null;
                         float[] avg = this.m_model.TempModule.WCAverage(this.m_model.TempModule.IC[0], -1);
 
-                        this.g5oDngimMEA.Checked = true;
+                        this.checkBoxNoUpdate.Checked = true;
                         this.textBox5.Text = string.Format("{0}", avg[0]);
 
                         this.m_model.TEMO = -Math.Abs(avg[0]);
@@ -469,7 +469,7 @@ namespace EVRALIX.EE
                         {
                             this.m_model.ISTOPT[2] = 4;
                         }
-                        HfbDZD3fDvZ(m_model.TEMO);
+                        CheckRestartTemperature(m_model.TEMO);
                         Console.WriteLine("Set from Boundary Conditions");
                         outputFiles += "Interpolated Values\r\n";
                     }
@@ -517,8 +517,8 @@ namespace EVRALIX.EE
         {
             this.IsDataSeriesChangedOrIceEnabled = true;
 
-            O0lDnRFIhBj.Enabled = this.comboBoxIceType.SelectedIndex != 0;
-            XNUDnWw5e9i.Enabled = this.comboBoxIceType.SelectedIndex == 3 || this.comboBoxIceType.SelectedIndex == 4;
+            btnEditIceDS.Enabled = this.comboBoxIceType.SelectedIndex != 0;
+            btnMap.Enabled = this.comboBoxIceType.SelectedIndex == 3 || this.comboBoxIceType.SelectedIndex == 4;
         }
 
         private void btnSetAllIC_Click(object sender, EventArgs e)
@@ -538,9 +538,9 @@ namespace EVRALIX.EE
         {
             // This disposes the extra component only when disposing explicitly, not from a
             // finalizer.
-            if (disposing && qEvD7vUGkwD != null)
+            if (disposing && components != null)
             {
-                qEvD7vUGkwD.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
