@@ -319,7 +319,8 @@ namespace EVRALIX.EFDC
 				MHK.CheckQA();
 			}
 
-			string propFPath = Path.Combine(WorkPath, "PROPWASH.INP");
+			// The ship tracks file the save writes (with the ships and mesh files beside it).
+			string propFPath = Path.Combine(WorkPath, Constants.Default_Tracks_Filename);
 			if (System.IO.File.Exists(propFPath))
 			{
 				this.PropWash = new PropWashModel(this);

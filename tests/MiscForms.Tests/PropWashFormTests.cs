@@ -85,9 +85,11 @@ namespace MiscForms.Tests
             Assert.Equal(320, points[0].x);
             Assert.Equal(4f, points[0].s);
 
+            // Saved, and read back when the model is opened.
             Models.Save(model, root);
-            var read = new PropWashModel(model);
-            read.LoadFromFile(Path.Combine(root, Constants.Default_Tracks_Filename));
+            Model opened = Models.Open(root);
+            Assert.Equal(2, opened.ISPROPWASH);
+            PropWashModel read = opened.PropWash;
             Assert.Equal(2, read.Ships.Count);
             ShipInfo readShip = read.Ships.Single(s => s.mmsi == 366999001);
             Assert.Equal("Harbor Tug", readShip.name);
