@@ -12,19 +12,19 @@ public partial class frmPropWash : Form
 		{
 			// TryParse writes straight into the ship's mmsi field. Text that fails to parse
 			// therefore stores 0 and takes the error branch below, just as a typed zero does.
-			long.TryParse(raFdlCdTZb.Text, out m_ship.mmsi);
+			long.TryParse(txtMmsi.Text, out m_ship.mmsi);
 			if (m_ship.mmsi == 0L)
 			{
 				// Both tab controls are switched so that the MMSI box is visible before it takes
 				// focus. Otherwise Focus would act on a hidden control.
-				rsRykPw5Et.SetError(raFdlCdTZb, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582547634));
-				qrGIZCbvA5.SelectedTab = UTZIJV54Fb;
-				kLLIKw3gRw.SelectedTab = bhIIyV0Tee;
-				raFdlCdTZb.Focus();
+				errorProvider.SetError(txtMmsi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582547634));
+				tabShipDetails.SelectedTab = tabShipInfo;
+				tabMain.SelectedTab = tabShips;
+				txtMmsi.Focus();
 			}
 			else
 			{
-				rsRykPw5Et.SetError(raFdlCdTZb, "");
+				errorProvider.SetError(txtMmsi, "");
 			}
 		}
 	}
@@ -36,14 +36,14 @@ public partial class frmPropWash : Form
 		{
 			int matchCount = 0;
 			int count = m_ships.Count;
-			HRxICXfxaV.ClearSelected();
+			lbxVessels.ClearSelected();
 			for (int i = 0; i < count; i++)
 			{
 				// The match is an ordinal, case-sensitive substring test on each ship's display
 				// text. The index i must line up with the list box rows, so the list box must hold
 				// m_ships in the same order.
 				bool isMatch = m_ships[i].ToString().Contains(a);
-				HRxICXfxaV.SetSelected(i, isMatch);
+				lbxVessels.SetSelected(i, isMatch);
 				if (isMatch)
 				{
 					matchCount++;
@@ -53,7 +53,7 @@ public partial class frmPropWash : Form
 			// When more than one ship matches, the view switches to the tab at index 3.
 			if (matchCount > 1)
 			{
-				kLLIKw3gRw.SelectedIndex = 3;
+				tabMain.SelectedIndex = 3;
 			}
 		}
 	}
@@ -81,7 +81,7 @@ public partial class frmPropWash : Form
 		toolTip.SetToolTip(FjMIv7w3O8, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104588070));
 		toolTip.SetToolTip(s6IILH1a2j, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(993408909 ^ 993273189));
 		toolTip.SetToolTip(NsbIHbasKZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(272509495)) ^ -272382219));
-		toolTip.SetToolTip(raFdlCdTZb, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1024178455 - 1987982814) ^ -963669847));
+		toolTip.SetToolTip(txtMmsi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1024178455 - 1987982814) ^ -963669847));
 		toolTip.SetToolTip(UCmdUpmhPR, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1043097889));
 		toolTip.SetToolTip(d9EduJ5AGB, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1130842100 >> 6 ^ -17796810));
 		toolTip.SetToolTip(i9vdhG10AO, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130399105));
@@ -137,7 +137,7 @@ public partial class frmPropWash : Form
 			// A failed parse leaves offset at 0, so the times are unchanged and the labels are
 			// still refreshed.
 			float.TryParse(inputBoxResult.Text, out offset);
-			int trackNumber = (int)d81KLWvDWl.Value;
+			int trackNumber = (int)nudTrack.Value;
 			if (trackNumber > 0)
 			{
 				// Track numbers from the numeric control are 1-based, so a value of 3 selects
@@ -187,7 +187,7 @@ public partial class frmPropWash : Form
 		// overwrites this local with DateTime.MinValue, not with the model date. That value is
 		// then stored and used for every point below.
 		DateTime dateBase = m_model.Timing.DateBase;
-		DateTime.TryParse(bfyy0RI7nV.Text, out dateBase);
+		DateTime.TryParse(txtBaseDate.Text, out dateBase);
 		m_model.PropWash.BaseDate = dateBase;
 		foreach (EFDC.ShipInfo ship in m_model.PropWash.Ships)
 		{
@@ -257,22 +257,22 @@ public partial class frmPropWash : Form
 					switch (rj0y1PYDNg.SelectedIndex)
 					{
 					case 0:
-						remove = mbowjvvDoE(shipTrackPoint.s, threshold, selectedIndex);
+						remove = compareValues(shipTrackPoint.s, threshold, selectedIndex);
 						break;
 					case 1:
-						remove = mbowjvvDoE(shipTrackPoint.c, threshold, selectedIndex);
+						remove = compareValues(shipTrackPoint.c, threshold, selectedIndex);
 						break;
 					case 2:
-						remove = mbowjvvDoE(shipTrackPoint.h, threshold, selectedIndex);
+						remove = compareValues(shipTrackPoint.h, threshold, selectedIndex);
 						break;
 					case 3:
-						remove = mbowjvvDoE(shipTrackPoint.d, threshold, selectedIndex);
+						remove = compareValues(shipTrackPoint.d, threshold, selectedIndex);
 						break;
 					case 4:
-						remove = mbowjvvDoE(shipTrackPoint.o, threshold, selectedIndex);
+						remove = compareValues(shipTrackPoint.o, threshold, selectedIndex);
 						break;
 					case 5:
-						remove = mbowjvvDoE(shipTrackPoint.p, threshold, selectedIndex);
+						remove = compareValues(shipTrackPoint.p, threshold, selectedIndex);
 						break;
 					}
 					if (remove)
@@ -319,7 +319,7 @@ public partial class frmPropWash : Form
 		// Rebuilding runs only when ships were actually removed. OnRefresh below is always raised.
 		if (remainingShips != totalShips)
 		{
-			PVFwAyLLOg();
+			ShowVessels();
 		}
 		if (OnRefresh != null)
 		{
@@ -356,9 +356,9 @@ public partial class frmPropWash : Form
 
 	protected override void Dispose(bool disposing)
 	{
-		if (disposing && aIbIm9TWOp != null)
+		if (disposing && components != null)
 		{
-			aIbIm9TWOp.Dispose();
+			components.Dispose();
 		}
 		base.Dispose(disposing);
 	}

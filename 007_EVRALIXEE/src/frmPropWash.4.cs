@@ -2,8 +2,8 @@ using System;
 using System.Net.Http;
 using System.Windows.Forms;
 using EVRALIX.EFDC;
-using CMS;
-using EVRALIX.Metrics;
+// using CMS; (a namespace nothing declares; nothing here uses it)
+// using EVRALIX.Metrics; (a namespace nothing declares; nothing here uses it)
 using Newtonsoft.Json.Linq;
 
 namespace EVRALIX.EE
@@ -60,63 +60,63 @@ namespace EVRALIX.EE
                                     // repeat across the groups ("imo", "beam", "length") and are
                                     // applied in this order.
                                     string sheader = "shipname";
-                                    GetData(json, sheader, ref s.name, ref bFound);
+                                    ReadJsonString(json, sheader, ref s.name, ref bFound);
 
                                     sheader = "shiptype";
-                                    GetData(json, sheader, ref s.type, ref bFound);
+                                    ReadJsonString(json, sheader, ref s.type, ref bFound);
 
                                     sheader = "imo";
-                                    GetData(json, sheader, ref s.IMO, ref bFound);
+                                    ReadJsonString(json, sheader, ref s.IMO, ref bFound);
 
                                     sheader = "year";
-                                    GetData(json, sheader, ref s.year_built, ref bFound);
+                                    ReadJsonString(json, sheader, ref s.year_built, ref bFound);
 
                                     sheader = "beam";
                                     // Numeric fields are passed the range 0 to float.MaxValue, so
                                     // negative dimensions, drafts and tonnage fall outside it.
-                                    GetData(json, sheader, ref s.beam, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.beam, ref bFound, 0f, float.MaxValue);
 
                                     sheader = "length";
-                                    GetData(json, sheader, ref s.length, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.length, ref bFound, 0f, float.MaxValue);
 
                                     sheader = "tonnage";
-                                    GetData(json, sheader, ref s.gross_tonnage, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.gross_tonnage, ref bFound, 0f, float.MaxValue);
 
                                     sheader = "name";
-                                    GetData(json, sheader, ref s.name, ref bFound);
+                                    ReadJsonString(json, sheader, ref s.name, ref bFound);
 
                                     sheader = "type_name";
-                                    GetData(json, sheader, ref s.type, ref bFound);
+                                    ReadJsonString(json, sheader, ref s.type, ref bFound);
 
                                     sheader = "imo";
-                                    GetData(json, sheader, ref s.IMO, ref bFound);
+                                    ReadJsonString(json, sheader, ref s.IMO, ref bFound);
 
                                     sheader = "beam";
-                                    GetData(json, sheader, ref s.beam, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.beam, ref bFound, 0f, float.MaxValue);
 
                                     sheader = "length";
-                                    GetData(json, sheader, ref s.length, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.length, ref bFound, 0f, float.MaxValue);
 
                                     sheader = "max_draught";
-                                    GetData(json, sheader, ref s.max_draft, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.max_draft, ref bFound, 0f, float.MaxValue);
 
                                     sheader = "draught";
-                                    GetData(json, sheader, ref s.min_draft, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.min_draft, ref bFound, 0f, float.MaxValue);
 
                                     sheader = "callsign";
-                                    GetData(json, sheader, ref s.call_sign, ref bFound);
+                                    ReadJsonString(json, sheader, ref s.call_sign, ref bFound);
 
                                     sheader = "year_built";
-                                    GetData(json, sheader, ref s.year_built, ref bFound);
+                                    ReadJsonString(json, sheader, ref s.year_built, ref bFound);
 
                                     sheader = "beam";
-                                    GetData(json, sheader, ref s.beam, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.beam, ref bFound, 0f, float.MaxValue);
 
                                     sheader = "length";
-                                    GetData(json, sheader, ref s.length, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.length, ref bFound, 0f, float.MaxValue);
 
                                     sheader = "gross_tonnage";
-                                    GetData(json, sheader, ref s.gross_tonnage, ref bFound, 0f, float.MaxValue);
+                                    ReadJsonFloat(json, sheader, ref s.gross_tonnage, ref bFound, 0f, float.MaxValue);
 
 
                                     // bFound is set once before the loop, not for each ship.
@@ -140,7 +140,7 @@ namespace EVRALIX.EE
                 }
 
                 // Shows the details of the last ship selected once all requests have finished.
-                ShowShipInfo();
+                setShipParameters();
 
                 Cursor = Cursors.Default;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using EVRALIX.EFDC;
@@ -13,6 +14,20 @@ namespace EVRALIX.EE
     /// </summary>
     public partial class frmPropWash
     {
+        // Controls of the pieces frmPropWash.2/.3/.4 (their own names), placed in InitializeComponent.
+        private TabPage tabTracks, tabVessels;
+        private CheckBox ckbSplitByDistance, ckbSplitByTime, ckbOverwrite1, ckbInterpVessel1, ckbOverwrite2, ckbInterpVessel2;
+        private TextBox txbSplitDistance, txbSplitTime, Q8vytfowHO, txbComparValue, txbNewReplaceValue, txbNewValue, zkOygvjlF2, ScqKhN09di, gB4K2fheFH;
+        private Label eFDCTab, tracksTab, shipTracksTab, EAFdFpavRp, OebKmomE6w, lblFiltered, K2kKywAfB5;
+        private RadioButton rbtnHeadingSpeed1, rbtnHeadingSpeed2, rbtnInterpolate2, rbtnReplace, rbtnAll, rbtnSelected, rbtnNSelected, rbNewSelection;
+        private ComboBox rj0y1PYDNg, JRwyaKXVJv, cbbProperties, cbbComparator, cbbReplacedProperties, cbbVesselInfoProperties, cboAPI;
+        private GroupBox grpSelectionMode;
+        private ListBox lbxVessels;
+        // SetToolTips' targets and the control ToggleEditEnabled switches: controls of the form's
+        // designer, which is not in the code base; nothing calls SetToolTips and no control names
+        // ToggleEditEnabled, so they are declared only.
+        private Control F6GyxS2Tjc, d7PIXBNEN7, EcVI9Y2ls2, oUiIg3cDJy, BAKIkDRGRZ, FjMIv7w3O8, s6IILH1a2j, NsbIHbasKZ, UCmdUpmhPR, d9EduJ5AGB, i9vdhG10AO, wWKdkBiTX8, IWHdCoYnvo, qZ4dg19mWE, uxvde7FdOm, eTOdXtHff6, i3jd2f3ukn, jFrd6oQKRX, FpFdN2upBZ, Sgjyvjspwf, KL9dHBf9uO, jKJdJnCOoQ, YUAd92yQAy, X90dvsS3Hc, glRyLn3twp, IuIdrnKWfY, JrIdiOU10p, a73dWXDQC4, LTxdRM0FGr, fTddoUc2XA, REnd32PapL, dEuds7dn5e, yN7dqWXAGJ, tR4dE08j2n, fy1d0vydoO, K1SdLlw6A6, M40yJPt6sA, p2qyulgswJ;
+
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
@@ -136,6 +151,136 @@ namespace EVRALIX.EE
             txtNumProps = prop[5]; txtDistBetweenProps = prop[6]; txtPropOffset = prop[7]; txtNumBlades = prop[8]; txtDucted = prop[9];
             txtThrustCoeff = prop[10]; txtPropDiam = prop[11]; txtPropHubDiam = prop[12]; txtBladeAreaRatio = prop[13]; txtPitchRatio = prop[14];
 
+            // The pieces' pages: track processing and vessel selection.
+            tabTracks = new TabPage("Tracks");
+            tabVessels = new TabPage("Vessels");
+            tabMain.TabPages.AddRange(new[] { tabTracks, tabVessels });
+            var split = Group(tabTracks, "Split and Merge Tracks", 6, 6, 350, 150);
+            ckbSplitByDistance = Check(split, "ckbSplitByDistance", "Split by distance (m)", 0);
+            txbSplitDistance = Box(split, "txbSplitDistance", 0);
+            ckbSplitByTime = Check(split, "ckbSplitByTime", "Split by time gap (days)", 1);
+            txbSplitTime = Box(split, "txbSplitTime", 1);
+            var btnSplitTracks = Btn(split, "btnSplitTracks", "Split", 10, 2);
+            var btnMergeTracks = Btn(split, "btnMergeTracks", "Merge", 100, 2);
+            Caption(split, "Ships", 3);
+            eFDCTab = Unit(split, "0", 3);
+            Caption(split, "Tracks", 4);
+            tracksTab = Unit(split, "0", 4);
+            var process = Group(tabTracks, "Process All Vessels", 360, 6, 350, 150);
+            rbtnHeadingSpeed1 = Radio(process, "rbtnHeadingSpeed1", "Compute heading and speed", 0);
+            rbtnHeadingSpeed1.Checked = true;
+            Radio(process, "rbtnInterpolate1", "Interpolate", 1);
+            ckbOverwrite1 = Check(process, "ckbOverwrite1", "Overwrite", 2);
+            ckbInterpVessel1 = Check(process, "ckbInterpVessel1", "Interpolate vessel", 3);
+            var btnProcessAllVessels = Btn(process, "btnProcessAllVessels", "Process", 10, 4);
+            var filter = Group(tabTracks, "Filter Track Points", 6, 160, 350, 150);
+            rj0y1PYDNg = Combo(filter, "rj0y1PYDNg", 0);
+            rj0y1PYDNg.Items.AddRange(new object[] { "Speed", "Course", "Heading", "Draft", "o", "p" });
+            JRwyaKXVJv = Combo(filter, "JRwyaKXVJv", 1);
+            JRwyaKXVJv.Items.AddRange(new object[] { "=", "<", ">", "<=", ">=", "Missing" });
+            Q8vytfowHO = Box(filter, "Q8vytfowHO", 2);
+            var btnFilter = Btn(filter, "btnFilter", "Remove Points", 10, 3);
+            btnFilter.Width = 110;
+            Caption(filter, "Ships / tracks left", 4);
+            EAFdFpavRp = Unit(filter, "0", 4);
+            OebKmomE6w = Unit(filter, "0", 4);
+            OebKmomE6w.Left = 260;
+            var btnApplyBaseDate = Btn(tabTracks, "btnApplyBaseDate", "Apply Base Date", 360, 7);
+            btnApplyBaseDate.Width = 120;
+
+            var vessel = Group(tabTracks, "Current Vessel", 6, 314, 704, 120);
+            rbtnHeadingSpeed2 = Radio(vessel, "rbtnHeadingSpeed2", "Compute heading and speed", 0);
+            rbtnHeadingSpeed2.Checked = true;
+            rbtnInterpolate2 = Radio(vessel, "rbtnInterpolate2", "Interpolate", 1);
+            rbtnReplace = Radio(vessel, "rbtnReplace", "Replace", 2);
+            ckbOverwrite2 = Check(vessel, "ckbOverwrite2", "Overwrite", 3);
+            ckbInterpVessel2 = Check(vessel, "ckbInterpVessel2", "Interpolate vessel", 3);
+            ckbInterpVessel2.Left = 110;
+            cbbProperties = Combo(vessel, "cbbProperties", 0);
+            cbbComparator = Combo(vessel, "cbbComparator", 1);
+            cbbComparator.Items.AddRange(new object[] { "=", "<", ">", "<=", ">=", "Missing" });
+            txbComparValue = Box(vessel, "txbComparValue", 2);
+            cbbReplacedProperties = Combo(vessel, "cbbReplacedProperties", 3);
+            foreach (ComboBox c in new[] { cbbProperties, cbbReplacedProperties })
+                c.Items.AddRange(new object[] { "Speed", "Course", "Heading", "Draft", "o", "p" });
+            txbNewReplaceValue = Box(vessel, "txbNewReplaceValue", 3);
+            txbNewReplaceValue.Left = 350;
+            var btnProcessVessel = Btn(vessel, "btnProcessVessel", "Process", 460, 0);
+            shipTracksTab = Unit(vessel, "0", 1);
+            shipTracksTab.Left = 460;
+
+            lbxVessels = new ListBox { Name = "lbxVessels", SelectionMode = SelectionMode.MultiExtended, Location = new Point(6, 6), Size = new Size(220, 380) };
+            tabVessels.Controls.Add(lbxVessels);
+            lblFiltered = new Label { Name = "lblFiltered", Text = "0", AutoSize = true, Location = new Point(6, 392) };
+            tabVessels.Controls.Add(lblFiltered);
+            var select = Group(tabVessels, "Select Vessels", 232, 6, 478, 200);
+            rbtnAll = Radio(select, "rbtnAll", "All vessels", 0);
+            rbtnAll.Tag = 1;
+            rbtnAll.Checked = true;
+            rbtnSelected = Radio(select, "rbtnSelected", "Selected vessels", 1);
+            rbtnSelected.Tag = 2;
+            rbtnNSelected = Radio(select, "rbtnNSelected", "Vessels not selected", 2);
+            rbtnNSelected.Tag = 3;
+            grpSelectionMode = new GroupBox { Name = "grpSelectionMode", Text = "Selection", Location = new Point(10, Row(3)), Size = new Size(200, 70) };
+            select.Controls.Add(grpSelectionMode);
+            rbNewSelection = Radio(grpSelectionMode, "rbNewSelection", "New selection", 0);
+            rbNewSelection.Checked = true;
+            Radio(grpSelectionMode, "rbAddSelection", "Add to selection", 1);
+            cbbVesselInfoProperties = Combo(select, "cbbVesselInfoProperties", 0);
+            cbbVesselInfoProperties.Left = 250;
+            cbbVesselInfoProperties.Items.AddRange(new object[] { "MMSI", "Length", "Beam", "Hull depth", "Maximum draft", "Minimum draft",
+                "Gross tonnage", "Net tonnage", "Number of propellers", "Number of blades", "Propeller diameter", "Hub diameter",
+                "Distance between propellers", "Distance from stern", "Propeller offset", "AIS to stern", "Maximum rps", "Maximum power",
+                "Thrust coefficient", "Blade area ratio", "Pitch ratio", "Ducted", "Output frequency", "Active" });
+            var btnSelectVessels = Btn(select, "btnSelectVessels", "Select", 250, 2);
+            txbNewValue = Box(select, "txbNewValue", 3);
+            txbNewValue.Left = 250;
+            var btnSetVesselProperty = Btn(select, "btnSetVesselProperty", "Set", 360, 3);
+            var btnSortAscending = Btn(select, "btnSortAscending", "Sort A-Z", 250, 4);
+            var btnSortDescending = Btn(select, "btnSortDescending", "Sort Z-A", 340, 4);
+            var search = Group(tabVessels, "Search", 232, 210, 478, 90);
+            zkOygvjlF2 = Box(search, "zkOygvjlF2", 0);
+            zkOygvjlF2.Left = 10;
+            var btnSearch = Btn(search, "btnSearch", "Search", 120, 0);
+            K2kKywAfB5 = Unit(search, "0", 0);
+            K2kKywAfB5.Left = 210;
+            cboAPI = Combo(search, "cboAPI", 1);
+            cboAPI.Left = 10;
+
+            ScqKhN09di = new TextBox { Name = "ScqKhN09di", ReadOnly = true, Location = new Point(200, Row(16)), Width = 100 };
+            gB4K2fheFH = new TextBox { Name = "gB4K2fheFH", ReadOnly = true, Location = new Point(310, Row(16)), Width = 100 };
+            var btnShiftTimes = new Button { Name = "btnShiftTimes", Text = "Shift Times...", Location = new Point(10, Row(16)), Width = 110 };
+            tabShipInfo.Controls.AddRange(new Control[] { ScqKhN09di, gB4K2fheFH, btnShiftTimes });
+            var btnFixedCells = new Button { Name = "btnFixedCells", Text = "Fixed Cells...", Location = new Point(10, Row(15)), Width = 110 };
+            tabPropeller.Controls.Add(btnFixedCells);
+
+            btnSplitTracks.Click += btnSplitTracks_Click;
+            btnMergeTracks.Click += btnMergeTracks_Click;
+            btnProcessAllVessels.Click += btnProcessAllVessels_Click;
+            btnProcessVessel.Click += btnProcessVessel_Click;
+            btnFilter.Click += FilterTrackPoints;
+            btnApplyBaseDate.Click += ApplyBaseDate;
+            btnSelectVessels.Click += btnSelectVessels_Click;
+            btnSetVesselProperty.Click += btnSetVesselProperty_Click;
+            btnSortAscending.Click += btnSortAscending_Click;
+            btnSortDescending.Click += btnSortDescending_Click;
+            btnSearch.Click += SearchButton_Click;
+            zkOygvjlF2.KeyDown += SearchTextBox_KeyDown;
+            btnShiftTimes.Click += ShiftTrackTimes;
+            btnFixedCells.Click += FixedCellsButton_Click;
+            txtMmsi.Validated += ValidateMmsi;
+            JRwyaKXVJv.SelectedIndexChanged += ComparisonCombo_SelectedIndexChanged;
+            foreach (RadioButton r in new[] { rbtnHeadingSpeed2, rbtnInterpolate2, rbtnReplace }) r.CheckedChanged += rbtnVesselMethod_CheckedChanged;
+            foreach (RadioButton r in new[] { rbtnAll, rbtnSelected, rbtnNSelected }) r.CheckedChanged += rbtnSelectionScope_CheckedChanged;
+            HelpRequested += Form_HelpRequested;
+            HelpButtonClicked += Form_HelpButtonClicked;
+            // The vessel list shows the ships the ship list shows.
+            lstShips.DataSourceChanged += (s, e) =>
+            {
+                lbxVessels.DataSource = lstShips.DataSource == null ? null : new BindingSource(m_ships, null);
+                lbxVessels.ClearSelected();
+            };
+
             button1.Click += btnApply_Click;
             button3.Click += btnImportTracks_Click;
             lstShips.SelectedIndexChanged += (s, e) =>
@@ -188,6 +333,64 @@ namespace EVRALIX.EE
             var box = new TextBox { Name = name, Location = new Point(200, Row(row)), Width = 100 };
             parent.Controls.Add(box);
             return box;
+        }
+
+        static Label Unit(Control parent, string text, int row)
+        {
+            var label = new Label { Text = text, AutoSize = true, Location = new Point(310, Row(row) + 3) };
+            parent.Controls.Add(label);
+            return label;
+        }
+
+        static CheckBox Check(Control parent, string name, string text, int row)
+        {
+            var check = new CheckBox { Name = name, Text = text, AutoSize = true, Location = new Point(10, Row(row)) };
+            parent.Controls.Add(check);
+            return check;
+        }
+
+        static RadioButton Radio(Control parent, string name, string text, int row)
+        {
+            var radio = new RadioButton { Name = name, Text = text, AutoSize = true, Location = new Point(10, Row(row)) };
+            parent.Controls.Add(radio);
+            return radio;
+        }
+
+        static Button Btn(Control parent, string name, string text, int x, int row)
+        {
+            var button = new Button { Name = name, Text = text, Location = new Point(x, Row(row) - 2), Width = 80 };
+            parent.Controls.Add(button);
+            return button;
+        }
+
+        /// <summary>Shows the ships again (the vessel list follows the ship list), none selected.</summary>
+        private void ShowVessels()
+        {
+            refreshShipList();
+            lbxVessels.ClearSelected();
+            lblFiltered.Text = "0";
+        }
+
+        /// <summary>
+        /// The vessels of the list whose property chosen in the vessel property list (the order
+        /// btnSetVesselProperty_Click sets them in) compares with the comparison value.
+        /// </summary>
+        private List<ShipInfo> SelectVesselsByCondition(List<ShipInfo> ships)
+        {
+            float value;
+            float.TryParse(txbComparValue.Text, out value);
+            var selected = new List<ShipInfo>();
+            foreach (ShipInfo ship in ships)
+            {
+                float[] properties = { ship.mmsi, ship.length, ship.beam, ship.hull_depth, ship.max_draft, ship.min_draft,
+                    ship.gross_tonnage, ship.net_tonnage, ship.num_props, ship.num_blades, ship.prop_diam, ship.prop_hub_diam,
+                    ship.dist_between_props, ship.dist_from_stern, ship.prop_offset, ship.ais_to_stern, ship.max_rps, ship.max_power,
+                    ship.thrust_coeff, ship.blade_area_ratio, ship.pitch_ratio, ship.ducted, ship.freq_out, ship.active_flag };
+                int index = cbbVesselInfoProperties.SelectedIndex;
+                if (index >= 0 && index < properties.Length && compareValues(properties[index], value, cbbComparator.SelectedIndex))
+                    selected.Add(ship);
+            }
+            return selected;
         }
 
         static ComboBox Combo(Control parent, string name, int row)

@@ -11,7 +11,8 @@ namespace MiscForms.Tests
 {
     /// <summary>
     /// The prop wash job: the prop wash form turns the module on, imports ship tracks (AIS records)
-    /// through the ship-track dialog and edits a ship's details; the ships are saved with the model
+    /// through the ship-track dialog, edits a ship's details and sets a property of the vessels
+    /// chosen by a condition; the ships are saved with the model
     /// and read back.
     /// </summary>
     public class PropWashFormTests : IDisposable
@@ -21,6 +22,12 @@ namespace MiscForms.Tests
         public void Dispose()
         {
             if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        // A click on a button the form names but keeps no field for.
+        static void ClickNamed(Form form, string name)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Controls.Find(name, true).Single(), new object[] { EventArgs.Empty });
         }
 
         [Fact]
@@ -67,6 +74,15 @@ namespace MiscForms.Tests
                     var list = Ui.Field<ListBox>(form, "lstShips");
                     Assert.Equal(2, list.Items.Count);
                     list.SelectedIndex = list.Items.Cast<ShipInfo>().ToList().FindIndex(s => s.mmsi == 366999001);
+                    // The vessel page sets a property of every vessel matching a condition.
+                    Ui.Field<ComboBox>(form, "cbbVesselInfoProperties").SelectedIndex = 0; // MMSI
+                    Ui.Field<ComboBox>(form, "cbbComparator").SelectedIndex = 2; // >
+                    Models.Set(form, "txbComparValue", "0");
+                    ClickNamed(form, "btnSelectVessels");
+                    Assert.Equal("2", Ui.Field<Label>(form, "lblFiltered").Text);
+                    Ui.Field<ComboBox>(form, "cbbVesselInfoProperties").SelectedIndex = 10; // propeller diameter
+                    Models.Set(form, "txbNewValue", "3.5");
+                    ClickNamed(form, "btnSetVesselProperty");
                     Models.Set(form, "txtShipName", "Harbor Tug");
                     Models.Set(form, "txtPropDiam", "2.5");
                     Ui.Click(form, "button1");
@@ -96,6 +112,7 @@ namespace MiscForms.Tests
             Assert.Equal(2.5f, readShip.prop_diam);
             Assert.Equal(0.5, readShip.Tracks.Single().track[1].t, 6);
             Assert.Equal(450, readShip.Tracks.Single().track[1].y);
+            Assert.Equal(3.5f, read.Ships.Single(s => s.mmsi == 366999002).prop_diam);
         }
     }
 }
