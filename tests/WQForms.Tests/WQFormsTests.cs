@@ -34,7 +34,7 @@ namespace WQForms.Tests
             try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
         }
 
-        static void OnSta(Action action)
+        internal static void OnSta(Action action)
         {
             Exception error = null;
             var t = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
@@ -44,18 +44,18 @@ namespace WQForms.Tests
             if (error != null) throw new Exception(error.ToString());
         }
 
-        static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
-        static void Click(Form form, string button)
+        internal static void Click(Form form, string button)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Control>(form, button), new object[] { EventArgs.Empty });
         }
 
         /// <summary>A model of 3 x 3 water cells, two layers, temperature on, written by the program and opened again.</summary>
-        Model SavedModel(string name)
+        internal Model SavedModel(string name)
         {
             string folder = Path.Combine(root, name);
             Directory.CreateDirectory(folder);
@@ -92,12 +92,12 @@ namespace WQForms.Tests
             return Open(folder);
         }
 
-        static void Save(Model model, string folder)
+        internal static void Save(Model model, string folder)
         {
             model.SaveASCII(folder, new IODiagnostic(), null, null);
         }
 
-        static Model Open(string folder)
+        internal static Model Open(string folder)
         {
             var model = new Model();
             model.LoadFromFiles(new IODiagnostic { WorkPath = folder });

@@ -1,0 +1,137 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using Xunit;
+using static WQForms.Tests.WQFormsTests;
+
+namespace WQForms.Tests
+{
+    /// <summary>
+    /// The water-quality zone and zooplankton jobs: on a model written
+    /// by the program and opened again, each dialog is opened as the program opens it (its modal
+    /// dialogs answered by a timer), the model is saved and the files read back hold the edits.
+    /// </summary>
+    public class WQForms2Tests : IDisposable
+    {
+        readonly WQFormsTests models = new WQFormsTests();
+
+        public void Dispose() { models.Dispose(); }
+
+        /// <summary>The test model with water quality (and the modules <paramref name="on"/> turns on) saved and opened again.</summary>
+        Model WaterQualityModel(string name, Action<Model> on = null)
+        {
+            Model model = models.SavedModel(name);
+            model.IsWaterQualityOn = true;
+            on?.Invoke(model);
+            Save(model, model.WorkPath);
+            return Open(model.WorkPath);
+        }
+
+        /// <summary>
+        /// Shows the form and runs the steps; each other window that opens gets the steps
+        /// <paramref name="answer"/> gives it (run once, after the tick), or where it gives none (a
+        /// message box) is answered Yes.
+        /// </summary>
+        static void WithDialogs(Form form, Func<Form, Action> answer, Action steps)
+        {
+            var seen = new System.Collections.Generic.List<Form> { form };
+            using (var timer = new Timer { Interval = 150 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Except(seen).ToList())
+                    {
+                        Action reply = answer(open);
+                        if (reply == null) { open.DialogResult = DialogResult.Yes; continue; }
+                        seen.Add(open);
+                        open.BeginInvoke(reply);
+                    }
+                };
+                form.Show();
+                timer.Start();
+                steps();
+                timer.Stop();
+            }
+        }
+
+        [Fact]
+        public void ZonesEditedThroughTheWaterQualityDialogAreSaved()
+        {
+            Model model = WaterQualityModel("zones");
+            OnSta(() =>
+            {
+                using (var form = new frmWQ(null, null, model, MainMenuItems.Kinetics))
+                {
+                    WithDialogs(form, open =>
+                    {
+                        if (open is frmWQZones zones) return () =>
+                        {
+                            // two zones; the second zone's nitrate half-saturation rate
+                            var count = Field<TextBox>(zones, "tNWQZones");
+                            count.Text = "2";
+                            typeof(frmWQZones).GetMethod("tNWQZones_Leave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(zones, new object[] { count, EventArgs.Empty });
+                            Field<DataGridView>(zones, "dataGridView").Rows[1].Cells[4].Value = "1.5";
+                            Click(zones, "bOK");
+                        };
+                        if (open is frmWQZone zone) return () =>
+                        {
+                            // every cell and layer in zone 2 (Apply's message box answered by the timer)
+                            Field<NumericUpDown>(zone, "updown_ZoneID").Value = 2;
+                            Click(zone, "Btn_Apply");
+                            Click(zone, "Btn_OK");
+                        };
+                        return null;
+                    }, () =>
+                    {
+                        Application.DoEvents();
+                        Field<CheckBox>(form, "chkByReach").Checked = true;
+                        Click(form, "button12"); // Kinetic Zones
+                        Click(form, "button13"); // WQ Zones
+                        Button ok = Field<Button>(form, "btnOK");
+                        ok.Focus();
+                        Application.DoEvents();
+                        Click(form, "btnOK");
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                    });
+                }
+            });
+            Save(model, model.WorkPath);
+
+            Model read = Open(model.WorkPath);
+            Assert.Equal(1, read.WQModule.IWQZONES);
+            Assert.Equal(2, read.WQModule.NWQZ);
+            Assert.Equal(1.5f, read.WQModule.KineticZones[3, 1]);
+            foreach (Cell cell in read.Grid.Cells)
+                Assert.Equal(new[] { 2, 2 }, read.WQModule.WQZone[cell.ID - 1]);
+        }
+
+        [Fact]
+        public void ZooplanktonGroupsEditedInTheZooplanktonDialogAreSaved()
+        {
+            Model model = WaterQualityModel("zooplankton", m => m.IsZooplanktonOn = true);
+            OnSta(() =>
+            {
+                using (var form = new frmZooplankton(null, null, model, MainMenuItems.Zooplankton))
+                {
+                    form.Show();
+                    // two groups; the second one's name and nitrogen to carbon ratio
+                    var count = Field<TextBox>(form, "txtNumClasses");
+                    count.Text = "2";
+                    typeof(frmZooplankton).GetMethod("txtFSClasses_Leave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { count, EventArgs.Empty });
+                    DataGridView grid = Field<DataGridView>(form, "gridData");
+                    grid.Rows[0].Cells[2].Value = "Copepods";
+                    grid.Rows[1].Cells[2].Value = "0.25";
+                    Click(form, "btnOK");
+                }
+            });
+            Save(model, model.WorkPath);
+
+            Model read = Open(model.WorkPath);
+            Assert.Equal(2, read.ZoopModule.Classes.Count);
+            Assert.Equal("Copepods", read.ZoopModule.Classes[1].Name.Trim());
+            Assert.Equal(0.25f, read.ZoopModule.Classes[1].stoichiometry.nitrogen_to_carbon_ratio);
+        }
+    }
+}
