@@ -84,7 +84,18 @@ namespace EVRALIX.EE
         /// <summary>Edits the water-quality concentration series.</summary>
         public static WaterQualityDataSeries EditBoundaryClassWQDataSeries(Form parent, Model model, ref List<WaterQualityDataSeries> data, DataSeriesType type, int index, out bool changed, int cls = -1)
         {
-            return EditBoundaryClassDataSeries(parent, model, ref data, type, index, out changed, cls);
+            changed = false;
+            using (frmDataClass frm = new frmDataClass(parent, model, type, null, cls))
+            {
+                frm.BindData(data, index - 1);
+                if (!Show(parent, frm)) return null;
+                // The dialog edits concentration series copies: back to water quality series.
+                frm.CopyDataWQ(frm.m_data, ref data);
+                changed = frm.SeriesTotalOrNameChanged;
+                UpdateNCSER(model);
+                int active = frm.m_data.IndexOf(frm.m_active);
+                return active < 0 ? null : data[active];
+            }
         }
 
         /// <summary>Edits control (gate opening) series.</summary>

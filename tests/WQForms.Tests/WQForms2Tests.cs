@@ -9,7 +9,7 @@ using static WQForms.Tests.WQFormsTests;
 namespace WQForms.Tests
 {
     /// <summary>
-    /// The water-quality zone and zooplankton jobs: on a model written
+    /// The water-quality zone, point-source load and zooplankton jobs: on a model written
     /// by the program and opened again, each dialog is opened as the program opens it (its modal
     /// dialogs answered by a timer), the model is saved and the files read back hold the edits.
     /// </summary>
@@ -105,6 +105,51 @@ namespace WQForms.Tests
             Assert.Equal(1.5f, read.WQModule.KineticZones[3, 1]);
             foreach (Cell cell in read.Grid.Cells)
                 Assert.Equal(new[] { 2, 2 }, read.WQModule.WQZone[cell.ID - 1]);
+        }
+
+        [Fact]
+        public void PointSourceLoadsEditedThroughTheWaterQualityDialogReachTheModel()
+        {
+            Model model = WaterQualityModel("loads");
+            var load = new WaterQualityDataSeries(model.Grid.KC, model.WQModule.NWQV, 1, model.WQModule.IWQPSL) { Name = "Outfall" };
+            load.RowCnt = 3;
+            for (int r = 0; r < 3; r++)
+            {
+                load.Times[r] = r * 0.5;
+                for (int k = 0; k < model.Grid.KC; k++)
+                    for (int c = 0; c < model.WQModule.NWQV; c++) load.Values[c, r, k] = 1;
+            }
+            model.WQModule.CWQSR.Add(load);
+            OnSta(() =>
+            {
+                using (var form = new frmWQ(null, null, model, MainMenuItems.Kinetics))
+                {
+                    WithDialogs(form, open =>
+                    {
+                        if (!(open is frmDataClass loads)) return null;
+                        return () =>
+                        {
+                            // the second record's load of the first constituent, bottom layer
+                            Field<DataGridView>(loads, "grdValues").Rows[1].Cells[1].Value = 4.5;
+                            Click(loads, "btnOK");
+                        };
+                    }, () =>
+                    {
+                        Application.DoEvents();
+                        Click(form, "btnAddSpecialCondition");
+                        Button ok = Field<Button>(form, "btnOK");
+                        ok.Focus();
+                        Application.DoEvents();
+                        Click(form, "btnOK");
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                    });
+                }
+            });
+            // The loads reach the model's series list (the save writes the series files only for
+            // flow boundaries with point sources, which this model has none of).
+            WaterQualityDataSeries edited = model.WQModule.CWQSR.Single();
+            Assert.Equal("Outfall", edited.Name.Trim());
+            Assert.Equal(new float[] { 1, 4.5f, 1 }, Enumerable.Range(0, 3).Select(r => edited.Values[0, r, 0]));
         }
 
         [Fact]
