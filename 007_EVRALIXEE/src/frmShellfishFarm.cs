@@ -186,32 +186,32 @@ namespace EVRALIX.EE
                     tempData[j].dry_meat_caloric = Utilities.ParseFlt(dgvClassSpecies.Rows[4].Cells[i].Value.ToString(), tempData[j].dry_meat_caloric);
                     tempData[j].length_weight_factor = Utilities.ParseFlt(dgvClassSpecies.Rows[5].Cells[i].Value.ToString(), tempData[j].length_weight_factor);
                     tempData[j].length_weight_exponent = Utilities.ParseFlt(dgvClassSpecies.Rows[6].Cells[i].Value.ToString(), tempData[j].length_weight_exponent);
-                    tempData[j].filtration.max_filtration_opt = Convert.ToInt32(dgvClassSpecies.Rows[7].Cells[i].Value.ToString(), tempData[j].filtration.max_filtration_opt);
+                    tempData[j].filtration.max_filtration_opt = Utilities.ParseInt(dgvClassSpecies.Rows[7].Cells[i].Value.ToString(), tempData[j].filtration.max_filtration_opt);
                     tempData[j].filtration.max_filtration_rate = Utilities.ParseFlt(dgvClassSpecies.Rows[8].Cells[i].Value.ToString(), tempData[j].filtration.max_filtration_rate);
-                    tempData[j].filtration.temperature_opt = Convert.ToInt32(dgvClassSpecies.Rows[9].Cells[i].Value.ToString(), tempData[j].filtration.temperature_opt);
+                    tempData[j].filtration.temperature_opt = Utilities.ParseInt(dgvClassSpecies.Rows[9].Cells[i].Value.ToString(), tempData[j].filtration.temperature_opt);
                     tempData[j].filtration.temperature_optimal = Utilities.ParseFlt(dgvClassSpecies.Rows[10].Cells[i].Value.ToString(), tempData[j].filtration.temperature_optimal);
                     tempData[j].filtration.temperature_effect = Utilities.ParseFlt(dgvClassSpecies.Rows[11].Cells[i].Value.ToString(), tempData[j].filtration.temperature_effect);
-                    tempData[j].filtration.salinity_opt = Convert.ToInt32(dgvClassSpecies.Rows[12].Cells[i].Value.ToString(), tempData[j].filtration.salinity_opt);
+                    tempData[j].filtration.salinity_opt = Utilities.ParseInt(dgvClassSpecies.Rows[12].Cells[i].Value.ToString(), tempData[j].filtration.salinity_opt);
                     tempData[j].filtration.halved_rate_salinity = Utilities.ParseFlt(dgvClassSpecies.Rows[13].Cells[i].Value.ToString(), tempData[j].filtration.halved_rate_salinity);
-                    tempData[j].filtration.sediment_opt = Convert.ToInt32(dgvClassSpecies.Rows[14].Cells[i].Value.ToString(), tempData[j].filtration.sediment_opt);
-                    tempData[j].filtration.dissolved_oxygen_opt = Convert.ToInt32(dgvClassSpecies.Rows[15].Cells[i].Value.ToString(), tempData[j].filtration.dissolved_oxygen_opt);
+                    tempData[j].filtration.sediment_opt = Utilities.ParseInt(dgvClassSpecies.Rows[14].Cells[i].Value.ToString(), tempData[j].filtration.sediment_opt);
+                    tempData[j].filtration.dissolved_oxygen_opt = Utilities.ParseInt(dgvClassSpecies.Rows[15].Cells[i].Value.ToString(), tempData[j].filtration.dissolved_oxygen_opt);
                     tempData[j].filtration.one_half_rate_DO = Utilities.ParseFlt(dgvClassSpecies.Rows[16].Cells[i].ToString(), tempData[j].filtration.one_half_rate_DO);
                     tempData[j].filtration.one_fourth_rate_DO = Utilities.ParseFlt(dgvClassSpecies.Rows[17].Cells[i].Value.ToString(), tempData[j].filtration.one_fourth_rate_DO);
                     tempData[j].growth.assimilation_of_POC = Utilities.ParseFlt(dgvClassSpecies.Rows[18].Cells[i].Value.ToString(), tempData[j].growth.assimilation_of_POC);
                     tempData[j].growth.assimilation_efficiency = Utilities.ParseFlt(dgvClassSpecies.Rows[19].Cells[i].ToString(), tempData[j].growth.assimilation_efficiency);
                     tempData[j].growth.growth_efficiency = Utilities.ParseFlt(dgvClassSpecies.Rows[20].Cells[i].ToString(), tempData[j].growth.growth_efficiency);
-                    tempData[j].respiration.respiration_opt = Convert.ToInt32(dgvClassSpecies.Rows[21].Cells[i].ToString(), tempData[j].respiration.respiration_opt);
+                    tempData[j].respiration.respiration_opt = Utilities.ParseInt(dgvClassSpecies.Rows[21].Cells[i].ToString(), tempData[j].respiration.respiration_opt);
                     tempData[j].respiration.basal_metabolic_rate = Utilities.ParseFlt(dgvClassSpecies.Rows[22].Cells[i].ToString(), tempData[j].respiration.basal_metabolic_rate);
-                    tempData[j].respiration.temperature_opt = Convert.ToInt32(dgvClassSpecies.Rows[23].Cells[i].ToString(), tempData[j].respiration.temperature_opt);
+                    tempData[j].respiration.temperature_opt = Utilities.ParseInt(dgvClassSpecies.Rows[23].Cells[i].ToString(), tempData[j].respiration.temperature_opt);
                     tempData[j].respiration.ref_temperature = Utilities.ParseFlt(dgvClassSpecies.Rows[24].Cells[i].ToString(), tempData[j].respiration.ref_temperature);
                     tempData[j].respiration.temperature_coeff = Utilities.ParseFlt(dgvClassSpecies.Rows[25].Cells[i].ToString(), tempData[j].respiration.temperature_coeff);
-                    tempData[j].respiration.salinity_opt = Convert.ToInt32(dgvClassSpecies.Rows[26].Cells[i].ToString(), tempData[j].respiration.salinity_opt);
+                    tempData[j].respiration.salinity_opt = Utilities.ParseInt(dgvClassSpecies.Rows[26].Cells[i].ToString(), tempData[j].respiration.salinity_opt);
                     tempData[j].respiration.energy_consumption = Utilities.ParseFlt(dgvClassSpecies.Rows[27].Cells[i].ToString(), tempData[j].respiration.energy_consumption);
                     tempData[j].mortality.specific_rate = Utilities.ParseFlt(dgvClassSpecies.Rows[28].Cells[i].ToString(), tempData[j].mortality.specific_rate);
-                    tempData[j].mortality.temperature_dependent_flag = Convert.ToInt32(dgvClassSpecies.Rows[29].Cells[i].ToString(), tempData[j].mortality.temperature_dependent_flag);
+                    tempData[j].mortality.temperature_dependent_flag = Utilities.ParseInt(dgvClassSpecies.Rows[29].Cells[i].ToString(), tempData[j].mortality.temperature_dependent_flag);
                     tempData[j].mortality.ref_temperature = Utilities.ParseFlt(dgvClassSpecies.Rows[30].Cells[i].ToString(), tempData[j].mortality.ref_temperature);
                     tempData[j].mortality.temperature_coeff = Utilities.ParseFlt(dgvClassSpecies.Rows[31].Cells[i].ToString(), tempData[j].mortality.temperature_coeff);
-                    tempData[j].spawning.spawning_flag = Convert.ToInt32(dgvClassSpecies.Rows[32].Cells[i].ToString(), tempData[j].spawning.spawning_flag);
+                    tempData[j].spawning.spawning_flag = Utilities.ParseInt(dgvClassSpecies.Rows[32].Cells[i].ToString(), tempData[j].spawning.spawning_flag);
                     tempData[j].spawning.min_temperature = Utilities.ParseFlt(dgvClassSpecies.Rows[33].Cells[i].ToString(), tempData[j].spawning.min_temperature);
                     tempData[j].spawning.min_dry_weight = Utilities.ParseFlt(dgvClassSpecies.Rows[34].Cells[i].ToString(), tempData[j].spawning.min_dry_weight);
                     tempData[j].spawning.min_cumulative_reproductive_biomass = Utilities.ParseFlt(dgvClassSpecies.Rows[35].Cells[i].ToString(), tempData[j].spawning.min_cumulative_reproductive_biomass);
@@ -545,7 +545,10 @@ namespace EVRALIX.EE
                     }
                 }
 
+                // Sized once its columns are in (Mono sizes each bound column against cells its rows do not have yet).
+                dgvZone.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                 dgvZone.DataSource = gridTable;
+                dgvZone.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
                 // Only the three fixed columns and one column per class get the fixed width.
                 for (int i = 0; i < SHFWQ.NSF + 3; i++)
                     dgvZone.Columns[i].Width = 80;
@@ -608,7 +611,10 @@ namespace EVRALIX.EE
             // The old columns are cleared so that a changed class count does not leave stale
             // generated columns behind.
             dgvCellIC.Columns.Clear();
+            // Sized once its columns are in (Mono sizes each bound column against cells its rows do not have yet).
+            dgvCellIC.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             dgvCellIC.DataSource = new System.Windows.Forms.BindingSource(gridTable, null);
+            dgvCellIC.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dgvCellIC.Columns[0].Width = 50;
             dgvCellIC.Columns[1].Width = 50;
             dgvCellIC.Columns[2].Width = 50;
@@ -654,7 +660,10 @@ namespace EVRALIX.EE
                 }
             }
 
+            // Sized once its columns are in (Mono sizes each bound column against cells its rows do not have yet).
+            dgvAQHR.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             dgvAQHR.DataSource = gridTable;
+            dgvAQHR.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dgvAQHR.Columns[0].Width = 100;
         }
 
@@ -680,6 +689,8 @@ namespace EVRALIX.EE
                 }
             }
             dgvCell.Columns.Clear();
+            // Sized once its columns are in (Mono sizes each bound column against cells its rows do not have yet).
+            dgvCell.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             dgvCell.DataSource = new System.Windows.Forms.BindingSource(tbl, null);
             dgvCell.Columns[0].Width = 50;
             dgvCell.Columns[1].Width = 50;
@@ -692,6 +703,7 @@ namespace EVRALIX.EE
             buttonColumn.Text = "Set Nodes";
             buttonColumn.UseColumnTextForButtonValue = true;
             dgvCell.Columns.Add(buttonColumn);
+            dgvCell.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             // The address columns are read-only because they are shown from the shellfish cells,
             // not edited here.
             col_l.ReadOnly = true;

@@ -9,9 +9,10 @@ using static WQForms.Tests.WQFormsTests;
 namespace WQForms.Tests
 {
     /// <summary>
-    /// The water-quality zone, point-source load and zooplankton jobs: on a model written
+    /// The water-quality zone, point-source load, shellfish and zooplankton jobs: on a model written
     /// by the program and opened again, each dialog is opened as the program opens it (its modal
-    /// dialogs answered by a timer), the model is saved and the files read back hold the edits.
+    /// dialogs answered by a timer), the model is saved and the files read back hold the edits
+    /// (the load and shellfish jobs check the model the dialogs hand their edits to).
     /// </summary>
     public class WQForms2Tests : IDisposable
     {
@@ -150,6 +151,44 @@ namespace WQForms.Tests
             WaterQualityDataSeries edited = model.WQModule.CWQSR.Single();
             Assert.Equal("Outfall", edited.Name.Trim());
             Assert.Equal(new float[] { 1, 4.5f, 1 }, Enumerable.Range(0, 3).Select(r => edited.Values[0, r, 0]));
+        }
+
+        [Fact]
+        public void ShellfishSpeciesEditedThroughTheFarmDialogReachTheModel()
+        {
+            Model model = WaterQualityModel("shellfish", m => m.IsShellfishFarmOn = true);
+            OnSta(() =>
+            {
+                using (var form = new frmShellfishFarm(null, null, model, MainMenuItems.ShellfishFarmSpecices))
+                {
+                    WithDialogs(form, open =>
+                    {
+                        if (!(open is frmShellfish species)) return null;
+                        return () =>
+                        {
+                            Field<TextBox>(species, "txtName").Text = "Oyster";
+                            Field<TextBox>(species, "txtMaxFilRate").Text = "0.35";
+                            Click(species, "cmdOK");
+                            // a new species' excretion fractions sum past 1: the question to
+                            // adjust them is answered Yes, and the dialog stays open for OK again
+                            if (species.DialogResult != DialogResult.OK) Click(species, "cmdOK");
+                        };
+                    }, () =>
+                    {
+                        // one species (the count's question answered Yes), edited in its own dialog
+                        var count = Field<TextBox>(form, "tbNumClasses");
+                        count.Text = "1";
+                        typeof(frmShellfishFarm).GetMethod("tbNumClasses_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { count, new KeyEventArgs(Keys.Return) });
+                        Click(form, "btnEditIndivid");
+                        Click(form, "btnModelSettingOK");
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                    });
+                }
+            });
+            // The species reach the model's shellfish module.
+            ShellfishClass edited = model.SFLModule.Classes.Single();
+            Assert.Equal("Oyster", edited.Name.Trim());
+            Assert.Equal(0.35f, edited.filtration.max_filtration_rate);
         }
 
         [Fact]
