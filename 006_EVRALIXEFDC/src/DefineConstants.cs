@@ -618,9 +618,9 @@ namespace EVRALIX.EFDC
                 }
             }
 
-            /// <summary>The shellfish species and farm files.</summary>
-            public string SHL => "SHELLFISH.JSON";
-            public string SFL => "SHELLFISH_FARM.JSON";
+            /// <summary>The shellfish species and farm files, in lower case as their writers write them.</summary>
+            public string SHL => "shellfish.json";
+            public string SFL => "shellfish_farm.json";
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace WQForms.Tests
     /// The water-quality zone, point-source load, shellfish and zooplankton jobs: on a model written
     /// by the program and opened again, each dialog is opened as the program opens it (its modal
     /// dialogs answered by a timer), the model is saved and the files read back hold the edits
-    /// (the load and shellfish jobs check the model the dialogs hand their edits to).
+    /// (the load job checks the model the dialogs hand its edits to).
     /// </summary>
     public class WQForms2Tests : IDisposable
     {
@@ -154,7 +154,7 @@ namespace WQForms.Tests
         }
 
         [Fact]
-        public void ShellfishSpeciesEditedThroughTheFarmDialogReachTheModel()
+        public void ShellfishSpeciesEditedThroughTheFarmDialogAreSaved()
         {
             Model model = WaterQualityModel("shellfish", m => m.IsShellfishFarmOn = true);
             OnSta(() =>
@@ -189,6 +189,11 @@ namespace WQForms.Tests
             ShellfishClass edited = model.SFLModule.Classes.Single();
             Assert.Equal("Oyster", edited.Name.Trim());
             Assert.Equal(0.35f, edited.filtration.max_filtration_rate);
+            // and are saved with the model and read back when it is opened again.
+            Save(model, model.WorkPath);
+            ShellfishClass read = Open(model.WorkPath).SFLModule.Classes.Single();
+            Assert.Equal("Oyster", read.Name.Trim());
+            Assert.Equal(0.35f, read.filtration.max_filtration_rate);
         }
 
         [Fact]
