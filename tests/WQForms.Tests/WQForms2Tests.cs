@@ -180,6 +180,8 @@ namespace WQForms.Tests
                         count.Text = "1";
                         typeof(frmShellfishFarm).GetMethod("tbNumClasses_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { count, new KeyEventArgs(Keys.Return) });
                         Click(form, "btnEditIndivid");
+                        // and its basal metabolic rate in the farm's species grid (row 22)
+                        Field<DataGridView>(form, "dgvClassSpecies").Rows[22].Cells[1].Value = "0.07";
                         Click(form, "btnModelSettingOK");
                         Assert.Equal(DialogResult.OK, form.DialogResult);
                     });
@@ -189,11 +191,13 @@ namespace WQForms.Tests
             ShellfishClass edited = model.SFLModule.Classes.Single();
             Assert.Equal("Oyster", edited.Name.Trim());
             Assert.Equal(0.35f, edited.filtration.max_filtration_rate);
+            Assert.Equal(0.07f, edited.respiration.basal_metabolic_rate);
             // and are saved with the model and read back when it is opened again.
             Save(model, model.WorkPath);
             ShellfishClass read = Open(model.WorkPath).SFLModule.Classes.Single();
             Assert.Equal("Oyster", read.Name.Trim());
             Assert.Equal(0.35f, read.filtration.max_filtration_rate);
+            Assert.Equal(0.07f, read.respiration.basal_metabolic_rate);
         }
 
         [Fact]
