@@ -638,7 +638,7 @@ namespace EVRALIX
             m_showline = tseries.ShowLine;
             m_line = new Pen(tseries.LineStyle.Color, tseries.LineStyle.Width);
             m_line.DashStyle = tseries.LineStyle.DashStyle;
-            m_line.Brush = tseries.LineStyle.Brush;
+            // The pen made from the colour has its solid brush already (under Mono, setting Brush from another pen left this pen with a temporary brush, freed when collected).
 
             m_symbol = new SymbolObject(SymbolStyle.Circle, Color.Yellow);
             m_symbol.Style = tseries.Symbol.Style;

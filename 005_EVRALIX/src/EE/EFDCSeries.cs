@@ -210,7 +210,7 @@ namespace EVRALIX.EE
                 // A new Pen is built so the two series do not share one Pen.
                 m_line = new Pen(tseries.LineStyle.Color, tseries.LineStyle.Width);
                 m_line.DashStyle = tseries.LineStyle.DashStyle;
-                m_line.Brush = tseries.LineStyle.Brush;
+                // The pen made from the colour has its solid brush already (under Mono, setting Brush from another pen left this pen with a temporary brush, freed when collected).
 
                 // The placeholder symbol is replaced field by field on the next lines.
                 m_symbol = new SymbolObject(SymbolStyle.Diamond, Color.Yellow);
