@@ -106,6 +106,23 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void SeriesCopiedFromAnotherKeepTheirLineAfterACollection()
+        {
+            EFDCChart chart = Chart();
+            chart.Series[0].LineStyle = new Pen(Color.Blue, 3);
+            var copies = new List<EFDCSeries>();
+            for (int i = 0; i < 50; i++)
+            {
+                var copy = new EFDCSeries(chart);
+                copy.Set_Properties(chart.Series[0]);
+                copies.Add(copy);
+            }
+            GC.Collect(); GC.WaitForPendingFinalizers(); GC.Collect(); GC.WaitForPendingFinalizers();
+            foreach (EFDCSeries copy in copies)
+                Assert.Equal(Color.Blue.ToArgb(), copy.LineStyle.Color.ToArgb());
+        }
+
+        [Fact]
         public void SavesTheChartSettingsAndLoadsThemIntoANewChart()
         {
             EFDCChart chart = Chart();
