@@ -121,6 +121,7 @@ namespace EVRALIX.EE
             VSProfiles = new List<ChartProfile>();
 
             InitializeComponent();
+            diag = new IODiagnostic(statusStrip, statusLabel, statusBar.ProgressBar, "");
 
             //
             // read setting

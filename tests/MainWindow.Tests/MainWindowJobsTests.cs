@@ -50,16 +50,17 @@ namespace MainWindow.Tests
             Assert.Equal(0, code);
         }
 
-        // Behind the licence check: the model named on the command line opens; File > Open refuses a
-        // folder without the master file and opens a model folder, which the window and the recent
-        // models show; the window position and the settings file are saved and read back; Close
-        // model.
+        // Behind the licence check: the model named on the command line opens, and Save As opens its
+        // dialog; File > Open refuses a folder without the master file and opens a model folder,
+        // which the window and the recent models show; the window position and the settings file
+        // are saved and read back; Close model.
         [Fact]
         public void MainWindowOpensSavesAndClosesModels()
         {
             int code;
             string output = Run("window", out code);
             Assert.Contains("command line: a", output);
+            Assert.Contains("save as: " + Path.Combine(dir, "a"), output);
             Assert.Contains("menus: File Model View Plan View Output Tools Window Help", output);
             Assert.Contains("open enabled for a folder without the master file: False", output);
             Assert.Contains("open enabled for a model folder: True", output);
