@@ -174,9 +174,12 @@ namespace EVRALIX.EE
 
             int fh = lblActiveModel.Font.Height + 6;
             // The two-row toolbar container is at least 28 px per row; a larger font makes it
-            // grow, for example a 25 px font gives 31 px rows, 62 px in all.
+            // grow, for example a 25 px font gives 31 px rows, 62 px in all. The top panel is held to
+            // the first row: strips that do not fit its width would stack more rows there and leave
+            // the second row, the content panel, no height.
             fh = fh < 28 ? 28 : fh;
             toolStripContainerMain.Size = new Size(toolStripContainerMain.ContentPanel.Width, 2*fh);
+            toolStripContainerMain.TopToolStripPanel.MaximumSize = new Size(0, fh);
 
             m_machineInfo = GetMachineInfo();
             UpdateToolLayout(true);

@@ -50,8 +50,8 @@ namespace MainWindow.Tests
             Assert.Equal(0, code);
         }
 
-        // Behind the licence check: the model named on the command line opens, and Save As opens its
-        // dialog; File > Open refuses a folder without the master file and opens a model folder,
+        // Behind the licence check: the model named on the command line opens with both toolbar rows
+        // shown, and Save As opens its dialog; File > Open refuses a folder without the master file and opens a model folder,
         // which the window and the recent models show; the window position and the settings file
         // are saved and read back; Close model.
         [Fact]
@@ -60,6 +60,7 @@ namespace MainWindow.Tests
             int code;
             string output = Run("window", out code);
             Assert.Contains("command line: a", output);
+            Assert.Contains("toolbar rows: 28, 28", output);
             Assert.Contains("save as: " + Path.Combine(dir, "a"), output);
             Assert.Contains("menus: File Model View Plan View Output Tools Window Help", output);
             Assert.Contains("open enabled for a folder without the master file: False", output);
