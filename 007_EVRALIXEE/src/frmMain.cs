@@ -326,6 +326,7 @@ namespace EVRALIX.EE
             // Set Title
             //
             SetTitleText();
+            backgroundWorkerTelemetry.RunWorkerAsync();
 
             //
             // Read setting from setting file
@@ -826,6 +827,7 @@ namespace EVRALIX.EE
         {
             TrackLogs.UpdateSession(true);
             EE_Settings.WriteTofile_StreamWriter();
+            CloseAnalytics();
         }
 
         /// <summary>

@@ -20,6 +20,8 @@ namespace MainWindow.Tests
         {
             var exe = Path.Combine(Path.GetDirectoryName(typeof(MainWindowJobsTests).Assembly.Location), "MainWindowForms.exe");
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + scenario + " \"" + dir + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            // The local data folder (the analytics' offline files) is the test's own.
+            psi.EnvironmentVariables["XDG_DATA_HOME"] = dir;
             var output = new StringBuilder();
             using (var p = new Process { StartInfo = psi })
             {
@@ -51,9 +53,10 @@ namespace MainWindow.Tests
         }
 
         // Behind the licence check: the model named on the command line opens with both toolbar rows
-        // shown, and Save As opens its dialog; File > Open refuses a folder without the master file and opens a model folder,
-        // which the window and the recent models show; the window position and the settings file
-        // are saved and read back; Close model.
+        // shown, and Save As opens its dialog; File > Open refuses a folder without the master file
+        // and opens a model folder, which the window and the recent models show; the window position
+        // and the settings file are saved and read back; Close model; Exit ends the session, whose
+        // analytics records (session and device) are in the offline files.
         [Fact]
         public void MainWindowOpensSavesAndClosesModels()
         {
@@ -72,6 +75,7 @@ namespace MainWindow.Tests
             Assert.Contains("window position read back: True", output);
             Assert.Contains("after close: a", output);
             Assert.Contains("settings read back: a, b; active b", output);
+            Assert.Contains("analytics: in the folder True; sessions 1, ended True, version True, licence PMC; devices of the session 1", output);
             Assert.Equal(0, code);
         }
     }
