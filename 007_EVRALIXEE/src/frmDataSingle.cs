@@ -903,7 +903,6 @@ namespace EVRALIX.EE
             // CheckTimeModel may adjust the range and reports a problem through message. An empty
             // message means the range was accepted.
             EE_General.CheckTimeModel(m_model, ref timeStart, ref timeEnd, out message);
-            if (message == "") return;
             if (message != "")
             {
                 MessageBox.Show("Unable to plot time series: No valid times or series selected.");

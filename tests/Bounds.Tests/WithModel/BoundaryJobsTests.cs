@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -299,13 +300,27 @@ namespace Bounds.Tests.WithModel
                 Model model = Open(folder);
                 model.PSER.Add(Fill(new WSELDataSeries(1) { Name = "Tide gauge" }, 0.1, 0.4, 0.2));
 
-                // The series dialog as the model control tree opens it: the second level edited
-                // in its table, then OK.
+                // The series dialog as the model control tree opens it: Plot opens the series' plot
+                // (closed again), then the second level is edited in its table, then OK.
+                PointF[] plotted = null;
+                int stage = 0;
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
                 {
+                    var plot = Application.OpenForms.OfType<frmPlotTS>().FirstOrDefault(f => f.Modal);
+                    if (plot != null)
+                    {
+                        plotted = plot.EFDC_Chart.Series.Single().Points.Select(p => new PointF((float)p.X, (float)p.Y)).ToArray();
+                        plot.Close();
+                        return;
+                    }
                     var dialog = Application.OpenForms.OfType<frmDataSingle>().FirstOrDefault(f => f.Modal);
                     if (dialog == null) return;
+                    if (stage++ == 0)
+                    {
+                        dialog.BeginInvoke((Action)(() => Field<ToolStripMenuItem>(dialog, "tsmPlot").PerformClick()));
+                        return;
+                    }
                     timer.Stop();
                     Field<DataGridView>(dialog, "dgvData").Rows[1].Cells[1].Value = "0.75";
                     Click(dialog, "btnOK");
@@ -314,6 +329,7 @@ namespace Bounds.Tests.WithModel
                 bool changed;
                 WSELDataSeries edited = EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle(null, model, ref model.PSER, DataSeriesType.Level, 1, out changed);
                 timer.Dispose();
+                Assert.Equal(new[] { new PointF(0, 0.1f), new PointF(0.25f, 0.4f), new PointF(0.5f, 0.2f) }, plotted);
                 Assert.NotNull(edited);
                 Assert.Same(edited, model.PSER.Single());
 
