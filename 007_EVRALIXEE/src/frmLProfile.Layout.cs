@@ -104,7 +104,7 @@ namespace EVRALIX.EE
             rbInterpolate = new RadioButton { Name = "rbInterpolate", Text = "Grid row", Location = new Point(110, 316), AutoSize = true };
             lblIJin = new Label { Text = "Column:", Location = new Point(8, 346), AutoSize = true };
             nudIJin = new NumericUpDown { Name = "nudIJin", Location = new Point(70, 342), Width = 70, Minimum = 1, Maximum = 100000, Value = 1 };
-            btnApply = new Button { Name = "btnApply", Text = "Apply", Location = new Point(148, 340), Width = 64 };
+            btnApply = new Button { Name = "btnApply", Text = "Apply", Location = new Point(148, 340), Width = 64, DialogResult = DialogResult.OK };
             grpLayers.Controls.AddRange(new Control[] { lblProfiles, lstLayers, btnEditProfile, btnDeleteProfile, btnDrawProfile, btnDrawAll, btnMoreOptions, btnHideShow,
                 rbDrapeFile, txtDrapeFile, btnBrowseDrape, rbLayers, rbInterpolate, lblIJin, nudIJin, btnApply });
 

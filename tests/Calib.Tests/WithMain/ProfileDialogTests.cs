@@ -25,12 +25,21 @@ namespace Calib.Tests
             {
                 using (var dialog = new frmLProfile(model, model.Manager, 0, chart))
                 {
-                    dialog.Show();
-                    // The first quantity of the first group, then grid column 4 as the line.
-                    Ui.Click(dialog, "btnAddPredefined");
-                    Ui.Field<RadioButton>(dialog, "rbLayers").Checked = true;
-                    Ui.Field<NumericUpDown>(dialog, "nudIJin").Value = 4;
-                    Ui.Click(dialog, "btnApply");
+                    // As the main window shows it: the first quantity of the first group, then grid
+                    // column 4 as the line; Apply ends the dialog with OK, which the plot waits for.
+                    DialogResult result;
+                    using (new DialogAnswer(f =>
+                    {
+                        if (f != dialog) return;
+                        Ui.Click(dialog, "btnAddPredefined");
+                        Ui.Field<RadioButton>(dialog, "rbLayers").Checked = true;
+                        Ui.Field<NumericUpDown>(dialog, "nudIJin").Value = 4;
+                        Ui.Click(dialog, "btnApply");
+                        // Still open: the user closes it.
+                        if (dialog.DialogResult == DialogResult.None) dialog.Close();
+                    }))
+                        result = dialog.ShowDialog();
+                    Assert.Equal(DialogResult.OK, result);
                     Assert.Equal(1, Ui.Field<ListBox>(dialog, "lstLayers").Items.Count);
                     ChartProfile profile = dialog.Profiles.Single();
                     Assert.Equal(new double[] { 50, 150, 250 }, profile.CellProfiles.Select(c => c.RM));
