@@ -124,7 +124,7 @@ namespace EVRALIX.EFDC
         public bool isCalibrated { get { return IsUsed; } }
         /// <summary>The plot a station is drawn in: stations of one ID share a chart.</summary>
         public int StationID { get { return ID; } set { ID = value; } }
-        public int PlotNum { get { return GrpID; } set { GrpID = value; } }
+        public int PlotNum { get { return ID; } set { ID = value; } }
         public int Group { get { return GrpID; } set { GrpID = value; } }
         public int Layer { get { return K; } set { K = value; } }
         public ComparisonType CalType { get { return Type; } set { Type = value; } }

@@ -319,12 +319,12 @@ m_model.Calibration.isMultiColumn    = cbMultiCol.Checked;
 
                 frmCalibParams m_edit = new frmCalibParams(m_model, target, ComparisonType.TS);
                 Utilities.SetControlCenter(m_parent, m_edit);
-                // The row is rewritten only when the dialog is accepted. On cancel, any changes
+                // The row is redrawn only when the dialog is accepted. On cancel, any changes
                 // made to target stay in the list but are not pushed to the grid.
                 if (m_edit.ShowDialog(m_parent) == DialogResult.OK)
                 {
                     target.GetViewParametersCode(m_model);
-                    dataGridView1.CurrentRow.SetValues(new object[] { target });
+                    dataGridView1.InvalidateRow(e.RowIndex);
                 }
             }
 

@@ -212,6 +212,77 @@ namespace Calib.Tests
         }
 
         [Fact]
+        public void StationsAddedAndNumberedInTheCalibrationFormArePlottedWithTheirStatistics()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("calib-added");
+                // Observed levels at cell (3,3), each 0.1 m above the model's.
+                Cell cell = model.Grid.Cell(3, 3);
+                var level = model.GetParameter(Parameters.WaterElevation);
+                string observed = Path.Combine(model.WorkPath, "gauge.dat");
+                File.WriteAllLines(observed, Enumerable.Range(0, 25).Select(t => string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                    "{0:F6} {1:F6}", t / 24.0, level.GetPlanViewValues(-1, t, new LayerOptions())[0][cell.ID - 1] + 0.1)));
+                var boxes = new List<string>();
+                var series = new List<int>();
+                Station gauge = Ui.OnSta(() =>
+                {
+                    using (var main = new frmMain())
+                    using (var form = new frmCalibTS(main, model))
+                    {
+                        form.Show(main);
+                        Ui.Settle();
+                        DataGridView grid = Ui.Field<DataGridView>(form, "dataGridView1");
+                        // Add, twice; each station's name, place, level and file set in the station
+                        // dialog (a right-click on its row), then its plot number in the grid's Plot
+                        // column: the gauge at the cell in plot 1, a second station 1 km east of the
+                        // grid in plot 2.
+                        Ui.Field<ToolStripButton>(form, "toolStripButton3").PerformClick();
+                        Ui.Field<ToolStripButton>(form, "toolStripButton3").PerformClick();
+                        for (int r = 0; r < 2; r++)
+                        {
+                            using (new DialogAnswer(f =>
+                            {
+                                ComboBox groups = Ui.Field<ComboBox>(f, "cbxQuantityGroups");
+                                groups.SelectedItem = groups.Items.Cast<KeyValuePair<Group, string>>().Single(g => g.Key == Group.WaterLevel);
+                                ComboBox quantities = Ui.Field<ComboBox>(f, "cbxVariable");
+                                quantities.SelectedItem = quantities.Items.Cast<EVRALIX.EFDC.Parameter.Parameter>().Single(q => q.ID == Parameters.WaterElevation);
+                                Ui.Field<TextBox>(f, "tStationName").Text = r == 0 ? "Gauge" : "Away";
+                                Ui.Field<TextBox>(f, "tXCoord").Text = r == 0 ? cell.Xc.ToString() : "1500";
+                                Ui.Field<TextBox>(f, "tYCoord").Text = r == 0 ? cell.Yc.ToString() : "450";
+                                Ui.Field<TextBox>(f, "tDatFileName").Text = observed;
+                                Ui.Field<CheckBox>(f, "chkIncluded").Checked = true;
+                                Ui.Click(f, "btnOK");
+                            }))
+                                typeof(DataGridView).GetMethod("OnCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+                                    new object[] { new DataGridViewCellMouseEventArgs(0, r, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)) });
+                            grid.Rows[r].Cells[StringConstants.GridColumnGroup].Value = r + 1;
+                        }
+                        // Plot: the chart of plot 1 (the gauge's model and observed levels); then
+                        // Statistics, whose report dialog is closed.
+                        using (new DialogAnswer(f =>
+                        {
+                            boxes.Add(f.GetType().Name);
+                            if (f is frmPlotCalibTS) series.Add(((frmPlotCalibTS)f).EFDC_Chart.Series.Count);
+                            f.Close();
+                        }))
+                        {
+                            Ui.Click(form, "button3");
+                            Ui.Click(form, "button5");
+                        }
+                        return grid.Rows.Cast<DataGridViewRow>().Select(r => (Station)r.DataBoundItem).Single(s => s.Name == "Gauge");
+                    }
+                });
+                Assert.Equal(new[] { "frmPlotCalibTS", "frmReportsOpts" }, boxes);
+                Assert.Equal(new[] { 2 }, series);
+                // The gauge against the model: 25 pairs, each 0.1 m low.
+                Assert.Equal(25, gauge.Statistics[0]);
+                Assert.Equal(-0.1, gauge.Statistics[5], 4);
+                Assert.Equal(0.1, gauge.Statistics[8], 4);
+            }
+        }
+
+        [Fact]
         public void MassBalanceFormReportsTheDomainsWaterOverTheRun()
         {
             using (var jobs = new CalibJobsTests())
