@@ -277,7 +277,7 @@ namespace EVRALIX.EE
                     this.SetActiveModel(model);
                     this.ShowActiveModel(true);
 
-                    if (this.m_activeChildForm.WindowState == FormWindowState.Minimized)
+                    if (this.m_activeChildForm?.WindowState == FormWindowState.Minimized)
                     {
                         this.m_activeChildForm.WindowState = FormWindowState.Normal;
                     }

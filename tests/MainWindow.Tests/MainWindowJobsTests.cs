@@ -55,7 +55,8 @@ namespace MainWindow.Tests
         // Behind the licence check: the model named on the command line opens with both toolbar rows
         // shown, and Save As opens its dialog; File > Open refuses a folder without the master file
         // and opens a model folder, which the window and the recent models show; the window position
-        // and the settings file are saved and read back; Close model; Exit ends the session, whose
+        // and the settings file are saved and read back; Close model; File > New Model (with no model
+        // control window open) and File > Save of the new model; Exit ends the session, whose
         // analytics records (session and device) are in the offline files.
         [Fact]
         public void MainWindowOpensSavesAndClosesModels()
@@ -75,6 +76,7 @@ namespace MainWindow.Tests
             Assert.Contains("window position read back: True", output);
             Assert.Contains("after close: a", output);
             Assert.Contains("settings read back: a, b; active b", output);
+            Assert.Contains("new model saved: 6 cells; master file True; folder box " + Path.Combine(dir, "c"), output);
             Assert.Contains("analytics: in the folder True; sessions 1, ended True, version True, licence PMC; devices of the session 1", output);
             Assert.Equal(0, code);
         }
