@@ -2634,6 +2634,9 @@ namespace EVRALIX.EE
             //
             txtActiveLC.Name = "txtActiveLC";
             txtActiveLC.ReadOnly = true;
+            // Each box is held to its width: a tool strip may lay a text box out at its text's
+            // width (Mono does), which would leave an empty box 1 px wide.
+            txtActiveLC.TextBox.MinimumSize = txtActiveLC.TextBox.MaximumSize = new Size(60, 0);
             txtActiveLC.Size = new Size(60, 25);
             //
             // lblActiveKC
@@ -2645,6 +2648,7 @@ namespace EVRALIX.EE
             //
             txtActiveKC.Name = "txtActiveKC";
             txtActiveKC.ReadOnly = true;
+            txtActiveKC.TextBox.MinimumSize = txtActiveKC.TextBox.MaximumSize = new Size(60, 0);
             txtActiveKC.Size = new Size(60, 25);
             //
             // lblActiveKB
@@ -2656,6 +2660,7 @@ namespace EVRALIX.EE
             //
             txtActiveKB.Name = "txtActiveKB";
             txtActiveKB.ReadOnly = true;
+            txtActiveKB.TextBox.MinimumSize = txtActiveKB.TextBox.MaximumSize = new Size(60, 0);
             txtActiveKB.Size = new Size(60, 25);
             //
             // lblActiveTBEGIN
@@ -2667,6 +2672,7 @@ namespace EVRALIX.EE
             //
             txtActiveTBEGIN.Name = "txtActiveTBEGIN";
             txtActiveTBEGIN.ReadOnly = true;
+            txtActiveTBEGIN.TextBox.MinimumSize = txtActiveTBEGIN.TextBox.MaximumSize = new Size(60, 0);
             txtActiveTBEGIN.Size = new Size(60, 25);
             //
             // lblActiveTEND
@@ -2678,6 +2684,7 @@ namespace EVRALIX.EE
             //
             txtActiveTEND.Name = "txtActiveTEND";
             txtActiveTEND.ReadOnly = true;
+            txtActiveTEND.TextBox.MinimumSize = txtActiveTEND.TextBox.MaximumSize = new Size(60, 0);
             txtActiveTEND.Size = new Size(60, 25);
             //
             // lblActiveGEOMFile

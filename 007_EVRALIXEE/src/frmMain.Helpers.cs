@@ -92,7 +92,12 @@ namespace EVRALIX.EE
         /// <summary>The model folder box takes the width left beside the fixed toolbar items.</summary>
         private void TxtActiveGEOMFile_Resize(object sender, EventArgs e)
         {
-            txtActiveGEOMFile.Size = new Size(Math.Max(100, Width - 905 + 64), txtActiveGEOMFile.Height);
+            // The fixed items are measured on the row (their width follows the font), and the row is laid
+            // out again: at its old width the box may have gone to the row's overflow.
+            int width = Math.Max(100, toolStrip1.DisplayRectangle.Right - lblActiveGEOMFile.Bounds.Right - txtActiveGEOMFile.Margin.Horizontal);
+            txtActiveGEOMFile.TextBox.MinimumSize = txtActiveGEOMFile.TextBox.MaximumSize = new Size(width, 0);
+            txtActiveGEOMFile.Size = new Size(width, txtActiveGEOMFile.Height);
+            toolStrip1.PerformLayout();
         }
 
         /// <summary>The model's control window becomes the active one; with show it is also brought forward.</summary>

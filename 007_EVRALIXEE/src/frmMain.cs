@@ -154,9 +154,8 @@ namespace EVRALIX.EE
             timeControl1.TimeSelelectedLayer += timeControl1_TimeSelelectedLayer;
             timeControl1.OnOption += ChangeTimeOptions;
 
-            // The GEOM file box takes the width left after the fixed toolbar items; for example a
-            // 1280 px wide form gives 1280 - 905 + 64 = 439 px.
-            txtActiveGEOMFile.Size = new Size(Width - 905 + 64, txtActiveGEOMFile.Height);
+            // The GEOM file box takes the width left after the fixed toolbar items.
+            TxtActiveGEOMFile_Resize(this, EventArgs.Empty);
 
 
             //

@@ -53,7 +53,8 @@ namespace MainWindow.Tests
         }
 
         // Behind the licence check: the model named on the command line opens with both toolbar rows
-        // shown, and Save As opens its dialog; File > Open refuses a folder without the master file
+        // shown, the model's boxes at their widths and the folder box to the row's end (also after a
+        // resize), and Save As opens its dialog; File > Open refuses a folder without the master file
         // and opens a model folder, which the window and the recent models show; the window position
         // and the settings file are saved and read back; Close model; File > New Model (with no model
         // control window open) and File > Save of the new model; Exit ends the session, whose
@@ -64,7 +65,8 @@ namespace MainWindow.Tests
             int code;
             string output = Run("window", out code);
             Assert.Contains("command line: a", output);
-            Assert.Contains("toolbar rows: 28, 28", output);
+            Assert.Contains("toolbar rows: 28, 28; boxes 60 60 60 60 60; folder box to the row's end True", output);
+            Assert.Contains("narrower window: folder box to the row's end True, 100 px narrower", output);
             Assert.Contains("save as: " + Path.Combine(dir, "a"), output);
             Assert.Contains("menus: File Model View Plan View Output Tools Window Help", output);
             Assert.Contains("open enabled for a folder without the master file: False", output);
