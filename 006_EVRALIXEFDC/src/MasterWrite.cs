@@ -211,6 +211,8 @@ namespace EVRALIX.EFDC
             { "C46B", "C46" },
             // The dye classes (the dye form's job).
             { "C48", "C46E" },
+            // The linkage output: its switch and count per reference period (ISPPH, NPPPH).
+            { "C74", "C73" },
         };
 
         /// <summary>

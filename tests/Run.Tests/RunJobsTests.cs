@@ -269,19 +269,22 @@ namespace Run.Tests
         [Fact]
         public void ALinkedModelAndAModelNestedInARunModel()
         {
-            // Linkage: a 30-minute interval gives 48 outputs a day.
+            // Linkage: a 20-minute interval gives 72 outputs a day, which the saved model keeps.
             EVRALIX.EFDC.Model coarse = Open(NewModel("coarse", 3, 100, 300, 300));
             OnSta(() =>
             {
                 using (var linkage = new frmLinkage(coarse))
                 {
-                    Field<TextBox>(linkage, "txtMinutes").Text = "30";
+                    Field<TextBox>(linkage, "txtMinutes").Text = "20";
                     Click(linkage, "btnOK");
                 }
                 return true;
             });
-            Assert.Equal(48, coarse.Linkage.NPPPH);
-            Assert.Equal(1, coarse.Linkage.ISPPH);
+            coarse.SaveASCII(coarse.WorkPath, new IODiagnostic(), null, null);
+            EVRALIX.EFDC.Model reopened = Open(coarse.WorkPath);
+            Assert.Equal(72, reopened.Linkage.NPPPH);
+            Assert.Equal(1, reopened.Linkage.ISPPH);
+            Assert.Equal(20f, reopened.Linkage.Linkage_Minutes);
 
             // Nesting: a fine model of 50 m cells inside the run coarse one takes its bottom.
             RunSolver(coarse);
