@@ -15,6 +15,7 @@ namespace EVRALIX.EE
         private CheckBox chkPO4Option1;
         private CheckBox chkPO4Option2;
         private TextBox txtAlgaeGroupCount;
+        private Button btnAlgalGroups;
         private TextBox txtZooplanktonGroupCount;
         private TextBox txtShellfishCount;
         private TextBox txtGeneralValue;
@@ -70,6 +71,7 @@ namespace EVRALIX.EE
             this.label10.Text = "I0";
             this.label11.Text = "PAR adjustment";
             this.label12.Text = "Solar radiation";
+            this.btnAlgalGroups.Text = "Algal Groups";
             this.chkZooplanktonOn.Text = "Zooplankton";
             this.btnEditSettings.Text = "Zooplankton Groups";
             this.chkShellfishOn.Text = "Shellfish";
@@ -81,7 +83,7 @@ namespace EVRALIX.EE
             Row(this.tabPage1, ref y, this.label1, this.txtKDPT, this.label6, this.txtNWQZ, this.chkByReach);
             Row(this.tabPage1, ref y, this.chkFreshAlgae, this.chkIsConstituent, this.chkZeroConstituents, this.txtGeneralValue);
             Row(this.tabPage1, ref y, this.label12, this.comboBox1, this.label10, this.textBox4, this.label11, this.textBox5);
-            Row(this.tabPage1, ref y, this.txtAlgaeGroupCount, this.chkZooplanktonOn, this.btnEditSettings, this.txtZooplanktonGroupCount);
+            Row(this.tabPage1, ref y, this.btnAlgalGroups, this.txtAlgaeGroupCount, this.chkZooplanktonOn, this.btnEditSettings, this.txtZooplanktonGroupCount);
             Row(this.tabPage1, ref y, this.chkShellfishOn, this.btnShellfishSettings, this.txtShellfishCount, this.chkAdvancedOptions, this.btnAdvancedOptions);
 
             string[] kinetics = { "DO Kinetics", "Nutrients", "PO4", "BOD/DOC", "Ammonia", "Chlorophyll/Light", "Solar", "Atmospheric Deposition",
@@ -176,6 +178,7 @@ namespace EVRALIX.EE
             this.btnKinetics.Click += this.btnActiveConstituents_Click;
             this.btnAddSpecialCondition.Click += this.btnBoundaryConcentrations_Click;
             this.btnEditICField.Click += this.btnInterpolateIC_Click;
+            this.btnAlgalGroups.Click += this.btnAlgalGroups_Click;
             this.btnEditSettings.Click += this.btnZooplanktonGroups_Click;
             this.btnShellfishSettings.Click += this.btnShellfishFarm_Click;
             this.btnRPEMSettings.Click += this.btnRPEM_Click;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -195,22 +196,28 @@ namespace WQForms.Tests
             model = Open(model.WorkPath);
             OnSta(() =>
             {
-                // as the water quality dialog opens it: on working copies of the modules
-                var wq = new WaterQualityModule(model);
-                wq.GetDataFrom(model.WQModule);
-                var phyto = new PhytoplanktonModule(model);
-                phyto.GetDataFrom(model.PhytoModule);
-                var zoo = new ZooplanktonModule(model);
-                zoo.GetDataFrom(model.ZoopModule);
-                using (var form = new frmAlgalGroup(model, ref wq, phyto, zoo, phyto.Classes, 0))
+                // the water quality dialog as the model control tree opens it; its algal groups button opens the group dialog
+                using (var form = new frmWQ(null, null, model, MainMenuItems.Kinetics))
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
                 {
                     form.Show();
                     Application.DoEvents();
-                    Field<TextBox>(form, "txtMaximumGrowthRate").Text = "2.75";
-                    Click(form, "button1");
-                    Assert.Equal(2.75f, phyto.Classes[0].growth.max_growth_rate);
+                    timer.Tick += (s, e) =>
+                    {
+                        var group = Application.OpenForms.OfType<frmAlgalGroup>().FirstOrDefault(f => f.Visible);
+                        if (group == null) return;
+                        timer.Stop();
+                        Field<TextBox>(group, "txtMaximumGrowthRate").Text = "2.75";
+                        Click(group, "button1");
+                    };
+                    timer.Start();
+                    Click(form, "btnAlgalGroups");
+                    Button ok = Field<Button>(form, "btnOK");
+                    ok.Focus();
+                    Application.DoEvents();
+                    Click(form, "btnOK");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
                 }
-                model.PhytoModule = phyto;
             });
             Save(model, model.WorkPath);
 
