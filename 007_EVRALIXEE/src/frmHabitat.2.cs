@@ -544,7 +544,7 @@ namespace EVRALIX.EE
             // HabRAvg is used directly as an item position, so its value has to lie within the
             // averaging combo's item count.
             cboHabAvg.SelectedIndex = (int)modHabitat.HabRAvg;
-            txtHabSet.Text = modHabitat.HSCSettings;
+            tbHSCSettings.Text = modHabitat.HSCSettings;
         }
 
         /// <summary>

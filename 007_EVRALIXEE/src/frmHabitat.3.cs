@@ -126,7 +126,7 @@ namespace EVRALIX.EE
 			Dod5Q4qQRZ.SelectedIndex = (int)modHabitat.HabRAvg;
 			zHM52KAUUe.Text = modHabitat.HabitatSubDomainFile;
 
-			eBdENoy2lS.Text = modHabitat.HCLSettings;
+			tbHCLSettings.Text = modHabitat.HCLSettings;
 		}
 		
 		void SaveHSCFile(object sender, EventArgs args)
@@ -144,7 +144,7 @@ namespace EVRALIX.EE
 				//Show the dialog. Only process the file if the user clicks OK.
 				if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
 				{
-					txtHabSet.Text = saveFileDialog1.FileName;
+					tbHSCSettings.Text = saveFileDialog1.FileName;
 					// HSCSettings is set before the write, so it keeps the new path even if
 					// writing fails.
 					modHabitat.HSCSettings = saveFileDialog1.FileName;
@@ -188,7 +188,7 @@ namespace EVRALIX.EE
 				//Show the dialog. Only process the file if the user clicks OK.
 				if (saveFileDialog1.ShowDialog(this) == DialogResult.OK)
 				{
-					eBdENoy2lS.Text = saveFileDialog1.FileName;
+					tbHCLSettings.Text = saveFileDialog1.FileName;
 					modHabitat.HCLSettings = saveFileDialog1.FileName;
 					// Controls are copied into the module before the file is opened, so the
 					// written criteria match the form.

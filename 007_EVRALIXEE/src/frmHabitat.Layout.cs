@@ -138,7 +138,7 @@ namespace EVRALIX.EE
         private TextBox txtCrit1Durations, txtCrit2Durations, txtCrit3Durations, txtCrit4Durations, txtCrit5Durations;
         private CheckBox chkCriteria1, chkCrit2Values, chkCrit3Values, chkCrit4Values, chkCrit5Values;
         private Button cmdCriteria1Edit, cmdCriteria2Edit, cmdCriteria3Edit, cmdCriteria4Edit, cmdCriteria5Edit;
-        private TextBox Rvx08xLev2, kKxEvSWMmp, SFn0vvV5Dp, PftE8Mxxxl, EQY5MIyWI2, ej80LPtIw2, zHM52KAUUe, eBdENoy2lS;
+        private TextBox Rvx08xLev2, kKxEvSWMmp, SFn0vvV5Dp, PftE8Mxxxl, EQY5MIyWI2, ej80LPtIw2, zHM52KAUUe;
         private ComboBox Dod5Q4qQRZ;
         private Button cmdReadHCL, cmdSaveHCL, btnModelFile, btnLoadMap;
 
@@ -147,7 +147,7 @@ namespace EVRALIX.EE
         private TextBox txtParameter1HSC, txtParameter2HSC, txtparameter3HSC, txtParameter4HSC, txtParameter5HSC;
         private TextBox txtParameter1HSCDegs, txtParameter2HSCDegs, txtrParameter3HSCDegs, txtParameter4HSCDegs, txtParameter5HSCDegs;
         private CheckBox chkParameter1, chkParameter2, chkParameter3, chkParameter4, chkParameter5;
-        private TextBox txtTVS, txtHabStart, txtHabEnd, txtHabTitle, txtHabSubdomain, txtHabIndexFile, m_txtTimeValuedStart, txtHabSet, txtHSIOutput;
+        private TextBox txtTVS, txtHabStart, txtHabEnd, txtHabTitle, txtHabSubdomain, txtHabIndexFile, m_txtTimeValuedStart, txtHSIOutput;
         private ComboBox cboHabAvg, comboBox9, comboBox8, comboBoxTgtFileType, comboBox7, comboBox3;
         private CheckBox cbAvgIndex, cbAvgIndex2;
         private RadioButton PresentHV, AuthorHV, AddHV, MinHV, MultHV;
@@ -240,14 +240,14 @@ namespace EVRALIX.EE
                 averaging.SelectedIndex = 0;
             }
             criteriaControls.AddRange(new Control[] { Rvx08xLev2, kKxEvSWMmp, SFn0vvV5Dp, PftE8Mxxxl, EQY5MIyWI2, Dod5Q4qQRZ,
-                ej80LPtIw2, btnModelFile, zHM52KAUUe, btnLoadMap, eBdENoy2lS, cmdReadHCL, cmdSaveHCL });
+                ej80LPtIw2, btnModelFile, zHM52KAUUe, btnLoadMap, cmdReadHCL, cmdSaveHCL });
             FormLayout.Flow(JoK5neM4vo, criteriaControls.ToArray());
 
             FormLayout.Flow(grpHSIAlgorithm, cbAvgIndex, cbAvgIndex2);
             cbAvgIndex.Tag = "1";
             cbAvgIndex2.Tag = "2";
             hscControls.AddRange(new Control[] { txtTVS, txtHabTitle, txtHabStart, txtHabEnd, m_txtTimeValuedStart, txtHabSubdomain, txtHabIndexFile,
-                cboHabAvg, txtHabSet, cmdReadHSC, cmdSaveHSC, grpHSIAlgorithm, PresentHV, AuthorHV, AddHV, MinHV, MultHV, HSISetV2, Progbar1,
+                cboHabAvg, cmdReadHSC, cmdSaveHSC, grpHSIAlgorithm, PresentHV, AuthorHV, AddHV, MinHV, MultHV, HSISetV2, Progbar1,
                 txtHSIOutput, HSIChart, comboBox9, comboBoxTgtFileType, comboBox7, listBox1, comboBox3, label36, textBox7, label34, LastFound,
                 comboBox8, panel1, Kmax2, label38, label27, Power, textBox8, textBox10, btnOverlay, J7V0taL1Gl, btnWorkingFile, SJ40cRSPx0,
                 SaveHabButton, RunSeries });

@@ -16,7 +16,8 @@ namespace WQForms.Tests
     /// <summary>
     /// The habitat form's settings file jobs (frmHabitat.2/.3/.4): a suitability curve (HSC file) or a
     /// critical limit (HCL file) entered in the form is saved through the form's Save button and its
-    /// file dialog, and the form's Open button reads it back into the slots on the same model.
+    /// file dialog, the form's OK keeps the file with the model, which is saved and opened again, and
+    /// the form's Open button reads it back into the slots.
     /// </summary>
     public class HabitatSettingsFileTests
     {
@@ -25,9 +26,11 @@ namespace WQForms.Tests
         {
             string[] shown = SaveAndOpen(MainMenuItems.HabitatSuitabilityAnalysis, "curves.hsc", "cmdSaveHSC", "cmdReadHSC", new[] {
                 ("cmbParameter1", "Velocity"), ("txtParameter1HSC", "0,0;1.5,1"), ("txtParameter1HSCDegs", "1:2"), ("txtHabTitle", "RunH"), ("txtHabStart", "0.25") },
-                "txtHabSet", model => model.HabitatModule.HabHSC = null);
+                "tbHSCSettings", model => model.HabitatModule.HabHSC = null, out HabitatModule reopened);
             Assert.Equal(new[] { "Velocity", "0,0;1.5,1", "1:2", "RunH", "0.25" }, shown.Take(5));
             Assert.EndsWith(Path.Combine("habitat", "curves.hsc"), shown[5]);
+            Assert.EndsWith(Path.Combine("habitat", "curves.hsc"), reopened.HSCSettings);
+            Assert.Equal(("RunH", 0.25), (reopened.HabitatRun, reopened.HabStart));
         }
 
         /// <summary>The critical limits (frmHabitat.3): a criterion over a layer range saved to a criteria (HCL) file and read back.</summary>
@@ -36,17 +39,20 @@ namespace WQForms.Tests
         {
             string[] shown = SaveAndOpen(MainMenuItems.CriticalLimitsTimeSeries, "limits.hcl", "cmdSaveHCL", "cmdReadHCL", new[] {
                 ("cmbCriteria1", "Velocity"), ("nNV55koOTU", "0.1"), ("CHI5qPhOh0", "2"), ("ugc5OLTuGv", "1:2"), ("EQY5MIyWI2", "RunC") },
-                "eBdENoy2lS", model => model.HabitatModule.HabitatCriteria = null);
+                "tbHCLSettings", model => model.HabitatModule.HabitatCriteria = null, out HabitatModule reopened);
             Assert.Equal(new[] { "Velocity", "0.1", "2", "1:2", "RunC" }, shown.Take(5));
             Assert.EndsWith(Path.Combine("habitat", "limits.hcl"), shown[5]);
+            Assert.EndsWith(Path.Combine("habitat", "limits.hcl"), reopened.HCLSettings);
+            Assert.Equal("RunC", reopened.HabitatRun);
         }
 
         /// <summary>
         /// On the model of the other habitat job (written by the program and opened again), the form opened
-        /// as the model control tree opens it takes the entries and saves them through its file dialog; the
-        /// module is cleared and a new form opens the file: what its boxes show, and then its file box.
+        /// as the model control tree opens it takes the entries, saves them through its file dialog and
+        /// OK; the model is saved and opened again as the main window does (reopened: its habitat module);
+        /// the module is cleared and a new form opens the file: what its boxes show, and then its file box.
         /// </summary>
-        static string[] SaveAndOpen(MainMenuItems item, string name, string save, string open, (string, string)[] entries, string fileBox, Action<Model> clear)
+        static string[] SaveAndOpen(MainMenuItems item, string name, string save, string open, (string, string)[] entries, string fileBox, Action<Model> clear, out HabitatModule reopened)
         {
             using (var wq = new WQFormsTests())
             {
@@ -66,7 +72,17 @@ namespace WQForms.Tests
                                 Field<Control>(form, box).Text = text;
                         using (AnswerDialogs(file))
                             Click(form, save);
+                        Click(form, "btnOK");
                     }
+                });
+                string config = Path.Combine(model.WorkPath, model.ConfigurationFileName);
+                new EE_Config(model).WriteToFile(config);
+                WQFormsTests.Save(model, model.WorkPath);
+                model = WQFormsTests.Open(model.WorkPath);
+                new EE_Config(model).ReadFromFile(config);
+                reopened = model.HabitatModule;
+                Run(() =>
+                {
                     clear(model);
                     model.HabitatModule.HabitatRun = "";
                     using (var form = new frmHabitat(model, item))
