@@ -1027,9 +1027,9 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Builds "X Y" lines for each habitat curve, with the last point left without a trailing
-        /// newline, and exports a picture named after the curve description. Curves with no data
-        /// are skipped.
+        /// Builds the "x,y;x,y" points the XY editor reads for each habitat curve, with the last
+        /// point left without a trailing ';', and exports a picture named after the curve
+        /// description. Curves with no data are skipped.
         /// </summary>
         public void GenerateHSImages()
         {
@@ -1045,12 +1045,12 @@ namespace EVRALIX.EE
                         List<DataPoint> hsc = htype.HSC.Data;
                         for (int j = 0; j < hsc.Count - 1; j++)
                         {
-                            string str = string.Format("{0} {1}", hsc[j].X, hsc[j].Y);
-                            s += string.Format("{0}" + Environment.NewLine, str);
+                            string str = string.Format("{0},{1}", hsc[j].X, hsc[j].Y);
+                            s += string.Format("{0};", str);
                         }
                         // This line indexes hsc[Count-1], so a curve whose Data list is empty
                         // throws ArgumentOutOfRangeException here.
-                        s += string.Format("{0} {1}", hsc[hsc.Count - 1].X, hsc[hsc.Count - 1].Y);
+                        s += string.Format("{0},{1}", hsc[hsc.Count - 1].X, hsc[hsc.Count - 1].Y);
 
                         frmXYEdit frm = new frmXYEdit(_model, s);
                         frm.ExportImage(htype.Desc);

@@ -494,9 +494,10 @@ namespace EVRALIX.EE
             //
             // dgvXY
             //
-            dgvXY.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dgvXY.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dgvXY.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { Column1, Column2 });
+            // Sized once its columns are in (Mono sizes each added column against cells its rows do not have yet).
+            dgvXY.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dgvXY.Dock = System.Windows.Forms.DockStyle.Fill;
             dgvXY.Location = new System.Drawing.Point(3, 16);
             dgvXY.Name = "dgvXY";

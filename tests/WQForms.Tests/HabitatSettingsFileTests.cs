@@ -26,11 +26,11 @@ namespace WQForms.Tests
         {
             string[] shown = SaveAndOpen(MainMenuItems.HabitatSuitabilityAnalysis, "curves.hsc", "cmdSaveHSC", "cmdReadHSC", new[] {
                 ("cmbParameter1", "Velocity"), ("txtParameter1HSC", "0,0;1.5,1"), ("txtParameter1HSCDegs", "1:2"), ("txtHabTitle", "RunH"), ("txtHabStart", "0.25") },
-                "tbHSCSettings", model => model.HabitatModule.HabHSC = null, out HabitatModule reopened);
+                "tbHSCSettings", model => model.HabitatModule.HabHSC = null);
             Assert.Equal(new[] { "Velocity", "0,0;1.5,1", "1:2", "RunH", "0.25" }, shown.Take(5));
             Assert.EndsWith(Path.Combine("habitat", "curves.hsc"), shown[5]);
-            Assert.EndsWith(Path.Combine("habitat", "curves.hsc"), reopened.HSCSettings);
-            Assert.Equal(("RunH", 0.25), (reopened.HabitatRun, reopened.HabStart));
+            Assert.EndsWith(Path.Combine("habitat", "curves.hsc"), shown[6]);
+            Assert.Equal(new[] { "RunH", "0.25" }, shown.Skip(8));
         }
 
         /// <summary>The critical limits (frmHabitat.3): a criterion over a layer range saved to a criteria (HCL) file and read back.</summary>
@@ -39,29 +39,32 @@ namespace WQForms.Tests
         {
             string[] shown = SaveAndOpen(MainMenuItems.CriticalLimitsTimeSeries, "limits.hcl", "cmdSaveHCL", "cmdReadHCL", new[] {
                 ("cmbCriteria1", "Velocity"), ("nNV55koOTU", "0.1"), ("CHI5qPhOh0", "2"), ("ugc5OLTuGv", "1:2"), ("EQY5MIyWI2", "RunC") },
-                "tbHCLSettings", model => model.HabitatModule.HabitatCriteria = null, out HabitatModule reopened);
+                "tbHCLSettings", model => model.HabitatModule.HabitatCriteria = null);
             Assert.Equal(new[] { "Velocity", "0.1", "2", "1:2", "RunC" }, shown.Take(5));
             Assert.EndsWith(Path.Combine("habitat", "limits.hcl"), shown[5]);
-            Assert.EndsWith(Path.Combine("habitat", "limits.hcl"), reopened.HCLSettings);
-            Assert.Equal("RunC", reopened.HabitatRun);
+            Assert.EndsWith(Path.Combine("habitat", "limits.hcl"), shown[7]);
+            Assert.Equal("RunC", shown[8]);
         }
 
         /// <summary>
-        /// On the model of the other habitat job (written by the program and opened again), the form opened
-        /// as the model control tree opens it takes the entries, saves them through its file dialog and
-        /// OK; the model is saved and opened again as the main window does (reopened: its habitat module);
-        /// the module is cleared and a new form opens the file: what its boxes show, and then its file box.
+        /// On the model of the other habitat job (written by the program and opened again, with its settings
+        /// file as the main window opens it), the form opened as the model control tree opens it takes the
+        /// entries, saves them through its file dialog and OK; the model is saved and opened again as the main
+        /// window does; the module is cleared and a new form opens the file: what its boxes show, its file
+        /// box, and then the reopened module's HSC and HCL files, run name and start.
         /// </summary>
-        static string[] SaveAndOpen(MainMenuItems item, string name, string save, string open, (string, string)[] entries, string fileBox, Action<Model> clear, out HabitatModule reopened)
+        static string[] SaveAndOpen(MainMenuItems item, string name, string save, string open, (string, string)[] entries, string fileBox, Action<Model> clear)
         {
             using (var wq = new WQFormsTests())
             {
                 var model = (Model)typeof(WQFormsTests).GetMethod("SavedModel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wq, new object[] { "habitat" });
                 FolderSettings.ModelFolder = model.WorkPath;
                 string file = Path.Combine(model.WorkPath, "habitat", name);
-                string[] shown = null;
+                string[] shown = null, kept = null;
+                string config = Path.Combine(model.WorkPath, model.ConfigurationFileName);
                 Run(() =>
                 {
+                    new EE_Config(model).ReadFromFile(config);
                     using (var form = new frmHabitat(model, item))
                     {
                         form.Show();
@@ -74,15 +77,12 @@ namespace WQForms.Tests
                             Click(form, save);
                         Click(form, "btnOK");
                     }
-                });
-                string config = Path.Combine(model.WorkPath, model.ConfigurationFileName);
-                new EE_Config(model).WriteToFile(config);
-                WQFormsTests.Save(model, model.WorkPath);
-                model = WQFormsTests.Open(model.WorkPath);
-                new EE_Config(model).ReadFromFile(config);
-                reopened = model.HabitatModule;
-                Run(() =>
-                {
+                    new EE_Config(model).WriteToFile(config);
+                    WQFormsTests.Save(model, model.WorkPath);
+                    model = WQFormsTests.Open(model.WorkPath);
+                    new EE_Config(model).ReadFromFile(config);
+                    HabitatModule h = model.HabitatModule;
+                    kept = new[] { h.HSCSettings, h.HCLSettings, h.HabitatRun, h.HabStart.ToString() };
                     clear(model);
                     model.HabitatModule.HabitatRun = "";
                     using (var form = new frmHabitat(model, item))
@@ -93,7 +93,7 @@ namespace WQForms.Tests
                         shown = entries.Select(e => Field<Control>(form, e.Item1).Text).Concat(new[] { Field<Control>(form, fileBox).Text }).ToArray();
                     }
                 });
-                return shown;
+                return shown.Concat(kept).ToArray();
             }
         }
 
