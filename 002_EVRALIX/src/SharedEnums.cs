@@ -5,11 +5,11 @@ namespace EVRALIX
     // Enums that the parts share. Values stored in settings files are these enums' integers, so
     // members keep their order; names that mean one thing under two spellings share one value.
 
-    /// <summary>The kind of a quantity; Units stores it as its integer.</summary>
+    /// <summary>The kind of a quantity; Units stores it as its integer. 1 to 15 are the unit converter's categories.</summary>
     public enum UnitCategory
     {
-        Unknown, Dimensionless, Length, Area, Volume, Time, Speed, Flow, MassFlux, Flux, Temperature, Weight,
-        Density, Force, Pressure, Power, Energy, Radiation, Angle, Bacteria, Salinity, MolarConc, Biomass, Chlorophyll
+        Unknown, Length, Area, Volume, Time, Speed, Flow, Salinity, Temperature, Weight, Density, Force, Pressure,
+        Power, Energy, Radiation, Angle, Flux, Dimensionless, MassFlux, Bacteria, MolarConc, Biomass, Chlorophyll
     }
 
     /// <summary>The unit system of a model: metric (SI) or English (feet).</summary>

@@ -55,4 +55,30 @@ public class SettingsAndUnitsTests
         });
         Assert.Equal(10560.0, double.Parse(shown), 3);
     }
+
+    [Fact]
+    public void TheUnitConverterOffersItsCategoriesEachFillingBothBoxesWithItsUnits()
+    {
+        string offered = Ui.OnSta(() =>
+        {
+            using (var f = new frmUnitConvert())
+            {
+                f.Show();
+                var category = Ui.Field<ComboBox>(f, "cboCategory");
+                foreach (UnitCategory c in category.Items.Cast<UnitCategory>().ToList())
+                {
+                    category.SelectedItem = c;
+                    foreach (string box in new[] { "cboInputUnit", "cboOutputUnit" })
+                    {
+                        // (Force and Energy have no unit classes here: their boxes are empty.)
+                        Assert.All(Ui.Field<ComboBox>(f, box).Items.Cast<Units>(), u => Assert.Equal(c, u.Category));
+                    }
+                }
+                return string.Join(",", category.Items.Cast<UnitCategory>());
+            }
+        });
+        Assert.Equal(15, offered.Split(',').Length);
+        Assert.Contains("Energy", offered);
+        Assert.Contains("Radiation", offered);
+    }
 }
