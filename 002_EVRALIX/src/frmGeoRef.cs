@@ -1188,7 +1188,6 @@ namespace EVRALIX
             // dataGrid
             // 
             this.dataGrid.AllowUserToResizeRows = false;
-            this.dataGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             headerStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             headerStyle.BackColor = System.Drawing.SystemColors.Control;
             headerStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -1205,6 +1204,8 @@ namespace EVRALIX
             this.columnCoordX,
             this.columnCoordY,
             this.columnError});
+            // Set once the columns are in (Mono sizes each added column against cells its rows do not have yet).
+            this.dataGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             cellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             cellStyle.BackColor = System.Drawing.SystemColors.Window;
             cellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Orientation = BitMiracle.LibTiff.Classic.Orientation;
 using BitMiracle.LibTiff.Classic;
 using EVRALIX;
 using Xunit;
@@ -138,4 +141,76 @@ public class LayerTests
   </library_visual_scenes>
   <scene><instance_visual_scene url=""#scene""/></scene>
 </COLLADA>";
+
+    [Fact]
+    public void AnImageIsGeoReferencedByTwoControlPointsAndItsWorldFileReadBack()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "core-georef-" + Guid.NewGuid().ToString("N"));
+        string png = Path.Combine(dir, "image.png"), pgw = Path.Combine(dir, "image.pgw");
+        Directory.CreateDirectory(dir);
+        using (var bmp = new System.Drawing.Bitmap(200, 100)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+        // The file dialogs open in the working folder (the last one a file was taken from).
+        FolderSettings.SetWorkingFolder(dir);
+        try
+        {
+            var read = Ui.OnSta(() =>
+            {
+                // Tools > Geo-Reference opens the dialog; the user opens the image, picks two points on
+                // it with their map coordinates, saves the world file and opens that.
+                using (var g = new frmGeoRef())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    var grid = Ui.Field<DataGridView>(g, "dataGrid");
+                    var images = Ui.Field<ListBox>(g, "listBox1");
+                    Type fileDialog = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
+                    Func<object, string, object> field = (o, name) =>
+                    {
+                        for (Type t = o.GetType(); ; t = t.BaseType)
+                            if (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) != null) return t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+                    };
+                    Action<int, int, string, string> point = (x, y, mapX, mapY) =>
+                    {
+                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Field<PictureBox>(g, "pictureBox1"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                        grid.SelectedRows[0].Cells[2].Value = mapX;
+                        grid.SelectedRows[0].Cells[3].Value = mapY;
+                    };
+                    int step = 0;
+                    timer.Tick += (s, e) =>
+                    {
+                        Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                        if (fileDialog.IsInstanceOfType(top))
+                        {
+                            object owner = field(top, "owner");
+                            ((ComboBox)field(owner, "fileNameComboBox")).Text = step < 2 ? png : pgw;
+                            top.BeginInvoke((Action)((Button)field(owner, "openSaveButton")).PerformClick);
+                        }
+                        else if (top == g && (step == 0 || (step == 1 && images.Items.Count == 1) || (step == 2 && File.Exists(pgw)) || images.Items.Count == 2))
+                        {
+                            int now = step++;
+                            g.BeginInvoke((Action)(() =>
+                            {
+                                if (now == 1)
+                                {
+                                    Ui.Click(g, "buttonReset");
+                                    point(10, 20, "1000", "5000");
+                                    Ui.Click(g, "buttonAdd");
+                                    point(110, 70, "1200", "4900");
+                                    Ui.Click(g, "button5");
+                                }
+                                if (now < 3) Ui.Click(g, now == 1 ? "buttonSave" : "buttonOpen"); else g.Close();
+                            }));
+                        }
+                    };
+                    timer.Start();
+                    g.ShowDialog();
+                    return (GeoImage)images.Items[1];
+                }
+            });
+            Assert.Equal(new[] { "2", "0", "0", "-2", "980", "5040" }, File.ReadAllLines(pgw));
+            Assert.Equal(png, read.FileName);
+            Assert.Equal(1200.0, read.Affine.XCoord(110, 70), 6);
+            Assert.Equal(4900.0, read.Affine.YCoord(110, 70), 6);
+        }
+        finally { Directory.Delete(dir, true); }
+    }
 }
