@@ -56,6 +56,7 @@ namespace EVRALIX.EE
           this.showOrientButton = new System.Windows.Forms.ToolStripButton();
           this.showLeftButton = new System.Windows.Forms.ToolStripButton();
           this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+          this.numStep = new System.Windows.Forms.NumericUpDown();
           this.toolStripLabel2 = new System.Windows.Forms.ToolStripLabel();
           this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
           this.cmdModeDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
@@ -195,6 +196,7 @@ namespace EVRALIX.EE
             this.showBlockButton,
             this.showOrientButton,
             this.showLeftButton,
+            new System.Windows.Forms.ToolStripControlHost(this.numStep),
             this.toolStripSeparator1,
             this.toolStripLabel2,
             this.toolStripSeparator2,
@@ -363,6 +365,14 @@ namespace EVRALIX.EE
           // 
           this.toolStripSeparator1.Name = "toolStripSeparator1";
           this.toolStripSeparator1.Size = new System.Drawing.Size(6, 27);
+          // 
+          // numStep (the step of the map's column and row labels)
+          // 
+          this.numStep.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
+          this.numStep.Name = "numStep";
+          this.numStep.Size = new System.Drawing.Size(50, 20);
+          this.numStep.ValueChanged += new System.EventHandler(this.numStep_ValueChanged);
+          this.numStep.KeyDown += new System.Windows.Forms.KeyEventHandler(this.numStep_KeyDown);
           // 
           // toolStripLabel2
           // 

@@ -136,8 +136,7 @@ namespace EVRALIX.EE
                     (int)(m_model.Grid.JC / (DrawBox.Height / size.Height) + 1));
                 layer.StepJ = step;
             }
-            // Clamps only the value shown in numStep. The layer's StepI and StepJ were already
-            // assigned above and are not clamped here.
+            // numStep's ValueChanged gives the layer this step, clamped to its columns and rows.
             if (step < 1) step = 1;
 
             numStep.Value = step;

@@ -216,7 +216,11 @@ public class ViewsTests : IDisposable
                 map.Show();
                 map.WindowState = FormWindowState.Maximized;
                 Ui.Settle(600);
-                Assert.IsType<CellMap>(Ui.Field<LayerControl>(map, "layerControl1").SelectedLayer);
+                var cellMap = Assert.IsType<CellMap>(Ui.Field<LayerControl>(map, "layerControl1").SelectedLayer);
+                // Its Load went through to the end (the caption hidden), and the label step is changed in its box.
+                Assert.False(Ui.Field<Label>(map, "Caption").Visible);
+                Ui.Field<NumericUpDown>(map, "numStep").Value = 2;
+                Assert.Equal(new[] { 2, 2 }, new[] { cellMap.StepI, cellMap.StepJ });
 
                 // A new water cell east of the grid (column 6, row 4), as the map's Add Cell item does.
                 var add = new MenuItem { Tag = 4 * 1000000 + 6 };
