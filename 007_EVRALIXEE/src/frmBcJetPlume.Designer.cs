@@ -658,11 +658,12 @@ namespace EVRALIX.EE
             // 
             // dgvConstant
             // 
-            this.dgvConstant.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dgvConstant.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvConstant.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colConstantName,
             this.colConstantValue});
+            // Set once the columns are in (Mono sizes each added column against cells its rows do not have yet).
+            this.dgvConstant.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dgvConstant.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvConstant.Location = new System.Drawing.Point(3, 16);
             this.dgvConstant.Name = "dgvConstant";

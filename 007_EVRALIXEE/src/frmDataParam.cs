@@ -421,11 +421,12 @@ namespace EVRALIX.EE
             // 
             // dgvMsgParam
             // 
-            this.dgvMsgParam.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dgvMsgParam.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvMsgParam.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.Column1,
             this.Column2});
+            // Set once the columns are in (Mono sizes each added column against cells its rows do not have yet).
+            this.dgvMsgParam.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dgvMsgParam.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvMsgParam.Location = new System.Drawing.Point(3, 16);
             this.dgvMsgParam.Name = "dgvMsgParam";

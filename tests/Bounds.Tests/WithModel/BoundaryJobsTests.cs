@@ -248,8 +248,13 @@ namespace Bounds.Tests.WithModel
                         Assert.Equal(DialogResult.OK, frm.DialogResult);
                     }
 
-                    // Jet/plume discharge at (4,7).
+                    // Jet/plume discharge at (4,7), its nozzle's contraction set in the jet dialog.
                     BoundaryGroup outfall = Add(model, BoundaryType.JetPlume, "Outfall", Cells(model, 4, 7), model.BcGroupJet);
+                    using (var frm = new frmBcJetPlume(null, model, outfall, null, true))
+                    {
+                        Field<TextBox>(frm, "txtCFRD").Text = "0.8";
+                        Click(frm, "btnOK");
+                    }
 
                     // Hydraulic structure from (6,3) to (7,3) on its rating table.
                     BoundaryGroup weir = Add(model, BoundaryType.Struct, "Weir", Cells(model, 6, 3), model.BcGroupStruct);
@@ -272,6 +277,7 @@ namespace Bounds.Tests.WithModel
                 Assert.Equal(new[] { 5, 5, 6, 6 }, new[] { wc.IWRU, wc.JWRU, wc.IWRD, wc.JWRD });
                 Assert.Equal(1, wc.NQW_RQ);
                 Assert.Equal("(4,7)", model.BcGroupJet.Single().Cells.Single().Address(0));
+                Assert.Equal(0.8f, model.BcGroupJet.Single().Cells.Cast<BcJetPlumeCell>().Single().CFRD);
                 BcStructCell sc = model.BcGroupStruct.Single().Cells.Cast<BcStructCell>().Single();
                 Assert.Equal(new[] { 6, 3, 7, 3 }, new[] { sc.IQCTLU, sc.JQCTLU, sc.IQCTLD, sc.JQCTLD });
                 Assert.Equal(1, sc.NQCTLQ);
@@ -438,6 +444,7 @@ namespace Bounds.Tests.WithModel
                 var messages = new List<string>();
                 string preview = null;
                 bool importing = false, imported = false;
+                string shown = null;
                 Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
@@ -475,11 +482,23 @@ namespace Bounds.Tests.WithModel
                             importing = true;
                             f.BeginInvoke((Action)(() => Click(f, "button1")));
                         }
+                        else if (f is frmDataParam)
+                        {
+                            shown = Field<TextBox>(f, "txtSeriesName").Text;
+                            f.Close();
+                        }
+                        else if (f is frmDataClass && imported && shown == null)
+                        {
+                            // Its Parameters button shows the series' parameters.
+                            shown = "";
+                            f.BeginInvoke((Action)(() => Field<ToolStripButton>(f, "toolStripButton6").PerformClick()));
+                        }
                         else if (f is frmDataClass && imported)
                         {
                             timer.Stop();
                             Click(f, "btnOK");
                         }
+                        else if (f is ThreadExceptionDialog) f.Close();
                     }
                 };
                 timer.Start();
@@ -488,6 +507,7 @@ namespace Bounds.Tests.WithModel
                 timer.Dispose();
 
                 Assert.Equal(Constants.ImportSeriesIncorrectDateFormat, preview);
+                Assert.Equal("River dye", shown.Trim());
                 Assert.Equal(2, messages.Count);
                 Assert.Contains(Constants.SeriesIsInitialized, messages[0]);
                 Assert.Contains(Constants.DateTimeFormatIncorrect, messages[1]);
