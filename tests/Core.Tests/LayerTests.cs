@@ -149,8 +149,11 @@ public class LayerTests
         string png = Path.Combine(dir, "image.png"), pgw = Path.Combine(dir, "image.pgw");
         Directory.CreateDirectory(dir);
         using (var bmp = new System.Drawing.Bitmap(200, 100)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-        // The file dialogs open in the working folder (the last one a file was taken from).
+        // The file dialogs open in the working folder (the last one a file was taken from). Mono's
+        // dialog, on a machine that has never shown one, starts at the desktop folder, which a new
+        // machine may lack (it then shows an error box first).
         FolderSettings.SetWorkingFolder(dir);
+        Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
         try
         {
             var read = Ui.OnSta(() =>
