@@ -279,12 +279,12 @@ namespace EVRALIX.EE
             {
                 string column = string.Format("V{0}", c);
                 m_table.Columns.Add(column, typeof(float));
-                formats += (String.IsNullOrEmpty(formats) ? "" : ",") + column;
+                formats += (String.IsNullOrEmpty(formats) ? "" : "+") + column;
             }
 
             if (m_type != DataSeriesType.Flow)
             {
-                formats = "LAYER:" + formats + ":" + series.ColCnt.ToString();
+                formats = "(" + formats + ")/" + series.ColCnt.ToString();
             }
 
             m_table.Columns.Add("F", typeof(float), formats);
@@ -1387,11 +1387,11 @@ namespace EVRALIX.EE
                                 else
                                 {
                                     // Computed column "F" uses a DataTable expression built from
-                                    // the value column names. For flow it lists V1..Vn; for other
-                                    // types it is wrapped as "LAYER:<names>:<count>".
+                                    // the value column names. For flow it sums V1+..+Vn; for other
+                                    // types it averages them as "(<sum>)/<count>".
                                     // UpdateFormats later titles it "Total" for flow and "Average
                                     // (units)" otherwise. With ColCnt = 3 and a non-flow type the
-                                    // expression is "LAYER:V1,V2,V3:3".
+                                    // expression is "(V1+V2+V3)/3".
                                     dseries.Add(m_data[i].Times[j], (double)sum);
                                 }
                             }

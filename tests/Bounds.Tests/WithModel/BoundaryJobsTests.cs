@@ -197,6 +197,28 @@ namespace Bounds.Tests.WithModel
             return series;
         }
 
+        /// <summary>
+        /// Answers the layered series editor: types the rows' layer values (leaving the row ends
+        /// its edit), keeps the rows of its computed last column, then OK. (Mono's grid makes its
+        /// columns anew as it is shown, with the table's names: the column titles are not kept.)
+        /// </summary>
+        static DialogResult Layered(Form f, float[][] rows, List<float> shown)
+        {
+            var grid = Field<DataGridView>(f, "dataGridViewSeries1");
+            for (int r = 0; r < rows.Length; r++)
+                for (int k = 0; k < rows[r].Length; k++) grid.Rows[r].Cells[k + 1].Value = rows[r][k];
+            grid.CurrentCell = grid.Rows[rows.Length].Cells[0];
+            shown.AddRange(grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (float)r.Cells[grid.ColumnCount - 1].Value));
+            Click(f, "btnOK");
+            return f.DialogResult;
+        }
+
+        static void EditSalinity(Form frm)
+        {
+            // The salinity row's Edit button in the group's time-varying series grid.
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<DataGridView>(frm, "dgvTimeVarying"), new object[] { new DataGridViewCellEventArgs(2, 0) });
+        }
+
         [Fact]
         public void BoundaryGroupsOfEachKindWithTheirSeriesAreSavedAndReadBack()
         {
@@ -204,13 +226,18 @@ namespace Bounds.Tests.WithModel
             OnSta(() =>
             {
                 Model model = Open(folder);
-                using (new DialogCloser(f => DialogResult.Yes))
+                model.IsSalinityOn = true;
+                // The layered series editor's computed column as each group dialog opens it.
+                var shown = new List<float>();
+                float[][] typed = null;
+                using (new DialogCloser(f => f is frmDataLayer ? Layered(f, typed, shown) : DialogResult.Yes))
                 {
-                    // The series the groups use: a water level, a flow, a withdrawal/return flow
-                    // and a structure rating table.
+                    // The series the groups use: a water level, a flow, a withdrawal/return flow,
+                    // a salinity and a structure rating table.
                     model.PSER.Add(Fill(new WSELDataSeries(1) { Name = "Tide gauge" }, 0.1, 0.4, 0.2, -0.1, 0.0));
                     model.QSER.Add(Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "River" }, 2.5, 4, 3));
                     model.QWRSR.Add(Fill(new WithdrawlReturnDataSeries(model, 1) { Name = "Plant intake" }, 1.5, 1.5, 2));
+                    model.SSER.Add(Fill(new TransportDataSeries(DataSeriesType.Salinity, model.Grid.KC, 1) { Name = "Sea salt" }, 30, 31));
                     var table = new LookupTableDataSeries(1, 1) { Name = "Weir rating" };
                     model.STRSER.Add(table);
 
@@ -220,6 +247,9 @@ namespace Bounds.Tests.WithModel
                     using (var frm = new frmBcOpen(null, model, open, BoundaryType.West, true, null, true))
                     {
                         Field<ComboBox>(frm, "cboLevel").SelectedIndex = 1;
+                        // Its salinity series edited: the first row's layers typed.
+                        typed = new[] { new[] { 30f, 34f } };
+                        EditSalinity(frm);
                         Click(frm, "btnOK");
                         Assert.Equal(DialogResult.OK, frm.DialogResult);
                     }
@@ -232,6 +262,9 @@ namespace Bounds.Tests.WithModel
                         Application.DoEvents();
                         Field<RadioButton>(frm, "rbHistorical").Checked = true;
                         Field<ComboBox>(frm, "cbName").SelectedIndex = 1;
+                        // The series edited from the dialog: the first row's layers typed.
+                        typed = new[] { new[] { 1f, 3f } };
+                        Click(frm, "btnSetseries");
                         // The same factor and series for each cell of the group.
                         Field<TextBox>(frm, "tbHorScaleFactorCell").Text = "1";
                         Click(frm, "btnApplyScaledConc");
@@ -282,6 +315,8 @@ namespace Bounds.Tests.WithModel
                 BcStructCell sc = model.BcGroupStruct.Single().Cells.Cast<BcStructCell>().Single();
                 Assert.Equal(new[] { 6, 3, 7, 3 }, new[] { sc.IQCTLU, sc.JQCTLU, sc.IQCTLD, sc.JQCTLD });
                 Assert.Equal(1, sc.NQCTLQ);
+                // The editor's last column: the layers' average for salinity, their total for flow.
+                Assert.Equal(new float[] { 32, 31, 4, 8, 6 }, shown);
 
                 // Read back: the open boundary with its level series. (The flow, jet, structure
                 // and withdrawal/return cells and their series counts stand in master cards
@@ -293,6 +328,18 @@ namespace Bounds.Tests.WithModel
                 Assert.Equal(new[] { "(3,4)", "(3,5)", "(3,6)" }, g.Cells.Select(c => c.Address(0)));
                 Assert.All(g.Cells.Cast<BcLevelCell>(), c => Assert.Equal(1, c.NPSER[0]));
                 Assert.Equal(new float[] { 0.1f, 0.4f, 0.2f, -0.1f, 0f }, Enumerable.Range(0, 5).Select(i => read.PSER[0].Values[i, 0]));
+                // The edited series: salinity read with the model, and shown again in its editor;
+                // the flow file as Model Control's flow file load reads it (its count is in C24).
+                Assert.Equal(new float[] { 30, 34, 31, 31 }, Enumerable.Range(0, 4).Select(i => read.SSER.Single().Values[i / 2, i % 2]));
+                shown.Clear();
+                typed = new float[0][];
+                using (new DialogCloser(f => Layered(f, typed, shown)))
+                using (var frm = new frmBcOpen(null, read, g, g.Type, true, null, false))
+                    EditSalinity(frm);
+                Assert.Equal(new float[] { 32, 31 }, shown);
+                var flows = new List<FlowDataSeries>();
+                FlowData.ReadFromFile(flows, 2, Path.Combine(root, "groups-saved"), null);
+                Assert.Equal(new float[] { 1, 3, 4, 4, 3, 3 }, Enumerable.Range(0, 6).Select(i => flows.Single().Values[i / 2, i % 2]));
                 return 0;
             });
         }
