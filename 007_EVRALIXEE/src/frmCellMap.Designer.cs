@@ -371,6 +371,9 @@ namespace EVRALIX.EE
           this.numStep.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
           this.numStep.Name = "numStep";
           this.numStep.Size = new System.Drawing.Size(50, 20);
+          // The box is held to its width: a tool strip may lay a hosted control out at its preferred
+          // width (Mono lays this box out 20 px wide), which would hide its number.
+          this.numStep.MinimumSize = this.numStep.MaximumSize = new System.Drawing.Size(50, 0);
           this.numStep.ValueChanged += new System.EventHandler(this.numStep_ValueChanged);
           this.numStep.KeyDown += new System.Windows.Forms.KeyEventHandler(this.numStep_KeyDown);
           // 

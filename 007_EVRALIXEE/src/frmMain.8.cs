@@ -489,6 +489,14 @@ namespace EVRALIX.EE
                 h = this.lblActiveModel.Font.Height + 6; h = h < TW ? TW : h;
                 this.toolStripContainerMain.Dock = DockStyle.Top;
                 this.toolStripContainerMain.TopToolStripPanel.SuspendLayout();
+                // Each strip is held to its width below, a hidden one to 1 px, before it joins the row: a
+                // panel may lay a strip out at its preferred width, hidden or not, and put a strip that does
+                // not fit on a row of its own (Mono does), past the one row the panel shows.
+                toolStrip2.MinimumSize = toolStrip2.MaximumSize = new System.Drawing.Size(350, h);
+                ebq4sUWfFTG.MaximumSize = new System.Drawing.Size(ebq4sUWfFTG.Visible ? 495 : 1, h);
+                O6D4bSNPfGt.MaximumSize = new System.Drawing.Size(O6D4bSNPfGt.Visible ? 500 : 1, h);
+                KfQ43jeGKsf.MaximumSize = new System.Drawing.Size(KfQ43jeGKsf.Visible ? 600 : 1, h);
+                epW4RAGsr2i.MaximumSize = new System.Drawing.Size(epW4RAGsr2i.Visible ? 555 : 1, h);
                 // The panel is cleared before the strips are added again, so calling this
                 // repeatedly does not duplicate strips.
                 this.toolStripContainerMain.TopToolStripPanel.Controls.Clear();

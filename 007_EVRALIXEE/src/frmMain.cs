@@ -182,6 +182,10 @@ namespace EVRALIX.EE
 
             m_machineInfo = GetMachineInfo();
             UpdateToolLayout(true);
+            // The strips are laid out again once the window shows (Mono lays out a strip's items only
+            // then) and when the View menu shows the strips of the active window.
+            Shown += (s, e) => UpdateToolLayout();
+            tsmView.DropDownOpening += (s, e) => UpdateToolLayout();
 
             InitializeCompassPanel();
         }

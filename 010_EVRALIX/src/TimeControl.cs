@@ -238,6 +238,9 @@ namespace EVRALIX
 
             txtTime.AutoSize = false;
             txtTime.Width = 140;
+            // The box is held to the width of a time at least: a tool strip may lay a text box out at the
+            // width of the text it had then (Mono does), which left the time unseen in a box 1 px wide.
+            txtTime.TextBox.MinimumSize = new System.Drawing.Size(120, 0);
             // Inserted before the global checkbox so index 4 counts designer items only: label,
             // text box, separator, First, giving the scroll bar a place just after the First
             // button.

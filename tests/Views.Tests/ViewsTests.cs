@@ -217,8 +217,10 @@ public class ViewsTests : IDisposable
                 map.WindowState = FormWindowState.Maximized;
                 Ui.Settle(600);
                 var cellMap = Assert.IsType<CellMap>(Ui.Field<LayerControl>(map, "layerControl1").SelectedLayer);
-                // Its Load went through to the end (the caption hidden), and the label step is changed in its box.
+                // Its Load went through to the end (the caption hidden), and the label step is changed in its
+                // box, shown at its width on the toolbar.
                 Assert.False(Ui.Field<Label>(map, "Caption").Visible);
+                Assert.Equal(50, Ui.Field<NumericUpDown>(map, "numStep").Width);
                 Ui.Field<NumericUpDown>(map, "numStep").Value = 2;
                 Assert.Equal(new[] { 2, 2 }, new[] { cellMap.StepI, cellMap.StepJ });
 
