@@ -91,7 +91,7 @@ namespace EVRALIX
             // set up time control from manager
             timeControl1.Visible = true;
             // Without m_manager this throws, because the constructor stores it unchecked.
-            timeControl1.SetTimeArray(m_manager, m_manager.TimeArray);
+            timeControl1.SetTimeArray(m_manager, m_manager.TimeArray, m_manager.TimeIndex);
             timeControl1.ShowGlobal = true; //Global Time
             timeControl1.UpdateGlobal(true);
 
@@ -499,7 +499,7 @@ namespace EVRALIX
                 if (timeControl1.Times == null)
                 {
                     timeControl1.Visible = true;
-                    timeControl1.SetTimeArray(m_manager, m_manager.TimeArray);
+                    timeControl1.SetTimeArray(m_manager, m_manager.TimeArray, m_manager.TimeIndex);
                     this.timeControl1.ShowGlobal = true; //Global Time
                 }
                 

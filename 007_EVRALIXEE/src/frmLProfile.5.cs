@@ -531,6 +531,7 @@ namespace EVRALIX.EE
 						this.m_profiles[i].LPOpt = this.m_lpOpt;
 						((EFDC_Layer)this.m_profiles[i].ViewLayer).ColorRamp = this.m_profiles[i].ColorRamp;
 					}
+					this.DialogResult = System.Windows.Forms.DialogResult.OK;
 				}
 			}
 		}

@@ -104,7 +104,7 @@ namespace EVRALIX.EE
             rbInterpolate = new RadioButton { Name = "rbInterpolate", Text = "Grid row", Location = new Point(110, 316), AutoSize = true };
             lblIJin = new Label { Text = "Column:", Location = new Point(8, 346), AutoSize = true };
             nudIJin = new NumericUpDown { Name = "nudIJin", Location = new Point(70, 342), Width = 70, Minimum = 1, Maximum = 100000, Value = 1 };
-            btnApply = new Button { Name = "btnApply", Text = "Apply", Location = new Point(148, 340), Width = 64, DialogResult = DialogResult.OK };
+            btnApply = new Button { Name = "btnApply", Text = "Apply", Location = new Point(148, 340), Width = 64 };
             grpLayers.Controls.AddRange(new Control[] { lblProfiles, lstLayers, btnEditProfile, btnDeleteProfile, btnDrawProfile, btnDrawAll, btnMoreOptions, btnHideShow,
                 rbDrapeFile, txtDrapeFile, btnBrowseDrape, rbLayers, rbInterpolate, lblIJin, nudIJin, btnApply });
 
@@ -179,8 +179,8 @@ namespace EVRALIX.EE
             cboBedParameter = new ComboBox { Name = "cboBedParameter", Location = new Point(6, 18), Width = 236, DropDownStyle = ComboBoxStyle.DropDownList };
             grpBed.Controls.Add(cboBedParameter);
 
-            btnAddPredefined = new Button { Name = "btnAddPredefined", Text = "Add", Location = new Point(6, 240), Width = 100 };
-            btnAddUser = new Button { Name = "btnAddUser", Text = "Add Mask", Location = new Point(112, 240), Width = 100 };
+            btnAddUser = new Button { Name = "btnAddUser", Text = "Add", Location = new Point(6, 240), Width = 100 };
+            btnAddPredefined = new Button { Name = "btnAddPredefined", Text = "Add Mask", Location = new Point(112, 240), Width = 100 };
 
             grpTime = new GroupBox { Name = "grpTime", Text = "Time", Location = new Point(262, 16), Size = new Size(250, 126) };
             btnTimePrevious = new Button { Name = "btnTimePrevious", Text = "<", Location = new Point(6, 18), Width = 28 };
@@ -255,8 +255,8 @@ namespace EVRALIX.EE
             rbStyle3.CheckedChanged += GeneralRadio_CheckedChanged;
             rbStyle4.CheckedChanged += GeneralRadio_CheckedChanged;
             lstLayers.SelectedIndexChanged += ProfileList_SelectedIndexChanged;
-            btnAddPredefined.Click += AddProfile_Click;
-            btnAddUser.Click += AddMaskLayer_Click;
+            btnAddUser.Click += AddProfile_Click;
+            btnAddPredefined.Click += AddMaskLayer_Click;
             btnEditProfile.Click += cboParameter_SelectedIndexChanged;
             btnDeleteProfile.Click += RemoveProfiles_Click;
             btnDrawProfile.Click += ApplyButton_Click;

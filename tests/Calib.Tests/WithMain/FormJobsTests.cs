@@ -67,7 +67,7 @@ namespace Calib.Tests
         }
 
         /// <summary>The main window with the model opened in it, as File > New leaves it.</summary>
-        static frmMain MainWindow(Model model)
+        internal static frmMain MainWindow(Model model)
         {
             var main = new frmMain();
             main.Manager.Add(model);

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EVRALIX;
@@ -8,48 +10,71 @@ using Xunit;
 namespace Calib.Tests
 {
     /// <summary>
-    /// The longitudinal profile job through its dialog (007 frmLProfile), as the main window opens
-    /// it for a profile chart; it joins the tests when the dialog is built (with the main window's
-    /// settings dialog, frmSaveLoadSettings).
+    /// The longitudinal profile job through its dialog (007 frmLProfile) as the main window's
+    /// View > Longitudinal Profiles opens it, and the plot it draws.
     /// </summary>
     public class ProfileDialogTests
     {
         [Fact]
-        public void ProfileDialogAddsAQuantityAlongAGridColumn()
+        public void ProfileDialogDrawsTwoQuantitiesAlongAGridColumnAtTheMainWindowsTime()
         {
             using (var jobs = new CalibJobsTests())
             {
             Model model = jobs.RunModel("profile-dialog");
-            var chart = new EFDCChart();
-            Parameters quantity = Ui.OnSta(() =>
+            var boxes = new List<string>();
+            var items = new List<string>();
+            Ui.OnSta(() =>
             {
-                using (var dialog = new frmLProfile(model, model.Manager, 0, chart))
+                using (frmMain main = FormJobsTests.MainWindow(model))
                 {
-                    // As the main window shows it: the first quantity of the first group, then grid
-                    // column 4 as the line; Apply ends the dialog with OK, which the plot waits for.
-                    DialogResult result;
+                    // The main window at record 18 (0.75 day).
+                    TimeControl time = Ui.Field<TimeControl>(main, "timeControl1");
+                    time.Index = 18;
                     using (new DialogAnswer(f =>
                     {
-                        if (f != dialog) return;
-                        Ui.Click(dialog, "btnAddPredefined");
-                        Ui.Field<RadioButton>(dialog, "rbLayers").Checked = true;
-                        Ui.Field<NumericUpDown>(dialog, "nudIJin").Value = 4;
-                        Ui.Click(dialog, "btnApply");
-                        // Still open: the user closes it.
-                        if (dialog.DialogResult == DialogResult.None) dialog.Close();
+                        if (!(f is frmLProfile)) { boxes.Add(f.Text); f.Close(); return; }
+                        // Water Elevation, then Water Depth of the same group, each added with Add
+                        // (PerformClick, as a user's click, reaches only a button shown).
+                        ComboBox groups = Ui.Field<ComboBox>(f, "cboGroup"), quantities = Ui.Field<ComboBox>(f, "cboQuantity");
+                        groups.SelectedItem = groups.Items.Cast<KeyValuePair<Group, string>>().Single(g => g.Key == Group.WaterLevel);
+                        foreach (Parameters q in new[] { Parameters.WaterElevation, Parameters.WaterDepth })
+                        {
+                            quantities.SelectedItem = quantities.Items.Cast<EVRALIX.EFDC.Parameter.Parameter>().Single(p => p.ID == q);
+                            Ui.Field<GroupBox>(f, "grpProfiles").Controls.OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+                        }
+                        items.AddRange(Ui.Field<ListBox>(f, "lstLayers").Items.Cast<object>().Select(i => i.ToString()));
+                        // Grid row 1 has no water cells: a message, and the dialog stays open for
+                        // grid column 4, which Apply draws.
+                        Ui.Field<RadioButton>(f, "rbInterpolate").Checked = true;
+                        Ui.Field<NumericUpDown>(f, "nudIJin").Value = 1;
+                        Ui.Click(f, "btnApply");
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            Ui.Field<RadioButton>(f, "rbLayers").Checked = true;
+                            Ui.Field<NumericUpDown>(f, "nudIJin").Value = 4;
+                            Ui.Click(f, "btnApply");
+                        }));
                     }))
-                        result = dialog.ShowDialog();
-                    Assert.Equal(DialogResult.OK, result);
-                    Assert.Equal(1, Ui.Field<ListBox>(dialog, "lstLayers").Items.Count);
-                    ChartProfile profile = dialog.Profiles.Single();
-                    Assert.Equal(new double[] { 50, 150, 250 }, profile.CellProfiles.Select(c => c.RM));
-                    Assert.All(profile.CellProfiles, c => Assert.Equal(4, c.i));
-                    return ((EFDC_Layer)profile.ViewLayer).Parameter.ID;
+                        Ui.Field<ToolStripMenuItem>(main, "viewProfile").PerformClick();
+
+                    // One series a quantity, each the quantity at record 18 along column 4 (from RM 0),
+                    // and the legend and the main window at that record.
+                    EFDCChart chart = main.MdiChildren.OfType<frmPlotLP>().Single().EFDC_Chart;
+                    Assert.Equal(2, chart.Series.Count);
+                    for (int s = 0; s < 2; s++)
+                    {
+                        float[] values = model.GetParameter(s == 0 ? Parameters.WaterElevation : Parameters.WaterDepth).GetPlanViewValues(-1, 18, new LayerOptions())[0];
+                        var cells = new[] { 3, 3, 4, 5 }.Select(j => values[model.Grid.Cell(4, j).ID - 1]);
+                        Assert.Equal(new double[] { 0, 50, 150, 250 }, chart.Series[s].Points.Select(p => (double)p.X));
+                        Assert.Equal(cells.Select(v => Math.Round(v, 4)), chart.Series[s].Points.Select(p => Math.Round((double)p.Y, 4)));
+                    }
+                    Assert.EndsWith("Time - " + time.GetTimeString(18), chart.Legend.SubTitle.Text);
+                    Assert.Equal(18, time.Index);
                 }
+                return 0;
             });
-            Assert.Equal(Parameters.Bottom_Elevation, quantity);
-            Assert.Equal(1, chart.LPOpt);
-            Assert.Equal(4, model.IJin);
+            Assert.Single(boxes);
+            Assert.Equal(2, items.Distinct().Count());
             }
         }
     }
