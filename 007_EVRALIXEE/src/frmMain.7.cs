@@ -390,7 +390,7 @@ namespace EVRALIX.EE
             // Profiles are taken from the set last used for vertical slices (VSProfiles), so the
             // dialog starts from the user's previous selection.
             chart.Profiles = GetProfiles(model, VSProfiles, true);
-            string title = "Vertical Slice";
+            string title = "Plan Plot files (*.2dv) | *.2dv";
             frmSaveLoadSettings settings = new frmSaveLoadSettings(frm, title, true);
             Utilities.SetControlCenter(this, settings);
             if (settings.ShowDialog(this) == DialogResult.OK)
@@ -449,7 +449,7 @@ namespace EVRALIX.EE
             frm.SettingTimeFrameClicked += goToTimeStepsToolStripMenuItem_Click;
             frm.Text = frm.ToString();
             chart.Profiles = GetProfiles(model, LProfiles, true);
-            string title = "Line Profile";
+            string title = "Longitudinal Profile files (*.lpf) | *.lpf";
             frmSaveLoadSettings settings = new frmSaveLoadSettings(frm, title, true);
             Utilities.SetControlCenter(this, settings);
             if (settings.ShowDialog(this) == DialogResult.OK)
@@ -499,7 +499,7 @@ namespace EVRALIX.EE
             frm.OnTime += OnGoTime;
             frm.SettingTimeFrameClicked += goToTimeStepsToolStripMenuItem_Click;
             frm.Text = frm.ToString();
-            string title = "Vertical Profile";
+            string title = "Vertical Profile files (*.vpf) | *.vpf";
             frmSaveLoadSettings settings = new frmSaveLoadSettings(frm, title, true);
             Utilities.SetControlCenter(this, settings);
             // On OK the form is left as the dialog configured it, and no further setup happens
@@ -524,7 +524,7 @@ namespace EVRALIX.EE
             frm.OnToggleJulianDates += OnToggleJulianDates;
             frm.EFDC_Chart.PrePaint += DrawWaterMark;
             frm.Text = frm.ToString();
-            string title = "Time Series";
+            string title = "Time Series files (*.ets) | *.ets";
             frmSaveLoadSettings settings = new frmSaveLoadSettings(frm, title, true);
             Utilities.SetControlCenter(this, settings);
             if (settings.ShowDialog(this) == DialogResult.OK)

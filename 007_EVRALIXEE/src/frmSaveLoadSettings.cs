@@ -588,7 +588,7 @@ namespace EVRALIX.EE
                             {
                                 (_parent as EVRALIX.frmPlot2DVView).ReadIniFile(
                                     file,
-                                    FromCheckToLoadType.ViewPlan,
+                                    "",
                                     checkBox1.Checked,
                                     readColors,
                                     true,
@@ -601,7 +601,7 @@ namespace EVRALIX.EE
                             {
                                 (_parent as EVRALIX.frmPlotLP).ReadIniFile(
                                     file,
-                                    FromCheckToLoadType.LongitudinalProfile,
+                                    "",
                                     checkBox1.Checked,
                                     readColors,
                                     true,
@@ -614,7 +614,7 @@ namespace EVRALIX.EE
                             {
                                 (_parent as EVRALIX.frmPlotVP).ReadIniFile(
                                     file,
-                                    FromCheckToLoadType.CalibVP,
+                                    "",
                                     checkBox1.Checked,
                                     readColors,
                                     true,
@@ -741,7 +741,7 @@ namespace EVRALIX.EE
                             {
                                 (_parent as EVRALIX.frmPlotTS).ReadIniFile(
                                     file,
-                                    FromCheckToLoadType.TSPlot,
+                                    "",
                                     checkBox1.Checked,
                                     readColors,
                                     false,
@@ -791,21 +791,21 @@ namespace EVRALIX.EE
                             {
                                 if (_Filter == "Plan Plot files (*.2dv) | *.2dv")
                                 {
-                                    (_parent as EVRALIX.frmPlot2DVView).WriteIniFile(sw, FromCheckToLoadType.ViewPlan);
+                                    (_parent as EVRALIX.frmPlot2DVView).WriteIniFile(sw, "");
                                 }
                             }
                             else if (_parent is EVRALIX.frmPlotVP)
                             {
                                 if (_Filter == "Vertical Profile files (*.vpf) | *.vpf")
                                 {
-                                    (_parent as EVRALIX.frmPlotVP).WriteIniFile(sw, FromCheckToLoadType.CalibVP);
+                                    (_parent as EVRALIX.frmPlotVP).WriteIniFile(sw, "");
                                 }
                             }
                             else if (_parent is EVRALIX.frmPlotLP)
                             {
                                 if (_Filter == "Longitudinal Profile files (*.lpf) | *.lpf")
                                 {
-                                    (_parent as EVRALIX.frmPlotLP).WriteIniFile(sw, FromCheckToLoadType.CalibVP);
+                                    (_parent as EVRALIX.frmPlotLP).WriteIniFile(sw, "");
                                 }
                             }
                             else if (_parent is frmLProfile)
@@ -912,7 +912,7 @@ namespace EVRALIX.EE
                             {
                                 if (_Filter == "Time Series files (*.ets) | *.ets")
                                 {
-                                    (_parent as EVRALIX.frmPlotTS).WriteIniFile(sw, FromCheckToLoadType.TSPlot);
+                                    (_parent as EVRALIX.frmPlotTS).WriteIniFile(sw, "");
                                     // When ticked, plot data is also exported next to the settings
                                     // as "<name>.ets". For an .ets settings file that is the same
                                     // path the StreamWriter still holds open.

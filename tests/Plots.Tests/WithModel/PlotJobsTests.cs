@@ -15,8 +15,9 @@ namespace Plots.Tests
     /// The plot jobs of part 005 on a model the program writes, runs (the solver stand-in) and opens,
     /// as the main window's plot commands build them once their cell dialog is answered: a time series
     /// of the water level at a cell (axes, title, legend), exported as an image and as text, its layout
-    /// saved and loaded into a new plot; a vertical profile of the velocity at a cell; a longitudinal
-    /// profile of the water level along a line.
+    /// saved and loaded into a new plot and through the main window's File > Load Plot; a vertical
+    /// profile of the velocity at a cell, its layout loaded through File > Load Plot too; a
+    /// longitudinal profile of the water level along a line.
     /// </summary>
     public class PlotJobsTests : IDisposable
     {
@@ -52,7 +53,7 @@ namespace Plots.Tests
         /// Clicks the plot menu's Save or Load Layout item and answers its settings dialog with the
         /// file (and, on a load, with its data and titles too).
         /// </summary>
-        static void LayoutThroughMenu(frmPlotTS plot, string item, string file)
+        static void LayoutThroughMenu(Form plot, string item, string file)
         {
             bool answered = false;
             using (new DialogAnswer(f =>
@@ -70,6 +71,35 @@ namespace Plots.Tests
                 Ui.Settle();
             }
             Assert.True(answered);
+        }
+
+        /// <summary>The main window with the model opened in it.</summary>
+        static frmMain MainWindow(EVRALIX.EFDC.Model model)
+        {
+            var window = new frmMain();
+            window.Manager.Add(model);
+            window.ShowActiveModel(true);
+            return window;
+        }
+
+        /// <summary>
+        /// Clicks the main window's File > Load Plot item and answers its settings dialog with the
+        /// file, its data and titles (a message box is closed); the plot it opened.
+        /// </summary>
+        static T LoadPlot<T>(frmMain window, string item, string file) where T : Form
+        {
+            using (new DialogAnswer(f =>
+            {
+                if (f.GetType().Name == "MessageBoxForm") { f.Close(); return; }
+                Ui.Field<TextBox>(f, "textBox1").Text = file;
+                Ui.Field<CheckBox>(f, "checkBox1").Checked = Ui.Field<CheckBox>(f, "checkBox3").Checked = true;
+                Ui.Field<Button>(f, "btnSLOKAsp").PerformClick();
+            }))
+            {
+                Ui.Field<ToolStripMenuItem>(window, item).PerformClick();
+                Ui.Settle();
+            }
+            return window.MdiChildren.OfType<T>().Single();
         }
 
         [Fact]
@@ -127,6 +157,13 @@ namespace Plots.Tests
                         // With its data: the same series read again from the results.
                         Assert.Equal(times.Length, Assert.Single(again.EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
                     }
+                    // And through the main window's File > Load Plot > Time Series.
+                    using (var window = MainWindow(model))
+                    {
+                        frmPlotTS loaded = LoadPlot<frmPlotTS>(window, "Pkh40mnmfWT", layout);
+                        Assert.Equal("Level (m)", loaded.EFDC_Chart.LeftAxis.Title.Text);
+                        Assert.Equal(times.Length, Assert.Single(loaded.EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
+                    }
                 }
                 return true;
             });
@@ -157,6 +194,12 @@ namespace Plots.Tests
                     // A point a layer, from the bed to the surface.
                     Assert.Equal(model.Grid.KC, profile.Points.Count);
                     Assert.True(profile.Points[0].Y < profile.Points[1].Y);
+
+                    // Its layout saved through the plot menu, loaded through File > Load Plot.
+                    string layout = Path.Combine(root, "velocity.vpchart");
+                    LayoutThroughMenu(plot, "saveLayoutToolStripMenuItem", layout);
+                    using (var window = MainWindow(model))
+                        Assert.Equal(model.Grid.KC, Assert.Single(LoadPlot<frmPlotVP>(window, "OXr4bNN6c1d", layout).EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
                 }
                 return true;
             });
