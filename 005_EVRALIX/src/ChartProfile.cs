@@ -1572,20 +1572,20 @@ namespace EVRALIX
 				prefix += ".";
 			// A prefix that does not end in '.' gets one, so keys read "prefix.Title" and so on;
 			// an empty prefix gives bare key names.
-			fo.WriteLine(prefix + "Title", Title);
-			fo.WriteLine(prefix + "IsInterpolated", IsInterpolated);
-			fo.WriteLine(prefix + "IsShowContour", IsShowContour);
-			fo.WriteLine(prefix + "ShowGrid", ShowGrid);
-			fo.WriteLine(prefix + "ThickFactor", ThickFactor);
+			fo.WriteLine(prefix + "Title={0}", Title);
+			fo.WriteLine(prefix + "IsInterpolated={0}", IsInterpolated);
+			fo.WriteLine(prefix + "IsShowContour={0}", IsShowContour);
+			fo.WriteLine(prefix + "ShowGrid={0}", ShowGrid);
+			fo.WriteLine(prefix + "ThickFactor={0}", ThickFactor);
 			IniFile.WritePen(fo, prefix + "LineStyle", LineStyle);
 			ColorRamp.WriteIniFile(fo, prefix + "ColorRamp");
 			IniWriter.WriteColor(fo, prefix + "SColor", Color);
-			fo.WriteLine(prefix + "isSingleColor", isSingleColor);
-			fo.WriteLine(prefix + "Precision", Precision);
-			fo.WriteLine(prefix + "XMin", Xmin);
-			fo.WriteLine(prefix + "XMax", Xmax);
-			fo.WriteLine(prefix + "YMin", Ymin);
-			fo.WriteLine(prefix + "YMax", Ymax);
+			fo.WriteLine(prefix + "isSingleColor={0}", isSingleColor);
+			fo.WriteLine(prefix + "Precision={0}", Precision);
+			fo.WriteLine(prefix + "XMin={0}", Xmin);
+			fo.WriteLine(prefix + "XMax={0}", Xmax);
+			fo.WriteLine(prefix + "YMin={0}", Ymin);
+			fo.WriteLine(prefix + "YMax={0}", Ymax);
 			// Velocity profile settings are written only for a Type 0 chart showing parameter 701,
 			// the same condition under which it is drawn.
 			if (Type == 0 && VelProfile != null && ((EFDC_Layer)ViewLayer).Parameter != null && (int)((EFDC_Layer)ViewLayer).Parameter.ID == 701)
@@ -1627,7 +1627,7 @@ namespace EVRALIX
 			{
 				// A parameter ID of 0 means no layer was saved. Reading stops there, and the
 				// existing ViewLayer is kept.
-				Parameters pr = (Parameters)fi.ReadInteger(Liprefix, "Parameter", 0);
+				Parameters pr = (Parameters)fi.ReadInteger(Liprefix, "ParID", 0);
 				if (pr == 0)
 					return;
 				Layer lay = new Layer();

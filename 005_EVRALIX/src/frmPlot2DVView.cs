@@ -739,15 +739,15 @@ namespace EVRALIX
         }
 
         /// <summary>
-        /// Writes the section read back by ReadIniFile. Profile keys are numbered from 1, and layer
-        /// keys are prefixed Section + "Layer" + number + "_".
+        /// Writes the section read back by ReadIniFile. Profile keys are numbered from 1, and each
+        /// layer goes in the section its profile reads (Section + ".Profile1.ViewLayer." …).
         /// </summary>
         public void WriteIniFile(StreamWriter fo, string Section)
         {
             int i = 0;
             fo.WriteLine("[{0}]", Section);
             IniWriter.WriteControl(fo, "Form", this);
-            fo.WriteLine("LPOpt={0}", EEChart1.LPOpt == 0);
+            fo.WriteLine("IsUsedVolume={0}", EEChart1.LPOpt == 0);
             fo.WriteLine("DrapeFile={0}", EEChart1.DrapeFile);
             fo.WriteLine("IJin={0}", EEChart1.IJin);
             fo.WriteLine("LPOpt={0}", EEChart1.LPOpt == 1 ? "FixIJ" : "FixYM");
@@ -772,13 +772,13 @@ namespace EVRALIX
                 if (p.ViewLayer is CompositeLayer)
                 {
                     CompositeLayer l = (CompositeLayer)p.ViewLayer;
-                    l.WriteIniFile(fo, Section + "Layer" + i.ToString() + "_");
+                    l.WriteIniFile(fo, Section + "." + "Profile" + i.ToString() + ".ViewLayer.");
                 }
                 else
                 {
                     // Every layer that is not composite is cast to EFDC_Layer here.
                     EFDC_Layer l = (EFDC_Layer)p.ViewLayer;
-                    l.WriteIniFile(fo, Section + "Layer" + i.ToString() + "_");
+                    l.WriteIniFile(fo, Section + "." + "Profile" + i.ToString() + ".ViewLayer.");
                 }
             }
             //write time frames

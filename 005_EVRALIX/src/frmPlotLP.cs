@@ -780,10 +780,10 @@ namespace EVRALIX
             if (LoadData)
             {
                 EEChart1.IJin = fi.ReadInteger(Section, "ij", 1);
-                // Any value other than "IL" gives JL (2). A saved HasTime flag overrides both with
+                // Any value other than "IL" gives JL (2). A saved Adaptable flag overrides both with
                 // 0.
                 EEChart1.LPOpt = fi.ReadString(Section, "wq", "IL") == "IL" ? 1 : 2;
-                bool isTime = fi.ReadBoolean(Section, "HasTime", false);
+                bool isTime = fi.ReadBoolean(Section, "Adaptable", false);
                 EEChart1.LPOpt = (isTime) ? 0 : EEChart1.LPOpt;
                 EEChart1.DrapeFile = fi.ReadString(Section, "DrapeFile", "");
 
@@ -960,8 +960,8 @@ namespace EVRALIX
         {
             fo.WriteLine("[{0}]", Section);
             IniWriter.WriteControl(fo, "EEChartLP", this);
-            // LPOpt 0 is written as Adaptable, but ReadIniFile restores 0 only from HasTime, so a
-            // time-mode layout reloads as JL. Any LPOpt other than 1 is saved as JL.
+            // LPOpt 0 is written as Adaptable, which overrides wq when read back. Any LPOpt
+            // other than 1 is saved as JL.
             fo.WriteLine("Adaptable={0}", EEChart1.LPOpt == 0);
             fo.WriteLine("DrapeFile={0}", EEChart1.DrapeFile);
             fo.WriteLine("ij={0}", EEChart1.IJin);
@@ -983,9 +983,9 @@ namespace EVRALIX
             {
                 intCnt++;
                 if (prof.ViewLayer is CompositeLayer)
-                    ((CompositeLayer)prof.ViewLayer).WriteIniFile(fo, Section + "\\" + "Surface" + intCnt.ToString () + "\\");
+                    ((CompositeLayer)prof.ViewLayer).WriteIniFile(fo, Section + "." + "Profile" + intCnt.ToString () + ".ViewLayer.");
                 else if (prof.ViewLayer is EFDC_Layer)
-                    ((EFDC_Layer)prof.ViewLayer).WriteIniFile(fo, Section + "\\" + "Surface" + intCnt.ToString () + "\\");
+                    ((EFDC_Layer)prof.ViewLayer).WriteIniFile(fo, Section + "." + "Profile" + intCnt.ToString () + ".ViewLayer.");
             }
             //Deal with Events ***
             intCnt = 0;

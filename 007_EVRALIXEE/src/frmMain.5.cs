@@ -207,6 +207,7 @@ namespace EVRALIX.EE
                 {
                     model.LPOpt = frmSel.LPOpt;
                     model.IJin = frmSel.IJin;
+                    frm.EFDC_Chart.DrapeFile = frmSel.Drapfile;
                     frm.EFDC_Chart.Profiles = frmSel.Profiles;
                     LProfiles = frmSel.Profiles;
                     double julian = timeControl1.GetTime(model.Timing.DateBase);

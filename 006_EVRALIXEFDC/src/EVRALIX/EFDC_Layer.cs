@@ -311,7 +311,7 @@ namespace EVRALIX
 
             fo.WriteLine("Layer_Option={0}", LayerOption.ToString());
             fo.WriteLine("Station_ID={0}", StationId.ToString());
-            fo.WriteLine("BlockTimeID",BlockTimeId.ToString());
+            fo.WriteLine("BlockTimeID={0}",BlockTimeId.ToString());
             fo.WriteLine("Toxic_Option={0}", ToxicOption.ToString());
             fo.WriteLine("WQOption={0}", WQOption.ToString());
             fo.WriteLine("DOCutoff={0}", DOCutoff.ToString());

@@ -17,7 +17,8 @@ namespace Plots.Tests
     /// of the water level at a cell (axes, title, legend), exported as an image and as text, its layout
     /// saved and loaded into a new plot and through the main window's File > Load Plot; a vertical
     /// profile of the velocity at a cell, its layout loaded through File > Load Plot too; a
-    /// longitudinal profile of the water level along a line.
+    /// longitudinal profile of the water level along a line; a longitudinal profile and a vertical
+    /// slice along the line drawn from the main window, their layouts loaded with their data.
     /// </summary>
     public class PlotJobsTests : IDisposable
     {
@@ -58,6 +59,7 @@ namespace Plots.Tests
             bool answered = false;
             using (new DialogAnswer(f =>
             {
+                if (f.GetType().Name == "MessageBoxForm") { f.Close(); return; }
                 var dialog = Assert.IsType<EVRALIX.frmSaveLoadSettings>(f);
                 Ui.Field<TextBox>(dialog, "m_Folder").Text = file;
                 Ui.Field<CheckBox>(dialog, "m_cbIncludeMetaData").Checked = item.StartsWith("load");
@@ -94,6 +96,26 @@ namespace Plots.Tests
                 Ui.Field<TextBox>(f, "textBox1").Text = file;
                 Ui.Field<CheckBox>(f, "checkBox1").Checked = Ui.Field<CheckBox>(f, "checkBox3").Checked = true;
                 Ui.Field<Button>(f, "btnSLOKAsp").PerformClick();
+            }))
+            {
+                Ui.Field<ToolStripMenuItem>(window, item).PerformClick();
+                Ui.Settle();
+            }
+            return window.MdiChildren.OfType<T>().Single();
+        }
+
+        /// <summary>
+        /// Clicks a main window View item that opens the profile dialog and answers the dialog with
+        /// its first quantity along the line file; the plot it drew.
+        /// </summary>
+        static T DrawAlong<T>(frmMain window, string item, string line) where T : Form
+        {
+            using (new DialogAnswer(f =>
+            {
+                Ui.Click(f, "btnAddPredefined");
+                Ui.Field<RadioButton>(f, "rbDrapeFile").Checked = true;
+                Ui.Field<TextBox>(f, "txtDrapeFile").Text = line;
+                Ui.Click(f, "btnApply");
             }))
             {
                 Ui.Field<ToolStripMenuItem>(window, item).PerformClick();
@@ -246,6 +268,34 @@ namespace Plots.Tests
                         Assert.Equal(track.CellProfiles[i].RM, series.Points[i + 1].X, 4);
                         Assert.Equal(level[model.Grid.Cells.IndexOf(track.CellProfiles[i].cell)], (float)series.Points[i + 1].Y, 4);
                     }
+                }
+                // Drawn from the main window (View > Longitudinal Profiles, the dialog's first quantity
+                // along the line), its layout saved through the plot menu loads with its series again
+                // through the plot menu and through File > Load Plot.
+                using (var window = MainWindow(model))
+                {
+                    // A point at each of the line's three cells and at distance 0.
+                    Func<frmPlotLP, int> points = p => Assert.Single(p.EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count;
+                    frmPlotLP drawn = DrawAlong<frmPlotLP>(window, "viewProfile", line);
+                    Assert.Equal(4, points(drawn));
+                    string layout = Path.Combine(root, "profile.chart_lp");
+                    LayoutThroughMenu(drawn, "saveLayoutToolStripMenuItem", layout);
+                    LayoutThroughMenu(drawn, "loadLayoutToolStripMenuItem", layout);
+                    Assert.Equal(4, points(drawn));
+                    drawn.Close();
+                    Assert.Equal(4, points(LoadPlot<frmPlotLP>(window, "KkX4ERjTHJ9", layout)));
+
+                    // A vertical slice along the line (View > Vertical Slice) comes back through File >
+                    // Load Plot with its cells, quantity and layer thickness.
+                    var slice = DrawAlong<frmPlot2DVView>(window, "mnuVerticalSlice", line);
+                    var quantity = ((EFDC_Layer)slice.EFDC_Chart.Profiles[0].ViewLayer).Parameter.ID;
+                    layout = Path.Combine(root, "slice.chart_2d");
+                    LayoutThroughMenu(slice, "saveLayoutToolStripMenuItem", layout);
+                    slice.Close();
+                    ChartProfile loaded = Assert.Single(LoadPlot<frmPlot2DVView>(window, "q4C4EQmo7H2", layout).EFDC_Chart.Profiles);
+                    Assert.Equal(3, loaded.CellProfiles.Count);
+                    Assert.Equal(quantity, ((EFDC_Layer)loaded.ViewLayer).Parameter?.ID);
+                    Assert.Equal(1, loaded.ThickFactor);
                 }
                 return true;
             });
