@@ -1585,17 +1585,17 @@ namespace EVRALIX
         /// </summary>
         public virtual void WriteIniFile(StreamWriter fo, string Section)
         {
-            fo.WriteLine("ScaleX: {0}", m_scale.X);
-            fo.WriteLine("ScaleY: {0}", m_scale.Y);
-            fo.WriteLine("ScaleZ: {0}", m_scale.Z);
-            fo.WriteLine("VerticalExaggeration: {0}", this.VerticalExaggeration);
-            fo.WriteLine("DisplayAngle: {0}", m_angle);
+            fo.WriteLine("ScaleX={0}", m_scale.X);
+            fo.WriteLine("ScaleY={0}", m_scale.Y);
+            fo.WriteLine("ScaleZ={0}", m_scale.Z);
+            fo.WriteLine("VerticalExaggeration={0}", this.VerticalExaggeration);
+            fo.WriteLine("DisplayAngle={0}", m_angle);
             IniWriter.WriteFont(fo, "MainTitleFont", m_MainTitle.Font);
             IniWriter.WriteFont(fo, "SubTitleFont", m_SubTitle.Font);
             IniWriter.WriteColor(fo, "MainTitleColor", m_MainTitle.ForeColor);
             IniWriter.WriteColor(fo, "SubTitleColor", m_SubTitle.ForeColor);
-            fo.WriteLine("ShowMainTitle: {0}", m_MainTitle.Visible);
-            fo.WriteLine("ShowSubTitle: {0}", m_SubTitle.Visible);
+            fo.WriteLine("ShowMainTitle={0}", m_MainTitle.Visible);
+            fo.WriteLine("ShowSubTitle={0}", m_SubTitle.Visible);
             IniWriter.WriteRectangle(fo, "Viewport", m_viewport);
 
         }

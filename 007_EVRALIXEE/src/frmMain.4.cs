@@ -236,7 +236,7 @@ namespace EVRALIX.EE
         {
             if (this.ActiveMdiChild is frmView3D)
             {
-                ((frmView3D)this.ActiveMdiChild).ShowLayoutSettings("TEXT_01", true);
+                ((frmView3D)this.ActiveMdiChild).ShowLayoutSettings("3D View files (*.3dv) | *.3dv", true);
             }
             else if (m_manager != null && ActiveModel != null)
             {
@@ -247,7 +247,7 @@ namespace EVRALIX.EE
                 view3d.StartPosition = FormStartPosition.Manual;
                 // The new 3D view is shown only if the settings dialog is accepted; otherwise it
                 // is closed without ever showing.
-                frmSaveLoadSettings settings = new frmSaveLoadSettings(view3d, "TEXT_02", true);
+                frmSaveLoadSettings settings = new frmSaveLoadSettings(view3d, "3D View files (*.3dv) | *.3dv", true);
                 if (settings.ShowDialog() == DialogResult.OK)
                 {
                     view3d.Show();

@@ -746,7 +746,7 @@ namespace EVRALIX.EE
             if (this.ActiveMdiChild is frmView2D)
             {
                 EVRALIX.TrackLogs.InsertCode(6011);
-                (this.ActiveMdiChild as frmView2D).ShowLayoutSettings("mnuLegend", false);
+                (this.ActiveMdiChild as frmView2D).ShowLayoutSettings("Plan View files (*.pvw) | *.pvw", false);
             }
         }
 
@@ -754,7 +754,7 @@ namespace EVRALIX.EE
         {
             if (this.ActiveMdiChild is frmView2D)
             {
-                (this.ActiveMdiChild as frmView2D).ShowLayoutSettings("", true);
+                (this.ActiveMdiChild as frmView2D).ShowLayoutSettings("Plan View files (*.pvw) | *.pvw", true);
                 EVRALIX.TrackLogs.InsertCode(6012);
             }
             else if (this.m_manager != null && ActiveModel != null)
@@ -766,7 +766,7 @@ namespace EVRALIX.EE
                 frm.onActiveMode += new EventHandler(OnMapAction);
                 frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(goToTimeStepsToolStripMenuItem_Click);
                 frm.StartPosition = FormStartPosition.Manual;
-                frmSaveLoadSettings dlg = new frmSaveLoadSettings(frm, "Calibration", true);
+                frmSaveLoadSettings dlg = new frmSaveLoadSettings(frm, "Plan View files (*.pvw) | *.pvw", true);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     frm.Show();

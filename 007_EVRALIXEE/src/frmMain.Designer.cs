@@ -285,7 +285,7 @@ namespace EVRALIX.EE
     {
       if (ActiveMdiChild is frmView3D)
       {
-        ((frmView3D)ActiveMdiChild).ShowLayoutSettings(StringRes.Layout, false);
+        ((frmView3D)ActiveMdiChild).ShowLayoutSettings("3D View files (*.3dv) | *.3dv", false);
         TrackLogs.InsertCode(120010, "");
       }
     }

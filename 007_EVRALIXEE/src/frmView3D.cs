@@ -726,7 +726,7 @@ namespace EVRALIX.EE
 				case Keys.L:
 					if (e.Alt)
 					{
-						ShowLayoutSettings("EE Layout Settings File (*.ee3d)|*.ee3d", true);
+						ShowLayoutSettings("3D View files (*.3dv) | *.3dv", true);
 					}
 					else if (e.Control)
 					{
@@ -738,7 +738,7 @@ namespace EVRALIX.EE
 					if (e.Alt)
 					{
 						FolderSettings.SetWorkingFolder(m_model.WorkPath);
-						ShowLayoutSettings("EE Layout Settings File (*.ee3d)|*.ee3d", false);
+						ShowLayoutSettings("3D View files (*.3dv) | *.3dv", false);
 					}
 					break;
 
@@ -2709,11 +2709,11 @@ namespace EVRALIX.EE
 		}
 		public void Save3DLayout_Event(object sender, EventArgs e)
 		{
-			ShowLayoutSettings("EE Layout Settings File (*.ee3d)|*.ee3d", false);
+			ShowLayoutSettings("3D View files (*.3dv) | *.3dv", false);
 		}
 		public void Load3DLayout_Event(object sender, EventArgs e)
 		{
-			ShowLayoutSettings("EE Layout Settings File (*.ee3d)|*.ee3d", true);
+			ShowLayoutSettings("3D View files (*.3dv) | *.3dv", true);
 		}
         public void ShowLayoutSettings(string filter, bool loadSettings)
         {

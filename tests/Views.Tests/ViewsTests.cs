@@ -16,13 +16,16 @@ using Xunit;
 /// the 2D plan view draws the grid and a result at a chosen time and layer with its legend, vectors
 /// and an overlay; it zooms, pans and selects cells; the cell map editor adds and removes cells,
 /// which the saved model keeps; the 3D view draws the grid's surfaces and its settings dialog
-/// changes the drawing; the view's time steps are captured to an AVI that ffprobe reads (a single
+/// changes the drawing; a plan view's and a 3D view's layouts, saved through the main window's
+/// menus and the view's own Save Layout, are loaded into a new view; the view's time steps are captured to an AVI that ffprobe reads (a single
 /// image file is not written here: 002 ImageLib picks the format by hidden extension strings); a field is interpolated from scattered points onto the cells. Drawing is read back from
 /// OpenGL under Xvfb. The licence state is the test's own: an activated full licence.
 /// </summary>
 public class ViewsTests : IDisposable
 {
     readonly string root = Path.Combine(Path.GetTempPath(), "views-tests-" + Guid.NewGuid().ToString("N"));
+    // The main window's log takes the console; the next tests get it back.
+    readonly TextWriter console = Console.Out;
 
     public ViewsTests()
     {
@@ -34,6 +37,7 @@ public class ViewsTests : IDisposable
     {
         LicInfo.IsActivated = false;
         LicInfo.FeatFNO = "";
+        Console.SetOut(console);
         try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
     }
 
@@ -166,6 +170,80 @@ public class ViewsTests : IDisposable
         finally { File.Delete(overlay); }
     }
 
+    /// <summary>
+    /// The main window with the model folder named on its command line, shown behind the licence
+    /// check by the test's own call (the program's pre-release state, open today).
+    /// </summary>
+    static frmMain MainWindow(string folder)
+    {
+        Act_Program.PMCBypass = true;
+        Act_Program.PMCBegin = DateTime.Today.AddDays(-1);
+        Act_Program.PMCEnd = DateTime.Today.AddDays(1);
+        Act_Program.Init();
+        var main = new frmMain(new[] { folder });
+        main.Show();
+        WaitFor(() => main.ActiveModel != null && main.ActiveModel.Results.IsOutputWSReady);
+        return main;
+    }
+
+    /// <summary>Opens a view through the main window's View menu item; it becomes the active window.</summary>
+    static T OpenView<T>(frmMain main, string item) where T : Form
+    {
+        Ui.Field<ToolStripMenuItem>(main, item).PerformClick();
+        Ui.Settle(800);
+        return Assert.IsType<T>(main.ActiveMdiChild);
+    }
+
+    /// <summary>Answers the layout settings dialog with the file and OK (Include Layout as offered).</summary>
+    static DialogAnswer Layout(string file)
+    {
+        return new DialogAnswer(f =>
+        {
+            Ui.Field<TextBox>(f, "textBox1").Text = file;
+            Ui.Click(f, "btnSLOKAsp");
+        });
+    }
+
+    [Fact]
+    public void APlanViewsLayoutSavedThroughTheMenuLoadsIntoANewPlanView()
+    {
+        string file = Path.Combine(root, "layout.pvw");
+        Ui.OnSta(() =>
+        {
+            using (var main = MainWindow(RunModel("layout2d").WorkPath))
+            {
+                // View > Plan View; Plan View > Edit Settings: the legend without its time, the view turned.
+                var view = OpenView<frmView2D>(main, "viewCellsMap");
+                using (new DialogAnswer(f =>
+                {
+                    Ui.Field<CheckBox>(f, "cbShowTime").Checked = false;
+                    Ui.Field<TextBox>(f, "tbAngle").Text = "0.5";
+                    Ui.Click(f, "btnOK");
+                }))
+                    Ui.Field<ToolStripMenuItem>(main, "mnuEditSettings2D").PerformClick();
+                // Plan View > Layout and Legend saves the layout; the view is closed.
+                using (Layout(file))
+                {
+                    Ui.Field<ToolStripMenuItem>(main, "mnuLayout2D").PerformClick();
+                    WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 100);
+                }
+                view.Close();
+                // View > Load Plan View Settings in a new plan view.
+                var fresh = OpenView<frmView2D>(main, "viewCellsMap");
+                var legend = Ui.Field<EE_Legend>(fresh, "m_legend");
+                Assert.True(legend.ShowTime);
+                using (Layout(file))
+                {
+                    Ui.Field<ToolStripMenuItem>(main, "mnuLoadPlanSettings").PerformClick();
+                    WaitFor(() => !legend.ShowTime);
+                }
+                Assert.Equal(0.5f, Ui.Field<View2D>(fresh, "m_viewer").Angle);
+                fresh.Close();
+            }
+            return true;
+        });
+    }
+
     [Fact]
     public void ThePlanViewZoomsPansAndSelectsACell()
     {
@@ -276,6 +354,44 @@ public class ViewsTests : IDisposable
                 Color corner = after.GetPixel(2, 2);
                 Assert.True(corner.R > 150 && corner.G < 100 && corner.B < 100, "background " + corner);
                 Assert.False(Near(after.GetPixel(after.Width / 2, after.Height / 2), Color.Red), "the surfaces stay");
+            }
+            return true;
+        });
+    }
+
+    [Fact]
+    public void A3DViewsLayoutSavedThroughItsLayerControlLoadsIntoANewView()
+    {
+        string file = Path.Combine(root, "layout.3dv");
+        Ui.OnSta(() =>
+        {
+            using (var main = MainWindow(RunModel("layout3d").WorkPath))
+            {
+                // View > 3D View; the toolbar's 3D settings: an exaggeration of 25.
+                var view = OpenView<frmView3D>(main, "viewMap3D");
+                using (new DialogAnswer(f =>
+                {
+                    Ui.Field<TextBox>(f, "txtVE").Text = "25";
+                    Ui.Click(f, "btnApply");
+                    f.DialogResult = DialogResult.OK;
+                }))
+                    Ui.Field<ToolStripButton>(main, "tb3DSettings").PerformClick();
+                // The layer control's Save Layout saves the layout; the view is closed.
+                using (Layout(file))
+                {
+                    Ui.Click(view.LayerControl, "btnSave");
+                    WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 100);
+                }
+                view.Close();
+                // View > Load 3D View Settings in a new 3D view.
+                var fresh = OpenView<frmView3D>(main, "viewMap3D");
+                Assert.NotEqual(25, fresh.Viewer.VerticalExaggeration);
+                using (Layout(file))
+                {
+                    Ui.Field<ToolStripMenuItem>(main, "mnuLoad3DSettings").PerformClick();
+                    WaitFor(() => fresh.Viewer.VerticalExaggeration == 25);
+                }
+                fresh.Close();
             }
             return true;
         });
