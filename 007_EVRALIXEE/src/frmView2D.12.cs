@@ -43,10 +43,10 @@ namespace EVRALIX.EE
                 int n = fi.ReadInteger(section, key + "Layers", 0);
                 if (n > 0)
                 {
-                    // Layer sections are numbered from 1 with three digits, so the first is
-                    // "<section>.001" and the twelfth is "<section>.012". The model path is taken
-                    // from the first layer only.
-                    temp = section + string.Format(".{0:000}", 1);
+                    // Layer sections are numbered from 1 as the layer manager writes them, so the
+                    // first is "<section>-1Filter" and the twelfth is "<section>-12Filter". The
+                    // model path is taken from the first layer only.
+                    temp = section + string.Format("-{0}Filter", 1);
 
                     Model model = null;
                     string path = fi.ReadString(temp, "ModelPath", "");
@@ -92,9 +92,9 @@ namespace EVRALIX.EE
                             // name) to choose how to build the real layer. It is replaced or
                             // discarded and never added itself.
                             layer = new Layer();
-                            layer.ReadIniFile(fi, section + string.Format(".{0:000}", i));
+                            layer.ReadIniFile(fi, section + string.Format("-{0}Filter", i));
 
-                            key = section + string.Format(".{0:000}", i);
+                            key = section + string.Format("-{0}Filter", i);
                             switch (layer.Type)
                             {
                                 case LayerType.Shape:

@@ -235,7 +235,7 @@ namespace EVRALIX.EE
             if (type == 3 || type == 2)
             {
                 IniWriter.WriteControl(fo, "Selector", layerControl);
-                fo.WriteLine("NLayers:" + m_layers.Count);
+                fo.WriteLine("NumLayers=" + m_layers.Count);
             }
             if (type == 3 || type == 1)
             {
