@@ -245,12 +245,12 @@ namespace EVRALIX.EE
                 view3d.GotoTimeClicked += OnGotoTime_Click;
                 view3d.SettingTimeFrameClicked += goToTimeStepsToolStripMenuItem_Click;
                 view3d.StartPosition = FormStartPosition.Manual;
-                // The new 3D view is shown only if the settings dialog is accepted; otherwise it
-                // is closed without ever showing.
+                // The new 3D view is shown before the settings are loaded into it (its drawing
+                // needs the shown view); it is closed if the settings dialog is cancelled.
+                view3d.Show();
                 frmSaveLoadSettings settings = new frmSaveLoadSettings(view3d, "3D View files (*.3dv) | *.3dv", true);
                 if (settings.ShowDialog() == DialogResult.OK)
                 {
-                    view3d.Show();
                     TrackLogs.InsertCode(25001, "");
                 }
                 else

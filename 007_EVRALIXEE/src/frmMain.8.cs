@@ -774,10 +774,10 @@ namespace EVRALIX.EE
                 frm.onActiveMode += new EventHandler(OnMapAction);
                 frm.SettingTimeFrameClicked += new EventHandler<EventArgs>(goToTimeStepsToolStripMenuItem_Click);
                 frm.StartPosition = FormStartPosition.Manual;
+                frm.Show();
                 frmSaveLoadSettings dlg = new frmSaveLoadSettings(frm, "Plan View files (*.pvw) | *.pvw", true);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    frm.Show();
                     EVRALIX.TrackLogs.InsertCode(25001);
                 }
                 else

@@ -17,7 +17,7 @@ using Xunit;
 /// and an overlay; it zooms, pans and selects cells; the cell map editor adds and removes cells,
 /// which the saved model keeps; the 3D view draws the grid's surfaces and its settings dialog
 /// changes the drawing; a plan view's and a 3D view's layouts, saved through the main window's
-/// menus and the view's own Save Layout, are loaded into a new view; the view's time steps are captured to an AVI that ffprobe reads (a single
+/// menus and the view's own Save Layout, are loaded into a new view (also with none open); the view's time steps are captured to an AVI that ffprobe reads (a single
 /// image file is not written here: 002 ImageLib picks the format by hidden extension strings); a field is interpolated from scattered points onto the cells. Drawing is read back from
 /// OpenGL under Xvfb. The licence state is the test's own: an activated full licence.
 /// </summary>
@@ -194,14 +194,30 @@ public class ViewsTests : IDisposable
         return Assert.IsType<T>(main.ActiveMdiChild);
     }
 
-    /// <summary>Answers the layout settings dialog with the file and OK (Include Layout as offered).</summary>
+    // The boxes other than the layout dialog (an error box, say) that Layout closed.
+    static readonly List<string> closed = new List<string>();
+
+    /// <summary>Answers the layout settings dialog with the file and OK (Include Layout as offered); closes any other box.</summary>
     static DialogAnswer Layout(string file)
     {
         return new DialogAnswer(f =>
         {
+            if (!(f is EVRALIX.EE.frmSaveLoadSettings)) { closed.Add(f.Text); f.Close(); return; }
             Ui.Field<TextBox>(f, "textBox1").Text = file;
             Ui.Click(f, "btnSLOKAsp");
         });
+    }
+
+    /// <summary>Loads a layout through the main window's item with no such view open: a new view takes it.</summary>
+    static T LoadIntoNewView<T>(frmMain main, string item, string file) where T : Form
+    {
+        Assert.False(main.ActiveMdiChild is T);
+        closed.Clear();
+        using (Layout(file))
+            Ui.Field<ToolStripMenuItem>(main, item).PerformClick();
+        Ui.Settle(800);
+        Assert.Empty(closed);
+        return Assert.IsType<T>(main.ActiveMdiChild);
     }
 
     [Fact]
@@ -239,6 +255,11 @@ public class ViewsTests : IDisposable
                 }
                 Assert.Equal(0.5f, Ui.Field<View2D>(fresh, "m_viewer").Angle);
                 fresh.Close();
+                // The same with no plan view open: it opens a new plan view for the layout.
+                var opened = LoadIntoNewView<frmView2D>(main, "mnuLoadPlanSettings", file);
+                Assert.False(Ui.Field<EE_Legend>(opened, "m_legend").ShowTime);
+                Assert.Equal(0.5f, Ui.Field<View2D>(opened, "m_viewer").Angle);
+                opened.Close();
             }
             return true;
         });
@@ -394,6 +415,10 @@ public class ViewsTests : IDisposable
                     WaitFor(() => fresh.Viewer.VerticalExaggeration == 25);
                 }
                 fresh.Close();
+                // The same with no 3D view open: it opens a new 3D view for the layout.
+                var opened = LoadIntoNewView<frmView3D>(main, "mnuLoad3DSettings", file);
+                Assert.Equal(25, opened.Viewer.VerticalExaggeration);
+                opened.Close();
             }
             return true;
         });
