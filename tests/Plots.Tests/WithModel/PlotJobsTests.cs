@@ -112,7 +112,7 @@ namespace Plots.Tests
         {
             using (new DialogAnswer(f =>
             {
-                Ui.Click(f, "btnAddPredefined");
+                Ui.Click(f, "btnAddUser");
                 Ui.Field<RadioButton>(f, "rbDrapeFile").Checked = true;
                 Ui.Field<TextBox>(f, "txtDrapeFile").Text = line;
                 Ui.Click(f, "btnApply");
