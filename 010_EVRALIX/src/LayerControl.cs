@@ -194,6 +194,10 @@ namespace EVRALIX
             this.lbxLayers.DataSource = null;
             if (m_layers != null)
             {
+                // A new binding context, so the list box takes its position from the list as it now
+                // is: the form's one keeps the list's old position, which Mono selects even when the
+                // list has been emptied since.
+                this.lbxLayers.BindingContext = new BindingContext();
                 this.lbxLayers.DataSource = m_layers.Layers;
                 this.lbxLayers.DisplayMember = "Name";
 

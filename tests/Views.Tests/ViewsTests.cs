@@ -197,23 +197,24 @@ public class ViewsTests : IDisposable
     // The boxes other than the layout dialog (an error box, say) that Layout closed.
     static readonly List<string> closed = new List<string>();
 
-    /// <summary>Answers the layout settings dialog with the file and OK (Include Layout as offered); closes any other box.</summary>
-    static DialogAnswer Layout(string file)
+    /// <summary>Answers the layout settings dialog with the file, Include Layout ticked if asked, and OK; closes any other box.</summary>
+    static DialogAnswer Layout(string file, bool include = false)
     {
         return new DialogAnswer(f =>
         {
             if (!(f is EVRALIX.EE.frmSaveLoadSettings)) { closed.Add(f.Text); f.Close(); return; }
             Ui.Field<TextBox>(f, "textBox1").Text = file;
+            if (include) Ui.Field<CheckBox>(f, "checkBox1").Checked = true;
             Ui.Click(f, "btnSLOKAsp");
         });
     }
 
     /// <summary>Loads a layout through the main window's item with no such view open: a new view takes it.</summary>
-    static T LoadIntoNewView<T>(frmMain main, string item, string file) where T : Form
+    static T LoadIntoNewView<T>(frmMain main, string item, string file, bool include = false) where T : Form
     {
         Assert.False(main.ActiveMdiChild is T);
         closed.Clear();
-        using (Layout(file))
+        using (Layout(file, include))
             Ui.Field<ToolStripMenuItem>(main, item).PerformClick();
         Ui.Settle(800);
         Assert.Empty(closed);
@@ -237,6 +238,8 @@ public class ViewsTests : IDisposable
                     Ui.Click(f, "btnOK");
                 }))
                     Ui.Field<ToolStripMenuItem>(main, "mnuEditSettings2D").PerformClick();
+                // The layer control's Add: the current of the top layer.
+                AddResult(view, view.Model, Parameters.VelVec, 0, 2);
                 // Plan View > Layout and Legend saves the layout; the view is closed.
                 using (Layout(file))
                 {
@@ -244,21 +247,23 @@ public class ViewsTests : IDisposable
                     WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 100);
                 }
                 view.Close();
-                // View > Load Plan View Settings in a new plan view.
+                // View > Load Plan View Settings with Include Layout in a new plan view: the saved result layer too.
                 var fresh = OpenView<frmView2D>(main, "viewCellsMap");
                 var legend = Ui.Field<EE_Legend>(fresh, "m_legend");
                 Assert.True(legend.ShowTime);
-                using (Layout(file))
+                using (Layout(file, true))
                 {
                     Ui.Field<ToolStripMenuItem>(main, "mnuLoadPlanSettings").PerformClick();
                     WaitFor(() => !legend.ShowTime);
                 }
                 Assert.Equal(0.5f, Ui.Field<View2D>(fresh, "m_viewer").Angle);
+                Assert.Contains(fresh.LayerManager.OfType<EFDC_Layer>(), l => l.Parameter.ID == Parameters.VelVec && l.LayerOption == 2);
                 fresh.Close();
                 // The same with no plan view open: it opens a new plan view for the layout.
-                var opened = LoadIntoNewView<frmView2D>(main, "mnuLoadPlanSettings", file);
+                var opened = LoadIntoNewView<frmView2D>(main, "mnuLoadPlanSettings", file, true);
                 Assert.False(Ui.Field<EE_Legend>(opened, "m_legend").ShowTime);
                 Assert.Equal(0.5f, Ui.Field<View2D>(opened, "m_viewer").Angle);
+                Assert.Contains(opened.LayerManager.OfType<EFDC_Layer>(), l => l.Parameter.ID == Parameters.VelVec && l.LayerOption == 2);
                 opened.Close();
             }
             return true;
