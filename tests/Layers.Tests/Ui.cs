@@ -39,6 +39,15 @@ static class Ui
     {
         return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
     }
+
+    /// <summary>The main window with the model opened in it, as File > New leaves it.</summary>
+    public static EVRALIX.EE.frmMain MainWindow(EVRALIX.EFDC.Model model)
+    {
+        var main = new EVRALIX.EE.frmMain();
+        main.Manager.Add(model);
+        main.ShowActiveModel(true);
+        return main;
+    }
 }
 
 // Answers each modal dialog a job opens, once (on the same STA thread; nested dialogs too).

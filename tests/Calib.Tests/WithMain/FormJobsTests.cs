@@ -66,15 +66,6 @@ namespace Calib.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
-        /// <summary>The main window with the model opened in it, as File > New leaves it.</summary>
-        internal static frmMain MainWindow(Model model)
-        {
-            var main = new frmMain();
-            main.Manager.Add(model);
-            main.ShowActiveModel(true);
-            return main;
-        }
-
         /// <summary>
         /// Answers the extraction dialog the main window opens: the quantity (its group, then the
         /// quantity) added as a series to extract, then OK for the listed cells.
@@ -102,7 +93,7 @@ namespace Calib.Tests
                 Cell[] cells = { model.Grid.Cell(3, 3), model.Grid.Cell(5, 5) };
                 Ui.OnSta(() =>
                 {
-                    using (frmMain main = MainWindow(model))
+                    using (frmMain main = Ui.MainWindow(model))
                     {
                         // The main window's time series command for the model's selected cells.
                         model.ListSelCells = cells.ToList();
@@ -151,7 +142,7 @@ namespace Calib.Tests
                 Cell cell = model.Grid.Cell(3, 3);
                 List<double[]> points = Ui.OnSta(() =>
                 {
-                    using (frmMain main = MainWindow(model))
+                    using (frmMain main = Ui.MainWindow(model))
                     {
                         // The main window's vertical profile command for the selected cell, at the
                         // time the main window's time control shows (half a day into the run).

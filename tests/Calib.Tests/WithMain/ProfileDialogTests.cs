@@ -25,7 +25,7 @@ namespace Calib.Tests
             var items = new List<string>();
             Ui.OnSta(() =>
             {
-                using (frmMain main = FormJobsTests.MainWindow(model))
+                using (frmMain main = Ui.MainWindow(model))
                 {
                     // The main window at record 18 (0.75 day).
                     TimeControl time = Ui.Field<TimeControl>(main, "timeControl1");

@@ -75,15 +75,6 @@ namespace Plots.Tests
             Assert.True(answered);
         }
 
-        /// <summary>The main window with the model opened in it.</summary>
-        static frmMain MainWindow(EVRALIX.EFDC.Model model)
-        {
-            var window = new frmMain();
-            window.Manager.Add(model);
-            window.ShowActiveModel(true);
-            return window;
-        }
-
         /// <summary>
         /// Clicks the main window's File > Load Plot item and answers its settings dialog with the
         /// file, its data and titles (a message box is closed); the plot it opened.
@@ -180,7 +171,7 @@ namespace Plots.Tests
                         Assert.Equal(times.Length, Assert.Single(again.EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
                     }
                     // And through the main window's File > Load Plot > Time Series.
-                    using (var window = MainWindow(model))
+                    using (var window = Ui.MainWindow(model))
                     {
                         frmPlotTS loaded = LoadPlot<frmPlotTS>(window, "Pkh40mnmfWT", layout);
                         Assert.Equal("Level (m)", loaded.EFDC_Chart.LeftAxis.Title.Text);
@@ -220,7 +211,7 @@ namespace Plots.Tests
                     // Its layout saved through the plot menu, loaded through File > Load Plot.
                     string layout = Path.Combine(root, "velocity.vpchart");
                     LayoutThroughMenu(plot, "saveLayoutToolStripMenuItem", layout);
-                    using (var window = MainWindow(model))
+                    using (var window = Ui.MainWindow(model))
                         Assert.Equal(model.Grid.KC, Assert.Single(LoadPlot<frmPlotVP>(window, "OXr4bNN6c1d", layout).EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
                 }
                 return true;
@@ -272,7 +263,7 @@ namespace Plots.Tests
                 // Drawn from the main window (View > Longitudinal Profiles, the dialog's first quantity
                 // along the line), its layout saved through the plot menu loads with its series again
                 // through the plot menu and through File > Load Plot.
-                using (var window = MainWindow(model))
+                using (var window = Ui.MainWindow(model))
                 {
                     // A point at each of the line's three cells and at distance 0.
                     Func<frmPlotLP, int> points = p => Assert.Single(p.EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count;
