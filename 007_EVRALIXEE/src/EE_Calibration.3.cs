@@ -130,9 +130,9 @@ namespace EVRALIX.EE
                     string txt = string.Format("Count: {0}", stations[j].Data.Data.Count);
                     if (stations[j].Statistics != null)
                     {
-                        // The label shows the square root of Statistics[16]; the two extra format
-                        // arguments are not referenced by the format string.
-                        txt += string.Format("\r\nMean Error: {0:0.00}", Math.Sqrt(stations[j].Statistics[16]), "%"[2], stations[j].Statistics[16]);
+                        // The label shows the square root of Statistics[16]; the extra format
+                        // argument is not referenced by the format string.
+                        txt += string.Format("\r\nMean Error: {0:0.00}", Math.Sqrt(stations[j].Statistics[16]), stations[j].Statistics[16]);
                         txt += string.Format("\r\nCorrelation: {0:0.000}, Regression: {1:0.000}", stations[j].Statistics[17], stations[j].Statistics[18]);
                     }
 

@@ -330,7 +330,7 @@ namespace EVRALIX.EE
 
 		        // FileOpt 1 selects the short report; any other value writes the full report.
 		        string stC = FileOpt == 1 ? "Time_Series_Stat.TXT" : "Time_Series_Stat_Full.TXT";
-		        name = "\\" + EFDC.ComparisonType.TS + "_" + stC;
+		        name = EFDC.ComparisonType.TS + "_" + stC;
 		        m_model.isCalViewMenu = false;
 		        List<EFDC.Station> stnL = m_model.CalTS.Where(p => p.isCalibrated).ToList();
 		        cal.CalibrationStatistics_TS(m_model, m_diag, stnL, EFDC.ComparisonType.TS,

@@ -248,7 +248,7 @@ namespace EVRALIX.EE
       AF_Paths[1] = EFDC.FolderEE.CheckFolder(model.WorkPath, iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(-725197184));
       AF_Paths[2] = EFDC.FolderEE.CheckFolder(model.WorkPath, iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(1414160921));
 
-      bool[] AF_Params = Enumerable.Repeat(true, 19).ToArray();
+      bool[] AF_Params = Enumerable.Repeat(true, 20).ToArray();
 
       bool bOverwriteExisting = true;
       bool bOverwriteExistingPlots = true;

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EVRALIX;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using Xunit;
+
+namespace Calib.Tests
+{
+    /// <summary>
+    /// The calibration form's correlation plot and the main window's automatic figures after a run,
+    /// on two water level stations with observed files.
+    /// </summary>
+    public class CalibrationOutputTests
+    {
+        /// <summary>Gauges at cells (3,3) in plot 1 and (4,4) in plot 2, each observed 0.1 m above the model.</summary>
+        static void AddGauges(Model model)
+        {
+            var level = model.GetParameter(Parameters.WaterElevation);
+            for (int n = 1; n <= 2; n++)
+            {
+                Cell cell = model.Grid.Cell(2 + n, 2 + n);
+                string observed = Path.Combine(model.WorkPath, "gauge" + n + ".dat");
+                File.WriteAllLines(observed, Enumerable.Range(0, 25).Select(t => string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                    "{0:F6} {1:F6}", t / 24.0, level.GetPlanViewValues(-1, t, new LayerOptions())[0][cell.ID - 1] + 0.1)));
+                var station = new Station(n) { Type = ComparisonType.TS, Name = "Gauge " + n, X = cell.Xc, Y = cell.Yc, IsUsed = true,
+                    Parameter = level, FileData = observed };
+                station.GetViewParametersCode(model);
+                model.CalTS.Add(station);
+            }
+        }
+
+        [Fact]
+        public void CorrelationButtonPlotsTheStationAgainstTheModel()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("calib-correlation");
+                AddGauges(model);
+                var shown = new List<string>();
+                Ui.OnSta(() =>
+                {
+                    using (var main = new frmMain())
+                    using (var form = new frmCalibTS(main, model))
+                    using (new DialogAnswer(f =>
+                    {
+                        try
+                        {
+                            if (f is frmPlotCalibTS)
+                                shown.Add(string.Join(", ", ((frmPlotCalibTS)f).EFDC_Chart.Series.Select(s => s.Title + " " + s.Points.Count)));
+                        }
+                        catch (Exception e) { shown.Add(e.ToString()); }
+                        f.Close();
+                    }))
+                    {
+                        form.Show(main);
+                        Ui.Settle();
+                        // Plot, then Correlation.
+                        Ui.Click(form, "button3");
+                        Ui.Click(form, "button4");
+                    }
+                    return 0;
+                });
+                // Plot 1's gauge: its 23 observations inside the run against the model, the
+                // regression line and the statistics line.
+                Assert.Equal(2, shown.Count);
+                Assert.Equal("Gauge 1 23, Regression Line 2, Stability line 2", shown[1]);
+            }
+        }
+
+        [Fact]
+        public void AutomaticFiguresAfterARunWriteTheStatisticsIntoTheirFolder()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("calib-autogen");
+                AddGauges(model);
+                // The run form's automatic figures box, then the main window's timer.
+                model.isAutoGen = true;
+                Ui.OnSta(() =>
+                {
+                    using (frmMain main = Ui.MainWindow(model))
+                        typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Field<Timer>(main, "timer_Timer"), new object[] { EventArgs.Empty });
+                    return 0;
+                });
+                // The statistics file in the model's folders (not at the file system's root); under
+                // Mono the report's browser keeps no text, so the file is empty.
+                Assert.Single(Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories));
+            }
+        }
+    }
+}
