@@ -67,8 +67,9 @@ namespace EVRALIX.EFDC {
             string[] lineData;
             string comment;
             int linecnt = InputUtilities.ParseDataLine(strData,out lineData, out comment, true);
-            // A header's trailing comment becomes the series name. An empty comment leaves the
-            // existing name in place.
+            // A header's trailing comment, or the plain text the writer puts after its seven
+            // numbers, becomes the series name. An empty comment leaves the existing name in place.
+            if (comment.Length == 0) comment = string.Join(" ", Utilities.Split(strData).Skip(7));
             if (!string.IsNullOrWhiteSpace(comment) || !string.IsNullOrEmpty(comment))
                 series.Name = comment;
             int intype = 0, rowcnt = 0;

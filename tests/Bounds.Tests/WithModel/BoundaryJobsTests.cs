@@ -235,7 +235,7 @@ namespace Bounds.Tests.WithModel
                     // The series the groups use: a water level, a flow, a withdrawal/return flow,
                     // a salinity and a structure rating table.
                     model.PSER.Add(Fill(new WSELDataSeries(1) { Name = "Tide gauge" }, 0.1, 0.4, 0.2, -0.1, 0.0));
-                    model.QSER.Add(Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "River" }, 2.5, 4, 3));
+                    model.QSER.Add(Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "River flow A" }, 2.5, 4, 3));
                     model.QWRSR.Add(Fill(new WithdrawlReturnDataSeries(model, 1) { Name = "Plant intake" }, 1.5, 1.5, 2));
                     model.SSER.Add(Fill(new TransportDataSeries(DataSeriesType.Salinity, model.Grid.KC, 1) { Name = "Sea salt" }, 30, 31));
                     var table = new LookupTableDataSeries(1, 1) { Name = "Weir rating" };
@@ -329,7 +329,8 @@ namespace Bounds.Tests.WithModel
                 Assert.All(g.Cells.Cast<BcLevelCell>(), c => Assert.Equal(1, c.NPSER[0]));
                 Assert.Equal(new float[] { 0.1f, 0.4f, 0.2f, -0.1f, 0f }, Enumerable.Range(0, 5).Select(i => read.PSER[0].Values[i, 0]));
                 // The edited series: salinity read with the model, and shown again in its editor;
-                // the flow file as Model Control's flow file load reads it (its count is in C24).
+                // the flow file as Model Control's flow file load reads it (its count is in C24),
+                // with its name.
                 Assert.Equal(new float[] { 30, 34, 31, 31 }, Enumerable.Range(0, 4).Select(i => read.SSER.Single().Values[i / 2, i % 2]));
                 shown.Clear();
                 typed = new float[0][];
@@ -340,6 +341,7 @@ namespace Bounds.Tests.WithModel
                 var flows = new List<FlowDataSeries>();
                 FlowData.ReadFromFile(flows, 2, Path.Combine(root, "groups-saved"), null);
                 Assert.Equal(new float[] { 1, 3, 4, 4, 3, 3 }, Enumerable.Range(0, 6).Select(i => flows.Single().Values[i / 2, i % 2]));
+                Assert.Equal("River flow A", flows.Single().Name);
                 return 0;
             });
         }
