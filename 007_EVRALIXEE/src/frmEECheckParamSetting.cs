@@ -186,7 +186,7 @@ namespace EVRALIX.EE
 
             // Only parameters whose Index also appears in the check model's list are kept. The
             // order follows the base model's list, and a base entry repeated there stays repeated.
-            m_pars = parlist1.Where(s=>parlist2.Any(a=>a.Index == s.Index)).ToList();
+            m_pars = parlist1.Where(s=>parlist2.Any(a=>a?.Index == s?.Index)).ToList();
 
              
             int i = 0;
@@ -426,7 +426,6 @@ namespace EVRALIX.EE
             // 
             // dgvData
             // 
-            dgvData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             headerStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             headerStyle.BackColor = SystemColors.Control;
             headerStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
@@ -437,6 +436,7 @@ namespace EVRALIX.EE
             dgvData.ColumnHeadersDefaultCellStyle = headerStyle;
             dgvData.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dgvData.Columns.AddRange(new DataGridViewColumn[] { colName, colThreshold, colIsUsed });
+            dgvData.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             cellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             cellStyle.BackColor = SystemColors.Window;
             cellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);

@@ -267,6 +267,49 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void CheckModelOutputChecksARunsResultsWithTheDefaultThresholds()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("check", 3, 100, 300, 300));
+            RunSolver(model);
+            TextWriter console = Console.Out;
+            try
+            {
+                var checks = OnSta(() =>
+                {
+                    using (var main = Ui.MainWindow(model))
+                    {
+                        // Model > Check Model Output, the run as base and check model; Check Output,
+                        // its parameter settings dialog answered with OK as it opens.
+                        Field<ToolStripMenuItem>(main, "mnuCheckOutput").PerformClick();
+                        var check = Application.OpenForms.OfType<frmEFDCCheckOutput>().Single();
+                        Exception error = null;
+                        using (new DialogAnswer(f =>
+                        {
+                            try { Click(f, "btnOK"); }
+                            catch (Exception e) { error = e; f.Close(); }
+                        }))
+                            Click(check, "btnParamSetting");
+                        Assert.Null(error);
+                        check.Close();
+                        return Field<System.Collections.Generic.List<CheckingValues>>(check, "CheckingOutput");
+                    }
+                });
+                // The report: a row for each parameter of the dialog, with its default threshold.
+                string report = File.ReadAllText(Path.Combine(model.WorkPath, "Analysis", "Error_statistics.OUT"));
+                Assert.NotEmpty(checks);
+                foreach (CheckingValues c in checks)
+                {
+                    Assert.Equal(0.01f, c.ValueCheck);
+                    Assert.Contains("\n\t" + c.ParID + "\t", report);
+                }
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+
+        [Fact]
         public void ALinkedModelAndAModelNestedInARunModel()
         {
             // Linkage: a 20-minute interval gives 72 outputs a day, which the saved model keeps.
