@@ -286,7 +286,7 @@ namespace EVRALIX.EE
                     item.CheckTimes = checkmodel.Results.Times;
                     item.basedate = basemodel.Timing.DateBase;
 
-                    if (item.BaseData != null && item.CheckData != null)
+                    if (basestation != null && checkstation != null)
                     {
 
                         // Only element [0] of the innermost dimension is kept for each cell and

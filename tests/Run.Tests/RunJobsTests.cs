@@ -302,6 +302,8 @@ namespace Run.Tests
                     Assert.Equal(0.01f, c.ValueCheck);
                     Assert.Contains("\n\t" + c.ParID + "\t", report);
                 }
+                // The run's results are read and compared: a parameter has samples.
+                Assert.Contains(checks, c => c.Statistics[0] > 0);
             }
             finally
             {
