@@ -322,7 +322,7 @@ namespace EVRALIX
                 {
                     Polyline3D line = (Polyline3D)obj;
                     line.Style = m_line;
-                    line.Draw((Viewer)null);
+                    line.Draw(viewer);
                     if (this.m_labeled && line.Labels.Count > 0)
                     {
                         foreach(TextLabel label in line.Labels)

@@ -14,7 +14,7 @@ using Xunit;
 /// <summary>
 /// The jobs of part 007's views on a model the program writes, runs (the solver stand-in) and opens:
 /// the 2D plan view draws the grid and a result at a chosen time and layer with its legend, vectors
-/// and an overlay; it zooms, pans and selects cells; the cell map editor adds and removes cells,
+/// and an overlay, and a graticule added through the layer control's menu; it zooms, pans and selects cells; the cell map editor adds and removes cells,
 /// which the saved model keeps; the 3D view draws the grid's surfaces and its settings dialog
 /// changes the drawing; a plan view's and a 3D view's layouts, saved through the main window's
 /// menus and the view's own Save Layout, are loaded into a new view (also with none open); the view's time steps are captured to an AVI that ffprobe reads (a single
@@ -162,6 +162,20 @@ public class ViewsTests : IDisposable
                     var shot = new Bitmap(legend.Width, legend.Height);
                     legend.DrawToBitmap(shot, new Rectangle(0, 0, shot.Width, shot.Height));
                     Assert.Contains(Enumerable.Range(0, shot.Width), x => Enumerable.Range(0, shot.Height).Any(y => Near(shot.GetPixel(x, y), depth.ColorRamp.Interpolate(atNoon.Max()))));
+
+                    // The layer control's menu > Graticule: the view draws it, and the rest of its frame, with no error.
+                    var errors = new List<Exception>();
+                    System.Threading.ThreadExceptionEventHandler caught = (s, e) => errors.Add(e.Exception);
+                    Application.ThreadException += caught;
+                    try
+                    {
+                        Ui.Field<ContextMenu>(Ui.Field<LayerControl>(view, "layerControl"), "m_menu").MenuItems.Cast<MenuItem>().Single(m => Equals(m.Tag, 6)).PerformClick();
+                        view.GetBitmap();
+                        Ui.Settle();
+                    }
+                    finally { Application.ThreadException -= caught; }
+                    Assert.Single(view.LayerManager.OfType<GraticuleLayer>());
+                    Assert.Empty(errors);
                     view.Close();
                 }
                 return true;
