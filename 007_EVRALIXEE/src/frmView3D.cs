@@ -1414,7 +1414,7 @@ namespace EVRALIX.EE
 				OpenFileDialog openFileDialog1 = new OpenFileDialog();
 				openFileDialog1.Title = "Open 3-D Viewer Input File";
 				openFileDialog1.Filter = "Bitmap File (*.jpg;*.jpeg;*.tif;*.bmp;*.png)|*.jpg;*.jpeg;*.tif;*.bmp;*.png|"
-					+ "Grid File (*.agd;*.asc)|Distribution File (*.ddf)|Graphic File (*.gis;*.svg;*.cgm;*.dxf)|*.gis;*.svg;*.cgm;*.dxf|"
+					+ "Grid and Distribution File (*.agd;*.asc;*.ddf)|*.agd;*.asc;*.ddf|Graphic File (*.gis;*.svg;*.cgm;*.dxf)|*.gis;*.svg;*.cgm;*.dxf|"
 					+ "ADCP File (*.adcp;*.000;*.bt0;*.2)|*.adcp;*.000;*.bt0;*.2|Label File (*.txt;*.lbl;*.wld)|*.txt;*.lbl;*.wld|"
 					+ "Google Earth File (*.kml;*.kmz)|*.kml;*.kmz|GPX File (*.gpx)|*.gpx|Text Vector Time Series (*.dat)|*.dat|"
 					+ "Texture File (*.tga)|*.tga|GeoTiff File (*.geotiff)|*.geotiff";
@@ -1424,8 +1424,7 @@ namespace EVRALIX.EE
 
 				if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
 				{
-					// Filter index 2 holds two filter entries, so the later indices no longer line
-					// up with the case comments. Types are set from the position only.
+					// Types are set from the filter's position only.
 					EVRALIX.LayerType type = 0;
 					switch (openFileDialog1.FilterIndex)
 					{

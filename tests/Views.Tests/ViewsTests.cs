@@ -15,8 +15,8 @@ using Xunit;
 /// The jobs of part 007's views on a model the program writes, runs (the solver stand-in) and opens:
 /// the 2D plan view draws the grid and a result at a chosen time and layer with its legend, vectors
 /// and an overlay, and a graticule added through the layer control's menu; it zooms, pans and selects cells; the cell map editor adds and removes cells,
-/// which the saved model keeps; the 3D view draws the grid's surfaces and its settings dialog
-/// changes the drawing; a plan view's and a 3D view's layouts, saved through the main window's
+/// which the saved model keeps; the 3D view draws the grid's surfaces, its settings dialog
+/// changes the drawing and its Open Layer from File opens a grid file; a plan view's and a 3D view's layouts, saved through the main window's
 /// menus and the view's own Save Layout, are loaded into a new view (also with none open); the view's time steps are captured to an AVI that ffprobe reads (a single
 /// image file is not written here: 002 ImageLib picks the format by hidden extension strings); a field is interpolated from scattered points onto the cells. Drawing is read back from
 /// OpenGL under Xvfb. The licence state is the test's own: an activated full licence.
@@ -396,6 +396,30 @@ public class ViewsTests : IDisposable
                 Color corner = after.GetPixel(2, 2);
                 Assert.True(corner.R > 150 && corner.G < 100 && corner.B < 100, "background " + corner);
                 Assert.False(Near(after.GetPixel(after.Width / 2, after.Height / 2), Color.Red), "the surfaces stay");
+
+                // The layer control's Open Layer from File: the open dialog's grid entry lists a grid file, picked and opened as a layer.
+                File.WriteAllLines(Path.Combine(root, "grid.asc"), new[] { "* grid", "Coordinate System = Cartesian", "2 2", "0 0 0",
+                    " ETA=    1   300   600", " ETA=    2   300   600", " ETA=    1   300   300", " ETA=    2   600   600" });
+                FolderSettings.SetWorkingFolder(root);
+                Exception error = null;
+                using (new DialogAnswer(f =>
+                {
+                    try
+                    {
+                        var dialog = Ui.Field<CommonDialog>(f, "owner");
+                        Func<string, object> part = n => typeof(FileDialog).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                        var kinds = (ComboBox)part("fileTypeComboBox");
+                        kinds.SelectedIndex = kinds.Items.Cast<object>().ToList().FindIndex(k => k.ToString().StartsWith("Grid"));
+                        Ui.Settle();
+                        ListViewItem listed = ((ListView)part("mwfFileView")).Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == "grid.asc");
+                        if (listed != null) listed.Selected = true;
+                        ((Button)part(listed != null ? "openSaveButton" : "cancelButton")).PerformClick();
+                    }
+                    catch (Exception e) { error = e; f.Close(); }
+                }))
+                    Ui.Field<ContextMenu>(view.LayerControl, "m_menu").MenuItems.Cast<MenuItem>().Single(m => m.Text.StartsWith("Open Layer")).PerformClick();
+                Assert.Null(error);
+                Assert.Contains(view.LayerControl.Layers.OfType<Layer>(), l => l.Name == "grid");
             }
             return true;
         });
