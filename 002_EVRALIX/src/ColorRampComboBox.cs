@@ -75,6 +75,8 @@ namespace EVRALIX {
 			else {
 				schemes = Utilities.GetEnumerableOfType<ColorRamp>(null).ToList();
 			}
+			// The edited ramp is one of the items, so that it is selected and kept.
+			if (scheme != null && !schemes.Contains(scheme)) schemes = schemes.Concat(new[] { scheme }).ToList();
 
 			// A new BindingSource is created each time, so bind handlers on the old one are not
 			// carried over.

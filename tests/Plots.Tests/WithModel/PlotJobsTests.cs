@@ -18,7 +18,8 @@ namespace Plots.Tests
     /// saved and loaded into a new plot and through the main window's File > Load Plot; a vertical
     /// profile of the velocity at a cell, its layout loaded through File > Load Plot too; a
     /// longitudinal profile of the water level along a line; a longitudinal profile and a vertical
-    /// slice along the line drawn from the main window, their layouts loaded with their data.
+    /// slice along the line drawn from the main window, their layouts loaded with their data (the
+    /// slice's properties closed with OK keep its colour ramp).
     /// </summary>
     public class PlotJobsTests : IDisposable
     {
@@ -97,12 +98,17 @@ namespace Plots.Tests
 
         /// <summary>
         /// Clicks a main window View item that opens the profile dialog and answers the dialog with
-        /// its first quantity along the line file; the plot it drew.
+        /// its first quantity (or the one given) along the line file; the plot it drew.
         /// </summary>
-        static T DrawAlong<T>(frmMain window, string item, string line) where T : Form
+        static T DrawAlong<T>(frmMain window, string item, string line, EVRALIX.EFDC.Parameter.Parameter quantity = null) where T : Form
         {
             using (new DialogAnswer(f =>
             {
+                if (quantity != null)
+                {
+                    Ui.Field<ComboBox>(f, "cboGroup").SelectedValue = quantity.Group;
+                    Ui.Field<ComboBox>(f, "cboQuantity").SelectedItem = quantity;
+                }
                 Ui.Click(f, "btnAddUser");
                 Ui.Field<RadioButton>(f, "rbDrapeFile").Checked = true;
                 Ui.Field<TextBox>(f, "txtDrapeFile").Text = line;
@@ -276,10 +282,20 @@ namespace Plots.Tests
                     drawn.Close();
                     Assert.Equal(4, points(LoadPlot<frmPlotLP>(window, "KkX4ERjTHJ9", layout)));
 
-                    // A vertical slice along the line (View > Vertical Slice) comes back through File >
-                    // Load Plot with its cells, quantity and layer thickness.
-                    var slice = DrawAlong<frmPlot2DVView>(window, "mnuVerticalSlice", line);
-                    var quantity = ((EFDC_Layer)slice.EFDC_Chart.Profiles[0].ViewLayer).Parameter.ID;
+                    // A vertical slice of the current along the line (View > Vertical Slice) comes back
+                    // through File > Load Plot with its cells, quantity and layer thickness.
+                    var slice = DrawAlong<frmPlot2DVView>(window, "mnuVerticalSlice", line, model.GetParameter(Parameters.VelMag));
+                    ChartProfile shown = slice.EFDC_Chart.Profiles[0];
+                    var quantity = ((EFDC_Layer)shown.ViewLayer).Parameter.ID;
+                    Assert.Equal(Parameters.VelMag, quantity);
+                    // Its legend menu's Save <quantity> As... opens its properties: OK with no change keeps its colours.
+                    Func<ColorRamp, Color[]> colours = r => Enumerable.Range(0, 5).Select(i => r.Interpolate(r.MinValue + i * (r.MaxValue - r.MinValue) / 4)).ToArray();
+                    Color[] before = colours(((EFDC_Layer)shown.ViewLayer).ColorRamp);
+                    Exception error = null;
+                    using (new DialogAnswer(f => { try { Ui.Click(f, "btnOK"); } catch (Exception e) { error = e; f.Close(); } }))
+                        typeof(frmPlot2DVView).GetMethod("ShowProfileProperties", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(slice, new object[] { null, EventArgs.Empty });
+                    Assert.Null(error);
+                    Assert.Equal(before, colours(shown.ColorRamp));
                     layout = Path.Combine(root, "slice.chart_2d");
                     LayoutThroughMenu(slice, "saveLayoutToolStripMenuItem", layout);
                     slice.Close();
