@@ -251,6 +251,19 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
+        /// The calibration codes (ParID, ClsID) of VarID, the way back of ParameterOf: ClsID is
+        /// kept where a code maps it to VarID, else the first class that does is taken. A
+        /// quantity that no code maps to leaves the codes as they were.
+        /// </summary>
+        public void MapCodes(Model model)
+        {
+            int[] codes = { -1, 0, 1, 2, 3, 4, 5, 6, 8, 800, 801, 802, 803, 9, 10, 14, 18 };
+            foreach (int cls in new[] { ClsID }.Concat(Enumerable.Range(0, 44)))
+                foreach (int code in codes)
+                    if (ParameterOf(model, code, cls) == VarID) { ParID = code; ClsID = cls; return; }
+        }
+
+        /// <summary>
         /// The calibration code of ParID, ClsID and SubOpt, the form the code parser reads
         /// ("code" or "code_subopt"), e.g. dye class 2 gives "3002"; stored in ViewParID.
         /// </summary>

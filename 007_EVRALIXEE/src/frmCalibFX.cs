@@ -235,9 +235,8 @@ namespace EVRALIX.EE
                 {
                     s.ParID = 0;
                 }
-                // Writes into CurrentRow, which can be a different row from the right-clicked
-                // e.RowIndex.
-                dgvCalib.CurrentRow.SetValues(new object[] { s });
+                // The right-clicked row, bound to the station the dialog edited, is read again.
+                m_CalFlux.ResetItem(e.RowIndex);
 
                 dgvCalib.Refresh();
             }

@@ -161,7 +161,7 @@ namespace EVRALIX.EE
                 if (frm.ShowDialog(m_parent) == DialogResult.OK)
                 {
                     ss.GetViewParametersCode(m_model);
-                    dgvStations.CurrentRow.SetValues(ss);
+                    m_CalHF.ResetItem(e.RowIndex);
                     dgvStations.Refresh();
                 }
             }

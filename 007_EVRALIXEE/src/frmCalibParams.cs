@@ -335,6 +335,7 @@ namespace EVRALIX.EE
 
             station.Parameter = m_Parameter;
             station.VarID = station.Parameter.ID;
+            station.MapCodes(m_Model);
             station.FileData = tDatFileName.Text;
             station.IsUsed = chkIncluded.Checked;
             station.FXLine = tFrlinesFileName.Text;

@@ -227,12 +227,9 @@ namespace EVRALIX.EE
                 if (f.ShowDialog(this.m_parent) == DialogResult.OK)
                 {
                     // The view-parameter code is rebuilt from the choices made in the dialog
-                    // before the row is refreshed.
+                    // before the row, bound to the station, is refreshed.
                     s.GetViewParametersCode(m_model);
-                    dgvCalTrack.CurrentRow.SetValues(new object[]
-                    {
-                        s
-                    });
+                    m_CalTrack.ResetItem(e.RowIndex);
 
                     dgvCalTrack.RefreshEdit();
                 }

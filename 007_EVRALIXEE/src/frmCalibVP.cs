@@ -211,9 +211,10 @@ namespace EVRALIX.EE
             if (frm.ShowDialog(m_parent) == DialogResult.OK)
             {
                 // After the dialog, the station's view-parameter code is rebuilt from the model so
-                // the Parameter column shows the new selection.
+                // the Parameter column shows the new selection; the row, bound to the station the
+                // dialog edited, is read again.
                 station.GetViewParametersCode(m_model);
-                dgvStations.CurrentRow.SetValues(station);
+                m_CalVP.ResetItem(e.RowIndex);
                 dgvStations.Refresh();
             }
         }

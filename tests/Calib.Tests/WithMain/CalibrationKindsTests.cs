@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EVRALIX;
+using EVRALIX.EE;
+using EVRALIX.EFDC;
+using Xunit;
+
+namespace Calib.Tests
+{
+    /// <summary>
+    /// The vertical profile, high-frequency, flux and cruise track calibrations as a user runs
+    /// them: Model Control's Edit on the node, two stations added and set in the station dialog
+    /// (a right click on their rows), then the form's Plot and Statistics.
+    /// </summary>
+    public class CalibrationKindsTests
+    {
+        /// <summary>A station as the station dialog sets it; a flux station also names its line file.</summary>
+        sealed class Site
+        {
+            public string Name, File, Line;
+            public double X, Y;
+            public Parameters Quantity;
+        }
+
+        /// <summary>What the job showed: the dialogs' names in turn (and any error met answering them), the plots' series (points as X, Y) and the stations after Statistics.</summary>
+        sealed class Job
+        {
+            public readonly List<string> Shown = new List<string>();
+            public readonly List<double[][][]> Series = new List<double[][][]>();
+            public List<Station> Stations;
+        }
+
+        static void Call(object owner, Type type, string method, params object[] args)
+        {
+            type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Model Control's Edit on the node (as its right-click menu gives it), in the main window
+        /// with the model open; in the node's form: the station count typed into count, each
+        /// station set in the station dialog of its row's right click, then Plot and Statistics
+        /// (their windows read and closed), and the grid's stations kept.
+        /// </summary>
+        static Job Edit(Model model, MainMenuItems node, string count, string grid, string plot, string statistics, params Site[] sites)
+        {
+            var job = new Job();
+            var next = new Queue<Site>(sites);
+            Ui.OnSta(() =>
+            {
+                var diag = new IODiagnostic();
+                using (frmMain main = Ui.MainWindow(model))
+                using (var control = new frmModelControl(main, model, ref diag))
+                using (new DialogAnswer(f =>
+                {
+                    job.Shown.Add(f.GetType().Name);
+                    try
+                    {
+                        if (f is frmCalibParams) Answer(model, f, next.Dequeue());
+                        else if (f.GetType().Name == "MessageBoxForm" || f is frmReportsOpts) f.Close();
+                        else if (f.GetType().Name.StartsWith("frmPlot"))
+                        {
+                            IEnumerable<EFDCChart> charts = f is frmPlotCalibVP ? ((frmPlotCalibVP)f).MTChart.ListCharts
+                                : new[] { (EFDCChart)f.GetType().GetProperty("EFDC_Chart").GetValue(f) };
+                            job.Series.Add(charts.SelectMany(c => c.Series).Select(s => s.Points.Select(p => new[] { (double)p.X, (double)p.Y }).ToArray()).ToArray());
+                            f.Close();
+                        }
+                        else
+                        {
+                            TextBox box = Ui.Field<TextBox>(f, count);
+                            box.Text = sites.Length.ToString();
+                            Call(box, typeof(Control), "OnLeave", EventArgs.Empty);
+                            DataGridView rows = Ui.Field<DataGridView>(f, grid);
+                            for (int r = 0; r < sites.Length; r++)
+                                Call(rows, typeof(DataGridView), "OnCellMouseDown",
+                                    new DataGridViewCellMouseEventArgs(0, r, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)));
+                            Ui.Click(f, plot);
+                            Ui.Click(f, statistics);
+                            job.Stations = rows.Rows.Cast<DataGridViewRow>().Select(r => (Station)r.DataBoundItem).ToList();
+                            f.Close();
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        job.Shown.Add(e.ToString());
+                        f.Close();
+                    }
+                }))
+                {
+                    Call(control, typeof(frmModelControl), "EditRecordClick", new MenuItem("Edit") { Tag = node }, EventArgs.Empty);
+                }
+                return 0;
+            });
+            return job;
+        }
+
+        /// <summary>The station dialog: the site's quantity (its group, then the quantity), name, place, files and Use, then OK.</summary>
+        static void Answer(Model model, Form f, Site site)
+        {
+            ComboBox groups = Ui.Field<ComboBox>(f, "cbxQuantityGroups");
+            Group group = model.GetParameter(site.Quantity).Group;
+            groups.SelectedItem = groups.Items.Cast<KeyValuePair<Group, string>>().Single(g => g.Key == group);
+            ComboBox quantities = Ui.Field<ComboBox>(f, "cbxVariable");
+            quantities.SelectedItem = quantities.Items.Cast<EVRALIX.EFDC.Parameter.Parameter>().Single(q => q.ID == site.Quantity);
+            Ui.Field<TextBox>(f, "tStationName").Text = site.Name;
+            Ui.Field<TextBox>(f, "tXCoord").Text = site.X.ToString();
+            Ui.Field<TextBox>(f, "tYCoord").Text = site.Y.ToString();
+            Ui.Field<TextBox>(f, "tDatFileName").Text = site.File;
+            // The line file row, where the dialog shows it.
+            TextBox line = Ui.Field<TextBox>(f, "tFrlinesFileName");
+            if (site.Line != null && line.Visible) line.Text = site.Line;
+            Ui.Field<CheckBox>(f, "chkIncluded").Checked = true;
+            Ui.Click(f, "btnOK");
+        }
+
+        /// <summary>The dialogs shown in turn, with no error met answering them (its whole text in the failure).</summary>
+        static void Shown(Job job, params string[] dialogs)
+        {
+            Assert.True(dialogs.SequenceEqual(job.Shown), string.Join("\n", job.Shown));
+        }
+
+        [Fact]
+        public void VerticalProfilesOfTwoStationsArePlottedWithTheirStatistics()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                // Salinity on, the same in both layers of a cell: 20 + the cell's index.
+                Model model = jobs.RunModel("kinds-vp", m =>
+                {
+                    m.IsSalinityOn = true;
+                    ArrayResize.Resize3D(ref m.SaltModule.IC, 1, m.Grid.LC, m.Grid.KC);
+                    for (int l = 0; l < m.Grid.LC; l++)
+                        for (int k = 0; k < m.Grid.KC; k++) m.SaltModule.IC[0][l][k] = 20 + l;
+                });
+                // Observed profiles half a day into the run at cells (3,3) and (5,5), 0.4 above and
+                // 0.2 below the model's.
+                Cell[] cells = { model.Grid.Cell(3, 3), model.Grid.Cell(5, 5) };
+                double[] offsets = { 0.4, -0.2 };
+                var sites = new Site[2];
+                for (int s = 0; s < 2; s++)
+                {
+                    double v = 20 + cells[s].ID - 1 + offsets[s];
+                    string file = Path.Combine(model.WorkPath, "profile" + s + ".dat");
+                    File.WriteAllText(file, "TITLE salinity\n3 " + model.Timing.DateBase.AddHours(12).ToString("yyyy-MM-dd HH:mm") +
+                        string.Format(System.Globalization.CultureInfo.InvariantCulture, " 0\n0.25 1.0 1.75\n{0} {0} {0}\n", v));
+                    sites[s] = new Site { Name = "P" + s, X = cells[s].Xc, Y = cells[s].Yc, File = file, Quantity = Parameters.Salinity };
+                }
+
+                Job job = Edit(model, MainMenuItems.VProfilePlot, "txtNumStations", "dgvStations", "btnPlot", "btnStatistics", sites);
+
+                Shown(job, "frmCalibVP", "frmCalibParams", "frmCalibParams", "frmPlotCalibVP", "frmReportsOpts");
+                // Each station's model profile is its cell's salinity.
+                Assert.Equal(new[] { 20.0 + cells[0].ID - 1, 20.0 + cells[0].ID - 1 }, job.Series[0][1].Select(p => p[0]));
+                for (int s = 0; s < 2; s++)
+                {
+                    Station station = job.Stations[s];
+                    Assert.Equal(Parameters.Salinity, station.VarID);
+                    Assert.Equal(3, station.Statistics[0]);
+                    Assert.Equal(-offsets[s], station.Statistics[5], 4);
+                }
+            }
+        }
+    }
+}
