@@ -128,6 +128,12 @@ namespace EVRALIX.EFDC
         public int Group { get { return GrpID; } set { GrpID = value; } }
         public int Layer { get { return K; } set { K = value; } }
         public ComparisonType CalType { get { return Type; } set { Type = value; } }
+        /// <summary>The names the high-frequency grid (frmCalibHF) binds: name, X, Y, layer and code.</summary>
+        public string Aliasdata { get { return Name; } set { Name = value; } }
+        public double Xdata { get { return X; } set { X = value; } }
+        public double Ydata { get { return Y; } set { Y = value; } }
+        public int EFDCID { get { return K; } set { K = value; } }
+        public string EFDCParameter { get { return ViewParID; } set { ViewParID = value; } }
         public int CalitypeID { get { return (int)Type; } }
         #endregion
 

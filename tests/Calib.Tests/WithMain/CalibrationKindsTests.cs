@@ -32,6 +32,7 @@ namespace Calib.Tests
             public readonly List<string> Shown = new List<string>();
             public readonly List<double[][][]> Series = new List<double[][][]>();
             public List<Station> Stations;
+            public List<object[]> Rows;
         }
 
         static void Call(object owner, Type type, string method, params object[] args)
@@ -43,7 +44,7 @@ namespace Calib.Tests
         /// Model Control's Edit on the node (as its right-click menu gives it), in the main window
         /// with the model open; in the node's form: the station count typed into count, each
         /// station set in the station dialog of its row's right click, then Plot and Statistics
-        /// (their windows read and closed), and the grid's stations kept.
+        /// (their windows read and closed), and the grid's stations and cells kept.
         /// </summary>
         static Job Edit(Model model, MainMenuItems node, string count, string grid, string plot, string statistics, params Site[] sites)
         {
@@ -80,6 +81,7 @@ namespace Calib.Tests
                             Ui.Click(f, plot);
                             Ui.Click(f, statistics);
                             job.Stations = rows.Rows.Cast<DataGridViewRow>().Select(r => (Station)r.DataBoundItem).ToList();
+                            job.Rows = rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray()).ToList();
                             f.Close();
                         }
                     }
@@ -161,6 +163,41 @@ namespace Calib.Tests
                     Assert.Equal(3, station.Statistics[0]);
                     Assert.Equal(-offsets[s], station.Statistics[5], 4);
                 }
+            }
+        }
+
+        /// <summary>Observed levels at each of the cells, offset from the model's at each of the run's 25 records; one file a cell.</summary>
+        static Site[] Gauges(Model model, string prefix, Cell[] cells, double[] offsets)
+        {
+            var level = model.GetParameter(Parameters.WaterElevation);
+            return cells.Select((cell, s) =>
+            {
+                string file = Path.Combine(model.WorkPath, prefix + s + ".dat");
+                File.WriteAllLines(file, Enumerable.Range(0, 25).Select(t => string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                    "{0:F6} {1:F6}", t / 24.0, level.GetPlanViewValues(-1, t, new LayerOptions())[0][cell.ID - 1] + offsets[s])));
+                return new Site { Name = prefix + s, X = cell.Xc, Y = cell.Yc, File = file, Quantity = Parameters.WaterElevation };
+            }).ToArray();
+        }
+
+        [Fact]
+        public void HighFrequencyStationsTakeTheirNamePlaceAndQuantityAndArePlotted()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("kinds-hf");
+                Cell[] cells = { model.Grid.Cell(3, 3), model.Grid.Cell(5, 5) };
+                Site[] sites = Gauges(model, "H", cells, new[] { 0.1, -0.3 });
+
+                Job job = Edit(model, MainMenuItems.HiFreqCalibration, "tbNSta", "dgvStations", "btnPlot", "btnStatistics", sites);
+
+                Shown(job, "frmCalibHF", "frmCalibParams", "frmCalibParams", "frmPlotCalibTS", "frmReportsOpts");
+                // The grid's name, X, Y and quantity columns show each station.
+                for (int s = 0; s < 2; s++)
+                    Assert.Equal(new object[] { "H" + s, cells[s].Xc, cells[s].Yc, "0" }, new[] { 0, 1, 2, 5 }.Select(c => job.Rows[s][c]));
+                // The first plot holds the first station's 25 observed levels.
+                string[] observed = File.ReadAllLines(sites[0].File);
+                Assert.Equal(observed.Select(l => Math.Round(double.Parse(l.Split(' ')[1], System.Globalization.CultureInfo.InvariantCulture), 4)),
+                    job.Series[0][0].Select(p => Math.Round(p[1], 4)));
             }
         }
     }
