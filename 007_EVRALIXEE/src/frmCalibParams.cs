@@ -326,7 +326,7 @@ namespace EVRALIX.EE
             station.X = tXCoord.Text.ParseDbl(station.X);
             station.Y = tYCoord.Text.ParseDbl(station.Y);
 
-            if (m_CaliType == ComparisonType.CR)
+            if (m_CaliType == ComparisonType.FX)
             {
                 // Only transect plots take Z from the Z box, which replaces any depth or boundary
                 // index stored by the layer step.
@@ -828,7 +828,7 @@ namespace EVRALIX.EE
             lblZco.Visible = false;
             tZCoord.Visible = false;
 
-            if (m_CaliType == ComparisonType.CR)
+            if (m_CaliType == ComparisonType.FX)
             {
                 // Transect plots show an extra row of file controls, so the form grows by one
                 // button height plus 10 pixels.
@@ -993,7 +993,7 @@ namespace EVRALIX.EE
                 cbxVariable.DataSource = null;
                 cbxVariable.Visible = true;
 
-                List<Parameter.Parameter> parameters = m_Model.Parameters.GetQuatities(tSelGroup, Parameter.Parameter.VIEW_TS, true, m_CaliType == ComparisonType.CR, false);
+                List<Parameter.Parameter> parameters = m_Model.Parameters.GetQuatities(tSelGroup, Parameter.Parameter.VIEW_TS, true, m_CaliType == ComparisonType.FX, false);
                 // Vertical constituent output is dropped from this list.
                 cbxVariable.DataSource = parameters.Where(q => q.ID != Parameters.WQConstituentVertical).ToList();
 

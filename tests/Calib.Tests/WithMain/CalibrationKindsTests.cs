@@ -200,5 +200,43 @@ namespace Calib.Tests
                     job.Series[0][0].Select(p => Math.Round(p[1], 4)));
             }
         }
+
+        [Fact]
+        public void FluxStationsThroughTheirLinesArePlottedWithTheirStatistics()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("kinds-fx", m =>
+                {
+                    m.IsSalinityOn = true;
+                    ArrayResize.Resize3D(ref m.SaltModule.IC, 1, m.Grid.LC, m.Grid.KC);
+                    for (int l = 0; l < m.Grid.LC; l++)
+                        for (int k = 0; k < m.Grid.KC; k++) m.SaltModule.IC[0][l][k] = 20;
+                });
+                // Two sections across the grid's rows, through the west faces of its middle and
+                // east columns; observed salt fluxes of 0.5 and -0.25 each hour of the run.
+                double[] observed = { 0.5, -0.25 };
+                Site[] sites = Enumerable.Range(0, 2).Select(s =>
+                {
+                    string line = Path.Combine(model.WorkPath, "section" + s + ".ldb"), file = Path.Combine(model.WorkPath, "flow" + s + ".dat");
+                    File.WriteAllText(line, string.Format("Section\n2 2\n{0} 310\n{0} 590\n", 450 + 100 * s));
+                    File.WriteAllLines(file, Enumerable.Range(0, 25).Select(t => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F6} {1}", t / 24.0, observed[s])));
+                    return new Site { Name = "F" + s, X = 450 + 100 * s, Y = 450, File = file, Line = line, Quantity = Parameters.Salinity };
+                }).ToArray();
+
+                Job job = Edit(model, MainMenuItems.TransectCalibration, "txtDataFn", "dgvCalib", "btnPlots", "btnStatsAll", sites);
+
+                Shown(job, "frmCalibFX", "frmCalibParams", "frmCalibParams", "frmPlotCalibTS", "frmReportsOpts");
+                // One chart: each station's flow, salt flux (the flow times 20), salinity and
+                // observed fluxes; its statistics pair the salt flux with the 25 observed ones.
+                for (int s = 0; s < 2; s++)
+                {
+                    double[] flux = job.Series[0][4 * s + 1].Select(p => p[1]).ToArray();
+                    Assert.Equal(job.Series[0][4 * s].Select(p => Math.Round(20 * p[1], 3)), flux.Select(v => Math.Round(v, 3)));
+                    Assert.Equal(25, job.Stations[s].Statistics[0]);
+                    Assert.Equal(flux.Average() - observed[s], job.Stations[s].Statistics[5], 4);
+                }
+            }
+        }
     }
 }
