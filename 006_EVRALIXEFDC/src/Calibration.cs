@@ -264,7 +264,7 @@ namespace EVRALIX.EFDC
                     {
                         stations[localCV].LoadVeticalProfileData(model, cell, diag);
                     }
-                    else if (stations[localCV].Type == ComparisonType.CRP)
+                    else if (stations[localCV].Type == ComparisonType.CR)
                     {
                         // Cruise
                         if (Cruise == null) Cruise = new Cruise(model);
@@ -313,14 +313,14 @@ namespace EVRALIX.EFDC
                         stations[localCV].LoadModelResultVP(model, cell, diag);
                         stations[localCV].IsModelLoaded = true;
                     }
-                    else if (stations[localCV].Type == ComparisonType.CRP && !isLine)
+                    else if (stations[localCV].Type == ComparisonType.CR && !isLine)
                     {
                         Cruise.TypePlot = (isLine) ? 1 : 2;
                         Cruise.LoadVPResult(stations[localCV].Parameter.ID, out stations[localCV].CruiseData, out stations[localCV].CruiseResult, diag);
                         stations[localCV].IsCruiseLoaded = true;
                         stations[localCV].IsModelLoaded = true;
                     }
-                    else if (stations[localCV].Type == ComparisonType.CRP & isLine)
+                    else if (stations[localCV].Type == ComparisonType.CR & isLine)
                     {
                         int clsID = 0;
                         // A class ID is used only for ParID 3, 5 and 6; any other ParID makes the

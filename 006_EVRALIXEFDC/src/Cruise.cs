@@ -287,8 +287,10 @@ namespace EVRALIX.EFDC
 
         public void LoadObservationData(Station station, IODiagnostic diag = null)
         {
-            if (!File.Exists(station.FileData)) return;
+            // A station whose file is missing keeps no profile or series of the station before.
             crData.Clear();
+            Data = null;
+            if (!File.Exists(station.FileData)) return;
 
             if (diag != null) diag.Text = @"Loading Station: " + station.Name;
             if (station.isUSGSFormat)

@@ -1049,16 +1049,18 @@ namespace EVRALIX.EE
             for (int i = 0; i < dgvCalTrack.Rows.Count && i < s.Count; i++)
             {
                 DataGridViewRow r = dgvCalTrack.Rows[i];
+                // The cells are read before the flags are reset: they are bound to those flags.
+                object used = r.Cells[this.clmIsUsed.Index].Value, usgs = r.Cells[this.clmIsUSGS.Index].Value;
                 s[i].IsUsed = false;
                 s[i].isUSGSFormat = false;
-                if (r.Cells[this.clmIsUsed.Index].Value != null && !string.IsNullOrEmpty(r.Cells[this.clmIsUsed.Index].Value.ToString()))
+                if (used != null && !string.IsNullOrEmpty(used.ToString()))
                 {
-                    s[i].IsUsed = Utilities.ParseBool(r.Cells[this.clmIsUsed.Index].Value.ToString(), false, "");
+                    s[i].IsUsed = Utilities.ParseBool(used.ToString(), false, "");
                 }
 
-                if (r.Cells[this.clmIsUSGS.Index].Value != null && !string.IsNullOrEmpty(r.Cells[this.clmIsUSGS.Index].Value.ToString()))
+                if (usgs != null && !string.IsNullOrEmpty(usgs.ToString()))
                 {
-                    s[i].isUSGSFormat = Utilities.ParseBool(r.Cells[this.clmIsUSGS.Index].Value.ToString(), false, "");
+                    s[i].isUSGSFormat = Utilities.ParseBool(usgs.ToString(), false, "");
                 }
 
             }

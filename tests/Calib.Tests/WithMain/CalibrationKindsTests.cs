@@ -238,5 +238,40 @@ namespace Calib.Tests
                 }
             }
         }
+
+        [Fact]
+        public void CruiseTrackStationsArePlottedAgainstTheModelWithTheirStatistics()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                // Salinity on, the same in both layers of a cell: 20 + the cell's index.
+                Model model = jobs.RunModel("kinds-track", m =>
+                {
+                    m.IsSalinityOn = true;
+                    ArrayResize.Resize3D(ref m.SaltModule.IC, 1, m.Grid.LC, m.Grid.KC);
+                    for (int l = 0; l < m.Grid.LC; l++)
+                        for (int k = 0; k < m.Grid.KC; k++) m.SaltModule.IC[0][l][k] = 20 + l;
+                });
+                // A cruise past cells (3,3) and (5,5), 6 and 12 hours into the run, each sample 0.25
+                // above the model's; a second station's file is missing.
+                Cell[] cells = { model.Grid.Cell(3, 3), model.Grid.Cell(5, 5) };
+                string track = Path.Combine(model.WorkPath, "cruise.dat");
+                File.WriteAllLines(track, cells.Select((c, i) => string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                    "{0} {1} {2} 0.5 {3}", 0.25 * (i + 1), c.Xc, c.Yc, 20.25 + c.ID - 1)));
+                Site[] sites = { new Site { Name = "T0", X = cells[0].Xc, Y = cells[0].Yc, File = track, Quantity = Parameters.Salinity },
+                    new Site { Name = "T1", X = cells[1].Xc, Y = cells[1].Yc, File = Path.Combine(model.WorkPath, "none.dat"), Quantity = Parameters.Salinity } };
+
+                Job job = Edit(model, MainMenuItems.CruiseTracks, "txtCount", "dgvCalTrack", "btnPlotTS", "btnReport", sites);
+
+                Shown(job, "frmCalibTrack", "frmCalibParams", "frmCalibParams", "frmPlotCalibTS", "frmReportsOpts");
+                // The first station's page: the model's salinity at each sample's time and cell,
+                // then the samples; its statistics pair the two. The second station has none.
+                Assert.Equal(new[] { new[] { 0.25, 20.0 + cells[0].ID - 1 }, new[] { 0.5, 20.0 + cells[1].ID - 1 } }, job.Series[0][0]);
+                Assert.Equal(new[] { new[] { 0.25, 20.25 + cells[0].ID - 1 }, new[] { 0.5, 20.25 + cells[1].ID - 1 } }, job.Series[0][1]);
+                Assert.Equal(2, job.Stations[0].Statistics[0]);
+                Assert.Equal(-0.25, job.Stations[0].Statistics[5], 4);
+                Assert.Null(job.Stations[1].Statistics);
+            }
+        }
     }
 }
