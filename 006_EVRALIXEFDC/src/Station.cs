@@ -128,6 +128,12 @@ namespace EVRALIX.EFDC
         public int Group { get { return GrpID; } set { GrpID = value; } }
         public int Layer { get { return K; } set { K = value; } }
         public ComparisonType CalType { get { return Type; } set { Type = value; } }
+        /// <summary>The names the high-frequency grid (frmCalibHF) binds: name, X, Y, layer and code.</summary>
+        public string Aliasdata { get { return Name; } set { Name = value; } }
+        public double Xdata { get { return X; } set { X = value; } }
+        public double Ydata { get { return Y; } set { Y = value; } }
+        public int EFDCID { get { return K; } set { K = value; } }
+        public string EFDCParameter { get { return ViewParID; } set { ViewParID = value; } }
         public int CalitypeID { get { return (int)Type; } }
         #endregion
 
@@ -248,6 +254,19 @@ namespace EVRALIX.EFDC
                 default:
                     return Parameters.None;
             }
+        }
+
+        /// <summary>
+        /// The calibration codes (ParID, ClsID) of VarID, the way back of ParameterOf: ClsID is
+        /// kept where a code maps it to VarID, else the first class that does is taken. A
+        /// quantity that no code maps to leaves the codes as they were.
+        /// </summary>
+        public void MapCodes(Model model)
+        {
+            int[] codes = { -1, 0, 1, 2, 3, 4, 5, 6, 8, 800, 801, 802, 803, 9, 10, 14, 18 };
+            foreach (int cls in new[] { ClsID }.Concat(Enumerable.Range(0, 44)))
+                foreach (int code in codes)
+                    if (ParameterOf(model, code, cls) == VarID) { ParID = code; ClsID = cls; return; }
         }
 
         /// <summary>
