@@ -324,7 +324,7 @@ namespace EVRALIX.EE {
         WaterQualityClass cls = wq.Classes[i];
         string name = m_params[i + 9].NameWithUnits();
         string formatString = m_params[i + 9].Format;
-        dgInitCond.Rows.Add(name, cls.IC.ToString(formatString), cls.ICFLAG == 0);
+        dgInitCond.Rows.Add(name, cls.IC.ToString(formatString));
         wq.WQV[i] = cls.IC;
       }
 
@@ -332,7 +332,7 @@ namespace EVRALIX.EE {
         for (int i = 0; i < phyto.Classes.Count; i++) {
           PhytoplanktonClass alg = phyto.Classes[i];
           string formatString = "0.00E+0";
-          dgInitCond.Rows.Add(alg.ToString(), alg.IC.ToString(formatString), alg.ICFLAG == 0);
+          dgInitCond.Rows.Add(alg.ToString(), alg.IC.ToString(formatString));
           if (i + 19 < wq.WQV.Length) {
             wq.WQV[i + 19] = alg.IC;
           }
@@ -346,7 +346,7 @@ namespace EVRALIX.EE {
         for (int i = 0; i < zooph.Classes.Count; i++) {
           ZooplanktonClass cls = zooph.Classes[i];
           string formatString = "0.00E+0";
-          dgInitCond.Rows.Add(cls.ToString(), cls.IC.ToString(formatString), cls.ICFLAG == 0);
+          dgInitCond.Rows.Add(cls.ToString(), cls.IC.ToString(formatString));
           if (i + 19 + phyto.NALGAE < wq.WQV.Length) {
             wq.WQV[i + startIndex] = cls.IC;
           }
@@ -412,7 +412,7 @@ namespace EVRALIX.EE {
         WaterQualityClass cls = wq.Classes[i];
         string name = m_params[i + 9].NameWithUnits();
         string formatString = m_params[i + 9].Format;
-        dgInitCond.Rows.Add(name, AVG[i][0].ToString(formatString), cls.ICFLAG == 0);
+        dgInitCond.Rows.Add(name, AVG[i][0].ToString(formatString));
       }
 
       if (phyto.Classes != null) {
@@ -420,7 +420,7 @@ namespace EVRALIX.EE {
         for (int i = 0; i < phyto.Classes.Count; i++) {
           PhytoplanktonClass alg = phyto.Classes[i];
           string formatString = "0.00E+0";
-          dgInitCond.Rows.Add(alg.ToString(), AVG[i + startIndex][0].ToString(formatString), alg.ICFLAG == 0);
+          dgInitCond.Rows.Add(alg.ToString(), AVG[i + startIndex][0].ToString(formatString));
         }
       }
 
@@ -434,7 +434,7 @@ namespace EVRALIX.EE {
         for (int i = 0; i < zooph.Classes.Count; i++) {
           ZooplanktonClass cls = zooph.Classes[i];
           string formatString = "0.00E+0";
-          dgInitCond.Rows.Add(cls.ToString(), AVG[i + startIndex][0].ToString(formatString), cls.ICFLAG == 0);
+          dgInitCond.Rows.Add(cls.ToString(), AVG[i + startIndex][0].ToString(formatString));
         }
       }
 

@@ -199,6 +199,8 @@ namespace EVRALIX.EE
             this.OnRefreshEventHandler = OnRefreshEventHandler;
 
             //model is not available at design time, so we have to wait to setup controls until exe constructor
+            SetControls(model);
+
             //8/24/2016 SVN Body Heat Exchange Revisions
             switch (item)
             {
@@ -220,8 +222,6 @@ namespace EVRALIX.EE
                     tabControlTemperature.SelectedIndex = 0;
                     break;
             }
-
-            SetControls(model);
 
             UpdateControls();
         }

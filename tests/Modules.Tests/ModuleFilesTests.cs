@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using System.Windows.Forms;
+using EVRALIX.EE;
 using EVRALIX.EFDC;
 using Xunit;
 
@@ -98,10 +103,30 @@ namespace Modules.Tests
             wq.FPO4 = 0.3f;
             wq.rNitM = 0.07f;
             wq.Classes[13].ISTRWQ = 1;
+            model.ISTOPT[2] = 3;
 
             Save(model, folder);
             Assert.True(File.Exists(Path.Combine(folder, InputWQ3DWC.TITLE_INFILE)));
             Model opened = Open(folder);
+            // Model Control > Initial Condition > Temperature, then > Water Quality, each closed
+            // with OK and no changes.
+            var shown = new List<string>();
+            Ui.OnSta(() =>
+            {
+                using (var main = Ui.MainWindow(opened))
+                using (new DialogAnswer(f =>
+                {
+                    try { shown.Add(f.GetType().Name); Ui.Click(f, f is frmTemperature ? "buttonOK" : "cmdOK"); }
+                    catch (Exception e) { shown.Add(e.ToString()); f.Close(); }
+                }))
+                {
+                    EnterOn(main, MainMenuItems.TemperatureIC);
+                    EnterOn(main, MainMenuItems.WaterQualityIC);
+                }
+                return 0;
+            });
+            Assert.Equal(new[] { "frmTemperature", "frmIC_WQ" }, shown);
+            Assert.Equal(3, opened.ISTOPT[2]);
             WaterQualityModule read = opened.WQModule;
 
             Assert.Equal("Water quality run", read.Title[0]);
@@ -116,6 +141,17 @@ namespace Modules.Tests
             Assert.Equal(2.25f, opened.PhytoModule.Classes[0].growth.max_growth_rate);
         }
     
+        /// <summary>The main window's Model > Model Control, then Enter on the item's node of its tree, as a user opens its dialog.</summary>
+        internal static void EnterOn(frmMain main, MainMenuItems item)
+        {
+            Ui.Field<ToolStripMenuItem>(main, "btn_Model_Initial").PerformClick();
+            TreeView tree = Ui.Field<TreeView>(main.MdiChildren.OfType<frmModelControl>().Single(), "treeMenu");
+            Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+            all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+            tree.SelectedNode = all(tree.Nodes).Single(n => Convert.ToInt32(n.Tag) == (int)item);
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new KeyEventArgs(Keys.Return) });
+        }
+
         /// <summary>A model with water quality on (which needs temperature).</summary>
         static Model WaterQualityModel()
         {
