@@ -91,11 +91,16 @@ namespace EVRALIX.EE
                     break;
 
                 case MainMenuItems.JetPlumeOutput:
-                    // Unlike the other cases, index 0 is not special-cased here, so it reaches
-                    // BcGroupJet[-1].
                     if (index <= m_model.BcGroupJet.Count)
                     {
-                        BoundaryGroup group = m_model.BcGroupJet[index - 1];
+                        if (index == 0)
+                        {
+                            EE_Boundary.View_BC_Group_Flow(MdiParent, m_model, m_model.BcGroupJet);
+                        }
+                        else
+                        {
+                            EE_Boundary.View_BC_Group_Flow(MdiParent, m_model, m_model.BcGroupJet[index - 1]);
+                        }
                     }
                     else
                     {

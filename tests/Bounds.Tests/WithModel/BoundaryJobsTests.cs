@@ -22,7 +22,8 @@ namespace Bounds.Tests.WithModel
 {
     /// <summary>
     /// The boundary and forcing data jobs of part 007 on a model the program writes and opens: a
-    /// boundary group of each kind added on chosen cells with a time series, saved and read back;
+    /// boundary group of each kind added on chosen cells with a time series, saved and read back,
+    /// its jet/plume computed flows viewed from Model Control;
     /// a forcing series imported through the class series form's importer, a malformed line
     /// reported as the importer says; the astronomical tide of an open boundary predicted from
     /// its constituents; online water levels downloaded over the boundary's cells and the model's
@@ -185,6 +186,28 @@ namespace Bounds.Tests.WithModel
             return list[list.Count - 1];
         }
 
+        /// <summary>
+        /// The main window's Model > Model Control, Enter on the item's node of its tree and View
+        /// in the menu that pops up (taken from it as it pops up: Mono's menu runs a loop of its
+        /// own until it is clicked).
+        /// </summary>
+        static void View(frmMain main, MainMenuItems item)
+        {
+            Ui.Field<ToolStripMenuItem>(main, "btn_Model_Initial").PerformClick();
+            var control = main.MdiChildren.OfType<frmModelControl>().Single();
+            TreeView tree = Field<TreeView>(control, "treeMenu");
+            Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+            all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+            tree.SelectedNode = all(tree.Nodes).Single(n => Convert.ToInt32(n.Tag) == (int)item);
+            var menu = Field<ContextMenu>(control, "m_menu");
+            MenuItem view = null;
+            EventHandler popup = (s, e) => { view = menu.MenuItems.Cast<MenuItem>().Single(i => i.Text == "View"); menu.MenuItems.Clear(); };
+            menu.Popup += popup;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new KeyEventArgs(Keys.Return) });
+            menu.Popup -= popup;
+            view.PerformClick();
+        }
+
         /// <summary>Gives a series rows a quarter of a day apart, each column holding the value.</summary>
         static T Fill<T>(T series, params double[] values) where T : EFDC_DataSeries
         {
@@ -317,6 +340,14 @@ namespace Bounds.Tests.WithModel
                 Assert.Equal(1, sc.NQCTLQ);
                 // The editor's last column: the layers' average for salinity, their total for flow.
                 Assert.Equal(new float[] { 32, 31, 4, 8, 6 }, shown);
+
+                // Model Control > Output > Computed Flows > Jet/Plume > View, for all jets and for
+                // the one (the model has no boundary flow results: no plot opens).
+                using (var main = Ui.MainWindow(model))
+                {
+                    View(main, MainMenuItems.JetPlumeOutput);
+                    View(main, MainMenuItems.JetPlumeOutput + 1);
+                }
 
                 // Read back: the open boundary with its level series. (The flow, jet, structure
                 // and withdrawal/return cells and their series counts stand in master cards
