@@ -177,12 +177,23 @@ public class LayerTests
                         grid.SelectedRows[0].Cells[2].Value = mapX;
                         grid.SelectedRows[0].Cells[3].Value = mapY;
                     };
+                    // Mono's file dialog makes its images' thumbnails on a thread that holds a lock while it
+                    // waits for this thread, and the dialog's Open button takes that lock: the button is
+                    // pressed a tick after the thumbnails are all made.
+                    BindingFlags inside = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+                    Func<Form, bool> thumbnailsMade = d => ((ListView)field(field(d, "owner"), "mwfFileView")).Items.Cast<ListViewItem>()
+                        .Select(i => i.GetType().GetProperty("FSEntry", inside)?.GetValue(i)).Where(f => f != null)
+                        .All(f => !(bool)f.GetType().GetMethod("IsImageFile", inside).Invoke(f, null) || f.GetType().GetProperty("Image", inside).GetValue(f) != null);
                     int step = 0;
+                    bool made = false;
                     timer.Tick += (s, e) =>
                     {
                         Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                        if (fileDialog.IsInstanceOfType(top))
+                        if (fileDialog.IsInstanceOfType(top) && !made)
+                            made = thumbnailsMade(top);
+                        else if (fileDialog.IsInstanceOfType(top))
                         {
+                            made = false;
                             object owner = field(top, "owner");
                             ((ComboBox)field(owner, "fileNameComboBox")).Text = step < 2 ? png : pgw;
                             top.BeginInvoke((Action)((Button)field(owner, "openSaveButton")).PerformClick);
