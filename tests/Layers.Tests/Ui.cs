@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -47,6 +49,22 @@ static class Ui
         main.Manager.Add(model);
         main.ShowActiveModel(true);
         return main;
+    }
+
+    /// <summary>
+    /// The main window's Model > Model Control, then Enter on the item's node of its tree, as a user
+    /// opens its dialog or menu; before is called on Model Control with the node selected.
+    /// </summary>
+    public static void EnterOn(EVRALIX.EE.frmMain main, EVRALIX.EE.MainMenuItems item, Action<EVRALIX.EE.frmModelControl> before = null)
+    {
+        Field<ToolStripMenuItem>(main, "btn_Model_Initial").PerformClick();
+        var control = main.MdiChildren.OfType<EVRALIX.EE.frmModelControl>().Single();
+        TreeView tree = Field<TreeView>(control, "treeMenu");
+        Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+        all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+        tree.SelectedNode = all(tree.Nodes).Single(n => Convert.ToInt32(n.Tag) == (int)item);
+        if (before != null) before(control);
+        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new KeyEventArgs(Keys.Return) });
     }
 }
 

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using EVRALIX.EE;
 using EVRALIX.EFDC;
 using Xunit;
@@ -120,8 +117,8 @@ namespace Modules.Tests
                     catch (Exception e) { shown.Add(e.ToString()); f.Close(); }
                 }))
                 {
-                    EnterOn(main, MainMenuItems.TemperatureIC);
-                    EnterOn(main, MainMenuItems.WaterQualityIC);
+                    Ui.EnterOn(main, MainMenuItems.TemperatureIC);
+                    Ui.EnterOn(main, MainMenuItems.WaterQualityIC);
                 }
                 return 0;
             });
@@ -141,17 +138,6 @@ namespace Modules.Tests
             Assert.Equal(2.25f, opened.PhytoModule.Classes[0].growth.max_growth_rate);
         }
     
-        /// <summary>The main window's Model > Model Control, then Enter on the item's node of its tree, as a user opens its dialog.</summary>
-        internal static void EnterOn(frmMain main, MainMenuItems item)
-        {
-            Ui.Field<ToolStripMenuItem>(main, "btn_Model_Initial").PerformClick();
-            TreeView tree = Ui.Field<TreeView>(main.MdiChildren.OfType<frmModelControl>().Single(), "treeMenu");
-            Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-            all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-            tree.SelectedNode = all(tree.Nodes).Single(n => Convert.ToInt32(n.Tag) == (int)item);
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new KeyEventArgs(Keys.Return) });
-        }
-
         /// <summary>A model with water quality on (which needs temperature).</summary>
         static Model WaterQualityModel()
         {

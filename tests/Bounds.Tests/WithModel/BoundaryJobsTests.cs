@@ -193,17 +193,10 @@ namespace Bounds.Tests.WithModel
         /// </summary>
         static void View(frmMain main, MainMenuItems item)
         {
-            Ui.Field<ToolStripMenuItem>(main, "btn_Model_Initial").PerformClick();
-            var control = main.MdiChildren.OfType<frmModelControl>().Single();
-            TreeView tree = Field<TreeView>(control, "treeMenu");
-            Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-            all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-            tree.SelectedNode = all(tree.Nodes).Single(n => Convert.ToInt32(n.Tag) == (int)item);
-            var menu = Field<ContextMenu>(control, "m_menu");
+            ContextMenu menu = null;
             MenuItem view = null;
             EventHandler popup = (s, e) => { view = menu.MenuItems.Cast<MenuItem>().Single(i => i.Text == "View"); menu.MenuItems.Clear(); };
-            menu.Popup += popup;
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new KeyEventArgs(Keys.Return) });
+            Ui.EnterOn(main, item, control => (menu = Field<ContextMenu>(control, "m_menu")).Popup += popup);
             menu.Popup -= popup;
             view.PerformClick();
         }

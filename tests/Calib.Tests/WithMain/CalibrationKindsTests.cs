@@ -19,7 +19,7 @@ namespace Calib.Tests
     public class CalibrationKindsTests
     {
         /// <summary>A station as the station dialog sets it; a flux station also names its line file.</summary>
-        sealed class Site
+        internal sealed class Site
         {
             public string Name, File, Line;
             public double X, Y;
@@ -118,6 +118,18 @@ namespace Calib.Tests
             Ui.Click(f, "btnOK");
         }
 
+        /// <summary>Salinity on, the same in all layers of a cell: its value by the cell's index.</summary>
+        static Action<Model> Salinity(Func<int, float> ofCell)
+        {
+            return m =>
+            {
+                m.IsSalinityOn = true;
+                ArrayResize.Resize3D(ref m.SaltModule.IC, 1, m.Grid.LC, m.Grid.KC);
+                for (int l = 0; l < m.Grid.LC; l++)
+                    for (int k = 0; k < m.Grid.KC; k++) m.SaltModule.IC[0][l][k] = ofCell(l);
+            };
+        }
+
         /// <summary>The dialogs shown in turn, with no error met answering them (its whole text in the failure).</summary>
         static void Shown(Job job, params string[] dialogs)
         {
@@ -130,13 +142,7 @@ namespace Calib.Tests
             using (var jobs = new CalibJobsTests())
             {
                 // Salinity on, the same in both layers of a cell: 20 + the cell's index.
-                Model model = jobs.RunModel("kinds-vp", m =>
-                {
-                    m.IsSalinityOn = true;
-                    ArrayResize.Resize3D(ref m.SaltModule.IC, 1, m.Grid.LC, m.Grid.KC);
-                    for (int l = 0; l < m.Grid.LC; l++)
-                        for (int k = 0; k < m.Grid.KC; k++) m.SaltModule.IC[0][l][k] = 20 + l;
-                });
+                Model model = jobs.RunModel("kinds-vp", Salinity(l => 20 + l));
                 // Observed profiles half a day into the run at cells (3,3) and (5,5), 0.4 above and
                 // 0.2 below the model's.
                 Cell[] cells = { model.Grid.Cell(3, 3), model.Grid.Cell(5, 5) };
@@ -167,7 +173,7 @@ namespace Calib.Tests
         }
 
         /// <summary>Observed levels at each of the cells, offset from the model's at each of the run's 25 records; one file a cell.</summary>
-        static Site[] Gauges(Model model, string prefix, Cell[] cells, double[] offsets)
+        internal static Site[] Gauges(Model model, string prefix, Cell[] cells, double[] offsets)
         {
             var level = model.GetParameter(Parameters.WaterElevation);
             return cells.Select((cell, s) =>
@@ -206,13 +212,7 @@ namespace Calib.Tests
         {
             using (var jobs = new CalibJobsTests())
             {
-                Model model = jobs.RunModel("kinds-fx", m =>
-                {
-                    m.IsSalinityOn = true;
-                    ArrayResize.Resize3D(ref m.SaltModule.IC, 1, m.Grid.LC, m.Grid.KC);
-                    for (int l = 0; l < m.Grid.LC; l++)
-                        for (int k = 0; k < m.Grid.KC; k++) m.SaltModule.IC[0][l][k] = 20;
-                });
+                Model model = jobs.RunModel("kinds-fx", Salinity(l => 20));
                 // Two sections across the grid's rows, through the west faces of its middle and
                 // east columns; observed salt fluxes of 0.5 and -0.25 each hour of the run.
                 double[] observed = { 0.5, -0.25 };
@@ -245,13 +245,7 @@ namespace Calib.Tests
             using (var jobs = new CalibJobsTests())
             {
                 // Salinity on, the same in both layers of a cell: 20 + the cell's index.
-                Model model = jobs.RunModel("kinds-track", m =>
-                {
-                    m.IsSalinityOn = true;
-                    ArrayResize.Resize3D(ref m.SaltModule.IC, 1, m.Grid.LC, m.Grid.KC);
-                    for (int l = 0; l < m.Grid.LC; l++)
-                        for (int k = 0; k < m.Grid.KC; k++) m.SaltModule.IC[0][l][k] = 20 + l;
-                });
+                Model model = jobs.RunModel("kinds-track", Salinity(l => 20 + l));
                 // A cruise past cells (3,3) and (5,5), 6 and 12 hours into the run, each sample 0.25
                 // above the model's; a second station's file is missing.
                 Cell[] cells = { model.Grid.Cell(3, 3), model.Grid.Cell(5, 5) };

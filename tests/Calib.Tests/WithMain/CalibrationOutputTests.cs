@@ -20,15 +20,11 @@ namespace Calib.Tests
         /// <summary>Gauges at cells (3,3) in plot 1 and (4,4) in plot 2, each observed 0.1 m above the model.</summary>
         static void AddGauges(Model model)
         {
-            var level = model.GetParameter(Parameters.WaterElevation);
+            var gauges = CalibrationKindsTests.Gauges(model, "gauge", new[] { model.Grid.Cell(3, 3), model.Grid.Cell(4, 4) }, new[] { 0.1, 0.1 });
             for (int n = 1; n <= 2; n++)
             {
-                Cell cell = model.Grid.Cell(2 + n, 2 + n);
-                string observed = Path.Combine(model.WorkPath, "gauge" + n + ".dat");
-                File.WriteAllLines(observed, Enumerable.Range(0, 25).Select(t => string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                    "{0:F6} {1:F6}", t / 24.0, level.GetPlanViewValues(-1, t, new LayerOptions())[0][cell.ID - 1] + 0.1)));
-                var station = new Station(n) { Type = ComparisonType.TS, Name = "Gauge " + n, X = cell.Xc, Y = cell.Yc, IsUsed = true,
-                    Parameter = level, FileData = observed };
+                var station = new Station(n) { Type = ComparisonType.TS, Name = "Gauge " + n, X = gauges[n - 1].X, Y = gauges[n - 1].Y, IsUsed = true,
+                    Parameter = model.GetParameter(Parameters.WaterElevation), FileData = gauges[n - 1].File };
                 station.GetViewParametersCode(model);
                 model.CalTS.Add(station);
             }
