@@ -290,24 +290,24 @@ namespace EVRALIX.EE
                     {
 
                         // Only element [0] of the innermost dimension is kept for each cell and
-                        // time. The copy flattens [cell][time][n] into [cell][time].
-                        item.BaseData = new float[basestation.Length][];
-                        for (int jj = 0; jj < basestation.Length; jj++)
+                        // time. The copy turns [cell][time][n] into [time][cell].
+                        item.BaseData = new float[basestation[0].Length][];
+                        for (int jj = 0; jj < item.BaseData.Length; jj++)
                         {
-                            item.BaseData[jj] = new float[basestation[jj].Length];
-                            for (int kk = 0; kk < basestation[jj].Length; kk++)
+                            item.BaseData[jj] = new float[basestation.Length];
+                            for (int kk = 0; kk < basestation.Length; kk++)
                             {
-                                item.BaseData[jj][kk] = basestation[jj][kk][0];
+                                item.BaseData[jj][kk] = basestation[kk][jj][0];
                             }
                         }
 
-                        item.CheckData = new float[checkstation.Length][];
-                        for (int jj = 0; jj < checkstation.Length; jj++)
+                        item.CheckData = new float[checkstation[0].Length][];
+                        for (int jj = 0; jj < item.CheckData.Length; jj++)
                         {
-                            item.CheckData[jj] = new float[checkstation[jj].Length];
-                            for (int kk = 0; kk < checkstation[jj].Length; kk++)
+                            item.CheckData[jj] = new float[checkstation.Length];
+                            for (int kk = 0; kk < checkstation.Length; kk++)
                             {
-                                item.CheckData[jj][kk] = checkstation[jj][kk][0];
+                                item.CheckData[jj][kk] = checkstation[kk][jj][0];
                             }
                         }
 

@@ -294,13 +294,16 @@ namespace Run.Tests
                         return Field<System.Collections.Generic.List<CheckingValues>>(check, "CheckingOutput");
                     }
                 });
-                // The report: a row for each parameter of the dialog, with its default threshold.
+                // The report: a row for each parameter of the dialog, with its default threshold,
+                // from the run's first time to its last.
                 string report = File.ReadAllText(Path.Combine(model.WorkPath, "Analysis", "Error_statistics.OUT"));
+                double[] times = model.Results.Times;
+                string span = String.Format("\t{0}\t{1}\t", model.Timing.DateBase.AddDays(times[0]), model.Timing.DateBase.AddDays(times[times.Length - 1]));
                 Assert.NotEmpty(checks);
                 foreach (CheckingValues c in checks)
                 {
                     Assert.Equal(0.01f, c.ValueCheck);
-                    Assert.Contains("\n\t" + c.ParID + "\t", report);
+                    Assert.Contains("\n\t" + c.ParID + span, report);
                 }
                 // The run's results are read and compared: a parameter has samples.
                 Assert.Contains(checks, c => c.Statistics[0] > 0);
