@@ -228,7 +228,7 @@ namespace EVRALIX.EE
             if (type == 3 || type == 1)
             {//form, legend, compass, scalebar, time frames
                 IniWriter.WriteControl(fo, "Form", this);
-                fo.WriteLine("WindowState:" + ((int)WindowState));
+                fo.WriteLine("FormWindowState=" + ((int)WindowState));
 
                 IniWriter.WriteControl(fo, "Layers", layerControl);   
             }
@@ -258,7 +258,7 @@ namespace EVRALIX.EE
                 {
                     EFDC.Cell cell = m_selection.AsGridCell();
                     int ID = cell == null ? -1 : cell.ID;
-                    fo.WriteLine("SelectedCell:" + ID);
+                    fo.WriteLine("SelectedCell=" + ID);
                 }
                 if (m_compass != null)
                     m_compass.WriteIniFile(fo, Section + "Compass");

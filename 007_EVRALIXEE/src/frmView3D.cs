@@ -1435,16 +1435,16 @@ namespace EVRALIX.EE
 							type = LayerType.GEOIMAGE;
 							break;
 						case 3: // graphics
-							type = LayerType.LABEL;
+							type = LayerType.Drawing;
 							break;
 						case 4: // ADCP file
 							type = LayerType.ADCP;
 							break;
-						case 5:
-							type = LayerType.TILELAYER;
+						case 5: // label
+							type = LayerType.LABEL;
 							break;
-						case 6: // DEM
-							type = LayerType.DEM;
+						case 6: // Google Earth
+							type = LayerType.Keyhole;
 							break;
 						case 7: // GPX
 							type = LayerType.GPX;
@@ -1452,16 +1452,13 @@ namespace EVRALIX.EE
 						case 8: // Text Vector
 							type = LayerType.TEXT_VECTOR;
 							break;
-						case 9: // WLD
-							type = LayerType.WLD;
-							break;
 						default:
 							break;
 					}
 					bool makevis = true;
 					switch (openFileDialog1.FilterIndex)
 					{
-						case 3: // label
+						case 5: // label
 							m_layers.LoadLabelFile(m_viewer, openFileDialog1.FileName,
 								m_coordtran, new EventHandler<EventArgs>(this.Layer_ViewExtent),
 								makevis, true);
@@ -1477,31 +1474,12 @@ namespace EVRALIX.EE
 							glView.Invalidate();
 							break;
 
-						case 9: // WLD
-							m_layers.TakeTime(m_model.Timing.TBEGIN, m_model.Timing.TEND);
-							m_layers.LoadVectorDAEFile(m_viewer, openFileDialog1.FileName,
-								Path.GetFileNameWithoutExtension(openFileDialog1.FileName),
-								LayerType.WLD,
-								m_coordtran, null,
-								makevis, true);
-							lcViewer.Layers = m_layers;
-							glView.Invalidate();
-							break;
-
 						default:
-							if (type == LayerType.DEM)
-							{
-								DemLayer lm = m_layers.LoadLayerFromFile(m_viewer, type, openFileDialog1.FileName,
-									m_coordtran, new EventHandler<EventArgs>(this.Layer_ViewExtent),
-									makevis, true, (Func<double, double, float>)m_model.GetBottom) as DemLayer;
+							DemLayer lm = m_layers.LoadLayerFromFile(m_viewer, type, openFileDialog1.FileName,
+								m_coordtran, new EventHandler<EventArgs>(this.Layer_ViewExtent),
+								makevis, true, (Func<double, double, float>)m_model.GetBottom) as DemLayer;
+							if (lm != null)
 								lm.OnSink += new EventHandler(SinkDEM);
-							}
-							else
-							{
-								m_layers.LoadLayerFromFile(m_viewer, type, openFileDialog1.FileName,
-									m_coordtran, new EventHandler<EventArgs>(this.Layer_ViewExtent),
-									makevis, true, null);
-							}
 							lcViewer.Layers = m_layers;
 							glView.Invalidate();
 							break;

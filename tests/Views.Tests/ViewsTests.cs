@@ -254,23 +254,26 @@ public class ViewsTests : IDisposable
                     Ui.Field<ToolStripMenuItem>(main, "mnuEditSettings2D").PerformClick();
                 // The layer control's Add: the current of the top layer.
                 AddResult(view, view.Model, Parameters.VelVec, 0, 2);
-                // Plan View > Layout and Legend saves the layout; the view is closed.
+                view.WindowState = FormWindowState.Maximized;
+                // Plan View > Layout and Legend saves the layout (the window maximised); the view is closed.
                 using (Layout(file))
                 {
                     Ui.Field<ToolStripMenuItem>(main, "mnuLayout2D").PerformClick();
                     WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 100);
                 }
                 view.Close();
-                // View > Load Plan View Settings with Include Layout in a new plan view: the saved result layer too.
+                // View > Load Plan View Settings with Include Layout in a new plan view (it opens maximised, as the last one was; the user restores it): the saved result layer and window state too.
                 var fresh = OpenView<frmView2D>(main, "viewCellsMap");
                 var legend = Ui.Field<EE_Legend>(fresh, "m_legend");
                 Assert.True(legend.ShowTime);
+                fresh.WindowState = FormWindowState.Normal;
                 using (Layout(file, true))
                 {
                     Ui.Field<ToolStripMenuItem>(main, "mnuLoadPlanSettings").PerformClick();
                     WaitFor(() => !legend.ShowTime);
                 }
                 Assert.Equal(0.5f, Ui.Field<View2D>(fresh, "m_viewer").Angle);
+                Assert.Equal(FormWindowState.Maximized, fresh.WindowState);
                 Assert.Contains(fresh.LayerManager.OfType<EFDC_Layer>(), l => l.Parameter.ID == Parameters.VelVec && l.LayerOption == 2);
                 fresh.Close();
                 // The same with no plan view open: it opens a new plan view for the layout.
@@ -397,29 +400,41 @@ public class ViewsTests : IDisposable
                 Assert.True(corner.R > 150 && corner.G < 100 && corner.B < 100, "background " + corner);
                 Assert.False(Near(after.GetPixel(after.Width / 2, after.Height / 2), Color.Red), "the surfaces stay");
 
-                // The layer control's Open Layer from File: the open dialog's grid entry lists a grid file, picked and opened as a layer.
+                // The layer control's Open Layer from File: the open dialog's entry of each kind lists its file, picked and opened as a layer
+                // of that kind with no error box: a grid file, a label file the label layer writes and a line the overlay's KML export writes.
                 File.WriteAllLines(Path.Combine(root, "grid.asc"), new[] { "* grid", "Coordinate System = Cartesian", "2 2", "0 0 0",
                     " ETA=    1   300   600", " ETA=    2   300   600", " ETA=    1   300   300", " ETA=    2   600   600" });
+                var labels = new LabelLayer(1);
+                labels.Add("mouth", 450, 450, 0);
+                labels.ExportToFile(Path.Combine(root, "labels.txt"));
+                var line = new OverlayLayer(1);
+                line.Add(new List<EVRALIX.Point3D> { new EVRALIX.Point3D(300, 300, 0), new EVRALIX.Point3D(600, 600, 0) });
+                line.ExportToFileKML(Path.Combine(root, "line.kml"), 17);
                 FolderSettings.SetWorkingFolder(root);
-                Exception error = null;
-                using (new DialogAnswer(f =>
+                foreach (var pick in new[] { new[] { "Grid", "grid.asc" }, new[] { "Label", "labels.txt" }, new[] { "Google", "line.kml" } })
                 {
-                    try
+                    Exception error = null;
+                    using (new DialogAnswer(f =>
                     {
-                        var dialog = Ui.Field<CommonDialog>(f, "owner");
-                        Func<string, object> part = n => typeof(FileDialog).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
-                        var kinds = (ComboBox)part("fileTypeComboBox");
-                        kinds.SelectedIndex = kinds.Items.Cast<object>().ToList().FindIndex(k => k.ToString().StartsWith("Grid"));
-                        Ui.Settle();
-                        ListViewItem listed = ((ListView)part("mwfFileView")).Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == "grid.asc");
-                        if (listed != null) listed.Selected = true;
-                        ((Button)part(listed != null ? "openSaveButton" : "cancelButton")).PerformClick();
-                    }
-                    catch (Exception e) { error = e; f.Close(); }
-                }))
-                    Ui.Field<ContextMenu>(view.LayerControl, "m_menu").MenuItems.Cast<MenuItem>().Single(m => m.Text.StartsWith("Open Layer")).PerformClick();
-                Assert.Null(error);
+                        try
+                        {
+                            var dialog = Ui.Field<CommonDialog>(f, "owner");
+                            Func<string, object> part = n => typeof(FileDialog).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                            var kinds = (ComboBox)part("fileTypeComboBox");
+                            kinds.SelectedIndex = kinds.Items.Cast<object>().ToList().FindIndex(k => k.ToString().StartsWith(pick[0]));
+                            Ui.Settle();
+                            ListViewItem listed = ((ListView)part("mwfFileView")).Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == pick[1]);
+                            if (listed != null) listed.Selected = true;
+                            ((Button)part(listed != null ? "openSaveButton" : "cancelButton")).PerformClick();
+                        }
+                        catch (Exception e) { error = e; f.Close(); }
+                    }))
+                        Ui.Field<ContextMenu>(view.LayerControl, "m_menu").MenuItems.Cast<MenuItem>().Single(m => m.Text.StartsWith("Open Layer")).PerformClick();
+                    Assert.Null(error);
+                }
                 Assert.Contains(view.LayerControl.Layers.OfType<Layer>(), l => l.Name == "grid");
+                Assert.Contains(view.LayerControl.Layers.OfType<LabelLayer>(), l => l.Name == "labels");
+                Assert.Contains(view.LayerControl.Layers.OfType<OverlayLayer>(), l => l.Type == LayerType.Keyhole);
             }
             return true;
         });
