@@ -50,10 +50,9 @@ namespace EVRALIX.EFDC
                             string sErrs = "";
                             InputUtilities.ParseDataLine(line, out data, out sErrs);
 
-                            // A new profile starts only when both X and Y differ from the previous
-                            // row. Otherwise the row is added as another depth of the current
-                            // profile.
-                            if (oldX != Utilities.ParseDbl(data[1]) && oldY != Utilities.ParseDbl(data[2]))
+                            // A new profile starts where X or Y differs from the previous row.
+                            // Otherwise the row is added as another depth of the current profile.
+                            if (oldX != Utilities.ParseDbl(data[1]) || oldY != Utilities.ParseDbl(data[2]))
                             {
                                 p = new CruiseData();
                                 p.Time = Utilities.ParseDbl(data[0]);

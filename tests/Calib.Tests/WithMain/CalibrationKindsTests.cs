@@ -246,9 +246,9 @@ namespace Calib.Tests
             {
                 // Salinity on, the same in both layers of a cell: 20 + the cell's index.
                 Model model = jobs.RunModel("kinds-track", Salinity(l => 20 + l));
-                // A cruise past cells (3,3) and (5,5), 6 and 12 hours into the run, each sample 0.25
-                // above the model's; a second station's file is missing.
-                Cell[] cells = { model.Grid.Cell(3, 3), model.Grid.Cell(5, 5) };
+                // A cruise past cells (3,3), (5,3) on the same row and (5,5), 6, 12 and 18 hours into
+                // the run, each sample 0.25 above the model's; a second station's file is missing.
+                Cell[] cells = { model.Grid.Cell(3, 3), model.Grid.Cell(5, 3), model.Grid.Cell(5, 5) };
                 string track = Path.Combine(model.WorkPath, "cruise.dat");
                 File.WriteAllLines(track, cells.Select((c, i) => string.Format(System.Globalization.CultureInfo.InvariantCulture,
                     "{0} {1} {2} 0.5 {3}", 0.25 * (i + 1), c.Xc, c.Yc, 20.25 + c.ID - 1)));
@@ -260,9 +260,9 @@ namespace Calib.Tests
                 Shown(job, "frmCalibTrack", "frmCalibParams", "frmCalibParams", "frmPlotCalibTS", "frmReportsOpts");
                 // The first station's page: the model's salinity at each sample's time and cell,
                 // then the samples; its statistics pair the two. The second station has none.
-                Assert.Equal(new[] { new[] { 0.25, 20.0 + cells[0].ID - 1 }, new[] { 0.5, 20.0 + cells[1].ID - 1 } }, job.Series[0][0]);
-                Assert.Equal(new[] { new[] { 0.25, 20.25 + cells[0].ID - 1 }, new[] { 0.5, 20.25 + cells[1].ID - 1 } }, job.Series[0][1]);
-                Assert.Equal(2, job.Stations[0].Statistics[0]);
+                Assert.Equal(cells.Select((c, i) => new[] { 0.25 * (i + 1), 20.0 + c.ID - 1 }), job.Series[0][0]);
+                Assert.Equal(cells.Select((c, i) => new[] { 0.25 * (i + 1), 20.25 + c.ID - 1 }), job.Series[0][1]);
+                Assert.Equal(3, job.Stations[0].Statistics[0]);
                 Assert.Equal(-0.25, job.Stations[0].Statistics[5], 4);
                 Assert.Null(job.Stations[1].Statistics);
             }
