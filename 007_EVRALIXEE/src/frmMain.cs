@@ -350,7 +350,7 @@ namespace EVRALIX.EE
             // Start initial project
             //
             timer_Timer.Interval = 1000;
-            // Interval is set but the timer stays off; other code has to turn it on.
+            // The timer is turned on when the Run dialog opens (OnAfterRun).
             timer_Timer.Enabled = false;
 
             //

@@ -75,14 +75,35 @@ namespace Calib.Tests
             {
                 Model model = jobs.RunModel("calib-autogen");
                 AddGauges(model);
-                // The run form's automatic figures box, then the main window's timer.
-                model.isAutoGen = true;
+                // The main window's Run, the run form's automatic figures box ticked and Run (its
+                // questions answered Yes), then the figures awaited.
+                var errors = new List<string>();
                 Ui.OnSta(() =>
                 {
+                    frmRun.EFDC_EXE = Path.Combine(Path.GetDirectoryName(typeof(CalibJobsTests).Assembly.Location), "efdc_solver.exe");
                     using (frmMain main = Ui.MainWindow(model))
-                        typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Field<Timer>(main, "timer_Timer"), new object[] { EventArgs.Empty });
+                    using (new DialogAnswer(f =>
+                    {
+                        try
+                        {
+                            if (!(f is frmRun)) f.DialogResult = DialogResult.Yes;
+                            else
+                            {
+                                Ui.Field<CheckBox>(f, "chkGroupCells").Checked = true;
+                                Ui.Click(f, "btn_Run");
+                            }
+                        }
+                        catch (Exception e) { errors.Add(e.ToString()); }
+                    }))
+                    {
+                        Ui.Field<ToolStripMenuItem>(main, "run_Model").PerformClick();
+                        for (DateTime end = DateTime.Now.AddSeconds(100); DateTime.Now < end && errors.Count == 0
+                            && Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories).Length == 0;)
+                            Application.DoEvents();
+                    }
                     return 0;
                 });
+                Assert.Empty(errors);
                 // The statistics file in the model's folders (not at the file system's root); under
                 // Mono the report's browser keeps no text, so the file is empty.
                 Assert.Single(Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories));
