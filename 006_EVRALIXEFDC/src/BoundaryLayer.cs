@@ -90,7 +90,7 @@ namespace EVRALIX.EFDC {
                 switch (bt)
                 {
                     case BoundaryType.East:
-                        s = new SymbolObject(SymbolStyle.EastArrow, m_line.Color);
+                        s = new SymbolObject(SymbolStyle.East, m_line.Color);
                         s.Outline = m_line;
                         foreach (BcLevelCell b in bcGroup.Cells)
                         {
@@ -106,7 +106,7 @@ namespace EVRALIX.EFDC {
                         }
                         break;
                     case BoundaryType.West:
-                        s = new SymbolObject(SymbolStyle.WestArrow, m_line.Color);
+                        s = new SymbolObject(SymbolStyle.West, m_line.Color);
                         s.Size = (float)50;
                         s.Outline = m_line;
                         foreach (BcLevelCell b in bcGroup.Cells)
@@ -121,7 +121,7 @@ namespace EVRALIX.EFDC {
                         }
                         break;
                     case BoundaryType.North:
-                        s = new SymbolObject(SymbolStyle.NorthArrow, m_line.Color);
+                        s = new SymbolObject(SymbolStyle.North, m_line.Color);
                         s.Size = (float)50;
                         s.Outline = m_line;
                         foreach (BcLevelCell b in bcGroup.Cells)
@@ -137,7 +137,7 @@ namespace EVRALIX.EFDC {
                         break;
 
                     case BoundaryType.South:
-                        s = new SymbolObject(SymbolStyle.SouthArrow, m_line.Color);
+                        s = new SymbolObject(SymbolStyle.South, m_line.Color);
                         s.Size = (float)50;
                         s.Outline = m_line;
                         foreach (BcLevelCell b in bcGroup.Cells)
@@ -168,7 +168,7 @@ namespace EVRALIX.EFDC {
                         }
                         break;
                     case BoundaryType.WR:
-                        s = new SymbolObject(SymbolStyle.WR, m_line.Color);
+                        s = new SymbolObject(SymbolStyle.WithdrawalReturn, m_line.Color);
                         s.Size = (float)50;
                         s.Outline = m_line;
                         foreach (BcWRCell b in bcGroup.Cells)
@@ -194,7 +194,7 @@ namespace EVRALIX.EFDC {
                         }
                         break;
                     case BoundaryType.Struct:
-                        s = new SymbolObject(SymbolStyle.Struct, m_line.Color);
+                        s = new SymbolObject(SymbolStyle.Structure, m_line.Color);
                         s.Size = (float)50;
                         s.Outline = m_line;
                         foreach (BcStructCell b in bcGroup.Cells)

@@ -183,8 +183,8 @@ namespace EVRALIX.EFDC
                     var size2 = southCell.DX < southCell.DY ? southCell.DX : southCell.DY;
                     var size3 = size < size2 ? size : size2;
 
-                    SymbolShape.DrawOpenGL(viewer, StyleNS, faceBrush, SymbolStyle.TRIANGLE_UP, p1.X, p1.Y, p1.Z, 0.25f * size3);
-                    SymbolShape.DrawOpenGL(viewer, StyleNS, faceBrush, SymbolStyle.TRIANGLE_DOWN, p2.X, p2.Y, p2.Z, 0.25f * size3);
+                    SymbolShape.DrawOpenGL(viewer, StyleNS, faceBrush, SymbolStyle.Triangle, p1.X, p1.Y, p1.Z, 0.25f * size3);
+                    SymbolShape.DrawOpenGL(viewer, StyleNS, faceBrush, SymbolStyle.InvertedTriangle, p2.X, p2.Y, p2.Z, 0.25f * size3);
                 }
 
                 OpenGL.GL.Color3(StyleEW.Color);

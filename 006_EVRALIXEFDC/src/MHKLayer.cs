@@ -34,7 +34,7 @@ namespace EVRALIX.EFDC
                 Cell gd = m_model.Grid.Cells.Where((Cell g) => g.Col == gdnew.I && g.Row == gdnew.J).FirstOrDefault<Cell>();
                 if (gd != null)
                 {
-                    SymbolObject symbolObject = new SymbolObject(SymbolStyle.SQUARE, this.m_line.Color);
+                    SymbolObject symbolObject = new SymbolObject(SymbolStyle.Square, this.m_line.Color);
                     symbolObject.Outline = this.m_line;
                     // The marker is half the smaller side of the cell, so it stays inside the cell
                     // whatever the aspect ratio.

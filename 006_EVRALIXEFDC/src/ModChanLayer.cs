@@ -144,7 +144,7 @@ namespace EVRALIX.EFDC
                         // The arrow marks the host end and the circle marks the receiver end,
                         // which shows the direction of the pair.
                         SymbolShape.DrawOpenGL(viewer, Style, brush, SymbolStyle.THREEQUARTERARROW, pt1.X, pt1.Y, pt1.Z, width * 0.25f);
-                        SymbolShape.DrawOpenGL(viewer, Style, brush, SymbolStyle.CIRCLE, pt2.X, pt2.Y, pt2.Z, width * 0.25f);
+                        SymbolShape.DrawOpenGL(viewer, Style, brush, SymbolStyle.Circle, pt2.X, pt2.Y, pt2.Z, width * 0.25f);
                     }
                 }
             }

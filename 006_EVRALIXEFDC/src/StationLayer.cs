@@ -122,7 +122,7 @@ namespace EVRALIX.EFDC
         public LabelList GetLabels(List<Station> Calib)
         {
             TextLabel prototype = new TextLabel();
-            prototype.Symbol = new SymbolObject(SymbolStyle.CIRCLE, Color.Red);
+            prototype.Symbol = new SymbolObject(SymbolStyle.Circle, Color.Red);
             prototype.ShowSymbol = true;
             LabelList list = new LabelList();
             foreach (Station station in Calib)
@@ -135,7 +135,7 @@ namespace EVRALIX.EFDC
                 // Each label points back to this layer as its parent, so a picked label can be
                 // traced to the layer.
                 lbl.Parent = this;
-                lbl.Symbol = new SymbolObject(SymbolStyle.CIRCLE, Color.Red);
+                lbl.Symbol = new SymbolObject(SymbolStyle.Circle, Color.Red);
                 lbl.ShowSymbol = true;
                 list.Add(lbl);
             }
@@ -219,7 +219,7 @@ namespace EVRALIX.EFDC
             { label += string.Format("{0}", stn.Parameter.Name); }
             TextLabel lbl = new TextLabel(stn.X, stn.Y, 0, label);
             lbl.Parent = this;
-            lbl.Symbol = new SymbolObject(SymbolStyle.CIRCLE, Color.Red);
+            lbl.Symbol = new SymbolObject(SymbolStyle.Circle, Color.Red);
             lbl.ShowSymbol = true;
             // The label is built the same way as in GetLabels, but it is appended to the existing
             // list, and the list must already exist.

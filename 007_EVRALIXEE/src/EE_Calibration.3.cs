@@ -75,7 +75,7 @@ namespace EVRALIX.EE
                     s.LineStyle.Color = Color.Blue;
                     s.ShowLine = false;
                     s.ShowSymbol = true;
-                    s.Symbol.Style = SymbolStyle.XCROSS;
+                    s.Symbol.Style = SymbolStyle.XCross;
                     s.Symbol.FillColor = Color.Yellow;
                     s.Symbol.Outline.Color = Color.Black;
                     s.Symbol.Size = 6;

@@ -209,13 +209,13 @@ namespace EVRALIX.EE
             };
             eFDCSery1.LineStyle = new Pen(Color.Red, 2f);
             eFDCSery1.ShowSymbol = true;
-            eFDCSery1.Symbol.Style = SymbolStyle.Diamond;
+            eFDCSery1.Symbol.Style = SymbolStyle.RotatedSquare;
             eFDCSery1.Symbol.FillColor = Color.Yellow;
             eFDCSery1.Symbol.Outline.Color = Color.Black;
             eFDCSery1.Symbol.Size = 5f;
             eFDCSery1.Title = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(279283912 ^ 279307716);
             eFDCSery.LineStyle = new Pen(Color.Blue, 1f);
-            eFDCSery.Symbol.Style = SymbolStyle.Diamond;
+            eFDCSery.Symbol.Style = SymbolStyle.RotatedSquare;
             eFDCSery.ShowSymbol = false;
             eFDCSery.Symbol.FillColor = Color.Yellow;
             eFDCSery.Symbol.Outline.Color = Color.Black;

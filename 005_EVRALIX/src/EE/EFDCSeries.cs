@@ -213,7 +213,7 @@ namespace EVRALIX.EE
                 // The pen made from the colour has its solid brush already (under Mono, setting Brush from another pen left this pen with a temporary brush, freed when collected).
 
                 // The placeholder symbol is replaced field by field on the next lines.
-                m_symbol = new SymbolObject(SymbolStyle.Diamond, Color.Yellow);
+                m_symbol = new SymbolObject(SymbolStyle.RotatedSquare, Color.Yellow);
 
                 m_symbol.Style = tseries.Symbol.Style;
                 m_symbol.FillColor = tseries.Symbol.FillColor;

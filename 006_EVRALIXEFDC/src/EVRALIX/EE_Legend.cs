@@ -1231,7 +1231,7 @@ namespace EVRALIX
                         // colour.
                         if (th.NoSymStyle)
                         {
-                            bSO.Style = SymbolStyle.Diamond;
+                            bSO.Style = SymbolStyle.RotatedSquare;
                             bSO.Outline.Color = bSO.FillColor;
                         }
                         if (th.DrifterGroup[i].SymbolIC.Style != SymbolStyle.None)
@@ -1244,7 +1244,7 @@ namespace EVRALIX
                         aSO.Size = 8;
                         if (th.NoSymStyle)
                         {
-                            aSO.Style = SymbolStyle.Diamond;
+                            aSO.Style = SymbolStyle.RotatedSquare;
                             aSO.Outline.Color = aSO.FillColor;
                         }
                     if (th.DrifterGroup[i].Symbol.Style != SymbolStyle.None)

@@ -23,7 +23,7 @@ namespace Bounds.Tests.WithModel
     /// <summary>
     /// The boundary and forcing data jobs of part 007 on a model the program writes and opens: a
     /// boundary group of each kind added on chosen cells with a time series, saved and read back,
-    /// its jet/plume computed flows viewed from Model Control;
+    /// its jet/plume computed flows viewed from Model Control, the open boundary's marker drawn in the plan view;
     /// a forcing series imported through the class series form's importer, a malformed line
     /// reported as the importer says; the astronomical tide of an open boundary predicted from
     /// its constituents; online water levels downloaded over the boundary's cells and the model's
@@ -43,6 +43,7 @@ namespace Bounds.Tests.WithModel
         {
             LicInfo.IsActivated = false;
             LicInfo.FeatFNO = "";
+            Act_Program.PMCBypass = false;
             try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
         }
 
@@ -340,6 +341,30 @@ namespace Bounds.Tests.WithModel
                 {
                     View(main, MainMenuItems.JetPlumeOutput);
                     View(main, MainMenuItems.JetPlumeOutput + 1);
+
+                    // View > Plan View, its boundaries layer shown: the open boundary's side marker
+                    // drawn at the centre of its cell (3,4). The window shown behind the licence
+                    // check by the test's own call (the pre-release state, open today), the model's
+                    // parameters listed as the window's open lists them.
+                    Act_Program.PMCBypass = true;
+                    Act_Program.PMCBegin = DateTime.Today.AddDays(-1);
+                    Act_Program.PMCEnd = DateTime.Today.AddDays(1);
+                    model.Parameters.AddParameters();
+                    main.Show();
+                    // (A box shown as an error stops the view's load is closed: the test then fails, not hangs.)
+                    using (new DialogAnswer(f => f.Close()))
+                        Field<ToolStripMenuItem>(main, "viewCellsMap").PerformClick();
+                    Ui.Settle(800);
+                    var plan = main.MdiChildren.OfType<frmView2D>().Single();
+                    Bitmap hidden = plan.GetBitmap();
+                    plan.LayerManager.OfType<BoundaryLayer>().Single().IsVisible = true;
+                    plan.ReDraw();
+                    Ui.Settle(600);
+                    Bitmap shown2D = plan.GetBitmap();
+                    Field<OpenTK.GLControl>(plan, "glControl").MakeCurrent();
+                    PointF centre = Field<View2D>(plan, "m_viewer").WorldToScreen(new Point3D(model.Grid.Cell(3, 4).Xc, model.Grid.Cell(3, 4).Yc, 0));
+                    Assert.Contains(Enumerable.Range(-10, 21), dx => Enumerable.Range(-10, 21).Any(dy =>
+                        hidden.GetPixel((int)centre.X + dx, (int)centre.Y + dy) != shown2D.GetPixel((int)centre.X + dx, (int)centre.Y + dy)));
                 }
 
                 // Read back: the open boundary with its level series. (The flow, jet, structure

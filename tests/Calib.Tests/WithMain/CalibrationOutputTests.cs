@@ -30,6 +30,22 @@ namespace Calib.Tests
             }
         }
 
+        /// <summary>The pixels of the plot's exported image that change when its first series' symbols are hidden.</summary>
+        static int SymbolPixels(frmPlotCalibTS plot)
+        {
+            string png = Path.Combine(Path.GetTempPath(), "calib-correlation-" + Guid.NewGuid().ToString("N") + ".png");
+            var images = new List<System.Drawing.Bitmap>();
+            foreach (bool symbols in new[] { true, false })
+            {
+                plot.EFDC_Chart.Series[0].ShowSymbol = symbols;
+                plot.ExportGraphic(png, false);
+                using (var file = new System.Drawing.Bitmap(png)) images.Add(new System.Drawing.Bitmap(file));
+                File.Delete(png);
+            }
+            return Enumerable.Range(0, images[0].Width * images[0].Height).Count(i =>
+                images[0].GetPixel(i % images[0].Width, i / images[0].Width) != images[1].GetPixel(i % images[0].Width, i / images[0].Width));
+        }
+
         [Fact]
         public void CorrelationButtonPlotsTheStationAgainstTheModel()
         {
@@ -38,6 +54,7 @@ namespace Calib.Tests
                 Model model = jobs.RunModel("calib-correlation");
                 AddGauges(model);
                 var shown = new List<string>();
+                int symbolPixels = 0;
                 Ui.OnSta(() =>
                 {
                     using (var main = new frmMain())
@@ -48,6 +65,7 @@ namespace Calib.Tests
                         {
                             if (f is frmPlotCalibTS)
                                 shown.Add(string.Join(", ", ((frmPlotCalibTS)f).EFDC_Chart.Series.Select(s => s.Title + " " + s.Points.Count)));
+                            if (f is frmPlotCalibTS && shown.Count == 2) symbolPixels = SymbolPixels((frmPlotCalibTS)f);
                         }
                         catch (Exception e) { shown.Add(e.ToString()); }
                         f.Close();
@@ -65,6 +83,8 @@ namespace Calib.Tests
                 // regression line and the statistics line.
                 Assert.Equal(2, shown.Count);
                 Assert.Equal("Gauge 1 23, Regression Line 2, Stability line 2", shown[1]);
+                // The gauge's points are drawn in the exported image: a few pixels each at least.
+                Assert.True(symbolPixels > 23 * 4, symbolPixels + " pixels of symbols");
             }
         }
 
