@@ -12,6 +12,7 @@ using EVRALIX;
 using OnlineDataStandIn;
 using PelriRio;
 using Xunit;
+using static Ui;
 
 namespace Bounds.Tests
 {
@@ -37,18 +38,6 @@ namespace Bounds.Tests
             LicInfo.IsActivated = false;
             LicInfo.FeatFNO = "";
             try { Directory.Delete(root, true); } catch (IOException) { }
-        }
-
-        static T OnSta<T>(Func<T> f)
-        {
-            T result = default(T);
-            Exception error = null;
-            var t = new Thread(() => { try { result = f(); } catch (Exception e) { error = e; } });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
-            if (error != null) throw new Exception(error.ToString());
-            return result;
         }
 
         static Constituent Tide(string name, double amplitude, double phase)

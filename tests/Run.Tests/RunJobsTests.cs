@@ -10,6 +10,7 @@ using EVRALIX.EE;
 using EVRALIX.EFDC;
 using PelriRio;
 using Xunit;
+using static Ui;
 
 namespace Run.Tests
 {
@@ -35,28 +36,6 @@ namespace Run.Tests
             LicInfo.IsActivated = false;
             LicInfo.FeatFNO = "";
             try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
-        }
-
-        static T OnSta<T>(Func<T> f)
-        {
-            T result = default(T);
-            Exception error = null;
-            var t = new Thread(() => { try { result = f(); } catch (Exception e) { error = e; } });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
-            if (error != null) throw new Exception(error.ToString());
-            return result;
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
-        }
-
-        static void Click(Form form, string button)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(form, button), new object[] { EventArgs.Empty });
         }
 
         /// <summary>

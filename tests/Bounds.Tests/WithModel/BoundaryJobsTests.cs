@@ -17,6 +17,7 @@ using EVRALIX.EFDC;
 using OnlineDataStandIn;
 using PelriRio;
 using Xunit;
+using static Ui;
 
 namespace Bounds.Tests.WithModel
 {
@@ -45,18 +46,6 @@ namespace Bounds.Tests.WithModel
             LicInfo.FeatFNO = "";
             Act_Program.PMCBypass = false;
             try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
-        }
-
-        static T OnSta<T>(Func<T> f)
-        {
-            T result = default(T);
-            Exception error = null;
-            var t = new Thread(() => { try { result = f(); } catch (Exception e) { error = e; } });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
-            if (error != null) throw new Exception(error.ToString());
-            return result;
         }
 
         static T Field<T>(object owner, string name)
