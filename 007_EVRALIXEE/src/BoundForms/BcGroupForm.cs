@@ -266,9 +266,13 @@ namespace EVRALIX.EE
                 m_cell.SetDownstreamCellIndices(m_model, int.Parse(txtReturnI.Text), int.Parse(txtReturnJ.Text));
                 m_cell.GetCellIndices();
             }
+            m_group.Type = BoundaryType.WR;
             m_group.PrimaryId = cboSeries.SelectedIndex > 0 ? cboSeries.SelectedIndex : -1;
             foreach (BcWRCell c in m_group.Cells.OfType<BcWRCell>())
+            {
+                c.Type = BoundaryType.WR;
                 c.NQW_RQ = Math.Max(0, cboSeries.SelectedIndex);
+            }
             return true;
         }
     }

@@ -24,7 +24,7 @@ namespace Bounds.Tests.WithModel
     /// <summary>
     /// The boundary and forcing data jobs of part 007 on a model the program writes and opens: a
     /// boundary group of each kind added on chosen cells with a time series, saved and read back,
-    /// its jet/plume computed flows viewed from Model Control, the open boundary's marker drawn in the plan view;
+    /// its jet/plume computed flows viewed from Model Control, the open boundary's and the withdrawal/return group's markers drawn in the plan view;
     /// a forcing series imported through the class series form's importer, a malformed line
     /// reported as the importer says; the astronomical tide of an open boundary predicted from
     /// its constituents; online water levels downloaded over the boundary's cells and the model's
@@ -287,6 +287,7 @@ namespace Bounds.Tests.WithModel
                         Click(frm, "btnOK");
                         Assert.Equal(DialogResult.OK, frm.DialogResult);
                     }
+                    Assert.Equal(BoundaryType.WR, plant.Type);
 
                     // Jet/plume discharge at (4,7), its nozzle's contraction set in the jet dialog.
                     BoundaryGroup outfall = Add(model, BoundaryType.JetPlume, "Outfall", Cells(model, 4, 7), model.BcGroupJet);
@@ -332,9 +333,9 @@ namespace Bounds.Tests.WithModel
                     View(main, MainMenuItems.JetPlumeOutput + 1);
 
                     // View > Plan View, its boundaries layer shown: the open boundary's side marker
-                    // drawn at the centre of its cell (3,4). The window shown behind the licence
-                    // check by the test's own call (the pre-release state, open today), the model's
-                    // parameters listed as the window's open lists them.
+                    // drawn at the centre of its cell (3,4), and the withdrawal/return group's. The
+                    // window shown behind the licence check by the test's own call (the pre-release
+                    // state, open today), the model's parameters listed as the window's open lists them.
                     Act_Program.PMCBypass = true;
                     Act_Program.PMCBegin = DateTime.Today.AddDays(-1);
                     Act_Program.PMCEnd = DateTime.Today.AddDays(1);
@@ -353,6 +354,11 @@ namespace Bounds.Tests.WithModel
                     Field<OpenTK.GLControl>(plan, "glControl").MakeCurrent();
                     PointF centre = Field<View2D>(plan, "m_viewer").WorldToScreen(new Point3D(model.Grid.Cell(3, 4).Xc, model.Grid.Cell(3, 4).Yc, 0));
                     Assert.Contains(Enumerable.Range(-10, 21), dx => Enumerable.Range(-10, 21).Any(dy =>
+                        hidden.GetPixel((int)centre.X + dx, (int)centre.Y + dy) != shown2D.GetPixel((int)centre.X + dx, (int)centre.Y + dy)));
+                    // The withdrawal/return group's marker at the centre of its cell (5,5), left of it,
+                    // where its line to the return cell (6,6) does not run.
+                    centre = Field<View2D>(plan, "m_viewer").WorldToScreen(new Point3D(model.Grid.Cell(5, 5).Xc, model.Grid.Cell(5, 5).Yc, 0));
+                    Assert.Contains(Enumerable.Range(-10, 10), dx => Enumerable.Range(-10, 21).Any(dy =>
                         hidden.GetPixel((int)centre.X + dx, (int)centre.Y + dy) != shown2D.GetPixel((int)centre.X + dx, (int)centre.Y + dy)));
                 }
 
