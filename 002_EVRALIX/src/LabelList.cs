@@ -610,9 +610,8 @@ namespace EVRALIX
 				{
 					string line = fi.ReadLine().Trim();
 					// The pattern splits on tabs, commas with or without trailing spaces, and runs
-					// of spaces; " *" can also match empty, so the split may yield single
-					// characters.
-					string[] values = Regex.Split(line, "\t|, *|,| *|\t");
+					// of spaces.
+					string[] values = Regex.Split(line, "\t|, *|,| +|\t");
 					// Lines starting with "#" are comments; a data line needs more than two
 					// fields, so a line with only X and Y is skipped.
 					if (!line.StartsWith("#") && values.Length > 2)

@@ -698,11 +698,11 @@ namespace EVRALIX
                         // Text files are told apart by their first four bytes, upper-cased.
                         // Anything without a known signature is read as scatter data.
                         signature = ReadSignature(fileName, 4).ToUpper();
-                        if (signature.Equals("DSAA"))
+                        if (signature.Equals("NCOL"))
                         {
                             return LoadDEMFile(viewer, fileName, layerName, LayerType.DEM_ArcGIS_Ascii, coordtran, handler, isView3D, true, data);
                         }
-                        if (signature.Equals("DSRB"))
+                        if (signature.Equals("DSAA"))
                         {
                             return LoadDEMFile(viewer, fileName, layerName, LayerType.DEM_Surfer_Ascii, coordtran, handler, isView3D, true, data);
                         }
@@ -714,18 +714,18 @@ namespace EVRALIX
                     break;
                 case ".asc":
                     {
-                        // Only the first two signature tests can ever return. Any other content is
+                        // The VerticalMapper test repeats "DSAA" and is never reached. Any other content is
                         // loaded as a Grid_Delft3D grid.
                         signature = ReadSignature(fileName, 4).ToUpper();
-                        if (signature.Equals("DSAA"))
+                        if (signature.Equals("NCOL"))
                         {
                             return LoadDEMFile(viewer, fileName, layerName, LayerType.DEM_ArcGIS_Ascii, coordtran, handler, isView3D, true, data);
                         }
-                        if (signature.Equals("DSRB"))
+                        if (signature.Equals("DSAA"))
                         {
                             return LoadDEMFile(viewer, fileName, layerName, LayerType.DEM_Surfer_Ascii, coordtran, handler, isView3D, true, data);
                         }
-                        else if (signature.Equals("DSAA"))
+                        else if (signature.Equals("DSBB"))
                         {
                             return LoadDEMFile(viewer, fileName, layerName, LayerType.DEM_Surfer_6, coordtran, handler, isView3D, true, data);
                         }

@@ -16,7 +16,7 @@ using Xunit;
 /// the 2D plan view draws the grid and a result at a chosen time and layer with its legend, vectors
 /// and an overlay, and a graticule added through the layer control's menu; it zooms, pans and selects cells; the cell map editor adds and removes cells,
 /// which the saved model keeps; the 3D view draws the grid's surfaces, its settings dialog
-/// changes the drawing and its Open Layer from File opens a grid file; a plan view's and a 3D view's layouts, saved through the main window's
+/// changes the drawing and its Open Layer from File opens a grid file, Surfer and ArcGIS ASCII grids, a label file and a KML line; a plan view's and a 3D view's layouts, saved through the main window's
 /// menus and the view's own Save Layout, are loaded into a new view (also with none open); the view's time steps are captured to an AVI that ffprobe reads (a single
 /// image file is not written here: 002 ImageLib picks the format by hidden extension strings); a field is interpolated from scattered points onto the cells. Drawing is read back from
 /// OpenGL under Xvfb. The licence state is the test's own: an activated full licence.
@@ -401,17 +401,23 @@ public class ViewsTests : IDisposable
                 Assert.False(Near(after.GetPixel(after.Width / 2, after.Height / 2), Color.Red), "the surfaces stay");
 
                 // The layer control's Open Layer from File: the open dialog's entry of each kind lists its file, picked and opened as a layer
-                // of that kind with no error box: a grid file, a label file the label layer writes and a line the overlay's KML export writes.
+                // of that kind with no error box: a grid file, a Surfer ASCII and an ArcGIS ASCII grid (as the DEM layer's writers write
+                // them), a label file the label layer writes (space separated) with a tab and a comma separated line added, and a line the
+                // overlay's KML export writes.
                 File.WriteAllLines(Path.Combine(root, "grid.asc"), new[] { "* grid", "Coordinate System = Cartesian", "2 2", "0 0 0",
                     " ETA=    1   300   600", " ETA=    2   300   600", " ETA=    1   300   300", " ETA=    2   600   600" });
+                File.WriteAllLines(Path.Combine(root, "surfer.asc"), new[] { "DSAA", "3 2", "300 600", "300 600", "1 6", "1 2 3 ", "4 5 6 " });
+                File.WriteAllLines(Path.Combine(root, "arcgis.asc"), new[] { "ncols 3", "nrows 2", "xllcorner 300.00000000",
+                    "yllcorner 300.00000000", "cellsize 100.00000000", "NODATA_value -999", "1 2 3 ", "4 5 6 " });
                 var labels = new LabelLayer(1);
                 labels.Add("mouth", 450, 450, 0);
                 labels.ExportToFile(Path.Combine(root, "labels.txt"));
+                File.AppendAllLines(Path.Combine(root, "labels.txt"), new[] { "300\t600\t2\tgate", "600, 300,river bar" });
                 var line = new OverlayLayer(1);
                 line.Add(new List<EVRALIX.Point3D> { new EVRALIX.Point3D(300, 300, 0), new EVRALIX.Point3D(600, 600, 0) });
                 line.ExportToFileKML(Path.Combine(root, "line.kml"), 17);
                 FolderSettings.SetWorkingFolder(root);
-                foreach (var pick in new[] { new[] { "Grid", "grid.asc" }, new[] { "Label", "labels.txt" }, new[] { "Google", "line.kml" } })
+                foreach (var pick in new[] { new[] { "Grid", "grid.asc" }, new[] { "Grid", "surfer.asc" }, new[] { "Grid", "arcgis.asc" }, new[] { "Label", "labels.txt" }, new[] { "Google", "line.kml" } })
                 {
                     Exception error = null;
                     using (new DialogAnswer(f =>
@@ -433,7 +439,18 @@ public class ViewsTests : IDisposable
                     Assert.Null(error);
                 }
                 Assert.Contains(view.LayerControl.Layers.OfType<Layer>(), l => l.Name == "grid");
-                Assert.Contains(view.LayerControl.Layers.OfType<LabelLayer>(), l => l.Name == "labels");
+                // Each ASCII grid is a DEM layer of its size and values (Surfer: rows from the bottom; ArcGIS: rows from the top).
+                var surfer = view.LayerControl.Layers.OfType<DemLayer>().Single(l => l.Name == "surfer");
+                Assert.Equal(new[] { 3, 2 }, new[] { surfer.NX, surfer.NY });
+                Assert.Equal(6f, Ui.Field<float[,]>(surfer, "m_data")[1, 2]);
+                var arcgis = view.LayerControl.Layers.OfType<DemLayer>().Single(l => l.Name == "arcgis");
+                Assert.Equal(new[] { 3, 2 }, new[] { arcgis.NX, arcgis.NY });
+                Assert.Equal(6f, Ui.Field<float[,]>(arcgis, "m_data")[0, 2]);
+                // The label layer holds the file's three labels: their positions (the tab separated line's Z) and text.
+                var read = view.LayerControl.Layers.OfType<LabelLayer>().Single(l => l.Name == "labels").Labels.Labels;
+                Assert.Equal(3, read.Count);
+                Assert.Equal(new[] { "450 450 0 mouth", "300 600 2 gate", "600 300 0 river bar" },
+                    read.Select(l => l.Position.X + " " + l.Position.Y + " " + l.Position.Z + " " + l.Text));
                 Assert.Contains(view.LayerControl.Layers.OfType<OverlayLayer>(), l => l.Type == LayerType.Keyhole);
             }
             return true;
