@@ -280,10 +280,10 @@ namespace EVRALIX.EE
                     // base model's ts.
                     float[][][] basestation = EFDC.EFDC_Layers.GetDataTS(_cells, basemodel, item.ParID, basemodel.Results.Times, ts, ref te, 0, null, null, 0, 0, 0, 0, 0, 0f, 0, 0f, null);
                     float[][][] checkstation = EFDC.EFDC_Layers.GetDataTS(_cells, checkmodel, item.ParID, checkmodel.Results.Times, ts, ref te, 0, null, null, 0, 0, 0, 0, 0, 0f, 0, 0f, null);
-                    // The full time arrays and the base date are stored with the item so the
-                    // report can turn indices back into times and dates.
-                    item.BaseTimes = basemodel.Results.Times;
-                    item.CheckTimes = checkmodel.Results.Times;
+                    // The times of the window read (ts to te) and the base date are stored with
+                    // the item so the report can turn its rows back into times and dates.
+                    item.BaseTimes = basemodel.Results.Times.Skip(ts).Take(te - ts + 1).ToArray();
+                    item.CheckTimes = checkmodel.Results.Times.Skip(ts).Take(te - ts + 1).ToArray();
                     item.basedate = basemodel.Timing.DateBase;
 
                     if (basestation != null && checkstation != null)

@@ -257,10 +257,12 @@ namespace Run.Tests
                 {
                     using (var main = Ui.MainWindow(model))
                     {
-                        // Model > Check Model Output, the run as base and check model; Check Output,
-                        // its parameter settings dialog answered with OK as it opens.
+                        // Model > Check Model Output, the run as base and check model, a later start
+                        // time (half a day into the run) typed; Check Output, its parameter settings
+                        // dialog answered with OK as it opens.
                         Field<ToolStripMenuItem>(main, "mnuCheckOutput").PerformClick();
                         var check = Application.OpenForms.OfType<frmEFDCCheckOutput>().Single();
+                        Field<TextBox>(check, "txtStartTime").Text = model.Results.Times[12].ToString();
                         Exception error = null;
                         using (new DialogAnswer(f =>
                         {
@@ -274,10 +276,10 @@ namespace Run.Tests
                     }
                 });
                 // The report: a row for each parameter of the dialog, with its default threshold,
-                // from the run's first time to its last.
+                // from the typed start time to the run's last time.
                 string report = File.ReadAllText(Path.Combine(model.WorkPath, "Analysis", "Error_statistics.OUT"));
                 double[] times = model.Results.Times;
-                string span = String.Format("\t{0}\t{1}\t", model.Timing.DateBase.AddDays(times[0]), model.Timing.DateBase.AddDays(times[times.Length - 1]));
+                string span = String.Format("\t{0}\t{1}\t", model.Timing.DateBase.AddDays(times[12]), model.Timing.DateBase.AddDays(times[times.Length - 1]));
                 Assert.NotEmpty(checks);
                 foreach (CheckingValues c in checks)
                 {
