@@ -11,9 +11,9 @@ namespace EVRALIX.EE
     {
         /// <summary>
         /// Draws a computed-versus-observed scatter for each station, with a line from the series
-        /// extents and a line from the regression statistics. Series indices are fixed: 0 is the
-        /// scatter, 1 the extent line, 2 the statistics line, so the series must be added in this
-        /// order.
+        /// extents and a line from the regression statistics. A station's series are indexed from the
+        /// count before its scatter: +0 the scatter, +1 the extent line, +2 the statistics line, so
+        /// the series must be added in this order.
         /// </summary>
         public static void PlottingStationCP(EFDC.Model m_model, List<EFDC.Station> stations, EFDCChart chart, int n, ref string fileName, EFDC.IODiagnostic m_diag)
         {
@@ -23,7 +23,7 @@ namespace EVRALIX.EE
             ChartAxis axisY = chart.PrimaryYAxis();
             m_diag.Text = "P";
             // Series and comments are cleared once, before the loop, so each station adds to the
-            // same chart; the index-based styling below only matches the first station's series.
+            // same chart.
             chart.Series.Clear();
             chart.Comments.Clear();
             EFDC.Calibration calibration = new EFDC.Calibration();
@@ -67,11 +67,12 @@ namespace EVRALIX.EE
                         }
                     }
 
+                int first = chart.Series.Count;
                 AddSeriesCP(stations[j], chart, stations[j].Data, stations[j].Result, stations[j].Name);
 
-                if (chart.Series.Count > 0)
+                if (chart.Series.Count > first)
                 {
-                    EFDCSeries s = chart.Series[0];
+                    EFDCSeries s = chart.Series[first];
                     s.LineStyle.Color = Color.Blue;
                     s.ShowLine = false;
                     s.ShowSymbol = true;
@@ -95,10 +96,10 @@ namespace EVRALIX.EE
                 // The first line joins the lower-left and upper-right extents of the scatter
                 // series. It is a reference line through the data extents, not a fit.
                 EVRALIX.EFDC.TimeSeriesData trend = new EFDC.TimeSeriesData(m_model.Timing.DateBase);
-                if (chart.Series.Count > 0)
+                if (chart.Series.Count > first)
                 {
-                    trend.AddPoint(chart.Series[0].Xmin, chart.Series[0].Ymin);
-                    trend.AddPoint(chart.Series[0].Xmax, chart.Series[0].Ymax);
+                    trend.AddPoint(chart.Series[first].Xmin, chart.Series[first].Ymin);
+                    trend.AddPoint(chart.Series[first].Xmax, chart.Series[first].Ymax);
                 }
 
                 if (trend != null && trend.Data.Count > 0)
@@ -115,9 +116,7 @@ namespace EVRALIX.EE
                     }
                     chart.Add(series);
 
-                    // The line just added is at index 1 only when the scatter is at index 0;
-                    // otherwise this picks a different series.
-                    series = chart.Series[1];
+                    series = chart.Series[first + 1];
                     series.LineStyle.Color = Color.Black;
                 }
 
@@ -147,20 +146,20 @@ namespace EVRALIX.EE
                 // extents. For example, slope 0.9, intercept 1 and X range 0..10 give the points
                 // (0, 1) and (10, 10).
                 trend = new EVRALIX.EFDC.TimeSeriesData(m_model.Timing.DateBase);
-                if (chart.Series.Count > 0)
+                if (chart.Series.Count > first)
                 {
                     // Statistics is indexed here even when Result was null and ErrorStatistics did
                     // not run, so it must already hold at least 19 entries.
-                    trend.AddPoint(chart.Series[0].Xmin, stations[j].Statistics[17] * chart.Series[0].Xmin + stations[j].Statistics[18]);
-                    trend.AddPoint(chart.Series[0].Xmax, stations[j].Statistics[17] * chart.Series[0].Xmax + stations[j].Statistics[18]);
+                    trend.AddPoint(chart.Series[first].Xmin, stations[j].Statistics[17] * chart.Series[first].Xmin + stations[j].Statistics[18]);
+                    trend.AddPoint(chart.Series[first].Xmax, stations[j].Statistics[17] * chart.Series[first].Xmax + stations[j].Statistics[18]);
                 }
                 AddSeries(stations[j], chart, trend, "Stability line", "", null, false, 0, 0f, false);
 
                 // Styles and binds the statistics line to the primary axes, assuming AddSeries
-                // appended it as the third series.
-                if (chart.Series.Count > 2)
+                // appended it as the station's third series.
+                if (chart.Series.Count > first + 2)
                 {
-                    EFDCSeries s = chart.Series[2];
+                    EFDCSeries s = chart.Series[first + 2];
                     s.LineStyle.Color = Color.Red;
                     s.ShowSymbol = false;
                     s.ShowLine = true;
@@ -181,8 +180,8 @@ namespace EVRALIX.EE
                     // GetUnitOptions may rewrite sname through ref, so the axis titles use the
                     // adjusted name.
                     units = EFDC.Station.GetUnitOptions(stations[j], stations[j].SubOpt, ref sname, "");
-                    axisY.Title.Text = string.Format("Field Data of {0}", sname);
-                    axisX.Title.Text = string.Format("Modeling Results of {0}", sname);
+                    axisY.Title.Text = string.Format("Modeling Results of {0}", sname);
+                    axisX.Title.Text = string.Format("Field Data of {0}", sname);
 
                     if (axisX.Units != null && units != null)
                         for (int i = 0; i < 2; i++)

@@ -52,7 +52,12 @@ namespace Calib.Tests
             {
                 Model model = jobs.RunModel("calib-correlation");
                 AddGauges(model);
+                // Both gauges in plot 1.
+                model.CalTS[1].StationID = 1;
                 var shown = new List<string>();
+                var styles = new List<string>();
+                var ranges = new List<string>();
+                string[] axes = null;
                 int symbolPixels = 0;
                 Ui.OnSta(() =>
                 {
@@ -64,7 +69,22 @@ namespace Calib.Tests
                         {
                             if (f is frmPlotCalibTS)
                                 shown.Add(string.Join(", ", ((frmPlotCalibTS)f).EFDC_Chart.Series.Select(s => s.Title + " " + s.Points.Count)));
-                            if (f is frmPlotCalibTS && shown.Count == 2) symbolPixels = SymbolPixels((frmPlotCalibTS)f);
+                            if (f is frmPlotCalibTS && shown.Count == 2)
+                            {
+                                // Each gauge's scatter, then its two lines: the scatter's style and
+                                // the lines' colours, and the X range of the scatter and of the
+                                // statistics line (the regression line is drawn from corner to
+                                // corner of the axes).
+                                EFDCChart chart = ((frmPlotCalibTS)f).EFDC_Chart;
+                                for (int s = 0; s + 2 < chart.Series.Count; s += 3)
+                                {
+                                    styles.Add(string.Format("{0} {1} symbols {2}, line {3}; {4} {5}; {6} {7}", chart.Series[s].Title, chart.Series[s].Symbol.Style, chart.Series[s].ShowSymbol, chart.Series[s].ShowLine,
+                                        chart.Series[s + 1].Title, chart.Series[s + 1].LineStyle.Color.Name, chart.Series[s + 2].Title, chart.Series[s + 2].LineStyle.Color.Name));
+                                    ranges.Add(string.Join(" ", new[] { s, s + 2 }.Select(l => string.Format("{0:F4}..{1:F4}", chart.Series[l].Points.Min(p => p.X), chart.Series[l].Points.Max(p => p.X)))));
+                                }
+                                axes = new[] { chart.PrimaryXAxis().Title.Text, chart.PrimaryYAxis().Title.Text };
+                                symbolPixels = SymbolPixels((frmPlotCalibTS)f);
+                            }
                         }
                         catch (Exception e) { shown.Add(e.ToString()); }
                         f.Close();
@@ -78,10 +98,18 @@ namespace Calib.Tests
                     }
                     return 0;
                 });
-                // Plot 1's gauge: its 23 observations inside the run against the model, the
+                // Plot 1's gauges: each one's 23 observations inside the run against the model, the
                 // regression line and the statistics line.
                 Assert.Equal(2, shown.Count);
-                Assert.Equal("Gauge 1 23, Regression Line 2, Stability line 2", shown[1]);
+                Assert.Equal("Gauge 1 23, Regression Line 2, Stability line 2, Gauge 2 23, Regression Line 2, Stability line 2", shown[1]);
+                // Each gauge's points as symbols and its lines styled, its statistics line over its
+                // own observed levels (the two gauges' differ), the observed levels on X and the
+                // model's on Y.
+                Assert.Equal(new[] { 1, 2 }.Select(n => "Gauge " + n + " XCross symbols True, line False; Regression Line Black; Stability line Red"), styles);
+                Assert.All(ranges, r => Assert.Single(r.Split(' ').Distinct()));
+                Assert.NotEqual(ranges[0], ranges[1]);
+                Assert.StartsWith("Field Data of ", axes[0]);
+                Assert.StartsWith("Modeling Results of ", axes[1]);
                 // The gauge's points are drawn in the exported image: a few pixels each at least.
                 Assert.True(symbolPixels > 23 * 4, symbolPixels + " pixels of symbols");
             }
