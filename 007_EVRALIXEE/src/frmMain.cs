@@ -350,7 +350,7 @@ namespace EVRALIX.EE
             // Start initial project
             //
             timer_Timer.Interval = 1000;
-            // The timer is turned on when the Run dialog opens (OnAfterRun).
+            // The timer is turned on when the run started from the Run dialog has ended (OnAfterRun).
             timer_Timer.Enabled = false;
 
             //

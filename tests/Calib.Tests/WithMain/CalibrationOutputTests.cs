@@ -23,7 +23,7 @@ namespace Calib.Tests
             for (int n = 1; n <= 2; n++)
             {
                 var station = new Station(n) { Type = ComparisonType.TS, Name = "Gauge " + n, X = gauges[n - 1].X, Y = gauges[n - 1].Y, IsUsed = true,
-                    Parameter = model.GetParameter(Parameters.WaterElevation), FileData = gauges[n - 1].File };
+                    Parameter = model.GetParameter(Parameters.WaterElevation), VarID = Parameters.WaterElevation, FileData = gauges[n - 1].File };
                 station.GetViewParametersCode(model);
                 model.CalTS.Add(station);
             }
@@ -122,8 +122,9 @@ namespace Calib.Tests
             {
                 Model model = jobs.RunModel("calib-autogen");
                 AddGauges(model);
-                // The main window's Run, the run form's automatic figures box ticked and Run (its
-                // questions answered Yes), then the figures awaited.
+                // The main window's Run, the run form's automatic figures box ticked, three days
+                // (the model's earlier run was one) in steps of 0.1 s, a run of some seconds, and
+                // Run (its questions answered Yes), then the figures and the run's end awaited.
                 var errors = new List<string>();
                 Ui.OnSta(() =>
                 {
@@ -137,6 +138,8 @@ namespace Calib.Tests
                             else
                             {
                                 Ui.Field<CheckBox>(f, "chkGroupCells").Checked = true;
+                                Ui.Field<TextBox>(f, "txt_NTC").Text = "3";
+                                Ui.Field<TextBox>(f, "txt_NTSPTC").Text = "0.1";
                                 Ui.Click(f, "btn_Run");
                             }
                         }
@@ -145,7 +148,7 @@ namespace Calib.Tests
                     {
                         Ui.Field<ToolStripMenuItem>(main, "run_Model").PerformClick();
                         for (DateTime end = DateTime.Now.AddSeconds(100); DateTime.Now < end && errors.Count == 0
-                            && Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories).Length == 0;)
+                            && (Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories).Length == 0 || model.Results.Times.Length != 73);)
                             Application.DoEvents();
                     }
                     return 0;
@@ -154,6 +157,20 @@ namespace Calib.Tests
                 // The statistics file in the model's folders (not at the file system's root); under
                 // Mono the report's browser keeps no text, so the file is empty.
                 Assert.Single(Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories));
+                // Each gauge's exported series (its .Cal file) holds the model's levels at the new
+                // run's 73 times, over three days.
+                double[] times = model.Results.Times;
+                Assert.Equal(73, times.Length);
+                Assert.Equal(3, times[72], 6);
+                string[] exported = Directory.GetFiles(model.WorkPath, "*.Cal", SearchOption.AllDirectories);
+                Assert.Equal(2, exported.Length);
+                foreach (string file in exported)
+                {
+                    string[] lines = File.ReadAllLines(file);
+                    var result = lines.Skip(Array.FindIndex(lines, l => l.StartsWith("RESULT ")) + 1).TakeWhile(l => l.Length > 0)
+                        .Select(l => Math.Round(double.Parse(l.Split(',')[0], System.Globalization.CultureInfo.InvariantCulture), 6));
+                    Assert.Equal(times.Select(t => Math.Round(t, 6)), result);
+                }
             }
         }
     }
