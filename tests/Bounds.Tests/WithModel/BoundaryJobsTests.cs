@@ -352,14 +352,17 @@ namespace Bounds.Tests.WithModel
                     Ui.Settle(600);
                     Bitmap shown2D = plan.GetBitmap();
                     Field<OpenTK.GLControl>(plan, "glControl").MakeCurrent();
-                    PointF centre = Field<View2D>(plan, "m_viewer").WorldToScreen(new Point3D(model.Grid.Cell(3, 4).Xc, model.Grid.Cell(3, 4).Yc, 0));
-                    Assert.Contains(Enumerable.Range(-10, 21), dx => Enumerable.Range(-10, 21).Any(dy =>
-                        hidden.GetPixel((int)centre.X + dx, (int)centre.Y + dy) != shown2D.GetPixel((int)centre.X + dx, (int)centre.Y + dy)));
+                    // Whether showing the layer changed a pixel in column dx from cell (i,j)'s centre, within 10 rows of it.
+                    Func<int, int, Predicate<int>> changedAt = (i, j) =>
+                    {
+                        PointF centre = Field<View2D>(plan, "m_viewer").WorldToScreen(new Point3D(model.Grid.Cell(i, j).Xc, model.Grid.Cell(i, j).Yc, 0));
+                        return dx => Enumerable.Range(-10, 21).Any(dy =>
+                            hidden.GetPixel((int)centre.X + dx, (int)centre.Y + dy) != shown2D.GetPixel((int)centre.X + dx, (int)centre.Y + dy));
+                    };
+                    Assert.Contains(Enumerable.Range(-10, 21), changedAt(3, 4));
                     // The withdrawal/return group's marker at the centre of its cell (5,5), left of it,
                     // where its line to the return cell (6,6) does not run.
-                    centre = Field<View2D>(plan, "m_viewer").WorldToScreen(new Point3D(model.Grid.Cell(5, 5).Xc, model.Grid.Cell(5, 5).Yc, 0));
-                    Assert.Contains(Enumerable.Range(-10, 10), dx => Enumerable.Range(-10, 21).Any(dy =>
-                        hidden.GetPixel((int)centre.X + dx, (int)centre.Y + dy) != shown2D.GetPixel((int)centre.X + dx, (int)centre.Y + dy)));
+                    Assert.Contains(Enumerable.Range(-10, 10), changedAt(5, 5));
                 }
 
                 // Read back: the open boundary with its level series. (The flow, jet, structure
