@@ -1780,8 +1780,8 @@ namespace EVRALIX.EFDC
                                     fo.Write(formatInt, wrCell.KWRD);
                                     fo.Write(formatValue, wrCell.QWRE);
                                     fo.Write(formatInt, wrCell.NQW_RQ);
-                                    fo.Write(formatInt, wrCell.NQWR_U);
-                                    fo.Write(formatInt, wrCell.NQWR_D);
+                                    fo.Write(formatInt, (int)wrCell.NQWR_U);
+                                    fo.Write(formatInt, (int)wrCell.NQWR_D);
                                     fo.Write(formatValue, wrCell.BQWR_U);
                                     fo.Write(formatValue, wrCell.BQWR_D);
                                     fo.Write(formatValue, wrCell.ANG_D);

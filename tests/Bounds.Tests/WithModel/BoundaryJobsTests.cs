@@ -389,6 +389,9 @@ namespace Bounds.Tests.WithModel
                 FlowData.ReadFromFile(flows, 2, Path.Combine(root, "groups-saved"), null);
                 Assert.Equal(new float[] { 1, 3, 4, 4, 3, 3 }, Enumerable.Range(0, 6).Select(i => flows.Single().Values[i / 2, i % 2]));
                 Assert.Equal("River flow A", flows.Single().Name);
+                // The withdrawal/return cells line of EFDC.INP (the first naming the group) split into its columns: cells, series, the momentum flags as numbers.
+                string[] wr = File.ReadLines(Path.Combine(root, "groups-saved", "EFDC.INP")).First(l => l.EndsWith("\"Plant\"")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(new[] { wc.IWRU, wc.JWRU, wc.IWRD, wc.JWRD, wc.NQW_RQ, (int)wc.NQWR_U, (int)wc.NQWR_D }.Select(n => n.ToString()), new[] { 0, 1, 3, 4, 7, 8, 9 }.Select(k => wr[k]));
                 return 0;
             });
         }
