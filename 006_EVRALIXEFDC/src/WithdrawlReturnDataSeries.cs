@@ -52,21 +52,21 @@ namespace EVRALIX.EFDC
             {
                 Columns[curColumn] = "# WDR";
                 Units[curColumn] = "";
-                Formats[curColumn] = "{0}";
+                Formats[curColumn] = G.F;
             }
             ++curColumn;
             if (oldSize < 2)
             {
                 Columns[curColumn] = "Monitor_point";
                 Units[curColumn] = "";
-                Formats[curColumn] = "{1}";
+                Formats[curColumn] = G.F;
             }
             ++curColumn;
             if (oldSize < 3)
             {
                 Columns[curColumn] = "Layer";
                 Units[curColumn] = "";
-                Formats[curColumn] = "{2}";
+                Formats[curColumn] = G.F;
             }
 
             // Each dye column advances curColumn before it is labelled. The guard compares oldSize
@@ -79,7 +79,7 @@ namespace EVRALIX.EFDC
                 {
                     Columns[curColumn] = "TEMP" + n.ToString();
                     Units[curColumn] = "deg C";
-                    Formats[curColumn] = "{3}";
+                    Formats[curColumn] = G.F;
                 }
             }
 
@@ -88,7 +88,7 @@ namespace EVRALIX.EFDC
             {
                 Columns[curColumn] = "SALT";
                 Units[curColumn] = "psu";
-                Formats[curColumn] = "{4}";
+                Formats[curColumn] = G.F;
             }
 
             for (int n = 1; n <= model.NSED; ++n)
@@ -98,7 +98,7 @@ namespace EVRALIX.EFDC
                 {
                     Columns[curColumn] = "SED" + n.ToString();
                     Units[curColumn] = "mg/L";
-                    Formats[curColumn] = "{5}";
+                    Formats[curColumn] = G.F;
                 }
             }
 
@@ -109,7 +109,7 @@ namespace EVRALIX.EFDC
                 {
                     Columns[curColumn] = "SND" + n.ToString();
                     Units[curColumn] = "mg/L";
-                    Formats[curColumn] = "{6}";
+                    Formats[curColumn] = G.F;
                 }
             }
 
@@ -120,7 +120,7 @@ namespace EVRALIX.EFDC
                 {
                     Columns[curColumn] = "TOX" + n.ToString();
                     Units[curColumn] = "";
-                    Formats[curColumn] = "{7}";
+                    Formats[curColumn] = G.F;
                 }
             }
 
@@ -143,7 +143,7 @@ namespace EVRALIX.EFDC
                     if (oldSize < curColumn + 1 && curColumn < Columns.Length)
                     {
                         Columns[curColumn] = parameters[index + 9].Name;
-                        Formats[curColumn] = "{8}";
+                        Formats[curColumn] = G.F;
                         Units[curColumn] = parameters[index + 9].Units;
                     }
                 }
@@ -160,7 +160,7 @@ namespace EVRALIX.EFDC
                         if (oldSize < curColumn + 1 && curColumn < Columns.Length)
                         {
                             Columns[curColumn] = phyto.Classes[n].Name;
-                            Formats[curColumn] = "{75}";
+                            Formats[curColumn] = G.F;
                             Units[curColumn] = phyto.Classes[n].Units.Abbr;
                         }
                     }
@@ -174,7 +174,7 @@ namespace EVRALIX.EFDC
                         if (oldSize < curColumn + 1 && curColumn < Columns.Length)
                         {
                             Columns[curColumn] = zoop.Classes[n].Name;
-                            Formats[curColumn] = "{76}";
+                            Formats[curColumn] = G.F;
                             Units[curColumn] = zoop.Classes[n].Units.Abbr;
                         }
                     }

@@ -389,6 +389,10 @@ namespace Bounds.Tests.WithModel
                 FlowData.ReadFromFile(flows, 2, Path.Combine(root, "groups-saved"), null);
                 Assert.Equal(new float[] { 1, 3, 4, 4, 3, 3 }, Enumerable.Range(0, 6).Select(i => flows.Single().Values[i / 2, i % 2]));
                 Assert.Equal("River flow A", flows.Single().Name);
+                // The withdrawal/return series made new, as the program's W/R series file reader reads QWRS.INP.
+                var wrs = new List<WithdrawlReturnDataSeries>();
+                WithdrawalReturnData.ReadFromFile(read, wrs, Path.Combine(root, "groups-saved"), null);
+                Assert.Equal(new float[] { 1.5f, 1.5f, 2 }, Enumerable.Range(0, 3).Select(i => wrs.Single().Values[i, 3]));
                 return 0;
             });
         }
