@@ -392,6 +392,10 @@ namespace Bounds.Tests.WithModel
                 // The withdrawal/return cells line of EFDC.INP (the first naming the group) split into its columns: cells, series, the momentum flags as numbers.
                 string[] wr = File.ReadLines(Path.Combine(root, "groups-saved", "EFDC.INP")).First(l => l.EndsWith("\"Plant\"")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 Assert.Equal(new[] { wc.IWRU, wc.JWRU, wc.IWRD, wc.JWRD, wc.NQW_RQ, (int)wc.NQWR_U, (int)wc.NQWR_D }.Select(n => n.ToString()), new[] { 0, 1, 3, 4, 7, 8, 9 }.Select(k => wr[k]));
+                // The withdrawal/return series made new, as the program's W/R series file reader reads QWRS.INP.
+                var wrs = new List<WithdrawlReturnDataSeries>();
+                WithdrawalReturnData.ReadFromFile(read, wrs, Path.Combine(root, "groups-saved"), null);
+                Assert.Equal(new float[] { 1.5f, 1.5f, 2 }, Enumerable.Range(0, 3).Select(i => wrs.Single().Values[i, 3]));
                 return 0;
             });
         }
