@@ -327,6 +327,7 @@ namespace EVRALIX.EE
                 frm.parent = this;
                 frm.OnExited += new EventHandler(lsmiRefreshModelOutput_Click);
                 Utilities.SetControlCenter(this, frm);
+                timer_Timer.Stop();
                 frm.OnExited += delegate { timer_Timer.Start(); };
                 frm.ShowDialog(this);
             }

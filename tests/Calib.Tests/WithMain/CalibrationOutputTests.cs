@@ -122,14 +122,16 @@ namespace Calib.Tests
             {
                 Model model = jobs.RunModel("calib-autogen");
                 AddGauges(model);
-                // The main window's Run, the run form's automatic figures box ticked, three days
-                // (the model's earlier run was one) in steps of 0.1 s, a run of some seconds, and
-                // Run (its questions answered Yes), then the figures and the run's end awaited.
+                // The main window's Run, the run form's automatic figures box ticked, two days, then
+                // again three (the model's earlier run was one) in steps of 0.1 s, a run of some
+                // seconds, and Run (its questions answered Yes), then each run's figures (the first's
+                // statistics file deleted) and its end awaited.
                 var errors = new List<string>();
                 Ui.OnSta(() =>
                 {
                     frmRun.EFDC_EXE = Path.Combine(Path.GetDirectoryName(typeof(CalibJobsTests).Assembly.Location), "efdc_solver.exe");
                     using (frmMain main = Ui.MainWindow(model))
+                    foreach (int days in new[] { 2, 3 })
                     using (new DialogAnswer(f =>
                     {
                         try
@@ -138,7 +140,7 @@ namespace Calib.Tests
                             else
                             {
                                 Ui.Field<CheckBox>(f, "chkGroupCells").Checked = true;
-                                Ui.Field<TextBox>(f, "txt_NTC").Text = "3";
+                                Ui.Field<TextBox>(f, "txt_NTC").Text = days.ToString();
                                 Ui.Field<TextBox>(f, "txt_NTSPTC").Text = "0.1";
                                 Ui.Click(f, "btn_Run");
                             }
@@ -146,9 +148,10 @@ namespace Calib.Tests
                         catch (Exception e) { errors.Add(e.ToString()); }
                     }))
                     {
+                        Array.ForEach(Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories), File.Delete);
                         Ui.Field<ToolStripMenuItem>(main, "run_Model").PerformClick();
                         for (DateTime end = DateTime.Now.AddSeconds(100); DateTime.Now < end && errors.Count == 0
-                            && (Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories).Length == 0 || model.Results.Times.Length != 73);)
+                            && (Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories).Length == 0 || model.Results.Times.Length != days * 24 + 1);)
                             Application.DoEvents();
                     }
                     return 0;
@@ -157,7 +160,7 @@ namespace Calib.Tests
                 // The statistics file in the model's folders (not at the file system's root); under
                 // Mono the report's browser keeps no text, so the file is empty.
                 Assert.Single(Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories));
-                // Each gauge's exported series (its .Cal file) holds the model's levels at the new
+                // Each gauge's exported series (its .Cal file) holds the model's levels at the second
                 // run's 73 times, over three days.
                 double[] times = model.Results.Times;
                 Assert.Equal(73, times.Length);
