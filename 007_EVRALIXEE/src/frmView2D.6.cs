@@ -442,7 +442,7 @@ namespace EVRALIX.EE
                     }
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
                     glControl.Invalidate();
-                    ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
+                    ((m_manager.ActiveModel as Model).Form as frmModelControl)?.UpdateMenu();
                     break;
 
                 case EditOptions.AddBcCellAdjacent:
@@ -457,7 +457,7 @@ namespace EVRALIX.EE
                     EE_Boundary.EditBcCell(m_parent, m_model, cell, m_handler_Click);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
                     glControl.Invalidate();
-                    ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
+                    ((m_manager.ActiveModel as Model).Form as frmModelControl)?.UpdateMenu();
                     break;
 
                 case EditOptions.EditBcGroup:
@@ -466,7 +466,7 @@ namespace EVRALIX.EE
                     EE_Boundary.EditBcCell(m_parent, m_model, cell, m_handler_Click);
                     if (layer != null && layer as BoundaryLayer != null) (layer as BoundaryLayer).ReDraw();
                     glControl.Invalidate();
-                    ((m_manager.ActiveModel as Model).Form as frmModelControl).UpdateMenu();
+                    ((m_manager.ActiveModel as Model).Form as frmModelControl)?.UpdateMenu();
                     break;
 
                 case EditOptions.DeleteBcCell:

@@ -325,13 +325,8 @@ namespace Bounds.Tests.WithModel
                 // The editor's last column: the layers' average for salinity, their total for flow.
                 Assert.Equal(new float[] { 32, 31, 4, 8, 6 }, shown);
 
-                // Model Control > Output > Computed Flows > Jet/Plume > View, for all jets and for
-                // the one (the model has no boundary flow results: no plot opens).
                 using (var main = Ui.MainWindow(model))
                 {
-                    View(main, MainMenuItems.JetPlumeOutput);
-                    View(main, MainMenuItems.JetPlumeOutput + 1);
-
                     // View > Plan View, its boundaries layer shown: the open boundary's side marker
                     // drawn at the centre of its cell (3,4), and the withdrawal/return group's. The
                     // window shown behind the licence check by the test's own call (the pre-release
@@ -363,6 +358,21 @@ namespace Bounds.Tests.WithModel
                     // The withdrawal/return group's marker at the centre of its cell (5,5), left of it,
                     // where its line to the return cell (6,6) does not run.
                     Assert.Contains(Enumerable.Range(-10, 10), changedAt(5, 5));
+                    // The layer made editable, right-click on (3,7) beside the open boundary > Add Boundary
+                    // Condition, OK in the add dialog (a flow group) and the flow editor, before any Model Control window.
+                    Field<LayerControl>(plan, "layerControl").EditingLayer = plan.LayerManager.OfType<BoundaryLayer>().Single();
+                    ContextMenu menu = Field<ContextMenu>(plan, "m_menu");
+                    MenuItem add = null;
+                    menu.Popup += (s, e) => { add = menu.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Add Boundary Condition"); menu.MenuItems.Clear(); };
+                    plan.HandleContextMenu(new Point3D(model.Grid.Cell(3, 7).Xc, model.Grid.Cell(3, 7).Yc, 0), Point.Empty);
+                    using (new DialogAnswer(f => { if (f is frmBcAddGroup) Click(f, "buttonOK"); else if (f is frmBcFlow) Click(f, "btnOK"); else f.DialogResult = DialogResult.Yes; }))
+                        add.PerformClick();
+                    Assert.Equal("(3,7)", model.BcGroupFlow[1].Cells.Single().Address(0));
+
+                    // Model Control > Output > Computed Flows > Jet/Plume > View, for all jets and for
+                    // the one (the model has no boundary flow results: no plot opens).
+                    View(main, MainMenuItems.JetPlumeOutput);
+                    View(main, MainMenuItems.JetPlumeOutput + 1);
                 }
 
                 // Read back: the open boundary with its level series. (The flow, jet, structure
