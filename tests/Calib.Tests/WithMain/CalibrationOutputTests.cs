@@ -124,7 +124,7 @@ namespace Calib.Tests
                 AddGauges(model);
                 // The main window's Run, the run form's automatic figures box ticked, two days, then
                 // again three (the model's earlier run was one) in steps of 0.1 s, a run of some
-                // seconds, and Run (its questions answered Yes), then each run's figures (the first's
+                // seconds, and Run (its questions answered Yes), then each run's figures (any earlier
                 // statistics file deleted) and its end awaited.
                 var errors = new List<string>();
                 Ui.OnSta(() =>
