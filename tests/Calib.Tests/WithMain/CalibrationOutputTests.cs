@@ -126,6 +126,7 @@ namespace Calib.Tests
                 // again three (the model's earlier run was one) in steps of 0.1 s, a run of some
                 // seconds, and Run (its questions answered Yes), then each run's figures (any earlier
                 // statistics file deleted) and its end awaited.
+                Func<string[]> statistics = () => Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories);
                 var errors = new List<string>();
                 Ui.OnSta(() =>
                 {
@@ -148,10 +149,10 @@ namespace Calib.Tests
                         catch (Exception e) { errors.Add(e.ToString()); }
                     }))
                     {
-                        Array.ForEach(Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories), File.Delete);
+                        Array.ForEach(statistics(), File.Delete);
                         Ui.Field<ToolStripMenuItem>(main, "run_Model").PerformClick();
                         for (DateTime end = DateTime.Now.AddSeconds(100); DateTime.Now < end && errors.Count == 0
-                            && (Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories).Length == 0 || model.Results.Times.Length != days * 24 + 1);)
+                            && (statistics().Length == 0 || model.Results.Times.Length != days * 24 + 1);)
                             Application.DoEvents();
                     }
                     return 0;
@@ -159,7 +160,7 @@ namespace Calib.Tests
                 Assert.Empty(errors);
                 // The statistics file in the model's folders (not at the file system's root); under
                 // Mono the report's browser keeps no text, so the file is empty.
-                Assert.Single(Directory.GetFiles(model.WorkPath, ComparisonType.TS + "_Time_Series_Stat.TXT", SearchOption.AllDirectories));
+                Assert.Single(statistics());
                 // Each gauge's exported series (its .Cal file) holds the model's levels at the second
                 // run's 73 times, over three days.
                 double[] times = model.Results.Times;
