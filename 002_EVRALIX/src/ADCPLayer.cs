@@ -205,7 +205,8 @@ namespace EVRALIX
                 g.DrawLine(m_vector, pt1, pt2);
             if (m_fill)
             {
-                g.FillPolygon(new SolidBrush(m_vector.Color), pts);
+                using (SolidBrush brush = new SolidBrush(m_vector.Color))
+                    g.FillPolygon(brush, pts);
                 g.DrawPolygon(this.m_vector, pts);
             }
             else
@@ -243,6 +244,10 @@ namespace EVRALIX
             catch(Exception ex)
             {
                 MessageBox.Show(ex.Message, "ADCP Layer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                frm.Dispose();
             }
         }
         //--------------------------------------------------------------
@@ -326,7 +331,7 @@ namespace EVRALIX
                                 else if (tokens[i].StartsWith("J="))
                                     count *= Utilities.ParseInt(tokens[i].Substring(2), 0, "");
                                 else if (tokens[i].StartsWith("ZONETYPE="))
-                                    zonetype = tokens[i].Substring(2);
+                                    zonetype = tokens[i].Substring(9);
                                 else if (tokens[i].StartsWith("T="))
                                 {
                                     // This drops "T=", the opening quote and the final character,
