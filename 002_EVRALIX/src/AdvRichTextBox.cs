@@ -27,7 +27,7 @@ namespace EVRALIX
         /// Same value as WM_USER + 69. Its return value is the previous event mask, which
         /// BeginUpdate keeps.
         /// </summary>
-        const int EM_SETEVENTMASK = 1073;
+        const int EM_SETEVENTMASK = WM_USER + 69;
         const int EM_GETPARAFORMAT = WM_USER + 61;
         const int EM_SETPARAFORMAT = WM_USER + 71;
         const int EM_SETTYPOGRAPHYOPTIONS = WM_USER + 202;
