@@ -45,8 +45,8 @@ namespace EVRALIX {
 
         /// <summary>Gets or sets the array of transformation coefficients</summary>
         public double[] Coefficients {
-            // Storage order is A, D, B, E, C, F, the six-line world file order, which is why the
-            // letter properties do not map to consecutive indices.
+            // Storage order is A, B, D, E, C, F, which is why the letter properties do not map
+            // to consecutive indices; world files list D before B.
             get { return m_trans; }
             set { m_trans = value; }
         }
@@ -305,7 +305,7 @@ namespace EVRALIX {
                     // A missing or unparsable line sets that coefficient to zero, because TryParse
                     // writes 0 on failure; a file shorter than six lines zeroes the remaining
                     // entries.
-                    double.TryParse(sr.ReadLine(), out m_trans[i]);
+                    double.TryParse(sr.ReadLine(), out m_trans[i == 1 ? 2 : (i == 2 ? 1 : i)]);
                 }
             }
         }
@@ -318,7 +318,7 @@ namespace EVRALIX {
             StreamWriter sw = new StreamWriter(FileName);
             for (int i = 0; i < 6; i++) {
                 // g20 writes enough digits for the value to read back unchanged.
-                sw.WriteLine("{0:g20}", m_trans[i]);
+                sw.WriteLine("{0:g20}", m_trans[i == 1 ? 2 : (i == 2 ? 1 : i)]);
             }
             sw.Close();
         }

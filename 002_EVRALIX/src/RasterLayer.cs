@@ -159,11 +159,11 @@ namespace EVRALIX
                         int i = 0;
                         // Reads at most six lines, one coefficient each, with unparsable lines
                         // giving 0. A shorter file still overwrites the leading coefficients but
-                        // returns false.
+                        // returns false. The file lists D before B; m_trans holds B at 1, D at 2.
                         while (i < 6 && !sr.EndOfStream)
                         {
                             line = sr.ReadLine();
-                            m_trans[i] = Utilities.ParseFlt(line, 0);
+                            m_trans[i == 1 ? 2 : (i == 2 ? 1 : i)] = Utilities.ParseFlt(line, 0);
                             i++;
                         }
                         ret = i > 5;

@@ -663,7 +663,9 @@ namespace EVRALIX
                             break;
 
                         string str = sr.ReadLine();
-                        gi.Affine.Coefficients[i] = Utilities.ParseDbl(str.Trim(), gi.Affine.Coefficients[i]);
+                        // World files list D before B, which the coefficients hold the other way round.
+                        int c = i == 1 ? 2 : (i == 2 ? 1 : i);
+                        gi.Affine.Coefficients[c] = Utilities.ParseDbl(str.Trim(), gi.Affine.Coefficients[c]);
                     }
                 }
             }
