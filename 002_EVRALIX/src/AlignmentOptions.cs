@@ -77,7 +77,7 @@ namespace EVRALIX
         {
             m_val = idx;
             m_Halign = (HorizontalAlignment)(m_val % 3);
-            m_Valign = (VerticalAlignment)(m_val  % 3);
+            m_Valign = (VerticalAlignment)(m_val  / 3);
         }
 
         /// <summary>
