@@ -25,8 +25,10 @@ namespace EVRALIX
     {
       // A real input of N points is packed into N/2 complex points. N must be a power of two of at
       // least 4, or error is set and the arrays are left untouched.
+      int oddPoint = numPoints & 1;
       numPoints = numPoints >> 1;
       TestInput(numPoints, out byte numBits, out error);
+      if (oddPoint != 0) error = 2;
       if (error == 0)
       {
         // The arrays are replaced by new arrays of N/2 entries, so the caller's references change.
@@ -237,8 +239,8 @@ namespace EVRALIX
     public void MakeSinCosTable(int numPoints, 
       ref int tabSize, ref double[] tabSin, ref double[] tabCos)
     {
-      // tabSize caches the last size. Tables hold N/2 entries and need N of at least 4, since
-      // index 1 is always written.
+      // tabSize caches the last size. Tables hold N/2 entries; index 1 is written only when N is
+      // at least 4.
       if (numPoints != tabSize)
       {
         int tmpRow;
@@ -250,8 +252,11 @@ namespace EVRALIX
         tabCos = new double[rowDiv];
         tabCos[0] = 1;
         tabSin[0] = 0;
-        tabCos[1] = cSin;
-        tabSin[1] = tmpSin;
+        if (rowDiv > 1)
+        {
+          tabCos[1] = cSin;
+          tabSin[1] = tmpSin;
+        }
         for (int row = 2; row < rowDiv; row++)
         {
           tmpRow = row - 1;
