@@ -259,10 +259,8 @@ namespace EVRALIX
                     {
                         arrays[j][k] = new T[lyrCnt];
                         Array.Clear(arrays[j][k], 0, lyrCnt);
-                        // This condition has no null check on data[j][k], so a null inner array
-                        // throws. The catch below then swallows the exception and the array is
-                        // left unchanged.
-                        if (data != null && j < data.Length && data[j] != null && k < data[j].Length)
+                        // Old inner arrays that are missing or null give arrays of default values.
+                        if (data != null && j < data.Length && data[j] != null && k < data[j].Length && data[j][k] != null)
                         {
                             int layers = data[j][k].Length < lyrCnt ? data[j][k].Length : lyrCnt;
                             if (layers > 0)
@@ -297,8 +295,9 @@ namespace EVRALIX
         //     new size of layer count
         public static void Resize4D<T>(ref T[][][][] data, int timeCnt, int clsCnt, int cellCnt, int lyrCnt)
         {
-            // Any existing contents are thrown away here, so every innermost array is null and
-            // ResizeWithMean only allocates zero-filled arrays.
+            // Existing innermost arrays are carried over and resized by ResizeWithMean; missing
+            // ones are allocated zero-filled.
+            T[][][][] old = data;
             data = new T[timeCnt][][][];
             for (int i = 0; i < timeCnt; i++)
             {
@@ -308,6 +307,8 @@ namespace EVRALIX
                     data[i][j] = new T[cellCnt][];
                     for (int k = 0; k < cellCnt; k++)
                     {
+                        if (old != null && i < old.Length && old[i] != null && j < old[i].Length && old[i][j] != null && k < old[i][j].Length)
+                            data[i][j][k] = old[i][j][k];
                         ResizeWithMean(ref data[i][j][k], lyrCnt);
                     }
                 }
