@@ -280,7 +280,7 @@ namespace EVRALIX
         public void FromString(string value)
         {
             value = value.Replace("Minx", "").Replace("Miny", "")
-                .Replace("Maxx","").Replace("Maxy", "");
+                .Replace("Maxx","").Replace("Maxy", "").Replace(":", "");
             string[] values = value.Split(new char[]{','});
 
             if(values.Length == 4)
