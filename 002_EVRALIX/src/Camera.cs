@@ -16,10 +16,11 @@ namespace EVRALIX
 		public Matrix4 View
 		{
 			get { return m_view; }
-			// The assigned matrix does not survive, because CalculateViewMatrix rebuilds m_view
-			// from the stored axes and Position.
+			// The axes and Position are read back from the assigned matrix before
+			// CalculateViewMatrix rebuilds m_view from them.
 			set {
 				m_view = value;
+				StopRotate();
 				CalculateViewMatrix();
 			}
 		}
@@ -304,14 +305,14 @@ namespace EVRALIX
 
 		public override string ToString()
 		{
-			// The "Ref" label shows Position and "Pos" shows Reference.
+			// The "Ref" label shows Reference and "Pos" shows Position.
 			return string.Format("Ref {0}" + Environment.NewLine + 
 									" Pos {1}" + Environment.NewLine + 
 									" Xa {2}" + Environment.NewLine + 
 									" Ya {3}" + Environment.NewLine + 
 									" Za {4}" + Environment.NewLine + 
 									" View {5}",
-									Position.ToString(), Reference.ToString(), m_xa.ToString(),
+									Reference.ToString(), Position.ToString(), m_xa.ToString(),
 									m_ya.ToString(), m_za.ToString(), m_view.ToString());
 		}
 	}
