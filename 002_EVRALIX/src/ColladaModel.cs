@@ -211,6 +211,7 @@ namespace EVRALIX
                                 // of the ancestor matrices that the search added from the inside
                                 // out. The list is then reversed, so it runs from the root down,
                                 // and multiplying left to right gives root * ... * leaf.
+                                setted_matrix.RemoveAll(s => s == null);
                                 setted_matrix.Insert(0, mats);
                                 if (setted_matrix.Count > 1)
                                 {
@@ -358,16 +359,20 @@ namespace EVRALIX
                                             List<Vector3> _vertices = new List<Vector3>();
                                             List<Vector3> _normals = new List<Vector3>();
 
-                                            // Splitting on a single space leaves empty entries
-                                            // where spaces repeat, so those entries are skipped
+                                            // Splitting on spaces, tabs and line breaks drops empty
+                                            // entries, and any that remain are skipped
                                             // below. Entries that fail to parse become 0 through
                                             // the default passed to ParseInt.
-                                            string[] array = _triangles.p.Split(' ').ToArray();
+                                            string[] array = _triangles.p.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToArray();
                                             for (j = 0; j < array.Length; j++)
                                             {
                                                 if (!string.IsNullOrEmpty(array[j]))
                                                     _triangs.Add(Utilities.ParseInt(array[j], 0));
                                             }
+                                            // p interleaves one index per input, so only the indices
+                                            // at this input's offset are kept.
+                                            int stride = (int)_triangles.input.Max(s => s.offset) + 1;
+                                            _triangs = _triangs.Where((v, idx) => idx % stride == (int)ilo.offset).ToList();
 
                                             foreach (source gsource in gemeshesm.source)
                                             {
@@ -423,10 +428,8 @@ namespace EVRALIX
                                                             // offset, so it tracks the model's own extent.
                                                             boundValues.Check3D(new Point3D(x, y, z));
                                                         }
-                                                        // p is read as a flat run of vertex indices, three
-                                                        // per triangle. This holds only when the primitive
-                                                        // has a single input; with several inputs p
-                                                        // interleaves them and the stride would differ.
+                                                        // _triangs holds only the vertex indices taken from
+                                                        // p at this input's offset, three per triangle.
                                                         for (j = 0; j < _triangs.Count; j += 3)
                                                         {
                                                             // An index at or beyond the vertex count would
@@ -454,7 +457,7 @@ namespace EVRALIX
                                                     float_array _gfarray = gsource.Item as float_array;                                                   
                                                     // Normals are transformed only when a node matrix
                                                     // was found. They use the rows of that matrix
-                                                    // directly, including its translation column and the
+                                                    // without its translation column, with the
                                                     // unit scale, and are normalised only later, per
                                                     // triangle.
                                                     if (_gfarray != null && mats != null)
@@ -463,18 +466,15 @@ namespace EVRALIX
                                                         {
                                                             float x = (float)((_gfarray.Values[j] * mats.Values[0] +
                                                                 _gfarray.Values[j + 1] * mats.Values[1] +
-                                                                _gfarray.Values[j + 2] * mats.Values[2] + mats.Values[3]) * unitMeter);
+                                                                _gfarray.Values[j + 2] * mats.Values[2]) * unitMeter);
                                                             float y = (float)((_gfarray.Values[j] * mats.Values[4] +
                                                                 _gfarray.Values[j + 1] * mats.Values[5] +
-                                                                _gfarray.Values[j + 2] * mats.Values[6] + mats.Values[7]) * unitMeter);
+                                                                _gfarray.Values[j + 2] * mats.Values[6]) * unitMeter);
                                                             float z = (float)((_gfarray.Values[j] * mats.Values[8] +
                                                                 _gfarray.Values[j + 1] * mats.Values[9] +
-                                                                _gfarray.Values[j + 2] * mats.Values[10] + mats.Values[11]) * unitMeter);
+                                                                _gfarray.Values[j + 2] * mats.Values[10]) * unitMeter);
                                                             Vector3 m = new Vector3(x, y, z);
                                                             _normals.Add(m);
-                                                            // Normals also widen boundValues, just as positions
-                                                            // do.
-                                                            boundValues.Check3D(new Point3D(x, y, z));
                                                         }
                                                         for (j = 0; j < _triangs.Count; j += 3)
                                                         {
@@ -802,8 +802,8 @@ namespace EVRALIX
             if (node.instance_node != null && node.instance_node.Length > 0)
             {
                 // This loop exits on its first pass, because the test does not depend on the item.
-                // When node.Items is null, the foreach throws.
-                foreach (var obi in node.Items)
+                // When node.Items is null, nothing is found here.
+                foreach (var obi in node.Items ?? new object[0])
                 {
                     _m = obi as matrix;
                     List<InstanceWithExtra> _iwe = node.instance_node.Where(s => s.url == "#" + id).ToList();
@@ -864,9 +864,9 @@ namespace EVRALIX
                         {
                             foreach (node _node in _lib_nodes.node)
                             {
-                                if (_kak.url == "#" + _node.id)
+                                if (_kak.url == "#" + _node.id && _node.instance_geometry != null)
                                 {
-                                    // A library node with no instance_geometry throws here.
+                                    // A library node with no instance_geometry is skipped.
                                     List<instance_geometry> _geoms = _node.instance_geometry.Where(s => s.url == "#" + id).ToList();
                                     if (_geoms.Count > 0)
                                     {
@@ -1002,7 +1002,7 @@ namespace EVRALIX
                                 effectFx_profile_abstractProfile_COMMONTechniqueConstant _esconstant = effcommon.technique.Item as effectFx_profile_abstractProfile_COMMONTechniqueConstant;
                                 if (_esconstant != null)
                                 {
-                                    common_color_or_texture_typeColor _esconstanttcol = _esconstant.transparent.Item as common_color_or_texture_typeColor;
+                                    common_color_or_texture_typeColor _esconstanttcol = _esconstant.transparent != null ? _esconstant.transparent.Item as common_color_or_texture_typeColor : null;
                                     if (_esconstanttcol != null)
                                     {
                                         eff_color = new Vector4((float)_esconstanttcol.Values[0],
@@ -1057,7 +1057,7 @@ namespace EVRALIX
                                     effectFx_profile_abstractProfile_COMMONTechniqueConstant _esconstant = effcommon.technique.Item as effectFx_profile_abstractProfile_COMMONTechniqueConstant;
                                     if (_esconstant != null)
                                     {
-                                        common_color_or_texture_typeColor _esconstanttcol = _esconstant.transparent.Item as common_color_or_texture_typeColor;
+                                        common_color_or_texture_typeColor _esconstanttcol = _esconstant.transparent != null ? _esconstant.transparent.Item as common_color_or_texture_typeColor : null;
                                         if (_esconstanttcol != null)
                                         {
                                             eff_color = new Vector4((float)_esconstanttcol.Values[0],
