@@ -120,9 +120,9 @@ namespace EVRALIX {
          m_units = units; //- assign
          m_isUSC = isUSC; //- confusing, rely on units PLEASE
          if (m_interval != 0 && m_colors != null) { //If the interval was included
-            // Unlike the constructor there is no Math.Abs here, so a negative interval against a
-            // rising range gives a count of zero or less.
-            m_count = (int)((m_colors.MaxValue - m_colors.MinValue) / m_interval + 1); //Non-zero, calculate count
+            // As in the constructor, Math.Abs keeps the count positive whatever the sign of the
+            // interval or the direction of the range.
+            m_count = (int)(Math.Abs((m_colors.MaxValue - m_colors.MinValue) / m_interval) + 1); //Non-zero, calculate count
          }
          UpdateColorBar();
       }
@@ -264,7 +264,7 @@ namespace EVRALIX {
             max = m_units.FromBase(m_colors.MaxValue); //just use FromBase on both extremes
          }
          // Evenly spaced default: with min 0, max 100 and 5 ticks, step is 25, giving ticks 0, 25,
-         // 50, 75, 100. A count of 1 divides by zero here, and a count of 0 or less fails on the
+         // 50, 75, 100. A count of 1 divides by zero here, and a count below 0 fails on the
          // arrays above.
          double step = (max - min) / (m_count - 1);//already designed to propery space regardless of displayd type, a double
          // A manual interval overrides the even spacing, so ticks past the first run min,
@@ -287,7 +287,9 @@ namespace EVRALIX {
          }
          // The last label is formatted from max itself rather than min + (count-1)*step, so
          // rounding or a manual interval never leaves the end label short of the true maximum.
-         m_labels[m_count - 1] = max.ToString(m_format); //bottom or right label should be max
+         if(m_count > 0) {
+            m_labels[m_count - 1] = max.ToString(m_format); //bottom or right label should be max
+         }
          m_size = new SizeF(maxWidth, maxHeight); //Largest W/H is outer 
 
          // The handler is detached while Height or Width is set below, because HandleResizeEvent
@@ -343,7 +345,7 @@ namespace EVRALIX {
          gfx.DrawRectangle(m_border, rect);
          // With one tick or none the cell size below would divide by zero, so only the empty frame
          // is drawn.
-         if(m_colors == null || m_count <= 1) {
+         if(m_colors == null || m_count <= 1 || m_labels == null || m_labels.Length != m_count) {
             return;
          }
          float minv = m_colors.MinValue;
@@ -375,6 +377,7 @@ namespace EVRALIX {
                   brush = new SolidBrush(m_colors.SingleColor);
                }
                gfx.FillRectangle(brush, horzRect);
+               brush.Dispose();
             } else {
                interval = m_interval;
                if(m_interval == 0) {
@@ -390,6 +393,7 @@ namespace EVRALIX {
                   }
                   cellBrush = new SolidBrush(m_colors.Interpolate(value, false));
                   gfx.FillRectangle(cellBrush, new RectangleF(voff + cellWidth * idx, m_margin, cellWidth, m_thick));
+                  cellBrush.Dispose();
                   idx++;
                }
             }
@@ -422,6 +426,7 @@ namespace EVRALIX {
                   fill = new SolidBrush(m_colors.SingleColor);
                }
                gfx.FillRectangle(fill, vertRect);
+               fill.Dispose();
             } else {
                float vertInterval = m_interval;
                if(m_interval == 0) {
@@ -437,6 +442,7 @@ namespace EVRALIX {
                   }
                   Brush stepBrush = new SolidBrush(m_colors.Interpolate(value, false));
                   gfx.FillRectangle(stepBrush, new RectangleF(m_margin, yoff + barHeight - cellHeight * cell, m_thick, cellHeight));
+                  stepBrush.Dispose();
                   cell++;
                }
             }
@@ -444,8 +450,8 @@ namespace EVRALIX {
             for(int tick = 0; tick < m_count; tick++) { //On VERTICAL, Draw left
                yoff = m_margin + m_padding + barHeight - tick * cellHeight;
                gfx.DrawLine(m_pen, tickLeft, yoff, tickLeft + m_margin, yoff);
-               textSize = gfx.MeasureString(m_labels[tick], m_font);
                label = m_colors.IsReverseLegend ? m_labels[m_count - tick - 1] : m_labels[tick];
+               textSize = gfx.MeasureString(label, m_font);
                // Labels are right-aligned against the widest label's width so their right edges
                // line up.
                gfx.DrawString(label, m_font, Brushes.Black, tickLeft + m_margin + labelWidth - textSize.Width, yoff - m_size.Height / 2); //draw right
@@ -494,8 +500,9 @@ namespace EVRALIX {
          int i = Convert.ToInt32(((MenuItem)sender).Tag);
          switch(i) {
             case 1: //Settings. Bunch o Controls
-               frmColorBarSettings frm = new frmColorBarSettings(this);
-               frm.ShowDialog();
+               using (frmColorBarSettings frm = new frmColorBarSettings(this)) {
+                  frm.ShowDialog();
+               }
                return;
             case 2:       
             case 3: //for Control (rotation) and for setting manually (will be unchecked later)
