@@ -36,8 +36,6 @@ namespace EVRALIX
 		private void ColorPanel_Click(System.Object sender, System.EventArgs e)
 		{
 			OpenDropDown();
-			Color = colorGridNamed.Color;
-			PropertiesChanged = true;
 		}
 		protected override void OnResize(System.EventArgs e)
 		{
@@ -64,7 +62,6 @@ namespace EVRALIX
 			colorPanel.Visible = true;
 			PropertiesChanged = true;
 			CloseDropDown();
-			OnColorChanged();
 		}
 		protected void OnColorChanged()
 		{
@@ -79,7 +76,6 @@ namespace EVRALIX
 			labelTransparent.Visible = true;
 			PropertiesChanged = true;
 			CloseDropDown();
-			OnColorChanged();
 		}
 		private void ButtonSelectCustom_Click(System.Object sender, System.EventArgs e)
 		{
@@ -110,11 +106,12 @@ namespace EVRALIX
 					labelTransparent.Visible = false;
 					PropertiesChanged = true;
 					CloseDropDown();
-					OnColorChanged();
+					colorDialog.Dispose();
 					// The drop-down is closed here, so the unfreeze below is skipped.
 					return;
 				}
 			}
+			colorDialog.Dispose();
 			UnFreezeDropDown();
 		}
 		protected override void Dispose(System.Boolean disposing)
