@@ -67,9 +67,8 @@ namespace EVRALIX {
 				}
 			}
 			catch (Exception ex) {
-				// Errors are only logged to the console, so a failed save leaves a partial or
-				// missing file without telling the user.
-				Console.WriteLine(StringConstants.ErrorPrefix + ex.Message);
+				// A failed save is reported to the user, as the XML save does.
+				CommonLib.ShowReadWriteFileError(filename, ex, false);
 			}
 		}
 
@@ -87,7 +86,7 @@ namespace EVRALIX {
 
 					// A count below 1 keeps the current ramps rather than emptying the list.
 					if (colorRampCount < 1) return;
-					m_colorramps.Clear();
+					var loaded = new List<ColorRamp>();
 
 					for (int i = 0; i < colorRampCount; i++) {
 						path = string.Format("", (i + 1));
@@ -96,12 +95,15 @@ namespace EVRALIX {
 						// Ramps loaded from ini files get IDs from 9001 up, while defaults and XML
 						// loads start at 0, so FindByID results depend on which loader ran last.
 						currentRamp.ID = 9001 + i;
-						m_colorramps.Add(currentRamp);
+						loaded.Add(currentRamp);
 					}
+					m_colorramps.Clear();
+					m_colorramps.AddRange(loaded);
 				}
 			}
 			catch (Exception ex) {
-				Console.WriteLine(StringConstants.ErrorPrefix + ex.Message);
+				// A failed load keeps the current ramps and is reported to the user.
+				CommonLib.ShowReadWriteFileError(filename, ex, true);
 			}
 		}
 
