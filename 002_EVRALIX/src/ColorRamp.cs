@@ -596,9 +596,10 @@ namespace EVRALIX
         {
             float a = 1.0f / 255;
             SysColor clr = Interpolate(value, inverted);
-            // Alpha comes from m_opacity, not from the colour returned. Under and over colours are
+            // Alpha comes from m_opacity, except that a missing value is no more opaque than the
+            // missing colour, so a transparent one stays invisible. Under and over colours are
             // therefore drawn at ramp opacity.
-            return new Vector4(a * clr.R, a * clr.G, a * clr.B, a * m_opacity);
+            return new Vector4(a * clr.R, a * clr.G, a * clr.B, a * (float.IsNaN(value) ? Math.Min(clr.A, m_opacity) : m_opacity));
         }
 
         //-----------------------------------------------------------------
@@ -651,11 +652,14 @@ namespace EVRALIX
 
             double epsilon = 1e-9;
             // A triangle whose corners have nearly equal values gets one solid colour. The mapped
-            // value is passed to Interpolate, which maps it again.
+            // value is turned back into a data value, because Interpolate maps it again.
             if (max - min < epsilon)
             {
-                SysColor color = Interpolate((max + min) / 2, false);
-                g.FillPolygon(new SolidBrush(color), points);
+                SysColor color = Interpolate(Value((max + min) / 2), false);
+                using (SolidBrush solid = new SolidBrush(color))
+                {
+                    g.FillPolygon(solid, points);
+                }
                 return;
             }
 
@@ -677,7 +681,7 @@ namespace EVRALIX
             float vecX, vecY, x1p, y1p, x2p, y2p;
 
             // When the highest and middle corners are equal, the edge between them is a contour
-            // line. The gradient start is the foot of the perpendicular from the highest corner to
+            // line. The gradient start is the foot of the perpendicular from the lowest corner to
             // that line.
             if (values[imax] - values[k1] < epsilon)
             {
@@ -687,8 +691,8 @@ namespace EVRALIX
                 b = x0 - x1;
                 c = -a * x0 - b * y0;
                 d = a * a + b * b;
-                x1p = (b * (b * x0 - a * y0) - a * c) / d;
-                y1p = (a * (a * y0 - b * x0) - b * c) / d;
+                x1p = (b * (b * x2 - a * y2) - a * c) / d;
+                y1p = (a * (a * y2 - b * x2) - b * c) / d;
             }
             else
             {
@@ -711,17 +715,19 @@ namespace EVRALIX
 
             vecX = x1p - x2p;
             vecY = y1p - y2p;
-            // The brush is stretched so that m_min and m_max fall where the ramp ends would be
-            // along the gradient direction.
-            tau = (m_min - z0) / (z2 - z0);
+            // The brush is stretched so that the mapped limits 0 and 1 fall where the ramp ends
+            // would be along the gradient direction.
+            tau = (0 - z0) / (z2 - z0);
             x = x1p - tau * vecX;
             y = y1p - tau * vecY;
 
-            tau = (m_max - z0) / (z2 - z0);
+            tau = (1 - z0) / (z2 - z0);
             float x3 = x1p - tau * vecX;
             float y3 = y1p - tau * vecY;
-            Brush brush = LinearBrush(new PointF(x, y), new PointF(x3, y3));
-            g.FillPolygon(brush, points);
+            using (Brush brush = LinearBrush(new PointF(x, y), new PointF(x3, y3)))
+            {
+                g.FillPolygon(brush, points);
+            }
         }
 
         //-----------------------------------------------------------------
@@ -777,7 +783,7 @@ namespace EVRALIX
             fo.WriteLine("{0}{1}={2}", Prefix, Resources.Colors, m_blend.Colors.Length);
             for (int i = 0; i < m_blend.Colors.Length; i++)
 
-                fo.WriteLine(Prefix + Resources.Color_Num, i + 1, string.Format(ResourcesString.Argb_Num, m_blend.Colors[i].ToArgb(), m_blend.Positions[i]));
+                fo.WriteLine("{0}{1}={2}", Prefix, string.Format(Resources.Color_Num, i + 1), string.Format(ResourcesString.Argb_Num, m_blend.Colors[i].ToArgb(), m_blend.Positions[i]));
         }
 
         //-----------------------------------------------------------------
@@ -891,9 +897,11 @@ namespace EVRALIX
             m_auto = cormp.IsAuto;
             m_min = (float)cormp.MinValue;
             m_max = (float)cormp.MaxValue;
-            // The blend table is shared with the source ramp, not copied. The limits are copied,
-            // but scale, offset and the under, over and missing colours are not.
-            m_blend = cormp.ColorBlend;
+            m_scale = cormp.m_scale;
+            m_offset = cormp.m_offset;
+            // The blend table is copied from the source ramp, not shared. The limits, scale and
+            // offset are copied, but the under, over and missing colours are not.
+            m_blend = new ColorBlend { Colors = (SysColor[])cormp.ColorBlend.Colors.Clone(), Positions = (float[])cormp.ColorBlend.Positions.Clone() };
         }
 
         /// <summary>
@@ -955,7 +963,7 @@ namespace EVRALIX
             int.TryParse(att[Resources.Colors].Value, out nodecount);
             // The Count attribute overrides Colors when present. More Blend nodes than this count
             // would go past the end of the arrays.
-            nodecount = Utilities.ParseInt(att[Resources.Count].Value, nodecount);
+            nodecount = att[Resources.Count] != null ? Utilities.ParseInt(att[Resources.Count].Value, nodecount) : nodecount;
 
             int i = 0;
             float value;
