@@ -16,7 +16,7 @@ namespace EVRALIX {
 		/// Used to get or set the used color ramp
 		/// </summary>
 		public ColorRamp ColorRamp {
-			get => m_scheme;
+			get => SelectedItem as ColorRamp ?? m_scheme;
 			set {
 				// With an empty list the setter binds first; otherwise the value is selected only
 				// if it is non-null, so null never clears the selection.
