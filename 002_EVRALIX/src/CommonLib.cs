@@ -76,9 +76,9 @@ namespace EVRALIX
                 {
                     foreach (ManagementObject obj in information)
                     {
-                        // Only the last returned row is kept; a null CSDVersion makes ToString
-                        // throw.
-                        osInfo = obj["Caption"].ToString() + " " + obj["CSDVersion"].ToString();
+                        // Only the last returned row is kept; a null CSDVersion adds an empty
+                        // string.
+                        osInfo = obj["Caption"].ToString() + " " + Convert.ToString(obj["CSDVersion"]);
                     }
                 }
                 // Swaps the kernel build strings for the marketing names of those releases.
@@ -245,25 +245,25 @@ namespace EVRALIX
             if (sWeight < 1.01 || nUD < 1) return;
             double m, w;
             int j, k, idx;
-            double[] weig = new double[2 * nUD];
+            double[] weig = new double[2 * nUD + 1];
             double[] tmp;
 
-            weig[0] = 1.0;
+            weig[nUD] = 1.0;
             // For sWeight 3 and nUD 1 this gives m = 1, the base weight step.
             m = (double)(sWeight - 1.0) / 2.0;
             if (nUD == 1)
             {
-                weig[(nUD * 2) - 1] = (double)m / nUD;
-                weig[0] = weig[nUD];
+                weig[nUD * 2] = (double)m / nUD;
+                weig[0] = weig[nUD * 2];
             }
             else
             {
-                weig[(nUD * 2) - 1] = (double)m / nUD;
-                weig[0] = weig[nUD];
+                weig[nUD * 2] = (double)m / nUD;
+                weig[0] = weig[nUD * 2];
                 for (k = (2 * nUD - 1); k > nUD; k--)
                 {
-                    weig[k + nUD] = (double)weig[k + 1] + m / nUD;
-                    weig[k - nUD] = weig[k + nUD];
+                    weig[k] = (double)weig[k + 1] + m / nUD;
+                    weig[2 * nUD - k] = weig[k];
                 }
             }
             tmp = new double[nNpts];
@@ -275,7 +275,7 @@ namespace EVRALIX
             for (k = (2 * nUD + 1); k < (nNpts - nUD); k++)
             {
                 w = 0;
-                for (j = nUD, idx = k - nUD; idx < (k + nUD); idx++)
+                for (j = 0, idx = k - nUD; idx <= (k + nUD); idx++, j++)
                 {
                     w = w + weig[j] * tmp[idx];
                 }
@@ -334,8 +334,8 @@ namespace EVRALIX
             //to the respoective property in the target object
             foreach (PropertyInfo property in propertyInfo)
             {
-                    //Check whether property can be written to
-                    if (property.CanWrite)
+                    //Check whether property can be written to and takes no index
+                    if (property.CanWrite && property.GetIndexParameters().Length == 0)
                     {
                         //check whether property type is value type, enum or string type
                         if (property.PropertyType.IsValueType || property.PropertyType.IsEnum || property.PropertyType.Equals(typeof(System.String)))
