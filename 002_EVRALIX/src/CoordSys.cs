@@ -58,6 +58,7 @@ namespace EVRALIX
             m_shift = new double[3];
             m_rotation = new double[3];
             m_wgs84 = true;
+            m_ellipsoid = new Ellipsoid();
 
             m_name = name;
             m_shift[0] = dx;
@@ -142,6 +143,8 @@ namespace EVRALIX
 
             coordSys.m_shift = JSON.ToDbl(jobject, "shift", coordSys.m_shift);
             coordSys.m_rotation = JSON.ToDbl(jobject, "rotation", coordSys.m_rotation);
+            if (jobject.ContainsKey("wgs84"))
+                coordSys.m_wgs84 = (bool)jobject["wgs84"];
 
             if (jobject.ContainsKey("ellipsoid"))
             {
