@@ -20,6 +20,7 @@ namespace EVRALIX
                 StringFormat centerFormat = new StringFormat() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
                 Rectangle headerBounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, grid.RowHeadersWidth, e.RowBounds.Height);
                 e.Graphics.DrawString(rowIdx, grid.Font, SystemBrushes.ControlText, headerBounds, centerFormat);
+                centerFormat.Dispose();
             }
         }
 
@@ -51,15 +52,18 @@ namespace EVRALIX
                 Font drawFont = ((DataGridView)sender).Font;
                 SolidBrush drawBrush = new SolidBrush(Color.Black);
                 StringFormat strFormat = new StringFormat();
-                Rectangle rect = e.ClipBounds;
+                Rectangle rect = e.CellBounds;
                 SizeF size = e.Graphics.MeasureString(drawString, drawFont);
                 //set string position
-                float x = (rect.Width - size.Width) / 2;
-                float y = (rect.Height - size.Height) / 2;
+                float x = rect.X + (rect.Width - size.Width) / 2;
+                float y = rect.Y + (rect.Height - size.Height) / 2;
                 SolidBrush forecolorBrush = new SolidBrush(e.CellStyle.BackColor);
                 //draw Rowheader
                 e.Graphics.FillRectangle(forecolorBrush, rect);
                 e.Graphics.DrawString(drawString, drawFont, drawBrush, x, y, strFormat);
+                forecolorBrush.Dispose();
+                drawBrush.Dispose();
+                strFormat.Dispose();
                 // Marking it handled keeps the grid from painting its default corner over the
                 // caption.
                 e.Handled = true;
@@ -108,7 +112,7 @@ namespace EVRALIX
             // the shaft and the head outline.
             pts[5] = pts[1];
             if (fill == true)
-            { g.FillPolygon(new SolidBrush(pen.Color), new PointF[] { pts[2], pts[3], pts[4] }); g.DrawLines(pen, pts); }
+            { using (SolidBrush fillBrush = new SolidBrush(pen.Color)) g.FillPolygon(fillBrush, new PointF[] { pts[2], pts[3], pts[4] }); g.DrawLines(pen, pts); }
             else { g.DrawLines(pen, new PointF[] { pts[2], pts[3], pts[4] }); g.DrawLine(pen, pts[0], pts[3]); }
 
         }
@@ -129,6 +133,8 @@ namespace EVRALIX
                             new PointF(x, y), textFormat);
 
             // create outline if needed
+            bool ownOutline = outline == null;
+            bool ownColor = color == null;
             if (outline == null) outline = new Pen(Color.White, 4f);
             // Round joins stop the wide outline stroke from spiking at sharp glyph corners.
             outline.LineJoin = LineJoin.Round;
@@ -142,6 +148,11 @@ namespace EVRALIX
             // measured size to sit centred on the same point as the outline.
             SizeF stringSize = g.MeasureString(text, font);
             g.DrawString(text, font, brush, x - 0.5f*stringSize.Width, y - 0.5f*stringSize.Height);
+            path.Dispose();
+            brush.Dispose();
+            textFormat.Dispose();
+            if (ownOutline) outline.Dispose();
+            if (ownColor) color.Dispose();
         }
     }
 }
