@@ -72,6 +72,7 @@ namespace EVRALIX
                 // row height down.
                 Rectangle headerBounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, grid.RowHeadersWidth, e.RowBounds.Height);
                 e.Graphics.DrawString(rowIdx, font, SystemBrushes.ControlText, headerBounds, centerFormat);
+                centerFormat.Dispose();
             }
         }
         /// <summary>The shortcut-key help page of the data grids (they answer F2 with it).</summary>
@@ -450,15 +451,15 @@ namespace EVRALIX
                     // n is the count of lines falling beyond the existing rows. For example,
                     // starting at row 8 with 5 lines in a grid of 10 rows gives n = 3.
                     int n = rIdx + lines.Length - dgv.Rows.Count;
-                    // Rows are added only on grids where users may add rows, and only when n or n
-                    // + 1 exceeds the current row count.
+                    // Rows are added only on grids where users may add rows: n rows when a blank
+                    // line is present, otherwise n + 1.
                     if (n > 0 && dgv.AllowUserToAddRows)
                     {
-                        if (isBlank && n > dgv.Rows.Count)
+                        if (isBlank)
                         {
                             dgv.Rows.Add(n);
                         }
-                        else if (n + 1 > dgv.Rows.Count)
+                        else
                         {
                             dgv.Rows.Add(n + 1);
                         }
@@ -629,11 +630,11 @@ namespace EVRALIX
                     int n = rIdx + lines.Length - dgv.Rows.Count;
                     if (n > 0 && dgv.AllowUserToAddRows)
                     {
-                        if (isBlank && n > dgv.Rows.Count)
+                        if (isBlank)
                         {
                             dgv.Rows.Add(n);
                         }
-                        else if (n + 1 > dgv.Rows.Count)
+                        else
                         {
                             dgv.Rows.Add(n + 1);
                         }
@@ -789,7 +790,7 @@ namespace EVRALIX
                 // pasted line.
                 if (table != null)
                 {
-                    while (table.Rows.Count < lines.Length)
+                    while (table.Rows.Count < rIdx + lines.Length)
                     {
                         table.Rows.Add(table.NewRow());
                     }
@@ -966,7 +967,7 @@ namespace EVRALIX
                             {
                                 if (dgvRowBefore.Cells[i].Value != null)
                                     double.TryParse(dgv.Rows[startRow - 1].Cells[i].Value.ToString(), out cellValueBefore);
-                                if (dgvRowAfter.Cells[i].Value != null)
+                                if (startRow >= 2 && dgv.Rows[startRow - 2].Cells[i].Value != null)
                                     double.TryParse(dgv.Rows[startRow - 2].Cells[i].Value.ToString(), out cellValueAfter);
 
                                 // Column 0 continues the last step. For example, previous values
@@ -1168,8 +1169,8 @@ namespace EVRALIX
                         //Get cell's value
                         try
                         {
-                            // A null cell keeps the value from the previous cell, because dCellVal
-                            // is reused across the loop.
+                            // A null cell counts as 0.
+                            dCellVal = 0;
                             if (cell.Value != null)
                                 dCellVal = Utilities.ParseDbl(cell.Value.ToString(), 0.0f, "");
                         }
@@ -1248,13 +1249,17 @@ namespace EVRALIX
 
             // One buffer is reused for every row; DataRowCollection.Add copies the values into the
             // new row.
-            object[] cellValues = new object[dgv.Columns.Count];
+            object[] cellValues = new object[dt.Columns.Count];
 
             foreach (DataGridViewRow row in dgv.Rows)
             {
+                int j = 0;
                 for (int i = 0; i < row.Cells.Count; i++)
                 {
-                    cellValues[i] = row.Cells[i].Value;
+                    if (dgv.Columns[i].Visible)
+                    {
+                        cellValues[j++] = row.Cells[i].Value;
+                    }
                 }
 
                 // The new-row placeholder is included when the grid shows one, so its values
