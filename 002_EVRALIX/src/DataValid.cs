@@ -18,15 +18,15 @@ namespace EVRALIX
                 txt.Focus();
                 if (tab != null && tabidx >= 0)
                 {
-                    // Sets the tab's tab order, not the selected page.
-                    tab.TabIndex = tabidx;
+                    // Selects the tab page that holds the field.
+                    tab.SelectedIndex = tabidx;
                 }
                 ret = false;
             }
             else
             {
-                // The range is checked only when a minimum is given; a maximum alone is ignored.
-                if (minvalue != float.MinValue && (v < (double)minvalue || v > (double)maxvalue))
+                // The range is checked when a minimum or a maximum is given.
+                if ((minvalue != float.MinValue || maxvalue != float.MaxValue) && (v < (double)minvalue || v > (double)maxvalue))
                 {
                     err.SetError(txt, String.Format("Value must be between {0} and {1}.", minvalue, maxvalue));
                     ret = false;
@@ -44,17 +44,18 @@ namespace EVRALIX
             bool ret = true;
 
             double v = 0.0;
-            // A null cell value throws here; blank text passes as 0.
-            if (obj.Value.ToString().Trim() != "" && !double.TryParse(obj.Value.ToString(), out v))
+            obj.ErrorText = "";
+            // A null cell value counts as blank; blank text passes as 0.
+            if (Convert.ToString(obj.Value).Trim() != "" && !double.TryParse(Convert.ToString(obj.Value), out v))
             {
                 obj.ErrorText = msg;
                 if (tab != null && tabidx >= 0)
                 {
-                    tab.TabIndex = tabidx;
+                    tab.SelectedIndex = tabidx;
                 }
                 ret = false;
             }
-            else if (minvalue != float.MinValue)
+            else if (minvalue != float.MinValue || maxvalue != float.MaxValue)
             {
                 if (v < (double)minvalue || v > (double)maxvalue)
                 {
