@@ -142,7 +142,8 @@ namespace EVRALIX
             {
                 for (var c = 0; c < m_NX; c++)
                 {
-                    m_data[r, c] = scale * m_data[r, c] + offset;
+                    if (m_data[r, c] != m_nodata)
+                        m_data[r, c] = scale * m_data[r, c] + offset;
                 }
             }
             m_Zmax = scale * m_Zmax + offset;
@@ -373,6 +374,7 @@ namespace EVRALIX
                     coords[3] = VertexCoords(i, j + 1);
 
                     var n = Geometry.NormalVector(coords[2], coords[1], coords[0]);
+                    lock (m_norm)
                     for (int k = 0; k < 3; k++)
                     {
                         m_norm[i, j][k] += n[k];
@@ -436,8 +438,8 @@ namespace EVRALIX
                         GL.Color3(GetColor(m_data[i, j]));
                         GL.Vertex2(x0, y1);
                         GL.Vertex2(x0, y0);
-                        GL.Vertex2(x1, y1);
                         GL.Vertex2(x1, y0);
+                        GL.Vertex2(x1, y1);
                     }//
                 }
                 GL.End();
@@ -456,8 +458,8 @@ namespace EVRALIX
         public void DrawSurface(int stepX, int stepY)
         {
             int i, j, k;
-            int nx = m_NX / stepX + 1;
-            int ny = m_NY / stepY + 1;
+            int nx = (m_NX - 1) / stepX + 1;
+            int ny = (m_NY - 1) / stepY + 1;
             GL.Begin(PrimitiveType.Quads);
             for (i = 0; i < ny - 1; i++)
             {
@@ -774,12 +776,12 @@ namespace EVRALIX
             (int, int, int) idx0;
 
             // Edges 0 = North, 1 = East, 2 = South, 3 = West
-            bool inside(int col, int row)
+            bool inside(int row, int col)
             {
                 return (row >= 0 && row < m_NY && col >= 0 && col < m_NX && !insideHoles[row * m_NX + col]);
             }//
 
-            bool outside(int col, int row)
+            bool outside(int row, int col)
             {
                 return (row >= 0 && row < m_NY && col >= 0 && col < m_NX && insideHoles[row * m_NX + col]);
             }//
@@ -948,6 +950,8 @@ namespace EVRALIX
             }
             if (tiff != null)
             {
+                try
+                {
                 m_NX = tiff.GetField(BitMiracle.LibTiff.Classic.TiffTag.IMAGEWIDTH)[0].ToInt();
                 m_NY = tiff.GetField(BitMiracle.LibTiff.Classic.TiffTag.IMAGELENGTH)[0].ToInt();
                 var bits = Utilities.ParseInt(tiff.GetField(BitMiracle.LibTiff.Classic.TiffTag.BITSPERSAMPLE)[0].Value.ToString());
@@ -998,7 +1002,11 @@ namespace EVRALIX
                     m_colorramp.SetLimits(m_Zmin, m_Zmax);
                     m_ready = true;
                 }
-                tiff.Dispose();
+                }
+                finally
+                {
+                    tiff.Dispose();
+                }
                 m_trans[0] = m_DX;
                 m_trans[1] = 0;
                 m_trans[2] = 0;
@@ -1021,6 +1029,8 @@ namespace EVRALIX
             {
                 FileStream fs = new FileStream(m_fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 BinaryReader fin = new BinaryReader(fs);
+                try
+                {
                 fs.Position = 0;
 
                 String sId = new String(fin.ReadChars(4));
@@ -1099,8 +1109,12 @@ namespace EVRALIX
                     }//
                 }//
 
-                fin.Close();
-                fs.Close();
+                }
+                finally
+                {
+                    fin.Close();
+                    fs.Close();
+                }
 
                 m_type = LayerType.DEM_VerticalMapper;
                 m_bounds.Add(m_Xmin, m_Ymin, m_Zmin);
@@ -1197,6 +1211,7 @@ namespace EVRALIX
             catch (Exception ex)
             {
                 CommonLib.ShowReadWriteFileError(fileName, ex, true);
+                return;
             }
 
             m_bounds.Add(m_Xmin, m_Ymin, m_Zmin);
@@ -1375,6 +1390,8 @@ namespace EVRALIX
             int i, j;
             FileStream fs = new FileStream(strFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             BinaryReader fin = new BinaryReader(fs);
+            try
+            {
             fs.Position = 0;
             String sId = new String(fin.ReadChars(4));
             if (!sId.Equals("DSBB"))
@@ -1407,8 +1424,12 @@ namespace EVRALIX
                     m_data[i, j] = fin.ReadSingle();
                 }
             }
-            fin.Close();
-            fs.Close();
+            }
+            finally
+            {
+                fin.Close();
+                fs.Close();
+            }
 
             m_bounds.Add(m_Xmin, m_Ymin, m_Zmin);
             m_bounds.Add(m_Xmax, m_Ymax, m_Zmax);
@@ -1440,6 +1461,8 @@ namespace EVRALIX
             double blankValue = 10000;
             FileStream fs = new FileStream(strFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             BinaryReader fin = new BinaryReader(fs);
+            try
+            {
             fs.Position = 0;
             while (fs.Position < fs.Length)
             {
@@ -1520,9 +1543,18 @@ namespace EVRALIX
                         ext.Add(poly);
                     }
                 }//
+                else
+                {
+                    // A negative size would step back and read the same header again.
+                    fs.Position += Math.Max(sectionSize, 0);
+                }//
             }//
-            fin.Close();
-            fs.Close();
+            }
+            finally
+            {
+                fin.Close();
+                fs.Close();
+            }
 
             m_bounds.Add(m_Xmin, m_Ymin, m_Zmin);
             m_bounds.Add(m_Xmax, m_Ymax, m_Zmax);
