@@ -128,9 +128,9 @@ namespace EVRALIX
             }
             else
             {
-                // This reports line 3 while the header is lines[2]; nothing is thrown, and parsing
-                // goes on with whatever setup is current.
-                Console.WriteLine(errMsg, 3, lines[3]);
+                // The header is line 3 of the file (lines[2]); nothing is thrown, and parsing goes
+                // on with whatever setup is current.
+                Console.WriteLine(errMsg, 3, lines[2]);
             }
 
 
@@ -277,7 +277,7 @@ namespace EVRALIX
                     ens.AbsorpFactor = Utilities.ParseFlt(items[5], ens.AbsorpFactor);
 
                     // Check for cm units
-                    if (ens.MeasUnits == "CM") scale = 0.01f;
+                    scale = ens.MeasUnits == "CM" ? 0.01f : 1.0f;
 
                     // Initiate data arrays for each bin, using the number of bins from the deployment setup
                     ens.Depth = new float[NumBins];
@@ -302,7 +302,7 @@ namespace EVRALIX
 
                 // Loop through number of bins for the deployment
                 // 6 is added as the base of the bins are 6 lines from the base of the deployment
-                for (int i = 0; i < ens.NumBins; i++)
+                for (int i = 0; i < Math.Min(ens.NumBins, NumBins); i++)
                 {
                     // Bin lines start six lines past the block top, after the six fixed lines.
                     items = Regex.Split(lines[k + i + 6].Trim(), "\\s+");
