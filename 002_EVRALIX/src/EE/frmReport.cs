@@ -150,12 +150,13 @@ namespace EVRALIX.EE
 					// uses the page's own encoding, and an unknown encoding name throws and lands
 					// in the catch.
 					File.WriteAllText(sfd.FileName, browser.Document.Body.Parent.OuterHtml, Encoding.GetEncoding(browser.Document.Encoding));
-					// If the write throws, this line is skipped and the wait cursor stays on.
+					// If the write throws, the catch below restores the default cursor.
 					this.Cursor = System.Windows.Forms.Cursors.Default;
 				}
 			}
 			catch (Exception ex)
 			{
+				this.Cursor = System.Windows.Forms.Cursors.Default;
 				MessageBox.Show(ex.Message, dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(946153512 << 5 ^ 212156566), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 		}
@@ -181,6 +182,7 @@ namespace EVRALIX.EE
                 browser.DocumentText = frm.HTMLContent;
 
             }
+            frm.Dispose();
         }
 
 		// static method to return the path to document
