@@ -275,8 +275,9 @@ namespace EE_GridPaging
             // the first page.
             EVRALIX.ArrayResize.Resize2D(ref Values, dataTable.Rows.Count, dataTable.Columns.Count);
 
-            // Binding always starts at page 1 but does not reset _index, so the paging buttons
-            // keep using the old page number after a rebind.
+            // Binding always starts at page 1 and resets _index, so the paging buttons start
+            // from page 1 after a rebind.
+            this._index = 1;
             DataTable dataTbl = GetDataTable(1);
             BindDataGridView(dataTbl);
 
@@ -324,10 +325,9 @@ namespace EE_GridPaging
                 dataTbl.ImportRow(row);
 
             this.txtCurrentPage_고정.Text = string.Format("{0}", page);
-            // Integer division plus one always adds a page. For 30 rows at 10 per page this gives
-            // 4, so an exact multiple ends on an empty last page, and 0 rows still count as page
-            // 1.
-            this._totalPage = (int)(this.DataSource.Rows.Count / this.PageSize) + 1;
+            // The count is rounded up to whole pages. For 30 rows at 10 per page this gives 3,
+            // and 0 rows still count as page 1.
+            this._totalPage = (int)((this.DataSource.Rows.Count - 1) / this.PageSize) + 1;
             this.grdView_고정_ToolStripStatusLabelTotalPageRa.Text = string.Format("/{0}", this._totalPage);
 
             return dataTbl;
@@ -386,7 +386,7 @@ namespace EE_GridPaging
 
             // This must use the same formula as GetDataTable and the Last button, or Next and Last
             // would disagree about where paging stops.
-            int totalPage = (int)(this.DataSource.Rows.Count / this.PageSize) + 1;
+            int totalPage = (int)((this.DataSource.Rows.Count - 1) / this.PageSize) + 1;
             if (this._index >= totalPage)
             {
                 this._index = totalPage;
@@ -408,7 +408,7 @@ namespace EE_GridPaging
 
             // The Last page is worked out directly rather than read from _totalPage, so it is
             // right even before GetDataTable has run for the current data.
-            this._index = (int)(this.DataSource.Rows.Count / this.PageSize) + 1;
+            this._index = (int)((this.DataSource.Rows.Count - 1) / this.PageSize) + 1;
 
             if (ind != this._index)
             {
@@ -463,10 +463,9 @@ namespace EE_GridPaging
 
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
-                // The edited cell's grid row is page-relative, so the page offset is added to
-                // reach the source row. With PageSize 10 on page 3, grid row 4 maps to row 24 of
-                // Values.
-                int rowIndex = (this._index - 1) * this.PageSize + e.RowIndex;
+                // Values holds the page being shown, so the edited cell's page-relative grid row
+                // is used directly as its row in Values.
+                int rowIndex = e.RowIndex;
                 int colIndex = e.ColumnIndex;
                 double.TryParse(grdView[e.ColumnIndex, e.RowIndex].Value.ToString(), out Values[rowIndex, colIndex]);
             }
@@ -516,6 +515,10 @@ namespace EE_GridPaging
                 this._errorProvider.SetIconAlignment(editControl, ErrorIconAlignment.MiddleLeft);
                 // The negative padding places the error icon inside the edit box's left edge.
                 this._errorProvider.SetIconPadding(editControl, -20);
+            }
+            else if (editControl != null)
+            {
+                this._errorProvider.SetError(editControl, string.Empty);
             }
         }
         #endregion
