@@ -250,10 +250,19 @@ namespace EVRALIX
       // Forward fft then inverse it to return the filtered data
       four1(ref outvec, k, 1);
 
-      // This version clears the middle band instead. Its result is also subtracted by the caller.
-      for (j = 2 * i; j < 2 * (k - i) + 2; j++)
+      // This version clears the lower half of the band below the cutoff and tapers its upper
+      // half with a half cosine (a 50% cosine taper), at both ends of the spectrum. Its result
+      // is also subtracted by the caller.
+      for (j = 0; j < i; j++)
       {
-        outvec[j] = 0.0;     // (to make a smoothre function)
+        double w = 2 * j <= i ? 0.0 : 0.5 * (1.0 - Math.Cos(Math.PI * (2.0 * j - i) / i));
+        outvec[2 * j] *= w;     // (to make a smoothre function)
+        outvec[2 * j + 1] *= w;
+        if (j > 0)
+        {
+          outvec[2 * (k - j)] *= w;
+          outvec[2 * (k - j) + 1] *= w;
+        }
       }
 
       four1(ref outvec, k, -1);
