@@ -52,9 +52,11 @@ namespace EVRALIX.FileFormats
 				{
 					FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dlg.FileName));
 					Rectangle rect = new Rectangle(0, 0, w, h);
-					Bitmap bmp = new Bitmap(w, h);
+					using (Bitmap bmp = new Bitmap(w, h))
+					{
 					// Draw to the bmp graphics
-					Draw(Graphics.FromImage(bmp), rect);
+					using (Graphics bg = Graphics.FromImage(bmp))
+						Draw(bg, rect);
 					string extension = Path.GetExtension(dlg.FileName).ToLower();
 					if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1451493529 ^ 1451568667))
 						bmp.Save(dlg.FileName, ImageFormat.Png);
@@ -68,6 +70,7 @@ namespace EVRALIX.FileFormats
 						bmp.Save(dlg.FileName, ImageFormat.Tiff);
 					else
 						bmp.Save(dlg.FileName);
+					}
                 }
             }
 			catch (System.Exception ex)
@@ -92,18 +95,30 @@ namespace EVRALIX.FileFormats
 					// The control's device context serves only as a reference for the metafile's
 					// resolution and bounds.
 					Graphics g = ctl.CreateGraphics();
-					System.IntPtr ip = g.GetHdc();
-					System.Drawing.Imaging.Metafile metaFile = new System.Drawing.Imaging.Metafile(dlg.FileName, ip);
-					Graphics newg = Graphics.FromImage(metaFile);
-					newg.SmoothingMode = SmoothingMode.HighQuality;
-					Rectangle rect = new Rectangle(0, 0, w, h);
-					Draw(newg, rect);
-					// Disposing the metafile Graphics first flushes the drawing into the file; the
-					// reference HDC is released only after the metafile is finished.
-					newg.Dispose();
-					metaFile.Dispose();
-					g.ReleaseHdc(ip);
-					g.Dispose();
+					System.IntPtr ip = System.IntPtr.Zero;
+					System.Drawing.Imaging.Metafile metaFile = null;
+					Graphics newg = null;
+					try
+					{
+						ip = g.GetHdc();
+						metaFile = new System.Drawing.Imaging.Metafile(dlg.FileName, ip);
+						newg = Graphics.FromImage(metaFile);
+						newg.SmoothingMode = SmoothingMode.HighQuality;
+						Rectangle rect = new Rectangle(0, 0, w, h);
+						Draw(newg, rect);
+					}
+					finally
+					{
+						// Disposing the metafile Graphics first flushes the drawing into the file; the
+						// reference HDC is released only after the metafile is finished.
+						if (newg != null)
+							newg.Dispose();
+						if (metaFile != null)
+							metaFile.Dispose();
+						if (ip != System.IntPtr.Zero)
+							g.ReleaseHdc(ip);
+						g.Dispose();
+					}
 				}
             }
 			catch (System.Exception ex)
@@ -126,11 +141,13 @@ namespace EVRALIX.FileFormats
 				{
 					FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dlg.FileName));
 					Graphics g = ctl.CreateGraphics();
-					MemoryStream ms = new MemoryStream();
+					using (MemoryStream ms = new MemoryStream())
+					{
 					System.IntPtr ip = g.GetHdc();
 					// The metafile records into memory so that one drawing can then be written as
 					// EMF, PNG or BMP.
-					Metafile metaFile = new Metafile(ms, ip);
+					using (Metafile metaFile = new Metafile(ms, ip))
+					{
 					// The reference HDC must be released before the same Graphics is disposed.
 					g.ReleaseHdc(ip);
 					g.Dispose();
@@ -165,6 +182,8 @@ namespace EVRALIX.FileFormats
 						metaFile.Save(dlg.FileName, ImageFormat.Png);
 					else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(841039941 ^ 840984311))
 						metaFile.Save(dlg.FileName, ImageFormat.Bmp);
+					}
+					}
 				}
             }
 			catch (System.Exception ex)
