@@ -120,6 +120,7 @@ namespace EVRALIX {
 
 			Brush b = ((ColorRamp)combo.Items[index]).LinearBrush(r);
 			e.Graphics.FillRectangle(b, r);
+			b.Dispose();
 
 			r.Offset(e.Bounds.Width / 2, 0);
 			e.Graphics.DrawString(combo.Items[index].ToString(), combo.Font, Brushes.Black, r);

@@ -82,9 +82,9 @@ namespace EVRALIX
                 {
                     this.m_colorramp = new OneColorScheme(this.colorBox.Color);
                 }
-                // A selected ramp overrides the single-color scheme built above, so the color box
-                // counts only when no ramp is selected.
-                if (this.colorRampComboBox.SelectedIndex >= 0)
+                // Otherwise a selected ramp is used, so the ramp list counts only when single-color
+                // shading is not chosen.
+                else if (this.colorRampComboBox.SelectedIndex >= 0)
                 {
                     this.m_colorramp = (ColorRamp)this.colorRampComboBox.SelectedItem;
                 }
@@ -199,6 +199,7 @@ namespace EVRALIX
             e.DrawBackground();
             Brush brush = ((ColorRamp)comboBox.Items[index]).LinearBrush(bounds);
             e.Graphics.FillRectangle(brush, bounds);
+            brush.Dispose();
             bounds.Offset(half, 0);
             e.Graphics.DrawString(comboBox.Items[index].ToString(), comboBox.Font, Brushes.Black, bounds);
             e.DrawFocusRectangle();
