@@ -96,8 +96,8 @@ namespace EVRALIX
                 }
                 else
                 {
-                    value = str2parse.Substring(0, pos - 1);
-                    str2parse = str2parse.Substring(pos + 1, str2parse.Length - pos - 2);
+                    value = str2parse.Substring(0, pos);
+                    str2parse = str2parse.Substring(pos + delim.Length);
                     result.Add(value);
                 }
             } while (str2parse.Length > 0);
@@ -202,12 +202,13 @@ namespace EVRALIX
             pos = instr.IndexOf("[");
             if (pos > 0)
             {
-                Type = str2parse.Substring(pos);
+                Type = str2parse.Substring(0, pos);
                 str2parse = str2parse.Substring(pos + 1);
-                pos = str2parse.IndexOf("]");
+                pos = str2parse.LastIndexOf("]");
                 if (pos > 1)
                 {
-                    str2parse = str2parse.Substring(1, pos);
+                    // The name's opening quote is dropped, so the name comes first and becomes Desc.
+                    str2parse = str2parse.Substring(0, pos).TrimStart('"');
                 }
             }
             int nOpen = 0;
