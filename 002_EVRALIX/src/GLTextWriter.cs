@@ -44,7 +44,7 @@ namespace EVRALIX
             {
                 foreach (Screen s in Screen.AllScreens)
                 {
-                    TextureHeight = Math.Max(TextureWidth, s.Bounds.Height);
+                    TextureHeight = Math.Max(TextureHeight, s.Bounds.Height);
                     TextureWidth = Math.Max(TextureWidth, s.Bounds.Width);
                 }
             }
@@ -138,11 +138,11 @@ namespace EVRALIX
         {
             if (brush == null)
             {
-                brush = new SolidBrush(Color.FromArgb(255, 0, 0, 0));
+                brush = Brushes.Black;
             }
             if (font == null)
             {
-                font = new Font(StringConstants.FontName, 10f);
+                font = TextDefaultFont;
             }
 
             float x0;
@@ -171,7 +171,7 @@ namespace EVRALIX
 
                 // The alignment shift and the offsets follow the rotated axes, not the screen
                 // axes.
-                x0 = x0 + factorx * (wx + offX) * cos + factory * (wy + offY) * sin;
+                x0 = x0 + factorx * (wx + offX) * cos - factory * (wy + offY) * sin;
                 y0 = y0 + factorx * (wx + offX) * sin + factory * (wy + offY) * cos;
 
                 // The corners are computed before drawing, so they are returned even when no fill
@@ -215,7 +215,11 @@ namespace EVRALIX
                         // Outlined text needs brush to be a SolidBrush. Any other brush throws
                         // here, and the method then returns null.
                         Color textColor = ((SolidBrush)brush).Color;
-                        CustomDraw.DrawOutlinedText(g, text, font, 0, 0, new Pen(textColor), new Pen(outlinedBrush.Color));
+                        using (Pen textPen = new Pen(textColor))
+                        using (Pen outlinePen = new Pen(outlinedBrush.Color))
+                        {
+                            CustomDraw.DrawOutlinedText(g, text, font, 0, 0, textPen, outlinePen);
+                        }
                     }
 
                     // The transform is reset so that later drawing on the same Graphics is not
@@ -247,8 +251,8 @@ namespace EVRALIX
 
             // With no style the label is black, 10pt and centred (alignment 4), with no fill, box
             // or outline.
-            Font font = style != null && style.Font != null ? style.Font : new Font(StringConstants.FontName, 10f);
-            Brush brush = style != null ? style.Brush : new SolidBrush(Color.Black);
+            Font font = style != null && style.Font != null ? style.Font : TextDefaultFont;
+            Brush brush = style != null ? style.Brush : Brushes.Black;
             // A fill brush exists only for a non-transparent FillColor, so DrawString skips the
             // fill otherwise.
             SolidBrush fillBrush = style != null && style.FillColor != Color.Transparent ? new SolidBrush(style.FillColor) : null;
@@ -260,10 +264,18 @@ namespace EVRALIX
             bool drawBox = style != null ? style.IsBoxVisible : false;
             bool outlineText = style != null ? style.IsOutlined : false;
 
-            return this.DrawString(text, font, brush, point, alignment, 
+            PointF[] result = this.DrawString(text, font, brush, point, alignment, 
                                 label.Offset.X, label.Offset.Y, label.Angle,
                                 fillBgnd, fillBrush, drawBox, boxStyle, 
                                 outlineText, outlinedBrush);
+            // The style's Brush is a new brush on each get, owned here.
+            if (style != null)
+                brush.Dispose();
+            if (fillBrush != null)
+                fillBrush.Dispose();
+            if (outlinedBrush != null)
+                outlinedBrush.Dispose();
+            return result;
         }
 
         public void DrawSymbol(SymbolObject symbol, PointF point)
@@ -391,8 +403,8 @@ namespace EVRALIX
 
             Pen p0 = Pens.Black;
             Brush b0 = Brushes.Black;
-            Font f0 = new Font("Arial", 10, FontStyle.Regular);
             string axes = "xyz";
+            using (Font f0 = new Font("Arial", 10, FontStyle.Regular))
             using (Graphics g = Graphics.FromImage(this.TextureImage))
             {
                 for (int ii = 0; ii < 3; ii++)
