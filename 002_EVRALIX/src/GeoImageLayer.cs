@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Media.Imaging;
 using System.Runtime;
+using System.Globalization;
 
 namespace EVRALIX
 {
@@ -56,8 +57,8 @@ namespace EVRALIX
             double[] im2world = new double[6];
             string folderIni = Path.GetDirectoryName(fileName);
             string current_folder = Directory.GetCurrentDirectory();
-            // The working folder is switched for the load and restored at the end; an early return
-            // leaves it switched.
+            // The working folder is switched for the load and restored at the end and before an
+            // early return.
             Directory.SetCurrentDirectory(folderIni);
             IniFile ini = new IniFile(fileName);
             string section = "GeoImages";
@@ -73,9 +74,16 @@ namespace EVRALIX
                     continue;
                 using (FileStream stream = new FileStream(image_fname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    var bitmapFrame = BitmapFrame.Create(stream, BitmapCreateOptions.DelayCreation, BitmapCacheOption.None);
-                    width = bitmapFrame.PixelWidth;
-                    height = bitmapFrame.PixelHeight;
+                    try
+                    {
+                        var bitmapFrame = BitmapFrame.Create(stream, BitmapCreateOptions.DelayCreation, BitmapCacheOption.None);
+                        width = bitmapFrame.PixelWidth;
+                        height = bitmapFrame.PixelHeight;
+                    }
+                    catch (Exception)
+                    {
+                        continue;
+                    }
                     // Rough megabytes for a 32-bit image with 50% headroom; 4000 by 3000 pixels
                     // adds 32*12e6/1024/1024/8*1.5, about 68.7.
                     requiredMemory += 32L * width * height / 1024 / 1024 / 8 * 1.5;
@@ -83,7 +91,7 @@ namespace EVRALIX
                     {
                         // Success only means the running total still fits, so the next image is
                         // checked; factor stays 1 if all fit.
-                        MemoryFailPoint m = new MemoryFailPoint(Math.Max(1, (int)requiredMemory));
+                        using (MemoryFailPoint m = new MemoryFailPoint(Math.Max(1, (int)requiredMemory))) { }
                         continue;
                     }
                     catch (InsufficientMemoryException)
@@ -99,11 +107,11 @@ namespace EVRALIX
                             {
                                 try
                                 {
-                                    MemoryFailPoint m = new MemoryFailPoint((int)(requiredMemory / i));
+                                    using (MemoryFailPoint m = new MemoryFailPoint((int)(requiredMemory / i))) { }
                                     factor = Math.Sqrt(count * i * 2);
 
-                                    // 101 marks success; i is a power of two and never equals 100,
-                                    // so that return is never reached.
+                                    // 101 marks success; any other value after the loop means
+                                    // no reservation fit.
                                     i = 101;
                                 }
                                 catch
@@ -111,8 +119,11 @@ namespace EVRALIX
                                     i *= 2;
                                 }
                             }
-                            if (i == 100)
+                            if (i != 101)
+                            {
+                                Directory.SetCurrentDirectory(current_folder);
                                 return;
+                            }
                         }
                         // Ends the measuring loop after the factor is chosen.
                         i = count;
@@ -167,6 +178,8 @@ namespace EVRALIX
                         // Each point is "imageX,imageY,worldX,worldY"; a failed parse leaves zero
                         // in that value.
                         xy = ini.ReadString(section, "Point" + (k + 1).ToString(), "").Split(',');
+                        if (xy.Length < 4)
+                            continue;
                         int.TryParse(xy[0], out x);
                         int.TryParse(xy[1], out y);
                         double.TryParse(xy[2], out px);
@@ -251,6 +264,8 @@ namespace EVRALIX
                     sw.WriteLine("<name>EVRALIX Observations</name>");
                     sw.WriteLine("<Style id=\"sn_shaded_envelope\">");
                     sw.WriteLine("<IconStyle>");
+                    sw.WriteLine("</IconStyle>");
+                    sw.WriteLine("</Style>");
                     foreach (RasterLayer image in m_images)
                     {
                         // Corners in order bottom-left, bottom-right, top-right, top-left in pixel
@@ -266,7 +281,7 @@ namespace EVRALIX
 
                         }
                         sw.WriteLine("<Placemark>");
-                        sw.WriteLine("<name>" + image.Name + "</name>");
+                        sw.WriteLine("<name>" + System.Security.SecurityElement.Escape(image.Name) + "</name>");
                         sw.WriteLine("<description><![CDATA[");
                         sw.WriteLine("File : " + Path.GetFileName(image.FileName) + "<br>");
                         sw.WriteLine("]]></description>");
@@ -275,9 +290,9 @@ namespace EVRALIX
                         sw.WriteLine("<coordinates>");
                         for (int j = 0; j < 4; j++)
                         {
-                            // Printed with the current culture, so a comma decimal separator would
-                            // merge with the coordinate separator.
-                            sw.WriteLine("{0},{1}", lons[j], lats[j]);
+                            // Printed with the invariant culture, so the decimal separator never
+                            // merges with the coordinate separator.
+                            sw.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0},{1}", lons[j], lats[j]));
                         }
                         sw.WriteLine("</coordinates>");
                         sw.WriteLine("</LinearRing></outerBoundaryIs></Polygon>");
