@@ -192,8 +192,8 @@ namespace EVRALIX
         {
             if (style == PointStyle.None) return;
             if (pen == null) pen = Pens.Black;
-            // A new brush is created on each call when none is passed.
-            if (brush == null) brush = new SolidBrush(Color.Yellow);
+            // The shared yellow brush is used when none is passed.
+            if (brush == null) brush = Brushes.Yellow;
             PointF pt = ToScreen(point);
             switch (style)
             {
