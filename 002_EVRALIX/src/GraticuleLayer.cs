@@ -195,7 +195,7 @@ namespace EVRALIX
             float dx = m_dX / m_int;
             float dy = m_dY / m_int;
             int ncol = (int)(rangex / m_dX) + 1;
-            int nrow = (int)(rangey / dy) + 1;
+            int nrow = (int)(rangey / m_dY) + 1;
             return ncol + nrow;
         }
         //--------------------------------------------------------------
@@ -288,18 +288,21 @@ namespace EVRALIX
                 {
                     return Math.Round(value, 3).ToString(m_label_format);
                 }
-                double deg = Math.Floor(value);
-                double min = 60* (value - deg);
+                // The sign is written once in front, so -12.5 gives -12°30' and -0.5 gives -0°30'.
+                string sign = value < 0 ? "-" : "";
+                double abs = Math.Abs(value);
+                double deg = Math.Floor(abs);
+                double min = 60* (abs - deg);
                 if(m_units is UnitArcMinute)
                 {
-                    return string.Format("{0:#}°{1}'", deg, min.ToString(m_label_format));
+                    return string.Format("{0}{1:0}°{2}'", sign, deg, min.ToString(m_label_format));
                 }
                 else
                     min = Math.Floor(min);
-                double sec = 60* (60 * (value - deg) - min);
+                double sec = 60* (60 * (abs - deg) - min);
                 if (m_units is UnitArcSecond)
                 {
-                    return string.Format("{0:#}°{1:#}'{2}''", deg, min, sec.ToString(m_label_format));
+                    return string.Format("{0}{1:0}°{2:0}'{3}''", sign, deg, min, sec.ToString(m_label_format));
                 }
             }
             // Projected values and any other geographic unit fall through to plain rounding to
@@ -333,8 +336,9 @@ namespace EVRALIX
             }
             if( this.m_labeled && m_label_list.Count > 0)
             {
-                foreach (TextLabel label in m_label_list)
-                    label.Text = Utilities.ParseDbl(label.Text, 0, "").ToString(this.LabelFormat);
+                if (!(m_geo && (m_units is UnitArcMinute || m_units is UnitArcSecond)))
+                    foreach (TextLabel label in m_label_list)
+                        label.Text = Utilities.ParseDbl(label.Text, 0, "").ToString(this.LabelFormat);
                 m_label_list.Draw(viewer, false);
             }
             // This marks the layer drawn so later calls return early until it is redrawn.
@@ -357,13 +361,15 @@ namespace EVRALIX
 
         public override void ChangePropertiesClick(object sender, EventArgs e)
         {
-            frmGratiluceOptions frm = new frmGratiluceOptions(this);
-            Utilities.SetControlCenter(this.Manager.Parent, frm);
-            if (frm.ShowDialog(this.Manager.Parent) == DialogResult.OK)
+            using (frmGratiluceOptions frm = new frmGratiluceOptions(this))
             {
-                this.ReDraw();
-                m_manager.RefreshData(null);
-                this.OnPropertiesChanged(sender, e);
+                Utilities.SetControlCenter(this.Manager.Parent, frm);
+                if (frm.ShowDialog(this.Manager.Parent) == DialogResult.OK)
+                {
+                    this.ReDraw();
+                    m_manager.RefreshData(null);
+                    this.OnPropertiesChanged(sender, e);
+                }
             }
         }
     }
