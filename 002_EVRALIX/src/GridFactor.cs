@@ -24,9 +24,9 @@ namespace EVRALIX
 
 		public GridFactor() { }
 		public GridFactor(int count) { SetParams(count, 0.0, 0.0); }
-		public GridFactor(GridFactor fac) { SetParams(fac.Count, fac.Growth, fac.Position); }
+		public GridFactor(GridFactor fac) { SetParams(fac.Count - 1, fac.Growth, fac.Position); }
 
-		public void SetParams(GridFactor prototype) { SetParams(prototype.Count, prototype.Growth, prototype.Position); }
+		public void SetParams(GridFactor prototype) { SetParams(prototype.Count - 1, prototype.Growth, prototype.Position); }
 
 		public void SetParams(int count, double growth = 0.0, double position = 0.0)
 		{
