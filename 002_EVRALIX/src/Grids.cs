@@ -69,9 +69,9 @@ namespace EVRALIX
             Ry = Math.Abs(y2);
 
             double sx, sy; // this factor pertains to growth factor
-            // A non-positive factor falls back to uniform spacing.
-            sx = (FactorX > 0.0) ? FactorX : 1;
-            sy = (FactorY > 0.0) ? FactorY : 1;
+            // A non-positive factor, or one below 1 whose limit cannot cover the extent, falls back to uniform spacing.
+            sx = (FactorX > 0.0 && (FactorX >= 1.0 || MinDX / (1.0 - FactorX) > Math.Max(Lx, Rx))) ? FactorX : 1;
+            sy = (FactorY > 0.0 && (FactorY >= 1.0 || MinDY / (1.0 - FactorY) > Math.Max(Ly, Ry))) ? FactorY : 1;
 
             double[] newX = ComputeGrowingAxis(MinDX, sx, Lx, Rx);
             double[] newY = ComputeGrowingAxis(MinDY, sy, Ly, Ry);
@@ -205,7 +205,7 @@ namespace EVRALIX
             double N = values[4];
             double L = L1 + L2;
             double f = N * Math.Pow(s, N-1) * d - (L1 + L2);
-            f = 2.0 * (1.0 - s) * L1 * L2 + (f*d);
+            f = -2.0 * (1.0 - s) * L1 * L2 - (f*d);
             return f;
         }
 
@@ -272,7 +272,7 @@ namespace EVRALIX
                 // From S^N = 1 - (1 - S) * range / min. Truncating and adding 1 gives enough cells
                 // to reach range: min 1, S 2, range 10 gives log 11 / log 2 ≈ 3.46, so N = 4 (1 +
                 // 2 + 4 + 8 = 15).
-                N = 1 + (int)(Math.Log(1.0 - (1.0 - S) * range / min) / Math.Log(S));
+                N = (S == 1) ? (int)((range + 0.5 * min) / min) : 1 + (int)(Math.Log(1.0 - (1.0 - S) * range / min) / Math.Log(S));
                 max = min * Math.Pow(S, (N - 1));
             }
         }
@@ -617,6 +617,7 @@ namespace EVRALIX
                 // Indices 2, 4, 6, 8 are labelled P1 to P4.
                 viewer.DrawString(g, "P" + (i / 2).ToString(), Controls[i], font, null);
             }
+            font.Dispose();
         }
 
         #endregion
@@ -855,7 +856,7 @@ namespace EVRALIX
             InputBox.XPos = XPos;
             InputBox.YPos = YPos;
             Open();
-            form.StartPosition = FormStartPosition.CenterParent;
+            if (form.StartPosition != FormStartPosition.Manual) form.StartPosition = FormStartPosition.CenterParent;
             form.ShowDialog();
 
             if (form.DialogResult != DialogResult.OK)
