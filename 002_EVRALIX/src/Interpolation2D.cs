@@ -602,7 +602,7 @@ namespace EVRALIX
                     // Past the last X, the value is extrapolated along the final segment.
                     if (XVal > XArray[nPoints - 1])//if not so far interpolate along last segment
                     {
-                        iTmp = i;
+                        iTmp = nPoints - 2;
                         return Interpolate_Linear(XVal, XArray[nPoints - 2], YArray[nPoints - 2], XArray[nPoints - 1], YArray[nPoints - 1]);
                     }
                     else if (XVal < XArray[nPoints - 1])//could not find outside range interpolate last points
