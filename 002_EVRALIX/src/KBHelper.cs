@@ -57,13 +57,13 @@ namespace EVRALIX
         }
 
         /// <summary>
-        /// Returns the online link for a known ID and an empty string otherwise.
+        /// Returns the offline link for a known ID and an empty string otherwise.
         /// </summary>
         public static string KBOfflineURL(string ID)
         {
             if (_kbDictionary.ContainsKey(ID))
             {
-                return _kbDictionary[ID].KBOnlineURL;
+                return _kbDictionary[ID].KBOfflineURL;
             }
             return string.Empty;
         }
