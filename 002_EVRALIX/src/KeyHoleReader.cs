@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Text.RegularExpressions;
@@ -231,8 +232,8 @@ namespace EVRALIX
                                         if (s2f.Length > 1)
                                         {
                                             double fLong, FLat, fX, fY;
-                                            double.TryParse(s2f[0], out fLong);
-                                            double.TryParse(s2f[1], out FLat);
+                                            double.TryParse(s2f[0], NumberStyles.Float, CultureInfo.InvariantCulture, out fLong);
+                                            double.TryParse(s2f[1], NumberStyles.Float, CultureInfo.InvariantCulture, out FLat);
 
                                             ctWGS84.ToPrimary(out fX, out fY, fLong, FLat);
 
@@ -263,8 +264,8 @@ namespace EVRALIX
                                                         if (s2f.Length > 1)
                                                         {
                                                             double fLong, FLat, fX, fY;
-                                                            double.TryParse(s2f[0], out fLong);
-                                                            double.TryParse(s2f[1], out FLat);
+                                                            double.TryParse(s2f[0], NumberStyles.Float, CultureInfo.InvariantCulture, out fLong);
+                                                            double.TryParse(s2f[1], NumberStyles.Float, CultureInfo.InvariantCulture, out FLat);
 
                                                             ctWGS84.ToPrimary(out fX, out fY, fLong, FLat);
 
