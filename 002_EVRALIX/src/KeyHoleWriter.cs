@@ -40,7 +40,7 @@ namespace EVRALIX
         {
             XmlElement e = doc.CreateElement("LineStyle");
             CreateElement(doc, e, "color", Utilities.HexColor(color, true));
-            CreateElement(doc, e, "width", width.ToString());
+            CreateElement(doc, e, "width", width.ToString(System.Globalization.CultureInfo.InvariantCulture));
             CreateElement(doc, e, "colorMode", "normal");
             parent.AppendChild(e);
             return e;
@@ -85,7 +85,7 @@ namespace EVRALIX
                 // Each point becomes "lon,lat,alt " with a trailing space, as KML tuple lists
                 // expect. For example, two points give "x1,y1,z1 x2,y2,z2 ". An empty Points list
                 // gives an empty coordinates element.
-                coords += $"{x},{y},{p.Z} ";
+                coords += FormattableString.Invariant($"{x},{y},{p.Z} ");
             }
             KeyHoleWriter.CreatePolyline(kml, pl, coords);
         }
@@ -247,7 +247,7 @@ namespace EVRALIX
             sb.Append("<Point><extrude>1</extrude>");
             // Only two values are written, so no altitude is given and the viewer places the point
             // on the ground.
-            sb.Append("<coordinates>" + string.Format("{0},{1}", x, y) + "</coordinates>");
+            sb.Append("<coordinates>" + FormattableString.Invariant($"{x},{y}") + "</coordinates>");
             sb.Append("</Point>");
             PlacemarkTag(sb, "/");
 
@@ -262,7 +262,7 @@ namespace EVRALIX
             NameTag(sb, name);
             StyleUrlTag(sb, "p0");
             sb.Append("<Point><extrude>1</extrude>");
-            sb.Append("<coordinates>" + string.Format("{0},{1}", x, y) + "</coordinates>");
+            sb.Append("<coordinates>" + FormattableString.Invariant($"{x},{y}") + "</coordinates>");
             sb.Append("</Point>");
             PlacemarkTag(sb, "/");
 
@@ -280,7 +280,7 @@ namespace EVRALIX
             PolylineBegin(sb, name);
             for (int i = 0; i < pntcnt; i++)
             {
-                sb.Append(" " + string.Format("{0},{1}", x[i], y[i]));
+                sb.Append(" " + FormattableString.Invariant($"{x[i]},{y[i]}"));
             }
             PolylineEnd(sb);
 
@@ -309,7 +309,7 @@ namespace EVRALIX
                     x = polyline.Points[i].X;
                     y = polyline.Points[i].Y;
                 }
-                sb.Append(" " + string.Format("{0},{1}", x, y));
+                sb.Append(" " + FormattableString.Invariant($"{x},{y}"));
             }
             PolylineEnd(sb);
 
@@ -334,7 +334,7 @@ namespace EVRALIX
             sb.Append("<outerBoundaryIs><LinearRing><coordinates>");
             for (int i = 0; i < pntcnt; i++)
             {
-                sb.Append(" " + string.Format("{0},{1}", x[i], y[i]));
+                sb.Append(" " + FormattableString.Invariant($"{x[i]},{y[i]}"));
             }
             sb.Append("</coordinates>");
             sb.Append("</LinearRing>");

@@ -2237,7 +2237,7 @@ namespace EVRALIX.EFDC
                 {
                     Point3D p = lines[i].Points[j];
                     projection.Unproject(p.X, p.Y, out lon, out lat);
-                    coordinates += string.Format("{0:0.00000000} {1:0.00000000} {2:0.00000000} ", lon, lat, 0);
+                    coordinates += string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00000000} {1:0.00000000} {2:0.00000000} ", lon, lat, 0);
                 }//end for j
 
                 KeyHoleWriter.CreatePolygon(doc, placemark, coordinates);

@@ -924,7 +924,7 @@ namespace EVRALIX
                             int ii = j % 4; 
                             float depth = vertexData != null ? vertexData[i][ii] : (float)0;
                             p.Unproject(points[ii].X, points[ii].Y, out lon, out lat);
-                            position += string.Format("{0},{1},{2} ", lon, lat, depth);
+                            position += FormattableString.Invariant($"{lon},{lat},{depth} ");
                         }
 
                         KeyHoleWriter.CreatePolygon(xmldoc, place, position);
@@ -957,14 +957,14 @@ namespace EVRALIX
                         for (int i = 0; i < reg.Points.Count; i++)
                         {
                             p.Unproject(reg.Points[i].X, reg.Points[i].Y, out lon, out lat);
-                            position += string.Format("{0},{1},{2} ", lon, lat, reg.Value);
+                            position += FormattableString.Invariant($"{lon},{lat},{reg.Value} ");
                         }
 
                         // close the figure, does not seem to be required
                         if (reg.Points.Count > 0)
                         {
                             p.Unproject(reg.Points[0].X, reg.Points[0].Y, out lon, out lat);
-                            position += string.Format("{0},{1},{2} ", lon, lat, reg.Value);
+                            position += FormattableString.Invariant($"{lon},{lat},{reg.Value} ");
                         }
                         KeyHoleWriter.CreatePolygon(xmldoc, place, position);
                     }
@@ -1019,7 +1019,7 @@ namespace EVRALIX
                                 {
                                     float val = contour.Levels[i];
                                     p.Unproject(pts[j].X, pts[j].Y, out lon, out lat);
-                                    position += string.Format("{0},{1},{2} ", lon, lat, val);
+                                    position += FormattableString.Invariant($"{lon},{lat},{val} ");
                                 }
 
                                 KeyHoleWriter.CreatePolyline(xmldoc, place, position);
