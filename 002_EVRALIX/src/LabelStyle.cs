@@ -76,7 +76,6 @@ namespace EVRALIX
                 IsOutlined = this.IsOutlined,
                 IsBgFilled = this.IsBgFilled,
                 FillColor = this.FillColor,
-                Brush = new SolidBrush(this.TextColor),
                 TextColor = this.TextColor,
                 Font = this.Font
             };
