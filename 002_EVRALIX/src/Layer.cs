@@ -455,9 +455,8 @@ namespace EVRALIX
             m_vbo = new int[6];
             m_texId = -1;
 
-            // ID ends up as the next counter value, the same way the parameterless constructor
-            // assigns it.
-            ID = ++s_id;
+            // ID keeps the value passed in.
+            ID = id;
 
             // Raising ShowContextMenu on a layer built by this constructor pops up m_menu at the
             // mouse position.
@@ -649,11 +648,11 @@ namespace EVRALIX
 
             // Missing geometry is built lazily on first draw. The second check gives up when the
             // rebuild still produced no count or vertex buffer.
-            if (m_vbo[0] == 0 || m_vbo[1] == 0) Update3D(viewer, Time,TimeIdx);
-            if (m_vbo[0] == 0 || m_vbo[1] == 0) return;
+            if (m_vbo[0] == 0 || (viewer.VersionGL >= 1500 && m_vbo[1] == 0)) Update3D(viewer, Time,TimeIdx);
+            if (m_vbo[0] == 0 || (viewer.VersionGL >= 1500 && m_vbo[1] == 0)) return;
 
             // Without an index buffer, normal drawing is skipped, but selection mode continues.
-            if (m_vbo[2] == 0 && !selectionMode) return;
+            if (viewer.VersionGL >= 1500 && m_vbo[2] == 0 && !selectionMode) return;
 
             PrimitiveType type = PrimitiveType.Triangles;
 
@@ -756,7 +755,7 @@ namespace EVRALIX
                     GL.Enable(EnableCap.Texture2D);
                     GL.BindTexture(TextureTarget.Texture2D, m_texId);
                     GL.EnableClientState(ArrayCap.TextureCoordArray);
-                    GL.TexCoordPointer(2, TexCoordPointerType.Float, Vector2.SizeInBytes, IntPtr.Zero);
+                    GL.TexCoordPointer(2, TexCoordPointerType.Float, 0, m_texcoords);
                 }
                 else if (m_colors != null)
                 {
@@ -764,7 +763,7 @@ namespace EVRALIX
                     GL.ColorPointer(4, ColorPointerType.Float, 0, m_colors);
                 }
                 // Normals are fed only while lighting is enabled.
-                if (GL.IsEnabled(EnableCap.Lighting))
+                if (GL.IsEnabled(EnableCap.Lighting) && m_normals != null)
                 {
                     GL.EnableClientState(ArrayCap.NormalArray);
                     GL.NormalPointer(NormalPointerType.Float, 0, m_normals);
