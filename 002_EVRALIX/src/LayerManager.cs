@@ -221,7 +221,7 @@ namespace EVRALIX
             {
                 if (newix < m_layers.Count)
                 {
-                    m_layers.Insert(newix - 1, temp);
+                    m_layers.Insert(newix, temp);
                 }
                 else
                 {
@@ -380,7 +380,7 @@ namespace EVRALIX
         {
             for (int i = 0; i < m_layers.Count; i++)
             {
-                if ((Layer)m_layers[i] != null)
+                if (m_layers[i] is Layer)
                 {
                     ((Layer)m_layers[i]).ID = i + 1;
                 }
@@ -627,7 +627,7 @@ namespace EVRALIX
         public string ReadSignature(string fileName, int length)
         {
             string sign = string.Empty;
-            using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
+            using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (BinaryReader reader = new BinaryReader(fileStream))
                 {
@@ -678,6 +678,7 @@ namespace EVRALIX
                     return LoadGeoreferencedImages(viewer, fileName, layerName, coordtran, handler, isView3D, true);
                 case ".png":
                 case ".tif":
+                case ".tiff":
                 case ".jpg":
                 case ".bmp":
                     return LoadRasterFile(viewer, fileName, layerName, coordtran, handler, isView3D, true);
@@ -691,7 +692,7 @@ namespace EVRALIX
                 case ".txt":
                     if (type == LayerType.ADCP)
                     {
-                        LoadDataFileADCP(viewer, fileName, layerName, coordtran, handler, isView3D, true);
+                        return LoadDataFileADCP(viewer, fileName, layerName, coordtran, handler, isView3D, true);
                     }
                     else
                     {
@@ -788,14 +789,19 @@ namespace EVRALIX
         {
             try
             {
-                OpenFileDialog openFileDialog = new OpenFileDialog();
-                openFileDialog.Title = "Open File";
-                openFileDialog.Filter = "LEVi|*.imp|BMGS|*.bpw|Bitmap|*.bmp|Flexible Image Transport|*.fit;*.fits|Keyhole Markup Language|*.kml;*.kmz|PNG|*.png|Portable Network Graphics|*.PGW|TBV|*.TBV|TIFF|*.tif;*.tiff|Text Files|*.txt";
-                openFileDialog.FilterIndex = 1;
-                openFileDialog.RestoreDirectory = true;
-                if (openFileDialog.ShowDialog() == DialogResult.OK)
+                using (OpenFileDialog openFileDialog = new OpenFileDialog())
                 {
-                    LoadLayerFromFile(viewer, LayerType.Undefined, openFileDialog.FileName, coordtran);
+                    openFileDialog.Title = "Open File";
+                    openFileDialog.Filter = "LEVi|*.imp|BMGS|*.bpw|Bitmap|*.bmp|Flexible Image Transport|*.fit;*.fits|Keyhole Markup Language|*.kml;*.kmz|PNG|*.png|Portable Network Graphics|*.PGW|TBV|*.TBV|TIFF|*.tif;*.tiff|Text Files|*.txt";
+                    openFileDialog.FilterIndex = 1;
+                    openFileDialog.RestoreDirectory = true;
+                    if (openFileDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        if (LoadLayerFromFile(viewer, LayerType.Undefined, openFileDialog.FileName, coordtran) == null)
+                        {
+                            MessageBox.Show("This file type is not supported.", "Open File", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
+                    }
                 }
             }
             catch (Exception e)
