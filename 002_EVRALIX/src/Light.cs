@@ -142,7 +142,7 @@ namespace EVRALIX
                 // Elevation above the XY plane; for a zero-length position the division gives NaN,
                 // which becomes 0 below.
                 float attitude = (float)(Math.Asin(pos.Z / pos.Length) * 180.0 / Math.PI);
-                while (attitude < 0.0f) attitude += 360.0f;
+                while (attitude < -90.0f) attitude += 360.0f;
                 if (Single.IsNaN(attitude)) attitude = 0.0f;
                 return attitude;
             }
