@@ -71,7 +71,7 @@ namespace EVRALIX {
         // 显示标记
         // 
         public void Draw(Graphics g, Graph2D viewer) {
-            viewer.DrawPoint(g, this, Outline, Brushes.White, Size, Style);
+            viewer.DrawPoint(g, this, Outline, FillStyle, Size, Style);
         }
 
         //
