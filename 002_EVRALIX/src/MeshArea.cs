@@ -65,9 +65,10 @@ namespace EVRALIX
             m_points = m_points ?? new List<Point3D>();
             m_points.Clear();
             // Joins splines end to end, reversing them when needed so they share endpoints. If a
-            // spline never touches the chain, this outer loop never ends.
+            // pass adds no spline to the chain, the remaining splines are left out.
             while (splines.Count > 0)
             {
+                int remaining = splines.Count;
                 for (int i = 0; i < splines.Count; i++)
                 {
                     // Get spline
@@ -117,6 +118,9 @@ namespace EVRALIX
                     if (m_points[0].Equals(m_points[m_points.Count - 1]))
                         break;
                 }
+
+                if (splines.Count == remaining)
+                    break;
             }
 
 
