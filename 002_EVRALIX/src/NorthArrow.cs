@@ -142,6 +142,7 @@ namespace EVRALIX
             Bitmap bmp1 =  WinCapture.OpenGL2Bitmap((GLControl)((NorthArrow)sender).Parent, rr);
 
             g.DrawImage(bmp1, 0, 0);
+            bmp1.Dispose();
             // m_bitmap is only created by UpdateCompass, which skips a hidden or zero-sized
             // control, so a paint before that first update would find it null.
             g.DrawImage(m_bitmap, 0,0);
@@ -175,8 +176,10 @@ namespace EVRALIX
 
             // A new 32-bit ARGB bitmap is made on each update, so the pixels the compass leaves
             // undrawn stay transparent over the captured background.
+            if (m_bitmap != null) m_bitmap.Dispose();
             m_bitmap = new Bitmap(rect.Width, rect.Height,System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            DrawCompass(Graphics.FromImage(m_bitmap), rect, m_pen, m_brush, m_font, m_idx, m_angle);
+            using (Graphics gb = Graphics.FromImage(m_bitmap))
+                DrawCompass(gb, rect, m_pen, m_brush, m_font, m_idx, m_angle);
         }
         
         /// <summary>
@@ -185,9 +188,9 @@ namespace EVRALIX
         /// </summary>
         public static void DrawCompass(Graphics g, Rectangle rect, Pen pen, Brush brush, Font font, int code = 0, float angle = 0.0f)
         {
-            // Letters picked by quarter-turn index i through DrawLetter: index 0 gives 'E', 1 's',
-            // 2 'W', 3 'N'.
-            string s = "EsWN";
+            // Letters picked by quarter-turn index i through DrawLetter: index 0 gives 'N', 1 'W',
+            // 2 'S', 3 'E'.
+            string s = "NWSE";
             // By default only index 0 gets a letter; the styles that reset dot to all true label
             // all four arms.
             bool[] dot = new bool[4] { true, false, false, false };
@@ -329,7 +332,7 @@ namespace EVRALIX
                         const float w = 0.57735f;
                         PointF[] points = new PointF[] { new PointF(0,  -0.25f), north, new PointF(n, -v), new PointF(0, -w), new PointF(-n, -v) };
                         // Single-arrow styles go through the loop just once, so only index 0 is
-                        // drawn and only 'E' can be placed.
+                        // drawn and only 'N' can be placed.
                         for (i = 0; i < 1; i++)
                         {
                             PointF[] transformed = Transform(radius, (angle + i * 90) * width, p0, points);
@@ -471,19 +474,18 @@ namespace EVRALIX
                         const float z = 0.204788f;
                         const float as2 = 0.084045f;
                         const float bs = 0.545811f;
-                        // Built from arcs and lines only; DrawArc's start angles are fixed screen
-                        // angles and do not follow angle, which is passed to Transform unconverted
-                        // rather than in radians like the other styles.
-                        g.DrawArc(pen, Transform(radius, angle, p0, 0.1f, 0.5f, 0.1f), 180, 81);
-                        g.DrawArc(pen, Transform(radius, angle, p0, 1, 1, 1), 156, 24);
-                        g.DrawLine(pen, Transform(radius, angle, p0, 0, 1), Transform(radius, angle, p0, 0, 0.25f));
-                        g.DrawArc(pen, Transform(radius, angle, p0, -n, -v, m), -72, 109);
-                        g.DrawLine(pen, Transform(radius, angle, p0, w, -z), Transform(radius, angle, p0, -w, z));
-                        g.DrawArc(pen, Transform(radius, angle, p0, n, v, m), 108, 108);
-                        g.DrawLine(pen, Transform(radius, angle, p0, 0, -0.25f), Transform(radius, angle, p0, 0, -1));
-                        g.DrawArc(pen, Transform(radius, angle, p0, 0, -1.1f, 0.1f), 180 + 33, 57);
-                        g.DrawLine(pen, Transform(radius, angle, p0, -as2, -bs - 0.5f), Transform(radius, angle, p0, -as2, -bs));
-                        g.DrawArc(pen, Transform(radius, angle, p0, 0, -0.6f, 0.1f), 180 + 33, 57);
+                        // Built from arcs and lines only; DrawArc's start angles are turned by
+                        // angle, which is passed to Transform in radians like the other styles.
+                        g.DrawArc(pen, Transform(radius, angle * width, p0, 0.1f, 0.5f, 0.1f), 180 - angle, 81);
+                        g.DrawArc(pen, Transform(radius, angle * width, p0, 1, 1, 1), 156 - angle, 24);
+                        g.DrawLine(pen, Transform(radius, angle * width, p0, 0, 1), Transform(radius, angle * width, p0, 0, 0.25f));
+                        g.DrawArc(pen, Transform(radius, angle * width, p0, -n, -v, m), -72 - angle, 109);
+                        g.DrawLine(pen, Transform(radius, angle * width, p0, w, -z), Transform(radius, angle * width, p0, -w, z));
+                        g.DrawArc(pen, Transform(radius, angle * width, p0, n, v, m), 108 - angle, 108);
+                        g.DrawLine(pen, Transform(radius, angle * width, p0, 0, -0.25f), Transform(radius, angle * width, p0, 0, -1));
+                        g.DrawArc(pen, Transform(radius, angle * width, p0, 0, -1.1f, 0.1f), 180 + 33 - angle, 57);
+                        g.DrawLine(pen, Transform(radius, angle * width, p0, -as2, -bs - 0.5f), Transform(radius, angle * width, p0, -as2, -bs));
+                        g.DrawArc(pen, Transform(radius, angle * width, p0, 0, -0.6f, 0.1f), 180 + 33 - angle, 57);
                     }
                     break;
                 // Any code outside 0 to 12 draws nothing and leaves the bitmap transparent.
@@ -686,6 +688,13 @@ namespace EVRALIX
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                m_font.Dispose();
+                m_brush.Dispose();
+                m_pen.Dispose();
+                if (m_bitmap != null) m_bitmap.Dispose();
             }
             base.Dispose(disposing);
         }
