@@ -73,8 +73,8 @@ namespace EVRALIX
             double p2X = toRadians(la2);
             double p2Y = toRadians(lo2);
             // Spherical law of cosines on a sphere of EARTH_RADIUS.
-            double distance = Math.Acos(Math.Sin(p1X) * Math.Sin(p2X) +
-                    Math.Cos(p1X) * Math.Cos(p2X) * Math.Cos((p2Y - p1Y)));
+            double distance = Math.Acos(Math.Max(-1.0, Math.Min(1.0, Math.Sin(p1X) * Math.Sin(p2X) +
+                    Math.Cos(p1X) * Math.Cos(p2X) * Math.Cos((p2Y - p1Y)))));
             return EARTH_RADIUS * distance; // Distance in Meters
         }
         public static double lonToX(double aLongitude, int aZoomlevel)
@@ -182,7 +182,7 @@ namespace EVRALIX
             double z0 = dLon / ((mapWidth - padding * 2));
             double y0 = Math.Log(Math.Tan(Math.PI * (0.25 + centerLat / 360)));
             double y1 = Math.Log(Math.Tan(Math.PI * (0.25 + bound_lat_lon[3] / 360)));
-            double z1 = (mapHeight * 0.5 - padding) / (40.7436654315252 * (y1 - y0));
+            double z1 = (mapHeight * 0.5 - padding) / (tileSize / (2 * Math.PI) * (y1 - y0));
 
             double tileZ = 360 / (z1 * tileSize);
             // The larger degrees-per-pixel wins so both width and height fit.
