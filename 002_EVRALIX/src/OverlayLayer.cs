@@ -706,7 +706,7 @@ namespace EVRALIX
                                     }
                                 }
                             }
-                            else if (aRead.StartsWith("Pline"))
+                            else if (aRead.StartsWith("Pline", StringComparison.OrdinalIgnoreCase))
                             {
                                 // Skips the six characters of "Pline " before the count. A count
                                 // of 1 or less reads no point lines.
@@ -876,7 +876,7 @@ namespace EVRALIX
                                         break;
                                     case "multipolygon":
                                         var arr3 = JsonConvert.DeserializeObject<float[][][][]>(datatype);
-                                        if (arr3 != null && arr3.Length > 1)
+                                        if (arr3 != null && arr3.Length > 0)
                                         {
                                             for (int i = 0; i < arr3.Length; ++i)
                                             {
@@ -941,7 +941,7 @@ namespace EVRALIX
                                             break;
                                         case "multipolygon":
                                             var arr3 = JsonConvert.DeserializeObject<float[][][][]>(datatype);
-                                            if (arr3 != null && arr3.Length > 1)
+                                            if (arr3 != null && arr3.Length > 0)
                                             {
                                                 for (int i = 0; i < arr3.Length; ++i)
                                                 {
@@ -1155,28 +1155,32 @@ namespace EVRALIX
             int iSize = 0, nWidth = 0;
             var nFieldCount = ShapeLib.DBFGetFieldCount(hDBF);
             var dt = new DataTable();
-
-            for (var i = 0; i < nFieldCount; i++)
+            try
             {
-                var sb = new StringBuilder(25);
-                ShapeLib.DBFGetFieldInfo(hDBF, i, sb, ref iSize, ref nWidth);
-                string strHeading = sb.ToString();
-                dt.Columns.Add(strHeading);
-            }
-
-            var nRecordCount = ShapeLib.DBFGetRecordCount(hDBF);
-            for (var j = 0; j < nRecordCount; j++)
-            {
-                var row = dt.NewRow();
                 for (var i = 0; i < nFieldCount; i++)
                 {
-                    var pStringField = Marshal.PtrToStringAnsi(ShapeLib.DBFReadStringAttribute(hDBF, j, i));
-                    row[i] = pStringField;
+                    var sb = new StringBuilder(25);
+                    ShapeLib.DBFGetFieldInfo(hDBF, i, sb, ref iSize, ref nWidth);
+                    string strHeading = sb.ToString();
+                    dt.Columns.Add(strHeading);
                 }
-                dt.Rows.Add(row);
-            }
 
-            ShapeLib.DBFClose(hDBF);
+                var nRecordCount = ShapeLib.DBFGetRecordCount(hDBF);
+                for (var j = 0; j < nRecordCount; j++)
+                {
+                    var row = dt.NewRow();
+                    for (var i = 0; i < nFieldCount; i++)
+                    {
+                        var pStringField = Marshal.PtrToStringAnsi(ShapeLib.DBFReadStringAttribute(hDBF, j, i));
+                        row[i] = pStringField;
+                    }
+                    dt.Rows.Add(row);
+                }
+            }
+            finally
+            {
+                ShapeLib.DBFClose(hDBF);
+            }
 
             return dt;
         }
@@ -1335,10 +1339,11 @@ namespace EVRALIX
 
                                 for (int i = 1; i < v_str.Length; i++)
                                 {
-                                    if (v_str[i].Contains("datum"))
+                                    if (v_str[i].Contains("DATUM"))
                                     {
                                         start_loc = v_str[i].IndexOf("[");
-                                        left_str = v_str[i].Substring(start_loc, v_str[i].Length - start_loc);
+                                        if (start_loc >= 0)
+                                            left_str = v_str[i].Substring(start_loc, v_str[i].Length - start_loc);
                                         gis.GEOGCS.datum.Read_PRJ_Structure(v_str[i]);
                                         if (gis.GEOGCS.datum.Value1.Contains("SPHEROID"))
                                         {
@@ -1473,14 +1478,21 @@ namespace EVRALIX
             FileInfo fi = new FileInfo(strFileName);
 
             double xx, yy, zz;
-            FileStream fo;
+            FileStream fo = null;
             BinaryReader reader;
             long flSize = fi.Length;
             // The .dbf is read before any shape, so m_label_list already holds one label per
             // record when shapes are named below. A shape takes the label at index
             // m_objects.Count, so names line up with records only when the layer starts empty and
             // each record adds exactly one polyline.
-            LoadFromFileDBF(strFileName, createLabels);
+            try
+            {
+                LoadFromFileDBF(strFileName, createLabels);
+            }
+            catch (Exception ex)
+            {
+                CommonLib.ShowReadWriteFileError(Path.ChangeExtension(strFileName, ".dbf"), ex);
+            }
             GIS_Project gis = new GIS_Project();
             Projection prj = new Projection();
             // The .prj decides whether ConvertCoordinate projects the points. With no .prj, the
@@ -1661,6 +1673,7 @@ namespace EVRALIX
                                 }
 
                                 // Read points data and combine with prts
+                                List<Point3D> zpts = new List<Point3D>();
                                 part_loc = 0;
                                 for (int i = 0; i < total_points; i++)
                                 {
@@ -1686,6 +1699,7 @@ namespace EVRALIX
                                     ConvertCoordinate(gis, prj, xx, yy, out xx, out yy);
                                     point = new Point3D(xx, yy, 0.0);
                                     polyline.Add(point);
+                                    zpts.Add(point);
                                     if (part_loc < num_of_parts && num_of_parts == 1 && i == total_points - 1 && polyline.PointCount > 0)
                                     {
                                         if (m_label_list != null && m_label_list.Count > 0 && m_objects.Count < m_label_list.Count)
@@ -1736,9 +1750,9 @@ namespace EVRALIX
                                                     polyline = new Polyline3D();
                                                 }
                                                 zz = reader.ReadDouble();
-                                                if (i < polyline.Points.Count)
+                                                if (i < zpts.Count)
                                                 {
-                                                    polyline.Points[i].Z = zz;
+                                                    zpts[i].Z = zz;
                                                 }
 
                                                 if (part_loc < num_of_parts && num_of_parts == 1 && i == total_points - 1 && polyline.PointCount > 0)
@@ -1838,7 +1852,12 @@ namespace EVRALIX
 
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                // A truncated or corrupt file stops the read; the user is told, whatever the error.
+                CommonLib.ShowReadWriteFileError(strFileName, ex as IOException ?? new IOException(ex.Message, ex));
+            }
+            finally
+            {
+                if (fo != null) fo.Close();
             }
         }
         /// <summary>
@@ -2164,6 +2183,7 @@ namespace EVRALIX
             catch (Exception ex)
             {
                 CommonLib.ShowReadWriteFileError(filename, ex);
+                return false;
             }
             return true;
         }
@@ -2308,6 +2328,13 @@ namespace EVRALIX
                     }
                     if (vprt > 1)
                         act();
+                    else
+                    {
+                        X.Clear();
+                        Y.Clear();
+                        ZPT.Clear();
+                        vprt = 0;
+                    }
                 }
             }
             ShapeLib.SHPClose(ioSHP);
@@ -2897,7 +2924,7 @@ namespace EVRALIX
         }
         public override void SelectByPolyline(List<object> selection, Point3D[] polyline)
         {
-            foreach (Polyline3D line in m_objects)
+            foreach (Polyline3D line in m_objects.OfType<Polyline3D>())
             {
                 for (int j = 0; j < polyline.Length - 1; j++)
                 {
@@ -3339,7 +3366,7 @@ namespace EVRALIX
                         num++;
                         // River miles are keyed by polyline length, not by position, and
                         // ReadIniFile matches on that length.
-                        fo.WriteLine("{0}={1},{2}", DataIO.KEY_OBJECT_ID, num, poly.Length);
+                        fo.WriteLine("{0}_{1}={2}", DataIO.KEY_OBJECT_ID, num, poly.Length);
                         string sec = string.Format("{0}_{1}", DataIO.KEY_RM_ID, num);
                         poly.RiverMiles.WriteIniFile(fo, Section, sec);
                     }
@@ -3455,7 +3482,7 @@ namespace EVRALIX
 
             base.ReadIniFile(fi, Section);
 
-            int num = fi.ReadInteger(Section, "OBJECT_NUM", 0);
+            int num = fi.ReadInteger(Section, DataIO.KEY_OBJECT_NUM, 0);
             double[] lenArr = null;
             if (num > 0)
             {
