@@ -165,9 +165,10 @@ namespace EVRALIX {
       }
     }
     
-    //<summary> clears the update handler </summary>
+    //<summary> clears the update and key handlers </summary>
     public virtual void ClearHandler() {
       Update=null;
+      KeyDown=null;
     }
 
     //<summary> event triggered when selected </summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -295,8 +296,9 @@ namespace EVRALIX
             }
             grid.Parent.Visible = true;
             control.Source = obj;
-            // The handlers are attached on every call and never removed. Repeated calls add them
-            // again.
+            // The handlers left by an earlier object are cleared before these are attached, so
+            // repeated calls do not add them again.
+            control.ClearHandler();
             control.KeyDown += KeyPressed;
             control.Update += PropertiesUpdate;
             control.Button.Enabled = true;
@@ -321,7 +323,10 @@ namespace EVRALIX
                             dz = Convert.ToDouble(grid.Rows[2].Cells[1].Value);
                             pt.Z = dz;
                         }
-                        catch { }
+                        catch
+                        {
+                            grid.Rows[2].Cells[1].Value = pt.Z.ToString("0.000");
+                        }
                     }
                     e.Handled = true;
                 }
@@ -341,7 +346,10 @@ namespace EVRALIX
                         dz = Convert.ToDouble(grid.Rows[2].Cells[1].Value);
                         pt.Z = dz;
                     }
-                    catch { }
+                    catch
+                    {
+                        grid.Rows[2].Cells[1].Value = pt.Z.ToString("0.000");
+                    }
                 }
             }
         }
@@ -351,9 +359,8 @@ namespace EVRALIX
         }
         public virtual void WriteIniFile(IniFile fi, string Section, string Key)
         {
-            // X and Y are stored with three decimals but Z with one, so reading back rounds Z to
-            // 0.1.
-            fi.WriteString(Section, Key, string.Format("{0:0.000},{1:0.000},{2:0.0}", X, Y, Z));
+            // X, Y and Z are all stored with three decimals.
+            fi.WriteString(Section, Key, string.Format("{0:0.000},{1:0.000},{2:0.000}", X, Y, Z));
         }
         public virtual void ReadIniFile(IniFile fi, string Section, string Key, string strPt = "")
         {
@@ -543,11 +550,11 @@ namespace EVRALIX
         public virtual void Clear()
         {
             m_points.Clear();
-            // Clear sets the sum to NaN, and Add only adds to it. So after Clear every centroid
-            // stays NaN until the object is built again. The bounds are also left as they were.
-            m_centroid.X = double.NaN;
-            m_centroid.Y = double.NaN;
-            m_centroid.Z = double.NaN;
+            // Clear sets the sum back to zero, and Add only adds to it. The bounds are left as
+            // they were.
+            m_centroid.X = 0;
+            m_centroid.Y = 0;
+            m_centroid.Z = 0;
             m_count = 0;
         }
         public virtual void Reverse()
@@ -704,12 +711,12 @@ namespace EVRALIX
                 string[] qt = new string[n];
                 for (int i = 0; i < n; i++)
                 {
-                    qt[i] = string.Format(@"{{""x"":{0},""y"":{1},""z"":{2}}}", m_points[i].X, m_points[i].Y, m_points[i].Z);
+                    qt[i] = string.Format(CultureInfo.InvariantCulture, @"{{""x"":{0},""y"":{1},""z"":{2}}}", m_points[i].X, m_points[i].Y, m_points[i].Z);
                 }
                 pts = string.Join(",", qt);
             }
             // Returns a JSON property, not a complete object, and the caller must wrap it in
-            // braces. The numbers follow the current culture's number format.
+            // braces. The numbers use the invariant culture's number format.
             return @"""samples"":[" + pts + "]";
         }
         #endregion

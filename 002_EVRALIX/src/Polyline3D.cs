@@ -1854,6 +1854,7 @@ void main()
 
             grid.Parent.Visible = true;       // Make grid visible
             control.Source = obj;
+            control.ClearHandler();
             control.Update += new EventHandler(PropertiesUpdate);
             control.Button.Enabled = true;
         }
