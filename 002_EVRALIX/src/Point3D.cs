@@ -259,7 +259,7 @@ namespace EVRALIX
             GL.PointSize(symbol.Size);
             GL.Begin(PrimitiveType.Points);
             // Takes the point from world coordinates into the viewer's space before it is drawn.
-            viewer.Transform(X, Y, Z, out x, out y, out z);
+            if (viewer != null) viewer.Transform(X, Y, Z, out x, out y, out z); else { x = X; y = Y; z = Z; }
             GL.Vertex3(x, y, z);
             GL.End();
             GL.Disable(EnableCap.Blend);

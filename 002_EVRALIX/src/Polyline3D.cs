@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -47,6 +48,7 @@ namespace EVRALIX
         protected int[] m_vao;
 
         protected Vector3[] m_vertices;
+        protected Vector3[] m_marker_vertices;
         protected Vector4[] m_colors;
         protected Vector4[] m_colors_points;
         protected int[] m_indices;
@@ -384,6 +386,7 @@ void main()
                 else
                 {
                     m_points.Insert(segment + 1, point);
+                    SmoothingProcess();
                 }
             }
             return -1;
@@ -515,6 +518,7 @@ void main()
             double[,] matrix = new double[num + 2, num + 2];
             float[] XResult = new float[num + 2];
             float[] YResult = new float[num + 2];
+            float[] ZResult = new float[num + 2];
 
             m_X = new float[num + 2];
             m_Y = new float[num + 2];
@@ -601,6 +605,7 @@ void main()
                     }
                     m_X[j] -= (float)alpha * m_X[j - 1];
                     m_Y[j] -= (float)alpha * m_Y[j - 1];
+                    m_Z[j] -= (float)alpha * m_Z[j - 1];
                 }
             }
 
@@ -608,18 +613,22 @@ void main()
             // subdiagonal.
             XResult[num] = (float)(m_X[num] / matrix[num, num]);
             YResult[num] = (float)(m_Y[num] / matrix[num, num]);
+            ZResult[num] = (float)(m_Z[num] / matrix[num, num]);
             for (int i = num - 1; i >= 1; i--)
             {
                 double ratio = 1.0 / matrix[i, i];
                 XResult[i] = (float)(ratio * (m_X[i] - matrix[i, i + 1] * XResult[i + 1]));    // Control point for B-spline
                 YResult[i] = (float)(ratio * (m_Y[i] - matrix[i, i + 1] * YResult[i + 1]));
+                ZResult[i] = (float)(ratio * (m_Z[i] - matrix[i, i + 1] * ZResult[i + 1]));
             }
             // Mirrors the solved control points so the phantom ends keep the curve's ends at c[1]
             // and c[num].
             ExtendEndPoints(ref XResult, num);
             ExtendEndPoints(ref YResult, num);
+            ExtendEndPoints(ref ZResult, num);
             m_X = XResult;   // Control points for B-Spline
             m_Y = YResult;
+            m_Z = ZResult;
             // The spline draw paths check m_spline_ready, and only a full solve sets it.
             m_spline_ready = true;
         }
@@ -828,12 +837,12 @@ void main()
                     for (i = 0; i < m_points.Count; i++)
                     {
                         point = VertexAt(i);
-                        viewer.Vertex(point);
+                        if (viewer != null) viewer.Vertex(point); else GL.Vertex3(point.X, point.Y, point.Z);
                     }
                     if (m_closed)
                     {
                         point = VertexAt(0);
-                        viewer.Vertex(point);
+                        if (viewer != null) viewer.Vertex(point); else GL.Vertex3(point.X, point.Y, point.Z);
                     }
                     GL.End();
                 }
@@ -847,7 +856,7 @@ void main()
                     for (i = 0; i <= numPoints; ++i)
                     {
                         point = BSplineVertex((float)i / (float)numPoints);
-                        viewer.Vertex(point);
+                        if (viewer != null) viewer.Vertex(point); else GL.Vertex3(point.X, point.Y, point.Z);
                     }
                     GL.End();
                 }
@@ -1144,6 +1153,13 @@ void main()
                 m_indices[pointCount] = 0;
             }
 
+            m_marker_vertices = new Vector3[m_points.Count];
+            for (int i = 0; i < m_points.Count; i++)
+            {
+                pt = m_points[i];
+                m_marker_vertices[i] = viewer.Transform((float)pt.X, (float)pt.Y, (float)pt.Z);
+            }
+
             m_colors = vectors.ToArray();
             m_colors_points = colors_p3d.ToArray();
 
@@ -1195,15 +1211,15 @@ void main()
         {
             if (!m_visible) return;
 
-            // A missing count or vertex buffer triggers a rebuild. If either is still missing,
-            // nothing is drawn.
-            if ((m_vbo[0] == 0) || (m_vbo[1] == 0))
+            // A missing count, or a missing vertex buffer when shaders are used, triggers a
+            // rebuild. If either is still missing, nothing is drawn.
+            if ((m_vbo[0] == 0) || (viewer.VersionGL >= 1500 && m_vbo[1] == 0))
             {
                 UpdateVBO(viewer);
-                if ((m_vbo[0] == 0) || (m_vbo[1] == 0)) return;
+                if ((m_vbo[0] == 0) || (viewer.VersionGL >= 1500 && m_vbo[1] == 0)) return;
             }
-            // Without an index buffer, only selection mode continues.
-            if (m_vbo[2] == 0 && selectionMode == false) return;
+            // Without an index buffer on the shader path, only selection mode continues.
+            if (viewer.VersionGL >= 1500 && m_vbo[2] == 0 && selectionMode == false) return;
 
             // Client array state set by the draw paths below is restored by the matching pop.
             GL.PushClientAttrib(ClientAttribMask.ClientVertexArrayBit);
@@ -1243,13 +1259,14 @@ void main()
             var arrayNames = new Dictionary<int, string>();    // array name assignments
             arrayNames.Add(m_vao[1], "in_position");
             arrayNames.Add(m_vao[5], "in_color");
+            if (m_shader != 0) GL.DeleteProgram(m_shader);
             m_shader = Shader.CreateProgram(vertShader, fragShader, "", arrayNames);
 
             GL.GenBuffers(1, out m_vbo_shaders[1]);       // Generate Vertex Buffer Object (VBO)
             GL.BindBuffer(BufferTarget.ArrayBuffer, m_vbo_shaders[1]);
 
-            GL.BufferData<Vector3>(BufferTarget.ArrayBuffer, m_vertices.Length * Vector3.SizeInBytes,
-                            m_vertices, BufferUsageHint.StaticDraw);
+            GL.BufferData<Vector3>(BufferTarget.ArrayBuffer, m_marker_vertices.Length * Vector3.SizeInBytes,
+                            m_marker_vertices, BufferUsageHint.StaticDraw);
 
             GL.GenBuffers(1, out m_vbo_shaders[5]);       // Generate Color Buffer Object (CBO)
             GL.BindBuffer(BufferTarget.ArrayBuffer, m_vbo_shaders[5]);
@@ -1257,6 +1274,7 @@ void main()
             GL.BufferData<Vector4>(BufferTarget.ArrayBuffer, m_colors_points.Length * Vector4.SizeInBytes,
                             m_colors_points, BufferUsageHint.StaticDraw);
 
+            if (m_vao[0] != 0) GL.DeleteVertexArrays(1, ref m_vao[0]);
             GL.GenVertexArrays(1, out m_vao[0]);
             GL.BindVertexArray(m_vao[0]);
             GL.EnableVertexAttribArray(m_vao[1]);
@@ -1408,7 +1426,7 @@ void main()
             double rmBegin = lengthBegin * m_rm_scale + m_rm_offset;
             double rmEnd;
             int beginID = (int)Math.Floor(rmBegin / m_rm_delta);
-            int index = (int)m_rm_offset;
+            int index = (int)Math.Ceiling(rmBegin / m_rm_delta);
             int endID;
 
             for (int i = 0; i < m_points.Count - 1; i++)
@@ -1500,7 +1518,7 @@ void main()
             fo.WriteLine(name);     // Line name
             for (int i = 0; i < num; i++)
             {
-                fo.WriteLine("{0:6.4} {1:6.4}", line.Points[i].X, line.Points[i].Y);
+                fo.WriteLine("{0,6:F4} {1,6:F4}", line.Points[i].X, line.Points[i].Y);
             }
             // A NaN pair follows the points as the line terminator.
             fo.WriteLine("\tNaN\tNaN");
@@ -1518,11 +1536,11 @@ void main()
             }
 
             fo.WriteLine(name);     // Line name
-            fo.WriteLine("{0:6} {1:6}", num, 2);      // number of points and dimensionality of line (always 2D)
+            fo.WriteLine("{0,6} {1,6}", num, 2);      // number of points and dimensionality of line (always 2D)
 
             for (int i = 0; i < num; i++)
             {
-                fo.WriteLine("{0:6.4} {1:6.4}", line.Points[i].X, line.Points[i].Y);
+                fo.WriteLine("{0,6:F4} {1,6:F4}", line.Points[i].X, line.Points[i].Y);
             }
 
             return true;
@@ -1599,8 +1617,8 @@ void main()
                     Point3D pt = BSplineVertex((float)increment);
                     if (point.IsCloseTo(pt, tolerance))
                     {
-                        int token = i / numPoints;
-                        if (increment != token)
+                        int token = (int)Math.Floor(increment * (m_points.Count - 1));
+                        if (increment * (m_points.Count - 1) != token)
                         {   // Return negative value to denote BSpline curvature (check in caller!!!)
                             return -(token + 1);    // return index for curvature
                         }
@@ -1703,7 +1721,7 @@ void main()
 
             int index = IsCloseTo(pt, tol);
 
-            if (index <= 0)     // search for negative indices only
+            if (index < 0)     // search for negative indices only
             {
                 // A segment pick of -i becomes insertion index i, between points i - 1 and i.
                 index = -index;
@@ -1788,7 +1806,7 @@ void main()
                 {
                     newLine.Add(m_points[i]);
                 }
-                m_points.RemoveRange(first + 1, newLine.Points.Count);
+                m_points.RemoveRange(first + 1, m_points.Count - first - 1);
                 if (addAtEnd)
                 {
                     Add(pt);
@@ -1872,7 +1890,7 @@ void main()
                     // Each field is parsed on its own, and unparsable input leaves that field as
                     // it was. Setting Type also reruns smoothing.
                     try { p3d.Type = (PolylineType)Convert.ToInt32(grid.Rows[1].Cells[1].Value); } catch { }
-                    try { p3d.IsClosed = (Convert.ToInt32(grid.Rows[2].Cells[1].Value)==1); } catch { }
+                    try { p3d.IsClosed = Convert.ToBoolean(grid.Rows[2].Cells[1].Value); } catch { try { p3d.IsClosed = (Convert.ToInt32(grid.Rows[2].Cells[1].Value)==1); } catch { } }
                     try { p3d.m_refines = Convert.ToInt32(grid.Rows[11].Cells[1].Value); } catch { }
                     try { p3d.Tolerance = Convert.ToDouble(grid.Rows[12].Cells[1].Value); } catch { }
                 }
@@ -1893,8 +1911,8 @@ void main()
             if (count > 0) {
                 string[] strPoints = new string[count];
                 for (int i = 0; i < count; i++) {
-                    // Doubled braces are literal braces in the interpolated string.
-                    strPoints[i] = $"{{\"x\":{m_points[i].X}, \"y\":{m_points[i].Y}, \"z\":{m_points[i].Z}}}";
+                    // Doubled braces are literal braces in the format string.
+                    strPoints[i] = string.Format(CultureInfo.InvariantCulture, "{{\"x\":{0}, \"y\":{1}, \"z\":{2}}}", m_points[i].X, m_points[i].Y, m_points[i].Z);
                 }
                 vertices = string.Join(",  ", strPoints);
             }
