@@ -68,9 +68,12 @@ namespace EVRALIX
 			m_resize = 1;
             m_bmpfile = "";
 			m_resize = resize;
+            m_trans = coeff ?? trans;
+            m_bmpfile = fileName ?? "";
             this.m_type = LayerType.Raster;
 
 			m_viewer = viewer;
+            this.InitContexMenu();
         }
         //---------------------------------------------------------------------------
         // Return texture coordinate for geographic coordinate
@@ -209,47 +212,47 @@ namespace EVRALIX
                                         break;
                                     if (line.StartsWith("file="))
                                     {
-                                        m_bmpfile = Path.Combine(Path.GetDirectoryName(fileName), line.Substring(9));
+                                        m_bmpfile = Path.Combine(Path.GetDirectoryName(fileName), line.Substring(5));
                                         continue;
                                     }
                                     if (line.StartsWith("x1 = "))
                                     {
-                                        x1 = Utilities.ParseInt(line.Substring(6));
+                                        x1 = Utilities.ParseInt(line.Substring(5));
                                         continue;
                                     }
                                     if (line.StartsWith("y1 = "))
                                     {
-                                        y1 = Utilities.ParseInt(line.Substring(6));
+                                        y1 = Utilities.ParseInt(line.Substring(5));
                                         continue;
                                     }
                                     if (line.StartsWith("x2 = "))
                                     {
-                                        x2 = Utilities.ParseInt(line.Substring(6));
+                                        x2 = Utilities.ParseInt(line.Substring(5));
                                         continue;
                                     }
                                     if (line.StartsWith("y2 = "))
                                     {
-                                        y2 = Utilities.ParseInt(line.Substring(6));
+                                        y2 = Utilities.ParseInt(line.Substring(5));
                                         continue;
                                     }
                                     if (line.StartsWith("e1 = "))
                                     {
-                                        e1 = Utilities.ParseFlt(line.Substring(6));
+                                        e1 = Utilities.ParseFlt(line.Substring(5));
                                         continue;
                                     }
                                     if (line.StartsWith("n1 = "))
                                     {
-                                        n1 = Utilities.ParseFlt(line.Substring(6));
+                                        n1 = Utilities.ParseFlt(line.Substring(5));
                                         continue;
                                     }
                                     if (line.StartsWith("e2 = "))
                                     {
-                                        e2 = Utilities.ParseFlt(line.Substring(6));
+                                        e2 = Utilities.ParseFlt(line.Substring(5));
                                         continue;
                                     }
                                     if (line.StartsWith("n2 = "))
                                     {
-                                        n2 = Utilities.ParseFlt(line.Substring(6));
+                                        n2 = Utilities.ParseFlt(line.Substring(5));
                                         continue;
                                     }
                                 }
@@ -260,6 +263,7 @@ namespace EVRALIX
                                 m_trans[3] = (n2 - n1) / (y2 - y1);
                                 m_trans[4] = e1 - x1 * m_trans[0];
                                 m_trans[5] = n1 - y1 * m_trans[3];
+                                ret = true;
                                 break;
                             }
                         }
@@ -336,7 +340,7 @@ namespace EVRALIX
                     float memorySizeInMegaBytes = 32F * width * height / 1024F / 1024F / 8F * 4F;
                     try
                     {
-                        var md = new System.Runtime.MemoryFailPoint((int)memorySizeInMegaBytes);
+                        using (var md = new System.Runtime.MemoryFailPoint((int)memorySizeInMegaBytes)) { }
                     }
                     catch (InsufficientMemoryException ex)
                     {
@@ -348,7 +352,7 @@ namespace EVRALIX
                         {
                             try
                             {
-                                var md = new System.Runtime.MemoryFailPoint((int)memorySizeInMegaBytes / (i));
+                                using (var md = new System.Runtime.MemoryFailPoint((int)memorySizeInMegaBytes / (i))) { }
                                 // Each side is divided by sqrt(4i), so i = 2 gives about 2.83 and
                                 // a quarter of the side length per two halvings. Setting i to 101
                                 // ends the loop after the first success.
@@ -402,16 +406,16 @@ namespace EVRALIX
                     sw.WriteLine(@"<kml xmlns='http://earth.google.com/kml/2.0'>");
                     sw.WriteLine(@"");
                     sw.WriteLine(@"  <GroundOverlay>");
-                    sw.WriteLine(@"     <name>" + this.Name + "</name>");
+                    sw.WriteLine(@"     <name>" + System.Security.SecurityElement.Escape(this.Name) + "</name>");
                     sw.WriteLine(@"    <Icon>");
-                    sw.WriteLine(@"      <href>" + Path.GetFileName(m_fileName) + "</href>");
+                    sw.WriteLine(@"      <href>" + System.Security.SecurityElement.Escape(Path.GetFileName(m_bmpfile)) + "</href>");
                     sw.WriteLine(@"    </Icon>");
                     sw.WriteLine(@"");
                     sw.WriteLine(@"    <gx:LatLonQuad>");
                     sw.WriteLine(@"      <coordinates>");
 
                     for (int i = 0; i < 4; i++)
-                        sw.WriteLine(@"          {0:f10},{1:f10}", wx[i], wy[i]);
+                        sw.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, @"          {0:f10},{1:f10}", wx[i], wy[i]));
 
                     sw.WriteLine(@"      </coordinates>");
                     sw.WriteLine(@"    </gx:LatLonQuad>");
@@ -477,8 +481,10 @@ namespace EVRALIX
             double z = (double)(m_level * m_viewer.VerticalExaggeration);
 
             GL.Enable(EnableCap.Texture2D);
-            // Needs a current GL context. Each call allocates a new list id and overwrites the
-            // previous one in m_list.
+            // Needs a current GL context. Each call deletes the previous list and allocates a
+            // new list id in m_list.
+            if (m_list != -1)
+                GL.DeleteLists(m_list, 1);
             m_list = GL.GenLists(1);
             GL.NewList(m_list, ListMode.Compile);
             GL.Begin(PrimitiveType.Quads);
@@ -555,8 +561,8 @@ namespace EVRALIX
         {
             // Coefficient layout: [0],[1] / [2],[3] form the 2 x 2 matrix and [4],[5] the offset.
             // With {2,0,0,-2,100,200}, pixel (2,2) maps to (104,196).
-            x = (float)(m_trans[0] * xi + m_trans[1] * yi + m_trans[4]);
-            y = (float)(m_trans[2] * xi + m_trans[3] * yi + m_trans[5]);
+            x = m_trans[0] * xi + m_trans[1] * yi + m_trans[4];
+            y = m_trans[2] * xi + m_trans[3] * yi + m_trans[5];
         }
         //-----------------------------------------------------------------------------
         // Convert from world coordinates to image coordiantes (0 <= x < width, 0 <= y < height)
@@ -716,7 +722,7 @@ namespace EVRALIX
             {
                 layer.Name = obj["name"].ToString();
             }
-            if (obj.ContainsKey("width") && Double.TryParse(obj["width"].ToString(), out tmp))
+            if (obj.ContainsKey("level") && Double.TryParse(obj["level"].ToString(), out tmp))
             {
                 layer.Elevation = (float)tmp;
             }
@@ -733,10 +739,11 @@ namespace EVRALIX
 
 
             }
-            if (obj.ContainsKey("transformation"))           // Projection definition for raster
+            string trKey = obj.ContainsKey("transformation") ? "transformation" : "transormation";
+            if (obj.ContainsKey(trKey))           // Projection definition for raster
             {
                 // Transformation coefficients
-                JArray array = JArray.Parse(obj["transformation"].ToString());
+                JArray array = JArray.Parse(obj[trKey].ToString());
                 // Only an array of exactly six entries replaces the coefficients. Entries that do
                 // not parse become 0.
                 if (array.Count == 6)
@@ -755,9 +762,10 @@ namespace EVRALIX
                 layer.ImageFile = obj["image"].ToString();
             if (obj.ContainsKey("world"))             // world file (pgw, w3w, etc)
                 layer.WorldFile = obj["world"].ToString();
-            if (obj.ContainsKey("extent"))           // Extent
+            string exKey = obj.ContainsKey("extent") ? "extent" : "bounds";
+            if (obj.ContainsKey(exKey))           // Extent
             {
-                JArray array = JArray.Parse(obj["extent"].ToString());
+                JArray array = JArray.Parse(obj[exKey].ToString());
                 // Extent is read as [xmin, xmax, ymin, ymax], and each axis is set only when both
                 // of its limits parse.
                 if (array.Count >= 4)
@@ -824,6 +832,8 @@ namespace EVRALIX
                     if (OpenTK.Graphics.GraphicsContext.CurrentContext != null)
                     {
                         GL.DeleteTexture(this.m_texId);
+                        if (m_list != -1)
+                            GL.DeleteLists(m_list, 1);
                     }
                 }
                 disposedValue = true;
