@@ -97,9 +97,9 @@ namespace EVRALIX
             // Ask the user for a new value.
             InputBoxResult ib = InputBox.Show("Screen Distance", "Enter a new value for the screen distance in world units.", val.ToString());
             // On Cancel, val keeps its old value, so the factor is 1 and the bounds stay put.
-            if (ib.ReturnCode == DialogResult.OK)
-                float.TryParse(ib.Text, out val);
-            m_text = string.Format($"{val} {m_units}");
+            if (ib.ReturnCode == DialogResult.OK && !float.TryParse(ib.Text, out val))
+                val = oldval;
+            m_text = string.Format($"{Math.Round(val * m_scale, 4)} {m_units}");
             m_size = TextRenderer.MeasureText(m_text, m_font);
             Invalidate();
 
@@ -132,7 +132,7 @@ namespace EVRALIX
 			// filled, and a tick marks the quarter point left of center.
 			int hw = (int)((m_length + 1) / 2);
 			int pw = (int)((m_length + 2) / 4);
-			g.FillRectangle(new SolidBrush(m_pen.Color), x0, m_margin, hw, m_thick);
+			using (SolidBrush fill = new SolidBrush(m_pen.Color)) g.FillRectangle(fill, x0, m_margin, hw, m_thick);
 			g.DrawRectangle(m_pen, x0 - hw, m_margin, m_length, m_thick);
 			g.DrawLine(m_pen, x0 - pw, m_margin, x0 - pw, m_margin + m_thick);
 			// The label is centered under the bar, with its bottom half a margin above the border.
@@ -209,6 +209,7 @@ namespace EVRALIX
                         m_font = fd.Font;
                         UpdateScale();
                     }
+                    fd.Dispose();
                     break;
             }
 		}
@@ -236,7 +237,7 @@ namespace EVRALIX
         {
             // The defaults apply when a key is absent.
             m_units = fi.ReadString(Section, "Units", "mi (nautical)");
-            m_scale = (float)fi.ReadFloat(Section, "Scale", 0.001f);
+            m_scale = (float)fi.ReadFloat(Section, "Scale", 5.399568E-4f);
             m_font = fi.ReadFont(Section, "Font");
             // Recomputed so the label and bar reflect the loaded units, scale and font.
             UpdateScale();
@@ -245,7 +246,7 @@ namespace EVRALIX
         // Fields
         protected View2D m_viewer;
 		protected string m_units = "mi (nautical)"; 
-		protected float m_scale = 1f;
+		protected float m_scale = (float)5.399568E-4;
 		protected double m_distance = 1.0;
 		protected int m_margin = 10;
 		protected int m_length;
