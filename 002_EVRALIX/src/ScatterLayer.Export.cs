@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 namespace EVRALIX
 {
@@ -135,14 +136,14 @@ namespace EVRALIX
                         if (tokens.Length >= 2)
                         {
                             double x, y, z;
-                            if (double.TryParse(tokens[0], out x) &&
-                                double.TryParse(tokens[1], out y))
+                            if (double.TryParse(tokens[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x) &&
+                                double.TryParse(tokens[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
                             {
                                 if (tokens.Length >= 3)
                                 {
                                     // A third field that does not parse leaves z at 0, and the
                                     // point is still kept.
-                                    double.TryParse(tokens[2], out z);
+                                    double.TryParse(tokens[2], NumberStyles.Float, CultureInfo.InvariantCulture, out z);
                                 }
                                 else
                                 {
@@ -188,12 +189,12 @@ namespace EVRALIX
             try
             {
                 // Overwrites an existing file. Only X, Y and Z are written, tab separated in
-                // default number format, and labels are not exported.
+                // invariant number format, and labels are not exported.
                 using (StreamWriter writer = new StreamWriter(fileName))
                 {
                     foreach (Point3D point in m_objects)
                     {
-                        writer.WriteLine("{0}\t{1}\t{2}", point.X, point.Y, point.Z);
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}\t{1}\t{2}", point.X, point.Y, point.Z));
                     }
                 }
             }

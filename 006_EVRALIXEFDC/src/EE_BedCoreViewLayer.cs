@@ -214,7 +214,7 @@ namespace EVRALIX.EFDC
      foreach (BedCore p in m_objects)
      {
       // The third column is D50, not the elevation Z.
-      w.WriteLine("{0} {1} {2} {3}", p.X, p.Y, p.D50, p.Name); 
+      w.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} {2} {3}", p.X, p.Y, p.D50, p.Name)); 
 
      }
     }
