@@ -76,7 +76,7 @@ namespace EVRALIX
 
         public void DrawSymbols(Viewer viewer)
         {
-            if (m_colorramp == null) return;
+            if (m_colorramp == null && (m_shading == ShadingStyle.NodeGradient || m_shading == ShadingStyle.FaceGradient)) return;
             System.Drawing.Color color = m_point_color;
             foreach (Point3D point in m_objects)
             {               
