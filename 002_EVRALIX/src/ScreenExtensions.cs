@@ -38,19 +38,25 @@ namespace EVRALIX
             var point = new System.Drawing.Point(screen.Bounds.Left + 1, screen.Bounds.Top + 1);
             var hmonitor = MonitorFromPoint(point, 2 /*MONITOR_DEFAULTTONEAREST*/);
 
-            // GetDpiForMonitor lives in Shcore.dll, which exists only from Windows 8.1, so older
-            // systems take the GDI path and get the one system DPI for every monitor.
+            // GetDpiForMonitor exists only from Windows 8.1. Windows 8 and, without a manifest,
+            // 8.1 and later all report 6.2, so the call itself tells: where it is missing, the GDI
+            // path gives the one system DPI for every monitor.
             if (IsWindows8OrNewer())
-                GetDpiForMonitor(hmonitor, dpiType, out dpiX, out dpiY);
-            else
             {
-                // Codebase will need to be changed to remain compatible with Windows 7 or
-                // lower systems, or remain in 'legacy mode'.
-                using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+                try
                 {
-                    dpiX = (uint)g.DpiX;
-                    dpiY = (uint)g.DpiY;
+                    GetDpiForMonitor(hmonitor, dpiType, out dpiX, out dpiY);
+                    return;
                 }
+                catch (EntryPointNotFoundException) { }
+                catch (DllNotFoundException) { }
+            }
+            // Codebase will need to be changed to remain compatible with Windows 7 or
+            // lower systems, or remain in 'legacy mode'.
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                dpiX = (uint)g.DpiX;
+                dpiY = (uint)g.DpiY;
             }
         }
         [DllImport("gdi32.dll")]
