@@ -46,8 +46,8 @@ namespace EVRALIX
                     { "cols", Cols.ToString() },
                     { "kc", KC.ToString() },
                     { "igridv", IGRIDV.ToString() },
-                    { "sessionstart", session_start.ToString("MM/dd/yyyy HH:mm:ss") },
-                    { "sessionend", session_end.ToString("MM/dd/yyyy HH:mm:ss") },
+                    { "sessionstart", session_start.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) },
+                    { "sessionend", session_end.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) },
                     { "isdsimodel", isEVRALIXModel.ToString() },
                     { "product", product },
                      { "gvc", GVC.ToString() },
@@ -92,7 +92,7 @@ namespace EVRALIX
                     { "cols", Cols.ToString() },
                     { "kc", KC.ToString() },
                     { "igridv", IGRIDV.ToString() },                    
-                    { "sessionend", session_end.ToString("MM/dd/yyyy HH:mm:ss") },                   
+                    { "sessionend", session_end.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) },                   
                     { "isdsimodel", isEVRALIXModel.ToString() }                   
                 };
 
@@ -124,7 +124,7 @@ namespace EVRALIX
                 {
                     { "authcode", this.AuthentizationCode },
                     { "sessionid", sessionid },                    
-                    { "sessionend", sessionend.ToString("MM/dd/yyyy HH:mm:ss") }
+                    { "sessionend", sessionend.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) }
                 };
 
                 var postDataString = data.Aggregate("",
@@ -155,7 +155,7 @@ namespace EVRALIX
                 {
                     { "authcode", this.AuthentizationCode },
                     { "sessionid", sessionid },
-                    { "logtime", logtime.ToString("MM/dd/yyyy HH:mm:ss") },
+                    { "logtime", logtime.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) },
                     { "logcontent", logcontent }
                 };
                 var postDataString = data.Aggregate("",
@@ -196,7 +196,7 @@ namespace EVRALIX
                 // Keys run from logtime1 to logtimeN to match the "logcount" value sent above.
                 for (int i = 1; i <= logcount; i++)
                 {
-                    data.Add("logtime" + i.ToString(), DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss") + "," + i.ToString());
+                    data.Add("logtime" + i.ToString(), DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "," + i.ToString());
                 }
 
                 var postDataString = data.Aggregate("",
@@ -415,7 +415,7 @@ namespace EVRALIX
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://www.tracking.example/gettrack_modules");
                 request.Method = "POST";
                 request.ContentLength = Encoding.UTF8.GetByteCount(postDataString);
-                request.ContentType = "application/json";
+                request.ContentType = "application/x-www-form-urlencoded";
                 using (var stream = new StreamWriter(request.GetRequestStream()))
                     stream.Write(postDataString);
 
@@ -467,7 +467,7 @@ namespace EVRALIX
                 // "Grid".
                 string moduleId = GetTrack_Modules_ID(init_tmp[0].Trim(), init_tmp[1].Trim());
 
-                if (moduleId == "-1")
+                if (moduleId == "-1" || moduleId == "-2")
                 {
                     this.error = "Invalid module name";
                     return -1;
