@@ -35,7 +35,7 @@ namespace EVRALIX
             }
 
             //провека компиляции shaders
-            foreach(int shader in CompiledShaders)
+            foreach(int shader in CompiledShaders.ToArray())
             {
                 int code;
                 // A status of 0 means compilation failed. The info log is then fetched with its
@@ -54,6 +54,7 @@ namespace EVRALIX
                         System.Console.WriteLine("ERROR:shader compilation\n" + info);
                     }
                     GL.DeleteShader(shader);
+                    CompiledShaders.Remove(shader);
                 }
             }
             // связывание кода для шейдерной программы
