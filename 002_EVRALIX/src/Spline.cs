@@ -123,18 +123,25 @@ namespace EVRALIX
             {
                 Nodes.RemoveAt(idx);
                 Derivative = false;
+                Dists = null;
+                pt.Changed -= PointChanged;
             }
         }
 
         public void Clear()
         {
+            foreach (Point3D p in Nodes)
+            {
+                p.Changed -= PointChanged;
+            }
             Nodes.Clear();
             Derivative = false;
+            Dists = null;
         }
 
         /// <summary>
-        /// Reversing flips cumulative distances: the new distance is total minus the old one. For
-        /// example, with lengths [0, 3, 10] the result is [10, 7, 0], read in the new node order.
+        /// Reversing flips cumulative distances: the new distance is total minus the old one, in
+        /// the new node order. For example, with lengths [0, 3, 10] the result is [0, 7, 10].
         /// </summary>
         public void Reverse()
         {
@@ -154,6 +161,7 @@ namespace EVRALIX
             {
                 Dists[i] = max - Dists[i];
             }
+            Array.Reverse(Dists);
         }
 
         public void Draw(Viewer viewer, Color lineColor, float lineThickness, float markerSize = 6)
@@ -255,9 +263,8 @@ namespace EVRALIX
             t[0] = new double[count];
             t[1] = new double[count];
 
-            // Stops at count - 1 so the extra slot is left for point. When point is null, the last
-            // entry of points is never copied and that slot stays 0.
-            for (int i = 0; i < count - 1; i++)
+            // Copies every entry of points; when point is given, the extra last slot is left for it.
+            for (int i = 0; i < points.Count; i++)
             {
                 t[0][i] = points[i].X;
                 t[1][i] = points[i].Y;
@@ -497,6 +504,7 @@ namespace EVRALIX
         public void PointChanged(object sender, EventArgs e)
         {
             Derivative = false;
+            Dists = null;
             if (Parent is Layer)
             {
                 var layer = Parent as Layer;
@@ -767,11 +775,16 @@ namespace EVRALIX
             double xp, yp, idx, length, dx, dy, d, xret;
 
             int count = Nodes.Count;
-            if (index < 0 || index > count - 1) 
+            if (double.IsNaN(index) || index < 0 || index > count - 1) 
                 return null;
 
             int intIndex = (int)index;
             double remainder = index - intIndex;
+            if (intIndex == count - 1 && count > 1)
+            {
+                intIndex = count - 2;
+                remainder = 1.0;
+            }
 
             if (nsamples < 0)
             {
@@ -853,7 +866,7 @@ namespace EVRALIX
             if (count < 2)
                 return null;
 
-            if (Dists == null)
+            if (Dists == null || Dists.Length != count)
                 BuildDistance();
 
             double index = Double.NaN;

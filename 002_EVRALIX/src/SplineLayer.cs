@@ -86,9 +86,8 @@ namespace EVRALIX
             Spline spline = new Spline();
             foreach (Point3D p in points)
             {
-                // Each point reports its own changes to this spline, so moving one point updates
+                // Add subscribes the spline to the point's changes, so moving one point updates
                 // the spline it belongs to.
-                p.Changed += spline.PointChanged;
                 spline.Add(p);
             }
             Add(spline);
@@ -391,7 +390,12 @@ namespace EVRALIX
                             newspline.Add(spline.Controls[index]);
                         for (int j = index + 1; j < nodecount; j++)
                             newspline.Add(spline.Controls[j]);
+                        // The removed points stop reporting to this spline, and the change handler
+                        // is called directly so its cached curve and lengths are rebuilt.
+                        for (int j = index + 1; j < nodecount; j++)
+                            spline.Controls[j].Changed -= spline.PointChanged;
                         spline.Controls.RemoveRange(index + 1, nodecount - index - 1);
+                        spline.PointChanged(null, null);
                         if (param > 0)
                             spline.Add(point);
                         // Add snaps the new piece's ends and clears the display list. The loop
