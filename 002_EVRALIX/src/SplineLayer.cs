@@ -374,9 +374,9 @@ namespace EVRALIX
                 {
                     int index = (int)id;
                     int nodecount = spline.Controls.Count;
-                    // An index of 0 would leave a first piece with a single node, so a hit there
-                    // does not break the spline.
-                    if (index > 0 && index < nodecount)
+                    // A hit exactly on node 0 would leave a first piece with a single node, so a
+                    // hit there does not break the spline.
+                    if ((index > 0 || id > index) && index < nodecount)
                     {
                         double param = id - index;
                         Spline newspline = new Spline();
@@ -469,7 +469,9 @@ namespace EVRALIX
                     
                    
                 }
+                frm.Dispose();
             }
+            dlg.Dispose();
         }
 
         public void ExportDataClick(Object sender, EventArgs e)
@@ -503,7 +505,9 @@ namespace EVRALIX
                     if (File.Exists(dlg.FileName))
                         m_fileName = dlg.FileName;
                 }
+                frm.Dispose();
             }
+            dlg.Dispose();
         }
         public bool ImportFileLDB(string fileName)
         {
@@ -578,6 +582,7 @@ namespace EVRALIX
             {
                 CommonLib.ShowReadWriteFileError(fileName, e, true);
             }
+            UpdateTriangle();
             m_fileName = fileName;
             return true;
         }
