@@ -122,19 +122,19 @@ namespace EVRALIX
         public const string ImageFiles = VectorImages + @"|" + PngImages + @"|" + JpgImages + @"|" + TiffImages + @"|" + GifImages + @"|" + BmpImages;
         
         /// <summary>
-        /// "?" matches any single character, so *.t?fw covers both tfw and tif-style world-file
-        /// suffixes.
+        /// "?" matches any single character, so *.t?fw covers tif-style world-file suffixes and
+        /// the three-letter tfw and jgw suffixes are listed separately.
         /// </summary>
-        public const string WorldFiles = @"World Files|*.jgw?;*.jpgw;*.t?fw;*.pgw;*.bpw;*.igw;*.j2w;*.sdw";
+        public const string WorldFiles = @"World Files|*.jgw;*.jgw?;*.jpgw;*.tfw;*.t?fw;*.pgw;*.bpw;*.igw;*.j2w;*.sdw";
         public const string GeoRefFiles = @"Georeferenced Files|*.geo";
-        public const string GeoFiles = @"Georeferenced Images|*.geo;*.jgw?;*.jpgw;*.t?fw;*.pgw;*.bpw;*.igw;*.j2w;*.sdw";
+        public const string GeoFiles = @"Georeferenced Images|*.geo;*.jgw;*.jgw?;*.jpgw;*.tfw;*.t?fw;*.pgw;*.bpw;*.igw;*.j2w;*.sdw";
         public const string DemFiles = @"DEM Data|*.txt;*.asc;*.grd;*.tb2";
         public const string ColorRamp = @"Color Ramp File|*.clr";
         /// <summary>
         /// This constant already ends with an "All files" pair, so appending it to another filter
         /// gives two such entries.
         /// </summary>
-        public const string PolyFiles = @"Polygon/Polyline Files (*.p2d;*.plt;*.dat;*.dx;*.dlg;*.ldb;*.shp;*.tab;*.mif;*.kml;*.kmz;*.bln)|*.p2d;*.plt;*.dat;*.dx;*;*.dlg;*.ldb,*.shp;*.tab;*.mif;*.kml;*.bln;|All files|*.*";
+        public const string PolyFiles = @"Polygon/Polyline Files (*.p2d;*.plt;*.dat;*.dx;*.dlg;*.ldb;*.shp;*.tab;*.mif;*.kml;*.kmz;*.bln)|*.p2d;*.plt;*.dat;*.dx;*.dlg;*.ldb;*.shp;*.tab;*.mif;*.kml;*.kmz;*.bln|All files|*.*";
 
         public const string VectorData = @"Overlay Files|*.p2d;*.ldb;*.bln;*.xyz;*.dat;*.txt;*.shp;*.mif;*.kml;*.kmz";
         public const string GISFiles = @"GIS Data |*.shp;*.mif;*.kml;*.kmz";

@@ -772,7 +772,7 @@ namespace EVRALIX
                             "Delft3D RGF Grid (*.grd)|*.grd|" +
                             "Overlay Files|*.p2d;*.ldb;*.bln;*.xyz;*.dat;*.txt;*.shp;*.mif;*.kml;*.kmz|"+
                             "ADCP Data|*.adcp;*.plt;*.txt|" +
-                            "Georeferenced Images|*.geo;*.jgw?;*.jpgw;*.t?fw;*.pgw;*.bpw;*.igw;*.j2w;*.sdw|" +
+                            "Georeferenced Images|*.geo;*.jgw;*.jgw?;*.jpgw;*.tfw;*.t?fw;*.pgw;*.bpw;*.igw;*.j2w;*.sdw|" +
                             "Raster Images|*.jpg;*.gif;*.png;*.bmp";
                 op.FilterIndex = 1;
                 op.RestoreDirectory = true;
