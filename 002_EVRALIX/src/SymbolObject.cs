@@ -155,14 +155,14 @@ namespace EVRALIX
                 prefix += ":";
             }
 
-            fo.WriteLine(prefix + "NoStyle", _isEmpty);
-            fo.WriteLine(prefix + "IsOutline", _isOutline);
-            fo.WriteLine(prefix + "IsPixels", _isPixels);
-            IniWriter.WriteColor(fo, prefix + "FillColor", _fillColor);
-            fo.WriteLine(prefix + "Style", (int)_style);
-            fo.WriteLine(prefix + "Size", _size);
-            fo.WriteLine(prefix + "Scale", Scale);
-            IniWriter.WritePen(fo, prefix + "Outline", _outline);
+            fo.WriteLine(prefix + "NoStyle={0}", _isEmpty);
+            fo.WriteLine(prefix + "IsOutline={0}", _isOutline);
+            fo.WriteLine(prefix + "IsPixels={0}", _isPixels);
+            IniFile.WriteColor(fo, prefix + "FillColor", _fillColor);
+            fo.WriteLine(prefix + "Style={0}", (int)_style);
+            fo.WriteLine(prefix + "Size={0}", _size);
+            fo.WriteLine(prefix + "Scale={0}", Scale);
+            IniFile.WritePen(fo, prefix + "Outline", _outline);
         }
 
         public void ReadIniFile(IniFile fi, string section, string prefix)
@@ -183,8 +183,8 @@ namespace EVRALIX
             _size = (float)fi.ReadFloat(section, prefix + "Size", 10);
             Scale = (float)fi.ReadFloat(section, prefix + "Scale", 0.5);
 
-            // The Pen is replaced by the one read, with null as the default, so code that uses
-            // Outline afterwards depends on an Outline entry being present.
+            // The Pen is replaced by the one read; with no Outline entry ReadPen gives a new black
+            // Pen of width 1, so Outline is never null.
             _outline = fi.ReadPen(section, prefix + "Outline", null);
         }
 
