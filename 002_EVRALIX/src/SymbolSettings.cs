@@ -30,7 +30,6 @@ namespace EVRALIX
       InitializeComponent();
       styleComboBox.DataSource = Utilities.GetDescriptionOfType(typeof(SymbolStyle));
       fillColorBox.ColorChanged += new EventHandler(FillColorBox_ColorChanged);
-      outlineColorBox.ColorChanged += new EventHandler(FillColorBox_ColorChanged);
     }
 
     public void noStyle(bool show)
@@ -105,15 +104,23 @@ namespace EVRALIX
       e.DrawBackground();
       Rectangle bounds = e.Bounds;
       float size = (float)sizeUpDown.Value;
-      SolidBrush fill = new SolidBrush(fillColorBox.Color);
-      if (size > 20f)
+      using (SolidBrush fill = new SolidBrush(fillColorBox.Color))
       {
-        size = 20f;
+        if (size > 20f)
+        {
+          size = 20f;
+        }
+        float outlineWidth = outlineWidthUpDown.Value > 5m ? 5f : (float)outlineWidthUpDown.Value;
+        using (Pen outlinePen = new Pen(outlineColorBox.Color, outlineWidth))
+        {
+          SymbolShape.DrawShape(e.Graphics, outlinePen, fill, e.Index, bounds.Left + size / 2f, bounds.Top + size / 2f, size);
+        }
+        ComboBox comboBox = (ComboBox)sender;
+        using (SolidBrush textBrush = new SolidBrush(e.ForeColor))
+        {
+          e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), e.Font, textBrush, e.Bounds.Left + 2 * ((int)size + 1), e.Bounds.Top + 2);
+        }
       }
-      float outlineWidth = outlineWidthUpDown.Value > 5m ? 5f : (float)outlineWidthUpDown.Value;
-      SymbolShape.DrawShape(e.Graphics, new Pen(outlineColorBox.Color, outlineWidth), fill, e.Index, bounds.Left + size / 2f, bounds.Top + size / 2f, size);
-      ComboBox comboBox = (ComboBox)sender;
-      e.Graphics.DrawString(comboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + 2 * ((int)size + 1), e.Bounds.Top + 2);
       e.DrawFocusRectangle();
     }
 
@@ -150,10 +157,12 @@ namespace EVRALIX
         return;
       }
       e.Graphics.Clear(Color.White);
-      Pen pen = new Pen(outlineColorBox.Color, (float)outlineWidthUpDown.Value);
-      Brush brush = new SolidBrush(fillColorBox.Color);
-      Size area = previewPanel.ClientSize;
-      SymbolShape.DrawShape(e.Graphics, pen, brush, style, area.Width / 2, area.Height / 2, size);
+      using (Pen pen = new Pen(outlineColorBox.Color, (float)outlineWidthUpDown.Value))
+      using (Brush brush = new SolidBrush(fillColorBox.Color))
+      {
+        Size area = previewPanel.ClientSize;
+        SymbolShape.DrawShape(e.Graphics, pen, brush, style, area.Width / 2, area.Height / 2, size);
+      }
     }
 
     private void FillColorBox_Load(object sender, EventArgs e)
