@@ -396,10 +396,11 @@ namespace EVRALIX
                 case SymbolStyle.West:
                 case SymbolStyle.South:
 				    // This draws at 10 pixels with the given brush, so brush must be non-null
-				    // here; Graphics.DrawString throws on a null brush. The text always comes from
-				    // StringConstants.N, whichever compass style was asked for.
-				    Font ft = new Font(StringConstants.FontName, 10.0f, FontStyle.Bold, GraphicsUnit.Pixel);
-                    grf.DrawString(StringConstants.N.ToString(), ft, brush, x0, y0);
+				    // here; Graphics.DrawString throws on a null brush. The text is the letter of
+				    // the compass style that was asked for.
+				    string letter = style == SymbolStyle.East ? StringConstants.E.ToString() : style == SymbolStyle.West ? StringConstants.W.ToString() : style == SymbolStyle.South ? StringConstants.S.ToString() : StringConstants.N.ToString();
+				    using (Font ft = new Font(StringConstants.FontName, 10.0f, FontStyle.Bold, GraphicsUnit.Pixel))
+                        grf.DrawString(letter, ft, brush, x0, y0);
                     break;
                 default:
                     return;
@@ -431,12 +432,16 @@ namespace EVRALIX
                 float r1 = size / s.Height;
                 float r2 = size / s.Width;
                 float r = r1 < r2 ? r1 : r2;
-                ft = new Font(ft.FontFamily, r * ft.Size);
+                Font ft1 = new Font(ft.FontFamily, r * ft.Size);
+                ft.Dispose();
+                ft = ft1;
                 s = gfx.MeasureString(sym, ft);
                 // The fill starts at 0,0 and not at x,y, so this assumes the Graphics is a
                 // size-by-size bitmap cell, as it is when called from Bitmap.
                 gfx.FillRectangle(Brushes.Black, 0, 0, size, size);
-                gfx.DrawString(sym, ft, new SolidBrush(Color.Red), x - s.Width / 2, y - s.Height / 2);
+                using (SolidBrush red = new SolidBrush(Color.Red))
+                    gfx.DrawString(sym, ft, red, x - s.Width / 2, y - s.Height / 2);
+                ft.Dispose();
                 return;
             }
             float radius = size / 2;
@@ -477,7 +482,9 @@ namespace EVRALIX
 		{
 			// The brush colour is copied into a new SolidBrush, so the caller's brush is not the
 			// one passed on for drawing.
-			if (brush != null) return GenerateSymbolTexture(pen, new SolidBrush(brush.Color), style, Radius);
+			if (brush != null)
+				using (SolidBrush copy = new SolidBrush(brush.Color))
+					return GenerateSymbolTexture(pen, copy, style, Radius);
 			return GenerateSymbolTexture(pen, null, style, Radius);
 		}
 
@@ -531,8 +538,8 @@ namespace EVRALIX
                         for (int i = 0; i < Symbol.Length; i++) viewer.Vertex(Symbol[i].X, Symbol[i].Y, z0);
                         GL.End();
                         GL.Disable(EnableCap.Blend);
-                        // The depth mask is switched off only after a fill and is not turned back
-                        // on here, so later drawing inherits this state.
+                        // The depth mask is switched off only after a fill and is turned back
+                        // on once the outline is drawn.
                         GL.DepthMask(false);
                     }
                     if (pen != null)
@@ -545,6 +552,7 @@ namespace EVRALIX
                         GL.End();
                         GL.Disable(EnableCap.Blend);
                     }
+                    if (brush != null) GL.DepthMask(true);
                     return;
                 case SymbolStyle.Asterisk:
                 case SymbolStyle.PentaRadial:
@@ -606,10 +614,12 @@ namespace EVRALIX
             // corner pixel, which is white unless the drawing covers it. This leaves only the
             // symbol opaque.
             Bitmap Texture = new Bitmap((int)size, (int)size);
-            Graphics grafix = Graphics.FromImage(Texture);
-            grafix.Clear(Color.White);
-            // The symbol is centred in the bitmap and drawn across its full width.
-            DrawShape(grafix, pen, brush, (int)style, radius, radius, 2.0f * radius);
+            using (Graphics grafix = Graphics.FromImage(Texture))
+            {
+                grafix.Clear(Color.White);
+                // The symbol is centred in the bitmap and drawn across its full width.
+                DrawShape(grafix, pen, brush, (int)style, radius, radius, 2.0f * radius);
+            }
             Texture.MakeTransparent();
             return Texture;
         }
@@ -641,6 +651,7 @@ namespace EVRALIX
 			// runs.
 			GL.Finish();
 			Texture.UnlockBits(data);
+			Texture.Dispose();
 			GL.Disable(EnableCap.Texture2D);
             ErrorCode err = GL.GetError();
 			return texture;
