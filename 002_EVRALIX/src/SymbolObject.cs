@@ -165,6 +165,24 @@ namespace EVRALIX
             IniFile.WritePen(fo, prefix + "Outline", _outline);
         }
 
+        public void WriteIniFile(IniFile fi, string section, string prefix)
+        {
+            // The same keys as the StreamWriter form, for ReadIniFile.
+            if (!string.IsNullOrEmpty(prefix) && !prefix.EndsWith(":"))
+            {
+                prefix += ":";
+            }
+
+            fi.WriteBoolean(section, prefix + "NoStyle", _isEmpty);
+            fi.WriteBoolean(section, prefix + "IsOutline", _isOutline);
+            fi.WriteBoolean(section, prefix + "IsPixels", _isPixels);
+            fi.WriteColor(section, prefix + "FillColor", _fillColor);
+            fi.WriteInteger(section, prefix + "Style", (int)_style);
+            fi.WriteFloat(section, prefix + "Size", _size);
+            fi.WriteFloat(section, prefix + "Scale", Scale);
+            fi.WritePen(section, prefix + "Outline", _outline);
+        }
+
         public void ReadIniFile(IniFile fi, string section, string prefix)
         {
                 // The same prefix rule as WriteIniFile, so that the keys it wrote are found again.

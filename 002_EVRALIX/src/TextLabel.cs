@@ -80,9 +80,8 @@ namespace EVRALIX
         }
         public void FlipHorizontalAlignment()
         {
-            // The alignment values are treated as 0, 1 and 2, so 2 − value swaps the two outer
-            // values and leaves the middle one as it is.
-            if (m_style != null) { m_style.HAlign = (HorizontalAlignment)(2 - (int)m_style.HAlign); }
+            // Left and Right are swapped with each other, and Center is left as it is.
+            if (m_style != null) { m_style.HAlign = m_style.HAlign == HorizontalAlignment.Left ? HorizontalAlignment.Right : (m_style.HAlign == HorizontalAlignment.Right ? HorizontalAlignment.Left : m_style.HAlign); }
         }
         public void FlipVerticalAlignment()
         {
@@ -120,7 +119,7 @@ namespace EVRALIX
             // computed with no visible surface.
             using (Image img = new Bitmap(1, 1))
             {
-                Graphics g = Graphics.FromImage(img);
+                using (Graphics g = Graphics.FromImage(img))
 
                 foreach (string line in m_lines)
                 {
@@ -160,6 +159,7 @@ namespace EVRALIX
                 // line 1 is centred 2 + 1.5 × 18 = 29 below the top.
                 g.DrawString(m_lines[i], m_style.Font, brush, x + m_gap, y + m_gap + (i + 0.5F) * hHeight - 0.5F * lblSz.Height);
             }
+            brush.Dispose();
         }
         public void DrawTick(double length)
         {
@@ -227,7 +227,9 @@ namespace EVRALIX
             fi.WritePointF(section, prefix + Uti.B2Dec(218), Offset);
             fi.WriteFloat(section, prefix + Uti.B2Dec(208), Angle);
 
-            if (Style != null) { Style.WriteIniFile(fi, section, prefix); }
+            if (Style != null) { Style.WriteIniFile(fi, section, prefix + Uti.B2Dec(216)); }
+            if (Symbol != null) { Symbol.WriteIniFile(fi, section, prefix + Uti.B2Dec(212)); }
+            if (MarkerSymbol != null && MarkerSymbol.Symbol != null) { MarkerSymbol.Symbol.WriteIniFile(fi, section, prefix + Uti.B2Dec(215)); }
         }
 
         public void ReadIniFile(IniFile fi, string section, string prefix)
