@@ -185,6 +185,9 @@ namespace EVRALIX
             catch (OutOfMemoryException ex)
             {
                 Console.WriteLine(StringConstants.ErrorPrefix + ex.Message);
+                if (id > 0) GL.DeleteTextures(1, ref id);
+                id = -1;
+                GL.Disable(EnableCap.Texture2D);
             }
             finally
             {
@@ -212,9 +215,9 @@ namespace EVRALIX
 
             // Create Rectangle with dimensions of existing Bitmap.
             Rectangle bounds = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
-            // The bitmap is locked in its own format while the upload assumes four BGRA bytes per
-            // pixel, so only 32-bit bitmaps give a correct image.
-            BitmapData imageData = bitmap.LockBits(bounds, ImageLockMode.ReadOnly, bitmap.PixelFormat);
+            // The bitmap is locked as 32bpp ARGB so GDI+ converts any source format to the four
+            // BGRA bytes per pixel the upload reads.
+            BitmapData imageData = bitmap.LockBits(bounds, ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             
             GL.BindTexture(TextureTarget.Texture2D, id);
             GL.TexSubImage2D(TextureTarget.Texture2D, 0, bounds.X, bounds.Y, bounds.Width, bounds.Height,
@@ -227,8 +230,10 @@ namespace EVRALIX
 
         public bool LoadFromFile(string FileName)
         {
-            Bitmap bmp = (Bitmap)Image.FromFile(FileName);
-            return BindTexture2D(bmp);
+            using (Bitmap bmp = (Bitmap)Image.FromFile(FileName))
+            {
+                return BindTexture2D(bmp);
+            }
         }
 
         public void ImageToWorld(float xi, float yi, out float x, out float y)
