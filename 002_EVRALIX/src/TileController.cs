@@ -51,11 +51,12 @@ namespace EVRALIX
             }
 
             // A fresh source per batch lets cancelOutstandingJobs stop only the batch now running.
-            cancelSource = new CancellationTokenSource();
+            CancellationTokenSource source = new CancellationTokenSource();
+            cancelSource = source;
 
             try
             {
-                await DownloadTilesAsync(cancelSource.Token);
+                await DownloadTilesAsync(source.Token);
                 Console.WriteLine(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1413307526 ^ 1413227186));
             }
             catch (OperationCanceledException)
@@ -66,7 +67,8 @@ namespace EVRALIX
             {
                 Console.WriteLine(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1812863419 ^ 802984910 ^ 1137964285) + ex.Message);
             }
-            cancelSource = null;
+            if (cancelSource == source) cancelSource = null;
+            source.Dispose();
         }
 
         async private Task<bool> DownloadTileWithWebClientAsync(Tile tile, WebClient client, CancellationToken ct)
@@ -106,10 +108,12 @@ namespace EVRALIX
                         // The response body was consumed by the file copy, so it is rewound before
                         // decoding; a non-seekable stream would be read from its end.
                         if (contentStream.CanSeek) contentStream.Position = 0;
-                        Image image = Image.FromStream(contentStream);
-                        // The decoded image stays tied to its source stream, so it is copied into
-                        // a standalone Bitmap before the stream is disposed.
-                        tile.setImage(new Bitmap(image));
+                        using (Image image = Image.FromStream(contentStream))
+                        {
+                            // The decoded image stays tied to its source stream, so it is copied into
+                            // a standalone Bitmap before the stream is disposed.
+                            tile.setImage(new Bitmap(image));
+                        }
                     }
 
                 }
@@ -121,7 +125,8 @@ namespace EVRALIX
         }
         async private Task DownloadTilesAsync(CancellationToken ct)
         {
-            HttpClient _httpClient = new HttpClient();
+            using (HttpClient _httpClient = new HttpClient())
+            {
             System.Net.Http.Headers.ProductInfoHeaderValue userAgent = new System.Net.Http.Headers.ProductInfoHeaderValue(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(54768780 ^ 54708796),
                 System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
             _httpClient.DefaultRequestHeaders.UserAgent.Add(userAgent);
@@ -137,6 +142,7 @@ namespace EVRALIX
                     break;
                 }
                 await DownloadTileAsync(tile, _httpClient, ct);
+            }
             }
         }
     }
