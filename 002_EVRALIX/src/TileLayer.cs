@@ -376,8 +376,8 @@ namespace EVRALIX
 
                 PointF dX = table[dir];
                 // go to the next position
-                posX += (int)(dX.X * fdistileX);
-                posY += (int)(dX.Y * fdistileY);
+                posX += dX.X * fdistileX;
+                posY += dX.Y * fdistileY;
 
                 // Increment to the next tile and continue
                 tileX += (int)dX.X;
@@ -509,13 +509,14 @@ namespace EVRALIX
             {
                 // A new token source is made for each batch, so cancelOutstandingJobs affects only
                 // the batch in progress.
-                cts = new CancellationTokenSource();
+                CancellationTokenSource source = new CancellationTokenSource();
+                cts = source;
 
                 // Cancellation and any download failure are both caught here, because an exception
                 // escaping an async void method cannot be caught by the caller.
                 try
                 {
-                    await HandleDownloadAsync(cts.Token);
+                    await HandleDownloadAsync(source.Token);
                 }
                 catch (OperationCanceledException)
                 {
@@ -524,7 +525,8 @@ namespace EVRALIX
                 {
                 }
                 // Cleared so a later cancel does not act on a finished batch.
-                cts = null;
+                if (cts == source)
+                    cts = null;
             }
         }
 
@@ -535,21 +537,32 @@ namespace EVRALIX
             // over HTTPS.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             // Create an HTTP client object
-            HttpClient client = new HttpClient();
-            client.DefaultRequestHeaders.UserAgent.Add(new System.Net.Http.Headers.ProductInfoHeaderValue
-                (new System.Net.Http.Headers.ProductHeaderValue("EVRALIXContentDownloader", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString())) {});
-
-            // Iterate through the download list.
-            foreach (Tile t in Listilestodown)
+            using (HttpClient client = new HttpClient())
             {
-                // Checked between tiles so a cancel stops the batch without starting another
-                // request.
-                if (ct.IsCancellationRequested)
-                    break;
+                client.DefaultRequestHeaders.UserAgent.Add(new System.Net.Http.Headers.ProductInfoHeaderValue
+                    (new System.Net.Http.Headers.ProductHeaderValue("EVRALIXContentDownloader", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString())) {});
 
-                // download a tile
-                await TileDownloadAsync(t, client, ct);
-                t.Draw();
+                // Iterate through the download list.
+                foreach (Tile t in Listilestodown.ToList())
+                {
+                    // Checked between tiles so a cancel stops the batch without starting another
+                    // request.
+                    if (ct.IsCancellationRequested)
+                        break;
+
+                    // download a tile
+                    try
+                    {
+                        await TileDownloadAsync(t, client, ct);
+                    }
+                    catch (Exception ex) when (!ct.IsCancellationRequested)
+                    {
+                        if (DebugHelper.DebugMode)
+                            DebugHelper.WriteLine("TileLayer::HandleDownloadAsync " + ex.Message);
+                        continue;
+                    }
+                    t.Draw();
+                }
             }
         }
 
@@ -573,10 +586,12 @@ namespace EVRALIX
                             await input.CopyToAsync(output);
                         if (input.CanSeek)
                             input.Position = 0;
-                        Image image = Image.FromStream(input);
-                        // The image is copied into a new Bitmap so it does not depend on the
-                        // response stream that is disposed next.
-                        tile.setImage(new Bitmap(image));
+                        using (Image image = Image.FromStream(input))
+                        {
+                            // The image is copied into a new Bitmap so it does not depend on the
+                            // response stream that is disposed next.
+                            tile.setImage(new Bitmap(image));
+                        }
                         tile.IsLoaded = true;
                     }
                     // Listeners are told to repaint after each tile arrives, not just once the
