@@ -110,14 +110,14 @@ namespace EVRALIX
             // Always true, because a point was just added.
             if (size > 0)
             {
-                // Only raises StartTime, to the first point's time when that is later. A fresh
-                // track has StartTime 0, so it never drops below 0 here.
-                if (StartTime < Points[0].Time)
+                // StartTime takes the first point's time on the first add, and later only drops
+                // to an earlier first-point time.
+                if (size == 1 || StartTime > Points[0].Time)
                     StartTime = Points[0].Time;
 
-                // Only lowers EndTime, to the last point's time when that is earlier. With the
-                // initial value 0 and positive times it stays at 0.
-                if (EndTime > Points[size - 1].Time)
+                // EndTime takes the last point's time on the first add, and later only rises to a
+                // later last-point time.
+                if (size == 1 || EndTime < Points[size - 1].Time)
                     EndTime = Points[size - 1].Time;
             }
         }
@@ -144,12 +144,12 @@ namespace EVRALIX
                 p.X = xk;
                 p.Y = yk;
 
-                // The same one-way rules as in Add: StartTime can only rise to a later point time
-                // and EndTime can only fall to an earlier one.
-                if (StartTime < p.Time)
+                // StartTime and EndTime start from the first point, then StartTime can only fall
+                // to an earlier point time and EndTime can only rise to a later one.
+                if (i == 0 || StartTime > p.Time)
                     StartTime = p.Time;
 
-                if (EndTime > p.Time)
+                if (i == 0 || EndTime < p.Time)
                     EndTime = p.Time;
             }
         }
