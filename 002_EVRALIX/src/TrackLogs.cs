@@ -46,7 +46,7 @@ namespace EVRALIX
             // Email and model name are passed as parameters @p0 and @p1, while the numeric values
             // are formatted directly into the SQL text; the begin and end times start out equal.
             m_sessionId = ExecuteSQLCommand(string.Format("INSERT INTO TB_LOGS_SESSIONS (EMAIL, MODEL_NAME, CELLCOUNTS, ROWS, COLS, KC, IGRIDV, ISDSIMODEL, GVC, ISEDINT, BEGINTIME, ENDTIME, PRODTYPE, SYNC) VALUES (@p0, @p1, {2}, {3}, {4}, {5},{6},{7},{8},{9}, '{10}', '{11}', '{12}', {13})",
-                email, model_name, cellcounts, rows, cols, kc, IGRIDV, isEVRALIXModel, GVC, ISEDINT, DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), m_producttype, 0), true, email, model_name);
+                email, model_name, cellcounts, rows, cols, kc, IGRIDV, isEVRALIXModel, GVC, ISEDINT, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), m_producttype, 0), true, email, model_name);
         }
 
         public static void UpdateSession(bool isClose = false)
@@ -55,12 +55,12 @@ namespace EVRALIX
                 return;
             if (m_sessionId > 0)
             {
-                var str = string.Format("UPDATE TB_LOGS_SESSIONS SET ENDTIME = '{0}' WHERE SESSION_ID = {1}", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), m_sessionId);
+                var str = string.Format("UPDATE TB_LOGS_SESSIONS SET ENDTIME = '{0}' WHERE SESSION_ID = {1}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), m_sessionId);
                 if (isClose)
                 {
                     // On close every session row gets this end time, not just the current one, so
                     // earlier sessions still waiting for upload also take the closing time.
-                    str = string.Format("UPDATE TB_LOGS_SESSIONS SET ENDTIME = '{0}'", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                    str = string.Format("UPDATE TB_LOGS_SESSIONS SET ENDTIME = '{0}'", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
                 ExecuteSQLCommand(str);
                 // Resetting the id makes later InsertParameters, InsertLog and InsertCode calls
@@ -87,7 +87,7 @@ namespace EVRALIX
             if (m_sessionId != 0)
             {
                 ExecuteSQLCommand(string.Format("INSERT INTO TB_LOGS_DETAIL (SESSION_ID, ENDTIME,LOG) VALUES ({0},'{1}',@p0)",
-                   m_sessionId, DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss.fff")), false, logcontent);
+                   m_sessionId, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff")), false, logcontent);
             }
         }
 
@@ -97,13 +97,13 @@ namespace EVRALIX
                 return;
             if (m_sessionId == 0)
                 return;
-            // The write runs on a pool thread and reads m_sessionId when it runs, not when
-            // InsertCode was called, so a session that is closed or replaced in between changes
-            // which session the code row lands in, and a zero id may be written.
+            // The write runs on a pool thread; the session id is taken when InsertCode is
+            // called, so the code row lands in the session that was current at that moment.
+            var sessionId = m_sessionId;
             Task.Run(() =>
            {
                TrackLogs.ExecuteSQLCommand(string.Format("INSERT INTO TB_LOGS_CODE_DETAIL (SESSION_ID, ENDTIME,CODE,VALUE) VALUES ({0},'{1}',{2}, @p0)",
-              TrackLogs.m_sessionId, DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss.fff"), Code), false, Value ?? "");
+              sessionId, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"), Code), false, Value ?? "");
            });
         }
 
@@ -171,8 +171,8 @@ namespace EVRALIX
                             var tempTime = DateTime.MinValue;
                             while (readerDetail.Read())
                             {
-                                // The stored time uses the 12-hour "hh" pattern with no AM/PM, so
-                                // 14:05 is saved as 02:05 and parses back as morning.
+                                // The stored time uses the 24-hour "HH" pattern, so it parses back
+                                // as the time it was written.
                                 tempTime = DateTime.Parse(readerDetail["ENDTIME"].ToString());
                                 var logContent = readerDetail["LOG"].ToString();
                                 var code = readerDetail["CODE"].ToString();
@@ -294,10 +294,10 @@ namespace EVRALIX
             }
             catch (Exception e)
             {
-                // Any database failure comes back as -1, which InsertSession stores as the session
-                // id; the later "!= 0" checks then let parameters, logs and codes be written under
-                // session -1.
-                return -1;
+                // Any database failure is reported and comes back as 0, which InsertSession stores
+                // as the session id; the later "!= 0" checks then skip parameters, logs and codes.
+                System.Console.WriteLine("Error:" + e.Message);
+                return 0;
             }
         }
 
