@@ -35,30 +35,35 @@ namespace EVRALIX
                 endpoints[i] = new int[] { -1, -1 };
                 Point3D v0 = splines[i].Begin;
                 Point3D v1 = splines[i].End;
-                // Matching does not stop at the first hit. If several nodes lie within tol, the
-                // last one wins, but the spline is added to all of their adjacency lists.
+                // Matching stops at the first hit. If several nodes lie within tol, the
+                // first one wins, and the spline is added to that node's adjacency list once.
                 for (j = 0; j < nend; j++)
                 {
-                    if (endpointList[j].IsCloseTo(v0, tol))
+                    if (endpoints[i][0] < 0 && endpointList[j].IsCloseTo(v0, tol))
                     {
                         endpoints[i][0] = j;
                         endpointEdges[j].Add(i);
                     }
-                    if (endpointList[j].IsCloseTo(v1, tol))
+                    if (endpoints[i][1] < 0 && endpointList[j].IsCloseTo(v1, tol))
                     {
                         endpoints[i][1] = j;
-                        endpointEdges[j].Add(i);
+                        if (endpoints[i][0] != j)
+                            endpointEdges[j].Add(i);
                     }
                 }
 
-                // Begin and End are merged in the same pass only against earlier nodes. If both
-                // ends are new and close to each other, two separate nodes are still created.
+                // Begin and End are merged in the same pass against earlier nodes. If both
+                // ends are new and close to each other, End reuses the node created for Begin.
                 if (endpoints[i][0] < 0)
                 {
                     endpointList.Add(v0);
                     endpoints[i][0] = nend;
                     endpointEdges.Add(new List<int>() { i });
                     ++nend;
+                }
+                if (endpoints[i][1] < 0 && endpointList[endpoints[i][0]].IsCloseTo(v1, tol))
+                {
+                    endpoints[i][1] = endpoints[i][0];
                 }
                 if (endpoints[i][1] < 0)
                 {
@@ -150,7 +155,7 @@ namespace EVRALIX
                                 area.Add(splines[e0]);
 
                                 // Add mutual endpoint
-                                vbranches.Add(cur, e);
+                                vbranches[cur] = e;
 
                                 // Add area
                                 areas.Add(area);
