@@ -41,9 +41,9 @@ namespace EVRALIX
 
         public int GetHashCode(double obj)
         {
-            // Equal values within the tolerance can give different hashes, so hashing collections
-            // may keep two close values that Equals treats as the same.
-            return (int)obj.GetHashCode();
+            // Values within the tolerance must hash alike, so every value shares one hash and
+            // hashing collections fall back to Equals.
+            return 0;
         }
     }
 
@@ -70,9 +70,9 @@ namespace EVRALIX
 
         public int GetHashCode(T obj)
         {
-            // The hash comes from the object itself and not from the selected key, so hashing
-            // collections may keep two objects whose keys are equal.
-            return obj.GetHashCode();
+            // The hash comes from the selected key, so objects with equal keys hash alike.
+            var key = expr(obj);
+            return key == null ? 0 : key.GetHashCode();
         }
     }
 }
