@@ -126,10 +126,10 @@ namespace EVRALIX
             if (m_angle == 0) return;
 
             double angle = m_angle * Math.PI / 180f;
-            double c = Math.Cos(angle);
-            double s = Math.Sin(angle);
+            double c = Math.Abs(Math.Cos(angle));
+            double s = Math.Abs(Math.Sin(angle));
             
-            // For angles between 0 and 90 degrees this is the axis-aligned size of the rotated
+            // For any angle this is the axis-aligned size of the rotated
             // rectangle; e.g. 10x20 at 90 degrees becomes 20x10.
             double nsizex = (m_bounds.SizeX * c) + (m_bounds.SizeY * s);
             double nsizey = (m_bounds.SizeY * c) + (m_bounds.SizeX * s);
@@ -175,7 +175,7 @@ namespace EVRALIX
             point.Y = (int)resy;
         }
 
-        public void WriteIniFile(System.IO.StreamWriter fo, string Prefix)
+        public override void WriteIniFile(System.IO.StreamWriter fo, string Prefix)
         {
             base.WriteIniFile(fo, Prefix);
             m_bounds.WriteIniFile(fo, Prefix);
