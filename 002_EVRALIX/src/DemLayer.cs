@@ -130,7 +130,6 @@ namespace EVRALIX
             }
             m_isView3D = isView3D;
             m_backmode = PolygonMode.Line;
-            if (viewer.VerticalExaggeration > 0) m_zfactor = 1 / viewer.VerticalExaggeration;
 
             InitContexMenu();
         }//

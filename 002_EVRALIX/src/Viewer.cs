@@ -278,8 +278,9 @@ namespace EVRALIX
                 y = (int)(ImageHeight - viewport.Height + 0.5 * m_MainTitle.Height + 5) - dY;
                 height = m_MainTitle.Height;
 
-                DrawString(m_MainTitle.Text, m_MainTitle.Font, new SolidBrush(m_MainTitle.ForeColor),
-                    new Point(x, y), TextAlign.MiddleCenter);
+                using (SolidBrush brush = new SolidBrush(m_MainTitle.ForeColor))
+                    DrawString(m_MainTitle.Text, m_MainTitle.Font, brush,
+                        new Point(x, y), TextAlign.MiddleCenter);
 
             }
             if (m_SubTitle.Visible && m_SubTitle.Text != "")
@@ -289,8 +290,9 @@ namespace EVRALIX
                 // The subtitle sits below the main title. height stays 0 when the main title is
                 // hidden.
                 y = height + (int)(ImageHeight - viewport.Height + 0.5 * m_SubTitle.Height + 5) - dY;
-                DrawString(m_SubTitle.Text, m_SubTitle.Font, new SolidBrush(m_SubTitle.ForeColor),
-                    new Point(x, y), TextAlign.MiddleCenter);
+                using (SolidBrush brush = new SolidBrush(m_SubTitle.ForeColor))
+                    DrawString(m_SubTitle.Text, m_SubTitle.Font, brush,
+                        new Point(x, y), TextAlign.MiddleCenter);
             }
         }
 
@@ -364,14 +366,15 @@ namespace EVRALIX
         public virtual void RestoreView(bool previous = true)
         {
             // The latest view is used only when it is requested and exists. Otherwise the previous
-            // view is used, if one was saved.
+            // view is used, if one was saved. Its values are copied, so the saved view stays as it
+            // was; the caller sets the view up again from the bounds.
             if (!previous && m_last != null)
             {
-                m_bounds = m_last;
+                m_bounds.Assign(m_last);
                 return;
             }
             if (m_prev != null)
-                m_bounds = m_prev;
+                m_bounds.Assign(m_prev);
         }
         public virtual void SetBounds(Point3D ptMin, Point3D ptMax)
         {
@@ -466,13 +469,13 @@ namespace EVRALIX
         {
             double tx, ty, tz;
             this.Normalize(x, y, z, out tx, out ty, out tz);
-            return new Vector3((float)tx, (float)ty, (float)(tz * m_zscale));
+            return new Vector3((float)tx, (float)ty, (float)tz);
         }
         public Vector3 Transform(Vector3 pt, float zoffset = 0.0f)
         {
             double x, y, z;
             this.Normalize(pt.X, pt.Y, pt.Z, out x, out y, out z);
-            return new Vector3((float)x, (float)y, (float)(z * m_zscale) + zoffset);
+            return new Vector3((float)x, (float)y, (float)z + zoffset);
         }
         public Vector3 Rev_Transform(Vector3 pt, float zoffset = 0.0f)
         {
@@ -868,7 +871,7 @@ namespace EVRALIX
 
         public virtual void DrawCross(double X, double Y, float size)
         {
-            double l = 0.5 * Distance(size);
+            double l = 0.5 * Distance(size) * m_scale.X;
             double x1, y1, z1;
             this.Transform(X, Y, 0, out x1, out y1, out z1);
             GL.Begin(PrimitiveType.Lines);
@@ -942,12 +945,12 @@ namespace EVRALIX
             GL.Begin(PrimitiveType.Quads);
             GL.Vertex2(minx, miny);
             GL.Vertex2(maxx, miny);
-            GL.Vertex2(minx, maxy);
             GL.Vertex2(maxx, maxy);
+            GL.Vertex2(minx, maxy);
             GL.Vertex2(minx, miny);
             GL.Vertex2(minx, maxy);
-            GL.Vertex2(maxx, miny);
             GL.Vertex2(maxx, maxy);
+            GL.Vertex2(maxx, miny);
             GL.End();
         }
 
@@ -1045,8 +1048,8 @@ namespace EVRALIX
             double ptx, pty, ptz;
             float radius = size / 2;
             PointF[] pts = SymbolShape.Shape((SymbolStyle)idx, 0, 0, 1);
-            // Styles above 30 may return a null shape and are not guarded here.
-            if (idx <= 30 && pts == null)
+            // Styles above 30 may return a null shape, in which case nothing is drawn.
+            if (pts == null)
                 return; //The returned array of pts could be null for a xmarker style (idx > 30)
             Point3D[] mpt = new Point3D[pts.Length];
             if (pen != null)
@@ -1107,6 +1110,8 @@ namespace EVRALIX
             Vector3 u = Math3D.Perpendicular(dirHeight);
             // u and v span the plane perpendicular to the axis and give the circle around it.
             Vector3 v = Vector3.Cross(u, dirHeight);
+            u.Normalize();
+            v.Normalize();
             GL.Begin(PrimitiveType.QuadStrip);
             for (int i = 0; i <= n; ++i)
             {
@@ -1135,6 +1140,8 @@ namespace EVRALIX
             Vector3 apex = baseCenter + dirHeight;
             Vector3 u = Math3D.Perpendicular(dirHeight);
             Vector3 v = Vector3.Cross(u, dirHeight);
+            u.Normalize();
+            v.Normalize();
             GL.Begin(PrimitiveType.TriangleFan);
             GL.Vertex3(apex);
             for (int i = 0; i <= n; ++i)
@@ -1308,6 +1315,7 @@ namespace EVRALIX
             this.Vertex(vector[2]);
             for (int i = 3; i < 7; i++)
                 this.Vertex(vector[i]);
+            this.Vertex(vector[3]);
             GL.End();
         }
         //----------------------------------
@@ -1548,8 +1556,8 @@ namespace EVRALIX
             // downward.
             xy[1] = new PointF(xy[0].X + AxesScale * (px[1] - px[0]) / lx[1], xy[0].Y - AxesScale * (py[1] - py[0]) / lx[1]);
             xy[2] = new PointF(xy[0].X + AxesScale * (px[2] - px[0]) / lx[2], xy[0].Y - AxesScale * (py[2] - py[0]) / lx[2]);
-            // The z arm uses the opposite x sign from the other two arms.
-            xy[3] = new PointF(xy[0].X - AxesScale * (px[3] - px[0]) / lx[3], xy[0].Y - AxesScale * (py[3] - py[0]) / lx[3]);
+            // The z arm collapses onto the anchor when the z axis projects onto the origin.
+            xy[3] = lx[3] > 0 ? new PointF(xy[0].X + AxesScale * (px[3] - px[0]) / lx[3], xy[0].Y - AxesScale * (py[3] - py[0]) / lx[3]) : xy[0];
 
 
             m_text_writer.DrawAxes(m_viewport, xy);
