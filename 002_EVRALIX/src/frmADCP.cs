@@ -151,12 +151,12 @@ namespace EVRALIX
         {
             if (_layer != null)
             {
-                float pw = e.ClipRectangle.Width;
-                float ph = e.ClipRectangle.Height;
-                // Replaces the screen DPI with the paint DPI, which btnApply_Click then uses.
-                _dpi = e.Graphics.DpiX;
+                float pw = picLegend.ClientSize.Width;
+                float ph = picLegend.ClientSize.Height;
+                // The paint DPI is used only for drawing the legend.
+                float dpi = e.Graphics.DpiX;
                 // Centres a one-inch arrow: width 232 at 96 DPI spans 68 to 164.
-                float x = (pw - _dpi) / 2;
+                float x = (pw - dpi) / 2;
                 float y = ph / 2;
                 PointF ptStart = new System.Drawing.PointF(x, y);
                 PointF ptEnd = new System.Drawing.PointF(pw - x, y);
@@ -179,6 +179,7 @@ namespace EVRALIX
                 lsArrow.Style = _layer.VectorStyle;
                 picLegend.Invalidate();
             }
+            frm.Dispose();
             // Resetting to None keeps this form open after the style dialog returns.
             this.DialogResult = DialogResult.None;
         }//function end

@@ -238,11 +238,11 @@ namespace EVRALIX.EFDC
         {
             if (m_velpf != null)
             {
-                float w = e.ClipRectangle.Width;
-                float h = e.ClipRectangle.Height;
-                // This overwrites the screen dpi from the constructor. Scale values saved after a
-                // paint use the preview surface's DpiX.
-                dpi = e.Graphics.DpiX;
+                float w = pic1.ClientSize.Width;
+                float h = pic1.ClientSize.Height;
+                // The paint DPI is used only for drawing the preview; saved scales keep the
+                // screen dpi from the constructor.
+                float dpi = e.Graphics.DpiX;
 
                 // The preview arrow is dpi pixels long, centred in the panel. For example, a width
                 // of 222 at dpi 96 gives an offset of 63, so the arrow runs from 63 to 159.
