@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
+using System.Globalization;
 
 namespace EVRALIX
 {
@@ -216,9 +217,8 @@ namespace EVRALIX
                     // change yaxis / xaxis label names
                     lblSourceX.Text = @"Longitude";
                     lblSourceY.Text = @"Latitude";
-                    // This assignment replaces the height label text with the same caption as the
-                    // X axis.
-                    lblSourceHeight.Text = @"Longitude";
+                    // This assignment sets the height label caption.
+                    lblSourceHeight.Text = @"Height";
 
                     // set source controls
                     cboSourceZone.Enabled = false;
@@ -233,7 +233,7 @@ namespace EVRALIX
                     // change axis label names
                     lblSourceX.Text = @"Easting";
                     lblSourceY.Text = @"Northing";
-                    lblSourceHeight.Text = @"Easting";
+                    lblSourceHeight.Text = @"Height";
 
                     // set source controls
                     cboSourceZone.Enabled = true;
@@ -249,7 +249,7 @@ namespace EVRALIX
                     // change axis label names
                     lblSourceX.Text = @"Easting";
                     lblSourceY.Text = @"Northing";
-                    lblSourceHeight.Text = @"Easting";
+                    lblSourceHeight.Text = @"Height";
 
                     // set source controls
                     cboSourceZone.Enabled = true;
@@ -281,7 +281,7 @@ namespace EVRALIX
                     // change yaxis / xaxis label names
                     lblDestX.Text = @"Longitude";
                     lblDestY.Text = @"Latitude";
-                    lblDestHeight.Text = @"Longitude";
+                    lblDestHeight.Text = @"Height";
 
                     // set destination controls
                     cboDestZone.Enabled = false;
@@ -292,7 +292,7 @@ namespace EVRALIX
                     // change axis label names
                     lblDestX.Text = @"Easting";
                     lblDestY.Text = @"Northing";
-                    lblDestHeight.Text = @"Easting";
+                    lblDestHeight.Text = @"Height";
 
                     // set destination controls
                     cboDestZone.Enabled = true;
@@ -304,7 +304,7 @@ namespace EVRALIX
                     // change axis label names
                     lblDestX.Text = @"Easting";
                     lblDestY.Text = @"Northing";
-                    lblDestHeight.Text = @"Easting";
+                    lblDestHeight.Text = @"Height";
 
                     // set destination controls
                     cboDestZone.Enabled = true;
@@ -537,9 +537,9 @@ namespace EVRALIX
 
             for (int j = 0; j < sTxt.Length; j++)
             {
-                // Convert.ToByte throws OverflowException for any character above code 255, so
-                // text holding such a character makes this method throw instead of returning zero.
-                byte b = System.Convert.ToByte(sTxt[j]);
+                // Characters are compared by code, so any character above code 255 acts as a
+                // separator.
+                int b = sTxt[j];
                 // Digits 48-57 and the characters 43-46 ('+', ',', '-', '.') are kept in a group;
                 // every other character ends the current group. A minus sign is therefore only
                 // meaningful in the first group, where the sign is taken from.
@@ -575,11 +575,11 @@ namespace EVRALIX
                 {
                     valStrings[j] = "0"; //if we didn't find a value stick a zero in it so the conversion works
                 }
-                // Commas become dots before parsing, so "12,5" is read as 12.5 where the current
-                // culture uses a dot decimal separator.
+                // Commas become dots before parsing, so "12,5" is read as 12.5; parsing uses the
+                // invariant culture's dot decimal separator.
                 valStrings[j] = valStrings[j].Replace(',', '.');
 
-                if (!double.TryParse(valStrings[j], out cvrtVals[j]))
+                if (!double.TryParse(valStrings[j], NumberStyles.Float, CultureInfo.InvariantCulture, out cvrtVals[j]))
                 {
                     cvrtVals[j] = 0; // the string entered did not result in a valid number, use a zero.
                 }
