@@ -110,16 +110,18 @@ namespace EVRALIX
 
 		private void btnBrowseInput_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog openFileDialog = new OpenFileDialog();
-			openFileDialog.Filter = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-(-1142169957)) ^ 1142190337);
-			openFileDialog.CheckFileExists = true;
-			if (openFileDialog.ShowDialog() == DialogResult.OK)
+			using (OpenFileDialog openFileDialog = new OpenFileDialog())
 			{
-				layer = new OverlayLayer(0);
-				layer.ReadFromFile(openFileDialog.FileName);
-				txtInputFile.Text = openFileDialog.FileName;
-				// Convert is only enabled once a file with at least one object has been read.
-				btnConvert.Enabled = (layer != null && layer.Objects.Count > 0);
+				openFileDialog.Filter = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-(-1142169957)) ^ 1142190337);
+				openFileDialog.CheckFileExists = true;
+				if (openFileDialog.ShowDialog() == DialogResult.OK)
+				{
+					layer = new OverlayLayer(0);
+					layer.ReadFromFile(openFileDialog.FileName);
+					txtInputFile.Text = openFileDialog.FileName;
+					// Convert is only enabled once a file with at least one object has been read.
+					btnConvert.Enabled = (layer != null && layer.Objects.Count > 0);
+				}
 			}
 		}
 
@@ -275,45 +277,81 @@ namespace EVRALIX
 				return;
 			}
 			Cursor = Cursors.WaitCursor;
-			double result;
-			double result2;
-			CoordSys coordSys = (CoordSys)cboSourceCoordSys.SelectedItem;
-			CoordSys coordSys2 = (CoordSys)cboTargetCoordSys.SelectedItem;
-			if (coordSys != null && coordSys2 != null)
+			try
 			{
-				Projection projection = new Projection(coordSys);
-				// A failed parse leaves 0, so an empty or malformed meridian or scale field yields
-				// 0 rather than an error.
-				double.TryParse(txtSourceMeridian.Text, out result);
-				double.TryParse(txtSourceScale.Text, out result2);
-				projection.Meridian = result;
-				projection.ScaleFactor = result2;
-				Projection projection2 = new Projection(coordSys2);
-				double.TryParse(txtTargetMeridian.Text, out result);
-				double.TryParse(txtTargetScale.Text, out result2);
-				projection2.Meridian = result;
-				projection2.ScaleFactor = result2;
-				// Points are changed in place, so running Convert twice on the same loaded layer
-				// converts the already converted coordinates again.
-				foreach (object obj in layer.Objects)
+				double result;
+				double result2;
+				CoordSys coordSys = (CoordSys)cboSourceCoordSys.SelectedItem;
+				CoordSys coordSys2 = (CoordSys)cboTargetCoordSys.SelectedItem;
+				if (coordSys != null && coordSys2 != null)
 				{
-					if (obj is Point3D)
+					Projection projection = new Projection(coordSys);
+					// An empty or malformed meridian or scale field stops the conversion unless that
+					// side is geographic.
+					bool flag = double.TryParse(txtSourceMeridian.Text, out result) & double.TryParse(txtSourceScale.Text, out result2);
+					if (!flag && !rdoSourceGeographic.Checked)
 					{
-						Point3D point = (Point3D)obj;
-						ConvertPoint(point, projection, projection2);
+						MessageBox.Show("Invalid central meridian or scale factor.");
+						return;
 					}
-					else if (obj is Polyline3D)
+					projection.Meridian = result;
+					projection.ScaleFactor = result2;
+					Projection projection2 = new Projection(coordSys2);
+					bool flag2 = double.TryParse(txtTargetMeridian.Text, out result) & double.TryParse(txtTargetScale.Text, out result2);
+					if (!flag2 && !rdoTargetGeographic.Checked)
 					{
-						foreach (Point3D linePoint in ((Polyline3D)obj).Points)
+						MessageBox.Show("Invalid central meridian or scale factor.");
+						return;
+					}
+					projection2.Meridian = result;
+					projection2.ScaleFactor = result2;
+					List<Point3D> points = new List<Point3D>();
+					foreach (object obj in layer.Objects)
+					{
+						if (obj is Point3D)
 						{
-							ConvertPoint(linePoint, projection, projection2);
+							points.Add((Point3D)obj);
+						}
+						else if (obj is Polyline3D)
+						{
+							foreach (Point3D linePoint in ((Polyline3D)obj).Points)
+							{
+								points.Add(linePoint);
+							}
 						}
 					}
+					// Points are changed in place for the export and put back afterwards, so the
+					// loaded layer keeps its input coordinates for the next conversion.
+					double[] saved = new double[points.Count * 3];
+					for (int i = 0; i < points.Count; i++)
+					{
+						saved[3 * i] = points[i].X;
+						saved[3 * i + 1] = points[i].Y;
+						saved[3 * i + 2] = points[i].Z;
+					}
+					try
+					{
+						foreach (Point3D point in points)
+						{
+							ConvertPoint(point, projection, projection2);
+						}
+						// The target projection's zone is passed to the export.
+						layer.ExportToFile(txtOutputFile.Text, projection2.Zone);
+					}
+					finally
+					{
+						for (int i = points.Count - 1; i >= 0; i--)
+						{
+							points[i].SetCoordinates(saved[3 * i], saved[3 * i + 1], saved[3 * i + 2]);
+						}
+					}
+					Cursor = Cursors.Default;
+					MessageBox.Show(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-999926740 ^ -999946994) + txtOutputFile.Text, nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(995032106 ^ 995012014), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
-				// The target projection's zone is passed to the export.
-				layer.ExportToFile(txtOutputFile.Text, projection2.Zone);
+			}
+			finally
+			{
 				Cursor = Cursors.Default;
-				MessageBox.Show(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-999926740 ^ -999946994) + txtOutputFile.Text, nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(995032106 ^ 995012014), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 
