@@ -304,7 +304,7 @@ namespace EVRALIX
         /// </summary>
         private void btnConvert_Click(object sender, EventArgs e)
         {
-            frmConvertDemHeight fm = new frmConvertDemHeight(myLayer);
+            using (frmConvertDemHeight fm = new frmConvertDemHeight(myLayer))
             if (fm.ShowDialog() == DialogResult.OK)
             {
                 //update the limits
