@@ -178,15 +178,24 @@ namespace EVRALIX
                 return;
 
             GeoImage image = (GeoImage)listBox1.Items[m_idx];
-            BindImage(image);
+            try
+            {
+                if (!BindImage(image))
+                    m_idx = -1;
+            }
+            catch (Exception exc)
+            {
+                m_idx = -1;
+                MessageBox.Show(exc.Message, "Open Raster Files", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #endregion
 
 
         #region Toolstripevents
         /// <summary>
-        /// Accepts rasters and world or geo files in one dialog. Only filter 1 may contain world or
-        /// geo files. The other filters add every file as a raster.
+        /// Accepts rasters and world or geo files in one dialog. Filters 1 and 3 may contain world or
+        /// geo files. Filter 2 adds every file as a raster.
         /// </summary>
         private void Open_Click(object sender, EventArgs e)
         {
@@ -202,7 +211,7 @@ namespace EVRALIX
                     foreach (string FileName in openFileDialog1.FileNames)
                     {
                         string ext = Path.GetExtension(FileName).ToLower();
-                        if (openFileDialog1.FilterIndex == 1)
+                        if (openFileDialog1.FilterIndex == 1 || openFileDialog1.FilterIndex == 3)
                         { //img or world
                             // Rasters are handled here and skip the next switch through continue.
                             // World and geo files fall through to it. Those helpers add their own
@@ -453,9 +462,11 @@ namespace EVRALIX
                     }
                 }
 
+                pen.Dispose();
                 pen = new Pen(Color.Black);
                 graphics.DrawLine(pen, 0, m_cursor.Y, pictureBox1.Width, m_cursor.Y);
                 graphics.DrawLine(pen, m_cursor.X, 0, m_cursor.X, pictureBox1.Height);
+                pen.Dispose();
 
             }
         }
@@ -630,10 +641,13 @@ namespace EVRALIX
             {
                 return false;
             }
+            Image old = m_bitmap;
             m_bitmap = Image.FromFile(FileName);
             pictureBox1.Width = m_bitmap.Width;
             pictureBox1.Height = m_bitmap.Height;
             pictureBox1.Image = m_bitmap;
+            if (old != null)
+                old.Dispose();
 
             return true;
         }
@@ -743,7 +757,7 @@ namespace EVRALIX
                                 // The file name is resolved relative to the geo file's folder.
                                 if (buf.StartsWith("File name:"))
                                 {
-                                    string fn = buf.Substring(9);
+                                    string fn = buf.Substring(10);
                                     if (fn.StartsWith("--"))
                                         fn = fn.Substring(2);
 
