@@ -259,6 +259,10 @@ namespace EVRALIX
 				// many lines after conversion. Example: 0..1000 with interval 100 gives 10.
 				countxx = (int)((maxx - minx) / drawlayer);
 				countyy = (int)((maxy - miny) / drawlayer);
+
+				// A span shorter than the interval still counts as one line.
+				if (countxx == 0) countxx = 1;
+				if (countyy == 0) countyy = 1;
 			}
 
 			double x0 = minx;
