@@ -43,10 +43,11 @@ namespace EVRALIX
 
             this.txtName.Text = this.Grid.Name;
             // Setting Checked raises CheckedChanged only when the value changes from the default
-            // false, so Control_Changed may not run here.
+            // false, so Control_Changed is called directly after.
             this.chkVisible.Checked = this.Grid.IsVisible;
             this.chkGrid.Checked = this.Grid.ShowGridLine;
             this.chkValue.Checked = this.Grid.ShowGridValue;
+            Control_Changed(this, EventArgs.Empty);
 
             #endregion
         }
@@ -86,6 +87,7 @@ namespace EVRALIX
             Utilities.SetControlCenter(this,Line);
 
             Line.ShowDialog(this);
+            Line.Dispose();
         }
 
         #endregion
