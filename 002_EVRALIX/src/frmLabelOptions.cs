@@ -798,6 +798,7 @@ namespace EVRALIX
                         TextLabel pLabel = (TextLabel)lstText.Items[i];
                         if (pLabel != null && (pLabel.Position.X == m_label.Position.X && pLabel.Position.Y == m_label.Position.Y))
                         {
+                            m_label = pLabel;
                             lstText.SelectedIndex = i;
                             m_selected = i;
                             break;
@@ -900,7 +901,7 @@ namespace EVRALIX
                     // and the combo keeps its previous choice.
                     try
                     {
-                        cboHorizontalAlign.SelectedIndex = (int)pStyle.HAlign;
+                        cboHorizontalAlign.SelectedIndex = pStyle.HAlign == HorizontalAlignment.Center ? 1 : pStyle.HAlign == HorizontalAlignment.Right ? 2 : (int)pStyle.HAlign;
                         cboVerticalAlign.SelectedIndex = (int)pStyle.VAlign;
                     }
                     catch { }
@@ -933,7 +934,7 @@ namespace EVRALIX
             // A negative index (no selection) falls back to item 0 before the null check.
             int i = lstText.SelectedIndex<0 || lstText.SelectedIndex > m_list.Count ? 0 : lstText.SelectedIndex;
 
-            if (m_list[i] != null)
+            if (i < m_list.Count && m_list[i] != null)
             {
                 m_bEventIsLocked = true;
                 DisplayControlsForSelected();
@@ -1049,6 +1050,7 @@ namespace EVRALIX
 
                 m_symbol = dlg.MarkerSymbol.Symbol;
             }
+            dlg.Dispose();
         }
 
         private void chkShowSymbol_CheckedChanged(object sender, System.EventArgs e)
@@ -1204,10 +1206,10 @@ namespace EVRALIX
                 }
 
                 pStyle = m_label.Style;
-                    // Combo index 0..2 maps straight onto the enum: Left, Center, Right. A -1
+                    // Combo index 0..2 maps by name onto the enum: Left, Center, Right. A -1
                     // index (nothing chosen) changes nothing.
                     if (i >= 0 && i < 3)
-                        pStyle.HAlign = (HorizontalAlignment)i;
+                        pStyle.HAlign = i == 1 ? HorizontalAlignment.Center : i == 2 ? HorizontalAlignment.Right : HorizontalAlignment.Left;
             }
         }
         }
