@@ -191,21 +191,25 @@ namespace EVRALIX
             // the layer's own instance. The layer is redrawn only when that dialog returns OK.
             _selectedLayer.Material = _selectedLayer.Material ?? new Material();
 
-            frmMaterialOptions f = new frmMaterialOptions(_selectedLayer.Material);
-            if (f.ShowDialog() == DialogResult.OK)
+            using (frmMaterialOptions f = new frmMaterialOptions(_selectedLayer.Material))
             {
-                _selectedLayer.ReDraw();
+                if (f.ShowDialog() == DialogResult.OK)
+                {
+                    _selectedLayer.ReDraw();
+                }
             }
         }
 
         private void btnGetFont_Click(object a, EventArgs b)
         {
-            FontDialog f = new FontDialog();
-            f.Font = lblPreview.Font;
-
-            if (f.ShowDialog(this) == DialogResult.OK)
+            using (FontDialog f = new FontDialog())
             {
-                lblPreview.Font = f.Font;
+                f.Font = lblPreview.Font;
+
+                if (f.ShowDialog(this) == DialogResult.OK)
+                {
+                    lblPreview.Font = f.Font;
+                }
             }
         }
 
