@@ -71,7 +71,7 @@ namespace EVRALIX
 
             SetValues();
 
-            ToolTip cToolTip = new ToolTip();
+            ToolTip cToolTip = new ToolTip(components ?? (components = new System.ComponentModel.Container()));
             cToolTip.SetToolTip(chkLight, "Check to turn MMD rendering on.");
             cToolTip.SetToolTip(txtLightAzim, "Light direction relative to viewer.");
             cToolTip.SetToolTip(txtLightAlt, "Measured from equator to polar axis.");
@@ -189,7 +189,7 @@ namespace EVRALIX
 
             Graphics g = e.Graphics;
 
-            Rectangle r = e.ClipRectangle;
+            Rectangle r = pnlGL.ClientRectangle;
 
             Font f = this.Font;
 
@@ -225,6 +225,7 @@ namespace EVRALIX
             g.DrawEllipse(p, mouseX - mouseRadius, mouseY - mouseRadius, 2 * mouseRadius, 2 * mouseRadius);
             g.DrawLine(p, mouseX, mouseY - mouseRadius, mouseX, mouseY + mouseRadius);
             g.DrawLine(p, mouseX - mouseRadius, mouseY, mouseX + mouseRadius, mouseY);
+            p.Dispose();
 
             double d, ang, r0;
             const double __DTOR = Math.PI / 180;
@@ -464,7 +465,7 @@ namespace EVRALIX
             this.Label5.Name = "Label5";
             this.Label5.Size = new System.Drawing.Size(118, 20);
             this.Label5.TabIndex = 9;
-            this.Label5.Text = "Global Ambient";
+            this.Label5.Text = "Ambient";
             this.Label5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.Label5.Click += new System.EventHandler(this.Label5_Click);
             // 
@@ -483,7 +484,7 @@ namespace EVRALIX
             this.Label6.Name = "Label6";
             this.Label6.Size = new System.Drawing.Size(125, 20);
             this.Label6.TabIndex = 6;
-            this.Label6.Text = "Specular";
+            this.Label6.Text = "Global Ambient";
             this.Label6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // Label7
@@ -493,7 +494,7 @@ namespace EVRALIX
             this.Label7.Name = "Label7";
             this.Label7.Size = new System.Drawing.Size(121, 20);
             this.Label7.TabIndex = 7;
-            this.Label7.Text = "Ambient";
+            this.Label7.Text = "Diffuse";
             this.Label7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.Label7.Click += new System.EventHandler(this.Label7_Click);
             // 
@@ -504,7 +505,7 @@ namespace EVRALIX
             this.Label8.Name = "Label8";
             this.Label8.Size = new System.Drawing.Size(112, 20);
             this.Label8.TabIndex = 8;
-            this.Label8.Text = "Diffuse";
+            this.Label8.Text = "Specular";
             this.Label8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.Label8.Click += new System.EventHandler(this.Label8_Click);
             // 
