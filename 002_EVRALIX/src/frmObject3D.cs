@@ -204,7 +204,8 @@ namespace EVRALIX
         {
             UpdateSettings();
 
-            UpdateObject(obj3D, e);
+            if (UpdateObject != null)
+                UpdateObject(obj3D, e);
         }
 
         private void OnifHaveToSave_Click(object sender, EventArgs e)
