@@ -93,8 +93,8 @@ namespace EVRALIX
                 objsLB.SelectedIndex = 0                                                                                                                               ;
                 objsLB.Enabled     = true                                                                                                                              ;
             }
-            // Runs while object3D is still null in this constructor, so the init fields stay at
-            // their defaults.
+            // object3D is the first object here, so the init fields hold its values; with no
+            // objects they stay at their defaults.
             initSlirderValues();
             assignSelectedObj();
             objSelectChanged = false;
@@ -379,9 +379,6 @@ namespace EVRALIX
             // Objects edited earlier were committed when the selection moved away from them.
             assignNewValues();
             this.Close();
-            // Sends a Caps Lock keypress to whichever window has focus after closing. Other code
-            // may key off this; removing it changes that keyboard state.
-            SendKeys.Send("{CAPSLOCK}");
         }
 
         private void useColorCB_CheckedChanged(object sender, EventArgs e)
@@ -391,14 +388,13 @@ namespace EVRALIX
 
         private void cancelB_Click(object sender, EventArgs e)
         {
-            // Only the current object is restored. Objects committed earlier through
-            // lastItemSelect keep their edits. The init snapshot also leaves out useColor,
-            // ObjectColor, useTime, TimeControl and FilePath, so those are not rolled back.
+            // Only the first object, whose values were snapshotted, is restored. Other objects
+            // committed earlier through lastItemSelect keep their edits. The init snapshot also
+            // leaves out useColor, ObjectColor, useTime, TimeControl and FilePath, so those are not
+            // rolled back.
+            if (list != null && list.Count > 0) { object3D = list[0]; }
             assignOldValues();
             this.Close();
-            // Sends a Scroll Lock keypress after closing, in the same way okBu_Click sends Caps
-            // Lock.
-            SendKeys.Send("{SCROLLLOCK}");
         }
         #endregion Event Handling
 
