@@ -75,15 +75,15 @@ public class frmProjection : System.Windows.Forms.Form {
 			case 2:
 				for( int i = 1; i <= 60; i += 1 )
 				{
-					hs = "N";
+					hs = "E";
 					// Each zone covers 6 degrees starting at -180. For zone 1, lon0 is -180 and
 					// lon1 is -174, and the negative values are then shown as positive numbers
-					// with "S".
+					// with "W".
 					lon0 = (i - 31) * 6;
 					lon1 = lon0 + 6;
 					if( lon0 < 0 )
 					{
-						hs = "S";
+						hs = "W";
 						lon0 = -lon0;
 						lon1 = -lon1;
 					}
