@@ -143,6 +143,40 @@ public class LayerTests
 </COLLADA>";
 
     [Fact]
+    public void AColladaModelWithANormalInputAndAMovedParentIsRead()
+    {
+        // The triangles take a vertex and a normal index each, their list runs over two lines, and
+        // the node sits in a parent moved by a translate element.
+        string path = Path.Combine(Path.GetTempPath(), "core-model-" + Guid.NewGuid().ToString("N") + ".dae");
+        File.WriteAllText(path, Dae
+            .Replace(@"<vertices id=""square-vtx"">", @"<source id=""square-nrm""><float_array id=""square-nrm-array"" count=""3"">0 0 1</float_array>
+          <technique_common><accessor source=""#square-nrm-array"" count=""1"" stride=""3""><param name=""X"" type=""float""/><param name=""Y"" type=""float""/><param name=""Z"" type=""float""/></accessor></technique_common>
+        </source>
+        <vertices id=""square-vtx"">")
+            .Replace(@"offset=""0""/><p>0 1 2 0 2 3</p>", @"offset=""0""/><input semantic=""NORMAL"" source=""#square-nrm"" offset=""1""/><p>0 0 1 0 2 0
+0 0 2 0 3 0</p>")
+            .Replace(@"<node id=""n"" name=""n"">", @"<node id=""p"" name=""p""><translate>5 0 0</translate><node id=""n"" name=""n"">")
+            .Replace("</node>", "</node></node>"));
+        try
+        {
+            var model = Ui.OnSta(() =>
+            {
+                using (new DialogCloser())
+                {
+                    var viewer = new View2D();
+                    var layer = (OverlayLayer)new LayerManager(viewer).LoadLayerFromFile(viewer, LayerType.Polyline2D, path, new CoordTrans());
+                    return layer.Objects.OfType<Object3D>().SingleOrDefault();
+                }
+            });
+            Assert.NotNull(model);
+            // Two triangles over the square's four corners.
+            Assert.Equal(6, model.Vertices.Length);
+            Assert.Equal(4, model.Vertices.Distinct().Count());
+        }
+        finally { File.Delete(path); }
+    }
+
+    [Fact]
     public void AnImageIsGeoReferencedByTwoControlPointsAndItsWorldFileReadBack()
     {
         string dir = Path.Combine(Path.GetTempPath(), "core-georef-" + Guid.NewGuid().ToString("N"));
