@@ -261,4 +261,21 @@ public class LayerTests
         }
         finally { Directory.Delete(dir, true); }
     }
+
+    [Fact]
+    public void AWorldFileWithRotationPlacesTheImage()
+    {
+        // World file order: A, D, B, E, C, F.
+        string path = Path.Combine(Path.GetTempPath(), "core-world-" + Guid.NewGuid().ToString("N") + ".tfw");
+        File.WriteAllLines(path, new[] { "2", "0.5", "0.25", "-2", "100", "200" });
+        try
+        {
+            var image = new RasterLayer(new View2D(), 1);
+            Assert.True(image.LoadWorldFile(path));
+            image.ImageToWorld(10, 20, out double x, out double y);
+            Assert.Equal(2 * 10 + 0.25 * 20 + 100, x, 6);
+            Assert.Equal(0.5 * 10 - 2 * 20 + 200, y, 6);
+        }
+        finally { File.Delete(path); }
+    }
 }
