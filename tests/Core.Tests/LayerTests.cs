@@ -278,4 +278,24 @@ public class LayerTests
         }
         finally { File.Delete(path); }
     }
+
+    [Fact]
+    public void AnAdcpTecplotFileIsReadIntoAnAdcpLayer()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-adcp-" + Guid.NewGuid().ToString("N") + ".dat");
+        File.WriteAllLines(path, new[] {
+            "Variables = \"X\", \"Y\", \"E\", \"N\", T=\"12:00\", I=2, J=1, ZONETYPE=ORDERED",
+            "500000 1100000 0.5 -0.25",
+            "500100 1100050 0.1 0.2" });
+        try
+        {
+            var viewer = new View2D();
+            var layer = new LayerManager(viewer).LoadDataFileADCP(viewer, path, "adcp", new CoordTrans(), null);
+            var deployment = Assert.Single(layer.Objects.OfType<DeploymentData>());
+            Assert.Equal(2, deployment.Ensembles.Count);
+            Assert.Equal(500100.0, deployment.Ensembles[1].X);
+            Assert.Equal(0.2f, deployment.Ensembles[1].MeanNorth);
+        }
+        finally { File.Delete(path); }
+    }
 }
