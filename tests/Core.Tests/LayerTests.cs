@@ -298,4 +298,48 @@ public class LayerTests
         }
         finally { File.Delete(path); }
     }
+
+    [Fact]
+    public void ACvlGridIsExportedAndReadBackInBothFormats()
+    {
+        // Ten columns by three rows: not square, and two full RGF lines of five values per row.
+        double[,] x = new double[10, 3], y = new double[10, 3];
+        byte[,] code = new byte[10, 3];
+        for (int i = 0; i < 10; i++)
+            for (int j = 0; j < 3; j++)
+            {
+                x[i, j] = 501000 + 10 * i + j;
+                y[i, j] = 1100000 + i + 20 * j;
+                code[i, j] = 5;
+            }
+        var grid = new CVL_Grid(1);
+        grid.SetGridNodes(x, y, code);
+        string dir = Path.Combine(Path.GetTempPath(), "core-cvl-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        try
+        {
+            string cvl = Path.Combine(dir, "grid.tb2"), rgf = Path.Combine(dir, "grid.asc");
+            grid.WriteToFileCVLGrid(cvl);
+            grid.WriteToFileRGFGrid(rgf);
+            foreach (string file in new[] { cvl, rgf })
+            {
+                var read = Ui.OnSta(() =>
+                {
+                    using (new DialogCloser())
+                    {
+                        var viewer = new View2D();
+                        return (CVL_Grid)new LayerManager(viewer).LoadLayerFromFile(viewer, LayerType.Grid_CVL, file, new CoordTrans());
+                    }
+                });
+                Assert.Equal(10, read.ColCount);
+                Assert.Equal(3, read.RowCount);
+                foreach (var cell in new[] { new[] { 0, 0 }, new[] { 8, 1 }, new[] { 4, 1 } })
+                {
+                    Assert.Equal(grid.CellCentroid(cell[0], cell[1]).X, read.CellCentroid(cell[0], cell[1]).X, 6);
+                    Assert.Equal(grid.CellCentroid(cell[0], cell[1]).Y, read.CellCentroid(cell[0], cell[1]).Y, 6);
+                }
+            }
+        }
+        finally { Directory.Delete(dir, true); }
+    }
 }
