@@ -50,6 +50,40 @@ public class LayerTests
     }
 
     [Fact]
+    public void ConvertingADemsHeightsLeavesItsNoDataCells()
+    {
+        var viewer = new View2D();
+        var dem = (DemLayer)new LayerManager(viewer).LoadDEMFile(viewer, Data("dem.asc"), "dem", LayerType.DEM_ArcGIS_Ascii, new CoordTrans(), null);
+        dem.ConvertHeight(2f, 10f);
+        var z = Ui.Field<float[,]>(dem, "m_data");
+        // Rows from the top: the file's second row (4 -9999 6) is row 0.
+        Assert.Equal(new[] { 18f, -9999f, 22f }, new[] { z[0, 0], z[0, 1], z[0, 2] });
+    }
+
+    [Fact]
+    public void ASurfer7DemWithASectionOfAnotherKindIsRead()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-dem-" + Guid.NewGuid().ToString("N") + ".grd");
+        using (var w = new BinaryWriter(File.Create(path)))
+        {
+            w.Write(0x42525344); w.Write(4); w.Write(1);                      // header
+            w.Write(0x4F464E49); w.Write(12); w.Write(1.5); w.Write(7);       // a section the reader does not use
+            w.Write(0x44495247); w.Write(72); w.Write(2); w.Write(3);         // grid: rows, columns
+            foreach (double v in new[] { 500000, 1100000, 100, 100, 1, 6, 0, 1.70141e38 }) w.Write(v);
+            w.Write(0x41544144); w.Write(48);
+            foreach (double v in new double[] { 1, 2, 3, 4, 5, 6 }) w.Write(v);
+        }
+        try
+        {
+            var dem = new DemLayer(new View2D(), 1);
+            dem.ReadGridSurfer7(path);
+            Assert.Equal(new[] { 3, 2 }, new[] { dem.NX, dem.NY });
+            Assert.Equal(6f, Ui.Field<float[,]>(dem, "m_data")[1, 2]);
+        }
+        finally { File.Delete(path); }
+    }
+
+    [Fact]
     public void AGeoTiffIsReadIntoADemLayer()
     {
         string path = Path.Combine(Path.GetTempPath(), "core-dem-" + Guid.NewGuid().ToString("N") + ".tif");
