@@ -82,3 +82,29 @@ public class SettingsAndUnitsTests
         Assert.Contains("Radiation", offered);
     }
 }
+
+// The data grids' editing keys, on a grid as the program's tables are.
+public class DataGridEditingTests
+{
+    [Fact]
+    public void LinesPastedNearTheLastRowAddRowsForAllOfThem()
+    {
+        var values = Ui.OnSta(() =>
+        {
+            using (var f = new Form())
+            {
+                var dgv = new DataGridView { Dock = DockStyle.Fill };
+                f.Controls.Add(dgv);
+                dgv.Columns.Add("value", "Value");
+                for (int i = 0; i < 10; i++) dgv.Rows.Add("x" + i);
+                f.Show();
+                dgv.CurrentCell = dgv[0, 8];
+                // Five lines copied from a spreadsheet (each ends with a line break), Ctrl+V on row 9.
+                Clipboard.SetText("1\r\n2\r\n3\r\n4\r\n5\r\n");
+                EVRALIX.DataGrid.dgvData_KeyDown(dgv, new KeyEventArgs(Keys.Control | Keys.V), dgv, null);
+                return dgv.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells[0].Value).ToArray();
+            }
+        });
+        Assert.Equal(new[] { "x7", "1", "2", "3", "4", "5" }, values.Skip(7));
+    }
+}
