@@ -106,6 +106,36 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void TheIdealFilterAtTheTidalPeriodLeavesTheSubtidalLevel()
+        {
+            // Thirty days of hourly level: 1 m plus a 10-day swing of 0.2 m under a 0.5 m tide of
+            // 12.42 h. The series dialog's Filter tab, Ideal Filter at 12.42 h, adds the filtered
+            // series.
+            var chart = new EFDCChart();
+            var level = new EFDCSeries(chart) { Title = "Level" };
+            Func<double, double> subtidal = d => 1 + 0.2 * Math.Sin(2 * Math.PI * d / 10);
+            for (int h = 0; h <= 30 * 24; h++)
+                level.Add(h / 24.0, subtidal(h / 24.0) + 0.5 * Math.Sin(2 * Math.PI * h / 12.42));
+            chart.Add(level);
+            using (var dlg = new frmEFDCSeries(chart.Series, chart.Legend))
+            {
+                ShowOffScreen(dlg);
+                ListBox list = Field<ListBox>(dlg, "lstSeries");
+                list.ClearSelected();
+                list.SelectedIndex = 0;
+                Field<RadioButton>(dlg, "Ideal_radioButton").Checked = true;
+                Field<TextBox>(dlg, "txtWidth").Text = "12.42";
+                Call(dlg, "cmdFilter_Click", null, EventArgs.Empty);
+                Field<Button>(dlg, "cmdOK").PerformClick();
+            }
+            Assert.Equal(2, chart.Series.Count);
+            var filtered = chart.Series[1];
+            // Away from the ends the tide is gone and the subtidal level is left.
+            for (int j = 5 * 24; j <= 25 * 24; j++)
+                Assert.InRange(filtered.Points[j].Y - subtidal(filtered.Points[j].X), -0.05, 0.05);
+        }
+
+        [Fact]
         public void SeriesCopiedFromAnotherKeepTheirLineAfterACollection()
         {
             EFDCChart chart = Chart();
