@@ -133,6 +133,29 @@ public class LayerTests
     }
 
     [Fact]
+    public void AnAdcpEnsembleFileIsReadIntoAnAdcpLayerInMetres()
+    {
+        // Header: 2 bins. The first ensemble is in centimetres and lists 3 bins (only the header's 2
+        // have lines); the second is in metres.
+        string path = Path.Combine(Path.GetTempPath(), "core-adcp-" + Guid.NewGuid().ToString("N") + ".ens");
+        const string block = "24 5 1 10 {0} 0 0 {0} 1 0 0 0 20\n0 0 0 0 5 0 0 0 5 5 5 5\n0 0 0 0 0\n10.0 105.0 0 0 0\n0 0 0 0 0 0 0 0 0\n";
+        File.WriteAllText(path, "comment\ncomment\n25 10 50 2 1 1.0 1\n"
+            + string.Format(block, 1) + "3 CM BT dB 0.43 0.5\n100 50 90 50 0 0 0 1 1 1 1 100 0\n200 50 90 50 0 0 0 1 1 1 1 100 0\n"
+            + string.Format(block, 2) + "2 M BT dB 0.43 0.5\n1.5 0.5 90 0.5 0 0 0 1 1 1 1 100 0\n2.5 0.5 90 0.5 0 0 0 1 1 1 1 100 0\n");
+        try
+        {
+            var viewer = new View2D();
+            var layer = new LayerManager(viewer).LoadDataFileADCP(viewer, path, "adcp", new CoordTrans(), null);
+            var deployment = Assert.IsType<DeploymentData>(Assert.Single(layer.Objects));
+            Assert.Equal(2, deployment.Ensembles.Count);
+            Assert.Equal(new[] { 1f, 2f }, deployment.Ensembles[0].Depth);
+            Assert.Equal(new[] { 1.5f, 2.5f }, deployment.Ensembles[1].Depth);
+            Assert.Equal(0.5f, deployment.Ensembles[1].MeanEast);
+        }
+        finally { File.Delete(path); }
+    }
+
+    [Fact]
     public void AColladaModelIsReadIntoAnOverlayLayer()
     {
         string path = Path.Combine(Path.GetTempPath(), "core-model-" + Guid.NewGuid().ToString("N") + ".dae");
