@@ -229,6 +229,14 @@ public class LayerTests
             // Two triangles over the square's four corners.
             Assert.Equal(6, model.Vertices.Length);
             Assert.Equal(4, model.Vertices.Distinct().Count());
+    public void AGeoImageLayerIsExportedAsWellFormedKml()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-geoimages-" + Guid.NewGuid().ToString("N") + ".kml");
+        try
+        {
+            Assert.True(new GeoImageLayer(new View2D(), 1).ExportKML(path, 48));
+            var kml = System.Xml.Linq.XDocument.Load(path);
+            Assert.Equal("sn_shaded_envelope", (string)kml.Root.Elements().Single().Element(kml.Root.Name.Namespace + "Style").Attribute("id"));
         }
         finally { File.Delete(path); }
     }
