@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Orientation = BitMiracle.LibTiff.Classic.Orientation;
 using BitMiracle.LibTiff.Classic;
@@ -33,6 +36,34 @@ public class LayerTests
         Assert.Equal(500000.0, lines[0].Points[0].X, 3);
         Assert.Equal(1105412.49, lines[0].Points[0].Y, 1);
         Assert.True(lines[1].Points[1].X > 503000);
+    }
+
+    [Fact]
+    public void AnOverlayLineExportedToKmlUnderACommaCultureKeepsDotDecimals()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-line-" + Guid.NewGuid().ToString("N") + ".kml");
+        var culture = Thread.CurrentThread.CurrentCulture;
+        try
+        {
+            // German writes 1,5 for one and a half; KML's tuples are "lon,lat,alt" with dot decimals.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            var line = new OverlayLayer(1);
+            line.Add(new List<Point3D> { new Point3D(500300.5, 3000300.5, 0), new Point3D(500600.25, 3000600.75, 0) });
+            Assert.True(line.ExportToFile(path, 17));
+            var kml = new System.Xml.XmlDocument();
+            kml.Load(path);
+            string[] tuples = kml.GetElementsByTagName("coordinates")[0].InnerText.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var prj = new Projection { Zone = 17 };
+            prj.Unproject(500300.5, 3000300.5, out double lon, out double lat);
+            Assert.Equal(2, tuples.Length);
+            Assert.Equal(new[] { Math.Round(lon, 6), Math.Round(lat, 6), 0 },
+                tuples[0].Split(',').Select(v => Math.Round(double.Parse(v, CultureInfo.InvariantCulture), 6)));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+            File.Delete(path);
+        }
     }
 
     [Fact]
