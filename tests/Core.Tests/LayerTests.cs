@@ -67,6 +67,20 @@ public class LayerTests
     }
 
     [Fact]
+    public void AGeographicGraticuleInArcMinutesLabelsWestLongitudesBySign()
+    {
+        var graticule = new GraticuleLayer(1)
+        {
+            Projection = new Projection { Zone = 31 }, ShowGeographic = true, Units = new UnitArcMinute(),
+            Xmin = -1f, Xmax = 0f, DeltaX = 0.5f, Ymin = 27f, Ymax = 28f, DeltaY = 0.5f
+        };
+        graticule.GenerateLines();
+        // The inner meridians -0.5 (0°30' west) and 0, and the parallels 27 to 28.5.
+        Assert.Equal(new[] { "-0°30.000'", "0°0.000'", "27°0.000'", "27°30.000'", "28°0.000'", "28°30.000'" },
+            graticule.Labels.Select(l => l.Text).Distinct().OrderBy(t => t, StringComparer.Ordinal));
+    }
+
+    [Fact]
     public void AnAsciiDemIsReadIntoADemLayer()
     {
         var viewer = new View2D();
