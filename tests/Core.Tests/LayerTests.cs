@@ -38,6 +38,100 @@ public class LayerTests
         Assert.True(lines[1].Points[1].X > 503000);
     }
 
+    static string Temp(string ext) => Path.Combine(Path.GetTempPath(), "core-overlay-" + Guid.NewGuid().ToString("N") + ext);
+
+    static void DeleteAll(string path)
+    {
+        foreach (string f in Directory.GetFiles(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + ".*")) File.Delete(f);
+    }
+
+    static OverlayLayer Lines(params Point3D[][] lines)
+    {
+        var layer = new OverlayLayer(1);
+        foreach (var pts in lines) layer.Add(new List<Point3D>(pts));
+        return layer;
+    }
+
+    [Fact]
+    public void AShapefileOfPolyLineZKeepsItsZ()
+    {
+        // One PolyLineZ record (type 13) of three points, with its Z and M arrays.
+        double[] x = { 105.0, 105.01, 105.02 }, z = { 1.5, 2.5, 3.5 };
+        var content = new MemoryStream();
+        using (var w = new BinaryWriter(content))
+        {
+            w.Write(13);
+            foreach (double d in new[] { 105.0, 10.0, 105.02, 10.0 }) w.Write(d);
+            w.Write(1); w.Write(3); w.Write(0);
+            foreach (double d in x) { w.Write(d); w.Write(10.0); }
+            w.Write(1.5); w.Write(3.5); foreach (double d in z) w.Write(d);
+            w.Write(0.0); w.Write(0.0); foreach (double d in z) w.Write(0.0);
+        }
+        byte[] record = content.ToArray();
+        Func<int, byte[]> big = v => { var b = BitConverter.GetBytes(v); Array.Reverse(b); return b; };
+        string path = Temp(".shp");
+        using (var w = new BinaryWriter(File.Create(path)))
+        {
+            w.Write(big(9994)); w.Write(new byte[20]); w.Write(big((100 + 8 + record.Length) / 2));
+            w.Write(1000); w.Write(13);
+            foreach (double d in new[] { 105.0, 10.0, 105.02, 10.0, 1.5, 3.5, 0, 0 }) w.Write(d);
+            w.Write(big(1)); w.Write(big(record.Length / 2)); w.Write(record);
+        }
+        try
+        {
+            var layer = new OverlayLayer(0);
+            layer.ReadFromFile(path, false);
+            Assert.Equal(z, Assert.Single(layer.Objects.OfType<Polyline3D>()).Points.Select(p => p.Z));
+        }
+        finally { DeleteAll(path); }
+    }
+
+    [Fact]
+    public void AShapefileTheOverlayExportsKeepsEachLineApartFromAOnePointLine()
+    {
+        string path = Temp(".shp");
+        try
+        {
+            var layer = Lines(new[] { new Point3D(0, 0, 0), new Point3D(10, 0, 0) }, new[] { new Point3D(50, 50, 0) },
+                new[] { new Point3D(20, 0, 0), new Point3D(30, 0, 0) });
+            Assert.True(layer.ExportToFileSHP_Lines(path, 48));
+            var read = new OverlayLayer(0);
+            read.ReadFromFile(path, false);
+            // The one-point line is left out; it does not join the next line.
+            Assert.Equal(new[] { 2, 2 }, read.Objects.OfType<Polyline3D>().Select(l => l.PointCount));
+        }
+        finally { DeleteAll(path); }
+    }
+
+    [Fact]
+    public void AMifFileTheOverlayExportsIsReadBack()
+    {
+        string path = Temp(".mif");
+        try
+        {
+            Assert.True(Lines(new[] { new Point3D(300, 300, 0), new Point3D(600, 450, 0), new Point3D(900, 300, 0) }).ExportToFileMIF(path, 48));
+            var read = new OverlayLayer(0);
+            read.ReadFromFile(path);
+            Assert.Equal(new[] { 300.0, 600, 900 }, Assert.Single(read.Objects.OfType<Polyline3D>()).Points.Select(p => p.X));
+        }
+        finally { DeleteAll(path); }
+    }
+
+    [Fact]
+    public void AGeoJsonMultiPolygonOfOnePolygonIsRead()
+    {
+        string path = Temp(".json");
+        File.WriteAllText(path, @"{""type"":""FeatureCollection"",""features"":[{""type"":""Feature"",""properties"":{},
+            ""geometry"":{""type"":""MultiPolygon"",""coordinates"":[[[[0,0],[100,0],[100,100],[0,0]]]]}}]}");
+        try
+        {
+            var read = new OverlayLayer(0);
+            read.ReadFromFile(path);
+            Assert.Equal(4, Assert.Single(Assert.Single(read.Objects.OfType<Polygon>()).Rings).PointCount);
+        }
+        finally { DeleteAll(path); }
+    }
+
     [Fact]
     public void AnOverlayLineExportedToKmlUnderACommaCultureKeepsDotDecimals()
     {
