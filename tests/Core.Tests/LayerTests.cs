@@ -172,6 +172,30 @@ public class LayerTests
         // The inner meridians -0.5 (0°30' west) and 0, and the parallels 27 to 28.5.
         Assert.Equal(new[] { "-0°30.000'", "0°0.000'", "27°0.000'", "27°30.000'", "28°0.000'", "28°30.000'" },
             graticule.Labels.Select(l => l.Text).Distinct().OrderBy(t => t, StringComparer.Ordinal));
+    public void ALandBoundaryALineExportsIsReadBack()
+    {
+        string path = Temp(".ldb");
+        try
+        {
+            var line = new Polyline3D();
+            line.AddPoints(new List<Point3D> { new Point3D(500000.5, 1100000.25, 0), new Point3D(500100.75, 1100050.5, 0) });
+            using (var sw = new StreamWriter(path)) Assert.True(Polyline3D.ExportLdb(sw, line, "Outline 1"));
+            var read = new OverlayLayer(0);
+            read.ReadFromFile(path);
+            var back = Assert.Single(read.Objects.OfType<Polyline3D>());
+            Assert.Equal("Outline 1", back.Name);
+            Assert.Equal(new[] { 500000.5, 1100000.25, 500100.75, 1100050.5 }, back.Points.SelectMany(p => new[] { p.X, p.Y }));
+        }
+        finally { DeleteAll(path); }
+    }
+
+    [Fact]
+    public void AnOverlayLineIsSplitAtOneOfItsPoints()
+    {
+        var layer = Lines(new[] { new Point3D(0, 0, 0), new Point3D(100, 0, 0), new Point3D(200, 0, 0) });
+        layer.SplitAt(new Point3D(100, 0, 0), 1f, true);
+        // Both pieces keep the split point.
+        Assert.Equal(new[] { "0 100", "100 200" }, layer.Objects.OfType<Polyline3D>().Select(l => string.Join(" ", l.Points.Select(p => p.X))));
     }
 
     [Fact]
