@@ -244,6 +244,26 @@ public class LayerTests
             Assert.Equal(6f, Ui.Field<float[,]>(dem, "m_data")[1, 2]);
         }
         finally { File.Delete(path); }
+    public void ScatterPointsExportedAsXyzAreReadBackOnADecimalCommaMachine()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-scatter-" + Guid.NewGuid().ToString("N") + ".xyz");
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            var viewer = new View2D();
+            var scatter = new ScatterLayer(viewer, 1);
+            scatter.Objects.Add(new Point3D(500100.5, 1105200.25, -3.75));
+            scatter.ExportXYZ(path);
+            var back = (ScatterLayer)new LayerManager(viewer).LoadLayerFromFile(viewer, LayerType.ScatterData, path, new CoordTrans());
+            var point = (Point3D)back.Objects.Single();
+            Assert.Equal(new[] { 500100.5, 1105200.25, -3.75 }, new[] { point.X, point.Y, point.Z });
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            File.Delete(path);
+        }
     }
 
     [Fact]
