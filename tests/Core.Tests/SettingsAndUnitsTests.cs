@@ -36,6 +36,29 @@ public class SettingsAndUnitsTests
     }
 
     [Fact]
+    public void ASymbolWrittenToASettingsFileIsReadBack()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-symbol-" + System.Guid.NewGuid().ToString("N") + ".ini");
+        try
+        {
+            var symbol = new SymbolObject(SymbolStyle.Square, Color.Blue) { Size = 14, IsPixels = false, Outline = new Pen(Color.Green, 3) };
+            using (var fo = new StreamWriter(path))
+            {
+                fo.WriteLine("[Layer]");
+                symbol.WriteIniFile(fo, "Layer", "Symbol");
+            }
+            var back = new SymbolObject();
+            back.ReadIniFile(new IniFile(path), "Layer", "Symbol");
+            Assert.Equal(SymbolStyle.Square, back.Style);
+            Assert.Equal(14f, back.Size);
+            Assert.False(back.IsPixels);
+            Assert.Equal(Color.Blue.ToArgb(), back.FillColor.ToArgb());
+            Assert.Equal(3f, back.Outline.Width);
+        }
+        finally { File.Delete(path); }
+    }
+
+    [Fact]
     public void TheUnitConverterConvertsAValueWithinACategory()
     {
         string shown = Ui.OnSta(() =>
