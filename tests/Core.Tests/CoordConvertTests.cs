@@ -92,6 +92,24 @@ public class CoordConvertTests
         });
         Assert.Equal("0:0:0.000 0:0:0.000", shown);
     }
+
+    [Fact]
+    public void APrimeSeparatesTheGroupsAndADotIsTheDecimalPointUnderACommaCulture()
+    {
+        var shown = Ui.OnSta(() =>
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            using (var f = new frmCoordConvert(48))
+            {
+                f.Show();
+                // 105 degrees 30 minutes typed with the degree and prime signs; 10.75 degrees.
+                Ui.Field<TextBox>(f, "txtSourceX").Text = "105\u00b030\u2032";
+                Ui.Field<TextBox>(f, "txtSourceY").Text = "10.75";
+                return Ui.Field<TextBox>(f, "txtGeoLon").Text + " " + Ui.Field<TextBox>(f, "txtGeoLat").Text;
+            }
+        });
+        Assert.Equal("105:30:0,000 10:45:0,000", shown);
+    }
 }
 
 public class CoordConvertFileTests
