@@ -119,7 +119,7 @@ public class CoordConvertFileTests
     {
         string dir = Path.Combine(Path.GetTempPath(), "core-points-" + System.Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
-        string input = Path.Combine(dir, "points.xyz"), output = Path.Combine(dir, "utm.xyz");
+        string input = Path.Combine(dir, "points.xyz"), output = Path.Combine(dir, "utm.xyz"), output2 = Path.Combine(dir, "utm2.xyz");
         File.WriteAllText(input, "105.0,10.0,0\n106.5,10.75,0\n");
         try
         {
@@ -142,6 +142,9 @@ public class CoordConvertFileTests
                     using (var closer = new DialogCloser())
                     {
                         Ui.Click(f, "btnConvert");
+                        // Convert again, to a second file, from the same loaded points.
+                        Ui.Field<TextBox>(f, "txtOutputFile").Text = output2;
+                        Ui.Click(f, "btnConvert");
                         return closer.Texts.Count;
                     }
                 }
@@ -152,7 +155,8 @@ public class CoordConvertFileTests
             Assert.Equal(500000.0, double.Parse(a[0], CultureInfo.InvariantCulture), 2);
             Assert.Equal(1105412.491, double.Parse(a[1], CultureInfo.InvariantCulture), 2);
             Assert.InRange(double.Parse(b[0], CultureInfo.InvariantCulture), 663000, 665000);
-            Assert.Equal(1, said);
+            Assert.Equal(rows, File.ReadAllLines(output2));
+            Assert.Equal(2, said);
         }
         finally { Directory.Delete(dir, true); }
     }
