@@ -587,6 +587,25 @@ public class LayerTests
                     Assert.Equal(grid.CellCentroid(cell[0], cell[1]).Y, read.CellCentroid(cell[0], cell[1]).Y, 6);
                 }
             }
+    public void AGeoFileNamesItsImageInTheGeoFilesFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "core-geo-" + Guid.NewGuid().ToString("N"));
+        string geo = Path.Combine(dir, "image.geo");
+        Directory.CreateDirectory(dir);
+        File.WriteAllLines(geo, new[] { "---- Header", "Amount: 1", "", "---- Image 01", "File name:image.png",
+            "KP1=0,0,1000,5000", "KP2=100,50,1200,4900" });
+        try
+        {
+            // As the Open button does with a geo file picked.
+            var image = Ui.OnSta(() =>
+            {
+                using (var g = new frmGeoRef())
+                {
+                    g.OpenFileGeo(geo);
+                    return Ui.Field<System.Collections.Generic.List<GeoImage>>(g, "m_images").Single();
+                }
+            });
+            Assert.Equal(Path.Combine(dir, "image.png"), image.FileName);
         }
         finally { Directory.Delete(dir, true); }
     }
