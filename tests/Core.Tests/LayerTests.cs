@@ -609,4 +609,22 @@ public class LayerTests
         }
         finally { Directory.Delete(dir, true); }
     }
+
+    [Fact]
+    public void ALabelAlignedCentreInTheLabelOptionsIsCentred()
+    {
+        var align = Ui.OnSta(() =>
+        {
+            var list = new LabelList();
+            list.Add(new TextLabel(1, 2, 0, "A"));
+            using (var f = new frmLabelOptions(list, null, 0))
+            {
+                f.Show();
+                Ui.Select(Ui.Field<ComboBox>(f, "cboHorizontalAlign"), "Center");
+                Ui.Click(f, "cmdApply");
+                return f.Labels[0].Style.HAlign;
+            }
+        });
+        Assert.Equal(HorizontalAlignment.Center, align);
+    }
 }
