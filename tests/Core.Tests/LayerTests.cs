@@ -627,4 +627,26 @@ public class LayerTests
         });
         Assert.Equal(HorizontalAlignment.Center, align);
     }
+
+    [Fact]
+    public void AGraticuleSpanShorterThanItsIntervalGivesAFiniteGeographicInterval()
+    {
+        string delta = Ui.OnSta(() =>
+        {
+            using (var f = new frmGratiluceOptions(null))
+            {
+                f.Show();
+                // A 50 m square in UTM zone 1 with a 100 m interval, switched to geographic.
+                Ui.Field<TextBox>(f, "txtXmin").Text = "500000";
+                Ui.Field<TextBox>(f, "txtXmax").Text = "500050";
+                Ui.Field<TextBox>(f, "txtYmin").Text = "1000000";
+                Ui.Field<TextBox>(f, "txtYmax").Text = "1000050";
+                Ui.Field<TextBox>(f, "txtDelta").Text = "100";
+                Ui.Field<CheckBox>(f, "chkGeographic").Checked = true;
+                return Ui.Field<TextBox>(f, "txtDelta").Text;
+            }
+        });
+        float d;
+        Assert.True(float.TryParse(delta, out d) && d > 0 && d < 0.001f, delta);
+    }
 }
