@@ -611,6 +611,29 @@ public class LayerTests
     }
 
     [Fact]
+    public void AFileDroppedOnTheGeoReferenceDialogThatIsNoImageIsRefusedWithAMessage()
+    {
+        string txt = Path.Combine(Path.GetTempPath(), "core-drop-" + Guid.NewGuid().ToString("N") + ".txt");
+        File.WriteAllText(txt, "not an image");
+        try
+        {
+            var said = Ui.OnSta(() =>
+            {
+                using (var g = new frmGeoRef())
+                using (var closer = new DialogCloser())
+                {
+                    g.Show();
+                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { txt }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                    typeof(frmGeoRef).GetMethod("frmGeoRef_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { g, drop });
+                    return closer.Texts;
+                }
+            });
+            Assert.Contains("Open Raster Files", said);
+        }
+        finally { File.Delete(txt); }
+    }
+
+    [Fact]
     public void ALabelAlignedCentreInTheLabelOptionsIsCentred()
     {
         var align = Ui.OnSta(() =>
