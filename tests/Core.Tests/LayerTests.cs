@@ -172,6 +172,9 @@ public class LayerTests
         // The inner meridians -0.5 (0°30' west) and 0, and the parallels 27 to 28.5.
         Assert.Equal(new[] { "-0°30.000'", "0°0.000'", "27°0.000'", "27°30.000'", "28°0.000'", "28°30.000'" },
             graticule.Labels.Select(l => l.Text).Distinct().OrderBy(t => t, StringComparer.Ordinal));
+    }
+
+    [Fact]
     public void ALandBoundaryALineExportsIsReadBack()
     {
         string path = Temp(".ldb");
@@ -244,6 +247,9 @@ public class LayerTests
             Assert.Equal(6f, Ui.Field<float[,]>(dem, "m_data")[1, 2]);
         }
         finally { File.Delete(path); }
+    }
+
+    [Fact]
     public void ScatterPointsExportedAsXyzAreReadBackOnADecimalCommaMachine()
     {
         string path = Path.Combine(Path.GetTempPath(), "core-scatter-" + Guid.NewGuid().ToString("N") + ".xyz");
@@ -412,6 +418,11 @@ public class LayerTests
             // Two triangles over the square's four corners.
             Assert.Equal(6, model.Vertices.Length);
             Assert.Equal(4, model.Vertices.Distinct().Count());
+        }
+        finally { File.Delete(path); }
+    }
+
+    [Fact]
     public void AGeoImageLayerIsExportedAsWellFormedKml()
     {
         string path = Path.Combine(Path.GetTempPath(), "core-geoimages-" + Guid.NewGuid().ToString("N") + ".kml");
@@ -587,6 +598,11 @@ public class LayerTests
                     Assert.Equal(grid.CellCentroid(cell[0], cell[1]).Y, read.CellCentroid(cell[0], cell[1]).Y, 6);
                 }
             }
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
     public void AGeoFileNamesItsImageInTheGeoFilesFolder()
     {
         string dir = Path.Combine(Path.GetTempPath(), "core-geo-" + Guid.NewGuid().ToString("N"));
