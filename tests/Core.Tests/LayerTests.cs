@@ -38,7 +38,7 @@ public class LayerTests
         Assert.True(lines[1].Points[1].X > 503000);
     }
 
-    static string Temp(string ext) => Path.Combine(Path.GetTempPath(), "core-overlay-" + Guid.NewGuid().ToString("N") + ext);
+    static string Temp(string ext) => Path.Combine(Path.GetTempPath(), "core-" + Guid.NewGuid().ToString("N") + ext);
 
     static void DeleteAll(string path)
     {
@@ -135,7 +135,7 @@ public class LayerTests
     [Fact]
     public void AnOverlayLineExportedToKmlUnderACommaCultureKeepsDotDecimals()
     {
-        string path = Path.Combine(Path.GetTempPath(), "core-line-" + Guid.NewGuid().ToString("N") + ".kml");
+        string path = Temp(".kml");
         var culture = Thread.CurrentThread.CurrentCulture;
         try
         {
@@ -229,7 +229,7 @@ public class LayerTests
     [Fact]
     public void ASurfer7DemWithASectionOfAnotherKindIsRead()
     {
-        string path = Path.Combine(Path.GetTempPath(), "core-dem-" + Guid.NewGuid().ToString("N") + ".grd");
+        string path = Temp(".grd");
         using (var w = new BinaryWriter(File.Create(path)))
         {
             w.Write(0x42525344); w.Write(4); w.Write(1);                      // header
@@ -252,7 +252,7 @@ public class LayerTests
     [Fact]
     public void ScatterPointsExportedAsXyzAreReadBackOnADecimalCommaMachine()
     {
-        string path = Path.Combine(Path.GetTempPath(), "core-scatter-" + Guid.NewGuid().ToString("N") + ".xyz");
+        string path = Temp(".xyz");
         var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         try
@@ -326,7 +326,7 @@ public class LayerTests
     {
         // Header: 2 bins. The first ensemble is in centimetres and lists 3 bins (only the header's 2
         // have lines); the second is in metres.
-        string path = Path.Combine(Path.GetTempPath(), "core-adcp-" + Guid.NewGuid().ToString("N") + ".ens");
+        string path = Temp(".ens");
         const string block = "24 5 1 10 {0} 0 0 {0} 1 0 0 0 20\n0 0 0 0 5 0 0 0 5 5 5 5\n0 0 0 0 0\n10.0 105.0 0 0 0\n0 0 0 0 0 0 0 0 0\n";
         File.WriteAllText(path, "comment\ncomment\n25 10 50 2 1 1.0 1\n"
             + string.Format(block, 1) + "3 CM BT dB 0.43 0.5\n100 50 90 50 0 0 0 1 1 1 1 100 0\n200 50 90 50 0 0 0 1 1 1 1 100 0\n"
@@ -347,7 +347,7 @@ public class LayerTests
     [Fact]
     public void AColladaModelIsReadIntoAnOverlayLayer()
     {
-        string path = Path.Combine(Path.GetTempPath(), "core-model-" + Guid.NewGuid().ToString("N") + ".dae");
+        string path = Temp(".dae");
         File.WriteAllText(path, Dae);
         try
         {
@@ -393,7 +393,7 @@ public class LayerTests
     {
         // The triangles take a vertex and a normal index each, their list runs over two lines, and
         // the node sits in a parent moved by a translate element.
-        string path = Path.Combine(Path.GetTempPath(), "core-model-" + Guid.NewGuid().ToString("N") + ".dae");
+        string path = Temp(".dae");
         File.WriteAllText(path, Dae
             .Replace(@"<vertices id=""square-vtx"">", @"<source id=""square-nrm""><float_array id=""square-nrm-array"" count=""3"">0 0 1</float_array>
           <technique_common><accessor source=""#square-nrm-array"" count=""1"" stride=""3""><param name=""X"" type=""float""/><param name=""Y"" type=""float""/><param name=""Z"" type=""float""/></accessor></technique_common>
@@ -425,7 +425,7 @@ public class LayerTests
     [Fact]
     public void AGeoImageLayerIsExportedAsWellFormedKml()
     {
-        string path = Path.Combine(Path.GetTempPath(), "core-geoimages-" + Guid.NewGuid().ToString("N") + ".kml");
+        string path = Temp(".kml");
         try
         {
             Assert.True(new GeoImageLayer(new View2D(), 1).ExportKML(path, 48));
@@ -525,7 +525,7 @@ public class LayerTests
     public void AWorldFileWithRotationPlacesTheImage()
     {
         // World file order: A, D, B, E, C, F.
-        string path = Path.Combine(Path.GetTempPath(), "core-world-" + Guid.NewGuid().ToString("N") + ".tfw");
+        string path = Temp(".tfw");
         File.WriteAllLines(path, new[] { "2", "0.5", "0.25", "-2", "100", "200" });
         try
         {
@@ -541,7 +541,7 @@ public class LayerTests
     [Fact]
     public void AnAdcpTecplotFileIsReadIntoAnAdcpLayer()
     {
-        string path = Path.Combine(Path.GetTempPath(), "core-adcp-" + Guid.NewGuid().ToString("N") + ".dat");
+        string path = Temp(".dat");
         File.WriteAllLines(path, new[] {
             "Variables = \"X\", \"Y\", \"E\", \"N\", T=\"12:00\", I=2, J=1, ZONETYPE=ORDERED",
             "500000 1100000 0.5 -0.25",
