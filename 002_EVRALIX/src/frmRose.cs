@@ -379,7 +379,7 @@ namespace EVRALIX
             // ndir is the sector count, taken from the RoseDirection integer value. Sector j is
             // centred on j * m_delta degrees clockwise from north, so with ndir = 8 the delta is
             // 45 and sector 0 covers [-22.5, 22.5).
-            m_delta = (float)(360 / ndir);
+            m_delta = 360.0f / ndir;
             m_pct = new float[m_count, ndir];
             Array.Clear(m_pct, 0, m_count * ndir);
             m_calm = 0;
@@ -731,7 +731,8 @@ namespace EVRALIX
                         if (r3 > 0.0f)
                         {
                             Color c = m_breaks[i].Color;
-                            g.FillPie(new SolidBrush(c), m_xc - r3, m_yc - r3, 2.0f * r3, 2.0f * r3, a, m_delta - m_gap);
+                            using (SolidBrush sb = new SolidBrush(c))
+                                g.FillPie(sb, m_xc - r3, m_yc - r3, 2.0f * r3, 2.0f * r3, a, m_delta - m_gap);
                             // A Custom dash style, zero width or transparent colour suppresses the
                             // outline; the fill is drawn regardless.
                             if (m_pen.DashStyle != DashStyle.Custom && m_pen.Width > 0.0f && m_pen.Color != Color.Transparent)
@@ -760,7 +761,8 @@ namespace EVRALIX
                     // bottom and the title above the top row.
                     y = r2.Bottom - (i + 1) * m_dy - i * m_dv;
                     Color c = m_breaks[i].Color;
-                    g.FillRectangle(new SolidBrush(c), x, y, m_dx, m_dy);
+                    using (SolidBrush sb = new SolidBrush(c))
+                        g.FillRectangle(sb, x, y, m_dx, m_dy);
                     g.DrawRectangle(m_pen, x, y, m_dx, m_dy);
                     g.DrawString(cat[i], f1, Brushes.Black, x + m_dx + m_dh, y + 1);
                 }
@@ -786,6 +788,8 @@ namespace EVRALIX
             {
                 tl_info.Draw(g, new PointF(rect.Left + m_margin, rect.Bottom - m_margin));
             }
+            f1.Dispose();
+            f2.Dispose();
         }
 
         private void OnHelpButtonClicked(object sender, CancelEventArgs e)
@@ -894,7 +898,7 @@ namespace EVRALIX
                         float val = Utilities.ParseFlt(fs[0], 0.0f);
                         string label = fs.Length > 2 ? fs[2] : fs[0];
                         Break br = new Break(val, label);
-                        br.Color = ColorRamp.HexToColor(fs[1]);
+                        br.Color = Color.FromArgb(Utilities.ParseInt(fs[1], 0));
                         m_breaks.Add(br);
                     }
                 }
