@@ -81,15 +81,15 @@ namespace EVRALIX
             }
             if (mytable.Columns.Count > 1)
             {
-                FieldIdx[1] = cbLon.SelectedIndex = 2;
+                FieldIdx[1] = cbLon.SelectedIndex;
             }
             if (mytable.Columns.Count > 2)
             {
-                FieldIdx[2] = cbZoneE.SelectedIndex = 3;
+                FieldIdx[2] = cbZoneE.SelectedIndex;
             }
             if (mytable.Columns.Count > 3)
             {
-                FieldIdx[3] = cbZoneN.SelectedIndex = 4;
+                FieldIdx[3] = cbZoneN.SelectedIndex;
             }
         }
 
@@ -430,6 +430,7 @@ namespace EVRALIX
                     sizeerr = g.MeasureString(errmsg, font);
                     x = (BMPSIZE - sizeerr.Width) / 2;
                     g.DrawString(errmsg, font, Brushes.Black, x, midY + 2);
+                    font.Dispose();
                 }
                 setImage(bmp);
                 // setImage marks the tile as loaded, so the error tile is reset here and keeps a
@@ -486,6 +487,7 @@ namespace EVRALIX
                 }
                 else
                 {
+                    this.m_loaded = false;
                     Console.WriteLine(error);
                 }
             }
@@ -517,7 +519,7 @@ namespace EVRALIX
             this.m_loaded = false;
             try
             {
-                Image image = Image.FromFile(path);
+                using (Image image = Image.FromFile(path))
                 if (image != null)
                 {
                     setImage(new Bitmap(image));
