@@ -111,14 +111,14 @@ namespace EVRALIX
 				nudPrecision.Enabled = true;
 				txtCustom.Enabled = false;
 
-				TrackLogs.InsertCode(14001, "");
+				if ((sender as RadioButton).Focused) TrackLogs.InsertCode(14001, "");
 			}
 			else
 			{
 				nudPrecision.Enabled = false;
 				txtCustom.Enabled = true;
 
-				TrackLogs.InsertCode(14002, "");
+				if ((sender as RadioButton).Focused) TrackLogs.InsertCode(14002, "");
 			}
 		}
 
