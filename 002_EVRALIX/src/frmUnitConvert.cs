@@ -91,8 +91,13 @@ namespace EVRALIX
 			cboCategory.DataSource = list;
 			try
 			{
-				// The category list has not selected an input unit type yet when this runs, and
-				// any exception from the assignment is swallowed.
+				// The input unit's category is selected first; its unit boxes hold new instances,
+				// so the input unit is found among them by its ID.
+				if (_inputUnit != null)
+				{
+					cboCategory.SelectedItem = _inputUnit.Category;
+					_inputUnit = cboInputUnit.Items.Cast<Units>().FirstOrDefault(u => u.ID == _inputUnit.ID) ?? _inputUnit;
+				}
 				cboInputUnit.SelectedItem = _inputUnit;
 			}
 			catch (Exception)
