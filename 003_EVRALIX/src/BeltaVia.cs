@@ -313,10 +313,10 @@ namespace EVRALIX {
 			if (yAxis != null) {
                 y = yAxis.Transformation.Forward(profile.Top);
             }
-			// Width and height go through the same Forward mapping as positions, so they come out
-			// as screen positions rather than lengths unless the mapping has no offset.
-			if (xAxis != null) w = xAxis.Transformation.Forward(profile.Width);
-			if (yAxis != null) h = yAxis.Transformation.Forward(profile.Height);
+			// Width and height are the distance between the mapped edges, so they come out as
+			// screen lengths.
+			if (xAxis != null) w = xAxis.Transformation.Forward(profile.Left + profile.Width) - x;
+			if (yAxis != null) h = yAxis.Transformation.Forward(profile.Top + profile.Height) - y;
 			return new RectangleF((float)x, (float)y, (float)w, (float)h);
 		}
 
@@ -395,6 +395,7 @@ namespace EVRALIX {
 					// while markers and series are cut at the plot edge.
 					Region r = new Region(m_rect);
 					g.Clip = r;
+					r.Dispose();
 					// Markers are drawn in reverse order, so the first marker is painted last and
 					// ends up on top.
 					if (ShowMarker)
@@ -444,8 +445,10 @@ namespace EVRALIX {
 			// Zoom draws the old rectangle in white and the new one in black, so the frame follows
 			// the mouse on a white background.
 			if (this.DrawMode == DrawMode.ZOOM) {
-				e.Graphics.DrawRectangle(new Pen(Color.White), Rectangle.Round(this.PrevRec));
-				e.Graphics.DrawRectangle(new Pen(Color.Black), Rectangle.Round(this.LastRec));
+				using (Pen pw = new Pen(Color.White), pb = new Pen(Color.Black)) {
+					e.Graphics.DrawRectangle(pw, Rectangle.Round(this.PrevRec));
+					e.Graphics.DrawRectangle(pb, Rectangle.Round(this.LastRec));
+				}
 			}
 			 
 		}
@@ -460,6 +463,7 @@ namespace EVRALIX {
 			int h = this.ClientSize.Height;
 			try {
 				if (w > 0 && h > 0) {
+					if (m_bitmap != null) m_bitmap.Dispose();
 					m_bitmap = new Bitmap(w, h);
 				}
 				this.Invalidate();
@@ -541,6 +545,7 @@ namespace EVRALIX {
 			if (this.IsMoveMarker) {
 				Graphics g = this.CreateGraphics();
 				Markers[m_imarker].Draw(g, m_rect);
+				g.Dispose();
 				this.Invalidate();	
 				IsMoveMarker = false;
 			}
@@ -549,10 +554,11 @@ namespace EVRALIX {
 		protected override void OnMouseMove(MouseEventArgs e) {
 			if (this.IsMoveMarker) {
 				DataPoint target = this.DataCoords(this.PrimaryXAxis(), this.PrimaryYAxis(), new PointF(e.X, e.Y));
-				// SymbolLoc is a percent of the axis range, e.g. Y 25 on 0..100 gives 25.
-				double val = (target.Y - this.PrimaryXAxis().MinVal) / (this.PrimaryXAxis().MaxVal - this.PrimaryXAxis().MinVal) * 100;
+				// SymbolLoc is a percent of the axis range along the marker's line: the X axis for a
+				// horizontal marker, the Y axis for a vertical one, e.g. X 25 on 0..100 gives 25.
+				double val;
 				if (Markers[m_imarker].Horizontal) {
-					val = (target.Y - this.PrimaryXAxis().MinVal) / (this.PrimaryXAxis().MaxVal - this.PrimaryXAxis().MinVal) * 100;
+					val = (target.X - this.PrimaryXAxis().MinVal) / (this.PrimaryXAxis().MaxVal - this.PrimaryXAxis().MinVal) * 100;
 					Markers[m_imarker].SymbolLoc = val;
 				} else {
 					val = (target.Y - this.PrimaryYAxis().MinVal) / (this.PrimaryYAxis().MaxVal - this.PrimaryYAxis().MinVal) * 100;
@@ -599,7 +605,7 @@ namespace EVRALIX {
 		public virtual void WriteIniFile(StreamWriter fo, string section, bool isSection = true) {
 				// The section and Format=1.1 are written even when isSection is false.
 				fo.WriteLine("[{0}]", section);
-				fo.WriteLine("Format={0}", 1.1);
+				fo.WriteLine("Format={0}", "1.1");
 				fo.WriteLine("Width={0}", this.cWidth);
 				fo.WriteLine("Height={0}", this.cHeight);
 				IniFile.WriteColor(fo, "BgColor={0}", this.BackgroundColor);
@@ -690,7 +696,7 @@ namespace EVRALIX {
             m_height = height;
 			this.Size = new System.Drawing.Size(width, height);
 			BackgroundColor = fi.ReadColor(section, "BgColor", "ffffff");
-            // With no Box key the box pen becomes null, so a Draw with ShowBox on would fail.
+            // With no Box key ReadPen gives a new black pen of width 1, never null.
             this.m_box = fi.ReadPen(section, "Box", null);
 			m_pad_top = (float)fi.ReadFloat(section, "Padding.Top", 4);
 			m_pad_left = (float)fi.ReadFloat(section, "Padding.Left", 4);
@@ -704,9 +710,10 @@ namespace EVRALIX {
 			this.MainTitle.ReadIniFile(fi, section, "MainTitle",LoadData);
 			this.SubTitle.ReadIniFile(fi, section, "SubTitle", LoadData);
 
-            // Only the exact string 1.1 selects the 1.1 readers; anything else, including a
-            // missing key, uses the older format.
+            // Only 1.1 selects the 1.1 readers; anything else, including a missing key, uses the
+            // older format. Files written under a culture with a decimal comma hold it as 1,1.
             iniFormat = fi.ReadString(section, "Format", "1");
+            if (iniFormat == "1,1") iniFormat = "1.1";
             if(iniFormat == "1.1"){
                 this.Legend.ReadIniFile11(fi, section, "Legend", LoadData);
                 this.MainTitle.ReadIniFile11(fi, section, "MainTitle", LoadTitle);
@@ -726,9 +733,10 @@ namespace EVRALIX {
             }
             int counter = 0;
             foreach (var ser in this.Series) {
+                if (iniFormat == "1.1" && !ser.Visible) continue;
                 counter++;
-                // The reader numbers every series, while the 1.1 writer numbers only visible ones,
-                // so one hidden series moves the rest onto the wrong sections.
+                // The 1.1 writer numbers only visible series, so hidden series are skipped here
+                // to keep the rest on their own sections.
                 if (iniFormat == "1.1") {
                     ser.ReadIniFile11(fi, section, "Series_" + counter,LoadData);
                 } else {
