@@ -590,9 +590,9 @@ namespace EVRALIX
                     exp = -exp;   // positive exponent in between
                 else
                     exp = 0;   // positive exponent in between
-                temp = (float)Math.Pow(10, exp + 1);
+                temp = (float)Math.Pow(10, 1 - exp);
                 minval = (((int)(minX * temp))) / temp;
-                incX = Math.Pow(10, -(exp + 1));
+                incX = Math.Pow(10, exp - 1);
                 // The maximum is pushed up by one rounding step before it is truncated, so the
                 // rounded maximum is not smaller than maxX.
                 maxval = (((int)((maxX + incX) * temp + 0.5))) / temp;
@@ -896,6 +896,10 @@ namespace EVRALIX
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                // No ticks are drawn then. The labels are left null, as before the first
+                // computation, since the chart's layout reads the last label when they are set.
+                TickValues = new double[0];
+                TickLabels = null;
             }
         }
         /// <summary>
@@ -989,6 +993,7 @@ namespace EVRALIX
             {
                 DateAxis.TicksMajor = DateTickType.HourTick;
                 DateAxis.FormatDateTime = "hh:mm";
+                DateAxis.Frequency = 1;
             }
             // nearest 3 hours
             else if (datediff < 3.0)
@@ -1062,6 +1067,7 @@ namespace EVRALIX
             {
                 // Set Tick according to difference.
                 SetGeoTicks();
+                interval = DateAxis.Frequency;
                 // Format Datetimes to suit Tick Rate;
                 if (DateAxis.TicksMajor == DateTickType.YearTick)
                 {
@@ -1367,6 +1373,7 @@ namespace EVRALIX
                     }
                 }
             }
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the axis on the graph in the Left position
@@ -1442,6 +1449,7 @@ namespace EVRALIX
                     }
                 }
             }
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the axis on the graph.
@@ -1474,6 +1482,7 @@ namespace EVRALIX
             {
                 DrawLeftValues(g, r);
             }
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the axis on the graph in the Top Position
@@ -1483,8 +1492,12 @@ namespace EVRALIX
             // set basic properties
             SetLine(new PointF(r.Left, r.Top), new PointF(r.Right, r.Top));
             SetBounds(r.Left, r.Top - m_draw_size.Height, r.Right, r.Top);
-            if (DisplayUnits == null)
-                DisplayUnits.GetUnits(ModelUnits);
+            if (DisplayUnits == null && ModelUnits != null)
+            {
+                DisplayUnits = new UnitDimensionless();
+                if (DisplayUnits != null)
+                    DisplayUnits.GetUnits(ModelUnits);
+            }
             string Tbu = m_title.Text;
             if (DisplayUnits != null && m_axistype != TransformationType.DateTime)
             {
@@ -1539,21 +1552,21 @@ namespace EVRALIX
                 // conversion when ModelUnits exists.
                 double tval = ModelUnits != null ? ModelUnits.ConvertTo(tD.ToOADate() - m_parent.DateBase.ToOADate(), DisplayUnits) : tD.ToOADate() - m_parent.DateBase.ToOADate();
                 t = m_trans.Forward(tval);
-                if (t <= r.Right)
+                if ((m_type == DockStyle.Left || m_type == DockStyle.Right) ? (t >= r.Top && t <= r.Bottom) : t <= r.Right)
                 {
                     switch (m_type)
                     {
                         case DockStyle.Left:
                             if (m_parent.ShowGrid && ShowGridLine)
-                                g.DrawLine(m_minor_pen, t, r.Left, t, r.Right);
+                                g.DrawLine(m_minor_pen, r.Left, t, r.Right, t);
                             else
-                                g.DrawLine(m_tick_pen, t, r.Left, t, r.Left + m_tick_length / 2);
+                                g.DrawLine(m_tick_pen, r.Left, t, r.Left + m_tick_length / 2, t);
                             break;
                         case DockStyle.Right:
                             if (m_parent.ShowGrid && ShowGridLine)
-                                g.DrawLine(m_minor_pen, t, r.Right, t, r.Left);
+                                g.DrawLine(m_minor_pen, r.Right, t, r.Left, t);
                             else
-                                g.DrawLine(m_tick_pen, t, r.Right, t, r.Right - m_tick_length / 2);
+                                g.DrawLine(m_tick_pen, r.Right, t, r.Right - m_tick_length / 2, t);
                             break;
                         case DockStyle.Bottom:
                             if (m_parent.ShowGrid && ShowGridLine)
@@ -1715,6 +1728,7 @@ namespace EVRALIX
                     }
                 }
             }
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the axis on the graph in the Top Position
@@ -1780,6 +1794,7 @@ namespace EVRALIX
                     }
                 }
             }
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the axis on the graph in the Bottom Position
@@ -1931,6 +1946,7 @@ namespace EVRALIX
                     }
                 }
             }
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the axis on the graph in the Bottom Position
@@ -1983,13 +1999,15 @@ namespace EVRALIX
                                 size = g.MeasureString("10", m_font);
                                 g.DrawString("10", m_font, brush, t - (size.Width / 2), r.Bottom + left + (size.Height / 2));
                                 size = g.MeasureString(TickLabels[i], m_font);
-                                g.DrawString(TickLabels[i], new Font(m_font.Name, m_font.Size - 3), brush, t, r.Bottom + left);
+                                using (Font expFont = new Font(m_font.Name, m_font.Size - 3))
+                                    g.DrawString(TickLabels[i], expFont, brush, t, r.Bottom + left);
 
                             }
                             else
                             {
                                 size = g.MeasureString(TickLabels[i], m_font);
-                                g.DrawString(TickLabels[i], new Font(m_font.Name, m_font.Size), brush, t - (size.Width / 2), r.Bottom + left);
+                                using (Font labelFont = new Font(m_font.Name, m_font.Size))
+                                    g.DrawString(TickLabels[i], labelFont, brush, t - (size.Width / 2), r.Bottom + left);
                             }
                             if (m_axistype != TransformationType.Logarithmic)
                             {
@@ -2024,6 +2042,7 @@ namespace EVRALIX
                     }
                 }
             }
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the axis on the graph in the Right Position
@@ -2166,6 +2185,7 @@ namespace EVRALIX
                     }
                 }
             }
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the axis on the graph in the Right Position
@@ -2181,7 +2201,11 @@ namespace EVRALIX
             SetLine(new PointF(r.Right, r.Bottom), new PointF(r.Right, r.Top));
             SetBounds(r.Right, r.Bottom, r.Right + m_draw_size.Width, r.Top);
             if (DisplayUnits == null && ModelUnits != null)
-                DisplayUnits.GetUnits(ModelUnits);
+            {
+                DisplayUnits = new UnitDimensionless();
+                if (DisplayUnits != null)
+                    DisplayUnits.GetUnits(ModelUnits);
+            }
             // draw the title
             string Tbu = m_title.Text;
             if (DisplayUnits != null && m_axistype != TransformationType.DateTime)
@@ -2253,6 +2277,7 @@ namespace EVRALIX
                     }
                 }
             }
+            brush.Dispose();
         }
         /// <summary>
         /// Draws the axis on the Graphics.
