@@ -241,8 +241,9 @@ public class ChartLegend : EvralixControl
         }
 
         // A 1x1 bitmap supplies a Graphics only for measuring text before any paint surface
-        // exists. The bitmap itself is not disposed by this block.
-        using (Graphics graphics = Graphics.FromImage(new Bitmap(1, 1)))
+        // exists. The bitmap is disposed together with the Graphics.
+        using (Bitmap measureBitmap = new Bitmap(1, 1))
+        using (Graphics graphics = Graphics.FromImage(measureBitmap))
         {
             m_textwidth = 0;
             m_textheight = 0;
@@ -353,19 +354,22 @@ public class ChartLegend : EvralixControl
         UpdateSize();
         Brush brush;
         // In reverse mode the background is not filled and the text brush becomes white. The
-        // stored background and border colours are overwritten with white, so a later normal draw
-        // keeps white.
+        // border is drawn white and its stored colour is restored afterwards, so a later normal
+        // draw keeps the stored colours.
         if (!reverse)
         {
             brush = new SolidBrush(m_textcolor);
-            g.FillRectangle(new SolidBrush(m_bgcolor), m_rect);
+            using (Brush bgBrush = new SolidBrush(m_bgcolor))
+            {
+                g.FillRectangle(bgBrush, m_rect);
+            }
         }
         else
         {
-            m_bgcolor = Color.White;
-            brush = new SolidBrush(m_bgcolor);
+            brush = new SolidBrush(Color.White);
         }
 
+        Color borderColor = m_border.Color;
         if (reverse)
         {
             m_border.Color = Color.White;
@@ -374,6 +378,11 @@ public class ChartLegend : EvralixControl
         if (m_border.Width != 0)
         {
             g.DrawRectangle(m_border, m_rect.Left, m_rect.Top, m_rect.Width, m_rect.Height);
+        }
+
+        if (reverse)
+        {
+            m_border.Color = borderColor;
         }
 
         m_title.SetBounds(m_rect.Left + (m_padding / 4),
@@ -394,6 +403,8 @@ public class ChartLegend : EvralixControl
 
             DrawSeries(g, reverse, brush);
         }
+
+        brush.Dispose();
     }
 
     private void DrawSeries(Graphics g, bool reverse, Brush brush)
@@ -410,8 +421,8 @@ public class ChartLegend : EvralixControl
         if (Parent.ChartType == (int)BeltaVia.ChartTypes.Curve ||
             Parent.ChartType == (int)BeltaVia.ChartTypes.LOG)
         {
-            m_subtitle.SetBounds(m_rect.Left + m_padding, firstitem + m_subtitle.TextHeight + m_gap,
-                m_rect.Right + m_padding / 4, m_rect.Top + m_padding / 4 + m_subtitle.TextHeight);
+            m_subtitle.SetBounds(m_rect.Left + m_padding, firstitem - m_padding / 2,
+                m_rect.Right + m_padding / 4, firstitem - m_padding / 2 + m_subtitle.TextHeight);
             m_subtitle.Draw(g, reverse);
 
             firstitem += m_subtitle.TextHeight + m_gap;
