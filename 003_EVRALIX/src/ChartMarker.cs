@@ -179,7 +179,7 @@ namespace EVRALIX {
       
       // Min and Max are refreshed from the axes on every draw, so the SetLine call below builds
       // its transformation from the current range.
-      if (!this.Horizontal) {
+      if (this.Horizontal) {
         m_pmin = m_yaxis.MinVal;
         m_pmax = m_yaxis.MaxVal;
       }
@@ -227,9 +227,12 @@ namespace EVRALIX {
         // The hit rectangle starts at the symbol's drawing point and extends Size in each
         // direction. IsInsideSymbol tests against this rectangle.
         m_rectSymbol = new RectangleF(p[0].X, p[0].Y, m_symbol.Size, m_symbol.Size);
-        SymbolShape.DrawShape(g, new Pen(m_symbol.Outline.Color, 1),
-              new SolidBrush(m_symbol.FillColor), (int)m_symbol.Style,
-              p[0].X, p[0].Y, m_symbol.Size);
+        using (Pen symPen = new Pen(m_symbol.Outline.Color, 1))
+        using (SolidBrush symBrush = new SolidBrush(m_symbol.FillColor)) {
+          SymbolShape.DrawShape(g, symPen,
+                symBrush, (int)m_symbol.Style,
+                p[0].X, p[0].Y, m_symbol.Size);
+        }
       }
 
       if (ShowTitle) {
@@ -278,6 +281,7 @@ namespace EVRALIX {
         }
 
         if (useBGTitle) {
+          b.Dispose();
           b = new SolidBrush(Bgcolor);
           g.FillRectangle(b, m_rectTitle);
         } else {
@@ -285,6 +289,7 @@ namespace EVRALIX {
           yy += 2;
         }
 
+        b.Dispose();
         b = new SolidBrush(Textcolor);
 
         // xx and yy are recomputed here, which discards the -2/+2 offset applied above for
@@ -311,6 +316,7 @@ namespace EVRALIX {
           g.DrawString(Title, m_font, b, 0, 0);
           g.ResetTransform();
         }
+        b.Dispose();
 
       }
     }
