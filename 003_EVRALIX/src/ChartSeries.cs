@@ -112,7 +112,7 @@ namespace EVRALIX
                if (!m_visible)
                     return 0;
 
-                return m_rect.Height;
+                return m_rect.Width;
             }
         }
         public double Height
@@ -371,7 +371,7 @@ namespace EVRALIX
 
                             plist.Add(m_parent.ScreenCoords(bottom, left, new DataPoint(x, y)));
 
-                            if (ShowSymbol && i == skpos && i < m_points.Count)
+                            if (ShowSymbol && i >= skpos && i < m_points.Count)
                             {
                                 m_symbol.DrawGDI(g, plist[plist.Count - 1].X, plist[plist.Count - 1].Y);
 
@@ -408,17 +408,16 @@ namespace EVRALIX
 
                             p = m_parent.ScreenCoords(bottom, left, new DataPoint(x, y));
 
-                            // The index jumps past the skipped points here. The symbol still goes
-                            // at the position computed before the jump, and it is drawn only if
-                            // the index after the jump is in range and not the sentinel.
-                            if (m_isskipsymb && SkipPoints > 0 && SkipPoints <= m_points.Count)
-                            {
-                                i += SkipPoints;
-                            }
-
                             if (i < m_points.Count && m_points[i].Y != InvalidFlag)
                             {
                                 m_symbol.DrawGDI(g, p.X, p.Y);
+                            }
+
+                            // The index then jumps past the skipped points. The loop's own
+                            // increment supplies the last step of the jump.
+                            if (m_isskipsymb && SkipPoints > 0 && SkipPoints <= m_points.Count)
+                            {
+                                i += SkipPoints - 1;
                             }
                             
                         }
@@ -476,7 +475,10 @@ namespace EVRALIX
                     if (rlist.Count > 0)
                     {
                         g.DrawRectangles(LineStyle, rlist.ToArray());
-                        g.FillRectangles(new SolidBrush(LineStyle.Color), rlist.ToArray());
+                        using (SolidBrush brush = new SolidBrush(LineStyle.Color))
+                        {
+                            g.FillRectangles(brush, rlist.ToArray());
+                        }
                     }
                 }
             }
