@@ -146,7 +146,8 @@ namespace EVRALIX
     
             if (IsFillBgColor)
             {
-                g.FillRectangle(new SolidBrush(BgColor), m_rect);
+                using (SolidBrush brush = new SolidBrush(BgColor))
+                    g.FillRectangle(brush, m_rect);
             }
              
 
@@ -162,12 +163,14 @@ namespace EVRALIX
                 if (reverse)
                 {
 
-                    g.DrawString(Text, Font, new SolidBrush(BgColor), -m_text_size.Width / 2, -m_text_size.Height / 2);
+                    using (SolidBrush brush = new SolidBrush(BgColor))
+                        g.DrawString(Text, Font, brush, -m_text_size.Width / 2, -m_text_size.Height / 2);
 
                 }
                 else
                 {
-                    g.DrawString(Text, Font, new SolidBrush(Color), -m_text_size.Width / 2, -m_text_size.Height / 2);
+                    using (SolidBrush brush = new SolidBrush(Color))
+                        g.DrawString(Text, Font, brush, -m_text_size.Width / 2, -m_text_size.Height / 2);
                 }
             }
             else
@@ -176,12 +179,14 @@ namespace EVRALIX
                 {
                     // The text is centred in the box. A 200 px wide box with 80 px of text starts
                     // 60 px in.
-                    g.DrawString(Text, Font, new SolidBrush(BgColor), m_rect.X + (m_rect.Width - m_text_size.Width) / 2,
-                        m_rect.Y + (m_rect.Height - m_text_size.Height) / 2);
+                    using (SolidBrush brush = new SolidBrush(BgColor))
+                        g.DrawString(Text, Font, brush, m_rect.X + (m_rect.Width - m_text_size.Width) / 2,
+                            m_rect.Y + (m_rect.Height - m_text_size.Height) / 2);
                 }
                 else
-                    g.DrawString(Text, Font, new SolidBrush(Color), m_rect.X + (m_rect.Width - m_text_size.Width) / 2,
-                        m_rect.Y + (m_rect.Height - m_text_size.Height) / 2);
+                    using (SolidBrush brush = new SolidBrush(Color))
+                        g.DrawString(Text, Font, brush, m_rect.X + (m_rect.Width - m_text_size.Width) / 2,
+                            m_rect.Y + (m_rect.Height - m_text_size.Height) / 2);
             }
 
             g.Restore(state);
