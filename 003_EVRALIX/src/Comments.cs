@@ -128,16 +128,20 @@ namespace EVRALIX
                 if (FillBG)
                 {
                     RectangleF rect2 = new RectangleF(Location.X, Location.Y, Size.Width, Size.Height);
+                    brush.Dispose();
                     brush = new SolidBrush(BgColor);
                     g.FillRectangle(brush, rect2);
                 }
                 // A 0.01 pen width is below one pixel, so GDI+ draws the frame at its thinnest
                 // width.
-                g.DrawRectangle(new Pen(Color.Black, 0.01f), Location.X, Location.Y, Size.Width, Size.Height);
+                using (Pen pen = new Pen(Color.Black, 0.01f))
+                    g.DrawRectangle(pen, Location.X, Location.Y, Size.Width, Size.Height);
 
+                brush.Dispose();
                 brush = new SolidBrush(TextColor);
                 // The one-unit offset keeps the text clear of the frame line.
                 g.DrawString(Text, m_font, brush, Location.X + 1.0F, Location.Y + 1.0F);
+                brush.Dispose();
             }
         }
 
