@@ -2134,6 +2134,7 @@ namespace Flexnet.WrapperDongle
                     {
                         ProcessorArchitecture = key.GetValue("ProcessorNameString").ToString();
                     }
+                    key.Close();
                 }
 
                 return ProcessorArchitecture;

@@ -1358,6 +1358,7 @@ namespace Flexnet.Wrapper.Helpers
                     {
                         processorInfo = processor_name.GetValue("ProcessorNameString").ToString();
                     }
+                    processor_name.Close();
                 }
             }
             catch

@@ -81,6 +81,7 @@ namespace Flexnet.WrapperDongle.Helpers
                     {
                         ProcessorArchitecture = key.GetValue("ProcessorNameString").ToString();
                     }
+                    key.Close();
                 }
 
                 return ProcessorArchitecture;
