@@ -63,7 +63,8 @@ namespace EVRALIX
                     ZooplanktonModule zoopClass = m_model.ZoopModule;
 
                     //Phytoplankton Classes
-                    m_model.NALGAE = phytoClass.NALGAE;
+                    if (phytoClass != null)
+                        m_model.NALGAE = phytoClass.NALGAE;
                     if (phytoClass != null && !m_model.WQModule.IsWQ102)
                     {
                         for (int j = 0; j < phytoClass.Classes.Count; j++)
@@ -210,8 +211,9 @@ namespace EVRALIX
                         filesize += GetFileSize(Path.Combine(model.WorkPath, filePath));
                     }
 
-                    // The sum over the ws_ files is reset here, so only the wsl_ total reaches the
-                    // Math.Max below.
+                    // The sum over the ws_ files is kept aside before the wsl_ files are summed, so
+                    // both totals reach the Math.Max below.
+                    float wsFilesize = filesize;
                     filesize = 0;
                     for (int i = 0; i < 19; i++)
                     {
@@ -221,9 +223,9 @@ namespace EVRALIX
                     float a = GetFileSize(Path.Combine(model.WorkPath, "ws.inp"));
                     float b = GetFileSize(Path.Combine(model.WorkPath, "wsl.inp"));
                     // The result is the largest of the single ws.inp, the single wsl.inp and the
-                    // per-class total. With ws.inp at 3 MB, wsl.inp at 1 MB and the wsl_ files at
+                    // per-class totals. With ws.inp at 3 MB, wsl.inp at 1 MB and the wsl_ files at
                     // 4 MB, it returns 4.
-                    return Math.Max(Math.Max(a, b), filesize);
+                    return Math.Max(Math.Max(a, b), Math.Max(wsFilesize, filesize));
                 }
                 else
                     return 0;
@@ -448,9 +450,8 @@ namespace EVRALIX
                                     s.Add(m_data[i].Times[j], value2);
                             }
                         }
-                        // The series is kept only if some selected cell was valid. The flag is not
-                        // reset per series, so after the first valid series later ones are kept
-                        // too.
+                        // The series is kept only if some selected cell was valid. The flag is reset
+                        // for each series.
                         if (bValueIsValid)
                         {
                             s.isBcTSData = true;
@@ -464,6 +465,7 @@ namespace EVRALIX
                         {
                             if (isLayer[j])
                             {
+                                bValueIsValid = false;
                                 EFDCSeries s = new EFDCSeries();
                                 s.XAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Bottom, true, KeyValue.EE_WQ_Utility_LoadTS_Time, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                                 if (m_data[i].Type == DataSeriesType.WaterQuality)
@@ -515,10 +517,9 @@ namespace EVRALIX
                                             if (isClass[num5] && m_data[i].Values[num5, k, j] != m_data[i].InvalidFlag)
                                             {
                                                 bValueIsValid = true;
-                                                // Here the thickness weighting depends on ClsOpt,
-                                                // but the division below depends on LyrOpt, which is
-                                                // 0 in this branch. So with ClsOpt 1 the value stays
-                                                // DZC-scaled and undivided.
+                                                // With ClsOpt 1 each class is weighted by the layer
+                                                // thickness, and the division below turns the sum
+                                                // into the class average.
                                                 if (ClsOpt == 1)
                                                 {
                                                     float value1 = (float)m_data[i].Values[num5, k, j] * m_model.Grid.DZC[j];
@@ -530,7 +531,7 @@ namespace EVRALIX
                                                 iLyrCount++;
                                             }
                                         }
-                                        if (LyrOpt == 1)
+                                        if (ClsOpt == 1)
                                             if (tmpValue > 0f)
                                                 value2 = value2 / tmpValue;
 
@@ -560,6 +561,7 @@ namespace EVRALIX
                         {
                             if (isClass[j])
                             {
+                                bValueIsValid = false;
                                 EFDCSeries s = new EFDCSeries();
                                 s.XAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Bottom, true, KeyValue.EE_WQ_Utility_LoadTS_Time, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
                                 if (m_data[i].Type == DataSeriesType.WaterQuality)
@@ -1105,7 +1107,7 @@ namespace EVRALIX
 
             Units[] units = null;
 
-            LookupTableDataSeries m_table = null;
+            LookupTableDataSeries m_table = (this.idxBC >= 0 && this.idxBC < m_data.Count) ? m_data[this.idxBC] : (m_data.Count > 0 ? m_data[0] : null);
 
             frmPlotTS m_form = (frmPlotTS)parent;
             EFDCChart chart1 = m_form.EFDC_Chart;
