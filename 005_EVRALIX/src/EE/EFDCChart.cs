@@ -44,13 +44,15 @@ namespace EVRALIX.EE
             get { return m_cruise; }
         }
         /// <summary>
-        /// The control renders into a cached bitmap, then blits it. The bitmap is recreated only
-        /// when the width changes, so a change in height alone keeps the old bitmap height.
+        /// The control renders into a cached bitmap, then blits it. The bitmap is recreated
+        /// whenever the width or height changes.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (m_bitmap == null || m_bitmap.Width != ClientSize.Width)
+            if (m_bitmap == null || m_bitmap.Width != ClientSize.Width || m_bitmap.Height != ClientSize.Height)
             {
+                if (m_bitmap != null)
+                    m_bitmap.Dispose();
                 m_bitmap = new Bitmap(ClientSize.Width, ClientSize.Height);
             }
             using (System.Drawing.Graphics g = Graphics.FromImage(m_bitmap))
@@ -63,8 +65,8 @@ namespace EVRALIX.EE
             // black, which shows the rubber-band outline.
             if (DrawMode == DrawMode.Drag)
             {
-                e.Graphics.DrawRectangle(new Pen(Color.White), Rectangle.Round(PrevRec));
-                e.Graphics.DrawRectangle(new Pen(Color.Black), Rectangle.Round(LastRec));
+                e.Graphics.DrawRectangle(Pens.White, Rectangle.Round(PrevRec));
+                e.Graphics.DrawRectangle(Pens.Black, Rectangle.Round(LastRec));
             }
         }
 
@@ -123,9 +125,8 @@ namespace EVRALIX.EE
                 m_TopAxisQuantity = value;
                 if (m_TopAxisQuantity != null)
                 {
-                    // This sets the left axis unit system, not the top one, while the units below
-                    // go to the top axis.
-                    this.LeftAxis.UnitSystem = m_TopAxisQuantity.UnitSystem;
+                    // The unit system and the units below both go to the top axis.
+                    this.TopAxis.UnitSystem = m_TopAxisQuantity.UnitSystem;
                     if (TopAxis.Units != null && m_TopAxisQuantity.Units != null)
                     {
                         // Units holds two entries, and both are synced. A null entry on the axis
@@ -408,6 +409,8 @@ namespace EVRALIX.EE
                 SizeF ss = Utilities.GetTextSize(s, this.Font);
                 g.DrawString(s, this.Font, Brushes.Black, r.Left + 10 + 8, (float)labY - ss.Height / 2);
             }
+            p.Dispose();
+            linearGradient.Dispose();
         }
         /// <summary>
         /// Adds a vertical profile and fits the primary axes to it. The first profile always sets
@@ -767,10 +770,8 @@ namespace EVRALIX.EE
                 for (i = 0; i < n - count; i++)
                 {
                     Markers.Add(new ChartMarker(this));
-                    // Markers[i] is the marker at position i from the start of the list, not the
-                    // one just appended, so when some markers already exist this hides an older
-                    // one.
-                    Markers[i].Visible = false;
+                    // The marker just appended starts hidden.
+                    Markers[Markers.Count - 1].Visible = false;
                 }
             }
             i = 0;
@@ -962,10 +963,10 @@ namespace EVRALIX.EE
                     // NumberDataFiles1 and its series index under NumberDataFiles1.idx;
                     // ReadIniFile rebuilds both lists from these same keys.
                     fo.WriteLine("{0}{1}={2}", Parameters.NumberDataFiles.ToString(), i + 1, files[i]);
-                    // SeriesIdx is indexed by position in the de-duplicated list, so when
-                    // FilePaths holds repeats this pairs an index with a different file than it
-                    // had before duplicates were removed.
-                    fo.WriteLine("{0}{1}.idx={2}", Parameters.NumberDataFiles.ToString(), i + 1, this.SeriesIdx[i]);
+                    // Each file keeps the series index stored beside its first occurrence in
+                    // FilePaths; a file with no stored index gets an empty entry.
+                    int k = this.FilePaths.IndexOf(files[i]);
+                    fo.WriteLine("{0}{1}.idx={2}", Parameters.NumberDataFiles.ToString(), i + 1, k < this.SeriesIdx.Count ? this.SeriesIdx[k] : "");
                 }
             }
             fo.WriteLine("{0}={1}", Parameters.NumberMarkers.ToString(), this.Markers.Count);
@@ -1106,7 +1107,7 @@ namespace EVRALIX.EE
                         SizeF si = Utilities.GetTextSize(mn, this.Font);
                         SizeF sa = Utilities.GetTextSize(mx, this.Font);
                         float w1 = Math.Max(sa.Width, si.Width);
-                        r = new RectangleF(m_rect.Left, m_rect.Top, m_rect.Width - w1 - 20 + axisLeft, m_rect.Height); 
+                        r = new RectangleF(m_rect.Left, m_rect.Top, m_rect.Width - w1 - 20, m_rect.Height); 
                     }
                     float x = m_rect.X;
                     float y = m_pad_top + rect.Y;
@@ -1141,6 +1142,7 @@ namespace EVRALIX.EE
                     // afterwards are cut to the plot box.
                     Region rgnClip = new Region(r);
                     g.Clip=rgnClip;
+                    rgnClip.Dispose();
                     #endregion
                 }
                 if (base.Legend.Visible && isDraw)
@@ -1203,7 +1205,7 @@ namespace EVRALIX.EE
                     SizeF sz = comment.GetSize(g);
                     // The placeholder message is centred in m_rect. Its location marks the text's
                     // lower edge, so the clip rectangle starts one text height above it.
-                    PointF p = new PointF((m_rect.Width - sz.Width) / 2, (m_rect.Height - sz.Height) / 2+sz.Height);
+                    PointF p = new PointF(m_rect.X + (m_rect.Width - sz.Width) / 2, m_rect.Y + (m_rect.Height - sz.Height) / 2+sz.Height);
                     comment.Location = p;
                     RectangleF Clip = new RectangleF(p.X,p.Y- sz.Height,sz.Width,sz.Height);
                     
