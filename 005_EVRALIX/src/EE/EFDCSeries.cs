@@ -303,7 +303,7 @@ namespace EVRALIX.EE
                 int ipoint = 0; int ndrawn = 0;
                 for (int i = 0; i < p.Count; i++)
                 {
-                    if (i == ipoint && ipoint < p.Count || ipoint == p.Count - 1)
+                    if (i == ipoint && ipoint < p.Count || i == p.Count - 1)
                     {
                         if (i > 0)
                         {
@@ -496,15 +496,21 @@ namespace EVRALIX.EE
                                             p = new DataPoint(BoxRes[i, j + 1], BoxPos[i] + this.BoxWid[i] / 5);
                                             pts[3] = Parent.ScreenCoords(xaxis, yaxis, p);                                         
                                         }
-                                        // The j == 0 cap is drawn at the lower end's Y, and the j
-                                        // == 3 cap at the upper end's Y.
+                                        // The j == 0 cap is drawn at the lower end, and the j == 3
+                                        // cap at the upper end (along X when horizontal).
                                         if (j == 0)
                                         {
-                                            g.DrawLine(LineStyle, pts[1].X, pts[1].Y, pts[3].X, pts[1].Y);
+                                            if (this.BoxWhisker_Horizontal)
+                                                g.DrawLine(LineStyle, pts[1].X, pts[1].Y, pts[1].X, pts[3].Y);
+                                            else
+                                                g.DrawLine(LineStyle, pts[1].X, pts[1].Y, pts[3].X, pts[1].Y);
                                         }
                                         if (j == 3)
                                         {
-                                            g.DrawLine(LineStyle, pts[1].X, pts[3].Y, pts[3].X, pts[3].Y);
+                                            if (this.BoxWhisker_Horizontal)
+                                                g.DrawLine(LineStyle, pts[3].X, pts[1].Y, pts[3].X, pts[3].Y);
+                                            else
+                                                g.DrawLine(LineStyle, pts[1].X, pts[3].Y, pts[3].X, pts[3].Y);
                                         }
                                         // Line-style whiskers skip the rectangle step below.
                                         continue;
@@ -523,9 +529,9 @@ namespace EVRALIX.EE
                         }
                         // The box rectangle from column 1 to column 3 is added without the
                         // InvalidFlag/NaN check used for the whiskers.
-                        p = new DataPoint(BoxPos[i] - BoxWid[i] / 2, BoxRes[i, 1]);
+                        p = this.BoxWhisker_Horizontal ? new DataPoint(BoxRes[i, 1], BoxPos[i] - BoxWid[i] / 2) : new DataPoint(BoxPos[i] - BoxWid[i] / 2, BoxRes[i, 1]);
                         pts[1] = Parent.ScreenCoords(xaxis, yaxis, p);
-                        p = new DataPoint(BoxPos[i] + BoxWid[i] / 2, BoxRes[i, 3]);
+                        p = this.BoxWhisker_Horizontal ? new DataPoint(BoxRes[i, 3], BoxPos[i] + BoxWid[i] / 2) : new DataPoint(BoxPos[i] + BoxWid[i] / 2, BoxRes[i, 3]);
                         pts[3] = Parent.ScreenCoords(xaxis, yaxis, p);
                         dif = (float)Math.Abs((pts[3].Y) - (pts[1].Y));
                         pts[1].Y = pts[1].Y - dif;
@@ -647,7 +653,7 @@ namespace EVRALIX.EE
                                 {
                                     if (Points[i].Y != InvalidFlag)
                                     {
-                                        ninvalid++; ipoint = 1;
+                                        ninvalid++; ipoint = i;
                                     }
                                 }
                                 if (ninvalid == 2)
@@ -859,7 +865,7 @@ namespace EVRALIX.EE
                                 }
                             }
                             // Draws whatever segment is still open after the loop.
-                            if (p.Count > 1)
+                            if (p.Count > 0)
                             {
                                 for (int i = 0; i < p.Count - 1; i++)
                                 {
@@ -904,7 +910,7 @@ namespace EVRALIX.EE
                                 // points only.
                                 if (ndrawn == ipoint && ndrawn < Points.Count)
                                 {
-                                    lP.Add(Points[ipoint]);
+                                    lP.Add(Points[i]);
                                     if (this.IsSkipSymb && SkipPoints > 0 &&
                                         SkipPoints <= Points.Count)
                                     {
@@ -931,14 +937,17 @@ namespace EVRALIX.EE
                         {
                             pt1 = Parent.ScreenCoords(axisx, axisy, new DataPoint(lP[i].X - minw / 3, lP[i].Y));
                             pt2 = Parent.ScreenCoords(axisx, axisy, new DataPoint(lP[i].X + minw / 3, axisy.MinVal));
-                            rectf = new RectangleF(pt1, new SizeF(pt2.X - pt1.X, pt2.Y));
+                            rectf = new RectangleF(pt1, new SizeF(pt2.X - pt1.X, pt2.Y - pt1.Y));
                             rectl.Add(rectf);
                         }
                         if (rectl.Count > 0)
                         {
                             g.DrawRectangles(LineStyle, rectl.ToArray());
                             // Bars are filled with the line color.
-                            g.FillRectangles(new SolidBrush(LineStyle.Color), rectl.ToArray());
+                            using (SolidBrush brush = new SolidBrush(LineStyle.Color))
+                            {
+                                g.FillRectangles(brush, rectl.ToArray());
+                            }
                         }
                     }
                 }
