@@ -116,6 +116,7 @@ namespace EVRALIX.EE
                 // markers and sub-charts cannot draw over them.
                 Region r = new Region(rect1);
                 g.Clip = r;
+                r.Dispose();
 
 
                 if (ShowMarker)
@@ -157,7 +158,8 @@ namespace EVRALIX.EE
                             }
                             else
                             {
-                                g.DrawRectangle(new Pen(Color.Transparent, 0), new Rectangle((int)rect.Left, (int)rect.Top, (int)rect.Width, (int)rect.Height));
+                                using (Pen p = new Pen(Color.Transparent, 0))
+                                    g.DrawRectangle(p, new Rectangle((int)rect.Left, (int)rect.Top, (int)rect.Width, (int)rect.Height));
                             }
                         }
                     }
@@ -254,6 +256,7 @@ namespace EVRALIX.EE
             {
                 Graphics g = CreateGraphics();
                 Markers[m_imarker].Draw(g, m_rect);
+                g.Dispose();
                 this.Invalidate();
                 IsMoveMarker = false;
             }
