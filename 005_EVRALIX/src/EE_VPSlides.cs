@@ -106,19 +106,20 @@ namespace EVRALIX
                 chartprof.CheckValue(rect);
             }
             int ii = 0;
-            double ztop = 0;
+            double ztop = xvals[0] + cellprof.Depth * DZCK(model, cellprof.cell, cellprof.cell.KL - 1);
             for (int k = cellprof.cell.KL; k < model.Grid.KC; k++)
             {
                 ii++;
                 // Each layer top adds depth times that layer's fraction to the previous base, so
                 // with depth 4 and a fraction of 0.25 the layer is 1 unit tall.
-                ztop = xvals[ii - 1] + cellprof.Depth * DZCK(model, cellprof.cell, k);
+                double zbase = ztop;
+                ztop = zbase + cellprof.Depth * DZCK(model, cellprof.cell, k);
 
                 // NOTE if layer thickness = 0, do not add this rectangle
-                rect = new RectangleD(times[0], ztop, times[1], cellprof.Depth * DZCK(model, cellprof.cell, k));
+                rect = new RectangleD(times[0], zbase, times[1], cellprof.Depth * DZCK(model, cellprof.cell, k));
                 // A layer whose fraction is zero gives a top equal to its base and is left out, so
                 // only layers with height are drawn.
-                if (xvals[ii - 1] != ztop)
+                if (zbase != ztop)
                 {
                     cellprof.rects.Add(rect);
 
@@ -265,8 +266,8 @@ namespace EVRALIX
                 toplayer = Toplayer[cellidx];
             }
 
-            // numlayers is read before LayerOption is clamped to 1..KB, so this call still uses
-            // the unclamped value to size xvals.
+            // numlayers is read again after LayerOption is clamped to 1..KB, so the clamped value
+            // sizes xvals.
             int numlayers = ((EFDC_Layer)chartprof.ViewLayer).LayerOption;   //user defined number of layers to view
             float thk = 0;
             if (((EFDC_Layer)chartprof.ViewLayer).LayerOption < 1)
@@ -277,6 +278,7 @@ namespace EVRALIX
             {
                 ((EFDC_Layer)chartprof.ViewLayer).LayerOption = model.KB;
             }
+            numlayers = ((EFDC_Layer)chartprof.ViewLayer).LayerOption;
             xvals = new double[numlayers + 1];
             xvals[0] = cellprof.Elev;
 
@@ -301,7 +303,7 @@ namespace EVRALIX
                 {
                     endlayer = 1;
                 }
-                startlayer = 0;
+                startlayer = toplayer - 1;
             }
             // For example, a top layer of 5 with 3 layers gives an end layer of 7, or 3, and so 3
             // layers are drawn.
@@ -325,7 +327,7 @@ namespace EVRALIX
 
                 // The rectangle is rebuilt from the same values before the range check, so the
                 // stored one and the checked one match.
-                if (xvals[k - 1] != thk)
+                if (xvals[k - 1] != xvals[k])
                 {
                     cellprof.rects.Add(rect);
                     thk = cellprof.LayThick[i] * chartprof.ThickFactor;      //player thk is in meters or feet
@@ -341,7 +343,7 @@ namespace EVRALIX
                     chartprof.CheckValue(rect);
                 }
                 k++;
-                startlayer++;
+                startlayer += model.SedimentBed.NSEDFLUME > 0 ? 1 : -1;
             }
         }
 
