@@ -48,7 +48,7 @@ namespace EVRALIX
 
             // n counts doubles, not complex points: NN complex values occupy tSer[1..2·NN], so
             // tSer needs at least 2·NN + 1 elements.
-            n = 2 * (int)NN;
+            n = 2 * Convert.ToInt64(NN);
             jData = 1;
 
             // swap data pairs
@@ -63,14 +63,14 @@ namespace EVRALIX
                     tSer[iData] = tempRe;
                     tSer[iData + 1] = tempIm;
                 }
+                m = n / 2;
+                while (m >= 2 && jData > m)
+                {
+                    jData -= m;
+                    m /= 2;
+                }
+                jData += m;
             }
-            m = n / 2;
-            do
-            {
-                jData -= m;
-                m /= 2;
-            } while (m >= 2 && jData > m);
-            jData += m;
 
             // butterfly passes
             mmax = 2;
@@ -101,12 +101,12 @@ namespace EVRALIX
                         tSer[iData + 1] = tSer[iData + 1] + tempIm;
                         iData += iStep;
                     }
+                    wTemp = wr;
+                    // This rotates (wr, wi) by θ using the recurrence w ← w·(1 + wpr + i·wpi). It
+                    // avoids calling Sin and Cos for every butterfly.
+                    wr = wr * wpr - wi * wpi + wr;
+                    wi = wi * wpr + wTemp * wpi + wi;
                 }
-                wTemp = wr;
-                // This rotates (wr, wi) by θ using the recurrence w ← w·(1 + wpr + i·wpi). It
-                // avoids calling Sin and Cos for every butterfly.
-                wr = wr * wpr - wi * wpi + wr;
-                wi = wi * wpr + wTemp * wpi + wi;
                 // The stage width doubles each pass (2, 4, 8, …) until it reaches n, the
                 // interleaved length.
                 mmax = iStep;
@@ -117,14 +117,14 @@ namespace EVRALIX
 
         private static void FFT_FilterType1(double[] input, double[] output, object nSize, long nInput = 0, double dt = 0d, double fMax = 0d, long nPow = 0)
         {
-            // The passed nPow is discarded. The loop finds the smallest power of two with 2·nPow ≥
-            // nInput. For nInput = 100 it gives 64, because 2·64 = 128 ≥ 100.
+            // The passed nPow is discarded. The loop finds the smallest power of two with nPow ≥
+            // nInput. For nInput = 100 it gives 128, because 128 ≥ 100.
             nPow = 1;
             do
             {
                 nPow += nPow;
             }
-            while (2 * nPow < nInput);
+            while (nPow < nInput);
 
             int nCut;
             long s;
@@ -136,7 +136,7 @@ namespace EVRALIX
             {
                 output[s] = 0f;
             }
-            for (s = 1; s < nInput; s++)
+            for (s = 1; s <= nInput; s++)
             {
                 // Only real slots (odd indices) get input values, so every imaginary part stays
                 // zero from the clearing loop above.
@@ -172,7 +172,7 @@ namespace EVRALIX
             do
             {
                 nPow += nPow;
-            } while (2 * nPow < nInput);
+            } while (nPow < nInput);
 
             int nCut;
             long s;
@@ -182,7 +182,7 @@ namespace EVRALIX
             {
                 output[s] = 0;
             }
-            for (s = 1; s < nInput; s++)
+            for (s = 1; s <= nInput; s++)
             {
                 output[2 * s - 1] = input[s];
             }
@@ -195,7 +195,6 @@ namespace EVRALIX
                 output[s] = 0;
             }
 
-            FFT_FOUR1(output, (object)nPow, -1L);
             for (s = 1; s <= 2 * nCut; s++)
             {
                 output[s] = 0;
@@ -205,9 +204,9 @@ namespace EVRALIX
                 output[s] = 0;
             }
             FFT_FOUR1(output, (object)nPow, -1L);
-            for (s = 1; s < nInput; s++)
+            for (s = 1; s <= nInput; s++)
             {
-                output[s] = 0;
+                output[s] = output[2 * s - 1] / (double)nPow;
             }
             for (s = nInput + 1; s <= 2 * nPow; s++)
             {
@@ -239,12 +238,12 @@ namespace EVRALIX
             double InValidFlag = -999;
 
             j = 2 * nPoints;
-            yt = new double[j];
+            yt = new double[j + 1];
 
             // GET Y VALUES
-            for (i = 1; i < nPoints; i++)
+            for (i = 1; i <= nPoints; i++)
             {
-                yt[i] = YVal[i];
+                yt[i] = YVal[i - 1];
                 // A -999 value is replaced by the previous sample, so gaps hold the last value
                 // instead of injecting a large spike.
                 if (yt[i] == InValidFlag)
@@ -256,7 +255,7 @@ namespace EVRALIX
             // the record, so the periodic FFT sees no jump where the end wraps to the start.
             for (i = (nPoints + 1); i <= 2 * nPoints; i++)
             {
-                yt[i] = YVal[nc];
+                yt[i] = YVal[nc - 1];
                 nc--;
             }
 
@@ -280,8 +279,8 @@ namespace EVRALIX
 
             // Array hyt
             double[] xt;
-            hyt = new double[nFilter];
-            xt = new double[2 * nFilter];
+            hyt = new double[nFilter + 1];
+            xt = new double[4 * nFilter + 1];
 
             for (i = 1; i <= nFilter; i++)
             {
@@ -301,7 +300,7 @@ namespace EVRALIX
 
             for (i = 1; i <= nPoints; i++)
             {
-                YVal[i] = (double)xt[i];
+                YVal[i - 1] = (double)xt[i];
             }
         }
 
@@ -315,8 +314,8 @@ namespace EVRALIX
                 int mid = (left + right) / 2;
                 MergeSort(input, left, mid);
                 MergeSort(input, mid + 1, right);
-                int[] left_side = new int[mid - left + 1];
-                int[] right_side = new int[right - mid];
+                double[] left_side = new double[mid - left + 1];
+                double[] right_side = new double[right - mid];
                 Array.Copy(input, left, left_side, 0, mid - left + 1);
                 Array.Copy(input, mid + 1, right_side, 0, right - mid);
                 int i = 0;
@@ -358,24 +357,24 @@ namespace EVRALIX
 
             // GET Differences btwn Points
             long i;
-            for (i = 0; i < nInput; i++)
+            for (i = 0; i < nInput - 1; i++)
             {
-                arrDif[i] = arrInput[i] - arrInput[i - 1];
+                arrDif[i] = arrInput[i + 1] - arrInput[i];
             }
 
             // Sort Differences 
-            MergeSort(arrDif, 0, nInput);
+            MergeSort(arrDif, 0, nInput - 2);
 
             // Most Common Difference is the Time Step
             long jMax = 0, j = 1;
             double Dif = arrDif[0];
-            for (i = 2; i < nInput; i++)
+            for (i = 1; i < nInput; i++)
             {
-                if (arrDif[i] == Dif)
+                if (i < nInput - 1 && arrDif[i] == Dif)
                 {
                     j++;
                 }
-                if (i == nInput)
+                else
                 {
                     if (j > jMax)
                     {
@@ -426,11 +425,12 @@ namespace EVRALIX
             double xt = xtArr[0];
             double yt1 = 0.0, yt;
             int jtMax = srs.Points.Count;
-            // d is the same list as srs.Points, so clearing it empties the series. The source X
-            // values survive only in xtArr, which is why they are copied first.
+            // d is the same list as srs.Points, so clearing it empties the series. The source
+            // points survive only in xtArr and src, which is why they are copied first.
+            List<DataPoint> src = new List<DataPoint>(d);
             d.Clear();
 
-            int jt = 0;
+            int jt = 1;
             while (jt < jtMax)
             {
                 do
@@ -438,11 +438,11 @@ namespace EVRALIX
                     result = result + 1;
 
                     double time0T = xtArr[jt - 1];
-                    yt1 = srs.Points[jt - 1].Y == (float)-999 ? total : srs.Points[jt - 1].Y;  // Data Point Value
+                    yt1 = src[jt - 1].Y == (float)-999 ? total : src[jt - 1].Y;  // Data Point Value
 
                     double timeT = xtArr[jt];
 
-                    yt = srs.Points[jt].Y == (float)-999 ? total : srs.Points[jt].Y;  // Data Point Value
+                    yt = src[jt].Y == (float)-999 ? total : src[jt].Y;  // Data Point Value
 
                     if ((xt == timeT) || (timeT - time0T == 0))     // xt is equal to timeT
                     {
@@ -498,16 +498,16 @@ namespace EVRALIX
             float f;
             double timestep = 0.0;
 
+            // Series with fewer than two points are not filtered.
+            if (series.Points.Count < 2) return;
+
+            TS_General.FillMissingData(series, timestep);
+            timestep = series.Points[1].X - series.Points[0].X;
+
             // Double Array of Y Values
             double[] YArray = new double[series.Points.Count];
             for (int i = 0; i < series.Points.Count; i++)
                 YArray[i] = series.Points[i].Y;
-
-            // Series with fewer than two points are not filtered. YArray has already been built by
-            // this point, but it is not used further.
-            if (series.Points.Count < 2) return;
-
-            TS_General.FillMissingData(series, timestep);
 
             // X values are in days and peak periods in hours; both become seconds for
             // FFT_Filter_2. f converts back to hours for the title text.
