@@ -199,6 +199,7 @@ namespace EVRALIX
 				// speed, horizontal, vertical and angle in degrees.
 				ArrayResize.Resize2D(ref prof.CellProfiles[n].Veldata, m_model.Grid.KC - c.KL + 1, 4);
 				m_values[m] = new float[3, m_model.Grid.KC];
+				bool cellDrape = false;
 				if (hasDrape) 
 				{
 					nSeg = FindSegment(c.Xc, c.Yc, prof.Drapedata);
@@ -206,7 +207,7 @@ namespace EVRALIX
 						nSeg = Geometry.PolyFindClosestSegment(prof.Drapedata, c.Xc, c.Yc, 0, false);
 					if (Utilities.IsBetween(nSeg, 0, prof.Drapedata.Count - 2))
 					{
-						hasDrape = true;
+						cellDrape = true;
 						LineSeg.x1 = prof.Drapedata[nSeg].X;
 						LineSeg.y1 = prof.Drapedata[nSeg].Y;
 						LineSeg.x2 = prof.Drapedata[nSeg + 1].X;
@@ -235,7 +236,7 @@ namespace EVRALIX
 					// With a drape line the horizontal part is the projection onto the local
 					// segment; otherwise LPOpt 2 selects component 0 and anything else selects
 					// component 1.
-					if (hasDrape) 
+					if (cellDrape) 
 					{
 						m_values[m][1, k] = Vp[k];
 						temp += Vp[k] * Vp[k];
@@ -326,7 +327,7 @@ namespace EVRALIX
 			Color color = this.LineStyle.Color;
 			// The ramp is used only when it has at least two entries and the profile asks for it.
 			bool useramp = prof.ColorRamp != null && prof.ColorRamp.Count > 1 && prof.VelProfile.UseRamp;
-			if (!useramp)
+			if (useramp)
 				color = prof.ColorRamp.Interpolate(0, false);
 			if (this.Type == 0)
 			{
@@ -353,7 +354,7 @@ namespace EVRALIX
 							pt = new DataPoint(prof.CellProfiles[n].rects[i].Left + prof.CellProfiles[n].rects[i].Width / 2.0
 								, prof.CellProfiles[n].rects[i].Top + prof.CellProfiles[n].rects[i].Height / 2.0);
 							prof.Tranform(prof.CellProfiles[n].rects[i]);
-							if (!m_vel_map && m_values != null && i < m_values.Length)
+							if (!m_vel_map && m_values != null && cnt < m_values.Length)
 							{
 								// cnt follows n by the same step, so m_values row cnt pairs with
 								// profile n only while every visited profile is visible.
@@ -424,15 +425,18 @@ namespace EVRALIX
 
 			if (prof.VelProfile.UseRamp)
 			{
-				g.FillPolygon(new SolidBrush(color), pts);
-				g.DrawPolygon(new Pen(color), pts);
+				using (SolidBrush brush = new SolidBrush(color))
+					g.FillPolygon(brush, pts);
+				using (Pen pen = new Pen(color))
+					g.DrawPolygon(pen, pts);
 			}
 			else
 			{
 				g.DrawLines(this.LineStyle, pts);
 				if (prof.VelProfile.FilledHead)
 				{
-					g.FillPolygon(new SolidBrush(this.LineStyle.Color), pts);
+					using (SolidBrush brush = new SolidBrush(this.LineStyle.Color))
+						g.FillPolygon(brush, pts);
 					g.DrawPolygon(this.LineStyle, pts);
 				}
 			}
