@@ -68,7 +68,7 @@ namespace EVRALIX
       nudHeight.Value = size.Height;
       string extension = System.IO.Path.GetExtension(filename);
       grpSize.Enabled = extension.ToLower() != StringDecoder.Decode(785308945 >> 5 ^ 24538958);
-      cboFormat.SelectedItem = extension;
+      cboFormat.SelectedItem = extension.ToLower();
       // m_resolution is the baseline for later rescaling in cboResolution_SelectedIndexChanged.
       int.TryParse(cboResolution.Text, out m_resolution);
       m_updating = false;
@@ -152,7 +152,7 @@ namespace EVRALIX
       m_updating = true;
       nudWidth.Value = num;
       if (chkKeepAspect.Checked)
-        nudHeight.Value = num * m_size.Height / m_size.Width;
+        nudHeight.Value = Math.Min(num * m_size.Height / m_size.Width, (long) nudHeight.Maximum);
       m_updating = false;
     }
 
@@ -167,7 +167,7 @@ namespace EVRALIX
       m_updating = true;
       nudHeight.Value = num;
       if (chkKeepAspect.Checked)
-        nudWidth.Value = num * m_size.Width / m_size.Height;
+        nudWidth.Value = Math.Min(num * m_size.Width / m_size.Height, (long) nudWidth.Maximum);
       m_updating = false;
     }
 
@@ -195,7 +195,8 @@ namespace EVRALIX
       string str = cboFormat.Text;
       // The combo text is appended directly to the bare file name, so each format item must
       // include its leading dot.
-      txtFileName.Text = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(txtFileName.Text), System.IO.Path.GetFileNameWithoutExtension(txtFileName.Text) + str);
+      string dir = string.IsNullOrWhiteSpace(txtFileName.Text) ? "" : System.IO.Path.GetDirectoryName(txtFileName.Text) ?? txtFileName.Text;
+      txtFileName.Text = System.IO.Path.Combine(dir, System.IO.Path.GetFileNameWithoutExtension(txtFileName.Text) + str);
       m_filename = txtFileName.Text;
       grpSize.Enabled = str.ToLower() != StringDecoder.Decode(1496166135 ^ 1496168273);
     }
