@@ -50,7 +50,13 @@ namespace EVRALIX
 					this.cb_BGColor.Color = this._title.BgColor;
 					this.cb_FColor.Color = this._title.Color;
 				}
-				catch { }
+				catch (Exception ex)
+				{
+					// A title that cannot be shown is reported, and OK is turned off so the
+					// half-filled controls are not written back to it.
+					MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					this.button2.Enabled = false;
+				}
 			}
 			#endregion
 		}
