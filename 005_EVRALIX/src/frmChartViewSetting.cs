@@ -299,11 +299,11 @@ namespace EVRALIX
             this.mainChartTitle.Text = txtmain.Text;
             this.mainChartTitle.Font = m_TitleFont;
             this.mainChartTitle.Color = cklbm_Title.Color;
-            this.mainChartTitle.BgColor = txtmain.BackColor;
+            // The working titles already hold the background colours; the previews show them opaque.
             this.subChartTitle.Text = txtMTitle.Text;
             this.subChartTitle.Font = m_SubTitleFont;
             this.subChartTitle.Color = cklbsub_Title.Color;
-            this.subChartTitle.BgColor = txtMTitle.BackColor;
+
             this.subChartTitle.Visible = ckSTitle.Checked;
             this.mainChartTitle.Visible = ckMTitle.Checked;
             // Copy the working titles back into the caller's titles with the same flags used when
@@ -448,7 +448,7 @@ namespace EVRALIX
             this.lbMTitleFont.Name = "lbMTitleFont";
             this.lbMTitleFont.Size = new System.Drawing.Size(73, 20);
             this.lbMTitleFont.TabIndex = 11;
-            this.lbMTitleFont.Text = "主标题内容:";
+            this.lbMTitleFont.Text = "副标题内容:";
             this.lbMTitleFont.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // button3
@@ -474,7 +474,7 @@ namespace EVRALIX
             this.lbMainFont.Name = "lbMainFont";
             this.lbMainFont.Size = new System.Drawing.Size(73, 20);
             this.lbMainFont.TabIndex = 6;
-            this.lbMainFont.Text = "副标题内容:";
+            this.lbMainFont.Text = "主标题内容:";
             this.lbMainFont.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // pnBottom
