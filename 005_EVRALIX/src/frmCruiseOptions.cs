@@ -62,20 +62,20 @@ namespace EVRALIX
         private void btnOK_Click(object sender, EventArgs e)
         {
             // When float.TryParse fails it writes 0 to the out variable, so an empty or
-            // non-numeric box sends 0 rather than the Zmin or Zmax read here.
+            // non-numeric box falls back to the Zmin or Zmax read here.
             float zMin = m_cruiseData.Zmin;
             float zMax = m_cruiseData.Zmax;
-            float.TryParse(txtDataContourMax.Text, out zMax);
-            float.TryParse(txtDataContourMin.Text, out zMin);
+            if (!float.TryParse(txtDataContourMax.Text, out zMax)) zMax = m_cruiseData.Zmax;
+            if (!float.TryParse(txtDataContourMin.Text, out zMin)) zMin = m_cruiseData.Zmin;
             // The data levels are sent before zMin and zMax are reused for the model below.
             m_cruiseData.UpdateCruiseLevels(zMin, zMax);
             // With nothing selected, SelectedItem is null and the cast passes null on as the ramp.
             m_cruiseData.ColorRamp = (ColorRamp)cboDataColorRamp.SelectedItem;
             m_cruiseData.LabelPrec = (int)nudDataLabelPrec.Value;
-            // The model limits come only from the model boxes. A failed parse here also gives 0,
-            // never the data values.
-            float.TryParse(txtModelContourMax.Text, out zMax);
-            float.TryParse(txtModelContourMin.Text, out zMin);
+            // The model limits come only from the model boxes. A failed parse here falls back to
+            // the model range, never the data values.
+            if (!float.TryParse(txtModelContourMax.Text, out zMax)) zMax = m_cruiseModel.Zmax;
+            if (!float.TryParse(txtModelContourMin.Text, out zMin)) zMin = m_cruiseModel.Zmin;
             m_cruiseModel.UpdateCruiseLevels(zMin, zMax);
             m_cruiseModel.ColorRamp = (ColorRamp)cboModelColorRamp.SelectedItem;
             m_cruiseModel.LabelPrec = (int)nudModelLabelPrec.Value;
