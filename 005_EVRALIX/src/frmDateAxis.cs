@@ -238,6 +238,7 @@ namespace EVRALIX
 				// Logs only when the user confirms the title dialog.
 				TrackLogs.InsertCode(27006, "");
 			}
+			frmChartTitle.Dispose();
 		}
 
 		private void btnOK_Click(object e, EventArgs g)
@@ -246,7 +247,7 @@ namespace EVRALIX
 			if ((object)chartAxis != null)
 			{
 				chartAxis.Title.Text = txtTitle.Text;
-				chartAxis.Title.Font = txtTitle.Font;
+				chartAxis.Title.Font = new Font(txtTitle.Font.Name, chartAxis.Title.Font.Size, txtTitle.Font.Style, chartAxis.Title.Font.Unit);
 				chartAxis.Visible = chkVisible.Checked;
 				chartAxis.AutoScale = chkAutoScale.Checked;
 				chartAxis.Reverse = chkReverse.Checked;
