@@ -594,7 +594,7 @@ namespace EVRALIX
         /// </summary>
         private void rbtopen_CheckedChanged(object sender, EventArgs e)
         {
-            if (_bInit)
+            if (_bInit || !this.rbtopen.Checked)
                 return;
             for (int i = 0; i < this.lstSeries.SelectedIndices.Count; i++)
             {
@@ -622,7 +622,7 @@ namespace EVRALIX
         }
         private void rbbottomen_CheckedChanged(object sender, EventArgs e)
         {
-            if (_bInit)
+            if (_bInit || !this.rbbottomen.Checked)
                 return;
             for (int i = 0; i < this.lstSeries.SelectedIndices.Count; i++)
             {
@@ -653,7 +653,7 @@ namespace EVRALIX
         /// </summary>
         private void rbleften_CheckedChanged(object sender, EventArgs e)
         {
-            if (_bInit)
+            if (_bInit || !this.rbleften.Checked)
                 return;
             for (int i = 0; i < this.lstSeries.SelectedIndices.Count; i++)
             {
@@ -680,7 +680,7 @@ namespace EVRALIX
         }
         private void rbrighten_CheckedChanged(object sender, EventArgs e)
         {
-            if (_bInit)
+            if (_bInit || !this.rbrighten.Checked)
                 return;
             for (int i = 0; i < this.lstSeries.SelectedIndices.Count; i++)
             {
@@ -803,10 +803,8 @@ namespace EVRALIX
             cboStyle.Items.Add("Dash dot line");
             cboStyle.Items.Add("Dash dot dot");
 
-            this.cmdLineColor.ColorChanged += new System.EventHandler(this.Color_ColorChanged);
+            // The colour buttons' handlers are wired once, in InitializeComponent.
             this.cboType.DataSource = Utilities.GetDescriptionOfType(typeof(SymbolStyle));
-            this.cmdFillColor.ColorChanged += new EventHandler(cmdFillColor_ColorChanged);
-            this.CmdBorderColor.ColorChanged += new EventHandler(cmdFillColor_ColorChanged);
         }
         #endregion
         /// <summary>
@@ -956,9 +954,12 @@ namespace EVRALIX
            
             // e.Index is passed as the shape style, relying on the combo order matching
             // SymbolStyle.
-            SymbolShape.DrawShape(e.Graphics, new Pen(this.CmdBorderColor.Color, num2), solidBrush, e.Index, b.Left + num / 2.0f, b.Top + num / 2.0f, num);
+            using (Pen outlinePen = new Pen(this.CmdBorderColor.Color, num2))
+                SymbolShape.DrawShape(e.Graphics, outlinePen, solidBrush, e.Index, b.Left + num / 2.0f, b.Top + num / 2.0f, num);
+            solidBrush.Dispose();
             System.Windows.Forms.ComboBox lb = (System.Windows.Forms.ComboBox)sender;
-            e.Graphics.DrawString(lb.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + 2 * ((int)num + 1), e.Bounds.Top + 2);
+            using (SolidBrush textBrush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(lb.Items[e.Index].ToString(), e.Font, textBrush, e.Bounds.Left + 2 * ((int)num + 1), e.Bounds.Top + 2);
             e.DrawFocusRectangle();
         }
         #endregion
@@ -1023,6 +1024,7 @@ namespace EVRALIX
                 p.Width = (float)this.numLineWidth.Value;
                 p.DashStyle = (DashStyle)index;
                 e.Graphics.DrawLine(p, newBound.Left + 2, _top, newLeft, _top);
+                p.Dispose();
             }
             newBound.Offset(newLeft, 0);
             e.Graphics.DrawString(lb.Items[index].ToString(), lb.Font, Brushes.Black, newBound);
@@ -1176,9 +1178,8 @@ namespace EVRALIX
                     if (this.series != null && this.lstSeries.SelectedIndex >= 0)
                         MathManipulation(series, opt, val,false);
                 }
-                // Unlike the Y handler, the refresh here is gated on the line style combo index
-                // rather than on the list selection.
-                if (this.cboStyle.SelectedIndex >= 0)
+                // As in the Y handler, the refresh here is gated on the list selection.
+                if (this.lstSeries.SelectedIndex >= 0)
                 {
                     _bInit = true;
                     this.ReadProperties(this.m_series[this.lstSeries.SelectedIndex]);
@@ -1324,15 +1325,21 @@ namespace EVRALIX
             int[] indices = new int[this.lstSeries.SelectedIndices.Count];
             for (int i = 0; i < indices.Length; i++)
                 indices[i] = this.lstSeries.SelectedIndices[i];
+            EFDCSeries[] picked = new EFDCSeries[indices.Length];
+            for (int i = 0; i < indices.Length; i++)
+                picked[i] = m_series[indices[i]];
             for (int i = 0; i < indices.Length; i++)
             {
-                var items = m_series[indices[i]];
+                var items = picked[i];
+                indices[i] = m_series.IndexOf(items);
                 m_series.Remove(items);
                 if (indices[i] < 1)
                     indices[i] = m_series.Count + 1;
                 m_series.Insert(indices[i] - 1, items);
                 indices[i] = indices[i] - 1;
             }
+            for (int i = 0; i < indices.Length; i++)
+                indices[i] = m_series.IndexOf(picked[i]);
 
 
             this.lstSeries.DataSource = null;
@@ -1353,15 +1360,21 @@ namespace EVRALIX
             int[] indices = new int[this.lstSeries.SelectedIndices.Count];
             for (int i = 0; i < indices.Length; i++)
                 indices[i] = this.lstSeries.SelectedIndices[i];
+            EFDCSeries[] picked = new EFDCSeries[indices.Length];
+            for (int i = 0; i < indices.Length; i++)
+                picked[i] = m_series[indices[i]];
             for (int i = indices.Length - 1; i >= 0; i--)
             {
-                var items = m_series[indices[i]];
+                var items = picked[i];
+                indices[i] = m_series.IndexOf(items);
                 m_series.Remove(items);
                 if (indices[i] >= m_series.Count)
                     indices[i] = -1;
                 m_series.Insert(indices[i] + 1, items);
                 indices[i] = indices[i] + 1;
             }
+            for (int i = 0; i < indices.Length; i++)
+                indices[i] = m_series.IndexOf(picked[i]);
             this.lstSeries.DataSource = null;
             this.lstSeries.DataSource = this.m_series;
             this.lstSeries.ClearSelected();
@@ -1572,7 +1585,7 @@ namespace EVRALIX
         /// </summary>
         private void Ctrl_A(object sender, EventArgs e)
         {
-            if (bMemSelect)
+            if (!bMemSelect)
             {
                 for (int i = 0; i < this.lstSeries.Items.Count; i++)
                     this.lstSeries.SelectedIndices.Add(i);
@@ -1662,8 +1675,8 @@ namespace EVRALIX
             if (this._bInit)
                 return;
 
-            frmReplace frm = new frmReplace(this.lstSeries);
-            frm.ShowDialog();
+            using (frmReplace frm = new frmReplace(this.lstSeries))
+                frm.ShowDialog();
             int[] indices = new int[this.lstSeries.SelectedIndices.Count];
             for (int i = 0; i < indices.Length; i++)
                 indices[i] = this.lstSeries.SelectedIndices[i];

@@ -1320,15 +1320,9 @@ namespace EVRALIX
 			cmbLineStyle.Items.Add("DashDot");
 			cmbLineStyle.Items.Add("DashDotDot");
 
-			cbLineColor.ColorChanged += LineColorChanged;
-
 			// The symbol combo index is cast straight to SymbolStyle elsewhere, so this list must
 			// stay in the enum's order.
 			cmbStyleBox.DataSource = Utilities.GetDescriptionOfType(typeof(SymbolStyle));
-
-			cbSymbFill.ColorChanged += FillColorChanged;
-
-			cbSymbColor.ColorChanged += FillColorChanged;
 		}
 
 		/// <summary>
@@ -1953,7 +1947,7 @@ namespace EVRALIX
 
 		private void optTopX_CheckedChanged(System.Object sender, System.EventArgs e)
 		{
-			if (loading == true)
+			if (loading == true || !optTopX.Checked)
 			{
 				return;
 			}
@@ -1982,7 +1976,7 @@ namespace EVRALIX
 
 		private void optBottomX_CheckedChanged(System.Object sender, System.EventArgs e)
 		{
-			if (loading == true)
+			if (loading == true || !optBottomX.Checked)
 			{
 				return;
 			}
@@ -2009,7 +2003,7 @@ namespace EVRALIX
 
 		private void optLeftY_CheckedChanged(System.Object sender, System.EventArgs e)
 		{
-			if (loading == true)
+			if (loading == true || !optLeftY.Checked)
 			{
 				return;
 			}
@@ -2038,7 +2032,7 @@ namespace EVRALIX
 
 		private void optRightY_CheckedChanged(System.Object sender, System.EventArgs e)
 		{
-			if (loading == true)
+			if (loading == true || !optRightY.Checked)
 			{
 				return;
 			}
