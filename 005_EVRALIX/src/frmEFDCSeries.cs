@@ -84,11 +84,11 @@ namespace EVRALIX
                         {
                                 es.Parent.LeftAxis.nSeries++;
                         }
-                        if (es.YDockType == DockStyle.Top)
+                        if (es.XDockType == DockStyle.Top)
                         {
                                 es.Parent.TopAxis.nSeries++;
                         }
-                        if (es.YDockType == DockStyle.Bottom)
+                        if (es.XDockType == DockStyle.Bottom)
                         {
                                 es.Parent.BottomAxis.nSeries++;
                         }

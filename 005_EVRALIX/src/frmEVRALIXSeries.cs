@@ -24,6 +24,8 @@ namespace EVRALIX
 
 		bool first_time;
 		public static List<ChartSeries> m_series_org;
+		// The caller's series each working copy was made from.
+		Dictionary<ChartSeries, ChartSeries> m_original = new Dictionary<ChartSeries, ChartSeries>();
 		bool loading;
 
 		#endregion
@@ -568,7 +570,7 @@ namespace EVRALIX
 			this.cmbLineStyle.Size = new System.Drawing.Size(202, 21);
 			this.cmbLineStyle.TabIndex = 3;
 			this.cmbLineStyle.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.Cmb_Line_Style_DrawItem);
-			this.cmbLineStyle.SelectedIndexChanged += new System.EventHandler(this.LineColorChanged);
+			this.cmbLineStyle.SelectedIndexChanged += new System.EventHandler(this.Cmb_Line_Style_SelectedIndexChanged);
 			// 
 			// Label3
 			// 
@@ -1242,6 +1244,7 @@ namespace EVRALIX
 				m_chart_new.UpdateMinMax();
 				m_chart_new.Title = m_chart_series.Title;
 				m_list_series.Add(m_chart_new);
+				m_original[m_chart_new] = m_chart_series;
 			}
 			listBox1.DataSource = m_list_series;
 
@@ -1259,10 +1262,10 @@ namespace EVRALIX
 					& chartSeries.YDockType == DockStyle.Left)
 					chartSeries.Parent.LeftAxis.nSeries = chartSeries.Parent.LeftAxis.nSeries + 1;
 				if (chartSeries.Visible == true
-					& chartSeries.YDockType == DockStyle.Top)
+					& chartSeries.XDockType == DockStyle.Top)
 					chartSeries.Parent.TopAxis.nSeries = chartSeries.Parent.TopAxis.nSeries + 1;
 				if (chartSeries.Visible == true
-					& chartSeries.YDockType == DockStyle.Bottom)
+					& chartSeries.XDockType == DockStyle.Bottom)
 					chartSeries.Parent.BottomAxis.nSeries = chartSeries.Parent.BottomAxis.nSeries + 1;
 			}
 
@@ -1370,11 +1373,10 @@ namespace EVRALIX
 			// point count, not a skip value.
 			txtSymbSkip.Text = lSerie.Points.Count.ToString();
 			txtIndex.Text = (listBox1.SelectedIndex + 1).ToString();
-			// This clears loading while the caller still expects it set. listBox1_Update below
-			// then runs the symbol and line setters with handlers live, so they write to every
-			// selected series.
-			loading = false;
+			// listBox1_Update runs the symbol and line setters while loading is still set, so the
+			// style handlers do not write back to the selected series.
 			listBox1_Update(current_series);
+			loading = false;
 		}
 
 		/// <summary>
@@ -1479,9 +1481,9 @@ namespace EVRALIX
 					current_series.Visible = chkVisible.Checked;
 					current_series.bTranform = optTransform.Checked;
 					current_series.ShowBar = chkBarVisible.Checked;
-					// An unparsable flag text leaves val at 0, so 0 becomes the invalid flag.
-					float.TryParse(txtBadFlag.Text, out var val);
-					current_series.InvalidFlag = val;
+					// An unparsable flag text, such as an empty box, leaves the current flag in place.
+					if (float.TryParse(txtBadFlag.Text, out var val))
+						current_series.InvalidFlag = val;
 					linepen = current_series.LineStyle;
 					symbol = current_series.Symbol;
 					current_series.isBoxW2 = chkBoxX.Checked;
@@ -1601,22 +1603,16 @@ namespace EVRALIX
 				return;
 			}
 			cmdOK_Click(sender, e);
-			// m_series_org now refers to the same list as m_list_series, so the loop below copies
-			// each series onto itself and never adds anything. The caller's ref list variable is
-			// not replaced, only this static field.
-			m_series_org = m_list_series;
-			current_legend_org = current_legend;
+			// Each working series is copied back onto the caller's series it was made from, and the
+			// caller's list takes the working order; series removed here leave it. The caller's
+			// ref list variable is not replaced, only its contents are updated.
+			m_series_org.Clear();
 			for (int kk = 0; kk < m_list_series.Count; kk++)
 			{
-				if (kk < m_series_org.Count)
-				{
-					m_series_org[kk].Title = m_list_series[kk].Title;
-					m_series_org[kk].Set_Properties(m_list_series[kk], true);
-				}
-				else
-				{
-					m_series_org.Add(m_list_series[kk]);
-				}
+				ChartSeries org = m_original[m_list_series[kk]];
+				org.Title = m_list_series[kk].Title;
+				org.Set_Properties(m_list_series[kk], true);
+				m_series_org.Add(org);
 			}
 			current_legend_org.SetProperties(current_legend, true, false);
 		}
@@ -1832,7 +1828,7 @@ namespace EVRALIX
 				saveDialog.Title = "Save Style";
 				saveDialog.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, "EVRALIX");
 				saveDialog.ShowDialog(this);
-				var bufferedMessage = "#EVRALIX Dataset File V1.0\n";
+				var bufferedMessage = "#EVRALIX Dataset File V1.0";
 				if (saveDialog.FileName != "")
 				{
 					FolderSettings.SetWorkingFolder(Path.GetDirectoryName(saveDialog.FileName));
@@ -1840,9 +1836,8 @@ namespace EVRALIX
 					{
 						using (StreamWriter outputFile = new StreamWriter(saveDialog.FileName))
 						{
-							// The header ends up as "[Dataset #EVRALIX Dataset File V1.0"
-							// followed by a line break, and then "]" on the next line, because the
-							// message string ends in '\n'.
+							// The header is written as "[Dataset #EVRALIX Dataset File V1.0]"
+							// on one line.
 							outputFile.WriteLine(@"[Dataset " + bufferedMessage + "]");
 							for (int kk = 0; kk < m_list_series.Count; kk++)
 							{
@@ -1959,12 +1954,12 @@ namespace EVRALIX
 					current_series.XDockType = DockStyle.Top;
 					if (current_series.Parent.TopAxis.AutoScale)
 					{
-						// The top X axis is scaled here from the series' Y range, while the bottom
-						// axis handler uses the X range.
-						if (current_series.Parent.TopAxis.nSeries == 0 || current_series.Parent.TopAxis.MinVal > current_series.Ymin)
-							current_series.Parent.TopAxis.MinVal = current_series.Ymin;
-						if (current_series.Parent.TopAxis.nSeries == 0 || current_series.Parent.TopAxis.MaxVal < current_series.Ymax)
-							current_series.Parent.TopAxis.MaxVal = current_series.Ymax;
+						// The top X axis is scaled here from the series' X range, as the bottom
+						// axis handler does.
+						if (current_series.Parent.TopAxis.nSeries == 0 || current_series.Parent.TopAxis.MinVal > current_series.Xmin)
+							current_series.Parent.TopAxis.MinVal = current_series.Xmin;
+						if (current_series.Parent.TopAxis.nSeries == 0 || current_series.Parent.TopAxis.MaxVal < current_series.Xmax)
+							current_series.Parent.TopAxis.MaxVal = current_series.Xmax;
 						if (current_series.Parent.TopAxis.nSeries == 0)
 							current_series.Parent.TopAxis.nSeries = 1;
 						if (!current_series.Parent.TopAxis.Title.Visible)
@@ -2012,15 +2007,14 @@ namespace EVRALIX
 				current_series = m_list_series[listBox1.SelectedIndices[kk]];
 				if (current_series != null)
 				{
-					// Sets XDockType, not YDockType, to Left, and scales the left axis from the X
-					// range.
-					current_series.XDockType = DockStyle.Left;
+					// Sets YDockType to Left and scales the left axis from the Y range.
+					current_series.YDockType = DockStyle.Left;
 					if (current_series.Parent.LeftAxis.AutoScale)
 					{
-						if (current_series.Parent.LeftAxis.nSeries == 0 || current_series.Parent.LeftAxis.MinVal > current_series.Xmin)
-							current_series.Parent.LeftAxis.MinVal = current_series.Xmin;
-						if (current_series.Parent.LeftAxis.nSeries == 0 || current_series.Parent.LeftAxis.MaxVal < current_series.Xmax)
-							current_series.Parent.LeftAxis.MaxVal = current_series.Xmax;
+						if (current_series.Parent.LeftAxis.nSeries == 0 || current_series.Parent.LeftAxis.MinVal > current_series.Ymin)
+							current_series.Parent.LeftAxis.MinVal = current_series.Ymin;
+						if (current_series.Parent.LeftAxis.nSeries == 0 || current_series.Parent.LeftAxis.MaxVal < current_series.Ymax)
+							current_series.Parent.LeftAxis.MaxVal = current_series.Ymax;
 						if (current_series.Parent.LeftAxis.nSeries == 0)
 							current_series.Parent.LeftAxis.nSeries = 1;
 						if (!current_series.Parent.LeftAxis.Title.Visible)
@@ -2041,8 +2035,8 @@ namespace EVRALIX
 				current_series = m_list_series[listBox1.SelectedIndices[kk]];
 				if (current_series != null)
 				{
-					// Sets XDockType to Right and scales the right axis from the Y range.
-					current_series.XDockType = DockStyle.Right;
+					// Sets YDockType to Right and scales the right axis from the Y range.
+					current_series.YDockType = DockStyle.Right;
 					if (current_series.Parent.RightAxis.AutoScale)
 					{
 						if (current_series.Parent.RightAxis.nSeries == 0 || current_series.Parent.RightAxis.MinVal > current_series.Ymin)
@@ -2132,12 +2126,16 @@ namespace EVRALIX
 		}
 
 		/// <summary>
-		/// This handler and the outline, colour and width handlers have no loading guard, so
-		/// setting the controls from a series writes the same values back to every selected series.
+		/// This handler and the outline, colour and width handlers return while loading is set, so
+		/// setting the controls from a series does not write back to the selected series.
 		/// </summary>
 		private void Nud_Size_Symbol_ValueChanged(System.Object sender, System.EventArgs e)
 		{
 			cmbStyleBox.Invalidate();
+			if (loading == true)
+			{
+				return;
+			}
 
 			for (int kk = 0; kk < listBox1.SelectedIndices.Count; kk++)
 			{
@@ -2153,6 +2151,10 @@ namespace EVRALIX
 		private void Nud_Outline_Symbol_ValueChanged(System.Object sender, System.EventArgs e)
 		{
 			cmbStyleBox.Invalidate();
+			if (loading == true)
+			{
+				return;
+			}
 			for (int kk = 0; kk < listBox1.SelectedIndices.Count; kk++)
 			{
 				current_series = m_list_series[listBox1.SelectedIndices[kk]];
@@ -2180,11 +2182,18 @@ namespace EVRALIX
 				symbolSize = 20f;
 			}
 			float outlineWidth = nbrSymbOutline.Value > 5 ? 5f : (float)nbrSymbOutline.Value;
-			SymbolShape.DrawShape(e.Graphics, new Pen(cbSymbColor.Color, outlineWidth), fillBrush, e.Index, bounds.Left + symbolSize / 2f, bounds.Top + symbolSize / 2f, symbolSize);
+			using (Pen outlinePen = new Pen(cbSymbColor.Color, outlineWidth))
+			{
+				SymbolShape.DrawShape(e.Graphics, outlinePen, fillBrush, e.Index, bounds.Left + symbolSize / 2f, bounds.Top + symbolSize / 2f, symbolSize);
+			}
+			fillBrush.Dispose();
 			ComboBox combo = (ComboBox)sender;
 			// Text starts at 2*(size+1) px. For example, a size of 9 starts the text 20 px from
 			// the left, clear of the symbol.
-			e.Graphics.DrawString(combo.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + 2 * ((int)symbolSize + 1), e.Bounds.Top + 2);
+			using (SolidBrush textBrush = new SolidBrush(e.ForeColor))
+			{
+				e.Graphics.DrawString(combo.Items[e.Index].ToString(), e.Font, textBrush, e.Bounds.Left + 2 * ((int)symbolSize + 1), e.Bounds.Top + 2);
+			}
 			e.DrawFocusRectangle();
 		}
 
@@ -2209,6 +2218,7 @@ namespace EVRALIX
 				pen.Width = (float)nbrLineWidth.Value;
 				pen.DashStyle = (DashStyle)(index - 1);
 				e.Graphics.DrawLine(pen, bounds.Left + 2, middle, halfWidth, middle);
+				pen.Dispose();
 			}
 			bounds.Offset(halfWidth, 0);
 			e.Graphics.DrawString(combo.Items[index].ToString(), combo.Font, Brushes.Black, bounds);
@@ -2218,6 +2228,10 @@ namespace EVRALIX
 		private void FillColorChanged(System.Object sender, EventArgs e)
 		{
 			cmbStyleBox.Invalidate();
+			if (loading == true)
+			{
+				return;
+			}
 			for (int kk = 0; kk < listBox1.SelectedIndices.Count; kk++)
 			{
 				current_series = m_list_series[listBox1.SelectedIndices[kk]];
@@ -2231,6 +2245,10 @@ namespace EVRALIX
 		private void SymbolColorChanged(System.Object sender, EventArgs e)
 		{
 			cmbStyleBox.Invalidate();
+			if (loading == true)
+			{
+				return;
+			}
 			for (int kk = 0; kk < listBox1.SelectedIndices.Count; kk++)
 			{
 				current_series = m_list_series[listBox1.SelectedIndices[kk]];
@@ -2244,6 +2262,10 @@ namespace EVRALIX
 		private void LineColorChanged(System.Object sender, EventArgs e)
 		{
 			cmbLineStyle.Invalidate();
+			if (loading == true)
+			{
+				return;
+			}
 			for (int kk = 0; kk < listBox1.SelectedIndices.Count; kk++)
 			{
 				current_series = m_list_series[listBox1.SelectedIndices[kk]];
@@ -2257,6 +2279,10 @@ namespace EVRALIX
 		private void Cmb_Width_Style_ValueChanged(System.Object sender, System.EventArgs e)
 		{
 			cmbLineStyle.Invalidate();
+			if (loading == true)
+			{
+				return;
+			}
 			for (int kk = 0; kk < listBox1.SelectedIndices.Count; kk++)
 			{
 				current_series = m_list_series[listBox1.SelectedIndices[kk]];
@@ -2270,13 +2296,18 @@ namespace EVRALIX
 		private void Cmb_Line_Style_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
 			cmbLineStyle.Invalidate();
+			if (loading == true)
+			{
+				return;
+			}
 			for (int kk = 0; kk < listBox1.SelectedIndices.Count; kk++)
 			{
 				current_series = m_list_series[listBox1.SelectedIndices[kk]];
 				if (current_series != null)
 				{
-					// The same offset of one as in drawing: item 0 gives DashStyle -1.
-					current_series.LineStyle.DashStyle = (DashStyle)(cmbLineStyle.SelectedIndex - 1);
+					// The same offset of one as in drawing; item 0 ("None") leaves the dash style.
+					if (cmbLineStyle.SelectedIndex > 0)
+						current_series.LineStyle.DashStyle = (DashStyle)(cmbLineStyle.SelectedIndex - 1);
 				}
 			}
 		}
@@ -2315,8 +2346,9 @@ namespace EVRALIX
 			get
 			{
 				linepen.Color = cbLineColor.Color;
-				// Unlike the selection handler, the index is cast here without the offset of one.
-				linepen.DashStyle = (DashStyle)cmbLineStyle.SelectedIndex;
+				// The same offset of one as the selection handler; item 0 ("None") leaves the dash style.
+				if (cmbLineStyle.SelectedIndex > 0)
+					linepen.DashStyle = (DashStyle)(cmbLineStyle.SelectedIndex - 1);
 				linepen.Width = (float)nbrLineWidth.Value;
 				current_series.ShowLine = (current_series.Width != 0 && cmbLineStyle.SelectedIndex != 0);
 				return linepen;
@@ -2417,8 +2449,7 @@ namespace EVRALIX
 			current_series = m_list_series[listBox1.SelectedIndex];
 			if (current_series != null)
 			{
-				// Suppresses the handlers fired while SetPropForm fills the controls; SetPropForm
-				// itself clears the flag before its last call.
+				// Suppresses the handlers fired while SetPropForm fills the controls.
 				loading = true;
 				SetPropForm(current_series);
 				loading = false;
