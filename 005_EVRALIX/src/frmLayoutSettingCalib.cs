@@ -32,8 +32,8 @@ namespace EVRALIX
                 {
                     SettingOpt = 1;
                 }
-                // Checked later so it overrides 1; the box's hidden state is not tested here.
-                if (chkImportOpt.Checked)
+                // Checked later so it overrides 1; counts only while the GA menu option is ticked.
+                if (chkOpenGA.Checked && chkImportOpt.Checked)
                 {
                     SettingOpt = 2;
                 }
