@@ -7,6 +7,7 @@ using System.IO;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using EVRALIX;
 
 
@@ -23,6 +24,8 @@ namespace EVRALIX
         private Color DefaultColor = Color.White;
         private bool bSkip = false;
         private int SelectedMarkerIndex = 0;
+        // The location text as UpdateForm showed it; leaving the box with it unchanged writes nothing.
+        private string shownLocation;
         bool bShowMarkers = false;
 
         public frmMarkerOptions()
@@ -144,9 +147,9 @@ namespace EVRALIX
                         txMarkerLocation.Text = GraphingChart.PrimaryXAxis().ModelUnits.ConvertTo(eMarker.Value, GraphingChart.PrimaryXAxis().DisplayUnits).ToString(fmt);
                     }
                 }
-                // bSkip is cleared before the checkboxes are set, so their CheckedChanged handlers
-                // copy these values to all selected markers.
-                bSkip = false;
+                shownLocation = txMarkerLocation.Text;
+                // bSkip stays set while the checkboxes are set, so their CheckedChanged handlers
+                // do not copy these values to all selected markers.
                 chkVisible.Checked = eMarker.Visible;
                 rbVertical.Checked = !eMarker.Horizontal;
                 rbHorizontal.Checked = eMarker.Horizontal;
@@ -157,8 +160,8 @@ namespace EVRALIX
                 // not on TextChanged.
                 bSkip = true;
                 tbOffset.Text = eMarker.SymbolLoc.ToString(fmt);
-                bSkip = false;
                 chkMarkerFontBGColor.Checked = eMarker.useBGTitle;
+                bSkip = false;
                 pnlCharacter.Invalidate();
                 pnlLineStyle.Invalidate();
             }
@@ -205,13 +208,13 @@ namespace EVRALIX
                     eMarker.useBGTitle = chkMarkerFontBGColor.Checked;
                     if(chkMarkerFontBGColor.Checked)
                         eMarker.Bgcolor = txMarkerText.BackColor;
-                    // Setting DataSource to null and back forces the list box to re-read the
-                    // titles, because a List<T> raises no change events.
-                    this.lbMarkerList.DataSource = null;
-                    this.lbMarkerList.DataSource = listMarkers;
-                    this.pnlCharacter.Invalidate();
                 }
             }
+            // Setting DataSource to null and back forces the list box to re-read the
+            // titles, because a List<T> raises no change events.
+            this.lbMarkerList.DataSource = null;
+            this.lbMarkerList.DataSource = listMarkers;
+            this.pnlCharacter.Invalidate();
         }
 
         private void pnlCharacter_Paint(object sender, PaintEventArgs e)
@@ -221,14 +224,19 @@ namespace EVRALIX
             eMarker = listMarkers[SelectedMarkerIndex];
             if (eMarker != null)
             {
-                // The symbol is centred in the panel's clip rectangle.
-                SymbolShape.DrawShape(e.Graphics, new Pen(eMarker.Symbol.Outline.Color, 1.0f), new SolidBrush(eMarker.Symbol.FillColor),
-                    (int)eMarker.Symbol.Style, e.ClipRectangle.Width / 2, e.ClipRectangle.Height / 2, eMarker.Symbol.Size);
+                // The symbol is centred in the panel.
+                using (Pen outline = new Pen(eMarker.Symbol.Outline.Color, 1.0f))
+                using (SolidBrush fill = new SolidBrush(eMarker.Symbol.FillColor))
+                {
+                    SymbolShape.DrawShape(e.Graphics, outline, fill,
+                        (int)eMarker.Symbol.Style, pnlCharacter.ClientSize.Width / 2, pnlCharacter.ClientSize.Height / 2, eMarker.Symbol.Size);
+                }
             }
         }
 
         private void btnShow_Click(object sender, EventArgs e)
         {
+            if (listMarkers.Count == 0) return;
             eMarker = listMarkers[SelectedMarkerIndex];
             if (eMarker != null)
             {
@@ -389,13 +397,13 @@ namespace EVRALIX
                         if (fields.Length == 0) continue;
                         double xval = 0;
                         double yval = 0;
-                        if (double.TryParse(fields[0], out xval))
+                        if (double.TryParse(fields[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out xval))
                         {
                             eMarker = new ChartMarker(GraphingChart);
                             eMarker.Value = xval;
                             if (fields.Length > 1)
                             {
-                                double.TryParse(fields[1], out yval);
+                                double.TryParse(fields[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out yval);
                             }
                             eMarker.SymbolLoc = yval;
                             string marker_title = "Marker_" + (listMarkers.Count + 1).ToString();
@@ -437,7 +445,7 @@ namespace EVRALIX
                     sw.WriteLine("; Written by EVRALIX {0}", DateTime.Now.ToString(StringConstants.FormatDateTime));
                     foreach (ChartMarker marker in listMarkers)
                     {
-                        sw.WriteLine("{0}\t{1}\t{2}", marker.Value, marker.SymbolLoc, marker.Title);
+                        sw.WriteLine(String.Format(CultureInfo.InvariantCulture, "{0}\t{1}\t{2}", marker.Value, marker.SymbolLoc, marker.Title));
                     }
                 }
             }
@@ -498,12 +506,9 @@ namespace EVRALIX
         {
             ColorDialog dlg = new ColorDialog();
             dlg.Color = txMarkerText.ForeColor;
-            if (dlg.ShowDialog(this) == DialogResult.OK)
-            {
-                txMarkerText.ForeColor = dlg.Color;
-            }
-            // This runs even when the colour dialog is cancelled. The current preview colour is
-            // then re-applied to all selected markers.
+            if (dlg.ShowDialog(this) != DialogResult.OK) return;
+            txMarkerText.ForeColor = dlg.Color;
+            // The picked colour is applied to all selected markers.
             if (bSkip) return;
             for (int i = 0; i < lbMarkerList.SelectedIndices.Count; i++)
             {
@@ -618,6 +623,8 @@ namespace EVRALIX
                 listMarkers[i].Value = (float)dist;
                 listMarkers[i].Visible = true;
             }
+            lbMarkerList.DataSource = null;
+            lbMarkerList.DataSource = listMarkers;
         }
 
         private void chkShowCharacter_CheckedChanged(object sender, EventArgs e)
@@ -724,8 +731,8 @@ namespace EVRALIX
                 for (int i = 0; i < lbMarkerList.SelectedIndices.Count; i++)
                 {
                     ChartMarker mark = listMarkers[lbMarkerList.SelectedIndices[i]];
-                    // The same Pen reference is shared by all selected markers.
-                    if (mark != null) mark.LineStyle = eMarker.LineStyle;
+                    // Each other selected marker gets its own copy of the pen.
+                    if (mark != null && mark != eMarker) mark.LineStyle = (eMarker.LineStyle == null) ? null : (Pen)eMarker.LineStyle.Clone();
                 }
                 pnlLineStyle.Invalidate();
             }
@@ -740,7 +747,7 @@ namespace EVRALIX
             {
                 eMarker = listMarkers[lbMarkerList.SelectedIndex];
                 Pen pen = eMarker.LineStyle;
-                e.Graphics.DrawLine(pen, 0, e.ClipRectangle.Height / 2, e.ClipRectangle.Width, e.ClipRectangle.Height / 2);
+                e.Graphics.DrawLine(pen, 0, pnlLineStyle.ClientSize.Height / 2, pnlLineStyle.ClientSize.Width, pnlLineStyle.ClientSize.Height / 2);
             }
         }
 
@@ -755,25 +762,27 @@ namespace EVRALIX
         }
 
         /// <summary>
-        /// Renames every selected marker to the same text. The list is rebound after each rename so
+        /// Renames every selected marker to the same text. The list is rebound after the renames so
         /// the new titles show.
         /// </summary>
         private void txMarkerText_Leave(object sender, EventArgs e)
         {
             if (bSkip) return;
+            ChartMarker edited = null;
             for (int i = 0; i < lbMarkerList.SelectedItems.Count; i++)
             {
                 eMarker = listMarkers[lbMarkerList.SelectedIndices[i]];
                 if (eMarker != null)
                 {
                     eMarker.Title = txMarkerText.Text;
-                    this.lbMarkerList.DataSource = null;
-                    this.lbMarkerList.DataSource = listMarkers;
-                    // Rebinding resets the selection. Reselecting keeps the edited marker
-                    // selected.
-                    this.lbMarkerList.SelectedItem = eMarker;
+                    if (edited == null) edited = eMarker;
                 }
             }
+            this.lbMarkerList.DataSource = null;
+            this.lbMarkerList.DataSource = listMarkers;
+            // Rebinding resets the selection. Reselecting keeps the edited marker
+            // selected.
+            if (edited != null) this.lbMarkerList.SelectedItem = edited;
         }
 
         private void txMarkerText_KeyDown(object sender, KeyEventArgs e)
@@ -785,15 +794,18 @@ namespace EVRALIX
         }
 
         /// <summary>
-        /// Unlike the other editors, this applies only to eMarker, whichever marker a handler
-        /// touched last. Text that fails to parse sets the value to 0.
+        /// Unlike the other editors, this applies only to the displayed marker, and only when the
+        /// text was edited. Text that fails to parse sets the value to 0.
         /// </summary>
         private void tbMarkerLocation_Leave(object sender, EventArgs e)
         {
             double value = 0;
             if (bSkip) return;
+            if (txMarkerLocation.Text == shownLocation) return;
+            eMarker = (SelectedMarkerIndex < listMarkers.Count) ? listMarkers[SelectedMarkerIndex] : null;
             if (eMarker != null)
             {
+                shownLocation = txMarkerLocation.Text;
                 double.TryParse(txMarkerLocation.Text, out value);
                 eMarker.Value = value;
                 if (eMarker.Horizontal)
