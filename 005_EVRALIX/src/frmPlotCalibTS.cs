@@ -457,12 +457,12 @@ namespace EVRALIX
                 this.picLegend.Invalidate();
                 this.Text = this.ToString();
 
-                // UpdateCurPage stores its argument in SeriesIdx. Passing SeriesIdx + 1 therefore
-                // moves SeriesIdx one step further than the decrement above did.
+                // UpdateCurPage takes the 1-based page number, so passing SeriesIdx + 1 keeps
+                // SeriesIdx as set by the decrement above.
                 this.UpdateCurPage(this.SeriesIdx + 1);
             }
             this.btnPreviousInterval.Enabled = (this.SeriesIdx > 0);
-            this.btnNextInterval.Enabled = (this.SeriesIdx < this.nSeries);
+            this.btnNextInterval.Enabled = (this.SeriesIdx < this.nSeries - 1);
         }
 
         /// <summary>
@@ -485,9 +485,9 @@ namespace EVRALIX
                 this.Calitype == ComparisonType.TS, true, true);
             this.m_efdcChart.IsSettingLoaded = true;
 
-            // SeriesIdx may reach nSeries, one past the last interval. The Next button stays
+            // SeriesIdx may reach nSeries - 1, the last interval. The Next button stays
             // enabled until then.
-            if (this.SeriesIdx < this.nSeries)
+            if (this.SeriesIdx < this.nSeries - 1)
             {
                 this.SeriesIdx++;
 
@@ -504,17 +504,18 @@ namespace EVRALIX
 
                 this.UpdateCurPage(this.SeriesIdx + 1);
             }
-            this.btnNextInterval.Enabled = (this.SeriesIdx < this.nSeries);
+            this.btnNextInterval.Enabled = (this.SeriesIdx < this.nSeries - 1);
             this.btnPreviousInterval.Enabled = (this.SeriesIdx > 0);
         }
 
         /// <summary>
-        /// Sets SeriesIdx and shows it in the page box. Callers pass the 1-based page number.
+        /// Sets SeriesIdx from the page and shows the page in the page box. Callers pass the
+        /// 1-based page number.
         /// </summary>
         public void UpdateCurPage(int seriesIdx)
         {
-            this.SeriesIdx = seriesIdx;
-            this.txtCurPage.Text = this.SeriesIdx.ToString();
+            this.SeriesIdx = seriesIdx - 1;
+            this.txtCurPage.Text = seriesIdx.ToString();
         }
 
         /// <summary>
@@ -540,7 +541,7 @@ namespace EVRALIX
             }
 
             this.btnPreviousInterval.Enabled = (this.SeriesIdx > 0);
-            this.btnNextInterval.Enabled = (this.SeriesIdx < this.nSeries);
+            this.btnNextInterval.Enabled = (this.SeriesIdx < this.nSeries - 1);
 
             // Typing a page raises the next-plot event so the handler replots at the chosen
             // SeriesIdx.
@@ -656,10 +657,9 @@ namespace EVRALIX
         {
             frmSaveLoadSettings frm = new frmSaveLoadSettings(m_model, this, filter, loadSettings);
             Utilities.SetControlCenter(this, frm);
-            // ShowDialog is queued with BeginInvoke, so it runs after this method returns. The
-            // result read on the next line is the dialog's state before it opens, not what the
+            // ShowDialog runs modally before the result is read, so the result is what the
             // user picks.
-            this.BeginInvoke(new Action(() => frm.ShowDialog(this)));
+            frm.ShowDialog(this);
             return frm.DialogResult == DialogResult.OK;
         }
 
