@@ -1494,8 +1494,7 @@ namespace EVRALIX
         }
 
         /// <summary>
-        /// The image format follows the chosen file extension. An empty name after the dialog means
-        /// the save was cancelled.
+        /// The image format follows the chosen file extension. A cancelled dialog saves nothing.
         /// </summary>
         public void btnGraphics_Click(object sender, EventArgs e)
         {
@@ -1506,7 +1505,8 @@ namespace EVRALIX
                 dlg.Title = "Save as Image";
                 dlg.FileName = Path.GetFileNameWithoutExtension(mtChart.FileName);
                 dlg.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, "Graphics");
-                dlg.ShowDialog(this);
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                    return;
                 if (dlg.FileName != "")
                 {
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dlg.FileName));
@@ -1535,17 +1535,11 @@ namespace EVRALIX
                 Graphics tmp = mtChart.CreateGraphics();
                 IntPtr ipHdc = tmp.GetHdc();
 
-                // Only BMP records its metafile directly to the target file. Every other format
-                // records into memory and writes the file from the bitmap or the metafile handle
-                // below.
-                if (sExt != ".bmp")
-                    ms = new MemoryStream();
+                // Every format records its metafile into memory and writes the file from the
+                // bitmap or the metafile handle below.
+                ms = new MemoryStream();
 
-                Metafile MyMetaFile = null;
-                if (sExt != ".bmp")
-                    MyMetaFile = new Metafile(ms, ipHdc);
-                else
-                    MyMetaFile = new Metafile(filename, ipHdc);
+                Metafile MyMetaFile = new Metafile(ms, ipHdc);
                 if (sExt == "")
                     sExt = ".emf";
 
@@ -1555,9 +1549,8 @@ namespace EVRALIX
                 int w = mtChart.Size.Width;
                 int h = mtChart.Size.Height;
                 Bitmap BMP = new Bitmap(w, h);
-                // TIFF drawing goes into the metafile, while other formats draw into the bitmap.
-                // The TIFF file saved below is therefore the bitmap, which receives no drawing.
-                if (sExt != ".tif")
+                // EMF drawing goes into the metafile, while other formats draw into the bitmap.
+                if (sExt != ".emf")
                     tmp = Graphics.FromImage(BMP);
                 else
                     tmp = Graphics.FromImage(MyMetaFile);
@@ -1633,7 +1626,11 @@ namespace EVRALIX
                 if (sExt == ".tif")
                     BMP.Save(filename, ImageFormat.Tiff);
                 if (sExt == ".bmp")
-                    BMP.Save(filename);
+                    BMP.Save(filename, ImageFormat.Bmp);
+                mr.Dispose();
+                BMP.Dispose();
+                MyMetaFile.Dispose();
+                ms.Dispose();
             }
             catch (Exception ex)
             {
@@ -2266,10 +2263,7 @@ namespace EVRALIX
             int npages = mtChart.ListCharts.Count / (mtChart.nRows * mtChart.nCols);
             int maxpages;
             maxpages = extra == 0 ? npages : npages + 1;
-            if (CalVP.Count > 1)
-                Text = Text + String.Format(" - component {0} of {1}", GroupIdx + 1, CalVP.Count);
-            if (ShowSeries && mtChart.nRows * mtChart.nCols + 1 > 1)
-                Text = Text + String.Format(" - page {0} of {1}", iEEChartCrnt / (mtChart.nRows * mtChart.nCols) + 1, maxpages);
+            Text = ToString();
         }
         private void btnCloseEEChart_Click(object sender, EventArgs e)
         {
@@ -2491,8 +2485,7 @@ namespace EVRALIX
         }
 
         /// <summary>
-        /// Subscribers load a template here. The title then gets the component and page appended to
-        /// its current text.
+        /// Subscribers load a template here. The title is then rebuilt with the component and page.
         /// </summary>
         public void btnOpen_Click(object sender, EventArgs e)
         {
@@ -2501,10 +2494,7 @@ namespace EVRALIX
             int npages = mtChart.ListCharts.Count / (mtChart.nRows * mtChart.nCols);
             int maxpages;
             maxpages = extra == 0 ? npages : npages + 1;
-            if (CalVP.Count > 1)
-                Text = Text + String.Format(" - component {0} of {1}", GroupIdx + 1, CalVP.Count);
-            if (ShowSeries && mtChart.nRows * mtChart.nCols + 1 > 1)
-                Text = Text + String.Format(" - page {0} of {1}", iEEChartCrnt / (mtChart.nRows * mtChart.nCols) + 1, maxpages);
+            Text = ToString();
         }
 
         /// <summary>
@@ -2564,7 +2554,7 @@ namespace EVRALIX
                     {
                         using (StreamWriter _file = new StreamWriter(dlg.FileName))
                         {
-                            for (int i = 1; i < Groups.Count; i++)
+                            for (int i = 0; i < Groups.Count; i++)
                                 CalVP[i].WriteIniFile(_file, "Component_" + Groups[i].ToString(), true);
                         }
                     }
@@ -2836,10 +2826,6 @@ namespace EVRALIX
             int maxpages;
             maxpages = extra == 0 ? npages : npages + 1;
             this.Text = ToString();
-            if (CalVP.Count > 1)
-                this.Text = this.Text + String.Format(" - component {0} of {1}", GroupIdx + 1, CalVP.Count);
-            if (ShowSeries && maxpages > 1)
-                this.Text = this.Text + String.Format(" - page {0} of {1}", iEEChartCrnt / (mtChart.nRows * mtChart.nCols) + 1, maxpages);
 
             // The previous-page event is raised so subscribers load the charts of the chosen group
             // before its stored settings are applied.
