@@ -120,7 +120,7 @@ namespace EVRALIX
         }
 
         /// <summary>
-        /// A font under 1 point stops the shrink, so sizes never drop below zero; one already
+        /// A font at or under 1 point stops the shrink, so sizes never reach zero; one already
         /// between 1 and 2 points can still end below 1.
         /// </summary>
         public void btndecreaseLegendFonts_Click(object sender, EventArgs e)
@@ -129,15 +129,15 @@ namespace EVRALIX
             // Each font is checked and shrunk in turn, so returning early on the title or subtitle
             // leaves the fonts before it already shrunk, and the legend is then neither redrawn
             // nor logged.
-            if (f.Size < 1) { return; }
+            if (f.Size <= 1) { return; }
             EEChart1.Legend.Font = new Font(f.Name, f.Size - 1, f.Style, GraphicsUnit.Point);
 
             f = EEChart1.Legend.Title.Font;
-            if (f.Size < 1) { return; }
+            if (f.Size <= 1) { return; }
             EEChart1.Legend.Title.Font = new Font(f.Name, f.Size - 1, f.Style, GraphicsUnit.Point);
 
             f = EEChart1.Legend.SubTitle.Font;
-            if (f.Size < 1) { return; }
+            if (f.Size <= 1) { return; }
             EEChart1.Legend.SubTitle.Font = new Font(f.Name, f.Size - 1, f.Style, GraphicsUnit.Point);
 
             EEChart1.Legend.Invalidate();
