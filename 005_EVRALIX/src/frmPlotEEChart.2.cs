@@ -196,12 +196,15 @@ namespace EVRALIX
             // The background box is 2 pixels wider than the measured text.
             if (cmt.FillBG)
             {
+                bg.Dispose();
                 bg = new SolidBrush(cmt.BgColor);
                 g.FillRectangle(bg, 0, 0, sf.Width + 2, sf.Height);
             }
 
+            bg.Dispose();
             bg = new SolidBrush(cmt.TextColor);
             g.DrawString(cmt.Text, cmt.Font, bg, new PointF(0, 0));
+            bg.Dispose();
         }
 
         /// <summary>
@@ -364,8 +367,11 @@ namespace EVRALIX
                 {
                     // Calibration parameters report the layer's bottom elevation and its thickness
                     // from LayThick, in place of the computed midpoint.
-                    eye = (Profile.YQuantity != null) ? Profile.YQuantity.DisplayValue(cprf.Elev - cprf.LayThick[lidx]) : (cprf.Elev - cprf.LayThick[lidx]);
-                    height = (Profile.YQuantity != null) ? Profile.YQuantity.DisplayValue(cprf.LayThick[lidx]) : cprf.LayThick[lidx];
+                    if (cprf.LayThick != null && k < cprf.LayThick.Length)
+                    {
+                        eye = (Profile.YQuantity != null) ? Profile.YQuantity.DisplayValue(cprf.Elev - cprf.LayThick[k]) : (cprf.Elev - cprf.LayThick[k]);
+                        height = (Profile.YQuantity != null) ? Profile.YQuantity.DisplayValue(cprf.LayThick[k]) : cprf.LayThick[k];
+                    }
 
                     info += String.Format("\n   DX({2}): {0}   DY({2}): {1}", m.ConvertTo((double)cprf.cell.DX, x), m.ConvertTo((double)cprf.cell.DY, x), x.AsPrefix());
                     info += String.Format("\n   X({2}): {0}   Elevation" + d + "({3}): {1}", m.ConvertTo(sx, x), parZ.Units[0].ConvertTo(eye, parZ.Units[(int)parZ.UnitSystem]), x.AsPrefix(), y.AsPrefix());
@@ -383,7 +389,7 @@ namespace EVRALIX
                     // Other parameters report the midpoint elevation and the unexaggerated cell
                     // height.
                     eye = (Profile.YQuantity != null) ? Profile.YQuantity.DisplayValue(eye) : eye;
-                    height = m.ConvertTo(cprf.Depth * m_model.Grid.DZCK(cprf.cell.ID - 1, lidx), x);          // cell height
+                    height = cprf.Depth * m_model.Grid.DZCK(cprf.cell.ID - 1, lidx);          // cell height
 
                     info += String.Format("\n   DX({2}): {0}   DY({2}): {1}   DZ({4}): {3}", m.ConvertTo((double)cprf.cell.DX, x), m.ConvertTo((double)cprf.cell.DY, x), x.AsPrefix(), m.ConvertTo(height, y), y.AsPrefix());
                     info += String.Format("\n   X({2}): {0}   Elevation" + d + "({3}): {1}", m.ConvertTo(sx, x), parZ.Units[0].ConvertTo(eye, parZ.Units[(int)parZ.UnitSystem]), x.AsPrefix(), y.AsPrefix());
@@ -485,8 +491,6 @@ namespace EVRALIX
             if (!initiated)
                 return;
             
-            Graphics g = EEChart1.CreateGraphics();
-
             float w = EEChart1.cWidth;
             float h = EEChart1.cHeight;
 
@@ -575,8 +579,6 @@ namespace EVRALIX
                 {
                     // The box corners come from data coordinates truncated to whole numbers, so
                     // fractional data ranges lose precision.
-                    Graphics sender2 = EEChart1.CreateGraphics();
-                    Pen p = new Pen(new SolidBrush(Color.Black));
                     m_current = e.Location;
                     Cursor = Cursors.Cross;
                     m_draw = DrawMode.BoxLoad;
