@@ -58,7 +58,7 @@ namespace EVRALIX {
                         EEChart1.LeftAxis.MinPan = EEChart1.LeftAxis.MinVal;
                         EEChart1.RightAxis.MinPan = EEChart1.RightAxis.MinVal;
                         EEChart1.BottomAxis.MinPan = EEChart1.BottomAxis.MinVal;
-                        EEChart1.LeftAxis.MinPan = EEChart1.LeftAxis.MinVal;
+                        EEChart1.TopAxis.MinPan = EEChart1.TopAxis.MinVal;
                         break;
                 }
             }
@@ -430,7 +430,7 @@ namespace EVRALIX {
 
             try {
                 SaveFileDialog dlg = new SaveFileDialog();
-                dlg.Filter = "(文本文件 (*.csv;*.txt)|*.csv;*.txt) |*.csv;*.txt| (图表文件 (*.cht)|*.cht)|*.cht";
+                dlg.Filter = "文本文件 (*.csv;*.txt)|*.csv;*.txt|图表文件 (*.cht)|*.cht";
                 dlg.Title = "导出数据";
                 if (m_model != null)
                     dlg.InitialDirectory = FolderSettings.GetWorkingFolderByGroup(m_model.MD5Hash, (int)FolderItems.Data, folder);
@@ -714,7 +714,7 @@ namespace EVRALIX {
                 else//恢复绘制曲线
                 {
                     int iSeries;
-                    for (i = 0; i < s_Idx.Length; i++)
+                    for (i = 0; i < s_Idx.Length && i < theset.Count; i++)
                     {
                         iSeries = Utilities.ParseInt(s_Idx[i]);
 
@@ -820,6 +820,8 @@ namespace EVRALIX {
                     }
                 }
 
+                if (sr.EndOfStream) break;
+
                 thisline = sr.ReadLine().Trim();
 
                 Data = Regex.Split(thisline.Trim(), @"\s+");
@@ -865,23 +867,23 @@ namespace EVRALIX {
 
                         pt[i] = (float)c;
 
-                        // Both bounds at -1 means no time filter. If only one bound is given, the
-                        // else branch adds no points at all.
-                        if (TBegin == -1 && TEnd == -1) {
-                            theseries.AddPoint((double)nvar, pt);
-                        }
-                        else {
-                            if (TBegin != -1 && TEnd != -1 && nvar >= TBegin && nvar <= TEnd) {
-                                theseries.AddPoint((double)nvar, pt);
-                            }
-                        }
-
                         if (TEnd != -1) {
                             // Leaves the column loop once past TEnd. This relies on times rising
                             // through the file.
                             if (nvar > TEnd) break;
                         }
 
+                    }
+
+                    // Both bounds at -1 means no time filter. If only one bound is given, the
+                    // else branch adds no points at all.
+                    if (TBegin == -1 && TEnd == -1) {
+                        theseries.AddPoint((double)nvar, pt);
+                    }
+                    else {
+                        if (TBegin != -1 && TEnd != -1 && nvar >= TBegin && nvar <= TEnd) {
+                            theseries.AddPoint((double)nvar, pt);
+                        }
                     }
                 }
             }
