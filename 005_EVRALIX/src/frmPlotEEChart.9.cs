@@ -295,14 +295,14 @@ namespace EVRALIX
                             axis.MaxVal = Math.Max(axis.MaxVal, s.Xmax);
                         }
 
-                        // The NaN fallback for a horizontal axis uses the series Y extents.
+                        // The NaN fallback for a horizontal axis uses the series X extents.
                         if (double.IsNaN(axis.MinVal))
                         {
-                            axis.MinVal = s.Ymin;
+                            axis.MinVal = s.Xmin;
                         }
                         if (double.IsNaN(axis.MaxVal))
                         {
-                            axis.MaxVal = s.Ymax;
+                            axis.MaxVal = s.Xmax;
                         }
                         return;
                     }
@@ -412,10 +412,9 @@ namespace EVRALIX
                     this.Cursor = Cursors.WaitCursor;
                     ExportToFile(df.FileName);
                     this.Cursor = Cursors.Default;
-                    // This dereferences m_model without the null check used above, so a successful
-                    // export with no model raises an exception, which the catch below shows to the
-                    // user.
-                    FolderSettings.SetWorkingFolderByGroup(m_model.MD5Hash, 1, Path.GetDirectoryName(df.FileName));
+                    // The working folder is remembered only when a model is loaded.
+                    if (m_model != null)
+                        FolderSettings.SetWorkingFolderByGroup(m_model.MD5Hash, 1, Path.GetDirectoryName(df.FileName));
                     // The logged code depends on the chart type. Other chart types log nothing.
                     if (this.Type == ChartType.TimeSeries)
                         TrackLogs.InsertCode(27011);
@@ -547,7 +546,11 @@ namespace EVRALIX
                     {
                         // The text is measured before the label is placed so the label can be
                         // sized to fit its text.
-                        SizeF size = this.picComments[j].CreateGraphics().MeasureString(EVRALIXComment.Text, EVRALIXComment.Font);
+                        SizeF size;
+                        using (Graphics gMeasure = this.picComments[j].CreateGraphics())
+                        {
+                            size = gMeasure.MeasureString(EVRALIXComment.Text, EVRALIXComment.Font);
+                        }
                         if (j >= EEChart1.Comments.Count) j = EEChart1.Comments.Count - 1;
                         picComments[j].BorderStyle = BorderStyle.FixedSingle;
                         picComments[j].TabStop = false;
@@ -861,6 +864,7 @@ namespace EVRALIX
             Point p = WinCapture.PointToCurrentScreen(control, Point.Empty);
             gBmp.DrawImage(bmpOrg, new Point(p.X - rect.X, p.Y - rect.Y));
             gBmp.Dispose();
+            bmpOrg.Dispose();
 
             return bmp;
         }
@@ -884,7 +888,7 @@ namespace EVRALIX
                 start = dialog.AVI.StartTime;
                 EndTime = dialog.AVI.EndTime;
                 int i1 = 0;
-                int i2 = times.Length;
+                int i2 = times.Length - 1;
                 // i1 is the last time at or before the chosen start, and i2 the last time at or
                 // before the chosen end. If the start is before every time, i1 stays 0; if the end
                 // is before every time, i2 keeps its initial value. Example: times {0,1,2,3},
@@ -914,9 +918,9 @@ namespace EVRALIX
                 try
                 {
                     Utilities.isEscape = false;
-                    // i2 is exclusive, so the frame at the end index itself is never written. The
+                    // i2 is inclusive, so the frame at the end index itself is written. The
                     // step is timeSkip, which must be at least 1 or the loop never ends.
-                    for (int i = i1 + 1; i < i2; )
+                    for (int i = i1 + 1; i <= i2; )
                     {
                         if (Utilities.AskToESC("Do you want to stop export animation ?") || Utilities.isEscape)
                             break;
@@ -939,7 +943,7 @@ namespace EVRALIX
                     aviManager.Close();
                     this.timeControl1.ShowGlobal = bGlobal;
                     this.timeControl1.Play = false;
-                    Console.Write(exAvi.Message);
+                    MessageBox.Show(exAvi.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -970,7 +974,10 @@ namespace EVRALIX
             {
                 photo = new System.Drawing.Bitmap(w, h, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             }
-            System.Drawing.Graphics.FromImage(photo).Clear(System.Drawing.Color.White);
+            using (Graphics gClear = System.Drawing.Graphics.FromImage(photo))
+            {
+                gClear.Clear(System.Drawing.Color.White);
+            }
             // PrintWindow captures the chart window itself, so the result does not depend on
             // overlapping windows. The legend is a separate window and is pasted onto the capture
             // at its own location.
@@ -980,10 +987,16 @@ namespace EVRALIX
                 Graphics gBmp = Graphics.FromImage(ss);
                 Bitmap bss = WinCapture.PrintWindow(this.picLegend.Handle, 0, 0);
                 gBmp.DrawImage(bss, this.picLegend.Location);
+                gBmp.Dispose();
+                bss.Dispose();
             }
             // The capture is drawn at the chart's location in its parent, so a chart not at the
             // origin leaves white margins at the top-left and crops the far edges.
-            Graphics.FromImage(photo).DrawImage(ss, EEChart1.Location);
+            using (Graphics gPhoto = Graphics.FromImage(photo))
+            {
+                gPhoto.DrawImage(ss, EEChart1.Location);
+            }
+            ss.Dispose();
             return photo;
         }
         /// <summary>
