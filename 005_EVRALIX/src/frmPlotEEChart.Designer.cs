@@ -749,7 +749,6 @@ namespace EVRALIX
             btnAxisFonts.Text = "Axis fonts";
             btnAxisFonts.ToolTipText = "Increase";
             btnAxisFonts.ButtonClick += new System.EventHandler(this.btnAxisFonts_Click);
-            btnAxisFonts.Click += new System.EventHandler(this.btnAxisFonts_Click);
             // 
             // AxisMenuItem
             // 
