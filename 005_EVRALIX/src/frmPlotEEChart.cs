@@ -231,10 +231,10 @@ namespace EVRALIX
                 // A count of zero returns before anything is removed, so a settings file without
                 // time frames leaves the frames already on the chart in place.
                 if (count == 0) return;
-                // Old frames are taken off this form's control list before the list is cleared, so
+                // Old frames are taken off the chart's control list before the list is cleared, so
                 // replaced frames do not stay on screen or keep receiving events.
                 foreach (TimeFrame tf in m_frames)
-                    this.Controls.Remove(tf);
+                    EEChart1.Controls.Remove(tf);
 
                 m_frames.Clear();
 
@@ -326,9 +326,9 @@ namespace EVRALIX
                                             // Jet groups look in QWRSR first and fall back to QSER
                                             // at the same one-based index. If neither list holds
                                             // that index, no data is assigned.
-                                            if (bcg.PrimaryId != -1 && bcg.PrimaryId - 1 < m_model.QWRSR.Count && m_model.QWRSR.Count > 0)
+                                            if (bcg.PrimaryId > 0 && bcg.PrimaryId - 1 < m_model.QWRSR.Count && m_model.QWRSR.Count > 0)
                                                 f.AssignData(m_model.QWRSR[bcg.PrimaryId - 1]);
-                                            else if (bcg.PrimaryId != -1 && bcg.PrimaryId - 1 < m_model.QSER.Count && m_model.QSER.Count > 0)
+                                            else if (bcg.PrimaryId > 0 && bcg.PrimaryId - 1 < m_model.QSER.Count && m_model.QSER.Count > 0)
                                                 f.AssignData(m_model.QSER[bcg.PrimaryId - 1]);
                                             break;
                                         }
