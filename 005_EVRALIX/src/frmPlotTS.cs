@@ -195,10 +195,8 @@ namespace EVRALIX
 
             Utilities.SetControlCenter(this, frmLayout);
 
-            // The dialog is queued with BeginInvoke and has not run yet when DialogResult is read,
-            // so the return value does not reflect what the user chose.
-            BeginInvoke(new Action(() => frmLayout.ShowDialog(this)));
-            return frmLayout.DialogResult == DialogResult.OK;
+            // The dialog is shown modally, so the return value reflects what the user chose.
+            return frmLayout.ShowDialog(this) == DialogResult.OK;
         }
 
         public frmPlotTS(Form parent, Model model, List<EFDCSeries> Series, bool getlayout = true) : this(parent, model, Series)
@@ -677,7 +675,11 @@ namespace EVRALIX
         private void WindTimeSeries(float[][][] data, EFDC.Parameter.Parameter defaultPar, EFDC_Layer lyr, bool useRightAxis, 
             int cidx, long i0, long iN, ref bool setvis)
         {
-            // Unlike HVACTimeSeries, ClassOption is not range-checked before it indexes WSER.
+            // A class option outside the WSER list ends the method with no series.
+            if (lyr.ClassOption < 0 || lyr.ClassOption >= m_model.WindModule.WSER.ToArray().Length)
+            {
+                return;
+            }
             WindDataSeries wser = m_model.WindModule.WSER.ToArray()[lyr.ClassOption];
             int iL = (lyr.LayerOption >= 0 && lyr.LayerOption < wser.ColCnt) ? lyr.LayerOption : 0;
 
@@ -1108,12 +1110,12 @@ namespace EVRALIX
                     series.Add(pt);
                     if (ptMin.X > pt.X)
                         ptMin.X = pt.X;
-                    else if (ptMax.X < pt.X)
+                    if (ptMax.X < pt.X)
                         ptMax.X = pt.X;
 
                     if (ptMin.Y > pt.Y)
                         ptMin.Y = pt.Y;
-                    else if (ptMax.Y < pt.Y)
+                    if (ptMax.Y < pt.Y)
                         ptMax.Y = pt.Y;
 
                 }
@@ -1157,9 +1159,8 @@ namespace EVRALIX
 
         private void picLegend_Paint(object sender, PaintEventArgs e)
         {
-            // The legend is drawn on a new Graphics from CreateGraphics, not on the one passed in
-            // with the event.
-            this.PainPicLegend(this.picLegend.CreateGraphics());
+            // The legend is drawn on the Graphics passed in with the event.
+            this.PainPicLegend(e.Graphics);
         }
         #endregion Designer Code
 
