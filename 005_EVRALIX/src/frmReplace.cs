@@ -163,6 +163,19 @@ namespace EVRALIX
 						listBox.SelectedIndices.Add(array[i]);
 					}
 				}
+				else if (ListText != null)
+				{
+					for (int i = 0; i < ListText.Count; i++)
+					{
+						string text6 = ListText[i];
+						if (text6 != null && text6.IndexOf(text, System.StringComparison.CurrentCultureIgnoreCase) >= 0)
+						{
+							ListText[i] = ReplaceIgnoreCase(text6, text, text2);
+							num++;
+						}
+					}
+					lblStatus.Text = string.Format(jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-965466887 >> 5 ^ -30204077), num);
+				}
 				else
 				{
 					lblStatus.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-276598196 >> 3 ^ -34549509);
