@@ -58,9 +58,9 @@ namespace EVRALIX
 			// has no "|", so it always gets "txt" here.
 			if(pos1 != -1 && pos2 != -1)
 			{
-				// The extension is read as the text from three characters past the first "*." up
-				// to the first "|", and is lowercased.
-				return m_Filter.Substring(pos1+3, pos2-pos1-3).ToLower();	
+				// The extension is read as the text from two characters past the first "*." up
+				// to the first "|", without any closing bracket, and is lowercased.
+				return m_Filter.Substring(pos1+2, pos2-pos1-2).TrimEnd(')').ToLower();	
 			}
 			else
 				return "txt";
@@ -160,18 +160,18 @@ namespace EVRALIX
 				this.Text					=	(m_LoadSettings ? "Loading" : "Saving") + " General Time Chart";
 			}
 
-			// For the "*.chart" filter this gives "Time Series Chart_EVRALIX_SaveLoad_txt". There
-			// is no dot before the extension part.
-			m_DefaultFileName = name + "_EVRALIX_SaveLoad_" + fileExt;
+			// For the "*.chart" filter this gives "Time Series Chart_EVRALIX_SaveLoad.txt". A dot
+			// comes before the extension part.
+			m_DefaultFileName = name + "_EVRALIX_SaveLoad." + fileExt;
 
 			string defaultFolder		=	Path.Combine(FolderSettings.ModelFolder, "Settings");
 
 			if(!String.IsNullOrEmpty(TS_General.LayoutSettingsFile))
 			{
-				// A remembered file gets "_" plus the extension appended to its base name, and its
+				// A remembered file gets "." plus the extension appended to its base name, and its
 				// own extension is dropped. For example, "C:\S\a.chart" with "txt" becomes
-				// "C:\S\a_txt".
-				TS_General.LayoutSettingsFile	=	Path.Combine(Path.GetDirectoryName(TS_General.LayoutSettingsFile),  Path.GetFileNameWithoutExtension(TS_General.LayoutSettingsFile) + "_" + fileExt);
+				// "C:\S\a.txt".
+				TS_General.LayoutSettingsFile	=	Path.Combine(Path.GetDirectoryName(TS_General.LayoutSettingsFile),  Path.GetFileNameWithoutExtension(TS_General.LayoutSettingsFile) + "." + fileExt);
 			}
 			else if(this.m_Model != null)
 			{
@@ -314,7 +314,8 @@ namespace EVRALIX
 						// ("Unicode").
 						using(StreamWriter writer = new StreamWriter(newFile, false, Encoding.Unicode))
 						{
-						((frmPlotEEChart)m_Parent).EFDC_Chart.FileName = newFile;
+						if(m_Parent is frmPlotEEChart)
+							((frmPlotEEChart)m_Parent).EFDC_Chart.FileName = newFile;
 
 							if(m_Parent is frmPlot2DVView)
 							{
