@@ -95,14 +95,14 @@ namespace EVRALIX.EFDC
         sw.WriteLine(@"'        4.300000   -8.08000'");
         if (model.IsEFDC_GVC)
         {
-          sw.WriteLine(@"[- Start EFD90 GVC Header]    EFDC_Explorer {EE_Constants.Executable_Version}");
+          sw.WriteLine($@"[- Start EFD90 GVC Header]    EFDC_Explorer {System.Reflection.Assembly.GetExecutingAssembly().GetName().Version}");
           sw.WriteLine(@"'2     2     2     0     SCLF'  //??");
           sw.WriteLine(@"'0     2     2     (ISKY_WRITE_BC,KEMIN,ISKY)'//??");
           sw.WriteLine(@"'0.500                    (CLDFATOR)'//??");
         }
         else
         {
-          sw.WriteLine(@"[- Start EFD90 Header]    EFDC_Explorer {EE_Constants.Executable_Version}");
+          sw.WriteLine($@"[- Start EFD90 Header]    EFDC_Explorer {System.Reflection.Assembly.GetExecutingAssembly().GetName().Version}");
           sw.WriteLine(@"'4    0    0     (ISKY_WRITE_BC,KEMIN,ISKY)'//??");
           sw.WriteLine(@"'0.105             (CLDFATOR)'//??");
           sw.WriteLine(@"'0.50000000        (REVC0)'  //??");
@@ -136,7 +136,7 @@ namespace EVRALIX.EFDC
       filePath = EFDC_Data.CheckFilePath(filePath, Constants.AtmosphericFilename); // the file the writer writes (ASER.INP)
       if (!File.Exists(filePath))
       {
-        Console.WriteLine("File not found: ", filePath);
+        Console.WriteLine("File not found: {0}", filePath);
         return;
       }
       int lineNum = 0;
@@ -145,6 +145,7 @@ namespace EVRALIX.EFDC
       string[] lineData;
       string lbl = "";
       string line = "";
+      bool dropLast = false;
       float[] MiscData = null;
       string[] formats = null;
       AtmosphericModule am = model.AtmModule;
@@ -167,11 +168,12 @@ namespace EVRALIX.EFDC
             #region Check EFDC Version
             if (line.ToUpper().Contains("EFDC VERSION"))
             {
-              idx = line.IndexOf("Version");
+              idx = line.IndexOf("VERSION");
               if (idx > 0)
               {
-                // Versions are held as thousandths, so "7.3" is stored as 7300.
-                EFDCVersion = Utilities.ParseFlt(line.Substring(idx + 1).Trim().ToString(), EFDCVersion) * 1000;
+                // Versions are held as thousandths, so "7.3" is stored as 7300. The number is the
+                // first word after the label.
+                EFDCVersion = Utilities.ParseFlt(line.Substring(idx + "VERSION".Length).Trim().Split(' ')[0], EFDCVersion) * 1000;
               }
             }
             else if (line.Contains("'0.5000'"))
@@ -184,10 +186,11 @@ namespace EVRALIX.EFDC
             }
             #endregion
             #region Read Lat or Lon
-            if (line.Contains("(Lat / Lon)"))
+            if (line.Contains("(LAT / LON)"))
             {
-              lat = Utilities.ParseDbl(line.Substring(line.IndexOf("(Lat / Lon)") + 1), lat);
-              model.Latitude = lat;
+              // The latitude is the first number on the line; a line without one keeps it.
+              double v = Regex.Split(line.Replace("(LAT / LON)", " "), "[\\s,']+").Select(t => Utilities.ParseDbl(t, double.NaN)).Where(d => !double.IsNaN(d)).DefaultIfEmpty(double.NaN).First();
+              if (!double.IsNaN(v)) { lat = v; model.Latitude = lat; }
             }
             if (line.Contains("'SCLF'"))
             {
@@ -214,7 +217,8 @@ namespace EVRALIX.EFDC
               formats = Regex.Split(line.Substring(8).Trim(), "\\s+"); // Read Formats
             }
           }
-          while (!sr.EndOfStream && ((string.IsNullOrEmpty(line)) || (Utilities.Comments.Contains(line[0])) || (line.Substring(0, 2).ToUpper() == "<BEGIN>")));
+          while (!sr.EndOfStream && ((string.IsNullOrEmpty(line)) || (Utilities.Comments.Contains(line[0])) || (line.StartsWith("<BEGIN>"))));
+          dropLast = !string.IsNullOrEmpty(line) && !Utilities.Comments.Contains(line[0]) && !line.StartsWith("<BEGIN>");
           // Version 7300 non-GVC files carry one extra site line before the series: lon, lat,
           // solar method, shade flag, evaporation option. The four lines after it are read and
           // discarded.
@@ -430,8 +434,8 @@ namespace EVRALIX.EFDC
         model.WindModule.WindFunc[2] = 0.34503;
       }
       // The header loop also stores the line that ended it, which is really the first series line.
-      // Dropping the last entry keeps only true header lines in the list.
-      header.RemoveAt(header.Count - 1);
+      // Dropping the last entry, when it is not a header line, keeps only true header lines in the list.
+      if (dropLast) { header.RemoveAt(header.Count - 1); }
 
     }
 
