@@ -83,10 +83,9 @@ namespace EVRALIX.EFDC
             // fill with 0.0.
             m_model.Grid.UpdateCellArray(ref PShade, 1.0f);
             m_model.Grid.UpdateCellArray(ref TBedThk, 1.0f);
-            // Only the two-layer layout is resized here, so a KBH-layer TBed with KBH other than 2
-            // keeps its old cell count.
-            if (TBed != null && TBed.Length == 2)
-                for (int i = 0; i < 2; i++)
+            // Every layer of TBed is resized, whether it has two layers or KBH layers.
+            if (TBed != null)
+                for (int i = 0; i < TBed.Length; i++)
                     m_model.Grid.UpdateCellArray(ref TBed[i], 0.0f);
             m_model.Grid.UpdateCellArray(ref REVC, REVC0);
             m_model.Grid.UpdateCellArray(ref RCHC, RCHC0);
@@ -335,10 +334,11 @@ namespace EVRALIX.EFDC
                                     {
                                         if (rowchk == 0)
                                         {
-                                            // In the rowchk 0 branch, c is never assigned before
-                                            // use, so it is still null here.
-                                            for (var k = 0; k < m_model.KBH; k++)
-                                                TBed[k][c.ID - 1] = Utilities.ParseFlt(values[k], TBed[k][c.ID - 1], "");
+                                            // In the rowchk 0 branch, rows follow cell ID order.
+                                            c = m_model.Grid.Cell(j + 1);
+                                            if (c != null)
+                                                for (var k = 0; k < m_model.KBH; k++)
+                                                    TBed[k][c.ID - 1] = Utilities.ParseFlt(values[k], TBed[k][c.ID - 1], "");
                                         }else
                                         {
                                             c = m_model.Grid.Cell(Utilities.ParseInt(values[0], 0, ""), Utilities.ParseInt(values[1], 0, ""));
@@ -353,7 +353,7 @@ namespace EVRALIX.EFDC
                                 continue;
                             }
 
-                            while (!sr.EndOfStream)
+                            while (true)
                             {
                                 // Two-layer rows are I J TBED [TBEDTHK]. Rows with fewer than
                                 // three fields are skipped, and the fourth field is optional.
@@ -370,6 +370,8 @@ namespace EVRALIX.EFDC
                                             TBedThk[c.ID - 1] = Utilities.ParseFlt(values[3], TBedThk[c.ID - 1], "");
                                     }
                                 }
+                                if (sr.EndOfStream)
+                                    break;
                                 nCol = InputUtilities.ReadDataLine(sr, out values, out values0);
                             }
                         }
@@ -398,22 +400,24 @@ namespace EVRALIX.EFDC
                 {
                     if (m_model.IsEFDC_GVC)
                     {
-                        // In the layered format, the first WriteLine inside the KBH loop ends the
-                        // row, so each later layer goes on its own line.
+                        // In the layered format, all KBH layers of a cell go on one row.
                         sw.WriteLine(@";;{0}{1}", @"--GRIDDEPTH ", EFDC_Data.Version);
                         sw.WriteLine(@";;" + m_model.ProjectTitle);
                         sw.WriteLine(@"C    IG   I   J    KBED1  KBED2 ...");
                         sw.WriteLine(@"C------------------------------------");
+                        // The reader takes the first data line as its row check: not 0 means the
+                        // rows below start with I and J.
+                        sw.WriteLine("{0,5}", 1);
                         for (var i = 0; i < m_model.Grid.LC; i++)
                         {
                             var cell = m_model.Grid.Cell(i + 1);
                             if (cell != null && cell.IsActive)
                             {
-                                // This writes ID + 1 in the IG column, while the two-layer branch
-                                // writes no ID at all.
-                                sw.Write(@"{0,5}{1,5}{2,5}", cell.ID + 1, cell.Col, cell.Row);
+                                // Like the two-layer branch, no ID is written, only I and J.
+                                sw.Write(@"{0,5}{1,5}", cell.Col, cell.Row);
                                 for (var k = 0; k < m_model.KBH; k++)
-                                    sw.WriteLine("{0,5}", TBed[k][i]);
+                                    sw.Write(" {0,5}", TBed[k][i]);
+                                sw.WriteLine();
                             }
                         }
                     }
@@ -530,11 +534,13 @@ namespace EVRALIX.EFDC
             if (!File.Exists(filename))
                 return;
 
-            // Fresh zeroed arrays are created here, not -999 ones, so cells missing from the file
-            // read as 0 unless InitArrays runs instead.
+            // Fresh arrays are filled with -999, so cells missing from the file fall back in
+            // AssignArrays.
             REVC = new float[m_model.Grid.LC];
             RCHC = new float[m_model.Grid.LC];
             BACKE = new float[m_model.Grid.LC];
+            for (var i = 0; i < m_model.Grid.LC; i++)
+                REVC[i] = RCHC[i] = BACKE[i] = -999f;
             try
             {
                 using (var sr = new StreamReader(new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
@@ -608,9 +614,8 @@ namespace EVRALIX.EFDC
                 {
                     if (fileFormat == Constants.InputFormat.EEMS85)
                     {
-                        // header[fileName] throws if no header was stored for this name, for
-                        // example when Read_ShadeMap never read the file.
-                        if (header[fileName].Length > Constants.HeaderLengthCheck)
+                        // The stored header is used only when Read_ShadeMap kept one for this name.
+                        if (header.ContainsKey(fileName) && header[fileName].Length > Constants.HeaderLengthCheck)
                             sw.WriteLine(header[fileName]); // Try write back the original header
                         else // If no header file was read
                         {
