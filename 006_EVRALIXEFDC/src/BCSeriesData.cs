@@ -30,6 +30,15 @@ namespace EVRALIX.EFDC
             EFDC.BCSeriesData.header.Add("IWave", "");
         }
         /// <summary>
+        /// The fields of a line that are numbers: the writer puts a word before the values of a
+        /// class line and of the weighting line.
+        /// </summary>
+        static string[] Numbers(string[] fields)
+        {
+            return fields.Where(f => !double.IsNaN(Utilities.ParseDbl(f, double.NaN))).ToArray();
+        }
+
+        /// <summary>
         /// Sets the shared file name from the series type. SFL, WaterQuality and unlisted types
         /// leave the previous name in place.
         /// </summary>
@@ -144,7 +153,9 @@ namespace EVRALIX.EFDC
                 {
                     for (var c = 1; c < series.ClassCnt; c++)
                     {
-                        if (InputUtilities.ReadDataLine(fi, out str, out strTitle) > 1)
+                        InputUtilities.ReadDataLine(fi, out str, out strTitle);
+                        str = Numbers(str);
+                        if (str.Length > 1)
                         {
                             series.ValueScale[c] = Utilities.ParseFlt(str[0], series.ValueScale[c]);
                             series.ValueOffset[c] = Utilities.ParseFlt(str[1], series.ValueOffset[c]);
@@ -157,6 +168,7 @@ namespace EVRALIX.EFDC
             if (series.IsWeighting)
             {
                 InputUtilities.ReadDataLine(fi, out vsplit, out string error);
+                vsplit = Numbers(vsplit);
                 ArrayResize.Resize1D<double>(ref series.Weights, series.ColCnt);
                 if (vsplit != null && vsplit.Length >= series.ColCnt)
                 {
@@ -245,7 +257,14 @@ namespace EVRALIX.EFDC
                         // time.
                         series.TimeScale = Constants.SecondsInDay;
                         series.TimeOffset = 0;
-                        series.ValueScale[0] = 1.0f;
+                        for (var c = 0; c < series.ValueScale.Length; c++)
+                        {
+                            series.ValueScale[c] = 1.0f;
+                        }
+                        for (var c = 0; c < series.ValueOffset.Length; c++)
+                        {
+                            series.ValueOffset[c] = 0f;
+                        }
                         data.Add(series);
                         // The line after a series' data block is taken as the next series header.
                         str = fi.ReadLine();
@@ -338,7 +357,7 @@ namespace EVRALIX.EFDC
                             strNextLine = strLines[count];
                             if (strNextLine != null)
                             {
-                                values = Regex.Split(strNextLine.Trim(), @"[,\s\t]+");
+                                values = Numbers(Regex.Split(strNextLine.Trim(), @"[,\s\t]+"));
                                 if (values != null)
                                 {
                                     if (series.IsWeighting)
