@@ -257,18 +257,24 @@ namespace EVRALIX.EFDC
 
         /// <summary>
         /// The receiving cell comes first and the discharge cell second, the opposite of the slot
-        /// order. Neither entry is null-checked, so an off-grid end throws.
+        /// order. An entry is left null when its end lies off the grid.
         /// </summary>
         public override Annotation[] Locations(Grid grid)
         {
             Annotation[] annotes = new Annotation[2];
             annotes[0] = grid.Location(IUPJP, JUPJP);
-            annotes[0].Symbol = new SymbolObject(SymbolStyle.Triangle, System.Drawing.Color.Cyan);
-            annotes[0].Data = this;
+            if (annotes[0] != null)
+            {
+                annotes[0].Symbol = new SymbolObject(SymbolStyle.Triangle, System.Drawing.Color.Cyan);
+                annotes[0].Data = this;
+            }
 
             annotes[1] = grid.Location(IQJP, JQJP);
-            annotes[1].Symbol = new SymbolObject(SymbolStyle.Plume, System.Drawing.Color.Cyan);
-            annotes[1].Data = this;
+            if (annotes[1] != null)
+            {
+                annotes[1].Symbol = new SymbolObject(SymbolStyle.Plume, System.Drawing.Color.Cyan);
+                annotes[1].Data = this;
+            }
 
             return annotes;
         }

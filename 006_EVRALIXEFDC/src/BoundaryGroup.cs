@@ -550,7 +550,8 @@ namespace EVRALIX.EFDC
                         pl.IsClosed = false;
 
                         pl.Style = new Pen(color, 2);
-                        pl.Points.AddRange(bc.Locations(grid)); ;
+                        // An end that lies off the grid has no location and is left out.
+                        pl.Points.AddRange(bc.Locations(grid).Where(p => p != null));
                         list.Add(pl);
                     }
                     break;
