@@ -103,6 +103,8 @@ namespace EVRALIX.EFDC
                 SetDownstreamCellIndices(model, col + (cell.IWRD - cell.IWRU), 
                     row + (cell.JWRD - cell.JWRU));
             }
+            KWRU = cell.KWRU;
+            KWRD = cell.KWRD;
             QWRE = cell.QWRE;
             NQW_RQ = cell.NQW_RQ;
             NQWR_U = cell.NQWR_U;
@@ -138,6 +140,14 @@ namespace EVRALIX.EFDC
          
         public void SetCellIndices(Model model, int colU, int rowU, int colD, int rowD)
         {
+            if (CellIn != null)
+            {
+                CellIn.Objects.Remove(this);
+            }
+            if (CellOut != null)
+            {
+                CellOut.Objects.Remove(this);
+            }
             SetUpstreamCellIndices(model, colU, rowU);
             SetDownstreamCellIndices(model, colD, rowD);
             GetCellIndices();
@@ -209,19 +219,25 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
-        /// Unlike Location, this does not null-check grid.Location, so it throws if either end lies
-        /// off the grid.
+        /// Like Location, this null-checks grid.Location, so an end that lies off the grid leaves
+        /// its entry null.
         /// </summary>
         public override Annotation[] Locations(Grid grid)
         {
             Annotation[] annotes = new Annotation[2];
             annotes[0] = grid.Location(IWRU, JWRU);
-            annotes[0].Symbol = new SymbolObject(SymbolStyle.Star, System.Drawing.Color.Blue);
-            annotes[0].Data = this;
+            if (annotes[0] != null)
+            {
+                annotes[0].Symbol = new SymbolObject(SymbolStyle.Star, System.Drawing.Color.Blue);
+                annotes[0].Data = this;
+            }
 
             annotes[1] = grid.Location(IWRD, JWRD);
-            annotes[1].Symbol = new SymbolObject(SymbolStyle.SecondaryFlow, System.Drawing.Color.Blue);
-            annotes[1].Data = this;
+            if (annotes[1] != null)
+            {
+                annotes[1].Symbol = new SymbolObject(SymbolStyle.SecondaryFlow, System.Drawing.Color.Blue);
+                annotes[1].Data = this;
+            }
            
             return annotes;
         }
