@@ -59,8 +59,8 @@ namespace EVRALIX.EFDC
 		public BedWC(Model model, int timeId, int[] cellIdx = null)
 		{
 			ErrorMessage = "";
-			// If the output is not ready every field stays null, and ReadBottomElevations and
-			// Close would then operate on a null m_output.
+			// If the output is not ready every field stays null; ReadBottomElevations then returns
+			// null and Close does nothing.
 			if (model.Results.IsOutputWCReady)
 			{
 				m_model = model;
@@ -75,10 +75,10 @@ namespace EVRALIX.EFDC
 		public float[] ReadBottomElevations(int timeIdx, double timeValue = 0.0, int[] cellIdx = null)
 		{
 			float[] results = null;
-			int snapShots = m_output.SnapShots;
+			int snapShots = m_output != null ? m_output.SnapShots : 0;
 			// Snapshot 0 is excluded, and null is returned if the output is not open or the index
 			// is out of range.
-			if (m_output.IsOpened && timeIdx > 0 && timeIdx < snapShots)
+			if (m_output != null && m_output.IsOpened && timeIdx > 0 && timeIdx < snapShots)
 			{
 				if (m_output.HasSediment == true)
 				{
@@ -943,8 +943,8 @@ namespace EVRALIX.EFDC
 							totalMass = totalMass + SEDBO;
 						}
 					}
-					// j never equals KB inside this loop, so this block does not run.
-					if (j == m_model.KB && so.ISNDAL == 2 && so.IALSTUP == 1)
+					// The top layer (index KB - 1) gets the active-layer setup when armoring is on.
+					if (j == m_model.KB - 1 && so.ISNDAL == 2 && so.IALSTUP == 1)
 					{
 						totalMass = 0.0;
 						for (int k = 0; k < m_model.NSXD; k++)
@@ -977,7 +977,7 @@ namespace EVRALIX.EFDC
 						m_sed.WetDensityIC[i][j] = 0f;
 					}
 					else
-						m_sed.WetDensityIC[i][j] = (float) (1000d * BEDPORC + totalMass / m_sed.ThicknessIC[i][j]);
+						m_sed.WetDensityIC[i][j] = (float) (1000d * BEDPORC + totalMass / m_sed.ThicknessIC[i][j] / 1000d);
 					if (totalMass > 0.0)
 					{
 						for (int k = 0; k < m_model.NSXD; k++)
