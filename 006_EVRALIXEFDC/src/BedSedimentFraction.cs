@@ -98,6 +98,10 @@ namespace EVRALIX.EFDC
                 if (timeIdx <= 0 || m_out == null)
                 {
                     thkValues = m_model.SedimentModule.ThicknessIC;
+                    if (cellIdx != null)
+                    {
+                        thkValues = cellIdx.Select(i => m_model.SedimentModule.ThicknessIC[i]).ToArray();
+                    }
                 }
                 else
                 {
@@ -299,13 +303,13 @@ namespace EVRALIX.EFDC
                     }
                     double tCurrent = (times != null) ? times[time] : m_model.Timing.TBEGIN;
 
-                    // A null result from GetTotalFraction, when mass is unavailable, would fail at
-                    // the indexing below.
+                    // A null result from GetTotalFraction, when mass is unavailable, leaves NaN
+                    // for that step.
                     values_t = GetTotalFraction(tCurrent, time, lyrOpts.LayerOption,
                         lyrOpts.ClassOption, lyrOpts.Level, cellIdx);
                     for (int c = 0; c < cellCt; c++)
                     {
-                        values[c][i][0] = values_t[c];
+                        values[c][i][0] = (values_t != null) ? values_t[c] : float.NaN;
                     }
 
                     if (m_diag != null)
