@@ -84,6 +84,7 @@ namespace EVRALIX.EFDC
             // caller passes.
             lyrIdx = 1;
 
+            if (!m_output.IsOpened) m_output.Open(false);
             int nsize = m_output.SnapShots;
             if (!m_output.Items.ContainsKey(parId))
             {
@@ -120,8 +121,7 @@ namespace EVRALIX.EFDC
                 float[][][] dat = m_output.ReadData(outputItem.ID, timeIdx, cellIdx);
                 if (dat == null)
                 {
-                    // A failed read closes the output, so a later call finds it no longer open and
-                    // returns null.
+                    // A failed read closes the output; a later call opens it again.
                     m_output.Close();
                     return null;
                 }
@@ -155,7 +155,7 @@ namespace EVRALIX.EFDC
             }
             else if (outputItem == null || !outputItem.Active)
             {
-                ErrorMessage = string.Format("Parameter '{0}' was not saved on EFDC level", outputItem);
+                ErrorMessage = string.Format("Parameter '{0}' was not saved on EFDC level", parId);
 
             }
 
