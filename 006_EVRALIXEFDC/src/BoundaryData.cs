@@ -95,7 +95,7 @@ namespace EVRALIX.EFDC
                 // exist.
                 int rows = Math.Max(m_RowCnt, 1);
                 ArrayResize.Resize3D(ref Values, m_ClsCnt, rows, m_ColCnt);
-                int lenScale = -1;
+                int lenScale = 0;
                 if (ValueScale != null) lenScale = ValueScale.Length;
                 ArrayResize.Resize1D(ref ValueScale, m_ClsCnt);
                 // Newly added classes get scale 1, so they are not multiplied by zero. Offsets are
@@ -245,16 +245,16 @@ namespace EVRALIX.EFDC
                     return val;
                 case Parameters.WQ_TN:
                     val = 0f;
-                    // Total nitrogen is the sum of classes 8 to 12.
-                    for (int i = 8; i < 13; i++)
+                    // Total nitrogen is the sum of classes 7 to 11.
+                    for (int i = 7; i < 12; i++)
                     {
                         val += Values[i, j, k];
                     }
                     return val;
                 case Parameters.WQ_TP:
                     val = 0f;
-                    // Total phosphorus is the sum of classes 4 to 7.
-                    for (int i = 4; i < 8; i++)
+                    // Total phosphorus is the sum of classes 3 to 6.
+                    for (int i = 3; i < 7; i++)
                     {
                         val += Values[i, j, k];
                     }
@@ -485,6 +485,7 @@ namespace EVRALIX.EFDC
             catch (Exception xcp)
             {
                 Console.WriteLine("*** ERROR: " + xcp.Message);
+                throw;
             }
         }
     }
