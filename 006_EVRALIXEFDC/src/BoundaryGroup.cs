@@ -328,9 +328,9 @@ namespace EVRALIX.EFDC
                 }
             }
 
-            // The minimum starts at 4 and the maximum at -1, so the first side always sets both
+            // The minimum starts at int.MaxValue and the maximum at -1, so the first side always sets both
             // indices. Both are therefore valid (0..3) whenever this loop runs.
-            int minimum = 4;
+            int minimum = int.MaxValue;
             int maximum = -1;
             int idxmax = -1;
             int idxminn = -1;
@@ -825,7 +825,7 @@ namespace EVRALIX.EFDC
         {
             // The group count is the sum over all five group lists, rewritten each time any group
             // is written.
-            fi.WriteInteger("MAIN", "NUMBER_OF_BOUNDARY_CELL_GROUPS", m_model.BcGroupFlow.Count + m_model.BcGroupJet.Count + m_model.BcGroupLevel.Count + m_model.BcGroupStruct.Count + m_model.BcGroupWR.Count);
+            fi.WriteInteger("[MAIN]", "NUMBER_OF_BOUNDARY_CELL_GROUPS", m_model.BcGroupFlow.Count + m_model.BcGroupJet.Count + m_model.BcGroupLevel.Count + m_model.BcGroupStruct.Count + m_model.BcGroupWR.Count);
 
             string sec = string.Format("[BOUND {0}]", idx);
             fi.WriteString(sec, "NAME", Name);
