@@ -367,6 +367,7 @@ namespace EVRALIX.EFDC {
                 case BoundaryType.Flow:
                     foreach (BcFlowCell b in bcGroup.Cells)
                     {
+                        qtot = 0;
                         if (b.IQSERQ > 0)
                         {
                             Cell cell = model.Grid.Cell(b.IQS, b.JQS);
@@ -436,12 +437,10 @@ namespace EVRALIX.EFDC {
                             }
                         }
                         // qtot carries the interpolated series sum, then QSSE is added once per
-                        // cell. qtot is reset only inside the series branch, so a cell without a
-                        // series adds onto the previous cell's qtot.
+                        // cell. qtot is reset at the start of each cell.
                         qtot += b.QSSE;
                         qtotal += qtot;
-                        // i1 is the row in Qk for this cell. It advances only in the Flow case, so
-                        // in the WR and JetPlume cases every cell writes into row 0.
+                        // i1 is the row in Qk for this cell and advances after each cell.
                         i1++;
                     }
                     break;
@@ -501,6 +500,7 @@ namespace EVRALIX.EFDC {
                         }
                         qtot += b.QWRE;
                         qtotal += qtot;
+                        i1++;
                     }
                     break;
                 
@@ -552,10 +552,9 @@ namespace EVRALIX.EFDC {
                                 {
                                     can = model.QWRSR[j];
                                 }
-                                // With no usable series of either kind, this returns the running
-                                // total at once. The remaining cells of the group are skipped, and
-                                // so is this cell's QQJP.
-                                if (can == null) { return qtotal; }
+                                // With no usable series of either kind, the series is skipped and
+                                // only this cell's QQJP counts.
+                                if (can != null)
                                 for (int i = startIdx; i < can.Times.Length - 1; i++)
                                 {
                                     if (time <= can.Times[i])
@@ -582,6 +581,7 @@ namespace EVRALIX.EFDC {
                         }
                         qtot += b.QQJP;
                         qtotal += qtot;
+                        i1++;
                     }
                     break;
             }
@@ -769,13 +769,12 @@ namespace EVRALIX.EFDC {
             double level = 0;
             if (series != null)
             {
-                // Before the first time the first value is held. The loop stops short of the last
-                // entry, so a time at or after the second-to-last time falls through and returns
-                // 0.
+                // Before the first time the first value is held. A time after the last time falls
+                // through and returns 0.
                 if (time < series.Times[0]) { return series.Values[0, 0]; }
-                for (int i = 1; i < series.Times.Length - 1; i++)
+                for (int i = 1; i < series.Times.Length; i++)
                 {
-                    if (time < series.Times[i])
+                    if (time <= series.Times[i])
                     {
                         level = Utilities.Interpolate_Linear(time, series.Times[i - 1], series.Values[i - 1, 0], series.Times[i], series.Values[i, 0]);
                         // MiscData[1] is an offset added to the interpolated level.
@@ -783,7 +782,7 @@ namespace EVRALIX.EFDC {
                         // An InType of 0 or below uses only the first value column. Otherwise a
                         // second column pair is added, along with the offset a second time.
                         if (series.InType <= 0) { break; }
-                        level += Utilities.Interpolate_Linear(time, series.Times[i - 1], series.Values[i - 1, 1], series.Times[i], series.Values[i, 2]);
+                        level += Utilities.Interpolate_Linear(time, series.Times[i - 1], series.Values[i - 1, 1], series.Times[i], series.Values[i, 1]);
                         level += series.MiscData[1]; //add effect of TERMWL;
                         break;
                     }
@@ -1072,7 +1071,7 @@ namespace EVRALIX.EFDC {
             try
             {
                 SaveFileDialog dialog = new SaveFileDialog();
-                // The filter index selects the format: 1 writes points, 2 writes LDB, and any
+                // The filter index selects the format: 1 and 2 write points, 3 writes LDB, and any
                 // other index writes P2D. The extension is forced for the last two.
                 dialog.Filter = "EFDC control File|C*.inp|ASCII Files|*.dat|LDB Files|*.ldb|P2D Files|*.p2d";
                 dialog.FilterIndex = 1;
@@ -1082,11 +1081,11 @@ namespace EVRALIX.EFDC {
                 if (dialog.ShowDialog(this.Manager.Parent) == DialogResult.OK)
                 {
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dialog.FileName));
-                    if (dialog.FilterIndex == 1)
+                    if (dialog.FilterIndex <= 2)
                     {
                         ExportBoundaryDat(dialog.FileName);
                     }
-                    else if (dialog.FilterIndex == 2)
+                    else if (dialog.FilterIndex == 3)
                     {
                         ExportBoundaryLDB(Path.ChangeExtension(dialog.FileName, ".ldb"));
                     }
@@ -1166,11 +1165,11 @@ namespace EVRALIX.EFDC {
             foreach (BoundaryGroup bnd in boundaries)
             {
                 // Groups with several cells are written as a single polyline. The count written
-                // includes cells with no location, even though those cells are skipped.
+                // covers only the cells with a location.
                 if(bnd.Cells.Count > 1)
                 {
                     fo.WriteLine(bnd.Name);
-                    fo.WriteLine("{0} {1} ", bnd.Cells.Count, 2);
+                    fo.WriteLine("{0} {1} ", bnd.Cells.Count(c => c.Location(m_model.Grid) != null), 2);
                     foreach (BoundaryCell bc in bnd.Cells)
                     {
                         p = bc.Location(m_model.Grid);
@@ -1322,8 +1321,8 @@ namespace EVRALIX.EFDC {
             LabelList labelList = new LabelList();
             labelList.ReadIniFile(fi, section, "Labels");
 
-            // The new labels are accepted when either the old or the new count is 50 or fewer.
-            if (Math.Min(labelList.Count, m_label_list.Count) <= 50) //protect from too many label count
+            // The new labels are accepted only when they are 50 or fewer.
+            if (labelList.Count <= 50) //protect from too many label count
             {
                 m_label_list = labelList;
             }
