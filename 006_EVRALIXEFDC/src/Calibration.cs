@@ -180,7 +180,7 @@ namespace EVRALIX.EFDC
             Cell cell = null;
 
             // Model times are read once if absent. If they are still null after station data is
-            // loaded, the method returns without reading results or closing the opened files.
+            // loaded, the method closes the opened files and returns without reading results.
             if (model.Results.Times == null)  model.Results.ReadTimes(false, null);
 
             double[] ModelTimes = null;
@@ -351,7 +351,7 @@ namespace EVRALIX.EFDC
 
             int NDT = 0;
 
-            if (ModelTimes == null) return;
+            if (ModelTimes == null) { CloseStationOutputs(model, stations, CaliType); return; }
 
             if (ModelTimes != null) NDT = ModelTimes.Length;
 
@@ -545,7 +545,7 @@ namespace EVRALIX.EFDC
                                             ret = Path.Combine(FolderEE.CheckFolder(model.WorkPath, "Export"), stn.FileExport);
                                             // Results are read unless a usable existing export was
                                             // found for this station.
-                                            if (!isLoadExisting || !File.Exists(ret) || stn.IsLoadExported)
+                                            if (!isLoadExisting || !File.Exists(ret) || !stn.IsLoadExported)
                                                 stn.LoadModelResult(layer, model, this.TimeTol, dt, i, null);
                                         }
                                     }
@@ -652,6 +652,26 @@ namespace EVRALIX.EFDC
             }
         }
 
+        private static void CloseStationOutputs(Model model, List<Station> stations, ComparisonType CaliType)
+        {
+            foreach (Station stn in stations)
+            {
+                if (!stn.IsUsed || stn.Type != CaliType || stn.Parameter == null) continue;
+                if (stn.Parameter.Output != null && stn.Parameter.Output.IsOpened)
+                    stn.Parameter.Output.Close();
+                if (stn.Parameter.Output != null && stn.Parameter.ID == Parameters.WaterElevation && model.Results.OutputWC != null && model.Results.OutputWC.IsOpened)
+                    model.Results.OutputWC.Close();
+                if (stn.Parameter.Output != null && CaliType == ComparisonType.FX && model.Results.OutputVel != null && model.Results.OutputVel.IsOpened)
+                    model.Results.OutputVel.Close();
+                if (CaliType == ComparisonType.HF && stn.Parameter.OutputHF != null && stn.Parameter.OutputHF.IsOpened)
+                    stn.Parameter.OutputHF.Close();
+            }
+            if (model.Results.OutputWS != null && model.Results.OutputWS.IsOpened)
+                model.Results.OutputWS.Close();
+            if (CaliType == ComparisonType.HF && model.Results.OutputHFHYD != null && model.Results.OutputHFHYD.IsOpened)
+                model.Results.OutputHFHYD.Close();
+        }
+
 
         /// <summary>
         /// Samples each flux polyline at one tenth of the smallest cell size and collects the cells
@@ -731,13 +751,21 @@ namespace EVRALIX.EFDC
                     if (p.IBBC == cell.Col && p.JBBC == cell.Row) return true;
             return false;
         }
+
+        private static void CloseFluxOutputs(bool[] bWasOpen, EVRALIX.EFDC.OutputWS oWS, EVRALIX.EFDC.OutputWC oWC, EVRALIX.EFDC.OutputVel vel, EVRALIX.EFDC.OutputWQ otoxwq)
+        {
+            if (!bWasOpen[0]) oWS.Close();
+            if (!bWasOpen[1]) oWC.Close();
+            if (!bWasOpen[2]) vel.Close();
+            if (!bWasOpen[3]) otoxwq.Close();
+        }
         /// <summary>
         /// Computes per-step flows, and for concentration outputs mass flux and mean concentration,
         /// through the cells of each FX station polyline, then stores them in station FluxData.
         /// fluxOpt selects the series: 0 total, 1 up (west faces), 2 down (south faces), anything
         /// else whichever direction has the larger absolute sum. ilyr &lt; 0 uses all layers.
-        /// Returns early, without closing outputs, when velocity output is missing, no cells are
-        /// found, or a water-surface read fails.
+        /// Returns early when velocity output is missing, no cells are found, or a water-surface
+        /// read fails; outputs opened here are closed first.
         /// </summary>
         public void LoadFluxTool(Model model, List<Station> stations, int fluxOpt, double[] times, double TB, double TE, bool isreport, out string report, int ilyr = -1, bool forced = false, IODiagnostic diag = null)
         {
@@ -810,6 +838,7 @@ namespace EVRALIX.EFDC
             if (!GetCellinFluxPoly(model, FluxPoly, out CellList, out CellListRead))
             {
                 MessageBox.Show("No flux cell found!!");
+                CloseFluxOutputs(bWasOpen, oWS, oWC, vel, otoxwq);
                 return;
             }
 
@@ -882,7 +911,7 @@ namespace EVRALIX.EFDC
                         VarUp1[i, k] = 0.0f; VarDn1[i, k] = 0.0f;
 
                         WS = oWS.ReadCellData(i, cellID);
-                        if (WS == null) return;
+                        if (WS == null) { CloseFluxOutputs(bWasOpen, oWS, oWC, vel, otoxwq); return; }
 
                         xxc = oPar.GetCellValues(times[i], i, cellID);
 
@@ -1963,11 +1992,9 @@ namespace EVRALIX.EFDC
                                         k = j - 1;
 
 
-                                    // Column 8 with k = 7 takes the square root of slot 7, which
-                                    // is the plain weighted sum of statistic 7. The squared RMSE
-                                    // sum accumulated in slot 8 is written, without a square root,
-                                    // by column 9.
-                                    if (j == 8)
+                                    // Column 9 with k = 8 takes the square root of slot 8, the
+                                    // squared RMSE sum, giving the pooled RMSE.
+                                    if (j == 9)
                                         Err = Math.Sqrt(arParStats[i, k] / arParStats[i, 0]);
                                     else
                                         Err = arParStats[i, k] / arParStats[i, 0];
@@ -1990,6 +2017,7 @@ namespace EVRALIX.EFDC
                     catch (Exception exc)
                     {
                         Console.WriteLine(Constants.ErrorPrefix + exc.Message);
+                        MessageBox.Show(Constants.ErrorPrefix + exc.Message);
                     }
                 }
             }
