@@ -171,7 +171,7 @@ namespace EVRALIX.EFDC
                     // height plus the margin. Example: m=4, h=10, d=2 gives c = 4+20+28 = 52.
                     c = m + 2 * h + d * (h + m);
 
-                    g.FillRectangle(new SolidBrush(m_colors[d]), x, c, w, h);
+                    using (SolidBrush brush = new SolidBrush(m_colors[d])) g.FillRectangle(brush, x, c, w, h);
                     g.DrawRectangle(Pens.Black, x, c, w, h);
                     g.DrawString(sd, font, Brushes.Black, x + w + m, c);
                 }
@@ -187,7 +187,7 @@ namespace EVRALIX.EFDC
 
                     Color color = m_colorramp.Interpolate(d+1, false);
 
-                    g.FillRectangle(new SolidBrush(color), x, c, w, h);
+                    using (SolidBrush brush = new SolidBrush(color)) g.FillRectangle(brush, x, c, w, h);
                     g.DrawRectangle(Pens.Black, x, c, w, h);
                     g.DrawString(sd, font, Brushes.Black, x + w + m, c);
                 }
@@ -195,13 +195,13 @@ namespace EVRALIX.EFDC
             else
             {
                 string[] s = { "ACTIVE", "IN ACTIVE" };
-                // The inactive swatch is white, not m_BgInactive, so it does not match the
+                // The inactive swatch uses m_BgInactive, so it matches the
                 // inactive colour the map draws.
-                Color[] r1 = { m_BgActive, Color.White };
+                Color[] r1 = { m_BgActive, m_BgInactive };
                 for (int n = 0; n < 2; n++)
                 {
                     c = m + 2 * h + n * (h + m);
-                    g.FillRectangle(new SolidBrush(r1[n]), x, c, w, h);
+                    using (SolidBrush brush = new SolidBrush(r1[n])) g.FillRectangle(brush, x, c, w, h);
                     g.DrawRectangle(Pens.Black, x, c, w, h);
                     g.DrawString(s[n], font, Brushes.Black, x + w + m, c);
                 }
