@@ -85,9 +85,9 @@ namespace EVRALIX.EFDC
             m_par = m_base.Parameter;
             m_units = m_base.Units;
 
-            // AssignMap reads the secondary layer's data, so it runs before the null-secondary
-            // branch below.
-            if (!AssignMap())
+            // AssignMap reads the secondary layer's data, so it runs only when a secondary layer
+            // is set.
+            if (m_second != null && !AssignMap())
             {
                 MessageBox.Show("The grid sizes of two layers don't match each other.");
                 return;
@@ -100,7 +100,8 @@ namespace EVRALIX.EFDC
             int p = primary.Data.Length;
             if (m_second == null)
             {
-                // copy to this object
+                // copy to this object, sized as the base
+                ArrayResize.Resize2D(ref this.m_data, p, p > 0 ? primary.Data[0].Length : 0);
                 for (int m = 0; m < p; m++)
                 {
                     for (int n = 0; n < primary.Data[m].Length; n++)
