@@ -20,9 +20,10 @@ namespace EVRALIX.EFDC
         protected ComposeType m_kind;
         /// <summary>
         /// Maps each base cell to a secondary cell index, with -1 where none matches. It is built
-        /// once and reused after that.
+        /// once and reused while the field sizes stay the same.
         /// </summary>
         protected int[] m_index;
+        private int m_mapSecondCount;
 
         public EE_Vector2D BaseLayer
         {
@@ -108,6 +109,7 @@ namespace EVRALIX.EFDC
         {
             int n = m_base.Values.Length;
             m_index = new int[n];
+            m_mapSecondCount = m_second.Values.Length;
 
             if (m_samegrid && m_base.Values.Length == m_second.Values.Length)
             {
@@ -156,9 +158,9 @@ namespace EVRALIX.EFDC
                 return;
             }
 
-            // The map is not rebuilt when the layers change later, so fields of a different size
-            // keep the old pairing.
-            if (m_index == null)
+            // The map is rebuilt when either field changes size.
+            if (m_index == null || m_index.Length != m_base.Values.Length
+                || m_mapSecondCount != m_second.Values.Length)
             {
                 AssignMap();
             }
