@@ -75,6 +75,7 @@ namespace EVRALIX.EFDC
             var connLayerFrm = new frmConnectorOptions(this);
             Utilities.SetControlCenter(Manager.Parent, connLayerFrm);
             connLayerFrm.ShowDialog((IWin32Window)this.Manager.Parent);
+            connLayerFrm.Dispose();
             m_manager.RefreshData();
             TrackLogs.InsertCode(18001, "");
         }
@@ -188,6 +189,7 @@ namespace EVRALIX.EFDC
                 }
 
                 OpenGL.GL.Color3(StyleEW.Color);
+                faceBrush.Dispose();
                 faceBrush = new SolidBrush((Color)StyleEW.Color);
                 foreach (EastWestConnector ew in m_model.Grid.EW)
                 {
@@ -204,6 +206,7 @@ namespace EVRALIX.EFDC
                     SymbolShape.DrawOpenGL(viewer, StyleEW, faceBrush, SymbolStyle.TRIANGLE_RIGHT, p1.X, p1.Y, p1.Z, 0.25f * size3);
                     SymbolShape.DrawOpenGL(viewer, StyleEW, faceBrush, SymbolStyle.TRIANGLE_LEFT, p2.X, p2.Y, p2.Z, 0.25f * size3);
                 }
+                faceBrush.Dispose();
             }
             this.CallDisplayList();
         }
@@ -827,8 +830,8 @@ namespace EVRALIX.EFDC
                     var start = c1SIdx[i];
                     // With ConnOpt 1 (lowest BELV) or 2 (highest BELV), the nearest match is
                     // replaced by a pick from the cells2 entries between the previous entry's
-                    // match and the next entry's match. The previous match is included in that
-                    // range. The next match is not.
+                    // match and the next entry's match, skipping cells already used and
+                    // neighbours as the first pass does.
                     if (ConnOpt > 0)
                     {
                         // For the first entry the range starts at 0. If the previous entry had no
@@ -843,6 +846,10 @@ namespace EVRALIX.EFDC
                         for (int j = firstIdx; j < lastIdx; j++)
                         {
                             var tempCell = cells2[j];
+                            if (Exist(tempCell, cells2L) || IsNeighbour(cells1[i], tempCell))
+                            {
+                                continue;
+                            }
                             if (ConnOpt == 1 && minZ > tempCell.BELV)
                             {
                                 start = j;
@@ -1143,16 +1150,15 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
-        /// Pens missing from the file are read as null, which would replace the default pens set in
-        /// the constructor.
+        /// Pens missing from the file are read as null, and the current pens are then kept.
         /// </summary>
         public override void ReadIniFile(IniFile fi, string Section)
         {
             base.ReadIniFile(fi, Section);
 
             m_ShowSymbol = fi.ReadBoolean(Section, "ShowSymbol", true);
-            StyleNS = (Pen)fi.ReadPen(Section, "ConnectorNS", null);
-            StyleEW = (Pen)fi.ReadPen(Section, "ConnectorEW", null);
+            StyleNS = (Pen)fi.ReadPen(Section, "ConnectorNS", null) ?? StyleNS;
+            StyleEW = (Pen)fi.ReadPen(Section, "ConnectorEW", null) ?? StyleEW;
         }
     }
 }
