@@ -15,7 +15,7 @@ namespace EVRALIX.EFDC
             this.m_ColCnt = 6;
             Columns = new string[] { "# DIV", "Monitor_point", "Control", "Minimum_Diversion", "Maximum_Diversion", "Penalty_Factor" };
             Units = new string[] { "---", "---", "---", "m3/s", "m3/s", "---" };
-            Formats = new string[] { "{0}", "{1}", "{2}", "{3}", "{4}", "{5}" };
+            Formats = new string[] { "G", "G", "G", "G", "G", "G" };
         }
         public override string ColumnHeaders(Model model)
         {
