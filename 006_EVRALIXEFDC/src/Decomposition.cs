@@ -130,9 +130,9 @@ namespace EVRALIX.EFDC
             get { return ListToString(m_flags); }
             set
             {
-                m_flags = StringToList(value);
-                // ND counts only positive flags; for "1,0,1" it is 2. An empty string leaves
-                // m_flags null, and this line then throws.
+                m_flags = StringToList(value) ?? new List<int>();
+                // ND counts only positive flags; for "1,0,1" it is 2. An empty string gives an
+                // empty list and ND = 0.
                 m_ND = m_flags.Where((v) => v > 0).Count<int>();
             }
         }
@@ -197,7 +197,7 @@ namespace EVRALIX.EFDC
 
         /// <summary>
         /// Builds a swapped copy and hands it to the grid; this object's own lists and counts are
-        /// left unchanged.
+        /// left unchanged. The copy carries no flags: Grid.UpdateDecomp recounts them from the cells.
         /// </summary>
         public void TransposeIJ()
         {
