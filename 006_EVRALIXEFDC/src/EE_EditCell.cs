@@ -152,7 +152,7 @@ namespace EVRALIX.EFDC
                         break;
                     case Parameters.Bed_Toxics:
                         if (layer.ClassOption == 0)
-                            BedSedimentParameterRowBinding(table, par, model.ToxicModule.ToxWCByCell(cellindex), KB, ntx);
+                            BedSedimentParameterRowBinding(table, par, Array.ConvertAll<float[][], float[]>(model.ToxicModule.BedToxicIC, t => t[cellindex]), KB, ntx);
                         else
                             BedParameterRowBinding(table, par, model.ToxicModule.BedToxicIC[layer.ClassOption - 1][cellindex], KB);
                         break;
@@ -422,15 +422,15 @@ namespace EVRALIX.EFDC
         private void AddWaveParameterRows(DataGridView a, EVRALIX.EFDC.Parameter.Parameter par, float[] cons)
         {
             // Six wave values are shown, taken from fixed positions 0 to 5 of the array returned
-            // by GetWaveIC.
+            // by GetWaveIC and named in its order (height, Sxx, Syy, Sxy, dissipation, direction).
             if (cons == null) return;
 
             a.Rows.Add(new object[] { "Wave_Height", cons[0].ToString() });
-            a.Rows.Add(new object[] { "Wave_Period", cons[1].ToString() });
-            a.Rows.Add(new object[] { "Wave_Sxx", cons[2].ToString() });
-            a.Rows.Add(new object[] { "Wave_Direction", cons[3].ToString() });
-            a.Rows.Add(new object[] { "Wave_Length", cons[4].ToString() });
-            a.Rows.Add(new object[] { "Wave_Sxy", cons[5].ToString() });
+            a.Rows.Add(new object[] { "Wave_Sxx", cons[1].ToString() });
+            a.Rows.Add(new object[] { "Wave_Syy", cons[2].ToString() });
+            a.Rows.Add(new object[] { "Wave_Sxy", cons[3].ToString() });
+            a.Rows.Add(new object[] { "Wave_Dissipation", cons[4].ToString() });
+            a.Rows.Add(new object[] { "Wave_Direction", cons[5].ToString() });
         }
 
         /// <summary>
@@ -452,9 +452,9 @@ namespace EVRALIX.EFDC
 
             // Three rows are added in a fixed order (IBENMAP[0], IBENMAP[1], XBENMUD). They are
             // read back at rowFirstKeepRow + 1, + 2 and + 3.
-            table.Rows.Add(new object[] { "Active_Sand_Layers", sd.IBENMAP[0][cellIndex].ToString() });
-            table.Rows.Add(new object[] { "Active_Mud_Layers", sd.IBENMAP[1][cellIndex].ToString() });
-            table.Rows.Add(new object[] { "Sed.Percent_Sand", sd.XBENMUD[cellIndex].ToString() });
+            table.Rows.Add(new object[] { "Active_Mud_Layers", sd.IBENMAP[0][cellIndex].ToString() });
+            table.Rows.Add(new object[] { "Active_Sand_Layers", sd.IBENMAP[1][cellIndex].ToString() });
+            table.Rows.Add(new object[] { "Sed.Percent_Mud", sd.XBENMUD[cellIndex].ToString() });
         }
 
         /// <summary>
@@ -718,12 +718,13 @@ namespace EVRALIX.EFDC
 
             if (layer.ClassOption == 0)
             {
-                // Rows are consumed class by class, each class top layer first, matching
-                // BedSedimentParameterRowBinding when the order is not reversed.
+                // Rows are consumed class by class, each class in the same layer order as
+                // BedSedimentParameterRowBinding.
                 for (int n = 0; n < NCLASS; n++)
                 {
-                    for (int k = KB - 1; k >= 0; k--)
+                    for (int j = 0; j < KB; j++)
                     {
+                        int k = isVerticalReverse ? j : KB - 1 - j;
                         float value = Utilities.ParseFlt(table.Rows[rowFirstKeepRow + row + 1].Cells[1].Value.ToString(), 0);
                         cons[n][cellindex][k] = layer.Parameter.ValueInRange(value);
                         row++;
@@ -732,8 +733,9 @@ namespace EVRALIX.EFDC
                 return;
             }
 
-            for (int k = KB - 1; k >= 0; k--)
+            for (int j = 0; j < KB; j++)
             {
+                int k = isVerticalReverse ? j : KB - 1 - j;
                 float value = Utilities.ParseFlt(table.Rows[rowFirstKeepRow + row + 1].Cells[1].Value.ToString(), 0);
                 cons[layer.ClassOption - 1][cellindex][k] = layer.Parameter.ValueInRange(value);
                 row++;
@@ -750,7 +752,7 @@ namespace EVRALIX.EFDC
             int cellindex = cell.ID - 1;
             int row = 0;
 
-            for (int n = 0; n < model.NSXD; n++)
+            for (int n = layer.ClassOption == 0 ? 0 : layer.ClassOption - 1; n < (layer.ClassOption == 0 ? model.NSXD : layer.ClassOption); n++)
             {
                 if (isVerticalReverse)
                 {
