@@ -37,9 +37,9 @@ namespace EVRALIX.EFDC
             m_model = model;
             m_grid = model.Grid;
             m_par = par;
-            m_group = par.Group;
             if (m_par != null)
             {
+                m_group = par.Group;
                 Name = m_par.Name;
                 m_units = m_par.DisplayUnits;
             }
@@ -133,6 +133,7 @@ namespace EVRALIX.EFDC
             Vector3[] bed = this.m_grid.VertexBed;
 
             int[] counts = new int[this.m_grid.VertexCount];
+            int[] wet = new int[this.m_grid.VertexCount];
             float[] dzin = new float[this.m_grid.VertexCount];
 
             Array.Clear(counts, 0, m_grid.VertexCount);
@@ -167,10 +168,14 @@ namespace EVRALIX.EFDC
                     // averages.
                     if (n >= 0)
                     {
-                        // Each cell adds its value to all four corners it touches, and the sum is
+                        // Each wet cell adds its value to all four corners it touches, and the sum is
                         // divided by the count below, so a corner shared by four wet cells ends up
                         // as their mean. For example, 1, 2, 3 and 6 give 3.
-                        dzin[n] += this.m_data[k];
+                        if (!float.IsNaN(this.m_data[k]))
+                        {
+                            dzin[n] += this.m_data[k];
+                            wet[n] += 1;
+                        }
                         counts[n] += 1;
                     }
                 }
@@ -187,7 +192,7 @@ namespace EVRALIX.EFDC
                 // yet it is still coloured below from that zero.
                 if (counts[n] > 0)
                 {
-                    dzin[n] /= (float)(counts[n]);
+                    dzin[n] = wet[n] > 0 ? dzin[n] / (float)(wet[n]) : float.NaN;
 
                     float zin = dzin[n];
                     if (datamin > dzin[n])
@@ -417,8 +422,12 @@ namespace EVRALIX.EFDC
                 int z0, z1, z2, z3;
                 Vector3[] vertices = m_obj.Vertices;
                 if (m_map == null || vertices == null) { return null; }
+                bool flat = m_data != null && ((Type3D == EFDC.Parameter.View3DType.SurfaceShade) || (Type3D == EFDC.Parameter.View3DType.BottomShade));
+                int k = -1;
+                int f = 0;
                 foreach (Cell c in m_grid.Cells)
                 {
+                    k++;
                     i = c.Col - 1;
                     j = c.Row - 1;
                     //0-------1
@@ -430,9 +439,19 @@ namespace EVRALIX.EFDC
                     z2 = m_map[i + 1, j + 1];
                     z3 = m_map[i + 1, j];
 
-                    // Picking tests the 0-1-2 and 0-3-2 halves of each quad using the shared
-                    // vertex indices, so it matches the corner-interpolated mesh and not the
-                    // per-cell vertex layout of the flat-shaded one.
+                    if (flat)
+                    {
+                        if (k >= m_grid.LC || float.IsNaN(m_data[k])) { continue; }
+                        z0 = 4 * f;
+                        z1 = z0 + 1;
+                        z2 = z0 + 2;
+                        z3 = z0 + 3;
+                        f++;
+                    }
+
+                    // Picking tests the 0-1-2 and 0-3-2 halves of each quad, using the shared
+                    // vertex indices for the corner-interpolated mesh and the per-cell vertex
+                    // layout for the flat-shaded one.
                     if (r_m.IntersectTriangle(vertices[z0], vertices[z1], vertices[z2]))
                     {
                         return c;
