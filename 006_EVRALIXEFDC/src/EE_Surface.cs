@@ -339,7 +339,7 @@ namespace EVRALIX.EFDC
                         cnt++;
 
                     }
-                    else if (H2[i] > m_model.HOFF)
+                    else if (H2 != null && H2[i] > m_model.HOFF)
                     {
                         if (m_minView > m_data[i]) m_minView = m_data[i];
                         if (m_maxView < m_data[i]) m_maxView = m_data[i];
@@ -448,8 +448,8 @@ namespace EVRALIX.EFDC
                 // For these parameters the caller's array is kept itself, not copied, and every
                 // value counts toward the range.
                 m_data = data;
-                m_min = m_data.Min();
-                m_max = m_data.Max();
+                m_min = m_data.Where(v => !float.IsNaN(v)).DefaultIfEmpty(0).Min();
+                m_max = m_data.Where(v => !float.IsNaN(v)).DefaultIfEmpty(0).Max();
             }
             else
             {
@@ -948,13 +948,14 @@ namespace EVRALIX.EFDC
             }
 
             // The index buffer is created only once. The index count is refreshed on every call.
+            int[] cornerIndices = listE.ToArray();
             if (m_vbo[(int)VBOTypes.Line] == 0 && m_viewer.VersionGL >= 1500)
             {
-                m_vbo[(int)VBOTypes.Line] = SetElementArrayBuffer(grid.VertexIndex, "forInterpolateCorners_Line");
+                m_vbo[(int)VBOTypes.Line] = SetElementArrayBuffer(cornerIndices, "forInterpolateCorners_Line");
             }
-            m_indices = grid.VertexIndex;
+            m_indices = cornerIndices;
 
-            m_vbo[(int)VBOTypes.LineCounts] = grid.VertexIndex.Length;
+            m_vbo[(int)VBOTypes.LineCounts] = cornerIndices.Length;
         }
 
         /// <summary>
