@@ -107,6 +107,8 @@ namespace EVRALIX.EFDC
         /// </summary>
         public void ReDrawBG()
         {
+            if (m_glBG_id > 0)
+                OpenTK.Graphics.OpenGL.GL.DeleteLists(m_glBG_id, 1);
             m_glBG_id = -1;
         }
 
@@ -153,13 +155,14 @@ namespace EVRALIX.EFDC
             BGColor = fi.ReadColor(Section, "BGColor", Color.LightYellow);
 
             showDomain_outline = fi.ReadBoolean(Section, "showDomain_outline", true);
-            DomainOutLine = (Pen)fi.ReadPen(Section, "DomainOutLine", null);
+            DomainOutLine = (Pen)fi.ReadPen(Section, "DomainOutLine", null) ?? new Pen(Color.Gray, 1);
 
             ToleraceWid = (float)fi.ReadFloat(Section, "ToleraceWid", 0);
             UseTolerance = fi.ReadBoolean(Section, "UseTolerance", true);
 
             base.ReadIniFile(fi, Section);
             // ReDraw is called after the settings are read so the layer is redrawn with them.
+            ReDrawBG();
             ReDraw();
         }
 
