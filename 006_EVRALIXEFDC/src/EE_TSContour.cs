@@ -152,6 +152,7 @@ namespace EVRALIX.EFDC
             // The layer name is restored after the reads in case GetDataTS renamed the layer while
             // fetching data.
             m_layer.Name = sLayerName;
+            count = Math.Min(count, m_end - m_start + 1);
             m_elevMin = float.MaxValue;
             m_elevMax = float.MinValue;
             m_zMin = double.MaxValue;
@@ -292,14 +293,14 @@ namespace EVRALIX.EFDC
                     {
                         // The bottom active layer's quad starts at elevation zero. Its lower-right
                         // corner takes a value interpolated at elevation zero between this layer
-                        // and the one above, which requires at least two layers.
+                        // and the one above, or this layer's own value when it is the top one.
                         if (l == m_cell.KL - 1)
                         {
-                            double interp = VInterpolateValue(m_tsValues[t].Values[l], m_tsValues[t].Values[l + 1], m_tsValues[t].Elevation[l], m_tsValues[t].Elevation[l + 1], 0);
+                            double interp = l + 1 < m_tsValues[t].Values.Length ? VInterpolateValue(m_tsValues[t].Values[l], m_tsValues[t].Values[l + 1], m_tsValues[t].Elevation[l], m_tsValues[t].Elevation[l + 1], 0) : m_tsValues[t].Values[l];
                             p[0] = new DataPoint(m_tsValues[t].Time, 0, m_tsValues[t].Values[l]);
                             p[1] = new DataPoint(m_tsValues[t].Time, m_tsValues[t].Elevation[l], m_tsValues[t].Values[l]);
                             p[2] = new DataPoint(m_tsValues[t + 1].Time, m_tsValues[t + 1].Elevation[l], m_tsValues[t + 1].Values[l]);
-                            interp = VInterpolateValue(m_tsValues[t + 1].Values[l], m_tsValues[t + 1].Values[l + 1], m_tsValues[t + 1].Elevation[l], m_tsValues[t + 1].Elevation[l + 1], 0);
+                            interp = l + 1 < m_tsValues[t + 1].Values.Length ? VInterpolateValue(m_tsValues[t + 1].Values[l], m_tsValues[t + 1].Values[l + 1], m_tsValues[t + 1].Elevation[l], m_tsValues[t + 1].Elevation[l + 1], 0) : m_tsValues[t + 1].Values[l];
                             p[3] = new DataPoint(m_tsValues[t + 1].Time, 0, interp);
                         }
                         else
@@ -345,12 +346,15 @@ namespace EVRALIX.EFDC
                 {
                     // Each polygon is filled with a single colour taken from the average of its
                     // four corner values.
+                    b.Dispose();
                     b = new SolidBrush(m_colors.Interpolate((float)RetValues[i].Values.Average(), false));
                     g.FillPolygon(b, RetValues[i].dPts, System.Drawing.Drawing2D.FillMode.Winding);
                     p.Color = b.Color;
                     g.DrawPolygon(p, RetValues[i].dPts);
                 }
             }
+            b.Dispose();
+            p.Dispose();
         }
     }
 }
