@@ -420,7 +420,13 @@ namespace EVRALIX.EFDC
 
         public void ExportVelMap(double delX,double delY, string fileName)
         {
+            var oldFile = m_loc_file;
+            var oldDelX = m_loc_deltaX;
+            var oldDelY = m_loc_deltaY;
             var vel_layer = BuildLocation2(delX, delY);
+            m_loc_file = oldFile;
+            m_loc_deltaX = oldDelX;
+            m_loc_deltaY = oldDelY;
             if(vel_layer.ExportToFile(fileName, m_model.UTMZ))
                 MessageBox.Show($"{"Exported two dimensional vector locations to :"}{fileName}");
         }
@@ -590,14 +596,14 @@ namespace EVRALIX.EFDC
                     foreach (var pnt in (obj as Polyline3D).Points)
                     {
                         // Each location point is interpolated from the cell centres, with NaN
-                        // standing in for no value. Both components must come back as numbers
-                        // before a row is filled.
+                        // standing in for no value. A point without both components keeps a NaN
+                        // row, so it gets no arrow and no label.
                         var Vx = Interpolation2D.Interpolate_XYZ(pnt.X, pnt.Y, X, Y, Ex, float.NaN, 3.0, 3);
                         var Vy = Interpolation2D.Interpolate_XYZ(pnt.X, pnt.Y, X, Y, Ey, float.NaN, 3.0, 3);
+                        ex[L] = new float[] { float.NaN, float.NaN, float.NaN };
                         if (!float.IsNaN(Vx) && !float.IsNaN(Vy))
                         {
                             var rela = (float)Math.Sqrt(Vx * Vx + Vy * Vy);
-                            ex[L] = new float[3];
                             ex[L][0] = rela;
                             ex[L][1] = Vx;
                             ex[L][2] = Vy;
@@ -736,7 +742,7 @@ namespace EVRALIX.EFDC
             if (p.Width > 0) g.DrawLine(p, pt1, pt2);
             if (m_fill)
             {
-                g.FillPolygon(new SolidBrush(p.Color), tip);
+                using (var br = new SolidBrush(p.Color)) g.FillPolygon(br, tip);
                 g.DrawPolygon(p, tip);
             }
             else
@@ -744,6 +750,7 @@ namespace EVRALIX.EFDC
                 g.DrawLine(p, tip[0], tip[1]);
                 g.DrawLine(p, tip[0], tip[2]);
             }
+            if (isLegend) p.Dispose();
         }
 
         /// <summary>
@@ -921,12 +928,12 @@ namespace EVRALIX.EFDC
             {
                 BuildVelMap(m_loc_file);
             }
-            if (m_loc_map == 1) BuildVelMap(m_loc_deltaX, m_loc_deltaY);
+            if (m_loc_map == 1 && m_loc_deltaX > 0 && m_loc_deltaY > 0) BuildVelMap(m_loc_deltaX, m_loc_deltaY);
 
-            GenerateLables();
             // Null reuses data already held. Update2DH returns at once if none has been loaded
             // yet.
             Update2DH(null);
+            if (ex != null) GenerateLables();
             ReDraw();
         }
         #endregion
