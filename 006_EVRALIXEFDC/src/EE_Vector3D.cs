@@ -156,6 +156,7 @@ namespace EVRALIX.EFDC {
                             v = Interpolation2D.Interpolate_XYZ(point.X, point.Y, xloc, yloc, Vloc, float.NaN, 3, 3);
                             w = Interpolation2D.Interpolate_XYZ(point.X, point.Y, xloc, yloc, Wloc, float.NaN, 3, 3);
                             x = (float)Math.Sqrt(u * u + v * v + w*w);
+                            if (m_par != null) x = m_par.DisplayValue(x);
                             if (!float.IsNaN(x)) {
                                 Vector3 v0 = new Vector3((float)point.X, (float)point.Y, zbloc);
                                 p = new Vector3(scale * u, scale * v, scale*w);
@@ -222,6 +223,7 @@ namespace EVRALIX.EFDC {
                                         v = m_values[1][cid][k];
                                         w = m_values[2][cid][k];
                                         x = (float)Math.Sqrt(u * u + v * v + w * w);
+                                        if (m_par != null) x = m_par.DisplayValue(x);
                                         if (!float.IsNaN(x)) {
                                             Vector3 v0 = new Vector3((float)cell.Xc, (float)cell.Yc, zstart + 0.5f * dv); // Center of the layer
                                             p = new Vector3(scale * u, scale * v, scale * w);
@@ -295,11 +297,11 @@ namespace EVRALIX.EFDC {
             if (colors != null) {
                 GL.GenBuffers(1, out m_vbo[5]);
                 GL.BindBuffer(BufferTarget.ArrayBuffer, m_vbo[5]);
-                GL.BufferData<Vector4>(BufferTarget.ArrayBuffer, (IntPtr)(colors.Count * Vector3.SizeInBytes),
+                GL.BufferData<Vector4>(BufferTarget.ArrayBuffer, (IntPtr)(colors.Count * Vector4.SizeInBytes),
                     colors.ToArray(), BufferUsageHint.StaticDraw);
                 m_vao[5] = GL.GetAttribLocation(m_shader, "in_color");
                 GL.EnableVertexAttribArray(m_vao[5]);
-                GL.VertexAttribPointer(m_vao[5], 3, VertexAttribPointerType.Float, false, 0, 0);
+                GL.VertexAttribPointer(m_vao[5], 4, VertexAttribPointerType.Float, false, 0, 0);
 
             }
 
