@@ -344,6 +344,7 @@ namespace EVRALIX.EFDC
           {
             if (m_colorramp.IsAuto || (m_colorramp.UnderColor != Color.Transparent || !(m_data[e].Average() < m_colorramp.MinValue)) && (m_colorramp.OverColor != Color.Transparent || !(m_data[e].Average() > m_colorramp.MaxValue)))
 						{
+							Array.Clear(vertexColor, 0, 8);
 							vertexColor[8] = ComputeVertexColor(a + 1, b + 1);// The position of the cell: (col, row)
 							if (cell.SouthWest != default(Cell))
 							{
@@ -561,8 +562,8 @@ namespace EVRALIX.EFDC
                         vColor2[i + 1] = vertexColor[(2 * d + i + 7) % 8];
                         rgba2[i + 1] = vertexColor[(2 * j2 + i + 7) % 8];
                       }
-                      vs.W = Interpolate(vs, vColor2, l);
-                      ve.W = Interpolate(ve, rgba2, l);
+                      vs.W = Interpolate(vs, vColor2, k1);
+                      ve.W = Interpolate(ve, rgba2, k1);
                       if (vs.W >= LowerClipValue && vs.W <= UpperClipValue)
                       {
                         rgba3[5 * k1 + d + 1].Add(vs);
@@ -1702,6 +1703,7 @@ namespace EVRALIX.EFDC
           vloc[3] = m_map[a + 1, b];
           if (m_par.View3D == View3DType.VolumeWC)
           {
+            Array.Clear(vertexColor, 0, 8);
             vertexColor[8] = ComputeVertexColor(a + 1, b + 1);// The position of the cell: (col, row)
             if (cell.SouthWest != default(Cell))
             {
@@ -2161,7 +2163,7 @@ namespace EVRALIX.EFDC
                     Geometry.IntersectLines_3D(VT[vloc[(k + 1) % 4]],
                     VB[vloc[(k + 1) % 4]], VT[vloc[(k + 2) % 4]], VB[vloc[(k + 2) % 4]]);
                 }
-                verts.Add(m_viewer.Transform(ocVB[vloc[k]], 0.0f));
+                verts.Add(m_viewer.Transform(ocVB[vloc[k]].X, ocVB[vloc[k]].Y, z));
                 colors.Add(RGBA);
                 indices[kl, k] = leftToRight;
                 tri.Add(leftToRight++);
@@ -2568,9 +2570,9 @@ namespace EVRALIX.EFDC
           {
             ctemp = sr.ReadLine();
             string[] rowValues = System.Text.RegularExpressions.Regex.Split(ctemp.Trim(), Local.Text(1403933776));
-            // A row with fewer than LC fields is left at zero. After each data row one more line
+            // A row with fewer than KC fields is left at zero. After each data row one more line
             // is read and dropped.
-            if (rowValues.Length >= grid.LC)
+            if (rowValues.Length >= grid.KC)
             {
               data[0][n] = 0f;
               for (int k = 0; k < grid.KC; k++)
