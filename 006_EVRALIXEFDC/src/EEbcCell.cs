@@ -787,16 +787,21 @@ namespace EVRALIX.EFDC
             Annotation[] objs = new Annotation[2];
 
             objs[0] = grid.Location(IQCTLU, JQCTLU);
-            // There is no null check here, unlike Location, so a position grid.Location cannot
-            // resolve throws NullReferenceException.
-            objs[0].Symbol = new SymbolObject(SymbolStyle.DiamondDashedShade, Color.Green);
-            objs[0].Data = this;
+            // As in Location, a position grid.Location cannot resolve leaves its entry null.
+            if (objs[0] != null)
+            {
+                objs[0].Symbol = new SymbolObject(SymbolStyle.DiamondDashedShade, Color.Green);
+                objs[0].Data = this;
+            }
 
             objs[1] = grid.Location(IQCTLD, JQCTLD);
             // A filled square marks the downstream cell and a dashed diamond marks the upstream
             // cell.
-            objs[1].Symbol = new SymbolObject(SymbolStyle.SquareFilled, Color.Green);
-            objs[1].Data = this;
+            if (objs[1] != null)
+            {
+                objs[1].Symbol = new SymbolObject(SymbolStyle.SquareFilled, Color.Green);
+                objs[1].Data = this;
+            }
 
             return objs;
         }
