@@ -181,7 +181,7 @@ namespace EVRALIX.EFDC
 
             if (series.IsWeighting)
             {
-                if (count > 6) series.MiscData[2] = Utilities.ParseFlt(sa[6], series.MiscData[2]);
+                if (count > 7) series.MiscData[2] = Utilities.ParseFlt(sa[7], series.MiscData[2]);
 
                 // A weighted series has one extra line holding one weight per column, and it is
                 // consumed from the stream here. Only the first ColCnt tokens are used. A token
