@@ -396,9 +396,9 @@ namespace EVRALIX.EFDC
                         Times[n] = (Times[n] + TimeOffset) * TimeScale / 86400.0;
                         for (int c = 0; c < m_ColCnt && c < cols.Length - 1; c++)
                         {
-                            // On a parse failure TryParse sets flt to 0, so a bad field is stored
-                            // as ValueOffset * ValueScale rather than keeping the previous value.
-                            float.TryParse(cols[c + 1], out flt);
+                            // On a parse failure the previous value of flt is kept, as on the
+                            // serial path.
+                            flt = Utilities.ParseFlt(cols[c + 1], flt);
                             Values[n, c] = (float)((flt + ValueOffset) * ValueScale);
                             if (n < 100)
                             {
@@ -484,7 +484,7 @@ namespace EVRALIX.EFDC
                 if (n == 0)
                 {
                     curPrec = GetDecimalCount(Times[n].ToString());
-                    TimePrec = TimePrec > 6 ? 6 : curPrec;
+                    TimePrec = curPrec > 6 ? 6 : curPrec;
                     TimeFormat = "F" + TimePrec.ToString();
                 }
                 if (GetDecimalCount(Times[n].ToString()) > curPrec)
@@ -503,10 +503,10 @@ namespace EVRALIX.EFDC
                             if (cqVal[clsId, n, c].ToString().ToUpper().IndexOf("E") > 0)
                             {
                                 int prec1 = cqVal[clsId, n, c].ToString().ToUpper().IndexOf("E") - cqVal[clsId, n, c].ToString().IndexOf(".") - 1;
-                                if (prec1 > fmt && Formats[0].ToUpper().IndexOf("E") < 0)
+                                if (prec1 > fmt && Formats[c].ToUpper().IndexOf("E") < 0)
                                 {
                                     fmt = prec1;
-                                    Formats[0] = string.Format("E{0}", fmt);
+                                    Formats[c] = string.Format("E{0}", fmt);
                                 }
                             }
                             else if (GetDecimalCount(cqVal[clsId, n, c].ToString()) > valPrec[c] && Formats[c].ToUpper().IndexOf("E") >= 0)
