@@ -142,7 +142,7 @@ namespace EVRALIX.EFDC
             UpdateSurfaceLayer(id, model, parId, time, timeIdx, lyrIdx, fixedLevel, scheme, title, ref eE_Surface);
             layer = eE_Surface;
             // Falls back to a fixed label when the parameter has no display units.
-            if (parameter.DisplayUnits != null)
+            if (parameter != null && parameter.DisplayUnits != null)
                 layer.UnitsLabel = parameter.DisplayUnits.Abbr;
             else
                 layer.UnitsLabel = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1926056488 ^ 1925926750);
@@ -676,7 +676,7 @@ namespace EVRALIX.EFDC
             }
             // Cell IDs are 1-based, so they are stored 0-based. Each position matches the input
             // list, including entries left for null cells.
-            int[] iCells = new int[cells.Count];
+            int[] iCells = new int[cells == null ? 0 : cells.Count];
             int i = 0;
 
             if(cells != null)
@@ -784,6 +784,8 @@ namespace EVRALIX.EFDC
                 return null;
             }
             EVRALIX.EFDC.Parameter.Parameter parameter = model.GetParameter(parId);
+            if (parameter == null)
+                return null;
             parameter.Diag = diag;
             if (parameter.Group == Group.WaterColumn && lyrIdx < 0)
             {
@@ -867,8 +869,10 @@ namespace EVRALIX.EFDC
                 return null;
             }
 
+            bool isWriting = false;
             if (diag != null)
             {
+                isWriting = diag.isWriteLog;
                 diag.isWriteLog = false;
                 diag.Text = diag.Prefix + string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(91990982 ^ 92122206), time);
             }
@@ -929,12 +933,10 @@ namespace EVRALIX.EFDC
                 }
                 arr = parameter.BuildLayer2DV(ref layer, time, timeIdx, options, array);
             }
-            bool isWriting = false;
             if (diag != null)
             {
-                isWriting = diag.isWriteLog;
                 diag.Text = diag.Prefix + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1926056488 ^ 1925926306);
-                diag.isWriteLog = true;
+                diag.isWriteLog = isWriting;
             }
             // The particle count is shown only when logging was on before this call.
             if ((diag != null && parameter.ID == Parameters.LPT_Count) && isWriting)
@@ -954,6 +956,8 @@ namespace EVRALIX.EFDC
                 return false;
             }
             EVRALIX.EFDC.Parameter.Parameter parameter = model.GetParameter(parId);
+            if (parameter == null)
+                return false;
             switch (parameter.Group)
             {
                 case Group.Velocities:
