@@ -323,6 +323,11 @@ namespace EVRALIX.EFDC
                                     }
                                 }
                             }
+                            else
+                            {
+                                line = sr.ReadLine().Trim();
+                                nSnapshots = Utilities.ParseInt(Regex.Split(line, Utilities.DelimiterPattern)[0], 0);
+                            }
                         }
                         catch (Exception ex)
                         {
@@ -702,8 +707,6 @@ namespace EVRALIX.EFDC
                                         }
                                     }
                                 }
-                                // Assign the next line
-                                np = InputUtilities.ReadDataLine(sr, out Prms, out Comment);
                             }
                         }
                         catch (Exception ex)
