@@ -69,14 +69,14 @@ namespace EVRALIX.EFDC
 
 			ReAllocate();
 
-			// Example: 4 stations give 0.25 per station. Slot 0 also gets 0.25 rather than a sum.
-			// A zero station count gives infinity.
+			// Example: 4 stations give 0.25 per station, and slot 0 holds their sum.
+			// A zero station count gives a non-finite value.
 			float avg = 1.0f / (float)stnCnt;
 			for (var s = 0; s <= m_StnCnt; s++)
 			{
 				for (var i = 0; i < m_CellCnt; i++)
 				{
-					m_Weights[0, s][i] = avg;
+					m_Weights[0, s][i] = s == 0 ? avg * m_StnCnt : avg;
 				}
 			}
 
@@ -85,7 +85,7 @@ namespace EVRALIX.EFDC
 
 		/// <summary>
 		/// Follows the grid's cell count: the weights of existing cells stay, the weights of new
-		/// cells are each station's share (1 / station count).
+		/// cells are each station's share (1 / station count), with their sum in slot 0.
 		/// </summary>
 		public void UpdateCellIndices()
 		{
@@ -98,7 +98,7 @@ namespace EVRALIX.EFDC
 				for (var s = 0; s <= m_StnCnt; s++)
 				{
 					Array.Resize(ref m_Weights[n, s], m_CellCnt);
-					for (var i = old; i < m_CellCnt; i++) m_Weights[n, s][i] = avg;
+					for (var i = old; i < m_CellCnt; i++) m_Weights[n, s][i] = s == 0 ? avg * m_StnCnt : avg;
 				}
 			}
 		}
@@ -201,14 +201,13 @@ namespace EVRALIX.EFDC
 				m_StnCnt = value;
 				ReAllocate();
 
-				// Each station slot gets 1/m_StnCnt. Slot 0 also gets that value rather than the
-				// sum.
+				// Each station slot gets 1/m_StnCnt, and slot 0 holds their sum.
 				float avg = 1.0f / m_StnCnt;
 				for (var s = 0; s <= m_StnCnt; s++)
 				{
 					for (var i = 0; i < m_CellCnt; i++)
 					{
-						m_Weights[0, s][i] = avg;
+						m_Weights[0, s][i] = s == 0 ? avg * m_StnCnt : avg;
 					}
 				}
 			}
@@ -328,14 +327,23 @@ namespace EVRALIX.EFDC
 					r[s++] = Math.Pow(1 / distance, m_Power);
 				}
 
+				if (r.Any(double.IsPositiveInfinity))
+				{
+					for (var k = 0; k < count; k++)
+					{
+						r[k] = double.IsPositiveInfinity(r[k]) ? 1.0 : 0.0;
+					}
+				}
+
 				for (var n = 0; n < m_TimeCnt; n++)
 				{
 					double ww = 0.0;
 					s = 0;
 					for (; s < m_StnCnt; s++)
 					{
-						// weight[s] is not reset here, so a NaN scale leaves the value from the
-						// previous block or cell in place.
+						// weight[s] is reset here, so a NaN scale leaves the station out with a
+						// zero weight.
+						weight[s] = 0.0;
 						if (m_WScales != null && !float.IsNaN(m_WScales[s, n]))
 						{
 							weight[s] = r[s] * m_WScales[s, n];
@@ -627,7 +635,7 @@ namespace EVRALIX.EFDC
 							if (ind > 0)
 							{
 								// The version number after the marker is scaled by 1000.
-								m_Ver = (int)(Utilities.ParseFlt(buffer.Substring(ind + 1).Trim().ToString(), m_Ver) * 1000.0f);
+								m_Ver = (int)(Utilities.ParseFlt(buffer.Substring(ind + Constants.Weather.PWND_1_0.Length).Trim().ToString(), m_Ver) * 1000.0f);
 							}
 						}
 					} while (String.IsNullOrEmpty(buffer) || (Utilities.Comments.Contains(buffer[0]) == true));
@@ -649,6 +657,7 @@ namespace EVRALIX.EFDC
 			catch (Exception e)
 			{
 				CommonLib.ShowReadWriteFileError(fileName, e, true);
+				return false;
 			}
 
 			return true;
@@ -690,7 +699,7 @@ namespace EVRALIX.EFDC
 					if (isOld)
 					{
 						buffer = fo.ReadLine();
-						values = Regex.Split(buffer.Trim(), "\\W+");
+						values = Regex.Split(buffer.Trim(), "[^\\w.+-]+");
 
 						if (values.Length > m_StnCnt + 1)
 						{
@@ -753,7 +762,7 @@ namespace EVRALIX.EFDC
 						buffer = fo.ReadLine();
 						if (buffer == null) return;
 
-						values = Regex.Split(buffer.Trim(), "\\W+");
+						values = Regex.Split(buffer.Trim(), "[^\\w.+-]+");
 						if (values.Length > 1)
 						{
 							m_Times[0, n] = Utilities.ParseDbl(values[0].ToString(), m_Times[0, n]);
@@ -785,7 +794,7 @@ namespace EVRALIX.EFDC
 
 						if (buffer != null)
 						{
-							values = Regex.Split(buffer.Trim(), "\\W+");
+							values = Regex.Split(buffer.Trim(), "[^\\w.+-]+");
 							if (values.Length > m_StnCnt + 1)
 							{
 								col = Utilities.ParseInt(values[1], col);
@@ -866,7 +875,7 @@ namespace EVRALIX.EFDC
 					buffer = fo.ReadLine();
 					if (buffer == null) return;
 
-					values = Regex.Split(buffer.Trim(), "\\W+");
+					values = Regex.Split(buffer.Trim(), "[^\\w.+-]+");
 					if (values.Length > 1)
 					{
 						m_Times[0, n] = Utilities.ParseDbl(values[0].ToString(), m_Times[0, n]);
@@ -899,7 +908,7 @@ namespace EVRALIX.EFDC
 
 					if (buffer != null)
 					{
-						values = Regex.Split(buffer.Trim(), "\\W+");
+						values = Regex.Split(buffer.Trim(), "[^\\w.+-]+");
 						if (values.Length > m_StnCnt + 1)
 						{
 							if (model.IsEFDC_GVC)
@@ -1030,13 +1039,13 @@ namespace EVRALIX.EFDC
 						}
 					}
 
+					var timeCnt = m_TimeCnt;
 					if (model.IsEFDC_GVC && type == 1)
 					{
 						if (m_TimeCnt > 1) // GVC_WIND has no time dependence
 						{
-							// This changes the object's block count for good, although the weight
-							// arrays keep their old size.
-							m_TimeCnt = 1;
+							// Only the first block is written; the object keeps its block count.
+							timeCnt = 1;
 						}
 					}
 					else
@@ -1044,7 +1053,7 @@ namespace EVRALIX.EFDC
 						fo.WriteLine(m_TimeCnt);
 					}
 
-					for (var n = 0; n < m_TimeCnt; n++)
+					for (var n = 0; n < timeCnt; n++)
 					{
 						if (!model.IsEFDC_GVC || type != 1)
 						{
