@@ -31,7 +31,7 @@ namespace EVRALIX.EFDC
 
 			WorkPath = folder;
 
-			AnalysisPath = Path.Combine(folder, "Analysis");
+			AnalysisPath = Path.Combine(originalFolder, "Analysis");
 			if (Directory.Exists(AnalysisPath) == false)
 			{
 				// If the Analysis folder cannot be created, the load stops here with nothing read,
@@ -557,7 +557,7 @@ namespace EVRALIX.EFDC
 
 			MoveForward(diag, this.ICEINP + ": " + fileList.List[34].LineCount + " lines read");
 			MoveForward(diag, this.ICEPRP + ": " + fileList.List[35].LineCount + " lines read");
-			MoveForward(diag, this.ICEDPF + ": " + fileList.List[30].LineCount + " lines read");
+			MoveForward(diag, this.ICEDPF + ": " + fileList.List[36].LineCount + " lines read");
 			MoveForward(diag, this.ICEDSF + ": " + fileList.List[37].LineCount + " lines read");
 			MoveForward(diag, this.ICEDSF1 + ": " + fileList.List[38].LineCount + " lines read");
 
