@@ -232,6 +232,7 @@ namespace EVRALIX
                             {
                                 bd.Thickness = 0.1f;
                             }
+                            level += bd.Thickness;
 
                             // A positive override replaces the porosity read from the file. It
                             // still goes through the percent check below, so an override of 40
