@@ -42,9 +42,9 @@ namespace EVRALIX
         public static void CopyBedCore(EE_BedCoreViewLayer layer, BedCore core, Point3D pt)
         {
             if (core == null) return;
-            // IDs are one-based and follow the object count. For example, with 4 cores the copy
-            // gets ID 5.
-            var id = layer.Objects.Count + 1;
+            // IDs are one-based and follow the highest existing ID. For example, with cores up to
+            // ID 4 the copy gets ID 5.
+            var id = layer.Objects.OfType<BedCore>().Select(o => o.ID).DefaultIfEmpty(0).Max() + 1;
 
             var copy = Utilities.DeepClone(core);
 
@@ -56,9 +56,9 @@ namespace EVRALIX
             layer.Objects.Add(copy);
 
             var lab = new TextLabel(copy.ToString(), copy.X, copy.Y, copy.Z, id);
-            // Takes its label styling from Labels[id - 2], the last label before this one. The
+            // Takes its label styling from the last label before this one. The
             // layer must therefore already hold at least one label.
-            lab.UpdateProperties(layer.Labels[id - 2]);
+            lab.UpdateProperties(layer.Labels[layer.Labels.Count - 1]);
             layer.Labels.Add(lab);
             layer.ReDraw();
         }
@@ -81,7 +81,7 @@ namespace EVRALIX
         /// </summary>
         public static void CreateBedCore(Form Parent, EE_BedCoreViewLayer layer, Point3D pt, float level=0)
         {
-            var id = layer.Objects.Count+1;
+            var id = layer.Objects.OfType<BedCore>().Select(o => o.ID).DefaultIfEmpty(0).Max() + 1;
             var item = new BedCore(id);
             item.X = pt.X;
             item.Y = pt.Y;
@@ -215,14 +215,16 @@ namespace EVRALIX
             double x = 0, y = 0, z = 0.0;
             string[] tokens;
             float[] Dia = null;
+            bool reuse = false;
             Polylines = new List<Polyline3D> { };
             Layers = new List<List<BedSample>> { };
             try
             {
                 using (StreamReader meshReader = new StreamReader(new FileStream(strFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
-                while ((sline = meshReader.ReadLine()) != null)
+                while (reuse || (sline = meshReader.ReadLine()) != null)
                 {
+                    reuse = false;
                     if (sline.Length > 3 && sline.Substring(0, 4).ToUpper() == "BED:")
                     {
                         Polyline3D polyline = new Polyline3D();
@@ -252,7 +254,7 @@ namespace EVRALIX
                         tokens = Regex.Split(sline.Trim(), @"\s+");
                         // Without SED_TOP no entry is added to Layers for this polygon.
                         if (tokens[0].ToUpper() != "SED_TOP")
-                            continue;
+                        { reuse = true; continue; }
 
                         sline = meshReader.ReadLine();
                         tokens = Regex.Split(sline.Trim(), @"\s+");
@@ -274,11 +276,16 @@ namespace EVRALIX
                                 Dia[j] = TalkPoint(tokens[j + nBaseCols + i]);
                             ptCnt -= i;
                         }
-                        else Dia = new float[ptCnt - i];
+                        else
+                        {
+                            if (Dia == null || Dia.Length != ptCnt) Dia = new float[ptCnt - i];
+                            reuse = true;
+                        }
 
                         //Read bed layers
-                        while ((sline = meshReader.ReadLine()) != null)
+                        while (reuse || (sline = meshReader.ReadLine()) != null)
                         {
+                            reuse = false;
                             // A line shorter than three characters or a line reading END closes
                             // the layer block.
                             if (sline.Length < 3) break;// empty line
@@ -341,6 +348,7 @@ namespace EVRALIX
                  k = a.IndexOf("MICRONS");
                  if(k!=-1)
                  fac = 1000f;
+                 else k = a.Length;
             }
             if(float.TryParse(a.Substring(0,k).Trim(),out pt))
             {
@@ -373,7 +381,7 @@ namespace EVRALIX
                      // If the second line starts with BEDGU, the whole file is read a second time
                      // for the BED_SEDIMENT_CORE_DATA block. The resulting grain-size samples are
                      // handed to each core. Otherwise null is passed.
-                     var mBeddata = sline.Substring(0, 5).ToUpper() == "BEDGU" ? ReadCoreEx(strFileName) : null;
+                     var mBeddata = sline != null && sline.ToUpper().StartsWith("BEDGU") ? ReadCoreEx(strFileName) : null;
 
                      var layer = new EE_BedCoreViewLayer(null, 0);
                      layer.Size = 5f;
@@ -390,7 +398,7 @@ namespace EVRALIX
 
                          for (int k = 0; k < nBedCores; k++)
                              {
-                                 var core = new BedCore(k + 1);
+                                 var core = new BedCore(layer.Objects.Count + 1);
                                  core.ReadFromFile(SR, mBeddata, OverridePor);
                                  layer.Objects.Add(core);
                              }
