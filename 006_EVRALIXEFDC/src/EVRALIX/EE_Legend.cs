@@ -226,7 +226,8 @@ namespace EVRALIX
                 width[i] = 0.0f;
 
             // A 1x1 bitmap gives a Graphics for measuring text without an on-screen device.
-            Graphics g = Graphics.FromImage(new Bitmap(1, 1));
+            Bitmap measureBitmap = new Bitmap(1, 1);
+            Graphics g = Graphics.FromImage(measureBitmap);
 
             try
             {
@@ -238,7 +239,7 @@ namespace EVRALIX
                 if (m_title != "")
                 {
                     SizeF size = g.MeasureString(m_title, m_headerFont);
-                    m_height = m_gap + size.Height;
+                    m_height += m_gap + size.Height;
                     if (m_width < size.Width)
                         m_width = size.Width;
                 }
@@ -325,10 +326,11 @@ namespace EVRALIX
                     {
                         ADCPLayer adcp = (ADCPLayer)layer;
                         // The arrow drawn across the bar stands for bar width divided by Scale.
-                        // With a 96 pixel bar and Scale 48 the label reads "2.00 cm/s = ". A Scale
+                        // With a 96 pixel bar and Scale 48 the label shows 2 cm/s in the layer's
+                        // label format. A Scale
                         // below 1e-9 shows 1 so the division never runs by zero.
                         float curscale = (adcp.Scale < 1e-9) ? 1 : m_colorrangeWidth / adcp.Scale;
-                        string scaleformat = curscale.ToString(StringConstants.DecimalTwo) + " cm/s = "; ;
+                        string scaleformat = curscale.ToString(adcp.LabelFormat) + " cm/s = "; ;
                         ComputeLayerNameSizes(g, adcp, scaleformat, adcp.Name);
                     }
                     else if (layer is MaskLayer)
@@ -398,6 +400,7 @@ namespace EVRALIX
             {
                 if (g != null)
                     g.Dispose();
+                measureBitmap.Dispose();
             }
 
             // Detach the resize handler while assigning Width and Height so that sizing the
@@ -527,9 +530,9 @@ namespace EVRALIX
                     else if (th.LayerOption == 4)
                     {
                         if (th.UseTimeRelease)
-                            str2 = " by Release Group";
+                            str2 += " by Release Group";
                         else
-                            str2 = StringConstants.ColumntoLastOpenBoundary;
+                            str2 += StringConstants.ColumntoLastOpenBoundary;
                     }
 
                     if (th.TimeOption == 1)//Days
@@ -809,7 +812,8 @@ namespace EVRALIX
             else
             {
                 textcolorbrush = new SolidBrush(m_textcolor);
-                g.FillRectangle(new SolidBrush(m_bgcolor), m_rect);
+                using (Brush bgbrush = new SolidBrush(m_bgcolor))
+                    g.FillRectangle(bgbrush, m_rect);
             }
             if (m_revert)
             {
@@ -842,7 +846,10 @@ namespace EVRALIX
             }
 
             if (m_layers == null)
+            {
+                textcolorbrush.Dispose();
                 return;
+            }
             for (int i = 0; i < m_layers.Count; ++i)
             {
                 object layer = m_layers[i];
@@ -963,6 +970,7 @@ namespace EVRALIX
             {
                 BlockPaintingVE(g, textcolorbrush, ref curHeight);
             }
+            textcolorbrush.Dispose();
         }
 
 
