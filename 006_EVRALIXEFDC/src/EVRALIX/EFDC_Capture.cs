@@ -224,7 +224,9 @@ namespace EVRALIX {
                     // GenOpts.Def rely on the form writing its edits back into EE_General.GenOpts.
                     frmOptionView frmOptionView2 = new frmOptionView(GenOpts, (System.Windows.Forms.Form)null);
                     frmOptionView2.ShowDialog();
-                    if (frmOptionView2.DialogResult == System.Windows.Forms.DialogResult.Cancel) {
+                    System.Windows.Forms.DialogResult dialogResult = frmOptionView2.DialogResult;
+                    frmOptionView2.Dispose();
+                    if (dialogResult == System.Windows.Forms.DialogResult.Cancel) {
                         sErr = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1424425023 ^ 1424426617);
                         Date1 = double.NaN;
                         // Date2 copies Date1 after it has become NaN, so both come back as NaN.
@@ -306,7 +308,9 @@ namespace EVRALIX {
                 if (frmOptionView2.cbm != null && frmOptionView2.cbm.Items.Count > 0) {
                     idclass = frmOptionView2.cbm.SelectedIndex;
                 }
-                if (frmOptionView2.DialogResult == System.Windows.Forms.DialogResult.Cancel) {
+                System.Windows.Forms.DialogResult dialogResult = frmOptionView2.DialogResult;
+                frmOptionView2.Dispose();
+                if (dialogResult == System.Windows.Forms.DialogResult.Cancel) {
                     return;
                 }
                 if (lClasses != null && lClasses.Count > 1) {
@@ -344,6 +348,7 @@ namespace EVRALIX {
                 // The result is read and discarded; a cancel here does not change idclass handling
                 // or set sErr.
                 _ = frmOptionView3.DialogResult;
+                frmOptionView3.Dispose();
             }
         }
 
@@ -395,6 +400,7 @@ namespace EVRALIX {
             form.CancelButton = button2;
             System.Windows.Forms.DialogResult result = form.ShowDialog();
             value = textBox.Text;
+            form.Dispose();
             return result;
         }
 
