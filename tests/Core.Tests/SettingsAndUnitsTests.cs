@@ -146,3 +146,29 @@ public class DataGridEditingTests
     }
 }
 
+// The wind rose window on a few records, bound as the data windows bind them.
+public class WindRoseTests
+{
+    // The rose with its sector table (the share of the records per speed class and direction).
+    sealed class Rose : frmRose
+    {
+        public float Share(int dir) { return m_pct[m_count - 1, dir]; }
+    }
+
+    static Rose Bound(params float[] angles)
+    {
+        var rose = new Rose();
+        rose.BindData("Wind", angles.Select((a, i) => (double)i).ToArray(), new System.DateTime(2020, 1, 1),
+            angles.Select(a => 6.0f).ToArray(), angles, 1, RoseType.Wind);
+        return rose;
+    }
+
+    [Fact]
+    public void ASixteenDirectionRoseCountsARecordInTheSectorOfItsBearing()
+    {
+        // 235 degrees lies in the south-west sector (225 +/- 11.25), not in the next one (247.5).
+        float[] shares = Ui.OnSta(() => { using (var rose = Bound(235f, 235f)) return new[] { rose.Share(10), rose.Share(11) }; });
+        Assert.Equal(100f, shares[0], 3);
+        Assert.Equal(0f, shares[1], 3);
+    }
+}
