@@ -171,4 +171,27 @@ public class WindRoseTests
         Assert.Equal(100f, shares[0], 3);
         Assert.Equal(0f, shares[1], 3);
     }
+
+    [Fact]
+    public void TheBreakColoursOfSavedRoseSettingsAreReadBack()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "core-rose-" + System.Guid.NewGuid().ToString("N") + ".rose");
+        try
+        {
+            var colours = Ui.OnSta(() =>
+            {
+                using (var saved = Bound(10f, 100f))
+                using (var opened = Bound(10f, 100f))
+                {
+                    for (int i = 0; i < saved.Breaks.Count; i++) saved.Breaks[i].Color = Color.FromArgb(255, 20 * i, 100, 200);
+                    saved.WriteIniFile(path);
+                    opened.ReadIniFile(path);
+                    return new[] { saved.Breaks.Select(b => b.Color.ToArgb()).ToArray(), opened.Breaks.Select(b => b.Color.ToArgb()).ToArray() };
+                }
+            });
+            Assert.NotEmpty(colours[0]);
+            Assert.Equal(colours[0], colours[1]);
+        }
+        finally { File.Delete(path); }
+    }
 }
