@@ -179,5 +179,32 @@ namespace Plots.Tests
             Assert.Equal(Color.Blue.ToArgb(), loaded.Series[1].LineStyle.Color.ToArgb());
             Assert.Equal(3f, loaded.Series[1].LineStyle.Width);
         }
+
+        [Fact]
+        public void ALayoutSavedWithItsFirstSeriesHiddenGivesEachSeriesItsOwnLineBack()
+        {
+            // A chart of three stations, the first hidden; its layout is saved, the lines are
+            // changed, and the layout is loaded again.
+            var chart = new BeltaVia();
+            foreach (Color color in new[] { Color.Green, Color.Blue, Color.Red })
+            {
+                var series = new ChartSeries(chart) { Title = color.Name };
+                for (int h = 0; h <= 48; h++) series.Add(h / 24.0, Math.Sin(h / 4.0));
+                chart.Add(series);
+                series.LineStyle = new Pen(color, 2);
+            }
+            chart.Series[0].Visible = false;
+
+            string file = Path.Combine(root, "layout.ini");
+            using (var writer = new StreamWriter(file))
+                chart.WriteIniFile(writer, "Chart");
+            chart.Series[1].LineStyle = new Pen(Color.Black, 1);
+            chart.Series[2].LineStyle = new Pen(Color.Black, 1);
+
+            using (var ini = new IniFile(file))
+                chart.ReadIniFile(ini, "Chart");
+            Assert.Equal(Color.Blue.ToArgb(), chart.Series[1].LineStyle.Color.ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), chart.Series[2].LineStyle.Color.ToArgb());
+        }
     }
 }
