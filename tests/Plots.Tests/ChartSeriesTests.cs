@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using EVRALIX;
 using EVRALIX.EE;
@@ -205,6 +207,49 @@ namespace Plots.Tests
                 chart.ReadIniFile(ini, "Chart");
             Assert.Equal(Color.Blue.ToArgb(), chart.Series[1].LineStyle.Color.ToArgb());
             Assert.Equal(Color.Red.ToArgb(), chart.Series[2].LineStyle.Color.ToArgb());
+        }
+
+        [Fact]
+        public void ALayoutSavedUnderADecimalCommaCultureLoadsItsAxisAndSeries()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                BeltaVia chart = Station();
+                chart.LeftAxis.Title.Text = "Level (m)";
+                chart.LeftAxis.AutoScale = false;
+                chart.LeftAxis.MinVal = -2;
+                chart.LeftAxis.MaxVal = 2;
+                chart.Series[0].LineStyle = new Pen(Color.Blue, 3);
+
+                string file = Path.Combine(root, "layout.ini");
+                using (var writer = new StreamWriter(file))
+                    chart.WriteIniFile(writer, "Chart");
+
+                BeltaVia loaded = Station();
+                using (var ini = new IniFile(file))
+                    loaded.ReadIniFile(ini, "Chart", true, true);
+                Assert.Equal("Level (m)", loaded.LeftAxis.Title.Text);
+                Assert.False(loaded.LeftAxis.AutoScale);
+                Assert.Equal(-2.0, loaded.LeftAxis.MinVal);
+                Assert.Equal(2.0, loaded.LeftAxis.MaxVal);
+                Assert.Equal(Color.Blue.ToArgb(), loaded.Series[0].LineStyle.Color.ToArgb());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        // The library's own chart with the water level at a station over two days.
+        static BeltaVia Station()
+        {
+            var chart = new BeltaVia();
+            var level = new ChartSeries(chart) { Title = "Level" };
+            for (int h = 0; h <= 48; h++) level.Add(h / 24.0, Math.Sin(h / 4.0));
+            chart.Add(level);
+            return chart;
         }
     }
 }
