@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using EVRALIX;
@@ -90,6 +91,30 @@ namespace Plots.Tests
             Assert.True(chart.ShowGrid);
             Assert.False(chart.Legend.Visible);
             Assert.Same(chart.LeftAxis, options.EditedAxis);
+        }
+
+        [Fact]
+        public void AHorizontalMarkersSymbolFollowsTheMouseAlongItsLine()
+        {
+            BeltaVia chart = Chart();
+            chart.ShowMarker = true;
+            chart.InitMarker();
+            ChartMarker marker = chart.Markers[0];
+            marker.Horizontal = true;
+            marker.Value = 0.5;
+            using (var bmp = new Bitmap(600, 400))
+            using (Graphics g = Graphics.FromImage(bmp))
+                chart.Draw(g, new RectangleF(0, 0, bmp.Width, bmp.Height));
+
+            // The symbol is dragged to 1.5 days along the line at 0.5.
+            PointF to = chart.ScreenCoords(chart.BottomAxis, chart.LeftAxis, new DataPoint(1.5, 0.5));
+            chart.IsMoveMarker = true;
+            typeof(BeltaVia).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 0, (int)Math.Round(to.X), (int)Math.Round(to.Y), 0) });
+
+            ChartAxis x = chart.BottomAxis;
+            double along = x.MinVal + marker.SymbolLoc * (x.MaxVal - x.MinVal) / 100;
+            Assert.InRange(along, 1.48, 1.52);
         }
 
         [Fact]
