@@ -118,6 +118,25 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void ADateAxisZoomedFromTwoMonthsToHalfADayTicksEveryHour()
+        {
+            BeltaVia chart = Chart();
+            ChartAxis axis = chart.BottomAxis;
+            axis.AxisType = TransformationType.DateTime;
+            axis.DateAxis.AutoFormat = true;
+            axis.MinVal = 0;
+            axis.MaxVal = 60;
+            axis.UpdateTicks();
+
+            axis.MinVal = 1;
+            axis.MaxVal = 1.5;
+            axis.UpdateTicks();
+            DateTime[] ticks = axis.DateAxis.TickValues;
+            Assert.Equal(DateTickType.HourTick, axis.DateAxis.TicksMajor);
+            Assert.Equal(TimeSpan.FromHours(1), ticks[1] - ticks[0]);
+        }
+
+        [Fact]
         public void TheProbabilityScalePlacesPercentsAtTheirNormalQuantiles()
         {
             // The cumulative-frequency view puts its axis on this scale: 50 % in the middle, the
