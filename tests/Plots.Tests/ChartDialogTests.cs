@@ -137,6 +137,45 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void SymbolsAloneWithSkippingMarkEveryThirdPoint()
+        {
+            var chart = new BeltaVia();
+            chart.Legend.Visible = false;
+            var gauge = new ChartSeries(chart) { Title = "Gauge" };
+            for (int i = 0; i <= 4; i++) gauge.Add(i, i);
+            chart.Add(gauge);
+            Color fill = Color.FromArgb(255, 0, 160, 0);
+            gauge.ShowLine = false;
+            gauge.ShowSymbol = true;
+            gauge.Symbol = new SymbolObject(SymbolStyle.Square, fill) { Size = 12 };
+            gauge.IsSkipSymb = true;
+            gauge.SkipPoints = 3;
+            // The axes run from -1 to 5, so no point lies on the plot's edge.
+            foreach (ChartAxis axis in new[] { chart.BottomAxis, chart.LeftAxis })
+            {
+                axis.AutoScale = false;
+                axis.MinVal = -1;
+                axis.MaxVal = 5;
+                axis.UpdateTicks();
+            }
+            using (var bmp = new Bitmap(600, 400))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    chart.Draw(g, new RectangleF(0, 0, bmp.Width, bmp.Height));
+                }
+                // Points 0 and 3 carry a symbol, points 1, 2 and 4 none.
+                for (int i = 0; i <= 4; i++)
+                {
+                    PointF p = chart.ScreenCoords(chart.BottomAxis, chart.LeftAxis, new DataPoint(i, i));
+                    bool drawn = bmp.GetPixel((int)Math.Round(p.X), (int)Math.Round(p.Y)).ToArgb() == fill.ToArgb();
+                    Assert.True(drawn == (i % 3 == 0), "symbol at point " + i);
+                }
+            }
+        }
+
+        [Fact]
         public void TheProbabilityScalePlacesPercentsAtTheirNormalQuantiles()
         {
             // The cumulative-frequency view puts its axis on this scale: 50 % in the middle, the
