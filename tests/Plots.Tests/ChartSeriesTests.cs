@@ -155,6 +155,37 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void DrawsTheBarsOfThePointsInsideTheAxisRange()
+        {
+            // Daily flows from day 0 to 10 as red bars, the bottom axis starting at day 4.5: the
+            // bars of days 5 to 10 show.
+            var chart = new EFDCChart();
+            var flow = new EFDCSeries(chart) { Title = "Flow" };
+            for (int d = 0; d <= 10; d++)
+                flow.Add(d, 1.0);
+            chart.Add(flow);
+            flow.ShowBar = true;
+            flow.LineStyle = new Pen(Color.Red, 1);
+            chart.BottomAxis.AutoScale = false;
+            chart.BottomAxis.MinVal = 4.5;
+            chart.BottomAxis.MaxVal = 10.5;
+            chart.LeftAxis.AutoScale = false;
+            chart.LeftAxis.MinVal = 0;
+            chart.LeftAxis.MaxVal = 2;
+            using (var bitmap = new Bitmap(600, 400))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                chart.Draw(g, new RectangleF(0, 0, 600, 400));
+                foreach (int d in new[] { 5, 8, 10 })
+                {
+                    PointF p = chart.ScreenCoords(chart.BottomAxis, chart.LeftAxis, new DataPoint(d, 0.5));
+                    Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel((int)p.X, (int)p.Y).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
         public void SavesTheChartSettingsAndLoadsThemIntoANewChart()
         {
             EFDCChart chart = Chart();
