@@ -186,6 +186,31 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void SavesEachDataFileWithTheSeriesReadFromIt()
+        {
+            // obs.dat was read twice (series 1, then 2), flow.dat once (series 3).
+            EFDCChart chart = Chart();
+            chart.FilePaths = new List<string> { "obs.dat", "obs.dat", "flow.dat" };
+            chart.SeriesIdx = new List<string> { "1", "2", "3" };
+            string file = Path.Combine(root, "layout.ini");
+            using (var writer = new StreamWriter(file))
+                chart.WriteIniFile(writer, "Chart");
+            EFDCChart loaded = Chart();
+            loaded.ReadIniFile(new IniFile(file), "Chart", true, true);
+            Assert.Equal(new[] { "obs.dat", "flow.dat" }, loaded.FilePaths);
+            Assert.Equal(new[] { "1", "3" }, loaded.SeriesIdx);
+
+            // A chart given this one's settings has the files but no series indices; it saves too.
+            EFDCChart copy = Chart();
+            copy.Set_Properties(chart);
+            copy.SeriesIdx = new List<string>();
+            using (var writer = new StreamWriter(file))
+                copy.WriteIniFile(writer, "Chart");
+            loaded.ReadIniFile(new IniFile(file), "Chart", true, true);
+            Assert.Equal(new[] { "obs.dat", "flow.dat" }, loaded.FilePaths);
+        }
+
+        [Fact]
         public void SavesTheChartSettingsAndLoadsThemIntoANewChart()
         {
             EFDCChart chart = Chart();
