@@ -108,6 +108,32 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void MovingTwoSeriesUpMovesTheSelectedOnes()
+        {
+            // Three stations; the first and the last are moved up: the first wraps to the end and
+            // the last goes above the middle one.
+            var chart = new EFDCChart();
+            foreach (string title in new[] { "A", "B", "C" })
+            {
+                var series = new EFDCSeries(chart) { Title = title };
+                for (int h = 0; h <= 24; h++)
+                    series.Add(h / 24.0, Math.Sin(h / 4.0));
+                chart.Add(series);
+            }
+            using (var dlg = new frmEFDCSeries(chart.Series, chart.Legend))
+            {
+                ShowOffScreen(dlg);
+                ListBox list = Field<ListBox>(dlg, "lstSeries");
+                list.ClearSelected();
+                list.SetSelected(0, true);
+                list.SetSelected(2, true);
+                Call(dlg, "cmdMoveup_Click", null, EventArgs.Empty);
+                Field<Button>(dlg, "cmdOK").PerformClick();
+            }
+            Assert.Equal(new[] { "C", "B", "A" }, chart.Series.ConvertAll(s => s.Title));
+        }
+
+        [Fact]
         public void TheIdealFilterAtTheTidalPeriodLeavesTheSubtidalLevel()
         {
             // Thirty days of hourly level: 1 m plus a 10-day swing of 0.2 m under a 0.5 m tide of
