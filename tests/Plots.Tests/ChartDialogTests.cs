@@ -173,6 +173,16 @@ namespace Plots.Tests
                     Assert.True(drawn == (i % 3 == 0), "symbol at point " + i);
                 }
             }
+        public void TheChartViewSettingsKeepTheTitlesBackgrounds()
+        {
+            // A main title on a half see-through yellow, the subtitle unfilled; OK with no edits.
+            BeltaVia chart = Chart();
+            System.Drawing.Color halfYellow = System.Drawing.Color.FromArgb(128, 255, 255, 0);
+            chart.MainTitle.BgColor = halfYellow;
+            chart.MainTitle.IsFillBgColor = true;
+            Confirm(new frmChartViewSetting(chart, chart.MainTitle, chart.SubTitle), "btnOK", dlg => { });
+            Assert.Equal(halfYellow.ToArgb(), chart.MainTitle.BgColor.ToArgb());
+            Assert.Equal(System.Drawing.Color.Transparent.ToArgb(), chart.SubTitle.BgColor.ToArgb());
         }
 
         [Fact]
