@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -131,6 +132,20 @@ namespace Plots.Tests
                 Field<Button>(dlg, "cmdOK").PerformClick();
             }
             Assert.Equal(new[] { "C", "B", "A" }, chart.Series.ConvertAll(s => s.Title));
+        public void AProfileFileRowWithSeveralValuesIsReadAsOnePoint()
+        {
+            // A profile chart file (its L= line's unit VST): after the layer count header each row
+            // holds the X value and a value per layer.
+            string file = Path.Combine(root, "profile.dat");
+            File.WriteAllLines(file, new[] { "L=      VST", "C Station 3", "NUMBER OF Z LAYERS 3", "0.5 1 2 3", "1.0 4 5 6" });
+            using (var plot = new frmPlotEEChart())
+            {
+                plot.ImportFromFile(file, isCheck: false);
+                EFDCSeries series = Assert.Single(plot.EFDC_Chart.Series);
+                Assert.Equal(new[] { 0.5, 1.0 }, series.Points.Select(p => p.X));
+                Assert.Equal(new[] { 1f, 2f, 3f }, series.Points[0].Values);
+                Assert.Equal(new[] { 4f, 5f, 6f }, series.Points[1].Values);
+            }
         }
 
         [Fact]
