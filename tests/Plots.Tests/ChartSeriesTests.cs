@@ -149,6 +149,26 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void ATitleTypedWithSeveralMarkersSelectedRenamesEachOfThem()
+        {
+            EFDCChart chart = Chart();
+            chart.InitMarker();
+            using (var dlg = new frmMarkerOptions(chart.Markers, chart))
+            {
+                ShowOffScreen(dlg);
+                ListBox list = Field<ListBox>(dlg, "lbMarkerList");
+                list.ClearSelected();
+                list.SetSelected(0, true);
+                list.SetSelected(2, true);
+                TextBox title = Field<TextBox>(dlg, "txMarkerText");
+                title.Text = "Gate";
+                Call(dlg, "txMarkerText_KeyDown", title, new KeyEventArgs(Keys.Enter));
+                Field<Button>(dlg, "btnClose").PerformClick();
+            }
+            Assert.Equal(new[] { "Gate", "Marker_2", "Gate", "Marker_4", "Marker_5" }, chart.Markers.Select(m => m.Title));
+        }
+
+        [Fact]
         public void TheIdealFilterAtTheTidalPeriodLeavesTheSubtidalLevel()
         {
             // Thirty days of hourly level: 1 m plus a 10-day swing of 0.2 m under a 0.5 m tide of
