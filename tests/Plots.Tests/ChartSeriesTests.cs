@@ -169,6 +169,33 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void MarkerDataWrittenUnderACommaDecimalLocaleIsReadBack()
+        {
+            EFDCChart chart = Chart();
+            var markers = new List<ChartMarker> { new ChartMarker(chart) { Title = "Gate A", Value = 1.25, SymbolLoc = 0.5 } };
+            string file = Path.Combine(root, "gates.Mark.dat");
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                using (var dlg = new frmMarkerOptions(markers, chart))
+                    dlg.WriteMarkersData(file);
+                using (var dlg = new frmMarkerOptions(new List<ChartMarker>(), chart))
+                {
+                    dlg.ImportFromFile(file);
+                    ChartMarker read = Assert.Single(Field<List<ChartMarker>>(dlg, "listMarkers"));
+                    Assert.Equal(1.25, read.Value);
+                    Assert.Equal(0.5, read.SymbolLoc);
+                    Assert.Equal("Gate A", read.Title);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void TheIdealFilterAtTheTidalPeriodLeavesTheSubtidalLevel()
         {
             // Thirty days of hourly level: 1 m plus a 10-day swing of 0.2 m under a 0.5 m tide of
