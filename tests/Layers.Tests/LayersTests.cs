@@ -260,6 +260,43 @@ public class LayersTests
     }
 
     [Fact]
+    public void AGradientSurfaceIn3DLeavesOutTheClippedColumns()
+    {
+        var picture = Ui.OnSta(() =>
+        {
+            var model = NewModel();
+            using (var form = new Form { ClientSize = new Size(300, 300) })
+            {
+                var gl = new OpenTK.GLControl { Dock = DockStyle.Fill, VSync = false };
+                form.Controls.Add(gl);
+                form.Show();
+                Ui.Settle();
+                gl.MakeCurrent();
+                // The 3D view over the model, looking straight down on it, as in the grid's clip test.
+                var viewer = new View3D();
+                viewer.Bounds.Assign(new Point3D(300, 300, -5), new Point3D(600, 600, 0));
+                viewer.UpdateBounds();
+                viewer.SetView(gl.ClientRectangle);
+                viewer.LookAt(new OpenTK.Vector3(0, 0, 0), new OpenTK.Vector3(0, 0, 2), true);
+                // The bed as a gradient surface on the bed, its columns clipped to I 4..5.
+                var surface = new EE_Surface(1, model, model.GetParameter(Parameters.Bottom_Elevation), Bed(model), true, View3DType.BottomGradient) { I1 = 4 };
+                surface.Update3D(viewer, 0, 0);
+                GL.ClearColor(Color.White);
+                GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
+                var mvm = viewer.ViewMatrix;
+                GL.LoadMatrix(ref mvm);
+                surface.Draw3D(viewer);
+                GL.Finish();
+                return WinCapture.OpenGL2Bitmap(gl, gl.ClientRectangle);
+            }
+        });
+        picture.Save(Path.Combine(Path.GetTempPath(), "layers-gradient-clip.png"));
+        // The west column (I = 3, the left third and its margin) is left white; the others are coloured.
+        Assert.Equal((int)(0.3 * picture.Width) * picture.Height, Count(picture, Color.White, 0, 0.3));
+        Assert.True(Count(picture, Color.White, 0.4, 0.6) < (int)(0.2 * picture.Width) * picture.Height / 2, "clipped-in columns coloured");
+    }
+
+    [Fact]
     public void TheContourStyleIsEditedThroughTheSurfaceDialogAndDrawn()
     {
         var seen = Ui.OnSta(() =>
