@@ -462,6 +462,22 @@ namespace Bounds.Tests.WithModel
         }
 
         [Fact]
+        public void AHydraulicControlSeriesIsWrittenWithItsRowsAndReadBack()
+        {
+            // Three rows, each row's value in all six columns, written to QCTLSER.INP and read as the model's open reads it.
+            var model = new Model();
+            Directory.CreateDirectory(root);
+            HydraulicControlData.WriteToFile(model, new List<ControlDataSeries> { Fill(new ControlDataSeries(1) { Name = "Gate control" }, 1.5, 2, 3.25) }, root, null);
+            var read = new List<ControlDataSeries>();
+            HydraulicControlData.ReadFromFile(model, read, root, null);
+            ControlDataSeries series = read.Single();
+            Assert.Equal(3, series.RowCnt);
+            Assert.Equal(new double[] { 0, 0.25, 0.5 }, Enumerable.Range(0, 3).Select(i => Math.Round(series.Times[i], 4)));
+            for (int c = 0; c < 6; c++)
+                Assert.Equal(new float[] { 1.5f, 2, 3.25f }, Enumerable.Range(0, 3).Select(i => series.Values[i, c]));
+        }
+
+        [Fact]
         public void TheAstronomicalTideOfAnOpenBoundaryIsPredictedFromItsConstituentsSavedAndReadBack()
         {
             string folder = NewModel("tide", 4);
