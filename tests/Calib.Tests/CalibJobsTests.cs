@@ -279,6 +279,33 @@ namespace Calib.Tests
             string summary = File.ReadAllText(Path.Combine(folder, "Export", "Summary_TIMESERIES.txt"));
             Assert.Contains("Gauge", summary);
         }
+
+        [Fact]
+        public void TheSummaryByParameterPoolsTheStationsMeanAbsoluteAndRmsErrors()
+        {
+            // Two level stations: mean absolute errors 1 and 3, RMSEs 2 and 4, over 10 and 30 samples.
+            var model = new Model();
+            model.Parameters.AddParameters();
+            var stations = new List<Station>();
+            foreach (var s in new[] { (10, 1.0, 2.0), (30, 3.0, 4.0) })
+            {
+                var stats = new double[20];
+                stats[0] = s.Item1;
+                stats[7] = s.Item2;
+                stats[8] = s.Item3;
+                stations.Add(new Station(stations.Count + 1) { Name = "St" + stations.Count, Type = ComparisonType.TS, IsUsed = true, Parameter = model.GetParameter(Parameters.WaterElevation), Statistics = stats });
+            }
+            Directory.CreateDirectory(root);
+            string file = Path.Combine(root, "Summary_TIMESERIES.txt");
+            Calibration.ReportErrorStatistics(file, root, "Calib", stations, ComparisonType.TS);
+
+            // The parameter's row: its name, the count, then the columns in the stations' order;
+            // the mean absolute error (10 + 90) / 40 and the pooled RMSE sqrt((40 + 480) / 40).
+            string[] row = File.ReadLines(file).SkipWhile(l => l != "WaterQualityStatisticsByParameters").Skip(3).First().Split('\t');
+            Assert.Equal("40", row[3]);
+            Assert.Equal("2.500", row[9]);
+            Assert.Equal(Math.Sqrt(13).ToString("F3"), row[10]);
+        }
     
         [Fact]
         public void FluxThroughACrossSectionSumsItsFacesFlows()
