@@ -375,6 +375,40 @@ public class LayersTests
     }
 
     [Fact]
+    public void AWetCellsWaveValuesEditedInItsCellTableGoToTheQuantitiesTheirRowsName()
+    {
+        var model = NewModel();
+        model.WaveModule = new WaveModule(model);
+        WaveModule wave = model.WaveModule;
+        Cell cell = model.Grid.Cell(4, 4);
+        int l = cell.ID - 1;
+        wave.Height[0][l] = 1; wave.Sxx[0][l] = 2; wave.Syy[0][l] = 3; wave.Sxy[0][l] = 4; wave.Dissipation[0][l] = 5; wave.Direction[0][l] = 6;
+        var values = Ui.OnSta(() =>
+        {
+            // The cell table of a wave Sxx layer, as the plan view's cell panel binds and commits it.
+            var layer = new EE_Surface(1, model, new WaveStressSxx(model), new float[9], false, View3DType.None);
+            var data = new float[9];
+            var edit = new EE_EditCell();
+            using (var panel = new Panel())
+            {
+                var table = new DataGridView { Parent = panel };
+                table.Columns.Add("Name", "Name");
+                table.Columns.Add("Value", "Value");
+                edit.BindCell(table, cell, layer, model, data);
+                DataGridViewRow sxx = table.Rows.Cast<DataGridViewRow>().Single(r => "Wave_Sxx".Equals(r.Cells[0].Value));
+                string shown = sxx.Cells[1].Value.ToString();
+                sxx.Cells[1].Value = "7";
+                edit.UpdateCell(table, cell, Parameters.WaveSxx, model, data, layer);
+                return Tuple.Create(shown, data[l]);
+            }
+        });
+        // The Sxx row shows Sxx, and its new value goes to Sxx alone.
+        Assert.Equal("2", values.Item1);
+        Assert.Equal(new float[] { 1, 7, 3, 4, 5, 6 }, wave.GetWaveIC(l));
+        Assert.Equal(7f, values.Item2);
+    }
+
+    [Fact]
     public void ContourLevelsFollowTheDataRangeOrTheDialogsSteps()
     {
         var model = NewModel();
