@@ -342,6 +342,25 @@ namespace Run.Tests
                 Assert.Equal(cc.BELV, cf.BELV, 3);
             }
         }
+
+        [Fact]
+        public void SnapshotsWrittenInTheOlderFormatAreReadBack()
+        {
+            // The older layout puts title lines before the count line; reading must not loop on them.
+            var model = new EVRALIX.EFDC.Model();
+            model.Linkage.Snapshots.Add(new Snapshot { Julian = 1.5, Duration = 2f, Interval = 30f });
+            model.Linkage.nSnapshots = 1;
+            Directory.CreateDirectory(root);
+            string file = Path.Combine(root, Constants.FILE_SNAPSHOT);
+            model.Linkage.WriteSnapshot(file, new IODiagnostic(), Constants.InputFormat.EEMS85);
+
+            var read = new EVRALIX.EFDC.Model();
+            var reading = System.Threading.Tasks.Task.Run(() => read.Linkage.ReadSnapshot(file, new IODiagnostic()));
+            Assert.True(reading.Wait(TimeSpan.FromSeconds(30)), "reading the snapshot file did not end");
+            Assert.Single(read.Linkage.Snapshots);
+            Assert.Equal(1.5, read.Linkage.Snapshots[0].Julian, 6);
+            Assert.Equal(30f, read.Linkage.Snapshots[0].Interval);
+        }
     }
 
     /// <summary>Closes the message boxes a job shows (on the same UI thread).</summary>
