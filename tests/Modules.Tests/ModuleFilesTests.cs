@@ -334,5 +334,27 @@ namespace Modules.Tests
             Assert.Equal(1.5f, bc.CWQ[0, 2]);
             Assert.Equal(4.5f, bc.CWQ[1, 2]);
         }
+
+        [Fact]
+        public void StationWeightsWithDecimalsAreReadWhole()
+        {
+            // A weight map of two stations: one time block, then a row of I, J and the two
+            // stations' weights for each cell.
+            var model = NewModel();
+            string file = Path.Combine(Folder("weights"), Constants.WindMap);
+            var lines = new List<string> { "### WINDMAP.INP: 8.4", "1", "0.0 10.5 1.0 1.0" };
+            foreach (Cell cell in model.Grid.Cells)
+                lines.Add(string.Format("{0} {1} 0.25 0.75", cell.Col, cell.Row));
+            File.WriteAllLines(file, lines);
+
+            var map = new EFDC_Weight(model.Grid, model.Timing, 2, new List<EFDC_DataSeries>());
+            Assert.True(map.ReadFromFile(model, 2, file, new IODiagnostic()));
+            foreach (Cell cell in model.Grid.Cells)
+            {
+                Assert.Equal(0.25f, map.Weights(0L, 1)[cell.ID - 1], 4);
+                Assert.Equal(0.75f, map.Weights(0L, 2)[cell.ID - 1], 4);
+                Assert.Equal(1f, map.Weights(0L, 0)[cell.ID - 1], 4);
+            }
+        }
 }
 }
