@@ -247,5 +247,29 @@ namespace SedForms.Tests
             Assert.Equal(55f, read.Layers[0].Data[1].Passing, 3);
             Assert.Equal(0.2f, read.Layers[1].Thickness, 4);
         }
+
+        [Fact]
+        public void ABedCoreReadBackTakesItsTopLayersD50()
+        {
+            // Layers are listed from the bottom, so the last one is the top: a fine bottom layer
+            // under a coarse top layer.
+            var layer = new EE_BedCoreViewLayer(null, 0) { Name = "cores" };
+            var core = new BedCore(1) { Name = "C1", X = 150, Y = 250, Z = -2 };
+            for (int k = 0; k < 2; k++)
+            {
+                float scale = k == 0 ? 1f : 10f;
+                var sample = new BedSample(k + 1) { Thickness = 0.5f, Porosity = 0.4f, SpecGrav = 2.65f };
+                sample.Data = new System.Collections.Generic.List<SamplePoint> { new SamplePoint(0.1f * scale, 20f), new SamplePoint(0.5f * scale, 60f), new SamplePoint(2f * scale, 100f) };
+                core.Layers.Add(sample);
+            }
+            layer.Objects.Add(core);
+
+            string file = Path.Combine(root, "cores-d50.dat");
+            Directory.CreateDirectory(root);
+            BedSediment.SaveSedimentBedCores(layer, file);
+            var read = (BedCore)BedSediment.ReadSedimentBedCores(file).Objects[0];
+            Assert.True(read.Layers[1].D50 > read.Layers[0].D50);
+            Assert.Equal(read.Layers[1].D50, read.D50);
+        }
     }
 }
