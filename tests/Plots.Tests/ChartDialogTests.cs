@@ -173,6 +173,9 @@ namespace Plots.Tests
                     Assert.True(drawn == (i % 3 == 0), "symbol at point " + i);
                 }
             }
+        }
+
+        [Fact]
         public void TheChartViewSettingsKeepTheTitlesBackgrounds()
         {
             // A main title on a half see-through yellow, the subtitle unfilled; OK with no edits.

@@ -132,6 +132,9 @@ namespace Plots.Tests
                 Field<Button>(dlg, "cmdOK").PerformClick();
             }
             Assert.Equal(new[] { "C", "B", "A" }, chart.Series.ConvertAll(s => s.Title));
+        }
+
+        [Fact]
         public void AProfileFileRowWithSeveralValuesIsReadAsOnePoint()
         {
             // A profile chart file (its L= line's unit VST): after the layer count header each row
