@@ -747,5 +747,48 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        /// <summary>A concentration series of the layers and classes, each row's class values the class's value.</summary>
+        static ConcentrationDataSeries Concentration(DataSeriesType type, int layers, params float[] classValues)
+        {
+            var series = new ConcentrationDataSeries(type, layers, classValues.Length, 0) { Name = "Load" };
+            series.RowCnt = 3;
+            for (int r = 0; r < 3; r++)
+            {
+                series.Times[r] = r * 0.5;
+                for (int c = 0; c < classValues.Length; c++)
+                    for (int k = 0; k < layers; k++) series.Values[c, r, k] = classValues[c];
+            }
+            return series;
+        }
+
+        /// <summary>Writes the series with the program's series file writer and reads the file back.</summary>
+        ConcentrationDataSeries WriteAndRead(Model model, ConcentrationDataSeries series, string name)
+        {
+            string folder = Path.Combine(root, name);
+            Directory.CreateDirectory(folder);
+            BCSeriesData.WriteToFile(model, new List<ConcentrationDataSeries> { series }, series.Type, folder, null);
+            var read = new List<ConcentrationDataSeries>();
+            BCSeriesData.ReadFromFile(read, series.Type, series.ColCnt, series.ClassCnt, folder, null);
+            return read.Single();
+        }
+
+        [Fact]
+        public void ADyeSeriesWithAValueOffsetKeepsItsValuesWhenReadSavedAndReadAgain()
+        {
+            string folder = NewModel("offset", 3);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                ConcentrationDataSeries dye = Concentration(DataSeriesType.Dye, 2, 5f);
+                dye.ValueOffset[0] = 2;
+                // Read: the offset is in the values; read again after a save, it is not added twice.
+                ConcentrationDataSeries read = WriteAndRead(model, dye, "offset-1");
+                Assert.Equal(new float[] { 7, 7, 7 }, Enumerable.Range(0, 3).Select(r => read.Values[0, r, 1]));
+                ConcentrationDataSeries again = WriteAndRead(model, read, "offset-2");
+                Assert.Equal(new float[] { 7, 7, 7 }, Enumerable.Range(0, 3).Select(r => again.Values[0, r, 1]));
+                return 0;
+            });
+        }
     }
 }
