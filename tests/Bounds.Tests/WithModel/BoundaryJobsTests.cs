@@ -790,5 +790,19 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        [Fact]
+        public void ANewTwoClassSedimentSeriesKeepsBothClassesWhenSavedAndReadBack()
+        {
+            string folder = NewModel("classes", 3);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                ConcentrationDataSeries read = WriteAndRead(model, Concentration(DataSeriesType.Cohesive, 2, 4f, 6f), "classes-1");
+                Assert.Equal(new float[] { 4, 4, 4 }, Enumerable.Range(0, 3).Select(r => read.Values[0, r, 0]));
+                Assert.Equal(new float[] { 6, 6, 6 }, Enumerable.Range(0, 3).Select(r => read.Values[1, r, 0]));
+                return 0;
+            });
+        }
     }
 }
