@@ -804,5 +804,16 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        [Fact]
+        public void ALevelSeriesGivesItsInterpolatedLevelInItsLastInterval()
+        {
+            var model = new Model();
+            WSELDataSeries tide = Fill(new WSELDataSeries(1) { Name = "Tide gauge" }, 0.1, 0.4, 0.2);
+            // Rows at 0, 0.25 and 0.5 days; no level group, so the level is the series' own.
+            Assert.Equal(0.25, BoundaryLayer.Get_CurBCHead(model, tide, null, 0.125, false), 5);
+            Assert.Equal(0.3, BoundaryLayer.Get_CurBCHead(model, tide, null, 0.375, false), 5);
+            Assert.Equal(0.2, BoundaryLayer.Get_CurBCHead(model, tide, null, 0.5, false), 5);
+        }
     }
 }
