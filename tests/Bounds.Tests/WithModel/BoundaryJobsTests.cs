@@ -815,5 +815,33 @@ namespace Bounds.Tests.WithModel
             Assert.Equal(0.3, BoundaryLayer.Get_CurBCHead(model, tide, null, 0.375, false), 5);
             Assert.Equal(0.2, BoundaryLayer.Get_CurBCHead(model, tide, null, 0.5, false), 5);
         }
+
+        [Fact]
+        public void AFlowGroupsTotalFlowCountsEachCellsFlowOnce()
+        {
+            string folder = NewModel("flows", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.QSER.Add(Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "River flow A" }, 2, 2, 2));
+                BoundaryGroup river;
+                using (new DialogCloser(f => DialogResult.Yes))
+                    river = Add(model, BoundaryType.Flow, "River inflow", Cells(model, 3, 4, 3, 5), model.BcGroupFlow);
+                // As the flow dialog leaves it.
+                river.Type = BoundaryType.Flow;
+                river.FlowMultiplier = BoundaryFlowMultiplier.BoundaryFlowMultiplier1;
+                // The first cell on the series and a constant 0.5, the second on a constant 1 only.
+                BcFlowCell[] cells = river.Cells.Cast<BcFlowCell>().ToArray();
+                cells[0].IQSERQ = 1;
+                cells[0].QSFACTOR = 1;
+                cells[0].QSSE = 0.5f;
+                cells[1].IQSERQ = 0;
+                cells[1].QSSE = 1;
+                double[][] perLayer;
+                // The series' 2 in each of the two layers, then the two constants.
+                Assert.Equal(5.5, BoundaryLayer.GetBC_Flow(model, river, 0.3, out perLayer), 5);
+                return 0;
+            });
+        }
     }
 }
