@@ -356,5 +356,29 @@ namespace Modules.Tests
                 Assert.Equal(1f, map.Weights(0L, 0)[cell.ID - 1], 4);
             }
         }
+        public void BedTemperaturesOfEveryCellAreWrittenAndReadBack()
+        {
+            string path = Path.Combine(Folder("temb"), Constants.FILE_BEDTEMP);
+            var model = NewModel();
+            AtmosphericModule atm = model.AtmModule;
+            atm.SetTEMB(10f);
+            foreach (Cell cell in model.Grid.Cells)
+            {
+                atm.TBed[0][cell.ID - 1] = 10f + cell.ID;
+                atm.TBedThk[cell.ID - 1] = 1f + 0.5f * cell.ID;
+            }
+
+            atm.Write_TEMPBED(path, null);
+            var opened = NewModel();
+            opened.AtmModule.Read_TEMB(path, null);
+
+            // The last cell's row, at the file's end, too.
+            foreach (Cell cell in model.Grid.Cells)
+            {
+                Assert.Equal(10f + cell.ID, opened.AtmModule.TBed[0][cell.ID - 1], 3);
+                Assert.Equal(1f + 0.5f * cell.ID, opened.AtmModule.TBedThk[cell.ID - 1], 3);
+            }
+        }
+}
 }
 }
