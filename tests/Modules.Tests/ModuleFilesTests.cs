@@ -379,6 +379,28 @@ namespace Modules.Tests
                 Assert.Equal(1f + 0.5f * cell.ID, opened.AtmModule.TBedThk[cell.ID - 1], 3);
             }
         }
-}
+
+        [Fact]
+        public void LayeredBedTemperaturesAreWrittenAndReadBackAtTheirCells()
+        {
+            string path = Path.Combine(Folder("tsed"), Constants.FILE_TEMPBED);
+            var model = NewModel();
+            model.IsEFDC_GVC = true;
+            model.KBH = 3;
+            AtmosphericModule atm = model.AtmModule;
+            atm.SetTEMB(10f);
+            foreach (Cell cell in model.Grid.Cells)
+                for (int k = 0; k < model.KBH; k++) atm.TBed[k][cell.ID - 1] = 10f * cell.ID + k;
+
+            atm.Write_TEMPBED(path, null);
+            var opened = NewModel();
+            opened.IsEFDC_GVC = true;
+            opened.KBH = 3;
+            opened.AtmModule.Read_TEMB(path, null);
+
+            foreach (Cell cell in model.Grid.Cells)
+                for (int k = 0; k < model.KBH; k++)
+                    Assert.Equal(10f * cell.ID + k, opened.AtmModule.TBed[k][cell.ID - 1], 3);
+        }
 }
 }
