@@ -402,5 +402,26 @@ namespace Modules.Tests
                 for (int k = 0; k < model.KBH; k++)
                     Assert.Equal(10f * cell.ID + k, opened.AtmModule.TBed[k][cell.ID - 1], 3);
         }
+
+        [Fact]
+        public void AUniformBedHasTheWetDensityOfItsWaterAndSediment()
+        {
+            var model = NewModel();
+            model.IsCohesiveOn = true;
+            model.NSED = 1;
+            model.KB = 2;
+            model.ResizeModuleArrays(model.NDYE, model.NSED, model.NSND, model.NTOX);
+            model.SedimentBed.ResizeArrays(model.Grid.LC, model.KB, model.NSXD);
+            model.SedimentModule.Classes[0].SDEN = 1 / 2.65e6;
+            model.SedimentModule.Classes[0].SEDBO = 5000;
+            model.SedimentBed.BEDPORC = 0.4;
+
+            model.SedimentBed.GenerateUniformBed(model);
+
+            // 40 % water of 1000 kg/m3 and 60 % sediment of 2650 kg/m3.
+            foreach (Cell cell in model.Grid.Cells)
+                for (int k = 0; k < model.KB; k++)
+                    Assert.Equal(1990f, model.SedimentModule.WetDensityIC[cell.ID - 1][k], 1);
+        }
 }
 }
