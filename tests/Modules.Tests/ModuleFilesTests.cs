@@ -356,6 +356,8 @@ namespace Modules.Tests
                 Assert.Equal(1f, map.Weights(0L, 0)[cell.ID - 1], 4);
             }
         }
+
+        [Fact]
         public void BedTemperaturesOfEveryCellAreWrittenAndReadBack()
         {
             string path = Path.Combine(Folder("temb"), Constants.FILE_BEDTEMP);
