@@ -379,5 +379,33 @@ namespace Calib.Tests
             float[] d = depth.GetPlanViewValues(-1, 24, new LayerOptions())[0];
             Assert.All(profile.CellProfiles, c => Assert.Equal(d[c.cell.ID - 1], c.data.Sum(), 4));
         }
+
+        [Fact]
+        public void AVerticalSliceStacksUnequalLayersFromTheBed()
+        {
+            // The model above with its layers a quarter and three quarters of the depth, sliced
+            // along grid column 4 at the cells' own bed and depth (the slice view's record 0).
+            Model model = RunModel("slice", m => m.Grid.DZC = new[] { 0.25f, 0.75f });
+            var chart = new EFDCChart();
+            model.IJin = 4;
+            model.LPOpt = 1;
+            chart.UpdateProfile(4, 1);
+            double length;
+            List<Cell> cells;
+            ChartProfile line = ChartProfile.Get_RM(model, chart, "", out length, out cells);
+            var depth = model.GetParameter(Parameters.WaterDepth);
+            var profile = new ChartProfile(chart, 1, model) { ViewLayer = new EFDC_Layer(1, model, depth) };
+            foreach (CellProfile c in line.CellProfiles)
+                profile.CellProfiles.Add(new CellProfile(c));
+            chart.Profiles.Add(profile);
+            EE_VPSlides.BindingVerticalSlice(model, chart, 0, 0, false);
+            Assert.All(profile.CellProfiles, c =>
+            {
+                Assert.Equal(2, c.rects.Count);
+                Assert.Equal(c.cell.BELV, c.rects[0].Top, 4);
+                Assert.Equal(c.cell.BELV + 0.25 * c.cell.Depth, c.rects[1].Top, 4);
+                Assert.Equal(0.75 * c.cell.Depth, c.rects[1].Height, 4);
+            });
+        }
     }
 }
