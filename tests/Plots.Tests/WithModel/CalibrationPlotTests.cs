@@ -78,5 +78,51 @@ namespace Plots.Tests
                 return true;
             });
         }
+
+        [Fact]
+        public void TheNextIntervalOfASplitCalibrationPlotShowsTheSecondWindow()
+        {
+            Ui.OnSta(() =>
+            {
+                var model = ModelRuns.Run(Path.Combine(root, "split"));
+                Cell cell = model.Grid.Cell(4, 4);
+                var level = model.GetParameter(Parameters.WaterElevation);
+                string observed = Path.Combine(model.WorkPath, "gauge.dat");
+                File.WriteAllLines(observed, Enumerable.Range(0, 13)
+                    .Select(n => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F6} {1:F6}", n / 12.0, 0.1)));
+                var station = new Station(1) { Type = ComparisonType.TS, Name = "Gauge", X = cell.Xc, Y = cell.Yc, FileData = observed, ParID = 0, Parameter = level };
+                station.GetViewParametersCode(model);
+                model.CalTS.Add(station);
+                // The day split into windows of a quarter day.
+                model.Calibration.isSplit = true;
+                model.Calibration.Duration = 0.25f;
+
+                int intervals = 0, index = -1;
+                double[] times = null;
+                using (var main = new Form())
+                using (var calib = new frmCalibTS(main, model))
+                {
+                    calib.Show();
+                    Ui.Settle();
+                    using (new DialogAnswer(f =>
+                    {
+                        var plot = Assert.IsType<frmPlotCalibTS>(f);
+                        intervals = plot.nSeries;
+                        plot.btnNextInterval_Click(plot, EventArgs.Empty);
+                        index = plot.SeriesIdx;
+                        times = plot.EFDC_Chart.Series.SelectMany(s => s.Points.Select(p => p.X)).ToArray();
+                        plot.Close();
+                    }))
+                        Ui.Click(calib, "button3");
+                }
+
+                Assert.Equal(4, intervals);
+                // The second interval is shown and is the one the plot's index names.
+                Assert.Equal(1, index);
+                Assert.NotEmpty(times);
+                Assert.All(times, x => Assert.InRange(x, 0.25 - 1e-4, 0.5 + 1e-4));
+                return true;
+            });
+        }
     }
 }
