@@ -68,5 +68,48 @@ namespace Calib.Tests
                 Assert.Equal(new[] { cell.BELV + depth / 4, cell.BELV + 3 * depth / 4 }.Select(v => Math.Round(v, 4)), mod.Select(p => Math.Round((double)p.Y, 4)));
             }
         }
+
+        [Fact]
+        public void ProfilePlotExportsItsGraphicToABitmapFile()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                // The run's salinity profile at cell (4,4) against one observed profile.
+                Model model = jobs.RunModel("calib-vp-bmp", m => m.IsSalinityOn = true);
+                Cell cell = model.Grid.Cell(4, 4);
+                string observed = Path.Combine(model.WorkPath, "profile.dat");
+                File.WriteAllText(observed, "TITLE salinity at the station\n3 " +
+                    model.Timing.DateBase.AddHours(12).ToString("yyyy-MM-dd HH:mm") + " 0\n0.25 1.0 1.75\n31.0 29.5 28.0\n");
+                var station = new Station(1) { Type = ComparisonType.VP, Name = "Profile", X = cell.Xc, Y = cell.Yc, IsUsed = true, ParID = 1,
+                    Parameter = model.GetParameter(Parameters.Salinity), FileData = observed };
+                station.GetViewParametersCode(model);
+                model.CalVP.Add(station);
+
+                // The plot window's graphic exported as a .bmp file.
+                string bmp = Path.Combine(model.WorkPath, "profile.bmp");
+                Ui.OnSta(() =>
+                {
+                    using (var main = new frmMain())
+                    using (var form = new frmCalibVP(main, model))
+                    using (new DialogAnswer(f =>
+                    {
+                        if (f is frmPlotCalibVP) ((frmPlotCalibVP)f).ExportGraphic(bmp, false);
+                        f.Close();
+                    }))
+                    {
+                        form.Show(main);
+                        Ui.Settle();
+                        Ui.Click(form, "btnPlot");
+                        Ui.Settle();
+                    }
+                    return true;
+                });
+
+                byte[] bytes = File.ReadAllBytes(bmp);
+                Assert.Equal("BM", System.Text.Encoding.ASCII.GetString(bytes, 0, 2));
+                using (var image = new System.Drawing.Bitmap(bmp))
+                    Assert.Equal(System.Drawing.Imaging.ImageFormat.Bmp.Guid, image.RawFormat.Guid);
+            }
+        }
     }
 }
