@@ -92,6 +92,41 @@ public class LayersTests
         public void Dispose() { Form.Dispose(); }
     }
 
+    /// <summary>A 300 x 300 pixel 3D view of the model, looking straight down on it.</summary>
+    sealed class TopView : IDisposable
+    {
+        public readonly Form Form = new Form { ClientSize = new Size(300, 300) };
+        public readonly OpenTK.GLControl Gl = new OpenTK.GLControl { Dock = DockStyle.Fill, VSync = false };
+        public readonly View3D Viewer = new View3D();
+
+        public TopView()
+        {
+            Form.Controls.Add(Gl);
+            Form.Show();
+            Ui.Settle();
+            Gl.MakeCurrent();
+            Viewer.Bounds.Assign(new Point3D(300, 300, -5), new Point3D(600, 600, 0));
+            Viewer.UpdateBounds();
+            Viewer.SetView(Gl.ClientRectangle);
+            Viewer.LookAt(new OpenTK.Vector3(0, 0, 0), new OpenTK.Vector3(0, 0, 2), true);
+        }
+
+        /// <summary>Draws the layer in 3D and reads the picture back.</summary>
+        public Bitmap Draw(Layer layer)
+        {
+            Gl.MakeCurrent();
+            GL.ClearColor(Color.White);
+            GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
+            var mvm = Viewer.ViewMatrix;
+            GL.LoadMatrix(ref mvm);
+            layer.Draw3D(Viewer);
+            GL.Finish();
+            return WinCapture.OpenGL2Bitmap(Gl, Gl.ClientRectangle);
+        }
+
+        public void Dispose() { Form.Dispose(); }
+    }
+
     /// <summary>The pixel of a model point (x, y in metres).</summary>
     static Color At(Bitmap b, double x, double y) { return b.GetPixel((int)(x - 300), (int)(600 - y)); }
 
@@ -204,39 +239,19 @@ public class LayersTests
         var counts = Ui.OnSta(() =>
         {
             var model = NewModel();
-            using (var form = new Form { ClientSize = new Size(300, 300) })
+            // The 3D view over the model, looking straight down on it.
+            using (var view = new TopView())
             {
-                var gl = new OpenTK.GLControl { Dock = DockStyle.Fill, VSync = false };
-                form.Controls.Add(gl);
-                form.Show();
-                Ui.Settle();
-                gl.MakeCurrent();
-                // The 3D view over the model, looking straight down on it.
-                var viewer = new View3D();
-                viewer.Bounds.Assign(new Point3D(300, 300, -5), new Point3D(600, 600, 0));
-                viewer.UpdateBounds();
-                viewer.SetView(gl.ClientRectangle);
-                viewer.LookAt(new OpenTK.Vector3(0, 0, 0), new OpenTK.Vector3(0, 0, 2), true);
-                var manager = new EFDCLayerManager(viewer) { Control = gl, Parent = form };
+                var viewer = view.Viewer;
+                var manager = new EFDCLayerManager(viewer) { Control = view.Gl, Parent = view.Form };
                 // The grid layer as the 3D view makes it.
                 var grid = new GridLayer(1, model, true) { ViewType = GridView.Top };
                 grid.SetData3D(viewer, null, null);
                 grid.Parameter = model.GetParameter(Parameters.Grid);
                 grid.GridLine = new Pen(Color.Black, 1);
                 manager.AddLayer(grid);
-                Func<Bitmap> draw = () =>
-                {
-                    gl.MakeCurrent();
-                    GL.ClearColor(Color.White);
-                    GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
-                    var mvm = viewer.ViewMatrix;
-                    GL.LoadMatrix(ref mvm);
-                    grid.Draw3D(viewer);
-                    GL.Finish();
-                    return WinCapture.OpenGL2Bitmap(gl, gl.ClientRectangle);
-                };
                 grid.Update3D(viewer, 0, 0);
-                var before = draw();
+                var before = view.Draw(grid);
                 before.Save(Path.Combine(Path.GetTempPath(), "layers-clip-before.png"));
                 // Clip the columns to I 4..5, so the west column (I = 3) is left out.
                 using (new DialogAnswer(f =>
@@ -246,7 +261,7 @@ public class LayersTests
                     Ui.Click(f, "btn_ok");
                 }))
                     grid.ClippingClick(null, EventArgs.Empty);
-                var after = draw();
+                var after = view.Draw(grid);
                 after.Save(Path.Combine(Path.GetTempPath(), "layers-clip-after.png"));
                 return new[] { Count(before, Color.Black, 0, 0.28), Count(before, Color.Black, 0.4, 1), Count(after, Color.Black, 0, 0.28), Count(after, Color.Black, 0.4, 1), grid.Blanking, grid.I1 };
             }
@@ -265,29 +280,13 @@ public class LayersTests
         var picture = Ui.OnSta(() =>
         {
             var model = NewModel();
-            using (var form = new Form { ClientSize = new Size(300, 300) })
+            // The 3D view over the model, looking straight down on it.
+            using (var view = new TopView())
             {
-                var gl = new OpenTK.GLControl { Dock = DockStyle.Fill, VSync = false };
-                form.Controls.Add(gl);
-                form.Show();
-                Ui.Settle();
-                gl.MakeCurrent();
-                // The 3D view over the model, looking straight down on it, as in the grid's clip test.
-                var viewer = new View3D();
-                viewer.Bounds.Assign(new Point3D(300, 300, -5), new Point3D(600, 600, 0));
-                viewer.UpdateBounds();
-                viewer.SetView(gl.ClientRectangle);
-                viewer.LookAt(new OpenTK.Vector3(0, 0, 0), new OpenTK.Vector3(0, 0, 2), true);
                 // The bed as a gradient surface on the bed, its columns clipped to I 4..5.
                 var surface = new EE_Surface(1, model, model.GetParameter(Parameters.Bottom_Elevation), Bed(model), true, View3DType.BottomGradient) { I1 = 4 };
-                surface.Update3D(viewer, 0, 0);
-                GL.ClearColor(Color.White);
-                GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
-                var mvm = viewer.ViewMatrix;
-                GL.LoadMatrix(ref mvm);
-                surface.Draw3D(viewer);
-                GL.Finish();
-                return WinCapture.OpenGL2Bitmap(gl, gl.ClientRectangle);
+                surface.Update3D(view.Viewer, 0, 0);
+                return view.Draw(surface);
             }
         });
         picture.Save(Path.Combine(Path.GetTempPath(), "layers-gradient-clip.png"));
