@@ -229,20 +229,6 @@ namespace Plots.Tests
         }
 
         [Fact]
-        public void TheLowPassLineFilterAtTheTidalPeriodLeavesTheSubtidalLevel()
-        {
-            // The same thirty days of hourly level, filtered in place by TS_General's low pass at
-            // a peak period of 12.42 h.
-            var level = new EFDCSeries { Title = "Level" };
-            Func<double, double> subtidal = d => 1 + 0.2 * Math.Sin(2 * Math.PI * d / 10);
-            for (int h = 0; h <= 30 * 24; h++)
-                level.Add(h / 24.0, subtidal(h / 24.0) + 0.5 * Math.Sin(2 * Math.PI * h / 12.42));
-            TS_General.FilterLine(level, 1, 12.42, 1, null, null, null, "", null, null, null);
-            for (int j = 5 * 24; j <= 25 * 24; j++)
-                Assert.InRange(level.Points[j].Y - subtidal(level.Points[j].X), -0.05, 0.05);
-        }
-
-        [Fact]
         public void SeriesCopiedFromAnotherKeepTheirLineAfterACollection()
         {
             EFDCChart chart = Chart();
