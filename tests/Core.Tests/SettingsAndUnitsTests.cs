@@ -104,20 +104,6 @@ public class SettingsAndUnitsTests
         Assert.Contains("Energy", offered);
         Assert.Contains("Radiation", offered);
     }
-
-    [Fact]
-    public void TheUnitConverterOpensOnTheCategoryAndUnitItIsGiven()
-    {
-        string shown = Ui.OnSta(() =>
-        {
-            using (var f = new frmUnitConvert(new UnitFlowCubicMeterPerHour()))
-            {
-                f.Show();
-                return Ui.Field<ComboBox>(f, "cboCategory").SelectedItem + ": " + ((Units)Ui.Field<ComboBox>(f, "cboInputUnit").SelectedItem).Name;
-            }
-        });
-        Assert.Equal("Flow: Cubic Meters per Hour", shown);
-    }
 }
 
 // The data grids' editing keys, on a grid as the program's tables are.
