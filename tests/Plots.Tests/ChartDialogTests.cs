@@ -32,7 +32,7 @@ namespace Plots.Tests
             }
         }
 
-        static BeltaVia Chart()
+        internal static BeltaVia Chart()
         {
             var chart = new BeltaVia();
             var level = new ChartSeries(chart) { Title = "Water level" };

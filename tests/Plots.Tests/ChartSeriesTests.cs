@@ -363,7 +363,7 @@ namespace Plots.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try
             {
-                BeltaVia chart = Station();
+                BeltaVia chart = ChartDialogTests.Chart();
                 chart.LeftAxis.Title.Text = "Level (m)";
                 chart.LeftAxis.AutoScale = false;
                 chart.LeftAxis.MinVal = -2;
@@ -374,7 +374,7 @@ namespace Plots.Tests
                 using (var writer = new StreamWriter(file))
                     chart.WriteIniFile(writer, "Chart");
 
-                BeltaVia loaded = Station();
+                BeltaVia loaded = ChartDialogTests.Chart();
                 using (var ini = new IniFile(file))
                     loaded.ReadIniFile(ini, "Chart", true, true);
                 Assert.Equal("Level (m)", loaded.LeftAxis.Title.Text);
@@ -387,16 +387,6 @@ namespace Plots.Tests
             {
                 Thread.CurrentThread.CurrentCulture = culture;
             }
-        }
-
-        // The library's own chart with the water level at a station over two days.
-        static BeltaVia Station()
-        {
-            var chart = new BeltaVia();
-            var level = new ChartSeries(chart) { Title = "Level" };
-            for (int h = 0; h <= 48; h++) level.Add(h / 24.0, Math.Sin(h / 4.0));
-            chart.Add(level);
-            return chart;
         }
     }
 }
