@@ -157,9 +157,8 @@ namespace EVRALIX
 		{
 			int r1 = first.Row, c1 = first.Col, r2 = last.Row, cc = last.Col - c1, rr = r2 - r1;
 			// Held as double so k * cc / max divides in floating point. When first and last are
-			// the same cell max is 0, the division gives NaN and the rounded offset is not a grid
-			// position.
-			double max = Math.Abs(cc) > Math.Abs(rr) ? Math.Abs(cc) : Math.Abs(rr);
+			// the same cell max is held at 1, so both offsets stay 0 and that cell is picked.
+			double max = Math.Max(1, Math.Abs(cc) > Math.Abs(rr) ? Math.Abs(cc) : Math.Abs(rr));
 
 			for (int k = 0; k <= max; k++)
 			{
