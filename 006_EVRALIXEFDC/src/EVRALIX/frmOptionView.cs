@@ -124,7 +124,7 @@ namespace EVRALIX
 			if (cbm != null)
 			{
 				string s = cbm.SelectedItem.ToString();
-				dgvData[1,0].Value = s;
+				dgvData[2,0].Value = s;
 
 				int dgWidth = 0;
 				int dgHeight = 0;
@@ -248,7 +248,7 @@ namespace EVRALIX
 							// TryParse leaves val at zero.
 							float val = 0;
 							float.TryParse(opt.Def[row], out val);
-							dgvData.Rows[row].Cells[2].Value = val.ToString("0*");
+							dgvData.Rows[row].Cells[2].Value = val.ToString();
 						}
 					}
 
@@ -317,6 +317,7 @@ namespace EVRALIX
 			{
 				ValidateDataEventArgs args = new ValidateDataEventArgs(opt, dgvData, errorProvider);
 				ValidateData(sender, args);
+				DialogResult = System.Windows.Forms.DialogResult.None;
 					
 				if (args.Result)
 					DialogResult = System.Windows.Forms.DialogResult.OK;				
