@@ -154,10 +154,10 @@ namespace EVRALIX
 
             dgrd.DataSource = bading;
 
-            dgrd.Columns[0].HeaderText = "Distribution (%)";
-            dgrd.Columns[0].Width = 60;
-            dgrd.Columns[1].HeaderText = "Particle Diameter (mm)";
-            dgrd.Columns[1].Width = 80;
+            dgrd.Columns[0].HeaderText = "Particle Diameter (mm)";
+            dgrd.Columns[0].Width = 80;
+            dgrd.Columns[1].HeaderText = "Distribution (%)";
+            dgrd.Columns[1].Width = 60;
         }
 
         /// <summary>
@@ -216,11 +216,11 @@ namespace EVRALIX
         {
             if (plotPoints != null)
             {
-                PlotGrainSizeDistribution(e.Graphics, e.ClipRectangle, plotPoints);
+                PlotGrainSizeDistribution(e.Graphics, pnlGraph.ClientRectangle, plotPoints);
             }
             else if (sample != null)
             {
-                PlotGrainSizeDistribution(e.Graphics, e.ClipRectangle, sample.Data);
+                PlotGrainSizeDistribution(e.Graphics, pnlGraph.ClientRectangle, sample.Data);
             }
         }
 
@@ -317,6 +317,7 @@ namespace EVRALIX
                 g.DrawLine(pen, xStart, y0, x1, y0);
             }
 
+            pen.Dispose();
             pen = new Pen(Color.Gray, 1);
 
             Passing = 1;
@@ -327,9 +328,8 @@ namespace EVRALIX
 
                 g.DrawLine(pen, x0, yEnd, x0, yEnd1);
 
-                // One label per decade line, indexed by j. The array holds 5 labels, which covers
-                // j from 0 through 4.
-                string s = "1.0e" + (new string[5] { "-3", "-2", "-1", "0", "+1" })[j].ToString() + " ";
+                // One label per decade line, indexed by j. The exponent is j - 3.
+                string s = "1.0e" + (j - 3).ToString("+0;-0;0") + " ";
                 var size = g.MeasureString(s, this.Font);
 
                 g.DrawString(s, this.Font, Brushes.Black, x0 - 4, ceilingText + drawHeight + 2);
@@ -350,6 +350,7 @@ namespace EVRALIX
                 g.DrawString(s, this.Font, Brushes.Black, xStart - size.Width - 2, y0 - size.Height / 2);
             }
 
+            pen.Dispose();
             pen = new Pen(Color.Blue, 2);
 
             x0 = sidewallText;
@@ -391,6 +392,8 @@ namespace EVRALIX
                     }
                 }
             }
+
+            pen.Dispose();
         }
 
         private void newLayerToolStripMenuItem_Click(object sender, EventArgs e)
@@ -482,6 +485,8 @@ namespace EVRALIX
             {
                 MessageBox.Show(errorString);
 
+                passingValuesValid = false;
+
                 return;
             }
 
@@ -523,7 +528,7 @@ namespace EVRALIX
         /// <summary>
         /// With err &gt; 0, the caller's messages are shown and false is returned. Otherwise the
         /// points, sorted by diameter, must have a percent finer that never decreases. This check
-        /// runs only while passingValuesValid is still true.
+        /// runs on every call with err of 0.
         /// </summary>
         private bool Checkgrd(int err, ref string errorString)
         {
@@ -540,7 +545,7 @@ namespace EVRALIX
             else
             {
                 // only display the warning for one error encountered
-                if (passingValuesValid)
+                if (err == 0)
                 {
                     for (int i = 0; i < plotPoints.Count - 1; i++)
                     {
@@ -593,6 +598,11 @@ namespace EVRALIX
             foreach (DataGridViewRow row in dgrd.Rows)
             {
                 errs = 0;
+
+                if (row.Cells[0].Value == null || row.Cells[1].Value == null)
+                {
+                    continue;
+                }
 
                 s = string.Format("Row {0} has issues -{1}", row.Index + 1, Environment.NewLine);
 
