@@ -155,12 +155,12 @@ namespace EVRALIX.EFDC.Fields
         /// <returns> A FieldFileType enum as the type or NotUsed </returns>
         public FieldFileType GetFieldTypeFromPath(string file)
         {
-            // The extension comparison is case-sensitive, so ".efdcfld" or ".inp" yield NotUsed.
-            if (Path.GetExtension(file) == ".EFDCFld")
+            // The extension comparison ignores case, so ".efdcfld" or ".inp" are recognised.
+            if (string.Equals(Path.GetExtension(file), ".EFDCFld", StringComparison.OrdinalIgnoreCase))
             {
                 return FieldFileType.Binary;
             }
-            else if (Path.GetExtension(file) == ".INP")
+            else if (string.Equals(Path.GetExtension(file), ".INP", StringComparison.OrdinalIgnoreCase))
             {
                 return FieldFileType.Ascii;
             }
@@ -243,7 +243,7 @@ namespace EVRALIX.EFDC.Fields
                 ITOPT = reader.ReadInt32();
                 IUPDATE = reader.ReadInt32();
 
-                if (IUPDATE < 0 || ITYPE > 3)
+                if (IUPDATE < 0 || IUPDATE > 3)
                 {
                     Console.WriteLine("This binary is probably from an older version of model grid " + FileName);
                     IUPDATE = 0;
@@ -302,10 +302,10 @@ namespace EVRALIX.EFDC.Fields
             }
             catch (Exception ex)
             {
-                // Reader errors such as a truncated stream are reported, but the accumulated
-                // result is still returned. A caller can therefore see true after a partial header
-                // read.
+                // Reader errors such as a truncated stream are reported, and a partial header
+                // read is reported as failed.
                 CommonLib.ShowReadWriteFileError(FileName, ex, true);
+                result = false;
             }
 
             return result;
@@ -680,6 +680,7 @@ namespace EVRALIX.EFDC.Fields
 
                 if (CurrentFileType == FieldFileType.Binary && File.Exists(file))
                 {
+                    CurrentFilePath = file;
                     ReadBinary();
                 }
                 else if (CurrentFileType == FieldFileType.Ascii && File.Exists(file))
@@ -865,7 +866,7 @@ namespace EVRALIX.EFDC.Fields
                         ITOPT = Utilities.ParseInt(column[5], ITOPT);
                         IUPDATE = Utilities.ParseInt(column[6], IUPDATE);
 
-                        if (IUPDATE < 0 || ITYPE > 3)
+                        if (IUPDATE < 0 || IUPDATE > 3)
                         {
                             Console.WriteLine("This file is probably not ascii " + FileName);
                             IUPDATE = 0;
@@ -1111,7 +1112,7 @@ namespace EVRALIX.EFDC.Fields
         {
             // New data is written only when snapshots are fully loaded. Otherwise the existing
             // file is copied to the new path.
-            if (Data != null && Data.Length == NT && Times != null && Times.Length == NT)
+            if (Data != null && Data.Length == NT && Times != null && Times.Length == NT && Data.All(d => d != null && d.Values != null))
             {
                 SaveBin2(filePath);
 
@@ -1189,6 +1190,7 @@ namespace EVRALIX.EFDC.Fields
                         Constants.Warning,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
+                    return;
                 }
 
                 string path = Path.Combine(Path.GetDirectoryName(CurrentFilePath), "copy-" + Path.GetFileName(CurrentFilePath));
@@ -1356,7 +1358,7 @@ namespace EVRALIX.EFDC.Fields
             {
                 try
                 {
-                    if (File.Exists(filePath))
+                    if (File.Exists(CurrentFilePath))
                     {
                         if (CurrentFilePath.ToLower() != filePath.ToLower())
                         {
@@ -1428,7 +1430,7 @@ namespace EVRALIX.EFDC.Fields
 
                 for (int t = 0; t < NT; t++)
                 {
-                    writer.Write(Times[t]);
+                    writer.Write(Times[t] * 86400 / TScale - TShift);
 
                     // The per-snapshot cell count is written even for dense records, and
                     // ReadBinary then replaces it with NL.
@@ -1512,9 +1514,9 @@ namespace EVRALIX.EFDC.Fields
 
                 for (int t = 0; t < NT; t++)
                 {
-                    // Times are written in days as held in memory, to four decimals, while the
-                    // header is written with a scale of 86400 and no shift.
-                    writer.Write("{0:F4}\t", Times[t]);
+                    // Times are converted from days back to file units with the header's scale
+                    // and shift, and written to four decimals.
+                    writer.Write("{0:F4}\t", Times[t] * 86400 / TScale - TShift);
 
                     if (ITYPE == 0)
                     {
@@ -1697,7 +1699,7 @@ namespace EVRALIX.EFDC.Fields
                 string fileOut = Path.ChangeExtension(CurrentFilePath, ".INP");
                 await ConvertBinary2ASCII(CurrentFilePath, fileOut);
 
-                if (Path.GetExtension(CurrentFilePath) == ".INP") return true;
+                if (string.Equals(Path.GetExtension(CurrentFilePath), ".INP", StringComparison.OrdinalIgnoreCase)) return true;
 
             }
 
@@ -1706,7 +1708,7 @@ namespace EVRALIX.EFDC.Fields
                 string fileOut = Path.ChangeExtension(CurrentFilePath, ".EFDCFld");
                 await ConvertASCII2Binary(CurrentFilePath, fileOut);
                 
-                if (Path.GetExtension(CurrentFilePath) == ".EFDCFld") return true;
+                if (string.Equals(Path.GetExtension(CurrentFilePath), ".EFDCFld", StringComparison.OrdinalIgnoreCase)) return true;
             }
 
             return false;
@@ -1918,7 +1920,7 @@ namespace EVRALIX.EFDC.Fields
                                         writer.Write(col);      // Column number in Efdc
                                         writer.Write(row);      // Row number in Efdc
 
-                                        m = 3;
+                                        m = ver == Version1 ? 3 : 2;
                                         for (int c = 0; c < NC; c++)
                                         {
                                             for (j = 0; j < NK; j++)
@@ -2102,7 +2104,7 @@ namespace EVRALIX.EFDC.Fields
             CurrentFileType = FieldFileType.Ascii;
             CurrentFilePath = fileOut;
 
-            ReadBinary();
+            ReadAscii(fileOut);
         }
 
         public async Task ConvertBinary2ASCII(string fileInp, string fileOut, IProgress<int> progress = null)
