@@ -23,6 +23,7 @@ namespace EVRALIX.EFDC.Fields
 
         public FieldFile(string path)
         {
+            _CurrentFilePath = path?.ToLower();
             _TypeFlag = FieldFileType.Binary;
         }
         public int getFileFlag()
