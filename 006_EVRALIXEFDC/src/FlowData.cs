@@ -153,9 +153,9 @@ namespace EVRALIX.EFDC {
 
             filePath = EFDC_Data.CheckFilePath(filePath, Constants.FILE_FLOW); // the model's flow series file (QSERT), which the writer writes
 
-            // The file name is cleared before the existence check, so the message below prints an
-            // empty name.
-            EFDC_Data.m_filename = "";
+            // The file name is recorded before the existence check, so the message below prints
+            // the path.
+            EFDC_Data.m_filename = filePath;
             if (!System.IO.File.Exists(filePath)) {
                 Console.WriteLine("*** Flow Boundary File {0} does not exist", EFDC_Data.m_filename);
                 return;
@@ -200,6 +200,7 @@ namespace EVRALIX.EFDC {
                                 Data.Add(series);
                             }
                         } catch (Exception) {
+                            throw;
                         }
                         Line = fi.ReadLine();
                     }
@@ -358,7 +359,7 @@ namespace EVRALIX.EFDC {
                                 oldser.Values[j, i] = 0.0f;
                         } else if (i < oldser.ColCnt) {
                             for (int j = 0; j < oldser.RowCnt; j++)
-                                oldser.Values[j, i] = series.Values[j, i - 19];
+                                oldser.Values[j, i] = series.Values[j, i - start_S - 19];
                         }
                     }
 
@@ -374,6 +375,7 @@ namespace EVRALIX.EFDC {
         }
         public static void ReadFromFile(Model model, List<WithdrawlReturnDataSeries> Data, string filePath, IODiagnostic diag, int nser = -1) {
             filePath = EFDC_Data.CheckFilePath(filePath, Constants.FILE_WITH); // the model's withdrawal/return series file (QWRTFile), which the writer writes
+            EFDC_Data.m_filename = filePath;
             if (!System.IO.File.Exists(filePath)) {
                 Console.WriteLine("*** Withdrawal return file to be converted does not exist {0}", Path.GetFileName(m_filename));
                 return;
