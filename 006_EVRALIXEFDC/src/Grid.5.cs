@@ -863,13 +863,11 @@ namespace EVRALIX.EFDC
                     if (id > 0 && id <= m_CelCnt)
                     {
                         count++;
-                        map[i, j] = count;
+                        map[m_ColCnt - 1 - i, j] = count;
                         cel = m_Cells[id - 1];
                         cel.ID = count;
-                        // The column formula depends on the current flip state. Unflipped, column
-                        // i maps to i + 1. Flipped, it maps to m_ColCnt - i. The flag is toggled
-                        // only at the end of the method.
-                        cel.Col = (m_FlipI) ? m_ColCnt - i : i + 1;
+                        // The column stored is the mirrored column, matching the new map position.
+                        cel.Col = m_ColCnt - i;
                         cel.Row = j + 1;
 
                         switch (cel.Code)

@@ -38,14 +38,13 @@ namespace EVRALIX.EFDC {
 
                         elc++;
 
-                        cm[i, j] = elc;
+                        cm[i, m_RowCnt - 1 - j] = elc;
 
                         c = m_Cells[cid - 1];
                         c.ID = elc;
                         c.Col = i + 1;
-                        // The row stored depends on m_FlipJ, which is toggled at the end, so
-                        // successive flips alternate between the two row conventions.
-                        c.Row = m_FlipJ ? m_RowCnt - j : j + 1;
+                        // The row stored is the mirrored row, matching the new map position.
+                        c.Row = m_RowCnt - j;
 
                         // Codes 1<->2 and 3<->4 are exchanged to match the mirror; this must agree
                         // with the Flip function passed to edit, which applies the same swap to
