@@ -452,7 +452,7 @@ namespace EVRALIX.EFDC
                     }
                     else
                     {
-                        m_CellMap[Col, Row] = -code[Col, Row];
+                        m_CellMap[Col + 2, Row + 2] = -code[Col, Row];
                     }
                 }
             }
@@ -983,7 +983,7 @@ namespace EVRALIX.EFDC
                     {
                         ind71 = 1;
                         ind72 = 2;
-                        dx = cell.DY;
+                        dx = -cell.DY;
                         cosA = Math.PI / 2;
                     }
                 }
@@ -1018,6 +1018,8 @@ namespace EVRALIX.EFDC
             // stays small on the textured quad.
             int bitmapWidth = 2 * ((int)result.Width + 2);
             int bitmapHeight = 4 * ((int)result.Height + 2);
+            graphics.Dispose();
+            textBitmap.Dispose();
             textBitmap = new Bitmap(bitmapWidth, bitmapHeight);
             graphics = Graphics.FromImage(textBitmap);
             GL.Enable(EnableCap.Texture2D);
@@ -1041,6 +1043,7 @@ namespace EVRALIX.EFDC
 
                 // A new texture is generated for every cell on each call, and its id is stored on
                 // the cell.
+                GL.DeleteTexture(cell.TextureId);
                 cell.TextureId = GL.GenTexture();
                 GL.BindTexture(TextureTarget.Texture2D, cell.TextureId);
                 GL.TexParameter(TextureTarget.Texture2D, TextureParameterName.TextureMagFilter, (int)TextureMagFilter.Linear);
@@ -1086,6 +1089,9 @@ namespace EVRALIX.EFDC
 
 
             GL.Disable(EnableCap.Texture2D);
+            graphics.Dispose();
+            textBitmap.Dispose();
+            font.Dispose();
         }
 
 
