@@ -62,19 +62,20 @@ namespace EVRALIX.EFDC
             }
 
             // Grid Row Shift if adding a row to the bottom:
+            int[,] colMap = newMap;
             if (row < 3)
             {               
-                // Built from m_CellMap and m_ColCnt, not from the column-expanded map above, so a
-                // column change made just before is not carried into this row-expanded map.
-                newMap = new int[m_ColCnt, m_RowCnt + 1];
+                // Built from the column-expanded map above, so a column change made just before
+                // is carried into this row-expanded map.
+                newMap = new int[colMap.GetLength(0), m_RowCnt + 1];
                 for (int r1 = 0; r1 < m_RowCnt; r1++) // EXPAND GRID
                 {
-                    for (int c1 = 0; c1 < m_ColCnt; c1++)
+                    for (int c1 = 0; c1 < colMap.GetLength(0); c1++)
                     {
                         // Each entry moves one row up; an existing cell's 1-based Row becomes r1 +
                         // 2, so a cell at r1 = 0 ends up at Row 2.
-                        newMap[c1, r1 + 1] = m_CellMap[c1, r1];
-                        c = m_CellMap[c1, r1]; // Adjust m_Cells Rows by 1
+                        newMap[c1, r1 + 1] = colMap[c1, r1];
+                        c = colMap[c1, r1]; // Adjust m_Cells Rows by 1
                         if (c <= 0 || c > m_CelCnt)
                             continue;
                         Cell cell = m_Cells[c - 1];
@@ -84,21 +85,26 @@ namespace EVRALIX.EFDC
             }
             else if (row > m_RowCnt)
             {  // NO NEED TO SHIFT ROWS
-                newMap = new int[m_ColCnt, m_RowCnt + 1];
+                newMap = new int[colMap.GetLength(0), m_RowCnt + 1];
                 for (int r1 = 0; r1 < m_RowCnt; r1++) // EXPAND GRID
                 {
-                    for (int c1 = 0; c1 < m_ColCnt; c1++)
+                    for (int c1 = 0; c1 < colMap.GetLength(0); c1++)
                     {
-                        newMap[c1, r1] = m_CellMap[c1, r1];
+                        newMap[c1, r1] = colMap[c1, r1];
                     }
                 }
             }
+
+            m_CellMap = newMap;
+            m_ColCnt = newMap.GetLength(0);
+            m_RowCnt = newMap.GetLength(1);
 
             // CREATE NEW CELL
             idx = m_CelCnt + 1;
             // The new cell's ID is one past the current count, so map entries stay 1-based indexes
             // into m_Cells; values outside 1..m_CelCnt are treated as empty or boundary markers
             // throughout this file.
+            int prevId = newMap[col - 1, row - 1];
             newMap[col - 1, row - 1] = idx;
             Cell adCell = new Cell(this, idx, col, row, 5);
             n = new int[4];
@@ -118,7 +124,10 @@ namespace EVRALIX.EFDC
                 // A null return means no cell was created; AdjustNotCorners decides from the
                 // neighbours in newMap whether the cell can be placed.
                 if (!AdjustNotCorners(ref adCell, col, row, newMap, out neighbors, out initialDepth))
+                {
+                    newMap[col - 1, row - 1] = prevId;
                     return null;
+                }
             }
             else if (method == 2)
             {
@@ -477,14 +486,15 @@ namespace EVRALIX.EFDC
                 if (j + 2 < m_RowCnt && m_CellMap[i, j + 2] == 0)
                     m_CellMap[i, j + 2] = VALUE;
 
-                // Three of the four diagonal corners two steps away are marked; the +2,+2 corner
-                // is not.
+                // All four diagonal corners two steps away are marked.
                 if (i > 1 && j > 1 && m_CellMap[i - 2, j - 2] == 0)
                     m_CellMap[i - 2, j - 2] = VALUE;
                 if (i > 1 && j + 2 < m_RowCnt && m_CellMap[i - 2, j + 2] == 0)
                     m_CellMap[i - 2, j + 2] = VALUE;
                 if (i + 2 < m_ColCnt && j > 1 && m_CellMap[i + 2, j - 2] == 0)
                     m_CellMap[i + 2, j - 2] = VALUE;
+                if (i + 2 < m_ColCnt && j + 2 < m_RowCnt && m_CellMap[i + 2, j + 2] == 0)
+                    m_CellMap[i + 2, j + 2] = VALUE;
             }
         }
         /// <summary>
@@ -937,6 +947,7 @@ namespace EVRALIX.EFDC
             m_CellMap = tempCellMap;
             m_RowCnt = height;
             m_ColCnt = width;
+            m_CelCnt = m_Cells.Count;
         }
 
 
@@ -995,6 +1006,7 @@ namespace EVRALIX.EFDC
             m_CellMap = tempCellMap;
             m_RowCnt = H;
             m_ColCnt = W;
+            m_CelCnt = m_Cells.Count;
         }
 
         private bool IsCellSelected(int i, int j)
