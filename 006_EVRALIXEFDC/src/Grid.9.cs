@@ -91,11 +91,13 @@ namespace EVRALIX.EFDC
 
         public void CheckCells()
         {
-            // Check updates shared bounds without locking; running it from several threads can
-            // lose updates.
+            // Check updates shared bounds, so it runs under a lock.
             Parallel.ForEach(Cells, (cell) =>
             {
-                Check(cell);
+                lock (Cells)
+                {
+                    Check(cell);
+                }
             });
 
         }
@@ -211,7 +213,9 @@ namespace EVRALIX.EFDC
         public bool Move(int delX, int delY)
         {
             bool valid = false;
-            if (!CheckOverlap(delX, delY))
+            if (!CheckOverlap(delX, delY)
+                && I1 - 3 >= 0 && J1 - 3 >= 0
+                && I2 + 2 <= m_grid.CellMap.GetLength(0) && J2 + 2 <= m_grid.CellMap.GetLength(1))
             {
                 // Move the CellMap values
                 var map = m_grid.CellMap;
