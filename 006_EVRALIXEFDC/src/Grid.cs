@@ -407,7 +407,7 @@ namespace EVRALIX.EFDC
                         {
                             if (group.PrimaryId == n + 1 && bc != null)
                             {
-                                var c = Model.Grid.Cell(bc.IQCTLU, bc.IQCTLU);
+                                var c = Model.Grid.Cell(bc.IQCTLU, bc.JQCTLU);
                                 if (c != null) KCT = Math.Max(KCT, c.KL);
                             }
                         }
@@ -433,7 +433,7 @@ namespace EVRALIX.EFDC
                     }
                     else
                     {
-                        for (int v = 0; v < Model.STRSER[n].RowCnt; v++)
+                        for (int v = 0; v < Model.STRSER[n].QCTL.GetLength(2); v++)
                         {
                             for (int i = 0; i < Model.STRSER[n].RowCnt; i++)
                             {
@@ -601,7 +601,7 @@ namespace EVRALIX.EFDC
                 float val1 = 0;
                 for (int k = KL[L] - 1; k < KC; k++)
                     val1 += SGZ[L][k] / DZC[k];
-                if (val1 > 0) ZScale[L] = val1 / (KC - KL[L] + 2);
+                if (val1 > 0) ZScale[L] = val1 / (KC - KL[L] + 1);
                 else ZScale[L] = 1;
 
                 // ZScale2 is the top-layer stretch factor: its actual fraction over its nominal
