@@ -265,8 +265,11 @@ namespace EVRALIX.EFDC
             }
 
             // The last kept line is the count line, not header text, so it is dropped. If the file
-            // was empty or the read failed before any line, this removal throws.
-            headerKeep.RemoveAt(headerKeep.Count - 1);
+            // was empty or the read failed before any line, nothing is removed.
+            if (headerKeep.Count > 0)
+            {
+                headerKeep.RemoveAt(headerKeep.Count - 1);
+            }
             this.header["C##############################################################"] = string.Join(Environment.NewLine, headerKeep.ToArray());
         }
 
@@ -344,7 +347,7 @@ namespace EVRALIX.EFDC
                         s = row.Trim();
                         headerKeep.Add(row);
 
-                    } while (s.StartsWith(Utilities._CommentLineChar) || s.Length == 0);
+                    } while (s.Length == 0 || Utilities.Comments.Contains(s[0]));
 
                     // The first non-comment line is parsed as a count, but the value is not used;
                     // the loop below starts on that same line and runs over the grid cell count.
@@ -364,14 +367,16 @@ namespace EVRALIX.EFDC
                             split = Regex.Split(s.Trim(), CommonLib.RxSplitStr);
                             // Lines with fewer than four fields, or naming an I,J outside the
                             // grid, are skipped but still consume one of the LC iterations.
-                            if (split.Length > 3)
+                            int firstVal;
+                            int o = int.TryParse(split[0], out firstVal) ? 0 : 1;
+                            if (split.Length > 3 + o)
                             {
-                                Cell cell = model.Grid.Cell(Utilities.ParseInt(split[0], 0), Utilities.ParseInt(split[1], 0));
+                                Cell cell = model.Grid.Cell(Utilities.ParseInt(split[o], 0), Utilities.ParseInt(split[1 + o], 0));
                                 if (cell != null)
                                 {
                                     // Cell IDs are one-based, so cell ID 1 fills array slot 0.
-                                    this.GWSeries[cell.ID - 1] = Utilities.ParseInt(split[2], 0);
-                                    this.GWFactor[cell.ID - 1] = Utilities.ParseFlt(split[3], 0.0f);
+                                    this.GWSeries[cell.ID - 1] = Utilities.ParseInt(split[2 + o], 0);
+                                    this.GWFactor[cell.ID - 1] = Utilities.ParseFlt(split[3 + o], 0.0f);
                                 }
                             }
                             s = reader.ReadLine();
@@ -382,12 +387,12 @@ namespace EVRALIX.EFDC
             catch (Exception ex)
             {
                 CommonLib.ShowReadWriteFileError(fileName, ex);
+                return false;
             }
 
             // Drops the first data line, which was added to the header while skipping comments.
             headerKeep.RemoveAt(headerKeep.Count - 1);
             this.header[" #             Name              Description"] = string.Join(Environment.NewLine, headerKeep.ToArray());
-            // Returns true even when reading threw and the error was only shown.
             return true;
         }
 
@@ -521,10 +526,10 @@ namespace EVRALIX.EFDC
             catch (Exception ex)
             {
                 CommonLib.ShowReadWriteFileError(fileName, ex);
+                return false;
             }
 
-            // Returns true on every path after the file is found, including when an exception was
-            // reported.
+            // Returns true on every path after the file is found and read without an exception.
             return true;
         }
 
