@@ -55,20 +55,20 @@ namespace EVRALIX.EFDC
         public virtual void UpdateCellIndices() { }
 
         /// <summary>
-        /// Codes 1 to 8 are valid only when that model module is on; every other code passes.
+        /// Codes 2 to 8 are valid only when that model module is on; every other code passes.
         /// </summary>
         public bool CheckParameter(int Param)
         {
             switch (Param)
             {
                 case 1:
-                    return myModel.IsSalinityOn;
+                    return true;
                 case 2:
-                    return myModel.IsTemperatureOn;
+                    return myModel.IsSalinityOn;
                 case 3:
-                    return myModel.IsDyeOn;
+                    return myModel.IsTemperatureOn;
                 case 4:
-                    return myModel.IsShellfishOn;
+                    return myModel.IsDyeOn;
                 case 5:
                     return myModel.IsToxicsOn;
                 case 6:
@@ -121,7 +121,7 @@ namespace EVRALIX.EFDC
             return true;
         }
         /// <summary>
-        /// Unlike the criteria reader, nHab is not capped here.
+        /// Unlike the criteria reader, nHab is not capped here but by ReadHFC_200910.
         /// </summary>
         void ReadIniFile_HSC(IniFile ini, string section)
         {
@@ -153,7 +153,7 @@ namespace EVRALIX.EFDC
         }
         /// <summary>
         /// Counts consecutive VAR1..VAR5 sections with a VariableName and stops at the first gap,
-        /// so later sections are ignored. nHab is read separately and is not checked against this
+        /// so later sections are ignored. nHab is read separately and is capped to this
         /// count.
         /// </summary>
         bool ReadHFC_200910(IniFile ini)
@@ -166,6 +166,8 @@ namespace EVRALIX.EFDC
                     break;
             }
             HabHSC = new HSCType[i];
+            if (nHab > i)
+                nHab = i;
             for (int n = 0; n < i; n++)
             {
                 string s = string.Format("VAR{0}", (n + 1));
@@ -708,7 +710,7 @@ namespace EVRALIX.EFDC
                             }
                         }
 
-                        thickness = hscType.Layer == 0 ? 1 : myModel.Grid.DZCK(cellIdx[l], hscType.Layer - 1, 1f);
+                        thickness = hscType.Layer == 0 ? 1 : myModel.Grid.DZCK(cellIdx == null ? l : cellIdx[l], hscType.Layer - 1, 1f);
                     }
 
                 }
@@ -775,7 +777,8 @@ namespace EVRALIX.EFDC
                         thickness = 0;
                         valP = 0;
 
-                        saveVal[l] = 0;
+                        if (hscType.ShowValues || n == 0)
+                            saveVal[l] = 0;
 
                         // Here each layer is interpolated on its own and weighted by its
                         // thickness. columnData keeps that weighted sum and is not divided by the
@@ -801,10 +804,13 @@ namespace EVRALIX.EFDC
                             thickness += myModel.Grid.DZCK(cellIdx[l], k, 1f);
                         }
 
-                        if (thickness > 0)
-                            saveVal[l] = saveVal[l] / thickness;
-                        else
-                            saveVal[l] = -999;
+                        if (hscType.ShowValues || n == 0)
+                        {
+                            if (thickness > 0)
+                                saveVal[l] = saveVal[l] / thickness;
+                            else
+                                saveVal[l] = -999;
+                        }
                     }
 
                 }
