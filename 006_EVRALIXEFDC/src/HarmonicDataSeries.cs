@@ -81,6 +81,7 @@ namespace EVRALIX.EFDC
                 // Time in Julian days becomes seconds and is reduced modulo the period, so the
                 // phase is in [0, 2π). Example: time 0.5 days with PERIOD 43200 s gives 43200 %
                 // 43200 = 0, phase 0.
+                if (this.Tides[i].PERIOD == 0) continue;
                 arg = 2.0 * Math.PI / this.Tides[i].PERIOD * ((time * 24.0 * 3600.0) % this.Tides[i].PERIOD);
                 rtn += pcb[i] * Math.Cos(arg) + psb[i] * Math.Sin(arg);
             }
