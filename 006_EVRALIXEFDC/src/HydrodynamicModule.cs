@@ -234,11 +234,10 @@ namespace EVRALIX.EFDC
                         dT = 1.0 / (celerity * Math.Sqrt(1.0 / (C.DX * C.DX) + 1.0 / (C.DY * C.DY)));
                         if (timestep > dT) timestep = dT;
                     }
-                    // The counter i advances only for cells that pass the filter, so cellRead is
-                    // indexed by the filtered position, not the grid position. With an all-true
-                    // mask it matches the cell order.
-                    i++;
                 }
+                // The counter i advances for every cell, so cellRead is indexed by the grid
+                // position.
+                i++;
             }
             return timestep;
         }
@@ -290,7 +289,7 @@ namespace EVRALIX.EFDC
                 {
                     celerity = 2.0 * Math.Sqrt(Model.GSI * depth[i]);
                     if (vx != null && vy != null)
-                        celerity += Math.Max(vx[i], vy[i]);
+                        celerity += Math.Max(Math.Abs(vx[i]), Math.Abs(vy[i]));
                     cflv[i] = (float)(1.0 / (celerity * Math.Sqrt(1.0 / (C.DX * C.DX) + 1.0 / (C.DY * C.DY))));
                 }
                 else
@@ -500,7 +499,7 @@ namespace EVRALIX.EFDC
                         if (tempU >= tempL)
                             res = 10000;
                         else
-                            res = vel / Math.Sqrt((Model.GSI * depth[i] * (tempL - tempU)) / sumsig);
+                            res = vel / Math.Sqrt((Model.GSI * depth[i] * (tempL - tempU)) / (sumsig / (grid.KC - KL + 1)));
                     }
                     else
                     {
@@ -514,7 +513,7 @@ namespace EVRALIX.EFDC
                         if (tempU >= tempL)
                             res = 10000;
                         else
-                            res = vel / Math.Sqrt(Model.GSI * depth[i] * model.Grid.DZCK(i, k1, 1) * ((tempL - tempU) / (tempU + tempL) / 2.0));
+                            res = vel / Math.Sqrt(Model.GSI * depth[i] * model.Grid.DZCK(i, k1, 1) * ((tempL - tempU) / ((tempU + tempL) / 2.0)));
                     }
                     Fd[i] = (float)res;
                 }
@@ -544,11 +543,11 @@ namespace EVRALIX.EFDC
                     rho = 0;
                     for (int k = model.Grid.Cells[i].KL - 1; k < model.Grid.KC; k++)
                     {
-                        // rho sums densities over the column, so for multi-layer cells it is far
-                        // above 800 and goes straight into the viscosity. Only a sum below 800
-                        // falls back to fresh-water density.
+                        // rho sums densities over the column and is then averaged over the
+                        // layers. Only a mean below 800 falls back to fresh-water density.
                         rho += Get_Water_Density(model, i, model.ISTRAN, salt, tmp, k, tss);
                     }
+                    rho /= (model.Grid.KC - model.Grid.Cells[i].KL + 1);
                     if (tmp != null) temp = tmp[0][i].Average();
                     // The length scale is the cell side along the dominant velocity component: DX
                     // when |vx| > |vy|, otherwise DY.
@@ -588,11 +587,11 @@ namespace EVRALIX.EFDC
             // 1.002e-3 Pa s.
             double testVal = ((1301) / (998.333 + 8.1855 * (t - 20) + 0.00585 * ((t - 20) * (t - 20))) - 1.3022);
             v = Math.Pow(10, testVal) / 1000;
-            // Above 20 degrees a second correction factor is applied on top of the first fit.
+            // Above 20 degrees a correction factor is applied to the 20-degree value of the first fit.
             if (t > 20)
             {
-                testVal = (1.3272 * (t - 20) - 0.001053 * ((t - 20) * (t - 20))) / (t + 105);
-                v *= Math.Pow(10, testVal);
+                testVal = (1.3272 * (20 - t) - 0.001053 * ((t - 20) * (t - 20))) / (t + 105);
+                v = Math.Pow(10, 1301 / 998.333 - 1.3022) / 1000 * Math.Pow(10, testVal);
             }
             return v;
         }
@@ -880,9 +879,9 @@ namespace EVRALIX.EFDC
                     {
                         lin = sr.ReadLine();
                         strArray = Regex.Split(lin.Trim(), "\\s+");
-                        // A line needs more than three fields to be used. The fourth field is not
-                        // read, only the column and row.
-                        if (strArray.Length > 3)
+                        // A line needs at least three fields to be used. Only the column and row
+                        // are read.
+                        if (strArray.Length >= 3)
                         {
                             curLine = Utilities.ParseInt(strArray[0], 0);
                             col = Utilities.ParseInt(strArray[1], 0);
