@@ -32,8 +32,8 @@ namespace EVRALIX.EFDC
         {
             string s = "";
             // When skipping, text is updated only every 1000 steps for more than 10000 steps,
-            // otherwise every 100; exactly 10000 steps never updates.
-            if (!Isskip || (Isskip && ((NT > 10000 && idx % 1000 == 0) || (NT < 10000 && idx % 100 == 0))))
+            // otherwise every 100.
+            if (!Isskip || (Isskip && ((NT > 10000 && idx % 1000 == 0) || (NT <= 10000 && idx % 100 == 0))))
             {
                 // Percent is idx over NT; NT of zero gives infinity or NaN in the text.
                 s = Prefix + string.Format(Resources.strIODiagnostic_String, ((float)idx / NT) * 100);
@@ -47,7 +47,7 @@ namespace EVRALIX.EFDC
                 }
 
                 Text = s;
-                MoveForward(idx);
+                MoveForward(m_ProgressBar == null ? idx : idx - m_ProgressBar.Value);
             }
         }
 
@@ -114,13 +114,13 @@ namespace EVRALIX.EFDC
 
         public void Reset(int max = 0)
         {
-            // Without a progress bar the error count and messages are not cleared either.
+            // Without a progress bar only the error count and messages are cleared.
+            m_errcnt = 0;
+            m_errmsg.Clear();
             if (m_ProgressBar == null) return;
             m_ProgressBar.Value = 0;
             m_ProgressBar.Maximum = max;
             m_ProgressBar.Visible = true;
-            m_errcnt = 0;
-            m_errmsg.Clear();
         }
 
         public void AddError(string mesaage)
