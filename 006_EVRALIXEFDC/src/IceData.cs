@@ -111,13 +111,13 @@ namespace EVRALIX.EFDC
                             if (strLastLineRead.IndexOf("!!") > 0)
                             {
                                 series.Name =
-                                    strLastLineRead.Substring(comment.IndexOf("!") + 1);
+                                    strLastLineRead.Substring(strLastLineRead.IndexOf("!") + 1);
                             }
 
                             if (strLastLineRead.IndexOf("!!@") > 0)
                             {
                                 series.Name =
-                                    strLastLineRead.Substring(comment.IndexOf("!") + 1 + 4);
+                                    strLastLineRead.Substring(strLastLineRead.IndexOf("!") + 1 + 4);
                             }
 
                             // A header promising more rows than the file holds stops at end of
@@ -202,7 +202,7 @@ namespace EVRALIX.EFDC
                     // the standard block.
                     if (header.Count > 0 && header[0].Length > EFDC_Data.HeaderLengthCheck)
                     {
-                        CommonLib.printOriginalHeader(header);
+                        sw.WriteLine(CommonLib.printOriginalHeader(header));
                     }
                     else
                     {                   
@@ -242,7 +242,7 @@ namespace EVRALIX.EFDC
                     {
                             // Series header fields are written in the same order ReadIser parses
                             // them: row count, time scale, offset, value scale.
-                            sw.WriteLine("C {0,4} {1,10} {2,10} {3,10}", series.RowCnt, series.TimeScale, series.TimeOffset, series.ValueScale);
+                            sw.WriteLine("{0,4} {1,10} {2,10} {3,10}", series.RowCnt, series.TimeScale, series.TimeOffset, series.ValueScale);
 
                         for (row = 0; row < series.RowCnt; row++)
                         {
@@ -324,12 +324,12 @@ namespace EVRALIX.EFDC
                             if (strLastLineRead.IndexOf("!!") > 0)
                             {
                                 series.Name =
-                                    strLastLineRead.Substring(comment.IndexOf("!") + 1);
+                                    strLastLineRead.Substring(strLastLineRead.IndexOf("!") + 1);
                             }
                             if (strLastLineRead.IndexOf("!!@") > 0)
                             {
                                 series.Name =
-                                    strLastLineRead.Substring(comment.IndexOf("!") + 1 + 4);
+                                    strLastLineRead.Substring(strLastLineRead.IndexOf("!") + 1 + 4);
                             }
                             // Parsing Number Format C_RECORD
                             EFDC_Data.SetFormats(series, formats);
