@@ -208,7 +208,7 @@ namespace EVRALIX.EFDC
 
                         for (c = 0; c < parentModel.Grid.Cells.Count; c++)
                         {
-                            if (sw.EndOfStream)
+                            if (c > 0 ? sw.EndOfStream : (string.IsNullOrEmpty(instr) || Utilities.Comments.Contains(instr[0])))
                                 break;
                             // Row 0 was already read by the header loop, so it is parsed from
                             // instr and only later rows are read here.
@@ -316,6 +316,7 @@ namespace EVRALIX.EFDC
                     catch (Exception ex)
                     {
                         Console.WriteLine("An error occured when writing cell array file: " + ex.Message);
+                        throw;
                     }
                 }
             }
