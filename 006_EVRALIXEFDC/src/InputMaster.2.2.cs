@@ -169,7 +169,7 @@ namespace EVRALIX.EFDC
                                 group.Model = model;
                                 level.Group = group;
                                 level.GroupID = group.ID;
-                                if (!groupFound)
+                                if (!cellFound)
                                 {
                                     group.Cells.Add(level);
                                 }
