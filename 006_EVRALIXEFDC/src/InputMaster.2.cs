@@ -626,12 +626,12 @@ namespace EVRALIX.EFDC
                     model.HydroModule.CTE2 = model.HydroModule.CTE2 < 0.01 || model.HydroModule.CTE2 > 10 ? 1.0 : model.HydroModule.CTE2;
                     model.HydroModule.CTE3 = model.HydroModule.CTE3 < 0.01 || model.HydroModule.CTE3 > 10 ? 1.8 : model.HydroModule.CTE3;
                     model.HydroModule.CTE4 = model.HydroModule.CTE4 < 0.01 || model.HydroModule.CTE4 > 10 ? 1.33 : model.HydroModule.CTE4;
-                    model.HydroModule.CTE5 = model.HydroModule.CTE5 < 0.01 || model.HydroModule.CTE5 > 1 ? 1.25 : model.HydroModule.CTE5;
+                    model.HydroModule.CTE5 = model.HydroModule.CTE5 < 0.01 || model.HydroModule.CTE5 > 1 ? 0.25 : model.HydroModule.CTE5;
                     model.HydroModule.RIQMAX = model.HydroModule.RIQMAX < 0.01 || model.HydroModule.RIQMAX > 10 ? 0.28 : model.HydroModule.RIQMAX;
                     // The bounds use Constants.EPSILON6, so their width depends on that constant.
                     model.HydroModule.QQMIN = model.HydroModule.QQMIN < 1.0e-10 || model.HydroModule.QQMIN > Constants.EPSILON6 ? 1.0e-08 : model.HydroModule.QQMIN;
                     model.HydroModule.QQLMIN = model.HydroModule.QQLMIN < 1.0e-14 || model.HydroModule.QQLMIN > 1.0e-10 ? 1.0e-12 : model.HydroModule.QQLMIN;
-                    model.HydroModule.DMLMIN = model.HydroModule.DMLMIN < 0.01 || model.HydroModule.DMLMIN > Constants.EPSILON6 ? 0.0001 : model.HydroModule.DMLMIN;
+                    model.HydroModule.DMLMIN = model.HydroModule.DMLMIN < Constants.EPSILON6 || model.HydroModule.DMLMIN > 0.01 ? 0.0001 : model.HydroModule.DMLMIN;
 
                     AddToCheckin(CardNo);
                 }
