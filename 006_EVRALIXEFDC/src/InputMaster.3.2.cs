@@ -110,7 +110,7 @@ namespace EVRALIX.EFDC
                     model.Dummy.NLCDA = Utilities.ParseInt(words[0], model.Dummy.NLCDA, "");
                     model.Dummy.TSCDA = Utilities.ParseDbl(words[1], model.Dummy.TSCDA, "");
 
-                    for (int L = 0; L < 7; L++)
+                    for (int L = 0; L < 7 && 2 + L < words.Length; L++)
                     {
                         // Flags that fail to parse default to 0.
                         model.Dummy.ISCDA[L] = Utilities.ParseInt(words[2 + L], 0, "");
@@ -161,7 +161,7 @@ namespace EVRALIX.EFDC
 
             for (int L = 0; L < model.Dummy.NLCDA; L++)
             {
-                if (InputUtilities.ParseDataLine(strLines[++idx], out words, out comment, true) > 11)
+                if (InputUtilities.ParseDataLine(strLines[++idx], out words, out comment, true) > (model.IsEFDC_GVC ? 12 : 11))
                 {
                     try
                     {
@@ -204,11 +204,12 @@ namespace EVRALIX.EFDC
                     AddToErrorLog(CardNo, 1, 1, diag);
                 }
 
-                // The card is checked in after each line as long as no error has occurred so far.
-                if (errors == 0)
-                {
-                    AddToCheckin(CardNo);
-                }
+            }
+
+            // The card is checked in after all lines as long as no error has occurred.
+            if (errors == 0)
+            {
+                AddToCheckin(CardNo);
             }
         }
 
