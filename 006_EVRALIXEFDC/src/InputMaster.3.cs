@@ -55,7 +55,8 @@ namespace EVRALIX.EFDC
 					nerrors++;
 					AddToErrorLog(CardNo, 1, 2, diag);
 				}
-				AddToCheckin(CardNo);
+				if (nerrors == 0)
+					AddToCheckin(CardNo);
 			}
 			else
 			{
@@ -228,7 +229,8 @@ namespace EVRALIX.EFDC
 								if (parseWidAndFact && len > 13)
 								{
 									cell.QWidth = Utilities.ParseFlt(vals[13], cell.QWidth);
-									cell.QSFACTOR = Utilities.ParseFlt(vals[14], cell.QSFACTOR);
+									if (len > 14)
+										cell.QSFACTOR = Utilities.ParseFlt(vals[14], cell.QSFACTOR);
 								}
 								else
 									cell.QSFACTOR = Utilities.ParseFlt(vals[13], cell.QSFACTOR);
@@ -253,10 +255,11 @@ namespace EVRALIX.EFDC
 								if (group == null && len > 14)
 								{
 									int id;
-									// The last field is tried as a group ID only when the line has
-									// more than 15 fields; if it is not an integer or matches no
-									// group, a new group is made below.
-									if (int.TryParse(vals[len - 1], out id))
+									// The last field is tried as a group ID only when the line has a
+									// field after the factor (more than 15 fields with the width, more
+									// than 14 without); if it is not an integer or matches no group,
+									// a new group is made below.
+									if (len > (parseWidAndFact ? 15 : 14) && int.TryParse(vals[len - 1], out id))
 									{
 										for (c = 0; c < model.BcGroupFlow.Count; c++)
 											if (model.BcGroupFlow[c].ID == id)
@@ -436,10 +439,10 @@ namespace EVRALIX.EFDC
 				}
 				foreach (BoundaryCell bc in group.Cells)
 				{
-					// The index fallback adds each cell's ID, not one per cell, to the running
-					// count that started from the sizes of groups of other types; a match is only
-					// found when that running sum equals cellId.
-					idx += bc.ID;
+					// The index fallback adds one per cell to the running count that started
+					// from the sizes of groups of other types; a match is only found when that
+					// running count equals cellId.
+					idx++;
 					if (idx == cellId)
 						return bc;
 				}
