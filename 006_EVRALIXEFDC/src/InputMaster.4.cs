@@ -380,6 +380,8 @@ namespace EVRALIX.EFDC
                         // Inverse of the FTZCS derivation: the step count is read and the interval
                         // in time is rebuilt from it, e.g. ISEDDT 6 with 10 s steps gives SEDSTEP
                         // 60, and the start is taken from the run start.
+                        if (Bed.ISEDDT < 1)
+                            Bed.ISEDDT = 1;
                         Bed.SEDSTEP = Bed.ISEDDT*(model.Timing.TREF/model.Timing.NTSPTC);
                     }
                     else
@@ -407,11 +409,12 @@ namespace EVRALIX.EFDC
                 }
                 catch
                 {
+                    errorCount++;
                     AddToErrorLog(CardNo, 1, 2, diag);
                 }
             }
-            // Parse failures here are logged but errorCount is never raised, so this card checks
-            // in even after an error.
+            // Parse failures here are logged and raise errorCount, so this card does not check
+            // in after an error.
             if (errorCount == 0)
                 AddToCheckin(CardNo);
         }
