@@ -115,11 +115,11 @@ namespace EVRALIX.EFDC
                         p.TEMTHKO     = Utilities.ParseFlt(words[7], p.TEMTHKO, "");  
                         p.TEMBO       = Utilities.ParseFlt(words[8], p.TEMBO, "");
                         p.HTBED1      = Utilities.ParseFlt(words[9], p.HTBED1, "");
-                        p.HTBED2      = Utilities.ParseFlt(words[10], p.HTBED2, "");
+                        if (cnt > 10) p.HTBED2 = Utilities.ParseFlt(words[10], p.HTBED2, "");
 
-                        // This is called after HTBED2 is read, so the conversion applies to the
+                        // This is called only when HTBED2 is read, so the conversion applies to the
                         // value from this line.
-                        ConvertHTBED2(model, diag);
+                        if (cnt > 10) ConvertHTBED2(model, diag);
 
                         if (cnt > 11) model.WQKEB     = Utilities.ParseFlt(words[11], model.WQKEB, "");
                         if (cnt > 12) model.KeTSS     = Utilities.ParseDbl(words[12], model.KeTSS, "");
