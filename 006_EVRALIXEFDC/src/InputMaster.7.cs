@@ -56,7 +56,7 @@ namespace EVRALIX.EFDC
                         model.Dummy.VVV3DMA = Utilities.ParseDbl(var[offset++], model.Dummy.VVV3DMA);
                         model.Dummy.VVV3DMI = Utilities.ParseDbl(var[offset++], model.Dummy.VVV3DMI);
                     }
-                    // The token count is kept in ntokens and then tested again for the next block.
+                    // The token count is kept in ntokens.
                     int ntokens = InputUtilities.ParseDataLine(strLines[++idx], out var, out comment);
                     if (ntokens > 3)
                     {
@@ -66,12 +66,11 @@ namespace EVRALIX.EFDC
                             offset++;
                         }
                         model.Dummy.IS3DWWW = Utilities.ParseInt(var[offset++], model.Dummy.IS3DWWW);
-                        model.Dummy.JS3DWWW = Utilities.ParseInt(var[offset++], model.Dummy.JS3DVVV);
+                        model.Dummy.JS3DWWW = Utilities.ParseInt(var[offset++], model.Dummy.JS3DWWW);
                         model.Dummy.WWW3DMA = Utilities.ParseDbl(var[offset++], model.Dummy.WWW3DMA);
                         model.Dummy.WWW3DMI = Utilities.ParseDbl(var[offset++], model.Dummy.WWW3DMI);
                     }
 
-                    if (ntokens > 3)
                     {
                         // This line is parsed without a token-count check, so a short line throws.
                         // The throw lands in the catch below.
@@ -130,8 +129,8 @@ namespace EVRALIX.EFDC
                         {
                             offset++;
                         }
-                        model.Dummy.IS3DSND = Utilities.ParseInt(var[offset++], model.Dummy.IS3DSED);
-                        model.Dummy.JS3DSND = Utilities.ParseInt(var[offset++], model.Dummy.JS3DSED);
+                        model.Dummy.IS3DSND = Utilities.ParseInt(var[offset++], model.Dummy.IS3DSND);
+                        model.Dummy.JS3DSND = Utilities.ParseInt(var[offset++], model.Dummy.JS3DSND);
                         model.Dummy.SND3DMA = Utilities.ParseDbl(var[offset++], model.Dummy.SND3DMA);
                         model.Dummy.SND3DMI = Utilities.ParseDbl(var[offset++], model.Dummy.SND3DMI);
                     }
@@ -688,7 +687,10 @@ namespace EVRALIX.EFDC
                     // Left-aligned and padded with spaces to 15 characters. For example, "12:00"
                     // becomes "12:00" followed by 10 spaces.
                     model.Timing.BASETIME = string.Format("{0,-15}", var[7].ToString());
-                    model.NetCDF.PROJ = var[8];
+                    if (var.Length > 8)
+                    {
+                        model.NetCDF.PROJ = var[8];
+                    }
                 }
                 catch
                 {
