@@ -71,7 +71,7 @@ namespace EVRALIX.EFDC
         if (model.Dummy.TIMVSFP != null)
         {
           // TIMVSFP is scaled and offset only for the DTMAX check and restored afterwards; the
-          // restore loop covers MLVSFP entries, not the full array.
+          // restore loop covers the full array.
           for (int index = 0; index < model.Dummy.TIMVSFP.Length; ++index)
             model.Dummy.TIMVSFP[index] = model.TMVSFP * (model.Dummy.TIMVSFP[index] + model.TAVSFP);
         }
@@ -81,7 +81,7 @@ namespace EVRALIX.EFDC
           model.Timing.DTMAX = 3600.0;
         if (model.Dummy.TIMVSFP != null)
         {
-          for (int index = 0; index < model.MLVSFP; ++index)
+          for (int index = 0; index < model.Dummy.TIMVSFP.Length; ++index)
             model.Dummy.TIMVSFP[index] = model.Dummy.TIMVSFP[index] / model.TMVSFP - model.TAVSFP;
         }
       }
