@@ -73,6 +73,7 @@ namespace EVRALIX.EFDC
                             // Remembered before the cell is replaced, so a cell already in its
                             // group is not added a second time.
                             bool found = cell != null;
+                            BcStructCell oldCell = cell;
                             // A fresh cell is always built, even when one was found, so values
                             // from an earlier read never leak into this one.
                             cell = new BcStructCell(model, bg, cellCounter + 1, IQCTU, JQCTU, IQCTD, JQCTD);
@@ -231,8 +232,12 @@ namespace EVRALIX.EFDC
                                 tmpControl.Name = bg.Name;
                                 tmpControl.Init.State = 1;
                                 tmpControl.Init.Units = 1;
-                                if (!found)
+                                cell.Control = tmpControl;
+                                int pos = found ? bg.Cells.IndexOf(oldCell) : -1;
+                                if (pos < 0)
                                     bg.Cells.Add(cell);
+                                else
+                                    bg.Cells[pos] = cell;
                             }
 
                             // Set after either branch so the group always reflects the type and
@@ -383,8 +388,8 @@ namespace EVRALIX.EFDC
                             // card 33B
                             // EFDC line 1539 /* Initialize Water Control Structure Boundary Data; Card 52B */
                             nCols = InputUtilities.ParseDataLine(strLines[++idx], out split, out comment);
-                            // A line with fewer than 12 fields is skipped silently: it is not
-                            // counted or logged, and the cell keeps its previous control.
+                            // A line with fewer than 12 fields is counted and logged as error
+                            // kind 1, and the cell keeps its previous control.
                             if (nCols >= 12) {
                                 int i = 0;
                                 try {
@@ -421,12 +426,15 @@ namespace EVRALIX.EFDC
                                     cell.Control = control;
                                 } catch {
                                     nErrors++;
-                                    AddToErrorLog(CardNo, cellCounter + 1, 2, diag);
+                                    AddToErrorLog(CardNo, cellCounter, 2, diag);
                                 }
+                            } else {
+                                nErrors++;
+                                AddToErrorLog(CardNo, cellCounter, 1, diag);
                             }
                         } else {
                             nErrors++;
-                            AddToErrorLog(CardNo, cellCounter + 1, 1, diag);
+                            AddToErrorLog(CardNo, cellCounter, 1, diag);
                         }
                     }
                 }
