@@ -206,8 +206,7 @@ namespace EVRALIX.EFDC
             for (int j = 0; j < model.NQWR; j++) {
                 // One line per withdrawal/return pair, read in the same order as C33.
                 nCols = InputUtilities.ParseDataLine(strLines[++idx], out split, out comment);
-                // Seven fields are required, yet index 7 (Flow) is read as well, so a 7-field line
-                // throws and is logged as error kind 2.
+                // Seven fields are required; index 7 (Flow) is read only when present.
                 if (nCols >= 7) {
                     try {
                         int IWRU = Utilities.ParseInt(split[2], 0); //Column 2
@@ -221,7 +220,8 @@ namespace EVRALIX.EFDC
                         control.Type = Utilities.ParseInt(split[0], control.Type);
                         control.Idx = Utilities.ParseInt(split[1], control.Idx);
                         control.Init.State = Utilities.ParseInt(split[6], control.Init.State);
-                        control.Init.Flow = Utilities.ParseFlt(split[7], control.Init.Flow);
+                        if (nCols > 7)
+                            control.Init.Flow = Utilities.ParseFlt(split[7], control.Init.Flow);
 
                         //WCS are allocated in the order read (i.e. this loop).
                         // Matching WCS to qseries must be handled differently.
