@@ -85,9 +85,8 @@ namespace EVRALIX.EFDC
                 String Comment = "";
                 String Comment1 = strLines[idx];
                 int localErrorNumber = 0;
-                // The guard requires 9 fields, but strArray[9] is read as well. With exactly 9
-                // fields that read throws, the error is logged as a parse failure, and the fields
-                // already assigned stay set.
+                // The guard requires 9 fields. A tenth field, when present, sets ISDZBR; with
+                // exactly 9 fields ISDZBR keeps its current value.
                 if (InputUtilities.ParseDataLine(strLines[++idx], out strArray, out Comment, true) >= 9)
                 {
                     try
@@ -101,7 +100,10 @@ namespace EVRALIX.EFDC
                         model.WaveModule.WVLCAL = Utilities.ParseInt(strArray[6], model.WaveModule.WVLCAL);
                         model.WaveModule.NTSWV = Utilities.ParseInt(strArray[7], model.WaveModule.NTSWV);
                         model.WaveModule.ISWCBL = Utilities.ParseInt(strArray[8], model.WaveModule.ISWCBL);
-                        model.WaveModule.ISDZBR = Utilities.ParseInt(strArray[9], model.WaveModule.ISDZBR);
+                        if (strArray.Length > 9)
+                        {
+                            model.WaveModule.ISDZBR = Utilities.ParseInt(strArray[9], model.WaveModule.ISDZBR);
+                        }
                         // bWaveNewF comes from the card's header line, not from the data line.
                         model.WaveModule.bWaveNewF = Comment1.Contains(Constants.IsNewWaveForceFlag);
 
