@@ -16,7 +16,7 @@ namespace EVRALIX.EFDC
             String Comment = "";
             int localErrorNumber = 0;
             String temp1 = strLines[idx];
-            if (InputUtilities.ParseDataLine(strLines[++idx], out strArray, out Comment, true) >= 8)
+            if (InputUtilities.ParseDataLine(strLines[++idx], out strArray, out Comment, true) >= (temp1.IndexOf(Constants.HarmonicMultipleFrequenciesComment) > 0 ? 8 : 7))
             {
                 try
                 {
