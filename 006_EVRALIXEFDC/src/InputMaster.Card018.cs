@@ -110,7 +110,7 @@ namespace EVRALIX.EFDC
                                 ChosenItem.NPFOR = 0;
 
                             }
-                            else if (ChosenItem.NPSER[0] > model.NPSER)
+                            if (ChosenItem.NPSER[0] > model.NPSER)
                             {
                                 // an index was entered that does not point to a valid harmonic
                                 if (!CheckedForSizeIssue)
@@ -144,7 +144,7 @@ namespace EVRALIX.EFDC
                                     // look for a group with this name
                                     for (int ii = 0; ii < model.BcGroupLevel.Count; ii++)
                                     {
-                                        if (model.BcGroupLevel[ii].Name == Comment)
+                                        if (model.BcGroupLevel[ii].Name == Comment && model.BcGroupLevel[ii].Type == Type)
                                         {
                                             ChosenGroup = model.BcGroupLevel[ii];
                                             break;
