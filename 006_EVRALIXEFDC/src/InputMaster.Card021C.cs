@@ -30,8 +30,8 @@ namespace EVRALIX.EFDC
 
                     for (int n = 0; n < model.NLUVDA; n++)
                     {
-                        // The guard accepts 8 fields, but strArray[8] is read too. Lines with
-                        // exactly 8 fields throw and are logged as parse errors.
+                        // The guard accepts 8 fields; strArray[8] is read only when present.
+                        // Lines with exactly 8 fields keep the default for RRUVDA.
                         if (InputUtilities.ParseDataLine(strLines[++idx], out strArray, out Comment, true) >= 8)
                         {
                             try
@@ -43,7 +43,7 @@ namespace EVRALIX.EFDC
                                 model.FSUVDA[n] = Utilities.ParseDbl(strArray[5].ToString(), model.FSUVDA[n]);
                                 model.IWUVDA[n] = Utilities.ParseInt(strArray[6].ToString(), model.IWUVDA[n]);
                                 model.IRUVDA[n] = Utilities.ParseInt(strArray[7].ToString(), model.IRUVDA[n]);
-                                model.RRUVDA[n] = Utilities.ParseDbl(strArray[8].ToString(), model.RRUVDA[n]);
+                                if (strArray.Length > 8) model.RRUVDA[n] = Utilities.ParseDbl(strArray[8].ToString(), model.RRUVDA[n]);
                             }
 
                             catch
