@@ -136,7 +136,7 @@ namespace EVRALIX.EFDC {
                     model.Restart.ISMMC = Utilities.ParseInt(parsedData[7], model.Restart.ISMMC, "");
                     model.Restart.ISBAL = Utilities.ParseInt(parsedData[8], model.Restart.ISBAL, "");
                     model.Restart.ICONTINUE = Utilities.ParseInt(parsedData[9], model.Restart.ICONTINUE, "");
-                    model.Restart.ISHOW = Utilities.ParseInt(parsedData[10], model.Restart.ISHOW, "");
+                    if (n > 10) { model.Restart.ISHOW = Utilities.ParseInt(parsedData[10], model.Restart.ISHOW, ""); }
                     // ISHOW is overridden after parsing. Under IsEFDC_EVRALIX it is always 1.
                     // Under GVC any value above 2 becomes 1, so 0, 1 and 2 pass unchanged.
                     if (model.IsEFDC_EVRALIX) { model.Restart.ISHOW = 1; }
@@ -187,7 +187,7 @@ namespace EVRALIX.EFDC {
             if (n >= 10) {
                 try {
                     model.HydroModule.RP = Utilities.ParseDbl(parsedData[0], model.HydroModule.RP, "");
-                    model.HydroModule.RSQM = Utilities.ParseDbl(parsedData[1], model.HydroModule.RP, "");
+                    model.HydroModule.RSQM = Utilities.ParseDbl(parsedData[1], model.HydroModule.RSQM, "");
                     model.HydroModule.ITERM = Utilities.ParseInt(parsedData[2], model.HydroModule.ITERM, "");
                     model.HydroModule.IRVEC = Utilities.ParseInt(parsedData[3], model.HydroModule.IRVEC, "");
                     // "CH1" is tested first, so a header containing both tags follows the CH1
@@ -220,7 +220,7 @@ namespace EVRALIX.EFDC {
                             model.HydroModule.ITERHPM = Utilities.ParseInt(parsedData[g + 1], model.HydroModule.ITERHPM, "");
                             model.HydroModule.IDRYCK = Utilities.ParseInt(parsedData[g + 2], model.HydroModule.IDRYCK, "");
                             model.HydroModule.ISDSOLV = Utilities.ParseInt(parsedData[g + 3], model.HydroModule.ISDSOLV, "");
-                            model.HydroModule.FILT3TL = Utilities.ParseDbl(parsedData[g + 4], model.HydroModule.FILT3TL, "");
+                            if (n > g + 4) { model.HydroModule.FILT3TL = Utilities.ParseDbl(parsedData[g + 4], model.HydroModule.FILT3TL, ""); }
                         }
                     }
                     else if (l.Contains("CH9MYA")) {
@@ -234,7 +234,7 @@ namespace EVRALIX.EFDC {
                         model.HydroModule.ITERHPM = Utilities.ParseInt(parsedData[7], model.HydroModule.ITERHPM, "");
                         model.HydroModule.IDRYCK = Utilities.ParseInt(parsedData[8], model.HydroModule.IDRYCK, "");
                         model.HydroModule.ISDSOLV = Utilities.ParseInt(parsedData[9], model.HydroModule.ISDSOLV, "");
-                        model.HydroModule.FILT3TL = Utilities.ParseDbl(parsedData[10], model.HydroModule.FILT3TL, "");
+                        if (n > 10) { model.HydroModule.FILT3TL = Utilities.ParseDbl(parsedData[10], model.HydroModule.FILT3TL, ""); }
                     }
 
                     else {
@@ -247,7 +247,7 @@ namespace EVRALIX.EFDC {
                         model.HydroModule.ITERHPM = Utilities.ParseInt(parsedData[7], model.HydroModule.ITERHPM, "");
                         model.HydroModule.IDRYCK = Utilities.ParseInt(parsedData[8], model.HydroModule.IDRYCK, "");
                         model.HydroModule.ISDSOLV = Utilities.ParseInt(parsedData[9], model.HydroModule.ISDSOLV, "");
-                        model.HydroModule.FILT3TL = Utilities.ParseDbl(parsedData[10], model.HydroModule.FILT3TL, "");
+                        if (n > 10) { model.HydroModule.FILT3TL = Utilities.ParseDbl(parsedData[10], model.HydroModule.FILT3TL, ""); }
                     }
                     // IRVEC is always normalised after parsing. GVC keeps 9 or 99 and turns any
                     // other value into 9; every other build always uses 9, whatever the card says.
@@ -495,7 +495,7 @@ namespace EVRALIX.EFDC {
                     // DTMAX is reset to 3600 seconds before the optional field, so a card without
                     // field 10 always gets 3600 rather than an earlier value.
                     model.Timing.DTMAX = 3600;//max dynamic time step in seconds, default
-                    if (n >= 11) { double.TryParse(parsedData[10], out model.Timing.DTMAX); }
+                    if (n >= 11) { double dtmax; if (double.TryParse(parsedData[10], out dtmax)) { model.Timing.DTMAX = dtmax; } }
 
                     // TCON of zero or less is replaced by 86400, the number of seconds in a day.
                     if (model.Timing.TCON <= 0) { model.Timing.TCON = 86400; } //set default if missing or bad data
@@ -540,7 +540,7 @@ namespace EVRALIX.EFDC {
                         model.HydroModule.NSHMAX = Utilities.ParseInt(parsedData[10], model.HydroModule.NSHMAX, "");//These are not used anymore!
                         model.HydroModule.NSBMAX = Utilities.ParseInt(parsedData[11], model.HydroModule.NSBMAX, "");//These are not used anymore!
                         model.HydroModule.WSMH = Utilities.ParseDbl(parsedData[12], model.HydroModule.WSMH, "");
-                        model.HydroModule.WSMB = Utilities.ParseDbl(parsedData[13], model.HydroModule.WSMB, "");
+                        if (n > 13) { model.HydroModule.WSMB = Utilities.ParseDbl(parsedData[13], model.HydroModule.WSMB, ""); }
                         model.HydroModule.KSIG = model.Grid.KC;
                         bFlag = false;
                     }
@@ -557,17 +557,17 @@ namespace EVRALIX.EFDC {
                         // before ISPGNS, so ISPGNS sits at field 9 with NBLOCKED and at field 8
                         // without it.
                         if (l.IndexOf("C9A") >= 0 || l.IndexOf("C9B") >= 0) {
-                            model.Grid.NBLOCKED = Utilities.ParseInt(parsedData[8], model.Grid.IC, "");
+                            model.Grid.NBLOCKED = Utilities.ParseInt(parsedData[8], model.Grid.NBLOCKED, "");
                             addition = 8;
                         }
                         else {
                             addition = 7;
                         }
-                        model.Grid.ISPGNS = Utilities.ParseInt(parsedData[addition + 1], model.Grid.IC, "");
+                        model.Grid.ISPGNS = Utilities.ParseInt(parsedData[addition + 1], model.Grid.ISPGNS, "");
                         model.HydroModule.NSHMAX = Utilities.ParseInt(parsedData[addition + 2], model.HydroModule.NSHMAX, "");
                         model.HydroModule.NSBMAX = Utilities.ParseInt(parsedData[addition + 3], model.HydroModule.NSBMAX, "");
                         model.HydroModule.WSMH = Utilities.ParseDbl(parsedData[addition + 4], model.HydroModule.WSMH, "");
-                        model.HydroModule.WSMB = Utilities.ParseDbl(parsedData[addition + 5], model.HydroModule.WSMB, "");
+                        if (n > addition + 5) { model.HydroModule.WSMB = Utilities.ParseDbl(parsedData[addition + 5], model.HydroModule.WSMB, ""); }
                         bFlag = true;
                     }
                 }
