@@ -455,7 +455,7 @@ namespace EVRALIX.EFDC
                 {
                     model.Dummy.ISVPH =     Utilities.ParseInt(ParsedLine[0], model.Dummy.ISVPH);
                     model.Dummy.NPVPH =     Utilities.ParseInt(ParsedLine[1], model.Dummy.NPVPH);
-                    model.Dummy.ISRVPH =    Utilities.ParseInt(ParsedLine[2], model.Dummy.IVPHXY);
+                    model.Dummy.ISRVPH =    Utilities.ParseInt(ParsedLine[2], model.Dummy.ISRVPH);
                 }
                                 
                 // This reads Linkage.ISPPH, which card C72 sets, so C72 must be parsed before this
@@ -736,17 +736,17 @@ namespace EVRALIX.EFDC
                 try
                 {
                     model.Dummy.IS3DO =     Utilities.ParseInt(ParsedLine[0], model.Dummy.IS3DO);
-                    model.Dummy.ISR3DO =    Utilities.ParseInt(ParsedLine[1], model.Dummy.IS3DO);
-                    model.Dummy.NP3DO =     Utilities.ParseInt(ParsedLine[2], model.Dummy.IS3DO);
-                    model.Dummy.KPC =       Utilities.ParseInt(ParsedLine[3], model.Dummy.IS3DO);
-                    model.Dummy.NWGG =      Utilities.ParseInt(ParsedLine[4], model.Dummy.IS3DO);
-                    model.Dummy.I3DMI =     Utilities.ParseInt(ParsedLine[5], model.Dummy.IS3DO);
-                    model.Dummy.I3DMA =     Utilities.ParseInt(ParsedLine[6], model.Dummy.IS3DO);
-                    model.Dummy.J3DMI =     Utilities.ParseInt(ParsedLine[7], model.Dummy.IS3DO);
-                    model.Dummy.J3DMA =     Utilities.ParseInt(ParsedLine[8], model.Dummy.IS3DO);
-                    model.Dummy.I3DRW =     Utilities.ParseInt(ParsedLine[9], model.Dummy.IS3DO);
-                    model.Dummy.SELVMAX =   Utilities.ParseDbl(ParsedLine[10], model.Dummy.IS3DO);
-                    model.Dummy.BELVMIN =   Utilities.ParseDbl(ParsedLine[11], model.Dummy.IS3DO);
+                    model.Dummy.ISR3DO =    Utilities.ParseInt(ParsedLine[1], model.Dummy.ISR3DO);
+                    model.Dummy.NP3DO =     Utilities.ParseInt(ParsedLine[2], model.Dummy.NP3DO);
+                    model.Dummy.KPC =       Utilities.ParseInt(ParsedLine[3], model.Dummy.KPC);
+                    model.Dummy.NWGG =      Utilities.ParseInt(ParsedLine[4], model.Dummy.NWGG);
+                    model.Dummy.I3DMI =     Utilities.ParseInt(ParsedLine[5], model.Dummy.I3DMI);
+                    model.Dummy.I3DMA =     Utilities.ParseInt(ParsedLine[6], model.Dummy.I3DMA);
+                    model.Dummy.J3DMI =     Utilities.ParseInt(ParsedLine[7], model.Dummy.J3DMI);
+                    model.Dummy.J3DMA =     Utilities.ParseInt(ParsedLine[8], model.Dummy.J3DMA);
+                    model.Dummy.I3DRW =     Utilities.ParseInt(ParsedLine[9], model.Dummy.I3DRW);
+                    model.Dummy.SELVMAX =   Utilities.ParseDbl(ParsedLine[10], model.Dummy.SELVMAX);
+                    model.Dummy.BELVMIN =   Utilities.ParseDbl(ParsedLine[11], model.Dummy.BELVMIN);
                 }
                 catch
                 {
