@@ -55,10 +55,8 @@ namespace EVRALIX.EFDC
                                 toxic.TOXPARW[ns] = Utilities.ParseDbl(strArray[3], toxic.TOXPARW[ns]);
                                 toxic.CONPARW[ns] = Utilities.ParseDbl(strArray[4], toxic.CONPARW[ns]);
 
-                                // This field goes through int.TryParse rather than
-                                // Utilities.ParseInt. A failed parse sets ITXPARB to 0 instead of
-                                // keeping the previous value.
-                                int.TryParse(strArray[5], out toxic.ITXPARB[ns]);
+                                // A failed parse keeps the previous ITXPARB value.
+                                toxic.ITXPARB[ns] = Utilities.ParseInt(strArray[5], toxic.ITXPARB[ns]);
 
                                 toxic.TOXPARB[ns] = Utilities.ParseDbl(strArray[6], toxic.TOXPARB[ns]);
                                 toxic.CONPARB[ns] = Utilities.ParseDbl(strArray[7], toxic.CONPARB[ns]);
@@ -358,10 +356,6 @@ namespace EVRALIX.EFDC
 
                         try
                         {
-                            // This assignment runs for every line that passes the length check, so
-                            // the comment on this card replaces any name set by the earlier card.
-                            toxic.Name = commentStr;
-
                             for (int ll = 0; ll < model.NSXD; ll++)
                             {
                                 toxic.FPOCSB[ll] = Utilities.ParseDbl(strArray[1+ll], toxic.FPOCSB[ll]);
@@ -609,9 +603,8 @@ namespace EVRALIX.EFDC
                             model.ISICE = Utilities.ParseInt(strArray[0], model.ISICE);
                             model.IceModule.ISICECOV = Utilities.ParseInt(strArray[1], model.IceModule.ISICECOV);
                             model.IceModule.ISICETHK = Utilities.ParseFlt(strArray[2], model.IceModule.ISICETHK);
-                            // Unlike the other branches, a failed parse here zeroes NISER instead
-                            // of keeping its old value.
-                            int.TryParse(strArray[3], out model.NISER);
+                            // As in the other branches, a failed parse keeps NISER's old value.
+                            model.NISER = Utilities.ParseInt(strArray[3], model.NISER);
                             model.IceModule.ICETHKFUN = Utilities.ParseFlt(strArray[4], model.IceModule.ICETHKFUN);
                             model.IceModule.DYICEBEG = Utilities.ParseDbl(strArray[5], model.IceModule.DYICEBEG);
                             model.IceModule.DYICEEND = Utilities.ParseDbl(strArray[6], model.IceModule.DYICEEND);
