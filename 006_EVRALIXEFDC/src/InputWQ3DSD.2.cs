@@ -59,8 +59,7 @@ namespace EVRALIX.EFDC
             }
         }
         /// <summary>
-        /// Same pattern with eight ammonia and phosphate values. Unlike the other fixed cards, this
-        /// one never calls AddToCheckin, so C13 is not recorded even when it reads cleanly.
+        /// Same pattern with eight ammonia and phosphate values taken from tokens 0-7.
         /// </summary>
         public static void ReadCard_C13(ref WaterQualityModule wq, StreamReader fi, string CardNo, IODiagnostic diag)
         {
@@ -97,6 +96,11 @@ namespace EVRALIX.EFDC
             {
                 errors++;
                 InputMaster.AddToErrorLog(CardNo, 1, 1, diag);
+            }
+            //WE19, inform record
+            if (errors == 0)
+            {
+                AddToCheckin(CardNo);
             }
         }
         /// <summary>
