@@ -62,8 +62,9 @@ namespace EVRALIX.EFDC
                         {
                             delimiter = "";
                         }
-                        fout.WriteLine(delimiter, p.death.fraction_to_sediment_diagenesis.PON[0], p.death.fraction_to_sediment_diagenesis.PON[1], p.death.fraction_to_sediment_diagenesis.PON[2]);
+                        fout.WriteLine("{0} {1} {2}" + delimiter, p.death.fraction_to_sediment_diagenesis.PON[0], p.death.fraction_to_sediment_diagenesis.PON[1], p.death.fraction_to_sediment_diagenesis.PON[2]);
                     }
+                    cntr++;
                 }
 
                 fout.WriteLine("HEADER");
@@ -78,8 +79,9 @@ namespace EVRALIX.EFDC
                         {
                             delimiter = "";
                         }
-                        fout.WriteLine(delimiter, p.death.fraction_to_sediment_diagenesis.POP[0], p.death.fraction_to_sediment_diagenesis.POP[1], p.death.fraction_to_sediment_diagenesis.POP[2]);
+                        fout.WriteLine("{0} {1} {2}" + delimiter, p.death.fraction_to_sediment_diagenesis.POP[0], p.death.fraction_to_sediment_diagenesis.POP[1], p.death.fraction_to_sediment_diagenesis.POP[2]);
                     }
+                    cntr++;
                 }
 
                 fout.WriteLine("HEADER");
@@ -94,8 +96,9 @@ namespace EVRALIX.EFDC
                         {
                             delimiter = "";
                         }
-                        fout.WriteLine(delimiter, p.death.fraction_to_sediment_diagenesis.POC[0], p.death.fraction_to_sediment_diagenesis.POC[1], p.death.fraction_to_sediment_diagenesis.POC[2]);
+                        fout.WriteLine("{0} {1} {2}" + delimiter, p.death.fraction_to_sediment_diagenesis.POC[0], p.death.fraction_to_sediment_diagenesis.POC[1], p.death.fraction_to_sediment_diagenesis.POC[2]);
                     }
+                    cntr++;
                 }
 
                 fout.WriteLine("HEADER");
