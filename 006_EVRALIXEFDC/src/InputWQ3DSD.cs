@@ -174,10 +174,10 @@ namespace EVRALIX.EFDC
                 // row needs five fields: lines[0], lines[1], and lines[2] to lines[4].
                 for (n = 0; n < sd.ISMTS; n++)
                 {
-                    // Only three fields are checked here, but the inner loop reads lines[k + 2] up
-                    // to NTSSMV + 1. A short row therefore throws IndexOutOfRangeException, and
-                    // this method has no try/catch around it.
-                    if (count >= 3)
+                    // A row needs at least three fields and enough fields for the inner loop, which
+                    // reads lines[k + 2] up to NTSSMV + 1. A shorter row is logged instead, as this
+                    // method has no try/catch around it.
+                    if (count >= Math.Max(3, wq.NTSSMV + 2))
                     {
                         sd.ISMTSI[n] = Utilities.ParseInt(lines[0], sd.ISMTSI[n]);
                         sd.ISMTSJ[n] = Utilities.ParseInt(lines[1], sd.ISMTSJ[n]);
