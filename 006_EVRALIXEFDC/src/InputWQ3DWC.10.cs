@@ -20,6 +20,8 @@ namespace EVRALIX.EFDC
             List<InputCard> cards = WaterQualityCards();
             StreamWriter fullWriter = new StreamWriter(strPath.ToLower());
             string cardname, strValue;
+            try
+            {
             foreach (InputCard card in cards)
             {
                 cardname = card.Name;
@@ -48,11 +50,9 @@ namespace EVRALIX.EFDC
                             // again and again.
                             WQ.Title[0] = model.ProjectTitle + " " + WQ.Title[0];
                         }
-                        else
+                        else if (string.IsNullOrEmpty(WQ.Title[0]))
                         {
-                            // This branch also runs when the first title already starts with the
-                            // project title, so any text after it is replaced by the bare project
-                            // title.
+                            // An empty first title is replaced by the bare project title.
                             WQ.Title[0] = model.ProjectTitle;
                         }
                         
@@ -66,7 +66,7 @@ namespace EVRALIX.EFDC
                     // entry is written as an empty line after the prefix.
                     for (int i = 0; i <= 2; i++)
                     {
-                        fullWriter.WriteLine("C{0}", WQ.Title[i] != null ? WQ.Title[i] : "");
+                        fullWriter.WriteLine("C{0}", WQ.Title != null && i < WQ.Title.Length && WQ.Title[i] != null ? WQ.Title[i] : "");
                     }
                 }
                 else if (cardname == "IWQINIT")
@@ -134,6 +134,8 @@ namespace EVRALIX.EFDC
                 }
                 else if(cardname == "RESTART")
                 {
+                    // LDMWQ is set to the grid cell count minus one before the line is written.
+                    WQ.LDMWQ = model.Grid.LC - 1;
                     fullWriter.Write("{0} {1} {2} {3} {4}", 
                         WQ.NWQZ, WQ.IWQNC, WQ.IWQRST, WQ.NDMWQ, WQ.LDMWQ);
 
@@ -149,10 +151,6 @@ namespace EVRALIX.EFDC
                     }
                     fullWriter.WriteLine(" {0} Average WQ for the last day (NDLTAVG)? Read history from file {1} (IDNOTRVA)?", 
                         WQ.NDLTAVG, WQ.IDNOTRVA);
-
-                    // LDMWQ is reset only after the line has been written, so this file carries
-                    // the previous value and the next write uses the grid cell count minus one.
-                    WQ.LDMWQ = model.Grid.LC - 1;
                 }
                 else if (cardname == "IWQMORPH")
                 {
@@ -568,10 +566,9 @@ namespace EVRALIX.EFDC
 
                         if (dye_constant < 0)
                             dye_constant = 0;
-                        // The upper bound is tested against CWQSR but the value is taken from
-                        // PSLSR, so the result depends on both list counts.
+                        // The upper bound is the CWQSR series count.
                         if (dye_constant > model.WQModule.CWQSR.Count)
-                            dye_constant = model.WQModule.PSLSR.Count;
+                            dye_constant = model.WQModule.CWQSR.Count;
 
                         fullWriter.WriteLine("{0} {1}", WQ.NWQPS, dye_constant);
                     }
@@ -721,9 +718,12 @@ namespace EVRALIX.EFDC
                     }
                 }
             }
-            // The writer is closed only on normal completion; an exception inside the loop leaves
-            // the file handle open.
-            fullWriter.Close();
+            }
+            finally
+            {
+                // The writer is closed whether or not an exception occurs inside the loop.
+                fullWriter.Close();
+            }
         }
     }
 }
