@@ -29,8 +29,8 @@ namespace EVRALIX.EFDC
             PhytoplanktonModule phyto = model.PhytoModule;
             ZooplanktonModule zoop = model.ZoopModule;
             // These counts are taken before the file rebuilds the class lists below. The "Ap"/"Zp"
-            // flag loops and the zooplankton initial-condition offset use these earlier counts,
-            // not the ones read from this file.
+            // flag loops and the zooplankton initial-condition offset use the rebuilt lists,
+            // not these earlier counts.
             int dNALGAE = phyto != null ? phyto.NALGAE : 0;
             int dNZOOP = zoop != null ? zoop.NZOOP : 0;
             // This is cleared on every load, before parsing, so it stays false even if the file
@@ -110,7 +110,7 @@ namespace EVRALIX.EFDC
                         }
                     }
 
-                    for (int i = 0; i < dNALGAE; i++)
+                    for (int i = 0; i < phyto.Classes.Count; i++)
                     {
                         // The keys are numbered from 1. A class becomes active only when its value
                         // parses to exactly 1, and any other value deactivates it.
@@ -119,7 +119,7 @@ namespace EVRALIX.EFDC
                             phyto.Classes[i].IsActive = Utilities.ParseInt(PARAMS[key].ToString()) == 1;
                     }
 
-                    for (int i = 0; i < dNZOOP; i++)
+                    for (int i = 0; i < zoop.Classes.Count; i++)
                     {
                         var key = $"Zp{i + 1}";
                         if (PARAMS.ContainsKey(key) && PARAMS.ContainsKey(key))
@@ -691,17 +691,17 @@ namespace EVRALIX.EFDC
                     {
                         wqm.Classes[i].IC = wqm.WQV[i];
                     }
-                    for (int i = 0; i < phyto.Classes.Count && i < wqm.WQV.Length; i++)
+                    for (int i = 0; i < phyto.Classes.Count && i + 19 < wqm.WQV.Length; i++)
                     {
                         // Algae initial values are read from WQV starting at index 19. With two
                         // algae classes, WQV[19] and WQV[20] are used.
                         phyto.Classes[i].IC = wqm.WQV[i + 19];
                     }
-                    for (int i = 0; i < zoop.Classes.Count && i < wqm.WQV.Length; i++)
+                    for (int i = 0; i < zoop.Classes.Count && i + 19 + phyto.Classes.Count < wqm.WQV.Length; i++)
                     {
                         // Zooplankton initial values start after the algae. The offset uses the
-                        // algae count captured before this load.
-                        zoop.Classes[i].IC = wqm.WQV[i + 19 + dNALGAE];
+                        // algae count read from this file.
+                        zoop.Classes[i].IC = wqm.WQV[i + 19 + phyto.Classes.Count];
                     }
                 }
                 #endregion
