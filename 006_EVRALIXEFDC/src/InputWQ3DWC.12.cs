@@ -49,7 +49,7 @@ namespace EVRALIX.EFDC
 
             // Slots that are never filled stay null, and string.Join writes them as empty lines,
             // so the row count stays fixed.
-            string[] lines = new string[nWQ + nActive + nZoop];
+            string[] lines = new string[nWQ + (wqModule.IsWQ102 ? nAlgae : nActive) + nZoop];
             int n = 0;
             if (wqModule.IsWQ102)
             {
@@ -75,6 +75,7 @@ namespace EVRALIX.EFDC
                 // enough to hold it.
                 if (wqModule.IDNOTRVA > 0 && dv.Length > 22)
                     lines[k + nWQ] = string.Format(template + tpl, k + 1, dv[22]);
+                n = nWQ + nAlgae;
             }
             else
             {
@@ -96,13 +97,13 @@ namespace EVRALIX.EFDC
                     }
                 }
             }
-            // Zooplankton values are read after the active algae (offset nWQ + nActive), while the
-            // loop bound uses nAlgae.
+            // Zooplankton values are read after all algae entries (offset nWQ + nAlgae), matching
+            // the loop bound.
             for (int i = 0; i < nZoop && i + nWQ + nAlgae < count; i++)
             {
                 if (zoopModule.Classes != null && i < zoopModule.Classes.Count && zoopModule.Classes[i].IsActive)
                 {
-                    lines[n] = string.Format(template + tpl, i + 1, dv[i + nWQ + nActive]);
+                    lines[n] = string.Format(template + tpl, i + 1, dv[i + nWQ + nAlgae]);
                     n++;
                 }
             }
