@@ -71,9 +71,10 @@ namespace EVRALIX.EFDC
             string c1 = b + c;
             string c2 = c + c;
 
-            // The extension becomes "wqi" and the whole path, folders included, is lowercased. The
+            // The extension becomes "wqi" and the file name, not its folders, is lowercased. The
             // file is overwritten if it exists.
-            fileName = Path.ChangeExtension(fileName, "wqi").ToLower();
+            fileName = Path.ChangeExtension(fileName, "wqi");
+            fileName = Path.Combine(Path.GetDirectoryName(fileName) ?? string.Empty, Path.GetFileName(fileName).ToLower());
             using (System.IO.StreamWriter file = new StreamWriter(fileName))
             {
                 file.WriteLine("#input data for 3d eutrophication water quality model");
@@ -127,7 +128,7 @@ namespace EVRALIX.EFDC
                     int counter1 = 0;
                     foreach (PhytoplanktonClass phytoClass in phyto.Classes)
                     {
-                        if (phytoClass.IsActive)
+                        if (phytoClass.IsActive && counter1 < numAlgaePhyto)
                         {
                             wqitemCount[counter1 + startingOfPhytoIndex] = string.Format(format + c + "{0} {1}", counter1 + 1, 1);
                             counter1++;
@@ -135,9 +136,8 @@ namespace EVRALIX.EFDC
                     }
                 }
 
-                // The zooplankton slots are filled only when the phytoplankton class list also
-                // exists. Without it they stay null and join as empty text.
-                if (phyto != null && phyto.Classes != null && zoop != null)
+                // The zooplankton slots are filled whenever the zooplankton module exists.
+                if (zoop != null)
                 {
                     for (int i = 0; i < zoop.Classes.Count; i++)
                     {
