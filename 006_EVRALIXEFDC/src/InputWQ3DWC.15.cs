@@ -32,7 +32,7 @@ namespace EVRALIX.EFDC
                 // 5 or an unknown prefix, are dropped and affect no parameter.
                 if ((_class.group_index == 1) || (_class.group_index == 0 && name.StartsWith("DIATOM")))
                     diatomGroup.Add(_class);
-                else if ((_class.group_index == 2) || (_class.group_index == 0 && name.StartsWith("GRN")))
+                else if ((_class.group_index == 2) || (_class.group_index == 0 && name.StartsWith("GRN") && !name.StartsWith("GRN_BLUE")))
                     grnGroup.Add(_class);
                 else if ((_class.group_index == 3) || (_class.group_index == 0 && name.StartsWith("GRN_BLUE")))
                     blueGroup.Add(_class);
@@ -216,8 +216,6 @@ namespace EVRALIX.EFDC
                     sd.FCBc1 /= c;
                     sd.FCBc2 /= c;
                     sd.FCBc3 /= c;
-                    wq.PMc /= c;
-                    wq.PRRc /= c;
                 }
                 c++;
             }
@@ -384,17 +382,6 @@ namespace EVRALIX.EFDC
                     wq.TMp2 /= c;
                     wq.KTG1p /= c;
                     wq.KTG2p /= c;
-                    wq.FCLP /= c;
-                    wq.FCRP /= c;
-                    wq.FCDP /= c;
-                    wq.FPLP /= c;
-                    wq.FPRP /= c;
-                    wq.FPDP /= c;
-                    wq.FPIP /= c;
-                    wq.FNLP /= c;
-                    wq.FNRP /= c;
-                    wq.FNDP /= c;
-                    wq.FNIP /= c;
                     wq.FSPP /= c;
                     wq.FSIP /= c;
                     sd.FNBd1 /= c;
