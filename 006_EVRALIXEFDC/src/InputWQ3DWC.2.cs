@@ -72,13 +72,12 @@ namespace EVRALIX.EFDC
                             {
                                 // An entry that does not parse keeps the value already in the
                                 // array. The array was just created, so that value is 0.
-                                wq.WQTS_Ind[l, Lval] = Utilities.ParseInt(array[j], wq.WQTS_Ind[l, Lval]);
+                                wq.WQTS_Ind[cnt - 1, Lval] = Utilities.ParseInt(array[j], wq.WQTS_Ind[cnt - 1, Lval]);
                                 Lval += 1;
                             }
-                            // Every found cell takes exactly two lines, the cell line and this
-                            // continuation line. A cell that is not found takes only its own line,
-                            // so the stream stays aligned only when each boundary in the file
-                            // follows that layout.
+                            // Every boundary takes exactly two lines, the cell line and this
+                            // continuation line. A cell that is not found still has its
+                            // continuation line skipped below, so the stream stays aligned.
                             InputUtilities.ReadDataLine(fi, out array, out comment);
                             for (int j = 0; j <= (array.Length - 1); j++)
                             {
@@ -87,16 +86,20 @@ namespace EVRALIX.EFDC
                                 // past the row.
                                 if (Lval < wq.NTSWQV + 1)
                                 {
-                                    wq.WQTS_Ind[l, Lval] = Utilities.ParseInt(array[j], wq.WQTS_Ind[l, Lval]);
+                                    wq.WQTS_Ind[cnt - 1, Lval] = Utilities.ParseInt(array[j], wq.WQTS_Ind[cnt - 1, Lval]);
                                 }
                                 Lval += 1;
                             }
                         }
+                        else
+                        {
+                            InputUtilities.ReadDataLine(fi, out array, out comment);
+                        }
                     }
 
                     // From here on, IWQTS counts only the boundaries whose cell was found. Rows of
-                    // WQTS_Ind stay indexed by file order, so if a cell is missing, the row
-                    // numbers no longer match the positions in WQTS_Cells.
+                    // WQTS_Ind are filled in the same order as WQTS_Cells, so the row numbers
+                    // match the positions in WQTS_Cells.
                     wq.IWQTS = cnt;
 
                 }
