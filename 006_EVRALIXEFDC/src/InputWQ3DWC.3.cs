@@ -359,10 +359,10 @@ namespace EVRALIX.EFDC
             }
             else
             {
-                // Here a short line is logged with code 2, the same code as the catch, so in this
-                // card's log the two failures cannot be told apart.
+                // Error code 1 is logged when the line had too few columns. None of the fields are
+                // touched in that case.
                 num++;
-                InputMaster.AddToErrorLog(cardNo, 1, 2, diag);
+                InputMaster.AddToErrorLog(cardNo, 1, 1, diag);
             }
 
 
@@ -565,9 +565,9 @@ namespace EVRALIX.EFDC
             }
             else
             {
-                // Here a short line is logged with code 2, the same code as the catch.
+                // Error code 1 is logged when the line had too few columns.
                 num++;
-                InputMaster.AddToErrorLog(cardNo, 1, 2, diag);
+                InputMaster.AddToErrorLog(cardNo, 1, 1, diag);
             }
 
 
