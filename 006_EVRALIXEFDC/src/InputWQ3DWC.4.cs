@@ -105,9 +105,7 @@ namespace EVRALIX.EFDC
 			if (fields == null) return;
 			for (int j = 0; j < Length; j++)
 			{
-				// The field count checked here is the one from the first data line. Later lines
-				// are parsed but their counts are not kept, so a short later line can index past
-				// the end.
+				// The field count checked here is taken from each data line as it is parsed.
 				if (ncount >= wq.NWQV + 2)
 				{
 					s++;
@@ -138,7 +136,7 @@ namespace EVRALIX.EFDC
 				}
 
 				line = fi.ReadLine();
-				InputUtilities.ParseDataLine(line, out fields, out comment);
+				ncount = InputUtilities.ParseDataLine(line, out fields, out comment);
 
 				// A null field array from a later line ends the side early. Cells not yet read are
 				// not added and no error is logged.
@@ -158,7 +156,8 @@ namespace EVRALIX.EFDC
 
             bool flag = true;
 
-			if (wq.NWQOBS > 0)
+			int count = type == BoundaryType.South ? wq.NWQOBS : type == BoundaryType.West ? wq.NWQOBW : type == BoundaryType.East ? wq.NWQOBE : wq.NWQOBN;
+			if (count > 0)
 			{
 				do
 				{
@@ -175,6 +174,7 @@ namespace EVRALIX.EFDC
 					{
 						m = Utilities.ParseInt(fields[0].ToString(), 0);
 						n = Utilities.ParseInt(fields[1].ToString(), 0);
+						bool matched = false;
 						foreach (WQ_Boundary wC47 in wq.bcCells)
 						{
 							if (wC47.Type == type)
@@ -186,6 +186,7 @@ namespace EVRALIX.EFDC
 
 								if ((wC47.IWQCB == m & wC47.JWQCB == n))
 								{
+									matched = true;
 									for (int i = 0; i < fields.Length - 2; i++)
 									{
 										// Row index 0 holds the bottom-layer values and row 1 the
@@ -221,11 +222,19 @@ namespace EVRALIX.EFDC
 								}
 							}
 						}
+						if (!matched)
+						{
+							inputFile.ReadLine();
+							inputFile.ReadLine();
+						}
 						line = inputFile.ReadLine();
+						// The loop stops when a line starts with a comment character, is blank, or
+						// is missing at end of file.
+						if (string.IsNullOrWhiteSpace(line))
+						{
+							break;
+						}
 						fields = System.Text.RegularExpressions.Regex.Split(line.Trim(), "   ");
-						// The loop stops only when a line starts with a comment character. A line
-						// read at end of file is null, so a card with no trailing comment line
-						// throws here.
 						if (Utilities.Comments.Contains(line[0]))
 						{
 							flag = false;
@@ -441,6 +450,7 @@ namespace EVRALIX.EFDC
 			}
 			else
 			{
+				error++;
 				InputMaster.AddToErrorLog(cardNo, 1, 1, diag);
 			}
 			if (error == 0)
