@@ -49,8 +49,9 @@ namespace EVRALIX.EFDC
 						while (((!fi.EndOfStream) && ((inLn.StartsWith("C")) || (inLn.StartsWith("O")) || (inLn.StartsWith("m")) || (inLn.StartsWith("y")) || (inLn.StartsWith("c")) || (inLn.StartsWith("%")))));
 
 						// This line is the first source's first line, which is why the loop reads
-						// a new line only when i > 0.
+						// no new line on its first pass.
 						inpVar = InputUtilities.ParseDataLine(inLn, out strArray, out s, true); //step through '#		I  J   K   N         QSBL'
+						bool firstPass = true;
 
 						// i only advances when a first line has 11 or more fields. A shorter line
 						// still makes the loop read its two following lines, then try again with
@@ -61,10 +62,11 @@ namespace EVRALIX.EFDC
 							// Writes below reach index 20, so NWQV + 2 must be at least 21. A
 							// smaller array throws, and the catch logs error 2.
 							ArrayResize.Resize1D(ref ps.XPSL, wqModel.NWQV + 2);
-							if (i > 0)
+							if (!firstPass)
 							{
 								inpVar = InputUtilities.ReadDataLine(fi, out strArray, out s); //step through '#		I  J   K   N         QSBL'
 							}
+							firstPass = false;
 							if (inpVar >= 11)
 							{
 								i++;
@@ -82,12 +84,12 @@ namespace EVRALIX.EFDC
 									ps.XPSL[j] = Utilities.ParseFlt(strArray[5 + j], ps.XPSL[j]);
 								}
 							}
-							// The second line fills XPSL 6..11 only when it has 7 or more fields.
+							// The second line fills XPSL 6..12 only when it has 7 or more fields.
 							// With fewer, those entries keep their values.
 							inpVar = InputUtilities.ReadDataLine(fi, out strArray, out s); //read next line
 							if (inpVar >= 7)
 							{
-								for (j = 0; j < 6; j++)
+								for (j = 0; j < 7; j++)
 								{
 									ps.XPSL[j + 6] = Utilities.ParseFlt(strArray[j], ps.XPSL[j + 6]);
 								}
@@ -105,7 +107,10 @@ namespace EVRALIX.EFDC
 							// The name is the trailing text of the third line, so it is set even
 							// when that line had too few numbers.
 							ps.Name = s;
-							wqModel.psCells.Add(ps);
+							if (wqModel.psCells.Count < i)
+							{
+								wqModel.psCells.Add(ps);
+							}
 						}
 					}
 				}
@@ -329,8 +334,16 @@ namespace EVRALIX.EFDC
 			}
 			while (((!fi.EndOfStream) && ((inLn.StartsWith("C")) || (inLn.StartsWith("O")) || (inLn.StartsWith("m")) || (inLn.StartsWith("y")) || (inLn.StartsWith("c")) || (inLn.StartsWith("%")))));
 
-			strArray = inLn.Split('=');
-			wqModel.WQC51[0] = strArray[1].Trim();
+			try
+			{
+				strArray = inLn.Split('=');
+				wqModel.WQC51[0] = strArray[1].Trim();
+			}
+			catch
+			{
+				n += 1;
+				InputMaster.AddToErrorLog(cardNo, 1, 2, diag);
+			}
 
 			for (int i1 = 1; i1 < 9; i1++)
 			{
@@ -386,6 +399,8 @@ namespace EVRALIX.EFDC
 			string cardNo;
 			string inLn = "";
 			var fi = new System.IO.StreamReader(pf);
+			try
+			{
 
 			while (!fi.EndOfStream)
 			{
@@ -397,10 +412,10 @@ namespace EVRALIX.EFDC
 					inLn = inLn.Substring(1);
 				}
 
-				// The first match of A or C, an optional hyphen and digits is taken as the card
-				// number. The markers tested below must be spelled in the form this pattern
-				// yields.
-				var d1 = System.Text.RegularExpressions.Regex.Match(inLn, @"[AC]-?\d+");
+				// The first match of A or C, an optional hyphen, digits and an optional word-ending
+				// A is taken as the card number. The markers tested below must be spelled in the
+				// form this pattern yields.
+				var d1 = System.Text.RegularExpressions.Regex.Match(inLn, @"[AC]-?\d+(A\b)?");
 				cardNo = d1.Success ? d1.Value.Trim() : string.Empty;
 
 				if (cardNo == "C01")
@@ -696,7 +711,11 @@ namespace EVRALIX.EFDC
 					InputCard.RemoveCard(cardList, cardNo);
 				}
 			}
-			fi.Close();
+			}
+			finally
+			{
+				fi.Close();
+			}
 
 			// Cards never matched stay in the list and are only reported on the console, not
 			// logged as errors.
