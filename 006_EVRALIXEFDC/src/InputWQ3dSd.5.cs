@@ -137,11 +137,11 @@ namespace EVRALIX.EFDC
                         }
                         else if (label == "C20")
                         {
-                            sw.WriteLine("{0:2}{1:2}{2:2}{3:2}{4:6}", sdModule.iSMZ, sdModule.iICI, sdModule.iRST, sdModule.iHyst, sdModule.iZB);
+                            sw.WriteLine("{0,2}{1,2}{2,2}{3,2}{4,6}", sdModule.iSMZ, sdModule.iICI, sdModule.iRST, sdModule.iHyst, sdModule.iZB);
                         }
                         else if (label == "C20A")
                         {
-                            sw.WriteLine("{0,6}{1,6},{2,6:0.00}{3,6}{4,9:.00}",
+                            sw.WriteLine("{0,6}{1,6},{2,6:0.00}{3,6}{4,9}",
                                 sdModule.ISMTS, sdModule.TSMTSB, sdModule.TSMTSE, sdModule.SMTSDT, sdModule.ISSDBIN);
                         }
                         else if (label == "C20B")
@@ -201,13 +201,13 @@ namespace EVRALIX.EFDC
                         }
                         else if (label == "C27")
                         {
-                            sw.WriteLine("{0:8.5f}{1,8:2.5f}{2,8:2.5f}{3,8:2.5f}{4,8:2.5f}{5,8:8.2f}{6,8:2.5f}{7,8:5.2f}",
+                            sw.WriteLine("{0,8:0.00000}{1,8:0.00000}{2,8:0.00000}{3,8:0.00000}{4,8:0.00000}{5,8:0.00}{6,8:0.00000}{7,10:0.000000}{8,8:0.0000}",
                                 sdModule.rM1, sdModule.rM2, sdModule.ThDd, sdModule.ThDp, sdModule.GPOCr,
                                 sdModule.KMDp, sdModule.KST, sdModule.DpMIN, sdModule.RBIBT);
                         }
                         else if (label == "C28")
                         {
-                            sw.WriteLine("{0:8.4f},{1},{2}", sdModule.O2BSc, sdModule.TDMBS, sdModule.TCMBS);
+                            sw.WriteLine("{0,8:0.0000},{1},{2}", sdModule.O2BSc, sdModule.TDMBS, sdModule.TCMBS);
                         }
                         else if (label == "C30")
                         {
