@@ -254,7 +254,7 @@ namespace EVRALIX.EFDC
             do
             {
                 fileline = fi.ReadLine();
-            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16")));
+            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16") || fileline.StartsWith("C17")));
 
             // The count must exceed 2, so three fields are enough here. A line with exactly three
             // values passes, and a line with two is logged with code 1.
@@ -293,12 +293,12 @@ namespace EVRALIX.EFDC
             string comment = "";
             int Errors = 0;
             string fileline = "";
-            // The skip test names C11 to C16 only. A line starting with C17 is not skipped here;
-            // it is handed to ParseDataLine as data.
+            // The file reader hands this method card C18, so a further line starting with C18 is
+            // skipped here as a header.
             do
             {
                 fileline = fi.ReadLine();
-            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16")));
+            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16") || fileline.StartsWith("C18")));
 
             // Eight fields are required for items[0] to items[7].
             if (InputUtilities.ParseDataLine(fileline, out items, out comment) > 7)
@@ -341,12 +341,12 @@ namespace EVRALIX.EFDC
             string comment = "";
             int Errors = 0;
             string fileline = "";
-            // Only lines starting with C11 to C16 are skipped. A line starting with C18 reaches
-            // ParseDataLine as data.
+            // Lines starting with C11 to C16 or C19 are skipped; the file reader hands this method
+            // card C19, so a further line starting with C19 is taken as a header.
             do
             {
                 fileline = fi.ReadLine();
-            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16")));
+            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16") || fileline.StartsWith("C19")));
 
             // Eight fields are required, the same as C17 and C19.
             if (InputUtilities.ParseDataLine(fileline, out items, out comment) > 7)
@@ -389,12 +389,12 @@ namespace EVRALIX.EFDC
             string comment = "";
             int Errors = 0;
             string fileline = "";
-            // Only lines starting with C11 to C16 are skipped. A line starting with C19 reaches
-            // ParseDataLine as data.
+            // Lines starting with C11 to C16 or C20 are skipped; the file reader hands this method
+            // card C20, so a further line starting with C20 is taken as a header.
             do
             {
                 fileline = fi.ReadLine();
-            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16")));
+            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16") || fileline.StartsWith("C20")));
 
             if (InputUtilities.ParseDataLine(fileline, out items, out comment) > 7)
             {
@@ -437,12 +437,12 @@ namespace EVRALIX.EFDC
             string comment = "";
             int Errors = 0;
             string fileline = "";
-            // Only lines starting with C11 to C16 are skipped. A line starting with C20 reaches
-            // ParseDataLine as data.
+            // Lines starting with C11 to C16 or C21 are skipped; the file reader hands this method
+            // card C21, so a further line starting with C21 is taken as a header.
             do
             {
                 fileline = fi.ReadLine();
-            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16")));
+            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16") || fileline.StartsWith("C21")));
 
             // The count must exceed 3, so four fields are needed for items[0] to items[3].
             if (InputUtilities.ParseDataLine(fileline, out items, out comment) > 3)
@@ -481,12 +481,12 @@ namespace EVRALIX.EFDC
             string comment = "";
             int Errors = 0;
             string fileline = "";
-            // Only lines starting with C11 to C16 are skipped. A line starting with C21 reaches
-            // ParseDataLine as data.
+            // Lines starting with C11 to C16 or C22 are skipped; the file reader hands this method
+            // card C22, so a further line starting with C22 is taken as a header.
             do
             {
                 fileline = fi.ReadLine();
-            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16")));
+            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16") || fileline.StartsWith("C22")));
 
             // Eight fields are required for items[0] to items[7].
             if (InputUtilities.ParseDataLine(fileline, out items, out comment) > 7)
@@ -529,12 +529,12 @@ namespace EVRALIX.EFDC
             string comment = "";
             int Errors = 0;
             string fileline = "";
-            // Only lines starting with C11 to C16 are skipped. A line starting with C22 reaches
-            // ParseDataLine as data.
+            // Lines starting with C11 to C16 or C23 are skipped; the file reader hands this method
+            // card C23, so a further line starting with C23 is taken as a header.
             do
             {
                 fileline = fi.ReadLine();
-            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16")));
+            } while (!fi.EndOfStream && (fileline.StartsWith("C11") || fileline.StartsWith("C12") || fileline.StartsWith("C13") || fileline.StartsWith("C14") || fileline.StartsWith("C15") || fileline.StartsWith("C16") || fileline.StartsWith("C23")));
 
             // Eight fields are required for items[0] to items[7].
             if (InputUtilities.ParseDataLine(fileline, out items, out comment) > 7)
