@@ -210,6 +210,7 @@ namespace EVRALIX.EFDC
                     {
                         // The fallback is the new array element, which is 0 for a freshly
                         // allocated int array.
+                        if (i > 0) { InputUtilities.ParseDataLine(fi.ReadLine(), out sData, out sKey, true); }
                         rpem.IRPEMTS[i] = Utilities.ParseInt(sData[0], rpem.IRPEMTS[i]);
                         rpem.JRPEMTS[i] = Utilities.ParseInt(sData[1], rpem.JRPEMTS[i]);
                     }
@@ -268,11 +269,11 @@ namespace EVRALIX.EFDC
                     {
                         stemp = fi.ReadLine();
                         // Card C1 has no model values; its following line is read and discarded.
-                        if (stemp.StartsWith("C1"))
+                        if (stemp.StartsWith("C1") && (stemp.Length < 3 || !char.IsDigit(stemp[2])))
                         {
                             stemp = fi.ReadLine();
                         }
-                        else if (stemp.StartsWith("C2"))
+                        else if (stemp.StartsWith("C2") && (stemp.Length < 3 || !char.IsDigit(stemp[2])))
                         {
                             // Card readers are offset by one: the reader for card "Cn" is
                             // ReadCard_C(n-1).
