@@ -36,7 +36,7 @@ namespace EVRALIX.EFDC
 			if (rpem.TR2RPR < rpem.TR1RPR)
 				System.Console.WriteLine("Check Model: Upper flag is turned on when lower feedback is in effect.");
 
-			if (rpem.TR2RPS < rpem.TP1RPS)
+			if (rpem.TP2RPS < rpem.TP1RPS)
 				System.Console.WriteLine("Check Model: Upper flag is turned on when lower flag is in effect.");
 
 			sumTemp = rpem.FCRrps + rpem.FCLrps + rpem.FCDrps;
@@ -353,8 +353,8 @@ namespace EVRALIX.EFDC
 								// read each line of data
 								InputUtilities.ReadDataLine(sr, out lineValues, out unused);
 
-								// make sure we have at least 2 values
-								if (lineValues != null && lineValues.Length > 1)
+								// make sure we have at least 5 values
+								if (lineValues != null && lineValues.Length > 4)
 								{
 									// Cell numbers in the file are 1-based and are shifted down by
 									// one before the lookup; WriteToICFile writes cell.ID + 1 for
@@ -456,9 +456,9 @@ namespace EVRALIX.EFDC
 							var cell = model.Grid.Cell(rpem.IRPEM[ip] + 1);
 							if (cell != null)
 							{
-								// Fixed widths in E4 form keep the columns lined up; for example
-								// 12.5 prints as 1.2500E+001 within the field.
-								sw.WriteLine("{0,5}{1,5}{2,11:E4}{3,10:E4}{4,11:E4}{5,13:E4}", 
+								// Fields are separated by a space, since E4 text such as
+								// 1.2500E+001 (12.5) fills a field of 11 or 10 characters.
+								sw.WriteLine("{0,5} {1,5} {2,11:E4} {3,10:E4} {4,11:E4} {5,13:E4}", 
 										cell.Col, cell.Row, 
 										rpem.RP_Shoot[rpem.IRPEM[ip]], 
 										rpem.RP_Root[rpem.IRPEM[ip]],
@@ -481,7 +481,7 @@ namespace EVRALIX.EFDC
 								// Values use the default ToString formatting, which fills a field
 								// only to its minimum width; longer numbers push the columns out
 								// of line.
-								sw.WriteLine("{0,7}{1,8}{2,8}{3,8}{4,8}",
+								sw.WriteLine("{0,7} {1,7} {2,7} {3,7} {4,7}",
 										cell.ID + 1, 
 										rpem.RP_Shoot[rpem.IRPEM[ip]], 
 										rpem.RP_Root[rpem.IRPEM[ip]],
