@@ -27,10 +27,18 @@ namespace EVRALIX.EFDC
             bool rpemFound = json.ContainsKey("RESUSPENDED PARTICULATES AND ESP BENTHIC MODEL LINK");
 
             // These three switches are read from the root object, so a file without any named
-            // sections can still set them. A key that is absent leaves the field as it is.
+            // sections can still set them, and then from the RPEM link section when it exists. A
+            // key that is absent leaves the field as it is.
             EVRALIX.JSON.ToInt(json, "INITRPEM", ref mod.INITRPEM);
             EVRALIX.JSON.ToInt(json, "IRPEMWC", ref mod.IRPEMWC);
             EVRALIX.JSON.ToInt(json, "IRPEMSD", ref mod.IRPEMSD);
+            if (rpemFound)
+            {
+                JObject rpem = JObject.Parse(json["RESUSPENDED PARTICULATES AND ESP BENTHIC MODEL LINK"].ToString());
+                EVRALIX.JSON.ToInt(rpem, "INITRPEM", ref mod.INITRPEM);
+                EVRALIX.JSON.ToInt(rpem, "IRPEMWC", ref mod.IRPEMWC);
+                EVRALIX.JSON.ToInt(rpem, "IRPEMSD", ref mod.IRPEMSD);
+            }
 
 
             // FD.1 group - Resuspension of particulate organic matter
