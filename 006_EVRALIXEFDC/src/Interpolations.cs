@@ -99,7 +99,6 @@ public class Interpolations {
 									// can be summed into it. Cells outside the selection keep
 									// their original values.
 									Z[i] = 0;
-									break;
 								} else if (progressBar1 != null) {
 									progressBar1.Increment(1);
 								}
@@ -159,7 +158,9 @@ public class Interpolations {
 							counter += 1;
 						}
 						if (progressBar1 != null) {
-							progressBar1.Value = (int)(100 * charcounter / totalcharcnt);
+							int val = (int)(100 * charcounter / totalcharcnt);
+							progressBar1.Maximum = 100;
+							progressBar1.Value = val > 100 ? 100 : val;
 						}
 					}
 				}
@@ -495,7 +496,7 @@ public class Interpolations {
 								UpdateCellValues(grid, x, y, z, cells, sums, values, veryFar, quads, neighbors, power);
 							}
 							if (progressBar1 != null) {
-								progressBar1.Value = (int)(100 * charcounter / totalcharcnt);
+								progressBar1.Value = Math.Min(100, (int)(100 * charcounter / totalcharcnt));
 								Application.DoEvents();
 							}
 						}
@@ -726,7 +727,7 @@ public class Interpolations {
 				} catch (Exception ex) {
 					CommonLib.ShowReadWriteFileError(file.Path, ex, true);
 				}
-			} else if (file.Ext.ToLower() != ".csv" && file.Ext.ToLower() != ".xyz") {
+			} else {
 				try {
 					using (StreamReader sr = new StreamReader(new FileStream(file.Path,
 							FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) {
@@ -743,7 +744,7 @@ public class Interpolations {
 								UpdateCellValues(grid, x, y, z, cells, sums, values, veryFar, quads, neighbors, power);
 							}
 							if (progressBar1 != null) {
-								progressBar1.Value = (int)(100 * charcounter / totalcharcnt);
+								progressBar1.Value = Math.Min(100, (int)(100 * charcounter / totalcharcnt));
 								Application.DoEvents();
 							}
 						}
@@ -830,6 +831,7 @@ public class Interpolations {
 					}
 				}
 			}
+			cells = cells.Distinct().ToList();
 		} else {
 			for (int i = 0; i < Z.Length; i++) {
 				cells.Add(i);
