@@ -182,7 +182,7 @@ namespace EVRALIX.EFDC
                     {
                         for (int i = 1; i < d.L.Length; i++)
                         {
-                            if (Utilities.IsBetween(d.L[i], 0, nCells) && d.X[i] != 0 && d.Y[i] != 0 && l == d.L[i])
+                            if (Utilities.IsBetween(d.L[i], 0, nCells) && d.X[i] != 0 && d.Y[i] != 0 && l == d.L[i] - 1)
                                 volumes[l] += d.Volume[i];
                             // When TimeOption is 0 only slot 1, the current position, is counted.
                             // Slot 0 is never added because the inner loop starts at 1.
@@ -256,7 +256,7 @@ namespace EVRALIX.EFDC
 
             vs = @"#version 150
 
-in vec2 in_position;
+in vec3 in_position;
 in vec4 in_color;
 
 out vec4 color;
@@ -265,7 +265,7 @@ uniform mat4 transform;
 
 void main(void)
 {
-    gl_Position = transform * vec4(in_position, -1.0, 1.0);
+    gl_Position = transform * vec4(in_position, 1.0);
     color = in_color;
 }";
             fs = @"#version 150
@@ -836,11 +836,12 @@ void main(void)
                 }
                 else if (LayerOption == 5)
                 {
-                    // Group numbers are 1-based, while the range tested here is 0-based.
+                    // Group numbers are 1-based; gi is the 0-based list index, while the ramp
+                    // test uses the group number.
                     int gi = a.Group - 1;
                     if (Utilities.IsBetween(gi, 0, m_model.LPTModule.DrifterGroup.Count)
                         && m_model.LPTModule.DrifterGroup[gi] != null)
-                        isIndex = Utilities.IsBetween(gi, m_colorramp.MinValue, m_colorramp.MaxValue);
+                        isIndex = Utilities.IsBetween(a.Group, m_colorramp.MinValue, m_colorramp.MaxValue);
                 }
                 else if (LayerOption == 4)
                 {
@@ -911,9 +912,8 @@ void main(void)
                 if (cell != null && BotElv[c] != null && Depth[c] != null)
                 {
                     m_minView = Math.Min(m_minView, BotElv[c][b] + Depth[c][b] - a.Z[c + 1]);
-                    // This clamps m_min and not the view minimum, so m_minView can still go
-                    // negative.
-                    if (m_min < 0) m_min = 0;
+                    // In depth mode the view minimum is never allowed below zero.
+                    if (m_minView < 0) m_minView = 0;
                     m_maxView = Math.Max(m_maxView, BotElv[c][b] + Depth[c][b] - a.Z[c + 1]);
                 }
             }
@@ -1028,16 +1028,15 @@ void main(void)
                     d.isExitPos = false;
                     if (TimeIdx == 0)
                     {
-                        // At time index 0 only the initial and one current slot are kept. Because
-                        // this loop still clears up to nc, it needs nc to be at most 2 in that
-                        // case.
+                        // At time index 0 only the initial and one current slot are kept. The
+                        // loop below clears every slot of the resized arrays.
                         ResizeP(d, 2);
                     }
                     else
                     {
                         ResizeP(d, nc);
                     }
-                    for (int i = 1; i < nc; i++)
+                    for (int i = 1; i < d.L.Length; i++)
                     {
                         d.L[i] = 0; d.X[i] = 0; d.Y[i] = 0; d.Z[i] = 0; d.Volume[i] = 0;
                     }
@@ -2108,10 +2107,9 @@ void main(void)
                                 g255 = (float)c4.G * scol8;
                                 b255 = (float)c4.B * scol8;
                                 colorsLT.Add(new Vector4(r255, g255, b255, alpha));
-                                // Each point except the last slot joins to the next added vertex.
-                                // If a later slot is skipped, the pair can link to the next
-                                // drifter's first vertex.
-                                if (i < nLength - 1)
+                                // Each point joins to the next slot's vertex when that slot is
+                                // also added.
+                                if (i < nLength - 1 && d.L[i + 1] > 0 && d.L[i + 1] <= LC && d.X[i + 1] != 0 && d.Y[i + 1] != 0)
                                 {
                                     indicesLT.Add(count);
                                     indicesLT.Add(count + 1);
@@ -2342,8 +2340,8 @@ void main(void)
                 GL.ColorPointer<Vector4>(4, ColorPointerType.Float, 0, m_colorsTrack);
                 GL.EnableClientState(ArrayCap.VertexArray);
                 GL.VertexPointer<Vector3>(3, VertexPointerType.Float, 0, m_verticesTrack);
-                // This draws the track vertices in order as pairs, without the index buffer.
-                GL.DrawArrays(PrimitiveType.Lines, 0, m_indicesTrack.Length);
+                // This draws the track segments through the index array.
+                GL.DrawElements(PrimitiveType.Lines, m_indicesTrack.Length, DrawElementsType.UnsignedInt, m_indicesTrack);
             }
 
             GL.DisableClientState(ArrayCap.VertexArray);
@@ -2450,9 +2448,8 @@ void main(void)
             m_interp = fi.ReadBoolean(Section, "Interpolated", false);
             TimeOption = fi.ReadInteger(Section, "TimeOption", 0);
             UseTimeRelease = fi.ReadBoolean(Section, "UseTimeRelease", false);
-            // The width is read as an integer, so a fractional saved width is not restored
-            // exactly.
-            ToleraceWid = fi.ReadInteger(Section, "ToleraceWid", 0);
+            // The width is read as a float, so a fractional saved width is restored.
+            ToleraceWid = (float)fi.ReadFloat(Section, "ToleraceWid", 0);
             UseTolerance = fi.ReadBoolean(Section, "UseTolerance", false);
             IsDomain_Outline = fi.ReadBoolean(Section, "IsDomain_Outline", IsDomain_Outline);
             BGColor = fi.ReadColor(Section, "BGColor", Color.LightYellow);
