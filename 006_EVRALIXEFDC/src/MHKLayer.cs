@@ -194,8 +194,8 @@ namespace EVRALIX.EFDC
                         if (list2 != null)
                         {
                             scale2.Z = (float)((device.TOFFSUP - device.BOFFSUP) / (bounds2.Max.Z - bounds2.Min.Z));
-                            scale2.Y = scale2.X;
                             scale2.X = (float)(device.WIDTHSUP / (bounds2.Max.X - bounds2.Min.X));
+                            scale2.Y = scale2.X;
                         }
                         elevation = GetElevation(gd);
 
@@ -305,10 +305,10 @@ namespace EVRALIX.EFDC
                                             // clamping them half a device width above it.
                                             if ((double)zero.Y < gd.Yc - (double)gd.DY / 2.0)
                                                 zero.Y = (float)(gd.Yc - gd.DY / 2.0 + (double)device.WIDTHMHK * (double)array3[1] / 2.0);
-                                            this.AddObject(list, scale, m_model.MHK.Turbine.Settings, new Vector3(zero.X, zero.Y, zero.Z));
-                                            if (list2 != null)
-                                                this.AddObject(list2, scale2, m_model.MHK.Support.Settings, new Vector3(zero.X, zero.Y, position.Z));
                                         }
+                                        this.AddObject(list, scale, m_model.MHK.Turbine.Settings, new Vector3(zero.X, zero.Y, zero.Z));
+                                        if (list2 != null)
+                                            this.AddObject(list2, scale2, m_model.MHK.Support.Settings, new Vector3(zero.X, zero.Y, position.Z));
                                     }
                                     else
                                     {
@@ -319,7 +319,7 @@ namespace EVRALIX.EFDC
                                             position.Y = (float)(gdnew.Y + (double)device.WIDTHMHK * (double)array3[1] / 2.0 * (double)num6 * (double)array[1]);
                                             ++num6;
                                         }
-                                        if ((double)v.Y > gd.Yc + (double)gd.DY / 2.0)
+                                        if ((double)position.Y > gd.Yc + (double)gd.DY / 2.0)
                                         {
                                             array[1] = -1;
                                             if (!array2[1])
@@ -344,13 +344,13 @@ namespace EVRALIX.EFDC
                 // so trailing fractional sites are not dropped.
                 if (num2 != 0.0f)
                 {
-                    MHKCell gdnew = m_model.MHK.Cells[(int)num2];
+                    MHKCell gdnew = m_model.MHK.Cells[m_model.MHK.Cells.Count - 1];
                     MHKDevice device3 = m_model.MHK.Devices[gdnew.Type - 1];
                     if (device != null && device3 != null)
                     {
                         v.X /= (float)num3;
                         v.Y /= (float)num3;
-                        zero.Z = (v.Z / num3) + device3.BOFFMHK + ((float)((device.TOFFMHK - device.BOFFMHK) / 2.0));
+                        zero.Z = (v.Z / num3) + device3.BOFFMHK + ((float)((device3.TOFFMHK - device3.BOFFMHK) / 2.0));
                         ++num4;
                         this.AddObject(list, scale, m_model.MHK.Turbine.Settings, new Vector3(v.X, v.Y, zero.Z));
                         if (list2 != null)
