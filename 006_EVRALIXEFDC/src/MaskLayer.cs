@@ -410,12 +410,12 @@ namespace EVRALIX.EFDC
                 }
                 if (cell.BLSILLV != 0)
                 {
-                    // The V-face sill quad runs from the sill top up to the water surface, not
-                    // from the bed up to the sill as the U-face sill does.
-                    verts[0] = new Vector3(vertBeds[idx1].X, vertBeds[idx1].Y, vertBeds[idx1].Z + cell.BLSILLV);
-                    verts[1] = new Vector3(vertBeds[idx4].X, vertBeds[idx4].Y, vertBeds[idx4].Z + cell.BLSILLV);
-                    verts[2] = new Vector3(vertWSELs[idx4]);
-                    verts[3] = new Vector3(vertWSELs[idx1]);
+                    // The V-face sill quad runs from the bed up to the sill top, as the U-face
+                    // sill does.
+                    verts[0] = new Vector3(vertBeds[idx1]);
+                    verts[1] = new Vector3(vertBeds[idx4]);
+                    verts[2] = new Vector3(vertBeds[idx4].X, vertBeds[idx4].Y, vertBeds[idx4].Z + cell.BLSILLV);
+                    verts[3] = new Vector3(vertBeds[idx1].X, vertBeds[idx1].Y, vertBeds[idx1].Z + cell.BLSILLV);
                     for (int i = 0; i < verts.Length; i++)
                     {
                         vertexsList.Add(m_viewer.Transform(verts[i]));
@@ -583,8 +583,7 @@ namespace EVRALIX.EFDC
         {
             base.ReadIniFile(fi, Section);
 
-            // A missing key passes null as the default pen, so m_line or BlockLine can become null
-            // and later uses in Draw would fail.
+            // A missing key passes null as the default pen, so ReadPen gives a new black pen.
             m_line = fi.ReadPen(Section, "Block Line", null);
             BlockLine = fi.ReadPen(Section, "User Block Line", null);
 
