@@ -108,7 +108,7 @@ namespace EVRALIX.EFDC
                 {
                     writer.WriteLine("C      FRICBAR    IGROUND     IRITOX      IW2        IS2DT      ISOXIN   HABBSED    ISLFDX");
                     writer.WriteLine("C      IS2SPLIT   NACTIVEBL   ISPHWARN     ISWSSMX    ISWA       JSWALLC");
-                    writer.WriteLine("C      IS2SPLIT   NACTIVEBL   ISPHWARN     ISWSSMX    ISWA       JSWALLC");
+                    writer.WriteLine("C");
                 }
                 else
                 {
