@@ -41,8 +41,8 @@ namespace EVRALIX.EFDC
 				sw.WriteLine("C174   XL        ANG1      YL        ANG2      NYLAYR");
 				sw.WriteLine("C174 +3700.00   +0.0000   +4234.00  +0.0000   07");
 				sw.WriteLine("C174   DY        AY        DYO       AYO       DLM       NYCBAR");
-				// In this branch the C175 label and value pair comes from the shared lines below
-				// the if/else, so it appears twice in the output.
+				// In this branch the C175 label and value pair is written here, ahead of the DX
+				// rows, so the lines below the if/else are skipped.
 				sw.WriteLine("C174 +196.51020 +8.0800   +275.0000 +9.8600   49.0000   14");
 				sw.WriteLine("C175   XL        ANG1      YL        ANG2      NXLAYR");
 				sw.WriteLine("C175 +1558.00   +0.0000   +654.00   +0.0000   28");
@@ -50,10 +50,13 @@ namespace EVRALIX.EFDC
 				sw.WriteLine("C175 +69.7930   +7.1600   +51.9000  -1.0000   38.0000   22");
 			}
 
-			// Written after either branch, so every C71 header ends with this C175 pair, whichever
-			// variant is chosen.
-			sw.WriteLine("C175   XL        ANG1      YL        ANG2      NXLAYR");
-			sw.WriteLine("C175 +1558.00   +0.0000   +654.00   +0.0000   28");
+			// Written after the GVC branch only, so that header ends with this C175 pair; the
+			// other variant writes its own pair.
+			if (model.IsEFDC_GVC)
+			{
+				sw.WriteLine("C175   XL        ANG1      YL        ANG2      NXLAYR");
+				sw.WriteLine("C175 +1558.00   +0.0000   +654.00   +0.0000   28");
+			}
 
 			header = sw.ToString();
 		}
