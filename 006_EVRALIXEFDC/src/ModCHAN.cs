@@ -135,9 +135,10 @@ namespace EVRALIX.EFDC
                         s = sr.ReadLine();
                         ChannelModifier cm = new ChannelModifier();
 
-                        // A line with fewer than nine fields is still checked. Its ChannelModifier
+                        // A line with fewer than seven fields is still checked. Its ChannelModifier
                         // keeps its default values, which will normally fail the bounds test.
-                        if (InputUtilities.ParseDataLine(s, out tokens, out comment, true) >= 9)
+                        int nTok = InputUtilities.ParseDataLine(s, out tokens, out comment, true);
+                        if (nTok >= 7)
                         {
                             cm.MDCHTYP = Utilities.ParseInt(tokens[0], cm.MDCHTYP, "");
                             cm.IMDCHH = Utilities.ParseInt(tokens[1], cm.IMDCHH, "");
@@ -146,8 +147,11 @@ namespace EVRALIX.EFDC
                             cm.JMDCHU = Utilities.ParseInt(tokens[4], cm.JMDCHU, "");
                             cm.IMDCHV = Utilities.ParseInt(tokens[5], cm.IMDCHV, "");
                             cm.JMDCHV = Utilities.ParseInt(tokens[6], cm.JMDCHV, "");
-                            cm.CHANLEN = Utilities.ParseFlt(tokens[7], cm.CHANLEN, "");
-                            cm.PMDCH = Utilities.ParseFlt(tokens[8], cm.PMDCH, "");
+                            if (nTok >= 9)
+                            {
+                                cm.CHANLEN = Utilities.ParseFlt(tokens[7], cm.CHANLEN, "");
+                                cm.PMDCH = Utilities.ParseFlt(tokens[8], cm.PMDCH, "");
+                            }
                         }
 
                         //Validation step:  check whether one or more user-specified values are out-of-bounds
@@ -243,8 +247,7 @@ namespace EVRALIX.EFDC
                     foreach (ChannelModifier cm in this.SegChan)
                     {
                         // Only type 2 lines include CHANLEN and PMDCH. Other types have seven
-                        // fields, so ReadMODCHAN would not accept those lines back without their
-                        // last two fields.
+                        // fields, which ReadMODCHAN accepts with default values for the last two.
                         if (cm.MDCHTYP == 2)
                         {
                             sw.WriteLine("   {0}     {1}     {2}     {3}     {4}     {5}     {6}    {7:f1}      {8:f1}", cm.MDCHTYP, cm.IMDCHH, cm.JMDCHH, cm.IMDCHU, cm.JMDCHU, cm.IMDCHV, cm.JMDCHV, cm.CHANLEN, cm.PMDCH);
