@@ -55,6 +55,7 @@ namespace EVRALIX.EFDC
             frmModChan frmModChan = new frmModChan(m_model, this, null);
             Utilities.SetControlCenter(this.Manager.Parent, frmModChan);
             frmModChan.ShowDialog(this.Manager.Parent);
+            frmModChan.Dispose();
             m_manager.RefreshData(null);
         }
 
@@ -147,6 +148,7 @@ namespace EVRALIX.EFDC
                         SymbolShape.DrawOpenGL(viewer, Style, brush, SymbolStyle.Circle, pt2.X, pt2.Y, pt2.Z, width * 0.25f);
                     }
                 }
+                brush.Dispose();
             }
             CallDisplayList();
         }
@@ -291,7 +293,7 @@ namespace EVRALIX.EFDC
             base.ReadIniFile(fi, Section);
             m_ShowSymbol = fi.ReadBoolean(Section, "ShowSymbol", true);
             // The key passed here keeps the trailing "=" to match WritePen above. If the entry is
-            // absent, Style becomes null and Draw would fail on it.
+            // absent, ReadPen gives a new black pen for the null default.
             Style = fi.ReadPen(Section, "Style=", null);
         }
         #endregion
