@@ -404,11 +404,11 @@ namespace EVRALIX.EFDC
 
         private void SetBoundaryLocation()
         {
-            // Any failure here, such as a null wind or atmosphere module, stops the remaining
+            // A missing wind or atmosphere module is skipped; any other failure stops the remaining
             // assignments and is only written to the console.
             try
             {
-                for (int i = 0; i < this.WindModule.WSER.Count; i++)
+                for (int i = 0; this.WindModule != null && i < this.WindModule.WSER.Count; i++)
                 {
                     // A series at exactly 0,0 counts as having no location and takes the model's;
                     // any other location is kept.
@@ -419,7 +419,7 @@ namespace EVRALIX.EFDC
                     }
                 }
 
-                for (int i = 0; i < this.AtmModule.ASER.Count; i++)
+                for (int i = 0; this.AtmModule != null && i < this.AtmModule.ASER.Count; i++)
                 {
                     if (this.AtmModule.ASER[i].Longitude == 0.0 && this.AtmModule.ASER[i].Latitude == 0.0)
                     {
