@@ -386,7 +386,7 @@ namespace EVRALIX.EFDC
                     {
                         foreach (BcFlowCell Cell in Group.Cells)
                         {
-                            if (Cell.IQSERQ > 0 && Cell.IQSERQ < NQSER)
+                            if (Cell.IQSERQ > 0 && Cell.IQSERQ <= NQSER)
                                 used[Cell.IQSERQ - 1] = true;
                         }
                     }
@@ -398,7 +398,7 @@ namespace EVRALIX.EFDC
                     {
                         foreach (BcLevelCell Cell in Group.Cells)
                         {
-                            if (Cell.NPSER[0] > 0 && Cell.NPSER[0] < NPSER)
+                            if (Cell.NPSER[0] > 0 && Cell.NPSER[0] <= NPSER)
                                 used[Cell.NPSER[0] - 1] = true;
                         }
                     }
@@ -735,7 +735,7 @@ namespace EVRALIX.EFDC
                     }
 
                     if (W.TimeCount > 1 && W.Times[1, W.TimeCount - 1] < this.Timing.TEND &&
-                      !CommonLib.isClose(W.Times[0, W.TimeCount - 1], this.Timing.TEND, 0.0001))
+                      !CommonLib.isClose(W.Times[1, W.TimeCount - 1], this.Timing.TEND, 0.0001))
                     {
                         Console.WriteLine("Error: Wind Data Does not have a time interval with an ending date that corresponds with TEND {0}", W.TimeCount);
                     }
@@ -775,7 +775,7 @@ namespace EVRALIX.EFDC
                     }
 
                     if (W.TimeCount > 1 && W.Times[1, W.TimeCount - 1] < this.Timing.TEND &&
-                      !CommonLib.isClose(W.Times[0, W.TimeCount - 1], this.Timing.TEND, 0.0001))
+                      !CommonLib.isClose(W.Times[1, W.TimeCount - 1], this.Timing.TEND, 0.0001))
                     {
                         Console.WriteLine("Error: Wind Data Does not have a time interval with an ending date that corresponds with TEND {0}", W.TimeCount);
                     }
