@@ -260,6 +260,7 @@ namespace EVRALIX.EFDC
           {
             Console.WriteLine("Ice thickness time series data are required when ISICE = 1 or" + "2.  Ice thickness time series data has not been provided (NISER = 1).");
           }
+          result = CheckEFDCDataResult.ERROR;
         }
         else
         {
@@ -355,7 +356,7 @@ namespace EVRALIX.EFDC
             Console.WriteLine("Referencing time step (TREF/NTSPTC) is > 10 percent of" +
               "CFL limitation (min. grid size/(2.0*2.0*sqrt(15.8*depth(NWQ\n" +
                 "Where NWQ is open cell with min. cell size, min.\n" +
-                "grid size equals %f)\n", CFLmin);
+                "grid size equals {0})\n", CFLmin);
             resultWarnings = CheckEFDCDataResult.WARNING;
           }
         }
