@@ -44,11 +44,13 @@ namespace EVRALIX.EFDC
                         Constants.FILE_FWDEBMAP, Constants.FILE_ICMAP
                     };
 
-                    // Only top-level files whose name contains ".dat" are considered, and
-                    // IsCopyableFile filters them further. Files that pass both the exclusion list
-                    // and the lock check are copied over any existing file of the same name in
-                    // workPath.
-                    var files = Directory.GetFiles(originalFolder, "*.dat*", SearchOption.TopDirectoryOnly).Where(IsCopyableFile);
+                    // Only top-level files whose name contains ".dat", and the locked files, are
+                    // considered, and IsCopyableFile filters them further. Files that pass both the
+                    // exclusion list and the lock check are copied over any existing file of the
+                    // same name in workPath.
+                    var files = Directory.GetFiles(originalFolder, "*.dat*", SearchOption.TopDirectoryOnly)
+                        .Concat(Directory.GetFiles(originalFolder).Where(f => lockedFiles.Contains(Path.GetFileName(f).ToUpper())))
+                        .Where(IsCopyableFile);
 
                     foreach (var file in files)
                     {
@@ -67,11 +69,11 @@ namespace EVRALIX.EFDC
                             && fname != Constants.FILE_ROUGH
                             && fname != Constants.FILE_CST)
                         {
-                            // With WriteOption 0 every remaining file is copied, including the
-                            // locked ones. Otherwise locked files are skipped, because this method
+                            // With WriteOption 1 every remaining file is copied, including the
+                            // locked ones. With WriteOption 0 locked files are skipped, because this method
                             // writes them itself from the model's data series further down.
                             if (!lockedFiles.Contains(fname) && !fname.Contains(Constants.FILE_FIB) ||
-                                WriteOption == 0)
+                                WriteOption != 0)
                                 File.Copy(file, file.Replace(originalFolder, workPath), true);
                         }
                     }
@@ -87,9 +89,9 @@ namespace EVRALIX.EFDC
             folder = "";
 
             // This path goes into the master file writer and the water quality writer. If the
-            // File.Exists test fails, ".." is passed to them instead.
+            // Directory.Exists test fails, ".." is passed to them instead.
             folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Constants.FOLDER_SPATIALDATA);
-            if (!File.Exists(folder))
+            if (!Directory.Exists(folder))
                 folder = "..";
 
             // The QA/QC checks run before any input file is written.
