@@ -267,7 +267,7 @@ namespace EVRALIX.EFDC
                     {
                         // Scales by total layers over active layers. For example, KC 10 and KL 3
                         // give 8 active layers, so the scale is 10 over 8.
-                        cell.ZScale = Grid.KC / (Grid.KC - cell.KL + 1);
+                        cell.ZScale = (float)Grid.KC / (Grid.KC - cell.KL + 1);
                         cell.iGVC = 1;
                     }
                     else
