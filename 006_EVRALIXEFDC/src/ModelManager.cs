@@ -120,7 +120,7 @@ namespace EVRALIX.EFDC
                 }
             }
         }
-        public void Clear()                        { m_models.Clear(); m_times.Reset(); RefreshData(); }
+        public void Clear()                        { m_models.Clear(); m_active = null; m_times.Reset(); RefreshData(); }
         public void Add(object model)              { m_models.Add(model); if (model is Model) CheckModel((Model)model); m_active = model; RefreshData(); }
         /// <summary>
         /// Each added item becomes active in turn, so the last one in the array ends up active.
@@ -167,10 +167,10 @@ namespace EVRALIX.EFDC
             if (oldix < 0 || oldix >= m_models.Count || newix < 0 || newix >= m_models.Count || newix == oldix) return;
             object model = m_models[oldix];
             m_models.RemoveAt(oldix);
-            // When moving down, removal has already shifted later items up by one, so the target
-            // slot is newix - 1.
+            // When moving down, removal has already shifted later items up by one, so inserting
+            // at newix leaves the item at the requested position.
             if (newix < oldix) m_models.Insert(newix, model);
-            else if (newix < m_models.Count) m_models.Insert(newix - 1, model);
+            else if (newix < m_models.Count) m_models.Insert(newix, model);
             else m_models.Add(model);
             RefreshData();
         }
