@@ -601,9 +601,9 @@ namespace EVRALIX.EFDC
         /// </summary>
         protected double[] ReadTimeDouble(IODiagnostic diag = null, double[] wsTimes = null)
         {
+            bool isopen = m_IsOpened;
             try
             {
-                bool isopen = m_IsOpened;
                 if (!isopen)
                 {
                     Open();
@@ -667,6 +667,10 @@ namespace EVRALIX.EFDC
             }
             catch
             {
+                if (!isopen)
+                {
+                    Close();
+                }
                 return m_Times;
             }
         }
@@ -676,9 +680,9 @@ namespace EVRALIX.EFDC
         /// </summary>
         protected double[] ReadTimeSingle(IODiagnostic diag = null, double[] wsTimes = null)
         {
+            bool isopen = m_IsOpened;
             try
             {
-                bool isopen = m_IsOpened;
                 if (!isopen)
                 {
                     Open();
@@ -736,6 +740,10 @@ namespace EVRALIX.EFDC
             }
             catch
             {
+                if (!isopen)
+                {
+                    Close();
+                }
                 return m_Times;
             }
         }
@@ -1150,7 +1158,7 @@ namespace EVRALIX.EFDC
                         {
                             // Layer-major records are located by cellIdx * lyrSize. This assumes
                             // every cell holds the same number of layers.
-                            st.Position = position + (cellIdx[u] * lyrSize * 4);
+                            st.Position = position + ((long)c * m_model.Grid.LC * lyrSize * 4) + (cellIdx[u] * lyrSize * 4);
                             byte[] buffer = rd.ReadBytes(lyrSize * 4);
                             x = 0;
                             for (int i = 0; i < lyrSize; i++)
@@ -1408,6 +1416,7 @@ namespace EVRALIX.EFDC
                     for (int u = 0; u < cnt; u++)
                     {
                         int cellId = cellIdx == null ? u : cellIdx[u];
+                        c = null;
                         if (cellId >= 0)
                         {
                             c = m_model.Grid.Cells[cellId];
@@ -1428,6 +1437,10 @@ namespace EVRALIX.EFDC
                             byte[] buffer = m_Reader.ReadBytes(lyrCount * 4);
                             if (buffer.Length == 0)
                             {
+                                if (!isopen)
+                                {
+                                    Close();
+                                }
                                 return null;
                             }
                             readByteLen = 0;
@@ -1449,6 +1462,7 @@ namespace EVRALIX.EFDC
                         break;
                     }
                     int cellId = cellIdx == null ? u : cellIdx[u];
+                    c = null;
                     if (cellId >= 0)
                     {
                         c = m_model.Grid.Cells[cellId];
@@ -1467,6 +1481,10 @@ namespace EVRALIX.EFDC
                         byte[] buffer = m_Reader.ReadBytes(lyrCount * classCount * 4);
                         if (buffer.Length == 0)
                         {
+                            if (!isopen)
+                            {
+                                Close();
+                            }
                             return null;
                         }
 
@@ -1578,7 +1596,7 @@ namespace EVRALIX.EFDC
                         // On cancel, the result keeps only records up to t-1, so the record at t-1
                         // is dropped even if it was read. The final resize trims the result to
                         // this count.
-                        recordCnt = t - 1;
+                        recordCnt = Math.Max(t - 1, 0);
                         break;
                     }
                     time = t + startTime;
