@@ -126,8 +126,9 @@ namespace EVRALIX.EFDC
 				if (bcCell == null) return false;
 
 				// idx is the cell's position in _BcCells, or -1 when the cell is not listed there.
-				// In that case the 2-D path below is taken even when KC > 1.
+				// In that case a model with KC > 1 has no data for the cell and false is returned.
 				int idx = LocateCellIndex(cell);
+				if (idx == -1 && m_KC > 1) return false;
 				if (idx != -1 && m_KC > 1)
 				{
 					// In 3-D the per-cell total block of LC floats comes first. Then there are KC
@@ -400,12 +401,13 @@ namespace EVRALIX.EFDC
 				// plus an optional LC groundwater floats.
 				m_BlockSize = (8 + m_LC * 4);
 				m_BlockSize += _NBCS * 4 * m_KC;
+				_ISGWIT = m_model.ISGWIT;
 				if (m_model.GroundwaterModule.GWSeries.Length > 0 && _ISGWIT != 0)
 					m_BlockSize += m_LC * 4;
 
 			}
 			else
-				m_BlockSize += m_LC * 4;
+				m_BlockSize = (8 + m_LC * 4);
 
 			// Each open-boundary group (south, west, east, north) contributes KC floats per cell.
 			// For example, NPBS = 2 and KC = 5 gives 40 bytes.
@@ -525,6 +527,7 @@ namespace EVRALIX.EFDC
 					posBlockStart += 4 * m_LC;
 				}
 
+				posBlockStart += 4 * m_KC * (_NPBS + _NPBW + _NPBE + _NPBN);
 				if (!Goto(posBlockStart + idx * valsPerTime)) return;
 				buffer = m_Reader.ReadBytes(valsPerTime/2);
 
@@ -802,9 +805,12 @@ namespace EVRALIX.EFDC
 
 			for (int i = 0; i < numTimes; i++)
 			{
-				// On cancel this path breaks out and still returns true with the arrays partly
-				// filled. Steps not read stay null.
-				if (!Utilities.ReportProgress(title, (i * 100) / numTimes, bgw, e) || Utilities.AskToESC("Cancel this operation?") || Utilities.isEscape) break;
+				// On cancel this path closes the file and returns false.
+				if (!Utilities.ReportProgress(title, (i * 100) / numTimes, bgw, e) || Utilities.AskToESC("Cancel this operation?") || Utilities.isEscape)
+				{
+					CloseMB(isOpened);
+					return false;
+				}
 				id = id0 + i;
 
 				// Each step is positioned absolutely, so a short read at one step cannot shift the
@@ -1049,9 +1055,8 @@ namespace EVRALIX.EFDC
 			int id = 0;
 			bool flow3d = m_KC > 1, mergeActz = _IOPTDEBUG > 0 || _ISGWIT != 0;
 
-			// m_Times is replaced by an array of zeros sized to the selected range. The values
-			// read by ReadTimes are discarded here.
-			m_Times = new double[numTimes];
+			// m_Times is trimmed to the selected range of the values read by ReadTimes.
+			m_Times = m_Times.Skip(id0).Take(numTimes).ToArray();
 			m_QSUME = new float[numTimes][];
 			if (flow3d)
 			{
@@ -1069,7 +1074,7 @@ namespace EVRALIX.EFDC
 
 			for (int i = 0; i < numTimes; i++)
 			{
-				// Unlike the 7300 reader, cancelling here closes the file and returns false.
+				// As in the 7300 reader, cancelling here closes the file and returns false.
 				if (!Utilities.ReportProgress(title, (i * 100) / numTimes, bgw, e)) 
 				{
 					CloseMB(isOpened);
