@@ -566,7 +566,7 @@ namespace EVRALIX.EFDC
 
             // Byte position of a time step: header, then timeIdx whole blocks, then the time
             // field; data offsets are added on top.
-            long pos0 = m_HeaderSize + timeIdx * m_BlockSize + m_FieldOffset;
+            long pos0 = m_HeaderSize + (long)timeIdx * m_BlockSize + m_FieldOffset;
             
             byte[] bytes;
             int ptr;
@@ -712,9 +712,9 @@ namespace EVRALIX.EFDC
 
             OutputItem item = m_items[parId];
 
-            // This accepts a time index from 1 to SnapShots, while the error below describes the
-            // range 0 to SnapShots - 1.
-            if (IsOpened && item != null && item.Active && timeIdx > 0 && timeIdx <= snaps)
+            // This accepts a time index from 0 to SnapShots - 1, the range the error below
+            // describes.
+            if (IsOpened && item != null && item.Active && timeIdx >= 0 && timeIdx < snaps)
             {
                 float[][] var = null;
                 ArrayResize.Resize2D<float>(ref var, m_model.Grid.LC, m_model.KB);
@@ -742,7 +742,7 @@ namespace EVRALIX.EFDC
 
                     case Parameters.Bed_D50:               // D50
                         m_Fraction = GetBedFrac(timeIdx, cellIdx);
-                        m_Thickness = ReadData(Parameters.Bed_Thick, timeIdx, cellIdx)[0];
+                        m_Thickness = ReadData(Parameters.Bed_Thick, timeIdx)[0];
                         // D50 is computed layer by layer from fractions and thickness and added
                         // into the per-cell result.
                         for (int k = 0; k < m_model.KB; k++)
@@ -753,7 +753,7 @@ namespace EVRALIX.EFDC
                         break;
 
                     case Parameters.Bed_Thick:             
-                        var = GetSedimentBedOutByLayer(parId, timeIdx, timeValue, lyrIdx, clsIdx,cellIdx);
+                        var = VerticalAggregation.AggregationBed(m_model, lyrIdx, dist, m_TopLayer, m_Thickness, ReadData(parId, timeIdx, cellIdx), cellIdx);
                         break;
 
                     case Parameters.Bottom_Elevation:
@@ -762,7 +762,7 @@ namespace EVRALIX.EFDC
                     case Parameters.Bed_LoadX:
                     case Parameters.Bed_LoadY:
                     case Parameters.Bed_Toxics:
-                        var = GetSedimentBedOutByLayer(parId, timeIdx, timeValue, lyrIdx, clsIdx, cellIdx);
+                        var = VerticalAggregation.AggregationBed(m_model, lyrIdx, dist, m_TopLayer, m_Thickness, ReadData(parId, timeIdx, cellIdx), cellIdx);
                         break;
                 }
 
