@@ -771,7 +771,7 @@ namespace EVRALIX.EFDC
                     return f;
                 case Parameters.Bed_D50:
                     ArrayResize.Resize3D<float>(ref f, 1, this.m_LC, 1);
-                    startIndex1 = ((2 + this.m_NSCM) * (this.m_LC * this.m_KB) + 2 * this.m_LC) * 4;
+                    startIndex1 = ((3 + this.m_NSCM) * (this.m_LC * this.m_KB) + this.m_LC) * 4;
                     for (int index = 0; index < this.m_LC; ++index)
                     {
                         f[0][index][0] = BitConverter.ToSingle(this.m_Buffer, startIndex1);
@@ -780,7 +780,7 @@ namespace EVRALIX.EFDC
                     return f;
                 case Parameters.Bed_ErosionRate:
                     ArrayResize.Resize3D<float>(ref f, 1, this.m_LC, 1);
-                    startIndex1 = ((2 + this.m_NSCM) * (this.m_LC * this.m_KB) + 3 * this.m_LC) * 4;
+                    startIndex1 = ((3 + this.m_NSCM) * (this.m_LC * this.m_KB) + 2 * this.m_LC) * 4;
                     for (int index = 0; index < this.m_LC; ++index)
                     {
                         f[0][index][0] = BitConverter.ToSingle(this.m_Buffer, startIndex1);
@@ -789,7 +789,7 @@ namespace EVRALIX.EFDC
                     return f;
                 case Parameters.Bed_DepositionRate:
                     ArrayResize.Resize3D<float>(ref f, 1, this.m_LC, 1);
-                    startIndex1 = ((2 + this.m_NSCM) * (this.m_LC * this.m_KB) + 4 * this.m_LC) * 4;
+                    startIndex1 = ((3 + this.m_NSCM) * (this.m_LC * this.m_KB) + 3 * this.m_LC) * 4;
                     for (int index = 0; index < this.m_LC; ++index)
                     {
                         f[0][index][0] = BitConverter.ToSingle(this.m_Buffer, startIndex1);
@@ -800,7 +800,7 @@ namespace EVRALIX.EFDC
                     if (this.NCALC_BL > 0)
                     {
                         ArrayResize.Resize3D<float>(ref f, this.m_NSCM, this.m_LC, 1);
-                        startIndex1 = ((2 + this.m_NSCM) * (this.m_LC * this.m_KB) + 5 * this.m_LC) * 4;
+                        startIndex1 = ((3 + this.m_NSCM) * (this.m_LC * this.m_KB) + 4 * this.m_LC) * 4;
                         for (int index1 = 0; index1 < this.m_NSCM; ++index1)
                         {
                             for (int index2 = 0; index2 < this.m_LC; ++index2)
@@ -815,7 +815,7 @@ namespace EVRALIX.EFDC
                     if (this.NCALC_BL > 0)
                     {
                         ArrayResize.Resize3D<float>(ref f, this.m_NSCM, this.m_LC, 1);
-                        startIndex1 = ((2 + this.m_NSCM) * (this.m_LC * this.m_KB) + 5 * this.m_LC + this.m_NSCM * this.m_LC) * 4;
+                        startIndex1 = ((3 + this.m_NSCM) * (this.m_LC * this.m_KB) + 4 * this.m_LC + this.m_NSCM * this.m_LC) * 4;
                         for (int index1 = 0; index1 < this.m_NSCM; ++index1)
                         {
                             for (int index2 = 0; index2 < this.m_LC; ++index2)
@@ -830,7 +830,7 @@ namespace EVRALIX.EFDC
                     if (this.NCALC_BL > 0)
                     {
                         ArrayResize.Resize3D<float>(ref f, this.m_NSCM, this.m_LC, 1);
-                        startIndex1 = ((2 + this.m_NSCM) * (this.m_LC * this.m_KB) + 5 * this.m_LC + 2 * this.m_NSCM * this.m_LC) * 4;
+                        startIndex1 = ((3 + this.m_NSCM) * (this.m_LC * this.m_KB) + 4 * this.m_LC + 2 * this.m_NSCM * this.m_LC) * 4;
                         for (int index1 = 0; index1 < this.m_NSCM; ++index1)
                         {
                             for (int index2 = 0; index2 < this.m_LC; ++index2)
@@ -847,7 +847,7 @@ namespace EVRALIX.EFDC
                         ArrayResize.Resize3D<float>(ref f, this.m_NTOX, this.m_LC, this.m_KB);
                         // Toxics start after the bed-load blocks when those are present, which
                         // adds 3 * NSCM * LC floats.
-                        startIndex1 = ((2 + this.m_NSCM) * (this.m_LC * this.m_KB) + 5 * this.m_LC) * 4 + (this.NCALC_BL <= 0 ? 0 : 3 * this.m_NSCM * this.m_LC * 4);
+                        startIndex1 = ((3 + this.m_NSCM) * (this.m_LC * this.m_KB) + 4 * this.m_LC) * 4 + (this.NCALC_BL <= 0 ? 0 : 3 * this.m_NSCM * this.m_LC * 4);
                         for (int index1 = 0; index1 < this.m_NTOX; ++index1)
                         {
                             for (int index2 = 0; index2 < this.m_LC; ++index2)
@@ -866,7 +866,7 @@ namespace EVRALIX.EFDC
                     if (this.NCALC_BL > 0)
                     {
                         ArrayResize.Resize3D<float>(ref f, this.m_NTOX, this.m_LC, 1);
-                        startIndex1 = ((2 + this.m_NSCM + this.m_NTOX) * (this.m_LC * this.m_KB) + 5 * this.m_LC + 3 * (this.m_NSCM * this.m_LC)) * 4;
+                        startIndex1 = ((3 + this.m_NSCM + this.m_NTOX) * (this.m_LC * this.m_KB) + 4 * this.m_LC + 3 * (this.m_NSCM * this.m_LC)) * 4;
                         for (int index1 = 0; index1 < this.m_NTOX; ++index1)
                         {
                             for (int index2 = 0; index2 < this.m_LC; ++index2)
@@ -879,7 +879,7 @@ namespace EVRALIX.EFDC
                     return f;
                 case Parameters.Bed_Frac:
                     ArrayResize.Resize3D<float>(ref f, this.m_NSCM, this.m_LC, this.m_KB);
-                    startIndex1 = (2 * (this.m_LC * this.m_KB) + 2 * this.m_LC) * 4;
+                    startIndex1 = (3 * (this.m_LC * this.m_KB) + this.m_LC) * 4;
                     for (int index1 = 0; index1 < this.m_NSCM; ++index1)
                     {
                         for (int index2 = 0; index2 < this.m_LC; ++index2)
@@ -898,7 +898,7 @@ namespace EVRALIX.EFDC
                 case Parameters.Bed_Thick:
                 case Parameters.Bed_Mass:
                     float[][] numArray1 = ArrayResize.New<float>(this.m_LC, this.m_KB);
-                    startIndex1 = 2 * this.m_LC * 4;
+                    startIndex1 = (this.m_LC * this.m_KB + this.m_LC) * 4;
                     for (int index1 = 0; index1 < this.m_LC; ++index1)
                     {
                         for (int index2 = 0; index2 < this.m_KB; ++index2)
@@ -908,7 +908,7 @@ namespace EVRALIX.EFDC
                         }
                     }
                     float[][] numArray2 = ArrayResize.New<float>(this.m_LC, this.m_KB);
-                    startIndex1 = (this.m_LC * this.m_KB + 2 * this.m_LC) * 4;
+                    startIndex1 = (2 * (this.m_LC * this.m_KB) + this.m_LC) * 4;
                     for (int index1 = 0; index1 < this.m_LC; ++index1)
                     {
                         for (int index2 = 0; index2 < this.m_KB; ++index2)
@@ -940,7 +940,7 @@ namespace EVRALIX.EFDC
                             for (int index1 = 0; index1 < this.m_LC; ++index1)
                             {
                                 for (int index2 = 0; index2 < this.m_KB; ++index2)
-                                    f[0][index1][index2] = OutputBedZLJ.BedWetDensity(1000f * numArray2[index1][index2], this.WaterDensity, this.SSG);
+                                    f[0][index1][index2] = 1000f * OutputBedZLJ.BedWetDensity(numArray2[index1][index2], OutputBedZLJ.BedPorosity(numArray2[index1][index2], this.SSG), this.WaterDensity);
                             }
                             return f;
                         case Parameters.Bed_Porosity:
@@ -976,7 +976,7 @@ namespace EVRALIX.EFDC
                                 for (int index2 = 0; index2 < this.m_KB; ++index2)
                                 {
                                     f[0][index1][index2] = 10000f * numArray1[index1][index2];
-                                    for (int index3 = 0; index3 < this.m_NSCM; ++index3)
+                                    for (int index3 = this.m_NSCM - 1; index3 >= 0; --index3)
                                         f[index3][index1][index2] = (double)f[0][index1][index2] > 1E-09 ? numArray3[index3][index1][index2] * f[0][index1][index2] : 0.0f;
                                 }
                             }
@@ -990,7 +990,7 @@ namespace EVRALIX.EFDC
                             {
                                 for (int index2 = 0; index2 < this.m_KB; ++index2)
                                 {
-                                    topLayer[index1] = (int)BitConverter.ToSingle(this.m_Buffer, startIndex1);
+                                    topLayer[index1] = BitConverter.ToInt32(this.m_Buffer, startIndex1);
                                     startIndex1 += 4;
                                 }
                             }
@@ -1195,7 +1195,7 @@ namespace EVRALIX.EFDC
                                 for (int index2 = 0; index2 < this.m_KB; ++index2)
                                 {
                                     f[0][index1][index2] = 10000f * numArray1[index1][index2];
-                                    for (int index3 = 0; index3 < this.m_NSCM; ++index3)
+                                    for (int index3 = this.m_NSCM - 1; index3 >= 0; --index3)
                                         f[index3][index1][index2] = (double)f[0][index1][index2] > 1E-09 ? numArray3[index3][index1][index2] * f[0][index1][index2] : 0.0f;
                                 }
                             }
@@ -1213,7 +1213,7 @@ namespace EVRALIX.EFDC
                             for (int index1 = 0; index1 < this.m_LC; ++index1)
                             {
                                 for (int index2 = 0; index2 < this.m_KB; ++index2)
-                                    f[0][index1][index2] = OutputBedZLJ.BedWetDensity(1000f * numArray2[index1][index2], this.WaterDensity, this.SSG);
+                                    f[0][index1][index2] = 1000f * OutputBedZLJ.BedWetDensity(numArray2[index1][index2], OutputBedZLJ.BedPorosity(numArray2[index1][index2], this.SSG), this.WaterDensity);
                             }
                             return f;
                         case Parameters.Bed_Porosity:
@@ -1242,7 +1242,7 @@ namespace EVRALIX.EFDC
         {
             float[][][] f = (float[][][])null;
             this.ReadBuffer(timeIdx);
-            int num = this.m_LC * (3 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * 3) * 4;
+            int num = (3 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * 3) * 4;
             switch (parId)
             {
                 case Parameters.Bed_Toxics:
@@ -1378,7 +1378,7 @@ namespace EVRALIX.EFDC
                                 for (int index2 = 0; index2 < this.m_KB; ++index2)
                                 {
                                     f[0][index1][index2] = 10000f * numArray1[index1][index2];
-                                    for (int index3 = 0; index3 < this.m_NSCM; ++index3)
+                                    for (int index3 = this.m_NSCM - 1; index3 >= 0; --index3)
                                         f[index3][index1][index2] = (double)f[0][index1][index2] > 1E-09 ? numArray3[index3][index1][index2] * f[0][index1][index2] : 0.0f;
                                 }
                             }
@@ -1396,7 +1396,7 @@ namespace EVRALIX.EFDC
                             for (int index1 = 0; index1 < this.m_LC; ++index1)
                             {
                                 for (int index2 = 0; index2 < this.m_KB; ++index2)
-                                    f[0][index1][index2] = OutputBedZLJ.BedWetDensity(1000f * numArray2[index1][index2], this.WaterDensity, this.SSG);
+                                    f[0][index1][index2] = 1000f * OutputBedZLJ.BedWetDensity(numArray2[index1][index2], OutputBedZLJ.BedPorosity(numArray2[index1][index2], this.SSG), this.WaterDensity);
                             }
                             return f;
                         case Parameters.Bed_Porosity:
@@ -1454,15 +1454,15 @@ namespace EVRALIX.EFDC
                 bool isOpened = this.m_IsOpened;
                 if (!isOpened)
                     this.Open(false);
-                // Seeks to the start of the time block and skips the leading 4-byte float, then
+                // Seeks to the start of the time block and skips the block lead-in, then
                 // reads FieldSize bytes.
-                long num = this.m_HeaderSize + (long)timeIdx * this.m_BlockSize + 4L;
+                long num = this.m_HeaderSize + (long)timeIdx * this.m_BlockSize + this.m_FieldOffset;
                 this.m_Stream.Position = num;
                 this.m_Buffer = this.m_Reader.ReadBytes((int)this.m_FieldSize);
                 if (!isOpened)
                     this.Close();
             }
-            int num1 = this.m_LC * (3 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * 3) * 4;
+            int num1 = (2 + 3 * this.m_NSCM) * 4;
             switch (parId)
             {
                 case Parameters.Bed_Toxics:
@@ -1542,7 +1542,7 @@ namespace EVRALIX.EFDC
                                 for (int index2 = 0; index2 < this.m_NSCM; ++index2)
                                 {
                                     f[index2][index1][0] = 10000f * numArray1[index2][index1];
-                                    f[index2][index1][0] = (double)f[0][index1][0] > 1E-09 ? numArray3[index2][index1][0] * f[0][index1][0] : 0.0f;
+                                    f[index2][index1][0] = (double)f[index2][index1][0] > 1E-09 ? numArray3[index2][index1][0] * f[index2][index1][0] : 0.0f;
                                 }
                             }
                             return f;
@@ -1564,7 +1564,7 @@ namespace EVRALIX.EFDC
                                     // version stores no density. An empty class yields NaN from
                                     // BedDryDensity.
                                     float dryDensity = OutputBedZLJ.BedDryDensity(numArray1[index2][index1], numArray2[index2][index1]);
-                                    f[index2][index1][0] = OutputBedZLJ.BedWetDensity(dryDensity, this.WaterDensity, this.SSG);
+                                    f[index2][index1][0] = OutputBedZLJ.BedWetDensity(dryDensity, OutputBedZLJ.BedPorosity(dryDensity, this.SSG), this.WaterDensity);
                                 }
                             }
                             return f;
@@ -1574,7 +1574,7 @@ namespace EVRALIX.EFDC
                             for (int index1 = 0; index1 < this.m_LC; ++index1)
                             {
                                 for (int index2 = 0; index2 < this.m_KB; ++index2)
-                                    numArray4[0][index1][index2] = 10000f * numArray1[index1][index2];
+                                    numArray4[0][index1][index2] = 10000f * numArray1[0][index1];
                             }
                             ArrayResize.Resize3D<float>(ref f, this.m_NSCM, this.m_LC, 1);
                             for (int index1 = 0; index1 < this.m_LC; ++index1)
@@ -1720,7 +1720,7 @@ namespace EVRALIX.EFDC
                     {
                         if (parId == Parameters.Bed_Top)
                         {
-                            f[0][index][index1] = BitConverter.ToSingle(buffer, num5);
+                            f[0][index][index1] = (float)BitConverter.ToInt32(buffer, num5);
                             num5 += 4;
                         }
                         if (parId == Parameters.Bed_Mass)
@@ -1919,7 +1919,7 @@ namespace EVRALIX.EFDC
                             startIndex = this.m_model.IsToxicsOn ? index2 * (3 + this.m_NTOX) * 4 : index2 * 3 * 4;
                             if (parId == Parameters.Bed_Top)
                             {
-                                f[0][index1][index2] = BitConverter.ToSingle(buffer, startIndex);
+                                f[0][index1][index2] = (float)BitConverter.ToInt32(buffer, startIndex);
                                 startIndex += 4;
                             }
                             if (parId == Parameters.Bed_Mass)
@@ -1938,7 +1938,7 @@ namespace EVRALIX.EFDC
                             {
                                 for (int index3 = 0; index3 < this.m_NTOX; ++index3)
                                 {
-                                    startIndex += 4 * (3 + index3);
+                                    startIndex = index2 * (3 + this.m_NTOX) * 4 + 4 * (3 + index3);
                                     f[index3][index1][index2] = BitConverter.ToSingle(buffer, startIndex);
                                     startIndex += 4;
                                 }
@@ -2009,12 +2009,12 @@ namespace EVRALIX.EFDC
                     else
                     {
                         f1 = this.ReadCellData(Parameters.Bed_Mass, timeIdx, cellIdx);
-                        f2 = this.ReadCellData(Parameters.Bed_DryDensity, timeIdx, cellIdx);
+                        f2 = this.ReadCellData(Parameters.Bed_Thick, timeIdx, cellIdx);
                         ArrayResize.Resize3D<float>(ref f3, this.m_NSCM, length, 1);
                         for (int index1 = 0; index1 < length; ++index1)
                         {
                             for (int index2 = 0; index2 < this.m_NSCM; ++index2)
-                                numArray1[index2][index1][0] += OutputBedZLJ.BedThickness(f1[index2][index1][0], f2[index2][index1][0]);
+                                numArray1[0][index1][0] += f2[index2][index1][0];
                         }
                     }
                     // The search for the top layer runs over one layer for version 102 and over
@@ -2095,7 +2095,7 @@ namespace EVRALIX.EFDC
                         for (int index1 = 0; index1 < length; ++index1)
                         {
                             for (int index2 = 0; index2 < this.m_KB; ++index2)
-                                f3[0][index1][index2] = OutputBedZLJ.BedWetDensity(1000f * f2[0][index1][index2], this.WaterDensity, this.SSG);
+                                f3[0][index1][index2] = 1000f * OutputBedZLJ.BedWetDensity(f2[0][index1][index2], OutputBedZLJ.BedPorosity(f2[0][index1][index2], this.SSG), this.WaterDensity);
                         }
                     }
                     else
@@ -2108,7 +2108,7 @@ namespace EVRALIX.EFDC
                             for (int index2 = 0; index2 < 1; ++index2)
                             {
                                 float dryDensity = OutputBedZLJ.BedDryDensity(f1[index2][index1][0], f2[index2][index1][0]);
-                                f3[index2][index1][0] = OutputBedZLJ.BedWetDensity(dryDensity, this.WaterDensity, this.SSG);
+                                f3[index2][index1][0] = OutputBedZLJ.BedWetDensity(dryDensity, OutputBedZLJ.BedPorosity(dryDensity, this.SSG), this.WaterDensity);
                             }
                         }
                     }
@@ -2160,7 +2160,7 @@ namespace EVRALIX.EFDC
                             int cellNo = cellIdx == null ? index1 : cellIdx[index1];
                             int num3 = this.m_model.SedZLJ.LCORENO[cellNo] - 1;
                             float sedimentThickness = f5[0][index1][0];
-                            f3[0][index1][0] = OutputBedZLJ.BedPorosity(sedimentThickness, this.m_model.SedZLJ.Cores[num3].SedDens);
+                            f3[0][index1][0] = OutputBedZLJ.BedPorosity(OutputBedZLJ.BedDryDensity(f1[0][index1][0], sedimentThickness), this.m_model.SedZLJ.Cores[num3].SedDens);
                             if (10000f * f1[0][index1][0] <= 1E-09)
                                 f3[0][index1][0] = (float)this.m_model.SedimentBed.BEDPORC;
                         }
