@@ -114,6 +114,11 @@ namespace EVRALIX.EFDC
 			// value.
 			if (m_ver >= 100)
 				nPts = nPoints;
+			else
+			{
+				nPoints = nPts;
+				m_BlockSize = (8 + nPoints * m_CellSize);
+			}
 
 			long position = m_HeaderSize + (timeIdx * m_BlockSize);
 			m_Stream.Position = position;
@@ -162,10 +167,10 @@ namespace EVRALIX.EFDC
 				}
 				else
 				{
-					position = GetData(position, 1, m_KC, 1, buffer, ref bufferIdx, ref container, read: allocate && parId == Parameters.VelX);
-					position = GetData(position, 1, m_KC, 1, buffer, ref bufferIdx, ref container, read: allocate && parId == Parameters.VelY);
+					position = GetData(position, 0, m_KC, 1, buffer, ref bufferIdx, ref container, read: allocate && parId == Parameters.VelX);
+					position = GetData(position, 0, m_KC, 1, buffer, ref bufferIdx, ref container, read: allocate && parId == Parameters.VelY);
 					if (m_Version > 101)
-						position = GetData(position, 1, m_KC, 1, buffer, ref bufferIdx, ref container, read: allocate && parId == Parameters.VelZ);
+						position = GetData(position, 0, m_KC, 1, buffer, ref bufferIdx, ref container, read: allocate && parId == Parameters.VelZ);
 				}
 			}
 			return container;
