@@ -329,8 +329,8 @@ namespace EVRALIX.EFDC
                         noParticle = m_Reader.ReadInt32();
                     }
 
-                    // Time and count are 4 bytes each here, so the record prefix is 8 bytes.
-                    pos += 4 + 4;
+                    // Time and count are 4 bytes each here; before version 102 only the time is stored.
+                    pos += m_ver < 102 ? 4 : 4 + 4;
 
                     if (m_ver > 101)
                         pos += 4 * noParticle; // M
@@ -400,8 +400,6 @@ namespace EVRALIX.EFDC
             {
                 if (m_IsOpened && piTime >= 0 && piTime < NT)
                 {
-                    long pos0 = m_HeaderSize + m_FieldOffset;
-
                     m_Stream.Position = m_PosOfTime[piTime] + m_FieldOffset;
 
                     if (m_ver >= 102)
@@ -413,19 +411,12 @@ namespace EVRALIX.EFDC
                         {
                             Console.WriteLine(Resources.strFileIsDifferent);
                             if (!isOpened) Close();
-                            Close();
                             return null;
                         }
                     }
                     else
                     {
                         LD = m_model.LPTModule.Drifters.Count;
-
-                        if (piTime == 1)
-                        {
-                            m_Stream.Position = pos0 + LD * (4 * 5);
-                        }
-
                     }
 
                     if (m_diag != null)
@@ -517,7 +508,7 @@ namespace EVRALIX.EFDC
                 {
                     // Coordinates are stored as integers times the scale factor. Example with
                     // scale 100: stored 12345 gives 123.45.
-                    var f = (double)(1.0f / m_model.LPTModule.DrifterXYZScale);
+                    var f = 1.0 / m_model.LPTModule.DrifterXYZScale;
 
                     drifter.X[0] = (double)(f * BitConverter.ToInt32(buf, n));
                     n += 4;
@@ -560,6 +551,8 @@ namespace EVRALIX.EFDC
         {
 
             ReadTimes(false, m_diag);
+            if (Times == null)
+                return null;
             int NT = Times.Length;
 
             bool isOpened = IsOpened;
@@ -571,7 +564,6 @@ namespace EVRALIX.EFDC
                 // other returns null.
                 if (m_IsOpened && parId >= Parameters.LPT_Count && parId <= Parameters.LPT_Weight)
                 {
-                    long posData0 = m_HeaderSize + m_FieldOffset;
                     int TS = timeIdxEnd - timeIdxBegin + 1;
                     if (m_diag != null)
                     {
@@ -601,13 +593,12 @@ namespace EVRALIX.EFDC
                         {
                             if (!Utilities.IsBetween(timeIdx, 0, m_driftersdata.Length - 1))
                             {
-                                m_driftersdata = new List<DrifterPosition>[TS];
+                                m_driftersdata = new List<DrifterPosition>[NT];
                             }
 
-                            // Stops only when the user asked to cancel and the index has no
-                            // record; timeIdxEnd is then shortened so the caller knows where
-                            // reading ended.
-                            if (Utilities.AskToESC("Reading Drifter Time Series") && !Utilities.IsBetween(timeIdx, 0, m_PosOfTime.Count - 1))
+                            // Stops when the user asks to cancel; timeIdxEnd is then shortened
+                            // so the caller knows where reading ended.
+                            if (Utilities.AskToESC("Reading Drifter Time Series"))
                             {
                                 TS = ts;
                                 timeIdxEnd = timeIdx - 1;
@@ -634,11 +625,6 @@ namespace EVRALIX.EFDC
                             else
                             {
                                 NL = m_model.LPTModule.Drifters.Count;
-
-                                if (timeIdxEnd == 1)
-                                {
-                                    m_Stream.Position = posData0 + NL * (4 * 5);
-                                }
                             }
 
                             m_driftersdata[timeIdx] = Read_Arrow_Internal(NL);
@@ -657,8 +643,9 @@ namespace EVRALIX.EFDC
                 if (!isOpened) Close();
                 return null;
             }
-            catch
+            catch (Exception ex)
             {
+                Console.WriteLine(ex.Message);
                 if (!isOpened) Close();
             }
 
