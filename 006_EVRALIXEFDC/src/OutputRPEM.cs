@@ -303,19 +303,18 @@ namespace EVRALIX.EFDC
                 for (int i = 0; i < isize; i++)
                 {
                     int ii = cellIdx == null ? i : cellIdx[i];
-                    bool active = m_INITRPEM != 0 || m_LMASK[ii] == -1;
+                    bool active = m_INITRPEM == 0 || m_LMASK[ii] == -1;
                     result[0][i][0] = float.NaN;
                     if (active)
                     {
                         plusSize = 0;
-                        m_Stream.Position = position;
+                        m_Stream.Position = position + (m_INITRPEM != 0 ? m_LRPEM[ii] : ii) * 4;
                         byte[] temp = m_Reader.ReadBytes(4);
                         result[0][i][0] = BitConverter.ToSingle(temp, plusSize);
                     }
 
-                    // With isRead false the position is not advanced here. Only the final n*4 is
+                    // The position is not advanced per cell. Only the final n*4 is
                     // added.
-                    position += 4;
                 }
             }
             return position + n * 4;
@@ -438,8 +437,8 @@ namespace EVRALIX.EFDC
 
         public override float[][][] ReadData(Parameters parId, int timeIdx, int[] cellIdx = null)
         {
-            // timeIdx equal to SnapShots passes this check.
-            if (timeIdx > SnapShots)
+            // timeIdx equal to or above SnapShots gives null.
+            if (timeIdx >= SnapShots)
                 return null;
             float[][][] result = null;
             bool opened = IsOpened;
