@@ -164,7 +164,7 @@ namespace EVRALIX.EFDC
 				int cnt = itm.Size / cLs;
 				int ksb, kb;
 				var data = new float[cLs][];
-				long offs = itm.Offset;
+				long offs = m_HeaderSize + ((long)timeIdx * m_BlockSize) + m_FieldOffset + itm.Offset;
 
 				for (int cl = 0; cl < cLs; cl++)
 				{
@@ -175,6 +175,10 @@ namespace EVRALIX.EFDC
 					for( var i = 0; i< LC; i++)
 					{
 						Cell cell = m_model.Grid.Cells[i];
+
+						// Only farm cells are stored in the file.
+						if (m_FARMCELL[i] < 0)
+							continue;
 
 						if (Ly == m_model.Grid.KC)
 						{
@@ -252,7 +256,7 @@ namespace EVRALIX.EFDC
 				for (int i = 0; i < m_NSFCELLS; i++)
 				{
 					var cIdx = m_FARMIDX[i];
-					var kb = m_model.Grid.Cells[cIdx].KL - 1;
+					var kb = Ly == m_KC ? m_model.Grid.Cells[cIdx].KL - 1 : 0;
 					for (int k = kb; k < Ly; k++)
 					{
 						result[idx][cIdx][k] = BitConverter.ToSingle(buffer, bIdx);
