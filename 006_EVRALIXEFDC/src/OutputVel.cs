@@ -453,22 +453,29 @@ namespace EVRALIX.EFDC
                     values[d] = new float[lm];
                 }
                 long offset = m_HeaderSize + timeIdx * m_BlockSize + m_FieldOffset;
+                int stride = (int)(m_LayerSize / m_Sizeof);
 
                 if (IsSGZ(ForceSGZ))
                 {
-                    offset += GetCellPositionSGZ(cellIdx) * classes;
+                    offset += GetCellPositionSGZ(cellIdx) * stride;
                 }
                 else
                 {
                     offset += cellIdx * m_CellSize;
                 }
 
+                int comp = (classes == 1 && parId == Parameters.VelY) ? 1 : (classes == 1 && parId == Parameters.VelZ) ? 2 : 0;
                 m_Stream.Position = offset;
                 for (int L = 0; L < lm; L++)
                 {
-                    for (int n = 0; n < classes; n++)
+                    for (int n = 0; n < stride; n++)
                     {
-                        values[n][L] = m_Reader.ReadSingle();
+                        float v = m_Reader.ReadSingle();
+                        int c = n - comp;
+                        if (c >= 0 && c < classes)
+                        {
+                            values[c][L] = v;
+                        }
                     }
                 }
                 return values;
@@ -506,7 +513,10 @@ namespace EVRALIX.EFDC
             {
                 output = ReadField_7_3_0(parId, timeIdx, cellIdx);
             }
-            RotateVelocity(output);
+            if (output != m_Vel)
+            {
+                RotateVelocity(output);
+            }
 
             switch (parId)
             {
@@ -586,6 +596,15 @@ namespace EVRALIX.EFDC
                 LE = (cell.East != null) ? allcells.IndexOf(cell.East.ID - 1) : -1;
                 RotateVelocity(cell, values, ref result, j, i, LE, LN);
             }
+            switch (parId)
+            {
+                case Parameters.VelX:
+                    return new float[][][] { result[0] };
+                case Parameters.VelY:
+                    return new float[][][] { result[1] };
+                case Parameters.VelZ:
+                    return new float[][][] { result[2] };
+            }
             return result;
         }
 
@@ -662,6 +681,10 @@ namespace EVRALIX.EFDC
             int LC = grd.LC;
             int KC = grd.KC;
             var values = ReadData(Parameters.VelVec, timeIdx, null);
+            if (values != null)
+            {
+                return values;
+            }
             float[][][] velocity = null;
             ArrayResize.Resize3D(ref velocity, 3, LC, KC);
             int i1, i;
