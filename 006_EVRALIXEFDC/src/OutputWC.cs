@@ -642,8 +642,8 @@ namespace EVRALIX.EFDC {
                     // The mass and fraction of each class are interleaved, so stride 2 is used,
                     // with the fraction at sub-offset 1. The offset is moved forward by hand
                     // afterwards by 2 * NSED floats.
-                    AddParam(Parameters.Bed_MassSed, m_NSED, 1, 2, 0, typeof(float), m_NTOX, offset2);
-                    AddParam(Parameters.Bed_FracSed, m_NSED, 1, 2, 1, typeof(float), m_NTOX, offset2);
+                    AddParam(Parameters.Bed_MassSed, m_NSED, 1, 2, 0, typeof(float), m_NSED, offset2);
+                    AddParam(Parameters.Bed_FracSed, m_NSED, 1, 2, 1, typeof(float), m_NSED, offset2);
                     offset2 = offset2 + 2 * NSED * 4;;
                     offset2 = AddParam(Parameters.SED, NSED, m_KC, 1, 0, typeof(float), NSED * m_KC, offset2);
                 }
@@ -677,7 +677,7 @@ namespace EVRALIX.EFDC {
                 offset2 = AddParam(Parameters.EVAPSW, 1, 1, 1, 0, typeof(float), 1, offset2);
                 offset2 = AddParam(Parameters.EVAPGW, 1, 1, 1, 0, typeof(float), 1, offset2);
                 offset2 = AddParam(Parameters.QGW,    1, 1, 1, 0, typeof(float), 1, offset2);
-                offset2 = AddParam(Parameters.EVAPGW, 1, 1, 1, 0, typeof(float), 1, offset2);
+                offset2 = AddParam(Parameters.AGWELV, 1, 1, 1, 0, typeof(float), 1, offset2);
             }
 
             if (m_ver >= 7300 && m_model.ISICE >= 3) {
@@ -1085,7 +1085,7 @@ namespace EVRALIX.EFDC {
                 offset2 = AddParam(Parameters.EVAPSW, 1, 1, 1, 0, typeof(float), 1, offset2);
                 offset2 = AddParam(Parameters.EVAPGW, 1, 1, 1, 0, typeof(float), 1, offset2);
                 offset2 = AddParam(Parameters.QGW,    1, 1, 1, 0, typeof(float), 1, offset2);
-                offset2 = AddParam(Parameters.EVAPGW, 1, 1, 1, 0, typeof(float), 1, offset2);
+                offset2 = AddParam(Parameters.AGWELV, 1, 1, 1, 0, typeof(float), 1, offset2);
             }
             if (m_ver >= 7300 && m_model.ISICE >= 3) {
                 offset2 = AddParam(Parameters.IceThickness, 1, 1, 1, 0, typeof(float), 1, offset2);
@@ -1097,11 +1097,11 @@ namespace EVRALIX.EFDC {
             m_FieldSize = HasSediment ? m_LC * (m_CellSize + 4) : m_LC * m_CellSize;
             m_BlockSize = m_FieldOffset + m_FieldSize;
 
-            // This moves the stream to the start of the second block and reads its first float.
-            // The value is not used.
+            // This moves the stream to the start of the second block and reads its first float
+            // when the file holds one. The value is not used.
             var filePos = m_HeaderSize + m_TimeOffset;
             m_Stream.Position = filePos + m_BlockSize;
-            var test = m_Reader.ReadSingle();
+            var test = m_Stream.Position + 4 <= m_Stream.Length ? m_Reader.ReadSingle() : 0f;
 
             return true;
         }
@@ -1394,8 +1394,9 @@ namespace EVRALIX.EFDC {
                 // up to LC.
                 case Parameters.Bed_Top:
                     mat = ReadData(parId, timeIdx, cellIdx);
+                    if (mat == null) return null;
                     m_TopLayer = m_TopLayer ?? new int[m_LC];
-                    for (int i = 0; i < m_LC; i++) {
+                    for (int i = 0; i < m_LC && i < mat[0].Length; i++) {
                         m_TopLayer[i] = (int) mat[0][i][0];
                     }
                     return mat;
@@ -1646,9 +1647,8 @@ namespace EVRALIX.EFDC {
                     cnt++;
                 if (m_IsWave >= 3) {
                     cnt = cnt + 3;
-                    // From version 108 the four extra wave terms are counted whenever IsWave is 3
-                    // or more, not only when it is 4.
-                    if (m_ver > 107)
+                    // From version 108 the four extra wave terms are counted when IsWave is 4.
+                    if (m_ver > 107 && m_IsWave == 4)
                         cnt = cnt + 4;
                 }
             }
@@ -1746,9 +1746,8 @@ namespace EVRALIX.EFDC {
                                         cellCnt, c, ref mat, parId == Parameters.Bed_Top);
                     }
                 }
-                // The record offsets come after the top-layer block. This moves past it by cellCnt
-                // ints, which matches LC only when all cells are requested.
-                filePos += cellCnt * 4;
+                // The record offsets come after the top-layer block. This moves past its LC ints.
+                filePos += m_LC * 4;
             }
 
             for (int cn = 0; cn < cellCnt; cn++) {
