@@ -642,9 +642,9 @@ namespace EVRALIX.EFDC {
             }
 
             if (parId == Parameters.WQ_Zoo) {
-                // Zooplankton blocks are read from nWQSaved - m_NALGAE onward. Each class
+                // Zooplankton blocks are read from nWQSaved - m_NZOOPL onward. Each class
                 // continues from where the previous one ended through the ref position.
-                num = (nWQSaved - m_NALGAE) * m_Cell3D * 4;
+                num = (nWQSaved - m_NZOOPL) * m_Cell3D * 4;
                 for (int i = 0; i < m_NZOOPL; i++) {
                     Read10300Param(i, result, ref num);
                 }
@@ -1024,10 +1024,10 @@ namespace EVRALIX.EFDC {
                 byte[] array = new byte[num4];
                 Utilities.isEscape = false;
                 for (int i = 0; i < num3; i++) {
-                    // Pressing escape stops the loop. The time-step count is then cut to i - 1,
+                    // Pressing escape stops the loop. The time-step count is then cut to i,
                     // and the final resize trims the result to that length.
                     if (Utilities.AskToESC("Escape? Time Steps (" + (startTime + i + 1) + "/" + (startTime + num3 + 1) + ") ") || Utilities.isEscape) {
-                        num3 = i - 1;
+                        num3 = i;
                         break;
                     }
                     // Offset of the snapshot's field. The cell offset is added below.
@@ -1170,8 +1170,8 @@ namespace EVRALIX.EFDC {
                             }
                             else
                             {
-                                // layers here still holds the count from the last selected cell.
-                                index += 4 * layers;
+                                // A skipped cell advances by its own layer count.
+                                index += 4 * (kc - (m_model.Grid.Cells[j].KL - 1));
                             }
                         }
                     }
@@ -1198,7 +1198,7 @@ namespace EVRALIX.EFDC {
                         {
                             // Interleaved layout: a skipped cell advances past all of its classes
                             // for each layer.
-                            index += 4 * layers * clsCnt;
+                            index += 4 * (kc - (m_model.Grid.Cells[j].KL - 1)) * clsCnt;
                         }
                     }
                 }
@@ -1286,8 +1286,8 @@ namespace EVRALIX.EFDC {
                     index = 0;
                     if (parId == Parameters.WQ_Zoo) {
                         for (int j = 0; j < m_NZOOPL; j++) {
-                            // Zooplankton block j is counted from nWQSaved - m_NALGAE.
-                            int num8 = num3 - m_NALGAE + j;
+                            // Zooplankton block j is counted from nWQSaved - m_NZOOPL.
+                            int num8 = num3 - m_NZOOPL + j;
                             for (int k = 0; k < cellIdx.Length; k++) {
                                 Cell cell = m_model.Grid.Cells[cellIdx[k]];
                                 if (!(cell == null)) {
@@ -1299,9 +1299,12 @@ namespace EVRALIX.EFDC {
                                     m_Stream.Position = position;
                                     byte[] array = m_Reader.ReadBytes(num2 * 4);
                                     // An empty read means the position is past the end of the
-                                    // file. The method returns at once without running the close
-                                    // below.
+                                    // file. The method closes a file it opened and returns at
+                                    // once.
                                     if (array.Length == 0) {
+                                        if (!isOpened) {
+                                            Close();
+                                        }
                                         return;
                                     }
                                     index = 0;
@@ -1334,6 +1337,9 @@ namespace EVRALIX.EFDC {
                                     m_Stream.Position = position;
                                     byte[] array = m_Reader.ReadBytes(num2 * 4);
                                     if (array.Length == 0) {
+                                        if (!isOpened) {
+                                            Close();
+                                        }
                                         return;
                                     }
                                     index = 0;
@@ -1370,6 +1376,9 @@ namespace EVRALIX.EFDC {
                                     m_Stream.Position = position;
                                     byte[] array = m_Reader.ReadBytes(num2 * 4);
                                     if (array.Length == 0) {
+                                        if (!isOpened) {
+                                            Close();
+                                        }
                                         return;
                                     }
                                     index = 0;
@@ -1402,6 +1411,9 @@ namespace EVRALIX.EFDC {
                                     m_Stream.Position = position;
                                     byte[] array = m_Reader.ReadBytes(num2 * 4);
                                     if (array.Length == 0) {
+                                        if (!isOpened) {
+                                            Close();
+                                        }
                                         return;
                                     }
                                     index = 0;
@@ -1431,6 +1443,9 @@ namespace EVRALIX.EFDC {
                             m_Stream.Position = position;
                             byte[] array = m_Reader.ReadBytes(num2 * num3 * 4);
                             if (array.Length == 0) {
+                                if (!isOpened) {
+                                    Close();
+                                }
                                 return;
                             }
                             index = 0;
@@ -1536,6 +1551,9 @@ namespace EVRALIX.EFDC {
 									m_Stream.Position = position;
 									byte[] array = m_Reader.ReadBytes(num2 * 4);
 									if (array.Length == 0) {
+										if (!isOpened) {
+											Close();
+										}
 										return;
 									}
 									index = 0;
@@ -1563,6 +1581,9 @@ namespace EVRALIX.EFDC {
 							m_Stream.Position = position;
 							byte[] array = m_Reader.ReadBytes(num2 * num3 * 4);
 							if (array.Length == 0) {
+								if (!isOpened) {
+									Close();
+								}
 								return;
 							}
 							index = 0;
