@@ -94,9 +94,8 @@ namespace EVRALIX.EFDC
             m_IC = m_Reader.ReadInt32();
             m_JC = m_Reader.ReadInt32();
 
-            // The grid check fails only when both IC and JC differ from the model grid; a file
-            // that differs in one dimension is accepted.
-            if (m_model != null && m_IC != m_model.Grid.IC && m_JC != m_model.Grid.JC)
+            // The grid check fails when either IC or JC differs from the model grid.
+            if (m_model != null && (m_IC != m_model.Grid.IC || m_JC != m_model.Grid.JC))
             {
                 ErrorMessage = "Grid Size is Not Matched";
                 Close();
@@ -130,7 +129,7 @@ namespace EVRALIX.EFDC
             m_IC = m_Reader.ReadInt32();
             m_JC = m_Reader.ReadInt32();
 
-            if (m_model != null && m_IC != m_model.Grid.IC && m_JC != m_model.Grid.JC)
+            if (m_model != null && (m_IC != m_model.Grid.IC || m_JC != m_model.Grid.JC))
             {
                 ErrorMessage = "Grid Size is Not Matched";
                 Close();
@@ -161,7 +160,7 @@ namespace EVRALIX.EFDC
             m_JC = m_Reader.ReadInt32();
             m_LC = m_Reader.ReadInt32();
 
-            if (m_model != null && m_IC != m_model.Grid.IC && m_JC != m_model.Grid.JC)
+            if (m_model != null && (m_IC != m_model.Grid.IC || m_JC != m_model.Grid.JC))
             {
                 ErrorMessage = "Grid Size is Not Matched";
                 Close();
