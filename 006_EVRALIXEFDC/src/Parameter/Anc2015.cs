@@ -79,7 +79,7 @@ namespace EVRALIX.EFDC.Parameter
             LayerOptions LayOpts = new LayerOptions();
             LayOpts.Level = 0;
             float[][] plnaview = GetPlanViewValues(time, timeIdx, LayOpts, cellIdx);
-            return new float[][][] { plnaview };
+            return new float[][][] { plnaview[0].Select(v => new float[] { v }).ToArray() };
         }
     }
     /// <summary>
@@ -151,7 +151,7 @@ namespace EVRALIX.EFDC.Parameter
             LayerOptions LayOpts = new LayerOptions();
             LayOpts.Level = 0;
             float[][] plnaview = GetPlanViewValues(time, timeIdx, LayOpts, cellIdx);
-            return new float[][][] { plnaview };
+            return new float[][][] { plnaview[0].Select(v => new float[] { v }).ToArray() };
         }
     }
     /// <summary>
@@ -223,7 +223,7 @@ namespace EVRALIX.EFDC.Parameter
             LayerOptions LayOpts = new LayerOptions();
             LayOpts.Level = 0;
             float[][] plnaview = GetPlanViewValues(time, timeIdx, LayOpts, cellIdx);
-            return new float[][][] { plnaview };
+            return new float[][][] { plnaview[0].Select(v => new float[] { v }).ToArray() };
         }
     }
     /// <summary>
@@ -361,7 +361,7 @@ namespace EVRALIX.EFDC.Parameter
             bool wsOpen = wso == null ? false : wso.IsOpened;
             // The water-surface file is opened here because GetPlanViewValues reads water depth at
             // every step.
-            if (!open && wso != null)
+            if (!wsOpen && wso != null)
                 wso.Open(false);
             double[] times = m_model.GetTimes(ID);
             // The end index is capped at the last stored time, and the capped value is passed back
@@ -549,7 +549,7 @@ namespace EVRALIX.EFDC.Parameter
                 float[] ctemp = m_model.IceModule.IceTemperature;
                 // The length check is made only when no cell list is given. With a list, ctemp and
                 // cthick are indexed by grid cell and must cover every listed cell.
-                if (cellIdx == null && (ctemp == null || ctemp.Length != n))
+                if (ctemp == null || (cellIdx == null && ctemp.Length != n))
                     return null;
                 for (int i = 0; i < n; i++)
                 {
@@ -594,7 +594,7 @@ namespace EVRALIX.EFDC.Parameter
                 m_out.Open(false);
             OutputWS wso = m_model.Results.OutputWS;
             bool wsOpen = wso == null ? false : wso.IsOpened;
-            if (!open && wso != null)
+            if (!wsOpen && wso != null)
                 wso.Open(false);
             double[] times = m_model.GetTimes(ID);
             timeIdxEnd = times == null ? timeIdxEnd : Math.Min(timeIdxEnd, times.Length - 1);
