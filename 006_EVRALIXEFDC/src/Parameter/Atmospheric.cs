@@ -135,7 +135,7 @@ namespace EVRALIX.EFDC.Parameter
             m_NC = 1; // single column
             m_NK = 1; // single horizontal layer
             m_units = new Units[] { new UnitTemperatureCelsius(), new UnitTemperatureFahrenheit() };
-            m_ValidMin = 0f;
+            m_ValidMin = -273.15f;
             ViewOpt = VIEW_TS | VIEW_2DH | VIEW_3D;
         }
     }
