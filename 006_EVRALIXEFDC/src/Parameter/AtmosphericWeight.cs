@@ -119,6 +119,7 @@ namespace EVRALIX.EFDC.Parameter
                 // With no output file every step uses TBEGIN, so each step looks up the same
                 // block.
                 time = m_out == null ? m_model.Timing.TBEGIN : m_out.Times[timeIdx];
+                data = null;
                 double[,] times = m_model.AtmModule.AtmMap.Times;
                 if (times == null || times.GetLength(0) != 2 || times.GetLength(1) < 1)
                 {
@@ -136,8 +137,8 @@ namespace EVRALIX.EFDC.Parameter
                         break;
                     }
                 }
-                // data carries over from the previous step, so this stop triggers only if no block
-                // has matched at any step so far.
+                // data is cleared at each step, so this stop triggers when no block holds this
+                // step's time.
                 if (data == null)
                 {
                     K = k;
@@ -146,8 +147,8 @@ namespace EVRALIX.EFDC.Parameter
                 }
                 for (int i = 0; i < L; i++)
                 {
-                    // Assumes Weights returns at least L values indexed the same way as cellIdx.
-                    value[i][k][0] = data[i];
+                    // Assumes Weights returns values indexed by cell, as cellIdx is.
+                    value[i][k][0] = data[cellIdx[i]];
                 }
 
                 if (m_diag != null)
