@@ -29,9 +29,9 @@ namespace EVRALIX.EFDC.Parameter
             float[][][] results = ArrayResize.New<float>(1, ncell, 1);
             for (int i = 0; i < ncell; i++)
             {
-                // The value is taken by position i, not by the cell number in cellIdx, so with a
-                // cell list the ith entry is used.
-                results[0][i][0] = m_model.AtmModule.BACKE[i];
+                // The value is taken by the cell number in cellIdx when a cell list is given,
+                // otherwise by position i.
+                results[0][i][0] = m_model.AtmModule.BACKE[cellIdx == null ? i : cellIdx[i]];
             }
             return results;
         }
