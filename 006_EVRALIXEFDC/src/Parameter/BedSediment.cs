@@ -211,9 +211,10 @@ namespace EVRALIX.EFDC.Parameter
 
             if (timeIdx <= 0 || m_out == null)
             {
-                // The initial thickness is indexed over the whole grid, while Top and value follow
-                // cellIdx.
-                top = m_model.SedimentModule.ThicknessIC;
+                // The initial thickness is indexed over the whole grid, so the listed cells are
+                // picked out to follow cellIdx like Top and value.
+                top = cellIdx == null ? m_model.SedimentModule.ThicknessIC
+                    : cellIdx.Select(c => m_model.SedimentModule.ThicknessIC[c]).ToArray();
             }
             else
             {
@@ -240,12 +241,13 @@ namespace EVRALIX.EFDC.Parameter
 
             BedSedimentMass mass = (BedSedimentMass)m_model.GetParameter(Parameters.Bed_Mass);
             int clsOpt = lyrOpts.ClassOption;
-            // Bed mass is read as a class total. The caller's class option is put back at the end,
-            // but not on the early return below.
+            // Bed mass is read as a class total. The caller's class option is put back at the end
+            // and on the early return below.
             lyrOpts.ClassOption = 0;
             float[][] values = mass.GetPlanViewValues(time, timeIdx, lyrOpts, cellIdx);
             if (values == null)
             {
+                lyrOpts.ClassOption = clsOpt;
                 return;
             }
             float[] mval = values[0];
