@@ -57,9 +57,9 @@ namespace EVRALIX.EFDC.Parameter
       // KB is not read past its end.
       int iBot = Math.Min(m_NK, thickness[0].Length);
 
-      // lyrOpt is 1-based. A value from 1 to iBot-1 picks one layer. Any other value, including 0
-      // and the top-most layer count, averages over all layers.
-      if (lyrOpt > 0 && lyrOpt < iBot)
+      // lyrOpt is 1-based. A value from 1 to iBot picks one layer. Any other value, including 0,
+      // averages over all layers.
+      if (lyrOpt > 0 && lyrOpt <= iBot)
       {
         iTop = lyrOpt - 1;
         iBot = iTop + 1;
@@ -175,11 +175,10 @@ namespace EVRALIX.EFDC.Parameter
       float[] v = null;
       if (timeIdx <= 0)
       {
-        // Initial conditions use k as lyrOpt, so k = 0 gives the all-layer average and not layer
-        // 1.
+        // Initial conditions use k + 1 as lyrOpt, so column k holds layer k.
         for (int k = 0; k < m_NK; k++)
         {
-          v = Get_BedD50(timeIdx, k, sm.TopLayerIC, sm.FractionIC, sm.ThicknessIC, cellIdx);
+          v = Get_BedD50(timeIdx, k + 1, sm.TopLayerIC, sm.FractionIC, sm.ThicknessIC, cellIdx);
           for (int i = 0; i < LC; i++) { values[i][k] = v[i]; }
         }
         return values;
@@ -214,6 +213,7 @@ namespace EVRALIX.EFDC.Parameter
         thickness = m_model.Results.OutputWC.ReadCellData(Parameters.Bed_Thick, timeIdx, cellIdx);
       }
 
+      if (fraction == null || thickness == null) { return null; }
       for (int k = 0; k < m_NK; k++)
       {
         // Here lyrOpt is k + 1, so column k holds layer k.
