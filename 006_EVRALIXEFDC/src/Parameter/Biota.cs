@@ -263,6 +263,11 @@ namespace EVRALIX.EFDC.Parameter
                             float sz = depth[j] * m_model.Grid.DZC[0];
                             Cal[0][j][i] = data[0][j][i] / wqModule.CChlc * sz;
                         }
+                        else if (m_UnitOption == WQBioUnitOptions.g_C_Per_m2)
+                        {
+                            float sz = depth[j] * m_model.Grid.DZC[0];
+                            Cal[0][j][i] = data[0][j][i] * sz;
+                        }
                         else if (m_UnitOption == WQBioUnitOptions.g_Biomass_Per_m2)
                         {
                             //mg/L => g/m3
@@ -287,6 +292,11 @@ namespace EVRALIX.EFDC.Parameter
                             float sz = depth[j] * m_model.Grid.DZC[0];
                             Cal[1][j][i] = data[1][j][i] / wqModule.CChld * sz;
                         }
+                        else if (m_UnitOption == WQBioUnitOptions.g_C_Per_m2)
+                        {
+                            float sz = depth[j] * m_model.Grid.DZC[0];
+                            Cal[1][j][i] = data[1][j][i] * sz;
+                        }
                         else if (m_UnitOption == WQBioUnitOptions.g_Biomass_Per_m2)
                         {
                             //mg/L => g/m3
@@ -309,6 +319,11 @@ namespace EVRALIX.EFDC.Parameter
                             float sz = depth[j] * m_model.Grid.DZC[0];
                             Cal[2][j][i] = data[2][j][i] / wqModule.CChlg * sz;
                         }
+                        else if (m_UnitOption == WQBioUnitOptions.g_C_Per_m2)
+                        {
+                            float sz = depth[j] * m_model.Grid.DZC[0];
+                            Cal[2][j][i] = data[2][j][i] * sz;
+                        }
                         else if (m_UnitOption == WQBioUnitOptions.g_Biomass_Per_m2)
                         {
                             //mg/L => g/m3
@@ -330,6 +345,11 @@ namespace EVRALIX.EFDC.Parameter
                         {
                             float sz = depth[j] * m_model.Grid.DZC[0];
                             Cal[3][j][i] = data[3][j][i] / wqModule.CChlg * sz;
+                        }
+                        else if (m_UnitOption == WQBioUnitOptions.g_C_Per_m2)
+                        {
+                            float sz = depth[j] * m_model.Grid.DZC[0];
+                            Cal[3][j][i] = data[3][j][i] * sz;
                         }
                         else if (m_UnitOption == WQBioUnitOptions.g_Biomass_Per_m2)
                         {
@@ -580,6 +600,11 @@ namespace EVRALIX.EFDC.Parameter
                             {
                                 float sz = depth * m_model.Grid.DZC[0];
                                 Cal[m][i] = data[m][i] / partition_factor * sz; //sz = m
+                            }
+                            else if (m_UnitOption == WQBioUnitOptions.g_C_Per_m2)
+                            {
+                                float sz = depth * m_model.Grid.DZC[0];
+                                Cal[m][i] = data[m][i] * sz; //sz = m
                             }
                             //Biomass
                             else if (m_UnitOption == WQBioUnitOptions.g_Biomass_Per_m2)
