@@ -216,7 +216,7 @@ namespace EVRALIX.EFDC.Parameter
             }
             else
             {
-                outData = GetValuesOutput(time, timeIdx, cellIdx);
+                outData = GetValues102(time, timeIdx, cellIdx);
                 data = GetData102(outData, depth, cellIdx);
             }
             return data;
@@ -267,14 +267,18 @@ namespace EVRALIX.EFDC.Parameter
                         }
                     }
 
-                    // Groups 1 and 2 have no carbon-per-area branch, so under that option their
-                    // rows stay 0.
+                    // Groups 1 and 2 use the same conversions as group 0 with their own ratios.
                     if (data[1] != null)
                     {
                         if (wqunitopt == WQBioUnitOptions.mg_Chla_Per_m2)
                         {
                             float vol = depth[i] * m_model.Grid.DZC[0];
                             outData[1][i][k] = data[1][i][k] / wqM.CChld * vol;
+                        }
+                        else if (wqunitopt == WQBioUnitOptions.g_C_Per_m2)
+                        {
+                            float vol = depth[i] * m_model.Grid.DZC[0];
+                            outData[1][i][k] = data[1][i][k] * vol;
                         }
                         else if (wqunitopt == WQBioUnitOptions.g_Biomass_Per_m2)
                         {
@@ -289,6 +293,11 @@ namespace EVRALIX.EFDC.Parameter
                         {
                             float vol = depth[i] * m_model.Grid.DZC[0];
                             outData[2][i][k] = data[2][i][k] / wqM.CChlg * vol;
+                        }
+                        else if (wqunitopt == WQBioUnitOptions.g_C_Per_m2)
+                        {
+                            float vol = depth[i] * m_model.Grid.DZC[0];
+                            outData[2][i][k] = data[2][i][k] * vol;
                         }
                         else if (wqunitopt == WQBioUnitOptions.g_Biomass_Per_m2)
                         {
@@ -503,8 +512,7 @@ namespace EVRALIX.EFDC.Parameter
         }
         
         /// <summary>
-        /// Single-cell version of GetData102. Only chlorophyll and biomass are converted, so the
-        /// carbon option leaves all groups at 0.
+        /// Single-cell version of GetData102.
         /// </summary>
         public virtual float[][] GetDataHF102(float[][] data, float[] depth, int[] cellIdx = null)
         {
@@ -525,6 +533,11 @@ namespace EVRALIX.EFDC.Parameter
                         float vol = depth[n] * m_model.Grid.DZC[0];
                         outData[0][k] = data[0][k] / wqM.CChlc * vol;
                     }
+                    else if (wqunitopt == WQBioUnitOptions.g_C_Per_m2)
+                    {
+                        float vol = depth[n] * m_model.Grid.DZC[0];
+                        outData[0][k] = data[0][k] * vol;
+                    }
                     else if (wqunitopt == WQBioUnitOptions.g_Biomass_Per_m2)
                     {
                         float vol2 = depth[n] * m_model.Grid.DZC[0];
@@ -538,6 +551,11 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         float vol = depth[n] * m_model.Grid.DZC[0];
                         outData[1][k] = data[1][k] / wqM.CChld * vol;
+                    }
+                    else if (wqunitopt == WQBioUnitOptions.g_C_Per_m2)
+                    {
+                        float vol = depth[n] * m_model.Grid.DZC[0];
+                        outData[1][k] = data[1][k] * vol;
                     }
                     else if (wqunitopt == WQBioUnitOptions.g_Biomass_Per_m2)
                     {
@@ -553,6 +571,11 @@ namespace EVRALIX.EFDC.Parameter
                         float vol = depth[n] * m_model.Grid.DZC[0];
                         outData[2][k] = data[2][k] / wqM.CChlg * vol;
                     }
+                    else if (wqunitopt == WQBioUnitOptions.g_C_Per_m2)
+                    {
+                        float vol = depth[n] * m_model.Grid.DZC[0];
+                        outData[2][k] = data[2][k] * vol;
+                    }
                     else if (wqunitopt == WQBioUnitOptions.g_Biomass_Per_m2)
                     {
                         float vol = depth[n] * m_model.Grid.DZC[0];
@@ -565,8 +588,7 @@ namespace EVRALIX.EFDC.Parameter
         }
 
         /// <summary>
-        /// Single-cell version of GetData103. It has no carbon branch, so the carbon option returns
-        /// zeros here.
+        /// Single-cell version of GetData103.
         /// </summary>
         public virtual float[][] GetDataHF103(float[][] data, float[] depth, int[] cellIdx = null)
         {
@@ -590,6 +612,11 @@ namespace EVRALIX.EFDC.Parameter
                         {           
                             float vol = depth[n] * m_model.Grid.DZC[0];
                             outData[iclass][k] = data[iclass][k] / BChlRatio * vol;
+                        }
+                        else if (wqunitopt == WQBioUnitOptions.g_C_Per_m2)
+                        {
+                            float vol = depth[n] * m_model.Grid.DZC[0];
+                            outData[iclass][k] = data[iclass][k] * vol;
                         }
                         else if (wqunitopt == WQBioUnitOptions.g_Biomass_Per_m2)
                         {
