@@ -133,9 +133,9 @@ namespace EVRALIX.EFDC.Parameter
                     CMS = 0.0f;
                     // The first three WQ slots hold the algae groups and are summed as the
                     // chlorophyll-bearing mass.
-                    CMS = WQ[0][L][k]; //diatom
-                    CMS += WQ[1][L][k]; //green
-                    CMS += WQ[2][L][k]; //blue
+                    CMS = WQ[0][icell][k]; //diatom
+                    CMS += WQ[1][icell][k]; //green
+                    CMS += WQ[2][icell][k]; //blue
                     KEPOC_SUM = 0.0f;
                     // The particulate organic carbon terms are added only when their extinction
                     // coefficient is positive.
@@ -143,10 +143,10 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         for ( i = 3; i <= 4; i++)
                         {
-                            KEPOC_SUM += WQ[i][L][k]; //POC1 POC2
+                            KEPOC_SUM += WQ[i][icell][k]; //POC1 POC2
                         }
                     }
-                    KEGW = KETSS + SD * model.KeTSS + KEPOC_SUM * WQM.KePOC + WQ[5][L][k] * WQM.KeDOC;
+                    KEGW = KETSS + SD * model.KeTSS + KEPOC_SUM * WQM.KePOC + WQ[5][icell][k] * WQM.KeDOC;
                     if (WQM.KeChl < 0.0f)
                     {
                         // A negative KeChl selects the built-in chlorophyll curve 0.054*CMS^(2/3)
@@ -257,7 +257,7 @@ namespace EVRALIX.EFDC.Parameter
                             LSR++;
                             // The loop stops once the index passes the record count. The history
                             // then keeps its initial I0 values.
-                            if (LSR > CHPX.ASER[0].Times.Length)
+                            if (LSR >= CHPX.ASER[0].Times.Length)
                             {
                                 return;
                             }
@@ -283,9 +283,9 @@ namespace EVRALIX.EFDC.Parameter
 
                                 if (CHPX.IsComputeSolRad)
                                 {
-                                    v = time;
-                                    // Computed radiation uses the current model time for every
-                                    // record, with cloud data taken from column 6 of the record.
+                                    v = CHPX.ASER[0].Times[LSR];
+                                    // Computed radiation uses each record's own time, with cloud
+                                    // data taken from column 6 of the record.
                                     SR = EVRALIX.EFDC.SolarRadiation.Compute_SolRad(model.Timing.DateBase, v, model.Longitude, model.Latitude, CHPX.ASER[0].Values[LSR, 6]);
                                 }
                                 else
@@ -298,7 +298,7 @@ namespace EVRALIX.EFDC.Parameter
                                     SRAVG += SR;
                                 }
                                 LSR++;
-                                if (LSR > CHPX.ASER[0].Times.Length)
+                                if (LSR >= CHPX.ASER[0].Times.Length)
                                 {
                                     break;
                                 }
@@ -360,10 +360,10 @@ namespace EVRALIX.EFDC.Parameter
                         while (WQM.SundaySR.Times[LSR] < time)
                         {
                             LSR++;
-                            if (LSR > WQM.SundaySR.Times.Length)
+                            if (LSR >= WQM.SundaySR.Times.Length)
                             {
-                                WQM.WQI0 = WQM.SundaySR.Values[0, WQM.SundaySR.Times.Length];
-                                WQM.WQFD = WQM.SundaySR.Values[1, WQM.SundaySR.Times.Length];
+                                WQM.WQI0 = WQM.SundaySR.Values[0, WQM.SundaySR.Times.Length - 1];
+                                WQM.WQFD = WQM.SundaySR.Values[1, WQM.SundaySR.Times.Length - 1];
                                 bExit = true;
                                 break;
                             }
@@ -378,10 +378,10 @@ namespace EVRALIX.EFDC.Parameter
                                 RATIO = (time - WQM.SundaySR.Times[LSR - 1]) / TOF;
                                 WQM.WQI0
                                     = RATIO * (WQM.SundaySR.Values[0, LSR] - WQM.SundaySR.Values[0, LSR - 1])
-                                    + WQM.SundaySR.Values[0, LSR];
+                                    + WQM.SundaySR.Values[0, LSR - 1];
                                 WQM.WQFD
                                     = RATIO * (WQM.SundaySR.Values[1, LSR] - WQM.SundaySR.Values[1, LSR - 1])
-                                    + WQM.SundaySR.Values[1, LSR];
+                                    + WQM.SundaySR.Values[1, LSR - 1];
                             }
                             else
                             {
@@ -406,7 +406,7 @@ namespace EVRALIX.EFDC.Parameter
                             while (CHPX.ASER[0].Times[LSR] < time)
                             {
                                 LSR++;
-                                if (LSR > CHPX.ASER[0].Times.Length)
+                                if (LSR >= CHPX.ASER[0].Times.Length)
                                 {
                                     LSR--;
                                     break;
@@ -424,6 +424,9 @@ namespace EVRALIX.EFDC.Parameter
             }
             catch (Exception exp)
             {
+                WQM.WQI1 = WQM.I0;
+                WQM.WQI2 = WQM.I0;
+                WQM.WQI3 = WQM.I0;
                 Console.Write(exp.Message);
             }
 
@@ -466,9 +469,9 @@ namespace EVRALIX.EFDC.Parameter
                 WaterQualityModule wqModule = model.WQModule;
                 AtmosphericModule aMmodule = model.AtmModule;
                 //get nitrogen limitation                
-                double CLA_X = Math.Max(WQ[10][L][k], 0);
-                double CLA_DG = Math.Max(WQ[11][L][k], 0);
-                double orgp = Math.Max(WQ[6][L][k], 0);
+                double CLA_X = Math.Max(WQ[10][icell][k], 0);
+                double CLA_DG = Math.Max(WQ[11][icell][k], 0);
+                double orgp = Math.Max(WQ[6][icell][k], 0);
 
                 double CMS = CLA_X + CLA_DG;
                 // clsIdx counts from 1.
@@ -573,14 +576,14 @@ namespace EVRALIX.EFDC.Parameter
                 }
                 // This is the Steele light formula integrated over the layer thickness. XKE is 0
                 // when extinction or layer thickness is 0, and the factor is then 0.
-                CF = XKE * (Math.Exp(LimitingFactor * PLIG) - Math.Exp(LimitingFactor * PLIT));
+                CF = XKE * (Math.Exp(LimitingFactor * Math.Exp(-PKeExtinction * HDZ)) - Math.Exp(LimitingFactor));
                 limL = CF;
 
 
 
                 CF = 1.0;
                 // The extinction variable is reused here to hold the water temperature.
-                PKeExtinction = temp[L][k];
+                PKeExtinction = temp[icell][k];
                 // Growth is 1 between th and delt and falls off as a Gaussian outside that range.
                 // For example, a coefficient of 0.01 and a temperature 5 degrees below th give
                 // exp(-0.25) ≈ 0.78.
@@ -646,10 +649,10 @@ namespace EVRALIX.EFDC.Parameter
                                 //use bottom layer
                                 for (int nl = m_model.Grid.Cells[locIndex].KL-1; nl < m_NK; nl++)
                                 {
-                                    // nr is passed as both the grid and the cell index because
-                                    // every input array is indexed by position in cellIdx, not by
-                                    // grid number.
-                                    Get_Algae_Limits(m_model, temp, depth, WQ, sedWC, nr, nr, nc + 1, nl, 
+                                    // locIndex is passed as the grid index for grid-indexed
+                                    // arrays, and nr as the cell index for arrays indexed by
+                                    // position in cellIdx.
+                                    Get_Algae_Limits(m_model, temp, depth, WQ, sedWC, locIndex, nr, nc + 1, nl, 
                                         timeIdx, time, out limN, out limP,out limS, out limL, out limT);
 
                                     if(WQBIOGROWTHOPTS == WQBioGrowthFactorOptions.Phosphorous_Limitation)
@@ -699,6 +702,7 @@ namespace EVRALIX.EFDC.Parameter
             }
             catch
             {
+                vals = null;
             }
             return vals;
         }
@@ -715,6 +719,9 @@ namespace EVRALIX.EFDC.Parameter
         public override float[][][] GetTimeSeriesValues(int timeIdxBegin, ref int timeIdxEnd, LayerOptions lyrOpts, int[] cellIdx, IODiagnostic m_diag = null)
         {
             float[][][] retVal = null;
+            bool isWaterDepthOpen = true, isOutputWSOpen = true, isOutputWCOpen = true;
+            OutputWS outputWS = null;
+            OutputWC outputWC = null;
             try
             {
                 double[] times = m_model.GetTimes(ID);
@@ -735,14 +742,14 @@ namespace EVRALIX.EFDC.Parameter
 
                 // The open state of each file is remembered, so only files opened here are closed
                 // afterwards.
-                bool isWaterDepthOpen = m_out == null ? false : m_out.IsOpened;
+                isWaterDepthOpen = m_out == null ? false : m_out.IsOpened;
                 if (m_out != null && !isWaterDepthOpen) m_out.Open(false);
-                OutputWS outputWS = m_model.Results.OutputWS;
-                bool isOutputWSOpen = outputWS == null ? false : outputWS.IsOpened;
+                outputWS = m_model.Results.OutputWS;
+                isOutputWSOpen = outputWS == null ? false : outputWS.IsOpened;
                 if (outputWS != null && !isOutputWSOpen) outputWS.Open(false);
 
-                OutputWC outputWC = null;
-                bool isOutputWCOpen = false;
+                outputWC = null;
+                isOutputWCOpen = false;
                 m_clsOpt = lyrOpts.ClassOption;
                 m_lyrOpt = lyrOpts.LayerOption;
                 WQBIOGROWTHOPTS = (WQBioGrowthFactorOptions)lyrOpts.WQOption;
@@ -840,6 +847,10 @@ namespace EVRALIX.EFDC.Parameter
             }
             catch
             {
+                if (m_out != null && !isWaterDepthOpen) m_out.Close();
+                if (outputWC != null && !isOutputWCOpen) outputWC.Close();
+                if (outputWS != null && !isOutputWSOpen) outputWS.Close();
+                retVal = null;
             }
             return retVal;
         }
@@ -868,7 +879,10 @@ namespace EVRALIX.EFDC.Parameter
             m_clsOpt = lyrOpts.ClassOption;
             m_lyrOpt = lyrOpts.LayerOption;
             if (m_outHF.SnapShots == 0)
+            {
+                if (!iss) m_outHF.Close();
                 return null;
+            }
             if (m_outHF.Times == null)
                 m_outHF.Times = new double[m_outHF.SnapShots];
             // The first high-frequency time is fixed to the run start.
@@ -892,6 +906,7 @@ namespace EVRALIX.EFDC.Parameter
             else if (isClose)
             {
                 j.OutputHF.Close();
+                if (!iss) m_outHF.Close();
                 return null;
             }
             if (j.OutputHF.Times == null)
@@ -927,7 +942,7 @@ namespace EVRALIX.EFDC.Parameter
                     float bodyWc = 0;
                     if (lyrOpts.LayerOption == -3)
                     {
-                        depth = j.OutputHF.ReadDataHF(Parameters.Bottom_Elevation, iLoc, loc_size, iSubLoc, cell);
+                        depth = j.OutputHF.ReadDataHF(Parameters.Bottom_Elevation, iLoc, loc_size, sID, cell);
                         bodyWc = depth != null ? (float)depth[0][0] : (float)cell.BELV;
                     }
                     retVal[t] = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpts.LayerOption, aggregation[t], (float)totDepth, (float)bodyWc, lyrOpts.Level);
