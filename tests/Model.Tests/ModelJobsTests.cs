@@ -206,5 +206,37 @@ namespace Model.Tests
             Assert.Equal(1, diag.ErrorCount);
             Assert.Contains("EFDC.INP", diag.Errors);
         }
+
+        [Fact]
+        public void ModelFieldFileIsWrittenAndReadBackAsOnOpen()
+        {
+            // A topography field of two snapshots, its times in hours (time scale 3600), saved to
+            // the model folder as a binary field file, under the lower-case name the reader opens
+            // (file names are case-sensitive here).
+            string folder = Folder("field");
+            var model = NewModel();
+            model.WorkPath = folder;
+            var topo = new EVRALIX.EFDC.Fields.EfdcField(model, EVRALIX.EFDC.Fields.FieldDataType.Topography, EVRALIX.EFDC.Fields.FieldFileType.Binary);
+            topo.TScale = 3600;
+            topo.NT = 2;
+            topo.NL = model.Grid.LC;
+            topo.Times = new[] { 0.5, 1.5 };
+            topo.Data = new EVRALIX.EFDC.Fields.FieldData[2];
+            for (int t = 0; t < 2; t++)
+            {
+                topo.Data[t] = new EVRALIX.EFDC.Fields.FieldData(0, 0, 0) { NL = topo.NL, Values = new float[1][][] };
+                topo.Data[t].Values[0] = new float[topo.NL][];
+                for (int i = 0; i < topo.NL; i++) topo.Data[t].Values[0][i] = new[] { -2.5f - i - t };
+            }
+            topo.HandleBinaryOutput(Path.Combine(folder, "bath.efdcfld")).Wait();
+
+            // Opening the model reads the field as LoadFromFiles does: a field for the model's
+            // binary flag, read from the model folder.
+            var read = new EVRALIX.EFDC.Fields.EfdcField(model, EVRALIX.EFDC.Fields.FieldDataType.Topography, (int)EVRALIX.EFDC.Fields.FieldFileType.Binary, Path.Combine(folder, "Topo.map"));
+            read.ReadFromFile();
+            Assert.Equal(EVRALIX.EFDC.Fields.FieldFileType.Binary, read.CurrentFileType);
+            Assert.Equal(new[] { 0.5, 1.5 }, read.Times);
+            Assert.Equal(-3.5f, read.GetData(0.5)[0][1][0], 3);
+        }
     }
 }
