@@ -232,6 +232,9 @@ namespace SedForms.Tests
                     var grid = Field<DataGridView>(form, "dgrd");
                     foreach (DataGridViewColumn column in grid.Columns)
                         if (column.DataPropertyName == "Passing") grid.Rows[1].Cells[column.Index].Value = 55f;
+                    // Each column is headed by what it holds.
+                    foreach (DataGridViewColumn column in grid.Columns)
+                        if (column.DataPropertyName == "Passing") Assert.Equal("Distribution (%)", column.HeaderText);
                     Click(form, "buttonOk");
                 }
                 return 0;
