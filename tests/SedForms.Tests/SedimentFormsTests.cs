@@ -274,5 +274,36 @@ namespace SedForms.Tests
             Assert.True(read.Layers[1].D50 > read.Layers[0].D50);
             Assert.Equal(read.Layers[1].D50, read.D50);
         }
+
+        [Fact]
+        public void BedCoreWithABadThicknessIsNotClosedByOk()
+        {
+            var core = new BedCore(1) { Name = "C1", X = 150, Y = 250, Z = -2 };
+            var sample = new BedSample(1) { Thickness = 0.1f, Porosity = 0.4f, SpecGrav = 2.65f };
+            sample.Data = new System.Collections.Generic.List<SamplePoint> { new SamplePoint(0.1f, 20f), new SamplePoint(0.5f, 60f), new SamplePoint(2f, 100f) };
+            core.Layers.Add(sample);
+
+            DialogResult result = OnSta(() =>
+            {
+                using (var form = new frmSedBedCores(core))
+                using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // The message box naming the bad thickness is answered by the timer.
+                    closer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                            if (open != form) open.Close();
+                    };
+                    closer.Start();
+                    Field<TextBox>(form, "txtThickness").Text = "0.2x";
+                    Click(form, "buttonOk");
+                    closer.Stop();
+                    return form.DialogResult;
+                }
+            });
+            Assert.NotEqual(DialogResult.OK, result);
+        }
     }
 }
