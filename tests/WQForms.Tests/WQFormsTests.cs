@@ -259,5 +259,44 @@ namespace WQForms.Tests
             Assert.Equal(0.03f, read.WQModule.SD.KST);
             Assert.Equal(0.12f, read.WQModule.SD.Hsed[0]);
         }
+
+        [Fact]
+        public void SedimentDiagenesisDecayConstantsKeepTheirValuesThroughTheirDialog()
+        {
+            Model model = SavedModel("sd-decay");
+            model.IsWaterQualityOn = true;
+            float kpon1 = 0, thkn1 = 0;
+            OnSta(() =>
+            {
+                var wq = new WaterQualityModule(model);
+                wq.GetDataFrom(model.WQModule);
+                var sd = new SedimentDiagenesisModule(wq);
+                sd.GetDataFrom(wq.SD);
+                PhytoplanktonModule phyto = model.PhytoModule;
+                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // The constants dialog is taken as shown: OK at once, and closed if it stays.
+                    bool clicked = false;
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().OfType<frmOptionView>().ToList())
+                        {
+                            if (!clicked) { clicked = true; Click(open, "btnOK"); }
+                            else open.Close();
+                        }
+                    };
+                    answer.Start();
+                    Click(form, "Button2");
+                    answer.Stop();
+                    kpon1 = form.SD.KPON1;
+                    thkn1 = form.SD.ThKN1;
+                }
+            });
+            Assert.Equal(0.012f, kpon1);
+            Assert.Equal(1.1f, thkn1);
+        }
     }
 }
