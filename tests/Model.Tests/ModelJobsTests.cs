@@ -238,5 +238,25 @@ namespace Model.Tests
             Assert.Equal(new[] { 0.5, 1.5 }, read.Times);
             Assert.Equal(-3.5f, read.GetData(0.5)[0][1][0], 3);
         }
+
+        [Fact]
+        public void OpenBoundaryCountsOfTheSingleFrequencyLayoutAreRead()
+        {
+            // A master file of the single-frequency layout: the open boundary counts card has no
+            // NPFORT mark on its label and no NPFORT column, seven values in all.
+            string folder = Folder("single");
+            var model = NewModel();
+            Save(model, folder);
+            string path = Path.Combine(folder, "EFDC.INP");
+            var lines = File.ReadAllLines(path);
+            int label = Array.FindIndex(lines, l => l.StartsWith("C16 "));
+            lines[label] = "C16";
+            var values = lines[label + 1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            values.RemoveAt(5);
+            lines[label + 1] = "  " + string.Join("  ", values);
+            File.WriteAllLines(path, lines);
+
+            AssertSame(model, Open(folder));
+        }
     }
 }
