@@ -258,5 +258,25 @@ namespace Model.Tests
 
             AssertSame(model, Open(folder));
         }
+
+        [Fact]
+        public void OpenBoundariesOfTheSameNameOnTwoSidesStayApart()
+        {
+            string folder = Folder("sides");
+            var model = NewModel();
+            model.BcGroupLevel[0].Name = "Sea";
+            var south = new BoundaryGroup(model, 2) { Name = "Sea", Type = BoundaryType.South };
+            var bc = new BcLevelCell(model) { Type = BoundaryType.South, ISPBC = 1 };
+            bc.SetCellIndices(model, 4, 3);
+            south.Cells.Add(bc);
+            model.BcGroupLevel.Add(south);
+            model.NPBS = 1;
+            Save(model, folder);
+
+            var opened = Open(folder);
+            Assert.Equal(2, opened.BcGroupLevel.Count);
+            Assert.Equal(new[] { "South 4 3", "West 3 3", "West 3 4" },
+                opened.BcGroupLevel.SelectMany(g => g.Cells.Cast<BcLevelCell>().Select(c => g.Type + " " + c.IBBC + " " + c.JBBC)).OrderBy(s => s));
+        }
     }
 }
