@@ -209,8 +209,18 @@ namespace Modules.Tests
             sd.ResizeNSMZArrays(model.WQModule.NSMZ);
             sd.Hsed[0] = 0.12f;
             sd.FNRP2[0] = 0.25f;
+            model.NALGAE = 1;
+            PhytoplanktonSediment fractions = model.PhytoModule.Classes[0].death.fraction_to_sediment_diagenesis;
+            fractions.PON = new[] { 0.5f, 0.25f, 0.25f };
+            fractions.POP = new[] { 0.7f, 0.2f, 0.1f };
+            fractions.POC = new[] { 0.4f, 0.35f, 0.25f };
 
             Save(model, folder);
+            // The diagenesis parameter file gives the algae class's detrital N, P and C fractions.
+            string sdi = File.ReadAllText(Path.Combine(folder, "wq_benthos.sdi"));
+            Assert.Contains("0.5 0.25 0.25", sdi);
+            Assert.Contains("0.7 0.2 0.1", sdi);
+            Assert.Contains("0.4 0.35 0.25", sdi);
             SedimentDiagenesisModule read = Open(folder).WQModule.SD;
 
             Assert.Equal(0.03f, read.KST);
