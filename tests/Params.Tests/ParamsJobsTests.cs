@@ -205,5 +205,28 @@ namespace Params.Tests
             foreach (string v in new[] { "xc(row, col)", "yc(row, col)", "sigma(lyr)", "time(time)", "SURFACE(time, row, col)", "VELOCITY_X(time, row, col, lyr)" })
                 Assert.Contains(v, header);
         }
+
+        [Fact]
+        public void TheVelocityFieldOfAllCellsAgreesWithThatOfEachCell()
+        {
+            var model = OpenedModel("field", true);
+
+            // As the velocity statistics report reads the whole field and the plan view a clicked
+            // cell: each is rotated to the cell centres once.
+            OutputVel vel = model.Results.OutputVel;
+            vel.Open(false);
+            float[][][] all = vel.GetVelocityField(model.Grid, 12);
+            vel.Close();
+            Assert.Contains(all[0].Concat(all[1]), v => Math.Abs(v[0]) > 1e-6);
+            for (int l = 0; l < model.Grid.LC; l++)
+            {
+                vel.Open(false);
+                float[][][] one = vel.GetVelocityField(model.Grid, 12, new[] { l });
+                vel.Close();
+                for (int c = 0; c < 3; c++)
+                    for (int k = 0; k < 2; k++)
+                        Assert.Equal(one[c][0][k], all[c][l][k], 8);
+            }
+        }
     }
 }
