@@ -228,5 +228,43 @@ namespace Params.Tests
                         Assert.Equal(one[c][0][k], all[c][l][k], 8);
             }
         }
+
+        [Fact]
+        public void BedWetDensityPerCellComesFromTheDryDensityOfASedZljResultFile()
+        {
+            var model = OpenedModel("zlj", false);
+            model.KB = 2;
+            int lc = model.Grid.LC, kb = model.KB;
+
+            // A bed result file of the 8400 layout for two bed layers: one class, no toxics, no bed
+            // load, two records whose beds have a dry density of 1.325 g/cm3 in every cell and layer.
+            string file = Path.Combine(root, "zlj", "EE_SEDZLJ.OUT");
+            int field = 4 * (4 * lc * kb + 4 * lc);
+            using (var w = new BinaryWriter(File.Create(file)))
+            {
+                foreach (int v in new[] { 8400, 88, 8 + field, 0, lc, 7, 7, 2, kb, lc, 0, 0, 0, 0, 0, 1, 0, 1, 1, 1, 0, 0 })
+                    w.Write(v);
+                for (int t = 0; t < 2; t++)
+                {
+                    w.Write((double)t);
+                    for (int n = 0; n < lc * kb; n++) w.Write(1);          // layer flags
+                    for (int n = 0; n < lc; n++) w.Write(0f);              // bed shear
+                    for (int n = 0; n < lc * kb; n++) w.Write(0.5f);       // layer mass
+                    for (int n = 0; n < lc * kb; n++) w.Write(1.325f);     // dry density
+                    for (int n = 0; n < lc * kb; n++) w.Write(1f);         // class fraction
+                    for (int n = 0; n < 3 * lc; n++) w.Write(0f);          // D50, erosion, deposition
+                }
+            }
+
+            // Porosity 1 - 1.325 / 2.65 = 0.5 filled with water: 1.825 g/cm3, 1825 kg/m3.
+            var bed = new OutputBedZLJ(model, file);
+            bed.Open(file, true);
+            float[][][] wet = bed.ReadCellBedOut(Parameters.Bed_WetDensity, 1, new[] { 0, 4 });
+            bed.Close();
+            Assert.Equal(2, wet[0].Length);
+            foreach (float[] layers in wet[0])
+                foreach (float value in layers)
+                    Assert.Equal(1825f, value, 1);
+        }
     }
 }
