@@ -266,5 +266,33 @@ namespace Params.Tests
                 foreach (float value in layers)
                     Assert.Equal(1825f, value, 1);
         }
+
+        [Fact]
+        public void AWaterColumnFileOfOneRecordIsScanned()
+        {
+            var model = OpenedModel("wc1", false);
+            int lc = model.Grid.LC;
+
+            // A water column file of version 109 whose run wrote a single record: an 80-byte
+            // header (no transported constituents, sediment or waves), then the record's time
+            // stamp and each cell's bed shear.
+            string file = Path.Combine(root, "wc1", "EE_WC.OUT");
+            using (var w = new BinaryWriter(File.Create(file)))
+            {
+                foreach (int v in new[] { 109, 80, model.Grid.KC, 0, lc, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 })
+                    w.Write(v);
+                w.Write(0f);
+                w.Write(0f);
+                w.Write(0);
+                for (int n = 0; n < lc; n++) w.Write(0.25f);
+            }
+
+            var wc = new OutputWC(model, file);
+            wc.Open(file, true);
+            Assert.True(wc.IsScanned);
+            float[][][] shear = wc.ReadData(Parameters.ShearTot, 0);
+            wc.Close();
+            Assert.Equal(0.25f, shear[0][4][0], 5);
+        }
     }
 }
