@@ -162,6 +162,9 @@ namespace Model.Tests
             // The master file under the name the open dialog looks for, the grid files under the
             // names of the file inventory.
             Assert.True(File.Exists(Path.Combine(folder, "EFDC.INP")));
+            // The C71 grid header holds its C175 value row once.
+            string[] master = File.ReadAllLines(Path.Combine(folder, "EFDC.INP"));
+            Assert.Single(master, l => l.EndsWith("C175 +1558.00   +0.0000   +654.00   +0.0000   28"));
             foreach (string name in new[] { model.GridFile, model.OBCDynamicOut, model.RSTIFile, model.CellFile })
                 Assert.True(File.Exists(Path.Combine(folder, name)), name);
             var opened = Open(folder);
