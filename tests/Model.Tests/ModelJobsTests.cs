@@ -281,5 +281,18 @@ namespace Model.Tests
             Assert.Equal(new[] { "South 4 3", "West 3 3", "West 3 4" },
                 opened.BcGroupLevel.SelectMany(g => g.Cells.Cast<BcLevelCell>().Select(c => g.Type + " " + c.IBBC + " " + c.JBBC)).OrderBy(s => s));
         }
+
+        [Fact]
+        public void AGvcModelIsSavedWithEachLabelLineOnce()
+        {
+            // A model of the GVC variant is saved in the older layout of the master file.
+            string folder = Folder("gvc");
+            var model = NewModel();
+            model.IsEFDC_GVC = true;
+            Save(model, folder);
+
+            string[] master = File.ReadAllLines(Path.Combine(folder, "EFDC.INP"));
+            Assert.Single(master, l => l.Contains("IS2SPLIT"));
+        }
     }
 }
