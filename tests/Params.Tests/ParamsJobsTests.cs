@@ -294,5 +294,17 @@ namespace Params.Tests
             wc.Close();
             Assert.Equal(0.25f, shear[0][4][0], 5);
         }
+
+        [Fact]
+        public void VegetationValuesComeOnePerCell()
+        {
+            var model = OpenedModel("veg", false);
+
+            // Component, cell, layer: one layer for each of the nine cells.
+            float[][][] values = new EVRALIX.EFDC.Parameter.VegetationHeight(model).GetValues(-1, 0);
+            Assert.Single(values);
+            Assert.Equal(9, values[0].Length);
+            Assert.All(values[0], layers => Assert.Single(layers));
+        }
     }
 }
