@@ -306,5 +306,36 @@ namespace Params.Tests
             Assert.Equal(9, values[0].Length);
             Assert.All(values[0], layers => Assert.Single(layers));
         }
+
+        [Fact]
+        public void BedD50IsGivenLayerByLayer()
+        {
+            var model = OpenedModel("d50", false);
+            model.IsCohesiveOn = true;
+            model.IsNoncohesiveOn = true;
+            model.NSED = 1;
+            model.NSND = 1;
+            model.KB = 2;
+            model.ResizeModuleArrays(model.NDYE, model.NSED, model.NSND, model.NTOX);
+            model.SedimentModule.Classes[0].SEDDIA = 100;
+            model.SedimentModule.Classes[1].SEDDIA = 300;
+            // Two bed layers of 0.1 m: the first all of the fine class, the second all of the
+            // coarse one.
+            int lc = model.Grid.LC;
+            var sm = model.SedimentModule;
+            sm.ThicknessIC = new float[lc][];
+            sm.FractionIC = new[] { new float[lc][], new float[lc][] };
+            for (int c = 0; c < lc; c++)
+            {
+                sm.ThicknessIC[c] = new[] { 0.1f, 0.1f };
+                sm.FractionIC[0][c] = new[] { 1f, 0f };
+                sm.FractionIC[1][c] = new[] { 0f, 1f };
+            }
+
+            float[][] d50 = new EVRALIX.EFDC.Parameter.BedSedimentD50(model).GetLayeredValues(-1, 0, new LayerOptions());
+            Assert.Equal(lc, d50.Length);
+            foreach (float[] layers in d50)
+                Assert.Equal(new[] { 100f, 300f }, layers);
+        }
     }
 }
