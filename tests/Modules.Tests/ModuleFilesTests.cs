@@ -435,5 +435,24 @@ namespace Modules.Tests
                 for (int k = 0; k < model.KB; k++)
                     Assert.Equal(1990f, model.SedimentModule.WetDensityIC[cell.ID - 1][k], 1);
         }
+
+        [Fact]
+        public void EvergladesCellsAreWrittenAndReadBack()
+        {
+            string folder = Folder("hmd");
+            var model = NewModel();
+            HydrodynamicModule hydro = model.HydroModule;
+            hydro.ISEVER = 1;
+            hydro.HMDCells = new bool[model.Grid.Cells.Count];
+            hydro.HMDCells[1] = hydro.HMDCells[4] = true;
+            hydro.nHMDCells = 2;
+            hydro.Write_MAPHMD(model, Path.Combine(folder, Constants.FILE_MAPMD), null);
+
+            var opened = NewModel();
+            opened.HydroModule.ISEVER = 1;
+            opened.HydroModule.HMDCells = new bool[opened.Grid.Cells.Count];
+            opened.HydroModule.Read_MAPHMD(opened, folder, Constants.FILE_MAPMD, null);
+            Assert.Equal(hydro.HMDCells, opened.HydroModule.HMDCells);
+        }
 }
 }
