@@ -431,4 +431,16 @@ public class LayersTests
         Assert.Contains(contour.CRegions, r => float.IsNaN(r.Value));
         Assert.DoesNotContain(contour.CRegions, r => r.Value > -3.75f);
     }
+
+    [Fact]
+    public void FlippingTheGridInJPutsEachCellAtItsMirroredRow()
+    {
+        var model = NewModel();
+        Grid grid = model.Grid;
+        grid.FlipJ();
+        // Each cell is found at its own column and row, and the top row (Yc 550) is now row 3.
+        foreach (Cell cell in grid.Cells)
+            Assert.Same(cell, grid.Cell(cell.Col, cell.Row));
+        Assert.Equal(550, grid.Cell(4, 3).Yc, 3);
+    }
 }
