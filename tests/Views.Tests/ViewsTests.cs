@@ -345,9 +345,12 @@ public class ViewsTests : IDisposable
                 Ui.Field<NumericUpDown>(map, "numStep").Value = 2;
                 Assert.Equal(new[] { 2, 2 }, new[] { cellMap.StepI, cellMap.StepJ });
 
+                // Add Cell at column 7, row 7, beside no water cell, adds none.
+                Call.Method(map, "mnuAddCell_Click", new MenuItem { Tag = 7 * 1000000 + 7 }, EventArgs.Empty);
                 // A new water cell east of the grid (column 6, row 4), as the map's Add Cell item does.
                 var add = new MenuItem { Tag = 4 * 1000000 + 6 };
                 Call.Method(map, "mnuAddCell_Click", add, EventArgs.Empty);
+                Assert.Null(model.Grid.Cell(7, 7));
                 // The north-east cell is picked and deactivated.
                 Ui.Field<Selection>(map, "m_selection").Clear(false);
                 typeof(frmCellMap).GetField("m_cell", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(map, model.Grid.Cell(5, 5));
