@@ -294,5 +294,29 @@ namespace Model.Tests
             string[] master = File.ReadAllLines(Path.Combine(folder, "EFDC.INP"));
             Assert.Single(master, l => l.Contains("IS2SPLIT"));
         }
+
+        [Fact]
+        public void SaveAsWithoutRewritingSeriesKeepsTheSeriesFiles()
+        {
+            string first = Folder("series"), second = Folder("series-as");
+            var model = NewModel();
+            var tide = new WSELDataSeries(1) { Name = "Tide" };
+            tide.RowCnt = 2;
+            tide.Times[1] = 1;
+            tide.Values[0, 0] = 0.1f;
+            tide.Values[1, 0] = 0.3f;
+            model.PSER.Add(tide);
+            Save(model, first);
+            string[] written = Directory.GetFiles(first).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+            Assert.Contains(written, n => n.ToUpper() == Constants.FILE_WSEL);
+
+            // Save as to another folder with the option that keeps the series files as they are
+            // (Overwrite Model, Skip Backup Files): the series files come along.
+            var opened = Open(first);
+            opened.WriteOption = 1;
+            Save(opened, second);
+            string[] copied = Directory.GetFiles(second).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+            Assert.Equal(written, copied);
+        }
     }
 }
