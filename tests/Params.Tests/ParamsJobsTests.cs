@@ -337,5 +337,26 @@ namespace Params.Tests
             foreach (float[] layers in d50)
                 Assert.Equal(new[] { 100f, 300f }, layers);
         }
+
+        [Fact]
+        public void AResultFileOfAnotherGridIsRefused()
+        {
+            // The water surface file names a grid one column wider than the model's (its IC, the
+            // fourth int of the header), as the results of another model would.
+            var model = OpenedModel("other", true, folder =>
+            {
+                using (var f = new FileStream(Path.Combine(folder, "EE_WS.OUT"), FileMode.Open))
+                {
+                    var rd = new BinaryReader(f);
+                    f.Position = 12;
+                    int ic = rd.ReadInt32();
+                    f.Position = 12;
+                    new BinaryWriter(f).Write(ic + 1);
+                }
+            });
+
+            Assert.Equal("Grid Size is Not Matched", model.Results.OutputWS.ErrorMessage);
+            Assert.Null(model.Results.Times);
+        }
     }
 }
