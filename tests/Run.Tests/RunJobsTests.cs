@@ -361,6 +361,39 @@ namespace Run.Tests
             Assert.Equal(1.5, read.Linkage.Snapshots[0].Julian, 6);
             Assert.Equal(30f, read.Linkage.Snapshots[0].Interval);
         }
+
+        [Fact]
+        public void TheModulesFormOKKeepsOneWaterQualityPointSourcePerFlowCell()
+        {
+            string folder = NewModel("wq-sources", 3, 100, 300, 300);
+            OnSta(() =>
+            {
+                EVRALIX.EFDC.Model model = Open(folder);
+                // A river on one cell, then temperature and water quality on: one point source.
+                var river = new BoundaryGroup(model, 1) { Name = "River" };
+                var cell = new BcFlowCell(model) { Type = BoundaryType.Flow, Group = river, QSFACTOR = 1f };
+                cell.SetCellIndices(model, 3, 4);
+                river.Cells.Add(cell);
+                model.BcGroupFlow.Add(river);
+                model.IsTemperatureOn = true;
+                model.IsWaterQualityOn = true;
+                Assert.Single(model.WQModule.psCells);
+
+                // The modules form, from the model control tree, closed twice with OK, water
+                // quality still ticked.
+                var diag = new IODiagnostic();
+                using (var main = new frmMain())
+                using (var control = new frmModelControl(main, model, ref diag))
+                {
+                    for (int i = 0; i < 2; i++)
+                        using (var modules = new frmModules(model))
+                            Click(modules, "btnOK");
+                }
+                Assert.True(model.IsWaterQualityOn);
+                Assert.Single(model.WQModule.psCells);
+                return true;
+            });
+        }
     }
 
     /// <summary>Closes the message boxes a job shows (on the same UI thread).</summary>
