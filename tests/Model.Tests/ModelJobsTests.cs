@@ -318,5 +318,20 @@ namespace Model.Tests
             string[] copied = Directory.GetFiles(second).Select(Path.GetFileName).OrderBy(n => n).ToArray();
             Assert.Equal(written, copied);
         }
+
+        [Fact]
+        public void ChannelLinkOfTypeOneIsSavedAndOpensAgain()
+        {
+            string folder = Folder("modchan");
+            var model = NewModel();
+            model.ISCHAN = 1;
+            model.ModChan.CM_nLinks = 1;
+            model.ModChan.SegChan.Add(new ChannelModifier { MDCHTYP = 1, IMDCHH = 3, JMDCHH = 3, IMDCHU = 4, JMDCHU = 3, IMDCHV = 3, JMDCHV = 4 });
+            Save(model, folder);
+
+            var opened = Open(folder);
+            ChannelModifier link = Assert.Single(opened.ModChan.SegChan);
+            Assert.Equal(new[] { 1, 3, 3, 4, 3, 3, 4 }, new[] { link.MDCHTYP, link.IMDCHH, link.JMDCHH, link.IMDCHU, link.JMDCHU, link.IMDCHV, link.JMDCHV });
+        }
     }
 }
