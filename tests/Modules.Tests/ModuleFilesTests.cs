@@ -454,5 +454,34 @@ namespace Modules.Tests
             opened.HydroModule.Read_MAPHMD(opened, folder, Constants.FILE_MAPMD, null);
             Assert.Equal(hydro.HMDCells, opened.HydroModule.HMDCells);
         }
+
+        [Fact]
+        public void RootedPlantTextFileCardsAreReadAfterTheirHeaderLines()
+        {
+            string folder = Folder("rpem-text");
+            var model = WaterQualityModel();
+            model.WQModule.ISRPEM = 1;
+            Save(model, folder);
+            // Without the JSON files the model's text rooted plant file is read.
+            File.Delete(Path.Combine(folder, InputWQRPEM.JSON_FILE));
+            File.Delete(Path.Combine(folder, InputWQRPEM.JSON_INFILE));
+            File.WriteAllLines(Path.Combine(folder, "rpem.inp"), new[]
+            {
+                "C1  TITLE",
+                "Rooted plant text file",
+                "C12  TR1RPS  TR2RPS  KTR1RPS  KTR2RPS  TR1RPR  TR2RPR  KTR1RPR  KTR2RPR",
+                "   23.5  30.0  0.1  0.2  22.0  31.0  0.3  0.4",
+                "C18  PHOSPHORUS FRACTIONS OF SHOOT RELEASE",
+                "C18  FPRrps  FPLrps  FPDrps  FPIrps  FPRLrps  FPLLrps  FPDLrps  FPILrps",
+                "   0.15  0.25  0.35  0.25  0.1  0.2  0.3  0.4",
+                "C999X",
+            });
+
+            RPEMModule read = Open(folder).WQModule.RPEM;
+            Assert.Equal(23.5f, read.TR1RPS);
+            Assert.Equal(0.4f, read.rKTR2RPR);
+            Assert.Equal(0.15f, read.FPRrps);
+            Assert.Equal(0.4f, read.FPILrps);
+        }
 }
 }
