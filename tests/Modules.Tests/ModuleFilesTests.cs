@@ -483,5 +483,38 @@ namespace Modules.Tests
             Assert.Equal(0.15f, read.FPRrps);
             Assert.Equal(0.4f, read.FPILrps);
         }
+
+        [Fact]
+        public void RootedPlantInitialConditionsByCellAreWrittenAndReadBack()
+        {
+            string folder = Folder("rpem-ic");
+            var model = WaterQualityModel();
+            model.WQModule.ISRPEM = 1;
+            RPEMModule rpem = model.WQModule.RPEM;
+            rpem.INITRPEM = 2;
+            rpem.ResizeArrays();
+            rpem.nRPEMCells = 2;
+            rpem.IRPEM[0] = 3;
+            rpem.IRPEM[1] = 7;
+            rpem.RP_Shoot[3] = 0.000125f;
+            rpem.RP_Root[3] = 12.5f;
+            rpem.RP_Epiphyte[3] = 1234.5f;
+            rpem.RP_Detritus[3] = 2.5f;
+            rpem.RP_Shoot[7] = 42.25f;
+            rpem.RP_Root[7] = 0.0625f;
+            rpem.RP_Epiphyte[7] = 3.75f;
+            rpem.RP_Detritus[7] = 0.3333333f;
+            Save(model, folder);
+
+            // The rooted plant dialog's initial condition file, read as its file button reads it.
+            Model opened = Open(folder);
+            RPEMModule read = opened.WQModule.RPEM;
+            InputWQRPEM.ReadFromICFile(opened, read, folder, "wq_rpem_ic.inp", 2);
+
+            Assert.Equal(2, read.nRPEMCells);
+            Assert.Equal(new[] { 3, 7 }, new[] { read.IRPEM[0], read.IRPEM[1] });
+            Assert.Equal(new[] { 0.000125f, 12.5f, 1234.5f, 2.5f }, new[] { read.RP_Shoot[3], read.RP_Root[3], read.RP_Epiphyte[3], read.RP_Detritus[3] });
+            Assert.Equal(new[] { 42.25f, 0.0625f, 3.75f, 0.3333333f }, new[] { read.RP_Shoot[7], read.RP_Root[7], read.RP_Epiphyte[7], read.RP_Detritus[7] });
+        }
 }
 }
