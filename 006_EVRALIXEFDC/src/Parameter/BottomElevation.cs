@@ -118,7 +118,7 @@ namespace EVRALIX.EFDC.Parameter
 
         for (int j = 0; j < LC; j++)
         {
-          values[j][i][0] = bottom[j];
+          values[j][i][0] = bottom == null ? float.NaN : bottom[j];
         }
         if (m_diag != null) { m_diag.UpdateText(TC, i, time, timEnd, true); }
       }
