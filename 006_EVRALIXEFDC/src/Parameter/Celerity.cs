@@ -29,10 +29,10 @@ namespace EVRALIX.EFDC.Parameter
         #region *** Methods    ***
         public override float[][] GetPlanViewValues(double time, int timeIdx, LayerOptions lyrOpts, int[] cellIdx = null)
         {
-            // Time step chosen as for Courant, but without the index-0 case or a null check on the
-            // water-surface output.
+            // Time step chosen as for Courant, but without the index-0 case; the model time step is
+            // used when no water-surface output is loaded.
             double deltaT = 0;
-            if (m_model.Timing.DTSSFAC > 0 && m_model.HydroModule.IS2TIM > 0) deltaT = m_model.Results.OutputWS.GetTimeStep(timeIdx);
+            if (m_model.Timing.DTSSFAC > 0 && m_model.HydroModule.IS2TIM > 0 && m_model.Results.OutputWS != null) deltaT = m_model.Results.OutputWS.GetTimeStep(timeIdx);
             else deltaT = m_model.Timing.TimeStep;
 
             var depth = m_model.Results.GetWaterDepth(time, timeIdx, cellIdx, false);
