@@ -42,9 +42,9 @@ namespace EVRALIX.EFDC.Parameter
 
             var depth = m_model.Results.GetWaterDepth(time, timeIdx, cellIdx, false);
 
-            // The Courant values are computed from depth and the chosen step for the whole grid,
-            // not for a cell subset.
-            var cn = HydrodynamicModule.Courant(m_model, depth, deltaT, null);
+            // The Courant values are computed from depth and the chosen step for the same cells
+            // that the depth was read for.
+            var cn = HydrodynamicModule.Courant(m_model, depth, deltaT, cellIdx);
 
             return new float[][] { cn };
         }
