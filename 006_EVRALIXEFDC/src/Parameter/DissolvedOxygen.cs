@@ -180,7 +180,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             DOOpt = lyrOpts.WQOption;
             DOCutOff = lyrOpts.DOCutoff;
-            base.BuildLayer3D(viewer, ref layer, time, timeIdx, lyrOpts);
+            base.BuildLayer3D(viewer, ref layer, time, timeIdx, lyrOpts, cellIdx);
             UpdateLayer2DH(lyrOpts.LayerOption, lyrOpts.Level, lyrOpts.WQOption, lyrOpts.DOCutoff, ref layer, true);
         }
         #endregion
