@@ -265,12 +265,12 @@ namespace EVRALIX.EFDC.Parameter
           TC = i; timeIdxEnd = t - 1;
           break;
         }
-        time = times[t];
+        time = times != null ? times[t] : m_model.Timing.TBEGIN;
         // Step 0, or no output, builds cell-scoped copies of the initial-condition arrays and uses
         // the top layer at the first time.
         if (t <= 0 || m_out == null)
         {
-          topLayer = tops.GetBedTop(times[0], 0, cellIdx);
+          topLayer = tops.GetBedTop(times != null ? times[0] : m_model.Timing.TBEGIN, 0, cellIdx);
           ArrayResize.Resize3D(ref fraction, m_NSED + m_NSND, LC, m_NK);
           ArrayResize.Resize3D(ref thickness, m_NC, LC, m_NK);
           for (int j = 0; j < LC; j++)
@@ -295,7 +295,7 @@ namespace EVRALIX.EFDC.Parameter
         }
         else
         {
-          topLayer = tops.GetBedTop(times[t], t, cellIdx);
+          topLayer = tops.GetBedTop(time, t, cellIdx);
           if (m_model.SedimentModule.IsSedZLJ && m_model.Results.IsOutputSedZLJReady)
           {
             fraction = m_model.Results.OutputBedZLJ.ReadCellBedOut(Parameters.Bed_Frac, t, cellIdx);

@@ -103,7 +103,7 @@ namespace EVRALIX.EFDC.Parameter
           TC = i; timeIdxEnd = t - 1; break;
         }
 
-        ts = GetPlanViewValues(times[t], t, lyrOpts, cellIdx);
+        ts = GetPlanViewValues(time, t, lyrOpts, cellIdx);
         // A failed step ends the series early and truncates TC and timeIdxEnd.
         if (ts == null) { TC = i; timeIdxEnd = t - 1; break; }
 
