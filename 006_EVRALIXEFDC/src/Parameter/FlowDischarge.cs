@@ -59,11 +59,11 @@ namespace EVRALIX.EFDC.Parameter
 
             ArrayResize.Resize3D(ref x, m_NC, nlc, m_NK);
 
-            // Cells come from Grid.Cells[i], not Grid.Cells[cellIdx[i]]. With a subset, the
-            // geometry is paired with rv and depth by position.
+            // Cells come from Grid.Cells[cellIdx[i]] for a subset, so the geometry is paired
+            // with rv and depth by position.
             for (int i = 0; i < nlc; i++)
             {
-                Cell c = m_model.Grid.Cells[i];
+                Cell c = m_model.Grid.Cells[cellIdx == null ? i : cellIdx[i]];
                 for (int k = 0; k < m_model.Grid.KC; k++)
                 {
                     // With no depth output, each cell's static Depth stands in. The NaN mask below
@@ -110,7 +110,7 @@ namespace EVRALIX.EFDC.Parameter
         /// </summary>
         public override float[][] GetPlanViewValues(double time, int timeIdx, LayerOptions lyrOpts, int[] cellIdx = null)
         {
-            int nlc = m_model.Grid.LC;
+            int nlc = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
             float[] x = new float[nlc];
             float uc, vc, vf, zeta, dm = 0;
             // Returns null when there is no depth output. This differs from GetValues, which falls
@@ -129,7 +129,7 @@ namespace EVRALIX.EFDC.Parameter
             float d0;
             for (int i = 0; i < nlc; i++)
             {
-                Cell c = m_model.Grid.Cells[i];
+                Cell c = m_model.Grid.Cells[cellIdx == null ? i : cellIdx[i]];
                 d0 = waterDepth == null ? c.Depth : waterDepth[i];
 
                 uc = rv[0][i];
@@ -257,6 +257,11 @@ namespace EVRALIX.EFDC.Parameter
                         d0 = h0 * m_model.Grid.DZC[k];
                         dm = System.Math.Abs(cl.DX * d0 * zeta) + System.Math.Abs(cl.DY * d0 * vf);
                     }
+                    else if (lyrOpts.LayerOption == LayerOptions.LAYER_2D_ATBED) // At bed
+                    {
+                        d0 = h0 * m_model.Grid.DZC[0];
+                        dm = System.Math.Abs(cl.DX * d0 * zeta) + System.Math.Abs(cl.DY * d0 * vf);
+                    }
 
 
                     x[l][i][0] = waterDepth != null && h0 <= m_model.HOFF ? float.NaN : dm;
@@ -266,7 +271,7 @@ namespace EVRALIX.EFDC.Parameter
                             x[l][i][s] = float.NaN;
                     }
                 } //.......................Cell Loop.......................//
-                if (m_diag != null) m_diag.UpdateText(nts, i, times[j], times[timeIdxEnd]);
+                if (m_diag != null && times != null) m_diag.UpdateText(nts, i, times[j], times[timeIdxEnd]);
             }
 
             if (m_out != null && !isOpenedOpen) m_out.Close();
@@ -321,9 +326,9 @@ namespace EVRALIX.EFDC.Parameter
                 // loop.
                 int[] bcCells = GetBCCells(m_model, BCGroup);
                 rv3D = GetCellValues(-1, j, bcCells);
+                if (rv3D == null) { nts = i; timeIdxEnd = j - 1; break; }
                 uv[0][0] = GetValue_Withdrawal(m_model, time, BCGroup, j, rv3D[0]);
                 uv[1][0] = GetValue_Withdrawal(m_model, time, BCGroup, j, rv3D[1]);
-                if (rv3D == null) { nts = i; timeIdxEnd = j - 1; break; }
 
                 //.......................Cell LOOP.......................//
                 for (int l = 0; l < nlc; l++) // Cell loop
@@ -342,7 +347,7 @@ namespace EVRALIX.EFDC.Parameter
                     else
                         vf = (uc - zeta * cl.CVE) / cl.CUE;
 
-                    if (lyrOpts.LayerOption == LayerOptions.LAYER_2D_INTEGRATED) // Integration
+                    if (lyrOpts.LayerOption == LayerOptions.LAYER_2D_INTEGRATED || lyrOpts.LayerOption == LayerOptions.LAYER_3D_EXACTVALUE) // Integration
                     {
                         d0 = h0;
                         dm = System.Math.Abs(cl.DX * d0 * zeta) + System.Math.Abs(cl.DY * d0 * vf);
@@ -367,7 +372,7 @@ namespace EVRALIX.EFDC.Parameter
                             x[l][i][s] = float.NaN;
                     }
                 } //.......................Cell Loop.......................//
-                if (m_diag != null) m_diag.UpdateText(nts, i, times[j], times[timeIdxEnd]);
+                if (m_diag != null && times != null) m_diag.UpdateText(nts, i, times[j], times[timeIdxEnd]);
             }
 
             if (!isOpenedOpen) m_out.Close();
@@ -449,7 +454,7 @@ namespace EVRALIX.EFDC.Parameter
 
                 float[][] velVelHF = m_outHF.ReadDataHF(Parameters.VelVec, timeIdxEnd, numberOfPoints, ng);
 
-                if (x[i] == null) { numberOfTimeSteps = i; timeIdxEnd = timeIdxEnd - 1; break; }
+                if (velVelHF == null) { numberOfTimeSteps = i; timeIdxEnd = timeIdxEnd - 1; break; }
 
                 uv[0] = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpts.LayerOption, velVelHF[0], depth, deth, lyrOpts.Level);
                 uv[1] = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpts.LayerOption, velVelHF[1], depth, deth, lyrOpts.Level);
@@ -471,6 +476,11 @@ namespace EVRALIX.EFDC.Parameter
                 {
                     int k = lyrOpts.LayerOption - 1;
                     float d = depth * m_model.Grid.DZC[k];
+                    dm = Math.Abs(cell.DX * d * zeta) + Math.Abs(cell.DY * d * vf);
+                }
+                else if (lyrOpts.LayerOption == LayerOptions.LAYER_2D_ATBED) // At bed
+                {
+                    float d = depth * m_model.Grid.DZC[0];
                     dm = Math.Abs(cell.DX * d * zeta) + Math.Abs(cell.DY * d * vf);
                 }
 
