@@ -48,7 +48,7 @@ namespace EVRALIX.EFDC.Parameter
                 timeIdx = m_out == null ? -1 : m_out.TimeIndex(time, timeIdx, m_diag);
             if (timeIdx < 0)
                 timeIdx = 0;
-            return m_out.ReadData(ID, timeIdx, cellIdx);
+            return m_out == null ? null : m_out.ReadData(ID, timeIdx, cellIdx);
         }
 
         public virtual List<DrifterPosition>[] GetData(double time, int timeOpt, float TimeLen, int[] cellIdx = null)
@@ -325,9 +325,9 @@ namespace EVRALIX.EFDC.Parameter
             layer.Group = this.Group;
             layer.FixedLayer = true;
             layer.Model = lptLayer.Model;
-            // ClassOption is stored in LayerOption here, so it overwrites the LayerOption set on
+            // LayerOption is stored here again, matching the LayerOption set on
             // lptLayer above.
-            layer.LayerOption = lyrOpts.ClassOption;
+            layer.LayerOption = lyrOpts.LayerOption;
             layer.IsLegendOn = true;
 
             if (layer != null)
@@ -481,13 +481,13 @@ namespace EVRALIX.EFDC.Parameter
                             {
                                 int drfID = drEntry[j][k].ID - 1;
                                 int cellIDX = drEntry[j][k].L[0] - 1;
-                                // The group index is taken before the bounds test below, so a
-                                // particle ID outside the drifter list reaches the indexer before
-                                // the check can reject it.
-                                int drfGrpID = m_model.LPTModule.Drifters[drfID].Group - 1;
+                                // The group index is taken inside the bounds test below, so a
+                                // particle ID outside the drifter list is rejected before it
+                                // reaches the indexer.
                                 
                                 if (c.ID - 1 == cellIDX && drfID >= 0 && drfID < m_model.LPTModule.Drifters.Count && cellIDX > 0 && cellIDX < totalCellCount && (int)drEntry[j][k].X[0] != 0 && (int)drEntry[j][k].Y[0] != 0)
                                 {
+                                    int drfGrpID = m_model.LPTModule.Drifters[drfID].Group - 1;
                                     float vol = drEntry[j][k].Volume[0];
                                     // Cell area comes from the polygon vertices, and Abs makes the
                                     // vertex winding order irrelevant. Example: a 10 by 20 cell
@@ -559,11 +559,16 @@ namespace EVRALIX.EFDC.Parameter
             if (m_out != null && !isOpened)
                 m_out.Open();
             
-            // read time series'
-            data = GetTSData(timeIdxBegin1, ref timeIdxEnd1, lyrOpts.TimeOption, lyrOpts.TimeLen, cellIdx);
-
-            if (m_out != null && !isOpened)
-                m_out.Close();
+            try
+            {
+                // read time series'
+                data = GetTSData(timeIdxBegin1, ref timeIdxEnd1, lyrOpts.TimeOption, lyrOpts.TimeLen, cellIdx);
+            }
+            finally
+            {
+                if (m_out != null && !isOpened)
+                    m_out.Close();
+            }
 
             return data;
         }
