@@ -33,8 +33,8 @@ namespace EVRALIX.EFDC.Parameter
         #region *** Methods    ***
         public override float[][] GetPlanViewValues(double time, int timeIdx, LayerOptions lyrOpts, int[] cellIdx = null)
         {
-            // With a cell subset, only that many entries are mapped, taken from the start of the
-            // full sub-domain array.
+            // With a cell subset, only those cells are mapped, each read from the full
+            // sub-domain array at its cell index.
             var LCM = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
 
             var decomp = m_model.Grid.Decomp;
@@ -53,7 +53,7 @@ namespace EVRALIX.EFDC.Parameter
             {
                 // Sub-domain numbers start at 1, loc starts at 0; e.g. a cell in sub-domain 3
                 // reads loc[2]. A value of 0 would index -1.
-                int mapIdx = (int)(pmapValue[i] - 1);
+                int mapIdx = (int)(pmapValue[cellIdx == null ? i : cellIdx[i]] - 1);
                 grdvMap[i] = loc[mapIdx];
             }
 
