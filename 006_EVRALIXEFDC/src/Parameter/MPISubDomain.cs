@@ -37,6 +37,14 @@ namespace EVRALIX.EFDC.Parameter
             // No decomposition yet means no layer values; callers must handle null.
             if (subDomain == null) return null;
 
+            if (cellIdx != null)
+            {
+                var subset = new float[cellIdx.Length];
+                for (int i = 0; i < cellIdx.Length; i++)
+                    subset[i] = subDomain[cellIdx[i]];
+                return new float[][] { subset };
+            }
+
             return new float[][] { subDomain };
         }
         #endregion
