@@ -206,10 +206,10 @@ namespace EVRALIX.EFDC.Parameter
 
             for (int l = 0; l < LC; l++)
             {
-                // Core numbers are indexed by the loop position, not through cellIdx, so with a
-                // cell subset the values come from the first LC cells. Index 0 is not special
+                // Core numbers are looked up through cellIdx when a cell subset is given, so
+                // each entry belongs to the requested cell. Index 0 is not special
                 // here, and no dry-cell blanking is applied.
-                output[0][l] = m_model.SedZLJ.LCORENO[l];
+                output[0][l] = m_model.SedZLJ.LCORENO[cellIdx == null ? l : cellIdx[l]];
             }
             return output;
         }
