@@ -127,7 +127,7 @@ namespace EVRALIX.EFDC.Parameter
                             iTemp = ij;
                         }
                         else
-                            valid = FindCell(ij, cellIdx, out iTemp) && cell != null && GVNT > 0 && GVNT < model.LPTModule.Drifters.Count && ij >= 0 && ij < LC &&
+                            valid = FindCell(ij, cellIdx, out iTemp) && cell != null && GVNT >= 0 && GVNT < model.LPTModule.Drifters.Count && ij >= 0 && ij < LC &&
                               (int)driftersData[tIdx][i].X[0] != 0 && (int)driftersData[tIdx][i].Y[0] != 0 && model.LPTModule.DrifterGroup[group].OilSpill;
 
                         if (valid)
@@ -188,16 +188,16 @@ namespace EVRALIX.EFDC.Parameter
                         if (GVNT < 0) continue;
                         int ij = dvalues[tIdx][i].L[0] - 1;
                         int group = model.LPTModule.Drifters[GVNT].Group - 1;
-                        // Here Cell is looked up with ij itself and the result goes to ij - 1.
-                        Cell cell = model.Grid.Cell(ij);
+                        // Grid.Cell takes the 1-based cell number, hence ij + 1; the result goes to ij.
+                        Cell cell = model.Grid.Cell(ij + 1);
                         if (cellIdx == null)
                         {
-                            valid = cell != null && GVNT > 0 && GVNT < model.LPTModule.Drifters.Count && ij > 0 && ij < LC &&
+                            valid = cell != null && GVNT >= 0 && GVNT < model.LPTModule.Drifters.Count && ij >= 0 && ij < LC &&
                                dvalues[tIdx][i].X[0] != 0.0 && dvalues[tIdx][i].Y[0] != 0.0 && model.LPTModule.DrifterGroup[group].OilSpill;
-                            iTemp = ij - 1;
+                            iTemp = ij;
                         }
                         else
-                            valid = FindCell(ij, cellIdx, out iTemp) && cell != null && GVNT > 0 && GVNT < model.LPTModule.Drifters.Count && ij > 0 && ij < LC &&
+                            valid = FindCell(ij, cellIdx, out iTemp) && cell != null && GVNT >= 0 && GVNT < model.LPTModule.Drifters.Count && ij >= 0 && ij < LC &&
                                dvalues[tIdx][i].X[0] != 0.0 && dvalues[tIdx][i].Y[0] != 0.0 && model.LPTModule.DrifterGroup[group].OilSpill;
 
                         if (valid)
@@ -207,7 +207,7 @@ namespace EVRALIX.EFDC.Parameter
                             // ret is int, so the IsNaN test never fires; the next line overwrites
                             // the entry anyway.
                             if (float.IsNaN(ret[iTemp])) ret[iTemp] = 0;
-                            ret[iTemp] = GetParticleLayer(model, ij, dvalues[tIdx][i].Z[0], 0, BotElv, Depth, iTemp);
+                            ret[iTemp] = GetParticleLayer(model, ij + 1, dvalues[tIdx][i].Z[0], 0, BotElv, Depth, iTemp);
                         }
                     }
                 }
@@ -323,7 +323,7 @@ namespace EVRALIX.EFDC.Parameter
                             iTemp = ij - 1;
                         }
                         else
-                            valid = FindCell(ij, cellIdx, out iTemp) && ij > 0 && ij < LC &&
+                            valid = FindCell(ij - 1, cellIdx, out iTemp) && ij > 0 && ij < LC &&
                             (int)model.LPTModule.Drifters[i].X[0] != 0 && (int)model.LPTModule.Drifters[i].Y[0] != 0;
 
                         if (valid)
@@ -349,7 +349,7 @@ namespace EVRALIX.EFDC.Parameter
                             iTemp = ij - 1;
                         }
                         else
-                            valid = FindCell(ij, cellIdx, out iTemp) && ij > 0 && cell != null && ij > 0 && ij < LC &&
+                            valid = FindCell(ij - 1, cellIdx, out iTemp) && ij > 0 && cell != null && ij > 0 && ij < LC &&
                                 (int)model.LPTModule.Drifters[i].X[0] != 0 && (int)model.LPTModule.Drifters[i].Y[0] != 0 && model.LPTModule.DrifterGroup[group].OilSpill;
 
                         if (valid)
@@ -409,8 +409,9 @@ namespace EVRALIX.EFDC.Parameter
                 List<DrifterPosition>[] dvalues = GetData(time, timeOpt, (float)fixedLevel, cellIdx);
                 if (dvalues != null)
                     values = GetOilData(m_model, timeOpt, dvalues, ID, cellIdx);
-                // Layers is computed even when dvalues is null.
-                Layers = LayerFound(m_model, timeOpt, dvalues, ID, cellIdx);
+                // Layers is computed only when dvalues is not null.
+                if (dvalues != null)
+                    Layers = LayerFound(m_model, timeOpt, dvalues, ID, cellIdx);
             }
             return values;
         }
