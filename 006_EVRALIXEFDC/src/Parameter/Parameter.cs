@@ -310,7 +310,7 @@ namespace EVRALIX.EFDC.Parameter {
         // the values.
         if (wd[c] <= m_model.HOFF) continue;
         // KL is 1-based, so layers below the cell's bottom layer are skipped and stay zero.
-        for (int k = m_model.Grid.Cells[c].KL - 1; k < m_model.Grid.KC; k++) {
+        for (int k = m_model.Grid.Cells[(cellIdx == null) ? c : cellIdx[c]].KL - 1; k < m_model.Grid.KC; k++) {
           for (int i = 0; i < NC; i++) {
             // Unlike the other class loops, NaN entries are not skipped here, so one NaN class
             // makes that layer NaN.
@@ -621,7 +621,10 @@ namespace EVRALIX.EFDC.Parameter {
       var MIsOpened = m_outHF.IsOpened;
       if (!MIsOpened) m_outHF.Open(fileNameHF, true);
       else if (isClose) m_outHF.Close();
-      if (m_outHF.SnapShots == 0) return null;
+      if (m_outHF.SnapShots == 0) {
+        if (!MIsOpened) m_outHF.Close();
+        return null;
+      }
       if (m_outHF.Times == null) m_outHF.Times = new double[m_outHF.SnapShots];
       // Only the first time entry is set here. The remaining entries are expected to be filled by
       // the reader.
@@ -645,6 +648,7 @@ namespace EVRALIX.EFDC.Parameter {
       var m2IsOpened = m_param.OutputHF.IsOpened;
       if (!m2IsOpened) m_param.OutputHF.Open(name, true);
       else if (isClose) {
+        if (!MIsOpened) m_outHF.Close();
         m_param.OutputHF.Close();
         return null;
       }
@@ -665,9 +669,8 @@ namespace EVRALIX.EFDC.Parameter {
           timeIdxEnd = tIdx - 1;
           break;
         }
-        // Bottom elevation is read with the same call as depth, so both values come from the
-        // water-depth parameter.
-        float[][] belValues = m_param.GetValuesHF(0, tIdx, rTLocHF, nPoints, iWCLoc, cell);
+        // Bottom elevation is read from the high-frequency results at the same station and time.
+        float[][] belValues = new float[][] { new float[] { m_model.Results.GetBottomElevatioHF(0, tIdx, rTLocHF, nPoints, iWCLoc, cell) } };
         if (belValues == null) {
           N = ic;
           timeIdxEnd = tIdx - 1;
@@ -936,9 +939,8 @@ namespace EVRALIX.EFDC.Parameter {
         LayerOptions ls = new LayerOptions();
         ls.ClassOption = -1;
         ls.LayerOption = lyrOpts.LayerOption;
-        // Level takes the layer option number, not lyrOpts.Level. The suffix below still uses
-        // lyrOpts.Level.
-        ls.Level = lyrOpts.LayerOption;
+        // Level takes lyrOpts.Level, as the suffix below does.
+        ls.Level = lyrOpts.Level;
         float[][] values2D = GetPlanViewValues(time, timeIdx, ls, null);
 
         if (values2D != null) {
