@@ -216,15 +216,15 @@ namespace EVRALIX.EFDC.Parameter
                 float[][][] dd = null;
 
                 dd = GetWQIC(Parameters.WQ_ROC, cellIdx);
-                // dd[0][0] is the first and only cell's layer profile, and dd[0] holds every algae
-                // class for that cell.
+                // dd[0][0] is the first and only cell's layer profile, and for algae dd[ialg][0]
+                // holds class ialg for that cell.
                 if (dd != null) vals[0] = dd[0][0];
 
                 dd = GetWQIC(Parameters.WQ_LOC, cellIdx);
                 if (dd != null) vals[1] = dd[0][0];
 
                 dd = GetWQIC(Parameters.WQ_Bio, cellIdx);
-                if (dd != null) allgData = dd[0];
+                if (dd != null) { allgData = new float[dd.Length][]; for (int ia = 0; ia < dd.Length; ia++) allgData[ia] = dd[ia][0]; }
             }
 
             wqData = ArrayResize.New<float>(1, m_NK);
