@@ -25,7 +25,7 @@ namespace EVRALIX.EFDC.Parameter
             else return GetValues102(time, timeIdx, cellIdx);
         }
         /// <summary>
-        /// Sums refractory phosphorus, labile phosphorus and P4D as stored. Mobile algae biomass is
+        /// Sums refractory and labile phosphorus as stored. Mobile algae biomass is
         /// then added after scaling by aPtoCChla.
         /// </summary>
         public float[][][] GetValues103(double time, int timeIdx, int[] cellIdx = null)
@@ -80,8 +80,8 @@ namespace EVRALIX.EFDC.Parameter
 
                 for (int k = m_model.Grid.Cells[j].KL - 1; k < m_NK; k++)
                 {
-                    // P4D, at vals[2], is both added to the total and used to drive the ratio.
-                    for (int ii = 0; ii < 3; ii++)
+                    // P4D, at vals[2], only drives the ratio and is not added to the total.
+                    for (int ii = 0; ii < 2; ii++)
                         if (vals[ii] != null) wqData[0][i][k] += vals[ii][i][k];
 
                     // Ratio = 1/(CPprm1 + CPprm2·exp(-CPprm3·P4D)). As P4D grows the exponential
@@ -192,8 +192,8 @@ namespace EVRALIX.EFDC.Parameter
             else return GetValuesHF102(time, timeIdx, nPts, iPt, cell);
         }
         /// <summary>
-        /// Single point version of GetValues103. The P4D value is added to the total before the
-        /// ratio is computed from it.
+        /// Single point version of GetValues103. The P4D value only sets the ratio and is not
+        /// added to the total.
         /// </summary>
         public float[][] GetValuesHF10300(double time, int timeIdx, int nPts, int iPt, Cell cell = null)
         {
@@ -237,14 +237,18 @@ namespace EVRALIX.EFDC.Parameter
                 if (dd != null) vals[2] = dd[0][0];
 
                 dd = GetWQIC(Parameters.WQ_Bio, cellIdx);
-                if (dd != null) allgData = dd[0];
+                if (dd != null)
+                {
+                    allgData = new float[dd.Length][];
+                    for (int ialg = 0; ialg < dd.Length; ialg++) allgData[ialg] = dd[ialg][0];
+                }
             }
 
             wqData = ArrayResize.New<float>(1, m_NK);
 
             for (int k = cell.KL - 1; k < m_NK; k++)
             {
-                for (int ii = 0; ii < 3; ii++)
+                for (int ii = 0; ii < 2; ii++)
                     if (vals[ii] != null) wqData[0][k] += vals[ii][k];
 
                 if (vals[2] != null)
