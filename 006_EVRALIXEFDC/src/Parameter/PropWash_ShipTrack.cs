@@ -77,6 +77,13 @@ namespace EVRALIX.EFDC.Parameter
                 ((ShipTrackLayer)layer).Gap = (((ShipTrackLayer)layer).GetMaxGap(ship));
                 ((ShipTrackLayer)layer).GetTimes(lyrOpts.ClassOption, true); 
             }
+            else if (lyrOpts.ClassOption < 0 && layer.ClassOption >= 0)
+            {
+                ((ShipTrackLayer)layer).ActiveMSSI = 0;
+                float gap = float.MinValue;
+                foreach (var sh in meshes) gap = Math.Max(gap, ((ShipTrackLayer)layer).GetMaxGap(sh));
+                ((ShipTrackLayer)layer).Gap = gap;
+            }
 
             // Done on every call so a reused layer follows a change of selected ship.
             if (ship != null) ((ShipTrackLayer)layer).ActiveMSSI = ship.mmsi;
