@@ -121,9 +121,9 @@ namespace EVRALIX.EFDC.Parameter
                     htmp = depth == null ? c.Depth : depth[k];
                     for (int j = 0; j < allValues[k][i].Length; ++j)
                     {
-                        // A value is copied only when the cell depth is at or below HOFF;
+                        // A value is copied only when the cell depth is above HOFF;
                         // otherwise the entry stays at its initial value.
-                        if (htmp <= m_model.HOFF) allValues[k][i][j] = value[0][0][k];
+                        if (htmp > m_model.HOFF) allValues[k][i][j] = value[0][0][k];
                     }
                 }
                 if (m_diag != null) m_diag.UpdateText(n1, i, t1, t2, true);
