@@ -125,7 +125,10 @@ namespace EVRALIX.EFDC.Parameter
                 if (timeIdx > m_out.SnapShots)
                 {
                     DateTime time0 = m_model.Timing.DateBase.AddDays(time);
-                    MessageBox.Show(string.Format("The sediment diagenesis results do not include time step at [{0}].", time0.ToString("yyyy/MM/dd HH:mm:ss")));
+                    if (time < 0)
+                        MessageBox.Show(string.Format("The sediment diagenesis results do not include time step {0}.", timeIdx));
+                    else
+                        MessageBox.Show(string.Format("The sediment diagenesis results do not include time step at [{0}].", time0.ToString("yyyy/MM/dd HH:mm:ss")));
                     return null;
                 }
                 results = m_out.ReadData(ID, timeIdx, cellIdx);
