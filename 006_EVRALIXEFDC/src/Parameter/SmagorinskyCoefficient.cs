@@ -56,7 +56,10 @@ namespace EVRALIX.EFDC.Parameter
             LayerOptions lyrOpts = new LayerOptions();
             lyrOpts.Level = 0;
             float[][] values_LC = GetPlanViewValues(time, timeIdx, lyrOpts, cellIdx);
-            return new float[][][] { values_LC };
+            float[][] values_CK = new float[LC][];
+            for (int c = 0; c < LC; c++)
+                values_CK[c] = new float[] { values_LC[0][c] };
+            return new float[][][] { values_CK };
         }
     }
 }
