@@ -144,11 +144,11 @@ namespace EVRALIX.EFDC.Parameter
             for (int c = 0; c < m_NC; c++)
             {
                 // When only non-cohesive data exists, c - NSED would be negative for the first
-                // NSED classes, so the mapping relies on the class count set above.
+                // NSED classes, so the class index is used directly in that case.
                 if (c < m_model.NSED && tmpData != null)
                     results[c] = tmpData[c];
                 else if (tmpData2 != null)
-                    results[c] = tmpData2[c - m_model.NSED];
+                    results[c] = tmpData != null ? tmpData2[c - m_model.NSED] : tmpData2[c];
             }
             return results;
         }
@@ -195,8 +195,8 @@ namespace EVRALIX.EFDC.Parameter
 
             Parameter p_wd = m_model.GetParameter(Parameters.WaterDepth);
             // Water depth and bottom elevation come from the hydrodynamic high-frequency file of
-            // the same location number, formatted as four digits and counted from 1.
-            string pathWD = System.IO.Path.Combine(m_model.WorkPath, (Constants.PrefixNameHYD + string.Format(Constants.filter_files, Constants.sub, (locIdx + 1).ToString("D4"))));
+            // the same subset number, formatted as four digits and counted from 1.
+            string pathWD = System.IO.Path.Combine(m_model.WorkPath, (Constants.PrefixNameHYD + string.Format(Constants.filter_files, Constants.sub, (segIdx + 1).ToString("D4"))));
             if (!System.IO.File.Exists(pathWD))
             {
                 if (!isOpened) m_outHF.Close();
@@ -209,6 +209,7 @@ namespace EVRALIX.EFDC.Parameter
             if (!isOpen_wd) p_wd.OutputHF.Open(pathWD);
             else if (isClose)
             {
+                if (!isOpened) m_outHF.Close();
                 p_wd.OutputHF.Close();
                 return null;
             }
