@@ -304,9 +304,9 @@ namespace EVRALIX.EFDC.Parameter
                 for (int k = cell.KL - 1; k < this.m_NK; k++)
                 {
                     float sum = 0;
-                    // Sums m_NC class rows. NaN entries are skipped, so a layer whose every class
+                    // Sums every class row. NaN entries are skipped, so a layer whose every class
                     // is NaN gives 0, not NaN.
-                    for (int n = 0; n < this.m_NC; n++)
+                    for (int n = 0; n < data.Length; n++)
                     {
                         if (!float.IsNaN(data[n][k]))
                             sum += data[n][k];
@@ -338,7 +338,7 @@ namespace EVRALIX.EFDC.Parameter
                     tmp = m_out.ReadDataHF(Parameters.WQ_LOC, timeIdx, nPts, iPt, cell);
                     if (tmp != null)
                         roc_lts[1] = tmp[0];
-                    bio = m_outHF.ReadDataHF(Parameters.WQ_P4D, timeIdx, nPts, iPt, cell);
+                    bio = m_outHF.ReadDataHF(Parameters.WQ_Bio, timeIdx, nPts, iPt, cell);
                 }
                 else
                 {
@@ -349,11 +349,15 @@ namespace EVRALIX.EFDC.Parameter
                     t = GetWQIC(Parameters.WQ_LOC, cellIdx);
                     if (t != null)
                         roc_lts[1] = t[0][0];
-                    t = GetWQIC(Parameters.WQ_P4D, cellIdx);
-                    // Keeps every row of the first cell. Class rows are then indexed by ib in the
-                    // loop below.
+                    t = GetWQIC(Parameters.WQ_Bio, cellIdx);
+                    // Takes the single cell's row from each class. Class rows are then indexed by
+                    // ib in the loop below.
                     if (t != null)
-                        bio = t[0];
+                    {
+                        bio = new float[t.Length][];
+                        for (int ib = 0; ib < t.Length; ib++)
+                            bio[ib] = t[ib][0];
+                    }
                 }
                 for (int k = cell.KL - 1; k < this.m_NK; k++)
                 {
@@ -362,6 +366,7 @@ namespace EVRALIX.EFDC.Parameter
                         if (roc_lts[ip] != null)
                             values[0][k] += (float)(roc_lts[ip][k] * wqm.C2DW);
                     }
+                    if (bio != null)
                     for (int ib = 0; ib < m_model.NALGAE; ib++)
                     {
                         PhytoplanktonClass class_ = m_model.PhytoModule.Classes[ib];
@@ -394,7 +399,7 @@ namespace EVRALIX.EFDC.Parameter
                 {
                     float sum = 0;
                     // Skips NaN entries, as in GetValuesHF10300.
-                    for (int n = 0; n < this.m_NC; n++)
+                    for (int n = 0; n < data.Length; n++)
                     {
                         if (!float.IsNaN(data[n][k]))
                             sum += data[n][k];
