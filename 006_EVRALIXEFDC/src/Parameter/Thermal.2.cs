@@ -79,7 +79,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             base.BuildLayer2DH(ref layer, time, timeIdx, lyrOpts);
 
-            if (layer is EE_Surface)
+            if (layer is EE_Surface && !layer.IsUserChanged)
             {
                 // Reversed so that shallow Secchi depth, meaning murkier water, takes the other
                 // end of the ramp.
@@ -121,18 +121,18 @@ namespace EVRALIX.EFDC.Parameter
             {
                 for (int l = 0; l < n; l++)
                 {
-                    // TBedThk is indexed by the loop counter, not by cellIdx, so with a subset the
-                    // first n grid cells are returned.
-                    results[0][l][0] = m_model.AtmModule.TBedThk[l];
+                    // TBedThk is indexed by grid cell, taken from cellIdx when a subset is given.
+                    results[0][l][0] = m_model.AtmModule.TBedThk[cellIdx == null ? l : cellIdx[l]];
                 }
             }
             else
             {
                 float[] depth = m_model.Results.GetWaterDepth(time, timeIdx, cellIdx);
+                if (depth == null) return null;
 
                 for (int l = 0; l < n; l++)
                 {
-                    results[0][l][0] = depth[l] <= m_model.HOFF ? float.NaN : m_model.AtmModule.TBedThk[l];
+                    results[0][l][0] = depth[l] <= m_model.HOFF ? float.NaN : m_model.AtmModule.TBedThk[cellIdx == null ? l : cellIdx[l]];
                 }
             }
             return results;
@@ -361,12 +361,13 @@ namespace EVRALIX.EFDC.Parameter
                 || m_model.IsTemperatureOn && m_model.NASER > 0 && m_model.AtmModule.TEMBO < 0
                 || !(m_model.NASER > 0))
             {
-                // The fallback always covers all LC cells, even when cellIdx requested a subset.
-                ArrayResize.Resize3D(ref values, 1, m_model.Grid.LC, 1);
+                // The fallback covers the requested cells, or all LC cells when no subset is given.
+                int n = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
+                ArrayResize.Resize3D(ref values, 1, n, 1);
 
-                for (int l = 0; l < m_model.Grid.LC; l++)
+                for (int l = 0; l < n; l++)
                 {
-                    values[0][l][0] = m_model.AtmModule.TBed[0][l];
+                    values[0][l][0] = m_model.AtmModule.TBed[0][cellIdx == null ? l : cellIdx[l]];
                 }
             }
             return values;
@@ -399,9 +400,8 @@ namespace EVRALIX.EFDC.Parameter
 
             for (int l = 0; l < n; l++)
             {
-                // Indexed by the loop counter, so a cellIdx subset returns the first n cells, not
-                // the requested ones.
-                results[0][l][0] = m_model.AtmModule.REVC[l];
+                // Indexed by grid cell, taken from cellIdx when a subset is given.
+                results[0][l][0] = m_model.AtmModule.REVC[cellIdx == null ? l : cellIdx[l]];
             }
             return results;
         }
@@ -432,7 +432,7 @@ namespace EVRALIX.EFDC.Parameter
 
             for (int l = 0; l < n; l++)
             {
-                results[0][l][0] = m_model.AtmModule.RCHC[l];
+                results[0][l][0] = m_model.AtmModule.RCHC[cellIdx == null ? l : cellIdx[l]];
             }
             return results;
         }
