@@ -37,7 +37,7 @@ namespace EVRALIX.EFDC.Parameter
             timeIdxEnd = times != null ? System.Math.Min(timeIdxEnd, times.Length - 1) : timeIdxEnd;
             int snap = timeIdxEnd - timeIdxBegin + 1;
 
-            ArrayResize.Resize3D(ref results, cellNum, snap, 3);
+            ArrayResize.Resize3D(ref results, cellNum, snap, m_NC);
 
             double TBEGIN = times == null ? m_model.Timing.TBEGIN : times[timeIdxBegin];
             double TEND = times == null ? m_model.Timing.TEND : times[timeIdxEnd];
@@ -83,8 +83,8 @@ namespace EVRALIX.EFDC.Parameter
                     cell = cellIdx == null ? colIdx : cellIdx[colIdx];
                     Cell c = m_model.Grid.Cells[cell];
                     WD = TWDX != null ? TWDX[colIdx] : 0;
-                    // Only slot 0 of each row gets a value; the loop below can still set all three
-                    // slots to NaN for a dry cell.
+                    // Only slot 0 of each row gets a value; the loop below can still set every
+                    // slot to NaN for a dry cell.
                     results[colIdx][i][0] = values[0][colIdx];
                     for (int clsIdx = 0; clsIdx < results[colIdx][i].Length; clsIdx++)
                     {
