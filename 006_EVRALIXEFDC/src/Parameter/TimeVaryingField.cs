@@ -146,7 +146,7 @@ namespace EVRALIX.EFDC.Parameter
                         bottom = bottomE != null ? bottomE[ll] : C.BELV;
 
                         // Only the first aggregated value is kept for each cell and component.
-                        float[] result = VerticalAggregation.AggregationWCbyCell(m_model, C, lyrOpts.LayerOption, values[k][ll], height, bottom, lyrOpts.Level);
+                        float[] result = VerticalAggregation.AggregationWCbyCell(m_model, C, lyrOpts.LayerOption, values[k][l], height, bottom, lyrOpts.Level);
                         newVals[k][ll] = result[0];
                     }
                 }
@@ -163,7 +163,7 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         int l = cellIdx == null ? ll : cellIdx[ll];
                         Cell C = m_model.Grid.Cells[l];
-                        newVals[k][ll] = values[k][ll][0];
+                        newVals[k][ll] = values[k][l][0];
                     }
                 }
             }
