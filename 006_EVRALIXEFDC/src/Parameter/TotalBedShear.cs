@@ -223,9 +223,8 @@ namespace EVRALIX.EFDC.Parameter
             }
             else
             {
-                // Without sediment enabled this method returns null, even when salinity and
-                // temperature are available.
-                return null;
+                // Without sediment enabled the zero-sediment default is used, as in the plan view.
+                tsses = null;
             }
 
             float[] depth = m_model.Results.GetWaterDepth(time, timeIdx, cellIdx);
@@ -412,6 +411,8 @@ namespace EVRALIX.EFDC.Parameter
 
                 // An already-open depth file combined with isClose causes the method to return
                 // null after closing it.
+                if (!isPreOpenedHF_WC)
+                { m_outHF.Close(); }
                 return null;
             }
             if (depParam.OutputHF.Times == null)
