@@ -82,7 +82,7 @@ namespace EVRALIX.EFDC.Parameter
             }
 
             float[][] rvals = val = ArrayResize.New<float>(1, m_NK); 
-            for (int k = cell.KL - 1; k < m_NK; k++)
+            for (int k = cell == null ? 0 : cell.KL - 1; k < m_NK; k++)
             {
                 for (int n = 0; n < 2; n++)
                 {
