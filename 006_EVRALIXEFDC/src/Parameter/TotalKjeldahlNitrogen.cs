@@ -206,7 +206,7 @@ namespace EVRALIX.EFDC.Parameter
                 val1 = GetWQIC(Parameters.WQ_LON, cellIdx); if (val1 != null) WQv[1] = val1[0][0];
                 val1 = GetWQIC(Parameters.WQ_DON, cellIdx); if (val1 != null) WQv[2] = val1[0][0];
                 val1 = GetWQIC(Parameters.WQ_NHX, cellIdx); if (val1 != null) WQv[3] = val1[0][0];
-                val1 = GetWQIC(Parameters.WQ_Bio, cellIdx); if(val1 != null) WQv7 = val1[0];
+                val1 = GetWQIC(Parameters.WQ_Bio, cellIdx); if(val1 != null) WQv7 = System.Array.ConvertAll(val1, b => b[0]);
             }
 
             float[][] rvals = val = ArrayResize.New<float>(1, m_NK);
@@ -221,7 +221,7 @@ namespace EVRALIX.EFDC.Parameter
                     for (int m = 0; m < m_model.NALGAE; m++)
                     {
                         if (m_model.PhytoModule.Classes[m].mobility_flag == 1)
-                            rvals[0][k] += (WQv7[m][k] * m_model.PhytoModule.Classes[m].carbon_to_chla_ratio);
+                            rvals[0][k] += (WQv7[m][k] * m_model.PhytoModule.Classes[m].stoichiometry.nitrogen_to_carbon_ratio);
                     }
                 }
             }   // end for k.
