@@ -284,9 +284,13 @@ namespace EVRALIX.EFDC.Parameter
                 values = GetWQIC(Parameters.WQ_NOX, cellIdx);
                 if (values != null) arrays[4] = values[0][0];
                 values = GetWQIC(Parameters.WQ_Bio, cellIdx);
-                // values[0] is indexed by algae class, then layer, matching praArrays in the sum
-                // below.
-                if (values != null) praArrays = values[0];
+                // values is indexed by algae class, then cell, then layer; each class's single cell
+                // gives praArrays indexed by class, then layer, as in the sum below.
+                if (values != null)
+                {
+                    praArrays = new float[values.Length][];
+                    for (int ii = 0; ii < values.Length; ii++) praArrays[ii] = values[ii][0];
+                }
             }
 
             data = ArrayResize.New<float>(1, m_NK);
