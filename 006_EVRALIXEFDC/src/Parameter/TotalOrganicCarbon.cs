@@ -286,11 +286,17 @@ namespace EVRALIX.EFDC.Parameter
                 m_outHF.Open(path, true);
             }
 
-            float[][] vals = IsVer103() ? GetValuesHF10300(time, timeIdx, isub, nPts, iPt, cell) : GetValuesHF102(time, timeIdx, isub, nPts, iPt, cell);
-
-            if (!wasOpen)
+            float[][] vals = null;
+            try
             {
-                m_outHF.Close();
+                vals = IsVer103() ? GetValuesHF10300(time, timeIdx, isub, nPts, iPt, cell) : GetValuesHF102(time, timeIdx, isub, nPts, iPt, cell);
+            }
+            finally
+            {
+                if (!wasOpen)
+                {
+                    m_outHF.Close();
+                }
             }
 
             return vals;
@@ -369,9 +375,13 @@ namespace EVRALIX.EFDC.Parameter
                 values = GetWQIC(Parameters.WQ_Bio, cellIdx);
                 if (values != null)
                 {
-                    // For biota values[0] holds the requested cell per class, so the sum below
-                    // reads praArrays[class][layer].
-                    praArrays = values[0];
+                    // For biota values is indexed by class first, so each class's block for the
+                    // requested cell is taken and the sum below reads praArrays[class][layer].
+                    praArrays = new float[values.Length][];
+                    for (int c = 0; c < values.Length; c++)
+                    {
+                        praArrays[c] = values[c][0];
+                    }
                 }
             }
 
