@@ -288,7 +288,11 @@ namespace EVRALIX.EFDC.Parameter
                 if (values3 != null) { values2[2] = values3[0][0]; }
 
                 values3 = GetWQIC(Parameters.WQ_Bio, ci);
-                if (values3 != null) { bioPhyto = values3[0]; }
+                if (values3 != null)
+                {
+                    bioPhyto = new float[values3.Length][];
+                    for (int i = 0; i < values3.Length; i++) { bioPhyto[i] = values3[i][0]; }
+                }
             }
 
             values = ArrayResize.New<float>(1, m_NK);
