@@ -33,7 +33,7 @@ namespace EVRALIX.EFDC.Parameter
         }
 
         /// <summary>
-        /// Format 103: ROP, LOP, DOP and P4D are added as read, and algal biomass of mobile classes
+        /// Format 103: ROP, LOP and DOP are added as read, and algal biomass of mobile classes
         /// is converted to phosphorus with a P4D-dependent ratio.
         /// </summary>
         public float[][][] GetValues103(double time, int timeIdx, int[] cellIdx = null)
@@ -72,9 +72,8 @@ namespace EVRALIX.EFDC.Parameter
                 values = m_out.ReadData(Parameters.WQ_P4D, timeIdx, cellIdx);
                 if (values != null)
                     _values[3] = values[0];
-                // Biomass always comes from initial conditions here, even when the other terms
-                // come from the result file at timeIdx.
-                bio = GetWQIC(Parameters.WQ_Bio, cellIdx);
+                // Biomass comes from the result file at timeIdx, like the other terms.
+                bio = m_out.ReadData(Parameters.WQ_Bio, timeIdx, cellIdx);
             }
             else
             {
@@ -103,8 +102,9 @@ namespace EVRALIX.EFDC.Parameter
                 // KL is 1-based, so k starts at the cell's bottom active layer.
                 for (int k = m_model.Grid.Cells[ii].KL - 1; k < m_NK; k++)
                 {
-                    // Index 0..3 is ROP, LOP, DOP, P4D, all added unscaled.
-                    for (int j = 0; j < 4; j++)
+                    // Index 0..2 is ROP, LOP, DOP, all added unscaled; P4D at index 3 only feeds
+                    // the scaling factor.
+                    for (int j = 0; j < 3; j++)
                     {
                         if (_values[j] != null)
                             values[0][i][k] += _values[j][i][k];
@@ -214,7 +214,7 @@ namespace EVRALIX.EFDC.Parameter
                         if (_values[j] != null)
                             values[0][i][k] += _values[j][i][k] * scaling_factor;
                     }
-                    // P4D in slot 6 is deliberately excluded from the sum here, unlike the 103
+                    // P4D in slot 6 is deliberately excluded from the sum here, as in the 103
                     // path.
                     for (int j = 3; j < 6; j++)
                     {
@@ -254,10 +254,16 @@ namespace EVRALIX.EFDC.Parameter
             if (!bheld)
                 m_outHF.Open(fileName, true);
 
-            float[][] value = IsVer103() ? GetValuesHF10300(time, timeIdx, nPts, iPt, cell) : GetValuesHF102(time, timeIdx, nPts, iPt, cell);
-
-            if (!bheld)
-                m_outHF.Close();
+            float[][] value;
+            try
+            {
+                value = IsVer103() ? GetValuesHF10300(time, timeIdx, nPts, iPt, cell) : GetValuesHF102(time, timeIdx, nPts, iPt, cell);
+            }
+            finally
+            {
+                if (!bheld)
+                    m_outHF.Close();
+            }
 
             return value;
         }
@@ -309,12 +315,12 @@ namespace EVRALIX.EFDC.Parameter
                     _values[3] = _bio[0][0];
                 _bio = GetWQIC(Parameters.WQ_Bio, cellIdx);
                 if (_bio != null)
-                    bio = _bio[0];
+                    bio = Array.ConvertAll(_bio, b => b[0]);
             }
             value = ArrayResize.New<float>(1, m_NK);
             for (int k = cell.KL - 1; k < m_NK; k++)
             {
-                for (int j = 0; j < 4; j++)
+                for (int j = 0; j < 3; j++)
                 {
                     if (_values[j] != null)
                         value[0][k] += _values[j][k];
