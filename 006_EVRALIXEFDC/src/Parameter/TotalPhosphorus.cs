@@ -347,7 +347,11 @@ namespace EVRALIX.EFDC.Parameter
                 values3 = GetWQIC(Parameters.WQ_Bio, ci);
                 // Keeps every class for this one cell, so bioPhyto has the same [class][layer]
                 // shape as the high-frequency read.
-                if (values3 != null) { bioPhyto = values3[0]; }
+                if (values3 != null)
+                {
+                    bioPhyto = new float[values3.Length][];
+                    for (int i = 0; i < values3.Length; i++) { bioPhyto[i] = values3[i][0]; }
+                }
             }
 
             values = ArrayResize.New<float>(1, m_NK);
