@@ -298,14 +298,14 @@ namespace EVRALIX.EFDC.Parameter
             {
                 cidx = nsx+1;
                 // POC binding scales with the whole layer thickness, not the pore volume.
-                SF = tox.POCB[ijTox][k1] * tox.Classes[c1].TOXPARBC[0] * m_thickness[0][ij][k1];
+                SF = tox.POCB[ijTox][k1] * tox.Classes[c1].TOXPARBC[1] * m_thickness[0][ij][k1];
                 if (iTXPARBC[1] == 0)
                 {
                     odcPartition[cidx] = SF;
                 }
                 else if (iTXPARBC[1] == 1)
                 {
-                    xArb = iTXPARBC[1];
+                    xArb = conPARBC[1];
                     conArb = (tox.POCB[ijTox][k1] > 0) ? Math.Pow(tox.POCB[ijTox][k1], xArb) : 1;
                     odcPartition[cidx] = conArb * SF;
                 }
