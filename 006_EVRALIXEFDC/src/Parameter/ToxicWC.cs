@@ -110,7 +110,7 @@ namespace EVRALIX.EFDC.Parameter
             WFP = new double[N];
 
             // With ISTPOCW above 1 the stored POCW value for this cell and layer is zeroed before
-            // partitioning and is not rebuilt in the loop below.
+            // partitioning and is rebuilt in the loop below.
             if (tm.ISTPOCW > 1)
                 tm.POCW[cIdx][c] = 0; // remove a potential interference by sediment binary
 
@@ -118,9 +118,9 @@ namespace EVRALIX.EFDC.Parameter
             {
                 sed = SED[z][tIdx][c];
                 sum = sed * tm.Classes[tx].FPOCWC[z + NSED0];
-                // POCW is accumulated in place on every call, so repeated calls for the same cell
-                // and layer keep adding to the stored value.
-                if (tm.ISTPOCW < 2)
+                // With ISTPOCW above 1, POCW is rebuilt from suspended sediment after the reset
+                // above, so repeated calls for the same cell and layer give the same value.
+                if (tm.ISTPOCW > 1)
                     tm.POCW[cIdx][c] += (float)sum;
                 if (tm.Classes[tx].ITXPARW[z + NSED0] == 0)
                 {
@@ -155,15 +155,15 @@ namespace EVRALIX.EFDC.Parameter
                 int ix = NSEDV + 1; // POC index
                 if (tm.Classes[tx].ITXPARWC[1] == 0)
                 {
-                    // The POC slot uses DOCW as its base concentration, the same as the DOC slot,
-                    // but with the second coefficient set.
-                    WFP[ix] = (tm.DOCW[cIdx][c]) * tm.Classes[tx].TOXPARWC[1];
+                    // The POC slot uses POCW as its base concentration, with the second
+                    // coefficient set.
+                    WFP[ix] = (tm.POCW[cIdx][c]) * tm.Classes[tx].TOXPARWC[1];
                 }
                 else if (tm.Classes[tx].ITXPARWC[1] == 1)
                 {
                     value = tm.Classes[tx].CONPARWC[1];
-                    pow1 = tm.DOCW[cIdx][c] > 0 ? Math.Pow(tm.DOCW[cIdx][c], value) : 1;
-                    WFP[ix] = pow1 * (tm.DOCW[cIdx][c]) * tm.Classes[tx].TOXPARWC[1];
+                    pow1 = tm.POCW[cIdx][c] > 0 ? Math.Pow(tm.POCW[cIdx][c], value) : 1;
+                    WFP[ix] = pow1 * (tm.POCW[cIdx][c]) * tm.Classes[tx].TOXPARWC[1];
                 }
             }
 
@@ -575,15 +575,15 @@ namespace EVRALIX.EFDC.Parameter
                 name = "Total Toxics on Suspended Organic and in Water" + CLASS;
                 sunits = EVRALIX.Units.UNIT_CONC;
             }
-            // clsIdx 0 appends "(Out)". A positive value appends the class number and name, and
-            // the closing parenthesis is not added. Negative values append nothing.
+            // clsIdx 0 appends "(Out)". A positive value appends the class number and name in
+            // parentheses. Negative values append nothing.
             if (clsIdx == 0)
             {
                 name += " (Out)";
             }
             else if (clsIdx > 0)
             {
-                name += " (" + clsIdx.ToString() + " : " + model.ToxicModule.Classes[clsIdx - 1].Name;
+                name += " (" + clsIdx.ToString() + " : " + model.ToxicModule.Classes[clsIdx - 1].Name + ")";
             }
 
             if (!noLayer)
