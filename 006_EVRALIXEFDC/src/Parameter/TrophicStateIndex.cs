@@ -132,11 +132,12 @@ namespace EVRALIX.EFDC.Parameter
                 int ii = (cellIdx == null) ? i : cellIdx[i];
                 for (int k = m_model.Grid.Cells[ii].KL - 1; k < m_NK; k++)
                 {
-                    // Unlike the other paths, nothing here checks the group arrays for null, so
-                    // all three must be present.
-                    act_chla = _values[0][i][k] / (float)wqModule.CChlc;
-                    act_chla += _values[1][i][k] / (float)wqModule.CChld;
-                    act_chla += _values[2][i][k] / (float)wqModule.CChlg;
+                    // As in the other paths, a missing group array contributes nothing.
+                    act_chla = (_values[0] != null) ? _values[0][i][k] / (float)wqModule.CChlc : 0f;
+                    if (_values[1] != null)
+                        act_chla += _values[1][i][k] / (float)wqModule.CChld;
+                    if (_values[2] != null)
+                        act_chla += _values[2][i][k] / (float)wqModule.CChlg;
                     if (act_chla <= 0.00001)
                         act_chla = 0.00001f;
                     act_chla = (float)(9.81 * Math.Log(act_chla) + 30.6);
@@ -173,7 +174,11 @@ namespace EVRALIX.EFDC.Parameter
                 var cellIdx = new int[] { cell.ID - 1 };
                 float[][][] _bio = GetWQIC(Parameters.WQ_Bio, cellIdx);
                 if (_bio != null)
-                    bio = _bio[0];
+                {
+                    bio = new float[_bio.Length][];
+                    for (int j = 0; j < _bio.Length; j++)
+                        bio[j] = _bio[j][0];
+                }
             }
 
             value = ArrayResize.New<float>(1, m_NK);
@@ -202,8 +207,7 @@ namespace EVRALIX.EFDC.Parameter
         /// </summary>
         public float[][] GetValuesHF102(double time, int timeIdx, int nPts, int iPt, Cell cell = null)
         {
-            // Declared outside the layer loop. When CHC is missing, the sum starts from the
-            // previous layer's TSI value instead of zero.
+            // Declared outside the layer loop and reset to zero at the start of each layer.
             float act_chla = 0f;
             var wqModule = m_model.WQModule;
             float[][] value = null;
@@ -234,6 +238,7 @@ namespace EVRALIX.EFDC.Parameter
             value = ArrayResize.New<float>(1, m_NK);
             for (int k = cell.KL - 1; k < m_NK; k++)
             {
+                act_chla = 0f;
                 // CHC assigns rather than adds, which resets the sum for this layer.
                 if (_values[0] != null)
                 {
