@@ -916,7 +916,6 @@ namespace EVRALIX.EFDC.Parameter
                 {
                     int[] selBCCells = GetBCCells(m_model, BCGroup);
                     float[][] layeredVals = GetLayeredValues(time, timeidx, lyrOpts, selBCCells);
-                    float getWatherdrwalValue = GetValue_Withdrawal(m_model, time, BCGroup, timeidx, layeredVals);
                     
                     // A null read stops the series at the previous step, and the shortened end
                     // index is passed back to the caller.
@@ -926,6 +925,7 @@ namespace EVRALIX.EFDC.Parameter
                         timeIdxEnd = timeidx - 1;
                         break;
                     }
+                    float getWatherdrwalValue = GetValue_Withdrawal(m_model, time, BCGroup, timeidx, layeredVals);
                     for (int j = 0; j < nCellsCalc; j++)
                     {
                         ci = (cellIdx == null ? j : cellIdx[j]);

@@ -791,13 +791,13 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         int[] BCCells = GetBCCells(m_model, this.BCGroup);
                         float[][] layers = GetLayeredValues(-1, iTime, lyrOpts, BCCells);
-                        float withdrawal = GetValue_Withdrawal(m_model, fromT, BCGroup, iTime, layers);
                         if (layers == null)
                         {
                             t_size = t;
                             timeIdxEnd = iTime - 1;
                             break;
                         }
+                        float withdrawal = GetValue_Withdrawal(m_model, fromT, BCGroup, iTime, layers);
                         for (int l = 0; l < loc_size; l++)
                         {
                             iLoc = cellIdx == null ? l : cellIdx[l];

@@ -454,15 +454,13 @@ namespace EVRALIX.EFDC.Parameter
                 {
                     int[] bcCells = GetBCCells(m_model, BCGroup);
                     float[][] float22 = GetLayeredValues(-1, tidx, lyrOpts, bcCells);
-                    float backValue = GetValue_Withdrawal(m_model, time, BCGroup, tidx, float22);
-                    // GetValue_Withdrawal is called before this null check, so it must accept a
-                    // null float22.
                     if (float22 == null)
                     {
                         TC = tc;
                         timeIdxEnd = tidx - 1;
                         break;
                     }
+                    float backValue = GetValue_Withdrawal(m_model, time, BCGroup, tidx, float22);
 
                     for (int lc = 0; lc < LC; lc++)
                     {

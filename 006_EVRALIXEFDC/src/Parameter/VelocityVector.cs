@@ -170,7 +170,11 @@ namespace EVRALIX.EFDC.Parameter
             float depth = 0.0f, botElev;
             if (m_outHF.Times == null) m_outHF.Times = new double[m_outHF.SnapShots];
             // A start index past the stored snapshots gives null before any read happens.
-            if (timeIdxBegin >= m_outHF.Times.Length) return null;
+            if (timeIdxBegin >= m_outHF.Times.Length)
+            {
+                if (!isOpened && isClose) m_outHF.Close();
+                return null;
+            }
             // The first snapshot time is forced to the model start time.
             m_outHF.Times[0] = m_model.Timing.TBEGIN;
             // The escape flag is cleared before the loop so an earlier cancel does not stop this
@@ -268,16 +272,15 @@ namespace EVRALIX.EFDC.Parameter
                     int[] lb = GetBCCells(m_model, BCGroup);
                     val = GetCellValues(-1, n, lb);
 
-                    // val is passed in before its null check below, so GetValue_Withdrawal gets
-                    // val[ClassOption] read from the boundary-condition cells, not the requested
-                    // cells.
-                    float surfValue = GetValue_Withdrawal(m_model, tms[n], BCGroup, n, val[lyrOpts.ClassOption]);
+                    // After its null check below, GetValue_Withdrawal gets val[ClassOption] read
+                    // from the boundary-condition cells, not the requested cells.
                     if (val == null)
                     {
                         nts = i;
                         timeIdxEnd = n - 1;
                         break;
                     }
+                    float surfValue = GetValue_Withdrawal(m_model, tms[n], BCGroup, n, val[lyrOpts.ClassOption]);
                     for (int jj = 0; jj < NCells; jj++)
                     {
                         k = cellIdx == null ? jj : cellIdx[jj];
@@ -486,6 +489,8 @@ namespace EVRALIX.EFDC.Parameter
             float[] velZ = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpt, values[2][cellIdx], depth, botElev, dist);
 
             float[] vel = new float[] { float.NaN, float.NaN, float.NaN };
+            if (lyrOpt == LayerOptions.Level_CustomDepths)
+                vel = new float[velX.Length];
             for (int i = 0; i < velX.Length; i++)
                 vel[i] = (float)Math.Sqrt(velX[i] * velX[i] + velY[i] * velY[i] + velZ[i] * velZ[i]);
 
@@ -551,6 +556,8 @@ namespace EVRALIX.EFDC.Parameter
             float[] velY = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpt, values[1][cellIdx], depth, botElev, dist);
 
             float[] dir = new float[] { float.NaN, float.NaN, float.NaN };
+            if (lyrOpt == LayerOptions.Level_CustomDepths)
+                dir = new float[velX.Length];
             // Direction is taken after each component is aggregated on its own, not by averaging
             // per-layer angles, so 350 and 10 degrees do not average to 180.
             for (int i = 0; i < velX.Length; i++)

@@ -231,7 +231,6 @@ namespace EVRALIX.EFDC.Parameter
                     // BCGroup. The same value is then written to every selected cell.
                     int[] wcCells = GetBCCells(m_model, BCGroup);
                     float[][] conc2 = GetLayeredValues(-1.0, timeIdx, lyrOpts, wcCells);
-                    float value = GetValue_Withdrawal(m_model, timeBegin, BCGroup, timeIdx, conc2);
                     // A null layered read ends the series at the previous step, the same as a
                     // cancel.
                     if (conc2 == null)
@@ -240,6 +239,7 @@ namespace EVRALIX.EFDC.Parameter
                         timeIdxEnd = timeIdx - 1;
                         break;
                     }
+                    float value = GetValue_Withdrawal(m_model, timeBegin, BCGroup, timeIdx, conc2);
 
                     for (int i = 0; i < numberOfSelectedCells; i++)
                     {

@@ -1168,7 +1168,6 @@ namespace EVRALIX.EFDC.Parameter
 				{
 					int[] bcCells = GetBCCells(m_model, BCGroup);
 					float[][] bcVals = GetLayeredValues(-1, timeIdx, lyrOpts, bcCells);
-					float bcVal = GetValue_Withdrawal(m_model, time1, BCGroup, timeIdx, bcVals);
 
 					// A failed read ends the series at the previous snapshot. The same applies to
 					// the null check in the else branch.
@@ -1178,6 +1177,7 @@ namespace EVRALIX.EFDC.Parameter
 						timeIdxEnd = timeIdx - 1;
 						break;
 					}
+					float bcVal = GetValue_Withdrawal(m_model, time1, BCGroup, timeIdx, bcVals);
 
 					for (int iLC = 0; iLC < LC; iLC++)
 					{
