@@ -69,7 +69,7 @@ namespace EVRALIX.EFDC.Parameter
             {
                 del = GetIC(cellIdx);
             }
-            else if (timeIdx > 0)
+            else if (timeIdx > 0 && m_out != null)
             {
                 del = m_out.ReadData(ID, timeIdx, cellIdx);
             }
@@ -184,7 +184,12 @@ namespace EVRALIX.EFDC.Parameter
             timeIdxEnd = times == null ? timeIdxEnd : Math.Min(timeIdxEnd, times.Length - 1);            
 
             // we already know times from NC file. So we should never get this when reading NC file
-            if (times != null && timeIdxBegin > times.Length) return data;
+            if (times != null && timeIdxBegin >= times.Length)
+            {
+                if (m_out != null && !isOutputOpened) m_out.Close();
+                if (!isOutputWSOpened&&outputWS!=null) outputWS.Close();
+                return data;
+            }
 
             // The count is inclusive of both ends. Begin 10 and end 50 give 41 steps.
             int timeIdxCount = (timeIdxEnd - timeIdxBegin + 1);
