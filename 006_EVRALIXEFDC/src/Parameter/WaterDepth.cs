@@ -54,7 +54,7 @@ namespace EVRALIX.EFDC.Parameter
             // depth is always taken at option 0.
             LayerOptions lyrOptsNew = new LayerOptions(lyrOpts);
             lyrOptsNew.LayerOption = 0;
-            float[] values = GetPlanViewValues(time, timeIdx, lyrOptsNew, cellIdx)[0];
+            float[] values = GetPlanViewValues(time, timeIdx, lyrOptsNew, cellIdx)?[0];
             if (values == null) return null;
             int c;
             // With no index list every cell up to LC is processed; otherwise depths[i] follows
@@ -127,7 +127,7 @@ namespace EVRALIX.EFDC.Parameter
                 if (outWC is not null && !openWC)
                     outWC.Open(false);
                 float[][][] wData = null;
-                timeIdxEnd = (timeIdxEnd >= times.Length) ? times.Length - 1 : timeIdxEnd;
+                if (times != null) timeIdxEnd = (timeIdxEnd >= times.Length) ? times.Length - 1 : timeIdxEnd;
                 tEnd = (times == null) ? m_model.Timing.TEND : times[timeIdxEnd];
                 // Number of steps inclusive of both ends, e.g. begin 3 and end 7 give 5 steps.
                 int tc = timeIdxEnd - timeIdxBegin + 1; //number of time steps being processed
@@ -144,13 +144,13 @@ namespace EVRALIX.EFDC.Parameter
                     plane = m_model.Results.GetWaterDepth(-1, t0, cellIdx);
                     // Ice output may have its own time axis, so the index is looked up again by
                     // the depth snapshot time before the ice thickness is read.
-                    t0 = (times == null) ? 0 : outWC.TimeIndex(times[t0], t0, m_diag);
-                    wData = outWC.ReadCellData(Parameters.IceThickness, t0, cellIdx);
+                    t0 = (times == null || outWC == null) ? 0 : outWC.TimeIndex(times[t0], t0, m_diag);
+                    wData = outWC?.ReadCellData(Parameters.IceThickness, t0, cellIdx);
                     for (int j = 0; j < cc; j++)
                     {
                         int c = (cellIdx == null) ? j : cellIdx[j];
-                        values[j][i][0] = (plane[j] > m_model.HOFF) ? plane[j] : float.NaN;
-                        if (plane[j] <= m_model.HOFF)
+                        values[j][i][0] = (plane != null && plane[j] > m_model.HOFF) ? plane[j] : float.NaN;
+                        if (plane == null || plane[j] <= m_model.HOFF)
                             values[j][i][0] = float.NaN;
                         else if (wData != null)
                             values[j][i][0] = plane[j] + (float)(wData[0][j][0] * m_model.IceModule.RHOI / 999.8426);
@@ -184,7 +184,7 @@ namespace EVRALIX.EFDC.Parameter
                         int c = (cellIdx == null) ? j : cellIdx[j];
                         values[j][i][0] = (plane != null && plane[j] > m_model.HOFF) ? plane[j] : float.NaN;
                     }
-                    if (m_diag is not null) m_diag.UpdateText(tc, i, t, times[timeIdxEnd], true);
+                    if (m_diag is not null) m_diag.UpdateText(tc, i, t, (times == null) ? m_model.Timing.TEND : times[timeIdxEnd], true);
                 }
                 if (m_out != null && !wasOpen) m_out.Close();
             }
@@ -271,7 +271,7 @@ namespace EVRALIX.EFDC.Parameter
             if (close && isClose) { m_outHF.Close(); return null; }
             if (m_outHF is OutputHF_HYD) ((OutputHF_HYD)m_outHF).nPoints = nPts;
             ArrayResize.Resize2D<float>(ref values, tc, 1);
-            if (m_outHF.SnapShots == 0) return null;
+            if (m_outHF.SnapShots == 0) { if (!close && isClose) m_outHF.Close(); return null; }
             if (m_outHF.Times == null && OutputHF.Times == null) OutputHF.Times = new double[m_outHF.SnapShots];
             // The first snapshot time is pinned to the model start time.
             m_outHF.Times[0] = m_model.Timing.TBEGIN;
