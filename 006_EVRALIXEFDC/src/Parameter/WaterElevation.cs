@@ -71,7 +71,7 @@ namespace EVRALIX.EFDC.Parameter
                 {
                     int cidx = (cellIdx == null) ? j : cellIdx[j];
                     // Dry cells give NaN instead of the bare bottom elevation.
-                    values[j][i][0] = (h != null && h[j] > m_model.HOFF) ? b[j] + h[j] : float.NaN;
+                    values[j][i][0] = (h != null && h[j] > m_model.HOFF) ? (b != null ? b[j] : m_model.Grid.Cells[cidx].BELV) + h[j] : float.NaN;
                 }
                 if (m_diag is not null) m_diag.UpdateText(tc, i, tim, tEnd, true);
             }
