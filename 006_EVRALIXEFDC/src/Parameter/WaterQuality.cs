@@ -375,9 +375,9 @@ namespace EVRALIX.EFDC.Parameter
 				}
 
 			}//Condition: when parameter is one of the water quality classs
-			// This test is separate from the chain above, so the IWQICI branch below is also
-			// reached after the WaterQuality and WQ_Zoo branches.
-			if (ID == Parameters.WQ_Bio)// in IC for Bio is position from iSRToff to iSRToff + NALGAE-1
+			// This test continues the chain above, so the IWQICI branch below is reached only for
+			// single classes.
+			else if (ID == Parameters.WQ_Bio)// in IC for Bio is position from iSRToff to iSRToff + NALGAE-1
 			{
 				for (int ic = 0; ic < m_model.NALGAE; ic++)
 				{
@@ -456,7 +456,7 @@ namespace EVRALIX.EFDC.Parameter
 					m_model.WQModule.IC[idx1 + ic][cellIdx][lyrIdx] = value;
 				}
 			}//Condition: when parameter is one of the water quality classs
-			if (ID == Parameters.WQ_Bio)// in IC for Bio is position from iSRToff to iSRToff + NALGAE-1
+			else if (ID == Parameters.WQ_Bio)// in IC for Bio is position from iSRToff to iSRToff + NALGAE-1
 			{
 				for (int ic = 0; ic < m_model.NALGAE; ic++)
 				{
@@ -465,7 +465,7 @@ namespace EVRALIX.EFDC.Parameter
 			}
 			else if (m_model.WQModule.IWQICI > 0) //the oder in IC is 19 intrisic, NALGAE, zoo..., for example, the first CHC (if CHC is the first state variable) in IC index 3 (or 19+1)
 			{
-				// Same separate-if layout as SetIC1030. Single classes are written only when
+				// Same chain layout as SetIC1030. Single classes are written only when
 				// IWQICI > 0.
 				m_model.WQModule.IC[idx][cellIdx][lyrIdx] = value;
 			}
@@ -1284,7 +1284,7 @@ namespace EVRALIX.EFDC.Parameter
 			m_clsOpt = lyrOpts.ClassOption;
 			m_lyrOpt = lyrOpts.LayerOption; // 2021-02-10
 			// A file with no snapshots gives null.
-			if (m_outHF.SnapShots == 0) return null;
+			if (m_outHF.SnapShots == 0) { if (!isOpened) m_outHF.Close(); return null; }
 			if (m_outHF.Times == null) m_outHF.Times = new double[m_outHF.SnapShots];
 			// Slot 0 is forced to the run start time, whatever the file stored.
 			m_outHF.Times[0] = m_model.Timing.TBEGIN;
@@ -1312,6 +1312,7 @@ namespace EVRALIX.EFDC.Parameter
 			else if (isClose)
 			{
 				depth.OutputHF.Close();
+				if (!isOpened) m_outHF.Close();
 				return null;
 			}
 			if (depth.OutputHF.Times == null) depth.OutputHF.Times = new double[depth.OutputHF.SnapShots];
@@ -1344,13 +1345,13 @@ namespace EVRALIX.EFDC.Parameter
 				// options aggregate with depth and bottom set to 0.
 				if (lyrOpts.LayerOption == -2 || lyrOpts.LayerOption == VerticalAggregation.LYR_OPT_BELV) //2020-10-01
 				{
-					values2 = depth.OutputHF.ReadDataHF(Parameters.WaterDepth, timeIdx, nLoc, subIdx, cell);
+					values2 = depth.OutputHF.ReadDataHF(Parameters.WaterDepth, timeIdx, nLoc, loc, cell);
 					// If the HF depth read fails, the static cell depth is used.
 					float depth1 = (values2 != null) ? values2[0][0] : cell.Depth; // 2021-02-11
 					float bottom = 0;
 					if (lyrOpts.LayerOption == VerticalAggregation.LYR_OPT_BELV) // 2021-02-11
 					{
-						values2 = depth.OutputHF.ReadDataHF(Parameters.Bottom_Elevation, timeIdx, nLoc, subIdx, cell);
+						values2 = depth.OutputHF.ReadDataHF(Parameters.Bottom_Elevation, timeIdx, nLoc, loc, cell);
 						bottom = (values2 != null) ? values2[0][0] : cell.BELV;
 					}
 					values[iT] = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpts.LayerOption, values1[iT], depth1, bottom, lyrOpts.Level);
@@ -1393,9 +1394,9 @@ namespace EVRALIX.EFDC.Parameter
 			{
 				return values[0];
 			}
-			// Here a class option below 0 returns null, so the -1 average is not available through
+			// Here a class option below -1 returns null, so the -1 average is available through
 			// this method.
-			if (values == null || lyrOpts.ClassOption < 0 || lyrOpts.ClassOption > m_NC) return null;
+			if (values == null || lyrOpts.ClassOption < -1 || lyrOpts.ClassOption > m_NC) return null;
 			return GetClassValues(values, lyrOpts.ClassOption, cellIdx)[0];
 		}
 
