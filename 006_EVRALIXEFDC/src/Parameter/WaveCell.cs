@@ -42,7 +42,7 @@ namespace EVRALIX.EFDC.Parameter
             for (i = 0; i < nstep; i++)
             {
                 c     = cellIdx == null ? i : cellIdx[i];
-                wc[i] = (isWave(m_model, i) && wm.WaveCells[c]) ? 1 : 0;
+                wc[i] = (isWave(m_model, c) && wm.WaveCells[c]) ? 1 : 0;
 
                 // A dry cell, or one with no depth result (NaN), is never shown as a wave cell,
                 // even when it is flagged as one.
