@@ -134,7 +134,7 @@ namespace EVRALIX.EFDC.Parameter
                 {
                     i = (cellIdx == null) ? c : cellIdx[c];
 
-                    result[0][c] = ((isWave(m_model, c) == false) || (data[timeIdx][i] <= invalid))
+                    result[0][c] = ((isWave(m_model, i) == false) || (data[timeIdx][i] <= invalid))
                         ? float.NaN
                         : data[timeIdx][i];
                 }
@@ -149,7 +149,7 @@ namespace EVRALIX.EFDC.Parameter
                 // the file.
                 if (timeIdx == 0)
                 {
-                    val = GetIC(cellIdx);
+                    val = (parId == ID) ? GetIC(cellIdx) : m_model.GetParameter(parId).GetIC(cellIdx);
                 }
                 else
                 {
@@ -167,7 +167,7 @@ namespace EVRALIX.EFDC.Parameter
 
                     // Cells at or below the dry depth HOFF are hidden, so dry cells show no wave
                     // values.
-                    result[0][c] = ((isWave(m_model, c) == false) || (isInvalid) || (depths[c] <= m_model.HOFF) ||
+                    result[0][c] = ((isWave(m_model, i) == false) || (isInvalid) || (depths[c] <= m_model.HOFF) ||
                                     float.IsNaN(val[0][c][0]))
                         ? float.NaN
                         : Convert(i, depths[c], val[0][c][0]);
@@ -208,7 +208,7 @@ namespace EVRALIX.EFDC.Parameter
                     // Unlike the plan view, negative values other than the marks pass through,
                     // which matters for the stress terms that can be negative.
                     isInvalid = (float.IsNaN(data[timeIdx][i]) || data[timeIdx][i] == -9 || data[timeIdx][i] == -99 || data[timeIdx][i]==-999);
-                    result[0][c][0] = ((isWave(m_model, c) == false) || (isInvalid))
+                    result[0][c][0] = ((isWave(m_model, i) == false) || (isInvalid))
                         ? float.NaN
                         : data[timeIdx][i];
 
@@ -223,7 +223,7 @@ namespace EVRALIX.EFDC.Parameter
                 float[][][] val = null;
                 if (timeIdx == 0)
                 {
-                    val = GetIC(cellIdx);
+                    val = (parId == ID) ? GetIC(cellIdx) : m_model.GetParameter(parId).GetIC(cellIdx);
                 }
                 else
                 {
@@ -240,7 +240,7 @@ namespace EVRALIX.EFDC.Parameter
 
                     // HOFF is applied only in file mode, because module values are not matched to
                     // a depth here.
-                    result[0][c][0] = ((isWave(m_model, c) == false) || (float.IsNaN(depths[c])) || depths[c]<=m_model.HOFF || isInvalid)
+                    result[0][c][0] = ((isWave(m_model, i) == false) || (float.IsNaN(depths[c])) || depths[c]<=m_model.HOFF || isInvalid)
                         ? float.NaN
                         : Convert(i, depths[c], val[0][c][0]);
                 }
@@ -289,7 +289,7 @@ namespace EVRALIX.EFDC.Parameter
                 for (int i = 0; i < cc; i++)
                 {
                     int ic = (cellIdx == null) ? i : cellIdx[i];
-                    result[c][i][0] = isWave(m_model, i) ? m_model.WaveModule.Height[0][ic] : float.NaN;
+                    result[c][i][0] = isWave(m_model, ic) ? m_model.WaveModule.Height[0][ic] : float.NaN;
                 }
             }
 
@@ -344,7 +344,7 @@ namespace EVRALIX.EFDC.Parameter
                 for (int i = 0; i < cc; i++)
                 {
                     int ic = (cellIdx == null) ? i : cellIdx[i];
-                    result[c][i][0] = isWave(m_model, i) ? m_model.WaveModule.Period[0][ic] : float.NaN;
+                    result[c][i][0] = isWave(m_model, ic) ? m_model.WaveModule.Period[0][ic] : float.NaN;
                 }
             }
 
@@ -407,7 +407,7 @@ namespace EVRALIX.EFDC.Parameter
                 for (int i = 0; i < cc; i++)
                 {
                     int ic = (cellIdx == null) ? i : cellIdx[i];
-                    result[c][i][0] = isWave(m_model, i) ? m_model.WaveModule.Direction[0][ic] : float.NaN;
+                    result[c][i][0] = isWave(m_model, ic) ? m_model.WaveModule.Direction[0][ic] : float.NaN;
                 }
             }
 
@@ -626,7 +626,7 @@ namespace EVRALIX.EFDC.Parameter
                     // above HOFF, the height is positive, and the direction is neither NaN nor the
                     // -999 no-data mark. Any other cell gets NaN in both components so that no
                     // arrow is drawn.
-                    if (isWave(m_model, c) && (!(float.IsNaN(depths[c])) && (depths[c] > m_model.HOFF) &&
+                    if (isWave(m_model, i) && (!(float.IsNaN(depths[c])) && (depths[c] > m_model.HOFF) &&
                                                module.Height[timeIdx][i] > 0.0 &&
                                                !float.IsNaN(module.Direction[timeIdx][i]) &&
                                                module.Direction[timeIdx][i] != -999))
@@ -656,25 +656,24 @@ namespace EVRALIX.EFDC.Parameter
 
                 float[][][] height = parHeight.GetValues(time, timeIdx, cellIdx);
                 float[][][] dir = parDir.GetValues(time, timeIdx, cellIdx);
+                if (height == null || dir == null) return null;
 
                 for (int c = 0; c < cc; c++)
                 {
                     // A NaN height fails the "> 0.0" test, so such cells become NaN without a
                     // separate check.
-                    if (isWave(m_model, c) && (!(float.IsNaN(depths[c])) && (depths[c] > m_model.HOFF) &&
+                    i = (cellIdx == null) ? c : cellIdx[c];
+                    if (isWave(m_model, i) && (!(float.IsNaN(depths[c])) && (depths[c] > m_model.HOFF) &&
                                                height[0][c][0] > 0.0))
                     {
-                        i = (cellIdx == null) ? c : cellIdx[c];
-                        Cell eeCell = m_model.Grid.Cells[i];
+                        // Here the direction is already the bearing the vector points to, in
+                        // degrees clockwise from north, so 90 minus it gives the mathematical angle.
+                        theta = D2R * (90.0f - dir[0][c][0]);
+                        double cwx = height[0][c][0] * Math.Cos(theta);
+                        double cwy = height[0][c][0] * Math.Sin(theta);
 
-                        // Here the direction is used as raw radians in grid axes, not as a
-                        // nautical bearing, and is then rotated to east/north using the cell's
-                        // coefficients.
-                        double cwx = height[0][c][0] * Math.Cos(dir[0][c][0]);
-                        double cwy = height[0][c][0] * Math.Sin(dir[0][c][0]);
-
-                        result[0][c] = (float) (eeCell.CUE * cwx + eeCell.CVE * cwy);
-                        result[1][c] = (float) (eeCell.CUN * cwx + eeCell.CVN * cwy);
+                        result[0][c] = (float) cwx;
+                        result[1][c] = (float) cwy;
                     }
                     else
                     {
@@ -714,7 +713,7 @@ namespace EVRALIX.EFDC.Parameter
                 {
                     i = (cellIdx == null) ? c : cellIdx[c];
 
-                    if (isWave(m_model, c) && (!(float.IsNaN(depths[c])) && (depths[c] > m_model.HOFF) &&
+                    if (isWave(m_model, i) && (!(float.IsNaN(depths[c])) && (depths[c] > m_model.HOFF) &&
                                                module.Height[timeIdx][i] > 0.0 &&
                                                !float.IsNaN(module.Direction[timeIdx][i]) &&
                                                module.Direction[timeIdx][i] != -999))
@@ -737,21 +736,20 @@ namespace EVRALIX.EFDC.Parameter
 
                 float[][][] height = parHeight.GetValues(time, timeIdx, cellIdx);
                 float[][][] dir = parDir.GetValues(time, timeIdx, cellIdx);
+                if (height == null || dir == null) return null;
 
                 for (int c = 0; c < cc; c++)
                 {
-                    if (isWave(m_model, c) && (!(float.IsNaN(depths[c])) && (depths[c] > m_model.HOFF) &&
+                    i = (cellIdx == null) ? c : cellIdx[c];
+                    if (isWave(m_model, i) && (!(float.IsNaN(depths[c])) && (depths[c] > m_model.HOFF) &&
                                                height[0][c][0] > 0.0))
                     {
-                        i = (cellIdx == null) ? c : cellIdx[c];
+                        theta = D2R * (90.0f - dir[0][c][0]);
+                        double cwx = height[0][c][0] * Math.Cos(theta);
+                        double cwy = height[0][c][0] * Math.Sin(theta);
 
-                        Cell eeCell = m_model.Grid.Cells[i];
-
-                        double cwx = height[0][c][0] * Math.Cos(dir[0][c][0]);
-                        double cwy = height[0][c][0] * Math.Sin(dir[0][c][0]);
-
-                        result[0][c][0] = (float) (eeCell.CUE * cwx + eeCell.CVE * cwy);
-                        result[1][c][0] = (float) (eeCell.CUN * cwx + eeCell.CVN * cwy);
+                        result[0][c][0] = (float) cwx;
+                        result[1][c][0] = (float) cwy;
                     }
                     else
                     {
@@ -801,7 +799,7 @@ namespace EVRALIX.EFDC.Parameter
                 for (int i = 0; i < cc; i++)
                 {
                     int ic = (cellIdx == null) ? i : cellIdx[i];
-                    result[c][i][0] = isWave(m_model, i) ? m_model.WaveModule.Dissipation[0][ic] : float.NaN;
+                    result[c][i][0] = isWave(m_model, ic) ? m_model.WaveModule.Dissipation[0][ic] : float.NaN;
                 }
             }
 
@@ -861,7 +859,7 @@ namespace EVRALIX.EFDC.Parameter
                 for (int i = 0; i < cc; i++)
                 {
                     int ic = (cellIdx == null) ? i : cellIdx[i];
-                    result[c][i][0] = isWave(m_model, i) ? m_model.WaveModule.Sxx[0][ic] : float.NaN;
+                    result[c][i][0] = isWave(m_model, ic) ? m_model.WaveModule.Sxx[0][ic] : float.NaN;
                 }
             }
 
@@ -922,7 +920,7 @@ namespace EVRALIX.EFDC.Parameter
                 for (int i = 0; i < cc; i++)
                 {
                     int ic = (cellIdx == null) ? i : cellIdx[i];
-                    result[c][i][0] = isWave(m_model, i) ? m_model.WaveModule.Sxy[0][ic] : float.NaN;
+                    result[c][i][0] = isWave(m_model, ic) ? m_model.WaveModule.Sxy[0][ic] : float.NaN;
                 }
             }
 
@@ -980,7 +978,7 @@ namespace EVRALIX.EFDC.Parameter
                 for (int i = 0; i < cc; i++)
                 {
                     int ic = (cellIdx == null) ? i : cellIdx[i];
-                    result[c][i][0] = isWave(m_model, i) ? m_model.WaveModule.Syy[0][ic] : float.NaN;
+                    result[c][i][0] = isWave(m_model, ic) ? m_model.WaveModule.Syy[0][ic] : float.NaN;
                 }
             }
 
