@@ -27,7 +27,12 @@ namespace EVRALIX.EFDC.Parameter
                                                     int timeIdx,
                                                     LayerOptions lyrOpts, int[] cellIdx = null)
         {
-            float[] ws = m_model.WindModule.GetDirection(time);
+            if (time < 0 && m_model.Results.Times != null)
+                time = m_model.Results.Times[timeIdx];
+
+            float[] ws = cellIdx == null || cellIdx.Length == 0 ?
+                            m_model.WindModule.GetDirection(time) :
+                            m_model.WindModule.GetDirection(time, cellIdx);
 
             return new float[][] {ws};
         }

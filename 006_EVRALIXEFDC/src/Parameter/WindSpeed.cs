@@ -27,7 +27,10 @@ namespace EVRALIX.EFDC.Parameter
                                                     int timeIdx,
                                                     LayerOptions lyrOpts, int[] cellIdx = null)
         {
-            float[] ws = m_model.WindModule.GetSpeed(time);
+            if (time < 0 && m_model.Results.Times != null)
+                time = m_model.Results.Times[timeIdx];
+
+            float[] ws = m_model.WindModule.GetSpeed(time, cellIdx);
 
             return new float[][] {ws};
         }

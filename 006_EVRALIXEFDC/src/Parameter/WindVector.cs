@@ -27,8 +27,10 @@ namespace EVRALIX.EFDC.Parameter
                                                     int timeIdx,
                                                     LayerOptions lyrOpts, int[] cellIdx = null)
         {
-            // Returns both components for every cell at this time, matching m_NC = 2.
-            return m_model.WindModule.GetComponents(time);
+            // Returns both components for every requested cell at this time, matching m_NC = 2.
+            if (time < 0 && m_model.Results.Times != null)
+                time = m_model.Results.Times[timeIdx];
+            return m_model.WindModule.GetComponents(time, cellIdx);
         }
         public override void BuildVector2DH(ref EFDC_Layer layer, double time, int timeIdx, int lyrOpt, object fixedLevel)
         {
