@@ -62,8 +62,7 @@ namespace EVRALIX.EFDC.Parameter
         }
 
         /// <summary>
-        /// Returns every VelVec component from the HF file, not just component 0. Callers pick the
-        /// component they need.
+        /// Returns only VelVec component 0 from the HF file.
         /// </summary>
         public override float[][] GetValuesHF(double time, int timeIdx, int isub, int nPts, int iPt, Cell cell = null)
         {
@@ -89,7 +88,9 @@ namespace EVRALIX.EFDC.Parameter
 
             if (!isOpenedOpen) m_outHF.Close();
 
-            return rv;
+            if (rv == null) return null;
+            x[0] = rv[0];
+            return x;
         }
     }
 }
