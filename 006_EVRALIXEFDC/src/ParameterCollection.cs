@@ -1078,8 +1078,8 @@ namespace EVRALIX.EFDC
             // Sediment ZLJ
             if (m_model.IsSedimentOn && m_model.SedimentModule.IsSedZLJ)
             {
-                ActivateQuantity(Parameters.SedZLJ_A, active && m_model.SedZLJ_ERateFlag > 0);
-                ActivateQuantity(Parameters.SedZLJ_N, active && m_model.SedZLJ_ERateFlag > 0);
+                ActivateQuantity(Parameters.SedZLJ_A, m_model.SedZLJ_ERateFlag > 0);
+                ActivateQuantity(Parameters.SedZLJ_N, m_model.SedZLJ_ERateFlag > 0);
             }
 
             // Array outputs
