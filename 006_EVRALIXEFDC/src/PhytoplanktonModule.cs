@@ -243,7 +243,7 @@ namespace EVRALIX.EFDC
                     // PHYTOSR2 and so on.
                     if (phyto.Classes[ialg].IsActive)
                     {
-                        string file = Path.Combine(strPath, string.Format("PHYTOSR{0}", (count + 1)));
+                        string file = string.Format("PHYTOSR{0}", (count + 1));
                         string filePath = Path.Combine(strPath, file);
                         try
                         {
@@ -260,6 +260,8 @@ namespace EVRALIX.EFDC
                                     // For example, with 30 series and endCWQSR 10, cell 0 reads
                                     // series 20.
                                     start = cell + wq.CWQSR.Count - endCWQSR;
+                                    if (start < 0)
+                                        continue;
 
                                     WaterQualityDataSeries series = wq.CWQSR[start];
                                     if ((series != null) && (series.Name != ""))
@@ -454,7 +456,6 @@ namespace EVRALIX.EFDC
 
             table.Rows[r][0] = "NAME"; r++;
             table.Rows[r][0] = "INDEX"; r++;
-            table.Rows[r][0] = "GROUP"; r++;
             table.Rows[r][0] = "IMOTILE"; r++;
             table.Rows[r][0] = "WSP"; r++;
             table.Rows[r][0] = "CCHLPM"; r++;
@@ -543,7 +544,7 @@ namespace EVRALIX.EFDC
                 table.Rows[31][i + 1] = group[i].metabolism.fraction_of_silica.SA.ToString();
                 table.Rows[32][i + 1] = group[i].predation.predation_rate.ToString();
                 table.Rows[33][i + 1] = group[i].predation.fraction_of_carbon.RPOC.ToString();
-                table.Rows[34][i + 1] = group[i].predation.fraction_of_carbon.RPOC.ToString();
+                table.Rows[34][i + 1] = group[i].predation.fraction_of_carbon.LPOC.ToString();
                 table.Rows[35][i + 1] = group[i].predation.fraction_of_carbon.DOC.ToString();
                 table.Rows[36][i + 1] = group[i].predation.fraction_of_phosphorus.RPOP.ToString();
                 table.Rows[37][i + 1] = group[i].predation.fraction_of_phosphorus.LPOP.ToString();
