@@ -154,13 +154,15 @@ namespace EVRALIX.EFDC
             }
 
             int num_data_par = data.GetLength(0);
-            num_axial_elems = data.GetLength(1);
-            num_radial_elems = data.GetLength(2);
+            int n_axial = data.GetLength(1);
+            int n_radial = data.GetLength(2);
 
-            if (num_data_par < 3 || num_axial_elems == 0 || num_radial_elems == 0)
+            if (num_data_par < 3 || n_axial == 0 || n_radial == 0)
             {
                 return;
             }
+            num_axial_elems = n_axial;
+            num_radial_elems = n_radial;
 
             // Row k holds the running minimum in column 0 and maximum in column 1 for data plane
             // k. They start inverted, so any first valid value replaces both.
@@ -228,9 +230,9 @@ namespace EVRALIX.EFDC
 
         private void ShowBlocked(float[,,] data, double x0, double y0)
         {
-            // The array is allocated only once and never resized. It is sized by num_radial_elems
-            // from the first call after it was null.
-            m_blocked = m_blocked == null ? new int[num_radial_elems] : m_blocked;
+            // The array is allocated when null and reallocated whenever its length differs from
+            // num_radial_elems.
+            m_blocked = m_blocked == null || m_blocked.Length != num_radial_elems ? new int[num_radial_elems] : m_blocked;
             for (int i = 0; i < num_radial_elems; i++)
             {
                 // By default every radial line keeps all its axial points. Without CheckDM no
@@ -289,6 +291,10 @@ namespace EVRALIX.EFDC
                             break;
                         }
                     }
+                }
+                if (m_blocked[j] < num_axial_elems)
+                {
+                    break;
                 }
             }
             // This pass can only shorten the count left by pass 1. Points with x at or below -9999
@@ -796,6 +802,7 @@ namespace EVRALIX.EFDC
                 m_manager.RefreshData(null);
                 OnPropertiesChanged(sender, e);
             }
+            dlg.Dispose();
         }
         #endregion
 
