@@ -244,6 +244,10 @@ namespace EVRALIX.EFDC
                 long position = 0;
 
                 string line = inp.ReadLine();
+                if (line == null)
+                {
+                    return;
+                }
                 // The running position counts only characters without line endings.
                 position += line.Length;
 
@@ -251,9 +255,9 @@ namespace EVRALIX.EFDC
                 string[] items;
 
                 // Speed scale starts at 1 and becomes the knots-to-m/s factor when the header says
-                // knots; a km/h header scales it by 0.1 instead.
+                // knots; a km/h header sets it to the km/h-to-m/s factor instead.
                 float speed = 1f;
-                // Feet-to-metres factor, applied to the LENGTH_M or LENGTH_F column.
+                // Feet-to-metres factor, applied to the LENGTH_F column.
                 float dist = 0.3048f;
                 for (int i = 0; i < headers.Length; i++)
                 {
@@ -265,7 +269,7 @@ namespace EVRALIX.EFDC
                         }
                         if (headers[i].Contains("(KM/H)"))
                         {
-                            speed *= 0.1f;
+                            speed = 1f / 3.6f;
                         }
                     }
                 }
@@ -303,10 +307,18 @@ namespace EVRALIX.EFDC
                                 //create a new one
                                 rec = new ShipInfo();
                                 rec.mmsi = mmsi;
-                                // Only a new ship gets this row's track; rows for an MMSI already
-                                // seen add their points to a track not linked to any ship.
+                                // A new ship gets this row's track; rows for an MMSI already
+                                // seen add their points to that ship's last track.
                                 rec.Tracks.Add(track);
                                 Ships.Add(rec);
+                            }
+                            else if (rec.Tracks.Count > 0)
+                            {
+                                track = rec.Tracks[rec.Tracks.Count - 1];
+                            }
+                            else
+                            {
+                                rec.Tracks.Add(track);
                             }
                         }
                         else
@@ -345,11 +357,10 @@ namespace EVRALIX.EFDC
                             }
                         }
                         else
-                        if (headers[i].StartsWith("LENGTH"))
+                        if (headers[i].StartsWith("SPEED"))
                         {
-                            // Any header starting with LENGTH, including LENGTH_M and LENGTH_F,
-                            // matches here first, so the value is stored as a speed-scaled point
-                            // value.
+                            // The speed column is stored scaled by the factor taken from its
+                            // header.
                             float len = 0;
                             if (float.TryParse(items[i], out len))
                             {
@@ -417,7 +428,7 @@ namespace EVRALIX.EFDC
                             float len = 0;
                             if (float.TryParse(items[i], out len))
                             {
-                                tp.d = dist * len;
+                                tp.d = (headers[i].StartsWith("LENGTH_F") ? dist : 1f) * len;
                             }
                         }
 
@@ -609,9 +620,8 @@ namespace EVRALIX.EFDC
             for (int i = 0; i < rec.Tracks.Count; ++i)
             {
                 var track = rec.Tracks[i];
-                // The first and last points are never computed; the first copies values from point
-                // 1, and the last keeps -999 when it has no value.
-                for (int j = 1; j < track.track.Count - 1; ++j)
+                // The first point is never computed; it copies values from point 1.
+                for (int j = 1; j < track.track.Count; ++j)
                 {
                     if (track.track[j].h == -999)
                     {
