@@ -210,16 +210,17 @@ namespace EVRALIX.EFDC
         /// <returns>The report in Html format</returns>
         public static string TimingReport(Model model, bool isSeparated = true)
         {
-            // Fallback base date of 1 January of the current year. TryParse overwrites it even
-            // when parsing fails, so an unparseable BASEDATE leaves DateTime.MinValue rather than
-            // this value.
+            // Fallback base date of 1 January of the current year. It is replaced only when
+            // BASEDATE parses successfully.
             DateTime oBaseDate = new DateTime(DateTime.Now.Year, 1, 1);
 
             string sBaseDate = model.Timing.BASEDATE;
             if (!string.IsNullOrWhiteSpace(model.Timing.BASETIME))
                 sBaseDate = sBaseDate + " " + model.Timing.BASETIME;
 
-            DateTime.TryParse(sBaseDate, out oBaseDate);
+            DateTime oParsedDate;
+            if (DateTime.TryParse(sBaseDate, out oParsedDate))
+                oBaseDate = oParsedDate;
 
             // TBEGIN is a day offset from the base date and may be fractional. For example, 1.5 is
             // a day and a half.
