@@ -420,14 +420,14 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
-        /// In table form all five values become one row. Plain text writes x, y and z followed by
-        /// b, and a is not written.
+        /// In table form all five values become one row. Plain text writes a and b followed by x,
+        /// y and z.
         /// </summary>
         private static string RemarksNotZero(string a, string b, double x, double y, double z, bool isTable)
         {
             return isTable
                 ? string.Format("<tr><td>{0}</td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td></tr>", a, b, x, y, z)
-                : string.Format("{0,16}  {1,8} {2,8}  {3,8}", x, y, z, b);
+                : string.Format("{0,16}  {1,8} {2,8}  {3,8}  {4,8}", a, b, x, y, z);
         }
 
         /// <summary>
