@@ -35,7 +35,7 @@ namespace EVRALIX.EFDC
                     {
                         // One table row per group: group number, water body, then minimum, maximum
                         // and mean.
-                        string row = "|  {0}  |  {1}  |  {2}  |  {3}  |  {4}  |";
+                        string row = "\n|  {0}  |  {1}  |  {2}  |  {3}  |  {4}  |";
                         string tablebody = string.Format("|  组号  |  水体  |  最小值  |  最大值  |  平均值  |");
                         for (int i = 0; i < num; i++)
                         {
@@ -43,9 +43,8 @@ namespace EVRALIX.EFDC
                             // in all three columns and stats is not read.
                             if (module.Classes[i].ICFLAG == 0)
                             {
-                                // Rows are appended with no line break. Each new row therefore
-                                // follows the previous one on the same line of the returned
-                                // string.
+                                // Each row begins with a line break, so every new row starts on
+                                // its own line of the returned string.
                                 tablebody += string.Format(row, i + 1, data[i].ToString(), module.Classes[i].IC, module.Classes[i].IC, module.Classes[i].IC);
                             }
                             else
@@ -53,7 +52,7 @@ namespace EVRALIX.EFDC
                                 // A group index past the end of stats writes no row at all. With
                                 // three groups and stats of length 2, group 3 is silently left out
                                 // of the table.
-                                if (i < stats.Length)
+                                if (stats != null && i < stats.Length)
                                     tablebody += string.Format(row, i + 1, data[i].ToString(), stats[i][0], stats[i][1], stats[i][2]);
                             }
                         }
