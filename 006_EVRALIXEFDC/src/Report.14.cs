@@ -286,10 +286,10 @@ namespace EVRALIX.EFDC
                     }
                 }
 
-                // Both rows depend only on IsCohesiveOn here. IsNoncohesiveOn has no effect on
-                // this branch.
+                // Each row depends on its own flag: IsCohesiveOn for cohesive, IsNoncohesiveOn for
+                // non-cohesive.
                 WriteTableRow(sw, "Cohesive classes Used", model.IsCohesiveOn ? NSND.ToString() : "None", true);
-                WriteTableRow(sw, "Non Cohesive classes Used", model.IsCohesiveOn ? (model.NSXD - NSND).ToString() : "None", true);
+                WriteTableRow(sw, "Non Cohesive classes Used", model.IsNoncohesiveOn ? (model.NSXD - NSND).ToString() : "None", true);
             }
             else
             {
