@@ -356,7 +356,7 @@ namespace EVRALIX.EFDC
                     WriteTableCategoryRow(sw, EncodedStrings.Get(-1445686252 ^ -1445879570));
                     WriteTableRow(sw, EncodedStrings.Get(~-1546326241 ^ 1546538192), model.GWSER != null ? model.GWSER.Count.ToString() : EncodedStrings.Get(-710900204 ^ -710652110), false);
                 }
-                else if (model.ISGWIT == 3 && model.GroundwaterModule.Classes.Count>0)
+                else if (model.ISGWIT == 3 && (model.GroundwaterModule == null || model.GroundwaterModule.Classes.Count>0))
                 {
                     WriteTableCategoryRow(sw, EncodedStrings.Get(2130271355 ^ 2130444313));
                     WriteTableRow(sw, EncodedStrings.Get(993408909 ^ 993225481), model.GroundwaterModule != null ? model.GroundwaterModule.Classes.Count.ToString() : EncodedStrings.Get(-1904949066 ^ 1251708884 ^ -991195580), false);
