@@ -277,9 +277,9 @@ namespace EVRALIX.EFDC
             txt = en && model.Restart.ISRESTIOPT != 0 ? "Use Recent Restart File" : "Select File using XLS Input Tab";
             WriteTableRow(sb, "Method for Selecting Restart File (ISRESTIOPT):", txt, true);
 
-            // Reads index 3 of ISTOPT although the row label names ISTOPT(1); the label and the
+            // Reads index 1 of ISTOPT, as the row label names ISTOPT(1); the label and the
             // index must be kept in step by hand.
-            txt = en && model.ISTOPT[3] != 0 ? "Linkage" : "Timing";
+            txt = en && model.ISTOPT[1] != 0 ? "Linkage" : "Timing";
             WriteTableRow(sb, "Control Simulation Time by (ISTOPT(1))", txt, true);
 
             txt = en && model.Restart.ICONTINUE != 0 ? "Continue Previous Run" : "Restart Time Disabled (ICONTINUE=0)";
