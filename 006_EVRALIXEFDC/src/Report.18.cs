@@ -47,10 +47,9 @@ namespace EVRALIX.EFDC
                 }
                 else
                 {
-                    // For the caption matched here, ParID 0 writes its cell now and ParID -1 skips
-                    // the rest of the row, so such a station gets no layer, file or group cells;
-                    // ParID 0 then also reaches case 0 below, where the same caption check stops a
-                    // second write.
+                    // For the caption matched here, ParID 0 writes its cell now and ParID -1 writes
+                    // the same cell as a station without a parameter; both then reach the switch
+                    // below, where the same caption check stops a second write.
                     if (caption == j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1662272793 ^ -1662071607) && (str.ParID == -1 || str.ParID == 0))
                     {
                         if (str.ParID == 0)
@@ -59,10 +58,8 @@ namespace EVRALIX.EFDC
                         }
                         if (str.ParID == -1)
                         {
-                            // This continue skips the layer cells and the closing row write, so
-                            // the row is left open; any change to the per-row output must keep
-                            // this in mind.
-                            continue;
+                            // The row goes on to the layer cells and the closing row write.
+                            sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-465711655 ^ -466043955));
                         }
                     }
                     switch (str.ParID)
@@ -70,7 +67,7 @@ namespace EVRALIX.EFDC
                         case -1:
                             // The caption check here mirrors the one above, so ParID -1 with that
                             // caption never reaches this write: the earlier branch has already
-                            // continued.
+                            // written its cell.
                             if (caption != j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(669550058 - -2125352678) ^ -1500273922))
                             {
                                 sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1750658569 ^ 627969585 ^ -1295226548), str.Parameter.DisplayUnits.AsPrefix());
