@@ -23,8 +23,8 @@ namespace EVRALIX.EFDC
             // zero days and are then clamped to the simulation window below.
             double timeBegin = 0;
             double timeEnd = 0;
-            // Never changed, so the WR branch always takes its dates from the first QWRSR series,
-            // whichever hydrograph series the control index names.
+            // The WR branch takes its dates from the hydrograph series the control index names,
+            // and from the first QWRSR series otherwise.
             int wrTimeIdx = 0;
             if (grpBc != null)
             {
@@ -99,6 +99,7 @@ namespace EVRALIX.EFDC
                                 {
                                     // Control type 0 names a QWRSR hydrograph; any other type
                                     // looks the name up in QCTRULES.
+                                    if (gin.Control.Type == 0) wrTimeIdx = wrSeriesIdx - 1;
                                     if (gin.Control.Type == 0)
                                         WriteTableRow(sw, "Hydrograph Series", model.QWRSR[wrSeriesIdx - 1].Name, true);
                                     else
@@ -132,10 +133,10 @@ namespace EVRALIX.EFDC
                         {
                             if (model.QCTLSER.Count > 0)
                             {
-                                seriesIdx = ((BcStructCell)grpBc.Cells[0]).Control.Idx;
-                                // Unlike the WR branch, Idx is used without subtracting 1, and 0
+                                seriesIdx = ((BcStructCell)grpBc.Cells[0]).Control.Idx - 1;
+                                // As in the WR branch, Idx is 1-based, so 1 is subtracted, and 0
                                 // is taken to mean no control series.
-                                if (seriesIdx > 0)
+                                if (seriesIdx >= 0)
                                 {
                                     if (seriesIdx > model.QCTLSER.Count - 1) seriesIdx = model.QCTLSER.Count - 1;
                                     if (model.QCTLSER[seriesIdx].Times != null)
