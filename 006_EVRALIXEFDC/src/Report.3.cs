@@ -74,9 +74,9 @@ namespace EVRALIX.EFDC
             {
                 sb.WriteLine("<table>");
                 sb.WriteLine("<tr>");
-                sb.Write("<th>Culture Zone</th>");
-                // The header has one column per class after Culture Zone, while each data row also
-                // writes L, Col, Row and zone, so row cells outnumber header cells.
+                sb.Write("<th>L</th><th>Col</th><th>Row</th><th>Culture Zone</th>");
+                // The header has L, Col, Row and Culture Zone, then one column per class, matching
+                // the cells each data row writes.
                 for (int j = 0; j < module.Classes.Count; j++)
                 {
                     sb.Write("<th>" + module.Classes[j].Name + "</th>");
