@@ -14,7 +14,7 @@ namespace EVRALIX.EFDC
 
             // An empty report is returned when there is no model, no toxic module or no initial
             // bed mass, because every later step reads MassIC.
-            if (model == null || model.ToxicModule == null || model.SedimentModule.MassIC == null)
+            if (model == null || model.ToxicModule == null || model.SedimentModule == null || model.SedimentModule.MassIC == null)
             {
                 return string.Empty;
             }
