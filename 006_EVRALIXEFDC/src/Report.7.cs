@@ -211,7 +211,7 @@ namespace EVRALIX.EFDC
 
                 // s1 and s2 solve u = CUE*s1 + CVE*s2 and v1 = CUN*s1 + CVN*s2 by Cramer's rule.
                 // With CUE 1, CVE 0, CUN 0 and CVN 1 they equal u and v1. When CUE is about zero,
-                // s1 cannot be divided out and is set to 0.
+                // s1 is solved from the second equation instead.
                 if (Math.Abs(cell.CUE) > 1e-24)
                 {
                     s2 = -(-v1 * cell.CUE + u * cell.CUN) / (-cell.CVE * cell.CUN + cell.CVN * cell.CUE);
@@ -220,7 +220,7 @@ namespace EVRALIX.EFDC
                 else
                 {
                     s2 = -(-v1 * cell.CUE + u * cell.CUN) / (-cell.CVE * cell.CUN + cell.CVN * cell.CUE);
-                    s1 = 0f;
+                    s1 = (v1 - s2 * cell.CVN) / cell.CUN;
                 }
 
                 /// M, N
@@ -243,14 +243,22 @@ namespace EVRALIX.EFDC
             object l1 = e.Level;
 
             float[] h = model.Results.GetWaterDepth(theDay, time_start, null);
+            if (h == null) return "";
             float[] hb = model.Results.GetBottomElevation(theDay, time_start, null);
 
             OutputVel Vel1 = model.Results.OutputVel;
 
             // The velocity file is opened only for this read and closed right away.
             Vel1.Open(false);
-            float[][][] R1 = Vel1.GetVelocityField(model.Grid, time_start, null);
-            Vel1.Close();
+            float[][][] R1;
+            try
+            {
+                R1 = Vel1.GetVelocityField(model.Grid, time_start, null);
+            }
+            finally
+            {
+                Vel1.Close();
+            }
 
             if (R1 == null) return "";
 
@@ -264,7 +272,7 @@ namespace EVRALIX.EFDC
 
             double[,] result = new double[5, 3];
 
-            for (int i = 1; i < 4; i++)
+            for (int i = 0; i < 5; i++)
             {
                 result[i, 0] = 0; result[i, 1] = double.MaxValue; result[i, 2] = double.MinValue;
             }
@@ -403,6 +411,7 @@ namespace EVRALIX.EFDC
                 n = i + start;
 
                 float[] hd = model.Results.GetWaterDepth(t1[n], n, null);
+                if (hd == null) continue;
                 lysfactor = 1f;
                 v = 0;
                 data = null;
