@@ -38,12 +38,12 @@ namespace EVRALIX.EFDC
         /// </summary>
         public static string TableRow(string caption, string value, bool bold = false)
         {
-            return string.Format("<tr>\r\n <td class=\"tableCaption\">{0}</td>\r\n <td>{1}</td>\r\n <td>{2}{3}</td>\r\n</tr>", caption, value, bold ? "<b>" : "", bold ? "</b>" : "");
+            return string.Format("<tr>\r\n <td class=\"tableCaption\">{0}</td>\r\n <td>{2}{1}{3}</td>\r\n <td></td>\r\n</tr>", caption, value, bold ? "<b>" : "", bold ? "</b>" : "");
         }
 
         public static void WriteTableRow(StringWriter sw, string caption, string value, bool bold = false)
         {
-            sw.WriteLine("<tr>\r\n <td class=\"tableCaption\">{0}</td>\r\n <td>{1}</td>\r\n <td>{2}{3}</td>\r\n</tr>", caption, value, bold ? "<b>" : "", bold ? "</b>" : "");
+            sw.WriteLine("<tr>\r\n <td class=\"tableCaption\">{0}</td>\r\n <td>{2}{1}{3}</td>\r\n <td></td>\r\n</tr>", caption, value, bold ? "<b>" : "", bold ? "</b>" : "");
         }
 
         /// <summary>
