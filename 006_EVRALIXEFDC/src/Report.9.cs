@@ -42,7 +42,7 @@ namespace EVRALIX.EFDC
             // cases -1 and 0 break early so this label is kept.
             if (grp / 10000 == 808)
             {
-                if (stn.ParID == 0)
+                if (stn.ParID == 0 && stn.Parameter != null)
                     param = string.Format("{0} of D", stn.Parameter.DisplayUnits.AsPrefix());
             }
 
@@ -198,7 +198,7 @@ namespace EVRALIX.EFDC
             if (!string.IsNullOrEmpty(stn.FileImage))
                 observedFile = stn.FileImage.Substring(0, 3);
 
-            if (observedFile.Length > 3 && observedFile == "sim" || observedFile.Length > 2 && observedFile.Substring(0, 2) == "Sim")
+            if (observedFile.Length >= 3 && observedFile == "sim" || observedFile.Length > 2 && observedFile.Substring(0, 3) == "Sim")
             {
                 var strImg = string.Format("{0}_{1}_{2}.jpg",
                     (observedFile == "sim_image") ? "SIM_IMAGE" : "sim_image",
@@ -243,7 +243,7 @@ namespace EVRALIX.EFDC
             WriteTableRow(writer, "Run ID", model.RunID, true);
             WriteTableRow(writer, "Run Title", model.RunTitle, true);
             WriteTableRow(writer, "Project Title", model.ProjectTitle, true);
-            writer.WriteLine("<table/><p><br></p>");
+            writer.WriteLine("</table><p><br></p>");
 
             if (isSeparated)
                 WriteReportFooter(writer);
