@@ -361,14 +361,14 @@ namespace EVRALIX.EFDC
                 {
                     float firstTotal = 0f;
                     float secondTotal = 0f;
-                    // The open-boundary total reads SED, not SND, and is bounded by SED's width.
-                    // So the columns summed here can differ from the inflow average above.
+                    // The open-boundary total reads SND and is bounded by SND's width, like the
+                    // inflow average above.
                     for (int k = 0; k < model.NSND; k++)
                     {
-                        if (k < group.Cells[0].SED.GetLength(1))
+                        if (k < group.Cells[0].SND.GetLength(1))
                         {
-                            firstTotal += group.Cells[0].SED[0, k];
-                            secondTotal += group.Cells[0].SED[1, k];
+                            firstTotal += group.Cells[0].SND[0, k];
+                            secondTotal += group.Cells[0].SND[1, k];
                         }
                     }
                     WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1394420997 ^ -1394180325), firstTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1846382877 - -1512613015) ^ -936206520) + secondTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-748495839 ^ -748261319), true);
