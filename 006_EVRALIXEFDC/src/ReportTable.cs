@@ -19,10 +19,13 @@ namespace EVRALIX.EFDC
         {
             get
             {
-                // Each read appends the footer to the writer before returning, so reading this
-                // property twice writes the footer twice.
+                // Each read appends the footer to the writer, captures the result and then removes
+                // the footer again, so repeated reads return a single footer.
+                int length = writer.GetStringBuilder().Length;
                 WriteReportFooter();
-                return writer.ToString();
+                string content = writer.ToString();
+                writer.GetStringBuilder().Length = length;
+                return content;
             }
         }
 
@@ -100,7 +103,7 @@ namespace EVRALIX.EFDC
 
         public void WriteTableRow(string caption, string value, bool bold = false)
         {
-            writer.WriteLine("<div class=\"table-infoRow\"><span class=\"reportSummaryLabel\">{0}</span><span class=\"reportSummaryData\"><strong>{1}</strong></span></div>", new object[] { caption, value, bold ? "<b>" : "", bold ? "</b>" : "" });
+            writer.WriteLine("<div class=\"table-infoRow\"><span class=\"reportSummaryLabel\">{0}</span><span class=\"reportSummaryData\">{2}{1}{3}</span></div>", new object[] { caption, value, bold ? "<b>" : "", bold ? "</b>" : "" });
         }
 
         public void WriteTableCategoryRow(string caption)
