@@ -133,9 +133,9 @@ namespace EVRALIX.EFDC
                         if (c.MaskedWest) JV = 0;
 
                         if (c.South == null) KV = 0;
-                        // The south face flag KV is off when there is no south neighbour or either
-                        // the west or south face is masked.
-                        if (c.MaskedWest || c.MaskedSouth) KV = 0;
+                        // The south face flag KV is off when there is no south neighbour or the
+                        // south face is masked.
+                        if (c.MaskedSouth) KV = 0;
 
                         w.Write(n + 2);
                         w.Write(separator, c.Col);
