@@ -65,12 +65,12 @@ namespace EVRALIX.EFDC
         }
         
         /// <summary>
-        /// Only a change in layer count triggers any resize, so a new nsed or nshear with the same
-        /// kb leaves MassFrac, Tau and ERate at their old sizes.
+        /// A change in layer count, size fraction count or shear stress level count triggers a
+        /// resize of the arrays to the new counts.
         /// </summary>
         public void ResizeArray(int kb, int nsed, int nshear)
         {
-            if(kb!= LayerThick.Length)
+            if(kb!= LayerThick.Length || nsed != MassFrac.GetLength(1) || nshear != Tau.Length)
             {
                 ArrayResize.Resize1D(ref TauC, kb);
                 ArrayResize.Resize1D(ref DryDens, kb);
