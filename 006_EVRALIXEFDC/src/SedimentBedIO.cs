@@ -347,13 +347,15 @@ namespace EVRALIX.EFDC
                     {
                         // With indexed records, fields 1 and 2 are I,J and the layer values start
                         // at field 3.
-                        idx = m_model.Grid.Cell(Utilities.ParseInt(Items[1], 0), Utilities.ParseInt(Items[2], 0)).ID - 1;
+                        Cell cell = m_model.Grid.Cell(Utilities.ParseInt(Items[1], 0), Utilities.ParseInt(Items[2], 0));
+                        if (cell == null) continue;
+                        idx = cell.ID - 1;
                         ika = 3;
                     }
 
                     // The loop is bounded by the field count of the line as well as by the layer
                     // count. Short lines therefore fill only their leading layers.
-                    for (iRead = 0; iRead < Math.Min(m_KB, Items.Length); iRead++)
+                    for (iRead = 0; iRead < Math.Min(m_KB, Items.Length - ika); iRead++)
                     {
                         val = 0;
                         // An unparsable value becomes 0.
@@ -377,9 +379,9 @@ namespace EVRALIX.EFDC
                             else   // default VERTEX == 3
                             {
                                 m_sed.VoidRatioIC[idx][iRead] = val;
-                                // The value is taken as void ratio e, and n = 1/(1+e) is stored in
+                                // The value is taken as void ratio e, and n = e/(1+e) is stored in
                                 // IC. For example, e = 1 gives 0.5.
-                                IC[idx][iRead] = 1 / (1 + val);
+                                IC[idx][iRead] = val / (1 + val);
                             }
                         }
                         else
@@ -479,12 +481,8 @@ namespace EVRALIX.EFDC
                                 ikIn = Utilities.ParseInt(Items[1], 0);
                                 iwIn = Utilities.ParseInt(Items[2], 0);
                                 Cell cell = m_model.Grid.Cell(ikIn, iwIn);
-                                if (cell != null)
-                                {
-                                    // An unmatched I,J keeps positional index i, but ika is still
-                                    // set to 3 below.
-                                    cellIdx = cell.ID - 1;
-                                }
+                                if (cell == null) continue;
+                                cellIdx = cell.ID - 1;
                                 ika = 3;
                             }
                             // Fields available after the index columns bound the layers read, so
@@ -680,8 +678,8 @@ namespace EVRALIX.EFDC
 
                     int IUMORE1 = 0;
 
-                    // With no flow structures (NQSIJ < 1), only the header is written, even if
-                    // level boundaries exist.
+                    // With no flow structures (NQSIJ < 1), no structure cells are written; level
+                    // boundaries are still written.
                     if (m_model.NQSIJ >= 1)
                     {
                         if (m_model.BcGroupStruct.Count > 0)
@@ -724,6 +722,7 @@ namespace EVRALIX.EFDC
                                 }
                             }
                         }
+                    }
 
                         // All level boundary cells are written with flag 2.
                         IUMORE1 = 2;
@@ -745,7 +744,6 @@ namespace EVRALIX.EFDC
                         {
                             WriteLevelBcGroup(fo, BoundaryType.West, IUMORE1);
                         }
-                    }
                 }
             }
             catch (Exception ex)
