@@ -502,6 +502,7 @@ namespace EVRALIX.EFDC
                         }
                     }
                 }
+                if (iICI == 0) return;
                 strLine = "";
                 s = new StreamReader(new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                 // Skips blank and comment lines, so strLine then holds the first data line, or the
@@ -737,8 +738,14 @@ namespace EVRALIX.EFDC
                 {
                     OutputSD output = model.Results.OutputSD;
                     output.Open(filePath, false);
-                    m_sdTimes = output.ReadTimes(true);
-                    output.Close();
+                    try
+                    {
+                        m_sdTimes = output.ReadTimes(true);
+                    }
+                    finally
+                    {
+                        output.Close();
+                    }
                 }
                 else
                     m_sdTimes = null;
@@ -1089,7 +1096,8 @@ namespace EVRALIX.EFDC
                                     // A zone that does not parse keeps the current value, which in
                                     // the new array is 0 and so becomes 1 below. Zones outside 1
                                     // to NSMZ are also reset to 1.
-                                    WQSedZn[n1 - 1] = Utilities.ParseInt(strLineParts[2], WQSedZn[n1 - 1]);
+                                    if (strLineParts.Length > 2)
+                                        WQSedZn[n1 - 1] = Utilities.ParseInt(strLineParts[2], WQSedZn[n1 - 1]);
                                     if ((WQSedZn[n1 - 1] < 1) || (WQSedZn[n1 - 1] > wqModule.NSMZ))
                                     {
                                         WQSedZn[n1 - 1] = 1;
@@ -1367,9 +1375,10 @@ namespace EVRALIX.EFDC
                     {
                         // In EEMS85 form, a saved header longer than HeaderLengthCheck is written
                         // back as is; otherwise a default three-line header is used.
-                        if (header[EFDC_Files.SDFLUXES_HEADER_KEY].Length > Constants.HeaderLengthCheck)
+                        string fluxHeader;
+                        if (header.TryGetValue(EFDC_Files.SDFLUXES_HEADER_KEY, out fluxHeader) && fluxHeader != null && fluxHeader.Length > Constants.HeaderLengthCheck)
                         {
-                            s.WriteLine(header[EFDC_Files.SDFLUXES_HEADER_KEY]);
+                            s.WriteLine(fluxHeader);
                         }
                         else
                         {
@@ -1467,7 +1476,8 @@ namespace EVRALIX.EFDC
                                 int n3 = cell.ID - 1;
                                 XBENMUD[n3] = Utilities.ParseFlt(strLineParts[2], XBENMUD[n3]);
                                 IBENMAP[0][n3] = Utilities.ParseInt(strLineParts[3], IBENMAP[0][n3]);
-                                IBENMAP[1][n3] = Utilities.ParseInt(strLineParts[4], IBENMAP[1][n3]);
+                                if (strLineParts.Length > 4)
+                                    IBENMAP[1][n3] = Utilities.ParseInt(strLineParts[4], IBENMAP[1][n3]);
 
                             }
                             else
@@ -1508,7 +1518,7 @@ namespace EVRALIX.EFDC
                     foreach (Cell cell in model.Grid.Cells)
                     {
                         int n = cell.ID - 1;
-                        s.WriteLine("{0, 4}{1, 4}{2, 10:g5}{3, 8:g1}{4, 8:g1}", new object[]
+                        s.WriteLine("{0, 4}{1, 4}{2, 10:g5}{3, 8}{4, 8}", new object[]
                         {
                             cell.Col, cell.Row, XBENMUD[n], IBENMAP[0][n], IBENMAP[1][n]
                         });
