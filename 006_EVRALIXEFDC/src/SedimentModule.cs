@@ -33,7 +33,7 @@ namespace EVRALIX.EFDC
         {
             get
             {
-                if (m_model.IsNoncohesiveOn) return false;
+                if (!m_model.IsNoncohesiveOn) return false;
                 bool IsBed = false;
                 var sediment = m_model.SedimentModule;
                 // Only indices NSED up to NSXD are scanned, which is the sand portion of the
@@ -524,9 +524,9 @@ namespace EVRALIX.EFDC
                         fo.WriteLine(" {0,5:D}", m_model.NQCTL + m_model.NPBS + m_model.NPBE + m_model.NPBW + m_model.NPBN);
                     }
 
-                    // A model without structure cells skips the level-boundary lines as well, even
-                    // though the count line already includes them.
-                    if (m_model.NQSIJ < 1) return;
+                    // A model without structure cells skips only the structure lines. The
+                    // level-boundary lines below are still written.
+                    if (m_model.NQSIJ > 0)
                     foreach (BoundaryGroup item in m_model.BcGroupStruct)
                         foreach (BcStructCell item1 in item.Cells)
                         {
@@ -570,13 +570,13 @@ namespace EVRALIX.EFDC
                             fo.WriteLine(" {0,5:D}{1,5:D}{2,5:D}{3,5:D}  {4,-8:F3}  {0,5:D}{1,5:D}{2,5:D}{3,5:D}{4,5:D}", item1.IQCTLU, item1.JQCTLU, item1.IQCTLD, item1.JQCTLD, num);
                         }
 
-                    // North and south boundaries get flag 2, east gets 1, and west gets 2.
+                    // North and south boundaries get flag 2, east gets 1, and west gets 1.
                     num = 2;
                     if (m_model.NPBS > 0) WriteLevelBcGroup(fo, BoundaryType.South, num, fileFormat);
                     if (m_model.NPBN > 0) WriteLevelBcGroup(fo, BoundaryType.North, num, fileFormat);
                     num = 1;
                     if (m_model.NPBE > 0) WriteLevelBcGroup(fo, BoundaryType.East, num, fileFormat);
-                    num = 2;
+                    num = 1;
                     if (m_model.NPBW > 0) WriteLevelBcGroup(fo, BoundaryType.West, num, fileFormat);
                 }
             }
