@@ -87,7 +87,7 @@ namespace EVRALIX.EFDC
             {
                 if (path.EndsWith(".dll", System.StringComparison.InvariantCultureIgnoreCase))
                 {
-                    configPath = path.Remove(path.Length - 7);
+                    configPath = path.Remove(path.Length - ".dll".Length);
                 }
                 else
                 {
