@@ -239,9 +239,9 @@ namespace EVRALIX.EFDC
             ArrayResize.Resize1D(ref FARMGR, m_NFC);
             // EA holds one row per farm cell (m_NFC) and one column per species.
             ArrayResize.Resize2D(ref EA, m_NFC, m_NC);
-            // AQHR is sized by the cell list count (NSFCELLS), not by m_NFC, with one entry per
-            // species and harvest.
-            ArrayResize.Resize3D(ref AQHR, NSFCELLS, m_NC, m_NHR);
+            // AQHR holds at least one row per farm cell (m_NFC) and per listed cell (NSFCELLS),
+            // with one entry per species and harvest.
+            ArrayResize.Resize3D(ref AQHR, Math.Max(m_NFC, NSFCELLS), m_NC, m_NHR);
             ArrayResize.Resize1D(ref HarvestTimes, m_NHR);
             // HarvestWeight is indexed [species, harvest], the order the C13 card writes and
             // reads.
@@ -330,14 +330,14 @@ namespace EVRALIX.EFDC
             // The farm file is handled the same way: JSON when found, otherwise the card-style
             // reader.
             filePath = Path.Combine(strPath, Constants.FileNames.SFL);
-            if (!File.Exists(filePath)) filePath = Path.ChangeExtension(filePath, "sfli");
+            if (!File.Exists(filePath)) filePath = Path.ChangeExtension(filePath, "sflx");
             if (File.Exists(filePath))
             {
                 ReadFarmJSON(model, filePath);
             }
             else
             {
-                if (!File.Exists(filePath)) filePath = Path.ChangeExtension(filePath, "sflx");
+                if (!File.Exists(filePath)) filePath = Path.ChangeExtension(filePath, "sfli");
                 ReadFarmFile(model, filePath, diag, Constants.InputFormat.EEMS10);
             }
         }
@@ -654,15 +654,15 @@ namespace EVRALIX.EFDC
                                 ShellfishClass cls = this.Classes[l];
                                 s.WriteLine(
                                     "{0,8:d}" +
-                                    "{1,13:f}" +
-                                    "{2,14:f}" +
-                                    "{3,14:f}" +
-                                    "{4,14:f}" +
-                                    "{5,14:f}" +
+                                    "{1,13:d}" +
+                                    "{2,14:d}" +
+                                    "{3,14:d}" +
+                                    "{4,14:d}" +
+                                    "{5,14:d}" +
                                     "{6,14:f}" +
                                     "{7,15:f}" +
                                     "{8,14:f}" +
-                                    "{9}",
+                                    "  {9}",
                                     l + 1, cls.respiration.respiration_opt, cls.respiration.temperature_opt, cls.respiration.salinity_opt,
                                     cls.respiration.sediment_opt, cls.respiration.dissolved_oxygen_opt,
                                     cls.respiration.basal_metabolic_rate, cls.respiration.temperature_coeff,
@@ -830,7 +830,7 @@ namespace EVRALIX.EFDC
                     {
                         line1 = file.ReadLine().Trim();
                         if (string.IsNullOrEmpty(line1)) break;
-                        if (line1.Length >= 2 && line1.Substring(0, 2) == "C2")
+                        if (line1.Length >= 2 && line1.Substring(0, 2) == "C2" && !line1.StartsWith("C2 "))
                         {
                             if (!file.EndOfStream)
                                 line1 = file.ReadLine();
@@ -1201,7 +1201,7 @@ namespace EVRALIX.EFDC
             {
                 using (StreamWriter s = new StreamWriter(fileName.ToLower()))
                 {
-                    s.WriteLine("{0,10}     {1,10}", "S01C A FORTRAN", EFDC_Data.Version);
+                    s.WriteLine("* {0,10}     {1,10}", "S01C A FORTRAN", EFDC_Data.Version);
                     s.WriteLine("* DATE                        TIME      TITLE      " + model.ProjectTitle);
                     s.WriteLine("* "); s.WriteLine("*------1----*----2----*----3----*----4----*----5----*----6----*----7----*");
                     s.WriteLine("*");
@@ -1232,9 +1232,9 @@ namespace EVRALIX.EFDC
                                 s.Write(" {0,13:e5}", EA[K][M]);
                             }
                             s.WriteLine();
-                            // After each cell line come NC lines, one per species, each holding
-                            // NHR harvest rates. The reader expects exactly this layout.
-                            for (int M = 0; M < m_NC; M++)
+                            // When there are harvests, each cell line is followed by NC lines, one
+                            // per species, each holding NHR harvest rates. The reader expects exactly this layout.
+                            for (int M = 0; M < m_NC && m_NHR > 0; M++)
                             {
                                 s.Write (" ");
                                 for (int L = 0; L < m_NHR; L++)
@@ -1413,9 +1413,9 @@ namespace EVRALIX.EFDC
                 string json = Newtonsoft.Json.JsonConvert.SerializeObject(raftData, Newtonsoft.Json.Formatting.Indented);
                 System.IO.File.WriteAllText(fileName.ToLower(), json);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                CommonLib.ShowReadWriteFileError(fileName, ex, false);
             }
         }
 
@@ -1483,9 +1483,9 @@ namespace EVRALIX.EFDC
                 string json = Newtonsoft.Json.JsonConvert.SerializeObject(shlData, Newtonsoft.Json.Formatting.Indented);
                 System.IO.File.WriteAllText(fileName.ToLower(), json);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                CommonLib.ShowReadWriteFileError(fileName, ex, false);
             }
         }
         #endregion
