@@ -264,8 +264,7 @@ namespace EVRALIX.EFDC
                 }
 
                 // The loop stops at the first point later than the time by more than 1e-6 days, so
-                // stepping back one gives the segment end; clamping keeps i - 1 a valid index.
-                i--;
+                // that point is the segment end; clamping keeps i - 1 a valid index.
                 if (i > trkCount - 1)
                 {
                     i = trkCount - 1;
@@ -673,9 +672,9 @@ namespace EVRALIX.EFDC
                 // processed in parallel.
                 Parallel.ForEach<ShipTrackPoint>(trk.track, (pt) => {
 
-                    // With keepInside false the result is always false, so every point is
-                    // invalidated.
-                    bool inside = PointInPolygon.CrossingsTest(pt.x, pt.y, polygons, false) & keepInside;
+                    // With keepInside false the test is inverted, so points inside the polygons
+                    // are invalidated.
+                    bool inside = PointInPolygon.CrossingsTest(pt.x, pt.y, polygons, false) == keepInside;
                     if (!inside)
                     {
                         pt.x = double.NaN;
