@@ -535,6 +535,7 @@ namespace EVRALIX.EFDC
                 }
             }
             GL.Disable(EnableCap.Blend);
+            GL.PopClientAttrib();
         }       
         public void DrawLabels(Viewer viewer)
         {
