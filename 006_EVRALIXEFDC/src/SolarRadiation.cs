@@ -23,7 +23,7 @@ namespace EVRALIX.EFDC
             // of 90.
             double EQL = factorial * (int)(EQLon / factorial);
             factorial = 172;
-            double dlat = 0.409280 * Math.Cos((0.0172140 * ((factorial) - dlj)));
+            double dlat = 0.409280 * Math.Cos((0.0172140 * ((factorial) - date.DayOfYear)));
             factorial = 24;
             // A jDay of 10.5 gives dlj 10 and lt 12 hours.
             double lt = ((jDay - dlj) * (factorial));
