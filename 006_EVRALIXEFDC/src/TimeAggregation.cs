@@ -119,7 +119,7 @@ namespace EVRALIX.EFDC
 					var step = time - m_lasttime;
 					for (int i = 0; i < m_LC; i++)
 					{
-						if (m_values[i] < data[i])
+						if (!float.IsNaN(data[i]))
 						{
 							// Trapezoid rule: previous 2, current 4 over step 3 adds 9.
 							m_values[i] += (float)(0.5 * (data[i] + m_previous[i]) * step);
@@ -242,7 +242,7 @@ namespace EVRALIX.EFDC
 							{
 								for (int i = 0; i < LC; i++)
 								{
-									if (data[i] > model.HOFF && values[c][i] < temp[c][i])
+									if (data[i] > model.HOFF && !float.IsNaN(temp[c][i]))
 									{
 										values[c][i] += (float)(0.5 * (temp[c][i] + lastValues[c][i]) * step);
 										count[c][i]++;
