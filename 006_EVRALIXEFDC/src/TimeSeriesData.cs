@@ -179,7 +179,7 @@ namespace EVRALIX.EFDC
 					return null;
 				}
 
-				var ts = new TimeSeriesData();
+				var ts = new TimeSeriesData(BaseDate);
 				foreach (var p in Data)
 				{
 					ts.AddPoint(p.X, p.Z);
@@ -197,7 +197,7 @@ namespace EVRALIX.EFDC
 					return null;
 				}
 
-				var ts = new TimeSeriesData();
+				var ts = new TimeSeriesData(BaseDate);
 				foreach (var p in Data)
 				{
 					ts.AddPoint(p.X, p.W);
@@ -218,13 +218,13 @@ namespace EVRALIX.EFDC
 				// Scale and Shift are applied when a point is stored, so m_min and m_max are kept
 				// in the scaled units.
 				value1 = value * Scale + Shift;
-				// The first point always sets min and max. After that, only values that are not
-				// NaN can change them.
-				if (m_min > value1 || Data.Count == 0)
+				// The first value that is not NaN sets min and max. After that, only values that
+				// are not NaN can change them.
+				if (m_min > value1 || double.IsNaN(m_min))
 				{
 					m_min = value1;
 				}
-				if (m_max < value1 || Data.Count == 0)
+				if (m_max < value1 || double.IsNaN(m_max))
 				{
 					m_max = value1;
 				}
@@ -245,11 +245,11 @@ namespace EVRALIX.EFDC
 				y[i] = (float)(values[i] * Scale + Shift);
 				if (!float.IsNaN(y[i]))
 				{
-					if (m_min > y[i] || Data.Count == 0)
+					if (m_min > y[i] || double.IsNaN(m_min))
 					{
 						m_min = y[i];
 					}
-					if (m_max < y[i] || Data.Count == 0)
+					if (m_max < y[i] || double.IsNaN(m_max))
 					{
 						m_max = y[i];
 					}
@@ -414,26 +414,32 @@ namespace EVRALIX.EFDC
 			if (Model == null || Model.Count < 1 || Model[0] == null)
 				return null;
 
-			// Each model adds a separate two-value point at the same time, so the Rank set here
-			// does not match the two values in each point.
+			// Each point holds the observation followed by one value per model, so the Rank set
+			// here matches the values in each point.
 			rank += Model.Count - 1; 
 
 			List<DataPoint> tss = new List<DataPoint>();
 			for (var i = 0; i < Data.Data.Count; i++)
 			{
+				var v = new float[rank];
+				v[0] = (float)Data.Data[i].Y;
+				bool hasModel = false;
 				for (int k = 0; k < Model.Count; k++)
 				{
+					v[k + 1] = float.NaN;
 					if (Utilities.IsBetween(Data.Data[i].X, Model[k].Data[0].X, Model[k].Data[Model[k].Data.Count - 1].X))
 					{
 						vInterp = Model[k].Interpolate_Array(Data.Data[i].X, ref icount, false);
 						icount = -icount;
 						if (vInterp != (double)Model[k].NoData)
 						{
-							var v = new float[2] { (float)Data.Data[i].Y, (float)vInterp };
-							tss.Add(new DataPoint(Data.Data[i].X, v));
+							v[k + 1] = (float)vInterp;
+							hasModel = true;
 						}
 					}
 				}
+				if (hasModel)
+					tss.Add(new DataPoint(Data.Data[i].X, v));
 			}
 
 			M = new TimeSeriesData();
@@ -619,14 +625,14 @@ namespace EVRALIX.EFDC
 			Array.Clear(avgs, 0, Rank);
 			int n = 0;
 			vs = Interpolation(t);
-			if (vs != null)
+			if (vs != null && vs.Length > 0 && !float.IsNaN(vs[0]))
 			{
 				for (int i = 0; i < Rank; ++i)
 					avgs[i] += vs[i];
 				++n;
 			}
 			vs = Interpolation(e);
-			if (vs != null)
+			if (vs != null && vs.Length > 0 && !float.IsNaN(vs[0]))
 			{
 				for (int i = 0; i < Rank; ++i)
 					avgs[i] += vs[i];
@@ -836,7 +842,7 @@ namespace EVRALIX.EFDC
 			}
 
 
-			if (iCurrent > Data.Count)
+			if (iCurrent >= Data.Count)
 				iCurrent = 0;
 
 			// Without extrapolation, a value outside the range is clamped to the end value. The
@@ -896,7 +902,7 @@ namespace EVRALIX.EFDC
 						break;
 					}
 				}
-				if (index >= Data.Count)
+				if (index >= Data.Count - 1)
 				{
 					if (XVal > Data[Data.Count - 1].X)
 					{
@@ -931,7 +937,7 @@ namespace EVRALIX.EFDC
 					if (XVal > Data[index].X && deltaX != 0.0)
 					{
 						frac = ((Data[index].X - XVal) / deltaX);
-						vInterp = Data[index].Y + (Data[index].Y - Data[index - 1].Y) * frac;
+						vInterp = Data[index].Y + (Data[index - 1].Y - Data[index].Y) * frac;
 						break;
 					}
 				}
@@ -1172,7 +1178,10 @@ namespace EVRALIX.EFDC
 						line = line.Trim();
 						if (line.StartsWith("*BASF") ||
 							line.StartsWith("*BASD") ||
-							line.StartsWith("*BASA")
+							line.StartsWith("*BASA") ||
+							line.StartsWith("*NODATAVALUE") ||
+							line.StartsWith("*NUMDATACOLUMNS") ||
+							line.StartsWith("*FORMAT")
 						   )
 						{
 							if (line.StartsWith("*BASF"))
@@ -1191,18 +1200,18 @@ namespace EVRALIX.EFDC
 							else if (line.StartsWith("*NODATAVALUE"))
 							{
 								float noDataValue = NoData;
-								if (float.TryParse(line.Substring(8).Trim(), out noDataValue))
+								if (float.TryParse(line.Substring("*NODATAVALUE".Length).Trim(), out noDataValue))
 									NoData = noDataValue;
 							}
 							else if (line.StartsWith("*NUMDATACOLUMNS"))
 							{
 								int noDataValue = Rank;
-								if (int.TryParse(line.Substring(13).Trim(), out noDataValue))
+								if (int.TryParse(line.Substring("*NUMDATACOLUMNS".Length).Trim(), out noDataValue))
 									Rank = noDataValue;
 							}
 							else if (line.StartsWith("*FORMAT"))
 							{
-								format = line.Substring(12);
+								format = line.Substring("*FORMAT".Length).Trim();
 							}
 
 							continue;
