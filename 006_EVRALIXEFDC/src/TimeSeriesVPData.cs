@@ -94,10 +94,6 @@ namespace EVRALIX.EFDC
 							DateTime.TryParse(str.Substring(0, ind + 3), out dv);
 							Double.TryParse(str.Substring(ind + 3), out ef);
 							time = dv.ToOADate() - BaseDate.ToOADate();
-							if (time >= model.Timing.TBEGIN && time <= model.Timing.TEND)
-							{
-								Times.Add(time);
-							}
 						}
 						// A header with no count, or a time outside the run window, skips only the
 						// header. Any depth and value lines after it are then read as headers.
@@ -132,6 +128,7 @@ namespace EVRALIX.EFDC
 							// depth or elevation.
 							AddPoint(e[i], v[i]);
 						}
+						Times.Add(time);
 						pfDatas.Add(this.Data);
 					}
 				}
@@ -182,6 +179,8 @@ namespace EVRALIX.EFDC
 			bool bOpenedWC = wcF.IsOpened;
 			if (!bOpenedWC)
 				if (wcF != null) wcF.Open(false);			
+			try
+			{
 			String strDiag = diag != null ? diag.Text : "";
 			Double[] times;
 			float[][] dataVP;
@@ -203,14 +202,13 @@ namespace EVRALIX.EFDC
 				ind = 0;
 				time = station.VPData.Times[I];
 				// Finds the first output time after the observation, then takes the earlier
-				// neighbour when it is closer. Index 0 is never chosen as the neighbour, and if no
-				// later time exists the loop ends past the array and processing stops.
+				// neighbour when it is closer. If no later time exists, the last output time is used.
 				for (ind = 0; ind < times.Length; ind++)
 				{
 					if (times[ind] > time)
 					{
 						int ind1 = ind - 1;
-						if (ind1 > 0)
+						if (ind1 >= 0)
 						{
 							if (Math.Abs(times[ind] - time) > Math.Abs(times[ind1] - time))
 							{
@@ -222,6 +220,8 @@ namespace EVRALIX.EFDC
 				}
 				
 				if (ind >= times.Length)
+					ind = times.Length - 1;
+				if (ind < 0)
 					break;
 				float[] botEs, deps;
 				// Index 0 uses the cell's initial bottom and depth instead of reading them from
@@ -249,7 +249,7 @@ namespace EVRALIX.EFDC
 				if (diag != null) diag.Prefix = "";
 				if (diag != null && 
 					I % 100 == 0)
-					diag.Text = strDiag + String.Format("Total {0} steps, processed {1}", times[times.Length - 1], times[I]);
+					diag.Text = strDiag + String.Format("Total {0} steps, processed {1}", times[times.Length - 1], times[ind]);
 				// 2021-1-12: use actual simulation time
 				station.VPResult.Times.Add(times[ind]);
 				
@@ -312,10 +312,14 @@ namespace EVRALIX.EFDC
 			if (diag != null && station.VPResult.pfDatas.Count < 1 && station.VPData.Times.Count > 0)
 				diag.Text = diag.Prefix + String.Format("No result data available (Last results: {0}, required results: {1})", 
 					station.VPData.Times[0], station.VPData.Times[station.VPData.Times.Count - 1]);
-			if (!bOpenedWS)
-				if (wsF != null) wsF.Close();
-			if (!bOpenedWC)
-				if (wcF != null) wcF.Close();
+			}
+			finally
+			{
+				if (!bOpenedWS)
+					if (wsF != null) wsF.Close();
+				if (!bOpenedWC)
+					if (wcF != null) wcF.Close();
+			}
 		}
 
 		/// <summary>
@@ -359,7 +363,7 @@ namespace EVRALIX.EFDC
 				sd.Data = new List<DataPoint>();
 				sdo.Data = new List<DataPoint>();
 				// Inner points only, with X and Y swapped back so that depth becomes the abscissa.
-				for (int j = 1; j < pfDatas[i].Count - 1; j++)
+				for (int j = 1; i < pfDatas.Count && j < pfDatas[i].Count - 1; j++)
 				{
 					sd.Data.Add(new DataPoint(pfDatas[i][j].Y, pfDatas[i][j].X));
 				}
@@ -437,20 +441,20 @@ namespace EVRALIX.EFDC
 			int jj = 0;
 			if (pfDatas.Count < 1)
 				return;
-			for (j = 0; j < count; j++)
+			for (j = 0; j < count && j < sr.pfDatas.Count; j++)
 			{
 				//   loop through simulated time series
 				for (int i1 = 0; i1 < sr.pfDatas[j].Count; i1++)
 				{
-					// Points were stored as AddPoint(value, height), so Y holds the observed value
-					// and X holds the elevation.
-					total = sr.pfDatas[j][i1].Y;  //because of: AddPoint(V, H);
+					// Points were stored as AddPoint(value, height), so X holds the observed value
+					// and Y holds the elevation.
+					total = sr.pfDatas[j][i1].X;  //because of: AddPoint(V, H);
 					if (Double.IsNaN(total))
 						continue;
-					wele = sr.pfDatas[j][i1].X;   //Elevation
+					wele = sr.pfDatas[j][i1].Y;   //Elevation
 					d = sr.BaseDate.AddDays(wele);
 					obs1 = total;
-					sim1 = Interpolate_Array(wele, ref jj, false);
+					sim1 = Interpolation(wele, j);
 					jj = -jj;
 					sim0[j] = sim1;
 					if (!Double.IsNaN(sim1))
@@ -590,7 +594,7 @@ namespace EVRALIX.EFDC
 						double v = Interpolation(sr.pfDatas[i][i1].Y, i);
 						if (!Double.IsNaN(v))
 						{
-							obs1 = wele;
+							obs1 = sr.pfDatas[i][i1].X;
 							sim1 = v;
 							err1 = obs1 - sim1;
 							count = count + 1;
