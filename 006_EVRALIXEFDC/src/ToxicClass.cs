@@ -124,6 +124,15 @@ namespace EVRALIX.EFDC
             ISTOC = cls.ISTOC;
             TOXINTW = cls.TOXINTW;
             TOXINTB = cls.TOXINTB;
+            RKTOXW = cls.RKTOXW;
+            TKTOXW = cls.TKTOXW;
+            RKTOXB = cls.RKTOXB;
+            TRTOXB = cls.TRTOXB;
+            COMMENTS = cls.COMMENTS;
+            VOLTOX = cls.VOLTOX;
+            RMOLTX = cls.RMOLTX;
+            RKTOXP = cls.RKTOXP;
+            SKTOXP = cls.SKTOXP;
             FPOCWC = DeepCopyByExpressionTrees.DeepClone(cls.FPOCWC);
             FPOCSB = DeepCopyByExpressionTrees.DeepClone(cls.FPOCSB);
             FPOCWC = DeepCopyByExpressionTrees.DeepClone(cls.FPOCWC);
@@ -139,10 +148,16 @@ namespace EVRALIX.EFDC
             ITXPARWC = DeepCopyByExpressionTrees.DeepClone(cls.ITXPARWC);
             ITXPARB = DeepCopyByExpressionTrees.DeepClone(cls.ITXPARB);
             CONPARB = DeepCopyByExpressionTrees.DeepClone(cls.CONPARB);
-            // These reassignments overwrite the clones just made. Both instances then share the
-            // TOXPARWC and TOXPARBC arrays, so edits to one show in the other.
-            TOXPARWC = cls.TOXPARWC;
-            TOXPARBC = cls.TOXPARBC;
+            NSEDN = DeepCopyByExpressionTrees.DeepClone(cls.NSEDN);
+            TOXCOMM = DeepCopyByExpressionTrees.DeepClone(cls.TOXCOMM);
+            NOC = DeepCopyByExpressionTrees.DeepClone(cls.NOC);
+            ITXPARBC = DeepCopyByExpressionTrees.DeepClone(cls.ITXPARBC);
+            CONPARBC = DeepCopyByExpressionTrees.DeepClone(cls.CONPARBC);
+            CARBON = DeepCopyByExpressionTrees.DeepClone(cls.CARBON);
+            // These reassignments clone the arrays again, so the two instances do not share the
+            // TOXPARWC and TOXPARBC arrays.
+            TOXPARWC = DeepCopyByExpressionTrees.DeepClone(cls.TOXPARWC);
+            TOXPARBC = DeepCopyByExpressionTrees.DeepClone(cls.TOXPARBC);
             Update_KineticClasses(cls);
 
             ITXDRY = cls.ITXDRY;  // !wash-off (=on) or build-up (=off) for dry deposition
