@@ -85,15 +85,15 @@ namespace EVRALIX.EFDC
                 for (int i = 0; i < cnt; i++)
                 {
                     Cell cell = list[i];
-                    // Because of the else-if, a column that sets a new minimum is never compared
-                    // against the maximum. Note the naming: yMinCellN keeps the index of the cell
+                    // Each column and row is compared against both the minimum and the maximum.
+                    // Note the naming: yMinCellN keeps the index of the cell
                     // with the smallest column, and xMinCellN the one with the smallest row.
                     if (xMin > cell.Col)
                     {
                         xMin = cell.Col;
                         yMinCellN = i;
                     }
-                    else if (xMax < cell.Col)
+                    if (xMax < cell.Col)
                     {
                         xMax = cell.Col;                      
                     }
@@ -102,7 +102,7 @@ namespace EVRALIX.EFDC
                         yMin = cell.Row;
                         xMinCellN = i;
                     }
-                    else if (yMax < cell.Row)
+                    if (yMax < cell.Row)
                     {
                         yMax = cell.Row;                        
                     }
@@ -405,14 +405,19 @@ namespace EVRALIX.EFDC
                 {
                     // A cell edge is kept only when both alpha and beta fall inside [0,1], so the
                     // crossing must lie on both the line piece and the cell edge. Only two
-                    // crossings fit in pnt3 and dLoc, which assumes one line piece crosses a
-                    // cell's boundary at most twice.
+                    // crossings fit in pnt3 and dLoc, so a crossing at the same station as the
+                    // first, such as a corner shared by two edges, is skipped, as is any beyond two.
                     int index = 0;
                     for (int s = 0; s < polyCell.PointCount - 1; s++)
                     {                  
                         Geometry.Intersect(m_line.Points[i], m_line.Points[i + 1], polyCell.Points[s], polyCell.Points[s + 1], ref pnt, ref alpha, ref beta);
                         if (alpha >= 0 && alpha <= 1 && beta >= 0 && beta <= 1)
                         {                            
+                            double d = fullDist[i] + alpha * (fullDist[i + 1] - fullDist[i]);
+                            if (index > 1 || (index == 1 && Math.Abs(d - dLoc[0]) < 1e-6))
+                            {
+                                continue;
+                            }
                             pnt.Z = cell.BELV;
                             pnt3[index] = pnt;
                             // The crossing's station along the whole line. For example,
@@ -663,6 +668,10 @@ namespace EVRALIX.EFDC
                     {
                         depth = depths[cell.ID - 1];
                         dy = cell.DY;
+                        for (k = 0; k < nLayers; k++)
+                        {
+                            dz2[k] = m_model.Grid.DZCK(id, k, 1);
+                        }
                         if (cell.West != null && cell.South != null)
                         {
                             Cell cellX = cell.West;
@@ -776,11 +785,15 @@ namespace EVRALIX.EFDC
                     {
                         depth = depths[cell.ID - 1];
                         width = cell.DX;
+                        for (k = 0; k < nLayers; k++)
+                        {
+                            dz2[k] = m_model.Grid.DZCK(id, k, 1);
+                        }
                         if (cell.South != null && cell.West != null)
                         {
                             Cell cellX = cell.West;
                             Cell cellY = cell.South;
-                            double width0 = 0.5 * (cell.DY + cellX.DY);
+                            double width0 = 0.5 * (cell.DX + cellY.DX);
                             double width1 = 0.5 * (cell.DX + cellY.DX);
                             double hy = 0.5 * (cell.DY + cellY.DY);
                             double vol = cell.DX * cell.DY;
