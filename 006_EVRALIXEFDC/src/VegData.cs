@@ -16,7 +16,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         public static void ReadVegser(List<VegDataSeries> Data, string filePath)
         {
-            filePath = CheckFilePath(filePath, "sediment.inp");
+            filePath = CheckFilePath(filePath, timeSeriesFileName);
             if (!File.Exists(filePath))
             {
                 return;
@@ -83,8 +83,10 @@ namespace EVRALIX.EFDC
                                     // with offset 0 and scale 3600 gives 0.5 days.
                                     s.Times[i] = (Utilities.ParseDbl(sVals[0], s.Times[i]) + s.TimeOffset) * s.TimeScale / 86400d;
                                     s.Values[i, 0] = Utilities.ParseFlt(sVals[1], s.Values[i, 0]);
-                                    s.Values[i, 1] = Utilities.ParseFlt(sVals[2], s.Values[i, 1]);
-                                    s.Values[i, 2] = Utilities.ParseFlt(sVals[3], s.Values[i, 2]);
+                                    if (sVals.Length > 2)
+                                        s.Values[i, 1] = Utilities.ParseFlt(sVals[2], s.Values[i, 1]);
+                                    if (sVals.Length > 3)
+                                        s.Values[i, 2] = Utilities.ParseFlt(sVals[3], s.Values[i, 2]);
                                 }
                             }
 
