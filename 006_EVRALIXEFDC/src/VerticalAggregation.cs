@@ -71,12 +71,12 @@ namespace EVRALIX.EFDC
 
             float height1 = 0;
             // The first interval runs from the bed to the midpoint of the bottom active layer.
-            // Heights in it are interpolated between the bottom layer and the one above it.
+            // Heights in it take the bottom layer's value.
             float height2 = (float)(height1 + 0.5 * (grid.DZCK(cell.ID - 1, k_idx, 1)) * depth);
             if (height <= height2)
             {
                 float acs1 = (height - height1) / (height2 - height1);
-                return data[k_idx] + acs1 * (data[k_idx + 1] - data[k_idx]);
+                return data[k_idx];
             }
 
             if (k_idx < grid.KC - 1)
@@ -193,7 +193,7 @@ namespace EVRALIX.EFDC
             if (k_idx >= k)
             {
                 if (height > botElev + depth) return float.NaN;
-                k1 = k - 2;
+                k1 = k > 1 ? k - 2 : k - 1;
                 k2 = k - 1;
                 height1 = botElev + depth * ZZMid(grid, cell, k1, false);
                 height2 = botElev + depth * ZZMid(grid, cell, k2, false);
@@ -272,8 +272,8 @@ namespace EVRALIX.EFDC
                     else
                         h = cell.DZCKL;
                     k2 = cell.KL;
-                    for (; k2 <= k; k2++) { dzh = grid.DZC[k2] * cell.ZScale2; h = h + dzh; }
-                    dzh = 0.5f * grid.DZC[k] * cell.ZScale2;
+                    for (; k2 < k; k2++) { dzh = grid.DZC[k2] * cell.ZScale2; h = h + dzh; }
+                    dzh = k == cell.KL - 1 ? 0 : 0.5f * grid.DZC[k] * cell.ZScale2;
                     h = h + dzh;
                 }
             }
@@ -653,7 +653,7 @@ namespace EVRALIX.EFDC
                     val += thickness[i];
                     h[i] = val;
                 }
-                if (lid < h[0])
+                if (kb <= 0)
                     return float.NaN;
 
                 depthavg = 0;
@@ -669,7 +669,7 @@ namespace EVRALIX.EFDC
                     }
                     else
                     {
-                        float fraction = (lid - h[i - 1]) / (h[i] - h[i - 1]);
+                        float fraction = (lid - (i == 0 ? 0 : h[i - 1])) / (h[i] - (i == 0 ? 0 : h[i - 1]));
                         depthavg = depthavg + fraction * values[i];
                         break;
                     }
@@ -714,6 +714,7 @@ namespace EVRALIX.EFDC
                         float height = 0;
                         for (int i = 0; i < maxKB; i++)
                         {
+                            if (!float.IsNaN(values[i]))
                             {
                                 height += thickness[l][i];
                                 Bed[k][l][0] += values[i] * thickness[l][i];
@@ -757,16 +758,16 @@ namespace EVRALIX.EFDC
                     totalsum += values.Sum();
                 else if (lyrOpt == 0) //By bed thickness
                 {
+                    thickness1 = 0;
+                    float clsSum = 0;
                     for (int i = 0; i < kb; i++)
                     {
-                        // thickness1 is not reset between classes, and the running total is
-                        // divided on each pass. Each class's sum is therefore mixed into the later
-                        // divisions.
+                        // thickness1 is reset for each class, and each class's thickness-weighted
+                        // average is added to the total.
                         thickness1 = thickness1 + thick[l][i];
-                        totalsum += values[i] * thick[l][i];
+                        clsSum += values[i] * thick[l][i];
                     }
-                    if (thickness1 > 0) totalsum /= thickness1;
-                    else totalsum = 0;
+                    if (thickness1 > 0) totalsum += clsSum / thickness1;
                 }
                 else if (lyrOpt == -2)
                     totalsum += values[topLayer[l] - 1];
@@ -825,8 +826,8 @@ namespace EVRALIX.EFDC
                     float height = 0;
                     for (int i = 0; i < numOfData; i++)
                     {
-                        height = height + thickness[l][i];
-                        ret[l] += values[i] * thickness[l][i];
+                        height = height + thickness[cid][i];
+                        ret[l] += values[i] * thickness[cid][i];
                     }
                     if (height > 0) ret[l] /= height;
                     else ret[l] = 0;
