@@ -304,9 +304,9 @@ namespace EVRALIX.EFDC
             int LC = m_model.Grid.LC;
             int NK = m_model.Grid.KC;
 
-            // Only the cell count is checked; a class or layer count mismatch is not caught here.
+            // The class and cell counts are checked; a layer count mismatch is not caught here.
             // IC must be non-null before Classes is read below.
-            if (IC == null || IC.GetLength(0) != LC)
+            if (IC == null || IC.Length != m_NC || (m_NC > 0 && IC[0].Length != LC))
             {
                 ArrayResize.Resize3D<float>(ref IC, m_NC, LC, NK);
             }
@@ -391,7 +391,8 @@ namespace EVRALIX.EFDC
                                 itmp = Utilities.ParseInt(substr[1], 0);
                                 jtmp = Utilities.ParseInt(substr[2], 0);
                                 Cell findCell = m_model.Grid.Cell(itmp, jtmp);
-                                if (findCell != null) inptmp = findCell.ID - 1;
+                                if (findCell == null) continue;
+                                inptmp = findCell.ID - 1;
                                 kk = 3;
                             }
 
@@ -401,7 +402,7 @@ namespace EVRALIX.EFDC
                                 //since this is mostly hyrdo-related, we do not track the row number
                                 //EEMS version limits read to only 1 per activer cell seen in input file.
                                 if (k + kk < substr.Length)
-                                    float.TryParse(substr[k + kk], out IC[inptmp][k]);
+                                    IC[inptmp][k] = Utilities.ParseFlt(substr[k + kk], IC[inptmp][k]);
                             }
 
                         }
@@ -494,9 +495,10 @@ namespace EVRALIX.EFDC
 
                                 fline = sr.ReadLine();
                                 rowcount++;
-                                // Blank rows are skipped but still use up a cell index.
+                                // Blank rows are skipped without using up a cell index.
                                 if (String.IsNullOrEmpty(fline.Trim()))
                                 {
+                                    i--;
                                     continue;
                                 }
 
@@ -512,7 +514,8 @@ namespace EVRALIX.EFDC
                                         itmp = Utilities.ParseInt(substr[1], 0);
                                         jtmp = Utilities.ParseInt(substr[2], 0);
                                         Cell findCell = m_model.Grid.Cell(itmp, jtmp);
-                                        if (findCell != null) inptmp = findCell.ID - 1;
+                                        if (findCell == null) continue;
+                                        inptmp = findCell.ID - 1;
                                         k = 3;
                                     }
 
