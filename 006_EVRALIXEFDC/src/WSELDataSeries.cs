@@ -77,7 +77,7 @@ namespace EVRALIX.EFDC
 
             // An extra line is written only when InType is 1, between the header and the rows.
             if (this.InType == 1)
-                fo.WriteLine("    {0,f10} {1,f10} {3,f10}", this.ValueScale, this.ValueOffset, this.MiscData[1]);
+                fo.WriteLine("    {0,10} {1,10} {2,10}", this.ValueScale, this.ValueOffset, this.MiscData[1]);
 
             for (int r = 0; r < this.RowCnt; r++)
             {
