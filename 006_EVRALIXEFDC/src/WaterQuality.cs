@@ -11,13 +11,13 @@ namespace EVRALIX.EFDC
     public class WaterQuality
     {
         /// <summary>
-        /// The array holds 28 slots for algae classes and 32 otherwise. Three extra entries are
+        /// The array holds 28 slots for algae classes and 31 otherwise. Three extra entries are
         /// inserted before the shared block when isAlgaeCls is false, shifting count from 8 to 11.
         /// </summary>
         public static EEParameter[] GetParametersWQ(bool isAlgaeCls = false)
         {
             //Model Parameters
-            EEParameter[] parameters = new EEParameter[isAlgaeCls ? 28 : 32];
+            EEParameter[] parameters = new EEParameter[isAlgaeCls ? 28 : 31];
             // Only this entry is unbounded below. All others have a lower bound of 0.
             parameters[0] = new EEParameter("TSS Decay Rate", "WQKEBA", "1/day", "WQ", double.MinValue, double.MaxValue);
             parameters[1] = new EEParameter("Chla Conversion Factor", "WQCChl_x", "gC/gChla", "WQ", 0, 35);
@@ -376,6 +376,7 @@ namespace EVRALIX.EFDC
                     else
                     {
                         secchiRslt = z;
+                        prev_extCoef = extCoef;
                         // Reaching the bottom layer without the Secchi depth falling short of z
                         // returns that layer's own estimate, which the depth check below may then
                         // limit.
