@@ -130,7 +130,7 @@ namespace EVRALIX.EFDC
                     // Without a zonation file every zone takes zone 0's kinetics, but only rows 0
                     // to 9 are copied, so row 10 is not filled here.
                     for (int n1 = 1; n1 < NWQZ; ++n1)
-                        for (j = 0; j < 10; ++j) KineticZones[j, n1] = KineticZones[j, 0];
+                        for (int r = 0; r < 10; ++r) KineticZones[r, n1] = KineticZones[r, 0];
                 }
 
                 if (IDNOTRVA > 0 && wq.IsWQ102)
@@ -392,7 +392,8 @@ namespace EVRALIX.EFDC
                             float.TryParse(strTemp[5], out KineticZones[4, n]);
 
                             float.TryParse(strTemp[9], out KineticZones[5, n]);
-                            float.TryParse(strTemp[10], out KineticZones[6, n]);
+                            if (strTemp.Length > 10)
+                                float.TryParse(strTemp[10], out KineticZones[6, n]);
 
                             // Only algae with mobility_flag 0 take the per-zone respiration,
                             // half-saturation and optimal-depth values.
@@ -514,7 +515,7 @@ namespace EVRALIX.EFDC
                             var strTemp = Regex.Split(strLineOut.Trim(), @"\s+");
                             // A row needs at least eleven fields: column, row, one field that is
                             // not used, then eight mapping values.
-                            if (strTemp.Length > 9)
+                            if (strTemp.Length > 10)
                             {
                                 // Read Column and Rowid
                                 Cell cell = m_model.Grid.Cell(Utilities.ParseInt(strTemp[0]), Utilities.ParseInt(strTemp[1]));
