@@ -368,7 +368,7 @@ namespace EVRALIX.EFDC
 
                         for (var n = 0; n < NWQZ; ++n)
                         {
-                            if (sr.EndOfStream) break;
+                            if (n > 0 && sr.EndOfStream) break;
 
                             if (n > 0) strLineOut = sr.ReadLine();
 
@@ -445,7 +445,7 @@ namespace EVRALIX.EFDC
 
                     for (var k = 0; k < NWQZ; ++k)
                     {
-                        if (sr.EndOfStream) break;
+                        if (k > 0 && sr.EndOfStream) break;
                         if (k > 0) strLineOut = sr.ReadLine();
 
                         var strTemp = Regex.Split(strLineOut.Trim(), @"\s+");
@@ -506,7 +506,7 @@ namespace EVRALIX.EFDC
 
                         for (var k = 0; k < m_model.Grid.Cells.Count; ++k)
                         {
-                            if (sr.EndOfStream)
+                            if (k > 0 && sr.EndOfStream)
                                 break;
 
                             if (k > 0)

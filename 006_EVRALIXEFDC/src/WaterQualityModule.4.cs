@@ -169,7 +169,7 @@ namespace EVRALIX.EFDC
                         {
                             // A file with fewer rows than NWQZ leaves the remaining zones
                             // unchanged.
-                            if (sr.EndOfStream) { break; }
+                            if (i > 0 && sr.EndOfStream) { break; }
                             if (i > 0) { Line = sr.ReadLine(); }
                             string[] items = Regex.Split(Line.Trim(), Utilities.FORMAT);
                             if (items.Length >= 13)
@@ -258,7 +258,7 @@ namespace EVRALIX.EFDC
                         // lines use up slots and later valid rows can go unread.
                         for (cnt = 0; cnt < NWQWC; cnt++)
                         {
-                            if (sr.EndOfStream) { break; }
+                            if (cnt > 0 && sr.EndOfStream) { break; }
                             if (cnt > 0) { Line = sr.ReadLine(); }
 
                             string[] items = Regex.Split(Line.Trim(), Utilities.FORMAT);
