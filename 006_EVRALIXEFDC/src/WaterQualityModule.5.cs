@@ -71,17 +71,17 @@ namespace EVRALIX.EFDC
                                 {
                                     // Each zone slot takes the parsed value, falling back to the
                                     // value it already holds, so a zone left unparsed keeps its
-                                    // earlier setting. The loop runs over WQ.NWQZ zones regardless
-                                    // of the JSON array's length. Only an empty array skips the
-                                    // update altogether.
-                                    Phytos.max_growth_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.max_growth_zone[j]);
+                                    // earlier setting. Zones beyond the JSON array's length keep
+                                    // their values too.
+                                    if (j < jsonInitVelu.Count)
+                                        Phytos.max_growth_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.max_growth_zone[j]);
                                 }
                             }
 
                             jsonInitVelu = JArray.Parse(jsonPara["max_metabolism_zone"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.max_metabolism_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.max_metabolism_zone[j]);
                                 }
@@ -90,7 +90,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(jsonPara["max_predation_zone"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.max_predation_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.max_predation_zone[j]);
                                 }
@@ -102,7 +102,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(phyto_zone["Optimal_depth"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.optimal_depth_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.optimal_depth_zone[j]);
                                 }
@@ -116,7 +116,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(phyto_zone["Initial_volicity"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.initial_biomass_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.initial_biomass_zone[j]);
                                 }
@@ -127,7 +127,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(phyto_zone["Minimum_biomass"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.minimum_biomass_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.minimum_biomass_zone[j]);
                                 }
@@ -138,7 +138,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(phyto_zone["Plant_density"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.plant_density_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.plant_density_zone[j]);
                                 }
@@ -149,7 +149,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(phyto_zone["Settling"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.settling_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.settling_zone[j]);
                                 }
@@ -160,7 +160,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(phyto_zone["KDC_algm"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.KDCalgm_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.KDCalgm_zone[j]);
                                 }
@@ -171,7 +171,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(phyto_zone["KHRa"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.KHRa_zone[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.KHRa_zone[j]);
                                 }
@@ -187,7 +187,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(jsonPara["hlimit_wake1_reference"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.velocity_limitation_zone[0, j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.velocity_limitation_zone[0, j]);
                                 }
@@ -196,7 +196,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(jsonPara["hlimit_wake2_reference"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Phytos.velocity_limitation_zone[1, j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.velocity_limitation_zone[1, j]);
                                 }
@@ -211,7 +211,7 @@ namespace EVRALIX.EFDC
                                 jsonInitVelu = JArray.Parse(jsonVelo["tta"].ToString());
                                 for (int j = 0; j < WQ.NWQZ; j++)
                                 {
-                                    if (jsonInitVelu.Count > 0)
+                                    if (j < jsonInitVelu.Count)
                                     {
                                         Phytos.velocity_limitation_zone[2, j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.velocity_limitation_zone[2, j]);
                                     }
@@ -220,7 +220,7 @@ namespace EVRALIX.EFDC
                                 jsonInitVelu = JArray.Parse(jsonVelo["hlstt_max"].ToString());
                                 for (int j = 0; j < WQ.NWQZ; j++)
                                 {
-                                    if (jsonInitVelu.Count > 0)
+                                    if (j < jsonInitVelu.Count)
                                     {
                                         Phytos.velocity_limitation_zone[3, j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.velocity_limitation_zone[3, j]);
                                     }
@@ -229,7 +229,7 @@ namespace EVRALIX.EFDC
                                 jsonInitVelu = JArray.Parse(jsonVelo["pst"].ToString());
                                 for (int j = 0; j < WQ.NWQZ; j++)
                                 {
-                                    if (jsonInitVelu.Count > 0)
+                                    if (j < jsonInitVelu.Count)
                                     {
                                         Phytos.velocity_limitation_zone[4, j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.velocity_limitation_zone[4, j]);
                                     }
@@ -238,7 +238,7 @@ namespace EVRALIX.EFDC
                                 jsonInitVelu = JArray.Parse(jsonVelo["uds"].ToString());
                                 for (int j = 0; j < WQ.NWQZ; j++)
                                 {
-                                    if (jsonInitVelu.Count > 0)
+                                    if (j < jsonInitVelu.Count)
                                     {
                                         Phytos.velocity_limitation_zone[5, j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.velocity_limitation_zone[5, j]);
                                     }
@@ -247,7 +247,7 @@ namespace EVRALIX.EFDC
                                 jsonInitVelu = JArray.Parse(jsonVelo["nx"].ToString());
                                 for (int j = 0; j < WQ.NWQZ; j++)
                                 {
-                                    if (jsonInitVelu.Count > 0)
+                                    if (j < jsonInitVelu.Count)
                                     {
                                         Phytos.velocity_limitation_zone[6, j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Phytos.velocity_limitation_zone[6, j]);
                                     }
@@ -309,7 +309,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(jsonPara["max_grazing_ratio_zn"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Zoop.max_grazing_ration_zn[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Zoop.max_grazing_ration_zn[j]);
                                 }
@@ -318,7 +318,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(jsonPara["metabolism_rate_zn"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Zoop.metabolism_rate_zn[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Zoop.metabolism_rate_zn[j]);
                                 }
@@ -327,7 +327,7 @@ namespace EVRALIX.EFDC
                             jsonInitVelu = JArray.Parse(jsonPara["predation_rate_zn"].ToString());
                             for (int j = 0; j < WQ.NWQZ; j++)
                             {
-                                if (jsonInitVelu.Count > 0)
+                                if (j < jsonInitVelu.Count)
                                 {
                                     Zoop.predation_rate_zn[j] = Utilities.ParseFlt(jsonInitVelu[j].ToString(), Zoop.predation_rate_zn[j]);
                                 }
@@ -374,8 +374,8 @@ namespace EVRALIX.EFDC
                             sw.WriteLine("C");
                         }
 
-                        sw.WriteLine("C Segment index", "Salinity C-1(SAL",  "Sediment oxygen demand C-2(SOD)", "Total ammonia C-3(TAM)", "Filterable reactive phosphorus  C-4(FRP)", "Labile refractory benthic organic P C-5(LRB)",
-                            "Light extinction coefficient C-6(Ka)", "Linear Shear Stress S-5 ", "First Order Decay Rate,TOXB", "Zebra mussel death time,ZMUD","Initial Diatom Volume,DBML" , "MAXIMUM ZOOPLANKTON GRAZING RATEs,ZG1MX" );
+                        sw.WriteLine(string.Join(",", "C Segment index", "Salinity C-1(SAL",  "Sediment oxygen demand C-2(SOD)", "Total ammonia C-3(TAM)", "Filterable reactive phosphorus  C-4(FRP)", "Labile refractory benthic organic P C-5(LRB)",
+                            "Light extinction coefficient C-6(Ka)", "Linear Shear Stress S-5 ", "First Order Decay Rate,TOXB", "Zebra mussel death time,ZMUD","Initial Diatom Volume,DBML" , "MAXIMUM ZOOPLANKTON GRAZING RATEs,ZG1MX" ));
 
                         int i, j;
 
