@@ -446,7 +446,7 @@ namespace EVRALIX.EFDC
       filePath = EFDC_Data.CheckFilePath(filePath, "inp");
       try
       {
-        // The path is lowercased and any existing file is overwritten.
+        // Any existing file is overwritten.
         using (StreamWriter sw = new StreamWriter(filePath /* not lower-cased: on Linux names differ by case */, false))
         {
           string hdr = Utilities.TrimCRLF(FileHeader(model, format));

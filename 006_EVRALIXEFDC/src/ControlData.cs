@@ -188,9 +188,6 @@ namespace EVRALIX.EFDC
 
             try
             {
-                // The path is lower-cased before the file is opened. This does not matter on
-                // case-insensitive Windows file systems, but it would matter on a case-sensitive
-                // one.
                 using (StreamWriter fo = new StreamWriter(filePath /* not lower-cased: on Linux names differ by case */))
                 {
                     string strH = Utilities.TrimCRLF(FileHeader(model, format));

@@ -219,8 +219,6 @@ namespace EVRALIX.EFDC {
             if (data == null || data.Count == 0) return;
             filePath = EFDC_Data.CheckFilePath(filePath, Constants.FILE_FLOW); // the name the reader opens
             try {
-                // The path is lowercased before opening, which matters on case-sensitive file
-                // systems.
                 using (StreamWriter fi = new StreamWriter(filePath /* not lower-cased: on Linux names differ by case */)) {
                     string hdr = FileHeader(model, format);
 

@@ -36,8 +36,6 @@ namespace EVRALIX.EFDC
 			string fmt = "{0,9:0} {1,9:0} {2,11:0.00} {3,11:0.00} {4,10:0.######} {5,10:0.######} {6,10:0.######} {7,10:0.######}";
 			try
 			{
-				// The whole path is lowercased, including the directory part, not just the file
-				// name.
 				using (StreamWriter sw = new StreamWriter(filename))
 				{
 					if (f == Constants.InputFormat.EEMS85)

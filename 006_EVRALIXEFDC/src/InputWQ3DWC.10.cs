@@ -11,14 +11,14 @@ namespace EVRALIX.EFDC
         /// <summary>
         /// Writes one line group per input card, in the order WaterQualityCards returns them; the
         /// output file is read positionally, so card order and the number of values per line must
-        /// not change. The path is lower-cased before the file is opened.
+        /// not change. The file name is lower-cased before the file is opened.
         /// </summary>
         public static void WriteToFile(Model model, string strPath, string strFileMDB, IODiagnostic diag)
         {
             WaterQualityModule WQ = model.WQModule;
             PhytoplanktonModule Phyto = model.PhytoModule;
             List<InputCard> cards = WaterQualityCards();
-            StreamWriter fullWriter = new StreamWriter(strPath.ToLower());
+            StreamWriter fullWriter = new StreamWriter(Path.Combine(Path.GetDirectoryName(strPath), Path.GetFileName(strPath).ToLower()));
             string cardname, strValue;
             try
             {

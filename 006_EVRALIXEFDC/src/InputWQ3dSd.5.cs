@@ -109,9 +109,9 @@ namespace EVRALIX.EFDC
             List<InputCard> Cards = WaterQualityCards();
             try
             {
-                // The path is lower-cased before opening. An existing file at that path is
+                // The file name is lower-cased before opening. An existing file at that path is
                 // overwritten, not appended to.
-                using (StreamWriter sw = new StreamWriter(strPath.ToLower()))
+                using (StreamWriter sw = new StreamWriter(Path.Combine(Path.GetDirectoryName(strPath), Path.GetFileName(strPath).ToLower())))
                 {
                     
                     foreach (InputCard card in Cards)

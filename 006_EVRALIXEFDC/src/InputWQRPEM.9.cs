@@ -16,10 +16,9 @@ namespace EVRALIX.EFDC
 			// ChangeExtension swaps any existing extension for "JSON", or appends it when there is
 			// none, so "run.inp" becomes "run.JSON" before the lowercasing below.
 			fileName = System.IO.Path.ChangeExtension(fileName, "JSON");
-			// The whole path is lowercased, directories included, so "C:\Data\Run.inp" becomes
-			// "c:\data\run.json". This only reaches the same file on a case-insensitive file
-			// system.
-			fileName = fileName.ToLower();
+			// Only the file name is lowercased; the folder keeps its case, so "C:\Data\Run.inp"
+			// becomes "C:\Data\run.json".
+			fileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName), System.IO.Path.GetFileName(fileName).ToLower());
 			// Passing false for append overwrites an existing file of the same name. The 1252 code
 			// page must be obtainable from Encoding.GetEncoding, as it is on .NET Framework. The
 			// using block flushes and closes the writer even when a write throws.

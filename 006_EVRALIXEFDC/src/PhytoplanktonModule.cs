@@ -247,7 +247,7 @@ namespace EVRALIX.EFDC
                         string filePath = Path.Combine(strPath, file);
                         try
                         {
-                            using (StreamWriter writer = new StreamWriter(filePath.ToLower()))
+                            using (StreamWriter writer = new StreamWriter(Path.Combine(strPath, file.ToLower())))
                             {
                                 WaterQualityData.WriteALGAESRFileHeader(model, writer, string.Format("PHYTOSR{0}", (count + 1)),
                                     phyto.Classes[ialg].NameWithUnits(), Constants.InputFormat.EEMS103);

@@ -603,12 +603,12 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
-        /// Writes the bed type map for active cells only, in I-major then J order. The path is
-        /// lower-cased.
+        /// Writes the bed type map for active cells only, in I-major then J order. The file
+        /// name is lower-cased; the folder keeps its case.
         /// </summary>
         public void WriteToFileBedMap(String fileName)
         {
-            using (StreamWriter fw = new StreamWriter(fileName.ToLower()))
+            using (StreamWriter fw = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
             {
                 fw.WriteLine("C  'BEMAP.INP'   -    Bed surface type for all bed layers");
                 fw.WriteLine("C  I     J      ISBMAP");

@@ -622,7 +622,7 @@ namespace EVRALIX.EFDC
                 if (iICI == 1)  //RAB number format
                 {
                     Console.WriteLine("Writing Initial Sediment WQ Conditions using format for RAB Number");
-                    s = new StreamWriter(Path.Combine(strPath, (EFDC_Files.strEFDC_S).ToLower()).ToLower());
+                    s = new StreamWriter(Path.Combine(strPath, (EFDC_Files.strEFDC_S).ToLower()));
 
                     if ((fileFormat == Constants.InputFormat.EEMS85))
                     {
@@ -678,7 +678,7 @@ namespace EVRALIX.EFDC
                 else if (iICI == 2)       //column format
                 {
                     Console.WriteLine("Writing Initial Sediment WQ Conditions using column format");
-                    s = new StreamWriter(Path.Combine(strPath, (EFDC_Files.strEFDC_S)).ToLower());
+                    s = new StreamWriter(Path.Combine(strPath, (EFDC_Files.strEFDC_S).ToLower()));
 
                     if ((fileFormat == Constants.InputFormat.EEMS85))
                     {
@@ -1137,7 +1137,7 @@ namespace EVRALIX.EFDC
             try
             {
                 int n;
-                StreamWriter s = new StreamWriter(strFilename.ToLower());
+                StreamWriter s = new StreamWriter(Path.Combine(Path.GetDirectoryName(strFilename), Path.GetFileName(strFilename).ToLower()));
 
                 try
                 {
@@ -1369,7 +1369,7 @@ namespace EVRALIX.EFDC
             try
             {
                 Console.WriteLine("Writing Sediment Boundary Condition file");
-                using (StreamWriter s = new StreamWriter(strFilename.ToLower()))
+                using (StreamWriter s = new StreamWriter(Path.Combine(Path.GetDirectoryName(strFilename), Path.GetFileName(strFilename).ToLower())))
                 {
                     if ((fileFormat == Constants.InputFormat.EEMS85))
                     {
@@ -1507,7 +1507,7 @@ namespace EVRALIX.EFDC
             try
             {
                 Console.WriteLine("Writing Sediment Mud Zone Configuration file");
-                using (StreamWriter s = new StreamWriter(strFilename.ToLower()))
+                using (StreamWriter s = new StreamWriter(Path.Combine(Path.GetDirectoryName(strFilename), Path.GetFileName(strFilename).ToLower())))
                 {
                     s.WriteLine("epcEFDC 3 0 0 0 0 {0} Sediment Mud Zone Configuration File created by EFDC_Explorer {1}", Installer.INSTALLERNAME, EFDC_Data.Version);
                     s.WriteLine("C Sediment Mud Zone Configuration File Created for: " + model.ProjectTitle);

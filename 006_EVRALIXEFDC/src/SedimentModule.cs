@@ -727,7 +727,7 @@ namespace EVRALIX.EFDC
             if (sedimentBed.ISBEDMAP > 0)
             {
                 string fo = Path.Combine(strPath,"SEDBDMAP.OUT".ToLower());
-                sedIo.WriteToFileBedMap(fo.ToLower());
+                sedIo.WriteToFileBedMap(fo);
             }
         }
 

@@ -5,8 +5,8 @@ namespace EVRALIX.EFDC {
 	public partial class WaterQualityModule : WCTransportModule<WaterQualityClass> {
 		/// <summary>
 		/// Writes the per-zone kinetic rate file: rows 0 to 10 of KineticZones, one line per row
-		/// with one value per zone. Any exception is caught and reported to the console, so the
-		/// caller is never told the write failed.
+		/// with one value per zone. Any exception is caught, reported to the console and then
+		/// rethrown, so the caller is told the write failed.
 		/// </summary>
 		private void Write_WQZone(string fileName, Constants.InputFormat fileType = Constants.InputFormat.EEMS10) {
 			string filePath = Path.Combine(fileName, StringDecryptor.Get(1424425023 ^ 1424796463));
@@ -20,9 +20,10 @@ namespace EVRALIX.EFDC {
 				string s1 = s0 + s0;
 				string s2 = s0 + s1;
 				string s3 = s1 + s1;
-				// The extension is replaced and the whole path lowercased, so the case of the
-				// folder passed in is changed too.
-				filePath = Path.ChangeExtension(filePath, StringDecryptor.Get(995032106 ^ 994910634)).ToLower();
+				// The extension is replaced and the file name lowercased; the case of the
+				// folder passed in is kept.
+				filePath = Path.ChangeExtension(filePath, StringDecryptor.Get(995032106 ^ 994910634));
+				filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).ToLower());
 				// The second argument false makes the file be overwritten, not appended. The using
 				// block flushes and closes the writer even when a write throws, so a failed run
 				// may leave a partly written file.
@@ -134,6 +135,7 @@ namespace EVRALIX.EFDC {
 				}
 			} catch (Exception ex) {
 				Console.WriteLine(Constants.ErrorPrefix + StringDecryptor.Get(unchecked(1004306901 + -166119206) ^ 838729945) + ex.Message);
+				throw;
 			}
 		}
 
@@ -149,7 +151,8 @@ namespace EVRALIX.EFDC {
 				WaterQualityModule waterQuality = m_model.WQModule;
 				ZooplanktonModule zoop = m_model.ZoopModule;
 
-				filePath = Path.ChangeExtension(filePath, StringDecryptor.Get(unchecked(-(-1951455934)) ^ 1951598398)).ToLower();
+				filePath = Path.ChangeExtension(filePath, StringDecryptor.Get(unchecked(-(-1951455934)) ^ 1951598398));
+				filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).ToLower());
 				ZooplanktonClass TempClass = null;
 				string s0 = StringDecryptor.Get(-402020454 ^ -401666982);
 				string s1 = s0 + s0;
@@ -214,6 +217,7 @@ namespace EVRALIX.EFDC {
 				}
 			} catch (Exception ex) {
 				Console.WriteLine(Constants.ErrorPrefix + StringDecryptor.Get(902842452 ^ 903607218) + ex.Message);
+				throw;
 			}
 		}
 	}

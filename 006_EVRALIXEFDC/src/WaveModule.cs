@@ -1067,7 +1067,7 @@ namespace EVRALIX.EFDC
             if (!(my_model.Grid.IsReady)) return;
             try
             {
-                using (StreamWriter so = new StreamWriter(fileName.ToLower()))
+                using (StreamWriter so = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
                 {
                     so.WriteLine("C  {0}", (object)my_model.RunTitle);
                     so.WriteLine("C  Various EFDC Wave Input Data Formats Provided below:");
@@ -1116,7 +1116,7 @@ namespace EVRALIX.EFDC
             if (!(my_model.Grid.IsReady)) return;
             try
             {
-                using (StreamWriter so = new StreamWriter(fileName.ToLower()))
+                using (StreamWriter so = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
                 {
                     so.WriteLine(";{0}", my_model.RunTitle);
                     so.WriteLine(";Wave Blocks Times File");
@@ -1154,7 +1154,7 @@ namespace EVRALIX.EFDC
             if (!(my_model.Grid.IsReady)) return;
             try
             {
-                using (StreamWriter so = new StreamWriter(fileName.ToLower()))
+                using (StreamWriter so = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
                 {
                     so.WriteLine(";{0}", my_model.RunTitle);
                     so.WriteLine(";Various EFDC Wave Input Data Formats Provided below:");
@@ -1181,7 +1181,7 @@ namespace EVRALIX.EFDC
             if (!(my_model.Grid.IsReady) || WaveCells.Length < 1) return;
             try
             {
-                using (StreamWriter so = new StreamWriter(fileName.ToLower()))
+                using (StreamWriter so = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
                 {
 
                     foreach (Cell p_C in my_model.Grid.Cells)

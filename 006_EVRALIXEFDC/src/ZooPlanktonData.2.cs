@@ -279,9 +279,9 @@ namespace EVRALIX.EFDC
                 string filePath = System.IO.Path.Combine(strFolder, EFDC_Data.m_filename);
                 try
                 {
-                    // The path is lower-cased before opening, so the written name may differ in
-                    // case from the one the reader looks for.
-                    StreamWriter fo = new StreamWriter(filePath.ToLower());
+                    // The file name is lower-cased before opening, so the written name may differ
+                    // in case from the one the reader looks for.
+                    StreamWriter fo = new StreamWriter(Path.Combine(strFolder, EFDC_Data.m_filename.ToLower()));
                     try
                     {
                         WriteZOOSRFileHeader(model, fo, EFDC_Data.m_filename, format);
