@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 namespace EVRALIX.EFDC
 {
@@ -28,10 +29,9 @@ namespace EVRALIX.EFDC
                 string T3 = T + T2;
                 string T4 = T2 + T2;
 
-                // The extension is forced to the I_PHYTO name and the path is lower-cased. Both
-                // writers therefore target the same file name as Path.Combine gives in
-                // WritePHYTO85, except for the extension change here.
-                BaseInputFile = System.IO.Path.ChangeExtension(BaseInputFile, InputFileNames.I_PHYTO).ToLower();
+                // The path is lower-cased. Both writers therefore target the same file name as
+                // Path.Combine gives in WritePHYTO85.
+                BaseInputFile = BaseInputFile.ToLower();
                 // The file is written as ASCII, so characters outside ASCII are replaced. That
                 // affects the "≥" in the plant density label and any such character in species
                 // names.
@@ -315,10 +315,10 @@ namespace EVRALIX.EFDC
                         // The seven slots are settling for classes 0-2, then three mortality
                         // values, then settling for class 3.
                         double[] vals = new double[7];
-                        // Settling speeds are copied only when more than three classes exist,
-                        // because index 3 is read as well. With three or fewer classes, slots 0-2
-                        // and 6 stay at the zero default from the new array.
-                        if (module.Classes.Count > 3)
+                        // Settling speeds are copied only when at least three classes exist, and
+                        // slot 6 only when a fourth class exists. With fewer than three classes,
+                        // slots 0-2 and 6 stay at the zero default from the new array.
+                        if (module.Classes.Count >= 3)
                         {
                             //W2(1) - W2(3)
                             for (int j = 0; j < 3; j++)
@@ -328,17 +328,18 @@ namespace EVRALIX.EFDC
                             // The fourth class's settling goes in the last column (slot 6), after
                             // the three mortality values, not next to the other settling speeds.
                             // Readers of this file expect that column order.
-                            vals[6] = module.Classes[3].settling_zone[i];
+                            if (module.Classes.Count > 3)
+                                vals[6] = module.Classes[3].settling_zone[i];
                         }
                         //Add in mort from KDCalgml
-                        vals[3] = this.KineticZones[8,0]; //KDCALGM1
-                        vals[4] = this.KineticZones[9, 0]; //KDCALGM2
-                        vals[5] = this.KineticZones[10, 0]; //KDCALGM3
+                        vals[3] = this.KineticZones[8, i]; //KDCALGM1
+                        vals[4] = this.KineticZones[9, i]; //KDCALGM2
+                        vals[5] = this.KineticZones[10, i]; //KDCALGM3
                         for (int j = 0; j < 7; j++)
                         {
-                            // N6 adds group separators, so 1234.5 comes out as "1,234.500000". A
-                            // reader that splits on commas would see that as two fields.
-                            PHYTO_INP.Write(" {0:N6}", vals[j]); //ORIGINAL FORMAT
+                            // F6 with the invariant culture writes no group separators and always
+                            // uses a decimal point, so 1234.5 comes out as "1234.500000".
+                            PHYTO_INP.Write(string.Format(CultureInfo.InvariantCulture, " {0:F6}", vals[j])); //ORIGINAL FORMAT
                         }
                         PHYTO_INP.WriteLine();
                     }
