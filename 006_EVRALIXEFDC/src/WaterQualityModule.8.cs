@@ -67,7 +67,7 @@ namespace EVRALIX.EFDC
                 else
                 {
                     //path to the named columns
-                    writer.Write("{0} {1} {2}     {3} {4}     {5} {6}     {7} {8}  {9}     {10} {11}",
+                    writer.Write("{0} {1} {2}     {3} {4}     {5} {6}     {7} {8}  {9}     {10} {11} {12} {13} {14}",
                         Constants.FCOL, Constants.FROW, Constants.FLAY,
                         Constants.FTAM, "HET",
                         Constants.FORN, Constants.FORP,
