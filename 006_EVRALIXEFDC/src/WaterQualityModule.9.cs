@@ -79,7 +79,7 @@ namespace EVRALIX.EFDC
             // Time series are written when a concentration series exists, or when any open
             // boundary has water-quality data, or when IWQPSL is 2 and there are point sources.
             // Because && binds tighter than ||, the NQSIJ test applies only to the IWQPSL term.
-            if (m_model.NCSER[9] > 0 || 
+            if (m_model.NCSER[8] > 0 || 
                 m_model.WQModule.NWQOBS > 0 || m_model.WQModule.NWQOBW > 0 || m_model.WQModule.NWQOBE > 0 || m_model.WQModule.NWQOBN > 0 || m_model.WQModule.IWQPSL == 2 && m_model.NQSIJ > 0)
             {
                 // NCSER[8] is updated even when the time-series files are not written, so the
