@@ -94,15 +94,15 @@ namespace EVRALIX.EFDC
                     streamWriter.WriteLine("date time          Hs[m]      Tp[s]           Dir     Dspr");
                     // Count must not exceed the length of any of the five arrays.
                     for (int index = 0; index < this.Count; ++index)
-                        streamWriter.WriteLine("{0:dd/MM/yyyy-HH:mm:ss}   {1:###0.0000} {2:###0.0000} {3:###0.0000} {4:###0.0000}", this.BaseDate.AddDays(this.Times[index]), this.Heights[index], this.Periods[index], this.Directions[index], this.Spreadings[index]);
+                        streamWriter.WriteLine("{0:dd'/'MM'/'yyyy-HH':'mm':'ss}   {1:###0.0000} {2:###0.0000} {3:###0.0000} {4:###0.0000}", this.BaseDate.AddDays(this.Times[index]), this.Heights[index], this.Periods[index], this.Directions[index], this.Spreadings[index]);
                 }
+                // This runs only when writing succeeded.
+                this.FileName = fileName;
             }
             catch (Exception ex)
             {
                 CommonLib.ShowReadWriteFileError(fileName, ex, true);
             }
-            // This runs even when writing failed.
-            this.FileName = fileName;
         }
     }
 
