@@ -234,7 +234,7 @@ namespace EVRALIX.EFDC
             }
             else
             {
-                rtnewt = (float)x1;
+                rtnewt = (float)x2;
                 dx = x1 - x2;
             }
 
@@ -305,7 +305,6 @@ namespace EVRALIX.EFDC
                                     if (CVTWHA == 0.0) CVTWHA = 1.0f;
                                 }
 
-                                CVTWHA = Utilities.ParseFlt(strArr[1], CVTWHA, "");
                                 NTSWV = Utilities.ParseInt(strArr[4], NTSWV, "");
                                 ISDZBR = Utilities.ParseInt(strArr[5], ISDZBR, "");
                             }
@@ -467,11 +466,11 @@ namespace EVRALIX.EFDC
                                     if (nBlocks % 500 == 0) ResizeArrayBlock(my_model.Grid.LC, nBlocks + 500);
                                 }
                             }
-                            InputUtilities.ReadDataLine(fi, out pStrArr, out comment);
                         }
                         catch (Exception ex) { Console.WriteLine("ERROR: Reading... " + fileName + ", " + ex.Message); }
                     }
                     // Trims the arrays to exactly the number of blocks read.
+                    if (nBlocks == 0 && cellNum > 0) nBlocks = 1;
                     ResizeArrayBlock(my_model.Grid.LC, nBlocks);
                 }
             }
@@ -709,7 +708,7 @@ namespace EVRALIX.EFDC
 
                                         //等于0就不需要进行计算了，并且会出现DSINDS != DSIN，最后得出来主向传播速度为WLEN / TP的情况！
                                         if( Height[k][idx] > 0 )
-                                            CalcRadiationStress(ubot, Height[k][idx], (Direction[k][idx] * Constants.DEGtoRAD), Length[k][idx], out Sxx[k][idx], out Sxy[k][idx], out Syy[k][idx]);
+                                            CalcRadiationStress((float)pP.Depth, Height[k][idx], (Direction[k][idx] * Constants.DEGtoRAD), Length[k][idx], out Sxx[k][idx], out Sxy[k][idx], out Syy[k][idx]);
                                     }
                                 }
                                 pBuf = fi.ReadLine();
@@ -744,6 +743,7 @@ namespace EVRALIX.EFDC
             int cell_idx = 0;
             double a = Constants.DEGtoRAD;
             float ubot;
+            Cell pCell = null;
 
             if (!File.Exists(fileName))
             {
@@ -794,6 +794,7 @@ namespace EVRALIX.EFDC
                                         if (c.IsPointInside(xcel, ycel))
                                         {
                                             cell_idx = c.ID - 1;
+                                            pCell = c;
                                             isPT = true;
                                             break;
                                         }
@@ -810,7 +811,7 @@ namespace EVRALIX.EFDC
                                         Dissipation[j][cell_idx] = Dissipation[j][cell_idx] / RHO;//excess pressure
                                         //等于0就不需要进行计算了，并且会出现DSINDS != DSIN，最后得出来主向传播速度为WLEN / TP的情况！
                                         if (Height[j][cell_idx] > 0)
-                                            CalcRadiationStress(ubot, Height[j][cell_idx], (Direction[j][cell_idx] * Constants.DEGtoRAD), Length[j][cell_idx], out Sxx[j][cell_idx], out Sxy[j][cell_idx], out Syy[j][cell_idx]);
+                                            CalcRadiationStress((float)pCell.Depth, Height[j][cell_idx], (Direction[j][cell_idx] * Constants.DEGtoRAD), Length[j][cell_idx], out Sxx[j][cell_idx], out Sxy[j][cell_idx], out Syy[j][cell_idx]);
                                     }
                                     pBuf = fi.ReadLine();
                                     if(pBuf != null)
@@ -824,6 +825,7 @@ namespace EVRALIX.EFDC
                                         if (c.IsPointInside(XCEL[k], YCEL[k]))
                                         {
                                             cell_idx = c.ID - 1;
+                                            pCell = c;
                                             isPT = true;
                                             break;
                                         }
@@ -840,7 +842,7 @@ namespace EVRALIX.EFDC
                                         Dissipation[j][cell_idx] = Dissipation[j][cell_idx] / RHO;//excess pressure
                                         //等于0就不需要进行计算了，并且会出现DSINDS != DSIN，最后得出来主向传播速度为WLEN / TP的情况！
                                         if (Height[j][cell_idx] > 0)
-                                            CalcRadiationStress(ubot, Height[j][cell_idx], (Direction[j][cell_idx] * Constants.DEGtoRAD), Length[j][cell_idx], out Sxx[j][cell_idx], out Sxy[j][cell_idx], out Syy[j][cell_idx]);
+                                            CalcRadiationStress((float)pCell.Depth, Height[j][cell_idx], (Direction[j][cell_idx] * Constants.DEGtoRAD), Length[j][cell_idx], out Sxx[j][cell_idx], out Sxy[j][cell_idx], out Syy[j][cell_idx]);
                                     }
 
                                     pBuf = fi.ReadLine();
@@ -857,9 +859,9 @@ namespace EVRALIX.EFDC
                             }
                             diag.MoveForward(j);
                         }
-                        // In steady mode reading ends after the block loop without resetting the
-                        // log flag below.
-                        if (ISSTEAD == 1) { return; }
+                        // In steady mode reading ends after the block loop, and the log flag is
+                        // reset before returning.
+                        if (ISSTEAD == 1) { diag.isWriteLog = true; return; }
                     }
                     catch (Exception ex) { Console.WriteLine("ERROR: Reading... " + ex.Message); }
                     diag.isWriteLog = true;
@@ -1085,7 +1087,7 @@ namespace EVRALIX.EFDC
 
                     // Cells are written in Grid.Cells order, with column and row written first so
                     // each line is placed by position.
-                    for (int k = 0; k < nBlocks - 1; k++)
+                    for (int k = 0; k < nBlocks; k++)
                     {//以块为进度条Block
                         for (int j = 0; j < my_model.Grid.LC; j++)
                         {
