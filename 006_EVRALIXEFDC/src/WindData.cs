@@ -135,11 +135,12 @@ namespace EVRALIX.EFDC
           header.Add(temp);
           s = temp.ToUpper();
 
-          // The value is taken from the text after the first "T" in the uppercased line, so the
+          // The wind height is taken from the text after the first "T" in the uppercased line, so that
           // keyword line must have no "T" before the number other than the one ending the keyword.
+          // The ice values are taken from the text after their keywords.
           if (s.Contains("WIND_HEIGHT")) windHeight = Utilities.ParseDbl(s.Substring(s.IndexOf("T") + 1), windHeight);
-          if (s.Contains("ICE_START")) iceStart = Utilities.ParseDbl(s.Substring(s.IndexOf("T") + 1), iceStart);
-          if (s.Contains("ICE_END")) iceEnd = Utilities.ParseDbl(s.Substring(s.IndexOf("T") + 1), iceEnd);
+          if (s.Contains("ICE_START")) iceStart = Utilities.ParseDbl(s.Substring(s.IndexOf("ICE_START") + "ICE_START".Length), iceStart);
+          if (s.Contains("ICE_END")) iceEnd = Utilities.ParseDbl(s.Substring(s.IndexOf("ICE_END") + "ICE_END".Length), iceEnd);
           // The mappings list is split on single spaces after the eight-character keyword, so runs
           // of spaces give empty entries in groups.
           if (s.ToUpper().StartsWith("MAPPINGS"))
