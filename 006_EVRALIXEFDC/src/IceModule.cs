@@ -333,8 +333,9 @@ namespace EVRALIX.EFDC
 
             model.NISER = ISER.Count;
 
-            // A weight map is only built when there is more than one station. Otherwise isDataRead
-            // keeps whatever value it already had.
+            // A weight map is only built when there is more than one station. Otherwise the
+            // station data alone counts as read when it holds a series.
+            isDataRead = model.NISER > 0;
             if (model.NISER > 1)
             {
                 IceMap = new EFDC_Weight(model.Grid, model.Timing, model.NISER, ISER);

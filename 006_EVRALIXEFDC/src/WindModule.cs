@@ -284,7 +284,8 @@ namespace EVRALIX.EFDC
                 WindMap = new EFDC_Weight(model.Grid, model.Timing, model.NWSER, WSER); //wind allow multiple wind data sereis and weight from wind_rec or Thiessen
 
                 // A map file is read only when several series must be blended; with one series
-                // isDataRead stays as it was.
+                // the wind data alone counts as read when it holds a series.
+                isDataRead = model.NWSER > 0;
                 if (model.NWSER > 1)
                 {
                     isDataRead = WindMap.ReadFromFile(model, model.NWSER, Path.Combine(strPath, Constants.WindMap), diag);
