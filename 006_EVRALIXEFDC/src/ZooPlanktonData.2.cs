@@ -73,7 +73,7 @@ namespace EVRALIX.EFDC
 
                     EFDC_Data.m_filename = string.Format("zoosrBC{0}.inp", (object)(index1 + 1));
 
-                    ZooPlanktonData.ReadFromZooSRFile(model, data, type, layerCount, zooplanktonModule.NZOOP, workPath, diag, EFDC_Data.m_filename);
+                    ZooPlanktonData.ReadFromZooSRFile(model, data, type, layerCount, classCount, workPath, diag, EFDC_Data.m_filename);
                 }
                 
             }
@@ -219,10 +219,10 @@ namespace EVRALIX.EFDC
         public static void WriteZOOSRFileHeader(
         Model m_model, StreamWriter fo, string fileName, Constants.InputFormat fileFormat = EFDC.Constants.InputFormat.EEMS10)
         {
-            // The group number is read from the two characters after "BC", so "zoosrBC1.inp" gives
+            // The group number is read from the digits after "BC", so "zoosrBC1.inp" gives
             // 1 and selects the first zooplankton class.
             string[] allData = fileName.Split(new string[] { "BC" }, StringSplitOptions.None);
-            int id = Utilities.ParseInt(allData[1].Substring(0, 2), 0);
+            int id = Utilities.ParseInt(Regex.Match(allData[1], "^\\d+").Value, 0);
             string zooName = m_model.ZoopModule.Classes[id - 1].Name;
             fo.WriteLine("%{0},  ZOOSR: {1},  EEMS Version {2}", fileName.ToUpper(), zooName, EFDC_Data.Version);
             fo.WriteLine("%" + m_model.ProjectTitle);
@@ -297,7 +297,7 @@ namespace EVRALIX.EFDC
                                 // The weighting check runs against this group's slice before
                                 // writing, since IsWeighting decides whether one averaged column
                                 // or all columns are written.
-                                dataSeries.CheckWeighting(false, index1, 0.0001);
+                                dataSeries.CheckWeighting(false, index1 + num, 0.0001);
                                 EFDC_Data.WriteSeriesHeader(fo, dataSeries);
                                 for (index4 = 0; index4 < dataSeries.RowCnt; ++index4) 
                                 {
