@@ -401,8 +401,7 @@ namespace EVRALIX.EFDC
 
         public void WriteZooplanktonJSON(Model model, String fileName)
         {
-            // Serialization and write failures are silently ignored, so a failed save gives no
-            // sign to the user.
+            // Serialization and write failures are reported to the user.
             ZooplanktonData jsonData = new ZooplanktonData(model);
 
             try
@@ -410,8 +409,9 @@ namespace EVRALIX.EFDC
                 string strJson = JsonConvert.SerializeObject(jsonData, Newtonsoft.Json.Formatting.Indented);
                 File.WriteAllText(fileName, strJson);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CommonLib.ShowReadWriteFileError(fileName, ex, true);
             }
         }
 
@@ -460,9 +460,11 @@ namespace EVRALIX.EFDC
                             for (int n = 0; n < m_NC; n++)
                             {
                                 ZooplanktonClass m = Classes[n];
-                                // Exactly three algae utilizations are written, so a class whose
-                                // list has fewer than three entries throws here.
-                                sw.WriteLine("{0}\t{1:G9}\t{2:G9}\t{3:G9}\t{4:G9}\t{5:G9}\t{6}", n + 1, m.grazing.utilization_of_LPOC, m.grazing.utilization_of_RPOC, m.grazing.utilization_of_algae[0], m.grazing.utilization_of_algae[1], m.grazing.utilization_of_algae[2], m.Name);
+                                // One utilization is written for each algae entry of the class.
+                                sw.Write("{0}\t{1:G9}\t{2:G9}", n + 1, m.grazing.utilization_of_LPOC, m.grazing.utilization_of_RPOC);
+                                foreach (var u in m.grazing.utilization_of_algae)
+                                    sw.Write("\t{0:G9}", u);
+                                sw.WriteLine("\t{0}", m.Name);
                             }
                         }
                         else if (strCard == MasterCards.C5)
@@ -517,12 +519,10 @@ namespace EVRALIX.EFDC
                         {
                             for (int n = 0; n < m_NC; n++)
                             {
-                                // All WQVZ values are written on one line, one (index, value) pair
-                                // per class; the C12 reader instead expects one line per class
-                                // with the value in the second column.
-                                sw.Write(MasterCards.strValue4F, n + 1, WQVZ[n]);
+                                // One line per class with the index and its WQVZ value, as the
+                                // C12 reader expects; classes without a stored value write 0.
+                                sw.WriteLine(MasterCards.strValue4F, n + 1, (WQVZ != null && n < WQVZ.Length) ? WQVZ[n] : 0f);
                             }
-                            sw.WriteLine();
                         }
                         else if (strCard == MasterCards.C12)
                         {
@@ -854,8 +854,7 @@ namespace EVRALIX.EFDC
                         else if (s.Length >= 3 && s.Substring(0, 3) == Constants.C12)
                         {
                             // WQVZ is sized here from the class count read on card C2, so a file
-                            // without this card leaves WQVZ unassigned and writing card C11 later
-                            // fails.
+                            // without this card leaves WQVZ unassigned.
                             WQVZ = new float[m_NC];
                             for (int k = 0; k < m_NC; k++)
                             {
@@ -872,9 +871,9 @@ namespace EVRALIX.EFDC
                             if (InputUtilities.ReadDataLine(sr, out data, out strMessage) > 1)
                             {
                                 int.TryParse(data[0], out source_load_option);
-                                // number_point_sources keeps the count from the file even when
-                                // some source lines are rejected, while the writer loops over this
-                                // count and indexes point_sources by it.
+                                // number_point_sources is set to the number of source lines kept
+                                // once they are read, since the writer loops over this count and
+                                // indexes point_sources by it.
                                 int.TryParse(data[1], out number_point_sources);
                                 point_sources = new List<PointSource>();
                                 for (int n = 0; n < number_point_sources; n++)
@@ -902,6 +901,7 @@ namespace EVRALIX.EFDC
                                         point_sources.Add(zzp);
                                     }
                                 }
+                                number_point_sources = point_sources.Count;
 
                             }
                             else
