@@ -1013,10 +1013,10 @@ namespace EVRALIX.EFDC
         }
 
         /// <summary>
-        /// Hash is built from ID while Equals compares Row and Col; two cells with the same Row and
-        /// Col but different IDs compare equal yet land in different hash buckets.
+        /// Hash is built from Row and Col, the same fields Equals compares, so equal cells
+        /// land in the same hash bucket.
         /// </summary>
-        public override int GetHashCode() { return this.ID.GetHashCode(); }
+        public override int GetHashCode() { unchecked { return (this.Row.GetHashCode() * 397) ^ this.Col.GetHashCode(); } }
         public override string ToString()
         {
             return string.Format("#{0} ({1}, {2})", ID + 1, Col, Row);
