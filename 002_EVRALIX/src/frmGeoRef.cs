@@ -937,6 +937,7 @@ namespace EVRALIX
         private void Help_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
         private void Help_HelpRequested(object sender, HelpEventArgs hlpevent)

@@ -85,6 +85,7 @@ namespace EVRALIX
         private void frmLightOptions_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
         private void frmLightOptions_HelpRequested(object sender, HelpEventArgs hlpevent)

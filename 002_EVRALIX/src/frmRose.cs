@@ -795,6 +795,7 @@ namespace EVRALIX
         private void OnHelpButtonClicked(object sender, CancelEventArgs e)
         {
             CommonLib.ShowHelp(this); // show relevant help topic
+            e.Cancel = true;
         }
 
         private void OnHelpRequested(object sender, HelpEventArgs e)

@@ -1514,6 +1514,7 @@ namespace EVRALIX
         private void Chart_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
         private void Control_Help(object sender, HelpEventArgs e)
         {

@@ -90,8 +90,7 @@ namespace EVRALIX.EFDC
                 }
                 tbx_lower.Enabled = cbx_value.Checked;
                 tbx_upper.Enabled = cbx_value.Checked;
-                // Enables the controls again from the checkboxes; this uses g.KC for K even in the
-                // volume case.
+                // Enables the controls again from the checkboxes; volume views use KB for K.
                 cbx_Action(null, null);
             }
         }
@@ -130,13 +129,13 @@ namespace EVRALIX.EFDC
                 }
 
                 // When index clipping is off, the range goes back to the full grid, 3..IC, 3..JC
-                // and 1..KC, so a later SetValues starts unclipped.
+                // and 1..KC (1..KB for volume views), so a later SetValues starts unclipped.
                 layer.I1 = clip ? (int)nud_clip_I1.Value : 3;
                 layer.I2 = clip ? (int)nud_clip_I2.Value : g.IC;
                 layer.J1 = clip ? (int)nud_clip_J1.Value : 3;
                 layer.J2 = clip ? (int)nud_clip_J2.Value : g.JC;
                 layer.K1 = clip ? (int)nud_clip_K1.Value : 1;
-                layer.K2 = clip ? (int)nud_clip_K2.Value : g.KC;
+                layer.K2 = clip ? (int)nud_clip_K2.Value : (layer.Parameter.View3D == Parameter.View3DType.VolumeBed || layer.Parameter.View3D == Parameter.View3DType.VolumeZLJ) ? layer.Model.KB : g.KC;
 
                 if (layer is EE_Volume)
                 {
@@ -187,8 +186,9 @@ namespace EVRALIX.EFDC
             nud_clip_I2.Enabled = cbx_clip.Checked && g.IC > 1;
             nud_clip_J1.Enabled = cbx_clip.Checked && g.JC > 1;
             nud_clip_J2.Enabled = cbx_clip.Checked && g.JC > 1;
-            nud_clip_K1.Enabled = cbx_clip.Checked && g.KC > 1;
-            nud_clip_K2.Enabled = cbx_clip.Checked && g.KC > 1;
+            bool vol = layer.Parameter.View3D == Parameter.View3DType.VolumeBed || layer.Parameter.View3D == Parameter.View3DType.VolumeZLJ;
+            nud_clip_K1.Enabled = cbx_clip.Checked && (vol ? layer.Model.KB > 1 : g.KC > 1);
+            nud_clip_K2.Enabled = cbx_clip.Checked && (vol ? layer.Model.KB > 1 : g.KC > 1);
             tbx_lower.Enabled = cbx_value.Checked;
             tbx_upper.Enabled = cbx_value.Checked;
         }
@@ -207,6 +207,7 @@ namespace EVRALIX.EFDC
         void Clip3DForm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
     }

@@ -738,6 +738,7 @@ namespace EVRALIX.EE
 			private void frmBcStructure_HelpButtonClicked(object a, System.ComponentModel.CancelEventArgs c)
 			{
 				EVRALIX.CommonLib.ShowHelp(this);
+				c.Cancel = true;
 			}
 
 			private void OL_RGATE_XMLHelpRequested(object a, System.Windows.Forms.HelpEventArgs c)

@@ -489,6 +489,7 @@ namespace EVRALIX.EE
         private void frmFluxTools_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
         private void frmFluxTools_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs e)

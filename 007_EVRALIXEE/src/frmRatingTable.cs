@@ -1062,6 +1062,7 @@ Please delete this series, then create a new series to conduct your conversion."
         private void frmRatingTable_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
         private void frmRatingTable_HelpRequested(object sender, HelpEventArgs e)

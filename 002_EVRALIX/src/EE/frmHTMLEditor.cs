@@ -76,6 +76,7 @@ namespace EVRALIX.EE
         private void frmHTMLEditor_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
         private void frmMenuEditor_HelpRequested(object sender, HelpEventArgs hlpevent)
