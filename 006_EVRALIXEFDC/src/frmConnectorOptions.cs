@@ -46,7 +46,7 @@ namespace EVRALIX.EFDC
 
 		private void SetToolTips()
 		{
-			ToolTip tip = new ToolTip();
+			ToolTip tip = this.toolTip1;
 			tip.SetToolTip(this.optPortrait, "Elements found vertically through adjacent graphic elements.");
 			tip.SetToolTip(this.optLandscape, "Elements found horizontally through adjacent graphic elements.");
 			tip.SetToolTip(this.numBufferCells, "Determines number of cells around point to find matching element in the active grid system.");
