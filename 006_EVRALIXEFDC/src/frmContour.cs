@@ -136,7 +136,8 @@ namespace EVRALIX.EFDC {
 
         //---------------------------------------------------------------
         private void SetToolTips() {
-            var toolTip1 = new ToolTip();
+            if (components == null) { components = new System.ComponentModel.Container(); }
+            var toolTip1 = new ToolTip(components);
 
             toolTip1.SetToolTip(this.chkClipRange, "Include is valid when using dynamic range.  Otherwise, missing data colors are used for extreme values");
             toolTip1.SetToolTip(this.chkAutoRange, "Automatically base range on current max/min");
@@ -165,9 +166,10 @@ namespace EVRALIX.EFDC {
             Single maxContour = 0;
             Single minContour = 0;
 
-            // Nothing is written to m_Contour when either interval is zero. The dialog result is
-            // still OK, because cmdOK sets DialogResult.
-            if (!GetMinMaxInc(ref maxContour, ref minContour, ref majorInc, ref minorInc)) { return; }
+            // Nothing is written to m_Contour when either interval is zero, and the dialog stays
+            // open.
+            if (!GetMinMaxInc(ref maxContour, ref minContour, ref majorInc, ref minorInc)) { this.DialogResult = DialogResult.None; return; }
+            if (m_Contour == null) { return; }
             // The sign of both intervals follows the direction of the range. For example, start 10
             // and end 0 store intervals of -2 and -1, so stepping from min reaches max.
             if (maxContour < minContour) {
@@ -268,6 +270,7 @@ namespace EVRALIX.EFDC {
                     // The divisions include both ends, so there are arcs - 1 gaps. For example, a
                     // range of 0 to 10 with 11 divisions gives a minor interval of 1 and a major
                     // interval of 2.
+                    if (arcs < 2) { break; }
                     newWInc = (maxZ - minZ) / (arcs - 1);
                     newInc = newWInc * 2;
                     this.txtMinorInc.Text = newWInc.ToString();
@@ -281,7 +284,7 @@ namespace EVRALIX.EFDC {
                     arcs = (Int32)(((maxZ - minZ) / newWInc) + 1);
                     // Abs covers a range and interval of opposite sign, which makes the quotient
                     // negative.
-                    this.numArcs.Value = Math.Abs(arcs);
+                    this.numArcs.Value = Math.Min(Math.Abs((decimal)arcs), this.numArcs.Maximum);
                     break;
                 case 3:
                     // For example, a major interval of 5 gives a minor interval of 2.5. With a
@@ -289,7 +292,7 @@ namespace EVRALIX.EFDC {
                     newWInc = newInc / 2;
                     this.txtMinorInc.Text = newWInc.ToString();
                     arcs = (Int32)(((maxZ - minZ) / newWInc) + 1);
-                    this.numArcs.Value = Math.Abs(arcs);
+                    this.numArcs.Value = Math.Min(Math.Abs((decimal)arcs), this.numArcs.Maximum);
                     break;
             }
         }
