@@ -169,7 +169,7 @@ namespace EVRALIX.EFDC
                             {
                                 if (m_model.SedZLJ.NCALC_BL > 0)
                                 {
-                                    exportVars[56].Enabled = false;  //toxic in sed
+                                    exportVars[56].Enabled = true;  //toxic in sed
                                 }
                             }
                             break; 
@@ -278,7 +278,7 @@ namespace EVRALIX.EFDC
 
         private void txtTStart_TextChanged(object sender, EventArgs e)
         {
-            double value = m_model.Results.Times[0];
+            double value = 0;
             double.TryParse(txtTStart.Text, out value);
             // The date box follows every keystroke, converting the typed day offset through
             // DateBase.
@@ -287,7 +287,7 @@ namespace EVRALIX.EFDC
 
         private void txtTStop_TextChanged(object sender, EventArgs e)
         {
-            double value = m_model.Results.Times[(m_model.Results.Times.Length - 1)];
+            double value = 0;
             double.TryParse(txtTStop.Text, out value);
             txtStopDate.Text = m_model.Timing.DateBase.AddDays(value).ToString(StringConstants.FormatDateTime);
         }
