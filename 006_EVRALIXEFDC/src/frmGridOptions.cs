@@ -131,6 +131,7 @@ namespace EVRALIX.EFDC
           case GridView.BedColumn:
             index = 4;
             m_sedimentCheckBox.Checked = true;
+            m_extrudeCheckBox.Checked = true;
             break;
           case GridView.BedLayerOutline:
             index = 3;
@@ -150,6 +151,7 @@ namespace EVRALIX.EFDC
             index = 4;
             m_waterCheckBox.Checked = true;
             m_sedimentCheckBox.Checked = true;
+            m_extrudeCheckBox.Checked = true;
             break;
           case GridView.WaterBedLayerOutline:
             index = 3;
@@ -179,8 +181,14 @@ namespace EVRALIX.EFDC
         if ((index >= 0) && (index < m_viewComboBox.Items.Count))
         {
           // Setting SelectedIndex raises SelectedIndexChanged, and that handler runs after the
-          // checkbox states above have been set.
+          // checkbox states above have been set, so those states are restored afterwards.
+          bool water = m_waterCheckBox.Checked;
+          bool sediment = m_sedimentCheckBox.Checked;
+          bool extrude = m_extrudeCheckBox.Checked;
           m_viewComboBox.SelectedIndex = index;
+          m_waterCheckBox.Checked = water;
+          m_sedimentCheckBox.Checked = sediment;
+          m_extrudeCheckBox.Checked = extrude;
         }
       }
     }
