@@ -302,13 +302,16 @@ namespace EVRALIX.EFDC
 
 
             // View the general options dialog
-            frmOptionView GenOptsView = new frmOptionView(null);
+            using (frmOptionView GenOptsView = new frmOptionView(null))
             if (GenOptsView.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                // TryParse writes 0 to the field when the text does not parse, so invalid input
-                // gives method 0 or radius 0 rather than keeping the old value.
-                int.TryParse(EE_General.GenOpts.Def[0], out _IMethod);
-                double.TryParse(EE_General.GenOpts.Def[1], out _SearchRadius);
+                // Text that does not parse keeps the old method or radius.
+                int method;
+                if (int.TryParse(EE_General.GenOpts.Def[0], out method))
+                    _IMethod = method;
+                double radius;
+                if (double.TryParse(EE_General.GenOpts.Def[1], out radius))
+                    _SearchRadius = radius;
             }
         }
 
