@@ -446,6 +446,10 @@ namespace EVRALIX.EFDC
                     // turns teal outside that range.
                     txtCellId.BackColor = ((result >= 2 && result <= _model.Grid.LC) ? Color.White : Color.Teal);
                 }
+                else
+                {
+                    txtCellId.BackColor = Color.White;
+                }
             }
         }
 
@@ -485,6 +489,10 @@ namespace EVRALIX.EFDC
                     txtCol.BackColor = ((result >= 3 && result <= _model.Grid.IC) ? Color.White : Color.Teal);
                     txtRow.BackColor = ((result2 >= 3 && result2 <= _model.Grid.JC) ? Color.White : Color.Teal);
                 }
+                else
+                {
+                    txtCol.BackColor = txtRow.BackColor = Color.White;
+                }
             }
         }
 
@@ -507,6 +515,10 @@ namespace EVRALIX.EFDC
             Cell cell = FindCellFromInput();
             if (cell != null)
             {
+                // The typed values are saved into the cell and it is made current before any
+                // selection change, so the handler saves the form into this cell and not another.
+                SaveCell(cell);
+                _currentCell = cell;
                 int num = _blockedCells.IndexOf(cell);
                 if (num < 0)
                 {
@@ -515,10 +527,8 @@ namespace EVRALIX.EFDC
                     lstCells.DataSource = null;
                     lstCells.DataSource = _blockedCells;
                 }
-                // Selecting the cell first ensures it is already in the list when its values are
-                // saved below.
+                // Selecting the cell shows the values just saved into it.
                 lstCells.SelectedIndex = num;
-                SaveCell(cell);
             }
         }
 
@@ -615,6 +625,10 @@ namespace EVRALIX.EFDC
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && _toolTip != null)
+            {
+                _toolTip.Dispose();
             }
             base.Dispose(disposing);
         }
