@@ -64,7 +64,7 @@ namespace EVRALIX.EFDC
 
         private void AddTooltips()
         {
-            ToolTip tip = new ToolTip();
+            ToolTip tip = new ToolTip(this.components);
             tip.SetToolTip(this.txtName, Strings.Get(1260025738 ^ 1260367866));
             tip.SetToolTip(this.ckVisible, Strings.Get(-272509495 ^ -272364223));
             tip.SetToolTip(this.ckLegend, Strings.Get(1004576597 ^ 1004881895));
@@ -113,6 +113,7 @@ namespace EVRALIX.EFDC
                 {
                     frmLabelOptions local1 = new frmLabelOptions(this._Layer.Labels, null, 1);
                     local1.ShowDialog(this);
+                    local1.Dispose();
                 }
             }
             catch (Exception)
@@ -130,6 +131,7 @@ namespace EVRALIX.EFDC
             {
                 this._Layer.Symbol = options1.Symbol;
             }
+            options1.Dispose();
             options1 = null;
         }
 
@@ -148,6 +150,7 @@ namespace EVRALIX.EFDC
             {
                 this.txtFormat.Text = format1.Format;
             }
+            format1.Dispose();
         }
 
         private void ckVisible2_CheckedChanged(object sender, EventArgs e)
