@@ -12,6 +12,7 @@ namespace EVRALIX.EFDC
         private ModChanLayer _layer;
         private ChannelModifier _chan;
         private List<ChannelModifier> _copyModChan;
+        private bool _loading;
 
         /// <summary>
         /// The model, layer and starting modifier may each be null; the methods below check for the
@@ -26,7 +27,9 @@ namespace EVRALIX.EFDC
             _layer = layer;
             _chan = chan;
 
+            _loading = true;
             this.SetValues();
+            _loading = false;
             this.SetSelection();
         }
 
@@ -57,7 +60,7 @@ namespace EVRALIX.EFDC
         {
             // Replaces the model's list with the working copy; Close never calls this, so edits
             // made before Close do not reach the model.
-            _model.ModChan.SegChan = _copyModChan;
+            if (_model != null) _model.ModChan.SegChan = _copyModChan;
             if (_layer != null)
             {
                 _layer.Name = edtLayerName.Text;
@@ -162,7 +165,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         private void onSelectedChanged(object sender, EventArgs e)
         {
-            this.GetSelection();
+            if (!_loading) this.GetSelection();
 
             _chan = (ChannelModifier) lstChannelModifiers.SelectedItem;
             this.SetSelection();
