@@ -95,7 +95,7 @@ namespace EVRALIX.EFDC
 				{
 					this.comboShipList.SelectedIndex = this.layer.ClassOption;
 				}
-				else if (this.layer.ClassOption < 0)
+				else if (this.layer.ClassOption < 0 && shipList.Count > 0)
 				{
 					// Selecting index 0 assumes the list has at least one entry; a ComboBox
 					// rejects index 0 when it is empty.
@@ -108,7 +108,7 @@ namespace EVRALIX.EFDC
 				this.chkShopLayer.Checked = this.layer.LayerOption >= 0;
 				// LayerOption is zero-based while numShip shows one-based track numbers. For
 				// example, LayerOption 2 is shown as 3.
-				if (Utilities.IsBetween(this.layer.LayerOption, 0, (int)this.numShip.Maximum))
+				if (Utilities.IsBetween(this.layer.LayerOption, 0, (int)this.numShip.Maximum - 1))
 				{
 					this.numShip.Value = this.layer.LayerOption + 1;
 				}
@@ -634,7 +634,7 @@ namespace EVRALIX.EFDC
 			this.label9.Name = "label9";
 			this.label9.Size = new System.Drawing.Size(194, 20);
 			this.label9.TabIndex = 34;
-			this.label9.Text = "Maximum days into future:";
+			this.label9.Text = "Maximum days into past:";
 			this.label9.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.label9.Click += new System.EventHandler(this.groupBox1_Enter);
 			// 
@@ -651,7 +651,7 @@ namespace EVRALIX.EFDC
 			this.label10.Name = "label10";
 			this.label10.Size = new System.Drawing.Size(194, 20);
 			this.label10.TabIndex = 36;
-			this.label10.Text = "Maximum days into past:";
+			this.label10.Text = "Maximum days into future:";
 			this.label10.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// btnSetBaseDate
