@@ -57,10 +57,10 @@ namespace EVRALIX.EFDC
                 // Inverse of SetValues: 50 becomes 0.5.
                 m_layer.Position = 0.01f * (float)nudPosition.Value;
                 // Text that fails to parse falls back to the current value, which is passed in as
-                // a fraction, while the typed text is a percent. The result is still scaled by
+                // a percent, like the typed text. The result is then scaled by
                 // 0.01.
-                m_layer.HeadLength = 0.01f * Utilities.ParseFlt(txtHeadLength.Text, m_layer.HeadLength, "");
-                m_layer.HeadWidth = 0.01f * Utilities.ParseFlt(txtHeadWidth.Text, m_layer.HeadWidth, "");
+                m_layer.HeadLength = 0.01f * Utilities.ParseFlt(txtHeadLength.Text, 100f * m_layer.HeadLength, "");
+                m_layer.HeadWidth = 0.01f * Utilities.ParseFlt(txtHeadWidth.Text, 100f * m_layer.HeadWidth, "");
                 m_layer.FilledHead = chkFilledHead.Checked;
                 m_layer.LineStyle.Width = (float)nudLineWidth.Value;
             }
