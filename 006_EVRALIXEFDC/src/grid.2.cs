@@ -68,8 +68,8 @@ namespace EVRALIX.EFDC
                                 CGRIDi.Add(parts[1].Trim());
                             }
 
-                            // The widest row fixes the column count; a shorter row makes Substring
-                            // below throw, since every row is read up to m_ColCnt characters.
+                            // The widest row fixes the column count; characters missing from a
+                            // shorter row are read below as 0.
                             if (nMaxCol < CGRIDi[index].Length)
                             {
                                 nMaxCol = CGRIDi[index].Length;
@@ -83,6 +83,7 @@ namespace EVRALIX.EFDC
             catch (Exception e)
             {
                 CommonLib.ShowReadWriteFileError(filename, e);
+                return false;
             }
 
             // Set the CELLC declarations
@@ -103,7 +104,7 @@ namespace EVRALIX.EFDC
                 strIn = CGRIDi[nMaxRow - nRow - 1];
                 for (nCol = 0; nCol < m_ColCnt; nCol++)
                 {
-                    int n = Utilities.ParseInt(strIn.Substring(nCol, 1), 0);
+                    int n = nCol < strIn.Length ? Utilities.ParseInt(strIn.Substring(nCol, 1), 0) : 0;
                     // Only codes 1 to 8 become active cells. Any other digit, or an unparsed
                     // character taken as 0, is stored negated so the map can tell it from a cell
                     // number.
@@ -342,13 +343,11 @@ namespace EVRALIX.EFDC
                             row = Utilities.ParseInt(parts[1], 0);
 
                             thisCell = Cell(col, row);
-                            // This indexes the map with no bounds check, so it runs before the
-                            // null test, and a col or row outside the grid throws into the catch
-                            // below, which ends the whole read. col1 is the one-based cell number
-                            // and is valid only when thisCell is not null.
-                            col1 = m_CellMap[col - 1, row - 1];
+                            // col1 is the one-based cell number, read from the map only once
+                            // thisCell is known to be a cell.
                             if (thisCell != null)
                             {
+                                col1 = m_CellMap[col - 1, row - 1];
                                 thisCell.Xc = Utilities.ParseDbl(parts[2], thisCell.Xc);
                                 thisCell.Yc = Utilities.ParseDbl(parts[3], thisCell.Yc);
                                 thisCell.CUE = Utilities.ParseFlt(parts[4], thisCell.CUE);
