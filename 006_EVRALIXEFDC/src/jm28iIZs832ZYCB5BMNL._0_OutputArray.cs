@@ -140,7 +140,7 @@ namespace EVRALIX.EFDC
                     ArrayResize.Resize2D(ref values, m_LC, 1);
                     for (int i = 0; i < m_LC; i++)
                     {
-                        if (m_Stream.Position >= m_FileSize)
+                        if (offset + 4 > m_Buffer.Length)
                         {
                             break;
                         }
@@ -157,7 +157,7 @@ namespace EVRALIX.EFDC
                     {
                         for (int k = 0; k < m_LC; k++)
                         {
-                            if (m_Stream.Position >= m_FileSize)
+                            if (offset + 4 > m_Buffer.Length)
                             {
                                 break;
                             }
@@ -173,7 +173,7 @@ namespace EVRALIX.EFDC
                     {
                         for (int m = 0; m < m_LC; m++)
                         {
-                            if (m_Stream.Position >= m_FileSize)
+                            if (offset + 4 > m_Buffer.Length)
                             {
                                 break;
                             }
@@ -189,7 +189,7 @@ namespace EVRALIX.EFDC
                     {
                         for (int o = 0; o < m_LC; o++)
                         {
-                            if (m_Stream.Position >= m_FileSize)
+                            if (offset + 4 > m_Buffer.Length)
                             {
                                 break;
                             }
