@@ -183,6 +183,10 @@ namespace EVRALIX.EFDC
             m_Stream.Position = position;
             if (m_Stream.Position >= m_Stream.Length)
             {
+                if (!isOpened)
+                {
+                    Close();
+                }
                 return null;
             }
             // The time of the step is cached while the stream sits at the block start.
@@ -228,7 +232,7 @@ namespace EVRALIX.EFDC
             }
             if (HasToxics)
             {
-                position = GetData(position, 0, m_KC, m_NTOX, buffer, ref bufIdx, ref result, read && parId == Parameters.Bed_Toxics, true);
+                position = GetData(position, 0, m_KC, m_NTOX, buffer, ref bufIdx, ref result, read && parId == Parameters.Toxics, true);
             }
             if (HasSediment)
             {
