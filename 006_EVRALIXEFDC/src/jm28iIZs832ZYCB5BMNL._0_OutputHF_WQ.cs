@@ -242,7 +242,7 @@ namespace EVRALIX.EFDC
             position = GetData(position, 0, m_KC, m_NWQVOn, buffer, ref bufIdx, ref result, true);
             // All variables give one row per variable; a biota parameter gives one per class;
             // anything else one row.
-            int nOut = ((parId != Parameters.WaterQuality) ? 1 : m_NWQVOn);
+            int nOut = ((parId != Parameters.WaterQuality) ? 1 : m_NWQV);
             if (parId == Parameters.WQ_Bio)
             {
                 nOut = m_model.PhytoModule.Classes.Count;
@@ -257,7 +257,7 @@ namespace EVRALIX.EFDC
             {
                 // Rows are picked by the packed index: all, those at 19 and above for biota, or
                 // the one whose id matches.
-                if (parId == Parameters.WaterQuality || ((parId == Parameters.WQ_Bio || parId == Parameters.WQ_Zoo) && m_WQVIndex[i] >= 19) || (int)parId == 1704 + m_WQVIndex[i])
+                if (parId == Parameters.WaterQuality || ((parId == Parameters.WQ_Bio || parId == Parameters.WQ_Zoo) && m_WQVIndex[i] >= 19) || (int)parId == ((m_ver >= 10300) ? 1701 : 1704) + m_WQVIndex[i])
                 {
                     if (parId == Parameters.WaterQuality)
                     {
