@@ -97,7 +97,7 @@ namespace EVRALIX.EE
             {
                 if (bw != null && bw.WorkerReportsProgress)
                 {
-                    bw.ReportProgress(100 * cnt / tot);
+                    bw.ReportProgress(tot > 0 ? 100 * cnt / tot : 0);
                     // Cancelling stops the loop early, and the partial series is still written
                     // below.
                     if (bw.CancellationPending) { break; }
@@ -192,6 +192,8 @@ namespace EVRALIX.EE
 
             double integral = 0.0;
 
+            if (times.Count == 0) { return UpdateIndex; }
+
             // Use factor defined in input file and new time series to calculate actual flow
             double t2 = times[0];
             double s2 = values[0];
@@ -267,8 +269,9 @@ namespace EVRALIX.EE
                 {
                     Polyline3D poly = (Polyline3D)obj;
 
-                    // The whole active grid area is summed for every polyline, so a file with
-                    // several polylines multiplies the area.
+                    // The whole active grid area is summed once; the total restarts for each
+                    // polyline so several polylines do not multiply the area.
+                    area = 0.0;
                     foreach (Cell cell in model.Grid.Cells)
                     {
                         if (cell.IsActive)
