@@ -269,9 +269,8 @@ namespace EVRALIX.EE
 
             series = new EFDCSeries();
             series.XAxis = new ChartAxis(chart1, DockStyle.Bottom, true, "Calculated", new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-            // sta.Parameter is read here before the null check below, so a station without a
-            // parameter throws at this line.
-            series.YAxis = new ChartAxis(chart1, DockStyle.Left, true, sta.Parameter.Desc, sta.Parameter.Units);
+            // A station without a parameter gets an untitled axis with no units.
+            series.YAxis = new ChartAxis(chart1, DockStyle.Left, true, sta.Parameter != null ? sta.Parameter.Desc : "", sta.Parameter != null ? sta.Parameter.Units : null);
 
             if (sta.Parameter != null)
             {
@@ -288,9 +287,8 @@ namespace EVRALIX.EE
             int j = 0;
             for (int i = 0; i < data2.Data.Count; i++)
             {
-                // j is not bounded by data.Data.Count, so the pairing assumes there are no more
-                // calculated points at or after an observed time than there are observed points.
-                if (data2.Data[i].X >= data.Data[j].X)
+                // Pairing stops once every observed point has been used.
+                if (j < data.Data.Count && data2.Data[i].X >= data.Data[j].X)
                 {
                     series.Add(data.Data[j].Y, data2.Data[i].Y);
                     j++;
@@ -332,7 +330,11 @@ namespace EVRALIX.EE
                 newPlot.Type = Type;
                 if (plots != null)
                     while (plots.Count < lines.Length)
+                    {
                         plots.Add(newPlot);
+                        newPlot = new SavedPlot();
+                        newPlot.Type = Type;
+                    }
 
                 foreach (string line in lines)
                 {
@@ -416,7 +418,11 @@ namespace EVRALIX.EE
                 newPlot.Type = CalType;
                 if (station != null)
                     while (station.Count < lines.Length)
+                    {
                         station.Add(newPlot);
+                        newPlot = new Station(0);
+                        newPlot.Type = CalType;
+                    }
 
                 foreach (string line in lines)
                 {
