@@ -117,7 +117,7 @@ namespace EVRALIX.EE
                 axisChart2.Title.Text = yTitle;
                 axisChart.AutoScale = true;
                 axisChart.AutoMajor = true;
-                axisChart.AutoMajor = true;              
+                axisChart.AutoMinor = true;              
                 // bSkipUQT is true only when the parameter has as many layers as the grid (KC).
                 // Only then are replicate-based series (mean, bounds, median, single replicate)
                 // drawn. Other parameters get a single result series.
@@ -491,7 +491,19 @@ namespace EVRALIX.EE
 
                         default:
                             axisChart2.Title.Text = station.Parameter.Name;
-                            pUnits_Temp = station.Parameter.Units;
+                            pUnits_Temp = null;
+                            if (station.Parameter.Units != null)
+                            {
+                                pUnits_Temp = new Units[station.Parameter.Units.Length];
+                                for (int k = 0; k < pUnits_Temp.Length; k++)
+                                {
+                                    if (station.Parameter.Units[k] != null)
+                                    {
+                                        pUnits_Temp[k] = new UnitDimensionless();
+                                        pUnits_Temp[k].GetUnits(station.Parameter.Units[k]);
+                                    }
+                                }
+                            }
                             break;
                     }
                     // The unit array chosen for the parameter replaces the whole Y-axis unit array
@@ -607,7 +619,12 @@ namespace EVRALIX.EE
         /// </summary>
         private static void AddSeriesRunningMeanOrFilter(EFDCChart chart, Station station)
         {
-            foreach (EFDCSeries series in chart.Series)
+            List<EFDCSeries> seriesList = new List<EFDCSeries>();
+            foreach (EFDCSeries s in chart.Series)
+            {
+                seriesList.Add(s);
+            }
+            foreach (EFDCSeries series in seriesList)
             {
                 int count = series.Points.Count;
                 double[] xData = new double[count];
