@@ -358,5 +358,22 @@ namespace Params.Tests
             Assert.Equal("Grid Size is Not Matched", model.Results.OutputWS.ErrorMessage);
             Assert.Null(model.Results.Times);
         }
+
+        [Fact]
+        public void ReynoldsNumberSeriesGivesTheValuesOfWetCells()
+        {
+            var model = OpenedModel("reynolds", true);
+            var re = model.Parameters.GetParameter(Parameters.ReynoldsNumber);
+            int[] cells = { 0, 4 };
+
+            // Every cell stays wet through the run, so each step of the series holds the plan
+            // view's value of that cell.
+            int end = 12;
+            float[][][] series = re.GetTimeSeriesValues(12, ref end, new LayerOptions(), cells);
+            float[] plan = re.GetPlanViewValues(-1, 12, new LayerOptions(), cells)[0];
+            Assert.Contains(plan, v => v > 0);
+            for (int c = 0; c < cells.Length; c++)
+                Assert.Equal(plan[c], series[c][0][0], 3);
+        }
     }
 }
