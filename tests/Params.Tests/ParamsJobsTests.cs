@@ -375,5 +375,17 @@ namespace Params.Tests
             for (int c = 0; c < cells.Length; c++)
                 Assert.Equal(plan[c], series[c][0][0], 3);
         }
+
+        [Fact]
+        public void SmagorinskyCoefficientIsGivenCellByCell()
+        {
+            var model = OpenedModel("ahd", false);
+            model.HydroModule.AHD = 0.25;
+
+            // As the profile and section views read it: one layer for each of the nine cells.
+            float[][] layered = new EVRALIX.EFDC.Parameter.SmagorinskyCoefficient(model).GetLayeredValues(-1, 0, new LayerOptions());
+            Assert.Equal(9, layered.Length);
+            Assert.All(layered, layers => Assert.Equal(new[] { 0.25f }, layers));
+        }
     }
 }
