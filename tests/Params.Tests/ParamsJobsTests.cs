@@ -387,5 +387,15 @@ namespace Params.Tests
             Assert.Equal(9, layered.Length);
             Assert.All(layered, layers => Assert.Equal(new[] { 0.25f }, layers));
         }
+
+        [Fact]
+        public void ThermalThicknessOfSelectedCellsIsThatOfThoseCells()
+        {
+            var model = OpenedModel("tbedthk", false);
+            model.AtmModule.TBedThk = Enumerable.Range(0, model.Grid.LC).Select(l => 0.5f + l).ToArray();
+
+            float[] values = new EVRALIX.EFDC.Parameter.ThermalThickness(model).GetPlanViewValues(-1, 0, new LayerOptions(), new[] { 4, 7 })[0];
+            Assert.Equal(new[] { 4.5f, 7.5f }, values);
+        }
     }
 }
