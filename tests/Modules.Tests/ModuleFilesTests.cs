@@ -325,6 +325,41 @@ namespace Modules.Tests
         }
 
         [Fact]
+        public void WaterColumnPOCKeepsItsValuesWhenToxicFractionsAreShown()
+        {
+            string folder = Folder("pocw");
+            var model = NewModel();
+            model.IsCohesiveOn = true;
+            model.NSED = 1;
+            model.IsToxicsOn = true;
+            model.NTOX = 1;
+            model.ResizeModuleArrays(model.NDYE, model.NSED, model.NSND, model.NTOX);
+            model.ToxicModule.ResizeArrays();
+            model.ToxicModule.Classes[0].ResizeArrays(1, 0);
+            model.ToxicModule.Classes[0].FPOCWC[0] = 0.1;
+            // Water column POC given cell by cell (POCW.INP): 2 mg/l everywhere, with 10 mg/l of
+            // suspended sediment.
+            model.ToxicModule.ISTPOCW = 1;
+            for (int c = 0; c < model.Grid.LC; c++)
+                for (int k = 0; k < model.Grid.KC; k++)
+                {
+                    model.ToxicModule.POCW[c][k] = 2f;
+                    model.SedimentModule.IC[0][c][k] = 10f;
+                }
+
+            // The dissolved fraction drawn twice, as on a redraw, then the model saved and opened.
+            var toxics = new EVRALIX.EFDC.Parameter.ToxicWC(model) { ToxOpt = 1 };
+            toxics.GetValues(-1, 0);
+            toxics.GetValues(-1, 0);
+            Save(model, folder);
+            Model opened = Open(folder);
+
+            for (int c = 0; c < model.Grid.LC; c++)
+                for (int k = 0; k < model.Grid.KC; k++)
+                    Assert.Equal(2f, opened.ToxicModule.POCW[c][k], 4);
+        }
+
+        [Fact]
         public void OpenBoundaryTakesTheCellsInitialWaterQuality()
         {
             var model = WaterQualityModel();
