@@ -333,5 +333,23 @@ namespace Model.Tests
             ChannelModifier link = Assert.Single(opened.ModChan.SegChan);
             Assert.Equal(new[] { 1, 3, 3, 4, 3, 3, 4 }, new[] { link.MDCHTYP, link.IMDCHH, link.JMDCHH, link.IMDCHU, link.JMDCHU, link.IMDCHV, link.JMDCHV });
         }
+
+        [Fact]
+        public void AGridFileWithAShorterRowOpensWithTheSameCells()
+        {
+            string folder = Folder("short-row");
+            var model = NewModel();
+            Save(model, folder);
+            // The top row with its trailing land code cut off, as a hand edit leaves it: the
+            // missing code is land.
+            string file = Path.Combine(folder, model.GridFile);
+            string[] lines = File.ReadAllLines(file);
+            int top = Array.FindIndex(lines, l => l.StartsWith("007 "));
+            Assert.Equal("007   0999990", lines[top]);
+            lines[top] = "007   099999";
+            File.WriteAllLines(file, lines);
+
+            AssertSame(model, Open(folder));
+        }
     }
 }
