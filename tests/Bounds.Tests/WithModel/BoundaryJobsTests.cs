@@ -843,5 +843,28 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        [Fact]
+        public void ALevelSeriesWithWaterUseIsSavedAndReadBack()
+        {
+            string folder = NewModel("series-use", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                // A level series of input type 1 (level and water use), as the series file reader
+                // leaves one: two columns, each with its format.
+                var series = new WSELDataSeries(1) { Name = "Lake", InType = 1, ColCnt = 2 };
+                series.Formats = new[] { series.Formats[0], series.Formats[0] };
+                series.MiscData[1] = 2.5f;
+                model.PSER.Add(Fill(series, 0.1, 0.4, 0.2));
+
+                WSELDataSeries read = SaveAndOpen(model, "series-use-saved").PSER.Single();
+                Assert.Equal(1, read.InType);
+                Assert.Equal(2, read.ColCnt);
+                Assert.Equal(2.5f, read.MiscData[1]);
+                Assert.Equal(new float[] { 0.1f, 0.4f, 0.2f }, Enumerable.Range(0, 3).Select(i => read.Values[i, 1]));
+                return 0;
+            });
+        }
     }
 }
