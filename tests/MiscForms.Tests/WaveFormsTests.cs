@@ -110,5 +110,28 @@ namespace MiscForms.Tests
             Assert.Equal(2, opened.SWANGRP);
             Assert.Equal(1, opened.ISSTEAD);
         }
+
+        [Fact]
+        public void ASwanTableWithoutBottomVelocityGivesTheWaveStressesOnOpen()
+        {
+            // A model whose waves come from SWAN's table output at two points, steady.
+            string folder = Path.Combine(root, "table");
+            Model created = Models.New();
+            created.ISWAVE = 1;
+            created.WaveModule.IFWAVE = 1;
+            created.WaveModule.SWANGRP = 2;
+            created.WaveModule.ISSTEAD = 1;
+            Models.Save(created, folder);
+            Cell a = created.Grid.Cell(4, 4), b = created.Grid.Cell(5, 5);
+            File.WriteAllLines(Path.Combine(folder, "swan_loc.inp"), new[] { a.Xc + " " + a.Yc, b.Xc + " " + b.Yc });
+            // Height, direction, period, length, bottom velocity (0 where the waves don't reach
+            // the bed), dissipation.
+            File.WriteAllLines(Path.Combine(folder, "swan_table.inp"), new[] { "0.5 0 6 30 0 0", "0.7 90 6 30 0 0" });
+
+            WaveModule wave = Models.Open(folder).WaveModule;
+            Assert.Equal(0.5f, wave.Height[0][a.ID - 1], 4);
+            Assert.True(wave.Sxx[0][a.ID - 1] > 0);
+            Assert.True(wave.Syy[0][b.ID - 1] > 0);
+        }
     }
 }
