@@ -226,6 +226,22 @@ namespace Calib.Tests
             Assert.Equal(1, loaded.Compute(0, 1, null));
             AssertOutletTakesTheRest(model);
         }
+
+        [Fact]
+        public void ARegionDefinedByTwoPolygonsHasTheGridsArea()
+        {
+            string level;
+            Model model = ModelWithFlows("polygons", out level);
+            BalanceRegion region = new WaterBalance(model).Regions.Single();
+            // As the region's polygon button reads its file: one polygon round each boundary cell.
+            string file = Path.Combine(Path.GetDirectoryName(level), "region.ldb");
+            File.WriteAllText(file, "River\n5 2\n300 400\n400 400\n400 500\n300 500\n300 400\n"
+                + "Outlet\n5 2\n500 400\n600 400\n600 500\n500 500\n500 400\n");
+
+            Assert.True(region.DefineByPolygon(model, file));
+            Assert.Equal(2, region.BoundaryGroups.Count);
+            Assert.Equal(90000, region.Area, 3);
+        }
     
         [Fact]
         public void CalibrationComparesObservedLevelsWithTheModelAtTheirStation()
