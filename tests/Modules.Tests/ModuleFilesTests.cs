@@ -551,5 +551,28 @@ namespace Modules.Tests
             Assert.Equal(new[] { 0.000125f, 12.5f, 1234.5f, 2.5f }, new[] { read.RP_Shoot[3], read.RP_Root[3], read.RP_Epiphyte[3], read.RP_Detritus[3] });
             Assert.Equal(new[] { 42.25f, 0.0625f, 3.75f, 0.3333333f }, new[] { read.RP_Shoot[7], read.RP_Root[7], read.RP_Epiphyte[7], read.RP_Detritus[7] });
         }
+
+        [Fact]
+        public void OneZoneKineticsFileOfTheOlderLayoutIsRead()
+        {
+            string folder = Folder("wq-kin");
+            var model = WaterQualityModel();
+            model.WQModule.IWQZONES = 1;
+            model.WQModule.NWQZ = 1;
+            Save(model, folder);
+            // Without the JSON zone file the older kinetics zone file is read; with one zone its
+            // only data line is the last line of the file.
+            File.Delete(Path.Combine(folder, InputWQ3DWC_Zone.JSON_ZN_KINETICWQ_INFILE));
+            File.WriteAllLines(Path.Combine(folder, "wq_kin.json"), new[]
+            {
+                "C Modules",
+                "C ZONE  IWQKA  KRO  KTR  REAADJ  KDC  KDCALGM  KHRA  OPTDEPTH  KCD  KHCOD",
+                "1 2 3.25 1.017 1.5 0.02 0 0 0 0.5 0.25",
+            });
+
+            WaterQualityModule read = Open(folder).WQModule;
+            Assert.Equal(3.25f, read.KineticZones[1, 0]);
+            Assert.Equal(0.5f, read.KineticZones[5, 0]);
+        }
 }
 }
