@@ -574,5 +574,26 @@ namespace Modules.Tests
             Assert.Equal(3.25f, read.KineticZones[1, 0]);
             Assert.Equal(0.5f, read.KineticZones[5, 0]);
         }
+
+        [Fact]
+        public void PhytoplanktonZoneFileIsReadAfterAZoneWasAdded()
+        {
+            string folder = Folder("wq-bio-zn");
+            var model = WaterQualityModel();
+            model.NALGAE = 1;
+            WaterQualityModule wq = model.WQModule;
+            wq.NWQZ = 1;
+            model.PhytoModule.Classes[0].max_metabolism_zone[0] = 0.5f;
+            model.PhytoModule.Classes[0].settling_zone[0] = 0.75f;
+            wq.Write_PhytoZoneFile(folder);
+
+            // A second zone is added after the file was written, so its zone arrays hold one value.
+            wq.NWQZ = 2;
+            model.PhytoModule.Classes[0].max_metabolism_zone[0] = 0;
+            model.PhytoModule.Classes[0].settling_zone[0] = 0;
+            wq.Read_wq_bio_zones(model, model.PhytoModule, Path.Combine(folder, "wq_bio_zn.inp"), new IODiagnostic());
+            Assert.Equal(0.5f, model.PhytoModule.Classes[0].max_metabolism_zone[0]);
+            Assert.Equal(0.75f, model.PhytoModule.Classes[0].settling_zone[0]);
+        }
 }
 }
