@@ -397,5 +397,34 @@ namespace Params.Tests
             float[] values = new EVRALIX.EFDC.Parameter.ThermalThickness(model).GetPlanViewValues(-1, 0, new LayerOptions(), new[] { 4, 7 })[0];
             Assert.Equal(new[] { 4.5f, 7.5f }, values);
         }
+
+        [Fact]
+        public void AHighFrequencyWaterQualityFileGivesTheVariableAsked()
+        {
+            var model = OpenedModel("hfwq", false);
+
+            // A high frequency water quality file of version 10300 for one point with all 19
+            // variables on (a 120-byte header), then one record in which variable n holds n + 1 in
+            // every layer.
+            string file = Path.Combine(root, "hfwq", "HFWQ0001.OUT");
+            using (var w = new BinaryWriter(File.Create(file)))
+            {
+                foreach (int v in new[] { 10300, 120, 0, 19, 1, 4, 4 })
+                    w.Write(v);
+                w.Write(450.0);
+                w.Write(450.0);
+                for (int n = 0; n < 19; n++) w.Write(1);
+                w.Write(0.5);
+                for (int k = 0; k < model.Grid.KC; k++)
+                    for (int n = 0; n < 19; n++) w.Write(n + 1f);
+            }
+
+            // Dissolved oxygen is variable 18.
+            var hf = new OutputHF_WQ(model, file);
+            hf.Open(file);
+            float[][] dox = hf.ReadDataHF(Parameters.WQ_DOX, 0, 1, 0);
+            hf.Close();
+            Assert.Equal(new[] { 19f, 19f }, dox[0]);
+        }
     }
 }
