@@ -282,6 +282,36 @@ namespace Modules.Tests
         }
 
         [Fact]
+        public void TheBedloadBoundaryFileHoldsTheWestOpenBoundaryCells()
+        {
+            string folder = Folder("sedblbc");
+            var model = NewModel();
+            model.IsCohesiveOn = true;
+            model.IsNoncohesiveOn = true;
+            model.NSED = 1;
+            model.NSND = 1;
+            model.KB = 2;
+            model.ResizeModuleArrays(model.NDYE, model.NSED, model.NSND, model.NTOX);
+            model.SedimentModule.Classes[1].IBEDLD = 1;
+            // An open boundary on the west side, two cells, and no flow structures.
+            var west = new BoundaryGroup(model, 1) { Name = "West sea", Type = BoundaryType.West };
+            foreach (int row in new[] { 3, 4 })
+            {
+                var bc = new BcLevelCell(model) { Type = BoundaryType.West, ISPBC = 1 };
+                bc.SetCellIndices(model, 3, row);
+                west.Cells.Add(bc);
+            }
+            model.BcGroupLevel.Add(west);
+            model.NPBW = 2;
+
+            Save(model, folder);
+
+            // After the count line, one line per boundary cell with the east-west flag 1.
+            string[] lines = File.ReadAllLines(Path.Combine(folder, "sedblbc.inp"));
+            Assert.Equal(new[] { "     2", "    3    3    0    0 1", "    3    4    0    0 1" }, new ArraySegment<string>(lines, lines.Length - 3, 3));
+        }
+
+        [Fact]
         public void ToxicBedValuesFollowTheirUnit()
         {
             var model = NewModel();
