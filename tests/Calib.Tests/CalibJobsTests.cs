@@ -297,6 +297,19 @@ namespace Calib.Tests
         }
 
         [Fact]
+        public void AStationsObservedSeriesTakesTheNoDataValueOfItsFile()
+        {
+            Directory.CreateDirectory(root);
+            string observed = Path.Combine(root, "gauge.dat");
+            File.WriteAllLines(observed, new[] { "*NODATAVALUE -99", "0.25 1.5", "0.5 -99", "0.75 2.5" });
+            var station = new Station(1) { Type = ComparisonType.TS, Name = "Gauge", FileData = observed };
+
+            station.LoadObservationData(new DateTime(2020, 1, 1), 5f, -1, -1);
+
+            Assert.Equal(new[] { 1.5f, float.NaN, 2.5f }, station.Data.Data.Select(p => p.Values[0]));
+        }
+
+        [Fact]
         public void TheSummaryByParameterPoolsTheStationsMeanAbsoluteAndRmsErrors()
         {
             // Two level stations: mean absolute errors 1 and 3, RMSEs 2 and 4, over 10 and 30 samples.
