@@ -625,5 +625,19 @@ namespace Modules.Tests
             Assert.Equal(0.5f, model.PhytoModule.Classes[0].max_metabolism_zone[0]);
             Assert.Equal(0.75f, model.PhytoModule.Classes[0].settling_zone[0]);
         }
+
+        [Fact]
+        public void SedimentDiagenesisSettingsAreWrittenIntoAFolderWithCapitals()
+        {
+            // The writers lower-case the file name only; the folder keeps its case.
+            string folder = Folder("Diagenesis");
+            var model = WaterQualityModel();
+            model.WQModule.IWQBEN = 1;
+            model.WQModule.SD.KST = 0.03f;
+
+            Save(model, folder);
+            Assert.True(File.Exists(Path.Combine(folder, "wq_benthos.sdi")));
+            Assert.Equal(0.03f, Open(folder).WQModule.SD.KST);
+        }
 }
 }
