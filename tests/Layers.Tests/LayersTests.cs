@@ -275,6 +275,29 @@ public class LayersTests
     }
 
     [Fact]
+    public void TheGridDialogsOkKeepsAnOutlineColumnView()
+    {
+        var view3D = Ui.OnSta(() =>
+        {
+            var model = NewModel();
+            using (var view = new TopView())
+            {
+                var manager = new EFDCLayerManager(view.Viewer) { Control = view.Gl, Parent = view.Form };
+                var grid = new GridLayer(1, model, true) { ViewType = GridView.WaterColumnOutline };
+                grid.SetData3D(view.Viewer, null, null);
+                grid.Parameter = model.GetParameter(Parameters.Grid);
+                manager.AddLayer(grid);
+                grid.Update3D(view.Viewer, 0, 0);
+                // Layer properties opened and closed with OK, nothing changed.
+                using (new DialogAnswer(f => Ui.Click(f, "okButton")))
+                    grid.ChangePropertiesClick(null, EventArgs.Empty);
+                return grid.ViewType;
+            }
+        });
+        Assert.Equal(GridView.WaterColumnOutline, view3D);
+    }
+
+    [Fact]
     public void AGradientSurfaceIn3DLeavesOutTheClippedColumns()
     {
         var picture = Ui.OnSta(() =>
