@@ -397,6 +397,30 @@ public class LayersTests
     }
 
     [Fact]
+    public void AVectorHeadLengthLeftEmptyInItsDialogKeepsTheLayersLength()
+    {
+        var lengths = Ui.OnSta(() =>
+        {
+            var model = NewModel();
+            using (var view = new PlanView())
+            {
+                float[][] velocity = { Enumerable.Repeat(1f, 9).ToArray(), new float[9] };
+                var vectors = new EE_Vector2D(1, model, new VelocityVector(model), velocity, View3DType.None);
+                view.Manager.AddLayer(vectors);
+                float before = vectors.HeadLength;
+                using (new DialogAnswer(f =>
+                {
+                    Ui.Field<TextBox>(f, "txtHeadLength").Text = "";
+                    Ui.Click(f, "btnOK");
+                }))
+                    vectors.ChangePropertiesClick(null, EventArgs.Empty);
+                return new[] { before, vectors.HeadLength };
+            }
+        });
+        Assert.Equal(lengths[0], lengths[1], 5);
+    }
+
+    [Fact]
     public void AWetCellsWaveValuesEditedInItsCellTableGoToTheQuantitiesTheirRowsName()
     {
         var model = NewModel();
