@@ -363,6 +363,43 @@ public class LayersTests
     }
 
     [Fact]
+    public void AFineContourIntervalEnteredWithReturnIsTakenAndKept()
+    {
+        var seen = Ui.OnSta(() =>
+        {
+            var model = NewModel();
+            using (var view = new PlanView())
+            {
+                var surface = new EE_Surface(1, model, model.GetParameter(Parameters.Bottom_Elevation), Bed(model), false, View3DType.None);
+                view.Manager.AddLayer(surface);
+                Exception error = null;
+                // In the contour dialog a minor interval of 0.005 m over the 1 m range, Return, then OK.
+                using (new DialogAnswer(f =>
+                {
+                    if (f is frmSurfaceOptions)
+                    {
+                        Ui.Field<CheckBox>(f, "chkContour").Checked = true;
+                        Ui.Click(f, "cmdContour");
+                        Ui.Click(f, "cmdOK");
+                    }
+                    else if (f is frmContour)
+                    {
+                        TextBox minor = Ui.Field<TextBox>(f, "txtMinorInc");
+                        minor.Text = "0.005";
+                        try { typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(minor, new object[] { new KeyEventArgs(Keys.Return) }); }
+                        catch (Exception e) { error = e; }
+                        Ui.Click(f, "cmdOK");
+                    }
+                }))
+                    surface.ChangePropertiesClick(null, EventArgs.Empty);
+                return Tuple.Create(error, surface.Contour.MinorInc);
+            }
+        });
+        Assert.Null(seen.Item1);
+        Assert.Equal(0.005f, seen.Item2, 4);
+    }
+
+    [Fact]
     public void TheVectorStyleIsEditedThroughItsDialogAndDrawn()
     {
         var seen = Ui.OnSta(() =>
