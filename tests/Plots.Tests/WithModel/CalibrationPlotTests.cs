@@ -80,6 +80,44 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void ANegativeRunningAverageAddsTheFilteredSeriesToTheCalibrationPlot()
+        {
+            Ui.OnSta(() =>
+            {
+                var model = ModelRuns.Run(Path.Combine(root, "filter"));
+                Cell cell = model.Grid.Cell(4, 4);
+                var level = model.GetParameter(Parameters.WaterElevation);
+                string observed = Path.Combine(model.WorkPath, "gauge.dat");
+                File.WriteAllLines(observed, Enumerable.Range(0, 13)
+                    .Select(n => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F6} {1:F6}", n / 12.0, 0.1 * (n % 2))));
+                // The station's Running Avg typed negative: the tidal filter over 12.42 hours.
+                var station = new Station(1) { Type = ComparisonType.TS, Name = "Gauge", X = cell.Xc, Y = cell.Yc, FileData = observed, ParID = 0, Parameter = level, Ravg = -12.42f };
+                station.GetViewParametersCode(model);
+                model.CalTS.Add(station);
+
+                var titles = new List<string>();
+                using (var main = new Form())
+                using (var calib = new frmCalibTS(main, model))
+                {
+                    calib.Show();
+                    Ui.Settle();
+                    using (new DialogAnswer(f =>
+                    {
+                        var plot = Assert.IsType<frmPlotCalibTS>(f);
+                        titles.AddRange(plot.EFDC_Chart.Series.Select(x => x.Title));
+                        plot.Close();
+                    }))
+                        Ui.Click(calib, "button3");
+                }
+
+                // The model's series and the observed data, each with its filtered series.
+                Assert.Equal(4, titles.Count);
+                Assert.Equal(2, titles.Count(t => t.Contains("Running Mean")));
+                return true;
+            });
+        }
+
+        [Fact]
         public void TheNextIntervalOfASplitCalibrationPlotShowsTheSecondWindow()
         {
             Ui.OnSta(() =>
