@@ -527,4 +527,38 @@ public class LayersTests
             Assert.Same(cell, grid.Cell(cell.Col, cell.Row));
         Assert.Equal(550, grid.Cell(4, 3).Yc, 3);
     }
+
+    [Fact]
+    public void AHeightTypedForACellAddedInTheBlockEditorGoesToThatCell()
+    {
+        var model = NewModel();
+        Cell shown = model.Grid.Cell(3, 3), added = model.Grid.Cell(4, 4);
+        Ui.OnSta(() =>
+        {
+            using (var view = new PlanView())
+            {
+                var mask = new MaskLayer(1, model);
+                view.Manager.AddLayer(mask);
+                // The mask layer's editor: cell (3, 3) shown, then cell (4, 4) typed with a west
+                // draft of 1.5 and added, then OK.
+                using (new DialogAnswer(f =>
+                {
+                    var key = typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    Ui.Field<TextBox>(f, "txtCol").Text = "3";
+                    Ui.Field<TextBox>(f, "txtRow").Text = "3";
+                    key.Invoke(Ui.Field<TextBox>(f, "txtCol"), new object[] { new KeyEventArgs(Keys.Return) });
+                    Ui.Field<TextBox>(f, "txtCol").Text = "4";
+                    Ui.Field<TextBox>(f, "txtRow").Text = "4";
+                    Ui.Field<TextBox>(f, "txtCellId").Text = "";
+                    Ui.Field<TextBox>(f, "txtDraftU").Text = "1.5";
+                    Ui.Click(f, "btnAdd");
+                    Ui.Click(f, "btnOK");
+                }))
+                    mask.ModifyDataClick_EditMask(null, EventArgs.Empty);
+                return 0;
+            }
+        });
+        Assert.Equal(1.5f, added.BLDRAFTU);
+        Assert.Equal(0f, shown.BLDRAFTU);
+    }
 }
