@@ -426,5 +426,33 @@ namespace Params.Tests
             hf.Close();
             Assert.Equal(new[] { 19f, 19f }, dox[0]);
         }
+
+        /// <summary>
+        /// A result layer's Time Aggregate with the time integral: the run's water surface
+        /// elevations (below the datum) integrated over the day add every record by the trapezoid
+        /// rule.
+        /// </summary>
+        [Fact]
+        public void TheTimeIntegralOfALayerAddsEveryRecord()
+        {
+            var model = OpenedModel("integral", true);
+            var level = model.Parameters.GetParameter(Parameters.WaterElevation);
+            double[] times = model.Results.Times;
+            float[][] records = times.Select((t, n) => level.GetPlanViewValues(t, n, new LayerOptions())[0]).ToArray();
+            var layer = new EE_Surface(1, model, level, records[0], false, EVRALIX.EFDC.Parameter.View3DType.None) { Times = times };
+
+            var form = new frmTimeAggregate(null, layer, new TimeArray(null, times, model.Timing.DateBase));
+            form.Aggregate(TimeAggregationOption.Integration, 0, times.Length - 1);
+
+            float[] integral = ((EE_Surface)form.Result).Data;
+            for (int l = 0; l < model.Grid.LC; l++)
+            {
+                double expected = 0;
+                for (int n = 1; n < times.Length; n++)
+                    expected += 0.5 * (records[n][l] + records[n - 1][l]) * (times[n] - times[n - 1]);
+                Assert.True(expected < 0);
+                Assert.Equal(expected, integral[l], 3);
+            }
+        }
     }
 }
