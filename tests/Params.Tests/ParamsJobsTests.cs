@@ -25,12 +25,13 @@ namespace Params.Tests
 
         /// <summary>
         /// A model written with the program's own writers: 3 x 3 water cells of 100 m in a 7 x 7
-        /// map, two layers, depths and bottoms that differ from cell to cell, one day of 24 steps.
+        /// map, two layers (or those given), depths and bottoms that differ from cell to cell, one
+        /// day of 24 steps.
         /// With run set, the solver stand-in runs it in its folder first. The folder is then opened
         /// and its results looked for, and it joins the model manager, as the program does after a model
         /// is loaded.
         /// </summary>
-        EVRALIX.EFDC.Model OpenedModel(string name, bool run, Action<string> afterRun = null)
+        EVRALIX.EFDC.Model OpenedModel(string name, bool run, Action<string> afterRun = null, int layers = 2)
         {
             string folder = Path.Combine(root, name);
             Directory.CreateDirectory(folder);
@@ -59,7 +60,7 @@ namespace Params.Tests
             model.Grid = grid;
             model.Grid.Model = model;
             model.Grid.IsReady = true;
-            model.Grid.KC = 2;
+            model.Grid.KC = layers;
             model.WindModule.InitWindSheltering();
             model.ProjectTitle = "Params";
             model.Timing.NTC = 1;
@@ -453,6 +454,31 @@ namespace Params.Tests
                 Assert.True(expected < 0);
                 Assert.Equal(expected, integral[l], 3);
             }
+        }
+
+        /// <summary>
+        /// A one-layer model's velocity in the plan view at an elevation between its layer's middle
+        /// and the water surface is its layer's velocity.
+        /// </summary>
+        [Fact]
+        public void AOneLayerModelsVelocityAtAnElevationIsItsLayers()
+        {
+            var model = OpenedModel("one-layer", true, null, 1);
+            var velocity = model.Parameters.GetParameter(Parameters.VelX);
+            float level = -2.5f;
+            float[] u = velocity.GetPlanViewValues(-1, 12, new LayerOptions { LayerOption = LayerOptions.Level_Bottom, Level = level })[0];
+
+            float[] depths = model.Results.GetWaterDepth(-1, 12);
+            float[] bottoms = model.Results.GetBottomElevation(-1, 12);
+            float[][][] layers = velocity.GetValues(-1, 12);
+            int checkedCells = 0;
+            for (int l = 0; l < model.Grid.LC; l++)
+            {
+                if (level <= bottoms[l] + 0.5f * depths[l] || level > bottoms[l] + depths[l]) continue;
+                Assert.Equal(layers[0][l][0], u[l], 6);
+                checkedCells++;
+            }
+            Assert.True(checkedCells > 0);
         }
     }
 }
