@@ -866,5 +866,28 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        /// <summary>
+        /// The report of a hydraulic structure group whose control names the first of two control
+        /// series gives that series' start and end dates.
+        /// </summary>
+        [Fact]
+        public void AStructuresReportGivesTheDatesOfItsControlSeries()
+        {
+            string folder = NewModel("struct-report", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.QCTLSER.Add(Fill(new ControlDataSeries(1) { Name = "Gate" }, 1, 2, 3));
+                model.QCTLSER.Add(Fill(new ControlDataSeries(2) { Name = "Spill" }, 1, 2));
+                BoundaryGroup weir = Add(model, BoundaryType.Struct, "Weir", Cells(model, 6, 3), model.BcGroupStruct);
+                // As the structure dialog keeps its control series choice (its entry 0 is none).
+                ((BcStructCell)weir.Cells[0]).Control.Idx = 1;
+
+                string report = Report.BCGroupReport(model, model.BcGroupStruct, 1);
+                Assert.Contains(Report.TableRow("End Date", string.Format("{0:g}", model.Timing.DateBase.AddDays(0.5)), true), report);
+                return 0;
+            });
+        }
     }
 }
