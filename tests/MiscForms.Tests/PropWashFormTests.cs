@@ -114,5 +114,31 @@ namespace MiscForms.Tests
             Assert.Equal(450, readShip.Tracks.Single().track[1].y);
             Assert.Equal(3.5f, read.Ships.Single(s => s.mmsi == 366999002).prop_diam);
         }
+
+        [Fact]
+        public void ShipTrackCsvOpenedAsLayerKeepsEveryRowOfAShip()
+        {
+            Directory.CreateDirectory(root);
+            Model model = Models.New();
+            model.PropWash = new PropWashModel(model);
+            string records = Path.Combine(root, "tracks.csv");
+            File.WriteAllLines(records, new[]
+            {
+                "MMSI,UTC,LON,LAT,SPEED (KNOTS),LENGTH_M",
+                "366999001,2026-01-01 00:00:00,-122.40,37.80,10,30",
+                "366999001,2026-01-01 01:00:00,-122.41,37.81,12,30",
+                "366999001,2026-01-01 02:00:00,-122.42,37.82,14,30",
+                "366999002,2026-01-01 00:00:00,-122.50,37.70,4,20",
+            });
+
+            // As the plan view's Open Layer from File opens a ship track file.
+            Ui.OnSta(() => new ShipTrackLayer(1, model, records, model.Timing.DateBase, model.UTMZ, false));
+
+            Assert.Equal(2, model.PropWash.Ships.Count);
+            var points = model.PropWash.Ships.Single(s => s.mmsi == 366999001).Tracks.Single().track;
+            Assert.Equal(3, points.Count);
+            Assert.Equal(new[] { 5.1444, 6.1733, 7.2022 }, points.Select(p => Math.Round(p.s, 4)));
+            Assert.Equal(30f, points[0].d);
+        }
     }
 }
