@@ -140,5 +140,41 @@ namespace MiscForms.Tests
             Assert.Equal(new[] { 5.1444, 6.1733, 7.2022 }, points.Select(p => Math.Round(p.s, 4)));
             Assert.Equal(30f, points[0].d);
         }
+
+        [Fact]
+        public void ShipTrackLayerDialogKeepsTheDayLimitsTypedByTheirLabels()
+        {
+            Directory.CreateDirectory(root);
+            Model model = Models.New();
+            model.PropWash = new PropWashModel(model);
+            string records = Path.Combine(root, "tracks.csv");
+            File.WriteAllLines(records, new[]
+            {
+                "MMSI,UTC,LON,LAT",
+                "366999001,2026-01-01 00:00:00,-122.40,37.80",
+                "366999001,2026-01-01 01:00:00,-122.41,37.81",
+            });
+
+            var days = Ui.OnSta(() =>
+            {
+                var layer = new ShipTrackLayer(1, model, records, model.Timing.DateBase, model.UTMZ, false);
+                using (var form = new frmShipTrackLayer(layer))
+                {
+                    form.Show();
+                    // The box on the row of the label the user reads.
+                    Func<string, TextBox> boxBy = text =>
+                    {
+                        Label label = form.Controls.OfType<Label>().Single(l => l.Text == text);
+                        return form.Controls.OfType<TextBox>().Single(t => Math.Abs(t.Top - label.Top) < 10);
+                    };
+                    boxBy("Maximum days into past:").Text = "3";
+                    boxBy("Maximum days into future:").Text = "1";
+                    Ui.Click(form, "okButton");
+                }
+                return new[] { layer.PastDays, layer.FutureDays };
+            });
+
+            Assert.Equal(new[] { 3f, 1f }, days);
+        }
     }
 }
