@@ -480,5 +480,23 @@ namespace Params.Tests
             }
             Assert.True(checkedCells > 0);
         }
+
+        [Fact]
+        public void TheDischargeOfSomeCellsIsThatOfTheWholeGridAtThoseCells()
+        {
+            var model = OpenedModel("flowcells", true);
+
+            // The plan view's discharge, depth-integrated, for all cells and for two of them.
+            var flow = model.Parameters.GetParameter(Parameters.VelFlow);
+            var opts = new LayerOptions { LayerOption = LayerOptions.LAYER_2D_INTEGRATED };
+            float[] all = flow.GetPlanViewValues(-1, 12, opts)[0];
+            Assert.Contains(all, v => v > 1e-6);
+            int[] cells = { 4, 7 };
+            float[] some = flow.GetPlanViewValues(-1, 12, opts, cells)[0];
+            Assert.Equal(cells.Length, some.Length);
+            for (int i = 0; i < cells.Length; i++)
+                Assert.Equal(all[cells[i]], some[i], 4);
+        }
+
     }
 }
