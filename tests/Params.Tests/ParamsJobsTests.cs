@@ -498,5 +498,24 @@ namespace Params.Tests
                 Assert.Equal(all[cells[i]], some[i], 4);
         }
 
+        [Fact]
+        public void TheDischargeSeriesAtTheBedIsTheBottomLayersShare()
+        {
+            var model = OpenedModel("flowbed", true);
+
+            // The solver gives each layer the same velocity, so at an elevation just above the bed
+            // the discharge is the bottom layer's share of the depth-integrated one.
+            var flow = model.Parameters.GetParameter(Parameters.VelFlow);
+            int[] cells = { 4 };
+            Cell cell = model.Grid.Cells[4];
+            int end = 12;
+            float[][][] whole = flow.GetTimeSeriesValues(1, ref end, new LayerOptions { LayerOption = LayerOptions.LAYER_2D_INTEGRATED }, cells);
+            end = 12;
+            float[][][] bed = flow.GetTimeSeriesValues(1, ref end, new LayerOptions { LayerOption = LayerOptions.LAYER_2D_ATBED, Level = cell.BELV + 0.1f }, cells);
+            Assert.Equal(12, end);
+            Assert.True(whole[0][11][0] > 1e-6);
+            for (int t = 0; t < 12; t++)
+                Assert.Equal(whole[0][t][0] * model.Grid.DZC[0], bed[0][t][0], 4);
+        }
     }
 }
