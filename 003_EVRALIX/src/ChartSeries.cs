@@ -408,10 +408,7 @@ namespace EVRALIX
 
                             p = m_parent.ScreenCoords(bottom, left, new DataPoint(x, y));
 
-                            if (i < m_points.Count && m_points[i].Y != InvalidFlag)
-                            {
-                                m_symbol.DrawGDI(g, p.X, p.Y);
-                            }
+                            m_symbol.DrawGDI(g, p.X, p.Y);
 
                             // The index then jumps past the skipped points. The loop's own
                             // increment supplies the last step of the jump.
