@@ -1107,7 +1107,8 @@ namespace EVRALIX
 
             Units[] units = null;
 
-            LookupTableDataSeries m_table = (this.idxBC >= 0 && this.idxBC < m_data.Count) ? m_data[this.idxBC] : (m_data.Count > 0 ? m_data[0] : null);
+            int idx = (this.idxBC < 0 || this.idxBC >= m_data.Count) ? 0 : this.idxBC;
+            LookupTableDataSeries m_table = idx < m_data.Count ? m_data[idx] : null;
 
             frmPlotTS m_form = (frmPlotTS)parent;
             EFDCChart chart1 = m_form.EFDC_Chart;
