@@ -1376,7 +1376,6 @@ namespace EVRALIX
 			// listBox1_Update runs the symbol and line setters while loading is still set, so the
 			// style handlers do not write back to the selected series.
 			listBox1_Update(current_series);
-			loading = false;
 		}
 
 		/// <summary>
