@@ -676,7 +676,7 @@ namespace EVRALIX
             int cidx, long i0, long iN, ref bool setvis)
         {
             // A class option outside the WSER list ends the method with no series.
-            if (lyr.ClassOption < 0 || lyr.ClassOption >= m_model.WindModule.WSER.ToArray().Length)
+            if (lyr.ClassOption < 0 || lyr.ClassOption >= m_model.WindModule.WSER.Count)
             {
                 return;
             }
