@@ -1272,10 +1272,7 @@ namespace EVRALIX.EFDC
                 }
             }
 
-            if (!bWasOpen[0]) oWS.Close();
-            if (!bWasOpen[1]) oWC.Close();
-            if (!bWasOpen[2]) vel.Close();
-            if (!bWasOpen[3]) otoxwq.Close();
+            CloseFluxOutputs(bWasOpen, oWS, oWC, vel, otoxwq);
 
             if (diag != null) { diag.isWriteLog = true; diag.Done(); }
             // k restarts at -1 and increases by one per polyline, in the same station and polyline
