@@ -1699,7 +1699,7 @@ namespace EVRALIX.EFDC.Fields
                 string fileOut = Path.ChangeExtension(CurrentFilePath, ".INP");
                 await ConvertBinary2ASCII(CurrentFilePath, fileOut);
 
-                if (string.Equals(Path.GetExtension(CurrentFilePath), ".INP", StringComparison.OrdinalIgnoreCase)) return true;
+                if (GetFieldTypeFromPath(CurrentFilePath) == FieldFileType.Ascii) return true;
 
             }
 
@@ -1708,7 +1708,7 @@ namespace EVRALIX.EFDC.Fields
                 string fileOut = Path.ChangeExtension(CurrentFilePath, ".EFDCFld");
                 await ConvertASCII2Binary(CurrentFilePath, fileOut);
                 
-                if (string.Equals(Path.GetExtension(CurrentFilePath), ".EFDCFld", StringComparison.OrdinalIgnoreCase)) return true;
+                if (GetFieldTypeFromPath(CurrentFilePath) == FieldFileType.Binary) return true;
             }
 
             return false;
