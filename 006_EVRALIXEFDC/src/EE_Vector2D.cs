@@ -332,6 +332,11 @@ namespace EVRALIX.EFDC
 
         public void BuildVelMap(double deltaX, double deltaY)
         {
+            // A spaced grid replaces any point file, so the file name is cleared and the spacing
+            // is stored for saving.
+            m_loc_file = "";
+            m_loc_deltaX = deltaX;
+            m_loc_deltaY = deltaY;
             m_loc = BuildLocation2(deltaX, deltaY);
         }
 
@@ -365,12 +370,6 @@ namespace EVRALIX.EFDC
 
         OverlayLayer BuildLocation2(double a, double b)
         {
-            // A spaced grid replaces any point file, so the file name is cleared and the spacing
-            // is stored for saving.
-            m_loc_file = "";
-            m_loc_deltaX = a;
-            m_loc_deltaY = b;
-
             var vel_layer = new OverlayLayer();
             var vel_polyline = new Polyline3D();
             var vel_pnts = new List<Point3D>();
@@ -420,13 +419,7 @@ namespace EVRALIX.EFDC
 
         public void ExportVelMap(double delX,double delY, string fileName)
         {
-            var oldFile = m_loc_file;
-            var oldDelX = m_loc_deltaX;
-            var oldDelY = m_loc_deltaY;
             var vel_layer = BuildLocation2(delX, delY);
-            m_loc_file = oldFile;
-            m_loc_deltaX = oldDelX;
-            m_loc_deltaY = oldDelY;
             if(vel_layer.ExportToFile(fileName, m_model.UTMZ))
                 MessageBox.Show($"{"Exported two dimensional vector locations to :"}{fileName}");
         }
