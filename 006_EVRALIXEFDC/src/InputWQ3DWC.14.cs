@@ -83,10 +83,10 @@ namespace EVRALIX.EFDC
             }
             // Without a phytoplankton module there are no groups to update, so nothing is changed,
             // not even NALGAE.
-            if ((phyto ?? model.PhytoModule) == null)
+            phyto = phyto ?? model.PhytoModule;
+            if (phyto == null)
                 return;
                 
-            phyto = phyto ?? model.PhytoModule;
             // Each of the first three groups reads its sediment diagenesis fractions from SD, so
             // SD must be set whenever Classes has at least one entry.
             SedimentDiagenesisModule SD = wq.SD;
