@@ -28,11 +28,6 @@ namespace EVRALIX.EFDC
             WaterQualityModule wqm = model.WQModule;
             PhytoplanktonModule phyto = model.PhytoModule;
             ZooplanktonModule zoop = model.ZoopModule;
-            // These counts are taken before the file rebuilds the class lists below. The "Ap"/"Zp"
-            // flag loops and the zooplankton initial-condition offset use the rebuilt lists,
-            // not these earlier counts.
-            int dNALGAE = phyto != null ? phyto.NALGAE : 0;
-            int dNZOOP = zoop != null ? zoop.NZOOP : 0;
             // This is cleared on every load, before parsing, so it stays false even if the file
             // turns out to be unreadable.
             wqm.IsWQ102 = false;
