@@ -91,14 +91,11 @@ namespace EVRALIX.EFDC
 
         public void CheckCells()
         {
-            // Check updates shared bounds, so it runs under a lock.
-            Parallel.ForEach(Cells, (cell) =>
+            // Check updates shared bounds, so the cells are checked one at a time.
+            foreach (var cell in Cells)
             {
-                lock (Cells)
-                {
-                    Check(cell);
-                }
-            });
+                Check(cell);
+            }
 
         }
 
