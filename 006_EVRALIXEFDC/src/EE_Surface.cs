@@ -446,7 +446,7 @@ namespace EVRALIX.EFDC
                 m_par.Group == EVRALIX.EFDC.Group.GroundWater || m_par.Group == EVRALIX.EFDC.Group.Grid)
             {
                 // For these parameters the caller's array is kept itself, not copied, and every
-                // value counts toward the range.
+                // value but NaN counts toward the range.
                 m_data = data;
                 m_min = m_data.Where(v => !float.IsNaN(v)).DefaultIfEmpty(0).Min();
                 m_max = m_data.Where(v => !float.IsNaN(v)).DefaultIfEmpty(0).Max();
