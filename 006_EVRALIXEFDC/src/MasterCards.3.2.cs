@@ -31,6 +31,9 @@ namespace EVRALIX.EFDC
 				sw.WriteLine("C174 +3700.00   +0.0000   +4234.00  +0.0000   07");
 				sw.WriteLine("C174   DYU       AYU       DYL       AYL       NYCBAR");
 				sw.WriteLine("C174 +196.51020 +8.0800   +275.0000 +9.8600   14");
+				// The GVC header ends with this C175 pair.
+				sw.WriteLine("C175   XL        ANG1      YL        ANG2      NXLAYR");
+				sw.WriteLine("C175 +1558.00   +0.0000   +654.00   +0.0000   28");
 			}
 			else
 			{
@@ -42,20 +45,12 @@ namespace EVRALIX.EFDC
 				sw.WriteLine("C174 +3700.00   +0.0000   +4234.00  +0.0000   07");
 				sw.WriteLine("C174   DY        AY        DYO       AYO       DLM       NYCBAR");
 				// In this branch the C175 label and value pair is written here, ahead of the DX
-				// rows, so the lines below the if/else are skipped.
+				// rows.
 				sw.WriteLine("C174 +196.51020 +8.0800   +275.0000 +9.8600   49.0000   14");
 				sw.WriteLine("C175   XL        ANG1      YL        ANG2      NXLAYR");
 				sw.WriteLine("C175 +1558.00   +0.0000   +654.00   +0.0000   28");
 				sw.WriteLine("C175   DX        AX        DXO       AXO       DLN       NXCBAR");
 				sw.WriteLine("C175 +69.7930   +7.1600   +51.9000  -1.0000   38.0000   22");
-			}
-
-			// Written after the GVC branch only, so that header ends with this C175 pair; the
-			// other variant writes its own pair.
-			if (model.IsEFDC_GVC)
-			{
-				sw.WriteLine("C175   XL        ANG1      YL        ANG2      NXLAYR");
-				sw.WriteLine("C175 +1558.00   +0.0000   +654.00   +0.0000   28");
 			}
 
 			header = sw.ToString();
