@@ -126,6 +126,7 @@ public class Interpolations {
 
 		Console.WriteLine("Read data...");
 		if (progressBar1 != null) progressBar1.Value = 0;
+		if (progressBar1 != null) progressBar1.Maximum = 100;
 		foreach (var file in files) {
 			try {
 				using (StreamReader sr = new StreamReader(new FileStream(file.Path,
@@ -159,7 +160,6 @@ public class Interpolations {
 						}
 						if (progressBar1 != null) {
 							int val = (int)(100 * charcounter / totalcharcnt);
-							progressBar1.Maximum = 100;
 							progressBar1.Value = val > 100 ? 100 : val;
 						}
 					}
