@@ -154,10 +154,6 @@ namespace EVRALIX.EFDC
             ITXPARBC = DeepCopyByExpressionTrees.DeepClone(cls.ITXPARBC);
             CONPARBC = DeepCopyByExpressionTrees.DeepClone(cls.CONPARBC);
             CARBON = DeepCopyByExpressionTrees.DeepClone(cls.CARBON);
-            // These reassignments clone the arrays again, so the two instances do not share the
-            // TOXPARWC and TOXPARBC arrays.
-            TOXPARWC = DeepCopyByExpressionTrees.DeepClone(cls.TOXPARWC);
-            TOXPARBC = DeepCopyByExpressionTrees.DeepClone(cls.TOXPARBC);
             Update_KineticClasses(cls);
 
             ITXDRY = cls.ITXDRY;  // !wash-off (=on) or build-up (=off) for dry deposition
