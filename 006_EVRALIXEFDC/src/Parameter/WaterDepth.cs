@@ -127,7 +127,6 @@ namespace EVRALIX.EFDC.Parameter
                 if (outWC is not null && !openWC)
                     outWC.Open(false);
                 float[][][] wData = null;
-                if (times != null) timeIdxEnd = (timeIdxEnd >= times.Length) ? times.Length - 1 : timeIdxEnd;
                 tEnd = (times == null) ? m_model.Timing.TEND : times[timeIdxEnd];
                 // Number of steps inclusive of both ends, e.g. begin 3 and end 7 give 5 steps.
                 int tc = timeIdxEnd - timeIdxBegin + 1; //number of time steps being processed
