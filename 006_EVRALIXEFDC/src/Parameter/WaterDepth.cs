@@ -148,7 +148,6 @@ namespace EVRALIX.EFDC.Parameter
                     for (int j = 0; j < cc; j++)
                     {
                         int c = (cellIdx == null) ? j : cellIdx[j];
-                        values[j][i][0] = (plane != null && plane[j] > m_model.HOFF) ? plane[j] : float.NaN;
                         if (plane == null || plane[j] <= m_model.HOFF)
                             values[j][i][0] = float.NaN;
                         else if (wData != null)
