@@ -64,7 +64,7 @@ namespace EVRALIX.EFDC
 
         private void AddTooltips()
         {
-            ToolTip tip = new ToolTip(this.components);
+            ToolTip tip = this.toolTip1;
             tip.SetToolTip(this.txtName, Strings.Get(1260025738 ^ 1260367866));
             tip.SetToolTip(this.ckVisible, Strings.Get(-272509495 ^ -272364223));
             tip.SetToolTip(this.ckLegend, Strings.Get(1004576597 ^ 1004881895));
