@@ -619,11 +619,7 @@ namespace EVRALIX.EE
         /// </summary>
         private static void AddSeriesRunningMeanOrFilter(EFDCChart chart, Station station)
         {
-            List<EFDCSeries> seriesList = new List<EFDCSeries>();
-            foreach (EFDCSeries s in chart.Series)
-            {
-                seriesList.Add(s);
-            }
+            List<EFDCSeries> seriesList = new List<EFDCSeries>(chart.Series);
             foreach (EFDCSeries series in seriesList)
             {
                 int count = series.Points.Count;
