@@ -99,9 +99,11 @@ namespace EVRALIX.EFDC
                                 {
                                     // Control type 0 names a QWRSR hydrograph; any other type
                                     // looks the name up in QCTRULES.
-                                    if (gin.Control.Type == 0) wrTimeIdx = wrSeriesIdx - 1;
                                     if (gin.Control.Type == 0)
+                                    {
+                                        wrTimeIdx = wrSeriesIdx - 1;
                                         WriteTableRow(sw, "Hydrograph Series", model.QWRSR[wrSeriesIdx - 1].Name, true);
+                                    }
                                     else
                                         WriteTableRow(sw, "Hydrograph Series", model.QCTRULES[wrSeriesIdx - 1].Name, true);
                                 }
