@@ -75,7 +75,6 @@ namespace EVRALIX.EFDC
             float height2 = (float)(height1 + 0.5 * (grid.DZCK(cell.ID - 1, k_idx, 1)) * depth);
             if (height <= height2)
             {
-                float acs1 = (height - height1) / (height2 - height1);
                 return data[k_idx];
             }
 
