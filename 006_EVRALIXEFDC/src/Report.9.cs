@@ -198,7 +198,7 @@ namespace EVRALIX.EFDC
             if (!string.IsNullOrEmpty(stn.FileImage))
                 observedFile = stn.FileImage.Substring(0, 3);
 
-            if (observedFile.Length >= 3 && observedFile == "sim" || observedFile.Length > 2 && observedFile.Substring(0, 3) == "Sim")
+            if (observedFile == "sim" || observedFile.Length > 2 && observedFile.Substring(0, 3) == "Sim")
             {
                 var strImg = string.Format("{0}_{1}_{2}.jpg",
                     (observedFile == "sim_image") ? "SIM_IMAGE" : "sim_image",
