@@ -282,7 +282,7 @@ namespace WQForms.Tests
                     bool clicked = false;
                     answer.Tick += (s, e) =>
                     {
-                        foreach (Form open in Application.OpenForms.Cast<Form>().OfType<frmOptionView>().ToList())
+                        foreach (Form open in Application.OpenForms.OfType<frmOptionView>().ToList())
                         {
                             if (!clicked) { clicked = true; Click(open, "btnOK"); }
                             else open.Close();
