@@ -297,6 +297,12 @@ namespace EVRALIX
             return new string(name.Select(c => c < 32 || s_illegalFileChars.Contains(c) ? replacement : c).ToArray());
         }
 
+        /// <summary>The path with its file name lower-cased and its folder kept as given.</summary>
+        public static string LowerFileName(string path)
+        {
+            return Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(path).ToLower());
+        }
+
         public static bool IsValidFilePath(string path)
         {
             if (string.IsNullOrWhiteSpace(path) || path.IndexOfAny(Path.GetInvalidPathChars()) >= 0) return false;

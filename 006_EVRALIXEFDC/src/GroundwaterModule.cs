@@ -147,7 +147,7 @@ namespace EVRALIX.EFDC
         {
             try
             {
-                using (StreamWriter writer = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
+                using (StreamWriter writer = new StreamWriter(Utilities.LowerFileName(fileName)))
                 {
                     //// insert header 
                     if (fileFormat == Constants.InputFormat.EEMS85)
@@ -406,7 +406,7 @@ namespace EVRALIX.EFDC
         {
             try
             {
-                using (StreamWriter writer = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
+                using (StreamWriter writer = new StreamWriter(Utilities.LowerFileName(fileName)))
                 {
                     //// insert header 
                     if (fileFormat == Constants.InputFormat.EEMS85)

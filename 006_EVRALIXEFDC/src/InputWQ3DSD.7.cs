@@ -24,7 +24,7 @@ namespace EVRALIX.EFDC
 
             // *** Forcefully set the file extension
             fileName = Path.ChangeExtension(fileName, Strings.GetString("Input6File_Extension"));
-            fileName = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower());
+            fileName = Utilities.LowerFileName(fileName);
 
             // The append flag is false, so any earlier file is replaced rather than extended. Text
             // is encoded with the configured Windows Latin-1 code page.

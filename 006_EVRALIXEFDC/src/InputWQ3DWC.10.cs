@@ -18,7 +18,7 @@ namespace EVRALIX.EFDC
             WaterQualityModule WQ = model.WQModule;
             PhytoplanktonModule Phyto = model.PhytoModule;
             List<InputCard> cards = WaterQualityCards();
-            StreamWriter fullWriter = new StreamWriter(Path.Combine(Path.GetDirectoryName(strPath), Path.GetFileName(strPath).ToLower()));
+            StreamWriter fullWriter = new StreamWriter(Utilities.LowerFileName(strPath));
             string cardname, strValue;
             try
             {

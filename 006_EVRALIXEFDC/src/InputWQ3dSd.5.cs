@@ -111,7 +111,7 @@ namespace EVRALIX.EFDC
             {
                 // The file name is lower-cased before opening. An existing file at that path is
                 // overwritten, not appended to.
-                using (StreamWriter sw = new StreamWriter(Path.Combine(Path.GetDirectoryName(strPath), Path.GetFileName(strPath).ToLower())))
+                using (StreamWriter sw = new StreamWriter(Utilities.LowerFileName(strPath)))
                 {
                     
                     foreach (InputCard card in Cards)

@@ -608,7 +608,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         public void WriteToFileBedMap(String fileName)
         {
-            using (StreamWriter fw = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
+            using (StreamWriter fw = new StreamWriter(Utilities.LowerFileName(fileName)))
             {
                 fw.WriteLine("C  'BEMAP.INP'   -    Bed surface type for all bed layers");
                 fw.WriteLine("C  I     J      ISBMAP");

@@ -1137,7 +1137,7 @@ namespace EVRALIX.EFDC
             try
             {
                 int n;
-                StreamWriter s = new StreamWriter(Path.Combine(Path.GetDirectoryName(strFilename), Path.GetFileName(strFilename).ToLower()));
+                StreamWriter s = new StreamWriter(Utilities.LowerFileName(strFilename));
 
                 try
                 {
@@ -1369,7 +1369,7 @@ namespace EVRALIX.EFDC
             try
             {
                 Console.WriteLine("Writing Sediment Boundary Condition file");
-                using (StreamWriter s = new StreamWriter(Path.Combine(Path.GetDirectoryName(strFilename), Path.GetFileName(strFilename).ToLower())))
+                using (StreamWriter s = new StreamWriter(Utilities.LowerFileName(strFilename)))
                 {
                     if ((fileFormat == Constants.InputFormat.EEMS85))
                     {
@@ -1507,7 +1507,7 @@ namespace EVRALIX.EFDC
             try
             {
                 Console.WriteLine("Writing Sediment Mud Zone Configuration file");
-                using (StreamWriter s = new StreamWriter(Path.Combine(Path.GetDirectoryName(strFilename), Path.GetFileName(strFilename).ToLower())))
+                using (StreamWriter s = new StreamWriter(Utilities.LowerFileName(strFilename)))
                 {
                     s.WriteLine("epcEFDC 3 0 0 0 0 {0} Sediment Mud Zone Configuration File created by EFDC_Explorer {1}", Installer.INSTALLERNAME, EFDC_Data.Version);
                     s.WriteLine("C Sediment Mud Zone Configuration File Created for: " + model.ProjectTitle);

@@ -1411,7 +1411,7 @@ namespace EVRALIX.EFDC
             try
             {
                 string json = Newtonsoft.Json.JsonConvert.SerializeObject(raftData, Newtonsoft.Json.Formatting.Indented);
-                System.IO.File.WriteAllText(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower()), json);
+                System.IO.File.WriteAllText(Utilities.LowerFileName(fileName), json);
             }
             catch (Exception ex)
             {
@@ -1481,7 +1481,7 @@ namespace EVRALIX.EFDC
             try
             {
                 string json = Newtonsoft.Json.JsonConvert.SerializeObject(shlData, Newtonsoft.Json.Formatting.Indented);
-                System.IO.File.WriteAllText(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower()), json);
+                System.IO.File.WriteAllText(Utilities.LowerFileName(fileName), json);
             }
             catch (Exception ex)
             {

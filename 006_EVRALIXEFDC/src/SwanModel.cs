@@ -428,7 +428,7 @@ namespace EVRALIX.EFDC
             len = 16;
             try
             {
-                using (StreamWriter fo = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
+                using (StreamWriter fo = new StreamWriter(Utilities.LowerFileName(fileName)))
                 {
                     string varH = String.Empty;
                     if (model.ProjectTitle == "")
@@ -700,7 +700,7 @@ namespace EVRALIX.EFDC
             int fileCount = 0;
             try
             {
-                using (StreamWriter fi = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
+                using (StreamWriter fi = new StreamWriter(Utilities.LowerFileName(fileName)))
                 {
                     while (t <= t1)
                     {

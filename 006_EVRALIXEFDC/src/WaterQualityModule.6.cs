@@ -23,7 +23,7 @@ namespace EVRALIX.EFDC {
 				// The extension is replaced and the file name lowercased; the case of the
 				// folder passed in is kept.
 				filePath = Path.ChangeExtension(filePath, StringDecryptor.Get(995032106 ^ 994910634));
-				filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).ToLower());
+				filePath = Utilities.LowerFileName(filePath);
 				// The second argument false makes the file be overwritten, not appended. The using
 				// block flushes and closes the writer even when a write throws, so a failed run
 				// may leave a partly written file.
@@ -152,7 +152,7 @@ namespace EVRALIX.EFDC {
 				ZooplanktonModule zoop = m_model.ZoopModule;
 
 				filePath = Path.ChangeExtension(filePath, StringDecryptor.Get(unchecked(-(-1951455934)) ^ 1951598398));
-				filePath = Path.Combine(Path.GetDirectoryName(filePath), Path.GetFileName(filePath).ToLower());
+				filePath = Utilities.LowerFileName(filePath);
 				ZooplanktonClass TempClass = null;
 				string s0 = StringDecryptor.Get(-402020454 ^ -401666982);
 				string s1 = s0 + s0;

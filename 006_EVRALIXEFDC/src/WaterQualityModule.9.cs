@@ -217,7 +217,7 @@ namespace EVRALIX.EFDC
             {
                 var phyto = m_model.PhytoModule;
                 Console.WriteLine("Writing WQ Algae Zone File");
-                aro = new StreamWriter(Path.Combine(Path.GetDirectoryName(strAgrFile), Path.GetFileName(strAgrFile).ToLower()));
+                aro = new StreamWriter(Utilities.LowerFileName(strAgrFile));
 
                 if (fileFormat == Constants.InputFormat.EEMS85)
                 {
@@ -296,7 +296,7 @@ namespace EVRALIX.EFDC
 
             // The writer is created outside the try, so an exception from the constructor reaches
             // the caller instead of being logged.
-            StreamWriter aro = new StreamWriter(Path.Combine(Path.GetDirectoryName(strZoneFile), Path.GetFileName(strZoneFile).ToLower()));
+            StreamWriter aro = new StreamWriter(Utilities.LowerFileName(strZoneFile));
 
             int wqZonei;
             try

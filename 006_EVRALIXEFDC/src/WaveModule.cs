@@ -1069,7 +1069,7 @@ namespace EVRALIX.EFDC
             if (!(my_model.Grid.IsReady)) return;
             try
             {
-                using (StreamWriter so = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
+                using (StreamWriter so = new StreamWriter(Utilities.LowerFileName(fileName)))
                 {
                     so.WriteLine("C  {0}", (object)my_model.RunTitle);
                     so.WriteLine("C  Various EFDC Wave Input Data Formats Provided below:");
@@ -1118,7 +1118,7 @@ namespace EVRALIX.EFDC
             if (!(my_model.Grid.IsReady)) return;
             try
             {
-                using (StreamWriter so = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
+                using (StreamWriter so = new StreamWriter(Utilities.LowerFileName(fileName)))
                 {
                     so.WriteLine(";{0}", my_model.RunTitle);
                     so.WriteLine(";Wave Blocks Times File");
@@ -1156,7 +1156,7 @@ namespace EVRALIX.EFDC
             if (!(my_model.Grid.IsReady)) return;
             try
             {
-                using (StreamWriter so = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
+                using (StreamWriter so = new StreamWriter(Utilities.LowerFileName(fileName)))
                 {
                     so.WriteLine(";{0}", my_model.RunTitle);
                     so.WriteLine(";Various EFDC Wave Input Data Formats Provided below:");
@@ -1183,7 +1183,7 @@ namespace EVRALIX.EFDC
             if (!(my_model.Grid.IsReady) || WaveCells.Length < 1) return;
             try
             {
-                using (StreamWriter so = new StreamWriter(Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileName(fileName).ToLower())))
+                using (StreamWriter so = new StreamWriter(Utilities.LowerFileName(fileName)))
                 {
 
                     foreach (Cell p_C in my_model.Grid.Cells)
