@@ -84,11 +84,14 @@ namespace EVRALIX.EE
                 {
                     continue;
                 }
-                chartAxi.UnitSystem = stn.Parameter.UnitSystem;
+                if (stn.Parameter != null)
+                {
+                    chartAxi.UnitSystem = stn.Parameter.UnitSystem;
+                }
                 // Unset unit slots are filled with a dimensionless unit before any units are
                 // copied in, so GetUnits always has a target. The same is done a second time below
                 // with the station's unit options.
-                if (chartAxi.Units != null && stn.Parameter.Units != null)
+                if (chartAxi.Units != null && stn.Parameter != null && stn.Parameter.Units != null)
                 {
                     for (int j = 0; j < 2; j++)
                     {
@@ -184,13 +187,12 @@ namespace EVRALIX.EE
                 eFDCChart.Selection = m_cruise;
                 Mcharts.ListCharts.Add(eFDCChart);
             }
-            // This dereferences stn.Parameter without a null check, even though the loop above
-            // tests it.
-            Mcharts.MainTitle.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435592956), m_model.Title, stn.Parameter.Name, stn.Parameter.DisplayUnits.Abbr);
+            // A null stn.Parameter leaves the parameter name and units empty in the title.
+            Mcharts.MainTitle.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435592956), m_model.Title, stn.Parameter == null ? "" : stn.Parameter.Name, stn.Parameter == null ? "" : stn.Parameter.DisplayUnits.Abbr);
             Mcharts.MainTitle.Visible = true;
             Mcharts.SubTitle.Visible = false;
             Mcharts.IsInit = true;
-            m_diag.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1496166135 ^ 1496107461), stn.Name, stn.Parameter.Name);
+            m_diag.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1496166135 ^ 1496107461), stn.Name, stn.Parameter == null ? "" : stn.Parameter.Name);
         }
 
         public static void PlottingStationVP(Model m_model, Station stn, MultiChart Mcharts, Form parent, int n, ref string fileName, IODiagnostic m_diag)
@@ -293,6 +295,8 @@ namespace EVRALIX.EE
                     oUTWC.Open(false);
                 }
                 double num3 = 0;
+                try
+                {
                 for (int i = 0; i < stn.VPData.pfDatas.Count; i++)
                 {
                     // Time indices that have measured data but no matching result profile are
@@ -336,7 +340,10 @@ namespace EVRALIX.EE
                     }
                     chartAxi1.Title.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130195949);
                     chartAxi.Title.Text = name;
-                    chartAxi.UnitSystem = stn.Parameter.UnitSystem;
+                    if (stn.Parameter != null)
+                    {
+                        chartAxi.UnitSystem = stn.Parameter.UnitSystem;
+                    }
                     parameter = stn.Parameter;
                     if (chartAxi.Units != null && unitsArray != null)
                     {
@@ -419,6 +426,19 @@ namespace EVRALIX.EE
                     num2 = Math.Max(num2, eFDCChart.LeftAxis.MaxVal);
                     eFDCCharts.Add(eFDCChart);
                 }
+                }
+                catch
+                {
+                    if (!isOpened && oUTWS != null)
+                    {
+                        oUTWS.Close();
+                    }
+                    if (!flag1 && oUTWC != null)
+                    {
+                        oUTWC.Close();
+                    }
+                    throw;
+                }
                 // Every profile chart gets the same fixed axis ranges, the union of all per-chart
                 // ranges, so the profiles can be compared side by side. Autoscale is turned off
                 // first so the ranges set here are not recomputed.
@@ -488,7 +508,7 @@ namespace EVRALIX.EE
             Mcharts.MainTitle.Text = m_model.Title;
             Mcharts.SubTitle.Text = str1;
             Mcharts.IsInit = true;
-            m_diag.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001446819), stn.Name, stn.Parameter.Name);
+            m_diag.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001446819), stn.Name, stn.Parameter == null ? "" : stn.Parameter.Name);
         }
         /// <summary>
         /// Adds a copy of the template series to the chart, carrying the given title, points and
