@@ -28,8 +28,8 @@ namespace EVRALIX.EE
             chart.Series.Clear();
             stn.UpdateFileName(ComparisonType.CR, "");
 
-            av.UnitSystem = stn.Parameter.UnitSystem;
-            if (av.Units != null && stn.Parameter.Units != null)
+            if (stn.Parameter != null) { av.UnitSystem = stn.Parameter.UnitSystem; }
+            if (stn.Parameter != null && av.Units != null && stn.Parameter.Units != null)
             {
                 // Only the first two unit slots are synced. Missing axis units get a dimensionless
                 // placeholder so GetUnits has a target, and a null parameter unit leaves the axis
@@ -141,7 +141,7 @@ namespace EVRALIX.EE
 
         /// <summary>
         /// One 3D view form is reused for every saved plot. It is shown before loading so the load
-        /// and export act on a visible form, and it is closed after each export.
+        /// and export act on a visible form, and it is closed after the loop.
         /// </summary>
         public static void GenAutoSP_3D(Form parent, Model m_model, string[] FilePath, bool[] Errors, bool isReload, int FileOpt, IODiagnostic m_diag)
         {
@@ -164,8 +164,8 @@ namespace EVRALIX.EE
                 f.SetTime(m_model.Timing.DateBase.AddDays(sp.Time));
                 string fn = Path.Combine(FilePath[2], sp.Name + ".gif");
                 f.AutoExport(fn);
-                f.Close();
             }
+            f.Close();
             m_diag.Text = "";
         }
 
@@ -356,7 +356,8 @@ namespace EVRALIX.EE
                 }
 
                 Dictionary<string, string> RL = new Dictionary<string, string>();
-                IniFile iniFile = new IniFile(strFileName);
+                using (IniFile iniFile = new IniFile(strFileName))
+                {
                 RL = iniFile.ReadSection(Section);
 
                 // set legend visibility
@@ -389,6 +390,7 @@ namespace EVRALIX.EE
                         CalLay[id].IsSettingLoaded = true;
                         chart.Set_Properties(CalLay[id], true, isCP, false, true);
                     }
+                }
                 }
             }
 
@@ -433,7 +435,8 @@ namespace EVRALIX.EE
             int id = 0;
             string Section;
             Dictionary<string, string> RL = new Dictionary<string, string>();
-            IniFile iniFile = new IniFile(strFileName);
+            using (IniFile iniFile = new IniFile(strFileName))
+            {
             if (f != null)
             {
                 iniFile.ReadControl(f, "Options", "ColumnNumber,ScrollBar", false, false);
@@ -469,6 +472,7 @@ namespace EVRALIX.EE
                 }
                 id++;
             }
+            }
         }
 
         /// <summary>
@@ -482,7 +486,8 @@ namespace EVRALIX.EE
             int id = 0;
             string Section;
             Dictionary<string, string> RL = new Dictionary<string, string>();
-            IniFile iniFile = new IniFile(strFileName);
+            using (IniFile iniFile = new IniFile(strFileName))
+            {
             if (f != null)
             {
                 iniFile.ReadControl(f, "Options", "ColumnNumber,ScrollBar", false, false);
@@ -510,6 +515,7 @@ namespace EVRALIX.EE
                     chart.IsInit = true;
                 }
                 id++;
+            }
             }
         }
 
