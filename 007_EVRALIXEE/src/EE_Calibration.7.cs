@@ -203,9 +203,9 @@ namespace EVRALIX.EE
 		        else
 			        sL = cTS.Where(p => p.PlotNum == plotNum + 1).ToList();
 
-		        // An empty station group ends the whole run here, so later plots and the
-		        // statistics export at the end of this method are skipped.
-		        if (sL == null || sL.Count == 0) return;
+		        // An empty station group is skipped, so later plots and the statistics export at
+		        // the end of this method still run.
+		        if (sL == null || sL.Count == 0) continue;
 
 		        name = EFDC.FolderEE.CheckFolder(m_model.WorkPath, "Output") + sL[0].FileExport;
 		        var nGrp = 0;
@@ -433,9 +433,9 @@ namespace EVRALIX.EE
                 else
                     sL = cTS.Where(p => p.PlotNum == plotNum + 1).ToList();
 
-                // An empty station group ends the whole run, so later plots are skipped and the
-                // diagnostic is not marked done.
-                if (sL == null || sL.Count == 0) return;
+                // An empty station group is skipped, so later plots still run and the diagnostic
+                // is marked done.
+                if (sL == null || sL.Count == 0) continue;
 
                 PlottingStationCP(m_model, sL, ch, i, ref str, m_diag);
 

@@ -62,27 +62,26 @@ namespace EVRALIX.EE
             }
 
             // With isReload both flags end up false, so CalibrationLoadModel re-reads everything.
-            // Otherwise IsDataLoaded is set from the already updated IsModelLoaded, not from its
-            // own old value.
-            foreach (var cal in m_model.CalHF) { cal.IsModelLoaded = !isReload && cal.IsModelLoaded; cal.IsDataLoaded = !isReload && cal.IsModelLoaded; }
+            // Otherwise each flag keeps its own old value.
+            foreach (var cal in m_model.CalHF) { cal.IsModelLoaded = !isReload && cal.IsModelLoaded; cal.IsDataLoaded = !isReload && cal.IsDataLoaded; }
 
             var calitems = m_model.CalHF.Where(a => a.CalitypeID == 4).ToList();
             cali.CalibrationLoadModel(m_model, calitems, m_diag, EFDC.ComparisonType.HF, m_model.Calibration.TBegin, m_model.Calibration.TEnd);
 
             for (int i = 0; i < calibrationGroup.Count; i++)
             {
-                // A positive group value g is matched as g - 1 and zero stays zero, so group 3
-                // selects stations whose Group is 2. The label below adds 1 back.
-                int sgroup = calibrationGroup[i] > 0 ? calibrationGroup[i] - 1 : 0;
+                // Each group value is matched as it is. The label below shows it, and 1 for a
+                // group of 0 or less.
+                int sgroup = calibrationGroup[i];
                 // A group that spans more than one distinct layer plots all its stations. A
                 // single-layer group plots only its layer 0 stations.
                 if (calitems.Where(a => a.Group == sgroup).Select(a => a.Layer).Distinct().ToList().Count > 1)
                     cals = calitems.Where(x => x.Group == sgroup).ToList();
                 else
                     cals = calitems.Where(x => x.Group == sgroup && x.Layer == 0).ToList();
-                // This is a return, not a continue. An empty group ends the whole run, so later
-                // groups, the summary export and m_diag.Done are all skipped.
-                if (cals == null || cals.Count == 0) return;
+                // An empty group is skipped, so later groups, the summary export and m_diag.Done
+                // still run.
+                if (cals == null || cals.Count == 0) continue;
 
                 // imgFilename is empty on the first group, so that group always takes the else
                 // branch. Later groups test whatever name the previous group left behind.
@@ -100,7 +99,7 @@ namespace EVRALIX.EE
                 }
                 // A numeric format spec has no effect on a string argument, so "@@@@" appears
                 // literally in the label.
-                btext = string.Format("RValue: {0:#.000}  Group: {1:#0}", "@@@@", sgroup + 1);
+                btext = string.Format("RValue: {0:#.000}  Group: {1:#0}", "@@@@", Math.Max(sgroup, 1));
 
                 string lfile = "";
 
@@ -240,7 +239,7 @@ namespace EVRALIX.EE
                 TS_General.CalFX.Add(graph);
             }
 
-            foreach (var cal in m_model.CalFlux) { cal.IsModelLoaded = !isReload && cal.IsModelLoaded; cal.IsDataLoaded = !isReload && cal.IsModelLoaded; }
+            foreach (var cal in m_model.CalFlux) { cal.IsModelLoaded = !isReload && cal.IsModelLoaded; cal.IsDataLoaded = !isReload && cal.IsDataLoaded; }
 
             var calitems = m_model.CalFlux.Where(a => a.CalitypeID == 5).ToList();
             cali.CalibrationLoadModel(m_model, calitems, m_diag, EFDC.ComparisonType.FX, m_model.Calibration.TBegin, m_model.Calibration.TEnd);
@@ -254,13 +253,13 @@ namespace EVRALIX.EE
                 // run.
                 if (Utilities.AskToESC("Abort the generating calibration flux plot?") || Utilities.isEscape) break;
 
-                int sgroup = calibrationGroup[i] > 0 ? calibrationGroup[i] - 1 : 0;
+                int sgroup = calibrationGroup[i];
                 if (calitems.Where(a => a.Group == sgroup).Select(a => a.Layer).Distinct().ToList().Count > 1)
                     cals = calitems.Where(x => x.Group == sgroup).ToList();
                 else
                     cals = calitems.Where(x => x.Group == sgroup && x.Layer == 0).ToList();
-                // As in the HF path, an empty group returns from the whole method.
-                if (cals == null || cals.Count == 0) return;
+                // As in the HF path, an empty group is skipped.
+                if (cals == null || cals.Count == 0) continue;
 
                 PlottingStationFX(m_model, cals, chrt, i, ref imgFilename, m_diag);
 
@@ -274,7 +273,7 @@ namespace EVRALIX.EE
                     if (chrt.Series.Count < 1) { cals[0].IsUsed = false; cals[0].IsLoadExported = false; }
                 }
                 // Only argument 1 is used, so the label reads "Group: n".
-                btext = string.Format("Group: {1:#0}", "@@@@", sgroup + 1);
+                btext = string.Format("Group: {1:#0}", "@@@@", Math.Max(sgroup, 1));
 
                 string lfile = "";
 
