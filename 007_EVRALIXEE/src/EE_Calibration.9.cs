@@ -412,7 +412,7 @@ namespace EVRALIX.EE
                             calVP.MTChart.Invalidate();
                             // Each page gets its own numbered file name built from the station
                             // title, so pages of one station do not overwrite each other.
-                            string item3 = Path.GetFileNameWithoutExtension(fTitle) + "_" + (k + 1) + ".dpf";
+                            string item3 = Path.GetFileNameWithoutExtension(fTitle) + "_" + (k + 1) + Path.GetExtension(fTitle);
                             bool flag5 = isGen[0];
                             if (flag5)
                             {
