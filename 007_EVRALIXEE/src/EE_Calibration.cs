@@ -169,14 +169,14 @@ namespace EVRALIX.EE
 
             // Only the first three characters are dropped and the rest is joined to the parent of
             // oPath, so one "..\" prefix climbs one level. A name like "..\..\a.dat" climbs once
-            // and keeps "..\a.dat" as its tail. The check matches "..\" anywhere in the name, not
-            // only at the start.
-            if (filename.IndexOf("..\\") >= 0) // get one level up
+            // and keeps "..\a.dat" as its tail. The check matches "..\" only at the start of the
+            // name.
+            if (filename.StartsWith("..\\", StringComparison.Ordinal)) // get one level up
             {
                 newpath = filename.Substring(3, filename.Length - 3);
                 return Path.Combine(Directory.GetParent(oPath).ToString(), newpath);
             }
-            else if (filename.IndexOf(".\\") >= 0) // current directory
+            else if (filename.StartsWith(".\\", StringComparison.Ordinal)) // current directory
             {
                 newpath = filename.Substring(2, filename.Length - 2);
                 return Path.Combine(oPath, newpath);
@@ -452,24 +452,24 @@ namespace EVRALIX.EE
             // Each flag array is written as a comma list that the reader splits on non-digits and
             // checks against the array length. Element 0 is written first, so these arrays must
             // not be empty.
-            fo.Write("GeneralOptions = {0}", model.Calibration.chkGeneralOpt[0]);
+            fo.Write("GeneralOptions = {0}", model.Calibration.chkGeneralOpt[0] ? 1 : 0);
             for (int i = 1; i < model.Calibration.chkGeneralOpt.Length; i++)
             {
-                fo.Write(",{0}", model.Calibration.chkGeneralOpt[i]);
+                fo.Write(",{0}", model.Calibration.chkGeneralOpt[i] ? 1 : 0);
             }
             fo.WriteLine();
 
-            fo.Write("CalibType = {0}", model.Calibration.chkCalType[0]);
+            fo.Write("CalibType = {0}", model.Calibration.chkCalType[0] ? 1 : 0);
             for (int i = 1; i < model.Calibration.chkCalType.Length; i++)
             {
-                fo.Write(",{0}", model.Calibration.chkCalType[i]);
+                fo.Write(",{0}", model.Calibration.chkCalType[i] ? 1 : 0);
             }
             fo.WriteLine();
 
-            fo.Write("Statistics = {0}", model.Calibration.chkErrors[0]);
+            fo.Write("Statistics = {0}", model.Calibration.chkErrors[0] ? 1 : 0);
             for (int i = 1; i < model.Calibration.chkErrors.Length; i++)
             {
-                fo.Write(",{0}", model.Calibration.chkErrors[i]);
+                fo.Write(",{0}", model.Calibration.chkErrors[i] ? 1 : 0);
             }
             fo.WriteLine();
         }
