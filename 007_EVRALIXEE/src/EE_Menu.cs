@@ -206,8 +206,10 @@ namespace EVRALIX.EE
             // The default is Arial 10 regular. When the parent has its own font, the size and
             // style are copied from it.
             Font f = new Font("Arial", 10, FontStyle.Regular);
+            bool fontUsed = false;
             if (parentNode.NodeFont != null)
             {
+                f.Dispose();
                 f = new Font("Arial", parentNode.NodeFont.Size, parentNode.NodeFont.Style);
             }
             if (StationCollection != null)
@@ -240,6 +242,7 @@ namespace EVRALIX.EE
                              subNodei.Text.Count(new char[]{'<', '>'}.Contains) > 0))
                         {
                             subNodei.NodeFont = f;
+                            fontUsed = true;
                         }
 
                         // Child tags are the parent item's value plus the 1-based index, e.g.
@@ -250,6 +253,10 @@ namespace EVRALIX.EE
                     }
                 }
                 node.Text += string.Format(" ({0})", StationCollection.Count); ;
+            }
+            if (!fontUsed)
+            {
+                f.Dispose();
             }
             return node;
         }
@@ -262,8 +269,10 @@ namespace EVRALIX.EE
         {
             TreeNode node = parentNode;
             Font f = new Font("Arial", 10, FontStyle.Regular);
+            bool fontUsed = false;
             if (parentNode.NodeFont != null)
             {
+                f.Dispose();
                 f = new Font("Arial", parentNode.NodeFont.Size, parentNode.NodeFont.Style);
             }
             for (int i = 0; i < StationCollection.Count; i++)
@@ -292,6 +301,7 @@ namespace EVRALIX.EE
                         (subNodei.Text.Count("+-".Contains) > 0 || subNodei.Text.Count("<>".Contains) > 0))
                     {
                         subNodei.NodeFont = f;
+                        fontUsed = true;
                     }
                     node.Nodes.Add(subNodei);
                 }
@@ -307,6 +317,10 @@ namespace EVRALIX.EE
             }
 
             node.Text = string.Format("{0} ({1})", Txt, StationCollection.Count); ;
+            if (!fontUsed)
+            {
+                f.Dispose();
+            }
             return node;
         }
 
@@ -481,7 +495,7 @@ namespace EVRALIX.EE
                     {                        
                         CreateStationNode(compFlowNode, ci, MainMenuItems.OpenBoundaryFlow, model.BcGroupLevel);
                     }
-                    if (model.HYDSTR.Count > 0)
+                    if (model.BcGroupStruct.Count > 0)
                     {
                         CreateStationNode(compFlowNode, ci, MainMenuItems.StructureOutput, model.BcGroupStruct);
                     }
