@@ -60,8 +60,8 @@ namespace EVRALIX.EE
         public const int VIEW_BED_SNDB = VIEW_BED_SED + 405;
         public const int VIEW_BED_TOXB = VIEW_BED_SED + 506;
         /// <summary>
-        /// There is no label for this base value, unlike the other group bases, so a lookup for
-        /// 9000 in the filled dictionary will find nothing.
+        /// This base value has its own label, like the other group bases, so a lookup for
+        /// 9000 in the filled dictionary finds the group name.
         /// </summary>
         public const int VIEW_BED_SHEAR = 9000; //! Bed Stress
         public const int VIEW_SHEAR_TOT = VIEW_BED_SHEAR + 101;
@@ -157,6 +157,7 @@ namespace EVRALIX.EE
             treeMenu.Add(VIEW_BED_SNDB, "Sand Concentrations");
             treeMenu.Add(VIEW_BED_PORBED, "Porosity");
             treeMenu.Add(VIEW_BED_TOXB, "Toxics Mass");
+            treeMenu.Add(VIEW_BED_SHEAR, "Bed Stress");
             treeMenu.Add(VIEW_SHEAR_TOT, "Total Tau");
             treeMenu.Add(VIEW_SHEAR_SED, "Cohesives Tau");
             treeMenu.Add(VIEW_SHEAR_SND, "Non-Cohesives Tau");
