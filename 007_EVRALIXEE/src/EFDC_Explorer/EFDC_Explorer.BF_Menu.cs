@@ -168,6 +168,7 @@ namespace EFDC_Explorer
                 // node from that flag.
                 FinishEditTopo(m_Model.RoughnessFlag, MainMenuItems.RoughnessField);
             }
+            frm.Dispose();
             #endregion
         }
 
@@ -203,6 +204,7 @@ namespace EFDC_Explorer
 
                 FinishEditTopo(m_Model.TopoFlag, MainMenuItems.BathymetryField);
             }
+            frm.Dispose();
             #endregion
         }
 
@@ -237,6 +239,7 @@ namespace EFDC_Explorer
 
                 FinishEditTopo(m_Model.AtmShadingFlag, MainMenuItems.ShadingField);
             }
+            frm.Dispose();
             #endregion
         }
 
@@ -270,6 +273,7 @@ namespace EFDC_Explorer
 
                 FinishEditTopo(m_Model.PressureFlag, MainMenuItems.PressureField);
             }
+            frm.Dispose();
             #endregion
         }
 
@@ -305,6 +309,7 @@ namespace EFDC_Explorer
                 // opened it.
                 FinishEditTopo(m_Model.RainfallFlag, MainMenuItems.PrecipitationField);
             }
+            frm.Dispose();
             #endregion
         }
 
@@ -338,6 +343,7 @@ namespace EFDC_Explorer
 
                 FinishEditTopo(m_Model.EvaporationFlag, MainMenuItems.EvaporationField);
             }
+            frm.Dispose();
             #endregion
         }
 
@@ -372,6 +378,7 @@ namespace EFDC_Explorer
 
                 FinishEditTopo(m_Model.SeepageFlag, MainMenuItems.GroundwaterField);
             }
+            frm.Dispose();
             #endregion
         }
 
@@ -405,6 +412,7 @@ namespace EFDC_Explorer
 
                 FinishEditTopo(m_Model.VegetationFlag, MainMenuItems.VegetationField);
             }
+            frm.Dispose();
             #endregion
         }
 
@@ -439,6 +447,7 @@ namespace EFDC_Explorer
 
                 FinishEditTopo(m_Model.WindFlag, MainMenuItems.WindVelocityField);
             }
+            frm.Dispose();
             #endregion
         }
 
@@ -472,6 +481,7 @@ namespace EFDC_Explorer
 
                 FinishEditTopo(m_Model.WindShelterFlag, MainMenuItems.WindShelterField);
             }
+            frm.Dispose();
             #endregion
         }//END ShowFormFieldWindShelter()
         #endregion //Field Forms
