@@ -67,6 +67,7 @@ namespace EVRALIX.EFDC
                 cbVisible.Checked = layer.IsVisible;
                 cbInterpolate.Checked = chartProfile.IsInterpolated;
                 cbShowContour.Checked = chartProfile.IsShowContour;
+                lbContour.Enabled = cbShowContour.Checked;
                 cbLegend.Checked = layer.IsLegendOn;
                 cbAutoScale.Checked = chartProfile.ColorRamp.IsAuto;
                 cbInRevClrRamp.Checked = chartProfile.ColorRamp.IsReverse;
@@ -118,8 +119,8 @@ namespace EVRALIX.EFDC
             }
             // rbColorOpt0 checked means the ramp coloring mode. OK writes isSingleColor back as
             // its opposite.
-            rbColorOpt0.Checked = !chartProfile.isSingleColor;
-            lbContour.Visible = chartProfile.Contour != null;
+            rbColorOpt0.Checked = chartProfile == null || !chartProfile.isSingleColor;
+            lbContour.Visible = chartProfile != null && chartProfile.Contour != null;
             // The buttons always go below groupBox3, using its designed position even when the box
             // is hidden. This must run after the branches above have set its visibility.
             btnOK.Top = groupBox3.Top + groupBox3.Height + 5;
@@ -228,9 +229,11 @@ namespace EVRALIX.EFDC
         {
             if (chartProfile.Contour != null)
             {
-                frmContour frm = new frmContour(chartProfile.Contour);
-                EVRALIX.Utilities.SetControlCenter(this, frm);
-                frm.ShowDialog(this);
+                using (frmContour frm = new frmContour(chartProfile.Contour))
+                {
+                    EVRALIX.Utilities.SetControlCenter(this, frm);
+                    frm.ShowDialog(this);
+                }
             }
         }
         /// <summary>
@@ -274,13 +277,15 @@ namespace EVRALIX.EFDC
         /// </summary>
         private void btfmt_DoubleClick(object sender, EventArgs e)
         {
-            frmNumFormat frmNum = new frmNumFormat(txtFmt.Text, true);
-            EVRALIX.Utilities.SetControlCenter(this, frmNum);
-            if (frmNum.ShowDialog(this) == DialogResult.OK)
+            using (frmNumFormat frmNum = new frmNumFormat(txtFmt.Text, true))
             {
-                txtFmt.Text = frmNum.Format;
-                if (frmNum.IsAuto)
-                    chartProfile.UpdateFormat();
+                EVRALIX.Utilities.SetControlCenter(this, frmNum);
+                if (frmNum.ShowDialog(this) == DialogResult.OK)
+                {
+                    txtFmt.Text = frmNum.Format;
+                    if (frmNum.IsAuto)
+                        chartProfile.UpdateFormat();
+                }
             }
         }
         protected override void Dispose(bool disposing)
