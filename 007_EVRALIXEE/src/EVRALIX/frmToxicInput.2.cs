@@ -404,7 +404,7 @@ namespace EVRALIX
 			NZo4SKb6ji = ldbCW;
 			// The selected index is saved before the DataSource is reset, because clearing the
 			// DataSource also clears the selection.
-			IkK4qcan2y = w8QAMpEFw6.SelectedIndex;
+			IkK4qcan2y = Math.Min(w8QAMpEFw6.SelectedIndex, NZo4SKb6ji.Count - 1);
 			w8QAMpEFw6.DataSource = null;
 			w8QAMpEFw6.DataSource = NZo4SKb6ji;
 			w8QAMpEFw6.SelectedIndex = IkK4qcan2y;
