@@ -349,7 +349,7 @@ namespace EVRALIX
 
             if (currentClass.ISTOC == 0 || currentClass.ISTOC == 3 || currentClass.ISTOC == 2)
             {
-                for (int i = 0; i < NX; i++)
+                for (int i = 0; i < NumberOfToxicConstituents(); i++)
                 {
                     // A failed parse stores 0 in the target element.
                     double.TryParse(CVLdgvToxicContituent.Rows[0].Cells[i + 1].Value.ToString(), out currentClass.TOXPARW[i]);
@@ -364,8 +364,8 @@ namespace EVRALIX
 
                 if (currentClass.ISTOC == 2)
                 {
-                    double.TryParse(CVLdgvToxicContituent.Rows[0].Cells[NX].Value.ToString(), out currentClass.TOXPARWC[0]);
-                    double.TryParse(CVLdgvToxicContituent.Rows[3].Cells[NX].Value.ToString(), out currentClass.TOXPARBC[0]);
+                    double.TryParse(CVLdgvToxicContituent.Rows[0].Cells[NumberOfToxicConstituents() + 1].Value.ToString(), out currentClass.TOXPARWC[0]);
+                    double.TryParse(CVLdgvToxicContituent.Rows[3].Cells[NumberOfToxicConstituents() + 1].Value.ToString(), out currentClass.TOXPARBC[0]);
                 }
             }
             else
@@ -397,7 +397,7 @@ namespace EVRALIX
         {
             if (m_bSuppressEvents) return;
 
-            for (int i = 0; i < NX; i++)
+            for (int i = 0; i < NumberOfToxicConstituents(); i++)
             {
                 // Unlike the constituent grid, a failed parse keeps the previous value.
                 toxicCollection[m_iCurrentIndex].FPOCWC[i] = Utilities.ParseDbl(CVLdgvToxicSediment.Rows[0].Cells[i + 1].Value.ToString(), toxicCollection[m_iCurrentIndex].FPOCWC[i]);
@@ -430,7 +430,16 @@ namespace EVRALIX
         {
             // All form values are copied into the module before listeners are told that OK was
             // pressed.
+            int previousToxics = m_model.NTOX;
+            int requestedToxics = 0;
+            int.TryParse(txtNumberOfToxics.Text, out requestedToxics);
+
             UpdateAlgalVariable(m_toxicModule);
+
+            if (requestedToxics != previousToxics && m_model.NTOX == previousToxics)
+            {
+                return;
+            }
 
             if (OkButtonClicked != null)
             {
@@ -616,6 +625,8 @@ namespace EVRALIX
 
                 lblTOXWCValue.Text = string.Format("Constituent Water Column Average = {0:0.000}", dataWCAverage[0]);
             }
+
+            interpolationClass.Dispose();
         }
 
         void passValues2Class()
