@@ -164,9 +164,8 @@ namespace EVRALIX
 				if (frmInterp.ShowDialog() == DialogResult.OK)
 				{
 					pocBedFractionIC = frmInterp.Results;
-					// The label reads entry curToxIndex of a two-entry field. It therefore depends
-					// on the current class index being 0 or 1.
-					lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(208256076)) ^ -208253982), TotalConc(pocBedFractionIC[curToxIndex], false));
+					// The label reads entry 1 of the two-entry field, the entry the dialog opens on.
+					lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(208256076)) ^ -208253982), TotalConc(pocBedFractionIC[1], false));
 				}
 			}
 			else if (m_toxic.ISTPOCB == 1)
@@ -515,8 +514,8 @@ namespace EVRALIX
 			}
 			else if (m_toxic.ISTPOCB == 4)
 			{
-				int temp = cboToxSelect.SelectedIndex;
-				lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(946153512 << 5 ^ 212143446), TotalConc(pocBedFractionIC[temp], false));
+				// Entry 1 of the two-entry field, as in the mode-4 dialog handler.
+				lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(946153512 << 5 ^ 212143446), TotalConc(pocBedFractionIC[1], false));
 			}
 
 			// Mode 4 has no log code, so choosing it records nothing.
