@@ -154,8 +154,8 @@ namespace EVRALIX
 			double.TryParse(tbTDOCBFactor.Text, out m_toxicModule.STDOCBC);
 			double.TryParse(tbTPOCWFactor.Text, out m_toxicModule.STPOCWC);
 			double.TryParse(tbTPOCBFactor.Text, out m_toxicModule.STPOCBC);
-			// Series n stands at combo index n - 1 (SetControls); unchecked means no series.
-			m_toxicModule.ITOXTEMP = (cbToxTemperature.Checked && cbTemperatureSeries.SelectedIndex >= 0) ? cbTemperatureSeries.SelectedIndex + 1 : 0;
+			// Series n stands at combo index n, after "None" (SetControls); unchecked means no series.
+			m_toxicModule.ITOXTEMP = (cbToxTemperature.Checked && cbTemperatureSeries.SelectedIndex > 0) ? cbTemperatureSeries.SelectedIndex : 0;
 			float.TryParse(tbTOXTEMP.Text, out m_toxicModule.TOXTEMP);
 			// The carbon fields and initial conditions were edited on copies.
 			m_toxicModule.DOCW = m_DOCW;

@@ -454,11 +454,11 @@ namespace EVRALIX
 			if (m_toxicModule.ITOXTEMP < 0 || m_toxicModule.ITOXTEMP > m_model.NCSER[2] + 1) 
 				m_toxicModule.ITOXTEMP = 0;
 
-			// Combo index 0 is "None", so series n selects index n - 1.
-			if (m_toxicModule.ITOXTEMP > 0 && m_toxicModule.ITOXTEMP - 1 < cbTemperatureSeries.Items.Count)
+			// Combo index 0 is "None", so series n selects index n.
+			if (m_toxicModule.ITOXTEMP > 0 && m_toxicModule.ITOXTEMP < cbTemperatureSeries.Items.Count)
 			{
 				cbToxTemperature.Checked = true;
-				cbTemperatureSeries.SelectedIndex = m_toxicModule.ITOXTEMP - 1;
+				cbTemperatureSeries.SelectedIndex = m_toxicModule.ITOXTEMP;
 			}
 			else
 			{
