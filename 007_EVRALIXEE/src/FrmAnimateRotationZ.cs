@@ -31,7 +31,7 @@ namespace EVRALIX.EE
             Angle += Reverse ? Step : -Step;
             // Counts the distance turned apart from Angle, so the stop test does not depend on the
             // start angle or direction.
-            m_rotation += Step;
+            m_rotation += Math.Abs(Step);
             // With Cyclic off, a Step of 10 gives 36 calls; the 36th brings the count to 360 and
             // returns false.
             return (Cyclic || m_rotation < 360);
@@ -402,7 +402,8 @@ namespace EVRALIX.EE
         {
             try
             {
-                SaveFileDialog fileDlg = new SaveFileDialog();
+                using (SaveFileDialog fileDlg = new SaveFileDialog())
+                {
                 fileDlg.Filter = filenameExtArg;
                 fileDlg.FilterIndex = 1;
                 fileDlg.RestoreDirectory = true;
@@ -422,6 +423,7 @@ namespace EVRALIX.EE
                 }
                 // Null means cancel or error; the caller then keeps the existing name.
                 return null;
+                }
             }
             catch (System.Exception eExcp)
             {
