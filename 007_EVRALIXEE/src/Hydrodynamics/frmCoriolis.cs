@@ -47,7 +47,8 @@ namespace EVRALIX.EE.Hydrodynamics
                 {
                     m_latitude = localLatitude;
                     // Latitudes at or beyond ±90 parse but leave the previous Coriolis value in
-                    // place without a warning.
+                    // place, so OK is disabled until the latitude is back in range.
+                    btnOK.Enabled = m_latitude > -90.0 && m_latitude < 90.0;
                     if (m_latitude > -90.0 && m_latitude < 90.0)
                     {
                         // From here m_latitude holds radians, not degrees, so it no longer matches
@@ -60,9 +61,11 @@ namespace EVRALIX.EE.Hydrodynamics
                 }
                 else
                 {
-                    // Runs on every keystroke, so clearing the box or typing a lone minus sign
-                    // shows this message.
-                    MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2129731227), EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    // Runs on every keystroke, so a cleared box or a lone minus sign only
+                    // disables OK instead of showing this message.
+                    btnOK.Enabled = false;
+                    if (txtLatitude.Text.Trim() != "" && txtLatitude.Text.Trim() != "-")
+                        MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2129731227), EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             catch (Exception ex)
