@@ -83,6 +83,7 @@ namespace EVRALIX.EE.Hydrodynamics
         private void frmCoriolis_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             EVRALIX.CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
         private void frmCoriolis_HelpRequested(object sender, HelpEventArgs e)

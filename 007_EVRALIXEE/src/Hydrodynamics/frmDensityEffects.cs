@@ -41,6 +41,7 @@ namespace EVRALIX.EE.Hydrodynamics
         private void frmDensityEffects_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             EVRALIX.CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
         private void frmDensityEffects_HelpRequested(object sender, HelpEventArgs e)

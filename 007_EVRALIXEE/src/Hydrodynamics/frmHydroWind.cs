@@ -258,6 +258,7 @@ namespace EVRALIX.EE.Hydrodynamics
 		private void Form_HelpButtonClicked(Object sender, CancelEventArgs e)
 		{
 			CommonLib.ShowHelp(this);
+			e.Cancel = true;
 		}
 
 		private void Form_HelpRequested(object sender, HelpEventArgs e)

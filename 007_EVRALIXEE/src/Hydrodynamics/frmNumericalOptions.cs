@@ -154,6 +154,7 @@ namespace EVRALIX.EE.Hydrodynamics
         private void frmNumericalOptions_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             EVRALIX.CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
 

@@ -235,6 +235,7 @@ namespace EVRALIX.EE.Hydrodynamics
         private void frmShallowWater_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e) //帮助按钮弹出帮助
         {
             EVRALIX.CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
         private void frmShallowWater_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs e) //F1键调出帮助

@@ -182,6 +182,7 @@ namespace EVRALIX.EE.Hydrodynamics
         private void frmVegetation_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             CommonLib.ShowHelp(this);
+            e.Cancel = true;
         }
 
         /// <summary>
