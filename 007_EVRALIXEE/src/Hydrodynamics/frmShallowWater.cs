@@ -51,10 +51,9 @@ namespace EVRALIX.EE.Hydrodynamics
             m_model = model;
 
             isTwoTime = m_model.HydroModule.IS2TIM == 1;
-            // The sign of ISDRY is dropped here, so isDry is never below zero when the form opens.
-            // The negative branches in LoadGvcOptions cannot match until the type combo sets a
-            // negative value. A stored -11 therefore shows as Depth (11).
-            isDry = System.Math.Abs(m_model.HydroModule.ISDRY);
+            // The sign of ISDRY is kept for GVC models, whose type combo has signed codes.
+            // Otherwise it is dropped, since the mode combo offers only 11 and 99.
+            isDry = m_model.IsEFDC_GVC ? m_model.HydroModule.ISDRY : System.Math.Abs(m_model.HydroModule.ISDRY);
 
             #region --窗口初始化
             InitializeComponent();
@@ -96,12 +95,16 @@ namespace EVRALIX.EE.Hydrodynamics
         #region 按钮 -- btnOK_Click：确定
         private void btnOK_Click(object sender, System.EventArgs e) //确定
         {
-            // TryParse writes straight into the model fields and sets them to 0 when the text does
-            // not parse. A bad entry therefore replaces the old value with 0, with no warning.
-            float.TryParse(this.txtDryCriterion.Text, out m_model.HydroModule.HDRY);
-            float.TryParse(this.txtRewet.Text, out m_model.HydroModule.HWET);
+            // A box whose text does not parse keeps the model's value instead of setting it to 0.
+            float hdry, hwet;
+            int ndrystp;
+            if (float.TryParse(this.txtDryCriterion.Text, out hdry))
+                m_model.HydroModule.HDRY = hdry;
+            if (float.TryParse(this.txtRewet.Text, out hwet))
+                m_model.HydroModule.HWET = hwet;
 
-            int.TryParse(txtDryInterval.Text, out m_model.Timing.NDRYSTP);
+            if (int.TryParse(txtDryInterval.Text, out ndrystp))
+                m_model.Timing.NDRYSTP = ndrystp;
 
             // ITERHPM changes only when drying is on and the model is not GVC. In every other case
             // the value loaded from the model is kept, whatever the box shows.
@@ -167,10 +170,13 @@ namespace EVRALIX.EE.Hydrodynamics
             if (!isTwoTime)
             {
                 // Dropping the last two items leaves Off, Depth (11) and Depth (-11) when IS2TIM
-                // is not 1. The switch below can still ask for index 3 or 4, and setting
-                // SelectedIndex past the item count throws ArgumentOutOfRangeException.
+                // is not 1. They are kept when the stored code is 99 or -99, so the switch below
+                // can still select index 3 or 4.
+                if (System.Math.Abs(isDry) != 99)
+                {
                 cmbDryType.Items.RemoveAt(cmbDryType.Items.Count - 1);
                 cmbDryType.Items.RemoveAt(cmbDryType.Items.Count - 1);
+                }
             }
 
             // This is an open range, so any value from 2 to 98 selects Depth (11), not just 11.
@@ -228,6 +234,8 @@ namespace EVRALIX.EE.Hydrodynamics
                 case 4: isDry = -99; TrackLogs.InsertCode(51003, ""); break;
                 default: isDry = 0; break;
             }
+            txtDryCriterion.Enabled = isDry != 0;
+            txtDryInterval.Enabled = isDry != 0;
         }
         #endregion
 
