@@ -100,7 +100,7 @@ namespace EVRALIX.EE
             // into ISGWIT while the form is open and the old value is put back afterwards.
             m_model.ISGWIT = cboGroundwaterType.SelectedIndex;
             frmInterpGW_VEG frmInterpGW_VEG = new frmInterpGW_VEG(m_model.Grid, m_gwSeries, m_model, -1, true, m_gwFactor);
-            frmInterpGW_VEG.Text = string.Format(frmInterpGW_VEG.Text, Constants.InterpolationFormTitle, "Groundwater Iteration Factors");
+            frmInterpGW_VEG.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "Groundwater Iteration Factors");
             Utilities.SetControlCenter(this, frmInterpGW_VEG);
             if (frmInterpGW_VEG.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {

@@ -80,9 +80,9 @@ namespace EVRALIX.EE.Hydrodynamics
 
             frmInterpGW_VEG f = new frmInterpGW_VEG(m_model.Grid, m_results, m_model, -1, false);
 
-            // Only argument {1} is used, and it is empty, so the title is always " Vegetation";
-            // the interpolation title constant is passed but ignored.
-            f.Text = string.Format("{1} Vegetation", Constants.InterpolationFormTitle, string.Empty);
+            // The title is the interpolation title constant followed by " Vegetation";
+            // argument {1} is empty.
+            f.Text = string.Format("{0}{1} Vegetation", Constants.InterpolationFormTitle, string.Empty);
             Utilities.SetControlCenter(this, f);
             if (f.ShowDialog(this) == DialogResult.OK)
             {
