@@ -67,12 +67,12 @@ namespace EVRALIX.EE.Hydrodynamics
                 // though the text boxes keep showing the previous set.
                 _values = _preDefinedWDE[eqnName];
                 if (_values == null || _values.Length < 4) { return; }
-                // The array order is W_b, W_c, C_b, C_c. The boxes are filled in on-screen order
-                // from top to bottom: tbWb, tbCc, tbWc, then tbCb.
+                // The array order is W_b, W_c, C_b, C_c. The boxes stand beside the labels Wb,
+                // Wc, Cc and Cb from top to bottom: tbWb, tbCc, tbWc, then tbCb.
                 tbWb.Text = _values[0].ToString();
                 tbCc.Text = _values[1].ToString();
-                tbWc.Text = _values[2].ToString();
-                tbCb.Text = _values[3].ToString();
+                tbWc.Text = _values[3].ToString();
+                tbCb.Text = _values[2].ToString();
             }
         }
     }
