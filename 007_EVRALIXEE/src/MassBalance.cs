@@ -80,7 +80,7 @@ namespace EVRALIX.EE
                     BaseTimeScale = 1.0E-6;
                     break;
                 case Parameters.TSS:
-                    varname = "HORIZONTAL VELOCITY";
+                    varname = "TOTAL SUSPENDED SEDIMENT LOAD";
                     break;
                 case Parameters.SED:
                     varname = "COHESIVE SEDIMENT LOAD";
@@ -181,6 +181,7 @@ namespace EVRALIX.EE
                 // HydraulicStructures and GroundWater read later. A model without boundary output
                 // leaves those steps to return null or zero totals.
                 boutp.ReadMassBalance(opt, bgw, e);
+                hasGWSeep = model.Results.IsOutputBcReady;
             }
 
             // Without an output for the chosen parameter there is nothing to sum, and null is
@@ -221,6 +222,11 @@ namespace EVRALIX.EE
             TimeSeries series_a = ModelDomain(opt, bgw, e);
             if (series_a == null)
             {
+                if (!bOpen1) p_out.Close();
+                if ((model.Results.OutputWS != null) && !bOpen3)
+                {
+                    model.Results.OutputWS.Close();
+                }
                 return msg;
             }
             series_a.CreateChartSeries("Volume within domain " + varname, time1, time2, BaseTimeScale, false, chart, DockStyle.Left);
@@ -387,6 +393,11 @@ namespace EVRALIX.EE
 
             TimeSeries series_d = GroundWater(model, parId, time1, time2, clsId, chart);
             totalGW = (series_d == null) ? 0 : series_d.Integrate(time1, time2);
+            if (hasGWSeep)
+            {
+                netFlux -= totalGW;
+                balanceError = bb - (aa + netFlux);
+            }
 
             if (series_d != null)
             {
@@ -1676,7 +1687,7 @@ namespace EVRALIX.EE
                     {
                         for (int l = model.Grid.Cells[dnc].KL - 1; l < kc; l++)
                         {
-                            if (useconc && ((nStruct + k) < cvals.Length))
+                            if (!useconc || ((nStruct + k) < cvals.Length))
                             {
                                 tmp2 += stq_d[j][k][l] * (useconc ? cvals[nStruct + k][l] : 1.0f);
                             }
@@ -1747,6 +1758,7 @@ namespace EVRALIX.EE
                 vals[j] = 0.0f;
                 for (int k = 0; k < lc; k++)
                 {
+                    if (model.Grid.Cells[k] == null) continue;
                     int kd = model.Grid.Cells[k].KL - 1;
                     // gws is indexed [time][cell], so its rows are assumed to line up with the
                     // filtered window times.
@@ -1890,6 +1902,7 @@ namespace EVRALIX.EE
 
                     for (int j = 0; j < lc; j++)
                     {
+                        qout = 0;
                         if (s != null)
                         {
                             qout += s[0][j][0];
@@ -2036,6 +2049,7 @@ namespace EVRALIX.EE
                             for (int i = 0; i < lc; i++)
                             {
                                 Cell cell = model.Grid.Cells[i];
+                                if (cell == null) continue;
 
                                 float area = cell.DX * cell.DY;
 
@@ -2056,6 +2070,7 @@ namespace EVRALIX.EE
                             for (int i = 0; i < lc; i++)
                             {
                                 Cell cell = model.Grid.Cells[i];
+                                if (cell == null) continue;
                                 float area = cell.DX * cell.DY;
 
                                 for (int j = 0; j < model.NASER; j++)
@@ -2294,11 +2309,11 @@ namespace EVRALIX.EE
                 {
                     BcFlowCell bc = (BcFlowCell)bg.Cells[n];
 
-                    flow = bc.QSSE * (time2 - time1);
+                    flow = bc.QSFACTOR * bc.QSSE * 86400.0 * (time2 - time1);
 
                     if (bc.IQSERQ > 0)
                     {
-                        // Constant flow and the factored series volume are summed per cell. The
+                        // The factored constant flow and series volumes are summed per cell. The
                         // series index is 1-based.
                         flow += bc.QSFACTOR * FlowTotals[bc.IQSERQ - 1];
                     }
