@@ -101,7 +101,7 @@ namespace EVRALIX.EE
                 case Parameters.NFXDB:
                 case Parameters.NFXDR:
                     // test WQ and get dimensions
-                    WaterQualityClass wq_cls = model.WQModule.Classes[0];
+                    WaterQualityClass wq_cls = model.WQModule?.Classes[0];
                     string wqVar = Utilities.GetDescription(parId);
                     sw.WriteLine("WQ Parameter and Loading Unit: {0}, KG", wqVar);
                     qSign = 1e-6; // (Kg/day)
