@@ -194,6 +194,7 @@ namespace EVRALIX.EE
         private void BindData(int a = 0)
         {
             if (m_ControlRules == null) return;
+            lastCRIdx = -1;
             cboRuleVar.Items.Clear();
             foreach (EVRALIX.EFDC.ControlRules item in m_ControlRules)
             {
@@ -208,6 +209,7 @@ namespace EVRALIX.EE
             }
             if (cboRuleVar.Items.Count > 0 && EVRALIX.Utilities.IsBetween(a, 0, m_ControlRules.Count - 1))
                 cboRuleVar.SelectedIndex = a;
+            lastCRIdx = cboRuleVar.SelectedIndex;
             nmdCRIdx.Minimum = 1;
             nmdCRIdx.Maximum = m_ControlRules.Count;
             txtCount2.Text = m_ControlRules.Count.ToString();
@@ -304,6 +306,8 @@ namespace EVRALIX.EE
                 {
                     if (item.Control.Idx == cboRuleVar.SelectedIndex + 1)
                         item.Control.Idx = 0;
+                    else if (item.Control.Idx > cboRuleVar.SelectedIndex + 1)
+                        item.Control.Idx--;
                 }
             }
             m_ControlRules.RemoveAt(cboRuleVar.SelectedIndex);
@@ -383,9 +387,7 @@ namespace EVRALIX.EE
                 m_ControlRules[nextIdx].Trigger[j].Rate = (dgvData.Rows[j].Cells[5].Value != null) ? EVRALIX.Utilities.ParseFlt(dgvData.Rows[j].Cells[5].Value.ToString(), m_ControlRules[nextIdx].Trigger[j].Rate) : m_ControlRules[nextIdx].Trigger[j].Rate;
                 m_ControlRules[nextIdx].Trigger[j].CurveID = (dgvData.Rows[j].Cells[6].Value != null) ? EVRALIX.Utilities.ParseInt(dgvData.Rows[j].Cells[6].Value.ToString(), m_ControlRules[nextIdx].Trigger[j].CurveID) : m_ControlRules[nextIdx].Trigger[j].CurveID;
             }
-            // NQCTRULES is written straight onto the model here. QCTRULES itself is replaced only
-            // in cmdOK_Click.
-            m_model.NQCTRULES = m_ControlRules.Count;
+            // NQCTRULES and QCTRULES are written onto the model only in cmdOK_Click.
             m_ControlRules[nextIdx].isType[0] = chktriggertype1.Checked ? 1 : 0;
             m_ControlRules[nextIdx].isType[1] = chkTriggerType2.Checked ? 1 : 0;
             m_ControlRules[nextIdx].isType[2] = chkTriggerType3.Checked ? 1 : 0;
@@ -393,7 +395,7 @@ namespace EVRALIX.EE
 
         /// <summary>
         /// Refuses to close while a row with State 1 has a height of zero or less in a column whose
-        /// name contains "Height". The offending cell is selected. Otherwise the current rule is
+        /// data property contains "Height". The offending cell is selected. Otherwise the current rule is
         /// saved, the edited copy replaces the model's rules, and the selected index is returned
         /// through idxControlRule.
         /// </summary>
@@ -406,7 +408,7 @@ namespace EVRALIX.EE
                 {
                     int cmptype = 0;
                     int.TryParse(dgvData.Rows[i].Cells[1].Value.ToString(), out cmptype);
-                    if (dgvData.Columns[j].Name.Contains("Height"))
+                    if (dgvData.Columns[j].DataPropertyName.Contains("Height"))
                     {
                         float.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out n);
                         if (n <= 0 && cmptype == 1)
@@ -421,6 +423,7 @@ namespace EVRALIX.EE
             }
             SaveControlRuleValues(cboRuleVar.SelectedIndex);
             m_model.QCTRULES = m_ControlRules;
+            m_model.NQCTRULES = m_ControlRules.Count;
             this.idxControlRule = cboRuleVar.SelectedIndex;
             DialogResult = System.Windows.Forms.DialogResult.OK;
         }
@@ -444,7 +447,7 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// State accepts only 0 or 1. Any other value is replaced by a message text in the cell.
+        /// State accepts only 0 or 1. Any other value is marked on the cell with a message text.
         /// Every cell edit is saved to the selected rule at once, so the rule always matches the
         /// grid.
         /// </summary>
@@ -454,7 +457,7 @@ namespace EVRALIX.EE
             if (e.ColumnIndex == 1 && e.RowIndex != -1 && dgvData.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
             {
                 int.TryParse(dgvData.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), out cmptype);
-                dgvData.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (cmptype == 0 || cmptype == 1) ? dgvData.Rows[e.RowIndex].Cells[e.ColumnIndex].Value : "State can only be 0 or 1.";
+                dgvData.Rows[e.RowIndex].Cells[e.ColumnIndex].ErrorText = (cmptype == 0 || cmptype == 1) ? "" : "State can only be 0 or 1.";
             }
             SaveControlRuleValues(cboRuleVar.SelectedIndex);
         }
@@ -594,8 +597,9 @@ namespace EVRALIX.EE
             this.dgvData = new System.Windows.Forms.DataGridView();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.txtTooltip = new System.Windows.Forms.ToolStripTextBox();
-            this.eProvider = new System.Windows.Forms.ErrorProvider();
-            this.toolTip1 = new System.Windows.Forms.ToolTip();
+            this.components = new System.ComponentModel.Container();
+            this.eProvider = new System.Windows.Forms.ErrorProvider(this.components);
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.Threshold = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.state = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.height = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -382,6 +382,7 @@ namespace EVRALIX.EE
 							cbxControlDataSeries.SelectedIndex = (int)(Frm.idxControlRule + 1);
 						}
 					}
+					Frm.Dispose();
 
 					// The form is marked dirty only when the number of control series changed.
 					if (count != m_model.QCTLSER.Count) seriesNumberSelectIndex = true;

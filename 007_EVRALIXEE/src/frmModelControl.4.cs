@@ -354,6 +354,7 @@ namespace EVRALIX.EE
                         {
                             m_model.QCTRULES = cancelForUndo;
                         }
+                        fst.Dispose();
 
                         break;
                     }
