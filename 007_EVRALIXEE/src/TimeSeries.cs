@@ -96,7 +96,7 @@ namespace EVRALIX.EE
             }
 
             lIdx = 0;
-            uIdx = m_count;
+            uIdx = m_count - 1;
             // A single point is returned as a constant for any requested time.
             if ((uIdx == lIdx) || (m_count < 2))
             {
@@ -117,8 +117,8 @@ namespace EVRALIX.EE
                 }
             }
 
-            // With uIdx starting at m_count, l and u both stay below it for two or more points, so
-            // these clamps only matter if the search bounds are changed.
+            // With uIdx starting at m_count - 1, l and u both stay within range for two or more
+            // points, so these clamps only matter if the search bounds are changed.
             if (lIdx >= m_count)
             {
                 lIdx = m_count - 1;
