@@ -146,7 +146,7 @@ namespace EVRALIX.EE
                                 pars = Regex.Split(line.Trim(), @"\s+");
                                 for (int j = 0; j < pars.Length; j++)
                                 {
-                                    if (float.TryParse(pars[j], out val)) 
+                                    if (float.TryParse(pars[j], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out val)) 
                                         values.Add(val);
                                     else
                                     {
