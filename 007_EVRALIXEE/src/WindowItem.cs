@@ -80,7 +80,11 @@ namespace EVRALIX.EE
             }
 
             Image = new Bitmap(width, height);
-            Graphics.FromImage(Image).DrawImage(image, dRect);
+            using (Graphics g = Graphics.FromImage(Image))
+            {
+                g.DrawImage(image, dRect);
+            }
+            image.Dispose();
         }
         public override string ToString()
         {
