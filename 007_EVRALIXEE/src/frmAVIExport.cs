@@ -312,7 +312,8 @@ namespace EVRALIX.EE
         {
             try
             {
-                SaveFileDialog dlg = new SaveFileDialog();
+                using (SaveFileDialog dlg = new SaveFileDialog())
+                {
                 dlg.Filter = filter;
                 dlg.FilterIndex = 1;
                 dlg.RestoreDirectory = true;
@@ -336,6 +337,7 @@ namespace EVRALIX.EE
                 }
                 else
                     return null;
+                }
             }
             catch (Exception ex)
             {
