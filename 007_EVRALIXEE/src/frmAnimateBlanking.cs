@@ -202,26 +202,28 @@ namespace EVRALIX.EE
         {
             try
             {
-                SaveFileDialog dialog = new SaveFileDialog();
-                dialog.Filter = typeFilter;
-                dialog.FilterIndex = 1;
-                dialog.RestoreDirectory = true;
-                dialog.InitialDirectory = FolderSettings.GetWorkingFolder();
-                // A typed file name starts the dialog in that file's folder, overriding the stored
-                // working folder.
-                if (textBoxStepFile.Text.Length > 0)
-                    dialog.InitialDirectory = GetFolderName();
-
-                if (dialog.ShowDialog(this) == DialogResult.OK)
+                using (SaveFileDialog dialog = new SaveFileDialog())
                 {
-                    // The chosen folder is remembered for the next save dialog.
-                    FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dialog.FileName));
-                    return dialog.FileName;
-                }
+                    dialog.Filter = typeFilter;
+                    dialog.FilterIndex = 1;
+                    dialog.RestoreDirectory = true;
+                    dialog.InitialDirectory = FolderSettings.GetWorkingFolder();
+                    // A typed file name starts the dialog in that file's folder, overriding the stored
+                    // working folder.
+                    if (textBoxStepFile.Text.Length > 0)
+                        dialog.InitialDirectory = GetFolderName();
 
-                // Null signals cancel or failure, and the caller keeps the current text in that
-                // case.
-                return (null);
+                    if (dialog.ShowDialog(this) == DialogResult.OK)
+                    {
+                        // The chosen folder is remembered for the next save dialog.
+                        FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dialog.FileName));
+                        return dialog.FileName;
+                    }
+
+                    // Null signals cancel or failure, and the caller keeps the current text in that
+                    // case.
+                    return (null);
+                }
             }
             catch (Exception ex)
             {
