@@ -142,6 +142,13 @@ namespace EVRALIX.EE
                 return;
             }
 
+            if (!RadioEveryWhere.Checked && !File.Exists(TBoxFile.Text))
+            {
+                MessageBox.Show("File not found " + TBoxFile.Text + "!", "Invalid FILE entry", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult = DialogResult.None;
+                return;
+            }
+
             // Reset so a repeated OK never reports the count of an earlier run.
             m_count = 0;
 
@@ -259,13 +266,12 @@ namespace EVRALIX.EE
                             if (float.TryParse(l[1], out float y))
                             {
                                 // A third column, when present, overrides the dialog value for
-                                // this point. If it fails to parse, TryParse sets value to 0, not
-                                // to a.
+                                // this point. If it fails to parse, the dialog value a is kept.
                                 float value = a;
 
                                 if (l.Length > 2)
                                 {
-                                    float.TryParse(l[2], out value);
+                                    if (!float.TryParse(l[2], out value)) { value = a; }
                                 }
 
                                 // Cells are searched in parallel; Break stops scheduling later
@@ -334,9 +340,9 @@ namespace EVRALIX.EE
 
                                     if (l.Length > 2)
                                     {
-                                        // As with coordinates, an unparsable third column yields 0
-                                        // rather than the dialog value.
-                                        float.TryParse(l[2], out value);
+                                        // As with coordinates, an unparsable third column keeps
+                                        // the dialog value.
+                                        if (!float.TryParse(l[2], out value)) { value = a; }
                                     }
 
                                     // Cell IDs are 1-based while the array is 0-based, e.g. ID 1
