@@ -354,6 +354,8 @@ namespace EVRALIX.EE
 							double.TryParse(values[2], out pha1);
 							double.TryParse(values[3], out datum);
 							double.TryParse(values[4], out timezone);
+							slope = 1.0;
+							slope1 = 1.0;
 							if (values.Length > 5)
 								double.TryParse(values[5], out slope);
 							if (values.Length > 6)
@@ -528,15 +530,26 @@ namespace EVRALIX.EE
 			if (m_stnidx >= 0 && m_stnidx < stations.Count)
 			{
 				stations.RemoveAt(m_stnidx);
+				textBoxNumStations.Text = stations.Count.ToString();
 				// Removing the last station moves the selection back one. When the list becomes
-				// empty, m_station still points to the removed station.
+				// empty, no station is selected.
 				if (m_stnidx == stations.Count) m_stnidx--;
 				if (m_stnidx >= 0)
 				{
 					m_station = stations[m_stnidx];
 					numericUpDownStationNumber.Value = m_stnidx + 1;
+					numericUpDownStationNumber.Maximum = stations.Count;
 					numericUpDownStationNumber.Enabled = m_stnidx >= 0;
 					UpdateForm();
+				}
+				else
+				{
+					m_station = null;
+					numericUpDownStationNumber.Maximum = stations.Count;
+					numericUpDownStationNumber.Enabled = false;
+					textBoxStationName.Text = "";
+					textBoxStationName.Enabled = false;
+					dataGridViewStationTides.DataSource = null;
 				}
 			}
 		}
