@@ -69,7 +69,7 @@ namespace EVRALIX.EE
             BindData(model, group, cell);
             // A clone is taken after binding so the group can be compared against, or restored to,
             // its state when the dialog opened.
-            theClonedGroup = BoundaryGroup.Clone(m_group);
+            theClonedGroup = m_group != null ? BoundaryGroup.Clone(m_group) : null;
         }
 
         private void bindFlowControlType()
@@ -168,10 +168,9 @@ namespace EVRALIX.EE
                 m_group = model.BcGroupStruct.Count > 0 ? model.BcGroupStruct[0] : null;
                 m_cell = m_group != null && m_group.Cells.Count > 0 ? (EFDC.BcStructCell)m_group.Cells[0] : null;
             }
-            // This loop reads m_group.Cells with no null check. When cell, group and model are all
-            // null, or the model has no structure groups, m_group is null here and the loop
-            // throws.
-            for (int i = 0; i < m_group.Cells.Count; i++)
+            // This loop reads m_group.Cells. When cell, group and model are all null, or the
+            // model has no structure groups, m_group is null here and the loop is skipped.
+            for (int i = 0; m_group != null && i < m_group.Cells.Count; i++)
             {
                 EFDC.BcStructCell cell1 = (EFDC.BcStructCell)m_group.Cells[i];
                 if (m_cell != null)
@@ -193,7 +192,7 @@ namespace EVRALIX.EE
                 }
             }
 
-            if (m_model != null)
+            if (m_model != null && m_group != null)
             {
                 seriesCountLabel.Text = m_model.BcGroupStruct.Count.ToString();
                 bindFlowControlType();
@@ -453,7 +452,7 @@ namespace EVRALIX.EE
 
                 if (m_cell != null)
                 {
-                    if (Utilities.IsBetween(m_cell.Control.Idx, 0, m_model.QCTRULES.Count))
+                    if (theRules != null && Utilities.IsBetween(m_cell.Control.Idx, 0, theRules.Count))
                     {
                         cbxControlDataSeries.SelectedIndex = m_cell.Control.Idx;
                     }
@@ -491,7 +490,7 @@ namespace EVRALIX.EE
 
                 if (m_cell != null && m_model.HYDSTR.Count > 0 && Utilities.IsBetween(m_cell.NQCTLQ, 1, m_model.HYDSTR.Count))
                 {
-                    string nm = (m_model.HYDSTR[m_cell.NQCTLQ - 1]).Name;
+                    string nm = (m_model.HYDSTR[m_cell.NQCTLQ - 1]).Name.Trim();
                     // The current structure is located by name among the filtered entries. The
                     // list is offset by 1 because nullSeries sits at combo index 0.
                     int idx = structSeries.FindIndex(delegate (ComboboxItem fi) 

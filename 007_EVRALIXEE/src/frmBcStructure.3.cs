@@ -219,7 +219,7 @@ namespace EVRALIX.EE
 					if (HStr.ShowDialog(m_parent) == DialogResult.OK)
 					{
 						bindControlStructureSeries();
-						if (m_model.HYDSTR.Count > 0 && HStr.Result != null) cbxCtlStruct.Text = HStr.Result.Name;
+						if (m_model.HYDSTR.Count > 0 && HStr.Result != null) cbxCtlStruct.Text = HStr.Result.Name.Trim();
 						seriesNumberSelectIndex = true;
 					}
 					else
@@ -667,9 +667,10 @@ namespace EVRALIX.EE
 					}
 					else
 					{
-						int gidx = m_model.HYDSTR.FindIndex(x => x.Name == cbxCtlStruct.Text);
+						int gidx = m_model.HYDSTR.FindIndex(x => x.Name.Trim() == cbxCtlStruct.Text);
 						// For structures, NQCTLQ is the 1-based position in HYDSTR, or 0 if no
-						// name matches exactly. This match is case- and space-sensitive.
+						// name matches. The match is case-sensitive; surrounding spaces of the stored
+						// name are ignored, as in the list.
 						objCELL.NQCTLQ = (gidx == -1) ? 0 : (int)gidx + 1;
 					}
 
