@@ -977,8 +977,10 @@ namespace EVRALIX.EE
         /// </summary>
         private void time_series(object sender, System.EventArgs e)
         {
+			bool changed;
 			EFDC_DataSeries timeSeries = EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<FlowDataSeries>(m_parent, m_model, ref m_model.QSER, DataSeriesType.Flow, cbName.SelectedIndex,
-       			   out m_seriesTotalOrNameChanged);
+       			   out changed);
+			m_seriesTotalOrNameChanged |= changed;
              
 			if (timeSeries != null)
 			{
@@ -1140,7 +1142,9 @@ namespace EVRALIX.EE
 
 		private void gdvCE_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
 		{
-			EE_BoundaryDataEdit.dgvVariable_CellClick(sender, e, m_model, m_parent, m_cell, gdvConcByCell,out m_seriesTotalOrNameChanged);
+			bool changed;
+			EE_BoundaryDataEdit.dgvVariable_CellClick(sender, e, m_model, m_parent, m_cell, gdvConcByCell,out changed);
+			m_seriesTotalOrNameChanged |= changed;
 		}
 
 		/// <summary>
@@ -1273,10 +1277,10 @@ namespace EVRALIX.EE
         {
             if (m_group.Cells.Count > 0)
             {
-                for (int i = 0; i < m_group.Cells.Count - 1; i++)
+                for (int i = 0; i < m_group.Cells.Count; i++)
                 {
                     BcFlowCell cell = (m_group.Cells[i] as BcFlowCell);
-                    if (a == cell.IQS && c == cell.JQS)
+                    if (cell != m_cell && a == cell.IQS && c == cell.JQS)
                     {
                         return true;
                     }

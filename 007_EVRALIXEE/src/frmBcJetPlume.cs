@@ -112,9 +112,9 @@ namespace EVRALIX.EE
             else if (model != null)
             {
                 m_model = model;
-                // With only a model, the first flow group is used. If there are no flow groups,
-                // m_group is null and the display code below needs a group.
-                m_group = model.BcGroupFlow.Count > 0 ? model.BcGroupFlow[0] : null;
+                // With only a model, the first jet plume group is used. If there are no jet plume
+                // groups, m_group is null and the display code below needs a group.
+                m_group = model.BcGroupJet.Count > 0 ? model.BcGroupJet[0] : null;
                 m_cell = m_group != null && m_group.Cells.Count > 0 ? (BcJetPlumeCell)m_group.Cells[0] : null;
             }
 
@@ -243,11 +243,11 @@ namespace EVRALIX.EE
             //checks if a cell exists
             if (m_group.Cells.Count > 0)
             {
-                // The loop stops at Count - 1, so the cell at the last position is never compared.
-                for (var i = 0; i < m_group.Cells.Count - 1; i++)
+                // Every cell except the one being edited is compared.
+                for (var i = 0; i < m_group.Cells.Count; i++)
                 {
                     var bcjp = m_group.Cells[i] as BcJetPlumeCell;
-                    if (a == bcjp.IQJP && b == bcjp.JQJP && c == bcjp.IUPJP && d == bcjp.JUPJP)
+                    if (bcjp != m_cell && a == bcjp.IQJP && b == bcjp.JQJP && c == bcjp.IUPJP && d == bcjp.JUPJP)
                         return true;
                 }
             }
@@ -376,8 +376,8 @@ namespace EVRALIX.EE
                     } 
                 }             
             }
-            // A match on the last position is not applied, because num3 must be below Maximum.
-            if ((num3 != -1) && (num3 < this.hsbCell.Maximum))
+            // A match is applied when num3 does not exceed Maximum.
+            if ((num3 != -1) && (num3 <= this.hsbCell.Maximum))
                 this.hsbCell.Value = num3;
 
             this.txtActiveCell.Text = string.Format("{0:d}", this.hsbCell.Value);
@@ -713,7 +713,10 @@ namespace EVRALIX.EE
 
                 // Position 0 is "none", so the cell keeps no series object.
                 if (this.cboFlowSeries.SelectedIndex != 0)
+                {
                     pc.Primary = m_model.QSER.Find(q => q.Name.Equals(this.cboFlowSeries.Text));
+                    m_group.Primary = pc.Primary;
+                }
                 else
                 {
                     m_group.Primary = null;
@@ -771,18 +774,17 @@ namespace EVRALIX.EE
                 int.TryParse(txtNJEL.Text, out pc.NJEL);
                 int.TryParse(txtNJPMX.Text, out pc.NJPMX);
 
-                // These zeroing steps touch only the current cell, even though they sit inside the
-                // loop over all cells.
+                // These zeroing steps apply to every cell in the loop.
                 if (m_group.iForcing == 0)
-                    if (m_cell != null)
-                        m_cell.QQJP = 0;//never use Q - zero it out
+                    if (pc != null)
+                        pc.QQJP = 0;//never use Q - zero it out
 
                 if (m_group.iForcing == 1)
                 {
-                    if (m_cell != null)
+                    if (pc != null)
                     {
-                        m_cell.NQSERJP = 0;//never use NQSERJP - zero it out
-                        m_cell.PrimaryId = 0;
+                        pc.NQSERJP = 0;//never use NQSERJP - zero it out
+                        pc.PrimaryId = 0;
                     }
                 }
             }
@@ -937,7 +939,9 @@ namespace EVRALIX.EE
         private void dgvTimeVarying_CellContentClick(Object sender, DataGridViewCellEventArgs e)
         {
             // The out flag records whether the series editor changed a total or a name.
-            EE_BoundaryDataEdit.dgvVariable_CellClick(sender, e, m_model, m_parent, m_cell, dgvTimeVarying, out m_seriesTotalOrNameChanged);
+            bool changed;
+            EE_BoundaryDataEdit.dgvVariable_CellClick(sender, e, m_model, m_parent, m_cell, dgvTimeVarying, out changed);
+            m_seriesTotalOrNameChanged |= changed;
         }
 
         private void dgvTimeVarying_CellEndEdit(Object sender, DataGridViewCellEventArgs e) {
@@ -1220,7 +1224,9 @@ namespace EVRALIX.EE
         }
 
         private void btnEditFlowSeries_Click(Object sender, EventArgs e) {
-            var series = EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<FlowDataSeries>(m_parent, m_model, ref m_model.QSER, DataSeriesType.Flow, cboFlowSeries.SelectedIndex, out m_seriesTotalOrNameChanged);
+            bool changed;
+            var series = EE_BoundaryDataEdit.EditBoundaryLayerDataSeries<FlowDataSeries>(m_parent, m_model, ref m_model.QSER, DataSeriesType.Flow, cboFlowSeries.SelectedIndex, out changed);
+            m_seriesTotalOrNameChanged |= changed;
             if (series != null)
             {
                 FillFlowSeries();
@@ -1232,7 +1238,9 @@ namespace EVRALIX.EE
 
         private void btnEditWRSeries_Click(Object sender, EventArgs e)
         {
-            var series = EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WithdrawlReturnDataSeries>(m_parent, m_model, ref m_model.QWRSR, DataSeriesType.WithdrawReturn, cboWRSeries.SelectedIndex, out m_seriesTotalOrNameChanged);
+            bool changed;
+            var series = EE_BoundaryDataEdit.EditBoundaryDataSeriesSingle<WithdrawlReturnDataSeries>(m_parent, m_model, ref m_model.QWRSR, DataSeriesType.WithdrawReturn, cboWRSeries.SelectedIndex, out changed);
+            m_seriesTotalOrNameChanged |= changed;
             if (series != null)
             {
                 FillWRSeries();
@@ -1252,8 +1260,8 @@ namespace EVRALIX.EE
                     hsbCell.ValueChanged -= new EventHandler(hsbCell_ValueChanged);
                     hsbCell.Value = result;
                     hsbCell.ValueChanged += new EventHandler(hsbCell_ValueChanged);
-                    // The current cell is replaced without being saved first, unlike a scroll-bar
-                    // move.
+                    // The current cell is saved before being replaced, as on a scroll-bar move.
+                    SaveCell();
                     m_cell = (BcJetPlumeCell)m_group.Cells[result - 1];
                     ShowCell();
                 }
@@ -1277,10 +1285,10 @@ namespace EVRALIX.EE
             Utilities.SetControlCenter(m_parent, box);
             if (box.ShowDialog(m_parent) == DialogResult.OK) {                
                 var tBytes = box.totalFlow;
-                // The total entered is handed to DistributeConstFlows for the whole group, and the
-                // box then shows that total.
-                EE_BoundaryDataEdit.DistributeConstFlows(m_group, tBytes);
-                txtQQJP.Text = tBytes.ToString();
+                // The total entered is split evenly over the group's cells (DistributeConstFlows
+                // splits flow cells only), and the box then shows the current cell's share.
+                foreach (BcJetPlumeCell pc in m_group.Cells) pc.QQJP = tBytes / m_group.Cells.Count;
+                txtQQJP.Text = m_cell != null ? m_cell.QQJP.ToString() : tBytes.ToString();
             }
         }
 

@@ -352,7 +352,9 @@ namespace EVRALIX.EE
 				if (cbxControlType.SelectedIndex == (int)EVRALIX.EFDC.ControlType.TimeSeries)
 				{
 					EVRALIX.EFDC.ControlDataSeries ser = null;
-					ser = EE_BoundaryDataEdit.EditBoundaryDataSeriesCTL(m_parent, m_model, ref m_model.QCTLSER, EVRALIX.EFDC.DataSeriesType.Control, cbxControlDataSeries.SelectedIndex, out seriesNumberSelectIndex);
+					bool changed;
+					ser = EE_BoundaryDataEdit.EditBoundaryDataSeriesCTL(m_parent, m_model, ref m_model.QCTLSER, EVRALIX.EFDC.DataSeriesType.Control, cbxControlDataSeries.SelectedIndex, out changed);
+					seriesNumberSelectIndex |= changed;
 
 					if (ser != null)
 					{
