@@ -94,6 +94,9 @@ namespace EVRALIX.EE {
 		}
 
 		protected bool isValidData;
+		// The downstream boxes keep their own flag, so a good downstream entry does not clear a bad
+		// upstream one.
+		protected bool isValidDn = true;
 
 		public void BindData(Model model, BoundaryGroup group, BcStructCell cell, ControlType controlType) {
 			m_model = model;
@@ -142,12 +145,17 @@ namespace EVRALIX.EE {
 		#region Button Event Handlers
 
 		/// <summary>
-		/// isValidData starts true and is only ever set to false by the leave handlers, never
-		/// reset. One bad entry therefore blocks saving for the life of the form, even after
-		/// correction. The dialog still closes with OK because the button's DialogResult is set.
+		/// isValidData (upstream) and isValidDn (downstream) start true, are set to false by the
+		/// leave handlers of their side on a bad entry and are set back to true when a later entry
+		/// on that side resolves to a cell. While either is false the dialog shows a message and
+		/// stays open instead of closing with OK.
 		/// </summary>
 		private void btnOk_Click(object sender, System.EventArgs e) {
-			if (isValidData) {
+			if (!isValidData || !isValidDn) {
+				MessageBox.Show(this, "Please correct the cell location before saving.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				this.DialogResult = DialogResult.None;
+			}
+			if (isValidData && isValidDn) {
 				if (m_cell.Control != null) {
 					// TryParse writes 0 to the field when the text is not a whole number, so
 					// unparsable text overwrites the stored index with 0 rather than keeping the
@@ -171,8 +179,8 @@ namespace EVRALIX.EE {
 		#region Text Change Event Handlers
 
 		/// <summary>
-		/// Looks up the cell by its one-based ID and copies its column, row, depth and bottom into
-		/// the boxes. The surface level box is not refreshed here.
+		/// Looks up the cell by its one-based ID and copies its column, row, depth, bottom and
+		/// surface level into the boxes.
 		/// </summary>
 		private void txtUpId_Leave(object sender, System.EventArgs e) {
 			if (txtUpId.Text.Trim() != "") {
@@ -186,6 +194,8 @@ namespace EVRALIX.EE {
 					Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtUpId.Text, 1) - 1);
 
 					if (c != null) {
+						isValidData = true;
+						txtUpTop.Text = string.Format("{0:0.00}", c.BELV + c.Depth);
 						txtUpI.Text = c.Col.ToString();
 						txtUpJ.Text = c.Row.ToString();
 
@@ -222,6 +232,8 @@ namespace EVRALIX.EE {
 					Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtUpI.Text, 0), Utilities.ParseInt(txtUpJ.Text, 0));
 
 					if (c != null) {
+						isValidData = true;
+						txtUpTop.Text = string.Format("{0:0.00}", c.BELV + c.Depth);
 						txtUpI.Text = c.Col.ToString();
 						txtUpJ.Text = c.Row.ToString();
 						txtUpId.Text = (c.ID + 1).ToString();
@@ -243,8 +255,8 @@ namespace EVRALIX.EE {
 		}
 
 		/// <summary>
-		/// This runs the same column-based check and lookup as txtUpI_Leave, so leaving the row box
-		/// revalidates the column, not the row.
+		/// This runs the same column-based check and lookup as txtUpI_Leave, and also rejects a row
+		/// for which no cell is found.
 		/// </summary>
 		private void txtUpJ_Leave(object sender, System.EventArgs e) {
 			if (txtUpI.Text.Trim() != "" && txtUpJ.Text != "") {
@@ -257,6 +269,8 @@ namespace EVRALIX.EE {
 					Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtUpI.Text, 0), Utilities.ParseInt(txtUpJ.Text, 0));
 
 					if (c != null) {
+						isValidData = true;
+						txtUpTop.Text = string.Format("{0:0.00}", c.BELV + c.Depth);
 						txtUpI.Text = c.Col.ToString();
 						txtUpJ.Text = c.Row.ToString();
 						txtUpId.Text = (c.ID + 1).ToString();
@@ -267,6 +281,10 @@ namespace EVRALIX.EE {
 						errorProvider.SetError(txtUpId, "");
 						errorProvider.SetError(txtUpI, "");
 						errorProvider.SetError(txtUpJ, "");
+					}
+					else {
+						isValidData = false;
+						errorProvider.SetError(txtUpJ, "No cell at this column and row.");
 					}
 				}
 				else {
@@ -292,6 +310,8 @@ namespace EVRALIX.EE {
 					Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtDnId.Text, 1) - 1);
 
 					if (c != null) {
+						isValidDn = true;
+						txtDnTop.Text = string.Format("{0:0.00}", c.BELV + c.Depth);
 						txtDnI.Text = c.Col.ToString();
 						txtDnJ.Text = c.Row.ToString();
 
@@ -304,11 +324,11 @@ namespace EVRALIX.EE {
 					}
 				}
 				else {
-					isValidData = false;
+					isValidDn = false;
 					return;
 				}
 			}
-			else { isValidData = false; }
+			else { isValidDn = false; }
 		}
 
 		/// <summary>
@@ -326,6 +346,8 @@ namespace EVRALIX.EE {
 					Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtDnI.Text, 0), Utilities.ParseInt(txtDnJ.Text, 0));
 
 					if (c != null) {
+						isValidDn = true;
+						txtDnTop.Text = string.Format("{0:0.00}", c.BELV + c.Depth);
 						txtDnI.Text = c.Col.ToString();
 						txtDnJ.Text = c.Row.ToString();
 						txtDnId.Text = (c.ID + 1).ToString();
@@ -339,15 +361,16 @@ namespace EVRALIX.EE {
 					}
 				}
 				else {
-					isValidData = false;
+					isValidDn = false;
 					return;
 				}
 			}
-			else { isValidData = false; }
+			else { isValidDn = false; }
 		}
 
 		/// <summary>
-		/// This repeats the column check and lookup of txtDnI_Leave when the row box loses focus.
+		/// This repeats the column check and lookup of txtDnI_Leave when the row box loses focus,
+		/// and also rejects a row for which no cell is found.
 		/// </summary>
 		private void txtDnJ_Leave(object sender, System.EventArgs e) {
 			if (txtDnI.Text.Trim() != "" && txtDnJ.Text != "") {
@@ -360,6 +383,8 @@ namespace EVRALIX.EE {
 					Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtDnI.Text, 0), Utilities.ParseInt(txtDnJ.Text, 0));
 
 					if (c != null) {
+						isValidDn = true;
+						txtDnTop.Text = string.Format("{0:0.00}", c.BELV + c.Depth);
 						txtDnI.Text = c.Col.ToString();
 						txtDnJ.Text = c.Row.ToString();
 						txtDnId.Text = (c.ID + 1).ToString();
@@ -371,13 +396,17 @@ namespace EVRALIX.EE {
 						errorProvider.SetError(txtDnI, "");
 						errorProvider.SetError(txtDnJ, "");
 					}
+					else {
+						isValidDn = false;
+						errorProvider.SetError(txtDnJ, "No cell at this column and row.");
+					}
 				}
 				else {
-					isValidData = false;
+					isValidDn = false;
 					return;
 				}
 			}
-			else { isValidData = false; }
+			else { isValidDn = false; }
 		}
 
 		#endregion
