@@ -537,7 +537,7 @@ namespace EVRALIX.EE
 						{
 							oCell = m_group.Cells[i] as EVRALIX.EFDC.BcStructCell;
 							EVRALIX.EFDC.Cell checkCell = m_model.Grid.Cell(oCell.IQCTLU, oCell.JQCTLU);
-							belv_up = belv_self - checkCell.BELV;
+							belv_up = checkCell != null ? belv_self - checkCell.BELV : 0f;
 							fact_ini = 0f;
 							if (belv_up > 0f)
 							{
