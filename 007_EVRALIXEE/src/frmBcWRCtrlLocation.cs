@@ -183,16 +183,16 @@ namespace EVRALIX.EE
         if (cellID != -1 && cellID > 0 && cellID <= m_model.Grid.LC)
         {
           errorProvider.SetError(txtUpCell, "");
-          Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtUpCell.Text, 0, ""));
+          Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtUpCell.Text, 0, "") - 1);
           if (c != null)
           {
             txtUpCol.Text  = c.Col.ToString();
             txtUpRow.Text  = c.Row.ToString();
-            // This writes c.ID as it stands, without the +1 used in BindData.
-            txtUpCell.Text = c.ID.ToString();
+            // This writes the one-based number, as BindData does.
+            txtUpCell.Text = (c.ID + 1).ToString();
 
-            // Only depth and bottom are refreshed here; the surface box keeps the value from
-            // BindData.
+            // Surface, depth and bottom are refreshed here from the selected cell.
+            txtUpSurface.Text = $"{c.BELV + c.Depth:f1}";
             txtUpDepth.Text = c.Depth.ToString("f1");
             txtUpBottom.Text =  c.BELV.ToString("f1");
 
@@ -231,8 +231,9 @@ namespace EVRALIX.EE
           {
             txtUpCol.Text  = c.Col.ToString();
             txtUpRow.Text  = c.Row.ToString();
-            txtUpCell.Text = c.ID.ToString();
+            txtUpCell.Text = (c.ID + 1).ToString();
 
+            txtUpSurface.Text = $"{c.BELV + c.Depth:f1}";
             txtUpDepth.Text = c.Depth.ToString("f1");
             txtUpBottom.Text =  c.BELV.ToString("f1");
 
@@ -257,10 +258,9 @@ namespace EVRALIX.EE
       if (txtUpCol.Text.Trim() != "" && txtUpRow.Text != "")
       {
         int rowID = -1;
-        // This handler parses and range-checks txtUpCol, not txtUpRow, and compares it with
-        // Grid.IC.
-        int.TryParse(txtUpCol.Text , out rowID);
-        if (rowID != -1 && rowID > 0 && rowID <= m_model.Grid.IC)
+        // Accepted row numbers run from 1 to Grid.JC.
+        int.TryParse(txtUpRow.Text , out rowID);
+        if (rowID != -1 && rowID > 0 && rowID <= m_model.Grid.JC)
         {
           errorProvider.SetError(txtUpCol, "");
           Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtUpCol.Text, 0, ""), Utilities.ParseInt(txtUpRow.Text, 0, ""));
@@ -268,8 +268,9 @@ namespace EVRALIX.EE
           {
             txtUpCol.Text  = c.Col.ToString();
             txtUpRow.Text  = c.Row.ToString();
-            txtUpCell.Text = c.ID.ToString();
+            txtUpCell.Text = (c.ID + 1).ToString();
 
+            txtUpSurface.Text = $"{c.BELV + c.Depth:f1}";
             txtUpDepth.Text = c.Depth.ToString("f1");
             txtUpBottom.Text =  c.BELV.ToString("f1");
 
@@ -301,13 +302,14 @@ namespace EVRALIX.EE
         if (cellID != -1 && cellID > 0 && cellID <= m_model.Grid.LC)
         {
           errorProvider.SetError(txtDownCell, "");
-          Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtDownCell.Text, 0, ""));
+          Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtDownCell.Text, 0, "") - 1);
           if (c != null)
           {
             txtDownCol.Text =  c.Col.ToString();
             txtDownRow.Text =  c.Row.ToString();
-            txtDownCell.Text = c.ID.ToString();
+            txtDownCell.Text = (c.ID + 1).ToString();
 
+            txtDownSurface.Text = $"{c.BELV + c.Depth:f1}";
             txtDownDepth.Text = c.Depth.ToString("f1");
             txtDownBottom.Text = c.BELV.ToString("f1");
 
@@ -341,8 +343,9 @@ namespace EVRALIX.EE
           {
             txtDownCol.Text =  c.Col.ToString();
             txtDownRow.Text =  c.Row.ToString();
-            txtDownCell.Text = c.ID.ToString();
+            txtDownCell.Text = (c.ID + 1).ToString();
 
+            txtDownSurface.Text = $"{c.BELV + c.Depth:f1}";
             txtDownDepth.Text = c.Depth.ToString("f1");
             txtDownBottom.Text =  c.BELV.ToString("f1");
 
@@ -367,9 +370,9 @@ namespace EVRALIX.EE
       if (txtDownCol.Text.Trim() != "" && txtDownRow.Text != ""  )
       {
         int rowID = -1;
-        // As in txtUpRow_Leave, the value checked here is taken from the column box.
-        int.TryParse(txtDownCol.Text , out rowID);
-        if (rowID != -1 &&  rowID > 0 && rowID <= m_model.Grid.IC)
+        // Accepted row numbers run from 1 to Grid.JC.
+        int.TryParse(txtDownRow.Text , out rowID);
+        if (rowID != -1 &&  rowID > 0 && rowID <= m_model.Grid.JC)
         {
           errorProvider.SetError(txtDownCol, "");
           Cell c = m_model.Grid.Cell(Utilities.ParseInt(txtDownCol.Text, 0, ""), Utilities.ParseInt(txtDownRow.Text, 0, ""));
@@ -377,9 +380,10 @@ namespace EVRALIX.EE
           {
             txtDownCol.Text =  c.Col.ToString();
             txtDownRow.Text =  c.Row.ToString();
-            txtDownCell.Text = c.ID.ToString();
+            txtDownCell.Text = (c.ID + 1).ToString();
 
 
+            txtDownSurface.Text = $"{c.BELV + c.Depth:f1}";
             txtDownDepth.Text = c.Depth.ToString("f1");
             txtDownBottom.Text =  c.BELV.ToString("f1");
 
@@ -573,7 +577,7 @@ namespace EVRALIX.EE
       txtDownCell.TabIndex = 0;
       txtDownCell.Leave += new System.EventHandler(txtDownCell_Leave);
 
-      lblDownRow.Location = new System.Drawing.Point(45, 44);
+      lblDownRow.Location = new System.Drawing.Point(45, 70);
 
       lblDownRow.Name = "lblDownRow";
       lblDownRow.Size = new System.Drawing.Size(53, 20);
@@ -583,7 +587,7 @@ namespace EVRALIX.EE
 
       lblDownRow.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-      lblDownCol.Location = new System.Drawing.Point(45, 70);
+      lblDownCol.Location = new System.Drawing.Point(45, 44);
 
       lblDownCol.Name = "lblDownCol";
       lblDownCol.Size = new System.Drawing.Size(53, 20);
@@ -617,7 +621,7 @@ namespace EVRALIX.EE
       lblDownDepth.Size = new System.Drawing.Size(78, 20);
 
       lblDownDepth.TabIndex = 11;
-      lblDownDepth.Text = "cell bottom:";
+      lblDownDepth.Text = "water depth:";
 
       lblDownDepth.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
@@ -647,7 +651,7 @@ namespace EVRALIX.EE
       lblDownBottom.Size = new System.Drawing.Size(77, 20);
 
       lblDownBottom.TabIndex = 13;
-      lblDownBottom.Text = "water level:";
+      lblDownBottom.Text = "cell bottom:";
 
       lblDownBottom.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
@@ -712,7 +716,7 @@ namespace EVRALIX.EE
       txtUpCell.TabIndex = 0;
       txtUpCell.Leave += new System.EventHandler(txtUpCell_Leave);
 
-      lblUpRow.Location = new System.Drawing.Point(56, 44);
+      lblUpRow.Location = new System.Drawing.Point(56, 70);
 
       lblUpRow.Name = "lblUpRow";
       lblUpRow.Size = new System.Drawing.Size(39, 20);
@@ -730,7 +734,7 @@ namespace EVRALIX.EE
       txtUpRow.TabIndex = 2;
       txtUpRow.Leave += new System.EventHandler(txtUpRow_Leave);
 
-      lblUpCol.Location = new System.Drawing.Point(45, 70);
+      lblUpCol.Location = new System.Drawing.Point(45, 44);
 
       lblUpCol.Name = "lblUpCol";
       lblUpCol.Size = new System.Drawing.Size(50, 20);
@@ -765,7 +769,7 @@ namespace EVRALIX.EE
       lblUpDepth.Size = new System.Drawing.Size(84, 20);
 
       lblUpDepth.TabIndex = 11;
-      lblUpDepth.Text = "cell bottom:";
+      lblUpDepth.Text = "water depth:";
 
       lblUpDepth.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
@@ -795,7 +799,7 @@ namespace EVRALIX.EE
       lblUpBottom.Size = new System.Drawing.Size(87, 20);
 
       lblUpBottom.TabIndex = 13;
-      lblUpBottom.Text = "water level:";
+      lblUpBottom.Text = "cell bottom:";
 
       lblUpBottom.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
