@@ -797,10 +797,10 @@ namespace EVRALIX.EE
                 case Parameters.WQMicr:
                 case Parameters.WQMcyst:
                 case Parameters.WQMdeg:
-                    // Here the option is used as a zero-based index, from 0 to count minus one.
-                    if (Utilities.IsBetween(option, 0, cbxCaliSuspSolidsFrac.Items.Count - 1))
+                    // Here the option is stored one-based, from 1 to count, as getParamaterOptions writes it.
+                    if (Utilities.IsBetween(option, 1, cbxCaliSuspSolidsFrac.Items.Count))
                     {
-                        cbxCaliSuspSolidsFrac.SelectedIndex = option;
+                        cbxCaliSuspSolidsFrac.SelectedIndex = option - 1;
                     }
 
                     break;
@@ -1091,32 +1091,35 @@ namespace EVRALIX.EE
         {
             try
             {
-                OpenFileDialog ofd = new OpenFileDialog();
-                ofd.Title = "Choose spatial station (*.ssf) or time station (*.tssf) folder";
-                ofd.Filter = "*.ssf ; *.tssf| *.ssf ; *.tssf ";
-                ofd.InitialDirectory = FolderSettings.GetWorkingFolder("");
-
-                if ((object)station != null && station.FileData != "")
+                using (OpenFileDialog ofd = new OpenFileDialog())
                 {
-                    // Starts in the folder of the current data file when one is set, else the
-                    // working folder.
-                    ofd.InitialDirectory = Path.GetDirectoryName(station.FileData);
-                }
+                    ofd.Title = "Choose spatial station (*.ssf) or time station (*.tssf) folder";
+                    ofd.Filter = "*.ssf ; *.tssf| *.ssf ; *.tssf ";
+                    ofd.InitialDirectory = FolderSettings.GetWorkingFolder("");
 
-                if (ofd.ShowDialog(this) == DialogResult.OK)
-                {
-                    // Only an existing file is taken, but the folder is remembered either way.
-                    if (File.Exists(ofd.FileName))
+                    if ((object)station != null && station.FileData != "")
                     {
-                        tDatFileName.Text = ofd.FileName;
+                        // Starts in the folder of the current data file when one is set, else the
+                        // working folder.
+                        ofd.InitialDirectory = Path.GetDirectoryName(station.FileData);
                     }
 
-                    FolderSettings.SetWorkingFolder(Path.GetDirectoryName(ofd.FileName));
+                    if (ofd.ShowDialog(this) == DialogResult.OK)
+                    {
+                        // Only an existing file is taken, but the folder is remembered either way.
+                        if (File.Exists(ofd.FileName))
+                        {
+                            tDatFileName.Text = ofd.FileName;
+                        }
+
+                        FolderSettings.SetWorkingFolder(Path.GetDirectoryName(ofd.FileName));
+                    }
                 }
             }
             catch (Exception ex)
             {
                 Console.WriteLine("btnDatBrowse_Click" + ex.Message);
+                MessageBox.Show(ex.Message, "btnDatBrowse_Click", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -1793,15 +1796,17 @@ namespace EVRALIX.EE
         {
             try
             {
-                OpenFileDialog ofd = new OpenFileDialog();
-                ofd.Title = "Select FRLine (Transect) file to use";
-                ofd.Filter = "*.gen|*.gen";
-                ofd.InitialDirectory = FolderSettings.GetWorkingFolder("");
-                if (ofd.ShowDialog(this) == DialogResult.OK)
+                using (OpenFileDialog ofd = new OpenFileDialog())
                 {
-                    if (File.Exists(ofd.FileName))
+                    ofd.Title = "Select FRLine (Transect) file to use";
+                    ofd.Filter = "*.gen|*.gen";
+                    ofd.InitialDirectory = FolderSettings.GetWorkingFolder("");
+                    if (ofd.ShowDialog(this) == DialogResult.OK)
                     {
-                        tFrlinesFileName.Text = ofd.FileName;
+                        if (File.Exists(ofd.FileName))
+                        {
+                            tFrlinesFileName.Text = ofd.FileName;
+                        }
                     }
                 }
             }
@@ -1817,7 +1822,7 @@ namespace EVRALIX.EE
         {
             // Either check box disables the class choice, matching the codes that ignore the
             // class.
-            cbxPhytoClass.Enabled = !ck_WQPIP_Option_ActiveFreeParts.Checked;
+            cbxPhytoClass.Enabled = !ck_WQPIP_Option_ActiveFreeParts.Checked && !ckWQPIP_Option_Inhibition.Checked;
             UpdateActivityOptions(m_Parameter.ID == Parameters.WQBioT1SodiumCyanate ? 0 : 1);
         }
 
@@ -1825,7 +1830,7 @@ namespace EVRALIX.EE
 
         private void ckWQPIP_Option_Inhibition_CheckedChanged(object sender, EventArgs e)
         {
-            cbxPhytoClass.Enabled = !ckWQPIP_Option_Inhibition.Checked;
+            cbxPhytoClass.Enabled = !ckWQPIP_Option_Inhibition.Checked && !ck_WQPIP_Option_ActiveFreeParts.Checked;
             // The option list depends on both check boxes, so it is rebuilt whenever one changes.
             UpdateActivityOptions(m_Parameter.ID == Parameters.WQBioT1SodiumCyanate ? 0 : 1);
         }
