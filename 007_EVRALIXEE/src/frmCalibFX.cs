@@ -1026,7 +1026,7 @@ namespace EVRALIX.EE
             {
                 if (i >= 1)
                 {
-                    m_chTS[curGrp].ReadIniFile(fi, string.Format(Section + EVRALIX.TS_General.StrSec_StationChart, curGrp + 1), LoadData, false);
+                    m_chTS[curGrp].ReadIniFile(fi, string.Format(Section + EVRALIX.TS_General.StrSec_StationChart, fi.ReadInteger(Section, string.Format(EVRALIX.EFDC.Constants.str_StlGrp, curGrp + 1), curGrp + 1)), LoadData, false);
                 }
                 else
                 {

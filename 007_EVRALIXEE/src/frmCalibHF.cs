@@ -1172,7 +1172,7 @@ namespace EVRALIX.EE
             {
                 if (grpCount >= 1)
                 {
-                    calhf[grpIdx].ReadIniFile(fi, Section + "_" + (grpIdx + 1), LoadData, false);
+                    calhf[grpIdx].ReadIniFile(fi, Section + "_" + fi.ReadInteger(Section, FileGroupKey + "_" + (grpIdx + 1), grpIdx + 1), LoadData, false);
                 }
                 else
                 {

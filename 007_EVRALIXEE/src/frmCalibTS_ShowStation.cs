@@ -39,8 +39,8 @@ namespace EVRALIX.EE
                 TBegin = m_model.Calibration.TBegin;
                 TEnd = m_model.Calibration.TEnd;
             }
-           // Unless sender is a plot form or the parent is frmMain, CaliOrigin is the result of
-           // "as" on a non-plot sender and stays null, and the next use of it throws.
+           // Unless sender is a plot form or the parent is frmMain, CaliOrigin is a new plot form
+           // owned by this form.
            frmPlotCalibTS CaliOrigin;
             if (sender is frmPlotCalibTS)
             {
@@ -52,12 +52,11 @@ namespace EVRALIX.EE
             }
             else
             {
-                CaliOrigin = sender as frmPlotCalibTS;
+                CaliOrigin = new frmPlotCalibTS(this, m_model);
             }
             CaliOrigin.Calitype = isCP ? ComparisonType.CP : ComparisonType.TS;
             // This is the shared static list, not a copy, so charts added below are also seen by
-            // other forms. If the list is null it is replaced by a local list that is never stored
-            // back.
+            // other forms. If the list is null it is replaced by a new list that is stored back.
             List<EFDCChart> CalTS = isCP ? TS_General.CalCP : TS_General.CalTS;
             fi.ReadControl(CaliOrigin, Section, str + "_Plot", isLocation, isShow);
             if (LoadData)
@@ -78,6 +77,7 @@ namespace EVRALIX.EE
                 if (CalTS == null)
                 {
                     CalTS = new List<EFDCChart>();
+                    if (isCP) TS_General.CalCP = CalTS; else TS_General.CalTS = CalTS;
                 }
                 if (num >= 1)
                 {
@@ -117,10 +117,10 @@ namespace EVRALIX.EE
             {
                 if (num >= 1)
                 {
-                    // Here the suffix is the group position plus one, not the stored group number,
-                    // unlike the load path above. A section with no entries is skipped, so the
+                    // Here the suffix is the stored group number, as in the load path above. A
+                    // section with no entries is skipped, so the
                     // chart keeps its current settings.
-                    Section = string.Format(Section + "_{0}", CaliOrigin.GroupIdx + 1);
+                    Section = string.Format(Section + "_{0}", fi.ReadInteger(Section, string.Format("Group_{0}", CaliOrigin.GroupIdx + 1), CaliOrigin.GroupIdx + 1));
                     if (fi.ReadSection(Section).Count > 0)
                     {
                         CalTS[CaliOrigin.GroupIdx].ReadIniFile(fi, Section, LoadData);
@@ -412,6 +412,7 @@ namespace EVRALIX.EE
             {
                 Utilities.SetControlCenter(this, Plots);
                 Plots.ShowDialog(this);
+                Plots.Dispose();
             }
             else
             {
@@ -459,9 +460,9 @@ namespace EVRALIX.EE
                 }
                 var Xc = Row.Cells[1];
                 var Yc = Row.Cells[2];
-                // Columns 1 and 2 hold X and Y. A null cell value would throw on ToString here.
-                var X = Utilities.ParseDbl(Xc.Value.ToString(),0,"");
-                var Y = Utilities.ParseDbl(Yc.Value.ToString(), 0, "");
+                // Columns 1 and 2 hold X and Y. A null cell value is read as an empty string.
+                var X = Utilities.ParseDbl(Xc.Value != null ? Xc.Value.ToString() : "",0,"");
+                var Y = Utilities.ParseDbl(Yc.Value != null ? Yc.Value.ToString() : "", 0, "");
                 bool isIn = m_model.Grid.isInside(X, Y) ;
                 var Parameter = Row.Cells[5].Value != null ? Row.Cells[5].Value.ToString() : "";
                 if (!isIn)

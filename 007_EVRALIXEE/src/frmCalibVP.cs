@@ -1222,6 +1222,7 @@ namespace EVRALIX.EE
             if (list == null)
             {
                 list = new List<MultiChart>();
+                TS_General.CalVP = list;
             }
             MultiChart pChart = new MultiChart();
             if (LoadData)
@@ -1265,7 +1266,7 @@ namespace EVRALIX.EE
             {
                 if (intVal >= 1)
                 {
-                    ReadChartSettings(fi, list[pplot.GroupIdx], string.Format(Section + ".{0}", pplot.GroupIdx + 1), LoadData);
+                    ReadChartSettings(fi, list[pplot.GroupIdx], string.Format(Section + ".{0}", fi.ReadInteger(Section, string.Format("PLOTIDX.{0}", pplot.GroupIdx + 1), pplot.GroupIdx + 1)), LoadData);
                 }
                 else
                 {
