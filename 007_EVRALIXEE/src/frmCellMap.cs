@@ -50,6 +50,7 @@ namespace EVRALIX.EE
         protected Pen m_gridline = null;
 
         protected int m_glid = -1;
+        private int m_gllist = 0;
         protected int m_view_opt = 0;
         #endregion
 
@@ -162,8 +163,8 @@ namespace EVRALIX.EE
         public void CloseModel(Model model)
         {
             bool close = true;
-            // n is only decremented when nothing is removed, because RemoveAt shifts the later
-            // items down. close stays true only if every EFDC layer belonged to the closed model;
+            // n is decremented after every step, since RemoveAt only shifts the later items down,
+            // which were already visited. close stays true only if every EFDC layer belonged to the closed model;
             // any other EFDC layer keeps the window open. Non-EFDC layers do not count.
             for (int n = m_layers.Count - 1; n >= 0; )
             {
@@ -172,6 +173,7 @@ namespace EVRALIX.EE
                     if ((m_layers[n] as EFDC_Layer).Model == model)
                     {
                         m_layers.RemoveAt(n);
+                        n--;
                     }
                     else
                     {
@@ -451,7 +453,8 @@ namespace EVRALIX.EE
         {
             m_view_changed = false;
 
-            if ((m_active_mode == MouseMode.ZOOM) || (m_temp_mode == MouseMode.ZOOM))
+            if (((m_active_mode == MouseMode.ZOOM) || (m_temp_mode == MouseMode.ZOOM)) &&
+                (m_draw == DrawMode.RECT) && (m_prev.X != m_current.X) && (m_prev.Y != m_current.Y))
             {
                 // The zoom rectangle runs from the press point to the last move point. This
                 // assumes SetLimX/SetLimY accept the two ends in either order.
@@ -719,13 +722,18 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Arrow keys are caught here before the control can use them for focus navigation.
+        /// Arrow keys are caught here before the control can use them for focus navigation,
+        /// unless the step spinner or view box has focus.
         /// Shift+arrow pans the view and a plain arrow moves the selected cell. Both return true,
         /// so DrawBox_KeyDown only sees these keys if this path is bypassed.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             bool bVal = false;
+            if (ArrowForEditor(keyData))
+            {
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
             switch (keyData)
             {
                 case Keys.Shift | Keys.Up:
@@ -1061,7 +1069,8 @@ namespace EVRALIX.EE
                     }
                 }
 
-                m_glid = GL.GenLists(1);
+                if (m_gllist <= 0) m_gllist = GL.GenLists(1);
+                m_glid = m_gllist;
                 GL.NewList(m_glid, ListMode.Compile);
                 GL.LineWidth(m_gridline.Width);
                 GL.Color3(m_gridline.Color);
@@ -1188,7 +1197,10 @@ namespace EVRALIX.EE
             if ((m_cell != null) &&
                 (layerControl1.SelectedLayer is EVRALIX.EFDC.CellMap))
             {
-                ((EVRALIX.EFDC.CellMap)(layerControl1.SelectedLayer)).DrawCell(m_viewer, m_cell, new Pen(Color.Red, 2.0f));
+                using (Pen pen = new Pen(Color.Red, 2.0f))
+                {
+                    ((EVRALIX.EFDC.CellMap)(layerControl1.SelectedLayer)).DrawCell(m_viewer, m_cell, pen);
+                }
             }
 
             if (m_block != null)
@@ -1305,6 +1317,7 @@ namespace EVRALIX.EE
             {
                 Bitmap caption = WinCapture.PrintWindow(Caption.Handle, 0, 0);
                 g.DrawImage(caption, Caption.Location);
+                caption.Dispose();
             }
             foreach (Layer layer in m_layers)
             {
@@ -1312,8 +1325,11 @@ namespace EVRALIX.EE
                 {
                     Bitmap colorBar = WinCapture.PrintWindow(layer.ColorBar.Handle, 0, 0);
                     g.DrawImage(colorBar, layer.ColorBar.Location);
+                    colorBar.Dispose();
                 }
             }
+
+            g.Dispose();
 
             if (border)
             {
@@ -1324,6 +1340,8 @@ namespace EVRALIX.EE
                 // centred horizontally and placed three quarters down the vertical slack, to leave
                 // room for the toolbar.
                 g.DrawImage(image, new PointF((result.Width - image.Width) / 2, (result.Height - image.Height) * 3 / 4));
+                g.Dispose();
+                image.Dispose();
             }
             else
             {
@@ -1447,7 +1465,18 @@ namespace EVRALIX.EE
 
         private void frmCellMap_KeyDown(object sender, KeyEventArgs e)
         {
+            if (ArrowForEditor(e.KeyCode))
+            {
+                return;
+            }
             DrawBox_KeyDown(sender, e);
+        }
+
+        private bool ArrowForEditor(Keys key)
+        {
+            Keys code = key & Keys.KeyCode;
+            return (numStep.ContainsFocus || cbView.Focused) &&
+                (code == Keys.Up || code == Keys.Down || code == Keys.Left || code == Keys.Right);
         }
 
         private void frmCellMap_Activated(object sender, EventArgs e)
@@ -1548,7 +1577,7 @@ namespace EVRALIX.EE
             System.Drawing.Graphics g = e.Graphics;
             g.Clear(Color.White);
 
-            Rectangle rect = e.ClipRectangle;
+            Rectangle rect = evralixControl1.ClientRectangle;
             rect.Inflate(-1, -1);
             g.DrawRectangle(Pens.Black, rect);
 
@@ -1559,13 +1588,16 @@ namespace EVRALIX.EE
             float y = top;
 
             g.DrawString(strtitle, font, Brushes.Black, x, y);
-            font = new Font(font.FontFamily, 8, FontStyle.Regular);
+            Font title = font;
+            font = new Font(title.FontFamily, 8, FontStyle.Regular);
+            title.Dispose();
 
             EFDC_Layer layer = (EFDC_Layer)layerControl1.SelectedLayer;
             if (layer is CellMap)
             {
                 ((CellMap)layer).DrawLegend(g, rect, font, 32, 16, top);
             }
+            font.Dispose();
         }
 
         private void showLeftButton_Click(object sender, EventArgs e)
