@@ -286,15 +286,15 @@ namespace EVRALIX.EE
                 case (1): //diurnal O1 K1 P1 Q1
                     // Preset entries are positions in lbxTides, so they depend on the order of
                     // TideHarmonics.Tides.
-                    idxs = new int[] { 28, 43, 92, 108 };
+                    idxs = new int[] { 3, 5, 25, 29 };
                     break;
 
                 case (2): //semi-diurnal N2 K2 M2 S2
-                    idxs = new int[] { 24, 28, 40, 43, 80, 92, 108, 111 };
+                    idxs = new int[] { 0, 1, 2, 34 };
                     break;
 
                 case (3): //major M2 S2 O1 K1 N2 P1 K2 Q1 MU2 NU2 L2
-                    idxs = new int[] { 24, 28, 40, 43, 80, 92, 108, 111, 146, 150, 155 };
+                    idxs = new int[] { 0, 1, 2, 3, 5, 10, 12, 25, 29, 32, 34 };
                     break;
             }
             if (idxs != null)
@@ -467,7 +467,7 @@ namespace EVRALIX.EE
             // Layers 0 and 1 display the SigmaAs and percent energy slots of m_data.
             layers[0] = new EFDC_Layer(0, m_model, p, "Depth Integrated Co-Tidal");
             layers[0].ColorRamp = color1;
-            layers[1] = new EFDC_Layer(0, m_model, p, "Depth Integrated Co-Tidal Variance");
+            layers[1] = new EFDC_Layer(1, m_model, p, "Depth Integrated Co-Tidal Variance");
             layers[1].ColorRamp = color1;
             for (var k = 0; k < count; k++)
             {
