@@ -121,9 +121,8 @@ namespace EVRALIX.EE
                         EE_Config config = new EE_Config(options.Model);
                         config.WriteToFile(Path.Combine(options.ModelFolder, "e2k.cfg"), Constants.InputFormat.EE10);
                         config.WriteEFDC_Log(options.ModelFolder);
-                        // This path is built from the model's WorkPath, not from the new
-                        // warm-start folder.
-                        string wSwanFileName = Path.Combine(options.Model.WorkPath, "SWANCOM3.WSWANFileNameS");
+                        // This path is built from the new warm-start folder.
+                        string wSwanFileName = Path.Combine(options.ModelFolder, "SWANCOM3.WSWANFileNameS");
                         if (options.Model.IsWaveOn)
                         {
                             // A failure writing the wave settings is reported on its own and does
