@@ -294,9 +294,10 @@ namespace EVRALIX.EE
             }
            
             tbSeriesName.Text = series.Name;
-            // Only as many columns are handled as both the grid and the series have. The time
-            // column takes grid column 0, so the value loops run numColumns - 1 times.
-            int numColumns = dgvData.Columns.Count < series.ColCnt ? dgvData.Columns.Count : series.ColCnt;
+            // Only as many columns are handled as both the grid (less its last, structure column)
+            // and the series have. The time column takes grid column 0, so the value loops run
+            // numColumns - 1 times.
+            int numColumns = dgvData.Columns.Count - 1 < series.ColCnt ? dgvData.Columns.Count - 1 : series.ColCnt;
 
             // DAM series keep the designer header text. Any other type takes its headers from the
             // series names and units, e.g. "Flow (m3/s)".
@@ -313,7 +314,7 @@ namespace EVRALIX.EE
                     row.Cells[j + 1].Value = series.Values[i, j].ToString(series.Formats[j]);
                 }
                 // structure numbering order
-                row.Cells[numColumns - 1].Value = Convert.ToInt32(series.Values[i, 3].ToString()) - 1;
+                row.Cells[numColumns].Value = Convert.ToInt32(series.Values[i, 3].ToString()) - 1;
             }
 
             for (var i = 0; i < dgvData.ColumnCount; i++)
@@ -325,6 +326,7 @@ namespace EVRALIX.EE
             dgvData.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
 
             tbRow.Text = dgvData.Rows.Count.ToString();
+            m_oldvalue = DataGrid.GetDataTableFromDGV(dgvData);
         }
 
         private void dataComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -339,7 +341,7 @@ namespace EVRALIX.EE
         {
             if (series == null) return;
 
-            int numCols = dgvData.Columns.Count < series.ColCnt ? dgvData.Columns.Count : series.ColCnt;
+            int numCols = dgvData.Columns.Count - 1 < series.ColCnt ? dgvData.Columns.Count - 1 : series.ColCnt;
             // The last grid row is the new-row placeholder, which is why ShowValues sets RowCount
             // to RowCnt + 1. It is not counted here, so a grid with 6 rows gives RowCnt 5.
             int numRows = dgvData.Rows.Count - 1;
@@ -363,9 +365,9 @@ namespace EVRALIX.EE
                     }
 
                     //+1 made for structure numbering order
-                    if (dgvData[numCols - 1, i].Value != null)
+                    if (dgvData[numCols, i].Value != null)
                         series.Values[i, numCols - 1] =
-                            Utilities.ParseFlt(dgvData[numCols - 1, i].Value.ToString(), series.Values[i, numCols - 1]) + 1;
+                            Utilities.ParseFlt(dgvData[numCols, i].Value.ToString(), series.Values[i, numCols - 1]) + 1;
                 }
             }
             catch
@@ -679,7 +681,7 @@ namespace EVRALIX.EE
             TrackLogs.InsertCode(106002);
 
             GetValues(m_active);
-            if (m_active.RowCnt == 0) return;
+            if (m_active == null || m_active.RowCnt == 0) return;
 
             bool[] isSelect = new bool[m_active.ColCnt];
             // Every column is selected, so the array made on the line above is replaced.
@@ -1140,10 +1142,10 @@ namespace EVRALIX.EE
                     {
                         for (var j = 0; j < dgvData.ColumnCount; j++)
                         {
-                            if (dgvData.Rows[i].Cells[j].Value != null)
+                            // The snapshot leaves out the hidden structure column and rows added
+                            // since, so only cells it holds are restored.
+                            if (dgvData.Rows[i].Cells[j].Value != null && i < m_oldvalue.Rows.Count && j < m_oldvalue.Columns.Count)
                             {
-                                // Undo copies back from m_oldvalue, which needs the same number of
-                                // rows and columns as the grid.
                                 dgvData.Rows[i].Cells[j].Value = m_oldvalue.Rows[i][j].ToString();
                             }
                         }
@@ -1505,10 +1507,10 @@ namespace EVRALIX.EE
         /// <param name="e">The event data.</param>
         private void dgvFormat_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 2)
+            if (e.ColumnIndex == 2 && e.RowIndex >= 0)
             {
                 frmNumFormat frmNumF =
-                    new frmNumFormat(dgvFormat.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(),
+                    new frmNumFormat(Convert.ToString(dgvFormat.Rows[e.RowIndex].Cells[e.ColumnIndex].Value),
                         false);
 
                 Utilities.SetControlCenter(this, frmNumF);
@@ -1544,8 +1546,9 @@ namespace EVRALIX.EE
                 if (MessageBox.Show("Delete all rows?", EE_Config.ApplicationName(), MessageBoxButtons.YesNo) ==
                     DialogResult.Yes)
                 {
-                    DataTable dt = (DataTable)dgvData.DataSource;
-                    dt?.Clear();
+                    DataTable dt = dgvData.DataSource as DataTable;
+                    if (dt != null) dt.Clear();
+                    else dgvData.Rows.Clear();
                 }
                 tbRow.Text = dgvData.Rows.Count.ToString();
             }

@@ -930,6 +930,7 @@ namespace EVRALIX.EE
 
             // The grid edits are saved first so that the plot shows what is on screen.
             GetData(m_active);
+            if (m_active == null) return;
 
             // Only the series chosen in the spinner is plotted, with every layer of the active
             // series switched on.

@@ -857,8 +857,8 @@ namespace EVRALIX.EE
             }
 
             GetValues(m_active);
-            // Nothing is plotted for an empty series.
-            if (m_active.RowCnt == 0) return;
+            // Nothing is plotted for an empty series, or when there is none.
+            if (m_active == null || m_active.RowCnt == 0) return;
 
             // set all series to layers to plot
             bool[] layers = new bool[m_active.ColCnt];
