@@ -170,7 +170,7 @@ namespace EVRALIX.EE
 
             ChartForm.EFDC_Chart.Set_Properties(TS_General.ChartTS, false, false, false, true);
             ChartForm.UpdateAxis(true, false);
-            Utilities.SetControlCenter(parent, this);
+            Utilities.SetControlCenter(parent, ChartForm);
             // When the caller is itself a class form, the chart opens modally; otherwise it stays
             // open alongside the caller.
             if (parent is frmDataClass)
@@ -381,9 +381,9 @@ namespace EVRALIX.EE
                     EVRALIX.EFDC.PhytoplanktonModule Algae = m_model.PhytoModule;
                     EVRALIX.EFDC.ZooplanktonModule Zoop = m_model.ZoopModule;
 
-                    // Copies the algae count into the model. This line runs before the null check
-                    // on Algae just below.
-                    m_model.NALGAE = Algae.NALGAE;
+                    // Copies the algae count into the model when a phytoplankton module is
+                    // present.
+                    if (Algae != null) m_model.NALGAE = Algae.NALGAE;
                                         
                     if (m_model != null && Algae != null)
                     {
