@@ -161,7 +161,7 @@ namespace EVRALIX.EE
             CopyData<T>(data, ref m_data);                     // copy of data in this form
 
             // An out-of-range serId, including -1, falls back to the first series.
-            m_index = ((serId < 0) || (serId >= data.Count)) ? 0 : serId;   // select XS to be updated
+            m_index = ((serId < 0) || (serId >= m_data.Count)) ? 0 : serId;   // select XS to be updated
             // m_index is checked against the copy, not the input, because null input entries are
             // left out of the copy.
             if (m_index < m_data.Count)
@@ -354,7 +354,15 @@ namespace EVRALIX.EE
             if (series != null)
                 series.IsWeighting = chkWeighting.Checked;
             
-            GetValues(series);
+            try
+            {
+                GetValues(series);
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+                return false;
+            }
             GetFormats(series);
             GetParameters(series);
             return true;
@@ -593,6 +601,7 @@ namespace EVRALIX.EE
             catch (Exception exc)
             {
                 string msg = exc.Message;
+                throw;
             }
         }
 
