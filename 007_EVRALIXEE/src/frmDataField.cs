@@ -439,6 +439,7 @@ namespace EVRALIX.EE
 
             this.isFieldEnabled = true;
             this.Refresh();
+            this.DialogResult = DialogResult.OK;
         }
 
         private void frmDataField_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
@@ -468,7 +469,7 @@ namespace EVRALIX.EE
                 // If the field already has a file, propose its name as default
                 if (!String.IsNullOrEmpty(m_field.FileName))
                 {
-                    aFileDialog.DefaultExt = "*.dat";
+                    aFileDialog.DefaultExt = "dat";
                     // The proposed default name is lower-cased and given the .dat extension.
                     aFileDialog.FileName = Path.GetFileNameWithoutExtension(m_field.FileName).ToLower() + "." + aFileDialog.DefaultExt;
                 }
@@ -479,9 +480,14 @@ namespace EVRALIX.EE
                     this.Cursor = Cursors.WaitCursor;
 
                     // Check selected file and update the UI
-                    m_field = new EVRALIX.EFDC.Fields.EfdcField(m_model, m_type,
+                    EfdcField aField = new EVRALIX.EFDC.Fields.EfdcField(m_model, m_type,
                         m_field.GetFieldTypeFromPath(aFileDialog.FileName));
-                    m_field.ReadFromFile(aFileDialog.FileName);
+                    aField.ReadFromFile(aFileDialog.FileName);
+                    // The reader reports no error of its own: a file it could not read leaves no
+                    // times, and the field shown is kept.
+                    if (aField.Times == null)
+                        throw new InvalidDataException("Field File not in right format " + Path.GetFileName(aFileDialog.FileName));
+                    m_field = aField;
                     // This reloads the whole UI, including the UI state, from the newly read file.
                     this.InitValues();
 
@@ -708,7 +714,7 @@ namespace EVRALIX.EE
             // btnOk
             // 
             this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnOk.Location = new System.Drawing.Point(153, 3);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(75, 23);
