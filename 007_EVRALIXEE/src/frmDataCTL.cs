@@ -909,17 +909,9 @@ namespace EVRALIX.EE
                     IODiagnostic diagnostic = new IODiagnostic();
                     FileInfo file;
 
-                    // Grid cells are parsed back into the series before writing, and a cell that
-                    // fails keeps its old value. A null cell throws, and the catch shows the
-                    // error.
-                    for (int i = 0; i < m_active.RowCnt; i++)
-                    {
-                        m_active.Times[i] = Utilities.ParseDbl(dgvData.Rows[i].Cells[0].Value.ToString(), m_active.Times[i]);
-                        for (int j = 0; j < m_active.ColCnt; j++)
-                        {
-                            m_active.Values[i, j] = Utilities.ParseFlt(dgvData.Rows[i].Cells[j + 1].Value.ToString(), m_active.Values[i, j]);
-                        }
-                    }
+                    // Grid cells are read back into the series before writing, rows added or
+                    // deleted in the grid included, as OK reads them.
+                    GetValues(m_active);
 
                     file = new FileInfo(saveDialog.FileName);
                     m_data[m_index] = m_active;

@@ -152,6 +152,7 @@ namespace EVRALIX.EE
             Cursor.Current = Cursors.WaitCursor;
 
             m_origin = data;
+            m_ready = false;
 
             // m_data becomes a new list that holds the same series objects. Adding or removing
             // series here leaves the caller's list alone, but edits to a series object are seen
@@ -767,7 +768,7 @@ namespace EVRALIX.EE
             }
             else if (tabData.SelectedIndex == 1)
             {
-                DataGrid.PasteFromClipboard(dataGridViewSeries2, m_params);
+                DataGrid.PasteFromClipboard(dataGridViewSeries2, DataGrid.GetDataTableFromDGV(dataGridViewSeries2));
             }
         }
 
@@ -821,14 +822,14 @@ namespace EVRALIX.EE
                     // The Add button's handler is detached while the grid is changed and attached
                     // again afterwards. The catch below swallows any failure.
                     tsmAddGroup.Click -= new EventHandler(tsmAddGroup_Click);
-                    DataGrid.MathManipulation(dataGridViewSeries1, op, value, m_active.Formats);
-                    tsmAddGroup.Click += new EventHandler(tsmAddGroup_Click);
+                    try { DataGrid.MathManipulation(dataGridViewSeries1, op, value, m_active.Formats); }
+                    finally { tsmAddGroup.Click += new EventHandler(tsmAddGroup_Click); }
                 }
                 else if (tabData.SelectedIndex == 1)
                 {
                     tsmAddGroup.Click -= new EventHandler(tsmAddGroup_Click);
-                    DataGrid.MathManipulation(dataGridViewSeries2, op, value, (string[])null);
-                    tsmAddGroup.Click += new EventHandler(tsmAddGroup_Click);
+                    try { DataGrid.MathManipulation(dataGridViewSeries2, op, value, (string[])null); }
+                    finally { tsmAddGroup.Click += new EventHandler(tsmAddGroup_Click); }
                 }
             }
             catch
@@ -959,6 +960,11 @@ namespace EVRALIX.EE
             ch.BottomAxis.Title.Text = Constants.TimeScaleTitle;
 
             string AxisQuantity = "";
+            if (m_active.RowCnt < 1)
+            {
+                MessageBox.Show(Constants.NoValidObservationsToPlotWarningText);
+                return;
+            }
             double TSTime = m_active.Times[0];
             double endTime = m_active.Times[m_active.RowCnt - 1];
 
@@ -1129,6 +1135,7 @@ namespace EVRALIX.EE
 
                     // Grid text is parsed back into the active series before writing. A cell that
                     // cannot be parsed keeps the series' previous value.
+                    m_active.RowCnt = dataGridViewSeries1.NewRowIndex >= 0 ? dataGridViewSeries1.NewRowIndex : dataGridViewSeries1.Rows.Count;
                     for (int i = 0; i < m_active.RowCnt; i++)
                     {
                         m_active.Times[i] = Utilities.ParseDbl(dataGridViewSeries1.Rows[i].Cells[0].Value.ToString(), m_active.Times[i]);
@@ -1569,6 +1576,9 @@ namespace EVRALIX.EE
             EFDC_DataSeries series = new EFDC_DataSeries(m_index + 1);
             int cellSerType = -1;
             int count = Utilities.ParseInt(txtSeries.Text, 0);
+            // BindData below rebinds the grids without reading them back, so the active series'
+            // edits are read here first.
+            if (count != m_data.Count) GetData(m_active);
 
             if (count > m_data.Count)
             {
@@ -2103,7 +2113,8 @@ namespace EVRALIX.EE
 
             Cursor.Current = Cursors.WaitCursor;
 
-            // Weights typed in the format grid are read before the flows are rebuilt from them.
+            // Values and weights typed in the grids are read before the flows are rebuilt from them.
+            GetValues(m_active);
             GetFormats(m_active);
 
             m_active.UpdateFlowWeighting();

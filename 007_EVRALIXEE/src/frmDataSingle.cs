@@ -1071,6 +1071,7 @@ namespace EVRALIX.EE
                     IODiagnostic iod = new IODiagnostic();
 
                     // get values from the grid
+                    m_active.RowCnt = dgvData.NewRowIndex >= 0 ? dgvData.NewRowIndex : dgvData.Rows.Count;
                     for (int i = 0; i < m_active.RowCnt; i++)
                     {
                         // Grid text is parsed back into the active series before export. Cells
