@@ -187,10 +187,10 @@ namespace EVRALIX.EE
             dgvMsgParam.Rows[18].Cells[1].Value = atm.FSWRATF.ToString();
             dgvMsgParam.Rows[18].Cells[1].ToolTipText = "Far Field shading FSWRATF is in [0.0,1.0]";
             dgvMsgParam.Rows[19].Cells[0].Value = "Meteo Station Surface Temp.";
-            dgvMsgParam.Rows[19].Cells[1].Value = atm.TEMTHKO.ToString();
+            dgvMsgParam.Rows[19].Cells[1].Value = atm.TEMBO.ToString();
             dgvMsgParam.Rows[19].Cells[1].ToolTipText = "Temperature of the Meteorological Station Surface";
             dgvMsgParam.Rows[20].Cells[0].Value = "Meteo Station Surface Thickness";
-            dgvMsgParam.Rows[20].Cells[1].Value = atm.TEMBO.ToString();
+            dgvMsgParam.Rows[20].Cells[1].Value = atm.TEMTHKO.ToString();
             dgvMsgParam.Rows[20].Cells[1].ToolTipText = "Thickness of the Meteorological Station Surface";
             dgvMsgParam.Rows[21].Cells[0].Value = "Bed Beat Surface Layer 1";
             dgvMsgParam.Rows[21].Cells[1].Value = atm.HTBED1.ToString();
