@@ -176,9 +176,9 @@ namespace EVRALIX.EE
             // QCTL within range.
             numLayer.Maximum =     _selectedData.LyrCnt;
             numLayer.Increment = 1;
-            // Layer choice starts disabled to match Show All, which the designer checks by
-            // default; chkShowAll_CheckedChanged toggles it after that.
-            numLayer.Enabled = false;
+            // Layer choice is enabled only when Show All is unchecked;
+            // chkShowAll_CheckedChanged toggles it after that.
+            numLayer.Enabled = !(chkShowAll.Checked);
             //
             this.ShowValues(chkShowAll.Checked, (int)numLayer.Value);
             this.ShowValueParam(_selectedData);
@@ -365,9 +365,8 @@ namespace EVRALIX.EE
                 return;
             }
             Cursor.Current = Cursors.WaitCursor;
-            // Re-selecting by name is the only refresh step; the grid is redrawn only if the
-            // selection handler runs.
-            cmboSeriesInTable.SelectedValue = _selectedData.Name;
+            // Redraws the grid for the current series.
+            this.ShowValues(_selectedData);
             Cursor.Current = Cursors.Default;
         }
 
@@ -388,7 +387,7 @@ namespace EVRALIX.EE
             Utilities.SetControlCenter(this.m_parent, frmDataParam);
             frmDataParam.ShowDialog(m_parent);
             //
-            cmboSeriesInTable.SelectedValue = _selectedData.Name;
+            this.ShowValues(_selectedData);
         }
 
         private void MenuCopy_Click(object sender, EventArgs e)
