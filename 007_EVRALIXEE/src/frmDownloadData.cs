@@ -48,6 +48,8 @@ namespace EVRALIX.EE
             // The group is read again at download time, because the selection may change in
             // between.
             m_grp = (BoundaryGroup)cmbBoundGroup.SelectedItem;
+            m_ready = false;
+            btnOk.Enabled = false;
 
             if (m_grp != null)
             {
@@ -163,8 +165,8 @@ namespace EVRALIX.EE
             DateTime.TryParseExact(txtEnd.Text, EVRALIX.StringConstants.FormatDateTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out dtEnd);
             // Entered times are local, so the UTC offset is subtracted to get UTC. For example, an
             // offset of 8 turns a start of 10:00 into 02:00 UTC.
-            dtStart = dtStart.AddHours(-m_TimeZone);
-            dtEnd = dtEnd.AddHours(-m_TimeZone);
+            dtStart = ShiftHours(dtStart, -m_TimeZone);
+            dtEnd = ShiftHours(dtEnd, -m_TimeZone);
             int locationCnt = m_grp.Cells.Count;
 
             Projection utmToLatLon = new Projection();
@@ -204,6 +206,12 @@ namespace EVRALIX.EE
                     lblProgress.Text = ods.ErrMsg;
             }
             Cursor = Cursors.Default;
+        }
+
+        private static DateTime ShiftHours(DateTime dt, float hours)
+        {
+            try { return dt.AddHours(hours); }
+            catch (ArgumentOutOfRangeException) { return hours > 0 ? DateTime.MaxValue : DateTime.MinValue; }
         }
 
         void CopyWSDataSeries()
@@ -312,6 +320,7 @@ namespace EVRALIX.EE
 
                 //insert new series
                 List<double> dates = dictionary.Keys.ToList();
+                dates.Sort();
                 // The series is rewritten only when the merge yields at least two times. With zero
                 // or one time, the series keeps its previous rows.
                 if (dates.Count > 1)
@@ -380,6 +389,7 @@ namespace EVRALIX.EE
                     }
 
                     bcId++;
+                    seriesId++;
                 }
             }
             else
@@ -447,6 +457,7 @@ namespace EVRALIX.EE
 
                 //insert new series
                 List<double> dates = dictionary.Keys.ToList();
+                dates.Sort();
                 // As with water level, with fewer than two merged times the series is left as it
                 // was.
                 if (dates.Count > 1)
