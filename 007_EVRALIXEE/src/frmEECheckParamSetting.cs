@@ -309,7 +309,7 @@ namespace EVRALIX.EE
                 if (findfrm.ShowDialog(this) == DialogResult.OK)
                 {
                     Double strfind = 0;
-                    Double.TryParse(findfrm.strFind, out strfind);
+                    bool findIsNumber = Double.TryParse(findfrm.strFind, out strfind);
 
                     for (int i = 0; i < dgvData.Rows.Count; i++)
                     {
@@ -318,8 +318,8 @@ namespace EVRALIX.EE
                             if (dgvData.Rows[i].Cells[j].Value != null)
                             {
                                 Double cell = 0;
-                                Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out cell);
-                                if (cell == strfind)
+                                bool cellIsNumber = Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out cell);
+                                if (findIsNumber && cellIsNumber && cell == strfind)
                                 {
                                     // The replacement is written as the raw string from the
                                     // dialog.
@@ -327,8 +327,7 @@ namespace EVRALIX.EE
                                     if (findfrm.replaceAll == false)
                                     {
                                         // Without "replace all", the first match in each row is
-                                        // still replaced, because this break only leaves the
-                                        // column loop.
+                                        // replaced, as in the program's other grids.
                                         break;
                                     }
 
@@ -346,6 +345,7 @@ namespace EVRALIX.EE
              
                 // Pending cell edits are committed before the values are read back.
                 m_bs.EndEdit();
+                if (m_bs.DataSource == null) return;
                 // This is the same list that was bound in CreateVarList, so savedata updates the
                 // shared list in place.
                 m_checkingoutput = (List<EFDC.CheckingValues>)m_bs.DataSource;
