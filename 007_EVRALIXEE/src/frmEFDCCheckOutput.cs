@@ -148,7 +148,7 @@ namespace EVRALIX.EE
                 // the first time they are painted.
                 if (!msg.Contains(@"Cannot load"))
                 {
-                    e.Graphics.DrawString(msg, this.Font, new SolidBrush(msgcolor), e.Bounds);
+                    using (SolidBrush brush = new SolidBrush(msgcolor)) e.Graphics.DrawString(msg, this.Font, brush, e.Bounds);
                 }
                 else
                 {
@@ -327,8 +327,7 @@ namespace EVRALIX.EE
                             Console.WriteLine("- Average Absolute Error = {0}", item.Statistics[3] / item.Statistics[0]);
                             Console.WriteLine("- Average Base Data = {0}", item.Statistics[4] / item.Statistics[0]);
                             Console.WriteLine("- Average Residual = {0}", item.Statistics[5] / item.Statistics[0]);
-                            // The test uses the residual sum in Statistics[5], not the average
-                            // printed above it.
+                            // ErrorStatistics already stores the mean error in Statistics[5].
                             if (item.Statistics[5] > item.ValueCheck)
                             {
                                 Console.WriteLine("  Residual UNSATISFIED with threshold = " + item.ValueCheck.ToString());
@@ -376,8 +375,8 @@ namespace EVRALIX.EE
                             // first residual replaces both.
                             item.Statistics[0] = 0; item.Statistics[1] = 0; item.Statistics[2] = 0; item.Statistics[3] = double.MaxValue; item.Statistics[4] = double.MinValue; item.Statistics[5] = 0;
 
-                            // i is declared outside the item loop and is never reset here.
-                            for (; i < basemodel.Results.Times.Length; i++)
+                            // i is declared outside the item loop and is reset here for each item.
+                            for (i = 0; i < basemodel.Results.Times.Length; i++)
                             {
                                 var index = i;
                                 var time = basemodel.Results.Times[index];
@@ -490,7 +489,7 @@ namespace EVRALIX.EE
 
                             // The loop stops as soon as either file is not open, so a failed Open
                             // yields a count of 0.
-                            for (; OutputWC.IsOpened && OutputWC1.IsOpened && (i < basemodel.Results.Times.Length); i++)
+                            for (i = 0; OutputWC.IsOpened && OutputWC1.IsOpened && (i < basemodel.Results.Times.Length); i++)
                             {
                                 var index = i;
                                 if ((basemodel.Results.Times[index] >= Times[0]) && (basemodel.Results.Times[index] <= Times[1]))
@@ -605,7 +604,7 @@ namespace EVRALIX.EE
 
                             item.Statistics[0] = 0; item.Statistics[1] = 0; item.Statistics[2] = 0; item.Statistics[3] = double.MaxValue; item.Statistics[4] = double.MinValue; item.Statistics[5] = 0;
 
-                            for (; OutputSD.IsOpened && OutputSD1.IsOpened && (i < basemodel.Results.Times.Length); i++)
+                            for (i = 0; OutputSD.IsOpened && OutputSD1.IsOpened && (i < basemodel.Results.Times.Length); i++)
                             {
                                 var index = i;
                                 if ((basemodel.Results.Times[index] >= Times[0]) && (basemodel.Results.Times[index] <= Times[1]))
@@ -718,7 +717,7 @@ namespace EVRALIX.EE
                             item.Statistics[0] = 0; item.Statistics[1] = 0; item.Statistics[2] = 0; item.Statistics[3] = double.MaxValue; item.Statistics[4] = double.MinValue; item.Statistics[5] = 0;
 
 
-                            for (; xj < basemodel.Results.Times.Length; xj++)
+                            for (xj = 0; xj < basemodel.Results.Times.Length; xj++)
                             {
                                 var index = xj;
                                 float[][][] base_wq;
@@ -790,11 +789,11 @@ namespace EVRALIX.EE
                         }
                     }
                 }
-
-                // These Close calls sit inside the item loop, so they run after the first item.
-                OutputWQ.Close();
-                OutputWQ1.Close();
             }
+
+            // These Close calls run after the item loop, once every item is checked.
+            OutputWQ.Close();
+            OutputWQ1.Close();
         }
 
         /// <summary>
@@ -823,11 +822,11 @@ namespace EVRALIX.EE
                         if (f1.Key == item.ParID)
                         {
                             Console.WriteLine(item.Name);
-                            // The sample count starts at 1 here, not 0. Every average in this
-                            // method is divided by one more than the number of samples read.
-                            item.Statistics[0] = 1; item.Statistics[1] = 0; item.Statistics[2] = 0; item.Statistics[3] = double.MaxValue; item.Statistics[4] = double.MinValue; item.Statistics[5] = 0;
+                            // The sample count starts at 0, so every average in this method is
+                            // divided by the number of samples read.
+                            item.Statistics[0] = 0; item.Statistics[1] = 0; item.Statistics[2] = 0; item.Statistics[3] = double.MaxValue; item.Statistics[4] = double.MinValue; item.Statistics[5] = 0;
 
-                            for (; i < basemodel.Results.Times.Length; i++)
+                            for (i = 0; i < basemodel.Results.Times.Length; i++)
                             {
                                 var index = i;
                                 var time = basemodel.Results.Times[index];
@@ -1012,6 +1011,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void btnReadTimes_Click(object sender, EventArgs e)
         {
+            if (basemodel == null) return;
             basemodel.Results.ReadTimes(false, null);
             int n = basemodel.Results.Times.Length - 1;
             txtStartTime.Text = basemodel.Results.Times[0].ToString();
