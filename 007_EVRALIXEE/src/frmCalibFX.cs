@@ -1354,7 +1354,7 @@ namespace EVRALIX.EE
                 if (frm.ShowDialog(m_parent).Equals(DialogResult.OK))
                 {
                     double d = 0;
-                    double.TryParse(frm.strFind, out d);
+                    bool findParsed = double.TryParse(frm.strFind, out d);
                     for (int j = 0; j < dgvCalib.Rows.Count; j++)
                     {
                         for (int i = 0; i < dgvCalib.ColumnCount; i++)
@@ -1362,11 +1362,9 @@ namespace EVRALIX.EE
                             if (dgvCalib.Rows[j].Cells[i].Value != null)
                             {
                                 double tmp = 0;
-                                double.TryParse(dgvCalib.Rows[j].Cells[i].Value.ToString(), out tmp);
-                                // An entry that does not parse counts as 0, so searching for 0
-                                // matches every text cell. Only the first hit in each row is
-                                // marked.
-                                if (tmp == d)
+                                // An entry or search text that does not parse matches nothing.
+                                // Only the first hit in each row is marked.
+                                if (findParsed && double.TryParse(dgvCalib.Rows[j].Cells[i].Value.ToString(), out tmp) && tmp == d)
                                 {
                                     fd = true;
                                     dgvCalib.Rows[j].Cells[i].Style.BackColor = Color.Black;

@@ -905,7 +905,7 @@ namespace EVRALIX.EE
                 if (find.ShowDialog(m_parent) == DialogResult.OK)
                 {
                     double X = 0;
-                    double.TryParse(find.strFind, out X);
+                    bool findParsed = double.TryParse(find.strFind, out X);
                     for (int j = 0; j < dgvStations.Rows.Count; j++)
                     {
                         for (int k = 0; k < dgvStations.ColumnCount; k++)
@@ -913,11 +913,10 @@ namespace EVRALIX.EE
                             if (dgvStations.Rows[j].Cells[k].Value != null)
                             {
                                 double V = 0;
-                                double.TryParse(dgvStations.Rows[j].Cells[k].Value.ToString(), out V);
                                 // Find compares numerically. The search text and every cell are
-                                // parsed as doubles, and text that does not parse counts as 0.
+                                // parsed as doubles, and text that does not parse matches nothing.
                                 // Only the first match per row is highlighted.
-                                if (V == X)
+                                if (findParsed && double.TryParse(dgvStations.Rows[j].Cells[k].Value.ToString(), out V) && V == X)
                                 {
                                     cont = true;
                                     dgvStations.Rows[j].Cells[k].Style.BackColor = System.Drawing.Color.Black;

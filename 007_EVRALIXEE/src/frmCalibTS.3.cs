@@ -89,9 +89,9 @@ namespace EVRALIX.EE
 				if (frmDataSearch.ShowDialog(this.m_parent) == DialogResult.OK)
 				{
 					// The search term and each cell are compared as numbers. Text that does not
-					// parse reads as 0.
+					// parse matches nothing.
 					double num = 0.0;
-					double.TryParse(frmDataSearch.strFind, out num);
+					bool findParsed = double.TryParse(frmDataSearch.strFind, out num);
 					for (int j = 0; j < this.dataGridView1.Rows.Count; j++)
 					{
 						for (int k = 0; k < this.dataGridView1.ColumnCount; k++)
@@ -99,8 +99,7 @@ namespace EVRALIX.EE
 							if (this.dataGridView1.Rows[j].Cells[k].Value != null)
 							{
 								double num2 = 0.0;
-								double.TryParse(this.dataGridView1.Rows[j].Cells[k].Value.ToString(), out num2);
-								if (num2 == num)
+								if (findParsed && double.TryParse(this.dataGridView1.Rows[j].Cells[k].Value.ToString(), out num2) && num2 == num)
 								{
 									flag = true;
 									this.dataGridView1.Rows[j].Cells[k].Style.BackColor = Color.Black;

@@ -946,9 +946,9 @@ namespace EVRALIX.EE
                 {
                     double num = 0;
 
-                    // The search is numeric. A cell whose text does not parse counts as 0. In each
-                    // row, only the first matching cell is highlighted.
-                    double.TryParse(f.strFind, out num);
+                    // The search is numeric. Text that does not parse, in the search or in a cell,
+                    // matches nothing. In each row, only the first matching cell is highlighted.
+                    bool findParsed = double.TryParse(f.strFind, out num);
                     for (int k = 0; k < this.dgvCalTrack.Rows.Count; k++)
                     {
                         for (int p = 0; p < this.dgvCalTrack.ColumnCount; p++)
@@ -956,9 +956,8 @@ namespace EVRALIX.EE
                             if (this.dgvCalTrack.Rows[k].Cells[p].Value != null)
                             {
                                 double dval = 0;
-                                double.TryParse(this.dgvCalTrack.Rows[k].Cells[p].Value.ToString(), out dval);
 
-                                if (dval == num)
+                                if (findParsed && double.TryParse(this.dgvCalTrack.Rows[k].Cells[p].Value.ToString(), out dval) && dval == num)
                                 {
                                     foundNumber = true;
                                     this.dgvCalTrack.Rows[k].Cells[p].Style.BackColor = Color.Black;

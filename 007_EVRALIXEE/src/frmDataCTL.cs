@@ -1155,7 +1155,7 @@ namespace EVRALIX.EE
                 if (dataSearch.ShowDialog(m_parent) == DialogResult.OK)
                 {
                     double Find = 0;
-                    Double.TryParse(dataSearch.strFind, out Find);
+                    bool findParsed = Double.TryParse(dataSearch.strFind, out Find);
 
                     for (var i = 0; i < dgvData.Rows.Count; i++)
                     {
@@ -1164,11 +1164,9 @@ namespace EVRALIX.EE
                             if (dgvData.Rows[i].Cells[j].Value != null)
                             {
                                 double data = 0;
-                                Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out data);
-                                // Cells are compared as doubles, so text that does not parse
-                                // counts as 0 and matches a search for 0. The break stops at the
-                                // first match in each row.
-                                if (data == Find)
+                                // Cells are compared as doubles; text that does not parse matches
+                                // nothing. The break stops at the first match in each row.
+                                if (findParsed && Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out data) && data == Find)
                                 {
                                     foundData = true;
                                     dgvData.Rows[i].Cells[j].Style.BackColor = Color.Black;
@@ -1192,7 +1190,7 @@ namespace EVRALIX.EE
                 if (dataSearch.ShowDialog(m_parent) == DialogResult.OK)
                 {
                     double Find = 0;
-                    Double.TryParse(dataSearch.strFind, out Find);
+                    bool findParsed = Double.TryParse(dataSearch.strFind, out Find);
 
                     for (var i = 0; i < dgvData.Rows.Count; i++)
                     {
@@ -1201,8 +1199,7 @@ namespace EVRALIX.EE
                             if (dgvData.Rows[i].Cells[j].Value != null)
                             {
                                 double data = 0;
-                                Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out data);
-                                if (data == Find)
+                                if (findParsed && Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out data) && data == Find)
                                 {
                                     dgvData.Rows[i].Cells[j].Value = dataSearch.strReplace;
                                     // Without replace-all, only the first match in each row is

@@ -2034,7 +2034,7 @@ namespace EVRALIX.EE
                 if (frmDS.ShowDialog(this.m_parent) == System.Windows.Forms.DialogResult.OK)
                 {
                     double searchFor = 0.0;
-                    double.TryParse(frmDS.strFind, out searchFor);
+                    bool searchParsed = double.TryParse(frmDS.strFind, out searchFor);
                     for (int i = 0; i < dgvData.Rows.Count; i++)
                     {
                         for (int j = 0; j < dgvData.ColumnCount; j++)
@@ -2042,10 +2042,9 @@ namespace EVRALIX.EE
                             if (dgvData.Rows[i].Cells[j].Value != null)
                             {
                                 double val = 0;
-                                double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out val);
                                 // The search text is compared as a number. Text that does not
-                                // parse searches for 0.
-                                if (val == searchFor)
+                                // parse, in the search or in a cell, matches nothing.
+                                if (searchParsed && double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out val) && val == searchFor)
                                 {
                                     found = true;
                                     dgvData.Rows[i].Cells[j].Style.BackColor = System.Drawing.Color.Black;
@@ -2068,7 +2067,7 @@ namespace EVRALIX.EE
                 if (frmDS.ShowDialog(this.m_parent) == System.Windows.Forms.DialogResult.OK)
                 {
                     double searchFor = 0.0;
-                    double.TryParse(frmDS.strFind, out searchFor);
+                    bool searchParsed = double.TryParse(frmDS.strFind, out searchFor);
                     for (int i = 0; i < dgvData.Rows.Count; i++)
                     {
                         for (int j = 0; j < dgvData.ColumnCount; j++)
@@ -2076,8 +2075,7 @@ namespace EVRALIX.EE
                             if (dgvData.Rows[i].Cells[j].Value != null)
                             {
                                 double val = 0;
-                                double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out val);
-                                if (val == searchFor)
+                                if (searchParsed && double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out val) && val == searchFor)
                                 {
                                     dgvData.Rows[i].Cells[j].Value = frmDS.strReplace;
                                     // Without replace-all, only the first match in each row is

@@ -264,9 +264,9 @@ namespace EVRALIX.EE
                 if (findfrm.ShowDialog(this) == DialogResult.OK)
                 {
                     Double strfind = 0;
-                    // If the search text does not parse, strfind stays 0. It then matches any cell
-                    // that is 0 or whose text does not parse as a number, such as a name.
-                    Double.TryParse(findfrm.strFind, out strfind);
+                    // Search text that does not parse matches nothing, and cells whose text does
+                    // not parse as a number, such as a name, are skipped.
+                    bool findIsNumber = Double.TryParse(findfrm.strFind, out strfind);
 
                     for (int i = 0; i < dgvData.Rows.Count; i++)
                     {
@@ -275,8 +275,7 @@ namespace EVRALIX.EE
                             if (dgvData.Rows[i].Cells[j].Value != null)
                             {
                                 Double cell = 0;
-                                Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out cell);
-                                if (cell == strfind)
+                                if (findIsNumber && Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out cell) && cell == strfind)
                                 {
                                     bfound = true;
 

@@ -131,9 +131,9 @@ namespace EVRALIX.EE
                 if (f.ShowDialog(this) == DialogResult.OK)
                 {
                     double iSearchNumber = 0;
-                    // When the search text is not a number, TryParse leaves 0. The search then
-                    // matches every cell that holds 0 or does not parse, such as the Name column.
-                    double.TryParse(f.strFind, out iSearchNumber);
+                    // When the search text is not a number, nothing is matched. Cells that do not
+                    // parse, such as the Name column, are skipped.
+                    bool searchParsed = double.TryParse(f.strFind, out iSearchNumber);
 
                     for (int i = 0; i < dgvList.Rows.Count; i++)
                     {
@@ -142,9 +142,8 @@ namespace EVRALIX.EE
                             if (dgvList.Rows[i].Cells[j].Value != null)
                             {
                                 double iRowNumber = 0;
-                                // A cell that does not parse counts as 0 here as well.
-                                double.TryParse(dgvList.Rows[i].Cells[j].Value.ToString(), out iRowNumber);
-                                if (iRowNumber == iSearchNumber)
+                                // A cell that does not parse is skipped.
+                                if (searchParsed && double.TryParse(dgvList.Rows[i].Cells[j].Value.ToString(), out iRowNumber) && iRowNumber == iSearchNumber)
                                 {
                                     found = true;
                                     dgvList.Rows[i].Cells[j].Style.BackColor = Color.Black;//for cell[i, j], set backcolor to black
@@ -172,7 +171,7 @@ namespace EVRALIX.EE
                 if (f.ShowDialog(this) == DialogResult.OK)
                 {
                     double iSearchNumber = 0;
-                    double.TryParse(f.strFind, out iSearchNumber);
+                    bool searchParsed = double.TryParse(f.strFind, out iSearchNumber);
 
                     for (int i = 0; i < dgvList.Rows.Count; i++)
                     {
@@ -181,8 +180,7 @@ namespace EVRALIX.EE
                             if (dgvList.Rows[i].Cells[j].Value != null)
                             {
                                 double iRowNumber = 0;
-                                double.TryParse(dgvList.Rows[i].Cells[j].Value.ToString(), out iRowNumber);
-                                if (iRowNumber == iSearchNumber)
+                                if (searchParsed && double.TryParse(dgvList.Rows[i].Cells[j].Value.ToString(), out iRowNumber) && iRowNumber == iSearchNumber)
                                 {
                                     // The replacement is stored as text. GetControls parses it
                                     // again on OK.

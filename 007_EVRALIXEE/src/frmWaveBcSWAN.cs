@@ -349,10 +349,9 @@ namespace EVRALIX.EE
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
                     // Both the search text and each cell are parsed as numbers. Text that does not
-                    // parse counts as 0 on either side, so a non-numeric search matches cells
-                    // holding 0 or text.
+                    // parse matches nothing on either side.
                     double doubleToFind = 0;
-                    double.TryParse(frm.strFind, out doubleToFind);
+                    bool findParsed = double.TryParse(frm.strFind, out doubleToFind);
 
                     for (int r = 0; r < dgvData.Rows.Count; r++)
                     {
@@ -362,8 +361,7 @@ namespace EVRALIX.EE
                             if (dr.Cells[c].Value != null)
                             {
                                 double cellVal = 0;
-                                double.TryParse(dr.Cells[c].Value.ToString(), out cellVal);
-                                if (cellVal == doubleToFind)
+                                if (findParsed && double.TryParse(dr.Cells[c].Value.ToString(), out cellVal) && cellVal == doubleToFind)
                                 {
                                     found = true;
                                     dr.Cells[c].Style.BackColor = Color.Black;
