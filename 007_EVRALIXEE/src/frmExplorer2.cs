@@ -91,7 +91,12 @@ namespace EVRALIX.EE
                 {
                     model.WriteOption = 0;
                 }
-                optWriteDynamic.Checked = true;
+                if (model.WriteOption == 1)
+                    optWriteStatic.Checked = true;
+                else if (model.WriteOption == 2)
+                    optWriteFull.Checked = true;
+                else
+                    optWriteDynamic.Checked = true;
 
                 pEFDCModel = model;
                 // A GVC model can only be saved as GVC, because the Non-GVC choice is disabled.
@@ -132,11 +137,13 @@ namespace EVRALIX.EE
                         DriveListBox1.Drive = path.Substring(0, 2);
                     ChangeFolder(path);
                 }
-
-                pIsValidationPending = false;
             }
             catch
             {
+            }
+            finally
+            {
+                pIsValidationPending = false;
             }
 
             // Clears the status text set at the start once setup is done.
@@ -303,7 +310,7 @@ namespace EVRALIX.EE
 
             if (!pIsOpenMode)
             {
-                if (pEFDCModel.WQModule.IWQPSL == 2)
+                if (pEFDCModel.ISTRAN[8] > 0 && pEFDCModel.WQModule != null && pEFDCModel.WQModule.IWQPSL == 2)
                 {
                     pEFDCModel.WQModule.isWQPSL_Gen = this.chkWQPSL.Checked;
 
