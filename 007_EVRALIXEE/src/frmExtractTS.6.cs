@@ -121,15 +121,19 @@ namespace EVRALIX.EE
 
             // Each selected entry moves one slot lower. The last entry wraps to the top: with 4
             // entries, removing index 3 leaves 3, the index becomes -1, and it is reinserted at 0.
-            for (int i = 0; i < selected.Length; i++)
+            for (int i = selected.Length - 1; i >= 0; i--)
             {
                 var layer = (EVRALIX.EFDC_Layer)m_layers.Layers[selected[i]];
                 m_layers.RemoveAt(selected[i]);
 
                 // After the removal, an index equal to Count means the entry was last, so the
-                // insert must go to the front instead.
+                // insert must go to the front instead, which moves every other entry one slot
+                // down.
                 if (selected[i] >= m_layers.Layers.Count)
+                {
                     selected[i] = -1;
+                    for (int k = 0; k < selected.Length; k++) if (k != i) selected[k]++;
+                }
 
                 m_layers.Insert(selected[i] + 1, layer);
                 selected[i] = selected[i] + 1;
@@ -198,8 +202,8 @@ namespace EVRALIX.EE
             m_layer = (EVRALIX.EFDC_Layer)cbLayers.SelectedItem;
             m_param = getSelectedParameter();
 
-            // With no entry selected there is nothing to update.
-            if (m_layer == null)
+            // With no entry or parameter selected there is nothing to update.
+            if (m_layer == null || m_param == null)
                 return;
 
             m_layer.Parameter = m_param;
