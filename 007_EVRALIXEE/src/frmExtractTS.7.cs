@@ -312,6 +312,7 @@ namespace EVRALIX.EE
                         }
                     }
                     m_layers.AddLayer(cl, true, true);
+                    continue;
                 }
                 else
                 {
@@ -594,7 +595,7 @@ namespace EVRALIX.EE
             }
             catch (FormatException)
             {
-                Console.WriteLine("The data being pasted is not in the proper format.");
+                MessageBox.Show("The data being pasted is not in the proper format.");
             }
 
 
