@@ -265,9 +265,9 @@ namespace EVRALIX.EE
             _cvLoad = true;
             if (e.ColumnIndex == dr.Cells["LayerColumn"].ColumnIndex)
             {
-                // Returning here leaves the guard flag set, so no further edits are handled for
+                // The guard flag is cleared before returning, so later edits are still handled for
                 // this form.
-                if (m_model == null) return;
+                if (m_model == null) { _cvLoad = false; return; }
                 // The layer column shows a 1-based cell ID while the grid lookup is 0-based, so
                 // one is subtracted here; an empty or unparsable entry becomes -1, and a blank
                 // cell becomes 0.
@@ -290,7 +290,7 @@ namespace EVRALIX.EE
             }
             else if (e.ColumnIndex == dr.Cells["RowColumn"].ColumnIndex)
             {
-                if (m_model == null) return;
+                if (m_model == null) { _cvLoad = false; return; }
                 int r = dr.Cells["RowColumn"].Value != null ? Utilities.ParseInt(dr.Cells["RowColumn"].Value.ToString(), 0) : 0;
                 int c = dr.Cells["ColumnColumn"].Value != null ? Utilities.ParseInt(dr.Cells["ColumnColumn"].Value.ToString(), 0) : 0;
                 // Row and column are read together because either edit changes the cell lookup; an
@@ -311,7 +311,7 @@ namespace EVRALIX.EE
             }
             else if (e.ColumnIndex == dr.Cells["ColumnColumn"].ColumnIndex)
             {
-                if (m_model == null) return;
+                if (m_model == null) { _cvLoad = false; return; }
                 int cl = dr.Cells["ColumnColumn"].Value != null ? Utilities.ParseInt(dr.Cells["ColumnColumn"].Value.ToString(), 0) : 0;
                 int rw = dr.Cells["RowColumn"].Value != null ? Utilities.ParseInt(dr.Cells["RowColumn"].Value.ToString(), 0) : 0;
                 Cell c = m_model.Grid.Cell(cl, rw);
