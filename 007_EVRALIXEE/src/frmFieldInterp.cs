@@ -71,6 +71,7 @@ namespace EVRALIX.EE
         // With existing times, the step in minutes is the span divided by the gaps. For example, 2
         // days over 5 steps gives 2880/4 = 720.
         if(NumSteps > 1) TimeStep = Duration / (NumSteps - 1);
+        if(!(TimeStep > 0)) TimeStep = 1440.0;
       }
       else
       {
@@ -100,12 +101,15 @@ namespace EVRALIX.EE
     {
       try
       {
-        m_field.Times = new double[NumSteps];
-        m_field.Data = new EFDC.Fields.FieldData[NumSteps];
-
         double.TryParse(txt_BeginTime.Text, out this.BeginTime);
         double.TryParse(txt_EndTime.Text, out this.EndTime);
         double.TryParse(txt_TimeStep.Text, out TimeStep);
+
+        if(TimeStep > 0 && Duration > 0)
+        {
+          m_field.Times = new double[NumSteps];
+          m_field.Data = new EFDC.Fields.FieldData[NumSteps];
+        }
       }
       catch(Exception ex)
       {
@@ -182,6 +186,9 @@ namespace EVRALIX.EE
       }
       catch(Exception ex)
       {
+        progressBar1.Visible = false;
+        btnintp.Visible = true;
+        this.Cursor = Cursors.Default;
     
         MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
@@ -613,9 +620,12 @@ namespace EVRALIX.EE
       {
         double timeStep = EVRALIX.Utilities.ParseDbl(txt_TimeStep.Text, 0.0, "");
         // The step count is recomputed from the current Begin and End times each time one of the
-        // three time boxes changes.
-        this.NumSteps = (int)(Duration / timeStep) + 1;
-        txt_NumStep.Text = NumSteps.ToString();
+        // three time boxes changes, when the step is positive and the span is not negative.
+        if(timeStep > 0 && Duration >= 0)
+        {
+          this.NumSteps = (int)(Duration / timeStep) + 1;
+          txt_NumStep.Text = NumSteps.ToString();
+        }
       }
       catch
       {
