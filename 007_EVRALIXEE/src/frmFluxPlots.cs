@@ -317,6 +317,7 @@ namespace EVRALIX.EE
 
             // Get progress
             panel3.Visible = true;
+            progressBar1.Visible = true;
             // Progress<int> captures the UI synchronization context, so SetProgress runs on the UI
             // thread even if GetTimeSeries reports from another thread.
             var progress1 = new Progress<int>(SetProgress);
