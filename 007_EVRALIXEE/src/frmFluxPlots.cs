@@ -263,16 +263,19 @@ namespace EVRALIX.EE
             // Begin and End
             double begin = m_model.Timing.TBEGIN;
             double end = m_model.Timing.TEND;
+            double parsed;
             if (rd_Range.Checked)
             {
-                // double.TryParse sets its out value to 0 when the text does not parse. A bad
-                // entry therefore becomes time 0, not TBEGIN or TEND.
-                double.TryParse(txt_Begin.Text, out begin);
-                double.TryParse(txt_End.Text, out end);
+                // A bad entry keeps TBEGIN or TEND.
+                if (double.TryParse(txt_Begin.Text, out parsed))
+                    begin = parsed;
+                if (double.TryParse(txt_End.Text, out parsed))
+                    end = parsed;
             }
             else if (rd_Single.Checked)
             {
-                double.TryParse(txt_Begin.Text, out begin);
+                if (double.TryParse(txt_Begin.Text, out parsed))
+                    begin = parsed;
                 // A snapshot is a one-sample window, so start and stop resolve to the same index.
                 end = begin;
             }
@@ -293,6 +296,9 @@ namespace EVRALIX.EE
                 layerIndex = this.cb_Layers.SelectedIndex;
             }
 
+            // Make sure that all data is known
+            if (m_model.Results.Times == null) m_model.Results.ReadTimes(false);
+
             // Get the selected reesult
             int start = m_model.Results.TimeIndex(begin);
             int stop = m_model.Results.TimeIndex(end);
@@ -303,9 +309,6 @@ namespace EVRALIX.EE
 
             // Get Transect
             EFDC.Transect transect = new EFDC.Transect(m_model, m_line);
-
-            // Make sure that all data is known
-            if (m_model.Results.Times == null) m_model.Results.ReadTimes(false);
 
             // Get Time Series
             double[] dTimeSeries = m_model.Results.Times;

@@ -323,14 +323,18 @@ namespace EVRALIX.EE
 
             double timebegin = this.m_model.Timing.TBEGIN;
             double timeend = this.m_model.Timing.TEND;
+            double parsed;
             if (this.rdoSpan.Checked)
             {
-                double.TryParse(this.txtBegin.Text, out timebegin);
-                double.TryParse(this.txtEnd.Text, out timeend);
+                if (double.TryParse(this.txtBegin.Text, out parsed))
+                    timebegin = parsed;
+                if (double.TryParse(this.txtEnd.Text, out parsed))
+                    timeend = parsed;
             }
             else if (this.rdoSingle.Checked)
             {
-                double.TryParse(this.txtBegin.Text, out timebegin);
+                if (double.TryParse(this.txtBegin.Text, out parsed))
+                    timebegin = parsed;
                 timeend = timebegin;
             }
 
@@ -403,11 +407,11 @@ namespace EVRALIX.EE
                     break;
             }
 
-            int boxbegin = m_model.Results.TimeIndex(timebegin, -1);
-            int boxend = m_model.Results.TimeIndex(timeend, -1);
-
             if (m_model.Results.Times == null)
                 m_model.Results.ReadTimes(false, null);
+
+            int boxbegin = m_model.Results.TimeIndex(timebegin, -1);
+            int boxend = m_model.Results.TimeIndex(timeend, -1);
             double[] timescales = m_model.Results.Times;
 
             if (timescales == null || timescales.Length == 0)
@@ -466,7 +470,14 @@ namespace EVRALIX.EE
             frmResult.EFDC_Chart.SubTitle.Visible = false;
 
             EVRALIX.Utilities.SetControlCenter(this, frmResult);
-            frmResult.ShowDialog();
+            try
+            {
+                frmResult.ShowDialog();
+            }
+            finally
+            {
+                frmResult.Dispose();
+            }
         }
 
         private void btnExport_Click(object sender, EventArgs e)
