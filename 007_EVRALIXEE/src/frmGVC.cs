@@ -82,12 +82,12 @@ namespace EVRALIX.EE
             // them.
             this._Model.Grid.IGRIDV = this.bAll.Checked ? 0 : 1;
             Hydro.ISETGVC = this.cScaleToWL.Checked ? 0 : 1;
-            // A failed parse still sets the out target to 0, so invalid text overwrites the stored
-            // value with zero instead of keeping it. The same holds for the two elevations below.
-            int.TryParse(this.tNLayers.Text, out Hydro.KSIG);
+            // A failed parse keeps the stored value instead of overwriting it with zero. The same
+            // holds for the two elevations below.
+            if (int.TryParse(this.tNLayers.Text, out int ksig)) Hydro.KSIG = ksig;
             Hydro.ISGVCCK = this.cScaleDepth.Checked ? 1 : 0;
-            double.TryParse(this.tSELVREF.Text, out Hydro.SELVREF);
-            double.TryParse(this.tBELVREF.Text, out Hydro.BELVREF);
+            if (double.TryParse(this.tSELVREF.Text, out double selvref)) Hydro.SELVREF = selvref;
+            if (double.TryParse(this.tBELVREF.Text, out double belvref)) Hydro.BELVREF = belvref;
         }
 
         private void cmdOK_Click(object sender, System.EventArgs e)
@@ -137,13 +137,12 @@ namespace EVRALIX.EE
                         // SELVREF over the reference range, rounded half up. Example: with SELVREF
                         // 10, BELVREF 0, KC 20 and BELV 4, (10-4)/10*20 = 12, and 12.5 truncates
                         // to 12 layers, so KL = 9.
-                        lays = (int)(((Hydro.SELVREF - c.BELV) / diff * Grd.KC) + 0.5);
+                        lays = (int)(((MaxELV - c.BELV) / diff * Grd.KC) + 0.5);
+                        lays = Math.Max(1, Math.Min(Grd.KC, lays));
                         // Active layers run from KL to KC, so KL = KC - lays + 1 keeps exactly
-                        // lays layers. A cell deeper than the reference range gives lays above KC
-                        // and KL below 1.
+                        // lays layers. lays is kept within 1..KC, so KL stays within 1..KC.
                         c.KL = Grd.KC - lays + 1;
-                        // If lays rounds to 0 (BELV at or above SELVREF), this division by zero
-                        // yields infinity as a float instead of throwing.
+                        // lays is at least 1, so ZScale stays finite and positive.
                         c.ZScale = ((float)Grd.KC / (float)lays);
                     }
                     else
@@ -204,9 +203,16 @@ namespace EVRALIX.EE
                     return;
                 }
 
-                // Stored before CalcLayers because that method branches on the model's ISETGVC,
-                // not on the checkbox.
+                if (!int.TryParse(this.tNLayers.Text, out int nLayers))
+                {
+                    System.Windows.Forms.MessageBox.Show("Number of layers has invalid type.", EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+
+                // Stored before CalcLayers because that method reads the model's ISETGVC and KSIG,
+                // not the controls.
                 this._Model.HydroModule.ISETGVC = this.cScaleToWL.Checked ? 0 : 1;
+                this._Model.HydroModule.KSIG = nLayers;
 
                 CalcLayers(MaxELV, MinELV, ref minLayers, ref maxLayers);
 
