@@ -179,6 +179,7 @@ namespace EVRALIX.EE
                 isLoading = false;
                 lbTotal.Text = string.Format("{0:F6}", 1);
                 dgv.Refresh();
+                if (n != lcSum) IsSGZUpdated = false;
                 lcSum = n;
             }
         }
@@ -350,10 +351,10 @@ namespace EVRALIX.EE
             }
 
             int z = 0;
-            int.TryParse(tbTimeZone.Text, out z);
+            bool zParsed = int.TryParse(tbTimeZone.Text, out z);
             // A time zone is stored only when it parses and lies in -60..60; otherwise the model
             // keeps its current value.
-            if (z > -61 && z < 61) model.UTMZ = z;
+            if (zParsed && z > -61 && z < 61) model.UTMZ = z;
             // The grid row count wins over lcSum, so a layer count typed into tbKC is used even if
             // lcSum was not updated by it.
             if (dgv.RowCount != lcSum)
@@ -471,7 +472,7 @@ namespace EVRALIX.EE
         /// <summary>
         /// Sizes the old-layout SAL and TMP arrays to the current KC and the new SalWQV and TemWQV
         /// arrays to the new layer count, then copies each cell's starting profile. The copy loop
-        /// runs over the temperature class count for both salt and temperature.
+        /// runs over the larger class count and copies each salt and temperature class that exists.
         /// </summary>
         private void ComputeWCAndSet(int layer)
         {
@@ -480,10 +481,10 @@ namespace EVRALIX.EE
             int kccount = model.Grid.KC;
             ArrayResize.Resize3D(ref SAL, scount, lccount, kccount);
             ArrayResize.Resize3D(ref SalWQV, scount, lccount, layer);
-            scount = model.TempModule.Classes.Count;
-            ArrayResize.Resize3D(ref TMP, scount, lccount, kccount);
-            ArrayResize.Resize3D(ref TemWQV, scount, lccount, layer);
-            for (int j = 0; j < scount; j++)
+            int tcount = model.TempModule.Classes.Count;
+            ArrayResize.Resize3D(ref TMP, tcount, lccount, kccount);
+            ArrayResize.Resize3D(ref TemWQV, tcount, lccount, layer);
+            for (int j = 0; j < System.Math.Max(scount, tcount); j++)
             {
                 for (int i = 0; i < lccount; i++)
                 {
@@ -492,8 +493,8 @@ namespace EVRALIX.EE
                     {
                         for (int k = c.KL - 1; k < kccount; k++)
                         {
-                            SAL[j][i] = (float[])model.SaltModule.IC[j][i].Clone();
-                            TMP[j][i] = (float[])model.TempModule.IC[j][i].Clone();
+                            if (j < scount) SAL[j][i] = (float[])model.SaltModule.IC[j][i].Clone();
+                            if (j < tcount) TMP[j][i] = (float[])model.TempModule.IC[j][i].Clone();
                         }
                     }
                 }
@@ -580,13 +581,16 @@ namespace EVRALIX.EE
                         nclayer = EVRALIX.Utilities.ParseInt(EE_General.GenOpts.Def[0], nclayer);
                     }
                 }
-                double.TryParse(EE_General.GenOpts.Def[2], out this.DeltaSGZ);
+                double delta;
+                double.TryParse(EE_General.GenOpts.Def[2], out delta);
 
-                // A negative delta is reported but stored anyway, and the steps go on.
-                if (DeltaSGZ < 0)
+                // A negative delta is reported and not stored, and the steps stop.
+                if (delta < 0)
                 {
                     MessageBox.Show("please enter such a DeltaSGZ value that fits in [0, )", EE_Config.ApplicationName());
+                    return;
                 }
+                this.DeltaSGZ = delta;
                 int.TryParse(EE_General.GenOpts.Def[1], out this.sgzMin);
 
                 // sgzMin must be 1..nclayer. On failure the dialog exits before IsSGZUpdated is
@@ -615,7 +619,7 @@ namespace EVRALIX.EE
                         EFDC.Cell c = model.Grid.Cells[i];
                         if (c != null)
                         {
-                            z = c.Depth + (float)model.Grid.SGZHPDelta;
+                            z = c.Depth + (float)DeltaSGZ;
                             if (z > depthmax)
                             {
                                 depthmax = z;
@@ -634,7 +638,7 @@ namespace EVRALIX.EE
 
                 int cvalue = SetSGZ(false, flags: flags);
                 tbTCT0.Text = cvalue.ToString();
-                IsSGZUpdated = true;
+                IsSGZUpdated = System.Math.Max(depthmax, 0f) > (float)model.HOFF;
             }
         }
 
