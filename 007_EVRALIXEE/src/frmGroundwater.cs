@@ -95,7 +95,7 @@ namespace EVRALIX.EE
         }
         void btnIterationFactor_Click(object sender, System.EventArgs e)
         {
-            m_gwType = m_model.ISGWIT;
+            int prevGwType = m_model.ISGWIT;
             // The interpolation form reads the method from the model, so the combo value is pushed
             // into ISGWIT while the form is open and the old value is put back afterwards.
             m_model.ISGWIT = cboGroundwaterType.SelectedIndex;
@@ -104,15 +104,15 @@ namespace EVRALIX.EE
             Utilities.SetControlCenter(this, frmInterpGW_VEG);
             if (frmInterpGW_VEG.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
-                // m_gwType holds the model's value from before the combo was pushed, not the combo
-                // choice, so results are kept only when the model was already above 1.
+                // m_gwType follows the combo choice, so results are kept only when the chosen
+                // method is above 1.
                 if (m_gwType > 1)
                 {
                     m_gwSeries = DeepCopyByExpressionTrees.DeepClone<int[]>(frmInterpGW_VEG.Results);
                     m_gwFactor = DeepCopyByExpressionTrees.DeepClone<float[]>(frmInterpGW_VEG.Factor);
                 }
             }
-            m_model.ISGWIT = m_gwType;
+            m_model.ISGWIT = prevGwType;
         }
         /// <summary>
         /// Setting SelectedIndex in SetControls also runs this handler, so m_gwType follows the
@@ -337,7 +337,7 @@ namespace EVRALIX.EE
             this.btnClasses.Name = "button1";
             this.btnClasses.Size = new System.Drawing.Size(87, 23);
             this.btnClasses.TabIndex = 12;
-            this.btnClasses.Text = "Quantities";
+            this.btnClasses.Text = "Classes";
             this.btnClasses.UseVisualStyleBackColor = true;
             this.btnClasses.Click += new System.EventHandler(btnClasses_Click);
             // 
