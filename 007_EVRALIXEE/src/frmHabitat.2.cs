@@ -42,9 +42,9 @@ namespace EVRALIX.EE
                 // Fixed class count; the loop reads Classes[0..18] without checking the
                 // collection's length.
                 int nwq = 19;
-                // The loop advances index once per class, whether or not the class is listed. With
-                // water quality on, the settings lookup and the _OnVariableSelect call below use
-                // index plus 19, not the caller's value.
+                // The loop advances index once per class, whether or not the class is listed, and
+                // index is restored afterwards, so the settings lookup and the _OnVariableSelect
+                // call below use the caller's value.
                 for (int k = 0; k < nwq; k++)
                 {
                     if (m_model.WQModule.Classes[k].ISTRWQ == 1)
@@ -57,12 +57,13 @@ namespace EVRALIX.EE
                     }
                     index++;
                 }
+                index -= nwq;
                 PhytoplanktonModule phyto = m_model.PhytoModule;
                 ZooplanktonModule zoop = m_model.ZoopModule;
-                m_model.NALGAE = phyto.NALGAE;
 
                 if (phyto != null)
                 {
+                    m_model.NALGAE = phyto.NALGAE;
                     for (int k = 0; k < phyto.Classes.Count; k++)
                     {
                         s = phyto.Classes[k].Name;
@@ -335,6 +336,7 @@ namespace EVRALIX.EE
                 {
                     txtParameter1HSC.Text = dlg.Result;
                 }
+                dlg.Dispose();
             }
         }
 
@@ -349,6 +351,7 @@ namespace EVRALIX.EE
                 {
                     txtParameter2HSC.Text = dlg.Result;
                 }
+                dlg.Dispose();
             }
         }
 
@@ -363,6 +366,7 @@ namespace EVRALIX.EE
                 {
                     txtparameter3HSC.Text = dlg.Result;
                 }
+                dlg.Dispose();
             }
         }
 
@@ -377,6 +381,7 @@ namespace EVRALIX.EE
                 {
                     txtParameter4HSC.Text = dlg.Result;
                 }
+                dlg.Dispose();
             }
         }
 
@@ -391,6 +396,7 @@ namespace EVRALIX.EE
                 {
                     txtParameter5HSC.Text = dlg.Result;
                 }
+                dlg.Dispose();
             }
         }
 

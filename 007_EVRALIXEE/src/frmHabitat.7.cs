@@ -177,6 +177,7 @@ namespace EVRALIX.EE
 				{
 					bPm0QkF9XL.Text = frmXYEdit.Result;
 				}
+				frmXYEdit.Dispose();
 			}
 		}
 
