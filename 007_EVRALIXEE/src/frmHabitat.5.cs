@@ -150,7 +150,7 @@ namespace EVRALIX.EE
                 }
             }
 
-            chart.RightAxis.Title.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-635665781 ^ 635613922), new EVRALIX.UnitAreaSqMeter().AsPrefix(), new EVRALIX.UnitAreaSqMeter().AsPrefix());
+            chart.RightAxis.Title.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-635665781 ^ 635613922), new EVRALIX.UnitVolumeCubicMeter().AsPrefix(), new EVRALIX.UnitAreaSqMeter().AsPrefix());
         }
 
         private void plotVolume(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
@@ -398,7 +398,7 @@ namespace EVRALIX.EE
                                 // divide.
                                 if (iLow > 2)
                                 {
-                                    if (bMax2 && hsiOut.Data.Count == 2)
+                                    if (bMax2 && iCount2 == 2)
                                         dMax += dMax2;
                                     else if (!bMax2)
                                         dMax = dMax2;
@@ -483,8 +483,8 @@ namespace EVRALIX.EE
                     if (iCount2 > 0)
                     {
                         iCount++;
-                        if (iLow > 2)
-                            dMax += dMax2;
+                        if (iLow > 2 && iCount2 == 2)
+                            dMax = bMax2 ? dMax + dMax2 : dMax2;
 
                         dVal = dMax / iCount2;
                         dVal2 = (float)iDate + 12f / 24f;
