@@ -83,14 +83,14 @@ namespace EVRALIX.EE
                                 {
                                     for (int i = 0; i < seriesList[0].Data.Count; i++)
                                     {
-                                        sw.Write("{0},", seriesList[0].Data[i].X);
+                                        sw.Write("{0}", seriesList[0].Data[i].X);
                                         for (int ics = 0; ics < nCells; ics++)
                                         {
-                                            // i never reaches Data.Count inside the row loop, so
-                                            // the -999 filler branch is never taken here.
-                                            if (i < seriesList[0].Data.Count)
+                                            // A cell with fewer points than the first series gets
+                                            // the -999 filler for the missing rows.
+                                            if (i < seriesList[ics].Data.Count)
                                             {
-                                                sw.Write(",{0}", seriesList[0].Data[i].Y);
+                                                sw.Write(",{0}", seriesList[ics].Data[i].Y);
                                             }
                                             else
                                             {
@@ -272,7 +272,7 @@ namespace EVRALIX.EE
                             // If both halves had data, the emitted value is (d3 + d4) / 2, because
                             // t2 was set to 2 by the second half. If only the second half had
                             // data, d3 takes d4 so the divide by t2 = 2 is taken on d4 alone.
-                            if (bm && tsd.Data.Count == 2)
+                            if (bm && t2 == 2)
                             {
                                 d3 += d4;
                             }
@@ -350,10 +350,18 @@ namespace EVRALIX.EE
             if (t2 > 0)
             {
                 t1 = t1 + 1;
+                if (ichoice > 2)
+                {
+                    if (bm && t2 == 2) d3 += d4;
+                    else if (!bm) d3 = d4;
+                }
                 d1 = (double)d3 / (float)t2;
                 d0 = (float)t0 + 0.5f;
                 tsd.Data.Add(new EVRALIX.DataPoint(d0, d1, d2));
             }
+
+            tsd.Name = t;
+            BZGYfIIH3G.Add(tsd);
 
             // Option rows 1 to 3 each may add one smoothed or scaled copy of the daily series. Row
             // 0 is shown but not read here.
