@@ -29,10 +29,12 @@ namespace EVRALIX.EE
 						{
 							string txt = "";
 							InputUtilities.SkipLineComments(streamReader);
-							// The first data line gives the profile count, the next gives the
-							// number of time steps, and the third gives the start and end times.
-							string[] fields = Regex.Split(streamReader.ReadLine(), "\\s+");
-							int.TryParse(fields[0], out iK3YjrulHO);
+							// The title lines the writer puts first are passed over: the first line
+							// holding one whole number gives the profile count, the next data line
+							// gives the number of time steps, and the third the start and end times.
+							string[] fields;
+							do fields = Regex.Split(streamReader.ReadLine().Trim(), "\\s+");
+							while (fields.Length != 1 || !int.TryParse(fields[0], out iK3YjrulHO));
 							int nTimes = InputUtilities.ReadDataLine(streamReader, out fields, out txt);
 							int.TryParse(fields[0], out nTimes);
 							double headerValue1;
@@ -103,12 +105,12 @@ namespace EVRALIX.EE
 									for (int l = 0; l < nTimes; l++)
 									{
 										fields = Regex.Split(streamReader.ReadLine(), "\\s+");
-										double.TryParse(fields[1], out eLIYt8Bn6t[k][l]);
-										double.TryParse(fields[2], out Ow4YyAwoYN[k][l]);
-										double.TryParse(fields[3], out aulYaWy8xd[k][l]);
+										double.TryParse(fields[0], out eLIYt8Bn6t[k][l]);
+										double.TryParse(fields[1], out Ow4YyAwoYN[k][l]);
+										double.TryParse(fields[2], out aulYaWy8xd[k][l]);
 										QbBY3pbFSL[l] = aulYaWy8xd[k][l];
-										double.TryParse(fields[4], out ViLYW9CfFL[k]);
-										double.TryParse(fields[5], out KxOYrLb5lp[k]);
+										double.TryParse(fields[3], out KxOYrLb5lp[l]);
+										double.TryParse(fields[4], out ViLYW9CfFL[l]);
 									}
 								}
 								else
@@ -126,14 +128,14 @@ namespace EVRALIX.EE
 										// from profile 0.
 										eLIYt8Bn6t[k][m] = eLIYt8Bn6t[0][m];
 										fields = Regex.Split(streamReader.ReadLine(), "\\s+");
-										double.TryParse(fields[1], out Ow4YyAwoYN[k][m]);
-										double.TryParse(fields[2], out aulYaWy8xd[k][m]);
+										double.TryParse(fields[0], out Ow4YyAwoYN[k][m]);
+										double.TryParse(fields[1], out aulYaWy8xd[k][m]);
 									}
 								}
 							}
 							if (UwQYwMW70a == null)
 							{
-								ArrayResize.Resize1D(ref QbBY3pbFSL, abEY0lrBuP);
+								ArrayResize.Resize1D(ref UwQYwMW70a, abEY0lrBuP);
 								for (int n = 0; n < abEY0lrBuP; n++)
 								{
 									UwQYwMW70a[n] = eLIYt8Bn6t[0][n];
@@ -283,6 +285,7 @@ namespace EVRALIX.EE
 				ViLYW9CfFL[j] = 0.0;
 				KxOYrLb5lp[j] = 0.0;
 				c1RYqcC7kr[j] = 0.0;
+				eLIYt8Bn6t[0][j] = UwQYwMW70a[timeIndex];
 				totalArea = 0.0;
 				for (int k = 0; k < iK3YjrulHO; k++)
 				{
@@ -405,7 +408,7 @@ namespace EVRALIX.EE
 							streamWriter.WriteLine("Output Profiles");
 							for (int k = 0; k < abEY0lrBuP; k++)
 							{
-								streamWriter.WriteLine($"{UwQYwMW70a[k]}\t{Ow4YyAwoYN[j][k]}\t{QbBY3pbFSL[k]}\t{KxOYrLb5lp[k]}\t{ViLYW9CfFL[k]}");
+								streamWriter.WriteLine($"{eLIYt8Bn6t[0][k]}\t{Ow4YyAwoYN[j][k]}\t{QbBY3pbFSL[k]}\t{KxOYrLb5lp[k]}\t{ViLYW9CfFL[k]}");
 							}
 							continue;
 						}
