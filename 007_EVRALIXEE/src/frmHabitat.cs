@@ -333,10 +333,10 @@ namespace EVRALIX.EE
 
             if (this.SimulationTime != null && this.SimulationTime.Length > 0)
             {
-                tbEditStartTime.Text = this.SimulationTime[0].ToString(EVRALIX.StringConstants.FormatDateTime);
-                tbEditEndTime.Text = this.SimulationTime[this.SimulationTime.Length - 1].ToString(EVRALIX.StringConstants.FormatDateTime);
-                tbDevelStartTime.Text = this.SimulationTime[0].ToString(EVRALIX.StringConstants.FormatDateTime);
-                tbDevelEndTime.Text = this.SimulationTime[this.SimulationTime.Length - 1].ToString(EVRALIX.StringConstants.FormatDateTime);
+                tbEditStartTime.Text = this.SimulationTime[0].ToString();
+                tbEditEndTime.Text = this.SimulationTime[this.SimulationTime.Length - 1].ToString();
+                tbDevelStartTime.Text = this.SimulationTime[0].ToString();
+                tbDevelEndTime.Text = this.SimulationTime[this.SimulationTime.Length - 1].ToString();
             }
             else
             {
