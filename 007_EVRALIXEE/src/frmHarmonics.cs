@@ -263,7 +263,7 @@ namespace EVRALIX.EE
 						// series and a request for 2, difference is 3 and RemoveRange(2, 3)
 						// removes entries 2 to 4.
 						int difference = (m_model.HARSER.Count - (int)newCnt);
-						m_model.NPFOR = difference;
+						m_model.NPFOR = newCnt;
                         if (difference < m_model.HARSER.Count)
 						{
 							for (int i = difference; i < m_model.HARSER.Count; i++)
@@ -328,7 +328,7 @@ namespace EVRALIX.EE
 			int iser = Convert.ToInt32(nudHSER.Value) - 1;
 			if (iser == -1) return;
 
-			PlotTS(null, iser);
+			PlotTS(this, iser);
 			EVRALIX.TrackLogs.InsertCode(101002, "");
 		}
 
@@ -537,6 +537,7 @@ namespace EVRALIX.EE
 			if (parent is frmHarmonics)
 			{
 				tsPlot.ShowDialog(parent);
+				tsPlot.Dispose();
 			}
 			else
 			{
@@ -895,9 +896,11 @@ namespace EVRALIX.EE
                     m_model.MTIDE = m_model.Tides.Count;
                     ShowValues();
                 }
+                frmEditTide.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             EVRALIX.TrackLogs.InsertCode(101003, "");
