@@ -272,8 +272,8 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// The default text for COEF2 is "-1.0", which this positive-only check rejects whenever
-        /// the validator runs.
+        /// COEF2 may be zero or negative, such as the default "-1.0", so only the number format
+        /// is checked.
         /// </summary>
         bool ValidateCoef2()
         {
@@ -281,7 +281,7 @@ namespace EVRALIX.EE
 
             if (txtCoef2.Text.Trim() != string.Empty)
             {
-                if (!double.TryParse(txtCoef2.Text, out temp) || temp <= 0)
+                if (!double.TryParse(txtCoef2.Text, out temp))
                 {
                     errorProvider.SetError(this.txtCoef2, Constants.Coef2IsNotValid);
                     this.txtCoef2.Focus();
@@ -382,8 +382,7 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// For cross-section index 5, an angle of zero or less sets the error, but the method still
-        /// returns true.
+        /// For cross-section index 5, an angle of zero or less is also rejected.
         /// </summary>
         bool ValidateXSAngle()
         {
@@ -403,6 +402,7 @@ namespace EVRALIX.EE
                     {
                         errorProvider.SetError(this.txtAngle, Constants.AngleIsNotValid);
                         this.txtAngle.Focus();
+                        return false;
                     }
                 }
                 else
@@ -416,15 +416,14 @@ namespace EVRALIX.EE
 
         /// <summary>
         /// Runs the checks for the selected structure type, then the checks for the selected
-        /// cross-section. The result returned comes from the cross-section switch.
+        /// cross-section. The result returned combines both.
         /// </summary>
         bool ValidateData()
         {
             bool isValid = true;
             //
-            // Nothing to do if there are no items in the model.
+            // The checks also run when the model has no items yet.
             //
-            if (this.m_model.HYDSTR.Count == 0) return isValid;
 
             switch (this.cboStructure.SelectedIndex)
             {
@@ -460,33 +459,33 @@ namespace EVRALIX.EE
                 }
             }
 
-            // Each branch here assigns isValid, replacing the result of the structure-type switch
+            // Each branch here combines its checks with the result of the structure-type switch
             // above.
             switch (this.cboXsType.SelectedIndex)
             {
                 case 0:     // Rectangular
-                    isValid = ValidateXSWidth();
+                    isValid &= ValidateXSWidth();
                     break;
                 case 1:     // Triangular
-                    isValid = ValidateXSWidth();
+                    isValid &= ValidateXSWidth();
                     break;
                 case 2:     // Trapezoid
-                    isValid = ValidateXSWidth() & ValidateXSHeight();
+                    isValid &= ValidateXSWidth() & ValidateXSHeight();
                     break;
                 case 3:     // Circular
-                    isValid = ValidateXSWidth() & ValidateXSHeight();
+                    isValid &= ValidateXSWidth() & ValidateXSHeight();
                     break;
                 case 4:     // Ellipsoid
-                    isValid = ValidateXSWidth() & ValidateXSHeight();
+                    isValid &= ValidateXSWidth() & ValidateXSHeight();
                     break;
                 case 5:     // Parobolic
-                    isValid = ValidateXSHeight() & ValidateXSAngle();
+                    isValid &= ValidateXSHeight() & ValidateXSAngle();
                     break;
                 case 6:     // Exponential
-                    isValid = ValidateXSHeight() & ValidateXSWidth() & ValidateXSAngle();
+                    isValid &= ValidateXSHeight() & ValidateXSWidth() & ValidateXSAngle();
                     break;
                 case 7:     // amoeboid
-                    isValid = ValidateXSHeight() & ValidateXSWidth();
+                    isValid &= ValidateXSHeight() & ValidateXSWidth();
                     break;
             }
 
@@ -760,8 +759,7 @@ namespace EVRALIX.EE
                     this.lblUSE.Text = "USE " + Constants.UpstreamWaterSurfaceElevation;
                     this.lbl15.Text = "X <= COEF2";
 
-                    // S6/S7 zero all coefficients, including COEF2, which the positive-only check
-                    // in ValidateCoef2 then rejects.
+                    // S6/S7 zero all coefficients, including COEF2.
                     this.txtMann.Text = "0.0";
                     this.txtCoef1.Text = "0.0";
                     this.txtCoef2.Text = "0.0";
@@ -812,7 +810,8 @@ namespace EVRALIX.EE
                     this.txtWidth.Visible = true;
                     this.lbl14.Visible = true;
 
-                    this.lblXsDescription.Text = "Width (m) >";
+                    this.lbl14.Text = "Width (m) >";
+                    this.lblXsDescription.Text = "Rectangular cross section";
                     break;
                 case 1:     // Triangular
                     this.picture2.Image = this.imageList3.Images[xType];
@@ -821,7 +820,8 @@ namespace EVRALIX.EE
 
                     this.lbl14.Visible = true;
 
-                    this.lblXsDescription.Text = "Width (m) =";
+                    this.lbl14.Text = "Width (m) =";
+                    this.lblXsDescription.Text = "Triangular cross section";
                     break;
                 case 2:     // Trapezoid
                     this.picture2.Image = this.imageList3.Images[xType];
@@ -994,20 +994,6 @@ namespace EVRALIX.EE
             this.GetControls();
             // Setting DialogResult closes the modal dialog with OK.
             DialogResult = DialogResult.OK;
-
-            // Writes each structure picture to a .jpg in the current directory. Any failure is
-            // swallowed so that OK still succeeds.
-            try
-            {
-                for (int i = 0; i < imageList2.Images.Count; i++)
-                {
-                    imageList2.Images[i].Save(i.ToString() + ".jpg");
-                }
-            }
-            catch
-            {
-                // just ignore any image problems
-            }
         }
 
         /// <summary>
@@ -1082,7 +1068,7 @@ namespace EVRALIX.EE
             // current edits are saved into the old structure before switching.
             if (cboDataSeries.Focused)
             {
-                this.GetControls();
+                if (this.m_str != null) this.GetControls();
                 m_str = m_model.HYDSTR[cboDataSeries.SelectedIndex];
                 // Guards against an index outside the list before reading the selected structure.
                 if (m_model.HYDSTR.Count > 0 && cboDataSeries.SelectedIndex < m_model.HYDSTR.Count)
@@ -1604,7 +1590,8 @@ namespace EVRALIX.EE
             "Orifice",
             "Weir",
             "S6",
-            "S7"});
+            "S7",
+            "Custom"});
             this.cboStructure.Location = new System.Drawing.Point(111, 56);
             this.cboStructure.Name = "cboStructure";
             this.cboStructure.Size = new System.Drawing.Size(358, 21);
