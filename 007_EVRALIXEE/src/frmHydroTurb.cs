@@ -398,6 +398,7 @@ namespace EVRALIX.EE
 
                 if (frmCalib.ShowDialog(this) == DialogResult.OK)
                     hm.MapAHO = frmCalib.Results;
+                frmCalib.Dispose();
             }
             else if (this.cmbSubSet.SelectedIndex == 1)
             {
@@ -411,11 +412,14 @@ namespace EVRALIX.EE
 
                 if (frmCalib.ShowDialog(this) == DialogResult.OK)
                     hm.MapAHD = frmCalib.Results;
+                frmCalib.Dispose();
             }
         }
 
         private void CkFCLIN_CheckedChanged(object sender, EventArgs e)
         {
+            btnSet.Enabled = CkFCLIN.Checked || CkFCDIN.Checked;
+            this.btnSet.Visible = CkFCLIN.Checked || CkFCDIN.Checked;
         }
 
         /// <summary>
@@ -472,6 +476,7 @@ namespace EVRALIX.EE
 
             if (frmCalib.ShowDialog(this) == DialogResult.OK)
                 hm.MapAVO = frmCalib.Results;
+            frmCalib.Dispose();
         }
 
         private void tbFCLIN_TextChanged(object sender, EventArgs e)
