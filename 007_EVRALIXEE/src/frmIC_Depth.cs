@@ -174,6 +174,7 @@ namespace EVRALIX.EE
 
                 CheckforChangeinHMIN(uniformWSEL);
             }
+            frm.Dispose();
         }
 
         private void btn_Kriging_Click(object sender, EventArgs e)
@@ -200,6 +201,7 @@ namespace EVRALIX.EE
                 // ResetWithNewCellDepths.
                 txt_Uniform.Text = string.Format("{0:0.0000}", sum / numCells);
             }
+            frm.Dispose();
         }
 
         #endregion
@@ -330,6 +332,7 @@ namespace EVRALIX.EE
                 }
 
             }
+            frm.Dispose();
         }
 
 
