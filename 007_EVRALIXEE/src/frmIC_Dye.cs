@@ -10,6 +10,7 @@ namespace EVRALIX.EE
         private EventHandler refreshHandler;
         private float[][][] backupIC;
         private float[][] backupICStats;
+        private bool backupISTOPTRaised;
         private System.ComponentModel.IContainer components;
         private Button btnDyeRestore;
         private Button btnDyeOK;
@@ -61,7 +62,10 @@ namespace EVRALIX.EE
                 // After normalizing, an option value of 0 is raised to 1; any nonzero value is
                 // left as it is.
                 if (efdcModel.ISTOPT[3] == 0)
+                {
                     efdcModel.ISTOPT[3] = 1;
+                    backupISTOPTRaised = true;
+                }
                 txtDyeValue.Text = string.Format("{0:0.0}", (object)efdcModel.DyeModule.ICStats[cbxDyeClasses.SelectedIndex][0]);
             }
         }
@@ -89,11 +93,17 @@ namespace EVRALIX.EE
         {
             backupIC = efdcModel.DyeModule.IC;
             backupICStats = efdcModel.DyeModule.ICStats;
+            backupISTOPTRaised = false;
         }
         private void RestoreIC()
         {
             efdcModel.DyeModule.IC = backupIC;
             efdcModel.DyeModule.ICStats = backupICStats;
+            if (backupISTOPTRaised)
+            {
+                efdcModel.ISTOPT[3] = 0;
+                backupISTOPTRaised = false;
+            }
         }
         /// <summary>
         /// The Restore button's DialogResult is Cancel, so clicking it also closes the dialog after
