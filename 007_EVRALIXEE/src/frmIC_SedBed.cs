@@ -354,7 +354,8 @@ namespace EVRALIX.EE
                     // In this report the offset is used only when the box is checked.
                     float offset = chkOffset.Checked ? offsetValue : 0f;
                     coreLayer = BedSediment.ReadSedimentBedCores(txtCorePath.Text, offset);
-                    coreLayer.Type = LayerType.SEDLAYER_DSM;
+                    if (coreLayer != null)
+                        coreLayer.Type = LayerType.SEDLAYER_DSM;
                 }
 
                 report = string.Format("{0}\t{1}\tD{2}\r\n", "X", "Y", percent);
@@ -552,6 +553,14 @@ namespace EVRALIX.EE
                 }
             }
 
+            int layerCount = 0;
+            Int32.TryParse(txtNumLayers.Text, out layerCount);
+            if (rdoCores.Checked && (layerCount < 1 || layerCount > m_NumLayers))
+            {
+                MessageBox.Show("Number of layers must be between 1 and the current model layer count");
+                txtNumLayers.Focus(); return;
+            }
+
             Cursor = Cursors.WaitCursor;
 
             polygons = null;
@@ -571,9 +580,9 @@ namespace EVRALIX.EE
             {
                 float cWDL = 0f;
                 Single.TryParse(txtOffset.Text, out cWDL);
-                // The offset is passed to the core reader only when the offset box is unchecked.
-                // When it is checked, 0 is passed.
-                Single offset = !chkOffset.Checked ? cWDL : 0f;
+                // The offset is passed to the core reader only when the offset box is checked.
+                // When it is unchecked, 0 is passed.
+                Single offset = chkOffset.Checked ? cWDL : 0f;
 
                 SedBedCorelyr = BedSediment.ReadSedimentBedCores(txtCorePath.Text, offset);
                 if (SedBedCorelyr != null)
@@ -1715,7 +1724,7 @@ namespace EVRALIX.EE
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnOK.Location = new System.Drawing.Point(520, 362);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
