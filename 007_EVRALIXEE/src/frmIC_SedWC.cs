@@ -53,12 +53,11 @@ namespace EVRALIX.EE
             int lc = this.m_Model.Grid.LC;
             int nsxd = this.m_Model.NSXD;
             int kc = this.m_Model.Grid.KC;
-            // The resize is overwritten at once by the deep clone below, so m_IC ends up shaped
-            // like the model's IC, not like NSXD x LC x KC.
-            EVRALIX.ArrayResize.Resize3D(ref this.m_IC, nsxd, lc, kc);
             // A deep copy keeps edits in this dialog away from the model until OK copies them
             // back.
             m_IC = DeepCopyByExpressionTrees.DeepClone(model.SedimentModule.IC);
+            // The copy is then resized so m_IC is shaped NSXD x LC x KC.
+            EVRALIX.ArrayResize.Resize3D(ref this.m_IC, nsxd, lc, kc);
 
             if (m_IC != null)
             {
@@ -132,7 +131,7 @@ namespace EVRALIX.EE
         {
             // The Focused check skips the change events raised while the data source is being
             // bound, when m_IC may not be loaded yet.
-            if (cboClass.Focused)
+            if (cboClass.Focused && this.m_IC != null)
             {
                 float[] mass = this.m_Model.SedimentModule.WCAverage(this.m_IC[cboClass.SelectedIndex]);
                 txtAverage.Text = string.Format("{0}", mass[0]);
