@@ -173,11 +173,9 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Loads the selected class into the controls and refreshes the average boxes. When save is
-        /// false (the user switched classes) the old averages are captured before the refresh, so
-        /// they hold the previous class's displayed values. When save is true (first load) they are
-        /// captured after the refresh, so they match what the dialog opened with. CheckLoadingNeeds
-        /// compares against these values.
+        /// Loads the selected class into the controls and refreshes the average boxes. The old
+        /// averages are captured after the refresh, so they match the values shown for the newly
+        /// selected class. CheckLoadingNeeds compares against these values.
         /// </summary>
         private void SelectToxicClass(bool save)
         {
@@ -246,10 +244,9 @@ namespace EVRALIX.EE
                 Double.TryParse(txtBedConc.Text, out m_oldLoadSalinityBed);
             }
 
-            // The averages come from the module's stored arrays for the selected class.
+            // The averages come from the working arrays for the selected class.
             UpdateWCAndBedConcentrations();
 
-            if (save)
             {
                 Double.TryParse(txtWCConc.Text, out m_oldLoadSalinityWC);
                 Double.TryParse(txtBedConc.Text, out m_oldLoadSalinityBed);
@@ -395,7 +392,7 @@ namespace EVRALIX.EE
             m_SelectedClass = cbToxic.SelectedIndex;
             if (m_SelectedClass >= 0 && m_SelectedClass < m_Classes.Count)
             {
-                float[] avg = m_toxmod.WCAverage(m_toxmod.ToxWC[m_SelectedClass], -1);
+                float[] avg = m_toxmod.WCAverage(m_tox[m_SelectedClass], -1);
                 txtWCConc.Text = avg[0].ToString("0.00E+00");
 
                 float bed = GetAverageBedConc(m_SelectedClass);
