@@ -63,9 +63,9 @@ namespace EVRALIX.EE {
     }
 
     /// <summary>
-    /// A null model leaves the form unbound. Bmin0 and ICArray are deep copies, so option edits and
-    /// interpolation change only these working arrays and leave the model's own WQV and IC as they
-    /// were.
+    /// A null model leaves the form unbound. Bmin0 is a deep copy and ICArray is the working
+    /// module's own copy of IC, so option edits, interpolation and Bottom Minimum leave the model's
+    /// own WQV and IC as they were until OK.
     /// </summary>
     public void SetControls(Model model) {
       if (model == null) {
@@ -86,7 +86,7 @@ namespace EVRALIX.EE {
       btnLoadFile.Enabled = cbMethod.SelectedIndex != 0;
 
       Bmin0 = DeepCopyByExpressionTrees.DeepClone(m_Model.WQModule.WQV, null);
-      ICArray = DeepCopyByExpressionTrees.DeepClone(m_Model.WQModule.IC, null);
+      ICArray = wq.IC;
     }
 
     /// <summary>
@@ -135,7 +135,7 @@ namespace EVRALIX.EE {
               if (i + startIndex >= dgInitCond.RowCount) continue;
               
               ZooplanktonClass cls = m_Model.ZoopModule.Classes[i];
-              cls.IC = Utilities.ParseInt(dgInitCond.Rows[i + startIndex].Cells[1].Value.ToString(), 0);
+              cls.IC = Utilities.ParseFlt(dgInitCond.Rows[i + startIndex].Cells[1].Value.ToString(), 0f);
               if (i + 19 + phyto.NALGAE < wq.WQV.Length) {
                 wq.WQV[i + startIndex] = cls.IC;
               }
@@ -172,6 +172,7 @@ namespace EVRALIX.EE {
       Utilities.SetControlCenter(this, interp);
       if (interp.ShowDialog(this) == DialogResult.OK) {
         ICArray = interp.Results;
+        wq.IC = ICArray;
       }
     }
 
@@ -284,8 +285,8 @@ namespace EVRALIX.EE {
     }
 
     /// <summary>
-    /// Runs only after OK. For each cell it zeroes layer 0 of every variable in ICArray, repeating
-    /// the write for each layer below KL.
+    /// Runs only after OK. For each cell it zeroes every variable in ICArray in each layer below
+    /// KL.
     /// </summary>
     private void cmdBottomMin_Click(object sender, EventArgs e) {
       if (MessageBox.Show("Apply the minimum water column depth as the default bottom layer thickness?", EE_Config.ApplicationName(), MessageBoxButtons.OKCancel) == DialogResult.OK) {
@@ -293,7 +294,7 @@ namespace EVRALIX.EE {
           for (int index_K = 0; index_K < m_Model.Grid.KC; index_K++) {
             for (int index_V = 0; index_V < m_Model.WQModule.NWQV; index_V++) {
               if (index_K < m_Model.Grid.Cells[index_L].KL) {
-                ICArray[index_V][index_L][0] = 0f;
+                ICArray[index_V][index_L][index_K] = 0f;
               }
             }
           }
@@ -444,13 +445,14 @@ namespace EVRALIX.EE {
     private void btnLoadFile_Click(object sender, EventArgs e) {
       if (cbMethod.SelectedIndex == 1) {
         try {
-          OpenFileDialog openFileDialog = new OpenFileDialog();
-          openFileDialog.Title = "Specify Initial Conditions For Water Quality";
-          openFileDialog.Filter = "ICI files (*.ici)|*.ici";
-          openFileDialog.InitialDirectory = FolderSettings.ModelFolder;
-          if (openFileDialog.ShowDialog(this) == DialogResult.OK) {
-            m_Model.WQModule.Read_WQ_ICI(m_Model.WorkPath, Path.GetFileName(openFileDialog.FileName), wq.IC);
-            FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog.FileName));
+          using (OpenFileDialog openFileDialog = new OpenFileDialog()) {
+            openFileDialog.Title = "Specify Initial Conditions For Water Quality";
+            openFileDialog.Filter = "ICI files (*.ici)|*.ici";
+            openFileDialog.InitialDirectory = FolderSettings.ModelFolder;
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK) {
+              m_Model.WQModule.Read_WQ_ICI(Path.GetDirectoryName(openFileDialog.FileName), Path.GetFileName(openFileDialog.FileName), wq.IC);
+              FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog.FileName));
+            }
           }
 
           // Averages are refreshed even when the file dialog is cancelled. Read errors are shown
