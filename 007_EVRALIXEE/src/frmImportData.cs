@@ -155,9 +155,9 @@ namespace EVRALIX.EE
             {
                 text += " " + m_model.Timing.BASETIME;
             }
-            // If parsing fails, TryParse sets baseDate to DateTime.MinValue, not to the January 1
-            // default assigned above.
-            DateTime.TryParse(text, out baseDate);
+            // If parsing fails, baseDate falls back to January 1 of the current year.
+            if (!DateTime.TryParse(text, out baseDate))
+                baseDate = new DateTime(DateTime.Now.Year, 1, 1);
             txtBaseDate.Text = baseDate.ToShortDateString();
             cboDateFormat.DataSource = new BindingSource(GetDateFormats(), null);
             cboDateFormat.ValueMember = "Key";
@@ -236,7 +236,13 @@ namespace EVRALIX.EE
                 {
                     // Parses the sample only to set the format flag. The numeric result is
                     // discarded.
-                    ConvertToNumber(m_sample, out dateTimeFormat);
+                    // A sample whose time cannot be parsed leaves the format flag as correct.
+                    try
+                    {
+                        ConvertToNumber(m_sample, out dateTimeFormat);
+                    }
+                    catch
+                    { }
                     if (dateTimeFormat == EFDC.Constants.ImportSeriesIncorrectDateFormat)
                     {
                         // The marker text replaces the first preview cell, so a format mismatch is
@@ -341,6 +347,7 @@ namespace EVRALIX.EE
                         CommonLib.ShowReadWriteFileError(dlg.FileName, except, true);
                     }
                 }
+                dlg.Dispose();
             }
             catch (Exception ex)
             {
@@ -366,6 +373,13 @@ namespace EVRALIX.EE
             {
                 MessageBox.Show("The data file does not exist.", "Input Error");
                 errorProvider.SetError(txtFileName, "The file does not exist.");
+                txtFileName.Focus();
+                return false;
+            }
+            if (m_ascii == null)
+            {
+                MessageBox.Show("The data file has not been read. Use Browse to select it.", "Input Error");
+                errorProvider.SetError(txtFileName, "Select the file with Browse.");
                 txtFileName.Focus();
                 return false;
             }
@@ -421,7 +435,7 @@ namespace EVRALIX.EE
         /// Turns one data line into a time value, in days relative to the base date when the line
         /// holds a date. The out parameter shares its name with the field, and every caller passes
         /// the field, so each call overwrites the form-wide format flag that ImportData checks
-        /// later. Any exception gives 0.0. A custom format that does not match gives
+        /// later. Any exception passes to the caller. A custom format that does not match gives
         /// double.MinValue and sets the incorrect-format marker.
         /// </summary>
         private double ConvertToNumber(string sValue, out string dateTimeFormat)
@@ -477,7 +491,7 @@ namespace EVRALIX.EE
             }
             catch (Exception e)
             {
-                return 0.0;
+                throw;
             }
         }
         /// <summary>
@@ -527,9 +541,11 @@ namespace EVRALIX.EE
                         if (dlg_val.ShowDialog(this) == DialogResult.OK)
                         {
                             lyr = dlg_val.lyr;
+                            dlg_val.Dispose();
                         }
                         else
                         {
+                            dlg_val.Dispose();
                             return;
                         }
                     }
@@ -582,7 +598,6 @@ namespace EVRALIX.EE
                         {
                             strs = splitLbAfile(record);
                             double value = ConvertToNumber(record, out dateTimeFormat);
-                            times.Add(value);
                             // lyr selects the layout. -1 spreads the chosen column over every
                             // layer, divided by the layer count KC. 0 copies the same value into
                             // every column. A positive lyr fills a single 1-based column.
@@ -610,6 +625,7 @@ namespace EVRALIX.EE
                                 }
                                 values.Add(flts);
                             }
+                            times.Add(value);
                             rowcnt++;
                         }
                         catch
@@ -681,18 +697,17 @@ namespace EVRALIX.EE
                         {
                             strs = splitLbAfile(record);
                             double value = ConvertToNumber(record, out dateTimeFormat);
-                            times.Add(value);
 
                             foreach (KeyValuePair<int, int> dic in m_dict)
                             {
                                 double val = Utilities.ParseDbl(strs[dic.Value - 1].ToString()) * fFactor;
                                 // The key joins the row time with the target column, for example
                                 // "1.5-2". Two file rows with the same time and the same mapping
-                                // make Add throw. The catch then drops the remaining columns of
-                                // that row.
+                                // make Add throw. The catch then drops that row, time included.
                                 string key = string.Format("{0}-{1}", value, dic.Key);
                                 mydict.Add(key, val);
                             }
+                            times.Add(value);
                             rowcnt++;
                         }
                         catch
@@ -746,6 +761,7 @@ namespace EVRALIX.EE
                 if (dlg_val.ShowDialog(this) == DialogResult.OK)
                 {
                     lyr = dlg_val.lyr;
+                    dlg_val.Dispose();
                     string record = "";
                     // the dates are in the first column
                     int lno = Utilities.ParseInt(nudRow.Text, 0, "");
@@ -766,7 +782,6 @@ namespace EVRALIX.EE
                         {
                             strs = splitLbAfile(record);
                             double value = ConvertToNumber(record, out dateTimeFormat);
-                            times.Add(value);
                             if (lyr != 0)
                                 values.Add(new float[1] { Utilities.ParseFlt(strs[(int)ucRowCol.Value - 1].ToString()) * fFactor });
                             else
@@ -779,6 +794,7 @@ namespace EVRALIX.EE
                                 }
                                 values.Add(flts);
                             }
+                            times.Add(value);
                             rowcnt++;
                         }
                         catch
@@ -817,6 +833,7 @@ namespace EVRALIX.EE
                 }
                 else
                 {
+                    dlg_val.Dispose();
                     return;
                 }
             }
@@ -842,7 +859,6 @@ namespace EVRALIX.EE
                     {
                         strs = splitLbAfile(record);
                         double value = ConvertToNumber(record, out dateTimeFormat);
-                        times.Add(value);
 
                         foreach (KeyValuePair<int, int> dic in m_dict)
                         {
@@ -850,6 +866,7 @@ namespace EVRALIX.EE
                             string key = string.Format("{0}-{1}", value, dic.Key);
                             mydict.Add(key, val);
                         }
+                        times.Add(value);
                         rowcnt++;
                     }
                     catch
@@ -896,6 +913,7 @@ namespace EVRALIX.EE
                 if (dlg_val.ShowDialog(this) == DialogResult.OK)
                 {
                     lyr = dlg_val.lyr;
+                    dlg_val.Dispose();
                     int lno = Utilities.ParseInt(nudRow.Text, 0, "");
                     // move the index to the line with a value greater than the minimum of the next value
                     int index = lno;
@@ -942,24 +960,36 @@ namespace EVRALIX.EE
                                 Utilities.ParseDbl(strs_lo[(int)ucRowCol.Value - 1]),
                                 Utilities.ParseDbl(strp[0].ToString()),
                                 Utilities.ParseDbl(strp[(int)ucRowCol.Value - 1].ToString()));
-                            // lyr comes from the layer dialog and is 1-based here, hence the lyr -
-                            // 1 index.
-                            m_c_current.Values[classId, j, lyr - 1] = (float)value;
+                            // lyr comes from the layer dialog. 0 writes every layer column, and a
+                            // 1-based layer otherwise gives the lyr - 1 index.
+                            if (lyr == 0)
+                            {
+                                for (int k = 0; k <= m_c_current.Values.GetUpperBound(2); k++)
+                                    m_c_current.Values[classId, j, k] = (float)value;
+                            }
+                            else
+                                m_c_current.Values[classId, j, lyr - 1] = (float)value;
                         }
                     }
                     // Closes the modal form with OK after an insert.
                     this.DialogResult = DialogResult.OK;
                 }
+                else
+                    dlg_val.Dispose();
             }
         }
 
         private void OkList(object sender, EventArgs e)
         {
             int a = 0;
+            if (!OnOK())
+                return;
+            // The format flag is read before importing, since the import updates it row by row.
+            bool formatValid = dateTimeFormat != EFDC.Constants.ImportSeriesIncorrectDateFormat;
             ImportData(out a, true);
-            // Setting DialogResult closes the modal form even when ImportData returned early on
-            // invalid input.
-            this.DialogResult = DialogResult.OK;
+            // Setting DialogResult closes the modal form once the input has passed validation.
+            if (formatValid)
+                this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -1054,7 +1084,8 @@ namespace EVRALIX.EE
                 if (dlgAdd.ReturnCode == DialogResult.OK)
                 {
                     int locs = 1;
-                    Int32.TryParse(dlgAdd.Text, out locs);
+                    if (!Int32.TryParse(dlgAdd.Text, out locs) || locs < 1)
+                        locs = 1;
                     for (int i = 0; i < con_num; i++)
                     {
 
@@ -1066,7 +1097,7 @@ namespace EVRALIX.EE
                             es.XAxis = new EVRALIX.ChartAxis(chart, DockStyle.Bottom, true, "Time", new EVRALIX.Units[] { new EVRALIX.UnitTimeDay(), new EVRALIX.UnitTimeDay() });
                             if (m_c_current.Type == EFDC.DataSeriesType.ConcNH4N)
                             {
-                                es.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, "Wind Speed(m/s)", units);
+                                es.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, name, units);
                             }
                             else
                             {
@@ -1076,7 +1107,7 @@ namespace EVRALIX.EE
                             for (int j = 0; j < m_c_current.RowCnt; j++)
                             {
                                 // locs is the 1-based class label typed by the user. A non-numeric
-                                // entry makes TryParse set it to 0.
+                                // or non-positive entry falls back to 1.
                                 es.Add(m_c_current.Times[j], m_c_current.Values[locs - 1, j, i]);
                             }
                             chart.Add(es);
@@ -1168,7 +1199,8 @@ namespace EVRALIX.EE
                     .Where(x => !string.IsNullOrEmpty(x))
                     .ToArray(), txtFileName.Text);
                 if (m_type == EFDC.DataSeriesType.Dye || m_type == EFDC.DataSeriesType.Cohesive
-                    || m_type == EFDC.DataSeriesType.ConcChlAFree || m_type == EFDC.DataSeriesType.ConcNH4N)
+                    || m_type == EFDC.DataSeriesType.ConcChlAFree || m_type == EFDC.DataSeriesType.ConcNH4N
+                    || m_type == EFDC.DataSeriesType.ConcNO3N)
                 {
                     dlg.m_series = m_c_current;
                 }
@@ -1182,6 +1214,7 @@ namespace EVRALIX.EE
                     m_importMode = ImportMode.MultiColumn;
                     m_dict = dlg.dict;
                 }
+                dlg.Dispose();
             }
             catch (Exception except)
             {

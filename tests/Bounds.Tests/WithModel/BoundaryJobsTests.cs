@@ -622,6 +622,11 @@ namespace Bounds.Tests.WithModel
                                 Click(f, "btnOK");
                             }));
                         }
+                        else if (f is frmImportData && messages.Count == 2)
+                        {
+                            // The import dialog stays open after reporting the format; it is cancelled.
+                            Click(f, "btnCancel");
+                        }
                         else if (f is frmDataClass && !importing)
                         {
                             importing = true;
