@@ -228,10 +228,16 @@ namespace EVRALIX.EE
 			h_column = (int)uiHeadingColumn.Value;
 			d_column = (int)uiDraftColumn.Value;
 			location_format = (rdoMeters.Checked ? 1 : 0);
-			// TryParse sets the factor to 0 when the text does not parse, which then makes every
-			// speed or draft 0.
-			float.TryParse(txtSpeedFactor.Text, out speed_factor);
-			float.TryParse(txtDraftFactor.Text, out d_factor);
+			// A factor keeps its current value when its text does not parse.
+			float factor;
+			if (float.TryParse(txtSpeedFactor.Text, out factor))
+			{
+				speed_factor = factor;
+			}
+			if (float.TryParse(txtDraftFactor.Text, out factor))
+			{
+				d_factor = factor;
+			}
 			first_data_row = (int)uiFirstRow.Value;
 		}
 
@@ -420,6 +426,7 @@ namespace EVRALIX.EE
 			if (mmsi_column == 0 || utc_column == 0 || x_column == 0 || y_column == 0)
 			{
 				MessageBox.Show(StringTable.Get(-628761013 ^ -628792131), StringTable.Get(unchecked(-(208256076)) ^ -208249948), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				DialogResult = DialogResult.None;
 				return;
 			}
 			Cursor = Cursors.WaitCursor;
@@ -439,7 +446,10 @@ namespace EVRALIX.EE
 			int num3;
 			float result7;
 			long result8 = 0L;
-			DateTime.TryParse(txtBaseDate.Text, out baseTime);
+			if (!DateTime.TryParse(txtBaseDate.Text, out baseTime))
+			{
+				baseTime = m.PropWash.BaseDate;
+			}
 			m.PropWash.BaseDate = baseTime;
 			m.PropWash.Data.base_date = baseTime;
 			double.TryParse(txtUTCOffset.Text, out offset);

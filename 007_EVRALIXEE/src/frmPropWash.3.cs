@@ -183,11 +183,10 @@ public partial class frmPropWash : Form
 
 	private void ApplyBaseDate(object a, EventArgs c)
 	{
-		// The model's own base date is the fallback. When the typed text does not parse, TryParse
-		// overwrites this local with DateTime.MinValue, not with the model date. That value is
-		// then stored and used for every point below.
-		DateTime dateBase = m_model.Timing.DateBase;
-		DateTime.TryParse(txtBaseDate.Text, out dateBase);
+		// The model's own base date is the fallback when the typed text does not parse.
+		DateTime dateBase;
+		if (!DateTime.TryParse(txtBaseDate.Text, out dateBase))
+			dateBase = m_model.Timing.DateBase;
 		m_model.PropWash.BaseDate = dateBase;
 		foreach (EFDC.ShipInfo ship in m_model.PropWash.Ships)
 		{

@@ -384,10 +384,10 @@ namespace EVRALIX.EE
       float.TryParse(this.txtEffluxMagMult.Text, out result1);
       propWash.parms.efflux_mag_mult = result1;
       propWash.Data.name = this.txtDataName.Text;
-      // Seeding with the model base date does not survive a failed parse, because
-      // DateTime.TryParse sets the result to DateTime.MinValue when it fails.
-      DateTime dateTime = this.m_model.Timing.DateBase;
-      DateTime.TryParse(this.txtBaseDate.Text, out dateTime);
+      // The model base date is the fallback when the text does not parse.
+      DateTime dateTime;
+      if (!DateTime.TryParse(this.txtBaseDate.Text, out dateTime))
+        dateTime = this.m_model.Timing.DateBase;
       propWash.BaseDate = dateTime;
       propWash.Data.base_date = dateTime;
       // The same UTM zone text is written to both places, each falling back to its own current
