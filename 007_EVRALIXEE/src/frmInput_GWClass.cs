@@ -123,6 +123,7 @@ namespace EVRALIX.EE
                 {
                     this.GWClasses = new List<GWSeepage>();
                 }
+                this.GetData();
                 // Growing keeps the existing classes and appends new ones numbered from Count+1,
                 // so 2 classes raised to 4 adds classes 3 and 4. A non-numeric entry parses as 0
                 // and clears the list.
@@ -160,9 +161,21 @@ namespace EVRALIX.EE
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dialog.FileName));
-                    // Writes from the model's state, not from GWClasses, so unsaved grid edits do
-                    // not reach the file.
-                    this.model.GroundwaterModule.Write_GWSEEP(this.model, dialog.FileName, null, 0);
+                    // Writes through the model with the dialog's classes in place, then puts the
+                    // model's own classes back.
+                    this.GetData();
+                    List<GWSeepage> saved = new List<GWSeepage>(this.model.GroundwaterModule.Classes);
+                    this.model.GroundwaterModule.Classes.Clear();
+                    this.model.GroundwaterModule.Classes.AddRange(this.GWClasses);
+                    try
+                    {
+                        this.model.GroundwaterModule.Write_GWSEEP(this.model, dialog.FileName, null, 0);
+                    }
+                    finally
+                    {
+                        this.model.GroundwaterModule.Classes.Clear();
+                        this.model.GroundwaterModule.Classes.AddRange(saved);
+                    }
                 }
             }
             catch (Exception exception)
