@@ -264,8 +264,13 @@ namespace EVRALIX.EE
 
 			int count = 0;
 			float val = 0f;
-			// If the text doesn't parse, val is 0 and that value is used.
-			float.TryParse(m_ovrParam.Text, out val);
+			// An entered value that doesn't parse stops the run before any cell is revised.
+			if (!float.TryParse(m_ovrParam.Text, out val) && this.m_ovrVal.Checked)
+			{
+				this.Cursor	= System.Windows.Forms.Cursors.Default;
+				MessageBox.Show("The entered value is not a valid number.", EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
 
 			// Null means no polygon constraint, so every cell is eligible.
 			List<OverlayLayer> overlays = this.m_rmPoly.Checked? this.m_polygons : null;
@@ -306,7 +311,7 @@ namespace EVRALIX.EE
 				count = indices == null ? m_Z.Length : indices.Count;
 				this.progressBar1.Value = this.progressBar1.Maximum;
 				watch.Stop();
-				MessageBox.Show(string.Format("{0} cells revised in {1}", m_Z.Length, watch.Elapsed), EE_Config.ApplicationName());
+				MessageBox.Show(string.Format("{0} cells revised in {1}", count, watch.Elapsed), EE_Config.ApplicationName());
 			}
 			
 			// OK stays disabled until at least one Apply has run.
@@ -340,11 +345,12 @@ namespace EVRALIX.EE
 			EVRALIX.Utilities.SetControlCenter(this, form);
 			if (form.ShowDialog(this) == DialogResult.OK)
 			{
-				// A value that fails to parse sets the field to 0 rather than keeping its previous
-				// value.
-				double.TryParse(EE_General.GenOpts.Def[0], out m_power);
-				int.TryParse(EE_General.GenOpts.Def[1], out m_neighbours);
-				int.TryParse(EE_General.GenOpts.Def[2], out m_quads);
+				// A value that fails to parse keeps the field's previous value.
+				double power;
+				int neighbours, quads;
+				if (double.TryParse(EE_General.GenOpts.Def[0], out power)) m_power = power;
+				if (int.TryParse(EE_General.GenOpts.Def[1], out neighbours)) m_neighbours = neighbours;
+				if (int.TryParse(EE_General.GenOpts.Def[2], out quads)) m_quads = quads;
 			}
 		}
 

@@ -334,11 +334,10 @@ namespace EVRALIX.EE
             frmOptionView frmOpt = new frmOptionView(null);
             if (frmOpt.ShowDialog(this) == DialogResult.OK)
             {
-                // If a value fails to parse, TryParse stores 0 in the field rather than keeping
-                // the previous setting.
-                double.TryParse(EE_General.GenOpts.Def[0], out m_power);
-                int.TryParse(EE_General.GenOpts.Def[1], out m_neighbours);
-                int.TryParse(EE_General.GenOpts.Def[2], out m_quads);
+                // If a value fails to parse, the field keeps its previous setting.
+                if (double.TryParse(EE_General.GenOpts.Def[0], out double power)) m_power = power;
+                if (int.TryParse(EE_General.GenOpts.Def[1], out int neighbours)) m_neighbours = neighbours;
+                if (int.TryParse(EE_General.GenOpts.Def[2], out int quads)) m_quads = quads;
             }
         }
 
@@ -1101,7 +1100,7 @@ namespace EVRALIX.EE
                 ChangeIndices = InterpolateXYZ(layerId, level, ref Z);
                 progressBar.Value = progressBar.Maximum;
                 sw.Stop();
-                MessageBox.Show(string.Format("{0} elements interpolated successfully.  Elapsed time: {1}", Z.Length, sw.Elapsed), EE_Config.ApplicationName());
+                MessageBox.Show(string.Format("{0} elements interpolated successfully.  Elapsed time: {1}", ChangeIndices != null ? ChangeIndices.Count : Z.Length, sw.Elapsed), EE_Config.ApplicationName());
             }
             else if (m_grid != null)
             {

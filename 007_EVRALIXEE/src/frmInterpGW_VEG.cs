@@ -568,11 +568,10 @@ namespace EVRALIX.EE
 
 			if (frm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 			{
-				// A value that fails to parse sets the field to 0 instead of keeping the old
-				// value.
-				double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out m_power);
-				int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out m_neighbours);
-				int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out m_quads);
+				// A value that fails to parse keeps the old value.
+				if (double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out double power)) m_power = power;
+				if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out int neighbours)) m_neighbours = neighbours;
+				if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out int quads)) m_quads = quads;
 			}
 
 			return;

@@ -715,11 +715,10 @@ namespace EVRALIX.EE
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
                 // Def[0..2] map to power, neighbours and quadrants, in the order they were filled
-                // above. A value that does not parse sets the field to 0, because TryParse writes
-                // 0 on failure.
-                double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out m_power);
-                int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out m_neighbours);
-                int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out m_quads);
+                // above. A value that does not parse keeps the field's previous value.
+                if (double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out double power)) m_power = power;
+                if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out int neighbours)) m_neighbours = neighbours;
+                if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out int quads)) m_quads = quads;
             }
         }
 

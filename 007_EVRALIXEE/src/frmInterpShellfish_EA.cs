@@ -638,10 +638,10 @@ namespace EVRALIX.EE
 			EVRALIX.Utilities.SetControlCenter(this, frmOpts);
 			if (frmOpts.ShowDialog(this) == DialogResult.OK)
 			{
-				// An entry that does not parse sets its option to 0.
-				double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out m_power);
-				int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out m_neighbours);
-				int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out m_quads);
+				// An entry that does not parse keeps its option's previous value.
+				if (double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out double power)) m_power = power;
+				if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out int neighbours)) m_neighbours = neighbours;
+				if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out int quads)) m_quads = quads;
 			}
 		}
 

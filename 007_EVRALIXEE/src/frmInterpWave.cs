@@ -359,10 +359,10 @@ namespace EVRALIX.EE
       EVRALIX.frmOptionView frm = new EVRALIX.frmOptionView(null);
       if (frm.ShowDialog(this) == DialogResult.OK)
       {
-        // When a field does not parse, TryParse writes 0 into it and the previous setting is lost.
-        double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out m_power);
-        int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out m_neighbours);
-        int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out m_quads);
+        // When a field does not parse, the previous setting is kept.
+        if (double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out double power)) m_power = power;
+        if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out int neighbours)) m_neighbours = neighbours;
+        if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out int quads)) m_quads = quads;
       }
     }
 
