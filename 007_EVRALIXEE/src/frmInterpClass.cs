@@ -287,12 +287,12 @@ namespace EVRALIX.EE
             for (int i = lbxSource.SelectedIndices.Count - 1; i >= 0; i--)
             {
                 var index = lbxSource.SelectedIndices[i];
+                // Profile entries exist in m_data but not in m_files, so the file index is the
+                // count of layer entries before this one. Going from the last selection down keeps
+                // the earlier indices valid as items are removed.
+                if (m_data[index] is OverlayLayer)
+                    m_files.RemoveAt(m_data.Take(index).Count(o => o is OverlayLayer));
                 m_data.RemoveAt(index);
-                // The index guard is there because profile entries exist in m_data but not in
-                // m_files. Going from the last selection down keeps the earlier indices valid as
-                // items are removed.
-                if (index < m_files.Count)
-                    m_files.RemoveAt(index);
             }
             lbxSource.DataSource      = null;
             lbxSource.DataSource      = m_data;
@@ -1038,8 +1038,13 @@ namespace EVRALIX.EE
             // index 0; -1 means all layers.
             int layerId = radAllLayers.Checked ? -1 : (int)nupLayer.Value - 1;
             float level = 0.0f;
-            // If the text does not parse, level becomes 0.
-            float.TryParse(txtLevel.Text, out level) ;
+            // In Set value mode, text that does not parse stops the apply.
+            if (!float.TryParse(txtLevel.Text, out level) && radLevel.Checked)
+            {
+                MessageBox.Show("Invalid value: " + txtLevel.Text, EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Cursor = Cursors.Default;
+                return;
+            }
 
             Stopwatch sw = new Stopwatch();
 
@@ -1311,9 +1316,12 @@ namespace EVRALIX.EE
         {
             VerticalProfileData vpds = new VerticalProfileData();
             // In profile mode m_data holds file paths; in other modes it holds OverlayLayer
-            // objects, and that cast would throw.
+            // objects, which are skipped here. Without any profile the values are left as they
+            // are, rather than set to NaN.
             foreach (object obj in m_data)
-                vpds.ReadFromFile((string)obj);
+                if (obj is string)
+                    vpds.ReadFromFile((string)obj);
+            if (vpds.Count == 0) return;
 
             List<OverlayLayer> poly = radPolygons.Checked ? m_polygons : null;
             bool[] isPolygonCells = FindPolygonCells(poly);

@@ -361,8 +361,13 @@ namespace EVRALIX.EE
 			Cursor = Cursors.WaitCursor;
 
 			float Level = 0;
-			// An unparsable value leaves Level at 0.
-			float.TryParse(txtValue.Text, out Level);
+			// In Set value mode, a value that does not parse stops the run.
+			if (!float.TryParse(txtValue.Text, out Level) && rbtnValue.Checked)
+			{
+				MessageBox.Show("Invalid value: " + txtValue.Text, EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Cursor = Cursors.Default;
+				return;
+			}
 
 			// numLayer is 1-based. In "All layers" mode layer 0 seeds Z0, and the result is then
 			// copied to every layer.
