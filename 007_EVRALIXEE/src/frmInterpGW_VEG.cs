@@ -246,7 +246,7 @@ namespace EVRALIX.EE
 			// entry becomes class 1.
 			m_clsId = cbo_GW_class.SelectedIndex + 1;
 			// The working copy is sized to the grid's cell count. Any cell beyond the end of m_Z
-			// stays 0 and is written back as 0.
+			// stays 0 and is not written back.
 			float[] Z_temp = new float[m_celcnt];
 			for (int i = 0; i < m_celcnt; i++)
 			{
@@ -262,7 +262,8 @@ namespace EVRALIX.EE
 			{
 				// Values go back as whole class numbers. The cast truncates, so only integer class
 				// ids survive the round trip through float.
-				m_Z[i] = (int)Z_temp[i];
+				if (i < m_Z.Length)
+					m_Z[i] = (int)Z_temp[i];
 			}
 
 			btnApply.Enabled = true;
