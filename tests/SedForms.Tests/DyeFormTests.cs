@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
+using EVRALIX;
 using EVRALIX.EE;
 using EVRALIX.EFDC;
 using Xunit;
@@ -39,6 +41,39 @@ namespace SedForms.Tests
             Assert.Equal(2, read.DyeModule.Classes.Count);
             Assert.Equal(0.35f, read.DyeModule.Classes[1].KRATE0, 4);
             Assert.Equal(1.5f, read.DyeModule.Classes[1].SETTLE, 4);
+        }
+
+        [Fact]
+        public void AProfileApplyAfterXyzFilesLeavesTheValues()
+        {
+            Model model = NewModel("interp-profile", m => { });
+            float[][][] results = OnSta(() =>
+            {
+                var values = new float[1][][];
+                values[0] = new float[model.Grid.LC][];
+                for (int i = 0; i < model.Grid.LC; i++) values[0][i] = new[] { 5f, 5f };
+                using (var form = new frmInterpClass<string>(model.Grid, values, new List<string> { "Dye 1" }, 0, 3))
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // The "interpolated" message is answered by the timer.
+                    closer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                            if (open != form) open.Close();
+                    };
+                    closer.Start();
+                    // An XYZ file as the Add button lists it in XYZ mode, then the vertical profile mode.
+                    Field<List<object>>(form, "m_data").Add(new OverlayLayer(1, false));
+                    Field<RadioButton>(form, "radProfile").Checked = true;
+                    Click(form, "btnApply");
+                    Click(form, "btnOK");
+                    closer.Stop();
+                    return form.Results;
+                }
+            });
+            Assert.All(results[0], cell => Assert.Equal(new[] { 5f, 5f }, cell));
         }
     }
 }
