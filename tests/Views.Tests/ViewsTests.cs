@@ -569,6 +569,28 @@ public class ViewsTests : IDisposable
         // The shallow corner's cell is shallower than the deep corner's.
         Assert.True(result[0] > result[8]);
     }
+
+    [Fact]
+    public void AnEnteredValueThatIsNoNumberRevisesNoCell()
+    {
+        float[] bottom = null;
+        float[] result = Ui.OnSta(() =>
+        {
+            var model = RunModel("interp-value");
+            bottom = model.Grid.Cells.Select(c => c.BELV).ToArray();
+            using (var form = new frmInterp2D(model.Grid, bottom))
+            {
+                form.Show();
+                Ui.Settle();
+                // The entered value (the default choice) typed with its unit.
+                Ui.Field<TextBox>(form, "m_ovrParam").Text = "2.5 m";
+                using (new DialogAnswer(f => f.Close()))
+                    Ui.Click(form, "m_applyButton");
+                return Ui.Field<float[]>(form, "m_Z");
+            }
+        });
+        Assert.Equal(bottom, result);
+    }
 }
 
 /// <summary>Calls a control's own (non-public) method, as Windows Forms does for its events.</summary>
