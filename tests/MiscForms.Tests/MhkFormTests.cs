@@ -77,5 +77,28 @@ namespace MiscForms.Tests
             Assert.Equal(0.5f, device.VMinCut);
             Assert.Equal(1.25f, opened.MHK.BetaP);
         }
+
+        [Fact]
+        public void AnIJLineWithoutItsOwnValueTakesTheDialogValue()
+        {
+            Model model = Models.New();
+            Directory.CreateDirectory(root);
+            string file = Path.Combine(root, "cells.txt");
+            File.WriteAllLines(file, new[] { "4 4 -", "5 5 3" });
+            float[] values = Ui.OnSta(() =>
+            {
+                using (var f = new frmAssignCells(model, "Type", "MHK Cell Type:", 0f))
+                {
+                    f.Show();
+                    Ui.Field<RadioButton>(f, "RadioDataByLayerIJ").Checked = true;
+                    Models.Set(f, "TBoxValue", "2");
+                    Models.Set(f, "TBoxFile", file);
+                    Ui.Click(f, "ButtonOK");
+                    return f.Values;
+                }
+            });
+            Assert.Equal(2f, values[model.Grid.Cell(4, 4).ID - 1]);
+            Assert.Equal(3f, values[model.Grid.Cell(5, 5).ID - 1]);
+        }
     }
 }
