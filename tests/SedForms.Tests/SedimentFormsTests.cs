@@ -208,6 +208,27 @@ namespace SedForms.Tests
         }
 
         [Fact]
+        public void ToxicTemperatureSeriesIsShownAndKept()
+        {
+            Model model = NewModel("toxtemp", m => { m.IsToxicsOn = true; m.NTOX = 1; m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX); });
+            model.TSER.Add(new TransportDataSeries(DataSeriesType.Temp, 2, 1) { Name = "River temperature" });
+            model.NCSER[2] = 1;
+            model.ToxicModule.ITOXTEMP = 1;
+            OnSta(() =>
+            {
+                using (var form = new frmToxicInput(null, null, model))
+                {
+                    form.Show();
+                    // Series 1 is shown, after "None"; saving keeps it.
+                    Assert.Equal("River temperature", Field<ComboBox>(form, "cbTemperatureSeries").Text);
+                    Click(form, "bnSave");
+                }
+                return 0;
+            });
+            Assert.Equal(1, model.ToxicModule.ITOXTEMP);
+        }
+
+        [Fact]
         public void BedCoreIsEditedSavedAndReadBack()
         {
             // A bed core of two layers in a core layer, as the program reads them from a core file.
