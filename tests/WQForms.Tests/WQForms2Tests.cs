@@ -226,5 +226,24 @@ namespace WQForms.Tests
             Assert.Equal("Copepods", read.ZoopModule.Classes[1].Name.Trim());
             Assert.Equal(0.25f, read.ZoopModule.Classes[1].stoichiometry.nitrogen_to_carbon_ratio);
         }
+
+        [Fact]
+        public void ZooplanktonInitialConditionOfTheConstantMethodIsKept()
+        {
+            Model model = WaterQualityModel("zoopic", m => m.IsZooplanktonOn = true);
+            model.WQModule.IWQICI = 0;
+            model.NZOOP = model.ZoopModule.NZOOP = 1;
+            model.ZoopModule.Classes[0].IC = 0.5f;
+            OnSta(() =>
+            {
+                // The grid shows it as 5.00E-1; OK reads it back.
+                using (var form = new frmIC_WQ(null, null, model, MainMenuItems.WaterQualityIC))
+                {
+                    form.Show();
+                    Click(form, "cmdOK");
+                }
+            });
+            Assert.Equal(0.5f, model.ZoopModule.Classes[0].IC);
+        }
     }
 }
