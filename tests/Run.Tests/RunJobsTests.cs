@@ -394,6 +394,27 @@ namespace Run.Tests
                 return true;
             });
         }
+
+        [Fact]
+        public void WettingAndDryingKeepsTheSignOfAGvcDryingCode()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("gvc-dry", 3, 100, 300, 300));
+            model.IsEFDC_GVC = true;
+            model.HydroModule.IS2TIM = 0;
+            model.HydroModule.ISDRY = -11;
+            OnSta(() =>
+            {
+                using (var wetdry = new EVRALIX.EE.Hydrodynamics.frmShallowWater(model))
+                {
+                    wetdry.Show();
+                    Assert.Equal("Depth (-11)", Field<ComboBox>(wetdry, "cmbDryType").Text);
+                    Click(wetdry, "btnOK");
+                }
+                return true;
+            });
+            Assert.Equal(-11, model.HydroModule.ISDRY);
+        }
+
     }
 
     /// <summary>Closes the message boxes a job shows (on the same UI thread).</summary>
