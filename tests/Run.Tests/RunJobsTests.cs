@@ -415,6 +415,21 @@ namespace Run.Tests
             Assert.Equal(-11, model.HydroModule.ISDRY);
         }
 
+        [Fact]
+        public void EachWindDragCoefficientIsShownBesideItsLabel()
+        {
+            OnSta(() =>
+            {
+                using (var drag = new EVRALIX.EE.Hydrodynamics.frmWindDrag())
+                {
+                    drag.Show();
+                    Field<ComboBox>(drag, "cmbEqn").SelectedItem = "Hicks 1972"; // W_b 15, W_c 20, C_b 0.0017, C_c 0.0025
+                    Func<string, string> beside = label => drag.Controls.OfType<TextBox>().Single(t => Math.Abs(t.Top - Field<Label>(drag, label).Top) < 8).Text;
+                    Assert.Equal(new[] { "15", "20", "0.0017", "0.0025" }, new[] { beside("lblWb"), beside("lblWc"), beside("lblCb"), beside("lblCc") });
+                }
+                return true;
+            });
+        }
     }
 
     /// <summary>Closes the message boxes a job shows (on the same UI thread).</summary>
