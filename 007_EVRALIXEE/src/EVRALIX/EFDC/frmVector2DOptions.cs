@@ -148,7 +148,7 @@ namespace EVRALIX.EFDC
                 m_velpf.VerExaggeration = val;
                 chkReverseDir.Checked= m_velpf.isReverseDir;
 
-                txtMinVal.Text = m_velpf.VerExaggeration.ToString();
+                txtVertexgaration.Text = m_velpf.VerExaggeration.ToString();
 
                 // The same parse rule applies here: an empty or non-integer skip count becomes 0.
                 Int32.TryParse(txtI.Text, out val);
@@ -169,6 +169,20 @@ namespace EVRALIX.EFDC
                 {
                     m_velpf.VelProfile.UseRamp = true;
                     m_velpf.ColorRamp = (ColorRamp)cboVelRamp.SelectedItem;
+                }
+
+                // With a manual range the boxes set the ramp limits. A box left as shown (or not
+                // a number) keeps the ramp's exact limit instead of its 3-digit display.
+                if (!chkAutoRange.Checked)
+                {
+                    float min = m_velpf.ColorRamp.MinValue;
+                    float max = m_velpf.ColorRamp.MaxValue;
+                    float range;
+                    if (txtMinVal.Text != min.ToString("G3") && Single.TryParse(txtMinVal.Text, out range))
+                        min = range;
+                    if (txtMaxVal.Text != max.ToString("G3") && Single.TryParse(txtMaxVal.Text, out range))
+                        max = range;
+                    m_velpf.ColorRamp.SetLimits(min, max);
                 }
 
                 m_velpf.VelProfile.isFixedLegth = !chkFixedLength.Checked;
@@ -261,10 +275,10 @@ namespace EVRALIX.EFDC
             if (cd.ShowDialog(this) == DialogResult.OK)
             {
                 SetColorBox(cd.Color);
-                m_velpf.VelProfile.LineStyle.Color = cd.Color;
 
                 if (m_velpf != null)
                 {
+                    m_velpf.VelProfile.LineStyle.Color = cd.Color;
                     float w = pic1.Width;
                     float h = pic1.Height;
                     float pWidth = 100.0f;
@@ -274,7 +288,10 @@ namespace EVRALIX.EFDC
                     float yPos = h / 2;
                     PointF pstart = new PointF(offsetX, yPos);
                     PointF pEnd = new PointF(w - offsetX, yPos);
-                    m_velpf.VelProfile.DrawArrow(pic1.CreateGraphics(), pstart, pEnd);
+                    using (Graphics g = pic1.CreateGraphics())
+                    {
+                        m_velpf.VelProfile.DrawArrow(g, pstart, pEnd);
+                    }
 
                 }
             }
@@ -308,11 +325,12 @@ namespace EVRALIX.EFDC
             if (m_velpf == null)
                 return;
 
-            frmVectorProfileStyle vpsFrm = new frmVectorProfileStyle(m_velpf.VelProfile);
-
-            if (vpsFrm.ShowDialog(this) == DialogResult.OK)
+            using (frmVectorProfileStyle vpsFrm = new frmVectorProfileStyle(m_velpf.VelProfile))
             {
-                pic1.Invalidate();
+                if (vpsFrm.ShowDialog(this) == DialogResult.OK)
+                {
+                    pic1.Invalidate();
+                }
             }
 
             // The Set Colors button carries DialogResult Cancel. Resetting it to None keeps this
