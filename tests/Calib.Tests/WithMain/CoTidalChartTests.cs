@@ -43,5 +43,20 @@ namespace Calib.Tests
                 Assert.Contains(maps[2], a => a > 0);
             }
         }
+
+        [Fact]
+        public void TheSemiDiurnalPresetAddsTheFourSemiDiurnalConstituents()
+        {
+            string[] names = Ui.OnSta(() =>
+            {
+                using (var dialog = new frmCoTidalChart(null, null))
+                {
+                    dialog.Show();
+                    Ui.Click(dialog, "btn1");
+                    return Ui.Field<List<Constituent>>(dialog, "m_tides").Select(t => t.Name).OrderBy(n => n).ToArray();
+                }
+            });
+            Assert.Equal(new[] { "K2", "M2", "N2", "S2" }, names);
+        }
     }
 }
