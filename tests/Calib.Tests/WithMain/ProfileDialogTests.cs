@@ -77,5 +77,24 @@ namespace Calib.Tests
             Assert.Equal(2, items.Distinct().Count());
             }
         }
+
+        [Fact]
+        public void VectorOptionsOkKeepsTheTypedColourRange()
+        {
+            var profile = new ChartProfile(null, 1, new Model());
+            Ui.OnSta(() =>
+            {
+                using (var dialog = new frmVector2DOptions(profile))
+                {
+                    dialog.Show();
+                    Ui.Field<CheckBox>(dialog, "chkAutoRange").Checked = false;
+                    Ui.Field<TextBox>(dialog, "txtMinVal").Text = (1.5).ToString();
+                    Ui.Field<TextBox>(dialog, "txtMaxVal").Text = "4";
+                    Ui.Click(dialog, "btnVelProfile");
+                }
+                return 0;
+            });
+            Assert.Equal(new[] { 1.5f, 4f }, new[] { profile.ColorRamp.MinValue, profile.ColorRamp.MaxValue });
+        }
     }
 }
