@@ -370,6 +370,30 @@ public class ViewsTests : IDisposable
     }
 
     [Fact]
+    public void AClickInZoomModeKeepsTheCellMapsView()
+    {
+        Ui.OnSta(() =>
+        {
+            var model = RunModel("cellmap-zoom");
+            using (var main = Main())
+            {
+                var map = new frmCellMap(main, model.Manager);
+                map.Show();
+                Ui.Settle(600);
+                var box = Ui.Field<Control>(map, "DrawBox");
+                map.ChangeMouseModeState(MouseMode.ZOOM);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, box.Width / 2, box.Height / 2, 0);
+                Call.Method(map, "DrawBox_MouseDown", box, click);
+                Call.Method(map, "DrawBox_MouseUp", box, click);
+                Bounds bounds = Ui.Field<View2D>(map, "m_viewer").Bounds;
+                Assert.True(bounds.SizeX > 0 && bounds.SizeY > 0);
+                map.Close();
+            }
+            return true;
+        });
+    }
+
+    [Fact]
     public void The3DViewDrawsTheGridSurfaceAndItsSettingsChangeTheDrawing()
     {
         Ui.OnSta(() =>
