@@ -394,6 +394,16 @@ public class ViewsTests : IDisposable
     }
 
     [Fact]
+    public void A3DTurnWithANegativeStepStopsAfterOneFullTurn()
+    {
+        var turn = new AnimateRotationZOptions { Step = -10, Cyclic = false };
+        turn.Reset();
+        int steps = 1;
+        while (turn.Rotate() && steps < 100) steps++;
+        Assert.Equal(36, steps);
+    }
+
+    [Fact]
     public void The3DViewDrawsTheGridSurfaceAndItsSettingsChangeTheDrawing()
     {
         Ui.OnSta(() =>
