@@ -47,6 +47,42 @@ namespace WQForms.Tests
         }
 
         /// <summary>
+        /// A habitat (HAB) file of one profile and two steps, written by the form as its calculation
+        /// writes it, is opened again through the form's Open HAB button: the steps' values come back.
+        /// </summary>
+        [Fact]
+        public void AHabitatFileWrittenByTheFormIsReadBack()
+        {
+            using (var wq = new WQFormsTests())
+            {
+                var model = (Model)typeof(WQFormsTests).GetMethod("SavedModel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wq, new object[] { "hab" });
+                FolderSettings.ModelFolder = model.WorkPath;
+                model.HabitatModule.HabitatRun = "RunH";
+                var values = new object[] { new[] { new[] { 0.5, 1.5 } }, new[] { new[] { 0.25, 0.75 } }, new[] { 0.1, 0.2 }, new[] { 30.0, 40.0 }, new[] { 500.0, 600.0 } };
+                string[] names = { "eLIYt8Bn6t", "Ow4YyAwoYN", "QbBY3pbFSL", "KxOYrLb5lp", "ViLYW9CfFL" };
+                object[] read = null;
+                Run(() =>
+                {
+                    using (var form = new frmHabitat(model, MainMenuItems.HabitatAnalysis))
+                    {
+                        form.Show();
+                        var set = new Dictionary<string, object> { { "ueuYKk0bYj", false }, { "iK3YjrulHO", 1 }, { "abEY0lrBuP", 2 }, { "UwQYwMW70a", null } };
+                        for (int i = 0; i < names.Length; i++) set[names[i]] = values[i];
+                        foreach (var f in set)
+                            typeof(frmHabitat).GetField(f.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, f.Value);
+                        typeof(frmHabitat).GetMethod("create_hab_file", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                        foreach (string name in names)
+                            typeof(frmHabitat).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, null);
+                        using (AnswerDialogs(Path.Combine(model.WorkPath, "Results", "RunH.hab")))
+                            Click(form, "btnFileOpenHabGrd");
+                        read = names.Select(n => Field<object>(form, n)).ToArray();
+                    }
+                });
+                Assert.Equal(values, read);
+            }
+        }
+
+        /// <summary>
         /// On the model of the other habitat job (written by the program and opened again, with its settings
         /// file as the main window opens it), the form opened as the model control tree opens it takes the
         /// entries, saves them through its file dialog and OK; the model is saved and opened again as the main
