@@ -873,6 +873,30 @@ namespace Bounds.Tests.WithModel
         }
 
         /// <summary>
+        /// A culvert given a length of 0 in the structure dialog (its cross section valid): OK
+        /// refuses it, and the structure keeps its length.
+        /// </summary>
+        [Fact]
+        public void TheStructureDialogRefusesACulvertOfNoLength()
+        {
+            var model = new Model();
+            var str = new HydraulicStructure(1) { Name = "Pipe", TYPE = (int)FlowControlType.Culvert, LENGTH = 30, WIDTH = 2, HEIGHT = 1 };
+            model.HYDSTR.Add(str);
+            DialogResult result = OnSta(() =>
+            {
+                using (var frm = new frmHydStr(model, FlowControlType.Culvert, "Pipe", str, 0f, 0f))
+                {
+                    frm.Show();
+                    Field<TextBox>(frm, "txtLength").Text = "0";
+                    Click(frm, "btnOK");
+                    return frm.DialogResult;
+                }
+            });
+            Assert.NotEqual(DialogResult.OK, result);
+            Assert.Equal(30, str.LENGTH);
+        }
+
+        /// <summary>
         /// The report of a hydraulic structure group whose control names the first of two control
         /// series gives that series' start and end dates.
         /// </summary>
