@@ -91,6 +91,22 @@ namespace Bounds.Tests
             Assert.False(TideHarmonics.Find("SA").CheckLength(300));
         }
 
+        /// <summary>
+        /// The tide dialog reads the work folder's station file: a station line with no amplitude
+        /// and phase multipliers, after one with them, keeps its own amplitudes.
+        /// </summary>
+        [Fact]
+        public void AStationWithoutMultipliersKeepsItsAmplitudesAfterOneWithThem()
+        {
+            File.WriteAllText(Path.Combine(root, "ASTRO.NEW"), "2\n  1  0 0 0 0 1 3600 2 1 # North\n    0 M2 0.5 10\n  1  0 0 0 0 # South\n    0 M2 0.4 20\n");
+            var model = new EVRALIX.EFDC.Model { WorkPath = root };
+            List<TideStation> stations = OnSta(() =>
+            {
+                using (var frm = new EVRALIX.EE.frmAstroTides(model)) { frm.Show(); return Field<List<TideStation>>(frm, "stations"); }
+            });
+            Assert.Equal(new[] { 1.0, 0.4 }, stations.Select(s => s.Tides[0].Amplitude));
+        }
+
         static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
