@@ -50,5 +50,43 @@ namespace Calib.Tests
                 Assert.Contains(flows, q => System.Math.Abs(q) > 1e-3);
             }
         }
+
+        /// <summary>
+        /// A time span of the run (0.25 to 0.5 day, 7 output steps) chosen while the results' times
+        /// are not read yet: only the span's flows are plotted.
+        /// </summary>
+        [Fact]
+        public void FluxToolPlotsTheChosenSpanWhenTheTimesAreNotReadYet()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("flux-span");
+                string line = Path.Combine(model.WorkPath, "section.ldb");
+                File.WriteAllText(line, "Section\n2 2\n450 310\n450 590\n");
+                int count = Ui.OnSta(() =>
+                {
+                    int plotted = -1;
+                    using (var dialog = new frmFluxTools(null, model))
+                    using (new DialogAnswer(f =>
+                    {
+                        if (f is frmPlotTS) plotted = ((frmPlotTS)f).EFDC_Chart.Series[0].Points.Count;
+                        f.Close();
+                    }))
+                    {
+                        dialog.Show();
+                        Ui.Field<TextBox>(dialog, "txtFileName").Text = line;
+                        Ui.Field<RadioButton>(dialog, "rdoInflow").Checked = true;
+                        Ui.Field<RadioButton>(dialog, "rdoSpan").Checked = true;
+                        Ui.Field<TextBox>(dialog, "txtBegin").Text = "0.25";
+                        Ui.Field<TextBox>(dialog, "txtEnd").Text = "0.5";
+                        model.Results.Times = null;
+                        Ui.Click(dialog, "btnPlot");
+                        Ui.Settle(500);
+                    }
+                    return plotted;
+                });
+                Assert.Equal(7, count);
+            }
+        }
     }
 }
