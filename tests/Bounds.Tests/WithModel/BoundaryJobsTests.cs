@@ -918,5 +918,26 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        [Fact]
+        public void ATotalFlowDistributedOverAJetPlumeGroupGivesEachCellItsShare()
+        {
+            string folder = NewModel("jet-share", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                BoundaryGroup outfall = Add(model, BoundaryType.JetPlume, "Outfall", Cells(model, 3, 4, 4, 4), model.BcGroupJet);
+                using (var frm = new frmBcJetPlume(null, model, outfall, null, true))
+                {
+                    // Constant discharges (Distribute on), a total of 4 entered, then OK.
+                    Field<RadioButton>(frm, "rdoQSER").Checked = true;
+                    using (new DialogCloser(f => { Field<TextBox>(f, "txtValue").Text = "4"; Click(f, "btnOK"); return DialogResult.OK; }))
+                        Click(frm, "btnDistribute");
+                    Click(frm, "btnOK");
+                }
+                Assert.Equal(new[] { 2f, 2f }, outfall.Cells.Cast<BcJetPlumeCell>().Select(c => c.QQJP));
+                return 0;
+            });
+        }
     }
 }
