@@ -939,5 +939,25 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        [Fact]
+        public void AJetPlumeGroupOnConstantDischargesKeepsNoFlowSeriesOnAnyCell()
+        {
+            string folder = NewModel("jet-series", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.QSER.Add(Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "Plant flow" }, 1, 2));
+                BoundaryGroup outfall = Add(model, BoundaryType.JetPlume, "Outfall", Cells(model, 3, 4, 4, 4), model.BcGroupJet);
+                foreach (BcJetPlumeCell c in outfall.Cells) c.NQSERJP = c.PrimaryId = 1;
+                using (var frm = new frmBcJetPlume(null, model, outfall, null, true))
+                {
+                    Field<RadioButton>(frm, "rdoQSER").Checked = true;
+                    Click(frm, "btnOK");
+                }
+                Assert.Equal(new[] { 0, 0 }, outfall.Cells.Cast<BcJetPlumeCell>().Select(c => c.NQSERJP));
+                return 0;
+            });
+        }
     }
 }
