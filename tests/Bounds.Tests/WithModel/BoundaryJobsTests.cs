@@ -959,5 +959,29 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        [Fact]
+        public void AStructureCellKeepsItsHydraulicStructureWhoseNameEndsInSpaces()
+        {
+            string folder = NewModel("struct-name", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                // A weir named as a fixed-width input file leaves it.
+                model.HYDSTR.Add(new HydraulicStructure(0) { Name = "Weir 1    ", TYPE = (int)FlowControlType.Weir });
+                BoundaryGroup weir = Add(model, BoundaryType.Struct, "Weir", Cells(model, 3, 4), model.BcGroupStruct);
+                weir.FlowControlType = FlowControlType.Weir;
+                BcStructCell cell = (BcStructCell)weir.Cells[0];
+                cell.SetDownstreamCellIndices(model, 4, 4);
+                cell.NQCTLQ = 1;
+                using (var frm = new frmBcStructure(null, model, weir, null, false))
+                {
+                    Click(frm, "btnOK");
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                }
+                Assert.Equal(1, cell.NQCTLQ);
+                return 0;
+            });
+        }
     }
 }
