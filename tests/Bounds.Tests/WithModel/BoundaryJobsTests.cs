@@ -983,5 +983,30 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        [Fact]
+        public void AStructureControlLocationCorrectedAfterABadEntryIsSaved()
+        {
+            string folder = NewModel("struct-ctl", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                BoundaryGroup weir = Add(model, BoundaryType.Struct, "Weir", Cells(model, 3, 4), model.BcGroupStruct);
+                BcStructCell cell = (BcStructCell)weir.Cells[0];
+                using (var frm = new frmBcStrCtrlLocation(null, model, weir, cell, ControlType.Upstream))
+                {
+                    // A column out of the grid typed and left, then the column and row of (5,6).
+                    Field<TextBox>(frm, "txtUpI").Text = "99";
+                    Call(frm, "txtUpI_Leave", frm, EventArgs.Empty);
+                    Field<TextBox>(frm, "txtUpI").Text = "5";
+                    Field<TextBox>(frm, "txtUpJ").Text = "6";
+                    Call(frm, "txtUpJ_Leave", frm, EventArgs.Empty);
+                    Click(frm, "btnOk");
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                }
+                Assert.Equal(new[] { 5, 6 }, new[] { cell.Control.IREFUP, cell.Control.JREFUP });
+                return 0;
+            });
+        }
     }
 }
