@@ -671,6 +671,54 @@ namespace Bounds.Tests.WithModel
             });
         }
 
+        [Fact]
+        public void ASeriesFileEndingInABlankLineImportsOneRowPerDataLine()
+        {
+            string folder = NewModel("import-blank", 4);
+            string file = Path.Combine(root, "level.txt");
+            // Windows line ends, and a blank line after the data.
+            File.WriteAllText(file, "Time Level\r\n0 1.5\r\n0.5 2.5\r\n\r\n");
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                FolderSettings.SetWorkingFolder(root);
+                // The open file dialog takes the file; the other dialogs are answered OK.
+                Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+                    if (f != null && fileDialogForm.IsInstanceOfType(f))
+                    {
+                        FileDialog dialog = Field<FileDialog>(f, "owner");
+                        Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                        Field<Button>(dialog, "openSaveButton").PerformClick();
+                    }
+                    else if (f != null) f.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                EFDC_DataSeries series;
+                using (var frm = new frmImportData(model, DataSeriesType.Level, model.PSER, new WSELDataSeries(1), DataSeriesAction.Import))
+                {
+                    frm.Show();
+                    Click(frm, "btnBrowse");
+                    // The level is each line's second field, fields parted by blanks, scaled by 1.
+                    Field<TextBox>(frm, "txtDelimiters").Text = @"\s+";
+                    Field<NumericUpDown>(frm, "ucRowCol").Value = 2;
+                    Field<TextBox>(frm, "txtScaleFactor").Text = "1";
+                    Click(frm, "btnOK");
+                    series = frm.m_current;
+                }
+                timer.Dispose();
+
+                // A row for each data line: the blank line adds none.
+                Assert.Equal(2, series.RowCnt);
+                Assert.Equal(new[] { 0, 0.5 }, series.Times.Take(series.RowCnt));
+                Assert.Equal(new[] { 1.5f, 2.5f }, new[] { series.Values[0, 0], series.Values[1, 0] });
+                return 0;
+            });
+        }
+
         static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
