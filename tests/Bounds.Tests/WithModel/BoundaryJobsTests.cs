@@ -801,6 +801,87 @@ namespace Bounds.Tests.WithModel
             });
         }
 
+        [Fact]
+        public void DownloadedLevelsMergedBeforeTheSeriesRowsKeepTheTimesInOrder()
+        {
+            string folder = NewModel("download-merge", 6);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.UTMZ = 50;
+                BoundaryGroup open;
+                using (new DialogCloser(f => DialogResult.Yes))
+                    open = Add(model, BoundaryType.West, "West sea", Cells(model, 3, 4, 3, 6), model.BcGroupLevel);
+                // The group's level series holds two rows later in the day than the download.
+                DateTime start = new DateTime(2020, 1, 1, 1, 0, 0);
+                double day = start.Subtract(model.Timing.DateBase).TotalDays;
+                var gauge = new WSELDataSeries(1) { Name = "Gauge", RowCnt = 2 };
+                gauge.Times[0] = day + 0.5;
+                gauge.Times[1] = day + 0.75;
+                model.PSER.Add(gauge);
+                open.PrimaryId = 1;
+
+                // Kept with the series' rows (the dialog's default), over two hours.
+                Download(model, open, FileNames.WaterLevel, 0, start, frm => Assert.True(Field<RadioButton>(frm, "rbKeepExisting").Checked));
+
+                // The downloaded rows come first, then the series' own.
+                Assert.Same(gauge, model.PSER.Single());
+                Assert.Equal(4, gauge.RowCnt);
+                Assert.Equal(new[] { day, day + 1 / 24.0, day + 0.5, day + 0.75 }.Select(t => Math.Round(t, 6)), gauge.Times.Take(4).Select(t => Math.Round(t, 6)));
+                return 0;
+            });
+        }
+
+        /// <summary>
+        /// Downloads two hours from the start over the group with the download dialog, from a
+        /// stand-in named in the data type's settings file: the same value over nodes around the
+        /// group's cells, rising a quarter an hour from 0.5 (as the download test has it).
+        /// </summary>
+        void Download(Model model, BoundaryGroup group, string settingsFile, int dataType, DateTime start, Action<frmDownloadData> options)
+        {
+            var utm = new Projection { Zone = model.UTMZ };
+            double lon, lat;
+            Cell first = model.Grid.Cell(((BcLevelCell)group.Cells[0]).IBBC, ((BcLevelCell)group.Cells[0]).JBBC);
+            utm.Unproject(first.Xc, first.Yc, out lon, out lat);
+            double west = Math.Floor(lon * 100) / 100 - 0.01, south = Math.Floor(lat * 100) / 100 - 0.01;
+            Func<double, string> axis = a => string.Join(", ", Enumerable.Range(0, 3).Select(k => (a + 0.01 * k).ToString("F2", CultureInfo.InvariantCulture)));
+            var data = new StringBuilder("# stand-in values\n");
+            data.AppendLine("axis x: " + axis(west)).AppendLine("axis y: " + axis(south)).AppendLine("axis time: 0, 1, 2").AppendLine("var zeta time y x:");
+            for (int t = 0; t < 3; t++)
+                for (int j = 0; j < 3; j++)
+                    data.AppendLine(string.Join(", ", Enumerable.Repeat((0.5 + 0.25 * t).ToString(CultureInfo.InvariantCulture), 3)));
+            string dataFile = Path.Combine(root, "values.dat");
+            File.WriteAllText(dataFile, data.ToString());
+            using (var server = new OnlineDataServer(dataFile, FreePort()))
+            {
+                var ds = new OnlineDataSet { Name = "Stand-in", Server = server.Url, BaseDate = new DateTime(2020, 1, 1), TimeScale = 3600, TimeOption = TimeOption.Hourly };
+                ds.Lng = new DataVariable("x", 3, (float)west, (float)(west + 0.02));
+                ds.Lat = new DataVariable("y", 3, (float)south, (float)(south + 0.02));
+                ds.Time = new DataVariable("time", 0, 0, 0);
+                ds.Fields.Add(new DataVariable { Name = "zeta", TimeOption = TimeOption.Hourly, Desc = "Value" });
+                string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online", settingsFile);
+                Directory.CreateDirectory(Path.GetDirectoryName(settings));
+                OnlineDataSet.SaveToFile(new List<OnlineDataSet> { ds }, settings);
+                try
+                {
+                    using (var frm = new frmDownloadData(model))
+                    {
+                        frm.Show();
+                        Field<ComboBox>(frm, "cmbDataType").SelectedIndex = dataType;
+                        Field<ComboBox>(frm, "cmbBoundGroup").SelectedItem = group;
+                        Field<TextBox>(frm, "txtStart").Text = start.ToString(StringConstants.FormatDateTime);
+                        Field<TextBox>(frm, "txtEnd").Text = start.AddHours(1).ToString(StringConstants.FormatDateTime);
+                        Field<TextBox>(frm, "txtUTCHours").Text = "0";
+                        options(frm);
+                        Click(frm, "btnDownload");
+                        Assert.True(Field<Button>(frm, "btnOk").Enabled, Field<Label>(frm, "lblProgress").Text);
+                        Click(frm, "btnOk");
+                    }
+                }
+                finally { File.Delete(settings); }
+            }
+        }
+
         /// <summary>A concentration series of the layers and classes, each row's class values the class's value.</summary>
         static ConcentrationDataSeries Concentration(DataSeriesType type, int layers, params float[] classValues)
         {
