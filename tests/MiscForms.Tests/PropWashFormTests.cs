@@ -116,6 +116,37 @@ namespace MiscForms.Tests
         }
 
         [Fact]
+        public void ShipTracksImportedWithTheSpeedFactorClearedKeepTheirSpeeds()
+        {
+            Directory.CreateDirectory(root);
+            Model model = Models.New();
+            string records = Path.Combine(root, "ais.csv");
+            File.WriteAllLines(records, new[] { "MMSI,TIME,X,Y,SPEED", "366999001,2026-01-01 06:00:00,320,420,8" });
+
+            Ui.OnSta(() =>
+            {
+                using (var f = new frmImportPropWashTracks(model))
+                {
+                    typeof(frmImportPropWashTracks).GetField("import_file", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, records);
+                    Ui.Field<NumericUpDown>(f, "uiFirstRow").Value = 1;
+                    Ui.Field<NumericUpDown>(f, "uiMMSIColumn").Value = 1;
+                    Ui.Field<NumericUpDown>(f, "uiUTCColumn").Value = 2;
+                    Ui.Field<NumericUpDown>(f, "uiXColumn").Value = 3;
+                    Ui.Field<NumericUpDown>(f, "uiYColumn").Value = 4;
+                    Ui.Field<NumericUpDown>(f, "uiSpeedColumn").Value = 5;
+                    Ui.Field<RadioButton>(f, "rdoMeters").Checked = true;
+                    Models.Set(f, "txtSpeedFactor", "");
+                    Models.Set(f, "txtBaseDate", "2026-01-01 00:00");
+                    Ui.Click(f, "btnOK");
+                }
+                return 0;
+            });
+
+            // The speed as the file has it, not zero.
+            Assert.Equal(8f, model.PropWash.Ships.Single().Tracks.Single().track.Single().s);
+        }
+
+        [Fact]
         public void ShipTrackCsvOpenedAsLayerKeepsEveryRowOfAShip()
         {
             Directory.CreateDirectory(root);
