@@ -832,6 +832,33 @@ namespace Bounds.Tests.WithModel
             });
         }
 
+        [Fact]
+        public void SalinityDownloadedWithASeriesForEachCellGivesEachCellItsOwnSeries()
+        {
+            string folder = NewModel("download-cells", 6);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.UTMZ = 50;
+                BoundaryGroup open;
+                using (new DialogCloser(f => DialogResult.Yes))
+                    open = Add(model, BoundaryType.West, "West sea", Cells(model, 3, 4, 3, 6), model.BcGroupLevel);
+                BcLevelCell[] cells = open.Cells.Cast<BcLevelCell>().ToArray();
+
+                // Salinity, replacing the series, one for each cell.
+                Download(model, open, FileNames.Salinity, 1, new DateTime(2020, 1, 1, 1, 0, 0), frm =>
+                {
+                    Field<RadioButton>(frm, "rbIndividual").Checked = true;
+                    Field<CheckBox>(frm, "chkPerLoc").Checked = true;
+                });
+
+                // Two salinity series, the first cell's the first and the second cell's the second.
+                Assert.Equal(2, model.SSER.Count);
+                Assert.Equal(new[] { 1, 2 }, cells.Select(c => c.ICSER[1]));
+                return 0;
+            });
+        }
+
         /// <summary>
         /// Downloads two hours from the start over the group with the download dialog, from a
         /// stand-in named in the data type's settings file: the same value over nodes around the
