@@ -478,6 +478,26 @@ namespace Bounds.Tests.WithModel
         }
 
         [Fact]
+        public void AHydraulicControlSeriesAcceptedInItsDialogKeepsItsValues()
+        {
+            // Its fourth column is the structure number, shown in the dialog's hidden last column.
+            string folder = NewModel("control", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.STRSER.Add(new LookupTableDataSeries(1, 1) { Name = "Weir rating" });
+                model.QCTLSER.Add(Fill(new ControlDataSeries(1) { Name = "Gate" }, 1, 1));
+                bool changed;
+                using (new DialogCloser(f => { Click(f, "btnRun"); return f.DialogResult; }))
+                    EE_BoundaryDataEdit.EditBoundaryDataSeriesCTL(null, model, ref model.QCTLSER, DataSeriesType.Control, 1, out changed);
+                ControlDataSeries kept = model.QCTLSER.Single();
+                Assert.Equal(2, kept.RowCnt);
+                Assert.Equal(Enumerable.Repeat(1f, 12), Enumerable.Range(0, 12).Select(i => kept.Values[i / 6, i % 6]));
+                return 0;
+            });
+        }
+
+        [Fact]
         public void TheAstronomicalTideOfAnOpenBoundaryIsPredictedFromItsConstituentsSavedAndReadBack()
         {
             string folder = NewModel("tide", 4);
