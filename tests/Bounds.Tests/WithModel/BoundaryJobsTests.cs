@@ -498,6 +498,26 @@ namespace Bounds.Tests.WithModel
         }
 
         [Fact]
+        public void ControlRulesPickedInTheirDialogKeepTheirOwnTriggers()
+        {
+            // The rules dialog opened on the second rule, the first picked in its list, then OK.
+            OnSta(() =>
+            {
+                var model = new Model();
+                Func<string, float, ControlRules> rule = (name, threshold) => new ControlRules { Name = name, isType = new int[3], Trigger = new List<OperationData> { new OperationData { Threshold = threshold } } };
+                model.QCTRULES = new List<ControlRules> { rule("Low", 1), rule("High", 2) };
+                using (var frm = new frmBcStrCtrlRules(null, model, 1))
+                {
+                    frm.Show();
+                    Field<ComboBox>(frm, "cboRuleVar").SelectedIndex = 0;
+                    Click(frm, "cmdOK");
+                }
+                Assert.Equal(new float[] { 1, 2 }, model.QCTRULES.Select(r => r.Trigger.Single().Threshold));
+                return 0;
+            });
+        }
+
+        [Fact]
         public void TheAstronomicalTideOfAnOpenBoundaryIsPredictedFromItsConstituentsSavedAndReadBack()
         {
             string folder = NewModel("tide", 4);
