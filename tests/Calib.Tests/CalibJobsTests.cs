@@ -150,6 +150,15 @@ namespace Calib.Tests
             Assert.Contains("BALANCE ERROR RATE ", report);
         }
     
+        [Fact]
+        public void TheWaterReportCountsAConstantInflowOverTheWindow()
+        {
+            // A spring of a constant 2 m3/s (no series) brings 172800 m3 in a day.
+            Model model = NewModel(m => AddFlow(m, "Spring", 3, 4, 0));
+            ((BcFlowCell)model.BcGroupFlow[0].Cells[0]).QSSE = 2f;
+            Assert.Contains(Row("Spring", "0.1728"), MassBalance.MassBalanceWater(model, 0, 1));
+        }
+
         /// <summary>
         /// The region's level rises 0.1 m a day over its 90000 m2, 375 m3 an hour, while the
         /// river brings 2 m3/s: the outlet series must take out 2 - 375 / 3600 = 1.896 m3/s each
