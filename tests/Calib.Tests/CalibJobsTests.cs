@@ -159,6 +159,14 @@ namespace Calib.Tests
             Assert.Contains(Row("Spring", "0.1728"), MassBalance.MassBalanceWater(model, 0, 1));
         }
 
+        [Fact]
+        public void ATimeSeriesReadPastItsLastSampleFollowsItsLastStep()
+        {
+            // As it does before its first sample.
+            var series = new TimeSeries(new double[] { 0, 1, 2 }, new float[] { 1, 3, 4 });
+            Assert.Equal(new[] { -1.0, 5.0 }, new[] { series.Interpolate(-1), series.Interpolate(3) });
+        }
+
         /// <summary>
         /// The region's level rises 0.1 m a day over its 90000 m2, 375 m3 an hour, while the
         /// river brings 2 m3/s: the outlet series must take out 2 - 375 / 3600 = 1.896 m3/s each
