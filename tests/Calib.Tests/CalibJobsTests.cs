@@ -327,6 +327,26 @@ namespace Calib.Tests
         }
 
         [Fact]
+        public void SavedAutomaticFigureOptionsReadBackAsSet()
+        {
+            // Options unlike the defaults, written as the model's settings file writes them and read
+            // into a new model.
+            var model = new Model();
+            model.Calibration.chkGeneralOpt[1] = false;
+            model.Calibration.chkCalType[2] = false;
+            model.Calibration.chkErrors[3] = true;
+            Directory.CreateDirectory(root);
+            string file = Path.Combine(root, "calibration.inp");
+            using (var fo = new StreamWriter(file)) EE_Calibration.Write_AutoGen(fo, model, "AUTO_GEN");
+            var read = new Model();
+            using (var fi = new IniFile(file)) EE_Calibration.Read_EE_AutoGenPlots(read, fi, "AUTO_GEN");
+
+            Assert.Equal(model.Calibration.chkGeneralOpt, read.Calibration.chkGeneralOpt);
+            Assert.Equal(model.Calibration.chkCalType, read.Calibration.chkCalType);
+            Assert.Equal(model.Calibration.chkErrors, read.Calibration.chkErrors);
+        }
+
+        [Fact]
         public void TheSummaryByParameterPoolsTheStationsMeanAbsoluteAndRmsErrors()
         {
             // Two level stations: mean absolute errors 1 and 3, RMSEs 2 and 4, over 10 and 30 samples.
