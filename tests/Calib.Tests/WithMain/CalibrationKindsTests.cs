@@ -240,6 +240,41 @@ namespace Calib.Tests
         }
 
         [Fact]
+        public void AutomaticFluxFiguresPlotEachGroupsStations()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("auto-fx", Salinity(l => 20));
+                // The two sections of the test above, each a flux station of its own plot group (1
+                // and 2), with observed fluxes.
+                for (int s = 0; s < 2; s++)
+                {
+                    string line = Path.Combine(model.WorkPath, "section" + s + ".ldb"), file = Path.Combine(model.WorkPath, "flow" + s + ".dat");
+                    File.WriteAllText(line, string.Format("Section\n2 2\n{0} 310\n{0} 590\n", 450 + 100 * s));
+                    File.WriteAllLines(file, Enumerable.Range(0, 25).Select(t => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F6} 0.5", t / 24.0)));
+                    var station = new Station(s + 1) { Type = ComparisonType.FX, Name = "F" + s, X = 450 + 100 * s, Y = 450, FXLine = line, FileData = file,
+                        GrpID = s + 1, VarID = Parameters.Salinity, Parameter = model.GetParameter(Parameters.Salinity) };
+                    station.GetViewParametersCode(model);
+                    model.CalFlux.Add(station);
+                }
+                string folder = Directory.CreateDirectory(Path.Combine(model.WorkPath, "figures")).FullName;
+
+                // The automatic figures of the flux calibration: images and the statistics summary.
+                Ui.OnSta(() =>
+                {
+                    using (frmMain main = Ui.MainWindow(model))
+                        EE_Calibration.GenAutoPlot_FX(main, model, new[] { true, false, false, true, false, false }, new[] { folder, folder, folder },
+                            model.Calibration.chkErrors, false, 1, new IODiagnostic());
+                    return 0;
+                });
+
+                // Each group's image, named after its station, and the summary.
+                Assert.Equal(new[] { "AutoCalibrationFxSummary.json", model.CalFlux[0].FileImage, model.CalFlux[1].FileImage }.OrderBy(n => n),
+                    Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
         public void CruiseTrackStationsArePlottedAgainstTheModelWithTheirStatistics()
         {
             using (var jobs = new CalibJobsTests())
