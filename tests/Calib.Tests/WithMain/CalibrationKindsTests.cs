@@ -172,6 +172,36 @@ namespace Calib.Tests
             }
         }
 
+        [Fact]
+        public void AutomaticVerticalProfileFiguresAreImages()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("auto-vp", Salinity(l => 20 + l));
+                // A salinity profile station at cell (3,3), with an observed profile half a day in.
+                Cell cell = model.Grid.Cell(3, 3);
+                string file = Path.Combine(model.WorkPath, "profile.dat");
+                File.WriteAllText(file, "TITLE salinity\n3 " + model.Timing.DateBase.AddHours(12).ToString("yyyy-MM-dd HH:mm") + " 0\n0.25 1.0 1.75\n20 20 20\n");
+                var station = new Station(1) { Type = ComparisonType.VP, Name = "P0", X = cell.Xc, Y = cell.Yc, FileData = file,
+                    VarID = Parameters.Salinity, Parameter = model.GetParameter(Parameters.Salinity) };
+                station.GetViewParametersCode(model);
+                model.CalVP.Add(station);
+                string folder = Directory.CreateDirectory(Path.Combine(model.WorkPath, "figures")).FullName;
+
+                // The automatic figures of the profile calibration: images only.
+                Ui.OnSta(() =>
+                {
+                    using (frmMain main = Ui.MainWindow(model))
+                        EE_Calibration.GenAutoPlot_VP(main, model, new[] { true, false, false, false, false, false }, new[] { folder, folder, folder },
+                            model.Calibration.chkErrors, false, 1, new IODiagnostic());
+                    return 0;
+                });
+
+                // The station's one page, as an image of the station's image type.
+                Assert.Equal(new[] { Path.GetFileNameWithoutExtension(station.FileImage) + "_1.png" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+            }
+        }
+
         /// <summary>Observed levels at each of the cells, offset from the model's at each of the run's 25 records; one file a cell.</summary>
         internal static Site[] Gauges(Model model, string prefix, Cell[] cells, double[] offsets)
         {
