@@ -296,6 +296,35 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void ReplacingZeroInTheCheckSettingsLeavesTheParameterNames()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("replace", 3, 100, 300, 300));
+            RunSolver(model);
+            var names = OnSta(() =>
+            {
+                // The check output's parameter settings on the run against itself; Ctrl+H in its
+                // grid, 0 replaced with 1 (all), as the find dialog opens.
+                using (var settings = new frmEECheckParamSetting(model, model, new System.Collections.Generic.List<CheckingValues>()))
+                {
+                    settings.Show();
+                    Settle();
+                    using (new DialogAnswer(f =>
+                    {
+                        Field<TextBox>(f, "txtFind").Text = "0";
+                        Field<TextBox>(f, "txtReplace").Text = "1";
+                        Click(f, "btnOK");
+                    }))
+                        typeof(frmEECheckParamSetting).GetMethod("dgvData_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(settings, new object[] { null, new KeyEventArgs(Keys.Control | Keys.H) });
+                    return Field<DataGridView>(settings, "dgvData").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["colName"].Value).ToList();
+                }
+            });
+            // No value is 0 (each threshold is 0.01): nothing is replaced and the names stay.
+            Assert.NotEmpty(names);
+            Assert.DoesNotContain("1", names);
+        }
+
+        [Fact]
         public void ALinkedModelAndAModelNestedInARunModel()
         {
             // Linkage: a 20-minute interval gives 72 outputs a day, which the saved model keeps.
