@@ -317,8 +317,7 @@ namespace EVRALIX.EE
                             if (dgvData.Rows[i].Cells[j].Value != null)
                             {
                                 Double cell = 0;
-                                bool cellIsNumber = Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out cell);
-                                if (findIsNumber && cellIsNumber && cell == strfind)
+                                if (findIsNumber && Double.TryParse(dgvData.Rows[i].Cells[j].Value.ToString(), out cell) && cell == strfind)
                                 {
                                     // The replacement is written as the raw string from the
                                     // dialog.
