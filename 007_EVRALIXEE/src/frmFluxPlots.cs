@@ -263,19 +263,15 @@ namespace EVRALIX.EE
             // Begin and End
             double begin = m_model.Timing.TBEGIN;
             double end = m_model.Timing.TEND;
-            double parsed;
             if (rd_Range.Checked)
             {
                 // A bad entry keeps TBEGIN or TEND.
-                if (double.TryParse(txt_Begin.Text, out parsed))
-                    begin = parsed;
-                if (double.TryParse(txt_End.Text, out parsed))
-                    end = parsed;
+                begin = Utilities.ParseDbl(txt_Begin.Text, begin);
+                end = Utilities.ParseDbl(txt_End.Text, end);
             }
             else if (rd_Single.Checked)
             {
-                if (double.TryParse(txt_Begin.Text, out parsed))
-                    begin = parsed;
+                begin = Utilities.ParseDbl(txt_Begin.Text, begin);
                 // A snapshot is a one-sample window, so start and stop resolve to the same index.
                 end = begin;
             }

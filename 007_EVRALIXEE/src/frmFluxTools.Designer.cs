@@ -323,18 +323,14 @@ namespace EVRALIX.EE
 
             double timebegin = this.m_model.Timing.TBEGIN;
             double timeend = this.m_model.Timing.TEND;
-            double parsed;
             if (this.rdoSpan.Checked)
             {
-                if (double.TryParse(this.txtBegin.Text, out parsed))
-                    timebegin = parsed;
-                if (double.TryParse(this.txtEnd.Text, out parsed))
-                    timeend = parsed;
+                timebegin = Utilities.ParseDbl(this.txtBegin.Text, timebegin);
+                timeend = Utilities.ParseDbl(this.txtEnd.Text, timeend);
             }
             else if (this.rdoSingle.Checked)
             {
-                if (double.TryParse(this.txtBegin.Text, out parsed))
-                    timebegin = parsed;
+                timebegin = Utilities.ParseDbl(this.txtBegin.Text, timebegin);
                 timeend = timebegin;
             }
 

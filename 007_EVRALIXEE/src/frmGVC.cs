@@ -84,10 +84,10 @@ namespace EVRALIX.EE
             Hydro.ISETGVC = this.cScaleToWL.Checked ? 0 : 1;
             // A failed parse keeps the stored value instead of overwriting it with zero. The same
             // holds for the two elevations below.
-            if (int.TryParse(this.tNLayers.Text, out int ksig)) Hydro.KSIG = ksig;
+            Hydro.KSIG = Utilities.ParseInt(this.tNLayers.Text, Hydro.KSIG);
             Hydro.ISGVCCK = this.cScaleDepth.Checked ? 1 : 0;
-            if (double.TryParse(this.tSELVREF.Text, out double selvref)) Hydro.SELVREF = selvref;
-            if (double.TryParse(this.tBELVREF.Text, out double belvref)) Hydro.BELVREF = belvref;
+            Hydro.SELVREF = Utilities.ParseDbl(this.tSELVREF.Text, Hydro.SELVREF);
+            Hydro.BELVREF = Utilities.ParseDbl(this.tBELVREF.Text, Hydro.BELVREF);
         }
 
         private void cmdOK_Click(object sender, System.EventArgs e)

@@ -229,15 +229,8 @@ namespace EVRALIX.EE
 			d_column = (int)uiDraftColumn.Value;
 			location_format = (rdoMeters.Checked ? 1 : 0);
 			// A factor keeps its current value when its text does not parse.
-			float factor;
-			if (float.TryParse(txtSpeedFactor.Text, out factor))
-			{
-				speed_factor = factor;
-			}
-			if (float.TryParse(txtDraftFactor.Text, out factor))
-			{
-				d_factor = factor;
-			}
+			speed_factor = Utilities.ParseFlt(txtSpeedFactor.Text, speed_factor);
+			d_factor = Utilities.ParseFlt(txtDraftFactor.Text, d_factor);
 			first_data_row = (int)uiFirstRow.Value;
 		}
 

@@ -346,11 +346,9 @@ namespace EVRALIX.EE
 			if (form.ShowDialog(this) == DialogResult.OK)
 			{
 				// A value that fails to parse keeps the field's previous value.
-				double power;
-				int neighbours, quads;
-				if (double.TryParse(EE_General.GenOpts.Def[0], out power)) m_power = power;
-				if (int.TryParse(EE_General.GenOpts.Def[1], out neighbours)) m_neighbours = neighbours;
-				if (int.TryParse(EE_General.GenOpts.Def[2], out quads)) m_quads = quads;
+				m_power = Utilities.ParseDbl(EE_General.GenOpts.Def[0], m_power);
+				m_neighbours = Utilities.ParseInt(EE_General.GenOpts.Def[1], m_neighbours);
+				m_quads = Utilities.ParseInt(EE_General.GenOpts.Def[2], m_quads);
 			}
 		}
 

@@ -335,9 +335,9 @@ namespace EVRALIX.EE
             if (frmOpt.ShowDialog(this) == DialogResult.OK)
             {
                 // If a value fails to parse, the field keeps its previous setting.
-                if (double.TryParse(EE_General.GenOpts.Def[0], out double power)) m_power = power;
-                if (int.TryParse(EE_General.GenOpts.Def[1], out int neighbours)) m_neighbours = neighbours;
-                if (int.TryParse(EE_General.GenOpts.Def[2], out int quads)) m_quads = quads;
+                m_power = Utilities.ParseDbl(EE_General.GenOpts.Def[0], m_power);
+                m_neighbours = Utilities.ParseInt(EE_General.GenOpts.Def[1], m_neighbours);
+                m_quads = Utilities.ParseInt(EE_General.GenOpts.Def[2], m_quads);
             }
         }
 

@@ -716,9 +716,9 @@ namespace EVRALIX.EE
             {
                 // Def[0..2] map to power, neighbours and quadrants, in the order they were filled
                 // above. A value that does not parse keeps the field's previous value.
-                if (double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out double power)) m_power = power;
-                if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out int neighbours)) m_neighbours = neighbours;
-                if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out int quads)) m_quads = quads;
+                m_power = Utilities.ParseDbl(EVRALIX.EE_General.GenOpts.Def[0], m_power);
+                m_neighbours = Utilities.ParseInt(EVRALIX.EE_General.GenOpts.Def[1], m_neighbours);
+                m_quads = Utilities.ParseInt(EVRALIX.EE_General.GenOpts.Def[2], m_quads);
             }
         }
 

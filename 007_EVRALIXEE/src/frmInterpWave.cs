@@ -360,9 +360,9 @@ namespace EVRALIX.EE
       if (frm.ShowDialog(this) == DialogResult.OK)
       {
         // When a field does not parse, the previous setting is kept.
-        if (double.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out double power)) m_power = power;
-        if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[1], out int neighbours)) m_neighbours = neighbours;
-        if (int.TryParse(EVRALIX.EE_General.GenOpts.Def[2], out int quads)) m_quads = quads;
+        m_power = Utilities.ParseDbl(EVRALIX.EE_General.GenOpts.Def[0], m_power);
+        m_neighbours = Utilities.ParseInt(EVRALIX.EE_General.GenOpts.Def[1], m_neighbours);
+        m_quads = Utilities.ParseInt(EVRALIX.EE_General.GenOpts.Def[2], m_quads);
       }
     }
 

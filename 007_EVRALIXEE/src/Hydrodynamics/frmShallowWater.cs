@@ -96,15 +96,10 @@ namespace EVRALIX.EE.Hydrodynamics
         private void btnOK_Click(object sender, System.EventArgs e) //确定
         {
             // A box whose text does not parse keeps the model's value instead of setting it to 0.
-            float hdry, hwet;
-            int ndrystp;
-            if (float.TryParse(this.txtDryCriterion.Text, out hdry))
-                m_model.HydroModule.HDRY = hdry;
-            if (float.TryParse(this.txtRewet.Text, out hwet))
-                m_model.HydroModule.HWET = hwet;
+            m_model.HydroModule.HDRY = Utilities.ParseFlt(this.txtDryCriterion.Text, m_model.HydroModule.HDRY);
+            m_model.HydroModule.HWET = Utilities.ParseFlt(this.txtRewet.Text, m_model.HydroModule.HWET);
 
-            if (int.TryParse(txtDryInterval.Text, out ndrystp))
-                m_model.Timing.NDRYSTP = ndrystp;
+            m_model.Timing.NDRYSTP = Utilities.ParseInt(txtDryInterval.Text, m_model.Timing.NDRYSTP);
 
             // ITERHPM changes only when drying is on and the model is not GVC. In every other case
             // the value loaded from the model is kept, whatever the box shows.
