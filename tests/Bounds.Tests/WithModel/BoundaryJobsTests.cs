@@ -780,51 +780,8 @@ namespace Bounds.Tests.WithModel
                 using (new DialogCloser(f => DialogResult.Yes))
                     open = Add(model, BoundaryType.West, "West sea", Cells(model, 3, 4, 3, 6), model.BcGroupLevel);
 
-                // The stand-in's levels over nodes around the boundary cells (its settings keep
-                // an axis' ends to two decimals): the same level everywhere, rising a quarter of a
-                // metre an hour from 0.5.
-                var utm = new Projection { Zone = model.UTMZ };
-                double lon, lat;
-                Cell first = model.Grid.Cell(((BcLevelCell)open.Cells[0]).IBBC, ((BcLevelCell)open.Cells[0]).JBBC);
-                utm.Unproject(first.Xc, first.Yc, out lon, out lat);
-                double west = Math.Floor(lon * 100) / 100 - 0.01, south = Math.Floor(lat * 100) / 100 - 0.01;
-                Func<double, string> axis = a => string.Join(", ", Enumerable.Range(0, 3).Select(k => (a + 0.01 * k).ToString("F2", CultureInfo.InvariantCulture)));
-                var data = new StringBuilder("# stand-in water levels\n");
-                data.AppendLine("axis x: " + axis(west)).AppendLine("axis y: " + axis(south)).AppendLine("axis time: 0, 1, 2").AppendLine("var zeta time y x:");
-                for (int t = 0; t < 3; t++)
-                    for (int j = 0; j < 3; j++)
-                        data.AppendLine(string.Join(", ", Enumerable.Repeat((0.5 + 0.25 * t).ToString(CultureInfo.InvariantCulture), 3)));
-                string dataFile = Path.Combine(root, "levels.dat");
-                File.WriteAllText(dataFile, data.ToString());
-
-                using (var server = new OnlineDataServer(dataFile, FreePort()))
-                {
-                    // The water level services' settings file, where the dialog reads it, names the stand-in.
-                    var ds = new OnlineDataSet { Name = "Stand-in levels", Server = server.Url, BaseDate = new DateTime(2020, 1, 1), TimeScale = 3600, TimeOption = TimeOption.Hourly };
-                    ds.Lng = new DataVariable("x", 3, (float)west, (float)(west + 0.02));
-                    ds.Lat = new DataVariable("y", 3, (float)south, (float)(south + 0.02));
-                    ds.Time = new DataVariable("time", 0, 0, 0);
-                    ds.Fields.Add(new DataVariable { Name = "zeta", TimeOption = TimeOption.Hourly, Desc = "Water level" });
-                    string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online", FileNames.WaterLevel);
-                    Directory.CreateDirectory(Path.GetDirectoryName(settings));
-                    OnlineDataSet.SaveToFile(new List<OnlineDataSet> { ds }, settings);
-                    try
-                    {
-                        using (var frm = new frmDownloadData(model))
-                        {
-                            frm.Show();
-                            Field<ComboBox>(frm, "cmbDataType").SelectedIndex = 0;
-                            Field<ComboBox>(frm, "cmbBoundGroup").SelectedItem = open;
-                            Field<TextBox>(frm, "txtStart").Text = new DateTime(2020, 1, 1, 1, 0, 0).ToString(StringConstants.FormatDateTime);
-                            Field<TextBox>(frm, "txtEnd").Text = new DateTime(2020, 1, 1, 2, 0, 0).ToString(StringConstants.FormatDateTime);
-                            Field<TextBox>(frm, "txtUTCHours").Text = "0";
-                            Click(frm, "btnDownload");
-                            Assert.True(Field<Button>(frm, "btnOk").Enabled, Field<Label>(frm, "lblProgress").Text);
-                            Click(frm, "btnOk");
-                        }
-                    }
-                    finally { File.Delete(settings); }
-                }
+                // Two hours from 1:00 downloaded over the group from the stand-in.
+                Download(model, open, FileNames.WaterLevel, 0, new DateTime(2020, 1, 1, 1, 0, 0), frm => { });
 
                 // One level series for the group, at its download times.
                 WSELDataSeries series = model.PSER.Single();
@@ -902,7 +859,7 @@ namespace Bounds.Tests.WithModel
         /// <summary>
         /// Downloads two hours from the start over the group with the download dialog, from a
         /// stand-in named in the data type's settings file: the same value over nodes around the
-        /// group's cells, rising a quarter an hour from 0.5 (as the download test has it).
+        /// group's cells, rising a quarter of a metre an hour from 0.5.
         /// </summary>
         void Download(Model model, BoundaryGroup group, string settingsFile, int dataType, DateTime start, Action<frmDownloadData> options)
         {
