@@ -359,6 +359,8 @@ namespace EVRALIX.EE
             for (int i = lstLayerList.SelectedIndices.Count - 1; i >= 0; i--)
             {
                 int index = lstLayerList.SelectedIndices[i];
+                if (this.m_data[index] is OverlayLayer)
+                    this.m_files.RemoveAt(this.m_data.Take(index).Count(o => o is OverlayLayer));
                 this.m_data.RemoveAt(index);
             }
 
@@ -398,7 +400,7 @@ namespace EVRALIX.EE
             // so layer 3 is index 2.
             int layer = radAllLayers.Checked ? 0 : (int)numLayer.Value - 1;
 
-            float[] data = new float[m_grid.LC];
+            float[] data = new float[m_Z == null ? 0 : m_Z.Length];
             if (m_Z == null)
             {
                 this.Cursor = Cursors.Default;
@@ -407,7 +409,7 @@ namespace EVRALIX.EE
 
             // Seeds data from the current layer, so cells outside the polygons keep their values
             // when the routines only write inside them.
-            for (int i = 0; i < m_grid.LC; i++)
+            for (int i = 0; i < data.Length; i++)
             {
                 data[i] = m_Z[i][layer];
             }
@@ -615,9 +617,8 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Reads every path in m_data as a vertical profile file. The loop casts each item to
-        /// string, so in this mode the list must hold only paths. Overlay objects are added instead
-        /// when another source was selected.
+        /// Reads every path in m_data as a vertical profile file. The loop reads only the string
+        /// items, so overlay objects added when another source was selected are skipped.
         /// </summary>
         public void InterpolateProfile()
         {
@@ -627,7 +628,7 @@ namespace EVRALIX.EE
             int len = m_Z[0].Length;
             VerticalProfileData data = new VerticalProfileData();
 
-            foreach (string s in m_data)
+            foreach (string s in m_data.OfType<string>())
             {
                 data.ReadFromFile(s);
             }
@@ -644,7 +645,7 @@ namespace EVRALIX.EE
             {
                 foreach (VerticalProfile profile in data.Profiles)
                 {
-                    if (isInside[i])  //To speed up recursion
+                    if (isInside[i] && cell.Contains(profile.X, profile.Y, false))  //To speed up recursion
                     {
                         // When IGRIDV is 0, the cell is passed by 0-based index with its depth.
                         // Otherwise the cell itself is passed together with KC.
@@ -674,6 +675,8 @@ namespace EVRALIX.EE
 
             for (i = 0; i < this.m_celcnt; i++)
             {
+                if (!isInside[i])
+                    continue;
                 // Starts at the cell's KL (1-based, so KL-1 as an index). Layers beneath it keep
                 // their earlier values.
                 for (int j = this.m_grid.Cells[i].KL - 1; j < len; j++)
