@@ -54,10 +54,11 @@ namespace EVRALIX.EE
 			}
 			if (!(S7gpybF7sfN.Checked) && System.IO.File.Exists(k9fpye6GE2K.Text))
 			{
-				if (System.Windows.Forms.MessageBox.Show("Defined polygon file for random drifter generation exists but is not checked for use.  Check to use this polygon file?") == DialogResult.No)
+				if (System.Windows.Forms.MessageBox.Show("Defined polygon file for random drifter generation exists but is not checked for use.  Check to use this polygon file?", this.Text, MessageBoxButtons.YesNo) == DialogResult.No)
 				{
 					return;
 				}
+				S7gpybF7sfN.Checked = true;
 			}
 
 			if (S7gpybF7sfN.Checked && System.IO.File.Exists(k9fpye6GE2K.Text))
