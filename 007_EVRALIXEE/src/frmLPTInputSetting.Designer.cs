@@ -41,10 +41,10 @@ namespace EVRALIX.EE
 				}
 			}
 
-			double.TryParse(txtMaxX.Text, out mModel.LPTModule.DrifterXMax);
-			double.TryParse(txtMinX.Text, out mModel.LPTModule.DrifterXMin);
-			double.TryParse(txtMaxY.Text, out mModel.LPTModule.DrifterYMax);
-			double.TryParse(txtMinY.Text, out mModel.LPTModule.DrifterYMin);
+			mModel.LPTModule.DrifterXMax = Utilities.ParseDbl(txtMaxX.Text, mModel.LPTModule.DrifterXMax);
+			mModel.LPTModule.DrifterXMin = Utilities.ParseDbl(txtMinX.Text, mModel.LPTModule.DrifterXMin);
+			mModel.LPTModule.DrifterYMax = Utilities.ParseDbl(txtMaxY.Text, mModel.LPTModule.DrifterYMax);
+			mModel.LPTModule.DrifterYMin = Utilities.ParseDbl(txtMinY.Text, mModel.LPTModule.DrifterYMin);
 			if (num_drifters < 1)
 				return;
 

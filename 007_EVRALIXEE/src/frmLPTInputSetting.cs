@@ -429,20 +429,16 @@ namespace EVRALIX.EE
 			SaveTimeseries();
 
             double testDouble;
-            double.TryParse(txtMaxX.Text, out testDouble);
-            if (testDouble != Double.NaN)
+            if (double.TryParse(txtMaxX.Text, out testDouble))
                 mModel.LPTModule.DrifterXMax = testDouble;
 
-            double.TryParse(txtMinX.Text, out testDouble);
-            if (testDouble != Double.NaN)
+            if (double.TryParse(txtMinX.Text, out testDouble))
                 mModel.LPTModule.DrifterXMin = testDouble;
 
-            double.TryParse(txtMaxY.Text, out testDouble);
-            if (testDouble != Double.NaN)
+            if (double.TryParse(txtMaxY.Text, out testDouble))
                 mModel.LPTModule.DrifterYMax = testDouble;
 
-            double.TryParse(txtMinY.Text, out testDouble);
-            if (testDouble != Double.NaN)
+            if (double.TryParse(txtMinY.Text, out testDouble))
                 mModel.LPTModule.DrifterYMin = testDouble;
         }
 
@@ -506,6 +502,9 @@ namespace EVRALIX.EE
 			GenOpts.Prompt[5] = "Evaporation Rate (m/day)";
 			GenOpts.Prompt[6] = "Volatization Rate (1/day)";
 
+			if (mGrpIndex < 0 || mGrpIndex >= mDrifterGrpList.Count)
+				return;
+
 			if (mDrifterGrpList[mGrpIndex] != null)
 			{
 				GenOpts.Def[0] = mDrifterGrpList[mGrpIndex].ID;
@@ -522,11 +521,12 @@ namespace EVRALIX.EE
 
 			Utilities.SetControlCenter(this, dlgOpts);
 
-			dlgOpts.ShowDialog(this);
+			var dlgResult = dlgOpts.ShowDialog(this);
+			dlgOpts.Dispose();
 
 			// Cancel leaves the group unchanged. On OK each field keeps its old value if its text
 			// fails to parse. The name in Def[0] is shown but not read back.
-			if (dlgOpts.DialogResult == DialogResult.Cancel)
+			if (dlgResult == DialogResult.Cancel)
 				return;
 
 			mDrifterGrpList[mGrpIndex].Density = Utilities.ParseDbl(GenOpts.Def[1], mDrifterGrpList[mGrpIndex].Density);
