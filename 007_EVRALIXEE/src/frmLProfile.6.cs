@@ -401,13 +401,13 @@ namespace EVRALIX.EE
                 eFDC_Layer.FixedTime = true;
                 eFDC_Layer.TimeIdx = 0;
             }
-            // These settings are applied after the subclass set-up above, so the Mask layer's
-            // layer option and time settings are overwritten here.
-            eFDC_Layer.LayerOption = value;
+            // These settings are applied after the subclass set-up above; the Mask layer keeps
+            // its own layer option and time settings.
+            eFDC_Layer.LayerOption = (parameters == EFDC.Parameters.GridMask) ? eFDC_Layer.LayerOption : value;
             eFDC_Layer.ClassOption = classOption;
             eFDC_Layer.ToxicOption = toxicOption;
-            eFDC_Layer.FixedTime = this.chkFixedTime.Checked;
-            eFDC_Layer.TimeIdx = timeIdx;
+            eFDC_Layer.FixedTime = (parameters == EFDC.Parameters.GridMask) ? eFDC_Layer.FixedTime : this.chkFixedTime.Checked;
+            eFDC_Layer.TimeIdx = (parameters == EFDC.Parameters.GridMask) ? eFDC_Layer.TimeIdx : timeIdx;
             level = 0f;
             // GetSelectedIndex may replace the default layer option and also returns the level the
             // user gave for the level-based options.
@@ -541,7 +541,8 @@ namespace EVRALIX.EE
             bool flag = fi.ReadBoolean(Section, "UseMatLayers", false);
             this.m_lpOpt = (flag ? 0 : 1);
             this.m_drapfile = fi.ReadString(Section, "Dragfile", "");
-            this.IJin = fi.ReadInteger(Section, "tabControl1", 1);
+            this.m_ijin = fi.ReadInteger(Section, "nud1", 1);
+            this.IJin = fi.ReadInteger(Section, "tabControl1", this.m_ijin);
             if (this.m_lpOpt != 0)
             {
                 this.m_lpOpt = ((fi.ReadString(Section, "Sig", "True") == "True") ? 1 : 2);
