@@ -220,7 +220,7 @@ namespace EVRALIX.EE
                 // The scroll bar spans exactly the stored steps: 25 times give a range of 0 to 24.
                 hsbTime.Maximum = m_Times.Length - 1;
                 hsbTime.Value = m_timeIdx;
-                txtTime.Text = m_Times[m_timeIdx].ToString("D");
+                txtTime.Text = m_Times[m_timeIdx].ToString();
                 grpTime.Enabled = true;
             }
         }
