@@ -347,6 +347,7 @@ namespace EVRALIX.EE
 
                 // The file is opened read-only with FileShare.ReadWrite, so it can still be read
                 // while another process has it open for writing.
+                if (cboInitialFile.SelectedItem != null && File.Exists(Path.Combine(pEFDC.WorkPath, "restart", cboInitialFile.SelectedItem.ToString())))
                 using (StreamReader sr = new StreamReader(new FileStream(Path.Combine(pEFDC.WorkPath, "restart", cboInitialFile.SelectedItem.ToString()), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     string[] arr;
@@ -441,7 +442,7 @@ namespace EVRALIX.EE
                         }
                         else
                         {
-                            sFullFile = pEFDC.WorkPath + fiIC.Name + sExtIC;
+                            sFullFile = Path.Combine(pEFDC.WorkPath, Path.GetFileNameWithoutExtension(fiIC.Name) + sExtIC);
                         }
                         // if file exists, delete it so we can replace it
                         Utilities.DeleteFile(sFullFile);
@@ -481,7 +482,7 @@ namespace EVRALIX.EE
                         opdEKTibic.FileName = "";
                         opdEKTibic.RestoreDirectory = true;
                         //************** Display **************
-                        if (opdEKTibic.ShowDialog() != DialogResult.OK) return;
+                        if (opdEKTibic.ShowDialog() != DialogResult.OK) goto ApplyRestartSettings;
                         string sFile = opdEKTibic.FileName;
                         sFullFile = opdEKTibic.FileName;
                         FileInfo fiIC = new FileInfo(opdEKTibic.FileName);
@@ -495,7 +496,7 @@ namespace EVRALIX.EE
                             }
                             else
                             {
-                                sFullFile = pEFDC.WorkPath + fiIC.Name + sExtIC;
+                                sFullFile = Path.Combine(pEFDC.WorkPath, Path.GetFileNameWithoutExtension(fiIC.Name) + sExtIC);
                             }
                             // if file exists, delete it so we can replace it
                             Utilities.DeleteFile(sFullFile);
@@ -530,7 +531,7 @@ namespace EVRALIX.EE
                         openFileDialog1.RestoreDirectory = true;
 
                         //************** Display **************
-                        if (openFileDialog1.ShowDialog() != DialogResult.OK) return;
+                        if (openFileDialog1.ShowDialog() != DialogResult.OK) goto ApplyRestartSettings;
                         string sFile = openFileDialog1.FileName;
                         sFullFile = openFileDialog1.FileName;
                         FileInfo fiIC = new FileInfo(openFileDialog1.FileName);
@@ -544,7 +545,7 @@ namespace EVRALIX.EE
                             }
                             else
                             {
-                                sFullFile = pEFDC.WorkPath + fiIC.Name + sExtIC;
+                                sFullFile = Path.Combine(pEFDC.WorkPath, Path.GetFileNameWithoutExtension(fiIC.Name) + sExtIC);
                             }
                             // if file exists, delete it so we can replace it
                             Utilities.DeleteFile(sFullFile);
@@ -586,7 +587,7 @@ namespace EVRALIX.EE
                         openFileDialog1.RestoreDirectory = true;
 
                         //************** Display **************
-                        if (openFileDialog1.ShowDialog() != DialogResult.OK) return;
+                        if (openFileDialog1.ShowDialog() != DialogResult.OK) goto ApplyRestartSettings;
                         string sFile = openFileDialog1.FileName;
                         sFullFile = openFileDialog1.FileName;
                         FileInfo fiIC = new FileInfo(openFileDialog1.FileName);
@@ -600,7 +601,7 @@ namespace EVRALIX.EE
                             }
                             else
                             {
-                                sFullFile = pEFDC.WorkPath + fiIC.Name + sExtIC;
+                                sFullFile = Path.Combine(pEFDC.WorkPath, Path.GetFileNameWithoutExtension(fiIC.Name) + sExtIC);
                             }
                             // if file exists, delete it so we can replace it
                             Utilities.DeleteFile(sFullFile);
@@ -640,7 +641,7 @@ namespace EVRALIX.EE
                         openFileDialog1.FileName = "";
                         openFileDialog1.RestoreDirectory = true;
                         //************** Display **************
-                        if (openFileDialog1.ShowDialog() != DialogResult.OK) return;
+                        if (openFileDialog1.ShowDialog() != DialogResult.OK) goto ApplyRestartSettings;
                         string sFile = openFileDialog1.FileName;
                         sFullFile = openFileDialog1.FileName;
                         FileInfo fiIC = new FileInfo(openFileDialog1.FileName);
@@ -657,7 +658,7 @@ namespace EVRALIX.EE
                             }
                             else
                             {
-                                sFullFile = pEFDC.WorkPath + fiIC.Name + sExtIC;
+                                sFullFile = Path.Combine(pEFDC.WorkPath, Path.GetFileNameWithoutExtension(fiIC.Name) + sExtIC);
                                 pEFDC.WQModule.IWQICI = 1; // requires selection of a new (non dynamic restart) file to load data
                             }
 
@@ -698,7 +699,7 @@ namespace EVRALIX.EE
                             openFileDialog1.FileName = "";
                             openFileDialog1.RestoreDirectory = true;
                             //************** Display **************
-                            if (openFileDialog1.ShowDialog() != DialogResult.OK) return;
+                            if (openFileDialog1.ShowDialog() != DialogResult.OK) goto ApplyRestartSettings;
                             string sFile = openFileDialog1.FileName;
                             sFullFile = openFileDialog1.FileName;
                             FileInfo fiIC = new FileInfo(openFileDialog1.FileName);
@@ -723,11 +724,11 @@ namespace EVRALIX.EE
 
                                 if (sFile.ToUpper().IndexOf("DIAGEN") != -1 || sFile.ToUpper().IndexOf("SST") != -1)
                                 {
-                                    sFullFile = pEFDC.WorkPath + "\\" + "SST" + sExtIC;
+                                    sFullFile = pEFDC.WorkPath + "\\" + "diagen" + sExtIC;
                                 }
                                 else
                                 {
-                                    sFullFile = pEFDC.WorkPath + fiIC.Name + sExtIC;
+                                    sFullFile = Path.Combine(pEFDC.WorkPath, Path.GetFileNameWithoutExtension(fiIC.Name) + sExtIC);
                                 }
 
                                 // if file exists, delete it so we can replace it
@@ -762,7 +763,7 @@ namespace EVRALIX.EE
                             openFileDialog1.FileName = "";
                             openFileDialog1.RestoreDirectory = true;
                             //************** Display **************
-                            if (openFileDialog1.ShowDialog() != DialogResult.OK) return;
+                            if (openFileDialog1.ShowDialog() != DialogResult.OK) goto ApplyRestartSettings;
                             string sFile = openFileDialog1.FileName;
                             sFullFile = openFileDialog1.FileName;
                             FileInfo fiIC = new FileInfo(openFileDialog1.FileName);
@@ -786,7 +787,7 @@ namespace EVRALIX.EE
                                 }
                                 else
                                 {
-                                    sFullFile = pEFDC.WorkPath + fiIC.Name + sExtIC;
+                                    sFullFile = Path.Combine(pEFDC.WorkPath, Path.GetFileNameWithoutExtension(fiIC.Name) + sExtIC);
                                 }
 
                                 // if file exists, delete it so we can replace it
@@ -813,6 +814,7 @@ namespace EVRALIX.EE
             // support fixed bed salinity restart in surface water quality................
 
 
+            ApplyRestartSettings:
             if (pEFDC.IsSalinityOn && pRestart.ISCI[1] > 0 && pEFDC.ISTOPT[1] < 1) pEFDC.ISTOPT[1] = 1;// support ICs for surface water quality
             if (pEFDC.IsTemperatureOn && pRestart.ISCI[2] > 0 && pEFDC.ISTOPT[2] < 1) pEFDC.ISTOPT[2] = 1;
             // Unlike the lines above, this sets diagenesis to 1 even when it was higher.
@@ -843,9 +845,9 @@ namespace EVRALIX.EE
             // =======================================================
             double dStartDate = pEFDC.Timing.TBEGIN;
 
-            // sRestartFile is set only after the first dialog returns OK. Cancelling any dialog
+            // sRestartFile is set only after the first dialog returns OK. Cancelling the first dialog
             // returns from the whole handler, so this rebase, the flag adjustments above and the
-            // count message are then all skipped.
+            // count message are then all skipped. Cancelling a later dialog skips only the remaining prompts.
             if (File.Exists(sRestartFile))
             {
                 pEFDC.Timing.TBEGIN = rst.GetLastDate(sRestartFile);
