@@ -78,7 +78,8 @@ namespace EVRALIX.EE
                 t = string.Format("{0:dd/MM/yyyy HH:mm:ss}", (DateTime)item.Value) + item.Text;
 
                 // Draw the text with the determined color
-                e.Graphics.DrawString(t, Font, new SolidBrush(itemColor), new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Font.Height));
+                using (SolidBrush brush = new SolidBrush(itemColor))
+                    e.Graphics.DrawString(t, Font, brush, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Font.Height));
             }
             catch { }
         }
@@ -88,8 +89,8 @@ namespace EVRALIX.EE
             Position = Location;
             Visible = false;
             // Cancelling the close keeps the form and its ListBoxWriter alive, so Console output
-            // still lands in the list while the window is hidden.
-            e.Cancel = true;
+            // still lands in the list while the window is hidden. Only user closes are cancelled.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
         }
         private void BtnClearMessage_Click(object sender, EventArgs e)
         {
