@@ -180,6 +180,8 @@ namespace EVRALIX.EE
             model.MHK.Support.FileName = txtSupportFile.Text;
             model.MHK.Support.IsShow = chkSupportOnOff.Checked;
             model.MHK.UseDeviceSettings = chkUseDeviceSettings.Checked;
+            if (cboVelocityDependent.SelectedIndex >= 0)
+                model.MHK.OutputFlag = cboVelocityDependent.SelectedIndex;
         }
 
         private void UpdateDeviceFields()
@@ -225,7 +227,7 @@ namespace EVRALIX.EE
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            frmAssignCells frm = new frmAssignCells(model, "Type", "MHK Cell Type:", 0f);
+            using (frmAssignCells frm = new frmAssignCells(model, "Type", "MHK Cell Type:", 0f))
 
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -416,18 +418,22 @@ namespace EVRALIX.EE
             // closes.
             EVRALIX.Object3D obj = model.MHK.Turbine.Settings;
             obj.Name = "Turbine geometry";
-            Form dlg = new EVRALIX.frmObject3D(obj, true);
-            dlg.StartPosition = FormStartPosition.CenterParent;
-            dlg.ShowDialog(this);
+            using (Form dlg = new EVRALIX.frmObject3D(obj, true))
+            {
+                dlg.StartPosition = FormStartPosition.CenterParent;
+                dlg.ShowDialog(this);
+            }
         }
 
         private void btnSupportPreview_Click(object sender, EventArgs e)
         {
             EVRALIX.Object3D obj = model.MHK.Support.Settings;
             obj.Name = "Support geometry";
-            Form dlg = new EVRALIX.frmObject3D(obj, true);
-            dlg.StartPosition = FormStartPosition.CenterParent;
-            dlg.ShowDialog(this);
+            using (Form dlg = new EVRALIX.frmObject3D(obj, true))
+            {
+                dlg.StartPosition = FormStartPosition.CenterParent;
+                dlg.ShowDialog(this);
+            }
         }
 
         private void DGridMHKCellSettings_KeyDown(object sender, KeyEventArgs e)
