@@ -644,6 +644,7 @@ namespace EVRALIX.EE
                 // The model is taken from m_manager.ActiveModel and cast with "as", so a non-EFDC
                 // model yields null here.
                 EFDC.Model mdl = m_manager.ActiveModel as EFDC.Model;
+                if (mdl == null) return;
                 frmPlotTS frm = new frmPlotTS(this, mdl, m_manager);
                 frm.TSPlotType = TimeSeriesPlotType.ExtractResult;
                 frm.OnToggleJulianDates += OnToggleJulianDates;
@@ -668,10 +669,11 @@ namespace EVRALIX.EE
 
                 layer.Parameter = mdl.GetParameter(Parameters.ThetaLog);
                 // When the model has no ThetaLog parameter, a message is shown and no plot is
-                // drawn. The form was created but is never shown in that case.
+                // drawn. The form was created but is never shown in that case, so it is disposed.
                 if ((layer.Parameter == null))
                 {
                     MessageBox.Show(StringDecoder.Decode("eDZBB2FcQV5gGmFbXmU5bwdBdmBmXThpXQ5nPmdBR2ZdZS4p"));
+                    frm.Dispose();
                 }
                 else
                 {
