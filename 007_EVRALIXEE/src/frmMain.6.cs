@@ -205,9 +205,8 @@ namespace EVRALIX.EE
                 if (ch.Series.Count > 0)
                 {
                     Form frm = new frmTidalAnalysis(ch);
-                    // The argument order here is the reverse of the other calls, which pass the
-                    // reference form first.
-                    EVRALIX.Utilities.SetControlCenter(frm, f);
+                    // As in the other calls, the reference form is passed first.
+                    EVRALIX.Utilities.SetControlCenter(f, frm);
                     if (frm.ShowDialog(this) == DialogResult.OK)
                     { f.Redraw(); return; }
                 }
