@@ -238,9 +238,9 @@ namespace EVRALIX.EE
 
         private void MenuItemRightclick_CopyWorkpath(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Right)
+            if (e.Button == MouseButtons.Right && ActiveModel != null)
             {
-                // Copies the model work path on right-click. ActiveModel is not null-checked here.
+                // Copies the model work path on right-click when a model is loaded.
                 CommonLib.ClipboardSetText(ActiveModel.WorkPath);
             }
         }
@@ -253,11 +253,11 @@ namespace EVRALIX.EE
             }
         }
         /// <summary>
-        /// Each call adds another MouseDown handler, so repeated calls make one right-click copy
-        /// the text once per added handler.
+        /// Each call ensures a single MouseDown handler, so one right-click copies the text once.
         /// </summary>
         private void ohterDocumentation_MouseClickRightShowMessage(object sender, MouseEventArgs e)
         {
+            (sender as ToolStripMenuItem).MouseDown -= new MouseEventHandler(lblMenuItem_MouseDown_Copy);
             (sender as ToolStripMenuItem).MouseDown += new MouseEventHandler(lblMenuItem_MouseDown_Copy);
         }
 
@@ -298,11 +298,9 @@ namespace EVRALIX.EE
         private void tsmiTimeSerinesChart_Click(object sender, EventArgs e)
         {
             frmPlotTS frm = new frmPlotTS(this, ActiveModel);
-            // The Julian-date handler is subscribed twice on the same form, so it runs twice per
-            // toggle.
+            // The Julian-date handler is subscribed once on the form, so it runs once per toggle.
             frm.OnToggleJulianDates += new EventHandler(this.OnToggleJulianDates);
             ((BeltaVia)frm.EFDC_Chart).PrePaint += new System.EventHandler<PaintEventArgs>((this as frmMain).DrawWaterMark);
-            frm.OnToggleJulianDates += new EventHandler(this.OnToggleJulianDates);
             // None means no preset plot type; the user chooses the series in the form.
             frm.TSPlotType = TimeSeriesPlotType.BlankTSPlot;
             Utilities.SetControlCenter(this, frm);
