@@ -27,7 +27,7 @@ namespace EVRALIX.EE
             // Only the user's decimal separator is checked, and loading goes on after the warning.
             // Input files are read with '.' as the decimal mark, so another separator can misread
             // numbers without stopping the load.
-            if (!System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator.Equals("."))
+            if (!System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.Equals("."))
             {
                 MessageBox.Show("Workstation is NOT using the correct Region number decimal separator '.' (full stop) \n Go to Microsoft Windows Control Panel->Clock, Language ,and Region->Region to locate this setting.");
             }
@@ -42,16 +42,15 @@ namespace EVRALIX.EE
             model.SetEFDC_GVC();
 
 
-            model.LoadASCII(strFolder, iod);
-            // This check runs after LoadASCII, so a missing folder is only reported after the read
-            // has been tried. The message shows FolderSettings.ModelFolder, which at this point
-            // still holds the previously opened model, not strFolder.
+            // This check runs before LoadASCII, so a missing folder is reported before any read
+            // is tried. The message shows the requested folder, strFolder.
             if (!System.IO.Directory.Exists(model.WorkPath))
             {
-                Console.WriteLine(string.Format("The model folder '{0}' does not exist.", EVRALIX.FolderSettings.ModelFolder));
-                MessageBox.Show(string.Format("The model folder '{0}' does not exist.", EVRALIX.FolderSettings.ModelFolder));
+                Console.WriteLine(string.Format("The model folder '{0}' does not exist.", strFolder));
+                MessageBox.Show(string.Format("The model folder '{0}' does not exist.", strFolder));
                 return;
             }
+            model.LoadASCII(strFolder, iod);
             model.CheckOutput(iod);
 
             model.Units = this.m_unit;
