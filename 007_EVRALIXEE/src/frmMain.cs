@@ -812,9 +812,11 @@ namespace EVRALIX.EE
         private void frmMain_Closing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             DialogResult dr = MessageBox.Show("Do you want to exit EFDC_Explorer?", Text, MessageBoxButtons.YesNo);
-            // The MDI children below are closed and the timer stopped even when the user answers
-            // No and the form stays open.
+            // The MDI children below are closed and the timer stopped only when the user answers
+            // Yes; on No the form stays open as it is.
             e.Cancel = dr == DialogResult.No;
+            if (e.Cancel)
+                return;
 
             //
             // Close mdi forms
