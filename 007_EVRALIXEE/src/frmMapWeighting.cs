@@ -79,8 +79,8 @@ namespace EVRALIX.EE
         {
             int power = 0;
 
-            // A blank or non-numeric count leaves power at 0, which passes the check below.
-            int.TryParse(txtCount.Text, out power);
+            // A blank or non-numeric power leaves power at 0, which passes the check below.
+            int.TryParse(cboPower.Text, out power);
             if (power < 0)
             {
                 System.Windows.Forms.MessageBox.Show("You have selected a invalid value.\r\n" + "Please select zero or 1.", "Model Check", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
@@ -91,6 +91,12 @@ namespace EVRALIX.EE
             if ((m_EFDCMod.IsEFDC_GVC) && (m_Type == 2) & (power == 1))
             {
                 System.Windows.Forms.MessageBox.Show("There is no inverse distance power for Atmospheric Pressure Map");
+                return;
+            }
+
+            if (m_Times == null)
+            {
+                Close();
                 return;
             }
 
@@ -143,6 +149,7 @@ namespace EVRALIX.EE
                 System.Console.WriteLine(ex);
             }
 
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
             Close();
         }
 
@@ -203,11 +210,11 @@ namespace EVRALIX.EE
                 // A row whose end is not after its start shows the start time again as its end.
                 if (mapdesc.Times[0, j] < mapdesc.Times[1, j])
                 {
-                    dtbGrid.Rows[j].Cells[2].Value = mapdesc.Times[1, j].ToString("yyyy/MM/dd HH:mm");
+                    dtbGrid.Rows[j].Cells[2].Value = mapdesc.Times[1, j].ToString();
                 }
                 else
                 {
-                    dtbGrid.Rows[j].Cells[2].Value = mapdesc.Times[0, j].ToString("yyyy/MM/dd HH:mm");
+                    dtbGrid.Rows[j].Cells[2].Value = mapdesc.Times[0, j].ToString();
                 }
 
                 for (i = 0; i < count; i++)
@@ -327,8 +334,8 @@ namespace EVRALIX.EE
                 {
                     (cnt + 1).ToString(),
                     de.Name,
-                    de.Times[0].ToString("yyyy/MM/dd HH:mm"),
-                    de.Times[de.RowCnt - 1].ToString("yyyy/MM/dd HH:mm"),
+                    de.Times[0].ToString(),
+                    de.Times[de.RowCnt - 1].ToString(),
                     de.X,
                     de.Y,
                     de.Longitude,
@@ -378,9 +385,9 @@ namespace EVRALIX.EE
             }
 
             // When the count grows by exactly one, the new row starts where the previous row ends,
-            // with zero length. This compares against the wind map's count whatever m_Type is. It
+            // with zero length. This compares against the count of the table being edited. It
             // needs i >= 2, which the check above ensures.
-            if (i == m_EFDCMod.WindModule.WindMap.TimeCount + 1)
+            if (i == m_Times.TimeCount + 1)
             {
                 m_Times.TimeCount = i;
                 m_Times.Times[0, i - 1] = m_Times.Times[1, i - 2];
@@ -446,6 +453,7 @@ namespace EVRALIX.EE
 
             errorProvider.SetIconAlignment(tcell, System.Windows.Forms.ErrorIconAlignment.MiddleLeft);
             errorProvider.SetIconPadding(tcell, -20);
+            errorProvider.SetError(tcell, string.Empty);
 
             if (e.ColumnIndex > 2)
             {
@@ -726,7 +734,7 @@ namespace EVRALIX.EE
             this.cmdCancel.Text = "Cancel";
             this.cmdCancel.UseVisualStyleBackColor = true;
 
-            this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdOK.Location = new System.Drawing.Point(398, 345);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(75, 23);
@@ -791,16 +799,16 @@ namespace EVRALIX.EE
             this.Station_Name.HeaderText = "End_Time";
             this.Station_Name.Name = "Station_Name";
             this.Station_Name.Width = 51;
-            this.Start_Time.HeaderText = "Longitude";
+            this.Start_Time.HeaderText = "X_Local";
             this.Start_Time.Name = "Start_Time";
             this.Start_Time.Width = 67;
-            this.End_Time.HeaderText = "Latitude";
+            this.End_Time.HeaderText = "Y_Local";
             this.End_Time.Name = "End_Time";
             this.End_Time.Width = 72;
-            this.X_Local.HeaderText = "X_Local";
+            this.X_Local.HeaderText = "Longitude";
             this.X_Local.Name = "X_Local";
             this.X_Local.Width = 82;
-            this.Y_Local.HeaderText = "Y_Local";
+            this.Y_Local.HeaderText = "Latitude";
             this.Y_Local.Name = "Y_Local";
             this.Y_Local.Width = 70;
             this.col_StnNo.HeaderText = "Record";
