@@ -157,8 +157,7 @@ namespace EVRALIX.EE
                 txtHydroCount.Text = string.Format(EVRALIX.lang.TimeBalance_Count, results.OutputWS.Times.Length);
             }
             // Only the model timing and the water-surface file have narrowed the window at this
-            // point. The remaining files still narrow the local values but never reach these
-            // boxes.
+            // point. The boxes are set again once the remaining files have narrowed it.
             txtExtBegin.Text = string.Format(EVRALIX.lang.tsC_Hydrodynamic_TimeBegin, TimeBegin);
             txtExtEnd.Text = string.Format(EVRALIX.lang.tsC_Hydrodynamic_TimeEnd, TimeEnd);
             // When escape is set, the remaining files are not read and their boxes keep "0".
@@ -218,6 +217,8 @@ namespace EVRALIX.EE
                 upperHydroExtTime4.Text = string.Format(EVRALIX.lang.tsC_Hydrodynamic_TimeEnd, time2);
                 txtHydroCount4.Text = string.Format(EVRALIX.lang.TimeBalance_Count, results.OutputBedORG.Times.Length);
             }
+            txtExtBegin.Text = string.Format(EVRALIX.lang.tsC_Hydrodynamic_TimeBegin, TimeBegin);
+            txtExtEnd.Text = string.Format(EVRALIX.lang.tsC_Hydrodynamic_TimeEnd, TimeEnd);
             // Selecting the first entry raises cbBy_SelectedIndexChanged, which fills the class
             // selectors. When the list is empty, nothing is selected.
             if (this.cbBy.Items.Count > 0)
@@ -344,14 +345,13 @@ namespace EVRALIX.EE
             // must not read the controls.
             if (m_model == null) return;
 
-            MassBalanceOption option = SaveOption();
-            if (option == null) return;
-
             // m_Cancel is true while a run is active, so the same button starts a run or, on a
             // second click, asks the worker to cancel it. It is reset to false in
             // BgWorkerCal_RunWorkerCompleted.
             if (!m_Cancel && !bgWorkerCal.IsBusy)
             {
+                MassBalanceOption option = SaveOption();
+                if (option == null) return;
                 m_Cancel = true;
                 btCalculate.Text = EVRALIX.lang.Cancel;
                 // Close stays disabled while the worker runs and is enabled again once the run
@@ -415,6 +415,11 @@ namespace EVRALIX.EE
                 m_frmPlot.Visible = false;
                 this.m_model.AddObject(m_frmPlot);
             }
+            else
+            {
+                m_frmPlot = null;
+                m_chart = null;
+            }
 
             if (parameter == Parameters.WaterQuality)
             {
@@ -466,7 +471,7 @@ namespace EVRALIX.EE
                     frmRep.MdiParent = this.m_parent;
                     this.m_model.AddObject(frmRep);
                     frmRep.Show();
-                    // The wait cursor set in SaveOption is reset only on this success path.
+                    // The wait cursor set in SaveOption is reset here and again once the run completes.
                     this.Cursor = Cursors.Default;
                 }
             }
@@ -523,9 +528,9 @@ namespace EVRALIX.EE
             }
             else
             {
-                // The checkbox is read again here, so a change made during the run decides whether
-                // the plot part of AddResultToForm runs.
-                bool sPlot = this.cbDisplayTimeSeries.Checked;
+                // The checkbox is read again here, so unticking it during the run skips the plot
+                // part of AddResultToForm; a run started without plotting has no plot form.
+                bool sPlot = this.cbDisplayTimeSeries.Checked && m_frmPlot != null;
                 string resultString = e.Result.ToString();
 
                 AddResultToForm(resultString, sPlot);
@@ -536,6 +541,8 @@ namespace EVRALIX.EE
                 }
             }
             // The button and Close are restored after every outcome: cancel, error or success.
+            this.Cursor = Cursors.Default;
+            ((frmMain)m_parent).ShowProgress(false);
             m_Cancel = false;
             btCalculate.Text = EVRALIX.lang.Calculate;
             this.btCancel.Enabled = true;
