@@ -430,8 +430,8 @@ namespace EVRALIX.EE
             // batch mode over every record whose IsUsed is set.
             int sn = (int)tag % 10000 - 1;
             // isCalViewMenu stays true only while this handler runs and is reset to false after
-            // the report dialog closes. If an exception is thrown first, the reset is skipped and
-            // the flag keeps its value.
+            // the report dialog closes. If an exception is thrown first, the error handler resets
+            // it.
             m_model.isCalViewMenu = sn == -1 ? false : true;
             ComparisonType type = ComparisonType.TS;
             frmReportsOpts f;
@@ -525,6 +525,9 @@ namespace EVRALIX.EE
             catch (Exception ex)
             {
                 System.Console.WriteLine(ex.Message);
+                this.Cursor = Cursors.Default;
+                m_model.isCalViewMenu = false;
+                MessageBox.Show(ex.Message, "Calibration Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
