@@ -15,6 +15,7 @@ namespace EVRALIX.EE
 
         private System.DateTime dateMin;
         private System.DateTime dateMax;
+        private System.IO.TextWriter previousOut;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.GroupBox GroupBox1;
@@ -56,6 +57,7 @@ namespace EVRALIX.EE
             ComboBoxW83.DataSource = new BindingSource(manager.Models, null);
             // From here on, anything written to Console appears in the progress label for as long
             // as this redirection stays in place.
+            previousOut = Console.Out;
             Console.SetOut(new LabelWriter(LabelW88));
             Label11.Visible = false;
             Label11.ForeColor = System.Drawing.Color.Red;
@@ -147,11 +149,10 @@ namespace EVRALIX.EE
                 return;
             }
 
-            // The parse results are ignored: unparseable text leaves DateTime.MinValue for the
-            // start, which the check below raises to dateMin, and DateTime.MinValue for the end,
-            // which no check catches.
+            // Unparseable start text leaves DateTime.MinValue, which the check below raises to
+            // dateMin; an unparseable end, or an end before the start, is rejected below.
             DateTime.TryParse(TextBoxW5.Text, out System.DateTime DateTimeMin);
-            DateTime.TryParse(TextBoxW7.Text, out System.DateTime DateTimeMax);
+            bool isEndValid = DateTime.TryParse(TextBoxW7.Text, out System.DateTime DateTimeMax);
 
             // dateMin and dateMax are only set once a parent with ready results is selected; until
             // then they are default(DateTime) and these clamps do not constrain the range.
@@ -169,6 +170,14 @@ namespace EVRALIX.EE
                     captionMessage, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 DateTimeMax = dateMax;
                 TextBoxW7.Text = DateTimeMax.ToString(StringConstants.FormatDateTime);
+            }
+
+            if (!isEndValid || DateTimeMax < DateTimeMin)
+            {
+                MessageBox.Show(Properties.Resources.String_Error_setting_the_parent_model_end_date,
+                    captionMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DialogResult = DialogResult.None;
+                return;
             }
 
             // Checked after the date clamps, so returning here leaves the clamped dates already
@@ -262,10 +271,20 @@ namespace EVRALIX.EE
 
 
 
+        // The program's caller shows this dialog without disposing it, so closing it also puts the
+        // console writer back.
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            Console.SetOut(previousOut);
+            base.OnFormClosed(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing && previousOut != null)
+                Console.SetOut(previousOut);
             base.Dispose(disposing);
         }
 
