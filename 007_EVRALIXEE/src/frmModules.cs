@@ -21,6 +21,10 @@ namespace EVRALIX.EE
         //Block some inputs
         private bool mIsInputVisible = false;
         private bool mIsLoading = false;
+        // The version shown before a version click, and the options checking GVC cleared, so a
+        // declined switch puts them back.
+        private bool[] mVersionShown;
+        private bool[] mClearedByGVC;
 
         public event EventHandler OnRefreshData;
 
@@ -88,9 +92,10 @@ namespace EVRALIX.EE
 
             if (mModel.IsEFDC_EVRALIX) radioEFDC_EVRALIX.Checked = true;
             else if (mModel.IsEFDC_GVC) radioEFDC_GVC.Checked = true;
+            KeepVersion();
 
             //Should be inputs
-            mModel.ISCDCA[1] = 0;
+            if (mModel.ISCDCA[1] < 0 || mModel.ISCDCA[1] > 2) mModel.ISCDCA[1] = 0;
             this.cmbCoords2DTS.SelectedIndex = mModel.ISCDCA[1];
 
             //Advection, Room for customization
@@ -554,23 +559,42 @@ namespace EVRALIX.EE
         private void radioEFDC_EVRALIX_Click(object sender, EventArgs e)
         {
             // Block selection trigger
-            if (mIsInputVisible) { mIsInputVisible = false; return; }
+            if (mIsInputVisible) { mIsInputVisible = false; KeepVersion(); return; }
 
-            // If radioEFDC_EVRALIX selected, show warning and require a selection
-            if (MessageBox.Show("Are you sure you want to change\nfrom EFDC classic to use EFDC_EvraLix formulations?", "EFDC") == DialogResult.OK)
+            // If radioEFDC_EVRALIX selected, show warning; a declined change keeps the version shown before
+            if (MessageBox.Show("Are you sure you want to change\nfrom EFDC classic to use EFDC_EvraLix formulations?", "EFDC", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 radioEFDC_EVRALIX.Checked = true;
-            else radioEFDC_EVRALIX.Checked = false;
+            else RestoreVersion();
+            KeepVersion();
         }
         
         private void radioEFDC_GVC_Click(object sender, EventArgs e)
         {
             // Block radioEFDC_GVC selection trigger
-            if (mIsInputVisible) { mIsInputVisible = false; return; }
+            if (mIsInputVisible) { mIsInputVisible = false; KeepVersion(); return; }
 
-            // If radioEFDC_GVC selected, show warning and require a selection
-            if (MessageBox.Show("Are you sure you want to change\nfrom EFDC_EvraLix to use GVC-EFDC?", "EFDC") == DialogResult.OK)
+            // If radioEFDC_GVC selected, show warning; a declined change keeps the version and options shown before
+            if (MessageBox.Show("Are you sure you want to change\nfrom EFDC_EvraLix to use GVC-EFDC?", "EFDC", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 radioEFDC_GVC.Checked = true;
-            else radioEFDC_GVC.Checked = false;
+            else RestoreVersion();
+            KeepVersion();
+        }
+
+        private void KeepVersion()
+        {
+            mVersionShown = new[] { radioEFDC_EVRALIX.Checked, radioEFDC_GVC.Checked };
+            mClearedByGVC = null;
+        }
+
+        private void RestoreVersion()
+        {
+            radioEFDC_EVRALIX.Checked = mVersionShown[0];
+            radioEFDC_GVC.Checked = mVersionShown[1];
+            if (mClearedByGVC == null) return;
+            chkFlume.Checked = mClearedByGVC[0];
+            chkShellfish.Checked = mClearedByGVC[1];
+            chkWaveInput.Checked = mClearedByGVC[2];
+            chkWindDrag.Checked = mClearedByGVC[3];
         }
 
         //Options not available with GVC are cleared
@@ -580,6 +604,7 @@ namespace EVRALIX.EE
             // selected.
             if (radioEFDC_GVC.Checked)
             {
+                mClearedByGVC = new[] { chkFlume.Checked, chkShellfish.Checked, chkWaveInput.Checked, chkWindDrag.Checked };
                 chkFlume.Checked = false;
                 chkShellfish.Checked = false;
                 chkWaveInput.Checked = false;
