@@ -33,6 +33,7 @@ namespace EVRALIX.EE
                 for (int n = 0; n < m_ships.Count; n++)
                 {
                     ShipInfo s = m_ships[n];
+                    bFound = false;
                     // A failure for one ship is written to the console and the loop moves on. That
                     // ship's selection step is skipped and it is not counted.
                     try
@@ -119,7 +120,7 @@ namespace EVRALIX.EE
                                     ReadJsonFloat(json, sheader, ref s.gross_tonnage, ref bFound, 0f, float.MaxValue);
 
 
-                                    // bFound is set once before the loop, not for each ship.
+                                    // bFound is reset at the start of each ship.
                                     if (bFound)
                                         Count++;
                                 }
@@ -138,6 +139,8 @@ namespace EVRALIX.EE
                         Console.WriteLine("Search error: " + e.Message);
                     }
                 }
+
+                httpClient.Dispose();
 
                 // Shows the details of the last ship selected once all requests have finished.
                 setShipParameters();
