@@ -216,16 +216,16 @@ namespace EVRALIX.EE
                 dgvValues.RowHeadersDefaultCellStyle.BackColor = System.Drawing.SystemColors.Control;
                 dgvValues.EnableHeadersVisualStyles = false;
 
-                // A stage-flow series with no HD yet gets a square table: HD takes the same array
-                // as HU (not a copy), and QCTL is resized to LyrCnt x RowCnt x RowCnt. For example
+                // A stage-flow series with no HD yet gets a square table: HD takes a copy of the
+                // levels in HU, and QCTL is resized to LyrCnt x RowCnt x RowCnt. For example
                 // 4 levels in HU give 4 columns whose headers equal the row levels.
                 if (_Series.HD == null && _Series.RowCnt != 0)
                 {
                     _Series.ColCnt = _Series.RowCnt;
                     _Series.HD = new float[_Series.RowCnt];
-                    // This assignment replaces the array allocated on the line above, so HD and HU
-                    // then share one array and an edit to one shows in the other.
-                    _Series.HD = _Series.HU;
+                    // This assignment replaces the array allocated on the line above with a copy of
+                    // HU, so HD starts with the row levels but is a separate array.
+                    _Series.HD = (float[])_Series.HU?.Clone();
                     ArrayResize.Resize3D(ref _Series.QCTL, _Series.LyrCnt, _Series.RowCnt, _Series.ColCnt);
                 }
 
@@ -467,10 +467,13 @@ namespace EVRALIX.EE
                         series.HU[i] = Utilities.ParseFlt(dgvValues.Rows[i].Cells[0].Value.ToString(), series.HU[i]);
                         for (int j = 0; j < series.LyrCnt; j++)
                         {
+                            // With one layer shown, only that layer is read, from column 1.
+                            if (!chk_Total.Checked && j != (int)nudLayer.Value - 1) { continue; }
+                            int c = chk_Total.Checked ? j + 1 : 1;
                             // An empty flow cell stores 0; a cell that fails to parse keeps the
                             // stored value.
-                            series.QCTL[j, i, 0] = dgvValues.Rows[i].Cells[j + 1].Value != null
-                                ? Utilities.ParseFlt(dgvValues.Rows[i].Cells[j + 1].Value.ToString(),
+                            series.QCTL[j, i, 0] = dgvValues.Rows[i].Cells[c].Value != null
+                                ? Utilities.ParseFlt(dgvValues.Rows[i].Cells[c].Value.ToString(),
                                     series.QCTL[j, i, 0])
                                 : 0;
                         }
@@ -485,9 +488,9 @@ namespace EVRALIX.EE
                     for (int j = 0; j < dgvValues.ColumnCount; j++)
                     {
                         // Stage-flow cells are written only into the layer chosen in nudLayer,
-                        // even when the grid showed layer totals; columns past ColCnt are skipped
-                        // so QCTL is never indexed out of range.
-                        if (j >= series.ColCnt || nudLayer.Value <= 0) { continue; }
+                        // and nothing is written when the grid showed layer totals; columns past
+                        // ColCnt are skipped so QCTL is never indexed out of range.
+                        if (j >= series.ColCnt || nudLayer.Value <= 0 || chk_Total.Checked) { continue; }
                         series.QCTL[(int)nudLayer.Value - 1, i, j] = dgvValues.Rows[i].Cells[j].Value != null
                             ? Utilities.ParseFlt(dgvValues.Rows[i].Cells[j].Value.ToString(),
                                 series.QCTL[(int)nudLayer.Value - 1, i, j])
@@ -769,8 +772,8 @@ namespace EVRALIX.EE
                     new UnitLengthMeter(), 
                     new UnitLengthFoot()
                 };
-            series.YAxis = new ChartAxis(chart1, DockStyle.Left, true, p.Name, d);
-            chart1.LeftAxis = new ChartAxis(chart1, DockStyle.Left, true, p.Name, d);
+            series.YAxis = new ChartAxis(chart1, DockStyle.Left, true, p?.Name ?? Utilities.GetDescription(EFDC.Parameters.WaterElevation), d);
+            chart1.LeftAxis = new ChartAxis(chart1, DockStyle.Left, true, p?.Name ?? Utilities.GetDescription(EFDC.Parameters.WaterElevation), d);
             series.YQuantity = p;
             series.YAxis.Title.Text = YTitle;
 
@@ -806,12 +809,12 @@ namespace EVRALIX.EE
                                 new UnitLengthMeter(),
                                 new UnitLengthFoot()
                             };
-                        series.YAxis = new ChartAxis(chart1, DockStyle.Left, true, p.Name, d);
+                        series.YAxis = new ChartAxis(chart1, DockStyle.Left, true, p?.Name ?? Utilities.GetDescription(EFDC.Parameters.WaterElevation), d);
                         series.YQuantity = p;
                         series.YAxis.Title.Text = YTitle;
-                        // The title uses HU[i] although i counts columns; this is read from HU for
-                        // each of the ColCnt columns.
-                        series.Title = $@"{_Series.Name} Row : {@_Series.HU[i]}";
+                        // The title uses the column level HD[i], since i counts the ColCnt
+                        // columns.
+                        series.Title = $@"{_Series.Name} Column : {@_Series.HD[i]}";
                     }
 
                     for (int j = 0; j < _Series.RowCnt; j++)
@@ -1002,7 +1005,7 @@ Please delete this series, then create a new series to conduct your conversion."
                         _Data.Insert(_Data.Count, _Series);
                     }
                     nudSeries.Maximum = _Data.Count;
-                    BindToDataSeriesComboBox(DeepCopyByExpressionTrees.DeepClone(_Data), _Series);
+                    BindToDataSeriesComboBox(new List<EFDC.LookupTableDataSeries>(_Data), _Series);
 
                     ShowTable(chk_Total.Checked, (int)nudLayer.Value);
                     ShowValues(_Series);
