@@ -143,7 +143,7 @@ namespace EVRALIX.EE
                 {
                     foreach (Control ct in grpErrors.Controls)
                     {
-                        if (ct is CheckBox)
+                        if (ct is CheckBox && ct.Tag != null)
                         {
                             // A checkbox whose Tag does not parse leaves ix at the previous value
                             // or 0.
@@ -155,8 +155,7 @@ namespace EVRALIX.EE
                             }
                             else
                             {
-                                ((CheckBox)ct).Checked = false;
-                                break;
+                                ((CheckBox)ct).Checked = Errors[ix];
                             }
                         }
                     }
@@ -340,7 +339,7 @@ namespace EVRALIX.EE
                                         {
                                             if (v.ClsID > 0 && v.ClsID <= CurrentModel.NSED)
                                                 varString = string.Format("{0} - {1} ({2})", v.Parameter.Name, v.ClsID, sUnits);
-                                            else if (v.ClsID > CurrentModel.NSED && v.ClsID <= CurrentModel.NSND)
+                                            else if (v.ClsID > CurrentModel.NSED && v.ClsID <= CurrentModel.NSED + CurrentModel.NSND)
                                                 varString = string.Format("{0} - {1} ({2})", v.Parameter.Name, (v.ClsID - CurrentModel.NSED), sUnits);
                                             else
                                                 varString = string.Concat(v.Parameter.Name , sUnits); 
@@ -415,11 +414,11 @@ namespace EVRALIX.EE
                                 ReportStatistics(sw, v, ix, sc, params_stats_avg, v.Statistics);
                             }
                         }
-                        // ix counts only stations that have a parameter, while the arrays are
-                        // sized by the whole Stations count. Since ix can never exceed that count,
-                        // the range check in ReportStatistics always passes.
-                        ix++;
                     }
+                    // ix counts every station, matching its position in Stations and the index i1
+                    // of the summary loop. Since ix can never exceed that count, the range check
+                    // in ReportStatistics always passes.
+                    ix++;
                 }
 
                 sw.WriteLine(@"</TR></TABLE>");
@@ -477,7 +476,7 @@ namespace EVRALIX.EE
                                         {
                                             if (s.ClsID > 0 && s.ClsID <= CurrentModel.NSED)
                                                 varString = string.Format("{0} - {1} ({2})", par.Name, s.ClsID, s.Parameter.DisplayUnits.AsPrefix());
-                                            else if (s.ClsID > CurrentModel.NSED && s.ClsID <= CurrentModel.NSND)
+                                            else if (s.ClsID > CurrentModel.NSED && s.ClsID <= CurrentModel.NSED + CurrentModel.NSND)
                                                 varString = string.Format("{0} - {1} ({2})", par.Name, (s.ClsID - CurrentModel.NSED), s.Parameter.DisplayUnits.AsPrefix());
                                             else
                                                 varString = par.NameWithUnits();
@@ -507,7 +506,7 @@ namespace EVRALIX.EE
                         int c = 0;
                         for (int i1 = 0; i1 < Stations.Count; i1++)
                         {
-                            if (Stations[i1].Parameter != null && Stations[i1].Parameter.ID == parIds[j] && Stations[i1].ClsID == clsparIds[j])
+                            if (Stations[i1].Parameter != null && Stations[i1].IsUsed && Stations[i1].Type == CaliType && Stations[i1].Parameter.ID == parIds[j] && Stations[i1].ClsID == clsparIds[j])
                             {
                                 if (Stations[i1].K == -6)
                                 {
@@ -520,9 +519,10 @@ namespace EVRALIX.EE
                                         // Every index except 0 (the count) is divided by 3, so
                                         // after one such station index 5 holds (min + avg + max) /
                                         // 3.
-                                        params_stats[0, k] += params_stats_min[i1, k] + params_stats_avg[i1, k] + params_stats_max[i1, k];
                                         if (k > 0)
-                                            params_stats[0, k] = params_stats[0, k] / 3;
+                                            params_stats[0, k] += (params_stats_min[i1, k] + params_stats_avg[i1, k] + params_stats_max[i1, k]) / 3;
+                                        else
+                                            params_stats[0, k] += params_stats_min[i1, k] + params_stats_avg[i1, k] + params_stats_max[i1, k];
                                     }
                                 }
                                 else
@@ -603,12 +603,12 @@ namespace EVRALIX.EE
                 //skip avg and min,max    min max in index 1,2
                 if (Errors[19] == true && i == 7)
                 {//Low Point
-                    nan = (!double.IsNaN(param_stats[off, 19]) || param_stats[off, 0] <= 0) ? param_stats[off, 19].ToString("0.000") : "-";
+                    nan = (!double.IsNaN(param_stats[off, 19]) && param_stats[off, 0] > 0) ? param_stats[off, 19].ToString("0.000") : "-";
                     sw.Write(string.Format("<td >{0}</td>", nan));
                 }
                 if (i < 5 || Errors[i] == true)
                 {
-                    nan = (!double.IsNaN(param_stats[off, i]) || param_stats[off, 0] <= 0) ? param_stats[off, i].ToString("0.000") : "-";
+                    nan = (!double.IsNaN(param_stats[off, i]) && param_stats[off, 0] > 0) ? param_stats[off, i].ToString("0.000") : "-";
                     sw.Write(string.Format("<td >{0}</td>", nan));
                 }
             }
@@ -744,7 +744,7 @@ namespace EVRALIX.EE
             _loading = true;
             foreach (Control ct in grpErrors.Controls)
             {
-                if (ct is CheckBox)
+                if (ct is CheckBox && ct != cbAll && !((CheckBox)ct).Checked)
                 {
                     ck = false;
                 }
@@ -775,7 +775,7 @@ namespace EVRALIX.EE
         public void Reload()
         {
             // Refresh is skipped when the control shows no loaded page.
-            if (wbHTMLViewer.Url.AbsolutePath != "about:blank")
+            if (wbHTMLViewer.Url != null && wbHTMLViewer.Url.AbsoluteUri != "about:blank")
                 wbHTMLViewer.Refresh();
         }
 
@@ -796,7 +796,7 @@ namespace EVRALIX.EE
                 {
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(fdlg.FileName));
 
-                    ExportToFile(fdlg.FileName, fdlg.FilterIndex);
+                    ExportToFile(fdlg.FileName, fdlg.FilterIndex, true);
                 }
             }
             catch (Exception er)
@@ -805,18 +805,18 @@ namespace EVRALIX.EE
             }
         }
 
-        public void ExportToFile(string Filename, int fileOpt)
+        public void ExportToFile(string Filename, int fileOpt, bool rethrow = false)
         {
 
             try
             {
-                // FilterIndex is 1-based: 1 saves the HTML source and 2 the visible text. Any
-                // other choice writes nothing.
+                // FilterIndex is 1-based: 1 saves the HTML source and any other choice the
+                // visible text.
                 if (fileOpt == 1)
                 {
                     File.WriteAllText(Filename, wbHTMLViewer.DocumentText.ToString());
                 }
-                else if (fileOpt == 2)
+                else
                 {
                     File.WriteAllText(Filename, wbHTMLViewer.Document.Body.InnerText);
                 }
@@ -824,7 +824,10 @@ namespace EVRALIX.EE
             }
             catch (Exception e)
             {
+                // The Save button's handler shows the error; the batch exports only log it.
                 Console.WriteLine(e.Message);
+                if (rethrow)
+                    throw;
             }
         }
 
@@ -850,12 +853,14 @@ namespace EVRALIX.EE
 
         private void btnCopyToText_Click(object sender, EventArgs e)
         {
-            frmHTMLEditor frm = new frmHTMLEditor(wbHTMLViewer.DocumentText, false);
-            Utilities.SetControlCenter(this, frm);
-
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (frmHTMLEditor frm = new frmHTMLEditor(wbHTMLViewer.DocumentText, false))
             {
-                wbHTMLViewer.DocumentText = frm.HTMLContent;
+                Utilities.SetControlCenter(this, frm);
+
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    wbHTMLViewer.DocumentText = frm.HTMLContent;
+                }
             }
         }
         #endregion
