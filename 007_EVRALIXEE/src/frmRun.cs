@@ -297,8 +297,8 @@ namespace EVRALIX.EE
 
             // MPI tab
             int ncores = 1;
-            string fileMPI = Path.Combine(m_Model.WorkPath, "mpi_run.sh");
-            if (!File.Exists(fileMPI))
+            string fileMPI = m_Model.WorkPath == null ? null : Path.Combine(m_Model.WorkPath, "mpi_run.sh");
+            if (fileMPI != null && !File.Exists(fileMPI))
                 fileMPI = Path.Combine(m_Model.WorkPath, "mpi_run.bat");
 
             // Decomposition settings are read back from the same run file that CommitChanges saves
@@ -575,9 +575,9 @@ namespace EVRALIX.EE
             }
             catch (Exception exception)
             {
-                // A write error is reported, but the method still returns true, so callers cannot
-                // tell failure from success.
+                // A write error is reported and the method returns false.
                 CommonLib.ShowReadWriteFileError(runfile, exception, true);
+                return false;
             }
             return true;
         }
