@@ -144,8 +144,9 @@ namespace EVRALIX.EE
             {
                 for (int nr = 1; nr < sedZLJ.ITBM; nr++)
                 {
-                    if (sedZLJ.ERATEND[nr, j] > sedZLJ.ERATEND[nr, j])
+                    if (sedZLJ.ERATEND[nr - 1, j] > sedZLJ.ERATEND[nr, j])
                     {
+                        errMsg = errMsg + String.Format("Erosion rates for class {0} must be in ascending order\n", j + 1);
                         break;
                     }
                 }
@@ -161,12 +162,12 @@ namespace EVRALIX.EE
                     }
                     else if (kk > 1)
                     {
-                        if (bottomLayerSet && sedZLJ.Cores[inc].LayerThick[kk] == 0 && sedZLJ.Cores[inc].LayerThick[kk - 1] > 0)
+                        if (sedZLJ.Cores[inc].LayerThick[kk] > 0 && sedZLJ.Cores[inc].LayerThick[kk - 1] == 0)
                         {
                             errMsg = errMsg + String.Format("Core {0}, Layer {1}: All / (Large numbered) Layers below a zero thickness layer must to be fixed at zero thickness (unusable)\n", inc + 1, kk + 1);
                         }
                         // bottomLayerSet turns true once any layer above kk has a positive
-                        // thickness. A later zero layer that follows a positive one is reported.
+                        // thickness. A positive layer that follows a zero one is reported.
                         if (sedZLJ.Cores[inc].LayerThick[kk - 1] > 0) { bottomLayerSet = true; }
                     }
                 }
@@ -215,6 +216,7 @@ namespace EVRALIX.EE
                     {
                         // Zero or negative erosion rates are replaced in place with 1e-12. Running
                         // this validation therefore changes ERATEND in the module.
+                        if (sedZLJ.ERATEND[kk, n] > 0) bottomLayerSet = true;
                         if (sedZLJ.ERATEND[kk, n] <= 0) sedZLJ.ERATEND[kk, n] = 1e-12f;
                     }
                 }
@@ -228,7 +230,7 @@ namespace EVRALIX.EE
                 }
             }
 
-            if (errMsg.Length > 0) { MessageBox.Show("Sediment Input Invalid:  Sediment ZLJ:", errMsg); }
+            if (errMsg.Length > 0) { MessageBox.Show(errMsg, "Sediment Input Invalid:  Sediment ZLJ:"); }
         }
 
 
@@ -817,7 +819,7 @@ namespace EVRALIX.EE
         /// <param name="e"></param>
         private void dgERate_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.RowIndex == 0) { return; }
+            if (e.RowIndex < 0) { return; }
             if (e.ColumnIndex == 1 && e.RowIndex == 0)
             {
                 e.Value = "";
