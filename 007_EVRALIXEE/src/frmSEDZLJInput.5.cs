@@ -91,7 +91,6 @@ namespace EVRALIX.EE
 
         private void frmSEDZLJInput_Closing(object sender, CancelEventArgs e)
         {
-            CommonLib.ShowHelp(this);
         }
 
         private void frmSEDZLJInput_HelpButtonClicked(object sender, CancelEventArgs e)
