@@ -483,10 +483,10 @@ namespace EVRALIX.EE
 
             double.TryParse(this.txt_SedSteadyState.Text, out this.m_sedBed.SEDSTART);
             // ISEDTIME is the elapsed span from TBEGIN to SEDSTART in TREF units, times NTSPTC,
-            // times 8600. With SEDSTART 2, TBEGIN 0, TREF 86400 and NTSPTC 100 this gives
-            // (2/86400)*100*8600, about 19.9, which the cast truncates to 19. A zero TREF makes
+            // times 86400. With SEDSTART 2, TBEGIN 0, TREF 86400 and NTSPTC 100 this gives
+            // (2/86400)*100*86400, which is 200. A zero TREF makes
             // the double division infinite or NaN before the cast.
-            this.m_zlj.ISEDTIME = (long)((m_sedBed.SEDSTART - m_model.Timing.TBEGIN) / m_model.Timing.TREF * m_model.Timing.NTSPTC * 8600.0);
+            this.m_zlj.ISEDTIME = (long)((m_sedBed.SEDSTART - m_model.Timing.TBEGIN) / m_model.Timing.TREF * m_model.Timing.NTSPTC * 86400.0);
 
             float.TryParse(this.txtMaxDepLimit.Text, out this.m_zlj.MAXDEPLIMIT);
             // A zero or unparsable limit falls back to 1.
@@ -568,8 +568,9 @@ namespace EVRALIX.EE
             }
             // The rows must hold values that rise with the class index. A value lower than the
             // previous one is flagged on its row, but it is still stored and saving goes on.
-            // Unparsable text stores 0.
-            for (int k = 0; k < this.m_NSXD; k++)
+            // Unparsable text stores 0. Classes the grid has no row for yet, after the class count
+            // grew, get their limits from CheckClassMax.
+            for (int k = 0; k < Math.Min(this.m_NSXD, this.m_floats.Length); k++)
             {
                 float.TryParse(this.dgv_sl_class.Rows[k].Cells[1].Value.ToString(), out this.m_floats[k]);
                 if (k > 0 && this.m_floats[k] < this.m_floats[k - 1])
@@ -579,6 +580,8 @@ namespace EVRALIX.EE
                     this.dgv_sl_class.Rows[k].Cells[1].ErrorText = "*** Velocity!";
                 }
             }
+            ArrayResize.Resize1D<float>(ref this.m_floats, this.m_NSXD);
+            EFDC.SedimentModule.CheckClassMax(ref this.m_floats, this.m_classes, this.m_NSXD);
             this.ApplyCoresToModule(this.m_zlj);
             // The bed is rebuilt from the cores here, except when NSEDFLUME is 3.
             if (this.m_sedBed.NSEDFLUME != 3)
