@@ -110,8 +110,9 @@ namespace EVRALIX.EE
       rbModePar.Checked = _swan.Mode == 1;
       rbDimCart.Checked = _swan.Dimention == 0;
       rbDimSpher.Checked = _swan.Dimention == 1;
-      // Setting Checked fires the CheckedChanged handlers, so the enabled state of the related
-      // inputs follows the loaded flags. cbQuad and cbTriad have no handler.
+      // Setting Checked fires the CheckedChanged handlers only when the state changes, so they
+      // are also called below and the enabled state of the related inputs follows the loaded
+      // flags. cbQuad and cbTriad have no handler.
       cbAGROW.Checked = _swan.IsAGROW;
       cbQuad.Checked = _swan.IsQuadruplet;
       cbFriction.Checked = _swan.IsFriction;
@@ -123,6 +124,9 @@ namespace EVRALIX.EE
       // other values throw.
       cbWhitecapping.SelectedIndex = _swan.WCAPType;
       cbTriad.Checked = _swan.IsTriad;
+      cbAGROW_CheckChanged(cbAGROW, EventArgs.Empty);
+      cbFriction_CheckedChanged(cbFriction, EventArgs.Empty);
+      cbWhitecap_CheckChanged(cbWhitecap, EventArgs.Empty);
 
       tAGROW.Text = _swan.AGROW.ToString();
       tNFreqBin.Text = _swan.NFreq.ToString();
@@ -176,6 +180,7 @@ namespace EVRALIX.EE
       // above.
       _swan.Mode = rbModeStat.Checked ? 0 : 1;
       _swan.Dimention = rbDimCart.Checked ? 0 : 1;
+      _swan.IsAGROW = cbAGROW.Checked;
       _swan.IsQuadruplet = cbQuad.Checked;
       _swan.IsFriction = cbFriction.Checked;
       _swan.IsCartesian = cbCoord.Checked;
@@ -232,20 +237,24 @@ namespace EVRALIX.EE
     }
 
     /// <summary>
-    /// Creates a new ToolTip on each call, so a component is added on every selection change.
+    /// Uses the form's shared ToolTip, so each selection change replaces the earlier texts.
     /// </summary>
     void SetToolTips()
     {
-      ToolTip tooltip = new ToolTip();
+      ToolTip tooltip = toolTip1;
       if (cbGenModel.SelectedIndex == 0)
       {
         tooltip.SetToolTip(tCoeff1, "Cds1 - ratio between rate of propagation due to wave breaking %and fixed constant phase velocity speed: ");
         tooltip.SetToolTip(tCoeff2, "Delta - determination of ratio wave height / water depth, default 0.5");
+        tCoeff1.Text = _swan.cds1.ToString();
+        tCoeff2.Text = _swan.delta.ToString();
       }
       else if (cbGenModel.SelectedIndex == 1)
       {
         tooltip.SetToolTip(tCoeff1, "Cds2 - steepness coefficient: openocean: 2.36E-5, coastal: 5.05E-5, set-up: 2.23E-5");
         tooltip.SetToolTip(tCoeff2, "stpm - mean wave steepness");
+        tCoeff1.Text = _swan.cds2.ToString();
+        tCoeff2.Text = _swan.stpm.ToString();
       }
 
       // Index 2 has no coefficients, so the boxes and their labels are hidden for it.
@@ -287,7 +296,7 @@ namespace EVRALIX.EE
     /// </summary>
     void cbFrictType_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      ToolTip tooltip = new ToolTip();
+      ToolTip tooltip = toolTip1;
       tCoeff4.Visible = false;
       label12.Visible = false;
       switch (cbFrictType.SelectedIndex)
@@ -295,15 +304,20 @@ namespace EVRALIX.EE
 
         case 0:
           tooltip.SetToolTip(tCoeff3, "Cfjon - addcoefficient,default 0.038 m**2/sec**3");
+          tCoeff3.Text = _swan.cfjon.ToString();
           break;
         case 1:
           tooltip.SetToolTip(tCoeff3, "Cfwav - friction coefficient,default 0.067");
+          tCoeff3.Text = _swan.cfw.ToString();
           break;
         case 2:
           tooltip.SetToolTip(tCoeff3, "Kn - effective Nikuradse roughness length,default 0.015 m");
+          tCoeff3.Text = _swan.kn.ToString();
           break;
         case 3:
           tooltip.SetToolTip(tCoeff3, "Rippled - add parameter of rippled bed,default 2.68");
+          tCoeff3.Text = _swan.ripS.ToString();
+          tCoeff4.Text = _swan.diameter.ToString();
           tCoeff4.Visible = true;
           label12.Visible = true;
           break;
