@@ -80,6 +80,7 @@ namespace EVRALIX.EE
             cmdCancel.TabIndex = 7;
             cmdCancel.Text = "Cancel";
             cmdCancel.UseVisualStyleBackColor = true;
+            cmdCancel.DialogResult = DialogResult.Cancel;
             cmdBrowseSavedPlots.Location = new Point(12, 55);
             cmdBrowseSavedPlots.Margin = new Padding(4, 4, 4, 4);
             cmdBrowseSavedPlots.Name = "cmdBrowseSavedPlots";
@@ -110,6 +111,7 @@ namespace EVRALIX.EE
             Name = "frmSavedPlot2D";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Saved 2D Plots";
+            CancelButton = cmdCancel;
             grpSavedPlot.ResumeLayout(false);
             grpSavedPlot.PerformLayout();
             ResumeLayout(false);

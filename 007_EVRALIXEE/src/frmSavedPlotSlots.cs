@@ -81,6 +81,7 @@ namespace EVRALIX.EE
             cmdCancel.TabIndex = 7;
             cmdCancel.Text = "Cancel";
             cmdCancel.UseVisualStyleBackColor = true;
+            cmdCancel.DialogResult = DialogResult.Cancel;
             // 
             // cmdBrowseSavedPlots
             // 
@@ -119,6 +120,7 @@ namespace EVRALIX.EE
             Name = "frmSavedPlot3D";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Saved 3D Plots";
+            CancelButton = cmdCancel;
             grpSavedPlot.ResumeLayout(false);
             grpSavedPlot.PerformLayout();
             ResumeLayout(false);
