@@ -96,9 +96,9 @@ namespace EVRALIX.EE
                 return;
             }
             txtName.Text = bedCore.Name;
-            txtX.Text = bedCore.X.ToString("0.0###########;-#");
-            txtY.Text = bedCore.Y.ToString("0.0###########;-#");
-            txtZ.Text = bedCore.Z.ToString("0.0###########;-#");
+            txtX.Text = bedCore.X.ToString("0.0###########");
+            txtY.Text = bedCore.Y.ToString("0.0###########");
+            txtZ.Text = bedCore.Z.ToString("0.0###########");
             lsbLayers.DataSource = bedCore.Layers;
             if (lsbLayers.Items.Count > 0)
             {
@@ -175,11 +175,11 @@ namespace EVRALIX.EE
         {
             if (samplePoints != null)
             {
-                DrawGradation(e.Graphics, e.ClipRectangle, samplePoints);
+                DrawGradation(e.Graphics, pnlGraph.ClientRectangle, samplePoints);
             }
             else if (currentLayer != null)
             {
-                DrawGradation(e.Graphics, e.ClipRectangle, currentLayer.Data);
+                DrawGradation(e.Graphics, pnlGraph.ClientRectangle, currentLayer.Data);
             }
         }
 
@@ -259,6 +259,7 @@ namespace EVRALIX.EE
                 float y = ToScreenY(k);
                 g.DrawLine(pen, left, y, right, y);
             }
+            pen.Dispose();
             pen = new Pen(Color.Gray, 1f);
             decadeValue = 1f;
             for (int i = 0; i <= decades; i++)
@@ -280,9 +281,12 @@ namespace EVRALIX.EE
                 SizeF textSize = g.MeasureString(text, Font);
                 g.DrawString(text, Font, Brushes.Black, left - textSize.Width - 2f, y - textSize.Height / 2f);
             }
+            pen.Dispose();
             pen = new Pen(Color.Blue, 2f);
-            // The start values are never drawn from; a segment is only drawn when n > 0.
+            // The start values are never drawn from; a segment is only drawn once a previous point
+            // was plotted.
             float prevX = marginLeft;
+            bool hasPrev = false;
             float prevY = marginTop;
             for (int n = 0; n < points.Count; n++)
             {
@@ -291,27 +295,29 @@ namespace EVRALIX.EE
                 {
                     float x = ToScreenX(points[n].Diameter);
                     float y = ToScreenY(points[n].Passing);
-                    if (n > 0)
+                    if (hasPrev)
                     {
                         g.DrawLine(pen, prevX, prevY, x, y);
                     }
                     prevX = x;
                     prevY = y;
+                    hasPrev = true;
                     // This finds the first pair of neighbours that brackets 50 % passing. It needs
                     // the points sorted by diameter.
-                    if (n > 0 && points[n - 1].Passing <= 50f && points[n].Passing >= 50f)
+                    if (n > 0 && points[n - 1].Passing <= 50f && points[n].Passing >= 50f && points[n].Passing > points[n - 1].Passing)
                     {
                         double logLower = Math.Log(points[n - 1].Diameter);
                         double logUpper = Math.Log(points[n].Diameter);
                         // The median is interpolated linearly in log(diameter) against passing.
                         // For 0.1 mm at 40 % and 1 mm at 60 %, the result is exp(ln 0.1 + ln 10 /
-                        // 20 * 10) = 0.316 mm. Equal passing values on both points make the
-                        // divisor zero.
+                        // 20 * 10) = 0.316 mm. Pairs with equal passing values are skipped, since
+                        // they would make the divisor zero.
                         double median = Math.Exp(logLower + (logUpper - logLower) / (points[n].Passing - points[n - 1].Passing) * (50f - points[n - 1].Passing));
                         g.DrawEllipse(Pens.Red, ToScreenX((float)median) - 4f, ToScreenY(50f) - 4f, 8f, 8f);
                     }
                 }
             }
+            pen.Dispose();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)

@@ -355,6 +355,7 @@ namespace EVRALIX
 
             x0 = sidewallText;
             y0 = ceilingText;
+            bool drawn = false;
 
             for (int i = 0; i < plotPoints.Count; i++)
             {
@@ -365,13 +366,14 @@ namespace EVRALIX
                     x1 = ToLogPixel(plotPoints[i].Diameter);
                     y1 = ToLinPixel(plotPoints[i].Passing);
 
-                    if (i > 0)
+                    if (drawn)
                     {
                         g.DrawLine(pen, x0, y0, x1, y1);
                     }
 
                     x0 = x1;
                     y0 = y1;
+                    drawn = true;
 
                     // Marks D50 where consecutive points bracket 50%. The diameter is interpolated
                     // linearly in log space. For example, (0.1 mm, 40%) and (1 mm, 60%) give
