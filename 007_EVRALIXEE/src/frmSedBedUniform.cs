@@ -195,7 +195,7 @@ namespace EVRALIX.EE
                 {
                     // If a cell does not parse, the previous class's fraction is reused as the
                     // default, not zero.
-                    denFactor = Utilities.ParseDbl(dgvLayerMass.Rows[idx].Cells[n + 2].Value.ToString(), denFactor, "");
+                    denFactor = Utilities.ParseDbl(dgvLayerMass.Rows[idx].Cells[n + 3].Value.ToString(), denFactor, "");
                     DRYDEN += Utilities.ParseDbl(dgvData.Rows[1].Cells[n + 1].Value.ToString(), 0.0, "") * denFactor; 
                     SUM += denFactor;
                 }
@@ -351,11 +351,11 @@ namespace EVRALIX.EE
         private bool Valid()
         {
             // The total-class field allows 0 to 40, each class count 0 to 20, and the layer count
-            // 0 to 20. m_txtKB_Leave separately requires 3 to 99 layers.
+            // 0 to 99. m_txtKB_Leave separately requires 3 to 99 layers.
             if (!DataValid.NumericTextValid(errors, m_txtNSXD, "Layer Count", null, -1, 0, 40)) return false;
             if (!DataValid.NumericTextValid(errors, m_txtNSED, "NSED", null, -1, 0, 20)) return false;
             if (!DataValid.NumericTextValid(errors, m_txtNSND, "NSND", null, -1, 0, 20)) return false;
-            if (!DataValid.NumericTextValid(errors, textBoxNBLAY, "IRWRK", null, -1, 0, 20)) return false;
+            if (!DataValid.NumericTextValid(errors, textBoxNBLAY, "IRWRK", null, -1, 0, 99)) return false;
 
             int widthData = (m_model.IsCohesiveOn) ? m_NSED : 0;
             for (int i = 0; i < m_KB; i++)
@@ -408,9 +408,8 @@ namespace EVRALIX.EE
             int.TryParse(m_txtNSED.Text, out tempNSED);
             int.TryParse(m_txtNSND.Text, out tempNSND);
 
-            // This checks the current layer count, not the value typed in the box, which is parsed
-            // just above.
-            if (m_KB <= 2)
+            // This checks the value typed in the box, which is parsed just above.
+            if (tempBED <= 2)
             {
                 MessageBox.Show("You must have more than 2 Layers defined.", "Error");
                 return;
@@ -497,6 +496,12 @@ namespace EVRALIX.EE
             }
 
             //Sediment Diameters
+            for (int k = 0; k < m_NSXD && k + 1 < dgvData.ColumnCount; k++)
+            {
+                m_SEDDIA[k] = Utilities.ParseDbl(dgvData.Rows[0].Cells[k + 1].Value.ToString(), m_SEDDIA[k], "");
+                SSG[k] = Utilities.ParseDbl(dgvData.Rows[1].Cells[k + 1].Value.ToString(), SSG[k], "");
+            }
+
             for (int k = 0; k < m_NSED; k++)
                 if (m_SEDDIA[k] <= 1.0) m_SEDDIA[k] = 9 + k;
 
@@ -602,6 +607,11 @@ namespace EVRALIX.EE
                             // The total is taken from the file's two class counts, so it stays
                             // consistent with NSED and NSND.
                             m_txtNSXD.Text = $"{(Utilities.ParseInt(words[0].ToString(), 0, "") + Utilities.ParseInt(words[1].ToString(), 0, ""))}";
+
+                            ResizeArraysLayer();
+                            ResizeArrays_Bed();
+                            SetNoncohesiveSediment();
+                            SetLayerGrid();
 
                             //Set Layer Arrays
                             for (int k = 0; k < m_KB; k++)
@@ -723,9 +733,10 @@ namespace EVRALIX.EE
                     catch (System.Exception exc)
                     {
                         CommonLib.ShowReadWriteFileError(objOpenFileDialog1.FileName, exc);
+                        return;
                     }
-                    // This message is also shown after a failed write, because the catch above
-                    // does not return.
+                    // This message is shown only after a successful write, because the catch above
+                    // returns.
                     MessageBox.Show(string.Format("{0} was successfully written.", objOpenFileDialog1.FileName), EE_Config.ApplicationName());
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(objOpenFileDialog1.FileName));
                 }
@@ -910,7 +921,7 @@ namespace EVRALIX.EE
             int iND = tempIRWRK - tempNSED;
             m_txtNSND.Text = iND.ToString();
 
-            if (tempNSED + iND > tempIRWRK)
+            if (iND < 0)
             {
                 return false;
             }
