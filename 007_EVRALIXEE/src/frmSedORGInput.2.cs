@@ -193,10 +193,10 @@ namespace EVRALIX.EE
                 UpdateZones();
                 UpdateCohesiveZones();
                 UpdateSettling();
-                // By this point the Update calls have already written general, sediment, bed,
-                // option, zone and settling data. Returning here skips only the class update, the
-                // counts and the activation, so the model is left partly updated.
-                if(!sedimentData.CheckSedimentTransport(sedimentClasses)) return;
+                // The transport check sees the values just written. When it fails, the classes and
+                // counts are still committed, so the model stays consistent, but the dialog stays
+                // open.
+                bool transportValid = sedimentData.CheckSedimentTransport(sedimentClasses);
                 // The classes are committed before NSED and NSND change, and ActivateQuantities
                 // runs last so it sees the new counts.
                 UpdateSedimentClasses();
@@ -206,7 +206,7 @@ namespace EVRALIX.EE
                 model.Parameters.ActivateQuantities();
                 // The event is raised with null event args.
                 if(SedimentUpdated != null) SedimentUpdated.Invoke(sender,null);
-                DialogResult = System.Windows.Forms.DialogResult.OK;
+                if(transportValid) DialogResult = System.Windows.Forms.DialogResult.OK;
             }
         }
 
@@ -235,6 +235,7 @@ namespace EVRALIX.EE
             if(!EVRALIX.DataValid.NumericTextValid(tabMain,txtBedConc,"Sediment Tab:SEDIMENT COEFTSBL",tabPageSediment,fieldNum,float.MinValue,float.MaxValue)) return false;
             if(!EVRALIX.DataValid.NumericTextValid(tabMain,txtCbhe,"Sediment Tab:SEDIMENT CBHE",tabPageSediment,fieldNum,float.MinValue,float.MaxValue)) return false;
             if(!EVRALIX.DataValid.NumericTextValid(tabMain,txtSedStep,"Sediment Tab:SEDIMENT CBHE",tabPageSediment,fieldNum,float.MinValue,float.MaxValue)) return false;
+            if(!EVRALIX.DataValid.NumericTextValid(tabMain,txtSedStart,"Sediment Tab:SEDIMENT SEDSTART",tabPageSediment,fieldNum,float.MinValue,float.MaxValue)) return false;
             if(!EVRALIX.DataValid.NumericTextValid(tabMain,txtCoefTsbl,"Sediment Tab:SEDIMENT COEFTSBL",tabPageSediment,fieldNum,float.MinValue,float.MaxValue)) return false;
             if(!EVRALIX.DataValid.NumericTextValid(tabMain,txtVisMudSt,"Sediment Tab:SEDIMENT COEFTSBL",tabPageSediment,fieldNum,float.MinValue,float.MaxValue)) return false;
             return true;
