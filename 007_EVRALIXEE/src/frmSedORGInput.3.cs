@@ -586,7 +586,7 @@ namespace EVRALIX.EE
 					EFDC.SedimentClass cls = jfvpfMc8qKe[AAcpfaomHY4 + nc];
 
 					// заполняем грид
-					krbpFArJbJW.Rows[3].Cells[nc + 1].Value = (1.0 / (slqpfKoS9YW.SSG[AAcpfaomHY4 + nc]*1e6)).ToString("0.00");
+					krbpFArJbJW.Rows[3].Cells[nc + 1].Value = (1.0 / (slqpfKoS9YW.SSG[AAcpfaomHY4 + nc]*1e6)).ToString();
 					// The value comes from slqpfKoS9YW.SSG at the offset index AAcpfaomHY4 + nc,
 					// rounded to a whole number.
 					krbpFArJbJW.Rows[2].Cells[nc + 1].Value = slqpfKoS9YW.SSG[AAcpfaomHY4 + nc].ToString("0");
