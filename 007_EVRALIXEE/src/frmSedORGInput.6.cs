@@ -144,6 +144,7 @@ namespace EVRALIX.EE
                     RA7pfwmmNdl.Parameters.AddParameter(Parameters.SRESN, new EVRALIX.EFDC.Parameter.BedSedimentMap(RA7pfwmmNdl));
                 }
             }
+            dlg.Dispose();
             // Each value is snapped to a 0/1 flag at a cut-off of 0.5. For example, 0.49 becomes 0
             // and 0.5 becomes 1. The loop covers the first LC cells, and dmap has the same length
             // as BedMap.
@@ -233,7 +234,7 @@ namespace EVRALIX.EE
         private void btnInitialConditions_Click(object sender, EventArgs e)
         {
             // The checks short-circuit, so the first one that fails stops the rest, and nothing is
-            // assigned to the model. The sediment-bed dialog below opens whether or not the checks
+            // assigned to the model. The sediment-bed dialog below opens only if the checks
             // passed.
             if (CheckSedimentProperties() && CheckSedimentClasses() && CheckSedimentDynamicProperties() && CheckSedimentCriticalProperties() && CheckSedimentWindow() && CheckSedimentTransport())
             {
@@ -273,12 +274,17 @@ namespace EVRALIX.EE
                 RA7pfwmmNdl.NSND = Fr7pftwgmZH;
                 RA7pfwmmNdl.Parameters.ActivateQuantities();
             }
+            else
+            {
+                return;
+            }
 
             // The dialog receives the model's layer count and class counts, plus the form's class
             // limit.
             frmIC_SedBed dlg = new frmIC_SedBed(RA7pfwmmNdl, RA7pfwmmNdl.KB, RA7pfwmmNdl.NSED, RA7pfwmmNdl.NSND, LlWpffw4hZB, null);
             EVRALIX.Utilities.SetControlCenter(this, dlg);
             dlg.ShowDialog();
+            dlg.Dispose();
 
             // The form's layer and class counts are compared with the model's after the dialog
             // closes. Observation layers are rebuilt only when one of them differs.

@@ -17,14 +17,17 @@ namespace EVRALIX.EE
             }
 
             float[] map = (float[]) this.sedimentBed.BedMap.Clone();
-            frmInterp2D dialog = new frmInterp2D(this.model.Grid, map);
-            Utilities.SetControlCenter(this, dialog);
-            if (dialog.ShowDialog(this) != DialogResult.OK)
+            using (frmInterp2D dialog = new frmInterp2D(this.model.Grid, map))
             {
-                return;
+                Utilities.SetControlCenter(this, dialog);
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+
+                map = dialog.Results;
             }
 
-            map = dialog.Results;
             for (int i = 0; i < this.model.Grid.LC && i < map.Length; i++)
             {
                 this.sedimentBed.BedMap[i] = (map[i] < 0.5f) ? 0 : 1;
@@ -37,6 +40,7 @@ namespace EVRALIX.EE
             frmIC_SedBed dialog = new frmIC_SedBed(this.model, this.model.KB, this.model.NSED, this.model.NSND, this.classMax, null);
             Utilities.SetControlCenter(this, dialog);
             dialog.ShowDialog(this);
+            dialog.Dispose();
         }
     }
 }
