@@ -412,9 +412,11 @@ namespace EVRALIX.EE
 
         private bool ApplyGeneralSettings(bool confirm = true)
         {
-            // The result of ApplyClassCounts is not checked. This method returns true even when
-            // the counts were refused or the user cancelled.
-            this.ApplyClassCounts(confirm);
+            // This method returns false when the counts were refused or the user cancelled.
+            if (!this.ApplyClassCounts(confirm))
+            {
+                return false;
+            }
             // The flags at index 4 are set only when there is more than one bed layer and ISPPH is
             // positive. They are not cleared otherwise.
             if ((this.bedLayerCount > 1) && (this.model.Linkage.ISPPH > 0))
