@@ -504,7 +504,7 @@ namespace EVRALIX.EE
         {
             if (this.cboParameter.SelectedItem == null || this.m_selection == null) return;
             float outValue = 1.0f;
-            if (!float.TryParse(this.txtValue.Text, out outValue))
+            if (!float.TryParse(this.txtValue.Text, out outValue) || outValue == 0f)
                 outValue = 1.0f;
             // An input of 4 gives a factor of 0.25.
             this.ApplyOperation(1.0f / outValue, 0f);
@@ -576,9 +576,9 @@ namespace EVRALIX.EE
                         if (o is EVRALIX.EFDC.Cell)
                         {
                             h = (EVRALIX.EFDC.Cell)o;
-                            // Both factors are truncated to int before use, so Multiply by 0.5
-                            // turns a into 0 and sets KL to 0, and Add 2.7 adds 2.
-                            h.KL = h.KL * (int)a + (int)c;
+                            // The result is truncated to int, so Multiply by 0.5 turns KL 5
+                            // into 2, and Add 2.7 to KL 5 gives 7.
+                            h.KL = (int)(h.KL * a + c);
                         }
                     }
                     break;
@@ -955,11 +955,11 @@ namespace EVRALIX.EE
 
                             else if (grpIndex.Enabled)
                             {
-                                // All indices covers three consecutive entries, matching the three
-                                // items listed for these parameters.
+                                // All indices covers one consecutive entry for each item listed
+                                // for these parameters.
                                 if (rdoAllIndices.Checked) //both
                                 {
-                                    for (int k = 0; k < 3; ++k)
+                                    for (int k = 0; k < cboIndex.Items.Count; ++k)
                                     {
                                         m_model.WQModule.SD.SD[stratIndex + k][indexK][0] = m_model.WQModule.SD.SD[stratIndex + k][indexK][0] * a + c;
                                     }
@@ -1358,6 +1358,11 @@ namespace EVRALIX.EE
             this.nudLayer.Size = new System.Drawing.Size(55, 20);
             this.nudLayer.TabIndex = 6;
             this.nudLayer.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.nudLayer.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
             this.nudLayer.Value = new decimal(new int[] {
             1,
             0,
