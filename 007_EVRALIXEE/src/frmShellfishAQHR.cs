@@ -53,9 +53,8 @@ namespace EVRALIX.EE
                 for (int hr = 0; hr < Shellfish.NHR; hr++)
                 {
                     // Cells whose text does not parse as a float are skipped, so the model keeps
-                    // its previous rate for that class and period; a null cell value would throw
-                    // here.
-                    if (Single.TryParse(dgvLayer.Rows[hr].Cells[iSF].Value.ToString() , out value))
+                    // its previous rate for that class and period.
+                    if (Single.TryParse(((DataTable)dgvLayer.DataSource).Rows[hr][iSF].ToString() , out value))
                     {
                         Shellfish.Cells[iCell].harvest_rates[iSF][hr] = value;
                     }
@@ -96,6 +95,9 @@ namespace EVRALIX.EE
             }
 
             dgvLayer.DataSource = table;
+            // Row headers label the harvest periods by row position, so the rows are not sortable.
+            foreach (DataGridViewColumn col in dgvLayer.Columns)
+                col.SortMode = DataGridViewColumnSortMode.NotSortable;
         }
         #endregion
 
@@ -138,14 +140,16 @@ namespace EVRALIX.EE
             string title = mid_days.ToString();
 
             // Painting using a StringFormat object.
-            StringFormat drawFormat = new StringFormat();
-            drawFormat.Alignment = StringAlignment.Center;
-            drawFormat.LineAlignment = StringAlignment.Center;
-            // The label is drawn over the row header area, whose width is set to 80 in the
-            // constructor, so the mid-day stays centred in the header.
-            Rectangle rect = new Rectangle(e.RowBounds.Left, e.RowBounds.Top,
-                            grid.RowHeadersWidth, e.RowBounds.Height);
-            e.Graphics.DrawString(title, grid.Font, SystemBrushes.ControlText, rect, drawFormat);
+            using (StringFormat drawFormat = new StringFormat())
+            {
+                drawFormat.Alignment = StringAlignment.Center;
+                drawFormat.LineAlignment = StringAlignment.Center;
+                // The label is drawn over the row header area, whose width is set to 80 in the
+                // constructor, so the mid-day stays centred in the header.
+                Rectangle rect = new Rectangle(e.RowBounds.Left, e.RowBounds.Top,
+                                grid.RowHeadersWidth, e.RowBounds.Height);
+                e.Graphics.DrawString(title, grid.Font, SystemBrushes.ControlText, rect, drawFormat);
+            }
         }
 
         private void dgvLayers_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
