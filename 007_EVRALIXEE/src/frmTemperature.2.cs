@@ -47,7 +47,7 @@ namespace EVRALIX.EE
         this.mUKD7Ia4d3E.Visible = true;
         this.r3bD7d7Sp3K.Visible = true;
         this.txtFSWRATF.Visible = true;
-        this.NvTD70QWQ4K.Visible = false;
+        this.MNvD7wB00ww.Visible = true;
         this.mivD7tKjkkQ.Visible = true;
       }
       else
@@ -347,12 +347,12 @@ namespace EVRALIX.EE
       }
       // When ISICE is above 2 and no wind function exponent is set yet (CFW <= 0), the ice wind
       // coefficients are seeded from the wind module before the dialog shows them. If WindFunc[2]
-      // <= 0, BFW takes WindFunc[2] and CFW becomes 2; otherwise BFW takes WindFunc[1] and CFW
+      // > 0, BFW takes WindFunc[2] and CFW becomes 2; otherwise BFW takes WindFunc[1] and CFW
       // becomes 1. AFW always takes WindFunc[0].
       if (model.ISICE > 2 && model.IceModule.CFW <= 0.0)
       {
         model.IceModule.AFW = model.WindModule.WindFunc[0];
-        if (model.WindModule.WindFunc[2] <= 0.0)
+        if (model.WindModule.WindFunc[2] > 0.0)
         {
           model.IceModule.BFW = model.WindModule.WindFunc[2];
           model.IceModule.CFW = 2.0;
