@@ -53,7 +53,7 @@ namespace EVRALIX.EE
                     EE_General.GenOpts.Prompt[7] = "Evaporation Heat Loss Coefficient [0 - None, 1 - Full]";
                     EE_General.GenOpts.Prompt[8] = "Conduction Heat Transfer Coefficient [0 - None, 1 - Full]";
                     EE_General.GenOpts.Prompt[9] = "Atmospheric Pressure (mm Hg)";
-                    EE_General.GenOpts.Prompt[10] = "Atmospheric Pressure (mm Hg)";
+                    EE_General.GenOpts.Prompt[10] = "Natural Evaporation Rate Adjustment Factor";
                 }
             }
             else if (m_model.ISTOPT[2] == 3)
