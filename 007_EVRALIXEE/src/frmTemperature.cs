@@ -411,7 +411,8 @@ namespace EVRALIX.EE
             UpdateGUI();
 
             // IASWRAD 0 checks the averaging box; GetControls writes the reverse mapping.
-            this.checkBoxAveraging2.Checked = m_model.AtmModule.IASWRAD == 0;
+            if (m_model.AtmModule != null)
+                this.checkBoxAveraging2.Checked = m_model.AtmModule.IASWRAD == 0;
 
             if (comboBoxeheat.SelectedIndex == 1 || comboBoxeheat.SelectedIndex == 4 || comboBoxeheat.SelectedIndex == 5)
             {
@@ -472,10 +473,14 @@ namespace EVRALIX.EE
                     m_model.ISICE = comboBoxIceType.SelectedIndex;
                 }
 
-                // Only sets the sign; unchecking leaves a negative TEMO as it is.
+                // Only sets the sign; the checkbox decides whether TEMO is stored negative.
                 if (checkBoxNoUpdate.Checked)
                 {
                     m_model.TEMO = -Math.Abs(m_model.TEMO);
+                }
+                else
+                {
+                    m_model.TEMO = Math.Abs(m_model.TEMO);
                 }
 
                 if (comboBoxeheat.SelectedIndex == 4)
@@ -569,14 +574,24 @@ namespace EVRALIX.EE
                 }
             }
      
-            // This runs outside the m_model null check and expects both the model and its
-            // atmospheric module.
-            m_model.AtmModule.IASWRAD = checkBoxAveraging2.Checked ? 0 : 1;            
+            // This runs outside the m_model null check, so it checks the model and its
+            // atmospheric module itself.
+            if (m_model != null && m_model.AtmModule != null)
+                m_model.AtmModule.IASWRAD = checkBoxAveraging2.Checked ? 0 : 1;            
         }
 
         private void OnOkClick(object sender, EventArgs e)
         {
             GetControls();
+
+            if (m_model == null || m_model.AtmModule == null)
+            {
+                if (this.OnRefreshEventHandler != null)
+                {
+                    OnRefreshEventHandler(sender, null);
+                }
+                return;
+            }
 
             // A negative TEMTHKO means bed update is off, so every active cell gets the uniform
             // bed temperature and, outside that flavour, the uniform thickness.
@@ -736,9 +751,11 @@ namespace EVRALIX.EE
         {
             // The value 3 chooses the weighting mode of the map dialog; its result is not read
             // back here.
-            frmMapWeighting weightingDialog = new frmMapWeighting(m_model, 3);
-            Utilities.SetControlCenter(this, weightingDialog);
-            weightingDialog.ShowDialog();
+            using (frmMapWeighting weightingDialog = new frmMapWeighting(m_model, 3))
+            {
+                Utilities.SetControlCenter(this, weightingDialog);
+                weightingDialog.ShowDialog();
+            }
             TrackLogs.InsertCode(61004, "");
         }     
     }
