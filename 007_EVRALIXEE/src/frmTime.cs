@@ -491,7 +491,7 @@ namespace EVRALIX.EE
             this.txtTBEGIN.Text = "0";
             this.txtTBEGIN.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.txtTBEGIN.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtTBEGIN_KeyDown);
-            this.txtTBEGIN.Leave += new System.EventHandler(this.btnReset_Click);
+            this.txtTBEGIN.Leave += new System.EventHandler(this.txtBASEDATE_Leave);
             // 
             // lblNTC
             // 
