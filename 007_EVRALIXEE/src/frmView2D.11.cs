@@ -144,8 +144,11 @@ namespace EVRALIX.EE
 			case DrawMode.RectSelect:
 				GL.Color3(Color.Red);
 				// Markers are drawn at both ends of the selection line.
-				m_viewer.DrawPolygon(new Pen(Color.Red, 2f), Brushes.Red, 1, 5, m_PtNE.X, m_PtNE.Y);
-				m_viewer.DrawPolygon(new Pen(Color.Red, 2f), Brushes.Red, 1, 5, m_current.X, m_current.Y);
+				using (Pen pen = new Pen(Color.Red, 2f))
+				{
+					m_viewer.DrawPolygon(pen, Brushes.Red, 1, 5, m_PtNE.X, m_PtNE.Y);
+					m_viewer.DrawPolygon(pen, Brushes.Red, 1, 5, m_current.X, m_current.Y);
+				}
 				// This width stays set after the case. DrawSelection sets its own width each time.
 				GL.LineWidth(2f);
 				m_viewer.DrawLine(m_PtNE, m_current);
@@ -761,7 +764,6 @@ namespace EVRALIX.EE
 				}
 				OverlayLayer overlayLayer = new OverlayLayer();
 				overlayLayer.Name = EVRALIX.Tools.Strings.get_Item(320);
-				overlayLayer.Add(new Polyline3D(m_poly));
 				overlayLayer.IsEditable = true;
 				overlayLayer.CoordTrans = m_coordtran;
 				overlayLayer.OnViewExtent += Layer_ViewExtent;
