@@ -155,11 +155,11 @@ namespace EVRALIX.EE
                                             // back to QSER at the same 1-based position; if
                                             // neither fits, no data is assigned at all, not even
                                             // null.
-                                            if (_bndg.PrimaryId != -1 && _bndg.PrimaryId - 1 < m_model.QWRSR.Count && m_model.QWRSR.Count > 0)
+                                            if (_bndg.PrimaryId > 0 && _bndg.PrimaryId - 1 < m_model.QWRSR.Count && m_model.QWRSR.Count > 0)
                                             {
                                                 frame.AssignData(m_model.QWRSR[_bndg.PrimaryId - 1]);
                                             }
-                                            else if (_bndg.PrimaryId != -1 && _bndg.PrimaryId - 1 < m_model.QSER.Count && m_model.QSER.Count > 0)
+                                            else if (_bndg.PrimaryId > 0 && _bndg.PrimaryId - 1 < m_model.QSER.Count && m_model.QSER.Count > 0)
                                             {
                                                 frame.AssignData(m_model.QSER[_bndg.PrimaryId - 1]);
                                             }
