@@ -303,7 +303,10 @@ namespace EVRALIX.EE
                     frmLayerBlock frmBL = new frmLayerBlock(m_model, cells);
                     frmBL.OnShowCell += new EventHandler(m_handler_Click);
                     Utilities.SetControlCenter(this, frmBL);
-                    if (frmBL.ShowDialog(this) != DialogResult.OK) return;
+                    DialogResult blResult = frmBL.ShowDialog(this);
+                    frmBL.OnShowCell -= new EventHandler(m_handler_Click);
+                    frmBL.Dispose();
+                    if (blResult != DialogResult.OK) return;
 
                     (layer as MaskLayer).ReDraw();
                     glControl.Invalidate();
@@ -632,9 +635,9 @@ namespace EVRALIX.EE
                     {
                         if (layer is LabelLayer) ((LabelLayer)layer).EditLabel(m_selection[0] as TextLabel);
 
-                        // For a boundary layer the layer is cast to LabelLayer, so this path works
-                        // only when BoundaryLayer is a LabelLayer.
-                        if (layer is BoundaryLayer) ((LabelLayer)layer).EditLabel(m_selection[0] as TextLabel);
+                        // A boundary layer is edited only when it is also a LabelLayer, and only
+                        // once.
+                        else if (layer is BoundaryLayer && layer as LabelLayer != null) ((LabelLayer)layer).EditLabel(m_selection[0] as TextLabel);
                     }
                     break;
 
@@ -883,7 +886,9 @@ namespace EVRALIX.EE
                         SetControlCenter(frmID);
                         // Cancelling the interpolation dialog returns without redrawing or
                         // logging.
-                        if (frmID.ShowDialog(this) != DialogResult.OK) return;
+                        DialogResult idResult = frmID.ShowDialog(this);
+                        frmID.Dispose();
+                        if (idResult != DialogResult.OK) return;
 
                         ((EE_Surface)layerControl.EditingLayer).ReDraw();
                         glControl.Invalidate();
