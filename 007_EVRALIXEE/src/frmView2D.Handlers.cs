@@ -74,9 +74,8 @@ namespace EVRALIX.EE
                         if (track.track.Count > 0)
                         {
                             point = track.track[0];
-                            // so.Indices[1] still holds the removed track's index, while the
-                            // selected track is now ship.Tracks[0].
-                            so = new SelectedObject(ObjectType.ShipTrackPoint, layer, ship, so.Indices[0], track, so.Indices[1], point, 0, 0.0, point.x, point.y);
+                            // The selected track is now ship.Tracks[0], so its index is 0.
+                            so = new SelectedObject(ObjectType.ShipTrackPoint, layer, ship, so.Indices[0], track, 0, point, 0, 0.0, point.x, point.y);
                             m_selection.Clear(false);
                             m_selection.Add(so);
                         }
@@ -317,6 +316,7 @@ namespace EVRALIX.EE
         {
             if (t1 < m_model.Results.Times[0]) t1 = m_model.Results.Times[0];
             if (t2 > m_model.Results.Times[m_model.Results.Times.Length - 1]) t2 = m_model.Results.Times[m_model.Results.Times.Length - 1];
+            if (t2 < m_model.Results.Times[0]) t2 = m_model.Results.Times[0];
             for (int i = 0; i < m_model.Results.Times.Length; i++)
             {
                 // If t1 lies before every time, no index matches and t1_idx keeps the value the
@@ -372,12 +372,12 @@ namespace EVRALIX.EE
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             EE_TSContour contours = new EE_TSContour(t1_idx, t2_idx, cell, layer, m_model);
 
-            // Returning here leaves the wait cursor set.
+            // Returning here restores the default cursor.
             if (contours.RetValues == null)
-                return;
+            { this.Cursor = System.Windows.Forms.Cursors.Default; return; }
 
             if (contours.RetValues.Count == 0)
-                return;
+            { this.Cursor = System.Windows.Forms.Cursors.Default; return; }
 
             frmPlotTS tsp = new frmPlotTS(MdiParent, m_model);
             if (MdiParent is frmMain) tsp.OnToggleJulianDates += (MdiParent as frmMain).OnToggleJulianDates;
