@@ -390,9 +390,12 @@ public partial class frmView2D : System.Windows.Forms.Form
 		m_infoLabelAnchor.LocateAnchor();
 		m_inputPanelAnchor = new ControlAnchor(pnlInput);
 		m_inputPanelAnchor.LocateAnchor();
-		// m_model is dereferenced here without a check, so a form built with no active model fails
-		// at this line.
-		m_layers.Projection.Zone = m_model.UTMZ;
+		// m_model is null when the form was built with no active model, so the zone is only set
+		// when a model exists.
+		if (m_model != null)
+		{
+			m_layers.Projection.Zone = m_model.UTMZ;
+		}
 		m_layers.OnAddLayer += NewLayer_Click;
 		m_layers.OnOpenLayer += LoadLayerFile_Click;
 		m_layers.OnBindData += layers_OnBindData;
