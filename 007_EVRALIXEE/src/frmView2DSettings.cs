@@ -86,10 +86,9 @@ namespace EVRALIX.EE
         /// </summary>
         private void btnOK_Click( object sender, EventArgs e )
         {
-            // If the text does not parse, TryParse leaves 0, so a blank or malformed X or Y scale
-            // is applied as 0 rather than the previous value.
-            float.TryParse(tbSXScale.Text, out var v0);
-            float.TryParse(tbSYScale.Text, out var v1);
+            // If the text does not parse, the previous X or Y scale is kept.
+            if (!float.TryParse(tbSXScale.Text, out var v0)) v0 = m_viewer.Scale.X;
+            if (!float.TryParse(tbSYScale.Text, out var v1)) v1 = m_viewer.Scale.Y;
             // Only X and Y are editable here; Z is always written as 1.
             m_viewer.Scale = new OpenTK.Vector3(v0, v1, 1);
 
