@@ -236,7 +236,7 @@ namespace EVRALIX.EE
 		{
             m_timer = new System.Windows.Forms.Timer();
             m_timer.Interval = 10;
-            m_timer.Enabled = true;
+            m_timer.Enabled = false;
             m_timer.Tick += new System.EventHandler(M_timer_Tick);
 		}
 
@@ -251,7 +251,7 @@ namespace EVRALIX.EE
                     m_viewer.Rotate(m_rotateZ.Angle, Vector3.UnitZ);
                     // Frames go to the AVI only if InitializeAVI ran, which needs ToFile and a
                     // non-empty file name.
-                    if(m_rotateZ.ToFile && m_rotateZ.FileName != null)
+                    if(m_rotateZ.ToFile && !string.IsNullOrEmpty(m_rotateZ.FileName))
                     {
                         bmp = captureBitmap(this.glView, (Rectangle)thisform);
                         aviStream.AddFrame(bmp);
@@ -633,7 +633,7 @@ namespace EVRALIX.EE
 				Matrix4 ortho;
 				// The 45 degree perspective with near 0.125 and far 512 assumes the scene fits in
 				// that depth range. The name ortho does not match what is built.
-				Matrix4.CreatePerspectiveFieldOfView(45f, (float)width / (float)height, 0.125f, 512f, out ortho);
+				Matrix4.CreatePerspectiveFieldOfView(MathHelper.PiOver4, (float)width / (float)height, 0.125f, 512f, out ortho);
 				GL.LoadMatrix(ref ortho);
 				GL.MatrixMode(OpenTK.Graphics.OpenGL.MatrixMode.Modelview);
 				glView.Invalidate();
@@ -2047,8 +2047,11 @@ namespace EVRALIX.EE
 					Vector3 target = this.m_viewer.Transform((float)pnt.X, (float)pnt.Y, (float)pnt.Z);
 					// unit heading in view direction
 					double tmp = mz / pitch;
-					mx = mx * direction / tmp;
-					my = my * direction / tmp;
+					if (direction > 0)
+					{
+						mx = mx / direction * tmp;
+						my = my / direction * tmp;
+					}
 
 					Vector3 reference = this.m_viewer.Transform((float)(pnt.X + mx), (float)(pnt.Y + my), (float)(pnt.Z - mz));
 
@@ -2467,6 +2470,7 @@ namespace EVRALIX.EE
 			Point loc = WinCapture.PointToCurrentScreen(a, Point.Empty);
 			gfx.DrawImage(big, new Point(loc.X - thisForm.X, loc.Y - thisForm.Y));
 			gfx.Dispose();
+			big.Dispose();
 			return bmp;
 		}
 		#region CaptureGLControl
@@ -2587,6 +2591,7 @@ namespace EVRALIX.EE
 			{
 				Bitmap xk = WinCapture.PrintWindow(m_legend.Handle, 0, 0);
 				gfx2.DrawImage(xk, m_legend.Location);
+				xk.Dispose();
 			}
 
 			// Capture frames
@@ -2596,6 +2601,7 @@ namespace EVRALIX.EE
 				{
 					Bitmap uk = WinCapture.PrintWindow(t.Handle, 0, 0);
 					gfx2.DrawImage(uk, t.Location);
+					uk.Dispose();
 				}
 			}
 
@@ -2736,7 +2742,7 @@ namespace EVRALIX.EE
                 fo.WriteLine("TimeFrameCount={0:D}", m_frames.Count);
 
                 IniWriter.WriteControl(fo, "CellInfo", lblCellInfo);
-                fo.WriteLine("CellInfoLabel={0}", lblCellInfo.Text.Replace("\r\n", ""));
+                fo.WriteLine("CellInfoLabel={0}", lblCellInfo.Text.Replace("\r\n", "_!@#$%_"));
 
                 if (m_viewer != null) m_viewer.WriteIniFile(fo, Section);
             }
