@@ -84,6 +84,7 @@ namespace EVRALIX.EE
             grpTarget.Text = "目标值";
             lblChangeTo.Text = "变更至";
             chkCondition.Text = "条件";
+            chkCondition.Visible = true;
 
             // Each case chains groups with PositionControlBelow, anchoring each new group under
             // the previous one, and keeps the returned bottom edge in nextTop for the final
