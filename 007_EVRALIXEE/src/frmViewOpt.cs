@@ -457,7 +457,7 @@ namespace EVRALIX.EE
                 // index, for example 25 times give indices 0 to 24.
                 this.tbrTimes.Maximum = this.m_Times.Length - 1;
                 this.tbrTimes.Value = this.m_timeIdx;
-                this.txtTime.Text = this.m_Times[this.m_timeIdx].ToString("High");
+                this.txtTime.Text = this.m_Times[this.m_timeIdx].ToString();
                 this.m_ModifyGroupBox.Enabled = true;
             }
         }
