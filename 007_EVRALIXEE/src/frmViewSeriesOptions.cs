@@ -235,9 +235,9 @@ namespace EVRALIX.EE
                     }
                     PhytoplanktonModule phyto = m_model.PhytoModule;
                     ZooplanktonModule zoop = m_model.ZoopModule;
-                    m_model.NALGAE = phyto.NALGAE;
                     if (phyto != null)
                     {
+                        m_model.NALGAE = phyto.NALGAE;
                         for (int i = 0; i < phyto.Classes.Count; i++)
                         {
                             table.Rows.Add(isClasses[idx], phyto.Classes[i].Name);
@@ -326,7 +326,7 @@ namespace EVRALIX.EE
             {
                 if (m_series != null)
                 {
-                    if (isClasses == null && m_series.Values != null)
+                    if ((isClasses == null || isAllselected) && m_series.Values != null)
                     {
                         // GetUpperBound(0) + 1 is the length of the first dimension. An upper
                         // bound of 4 gives 5 classes.
@@ -505,6 +505,19 @@ namespace EVRALIX.EE
 
         private void cb_selectAllSeries_CheckedChanged(object sender, EventArgs e)
         {
+            if (ListHarseries != null)
+            {
+                if (isSeries == null)
+                {
+                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, (int)ListHarseries.Count));
+                }
+                for (int i = 0; i < ListHarseries.Count; i++)
+                {
+                    isSeries[i] = cb_selectAllSeries.Checked;
+                }
+                ShowHarSeries();
+                return;
+            }
             if(m_lstseries!=null)
             {
                 if (isSeries == null)
