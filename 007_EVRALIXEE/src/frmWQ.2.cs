@@ -559,11 +559,11 @@ namespace EVRALIX.EE
                         int k = 0;
                         while (k < this.wq.NWQV)
                         {
-                            // Only layers below the cell's KL count are considered, and the write
-                            // always goes to layer 0 of each constituent.
-                            if (j < this.m_model.Grid.Cells[i].KL)
+                            // The cell's active layers, KL - 1 up to KC - 1 as Read_WQ_ICI fills
+                            // them, are zeroed for every constituent.
+                            if (j >= this.m_model.Grid.Cells[i].KL - 1)
                             {
-                                this.wq.IC[k][i][0] = 0f;
+                                this.wq.IC[k][i][j] = 0f;
                             }
                             k++;
                         }
