@@ -257,7 +257,7 @@ namespace EVRALIX.EE {
           ofd.InitialDirectory = FolderSettings.GetWorkingFolder();
           if (ofd.ShowDialog(this) == DialogResult.OK) {
             TrackLogs.InsertCode(96002);
-            wqModule.Read_WQ_ICI(m_Model.WorkPath, Path.GetFileName(ofd.FileName), ICArray);
+            wqModule.Read_WQ_ICI(Path.GetDirectoryName(ofd.FileName), Path.GetFileName(ofd.FileName), ICArray);
             FolderSettings.SetWorkingFolder(Path.GetDirectoryName(ofd.FileName));
           }
         } catch (Exception ex) {

@@ -26,10 +26,9 @@ namespace EVRALIX.EE
 
                     if (dlgOpen.ShowDialog(this) == DialogResult.OK)
                     {
-                        // This reader is given the model work path plus only the file name, so the
-                        // folder the user picked is not passed on, unlike the WQWCRST branch
-                        // below.
-                        wq.Read_WQ_ICI(m_model.WorkPath, Path.GetFileName(dlgOpen.FileName), wq.IC);
+                        // This reader is given the chosen file's own folder plus its file name,
+                        // like the WQWCRST branch below.
+                        wq.Read_WQ_ICI(Path.GetDirectoryName(dlgOpen.FileName), Path.GetFileName(dlgOpen.FileName), wq.IC);
                         FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dlgOpen.FileName));
                     }
                     // Controls are refreshed even when the dialog is cancelled; an exception from
@@ -95,12 +94,11 @@ namespace EVRALIX.EE
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 i = 0;
-                // TryParse writes 0 into the field when the text does not parse, so a blank or
-                // malformed entry sets the coefficient to zero rather than keeping its old value.
-                float.TryParse(GenOpts.Def[i + 0], out wq.TRHDR);
-                float.TryParse(GenOpts.Def[i + 1], out wq.TRMNL);
-                float.TryParse(GenOpts.Def[i + 2], out wq.KTHDR);
-                float.TryParse(GenOpts.Def[i + 3], out wq.KTMNL);
+                // A blank or malformed entry leaves the coefficient at its old value.
+                wq.TRHDR = Utilities.ParseFlt(GenOpts.Def[i + 0], wq.TRHDR);
+                wq.TRMNL = Utilities.ParseFlt(GenOpts.Def[i + 1], wq.TRMNL);
+                wq.KTHDR = Utilities.ParseFlt(GenOpts.Def[i + 2], wq.KTHDR);
+                wq.KTMNL = Utilities.ParseFlt(GenOpts.Def[i + 3], wq.KTMNL);
             }
         }
         private void IC_initType_SelectedIndexChanged(object sender, EventArgs e)
