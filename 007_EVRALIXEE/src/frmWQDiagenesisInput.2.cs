@@ -109,10 +109,9 @@ namespace EVRALIX.EE
                         float.TryParse(EVRALIX.EE_General.GenOpts.Def[12], out SD.SD[23][Lc - 1][0]); // C2PO4
                         float.TryParse(EVRALIX.EE_General.GenOpts.Def[13], out SD.SD[25][Lc - 1][0]); // C2H2S
                         float.TryParse(EVRALIX.EE_General.GenOpts.Def[14], out SD.SD[28][Lc - 1][0]); // CPSi
-                        // Def[15] (C2Si) goes to plane 26 here, while btnSpatialValues reads entry
-                        // 15 from plane 27, so the two paths touch different planes for the same
-                        // prompt.
-                        float.TryParse(EVRALIX.EE_General.GenOpts.Def[15], out SD.SD[26][Lc - 1][0]); // C2Si
+                        // Def[15] (C2Si) goes to plane 27 here, the same plane btnSpatialValues
+                        // reads for entry 15.
+                        float.TryParse(EVRALIX.EE_General.GenOpts.Def[15], out SD.SD[27][Lc - 1][0]); // C2Si
                         float.TryParse(EVRALIX.EE_General.GenOpts.Def[16], out SD.SD[29][Lc - 1][0]); // CBSt
                         float.TryParse(EVRALIX.EE_General.GenOpts.Def[17], out SD.SD[30][Lc - 1][0]); // GT
                     }
