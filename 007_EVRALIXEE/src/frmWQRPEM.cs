@@ -398,6 +398,7 @@ namespace EVRALIX.EE
 			label15.Text = "Sulfide critical oxygen - RPEM shutoff (g/m3)";
 			textBox57.Text = this.RPEM.ROSR.ToString();
 			label5.Text = "";
+			label15.Visible = true;
 			textBox57.Visible = true;
 			label5.Visible = true;
 		}
@@ -413,6 +414,7 @@ namespace EVRALIX.EE
 			label15.Text = "Target sulfide rate for RPEM Length (gO2/m2-d)";
 			textBox57.Text = this.RPEM.rISSS.ToString();
 			label5.Text = "";
+			label15.Visible = true;
 			textBox57.Visible = true;
 			label5.Visible = true;
 		}
