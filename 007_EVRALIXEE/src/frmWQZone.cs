@@ -164,10 +164,9 @@ namespace EVRALIX.EE
         private void Btn_Apply_Click(object sender, EventArgs e)
         {
             int count = 0;
-            // The branch depends only on whether any overlays are loaded, not on the radio
-            // buttons. With an empty list every cell is set, even when the polygon option is
-            // chosen.
-            if (List_Polygons.Items.Count > 0)
+            // The branch follows the radio buttons. The polygon option updates only cells inside
+            // the loaded overlays, and the other option sets every cell.
+            if (RB_Any.Checked)
             {
                 // Loop over outputted layers
                 if (m_polygons != null && m_polygons.Count > 0)
@@ -293,7 +292,7 @@ namespace EVRALIX.EE
                         }
                     }
                 }
-                // With no overlays every cell is updated, so the count reported is LC.
+                // In this mode every cell is updated, so the count reported is LC.
                 MessageBox.Show(String.Format("{0:F0} Cells Updated", m_grid.LC), EE_Config.ApplicationName());
             }
 
