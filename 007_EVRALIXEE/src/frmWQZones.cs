@@ -428,7 +428,7 @@ namespace EVRALIX.EE
 
         /// <summary>
         /// This handler is attached to the kinetics grid's KeyUp. On Ctrl+U it overwrites every
-        /// non-null cell in columns 1 to 11 of each row i with m_grp.max_growth_zone[i].
+        /// non-null cell in columns 1 to 11 of each row with the same cell of the first row.
         /// </summary>
         private void dataGridView_GKeyDown(object sender, KeyEventArgs e)
         {
@@ -441,7 +441,7 @@ namespace EVRALIX.EE
                         for (int ii = 0; ii < 11; ii++)
                         {
                             if(this.dataGridView.Rows[i].Cells[ii + 1].Value != null)
-                                this.dataGridView.Rows[i].Cells[ii + 1].Value = this.m_grp.max_growth_zone[i];
+                                this.dataGridView.Rows[i].Cells[ii + 1].Value = this.dataGridView.Rows[0].Cells[ii + 1].Value;
                         }
                     }
                 }
@@ -449,9 +449,8 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// This handler is attached to the phytoplankton grid's KeyUp, but it reads and writes
-        /// dataGridView. On Ctrl+U, each row's non-null cells take that row's stored group values,
-        /// using the same column layout as PhytoZonesInitialize.
+        /// This handler is attached to the phytoplankton grid's KeyUp. On Ctrl+U it overwrites every
+        /// non-null value cell of each row with the same cell of the first row.
         /// </summary>
         private void dataGridView_GKeyUp(object sender, KeyEventArgs e)
         {
@@ -459,35 +458,12 @@ namespace EVRALIX.EE
             {
                 if (MessageBox.Show("Are you sure you wish to copy all Phytoplankton Zone information from the first row of the grid to the remaining rows?", EE_Config.ApplicationName(), MessageBoxButtons.YesNo, MessageBoxIcon.Question).Equals(System.Windows.Forms.DialogResult.Yes))
                 {
-                    for (int i = 0; i < this.dataGridView.Rows.Count; i++)
+                    for (int i = 0; i < this.dataGridPhytoZone.Rows.Count; i++)
                     {
-                        if(this.dataGridView.Rows[i].Cells[1].Value != null)
-                            this.dataGridView.Rows[i].Cells[1].Value = this.m_grp.max_growth_zone[i];
-                        if (this.dataGridView.Rows[i].Cells[2].Value != null)
-                            this.dataGridView.Rows[i].Cells[2].Value = this.m_grp.max_predation_zone[i];
-                        if (this.dataGridView.Rows[i].Cells[3].Value != null)
-                            this.dataGridView.Rows[i].Cells[3].Value = this.m_grp.max_metabolism_zone[i];
-                        if (this.dataGridView.Rows[i].Cells[4].Value != null)
-                            this.dataGridView.Rows[i].Cells[4].Value = this.m_grp.optimal_depth_zone[i];
-                        if (this.dataGridView.Rows[i].Cells[5].Value != null)
-                            this.dataGridView.Rows[i].Cells[5].Value = this.m_grp.settling_zone[i];
-                        if (this.dataGridView.Rows[i].Cells[6].Value != null)
-                            this.dataGridView.Rows[i].Cells[6].Value = this.m_grp.KHRa_zone[i];
-                        // Cells 7 and up exist only in the wider layout, so the same option check
-                        // guards them.
-                        if (this.m_iZoneopt > 0)
+                        for (int ii = 1; ii < this.dataGridPhytoZone.Columns.Count; ii++)
                         {
-                            if (this.dataGridView.Rows[i].Cells[7].Value != null)
-                                this.dataGridView.Rows[i].Cells[7].Value = this.m_grp.minimum_biomass_zone[i];
-                            if (this.dataGridView.Rows[i].Cells[8].Value != null)
-                                this.dataGridView.Rows[i].Cells[8].Value = this.m_grp.plant_density_zone[i];
-                            if (this.dataGridView.Rows[i].Cells[9].Value != null)
-                                this.dataGridView.Rows[i].Cells[9].Value = this.m_grp.KDCalgm_zone[i];
-                            for (int ii = 0; ii < 7; ii++)
-                            {
-                                if (this.dataGridView.Rows[i].Cells[ii + 10].Value != null)
-                                    this.dataGridView.Rows[i].Cells[ii + 10].Value = this.m_grp.velocity_limitation_zone[ii, i];
-                            }
+                            if (this.dataGridPhytoZone.Rows[i].Cells[ii].Value != null)
+                                this.dataGridPhytoZone.Rows[i].Cells[ii].Value = this.dataGridPhytoZone.Rows[0].Cells[ii].Value;
                         }
                     }
                 }
@@ -550,6 +526,7 @@ namespace EVRALIX.EE
             // SelectedIndexChanged, which fires before the cell value is committed.
             if (e.Control is ComboBox)
             {
+                ((ComboBox)e.Control).SelectedIndexChanged -= new EventHandler(ComboBox_SelectedIndexChanged);
                 ((ComboBox)e.Control).SelectedIndexChanged += new EventHandler(ComboBox_SelectedIndexChanged);
                 
             }
