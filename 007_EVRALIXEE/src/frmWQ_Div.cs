@@ -592,20 +592,22 @@ namespace EVRALIX.EE
                 m_model.WQModule.IWQNC = chkIsConstituent.Checked ? 1 : 0;
                 m_model.WQModule.IWQNC = chkIsConstituent.Checked && chkZeroConstituents.Checked ? 2 : m_model.WQModule.IWQNC;
 
-                // A point source is added for each flow boundary cell, and its XPSL array is sized
-                // to NWQV. Because these are added to wq after WQModule has copied from it, the
-                // entries go only into the working copy. Each OK adds them again.
+                // A point source is added to the model's module, after it has copied from wq, for
+                // each flow boundary cell it does not hold yet, and its XPSL array is sized to
+                // NWQV. Sources already there keep their loads, so each OK adds none twice.
                 foreach (BoundaryGroup bg in m_model.BcGroupFlow)
                 {
                     foreach (BcFlowCell sdc in bg.Cells)
                     {
+                        if (m_model.WQModule.psCells.Exists(q => q.I == sdc.IQS && q.J == sdc.JQS && q.N == sdc.ICSER[8]))
+                            continue;
                         E.WQ_PointSource p = new E.WQ_PointSource();
                         p.I = sdc.IQS;
                         p.J = sdc.JQS;
                         p.N = sdc.ICSER[8];
                         int NWQV = this.wq.NWQV;
                         EVRALIX.ArrayResize.Resize1D(ref p.XPSL, NWQV);
-                        wq.psCells.Add(p);
+                        m_model.WQModule.psCells.Add(p);
                     }
                 }
 
