@@ -370,6 +370,11 @@ namespace EVRALIX.EE
                 m_wb = JsonConvert.DeserializeObject<WaterBalance>(s);
                 m_wb.SetModel(this.m_model);
 
+                // Clear the current region first so rebinding does not copy the old fields into a
+                // region, then show the loaded regions in the list box.
+                this.m_region = null;
+                cbRegion.DataSource = new BindingSource(m_wb.Regions, null);
+
 
                 // An empty or missing region list leaves m_region null. In that case UpdateRegion
                 // leaves the region fields as they were.
@@ -499,6 +504,8 @@ namespace EVRALIX.EE
             // between the two.
             if ((int)this.btnCompute.Tag == 0)
             {
+                // A cancelled run may still be finishing; wait for it to complete.
+                if (messagePump1.IsBusy) return;
                 this.Cursor = Cursors.WaitCursor;
 
                 double d = 0;
