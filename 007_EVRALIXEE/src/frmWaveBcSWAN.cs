@@ -65,19 +65,19 @@ namespace EVRALIX.EE
             {
                 //Need to copy the object, not reference
                 SwanBoundary b = new SwanBoundary(EFDC);
-                b.Distance = bnd.Distance;
+                b.Distance = (bnd.Distance == null) ? null : (double[])bnd.Distance.Clone();
                 b.Name = bnd.Name;
                 b.Hs = bnd.Hs;
                 b.Tp = bnd.Tp;
                 b.Dm = bnd.Dm;
                 b.Dsp = bnd.Dsp;
-                b.FileNames = bnd.FileNames;
+                b.FileNames = (bnd.FileNames == null) ? null : (string[])bnd.FileNames.Clone();
                 b.M1 = bnd.M1;
                 b.M2 = bnd.M2;
                 b.N1 = bnd.N1;
                 b.N2 = bnd.N2;
                 b.Length = bnd.Length;
-                b.Seq = bnd.Seq;
+                b.Seq = (bnd.Seq == null) ? null : (float[])bnd.Seq.Clone();
                 b.NumPnts = bnd.NumPnts;
                 b.Side = bnd.Side;
                 b.Type = bnd.Type;
@@ -190,7 +190,8 @@ namespace EVRALIX.EE
             this.dgvData.Rows.Clear();
             for (int i = 0; i < bc.NumPnts; i++)
             {
-                this.dgvData.Rows.Add(new object[] { bc.FileNames[i], bc.Distance[i].ToString("f1"), bc.Seq[i].ToString() });
+                int r = this.dgvData.Rows.Add(new object[] { bc.FileNames[i], bc.Distance[i], bc.Seq[i].ToString() });
+                this.dgvData.Rows[r].Cells[1].Style.Format = "f1";
             }
         }
 
@@ -308,7 +309,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void dgv_keydown(object sender, KeyEventArgs e)
         {
-            if (e.Control && e.KeyCode == Keys.V)
+            if (e.Control && e.KeyCode == Keys.V && this.dgvData.SelectedCells.Count > 0)
             {
                 int index = this.dgvData.SelectedCells[0].RowIndex;
                 this.dgvData.Rows.Count.ToString();
@@ -331,11 +332,11 @@ namespace EVRALIX.EE
                     {
                         DataGridViewRow dr = dgvData.Rows[i];
                         if (dr.Cells[0].Value != null)
-                            dr.Cells["Seq"].Value = EFDC.CalTS[i].Name.ToString();
+                            dr.Cells[0].Value = EFDC.CalTS[i].Name.ToString();
                         if (dr.Cells[1].Value != null)
-                            dr.Cells["X"].Value = EFDC.CalTS[i].X.ToString();
+                            dr.Cells[1].Value = EFDC.CalTS[i].X.ToString();
                         if (dr.Cells[2].Value != null)
-                            dr.Cells["Y"].Value = EFDC.CalTS[i].Y.ToString();
+                            dr.Cells[2].Value = EFDC.CalTS[i].Y.ToString();
                     }
                 }
             }
@@ -485,6 +486,7 @@ namespace EVRALIX.EE
 
                 // All three arrays are resized together before NumPnts is set. BindGrid and
                 // GetGrid index them with the same count.
+                GetGrid(TempBoundary[boundaryIndex]);
                 ArrayResize.Resize1D(ref TempBoundary[boundaryIndex].FileNames, nRow);
                 ArrayResize.Resize1D(ref TempBoundary[boundaryIndex].Seq, nRow);
                 ArrayResize.Resize1D(ref TempBoundary[boundaryIndex].Distance, nRow);
