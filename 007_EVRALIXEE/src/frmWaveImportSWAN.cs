@@ -269,9 +269,11 @@ namespace EVRALIX.EE
             if (mvarWave.ISSTEAD == 0)
             {
                 // FilePath is overwritten by the next branch, so the data file's folder is the one
-                // that is kept. The times file name is stored without its own folder.
+                // that is kept. The times file is stored as a name alone when it shares the data
+                // file's folder, and with its full path otherwise.
                 mvarSWANData.FilePath = Path.GetDirectoryName(this.txtSWANfile.Text);
-                mvarSWANData.FileTimes = Path.GetFileName(this.txtSWANfile.Text);
+                mvarSWANData.FileTimes = string.Equals(mvarSWANData.FilePath, Path.GetDirectoryName(this.txtTableFile.Text), StringComparison.OrdinalIgnoreCase)
+                    ? Path.GetFileName(this.txtSWANfile.Text) : this.txtSWANfile.Text;
                 mvarWave.ReadWaveTimes(this.txtSWANfile.Text, diag);
             }
             if (mvarWave.SWANGRP == 1)
