@@ -55,8 +55,8 @@ namespace EVRALIX.EE
 			{
 				this.FullPath = Path.Combine(Application.StartupPath, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~204069436 ^ -204361711), zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1343176046 - -232924495 ^ -1110085057));
 			}
-			this.isLinux.Checked = false;
-			this.autoPostProc.Checked = false;
+			this.isLinux.Checked = CommonLib.GetSetting(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(946153512 << 5 ^ 211980530), bool.FalseString) == bool.TrueString;
+			this.autoPostProc.Checked = CommonLib.GetSetting(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-731545453 ^ -731769215), bool.FalseString) == bool.TrueString;
 			this.DisplaySettings();
 		}
 
