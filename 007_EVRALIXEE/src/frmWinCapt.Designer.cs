@@ -149,10 +149,11 @@ namespace EVRALIX.EE
 				
 				string avistart = EVRALIX.CommonLib.GetSetting("FRMWINCAPT_START_TIME","");
 				string aviend = EVRALIX.CommonLib.GetSetting("FRMWINCAPT_END_TIME","");
-				if ((!string.IsNullOrEmpty(avistart)) && (avistart.Trim()!=""))
-					double.TryParse(avistart, out start);
-				if ((!string.IsNullOrEmpty(aviend)) && (aviend.Trim()!=""))
-					double.TryParse(aviend, out end);
+				double parsed;
+				if ((!string.IsNullOrEmpty(avistart)) && (avistart.Trim()!="") && double.TryParse(avistart, out parsed))
+					start = parsed;
+				if ((!string.IsNullOrEmpty(aviend)) && (aviend.Trim()!="") && double.TryParse(aviend, out parsed))
+					end = parsed;
 
 				m_avi.StartTime = start; m_avi.EndTime = end;
 				txtStartTime.Text = start.ToString("F6");
@@ -215,7 +216,7 @@ namespace EVRALIX.EE
 					return Path.Combine(docfolder, filebase + ext);
 				}
 			}
-			if (numstartviews <= 1)
+			if (numstartviews <= 1 && filebase != "")
 				return Path.Combine(docfolder, filebase + ext);
 			return Path.Combine(docfolder, "WinCapture" + ext);
 		}
@@ -273,7 +274,6 @@ namespace EVRALIX.EE
 				return;
 			}
 
-			CalcRect();
 			this.m_exportfile = this.txtFilename.Text;
 			if (this.m_captype == 2)
 			{
@@ -281,11 +281,15 @@ namespace EVRALIX.EE
 				{
 					MessageBox.Show("Specify a valid start time");
 					txtStartTime.Focus();
+					this.DialogResult = DialogResult.None;
+					return;
 				}
 				if (!double.TryParse(this.txtEndTime.Text, out m_avi.EndTime))
 				{
 					MessageBox.Show("Specify a valid end time");
 					txtEndTime.Focus();
+					this.DialogResult = DialogResult.None;
+					return;
 				}
 				if (txtSkip.Text.Trim() != "")
 					int.TryParse(this.txtSkip.Text, out m_avi.TimeSkip);
@@ -313,6 +317,8 @@ namespace EVRALIX.EE
 				else
 					this.m_captype = 1;
 			}
+			// After the checks, so an OK retried after a refused time lists each form once.
+			CalcRect();
 			this.DialogResult = DialogResult.OK;
 		}
 
@@ -320,8 +326,8 @@ namespace EVRALIX.EE
 		// all the selected view) including any associated descriptors (frmViewDescriptor)
 		private void CalcRect()
 		{
-			int minx = m_parent.Width;
-			int miny = m_parent.Height;
+			int minx = int.MaxValue;
+			int miny = int.MaxValue;
 			int maxx = 0;
 			int maxy = 0;
 
