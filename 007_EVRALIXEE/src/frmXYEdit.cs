@@ -48,6 +48,7 @@ namespace EVRALIX.EE
         private string result = "";
         private EVRALIX.EFDC.Model model;
         private Button btAdd;
+        private bool flatXWarned;
 
         public frmXYEdit(EVRALIX.EFDC.Model model, string input)
         {
@@ -134,8 +135,8 @@ namespace EVRALIX.EE
             foreach (DataGridViewRow row in dgvXY.Rows)
             {
                 // Counts invalid coordinates in this row; a row with a null cell is not an error
-                // and reuses x or y from the previous row because x and y are declared outside the
-                // loop.
+                // and adds no point.
+                if (row.Cells[0].Value == null || row.Cells[1].Value == null) continue;
                 var z = 0;
                 var rowmsg = "Location #" + (row.Index + 1) + ": ";
                 if (row.Cells[0].Value != null && !float.TryParse(row.Cells[0].Value.ToString(), out x))
@@ -178,7 +179,7 @@ namespace EVRALIX.EE
         }
         private void pnXY_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            Draw(e.Graphics, e.ClipRectangle, data);
+            Draw(e.Graphics, pnXY.ClientRectangle, data);
         }
 
         private void Update(Rectangle rect)
@@ -257,6 +258,7 @@ namespace EVRALIX.EE
             y0 = BottomMargin;
             y1 = BottomMargin + dataHeight;
 
+            dashedpen.Dispose();
             dashedpen = new Pen(Color.Gray, 1);
 
             // Draw X ticks.
@@ -298,12 +300,19 @@ namespace EVRALIX.EE
             // gridlines with a warning.
             if (deltaX0 == 0)
             {
-                MessageBox.Show("Develoment restriction",
-                     EE_Config.ApplicationName(),
-                     MessageBoxButtons.OK,
-                     MessageBoxIcon.Warning);
+                dashedpen.Dispose();
+                SeriesPen.Dispose();
+                if (!flatXWarned)
+                {
+                    flatXWarned = true;
+                    MessageBox.Show("Develoment restriction",
+                         EE_Config.ApplicationName(),
+                         MessageBoxButtons.OK,
+                         MessageBoxIcon.Warning);
+                }
                 return;
             }
+            flatXWarned = false;
 
             {
                 // Converts a data value to tick units: with xmin 0, xmax 100 and 5 ticks, X = 40
@@ -330,6 +339,8 @@ namespace EVRALIX.EE
                     y0 = y1;
                 }
             }
+            dashedpen.Dispose();
+            SeriesPen.Dispose();
         }
 
 
@@ -337,11 +348,11 @@ namespace EVRALIX.EE
         {
             if (dgvXY.SelectedCells.Count > 0)
             {
-                // Row index is used as a data index; this matches only while no row was skipped
-                // when data was built.
-                if (data != null && dgvXY.SelectedCells[0].RowIndex < data.Count)
+                // The selected grid row is removed and data is rebuilt from the remaining rows.
+                if (data != null && !dgvXY.Rows[dgvXY.SelectedCells[0].RowIndex].IsNewRow)
                 {
-                    data.RemoveAt(dgvXY.SelectedCells[0].RowIndex);
+                    dgvXY.Rows.RemoveAt(dgvXY.SelectedCells[0].RowIndex);
+                    GetNewValues();
                     LoadTable();
                 }
             }
@@ -382,30 +393,34 @@ namespace EVRALIX.EE
         {
             // The loop stops one short of the last point, which is appended after it without a
             // trailing ';', so the result reads "x,y;x,y".
-            for (int i = 0; i < data.Count - 1; i++)
+            GetNewValues();
+            var j = 0;
+            for (int i = 0; i < dgvXY.RowCount && j < data.Count - 1; i++)
             {
-                // Rows with a null cell add nothing to result yet still shift the row-to-data
-                // index pairing used here.
+                // Rows with a null cell add nothing to data or result, so j advances only on rows
+                // that GetNewValues kept.
                 if (dgvXY.Rows[i].Cells[0].Value != null && dgvXY.Rows[i].Cells[1].Value != null)
                 {
                     if (double.TryParse(dgvXY.Rows[i].Cells[0].Value.ToString(), out double _))
                     {
-                        data[i].X = EVRALIX.Utilities.ParseDbl(dgvXY.Rows[i].Cells[0].Value.ToString(), data[i].X);
+                        data[j].X = EVRALIX.Utilities.ParseDbl(dgvXY.Rows[i].Cells[0].Value.ToString(), data[j].X);
                     }
                     if (double.TryParse(dgvXY.Rows[i].Cells[1].Value.ToString(), out double _))
                     {
-                        data[i].Y = EVRALIX.Utilities.ParseDbl(dgvXY.Rows[i].Cells[1].Value.ToString(), data[i].Y);
+                        data[j].Y = EVRALIX.Utilities.ParseDbl(dgvXY.Rows[i].Cells[1].Value.ToString(), data[j].Y);
                     }
 
-                    var point = $"{data[i].X},{data[i].Y}";
+                    var point = $"{data[j].X},{data[j].Y}";
                     // result is appended to, not reset, so clicking OK again after the first time
                     // repeats the pairs.
                     result += $"{point};";
+                    j++;
                 }
             }
 
-            // Throws when data is empty or null.
-            result += $"{data[data.Count - 1].X},{data[data.Count - 1].Y}";
+            // Nothing is appended when data is empty.
+            if (data.Count > 0)
+                result += $"{data[data.Count - 1].X},{data[data.Count - 1].Y}";
         }
 
         private void pnXY_KeyDown(object sender, KeyEventArgs e)
@@ -427,11 +442,13 @@ namespace EVRALIX.EE
             }
             var fn = System.IO.Path.Combine(model.WorkPath, "Export", xyname);
 
-            System.Drawing.Bitmap objBitmap = new System.Drawing.Bitmap(pnXY.Width, pnXY.Height);
-            // Draws the panel through its Paint handler, so the image is empty when there are
-            // fewer than two points.
-            pnXY.DrawToBitmap(objBitmap, new System.Drawing.Rectangle(0, 0, pnXY.Width, pnXY.Height));
-            objBitmap.Save(fn, System.Drawing.Imaging.ImageFormat.Png);
+            using (System.Drawing.Bitmap objBitmap = new System.Drawing.Bitmap(pnXY.Width, pnXY.Height))
+            {
+                // Draws the panel through its Paint handler, so the image is empty when there are
+                // fewer than two points.
+                pnXY.DrawToBitmap(objBitmap, new System.Drawing.Rectangle(0, 0, pnXY.Width, pnXY.Height));
+                objBitmap.Save(fn, System.Drawing.Imaging.ImageFormat.Png);
+            }
         }
 
         #region Windows Form Designer generated code
