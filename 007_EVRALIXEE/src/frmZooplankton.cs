@@ -467,6 +467,7 @@ namespace EVRALIX.EE
             // nothing opens.
             if (classId > 0 && classId <= m_classes.Count)
             {
+                CopyGridToClasses();
                 // The detail dialog is given the same m_classes list the grid is built from.
                 frmZooplanktonGroup frm = new frmZooplanktonGroup(this.m_model, this.m_wq, this.m_module, this.m_classes, m_model.PhytoModule.NALGAE);
                 Utilities.SetControlCenter(this, frm);
@@ -477,6 +478,7 @@ namespace EVRALIX.EE
                     // after the detail dialog.
                     InitializeGrid();
                 }
+                frm.Dispose();
             }
 
         }
@@ -578,6 +580,14 @@ namespace EVRALIX.EE
 
         }
 
+        private void CopyGridToClasses()
+        {
+            List<ZooplanktonClass> saved = this.m_module.Classes;
+            this.m_module.Classes = this.m_classes;
+            this.SetGridData();
+            this.m_module.Classes = saved;
+        }
+
         private void btnOK_Click(object sender, EventArgs e)
         { 
             GetControls();
@@ -621,6 +631,7 @@ namespace EVRALIX.EE
         private void txtFSClasses_Leave(object sender, EventArgs e)
         {
 
+            CopyGridToClasses();
             int n = 0;
             int.TryParse(this.txtNumClasses.Text, out n);
             if (n > this.m_numClasses)
@@ -653,6 +664,10 @@ namespace EVRALIX.EE
                     int num = this.m_classes.Count - n;
                     this.m_classes.RemoveRange(n, num);
                     this.m_numClasses = this.m_classes.Count;
+                }
+                else
+                {
+                    this.txtNumClasses.Text = this.m_numClasses.ToString();
                 }
             }
             // NZOOP and the module arrays are resized here, before OK, while the module's Classes
