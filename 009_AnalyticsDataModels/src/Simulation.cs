@@ -7,6 +7,7 @@ using Sentry;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 
 namespace Analytics.DataModels
@@ -55,6 +56,13 @@ namespace Analytics.DataModels
         [BsonIgnore]
         public bool isInDatabase;
 
+        [BsonIgnore]
+        [NonSerialized]
+        private FileSystemWatcher outputWatcher;
+
+        // The watchers of runs not yet ended: the caller keeps no reference to the simulation.
+        private static readonly List<FileSystemWatcher> runningWatchers = new List<FileSystemWatcher>();
+
         /*------------------------------------------------------------*/
 
         [BsonIgnore]
@@ -72,10 +80,11 @@ namespace Analytics.DataModels
         /// <param name="dirPath"></param>
         public void WatchOutput(string dirPath)
         {
-            // The watcher is held only in a local variable. Its Deleted handler refers back to
-            // this instance, so events keep arriving only while the watcher has not been disposed
-            // or collected.
+            // The watcher is held in runningWatchers until the end of its run, so it is not
+            // collected before then. Its Deleted handler refers back to this instance.
             var watcher = new FileSystemWatcher(dirPath);
+            outputWatcher = watcher;
+            lock (runningWatchers) runningWatchers.Add(watcher);
             watcher.NotifyFilter = NotifyFilters.Attributes | NotifyFilters.DirectoryName | NotifyFilters.FileName | NotifyFilters.LastAccess | NotifyFilters.LastWrite | NotifyFilters.Security;
             watcher.Deleted += OnDeleted;
             watcher.EnableRaisingEvents = true;
@@ -91,6 +100,9 @@ namespace Analytics.DataModels
             // other deletion is ignored.
             if(e.Name.Contains(@"0run"))
             {
+                // The run has ended: its watcher is no longer needed.
+                outputWatcher.EnableRaisingEvents = false;
+                lock (runningWatchers) runningWatchers.Remove(outputWatcher);
                 try
                 {
                     // find the path to this simulations timing output and update the elapsed time
@@ -109,9 +121,9 @@ namespace Analytics.DataModels
                                 // A failed parse leaves the value at 0 without raising an error. A
                                 // line with fewer than five fields throws
                                 // IndexOutOfRangeException, which the catch below sends to Sentry.
-                                Decimal.TryParse(elems[4], out decimal cpu);
+                                Decimal.TryParse(elems[4], NumberStyles.Number, CultureInfo.InvariantCulture, out decimal cpu);
                                 CpuTime = cpu;
-                                Decimal.TryParse(elems[1], out decimal time);
+                                Decimal.TryParse(elems[1], NumberStyles.Number, CultureInfo.InvariantCulture, out decimal time);
                                 ElapsedTime = time;
                             }
                         }
