@@ -17,7 +17,17 @@ namespace EVRALIX.Controls
         public HScrollBar HScrollBar
         {
             get { return m_scrollbar; }
-            set { m_scrollbar = value; }
+            set
+            {
+                m_scrollbar.Scroll -= new ScrollEventHandler(this.OnScroll);
+                this.Control.Controls.Remove(m_scrollbar);
+                m_scrollbar = value;
+                if (m_scrollbar != null)
+                {
+                    this.Control.Controls.Add(m_scrollbar);
+                    m_scrollbar.Scroll += new ScrollEventHandler(this.OnScroll);
+                }
+            }
         }
         //Min
         public Int32 Minimum
