@@ -258,7 +258,7 @@ namespace EVRALIX
                 {
                     ((Layer)obj).IsVisible = false;
                 }
-                (item as Layer).IsVisible = true;
+                if (item is Layer) (item as Layer).IsVisible = true;
             }
             else if (e.Button == MouseButtons.Right)
             {
@@ -399,7 +399,6 @@ namespace EVRALIX
             // = 3 pixels from the row top.
             int    y      = r.Top + (r.Height - 15) / 2;
             FontStyle fontStyle = FontStyle.Regular;
-            Font   font   = new Font(this.Font.FontFamily, 8.5f, fontStyle);
 
             e.DrawBackground();
 
@@ -432,7 +431,9 @@ namespace EVRALIX
             // zones in lbxLayers_MouseDown.
             if (!m_single_view) r.X += 65;
             r.Y += 2;
-            e.Graphics.DrawString(lbxLayers.Items[index].ToString(), font, new SolidBrush(e.ForeColor), r);
+            using (Font font = new Font(this.Font.FontFamily, 8.5f, fontStyle))
+            using (Brush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(lbxLayers.Items[index].ToString(), font, brush, r);
 
             e.DrawFocusRectangle();
         }
@@ -626,7 +627,7 @@ namespace EVRALIX
         {
             var signature = string.Empty;
             //  Open the stream and read it back.
-            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 using (BinaryReader r = new BinaryReader(fs))
                 {
@@ -642,6 +643,8 @@ namespace EVRALIX
         public void LoadLayerFromFile(string fileName, LayerType type = LayerType.Undefined)
         {
             this.Cursor = Cursors.WaitCursor;
+            try
+            {
 
             var dir     = Path.GetDirectoryName(fileName);
             var name    = Path.GetFileNameWithoutExtension(fileName);
@@ -744,7 +747,7 @@ namespace EVRALIX
                 case ".tifw":
                 case ".tfw":
                 case ".pgw":
-                case ".iwg":
+                case ".igw":
                 case ".j2w":
                 case ".sdw":
                 case ".bpw":
@@ -757,14 +760,19 @@ namespace EVRALIX
                     this.LoadDataFileADCP(fileName, name);
                     UpdateLayerControl(); break;
             }
-            this.Cursor = Cursors.Default;
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
         }
 
         public bool OpenLayerFromFile()
         {
             try
             {
-                OpenFileDialog op = new OpenFileDialog();
+                using (OpenFileDialog op = new OpenFileDialog())
+                {
 
                 op.Title = "Open Data Layer";
                 op.Filter = "All Files (*.*)|*.*|" +
@@ -786,9 +794,9 @@ namespace EVRALIX
                     switch (op.FilterIndex)
                     {
                         case 2: type = LayerType.CVL_Grid;   break;
-                        case 3: type = LayerType.OverlayFix; break;
-                        case 4: type = LayerType.ADCP;       break;
-                        case 5: type = LayerType.DEMFiles;   break;
+                        case 3: type = LayerType.RGFGrid;    break;
+                        case 4: type = LayerType.OverlayFix; break;
+                        case 5: type = LayerType.ADCP;       break;
                         case 6: type = LayerType.Georef;     break;
                     }
                     // Exceptions from any loader are caught below and shown as a message box, and
@@ -796,6 +804,7 @@ namespace EVRALIX
                     this.LoadLayerFromFile(op.FileName, type);
 
                     return true;
+                }
                 }
             }
             catch (Exception ex)
@@ -1046,8 +1055,13 @@ namespace EVRALIX
             if (i > 0)
             {
                 m_layers.Swap(i, i - 1);
-                lbxLayers.SelectedIndex = i - 1;
                 UpdateLayerControl();
+                // In this multi-selection list setting the index adds to the selection. Clearing
+                // moves the list's position to the first row, which selects it again if the
+                // position changed; the second clear leaves no row selected.
+                lbxLayers.ClearSelected();
+                lbxLayers.ClearSelected();
+                lbxLayers.SelectedIndex = i - 1;
                 Redraw();
             } 
         }
@@ -1062,11 +1076,12 @@ namespace EVRALIX
             if (i < m_layers.Count - 1)
             {
                 m_layers.Swap(i, i + 1);
-                // The selection is cleared first so that setting the new index always raises a
-                // selection change.
-                lbxLayers.SelectedIndex = -1;
-                lbxLayers.SelectedIndex = i + 1;
                 UpdateLayerControl();
+                // Cleared twice first, as in btnUp_Click, so that only the moved layer is selected
+                // and setting the new index always raises a selection change.
+                lbxLayers.ClearSelected();
+                lbxLayers.ClearSelected();
+                lbxLayers.SelectedIndex = i + 1;
                 Redraw();
             } 
         }
