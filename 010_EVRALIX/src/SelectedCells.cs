@@ -174,10 +174,11 @@ namespace EVRALIX
             if (SelCells == null) return;
             foreach (SelCell c in SelCells)
             {
+                if (!c.IsUsed) continue;
                 // Rebuilds the selection from I/J rather than L, so after an L edit the cell is
                 // taken from the I/J values the handler wrote back.
                 Cell c1 = m_model.Grid.Cell(c.I, c.J);
-                lo.Add(c1);
+                if (c1 != null) lo.Add(c1);
             }
 
             m_selection.Objects = lo;
@@ -345,12 +346,12 @@ namespace EVRALIX
 
         private void deleteSelectedRowsToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            // Rows are removed by the index of each selected cell; in row selection several cells
-            // share a row index.
-            foreach (DataGridViewCell oneCell in dgvCells.SelectedCells)
+            // Each row holding a selected cell is removed once, from the last up, so the indices
+            // of the rows still to remove do not shift.
+            foreach (int rowIndex in dgvCells.SelectedCells.Cast<DataGridViewCell>().Where(c => c.Selected)
+                .Select(c => c.RowIndex).Distinct().OrderByDescending(r => r).ToList())
             {
-                if (oneCell.Selected)
-                    dgvCells.Rows.RemoveAt(oneCell.RowIndex);
+                dgvCells.Rows.RemoveAt(rowIndex);
             }
 
             // After deletions the numbering column is rewritten 1..n so it has no gaps.
