@@ -204,7 +204,7 @@ namespace EVRALIX
         public bool ShowReLoad
         {
             get { return btnReload.Visible; }
-            set { btnReload.Visible = false; }
+            set { btnReload.Visible = value; }
         }
 
         private void SetGlobal(bool bvalue)
@@ -295,6 +295,8 @@ namespace EVRALIX
         public void SetTimeArray(object manager, TimeArray times, int index = 0)
         {
             m_parent = manager;
+            if (m_times != null)
+                m_times.OnTimeChanged -= TimeChangedHandler;
             if (times != null && times.Times != null)
                 m_times = times;
             var bEnabled = false;
@@ -307,9 +309,9 @@ namespace EVRALIX
                 m_scroll.Minimum = 0;
                 m_scroll.Maximum = m_times.Times.Length - 1;
                 SetTimeIndex(index);
-                // The scroll bar only takes the index when it is below Maximum, so asking for the
-                // last step leaves the bar where it was while the time itself moves.
-                if ((index >= 0) && (index < m_scroll.Maximum))
+                // The scroll bar takes the index when it is within its range, including the last
+                // step.
+                if ((index >= 0) && (index <= m_scroll.Maximum))
                     m_scroll.Value = index;
 
                 bEnabled = true;
@@ -337,8 +339,8 @@ namespace EVRALIX
             // Runs even when the array is empty, so a checked global box disables the controls
             // that were just enabled.
             UpdateGlobal(m_global.Checked);
-            // The handler is added on every call, and only CloneTimeArray removes it first;
-            // repeated direct calls fire TimeChangedHandler more than once for the same array.
+            // The handler was removed from the previous array at the start of this call, so it
+            // is attached once, to the current array only.
             m_times.OnTimeChanged += TimeChangedHandler;
         }
 
@@ -495,6 +497,7 @@ namespace EVRALIX
                 idx = m_scroll.Minimum;
             if (idx > m_scroll.Maximum)
                 idx = m_scroll.Maximum;
+            m_scroll.Value = idx;
             SetTimeIndex(idx);
         }
 
@@ -514,7 +517,9 @@ namespace EVRALIX
             {
                 int idx = m_times.Index;
                 double date = Math.Round(m_times.Value.Subtract(BaseDate).TotalDays, 6);
-                // Only the bar and buttons move here; the text box keeps its old time.
+                // The text box shows the new time, then the bar and buttons move.
+                txtTime.Text = m_times.ToString();
+                if (m_scroll.Maximum < m_times.Length - 1) m_scroll.Maximum = m_times.Length - 1;
                 m_scroll.Value = idx;
                 btnFirst.Enabled = idx > 0;
                 btnLast.Enabled = idx < m_times.Length - 1;
@@ -549,6 +554,7 @@ namespace EVRALIX
                         m_filename = SaveFileDialog.FileName;
                         FolderSettings.SetWorkingFolder(Path.GetDirectoryName(SaveFileDialog.FileName));
                     }
+                    SaveFileDialog.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -578,14 +584,18 @@ namespace EVRALIX
                             timestring = string.Format("{0:d4}-{1:d2}-{2:d2} {3}", this.m_times.Times[0].Year,this.m_times.Times[0].Month,this.m_times.Times[0].Day,timestring);
                         }
                     }
+                    // GetDateTime gives the base date for unreadable text; such text is refused.
+                    if (double.IsNaN(Utilities.ParseDbl(timestring, double.NaN)) && Utilities.ParseTime(timestring, DateTime.MinValue) == DateTime.MinValue)
+                        throw new FormatException("'" + timestring + "' is not a valid time.");
                     DateTime mentime = Utilities.GetDateTime(timestring, this.BaseDate);
+                    string typed = this.txtTime.Text;
                     SetTime(mentime);
-                    // Fires after SetTime even when SetTimeIndex already fired it, so listeners
-                    // get it twice if the time changed.
-                    if (TimeScroll != null) TimeScroll(null, null);
+                    // Fires only when SetTimeIndex did not, so listeners get it once.
+                    if (TimeScroll != null && typed == m_times.ToStringNoFormat()) TimeScroll(null, null);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -652,13 +662,13 @@ namespace EVRALIX
                         break;
                     m_scroll.Value = i;
                     SetTimeIndex(i);
-                    // Escape seen while showing step i steps back one, so at i of 0 the value
-                    // passed is -1.
+                    // Escape seen while showing step i steps back one, but not below the first
+                    // step.
                     if (Utilities.isEscape)
                     {
                         //go back one
-                        m_scroll.Value = i-1;
-                        SetTimeIndex(i - 1);
+                        m_scroll.Value = Math.Max(i - 1, m_scroll.Minimum);
+                        SetTimeIndex(Math.Max(i - 1, m_scroll.Minimum));
                         break;
                     }
                     System.Windows.Forms.Application.DoEvents();
@@ -676,6 +686,7 @@ namespace EVRALIX
                 Console.WriteLine("Animated " + frames.ToString() + " Frames");
                 m_play = false;
                 btnPlay.ImageIndex = 2;
+                btnPlay.Text = "Animate";
             }
             else
             {
@@ -748,6 +759,7 @@ namespace EVRALIX
 
                 if (this.OnOption != null) this.OnOption(null, null);
             }
+            dlg.Dispose();
         }
 
         /// <summary>
