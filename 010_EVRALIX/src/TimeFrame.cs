@@ -44,6 +44,7 @@ namespace EVRALIX
         protected Model m_model;
 
         protected float m_angle;
+        private Pen m_paintStyle;
 
         //========================================================================================
         public TimeFrame(Model model, float angle = 0)
@@ -240,7 +241,7 @@ namespace EVRALIX
                             double max = double.MinValue;
 
                             min = m_model.Timing.TBEGIN - m_TScale / 2f;
-                            max = m_model.Timing.TEND - m_TScale / 2f;
+                            max = m_model.Timing.TEND + m_TScale / 2f;
 
                             // The window is widened to cover every PSER series, so tide samples
                             // line up with the other boundary series. Each series needs at least
@@ -574,7 +575,10 @@ namespace EVRALIX
             m_Y0 += rect.Top;
 
             // LineStyle is replaced by a fresh pen with the same colour and width on every paint.
-            LineStyle = new Pen(LineStyle.Color, LineStyle.Width);
+            Pen oldStyle = LineStyle;
+            LineStyle = new Pen(oldStyle.Color, oldStyle.Width);
+            if (oldStyle == m_paintStyle) oldStyle.Dispose();
+            m_paintStyle = LineStyle;
             
             Brush brush = new SolidBrush(Color.White);
             g.FillRectangle(brush, rect);
@@ -585,12 +589,13 @@ namespace EVRALIX
             {
                 case FrameType.ATM:
                     atmData = (AtmosphericDataSeries)this.Data;
-                    if (atmData == null) return;
+                    if (atmData == null) { axis.Dispose(); brush.Dispose(); return; }
 
                     pt1 = this.ToScreenTS((float)this.m_time, (float)0);
 
                     g.DrawLine(axis, m_margin, m_margin+rect.Top, m_margin, height+rect.Top);
                     g.DrawLine(axis, m_margin, height, m_margin + width, height);
+                    axis.Dispose();
                     axis = new Pen(Color.Gray, 1);
                     g.DrawLine(axis, m_X0, m_margin + rect.Top, m_X0, height + rect.Top);
 
@@ -629,6 +634,7 @@ namespace EVRALIX
 
                             g.DrawLine(axis, m_X0 - width / 2, m_margin + rect.Top, m_X0 - width / 2, m_margin + height + rect.Top);
                             g.DrawLine(axis, m_margin + rect.Left, m_margin + height + rect.Top, m_margin + width + rect.Left, m_margin + height + rect.Top);
+                            axis.Dispose();
                             axis = new Pen(Color.Gray, 1);
                             g.DrawLine(axis, m_X0, m_margin + rect.Top, m_X0, height + rect.Top);
 
@@ -657,22 +663,27 @@ namespace EVRALIX
                         Pen pen2 = new Pen(Color.Gray, 1);
                         g.DrawLine(pen2, locs[0], locs[1]);
                         g.DrawLine(pen2, locs[2], locs[3]);
+                        pen2.Dispose();
                         // vy is negated because screen y points down.
                         CustomDraw.DrawVector(g, this.LineStyle, 0f, 0f, vx, -vy, 0f, 0.25f, 0.05f, false);
                         
                         Font tfont = new Font(m_font.Name, 10, FontStyle.Bold);
                         g.DrawString("N", tfont, Brushes.Black, locs[0].X, locs[0].Y);
+                        tfont.Dispose();
                         tfont = new Font(m_font.Name, 8, FontStyle.Regular);
                         g.RotateTransform(-m_angle);
                         g.TranslateTransform(-m_X0, -m_Y0);
 
                         g.DrawString(string.Format("{0} (m/s)", m_TScale), tfont, Brushes.DarkRed, m_X0 - size0/2, m_Y0 + size0/2);
+                        tfont.Dispose();
                         break;
             }
 
             // The caption is centred under the plot in the strip reserved by m_size.
             g.DrawString(this.m_id, this.m_font, Brushes.Black, m_X0-this.m_size.Width/2, rect.Height - this.m_size.Height - m_margin/2 + rect.Top);
             if(IsShowBorder) g.DrawRectangle(Border, rect);
+            axis.Dispose();
+            brush.Dispose();
         }//=======================================================================
         private void TimeFrame_Paint(object sender, PaintEventArgs e)
         {
@@ -705,6 +716,7 @@ namespace EVRALIX
             if(dialog.ShowDialog(this) == DialogResult.OK)
             {
                 this.m_font = dialog.Font;
+                this.m_size = TextRenderer.MeasureText(this.m_id, this.m_font);
 
                 this.UpdateScales();
                 this.Invalidate();
