@@ -2175,10 +2175,9 @@ namespace Flexnet.WrapperDongle
                 first = source.IndexOf(searchValue);
                 last = source.IndexOf("</b>", first);
 
-                // IndexOf returns -1 when the marker is missing, not 0, so this test passes for a
-                // missing marker; in that case Substring or IndexOf throws and the catch handles
-                // it.
-                if (first != 0)
+                // A missing marker (-1) makes the IndexOf above throw, which the catch logs; a
+                // marker at the very start (0) is parsed.
+                if (first >= 0)
                 {
 
                     publicIP = source.Substring(first + 22, last - first - 22);

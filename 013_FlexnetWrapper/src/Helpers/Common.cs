@@ -1314,6 +1314,12 @@ namespace Flexnet.Wrapper.Helpers
         {
             // Each call replaces the static watcher. The handler reads the position from whichever
             // watcher is current.
+            if (Watcher != null)
+            {
+                Watcher.StatusChanged -= Watcher_StatusChanged;
+                Watcher.Stop();
+                Watcher.Dispose();
+            }
             Watcher = new GeoCoordinateWatcher();
             Watcher.StatusChanged += Watcher_StatusChanged;
             Watcher.Start();
@@ -1540,11 +1546,10 @@ namespace Flexnet.Wrapper.Helpers
 			}
 			str4 = "Your IP Address is <b>";
 			index = str.IndexOf(str4);
-			num = str.IndexOf("</b>", index);
-			// IndexOf returns -1, not 0, for a missing marker, so this test passes in that case
-			// too. There is no try block here, so exceptions from IndexOf or Substring reach the
-			// caller.
-			if (index != 0)
+			num = index >= 0 ? str.IndexOf("</b>", index) : -1;
+			// IndexOf returns -1 for a missing marker, and parsing is then skipped. There is no
+			// try block here, so exceptions from IndexOf or Substring reach the caller.
+			if (index >= 0)
 			{
 				// The offsets 22, 11, 9 and 12 are the lengths of the markers "Your IP Address is
 				// <b>", "Region: <b>", "City: <b>" and "Country: <b>". Change them together with
