@@ -82,5 +82,31 @@ namespace MiscForms.Tests
             Models.Save(model, root);
             Assert.True(File.Exists(Path.Combine(root, "drift.inp")));
         }
+
+        [Fact]
+        public void ABlankDrifterBoundKeepsTheModelsBound()
+        {
+            Models.Save(Models.New(), root);
+            Model model = Models.Open(root);
+            model.IsLPTOn = true;
+            model.LPTModule.DrifterXMin = 300;
+            model.LPTModule.DrifterXMax = 650;
+
+            // The maximum X box left blank and the minimum changed, then OK.
+            Ui.OnSta(() =>
+            {
+                using (var form = new frmLPTInputSetting(model, null))
+                {
+                    form.Show();
+                    Models.Set(form, "txtMaxX", "");
+                    Models.Set(form, "txtMinX", "350");
+                    Ui.Click(form, "cmdOK");
+                }
+                return 0;
+            });
+
+            Assert.Equal(650, model.LPTModule.DrifterXMax);
+            Assert.Equal(350, model.LPTModule.DrifterXMin);
+        }
     }
 }
