@@ -625,6 +625,29 @@ public class ViewsTests : IDisposable
         });
         Assert.Equal(bottom, result);
     }
+
+    [Fact]
+    public void ExitAnsweredNoKeepsTheMainWindowAndItsViewsOpen()
+    {
+        Ui.OnSta(() =>
+        {
+            using (var main = MainWindow(RunModel("exit-no").WorkPath))
+            {
+                var view = OpenView<frmView2D>(main, "viewCellsMap");
+                // File > Exit, its question answered No.
+                using (new DialogAnswer(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "No").PerformClick()))
+                {
+                    Ui.Field<ToolStripMenuItem>(main, "mnuExit").PerformClick();
+                    Ui.Settle();
+                }
+                Assert.True(main.Visible);
+                Assert.False(view.IsDisposed);
+                Assert.Contains(view, main.MdiChildren);
+            }
+            return 0;
+        });
+    }
+
 }
 
 /// <summary>Calls a control's own (non-public) method, as Windows Forms does for its events.</summary>
