@@ -648,6 +648,16 @@ public class ViewsTests : IDisposable
         });
     }
 
+    [Fact]
+    public void ARightClickOnTheModelFolderBoxWithNoModelOpenDoesNothing()
+    {
+        Ui.OnSta(() =>
+        {
+            using (var main = new frmMain())
+                Call.Method(Ui.Field<ToolStripTextBox>(main, "txtActiveGEOMFile"), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            return 0;
+        });
+    }
 }
 
 /// <summary>Calls a control's own (non-public) method, as Windows Forms does for its events.</summary>
