@@ -57,5 +57,38 @@ namespace SedForms.Tests
             Assert.Equal(60f, zlj.Cores[0].MassFrac[0, 1], 4);
             Assert.Equal(120f, model.SedimentModule.Classes[1].D50, 4);
         }
+
+        [Fact]
+        public void SedZljSedimentStartIsSavedAsHydrodynamicSteps()
+        {
+            Model model = NewModel("sedzlj-start", m =>
+            {
+                m.IsCohesiveOn = true;
+                m.NSED = 1;
+                m.KB = 2;
+                m.SedimentBed.NSEDFLUME = 1;
+                m.SedZLJ.INCORE = 1;
+                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
+                m.SedZLJ.NSXD = 1;
+                m.SedZLJ.KB = 2;
+                m.SedZLJ.ResizeArray();
+                m.Timing.TBEGIN = 0;
+                m.Timing.TREF = 86400;
+                m.Timing.NTSPTC = 100;
+            });
+
+            OnSta(() =>
+            {
+                using (var form = new frmSEDZLJInput(null, model))
+                {
+                    form.Show();
+                    // Sediment starts 2 days in: 2 days of 100 steps a day.
+                    Field<TextBox>(form, "txt_SedSteadyState").Text = "2";
+                    Click(form, "button1");
+                }
+                return 0;
+            });
+            Assert.Equal(200, SaveAndOpen(model, "sedzlj-start-saved").SedZLJ.ISEDTIME);
+        }
     }
 }
