@@ -90,5 +90,46 @@ namespace SedForms.Tests
             });
             Assert.Equal(200, SaveAndOpen(model, "sedzlj-start-saved").SedZLJ.ISEDTIME);
         }
+
+        [Fact]
+        public void SedZljClassCountRaisedIsSaved()
+        {
+            Model model = NewModel("sedzlj-classes", m =>
+            {
+                m.IsCohesiveOn = true;
+                m.NSED = 1;
+                m.KB = 2;
+                m.SedimentBed.NSEDFLUME = 1;
+                m.SedZLJ.INCORE = 1;
+                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
+                m.SedZLJ.NSXD = 1;
+                m.SedZLJ.KB = 2;
+                m.SedZLJ.ResizeArray();
+            });
+
+            OnSta(() =>
+            {
+                using (var form = new frmSEDZLJInput(null, model))
+                using (var answer = new Timer { Interval = 200 })
+                {
+                    form.Show();
+                    // OK asks whether to go on with the new class count: the timer says OK.
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                            if (open != form) open.DialogResult = DialogResult.OK;
+                    };
+                    answer.Start();
+                    Field<TextBox>(form, "txtSedThick").Text = "2";
+                    Click(form, "button1");
+                    answer.Stop();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                return 0;
+            });
+            Assert.Equal(2, model.NSED);
+            Assert.Equal(2, model.SedimentModule.ClassMax.Length);
+            Assert.Equal(2, SaveAndOpen(model, "sedzlj-classes-saved").SedimentModule.Classes.Count);
+        }
     }
 }
