@@ -326,5 +326,39 @@ namespace SedForms.Tests
             });
             Assert.NotEqual(DialogResult.OK, result);
         }
+
+        /// <summary>A model of two cohesive classes and three bed layers for the uniform bed dialog.</summary>
+        Model UniformBedModel(string name)
+        {
+            return NewModel(name, m =>
+            {
+                m.IsCohesiveOn = true;
+                m.NSED = 2;
+                m.KB = 3;
+                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
+                m.SedimentBed.LayerData = new BedLayer[3];
+                for (int k = 0; k < 3; k++)
+                    m.SedimentBed.LayerData[k] = new BedLayer(2) { Thickness = 0.1f, Porosity = 0.4f, MassFrac = new[] { 0.5f, 0.5f } };
+            });
+        }
+
+        [Fact]
+        public void UniformBedClassDiameterEditIsApplied()
+        {
+            Model model = UniformBedModel("uniform-diameter");
+            OnSta(() =>
+            {
+                using (var form = new frmSedBedUniform(null, model))
+                {
+                    form.Show();
+                    // The class grid: row 0 diameters, class 1 in column 1.
+                    Field<DataGridView>(form, "dgvData").Rows[0].Cells[1].Value = "25";
+                    Click(form, "btnOk");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                return 0;
+            });
+            Assert.Equal(25, model.SedimentModule.Classes[0].SEDDIA, 6);
+        }
     }
 }
