@@ -360,5 +360,26 @@ namespace SedForms.Tests
             });
             Assert.Equal(25, model.SedimentModule.Classes[0].SEDDIA, 6);
         }
+
+        [Fact]
+        public void UniformBedOfMoreThanTwentyLayersIsApplied()
+        {
+            Model model = UniformBedModel("uniform-layers");
+            OnSta(() =>
+            {
+                using (var form = new frmSedBedUniform(null, model))
+                {
+                    form.Show();
+                    // The layer count is typed and the box left, which rebuilds the layer grid.
+                    var layers = Field<TextBox>(form, "textBoxNBLAY");
+                    layers.Text = "25";
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(layers, new object[] { EventArgs.Empty });
+                    Click(form, "btnOk");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+                return 0;
+            });
+            Assert.Equal(25, model.KB);
+        }
     }
 }
