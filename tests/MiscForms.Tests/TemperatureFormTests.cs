@@ -69,5 +69,31 @@ namespace MiscForms.Tests
             Assert.True(opened.TEMO < 0);
             Assert.Equal(Math.Abs(created.TEMO), Math.Abs(opened.TEMO), 3);
         }
+
+        [Fact]
+        public void UncheckingNoUpdateInTheTemperatureFormSavesAPositiveInitialTemperature()
+        {
+            Model created = Models.New();
+            created.IsTemperatureOn = true;
+            created.TEMO = -12.5;
+            Models.Save(created, root);
+            Model model = Models.Open(root);
+
+            Ui.OnSta(() =>
+            {
+                using (var form = new frmTemperature(null, null, model, MainMenuItems.TemperatureBC))
+                {
+                    form.Show();
+                    Ui.Field<ComboBox>(form, "comboBoxeheat").SelectedIndex = 0;
+                    Assert.True(Ui.Field<CheckBox>(form, "checkBoxNoUpdate").Checked);
+                    Ui.Field<CheckBox>(form, "checkBoxNoUpdate").Checked = false;
+                    Ui.Click(form, "buttonOK");
+                }
+                return 0;
+            });
+
+            Models.Save(model, root);
+            Assert.Equal(12.5, Models.Open(root).TEMO, 3);
+        }
     }
 }
