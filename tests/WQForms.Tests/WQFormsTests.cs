@@ -298,5 +298,48 @@ namespace WQForms.Tests
             Assert.Equal(0.012f, kpon1);
             Assert.Equal(1.1f, thkn1);
         }
+
+        [Fact]
+        public void SedimentDiagenesisStoichiometryReachesTheCellsOfItsOwnItem()
+        {
+            Model model = SavedModel("sd-stoich");
+            model.IsWaterQualityOn = true;
+            Save(model, model.WorkPath);
+            model = Open(model.WorkPath);
+            float[][][] planes = null;
+            OnSta(() =>
+            {
+                var wq = new WaterQualityModule(model);
+                wq.GetDataFrom(model.WQModule);
+                var sd = new SedimentDiagenesisModule(wq);
+                sd.GetDataFrom(wq.SD);
+                PhytoplanktonModule phyto = model.PhytoModule;
+                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // JH4SiO4 (C2Si, entry 15) typed in the stoichiometry dialog, then OK
+                    bool clicked = false;
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.OfType<frmOptionView>().ToList())
+                        {
+                            if (clicked) { open.Close(); continue; }
+                            clicked = true;
+                            Field<DataGridView>(open, "dgvData").Rows[15].Cells[2].Value = "0.75";
+                            Click(open, "btnOK");
+                        }
+                    };
+                    answer.Start();
+                    Click(form, "Button3");
+                    answer.Stop();
+                    planes = form.SD.SD;
+                }
+            });
+            // plane 27 holds C2Si, as the spatial values and the model's files read it
+            foreach (Cell cell in model.Grid.Cells)
+                Assert.Equal(0.75f, planes[27][cell.ID - 1][0]);
+        }
     }
 }
