@@ -228,6 +228,30 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void ZooplanktonGridEditsAreKeptWhenTheGroupCountChanges()
+        {
+            Model model = WaterQualityModel("zoopcount", m => m.IsZooplanktonOn = true);
+            OnSta(() =>
+            {
+                using (var form = new frmZooplankton(null, null, model, MainMenuItems.Zooplankton))
+                {
+                    form.Show();
+                    var count = Field<TextBox>(form, "txtNumClasses");
+                    var leave = typeof(frmZooplankton).GetMethod("txtFSClasses_Leave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    count.Text = "2";
+                    leave.Invoke(form, new object[] { count, EventArgs.Empty });
+                    // the first group's nitrogen to carbon ratio, then a third group
+                    Field<DataGridView>(form, "gridData").Rows[1].Cells[1].Value = "0.25";
+                    count.Text = "3";
+                    leave.Invoke(form, new object[] { count, EventArgs.Empty });
+                    Click(form, "btnOK");
+                }
+            });
+            Assert.Equal(3, model.ZoopModule.Classes.Count);
+            Assert.Equal(0.25f, model.ZoopModule.Classes[0].stoichiometry.nitrogen_to_carbon_ratio);
+        }
+
+        [Fact]
         public void ZooplanktonInitialConditionOfTheConstantMethodIsKept()
         {
             Model model = WaterQualityModel("zoopic", m => m.IsZooplanktonOn = true);
