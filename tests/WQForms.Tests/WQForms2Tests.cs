@@ -154,6 +154,36 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void TheWaterQualityDialogsOKGivesAFlowCellOnePointSourceAndKeepsItsLoad()
+        {
+            Model model = WaterQualityModel("sources");
+            // a river on one cell, added with water quality already on
+            var river = new BoundaryGroup(model, 1) { Name = "River" };
+            var cell = new BcFlowCell(model) { Type = BoundaryType.Flow, Group = river, QSFACTOR = 1f };
+            cell.SetCellIndices(model, 3, 4);
+            river.Cells.Add(cell);
+            model.BcGroupFlow.Add(river);
+            OnSta(() =>
+            {
+                for (int i = 0; i < 2; i++)
+                    using (var form = new frmWQ(null, null, model, MainMenuItems.Kinetics))
+                    {
+                        form.Show();
+                        Button ok = Field<Button>(form, "btnOK");
+                        ok.Focus();
+                        Application.DoEvents();
+                        Click(form, "btnOK");
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                        // the source's load, which the second OK keeps
+                        if (i == 0) model.WQModule.psCells.Single().XPSL[0] = 2.5f;
+                    }
+            });
+            WQ_PointSource source = model.WQModule.psCells.Single();
+            Assert.Equal(new[] { 3, 4 }, new[] { source.I, source.J });
+            Assert.Equal(2.5f, source.XPSL[0]);
+        }
+
+        [Fact]
         public void ShellfishSpeciesEditedThroughTheFarmDialogAreSaved()
         {
             Model model = WaterQualityModel("shellfish", m => m.IsShellfishFarmOn = true);
