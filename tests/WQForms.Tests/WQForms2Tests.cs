@@ -184,6 +184,34 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void ClearingTheInitialConditionsInTheWaterQualityDialogZeroesEveryLayer()
+        {
+            Model model = WaterQualityModel("clearic");
+            foreach (float[][] values in model.WQModule.IC)
+                foreach (float[] layers in values)
+                    for (int k = 0; k < layers.Length; k++) layers[k] = 1f;
+            OnSta(() =>
+            {
+                using (var form = new frmWQ(null, null, model, MainMenuItems.WaterQualityIC))
+                {
+                    // Clear IC, its question and its report answered OK
+                    WithDialogs(form, open => () => open.DialogResult = DialogResult.OK, () =>
+                    {
+                        Application.DoEvents();
+                        Click(form, "button17");
+                        Button ok = Field<Button>(form, "btnOK");
+                        ok.Focus();
+                        Application.DoEvents();
+                        Click(form, "btnOK");
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                    });
+                }
+            });
+            Assert.Equal(2, model.WQModule.IC[0][0].Length);
+            Assert.All(model.WQModule.IC, values => Assert.All(values, layers => Assert.Equal(new[] { 0f, 0f }, layers)));
+        }
+
+        [Fact]
         public void ShellfishSpeciesEditedThroughTheFarmDialogAreSaved()
         {
             Model model = WaterQualityModel("shellfish", m => m.IsShellfishFarmOn = true);
