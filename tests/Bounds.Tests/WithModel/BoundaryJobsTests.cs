@@ -1161,5 +1161,35 @@ namespace Bounds.Tests.WithModel
                 return 0;
             });
         }
+
+        [Fact]
+        public void ARatingTableFlowTypedWithOneLayerShownGoesIntoThatLayer()
+        {
+            string folder = NewModel("rating", 4);
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                // Two layers' flows at three levels; opened as the structure dialog opens it.
+                var table = new LookupTableDataSeries(2, 1) { Name = "Weir rating", InType = 1, RowCnt = 3 };
+                for (int i = 0; i < 3; i++) { table.HU[i] = i + 1; table.QCTL[0, i, 0] = 10 + i; table.QCTL[1, i, 0] = 20 + i; }
+                model.STRSER.Add(table);
+                using (var frm = new frmRatingTable(null, model, 1))
+                {
+                    frm.BindToDataSeriesComboBox(model.STRSER, table);
+                    frm.ShowValues(table);
+                    frm.Show();
+                    // All Layer unchecked, layer 2 shown, its first flow typed.
+                    Field<CheckBox>(frm, "chk_Total").Checked = false;
+                    Field<NumericUpDown>(frm, "nudLayer").Value = 2;
+                    var grid = Field<DataGridView>(frm, "dgvValues");
+                    grid.Rows[0].Cells[1].Value = "25";
+                    typeof(DataGridView).GetMethod("OnCellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                    Click(frm, "btnOK");
+                }
+                // Layer 1 as it was, layer 2 with the typed flow (the first two levels).
+                Assert.Equal(new float[] { 10, 11, 25, 21 }, new[] { table.QCTL[0, 0, 0], table.QCTL[0, 1, 0], table.QCTL[1, 0, 0], table.QCTL[1, 1, 0] });
+                return 0;
+            });
+        }
     }
 }
