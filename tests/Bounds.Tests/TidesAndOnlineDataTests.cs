@@ -177,5 +177,39 @@ namespace Bounds.Tests
                 finally { File.Delete(settings); }
             }
         }
+
+        [Fact]
+        public void APointOnAGridNodeTakesThatNodesValue()
+        {
+            using (var server = new OnlineDataServer(DataFile(), FreePort()))
+            {
+                var ds = new OnlineDataSet { Name = "Stand-in levels", Server = server.Url, BaseDate = new DateTime(2020, 1, 1), TimeScale = 3600, TimeOption = TimeOption.Hourly };
+                ds.Lng = new DataVariable("x", 3, 100, 101);
+                ds.Lat = new DataVariable("y", 3, 20, 21);
+                ds.Time = new DataVariable("time", 0, 0, 0);
+                ds.Fields.Add(new DataVariable { Name = "zeta", TimeOption = TimeOption.Hourly, Desc = "Water level" });
+                string name = "test_levels_" + Guid.NewGuid().ToString("N") + ".dat";
+                Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online"));
+                string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online", name);
+                OnlineDataSet.SaveToFile(new List<OnlineDataSet> { ds }, settings);
+                try
+                {
+                    // The middle node (column 1, row 1) at hour 1.
+                    float[] lng = { 100.5f }, lat = { 20.5f };
+                    var results = new float[1][] { new float[1] };
+                    bool ok = OnSta(() =>
+                    {
+                        using (var frm = new frmOnlineData(name, lng, lat, ref results, TimeOption.Hourly, new DateTime(2020, 1, 1, 1, 0, 0), new DateTime(2020, 1, 1, 1, 0, 0), null))
+                        {
+                            frm.Show();
+                            return frm.Download();
+                        }
+                    });
+                    Assert.True(ok);
+                    Assert.Equal(1 + 0.1 + 1, results[0][0], 4);
+                }
+                finally { File.Delete(settings); }
+            }
+        }
     }
 }
