@@ -133,5 +133,26 @@ namespace MiscForms.Tests
             Assert.True(wave.Sxx[0][a.ID - 1] > 0);
             Assert.True(wave.Syy[0][b.ID - 1] > 0);
         }
+
+        [Fact]
+        public void SwanSettingsChangedInTheDialogKeepEachCoefficientInItsOwnField()
+        {
+            var swan = new SwanModel(Models.New()) { IsAGROW = false, BotFricType = 0 };
+            Ui.OnSta(() =>
+            {
+                using (var dialog = new frmSWANSettings(swan))
+                {
+                    dialog.Show();
+                    Ui.Field<CheckBox>(dialog, "cbAGROW").Checked = true;
+                    // Friction type JONSWAP (its coefficient 0.038) changed to Collins.
+                    Ui.Field<ComboBox>(dialog, "cbFrictType").SelectedIndex = 1;
+                    Ui.Click(dialog, "bOK");
+                }
+                return 0;
+            });
+            Assert.True(swan.IsAGROW);
+            Assert.Equal(1, swan.BotFricType);
+            Assert.Equal(new[] { 0.038f, 0.015f }, new[] { swan.cfjon, swan.cfw });
+        }
     }
 }
