@@ -154,5 +154,31 @@ namespace MiscForms.Tests
             Assert.Equal(1, swan.BotFricType);
             Assert.Equal(new[] { 0.038f, 0.015f }, new[] { swan.cfjon, swan.cfw });
         }
+
+        [Fact]
+        public void SwanBoundaryEditsReachTheModelOnlyOnOkWithTheirDistances()
+        {
+            Model model = Models.New();
+            var swan = new SwanModel(model);
+            swan.Boundaries = new System.Collections.Generic.List<SwanBoundary> { new SwanBoundary(model) { Name = "West" }, new SwanBoundary(model) { Name = "South" } };
+            swan.Boundaries[0].Distance[1] = 123.45;
+            swan.Boundaries[0].FileNames[0] = "west.sp2";
+            foreach (string button in new[] { "Button2", "Button1" })
+                Ui.OnSta(() =>
+                {
+                    // As the export dialog opens it; the first point's file typed, then the next
+                    // boundary shown; Cancel, then OK.
+                    using (var frm = new frmWaveBcSWAN(model, swan))
+                    {
+                        frm.Show();
+                        Ui.Field<DataGridView>(frm, "dgvData").Rows[0].Cells[0].Value = "typed.sp2";
+                        Ui.Field<ListBox>(frm, "lboxBoundary").SelectedIndex = 1;
+                        Ui.Click(frm, button);
+                    }
+                    Assert.Equal(button == "Button1" ? "typed.sp2" : "west.sp2", swan.Boundaries[0].FileNames[0]);
+                    Assert.Equal(123.45, swan.Boundaries[0].Distance[1]);
+                    return 0;
+                });
+        }
     }
 }
