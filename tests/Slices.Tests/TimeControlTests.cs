@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EVRALIX;
 using Xunit;
@@ -43,6 +45,38 @@ namespace Slices.Tests
                 control.GoFirst();
                 Assert.Equal(0, control.Index);
                 Assert.Equal(start, control.Value);
+            }
+        }
+
+        [Fact]
+        public void TheBarFollowsTheTimeAndATypedTimeRaisesTimeScrollOnce()
+        {
+            var start = new DateTime(2020, 6, 1);
+            var times = new TimeArray(null, new double[] { 0, 0.25, 0.5, 0.75, 1 }, start);
+            using (var form = new Form())
+            {
+                var control = new TimeControl();
+                form.Controls.Add(control);
+                form.Show();
+                Application.DoEvents();
+                var bar = (HScrollBar)control.Items.OfType<ToolStripControlHost>().Select(h => h.Control).OfType<HScrollBar>().Single();
+
+                // Opened at the last time, the bar is at its end; a step back moves it.
+                control.SetTimeArray(form, times, 4);
+                Assert.Equal(4, bar.Value);
+                control.Go(-1);
+                Assert.Equal(3, bar.Value);
+
+                // A time typed in the box and Enter: the time, the bar and one TimeScroll.
+                int raised = 0;
+                control.TimeScroll += (s, e) => raised++;
+                var box = control.Items.OfType<ToolStripTextBox>().Single();
+                box.Text = "0.5";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(box.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Equal(start.AddHours(12), control.Value);
+                Assert.Equal(2, bar.Value);
+                Assert.Equal(1, raised);
             }
         }
     }
