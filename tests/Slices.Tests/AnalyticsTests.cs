@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Analytics;
 using Analytics.DataModels;
 using EVRALIX.EFDC;
@@ -80,6 +82,33 @@ namespace Slices.Tests
             var sim = Simulation.ListFromFile().Single();
             Assert.Equal(4, sim.Cores);
             Assert.Equal(models[0].Hash, sim.Model["hash"].AsString);
+        }
+
+        [Fact]
+        public void TheRunsTimingsAreReadWithDotDecimalsUnderACommaLocale()
+        {
+            var culture = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var model = NewModel("Run C");
+                model.WorkPath = Path.Combine(dir, "run");
+                Directory.CreateDirectory(Path.Combine(model.WorkPath, "#output"));
+                File.WriteAllLines(Path.Combine(model.WorkPath, "#output", "TIME.CSV"), new[] { "ELAPSED TIME,12.5,,,3.25" });
+                File.WriteAllText(Path.Combine(model.WorkPath, "0run"), "");
+                var run = new Simulation { Cores = 1 };
+                Controller.Instance.AddSimulation(run, model);
+
+                // The end of the run: the solver's run marker is deleted.
+                File.Delete(Path.Combine(model.WorkPath, "0run"));
+                for (int i = 0; i < 100 && run.ElapsedTime == 0; i++) Thread.Sleep(100);
+                Assert.Equal(12.5m, run.ElapsedTime);
+                Assert.Equal(3.25m, run.CpuTime);
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = culture;
+            }
         }
     }
 }
