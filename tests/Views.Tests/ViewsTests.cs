@@ -605,6 +605,24 @@ public class ViewsTests : IDisposable
     }
 
     [Fact]
+    public void APlanViewOpenedWithNoModelFinishesItsSetup()
+    {
+        Ui.OnSta(() =>
+        {
+            using (var main = Main())
+            {
+                var view = new frmView2D(main, new ModelManager());
+                view.Show();
+                Ui.Settle(600);
+                // The Load handler ran to its end: the legend it makes last is there.
+                Assert.NotNull(Ui.Field<EE_Legend>(view, "m_legend"));
+                view.Close();
+            }
+            return true;
+        });
+    }
+
+    [Fact]
     public void AnEnteredValueThatIsNoNumberRevisesNoCell()
     {
         float[] bottom = null;
