@@ -623,6 +623,33 @@ public class ViewsTests : IDisposable
     }
 
     [Fact]
+    public void APlanViewsXScaleLeftBlankInItsSettingsKeepsItsValue()
+    {
+        Ui.OnSta(() =>
+        {
+            var model = RunModel("scale");
+            using (var main = Main())
+            {
+                var view = Plan(main, model);
+                var viewer = Ui.Field<View2D>(view, "m_viewer");
+                float before = viewer.Scale.X;
+                Exception error = null;
+                // Edit Settings: the X scale box cleared, then OK.
+                using (new DialogAnswer(f =>
+                {
+                    try { Ui.Field<TextBox>(f, "tbSXScale").Text = ""; Ui.Click(f, "btnOK"); }
+                    catch (Exception e) { error = e; f.Close(); }
+                }))
+                    view.EditSetting();
+                Assert.Null(error);
+                Assert.Equal(before, viewer.Scale.X);
+                view.Close();
+            }
+            return true;
+        });
+    }
+
+    [Fact]
     public void AnEnteredValueThatIsNoNumberRevisesNoCell()
     {
         float[] bottom = null;
