@@ -572,6 +572,31 @@ public class ViewsTests : IDisposable
     }
 
     [Fact]
+    public void AnAnimationsStartTimeThatIsNoNumberKeepsItsDialogOpen()
+    {
+        Ui.OnSta(() =>
+        {
+            using (var main = MainWindow(RunModel("wincapt").WorkPath))
+            {
+                var result = DialogResult.Abort;
+                Exception error = null;
+                // Create Animation: a start time that is no number and OK (its message box closed), then Cancel.
+                using (new DialogAnswer(f =>
+                {
+                    if (!(f is frmWinCapt)) { f.Close(); return; }
+                    try { Ui.Field<TextBox>(f, "txtStartTime").Text = "noon"; Ui.Click(f, "btnOK"); result = f.DialogResult; }
+                    catch (Exception e) { error = e; }
+                    f.DialogResult = DialogResult.Cancel;
+                }))
+                    Ui.Field<ToolStripMenuItem>(main, "output_CreateAVIMovie").PerformClick();
+                Assert.Null(error);
+                Assert.Equal(DialogResult.None, result);
+            }
+            return true;
+        });
+    }
+
+    [Fact]
     public void AFieldIsInterpolatedFromScatteredPointsOntoTheCells()
     {
         string points = Path.Combine(root, "points.xyz");
