@@ -127,6 +127,37 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void AnEmptySuitabilityCurveClosedWithOKInItsEditorStaysEmpty()
+        {
+            Model model = SavedModel("curve");
+            Exception error = null;
+            string curve = null;
+            OnSta(() =>
+            {
+                using (var form = new frmHabitat(model, MainMenuItems.HabitatAnalysis))
+                using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    form.Show();
+                    var box = Field<TextBox>(form, "txtParameter1HSC");
+                    box.Text = "";
+                    // Enter in the empty curve box opens the curve editor; OK closes it untouched.
+                    answer.Tick += (s, e) =>
+                    {
+                        var editor = Application.OpenForms.OfType<frmXYEdit>().FirstOrDefault(f => f.Visible);
+                        if (editor == null) return;
+                        answer.Stop();
+                        editor.BeginInvoke((Action)(() => { try { Click(editor, "btOK"); } catch (Exception x) { error = x; editor.Close(); } }));
+                    };
+                    answer.Start();
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                    curve = box.Text;
+                }
+            });
+            Assert.Null(error);
+            Assert.Equal("", curve);
+        }
+
+        [Fact]
         public void KineticsEditedInTheWaterQualityDialogAreSaved()
         {
             Model model = SavedModel("wq");
