@@ -723,6 +723,7 @@ namespace EVRALIX.EE
                 m_neighbours = Utilities.ParseInt(EVRALIX.EE_General.GenOpts.Def[1], m_neighbours);
                 m_quads = Utilities.ParseInt(EVRALIX.EE_General.GenOpts.Def[2], m_quads);
             }
+            frm.Dispose();
         }
 
         private void SetToolTips()

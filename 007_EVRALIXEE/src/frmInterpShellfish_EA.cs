@@ -333,6 +333,8 @@ namespace EVRALIX.EE
 			for (int i = lstData.SelectedIndices.Count - 1; i >= 0; i--)
 			{
 				int index = lstData.SelectedIndices[i];
+				if (m_data[index] is OverlayLayer)
+					m_files.RemoveAt(m_data.Take(index).Count(o => o is OverlayLayer));
 				m_data.RemoveAt(index);
 			}
 
@@ -459,7 +461,9 @@ namespace EVRALIX.EE
 			}
 
 			sw.Stop();
-			// index is never incremented, so this message always reports 0 stations.
+			if (results != null)
+				index = results.Count;
+			// index holds the number of cells set.
 			MessageBox.Show(string.Format("Non Interpolation manual set all layers to {0} stations (cells) \r\n  Elapsed seconds {1}", index, sw.Elapsed), EE_Config.ApplicationName());
 
 			return results;
@@ -556,8 +560,8 @@ namespace EVRALIX.EE
 				return;
 
 			VerticalProfileData xyzData = new VerticalProfileData();
-			// Every entry must be a file path string; an OverlayLayer here throws an invalid cast.
-			foreach (string file in m_data)
+			// Only file path entries are read; parsed OverlayLayer entries are skipped.
+			foreach (string file in m_data.OfType<string>())
 			{
 				xyzData.ReadFromFile(file);
 			}
@@ -576,8 +580,7 @@ namespace EVRALIX.EE
 			{
 				foreach (VerticalProfile prof in xyzData.Profiles)
 				{
-					// Check point in polygon - if exists
-					if (insidePolygon[index] == true || (insidePolygon[index] == false && cel.Contains(prof.X, prof.Y, false)))  // If it lies inside the set polygon.
+					if (cel.Contains(prof.X, prof.Y, false))  // If the profile lies in this cell.
 					{
 						// The IGRIDV check selects the depth basis for AddUses: with 0 it passes
 						// the cell's zero-based ID and depth, otherwise the cell and the layer
@@ -600,8 +603,7 @@ namespace EVRALIX.EE
 			{
 				for (int j = 0; j < m_lyrcnt; j++)
 				{
-					// Every cell and layer is overwritten, including cells outside the polygons;
-					// the polygon test only restricts which profiles register.
+					// Every cell and layer is overwritten, including cells outside the polygons.
 					m_Z[i][j] = xyzData.Interpolate(m_X[i], m_Y[i], j, m_power, m_neighbours);
 				}
 			}
@@ -648,6 +650,7 @@ namespace EVRALIX.EE
 				m_neighbours = Utilities.ParseInt(EVRALIX.EE_General.GenOpts.Def[1], m_neighbours);
 				m_quads = Utilities.ParseInt(EVRALIX.EE_General.GenOpts.Def[2], m_quads);
 			}
+			frmOpts.Dispose();
 		}
 
 		/*
