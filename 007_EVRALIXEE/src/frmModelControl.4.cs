@@ -421,6 +421,11 @@ namespace EVRALIX.EE
                         number = m_model.QSER.Count;
                         break;
                     }
+                case MainMenuItems.GroundWaterData:
+                    {
+                        number = m_model.GWSER.Count;
+                        break;
+                    }
 
                 case MainMenuItems.WithdrawalReturnData:
                     {
@@ -685,6 +690,7 @@ namespace EVRALIX.EE
             {
                 UpdateMenu();
             }
+            fba.Dispose();
         }
 
         void treeview_right_click_bcs_add_bc(object sender, EventArgs e)
