@@ -425,6 +425,23 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void TheModulesFormKeepsTheSavedTimeSteppingOption()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("time-stepping", 3, 100, 300, 300));
+            for (int n = 0; n < model.ISCDCA.Length; n++) model.ISCDCA[n] = 2;
+            int shown = OnSta(() =>
+            {
+                // Opened and cancelled.
+                using (var modules = new frmModules(model))
+                {
+                    Click(modules, "btnCancel");
+                    return Field<ComboBox>(modules, "cmbCoords2DTS").SelectedIndex;
+                }
+            });
+            Assert.Equal(new[] { 2, 2 }, new[] { shown, model.ISCDCA[1] });
+        }
+
+        [Fact]
         public void WettingAndDryingKeepsTheSignOfAGvcDryingCode()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("gvc-dry", 3, 100, 300, 300));
