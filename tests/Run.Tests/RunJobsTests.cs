@@ -442,6 +442,25 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void DecliningTheSwitchToGvcKeepsTheVersionAndItsOptions()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("gvc-declined", 3, 100, 300, 300));
+            model.IsEFDC_EVRALIX = true;
+            bool[] shown = OnSta(() =>
+            {
+                using (var modules = new frmModules(model))
+                {
+                    Field<CheckBox>(modules, "chkWaveInput").Checked = true;
+                    // The confirmation closed without OK.
+                    using (new DialogCloser())
+                        Click(modules, "radioEFDC_GVC");
+                    return new[] { Field<RadioButton>(modules, "radioEFDC_EVRALIX").Checked, Field<RadioButton>(modules, "radioEFDC_GVC").Checked, Field<CheckBox>(modules, "chkWaveInput").Checked };
+                }
+            });
+            Assert.Equal(new[] { true, false, true }, shown);
+        }
+
+        [Fact]
         public void WettingAndDryingKeepsTheSignOfAGvcDryingCode()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("gvc-dry", 3, 100, 300, 300));
