@@ -461,6 +461,37 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void NestingRefusesAnEndBeforeTheStart()
+        {
+            EVRALIX.EFDC.Model coarse = Open(NewModel("nest-coarse", 3, 100, 300, 300));
+            RunSolver(coarse);
+            EVRALIX.EFDC.Model fine = Open(NewModel("nest-fine", 4, 50, 350, 350));
+            DateTime end = fine.Timing.DateEnd;
+            var manager = new ModelManager();
+            manager.Add(coarse);
+            manager.Add(fine);
+            OnSta(() =>
+            {
+                using (var nesting = new frmModelNesting(manager))
+                {
+                    nesting.Show();
+                    Application.DoEvents();
+                    Field<ComboBox>(nesting, "ComboBoxW4").SelectedItem = coarse;
+                    Field<ComboBox>(nesting, "ComboBoxW83").SelectedItem = fine;
+                    Field<CheckBox>(nesting, "CheckBoxW63").Checked = true;
+                    // The end typed a day before the start.
+                    DateTime start = DateTime.Parse(Field<TextBox>(nesting, "TextBoxW5").Text);
+                    Field<TextBox>(nesting, "TextBoxW7").Text = start.AddDays(-1).ToString(StringConstants.FormatDateTime);
+                    using (new DialogCloser())
+                        Click(nesting, "ButtonW7");
+                    Assert.Equal(DialogResult.None, nesting.DialogResult);
+                }
+                return true;
+            });
+            Assert.Equal(end, fine.Timing.DateEnd);
+        }
+
+        [Fact]
         public void WettingAndDryingKeepsTheSignOfAGvcDryingCode()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("gvc-dry", 3, 100, 300, 300));
