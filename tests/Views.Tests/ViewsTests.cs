@@ -728,6 +728,44 @@ public class ViewsTests : IDisposable
             return 0;
         });
     }
+
+    [Fact]
+    public void AFileRemovedFromTheLayerInterpolationListIsNotUsed()
+    {
+        Directory.CreateDirectory(root);
+        string kept = Path.Combine(root, "kept.xyz"), removed = Path.Combine(root, "removed.xyz");
+        File.WriteAllLines(kept, new[] { "300 300 -2", "600 300 -2", "300 600 -2", "600 600 -2" });
+        File.WriteAllLines(removed, new[] { "450 450 -9" });
+        float[][] result = Ui.OnSta(() =>
+        {
+            var model = RunModel("interp-layer");
+            float[][] values = Enumerable.Range(0, model.Grid.LC).Select(i => new float[model.Grid.KC]).ToArray();
+            using (var form = new frmInterpLayer(model.Grid, values))
+            {
+                form.Show();
+                Ui.Settle();
+                // Both files as the Open button lists them for the surface source, then the first removed.
+                var data = Ui.Field<List<object>>(form, "m_data");
+                foreach (string file in new[] { removed, kept })
+                {
+                    var layer = new OverlayLayer(data.Count + 1, false);
+                    layer.ReadFromFile(file, true);
+                    data.Add(layer);
+                    Ui.Field<List<FileItem>>(form, "m_files").Add(new FileItem(file));
+                }
+                var list = Ui.Field<ListBox>(form, "lstLayerList");
+                list.DataSource = data;
+                list.SelectedIndex = 0;
+                Ui.Click(form, "btnRemove");
+                Ui.Field<RadioButton>(form, "radSurface").Checked = true;
+                using (new DialogAnswer(f => f.Close()))
+                    Ui.Click(form, "btnApply");
+                Ui.Click(form, "btnOK");
+                return form.Results;
+            }
+        });
+        Assert.All(result, cell => Assert.Equal(-2f, cell[0], 3));
+    }
 }
 
 /// <summary>Calls a control's own (non-public) method, as Windows Forms does for its events.</summary>
