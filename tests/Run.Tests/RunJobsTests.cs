@@ -246,6 +246,38 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void TheBaseDateTypedIsKeptWhenTheStartTimeIsEditedNext()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("basedate", 3, 100, 300, 300));
+            var errors = new System.Collections.Generic.List<string>();
+            OnSta(() =>
+            {
+                using (var main = Ui.MainWindow(model))
+                using (new DialogAnswer(f =>
+                {
+                    // Model Control > Timing: the base date typed, then the start time typed and
+                    // left for the next box, then OK.
+                    try
+                    {
+                        TextBox basedate = Field<TextBox>(f, "txtBASEDATE"), tbegin = Field<TextBox>(f, "txtTBEGIN");
+                        basedate.Focus();
+                        basedate.Text = new DateTime(2020, 3, 1).ToString(StringConstants.FormatDateTime);
+                        tbegin.Focus();
+                        tbegin.Text = "2";
+                        Field<TextBox>(f, "txtNTC").Focus();
+                        Click(f, "btnOK");
+                    }
+                    catch (Exception e) { errors.Add(e.ToString()); f.Close(); }
+                }))
+                    Ui.EnterOn(main, MainMenuItems.Timing);
+                return 0;
+            });
+            Assert.Empty(errors);
+            Assert.Equal(new DateTime(2020, 3, 1), model.Timing.DateBase);
+            Assert.Equal(2.0, model.Timing.TBEGIN);
+        }
+
+        [Fact]
         public void CheckModelOutputChecksARunsResultsWithTheDefaultThresholds()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("check", 3, 100, 300, 300));
