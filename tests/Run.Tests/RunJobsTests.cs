@@ -278,6 +278,38 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void AContinuationWithTheListsFirstEntryChosenIsTakenByOK()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("continuation", 3, 100, 300, 300));
+            RunSolver(model);
+            Directory.CreateDirectory(Path.Combine(model.WorkPath, "restart"));
+            File.WriteAllText(Path.Combine(model.WorkPath, "restart", "SST_run.rst"), "100 1.0 1000\n");
+            var errors = new System.Collections.Generic.List<string>();
+            OnSta(() =>
+            {
+                using (var main = Ui.MainWindow(model))
+                using (new DialogAnswer(f =>
+                {
+                    // Model Control > Restart Options: Continuation (its warning closed), the
+                    // list's fixed first entry, then OK.
+                    if (!(f is frmLinkageRestart)) { f.Close(); return; }
+                    try
+                    {
+                        Field<RadioButton>(f, "optRestartUnused").Checked = true;
+                        Field<ComboBox>(f, "cboInitialFile").SelectedIndex = 0;
+                        Click(f, "btnOK");
+                    }
+                    catch (Exception e) { errors.Add(e.ToString()); f.Close(); }
+                }))
+                    Ui.EnterOn(main, MainMenuItems.RestartOptions);
+                return 0;
+            });
+            Assert.Empty(errors);
+            Assert.Equal(1, model.Restart.ISRESTI);
+            Assert.Equal(1, model.Restart.ICONTINUE);
+        }
+
+        [Fact]
         public void CheckModelOutputChecksARunsResultsWithTheDefaultThresholds()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("check", 3, 100, 300, 300));
