@@ -310,6 +310,48 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void AHotStartFileFromAnotherFolderIsCopiedIntoTheModelFolderUnderItsName()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("hotstart", 3, 100, 300, 300));
+            string other = Path.Combine(root, "elsewhere");
+            Directory.CreateDirectory(other);
+            File.WriteAllText(Path.Combine(other, "start.ic"), "0 0 0\n");
+            var shown = new System.Collections.Generic.List<string>();
+            Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
+            OnSta(() =>
+            {
+                using (var main = Ui.MainWindow(model))
+                using (new DialogAnswer(f =>
+                {
+                    // Model Control > Restart Options: Hot Start's Select picks the file in the open
+                    // dialog; the message of the count loaded is closed.
+                    try
+                    {
+                        if (f is frmLinkageRestart)
+                        {
+                            Field<RadioButton>(f, "optSingleFile").Checked = true;
+                            Click(f, "btnSelect");
+                            f.Close();
+                        }
+                        else if (fileDialogForm.IsInstanceOfType(f))
+                        {
+                            FileDialog dialog = Field<FileDialog>(f, "owner");
+                            Func<string, Control> part = n => (Control)typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                            part("fileNameComboBox").Text = Path.Combine(other, "start.ic");
+                            ((Button)part("openSaveButton")).PerformClick();
+                        }
+                        else { shown.Add(Field<string>(f, "msgbox_text")); f.Close(); }
+                    }
+                    catch (Exception e) { shown.Add(e.ToString()); f.Close(); }
+                }))
+                    Ui.EnterOn(main, MainMenuItems.RestartOptions);
+                return 0;
+            });
+            Assert.Equal(new[] { "1 initial condition file(s) loaded." }, shown);
+            Assert.True(File.Exists(Path.Combine(model.WorkPath, "start.ic")));
+        }
+
+        [Fact]
         public void CheckModelOutputChecksARunsResultsWithTheDefaultThresholds()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("check", 3, 100, 300, 300));
