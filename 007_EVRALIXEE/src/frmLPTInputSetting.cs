@@ -428,18 +428,10 @@ namespace EVRALIX.EE
 
 			SaveTimeseries();
 
-            double testDouble;
-            if (double.TryParse(txtMaxX.Text, out testDouble))
-                mModel.LPTModule.DrifterXMax = testDouble;
-
-            if (double.TryParse(txtMinX.Text, out testDouble))
-                mModel.LPTModule.DrifterXMin = testDouble;
-
-            if (double.TryParse(txtMaxY.Text, out testDouble))
-                mModel.LPTModule.DrifterYMax = testDouble;
-
-            if (double.TryParse(txtMinY.Text, out testDouble))
-                mModel.LPTModule.DrifterYMin = testDouble;
+            mModel.LPTModule.DrifterXMax = Utilities.ParseDbl(txtMaxX.Text, mModel.LPTModule.DrifterXMax);
+            mModel.LPTModule.DrifterXMin = Utilities.ParseDbl(txtMinX.Text, mModel.LPTModule.DrifterXMin);
+            mModel.LPTModule.DrifterYMax = Utilities.ParseDbl(txtMaxY.Text, mModel.LPTModule.DrifterYMax);
+            mModel.LPTModule.DrifterYMin = Utilities.ParseDbl(txtMinY.Text, mModel.LPTModule.DrifterYMin);
         }
 
 		private void m_btnOK_Click(object sender, EventArgs e)

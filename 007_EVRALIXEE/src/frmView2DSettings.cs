@@ -87,8 +87,8 @@ namespace EVRALIX.EE
         private void btnOK_Click( object sender, EventArgs e )
         {
             // If the text does not parse, the previous X or Y scale is kept.
-            if (!float.TryParse(tbSXScale.Text, out var v0)) v0 = m_viewer.Scale.X;
-            if (!float.TryParse(tbSYScale.Text, out var v1)) v1 = m_viewer.Scale.Y;
+            float v0 = Utilities.ParseFlt(tbSXScale.Text, m_viewer.Scale.X);
+            float v1 = Utilities.ParseFlt(tbSYScale.Text, m_viewer.Scale.Y);
             // Only X and Y are editable here; Z is always written as 1.
             m_viewer.Scale = new OpenTK.Vector3(v0, v1, 1);
 
