@@ -177,11 +177,10 @@ namespace EVRALIX.EFDC
                 {
                     float min = m_velpf.ColorRamp.MinValue;
                     float max = m_velpf.ColorRamp.MaxValue;
-                    float range;
-                    if (txtMinVal.Text != min.ToString("G3") && Single.TryParse(txtMinVal.Text, out range))
-                        min = range;
-                    if (txtMaxVal.Text != max.ToString("G3") && Single.TryParse(txtMaxVal.Text, out range))
-                        max = range;
+                    if (txtMinVal.Text != min.ToString("G3"))
+                        min = Utilities.ParseFlt(txtMinVal.Text, min);
+                    if (txtMaxVal.Text != max.ToString("G3"))
+                        max = Utilities.ParseFlt(txtMaxVal.Text, max);
                     m_velpf.ColorRamp.SetLimits(min, max);
                 }
 
