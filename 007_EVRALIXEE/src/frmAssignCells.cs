@@ -267,12 +267,7 @@ namespace EVRALIX.EE
                             {
                                 // A third column, when present, overrides the dialog value for
                                 // this point. If it fails to parse, the dialog value a is kept.
-                                float value = a;
-
-                                if (l.Length > 2)
-                                {
-                                    if (!float.TryParse(l[2], out value)) { value = a; }
-                                }
+                                float value = l.Length > 2 ? Utilities.ParseFlt(l[2], a) : a;
 
                                 // Cells are searched in parallel; Break stops scheduling later
                                 // indices but cells already running may also match, so a point on
@@ -336,14 +331,9 @@ namespace EVRALIX.EE
 
                                 if (cell != null)
                                 {
-                                    float value = a;
-
-                                    if (l.Length > 2)
-                                    {
-                                        // As with coordinates, an unparsable third column keeps
-                                        // the dialog value.
-                                        if (!float.TryParse(l[2], out value)) { value = a; }
-                                    }
+                                    // As with coordinates, an unparsable third column keeps
+                                    // the dialog value.
+                                    float value = l.Length > 2 ? Utilities.ParseFlt(l[2], a) : a;
 
                                     // Cell IDs are 1-based while the array is 0-based, e.g. ID 1
                                     // goes to index 0.
