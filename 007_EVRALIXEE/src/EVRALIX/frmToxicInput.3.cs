@@ -430,13 +430,7 @@ namespace EVRALIX
         {
             // All form values are copied into the module before listeners are told that OK was
             // pressed.
-            int previousToxics = m_model.NTOX;
-            int requestedToxics = 0;
-            int.TryParse(txtNumberOfToxics.Text, out requestedToxics);
-
-            UpdateAlgalVariable(m_toxicModule);
-
-            if (requestedToxics != previousToxics && m_model.NTOX == previousToxics)
+            if (!UpdateAlgalVariable(m_toxicModule))
             {
                 return;
             }
@@ -447,7 +441,8 @@ namespace EVRALIX
             }
         }
 
-        void UpdateAlgalVariable(EVRALIX.EFDC.ToxicModule toxic)
+        /// <summary>False when the resize of the toxic count is cancelled and nothing is saved.</summary>
+        bool UpdateAlgalVariable(EVRALIX.EFDC.ToxicModule toxic)
         {
             bool bResize = false;
             int tempNumber = 0;
@@ -478,7 +473,7 @@ namespace EVRALIX
                 if (MessageBox.Show("Resizing This Module Will Result In Data Loss For Boundaries and Initial Conditions, Do You Wish To Proceed?"
                        , "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
-                    return;
+                    return false;
                 }
 
                 m_iPrevToxic = tempNumber;
@@ -596,6 +591,7 @@ namespace EVRALIX
                     MessageBox.Show(exc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            return true;
         }
 
         void SaveWCBottomConcentration(object sender, EventArgs e)
