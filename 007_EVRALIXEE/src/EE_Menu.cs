@@ -205,13 +205,10 @@ namespace EVRALIX.EE
             TreeNode node = CreateMenuItemNode(parentNode, menuItem, ci);
             // The default is Arial 10 regular. When the parent has its own font, the size and
             // style are copied from it.
-            Font f = new Font("Arial", 10, FontStyle.Regular);
+            Font f = parentNode.NodeFont != null
+                ? new Font("Arial", parentNode.NodeFont.Size, parentNode.NodeFont.Style)
+                : new Font("Arial", 10, FontStyle.Regular);
             bool fontUsed = false;
-            if (parentNode.NodeFont != null)
-            {
-                f.Dispose();
-                f = new Font("Arial", parentNode.NodeFont.Size, parentNode.NodeFont.Style);
-            }
             if (StationCollection != null)
             {
                 for (int i = 0; i < StationCollection.Count; i++)
@@ -268,13 +265,10 @@ namespace EVRALIX.EE
         private static TreeNode CreateCohesiveDataNode<T>(TreeNode parentNode, CultureInfo ci, MainMenuItems menuItem, List<T> StationCollection)
         {
             TreeNode node = parentNode;
-            Font f = new Font("Arial", 10, FontStyle.Regular);
+            Font f = parentNode.NodeFont != null
+                ? new Font("Arial", parentNode.NodeFont.Size, parentNode.NodeFont.Style)
+                : new Font("Arial", 10, FontStyle.Regular);
             bool fontUsed = false;
-            if (parentNode.NodeFont != null)
-            {
-                f.Dispose();
-                f = new Font("Arial", parentNode.NodeFont.Size, parentNode.NodeFont.Style);
-            }
             for (int i = 0; i < StationCollection.Count; i++)
             {
                 object item = StationCollection[i];
