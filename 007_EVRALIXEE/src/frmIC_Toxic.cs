@@ -145,7 +145,7 @@ namespace EVRALIX.EE
                 m_toxics.Add(cls.ToString());
 
             InitializeToxClasses();
-            SelectToxicClass(true);
+            SelectToxicClass();
         }
 
         private void InitializeToxClasses()
@@ -168,7 +168,7 @@ namespace EVRALIX.EE
             if (cbToxic.Focused)
             {
                 SetValuesForClass();
-                SelectToxicClass(false);
+                SelectToxicClass();
             }
         }
 
@@ -177,7 +177,7 @@ namespace EVRALIX.EE
         /// averages are captured after the refresh, so they match the values shown for the newly
         /// selected class. CheckLoadingNeeds compares against these values.
         /// </summary>
-        private void SelectToxicClass(bool save)
+        private void SelectToxicClass()
         {
             m_SelectedClass = cbToxic.SelectedIndex;
             if (m_SelectedClass < 0) return;
@@ -235,22 +235,13 @@ namespace EVRALIX.EE
             if (cls.ITXBDUT == 2)
                 rbTypeGram.Checked = true;
 
-            // Save the load concentrations in case user cancels
-            if (!save)
-            {
-                // TryParse leaves 0 on unparsable text, so an empty box counts as an average of
-                // zero.
-                Double.TryParse(txtWCConc.Text, out m_oldLoadSalinityWC);
-                Double.TryParse(txtBedConc.Text, out m_oldLoadSalinityBed);
-            }
-
             // The averages come from the working arrays for the selected class.
             UpdateWCAndBedConcentrations();
 
-            {
-                Double.TryParse(txtWCConc.Text, out m_oldLoadSalinityWC);
-                Double.TryParse(txtBedConc.Text, out m_oldLoadSalinityBed);
-            }
+            // Save the load concentrations in case user cancels. TryParse leaves 0 on unparsable
+            // text, so an empty box counts as an average of zero.
+            Double.TryParse(txtWCConc.Text, out m_oldLoadSalinityWC);
+            Double.TryParse(txtBedConc.Text, out m_oldLoadSalinityBed);
         }
 
         void btnUpdate_Click(object sender, EventArgs e)
