@@ -1830,9 +1830,9 @@ namespace EVRALIX.EE
 
         private void ckWQPIP_Option_Inhibition_CheckedChanged(object sender, EventArgs e)
         {
-            cbxPhytoClass.Enabled = !ckWQPIP_Option_Inhibition.Checked && !ck_WQPIP_Option_ActiveFreeParts.Checked;
-            // The option list depends on both check boxes, so it is rebuilt whenever one changes.
-            UpdateActivityOptions(m_Parameter.ID == Parameters.WQBioT1SodiumCyanate ? 0 : 1);
+            // The class choice and the option list depend on both check boxes, so either one
+            // refreshes them the same way.
+            ck_WQPIP_Option_ActiveFreeParts_CheckedChanged(sender, e);
         }
     }
 }
