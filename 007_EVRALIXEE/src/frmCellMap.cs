@@ -166,24 +166,18 @@ namespace EVRALIX.EE
             // n is decremented after every step, since RemoveAt only shifts the later items down,
             // which were already visited. close stays true only if every EFDC layer belonged to the closed model;
             // any other EFDC layer keeps the window open. Non-EFDC layers do not count.
-            for (int n = m_layers.Count - 1; n >= 0; )
+            for (int n = m_layers.Count - 1; n >= 0; n--)
             {
                 if (m_layers[n] is EFDC_Layer)
                 {
                     if ((m_layers[n] as EFDC_Layer).Model == model)
                     {
                         m_layers.RemoveAt(n);
-                        n--;
                     }
                     else
                     {
-                        n--;
                         close = false;
                     }
-                }
-                else
-                {
-                    n--;
                 }
             }
 
