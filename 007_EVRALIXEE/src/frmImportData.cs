@@ -982,31 +982,27 @@ namespace EVRALIX.EE
         private void OkList(object sender, EventArgs e)
         {
             int a = 0;
-            if (!OnOK())
-                return;
-            // The format flag is read before importing, since the import updates it row by row.
-            bool formatValid = dateTimeFormat != EFDC.Constants.ImportSeriesIncorrectDateFormat;
-            ImportData(out a, true);
             // Setting DialogResult closes the modal form once the input has passed validation.
-            if (formatValid)
+            if (ImportData(out a, true))
                 this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
         /// Import the data.
         /// </summary>
-        private void ImportData(out int lyr, bool msgShow = true)
+        /// <returns>false when the input fails validation or the date format is incorrect.</returns>
+        private bool ImportData(out int lyr, bool msgShow = true)
         {
             lyr = 0;
             if (!OnOK())
-                return;
+                return false;
 
             // The flag holds the result of the most recent ConvertToNumber call, from the preview
             // or a previous import. An incorrect format blocks the whole import.
             if (dateTimeFormat == EFDC.Constants.ImportSeriesIncorrectDateFormat)
             {
                 MessageBox.Show(EFDC.Constants.DateTimeFormatIncorrect, EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                return false;
             }
             // Append rebuilds the series from the file. Insert interpolates file values onto the
             // series' existing times.
@@ -1044,6 +1040,7 @@ namespace EVRALIX.EE
                 default:
                     break;
             }
+            return true;
         }
 
         /// <summary>
