@@ -147,7 +147,6 @@ namespace EVRALIX.EE
             rowInc.Checked = true;
             cellInc.Checked = true;
             ckbList.Checked = true;
-            DateTime baseDate = new DateTime(DateTime.Now.Year, 1, 1);
             string text = m_model.Timing.BASEDATE;
             // The model's base time, when present, is appended so that both parts are parsed as
             // one date-time.
@@ -156,8 +155,7 @@ namespace EVRALIX.EE
                 text += " " + m_model.Timing.BASETIME;
             }
             // If parsing fails, baseDate falls back to January 1 of the current year.
-            if (!DateTime.TryParse(text, out baseDate))
-                baseDate = new DateTime(DateTime.Now.Year, 1, 1);
+            DateTime baseDate = Utilities.ParseTime(text, new DateTime(DateTime.Now.Year, 1, 1));
             txtBaseDate.Text = baseDate.ToShortDateString();
             cboDateFormat.DataSource = new BindingSource(GetDateFormats(), null);
             cboDateFormat.ValueMember = "Key";
@@ -1080,9 +1078,7 @@ namespace EVRALIX.EE
                 var dlgAdd = InputBox.Show("Enter the label at which to apply these values", "Input Label", "1");
                 if (dlgAdd.ReturnCode == DialogResult.OK)
                 {
-                    int locs = 1;
-                    if (!Int32.TryParse(dlgAdd.Text, out locs) || locs < 1)
-                        locs = 1;
+                    int locs = Math.Max(1, Utilities.ParseInt(dlgAdd.Text, 1));
                     for (int i = 0; i < con_num; i++)
                     {
 

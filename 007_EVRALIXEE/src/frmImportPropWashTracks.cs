@@ -439,10 +439,7 @@ namespace EVRALIX.EE
 			int num3;
 			float result7;
 			long result8 = 0L;
-			if (!DateTime.TryParse(txtBaseDate.Text, out baseTime))
-			{
-				baseTime = m.PropWash.BaseDate;
-			}
+			baseTime = Utilities.ParseTime(txtBaseDate.Text, m.PropWash.BaseDate);
 			m.PropWash.BaseDate = baseTime;
 			m.PropWash.Data.base_date = baseTime;
 			double.TryParse(txtUTCOffset.Text, out offset);

@@ -184,9 +184,7 @@ public partial class frmPropWash : Form
 	private void ApplyBaseDate(object a, EventArgs c)
 	{
 		// The model's own base date is the fallback when the typed text does not parse.
-		DateTime dateBase;
-		if (!DateTime.TryParse(txtBaseDate.Text, out dateBase))
-			dateBase = m_model.Timing.DateBase;
+		DateTime dateBase = Utilities.ParseTime(txtBaseDate.Text, m_model.Timing.DateBase);
 		m_model.PropWash.BaseDate = dateBase;
 		foreach (EFDC.ShipInfo ship in m_model.PropWash.Ships)
 		{

@@ -385,9 +385,7 @@ namespace EVRALIX.EE
       propWash.parms.efflux_mag_mult = result1;
       propWash.Data.name = this.txtDataName.Text;
       // The model base date is the fallback when the text does not parse.
-      DateTime dateTime;
-      if (!DateTime.TryParse(this.txtBaseDate.Text, out dateTime))
-        dateTime = this.m_model.Timing.DateBase;
+      DateTime dateTime = Utilities.ParseTime(this.txtBaseDate.Text, this.m_model.Timing.DateBase);
       propWash.BaseDate = dateTime;
       propWash.Data.base_date = dateTime;
       // The same UTM zone text is written to both places, each falling back to its own current
