@@ -86,11 +86,14 @@ namespace EVRALIX.EE
 					}
 					// These settings are applied after the type-specific construction; the Mask
 					// layer keeps its own layer option and time settings.
-					eFDC_Layer.LayerOption = ((int)parameterId == 102) ? eFDC_Layer.LayerOption : layerOption;
+					if ((int)parameterId != 102)
+					{
+						eFDC_Layer.LayerOption = layerOption;
+						eFDC_Layer.FixedTime = this.chkFixedTime.Checked;
+						eFDC_Layer.TimeIdx = timeIdx;
+					}
 					eFDC_Layer.ClassOption = classOption;
 					eFDC_Layer.ToxicOption = toxicOption;
-					eFDC_Layer.FixedTime = ((int)parameterId == 102) ? eFDC_Layer.FixedTime : this.chkFixedTime.Checked;
-					eFDC_Layer.TimeIdx = ((int)parameterId == 102) ? eFDC_Layer.TimeIdx : timeIdx;
 					float lvl = 0f;
 					// LayerOption is passed by reference and may be replaced here, so anything set
 					// on it before this call can change.

@@ -403,11 +403,14 @@ namespace EVRALIX.EE
             }
             // These settings are applied after the subclass set-up above; the Mask layer keeps
             // its own layer option and time settings.
-            eFDC_Layer.LayerOption = (parameters == EFDC.Parameters.GridMask) ? eFDC_Layer.LayerOption : value;
+            if (parameters != EFDC.Parameters.GridMask)
+            {
+                eFDC_Layer.LayerOption = value;
+                eFDC_Layer.FixedTime = this.chkFixedTime.Checked;
+                eFDC_Layer.TimeIdx = timeIdx;
+            }
             eFDC_Layer.ClassOption = classOption;
             eFDC_Layer.ToxicOption = toxicOption;
-            eFDC_Layer.FixedTime = (parameters == EFDC.Parameters.GridMask) ? eFDC_Layer.FixedTime : this.chkFixedTime.Checked;
-            eFDC_Layer.TimeIdx = (parameters == EFDC.Parameters.GridMask) ? eFDC_Layer.TimeIdx : timeIdx;
             level = 0f;
             // GetSelectedIndex may replace the default layer option and also returns the level the
             // user gave for the level-based options.
