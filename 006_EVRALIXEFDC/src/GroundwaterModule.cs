@@ -143,8 +143,10 @@ namespace EVRALIX.EFDC
         /// </summary>
         /// <param name="fileName">file name</param>
         /// <param name="diag">IO diagnostic</param>
-        public void Write_GWSEEP(Model model, string fileName, IODiagnostic diag, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
+        /// <param name="classes">the classes to write; null writes the module's own</param>
+        public void Write_GWSEEP(Model model, string fileName, IODiagnostic diag, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10, List<GWSeepage> classes = null)
         {
+            classes = classes ?? this.Classes;
             try
             {
                 using (StreamWriter writer = new StreamWriter(Utilities.LowerFileName(fileName)))
@@ -184,13 +186,13 @@ namespace EVRALIX.EFDC
 
                     // The class count fills both the count field and the padded column because the
                     // same argument is used twice.
-                    writer.WriteLine("{0,-8:f0}{0,-8}  #classes ", Classes.Count);
+                    writer.WriteLine("{0,-8:f0}{0,-8}  #classes ", classes.Count);
 
-                    for (int i = 0; i < this.Classes.Count; i++)
+                    for (int i = 0; i < classes.Count; i++)
                     {
                         // Classes are written with one-based numbers, e.g. the third class is
                         // written as "S3" and "C3", whatever its Name holds.
-                        writer.WriteLine("S{0,-7:f0}{1,-8:f3} C{0:0}  ", i + 1, Classes[i].Seepage);
+                        writer.WriteLine("S{0,-7:f0}{1,-8:f3} C{0:0}  ", i + 1, classes[i].Seepage);
                     }
                 }
             }

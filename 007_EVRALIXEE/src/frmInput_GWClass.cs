@@ -161,21 +161,9 @@ namespace EVRALIX.EE
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(dialog.FileName));
-                    // Writes through the model with the dialog's classes in place, then puts the
-                    // model's own classes back.
+                    // Writes the dialog's classes; the model's own classes are left as they are.
                     this.GetData();
-                    List<GWSeepage> saved = new List<GWSeepage>(this.model.GroundwaterModule.Classes);
-                    this.model.GroundwaterModule.Classes.Clear();
-                    this.model.GroundwaterModule.Classes.AddRange(this.GWClasses);
-                    try
-                    {
-                        this.model.GroundwaterModule.Write_GWSEEP(this.model, dialog.FileName, null, 0);
-                    }
-                    finally
-                    {
-                        this.model.GroundwaterModule.Classes.Clear();
-                        this.model.GroundwaterModule.Classes.AddRange(saved);
-                    }
+                    this.model.GroundwaterModule.Write_GWSEEP(this.model, dialog.FileName, null, 0, this.GWClasses);
                 }
             }
             catch (Exception exception)
