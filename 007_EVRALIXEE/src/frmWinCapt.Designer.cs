@@ -149,11 +149,8 @@ namespace EVRALIX.EE
 				
 				string avistart = EVRALIX.CommonLib.GetSetting("FRMWINCAPT_START_TIME","");
 				string aviend = EVRALIX.CommonLib.GetSetting("FRMWINCAPT_END_TIME","");
-				double parsed;
-				if ((!string.IsNullOrEmpty(avistart)) && (avistart.Trim()!="") && double.TryParse(avistart, out parsed))
-					start = parsed;
-				if ((!string.IsNullOrEmpty(aviend)) && (aviend.Trim()!="") && double.TryParse(aviend, out parsed))
-					end = parsed;
+				start = EVRALIX.Utilities.ParseDbl(avistart, start);
+				end = EVRALIX.Utilities.ParseDbl(aviend, end);
 
 				m_avi.StartTime = start; m_avi.EndTime = end;
 				txtStartTime.Text = start.ToString("F6");
