@@ -391,36 +391,11 @@ namespace EVRALIX.EE
 
         private void btOK_Click(object sender, EventArgs e)
         {
-            // The loop stops one short of the last point, which is appended after it without a
-            // trailing ';', so the result reads "x,y;x,y".
+            // The points GetNewValues keeps from the rows are joined with ';', so the result reads
+            // "x,y;x,y", and nothing is appended when there are none. result is appended to, not
+            // reset, so clicking OK again after the first time repeats the pairs.
             GetNewValues();
-            var j = 0;
-            for (int i = 0; i < dgvXY.RowCount && j < data.Count - 1; i++)
-            {
-                // Rows with a null cell add nothing to data or result, so j advances only on rows
-                // that GetNewValues kept.
-                if (dgvXY.Rows[i].Cells[0].Value != null && dgvXY.Rows[i].Cells[1].Value != null)
-                {
-                    if (double.TryParse(dgvXY.Rows[i].Cells[0].Value.ToString(), out double _))
-                    {
-                        data[j].X = EVRALIX.Utilities.ParseDbl(dgvXY.Rows[i].Cells[0].Value.ToString(), data[j].X);
-                    }
-                    if (double.TryParse(dgvXY.Rows[i].Cells[1].Value.ToString(), out double _))
-                    {
-                        data[j].Y = EVRALIX.Utilities.ParseDbl(dgvXY.Rows[i].Cells[1].Value.ToString(), data[j].Y);
-                    }
-
-                    var point = $"{data[j].X},{data[j].Y}";
-                    // result is appended to, not reset, so clicking OK again after the first time
-                    // repeats the pairs.
-                    result += $"{point};";
-                    j++;
-                }
-            }
-
-            // Nothing is appended when data is empty.
-            if (data.Count > 0)
-                result += $"{data[data.Count - 1].X},{data[data.Count - 1].Y}";
+            result += string.Join(";", data.Select(p => $"{p.X},{p.Y}"));
         }
 
         private void pnXY_KeyDown(object sender, KeyEventArgs e)
