@@ -633,11 +633,9 @@ namespace EVRALIX.EE
                 case EditOptions.EditLabel:
                     if (m_selection.Objects.Count > 0 && m_selection[0] is TextLabel)
                     {
-                        if (layer is LabelLayer) ((LabelLayer)layer).EditLabel(m_selection[0] as TextLabel);
-
                         // A boundary layer is edited only when it is also a LabelLayer, and only
-                        // once.
-                        else if (layer is BoundaryLayer && layer as LabelLayer != null) ((LabelLayer)layer).EditLabel(m_selection[0] as TextLabel);
+                        // once, by this line.
+                        if (layer is LabelLayer) ((LabelLayer)layer).EditLabel(m_selection[0] as TextLabel);
                     }
                     break;
 
