@@ -114,8 +114,8 @@ namespace EVRALIX.EE
         }
         public void GetControls()
         {
-            // This must come before SetGridData, which writes into m_module.Classes. Assigning
-            // first makes the grid values land in the edited list rather than the old one.
+            // SetGridData writes the grid values into the edited list, m_classes, which the
+            // module takes here.
             this.m_module.Classes = m_classes;
             this.SetGridData();
             if (this.m_model != null)
@@ -467,7 +467,7 @@ namespace EVRALIX.EE
             // nothing opens.
             if (classId > 0 && classId <= m_classes.Count)
             {
-                CopyGridToClasses();
+                SetGridData();
                 // The detail dialog is given the same m_classes list the grid is built from.
                 frmZooplanktonGroup frm = new frmZooplanktonGroup(this.m_model, this.m_wq, this.m_module, this.m_classes, m_model.PhytoModule.NALGAE);
                 Utilities.SetControlCenter(this, frm);
@@ -493,7 +493,7 @@ namespace EVRALIX.EE
             // Populate the classes from the cells
             for (int c = 0; c < m_numClasses; c++)
             {
-                List<ZooplanktonClass> classes = m_module.Classes;
+                List<ZooplanktonClass> classes = m_classes;
                 classes[c].Name = gridData.Rows[0].Cells[c + 1].Value.ToString();
                 float.TryParse(gridData.Rows[1].Cells[c + 1].Value.ToString(), out classes[c].stoichiometry.nitrogen_to_carbon_ratio);
                 float.TryParse(gridData.Rows[2].Cells[c + 1].Value.ToString(), out classes[c].stoichiometry.phosphorus_to_carbon_ratio);
@@ -580,14 +580,6 @@ namespace EVRALIX.EE
 
         }
 
-        private void CopyGridToClasses()
-        {
-            List<ZooplanktonClass> saved = this.m_module.Classes;
-            this.m_module.Classes = this.m_classes;
-            this.SetGridData();
-            this.m_module.Classes = saved;
-        }
-
         private void btnOK_Click(object sender, EventArgs e)
         { 
             GetControls();
@@ -631,7 +623,7 @@ namespace EVRALIX.EE
         private void txtFSClasses_Leave(object sender, EventArgs e)
         {
 
-            CopyGridToClasses();
+            SetGridData();
             int n = 0;
             int.TryParse(this.txtNumClasses.Text, out n);
             if (n > this.m_numClasses)
