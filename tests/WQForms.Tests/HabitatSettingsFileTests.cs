@@ -55,7 +55,7 @@ namespace WQForms.Tests
         {
             using (var wq = new WQFormsTests())
             {
-                var model = (Model)typeof(WQFormsTests).GetMethod("SavedModel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wq, new object[] { "hab" });
+                Model model = wq.SavedModel("hab");
                 FolderSettings.ModelFolder = model.WorkPath;
                 model.HabitatModule.HabitatRun = "RunH";
                 var values = new object[] { new[] { new[] { 0.5, 1.5 } }, new[] { new[] { 0.25, 0.75 } }, new[] { 0.1, 0.2 }, new[] { 30.0, 40.0 }, new[] { 500.0, 600.0 } };
