@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using EVRALIX.EE;
 using EVRALIX.EFDC;
@@ -58,10 +59,10 @@ namespace SedForms.Tests
             Assert.Equal(120f, model.SedimentModule.Classes[1].D50, 4);
         }
 
-        [Fact]
-        public void SedZljSedimentStartIsSavedAsHydrodynamicSteps()
+        /// <summary>A SEDZLJ model of one cohesive class, one core and two bed layers; more sets what a test adds.</summary>
+        Model OneClassSedZljModel(string name, Action<Model> more = null)
         {
-            Model model = NewModel("sedzlj-start", m =>
+            return NewModel(name, m =>
             {
                 m.IsCohesiveOn = true;
                 m.NSED = 1;
@@ -72,6 +73,15 @@ namespace SedForms.Tests
                 m.SedZLJ.NSXD = 1;
                 m.SedZLJ.KB = 2;
                 m.SedZLJ.ResizeArray();
+                more?.Invoke(m);
+            });
+        }
+
+        [Fact]
+        public void SedZljSedimentStartIsSavedAsHydrodynamicSteps()
+        {
+            Model model = OneClassSedZljModel("sedzlj-start", m =>
+            {
                 m.Timing.TBEGIN = 0;
                 m.Timing.TREF = 86400;
                 m.Timing.NTSPTC = 100;
@@ -94,18 +104,7 @@ namespace SedForms.Tests
         [Fact]
         public void SedZljClassCountRaisedIsSaved()
         {
-            Model model = NewModel("sedzlj-classes", m =>
-            {
-                m.IsCohesiveOn = true;
-                m.NSED = 1;
-                m.KB = 2;
-                m.SedimentBed.NSEDFLUME = 1;
-                m.SedZLJ.INCORE = 1;
-                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
-                m.SedZLJ.NSXD = 1;
-                m.SedZLJ.KB = 2;
-                m.SedZLJ.ResizeArray();
-            });
+            Model model = OneClassSedZljModel("sedzlj-classes");
 
             OnSta(() =>
             {
