@@ -120,16 +120,16 @@ namespace EVRALIX.EE
                     break;
                 case 19:
                     // Zoom and pan are exclusive. Checking the zoom tool unchecks the pan control
-                    // (vmG43o4TDi9) before the chart enters zoom mode. Any other sender, or an
+                    // (tbChartPan) before the chart enters zoom mode. Any other sender, or an
                     // unchecked one, puts the chart back to no mouse mode.
                     if (sender != null && sender is ToolStripMenuItem && (sender as ToolStripMenuItem).CheckState == CheckState.Checked)
                     {
-                        vmG43o4TDi9.Checked = false;
+                        tbChartPan.Checked = false;
                         a.ChangeMouseModeState(MouseMode.ZoomTool);
                     }
                     else if (sender != null && sender is ToolStripButton && (sender as ToolStripButton).CheckState == CheckState.Checked)
                     {
-                        vmG43o4TDi9.Checked = false;
+                        tbChartPan.Checked = false;
                         a.ChangeMouseModeState(MouseMode.ZoomTool);
                     }
                     else
@@ -146,15 +146,15 @@ namespace EVRALIX.EE
                     break;
                 case 20:
                     // This mirrors the zoom case: checking the pan tool unchecks the zoom control
-                    // (LVL43faZC3W).
+                    // (tbChartZoom).
                     if (sender != null && sender is ToolStripMenuItem && (sender as ToolStripMenuItem).CheckState == CheckState.Checked)
                     {
-                        LVL43faZC3W.Checked = false;
+                        tbChartZoom.Checked = false;
                         a.ChangeMouseModeState(MouseMode.PanTool);
                     }
                     else if (sender != null && sender is ToolStripButton && (sender as ToolStripButton).CheckState == CheckState.Checked)
                     {
-                        LVL43faZC3W.Checked = false;
+                        tbChartZoom.Checked = false;
                         a.ChangeMouseModeState(MouseMode.PanTool);
                     }
                     else
@@ -171,12 +171,12 @@ namespace EVRALIX.EE
                     ResetAnimation(a);
                     a.btnAnimation_Click(sender, e);
                     // The station box shows a 1-based number, so GroupIdx 0 is displayed as "1".
-                    kNy4wVfXf7S.Text = (a.GroupIdx + 1).ToString();
+                    txtCalibVPStation.Text = (a.GroupIdx + 1).ToString();
                     break;
                 case 22: // previous series
                     ResetAnimation(a);
                     a.btnPreviousSeries_Click(sender, e);
-                    kNy4wVfXf7S.Text = (a.GroupIdx + 1).ToString();
+                    txtCalibVPStation.Text = (a.GroupIdx + 1).ToString();
                     break;
                 case 23: // next series
                     ResetAnimation(a);
@@ -274,7 +274,7 @@ namespace EVRALIX.EE
                     ResetAnimation(a);
                     // The text from the station box is passed straight to the chart. An unparsable
                     // entry falls back to 0.
-                    curpage = Utilities.ParseInt(Mk14wvSPxTR.Text, curpage);
+                    curpage = Utilities.ParseInt(txtChartStation.Text, curpage);
                     a.UpdateCurStation(curpage);
                     a.txtCurStation_Leave(sender, e);
                     break;
@@ -341,19 +341,19 @@ namespace EVRALIX.EE
                 // four creation menu items is ignored.
                 if (sender is ToolStripMenuItem)
                 {
-                    if (sender == Pkh40mnmfWT)
+                    if (sender == mnuLoadPlotTS)
                     {
                         CreatePlotTS(sender, e);
                     }
-                    else if (sender == q4C4EQmo7H2)
+                    else if (sender == mnuLoadPlotVSlice)
                     {
                         VSPlot(sender, e);
                     }
-                    else if (sender == KkX4ERjTHJ9)
+                    else if (sender == mnuLoadPlotLP)
                     {
                         LPPlot(sender, e);
                     }
-                    else if (sender == OXr4bNN6c1d)
+                    else if (sender == mnuLoadPlotVP)
                     {
                         CreatePlotVP(sender, e);
                     }
@@ -544,8 +544,8 @@ namespace EVRALIX.EE
             // Both tool controls are unchecked. The chart's mouse mode is then set to None when
             // the form is a chart. A form that matches both type tests gets the same reset twice,
             // which has no further effect.
-            LVL43faZC3W.Checked = false;
-            vmG43o4TDi9.Checked = false;
+            tbChartZoom.Checked = false;
+            tbChartPan.Checked = false;
             if (frm is frmPlotBeltaVia)
                 ((frmPlotEEChart)frm).ChangeMouseModeState(MouseMode.None);
             if (frm is frmPlotEEChart)
@@ -569,8 +569,8 @@ namespace EVRALIX.EE
                     case 1: // show contours
                         ResetAnimation(custForm);
                         // Contours are shown or hidden according to the check state of the
-                        // ebx4R4X2mX2 menu item at the moment of the click.
-                        custForm.showContour_Click(ebx4R4X2mX2.Checked);
+                        // mnuShowContours menu item at the moment of the click.
+                        custForm.showContour_Click(mnuShowContours.Checked);
                         break;
 
                     case 2: // contours Settings
@@ -685,13 +685,13 @@ namespace EVRALIX.EE
                         // other tool and never change the chart's mouse mode.
                         if ((sender as ToolStripButton).Checked)
                         {
-                            LVL43faZC3W.Checked = false;
+                            tbChartZoom.Checked = false;
                         }
                         break;
                     case 20: // pantool
                         if ((sender as ToolStripButton).Checked)
                         {
-                            vmG43o4TDi9.Checked = false;
+                            tbChartPan.Checked = false;
                         }
 
                         break;
@@ -708,18 +708,18 @@ namespace EVRALIX.EE
                         nPages = custForm.nPages();
                         // After moving back, Next is enabled if a later page exists. Previous is
                         // disabled only when ChartIdx reaches 0.
-                        if (curpage < nPages) MEs4RGR1HJE.Enabled = true;
-                        if (custForm.MTChart.ChartIdx <= 0) VQ74RxZHuBK.Enabled = false;
-                        l8K4wnJrxgt.Text = curpage.ToString();
+                        if (curpage < nPages) tbCalibVPNextChart.Enabled = true;
+                        if (custForm.MTChart.ChartIdx <= 0) tbCalibVPPreviousChart.Enabled = false;
+                        txtCalibVPPage.Text = curpage.ToString();
                         break;
                     case 24: // next chart
                         ResetAnimationTS(custForm);
                         custForm.btnNextSeries_Click(sender, e);
                         curpage = custForm.curPage();
                         nPages = custForm.nPages();
-                        if (curpage < nPages) MEs4RGR1HJE.Enabled = true; else MEs4RGR1HJE.Enabled = false;
-                        VQ74RxZHuBK.Enabled = true;
-                        l8K4wnJrxgt.Text = curpage.ToString();
+                        if (curpage < nPages) tbCalibVPNextChart.Enabled = true; else tbCalibVPNextChart.Enabled = false;
+                        tbCalibVPPreviousChart.Enabled = true;
+                        txtCalibVPPage.Text = curpage.ToString();
                         break;
                     case 25:
                         ResetAnimationTS(custForm);
@@ -728,54 +728,54 @@ namespace EVRALIX.EE
                         // only when there is more than one group. Page navigation is hidden when
                         // all charts fit on one page, for example 2 rows x 2 columns with 4 or
                         // fewer charts.
-                        if (custForm.GroupIdx <= 0) In94Rj2q2Bq.Enabled = false;
-                        u8H4RWU5Ekl.Enabled = true;
-                        kNy4wVfXf7S.Visible = custForm.Groups.Count > 1;
-                        XW24wcK7hic.Visible = custForm.Groups.Count > 1;
+                        if (custForm.GroupIdx <= 0) tbCalibVPPreviousStation.Enabled = false;
+                        tbCalibVPNextStation.Enabled = true;
+                        txtCalibVPStation.Visible = custForm.Groups.Count > 1;
+                        lblCalibVPStation.Visible = custForm.Groups.Count > 1;
                         if (custForm.MTChart.nRows * custForm.MTChart.nCols >= custForm.MTChart.ListCharts.Count)
                         {
-                            VQ74RxZHuBK.Visible = false;
-                            MEs4RGR1HJE.Visible = false;
-                            l8K4wnJrxgt.Visible = false;
+                            tbCalibVPPreviousChart.Visible = false;
+                            tbCalibVPNextChart.Visible = false;
+                            txtCalibVPPage.Visible = false;
                         }
                         else
                         {
-                            MEs4RGR1HJE.Visible = true;
-                            VQ74RxZHuBK.Visible = true;
-                            VQ74RxZHuBK.Enabled = false;
-                            MEs4RGR1HJE.Enabled = true;
-                            l8K4wnJrxgt.Visible = true;
+                            tbCalibVPNextChart.Visible = true;
+                            tbCalibVPPreviousChart.Visible = true;
+                            tbCalibVPPreviousChart.Enabled = false;
+                            tbCalibVPNextChart.Enabled = true;
+                            txtCalibVPPage.Visible = true;
                         }
                         // The new station always starts on page 1, so Previous is disabled and
                         // Next is enabled.
-                        l8K4wnJrxgt.Text = "1";
-                        kNy4wVfXf7S.Text = (custForm.GroupIdx + 1).ToString();
+                        txtCalibVPPage.Text = "1";
+                        txtCalibVPStation.Text = (custForm.GroupIdx + 1).ToString();
                         break;
                     case 26:
                         ResetAnimationTS(custForm);
                         custForm.btnNextStation_Click(sender, e);
                         // Next station is disabled once GroupIdx reaches the last entry of
                         // TS_General.CalVP, not of the form's own Groups list.
-                        if (custForm.GroupIdx >= TS_General.CalVP.Count - 1) u8H4RWU5Ekl.Enabled = false;
-                        In94Rj2q2Bq.Enabled = true;
-                        kNy4wVfXf7S.Visible = custForm.Groups.Count > 1;
-                        XW24wcK7hic.Visible = custForm.Groups.Count > 1;
+                        if (custForm.GroupIdx >= TS_General.CalVP.Count - 1) tbCalibVPNextStation.Enabled = false;
+                        tbCalibVPPreviousStation.Enabled = true;
+                        txtCalibVPStation.Visible = custForm.Groups.Count > 1;
+                        lblCalibVPStation.Visible = custForm.Groups.Count > 1;
                         if (custForm.MTChart.nRows * custForm.MTChart.nCols >= custForm.MTChart.ListCharts.Count)
                         {
-                            VQ74RxZHuBK.Visible = false;
-                            MEs4RGR1HJE.Visible = false;
-                            l8K4wnJrxgt.Visible = false;
+                            tbCalibVPPreviousChart.Visible = false;
+                            tbCalibVPNextChart.Visible = false;
+                            txtCalibVPPage.Visible = false;
                         }
                         else
                         {
-                            MEs4RGR1HJE.Visible = true;
-                            VQ74RxZHuBK.Visible = true;
-                            VQ74RxZHuBK.Enabled = false;
-                            MEs4RGR1HJE.Enabled = true;
-                            l8K4wnJrxgt.Visible = true;
+                            tbCalibVPNextChart.Visible = true;
+                            tbCalibVPPreviousChart.Visible = true;
+                            tbCalibVPPreviousChart.Enabled = false;
+                            tbCalibVPNextChart.Enabled = true;
+                            txtCalibVPPage.Visible = true;
                         }
-                        l8K4wnJrxgt.Text = "1";
-                        kNy4wVfXf7S.Text = (custForm.GroupIdx + 1).ToString();
+                        txtCalibVPPage.Text = "1";
+                        txtCalibVPStation.Text = (custForm.GroupIdx + 1).ToString();
 
 
                         break;
@@ -809,7 +809,7 @@ namespace EVRALIX.EE
         {
             if (e.KeyCode == Keys.Enter)
             {
-                OptionCalibVPProcessing(l8K4wnJrxgt, e);
+                OptionCalibVPProcessing(txtCalibVPPage, e);
             }
         }
 
@@ -821,7 +821,7 @@ namespace EVRALIX.EE
         {
             if (e.KeyCode == Keys.Enter)
             {
-                OptionCalibVPProcessing(kNy4wVfXf7S, e);
+                OptionCalibVPProcessing(txtCalibVPStation, e);
             }
         }
 
@@ -830,8 +830,8 @@ namespace EVRALIX.EE
         /// </summary>
         public void ShowCurStation(int ipage, int igrp)
         {
-            l8K4wnJrxgt.Text = ipage.ToString();
-            kNy4wVfXf7S.Text = (igrp + 1).ToString();
+            txtCalibVPPage.Text = ipage.ToString();
+            txtCalibVPStation.Text = (igrp + 1).ToString();
 
         }
 

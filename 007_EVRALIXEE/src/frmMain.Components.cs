@@ -14,10 +14,10 @@ namespace EVRALIX.EE
         private ToolStripContainer toolStripContainerMain;
         private ToolStrip toolStrip1;
         private ToolStrip toolStrip2;
-        private ToolStrip ebq4sUWfFTG;
-        private ToolStrip O6D4bSNPfGt;
-        private ToolStrip KfQ43jeGKsf;
-        private ToolStrip epW4RAGsr2i;
+        private ToolStrip toolStripPlan;
+        private ToolStrip toolStrip3D;
+        private ToolStrip toolStripChart;
+        private ToolStrip toolStripCalibVP;
         private ToolStrip btnMFile;
         private ToolStrip toolStripSync;
         private ToolStrip toolStripURL;
@@ -28,7 +28,7 @@ namespace EVRALIX.EE
         private Timer tmrCounter;
         private Timer reportTimer;
         private BackgroundWorker dongleWorker;
-        private BackgroundWorker Cyu4qURCAOQ;
+        private BackgroundWorker bwBackgroundTask;
         private BackgroundWorker backgroundWorkerLoadModel;
         private BackgroundWorker backgroundWorkerTelemetry;
         private ToolStripMenuItem mnuFile;
@@ -42,7 +42,7 @@ namespace EVRALIX.EE
         private ToolStripMenuItem mnu_New;
         private ToolStripMenuItem mnu_Open;
         private ToolStripMenuItem model_Open;
-        private ToolStripMenuItem T9U43kG24Ip;
+        private ToolStripMenuItem mnuRecentModels;
         private ToolStripMenuItem mnuLoadClipboardModel;
         private ToolStripSeparator toolStripSeparatorMain1;
         private ToolStripMenuItem model_Save;
@@ -60,7 +60,7 @@ namespace EVRALIX.EE
         private ToolStripMenuItem mnuExit;
         private ToolStripMenuItem btn_Model_Initial;
         private ToolStripMenuItem mnuBasicModelReport;
-        private ToolStripMenuItem Fcd45gDSXFR;
+        private ToolStripMenuItem mnuTimeStepLimitReport;
         private ToolStripMenuItem mnuCheckOutput;
         private ToolStripMenuItem mnuRefreshOutput;
         private ToolStripMenuItem mnuCopyModelFolder;
@@ -85,13 +85,13 @@ namespace EVRALIX.EE
         private ToolStripSeparator toolStripSeparatorMain6;
         private ToolStripMenuItem viewTSEE;
         private ToolStripMenuItem viewProfile;
-        private ToolStripMenuItem WWZ438Ktfd5;
+        private ToolStripMenuItem mnuVerticalProfiles;
         private ToolStripMenuItem mnuVerticalSlice;
         private ToolStripMenuItem mnuLoadPlot;
-        private ToolStripMenuItem Pkh40mnmfWT;
-        private ToolStripMenuItem q4C4EQmo7H2;
-        private ToolStripMenuItem KkX4ERjTHJ9;
-        private ToolStripMenuItem OXr4bNN6c1d;
+        private ToolStripMenuItem mnuLoadPlotTS;
+        private ToolStripMenuItem mnuLoadPlotVSlice;
+        private ToolStripMenuItem mnuLoadPlotLP;
+        private ToolStripMenuItem mnuLoadPlotVP;
         private ToolStripMenuItem mnu_Tseries;
         private ToolStripMenuItem mnuTimeSeriesChart;
         private ToolStripMenuItem mnuStatsThetaLog;
@@ -108,7 +108,7 @@ namespace EVRALIX.EE
         private ToolStripMenuItem mi_AutoKJ;
         private ToolStripMenuItem mi_AutoToolStrip;
         private ToolStripMenuItem mnuLogWindow;
-        private ToolStripMenuItem x9E4sBVJvKp;
+        private ToolStripMenuItem mnuLayerControl2D;
         private ToolStripMenuItem mnuFullExtent2D;
         private ToolStripMenuItem mnuPrevious2D;
         private ToolStripMenuItem mnuObjectProperties;
@@ -117,16 +117,16 @@ namespace EVRALIX.EE
         private ToolStripMenuItem mnuManageControls;
         private ToolStripMenuItem mnuMeasure;
         private ToolStripMenuItem mnuAreaCurve;
-        private ToolStripMenuItem Bxj4YmUoehi;
+        private ToolStripMenuItem mnuVolume;
         private ToolStripSeparator toolStripSeparatorMain9;
-        private ToolStripMenuItem Bjj43OUFixY;
-        private ToolStripMenuItem UyL43GEJ433;
-        private ToolStripMenuItem t4V4YDVil36;
-        private ToolStripMenuItem ziM4YvQpGJm;
-        private ToolStripMenuItem PLN4Y8K8i6N;
-        private ToolStripMenuItem kOs4YAlOMhF;
-        private ToolStripMenuItem G7s4Y6MGY56;
-        private ToolStripMenuItem jb14Yubix7n;
+        private ToolStripMenuItem mnuEditCellValues;
+        private ToolStripMenuItem mnuInterpolateIDW;
+        private ToolStripMenuItem mnuSetSelectedToZero;
+        private ToolStripMenuItem mnuFillMissingValues;
+        private ToolStripMenuItem mnuSetIJSlopes;
+        private ToolStripMenuItem mnuGeneratePolygon;
+        private ToolStripMenuItem mnuCreateLineData;
+        private ToolStripMenuItem mnuCellSelection;
         private ToolStripSeparator toolStripSeparatorMain10;
         private ToolStripMenuItem mnuTidalAnalysis;
         private ToolStripMenuItem mnuPredictedTides;
@@ -218,23 +218,23 @@ namespace EVRALIX.EE
         private ToolStripTextBox txtActiveTEND;
         private ToolStripLabel lblActiveGEOMFile;
         private ToolStripTextBox txtActiveGEOMFile;
-        private ToolStripDropDownButton EaS43BZyDj9;
-        private ToolStripMenuItem wp243x6MPb9;
-        private ToolStripMenuItem hKZ4sWYMS3r;
+        private ToolStripDropDownButton ddMouseMode;
+        private ToolStripMenuItem mnuMouseArrow;
+        private ToolStripMenuItem mnuMousePan;
         private ToolStripMenuItem mnuMouseZoom;
         private ToolStripMenuItem mnuMouseInteract;
         private ToolStripMenuItem mnuMouseSelect;
-        private ToolStripDropDownButton pdF4siRe0sk;
-        private ToolStripMenuItem HjK4s3blrpm;
-        private ToolStripMenuItem RPU4sRtGY9p;
-        private ToolStripMenuItem aWE4sYQRmLr;
-        private ToolStripMenuItem oH04s5ry1Pf;
-        private ToolStripMenuItem GPW4s0KEP4r;
-        private ToolStripDropDownButton D0643pJe18i;
-        private ToolStripMenuItem WY5434ucXqw;
-        private ToolStripMenuItem Mvb437wBswt;
-        private ToolStripMenuItem Ok843AceuYV;
-        private ToolStripMenuItem msi43Z7mHQo;
+        private ToolStripDropDownButton ddStatistics;
+        private ToolStripMenuItem mnuStatsGeneral;
+        private ToolStripMenuItem mnuStatsVolume;
+        private ToolStripMenuItem mnuStatsAverageDepth;
+        private ToolStripMenuItem mnuStatsArea;
+        private ToolStripMenuItem mnuStatsAreaWeighted;
+        private ToolStripDropDownButton ddSelection;
+        private ToolStripMenuItem mnuSelectCells;
+        private ToolStripMenuItem mnuSelectPolygon;
+        private ToolStripMenuItem mnuSelectVerticalZone;
+        private ToolStripMenuItem mnuSelectWindCells;
         private ToolStripMenuItem mnuSelectPoint;
         private ToolStripMenuItem mnuSelectLine;
         private ToolStripMenuItem mnuSelectPolyline;
@@ -242,10 +242,10 @@ namespace EVRALIX.EE
         private ToolStripMenuItem mnuMeasureDistance;
         private ToolStripMenuItem mnuMeasureArea;
         private ToolStripSeparator toolStripSeparatorMain17;
-        private ToolStripMenuItem IIj43g5i9mK;
-        private ToolStripMenuItem kLV43DmwI7X;
-        private ToolStripMenuItem qOA43VpVxNV;
-        private ToolStripMenuItem YOg4Rsquh3E;
+        private ToolStripMenuItem mnuSelectByPolygonFile;
+        private ToolStripMenuItem mnuSelectByPolylineFile;
+        private ToolStripMenuItem mnuSelectByCellNumberFile;
+        private ToolStripMenuItem mnuInvertSelection;
         private ToolStripMenuItem mnuClearSelection;
         private ToolStripMenuItem mnuShowSelected;
         private ToolStripMenuItem mnuSaveSelection;
@@ -256,10 +256,10 @@ namespace EVRALIX.EE
         private ToolStripButton tbLayerControl2D;
         private ToolStripButton tbFullExtent2D;
         private ToolStripButton tbPrevious2D;
-        private ToolStripButton Jcl4bPHSjLv;
+        private ToolStripButton tb3DLayers;
         private ToolStripButton tb3DLights;
         private ToolStripButton tb3DSettings;
-        private ToolStripButton jbd4bynA6qv;
+        private ToolStripButton tb3DRotate;
         private ToolStripButton tb3DFullExtent;
         private ToolStripButton tb3DSide0;
         private ToolStripButton tb3DSide1;
@@ -279,7 +279,7 @@ namespace EVRALIX.EE
         private ToolStripButton tbChart7;
         private ToolStripButton tbChart8;
         private ToolStripButton tbChart9;
-        private ToolStripButton QNe433eah5t;
+        private ToolStripButton tbChartSettings;
         private ToolStripButton tbChart11;
         private ToolStripButton tbChart12;
         private ToolStripButton tbChart13;
@@ -288,29 +288,29 @@ namespace EVRALIX.EE
         private ToolStripButton tbChart16;
         private ToolStripButton tbChart17;
         private ToolStripButton tbChart18;
-        private ToolStripButton LVL43faZC3W;
-        private ToolStripButton vmG43o4TDi9;
+        private ToolStripButton tbChartZoom;
+        private ToolStripButton tbChartPan;
         private ToolStripButton tbChart21;
-        private ToolStripButton hia43zpJ99s;
-        private ToolStripButton DX84Rm14cRU;
-        private ToolStripButton NJD43quJO79;
+        private ToolStripButton tbChartPreviousSeries;
+        private ToolStripButton tbChartNextSeries;
+        private ToolStripButton tbChartAxisFonts;
         private ToolStripButton tbChart30;
-        private ToolStripButton iBh43ReyXId;
-        private ToolStripButton qbm43YlG3gM;
+        private ToolStripButton tbChartAxisFontUp;
+        private ToolStripButton tbChartAxisFontDown;
         private ToolStripButton tbChart33;
         private ToolStripButton tbChart34;
-        private ToolStripButton QtV4Ye5qxrk;
-        private ToolStripButton dG94RpRUjgc;
+        private ToolStripButton tbChartAnimate;
+        private ToolStripButton tbChartGrid;
         private ToolStripButton btnPreviousInterval;
         private ToolStripButton btnNextInterval;
         private ToolStripTextBox txtCurInterval;
-        private ToolStripLabel fEJ43ww5vtZ;
-        private ToolStripTextBox Mk14wvSPxTR;
-        private ToolStripSeparator BCi4w8nf1rL;
+        private ToolStripLabel lblChartStation;
+        private ToolStripTextBox txtChartStation;
+        private ToolStripSeparator toolStripSeparatorChartStation;
         private ToolStripDropDownButton ddContours;
-        private ToolStripMenuItem ebx4R4X2mX2;
+        private ToolStripMenuItem mnuShowContours;
         private ToolStripMenuItem mnuContourSettings;
-        private ToolStripLabel PlA40pQQp95;
+        private ToolStripLabel lblCalibVPNavigate;
         private ToolStripButton tbCalibVP1;
         private ToolStripButton tbCalibVP2;
         private ToolStripButton tbCalibVP3;
@@ -331,20 +331,20 @@ namespace EVRALIX.EE
         private ToolStripButton tbCalibVP18;
         private ToolStripButton tbCalibVP19;
         private ToolStripButton tbCalibVP20;
-        private ToolStripButton xKP40T8I44t;
-        private ToolStripButton I4k40lCPWWM;
+        private ToolStripButton tbCalibVPPreviousSeries;
+        private ToolStripButton tbCalibVPNextSeries;
         private ToolStripSeparator bU74RrqUsib;
-        private ToolStripButton VQ74RxZHuBK;
-        private ToolStripButton MEs4RGR1HJE;
-        private ToolStripTextBox l8K4wnJrxgt;
+        private ToolStripButton tbCalibVPPreviousChart;
+        private ToolStripButton tbCalibVPNextChart;
+        private ToolStripTextBox txtCalibVPPage;
         private ToolStripSeparator RAe4R2PgiS8;
-        private ToolStripButton In94Rj2q2Bq;
-        private ToolStripButton u8H4RWU5Ekl;
-        private ToolStripButton fBn4RvvZvgd;
-        private ToolStripButton YA84RHjf97O;
-        private ToolStripLabel ykL4RLk1yt5;
-        private ToolStripLabel XW24wcK7hic;
-        private ToolStripTextBox kNy4wVfXf7S;
+        private ToolStripButton tbCalibVPPreviousStation;
+        private ToolStripButton tbCalibVPNextStation;
+        private ToolStripButton tbCalibVPLayout;
+        private ToolStripButton tbCalibVPGrid;
+        private ToolStripLabel lblCalibVPProfile;
+        private ToolStripLabel lblCalibVPStation;
+        private ToolStripTextBox txtCalibVPStation;
         private ToolStripMenuItem ArrowSizemenu;
         private ToolStripButton AutomaticCalibrationToolStripButton;
         private ToolStripButton CSSToolStripButton;
@@ -779,10 +779,10 @@ namespace EVRALIX.EE
             toolStripContainerMain = new ToolStripContainer();
             toolStrip1 = new ToolStrip();
             toolStrip2 = new ToolStrip();
-            ebq4sUWfFTG = new ToolStrip();
-            O6D4bSNPfGt = new ToolStrip();
-            KfQ43jeGKsf = new ToolStrip();
-            epW4RAGsr2i = new ToolStrip();
+            toolStripPlan = new ToolStrip();
+            toolStrip3D = new ToolStrip();
+            toolStripChart = new ToolStrip();
+            toolStripCalibVP = new ToolStrip();
             btnMFile = new ToolStrip();
             toolStripSync = new ToolStrip();
             toolStripURL = new ToolStrip();
@@ -793,7 +793,7 @@ namespace EVRALIX.EE
             tmrCounter = new Timer(components);
             reportTimer = new Timer(components);
             dongleWorker = new BackgroundWorker();
-            Cyu4qURCAOQ = CreateBackgroundWorker();
+            bwBackgroundTask = CreateBackgroundWorker();
             backgroundWorkerLoadModel = new BackgroundWorker();
             backgroundWorkerTelemetry = new BackgroundWorker();
             mnuFile = new ToolStripMenuItem();
@@ -807,7 +807,7 @@ namespace EVRALIX.EE
             mnu_New = new ToolStripMenuItem();
             mnu_Open = new ToolStripMenuItem();
             model_Open = new ToolStripMenuItem();
-            T9U43kG24Ip = new ToolStripMenuItem();
+            mnuRecentModels = new ToolStripMenuItem();
             mnuLoadClipboardModel = new ToolStripMenuItem();
             toolStripSeparatorMain1 = new ToolStripSeparator();
             model_Save = new ToolStripMenuItem();
@@ -825,7 +825,7 @@ namespace EVRALIX.EE
             mnuExit = new ToolStripMenuItem();
             btn_Model_Initial = new ToolStripMenuItem();
             mnuBasicModelReport = new ToolStripMenuItem();
-            Fcd45gDSXFR = new ToolStripMenuItem();
+            mnuTimeStepLimitReport = new ToolStripMenuItem();
             mnuCheckOutput = new ToolStripMenuItem();
             mnuRefreshOutput = new ToolStripMenuItem();
             mnuCopyModelFolder = new ToolStripMenuItem();
@@ -850,13 +850,13 @@ namespace EVRALIX.EE
             toolStripSeparatorMain6 = new ToolStripSeparator();
             viewTSEE = new ToolStripMenuItem();
             viewProfile = new ToolStripMenuItem();
-            WWZ438Ktfd5 = new ToolStripMenuItem();
+            mnuVerticalProfiles = new ToolStripMenuItem();
             mnuVerticalSlice = new ToolStripMenuItem();
             mnuLoadPlot = new ToolStripMenuItem();
-            Pkh40mnmfWT = new ToolStripMenuItem();
-            q4C4EQmo7H2 = new ToolStripMenuItem();
-            KkX4ERjTHJ9 = new ToolStripMenuItem();
-            OXr4bNN6c1d = new ToolStripMenuItem();
+            mnuLoadPlotTS = new ToolStripMenuItem();
+            mnuLoadPlotVSlice = new ToolStripMenuItem();
+            mnuLoadPlotLP = new ToolStripMenuItem();
+            mnuLoadPlotVP = new ToolStripMenuItem();
             mnu_Tseries = new ToolStripMenuItem();
             mnuTimeSeriesChart = new ToolStripMenuItem();
             mnuStatsThetaLog = new ToolStripMenuItem();
@@ -873,7 +873,7 @@ namespace EVRALIX.EE
             mi_AutoKJ = new ToolStripMenuItem();
             mi_AutoToolStrip = new ToolStripMenuItem();
             mnuLogWindow = new ToolStripMenuItem();
-            x9E4sBVJvKp = new ToolStripMenuItem();
+            mnuLayerControl2D = new ToolStripMenuItem();
             mnuFullExtent2D = new ToolStripMenuItem();
             mnuPrevious2D = new ToolStripMenuItem();
             mnuObjectProperties = new ToolStripMenuItem();
@@ -882,16 +882,16 @@ namespace EVRALIX.EE
             mnuManageControls = new ToolStripMenuItem();
             mnuMeasure = new ToolStripMenuItem();
             mnuAreaCurve = new ToolStripMenuItem();
-            Bxj4YmUoehi = new ToolStripMenuItem();
+            mnuVolume = new ToolStripMenuItem();
             toolStripSeparatorMain9 = new ToolStripSeparator();
-            Bjj43OUFixY = new ToolStripMenuItem();
-            UyL43GEJ433 = new ToolStripMenuItem();
-            t4V4YDVil36 = new ToolStripMenuItem();
-            ziM4YvQpGJm = new ToolStripMenuItem();
-            PLN4Y8K8i6N = new ToolStripMenuItem();
-            kOs4YAlOMhF = new ToolStripMenuItem();
-            G7s4Y6MGY56 = new ToolStripMenuItem();
-            jb14Yubix7n = new ToolStripMenuItem();
+            mnuEditCellValues = new ToolStripMenuItem();
+            mnuInterpolateIDW = new ToolStripMenuItem();
+            mnuSetSelectedToZero = new ToolStripMenuItem();
+            mnuFillMissingValues = new ToolStripMenuItem();
+            mnuSetIJSlopes = new ToolStripMenuItem();
+            mnuGeneratePolygon = new ToolStripMenuItem();
+            mnuCreateLineData = new ToolStripMenuItem();
+            mnuCellSelection = new ToolStripMenuItem();
             toolStripSeparatorMain10 = new ToolStripSeparator();
             mnuTidalAnalysis = new ToolStripMenuItem();
             mnuPredictedTides = new ToolStripMenuItem();
@@ -983,23 +983,23 @@ namespace EVRALIX.EE
             txtActiveTEND = new ToolStripTextBox();
             lblActiveGEOMFile = new ToolStripLabel();
             txtActiveGEOMFile = new ToolStripTextBox();
-            EaS43BZyDj9 = new ToolStripDropDownButton();
-            wp243x6MPb9 = new ToolStripMenuItem();
-            hKZ4sWYMS3r = new ToolStripMenuItem();
+            ddMouseMode = new ToolStripDropDownButton();
+            mnuMouseArrow = new ToolStripMenuItem();
+            mnuMousePan = new ToolStripMenuItem();
             mnuMouseZoom = new ToolStripMenuItem();
             mnuMouseInteract = new ToolStripMenuItem();
             mnuMouseSelect = new ToolStripMenuItem();
-            pdF4siRe0sk = new ToolStripDropDownButton();
-            HjK4s3blrpm = new ToolStripMenuItem();
-            RPU4sRtGY9p = new ToolStripMenuItem();
-            aWE4sYQRmLr = new ToolStripMenuItem();
-            oH04s5ry1Pf = new ToolStripMenuItem();
-            GPW4s0KEP4r = new ToolStripMenuItem();
-            D0643pJe18i = new ToolStripDropDownButton();
-            WY5434ucXqw = new ToolStripMenuItem();
-            Mvb437wBswt = new ToolStripMenuItem();
-            Ok843AceuYV = new ToolStripMenuItem();
-            msi43Z7mHQo = new ToolStripMenuItem();
+            ddStatistics = new ToolStripDropDownButton();
+            mnuStatsGeneral = new ToolStripMenuItem();
+            mnuStatsVolume = new ToolStripMenuItem();
+            mnuStatsAverageDepth = new ToolStripMenuItem();
+            mnuStatsArea = new ToolStripMenuItem();
+            mnuStatsAreaWeighted = new ToolStripMenuItem();
+            ddSelection = new ToolStripDropDownButton();
+            mnuSelectCells = new ToolStripMenuItem();
+            mnuSelectPolygon = new ToolStripMenuItem();
+            mnuSelectVerticalZone = new ToolStripMenuItem();
+            mnuSelectWindCells = new ToolStripMenuItem();
             mnuSelectPoint = new ToolStripMenuItem();
             mnuSelectLine = new ToolStripMenuItem();
             mnuSelectPolyline = new ToolStripMenuItem();
@@ -1007,10 +1007,10 @@ namespace EVRALIX.EE
             mnuMeasureDistance = new ToolStripMenuItem();
             mnuMeasureArea = new ToolStripMenuItem();
             toolStripSeparatorMain17 = new ToolStripSeparator();
-            IIj43g5i9mK = new ToolStripMenuItem();
-            kLV43DmwI7X = new ToolStripMenuItem();
-            qOA43VpVxNV = new ToolStripMenuItem();
-            YOg4Rsquh3E = new ToolStripMenuItem();
+            mnuSelectByPolygonFile = new ToolStripMenuItem();
+            mnuSelectByPolylineFile = new ToolStripMenuItem();
+            mnuSelectByCellNumberFile = new ToolStripMenuItem();
+            mnuInvertSelection = new ToolStripMenuItem();
             mnuClearSelection = new ToolStripMenuItem();
             mnuShowSelected = new ToolStripMenuItem();
             mnuSaveSelection = new ToolStripMenuItem();
@@ -1021,10 +1021,10 @@ namespace EVRALIX.EE
             tbLayerControl2D = new ToolStripButton();
             tbFullExtent2D = new ToolStripButton();
             tbPrevious2D = new ToolStripButton();
-            Jcl4bPHSjLv = new ToolStripButton();
+            tb3DLayers = new ToolStripButton();
             tb3DLights = new ToolStripButton();
             tb3DSettings = new ToolStripButton();
-            jbd4bynA6qv = new ToolStripButton();
+            tb3DRotate = new ToolStripButton();
             tb3DFullExtent = new ToolStripButton();
             tb3DSide0 = new ToolStripButton();
             tb3DSide1 = new ToolStripButton();
@@ -1044,7 +1044,7 @@ namespace EVRALIX.EE
             tbChart7 = new ToolStripButton();
             tbChart8 = new ToolStripButton();
             tbChart9 = new ToolStripButton();
-            QNe433eah5t = new ToolStripButton();
+            tbChartSettings = new ToolStripButton();
             tbChart11 = new ToolStripButton();
             tbChart12 = new ToolStripButton();
             tbChart13 = new ToolStripButton();
@@ -1053,29 +1053,29 @@ namespace EVRALIX.EE
             tbChart16 = new ToolStripButton();
             tbChart17 = new ToolStripButton();
             tbChart18 = new ToolStripButton();
-            LVL43faZC3W = new ToolStripButton();
-            vmG43o4TDi9 = new ToolStripButton();
+            tbChartZoom = new ToolStripButton();
+            tbChartPan = new ToolStripButton();
             tbChart21 = new ToolStripButton();
-            hia43zpJ99s = new ToolStripButton();
-            DX84Rm14cRU = new ToolStripButton();
-            NJD43quJO79 = new ToolStripButton();
+            tbChartPreviousSeries = new ToolStripButton();
+            tbChartNextSeries = new ToolStripButton();
+            tbChartAxisFonts = new ToolStripButton();
             tbChart30 = new ToolStripButton();
-            iBh43ReyXId = new ToolStripButton();
-            qbm43YlG3gM = new ToolStripButton();
+            tbChartAxisFontUp = new ToolStripButton();
+            tbChartAxisFontDown = new ToolStripButton();
             tbChart33 = new ToolStripButton();
             tbChart34 = new ToolStripButton();
-            QtV4Ye5qxrk = new ToolStripButton();
-            dG94RpRUjgc = new ToolStripButton();
+            tbChartAnimate = new ToolStripButton();
+            tbChartGrid = new ToolStripButton();
             btnPreviousInterval = new ToolStripButton();
             btnNextInterval = new ToolStripButton();
             txtCurInterval = new ToolStripTextBox();
-            fEJ43ww5vtZ = new ToolStripLabel();
-            Mk14wvSPxTR = new ToolStripTextBox();
-            BCi4w8nf1rL = new ToolStripSeparator();
+            lblChartStation = new ToolStripLabel();
+            txtChartStation = new ToolStripTextBox();
+            toolStripSeparatorChartStation = new ToolStripSeparator();
             ddContours = new ToolStripDropDownButton();
-            ebx4R4X2mX2 = new ToolStripMenuItem();
+            mnuShowContours = new ToolStripMenuItem();
             mnuContourSettings = new ToolStripMenuItem();
-            PlA40pQQp95 = new ToolStripLabel();
+            lblCalibVPNavigate = new ToolStripLabel();
             tbCalibVP1 = new ToolStripButton();
             tbCalibVP2 = new ToolStripButton();
             tbCalibVP3 = new ToolStripButton();
@@ -1096,20 +1096,20 @@ namespace EVRALIX.EE
             tbCalibVP18 = new ToolStripButton();
             tbCalibVP19 = new ToolStripButton();
             tbCalibVP20 = new ToolStripButton();
-            xKP40T8I44t = new ToolStripButton();
-            I4k40lCPWWM = new ToolStripButton();
+            tbCalibVPPreviousSeries = new ToolStripButton();
+            tbCalibVPNextSeries = new ToolStripButton();
             bU74RrqUsib = new ToolStripSeparator();
-            VQ74RxZHuBK = new ToolStripButton();
-            MEs4RGR1HJE = new ToolStripButton();
-            l8K4wnJrxgt = new ToolStripTextBox();
+            tbCalibVPPreviousChart = new ToolStripButton();
+            tbCalibVPNextChart = new ToolStripButton();
+            txtCalibVPPage = new ToolStripTextBox();
             RAe4R2PgiS8 = new ToolStripSeparator();
-            In94Rj2q2Bq = new ToolStripButton();
-            u8H4RWU5Ekl = new ToolStripButton();
-            fBn4RvvZvgd = new ToolStripButton();
-            YA84RHjf97O = new ToolStripButton();
-            ykL4RLk1yt5 = new ToolStripLabel();
-            XW24wcK7hic = new ToolStripLabel();
-            kNy4wVfXf7S = new ToolStripTextBox();
+            tbCalibVPPreviousStation = new ToolStripButton();
+            tbCalibVPNextStation = new ToolStripButton();
+            tbCalibVPLayout = new ToolStripButton();
+            tbCalibVPGrid = new ToolStripButton();
+            lblCalibVPProfile = new ToolStripLabel();
+            lblCalibVPStation = new ToolStripLabel();
+            txtCalibVPStation = new ToolStripTextBox();
             ArrowSizemenu = new ToolStripMenuItem();
             AutomaticCalibrationToolStripButton = new ToolStripButton();
             CSSToolStripButton = new ToolStripButton();
@@ -1566,10 +1566,10 @@ namespace EVRALIX.EE
             toolStripContainerMain.Size = new Size(1280, 56);
             toolStripContainerMain.TabIndex = 1;
             toolStripContainerMain.TopToolStripPanel.Controls.Add(toolStrip2);
-            toolStripContainerMain.TopToolStripPanel.Controls.Add(ebq4sUWfFTG);
-            toolStripContainerMain.TopToolStripPanel.Controls.Add(O6D4bSNPfGt);
-            toolStripContainerMain.TopToolStripPanel.Controls.Add(KfQ43jeGKsf);
-            toolStripContainerMain.TopToolStripPanel.Controls.Add(epW4RAGsr2i);
+            toolStripContainerMain.TopToolStripPanel.Controls.Add(toolStripPlan);
+            toolStripContainerMain.TopToolStripPanel.Controls.Add(toolStrip3D);
+            toolStripContainerMain.TopToolStripPanel.Controls.Add(toolStripChart);
+            toolStripContainerMain.TopToolStripPanel.Controls.Add(toolStripCalibVP);
             toolStripContainerMain.TopToolStripPanel.Controls.Add(timeControl1);
             toolStripContainerMain.TopToolStripPanel.Controls.Add(btnMFile);
             toolStripContainerMain.TopToolStripPanel.Controls.Add(toolStripSync);
@@ -1586,30 +1586,30 @@ namespace EVRALIX.EE
             toolStrip2.Items.AddRange(new ToolStripItem[] { btnOpenModel, btnNewModel, btnRunModel, btnDebugModel, importGridMenu, toolStripDropDownButtonImportChannel, toolStripSeparatorMain16, btnPlotTS, btnPlotVP, btnTimeFrames, toolbarParallelControl, YZe45Xu3IRY, zGB4ED5BbLY, Dr74EARsdjx });
             toolStrip2.Name = "toolStrip2";
             //
-            // ebq4sUWfFTG
+            // toolStripPlan
             //
-            ebq4sUWfFTG.Items.AddRange(new ToolStripItem[] { EaS43BZyDj9, pdF4siRe0sk, D0643pJe18i, tbLayerControl2D, tbFullExtent2D, tbPrevious2D });
-            ebq4sUWfFTG.ImageList = tbImageList;
-            ebq4sUWfFTG.Name = "ebq4sUWfFTG";
-            ebq4sUWfFTG.Visible = false;
+            toolStripPlan.Items.AddRange(new ToolStripItem[] { ddMouseMode, ddStatistics, ddSelection, tbLayerControl2D, tbFullExtent2D, tbPrevious2D });
+            toolStripPlan.ImageList = tbImageList;
+            toolStripPlan.Name = "toolStripPlan";
+            toolStripPlan.Visible = false;
             //
-            // O6D4bSNPfGt
+            // toolStrip3D
             //
-            O6D4bSNPfGt.Items.AddRange(new ToolStripItem[] { Jcl4bPHSjLv, tb3DLights, tb3DSettings, jbd4bynA6qv, tb3DFullExtent, tb3DSide0, tb3DSide1, tb3DSide2, tb3DSide3, tb3DSide4, tb3DClip, tb3DBlanking, tb3DFlight, tb3DLayout });
-            O6D4bSNPfGt.Name = "O6D4bSNPfGt";
-            O6D4bSNPfGt.Visible = false;
+            toolStrip3D.Items.AddRange(new ToolStripItem[] { tb3DLayers, tb3DLights, tb3DSettings, tb3DRotate, tb3DFullExtent, tb3DSide0, tb3DSide1, tb3DSide2, tb3DSide3, tb3DSide4, tb3DClip, tb3DBlanking, tb3DFlight, tb3DLayout });
+            toolStrip3D.Name = "toolStrip3D";
+            toolStrip3D.Visible = false;
             //
-            // KfQ43jeGKsf
+            // toolStripChart
             //
-            KfQ43jeGKsf.Items.AddRange(new ToolStripItem[] { tbChart1, tbChart2, tbChart3, tbChart4, tbChart5, tbChart6, tbChart7, tbChart8, tbChart9, QNe433eah5t, tbChart11, tbChart12, tbChart13, tbChart14, tbChart15, tbChart16, tbChart17, tbChart18, LVL43faZC3W, vmG43o4TDi9, tbChart21, hia43zpJ99s, DX84Rm14cRU, NJD43quJO79, tbChart30, iBh43ReyXId, qbm43YlG3gM, tbChart33, tbChart34, QtV4Ye5qxrk, dG94RpRUjgc, btnPreviousInterval, btnNextInterval, txtCurInterval, fEJ43ww5vtZ, Mk14wvSPxTR, BCi4w8nf1rL, ddContours });
-            KfQ43jeGKsf.Name = "KfQ43jeGKsf";
-            KfQ43jeGKsf.Visible = false;
+            toolStripChart.Items.AddRange(new ToolStripItem[] { tbChart1, tbChart2, tbChart3, tbChart4, tbChart5, tbChart6, tbChart7, tbChart8, tbChart9, tbChartSettings, tbChart11, tbChart12, tbChart13, tbChart14, tbChart15, tbChart16, tbChart17, tbChart18, tbChartZoom, tbChartPan, tbChart21, tbChartPreviousSeries, tbChartNextSeries, tbChartAxisFonts, tbChart30, tbChartAxisFontUp, tbChartAxisFontDown, tbChart33, tbChart34, tbChartAnimate, tbChartGrid, btnPreviousInterval, btnNextInterval, txtCurInterval, lblChartStation, txtChartStation, toolStripSeparatorChartStation, ddContours });
+            toolStripChart.Name = "toolStripChart";
+            toolStripChart.Visible = false;
             //
-            // epW4RAGsr2i
+            // toolStripCalibVP
             //
-            epW4RAGsr2i.Items.AddRange(new ToolStripItem[] { PlA40pQQp95, tbCalibVP1, tbCalibVP2, tbCalibVP3, tbCalibVP4, tbCalibVP5, tbCalibVP6, tbCalibVP7, tbCalibVP8, tbCalibVP9, tbCalibVP10, tbCalibVP11, tbCalibVP12, tbCalibVP13, tbCalibVP14, tbCalibVP15, tbCalibVP16, tbCalibVP17, tbCalibVP18, tbCalibVP19, tbCalibVP20, xKP40T8I44t, I4k40lCPWWM, bU74RrqUsib, VQ74RxZHuBK, MEs4RGR1HJE, l8K4wnJrxgt, RAe4R2PgiS8, In94Rj2q2Bq, u8H4RWU5Ekl, fBn4RvvZvgd, YA84RHjf97O, ykL4RLk1yt5, XW24wcK7hic, kNy4wVfXf7S });
-            epW4RAGsr2i.Name = "epW4RAGsr2i";
-            epW4RAGsr2i.Visible = false;
+            toolStripCalibVP.Items.AddRange(new ToolStripItem[] { lblCalibVPNavigate, tbCalibVP1, tbCalibVP2, tbCalibVP3, tbCalibVP4, tbCalibVP5, tbCalibVP6, tbCalibVP7, tbCalibVP8, tbCalibVP9, tbCalibVP10, tbCalibVP11, tbCalibVP12, tbCalibVP13, tbCalibVP14, tbCalibVP15, tbCalibVP16, tbCalibVP17, tbCalibVP18, tbCalibVP19, tbCalibVP20, tbCalibVPPreviousSeries, tbCalibVPNextSeries, bU74RrqUsib, tbCalibVPPreviousChart, tbCalibVPNextChart, txtCalibVPPage, RAe4R2PgiS8, tbCalibVPPreviousStation, tbCalibVPNextStation, tbCalibVPLayout, tbCalibVPGrid, lblCalibVPProfile, lblCalibVPStation, txtCalibVPStation });
+            toolStripCalibVP.Name = "toolStripCalibVP";
+            toolStripCalibVP.Visible = false;
             //
             // btnMFile
             //
@@ -1639,25 +1639,25 @@ namespace EVRALIX.EE
             //
             // mnuFile
             //
-            mnuFile.DropDownItems.AddRange(new ToolStripItem[] { mnu_New, mnu_Open, model_Open, T9U43kG24Ip, mnuLoadClipboardModel, toolStripSeparatorMain1, model_Save, model_SaveAs, model_Close, mnuCloseModels, toolStripSeparatorMain2, mnuLoadParameterFiles, mnuSaveParameterFiles, toolStripSeparatorMain3, mnuPrintReport, mnuPrintPreview, mnuPrintSetup, toolStripSeparatorMain4, mnuExit });
+            mnuFile.DropDownItems.AddRange(new ToolStripItem[] { mnu_New, mnu_Open, model_Open, mnuRecentModels, mnuLoadClipboardModel, toolStripSeparatorMain1, model_Save, model_SaveAs, model_Close, mnuCloseModels, toolStripSeparatorMain2, mnuLoadParameterFiles, mnuSaveParameterFiles, toolStripSeparatorMain3, mnuPrintReport, mnuPrintPreview, mnuPrintSetup, toolStripSeparatorMain4, mnuExit });
             mnuFile.Name = "mnuFile";
             mnuFile.Text = "&File";
             //
             // mnuModel
             //
-            mnuModel.DropDownItems.AddRange(new ToolStripItem[] { btn_Model_Initial, mnuBasicModelReport, Fcd45gDSXFR, mnuCheckOutput, mnuRefreshOutput, mnuCopyModelFolder, toolStripSeparatorMain5, run_Model, debug_Model, mnuWarmStart, mnuModelNesting, mnuCellMap, mnuGenerateGrid, menuItem7 });
+            mnuModel.DropDownItems.AddRange(new ToolStripItem[] { btn_Model_Initial, mnuBasicModelReport, mnuTimeStepLimitReport, mnuCheckOutput, mnuRefreshOutput, mnuCopyModelFolder, toolStripSeparatorMain5, run_Model, debug_Model, mnuWarmStart, mnuModelNesting, mnuCellMap, mnuGenerateGrid, menuItem7 });
             mnuModel.Name = "mnuModel";
             mnuModel.Text = "&Model";
             //
             // tsmView
             //
-            tsmView.DropDownItems.AddRange(new ToolStripItem[] { viewCellsMap, viewMap3D, mnuLoad3DSettings, mnuLoadPlanSettings, toolStripSeparatorMain6, viewTSEE, viewProfile, WWZ438Ktfd5, mnuVerticalSlice, mnuLoadPlot, mnu_Tseries, mnuTimeSeriesChart, mnuStatsThetaLog, toolStripSeparatorMain7, mnuJulianDates, mnuTimeFrames, mnuPlotTimeFrames, mnuViewsToBegin, mnuRedrawViews, toolStripSeparatorMain8, mnuToolBar, mnuStatusBar, mnuDocking, mi_AutoKJ, mi_AutoToolStrip, mnuLogWindow });
+            tsmView.DropDownItems.AddRange(new ToolStripItem[] { viewCellsMap, viewMap3D, mnuLoad3DSettings, mnuLoadPlanSettings, toolStripSeparatorMain6, viewTSEE, viewProfile, mnuVerticalProfiles, mnuVerticalSlice, mnuLoadPlot, mnu_Tseries, mnuTimeSeriesChart, mnuStatsThetaLog, toolStripSeparatorMain7, mnuJulianDates, mnuTimeFrames, mnuPlotTimeFrames, mnuViewsToBegin, mnuRedrawViews, toolStripSeparatorMain8, mnuToolBar, mnuStatusBar, mnuDocking, mi_AutoKJ, mi_AutoToolStrip, mnuLogWindow });
             tsmView.Name = "tsmView";
             tsmView.Text = "&View";
             //
             // mnuPlan
             //
-            mnuPlan.DropDownItems.AddRange(new ToolStripItem[] { x9E4sBVJvKp, mnuFullExtent2D, mnuPrevious2D, mnuObjectProperties, mnuEditSettings2D, mnuLayout2D, mnuManageControls, mnuMeasure, mnuAreaCurve, Bxj4YmUoehi, toolStripSeparatorMain9, Bjj43OUFixY, UyL43GEJ433, t4V4YDVil36, ziM4YvQpGJm, PLN4Y8K8i6N, kOs4YAlOMhF, G7s4Y6MGY56, jb14Yubix7n, toolStripSeparatorMain10, mnuTidalAnalysis, mnuPredictedTides });
+            mnuPlan.DropDownItems.AddRange(new ToolStripItem[] { mnuLayerControl2D, mnuFullExtent2D, mnuPrevious2D, mnuObjectProperties, mnuEditSettings2D, mnuLayout2D, mnuManageControls, mnuMeasure, mnuAreaCurve, mnuVolume, toolStripSeparatorMain9, mnuEditCellValues, mnuInterpolateIDW, mnuSetSelectedToZero, mnuFillMissingValues, mnuSetIJSlopes, mnuGeneratePolygon, mnuCreateLineData, mnuCellSelection, toolStripSeparatorMain10, mnuTidalAnalysis, mnuPredictedTides });
             mnuPlan.Name = "mnuPlan";
             mnuPlan.Text = "&Plan View";
             //
@@ -1704,10 +1704,10 @@ namespace EVRALIX.EE
             model_Open.Text = "Open Model &Folder...";
             model_Open.Click += new System.EventHandler(ToolStripButton_OpenModel_Click);
             //
-            // T9U43kG24Ip
+            // mnuRecentModels
             //
-            T9U43kG24Ip.Name = "T9U43kG24Ip";
-            T9U43kG24Ip.Text = "&Recent Models";
+            mnuRecentModels.Name = "mnuRecentModels";
+            mnuRecentModels.Text = "&Recent Models";
             //
             // mnuLoadClipboardModel
             //
@@ -1804,11 +1804,11 @@ namespace EVRALIX.EE
             mnuBasicModelReport.Text = "Basic Model &Report";
             mnuBasicModelReport.Click += new System.EventHandler(mn_BasicModelReportClick);
             //
-            // Fcd45gDSXFR
+            // mnuTimeStepLimitReport
             //
-            Fcd45gDSXFR.Name = "Fcd45gDSXFR";
-            Fcd45gDSXFR.Text = "&Time Step Limit Report";
-            Fcd45gDSXFR.Click += new System.EventHandler(TimeStepLimitReport_Click);
+            mnuTimeStepLimitReport.Name = "mnuTimeStepLimitReport";
+            mnuTimeStepLimitReport.Text = "&Time Step Limit Report";
+            mnuTimeStepLimitReport.Click += new System.EventHandler(TimeStepLimitReport_Click);
             //
             // mnuCheckOutput
             //
@@ -1943,11 +1943,11 @@ namespace EVRALIX.EE
             viewProfile.Text = "&Longitudinal Profiles...";
             viewProfile.Click += new System.EventHandler(mnuLongitudinalProfiles_Click);
             //
-            // WWZ438Ktfd5
+            // mnuVerticalProfiles
             //
-            WWZ438Ktfd5.Name = "WWZ438Ktfd5";
-            WWZ438Ktfd5.Text = "&Vertical Profiles...";
-            WWZ438Ktfd5.Click += new System.EventHandler(mnuVerticalProfiles_Click);
+            mnuVerticalProfiles.Name = "mnuVerticalProfiles";
+            mnuVerticalProfiles.Text = "&Vertical Profiles...";
+            mnuVerticalProfiles.Click += new System.EventHandler(mnuVerticalProfiles_Click);
             //
             // mnuVerticalSlice
             //
@@ -1957,33 +1957,33 @@ namespace EVRALIX.EE
             //
             // mnuLoadPlot
             //
-            mnuLoadPlot.DropDownItems.AddRange(new ToolStripItem[] { Pkh40mnmfWT, q4C4EQmo7H2, KkX4ERjTHJ9, OXr4bNN6c1d });
+            mnuLoadPlot.DropDownItems.AddRange(new ToolStripItem[] { mnuLoadPlotTS, mnuLoadPlotVSlice, mnuLoadPlotLP, mnuLoadPlotVP });
             mnuLoadPlot.Name = "mnuLoadPlot";
             mnuLoadPlot.Text = "Load &Plot";
             //
-            // Pkh40mnmfWT
+            // mnuLoadPlotTS
             //
-            Pkh40mnmfWT.Name = "Pkh40mnmfWT";
-            Pkh40mnmfWT.Text = "Time Series...";
-            Pkh40mnmfWT.Click += new System.EventHandler(OptionChartProcessing);
+            mnuLoadPlotTS.Name = "mnuLoadPlotTS";
+            mnuLoadPlotTS.Text = "Time Series...";
+            mnuLoadPlotTS.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // q4C4EQmo7H2
+            // mnuLoadPlotVSlice
             //
-            q4C4EQmo7H2.Name = "q4C4EQmo7H2";
-            q4C4EQmo7H2.Text = "Vertical Slice...";
-            q4C4EQmo7H2.Click += new System.EventHandler(OptionChartProcessing);
+            mnuLoadPlotVSlice.Name = "mnuLoadPlotVSlice";
+            mnuLoadPlotVSlice.Text = "Vertical Slice...";
+            mnuLoadPlotVSlice.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // KkX4ERjTHJ9
+            // mnuLoadPlotLP
             //
-            KkX4ERjTHJ9.Name = "KkX4ERjTHJ9";
-            KkX4ERjTHJ9.Text = "Longitudinal Profile...";
-            KkX4ERjTHJ9.Click += new System.EventHandler(OptionChartProcessing);
+            mnuLoadPlotLP.Name = "mnuLoadPlotLP";
+            mnuLoadPlotLP.Text = "Longitudinal Profile...";
+            mnuLoadPlotLP.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // OXr4bNN6c1d
+            // mnuLoadPlotVP
             //
-            OXr4bNN6c1d.Name = "OXr4bNN6c1d";
-            OXr4bNN6c1d.Text = "Vertical Profile...";
-            OXr4bNN6c1d.Click += new System.EventHandler(OptionChartProcessing);
+            mnuLoadPlotVP.Name = "mnuLoadPlotVP";
+            mnuLoadPlotVP.Text = "Vertical Profile...";
+            mnuLoadPlotVP.Click += new System.EventHandler(OptionChartProcessing);
             //
             // mnu_Tseries
             //
@@ -2077,11 +2077,11 @@ namespace EVRALIX.EE
             mnuLogWindow.Text = "&Log Window";
             mnuLogWindow.Click += new System.EventHandler(mnuStartFrame_Click);
             //
-            // x9E4sBVJvKp
+            // mnuLayerControl2D
             //
-            x9E4sBVJvKp.Name = "x9E4sBVJvKp";
-            x9E4sBVJvKp.Text = "&Layer Control";
-            x9E4sBVJvKp.Click += new System.EventHandler(ToggleLayerControl2DHClick);
+            mnuLayerControl2D.Name = "mnuLayerControl2D";
+            mnuLayerControl2D.Text = "&Layer Control";
+            mnuLayerControl2D.Click += new System.EventHandler(ToggleLayerControl2DHClick);
             //
             // mnuFullExtent2D
             //
@@ -2131,63 +2131,63 @@ namespace EVRALIX.EE
             mnuAreaCurve.Text = "&Area Curve";
             mnuAreaCurve.Click += new System.EventHandler(tsmiAreaCurve_Click);
             //
-            // Bxj4YmUoehi
+            // mnuVolume
             //
-            Bxj4YmUoehi.Name = "Bxj4YmUoehi";
-            Bxj4YmUoehi.Text = "&Volume";
-            Bxj4YmUoehi.Click += new System.EventHandler(OnVolume_Click);
+            mnuVolume.Name = "mnuVolume";
+            mnuVolume.Text = "&Volume";
+            mnuVolume.Click += new System.EventHandler(OnVolume_Click);
             //
             // toolStripSeparatorMain9
             //
             toolStripSeparatorMain9.Name = "toolStripSeparatorMain9";
             //
-            // Bjj43OUFixY
+            // mnuEditCellValues
             //
-            Bjj43OUFixY.Name = "Bjj43OUFixY";
-            Bjj43OUFixY.Text = "&Edit Cell Values...";
-            Bjj43OUFixY.Click += new System.EventHandler(EditCellValues2DHClick);
+            mnuEditCellValues.Name = "mnuEditCellValues";
+            mnuEditCellValues.Text = "&Edit Cell Values...";
+            mnuEditCellValues.Click += new System.EventHandler(EditCellValues2DHClick);
             //
-            // UyL43GEJ433
+            // mnuInterpolateIDW
             //
-            UyL43GEJ433.Name = "UyL43GEJ433";
-            UyL43GEJ433.Text = "&Interpolate Values (IDW)...";
-            UyL43GEJ433.Click += new System.EventHandler(SetIDW2DHClick);
+            mnuInterpolateIDW.Name = "mnuInterpolateIDW";
+            mnuInterpolateIDW.Text = "&Interpolate Values (IDW)...";
+            mnuInterpolateIDW.Click += new System.EventHandler(SetIDW2DHClick);
             //
-            // t4V4YDVil36
+            // mnuSetSelectedToZero
             //
-            t4V4YDVil36.Name = "t4V4YDVil36";
-            t4V4YDVil36.Text = "Set Selected Values to &Zero";
-            t4V4YDVil36.Click += new System.EventHandler(OnFillRowColumnWithZero);
+            mnuSetSelectedToZero.Name = "mnuSetSelectedToZero";
+            mnuSetSelectedToZero.Text = "Set Selected Values to &Zero";
+            mnuSetSelectedToZero.Click += new System.EventHandler(OnFillRowColumnWithZero);
             //
-            // ziM4YvQpGJm
+            // mnuFillMissingValues
             //
-            ziM4YvQpGJm.Name = "ziM4YvQpGJm";
-            ziM4YvQpGJm.Text = "Fill &Missing Values";
-            ziM4YvQpGJm.Click += new System.EventHandler(OnMKeyAction);
+            mnuFillMissingValues.Name = "mnuFillMissingValues";
+            mnuFillMissingValues.Text = "Fill &Missing Values";
+            mnuFillMissingValues.Click += new System.EventHandler(OnMKeyAction);
             //
-            // PLN4Y8K8i6N
+            // mnuSetIJSlopes
             //
-            PLN4Y8K8i6N.Name = "PLN4Y8K8i6N";
-            PLN4Y8K8i6N.Text = "Set I/J S&lopes";
-            PLN4Y8K8i6N.Click += new System.EventHandler(OnIKeyAction);
+            mnuSetIJSlopes.Name = "mnuSetIJSlopes";
+            mnuSetIJSlopes.Text = "Set I/J S&lopes";
+            mnuSetIJSlopes.Click += new System.EventHandler(OnIKeyAction);
             //
-            // kOs4YAlOMhF
+            // mnuGeneratePolygon
             //
-            kOs4YAlOMhF.Name = "kOs4YAlOMhF";
-            kOs4YAlOMhF.Text = "&Generate Polygon from Selection";
-            kOs4YAlOMhF.Click += new System.EventHandler(OnGeneratePolyline);
+            mnuGeneratePolygon.Name = "mnuGeneratePolygon";
+            mnuGeneratePolygon.Text = "&Generate Polygon from Selection";
+            mnuGeneratePolygon.Click += new System.EventHandler(OnGeneratePolyline);
             //
-            // G7s4Y6MGY56
+            // mnuCreateLineData
             //
-            G7s4Y6MGY56.Name = "G7s4Y6MGY56";
-            G7s4Y6MGY56.Text = "Create Line &Data from Selection";
-            G7s4Y6MGY56.Click += new System.EventHandler(OnCreateLineData);
+            mnuCreateLineData.Name = "mnuCreateLineData";
+            mnuCreateLineData.Text = "Create Line &Data from Selection";
+            mnuCreateLineData.Click += new System.EventHandler(OnCreateLineData);
             //
-            // jb14Yubix7n
+            // mnuCellSelection
             //
-            jb14Yubix7n.Name = "jb14Yubix7n";
-            jb14Yubix7n.Text = "&Cell Selection...";
-            jb14Yubix7n.Click += new System.EventHandler(CellSelectClick);
+            mnuCellSelection.Name = "mnuCellSelection";
+            mnuCellSelection.Text = "&Cell Selection...";
+            mnuCellSelection.Click += new System.EventHandler(CellSelectClick);
             //
             // toolStripSeparatorMain10
             //
@@ -2699,26 +2699,26 @@ namespace EVRALIX.EE
             txtActiveGEOMFile.Size = new Size(375, 25);
             txtActiveGEOMFile.MouseDown += new MouseEventHandler(MenuItemRightclick_CopyWorkpath);
             //
-            // EaS43BZyDj9
+            // ddMouseMode
             //
-            EaS43BZyDj9.DropDownItems.AddRange(new ToolStripItem[] { wp243x6MPb9, hKZ4sWYMS3r, mnuMouseZoom, mnuMouseInteract, mnuMouseSelect });
-            EaS43BZyDj9.Name = "EaS43BZyDj9";
-            EaS43BZyDj9.Text = "Mouse";
-            EaS43BZyDj9.ImageIndex = 0;
+            ddMouseMode.DropDownItems.AddRange(new ToolStripItem[] { mnuMouseArrow, mnuMousePan, mnuMouseZoom, mnuMouseInteract, mnuMouseSelect });
+            ddMouseMode.Name = "ddMouseMode";
+            ddMouseMode.Text = "Mouse";
+            ddMouseMode.ImageIndex = 0;
             //
-            // wp243x6MPb9
+            // mnuMouseArrow
             //
-            wp243x6MPb9.Name = "wp243x6MPb9";
-            wp243x6MPb9.Text = "&Arrow";
-            wp243x6MPb9.Tag = (int)MouseMode.Arrow;
-            wp243x6MPb9.Click += new System.EventHandler(ToggleSelectionTool2RClick);
+            mnuMouseArrow.Name = "mnuMouseArrow";
+            mnuMouseArrow.Text = "&Arrow";
+            mnuMouseArrow.Tag = (int)MouseMode.Arrow;
+            mnuMouseArrow.Click += new System.EventHandler(ToggleSelectionTool2RClick);
             //
-            // hKZ4sWYMS3r
+            // mnuMousePan
             //
-            hKZ4sWYMS3r.Name = "hKZ4sWYMS3r";
-            hKZ4sWYMS3r.Text = "&Pan";
-            hKZ4sWYMS3r.Tag = (int)MouseMode.Pan;
-            hKZ4sWYMS3r.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
+            mnuMousePan.Name = "mnuMousePan";
+            mnuMousePan.Text = "&Pan";
+            mnuMousePan.Tag = (int)MouseMode.Pan;
+            mnuMousePan.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
             //
             // mnuMouseZoom
             //
@@ -2741,82 +2741,82 @@ namespace EVRALIX.EE
             mnuMouseSelect.Tag = (int)MouseMode.Select;
             mnuMouseSelect.Click += new System.EventHandler(ToggleSelectionTool2RClick);
             //
-            // pdF4siRe0sk
+            // ddStatistics
             //
-            pdF4siRe0sk.DropDownItems.AddRange(new ToolStripItem[] { HjK4s3blrpm, RPU4sRtGY9p, aWE4sYQRmLr, oH04s5ry1Pf, GPW4s0KEP4r });
-            pdF4siRe0sk.Name = "pdF4siRe0sk";
-            pdF4siRe0sk.Text = "Statistics";
-            pdF4siRe0sk.ImageIndex = 5;
+            ddStatistics.DropDownItems.AddRange(new ToolStripItem[] { mnuStatsGeneral, mnuStatsVolume, mnuStatsAverageDepth, mnuStatsArea, mnuStatsAreaWeighted });
+            ddStatistics.Name = "ddStatistics";
+            ddStatistics.Text = "Statistics";
+            ddStatistics.ImageIndex = 5;
             //
-            // HjK4s3blrpm
+            // mnuStatsGeneral
             //
-            HjK4s3blrpm.Name = "HjK4s3blrpm";
-            HjK4s3blrpm.Text = "&General Displayed cells";
-            HjK4s3blrpm.Tag = (int)MouseMode.Select2DEQG;
-            HjK4s3blrpm.Click += new System.EventHandler(ExportStatistics_ClickHandler);
+            mnuStatsGeneral.Name = "mnuStatsGeneral";
+            mnuStatsGeneral.Text = "&General Displayed cells";
+            mnuStatsGeneral.Tag = (int)MouseMode.Select2DEQG;
+            mnuStatsGeneral.Click += new System.EventHandler(ExportStatistics_ClickHandler);
             //
-            // RPU4sRtGY9p
+            // mnuStatsVolume
             //
-            RPU4sRtGY9p.Name = "RPU4sRtGY9p";
-            RPU4sRtGY9p.Text = "&Volume";
-            RPU4sRtGY9p.Tag = (int)MouseMode.BalanceModification;
-            RPU4sRtGY9p.Click += new System.EventHandler(ExportStatistics_ClickHandler);
+            mnuStatsVolume.Name = "mnuStatsVolume";
+            mnuStatsVolume.Text = "&Volume";
+            mnuStatsVolume.Tag = (int)MouseMode.BalanceModification;
+            mnuStatsVolume.Click += new System.EventHandler(ExportStatistics_ClickHandler);
             //
-            // aWE4sYQRmLr
+            // mnuStatsAverageDepth
             //
-            aWE4sYQRmLr.Name = "aWE4sYQRmLr";
-            aWE4sYQRmLr.Text = "&Average Depth";
-            aWE4sYQRmLr.Tag = (int)MouseMode.TopoModification;
-            aWE4sYQRmLr.Click += new System.EventHandler(ExportStatistics_ClickHandler);
+            mnuStatsAverageDepth.Name = "mnuStatsAverageDepth";
+            mnuStatsAverageDepth.Text = "&Average Depth";
+            mnuStatsAverageDepth.Tag = (int)MouseMode.TopoModification;
+            mnuStatsAverageDepth.Click += new System.EventHandler(ExportStatistics_ClickHandler);
             //
-            // oH04s5ry1Pf
+            // mnuStatsArea
             //
-            oH04s5ry1Pf.Name = "oH04s5ry1Pf";
-            oH04s5ry1Pf.Text = "&Area";
-            oH04s5ry1Pf.Tag = (int)MouseMode.WindWaterTransport;
-            oH04s5ry1Pf.Click += new System.EventHandler(ExportStatistics_ClickHandler);
+            mnuStatsArea.Name = "mnuStatsArea";
+            mnuStatsArea.Text = "&Area";
+            mnuStatsArea.Tag = (int)MouseMode.WindWaterTransport;
+            mnuStatsArea.Click += new System.EventHandler(ExportStatistics_ClickHandler);
             //
-            // GPW4s0KEP4r
+            // mnuStatsAreaWeighted
             //
-            GPW4s0KEP4r.Name = "GPW4s0KEP4r";
-            GPW4s0KEP4r.Text = "Area-&Weighted";
-            GPW4s0KEP4r.Tag = (int)MouseMode.ModelingDesign;
-            GPW4s0KEP4r.Click += new System.EventHandler(ExportStatistics_ClickHandler);
+            mnuStatsAreaWeighted.Name = "mnuStatsAreaWeighted";
+            mnuStatsAreaWeighted.Text = "Area-&Weighted";
+            mnuStatsAreaWeighted.Tag = (int)MouseMode.ModelingDesign;
+            mnuStatsAreaWeighted.Click += new System.EventHandler(ExportStatistics_ClickHandler);
             //
-            // D0643pJe18i
+            // ddSelection
             //
-            D0643pJe18i.DropDownItems.AddRange(new ToolStripItem[] { WY5434ucXqw, Mvb437wBswt, Ok843AceuYV, msi43Z7mHQo, mnuSelectPoint, mnuSelectLine, mnuSelectPolyline, mnuSelectRectangle, mnuMeasureDistance, mnuMeasureArea, toolStripSeparatorMain17, IIj43g5i9mK, kLV43DmwI7X, qOA43VpVxNV, YOg4Rsquh3E, mnuClearSelection, mnuShowSelected, mnuSaveSelection, mnuLoadSelection, mnuLoadPolylines, mnuSavePolylines, mnuResetPolyTool });
-            D0643pJe18i.Name = "D0643pJe18i";
-            D0643pJe18i.Text = "Selection";
-            D0643pJe18i.DropDownOpening += new System.EventHandler(ToggleHandlersForSelection);
+            ddSelection.DropDownItems.AddRange(new ToolStripItem[] { mnuSelectCells, mnuSelectPolygon, mnuSelectVerticalZone, mnuSelectWindCells, mnuSelectPoint, mnuSelectLine, mnuSelectPolyline, mnuSelectRectangle, mnuMeasureDistance, mnuMeasureArea, toolStripSeparatorMain17, mnuSelectByPolygonFile, mnuSelectByPolylineFile, mnuSelectByCellNumberFile, mnuInvertSelection, mnuClearSelection, mnuShowSelected, mnuSaveSelection, mnuLoadSelection, mnuLoadPolylines, mnuSavePolylines, mnuResetPolyTool });
+            ddSelection.Name = "ddSelection";
+            ddSelection.Text = "Selection";
+            ddSelection.DropDownOpening += new System.EventHandler(ToggleHandlersForSelection);
             //
-            // WY5434ucXqw
+            // mnuSelectCells
             //
-            WY5434ucXqw.Name = "WY5434ucXqw";
-            WY5434ucXqw.Text = "Select &Cells";
-            WY5434ucXqw.Tag = (int)MouseMode.SelectCell;
-            WY5434ucXqw.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
+            mnuSelectCells.Name = "mnuSelectCells";
+            mnuSelectCells.Text = "Select &Cells";
+            mnuSelectCells.Tag = (int)MouseMode.SelectCell;
+            mnuSelectCells.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
             //
-            // Mvb437wBswt
+            // mnuSelectPolygon
             //
-            Mvb437wBswt.Name = "Mvb437wBswt";
-            Mvb437wBswt.Text = "Select by &Polygon";
-            Mvb437wBswt.Tag = (int)MouseMode.SelectPolygon;
-            Mvb437wBswt.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
+            mnuSelectPolygon.Name = "mnuSelectPolygon";
+            mnuSelectPolygon.Text = "Select by &Polygon";
+            mnuSelectPolygon.Tag = (int)MouseMode.SelectPolygon;
+            mnuSelectPolygon.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
             //
-            // Ok843AceuYV
+            // mnuSelectVerticalZone
             //
-            Ok843AceuYV.Name = "Ok843AceuYV";
-            Ok843AceuYV.Text = "Select by &Vertical Zone";
-            Ok843AceuYV.Tag = (int)MouseMode.SelectVZ;
-            Ok843AceuYV.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
+            mnuSelectVerticalZone.Name = "mnuSelectVerticalZone";
+            mnuSelectVerticalZone.Text = "Select by &Vertical Zone";
+            mnuSelectVerticalZone.Tag = (int)MouseMode.SelectVZ;
+            mnuSelectVerticalZone.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
             //
-            // msi43Z7mHQo
+            // mnuSelectWindCells
             //
-            msi43Z7mHQo.Name = "msi43Z7mHQo";
-            msi43Z7mHQo.Text = "Select &Wind Cells";
-            msi43Z7mHQo.Tag = (int)MouseMode.SelectWind;
-            msi43Z7mHQo.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
+            mnuSelectWindCells.Name = "mnuSelectWindCells";
+            mnuSelectWindCells.Text = "Select &Wind Cells";
+            mnuSelectWindCells.Tag = (int)MouseMode.SelectWind;
+            mnuSelectWindCells.Click += new System.EventHandler(ToggleSelectionTool2DHClick);
             //
             // mnuSelectPoint
             //
@@ -2864,29 +2864,29 @@ namespace EVRALIX.EE
             //
             toolStripSeparatorMain17.Name = "toolStripSeparatorMain17";
             //
-            // IIj43g5i9mK
+            // mnuSelectByPolygonFile
             //
-            IIj43g5i9mK.Name = "IIj43g5i9mK";
-            IIj43g5i9mK.Text = "Select by Polygon &File...";
-            IIj43g5i9mK.Click += new System.EventHandler(SelectByPolyButton_Click);
+            mnuSelectByPolygonFile.Name = "mnuSelectByPolygonFile";
+            mnuSelectByPolygonFile.Text = "Select by Polygon &File...";
+            mnuSelectByPolygonFile.Click += new System.EventHandler(SelectByPolyButton_Click);
             //
-            // kLV43DmwI7X
+            // mnuSelectByPolylineFile
             //
-            kLV43DmwI7X.Name = "kLV43DmwI7X";
-            kLV43DmwI7X.Text = "Select by Polyline F&ile...";
-            kLV43DmwI7X.Click += new System.EventHandler(SelectByPolyLineButton_Click);
+            mnuSelectByPolylineFile.Name = "mnuSelectByPolylineFile";
+            mnuSelectByPolylineFile.Text = "Select by Polyline F&ile...";
+            mnuSelectByPolylineFile.Click += new System.EventHandler(SelectByPolyLineButton_Click);
             //
-            // qOA43VpVxNV
+            // mnuSelectByCellNumberFile
             //
-            qOA43VpVxNV.Name = "qOA43VpVxNV";
-            qOA43VpVxNV.Text = "Select by Cell &Number File...";
-            qOA43VpVxNV.Click += new System.EventHandler(SelectByCellNoButton_Click);
+            mnuSelectByCellNumberFile.Name = "mnuSelectByCellNumberFile";
+            mnuSelectByCellNumberFile.Text = "Select by Cell &Number File...";
+            mnuSelectByCellNumberFile.Click += new System.EventHandler(SelectByCellNoButton_Click);
             //
-            // YOg4Rsquh3E
+            // mnuInvertSelection
             //
-            YOg4Rsquh3E.Name = "YOg4Rsquh3E";
-            YOg4Rsquh3E.Text = "&Invert Selection";
-            YOg4Rsquh3E.Click += new System.EventHandler(InvertSelectClick);
+            mnuInvertSelection.Name = "mnuInvertSelection";
+            mnuInvertSelection.Text = "&Invert Selection";
+            mnuInvertSelection.Click += new System.EventHandler(InvertSelectClick);
             //
             // mnuClearSelection
             //
@@ -2949,12 +2949,12 @@ namespace EVRALIX.EE
             tbPrevious2D.Text = "Previous";
             tbPrevious2D.Click += new System.EventHandler(ViewPrevious2DHClick);
             //
-            // Jcl4bPHSjLv
+            // tb3DLayers
             //
-            Jcl4bPHSjLv.Name = "Jcl4bPHSjLv";
-            Jcl4bPHSjLv.Text = "Layers";
-            Jcl4bPHSjLv.CheckOnClick = true;
-            Jcl4bPHSjLv.Click += new System.EventHandler(jpl_ToggleLayerControlClick);
+            tb3DLayers.Name = "tb3DLayers";
+            tb3DLayers.Text = "Layers";
+            tb3DLayers.CheckOnClick = true;
+            tb3DLayers.Click += new System.EventHandler(jpl_ToggleLayerControlClick);
             //
             // tb3DLights
             //
@@ -2968,12 +2968,12 @@ namespace EVRALIX.EE
             tb3DSettings.Text = "Settings";
             tb3DSettings.Click += new System.EventHandler(SetViewSettings_Click);
             //
-            // jbd4bynA6qv
+            // tb3DRotate
             //
-            jbd4bynA6qv.Name = "jbd4bynA6qv";
-            jbd4bynA6qv.Text = "Rotate";
-            jbd4bynA6qv.CheckOnClick = true;
-            jbd4bynA6qv.Click += new System.EventHandler(jiM_AnimateRotationZClick);
+            tb3DRotate.Name = "tb3DRotate";
+            tb3DRotate.Text = "Rotate";
+            tb3DRotate.CheckOnClick = true;
+            tb3DRotate.Click += new System.EventHandler(jiM_AnimateRotationZClick);
             //
             // tb3DFullExtent
             //
@@ -3104,12 +3104,12 @@ namespace EVRALIX.EE
             tbChart9.Tag = 9;
             tbChart9.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // QNe433eah5t
+            // tbChartSettings
             //
-            QNe433eah5t.Name = "QNe433eah5t";
-            QNe433eah5t.Text = "Settings";
-            QNe433eah5t.Tag = 10;
-            QNe433eah5t.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartSettings.Name = "tbChartSettings";
+            tbChartSettings.Text = "Settings";
+            tbChartSettings.Tag = 10;
+            tbChartSettings.Click += new System.EventHandler(OptionChartProcessing);
             //
             // tbChart11
             //
@@ -3167,21 +3167,21 @@ namespace EVRALIX.EE
             tbChart18.Tag = 18;
             tbChart18.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // LVL43faZC3W
+            // tbChartZoom
             //
-            LVL43faZC3W.Name = "LVL43faZC3W";
-            LVL43faZC3W.Text = "Zoom";
-            LVL43faZC3W.Tag = 19;
-            LVL43faZC3W.CheckOnClick = true;
-            LVL43faZC3W.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartZoom.Name = "tbChartZoom";
+            tbChartZoom.Text = "Zoom";
+            tbChartZoom.Tag = 19;
+            tbChartZoom.CheckOnClick = true;
+            tbChartZoom.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // vmG43o4TDi9
+            // tbChartPan
             //
-            vmG43o4TDi9.Name = "vmG43o4TDi9";
-            vmG43o4TDi9.Text = "Pan";
-            vmG43o4TDi9.Tag = 20;
-            vmG43o4TDi9.CheckOnClick = true;
-            vmG43o4TDi9.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartPan.Name = "tbChartPan";
+            tbChartPan.Text = "Pan";
+            tbChartPan.Tag = 20;
+            tbChartPan.CheckOnClick = true;
+            tbChartPan.Click += new System.EventHandler(OptionChartProcessing);
             //
             // tbChart21
             //
@@ -3190,26 +3190,26 @@ namespace EVRALIX.EE
             tbChart21.Tag = 21;
             tbChart21.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // hia43zpJ99s
+            // tbChartPreviousSeries
             //
-            hia43zpJ99s.Name = "hia43zpJ99s";
-            hia43zpJ99s.Text = "Previous Series";
-            hia43zpJ99s.Tag = 22;
-            hia43zpJ99s.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartPreviousSeries.Name = "tbChartPreviousSeries";
+            tbChartPreviousSeries.Text = "Previous Series";
+            tbChartPreviousSeries.Tag = 22;
+            tbChartPreviousSeries.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // DX84Rm14cRU
+            // tbChartNextSeries
             //
-            DX84Rm14cRU.Name = "DX84Rm14cRU";
-            DX84Rm14cRU.Text = "Next Series";
-            DX84Rm14cRU.Tag = 23;
-            DX84Rm14cRU.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartNextSeries.Name = "tbChartNextSeries";
+            tbChartNextSeries.Text = "Next Series";
+            tbChartNextSeries.Tag = 23;
+            tbChartNextSeries.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // NJD43quJO79
+            // tbChartAxisFonts
             //
-            NJD43quJO79.Name = "NJD43quJO79";
-            NJD43quJO79.Text = "Axis Fonts";
-            NJD43quJO79.Tag = 29;
-            NJD43quJO79.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartAxisFonts.Name = "tbChartAxisFonts";
+            tbChartAxisFonts.Text = "Axis Fonts";
+            tbChartAxisFonts.Tag = 29;
+            tbChartAxisFonts.Click += new System.EventHandler(OptionChartProcessing);
             //
             // tbChart30
             //
@@ -3218,19 +3218,19 @@ namespace EVRALIX.EE
             tbChart30.Tag = 30;
             tbChart30.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // iBh43ReyXId
+            // tbChartAxisFontUp
             //
-            iBh43ReyXId.Name = "iBh43ReyXId";
-            iBh43ReyXId.Text = "Axis Font +";
-            iBh43ReyXId.Tag = 31;
-            iBh43ReyXId.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartAxisFontUp.Name = "tbChartAxisFontUp";
+            tbChartAxisFontUp.Text = "Axis Font +";
+            tbChartAxisFontUp.Tag = 31;
+            tbChartAxisFontUp.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // qbm43YlG3gM
+            // tbChartAxisFontDown
             //
-            qbm43YlG3gM.Name = "qbm43YlG3gM";
-            qbm43YlG3gM.Text = "Axis Font -";
-            qbm43YlG3gM.Tag = 32;
-            qbm43YlG3gM.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartAxisFontDown.Name = "tbChartAxisFontDown";
+            tbChartAxisFontDown.Text = "Axis Font -";
+            tbChartAxisFontDown.Tag = 32;
+            tbChartAxisFontDown.Click += new System.EventHandler(OptionChartProcessing);
             //
             // tbChart33
             //
@@ -3246,19 +3246,19 @@ namespace EVRALIX.EE
             tbChart34.Tag = 34;
             tbChart34.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // QtV4Ye5qxrk
+            // tbChartAnimate
             //
-            QtV4Ye5qxrk.Name = "QtV4Ye5qxrk";
-            QtV4Ye5qxrk.Text = "Animate";
-            QtV4Ye5qxrk.Tag = 35;
-            QtV4Ye5qxrk.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartAnimate.Name = "tbChartAnimate";
+            tbChartAnimate.Text = "Animate";
+            tbChartAnimate.Tag = 35;
+            tbChartAnimate.Click += new System.EventHandler(OptionChartProcessing);
             //
-            // dG94RpRUjgc
+            // tbChartGrid
             //
-            dG94RpRUjgc.Name = "dG94RpRUjgc";
-            dG94RpRUjgc.Text = "Grid";
-            dG94RpRUjgc.Tag = 36;
-            dG94RpRUjgc.Click += new System.EventHandler(OptionChartProcessing);
+            tbChartGrid.Name = "tbChartGrid";
+            tbChartGrid.Text = "Grid";
+            tbChartGrid.Tag = 36;
+            tbChartGrid.Click += new System.EventHandler(OptionChartProcessing);
             //
             // btnPreviousInterval
             //
@@ -3281,35 +3281,35 @@ namespace EVRALIX.EE
             txtCurInterval.Size = new Size(40, 25);
             txtCurInterval.KeyDown += new KeyEventHandler(CurInterval_KeyDown);
             //
-            // fEJ43ww5vtZ
+            // lblChartStation
             //
-            fEJ43ww5vtZ.Name = "fEJ43ww5vtZ";
-            fEJ43ww5vtZ.Text = "Station";
+            lblChartStation.Name = "lblChartStation";
+            lblChartStation.Text = "Station";
             //
-            // Mk14wvSPxTR
+            // txtChartStation
             //
-            Mk14wvSPxTR.Name = "Mk14wvSPxTR";
-            Mk14wvSPxTR.Tag = 40;
-            Mk14wvSPxTR.Size = new Size(40, 25);
-            Mk14wvSPxTR.KeyDown += new KeyEventHandler(MaxInterval_KeyDown);
+            txtChartStation.Name = "txtChartStation";
+            txtChartStation.Tag = 40;
+            txtChartStation.Size = new Size(40, 25);
+            txtChartStation.KeyDown += new KeyEventHandler(MaxInterval_KeyDown);
             //
-            // BCi4w8nf1rL
+            // toolStripSeparatorChartStation
             //
-            BCi4w8nf1rL.Name = "BCi4w8nf1rL";
+            toolStripSeparatorChartStation.Name = "toolStripSeparatorChartStation";
             //
             // ddContours
             //
-            ddContours.DropDownItems.AddRange(new ToolStripItem[] { ebx4R4X2mX2, mnuContourSettings });
+            ddContours.DropDownItems.AddRange(new ToolStripItem[] { mnuShowContours, mnuContourSettings });
             ddContours.Name = "ddContours";
             ddContours.Text = "Contours";
             //
-            // ebx4R4X2mX2
+            // mnuShowContours
             //
-            ebx4R4X2mX2.Name = "ebx4R4X2mX2";
-            ebx4R4X2mX2.Text = "&Show Contours";
-            ebx4R4X2mX2.Tag = 1;
-            ebx4R4X2mX2.CheckOnClick = true;
-            ebx4R4X2mX2.Click += new System.EventHandler(OptionCalibProcessing);
+            mnuShowContours.Name = "mnuShowContours";
+            mnuShowContours.Text = "&Show Contours";
+            mnuShowContours.Tag = 1;
+            mnuShowContours.CheckOnClick = true;
+            mnuShowContours.Click += new System.EventHandler(OptionCalibProcessing);
             //
             // mnuContourSettings
             //
@@ -3318,10 +3318,10 @@ namespace EVRALIX.EE
             mnuContourSettings.Tag = 2;
             mnuContourSettings.Click += new System.EventHandler(OptionCalibProcessing);
             //
-            // PlA40pQQp95
+            // lblCalibVPNavigate
             //
-            PlA40pQQp95.Name = "PlA40pQQp95";
-            PlA40pQQp95.Text = "Navigate";
+            lblCalibVPNavigate.Name = "lblCalibVPNavigate";
+            lblCalibVPNavigate.Text = "Navigate";
             //
             // tbCalibVP1
             //
@@ -3465,93 +3465,93 @@ namespace EVRALIX.EE
             tbCalibVP20.CheckOnClick = true;
             tbCalibVP20.Click += new System.EventHandler(OptionCalibVPProcessing);
             //
-            // xKP40T8I44t
+            // tbCalibVPPreviousSeries
             //
-            xKP40T8I44t.Name = "xKP40T8I44t";
-            xKP40T8I44t.Text = "Previous Series";
-            xKP40T8I44t.Tag = 21;
-            xKP40T8I44t.Click += new System.EventHandler(OptionCalibVPProcessing);
+            tbCalibVPPreviousSeries.Name = "tbCalibVPPreviousSeries";
+            tbCalibVPPreviousSeries.Text = "Previous Series";
+            tbCalibVPPreviousSeries.Tag = 21;
+            tbCalibVPPreviousSeries.Click += new System.EventHandler(OptionCalibVPProcessing);
             //
-            // I4k40lCPWWM
+            // tbCalibVPNextSeries
             //
-            I4k40lCPWWM.Name = "I4k40lCPWWM";
-            I4k40lCPWWM.Text = "Next Series";
-            I4k40lCPWWM.Tag = 22;
-            I4k40lCPWWM.Click += new System.EventHandler(OptionCalibVPProcessing);
+            tbCalibVPNextSeries.Name = "tbCalibVPNextSeries";
+            tbCalibVPNextSeries.Text = "Next Series";
+            tbCalibVPNextSeries.Tag = 22;
+            tbCalibVPNextSeries.Click += new System.EventHandler(OptionCalibVPProcessing);
             //
             // bU74RrqUsib
             //
             bU74RrqUsib.Name = "bU74RrqUsib";
             //
-            // VQ74RxZHuBK
+            // tbCalibVPPreviousChart
             //
-            VQ74RxZHuBK.Name = "VQ74RxZHuBK";
-            VQ74RxZHuBK.Text = "Previous Chart";
-            VQ74RxZHuBK.Tag = 23;
-            VQ74RxZHuBK.Click += new System.EventHandler(OptionCalibVPProcessing);
+            tbCalibVPPreviousChart.Name = "tbCalibVPPreviousChart";
+            tbCalibVPPreviousChart.Text = "Previous Chart";
+            tbCalibVPPreviousChart.Tag = 23;
+            tbCalibVPPreviousChart.Click += new System.EventHandler(OptionCalibVPProcessing);
             //
-            // MEs4RGR1HJE
+            // tbCalibVPNextChart
             //
-            MEs4RGR1HJE.Name = "MEs4RGR1HJE";
-            MEs4RGR1HJE.Text = "Next Chart";
-            MEs4RGR1HJE.Tag = 24;
-            MEs4RGR1HJE.Click += new System.EventHandler(OptionCalibVPProcessing);
+            tbCalibVPNextChart.Name = "tbCalibVPNextChart";
+            tbCalibVPNextChart.Text = "Next Chart";
+            tbCalibVPNextChart.Tag = 24;
+            tbCalibVPNextChart.Click += new System.EventHandler(OptionCalibVPProcessing);
             //
-            // l8K4wnJrxgt
+            // txtCalibVPPage
             //
-            l8K4wnJrxgt.Name = "l8K4wnJrxgt";
-            l8K4wnJrxgt.Tag = 29;
-            l8K4wnJrxgt.Size = new Size(40, 25);
-            l8K4wnJrxgt.KeyDown += new KeyEventHandler(ztb_KeyDown);
+            txtCalibVPPage.Name = "txtCalibVPPage";
+            txtCalibVPPage.Tag = 29;
+            txtCalibVPPage.Size = new Size(40, 25);
+            txtCalibVPPage.KeyDown += new KeyEventHandler(ztb_KeyDown);
             //
             // RAe4R2PgiS8
             //
             RAe4R2PgiS8.Name = "RAe4R2PgiS8";
             //
-            // In94Rj2q2Bq
+            // tbCalibVPPreviousStation
             //
-            In94Rj2q2Bq.Name = "In94Rj2q2Bq";
-            In94Rj2q2Bq.Text = "Previous Station";
-            In94Rj2q2Bq.Tag = 25;
-            In94Rj2q2Bq.Click += new System.EventHandler(OptionCalibVPProcessing);
+            tbCalibVPPreviousStation.Name = "tbCalibVPPreviousStation";
+            tbCalibVPPreviousStation.Text = "Previous Station";
+            tbCalibVPPreviousStation.Tag = 25;
+            tbCalibVPPreviousStation.Click += new System.EventHandler(OptionCalibVPProcessing);
             //
-            // u8H4RWU5Ekl
+            // tbCalibVPNextStation
             //
-            u8H4RWU5Ekl.Name = "u8H4RWU5Ekl";
-            u8H4RWU5Ekl.Text = "Next Station";
-            u8H4RWU5Ekl.Tag = 26;
-            u8H4RWU5Ekl.Click += new System.EventHandler(OptionCalibVPProcessing);
+            tbCalibVPNextStation.Name = "tbCalibVPNextStation";
+            tbCalibVPNextStation.Text = "Next Station";
+            tbCalibVPNextStation.Tag = 26;
+            tbCalibVPNextStation.Click += new System.EventHandler(OptionCalibVPProcessing);
             //
-            // fBn4RvvZvgd
+            // tbCalibVPLayout
             //
-            fBn4RvvZvgd.Name = "fBn4RvvZvgd";
-            fBn4RvvZvgd.Text = "Layout";
-            fBn4RvvZvgd.Tag = 27;
-            fBn4RvvZvgd.Click += new System.EventHandler(OptionCalibVPProcessing);
+            tbCalibVPLayout.Name = "tbCalibVPLayout";
+            tbCalibVPLayout.Text = "Layout";
+            tbCalibVPLayout.Tag = 27;
+            tbCalibVPLayout.Click += new System.EventHandler(OptionCalibVPProcessing);
             //
-            // YA84RHjf97O
+            // tbCalibVPGrid
             //
-            YA84RHjf97O.Name = "YA84RHjf97O";
-            YA84RHjf97O.Text = "Grid";
-            YA84RHjf97O.Tag = 28;
-            YA84RHjf97O.Click += new System.EventHandler(OptionCalibVPProcessing);
+            tbCalibVPGrid.Name = "tbCalibVPGrid";
+            tbCalibVPGrid.Text = "Grid";
+            tbCalibVPGrid.Tag = 28;
+            tbCalibVPGrid.Click += new System.EventHandler(OptionCalibVPProcessing);
             //
-            // ykL4RLk1yt5
+            // lblCalibVPProfile
             //
-            ykL4RLk1yt5.Name = "ykL4RLk1yt5";
-            ykL4RLk1yt5.Text = "Profile";
+            lblCalibVPProfile.Name = "lblCalibVPProfile";
+            lblCalibVPProfile.Text = "Profile";
             //
-            // XW24wcK7hic
+            // lblCalibVPStation
             //
-            XW24wcK7hic.Name = "XW24wcK7hic";
-            XW24wcK7hic.Text = "Station";
+            lblCalibVPStation.Name = "lblCalibVPStation";
+            lblCalibVPStation.Text = "Station";
             //
-            // kNy4wVfXf7S
+            // txtCalibVPStation
             //
-            kNy4wVfXf7S.Name = "kNy4wVfXf7S";
-            kNy4wVfXf7S.Tag = 30;
-            kNy4wVfXf7S.Size = new Size(40, 25);
-            kNy4wVfXf7S.KeyDown += new KeyEventHandler(ztbCurStation_KeyDown);
+            txtCalibVPStation.Name = "txtCalibVPStation";
+            txtCalibVPStation.Tag = 30;
+            txtCalibVPStation.Size = new Size(40, 25);
+            txtCalibVPStation.KeyDown += new KeyEventHandler(ztbCurStation_KeyDown);
             //
             // statusLabel
             //
@@ -3566,9 +3566,9 @@ namespace EVRALIX.EE
             statusBar.Visible = false;
             statusBar.Size = new Size(200, 16);
             //
-            // T9U43kG24Ip (the recent models are listed by UpdateRecentModels)
+            // mnuRecentModels (the recent models are listed by UpdateRecentModels)
             //
-            T9U43kG24Ip.DropDown.ItemAdded += new ToolStripItemEventHandler(OnCheckDefault);
+            mnuRecentModels.DropDown.ItemAdded += new ToolStripItemEventHandler(OnCheckDefault);
             //
             // timers and workers
             //

@@ -294,10 +294,10 @@ namespace EVRALIX.EE
     {
       if (ActiveMdiChild is frmView2D)
       {
-        ToolbarReset(ebq4sUWfFTG);
-        ToolbarReset(EaS43BZyDj9);
-        ToolbarReset(pdF4siRe0sk);
-        ToolbarReset(D0643pJe18i);
+        ToolbarReset(toolStripPlan);
+        ToolbarReset(ddMouseMode);
+        ToolbarReset(ddStatistics);
+        ToolbarReset(ddSelection);
         ((frmView2D)ActiveMdiChild).StartMeasurement();
       }
     }
@@ -324,7 +324,7 @@ namespace EVRALIX.EE
     private void MaxInterval_KeyDown(object sender, KeyEventArgs e)
     {
       if (e.KeyCode == Keys.Return)
-        OptionChartProcessing(Mk14wvSPxTR, e);
+        OptionChartProcessing(txtChartStation, e);
     }
 
     private void CloseModels_Click(object sender, EventArgs e)
@@ -406,10 +406,10 @@ namespace EVRALIX.EE
     private void RunBackgroundWork()
     {
       // perform your "long-running" process in a backgroundworker
-      Cyu4qURCAOQ.DoWork += WComplete;
+      bwBackgroundTask.DoWork += WComplete;
       //do not let the form go unresponsive while you're doing your long task.
-      if (!Cyu4qURCAOQ.IsBusy)
-        Cyu4qURCAOQ.RunWorkerAsync();
+      if (!bwBackgroundTask.IsBusy)
+        bwBackgroundTask.RunWorkerAsync();
     }
 
     private void CloseAnalytics()
@@ -427,10 +427,10 @@ namespace EVRALIX.EE
     private void RunExportToAVI(EFDC.Model model)
     {
       // perform your "long-running" process in a backgroundworker
-      Cyu4qURCAOQ.DoWork += delegate { exportToAVI(model); }; ;
+      bwBackgroundTask.DoWork += delegate { exportToAVI(model); }; ;
       //do not let the form go unresponsive while you're doing your long task.
-      if (!Cyu4qURCAOQ.IsBusy)
-        Cyu4qURCAOQ.RunWorkerAsync(model);
+      if (!bwBackgroundTask.IsBusy)
+        bwBackgroundTask.RunWorkerAsync(model);
     }
   }
 }

@@ -146,7 +146,7 @@ namespace EVRALIX.EE
         /// <summary>The chart's move and zoom buttons.</summary>
         private void SetView2DButtons(bool visible)
         {
-            foreach (ToolStripItem item in new ToolStripItem[] { tbChart12, tbChart13, tbChart14, tbChart15, tbChart16, tbChart17, tbChart18, LVL43faZC3W, vmG43o4TDi9 })
+            foreach (ToolStripItem item in new ToolStripItem[] { tbChart12, tbChart13, tbChart14, tbChart15, tbChart16, tbChart17, tbChart18, tbChartZoom, tbChartPan })
                 item.Visible = visible;
         }
 
@@ -160,13 +160,13 @@ namespace EVRALIX.EE
         private void SetAnimationButtons(bool visible)
         {
             tbChart21.Visible = visible;
-            QtV4Ye5qxrk.Visible = visible;
+            tbChartAnimate.Visible = visible;
         }
 
         /// <summary>The calibration chart's station navigation.</summary>
         private void SetCalibrationButtons(bool visible)
         {
-            foreach (ToolStripItem item in new ToolStripItem[] { hia43zpJ99s, DX84Rm14cRU, fEJ43ww5vtZ, Mk14wvSPxTR, BCi4w8nf1rL })
+            foreach (ToolStripItem item in new ToolStripItem[] { tbChartPreviousSeries, tbChartNextSeries, lblChartStation, txtChartStation, toolStripSeparatorChartStation })
                 item.Visible = visible;
         }
 
@@ -195,9 +195,9 @@ namespace EVRALIX.EE
         /// <summary>The profile chart's previous and next chart buttons and page box.</summary>
         private void SetViewPrevNextButtons(bool visible)
         {
-            VQ74RxZHuBK.Visible = visible;
-            MEs4RGR1HJE.Visible = visible;
-            l8K4wnJrxgt.Visible = visible;
+            tbCalibVPPreviousChart.Visible = visible;
+            tbCalibVPNextChart.Visible = visible;
+            txtCalibVPPage.Visible = visible;
         }
         #endregion
 

@@ -121,7 +121,7 @@ namespace EVRALIX.EE
 
             Cursor.Current = Cursors.Default;
             cboActiveModels.SelectedItem = model;
-            Fcd45gDSXFR.Enabled = model.Results.IsOutputWSReady;
+            mnuTimeStepLimitReport.Enabled = model.Results.IsOutputWSReady;
 
             if (LicInfo.IsReportUsage)
             {
@@ -294,7 +294,7 @@ namespace EVRALIX.EE
             if (this.ActiveMdiChild is frmView3D)
             {
                 frmView3D fm = (frmView3D)this.ActiveMdiChild;
-                Jcl4bPHSjLv.Checked = fm.ToggleLayerControl();
+                tb3DLayers.Checked = fm.ToggleLayerControl();
 
                 if (sender is ToolStripMenuItem)
                 {
@@ -358,7 +358,7 @@ namespace EVRALIX.EE
 
                 // The checked state of the rotation button decides whether rotation starts or
                 // stops. When rotation stops, j_AnimateRotationZClick unticks the button.
-                fm.AnimateRotationZ(jbd4bynA6qv.Checked);
+                fm.AnimateRotationZ(tb3DRotate.Checked);
                 EVRALIX.TrackLogs.InsertCode(121016, "");
             }
         }
@@ -370,7 +370,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void j_AnimateRotationZClick(object sender, EventArgs e)
         {
-            jbd4bynA6qv.Checked = false;
+            tb3DRotate.Checked = false;
         }
 
         private void jfr_ViewFullExtentClick(object sender, EventArgs e)

@@ -25,18 +25,18 @@ namespace EVRALIX.EE
             // applied to output data or to values shown in converted units.
             if (timeIdx > 0 || m_unit != UnitSystem.EnglishUnit)
             {
-                Bjj43OUFixY.Enabled = false;
-                UyL43GEJ433.Enabled = false;
-                t4V4YDVil36.Enabled = false;
-                ziM4YvQpGJm.Enabled = false;
-                PLN4Y8K8i6N.Enabled = false;
-                kOs4YAlOMhF.Enabled = false;
-                G7s4Y6MGY56.Enabled = false;
+                mnuEditCellValues.Enabled = false;
+                mnuInterpolateIDW.Enabled = false;
+                mnuSetSelectedToZero.Enabled = false;
+                mnuFillMissingValues.Enabled = false;
+                mnuSetIJSlopes.Enabled = false;
+                mnuGeneratePolygon.Enabled = false;
+                mnuCreateLineData.Enabled = false;
 
                 // Only these two are also unchecked, since they are the toggle-style tools;
                 // clearing them keeps a toggle from staying active while disabled.
-                Bjj43OUFixY.Checked = false;
-                UyL43GEJ433.Checked = false;
+                mnuEditCellValues.Checked = false;
+                mnuInterpolateIDW.Checked = false;
 
                 // The "is" test already fails on null, so the null check adds nothing but does no
                 // harm.
@@ -45,7 +45,7 @@ namespace EVRALIX.EE
                     ((EFDC_Layer)lyr).IsEditable = false;
                     // Resets the edit drop-down button image to its default so it no longer shows
                     // a tool that is now disabled.
-                    EaS43BZyDj9.Image = wp243x6MPb9.Image;
+                    ddMouseMode.Image = mnuMouseArrow.Image;
                 }
 
                 return;
@@ -64,7 +64,7 @@ namespace EVRALIX.EE
                     // This button follows only the parameter group (WEFF or WWPP) and is set
                     // regardless of IsEditable. It is left unchanged when the layer or parameter
                     // is null.
-                    Bxj4YmUoehi.Enabled = weffLayer.Parameter.Group == EFDC.Group.WEFF || weffLayer.Parameter.Group == EFDC.Group.WWPP;
+                    mnuVolume.Enabled = weffLayer.Parameter.Group == EFDC.Group.WEFF || weffLayer.Parameter.Group == EFDC.Group.WWPP;
 
                     if (weffLayer.IsEditable && lyr is EVRALIX.EFDC.EE_Surface)
                     {
@@ -77,22 +77,22 @@ namespace EVRALIX.EE
             // selection counts the chosen items; this tool and the two toggles below work on at
             // most one item, so a multi-selection (2 or more) disables them even when editing is
             // otherwise allowed.
-            jb14Yubix7n.Enabled = selection <= 1;
+            mnuCellSelection.Enabled = selection <= 1;
             // The ternary reduces to "selection <= 1"; for example, selection = 3 disables this
             // button even when ept is true.
-            Bjj43OUFixY.Enabled = ept && !((selection > 1) ? true : false);
-            UyL43GEJ433.Enabled = eep && !((selection > 1) ? true : false);
-            t4V4YDVil36.Enabled = eep;
-            ziM4YvQpGJm.Enabled = eep;
-            PLN4Y8K8i6N.Enabled = eep;
-            kOs4YAlOMhF.Enabled = eep;
-            G7s4Y6MGY56.Enabled = eep;
+            mnuEditCellValues.Enabled = ept && !((selection > 1) ? true : false);
+            mnuInterpolateIDW.Enabled = eep && !((selection > 1) ? true : false);
+            mnuSetSelectedToZero.Enabled = eep;
+            mnuFillMissingValues.Enabled = eep;
+            mnuSetIJSlopes.Enabled = eep;
+            mnuGeneratePolygon.Enabled = eep;
+            mnuCreateLineData.Enabled = eep;
 
 
             // When editing is not possible, the drop-down image falls back to the default so a
             // stale tool icon is not shown.
             if (!eep)
-                EaS43BZyDj9.Image = wp243x6MPb9.Image;
+                ddMouseMode.Image = mnuMouseArrow.Image;
 
         }
 
@@ -115,57 +115,57 @@ namespace EVRALIX.EE
             {
                 // Pan only checks its button and does not reset either tool group.
                 case MouseMode.Pan:
-                    hKZ4sWYMS3r.Checked = true;
+                    mnuMousePan.Checked = true;
                     break;
                 // Cell and polygon selection modes reset the polygon tool group first, then check
                 // the matching item and copy its image onto the group's drop-down so the drop-down
                 // shows the active mode.
                 case MouseMode.SelectCell:
                     ResetPolyTool();
-                    WY5434ucXqw.Checked = true;
-                    D0643pJe18i.Image = WY5434ucXqw.Image;
+                    mnuSelectCells.Checked = true;
+                    ddSelection.Image = mnuSelectCells.Image;
                     break;
                 case MouseMode.SelectPolygon:
                     ResetPolyTool();
-                    Mvb437wBswt.Checked = true;
-                    D0643pJe18i.Image = Mvb437wBswt.Image;
+                    mnuSelectPolygon.Checked = true;
+                    ddSelection.Image = mnuSelectPolygon.Image;
                     break;
                 case MouseMode.SelectVZ:
                     ResetPolyTool();
-                    Ok843AceuYV.Checked = true;
-                    D0643pJe18i.Image = Ok843AceuYV.Image;
+                    mnuSelectVerticalZone.Checked = true;
+                    ddSelection.Image = mnuSelectVerticalZone.Image;
                     break;
                 case MouseMode.SelectWind:
                     ResetPolyTool();
-                    msi43Z7mHQo.Checked = true;
-                    D0643pJe18i.Image = msi43Z7mHQo.Image;
+                    mnuSelectWindCells.Checked = true;
+                    ddSelection.Image = mnuSelectWindCells.Image;
                     break;
                 // Modification modes reset the other tool group through ToolbarReset and show the
-                // chosen item on pdF4siRe0sk.
+                // chosen item on ddStatistics.
                 case MouseMode.Select2DEQG:
-                    ToolbarReset(pdF4siRe0sk);
-                    HjK4s3blrpm.Checked = true;
-                    pdF4siRe0sk.Image = HjK4s3blrpm.Image;
+                    ToolbarReset(ddStatistics);
+                    mnuStatsGeneral.Checked = true;
+                    ddStatistics.Image = mnuStatsGeneral.Image;
                     break;
                 case MouseMode.BalanceModification:
-                    ToolbarReset(pdF4siRe0sk);
-                    RPU4sRtGY9p.Checked = true;
-                    pdF4siRe0sk.Image = RPU4sRtGY9p.Image;
+                    ToolbarReset(ddStatistics);
+                    mnuStatsVolume.Checked = true;
+                    ddStatistics.Image = mnuStatsVolume.Image;
                     break;
                 case MouseMode.TopoModification:
-                    ToolbarReset(pdF4siRe0sk);
-                    aWE4sYQRmLr.Checked = true;
-                    pdF4siRe0sk.Image = aWE4sYQRmLr.Image;
+                    ToolbarReset(ddStatistics);
+                    mnuStatsAverageDepth.Checked = true;
+                    ddStatistics.Image = mnuStatsAverageDepth.Image;
                     break;
                 case MouseMode.WindWaterTransport:
-                    ToolbarReset(pdF4siRe0sk);
-                    oH04s5ry1Pf.Checked = true;
-                    pdF4siRe0sk.Image = oH04s5ry1Pf.Image;
+                    ToolbarReset(ddStatistics);
+                    mnuStatsArea.Checked = true;
+                    ddStatistics.Image = mnuStatsArea.Image;
                     break;
                 case MouseMode.ModelingDesign:
-                    ToolbarReset(pdF4siRe0sk);
-                    GPW4s0KEP4r.Checked = true;
-                    pdF4siRe0sk.Image = GPW4s0KEP4r.Image;
+                    ToolbarReset(ddStatistics);
+                    mnuStatsAreaWeighted.Checked = true;
+                    ddStatistics.Image = mnuStatsAreaWeighted.Image;
                     break;
                 // These modes leave both tool groups exactly as they are.
                 case MouseMode.Zoom:
@@ -177,12 +177,12 @@ namespace EVRALIX.EE
                 case MouseMode.MeasureArea:
                     break;
                 // Any mode not listed resets both groups and falls back to the first modification
-                // item (HjK4s3blrpm), the same state as Select2DEQG.
+                // item (mnuStatsGeneral), the same state as Select2DEQG.
                 default:
                     ResetPolyTool();
-                    ToolbarReset(pdF4siRe0sk);
-                    HjK4s3blrpm.Checked = true;
-                    pdF4siRe0sk.Image = HjK4s3blrpm.Image;
+                    ToolbarReset(ddStatistics);
+                    mnuStatsGeneral.Checked = true;
+                    ddStatistics.Image = mnuStatsGeneral.Image;
                     break;
             }
         }
@@ -491,18 +491,18 @@ namespace EVRALIX.EE
                 // panel may lay a strip out at its preferred width, hidden or not, and put a strip that does
                 // not fit on a row of its own (Mono does), past the one row the panel shows.
                 toolStrip2.MinimumSize = toolStrip2.MaximumSize = new System.Drawing.Size(350, h);
-                ebq4sUWfFTG.MaximumSize = new System.Drawing.Size(ebq4sUWfFTG.Visible ? 495 : 1, h);
-                O6D4bSNPfGt.MaximumSize = new System.Drawing.Size(O6D4bSNPfGt.Visible ? 500 : 1, h);
-                KfQ43jeGKsf.MaximumSize = new System.Drawing.Size(KfQ43jeGKsf.Visible ? 600 : 1, h);
-                epW4RAGsr2i.MaximumSize = new System.Drawing.Size(epW4RAGsr2i.Visible ? 555 : 1, h);
+                toolStripPlan.MaximumSize = new System.Drawing.Size(toolStripPlan.Visible ? 495 : 1, h);
+                toolStrip3D.MaximumSize = new System.Drawing.Size(toolStrip3D.Visible ? 500 : 1, h);
+                toolStripChart.MaximumSize = new System.Drawing.Size(toolStripChart.Visible ? 600 : 1, h);
+                toolStripCalibVP.MaximumSize = new System.Drawing.Size(toolStripCalibVP.Visible ? 555 : 1, h);
                 // The panel is cleared before the strips are added again, so calling this
                 // repeatedly does not duplicate strips.
                 this.toolStripContainerMain.TopToolStripPanel.Controls.Clear();
                 this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.toolStrip2);
-                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.ebq4sUWfFTG);
-                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.O6D4bSNPfGt);
-                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.KfQ43jeGKsf);
-                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.epW4RAGsr2i);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.toolStripPlan);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.toolStrip3D);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.toolStripChart);
+                this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.toolStripCalibVP);
                 this.toolStripContainerMain.TopToolStripPanel.Controls.Add(this.timeControl1);
                 this.toolStripContainerMain.ContentPanel.Controls.Add(this.toolStrip1);
                 // Moves the first strip to child index 1 in the panel's control order.
@@ -515,27 +515,27 @@ namespace EVRALIX.EE
                 toolStrip2.Left = 3;
                 x = toolStrip2.Right + gap;
 
-                ebq4sUWfFTG.AutoSize = false;
-                ebq4sUWfFTG.Location = new System.Drawing.Point(x, y);
-                ebq4sUWfFTG.Size = new System.Drawing.Size(495, h);
+                toolStripPlan.AutoSize = false;
+                toolStripPlan.Location = new System.Drawing.Point(x, y);
+                toolStripPlan.Size = new System.Drawing.Size(495, h);
                 // x advances only past visible strips, so a hidden strip leaves no gap; for
                 // example, 3+350+8 = 361 becomes the start of the next visible strip.
-                if (ebq4sUWfFTG.Visible) x = ebq4sUWfFTG.Right + gap;
+                if (toolStripPlan.Visible) x = toolStripPlan.Right + gap;
 
-                O6D4bSNPfGt.AutoSize = false;
-                O6D4bSNPfGt.Location = new System.Drawing.Point(x, y);
-                O6D4bSNPfGt.Size = new System.Drawing.Size(500, h);
-                if (O6D4bSNPfGt.Visible) x = O6D4bSNPfGt.Right + gap;
+                toolStrip3D.AutoSize = false;
+                toolStrip3D.Location = new System.Drawing.Point(x, y);
+                toolStrip3D.Size = new System.Drawing.Size(500, h);
+                if (toolStrip3D.Visible) x = toolStrip3D.Right + gap;
 
-                KfQ43jeGKsf.AutoSize = false;
-                KfQ43jeGKsf.Location = new System.Drawing.Point(x, y);
-                KfQ43jeGKsf.Size = new System.Drawing.Size(600, h);
-                if (KfQ43jeGKsf.Visible) x = KfQ43jeGKsf.Right + gap;
+                toolStripChart.AutoSize = false;
+                toolStripChart.Location = new System.Drawing.Point(x, y);
+                toolStripChart.Size = new System.Drawing.Size(600, h);
+                if (toolStripChart.Visible) x = toolStripChart.Right + gap;
 
-                epW4RAGsr2i.AutoSize = false;
-                epW4RAGsr2i.Location = new System.Drawing.Point(x, y);
-                epW4RAGsr2i.Size = new System.Drawing.Size(555, h);
-                if (epW4RAGsr2i.Visible) x = epW4RAGsr2i.Right + gap;
+                toolStripCalibVP.AutoSize = false;
+                toolStripCalibVP.Location = new System.Drawing.Point(x, y);
+                toolStripCalibVP.Size = new System.Drawing.Size(555, h);
+                if (toolStripCalibVP.Visible) x = toolStripCalibVP.Right + gap;
 
                 timeControl1.Location = new System.Drawing.Point(x, y);
                 timeControl1.Size = new System.Drawing.Size(540, h);
@@ -704,12 +704,12 @@ namespace EVRALIX.EE
 
         private void mi_AutoKJ_Click(object sender, EventArgs e)
         {
-            KfQ43jeGKsf.AutoSize = true;
+            toolStripChart.AutoSize = true;
         }
 
         private void mi_AutoToolStrip_Click(object sender, EventArgs e)
         {
-            epW4RAGsr2i.AutoSize = true;
+            toolStripCalibVP.AutoSize = true;
         }
 
         private void lsmiRefreshModelOutput_Click(object sender, EventArgs e)
@@ -730,7 +730,7 @@ namespace EVRALIX.EE
             model.CheckOutput(diag);
             m_manager.UpdateAllTimes();
             this.timeControl1.SetTimeArray(m_manager, m_manager.TimeArray, 0);
-            this.Fcd45gDSXFR.Enabled = model.Results.IsOutputWSReady;
+            this.mnuTimeStepLimitReport.Enabled = model.Results.IsOutputWSReady;
             Cursor.Current = Cursors.Default;
         }
 
@@ -765,7 +765,7 @@ namespace EVRALIX.EE
             }
             else if (this.m_manager != null && ActiveModel != null)
             {
-                this.EaS43BZyDj9.Image = wp243x6MPb9.Image;
+                this.ddMouseMode.Image = mnuMouseArrow.Image;
                 frmView2D frm = new frmView2D(this, this.m_manager);
                 frm.timeControl1_GlobalCheck(null, null);
                 frm.GotoTimeClicked += new EventHandler<EventArgs>(OnGotoTime_Click);

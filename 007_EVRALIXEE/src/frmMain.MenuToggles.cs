@@ -587,9 +587,9 @@ namespace EVRALIX.EE
             // first so only one mode shows as active. A checked item turns back to plain Select.
             if (!isChecked)
             {
-                ToolbarReset(ebq4sUWfFTG);
-                ToolbarReset(EaS43BZyDj9);
-                ToolbarReset(D0643pJe18i);
+                ToolbarReset(toolStripPlan);
+                ToolbarReset(ddMouseMode);
+                ToolbarReset(ddSelection);
                 if (mode > 0 && this.ActiveMdiChild is frmView2D)
                 {
                     frmView2D view2d = (frmView2D)this.ActiveMdiChild;
@@ -642,9 +642,9 @@ namespace EVRALIX.EE
 
         private void tsmPolyToolReset_Click(object sender, System.EventArgs e)
         {
-            ToolbarReset(ebq4sUWfFTG);
-            ToolbarReset(EaS43BZyDj9);
-            ToolbarReset(D0643pJe18i);
+            ToolbarReset(toolStripPlan);
+            ToolbarReset(ddMouseMode);
+            ToolbarReset(ddSelection);
             ((frmView2D)this.ActiveMdiChild).ResetPolyTool();
         }
 

@@ -18,11 +18,11 @@ namespace EVRALIX.EE
         {
             // Every toolbar starts hidden, so the branches below only need to switch on what the
             // active child uses. Anything not shown in a branch stays hidden.
-            this.ebq4sUWfFTG.Visible = false;
-            this.ebq4sUWfFTG.AutoSize = true;
-            this.O6D4bSNPfGt.Visible = false;
-            this.KfQ43jeGKsf.Visible = false;
-            this.epW4RAGsr2i.Visible = false;
+            this.toolStripPlan.Visible = false;
+            this.toolStripPlan.AutoSize = true;
+            this.toolStrip3D.Visible = false;
+            this.toolStripChart.Visible = false;
+            this.toolStripCalibVP.Visible = false;
             this.YZe45Xu3IRY.Visible = true;
             this.zGB4ED5BbLY.Visible = false;
             this.Dr74EARsdjx.Visible = false;
@@ -55,7 +55,7 @@ namespace EVRALIX.EE
                     this.ActiveModel = (this.ActiveMdiChild as frmView2D).Model;
                     this.isLoading = false;
                 }
-                this.ebq4sUWfFTG.Visible = true;
+                this.toolStripPlan.Visible = true;
             }
             else if (this.ActiveMdiChild is frmView3D)
             {
@@ -65,23 +65,23 @@ namespace EVRALIX.EE
                     this.ActiveModel = (this.ActiveMdiChild as frmView3D).Model;
                     this.isLoading = false;
                 }
-                this.O6D4bSNPfGt.Visible = true;
+                this.toolStrip3D.Visible = true;
             }
             else if (ActiveMdiChild is EVRALIX.frmPlotCalibTS)
             {
-                this.LVL43faZC3W.Checked = false;
-                this.vmG43o4TDi9.Checked = false;
-                this.ebx4R4X2mX2.Checked = false;
-                this.KfQ43jeGKsf.Visible = true;
+                this.tbChartZoom.Checked = false;
+                this.tbChartPan.Checked = false;
+                this.mnuShowContours.Checked = false;
+                this.toolStripChart.Visible = true;
                 // Group navigation appears only when there is more than one group. A null Groups
                 // list is treated like a single group.
                 if ((ActiveMdiChild as EVRALIX.frmPlotCalibTS).Groups != null &&
                     (ActiveMdiChild as EVRALIX.frmPlotCalibTS).Groups.Count > 1)
                 {
-                    this.hia43zpJ99s.Visible = true;
-                    this.DX84Rm14cRU.Visible = true;
-                    this.fEJ43ww5vtZ.Visible = true;
-                    this.Mk14wvSPxTR.Visible = true;
+                    this.tbChartPreviousSeries.Visible = true;
+                    this.tbChartNextSeries.Visible = true;
+                    this.lblChartStation.Visible = true;
+                    this.txtChartStation.Visible = true;
                 }
                 if ((ActiveMdiChild as EVRALIX.frmPlotCalibTS).nSeries > 1)
                 {
@@ -91,47 +91,47 @@ namespace EVRALIX.EE
                     // Groups is read here without a null check, so this line assumes Groups is set
                     // whenever nSeries is above 1.
                     if ((ActiveMdiChild as EVRALIX.frmPlotCalibTS).Groups.Count > 1)
-                        this.BCi4w8nf1rL.Visible = true;
+                        this.toolStripSeparatorChartStation.Visible = true;
                 }
 
-                this.dG94RpRUjgc.Visible = false;
-                SetView2DButtons(this.KfQ43jeGKsf.Visible);
+                this.tbChartGrid.Visible = false;
+                SetView2DButtons(this.toolStripChart.Visible);
             }
             else if (ActiveMdiChild is EVRALIX.frmPlotTS)
             {
-                this.LVL43faZC3W.Checked = false;
-                this.vmG43o4TDi9.Checked = false;
-                this.ebx4R4X2mX2.Checked = false;
-                this.fEJ43ww5vtZ.Visible = true;
-                this.dG94RpRUjgc.Visible = false;
-                this.QtV4Ye5qxrk.Visible = true;
-                this.KfQ43jeGKsf.Visible = true;
-                this.NJD43quJO79.Visible = true;
-                this.iBh43ReyXId.Visible = true;
-                this.qbm43YlG3gM.Visible = true;
+                this.tbChartZoom.Checked = false;
+                this.tbChartPan.Checked = false;
+                this.mnuShowContours.Checked = false;
+                this.lblChartStation.Visible = true;
+                this.tbChartGrid.Visible = false;
+                this.tbChartAnimate.Visible = true;
+                this.toolStripChart.Visible = true;
+                this.tbChartAxisFonts.Visible = true;
+                this.tbChartAxisFontUp.Visible = true;
+                this.tbChartAxisFontDown.Visible = true;
                 // The chart type decides which extra button set is shown. Any type other than the
                 // three named ones falls back to the 2D view buttons, without the button hidden
                 // below.
                 if ((ActiveMdiChild as EVRALIX.frmPlotTS).Type == EVRALIX.ChartType.LongitudinalProfile)
                 {
-                    this.SetAnimationButtons(this.KfQ43jeGKsf.Visible);
+                    this.SetAnimationButtons(this.toolStripChart.Visible);
                 }
                 else if ((ActiveMdiChild as EVRALIX.frmPlotTS).Type == EVRALIX.ChartType.View2DV)
                 {
-                    this.dG94RpRUjgc.Visible = true;
-                    this.NJD43quJO79.Visible = false;
-                    this.iBh43ReyXId.Visible = false;
-                    this.qbm43YlG3gM.Visible = false;
-                    this.SetView3DFeature(this.KfQ43jeGKsf.Visible);
+                    this.tbChartGrid.Visible = true;
+                    this.tbChartAxisFonts.Visible = false;
+                    this.tbChartAxisFontUp.Visible = false;
+                    this.tbChartAxisFontDown.Visible = false;
+                    this.SetView3DFeature(this.toolStripChart.Visible);
                 }
                 else if ((ActiveMdiChild as EVRALIX.frmPlotTS).Type == EVRALIX.ChartType.CalibrationPlot)
                 {
-                    this.SetCalibLineButtons(this.KfQ43jeGKsf.Visible);
+                    this.SetCalibLineButtons(this.toolStripChart.Visible);
                 }
                 else
                 {
-                    this.QtV4Ye5qxrk.Visible = false;
-                    this.SetView2DButtons(this.KfQ43jeGKsf.Visible);
+                    this.tbChartAnimate.Visible = false;
+                    this.SetView2DButtons(this.toolStripChart.Visible);
                 }
             }
             else if(ActiveMdiChild is EVRALIX.frmPlotCalibVP)
@@ -140,18 +140,18 @@ namespace EVRALIX.EE
             }
             else if (ActiveMdiChild is EVRALIX.frmPlotEEChart)
             {
-                this.LVL43faZC3W.Checked = false;
-                this.vmG43o4TDi9.Checked = false;
-                this.ebx4R4X2mX2.Checked = false;
-                this.fEJ43ww5vtZ.Visible = true;
-                this.dG94RpRUjgc.Visible = false;
-                this.QtV4Ye5qxrk.Visible = true;
-                this.KfQ43jeGKsf.Visible = true;
+                this.tbChartZoom.Checked = false;
+                this.tbChartPan.Checked = false;
+                this.mnuShowContours.Checked = false;
+                this.lblChartStation.Visible = true;
+                this.tbChartGrid.Visible = false;
+                this.tbChartAnimate.Visible = true;
+                this.toolStripChart.Visible = true;
                 // This button is hidden again two lines after being shown, so for this chart type
                 // it always ends up hidden.
-                this.QtV4Ye5qxrk.Visible = false;
-                this.QNe433eah5t.ToolTipText = Properties.Resources.PlotToolBoxToolTip;
-                SetView2DButtons(this.KfQ43jeGKsf.Visible);
+                this.tbChartAnimate.Visible = false;
+                this.tbChartSettings.ToolTipText = Properties.Resources.PlotToolBoxToolTip;
+                SetView2DButtons(this.toolStripChart.Visible);
             }
 
             // Unlike the view branches above, the model switch for this chart type runs after the
@@ -168,8 +168,8 @@ namespace EVRALIX.EE
             }
             // The 2D output features and the calibration navigation item follow whatever
             // visibility the branches above settled on. These two lines must stay after the chain.
-            SetOutput2dFeatures(ebq4sUWfFTG.Visible);
-            PlA40pQQp95.Visible = epW4RAGsr2i.Visible;
+            SetOutput2dFeatures(toolStripPlan.Visible);
+            lblCalibVPNavigate.Visible = toolStripCalibVP.Visible;
         }
 
         /// <summary>
@@ -178,46 +178,46 @@ namespace EVRALIX.EE
         /// </summary>
         private void SetupCalibPlot()
         {
-            this.epW4RAGsr2i.Visible = true;
+            this.toolStripCalibVP.Visible = true;
             this.bU74RrqUsib.Visible = true;
-            this.In94Rj2q2Bq.Visible = false;
-            this.u8H4RWU5Ekl.Visible = false;
-            this.VQ74RxZHuBK.Visible = false;
-            this.MEs4RGR1HJE.Visible = false;
-            this.kNy4wVfXf7S.Visible = false;
-            this.XW24wcK7hic.Visible = false;
+            this.tbCalibVPPreviousStation.Visible = false;
+            this.tbCalibVPNextStation.Visible = false;
+            this.tbCalibVPPreviousChart.Visible = false;
+            this.tbCalibVPNextChart.Visible = false;
+            this.txtCalibVPStation.Visible = false;
+            this.lblCalibVPStation.Visible = false;
 
             EVRALIX.frmPlotCalibVP plot = (EVRALIX.frmPlotCalibVP)this.ActiveMdiChild;
-            this.PlA40pQQp95.Text = Properties.Resources.PlotToolBoxToolTip;
+            this.lblCalibVPNavigate.Text = Properties.Resources.PlotToolBoxToolTip;
             if (plot.Groups.Count > 1)
             {
                 this.RAe4R2PgiS8.Visible = true;
-                this.In94Rj2q2Bq.Visible = true;
-                this.u8H4RWU5Ekl.Visible = true;
-                this.kNy4wVfXf7S.Visible = true;
-                this.XW24wcK7hic.Visible = true;
+                this.tbCalibVPPreviousStation.Visible = true;
+                this.tbCalibVPNextStation.Visible = true;
+                this.txtCalibVPStation.Visible = true;
+                this.lblCalibVPStation.Visible = true;
             }
             if (plot.ShowSeries)
             {
                 this.bU74RrqUsib.Visible = true;
                 this.RAe4R2PgiS8.Visible = true;
-                this.VQ74RxZHuBK.Visible = true;
-                this.MEs4RGR1HJE.Visible = true;
-                this.l8K4wnJrxgt.Visible = true;
+                this.tbCalibVPPreviousChart.Visible = true;
+                this.tbCalibVPNextChart.Visible = true;
+                this.txtCalibVPPage.Visible = true;
             }
             // The previous/next buttons take their state from the parent toolbar, which is always
             // visible at this point.
-            this.SetViewPrevNextButtons(this.epW4RAGsr2i.Visible);
+            this.SetViewPrevNextButtons(this.toolStripCalibVP.Visible);
             // Cruise mode relabels the navigator to step through profiles and swaps which
             // navigation buttons are shown.
             if (plot.ShowCruise)
             {
-                this.PlA40pQQp95.Text = Properties.Resources.NavigateProfiles;
-                this.xKP40T8I44t.Visible = false;
-                this.I4k40lCPWWM.Visible = false;
-                this.ykL4RLk1yt5.Visible = true;
-                this.fBn4RvvZvgd.Visible = false;
-                this.YA84RHjf97O.Visible = false;
+                this.lblCalibVPNavigate.Text = Properties.Resources.NavigateProfiles;
+                this.tbCalibVPPreviousSeries.Visible = false;
+                this.tbCalibVPNextSeries.Visible = false;
+                this.lblCalibVPProfile.Visible = true;
+                this.tbCalibVPLayout.Visible = false;
+                this.tbCalibVPGrid.Visible = false;
             }
             // When the grid has room for every chart, for example 2 rows by 3 columns against 5
             // charts, paging through series is pointless, so those buttons are hidden. This check
@@ -225,9 +225,9 @@ namespace EVRALIX.EE
             if ((plot.MTChart.ListCharts != null &&
                 plot.MTChart.nRows * plot.MTChart.nCols >= plot.MTChart.ListCharts.Count))
             {
-                this.VQ74RxZHuBK.Visible = false;
-                this.MEs4RGR1HJE.Visible = false;
-                this.l8K4wnJrxgt.Visible = false;
+                this.tbCalibVPPreviousChart.Visible = false;
+                this.tbCalibVPNextChart.Visible = false;
+                this.txtCalibVPPage.Visible = false;
             }
         }
 

@@ -283,10 +283,10 @@ namespace EVRALIX.EE
 
             if (!status)
             {
-                pdF4siRe0sk.Image = img;
-                ToolbarReset(ebq4sUWfFTG);
-                ToolbarReset(pdF4siRe0sk);
-                ToolbarReset(D0643pJe18i);
+                ddStatistics.Image = img;
+                ToolbarReset(toolStripPlan);
+                ToolbarReset(ddStatistics);
+                ToolbarReset(ddSelection);
                 // A type of 0 only updates the menus and colours; it is never passed to the 2D
                 // view as a mode.
                 if (type > 0 && ActiveMdiChild is frmView2D)
@@ -300,7 +300,7 @@ namespace EVRALIX.EE
             }
             else
             {
-                pdF4siRe0sk.ImageIndex = 5;
+                ddStatistics.ImageIndex = 5;
                 if (ActiveMdiChild is frmView2D)
                 {
                     frmView2D frm = (frmView2D)ActiveMdiChild;

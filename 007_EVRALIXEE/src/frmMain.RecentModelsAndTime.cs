@@ -443,7 +443,7 @@ namespace EVRALIX.EE
             // save the changes
             EE_Settings.WriteTofile_StreamWriter();
             // rebuild the list
-            this.T9U43kG24Ip.DropDownItems.Clear();
+            this.mnuRecentModels.DropDownItems.Clear();
             // The list is walked from the end so the newest entry, which is appended last, is
             // listed first in the menu.
             for (int i = EE_Settings.RecentModels.Models.Count; i > 0; i--)
@@ -451,7 +451,7 @@ namespace EVRALIX.EE
                 ToolStripMenuItem rmdl = new ToolStripMenuItem(EE_Settings.RecentModels.Models[i-1]);
                 rmdl.Click += new EventHandler(reOpenModelToolStripMenuItem_Click);
                 rmdl.MouseDown += new MouseEventHandler(lblMenuItem_MouseDown_Copy);
-                this.T9U43kG24Ip.DropDownItems.Add(rmdl);
+                this.mnuRecentModels.DropDownItems.Add(rmdl);
             }
         }
 

@@ -139,7 +139,7 @@ namespace EVRALIX.EE
             {
                 // The selection tool button is shown with the arrow image, matching the arrow mode
                 // a new view opens in.
-                EaS43BZyDj9.Image = wp243x6MPb9.Image;
+                ddMouseMode.Image = mnuMouseArrow.Image;
                 var frm = new frmView2D(this, m_manager);
                 // The new view is synced with the global time-control state before it is shown.
                 frm.timeControl1_GlobalCheck(sender, e);
@@ -202,15 +202,15 @@ namespace EVRALIX.EE
 
         public void ResetPolyTool()
         {
-            ToolbarReset(D0643pJe18i);
+            ToolbarReset(ddSelection);
         }
 
         public void ShowVerticalProfile(bool show)
         {
-            WWZ438Ktfd5.Enabled = show;
+            mnuVerticalProfiles.Enabled = show;
         }
         public void GeneralStatisticsVolumeButton(bool enable) {
-            Bxj4YmUoehi.Enabled = enable;
+            mnuVolume.Enabled = enable;
         }
         private void ToggleLayerControl2DHClick(object sender, EventArgs e)
         {
@@ -222,7 +222,7 @@ namespace EVRALIX.EE
 
                 // The check state mirrors the value returned by the view, so the menu always
                 // reflects the view's actual layer-control state.
-                x9E4sBVJvKp.Checked = frm.ToggleLayerControl();
+                mnuLayerControl2D.Checked = frm.ToggleLayerControl();
 
                 TrackLogs.InsertCode(6007, "");
             }
@@ -232,7 +232,7 @@ namespace EVRALIX.EE
 
                 // The cell map is reset to full extent before its layer control is toggled.
                 frm.ViewFullExtent();
-                x9E4sBVJvKp.Checked = frm.ToggleLayerControl();
+                mnuLayerControl2D.Checked = frm.ToggleLayerControl();
             }
         }
 
@@ -304,10 +304,10 @@ namespace EVRALIX.EE
             // time.
             if (!bOldState)
             {
-                ToolbarReset(ebq4sUWfFTG);
-                this.ToolbarReset(EaS43BZyDj9);
-                this.ToolbarReset(pdF4siRe0sk);
-                this.ToolbarReset(D0643pJe18i);
+                ToolbarReset(toolStripPlan);
+                this.ToolbarReset(ddMouseMode);
+                this.ToolbarReset(ddStatistics);
+                this.ToolbarReset(ddSelection);
 
                 if (iDisplayType > 0 && this.ActiveMdiChild is frmView2D) // turning on (default is arrow tool)
                 {
@@ -352,10 +352,10 @@ namespace EVRALIX.EE
 
         public void ResetToolbars2DH()
         {
-            ToolbarReset(ebq4sUWfFTG);
-            this.ToolbarReset(EaS43BZyDj9);
-            this.ToolbarReset(pdF4siRe0sk);
-            this.ToolbarReset(D0643pJe18i);
+            ToolbarReset(toolStripPlan);
+            this.ToolbarReset(ddMouseMode);
+            this.ToolbarReset(ddStatistics);
+            this.ToolbarReset(ddSelection);
         }
 
         /// <summary>
@@ -368,9 +368,9 @@ namespace EVRALIX.EE
             bool bOldState;
             Image img = null;
 
-            ToolbarReset(ebq4sUWfFTG);
-            this.ToolbarReset(pdF4siRe0sk);
-            this.ToolbarReset(D0643pJe18i);
+            ToolbarReset(toolStripPlan);
+            this.ToolbarReset(ddStatistics);
+            this.ToolbarReset(ddSelection);
 
             if (sender is ToolStripButton)
             {
@@ -394,7 +394,7 @@ namespace EVRALIX.EE
             //  Always turn the arrow tool on
             if (iDisplayType == (int)MouseMode.Arrow)
             {
-                EaS43BZyDj9.Image = wp243x6MPb9.Image;
+                ddMouseMode.Image = mnuMouseArrow.Image;
                 if (this.ActiveMdiChild is frmView2D)
                 {
                     var frm = (frmView2D)this.ActiveMdiChild;
@@ -407,10 +407,10 @@ namespace EVRALIX.EE
             //  Turn on the selected menu item
             if (m_manager.TimeIndex == 0)
             {
-                ToolbarReset(EaS43BZyDj9);
+                ToolbarReset(ddMouseMode);
                 // The drop-down face takes the chosen entry's image, so the current tool stays
                 // visible while the menu is closed.
-                EaS43BZyDj9.Image = img;
+                ddMouseMode.Image = img;
 
                 if (this.ActiveMdiChild is frmView2D)
                 {
@@ -457,14 +457,14 @@ namespace EVRALIX.EE
 
             if (!bOldState)
             {
-                ToolbarReset(ebq4sUWfFTG);
-                this.ToolbarReset(EaS43BZyDj9);
-                this.ToolbarReset(pdF4siRe0sk);
-                this.ToolbarReset(D0643pJe18i);
+                ToolbarReset(toolStripPlan);
+                this.ToolbarReset(ddMouseMode);
+                this.ToolbarReset(ddStatistics);
+                this.ToolbarReset(ddSelection);
 
                 // The statistics drop-down face shows the chosen entry's image while its mode is
                 // on.
-                pdF4siRe0sk.Image = img;
+                ddStatistics.Image = img;
 
                 if (iDisplayType > 0 && this.ActiveMdiChild is frmView2D) // turning on (default is arrow tool)
                 {
@@ -476,7 +476,7 @@ namespace EVRALIX.EE
             else // turning off
             {
                 // Turning off restores the drop-down face by image index 5.
-                pdF4siRe0sk.ImageIndex = 5;
+                ddStatistics.ImageIndex = 5;
                 if (this.ActiveMdiChild is frmView2D)
                 {
                     var frm = (frmView2D)this.ActiveMdiChild;
@@ -659,9 +659,9 @@ namespace EVRALIX.EE
             {
                 // Tool strips are cleared before the dialog opens, so they stay reset even when
                 // the user cancels.
-                ToolbarReset(ebq4sUWfFTG);
-                this.ToolbarReset(pdF4siRe0sk);
-                this.ToolbarReset(D0643pJe18i);
+                ToolbarReset(toolStripPlan);
+                this.ToolbarReset(ddStatistics);
+                this.ToolbarReset(ddSelection);
 
                 try
                 {
@@ -698,9 +698,9 @@ namespace EVRALIX.EE
             {
                 // Saving resets the tool strips before handing off to the view, which handles its
                 // own file choice.
-                ToolbarReset(ebq4sUWfFTG);
-                this.ToolbarReset(pdF4siRe0sk);
-                this.ToolbarReset(D0643pJe18i);
+                ToolbarReset(toolStripPlan);
+                this.ToolbarReset(ddStatistics);
+                this.ToolbarReset(ddSelection);
                 ((frmView2D)this.ActiveMdiChild).SavePolylines();
 
                 TrackLogs.InsertCode(10010, "");
@@ -716,27 +716,27 @@ namespace EVRALIX.EE
                 // previous state.
                 if (((frmView2D)this.ActiveMdiChild).PolyLayerSelected())
                 {
-                    this.IIj43g5i9mK.Enabled = true;
-                    this.Ok843AceuYV.Enabled = true;
-                    this.Mvb437wBswt.Enabled = true;
-                    this.msi43Z7mHQo.Enabled = true;
-                    this.kLV43DmwI7X.Enabled = true;
+                    this.mnuSelectByPolygonFile.Enabled = true;
+                    this.mnuSelectVerticalZone.Enabled = true;
+                    this.mnuSelectPolygon.Enabled = true;
+                    this.mnuSelectWindCells.Enabled = true;
+                    this.mnuSelectByPolylineFile.Enabled = true;
 
-                    this.qOA43VpVxNV.Enabled = true;
+                    this.mnuSelectByCellNumberFile.Enabled = true;
 
-                    this.YOg4Rsquh3E.Enabled = true;
+                    this.mnuInvertSelection.Enabled = true;
                 }
                 else
                 {
-                    this.IIj43g5i9mK.Enabled = false;
-                    this.Ok843AceuYV.Enabled = false;
-                    this.Mvb437wBswt.Enabled = false;
-                    this.msi43Z7mHQo.Enabled = false;
-                    this.kLV43DmwI7X.Enabled = false;
+                    this.mnuSelectByPolygonFile.Enabled = false;
+                    this.mnuSelectVerticalZone.Enabled = false;
+                    this.mnuSelectPolygon.Enabled = false;
+                    this.mnuSelectWindCells.Enabled = false;
+                    this.mnuSelectByPolylineFile.Enabled = false;
 
-                    this.qOA43VpVxNV.Enabled = false;
+                    this.mnuSelectByCellNumberFile.Enabled = false;
 
-                    this.YOg4Rsquh3E.Enabled = false;
+                    this.mnuInvertSelection.Enabled = false;
                 }
             }
         }

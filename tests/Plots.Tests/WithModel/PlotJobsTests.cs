@@ -179,7 +179,7 @@ namespace Plots.Tests
                     // And through the main window's File > Load Plot > Time Series.
                     using (var window = Ui.MainWindow(model))
                     {
-                        frmPlotTS loaded = LoadPlot<frmPlotTS>(window, "Pkh40mnmfWT", layout);
+                        frmPlotTS loaded = LoadPlot<frmPlotTS>(window, "mnuLoadPlotTS", layout);
                         Assert.Equal("Level (m)", loaded.EFDC_Chart.LeftAxis.Title.Text);
                         Assert.Equal(times.Length, Assert.Single(loaded.EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
                     }
@@ -218,7 +218,7 @@ namespace Plots.Tests
                     string layout = Path.Combine(root, "velocity.vpchart");
                     LayoutThroughMenu(plot, "saveLayoutToolStripMenuItem", layout);
                     using (var window = Ui.MainWindow(model))
-                        Assert.Equal(model.Grid.KC, Assert.Single(LoadPlot<frmPlotVP>(window, "OXr4bNN6c1d", layout).EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
+                        Assert.Equal(model.Grid.KC, Assert.Single(LoadPlot<frmPlotVP>(window, "mnuLoadPlotVP", layout).EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
                 }
                 return true;
             });
@@ -280,7 +280,7 @@ namespace Plots.Tests
                     LayoutThroughMenu(drawn, "loadLayoutToolStripMenuItem", layout);
                     Assert.Equal(4, points(drawn));
                     drawn.Close();
-                    Assert.Equal(4, points(LoadPlot<frmPlotLP>(window, "KkX4ERjTHJ9", layout)));
+                    Assert.Equal(4, points(LoadPlot<frmPlotLP>(window, "mnuLoadPlotLP", layout)));
 
                     // A vertical slice of the current along the line (View > Vertical Slice) comes back
                     // through File > Load Plot with its cells, quantity and layer thickness.
@@ -299,7 +299,7 @@ namespace Plots.Tests
                     layout = Path.Combine(root, "slice.chart_2d");
                     LayoutThroughMenu(slice, "saveLayoutToolStripMenuItem", layout);
                     slice.Close();
-                    ChartProfile loaded = Assert.Single(LoadPlot<frmPlot2DVView>(window, "q4C4EQmo7H2", layout).EFDC_Chart.Profiles);
+                    ChartProfile loaded = Assert.Single(LoadPlot<frmPlot2DVView>(window, "mnuLoadPlotVSlice", layout).EFDC_Chart.Profiles);
                     Assert.Equal(3, loaded.CellProfiles.Count);
                     Assert.Equal(quantity, ((EFDC_Layer)loaded.ViewLayer).Parameter?.ID);
                     Assert.Equal(1, loaded.ThickFactor);
