@@ -659,7 +659,7 @@ namespace EVRALIX.EE
             	// 
             	// imgFolders
             	// 
-            	this.imgFolders.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("vurpU0DS6vq.ImageStream")));
+            	this.imgFolders.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgFolders.ImageStream")));
             	this.imgFolders.TransparentColor = System.Drawing.Color.Transparent;
             	this.imgFolders.Images.SetKeyName(0, "Server");
             	this.imgFolders.Images.SetKeyName(1, "OpenFolder");
@@ -762,7 +762,7 @@ namespace EVRALIX.EE
             	this.lblRefractory.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             	this.lblRefractory.AutoSize = true;
             	this.lblRefractory.Location = new System.Drawing.Point(92, 27);
-            	this.lblRefractory.Name = "KFNpUojY4E1";
+            	this.lblRefractory.Name = "lblRefractory";
             	this.lblRefractory.Size = new System.Drawing.Size(60, 13);
             	this.lblRefractory.TabIndex = 6;
             	this.lblRefractory.Text = "Refractory:";
@@ -810,7 +810,7 @@ namespace EVRALIX.EE
             	this.rbModern.AutoSize = true;
             	this.rbModern.Checked = true;
             	this.rbModern.Location = new System.Drawing.Point(16, 14);
-            	this.rbModern.Name = "ptQplmW1ux9";
+            	this.rbModern.Name = "rbModern";
             	this.rbModern.Size = new System.Drawing.Size(70, 17);
             	this.rbModern.TabIndex = 15;
             	this.rbModern.TabStop = true;
@@ -822,7 +822,7 @@ namespace EVRALIX.EE
             	this.rbOriginal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             	this.rbOriginal.AutoSize = true;
             	this.rbOriginal.Location = new System.Drawing.Point(112, 14);
-            	this.rbOriginal.Name = "XGwpUzQP7xG";
+            	this.rbOriginal.Name = "rbOriginal";
             	this.rbOriginal.Size = new System.Drawing.Size(73, 17);
             	this.rbOriginal.TabIndex = 16;
             	this.rbOriginal.Text = "Original *";
@@ -849,7 +849,7 @@ namespace EVRALIX.EE
             	// 
             	this.chkExternalTests.AutoSize = true;
             	this.chkExternalTests.Location = new System.Drawing.Point(388, 13);
-            	this.chkExternalTests.Name = "Jl9pUKexMjP";
+            	this.chkExternalTests.Name = "chkExternalTests";
             	this.chkExternalTests.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             	this.chkExternalTests.Size = new System.Drawing.Size(169, 17);
             	this.chkExternalTests.TabIndex = 13;
@@ -873,7 +873,7 @@ namespace EVRALIX.EE
             	// 
             	this.chkFromBasin.AutoSize = true;
             	this.chkFromBasin.Location = new System.Drawing.Point(125, 36);
-            	this.chkFromBasin.Name = "PB8pUaiM07Z";
+            	this.chkFromBasin.Name = "chkFromBasin";
             	this.chkFromBasin.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             	this.chkFromBasin.Size = new System.Drawing.Size(432, 17);
             	this.chkFromBasin.TabIndex = 11;
@@ -885,7 +885,7 @@ namespace EVRALIX.EE
             	// 
             	this.lblPath.AutoSize = true;
             	this.lblPath.Location = new System.Drawing.Point(20, 26);
-            	this.lblPath.Name = "Qp8pUIYx66W";
+            	this.lblPath.Name = "lblPath";
             	this.lblPath.Size = new System.Drawing.Size(37, 13);
             	this.lblPath.TabIndex = 10;
             	this.lblPath.Text = "Path...";

@@ -1459,7 +1459,7 @@ namespace EVRALIX.EE
             // 
             // btnSubtract
             // 
-            this.btnSubtract.Image = ((System.Drawing.Image)(resources.GetObject("HgO4mrj56x5.Image")));
+            this.btnSubtract.Image = ((System.Drawing.Image)(resources.GetObject("btnSubtract.Image")));
             this.btnSubtract.Location = new System.Drawing.Point(115, 179);
             this.btnSubtract.Name = "btnSubtract";
             this.btnSubtract.Size = new System.Drawing.Size(98, 23);
@@ -1471,7 +1471,7 @@ namespace EVRALIX.EE
             // 
             // btnAdd
             // 
-            this.btnAdd.Image = ((System.Drawing.Image)(resources.GetObject("YkB4mBpaUO5.Image")));
+            this.btnAdd.Image = ((System.Drawing.Image)(resources.GetObject("btnAdd.Image")));
             this.btnAdd.Location = new System.Drawing.Point(14, 179);
             this.btnAdd.Name = "btnAdd";
             this.btnAdd.Size = new System.Drawing.Size(98, 23);

@@ -209,7 +209,7 @@ namespace EVRALIX.EE {
             this.pbxLogo.BackColor = System.Drawing.Color.Transparent;
             this.pbxLogo.Cursor = System.Windows.Forms.Cursors.Hand;
             this.pbxLogo.Location = new System.Drawing.Point(326, 12);
-            this.pbxLogo.Name = "M8yD9pHsmfS";
+            this.pbxLogo.Name = "pbxLogo";
             this.pbxLogo.Size = new System.Drawing.Size(263, 70);
             this.pbxLogo.TabIndex = 27;
             this.pbxLogo.TabStop = false;
@@ -220,7 +220,7 @@ namespace EVRALIX.EE {
             this.pbxWeb.BackColor = System.Drawing.Color.Transparent;
             this.pbxWeb.Cursor = System.Windows.Forms.Cursors.Hand;
             this.pbxWeb.Location = new System.Drawing.Point(148, 242);
-            this.pbxWeb.Name = "suND9mITXUU";
+            this.pbxWeb.Name = "pbxWeb";
             this.pbxWeb.Size = new System.Drawing.Size(305, 28);
             this.pbxWeb.TabIndex = 26;
             this.pbxWeb.TabStop = false;
