@@ -591,8 +591,7 @@ namespace EVRALIX.EE
 
             if (stIcon != null)
             {
-                Bitmap bm = new Bitmap(stIcon);
-                return bm;
+                return new Bitmap(stIcon);
             }
 
             return null;
