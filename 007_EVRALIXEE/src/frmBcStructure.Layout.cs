@@ -8,7 +8,7 @@ namespace EVRALIX.EE
 {
     /// <summary>
     /// The hydraulic structure form's layout (its designer code is not in the code base; the
-    /// designer piece frmBcStructure.4 belongs to another form): the group and its cells, the flow
+    /// designer piece frmBcStructure.OtherStructureFormDesigner belongs to another form): the group and its cells, the flow
     /// control type and multiplier, the upstream and downstream cells, the rating table or
     /// structure equation, the factors and options, and the gate control, with OK and Cancel. The
     /// controls are the fields frmBCStructure.cs declares, wired to the handlers its pieces hold.

@@ -11,13 +11,13 @@ namespace EVRALIX.EE
     /// diffusivities, the drifter groups with their release window and oil totals, the search area
     /// and the weathering options, with OK and Cancel; a group's release (horizontal and vertical
     /// seeding, search area or polygon, drifters added to it). The controls are the fields
-    /// frmLPTInputSetting.cs declares and those its pieces .2 and .Designer use (declared below),
+    /// frmLPTInputSetting.cs declares and those its pieces .DrifterRelease and .Designer use (declared below),
     /// wired to the handlers they hold; the group helpers it calls (GetGroupControls,
     /// InitializeTimeseries, SaveTimeseries) stand here.
     /// </summary>
     public partial class frmLPTInputSetting
     {
-        // The controls of the pieces .2 and .Designer (their names as the pieces give them).
+        // The controls of the pieces .DrifterRelease and .Designer (their names as the pieces give them).
         private bool gygpy7kreBt;   // set while a group is loaded into the controls
         private CheckBox eSypyqKnoh5, Majpyht04Ar, whMpySGms4V, S7gpybF7sfN, cJ1paxNeDIq, nugpaXvZRxv;
         private Button cBApyiGk6CJ, Pvlpyaqv4No, zbppy6ApH9h, rYQpyPO2dfV;
@@ -319,7 +319,7 @@ namespace EVRALIX.EE
             get { return mDrifterGrpList != null && mGrpIndex >= 0 && mGrpIndex < mDrifterGrpList.Count ? mDrifterGrpList[mGrpIndex] : null; }
         }
 
-        /// <summary>Shows the selected group: its release window and settings (.2's Init_Input).</summary>
+        /// <summary>Shows the selected group: its release window and settings (.DrifterRelease's Init_Input).</summary>
         private void InitializeTimeseries()
         {
             Init_Input();
@@ -335,7 +335,7 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Keeps the selected group's controls in its list item (.2's SetModelXY); the edited groups
+        /// Keeps the selected group's controls in its list item (.DrifterRelease's SetModelXY); the edited groups
         /// and drifters are then to be handed to the model (true), which OK does, unless the
         /// group's release window lies outside the run's release window (false).
         /// </summary>

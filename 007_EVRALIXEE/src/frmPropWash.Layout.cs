@@ -14,7 +14,7 @@ namespace EVRALIX.EE
     /// </summary>
     public partial class frmPropWash
     {
-        // Controls of the pieces frmPropWash.2/.3/.4 (their own names), placed in InitializeComponent.
+        // Controls of the pieces frmPropWash.VesselProcessing/.ShipAndTrackHandlers/.OnlineShipSearch (their own names), placed in InitializeComponent.
         private TabPage tabTracks, tabVessels;
         private CheckBox ckbSplitByDistance, ckbSplitByTime, ckbOverwrite1, ckbInterpVessel1, ckbOverwrite2, ckbInterpVessel2;
         private TextBox txbSplitDistance, txbSplitTime, Q8vytfowHO, txbComparValue, txbNewReplaceValue, txbNewValue, zkOygvjlF2, ScqKhN09di, gB4K2fheFH;

@@ -5,7 +5,7 @@ namespace EVRALIX
 {
 	/// <summary>
 	/// The toxics dialog's class controls, its save and its handlers, which frmToxicInput.cs and its
-	/// layout (frmToxicInput.Layout.cs) call. Pieces .2 to .4 hold an older version of this dialog
+	/// layout (frmToxicInput.Layout.cs) call. Pieces .OldClassKinetics, .OldConstituentGrids and .OldCarbonAndDeposition hold an older version of this dialog
 	/// under other control names and stay out of the build. The edit buttons of the carbon fields
 	/// open their editor from frmToxicInput.Dialogs.cs, which joins the build with frmInterp2D.
 	/// </summary>
