@@ -27,7 +27,7 @@ namespace EVRALIX.EE
 			Point3D center = new Point3D();
 			uint num_drifters = 0;
 
-			if (!uint.TryParse(naQpaQBOOpf.Text, out num_drifters))
+			if (!uint.TryParse(txtDriftersToAdd.Text, out num_drifters))
 			{
 				MessageBox.Show("Unable to parse number of drifter Input to integer.  Please revise.");
 				return;
@@ -48,24 +48,24 @@ namespace EVRALIX.EE
 			if (num_drifters < 1)
 				return;
 
-			if (S7gpybF7sfN.Checked && !System.IO.File.Exists(k9fpye6GE2K.Text))
+			if (chkUsePoly.Checked && !System.IO.File.Exists(txtPolyFile.Text))
 			{
 				MessageBox.Show("Defined polygon file for random drifter generation not found.  Search area will be defined by upper/lower coordinates.");
 			}
-			if (!(S7gpybF7sfN.Checked) && System.IO.File.Exists(k9fpye6GE2K.Text))
+			if (!(chkUsePoly.Checked) && System.IO.File.Exists(txtPolyFile.Text))
 			{
 				if (System.Windows.Forms.MessageBox.Show("Defined polygon file for random drifter generation exists but is not checked for use.  Check to use this polygon file?", this.Text, MessageBoxButtons.YesNo) == DialogResult.No)
 				{
 					return;
 				}
-				S7gpybF7sfN.Checked = true;
+				chkUsePoly.Checked = true;
 			}
 
-			if (S7gpybF7sfN.Checked && System.IO.File.Exists(k9fpye6GE2K.Text))
+			if (chkUsePoly.Checked && System.IO.File.Exists(txtPolyFile.Text))
 			{
 				OverlayLayer p2d = new OverlayLayer();
 
-				p2d.LoadFromFileP2D(k9fpye6GE2K.Text);
+				p2d.LoadFromFileP2D(txtPolyFile.Text);
 
 				foreach (Object obj in p2d.Objects)
 				{
@@ -96,12 +96,12 @@ namespace EVRALIX.EE
 				mModel.LPTModule.DrifterYMin = diff;
 			}
 
-			float.TryParse(vLWpydQtcwL.Text, out xRande);
-			float.TryParse(k2YpyI06HiJ.Text, out yRande);
+			float.TryParse(txtDelX.Text, out xRande);
+			float.TryParse(txtDelY.Text, out yRande);
 			if (useShape)
 			{
 				Usepoly_check(sender, e);
-				if (u5WpywEVnTT.Checked && xRande == 0 && yRande == 0)
+				if (rdbUniform.Checked && xRande == 0 && yRande == 0)
 				{
 					xMin = center.X;
 					xMax = center.X;
@@ -131,7 +131,7 @@ namespace EVRALIX.EE
 				txtMaxX.Text = xMax.ToString();
 				txtMinY.Text = yMin.ToString();
 				txtMaxY.Text = yMax.ToString();
-				if (u5WpywEVnTT.Checked)
+				if (rdbUniform.Checked)
 				{
 					center.X = (xMin + xMax) / 2;
 					center.Y = (yMin + yMax) / 2;
@@ -155,7 +155,7 @@ namespace EVRALIX.EE
 			}
 			else
 			{
-				if (!u5WpywEVnTT.Checked)
+				if (!rdbUniform.Checked)
 				{
 					xRande = (float)(mModel.LPTModule.DrifterXMax - mModel.LPTModule.DrifterXMin) / 2;
 					yRande = (float)(mModel.LPTModule.DrifterYMax - mModel.LPTModule.DrifterYMin) / 2;
@@ -171,9 +171,9 @@ namespace EVRALIX.EE
 
 			uint idx = 0;
 			float drifter_z = 0;
-			if (!maHpa71eHC7.Checked)
+			if (!rdbCenterLine.Checked)
 			{
-				drifter_z = Utilities.ParseFlt(J60pa46PCCa.Text, drifter_z);
+				drifter_z = Utilities.ParseFlt(txtSeedD.Text, drifter_z);
 			}
 			float x = (float)(mModel.LPTModule.DrifterXMin - xRande), y = (float)(mModel.LPTModule.DrifterYMin - yRande);
 			int num_rand = 0;
@@ -198,7 +198,7 @@ namespace EVRALIX.EE
 				}
 				num_rand++;
 
-				if (u5WpywEVnTT.Checked)	//uniform distribution
+				if (rdbUniform.Checked)	//uniform distribution
 				{
 					x += xRande;
 				}
@@ -255,9 +255,9 @@ namespace EVRALIX.EE
 					drifter.X[0] = x;
 					drifter.Y[0] = y;
 					drifter.L[0] = cell.ID;
-					if (mAepaARVvnD.Checked || maHpa71eHC7.Checked)
+					if (rdbChannelStreamLine.Checked || rdbCenterLine.Checked)
 					{
-						if (mAepaARVvnD.Checked)
+						if (rdbChannelStreamLine.Checked)
 						{
 							if (cell.Depth >= drifter_z)
 							{
@@ -297,7 +297,7 @@ namespace EVRALIX.EE
 						else
 						{
 							zIn = false;
-							MessageBox.Show(string.Format("Starting Z-Location at set {0} level not in the cell.  Please revise.", IPXpaZUmOk9.Checked ? "feet" : "meters"));
+							MessageBox.Show(string.Format("Starting Z-Location at set {0} level not in the cell.  Please revise.", rdbMainChannel.Checked ? "feet" : "meters"));
 							break;
 						}
 					}
@@ -309,7 +309,7 @@ namespace EVRALIX.EE
 						System.Windows.MessageBox.Show("Drifter release region is 0 by 0 meteres.  Please revise.");
 						return;
 					}
-					if (u5WpywEVnTT.Checked && x > mModel.LPTModule.DrifterXMax)	//uniform distribution
+					if (rdbUniform.Checked && x > mModel.LPTModule.DrifterXMax)	//uniform distribution
 					{
 						x = (float)(mModel.LPTModule.DrifterXMin - xRande);
 						y += yRande;
@@ -350,7 +350,7 @@ namespace EVRALIX.EE
 
 			if (mGrpIndex >= 0 && mGrpIndex < mDrifterGrpList.Count)
 			{
-				ygOpyuFhWJH.Text = mDrifterGrpList[mGrpIndex].NumDrifters.ToString(sFormat);
+				txtGroupDrifters.Text = mDrifterGrpList[mGrpIndex].NumDrifters.ToString(sFormat);
 			}
 
 			txtOilVol.Text = mModel.LPTModule.OilTotalVolume.ToString(sFormat);
@@ -405,7 +405,7 @@ namespace EVRALIX.EE
 				//remove group from list
 				mDrifterGrpList.RemoveAt(cmbOil.SelectedIndex);
 
-				gygpy7kreBt = true;
+				mLoadingGroup = true;
 
 				int removedIndex = cmbOil.SelectedIndex;
 
@@ -413,7 +413,7 @@ namespace EVRALIX.EE
 				mGrpIndex = cmbOil.SelectedIndex;
 				Init_Input();
 
-				gygpy7kreBt = false;
+				mLoadingGroup = false;
 				int idx2 = -1;
 
 				//Remove all drifters assigned to this starting group.
@@ -447,7 +447,7 @@ namespace EVRALIX.EE
 
 		private void btnSetDateRange_Click(object sender, System.EventArgs e)
 		{
-			vg4pysRcZtX.Text = "";
+			lblReleaseBy.Text = "";
 
 			if (mDrifterGrpList[mGrpIndex].NumDrifters < 2)	//no need to distributed drifters
 				return;
@@ -509,7 +509,7 @@ namespace EVRALIX.EE
 				}
 			}
 
-			vg4pysRcZtX.Text = "Drifters Distributed";
+			lblReleaseBy.Text = "Drifters Distributed";
 
 			mDrifterGrpList[mGrpIndex].IsDistributed = true;
 		}
@@ -527,7 +527,7 @@ namespace EVRALIX.EE
 
 				if (fd.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 				{
-					k9fpye6GE2K.Text = fd.FileName;
+					txtPolyFile.Text = fd.FileName;
 					FolderSettings.SetWorkingFolder(System.IO.Path.GetDirectoryName(fd.FileName));
 				}
 			}
@@ -546,12 +546,12 @@ namespace EVRALIX.EE
 
 		private void distributeDrifterGroupEquallyToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (eSypyqKnoh5.Checked)
+			if (chkAllAtGroupTimes.Checked)
 			{
 				mDrifterGrpList[mGrpIndex].IsDistributed = true;
 			}
-			cBApyiGk6CJ.Enabled = !eSypyqKnoh5.Checked;
-			if (gygpy7kreBt)
+			btnSetDateRange.Enabled = !chkAllAtGroupTimes.Checked;
+			if (mLoadingGroup)
 			{
 				return;
 			}
@@ -560,48 +560,48 @@ namespace EVRALIX.EE
 
 		private void ShallowBottomPartialVerticalDistributionCkK_CheckedChanged(object sender, EventArgs e)
 		{
-			kJlpahV6XTT.Visible = nugpaXvZRxv.Checked;
+			kJlpahV6XTT.Visible = chkShallowBottomPartialDistribution.Checked;
 			EVRALIX.TrackLogs.InsertCode(78002, "");
 		}
 
 		private void chkEnableGroupSettings_CheckedChanged(object sender, EventArgs e)
 		{
-			BCQpaGhMxO4.Enabled = cJ1paxNeDIq.Checked;
-			LTapaCrB7E7.Enabled = cJ1paxNeDIq.Checked;
-			ptxpa1TcSNI.Enabled = cJ1paxNeDIq.Checked;
+			BCQpaGhMxO4.Enabled = chkEnableGroupSettings.Checked;
+			LTapaCrB7E7.Enabled = chkEnableGroupSettings.Checked;
+			ptxpa1TcSNI.Enabled = chkEnableGroupSettings.Checked;
 		}
 
 		private void SearchAreaShapeP2dDrifterGCCKchanged(bool _Value)
 		{
-			M3spy3YlW24.Visible = !_Value;
-			Tb7pyj0HYfp.Visible = !_Value;
+			lblSettlingVelocity.Visible = !_Value;
+			txtSettlingVelocity.Visible = !_Value;
 
-			CHhpa8HXlDg.Visible = _Value;
+			lblOilVol.Visible = _Value;
 			txtOilVol.Visible = _Value;
-			O5LpaHpSAEb.Visible = _Value;
+			lblOilMass.Visible = _Value;
 			txtOilMass.Visible = _Value;
 
-			Uxdpy5WbXGX.TabPages[1].Enabled = !_Value;
-			rYQpyPO2dfV.Enabled = _Value;
+			tabReleaseOptions.TabPages[1].Enabled = !_Value;
+			btnDriftVariables.Enabled = _Value;
 		}
 
 		private void useStartingGroupPolygonRegin_CheckedChanged(object sender, EventArgs e)
 		{
-			if (whMpySGms4V.Focused == false)
+			if (chkOilSpill.Focused == false)
 			{
 				return;
 			}
-			SearchAreaShapeP2dDrifterGCCKchanged(whMpySGms4V.Checked);
+			SearchAreaShapeP2dDrifterGCCKchanged(chkOilSpill.Checked);
 			SaveDrifterSetting();
 		}
 
 		private void rbDistributedZLevel_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (n46payUuOXq.Checked)
+			if (rdbDistributedZLevel.Checked)
 			{
-				fT0paDie9HD.Visible = true;
-				fT0paDie9HD.Text = "OR Distributed Z-Level";
-				J60pa46PCCa.Visible = true;
+				lblSeedD.Visible = true;
+				lblSeedD.Text = "OR Distributed Z-Level";
+				txtSeedD.Visible = true;
 
 				TrackLogs.InsertCode(83004, "");
 			}
@@ -690,7 +690,7 @@ namespace EVRALIX.EE
 
 		private void btnApplyMovementSettings_Click(object sender, System.EventArgs e)
 		{
-			bool chk = WtCptAw7waq.SelectedIndex > 0;
+			bool chk = cboMovementSettings.SelectedIndex > 0;
 			aJypt4GX1CT.Enabled = chk;
 			ITLptmrYllX.Enabled = chk;
 		}

@@ -21,55 +21,55 @@ namespace EVRALIX.EE
             {
                 // The flag is held true only while the checkbox is set, so its change handler can
                 // tell a programmatic load from a user click.
-                gygpy7kreBt = true;
-                eSypyqKnoh5.Checked = !mDrifterGrpList[mGrpIndex].IsDistributed;
-                gygpy7kreBt = false;
-                cBApyiGk6CJ.Enabled = !eSypyqKnoh5.Checked;
+                mLoadingGroup = true;
+                chkAllAtGroupTimes.Checked = !mDrifterGrpList[mGrpIndex].IsDistributed;
+                mLoadingGroup = false;
+                btnSetDateRange.Enabled = !chkAllAtGroupTimes.Checked;
                 if (mDrifterGrpList[mGrpIndex].IsDistributed)
                 {
-                    vg4pysRcZtX.Text = "Release by    Total Drifters";
+                    lblReleaseBy.Text = "Release by    Total Drifters";
                 }
                 else
                 {
-                    vg4pysRcZtX.Text = "Release by    Drifters/m3";
+                    lblReleaseBy.Text = "Release by    Drifters/m3";
                 }
 
-                Tb7pyj0HYfp.Text = mDrifterGrpList[mGrpIndex].WS.ToString();
+                txtSettlingVelocity.Text = mDrifterGrpList[mGrpIndex].WS.ToString();
 
-                GSbpyx8nL1K.Text = mDrifterGrpList[mGrpIndex].Volume.ToString("0.000");
+                txtGroupVolume.Text = mDrifterGrpList[mGrpIndex].Volume.ToString("0.000");
                 double mass1 = 0.0;
                 // Density times volume divided by 1000; e.g. density 900 and volume 2.5 give 2.25,
                 // shown with two decimals, while 1000 or more is shown as a whole number.
                 mass1 = mDrifterGrpList[mGrpIndex].Density * mDrifterGrpList[mGrpIndex].Volume / 1000.0;
                 if (mass1 < 1000)
                 {
-                    xhUpyBVrlpH.Text = mass1.ToString("0.00");
+                    txtGroupMass.Text = mass1.ToString("0.00");
                 }
                 else
                 {
-                    xhUpyBVrlpH.Text = mass1.ToString("0");
+                    txtGroupMass.Text = mass1.ToString("0");
                 }
-                Majpyht04Ar.Checked = mDrifterGrpList[mGrpIndex].BedFix;
+                chkBedFix.Checked = mDrifterGrpList[mGrpIndex].BedFix;
 
-                ygOpyuFhWJH.Text = mDrifterGrpList[mGrpIndex].NumDrifters.ToString();
+                txtGroupDrifters.Text = mDrifterGrpList[mGrpIndex].NumDrifters.ToString();
 
-                whMpySGms4V.Checked = mDrifterGrpList[mGrpIndex].OilSpill;
+                chkOilSpill.Checked = mDrifterGrpList[mGrpIndex].OilSpill;
                 SearchAreaShapeP2dDrifterGCCKchanged(mDrifterGrpList[mGrpIndex].OilSpill);
-                Majpyht04Ar.Checked = mDrifterGrpList[mGrpIndex].BedFix;
-                Tb7pyj0HYfp.Text = mDrifterGrpList[mGrpIndex].WS.ToString();
+                chkBedFix.Checked = mDrifterGrpList[mGrpIndex].BedFix;
+                txtSettlingVelocity.Text = mDrifterGrpList[mGrpIndex].WS.ToString();
 
-                k9fpye6GE2K.Text = mDrifterGrpList[mGrpIndex].PolyFile;
+                txtPolyFile.Text = mDrifterGrpList[mGrpIndex].PolyFile;
                 tprBegT.Text = mDrifterGrpList[mGrpIndex].DayStart.ToString();
                 tprEndT.Text = mDrifterGrpList[mGrpIndex].DayEnd.ToString();
-                S7gpybF7sfN.Checked = mDrifterGrpList[mGrpIndex].UsePoly;
+                chkUsePoly.Checked = mDrifterGrpList[mGrpIndex].UsePoly;
 
-                vLWpydQtcwL.Text = mDrifterGrpList[mGrpIndex].DelX.ToString();
-                k2YpyI06HiJ.Text = mDrifterGrpList[mGrpIndex].DelY.ToString();
+                txtDelX.Text = mDrifterGrpList[mGrpIndex].DelX.ToString();
+                txtDelY.Text = mDrifterGrpList[mGrpIndex].DelY.ToString();
 
                 // SEEDH 0 checks the first radio button and 1 the second; any other value leaves
                 // both unchecked.
-                u5WpywEVnTT.Checked = mDrifterGrpList[mGrpIndex].SEEDH == 0 ? true : false;
-                rdbpyEkvCor.Checked = mDrifterGrpList[mGrpIndex].SEEDH == 1 ? true : false;
+                rdbUniform.Checked = mDrifterGrpList[mGrpIndex].SEEDH == 0 ? true : false;
+                rdbRandom.Checked = mDrifterGrpList[mGrpIndex].SEEDH == 1 ? true : false;
                 // Runs after SEEDH is shown so the vertical seeding buttons and step text follow
                 // the same group.
                 Radio_Seed_Check();
@@ -87,22 +87,22 @@ namespace EVRALIX.EE
         {
             if (mGrpIndex >= 0 && mGrpIndex < mDrifterGrpList.Count && mDrifterGrpList[mGrpIndex] != null)
             {
-                mDrifterGrpList[mGrpIndex].IsDistributed = !eSypyqKnoh5.Checked;
+                mDrifterGrpList[mGrpIndex].IsDistributed = !chkAllAtGroupTimes.Checked;
                 // A failed parse leaves 0 in the field, since TryParse writes the default value on
                 // failure.
-                float.TryParse(Tb7pyj0HYfp.Text, out mDrifterGrpList[mGrpIndex].WS);
+                float.TryParse(txtSettlingVelocity.Text, out mDrifterGrpList[mGrpIndex].WS);
 
-                mDrifterGrpList[mGrpIndex].OilSpill = whMpySGms4V.Checked ? true : false;
-                mDrifterGrpList[mGrpIndex].BedFix = Majpyht04Ar.Checked ? true : false;
+                mDrifterGrpList[mGrpIndex].OilSpill = chkOilSpill.Checked ? true : false;
+                mDrifterGrpList[mGrpIndex].BedFix = chkBedFix.Checked ? true : false;
 
-                mDrifterGrpList[mGrpIndex].PolyFile = k9fpye6GE2K.Text;
+                mDrifterGrpList[mGrpIndex].PolyFile = txtPolyFile.Text;
 
-                double.TryParse(vLWpydQtcwL.Text, out mDrifterGrpList[mGrpIndex].DelX);
-                double.TryParse(k2YpyI06HiJ.Text, out mDrifterGrpList[mGrpIndex].DelY);
+                double.TryParse(txtDelX.Text, out mDrifterGrpList[mGrpIndex].DelX);
+                double.TryParse(txtDelY.Text, out mDrifterGrpList[mGrpIndex].DelY);
 
-                mDrifterGrpList[mGrpIndex].UsePoly = S7gpybF7sfN.Checked ? true : false;
+                mDrifterGrpList[mGrpIndex].UsePoly = chkUsePoly.Checked ? true : false;
 
-                if (u5WpywEVnTT.Checked) { mDrifterGrpList[mGrpIndex].SEEDH = 0; }
+                if (rdbUniform.Checked) { mDrifterGrpList[mGrpIndex].SEEDH = 0; }
                 else { mDrifterGrpList[mGrpIndex].SEEDH = 1; }
 
                 Seed_Value();
@@ -153,7 +153,7 @@ namespace EVRALIX.EE
                 C1.SetError(tprEndT, "");
             }
 
-            if (!eSypyqKnoh5.Checked)
+            if (!chkAllAtGroupTimes.Checked)
             {
                 // The old values are compared before they are overwritten below; this order is
                 // what lets the notice detect a change.
@@ -184,15 +184,15 @@ namespace EVRALIX.EE
             }
             // Each Tag must hold a whole number that fits a 16-bit integer, or the conversion
             // throws.
-            int irdb = Convert.ToInt16(maHpa71eHC7.Tag);
-            maHpa71eHC7.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
-            irdb = Convert.ToInt16(IPXpaZUmOk9.Tag);
-            IPXpaZUmOk9.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
-            irdb = Convert.ToInt16(mAepaARVvnD.Tag);
-            mAepaARVvnD.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
-            irdb = Convert.ToInt16(n46payUuOXq.Tag);
-            n46payUuOXq.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
-            J60pa46PCCa.Text = mDrifterGrpList[mGrpIndex].SeedD.ToString();
+            int irdb = Convert.ToInt16(rdbCenterLine.Tag);
+            rdbCenterLine.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
+            irdb = Convert.ToInt16(rdbMainChannel.Tag);
+            rdbMainChannel.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
+            irdb = Convert.ToInt16(rdbChannelStreamLine.Tag);
+            rdbChannelStreamLine.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
+            irdb = Convert.ToInt16(rdbDistributedZLevel.Tag);
+            rdbDistributedZLevel.Checked = irdb == mDrifterGrpList[mGrpIndex].SEEDV;
+            txtSeedD.Text = mDrifterGrpList[mGrpIndex].SeedD.ToString();
         }
 
         /// <summary>
@@ -205,21 +205,21 @@ namespace EVRALIX.EE
             {
                 return;
             }
-            int irdb = Convert.ToInt16(maHpa71eHC7.Tag);
-            if (maHpa71eHC7.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
-            irdb = Convert.ToInt16(IPXpaZUmOk9.Tag);
-            if (IPXpaZUmOk9.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
-            irdb = Convert.ToInt16(mAepaARVvnD.Tag);
-            if (mAepaARVvnD.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
-            irdb = Convert.ToInt16(n46payUuOXq.Tag);
-            if (n46payUuOXq.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
-            double.TryParse(J60pa46PCCa.Text, out mDrifterGrpList[mGrpIndex].SeedD);
+            int irdb = Convert.ToInt16(rdbCenterLine.Tag);
+            if (rdbCenterLine.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
+            irdb = Convert.ToInt16(rdbMainChannel.Tag);
+            if (rdbMainChannel.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
+            irdb = Convert.ToInt16(rdbChannelStreamLine.Tag);
+            if (rdbChannelStreamLine.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
+            irdb = Convert.ToInt16(rdbDistributedZLevel.Tag);
+            if (rdbDistributedZLevel.Checked) mDrifterGrpList[mGrpIndex].SEEDV = irdb;
+            double.TryParse(txtSeedD.Text, out mDrifterGrpList[mGrpIndex].SeedD);
         }
 
         private void Usepoly_CheckedChanged(object sender, EventArgs e)
         {
-            vLWpydQtcwL.Enabled = true;
-            k2YpyI06HiJ.Enabled = true;
+            txtDelX.Enabled = true;
+            txtDelY.Enabled = true;
             // Step fields are enabled first; the point handler disables them again when point
             // release is chosen.
             Usepoly_check(sender, e);
@@ -230,18 +230,18 @@ namespace EVRALIX.EE
 
             // Polygon seeding disables the manual extent fields and shows the polygon control
             // instead.
-            txtMaxX.Enabled = !S7gpybF7sfN.Checked;
-            txtMaxY.Enabled = !S7gpybF7sfN.Checked;
-            txtMinX.Enabled = !S7gpybF7sfN.Checked;
-            txtMinY.Enabled = !S7gpybF7sfN.Checked;
-            Pvlpyaqv4No.Enabled = !S7gpybF7sfN.Checked;
-            zbppy6ApH9h.Visible = S7gpybF7sfN.Checked;
+            txtMaxX.Enabled = !chkUsePoly.Checked;
+            txtMaxY.Enabled = !chkUsePoly.Checked;
+            txtMinX.Enabled = !chkUsePoly.Checked;
+            txtMinY.Enabled = !chkUsePoly.Checked;
+            btnReleasePoint.Enabled = !chkUsePoly.Checked;
+            btnGetDrifterShapefile.Visible = chkUsePoly.Checked;
         }
 
         private void rdbPoint_CheckedChanged(object sender, EventArgs e)
         {
-            vLWpydQtcwL.Enabled = false;
-            k2YpyI06HiJ.Enabled = false;
+            txtDelX.Enabled = false;
+            txtDelY.Enabled = false;
             TrackLogs.InsertCode(82002, "");
         }
 
@@ -266,22 +266,22 @@ namespace EVRALIX.EE
 
         private void rdbMainChannel_CheckedChanged(object sender, EventArgs e)
         {
-            if (IPXpaZUmOk9.Checked)
+            if (rdbMainChannel.Checked)
             {
-                fT0paDie9HD.Visible = true;
-                fT0paDie9HD.Text = "Time Delay:";
-                J60pa46PCCa.Visible = true;
+                lblSeedD.Visible = true;
+                lblSeedD.Text = "Time Delay:";
+                txtSeedD.Visible = true;
                 TrackLogs.InsertCode(83003, "");
             }
         }
 
         private void rdbChannelStreamLine_CheckedChanged(object sender, EventArgs e)
         {
-            if (mAepaARVvnD.Checked)
+            if (rdbChannelStreamLine.Checked)
             {
-                fT0paDie9HD.Visible = true;
-                fT0paDie9HD.Text = "X Step:";
-                J60pa46PCCa.Visible = true;
+                lblSeedD.Visible = true;
+                lblSeedD.Text = "X Step:";
+                txtSeedD.Visible = true;
                 TrackLogs.InsertCode(83002, "");
             }
         }
@@ -292,11 +292,11 @@ namespace EVRALIX.EE
         /// </summary>
         private void rdbCenterLine_CheckedChanged(object sender, EventArgs e)
         {
-            if (maHpa71eHC7.Checked)
+            if (rdbCenterLine.Checked)
             {
-                fT0paDie9HD.Visible = false;
-                fT0paDie9HD.Text = "X Step:";
-                J60pa46PCCa.Visible = false;
+                lblSeedD.Visible = false;
+                lblSeedD.Text = "X Step:";
+                txtSeedD.Visible = false;
             }
             TrackLogs.InsertCode(83001, "");
         }
@@ -304,16 +304,16 @@ namespace EVRALIX.EE
 
         private void rdbSEEDHActive_CheckedChanged(object sender, EventArgs e)
         {
-            if (SuCpaT2Sh8c.Checked)
+            if (rdbSEEDHActive.Checked)
             {
-                pYkpaSHAbMy.Text = "Flow";
-                xPNpaPBGMXw.Text = "Fraction Of Total Flow:";
+                lblSeedHMode.Text = "Flow";
+                lblSeedHFraction.Text = "Fraction Of Total Flow:";
                 // Time values are divided by 3600, turning seconds into hours, e.g. 7200 shows as
                 // 2.
                 if (mModel.LPTModule.DrifterDIFOP != 0)
                 {
-                    nkMpalaS7as.Text = ((mModel.LPTModule.DrifterPgroupDIT) / 3600.0).ToString();
-                    pIZpaUyTa6U.Text = (mModel.LPTModule.DrifterPcurrentDIT / 3600.0).ToString();
+                    txtGroupDIT.Text = ((mModel.LPTModule.DrifterPgroupDIT) / 3600.0).ToString();
+                    txtCurrentDIT.Text = (mModel.LPTModule.DrifterPcurrentDIT / 3600.0).ToString();
                 }
             }
             TrackLogs.InsertCode(81001, "");
@@ -321,10 +321,10 @@ namespace EVRALIX.EE
 
         private void rdbSEEDHDepth_CheckedChanged(object sender, EventArgs e)
         {
-            if (yFGpauYPjNM.Checked)
+            if (rdbSEEDHDepth.Checked)
             {
-                pYkpaSHAbMy.Text = "Depth";
-                xPNpaPBGMXw.Text = "Fraction Of Total Depth:";
+                lblSeedHMode.Text = "Depth";
+                lblSeedHFraction.Text = "Fraction Of Total Depth:";
             }
             TrackLogs.InsertCode(81002, "");
         }
@@ -342,9 +342,9 @@ namespace EVRALIX.EE
             EEDrifterGroup cGroup = mDrifterGrpList[cmbOil.SelectedIndex];
             double.TryParse(tprBegT.Text, out cGroup.DayStart);
             double.TryParse(tprEndT.Text, out cGroup.DayEnd);
-            float.TryParse(Tb7pyj0HYfp.Text, out cGroup.WS);
-            cGroup.OilSpill = whMpySGms4V.Checked;
-            cGroup.IsDistributed = !eSypyqKnoh5.Checked;
+            float.TryParse(txtSettlingVelocity.Text, out cGroup.WS);
+            cGroup.OilSpill = chkOilSpill.Checked;
+            cGroup.IsDistributed = !chkAllAtGroupTimes.Checked;
         }
 
         private void btn_add_new_Click(object sender, EventArgs e)
@@ -380,9 +380,9 @@ namespace EVRALIX.EE
             EVRALIX.EFDC.LPTModule.Drifter_Group_Count(mDrifters, mDrifterGrpList, mDrifterGrpList.Count, ref mModel.LPTModule.OilTotalVolume, ref mModel.LPTModule.OilTotalMass);
             // The polygon path is restored after removal, which would otherwise replace the text
             // box content.
-            string path = k9fpye6GE2K.Text;
+            string path = txtPolyFile.Text;
             btnAddGroup_Click(sender, e);
-            k9fpye6GE2K.Text = path;
+            txtPolyFile.Text = path;
         }
 
         private void btn_clear_Click(object sender, EventArgs e)

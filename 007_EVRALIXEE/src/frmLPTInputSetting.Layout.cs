@@ -18,18 +18,18 @@ namespace EVRALIX.EE
     public partial class frmLPTInputSetting
     {
         // The controls of the pieces .DrifterRelease and .Designer (their names as the pieces give them).
-        private bool gygpy7kreBt;   // set while a group is loaded into the controls
-        private CheckBox eSypyqKnoh5, Majpyht04Ar, whMpySGms4V, S7gpybF7sfN, cJ1paxNeDIq, nugpaXvZRxv;
-        private Button cBApyiGk6CJ, Pvlpyaqv4No, zbppy6ApH9h, rYQpyPO2dfV;
+        private bool mLoadingGroup;   // set while a group is loaded into the controls
+        private CheckBox chkAllAtGroupTimes, chkBedFix, chkOilSpill, chkUsePoly, chkEnableGroupSettings, chkShallowBottomPartialDistribution;
+        private Button btnSetDateRange, btnReleasePoint, btnGetDrifterShapefile, btnDriftVariables;
         private Button btnDrifters, btn_add_new, btnRemove, btn_clear, bt_UnitConvert, btnApplyMovementSettings;
-        private Label vg4pysRcZtX, M3spy3YlW24, fT0paDie9HD, pYkpaSHAbMy, xPNpaPBGMXw, CHhpa8HXlDg, O5LpaHpSAEb;
-        private TextBox Tb7pyj0HYfp, GSbpyx8nL1K, xhUpyBVrlpH, ygOpyuFhWJH, k9fpye6GE2K, vLWpydQtcwL, k2YpyI06HiJ;
-        private TextBox J60pa46PCCa, nkMpalaS7as, pIZpaUyTa6U, naQpaQBOOpf, BCQpaGhMxO4, LTapaCrB7E7, ptxpa1TcSNI;
+        private Label lblReleaseBy, lblSettlingVelocity, lblSeedD, lblSeedHMode, lblSeedHFraction, lblOilVol, lblOilMass;
+        private TextBox txtSettlingVelocity, txtGroupVolume, txtGroupMass, txtGroupDrifters, txtPolyFile, txtDelX, txtDelY;
+        private TextBox txtSeedD, txtGroupDIT, txtCurrentDIT, txtDriftersToAdd, BCQpaGhMxO4, LTapaCrB7E7, ptxpa1TcSNI;
         private TextBox kJlpahV6XTT, aJypt4GX1CT, ITLptmrYllX;
-        private RadioButton u5WpywEVnTT, rdbpyEkvCor, maHpa71eHC7, IPXpaZUmOk9, mAepaARVvnD, n46payUuOXq;
-        private RadioButton SuCpaT2Sh8c, yFGpauYPjNM;
-        private ComboBox WtCptAw7waq;
-        private TabControl Uxdpy5WbXGX;
+        private RadioButton rdbUniform, rdbRandom, rdbCenterLine, rdbMainChannel, rdbChannelStreamLine, rdbDistributedZLevel;
+        private RadioButton rdbSEEDHActive, rdbSEEDHDepth;
+        private ComboBox cboMovementSettings;
+        private TabControl tabReleaseOptions;
 
         private void InitializeComponent()
         {
@@ -109,15 +109,15 @@ namespace EVRALIX.EE
             label2 = Caption(groupBox1, "Group", 1);
             cmbOil = new ComboBox { Name = "cmbOil", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(200, Row(1)), Width = 200 };
             m_mouseCounter = new NumericUpDown { Name = "m_mouseCounter", Location = new Point(410, Row(1)), Width = 60 };
-            rYQpyPO2dfV = new Button { Name = "rYQpyPO2dfV", Text = "Properties...", Location = new Point(480, Row(1) - 2), Width = 100 };
-            groupBox1.Controls.AddRange(new Control[] { cmbOil, m_mouseCounter, rYQpyPO2dfV });
+            btnDriftVariables = new Button { Name = "btnDriftVariables", Text = "Properties...", Location = new Point(480, Row(1) - 2), Width = 100 };
+            groupBox1.Controls.AddRange(new Control[] { cmbOil, m_mouseCounter, btnDriftVariables });
             label3 = Caption(groupBox1, "Group release begin (days)", 2);
             tprBegT = Box(groupBox1, "tprBegT", 2);
-            eSypyqKnoh5 = Check(groupBox1, "eSypyqKnoh5", "All at the group's times", 2, 310);
+            chkAllAtGroupTimes = Check(groupBox1, "chkAllAtGroupTimes", "All at the group's times", 2, 310);
             label4 = Caption(groupBox1, "Group release end (days)", 3);
             tprEndT = Box(groupBox1, "tprEndT", 3);
-            cBApyiGk6CJ = Push(groupBox1, "cBApyiGk6CJ", "Distribute...", 310, 3);
-            vg4pysRcZtX = Caption(groupBox1, "", 3, 400);
+            btnSetDateRange = Push(groupBox1, "btnSetDateRange", "Distribute...", 310, 3);
+            lblReleaseBy = Caption(groupBox1, "", 3, 400);
             chkWriteTS = Check(groupBox1, "chkWriteTS", "Write the groups' time series", 4);
             btnLIstOilInfo = new Button { Name = "btnLIstOilInfo", Text = "List", Location = new Point(310, Row(4) - 2), Width = 80 };
             btnOptionalTSFlag = new CheckBox { Name = "btnOptionalTSFlag", Text = "No optional series", AutoSize = true, Location = new Point(400, Row(4)) };
@@ -129,26 +129,26 @@ namespace EVRALIX.EE
 
             // The selected group's settings.
             var groupSettings = Group(tabPage13, "Group Settings", 6, 188, 684, 180);
-            whMpySGms4V = Check(groupSettings, "whMpySGms4V", "Oil spill", 0);
-            Majpyht04Ar = Check(groupSettings, "Majpyht04Ar", "Fixed to the bed", 0, 200);
-            M3spy3YlW24 = Caption(groupSettings, "Settling velocity (m/s)", 1);
-            Tb7pyj0HYfp = Box(groupSettings, "Tb7pyj0HYfp", 1);
-            ygOpyuFhWJH = Box(groupSettings, "ygOpyuFhWJH", 1, 460);
+            chkOilSpill = Check(groupSettings, "chkOilSpill", "Oil spill", 0);
+            chkBedFix = Check(groupSettings, "chkBedFix", "Fixed to the bed", 0, 200);
+            lblSettlingVelocity = Caption(groupSettings, "Settling velocity (m/s)", 1);
+            txtSettlingVelocity = Box(groupSettings, "txtSettlingVelocity", 1);
+            txtGroupDrifters = Box(groupSettings, "txtGroupDrifters", 1, 460);
             Caption(groupSettings, "Drifters", 1, 350);
             Caption(groupSettings, "Volume (m3)", 2);
-            GSbpyx8nL1K = Box(groupSettings, "GSbpyx8nL1K", 2);
+            txtGroupVolume = Box(groupSettings, "txtGroupVolume", 2);
             Caption(groupSettings, "Mass", 2, 350);
-            xhUpyBVrlpH = Box(groupSettings, "xhUpyBVrlpH", 2, 460);
-            foreach (TextBox box in new[] { ygOpyuFhWJH, GSbpyx8nL1K, xhUpyBVrlpH }) box.ReadOnly = true;
-            cJ1paxNeDIq = Check(groupSettings, "cJ1paxNeDIq", "Group settings", 3);
+            txtGroupMass = Box(groupSettings, "txtGroupMass", 2, 460);
+            foreach (TextBox box in new[] { txtGroupDrifters, txtGroupVolume, txtGroupMass }) box.ReadOnly = true;
+            chkEnableGroupSettings = Check(groupSettings, "chkEnableGroupSettings", "Group settings", 3);
             BCQpaGhMxO4 = Box(groupSettings, "BCQpaGhMxO4", 3);
             LTapaCrB7E7 = Box(groupSettings, "LTapaCrB7E7", 3, 310);
             ptxpa1TcSNI = Box(groupSettings, "ptxpa1TcSNI", 3, 420);
-            nugpaXvZRxv = Check(groupSettings, "nugpaXvZRxv", "Partial vertical distribution at shallow bottom", 4);
+            chkShallowBottomPartialDistribution = Check(groupSettings, "chkShallowBottomPartialDistribution", "Partial vertical distribution at shallow bottom", 4);
             kJlpahV6XTT = Box(groupSettings, "kJlpahV6XTT", 4, 420);
-            WtCptAw7waq = new ComboBox { Name = "WtCptAw7waq", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(10, Row(5)), Width = 180 };
-            WtCptAw7waq.Items.AddRange(new object[] { "0", "1", "2" });
-            groupSettings.Controls.Add(WtCptAw7waq);
+            cboMovementSettings = new ComboBox { Name = "cboMovementSettings", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(10, Row(5)), Width = 180 };
+            cboMovementSettings.Items.AddRange(new object[] { "0", "1", "2" });
+            groupSettings.Controls.Add(cboMovementSettings);
             aJypt4GX1CT = Box(groupSettings, "aJypt4GX1CT", 5);
             ITLptmrYllX = Box(groupSettings, "ITLptmrYllX", 5, 310);
             btnApplyMovementSettings = Push(groupSettings, "btnApplyMovementSettings", "Apply", 420, 5);
@@ -156,9 +156,9 @@ namespace EVRALIX.EE
             kJlpahV6XTT.Visible = false;
 
             groupBox5 = Group(tabPage13, "Totals", 6, 372, 684, 92);
-            CHhpa8HXlDg = Caption(groupBox5, "Total volume (m3)", 0);
+            lblOilVol = Caption(groupBox5, "Total volume (m3)", 0);
             txtOilVol = Box(groupBox5, "txtOilVol", 0);
-            O5LpaHpSAEb = Caption(groupBox5, "Total mass (t)", 1);
+            lblOilMass = Caption(groupBox5, "Total mass (t)", 1);
             txtOilMass = Box(groupBox5, "txtOilMass", 1);
             label18 = Caption(groupBox5, "Drifters released", 2);
             txtReleased = Box(groupBox5, "txtReleased", 2);
@@ -168,26 +168,26 @@ namespace EVRALIX.EE
             // and vertical seeding.
             var tabRelease = new TabPage("Release");
             tabControl1.TabPages.Add(tabRelease);
-            Uxdpy5WbXGX = new TabControl { Name = "Uxdpy5WbXGX", Dock = DockStyle.Fill };
+            tabReleaseOptions = new TabControl { Name = "tabReleaseOptions", Dock = DockStyle.Fill };
             var horizontal = new TabPage("Horizontal");
             var vertical = new TabPage("Vertical");
-            Uxdpy5WbXGX.TabPages.AddRange(new[] { horizontal, vertical });
-            tabRelease.Controls.Add(Uxdpy5WbXGX);
+            tabReleaseOptions.TabPages.AddRange(new[] { horizontal, vertical });
+            tabRelease.Controls.Add(tabReleaseOptions);
 
             var pattern = Group(horizontal, "Pattern", 6, 6, 670, 150);
-            u5WpywEVnTT = Radio(pattern, "u5WpywEVnTT", "Uniform", 10, 0);
-            rdbpyEkvCor = Radio(pattern, "rdbpyEkvCor", "Random", 150, 0);
+            rdbUniform = Radio(pattern, "rdbUniform", "Uniform", 10, 0);
+            rdbRandom = Radio(pattern, "rdbRandom", "Random", 150, 0);
             Caption(pattern, "X step", 1);
-            vLWpydQtcwL = Box(pattern, "vLWpydQtcwL", 1);
+            txtDelX = Box(pattern, "txtDelX", 1);
             Caption(pattern, "Y step", 2);
-            k2YpyI06HiJ = Box(pattern, "k2YpyI06HiJ", 2);
-            S7gpybF7sfN = Check(pattern, "S7gpybF7sfN", "Polygon", 3);
-            k9fpye6GE2K = Box(pattern, "k9fpye6GE2K", 3);
-            k9fpye6GE2K.Width = 300;
-            zbppy6ApH9h = Push(pattern, "zbppy6ApH9h", "...", 510, 3);
-            zbppy6ApH9h.Visible = false;
+            txtDelY = Box(pattern, "txtDelY", 2);
+            chkUsePoly = Check(pattern, "chkUsePoly", "Polygon", 3);
+            txtPolyFile = Box(pattern, "txtPolyFile", 3);
+            txtPolyFile.Width = 300;
+            btnGetDrifterShapefile = Push(pattern, "btnGetDrifterShapefile", "...", 510, 3);
+            btnGetDrifterShapefile.Visible = false;
             Caption(pattern, "Drifters to add", 4);
-            naQpaQBOOpf = Box(pattern, "naQpaQBOOpf", 4);
+            txtDriftersToAdd = Box(pattern, "txtDriftersToAdd", 4);
             btnDrifters = Push(pattern, "btnDrifters", "Add drifters", 310, 4);
             bt_UnitConvert = Push(pattern, "bt_UnitConvert", "Units...", 400, 4);
 
@@ -202,44 +202,44 @@ namespace EVRALIX.EE
             txtMaxY = Box(groupBox4, "txtMaxY", 3);
             label19 = Caption(groupBox4, "Symbol", 4);
             txtSYMBOL = Box(groupBox4, "txtSYMBOL", 4);
-            Pvlpyaqv4No = Push(groupBox4, "Pvlpyaqv4No", "Grid extent", 310, 0);
+            btnReleasePoint = Push(groupBox4, "btnReleasePoint", "Grid extent", 310, 0);
 
             var flow = Group(horizontal, "Seeding", 6, 308, 670, 100);
-            SuCpaT2Sh8c = Radio(flow, "SuCpaT2Sh8c", "Active", 10, 0);
-            yFGpauYPjNM = Radio(flow, "yFGpauYPjNM", "Depth", 150, 0);
-            pYkpaSHAbMy = Caption(flow, "", 0, 300);
-            xPNpaPBGMXw = Caption(flow, "", 1);
-            nkMpalaS7as = Box(flow, "nkMpalaS7as", 1);
-            pIZpaUyTa6U = Box(flow, "pIZpaUyTa6U", 2);
+            rdbSEEDHActive = Radio(flow, "rdbSEEDHActive", "Active", 10, 0);
+            rdbSEEDHDepth = Radio(flow, "rdbSEEDHDepth", "Depth", 150, 0);
+            lblSeedHMode = Caption(flow, "", 0, 300);
+            lblSeedHFraction = Caption(flow, "", 1);
+            txtGroupDIT = Box(flow, "txtGroupDIT", 1);
+            txtCurrentDIT = Box(flow, "txtCurrentDIT", 2);
 
             // Vertical seeding: each option's Tag is the group's SEEDV.
             var seeding = Group(vertical, "Vertical Seeding", 6, 6, 670, 150);
-            maHpa71eHC7 = Radio(seeding, "maHpa71eHC7", "Center line", 10, 0);
-            IPXpaZUmOk9 = Radio(seeding, "IPXpaZUmOk9", "Main channel", 10, 1);
-            mAepaARVvnD = Radio(seeding, "mAepaARVvnD", "Channel stream line", 10, 2);
-            n46payUuOXq = Radio(seeding, "n46payUuOXq", "Distributed Z-level", 10, 3);
-            maHpa71eHC7.Tag = 0; IPXpaZUmOk9.Tag = 1; mAepaARVvnD.Tag = 2; n46payUuOXq.Tag = 3;
-            fT0paDie9HD = Caption(seeding, "", 4);
-            J60pa46PCCa = Box(seeding, "J60pa46PCCa", 4);
+            rdbCenterLine = Radio(seeding, "rdbCenterLine", "Center line", 10, 0);
+            rdbMainChannel = Radio(seeding, "rdbMainChannel", "Main channel", 10, 1);
+            rdbChannelStreamLine = Radio(seeding, "rdbChannelStreamLine", "Channel stream line", 10, 2);
+            rdbDistributedZLevel = Radio(seeding, "rdbDistributedZLevel", "Distributed Z-level", 10, 3);
+            rdbCenterLine.Tag = 0; rdbMainChannel.Tag = 1; rdbChannelStreamLine.Tag = 2; rdbDistributedZLevel.Tag = 3;
+            lblSeedD = Caption(seeding, "", 4);
+            txtSeedD = Box(seeding, "txtSeedD", 4);
 
             cmdOK.Click += m_btnOK_Click;
-            rYQpyPO2dfV.Click += m_btnDriftVariables_Click;
+            btnDriftVariables.Click += m_btnDriftVariables_Click;
             cmbOil.SelectedIndexChanged += cboOil_SelectedIndexChanged;
             m_mouseCounter.ValueChanged += nudSelectGroup_ValueChanged;
-            eSypyqKnoh5.CheckedChanged += distributeDrifterGroupEquallyToolStripMenuItem_Click;
-            cBApyiGk6CJ.Click += btnSetDateRange_Click;
-            whMpySGms4V.CheckedChanged += useStartingGroupPolygonRegin_CheckedChanged;
-            S7gpybF7sfN.CheckedChanged += Usepoly_CheckedChanged;
-            Pvlpyaqv4No.Click += BtnReleasePoint_Click;
-            zbppy6ApH9h.Click += btnGetDrifterShapefile_Click;
-            maHpa71eHC7.CheckedChanged += rdbCenterLine_CheckedChanged;
-            IPXpaZUmOk9.CheckedChanged += rdbMainChannel_CheckedChanged;
-            mAepaARVvnD.CheckedChanged += rdbChannelStreamLine_CheckedChanged;
-            n46payUuOXq.CheckedChanged += rbDistributedZLevel_CheckedChanged;
-            SuCpaT2Sh8c.CheckedChanged += rdbSEEDHActive_CheckedChanged;
-            yFGpauYPjNM.CheckedChanged += rdbSEEDHDepth_CheckedChanged;
-            cJ1paxNeDIq.CheckedChanged += chkEnableGroupSettings_CheckedChanged;
-            nugpaXvZRxv.CheckedChanged += ShallowBottomPartialVerticalDistributionCkK_CheckedChanged;
+            chkAllAtGroupTimes.CheckedChanged += distributeDrifterGroupEquallyToolStripMenuItem_Click;
+            btnSetDateRange.Click += btnSetDateRange_Click;
+            chkOilSpill.CheckedChanged += useStartingGroupPolygonRegin_CheckedChanged;
+            chkUsePoly.CheckedChanged += Usepoly_CheckedChanged;
+            btnReleasePoint.Click += BtnReleasePoint_Click;
+            btnGetDrifterShapefile.Click += btnGetDrifterShapefile_Click;
+            rdbCenterLine.CheckedChanged += rdbCenterLine_CheckedChanged;
+            rdbMainChannel.CheckedChanged += rdbMainChannel_CheckedChanged;
+            rdbChannelStreamLine.CheckedChanged += rdbChannelStreamLine_CheckedChanged;
+            rdbDistributedZLevel.CheckedChanged += rbDistributedZLevel_CheckedChanged;
+            rdbSEEDHActive.CheckedChanged += rdbSEEDHActive_CheckedChanged;
+            rdbSEEDHDepth.CheckedChanged += rdbSEEDHDepth_CheckedChanged;
+            chkEnableGroupSettings.CheckedChanged += chkEnableGroupSettings_CheckedChanged;
+            chkShallowBottomPartialDistribution.CheckedChanged += ShallowBottomPartialVerticalDistributionCkK_CheckedChanged;
             btnApplyMovementSettings.Click += btnApplyMovementSettings_Click;
             btnDrifters.Click += btnDrifters_Click;
             btn_add_new.Click += btn_add_new_Click;

@@ -36,21 +36,21 @@ namespace MiscForms.Tests
                 using (new DialogAnswer(f => { messages++; f.Close(); }))
                 {
                     form.Show();
-                    Models.Set(form, "Tb7pyj0HYfp", "0.001");
-                    Ui.Field<CheckBox>(form, "Majpyht04Ar").Checked = true;
+                    Models.Set(form, "txtSettlingVelocity", "0.001");
+                    Ui.Field<CheckBox>(form, "chkBedFix").Checked = true;
                     // Released 0.5 m below the surface, at random places in the search area
                     // (the grid's middle cells run from 300 to 600 m).
-                    Ui.Field<RadioButton>(form, "rdbpyEkvCor").Checked = true;
-                    Ui.Field<RadioButton>(form, "mAepaARVvnD").Checked = true;
-                    Models.Set(form, "J60pa46PCCa", "0.5");
+                    Ui.Field<RadioButton>(form, "rdbRandom").Checked = true;
+                    Ui.Field<RadioButton>(form, "rdbChannelStreamLine").Checked = true;
+                    Models.Set(form, "txtSeedD", "0.5");
                     Models.Set(form, "txtMinX", "350");
                     Models.Set(form, "txtMaxX", "450");
                     Models.Set(form, "txtMinY", "300");
                     Models.Set(form, "txtMaxY", "600");
-                    Models.Set(form, "naQpaQBOOpf", "4");
+                    Models.Set(form, "txtDriftersToAdd", "4");
                     Ui.Click(form, "btnDrifters");
                     Ui.Settle();
-                    Assert.Equal("4", Ui.Field<TextBox>(form, "ygOpyuFhWJH").Text);
+                    Assert.Equal("4", Ui.Field<TextBox>(form, "txtGroupDrifters").Text);
                     Assert.Equal("4", Ui.Field<TextBox>(form, "txtReleased").Text);
                     Ui.Click(form, "cmdOK");
                     return form.DialogResult;
