@@ -17,10 +17,10 @@ namespace EVRALIX.EE
         // Controls of the pieces frmPropWash.VesselProcessing/.ShipAndTrackHandlers/.OnlineShipSearch (their own names), placed in InitializeComponent.
         private TabPage tabTracks, tabVessels;
         private CheckBox ckbSplitByDistance, ckbSplitByTime, ckbOverwrite1, ckbInterpVessel1, ckbOverwrite2, ckbInterpVessel2;
-        private TextBox txbSplitDistance, txbSplitTime, Q8vytfowHO, txbComparValue, txbNewReplaceValue, txbNewValue, zkOygvjlF2, ScqKhN09di, gB4K2fheFH;
-        private Label eFDCTab, tracksTab, shipTracksTab, EAFdFpavRp, OebKmomE6w, lblFiltered, K2kKywAfB5;
+        private TextBox txbSplitDistance, txbSplitTime, txbFilterThreshold, txbComparValue, txbNewReplaceValue, txbNewValue, txbSearch, txbTrackStartTime, txbTrackEndTime;
+        private Label eFDCTab, tracksTab, shipTracksTab, lblRemainingShips, lblRemainingTracks, lblFiltered, lblMatchCount;
         private RadioButton rbtnHeadingSpeed1, rbtnHeadingSpeed2, rbtnInterpolate2, rbtnReplace, rbtnAll, rbtnSelected, rbtnNSelected, rbNewSelection;
-        private ComboBox rj0y1PYDNg, JRwyaKXVJv, cbbProperties, cbbComparator, cbbReplacedProperties, cbbVesselInfoProperties, cboAPI;
+        private ComboBox cbbFilterProperty, cbbFilterComparator, cbbProperties, cbbComparator, cbbReplacedProperties, cbbVesselInfoProperties, cboAPI;
         private GroupBox grpSelectionMode;
         private ListBox lbxVessels;
         // SetToolTips' targets and the control ToggleEditEnabled switches: controls of the form's
@@ -174,17 +174,17 @@ namespace EVRALIX.EE
             ckbInterpVessel1 = Check(process, "ckbInterpVessel1", "Interpolate vessel", 3);
             var btnProcessAllVessels = Btn(process, "btnProcessAllVessels", "Process", 10, 4);
             var filter = Group(tabTracks, "Filter Track Points", 6, 160, 350, 150);
-            rj0y1PYDNg = Combo(filter, "rj0y1PYDNg", 0);
-            rj0y1PYDNg.Items.AddRange(new object[] { "Speed", "Course", "Heading", "Draft", "o", "p" });
-            JRwyaKXVJv = Combo(filter, "JRwyaKXVJv", 1);
-            JRwyaKXVJv.Items.AddRange(new object[] { "=", "<", ">", "<=", ">=", "Missing" });
-            Q8vytfowHO = Box(filter, "Q8vytfowHO", 2);
+            cbbFilterProperty = Combo(filter, "cbbFilterProperty", 0);
+            cbbFilterProperty.Items.AddRange(new object[] { "Speed", "Course", "Heading", "Draft", "o", "p" });
+            cbbFilterComparator = Combo(filter, "cbbFilterComparator", 1);
+            cbbFilterComparator.Items.AddRange(new object[] { "=", "<", ">", "<=", ">=", "Missing" });
+            txbFilterThreshold = Box(filter, "txbFilterThreshold", 2);
             var btnFilter = Btn(filter, "btnFilter", "Remove Points", 10, 3);
             btnFilter.Width = 110;
             Caption(filter, "Ships / tracks left", 4);
-            EAFdFpavRp = Unit(filter, "0", 4);
-            OebKmomE6w = Unit(filter, "0", 4);
-            OebKmomE6w.Left = 260;
+            lblRemainingShips = Unit(filter, "0", 4);
+            lblRemainingTracks = Unit(filter, "0", 4);
+            lblRemainingTracks.Left = 260;
             var btnApplyBaseDate = Btn(tabTracks, "btnApplyBaseDate", "Apply Base Date", 360, 7);
             btnApplyBaseDate.Width = 120;
 
@@ -239,18 +239,18 @@ namespace EVRALIX.EE
             var btnSortAscending = Btn(select, "btnSortAscending", "Sort A-Z", 250, 4);
             var btnSortDescending = Btn(select, "btnSortDescending", "Sort Z-A", 340, 4);
             var search = Group(tabVessels, "Search", 232, 210, 478, 90);
-            zkOygvjlF2 = Box(search, "zkOygvjlF2", 0);
-            zkOygvjlF2.Left = 10;
+            txbSearch = Box(search, "txbSearch", 0);
+            txbSearch.Left = 10;
             var btnSearch = Btn(search, "btnSearch", "Search", 120, 0);
-            K2kKywAfB5 = Unit(search, "0", 0);
-            K2kKywAfB5.Left = 210;
+            lblMatchCount = Unit(search, "0", 0);
+            lblMatchCount.Left = 210;
             cboAPI = Combo(search, "cboAPI", 1);
             cboAPI.Left = 10;
 
-            ScqKhN09di = new TextBox { Name = "ScqKhN09di", ReadOnly = true, Location = new Point(200, Row(16)), Width = 100 };
-            gB4K2fheFH = new TextBox { Name = "gB4K2fheFH", ReadOnly = true, Location = new Point(310, Row(16)), Width = 100 };
+            txbTrackStartTime = new TextBox { Name = "txbTrackStartTime", ReadOnly = true, Location = new Point(200, Row(16)), Width = 100 };
+            txbTrackEndTime = new TextBox { Name = "txbTrackEndTime", ReadOnly = true, Location = new Point(310, Row(16)), Width = 100 };
             var btnShiftTimes = new Button { Name = "btnShiftTimes", Text = "Shift Times...", Location = new Point(10, Row(16)), Width = 110 };
-            tabShipInfo.Controls.AddRange(new Control[] { ScqKhN09di, gB4K2fheFH, btnShiftTimes });
+            tabShipInfo.Controls.AddRange(new Control[] { txbTrackStartTime, txbTrackEndTime, btnShiftTimes });
             var btnFixedCells = new Button { Name = "btnFixedCells", Text = "Fixed Cells...", Location = new Point(10, Row(15)), Width = 110 };
             tabPropeller.Controls.Add(btnFixedCells);
 
@@ -265,11 +265,11 @@ namespace EVRALIX.EE
             btnSortAscending.Click += btnSortAscending_Click;
             btnSortDescending.Click += btnSortDescending_Click;
             btnSearch.Click += SearchButton_Click;
-            zkOygvjlF2.KeyDown += SearchTextBox_KeyDown;
+            txbSearch.KeyDown += SearchTextBox_KeyDown;
             btnShiftTimes.Click += ShiftTrackTimes;
             btnFixedCells.Click += FixedCellsButton_Click;
             txtMmsi.Validated += ValidateMmsi;
-            JRwyaKXVJv.SelectedIndexChanged += ComparisonCombo_SelectedIndexChanged;
+            cbbFilterComparator.SelectedIndexChanged += ComparisonCombo_SelectedIndexChanged;
             foreach (RadioButton r in new[] { rbtnHeadingSpeed2, rbtnInterpolate2, rbtnReplace }) r.CheckedChanged += rbtnVesselMethod_CheckedChanged;
             foreach (RadioButton r in new[] { rbtnAll, rbtnSelected, rbtnNSelected }) r.CheckedChanged += rbtnSelectionScope_CheckedChanged;
             HelpRequested += Form_HelpRequested;

@@ -49,7 +49,7 @@ public partial class frmPropWash : Form
 					matchCount++;
 				}
 			}
-			K2kKywAfB5.Text = matchCount.ToString();
+			lblMatchCount.Text = matchCount.ToString();
 			// When more than one ship matches, the view switches to the tab at index 3.
 			if (matchCount > 1)
 			{
@@ -62,13 +62,13 @@ public partial class frmPropWash : Form
 	{
 		if (c.KeyCode == Keys.Return)
 		{
-			SelectMatchingShips(zkOygvjlF2.Text);
+			SelectMatchingShips(txbSearch.Text);
 		}
 	}
 
 	private void SearchButton_Click(object a, EventArgs c)
 	{
-		SelectMatchingShips(zkOygvjlF2.Text);
+		SelectMatchingShips(txbSearch.Text);
 	}
 
 	private void SetToolTips()
@@ -152,8 +152,8 @@ public partial class frmPropWash : Form
 				}
 				// track[0] assumes the chosen track has at least one point. FilterTrackPoints
 				// keeps only tracks with two or more points.
-				ScqKhN09di.Text = shipTrack.track[0].t.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(429474004 ^ 429607976));
-				gB4K2fheFH.Text = shipTrack.track[shipTrack.track.Count - 1].t.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549415014));
+				txbTrackStartTime.Text = shipTrack.track[0].t.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(429474004 ^ 429607976));
+				txbTrackEndTime.Text = shipTrack.track[shipTrack.track.Count - 1].t.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549415014));
 			}
 		}
 	}
@@ -229,10 +229,10 @@ public partial class frmPropWash : Form
 		int totalTracks = 0;
 		int remainingShips = 0;
 		int totalShips = 0;
-		int selectedIndex = JRwyaKXVJv.SelectedIndex;
+		int selectedIndex = cbbFilterComparator.SelectedIndex;
 		float threshold = 0f;
 		// An unparsed threshold is treated as 0.
-		float.TryParse(Q8vytfowHO.Text, out threshold);
+		float.TryParse(txbFilterThreshold.Text, out threshold);
 		totalShips = m_ships.Count;
 		List<EFDC.ShipInfo> shipsToRemove = new List<EFDC.ShipInfo>();
 		base.Cursor = Cursors.WaitCursor;
@@ -251,7 +251,7 @@ public partial class frmPropWash : Form
 					bool remove = false;
 					// Each combo index picks one point field to test. An index outside 0–5 removes
 					// nothing.
-					switch (rj0y1PYDNg.SelectedIndex)
+					switch (cbbFilterProperty.SelectedIndex)
 					{
 					case 0:
 						remove = compareValues(shipTrackPoint.s, threshold, selectedIndex);
@@ -311,8 +311,8 @@ public partial class frmPropWash : Form
 			m_ships.Remove(removedShip);
 		}
 		remainingShips = m_ships.Count;
-		EAFdFpavRp.Text = remainingShips.ToString();
-		OebKmomE6w.Text = remainingTracks.ToString();
+		lblRemainingShips.Text = remainingShips.ToString();
+		lblRemainingTracks.Text = remainingTracks.ToString();
 		// Rebuilding runs only when ships were actually removed. OnRefresh below is always raised.
 		if (remainingShips != totalShips)
 		{
@@ -328,11 +328,11 @@ public partial class frmPropWash : Form
 		string text = "";
 		if (remainingPoints != totalPoints)
 		{
-			text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162277331), rj0y1PYDNg.SelectedItem.ToString(), JRwyaKXVJv.SelectedItem.ToString(), threshold, totalPoints, remainingPoints);
+			text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162277331), cbbFilterProperty.SelectedItem.ToString(), cbbFilterComparator.SelectedItem.ToString(), threshold, totalPoints, remainingPoints);
 		}
 		else
 		{
-			text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(778933192 ^ 779062696), rj0y1PYDNg.SelectedItem.ToString(), JRwyaKXVJv.SelectedItem.ToString(), threshold);
+			text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(778933192 ^ 779062696), cbbFilterProperty.SelectedItem.ToString(), cbbFilterComparator.SelectedItem.ToString(), threshold);
 		}
 		if (remainingTracks != totalTracks)
 		{
@@ -348,7 +348,7 @@ public partial class frmPropWash : Form
 	private void ComparisonCombo_SelectedIndexChanged(object a, EventArgs c)
 	{
 		// Comparison option 5 does not use the threshold, so the threshold box is disabled for it.
-		Q8vytfowHO.Enabled = JRwyaKXVJv.SelectedIndex != 5;
+		txbFilterThreshold.Enabled = cbbFilterComparator.SelectedIndex != 5;
 	}
 
 	protected override void Dispose(bool disposing)
