@@ -285,7 +285,7 @@ namespace EVRALIX.EE
             // btnCopy
             // 
             this.btnCopy.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnCopy.Image = ((System.Drawing.Image)(resources.GetObject("AGc4uBKE45C.Image")));
+            this.btnCopy.Image = ((System.Drawing.Image)(resources.GetObject("btnCopy.Image")));
             this.btnCopy.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnCopy.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnCopy.Name = "btnCopy";
@@ -296,7 +296,7 @@ namespace EVRALIX.EE
             // btnPaste
             // 
             this.btnPaste.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnPaste.Image = ((System.Drawing.Image)(resources.GetObject("xH84uxZMcI9.Image")));
+            this.btnPaste.Image = ((System.Drawing.Image)(resources.GetObject("btnPaste.Image")));
             this.btnPaste.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnPaste.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnPaste.Name = "btnPaste";
@@ -312,7 +312,7 @@ namespace EVRALIX.EE
             // btnInsert
             // 
             this.btnInsert.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnInsert.Image = ((System.Drawing.Image)(resources.GetObject("Dgs4uYdZ6uF.Image")));
+            this.btnInsert.Image = ((System.Drawing.Image)(resources.GetObject("btnInsert.Image")));
             this.btnInsert.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnInsert.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnInsert.Name = "btnInsert";
@@ -323,7 +323,7 @@ namespace EVRALIX.EE
             // btnDeleteRows
             // 
             this.btnDeleteRows.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnDeleteRows.Image = ((System.Drawing.Image)(resources.GetObject("bvr4u5An6QD.Image")));
+            this.btnDeleteRows.Image = ((System.Drawing.Image)(resources.GetObject("btnDeleteRows.Image")));
             this.btnDeleteRows.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnDeleteRows.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnDeleteRows.Name = "btnDeleteRows";
@@ -339,7 +339,7 @@ namespace EVRALIX.EE
             // btnAdd
             // 
             this.btnAdd.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnAdd.Image = ((System.Drawing.Image)(resources.GetObject("YHf4uOGJxmX.Image")));
+            this.btnAdd.Image = ((System.Drawing.Image)(resources.GetObject("btnAdd.Image")));
             this.btnAdd.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnAdd.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnAdd.Name = "btnAdd";
@@ -351,7 +351,7 @@ namespace EVRALIX.EE
             // btnSubtract
             // 
             this.btnSubtract.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnSubtract.Image = ((System.Drawing.Image)(resources.GetObject("h3Q4uWKw0IL.Image")));
+            this.btnSubtract.Image = ((System.Drawing.Image)(resources.GetObject("btnSubtract.Image")));
             this.btnSubtract.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnSubtract.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnSubtract.Name = "btnSubtract";
@@ -363,7 +363,7 @@ namespace EVRALIX.EE
             // btnMultiply
             // 
             this.btnMultiply.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnMultiply.Image = ((System.Drawing.Image)(resources.GetObject("pcv4ujmRx3q.Image")));
+            this.btnMultiply.Image = ((System.Drawing.Image)(resources.GetObject("btnMultiply.Image")));
             this.btnMultiply.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnMultiply.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnMultiply.Name = "btnMultiply";
@@ -375,7 +375,7 @@ namespace EVRALIX.EE
             // btnDivide
             // 
             this.btnDivide.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnDivide.Image = ((System.Drawing.Image)(resources.GetObject("FSv4uroKaUg.Image")));
+            this.btnDivide.Image = ((System.Drawing.Image)(resources.GetObject("btnDivide.Image")));
             this.btnDivide.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnDivide.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnDivide.Name = "btnDivide";
@@ -387,7 +387,7 @@ namespace EVRALIX.EE
             // btnExponent
             // 
             this.btnExponent.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnExponent.Image = ((System.Drawing.Image)(resources.GetObject("xrW4u0njTr8.Image")));
+            this.btnExponent.Image = ((System.Drawing.Image)(resources.GetObject("btnExponent.Image")));
             this.btnExponent.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnExponent.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnExponent.Name = "btnExponent";
@@ -412,7 +412,7 @@ namespace EVRALIX.EE
             // btnPlot
             // 
             this.btnPlot.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnPlot.Image = ((System.Drawing.Image)(resources.GetObject("iPG4UcBHZXb.Image")));
+            this.btnPlot.Image = ((System.Drawing.Image)(resources.GetObject("btnPlot.Image")));
             this.btnPlot.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnPlot.Name = "btnPlot";
             this.btnPlot.Size = new System.Drawing.Size(24, 24);
@@ -422,7 +422,7 @@ namespace EVRALIX.EE
             // btnConvertToMetric
             // 
             this.btnConvertToMetric.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnConvertToMetric.Image = ((System.Drawing.Image)(resources.GetObject("Tha4usBBQfv.Image")));
+            this.btnConvertToMetric.Image = ((System.Drawing.Image)(resources.GetObject("btnConvertToMetric.Image")));
             this.btnConvertToMetric.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnConvertToMetric.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnConvertToMetric.Name = "btnConvertToMetric";
@@ -434,7 +434,7 @@ namespace EVRALIX.EE
             // btnConvertToEnglish
             // 
             this.btnConvertToEnglish.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.btnConvertToEnglish.Image = ((System.Drawing.Image)(resources.GetObject("OKW4u3ZJZqV.Image")));
+            this.btnConvertToEnglish.Image = ((System.Drawing.Image)(resources.GetObject("btnConvertToEnglish.Image")));
             this.btnConvertToEnglish.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.btnConvertToEnglish.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnConvertToEnglish.Name = "btnConvertToEnglish";
