@@ -1765,8 +1765,7 @@ namespace EVRALIX
         }
         public string NameWithUnits(bool VPSlice, Model m_model)
         {
-            string S = GetName(VPSlice, m_model) + (((EFDC_Layer)ViewLayer).Parameter.DisplayUnits != null ? ((EFDC_Layer)ViewLayer).Parameter.DisplayUnits.AsPrefix() : "");
-            return S;
+            return GetName(VPSlice, m_model) + (((EFDC_Layer)ViewLayer).Parameter.DisplayUnits != null ? ((EFDC_Layer)ViewLayer).Parameter.DisplayUnits.AsPrefix() : "");
         }
 		#region EEL file
 		/// <summary>

@@ -152,8 +152,7 @@ namespace EVRALIX
         {
             // Converts the index of the first chart on screen into a 1-based page number. With 2
             // rows × 4 columns (8 per page), index 16 gives 16 / 8 + 1 = page 3.
-            int npages = iEEChartCrnt / (mtChart.nRows * mtChart.nCols) + 1;
-            return npages;
+            return iEEChartCrnt / (mtChart.nRows * mtChart.nCols) + 1;
         }
         public int nPages()
         {

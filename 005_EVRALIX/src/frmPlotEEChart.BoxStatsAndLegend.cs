@@ -30,7 +30,7 @@ namespace EVRALIX
             DateTime dTime;
             DateTime dBegin = EFDC_Chart.DateBase;
             if (!double.IsNaN(XAxis.MinVal))
-                dBegin = EFDC_Chart.DateBase.AddDays((double)XAxis.MinVal);
+                dBegin = EFDC_Chart.DateBase.AddDays(XAxis.MinVal);
             if (isshow)
             {
                 sw.WriteLine(String.Format("Box Plot"));
