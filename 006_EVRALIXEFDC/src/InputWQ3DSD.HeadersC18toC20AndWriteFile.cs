@@ -15,7 +15,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C18(Model model, out String header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter wr = new StringWriter();
-            wr.WriteLine(usGZu4VlKEi);
+            wr.WriteLine(CardSeparator);
             wr.WriteLine("C18 SUSPENDED SOLIDS COHESIVE SEDIMENT TRANSPORT SDM");
             wr.WriteLine("NTSSMV   ISBEDBLOCK");
             wr.WriteLine("C20A     ISSDBIN     CCBE");
@@ -41,7 +41,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C19(Model model, out String header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter wr = new StringWriter();
-            wr.WriteLine(usGZu4VlKEi);
+            wr.WriteLine(CardSeparator);
             wr.WriteLine("C19 SEDIMENT-DIAGENSIS STATE VARIABLES");
             wr.WriteLine("C39D  IZ  Hsed  W2  Dd   Dp  KNH4 KNO31 KNO32 DP1PO4  SODmult");
             wr.WriteLine("C39D   IZ  FNRP1 FNRP2 FNRP3 FPRP1 FPRP2  FPRP3 FCRP1 FCRP2 FCRP3");
@@ -70,7 +70,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C20(Model model, out String header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter wr = new StringWriter();
-            wr.WriteLine(usGZu4VlKEi);
+            wr.WriteLine(CardSeparator);
             wr.WriteLine("C20 ISSDBIN INFORMATION READ WHEN ISSDBIN=0");
             wr.WriteLine("C20A     ISTAUDT    ISWSSD     TAUCRPM    ISALLC");
             wr.WriteLine("C20B     NSSDBIN");

@@ -33,7 +33,7 @@ namespace EVRALIX.EFDC
 
             // The shared first line always comes before the card-specific lines; every CardHeader
             // method writes it first, so a header always starts the same way.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             // Card-specific lines follow in the order they must appear in the input file.
             // Reordering these calls reorders the printed header.
             sw.WriteLine(HeaderLine(1947294410 ^ -1481966143 ^ -742893539));
@@ -66,7 +66,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
 
             // Same shared opening line as every other card header.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             sw.WriteLine(HeaderLine(1095179205 >> 2 ^ 274110737));
             sw.WriteLine(HeaderLine(1984545335 << 4 ^ 1687896938));
             sw.WriteLine(HeaderLine(~204069436 ^ -204088605));
@@ -94,7 +94,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
 
             // Same shared opening line as every other card header.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             sw.WriteLine(HeaderLine(1189325770 ^ 1189322646));
             sw.WriteLine(HeaderLine(-973872551 >> 3 ^ -122086851));
             sw.WriteLine(HeaderLine(unchecked(488909907 - -2145286189) ^ -1660566654));
@@ -120,7 +120,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
 
             // Same shared opening line as every other card header.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             sw.WriteLine(HeaderLine(-710900204 ^ -710415862));
             sw.WriteLine(HeaderLine(946153512 << 5 ^ 211970392));
             sw.WriteLine(HeaderLine(~1418312919 ^ -1418299570));
@@ -148,7 +148,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
 
             // Same shared opening line as every other card header.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             sw.WriteLine(HeaderLine(unchecked(313918051 + 1404598871) ^ 1718503474));
             sw.WriteLine(HeaderLine(-753834057 ^ 2076477289 ^ -1462594856));
             sw.WriteLine(HeaderLine(-1607504012 >> 4 ^ -100301713));
@@ -170,7 +170,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
 
             // Same shared opening line as every other card header.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             sw.WriteLine(HeaderLine(unchecked(313918051 + 1404598871) ^ 1718159480));
             sw.WriteLine(HeaderLine(-541746003 ^ -541923247));
             sw.WriteLine(HeaderLine(1260025738 ^ 1260012308));
@@ -200,7 +200,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
 
             // Same shared opening line as every other card header.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             sw.WriteLine(HeaderLine(unchecked(-2029942482 - 2071907510) ^ 193316626));
             sw.WriteLine(HeaderLine(87534535 ^ 87085155));
             sw.WriteLine(HeaderLine(1543412711 ^ 1543417679));
@@ -230,7 +230,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
 
             // Same shared opening line as every other card header.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             sw.WriteLine(HeaderLine(unchecked(-(-1128854551)) ^ 1128841409));
             sw.WriteLine(HeaderLine(368546410 >> 2 ^ 91907604));
             sw.WriteLine(HeaderLine(-973872551 >> 3 ^ -122028201));
@@ -252,7 +252,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
 
             // Same shared opening line as every other card header.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             sw.WriteLine(HeaderLine(1947294410 ^ -1481966143 ^ -742645127));
             sw.WriteLine(HeaderLine(-212853004 ^ -212362408));
             sw.WriteLine(HeaderLine(~-2130192606 ^ 2130189373));
@@ -283,7 +283,7 @@ namespace EVRALIX.EFDC
             var sw = new StringWriter();
 
             // Same shared opening line as every other card header.
-            sw.WriteLine(InputWQ3DSD.usGZu4VlKEi);
+            sw.WriteLine(InputWQ3DSD.CardSeparator);
             sw.WriteLine(HeaderLine(-1904949066 ^ 1251708884 ^ -991376422));
             sw.WriteLine(HeaderLine(1926056488 ^ 1925891802));
             sw.WriteLine(HeaderLine(-1372840115 << 1 ^ 1549273712));

@@ -11,7 +11,7 @@ namespace EVRALIX.EFDC
         public const string TITLE_INFILE = "wq3dsd.json";
 
         /// <summary>The separator line each card header of the text file begins with (a comment line).</summary>
-        internal static readonly string usGZu4VlKEi = Constants.STR_CARD_SEPARATOR;
+        internal static readonly string CardSeparator = Constants.STR_CARD_SEPARATOR;
 
         /// <summary>Writes the sediment diagenesis settings as ReadFromFileJSON reads them, key for key.</summary>
         public static void WriteToJSON(Model model, string fileName)

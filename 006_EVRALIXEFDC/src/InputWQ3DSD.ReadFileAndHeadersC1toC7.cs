@@ -156,24 +156,24 @@ namespace EVRALIX.EFDC
             // the same C1 caption.
             StringWriter strData = new StringWriter();
             strData.WriteLine("C1 (1A80) constituent title caption");
-            strData.WriteLine(usGZu4VlKEi);
+            strData.WriteLine(CardSeparator);
             strData.WriteLine("C1 (continued 1)");
             strData.WriteLine("C1 (continued 2)");
             strData.WriteLine("C1 (continued 3)");
             strData.WriteLine("C1 (continued 4)");
             strData.WriteLine("C1 (continued 5)");
 
-            // Seven lines: the caption, the shared usGZu4VlKEi line, and five continuation
+            // Seven lines: the caption, the shared CardSeparator line, and five continuation
             // markers.
             header = strData.ToString();
         }
 
         public static void CardHeader_C2(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
-            // Unlike C1, the usGZu4VlKEi line comes first here and in C3 to C7, ahead of the
+            // Unlike C1, the CardSeparator line comes first here and in C3 to C7, ahead of the
             // card's own caption.
             StringWriter strData = new StringWriter();
-            strData.WriteLine(usGZu4VlKEi);
+            strData.WriteLine(CardSeparator);
             strData.WriteLine("C2");
             strData.WriteLine("NWQV(4F8.0)  number of Water quality perameters (NWQV)");
             strData.WriteLine("KEnv(F8.0)   user-selected reaction coefficients");
@@ -207,7 +207,7 @@ namespace EVRALIX.EFDC
             // The description states that the constituents selected here must be a subset of the
             // NWQV constituents declared in C2.
             StringWriter strData = new StringWriter();
-            strData.WriteLine(usGZu4VlKEi);
+            strData.WriteLine(CardSeparator);
             strData.WriteLine("C3 (NWQV F8.0) constituent selection for this run");
             strData.WriteLine("C3: NWQV total constituents from the master WQ FD database, and this run must be a sub-set of these constituents. NWQV is listed in the C2");
             strData.WriteLine("C3 (continued 1)");
@@ -229,7 +229,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C4(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strData = new StringWriter();
-            strData.WriteLine(usGZu4VlKEi);
+            strData.WriteLine(CardSeparator);
             // The lines that begin with & quote sample entries with their comments. They are part
             // of the header text and are not read back as data.
             strData.WriteLine("WWQV1SQ(1:NWQV)    :初始化");
@@ -249,7 +249,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C5(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strData = new StringWriter();
-            strData.WriteLine(usGZu4VlKEi);
+            strData.WriteLine(CardSeparator);
             strData.WriteLine("WWQV2SQ(1:NWQV)    :中值WaterSurface Condition");
             // This single tab-separated line lists the default value of each constituent for C5.
             // Edits to it change only the comment block written to the file.
@@ -262,7 +262,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C6(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strData = new StringWriter();
-            strData.WriteLine(usGZu4VlKEi);
+            strData.WriteLine(CardSeparator);
             strData.WriteLine("WWQV2SQ(1:NWQV)    :最大值Air-Sea Interface Condition");
             // The list matches the C5 list, but it also includes DOM1-DOM6 and has a trailing
             // "..", so the two are not interchangeable.
@@ -289,7 +289,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C7(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strData = new StringWriter();
-            strData.WriteLine(usGZu4VlKEi);
+            strData.WriteLine(CardSeparator);
             strData.WriteLine("WWQV2SQ(1:NWQV)    :/通量条件Sediment-Water Interface Condition");
             // An entry of -999 marks the values listed for those constituents in this sample line,
             // unlike the numeric fluxes beside it.

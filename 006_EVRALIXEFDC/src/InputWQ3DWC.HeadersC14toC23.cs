@@ -23,7 +23,7 @@ namespace EVRALIX.EFDC
             // The shared separator goes first so each card's block starts the same way; moving it
             // below the descriptive lines would change where each block begins in the written
             // file.
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C14 header text 1");
             headerText.WriteLine("C14 header text 2");
             headerText.WriteLine("C14 header text 3");
@@ -53,7 +53,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C15(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter headerText = new StringWriter();
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C15 header text 1");
             headerText.WriteLine("C15 header text 2");
             headerText.WriteLine("C15 header text 3");
@@ -76,7 +76,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C16(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter headerText = new StringWriter();
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C16 header text 1");
             headerText.WriteLine("C16 header text 2");
             headerText.WriteLine("C16 header text 3");
@@ -98,7 +98,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C17(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter headerText = new StringWriter();
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C17 header text 1");
             headerText.WriteLine("C17 header text 2");
             headerText.WriteLine("C17 header text 3");
@@ -119,7 +119,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C18(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter headerText = new StringWriter();
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C18 header text 1");
             headerText.WriteLine("C18 header text 2");
             headerText.WriteLine("C18 header text 3");
@@ -151,7 +151,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C19(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter headerText = new StringWriter();
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C19 header text 1");
             headerText.WriteLine("C19 header text 2");
             headerText.WriteLine("C19 header text 3");
@@ -177,7 +177,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C20(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter headerText = new StringWriter();
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C20 header text 1");
             headerText.WriteLine("C20 header text 2");
             headerText.WriteLine("C20 header text 3");
@@ -205,7 +205,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C21(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter headerText = new StringWriter();
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C21 header text 1");
             headerText.WriteLine("C21 header text 2");
             headerText.WriteLine("C21 header text 3");
@@ -228,7 +228,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C22(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter headerText = new StringWriter();
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C22 header text 1");
             headerText.WriteLine("C22 header text 2");
             headerText.WriteLine("C22 header text 3");
@@ -254,7 +254,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C23(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter headerText = new StringWriter();
-            headerText.WriteLine(rtZZu8tUew6);
+            headerText.WriteLine(CardSeparator);
             headerText.WriteLine("C23 header text 1");
             headerText.WriteLine("C23 header text 2");
             headerText.WriteLine("C23 header text 3");

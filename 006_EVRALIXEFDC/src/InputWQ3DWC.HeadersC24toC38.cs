@@ -17,7 +17,7 @@ namespace EVRALIX.EFDC
             StringWriter strOut = new StringWriter();
             // The shared leading line is written first in every card header, so each block in the
             // file starts with the same line.
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             // Every following line begins with "!" so the whole block is read as commentary and
             // not as card data.
             strOut.WriteLine("! SER");
@@ -48,7 +48,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C25(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! WC");
             strOut.WriteLine("!    Water column parameters. ");
             strOut.WriteLine("!");
@@ -68,7 +68,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C26(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! S1");
             strOut.WriteLine("!    Inclusion of suspended inorganic solids");
             strOut.WriteLine("!");
@@ -87,7 +87,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C27(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! S2");
             strOut.WriteLine("!    Inclusion of suspended organic solids");
             strOut.WriteLine("!");
@@ -113,7 +113,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C28(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! CHL");
             strOut.WriteLine("!   Inclusion of chlorophyl-a and associated conditions");
             strOut.WriteLine("!");
@@ -138,7 +138,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C29(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! DO");
             strOut.WriteLine("!    Inclusion of dissolved oxygen and allied variabled.");
             strOut.WriteLine("! SER June 1,1992");
@@ -162,7 +162,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C30(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! C2");
             strOut.WriteLine("!   Number of WC constituents to be transported");
             strOut.WriteLine("! RSL  NDOCDIM  NROCDIM  NPOCDIM  NCOMPDIM");
@@ -179,7 +179,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C31(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! AG");
             strOut.WriteLine("!    light extinction due to algae");
             strOut.WriteLine("!");
@@ -199,7 +199,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C32(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! AT");
             strOut.WriteLine("!    Optional user specified constants to compute");
             strOut.WriteLine("!    light extinction");
@@ -216,7 +216,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C33(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             // Unlike the other cards, this tag line has no space after "!", and it is written
             // exactly as given.
             strOut.WriteLine("!SP");
@@ -235,7 +235,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C34(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! m  Sediment Response for the water column constituents");
             strOut.WriteLine("!");
             strOut.WriteLine("! PKM  March 20,1992");
@@ -252,7 +252,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C35(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! m1   Conversion factor for sediment response for the water column constituents");
             strOut.WriteLine("! COX =1.0  Carbon");
             strOut.WriteLine("! NOX =1.0  Nitrogen");
@@ -270,7 +270,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C36(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! m2   Constants which computes the fraction of organic particulates");
             strOut.WriteLine("!      generated from  the diagenesis of inorganic constituents");
             strOut.WriteLine("!");
@@ -287,7 +287,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C37(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! mMRM Minimum Concentration Multiplier");
             strOut.WriteLine("!");
             strOut.WriteLine("! RSL  ( CMIN(M),M=1,ND )");
@@ -304,7 +304,7 @@ namespace EVRALIX.EFDC
         public static void CardHeader_C38(Model model, out string header, Constants.InputFormat fileFormat = Constants.InputFormat.EEMS10)
         {
             StringWriter strOut = new StringWriter();
-            strOut.WriteLine(rtZZu8tUew6);
+            strOut.WriteLine(CardSeparator);
             strOut.WriteLine("! m3   Carbon dioxide and associated constants");
             strOut.WriteLine("!");
             strOut.WriteLine("! SER July 29,1993");

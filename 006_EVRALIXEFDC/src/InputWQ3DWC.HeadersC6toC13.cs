@@ -18,7 +18,7 @@ namespace EVRALIX.EFDC
 			StringWriter stringWriter = new StringWriter();
 			// Every card header begins with the same shared first line, so all card headers start
 			// alike.
-			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.rtZZu8tUew6);
+			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.CardSeparator);
 			// The following lines come from the class string table in a fixed order. Reordering
 			// these calls reorders the header text.
 			stringWriter.WriteLine(StringTable.Decoder.Get(140242155 ^ 139989993));
@@ -51,7 +51,7 @@ namespace EVRALIX.EFDC
 		{
 			StringWriter stringWriter = new StringWriter();
 			// This is the same shared first line used by every card header.
-			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.rtZZu8tUew6);
+			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.CardSeparator);
 			stringWriter.WriteLine(StringTable.Decoder.Get(-111779355 ^ -111248333));
 			stringWriter.WriteLine(StringTable.Decoder.Get(128374093 ^ 128895829));
 			stringWriter.WriteLine(StringTable.Decoder.Get(946153512 << 5 ^ 212671364));
@@ -92,7 +92,7 @@ namespace EVRALIX.EFDC
 		{
 			StringWriter stringWriter = new StringWriter();
 			// This is the same shared first line used by every card header.
-			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.rtZZu8tUew6);
+			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.CardSeparator);
 			stringWriter.WriteLine(StringTable.Decoder.Get(587445569 ^ -1964034138 ^ -1444633719));
 			stringWriter.WriteLine(StringTable.Decoder.Get(-1308978409 ^ -1309494593));
 			stringWriter.WriteLine(StringTable.Decoder.Get(-(208256076) ^ -208254578));
@@ -138,7 +138,7 @@ namespace EVRALIX.EFDC
 		{
 			StringWriter stringWriter = new StringWriter();
 			// This is the same shared first line used by every card header.
-			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.rtZZu8tUew6);
+			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.CardSeparator);
 			stringWriter.WriteLine(StringTable.Decoder.Get(~1867380183 ^ -1866849600));
 			stringWriter.WriteLine(StringTable.Decoder.Get(-465711655 ^ -466230121));
 			stringWriter.WriteLine(StringTable.Decoder.Get(-965466887 >> 5 ^ -29652799));
@@ -197,7 +197,7 @@ namespace EVRALIX.EFDC
 		{
 			StringWriter stringWriter = new StringWriter();
 			// This is the same shared first line used by every card header.
-			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.rtZZu8tUew6);
+			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.CardSeparator);
 			stringWriter.WriteLine(StringTable.Decoder.Get(-753834057 ^ 2076477289 ^ -1461857480));
 			stringWriter.WriteLine(StringTable.Decoder.Get(368546410 >> 2 ^ 91607254));
 			stringWriter.WriteLine(StringTable.Decoder.Get(-495487485 - 1565321629 ^ -2061322062));
@@ -249,7 +249,7 @@ namespace EVRALIX.EFDC
 		{
 			StringWriter stringWriter = new StringWriter();
 			// This is the same shared first line used by every card header.
-			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.rtZZu8tUew6);
+			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.CardSeparator);
 			stringWriter.WriteLine(StringTable.Decoder.Get(-1904949066 ^ 1251708884 ^ -991462294));
 			stringWriter.WriteLine(StringTable.Decoder.Get(1543412711 ^ 1542889609));
 			stringWriter.WriteLine(StringTable.Decoder.Get(-1735819957 ^ -1736358217));
@@ -274,7 +274,7 @@ namespace EVRALIX.EFDC
 		{
 			StringWriter stringWriter = new StringWriter();
 			// This is the same shared first line used by every card header.
-			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.rtZZu8tUew6);
+			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.CardSeparator);
 			stringWriter.WriteLine(StringTable.Decoder.Get(-753834057 ^ 2076477289 ^ -1461870246));
 			stringWriter.WriteLine(StringTable.Decoder.Get(-495487485 - 1565321629 ^ -2061316724));
 			stringWriter.WriteLine(StringTable.Decoder.Get(-1445686252 ^ -1445144938));
@@ -300,7 +300,7 @@ namespace EVRALIX.EFDC
 		{
 			StringWriter stringWriter = new StringWriter();
 			// This is the same shared first line used by every card header.
-			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.rtZZu8tUew6);
+			stringWriter.WriteLine(global::EVRALIX.EFDC.InputWQ3DWC.CardSeparator);
 			stringWriter.WriteLine(StringTable.Decoder.Get(-1043233429 ^ -1042690581));
 			stringWriter.WriteLine(StringTable.Decoder.Get(902842452 ^ 903348402));
 			stringWriter.WriteLine(StringTable.Decoder.Get(-1717593296 ^ 1486974028 ^ -1053377016));

@@ -279,7 +279,7 @@ namespace EVRALIX.EFDC
         static void CardHeader(out string header, params string[] lines)
         {
             StringWriter sw = new StringWriter();
-            sw.WriteLine(rtZZu8tUew6);
+            sw.WriteLine(CardSeparator);
             foreach (string line in lines) sw.WriteLine(line);
             header = sw.ToString();
         }

@@ -16,7 +16,7 @@ namespace EVRALIX.EFDC
         private static string cardText;
 
         /// <summary>The separator line each card header of the file begins with (a comment line).</summary>
-        internal static readonly string rtZZu8tUew6 = Constants.STR_CARD_SEPARATOR;
+        internal static readonly string CardSeparator = Constants.STR_CARD_SEPARATOR;
 
         #region Public Methods
 
