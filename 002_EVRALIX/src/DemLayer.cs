@@ -317,8 +317,7 @@ namespace EVRALIX
             }
             else
             {
-                var clr = m_colorramp.Interpolate(value);
-                return clr;
+                return m_colorramp.Interpolate(value);
             }
         }//
 
@@ -348,8 +347,7 @@ namespace EVRALIX
                 k++;
             }
             if (k > 0) z0 /= k; else z0 = float.NaN;
-            float[] point = new float[] { x0, y0, z0 };
-            return point;
+            return new float[] { x0, y0, z0 };
         }//
 
         public void ComputeNormals()

@@ -530,8 +530,7 @@ namespace EVRALIX.EFDC.Parameter
 
             if (values == null) return null;
 
-            float[][] classValues = GetClassValues(values, lyrOpts.ClassOption, cellIdx)?[0];
-            return classValues;
+            return GetClassValues(values, lyrOpts.ClassOption, cellIdx)?[0];
         }
 
         

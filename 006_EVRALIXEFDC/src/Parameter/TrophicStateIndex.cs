@@ -28,8 +28,7 @@ namespace EVRALIX.EFDC.Parameter
         /// </summary>
         public override float[][][] GetValues(double time, int timeIdx, int[] cellIdx = null)
         {
-            float[][][] values = IsVer103() ? GetValues103(time, timeIdx, cellIdx) : GetValues102(time, timeIdx, cellIdx);
-            return values;
+            return IsVer103() ? GetValues103(time, timeIdx, cellIdx) : GetValues102(time, timeIdx, cellIdx);
         }
 
         /// <summary>

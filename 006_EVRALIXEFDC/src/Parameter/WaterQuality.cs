@@ -885,8 +885,7 @@ namespace EVRALIX.EFDC.Parameter
 					}
 				}
 
-				float[][] valuesC = GetClassValues(valuesCC, lyrOpts.ClassOption, cellIdx);
-				return valuesC;
+				return GetClassValues(valuesCC, lyrOpts.ClassOption, cellIdx);
 			}
 			catch
 			{
