@@ -8,14 +8,14 @@ using EVRALIX.EFDC;
 namespace EVRALIX.EE
 {
     /// <summary>
-    /// The controls and values that pieces .2 to .5 of the SEDZLJ dialog use and that its designer
-    /// (.6) does not declare, placed plainly on two more pages of its tab control (their designer
+    /// The controls and values that pieces .InitGrids, .SettlingAndCores, .CoreMapping and .FormEvents of
+    /// the SEDZLJ dialog use and that its designer (.Designer) does not declare, placed plainly on two more pages of its tab control (their designer
     /// code is missing), with the pieces' handlers wired; and the few methods those pieces call that
     /// no piece holds. Where a piece names a control or value the dialog already has under another
     /// name, the piece points at that one. The pieces' handlers for those boxes (the count boxes of
-    /// .3/.4, the core spinner) stay unwired (the main piece's handlers serve those boxes), and
-    /// so does EditErosionRate (.5): no piece names its control. The form's Load runs the pieces'
-    /// InitControls (.2) before the main piece's values are shown.
+    /// .SettlingAndCores/.CoreMapping, the core spinner) stay unwired (the main piece's handlers serve those boxes), and
+    /// so does EditErosionRate (.FormEvents): no piece names its control. The form's Load runs the pieces'
+    /// InitControls (.InitGrids) before the main piece's values are shown.
     /// </summary>
     public partial class frmSEDZLJInput : Form
     {

@@ -8,7 +8,8 @@ namespace EVRALIX.EE
 {
     /// <summary>
     /// The SEDZLJ sediment dialog: the grids, the option values and the handlers that the main piece
-    /// (frmSEDZLJInput.cs) and its designer (frmSEDZLJInput.6.cs) call. Pieces .2 to .5 hold more of
+    /// (frmSEDZLJInput.cs) and its designer (frmSEDZLJInput.Designer.cs) call. Pieces .InitGrids, .SettlingAndCores, .CoreMapping and
+    /// .FormEvents hold more of
     /// the dialog (their controls: frmSEDZLJInput.Layout.cs).
     /// Grids: dgvCores the layers of the core shown (critical stress, dry density, thickness, then
     /// the mass fraction of each class), dataGridView1 the size classes, dataGridView4 the critical

@@ -7,7 +7,8 @@ namespace EVRALIX.EE
 
     /// <summary>
     /// The original sediment model dialog: the Show/Store methods and handlers that the main piece
-    /// (frmSedORGInput.cs) and its designer (frmSedORGInput.7.cs) call. Pieces .2 to .6 hold an older
+    /// (frmSedORGInput.cs) and its designer (frmSedORGInput.Designer.cs) call. Pieces .SedimentOptions, .OrganicGrids, .Bedload,
+    /// .DiagenesisAndCores and .SedimentModelForm hold an older
     /// version of this dialog under other control names and stay out of the build.
     /// </summary>
     public partial class frmSedORGInput : Form
