@@ -15,7 +15,7 @@ namespace EVRALIX.EE
     {
         protected override void Dispose(bool disposing)
         {
-            // iGpt1sG1cR is released only on explicit disposal, not from the finalizer path.
+            // components is released only on explicit disposal, not from the finalizer path.
             if (disposing && 
                 (components != null))
             {
@@ -29,8 +29,8 @@ namespace EVRALIX.EE
         {
             // Only selections made while the combo has focus are logged, so setting the index from
             // code records nothing.
-            if (x8y1a3rTvq.Focused)
-                switch (x8y1a3rTvq.SelectedIndex)
+            if (cmbSedClass.Focused)
+                switch (cmbSedClass.SelectedIndex)
                 {
                     case 0:
                         TrackLogs.InsertCode(65001, "");
@@ -48,7 +48,7 @@ namespace EVRALIX.EE
 
         private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            // When H68tadHQVo is 3, every column after the second is greyed and locked; otherwise
+            // When m_NSEDFLUME is 3, every column after the second is greyed and locked; otherwise
             // the cell is unlocked again, since cells are reused and would keep a previous lock.
             if (m_NSEDFLUME == 3 && e.ColumnIndex > 1)
             {
@@ -119,7 +119,7 @@ namespace EVRALIX.EE
             l_dt1.Columns.Add("Mixed Sand [cm/sec]");
 
             DataRow l_d7 = null;
-            for (int l_i = 0; l_i < C8btw3D007; l_i++)
+            for (int l_i = 0; l_i < SettlingLayerCount; l_i++)
             {
                 l_d7 = l_dt1.NewRow();   // Adds new row to datatable
                 l_d7[0] = string.Format("Top Layer{0,5}", l_i + 1);
@@ -127,25 +127,25 @@ namespace EVRALIX.EE
             }
 
             // The first loop's "Top Layer" labels are always overwritten here, so column 0 ends up
-            // holding mZKtYAuslE entries; ewTtEnRP3x is indexed by sediment class first (0 sand, 1
-            // cohesive, 2 mixed sand), then by layer, and each must have at least C8btw3D007
+            // holding SettlingLayerNames entries; SettlingVelocities is indexed by sediment class first (0 sand, 1
+            // cohesive, 2 mixed sand), then by layer, and each must have at least SettlingLayerCount
             // entries.
-            for (int l_i = 0; l_i < C8btw3D007; l_i++)
+            for (int l_i = 0; l_i < SettlingLayerCount; l_i++)
             {
-                l_dt1.Rows[l_i][0] = mZKtYAuslE[l_i];
-                l_dt1.Rows[l_i][1] = ewTtEnRP3x[0][l_i];
-                l_dt1.Rows[l_i][2] = ewTtEnRP3x[1][l_i];
-                l_dt1.Rows[l_i][3] = ewTtEnRP3x[2][l_i];
+                l_dt1.Rows[l_i][0] = SettlingLayerNames[l_i];
+                l_dt1.Rows[l_i][1] = SettlingVelocities[0][l_i];
+                l_dt1.Rows[l_i][2] = SettlingVelocities[1][l_i];
+                l_dt1.Rows[l_i][3] = SettlingVelocities[2][l_i];
             }
 
-            CuVMZdO5LW.AutoGenerateColumns = true;
-            CuVMZdO5LW.DataSource = l_dt1;
-            CuVMZdO5LW.Columns[0].Width = 70;
-            CuVMZdO5LW.Columns[0].ReadOnly = true;
+            dgvShearTable.AutoGenerateColumns = true;
+            dgvShearTable.DataSource = l_dt1;
+            dgvShearTable.Columns[0].Width = 70;
+            dgvShearTable.Columns[0].ReadOnly = true;
 
-            CuVMZdO5LW.RowHeadersVisible = false;
+            dgvShearTable.RowHeadersVisible = false;
 
-            foreach (DataGridViewColumn l_c in CuVMZdO5LW.Columns)
+            foreach (DataGridViewColumn l_c in dgvShearTable.Columns)
             {
                 l_c.SortMode = DataGridViewColumnSortMode.NotSortable;
             }
@@ -153,12 +153,12 @@ namespace EVRALIX.EE
 
         private void cmbTopoFlag_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // tB1tK43OKp suppresses this handler while the combo is filled from code, so loading
+            // updating suppresses this handler while the combo is filled from code, so loading
             // does not overwrite TopoFlag.
             if (updating)
                 return;
 
-            m_model.TopoFlag = paZMfbhl4v.SelectedIndex;
+            m_model.TopoFlag = cmbTopoFlag.SelectedIndex;
             // kXHMMaKf5p is usable only for a nonzero topography option.
             kXHMMaKf5p.Enabled = (m_model.TopoFlag > 0);
         }

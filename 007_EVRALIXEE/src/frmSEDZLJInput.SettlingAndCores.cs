@@ -88,7 +88,7 @@ namespace EVRALIX.EE
     {
       // Top layer index. All initial conditions below are sampled at cell 0 of this layer.
       int k = m_model.Grid.KC - 1;
-      int LocationType = Tu1M66Cypw.SelectedIndex;
+      int LocationType = cboCore.SelectedIndex;
 
       bool freshwater = true;
       // Without a temperature module or initial conditions, 20 degrees is used.
@@ -183,7 +183,7 @@ namespace EVRALIX.EE
     private void btnCalcSettling_Click(object sender, EventArgs e)
     {
       int k = m_model.Grid.KC - 1;
-      int LocationType = Tu1M66Cypw.SelectedIndex;
+      int LocationType = cboCore.SelectedIndex;
       // Without at least one class row there is nothing to compute.
       if (dgSedimentClass.Rows.Count < 1)
       {
@@ -246,7 +246,7 @@ namespace EVRALIX.EE
     }
 
     /// <summary>
-    /// In table mode (H68tadHQVo == 1), row 0 of the erosion grid holds the shear values for each
+    /// In table mode (m_NSEDFLUME == 1), row 0 of the erosion grid holds the shear values for each
     /// column after the first. Any shear value without a grid column stays 0.
     /// </summary>
     private float[] GetTauValues()
@@ -407,7 +407,7 @@ namespace EVRALIX.EE
         // Validate the EA, EN and MaxRate values
         for (int n = 0; n < m_KB; n++)
         {
-          // Messages number layers from the top, as orTtGrgar8 - n.
+          // Messages number layers from the top, as m_KB - n.
           if (core.EA[n] < 0 || core.EN[n] < 0)
             s += string.Format("Erosion parameter for layer {0} must be a positive number", (m_KB - n));
         }
@@ -443,14 +443,14 @@ namespace EVRALIX.EE
       // event.
       if (updating) return;
       bool prevloading = updating;
-      if (Tu1M66Cypw.SelectedIndex < 0 || m_core_no < 0) return;
-      if (Tu1M66Cypw.Items.Count < 1) return;
+      if (cboCore.SelectedIndex < 0 || m_core_no < 0) return;
+      if (cboCore.Items.Count < 1) return;
       if (m_core != null)
       {
         PutCoreValuesIntoGrid(m_core);
         CalculateTotalHc();
       }
-      m_core_no = Tu1M66Cypw.SelectedIndex;
+      m_core_no = cboCore.SelectedIndex;
       updating = true;//prevent endless recursion
       // The spinner only moves when the new position is below its maximum.
       if ((decimal)(m_core_no + 1) < numCurrentCoreLayers.Maximum)
@@ -505,20 +505,20 @@ namespace EVRALIX.EE
 
     private void chkShowOptions_CheckedChanged(object sender, EventArgs e)
     {
-      if (r4sMh83qOg.Checked)
+      if (chkShowOptions.Checked)
       {
-        wNk1BTDyXy.Visible = true;
+        flowClassOptions.Visible = true;
       }
       else
       {
-        wNk1BTDyXy.Visible = false;
+        flowClassOptions.Visible = false;
       }
     }
 
     private void optInputSource_CheckedChanged(object sender, EventArgs e)
     {
       bool visible = false;
-      if (bIn1xXIDF5.Checked)
+      if (optInputSource.Checked)
       {
         visible = false;
       }
@@ -529,7 +529,7 @@ namespace EVRALIX.EE
 
       CX0MlkZbUv.Visible = visible;
       FRLMUKeyya.Visible = visible;
-      xuQ1jTAo9i.Visible = visible;
+      txtInputFile.Visible = visible;
       lwNMuhNbeB.Visible = visible;
     }
 
@@ -542,12 +542,12 @@ namespace EVRALIX.EE
         ofd.Title = "Export EFDC Input Files";
         ofd.InitialDirectory = FolderSettings.GetWorkingFolder("");
         ofd.ShowDialog(this);
-        eV6MPSkJBU.Enabled = false;
+        btnImport.Enabled = false;
         if (ofd.FileName != "")
         {
-          xuQ1jTAo9i.Text = ofd.FileName;
+          txtInputFile.Text = ofd.FileName;
           // Import stays disabled unless the chosen file exists and the checkbox is set.
-          eV6MPSkJBU.Enabled = File.Exists(ofd.FileName) && cx01GS8jbs.Checked;
+          btnImport.Enabled = File.Exists(ofd.FileName) && cx01GS8jbs.Checked;
           this.Cursor = Cursors.Default;
         }
       }
@@ -567,7 +567,7 @@ namespace EVRALIX.EE
 
     private void dgvCores_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
-      DataGrid.dgvData_KeyDown(sender, e, em41XNVfbS, new DataTable());
+      DataGrid.dgvData_KeyDown(sender, e, dgvCoresTab, new DataTable());
       CoresListChanged();
       CalculateTotalHc();
       FillERateSummaryTable(m_core);
@@ -596,10 +596,10 @@ namespace EVRALIX.EE
 
     private void dgvShearTable_KeyDown(object sender, KeyEventArgs e)
     {
-      DataGrid.dgvData_KeyDown(sender, e, CuVMZdO5LW, new DataTable());
+      DataGrid.dgvData_KeyDown(sender, e, dgvShearTable, new DataTable());
 
       if (!updating && m_NSEDFLUME == 1)
-        DrawChart(CuVMZdO5LW.CurrentCell.RowIndex, CuVMZdO5LW.CurrentCell.ColumnIndex, true);
+        DrawChart(dgvShearTable.CurrentCell.RowIndex, dgvShearTable.CurrentCell.ColumnIndex, true);
     }
 
     private void dgvBedLayers_KeyDown(object sender, KeyEventArgs e)
@@ -616,10 +616,10 @@ namespace EVRALIX.EE
 
     private void frmSEDZLJInput_Resize(object sender, EventArgs e)
     {
-      SOx1gkD00w.Size = new Size((hJq1KO6YJH.Width - 237), hJq1KO6YJH.Height - 51);
-      em41XNVfbS.Size = new Size((SOx1gkD00w.Width - 20), SOx1gkD00w.Height - 53);
-      SotMVGBHK2.Size = new Size((ysHtfIr2Wk.Width - 14), ysHtfIr2Wk.Height - 62);
-      wNk1BTDyXy.Size = new Size(ysHtfIr2Wk.Width - 33, ysHtfIr2Wk.Height - 50);
+      pnlCoresTab.Size = new Size((tabCores.Width - 237), tabCores.Height - 51);
+      dgvCoresTab.Size = new Size((pnlCoresTab.Width - 20), pnlCoresTab.Height - 53);
+      flowClassGrids.Size = new Size((tabClasses.Width - 14), tabClasses.Height - 62);
+      flowClassOptions.Size = new Size(tabClasses.Width - 33, tabClasses.Height - 50);
     }
 
     private void txtNSED_KeyDown(object sender, KeyEventArgs e)
