@@ -10,15 +10,15 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
 {
     private void ShowDiagenesisOptions()
     {
-        if (RA7pfwmmNdl.SedimentModule is null)
+        if (model.SedimentModule is null)
         {
             return;
         }
         // Out-of-range option codes are reset to 0 before the switch. Without this, no radio
         // button would be checked.
-        if (jbppfIOj9Wr.ISNDAL < 0 | jbppfIOj9Wr.ISNDAL > 2)
-            jbppfIOj9Wr.ISNDAL = 0;
-        switch (jbppfIOj9Wr.ISNDAL)
+        if (sedOrig.ISNDAL < 0 | sedOrig.ISNDAL > 2)
+            sedOrig.ISNDAL = 0;
+        switch (sedOrig.ISNDAL)
         {
             case 0:
                 HOwpzBLQss3.Checked = true;
@@ -33,16 +33,16 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
 
                 break;
         }
-        if (jbppfIOj9Wr.IALTYP < 0 | jbppfIOj9Wr.IALTYP > 1)
-            jbppfIOj9Wr.IALTYP = 0;
+        if (sedOrig.IALTYP < 0 | sedOrig.IALTYP > 1)
+            sedOrig.IALTYP = 0;
         // IALSTUP is shown but only becomes visible for the third ISNDAL option, through
         // UpdateNdalControls.
-        wphpzUvgkLL.Checked = jbppfIOj9Wr.IALTYP == 0;
-        pU9pzCwYoOI.Checked = jbppfIOj9Wr.IALTYP == 1;
-        nhkpzJIA3QD.Checked = jbppfIOj9Wr.IALSTUP > 0;
-        if (jbppfIOj9Wr.ISEDEFF < 0 | jbppfIOj9Wr.ISEDEFF > 2)
-            jbppfIOj9Wr.ISEDEFF = 0;
-        switch (jbppfIOj9Wr.ISEDEFF)
+        wphpzUvgkLL.Checked = sedOrig.IALTYP == 0;
+        pU9pzCwYoOI.Checked = sedOrig.IALTYP == 1;
+        nhkpzJIA3QD.Checked = sedOrig.IALSTUP > 0;
+        if (sedOrig.ISEDEFF < 0 | sedOrig.ISEDEFF > 2)
+            sedOrig.ISEDEFF = 0;
+        switch (sedOrig.ISEDEFF)
         {
             case 0:
                 QYwpzemlhxx.Checked = true;
@@ -57,10 +57,10 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
 
                 break;
         }
-        hompzg2rrAe.Text = jbppfIOj9Wr.COEHEFF.ToString();
-        Nx2pzkm73U5.Text = jbppfIOj9Wr.COEHEFF2.ToString();
-        vCUpzu0U3Oa.Text = jbppfIOj9Wr.HBEDAL.ToString();
-        xYdpzwgppVw.Checked = RA7pfwmmNdl.SedimentBed.ISBEDMAP > 0;
+        hompzg2rrAe.Text = sedOrig.COEHEFF.ToString();
+        Nx2pzkm73U5.Text = sedOrig.COEHEFF2.ToString();
+        vCUpzu0U3Oa.Text = sedOrig.HBEDAL.ToString();
+        xYdpzwgppVw.Checked = model.SedimentBed.ISBEDMAP > 0;
         UpdateNdalControls();
     }
     private void NdalOptionA_CheckedChanged(object sender, EventArgs e)
@@ -139,17 +139,17 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
 
     private void ShowSedIntOptions()
     {
-        if (slqpfKoS9YW is null)
+        if (sedimentModule is null)
         {
             return;
         }
         // ISEDINT is clamped into 0–3 rather than reset, so too-large values select the last
         // option.
-        if (jbppfIOj9Wr.ISEDINT < 0)
-            jbppfIOj9Wr.ISEDINT = 0;
-        else if (jbppfIOj9Wr.ISEDINT > 3)
-            jbppfIOj9Wr.ISEDINT = 3;
-        switch (jbppfIOj9Wr.ISEDINT)
+        if (sedOrig.ISEDINT < 0)
+            sedOrig.ISEDINT = 0;
+        else if (sedOrig.ISEDINT > 3)
+            sedOrig.ISEDINT = 3;
+        switch (sedOrig.ISEDINT)
         {
             case 0:
                 NZLpzsfE0al.Checked = true;
@@ -168,11 +168,11 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
 
                 break;
         }
-        if (jbppfIOj9Wr.ISEDBINT < 0)
-            jbppfIOj9Wr.ISEDBINT = 0;
-        else if (jbppfIOj9Wr.ISEDBINT > 1)
-            jbppfIOj9Wr.ISEDBINT = 1;
-        if (jbppfIOj9Wr.ISEDBINT == 0)
+        if (sedOrig.ISEDBINT < 0)
+            sedOrig.ISEDBINT = 0;
+        else if (sedOrig.ISEDBINT > 1)
+            sedOrig.ISEDBINT = 1;
+        if (sedOrig.ISEDBINT == 0)
         {
             gdNpzWeGCja.Checked = true;
         }
@@ -196,19 +196,19 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     private void UpdateClassCount()
     {
         // Validate if the number of sediment classes is valid 
-        if (!DataValid.NumericTextValid(vCepoNi9AS4, hgCponSHp2V, "JSED", null, -1, 0f, 20f))
+        if (!DataValid.NumericTextValid(errorProvider, hgCponSHp2V, "JSED", null, -1, 0f, 20f))
             return;
 
         int tempI = 0;
         int.TryParse(hgCponSHp2V.Text, out tempI); // If text can't be parsed to integer, it will be 0 (also validated above)
-        if (tempI != AAcpfaomHY4)
+        if (tempI != cohesiveCount)
         {
-            AAcpfaomHY4 = tempI;
+            cohesiveCount = tempI;
             // The size array is resized before the classes, because ResizeClasses and the grid
             // refresh use the new count.
-            ArrayResize.Resize1D(ref LlWpffw4hZB, qe4pfEJkjME());
+            ArrayResize.Resize1D(ref classMax, qe4pfEJkjME());
             // resize classes keeping existing classes values
-            SedimentModule.ResizeClasses(RA7pfwmmNdl, ref jfvpfMc8qKe, AAcpfaomHY4, Fr7pftwgmZH, -1f);
+            SedimentModule.ResizeClasses(model, ref sedimentClasses, cohesiveCount, noncohesiveCount, -1f);
             xLypM3xRegp();
             UyrpML0VDr6();
         }
@@ -231,7 +231,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     private void UpdateLayerCount()
     {
         // Validate first if the number of bed layers is valid
-        if (!DataValid.NumericTextValid(vCepoNi9AS4, mRypo7oMlee, "Left", null, -1, 0f, 20f))
+        if (!DataValid.NumericTextValid(errorProvider, mRypo7oMlee, "Left", null, -1, 0f, 20f))
             return;
 
         // Convert newly entered layer count to integer
@@ -240,17 +240,17 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
         // A changed layer count resizes the classes through ResizeClasses, which keeps the
         // existing class values. The counter's maximum is then updated so it cannot select a
         // removed layer.
-        if (tempI != Fr7pftwgmZH)
+        if (tempI != noncohesiveCount)
         {
             // If it is different than the existing layer count, resize the existing classes
-            Fr7pftwgmZH = tempI;
+            noncohesiveCount = tempI;
             // Redim existing sediment classes based on new layer count
-            SedimentModule.ResizeClasses(RA7pfwmmNdl, ref jfvpfMc8qKe, AAcpfaomHY4, Fr7pftwgmZH, -1f);
-            ArrayResize.Resize1D(ref LlWpffw4hZB, qe4pfEJkjME());
+            SedimentModule.ResizeClasses(model, ref sedimentClasses, cohesiveCount, noncohesiveCount, -1f);
+            ArrayResize.Resize1D(ref classMax, qe4pfEJkjME());
             // Update grid
             PqRpMwiuMk4();
             UyrpML0VDr6();
-            LTapFq5qpmb.Maximum = Fr7pftwgmZH;
+            LTapFq5qpmb.Maximum = noncohesiveCount;
         }
     }
     /// <summary>
@@ -259,13 +259,13 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     /// </summary>
     private void UpdateFlagCount()
     {
-        if (!DataValid.NumericTextValid(vCepoNi9AS4, L0ppoZxm14Z, "NSEDFLAG", null, -1, 0f, 99f))
+        if (!DataValid.NumericTextValid(errorProvider, L0ppoZxm14Z, "NSEDFLAG", null, -1, 0f, 99f))
             return;
         int tempI = 0;
         int.TryParse(L0ppoZxm14Z.Text, out tempI); // If text can't be parsed to integer, it will be 0 (also validated above)
-        if (tempI != MRgpfyITefZ)
+        if (tempI != bedLayerCount)
         {
-            MRgpfyITefZ = tempI;
+            bedLayerCount = tempI;
         }
     }
 
@@ -370,7 +370,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
         }
     
         
-        krbpFArJbJW.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = str;
+        gridNoncohesive.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = str;
     }
 
    
@@ -431,11 +431,11 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
             }
         }
 
-        for (int c = 0; c < RA7pfwmmNdl.Grid.LC; c++)
+        for (int c = 0; c < model.Grid.LC; c++)
         {
             // Grid cells are fetched by 1-based index, while the IC arrays are stored 0-based at
             // c.
-            var cell = RA7pfwmmNdl.Grid.Cell(c + 1);
+            var cell = model.Grid.Cell(c + 1);
             double cx = cell.Xc;
             double cy = cell.Yc;
 
@@ -443,16 +443,16 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
             {
                 // TopLayerIC is set to nLayers here for every cell. StackLayers later replaces it
                 // with the actual top non-empty layer.
-                slqpfKoS9YW.TopLayerIC[c] = nLayers;
-                slqpfKoS9YW.ThicknessIC[c][l] =(float) Interpolation2D.Interpolate_XYZ_Field(  cx, cy,  xx,  yy,   val, 0f, dPower, Interpolation2D.PowerInvDist,  0, Interpolation2D.nQuads);
+                sedimentModule.TopLayerIC[c] = nLayers;
+                sedimentModule.ThicknessIC[c][l] =(float) Interpolation2D.Interpolate_XYZ_Field(  cx, cy,  xx,  yy,   val, 0f, dPower, Interpolation2D.PowerInvDist,  0, Interpolation2D.nQuads);
             }
             else if (i == 2)
             {
-                slqpfKoS9YW.PorosityIC[c][l] = (float)Interpolation2D.Interpolate_XYZ_Field(cx, cy,  xx, yy,  val, 0f, dPower, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
+                sedimentModule.PorosityIC[c][l] = (float)Interpolation2D.Interpolate_XYZ_Field(cx, cy,  xx, yy,  val, 0f, dPower, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
             }
             else if (i == 3)
             {
-                slqpfKoS9YW.WetDensityIC[c][l] = (float)Interpolation2D.Interpolate_XYZ_Field(cx, cy, xx,  yy,  val, 0f, dPower, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
+                sedimentModule.WetDensityIC[c][l] = (float)Interpolation2D.Interpolate_XYZ_Field(cx, cy, xx,  yy,  val, 0f, dPower, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
             }
 
         }
@@ -460,11 +460,11 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
 
     /// <summary>
     /// Interpolates each class fraction of layer l separately onto every cell, using
-    /// RA7pfwmmNdl.NSXD as the class count.
+    /// model.NSXD as the class count.
     /// </summary>
     private void InterpolateLayerFractions(ScatterLayer pLayerUnsat, ScatterLayer pLayerSat, int nLayers, int l, double[] xx, double[] yy, double dPower)
     {
-        int nClasses = RA7pfwmmNdl.NSXD;
+        int nClasses = model.NSXD;
         float[] val = new float[pLayerUnsat.Count];
    
         f4NpovuiBWk.Text = $"SEDZLJ:  interpolating initial fractions - layer {l}";
@@ -478,19 +478,19 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                 val[ot] = core.Fractions[i, l];
             }
 
-            for (int c = 0; c < RA7pfwmmNdl.Grid.LC; c++)
+            for (int c = 0; c < model.Grid.LC; c++)
             {
-                var cell = RA7pfwmmNdl.Grid.Cell(c + 1);
+                var cell = model.Grid.Cell(c + 1);
                 double cx = cell.Xc;
                 double cy = cell.Yc;
-                slqpfKoS9YW.FractionIC[i][ c][ l] = (float)Interpolation2D.Interpolate_XYZ_Field(
+                sedimentModule.FractionIC[i][ c][ l] = (float)Interpolation2D.Interpolate_XYZ_Field(
                 cx, cy, xx, yy, val, 0f, dPower, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
             }
         }
     }
 
     /// <summary>
-    /// Merges thin bed layers per cell using MRgpfyITefZ as the layer count. Each cell first has
+    /// Merges thin bed layers per cell using bedLayerCount as the layer count. Each cell first has
     /// zero-thickness layers squeezed out, then layers are scanned from TopLayerIC downward and any
     /// layer thinner than minFilter is folded into its neighbour.
     /// </summary>
@@ -501,17 +501,17 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
         f4NpovuiBWk.Text = "Stacking Layers";
                Application.DoEvents();
 
-        for (var c = 0; c < RA7pfwmmNdl.Grid.LC; c++)
+        for (var c = 0; c < model.Grid.LC; c++)
         {
-            // The sum over the first MRgpfyITefZ layers decides whether the cell has any bed at
+            // The sum over the first bedLayerCount layers decides whether the cell has any bed at
             // all. A zero or negative total takes the else branch, which resets the cell to a
             // single layer.
             float totalFilter = 0f;
             l = 0;
 
-            for (; l < MRgpfyITefZ; l++)
+            for (; l < bedLayerCount; l++)
             {
-                totalFilter += slqpfKoS9YW.ThicknessIC[c][l];
+                totalFilter += sedimentModule.ThicknessIC[c][l];
             }
 
             if (totalFilter > 0f)
@@ -528,32 +528,32 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                     // A non-positive layer is removed by shifting every layer above it down one
                     // index. The vacated top slot is then zeroed. l is not advanced, so the layer
                     // that moved into l is tested next.
-                    if (slqpfKoS9YW.ThicknessIC[c][l] <= 0)
+                    if (sedimentModule.ThicknessIC[c][l] <= 0)
                     {
                         var k = l;
 
-                        for (; k < MRgpfyITefZ - 1; k++)
+                        for (; k < bedLayerCount - 1; k++)
                         {
-                            slqpfKoS9YW.ThicknessIC[ c][k] = slqpfKoS9YW.ThicknessIC[ c][ k + 1];
-                            slqpfKoS9YW.WetDensityIC[ c][ k] = slqpfKoS9YW.WetDensityIC[ c][ k + 1];
-                            slqpfKoS9YW.PorosityIC[ c][ k] = slqpfKoS9YW.PorosityIC[ c][ k + 1];
-                            slqpfKoS9YW.VoidRatioIC[ c][ k] = slqpfKoS9YW.VoidRatioIC[ c][ k + 1];
+                            sedimentModule.ThicknessIC[ c][k] = sedimentModule.ThicknessIC[ c][ k + 1];
+                            sedimentModule.WetDensityIC[ c][ k] = sedimentModule.WetDensityIC[ c][ k + 1];
+                            sedimentModule.PorosityIC[ c][ k] = sedimentModule.PorosityIC[ c][ k + 1];
+                            sedimentModule.VoidRatioIC[ c][ k] = sedimentModule.VoidRatioIC[ c][ k + 1];
                             for (var i = 0; i < qe4pfEJkjME(); i++)
                             {
-                                slqpfKoS9YW.FractionIC[i][ c][ k] = slqpfKoS9YW.FractionIC[i][ c][ k + 1];
-                                slqpfKoS9YW.MassIC[i][ c][ k] = slqpfKoS9YW.MassIC[i][ c][ k + 1];
+                                sedimentModule.FractionIC[i][ c][ k] = sedimentModule.FractionIC[i][ c][ k + 1];
+                                sedimentModule.MassIC[i][ c][ k] = sedimentModule.MassIC[i][ c][ k + 1];
                             }
                         }
 
-                        slqpfKoS9YW.ThicknessIC[ c][ k] = 0f;
-                        slqpfKoS9YW.WetDensityIC[ c][ k] = 0f;
-                        slqpfKoS9YW.PorosityIC[ c][ k] = 0f;
-                        slqpfKoS9YW.VoidRatioIC[ c][ k] = 0f;
+                        sedimentModule.ThicknessIC[ c][ k] = 0f;
+                        sedimentModule.WetDensityIC[ c][ k] = 0f;
+                        sedimentModule.PorosityIC[ c][ k] = 0f;
+                        sedimentModule.VoidRatioIC[ c][ k] = 0f;
                         issue++;
                         // The continue re-tests the same l after a shift. It stops once issue
                         // exceeds the layer count, so a column of all-empty layers cannot loop
                         // forever.
-                        if (issue <= MRgpfyITefZ)
+                        if (issue <= bedLayerCount)
                         {
                             continue;
                         }
@@ -563,7 +563,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                     l++;
                     issue++;
 
-                    if (l > MRgpfyITefZ)
+                    if (l > bedLayerCount)
                     {
                         break;
                     }
@@ -574,18 +574,18 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                 // gives 0.4/0.6 ≈ 0.667.
                 l = 0;
 
-                for (; l < MRgpfyITefZ; l++)
+                for (; l < bedLayerCount; l++)
                 {
-                    if (slqpfKoS9YW.ThicknessIC[c][l] > 0f)
+                    if (sedimentModule.ThicknessIC[c][l] > 0f)
                     {
-                        slqpfKoS9YW.TopLayerIC[c] = l;
-                        slqpfKoS9YW.VoidRatioIC[c][ l] = slqpfKoS9YW.PorosityIC[c][ l] / (1f - slqpfKoS9YW.PorosityIC[c][ l]);
+                        sedimentModule.TopLayerIC[c] = l;
+                        sedimentModule.VoidRatioIC[c][ l] = sedimentModule.PorosityIC[c][ l] / (1f - sedimentModule.PorosityIC[c][ l]);
                         for (var i = 0; i < qe4pfEJkjME(); i++)
                         {
                             // Mass per class is fraction × thickness × (wet density − porosity ×
                             // 1000) × 1000. For example, fraction 0.5, thickness 0.1, wet density
                             // 1800 and porosity 0.4 give 0.5 × 0.1 × (1800 − 400) × 1000 = 70000.
-                            slqpfKoS9YW.MassIC[i][ c][ l] = slqpfKoS9YW.FractionIC[i][ c][ l] * slqpfKoS9YW.ThicknessIC[c][l] * (slqpfKoS9YW.WetDensityIC[c][l] - slqpfKoS9YW.PorosityIC[c][ l] * 1000f) * 1000f;
+                            sedimentModule.MassIC[i][ c][ l] = sedimentModule.FractionIC[i][ c][ l] * sedimentModule.ThicknessIC[c][l] * (sedimentModule.WetDensityIC[c][l] - sedimentModule.PorosityIC[c][ l] * 1000f) * 1000f;
                         }
                     }
                     else
@@ -593,17 +593,17 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                         // Empty layers take the void ratio of the layer below and get zero mass.
                         // This reads l - 1, so it relies on layer 0 being non-empty when the total
                         // thickness is positive.
-                        slqpfKoS9YW.VoidRatioIC[c][ l] = slqpfKoS9YW.VoidRatioIC[c][ l - 1];
+                        sedimentModule.VoidRatioIC[c][ l] = sedimentModule.VoidRatioIC[c][ l - 1];
                         for (var i = 0; i < qe4pfEJkjME(); i++)
                         {
-                            slqpfKoS9YW.MassIC[i][  c][ l] = 0f;
+                            sedimentModule.MassIC[i][  c][ l] = 0f;
                         }
                     }
                 }
 
                 // Thin-layer merging starts at the top layer, with q as the layer beneath. It
                 // stops when q drops below 1, so layer 0 is never used as q here.
-                l = slqpfKoS9YW.TopLayerIC[c];
+                l = sedimentModule.TopLayerIC[c];
                 var q = l - 1;
                 issue = 0;
 
@@ -616,16 +616,16 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
 
                     // So... deposition layers that are extreemly small, have their texture lost...
                     // combining them into the base layer.
-                    if (slqpfKoS9YW.ThicknessIC[c][l] < minFilter - 0.001)
+                    if (sedimentModule.ThicknessIC[c][l] < minFilter - 0.001)
                     {
                         // When the thin layer is layer 1, the pair is redirected so that layer 2
                         // is the one merged into layer 1. If layer 2 is empty there is nothing to
                         // merge with, and merging ends for this cell.
                         if (l == 1)
                         {
-                            if (MRgpfyITefZ > 1)
+                            if (bedLayerCount > 1)
                             {
-                                if (slqpfKoS9YW.ThicknessIC[c][2] <= 0)
+                                if (sedimentModule.ThicknessIC[c][2] <= 0)
                                 {
                                     break;
                                 }
@@ -640,44 +640,44 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                         // example, thicknesses 0.002 and 0.018 give weights 0.1 and 0.9 on a
                         // combined 0.02.
                         Utilities.Swap(ref l, ref q);
-                        totalFilter = slqpfKoS9YW.ThicknessIC[c][l] + slqpfKoS9YW.ThicknessIC[c][q];
-                        double order = slqpfKoS9YW.ThicknessIC[c][l] / totalFilter;
-                        double d = slqpfKoS9YW.ThicknessIC[c][q] / totalFilter;
-                        slqpfKoS9YW.ThicknessIC[c][l] = totalFilter;
-                        slqpfKoS9YW.WetDensityIC[c][l] = (float)(slqpfKoS9YW.WetDensityIC[c][l] * order + slqpfKoS9YW.WetDensityIC[c][q] * d);
-                        slqpfKoS9YW.PorosityIC[c][l] = (float)(slqpfKoS9YW.PorosityIC[c][l] * order + slqpfKoS9YW.PorosityIC[c][q] * d);
-                        slqpfKoS9YW.VoidRatioIC[c][l] = (float)(slqpfKoS9YW.VoidRatioIC[c][l] * order + slqpfKoS9YW.VoidRatioIC[c][q] * d);
+                        totalFilter = sedimentModule.ThicknessIC[c][l] + sedimentModule.ThicknessIC[c][q];
+                        double order = sedimentModule.ThicknessIC[c][l] / totalFilter;
+                        double d = sedimentModule.ThicknessIC[c][q] / totalFilter;
+                        sedimentModule.ThicknessIC[c][l] = totalFilter;
+                        sedimentModule.WetDensityIC[c][l] = (float)(sedimentModule.WetDensityIC[c][l] * order + sedimentModule.WetDensityIC[c][q] * d);
+                        sedimentModule.PorosityIC[c][l] = (float)(sedimentModule.PorosityIC[c][l] * order + sedimentModule.PorosityIC[c][q] * d);
+                        sedimentModule.VoidRatioIC[c][l] = (float)(sedimentModule.VoidRatioIC[c][l] * order + sedimentModule.VoidRatioIC[c][q] * d);
                         for (var i = 0; i < qe4pfEJkjME(); i++)
                         {
-                            slqpfKoS9YW.FractionIC[i][  c][ l] = (float)(slqpfKoS9YW.FractionIC[i][  c][ l] * order + slqpfKoS9YW.FractionIC[i][  c][ q] * d);
-                            slqpfKoS9YW.MassIC[i][  c][ l] = (float)(slqpfKoS9YW.MassIC[i][  c][ l] * order + slqpfKoS9YW.MassIC[i][  c][ q] * d);
+                            sedimentModule.FractionIC[i][  c][ l] = (float)(sedimentModule.FractionIC[i][  c][ l] * order + sedimentModule.FractionIC[i][  c][ q] * d);
+                            sedimentModule.MassIC[i][  c][ l] = (float)(sedimentModule.MassIC[i][  c][ l] * order + sedimentModule.MassIC[i][  c][ q] * d);
                         }
                         // The absorbed slot is closed by shifting the layers above it down one
                         // index, then zeroing the freed top slot. This keeps non-empty layers
                         // contiguous from index 0.
                         q = l + 1;
 
-                        for (; q < MRgpfyITefZ; q++)
+                        for (; q < bedLayerCount; q++)
                         {
-                            slqpfKoS9YW.ThicknessIC[c][q] = slqpfKoS9YW.ThicknessIC[c][q + 1];
-                            slqpfKoS9YW.WetDensityIC[c][q] = slqpfKoS9YW.WetDensityIC[c][q + 1];
-                            slqpfKoS9YW.PorosityIC[c][q] = slqpfKoS9YW.PorosityIC[c][q + 1];
-                            slqpfKoS9YW.VoidRatioIC[c][q] = slqpfKoS9YW.VoidRatioIC[c][q + 1];
+                            sedimentModule.ThicknessIC[c][q] = sedimentModule.ThicknessIC[c][q + 1];
+                            sedimentModule.WetDensityIC[c][q] = sedimentModule.WetDensityIC[c][q + 1];
+                            sedimentModule.PorosityIC[c][q] = sedimentModule.PorosityIC[c][q + 1];
+                            sedimentModule.VoidRatioIC[c][q] = sedimentModule.VoidRatioIC[c][q + 1];
                             for (var i = 0; i < qe4pfEJkjME(); i++)
                             {
-                                slqpfKoS9YW.FractionIC[i][c  ][q] = slqpfKoS9YW.FractionIC[i][c][ q + 1];
-                                slqpfKoS9YW.MassIC[i][  c][ q] = slqpfKoS9YW.MassIC[i][  c][ q + 1];
+                                sedimentModule.FractionIC[i][c  ][q] = sedimentModule.FractionIC[i][c][ q + 1];
+                                sedimentModule.MassIC[i][  c][ q] = sedimentModule.MassIC[i][  c][ q + 1];
                             }
                         }
 
-                        slqpfKoS9YW.ThicknessIC[c][q] = 0f;
-                        slqpfKoS9YW.WetDensityIC[c][q] = 0f;
-                        slqpfKoS9YW.PorosityIC[c][q] = 0f;
-                        slqpfKoS9YW.VoidRatioIC[c][q] = 0f;
+                        sedimentModule.ThicknessIC[c][q] = 0f;
+                        sedimentModule.WetDensityIC[c][q] = 0f;
+                        sedimentModule.PorosityIC[c][q] = 0f;
+                        sedimentModule.VoidRatioIC[c][q] = 0f;
                         for (var i = 0; i < qe4pfEJkjME(); i++)
                         {
-                            slqpfKoS9YW.FractionIC[i][ c][ q] = 0f;
-                            slqpfKoS9YW.MassIC[i][  c][  q] = 0f;
+                            sedimentModule.FractionIC[i][ c][ q] = 0f;
+                            sedimentModule.MassIC[i][  c][  q] = 0f;
                          }
                         // q is reset below the merged layer, so the merged layer, now possibly
                         // thick enough, is re-tested against the next layer down.
@@ -694,13 +694,13 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                 // merging shifted the stack.
                 l = 0;
 
-                for (; l < MRgpfyITefZ; l++)
+                for (; l < bedLayerCount; l++)
                 {
-                    if (slqpfKoS9YW.ThicknessIC[c][l] <= 0)
+                    if (sedimentModule.ThicknessIC[c][l] <= 0)
                     {
                         break;
                     }
-                    slqpfKoS9YW.TopLayerIC[c]  = l;
+                    sedimentModule.TopLayerIC[c]  = l;
                 }
             }
 
@@ -708,19 +708,19 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
             {
                 // A cell with no bed keeps only layer 0's values. Every higher layer and its
                 // fractions and masses are cleared.
-                slqpfKoS9YW.TopLayerIC[c] = 1;
+                sedimentModule.TopLayerIC[c] = 1;
                 l = 1;
 
-                for (; l < MRgpfyITefZ; l++)
+                for (; l < bedLayerCount; l++)
                 {
-                    slqpfKoS9YW.ThicknessIC[c][ l] = 0f;
-                    slqpfKoS9YW.WetDensityIC[c][ l] = 0f;
-                    slqpfKoS9YW.PorosityIC[c][ l] = 0f;
-                    slqpfKoS9YW.VoidRatioIC[c][ l] = 0f;
+                    sedimentModule.ThicknessIC[c][ l] = 0f;
+                    sedimentModule.WetDensityIC[c][ l] = 0f;
+                    sedimentModule.PorosityIC[c][ l] = 0f;
+                    sedimentModule.VoidRatioIC[c][ l] = 0f;
                     for (var i = 0; i < qe4pfEJkjME(); i++)
                     {
-                        slqpfKoS9YW.FractionIC[i][  c][ l] = 0f;
-                        slqpfKoS9YW.MassIC[i][  c][ l] = 0f;
+                        sedimentModule.FractionIC[i][  c][ l] = 0f;
+                        sedimentModule.MassIC[i][  c][ l] = 0f;
                     }
                 }
             } 
@@ -728,7 +728,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     }
     /// <summary>
     /// Converts each core sample's cumulative passing curve into per-class fractions, using
-    /// LlWpffw4hZB as the class size limits.
+    /// classMax as the class size limits.
     /// </summary>
     private void CalculateCoreFractions(ScatterLayer layer)
     {
@@ -769,7 +769,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                     }
                     else
                     {
-                        Pct[j] = bed.GrainSizeFraction(LlWpffw4hZB[j]);
+                        Pct[j] = bed.GrainSizeFraction(classMax[j]);
                     }
                     core.Fractions[j, i] = j == 0 ? Pct[j] : Pct[j] - Pct[j - 1];
                     // Each fraction is rounded to 4 decimals, so the sum may differ slightly from

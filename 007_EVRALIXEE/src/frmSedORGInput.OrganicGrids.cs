@@ -14,7 +14,7 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void InitGridSedOrg()
 		{
-			// Grid for the first AAcpfaomHY4 entries of jfvpfMc8qKe: column 0 holds the parameter
+			// Grid for the first cohesiveCount entries of sedimentClasses: column 0 holds the parameter
 			// names and column k (k >= 1) holds class k-1. The row order here must match the row
 			// indexes used by DoDgSedClassKeyDown, RefreshDgSedClass and the cell-selection
 			// handler.
@@ -23,9 +23,9 @@ namespace EVRALIX.EE
 			// добавляем заголовок таблицы
 			dtGrid.Columns.Add("ds");
 			// добавляем столбцы в таблицу
-			for (int i = 0; i < AAcpfaomHY4; i++)
+			for (int i = 0; i < cohesiveCount; i++)
 			{
-				// Headers are padded with spaces, so class 1 shows as "  1  ". With AAcpfaomHY4 =
+				// Headers are padded with spaces, so class 1 shows as "  1  ". With cohesiveCount =
 				// 0 the table has only the name column.
 				dtGrid.Columns.Add(String.Format("  {0}  ", i + 1));
 			}
@@ -58,50 +58,50 @@ namespace EVRALIX.EE
 			dtGrid.Rows[14][0] = "Diameter of the sorbing media";
 
 			// заполняем грид
-			for (int j = 0; j < AAcpfaomHY4; j++)
+			for (int j = 0; j < cohesiveCount; j++)
 			{
 				// Each value is stored as text, so the grid holds strings and not typed numbers.
-				dtGrid.Rows[0][j + 1] = jfvpfMc8qKe[j].SEDO.ToString();
-				dtGrid.Rows[1][j + 1] = jfvpfMc8qKe[j].SEDBO.ToString();
-				dtGrid.Rows[2][j + 1] = jfvpfMc8qKe[j].SSG.ToString();
-				dtGrid.Rows[3][j + 1] = jfvpfMc8qKe[j].SDEN.ToString();
-				dtGrid.Rows[4][j + 1] = jfvpfMc8qKe[j].WSEDO.ToString();
-				dtGrid.Rows[5][j + 1] = jfvpfMc8qKe[j].TAUD.ToString();
-				dtGrid.Rows[6][j + 1] = jfvpfMc8qKe[j].TAUR.ToString();
-				dtGrid.Rows[7][j + 1] = jfvpfMc8qKe[j].WRSPO.ToString();
-				dtGrid.Rows[8][j + 1] = jfvpfMc8qKe[j].TEXP.ToString();
-				dtGrid.Rows[9][j + 1] = jfvpfMc8qKe[j].IWRSP.ToString();
-				dtGrid.Rows[10][j + 1] = jfvpfMc8qKe[j].VDRRSPO.ToString();
-				dtGrid.Rows[11][j + 1] = jfvpfMc8qKe[j].COSEDHID.ToString();
-				dtGrid.Rows[12][j + 1] = jfvpfMc8qKe[j].ISEDSCOR.ToString();
-				dtGrid.Rows[13][j + 1] = jfvpfMc8qKe[j].ISPROBDEP.ToString();
-				dtGrid.Rows[14][j + 1] = jfvpfMc8qKe[j].SEDDIA.ToString();
+				dtGrid.Rows[0][j + 1] = sedimentClasses[j].SEDO.ToString();
+				dtGrid.Rows[1][j + 1] = sedimentClasses[j].SEDBO.ToString();
+				dtGrid.Rows[2][j + 1] = sedimentClasses[j].SSG.ToString();
+				dtGrid.Rows[3][j + 1] = sedimentClasses[j].SDEN.ToString();
+				dtGrid.Rows[4][j + 1] = sedimentClasses[j].WSEDO.ToString();
+				dtGrid.Rows[5][j + 1] = sedimentClasses[j].TAUD.ToString();
+				dtGrid.Rows[6][j + 1] = sedimentClasses[j].TAUR.ToString();
+				dtGrid.Rows[7][j + 1] = sedimentClasses[j].WRSPO.ToString();
+				dtGrid.Rows[8][j + 1] = sedimentClasses[j].TEXP.ToString();
+				dtGrid.Rows[9][j + 1] = sedimentClasses[j].IWRSP.ToString();
+				dtGrid.Rows[10][j + 1] = sedimentClasses[j].VDRRSPO.ToString();
+				dtGrid.Rows[11][j + 1] = sedimentClasses[j].COSEDHID.ToString();
+				dtGrid.Rows[12][j + 1] = sedimentClasses[j].ISEDSCOR.ToString();
+				dtGrid.Rows[13][j + 1] = sedimentClasses[j].ISPROBDEP.ToString();
+				dtGrid.Rows[14][j + 1] = sedimentClasses[j].SEDDIA.ToString();
 			}
 
 
 			// The DataSource is set before the column loop below, because Columns[i + 1] exists
 			// only after binding.
-			qpJpowVQD9q.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
-			qpJpowVQD9q.DataSource = dtGrid;
+			gridCohesive.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
+			gridCohesive.DataSource = dtGrid;
 
 
 
 
 			// задаем ширину столбцов
 			int colWidth = 90;
-			for (int i = 0; i < AAcpfaomHY4; i++)
+			for (int i = 0; i < cohesiveCount; i++)
 			{
 				// Column i + 1 belongs to class i, and column 0 is skipped because it holds the
 				// names.
-				qpJpowVQD9q.Columns[i + 1].Width = colWidth;
-				qpJpowVQD9q.Columns[i + 1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight ;
+				gridCohesive.Columns[i + 1].Width = colWidth;
+				gridCohesive.Columns[i + 1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight ;
 			}
 			// The name column is made read-only so the parameter labels cannot be edited.
-			qpJpowVQD9q.Columns[0].ReadOnly = true;
-			qpJpowVQD9q.Columns[0].Width = 300;
+			gridCohesive.Columns[0].ReadOnly = true;
+			gridCohesive.Columns[0].Width = 300;
 
 			// блокируем выделение первого столбца
-			List<DataGridViewColumn> firstColumn = qpJpowVQD9q.Columns.Cast<DataGridViewColumn>().ToList();
+			List<DataGridViewColumn> firstColumn = gridCohesive.Columns.Cast<DataGridViewColumn>().ToList();
 			// Every column except column 0 is marked selected, so column 0 ends up unselected.
 			// dgSedClass_SelectionChanged keeps it that way after later clicks.
 			firstColumn.ForEach(column => column.Selected = column.Index != 0);
@@ -114,13 +114,13 @@ namespace EVRALIX.EE
 		{
 			// F2 shows help only when at least one cell is selected. Any other key, or F2 with
 			// nothing selected, goes to the shared grid key handler.
-			if (e.KeyCode == Keys.F2 && qpJpowVQD9q.SelectedCells.Count > 0)
+			if (e.KeyCode == Keys.F2 && gridCohesive.SelectedCells.Count > 0)
 			{
 				DoDgSedClassKeyDown();
 			}
 			else
 			{
-				EVRALIX.DataGrid.dgvData_KeyDown(sender, e, qpJpowVQD9q, null);
+				EVRALIX.DataGrid.dgvData_KeyDown(sender, e, gridCohesive, null);
 			}
 		}
 
@@ -134,7 +134,7 @@ namespace EVRALIX.EE
 
 			// The help text depends only on the row of the first selected cell, not on its column.
 			// Rows without a case here leave strMsg empty.
-			switch (qpJpowVQD9q.SelectedCells[0].RowIndex)
+			switch (gridCohesive.SelectedCells[0].RowIndex)
 			{
 
 				case 5:
@@ -257,24 +257,24 @@ namespace EVRALIX.EE
 		private void RefreshDgSedClass()
 		{
 			// With no classes there are no value columns, so nothing is refreshed.
-			if (AAcpfaomHY4 > 0)
+			if (cohesiveCount > 0)
 			{
 				int nc = 0;
 				// The loop is bounded by both the bound column count and the class count. This
 				// keeps Cells[nc + 1] inside the grid if the two ever differ.
-				int ncMax = Math.Min(qpJpowVQD9q.Columns.Count - 1, AAcpfaomHY4);
+				int ncMax = Math.Min(gridCohesive.Columns.Count - 1, cohesiveCount);
 				while (nc < ncMax)
 				{
-					EFDC.SedimentClass cls = jfvpfMc8qKe[nc];
-					// Row 2 is filled from slqpfKoS9YW.SSG, while InitGridSedOrg filled it from
+					EFDC.SedimentClass cls = sedimentClasses[nc];
+					// Row 2 is filled from sedimentModule.SSG, while InitGridSedOrg filled it from
 					// the class's own SSG. The value is rounded to a whole number, so 2650.4 shows
 					// as "2650".
-					qpJpowVQD9q.Rows[2].Cells[nc + 1].Value = slqpfKoS9YW.SSG[nc].ToString("0");
+					gridCohesive.Rows[2].Cells[nc + 1].Value = sedimentModule.SSG[nc].ToString("0");
 					// Row 3 becomes 1/SSG × 1E6 with two decimals; for SSG = 2650 this gives
 					// "377.36". If SSG is 0, the double division gives Infinity rather than an
 					// exception.
-					qpJpowVQD9q.Rows[3].Cells[nc + 1].Value = (1.0 / slqpfKoS9YW.SSG[nc]*1E6).ToString("0.00");
-					qpJpowVQD9q.Rows[14].Cells[nc + 1].Value = cls.SEDDIA.ToString();
+					gridCohesive.Rows[3].Cells[nc + 1].Value = (1.0 / sedimentModule.SSG[nc]*1E6).ToString("0.00");
+					gridCohesive.Rows[14].Cells[nc + 1].Value = cls.SEDDIA.ToString();
 					nc++;
 				}
 			}
@@ -300,15 +300,15 @@ namespace EVRALIX.EE
 
 			// The ISNDVW text box is checked first; a failure stops validation before any cell is
 			// looked at.
-			if (!EVRALIX.DataValid.NumericTextValid(vCepoNi9AS4, U6MpFc2YJwb, "Used only with NS > 1, ISNDVW is Options for", p5Upo6odP3N, wi, float.MinValue, float.MaxValue)) return false;
+			if (!EVRALIX.DataValid.NumericTextValid(errorProvider, U6MpFc2YJwb, "Used only with NS > 1, ISNDVW is Options for", p5Upo6odP3N, wi, float.MinValue, float.MaxValue)) return false;
 
 			// Rows 0 to 13 match the 14 rows of the organic-class grid. Columns start at 1 to skip
 			// the names, and the first invalid cell ends validation with false.
 			for (int r = 0; r < 14; r++)
 			{
-				for (int c = 0; c < Fr7pftwgmZH; c++)
+				for (int c = 0; c < noncohesiveCount; c++)
 				{
-					if (!EVRALIX.DataValid.CellValid(krbpFArJbJW.Rows[r].Cells[c + 1], "Type of sorbing media", p5Upo6odP3N, wi, float.MinValue, float.MaxValue)) return false;
+					if (!EVRALIX.DataValid.CellValid(gridNoncohesive.Rows[r].Cells[c + 1], "Type of sorbing media", p5Upo6odP3N, wi, float.MinValue, float.MaxValue)) return false;
 				}
 			}
 			return true;
@@ -323,15 +323,15 @@ namespace EVRALIX.EE
 		{
 			// The option controls are loaded only when there is at least one organic class. The
 			// grid below is rebuilt in every case.
-			if (Fr7pftwgmZH > 0)
+			if (noncohesiveCount > 0)
 			{
 				// заполняем грид
-				trspF2FXeoH.Checked = RA7pfwmmNdl.ISTOPT[7] > 0;
-				U6MpFc2YJwb.Text = jbppfIOj9Wr.ISNDVW.ToString();
+				trspF2FXeoH.Checked = model.ISTOPT[7] > 0;
+				U6MpFc2YJwb.Text = sedOrig.ISNDVW.ToString();
 
-				// The organic classes start at index AAcpfaomHY4 in jfvpfMc8qKe, after the
+				// The organic classes start at index cohesiveCount in sedimentClasses, after the
 				// sediment classes, so this reads the first of them.
-				var cls = jfvpfMc8qKe[AAcpfaomHY4];
+				var cls = sedimentClasses[cohesiveCount];
 				// An ISNDEQ value outside 0..5 is reset to 3 on the class itself. The model is
 				// therefore changed just by entering the page.
 				if (cls.ISNDEQ < 0) cls.ISNDEQ = 3;
@@ -353,14 +353,14 @@ namespace EVRALIX.EE
 		private void InitGridSedOrgClass()
 		{
 			// This grid has the same layout as InitGridSedOrg, but it has 14 rows and one column
-			// per organic class (Fr7pftwgmZH of them). ValidateUIToModel relies on this row count.
+			// per organic class (noncohesiveCount of them). ValidateUIToModel relies on this row count.
 			System.Data.DataTable dtGrid = new DataTable("ds1");
 
 			// добавляем заголовок таблицы
 			dtGrid.Columns.Add("ds");
 			// добавляем столбцы в таблицу
 
-			for (int i = 0; i < Fr7pftwgmZH; i++)
+			for (int i = 0; i < noncohesiveCount; i++)
 			{
 				dtGrid.Columns.Add(string.Format("  {0}  ", i + 1));
 			}
@@ -390,10 +390,10 @@ namespace EVRALIX.EE
 			dtGrid.Rows[13][0] = "Used only with NSNDM=1 or 2, RSNDM(NC) is Mass of sorbing";
 
 			// заполняем грид
-			for (int j = 0; j < Fr7pftwgmZH; j++)
+			for (int j = 0; j < noncohesiveCount; j++)
 			{
-				// Organic class j is stored after the sediment classes, at index AAcpfaomHY4 + j.
-				EFDC.SedimentClass cls = jfvpfMc8qKe[AAcpfaomHY4 + j];
+				// Organic class j is stored after the sediment classes, at index cohesiveCount + j.
+				EFDC.SedimentClass cls = sedimentClasses[cohesiveCount + j];
 				// заполняем грид
 				dtGrid.Rows[0][j + 1] = cls.SEDDIA.ToString();
 				dtGrid.Rows[1][j + 1] = cls.WSEDO.ToString();
@@ -413,20 +413,20 @@ namespace EVRALIX.EE
 
 			// The grid is bound before widths are set, because the columns exist only after
 			// binding.
-			krbpFArJbJW.DataSource = dtGrid;
+			gridNoncohesive.DataSource = dtGrid;
 
 			// задаем ширину столбцов
 			int colWidth = 90;
-			for (int i = 0; i < Fr7pftwgmZH; i++)
+			for (int i = 0; i < noncohesiveCount; i++)
 			{
-				krbpFArJbJW.Columns[i + 1].Width = colWidth;
-				krbpFArJbJW.Columns[i + 1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight ;
+				gridNoncohesive.Columns[i + 1].Width = colWidth;
+				gridNoncohesive.Columns[i + 1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight ;
 			}
-			krbpFArJbJW.Columns[0].ReadOnly = true;
-			krbpFArJbJW.Columns[0].Width = 340;
+			gridNoncohesive.Columns[0].ReadOnly = true;
+			gridNoncohesive.Columns[0].Width = 340;
 
 			// блокируем выделение первого столбца
-			List<DataGridViewColumn> firstColumn = krbpFArJbJW.Columns.Cast<DataGridViewColumn>().ToList();
+			List<DataGridViewColumn> firstColumn = gridNoncohesive.Columns.Cast<DataGridViewColumn>().ToList();
 			// Every column except column 0 is marked selected, which leaves only the name column
 			// unselected.
 			firstColumn.ForEach(column => column.Selected = column.Index != 0);
@@ -439,13 +439,13 @@ namespace EVRALIX.EE
 		{
 			// F2 shows help only when a cell is selected; every other key goes to the shared
 			// handler.
-			if (e.KeyCode == Keys.F2 && krbpFArJbJW.SelectedCells.Count > 0)
+			if (e.KeyCode == Keys.F2 && gridNoncohesive.SelectedCells.Count > 0)
 			{
 				DoDgSedOrigClassKeyDown();
 			}
 			else
 			{
-				EVRALIX.DataGrid.dgvData_KeyDown(sender, e, krbpFArJbJW, null);
+				EVRALIX.DataGrid.dgvData_KeyDown(sender, e, gridNoncohesive, null);
 			}
 		}
 
@@ -459,7 +459,7 @@ namespace EVRALIX.EE
 
 			// The help text is chosen by the row of the first selected cell. Rows 0 to 5 have no
 			// text, so nothing is shown for them.
-			switch (krbpFArJbJW.SelectedCells[0].RowIndex)
+			switch (gridNoncohesive.SelectedCells[0].RowIndex)
 			{
 
 				case 6:
@@ -575,22 +575,22 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void RefreshDgSedOrigClass()
 		{
-			if (Fr7pftwgmZH > 0)
+			if (noncohesiveCount > 0)
 			{
 				int nc = 0;
 				// This loop is bounded like RefreshDgSedClass so that Cells[nc + 1] stays inside
 				// the grid.
-				int ncMax = Math.Min(krbpFArJbJW.Columns.Count - 1, Fr7pftwgmZH);
+				int ncMax = Math.Min(gridNoncohesive.Columns.Count - 1, noncohesiveCount);
 				while (nc < ncMax)
 				{
-					EFDC.SedimentClass cls = jfvpfMc8qKe[AAcpfaomHY4 + nc];
+					EFDC.SedimentClass cls = sedimentClasses[cohesiveCount + nc];
 
 					// заполняем грид
-					krbpFArJbJW.Rows[3].Cells[nc + 1].Value = (1.0 / (slqpfKoS9YW.SSG[AAcpfaomHY4 + nc]*1e6)).ToString();
-					// The value comes from slqpfKoS9YW.SSG at the offset index AAcpfaomHY4 + nc,
+					gridNoncohesive.Rows[3].Cells[nc + 1].Value = (1.0 / (sedimentModule.SSG[cohesiveCount + nc]*1e6)).ToString();
+					// The value comes from sedimentModule.SSG at the offset index cohesiveCount + nc,
 					// rounded to a whole number.
-					krbpFArJbJW.Rows[2].Cells[nc + 1].Value = slqpfKoS9YW.SSG[AAcpfaomHY4 + nc].ToString("0");
-					krbpFArJbJW.Rows[0].Cells[nc + 1].Value = cls.SEDDIA.ToString();
+					gridNoncohesive.Rows[2].Cells[nc + 1].Value = sedimentModule.SSG[cohesiveCount + nc].ToString("0");
+					gridNoncohesive.Rows[0].Cells[nc + 1].Value = cls.SEDDIA.ToString();
 					nc++;
 				}
 			}

@@ -113,7 +113,7 @@ namespace EVRALIX.EE
             }
             // This runs on every formatting pass, so the tooltip always matches the cell's current
             // row and column.
-            qpJpowVQD9q.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = tst;
+            gridCohesive.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = tst;
         }
 
         #region Class Methods
@@ -122,13 +122,13 @@ namespace EVRALIX.EE
         {
             int i;
 
-            int cnt = RA7pfwmmNdl.Grid.Cells.Count;
+            int cnt = model.Grid.Cells.Count;
 
             // The dialog edits a copy, so BedMap keeps its values until the snapping loop below
             // writes them back.
             float[] dmap = new float[QHApfdIQq1H.BedMap.Length];
             Array.Copy(QHApfdIQq1H.BedMap, dmap, QHApfdIQq1H.BedMap.Length);
-            frmInterp2D dlg = new frmInterp2D(RA7pfwmmNdl.Grid, dmap);
+            frmInterp2D dlg = new frmInterp2D(model.Grid, dmap);
             dlg.Text = string.Format("{0}  <{1}> ", Constants.InterpolationFormTitle, "ResusSed");
 
 
@@ -139,16 +139,16 @@ namespace EVRALIX.EE
                 dmap = dlg.Results;
                 // The resuspension map parameter is registered only once. Later OK presses reuse
                 // the existing entry.
-                if (RA7pfwmmNdl.GetParameter(Parameters.SRESN) == null)
+                if (model.GetParameter(Parameters.SRESN) == null)
                 {
-                    RA7pfwmmNdl.Parameters.AddParameter(Parameters.SRESN, new EVRALIX.EFDC.Parameter.BedSedimentMap(RA7pfwmmNdl));
+                    model.Parameters.AddParameter(Parameters.SRESN, new EVRALIX.EFDC.Parameter.BedSedimentMap(model));
                 }
             }
             dlg.Dispose();
             // Each value is snapped to a 0/1 flag at a cut-off of 0.5. For example, 0.49 becomes 0
             // and 0.5 becomes 1. The loop covers the first LC cells, and dmap has the same length
             // as BedMap.
-            for (i = 0; i < RA7pfwmmNdl.Grid.LC; i++)
+            for (i = 0; i < model.Grid.LC; i++)
             {
                 if (dmap[i] < .5)
                 {
@@ -170,9 +170,9 @@ namespace EVRALIX.EE
 
         private void SelectClass(object sender, EventArgs e)
         {
-            // The class index is the offset AAcpfaomHY4 plus the 1-based selector value, minus
+            // The class index is the offset cohesiveCount plus the 1-based selector value, minus
             // one. With an offset of 3 and a selector value of 1, index 3 is used.
-            SedimentClass scls = jfvpfMc8qKe[AAcpfaomHY4 + LTapFq5qpmb.Value - 1];
+            SedimentClass scls = sedimentClasses[cohesiveCount + LTapFq5qpmb.Value - 1];
             // If the text does not parse, TryParse stores 0 in SBDLDP rather than leaving the old
             // value.
             double.TryParse(c5ApFC6Cqor.Text, out scls.SBDLDP);
@@ -240,7 +240,7 @@ namespace EVRALIX.EE
             {
                 // With no model loaded, the method returns before any assignment and before the
                 // dialog is created.
-                if (RA7pfwmmNdl == null)
+                if (model == null)
                 {
                     return;
                 }
@@ -262,17 +262,17 @@ namespace EVRALIX.EE
                 // If the transport check fails, the values already assigned stay in place.
                 // Sediment parameters, class limits and counts are not updated, and the dialog is
                 // not shown.
-                if (!slqpfKoS9YW.CheckSedimentTransport(jfvpfMc8qKe))
+                if (!sedimentModule.CheckSedimentTransport(sedimentClasses))
                 {
                     return;
                 }
                 // The class limit and the NSED/NSND counts are copied to the model before
                 // quantities are activated. Activation then works with the new counts.
                 AssignSedimentParameters();
-                slqpfKoS9YW.ClassMax = LlWpffw4hZB;
-                RA7pfwmmNdl.NSED = AAcpfaomHY4;
-                RA7pfwmmNdl.NSND = Fr7pftwgmZH;
-                RA7pfwmmNdl.Parameters.ActivateQuantities();
+                sedimentModule.ClassMax = classMax;
+                model.NSED = cohesiveCount;
+                model.NSND = noncohesiveCount;
+                model.Parameters.ActivateQuantities();
             }
             else
             {
@@ -281,16 +281,16 @@ namespace EVRALIX.EE
 
             // The dialog receives the model's layer count and class counts, plus the form's class
             // limit.
-            frmIC_SedBed dlg = new frmIC_SedBed(RA7pfwmmNdl, RA7pfwmmNdl.KB, RA7pfwmmNdl.NSED, RA7pfwmmNdl.NSND, LlWpffw4hZB, null);
+            frmIC_SedBed dlg = new frmIC_SedBed(model, model.KB, model.NSED, model.NSND, classMax, null);
             EVRALIX.Utilities.SetControlCenter(this, dlg);
             dlg.ShowDialog();
             dlg.Dispose();
 
             // The form's layer and class counts are compared with the model's after the dialog
             // closes. Observation layers are rebuilt only when one of them differs.
-            if (MRgpfyITefZ != RA7pfwmmNdl.KB || AAcpfaomHY4 != RA7pfwmmNdl.NSED || Fr7pftwgmZH != RA7pfwmmNdl.NSND)
+            if (bedLayerCount != model.KB || cohesiveCount != model.NSED || noncohesiveCount != model.NSND)
             {
-                UpdateSedimentObsLayers(RA7pfwmmNdl);
+                UpdateSedimentObsLayers(model);
             }
         }
 
