@@ -21,15 +21,15 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
         switch (sedOrig.ISNDAL)
         {
             case 0:
-                HOwpzBLQss3.Checked = true;
+                optISNDAL0.Checked = true;
 
                 break;
             case 1:
-                kZIpzP27SAE.Checked = true;
+                optISNDAL1.Checked = true;
 
                 break;
             case 2:
-                lKvpzSUHbQN.Checked = true;
+                optISNDAL2.Checked = true;
 
                 break;
         }
@@ -37,30 +37,30 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
             sedOrig.IALTYP = 0;
         // IALSTUP is shown but only becomes visible for the third ISNDAL option, through
         // UpdateNdalControls.
-        wphpzUvgkLL.Checked = sedOrig.IALTYP == 0;
-        pU9pzCwYoOI.Checked = sedOrig.IALTYP == 1;
-        nhkpzJIA3QD.Checked = sedOrig.IALSTUP > 0;
+        optIALTYP0.Checked = sedOrig.IALTYP == 0;
+        optIALTYP1.Checked = sedOrig.IALTYP == 1;
+        chkIALSTUP.Checked = sedOrig.IALSTUP > 0;
         if (sedOrig.ISEDEFF < 0 | sedOrig.ISEDEFF > 2)
             sedOrig.ISEDEFF = 0;
         switch (sedOrig.ISEDEFF)
         {
             case 0:
-                QYwpzemlhxx.Checked = true;
+                optISEDEFF0.Checked = true;
 
                 break;
             case 1:
-                FYlpz6eG9dL.Checked = true;
+                optISEDEFF1.Checked = true;
 
                 break;
             case 2:
-                EslpzNuVv2C.Checked = true;
+                optISEDEFF2.Checked = true;
 
                 break;
         }
-        hompzg2rrAe.Text = sedOrig.COEHEFF.ToString();
-        Nx2pzkm73U5.Text = sedOrig.COEHEFF2.ToString();
-        vCUpzu0U3Oa.Text = sedOrig.HBEDAL.ToString();
-        xYdpzwgppVw.Checked = model.SedimentBed.ISBEDMAP > 0;
+        txtCOEHEFF.Text = sedOrig.COEHEFF.ToString();
+        txtCOEHEFF2.Text = sedOrig.COEHEFF2.ToString();
+        txtHBEDAL.Text = sedOrig.HBEDAL.ToString();
+        cbResusMap.Checked = model.SedimentBed.ISBEDMAP > 0;
         UpdateNdalControls();
     }
     private void NdalOptionA_CheckedChanged(object sender, EventArgs e)
@@ -77,39 +77,39 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     }
     private void UpdateNdalControls()
     {
-        if (lKvpzSUHbQN.Checked)
+        if (optISNDAL2.Checked)
         {
             U2rpzhFi6fg.Visible = true;
-            nhkpzJIA3QD.Visible = true;
+            chkIALSTUP.Visible = true;
         }
         else
         {
             U2rpzhFi6fg.Visible = false;
-            nhkpzJIA3QD.Visible = false;
+            chkIALSTUP.Visible = false;
         }
     }
 
     private void SedEffNone_CheckedChanged(object sender, EventArgs e)
     {
-        hompzg2rrAe.Enabled = false;
-        Nx2pzkm73U5.Enabled = false;
+        txtCOEHEFF.Enabled = false;
+        txtCOEHEFF2.Enabled = false;
     }
 
     private void SedEffSingle_CheckedChanged(object sender, EventArgs e)
     {
-        hompzg2rrAe.Enabled = true;
-        Nx2pzkm73U5.Enabled = false;
+        txtCOEHEFF.Enabled = true;
+        txtCOEHEFF2.Enabled = false;
     }
     private void SedEffDouble_CheckedChanged(object sender, EventArgs e)
     {
-        hompzg2rrAe.Enabled = true;
-        Nx2pzkm73U5.Enabled = true;
+        txtCOEHEFF.Enabled = true;
+        txtCOEHEFF2.Enabled = true;
     }
 
     private void EnableBedInterpolation(bool enable)
     {
-        gdNpzWeGCja.Enabled = enable;
-        QvrpzjT8jbb.Enabled = enable;
+        optISEDBINT0.Enabled = enable;
+        optISEDBINT1.Enabled = enable;
     }
 
     private void SedIntOptionA_CheckedChanged(object sender, EventArgs e)
@@ -152,19 +152,19 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
         switch (sedOrig.ISEDINT)
         {
             case 0:
-                NZLpzsfE0al.Checked = true;
+                optISEDINT0.Checked = true;
 
                 break;
             case 1:
-                YnGpziJvO6q.Checked = true;
+                optISEDINT1.Checked = true;
 
                 break;
             case 2:
-                SSTpzqkZSS5.Checked = true;
+                optISEDINT2.Checked = true;
 
                 break;
             case 3:
-                AT4pzrkZYAn.Checked = true;
+                optISEDINT3.Checked = true;
 
                 break;
         }
@@ -174,11 +174,11 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
             sedOrig.ISEDBINT = 1;
         if (sedOrig.ISEDBINT == 0)
         {
-            gdNpzWeGCja.Checked = true;
+            optISEDBINT0.Checked = true;
         }
         else
         {
-            QvrpzjT8jbb.Checked = true;
+            optISEDBINT1.Checked = true;
         }
     }
 
@@ -196,11 +196,11 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     private void UpdateClassCount()
     {
         // Validate if the number of sediment classes is valid 
-        if (!DataValid.NumericTextValid(errorProvider, hgCponSHp2V, "JSED", null, -1, 0f, 20f))
+        if (!DataValid.NumericTextValid(errorProvider, txtClassCount, "JSED", null, -1, 0f, 20f))
             return;
 
         int tempI = 0;
-        int.TryParse(hgCponSHp2V.Text, out tempI); // If text can't be parsed to integer, it will be 0 (also validated above)
+        int.TryParse(txtClassCount.Text, out tempI); // If text can't be parsed to integer, it will be 0 (also validated above)
         if (tempI != cohesiveCount)
         {
             cohesiveCount = tempI;
@@ -231,12 +231,12 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     private void UpdateLayerCount()
     {
         // Validate first if the number of bed layers is valid
-        if (!DataValid.NumericTextValid(errorProvider, mRypo7oMlee, "Left", null, -1, 0f, 20f))
+        if (!DataValid.NumericTextValid(errorProvider, txtLayerCount, "Left", null, -1, 0f, 20f))
             return;
 
         // Convert newly entered layer count to integer
         int tempI = 0;
-        int.TryParse(mRypo7oMlee.Text, out tempI); // If text can't be parsed to integer, it will be 0 (validated above)
+        int.TryParse(txtLayerCount.Text, out tempI); // If text can't be parsed to integer, it will be 0 (validated above)
         // A changed layer count resizes the classes through ResizeClasses, which keeps the
         // existing class values. The counter's maximum is then updated so it cannot select a
         // removed layer.
@@ -250,7 +250,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
             // Update grid
             PqRpMwiuMk4();
             UyrpML0VDr6();
-            LTapFq5qpmb.Maximum = noncohesiveCount;
+            updNoncohesiveClass.Maximum = noncohesiveCount;
         }
     }
     /// <summary>
@@ -259,10 +259,10 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     /// </summary>
     private void UpdateFlagCount()
     {
-        if (!DataValid.NumericTextValid(errorProvider, L0ppoZxm14Z, "NSEDFLAG", null, -1, 0f, 99f))
+        if (!DataValid.NumericTextValid(errorProvider, txtFlagCount, "NSEDFLAG", null, -1, 0f, 99f))
             return;
         int tempI = 0;
-        int.TryParse(L0ppoZxm14Z.Text, out tempI); // If text can't be parsed to integer, it will be 0 (also validated above)
+        int.TryParse(txtFlagCount.Text, out tempI); // If text can't be parsed to integer, it will be 0 (also validated above)
         if (tempI != bedLayerCount)
         {
             bedLayerCount = tempI;
@@ -400,15 +400,15 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
      
         if (i == 1)
         {
-            f4NpovuiBWk.Text = $"SEDZLJ:  interpolating bottom layer filter thickness - layer {l}";
+            statusLabel.Text = $"SEDZLJ:  interpolating bottom layer filter thickness - layer {l}";
         }
         else if (i == 2)
         {
-            f4NpovuiBWk.Text = $"SEDZLJ:  interpolating bottom layer filter porosity - layer {l}";
+            statusLabel.Text = $"SEDZLJ:  interpolating bottom layer filter porosity - layer {l}";
         }
         else if (i == 3)
         {
-            f4NpovuiBWk.Text = $"SEDZLJ:  interpolating bottom layer wet density - layer {l}";
+            statusLabel.Text = $"SEDZLJ:  interpolating bottom layer wet density - layer {l}";
         }
         // DoEvents lets the status label repaint during the long per-cell loops.
         Application.DoEvents();
@@ -467,7 +467,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
         int nClasses = model.NSXD;
         float[] val = new float[pLayerUnsat.Count];
    
-        f4NpovuiBWk.Text = $"SEDZLJ:  interpolating initial fractions - layer {l}";
+        statusLabel.Text = $"SEDZLJ:  interpolating initial fractions - layer {l}";
                Application.DoEvents();
 
         for (var i = 0; i < nClasses; i++)
@@ -498,7 +498,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     {
         int l = 1;
    
-        f4NpovuiBWk.Text = "Stacking Layers";
+        statusLabel.Text = "Stacking Layers";
                Application.DoEvents();
 
         for (var c = 0; c < model.Grid.LC; c++)
@@ -733,7 +733,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
     private void CalculateCoreFractions(ScatterLayer layer)
     {
    
-        f4NpovuiBWk.Text = "Calculating Fractions";
+        statusLabel.Text = "Calculating Fractions";
                 Application.DoEvents();
 
         float[] Pct = new float[qe4pfEJkjME()];

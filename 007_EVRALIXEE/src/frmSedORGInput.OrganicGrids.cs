@@ -300,7 +300,7 @@ namespace EVRALIX.EE
 
 			// The ISNDVW text box is checked first; a failure stops validation before any cell is
 			// looked at.
-			if (!EVRALIX.DataValid.NumericTextValid(errorProvider, U6MpFc2YJwb, "Used only with NS > 1, ISNDVW is Options for", p5Upo6odP3N, wi, float.MinValue, float.MaxValue)) return false;
+			if (!EVRALIX.DataValid.NumericTextValid(errorProvider, txtISNDVW, "Used only with NS > 1, ISNDVW is Options for", p5Upo6odP3N, wi, float.MinValue, float.MaxValue)) return false;
 
 			// Rows 0 to 13 match the 14 rows of the organic-class grid. Columns start at 1 to skip
 			// the names, and the first invalid cell ends validation with false.
@@ -327,7 +327,7 @@ namespace EVRALIX.EE
 			{
 				// заполняем грид
 				trspF2FXeoH.Checked = model.ISTOPT[7] > 0;
-				U6MpFc2YJwb.Text = sedOrig.ISNDVW.ToString();
+				txtISNDVW.Text = sedOrig.ISNDVW.ToString();
 
 				// The organic classes start at index cohesiveCount in sedimentClasses, after the
 				// sediment classes, so this reads the first of them.

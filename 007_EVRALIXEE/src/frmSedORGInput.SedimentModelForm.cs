@@ -126,8 +126,8 @@ namespace EVRALIX.EE
 
             // The dialog edits a copy, so BedMap keeps its values until the snapping loop below
             // writes them back.
-            float[] dmap = new float[QHApfdIQq1H.BedMap.Length];
-            Array.Copy(QHApfdIQq1H.BedMap, dmap, QHApfdIQq1H.BedMap.Length);
+            float[] dmap = new float[sedimentBed.BedMap.Length];
+            Array.Copy(sedimentBed.BedMap, dmap, sedimentBed.BedMap.Length);
             frmInterp2D dlg = new frmInterp2D(model.Grid, dmap);
             dlg.Text = string.Format("{0}  <{1}> ", Constants.InterpolationFormTitle, "ResusSed");
 
@@ -152,11 +152,11 @@ namespace EVRALIX.EE
             {
                 if (dmap[i] < .5)
                 {
-                    QHApfdIQq1H.BedMap[i] = 0;
+                    sedimentBed.BedMap[i] = 0;
                 }
                 else
                 {
-                    QHApfdIQq1H.BedMap[i] = 1;
+                    sedimentBed.BedMap[i] = 1;
                 }
             }
         }
@@ -165,24 +165,24 @@ namespace EVRALIX.EE
         {
             // The map editing control is enabled only while the resuspension map option is
             // checked.
-            QZVpzbwhxSM.Enabled = xYdpzwgppVw.Checked;
+            btnResusMap.Enabled = cbResusMap.Checked;
         }
 
         private void SelectClass(object sender, EventArgs e)
         {
             // The class index is the offset cohesiveCount plus the 1-based selector value, minus
             // one. With an offset of 3 and a selector value of 1, index 3 is used.
-            SedimentClass scls = sedimentClasses[cohesiveCount + LTapFq5qpmb.Value - 1];
+            SedimentClass scls = sedimentClasses[cohesiveCount + updNoncohesiveClass.Value - 1];
             // If the text does not parse, TryParse stores 0 in SBDLDP rather than leaving the old
             // value.
-            double.TryParse(c5ApFC6Cqor.Text, out scls.SBDLDP);
+            double.TryParse(txtSBDLDP.Text, out scls.SBDLDP);
         }
 
         private void dgvData_KeyDown(object sender, KeyEventArgs e)
         {
             // Key handling is passed to the shared grid routine together with this form's grid.
             // The last argument is null.
-            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, RuMpzyIAigm, null);
+            EVRALIX.DataGrid.dgvData_KeyDown(sender, e, dgvData, null);
         }
 
         private void chkHelp_CheckedChanged(object sender, EventArgs e)
@@ -212,11 +212,11 @@ namespace EVRALIX.EE
         {
             // The code logs only when the combo box has focus. Changes made in code while loading
             // the form are not recorded.
-            if (JebpoqXiHVS.Focused)
+            if (cbSedimentWindow.Focused)
             {
                 // Only the first three window choices have log codes. Any other index is not
                 // logged.
-                switch (JebpoqXiHVS.SelectedIndex)
+                switch (cbSedimentWindow.SelectedIndex)
                 {
                     case 0:
                         TrackLogs.InsertCode(65001, "");
@@ -301,7 +301,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void SafeMultiplay(ScatterLayer other)
         {
-            f4NpovuiBWk.Text = "Sanity check the sediment bed";
+            statusLabel.Text = "Sanity check the sediment bed";
             // This lets the status text repaint before the loop, which may take a while on large
             // beds.
             Application.DoEvents();
