@@ -244,7 +244,7 @@ namespace EVRALIX.EE
             this.grpButtons.Controls.Add(this.txtCohesiveCount);
             this.grpButtons.Dock = System.Windows.Forms.DockStyle.Top;
             this.grpButtons.Location = new System.Drawing.Point(0, 0);
-            this.grpButtons.Name = "7DztbJd7VP";
+            this.grpButtons.Name = "grpButtons";
             this.grpButtons.Size = new System.Drawing.Size(711, 71);
             this.grpButtons.TabIndex = 0;
             this.grpButtons.TabStop = false;
@@ -253,7 +253,7 @@ namespace EVRALIX.EE
             // lblBedLayers
             //
             this.lblBedLayers.Location = new System.Drawing.Point(6, 19);
-            this.lblBedLayers.Name = "TRJk3VOAjJ";
+            this.lblBedLayers.Name = "lblBedLayers";
             this.lblBedLayers.Size = new System.Drawing.Size(163, 20);
             this.lblBedLayers.TabIndex = 0;
             this.lblBedLayers.Text = "MRDVl2BQ4m";
@@ -264,7 +264,7 @@ namespace EVRALIX.EE
             this.lblNoncohesiveCount.AutoSize = true;
             this.lblNoncohesiveCount.Font = new System.Drawing.Font("KCWvBvH2UH", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblNoncohesiveCount.Location = new System.Drawing.Point(67, 47);
-            this.lblNoncohesiveCount.Name = "hJwrCGxtUh";
+            this.lblNoncohesiveCount.Name = "lblNoncohesiveCount";
             this.lblNoncohesiveCount.Size = new System.Drawing.Size(466, 14);
             this.lblNoncohesiveCount.TabIndex = 7;
             this.lblNoncohesiveCount.Text = "NmiEOYBYB6";
@@ -272,7 +272,7 @@ namespace EVRALIX.EE
             // txtBedLayers
             //
             this.txtBedLayers.Location = new System.Drawing.Point(536, 19);
-            this.txtBedLayers.Name = "2yKpmZUYa1";
+            this.txtBedLayers.Name = "txtBedLayers";
             this.txtBedLayers.Size = new System.Drawing.Size(48, 20);
             this.txtBedLayers.TabIndex = 5;
             this.txtBedLayers.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtBedLayers_KeyDown);
@@ -281,7 +281,7 @@ namespace EVRALIX.EE
             // txtNoncohesiveCount
             //
             this.txtNoncohesiveCount.Location = new System.Drawing.Point(340, 19);
-            this.txtNoncohesiveCount.Name = "PUIHhN5lgv";
+            this.txtNoncohesiveCount.Name = "txtNoncohesiveCount";
             this.txtNoncohesiveCount.Size = new System.Drawing.Size(48, 20);
             this.txtNoncohesiveCount.TabIndex = 3;
             this.txtNoncohesiveCount.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtNoncohesiveCount_KeyDown);
@@ -290,7 +290,7 @@ namespace EVRALIX.EE
             // lblCohesiveCount
             //
             this.lblCohesiveCount.Location = new System.Drawing.Point(417, 19);
-            this.lblCohesiveCount.Name = "sdUhXnLVI2";
+            this.lblCohesiveCount.Name = "lblCohesiveCount";
             this.lblCohesiveCount.Size = new System.Drawing.Size(116, 20);
             this.lblCohesiveCount.TabIndex = 4;
             this.lblCohesiveCount.Text = "KPg4NnanJH";
@@ -300,7 +300,7 @@ namespace EVRALIX.EE
             // lblClassCounts
             //
             this.lblClassCounts.Location = new System.Drawing.Point(239, 19);
-            this.lblClassCounts.Name = "UY7QaJ9cL8";
+            this.lblClassCounts.Name = "lblClassCounts";
             this.lblClassCounts.Size = new System.Drawing.Size(97, 20);
             this.lblClassCounts.TabIndex = 2;
             this.lblClassCounts.Text = "60oioWEa4B";
@@ -309,7 +309,7 @@ namespace EVRALIX.EE
             // txtCohesiveCount
             //
             this.txtCohesiveCount.Location = new System.Drawing.Point(172, 19);
-            this.txtCohesiveCount.Name = "Di7WQmIQVO";
+            this.txtCohesiveCount.Name = "txtCohesiveCount";
             this.txtCohesiveCount.Size = new System.Drawing.Size(48, 20);
             this.txtCohesiveCount.TabIndex = 1;
             this.txtCohesiveCount.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtCohesiveCount_KeyDown);
@@ -319,7 +319,7 @@ namespace EVRALIX.EE
             //
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(591, 12);
-            this.btnCancel.Name = "2TpHRzk1Pc";
+            this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 47;
             this.btnCancel.Text = "YSTKRX7r0l";
@@ -328,7 +328,7 @@ namespace EVRALIX.EE
             // btnOK
             //
             this.btnOK.Location = new System.Drawing.Point(507, 12);
-            this.btnOK.Name = "EwuPocedz7";
+            this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 46;
             this.btnOK.Text = "nrdFh0gtC7";
@@ -344,7 +344,7 @@ namespace EVRALIX.EE
             this.statusLabel3,
             this.progressBar});
             this.statusStrip.Location = new System.Drawing.Point(0, 503);
-            this.statusStrip.Name = "duTP244d4w";
+            this.statusStrip.Name = "statusStrip";
             this.statusStrip.Size = new System.Drawing.Size(711, 22);
             this.statusStrip.TabIndex = 90;
             this.statusStrip.Tag = "";
@@ -352,23 +352,23 @@ namespace EVRALIX.EE
             //
             // statusLabel1
             //
-            this.statusLabel1.Name = "tVPYgN3xWQ";
+            this.statusLabel1.Name = "statusLabel1";
             this.statusLabel1.Size = new System.Drawing.Size(0, 17);
             //
             // statusLabel2
             //
-            this.statusLabel2.Name = "awynwoJ4ji";
+            this.statusLabel2.Name = "statusLabel2";
             this.statusLabel2.Size = new System.Drawing.Size(0, 17);
             //
             // statusLabel3
             //
-            this.statusLabel3.Name = "HjKbni65HO";
+            this.statusLabel3.Name = "statusLabel3";
             this.statusLabel3.Size = new System.Drawing.Size(696, 17);
             this.statusLabel3.Spring = true;
             //
             // progressBar
             //
-            this.progressBar.Name = "0VQoNhCSlX";
+            this.progressBar.Name = "progressBar";
             this.progressBar.Size = new System.Drawing.Size(180, 16);
             this.progressBar.Visible = false;
             //
@@ -382,7 +382,7 @@ namespace EVRALIX.EE
             this.panelInitial.Controls.Add(this.btnOK);
             this.panelInitial.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelInitial.Location = new System.Drawing.Point(0, 457);
-            this.panelInitial.Name = "0WNVi1jVGv";
+            this.panelInitial.Name = "panelInitial";
             this.panelInitial.Size = new System.Drawing.Size(711, 46);
             this.panelInitial.TabIndex = 91;
             //
@@ -397,7 +397,7 @@ namespace EVRALIX.EE
             this.tabControl.Controls.Add(this.tabInitial);
             this.tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControl.Location = new System.Drawing.Point(0, 71);
-            this.tabControl.Name = "NqfGghm0XM";
+            this.tabControl.Name = "tabControl";
             this.tabControl.SelectedIndex = 0;
             this.tabControl.Size = new System.Drawing.Size(711, 386);
             this.tabControl.TabIndex = 50;
@@ -409,7 +409,7 @@ namespace EVRALIX.EE
             this.tabGeneral.Controls.Add(this.groupBox4);
             this.tabGeneral.Controls.Add(this.grpTransport);
             this.tabGeneral.Location = new System.Drawing.Point(4, 22);
-            this.tabGeneral.Name = "uHeq0AFGlj";
+            this.tabGeneral.Name = "tabGeneral";
             this.tabGeneral.Padding = new System.Windows.Forms.Padding(3);
             this.tabGeneral.Size = new System.Drawing.Size(703, 360);
             this.tabGeneral.TabIndex = 0;
@@ -432,7 +432,7 @@ namespace EVRALIX.EE
             this.groupBox1.Controls.Add(this.radioButton5);
             this.groupBox1.Controls.Add(this.radioButton6);
             this.groupBox1.Location = new System.Drawing.Point(259, 20);
-            this.groupBox1.Name = "KhIrqS4ItM";
+            this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(436, 307);
             this.groupBox1.TabIndex = 11;
             this.groupBox1.TabStop = false;
@@ -442,7 +442,7 @@ namespace EVRALIX.EE
             //
             this.groupBox2.Controls.Add(this.comboBox1);
             this.groupBox2.Location = new System.Drawing.Point(101, 246);
-            this.groupBox2.Name = "R6eaLZV6tY";
+            this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(324, 47);
             this.groupBox2.TabIndex = 12;
             this.groupBox2.TabStop = false;
@@ -458,14 +458,14 @@ namespace EVRALIX.EE
             "CIkFR9TtZs",
             "IkQJnlCKwz"});
             this.comboBox1.Location = new System.Drawing.Point(64, 18);
-            this.comboBox1.Name = "8nV68gg3Ei";
+            this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new System.Drawing.Size(240, 21);
             this.comboBox1.TabIndex = 13;
             //
             // textBox1
             //
             this.textBox1.Location = new System.Drawing.Point(386, 220);
-            this.textBox1.Name = "F9YLptCw6e";
+            this.textBox1.Name = "textBox1";
             this.textBox1.Size = new System.Drawing.Size(40, 20);
             this.textBox1.TabIndex = 11;
             this.toolTip.SetToolTip(this.textBox1, "NEh5ERl1g9");
@@ -473,7 +473,7 @@ namespace EVRALIX.EE
             // checkBox1
             //
             this.checkBox1.Location = new System.Drawing.Point(12, 170);
-            this.checkBox1.Name = "HkmALi5DST";
+            this.checkBox1.Name = "checkBox1";
             this.checkBox1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.checkBox1.Size = new System.Drawing.Size(413, 20);
             this.checkBox1.TabIndex = 7;
@@ -483,7 +483,7 @@ namespace EVRALIX.EE
             // textBox2
             //
             this.textBox2.Location = new System.Drawing.Point(386, 194);
-            this.textBox2.Name = "WAEGtPYJlY";
+            this.textBox2.Name = "textBox2";
             this.textBox2.Size = new System.Drawing.Size(40, 20);
             this.textBox2.TabIndex = 9;
             this.toolTip.SetToolTip(this.textBox2, "RI19isRpXs");
@@ -491,7 +491,7 @@ namespace EVRALIX.EE
             // label1
             //
             this.label1.Location = new System.Drawing.Point(4, 148);
-            this.label1.Name = "UmAdck43ny";
+            this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(421, 19);
             this.label1.TabIndex = 6;
             this.label1.Text = "ri6Yiryb8B";
@@ -499,7 +499,7 @@ namespace EVRALIX.EE
             // label2
             //
             this.label2.Location = new System.Drawing.Point(75, 219);
-            this.label2.Name = "6x8uZ3IgPW";
+            this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(308, 20);
             this.label2.TabIndex = 10;
             this.label2.Text = "gLBi9estYe";
@@ -508,7 +508,7 @@ namespace EVRALIX.EE
             // label3
             //
             this.label3.Location = new System.Drawing.Point(119, 193);
-            this.label3.Name = "9P2kQ413JK";
+            this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(265, 20);
             this.label3.TabIndex = 8;
             this.label3.Text = "DAj3OI8Yh6";
@@ -518,7 +518,7 @@ namespace EVRALIX.EE
             //
             this.radioButton1.AutoSize = true;
             this.radioButton1.Location = new System.Drawing.Point(12, 131);
-            this.radioButton1.Name = "7WniGiF6Il";
+            this.radioButton1.Name = "radioButton1";
             this.radioButton1.Size = new System.Drawing.Size(316, 17);
             this.radioButton1.TabIndex = 5;
             this.radioButton1.TabStop = true;
@@ -530,7 +530,7 @@ namespace EVRALIX.EE
             //
             this.radioButton2.AutoSize = true;
             this.radioButton2.Location = new System.Drawing.Point(12, 109);
-            this.radioButton2.Name = "2kr8XBnXDn";
+            this.radioButton2.Name = "radioButton2";
             this.radioButton2.Size = new System.Drawing.Size(304, 17);
             this.radioButton2.TabIndex = 4;
             this.radioButton2.TabStop = true;
@@ -543,7 +543,7 @@ namespace EVRALIX.EE
             //
             this.radioButton3.AutoSize = true;
             this.radioButton3.Location = new System.Drawing.Point(12, 87);
-            this.radioButton3.Name = "5uEq1qiDoE";
+            this.radioButton3.Name = "radioButton3";
             this.radioButton3.Size = new System.Drawing.Size(250, 17);
             this.radioButton3.TabIndex = 3;
             this.radioButton3.TabStop = true;
@@ -556,7 +556,7 @@ namespace EVRALIX.EE
             //
             this.radioButton4.AutoSize = true;
             this.radioButton4.Location = new System.Drawing.Point(12, 65);
-            this.radioButton4.Name = "3aBGgemXCd";
+            this.radioButton4.Name = "radioButton4";
             this.radioButton4.Size = new System.Drawing.Size(308, 17);
             this.radioButton4.TabIndex = 2;
             this.radioButton4.TabStop = true;
@@ -569,7 +569,7 @@ namespace EVRALIX.EE
             //
             this.radioButton5.AutoSize = true;
             this.radioButton5.Location = new System.Drawing.Point(12, 43);
-            this.radioButton5.Name = "Z4KX9pJhiA";
+            this.radioButton5.Name = "radioButton5";
             this.radioButton5.Size = new System.Drawing.Size(209, 17);
             this.radioButton5.TabIndex = 1;
             this.radioButton5.TabStop = true;
@@ -581,7 +581,7 @@ namespace EVRALIX.EE
             //
             this.radioButton6.AutoSize = true;
             this.radioButton6.Location = new System.Drawing.Point(12, 21);
-            this.radioButton6.Name = "NFLOE26WrM";
+            this.radioButton6.Name = "radioButton6";
             this.radioButton6.Size = new System.Drawing.Size(179, 17);
             this.radioButton6.TabIndex = 0;
             this.radioButton6.TabStop = true;
@@ -597,7 +597,7 @@ namespace EVRALIX.EE
             this.groupBox3.Controls.Add(this.textBox3);
             this.groupBox3.Controls.Add(this.label4);
             this.groupBox3.Location = new System.Drawing.Point(20, 230);
-            this.groupBox3.Name = "vJfMIiH1gr";
+            this.groupBox3.Name = "groupBox3";
             this.groupBox3.Size = new System.Drawing.Size(228, 97);
             this.groupBox3.TabIndex = 10;
             this.groupBox3.TabStop = false;
@@ -607,7 +607,7 @@ namespace EVRALIX.EE
             //
             this.checkBox2.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.checkBox2.Location = new System.Drawing.Point(9, 66);
-            this.checkBox2.Name = "S9sUrBicep";
+            this.checkBox2.Name = "checkBox2";
             this.checkBox2.Size = new System.Drawing.Size(208, 20);
             this.checkBox2.TabIndex = 4;
             this.checkBox2.Text = "ZjWYAyFu9X";
@@ -617,7 +617,7 @@ namespace EVRALIX.EE
             // textBox14
             //
             this.textBox14.Location = new System.Drawing.Point(178, 39);
-            this.textBox14.Name = "edNz2OVvPg";
+            this.textBox14.Name = "textBox14";
             this.textBox14.Size = new System.Drawing.Size(40, 20);
             this.textBox14.TabIndex = 3;
             this.toolTip.SetToolTip(this.textBox14, "PaPv4KohKW");
@@ -625,7 +625,7 @@ namespace EVRALIX.EE
             // label39
             //
             this.label39.Location = new System.Drawing.Point(19, 39);
-            this.label39.Name = "9OmmzmONJD";
+            this.label39.Name = "label39";
             this.label39.Size = new System.Drawing.Size(158, 20);
             this.label39.TabIndex = 2;
             this.label39.Text = "tNDPvRyl6y";
@@ -634,7 +634,7 @@ namespace EVRALIX.EE
             // textBox3
             //
             this.textBox3.Location = new System.Drawing.Point(178, 13);
-            this.textBox3.Name = "DmzPZccQXE";
+            this.textBox3.Name = "textBox3";
             this.textBox3.Size = new System.Drawing.Size(40, 20);
             this.textBox3.TabIndex = 1;
             this.toolTip.SetToolTip(this.textBox3, "camvYT3Xva");
@@ -642,7 +642,7 @@ namespace EVRALIX.EE
             // label4
             //
             this.label4.Location = new System.Drawing.Point(19, 13);
-            this.label4.Name = "ms0M50WHcA";
+            this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(158, 20);
             this.label4.TabIndex = 0;
             this.label4.Text = "qIBPnW8hPp";
@@ -656,7 +656,7 @@ namespace EVRALIX.EE
             this.groupBox4.Controls.Add(this.label5);
             this.groupBox4.Controls.Add(this.label6);
             this.groupBox4.Location = new System.Drawing.Point(20, 118);
-            this.groupBox4.Name = "cRbnHrLzL7";
+            this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size(228, 106);
             this.groupBox4.TabIndex = 1;
             this.groupBox4.TabStop = false;
@@ -666,7 +666,7 @@ namespace EVRALIX.EE
             //
             this.textBox4.Enabled = false;
             this.textBox4.Location = new System.Drawing.Point(178, 78);
-            this.textBox4.Name = "cybv0IJZcv";
+            this.textBox4.Name = "textBox4";
             this.textBox4.Size = new System.Drawing.Size(40, 20);
             this.textBox4.TabIndex = 4;
             this.textBox4.Text = "l0ND7X5Oux";
@@ -676,7 +676,7 @@ namespace EVRALIX.EE
             //
             this.textBox5.Enabled = false;
             this.textBox5.Location = new System.Drawing.Point(178, 52);
-            this.textBox5.Name = "GR0WxPAUk0";
+            this.textBox5.Name = "textBox5";
             this.textBox5.Size = new System.Drawing.Size(40, 20);
             this.textBox5.TabIndex = 2;
             this.textBox5.Text = "HhnVaOf42Z";
@@ -691,7 +691,7 @@ namespace EVRALIX.EE
             "7YNJqJ5CSN",
             "gKetDto6Nx"});
             this.comboBox2.Location = new System.Drawing.Point(41, 21);
-            this.comboBox2.Name = "kHJVrVYPDJ";
+            this.comboBox2.Name = "comboBox2";
             this.comboBox2.Size = new System.Drawing.Size(177, 21);
             this.comboBox2.TabIndex = 0;
             this.comboBox2.SelectedIndexChanged += new System.EventHandler(this.comboBox2_SelectedIndexChanged);
@@ -699,7 +699,7 @@ namespace EVRALIX.EE
             // label5
             //
             this.label5.Location = new System.Drawing.Point(46, 78);
-            this.label5.Name = "UkiBrvSYQG";
+            this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(131, 20);
             this.label5.TabIndex = 3;
             this.label5.Text = "89DhN16bkR";
@@ -708,7 +708,7 @@ namespace EVRALIX.EE
             // label6
             //
             this.label6.Location = new System.Drawing.Point(6, 52);
-            this.label6.Name = "oL8F7d8DXq";
+            this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(171, 20);
             this.label6.TabIndex = 1;
             this.label6.Text = "K6yfxqHO2e";
@@ -720,7 +720,7 @@ namespace EVRALIX.EE
             this.grpTransport.Controls.Add(this.chkNoncohesive);
             this.grpTransport.Controls.Add(this.chkCohesive);
             this.grpTransport.Location = new System.Drawing.Point(20, 20);
-            this.grpTransport.Name = "TFPDnx4GEA";
+            this.grpTransport.Name = "grpTransport";
             this.grpTransport.Size = new System.Drawing.Size(228, 93);
             this.grpTransport.TabIndex = 0;
             this.grpTransport.TabStop = false;
@@ -730,7 +730,7 @@ namespace EVRALIX.EE
             //
             this.chkBedload.AutoSize = true;
             this.chkBedload.Location = new System.Drawing.Point(17, 65);
-            this.chkBedload.Name = "UoiTsTF4Fs";
+            this.chkBedload.Name = "chkBedload";
             this.chkBedload.Size = new System.Drawing.Size(87, 17);
             this.chkBedload.TabIndex = 2;
             this.chkBedload.Text = "US6NNIJC6w";
@@ -741,7 +741,7 @@ namespace EVRALIX.EE
             //
             this.chkNoncohesive.AutoSize = true;
             this.chkNoncohesive.Location = new System.Drawing.Point(17, 43);
-            this.chkNoncohesive.Name = "qnBQhKatB5";
+            this.chkNoncohesive.Name = "chkNoncohesive";
             this.chkNoncohesive.Size = new System.Drawing.Size(141, 17);
             this.chkNoncohesive.TabIndex = 1;
             this.chkNoncohesive.Text = "uJcY5Jk0Qz";
@@ -752,7 +752,7 @@ namespace EVRALIX.EE
             //
             this.chkCohesive.AutoSize = true;
             this.chkCohesive.Location = new System.Drawing.Point(17, 21);
-            this.chkCohesive.Name = "37FBfrar7V";
+            this.chkCohesive.Name = "chkCohesive";
             this.chkCohesive.Size = new System.Drawing.Size(118, 17);
             this.chkCohesive.TabIndex = 0;
             this.chkCohesive.Text = "smOvF5tJQw";
@@ -764,7 +764,7 @@ namespace EVRALIX.EE
             this.tabCohesive.Controls.Add(this.grpCohesiveClasses);
             this.tabCohesive.Controls.Add(this.panelCohesive);
             this.tabCohesive.Location = new System.Drawing.Point(4, 22);
-            this.tabCohesive.Name = "zOobgt8Yo1";
+            this.tabCohesive.Name = "tabCohesive";
             this.tabCohesive.Padding = new System.Windows.Forms.Padding(8);
             this.tabCohesive.Size = new System.Drawing.Size(703, 360);
             this.tabCohesive.TabIndex = 1;
@@ -776,7 +776,7 @@ namespace EVRALIX.EE
             this.grpCohesiveClasses.Controls.Add(this.gridCohesive);
             this.grpCohesiveClasses.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grpCohesiveClasses.Location = new System.Drawing.Point(225, 8);
-            this.grpCohesiveClasses.Name = "0kNsbdbo0K";
+            this.grpCohesiveClasses.Name = "grpCohesiveClasses";
             this.grpCohesiveClasses.Padding = new System.Windows.Forms.Padding(5);
             this.grpCohesiveClasses.Size = new System.Drawing.Size(470, 344);
             this.grpCohesiveClasses.TabIndex = 20;
@@ -792,7 +792,7 @@ namespace EVRALIX.EE
             this.gridCohesive.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridCohesive.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridCohesive.Location = new System.Drawing.Point(5, 18);
-            this.gridCohesive.Name = "g2uTTb0mCE";
+            this.gridCohesive.Name = "gridCohesive";
             this.gridCohesive.RowHeadersVisible = false;
             this.gridCohesive.RowHeadersWidth = 51;
             this.gridCohesive.Size = new System.Drawing.Size(460, 321);
@@ -812,7 +812,7 @@ namespace EVRALIX.EE
             this.panelCohesive.Controls.Add(this.checkBox4);
             this.panelCohesive.Dock = System.Windows.Forms.DockStyle.Left;
             this.panelCohesive.Location = new System.Drawing.Point(8, 8);
-            this.panelCohesive.Name = "KehLOgi7V4";
+            this.panelCohesive.Name = "panelCohesive";
             this.panelCohesive.Size = new System.Drawing.Size(217, 344);
             this.panelCohesive.TabIndex = 19;
             //
@@ -826,7 +826,7 @@ namespace EVRALIX.EE
             this.grpCohesiveOptions.Controls.Add(this.label10);
             this.grpCohesiveOptions.Controls.Add(this.checkBox3);
             this.grpCohesiveOptions.Location = new System.Drawing.Point(5, 115);
-            this.grpCohesiveOptions.Name = "ydcPNlpX6f";
+            this.grpCohesiveOptions.Name = "grpCohesiveOptions";
             this.grpCohesiveOptions.Size = new System.Drawing.Size(206, 99);
             this.grpCohesiveOptions.TabIndex = 4;
             this.grpCohesiveOptions.TabStop = false;
@@ -836,7 +836,7 @@ namespace EVRALIX.EE
             //
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(146, 72);
-            this.label7.Name = "fZ9VJORVlV";
+            this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(38, 13);
             this.label7.TabIndex = 6;
             this.label7.Text = "kFaLew1BL9";
@@ -845,7 +845,7 @@ namespace EVRALIX.EE
             //
             this.label8.AutoSize = true;
             this.label8.Location = new System.Drawing.Point(146, 49);
-            this.label8.Name = "IsuqlWS9Kw";
+            this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(38, 13);
             this.label8.TabIndex = 3;
             this.label8.Text = "syk5jM3GA4";
@@ -853,7 +853,7 @@ namespace EVRALIX.EE
             // txtSedMdMax
             //
             this.txtSedMdMax.Location = new System.Drawing.Point(64, 70);
-            this.txtSedMdMax.Name = "7045dC8WmM";
+            this.txtSedMdMax.Name = "txtSedMdMax";
             this.txtSedMdMax.Size = new System.Drawing.Size(77, 20);
             this.txtSedMdMax.TabIndex = 5;
             this.txtSedMdMax.Text = "BVuvyZZ68Y";
@@ -861,7 +861,7 @@ namespace EVRALIX.EE
             // label9
             //
             this.label9.Location = new System.Drawing.Point(4, 70);
-            this.label9.Name = "8T0Tuc7Ad8";
+            this.label9.Name = "label9";
             this.label9.Size = new System.Drawing.Size(56, 20);
             this.label9.TabIndex = 4;
             this.label9.Text = "GIUdGdafQA";
@@ -870,7 +870,7 @@ namespace EVRALIX.EE
             // txtSedMdMin
             //
             this.txtSedMdMin.Location = new System.Drawing.Point(64, 46);
-            this.txtSedMdMin.Name = "6iLVcwZBBo";
+            this.txtSedMdMin.Name = "txtSedMdMin";
             this.txtSedMdMin.Size = new System.Drawing.Size(77, 20);
             this.txtSedMdMin.TabIndex = 2;
             this.txtSedMdMin.Text = "IlRJQYl6tI";
@@ -878,7 +878,7 @@ namespace EVRALIX.EE
             // label10
             //
             this.label10.Location = new System.Drawing.Point(7, 46);
-            this.label10.Name = "hecbikxx0c";
+            this.label10.Name = "label10";
             this.label10.Size = new System.Drawing.Size(53, 20);
             this.label10.TabIndex = 1;
             this.label10.Text = "O1MaDEITGN";
@@ -888,7 +888,7 @@ namespace EVRALIX.EE
             //
             this.checkBox3.AutoSize = true;
             this.checkBox3.Location = new System.Drawing.Point(18, 23);
-            this.checkBox3.Name = "Of3xy3yCcZ";
+            this.checkBox3.Name = "checkBox3";
             this.checkBox3.Size = new System.Drawing.Size(94, 17);
             this.checkBox3.TabIndex = 0;
             this.checkBox3.Text = "ONQwe87nYS";
@@ -898,7 +898,7 @@ namespace EVRALIX.EE
             // chkCohesiveBedResuspension
             //
             this.chkCohesiveBedResuspension.Location = new System.Drawing.Point(28, 77);
-            this.chkCohesiveBedResuspension.Name = "x5vdlJYS2N";
+            this.chkCohesiveBedResuspension.Name = "chkCohesiveBedResuspension";
             this.chkCohesiveBedResuspension.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.chkCohesiveBedResuspension.Size = new System.Drawing.Size(183, 17);
             this.chkCohesiveBedResuspension.TabIndex = 3;
@@ -909,7 +909,7 @@ namespace EVRALIX.EE
             // label11
             //
             this.label11.Location = new System.Drawing.Point(8, 5);
-            this.label11.Name = "OgX3LTWRGE";
+            this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(160, 20);
             this.label11.TabIndex = 0;
             this.label11.Text = "rA6Ij7tGEk";
@@ -918,7 +918,7 @@ namespace EVRALIX.EE
             // chkCohesiveArmoring
             //
             this.chkCohesiveArmoring.Location = new System.Drawing.Point(34, 54);
-            this.chkCohesiveArmoring.Name = "nxGaJa6NzE";
+            this.chkCohesiveArmoring.Name = "chkCohesiveArmoring";
             this.chkCohesiveArmoring.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.chkCohesiveArmoring.Size = new System.Drawing.Size(177, 17);
             this.chkCohesiveArmoring.TabIndex = 2;
@@ -928,7 +928,7 @@ namespace EVRALIX.EE
             // txtCohesiveDiagnostics
             //
             this.txtCohesiveDiagnostics.Location = new System.Drawing.Point(171, 5);
-            this.txtCohesiveDiagnostics.Name = "3KXCblF82C";
+            this.txtCohesiveDiagnostics.Name = "txtCohesiveDiagnostics";
             this.txtCohesiveDiagnostics.Size = new System.Drawing.Size(40, 20);
             this.txtCohesiveDiagnostics.TabIndex = 1;
             this.toolTip.SetToolTip(this.txtCohesiveDiagnostics, "rBBUdrg4Vm");
@@ -936,7 +936,7 @@ namespace EVRALIX.EE
             // checkBox4
             //
             this.checkBox4.Location = new System.Drawing.Point(34, 31);
-            this.checkBox4.Name = "0V3L9zDZXI";
+            this.checkBox4.Name = "checkBox4";
             this.checkBox4.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.checkBox4.Size = new System.Drawing.Size(177, 17);
             this.checkBox4.TabIndex = 1;
@@ -949,7 +949,7 @@ namespace EVRALIX.EE
             this.tabNoncohesive.Controls.Add(this.grpNoncohesiveClasses);
             this.tabNoncohesive.Controls.Add(this.panelNoncohesive);
             this.tabNoncohesive.Location = new System.Drawing.Point(4, 22);
-            this.tabNoncohesive.Name = "OlfN7D8c5p";
+            this.tabNoncohesive.Name = "tabNoncohesive";
             this.tabNoncohesive.Padding = new System.Windows.Forms.Padding(8);
             this.tabNoncohesive.Size = new System.Drawing.Size(703, 360);
             this.tabNoncohesive.TabIndex = 2;
@@ -961,7 +961,7 @@ namespace EVRALIX.EE
             this.grpNoncohesiveClasses.Controls.Add(this.gridNoncohesive);
             this.grpNoncohesiveClasses.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grpNoncohesiveClasses.Location = new System.Drawing.Point(216, 8);
-            this.grpNoncohesiveClasses.Name = "roMk7ArI6E";
+            this.grpNoncohesiveClasses.Name = "grpNoncohesiveClasses";
             this.grpNoncohesiveClasses.Padding = new System.Windows.Forms.Padding(5);
             this.grpNoncohesiveClasses.Size = new System.Drawing.Size(479, 344);
             this.grpNoncohesiveClasses.TabIndex = 31;
@@ -977,7 +977,7 @@ namespace EVRALIX.EE
             this.gridNoncohesive.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridNoncohesive.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridNoncohesive.Location = new System.Drawing.Point(5, 18);
-            this.gridNoncohesive.Name = "nOrpYaueJY";
+            this.gridNoncohesive.Name = "gridNoncohesive";
             this.gridNoncohesive.RowHeadersVisible = false;
             this.gridNoncohesive.RowHeadersWidth = 51;
             this.gridNoncohesive.Size = new System.Drawing.Size(469, 321);
@@ -996,14 +996,14 @@ namespace EVRALIX.EE
             this.panelNoncohesive.Controls.Add(this.chkNoncohesiveOption);
             this.panelNoncohesive.Dock = System.Windows.Forms.DockStyle.Left;
             this.panelNoncohesive.Location = new System.Drawing.Point(8, 8);
-            this.panelNoncohesive.Name = "wu6Q5sKTFF";
+            this.panelNoncohesive.Name = "panelNoncohesive";
             this.panelNoncohesive.Size = new System.Drawing.Size(208, 344);
             this.panelNoncohesive.TabIndex = 30;
             //
             // label12
             //
             this.label12.Location = new System.Drawing.Point(3, 19);
-            this.label12.Name = "VUjG3scyBO";
+            this.label12.Name = "label12";
             this.label12.Size = new System.Drawing.Size(154, 20);
             this.label12.TabIndex = 0;
             this.label12.Text = "kFXXUsvQ0u";
@@ -1014,7 +1014,7 @@ namespace EVRALIX.EE
             this.grpNoncohesiveDiagnostics.Controls.Add(this.button1);
             this.grpNoncohesiveDiagnostics.Controls.Add(this.button2);
             this.grpNoncohesiveDiagnostics.Location = new System.Drawing.Point(12, 231);
-            this.grpNoncohesiveDiagnostics.Name = "4hSiMYJxAB";
+            this.grpNoncohesiveDiagnostics.Name = "grpNoncohesiveDiagnostics";
             this.grpNoncohesiveDiagnostics.Size = new System.Drawing.Size(190, 104);
             this.grpNoncohesiveDiagnostics.TabIndex = 29;
             this.grpNoncohesiveDiagnostics.TabStop = false;
@@ -1023,7 +1023,7 @@ namespace EVRALIX.EE
             // button1
             //
             this.button1.Location = new System.Drawing.Point(17, 62);
-            this.button1.Name = "SMCEFvC8L4";
+            this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(101, 31);
             this.button1.TabIndex = 1;
             this.button1.Text = "fCisLZY8JO";
@@ -1033,7 +1033,7 @@ namespace EVRALIX.EE
             // button2
             //
             this.button2.Location = new System.Drawing.Point(17, 24);
-            this.button2.Name = "fxkcknw4Ql";
+            this.button2.Name = "button2";
             this.button2.Size = new System.Drawing.Size(102, 31);
             this.button2.TabIndex = 0;
             this.button2.Text = "oKuB9Zupr9";
@@ -1043,7 +1043,7 @@ namespace EVRALIX.EE
             // txtNoncohesiveDiagnostics
             //
             this.txtNoncohesiveDiagnostics.Location = new System.Drawing.Point(162, 19);
-            this.txtNoncohesiveDiagnostics.Name = "KuW0YUa2FR";
+            this.txtNoncohesiveDiagnostics.Name = "txtNoncohesiveDiagnostics";
             this.txtNoncohesiveDiagnostics.Size = new System.Drawing.Size(40, 20);
             this.txtNoncohesiveDiagnostics.TabIndex = 1;
             this.txtNoncohesiveDiagnostics.Text = "fp49oPh7tC";
@@ -1058,7 +1058,7 @@ namespace EVRALIX.EE
             this.grpNoncohesiveMethod.Controls.Add(this.rdoNoncohesiveMethod1);
             this.grpNoncohesiveMethod.Controls.Add(this.rdoNoncohesiveMethod0);
             this.grpNoncohesiveMethod.Location = new System.Drawing.Point(12, 65);
-            this.grpNoncohesiveMethod.Name = "zcRLKTxe9N";
+            this.grpNoncohesiveMethod.Name = "grpNoncohesiveMethod";
             this.grpNoncohesiveMethod.Size = new System.Drawing.Size(190, 159);
             this.grpNoncohesiveMethod.TabIndex = 28;
             this.grpNoncohesiveMethod.TabStop = false;
@@ -1068,7 +1068,7 @@ namespace EVRALIX.EE
             //
             this.rdoNoncohesiveMethod5.AutoSize = true;
             this.rdoNoncohesiveMethod5.Location = new System.Drawing.Point(17, 129);
-            this.rdoNoncohesiveMethod5.Name = "gqFIsd3BYz";
+            this.rdoNoncohesiveMethod5.Name = "rdoNoncohesiveMethod5";
             this.rdoNoncohesiveMethod5.Size = new System.Drawing.Size(108, 17);
             this.rdoNoncohesiveMethod5.TabIndex = 5;
             this.rdoNoncohesiveMethod5.TabStop = true;
@@ -1081,7 +1081,7 @@ namespace EVRALIX.EE
             //
             this.rdoNoncohesiveMethod4.AutoSize = true;
             this.rdoNoncohesiveMethod4.Location = new System.Drawing.Point(17, 107);
-            this.rdoNoncohesiveMethod4.Name = "Z5n9tlRhIb";
+            this.rdoNoncohesiveMethod4.Name = "rdoNoncohesiveMethod4";
             this.rdoNoncohesiveMethod4.Size = new System.Drawing.Size(108, 17);
             this.rdoNoncohesiveMethod4.TabIndex = 4;
             this.rdoNoncohesiveMethod4.TabStop = true;
@@ -1094,7 +1094,7 @@ namespace EVRALIX.EE
             //
             this.rdoNoncohesiveMethod2.AutoSize = true;
             this.rdoNoncohesiveMethod2.Location = new System.Drawing.Point(17, 85);
-            this.rdoNoncohesiveMethod2.Name = "0npxK7cRw0";
+            this.rdoNoncohesiveMethod2.Name = "rdoNoncohesiveMethod2";
             this.rdoNoncohesiveMethod2.Size = new System.Drawing.Size(102, 17);
             this.rdoNoncohesiveMethod2.TabIndex = 3;
             this.rdoNoncohesiveMethod2.TabStop = true;
@@ -1106,7 +1106,7 @@ namespace EVRALIX.EE
             //
             this.rdoNoncohesiveMethod3.AutoSize = true;
             this.rdoNoncohesiveMethod3.Location = new System.Drawing.Point(17, 63);
-            this.rdoNoncohesiveMethod3.Name = "LyBPJeAeSA";
+            this.rdoNoncohesiveMethod3.Name = "rdoNoncohesiveMethod3";
             this.rdoNoncohesiveMethod3.Size = new System.Drawing.Size(64, 17);
             this.rdoNoncohesiveMethod3.TabIndex = 2;
             this.rdoNoncohesiveMethod3.TabStop = true;
@@ -1118,7 +1118,7 @@ namespace EVRALIX.EE
             //
             this.rdoNoncohesiveMethod1.AutoSize = true;
             this.rdoNoncohesiveMethod1.Location = new System.Drawing.Point(17, 41);
-            this.rdoNoncohesiveMethod1.Name = "nOEZ3d2lxC";
+            this.rdoNoncohesiveMethod1.Name = "rdoNoncohesiveMethod1";
             this.rdoNoncohesiveMethod1.Size = new System.Drawing.Size(99, 17);
             this.rdoNoncohesiveMethod1.TabIndex = 1;
             this.rdoNoncohesiveMethod1.TabStop = true;
@@ -1130,7 +1130,7 @@ namespace EVRALIX.EE
             //
             this.rdoNoncohesiveMethod0.AutoSize = true;
             this.rdoNoncohesiveMethod0.Location = new System.Drawing.Point(17, 19);
-            this.rdoNoncohesiveMethod0.Name = "kTek4aM7Xj";
+            this.rdoNoncohesiveMethod0.Name = "rdoNoncohesiveMethod0";
             this.rdoNoncohesiveMethod0.Size = new System.Drawing.Size(80, 17);
             this.rdoNoncohesiveMethod0.TabIndex = 0;
             this.rdoNoncohesiveMethod0.TabStop = true;
@@ -1141,7 +1141,7 @@ namespace EVRALIX.EE
             // chkNoncohesiveOption
             //
             this.chkNoncohesiveOption.Location = new System.Drawing.Point(3, 43);
-            this.chkNoncohesiveOption.Name = "PweStqr9yX";
+            this.chkNoncohesiveOption.Name = "chkNoncohesiveOption";
             this.chkNoncohesiveOption.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.chkNoncohesiveOption.Size = new System.Drawing.Size(200, 20);
             this.chkNoncohesiveOption.TabIndex = 22;
@@ -1159,7 +1159,7 @@ namespace EVRALIX.EE
             this.tabBedload.Controls.Add(this.groupBox5);
             this.tabBedload.Controls.Add(this.groupBox6);
             this.tabBedload.Location = new System.Drawing.Point(4, 22);
-            this.tabBedload.Name = "2uS7eZrRSa";
+            this.tabBedload.Name = "tabBedload";
             this.tabBedload.Size = new System.Drawing.Size(703, 360);
             this.tabBedload.TabIndex = 3;
             this.tabBedload.Text = "K2YDO43icL";
@@ -1168,7 +1168,7 @@ namespace EVRALIX.EE
             // chkBedloadOption
             //
             this.chkBedloadOption.Location = new System.Drawing.Point(11, 249);
-            this.chkBedloadOption.Name = "e4cpmf9d4d";
+            this.chkBedloadOption.Name = "chkBedloadOption";
             this.chkBedloadOption.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.chkBedloadOption.Size = new System.Drawing.Size(612, 20);
             this.chkBedloadOption.TabIndex = 19;
@@ -1178,7 +1178,7 @@ namespace EVRALIX.EE
             // txtBedloadFactor
             //
             this.txtBedloadFactor.Location = new System.Drawing.Point(586, 223);
-            this.txtBedloadFactor.Name = "Smp55ZLC6p";
+            this.txtBedloadFactor.Name = "txtBedloadFactor";
             this.txtBedloadFactor.Size = new System.Drawing.Size(37, 20);
             this.txtBedloadFactor.TabIndex = 17;
             this.toolTip.SetToolTip(this.txtBedloadFactor, "2MLKzMKccD");
@@ -1186,7 +1186,7 @@ namespace EVRALIX.EE
             // label13
             //
             this.label13.Location = new System.Drawing.Point(225, 223);
-            this.label13.Name = "wCAOrUG6F2";
+            this.label13.Name = "label13";
             this.label13.Size = new System.Drawing.Size(361, 20);
             this.label13.TabIndex = 16;
             this.label13.Text = "CihZEnbAcd";
@@ -1201,14 +1201,14 @@ namespace EVRALIX.EE
             "o4Bx4CHEYg",
             "sUOxDBMQzP"});
             this.cboBedloadFunction.Location = new System.Drawing.Point(225, 195);
-            this.cboBedloadFunction.Name = "LcopBJYI6R";
+            this.cboBedloadFunction.Name = "cboBedloadFunction";
             this.cboBedloadFunction.Size = new System.Drawing.Size(400, 21);
             this.cboBedloadFunction.TabIndex = 15;
             //
             // label14
             //
             this.label14.Location = new System.Drawing.Point(8, 195);
-            this.label14.Name = "TCt8RJyu7f";
+            this.label14.Name = "label14";
             this.label14.Size = new System.Drawing.Size(217, 20);
             this.label14.TabIndex = 2;
             this.label14.Text = "QdITQxNkMf";
@@ -1220,7 +1220,7 @@ namespace EVRALIX.EE
             this.groupBox5.Controls.Add(this.comboBox3);
             this.groupBox5.Controls.Add(this.label15);
             this.groupBox5.Location = new System.Drawing.Point(413, 24);
-            this.groupBox5.Name = "whFyYLihwR";
+            this.groupBox5.Name = "groupBox5";
             this.groupBox5.Size = new System.Drawing.Size(212, 149);
             this.groupBox5.TabIndex = 1;
             this.groupBox5.TabStop = false;
@@ -1229,7 +1229,7 @@ namespace EVRALIX.EE
             // textBox6
             //
             this.textBox6.Location = new System.Drawing.Point(164, 59);
-            this.textBox6.Name = "ubRF49oSQ8";
+            this.textBox6.Name = "textBox6";
             this.textBox6.Size = new System.Drawing.Size(37, 20);
             this.textBox6.TabIndex = 14;
             this.textBox6.Text = "Jvxr9x7RGq";
@@ -1245,7 +1245,7 @@ namespace EVRALIX.EE
             "IJim9GIcIL",
             "SCrTLHzlsP"});
             this.comboBox3.Location = new System.Drawing.Point(18, 24);
-            this.comboBox3.Name = "cHKxkjM08D";
+            this.comboBox3.Name = "comboBox3";
             this.comboBox3.Size = new System.Drawing.Size(183, 21);
             this.comboBox3.TabIndex = 0;
             this.comboBox3.SelectedIndexChanged += new System.EventHandler(this.comboBox3_SelectedIndexChanged);
@@ -1253,7 +1253,7 @@ namespace EVRALIX.EE
             // label15
             //
             this.label15.Location = new System.Drawing.Point(39, 59);
-            this.label15.Name = "0CtcP3erQX";
+            this.label15.Name = "label15";
             this.label15.Size = new System.Drawing.Size(126, 20);
             this.label15.TabIndex = 13;
             this.label15.Text = "8afB0Ax0Y9";
@@ -1279,7 +1279,7 @@ namespace EVRALIX.EE
             this.groupBox6.Controls.Add(this.textBox13);
             this.groupBox6.Controls.Add(this.label22);
             this.groupBox6.Location = new System.Drawing.Point(8, 24);
-            this.groupBox6.Name = "Osipd9DAE9";
+            this.groupBox6.Name = "groupBox6";
             this.groupBox6.Size = new System.Drawing.Size(383, 149);
             this.groupBox6.TabIndex = 0;
             this.groupBox6.TabStop = false;
@@ -1288,7 +1288,7 @@ namespace EVRALIX.EE
             // button3
             //
             this.button3.Location = new System.Drawing.Point(30, 114);
-            this.button3.Name = "Yesji7bV8V";
+            this.button3.Name = "button3";
             this.button3.Size = new System.Drawing.Size(174, 21);
             this.button3.TabIndex = 15;
             this.button3.Text = "Fjd1dwoZvH";
@@ -1299,7 +1299,7 @@ namespace EVRALIX.EE
             // button4
             //
             this.button4.Location = new System.Drawing.Point(211, 114);
-            this.button4.Name = "qxZp5YWf9q";
+            this.button4.Name = "button4";
             this.button4.Size = new System.Drawing.Size(118, 21);
             this.button4.TabIndex = 16;
             this.button4.Text = "r32W4COXyi";
@@ -1310,7 +1310,7 @@ namespace EVRALIX.EE
             // textBox7
             //
             this.textBox7.Location = new System.Drawing.Point(331, 83);
-            this.textBox7.Name = "rpR3NaNsNN";
+            this.textBox7.Name = "textBox7";
             this.textBox7.Size = new System.Drawing.Size(37, 20);
             this.textBox7.TabIndex = 14;
             this.toolTip.SetToolTip(this.textBox7, "wNrFC0tc2Y");
@@ -1318,7 +1318,7 @@ namespace EVRALIX.EE
             // textBox8
             //
             this.textBox8.Location = new System.Drawing.Point(331, 59);
-            this.textBox8.Name = "80fg7lMNfn";
+            this.textBox8.Name = "textBox8";
             this.textBox8.Size = new System.Drawing.Size(37, 20);
             this.textBox8.TabIndex = 8;
             this.toolTip.SetToolTip(this.textBox8, "faB0p4F4Iw");
@@ -1326,7 +1326,7 @@ namespace EVRALIX.EE
             // textBox9
             //
             this.textBox9.Location = new System.Drawing.Point(211, 83);
-            this.textBox9.Name = "cjr4yIGKDF";
+            this.textBox9.Name = "textBox9";
             this.textBox9.Size = new System.Drawing.Size(37, 20);
             this.textBox9.TabIndex = 12;
             this.toolTip.SetToolTip(this.textBox9, "jGUDAikzCr");
@@ -1334,7 +1334,7 @@ namespace EVRALIX.EE
             // textBox10
             //
             this.textBox10.Location = new System.Drawing.Point(211, 59);
-            this.textBox10.Name = "n0BDJJBFvk";
+            this.textBox10.Name = "textBox10";
             this.textBox10.Size = new System.Drawing.Size(37, 20);
             this.textBox10.TabIndex = 6;
             this.toolTip.SetToolTip(this.textBox10, "T2Teb1lUuu");
@@ -1342,7 +1342,7 @@ namespace EVRALIX.EE
             // label16
             //
             this.label16.Location = new System.Drawing.Point(132, 83);
-            this.label16.Name = "ktgandZND2";
+            this.label16.Name = "label16";
             this.label16.Size = new System.Drawing.Size(75, 20);
             this.label16.TabIndex = 11;
             this.label16.Text = "58Q26DbJ5H";
@@ -1351,7 +1351,7 @@ namespace EVRALIX.EE
             // label17
             //
             this.label17.Location = new System.Drawing.Point(129, 59);
-            this.label17.Name = "GEcIcVVEri";
+            this.label17.Name = "label17";
             this.label17.Size = new System.Drawing.Size(78, 20);
             this.label17.TabIndex = 5;
             this.label17.Text = "2gpBEth3xJ";
@@ -1360,7 +1360,7 @@ namespace EVRALIX.EE
             // label18
             //
             this.label18.Location = new System.Drawing.Point(257, 83);
-            this.label18.Name = "U6tD6gMbOG";
+            this.label18.Name = "label18";
             this.label18.Size = new System.Drawing.Size(70, 20);
             this.label18.TabIndex = 13;
             this.label18.Text = "Gn66UPRMGY";
@@ -1369,7 +1369,7 @@ namespace EVRALIX.EE
             // label19
             //
             this.label19.Location = new System.Drawing.Point(254, 59);
-            this.label19.Name = "Qg6CRV54Eb";
+            this.label19.Name = "label19";
             this.label19.Size = new System.Drawing.Size(73, 20);
             this.label19.TabIndex = 7;
             this.label19.Text = "S2HIBs5l23";
@@ -1378,7 +1378,7 @@ namespace EVRALIX.EE
             // label20
             //
             this.label20.Location = new System.Drawing.Point(4, 20);
-            this.label20.Name = "RNwgyoH6PI";
+            this.label20.Name = "label20";
             this.label20.Size = new System.Drawing.Size(139, 20);
             this.label20.TabIndex = 0;
             this.label20.Text = "DHfQj9r0gA";
@@ -1389,7 +1389,7 @@ namespace EVRALIX.EE
             this.scrollClass.LargeChange = 1;
             this.scrollClass.Location = new System.Drawing.Point(198, 24);
             this.scrollClass.Minimum = 1;
-            this.scrollClass.Name = "7qepzhy7Ly";
+            this.scrollClass.Name = "scrollClass";
             this.scrollClass.Size = new System.Drawing.Size(170, 20);
             this.scrollClass.TabIndex = 2;
             this.scrollClass.Value = 1;
@@ -1398,7 +1398,7 @@ namespace EVRALIX.EE
             // textBox11
             //
             this.textBox11.Location = new System.Drawing.Point(86, 83);
-            this.textBox11.Name = "g7R19UX7jq";
+            this.textBox11.Name = "textBox11";
             this.textBox11.Size = new System.Drawing.Size(37, 20);
             this.textBox11.TabIndex = 10;
             this.toolTip.SetToolTip(this.textBox11, "45PtcstJhx");
@@ -1406,7 +1406,7 @@ namespace EVRALIX.EE
             // label21
             //
             this.label21.Location = new System.Drawing.Point(7, 83);
-            this.label21.Name = "UzmyKHnUsr";
+            this.label21.Name = "label21";
             this.label21.Size = new System.Drawing.Size(77, 20);
             this.label21.TabIndex = 9;
             this.label21.Text = "wdv0aMRsK5";
@@ -1415,7 +1415,7 @@ namespace EVRALIX.EE
             // textBox12
             //
             this.textBox12.Location = new System.Drawing.Point(151, 24);
-            this.textBox12.Name = "cnLmvhDfDn";
+            this.textBox12.Name = "textBox12";
             this.textBox12.ReadOnly = true;
             this.textBox12.Size = new System.Drawing.Size(37, 20);
             this.textBox12.TabIndex = 1;
@@ -1423,7 +1423,7 @@ namespace EVRALIX.EE
             // textBox13
             //
             this.textBox13.Location = new System.Drawing.Point(86, 59);
-            this.textBox13.Name = "MvxfL60Ptv";
+            this.textBox13.Name = "textBox13";
             this.textBox13.Size = new System.Drawing.Size(37, 20);
             this.textBox13.TabIndex = 4;
             this.toolTip.SetToolTip(this.textBox13, "1rEtfAe4cl");
@@ -1431,7 +1431,7 @@ namespace EVRALIX.EE
             // label22
             //
             this.label22.Location = new System.Drawing.Point(7, 59);
-            this.label22.Name = "vh6f9YxCId";
+            this.label22.Name = "label22";
             this.label22.Size = new System.Drawing.Size(77, 20);
             this.label22.TabIndex = 3;
             this.label22.Text = "zVWSmYJGlR";
@@ -1444,7 +1444,7 @@ namespace EVRALIX.EE
             this.tabBed.Controls.Add(this.grpBedProperties);
             this.tabBed.Controls.Add(this.groupBox8);
             this.tabBed.Location = new System.Drawing.Point(4, 22);
-            this.tabBed.Name = "AcqWvkNE56";
+            this.tabBed.Name = "tabBed";
             this.tabBed.Size = new System.Drawing.Size(703, 360);
             this.tabBed.TabIndex = 4;
             this.tabBed.Text = "81kGqjMyEF";
@@ -1455,7 +1455,7 @@ namespace EVRALIX.EE
             this.grpClassMax.Controls.Add(this.gridClassMax);
             this.grpClassMax.Location = new System.Drawing.Point(346, 3);
             this.grpClassMax.Margin = new System.Windows.Forms.Padding(2);
-            this.grpClassMax.Name = "56RtCKclua";
+            this.grpClassMax.Name = "grpClassMax";
             this.grpClassMax.Padding = new System.Windows.Forms.Padding(2);
             this.grpClassMax.Size = new System.Drawing.Size(326, 220);
             this.grpClassMax.TabIndex = 7;
@@ -1471,7 +1471,7 @@ namespace EVRALIX.EE
             this.gridClassMax.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.gridClassMax.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gridClassMax.Location = new System.Drawing.Point(16, 27);
-            this.gridClassMax.Name = "AzqQWGcwtk";
+            this.gridClassMax.Name = "gridClassMax";
             this.gridClassMax.RowHeadersVisible = false;
             this.gridClassMax.RowHeadersWidth = 51;
             this.gridClassMax.Size = new System.Drawing.Size(289, 180);
@@ -1486,7 +1486,7 @@ namespace EVRALIX.EE
             this.groupBox7.Controls.Add(this.label29);
             this.groupBox7.Controls.Add(this.label30);
             this.groupBox7.Location = new System.Drawing.Point(7, 230);
-            this.groupBox7.Name = "IYbHTLSXFU";
+            this.groupBox7.Name = "groupBox7";
             this.groupBox7.Size = new System.Drawing.Size(664, 125);
             this.groupBox7.TabIndex = 8;
             this.groupBox7.TabStop = false;
@@ -1507,7 +1507,7 @@ namespace EVRALIX.EE
             this.grpBedMechanics.Controls.Add(this.label27);
             this.grpBedMechanics.Controls.Add(this.label28);
             this.grpBedMechanics.Location = new System.Drawing.Point(321, 16);
-            this.grpBedMechanics.Name = "3TlLu0pR3E";
+            this.grpBedMechanics.Name = "grpBedMechanics";
             this.grpBedMechanics.Size = new System.Drawing.Size(334, 98);
             this.grpBedMechanics.TabIndex = 5;
             this.grpBedMechanics.TabStop = false;
@@ -1516,7 +1516,7 @@ namespace EVRALIX.EE
             // txtBmech3
             //
             this.txtBmech3.Location = new System.Drawing.Point(264, 47);
-            this.txtBmech3.Name = "UGiBz9bUrj";
+            this.txtBmech3.Name = "txtBmech3";
             this.txtBmech3.Size = new System.Drawing.Size(59, 20);
             this.txtBmech3.TabIndex = 8;
             this.txtBmech3.Text = "OpKtpjaWhI";
@@ -1524,7 +1524,7 @@ namespace EVRALIX.EE
             // txtBmech5
             //
             this.txtBmech5.Location = new System.Drawing.Point(264, 72);
-            this.txtBmech5.Name = "33oEY5YhQE";
+            this.txtBmech5.Name = "txtBmech5";
             this.txtBmech5.Size = new System.Drawing.Size(59, 20);
             this.txtBmech5.TabIndex = 12;
             this.txtBmech5.Text = "C133FhnnFI";
@@ -1532,7 +1532,7 @@ namespace EVRALIX.EE
             // txtBmech2
             //
             this.txtBmech2.Location = new System.Drawing.Point(127, 50);
-            this.txtBmech2.Name = "usEkB6yCfx";
+            this.txtBmech2.Name = "txtBmech2";
             this.txtBmech2.Size = new System.Drawing.Size(55, 20);
             this.txtBmech2.TabIndex = 6;
             this.txtBmech2.Text = "k3vQAokWwi";
@@ -1540,7 +1540,7 @@ namespace EVRALIX.EE
             // txtBmech4
             //
             this.txtBmech4.Location = new System.Drawing.Point(127, 75);
-            this.txtBmech4.Name = "H8McZXUOmy";
+            this.txtBmech4.Name = "txtBmech4";
             this.txtBmech4.Size = new System.Drawing.Size(55, 20);
             this.txtBmech4.TabIndex = 10;
             this.txtBmech4.Text = "70wUu0ZsRK";
@@ -1548,7 +1548,7 @@ namespace EVRALIX.EE
             // txtBmech1
             //
             this.txtBmech1.Location = new System.Drawing.Point(264, 22);
-            this.txtBmech1.Name = "ce3cFdDL0k";
+            this.txtBmech1.Name = "txtBmech1";
             this.txtBmech1.Size = new System.Drawing.Size(59, 20);
             this.txtBmech1.TabIndex = 4;
             this.txtBmech1.Text = "Xn2YJ6Z7FJ";
@@ -1556,7 +1556,7 @@ namespace EVRALIX.EE
             // txtBmechK
             //
             this.txtBmechK.Location = new System.Drawing.Point(127, 25);
-            this.txtBmechK.Name = "MrYj7Zp6Al";
+            this.txtBmechK.Name = "txtBmechK";
             this.txtBmechK.Size = new System.Drawing.Size(55, 20);
             this.txtBmechK.TabIndex = 2;
             this.txtBmechK.Text = "Ghfb4e8vFW";
@@ -1564,7 +1564,7 @@ namespace EVRALIX.EE
             // label23
             //
             this.label23.Location = new System.Drawing.Point(203, 47);
-            this.label23.Name = "9ye15Gsaml";
+            this.label23.Name = "label23";
             this.label23.Size = new System.Drawing.Size(57, 20);
             this.label23.TabIndex = 7;
             this.label23.Text = "cg9GLajLeL";
@@ -1573,7 +1573,7 @@ namespace EVRALIX.EE
             // label24
             //
             this.label24.Location = new System.Drawing.Point(203, 72);
-            this.label24.Name = "lgFMOk1AHs";
+            this.label24.Name = "label24";
             this.label24.Size = new System.Drawing.Size(57, 20);
             this.label24.TabIndex = 11;
             this.label24.Text = "H0Pf4UVPaZ";
@@ -1582,7 +1582,7 @@ namespace EVRALIX.EE
             // label25
             //
             this.label25.Location = new System.Drawing.Point(44, 50);
-            this.label25.Name = "Fy5rtdm4hb";
+            this.label25.Name = "label25";
             this.label25.Size = new System.Drawing.Size(79, 20);
             this.label25.TabIndex = 5;
             this.label25.Text = "kCdkPRCb8F";
@@ -1591,7 +1591,7 @@ namespace EVRALIX.EE
             // label26
             //
             this.label26.Location = new System.Drawing.Point(44, 75);
-            this.label26.Name = "vLWAcDAAcv";
+            this.label26.Name = "label26";
             this.label26.Size = new System.Drawing.Size(79, 20);
             this.label26.TabIndex = 9;
             this.label26.Text = "DamTMlALzP";
@@ -1600,7 +1600,7 @@ namespace EVRALIX.EE
             // label27
             //
             this.label27.Location = new System.Drawing.Point(203, 22);
-            this.label27.Name = "tj7TvXqSWD";
+            this.label27.Name = "label27";
             this.label27.Size = new System.Drawing.Size(57, 20);
             this.label27.TabIndex = 3;
             this.label27.Text = "Jupe9zEzpQ";
@@ -1609,7 +1609,7 @@ namespace EVRALIX.EE
             // label28
             //
             this.label28.Location = new System.Drawing.Point(8, 25);
-            this.label28.Name = "j3qBZ0fbt1";
+            this.label28.Name = "label28";
             this.label28.Size = new System.Drawing.Size(115, 20);
             this.label28.TabIndex = 1;
             this.label28.Text = "LDfBmX9PjB";
@@ -1618,7 +1618,7 @@ namespace EVRALIX.EE
             // txtSedVrdt
             //
             this.txtSedVrdt.Location = new System.Drawing.Point(249, 52);
-            this.txtSedVrdt.Name = "od9oJZvSjY";
+            this.txtSedVrdt.Name = "txtSedVrdt";
             this.txtSedVrdt.Size = new System.Drawing.Size(59, 20);
             this.txtSedVrdt.TabIndex = 4;
             this.txtSedVrdt.Text = "";
@@ -1628,7 +1628,7 @@ namespace EVRALIX.EE
             // txtBmech
             //
             this.txtBmech.Location = new System.Drawing.Point(249, 27);
-            this.txtBmech.Name = "MOVisVuqT2";
+            this.txtBmech.Name = "txtBmech";
             this.txtBmech.Size = new System.Drawing.Size(59, 20);
             this.txtBmech.TabIndex = 2;
             this.txtBmech.Text = "";
@@ -1637,7 +1637,7 @@ namespace EVRALIX.EE
             // label29
             //
             this.label29.Location = new System.Drawing.Point(6, 56);
-            this.label29.Name = "Am0MBJHlJG";
+            this.label29.Name = "label29";
             this.label29.Size = new System.Drawing.Size(237, 13);
             this.label29.TabIndex = 3;
             this.label29.Text = "vJjag8Sf58";
@@ -1646,7 +1646,7 @@ namespace EVRALIX.EE
             // label30
             //
             this.label30.Location = new System.Drawing.Point(6, 31);
-            this.label30.Name = "5CHX4ZcWlw";
+            this.label30.Name = "label30";
             this.label30.Size = new System.Drawing.Size(237, 13);
             this.label30.TabIndex = 1;
             this.label30.Text = "UOobg9E3yK";
@@ -1663,7 +1663,7 @@ namespace EVRALIX.EE
             this.grpBedProperties.Controls.Add(this.label33);
             this.grpBedProperties.Controls.Add(this.label34);
             this.grpBedProperties.Location = new System.Drawing.Point(7, 84);
-            this.grpBedProperties.Name = "Ca84OXgRbK";
+            this.grpBedProperties.Name = "grpBedProperties";
             this.grpBedProperties.Size = new System.Drawing.Size(326, 139);
             this.grpBedProperties.TabIndex = 1;
             this.grpBedProperties.TabStop = false;
@@ -1672,7 +1672,7 @@ namespace EVRALIX.EE
             // txtMaxBedThickness
             //
             this.txtMaxBedThickness.Location = new System.Drawing.Point(249, 19);
-            this.txtMaxBedThickness.Name = "HCZogAxDt6";
+            this.txtMaxBedThickness.Name = "txtMaxBedThickness";
             this.txtMaxBedThickness.Size = new System.Drawing.Size(59, 20);
             this.txtMaxBedThickness.TabIndex = 1;
             this.txtMaxBedThickness.Text = "";
@@ -1680,7 +1680,7 @@ namespace EVRALIX.EE
             // label31
             //
             this.label31.Location = new System.Drawing.Point(6, 19);
-            this.label31.Name = "lrJVhGIhxA";
+            this.label31.Name = "label31";
             this.label31.Size = new System.Drawing.Size(237, 20);
             this.label31.TabIndex = 0;
             this.label31.Text = "rwncBF7uIN";
@@ -1689,7 +1689,7 @@ namespace EVRALIX.EE
             // txtSedVdrm
             //
             this.txtSedVdrm.Location = new System.Drawing.Point(249, 102);
-            this.txtSedVdrm.Name = "pSk5oeROY0";
+            this.txtSedVdrm.Name = "txtSedVdrm";
             this.txtSedVdrm.Size = new System.Drawing.Size(59, 20);
             this.txtSedVdrm.TabIndex = 7;
             this.txtSedVdrm.Text = "";
@@ -1698,7 +1698,7 @@ namespace EVRALIX.EE
             // txtSedVdrd
             //
             this.txtSedVdrd.Location = new System.Drawing.Point(249, 72);
-            this.txtSedVdrd.Name = "j7uSOJHAJr";
+            this.txtSedVdrd.Name = "txtSedVdrd";
             this.txtSedVdrd.Size = new System.Drawing.Size(59, 20);
             this.txtSedVdrd.TabIndex = 5;
             this.txtSedVdrd.Text = "";
@@ -1706,7 +1706,7 @@ namespace EVRALIX.EE
             // txtBedPorosity
             //
             this.txtBedPorosity.Location = new System.Drawing.Point(249, 45);
-            this.txtBedPorosity.Name = "ueNWSm3YD4";
+            this.txtBedPorosity.Name = "txtBedPorosity";
             this.txtBedPorosity.Size = new System.Drawing.Size(59, 20);
             this.txtBedPorosity.TabIndex = 3;
             this.txtBedPorosity.Text = "";
@@ -1714,7 +1714,7 @@ namespace EVRALIX.EE
             // label32
             //
             this.label32.Location = new System.Drawing.Point(6, 106);
-            this.label32.Name = "x0gyevEXfV";
+            this.label32.Name = "label32";
             this.label32.Size = new System.Drawing.Size(237, 13);
             this.label32.TabIndex = 6;
             this.label32.Text = "mO2NalEBa2";
@@ -1723,7 +1723,7 @@ namespace EVRALIX.EE
             // label33
             //
             this.label33.Location = new System.Drawing.Point(6, 76);
-            this.label33.Name = "RBjlZNg0ed";
+            this.label33.Name = "label33";
             this.label33.Size = new System.Drawing.Size(237, 13);
             this.label33.TabIndex = 4;
             this.label33.Text = "lGYrK3UfCD";
@@ -1732,7 +1732,7 @@ namespace EVRALIX.EE
             // label34
             //
             this.label34.Location = new System.Drawing.Point(6, 49);
-            this.label34.Name = "DNQwJeM7CN";
+            this.label34.Name = "label34";
             this.label34.Size = new System.Drawing.Size(237, 13);
             this.label34.TabIndex = 2;
             this.label34.Text = "HTNT2pbdyx";
@@ -1742,7 +1742,7 @@ namespace EVRALIX.EE
             //
             this.groupBox8.Controls.Add(this.chkMorphology);
             this.groupBox8.Location = new System.Drawing.Point(7, 3);
-            this.groupBox8.Name = "2NWILB6jdq";
+            this.groupBox8.Name = "groupBox8";
             this.groupBox8.Size = new System.Drawing.Size(326, 75);
             this.groupBox8.TabIndex = 0;
             this.groupBox8.TabStop = false;
@@ -1752,7 +1752,7 @@ namespace EVRALIX.EE
             //
             this.chkMorphology.Location = new System.Drawing.Point(5, 35);
             this.chkMorphology.Margin = new System.Windows.Forms.Padding(2);
-            this.chkMorphology.Name = "7xelo7kkv2";
+            this.chkMorphology.Name = "chkMorphology";
             this.chkMorphology.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.chkMorphology.Size = new System.Drawing.Size(283, 20);
             this.chkMorphology.TabIndex = 7;
@@ -1765,7 +1765,7 @@ namespace EVRALIX.EE
             this.tabArmoring.Controls.Add(this.grpEffects);
             this.tabArmoring.Controls.Add(this.groupBox9);
             this.tabArmoring.Location = new System.Drawing.Point(4, 22);
-            this.tabArmoring.Name = "AWEpduMm23";
+            this.tabArmoring.Name = "tabArmoring";
             this.tabArmoring.Padding = new System.Windows.Forms.Padding(8);
             this.tabArmoring.Size = new System.Drawing.Size(703, 360);
             this.tabArmoring.TabIndex = 5;
@@ -1778,7 +1778,7 @@ namespace EVRALIX.EE
             this.groupBox11.Controls.Add(this.chkBedMap);
             this.groupBox11.Location = new System.Drawing.Point(8, 290);
             this.groupBox11.Margin = new System.Windows.Forms.Padding(2);
-            this.groupBox11.Name = "L03VGsMwCG";
+            this.groupBox11.Name = "groupBox11";
             this.groupBox11.Padding = new System.Windows.Forms.Padding(2);
             this.groupBox11.Size = new System.Drawing.Size(670, 55);
             this.groupBox11.TabIndex = 4;
@@ -1789,7 +1789,7 @@ namespace EVRALIX.EE
             //
             this.button5.Enabled = false;
             this.button5.Location = new System.Drawing.Point(525, 22);
-            this.button5.Name = "5A0mgkcQaQ";
+            this.button5.Name = "button5";
             this.button5.Size = new System.Drawing.Size(74, 23);
             this.button5.TabIndex = 17;
             this.button5.Text = "fsG9mNIm8m";
@@ -1799,7 +1799,7 @@ namespace EVRALIX.EE
             // chkBedMap
             //
             this.chkBedMap.Location = new System.Drawing.Point(82, 25);
-            this.chkBedMap.Name = "IcvtU8cF6R";
+            this.chkBedMap.Name = "chkBedMap";
             this.chkBedMap.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.chkBedMap.Size = new System.Drawing.Size(439, 20);
             this.chkBedMap.TabIndex = 3;
@@ -1817,7 +1817,7 @@ namespace EVRALIX.EE
             this.grpEffects.Controls.Add(this.label36);
             this.grpEffects.Controls.Add(this.txtEffectCoefficient1);
             this.grpEffects.Location = new System.Drawing.Point(8, 169);
-            this.grpEffects.Name = "B4OOsvsDho";
+            this.grpEffects.Name = "grpEffects";
             this.grpEffects.Size = new System.Drawing.Size(670, 113);
             this.grpEffects.TabIndex = 3;
             this.grpEffects.TabStop = false;
@@ -1827,7 +1827,7 @@ namespace EVRALIX.EE
             //
             this.rdoEffect2.AutoSize = true;
             this.rdoEffect2.Location = new System.Drawing.Point(16, 70);
-            this.rdoEffect2.Name = "TZEkcV5yKU";
+            this.rdoEffect2.Name = "rdoEffect2";
             this.rdoEffect2.Size = new System.Drawing.Size(322, 17);
             this.rdoEffect2.TabIndex = 2;
             this.rdoEffect2.TabStop = true;
@@ -1839,7 +1839,7 @@ namespace EVRALIX.EE
             //
             this.rdoEffect1.AutoSize = true;
             this.rdoEffect1.Location = new System.Drawing.Point(16, 48);
-            this.rdoEffect1.Name = "PhP4aS1Gh8";
+            this.rdoEffect1.Name = "rdoEffect1";
             this.rdoEffect1.Size = new System.Drawing.Size(254, 17);
             this.rdoEffect1.TabIndex = 1;
             this.rdoEffect1.TabStop = true;
@@ -1851,7 +1851,7 @@ namespace EVRALIX.EE
             //
             this.rdoEffect0.AutoSize = true;
             this.rdoEffect0.Location = new System.Drawing.Point(16, 26);
-            this.rdoEffect0.Name = "VbHYUQpovJ";
+            this.rdoEffect0.Name = "rdoEffect0";
             this.rdoEffect0.Size = new System.Drawing.Size(181, 17);
             this.rdoEffect0.TabIndex = 0;
             this.rdoEffect0.TabStop = true;
@@ -1862,7 +1862,7 @@ namespace EVRALIX.EE
             // label35
             //
             this.label35.Location = new System.Drawing.Point(408, 67);
-            this.label35.Name = "Tb1DoD4n1b";
+            this.label35.Name = "label35";
             this.label35.Size = new System.Drawing.Size(113, 20);
             this.label35.TabIndex = 6;
             this.label35.Text = "6PGkZn7gVs";
@@ -1871,7 +1871,7 @@ namespace EVRALIX.EE
             // txtEffectCoefficient2
             //
             this.txtEffectCoefficient2.Location = new System.Drawing.Point(524, 67);
-            this.txtEffectCoefficient2.Name = "plOlsUZNNP";
+            this.txtEffectCoefficient2.Name = "txtEffectCoefficient2";
             this.txtEffectCoefficient2.Size = new System.Drawing.Size(75, 20);
             this.txtEffectCoefficient2.TabIndex = 7;
             this.txtEffectCoefficient2.Text = "dqiNwgbgUl";
@@ -1880,7 +1880,7 @@ namespace EVRALIX.EE
             // label36
             //
             this.label36.Location = new System.Drawing.Point(408, 45);
-            this.label36.Name = "cMZZawaR7C";
+            this.label36.Name = "label36";
             this.label36.Size = new System.Drawing.Size(113, 20);
             this.label36.TabIndex = 4;
             this.label36.Text = "WkuCBShyoU";
@@ -1889,7 +1889,7 @@ namespace EVRALIX.EE
             // txtEffectCoefficient1
             //
             this.txtEffectCoefficient1.Location = new System.Drawing.Point(524, 45);
-            this.txtEffectCoefficient1.Name = "6hYvT02BNe";
+            this.txtEffectCoefficient1.Name = "txtEffectCoefficient1";
             this.txtEffectCoefficient1.Size = new System.Drawing.Size(75, 20);
             this.txtEffectCoefficient1.TabIndex = 5;
             this.txtEffectCoefficient1.Text = "LvD01AmbR4";
@@ -1904,7 +1904,7 @@ namespace EVRALIX.EE
             this.groupBox9.Controls.Add(this.rdoArmoring0);
             this.groupBox9.Dock = System.Windows.Forms.DockStyle.Top;
             this.groupBox9.Location = new System.Drawing.Point(8, 8);
-            this.groupBox9.Name = "XqISj0By5l";
+            this.groupBox9.Name = "groupBox9";
             this.groupBox9.Size = new System.Drawing.Size(687, 151);
             this.groupBox9.TabIndex = 0;
             this.groupBox9.TabStop = false;
@@ -1913,7 +1913,7 @@ namespace EVRALIX.EE
             // chkArmorStartup
             //
             this.chkArmorStartup.Location = new System.Drawing.Point(230, 122);
-            this.chkArmorStartup.Name = "Qc6yu6nxDa";
+            this.chkArmorStartup.Name = "chkArmorStartup";
             this.chkArmorStartup.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.chkArmorStartup.Size = new System.Drawing.Size(411, 20);
             this.chkArmorStartup.TabIndex = 9;
@@ -1928,7 +1928,7 @@ namespace EVRALIX.EE
             this.grpArmorType.Controls.Add(this.label37);
             this.grpArmorType.Controls.Add(this.label38);
             this.grpArmorType.Location = new System.Drawing.Point(362, 19);
-            this.grpArmorType.Name = "H8ymxlfomD";
+            this.grpArmorType.Name = "grpArmorType";
             this.grpArmorType.Size = new System.Drawing.Size(282, 95);
             this.grpArmorType.TabIndex = 3;
             this.grpArmorType.TabStop = false;
@@ -1938,7 +1938,7 @@ namespace EVRALIX.EE
             //
             this.rdoArmorType1.AutoSize = true;
             this.rdoArmorType1.Location = new System.Drawing.Point(19, 67);
-            this.rdoArmorType1.Name = "fPfCM8cBUG";
+            this.rdoArmorType1.Name = "rdoArmorType1";
             this.rdoArmorType1.Size = new System.Drawing.Size(160, 17);
             this.rdoArmorType1.TabIndex = 8;
             this.rdoArmorType1.TabStop = true;
@@ -1948,7 +1948,7 @@ namespace EVRALIX.EE
             // txtArmorLayerThickness
             //
             this.txtArmorLayerThickness.Location = new System.Drawing.Point(143, 21);
-            this.txtArmorLayerThickness.Name = "3gknCEAsdy";
+            this.txtArmorLayerThickness.Name = "txtArmorLayerThickness";
             this.txtArmorLayerThickness.Size = new System.Drawing.Size(40, 20);
             this.txtArmorLayerThickness.TabIndex = 5;
             this.txtArmorLayerThickness.Text = "Ywi4dpJwgb";
@@ -1958,7 +1958,7 @@ namespace EVRALIX.EE
             //
             this.rdoArmorType0.AutoSize = true;
             this.rdoArmorType0.Location = new System.Drawing.Point(19, 46);
-            this.rdoArmorType0.Name = "zpD1HCNqVF";
+            this.rdoArmorType0.Name = "rdoArmorType0";
             this.rdoArmorType0.Size = new System.Drawing.Size(184, 17);
             this.rdoArmorType0.TabIndex = 7;
             this.rdoArmorType0.TabStop = true;
@@ -1969,7 +1969,7 @@ namespace EVRALIX.EE
             //
             this.label37.AutoSize = true;
             this.label37.Location = new System.Drawing.Point(188, 24);
-            this.label37.Name = "ZTjYNznYcn";
+            this.label37.Name = "label37";
             this.label37.Size = new System.Drawing.Size(21, 13);
             this.label37.TabIndex = 6;
             this.label37.Text = "easyM1ItPm";
@@ -1978,7 +1978,7 @@ namespace EVRALIX.EE
             //
             this.label38.AutoSize = true;
             this.label38.Location = new System.Drawing.Point(23, 25);
-            this.label38.Name = "ELrTtSbSlr";
+            this.label38.Name = "label38";
             this.label38.Size = new System.Drawing.Size(121, 13);
             this.label38.TabIndex = 4;
             this.label38.Text = "wCaGXwx3qu";
@@ -1987,7 +1987,7 @@ namespace EVRALIX.EE
             //
             this.rdoArmoring2.AutoSize = true;
             this.rdoArmoring2.Location = new System.Drawing.Point(16, 72);
-            this.rdoArmoring2.Name = "Ou46nnVyCh";
+            this.rdoArmoring2.Name = "rdoArmoring2";
             this.rdoArmoring2.Size = new System.Drawing.Size(198, 17);
             this.rdoArmoring2.TabIndex = 2;
             this.rdoArmoring2.TabStop = true;
@@ -1999,7 +1999,7 @@ namespace EVRALIX.EE
             //
             this.rdoArmoring1.AutoSize = true;
             this.rdoArmoring1.Location = new System.Drawing.Point(16, 50);
-            this.rdoArmoring1.Name = "XpKNdIuk5A";
+            this.rdoArmoring1.Name = "rdoArmoring1";
             this.rdoArmoring1.Size = new System.Drawing.Size(219, 17);
             this.rdoArmoring1.TabIndex = 1;
             this.rdoArmoring1.TabStop = true;
@@ -2011,7 +2011,7 @@ namespace EVRALIX.EE
             //
             this.rdoArmoring0.AutoSize = true;
             this.rdoArmoring0.Location = new System.Drawing.Point(16, 27);
-            this.rdoArmoring0.Name = "2U2qIYfft7";
+            this.rdoArmoring0.Name = "rdoArmoring0";
             this.rdoArmoring0.Size = new System.Drawing.Size(83, 17);
             this.rdoArmoring0.TabIndex = 0;
             this.rdoArmoring0.TabStop = true;
@@ -2023,7 +2023,7 @@ namespace EVRALIX.EE
             //
             this.tabInitial.Controls.Add(this.groupBox10);
             this.tabInitial.Location = new System.Drawing.Point(4, 22);
-            this.tabInitial.Name = "ZNwpWXoYKf";
+            this.tabInitial.Name = "tabInitial";
             this.tabInitial.Padding = new System.Windows.Forms.Padding(8);
             this.tabInitial.Size = new System.Drawing.Size(703, 360);
             this.tabInitial.TabIndex = 6;
@@ -2039,7 +2039,7 @@ namespace EVRALIX.EE
             this.groupBox10.Controls.Add(this.rdoInitial2);
             this.groupBox10.Controls.Add(this.rdoInitialConstant);
             this.groupBox10.Location = new System.Drawing.Point(17, 21);
-            this.groupBox10.Name = "OxwccIDwda";
+            this.groupBox10.Name = "groupBox10";
             this.groupBox10.Size = new System.Drawing.Size(659, 140);
             this.groupBox10.TabIndex = 0;
             this.groupBox10.TabStop = false;
@@ -2048,7 +2048,7 @@ namespace EVRALIX.EE
             // button6
             //
             this.button6.Location = new System.Drawing.Point(555, 107);
-            this.button6.Name = "bykucSYOat";
+            this.button6.Name = "button6";
             this.button6.Size = new System.Drawing.Size(90, 23);
             this.button6.TabIndex = 5;
             this.button6.Text = "6TGTMaqUaH";
@@ -2061,7 +2061,7 @@ namespace EVRALIX.EE
             this.grpBedInitial.Controls.Add(this.rdoBedInitialSpatial);
             this.grpBedInitial.Controls.Add(this.rdoBedInitialConstant);
             this.grpBedInitial.Location = new System.Drawing.Point(448, 19);
-            this.grpBedInitial.Name = "3YNeOZ91ut";
+            this.grpBedInitial.Name = "grpBedInitial";
             this.grpBedInitial.Size = new System.Drawing.Size(197, 82);
             this.grpBedInitial.TabIndex = 4;
             this.grpBedInitial.TabStop = false;
@@ -2071,7 +2071,7 @@ namespace EVRALIX.EE
             //
             this.rdoBedInitialSpatial.AutoSize = true;
             this.rdoBedInitialSpatial.Location = new System.Drawing.Point(7, 45);
-            this.rdoBedInitialSpatial.Name = "cAJuxNJCpF";
+            this.rdoBedInitialSpatial.Name = "rdoBedInitialSpatial";
             this.rdoBedInitialSpatial.Size = new System.Drawing.Size(131, 17);
             this.rdoBedInitialSpatial.TabIndex = 4;
             this.rdoBedInitialSpatial.TabStop = true;
@@ -2083,7 +2083,7 @@ namespace EVRALIX.EE
             //
             this.rdoBedInitialConstant.AutoSize = true;
             this.rdoBedInitialConstant.Location = new System.Drawing.Point(7, 22);
-            this.rdoBedInitialConstant.Name = "ZTbk8uayNb";
+            this.rdoBedInitialConstant.Name = "rdoBedInitialConstant";
             this.rdoBedInitialConstant.Size = new System.Drawing.Size(117, 17);
             this.rdoBedInitialConstant.TabIndex = 1;
             this.rdoBedInitialConstant.TabStop = true;
@@ -2094,7 +2094,7 @@ namespace EVRALIX.EE
             //
             this.rdoInitial3.AutoSize = true;
             this.rdoInitial3.Location = new System.Drawing.Point(221, 63);
-            this.rdoInitial3.Name = "Scs0ECQkT6";
+            this.rdoInitial3.Name = "rdoInitial3";
             this.rdoInitial3.Size = new System.Drawing.Size(154, 17);
             this.rdoInitial3.TabIndex = 3;
             this.rdoInitial3.TabStop = true;
@@ -2106,7 +2106,7 @@ namespace EVRALIX.EE
             //
             this.rdoInitial1.AutoSize = true;
             this.rdoInitial1.Location = new System.Drawing.Point(16, 62);
-            this.rdoInitial1.Name = "3rfS1M4bGG";
+            this.rdoInitial1.Name = "rdoInitial1";
             this.rdoInitial1.Size = new System.Drawing.Size(172, 17);
             this.rdoInitial1.TabIndex = 2;
             this.rdoInitial1.TabStop = true;
@@ -2118,7 +2118,7 @@ namespace EVRALIX.EE
             //
             this.rdoInitial2.AutoSize = true;
             this.rdoInitial2.Location = new System.Drawing.Point(221, 41);
-            this.rdoInitial2.Name = "mKmdn6iARy";
+            this.rdoInitial2.Name = "rdoInitial2";
             this.rdoInitial2.Size = new System.Drawing.Size(176, 17);
             this.rdoInitial2.TabIndex = 1;
             this.rdoInitial2.TabStop = true;
@@ -2130,7 +2130,7 @@ namespace EVRALIX.EE
             //
             this.rdoInitialConstant.AutoSize = true;
             this.rdoInitialConstant.Location = new System.Drawing.Point(16, 40);
-            this.rdoInitialConstant.Name = "CfUe7AYMgL";
+            this.rdoInitialConstant.Name = "rdoInitialConstant";
             this.rdoInitialConstant.Size = new System.Drawing.Size(183, 17);
             this.rdoInitialConstant.TabIndex = 0;
             this.rdoInitialConstant.TabStop = true;
@@ -2148,7 +2148,7 @@ namespace EVRALIX.EE
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.grpButtons);
             this.HelpButton = true;
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("8kJYsGstVW")));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MinimizeBox = false;
             this.Name = "VanQ2lqguz";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
