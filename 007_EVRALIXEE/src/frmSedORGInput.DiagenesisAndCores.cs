@@ -206,7 +206,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
             cohesiveCount = tempI;
             // The size array is resized before the classes, because ResizeClasses and the grid
             // refresh use the new count.
-            ArrayResize.Resize1D(ref classMax, qe4pfEJkjME());
+            ArrayResize.Resize1D(ref classMax, GetClassCount());
             // resize classes keeping existing classes values
             SedimentModule.ResizeClasses(model, ref sedimentClasses, cohesiveCount, noncohesiveCount, -1f);
             xLypM3xRegp();
@@ -246,7 +246,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
             noncohesiveCount = tempI;
             // Redim existing sediment classes based on new layer count
             SedimentModule.ResizeClasses(model, ref sedimentClasses, cohesiveCount, noncohesiveCount, -1f);
-            ArrayResize.Resize1D(ref classMax, qe4pfEJkjME());
+            ArrayResize.Resize1D(ref classMax, GetClassCount());
             // Update grid
             PqRpMwiuMk4();
             UyrpML0VDr6();
@@ -538,7 +538,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                             sedimentModule.WetDensityIC[ c][ k] = sedimentModule.WetDensityIC[ c][ k + 1];
                             sedimentModule.PorosityIC[ c][ k] = sedimentModule.PorosityIC[ c][ k + 1];
                             sedimentModule.VoidRatioIC[ c][ k] = sedimentModule.VoidRatioIC[ c][ k + 1];
-                            for (var i = 0; i < qe4pfEJkjME(); i++)
+                            for (var i = 0; i < GetClassCount(); i++)
                             {
                                 sedimentModule.FractionIC[i][ c][ k] = sedimentModule.FractionIC[i][ c][ k + 1];
                                 sedimentModule.MassIC[i][ c][ k] = sedimentModule.MassIC[i][ c][ k + 1];
@@ -580,7 +580,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                     {
                         sedimentModule.TopLayerIC[c] = l;
                         sedimentModule.VoidRatioIC[c][ l] = sedimentModule.PorosityIC[c][ l] / (1f - sedimentModule.PorosityIC[c][ l]);
-                        for (var i = 0; i < qe4pfEJkjME(); i++)
+                        for (var i = 0; i < GetClassCount(); i++)
                         {
                             // Mass per class is fraction × thickness × (wet density − porosity ×
                             // 1000) × 1000. For example, fraction 0.5, thickness 0.1, wet density
@@ -594,7 +594,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                         // This reads l - 1, so it relies on layer 0 being non-empty when the total
                         // thickness is positive.
                         sedimentModule.VoidRatioIC[c][ l] = sedimentModule.VoidRatioIC[c][ l - 1];
-                        for (var i = 0; i < qe4pfEJkjME(); i++)
+                        for (var i = 0; i < GetClassCount(); i++)
                         {
                             sedimentModule.MassIC[i][  c][ l] = 0f;
                         }
@@ -647,7 +647,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                         sedimentModule.WetDensityIC[c][l] = (float)(sedimentModule.WetDensityIC[c][l] * order + sedimentModule.WetDensityIC[c][q] * d);
                         sedimentModule.PorosityIC[c][l] = (float)(sedimentModule.PorosityIC[c][l] * order + sedimentModule.PorosityIC[c][q] * d);
                         sedimentModule.VoidRatioIC[c][l] = (float)(sedimentModule.VoidRatioIC[c][l] * order + sedimentModule.VoidRatioIC[c][q] * d);
-                        for (var i = 0; i < qe4pfEJkjME(); i++)
+                        for (var i = 0; i < GetClassCount(); i++)
                         {
                             sedimentModule.FractionIC[i][  c][ l] = (float)(sedimentModule.FractionIC[i][  c][ l] * order + sedimentModule.FractionIC[i][  c][ q] * d);
                             sedimentModule.MassIC[i][  c][ l] = (float)(sedimentModule.MassIC[i][  c][ l] * order + sedimentModule.MassIC[i][  c][ q] * d);
@@ -663,7 +663,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                             sedimentModule.WetDensityIC[c][q] = sedimentModule.WetDensityIC[c][q + 1];
                             sedimentModule.PorosityIC[c][q] = sedimentModule.PorosityIC[c][q + 1];
                             sedimentModule.VoidRatioIC[c][q] = sedimentModule.VoidRatioIC[c][q + 1];
-                            for (var i = 0; i < qe4pfEJkjME(); i++)
+                            for (var i = 0; i < GetClassCount(); i++)
                             {
                                 sedimentModule.FractionIC[i][c  ][q] = sedimentModule.FractionIC[i][c][ q + 1];
                                 sedimentModule.MassIC[i][  c][ q] = sedimentModule.MassIC[i][  c][ q + 1];
@@ -674,7 +674,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                         sedimentModule.WetDensityIC[c][q] = 0f;
                         sedimentModule.PorosityIC[c][q] = 0f;
                         sedimentModule.VoidRatioIC[c][q] = 0f;
-                        for (var i = 0; i < qe4pfEJkjME(); i++)
+                        for (var i = 0; i < GetClassCount(); i++)
                         {
                             sedimentModule.FractionIC[i][ c][ q] = 0f;
                             sedimentModule.MassIC[i][  c][  q] = 0f;
@@ -717,7 +717,7 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                     sedimentModule.WetDensityIC[c][ l] = 0f;
                     sedimentModule.PorosityIC[c][ l] = 0f;
                     sedimentModule.VoidRatioIC[c][ l] = 0f;
-                    for (var i = 0; i < qe4pfEJkjME(); i++)
+                    for (var i = 0; i < GetClassCount(); i++)
                     {
                         sedimentModule.FractionIC[i][  c][ l] = 0f;
                         sedimentModule.MassIC[i][  c][ l] = 0f;
@@ -736,12 +736,12 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
         statusLabel.Text = "Calculating Fractions";
                 Application.DoEvents();
 
-        float[] Pct = new float[qe4pfEJkjME()];
+        float[] Pct = new float[GetClassCount()];
 
         for (var k = 0; k < layer.Count; k++)
         {
             BedCore core = (BedCore)((ScatterLayer)layer).Objects[k];
-            core.Fractions = new float[qe4pfEJkjME(), core.Count];
+            core.Fractions = new float[GetClassCount(), core.Count];
 
             for (var i = 0; i < core.Count; i++)
             {
@@ -758,12 +758,12 @@ public partial class frmSedORGInput : System.Windows.Forms.Form
                     }
                 }
 
-                for (var j = 0; j < qe4pfEJkjME(); j++)
+                for (var j = 0; j < GetClassCount(); j++)
                 {
                     // The last class always takes the remainder up to 100% passing, so the
                     // fractions in a sample sum to 1 before rounding. For example, cumulative
                     // values 0.2, 0.7 and 1 give fractions 0.2, 0.5 and 0.3.
-                    if (j == qe4pfEJkjME() - 1)
+                    if (j == GetClassCount() - 1)
                     {
                         Pct[j] = 1f;
                     }

@@ -339,7 +339,7 @@ namespace EVRALIX.EE
 				// The radio button whose Tag parses to ISNDEQ is checked, and the search stops at
 				// the first match. A Tag that fails to parse counts as 0, and if nothing matches,
 				// no button is changed.
-				foreach (Control ctrl in tH2pFLSYPKO.Controls)
+				foreach (Control ctrl in grpNoncohesiveMethod.Controls)
 					if (ctrl is RadioButton && ((RadioButton)ctrl).Tag != null && cls.ISNDEQ == EVRALIX.Utilities.ParseInt(((RadioButton)ctrl).Tag.ToString(), 0, ""))
 					{
 						((RadioButton)ctrl).Checked = true;
