@@ -124,9 +124,9 @@ namespace EVRALIX.EE
             chkEditAllTimes.Checked = true;
         }
 
-        #region The pieces' controls and data (frmHabitat.2 .. .7) ==============================================
+        #region The pieces' controls and data (frmHabitat.VariableSelection .. .HabitatGrid) ==============================================
 
-        // critical limits (frmHabitat.2/.3): per slot the parameter, its value range, layer, durations and show check
+        // critical limits (frmHabitat.VariableSelection/.CriteriaFiles): per slot the parameter, its value range, layer, durations and show check
         private TabControl tcMain;
         private TabPage tpHabitatFiles, tabTVS, tabHSC, tabMaps;
         private GroupBox JoK5neM4vo, groupBox14, grpHSIAlgorithm, zhFEDri9Z9;
@@ -142,7 +142,7 @@ namespace EVRALIX.EE
         private ComboBox Dod5Q4qQRZ;
         private Button cmdReadHCL, cmdSaveHCL, btnModelFile, btnLoadMap;
 
-        // habitat suitability curves (frmHabitat.2/.4): per slot the parameter, its curve, layers and show check
+        // habitat suitability curves (frmHabitat.VariableSelection/.HabitatIndex): per slot the parameter, its curve, layers and show check
         private ComboBox cmbParameter1, cmbParameter2, cmbParameter3, cmbParameter4, cmbParameter5;
         private TextBox txtParameter1HSC, txtParameter2HSC, txtparameter3HSC, txtParameter4HSC, txtParameter5HSC;
         private TextBox txtParameter1HSCDegs, txtParameter2HSCDegs, txtrParameter3HSCDegs, txtParameter4HSCDegs, txtParameter5HSCDegs;
@@ -159,7 +159,7 @@ namespace EVRALIX.EE
         private Button cmdReadHSC, cmdSaveHSC, HSISetV2, RunSeries, btnOverlay, btnWorkingFile;
         private ToolTip cmd_tip;
 
-        // habitat maps and series (frmHabitat.5/.6/.7)
+        // habitat maps and series (frmHabitat.Plots/.HabitatMap/.HabitatGrid)
         private TextBox z8X5XFQERc, cCo5gYTOEa, TY6EHCdbdI, ETe5eVjdTP, tRQEVpW9tY, YigEZNQ3bI, bPm0QkF9XL, gqW0fJswZh, pPL5NUO0N9;
         private CheckBox fSx59TYHFQ;
         private Button btnLoadManning, btnFileOpenHabGrd, btnEditThresholdConcentrations, btnHabMapOut, btnHabitatCalc, btnPlotHabitatGrd,
@@ -168,14 +168,14 @@ namespace EVRALIX.EE
         /// <summary>Which list the parameter slots show: CriticalLimitsTimeSeries, or HabitatSuitabilityAnalysis (with depth).</summary>
         private MainMenuItems m_sims = MainMenuItems.CriticalLimitsTimeSeries;
 
-        // the HSI run (frmHabitat.4): its cells, times and per-step results
+        // the HSI run (frmHabitat.HabitatIndex): its cells, times and per-step results
         private int Max_Layer, iRecords, HSISeriesCnt;
         private double HSIStartTime, HSIEndTime;
         private double[] HSITimes, HSIAreaIndex, HSIVolume, HSIVelocity, HSIVolumeIndex, HSIAvgIndex, VDataCell;
         private float[] Interps;
         private bool[] HabRAvgV = new bool[2];
 
-        // the habitat map run and files (frmHabitat.5/.6/.7): times, per-step sums and per-cell series
+        // the habitat map run and files (frmHabitat.Plots/.HabitatMap/.HabitatGrid): times, per-step sums and per-cell series
         private int abEY0lrBuP, iK3YjrulHO, dSoYIM8Mwq, vmyYM5m7n4;
         private double tAGYElgR9K, B1yYbci9Hr;
         private bool ueuYKk0bYj;

@@ -1,7 +1,7 @@
 namespace EVRALIX.EE
 {
     /// <summary>
-    /// The habitat form's parameter list entries (frmHabitat.2 _SetUI). The model's own quantities
+    /// The habitat form's parameter list entries (frmHabitat.VariableSelection _SetUI). The model's own quantities
     /// (salinity, temperature) carry the descriptions the form's parameter mapping (UpdateParams)
     /// looks for.
     /// </summary>
@@ -12,7 +12,7 @@ namespace EVRALIX.EE
         public const string _SAL = "Average Salinity", _TEM = "Average Temperature", _DYE = "Dye", _TOX = "Toxics", _SED = "Suspended Sediment";
     }
 
-    /// <summary>The folder under the model folder that holds the habitat settings files (as frmHabitat.3 saves them).</summary>
+    /// <summary>The folder under the model folder that holds the habitat settings files (as frmHabitat.CriteriaFiles saves them).</summary>
     internal static class EEConstant
     {
         public const string EEFolderHSI = "habitat";

@@ -14,7 +14,7 @@ namespace EVRALIX.EE
     /// </summary>
     public partial class frmTemperature
     {
-        // Controls of the pieces frmTemperature.2/.3/.4 (their own names), placed in InitializeComponent.
+        // Controls of the pieces frmTemperature.InputButtons/.ShadeAndBedTemperature/.InitialConditions (their own names), placed in InitializeComponent.
         private Button GkcD7GNiLVP, buttonSetIC, buttonDownload;
         private GroupBox groupBoxSurfaceOptions, groupBoxEvaporationOptions;
         private Label rPSD7RfyM0c, lt6D7YnDx6X, NvTD70QWQ4K, pBjD7KfJAuf, mUKD7Ia4d3E, r3bD7d7Sp3K, MNvD7wB00ww, mivD7tKjkkQ,
@@ -22,10 +22,10 @@ namespace EVRALIX.EE
         private TextBox NEbD7E0Zuke, gDDD7h0I2uZ, EYPD7JFX5K3, cSQD7XjuiC8, x5PDn6Fa6mY, v3fDneuN8T4;
         private CheckBox CdwD7qJpEsb, SJJD7OqsVej, ip3DnNBfDPF;
         private ComboBox nZuD71AhVVy, gyfD72QTrNI;
-        // The handler frmTemperature.4's btnRelay_Click relays to (no control names it; nothing sets it).
+        // The handler frmTemperature.InitialConditions's btnRelay_Click relays to (no control names it; nothing sets it).
         private EventHandler SMvDZmR8OHe;
 
-        // The settings Init (frmTemperature.4) takes when the dialog opens and UnInit puts back.
+        // The settings Init (frmTemperature.InitialConditions) takes when the dialog opens and UnInit puts back.
         private int[] aJ7DZg6EXmR;
         private int Gn8DZXH1Dv3, aanDZUmN6R6, KyHDZxy8jbr, EkBD7pE6RwE, hb9D7QV2sMY, QyiD7ccOrRl;
         private double wdNDZJZvSom, zZ3DZCBgSbm, pl9DZu5bFnx;
@@ -185,7 +185,7 @@ namespace EVRALIX.EE
             textBoxInitialIceThickness = Box(groupBoxInitialIce, "textBoxInitialIceThickness", 0);
             buttonMAPIceThickness = Btn(groupBoxInitialIce, "buttonMAPIceThickness", "Map", 310, 0);
 
-            // The controls the pieces frmTemperature.2/.3/.4 use, under their own names.
+            // The controls the pieces frmTemperature.InputButtons/.ShadeAndBedTemperature/.InitialConditions use, under their own names.
             GkcD7GNiLVP = Btn(groupBoxHeatExchange, "GkcD7GNiLVP", "Eva&poration Heat", 310, 1);
             GkcD7GNiLVP.Width = 130;
             rPSD7RfyM0c = Unit(groupBoxHeatExchange, "Solar Radiation", 0);

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace EVRALIX.EE
 {
     /// <summary>
-    /// The sediment diagenesis dialog's layout, which the first commit lacks (frmWQDiagenesisInput.3.Designer.cs
+    /// The sediment diagenesis dialog's layout, which the first commit lacks (frmWQDiagenesisInput.ReactionFormDesigner.cs
     /// is another dialog's designer code): a plain InitializeComponent for the controls frmWQDiagenesisInput.cs
     /// declares, the handlers of the code pieces wired, the texts its code takes from the form's resources,
     /// and the two checks its pieces name.
