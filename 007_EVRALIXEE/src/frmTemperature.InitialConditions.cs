@@ -24,76 +24,76 @@ namespace EVRALIX.EE
 
             // The collections are deep-cloned, so later edits to the live objects do not reach the
             // snapshot. The scalar fields are copied by value.
-            aJ7DZg6EXmR = DeepCopyByExpressionTrees.DeepClone(m_model.ISTOPT, null);
-            Gn8DZXH1Dv3 = m_model.ISICE;
-            wdNDZJZvSom = m_model.TEMO;
-            PBtDZhQrRXr = m_model.WQKEB;
-            zZ3DZCBgSbm = m_model.KeTSS;
-            pl9DZu5bFnx = m_model.HEQT;
-            aanDZUmN6R6 = m_model.ISBEDTEMI;
+            m_savedISTOPT = DeepCopyByExpressionTrees.DeepClone(m_model.ISTOPT, null);
+            m_savedISICE = m_model.ISICE;
+            m_savedTEMO = m_model.TEMO;
+            m_savedWQKEB = m_model.WQKEB;
+            m_savedKeTSS = m_model.KeTSS;
+            m_savedHEQT = m_model.HEQT;
+            m_savedISBEDTEMI = m_model.ISBEDTEMI;
             // The water-quality, ice and temperature modules may be null, so each one is
             // snapshotted only when present. The atmospheric and wind modules are used without a
             // check, so they must exist.
             if (wq != null)
             {
-                JZIDZlNMO6M = wq.KeDOC;
-                YxPDZTgu8mY = wq.KeChl;
-                L1aDZSQDgj4 = wq.KePOC;
-                Cv9DZPiDc1T = wq.KePOC;
+                m_savedKeDOC = wq.KeDOC;
+                m_savedKeChl = wq.KeChl;
+                m_savedKePOC = wq.KePOC;
+                m_savedKePOC2 = wq.KePOC;
             }
-            NP3DZBVDMxV = atm.IsComputeSolRad;
-            KyHDZxy8jbr = atm.IEvap;
-            ypXD7Dfu49n = atm.TEMBO;
-            AGnD7ApXBGI = atm.TEMTHKO;
-            jFmDZGundZp = atm.FSWRATF;
-            YYtDZOcIF6a = atm.REVC0;
-            qINDZjmGpWr = atm.RCHC0;
-            IAkDZW2wSP9 = atm.REVC;
-            hRZDZrpl83h = atm.RCHC;
-            oonDZilCXE8 = atm.BACKE;
-            SUEDZqssZhD = atm.HTBED2;
-            nSwDZsnPnHV = atm.HTBED1;
-            uZqDZ3ucZvn = atm.SWRATNF;
-            O3iDZR6Jb04 = atm.SWRATNS;
-            NHhDZYFOZQy = wind.WindFunc;
+            m_savedIsComputeSolRad = atm.IsComputeSolRad;
+            m_savedIEvap = atm.IEvap;
+            m_savedTEMBO = atm.TEMBO;
+            m_savedTEMTHKO = atm.TEMTHKO;
+            m_savedFSWRATF = atm.FSWRATF;
+            m_savedREVC0 = atm.REVC0;
+            m_savedRCHC0 = atm.RCHC0;
+            m_savedREVC = atm.REVC;
+            m_savedRCHC = atm.RCHC;
+            m_savedBACKE = atm.BACKE;
+            m_savedHTBED2 = atm.HTBED2;
+            m_savedHTBED1 = atm.HTBED1;
+            m_savedSWRATNF = atm.SWRATNF;
+            m_savedSWRATNS = atm.SWRATNS;
+            m_savedWindFunc = wind.WindFunc;
 
             if (ice != null)
             {
-                TRJDZ5IXAUH = DeepCopyByExpressionTrees.DeepClone(ice.ISER, null);
-                EU1DZ0tq7GW = ice.TEMPICE;
-                mgdDZELjowh = ice.CDICE;
-                J5GDZbHVQYw = ice.AFW;
-                WWODZwlvfU9 = ice.BFW;
-                HMJDZIpBl31 = ice.CFW;
-                R1ODZdI0kBE = ice.RICETHK0;
-                EU1DZKpwnbC = ice.HWI;
-                bo9DZyuAsi0 = ice.ICEK;
-                pkoDZavOq2a = ice.ALBEDO;
-                qrLDZttfy8q = ice.GAMMAI;
-                stjDZ1oHk8k = ice.ICETHMN;
-                nYPDZMoqhX4 = ice.RICETHKMAX;
-                P0dDZfiMIVm = ice.RHOI;
-                jGkDZojLOrj = ice.RISEVEL;
-                s2ODZFHM57w = ice.MELTFACTOR;
-                hafDZz4Cudl = ice.IceThickness;
+                m_savedISER = DeepCopyByExpressionTrees.DeepClone(ice.ISER, null);
+                m_savedTEMPICE = ice.TEMPICE;
+                m_savedCDICE = ice.CDICE;
+                m_savedAFW = ice.AFW;
+                m_savedBFW = ice.BFW;
+                m_savedCFW = ice.CFW;
+                m_savedRICETHK0 = ice.RICETHK0;
+                m_savedHWI = ice.HWI;
+                m_savedICEK = ice.ICEK;
+                m_savedALBEDO = ice.ALBEDO;
+                m_savedGAMMAI = ice.GAMMAI;
+                m_savedICETHMN = ice.ICETHMN;
+                m_savedRICETHKMAX = ice.RICETHKMAX;
+                m_savedRHOI = ice.RHOI;
+                m_savedRISEVEL = ice.RISEVEL;
+                m_savedMELTFACTOR = ice.MELTFACTOR;
+                m_savedIceThickness = ice.IceThickness;
             }
 
-            hmDD7mM8Hsu = DeepCopyByExpressionTrees.DeepClone(atm.ASER, null);
-            EkBD7pE6RwE = m_model.NASER;
-            sVmD74lCp0L = DeepCopyByExpressionTrees.DeepClone(m_model.TSER, null);
-            BeED7ZOX8Ce = atm.TBedThk;
-            cDhD77y2FM4 = atm.PShade;
-            sb2D7naX5wG = atm.TBed;
-            e8yD7V4a6E4 = atm.IsUseShade;
-            hb9D7QV2sMY = m_model.Restart.ISRESTI;
-            QyiD7ccOrRl = m_model.Restart.ICONTINUE;
+            m_savedASER = DeepCopyByExpressionTrees.DeepClone(atm.ASER, null);
+            m_savedNASER = m_model.NASER;
+            m_savedTSER = DeepCopyByExpressionTrees.DeepClone(m_model.TSER, null);
+            m_savedTBedThk = atm.TBedThk;
+            m_savedPShade = atm.PShade;
+            m_savedTBed = atm.TBed;
+            m_savedIsUseShade = atm.IsUseShade;
+            m_savedISRESTI = m_model.Restart.ISRESTI;
+            m_savedICONTINUE = m_model.Restart.ICONTINUE;
             // Only the reference to the initial-condition array is kept. The buttons below give
             // the module a new array rather than writing into this one, and that keeps the
             // snapshot valid.
             if (temp != null)
             {
-                WTjD7LWshV1 = temp.IC;
-                IgYD7Hjx1QK = temp.ICStats;
+                m_savedIC = temp.IC;
+                m_savedICStats = temp.ICStats;
             }
         }
 
@@ -110,70 +110,70 @@ namespace EVRALIX.EE
             WindModule wind = m_model.WindModule;
 
             // These reassign the cloned copies, so the model ends up holding the snapshot objects.
-            m_model.ISTOPT = aJ7DZg6EXmR;
-            m_model.ISICE = Gn8DZXH1Dv3;
-            m_model.TEMO = wdNDZJZvSom;
-            m_model.WQKEB = PBtDZhQrRXr;
-            m_model.KeTSS = zZ3DZCBgSbm;
-            m_model.HEQT = pl9DZu5bFnx;
-            m_model.ISBEDTEMI = aanDZUmN6R6;
+            m_model.ISTOPT = m_savedISTOPT;
+            m_model.ISICE = m_savedISICE;
+            m_model.TEMO = m_savedTEMO;
+            m_model.WQKEB = m_savedWQKEB;
+            m_model.KeTSS = m_savedKeTSS;
+            m_model.HEQT = m_savedHEQT;
+            m_model.ISBEDTEMI = m_savedISBEDTEMI;
             if (wq != null)
             {
-                wq.KeDOC = JZIDZlNMO6M;
-                wq.KeChl = YxPDZTgu8mY;
-                wq.KePOC = L1aDZSQDgj4;
-                wq.KePOC = Cv9DZPiDc1T;
+                wq.KeDOC = m_savedKeDOC;
+                wq.KeChl = m_savedKeChl;
+                wq.KePOC = m_savedKePOC;
+                wq.KePOC = m_savedKePOC2;
             }
-            atm.IsComputeSolRad = NP3DZBVDMxV;
-            atm.IEvap = KyHDZxy8jbr;
-            atm.TEMBO = ypXD7Dfu49n;
-            atm.TEMTHKO = AGnD7ApXBGI;
-            atm.FSWRATF = jFmDZGundZp;
-            atm.REVC0 = YYtDZOcIF6a;
-            atm.RCHC0 = qINDZjmGpWr;
-            atm.REVC = IAkDZW2wSP9;
-            atm.RCHC = hRZDZrpl83h;
-            atm.BACKE = oonDZilCXE8;
-            atm.HTBED2 = SUEDZqssZhD;
-            atm.HTBED1 = nSwDZsnPnHV;
-            atm.SWRATNF = uZqDZ3ucZvn;
-            atm.SWRATNS = O3iDZR6Jb04;
-            wind.WindFunc = NHhDZYFOZQy;
+            atm.IsComputeSolRad = m_savedIsComputeSolRad;
+            atm.IEvap = m_savedIEvap;
+            atm.TEMBO = m_savedTEMBO;
+            atm.TEMTHKO = m_savedTEMTHKO;
+            atm.FSWRATF = m_savedFSWRATF;
+            atm.REVC0 = m_savedREVC0;
+            atm.RCHC0 = m_savedRCHC0;
+            atm.REVC = m_savedREVC;
+            atm.RCHC = m_savedRCHC;
+            atm.BACKE = m_savedBACKE;
+            atm.HTBED2 = m_savedHTBED2;
+            atm.HTBED1 = m_savedHTBED1;
+            atm.SWRATNF = m_savedSWRATNF;
+            atm.SWRATNS = m_savedSWRATNS;
+            wind.WindFunc = m_savedWindFunc;
             if (ice != null)
             {
-                ice.ISER = TRJDZ5IXAUH;
-                ice.TEMPICE = EU1DZ0tq7GW;
-                ice.CDICE = mgdDZELjowh;
-                ice.AFW = J5GDZbHVQYw;
-                ice.BFW = WWODZwlvfU9;
-                ice.CFW = HMJDZIpBl31;
-                ice.RICETHK0 = R1ODZdI0kBE;
-                ice.HWI = EU1DZKpwnbC;
-                ice.ICEK = bo9DZyuAsi0;
-                ice.ALBEDO = pkoDZavOq2a;
-                ice.GAMMAI = qrLDZttfy8q;
-                ice.ICETHMN = stjDZ1oHk8k;
-                ice.RICETHKMAX = nYPDZMoqhX4;
-                ice.RHOI = P0dDZfiMIVm;
-                ice.RISEVEL = jGkDZojLOrj;
-                ice.MELTFACTOR = s2ODZFHM57w;
-                ice.IceThickness = hafDZz4Cudl;
+                ice.ISER = m_savedISER;
+                ice.TEMPICE = m_savedTEMPICE;
+                ice.CDICE = m_savedCDICE;
+                ice.AFW = m_savedAFW;
+                ice.BFW = m_savedBFW;
+                ice.CFW = m_savedCFW;
+                ice.RICETHK0 = m_savedRICETHK0;
+                ice.HWI = m_savedHWI;
+                ice.ICEK = m_savedICEK;
+                ice.ALBEDO = m_savedALBEDO;
+                ice.GAMMAI = m_savedGAMMAI;
+                ice.ICETHMN = m_savedICETHMN;
+                ice.RICETHKMAX = m_savedRICETHKMAX;
+                ice.RHOI = m_savedRHOI;
+                ice.RISEVEL = m_savedRISEVEL;
+                ice.MELTFACTOR = m_savedMELTFACTOR;
+                ice.IceThickness = m_savedIceThickness;
             }
-            atm.ASER = hmDD7mM8Hsu;
-            m_model.NASER = EkBD7pE6RwE;
-            m_model.TSER = sVmD74lCp0L;
-            atm.TBedThk = BeED7ZOX8Ce;
-            atm.PShade = cDhD77y2FM4;
-            atm.TBed = sb2D7naX5wG;
-            atm.IsUseShade = e8yD7V4a6E4;
-            m_model.Restart.ISRESTI = hb9D7QV2sMY;
-            m_model.Restart.ICONTINUE = QyiD7ccOrRl;
+            atm.ASER = m_savedASER;
+            m_model.NASER = m_savedNASER;
+            m_model.TSER = m_savedTSER;
+            atm.TBedThk = m_savedTBedThk;
+            atm.PShade = m_savedPShade;
+            atm.TBed = m_savedTBed;
+            atm.IsUseShade = m_savedIsUseShade;
+            m_model.Restart.ISRESTI = m_savedISRESTI;
+            m_model.Restart.ICONTINUE = m_savedICONTINUE;
             // This uses the same null rule as Init. A module that was absent at snapshot time is
             // not restored.
             if (temp != null)
             {
-                temp.IC = WTjD7LWshV1;
-                temp.ICStats = IgYD7Hjx1QK;
+                temp.IC = m_savedIC;
+                temp.ICStats = m_savedICStats;
             }
         }
 
@@ -531,7 +531,7 @@ namespace EVRALIX.EE
 
         private void btnRelay_Click(object sender, EventArgs e)
         {
-            SMvDZmR8OHe(sender, e);
+            m_relayHandler(sender, e);
         }
 
         protected override void Dispose(bool disposing)

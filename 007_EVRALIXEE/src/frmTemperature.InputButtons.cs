@@ -14,81 +14,81 @@ namespace EVRALIX.EE
       // Options 0, 2 and 3 hide both controls. Every other option shows them.
       if (this.comboBoxeheat.SelectedIndex == 0 || this.comboBoxeheat.SelectedIndex == 2 || this.comboBoxeheat.SelectedIndex == 3)
       {
-        this.GkcD7GNiLVP.Visible = false;
-        this.rPSD7RfyM0c.Visible = false;
+        this.btnEvaporationHeat.Visible = false;
+        this.lblSolarRadiation.Visible = false;
       }
       else
       {
-        this.GkcD7GNiLVP.Visible = true;
-        this.rPSD7RfyM0c.Visible = true;
+        this.btnEvaporationHeat.Visible = true;
+        this.lblSolarRadiation.Visible = true;
       }
       // Options 4 and 5 share one label text, and the sediment-dependent controls follow
       // IsSedimentOn.
       if (this.comboBoxeheat.SelectedIndex == 4 || this.comboBoxeheat.SelectedIndex == 5)
       {
-        this.lt6D7YnDx6X.Text = "Fraction of SWR penetrating to bottom";
-        this.NEbD7E0Zuke.Visible = this.m_model.IsSedimentOn;
-        this.NvTD70QWQ4K.Visible = this.m_model.IsSedimentOn;
-        this.pBjD7KfJAuf.Visible = false;
+        this.lblFractionSWRBottom.Text = "Fraction of SWR penetrating to bottom";
+        this.txtFractionSWRBottom.Visible = this.m_model.IsSedimentOn;
+        this.lblFractionSWRBottomUnits.Visible = this.m_model.IsSedimentOn;
+        this.lblShortWaveSplit.Visible = false;
         this.textBoxShortWaveNorm.Visible = false;
-        this.mUKD7Ia4d3E.Visible = false;
-        this.r3bD7d7Sp3K.Visible = false;
+        this.lblShortWaveSplitUnits1.Visible = false;
+        this.lblShortWaveSplitUnits2.Visible = false;
         this.txtFSWRATF.Visible = false;
-        this.MNvD7wB00ww.Visible = false;
-        this.mivD7tKjkkQ.Visible = false;
+        this.lblTSSExtinction.Visible = false;
+        this.lblTSSExtinctionUnits.Visible = false;
       }
       if (this.comboBoxeheat.SelectedIndex == 1)
       {
-        this.lt6D7YnDx6X.Text = "Heat from Suspended Sediment";
-        this.NEbD7E0Zuke.Visible = false;
-        this.NvTD70QWQ4K.Visible = true;
-        this.pBjD7KfJAuf.Visible = true;
+        this.lblFractionSWRBottom.Text = "Heat from Suspended Sediment";
+        this.txtFractionSWRBottom.Visible = false;
+        this.lblFractionSWRBottomUnits.Visible = true;
+        this.lblShortWaveSplit.Visible = true;
         this.textBoxShortWaveNorm.Visible = true;
-        this.mUKD7Ia4d3E.Visible = true;
-        this.r3bD7d7Sp3K.Visible = true;
+        this.lblShortWaveSplitUnits1.Visible = true;
+        this.lblShortWaveSplitUnits2.Visible = true;
         this.txtFSWRATF.Visible = true;
-        this.MNvD7wB00ww.Visible = true;
-        this.mivD7tKjkkQ.Visible = true;
+        this.lblTSSExtinction.Visible = true;
+        this.lblTSSExtinctionUnits.Visible = true;
       }
       else
       {
-        this.mivD7tKjkkQ.Visible = false;
-        this.pBjD7KfJAuf.Visible = false;
+        this.lblTSSExtinctionUnits.Visible = false;
+        this.lblShortWaveSplit.Visible = false;
         this.textBoxShortWaveNorm.Visible = false;
-        this.r3bD7d7Sp3K.Visible = false;
+        this.lblShortWaveSplitUnits2.Visible = false;
         this.txtFSWRATF.Visible = false;
       }
-      this.rPSD7RfyM0c.Text = this.comboBoxeheat.SelectedIndex == 1 ? "Shortwave radiation" : "Solar Radiation";
+      this.lblSolarRadiation.Text = this.comboBoxeheat.SelectedIndex == 1 ? "Shortwave radiation" : "Solar Radiation";
       // Options 1 and 5 show the evaporation inputs and option 4 hides them. Other options leave
       // them as the last option set them.
       if (this.comboBoxeheat.SelectedIndex == 5 || this.comboBoxeheat.SelectedIndex == 1)
       {
-        this.GkcD7GNiLVP.Text = "Eva&poration Heat";
-        this.feID7rkwChh.Text = "Reduced Wind Speed";
-        this.CdwD7qJpEsb.Visible = true;
-        this.QGrD7irKCqX.Visible = true;
-        this.SJJD7OqsVej.Visible = true;
-        this.nZuD71AhVVy.Visible = true;
-        this.IsKD7j7D8fO.Visible = true;
+        this.btnEvaporationHeat.Text = "Eva&poration Heat";
+        this.lblReducedWindSpeed.Text = "Reduced Wind Speed";
+        this.chkREVAP.Visible = true;
+        this.lblREVAPUnits.Visible = true;
+        this.chkSpatiallyVarying.Visible = true;
+        this.cboSpatialCoefficient.Visible = true;
+        this.lblSpatialMap.Visible = true;
         this.xXQD73P89CR.Visible = true;
         this.g6lD7s4w3Pe.Visible = true;
-        this.QGrD7irKCqX.Visible = true;
+        this.lblREVAPUnits.Visible = true;
       }
       if (this.comboBoxeheat.SelectedIndex == 4)
       {
-        this.GkcD7GNiLVP.Text = "Ice Cover";
-        this.feID7rkwChh.Text = "Wind Speed";
-        this.CdwD7qJpEsb.Visible = false;
-        this.QGrD7irKCqX.Visible = false;
-        this.SJJD7OqsVej.Visible = false;
-        this.nZuD71AhVVy.Visible = false;
-        this.IsKD7j7D8fO.Visible = false;
+        this.btnEvaporationHeat.Text = "Ice Cover";
+        this.lblReducedWindSpeed.Text = "Wind Speed";
+        this.chkREVAP.Visible = false;
+        this.lblREVAPUnits.Visible = false;
+        this.chkSpatiallyVarying.Visible = false;
+        this.cboSpatialCoefficient.Visible = false;
+        this.lblSpatialMap.Visible = false;
         this.xXQD73P89CR.Visible = false;
         this.g6lD7s4w3Pe.Visible = false;
-        this.QGrD7irKCqX.Visible = false;
+        this.lblREVAPUnits.Visible = false;
       }
       // Only option 5 allows editing this control, even when option 1 makes it visible.
-      this.SJJD7OqsVej.Enabled = this.comboBoxeheat.SelectedIndex == 5;
+      this.chkSpatiallyVarying.Enabled = this.comboBoxeheat.SelectedIndex == 5;
       // Light extinction coefficients are shown only when water quality is on and the option is 4
       // or 5.
       if (this.m_model.IsWaterQualityOn && (this.comboBoxeheat.SelectedIndex == 4 || this.comboBoxeheat.SelectedIndex == 5))

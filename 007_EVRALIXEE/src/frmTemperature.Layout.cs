@@ -15,32 +15,32 @@ namespace EVRALIX.EE
     public partial class frmTemperature
     {
         // Controls of the pieces frmTemperature.InputButtons/.ShadeAndBedTemperature/.InitialConditions (their own names), placed in InitializeComponent.
-        private Button GkcD7GNiLVP, buttonSetIC, buttonDownload;
+        private Button btnEvaporationHeat, buttonSetIC, buttonDownload;
         private GroupBox groupBoxSurfaceOptions, groupBoxEvaporationOptions;
-        private Label rPSD7RfyM0c, lt6D7YnDx6X, NvTD70QWQ4K, pBjD7KfJAuf, mUKD7Ia4d3E, r3bD7d7Sp3K, MNvD7wB00ww, mivD7tKjkkQ,
-            feID7rkwChh, QGrD7irKCqX, IsKD7j7D8fO, xXQD73P89CR, g6lD7s4w3Pe, fiVD7CpgxhX, CaWD7l1DofS, HJcD7U06VV9, Ax4D7uwkTkD, NGLDnnI4Yci;
-        private TextBox NEbD7E0Zuke, gDDD7h0I2uZ, EYPD7JFX5K3, cSQD7XjuiC8, x5PDn6Fa6mY, v3fDneuN8T4;
-        private CheckBox CdwD7qJpEsb, SJJD7OqsVej, ip3DnNBfDPF;
-        private ComboBox nZuD71AhVVy, gyfD72QTrNI;
+        private Label lblSolarRadiation, lblFractionSWRBottom, lblFractionSWRBottomUnits, lblShortWaveSplit, lblShortWaveSplitUnits1, lblShortWaveSplitUnits2, lblTSSExtinction, lblTSSExtinctionUnits,
+            lblReducedWindSpeed, lblREVAPUnits, lblSpatialMap, xXQD73P89CR, g6lD7s4w3Pe, lblCoefficients, lblCoefficientA, lblCoefficientB, lblDescription, lblRatio;
+        private TextBox txtFractionSWRBottom, txtCoefficientA, txtCoefficientB, txtRatio, txtPrintBedTemperatures1, txtPrintBedTemperatures2;
+        private CheckBox chkREVAP, chkSpatiallyVarying, chkPrintBedTemperatures;
+        private ComboBox cboSpatialCoefficient, cboEvaporationOption;
         // The handler frmTemperature.InitialConditions's btnRelay_Click relays to (no control names it; nothing sets it).
-        private EventHandler SMvDZmR8OHe;
+        private EventHandler m_relayHandler;
 
         // The settings Init (frmTemperature.InitialConditions) takes when the dialog opens and UnInit puts back.
-        private int[] aJ7DZg6EXmR;
-        private int Gn8DZXH1Dv3, aanDZUmN6R6, KyHDZxy8jbr, EkBD7pE6RwE, hb9D7QV2sMY, QyiD7ccOrRl;
-        private double wdNDZJZvSom, zZ3DZCBgSbm, pl9DZu5bFnx;
-        private float PBtDZhQrRXr, JZIDZlNMO6M, YxPDZTgu8mY, L1aDZSQDgj4, Cv9DZPiDc1T, ypXD7Dfu49n, AGnD7ApXBGI, jFmDZGundZp,
-            YYtDZOcIF6a, qINDZjmGpWr, SUEDZqssZhD, nSwDZsnPnHV, uZqDZ3ucZvn, O3iDZR6Jb04;
-        private bool NP3DZBVDMxV, e8yD7V4a6E4;
-        private float[] IAkDZW2wSP9, hRZDZrpl83h, oonDZilCXE8, BeED7ZOX8Ce, cDhD77y2FM4, hafDZz4Cudl;
-        private double[] NHhDZYFOZQy;
-        private List<IceDataSeries> TRJDZ5IXAUH;
-        private double EU1DZ0tq7GW, mgdDZELjowh, J5GDZbHVQYw, WWODZwlvfU9, HMJDZIpBl31, R1ODZdI0kBE, EU1DZKpwnbC, bo9DZyuAsi0,
-            pkoDZavOq2a, qrLDZttfy8q, stjDZ1oHk8k, nYPDZMoqhX4, P0dDZfiMIVm, jGkDZojLOrj, s2ODZFHM57w;
-        private List<AtmosphericDataSeries> hmDD7mM8Hsu;
-        private List<TransportDataSeries> sVmD74lCp0L;
-        private float[][] sb2D7naX5wG, IgYD7Hjx1QK;
-        private float[][][] WTjD7LWshV1;
+        private int[] m_savedISTOPT;
+        private int m_savedISICE, m_savedISBEDTEMI, m_savedIEvap, m_savedNASER, m_savedISRESTI, m_savedICONTINUE;
+        private double m_savedTEMO, m_savedKeTSS, m_savedHEQT;
+        private float m_savedWQKEB, m_savedKeDOC, m_savedKeChl, m_savedKePOC, m_savedKePOC2, m_savedTEMBO, m_savedTEMTHKO, m_savedFSWRATF,
+            m_savedREVC0, m_savedRCHC0, m_savedHTBED2, m_savedHTBED1, m_savedSWRATNF, m_savedSWRATNS;
+        private bool m_savedIsComputeSolRad, m_savedIsUseShade;
+        private float[] m_savedREVC, m_savedRCHC, m_savedBACKE, m_savedTBedThk, m_savedPShade, m_savedIceThickness;
+        private double[] m_savedWindFunc;
+        private List<IceDataSeries> m_savedISER;
+        private double m_savedTEMPICE, m_savedCDICE, m_savedAFW, m_savedBFW, m_savedCFW, m_savedRICETHK0, m_savedHWI, m_savedICEK,
+            m_savedALBEDO, m_savedGAMMAI, m_savedICETHMN, m_savedRICETHKMAX, m_savedRHOI, m_savedRISEVEL, m_savedMELTFACTOR;
+        private List<AtmosphericDataSeries> m_savedASER;
+        private List<TransportDataSeries> m_savedTSER;
+        private float[][] m_savedTBed, m_savedICStats;
+        private float[][][] m_savedIC;
 
         private void InitializeComponent()
         {
@@ -186,46 +186,46 @@ namespace EVRALIX.EE
             buttonMAPIceThickness = Btn(groupBoxInitialIce, "buttonMAPIceThickness", "Map", 310, 0);
 
             // The controls the pieces frmTemperature.InputButtons/.ShadeAndBedTemperature/.InitialConditions use, under their own names.
-            GkcD7GNiLVP = Btn(groupBoxHeatExchange, "GkcD7GNiLVP", "Eva&poration Heat", 310, 1);
-            GkcD7GNiLVP.Width = 130;
-            rPSD7RfyM0c = Unit(groupBoxHeatExchange, "Solar Radiation", 0);
-            rPSD7RfyM0c.Left = 450;
+            btnEvaporationHeat = Btn(groupBoxHeatExchange, "btnEvaporationHeat", "Eva&poration Heat", 310, 1);
+            btnEvaporationHeat.Width = 130;
+            lblSolarRadiation = Unit(groupBoxHeatExchange, "Solar Radiation", 0);
+            lblSolarRadiation.Left = 450;
 
             groupBoxSurfaceOptions = Group(tabPageSurface, "Surface Options", 570, 190, 330, 240);
-            lt6D7YnDx6X = Caption(groupBoxSurfaceOptions, "Fraction of SWR penetrating to bottom", 0);
-            NEbD7E0Zuke = Box(groupBoxSurfaceOptions, "NEbD7E0Zuke", 0);
-            NvTD70QWQ4K = Unit(groupBoxSurfaceOptions, "-", 0);
-            pBjD7KfJAuf = Caption(groupBoxSurfaceOptions, "Short wave split", 1);
-            mUKD7Ia4d3E = Unit(groupBoxSurfaceOptions, "-", 1);
-            r3bD7d7Sp3K = Unit(groupBoxSurfaceOptions, "-", 1);
-            MNvD7wB00ww = Caption(groupBoxSurfaceOptions, "TSS extinction", 2);
-            mivD7tKjkkQ = Unit(groupBoxSurfaceOptions, "-", 2);
-            feID7rkwChh = Caption(groupBoxSurfaceOptions, "Reduced Wind Speed", 3);
-            CdwD7qJpEsb = Check(groupBoxSurfaceOptions, "CdwD7qJpEsb", "REVAP", 4);
-            QGrD7irKCqX = Unit(groupBoxSurfaceOptions, "", 4);
-            SJJD7OqsVej = Check(groupBoxSurfaceOptions, "SJJD7OqsVej", "Spatially varying", 5);
-            nZuD71AhVVy = Combo(groupBoxSurfaceOptions, "nZuD71AhVVy", 5, 110);
-            nZuD71AhVVy.Items.AddRange(new object[] { "Evaporation", "Heat", "Background" });
-            IsKD7j7D8fO = Unit(groupBoxSurfaceOptions, "Map", 6);
+            lblFractionSWRBottom = Caption(groupBoxSurfaceOptions, "Fraction of SWR penetrating to bottom", 0);
+            txtFractionSWRBottom = Box(groupBoxSurfaceOptions, "txtFractionSWRBottom", 0);
+            lblFractionSWRBottomUnits = Unit(groupBoxSurfaceOptions, "-", 0);
+            lblShortWaveSplit = Caption(groupBoxSurfaceOptions, "Short wave split", 1);
+            lblShortWaveSplitUnits1 = Unit(groupBoxSurfaceOptions, "-", 1);
+            lblShortWaveSplitUnits2 = Unit(groupBoxSurfaceOptions, "-", 1);
+            lblTSSExtinction = Caption(groupBoxSurfaceOptions, "TSS extinction", 2);
+            lblTSSExtinctionUnits = Unit(groupBoxSurfaceOptions, "-", 2);
+            lblReducedWindSpeed = Caption(groupBoxSurfaceOptions, "Reduced Wind Speed", 3);
+            chkREVAP = Check(groupBoxSurfaceOptions, "chkREVAP", "REVAP", 4);
+            lblREVAPUnits = Unit(groupBoxSurfaceOptions, "", 4);
+            chkSpatiallyVarying = Check(groupBoxSurfaceOptions, "chkSpatiallyVarying", "Spatially varying", 5);
+            cboSpatialCoefficient = Combo(groupBoxSurfaceOptions, "cboSpatialCoefficient", 5, 110);
+            cboSpatialCoefficient.Items.AddRange(new object[] { "Evaporation", "Heat", "Background" });
+            lblSpatialMap = Unit(groupBoxSurfaceOptions, "Map", 6);
             xXQD73P89CR = Caption(groupBoxSurfaceOptions, "", 6);
             g6lD7s4w3Pe = Caption(groupBoxSurfaceOptions, "", 7);
 
             groupBoxEvaporationOptions = Group(tabPageSurface, "Evaporation Options", 570, 434, 330, 170);
-            gyfD72QTrNI = Combo(groupBoxEvaporationOptions, "gyfD72QTrNI", 0, 110);
-            for (int i = 0; i <= 12; i++) gyfD72QTrNI.Items.Add(i.ToString());
-            fiVD7CpgxhX = Caption(groupBoxEvaporationOptions, "Coefficients", 1);
-            CaWD7l1DofS = Caption(groupBoxEvaporationOptions, "A", 2);
-            gDDD7h0I2uZ = Box(groupBoxEvaporationOptions, "gDDD7h0I2uZ", 2);
-            HJcD7U06VV9 = Caption(groupBoxEvaporationOptions, "B", 3);
-            EYPD7JFX5K3 = Box(groupBoxEvaporationOptions, "EYPD7JFX5K3", 3);
-            Ax4D7uwkTkD = Caption(groupBoxEvaporationOptions, "Description", 4);
-            NGLDnnI4Yci = Caption(groupBoxEvaporationOptions, "Ratio", 4);
-            cSQD7XjuiC8 = Box(groupBoxEvaporationOptions, "cSQD7XjuiC8", 4);
+            cboEvaporationOption = Combo(groupBoxEvaporationOptions, "cboEvaporationOption", 0, 110);
+            for (int i = 0; i <= 12; i++) cboEvaporationOption.Items.Add(i.ToString());
+            lblCoefficients = Caption(groupBoxEvaporationOptions, "Coefficients", 1);
+            lblCoefficientA = Caption(groupBoxEvaporationOptions, "A", 2);
+            txtCoefficientA = Box(groupBoxEvaporationOptions, "txtCoefficientA", 2);
+            lblCoefficientB = Caption(groupBoxEvaporationOptions, "B", 3);
+            txtCoefficientB = Box(groupBoxEvaporationOptions, "txtCoefficientB", 3);
+            lblDescription = Caption(groupBoxEvaporationOptions, "Description", 4);
+            lblRatio = Caption(groupBoxEvaporationOptions, "Ratio", 4);
+            txtRatio = Box(groupBoxEvaporationOptions, "txtRatio", 4);
 
-            ip3DnNBfDPF = Check(groupBoxBedTemperature, "ip3DnNBfDPF", "Print bed temperatures", 3);
-            x5PDn6Fa6mY = Box(groupBoxBedTemperature, "x5PDn6Fa6mY", 3);
-            v3fDneuN8T4 = Box(groupBoxBedTemperature, "v3fDneuN8T4", 3);
-            v3fDneuN8T4.Left = 310;
+            chkPrintBedTemperatures = Check(groupBoxBedTemperature, "chkPrintBedTemperatures", "Print bed temperatures", 3);
+            txtPrintBedTemperatures1 = Box(groupBoxBedTemperature, "txtPrintBedTemperatures1", 3);
+            txtPrintBedTemperatures2 = Box(groupBoxBedTemperature, "txtPrintBedTemperatures2", 3);
+            txtPrintBedTemperatures2.Left = 310;
             groupBoxBedTemperature.Height = 140;
             buttonSetIC = Btn(groupBoxInitialConditions, "buttonSetIC", "From Boundaries", 190, 1);
             buttonSetIC.Width = 110;
@@ -244,11 +244,11 @@ namespace EVRALIX.EE
             buttonMAPIceThickness.Click += btnInterpolateIceThickness_Click;
             comboBoxIceType.SelectedIndexChanged += cbxType_SelectedIndexChanged;
             comboBoxeheat.SelectedIndexChanged += cbTemperatureModel_SelectedIndexChanged;
-            GkcD7GNiLVP.Click += cboSourceNSWR_SelectedIndexChanged;
-            nZuD71AhVVy.SelectionChangeCommitted += cboSHADE_SelectedIndexChanged;
-            gyfD72QTrNI.SelectedIndexChanged += cboSHADE_StartDrag;
-            SJJD7OqsVej.CheckedChanged += chkWETDRY_CheckedChanged;
-            ip3DnNBfDPF.CheckedChanged += chkIPRINTS_CheckedChanged;
+            btnEvaporationHeat.Click += cboSourceNSWR_SelectedIndexChanged;
+            cboSpatialCoefficient.SelectionChangeCommitted += cboSHADE_SelectedIndexChanged;
+            cboEvaporationOption.SelectedIndexChanged += cboSHADE_StartDrag;
+            chkSpatiallyVarying.CheckedChanged += chkWETDRY_CheckedChanged;
+            chkPrintBedTemperatures.CheckedChanged += chkIPRINTS_CheckedChanged;
             tabControlTemperature.SelectedIndexChanged += (s, e) => SetHelpTag();
             HelpRequested += frmTemperature_HelpRequested;
             // The settings are taken when the dialog opens and put back when it closes without OK.

@@ -149,12 +149,12 @@ namespace EVRALIX.EE
 
         private void chkIPRINTS_CheckedChanged(object sender, EventArgs e)
         {
-            // Both controls follow ip3DnNBfDPF.
-            x5PDn6Fa6mY.Enabled = ip3DnNBfDPF.Checked;
-            v3fDneuN8T4.Enabled = ip3DnNBfDPF.Checked;
-            // When AGnD7ApXBGI is negative, active cells are filled with the absolute values of
+            // Both controls follow chkPrintBedTemperatures.
+            txtPrintBedTemperatures1.Enabled = chkPrintBedTemperatures.Checked;
+            txtPrintBedTemperatures2.Enabled = chkPrintBedTemperatures.Checked;
+            // When m_savedTEMTHKO is negative, active cells are filled with the absolute values of
             // TEMBO and TEMTHKO. Inactive and null cells are left unchanged.
-            if (AGnD7ApXBGI < 0.0f)
+            if (m_savedTEMTHKO < 0.0f)
             {
                 if (m_model.IsEFDC_GVC)
                 {
@@ -197,7 +197,7 @@ namespace EVRALIX.EE
             var atm = m_model.AtmModule;
             // Indexes 0, 1 and 2 edit REVC, RCHC and BACKE. Any other index does nothing. An array
             // is replaced only when its dialog returns OK.
-            switch (nZuD71AhVVy.SelectedIndex)
+            switch (cboSpatialCoefficient.SelectedIndex)
             {
                 case 0:
                     {
@@ -240,123 +240,123 @@ namespace EVRALIX.EE
 
         private void chkWETDRY_CheckedChanged(object sender, EventArgs e)
         {
-            // Both controls follow SJJD7OqsVej.
-            nZuD71AhVVy.Enabled = SJJD7OqsVej.Checked;
-            IsKD7j7D8fO.Enabled = SJJD7OqsVej.Checked;
+            // Both controls follow chkSpatiallyVarying.
+            cboSpatialCoefficient.Enabled = chkSpatiallyVarying.Checked;
+            lblSpatialMap.Enabled = chkSpatiallyVarying.Checked;
         }
 
         private void cboSHADE_StartDrag(object sender, EventArgs e)
         {
-            fiVD7CpgxhX.Text = "Shade";
-            Ax4D7uwkTkD.Text = "Description";
-            Ax4D7uwkTkD.Visible = false;
-            cSQD7XjuiC8.Enabled = true;
-            NGLDnnI4Yci.Visible = false;
+            lblCoefficients.Text = "Shade";
+            lblDescription.Text = "Description";
+            lblDescription.Visible = false;
+            txtRatio.Enabled = true;
+            lblRatio.Visible = false;
             // Indexes 0, 1, 2, 11 and 12 first hide every coefficient control. The branches below
             // then show only what each choice needs.
-            if (gyfD72QTrNI.SelectedIndex == 0 || gyfD72QTrNI.SelectedIndex == 1 || gyfD72QTrNI.SelectedIndex == 2 || gyfD72QTrNI.SelectedIndex == 11 || gyfD72QTrNI.SelectedIndex == 12)
+            if (cboEvaporationOption.SelectedIndex == 0 || cboEvaporationOption.SelectedIndex == 1 || cboEvaporationOption.SelectedIndex == 2 || cboEvaporationOption.SelectedIndex == 11 || cboEvaporationOption.SelectedIndex == 12)
             {
-                fiVD7CpgxhX.Visible = false;
-                CaWD7l1DofS.Visible = false;
-                HJcD7U06VV9.Visible = false;
-                Ax4D7uwkTkD.Visible = false;
-                gDDD7h0I2uZ.Visible = false;
-                EYPD7JFX5K3.Visible = false;
-                cSQD7XjuiC8.Visible = false;
+                lblCoefficients.Visible = false;
+                lblCoefficientA.Visible = false;
+                lblCoefficientB.Visible = false;
+                lblDescription.Visible = false;
+                txtCoefficientA.Visible = false;
+                txtCoefficientB.Visible = false;
+                txtRatio.Visible = false;
             }
 
-            if (gyfD72QTrNI.SelectedIndex == 2)
+            if (cboEvaporationOption.SelectedIndex == 2)
             {
                 // Index 2 shows its controls only when NASER > 0. Otherwise everything stays
                 // hidden.
                 if (m_model.NASER > 0)
                 {
-                    fiVD7CpgxhX.Visible = true;
-                    cSQD7XjuiC8.Visible = true;
-                    if (CdwD7qJpEsb.Checked)
+                    lblCoefficients.Visible = true;
+                    txtRatio.Visible = true;
+                    if (chkREVAP.Checked)
                     {
-                        fiVD7CpgxhX.Text = "REVAP Coefficient";
-                        NGLDnnI4Yci.Text = "Evaporation";
+                        lblCoefficients.Text = "REVAP Coefficient";
+                        lblRatio.Text = "Evaporation";
                     }
                     else
                     {
-                        fiVD7CpgxhX.Text = "Surface Exchange";
-                        NGLDnnI4Yci.Text = "Ratio";
+                        lblCoefficients.Text = "Surface Exchange";
+                        lblRatio.Text = "Ratio";
                     }
 
-                    cSQD7XjuiC8.Text = textBoxReflectFraction.Text;
-                    cSQD7XjuiC8.Enabled = false;
-                    NGLDnnI4Yci.Visible = true;
+                    txtRatio.Text = textBoxReflectFraction.Text;
+                    txtRatio.Enabled = false;
+                    lblRatio.Visible = true;
                     // The caption label is placed 5 pixels to the left of the value box.
-                    NGLDnnI4Yci.Left = cSQD7XjuiC8.Left - NGLDnnI4Yci.Width - 5;
+                    lblRatio.Left = txtRatio.Left - lblRatio.Width - 5;
                 }
             }
-            else if (gyfD72QTrNI.SelectedIndex == 11)
+            else if (cboEvaporationOption.SelectedIndex == 11)
             {
-                fiVD7CpgxhX.Visible = true;
-                fiVD7CpgxhX.Text = "Shade";
+                lblCoefficients.Visible = true;
+                lblCoefficients.Text = "Shade";
             }
-            else if (gyfD72QTrNI.SelectedIndex == 12)
+            else if (cboEvaporationOption.SelectedIndex == 12)
             {
-                fiVD7CpgxhX.Visible = false;
+                lblCoefficients.Visible = false;
             }
-            else if (gyfD72QTrNI.SelectedIndex > 2)
+            else if (cboEvaporationOption.SelectedIndex > 2)
             {
-                fiVD7CpgxhX.Visible = true;
-                CaWD7l1DofS.Visible = true;
-                HJcD7U06VV9.Visible = true;
-                Ax4D7uwkTkD.Visible = true;
-                gDDD7h0I2uZ.Visible = true;
-                EYPD7JFX5K3.Visible = true;
-                cSQD7XjuiC8.Visible = true;
-                fiVD7CpgxhX.Text = "Coefficients";
+                lblCoefficients.Visible = true;
+                lblCoefficientA.Visible = true;
+                lblCoefficientB.Visible = true;
+                lblDescription.Visible = true;
+                txtCoefficientA.Visible = true;
+                txtCoefficientB.Visible = true;
+                txtRatio.Visible = true;
+                lblCoefficients.Text = "Coefficients";
                 // Each index sets either captions or default numbers in the three fields, so the
                 // visible text depends entirely on the chosen case.
-                switch (gyfD72QTrNI.SelectedIndex)
+                switch (cboEvaporationOption.SelectedIndex)
                 {
                     case 3:
-                        gDDD7h0I2uZ.Text = "0";
-                        EYPD7JFX5K3.Text = "No Wind Threshold Velocity";
-                        cSQD7XjuiC8.Text = "0";
+                        txtCoefficientA.Text = "0";
+                        txtCoefficientB.Text = "No Wind Threshold Velocity";
+                        txtRatio.Text = "0";
                         break;
                     case 4:
-                        gDDD7h0I2uZ.Text = "0";
-                        EYPD7JFX5K3.Text = "No Wind Threshold Velocity";
-                        cSQD7XjuiC8.Text = "0";
+                        txtCoefficientA.Text = "0";
+                        txtCoefficientB.Text = "No Wind Threshold Velocity";
+                        txtRatio.Text = "0";
                         break;
                     case 5:
-                        gDDD7h0I2uZ.Text = "No Wind Section Velocity";
-                        EYPD7JFX5K3.Text = "0";
-                        cSQD7XjuiC8.Text = "Helland Bub";
+                        txtCoefficientA.Text = "No Wind Section Velocity";
+                        txtCoefficientB.Text = "0";
+                        txtRatio.Text = "Helland Bub";
                         break;
                     case 6:
-                        gDDD7h0I2uZ.Text = "0";
-                        EYPD7JFX5K3.Text = "No Wind Threshold Velocity";
-                        cSQD7XjuiC8.Text = "Siegel Ga";
+                        txtCoefficientA.Text = "0";
+                        txtCoefficientB.Text = "No Wind Threshold Velocity";
+                        txtRatio.Text = "Siegel Ga";
                         break;
                     case 7:
-                        gDDD7h0I2uZ.Text = "Harleman Gamma";
-                        EYPD7JFX5K3.Text = "No Wind Threshold Velocity";
-                        cSQD7XjuiC8.Text = "0";
+                        txtCoefficientA.Text = "Harleman Gamma";
+                        txtCoefficientB.Text = "No Wind Threshold Velocity";
+                        txtRatio.Text = "0";
                         break;
                     case 8:
-                        gDDD7h0I2uZ.Text = "Harleman Gamma";
-                        EYPD7JFX5K3.Text = "No Wind Threshold Velocity";
-                        cSQD7XjuiC8.Text = "0";
+                        txtCoefficientA.Text = "Harleman Gamma";
+                        txtCoefficientB.Text = "No Wind Threshold Velocity";
+                        txtRatio.Text = "0";
                         break;
                     case 9:
-                        gDDD7h0I2uZ.Text = "Harleman Gamma";
-                        EYPD7JFX5K3.Text = "Harleman Sea Level Density";
-                        cSQD7XjuiC8.Text = "Harleman Lapse Rate";
+                        txtCoefficientA.Text = "Harleman Gamma";
+                        txtCoefficientB.Text = "Harleman Sea Level Density";
+                        txtRatio.Text = "Harleman Lapse Rate";
                         break;
                     case 10:
                         // These defaults are written with e8 and e4 formats so their precision
                         // shows in the text boxes.
                         var a = 6.9005866f;
                         var b = 0.34502935f;
-                        gDDD7h0I2uZ.Text = a.ToString("e8");
-                        EYPD7JFX5K3.Text = "0";
-                        cSQD7XjuiC8.Text = b.ToString("e4");
+                        txtCoefficientA.Text = a.ToString("e8");
+                        txtCoefficientB.Text = "0";
+                        txtRatio.Text = b.ToString("e4");
                         break;
                 }
             }
