@@ -30,7 +30,7 @@ namespace EVRALIX.EE
 				//Show the dialog. Only process the file if the user clicks OK.
 				if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
 				{
-					JoK5neM4vo.Visible = true;
+					grpCriteria.Visible = true;
 					// If the file fails to match, this returns before HCLSettings is replaced or
 					// the controls are refilled, so the form keeps showing the previous settings.
 					if (!habitatModule.ReadCriteriaFile(openFileDialog1.FileName)) {
@@ -40,7 +40,7 @@ namespace EVRALIX.EE
 					habitatModule.HCLSettings = openFileDialog1.FileName;
 					SetControl();
 				} else {
-					JoK5neM4vo.Visible = false;
+					grpCriteria.Visible = false;
 				}
 			}
 			catch (Exception e)
@@ -65,66 +65,66 @@ namespace EVRALIX.EE
 				
 				_SetUI(cmbCriteria1, 0, false);
 				cmbCriteria1.Enabled = true;
-				nNV55koOTU.Text = modHabitat.HabitatCriteria[0].vMin.ToString();
-				CHI5qPhOh0.Text = modHabitat.HabitatCriteria[0].vMax.ToString();
-				ugc5OLTuGv.Text = _GetRangeText(modHabitat.HabitatCriteria[0].Layer, modHabitat.HabitatCriteria[0].KMin, modHabitat.HabitatCriteria[0].KMax);
+				txtCrit1VMin.Text = modHabitat.HabitatCriteria[0].vMin.ToString();
+				txtCrit1VMax.Text = modHabitat.HabitatCriteria[0].vMax.ToString();
+				txtCrit1Layer.Text = _GetRangeText(modHabitat.HabitatCriteria[0].Layer, modHabitat.HabitatCriteria[0].KMin, modHabitat.HabitatCriteria[0].KMax);
 				chkCriteria1.Checked = modHabitat.HabitatCriteria[0].ShowValues;
 				// The layer box is enabled only when the selected criterion allows a layer choice.
-				ugc5OLTuGv.Enabled = _IsVariableFromModel(cmbCriteria1);
+				txtCrit1Layer.Enabled = _IsVariableFromModel(cmbCriteria1);
 			}
 
 			if (modHabitat.HabitatCriteria.Length > 1)
 			{
 				_SetUI(cmbCriteria2, 1, false);
 				cmbCriteria2.Enabled = true;
-				UH15YHNPLG.Text = modHabitat.HabitatCriteria[1].vMin.ToString();
-				xG75iGDkDd.Text = modHabitat.HabitatCriteria[1].vMax.ToString();
-				cvm5GoqO7t.Text = _GetRangeText(modHabitat.HabitatCriteria[1].Layer, modHabitat.HabitatCriteria[1].KMin, modHabitat.HabitatCriteria[1].KMax);
+				txtCrit2VMin.Text = modHabitat.HabitatCriteria[1].vMin.ToString();
+				txtCrit2VMax.Text = modHabitat.HabitatCriteria[1].vMax.ToString();
+				txtCrit2Layer.Text = _GetRangeText(modHabitat.HabitatCriteria[1].Layer, modHabitat.HabitatCriteria[1].KMin, modHabitat.HabitatCriteria[1].KMax);
 				chkCrit2Values.Checked = modHabitat.HabitatCriteria[1].ShowValues;
-				cvm5GoqO7t.Enabled = _IsVariableFromModel(cmbCriteria2);
+				txtCrit2Layer.Enabled = _IsVariableFromModel(cmbCriteria2);
 			}
 
 			if (modHabitat.HabitatCriteria.Length > 2)
 			{
 				_SetUI(cmbCriteria3, 2, false);
 				cmbCriteria3.Enabled = true;
-				buR5RhqdM7.Text = modHabitat.HabitatCriteria[2].vMin.ToString();
-				X9a5r2h1Zf.Text = modHabitat.HabitatCriteria[2].vMax.ToString();
-				Dxw5xZ6VrN.Text = _GetRangeText(modHabitat.HabitatCriteria[2].Layer, modHabitat.HabitatCriteria[2].KMin, modHabitat.HabitatCriteria[2].KMax);
+				txtCrit3VMin.Text = modHabitat.HabitatCriteria[2].vMin.ToString();
+				txtCrit3VMax.Text = modHabitat.HabitatCriteria[2].vMax.ToString();
+				txtCrit3Layer.Text = _GetRangeText(modHabitat.HabitatCriteria[2].Layer, modHabitat.HabitatCriteria[2].KMin, modHabitat.HabitatCriteria[2].KMax);
 				chkCrit3Values.Checked = modHabitat.HabitatCriteria[2].ShowValues;
-				Dxw5xZ6VrN.Enabled = _IsVariableFromModel(cmbCriteria3);
+				txtCrit3Layer.Enabled = _IsVariableFromModel(cmbCriteria3);
 			}
 
 			if (modHabitat.HabitatCriteria.Length > 3)
 			{
 				_SetUI(cmbCriteria4, 3, false);
 				cmbCriteria4.Enabled = true;
-				f2t53nZQvU.Text = modHabitat.HabitatCriteria[3].vMin.ToString();
-				zIV5WLosjV.Text = modHabitat.HabitatCriteria[3].vMax.ToString();
-				rVl5ByVHfd.Text = _GetRangeText(modHabitat.HabitatCriteria[3].Layer, modHabitat.HabitatCriteria[3].KMin, modHabitat.HabitatCriteria[3].KMax);
+				txtCrit4VMin.Text = modHabitat.HabitatCriteria[3].vMin.ToString();
+				txtCrit4VMax.Text = modHabitat.HabitatCriteria[3].vMax.ToString();
+				txtCrit4Layer.Text = _GetRangeText(modHabitat.HabitatCriteria[3].Layer, modHabitat.HabitatCriteria[3].KMin, modHabitat.HabitatCriteria[3].KMax);
 				chkCrit4Values.Checked = modHabitat.HabitatCriteria[3].ShowValues;
-				rVl5ByVHfd.Enabled = _IsVariableFromModel(cmbCriteria4);
+				txtCrit4Layer.Enabled = _IsVariableFromModel(cmbCriteria4);
 			}
 
 			if (modHabitat.HabitatCriteria.Length > 4)
 			{				
 				_SetUI(cmbCriteria5, 4, false);
 				cmbCriteria5.Enabled = true;
-				JC45spS1X1.Text = modHabitat.HabitatCriteria[4].vMin.ToString();
-				IpA5jLlD1Z.Text = modHabitat.HabitatCriteria[4].vMax.ToString();
-				d995PqC9Me.Text = _GetRangeText(modHabitat.HabitatCriteria[4].Layer, modHabitat.HabitatCriteria[4].KMin, modHabitat.HabitatCriteria[4].KMax);
+				txtCrit5VMin.Text = modHabitat.HabitatCriteria[4].vMin.ToString();
+				txtCrit5VMax.Text = modHabitat.HabitatCriteria[4].vMax.ToString();
+				txtCrit5Layer.Text = _GetRangeText(modHabitat.HabitatCriteria[4].Layer, modHabitat.HabitatCriteria[4].KMin, modHabitat.HabitatCriteria[4].KMax);
 				chkCrit5Values.Checked = modHabitat.HabitatCriteria[4].ShowValues;
-				d995PqC9Me.Enabled = _IsVariableFromModel(cmbCriteria5);
+				txtCrit5Layer.Enabled = _IsVariableFromModel(cmbCriteria5);
 			}
 
-			Rvx08xLev2.Text = modHabitat.HabStart.ToString();
-			SFn0vvV5Dp.Text = modHabitat.HabEnd.ToString();
-			EQY5MIyWI2.Text = modHabitat.HabitatRun;
-			ej80LPtIw2.Text = modHabitat.HSCIndexFile;
+			txtCritHabStart.Text = modHabitat.HabStart.ToString();
+			txtCritHabEnd.Text = modHabitat.HabEnd.ToString();
+			txtCritHabTitle.Text = modHabitat.HabitatRun;
+			txtCritIndexFile.Text = modHabitat.HSCIndexFile;
 			// HabRAvg is used directly as a combo index, so it must lie within the combo's item
 			// range.
-			Dod5Q4qQRZ.SelectedIndex = (int)modHabitat.HabRAvg;
-			zHM52KAUUe.Text = modHabitat.HabitatSubDomainFile;
+			cboCritAvg.SelectedIndex = (int)modHabitat.HabRAvg;
+			txtCritSubdomain.Text = modHabitat.HabitatSubDomainFile;
 
 			tbHCLSettings.Text = modHabitat.HCLSettings;
 		}
@@ -182,7 +182,7 @@ namespace EVRALIX.EE
 				SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 				saveFileDialog1.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, "habitat");
 				saveFileDialog1.Title = "Save Living Stream HCL file";
-				saveFileDialog1.FileName = string.Format("{0}", EQY5MIyWI2.Text);
+				saveFileDialog1.FileName = string.Format("{0}", txtCritHabTitle.Text);
 				saveFileDialog1.Filter = "HCL files (*.hcl)|*.hcl";
 
 				//Show the dialog. Only process the file if the user clicks OK.
@@ -479,10 +479,10 @@ namespace EVRALIX.EE
 					UpdateParams(ht);
 					hModule.UpdateParam(ht);
 					double.TryParse((this.Controls.Find(String.Format("txtCriteriaVMin{0}",n + 1), true).FirstOrDefault() as TextBox).Text, out ht.vMin);
-					double.TryParse((this.Controls.Find(String.Format("V9d4JJQKueng{0}",n + 1), true).FirstOrDefault() as TextBox).Text, out ht.vMax);
-					var chk = this.Controls.Find(String.Format("PmA4HU6Fipj{0}", n + 1), true).FirstOrDefault() as CheckBox;
+					double.TryParse((this.Controls.Find(String.Format("txtCriteriaVMax{0}",n + 1), true).FirstOrDefault() as TextBox).Text, out ht.vMax);
+					var chk = this.Controls.Find(String.Format("chkCriteriaShow{0}", n + 1), true).FirstOrDefault() as CheckBox;
 					ht.ShowValues = chk.Checked;
-					var txt = this.Controls.Find(String.Format("4iI4DkMelZ9{0}", n + 1), true).FirstOrDefault() as TextBox;
+					var txt = this.Controls.Find(String.Format("txtCriteriaLayer{0}", n + 1), true).FirstOrDefault() as TextBox;
 					
 					// IndexOf > 0 means a '-' in the first position, as in a negative number, does
 					// not count as a range. "2-4" sets Layer -2 and "2:4" sets Layer -1. In both
@@ -523,7 +523,7 @@ namespace EVRALIX.EE
 					}
 					else
 					{					
-						int.TryParse((this.Controls.Find(String.Format("4iI4DkMelZ9{0}", n + 1), true).FirstOrDefault() as TextBox).Text.Trim(), out ht.Layer);
+						int.TryParse((this.Controls.Find(String.Format("txtCriteriaLayer{0}", n + 1), true).FirstOrDefault() as TextBox).Text.Trim(), out ht.Layer);
 						// Layer 0 means every layer. For example, with KC = 5 it gives KMin 1 and
 						// KMax 5. A single layer from 1 to KC sets both bounds to that layer.
 						if (ht.Layer == 0)
@@ -546,12 +546,12 @@ namespace EVRALIX.EE
 					}
 				}
 			}
-			double.TryParse(Rvx08xLev2.Text, out hModule.HabStart);
-			double.TryParse(SFn0vvV5Dp.Text, out hModule.HabEnd);
-			hModule.HabitatRun = EQY5MIyWI2.Text;
-			hModule.HabitatSubDomainFile = zHM52KAUUe.Text;
-			hModule.HSCIndexFile = ej80LPtIw2.Text;
-			hModule.HabRAvg = Dod5Q4qQRZ.SelectedIndex;
+			double.TryParse(txtCritHabStart.Text, out hModule.HabStart);
+			double.TryParse(txtCritHabEnd.Text, out hModule.HabEnd);
+			hModule.HabitatRun = txtCritHabTitle.Text;
+			hModule.HabitatSubDomainFile = txtCritSubdomain.Text;
+			hModule.HSCIndexFile = txtCritIndexFile.Text;
+			hModule.HabRAvg = cboCritAvg.SelectedIndex;
 			// nHab is the number of slots counted in the first pass.
 			hModule.nHab = count;
 		}

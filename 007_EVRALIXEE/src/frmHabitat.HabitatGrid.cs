@@ -20,7 +20,7 @@ namespace EVRALIX.EE
 				openFileDialog.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, "Results");
 				if (openFileDialog.ShowDialog(this) == DialogResult.OK)
 				{
-					YigEZNQ3bI.Text = openFileDialog.FileName;
+					txtHabGrdFile.Text = openFileDialog.FileName;
 					try
 					{
 						// FileShare.ReadWrite lets the file be read while another process still
@@ -34,7 +34,7 @@ namespace EVRALIX.EE
 							// gives the number of time steps, and the third the start and end times.
 							string[] fields;
 							do fields = Regex.Split(streamReader.ReadLine().Trim(), "\\s+");
-							while (fields.Length != 1 || !int.TryParse(fields[0], out iK3YjrulHO));
+							while (fields.Length != 1 || !int.TryParse(fields[0], out m_nCells));
 							int nTimes = InputUtilities.ReadDataLine(streamReader, out fields, out txt);
 							int.TryParse(fields[0], out nTimes);
 							double headerValue1;
@@ -48,49 +48,49 @@ namespace EVRALIX.EE
 							// profile, and the file is per-cell.
 							if (streamReader.ReadLine().ToLower() != "output profiles")
 							{
-								ueuYKk0bYj = true;
-								HgvY1SZ87k = new List<int>();
+								m_completeMap = true;
+								m_cellIndices = new List<int>();
 								int cellIndex = 0;
-								for (int i = 0; i < iK3YjrulHO; i++)
+								for (int i = 0; i < m_nCells; i++)
 								{
 									fields = Regex.Split(streamReader.ReadLine(), "\\s+");
 									int.TryParse(fields[1], out cellIndex);
-									HgvY1SZ87k.Add(cellIndex);
+									m_cellIndices.Add(cellIndex);
 								}
 							}
 							else
 							{
-								ueuYKk0bYj = false;
+								m_completeMap = false;
 							}
 							// Per-cell files need one row per profile. The single-profile layout
 							// only ever fills row 0.
-							if (ueuYKk0bYj)
+							if (m_completeMap)
 							{
-								ArrayResize.Resize2D(ref eLIYt8Bn6t, iK3YjrulHO, nTimes);
-								ArrayResize.Resize2D(ref Ow4YyAwoYN, iK3YjrulHO, nTimes);
-								ArrayResize.Resize2D(ref aulYaWy8xd, iK3YjrulHO, nTimes);
+								ArrayResize.Resize2D(ref m_profileTimes, m_nCells, nTimes);
+								ArrayResize.Resize2D(ref m_profileValues, m_nCells, nTimes);
+								ArrayResize.Resize2D(ref m_profileCriteria, m_nCells, nTimes);
 							}
 							else
 							{
-								ArrayResize.Resize2D(ref eLIYt8Bn6t, 1, nTimes);
-								ArrayResize.Resize2D(ref Ow4YyAwoYN, 1, nTimes);
-								ArrayResize.Resize2D(ref aulYaWy8xd, 1, nTimes);
+								ArrayResize.Resize2D(ref m_profileTimes, 1, nTimes);
+								ArrayResize.Resize2D(ref m_profileValues, 1, nTimes);
+								ArrayResize.Resize2D(ref m_profileCriteria, 1, nTimes);
 							}
-							ArrayResize.Resize1D(ref ViLYW9CfFL, nTimes);
-							ArrayResize.Resize1D(ref KxOYrLb5lp, nTimes);
-							ArrayResize.Resize1D(ref QbBY3pbFSL, nTimes);
+							ArrayResize.Resize1D(ref m_stepArea, nTimes);
+							ArrayResize.Resize1D(ref m_stepVolume, nTimes);
+							ArrayResize.Resize1D(ref m_stepMeanCriteria, nTimes);
 							for (int j = 0; j < nTimes; j++)
 							{
-								QbBY3pbFSL[j] = 0.0;
+								m_stepMeanCriteria[j] = 0.0;
 							}
-							abEY0lrBuP = nTimes;
+							m_nSteps = nTimes;
 							// Any time list already held is kept. The model's own result times are
 							// used only when none is set.
-							if (UwQYwMW70a == null)
+							if (m_resultTimes == null)
 							{
-								UwQYwMW70a = m_model.Results.Times;
+								m_resultTimes = m_model.Results.Times;
 							}
-							for (int k = 0; k < iK3YjrulHO; k++)
+							for (int k = 0; k < m_nCells; k++)
 							{
 								if (k == 0)
 								{
@@ -105,47 +105,47 @@ namespace EVRALIX.EE
 									for (int l = 0; l < nTimes; l++)
 									{
 										fields = Regex.Split(streamReader.ReadLine(), "\\s+");
-										double.TryParse(fields[0], out eLIYt8Bn6t[k][l]);
-										double.TryParse(fields[1], out Ow4YyAwoYN[k][l]);
-										double.TryParse(fields[2], out aulYaWy8xd[k][l]);
-										QbBY3pbFSL[l] = aulYaWy8xd[k][l];
-										double.TryParse(fields[3], out KxOYrLb5lp[l]);
-										double.TryParse(fields[4], out ViLYW9CfFL[l]);
+										double.TryParse(fields[0], out m_profileTimes[k][l]);
+										double.TryParse(fields[1], out m_profileValues[k][l]);
+										double.TryParse(fields[2], out m_profileCriteria[k][l]);
+										m_stepMeanCriteria[l] = m_profileCriteria[k][l];
+										double.TryParse(fields[3], out m_stepVolume[l]);
+										double.TryParse(fields[4], out m_stepArea[l]);
 									}
 								}
 								else
 								{
 									// Each later profile is preceded by its cell index plus one,
 									// the same 1-based label that create_hab_file writes.
-									if (streamReader.ReadLine() != $"{HgvY1SZ87k[k] + 1}")
+									if (streamReader.ReadLine() != $"{m_cellIndices[k] + 1}")
 									{
-										MessageBox.Show($"Error in HAB File at habitat index: {HgvY1SZ87k[k]}");
+										MessageBox.Show($"Error in HAB File at habitat index: {m_cellIndices[k]}");
 										break;
 									}
-									for (int m = 0; m < abEY0lrBuP; m++)
+									for (int m = 0; m < m_nSteps; m++)
 									{
 										// Per-cell rows carry no time column, so times are copied
 										// from profile 0.
-										eLIYt8Bn6t[k][m] = eLIYt8Bn6t[0][m];
+										m_profileTimes[k][m] = m_profileTimes[0][m];
 										fields = Regex.Split(streamReader.ReadLine(), "\\s+");
-										double.TryParse(fields[0], out Ow4YyAwoYN[k][m]);
-										double.TryParse(fields[1], out aulYaWy8xd[k][m]);
+										double.TryParse(fields[0], out m_profileValues[k][m]);
+										double.TryParse(fields[1], out m_profileCriteria[k][m]);
 									}
 								}
 							}
-							if (UwQYwMW70a == null)
+							if (m_resultTimes == null)
 							{
-								ArrayResize.Resize1D(ref UwQYwMW70a, abEY0lrBuP);
-								for (int n = 0; n < abEY0lrBuP; n++)
+								ArrayResize.Resize1D(ref m_resultTimes, m_nSteps);
+								for (int n = 0; n < m_nSteps; n++)
 								{
-									UwQYwMW70a[n] = eLIYt8Bn6t[0][n];
+									m_resultTimes[n] = m_profileTimes[0][n];
 								}
 							}
 							// The loaded time list sets the start and end shown for a later
 							// calculation.
-							tAGYElgR9K = UwQYwMW70a[0];
-							B1yYbci9Hr = UwQYwMW70a[UwQYwMW70a.Length - 1];
-							MessageBox.Show($"{abEY0lrBuP} of {iK3YjrulHO} Output Profiles Read");
+							m_mapStartTime = m_resultTimes[0];
+							m_mapEndTime = m_resultTimes[m_resultTimes.Length - 1];
+							MessageBox.Show($"{m_nSteps} of {m_nCells} Output Profiles Read");
 							FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog.FileName));
 						}
 					}
@@ -163,8 +163,8 @@ namespace EVRALIX.EE
 
 		private void btnEditThresholdConcentrations_Click(object sender, EventArgs e)
 		{
-			frmXYEdit frmXYEdit = new frmXYEdit(m_model, bPm0QkF9XL.Text);
-			IScYYW50kJ = frmXYEdit.Data;
+			frmXYEdit frmXYEdit = new frmXYEdit(m_model, txtThresholdConcentrations.Text);
+			m_thresholdPoints = frmXYEdit.Data;
 			ShowPlot(4);
 		}
 
@@ -172,12 +172,12 @@ namespace EVRALIX.EE
 		{
 			if (e.KeyCode == Keys.Return)
 			{
-				frmXYEdit frmXYEdit = new frmXYEdit(m_model, bPm0QkF9XL.Text);
+				frmXYEdit frmXYEdit = new frmXYEdit(m_model, txtThresholdConcentrations.Text);
 				frmXYEdit.Text = $"Threshold Values";
 				Utilities.SetControlCenter(this, frmXYEdit);
 				if (frmXYEdit.ShowDialog() == DialogResult.OK)
 				{
-					bPm0QkF9XL.Text = frmXYEdit.Result;
+					txtThresholdConcentrations.Text = frmXYEdit.Result;
 				}
 				frmXYEdit.Dispose();
 			}
@@ -192,7 +192,7 @@ namespace EVRALIX.EE
 				saveFileDialog.Filter = "HAB files (*.hab)|*.hab";
 				if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
 				{
-					gqW0fJswZh.Text = saveFileDialog.FileName;
+					txtHabMapOutFile.Text = saveFileDialog.FileName;
 				}
 			}
 			catch (Exception ex)
@@ -206,88 +206,88 @@ namespace EVRALIX.EE
 			// The cancel prompt comes before the empty check. With zero cells, either choice
 			// returns without touching any result arrays.
 			GetControls();
-			ReadControlParameters(zHM52KAUUe.Text);
-			iK3YjrulHO = m_model.Grid.LC;
-			float[] cellValues = new float[iK3YjrulHO];
+			ReadControlParameters(txtCritSubdomain.Text);
+			m_nCells = m_model.Grid.LC;
+			float[] cellValues = new float[m_nCells];
 			bool[] selected = global::Interpolations.GetCells(m_model.Grid, ref cellValues, m_polygons);
-			HgvY1SZ87k = new List<int>();
-			for (int i = 0; i < iK3YjrulHO; i++)
+			m_cellIndices = new List<int>();
+			for (int i = 0; i < m_nCells; i++)
 			{
 				if (selected[i])
 				{
-					HgvY1SZ87k.Add(i);
+					m_cellIndices.Add(i);
 				}
 			}
-			// From here on, iK3YjrulHO counts selected cells rather than grid cells. Index k into
-			// HgvY1SZ87k maps a selected cell back to its grid index.
-			iK3YjrulHO = HgvY1SZ87k.Count;
-			if (MessageBox.Show($"{HgvY1SZ87k.Count} HSC Cells Selected - Click OK to proceed.", "HSC Habitat", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+			// From here on, m_nCells counts selected cells rather than grid cells. Index k into
+			// m_cellIndices maps a selected cell back to its grid index.
+			m_nCells = m_cellIndices.Count;
+			if (MessageBox.Show($"{m_cellIndices.Count} HSC Cells Selected - Click OK to proceed.", "HSC Habitat", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
 			{
 				return;
 			}
-			if (iK3YjrulHO < 1)
+			if (m_nCells < 1)
 			{
 				return;
 			}
-			UwQYwMW70a = m_model.Results.Times;
-			tAGYElgR9K = Utilities.ParseDbl(z8X5XFQERc.Text, tAGYElgR9K);
-			B1yYbci9Hr = Utilities.ParseDbl(cCo5gYTOEa.Text, B1yYbci9Hr);
-			int startIndex = m_model.Results.FindTime(UwQYwMW70a, tAGYElgR9K, 1.0);
+			m_resultTimes = m_model.Results.Times;
+			m_mapStartTime = Utilities.ParseDbl(txtMapStart.Text, m_mapStartTime);
+			m_mapEndTime = Utilities.ParseDbl(txtMapEnd.Text, m_mapEndTime);
+			int startIndex = m_model.Results.FindTime(m_resultTimes, m_mapStartTime, 1.0);
 			// The step count is the distance between the two found time indices. For example,
 			// start index 10 and end index 25 give 15 steps, and the step at the end index itself
 			// is not included.
-			int nSteps = m_model.Results.FindTime(UwQYwMW70a, B1yYbci9Hr, 1.0) - startIndex;
+			int nSteps = m_model.Results.FindTime(m_resultTimes, m_mapEndTime, 1.0) - startIndex;
 			float[][][] criteria = new float[nSteps][][];
-			ArrayResize.Resize1D(ref vvnYsGodls, nSteps);
-			ArrayResize.Resize1D(ref ViLYW9CfFL, nSteps);
-			ArrayResize.Resize1D(ref KxOYrLb5lp, nSteps);
-			ArrayResize.Resize1D(ref PoVYi3NgXc, nSteps);
+			ArrayResize.Resize1D(ref m_stepHabitatMean, nSteps);
+			ArrayResize.Resize1D(ref m_stepArea, nSteps);
+			ArrayResize.Resize1D(ref m_stepVolume, nSteps);
+			ArrayResize.Resize1D(ref m_stepWeight, nSteps);
 			ArrayResize.Resize1D(ref c1RYqcC7kr, nSteps);
-			ArrayResize.Resize1D(ref QbBY3pbFSL, nSteps);
-			ueuYKk0bYj = fSx59TYHFQ.Checked;
-			dSoYIM8Mwq = 0;
+			ArrayResize.Resize1D(ref m_stepMeanCriteria, nSteps);
+			m_completeMap = chkCompleteMap.Checked;
+			m_criterionIndex = 0;
 			double totalArea = 0.0;
 			double missingValue = -999.0;
-			double[] habitatValues = new double[iK3YjrulHO];
-			float[] cellFactors = new float[iK3YjrulHO];
-			ArrayResize.Resize2D(ref eLIYt8Bn6t, iK3YjrulHO, nSteps);
-			ArrayResize.Resize2D(ref Ow4YyAwoYN, iK3YjrulHO, nSteps);
-			ArrayResize.Resize2D(ref aulYaWy8xd, iK3YjrulHO, nSteps);
+			double[] habitatValues = new double[m_nCells];
+			float[] cellFactors = new float[m_nCells];
+			ArrayResize.Resize2D(ref m_profileTimes, m_nCells, nSteps);
+			ArrayResize.Resize2D(ref m_profileValues, m_nCells, nSteps);
+			ArrayResize.Resize2D(ref m_profileCriteria, m_nCells, nSteps);
 			m_diag.Text = "Calculating multi-habitat suitability index calculations.";
-			q2jE4BpVsG.Maximum = nSteps;
-			q2jE4BpVsG.Value = 0;
+			progHabitatCalc.Maximum = nSteps;
+			progHabitatCalc.Value = 0;
 			m_diag.isWriteLog = false;
 			Utilities.isEscape = false;
 			for (int j = 0; j < nSteps; j++)
 			{
 				// Steps past the end of the result times are skipped. Their array slots keep their
 				// zero or resized values.
-				if (j + startIndex >= UwQYwMW70a.Length)
+				if (j + startIndex >= m_resultTimes.Length)
 				{
 					continue;
 				}
-				q2jE4BpVsG.Increment(1);
+				progHabitatCalc.Increment(1);
 				int timeIndex = j + startIndex;
-				m_diag.Text = $"Simulation day: {UwQYwMW70a[timeIndex]}";
+				m_diag.Text = $"Simulation day: {m_resultTimes[timeIndex]}";
 				if (Utilities.AskToESC("Model stopped - Do you want to save an incomplete habitat .hab file?") || Utilities.isEscape)
 				{
-					// On escape, nSteps shrinks to the steps completed so far. abEY0lrBuP then
+					// On escape, nSteps shrinks to the steps completed so far. m_nSteps then
 					// takes this value, so the file written afterwards holds only finished steps.
 					nSteps = j;
-					ArrayResize.Resize1D(ref ViLYW9CfFL, nSteps);
-					ArrayResize.Resize1D(ref KxOYrLb5lp, nSteps);
+					ArrayResize.Resize1D(ref m_stepArea, nSteps);
+					ArrayResize.Resize1D(ref m_stepVolume, nSteps);
 					break;
 				}
-				float[] waterDepth = m_model.Results.GetWaterDepth(UwQYwMW70a[timeIndex], timeIndex, HgvY1SZ87k.ToArray(), false);
-				criteria[j] = m_model.HabitatModule.HabitatCriteria_Series(UwQYwMW70a[timeIndex], timeIndex, waterDepth, ref CceYRkRE97, ref habitatValues, ref dSoYIM8Mwq, ref cellFactors, HgvY1SZ87k.ToArray());
-				vvnYsGodls[j] = 0.0;
-				PoVYi3NgXc[j] = 0.0;
-				ViLYW9CfFL[j] = 0.0;
-				KxOYrLb5lp[j] = 0.0;
+				float[] waterDepth = m_model.Results.GetWaterDepth(m_resultTimes[timeIndex], timeIndex, m_cellIndices.ToArray(), false);
+				criteria[j] = m_model.HabitatModule.HabitatCriteria_Series(m_resultTimes[timeIndex], timeIndex, waterDepth, ref m_cellCriteria, ref habitatValues, ref m_criterionIndex, ref cellFactors, m_cellIndices.ToArray());
+				m_stepHabitatMean[j] = 0.0;
+				m_stepWeight[j] = 0.0;
+				m_stepArea[j] = 0.0;
+				m_stepVolume[j] = 0.0;
 				c1RYqcC7kr[j] = 0.0;
-				eLIYt8Bn6t[0][j] = UwQYwMW70a[timeIndex];
+				m_profileTimes[0][j] = m_resultTimes[timeIndex];
 				totalArea = 0.0;
-				for (int k = 0; k < iK3YjrulHO; k++)
+				for (int k = 0; k < m_nCells; k++)
 				{
 					double product = 1.0;
 					for (int l = 0; l < modHabitat.nHab; l++)
@@ -298,47 +298,47 @@ namespace EVRALIX.EE
 							product *= criteria[j][l][k];
 						}
 					}
-					// Cells whose CceYRkRE97 value is exactly zero add nothing to any sum for this
+					// Cells whose m_cellCriteria value is exactly zero add nothing to any sum for this
 					// step.
-					if (CceYRkRE97[k] != 0.0)
+					if (m_cellCriteria[k] != 0.0)
 					{
-						Cell cell = m_model.Grid.Cells[HgvY1SZ87k[k]];
+						Cell cell = m_model.Grid.Cells[m_cellIndices[k]];
 						double area = cell.DX * cell.DY;
 						// Each cell's weight is area × depth × factor. For example, DX 100 and DY
 						// 50 give area 5000; with depth 2 and factor 1 the weight is 10000.
 						double weight = area * waterDepth[k] * cellFactors[k];
 						totalArea += area;
-						ViLYW9CfFL[j] += area;
-						PoVYi3NgXc[j] += weight;
-						KxOYrLb5lp[j] += weight;
-						// vvnYsGodls collects the weighted sum of habitat values. It becomes a
+						m_stepArea[j] += area;
+						m_stepWeight[j] += weight;
+						m_stepVolume[j] += weight;
+						// m_stepHabitatMean collects the weighted sum of habitat values. It becomes a
 						// weighted mean once divided by the total weight below.
-						vvnYsGodls[j] += habitatValues[k] * weight;
-						eLIYt8Bn6t[0][j] = UwQYwMW70a[timeIndex];
-						Ow4YyAwoYN[0][j] = vvnYsGodls[j];
-						aulYaWy8xd[0][j] += CceYRkRE97[k];
-						QbBY3pbFSL[j] += CceYRkRE97[k];
+						m_stepHabitatMean[j] += habitatValues[k] * weight;
+						m_profileTimes[0][j] = m_resultTimes[timeIndex];
+						m_profileValues[0][j] = m_stepHabitatMean[j];
+						m_profileCriteria[0][j] += m_cellCriteria[k];
+						m_stepMeanCriteria[j] += m_cellCriteria[k];
 						// Per-cell rows are filled only in per-cell mode. Row 0 always holds the
 						// spatial aggregate.
-						if (ueuYKk0bYj)
+						if (m_completeMap)
 						{
-							eLIYt8Bn6t[k][j] = UwQYwMW70a[timeIndex];
-							Ow4YyAwoYN[k][j] = habitatValues[k];
-							aulYaWy8xd[k][j] = CceYRkRE97[k];
+							m_profileTimes[k][j] = m_resultTimes[timeIndex];
+							m_profileValues[k][j] = habitatValues[k];
+							m_profileCriteria[k][j] = m_cellCriteria[k];
 						}
 					}
 				}
 				// With no positive weight, the step is marked -999 instead of being divided by
 				// zero.
-				if (PoVYi3NgXc[j] > 0.0)
+				if (m_stepWeight[j] > 0.0)
 				{
-					vvnYsGodls[j] /= PoVYi3NgXc[j];
+					m_stepHabitatMean[j] /= m_stepWeight[j];
 				}
 				else
 				{
-					vvnYsGodls[j] = missingValue;
+					m_stepHabitatMean[j] = missingValue;
 				}
-				Ow4YyAwoYN[0][j] = vvnYsGodls[j];
+				m_profileValues[0][j] = m_stepHabitatMean[j];
 				if (totalArea > 0.0)
 				{
 					c1RYqcC7kr[j] /= totalArea;
@@ -349,15 +349,15 @@ namespace EVRALIX.EE
 				}
 				// The divisor is every selected cell, including those skipped for a zero value. So
 				// 3 cells with values 0.6, 0.3 and 0 average to 0.3.
-				QbBY3pbFSL[j] /= iK3YjrulHO;
-				aulYaWy8xd[0][j] = QbBY3pbFSL[j];
+				m_stepMeanCriteria[j] /= m_nCells;
+				m_profileCriteria[0][j] = m_stepMeanCriteria[j];
 			}
-			q2jE4BpVsG.Value = nSteps;
-			abEY0lrBuP = nSteps;
+			progHabitatCalc.Value = nSteps;
+			m_nSteps = nSteps;
 			m_diag.Text = "Completed the multi-habitat suitability index calculations.";
 			create_hab_file();
 			ShowPlot(0);
-			JoK5neM4vo.Visible = true;
+			grpCriteria.Visible = true;
 		}
 
 		private void create_hab_file()
@@ -381,18 +381,18 @@ namespace EVRALIX.EE
 					streamWriter.WriteLine($"Current Output File: {modHabitat.HabitatRun}");
 					// The profile count is 1 unless per-cell mode is on. The reader uses this
 					// count to size its arrays.
-					streamWriter.WriteLine((ueuYKk0bYj ? iK3YjrulHO : 1).ToString());
-					streamWriter.WriteLine(abEY0lrBuP.ToString());
-					streamWriter.WriteLine($"{tAGYElgR9K}  {B1yYbci9Hr}");
-					int nProfiles = ueuYKk0bYj ? iK3YjrulHO : 1;
+					streamWriter.WriteLine((m_completeMap ? m_nCells : 1).ToString());
+					streamWriter.WriteLine(m_nSteps.ToString());
+					streamWriter.WriteLine($"{m_mapStartTime}  {m_mapEndTime}");
+					int nProfiles = m_completeMap ? m_nCells : 1;
 					// The line written next is what the reader tests to tell the per-cell layout
 					// from the single-profile one.
-					if (ueuYKk0bYj)
+					if (m_completeMap)
 					{
 						streamWriter.WriteLine("Deciduous Habitat Suitability 7 Attributes for Trapa natans NVS Database");
 						for (int i = 0; i < nProfiles; i++)
 						{
-							streamWriter.WriteLine($"{i}\t{HgvY1SZ87k[i]}");
+							streamWriter.WriteLine($"{i}\t{m_cellIndices[i]}");
 						}
 					}
 					else
@@ -406,18 +406,18 @@ namespace EVRALIX.EE
 							// Profile 0 always starts with this marker and is the only profile
 							// whose rows carry times.
 							streamWriter.WriteLine("Output Profiles");
-							for (int k = 0; k < abEY0lrBuP; k++)
+							for (int k = 0; k < m_nSteps; k++)
 							{
-								streamWriter.WriteLine($"{eLIYt8Bn6t[0][k]}\t{Ow4YyAwoYN[j][k]}\t{QbBY3pbFSL[k]}\t{KxOYrLb5lp[k]}\t{ViLYW9CfFL[k]}");
+								streamWriter.WriteLine($"{m_profileTimes[0][k]}\t{m_profileValues[j][k]}\t{m_stepMeanCriteria[k]}\t{m_stepVolume[k]}\t{m_stepArea[k]}");
 							}
 							continue;
 						}
 						// The cell label is the grid index plus one. The reader checks for exactly
 						// this text.
-						streamWriter.WriteLine($"{HgvY1SZ87k[j] + 1}");
-						for (int l = 0; l < abEY0lrBuP; l++)
+						streamWriter.WriteLine($"{m_cellIndices[j] + 1}");
+						for (int l = 0; l < m_nSteps; l++)
 						{
-							streamWriter.WriteLine($"{Ow4YyAwoYN[j][l]}\t{aulYaWy8xd[j][l]}");
+							streamWriter.WriteLine($"{m_profileValues[j][l]}\t{m_profileCriteria[j][l]}");
 						}
 					}
 				}
@@ -428,7 +428,7 @@ namespace EVRALIX.EE
 			}
 			// The status text and file path are set even if writing failed.
 			m_diag.Text = "HSC Habitat Map File created.";
-			YigEZNQ3bI.Text = fileName;
+			txtHabGrdFile.Text = fileName;
 		}
 
 		private void btnPlotHabitatGrd_Click(object sender, EventArgs e)

@@ -36,10 +36,10 @@ namespace EVRALIX.EE
 
                                 // The day count is the end time minus the start time, truncated.
                                 // Both are set by the Depth/Z loader.
-                                int nDays = (int)(B1yYbci9Hr - tAGYElgR9K);
+                                int nDays = (int)(m_mapEndTime - m_mapStartTime);
                                 // Without the complete-map option only the first listed cell is
                                 // written.
-                                int nCells = (ueuYKk0bYj) ? iK3YjrulHO : 1;
+                                int nCells = (m_completeMap) ? m_nCells : 1;
 
                                 sw.WriteLine(string.Format("HabitatMapSaveVersion=100 HabitatRun={0}", modHabitat.HabitatRun));
                                 sw.WriteLine(string.Format("Critera={0}", criteria));
@@ -51,7 +51,7 @@ namespace EVRALIX.EE
                                 // each cell's own area is repeated in the second header row.
                                 for (int ics = 0; ics < nCells; ics++)
                                 {
-                                    EVRALIX.EFDC.Cell c1 = m_model.Grid.Cells[HgvY1SZ87k[ics]];
+                                    EVRALIX.EFDC.Cell c1 = m_model.Grid.Cells[m_cellIndices[ics]];
                                     ar += c1.DX * c1.DY;
                                 }
                                 sw.WriteLine(string.Format("ar={0}", ar));
@@ -63,13 +63,13 @@ namespace EVRALIX.EE
                                     // Column headers show the cell index +2. This matches the
                                     // offset Forward_Click uses when the typed number is matched
                                     // against the list.
-                                    sw.Write(",{0}", (HgvY1SZ87k[ics] + 2));
+                                    sw.Write(",{0}", (m_cellIndices[ics] + 2));
                                 }
                                 sw.WriteLine();
                                 sw.Write("{0}", "");
                                 for (int ics = 0; ics < nCells; ics++)
                                 {
-                                    EVRALIX.EFDC.Cell c1 = m_model.Grid.Cells[HgvY1SZ87k[ics]];
+                                    EVRALIX.EFDC.Cell c1 = m_model.Grid.Cells[m_cellIndices[ics]];
 
                                     sw.Write(",{0}", c1.DX * c1.DY);
                                 }
@@ -136,7 +136,7 @@ namespace EVRALIX.EE
                 d.InitialDirectory = FolderSettings.GetWorkingFolder("");
                 if (d.ShowDialog(this) == DialogResult.OK)
                 {
-                    zHM52KAUUe.Text = d.FileName;
+                    txtCritSubdomain.Text = d.FileName;
                     FolderSettings.SetWorkingFolder((Path.GetDirectoryName(d.FileName)));
                 }
             }
@@ -148,22 +148,22 @@ namespace EVRALIX.EE
 
         void Forward_Click(object sender, System.EventArgs e)
         {
-            if (fSx59TYHFQ.Checked == false)
+            if (chkCompleteMap.Checked == false)
             {
                 MessageBox.Show("This option available for complete map runs.");
                 return;
             }
 
             int xy = 0;
-            int.TryParse(ETe5eVjdTP.Text, out vmyYM5m7n4);
+            int.TryParse(txtCellNumber.Text, out m_cellNumber);
 
             bool have = false;
 
             // The typed cell number is 2 above the stored index; this is the same +2 offset used
             // in the CSV header. Cell 10 matches stored index 8.
-            for (xy = 0; xy < iK3YjrulHO; xy++)
+            for (xy = 0; xy < m_nCells; xy++)
             {
-                if (HgvY1SZ87k[xy] == (vmyYM5m7n4 - 2))
+                if (m_cellIndices[xy] == (m_cellNumber - 2))
                 {
                     have = true;
                 }
@@ -175,7 +175,7 @@ namespace EVRALIX.EE
                 return;
             }
 
-            int ichoice = Dod5Q4qQRZ.SelectedIndex;
+            int ichoice = cboCritAvg.SelectedIndex;
 
             EVRALIX.EE_General.GenOpts.Caption = "Advanced Options";
             EVRALIX.EE_General.GenOpts.nOpts = 4;
@@ -200,15 +200,15 @@ namespace EVRALIX.EE
             {
                 if (modHabitat.HabitatCriteria[i].ShowValues || i == 0)
                 {
-                    dSoYIM8Mwq = i;
+                    m_criterionIndex = i;
                 }
             }
 
             bool have2 = false;
             int iOut = 0;
-            for (int i = 0; i < iK3YjrulHO; i++)
+            for (int i = 0; i < m_nCells; i++)
             {
-                if (HgvY1SZ87k[i] == (vmyYM5m7n4 - 2))
+                if (m_cellIndices[i] == (m_cellNumber - 2))
                 {
                     have2 = true;
                     iOut = i;
@@ -222,22 +222,22 @@ namespace EVRALIX.EE
             }
 
             // The last and first sample times of the chosen cell are read here. This requires
-            // abEY0lrBuP to be at least 1, or the index is out of range.
-            double fCheck = eLIYt8Bn6t[iOut][abEY0lrBuP - 1];
-            double fCheckAvg = eLIYt8Bn6t[iOut][0];
+            // m_nSteps to be at least 1, or the index is out of range.
+            double fCheck = m_profileTimes[iOut][m_nSteps - 1];
+            double fCheckAvg = m_profileTimes[iOut][0];
 
-            string t = string.Format(@"Cell{0}_{1}", vmyYM5m7n4, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Name);
+            string t = string.Format(@"Cell{0}_{1}", m_cellNumber, modHabitat.HabitatCriteria[m_criterionIndex].Par.Name);
 
             m_diag.Text = "";
 
-            BZGYfIIH3G = new List<EVRALIX.EFDC.TimeSeriesData>();
+            m_cellSeries = new List<EVRALIX.EFDC.TimeSeriesData>();
 
             EVRALIX.EFDC.TimeSeriesData tsd = new EVRALIX.EFDC.TimeSeriesData();
 
             List<PointF> dvt = new List<PointF>();
             EVRALIX.EFDC.TimeSeriesData tsd1 = new EVRALIX.EFDC.TimeSeriesData();
 
-            int t0 = (int)tAGYElgR9K;
+            int t0 = (int)m_mapStartTime;
             int t1 = 0;
             int t2 = 0;
 
@@ -255,9 +255,9 @@ namespace EVRALIX.EE
             t1 = 0;
             // Walk the cell's samples in time order; a change in the whole-day part of the time
             // closes the previous day and emits one point for it.
-            for (int j = 0; j < abEY0lrBuP; j++)
+            for (int j = 0; j < m_nSteps; j++)
             {
-                if (t0 != (int)eLIYt8Bn6t[iOut][j])
+                if (t0 != (int)m_profileTimes[iOut][j])
                 {
                     t1 = t1 + 1;
                     // Each daily point is placed at mid-day: a sample run in day 12 produces a
@@ -307,39 +307,39 @@ namespace EVRALIX.EE
                 }
 
                 // Samples equal to -999 are treated as missing and do not count toward t2.
-                if (!(Ow4YyAwoYN[iOut][j] == f5))
+                if (!(m_profileValues[iOut][j] == f5))
                 {
                     if (ichoice == 0)
-                    { t2 = t2 + 1; d3 = d3 + Ow4YyAwoYN[iOut][j]; }                      //Average
+                    { t2 = t2 + 1; d3 = d3 + m_profileValues[iOut][j]; }                      //Average
                     else if (ichoice == 1)
-                    { t2 = 1; d3 = Math.Max(d3, Ow4YyAwoYN[iOut][j]); }                  //Maximum
+                    { t2 = 1; d3 = Math.Max(d3, m_profileValues[iOut][j]); }                  //Maximum
                     else if (ichoice == 2)
-                    { t2 = 1; d3 = Math.Min(d3, Ow4YyAwoYN[iOut][j]); }                  //Minimum
+                    { t2 = 1; d3 = Math.Min(d3, m_profileValues[iOut][j]); }                  //Minimum
                     else if (ichoice == 3)
                     {  //MaximumDiurnal
                         // A sample whose fraction of a day is below 0.5 falls in the first half of
                         // the day, before noon. Those samples go to d3 and set bm; the others go
                         // to d4.
-                        if (eLIYt8Bn6t[iOut][j] < (int)eLIYt8Bn6t[iOut][j] + 0.5f)
+                        if (m_profileTimes[iOut][j] < (int)m_profileTimes[iOut][j] + 0.5f)
                         {
-                            t2 = 1; d3 = Math.Max(d3, Ow4YyAwoYN[iOut][j]);
+                            t2 = 1; d3 = Math.Max(d3, m_profileValues[iOut][j]);
                             bm = true;
                         }
                         else
                         {
-                            t2 = 2; d4 = Math.Max(d4, Ow4YyAwoYN[iOut][j]);
+                            t2 = 2; d4 = Math.Max(d4, m_profileValues[iOut][j]);
                         }
                     }
                     else if (ichoice == 4)
                     {  //MinimumDiurnal
-                        if (eLIYt8Bn6t[iOut][j] < (int)eLIYt8Bn6t[iOut][j] + 0.5f)
+                        if (m_profileTimes[iOut][j] < (int)m_profileTimes[iOut][j] + 0.5f)
                         {
-                            t2 = 1; d3 = Math.Min(d3, Ow4YyAwoYN[iOut][j]);
+                            t2 = 1; d3 = Math.Min(d3, m_profileValues[iOut][j]);
                             bm = true;
                         }
                         else
                         {
-                            t2 = 2; d4 = Math.Min(d4, Ow4YyAwoYN[iOut][j]);
+                            t2 = 2; d4 = Math.Min(d4, m_profileValues[iOut][j]);
                         }
                     }
                 }
@@ -361,7 +361,7 @@ namespace EVRALIX.EE
             }
 
             tsd.Name = t;
-            BZGYfIIH3G.Add(tsd);
+            m_cellSeries.Add(tsd);
 
             // Option rows 1 to 3 each may add one smoothed or scaled copy of the daily series. Row
             // 0 is shown but not read here.
@@ -385,7 +385,7 @@ namespace EVRALIX.EE
                         {
                             tsd1.AddPoint(dvt[i].X, dvt[i].Y);
                         }
-                        BZGYfIIH3G.Add(tsd1);
+                        m_cellSeries.Add(tsd1);
                     }
                     else
                     {
@@ -396,7 +396,7 @@ namespace EVRALIX.EE
                         {
                             tsd1.AddPoint(tsd.Data[i].X, tsd.Data[i].Y);
                         }
-                        BZGYfIIH3G.Add(tsd1);
+                        m_cellSeries.Add(tsd1);
                     }
 
                 }
@@ -419,7 +419,7 @@ namespace EVRALIX.EE
 
                 if (loadDepthZFile.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 {
-                    tRQEVpW9tY.Text = loadDepthZFile.FileName;
+                    txtDepthZFile.Text = loadDepthZFile.FileName;
                     try
                     {
                         using (System.IO.StreamReader sr = new System.IO.StreamReader(new System.IO.FileStream(loadDepthZFile.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite)))
@@ -436,12 +436,12 @@ namespace EVRALIX.EE
                                 string[] sstrs = Regex.Split(sr.ReadLine(), " ");
                                 // A header that is not a number leaves the count at 0 without
                                 // raising an error.
-                                int.TryParse(sstrs[0], out iK3YjrulHO);
+                                int.TryParse(sstrs[0], out m_nCells);
                                 int nRecords = 0;
                                 sr.ReadLine();
                                 EVRALIX.EFDC.InputUtilities.ReadDataLine(sr, out sstrs, out s);
                                 int.TryParse(sstrs[0], out nRecords);
-                                abEY0lrBuP = nRecords;
+                                m_nSteps = nRecords;
 
                                 double s0;
                                 double s1 = 0.0;
@@ -450,16 +450,16 @@ namespace EVRALIX.EE
                                 double.TryParse(sstrs[0], out s0);
                                 double.TryParse(sstrs[1], out s1);
 
-                                tAGYElgR9K = s0;
-                                B1yYbci9Hr = s1;
+                                m_mapStartTime = s0;
+                                m_mapEndTime = s1;
 
-                                EVRALIX.ArrayResize.Resize1D<double>(ref UwQYwMW70a, nRecords);
-                                EVRALIX.ArrayResize.Resize1D<double>(ref vvnYsGodls, nRecords);
+                                EVRALIX.ArrayResize.Resize1D<double>(ref m_resultTimes, nRecords);
+                                EVRALIX.ArrayResize.Resize1D<double>(ref m_stepHabitatMean, nRecords);
                                 EVRALIX.ArrayResize.Resize1D<double>(ref c1RYqcC7kr, nRecords);
-                                EVRALIX.ArrayResize.Resize1D<double>(ref ViLYW9CfFL, nRecords);
-                                EVRALIX.ArrayResize.Resize1D<double>(ref KxOYrLb5lp, nRecords);
+                                EVRALIX.ArrayResize.Resize1D<double>(ref m_stepArea, nRecords);
+                                EVRALIX.ArrayResize.Resize1D<double>(ref m_stepVolume, nRecords);
 
-                                abEY0lrBuP = nRecords;
+                                m_nSteps = nRecords;
 
                                 for (int dm = 0; dm < nRecords; dm++)
                                 {
@@ -468,18 +468,18 @@ namespace EVRALIX.EE
                                     // caught below. Columns 4 and 5 are stored in the arrays in
                                     // swapped order.
                                     sstrs = Regex.Split(sr.ReadLine(), "\\s+");
-                                    double.TryParse(sstrs[1], out UwQYwMW70a[dm]);
-                                    double.TryParse(sstrs[2], out vvnYsGodls[dm]);
+                                    double.TryParse(sstrs[1], out m_resultTimes[dm]);
+                                    double.TryParse(sstrs[2], out m_stepHabitatMean[dm]);
                                     double.TryParse(sstrs[3], out c1RYqcC7kr[dm]);
-                                    double.TryParse(sstrs[4], out KxOYrLb5lp[dm]);
-                                    double.TryParse(sstrs[5], out ViLYW9CfFL[dm]);
+                                    double.TryParse(sstrs[4], out m_stepVolume[dm]);
+                                    double.TryParse(sstrs[5], out m_stepArea[dm]);
                                 }
 
                                 // The end time is then taken from the last record's first value,
                                 // overriding the header's end time. With 0 records this index
                                 // throws.
-                                B1yYbci9Hr = UwQYwMW70a[nRecords - 1];
-                                MessageBox.Show(string.Format("Z Array loaded... {0} points.", abEY0lrBuP));
+                                m_mapEndTime = m_resultTimes[nRecords - 1];
+                                MessageBox.Show(string.Format("Z Array loaded... {0} points.", m_nSteps));
 
                                 EVRALIX.FolderSettings.SetWorkingFolder((System.IO.Path.GetDirectoryName(loadDepthZFile.FileName)));
                             }
@@ -508,31 +508,31 @@ namespace EVRALIX.EE
         void StartDay_TextChanged(object sender, System.EventArgs e)
         {
             double cnt = 0;
-            double.TryParse(Rvx08xLev2.Text, out cnt);
-            kKxEvSWMmp.Text = m_model.Timing.DateBase.AddDays(cnt).ToString(EVRALIX.StringConstants.FormatDateTime);
+            double.TryParse(txtCritHabStart.Text, out cnt);
+            txtCritHabStartDate.Text = m_model.Timing.DateBase.AddDays(cnt).ToString(EVRALIX.StringConstants.FormatDateTime);
         }
 
         void EndTArea_TextChanged(object sender, System.EventArgs e)
         {
             double cnt = 0;
-            double.TryParse(SFn0vvV5Dp.Text, out cnt);
-            PftE8Mxxxl.Text = m_model.Timing.DateBase.AddDays(cnt).ToString(EVRALIX.StringConstants.FormatDateTime);
+            double.TryParse(txtCritHabEnd.Text, out cnt);
+            txtCritHabEndDate.Text = m_model.Timing.DateBase.AddDays(cnt).ToString(EVRALIX.StringConstants.FormatDateTime);
         }
 
         void StationValue_TextChanged(object sender, System.EventArgs e)
         {
             double cnt = 0;
-            double.TryParse(z8X5XFQERc.Text, out cnt);
-            TY6EHCdbdI.Text = m_model.Timing.DateBase.AddDays(cnt).ToString(EVRALIX.StringConstants.FormatDateTime);
+            double.TryParse(txtMapStart.Text, out cnt);
+            txtMapDate.Text = m_model.Timing.DateBase.AddDays(cnt).ToString(EVRALIX.StringConstants.FormatDateTime);
         }
 
         void StationEndTime_TextChanged(object sender, System.EventArgs e)
         {
             double cnt = 0;
-            double.TryParse(cCo5gYTOEa.Text, out cnt);
+            double.TryParse(txtMapEnd.Text, out cnt);
             // This writes to the same label as StationValue_TextChanged, so the last edited box
             // determines what is shown.
-            TY6EHCdbdI.Text = m_model.Timing.DateBase.AddDays(cnt).ToString(EVRALIX.StringConstants.FormatDateTime);
+            txtMapDate.Text = m_model.Timing.DateBase.AddDays(cnt).ToString(EVRALIX.StringConstants.FormatDateTime);
         }
 
         private void btnGenHSImages_Click(object sender, System.EventArgs e)

@@ -129,17 +129,17 @@ namespace EVRALIX.EE
         // critical limits (frmHabitat.VariableSelection/.CriteriaFiles): per slot the parameter, its value range, layer, durations and show check
         private TabControl tcMain;
         private TabPage tpHabitatFiles, tabTVS, tabHSC, tabMaps;
-        private GroupBox JoK5neM4vo, groupBox14, grpHSIAlgorithm, zhFEDri9Z9;
+        private GroupBox grpCriteria, groupBox14, grpHSIAlgorithm, grpMaps;
         private ComboBox cmbCriteria1, cmbCriteria2, cmbCriteria3, cmbCriteria4, cmbCriteria5;
-        private TextBox nNV55koOTU, UH15YHNPLG, buR5RhqdM7, f2t53nZQvU, JC45spS1X1;
-        private TextBox CHI5qPhOh0, xG75iGDkDd, X9a5r2h1Zf, zIV5WLosjV, IpA5jLlD1Z;
-        private TextBox ugc5OLTuGv, cvm5GoqO7t, Dxw5xZ6VrN, rVl5ByVHfd, d995PqC9Me;
+        private TextBox txtCrit1VMin, txtCrit2VMin, txtCrit3VMin, txtCrit4VMin, txtCrit5VMin;
+        private TextBox txtCrit1VMax, txtCrit2VMax, txtCrit3VMax, txtCrit4VMax, txtCrit5VMax;
+        private TextBox txtCrit1Layer, txtCrit2Layer, txtCrit3Layer, txtCrit4Layer, txtCrit5Layer;
         private TextBox txtCriteria1, txtCriteria2, txtCriteria3, txtCriteria4, txtCriteria5;
         private TextBox txtCrit1Durations, txtCrit2Durations, txtCrit3Durations, txtCrit4Durations, txtCrit5Durations;
         private CheckBox chkCriteria1, chkCrit2Values, chkCrit3Values, chkCrit4Values, chkCrit5Values;
         private Button cmdCriteria1Edit, cmdCriteria2Edit, cmdCriteria3Edit, cmdCriteria4Edit, cmdCriteria5Edit;
-        private TextBox Rvx08xLev2, kKxEvSWMmp, SFn0vvV5Dp, PftE8Mxxxl, EQY5MIyWI2, ej80LPtIw2, zHM52KAUUe;
-        private ComboBox Dod5Q4qQRZ;
+        private TextBox txtCritHabStart, txtCritHabStartDate, txtCritHabEnd, txtCritHabEndDate, txtCritHabTitle, txtCritIndexFile, txtCritSubdomain;
+        private ComboBox cboCritAvg;
         private Button cmdReadHCL, cmdSaveHCL, btnModelFile, btnLoadMap;
 
         // habitat suitability curves (frmHabitat.VariableSelection/.HabitatIndex): per slot the parameter, its curve, layers and show check
@@ -153,15 +153,15 @@ namespace EVRALIX.EE
         private RadioButton PresentHV, AuthorHV, AddHV, MinHV, MultHV;
         private ListBox listBox1;
         private Label label36, label34, label38, label27, lblUpdatePlot;
-        private TextBox textBox7, textBox8, textBox10, LastFound, Kmax2, Power, SaveHabButton, J7V0taL1Gl, SJ40cRSPx0;
+        private TextBox textBox7, textBox8, textBox10, LastFound, Kmax2, Power, SaveHabButton, txtOverlayFile, txtWorkingFile;
         private Panel panel1, HSIChart;
-        private ProgressBar Progbar1, q2jE4BpVsG;
+        private ProgressBar Progbar1, progHabitatCalc;
         private Button cmdReadHSC, cmdSaveHSC, HSISetV2, RunSeries, btnOverlay, btnWorkingFile;
         private ToolTip cmd_tip;
 
         // habitat maps and series (frmHabitat.Plots/.HabitatMap/.HabitatGrid)
-        private TextBox z8X5XFQERc, cCo5gYTOEa, TY6EHCdbdI, ETe5eVjdTP, tRQEVpW9tY, YigEZNQ3bI, bPm0QkF9XL, gqW0fJswZh, pPL5NUO0N9;
-        private CheckBox fSx59TYHFQ;
+        private TextBox txtMapStart, txtMapEnd, txtMapDate, txtCellNumber, txtDepthZFile, txtHabGrdFile, txtThresholdConcentrations, txtHabMapOutFile, txtScale;
+        private CheckBox chkCompleteMap;
         private Button btnLoadManning, btnFileOpenHabGrd, btnEditThresholdConcentrations, btnHabMapOut, btnHabitatCalc, btnPlotHabitatGrd,
             btnCompute, Forward, btnPlotdTdz, btnPlotVolume, btnPlotDO, btnPlotChlAArea, btnGenHSImages, btnMapAdj;
 
@@ -176,14 +176,14 @@ namespace EVRALIX.EE
         private bool[] HabRAvgV = new bool[2];
 
         // the habitat map run and files (frmHabitat.Plots/.HabitatMap/.HabitatGrid): times, per-step sums and per-cell series
-        private int abEY0lrBuP, iK3YjrulHO, dSoYIM8Mwq, vmyYM5m7n4;
-        private double tAGYElgR9K, B1yYbci9Hr;
-        private bool ueuYKk0bYj;
-        private double[] UwQYwMW70a, ViLYW9CfFL, QbBY3pbFSL, KxOYrLb5lp, vvnYsGodls, c1RYqcC7kr, PoVYi3NgXc, CceYRkRE97;
-        private double[][] Ow4YyAwoYN, eLIYt8Bn6t, aulYaWy8xd;
-        private List<int> HgvY1SZ87k;
-        private List<TimeSeriesData> BZGYfIIH3G;
-        private List<Point3D> IScYYW50kJ;
+        private int m_nSteps, m_nCells, m_criterionIndex, m_cellNumber;
+        private double m_mapStartTime, m_mapEndTime;
+        private bool m_completeMap;
+        private double[] m_resultTimes, m_stepArea, m_stepMeanCriteria, m_stepVolume, m_stepHabitatMean, c1RYqcC7kr, m_stepWeight, m_cellCriteria;
+        private double[][] m_profileValues, m_profileTimes, m_profileCriteria;
+        private List<int> m_cellIndices;
+        private List<TimeSeriesData> m_cellSeries;
+        private List<Point3D> m_thresholdPoints;
 
         /// <summary>
         /// Places the pieces' controls on a page of their own (critical limits, habitat suitability curves,
@@ -193,9 +193,9 @@ namespace EVRALIX.EE
         {
             cmd_tip = new ToolTip(components);
             ComboBox[] criteria = { cmbCriteria1, cmbCriteria2, cmbCriteria3, cmbCriteria4, cmbCriteria5 };
-            TextBox[] vMin = { nNV55koOTU, UH15YHNPLG, buR5RhqdM7, f2t53nZQvU, JC45spS1X1 };
-            TextBox[] vMax = { CHI5qPhOh0, xG75iGDkDd, X9a5r2h1Zf, zIV5WLosjV, IpA5jLlD1Z };
-            TextBox[] layer = { ugc5OLTuGv, cvm5GoqO7t, Dxw5xZ6VrN, rVl5ByVHfd, d995PqC9Me };
+            TextBox[] vMin = { txtCrit1VMin, txtCrit2VMin, txtCrit3VMin, txtCrit4VMin, txtCrit5VMin };
+            TextBox[] vMax = { txtCrit1VMax, txtCrit2VMax, txtCrit3VMax, txtCrit4VMax, txtCrit5VMax };
+            TextBox[] layer = { txtCrit1Layer, txtCrit2Layer, txtCrit3Layer, txtCrit4Layer, txtCrit5Layer };
             TextBox[] values = { txtCriteria1, txtCriteria2, txtCriteria3, txtCriteria4, txtCriteria5 };
             TextBox[] durations = { txtCrit1Durations, txtCrit2Durations, txtCrit3Durations, txtCrit4Durations, txtCrit5Durations };
             CheckBox[] show = { chkCriteria1, chkCrit2Values, chkCrit3Values, chkCrit4Values, chkCrit5Values };
@@ -215,9 +215,9 @@ namespace EVRALIX.EE
                 // the names the pieces' OK/save code looks the slots up by (GetControls, OnOkClick)
                 criteria[n].Name = "cboCriteri" + (n + 1);
                 vMin[n].Name = "txtCriteriaVMin" + (n + 1);
-                vMax[n].Name = "V9d4JJQKueng" + (n + 1);
-                show[n].Name = "PmA4HU6Fipj" + (n + 1);
-                layer[n].Name = "4iI4DkMelZ9" + (n + 1);
+                vMax[n].Name = "txtCriteriaVMax" + (n + 1);
+                show[n].Name = "chkCriteriaShow" + (n + 1);
+                layer[n].Name = "txtCriteriaLayer" + (n + 1);
                 hsc[n].Name = "cboHSC" + (n + 1);
                 curve[n].Name = "txtHSCCurve" + (n + 1);
                 layers[n].Name = "txtHSCLayers" + (n + 1);
@@ -233,15 +233,15 @@ namespace EVRALIX.EE
                 criteriaControls.AddRange(new Control[] { criteria[n], vMin[n], vMax[n], layer[n], values[n], durations[n], edit[n], show[n] });
                 hscControls.AddRange(new Control[] { hsc[n], curve[n], layers[n], hscShow[n] });
             }
-            foreach (ComboBox averaging in new[] { Dod5Q4qQRZ, cboHabAvg })
+            foreach (ComboBox averaging in new[] { cboCritAvg, cboHabAvg })
             {
                 averaging.DropDownStyle = ComboBoxStyle.DropDownList;
                 averaging.Items.AddRange(new object[] { "Average", "Maximum", "Minimum", "Maximum Diurnal", "Minimum Diurnal" });
                 averaging.SelectedIndex = 0;
             }
-            criteriaControls.AddRange(new Control[] { Rvx08xLev2, kKxEvSWMmp, SFn0vvV5Dp, PftE8Mxxxl, EQY5MIyWI2, Dod5Q4qQRZ,
-                ej80LPtIw2, btnModelFile, zHM52KAUUe, btnLoadMap, cmdReadHCL, cmdSaveHCL });
-            FormLayout.Flow(JoK5neM4vo, criteriaControls.ToArray());
+            criteriaControls.AddRange(new Control[] { txtCritHabStart, txtCritHabStartDate, txtCritHabEnd, txtCritHabEndDate, txtCritHabTitle, cboCritAvg,
+                txtCritIndexFile, btnModelFile, txtCritSubdomain, btnLoadMap, cmdReadHCL, cmdSaveHCL });
+            FormLayout.Flow(grpCriteria, criteriaControls.ToArray());
 
             FormLayout.Flow(grpHSIAlgorithm, cbAvgIndex, cbAvgIndex2);
             cbAvgIndex.Tag = "1";
@@ -249,20 +249,20 @@ namespace EVRALIX.EE
             hscControls.AddRange(new Control[] { txtTVS, txtHabTitle, txtHabStart, txtHabEnd, m_txtTimeValuedStart, txtHabSubdomain, txtHabIndexFile,
                 cboHabAvg, cmdReadHSC, cmdSaveHSC, grpHSIAlgorithm, PresentHV, AuthorHV, AddHV, MinHV, MultHV, HSISetV2, Progbar1,
                 txtHSIOutput, HSIChart, comboBox9, comboBoxTgtFileType, comboBox7, listBox1, comboBox3, label36, textBox7, label34, LastFound,
-                comboBox8, panel1, Kmax2, label38, label27, Power, textBox8, textBox10, btnOverlay, J7V0taL1Gl, btnWorkingFile, SJ40cRSPx0,
+                comboBox8, panel1, Kmax2, label38, label27, Power, textBox8, textBox10, btnOverlay, txtOverlayFile, btnWorkingFile, txtWorkingFile,
                 SaveHabButton, RunSeries });
             FormLayout.Flow(groupBox14, hscControls.ToArray());
 
-            FormLayout.Flow(zhFEDri9Z9, z8X5XFQERc, cCo5gYTOEa, TY6EHCdbdI, ETe5eVjdTP, fSx59TYHFQ, tRQEVpW9tY, btnLoadManning, YigEZNQ3bI,
-                btnFileOpenHabGrd, bPm0QkF9XL, btnEditThresholdConcentrations, gqW0fJswZh, btnHabMapOut, btnHabitatCalc, q2jE4BpVsG,
-                btnPlotHabitatGrd, lblUpdatePlot, pPL5NUO0N9, btnCompute, Forward, btnPlotdTdz, btnPlotVolume, btnPlotDO, btnPlotChlAArea,
+            FormLayout.Flow(grpMaps, txtMapStart, txtMapEnd, txtMapDate, txtCellNumber, chkCompleteMap, txtDepthZFile, btnLoadManning, txtHabGrdFile,
+                btnFileOpenHabGrd, txtThresholdConcentrations, btnEditThresholdConcentrations, txtHabMapOutFile, btnHabMapOut, btnHabitatCalc, progHabitatCalc,
+                btnPlotHabitatGrd, lblUpdatePlot, txtScale, btnCompute, Forward, btnPlotdTdz, btnPlotVolume, btnPlotDO, btnPlotChlAArea,
                 btnGenHSImages, btnMapAdj);
-            foreach (GroupBox g in new[] { JoK5neM4vo, groupBox14, zhFEDri9Z9 })
+            foreach (GroupBox g in new[] { grpCriteria, groupBox14, grpMaps })
                 g.Dock = DockStyle.Fill;
             grpHSIAlgorithm.Size = new Size(200, 80);
-            tabTVS.Controls.Add(JoK5neM4vo);
+            tabTVS.Controls.Add(grpCriteria);
             tabHSC.Controls.Add(groupBox14);
-            tabMaps.Controls.Add(zhFEDri9Z9);
+            tabMaps.Controls.Add(grpMaps);
             tcMain.TabPages.AddRange(new[] { tabTVS, tabHSC, tabMaps });
             tcMain.Dock = DockStyle.Fill;
             tcMain.SelectedIndexChanged += tcMain_SelectedIndexChanged;
@@ -271,11 +271,11 @@ namespace EVRALIX.EE
 
             foreach (var (control, text) in new (Control, string)[] {
                 (tpHabitatFiles, "Settings Files and Maps"), (tabTVS, "Critical Limits"), (tabHSC, "Suitability Curves"), (tabMaps, "Habitat Maps"),
-                (JoK5neM4vo, "Criteria"), (groupBox14, "Curves"), (grpHSIAlgorithm, "Index Averaging"), (zhFEDri9Z9, "Maps"),
+                (grpCriteria, "Criteria"), (groupBox14, "Curves"), (grpHSIAlgorithm, "Index Averaging"), (grpMaps, "Maps"),
                 (cmdReadHCL, "Open HCL..."), (cmdSaveHCL, "Save HCL..."), (btnModelFile, "Index File..."), (btnLoadMap, "Sub-domain..."),
                 (cmdReadHSC, "Open HSC..."), (cmdSaveHSC, "Save HSC..."), (cbAvgIndex, "Velocity"), (cbAvgIndex2, "Time"),
                 (PresentHV, "Present"), (AuthorHV, "Author"), (AddHV, "Add"), (MinHV, "Min"), (MultHV, "Mult"), (HSISetV2, "Run HSI"),
-                (RunSeries, "Interpolate"), (btnOverlay, "Overlay..."), (btnWorkingFile, "Working File..."), (fSx59TYHFQ, "Complete Map"),
+                (RunSeries, "Interpolate"), (btnOverlay, "Overlay..."), (btnWorkingFile, "Working File..."), (chkCompleteMap, "Complete Map"),
                 (btnLoadManning, "Depth/Z..."), (btnFileOpenHabGrd, "Open HAB..."), (btnEditThresholdConcentrations, "Thresholds"),
                 (btnHabMapOut, "HAB File..."), (btnHabitatCalc, "Calculate"), (btnPlotHabitatGrd, "Plot Stations"), (lblUpdatePlot, "Update Plot"),
                 (btnCompute, "Daily Series"), (Forward, "Cell Series"), (btnPlotdTdz, "Plot dT/dz"), (btnPlotVolume, "Plot Volume"),
@@ -300,14 +300,14 @@ namespace EVRALIX.EE
             RunSeries.Click += RunSeries_Click;
             btnOverlay.Click += btnOverlay_Click;
             btnWorkingFile.Click += btnWorkingFile_Click;
-            Rvx08xLev2.TextChanged += StartDay_TextChanged;
-            SFn0vvV5Dp.TextChanged += EndTArea_TextChanged;
-            z8X5XFQERc.TextChanged += StationValue_TextChanged;
-            cCo5gYTOEa.TextChanged += StationEndTime_TextChanged;
+            txtCritHabStart.TextChanged += StartDay_TextChanged;
+            txtCritHabEnd.TextChanged += EndTArea_TextChanged;
+            txtMapStart.TextChanged += StationValue_TextChanged;
+            txtMapEnd.TextChanged += StationEndTime_TextChanged;
             btnLoadManning.Click += btnLoadManning_Click;
             btnFileOpenHabGrd.Click += btnFileOpenHabGrd_Click;
             btnEditThresholdConcentrations.Click += btnEditThresholdConcentrations_Click;
-            bPm0QkF9XL.KeyDown += txtThresholdConcentrations_KeyDown;
+            txtThresholdConcentrations.KeyDown += txtThresholdConcentrations_KeyDown;
             btnHabMapOut.Click += btnHabMapOut_Click;
             btnHabitatCalc.Click += btnHabitatCalc_Click;
             btnPlotHabitatGrd.Click += btnPlotHabitatGrd_Click;

@@ -23,7 +23,7 @@ namespace EVRALIX.EE
                 ofd.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-495487485 - 1565321629) ^ -2060766324));
                 if (ofd.ShowDialog(this) == DialogResult.OK)
                 {
-                    J7V0taL1Gl.Text = ofd.FileName;
+                    txtOverlayFile.Text = ofd.FileName;
 
                     foreach (string s in ofd.FileNames)
                     {
@@ -59,7 +59,7 @@ namespace EVRALIX.EE
                 fileDialog.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(703875731 ^ 703985017));
                 if (fileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    ej80LPtIw2.Text = fileDialog.FileName;
+                    txtCritIndexFile.Text = fileDialog.FileName;
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(fileDialog.FileName));
                 }
             }
@@ -83,7 +83,7 @@ namespace EVRALIX.EE
                 fileDialog.InitialDirectory = EVRALIX.FolderSettings.GetWorkingFolder("");
                 if (fileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    SJ40cRSPx0.Text = fileDialog.FileName;
+                    txtWorkingFile.Text = fileDialog.FileName;
                     EVRALIX.FolderSettings.SetWorkingFolder(Path.GetDirectoryName(fileDialog.FileName));
                 }
             }
@@ -104,14 +104,14 @@ namespace EVRALIX.EE
             theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92023340), modHabitat.HabitatRun);
             // Points whose shifted time index runs past the end of the time array are dropped
             // rather than throwing.
-            for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], ViLYW9CfFL[i]));
+            for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepArea[i]));
             chart.Add(theSeries);
         }
         private void plotChlAAreaChart(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-715007528 ^ -715122926), null);
             theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-602619929 + -708005354) ^ -1310671083));
-            for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], QbBY3pbFSL[i]));
+            for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepMeanCriteria[i]));
             chart.Add(theSeries);
 
         }
@@ -120,7 +120,7 @@ namespace EVRALIX.EE
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Right, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1144502855 ^ 1144419676), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicFoot() });
             theSeries.YDockType = DockStyle.Right;
             theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(313918051 + 1404598871) ^ 1718596598));
-            for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], KxOYrLb5lp[i]));
+            for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepVolume[i]));
             chart.Add(theSeries);
 
             // theSeries is passed by ref, so after this method the caller holds the last series
@@ -129,7 +129,7 @@ namespace EVRALIX.EE
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Right, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1503228310 - 337923221) ^ -1841066359), new EVRALIX.Units[] { new EVRALIX.UnitAreaSqMeter(), new EVRALIX.UnitAreaSqFoot() });
             theSeries.YDockType = DockStyle.Right;
             theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(968233399 ^ 968351293));
-            for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], ViLYW9CfFL[i]));
+            for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepArea[i]));
             chart.Add(theSeries);
             theSeries = new EFDCSeries(chart);
             // Only the first criterion with ShowValues set is plotted. The break stops after it.
@@ -144,7 +144,7 @@ namespace EVRALIX.EE
                     else
                         theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, modHabitat.HabitatCriteria[iHab].Desc, null);
                     theSeries.Title = modHabitat.HabitatCriteria[iHab].Desc;
-                    for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], vvnYsGodls[i]));
+                    for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepHabitatMean[i]));
                     chart.Add(theSeries);
                     break;
                 }
@@ -157,33 +157,33 @@ namespace EVRALIX.EE
         {
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662198512 ^ -1662184708), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicFoot() });
             theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(527848753 ^ 527926573), modHabitat.HabitatRun);
-            for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], KxOYrLb5lp[i]));
+            for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepVolume[i]));
             chart.Add(theSeries);
         }
         private void plotHabitatChart(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Name, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Units);
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191124775) + vmyYM5m7n4.ToString() + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111737759) + modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Name);
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, modHabitat.HabitatCriteria[m_criterionIndex].Par.Name, modHabitat.HabitatCriteria[m_criterionIndex].Par.Units);
+            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191124775) + m_cellNumber.ToString() + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111737759) + modHabitat.HabitatCriteria[m_criterionIndex].Par.Name);
             int indexWRTS = -1;
 
-            // Finds the series whose id equals vmyYM5m7n4 minus 2. If none matches, the model
+            // Finds the series whose id equals m_cellNumber minus 2. If none matches, the model
             // series is not added, but the observed series below still are.
-            for (int i = 0; i < iK3YjrulHO; i++) if (HgvY1SZ87k[i] == vmyYM5m7n4 - 2) { indexWRTS = i; break; }
+            for (int i = 0; i < m_nCells; i++) if (m_cellIndices[i] == m_cellNumber - 2) { indexWRTS = i; break; }
             if (indexWRTS >= 0)
             {
-                for (int i = 0; i < abEY0lrBuP; i++)
-                    if (i + timeOffset < UwQYwMW70a.Length)
-                        theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], Ow4YyAwoYN[indexWRTS][i]));
+                for (int i = 0; i < m_nSteps; i++)
+                    if (i + timeOffset < m_resultTimes.Length)
+                        theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_profileValues[indexWRTS][i]));
                 chart.Add(theSeries);
 
             }
             // The base title is saved because theSeries is replaced for each observed series, and
             // each new title appends its own name to it.
             string origTitle = theSeries.Title;
-            foreach (EVRALIX.EFDC.TimeSeriesData ts in BZGYfIIH3G)
+            foreach (EVRALIX.EFDC.TimeSeriesData ts in m_cellSeries)
             {
                 theSeries = new EFDCSeries(chart);
-                theSeries.YAxis = new EVRALIX.ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Name, modHabitat.HabitatCriteria[dSoYIM8Mwq].Par.Units);
+                theSeries.YAxis = new EVRALIX.ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, modHabitat.HabitatCriteria[m_criterionIndex].Par.Name, modHabitat.HabitatCriteria[m_criterionIndex].Par.Units);
                 theSeries.Title = origTitle;
                 theSeries.Title += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1330938153 + -1782524272) ^ 1181582641), ts.Name);
 
@@ -201,7 +201,7 @@ namespace EVRALIX.EE
         {
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1074233576), null);
             theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-731545453 ^ -731623371), modHabitat.HabitatRun);
-            for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], c1RYqcC7kr[i]));
+            for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], c1RYqcC7kr[i]));
             chart.Add(theSeries);
         }
         private void plotPlumeTimeSeries(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
@@ -214,15 +214,15 @@ namespace EVRALIX.EE
             double dValue = 0.0;
             // The habitat series is first copied into a temporary time series so it can be
             // interpolated at arbitrary times.
-            for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) temp.AddPoint(UwQYwMW70a[i + timeOffset], ViLYW9CfFL[i]);
-            // Each entry of IScYYW50kJ supplies a time in X and a flow in Y. The plot uses flow on
+            for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) temp.AddPoint(m_resultTimes[i + timeOffset], m_stepArea[i]);
+            // Each entry of m_thresholdPoints supplies a time in X and a flow in Y. The plot uses flow on
             // the X axis against the interpolated value at that time.
-            for (int i = 0; i < IScYYW50kJ.Count; i++)
+            for (int i = 0; i < m_thresholdPoints.Count; i++)
             {
                 // iIndex is passed by ref and carried across iterations, so each call starts from
                 // the position left by the previous one.
-                dValue = temp.Interpolate_Array(IScYYW50kJ[i].X, ref iIndex, false);
-                theSeries.Add(new EVRALIX.DataPoint(IScYYW50kJ[i].Y, dValue));
+                dValue = temp.Interpolate_Array(m_thresholdPoints[i].X, ref iIndex, false);
+                theSeries.Add(new EVRALIX.DataPoint(m_thresholdPoints[i].Y, dValue));
             }
             chart.Add(theSeries);
         }
@@ -230,17 +230,17 @@ namespace EVRALIX.EE
         {
             // A parameter id of 1000 gets a generic axis with no units. Other ids take the name
             // and units of their parameter.
-            if (((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[dSoYIM8Mwq]).iParam == 1000)
+            if (((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).iParam == 1000)
             {
                 theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1308978409 ^ -1308933337), null);
                 theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004610025));
             }
             else
             {
-                theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[dSoYIM8Mwq]).Par.Name, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[dSoYIM8Mwq]).Par.Units);
-                theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662272793 ^ -1662261047), ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[dSoYIM8Mwq]).Par.Name);
+                theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Name, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Units);
+                theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662272793 ^ -1662261047), ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Name);
             }
-            for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], vvnYsGodls[i]));
+            for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepHabitatMean[i]));
             chart.Add(theSeries);
 
         }
@@ -250,8 +250,8 @@ namespace EVRALIX.EE
             theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128867009), modHabitat.HabitatRun);
             // The axis and title are already set when the data is null, but no series is added, so
             // the caller's empty-chart check applies.
-            if (PoVYi3NgXc == null) return;
-            for (int i = 0; i < abEY0lrBuP; i++) if (i + timeOffset < UwQYwMW70a.Length) theSeries.Add(new EVRALIX.DataPoint(UwQYwMW70a[i + timeOffset], PoVYi3NgXc[i]));
+            if (m_stepWeight == null) return;
+            for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepWeight[i]));
             chart.Add(theSeries);
         }
         /// <summary>
@@ -269,8 +269,8 @@ namespace EVRALIX.EE
             // x is the index in the time array where the selected start time is found. Every plot
             // reads the time at i + x and pairs it with data index i, so the value arrays are
             // aligned to the start time.
-            int x = m_model.Results.FindTime(UwQYwMW70a, tAGYElgR9K, 1d);
-            m_model.Results.FindTime(UwQYwMW70a, B1yYbci9Hr, 1d);
+            int x = m_model.Results.FindTime(m_resultTimes, m_mapStartTime, 1d);
+            m_model.Results.FindTime(m_resultTimes, m_mapEndTime, 1d);
 
             switch (iType)
             {
@@ -310,7 +310,7 @@ namespace EVRALIX.EE
             // Only acts when a box becomes checked. Unchecking a box never changes the others.
             if (((CheckBox)sender).Checked)
             {
-                foreach (Control rb in zhFEDri9Z9.Controls)
+                foreach (Control rb in grpMaps.Controls)
                 {
                     if (rb is CheckBox)
                     {
@@ -345,20 +345,20 @@ namespace EVRALIX.EE
             float dScale = 0;
             // A blank or unparsable entry leaves dScale at 0, which later means no smoothing
             // rather than an error.
-            float.TryParse(pPL5NUO0N9.Text, out dScale);
+            float.TryParse(txtScale.Text, out dScale);
             // Only negative values are rejected. Zero and 1 both skip the moving average below.
             if (dScale < 0)
             {
                 MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1984545335 << 4 ^ 1688073088));
                 return;
             }
-            int iLow = Dod5Q4qQRZ.SelectedIndex;
+            int iLow = cboCritAvg.SelectedIndex;
             m_diag.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1243022969 + -291405253) ^ 951671276);
             EVRALIX.EFDC.TimeSeriesData hsiOut = new EVRALIX.EFDC.TimeSeriesData();
             List<EVRALIX.EFDC.TimeSeriesData> Allseries = new List<EVRALIX.EFDC.TimeSeriesData>();
             List<System.Drawing.PointF> points = new List<System.Drawing.PointF>();
             EVRALIX.EFDC.TimeSeriesData plotSeries = new EVRALIX.EFDC.TimeSeriesData();
-            int iDate = (int)tAGYElgR9K;
+            int iDate = (int)m_mapStartTime;
             int iCount = 0;
             int iCount2 = 0;
             double dVal = 0, dVal2 = 0, dVal3 = 0;
@@ -367,23 +367,23 @@ namespace EVRALIX.EE
             bool bMax2 = false;
             float noDataValue = -999;
             // When the flag is set, every series is aggregated. Otherwise only series 0 is.
-            int iSeries = ueuYKk0bYj ? iK3YjrulHO : 1;
+            int iSeries = m_completeMap ? m_nCells : 1;
             for (int iS = 0; iS < iSeries; iS++)
                 {
                 // Every accumulator is reset per series so one series' last partial day does not
                 // leak into the next.
-                iDate = (int)tAGYElgR9K;
+                iDate = (int)m_mapStartTime;
                 iCount = 0;
                 iCount2 = 0;
                 dMax = GetInitialValue(iLow);
                 hsiOut = new EVRALIX.EFDC.TimeSeriesData();
                 dMax2 = dMax;
-                for (int k = 0; k < abEY0lrBuP; k++)
+                for (int k = 0; k < m_nSteps; k++)
                     {
                         // A day ends when the integer part of the time value changes. The
                         // accumulated values are then emitted as one point before the current
                         // sample is added to the new day.
-                        if (iDate != (int)eLIYt8Bn6t[iS][k])
+                        if (iDate != (int)m_profileTimes[iS][k])
                         {
                             iCount++;
                             // Each daily point is placed at noon of the day being closed. For
@@ -425,32 +425,32 @@ namespace EVRALIX.EE
 
                         // Samples equal to -999 are skipped entirely. They count neither toward
                         // the sum nor toward the divisor.
-                        if (Ow4YyAwoYN[iS][k] != noDataValue)
+                        if (m_profileValues[iS][k] != noDataValue)
                         {
                             if (iLow == 0)
                             {
                                 iCount2++;
-                                dMax += Ow4YyAwoYN[iS][k];
+                                dMax += m_profileValues[iS][k];
                             }
                             else if (iLow == 1)
                             {
                                 iCount2 = 1;
-                                dMax = Math.Max(dMax, Ow4YyAwoYN[iS][k]);
+                                dMax = Math.Max(dMax, m_profileValues[iS][k]);
                             }
                             else if (iLow == 2)
                             {
                                 iCount2 = 1;
-                                dMax = Math.Min(dMax, Ow4YyAwoYN[iS][k]);
+                                dMax = Math.Min(dMax, m_profileValues[iS][k]);
                             }
                             else if (iLow == 3)
                             {
                                 // The test is true when the fractional part of the time is below
                                 // 0.5, that is, for the first half of the day. Those samples go to
                                 // dMax and the rest go to dMax2.
-                                if (eLIYt8Bn6t[iS][k] < (int)eLIYt8Bn6t[iS][k] + 0.5)
+                                if (m_profileTimes[iS][k] < (int)m_profileTimes[iS][k] + 0.5)
                                 {
                                     iCount2 = 1;
-                                    dMax = Math.Max(dMax, Ow4YyAwoYN[iS][k]);
+                                    dMax = Math.Max(dMax, m_profileValues[iS][k]);
                                     bMax2 = true;
                                 }
                                 else
@@ -459,21 +459,21 @@ namespace EVRALIX.EE
                                     // makes the emitted value the average of the two half-day
                                     // results when both halves are merged.
                                     iCount2 = 2;
-                                    dMax2 = Math.Max(dMax2, Ow4YyAwoYN[iS][k]);
+                                    dMax2 = Math.Max(dMax2, m_profileValues[iS][k]);
                                 }
                             }
                             else if (iLow == 4)
                             {
-                                if (eLIYt8Bn6t[iS][k] < (int)eLIYt8Bn6t[iS][k] + 0.5)
+                                if (m_profileTimes[iS][k] < (int)m_profileTimes[iS][k] + 0.5)
                                 {
                                     iCount2 = 1;
-                                    dMax = Math.Min(dMax, Ow4YyAwoYN[iS][k]);
+                                    dMax = Math.Min(dMax, m_profileValues[iS][k]);
                                     bMax2 = true;
                                 }
                                 else
                                 {
                                     iCount2 = 2;
-                                    dMax2 = Math.Min(dMax2, Ow4YyAwoYN[iS][k]);
+                                    dMax2 = Math.Min(dMax2, m_profileValues[iS][k]);
                                 }
                             }
                         }

@@ -38,7 +38,7 @@ namespace WQForms.Tests
         public void ACriticalLimitSavedToTheCriteriaFileIsReadBackIntoTheForm()
         {
             string[] shown = SaveAndOpen(MainMenuItems.CriticalLimitsTimeSeries, "limits.hcl", "cmdSaveHCL", "cmdReadHCL", new[] {
-                ("cmbCriteria1", "Velocity"), ("nNV55koOTU", "0.1"), ("CHI5qPhOh0", "2"), ("ugc5OLTuGv", "1:2"), ("EQY5MIyWI2", "RunC") },
+                ("cmbCriteria1", "Velocity"), ("txtCrit1VMin", "0.1"), ("txtCrit1VMax", "2"), ("txtCrit1Layer", "1:2"), ("txtCritHabTitle", "RunC") },
                 "tbHCLSettings", model => model.HabitatModule.HabitatCriteria = null);
             Assert.Equal(new[] { "Velocity", "0.1", "2", "1:2", "RunC" }, shown.Take(5));
             Assert.EndsWith(Path.Combine("habitat", "limits.hcl"), shown[5]);
@@ -59,14 +59,14 @@ namespace WQForms.Tests
                 FolderSettings.ModelFolder = model.WorkPath;
                 model.HabitatModule.HabitatRun = "RunH";
                 var values = new object[] { new[] { new[] { 0.5, 1.5 } }, new[] { new[] { 0.25, 0.75 } }, new[] { 0.1, 0.2 }, new[] { 30.0, 40.0 }, new[] { 500.0, 600.0 } };
-                string[] names = { "eLIYt8Bn6t", "Ow4YyAwoYN", "QbBY3pbFSL", "KxOYrLb5lp", "ViLYW9CfFL" };
+                string[] names = { "m_profileTimes", "m_profileValues", "m_stepMeanCriteria", "m_stepVolume", "m_stepArea" };
                 object[] read = null;
                 Run(() =>
                 {
                     using (var form = new frmHabitat(model, MainMenuItems.HabitatAnalysis))
                     {
                         form.Show();
-                        var set = new Dictionary<string, object> { { "ueuYKk0bYj", false }, { "iK3YjrulHO", 1 }, { "abEY0lrBuP", 2 }, { "UwQYwMW70a", null } };
+                        var set = new Dictionary<string, object> { { "m_completeMap", false }, { "m_nCells", 1 }, { "m_nSteps", 2 }, { "m_resultTimes", null } };
                         for (int i = 0; i < names.Length; i++) set[names[i]] = values[i];
                         foreach (var f in set)
                             typeof(frmHabitat).GetField(f.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, f.Value);
