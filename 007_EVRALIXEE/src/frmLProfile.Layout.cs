@@ -7,7 +7,7 @@ namespace EVRALIX.EE
     /// <summary>
     /// The layout of the longitudinal profile / vertical slice dialog: the controls frmLProfile.cs
     /// declares and those its pieces use with no declaration, wired to the pieces' handlers
-    /// (frmLProfile.7.cs is another dialog's designer code and stays out of the build).
+    /// (frmLProfile.ProfileOptionsDialogDesigner.cs is another dialog's designer code and stays out of the build).
     /// Left (grpLayers): the profile list with its buttons and the drape (track line) options;
     /// right (grpProfiles): the quantity (grpParameter) and the option panels the pieces stack
     /// below it, the add buttons, and the time, comparison, style and resolution boxes.

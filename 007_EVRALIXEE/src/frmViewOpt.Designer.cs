@@ -8,7 +8,7 @@ namespace EVRALIX.EE
     /// <summary>
     /// The layer options dialog's controls, created in the plainest form: the fields the pieces of
     /// frmViewOpt declare or name, stacked in a scrolling column of group boxes and wired to the
-    /// handlers the pieces hold. (frmViewOpt.8's designer builds the controls of another dialog, which
+    /// handlers the pieces hold. (frmViewOpt.RunDatesDialogDesigner.cs builds the controls of another dialog, which
     /// no piece uses, and stays out of the build.)
     /// </summary>
     public partial class frmViewOpt
