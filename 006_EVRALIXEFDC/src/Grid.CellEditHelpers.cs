@@ -11,7 +11,7 @@ namespace EVRALIX.EFDC
     public partial class Grid
     {
         /// <summary>The model time the vertex map was last built for.</summary>
-        double wksZ6DrHi6C;
+        double m_vertexMapTime;
 
         /// <summary>Raised after the grid was rearranged, so the views redraw the selection.</summary>
         public event EventHandler SelectionChanged;

@@ -943,7 +943,7 @@ namespace EVRALIX.EFDC {
         ///<summary>Generates a simple list of vertices in Cartesian based on cell centers.</summary>
         public void BuildVertexMap(double time, float[] depth, float[] bottom) {
 
-            wksZ6DrHi6C = time;
+            m_vertexMapTime = time;
 
             int c1 = m_ColCnt + 1;
             int r1 = m_RowCnt + 1;
