@@ -270,8 +270,7 @@ namespace EVRALIX.EFDC
                 // The whole text is lowercased and then the six key names are restored to the
                 // casing of the properties. Any other text holding "nh", "nv", "nd" and so on is
                 // changed as well. Returns null when reading or parsing fails.
-                var decomp = JsonConvert.DeserializeObject<Decomposition>(File.ReadAllText(fileName).ToLower().Replace("nh", "NH").Replace("nv", "NV").Replace("nd", "ND").Replace("widths", "Widths").Replace("heights", "Heights").Replace("flags", "Flags"));
-                return decomp;
+                return JsonConvert.DeserializeObject<Decomposition>(File.ReadAllText(fileName).ToLower().Replace("nh", "NH").Replace("nv", "NV").Replace("nd", "ND").Replace("widths", "Widths").Replace("heights", "Heights").Replace("flags", "Flags"));
             }
             catch (Exception e)
             {

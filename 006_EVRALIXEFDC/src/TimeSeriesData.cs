@@ -860,7 +860,7 @@ namespace EVRALIX.EFDC
 					if (XVal >= Data[Data.Count - 1].X)
 					{
 						vInterp = Data[Data.Count - 1].Y;
-						iTemp = (int)Data.Count;
+						iTemp = Data.Count;
 						return vInterp;
 					}
 				}
@@ -875,7 +875,7 @@ namespace EVRALIX.EFDC
 					if (XVal >= Data[0].X)
 					{
 						vInterp = Data[0].Y;
-						iTemp = (int)Data.Count;
+						iTemp = Data.Count;
 						return vInterp;
 					}
 				}

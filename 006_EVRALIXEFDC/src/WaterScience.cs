@@ -118,8 +118,7 @@ namespace EVRALIX.EFDC
         {
             // Zero when length / period equals the phase speed sqrt(g L / 2pi * tanh(2pi h / L)),
             // so the root is the wave length for this period and depth.
-            float ans = (float)(length / period - (Sqrt(GSI * length / 2 / PI * Tanh(2 * PI * depth / length))));
-            return ans;
+            return (float)(length / period - (Sqrt(GSI * length / 2 / PI * Tanh(2 * PI * depth / length))));
         }
     }
 }
