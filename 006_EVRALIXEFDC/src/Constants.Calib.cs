@@ -1,7 +1,7 @@
 namespace EVRALIX.EFDC
 {
     /// <summary>
-    /// The constants only 007's calibration forms (slice E6) read: the high-frequency calibration
+    /// The constants only 007's calibration forms read: the high-frequency calibration
     /// dialog's layout file, settings sections and keys (the ones its writer writes and its reader
     /// reads), axis labels, file filters and messages.
     /// </summary>

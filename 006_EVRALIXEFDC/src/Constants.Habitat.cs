@@ -1,7 +1,7 @@
 namespace EVRALIX.EFDC
 {
     /// <summary>
-    /// The constants only 007's habitat form (frmHabitat.2) reads: the first entry of its parameter
+    /// The constants only 007's habitat form (frmHabitat.VariableSelection) reads: the first entry of its parameter
     /// lists, and the title, filter and error caption of its habitat settings (HSC) file dialog.
     /// </summary>
     public static partial class Constants

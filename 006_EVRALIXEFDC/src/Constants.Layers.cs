@@ -1,6 +1,6 @@
 namespace EVRALIX.EFDC
 {
-    /// <summary>The constants only the layers (006 slice M4) read.</summary>
+    /// <summary>The constants only the layers read.</summary>
     public static partial class Constants
     {
         /// <summary>Numbers of the contour dialog (limits, levels, increments).</summary>

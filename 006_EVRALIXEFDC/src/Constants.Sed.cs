@@ -1,7 +1,7 @@
 namespace EVRALIX.EFDC
 {
     /// <summary>
-    /// The constants only 007's dye form (slice E4, frmDye) reads: its grid title, the names of the
+    /// The constants only 007's dye form (frmDye) reads: its grid title, the names of the
     /// dye types (ITYPE 0 no decay, 1 first-order decay or growth, 2 water age in days), the format of
     /// its rates and the message for a dye count of zero.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace EVRALIX.EFDC
 {
     /// <summary>
-    /// The constants only 007's water-quality dialogs (slice E4) read: the sediment diagenesis
+    /// The constants only 007's water-quality dialogs read: the sediment diagenesis
     /// dialog's questions before fewer zones or flux times drop the values past the new count.
     /// </summary>
     public static partial class Constants

@@ -634,7 +634,7 @@ namespace EVRALIX.EFDC
         public const string FPOMaster = "POM", FLPOM = "LPOM", FRPOMaster = "RPOM", FRPOM = "RPO", FDOM = "DOM", FALPPhytoNonVariable = "ALG", FZooConstant = "ZOO";
         #endregion
 
-        #region Model control and run (007 slice E3)
+        #region Model control and run
         /// <summary>
         /// The run form's control batch, written in the model folder (a batch found in the
         /// scenario folder EE_Run.WQ means a run there is already set up).
@@ -662,7 +662,7 @@ namespace EVRALIX.EFDC
             StrDownstreamWaterSurfaceElevation = "StrDownstreamWaterSurfaceElevation", UpstreamWaterSurfaceElevation = "UpstreamWaterSurfaceElevation";
         #endregion
 
-        #region Boundary conditions, forcing data and tides (007 slice E5)
+        #region Boundary conditions, forcing data and tides
         // Texts of the boundary and data series forms: as with the other missing texts, each is its
         // own name (those formatted with a value take it as {0}); the names the forms parse or show
         // as headers are the words they stand for.

@@ -257,7 +257,7 @@ namespace EVRALIX.EFDC
         Rating = 5004,
         Salinity = 5005,
         Shellfish = 5006,
-        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        /// <summary>The options 007's calibration, extraction, profile and balance forms name that have no member above.</summary>
         BedSedimentOut = 6001,
         BedTransport = 6002,
         Biota = 6003,
@@ -280,7 +280,7 @@ namespace EVRALIX.EFDC
         eSediment = 6020,
         eSoluble = 6021,
         eWC = 6022,
-        /// <summary>The groups 007 slice E1 (main window, parameter check) names that have no member above.</summary>
+        /// <summary>The groups 007's main window and parameter check name that have no member above.</summary>
         FLOCCULATION = 7001,
         MERCURY = 7002,
         CARBON = 7003,

@@ -1134,7 +1134,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         ParmType_gw_Hbase = 9301,
         ParmType_gw_Hgwtop = 9302,
-        // Quantities the 007 boundary and forcing data forms (slice E5) put on their plot axes.
+        // Quantities the 007 boundary and forcing data forms put on their plot axes.
         [Description("Power")]
         PWR = 9122,
         [Description("DX")]
@@ -1145,7 +1145,7 @@ namespace EVRALIX.EFDC
         TSKIN = 9125,
         #endregion
 
-        #region The quantities 007 slice E6 names (calibration, extraction, profiles, fluxes, balances)
+        #region The quantities 007's calibration, extraction, profile, flux and balance forms name
         /// <summary>
         /// The option lists and switches of 007's calibration, time-series extraction, profile,
         /// flux and balance forms name these; no parameter class registers them, so GetParameter

@@ -67,7 +67,7 @@ namespace EVRALIX.EFDC
         /// <summary>The options 007 EE_Calibration names that have no member above.</summary>
         Surface = -201,
         LayerAverage = -202,
-        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        /// <summary>The options 007's calibration, extraction, profile and balance forms name that have no member above.</summary>
         AirOil = -203,
         AirWater = -204,
         Bed = -205,

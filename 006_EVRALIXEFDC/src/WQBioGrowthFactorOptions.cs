@@ -49,7 +49,7 @@ namespace EVRALIX.EFDC
         /// <summary>The options 007 frmViewOpt names that have no member above.</summary>
         Salinity,
         Silica,
-        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        /// <summary>The options 007's calibration, extraction, profile and balance forms name that have no member above.</summary>
         Activity = 101,
         AlgaeEffect = 102,
         Average = 103,

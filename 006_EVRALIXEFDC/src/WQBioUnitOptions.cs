@@ -41,7 +41,7 @@ namespace EVRALIX.EFDC
         BioMassPerVolume_mg,
         BioMassPerVolume_ugC,
         Daily,
-        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        /// <summary>The options 007's calibration, extraction, profile and balance forms name that have no member above.</summary>
         CELLS = 101,
         Default = 102,
         FBMAG_DD = 103,

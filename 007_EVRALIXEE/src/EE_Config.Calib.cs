@@ -1,7 +1,7 @@
 namespace EVRALIX.EE
 {
     /// <summary>
-    /// The names 007's flux and track calibration dialogs (slice E6) read from EE_Config: their
+    /// The names 007's flux and track calibration dialogs read from EE_Config: their
     /// chart layout files and the sections the layouts are kept under, the plot title format and
     /// the layout file filter.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace EVRALIX
 {
     /// <summary>
-    /// The texts and names 007's calibration forms (slice E6) read from StringConstants: the
+    /// The texts and names 007's calibration forms read from StringConstants: the
     /// station grid's column names, the calibration list file's section and keys (the same the
     /// model's settings file holds), file names and messages.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace EVRALIX
 {
     /// <summary>
-    /// The layout section names 007's flux calibration dialog (slice E6) reads from TS_General: the
+    /// The layout section names 007's flux calibration dialog reads from TS_General: the
     /// station chart's section, the section of all groups' settings and a group chart's suffix.
     /// </summary>
     public partial class TS_General

@@ -12,7 +12,7 @@ using Xunit;
 namespace Calib.Tests
 {
     /// <summary>
-    /// The calibration, extraction, profile, flux and balance jobs of part 007 (slice E6) on a
+    /// The calibration, extraction, profile, flux and balance jobs of part 007 on a
     /// model the program writes, the solver stand-in runs and the program opens again.
     /// </summary>
     public class CalibJobsTests : IDisposable

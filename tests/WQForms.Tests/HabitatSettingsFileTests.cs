@@ -14,7 +14,7 @@ using Xunit;
 namespace WQForms.Tests
 {
     /// <summary>
-    /// The habitat form's settings file jobs (frmHabitat.2/.3/.4): a suitability curve (HSC file) or a
+    /// The habitat form's settings file jobs (frmHabitat.VariableSelection/.3/.4): a suitability curve (HSC file) or a
     /// critical limit (HCL file) entered in the form is saved through the form's Save button and its
     /// file dialog, the form's OK keeps the file with the model, which is saved and opened again, and
     /// the form's Open button reads it back into the slots.
@@ -33,7 +33,7 @@ namespace WQForms.Tests
             Assert.Equal(new[] { "RunH", "0.25" }, shown.Skip(8));
         }
 
-        /// <summary>The critical limits (frmHabitat.3): a criterion over a layer range saved to a criteria (HCL) file and read back.</summary>
+        /// <summary>The critical limits (frmHabitat.CriteriaFiles): a criterion over a layer range saved to a criteria (HCL) file and read back.</summary>
         [Fact]
         public void ACriticalLimitSavedToTheCriteriaFileIsReadBackIntoTheForm()
         {

@@ -13,7 +13,7 @@ using Xunit;
 namespace WQForms.Tests
 {
     /// <summary>
-    /// The water-quality dialogs' jobs (007 slice E4): on a model written by the program and opened
+    /// The water-quality dialogs' jobs: on a model written by the program and opened
     /// again, the module is turned on, a dialog edits it as the program opens it, the model is saved
     /// and the water-quality input files read back hold the edit. The licence state is the test's
     /// own: an activated licence.

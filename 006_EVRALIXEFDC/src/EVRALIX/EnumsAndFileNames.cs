@@ -340,7 +340,7 @@ namespace EVRALIX.EFDC
         TZ = -112,
         User = -113,
         WP5MIN = -114,
-        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        /// <summary>The options 007's calibration, extraction, profile and balance forms name that have no member above.</summary>
         All = -201,
         AllLayersAllClasses = -202,
         AllLayersOneClasses = -203,
@@ -441,9 +441,9 @@ namespace EVRALIX.EFDC
         HydraulicStructures = 7,
         [Description("Cruise Line Plot")]
         CR = 8,
-        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        /// <summary>The options 007's calibration, extraction, profile and balance forms name that have no member above.</summary>
         SpatialPlot = 101,
-        /// <summary>The report kinds 007 frmReportsOpts (slice E1) names: a validation report by constituent, or the calibration report (Cal).</summary>
+        /// <summary>The report kinds 007 frmReportsOpts names: a validation report by constituent, or the calibration report (Cal).</summary>
         TempC = 201,
         SSC = 202,
         TSS = 203,
@@ -485,7 +485,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         [Description(@"√([Base Layer]² * [Secondary Layer]²)")]
         Hypot,
-        /// <summary>The options 007 slice E6 (calibration, extraction, profiles, balances) names that have no member above.</summary>
+        /// <summary>The options 007's calibration, extraction, profile and balance forms name that have no member above.</summary>
         EfficiencyLayerWS = 101
     }
     /// <summary>
