@@ -32,7 +32,7 @@ namespace EVRALIX
         public FillSettings()
         {
             // Runs before any field setup or InitializeComponent.
-            bC1OEfAS7HoLMc9xner6.bXgWAKASZJXxIcgOgkrm.rAIASzslKGv();
+            HiddenStrings.CoreRuntime.Initialize();
             this.m_color = Color.Black;
             this.m_colorramp = new ColorRamp();
             this.m_shading = ShadingStyle.NodeGradient;
@@ -118,8 +118,8 @@ namespace EVRALIX
                 // The selection changes only if this same instance is in the ramp list. Otherwise
                 // the combo keeps whatever it already shows.
                 this.colorRampComboBox.SelectedItem = this.m_colorramp;
-                this.minTextBox.Text = this.m_colorramp.MinValue.ToString(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-78597962 >> 4 ^ -4901231));
-                this.maxTextBox.Text = this.m_colorramp.MaxValue.ToString(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(669550058 - -2125352678) ^ -1500059318));
+                this.minTextBox.Text = this.m_colorramp.MinValue.ToString(HiddenStrings.CoreStrings.Get(-78597962 >> 4 ^ -4901231));
+                this.maxTextBox.Text = this.m_colorramp.MaxValue.ToString(HiddenStrings.CoreStrings.Get(unchecked(669550058 - -2125352678) ^ -1500059318));
                 this.autoCheckBox.Checked = this.m_colorramp.IsAuto;
                 this.reverseCheckBox.Checked = this.m_colorramp.IsReverse;
             }
@@ -243,103 +243,103 @@ namespace EVRALIX
             this.groupBox.Controls.Add(this.shadingLabel);
             this.groupBox.Dock = DockStyle.Fill;
             this.groupBox.Location = new Point(0, 0);
-            this.groupBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(~1582417295 ^ -1582430254);
+            this.groupBox.Name = HiddenStrings.CoreStrings.Get(~1582417295 ^ -1582430254);
             this.groupBox.Size = new Size(340, 126);
             this.groupBox.TabIndex = 5;
             this.groupBox.TabStop = false;
-            this.groupBox.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-124136686 ^ -124136390);
+            this.groupBox.Text = HiddenStrings.CoreStrings.Get(-124136686 ^ -124136390);
             this.colorBox.AnchorSize = new Size(79, 20);
             this.colorBox.BackColor = Color.White;
             this.colorBox.Color = Color.White;
             this.colorBox.DockSide = DropDownControl.DockSideStyle.Left;
             this.colorBox.Location = new Point(100, 44);
             this.colorBox.Margin = new Padding(2, 2, 2, 2);
-            this.colorBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1592106431 ^ -1592107015);
+            this.colorBox.Name = HiddenStrings.CoreStrings.Get(-1592106431 ^ -1592107015);
             this.colorBox.Padding = new Padding(0, 0, 0, 2);
             this.colorBox.Size = new Size(79, 20);
             this.colorBox.TabIndex = 21;
             this.reverseCheckBox.Location = new Point(214, 69);
-            this.reverseCheckBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(2131573345 ^ -1795189775 ^ -336423842);
+            this.reverseCheckBox.Name = HiddenStrings.CoreStrings.Get(2131573345 ^ -1795189775 ^ -336423842);
             this.reverseCheckBox.RightToLeft = RightToLeft.Yes;
             this.reverseCheckBox.Size = new Size(121, 20);
             this.reverseCheckBox.TabIndex = 20;
-            this.reverseCheckBox.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-(272509495)) ^ -272506619);
+            this.reverseCheckBox.Text = HiddenStrings.CoreStrings.Get(unchecked(-(272509495)) ^ -272506619);
             this.reverseCheckBox.UseVisualStyleBackColor = true;
             this.colorRampComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.colorRampComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.colorRampComboBox.FormattingEnabled = true;
             this.colorRampComboBox.Items.AddRange(new object[]
             {
-                nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(116573156 ^ 116588034),
-                nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1662272793 ^ -1662286617),
-                nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1657897911 ^ -1657912745),
-                nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-(142190750)) ^ -142186236)
+                HiddenStrings.CoreStrings.Get(116573156 ^ 116588034),
+                HiddenStrings.CoreStrings.Get(-1662272793 ^ -1662286617),
+                HiddenStrings.CoreStrings.Get(-1657897911 ^ -1657912745),
+                HiddenStrings.CoreStrings.Get(unchecked(-(142190750)) ^ -142186236)
             });
             this.colorRampComboBox.Location = new Point(100, 45);
-            this.colorRampComboBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-289089772 ^ -289085020);
+            this.colorRampComboBox.Name = HiddenStrings.CoreStrings.Get(-289089772 ^ -289085020);
             this.colorRampComboBox.Size = new Size(235, 21);
             this.colorRampComboBox.TabIndex = 19;
             this.colorRampComboBox.DrawItem += new DrawItemEventHandler(this.colorRampComboBox_DrawItem);
             this.autoCheckBox.Location = new Point(9, 72);
-            this.autoCheckBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(722003583 ^ 722000051);
+            this.autoCheckBox.Name = HiddenStrings.CoreStrings.Get(722003583 ^ 722000051);
             this.autoCheckBox.RightToLeft = RightToLeft.Yes;
             this.autoCheckBox.Size = new Size(185, 20);
             this.autoCheckBox.TabIndex = 18;
-            this.autoCheckBox.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(313918051 + 1404598871) ^ 1718501970);
+            this.autoCheckBox.Text = HiddenStrings.CoreStrings.Get(unchecked(313918051 + 1404598871) ^ 1718501970);
             this.autoCheckBox.UseVisualStyleBackColor = true;
             this.autoCheckBox.CheckedChanged += new System.EventHandler(this.autoCheckBox_CheckedChanged);
             this.maxTextBox.Location = new Point(277, 95);
-            this.maxTextBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-942801692 << 5 ^ -104877148);
+            this.maxTextBox.Name = HiddenStrings.CoreStrings.Get(-942801692 << 5 ^ -104877148);
             this.maxTextBox.Size = new Size(57, 20);
             this.maxTextBox.TabIndex = 17;
             this.maxTextBox.TextAlign = HorizontalAlignment.Right;
             this.maxLabel.Location = new Point(163, 95);
-            this.maxLabel.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-1503228310 - 337923221) ^ -1841141399);
+            this.maxLabel.Name = HiddenStrings.CoreStrings.Get(unchecked(-1503228310 - 337923221) ^ -1841141399);
             this.maxLabel.Size = new Size(113, 20);
             this.maxLabel.TabIndex = 16;
-            this.maxLabel.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(488909907 - -2145286189) ^ -1660769138);
+            this.maxLabel.Text = HiddenStrings.CoreStrings.Get(unchecked(488909907 - -2145286189) ^ -1660769138);
             this.maxLabel.TextAlign = ContentAlignment.MiddleRight;
             this.minTextBox.Location = new Point(100, 95);
-            this.minTextBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1979914693 ^ -1979922203);
+            this.minTextBox.Name = HiddenStrings.CoreStrings.Get(-1979914693 ^ -1979922203);
             this.minTextBox.Size = new Size(57, 20);
             this.minTextBox.TabIndex = 15;
             this.minTextBox.TextAlign = HorizontalAlignment.Right;
             this.minLabel.Location = new Point(3, 95);
-            this.minLabel.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(~1582417295 ^ -1582427560);
+            this.minLabel.Name = HiddenStrings.CoreStrings.Get(~1582417295 ^ -1582427560);
             this.minLabel.Size = new Size(96, 20);
             this.minLabel.TabIndex = 14;
-            this.minLabel.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(1262018005 - 1646246638) ^ -384226645);
+            this.minLabel.Text = HiddenStrings.CoreStrings.Get(unchecked(1262018005 - 1646246638) ^ -384226645);
             this.minLabel.TextAlign = ContentAlignment.MiddleRight;
             this.colorLabel.Location = new Point(14, 46);
-            this.colorLabel.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-(621508173)) ^ -621498795);
+            this.colorLabel.Name = HiddenStrings.CoreStrings.Get(unchecked(-(621508173)) ^ -621498795);
             this.colorLabel.Size = new Size(80, 20);
             this.colorLabel.TabIndex = 12;
-            this.colorLabel.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(91990982 ^ 91988812);
+            this.colorLabel.Text = HiddenStrings.CoreStrings.Get(91990982 ^ 91988812);
             this.colorLabel.TextAlign = ContentAlignment.MiddleRight;
             this.shadingComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.shadingComboBox.FormattingEnabled = true;
             this.shadingComboBox.Items.AddRange(new object[]
             {
-                nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(54768780 ^ 54757738),
-                nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(279283912 ^ 279295688),
-                nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-465711655 ^ -465701945),
-                nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1247486763 ^ 1247485261)
+                HiddenStrings.CoreStrings.Get(54768780 ^ 54757738),
+                HiddenStrings.CoreStrings.Get(279283912 ^ 279295688),
+                HiddenStrings.CoreStrings.Get(-465711655 ^ -465701945),
+                HiddenStrings.CoreStrings.Get(1247486763 ^ 1247485261)
             });
             this.shadingComboBox.Location = new Point(100, 18);
-            this.shadingComboBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1866506439 ^ -1866506193);
+            this.shadingComboBox.Name = HiddenStrings.CoreStrings.Get(-1866506439 ^ -1866506193);
             this.shadingComboBox.Size = new Size(235, 21);
             this.shadingComboBox.TabIndex = 11;
             this.shadingComboBox.SelectedIndexChanged += new System.EventHandler(this.shadingComboBox_SelectedIndexChanged);
             this.shadingLabel.Location = new Point(15, 19);
-            this.shadingLabel.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1984545335 << 4 ^ 1687946232);
+            this.shadingLabel.Name = HiddenStrings.CoreStrings.Get(1984545335 << 4 ^ 1687946232);
             this.shadingLabel.Size = new Size(79, 20);
             this.shadingLabel.TabIndex = 10;
-            this.shadingLabel.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(926649025 + -1612466031) ^ -685815234);
+            this.shadingLabel.Text = HiddenStrings.CoreStrings.Get(unchecked(926649025 + -1612466031) ^ -685815234);
             this.shadingLabel.TextAlign = ContentAlignment.MiddleRight;
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.groupBox);
-            base.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(128374093 ^ 128379519);
+            base.Name = HiddenStrings.CoreStrings.Get(128374093 ^ 128379519);
             base.Size = new Size(340, 126);
             this.groupBox.ResumeLayout(false);
             this.groupBox.PerformLayout();

@@ -3,20 +3,17 @@
 // nothing. The placeholder stays distinct per key, so tables, columns and keys built from it don't clash.
 using System.Globalization;
 
-namespace nuSra1Al8bVi1Sd14vys
+namespace HiddenStrings
 {
-    public static class dSSNTeAlvsLb0oafjgdd
+    public static class CoreStrings
     {
-        public static string iSJAlOW3pC9(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
+        public static string Get(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
     }
-}
 
-namespace bC1OEfAS7HoLMc9xner6
-{
-    public static class bXgWAKASZJXxIcgOgkrm
+    public static class CoreRuntime
     {
         /// <summary>The helper's start-up call; the stand-in has nothing to start.</summary>
-        public static void rAIASzslKGv() { }
+        public static void Initialize() { }
     }
 }
 

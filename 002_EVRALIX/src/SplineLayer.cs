@@ -817,7 +817,7 @@ namespace EVRALIX
 
         static string GetString(int id)
         {
-            return nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(id);
+            return HiddenStrings.CoreStrings.Get(id);
         }
 
     }

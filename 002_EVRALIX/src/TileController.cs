@@ -22,7 +22,7 @@ namespace EVRALIX
         {
             currentJobs = new Dictionary<string, Tile>();
             newJobs = new List<Tile>();
-            user_agent = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(1004306901 + -166119206) ^ 838125937);
+            user_agent = HiddenStrings.CoreStrings.Get(unchecked(1004306901 + -166119206) ^ 838125937);
             tileSource = source;
         }
 
@@ -57,15 +57,15 @@ namespace EVRALIX
             try
             {
                 await DownloadTilesAsync(source.Token);
-                Console.WriteLine(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1413307526 ^ 1413227186));
+                Console.WriteLine(HiddenStrings.CoreStrings.Get(1413307526 ^ 1413227186));
             }
             catch (OperationCanceledException)
             {
-                Console.WriteLine(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1904949066 ^ 1251708884 ^ -991020740));
+                Console.WriteLine(HiddenStrings.CoreStrings.Get(-1904949066 ^ 1251708884 ^ -991020740));
             }
             catch (Exception ex)
             {
-                Console.WriteLine(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1812863419 ^ 802984910 ^ 1137964285) + ex.Message);
+                Console.WriteLine(HiddenStrings.CoreStrings.Get(1812863419 ^ 802984910 ^ 1137964285) + ex.Message);
             }
             if (cancelSource == source) cancelSource = null;
             source.Dispose();
@@ -127,7 +127,7 @@ namespace EVRALIX
         {
             using (HttpClient _httpClient = new HttpClient())
             {
-            System.Net.Http.Headers.ProductInfoHeaderValue userAgent = new System.Net.Http.Headers.ProductInfoHeaderValue(nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(54768780 ^ 54708796),
+            System.Net.Http.Headers.ProductInfoHeaderValue userAgent = new System.Net.Http.Headers.ProductInfoHeaderValue(HiddenStrings.CoreStrings.Get(54768780 ^ 54708796),
                 System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
             _httpClient.DefaultRequestHeaders.UserAgent.Add(userAgent);
             // Iterates newJobs directly, so cancelOutstandingJobs clearing the list during an

@@ -273,48 +273,48 @@ namespace EVRALIX
             // label2
             // 
             label2.Location = new Point(6, 17);
-            label2.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(1525325642 - -914271059) ^ -1855372351);
+            label2.Name = HiddenStrings.CoreStrings.Get(unchecked(1525325642 - -914271059) ^ -1855372351);
             label2.Size = new Size(101, 20);
             label2.TabIndex = 2;
-            label2.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(785308945 >> 5 ^ 24568238);
+            label2.Text = HiddenStrings.CoreStrings.Get(785308945 >> 5 ^ 24568238);
             label2.TextAlign = ContentAlignment.MiddleRight;
             // 
             // txtName
             // 
             txtName.Location = new Point(113, 17);
-            txtName.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-973872551 >> 3 ^ -121746617);
+            txtName.Name = HiddenStrings.CoreStrings.Get(-973872551 >> 3 ^ -121746617);
             txtName.Size = new Size(186, 20);
             txtName.TabIndex = 3;
             // 
             // chkShowLayer
             // 
             chkShowLayer.Location = new Point(12, 43);
-            chkShowLayer.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1424425023 ^ 1424463633);
+            chkShowLayer.Name = HiddenStrings.CoreStrings.Get(1424425023 ^ 1424463633);
             chkShowLayer.RightToLeft = RightToLeft.Yes;
             chkShowLayer.Size = new Size(115, 17);
             chkShowLayer.TabIndex = 4;
-            chkShowLayer.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(367687729 - -402334483) ^ 769982646);
+            chkShowLayer.Text = HiddenStrings.CoreStrings.Get(unchecked(367687729 - -402334483) ^ 769982646);
             chkShowLayer.UseVisualStyleBackColor = true;
             chkShowLayer.CheckedChanged += chkShowLayer_CheckedChanged;
             // 
             // chkShowLegend
             // 
             chkShowLegend.Location = new Point(170, 43);
-            chkShowLegend.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1688014803 ^ 1969550528 ^ 301557507);
+            chkShowLegend.Name = HiddenStrings.CoreStrings.Get(1688014803 ^ 1969550528 ^ 301557507);
             chkShowLegend.RightToLeft = RightToLeft.Yes;
             chkShowLegend.Size = new Size(129, 17);
             chkShowLegend.TabIndex = 5;
-            chkShowLegend.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(488909907 - -2145286189) ^ -1660763662);
+            chkShowLegend.Text = HiddenStrings.CoreStrings.Get(unchecked(488909907 - -2145286189) ^ -1660763662);
             chkShowLegend.UseVisualStyleBackColor = true;
             // 
             // btnOk
             // 
             btnOk.DialogResult = DialogResult.OK;
             btnOk.Location = new Point(106, 6);
-            btnOk.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(128374093 ^ 128371677);
+            btnOk.Name = HiddenStrings.CoreStrings.Get(128374093 ^ 128371677);
             btnOk.Size = new Size(75, 23);
             btnOk.TabIndex = 6;
-            btnOk.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(946153512 << 5 ^ 212147102);
+            btnOk.Text = HiddenStrings.CoreStrings.Get(946153512 << 5 ^ 212147102);
             btnOk.UseVisualStyleBackColor = true;
             btnOk.Click += btnOk_Click;
             // 
@@ -322,19 +322,19 @@ namespace EVRALIX
             // 
             btnCancel.DialogResult = DialogResult.Cancel;
             btnCancel.Location = new Point(228, 6);
-            btnCancel.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1735819957 ^ -1735826451);
+            btnCancel.Name = HiddenStrings.CoreStrings.Get(-1735819957 ^ -1735826451);
             btnCancel.Size = new Size(75, 23);
             btnCancel.TabIndex = 7;
-            btnCancel.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-36108237 ^ -36104561);
+            btnCancel.Text = HiddenStrings.CoreStrings.Get(-36108237 ^ -36104561);
             btnCancel.UseVisualStyleBackColor = true;
             // 
             // btnMaterial
             // 
             btnMaterial.Location = new Point(182, 18);
-            btnMaterial.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(~-1814783058 ^ 1814812369);
+            btnMaterial.Name = HiddenStrings.CoreStrings.Get(~-1814783058 ^ 1814812369);
             btnMaterial.Size = new Size(75, 23);
             btnMaterial.TabIndex = 7;
-            btnMaterial.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1496166135 ^ 1496128621);
+            btnMaterial.Text = HiddenStrings.CoreStrings.Get(1496166135 ^ 1496128621);
             btnMaterial.UseVisualStyleBackColor = true;
             btnMaterial.Click += btnMaterial_Click;
             // 
@@ -345,34 +345,34 @@ namespace EVRALIX
             grpZScale.Controls.Add(btnMaterial);
             grpZScale.Location = new Point(18, 185);
             grpZScale.Margin = new Padding(2);
-            grpZScale.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1130842100 >> 6 ^ -17641394);
+            grpZScale.Name = HiddenStrings.CoreStrings.Get(-1130842100 >> 6 ^ -17641394);
             grpZScale.Padding = new Padding(2);
             grpZScale.Size = new Size(281, 48);
             grpZScale.TabIndex = 8;
             grpZScale.TabStop = false;
-            grpZScale.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-495487485 - 1565321629) ^ -2060834496);
+            grpZScale.Text = HiddenStrings.CoreStrings.Get(unchecked(-495487485 - 1565321629) ^ -2060834496);
             // 
             // txtElev
             // 
             txtElev.Location = new Point(95, 19);
-            txtElev.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1662198512 ^ -1662226516);
+            txtElev.Name = HiddenStrings.CoreStrings.Get(-1662198512 ^ -1662226516);
             txtElev.Size = new Size(57, 20);
             txtElev.TabIndex = 3;
             // 
             // _labelElevation
             // 
             _labelElevation.Location = new Point(5, 19);
-            _labelElevation.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-289089772 ^ -289118772);
+            _labelElevation.Name = HiddenStrings.CoreStrings.Get(-289089772 ^ -289118772);
             _labelElevation.Size = new Size(84, 20);
             _labelElevation.TabIndex = 2;
-            _labelElevation.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1514479675 << 3 ^ 769019100);
+            _labelElevation.Text = HiddenStrings.CoreStrings.Get(-1514479675 << 3 ^ 769019100);
             _labelElevation.TextAlign = ContentAlignment.MiddleRight;
             // 
             // _lineSetLineType
             // 
-            _lineSetLineType.Caption = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-289089772 ^ -289080094);
+            _lineSetLineType.Caption = HiddenStrings.CoreStrings.Get(-289089772 ^ -289080094);
             _lineSetLineType.Location = new Point(18, 103);
-            _lineSetLineType.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(140242155 ^ 140199825);
+            _lineSetLineType.Name = HiddenStrings.CoreStrings.Get(140242155 ^ 140199825);
             _lineSetLineType.SelectedIndex = -1;
             _lineSetLineType.Size = new Size(281, 72);
             _lineSetLineType.TabIndex = 9;
@@ -383,7 +383,7 @@ namespace EVRALIX
             panel1.Controls.Add(btnOk);
             panel1.Dock = DockStyle.Bottom;
             panel1.Location = new Point(0, 279);
-            panel1.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(722003583 ^ 721996181);
+            panel1.Name = HiddenStrings.CoreStrings.Get(722003583 ^ 721996181);
             panel1.Size = new Size(330, 39);
             panel1.TabIndex = 10;
             // 
@@ -393,7 +393,7 @@ namespace EVRALIX
             tabControl1.Controls.Add(tabLabels);
             tabControl1.Dock = DockStyle.Fill;
             tabControl1.Location = new Point(0, 0);
-            tabControl1.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1265281856 << 4 ^ 1230372620);
+            tabControl1.Name = HiddenStrings.CoreStrings.Get(-1265281856 << 4 ^ 1230372620);
             tabControl1.SelectedIndex = 0;
             tabControl1.Size = new Size(330, 279);
             tabControl1.TabIndex = 11;
@@ -408,11 +408,11 @@ namespace EVRALIX
             tabGeneral.Controls.Add(chkShowLayer);
             tabGeneral.Controls.Add(chkShowLegend);
             tabGeneral.Location = new Point(4, 22);
-            tabGeneral.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-814769718 + 260628345) ^ -554151263);
+            tabGeneral.Name = HiddenStrings.CoreStrings.Get(unchecked(-814769718 + 260628345) ^ -554151263);
             tabGeneral.Padding = new Padding(3);
             tabGeneral.Size = new Size(322, 253);
             tabGeneral.TabIndex = 0;
-            tabGeneral.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(2130271355 ^ 2130278575);
+            tabGeneral.Text = HiddenStrings.CoreStrings.Get(2130271355 ^ 2130278575);
             tabGeneral.UseVisualStyleBackColor = true;
             // 
             // tabLabels
@@ -422,11 +422,11 @@ namespace EVRALIX
             tabLabels.Controls.Add(grpTextProperties);
             tabLabels.Controls.Add(grpTextSettings);
             tabLabels.Location = new Point(4, 22);
-            tabLabels.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-465711655 ^ -465706931);
+            tabLabels.Name = HiddenStrings.CoreStrings.Get(-465711655 ^ -465706931);
             tabLabels.Padding = new Padding(3);
             tabLabels.Size = new Size(322, 253);
             tabLabels.TabIndex = 1;
-            tabLabels.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(802676743 ^ 802673621);
+            tabLabels.Text = HiddenStrings.CoreStrings.Get(802676743 ^ 802673621);
             tabLabels.UseVisualStyleBackColor = true;
             // 
             // grpLabels
@@ -434,19 +434,19 @@ namespace EVRALIX
             grpLabels.Controls.Add(btnFont);
             grpLabels.Controls.Add(lblPreview);
             grpLabels.Location = new Point(7, 12);
-            grpLabels.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1191104363 ^ 1191076671);
+            grpLabels.Name = HiddenStrings.CoreStrings.Get(1191104363 ^ 1191076671);
             grpLabels.Size = new Size(312, 61);
             grpLabels.TabIndex = 17;
             grpLabels.TabStop = false;
-            grpLabels.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-715007528 ^ -715033184);
+            grpLabels.Text = HiddenStrings.CoreStrings.Get(-715007528 ^ -715033184);
             // 
             // btnFont
             // 
             btnFont.Location = new Point(235, 19);
-            btnFont.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-272509495 ^ -272525877);
+            btnFont.Name = HiddenStrings.CoreStrings.Get(-272509495 ^ -272525877);
             btnFont.Size = new Size(52, 23);
             btnFont.TabIndex = 8;
-            btnFont.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1735819957 ^ -1735830291);
+            btnFont.Text = HiddenStrings.CoreStrings.Get(-1735819957 ^ -1735830291);
             btnFont.UseVisualStyleBackColor = true;
             btnFont.Click += btnGetFont_Click;
             // 
@@ -455,10 +455,10 @@ namespace EVRALIX
             lblPreview.AutoSize = true;
             lblPreview.Location = new Point(12, 24);
             lblPreview.Margin = new Padding(2, 0, 2, 0);
-            lblPreview.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-656249745 ^ -656228099);
+            lblPreview.Name = HiddenStrings.CoreStrings.Get(-656249745 ^ -656228099);
             lblPreview.Size = new Size(66, 13);
             lblPreview.TabIndex = 9;
-            lblPreview.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-57865215 ^ -57827207);
+            lblPreview.Text = HiddenStrings.CoreStrings.Get(-57865215 ^ -57827207);
             // 
             // grpBackground
             // 
@@ -468,12 +468,12 @@ namespace EVRALIX
             grpBackground.Controls.Add(label3);
             grpBackground.Location = new Point(7, 184);
             grpBackground.Margin = new Padding(2);
-            grpBackground.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(946153512 << 5 ^ 212154530);
+            grpBackground.Name = HiddenStrings.CoreStrings.Get(946153512 << 5 ^ 212154530);
             grpBackground.Padding = new Padding(2);
             grpBackground.Size = new Size(312, 54);
             grpBackground.TabIndex = 16;
             grpBackground.TabStop = false;
-            grpBackground.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1285479248 ^ -1040590850 ^ 1922588510);
+            grpBackground.Text = HiddenStrings.CoreStrings.Get(-1285479248 ^ -1040590850 ^ 1922588510);
             // 
             // FillColorBox
             // 
@@ -483,7 +483,7 @@ namespace EVRALIX
             FillColorBox.DockSide = DropDownControl.DockSideStyle.Left;
             FillColorBox.Location = new Point(86, 17);
             FillColorBox.Margin = new Padding(2, 2, 2, 4);
-            FillColorBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1413307526 ^ 1413344590);
+            FillColorBox.Name = HiddenStrings.CoreStrings.Get(1413307526 ^ 1413344590);
             FillColorBox.Padding = new Padding(0, 0, 2, 3);
             FillColorBox.Size = new Size(76, 21);
             FillColorBox.TabIndex = 2;
@@ -496,7 +496,7 @@ namespace EVRALIX
             FillOutlineBox.DockSide = DropDownControl.DockSideStyle.Left;
             FillOutlineBox.Location = new Point(233, 17);
             FillOutlineBox.Margin = new Padding(2, 2, 2, 4);
-            FillOutlineBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(669550058 - -2125352678) ^ -1500093136);
+            FillOutlineBox.Name = HiddenStrings.CoreStrings.Get(unchecked(669550058 - -2125352678) ^ -1500093136);
             FillOutlineBox.Padding = new Padding(0, 0, 2, 3);
             FillOutlineBox.Size = new Size(72, 21);
             FillOutlineBox.TabIndex = 4;
@@ -504,19 +504,19 @@ namespace EVRALIX
             // label4
             // 
             label4.Location = new Point(176, 18);
-            label4.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-681744763 ^ -681751271);
+            label4.Name = HiddenStrings.CoreStrings.Get(-681744763 ^ -681751271);
             label4.Size = new Size(57, 20);
             label4.TabIndex = 3;
-            label4.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1308978409 ^ -1308999887);
+            label4.Text = HiddenStrings.CoreStrings.Get(-1308978409 ^ -1308999887);
             label4.TextAlign = ContentAlignment.MiddleRight;
             // 
             // label3
             // 
             label3.Location = new Point(4, 18);
-            label3.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1004576597 ^ 1004580975);
+            label3.Name = HiddenStrings.CoreStrings.Get(1004576597 ^ 1004580975);
             label3.Size = new Size(82, 20);
             label3.TabIndex = 1;
-            label3.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1493908599 ^ 392485439 ^ 1315916402);
+            label3.Text = HiddenStrings.CoreStrings.Get(1493908599 ^ 392485439 ^ 1315916402);
             label3.TextAlign = ContentAlignment.MiddleRight;
             // 
             // grpTextProperties
@@ -527,20 +527,20 @@ namespace EVRALIX
             grpTextProperties.Controls.Add(TextColorBox);
             grpTextProperties.Location = new Point(7, 130);
             grpTextProperties.Margin = new Padding(2);
-            grpTextProperties.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(527848753 ^ 527841449);
+            grpTextProperties.Name = HiddenStrings.CoreStrings.Get(527848753 ^ 527841449);
             grpTextProperties.Padding = new Padding(2);
             grpTextProperties.Size = new Size(312, 50);
             grpTextProperties.TabIndex = 15;
             grpTextProperties.TabStop = false;
-            grpTextProperties.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1926056488 ^ 1926096796);
+            grpTextProperties.Text = HiddenStrings.CoreStrings.Get(1926056488 ^ 1926096796);
             // 
             // label7
             // 
             label7.Location = new Point(9, 16);
-            label7.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1926056488 ^ 1926062430);
+            label7.Name = HiddenStrings.CoreStrings.Get(1926056488 ^ 1926062430);
             label7.Size = new Size(77, 20);
             label7.TabIndex = 1;
-            label7.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(785308945 >> 5 ^ 24523058);
+            label7.Text = HiddenStrings.CoreStrings.Get(785308945 >> 5 ^ 24523058);
             label7.TextAlign = ContentAlignment.MiddleRight;
             // 
             // TextOutLineBox
@@ -551,7 +551,7 @@ namespace EVRALIX
             TextOutLineBox.DockSide = DropDownControl.DockSideStyle.Left;
             TextOutLineBox.Location = new Point(233, 15);
             TextOutLineBox.Margin = new Padding(2, 2, 2, 4);
-            TextOutLineBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1984545335 << 4 ^ 1687982734);
+            TextOutLineBox.Name = HiddenStrings.CoreStrings.Get(1984545335 << 4 ^ 1687982734);
             TextOutLineBox.Padding = new Padding(0, 0, 2, 3);
             TextOutLineBox.Size = new Size(72, 21);
             TextOutLineBox.TabIndex = 4;
@@ -559,10 +559,10 @@ namespace EVRALIX
             // label1
             // 
             label1.Location = new Point(182, 16);
-            label1.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1130842100 >> 6 ^ -17675244);
+            label1.Name = HiddenStrings.CoreStrings.Get(-1130842100 >> 6 ^ -17675244);
             label1.Size = new Size(51, 21);
             label1.TabIndex = 3;
-            label1.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-667032687 ^ 1318815818 ^ -1767454723);
+            label1.Text = HiddenStrings.CoreStrings.Get(-667032687 ^ 1318815818 ^ -1767454723);
             label1.TextAlign = ContentAlignment.MiddleRight;
             // 
             // TextColorBox
@@ -573,7 +573,7 @@ namespace EVRALIX
             TextColorBox.DockSide = DropDownControl.DockSideStyle.Left;
             TextColorBox.Location = new Point(86, 17);
             TextColorBox.Margin = new Padding(2, 2, 2, 4);
-            TextColorBox.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(902842452 ^ 902888010);
+            TextColorBox.Name = HiddenStrings.CoreStrings.Get(902842452 ^ 902888010);
             TextColorBox.Padding = new Padding(0, 0, 2, 3);
             TextColorBox.Size = new Size(76, 21);
             TextColorBox.TabIndex = 2;
@@ -585,56 +585,56 @@ namespace EVRALIX
             grpTextSettings.Controls.Add(label9);
             grpTextSettings.Controls.Add(label10);
             grpTextSettings.Location = new Point(7, 79);
-            grpTextSettings.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1657897911 ^ -1657875669);
+            grpTextSettings.Name = HiddenStrings.CoreStrings.Get(-1657897911 ^ -1657875669);
             grpTextSettings.Size = new Size(312, 46);
             grpTextSettings.TabIndex = 14;
             grpTextSettings.TabStop = false;
-            grpTextSettings.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(259312068 ^ 259322076);
+            grpTextSettings.Text = HiddenStrings.CoreStrings.Get(259312068 ^ 259322076);
             // 
             // cmbVAlign
             // 
             cmbVAlign.FormattingEnabled = true;
-            cmbVAlign.Items.AddRange(new object[] { nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(785308945 >> 5 ^ 24566118), nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-272509495 ^ -272537873), nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-36108237 ^ -36104925) });
+            cmbVAlign.Items.AddRange(new object[] { HiddenStrings.CoreStrings.Get(785308945 >> 5 ^ 24566118), HiddenStrings.CoreStrings.Get(-272509495 ^ -272537873), HiddenStrings.CoreStrings.Get(-36108237 ^ -36104925) });
             cmbVAlign.Location = new Point(235, 19);
-            cmbVAlign.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-111779355 ^ -111751557);
+            cmbVAlign.Name = HiddenStrings.CoreStrings.Get(-111779355 ^ -111751557);
             cmbVAlign.Size = new Size(70, 21);
             cmbVAlign.TabIndex = 3;
             // 
             // cmbHAlign
             // 
             cmbHAlign.FormattingEnabled = true;
-            cmbHAlign.Items.AddRange(new object[] { nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(1846382877 - -1512613015) ^ -935945728), nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(669550058 - -2125352678) ^ -1500087378), nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-324982385 ^ -324979573) });
+            cmbHAlign.Items.AddRange(new object[] { HiddenStrings.CoreStrings.Get(unchecked(1846382877 - -1512613015) ^ -935945728), HiddenStrings.CoreStrings.Get(unchecked(669550058 - -2125352678) ^ -1500087378), HiddenStrings.CoreStrings.Get(-324982385 ^ -324979573) });
             cmbHAlign.Location = new Point(86, 19);
-            cmbHAlign.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(844220550 ^ 844195652);
+            cmbHAlign.Name = HiddenStrings.CoreStrings.Get(844220550 ^ 844195652);
             cmbHAlign.Size = new Size(76, 21);
             cmbHAlign.TabIndex = 1;
             // 
             // label9
             // 
             label9.Location = new Point(6, 19);
-            label9.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1750658569 ^ 627969585 ^ -1295435744);
+            label9.Name = HiddenStrings.CoreStrings.Get(-1750658569 ^ 627969585 ^ -1295435744);
             label9.Size = new Size(80, 20);
             label9.TabIndex = 0;
-            label9.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(368546410 >> 2 ^ 92097346);
+            label9.Text = HiddenStrings.CoreStrings.Get(368546410 >> 2 ^ 92097346);
             label9.TextAlign = ContentAlignment.MiddleRight;
             // 
             // label10
             // 
             label10.Location = new Point(163, 19);
-            label10.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1750658569 ^ 627969585 ^ -1295435794);
+            label10.Name = HiddenStrings.CoreStrings.Get(-1750658569 ^ 627969585 ^ -1295435794);
             label10.Size = new Size(70, 20);
             label10.TabIndex = 2;
-            label10.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1947294410 ^ -1481966143 ^ -742717191);
+            label10.Text = HiddenStrings.CoreStrings.Get(1947294410 ^ -1481966143 ^ -742717191);
             label10.TextAlign = ContentAlignment.MiddleRight;
             // 
             // chkShowLabels
             // 
             chkShowLabels.Location = new Point(12, 66);
-            chkShowLabels.Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(87534535 ^ 87496945);
+            chkShowLabels.Name = HiddenStrings.CoreStrings.Get(87534535 ^ 87496945);
             chkShowLabels.RightToLeft = RightToLeft.Yes;
             chkShowLabels.Size = new Size(115, 17);
             chkShowLabels.TabIndex = 10;
-            chkShowLabels.Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1750658569 ^ 627969585 ^ -1295405942);
+            chkShowLabels.Text = HiddenStrings.CoreStrings.Get(-1750658569 ^ 627969585 ^ -1295405942);
             chkShowLabels.UseVisualStyleBackColor = true;
             // 
             // frmLayerOptions
@@ -647,9 +647,9 @@ namespace EVRALIX
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1926056488 ^ 1926101316);
+            Name = HiddenStrings.CoreStrings.Get(1926056488 ^ 1926101316);
             StartPosition = FormStartPosition.CenterParent;
-            Text = nuSra1Al8bVi1Sd14vys.dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(91990982 ^ 91953224);
+            Text = HiddenStrings.CoreStrings.Get(91990982 ^ 91953224);
             grpZScale.ResumeLayout(false);
             grpZScale.PerformLayout();
             panel1.ResumeLayout(false);

@@ -2,20 +2,17 @@
 // Each one returns a placeholder made of "str" and the key it is given, never the text, and decodes nothing.
 using System.Globalization;
 
-namespace jShYqfAfp5vqDyXFRo6E
+namespace HiddenStrings
 {
-    public static class r8W5fwAfm5KQFBkAjnda
+    public static class PlotStrings
     {
-        public static string LfuAfXRCBO2(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
+        public static string Get(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
     }
-}
 
-namespace R6ZSnaAotx0G7m4apiZO
-{
-    public static class lxLcPBAoabM6xklH83Dx
+    public static class PlotRuntime
     {
         /// <summary>The helper's start-up call; the stand-in has nothing to start.</summary>
-        public static void w88AF3pRHCG() { }
+        public static void Initialize() { }
     }
 }
 

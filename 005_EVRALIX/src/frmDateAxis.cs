@@ -70,7 +70,7 @@ namespace EVRALIX
 
 		public frmDateAxis(BeltaVia parent, ChartAxis axis)
 		{
-			R6ZSnaAotx0G7m4apiZO.lxLcPBAoabM6xklH83Dx.w88AF3pRHCG();
+			HiddenStrings.PlotRuntime.Initialize();
 			InitializeComponent();
 			chart = parent;
 			chartAxis = axis;
@@ -169,16 +169,16 @@ namespace EVRALIX
 			// The binding must be in place before SelectedIndex is set below, or FindString has no
 			// items to search.
 			cboDateFormat.DataSource = new BindingSource(Utilities.GetDateFormats(), null);
-			cboDateFormat.ValueMember = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(1846382877 + 1512613015) ^ -935979130);
-			cboDateFormat.DisplayMember = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-208256076 ^ -208248440);
+			cboDateFormat.ValueMember = HiddenStrings.PlotStrings.Get(unchecked(1846382877 + 1512613015) ^ -935979130);
+			cboDateFormat.DisplayMember = HiddenStrings.PlotStrings.Get(-208256076 ^ -208248440);
 			// MinVal and MaxVal are day offsets from chart.DateBase, so they are turned back into
 			// dates here.
 			dtpMin.Value = chart.DateBase.AddDays(chartAxis.MinVal);
 			dtpMax.Value = chart.DateBase.AddDays(chartAxis.MaxVal);
 			// Fills the text boxes now because setting the picker value may not raise ValueChanged
 			// if the value is unchanged.
-			txtMin.Text = string.Format(jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1700524139 ^ -1700516235), dtpMin.Value);
-			txtMax.Text = string.Format(jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-965466887 >> 5 ^ -30179129), dtpMax.Value);
+			txtMin.Text = string.Format(HiddenStrings.PlotStrings.Get(-1700524139 ^ -1700516235), dtpMin.Value);
+			txtMax.Text = string.Format(HiddenStrings.PlotStrings.Get(-965466887 >> 5 ^ -30179129), dtpMax.Value);
 			txtTitle.Text = chartAxis.Title.Text;
 			txtTitle.Font = chartAxis.Title.Font;
 			chkVisible.Checked = chartAxis.Visible;
@@ -300,17 +300,17 @@ namespace EVRALIX
 		private void SetToolTips()
 		{
 			ToolTip toolTip = new ToolTip();
-			toolTip.SetToolTip(chkGridLine, jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(2131573345 ^ -1795189775 ^ -336422240));
+			toolTip.SetToolTip(chkGridLine, HiddenStrings.PlotStrings.Get(2131573345 ^ -1795189775 ^ -336422240));
 		}
 
 		private void dtpMin_ValueChanged(object e, EventArgs g)
 		{
-			txtMin.Text = string.Format(jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1717593296 ^ 1486974028 ^ -1052846436), dtpMin.Value);
+			txtMin.Text = string.Format(HiddenStrings.PlotStrings.Get(-1717593296 ^ 1486974028 ^ -1052846436), dtpMin.Value);
 		}
 
 		private void dtpMax_ValueChanged(object e, EventArgs g)
 		{
-			txtMax.Text = string.Format(jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(140242155 ^ 140233995), dtpMax.Value);
+			txtMax.Text = string.Format(HiddenStrings.PlotStrings.Get(140242155 ^ 140233995), dtpMax.Value);
 		}
 
 		private void grpScale_Enter(object e, EventArgs g)
@@ -368,52 +368,52 @@ namespace EVRALIX
 			if (num < 0.0416666679084301)
 			{
 				chartAxis.DateAxis.TicksMajor = DateTickType.MinTick;
-				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(926649025 + -1612466031 ^ -685809184);
+				chartAxis.DateAxis.FormatDateTime = HiddenStrings.PlotStrings.Get(926649025 + -1612466031 ^ -685809184);
 			}
 			else if (num < 1.0)
 			{
 				chartAxis.DateAxis.TicksMajor = DateTickType.HourTick;
-				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(259312068 ^ 259320580);
+				chartAxis.DateAxis.FormatDateTime = HiddenStrings.PlotStrings.Get(259312068 ^ 259320580);
 			}
 			else if (num < 3.0)
 			{
 				chartAxis.DateAxis.TicksMajor = DateTickType.HourTick;
-				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1451502167 ^ 1451493529);
+				chartAxis.DateAxis.FormatDateTime = HiddenStrings.PlotStrings.Get(1451502167 ^ 1451493529);
 				chartAxis.DateAxis.Frequency = 2;
 			}
 			else if (num < 30.0)
 			{
 				chartAxis.DateAxis.TicksMajor = DateTickType.DayTick;
-				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(844229212 ^ 844220550);
+				chartAxis.DateAxis.FormatDateTime = HiddenStrings.PlotStrings.Get(844229212 ^ 844220550);
 				chartAxis.DateAxis.Frequency = 2;
 			}
 			else if (num < 90.0)
 			{
 				chartAxis.DateAxis.TicksMajor = DateTickType.DayTick;
-				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1904949066 ^ 1251708884 ^ -990943816);
+				chartAxis.DateAxis.FormatDateTime = HiddenStrings.PlotStrings.Get(-1904949066 ^ 1251708884 ^ -990943816);
 				chartAxis.DateAxis.Frequency = 4;
 			}
 			else if (num < 366.0)
 			{
 				chartAxis.DateAxis.TicksMajor = DateTickType.MonthTick;
-				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~1582417295 ^ -1582425970);
+				chartAxis.DateAxis.FormatDateTime = HiddenStrings.PlotStrings.Get(~1582417295 ^ -1582425970);
 			}
 			else if (num < 732.0)
 			{
 				chartAxis.DateAxis.TicksMajor = DateTickType.MonthTick;
-				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-814769718 + 260628345 ^ -554148931);
+				chartAxis.DateAxis.FormatDateTime = HiddenStrings.PlotStrings.Get(-814769718 + 260628345 ^ -554148931);
 				chartAxis.DateAxis.Frequency = 2;
 			}
 			else if (num < 1095.0)
 			{
 				chartAxis.DateAxis.TicksMajor = DateTickType.MonthTick;
-				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1592115009 ^ -1592106431);
+				chartAxis.DateAxis.FormatDateTime = HiddenStrings.PlotStrings.Get(-1592115009 ^ -1592106431);
 				chartAxis.DateAxis.Frequency = 3;
 			}
 			else
 			{
 				chartAxis.DateAxis.TicksMajor = DateTickType.YearTick;
-				chartAxis.DateAxis.FormatDateTime = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(2130280309 ^ 2130271355);
+				chartAxis.DateAxis.FormatDateTime = HiddenStrings.PlotStrings.Get(2130280309 ^ 2130271355);
 				chartAxis.DateAxis.MonthlyTick = true;
 			}
 			chartAxis.AutoScale = false;
@@ -511,206 +511,206 @@ namespace EVRALIX
 			grpScale.Controls.Add(cboScaleType);
 			grpScale.Controls.Add(lblScaleType);
 			grpScale.Location = new System.Drawing.Point(12, 62);
-			grpScale.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(259312068 ^ 259324564);
+			grpScale.Name = HiddenStrings.PlotStrings.Get(259312068 ^ 259324564);
 			grpScale.Size = new System.Drawing.Size(294, 156);
 			grpScale.TabIndex = 36;
 			grpScale.TabStop = false;
-			grpScale.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-465711655 ^ -465712515);
+			grpScale.Text = HiddenStrings.PlotStrings.Get(-465711655 ^ -465712515);
 			grpScale.Enter += grpScale_Enter;
 			dtpMax.Location = new System.Drawing.Point(223, 72);
-			dtpMax.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-2130204973 ^ -2130214203);
+			dtpMax.Name = HiddenStrings.PlotStrings.Get(-2130204973 ^ -2130214203);
 			dtpMax.Size = new System.Drawing.Size(20, 20);
 			dtpMax.TabIndex = 11;
 			dtpMax.ValueChanged += dtpMax_ValueChanged;
 			dtpMin.Location = new System.Drawing.Point(223, 46);
-			dtpMin.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(968233399 ^ 968242585);
+			dtpMin.Name = HiddenStrings.PlotStrings.Get(968233399 ^ 968242585);
 			dtpMin.Size = new System.Drawing.Size(20, 20);
 			dtpMin.TabIndex = 10;
 			dtpMin.ValueChanged += dtpMin_ValueChanged;
 			chkTickOut.AutoSize = true;
 			chkTickOut.Location = new System.Drawing.Point(212, 126);
-			chkTickOut.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1394420997 ^ -1394412421);
+			chkTickOut.Name = HiddenStrings.PlotStrings.Get(-1394420997 ^ -1394412421);
 			chkTickOut.Size = new System.Drawing.Size(67, 17);
 			chkTickOut.TabIndex = 14;
-			chkTickOut.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1265281856 << 4 ^ 1230334624);
+			chkTickOut.Text = HiddenStrings.PlotStrings.Get(-1265281856 << 4 ^ 1230334624);
 			chkTickOut.UseVisualStyleBackColor = true;
 			chkTickOut.Visible = false;
 			chkTickIn.AutoSize = true;
 			chkTickIn.Location = new System.Drawing.Point(298, 125);
-			chkTickIn.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(-1330938153 + -1782524272) ^ 1181512659);
+			chkTickIn.Name = HiddenStrings.PlotStrings.Get(unchecked(-1330938153 + -1782524272) ^ 1181512659);
 			chkTickIn.Size = new System.Drawing.Size(59, 17);
 			chkTickIn.TabIndex = 35;
-			chkTickIn.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(-2029942482 - 2071907510) ^ 193108650);
+			chkTickIn.Text = HiddenStrings.PlotStrings.Get(unchecked(-2029942482 - 2071907510) ^ 193108650);
 			chkTickIn.UseVisualStyleBackColor = true;
 			chkTickIn.Visible = false;
 			txtMax.Location = new System.Drawing.Point(60, 72);
-			txtMax.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~-2130192606 ^ 2130185371);
+			txtMax.Name = HiddenStrings.PlotStrings.Get(~-2130192606 ^ 2130185371);
 			txtMax.Size = new System.Drawing.Size(157, 20);
 			txtMax.TabIndex = 9;
 			txtMin.Location = new System.Drawing.Point(60, 46);
-			txtMin.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~1418312919 ^ -1418303626);
+			txtMin.Name = HiddenStrings.PlotStrings.Get(~1418312919 ^ -1418303626);
 			txtMin.Size = new System.Drawing.Size(157, 20);
 			txtMin.TabIndex = 8;
 			txtFormat.Location = new System.Drawing.Point(60, 98);
-			txtFormat.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(259312068 ^ 259321266);
+			txtFormat.Name = HiddenStrings.PlotStrings.Get(259312068 ^ 259321266);
 			txtFormat.Size = new System.Drawing.Size(157, 20);
 			txtFormat.TabIndex = 12;
 			btnFont.Location = new System.Drawing.Point(234, 97);
-			btnFont.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(527848753 ^ 527856061);
+			btnFont.Name = HiddenStrings.PlotStrings.Get(527848753 ^ 527856061);
 			btnFont.Size = new System.Drawing.Size(54, 23);
 			btnFont.TabIndex = 13;
-			btnFont.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1394420997 ^ -1394411949);
+			btnFont.Text = HiddenStrings.PlotStrings.Get(-1394420997 ^ -1394411949);
 			btnFont.UseVisualStyleBackColor = true;
 			btnFont.Click += btnFont_Click;
 			lblFormat.Location = new System.Drawing.Point(7, 98);
-			lblFormat.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1493908599 ^ 392485439 ^ 1315947260);
+			lblFormat.Name = HiddenStrings.PlotStrings.Get(1493908599 ^ 392485439 ^ 1315947260);
 			lblFormat.Size = new System.Drawing.Size(51, 20);
 			lblFormat.TabIndex = 28;
-			lblFormat.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1258317212 ^ 1258307930);
+			lblFormat.Text = HiddenStrings.PlotStrings.Get(1258317212 ^ 1258307930);
 			lblFormat.TextAlign = ContentAlignment.MiddleRight;
 			lblMax.Location = new System.Drawing.Point(19, 72);
-			lblMax.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1543412711 ^ 1543406475);
+			lblMax.Name = HiddenStrings.PlotStrings.Get(1543412711 ^ 1543406475);
 			lblMax.Size = new System.Drawing.Size(39, 20);
 			lblMax.TabIndex = 12;
-			lblMax.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1700524139 ^ -1700517283);
+			lblMax.Text = HiddenStrings.PlotStrings.Get(-1700524139 ^ -1700517283);
 			lblMax.TextAlign = ContentAlignment.MiddleRight;
 			lblMin.Location = new System.Drawing.Point(22, 46);
-			lblMin.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(435681046 ^ 435671802);
+			lblMin.Name = HiddenStrings.PlotStrings.Get(435681046 ^ 435671802);
 			lblMin.Size = new System.Drawing.Size(36, 20);
 			lblMin.TabIndex = 10;
-			lblMin.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-628761013 ^ -628753481);
+			lblMin.Text = HiddenStrings.PlotStrings.Get(-628761013 ^ -628753481);
 			lblMin.TextAlign = ContentAlignment.MiddleRight;
 			cboScaleType.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboScaleType.FormattingEnabled = true;
 			cboScaleType.Items.AddRange(new object[3]
 			{
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1810818877 ^ -1810809141),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1951455934 ^ 1951464614),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-78597962 >> 4 ^ -4903623)
+				HiddenStrings.PlotStrings.Get(-1810818877 ^ -1810809141),
+				HiddenStrings.PlotStrings.Get(1951455934 ^ 1951464614),
+				HiddenStrings.PlotStrings.Get(-78597962 >> 4 ^ -4903623)
 			});
 			cboScaleType.Location = new System.Drawing.Point(60, 20);
-			cboScaleType.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(946153512 << 5 ^ 212149064);
+			cboScaleType.Name = HiddenStrings.PlotStrings.Get(946153512 << 5 ^ 212149064);
 			cboScaleType.Size = new System.Drawing.Size(184, 21);
 			cboScaleType.TabIndex = 7;
 			lblScaleType.Location = new System.Drawing.Point(6, 20);
-			lblScaleType.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1343176046 + 232924495 ^ -1110261373);
+			lblScaleType.Name = HiddenStrings.PlotStrings.Get(-1343176046 + 232924495 ^ -1110261373);
 			lblScaleType.Size = new System.Drawing.Size(52, 20);
 			lblScaleType.TabIndex = 9;
-			lblScaleType.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-124136686 ^ -124127904);
+			lblScaleType.Text = HiddenStrings.PlotStrings.Get(-124136686 ^ -124127904);
 			lblScaleType.TextAlign = ContentAlignment.MiddleRight;
 			chkGridLine.CheckAlign = ContentAlignment.MiddleRight;
 			chkGridLine.Location = new System.Drawing.Point(138, 13);
-			chkGridLine.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1424425023 ^ 1424436919);
+			chkGridLine.Name = HiddenStrings.PlotStrings.Get(1424425023 ^ 1424436919);
 			chkGridLine.Size = new System.Drawing.Size(78, 20);
 			chkGridLine.TabIndex = 17;
-			chkGridLine.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1926056488 ^ 1926063234);
+			chkGridLine.Text = HiddenStrings.PlotStrings.Get(1926056488 ^ 1926063234);
 			chkGridLine.TextAlign = ContentAlignment.MiddleRight;
 			chkGridLine.UseVisualStyleBackColor = true;
 			lineTick.BackColor = SystemColors.Window;
 			lineTick.BorderStyle = BorderStyle.Fixed3D;
 			lineTick.Location = new System.Drawing.Point(144, 40);
-			lineTick.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1750658569 ^ 627969585 ^ -1295435486);
+			lineTick.Name = HiddenStrings.PlotStrings.Get(-1750658569 ^ 627969585 ^ -1295435486);
 			lineTick.Size = new System.Drawing.Size(76, 20);
 			lineTick.TabIndex = 16;
 			lineMinor.BackColor = SystemColors.Window;
 			lineMinor.BorderStyle = BorderStyle.Fixed3D;
 			lineMinor.Location = new System.Drawing.Point(138, 62);
-			lineMinor.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(669550058 + 2125352678) ^ -1500057048);
+			lineMinor.Name = HiddenStrings.PlotStrings.Get(unchecked(669550058 + 2125352678) ^ -1500057048);
 			lineMinor.Size = new System.Drawing.Size(78, 20);
 			lineMinor.TabIndex = 19;
 			lineMajor.BackColor = SystemColors.Window;
 			lineMajor.BorderStyle = BorderStyle.Fixed3D;
 			lineMajor.Location = new System.Drawing.Point(138, 36);
-			lineMajor.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(679318654 + -360028858 ^ 319282890);
+			lineMajor.Name = HiddenStrings.PlotStrings.Get(679318654 + -360028858 ^ 319282890);
 			lineMajor.Size = new System.Drawing.Size(78, 20);
 			lineMajor.TabIndex = 18;
 			lineAxis.BackColor = SystemColors.Window;
 			lineAxis.BorderStyle = BorderStyle.Fixed3D;
 			lineAxis.Location = new System.Drawing.Point(144, 14);
-			lineAxis.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1657897911 ^ -1657906323);
+			lineAxis.Name = HiddenStrings.PlotStrings.Get(-1657897911 ^ -1657906323);
 			lineAxis.Size = new System.Drawing.Size(76, 20);
 			lineAxis.TabIndex = 15;
 			lineAxis.Load += lineAxis_Load;
 			lblMinor.Location = new System.Drawing.Point(7, 62);
-			lblMinor.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-628761013 ^ -628754061);
+			lblMinor.Name = HiddenStrings.PlotStrings.Get(-628761013 ^ -628754061);
 			lblMinor.Size = new System.Drawing.Size(122, 20);
 			lblMinor.TabIndex = 24;
-			lblMinor.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1130842100 >> 6 ^ -17676886);
+			lblMinor.Text = HiddenStrings.PlotStrings.Get(-1130842100 >> 6 ^ -17676886);
 			lblMinor.TextAlign = ContentAlignment.MiddleRight;
 			lblMajor.Location = new System.Drawing.Point(7, 36);
-			lblMajor.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-649676458 >> 6 ^ -10142325);
+			lblMajor.Name = HiddenStrings.PlotStrings.Get(-649676458 >> 6 ^ -10142325);
 			lblMajor.Size = new System.Drawing.Size(125, 20);
 			lblMajor.TabIndex = 22;
-			lblMajor.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(968233399 ^ 968242743);
+			lblMajor.Text = HiddenStrings.PlotStrings.Get(968233399 ^ 968242743);
 			lblMajor.TextAlign = ContentAlignment.MiddleRight;
 			lblTick.Location = new System.Drawing.Point(17, 40);
-			lblTick.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1413307526 ^ 1413315362);
+			lblTick.Name = HiddenStrings.PlotStrings.Get(1413307526 ^ 1413315362);
 			lblTick.Size = new System.Drawing.Size(121, 20);
 			lblTick.TabIndex = 20;
-			lblTick.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1451503407 ^ 1451493529);
+			lblTick.Text = HiddenStrings.PlotStrings.Get(1451503407 ^ 1451493529);
 			lblTick.TextAlign = ContentAlignment.MiddleRight;
 			lblAxisLine.Location = new System.Drawing.Point(17, 14);
-			lblAxisLine.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(968233399 ^ 968230771);
+			lblAxisLine.Name = HiddenStrings.PlotStrings.Get(968233399 ^ 968230771);
 			lblAxisLine.Size = new System.Drawing.Size(121, 20);
 			lblAxisLine.TabIndex = 6;
-			lblAxisLine.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(435681046 ^ 435671256);
+			lblAxisLine.Text = HiddenStrings.PlotStrings.Get(435681046 ^ 435671256);
 			lblAxisLine.TextAlign = ContentAlignment.MiddleRight;
 			txtTitle.Location = new System.Drawing.Point(90, 10);
-			txtTitle.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1888641184 >> 4 ^ -118034088);
+			txtTitle.Name = HiddenStrings.PlotStrings.Get(-1888641184 >> 4 ^ -118034088);
 			txtTitle.Size = new System.Drawing.Size(357, 20);
 			txtTitle.TabIndex = 1;
 			btnTitle.Location = new System.Drawing.Point(456, 9);
-			btnTitle.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1308978409 ^ -1308974991);
+			btnTitle.Name = HiddenStrings.PlotStrings.Get(-1308978409 ^ -1308974991);
 			btnTitle.Size = new System.Drawing.Size(75, 23);
 			btnTitle.TabIndex = 2;
-			btnTitle.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1343176046 + 232924495 ^ -1110257795);
+			btnTitle.Text = HiddenStrings.PlotStrings.Get(-1343176046 + 232924495 ^ -1110257795);
 			btnTitle.UseVisualStyleBackColor = true;
 			btnTitle.Click += btnTitle_Click;
 			lblTitle.Location = new System.Drawing.Point(4, 10);
-			lblTitle.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(902842452 ^ 902848102);
+			lblTitle.Name = HiddenStrings.PlotStrings.Get(902842452 ^ 902848102);
 			lblTitle.Size = new System.Drawing.Size(83, 20);
 			lblTitle.TabIndex = 32;
-			lblTitle.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-402020454 ^ -402026672);
+			lblTitle.Text = HiddenStrings.PlotStrings.Get(-402020454 ^ -402026672);
 			lblTitle.TextAlign = ContentAlignment.MiddleRight;
 			chkAutoScale.Location = new System.Drawing.Point(169, 39);
-			chkAutoScale.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-564937786 ^ -564948084);
+			chkAutoScale.Name = HiddenStrings.PlotStrings.Get(-564937786 ^ -564948084);
 			chkAutoScale.Size = new System.Drawing.Size(93, 17);
 			chkAutoScale.TabIndex = 4;
-			chkAutoScale.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1308978409 ^ -1308968077);
+			chkAutoScale.Text = HiddenStrings.PlotStrings.Get(-1308978409 ^ -1308968077);
 			chkAutoScale.UseVisualStyleBackColor = true;
 			chkAutoScale.CheckedChanged += chkAutoScale_CheckedChanged;
 			chkReverse.Location = new System.Drawing.Point(378, 39);
-			chkReverse.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(2001387665 ^ 2001397897);
+			chkReverse.Name = HiddenStrings.PlotStrings.Get(2001387665 ^ 2001397897);
 			chkReverse.Size = new System.Drawing.Size(81, 17);
 			chkReverse.TabIndex = 6;
-			chkReverse.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1372840115 << 1 ^ 1549276834);
+			chkReverse.Text = HiddenStrings.PlotStrings.Get(-1372840115 << 1 ^ 1549276834);
 			chkReverse.UseVisualStyleBackColor = true;
 			btnCancel.DialogResult = DialogResult.Cancel;
 			btnCancel.Location = new System.Drawing.Point(453, 342);
-			btnCancel.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-208256076 ^ -208251892);
+			btnCancel.Name = HiddenStrings.PlotStrings.Get(-208256076 ^ -208251892);
 			btnCancel.Size = new System.Drawing.Size(64, 23);
 			btnCancel.TabIndex = 38;
-			btnCancel.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-324982385 ^ -324977087);
+			btnCancel.Text = HiddenStrings.PlotStrings.Get(-324982385 ^ -324977087);
 			btnCancel.UseVisualStyleBackColor = true;
 			btnOK.DialogResult = DialogResult.OK;
 			btnOK.Location = new System.Drawing.Point(376, 342);
-			btnOK.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-2130204973 ^ -2130202317);
+			btnOK.Name = HiddenStrings.PlotStrings.Get(-2130204973 ^ -2130202317);
 			btnOK.Size = new System.Drawing.Size(66, 23);
 			btnOK.TabIndex = 37;
-			btnOK.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-602619929 + -708005354 ^ -1310628333);
+			btnOK.Text = HiddenStrings.PlotStrings.Get(-602619929 + -708005354 ^ -1310628333);
 			btnOK.UseVisualStyleBackColor = true;
 			btnOK.Click += btnOK_Click;
 			chkZoomable.Location = new System.Drawing.Point(271, 39);
-			chkZoomable.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-681744763 ^ -681750943);
+			chkZoomable.Name = HiddenStrings.PlotStrings.Get(-681744763 ^ -681750943);
 			chkZoomable.Size = new System.Drawing.Size(99, 17);
 			chkZoomable.TabIndex = 5;
-			chkZoomable.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1095179205 >> 2 ^ 273806713);
+			chkZoomable.Text = HiddenStrings.PlotStrings.Get(1095179205 >> 2 ^ 273806713);
 			chkZoomable.UseVisualStyleBackColor = true;
 			chkVisible.Location = new System.Drawing.Point(90, 39);
-			chkVisible.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(367687729 + 402334483 ^ 770030754);
+			chkVisible.Name = HiddenStrings.PlotStrings.Get(367687729 + 402334483 ^ 770030754);
 			chkVisible.Size = new System.Drawing.Size(71, 17);
 			chkVisible.TabIndex = 3;
-			chkVisible.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1191104363 ^ 1191110509);
+			chkVisible.Text = HiddenStrings.PlotStrings.Get(1191104363 ^ 1191110509);
 			chkVisible.UseVisualStyleBackColor = true;
 			grpTicks.Controls.Add(rdoSeconds);
 			grpTicks.Controls.Add(rdoYears);
@@ -724,99 +724,99 @@ namespace EVRALIX
 			grpTicks.Controls.Add(txtFrequency);
 			grpTicks.Controls.Add(lblDateFormat);
 			grpTicks.Location = new System.Drawing.Point(12, 224);
-			grpTicks.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(1525325642 + 914271059) ^ -1855365325);
+			grpTicks.Name = HiddenStrings.PlotStrings.Get(unchecked(1525325642 + 914271059) ^ -1855365325);
 			grpTicks.Size = new System.Drawing.Size(272, 141);
 			grpTicks.TabIndex = 40;
 			grpTicks.TabStop = false;
-			grpTicks.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(313918051 + 1404598871 ^ 1718507122);
+			grpTicks.Text = HiddenStrings.PlotStrings.Get(313918051 + 1404598871 ^ 1718507122);
 			rdoSeconds.AutoSize = true;
 			rdoSeconds.Location = new System.Drawing.Point(196, 112);
-			rdoSeconds.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-753834057 ^ 2076477289 ^ -1462383632);
+			rdoSeconds.Name = HiddenStrings.PlotStrings.Get(-753834057 ^ 2076477289 ^ -1462383632);
 			rdoSeconds.Size = new System.Drawing.Size(47, 17);
 			rdoSeconds.TabIndex = 28;
 			rdoSeconds.TabStop = true;
-			rdoSeconds.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-57865215 ^ -57858235);
+			rdoSeconds.Text = HiddenStrings.PlotStrings.Get(-57865215 ^ -57858235);
 			rdoSeconds.UseVisualStyleBackColor = true;
 			rdoYears.AutoSize = true;
 			rdoYears.Location = new System.Drawing.Point(196, 92);
-			rdoYears.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(669550058 + 2125352678) ^ -1500053632);
+			rdoYears.Name = HiddenStrings.PlotStrings.Get(unchecked(669550058 + 2125352678) ^ -1500053632);
 			rdoYears.Size = new System.Drawing.Size(55, 17);
 			rdoYears.TabIndex = 27;
 			rdoYears.TabStop = true;
-			rdoYears.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1130842100 >> 6 ^ -17675898);
+			rdoYears.Text = HiddenStrings.PlotStrings.Get(-1130842100 >> 6 ^ -17675898);
 			rdoYears.UseVisualStyleBackColor = true;
 			rdoMonths.AutoSize = true;
 			rdoMonths.Location = new System.Drawing.Point(107, 110);
-			rdoMonths.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(778933192 ^ 778942652);
+			rdoMonths.Name = HiddenStrings.PlotStrings.Get(778933192 ^ 778942652);
 			rdoMonths.Size = new System.Drawing.Size(54, 17);
 			rdoMonths.TabIndex = 26;
 			rdoMonths.TabStop = true;
-			rdoMonths.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1243022969 + -291405253 ^ 951624510);
+			rdoMonths.Text = HiddenStrings.PlotStrings.Get(1243022969 + -291405253 ^ 951624510);
 			rdoMonths.UseVisualStyleBackColor = true;
 			rdoDays.AutoSize = true;
 			rdoDays.Location = new System.Drawing.Point(107, 92);
-			rdoDays.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(116573156 ^ 116582514);
+			rdoDays.Name = HiddenStrings.PlotStrings.Get(116573156 ^ 116582514);
 			rdoDays.Size = new System.Drawing.Size(44, 17);
 			rdoDays.TabIndex = 25;
 			rdoDays.TabStop = true;
-			rdoDays.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(54768780 ^ 54763296);
+			rdoDays.Text = HiddenStrings.PlotStrings.Get(54768780 ^ 54763296);
 			rdoDays.UseVisualStyleBackColor = true;
 			rdoMinutes.AutoSize = true;
 			rdoMinutes.Location = new System.Drawing.Point(10, 92);
-			rdoMinutes.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~-2130192606 ^ 2130183019);
+			rdoMinutes.Name = HiddenStrings.PlotStrings.Get(~-2130192606 ^ 2130183019);
 			rdoMinutes.Size = new System.Drawing.Size(57, 17);
 			rdoMinutes.TabIndex = 23;
 			rdoMinutes.TabStop = true;
-			rdoMinutes.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(2001398593 ^ 2001387665);
+			rdoMinutes.Text = HiddenStrings.PlotStrings.Get(2001398593 ^ 2001387665);
 			rdoMinutes.UseVisualStyleBackColor = true;
 			rdoHours.AutoSize = true;
 			rdoHours.Location = new System.Drawing.Point(10, 112);
-			rdoHours.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-602619929 + -708005354 ^ -1310630443);
+			rdoHours.Name = HiddenStrings.PlotStrings.Get(-602619929 + -708005354 ^ -1310630443);
 			rdoHours.Size = new System.Drawing.Size(48, 17);
 			rdoHours.TabIndex = 24;
 			rdoHours.TabStop = true;
-			rdoHours.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~-1144502855 ^ 1144493688);
+			rdoHours.Text = HiddenStrings.PlotStrings.Get(~-1144502855 ^ 1144493688);
 			rdoHours.UseVisualStyleBackColor = true;
 			cboDateFormat.FormattingEnabled = true;
 			cboDateFormat.Items.AddRange(new object[9]
 			{
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1023815412 + -50340260 ^ -1074167006),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1592106431 ^ -1592111581),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1592106431 ^ -1592111423),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-495487485 - 1565321629 ^ -2060803902),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~-2130192606 ^ 2130183269),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-2130204973 ^ -2130212351),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1984545335 << 4 ^ 1687949186),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(755366490 ^ 755357520),
-				jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(722003583 ^ 721996631)
+				HiddenStrings.PlotStrings.Get(-1023815412 + -50340260 ^ -1074167006),
+				HiddenStrings.PlotStrings.Get(-1592106431 ^ -1592111581),
+				HiddenStrings.PlotStrings.Get(-1592106431 ^ -1592111423),
+				HiddenStrings.PlotStrings.Get(-495487485 - 1565321629 ^ -2060803902),
+				HiddenStrings.PlotStrings.Get(~-2130192606 ^ 2130183269),
+				HiddenStrings.PlotStrings.Get(-2130204973 ^ -2130212351),
+				HiddenStrings.PlotStrings.Get(1984545335 << 4 ^ 1687949186),
+				HiddenStrings.PlotStrings.Get(755366490 ^ 755357520),
+				HiddenStrings.PlotStrings.Get(722003583 ^ 721996631)
 			});
 			cboDateFormat.Location = new System.Drawing.Point(86, 18);
-			cboDateFormat.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-402020454 ^ -402027818);
+			cboDateFormat.Name = HiddenStrings.PlotStrings.Get(-402020454 ^ -402027818);
 			cboDateFormat.Size = new System.Drawing.Size(180, 21);
 			cboDateFormat.TabIndex = 20;
 			cboDateFormat.SelectedIndexChanged += cboDateFormat_SelectedIndexChanged;
 			lblFrequency.Location = new System.Drawing.Point(36, 46);
-			lblFrequency.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1142169957 ^ 1142175303);
+			lblFrequency.Name = HiddenStrings.PlotStrings.Get(1142169957 ^ 1142175303);
 			lblFrequency.Size = new System.Drawing.Size(177, 20);
 			lblFrequency.TabIndex = 9;
-			lblFrequency.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1543412711 ^ 1543419533);
+			lblFrequency.Text = HiddenStrings.PlotStrings.Get(1543412711 ^ 1543419533);
 			lblFrequency.TextAlign = ContentAlignment.MiddleRight;
 			chkShowPosTickLabels.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top);
 			chkShowPosTickLabels.Location = new System.Drawing.Point(86, 71);
-			chkShowPosTickLabels.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1128854551 ^ 1128847761);
+			chkShowPosTickLabels.Name = HiddenStrings.PlotStrings.Get(1128854551 ^ 1128847761);
 			chkShowPosTickLabels.Size = new System.Drawing.Size(128, 17);
 			chkShowPosTickLabels.TabIndex = 22;
-			chkShowPosTickLabels.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1004576597 ^ 1004581631);
+			chkShowPosTickLabels.Text = HiddenStrings.PlotStrings.Get(1004576597 ^ 1004581631);
 			chkShowPosTickLabels.UseVisualStyleBackColor = true;
 			txtFrequency.Location = new System.Drawing.Point(219, 46);
-			txtFrequency.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1285479248 ^ -1040590850 ^ 1922621086);
+			txtFrequency.Name = HiddenStrings.PlotStrings.Get(-1285479248 ^ -1040590850 ^ 1922621086);
 			txtFrequency.Size = new System.Drawing.Size(47, 20);
 			txtFrequency.TabIndex = 21;
 			lblDateFormat.Location = new System.Drawing.Point(9, 18);
-			lblDateFormat.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1543412711 ^ 1543408773);
+			lblDateFormat.Name = HiddenStrings.PlotStrings.Get(1543412711 ^ 1543408773);
 			lblDateFormat.Size = new System.Drawing.Size(66, 20);
 			lblDateFormat.TabIndex = 9;
-			lblDateFormat.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-681744763 ^ -681754045);
+			lblDateFormat.Text = HiddenStrings.PlotStrings.Get(-681744763 ^ -681754045);
 			lblDateFormat.TextAlign = ContentAlignment.MiddleRight;
 			grpMinorTicks.Controls.Add(chkYearlyTick);
 			grpMinorTicks.Controls.Add(chkWeeklyTick);
@@ -826,66 +826,66 @@ namespace EVRALIX
 			grpMinorTicks.Controls.Add(chkSecondTick);
 			grpMinorTicks.Controls.Add(chkMinuteTick);
 			grpMinorTicks.Location = new System.Drawing.Point(290, 224);
-			grpMinorTicks.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(140242155 ^ 140245779);
+			grpMinorTicks.Name = HiddenStrings.PlotStrings.Get(140242155 ^ 140245779);
 			grpMinorTicks.Size = new System.Drawing.Size(273, 112);
 			grpMinorTicks.TabIndex = 40;
 			grpMinorTicks.TabStop = false;
-			grpMinorTicks.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1128854551 ^ 1128848701);
+			grpMinorTicks.Text = HiddenStrings.PlotStrings.Get(1128854551 ^ 1128848701);
 			chkYearlyTick.AutoSize = true;
 			chkYearlyTick.Location = new System.Drawing.Point(143, 67);
-			chkYearlyTick.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-731545453 ^ -731534889);
+			chkYearlyTick.Name = HiddenStrings.PlotStrings.Get(-731545453 ^ -731534889);
 			chkYearlyTick.Size = new System.Drawing.Size(109, 17);
 			chkYearlyTick.TabIndex = 35;
-			chkYearlyTick.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1607504012 >> 4 ^ -100474963);
+			chkYearlyTick.Text = HiddenStrings.PlotStrings.Get(-1607504012 >> 4 ^ -100474963);
 			chkYearlyTick.UseVisualStyleBackColor = true;
 			chkWeeklyTick.AutoSize = true;
 			chkWeeklyTick.Location = new System.Drawing.Point(143, 19);
-			chkWeeklyTick.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(87534535 ^ 87524025);
+			chkWeeklyTick.Name = HiddenStrings.PlotStrings.Get(87534535 ^ 87524025);
 			chkWeeklyTick.Size = new System.Drawing.Size(85, 17);
 			chkWeeklyTick.TabIndex = 33;
-			chkWeeklyTick.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-124136686 ^ -124126586);
+			chkWeeklyTick.Text = HiddenStrings.PlotStrings.Get(-124136686 ^ -124126586);
 			chkWeeklyTick.UseVisualStyleBackColor = true;
 			chkMonthlyTick.AutoSize = true;
 			chkMonthlyTick.Location = new System.Drawing.Point(143, 44);
-			chkMonthlyTick.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1043233429 ^ -1043223353);
+			chkMonthlyTick.Name = HiddenStrings.PlotStrings.Get(-1043233429 ^ -1043223353);
 			chkMonthlyTick.Size = new System.Drawing.Size(117, 17);
 			chkMonthlyTick.TabIndex = 34;
-			chkMonthlyTick.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-753834057 ^ 2076477289 ^ -1462384356);
+			chkMonthlyTick.Text = HiddenStrings.PlotStrings.Get(-753834057 ^ 2076477289 ^ -1462384356);
 			chkMonthlyTick.UseVisualStyleBackColor = true;
 			chkDailyTick.AutoSize = true;
 			chkDailyTick.Location = new System.Drawing.Point(6, 91);
-			chkDailyTick.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(703875731 ^ 703882107);
+			chkDailyTick.Name = HiddenStrings.PlotStrings.Get(703875731 ^ 703882107);
 			chkDailyTick.Size = new System.Drawing.Size(75, 17);
 			chkDailyTick.TabIndex = 32;
-			chkDailyTick.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1866506439 ^ -1866500409);
+			chkDailyTick.Text = HiddenStrings.PlotStrings.Get(-1866506439 ^ -1866500409);
 			chkDailyTick.UseVisualStyleBackColor = true;
 			chkHourlyTick.AutoSize = true;
 			chkHourlyTick.Location = new System.Drawing.Point(6, 68);
-			chkHourlyTick.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(841039941 ^ 841050705);
+			chkHourlyTick.Name = HiddenStrings.PlotStrings.Get(841039941 ^ 841050705);
 			chkHourlyTick.Size = new System.Drawing.Size(79, 17);
 			chkHourlyTick.TabIndex = 31;
-			chkHourlyTick.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1095179205 >> 2 ^ 273804507);
+			chkHourlyTick.Text = HiddenStrings.PlotStrings.Get(1095179205 >> 2 ^ 273804507);
 			chkHourlyTick.UseVisualStyleBackColor = true;
 			chkSecondTick.AutoSize = true;
 			chkSecondTick.Location = new System.Drawing.Point(6, 20);
-			chkSecondTick.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1384072543 ^ 1384083229);
+			chkSecondTick.Name = HiddenStrings.PlotStrings.Get(1384072543 ^ 1384083229);
 			chkSecondTick.Size = new System.Drawing.Size(93, 17);
 			chkSecondTick.TabIndex = 29;
-			chkSecondTick.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~-635665781 ^ 635655958);
+			chkSecondTick.Text = HiddenStrings.PlotStrings.Get(~-635665781 ^ 635655958);
 			chkSecondTick.UseVisualStyleBackColor = true;
 			chkMinuteTick.AutoSize = true;
 			chkMinuteTick.Location = new System.Drawing.Point(6, 45);
-			chkMinuteTick.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~1424388848 ^ -1424382095);
+			chkMinuteTick.Name = HiddenStrings.PlotStrings.Get(~1424388848 ^ -1424382095);
 			chkMinuteTick.Size = new System.Drawing.Size(88, 17);
 			chkMinuteTick.TabIndex = 30;
-			chkMinuteTick.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1384072543 ^ 1384083399);
+			chkMinuteTick.Text = HiddenStrings.PlotStrings.Get(1384072543 ^ 1384083399);
 			chkMinuteTick.UseVisualStyleBackColor = true;
 			btnAutoTicks.DialogResult = DialogResult.OK;
 			btnAutoTicks.Location = new System.Drawing.Point(290, 342);
-			btnAutoTicks.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1265281856 << 4 ^ 1230332386);
+			btnAutoTicks.Name = HiddenStrings.PlotStrings.Get(-1265281856 << 4 ^ 1230332386);
 			btnAutoTicks.Size = new System.Drawing.Size(75, 23);
 			btnAutoTicks.TabIndex = 36;
-			btnAutoTicks.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(902842452 ^ 902849960);
+			btnAutoTicks.Text = HiddenStrings.PlotStrings.Get(902842452 ^ 902849960);
 			btnAutoTicks.UseVisualStyleBackColor = true;
 			btnAutoTicks.Click += btnAutoTicks_Click;
 			grpLines.Controls.Add(grpGrid);
@@ -894,22 +894,22 @@ namespace EVRALIX
 			grpLines.Controls.Add(lineTick);
 			grpLines.Controls.Add(lblTick);
 			grpLines.Location = new System.Drawing.Point(331, 62);
-			grpLines.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1592106431 ^ -1592110187);
+			grpLines.Name = HiddenStrings.PlotStrings.Get(-1592106431 ^ -1592110187);
 			grpLines.Size = new System.Drawing.Size(232, 156);
 			grpLines.TabIndex = 41;
 			grpLines.TabStop = false;
-			grpLines.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-602619929 + -708005354 ^ -1310630247);
+			grpLines.Text = HiddenStrings.PlotStrings.Get(-602619929 + -708005354 ^ -1310630247);
 			grpGrid.Controls.Add(chkGridLine);
 			grpGrid.Controls.Add(lineMajor);
 			grpGrid.Controls.Add(lblMajor);
 			grpGrid.Controls.Add(lblMinor);
 			grpGrid.Controls.Add(lineMinor);
 			grpGrid.Location = new System.Drawing.Point(6, 62);
-			grpGrid.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1947294410 ^ -1481966143 ^ -742681431);
+			grpGrid.Name = HiddenStrings.PlotStrings.Get(1947294410 ^ -1481966143 ^ -742681431);
 			grpGrid.Size = new System.Drawing.Size(220, 86);
 			grpGrid.TabIndex = 41;
 			grpGrid.TabStop = false;
-			grpGrid.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1189073019 + 299803130 ^ 1488870741);
+			grpGrid.Text = HiddenStrings.PlotStrings.Get(1189073019 + 299803130 ^ 1488870741);
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.ClientSize = new System.Drawing.Size(569, 381);
@@ -928,11 +928,11 @@ namespace EVRALIX
 			Controls.Add(chkZoomable);
 			Controls.Add(chkVisible);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
-			Icon = (Icon)componentResourceManager.GetObject(jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1372840115 << 1 ^ 1549280864));
+			Icon = (Icon)componentResourceManager.GetObject(HiddenStrings.PlotStrings.Get(-1372840115 << 1 ^ 1549280864));
 			MaximizeBox = false;
 			MinimizeBox = false;
-			Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(488909907 + 2145286189) ^ -1660774600);
-			Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(~129881141 ^ -129886184);
+			Name = HiddenStrings.PlotStrings.Get(unchecked(488909907 + 2145286189) ^ -1660774600);
+			Text = HiddenStrings.PlotStrings.Get(~129881141 ^ -129886184);
 			Load += frmDateAxis_Load;
 			grpScale.ResumeLayout(false);
 			grpScale.PerformLayout();

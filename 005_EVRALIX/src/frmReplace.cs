@@ -1,4 +1,4 @@
-using jShYqfAfp5vqDyXFRo6E;
+using HiddenStrings;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -40,7 +40,7 @@ namespace EVRALIX
 
 		public frmReplace(System.Windows.Forms.Control ctrl)
 		{
-			R6ZSnaAotx0G7m4apiZO.lxLcPBAoabM6xklH83Dx.w88AF3pRHCG();
+			HiddenStrings.PlotRuntime.Initialize();
 			search = "";
 			replace = "";
 			InitializeComponent();
@@ -54,7 +54,7 @@ namespace EVRALIX
 
 		public frmReplace(System.Collections.Generic.List<string> m_list)
 		{
-			R6ZSnaAotx0G7m4apiZO.lxLcPBAoabM6xklH83Dx.w88AF3pRHCG();
+			HiddenStrings.PlotRuntime.Initialize();
 			search = "";
 			replace = "";
 			InitializeComponent();
@@ -117,7 +117,7 @@ namespace EVRALIX
 							}
 						}
 					}
-					lblStatus.Text = string.Format(jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-965466887 >> 5 ^ -30204077), num);
+					lblStatus.Text = string.Format(HiddenStrings.PlotStrings.Get(-965466887 >> 5 ^ -30204077), num);
 				}
 				else if (targetControl != null)
 				{
@@ -174,11 +174,11 @@ namespace EVRALIX
 							num++;
 						}
 					}
-					lblStatus.Text = string.Format(jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-965466887 >> 5 ^ -30204077), num);
+					lblStatus.Text = string.Format(HiddenStrings.PlotStrings.Get(-965466887 >> 5 ^ -30204077), num);
 				}
 				else
 				{
-					lblStatus.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-276598196 >> 3 ^ -34549509);
+					lblStatus.Text = HiddenStrings.PlotStrings.Get(-276598196 >> 3 ^ -34549509);
 				}
 			} 
 			catch (System.Exception ex)
@@ -244,50 +244,50 @@ namespace EVRALIX
 			SuspendLayout();
 			lblSearch.Location = new System.Drawing.Point(17, 11);
 			lblSearch.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			lblSearch.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(-814769718 + 260628345) ^ -554144223);
+			lblSearch.Name = HiddenStrings.PlotStrings.Get(unchecked(-814769718 + 260628345) ^ -554144223);
 			lblSearch.Size = new System.Drawing.Size(124, 20);
 			lblSearch.TabIndex = 1;
-			lblSearch.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(367687729 - -402334483) ^ 769992118);
+			lblSearch.Text = HiddenStrings.PlotStrings.Get(unchecked(367687729 - -402334483) ^ 769992118);
 			lblSearch.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			txtSearch.Location = new System.Drawing.Point(145, 12);
 			txtSearch.Margin = new System.Windows.Forms.Padding(2);
-			txtSearch.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(587445569 ^ -1964034138 ^ -1444135447);
+			txtSearch.Name = HiddenStrings.PlotStrings.Get(587445569 ^ -1964034138 ^ -1444135447);
 			txtSearch.Size = new System.Drawing.Size(312, 20);
 			txtSearch.TabIndex = 2;
 			lblReplace.Location = new System.Drawing.Point(14, 38);
 			lblReplace.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			lblReplace.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(367687729 - -402334483) ^ 770018406);
+			lblReplace.Name = HiddenStrings.PlotStrings.Get(unchecked(367687729 - -402334483) ^ 770018406);
 			lblReplace.Size = new System.Drawing.Size(127, 20);
 			lblReplace.TabIndex = 3;
-			lblReplace.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1810818877 ^ -1810782233);
+			lblReplace.Text = HiddenStrings.PlotStrings.Get(-1810818877 ^ -1810782233);
 			lblReplace.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			txtReplace.Location = new System.Drawing.Point(145, 35);
 			txtReplace.Margin = new System.Windows.Forms.Padding(2);
-			txtReplace.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(1846382877 - -1512613015) ^ -935949578);
+			txtReplace.Name = HiddenStrings.PlotStrings.Get(unchecked(1846382877 - -1512613015) ^ -935949578);
 			txtReplace.Size = new System.Drawing.Size(312, 20);
 			txtReplace.TabIndex = 4;
 			btnReplace.Location = new System.Drawing.Point(264, 85);
 			btnReplace.Margin = new System.Windows.Forms.Padding(2);
-			btnReplace.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(587445569 ^ -1964034138 ^ -1444135491);
+			btnReplace.Name = HiddenStrings.PlotStrings.Get(587445569 ^ -1964034138 ^ -1444135491);
 			btnReplace.Size = new System.Drawing.Size(75, 23);
 			btnReplace.TabIndex = 6;
-			btnReplace.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1258307930 ^ 1258356264);
+			btnReplace.Text = HiddenStrings.PlotStrings.Get(1258307930 ^ 1258356264);
 			btnReplace.UseVisualStyleBackColor = true;
 			btnReplace.Click += new System.EventHandler(btnReplace_Click);
 			btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			btnCancel.Location = new System.Drawing.Point(382, 84);
 			btnCancel.Margin = new System.Windows.Forms.Padding(2);
-			btnCancel.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1947294410 ^ -1481966143 ^ -742713209);
+			btnCancel.Name = HiddenStrings.PlotStrings.Get(1947294410 ^ -1481966143 ^ -742713209);
 			btnCancel.Size = new System.Drawing.Size(75, 23);
 			btnCancel.TabIndex = 7;
-			btnCancel.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(703875731 ^ 703866223);
+			btnCancel.Text = HiddenStrings.PlotStrings.Get(703875731 ^ 703866223);
 			btnCancel.UseVisualStyleBackColor = true;
 			lblStatus.Location = new System.Drawing.Point(11, 58);
 			lblStatus.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			lblStatus.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(unchecked(-(-1128854551)) ^ 1128811447);
+			lblStatus.Name = HiddenStrings.PlotStrings.Get(unchecked(-(-1128854551)) ^ 1128811447);
 			lblStatus.Size = new System.Drawing.Size(448, 25);
 			lblStatus.TabIndex = 5;
-			lblStatus.Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(140242155 ^ 140202845);
+			lblStatus.Text = HiddenStrings.PlotStrings.Get(140242155 ^ 140202845);
 			lblStatus.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -301,13 +301,13 @@ namespace EVRALIX
 			base.Controls.Add(txtSearch);
 			base.Controls.Add(lblSearch);
 			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject(jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-979539361 << 4 ^ 1507245322));
+			base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject(HiddenStrings.PlotStrings.Get(-979539361 << 4 ^ 1507245322));
 			base.Margin = new System.Windows.Forms.Padding(2);
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
-			base.Name = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(1004576597 ^ 1004544157);
+			base.Name = HiddenStrings.PlotStrings.Get(1004576597 ^ 1004544157);
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			Text = jShYqfAfp5vqDyXFRo6E.r8W5fwAfm5KQFBkAjnda.LfuAfXRCBO2(-1285479248 ^ -1040590850 ^ 1922583726);
+			Text = HiddenStrings.PlotStrings.Get(-1285479248 ^ -1040590850 ^ 1922583726);
 			ResumeLayout(false);
 			PerformLayout();
 		}

@@ -1,4 +1,4 @@
-using j6kWU9ZiXb5iwhfiWxy4;
+using HiddenStrings;
 using System;
 namespace EVRALIX.EFDC
 {

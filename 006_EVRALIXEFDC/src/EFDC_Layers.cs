@@ -1,5 +1,5 @@
 using EVRALIX.EFDC.Parameter;
-using j6kWU9ZiXb5iwhfiWxy4;
+using HiddenStrings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,7 +61,7 @@ namespace EVRALIX.EFDC
             // A name the user has set is kept, and the default name is used only otherwise.
             if (!layer.IsUserChanged)
             {
-                layer.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(2104714646 ^ 2104930762);
+                layer.Name = HiddenStrings.EFDCStrings.Get(2104714646 ^ 2104930762);
             }
         }
         /// <summary>
@@ -74,15 +74,15 @@ namespace EVRALIX.EFDC
             string layerName = "";
             if (parId == Parameters.TSS)
             {
-                layerName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(279283912 ^ 279153678);
+                layerName = HiddenStrings.EFDCStrings.Get(279283912 ^ 279153678);
             }
             else if (parId == Parameters.SED)
             {
-                layerName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1662198512 ^ -1662330422);
+                layerName = HiddenStrings.EFDCStrings.Get(-1662198512 ^ -1662330422);
             }
             else if (parId == Parameters.SND)
             {
-                layerName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-111779355 ^ -112171767);
+                layerName = HiddenStrings.EFDCStrings.Get(-111779355 ^ -112171767);
             }
             else
             {
@@ -93,15 +93,15 @@ namespace EVRALIX.EFDC
             // does not use the base name.
             if (clsIdx > 0)
             {
-                layerName = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(54768780 ^ 54899080), clsIdx, layerName);
+                layerName = string.Format(HiddenStrings.EFDCStrings.Get(54768780 ^ 54899080), clsIdx, layerName);
             }
             else if (parId == Parameters.TSS)
             {
-                layerName = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-963804359 ^ -963934689));
+                layerName = string.Format(HiddenStrings.EFDCStrings.Get(-963804359 ^ -963934689));
             }
             else
             {
-                layerName = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1717593296 ^ 1486974028 ^ -1053232608), layerName);
+                layerName = string.Format(HiddenStrings.EFDCStrings.Get(-1717593296 ^ 1486974028 ^ -1053232608), layerName);
             }
             if (!noLayer)
                 layerName = layerName + VerticalAggregation.LayerName(lyrIdx, KC, level);
@@ -145,7 +145,7 @@ namespace EVRALIX.EFDC
             if (parameter != null && parameter.DisplayUnits != null)
                 layer.UnitsLabel = parameter.DisplayUnits.Abbr;
             else
-                layer.UnitsLabel = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1926056488 ^ 1925926750);
+                layer.UnitsLabel = HiddenStrings.EFDCStrings.Get(1926056488 ^ 1925926750);
             layer.IsView3D = isView3D;
         }
         /// <summary>
@@ -185,11 +185,11 @@ namespace EVRALIX.EFDC
             // The name comes from ClassOption 1, 4 or 3. Any other value keeps the current name,
             // and the user-change flag is not checked here.
             if (layer.ClassOption == 1)
-                layer.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(802676743 ^ 802284929);
+                layer.Name = HiddenStrings.EFDCStrings.Get(802676743 ^ 802284929);
             else if (layer.ClassOption == 4)
-                layer.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1142169957 ^ 1142039773);
+                layer.Name = HiddenStrings.EFDCStrings.Get(1142169957 ^ 1142039773);
             else if (layer.ClassOption == 3)
-                layer.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1451493529 ^ 1451363691);
+                layer.Name = HiddenStrings.EFDCStrings.Get(1451493529 ^ 1451363691);
 
             layer.FixedLayer = true;
             layer.LayerOption = 0;
@@ -213,7 +213,7 @@ namespace EVRALIX.EFDC
             layer.FixedLayer = true;
             if (!layer.IsUserChanged)
             {
-                layer.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1500064560 ^ -1500293948);
+                layer.Name = HiddenStrings.EFDCStrings.Get(-1500064560 ^ -1500293948);
             }
             layer.LayerOption = 0;
             layer.FixedTime = true;
@@ -236,7 +236,7 @@ namespace EVRALIX.EFDC
             layer.FixedLayer = true;
             if (!layer.IsUserChanged)
             {
-                layer.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1810818877 ^ -1810424083);
+                layer.Name = HiddenStrings.EFDCStrings.Get(-1810818877 ^ -1810424083);
             }
             layer.LayerOption = 0;
             layer.FixedTime = true;
@@ -269,7 +269,7 @@ namespace EVRALIX.EFDC
             layer.FixedLayer = true;
             if (!layer.IsUserChanged)
             {
-                layer.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-402020454 ^ -401628766);
+                layer.Name = HiddenStrings.EFDCStrings.Get(-402020454 ^ -401628766);
             }
             layer.LayerOption = 0;
             layer.FixedTime = true;
@@ -291,7 +291,7 @@ namespace EVRALIX.EFDC
             layer.FixedLayer = true;
             if (!layer.IsUserChanged)
             {
-                layer.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1488876149 ^ 1488483369);
+                layer.Name = HiddenStrings.EFDCStrings.Get(1488876149 ^ 1488483369);
             }
             layer.LayerOption = 0;
             layer.FixedTime = true;
@@ -314,7 +314,7 @@ namespace EVRALIX.EFDC
             layer.FixedLayer = true;
             if (!layer.IsUserChanged)
             {
-                layer.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1247486763 ^ 1247618475);
+                layer.Name = HiddenStrings.EFDCStrings.Get(1247486763 ^ 1247618475);
             }
             layer.LayerOption = 0;
             layer.IsLegendOn = false;
@@ -442,7 +442,7 @@ namespace EVRALIX.EFDC
                 // the status text.
                 if (diag != null && parameter.ID == Parameters.LPT_Count && !isAnimate)
                 {
-                    string format = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-402020454 ^ -401628926);
+                    string format = HiddenStrings.EFDCStrings.Get(-402020454 ^ -401628926);
                     diag.Text = string.Format(format, time, ((LPTLayer)layer).ParticleCount);
                 }
 
@@ -466,19 +466,19 @@ namespace EVRALIX.EFDC
                     BuildLayerModelGrid(id, model, ref layer, true);
                     break;
                 case Parameters.GridOrtho:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.OrthogonalDeviation, fixedDepth, ref layer, new AngularColorScheme(), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(902842452 ^ 903237252), false, true);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.OrthogonalDeviation, fixedDepth, ref layer, new AngularColorScheme(), HiddenStrings.EFDCStrings.Get(902842452 ^ 903237252), false, true);
                     break;
                 case Parameters.GridAngle:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.CellAngle, fixedDepth, ref layer, new AngularColorScheme(), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(770022212 ^ 769891768), false, true);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.CellAngle, fixedDepth, ref layer, new AngularColorScheme(), HiddenStrings.EFDCStrings.Get(770022212 ^ 769891768), false, true);
                     break;
                 case Parameters.SGZBottom:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.SGZBottom, fixedDepth, ref layer, null, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(140242155 ^ 140372977), false, true);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.SGZBottom, fixedDepth, ref layer, null, HiddenStrings.EFDCStrings.Get(140242155 ^ 140372977), false, true);
                     break;
                 case Parameters.SGZLayers:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.SGZLayers, fixedDepth, ref layer, null, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-942801692 << 5 ^ -105276494), false, true);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.SGZLayers, fixedDepth, ref layer, null, HiddenStrings.EFDCStrings.Get(-942801692 << 5 ^ -105276494), false, true);
                     break;
                 case Parameters.GVCLayers:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.GVCLayers, fixedDepth, ref layer, null, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(2001387665 ^ 2001520603), false, true);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.GVCLayers, fixedDepth, ref layer, null, HiddenStrings.EFDCStrings.Get(2001387665 ^ 2001520603), false, true);
                     break;
             }
         }
@@ -588,7 +588,7 @@ namespace EVRALIX.EFDC
                 parameter.BuildLayer2DH(ref layer, time, timeIdx, options);
                 if (diag != null && layer != null && parameter.ID == Parameters.LPT_Count && !isAnimate)
                 {
-                    string format = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-2060809114 ^ -2060678402);
+                    string format = HiddenStrings.EFDCStrings.Get(-2060809114 ^ -2060678402);
                     diag.Text = string.Format(format, time, ((LPTLayer)layer).ParticleCount);
                 }
                 return;
@@ -608,19 +608,19 @@ namespace EVRALIX.EFDC
                     BuildLayerModelGrid(id, model, ref layer, false);
                     break;
                 case Parameters.GridOrtho:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.OrthogonalDeviation, fixedDepth, ref layer, new AngularColorScheme(), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-649676458 >> 6 ^ -10281931), false, false);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.OrthogonalDeviation, fixedDepth, ref layer, new AngularColorScheme(), HiddenStrings.EFDCStrings.Get(-649676458 >> 6 ^ -10281931), false, false);
                     break;
                 case Parameters.GridAngle:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.CellAngle, fixedDepth, ref layer, new AngularColorScheme(), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(993408909 ^ 993014129), false, false);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.CellAngle, fixedDepth, ref layer, new AngularColorScheme(), HiddenStrings.EFDCStrings.Get(993408909 ^ 993014129), false, false);
                     break;
                 case Parameters.SGZBottom:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.SGZBottom, fixedDepth, ref layer, null, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1310625283 ^ -1310230809), false, false);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.SGZBottom, fixedDepth, ref layer, null, HiddenStrings.EFDCStrings.Get(-1310625283 ^ -1310230809), false, false);
                     break;
                 case Parameters.SGZLayers:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.SGZLayers, fixedDepth, ref layer, null, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(785308945 >> 5 ^ 24146394), false, false);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.SGZLayers, fixedDepth, ref layer, null, HiddenStrings.EFDCStrings.Get(785308945 >> 5 ^ 24146394), false, false);
                     break;
                 case Parameters.GVCLayers:
-                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.GVCLayers, fixedDepth, ref layer, null, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1130842100 >> 6 ^ -17537622), false, false);
+                    BuildLayerSurface(id, model, parId, time, timeIdx, lyrIdx, model.Grid.GVCLayers, fixedDepth, ref layer, null, HiddenStrings.EFDCStrings.Get(-1130842100 >> 6 ^ -17537622), false, false);
                     break;
             }
         }
@@ -671,7 +671,7 @@ namespace EVRALIX.EFDC
             if (diag != null)
             {
                 isWriting = diag.isWriteLog;
-                diag.Text = diag.Prefix + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1258307930 ^ 1258702392);
+                diag.Text = diag.Prefix + HiddenStrings.EFDCStrings.Get(1258307930 ^ 1258702392);
                 diag.isWriteLog = false;
             }
             // Cell IDs are 1-based, so they are stored 0-based. Each position matches the input
@@ -742,7 +742,7 @@ namespace EVRALIX.EFDC
             if (diag != null && isWriting)
             {
                 diag.isWriteLog = true;
-                diag.Text = diag.Prefix + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1662198512 ^ -1662330214);
+                diag.Text = diag.Prefix + HiddenStrings.EFDCStrings.Get(-1662198512 ^ -1662330214);
             }
             return data;
         }
@@ -809,7 +809,7 @@ namespace EVRALIX.EFDC
             if (diag != null)
             {
                 isWriting = diag.isWriteLog;
-                diag.Text = diag.Prefix + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~1867380183 ^ -1867248310);
+                diag.Text = diag.Prefix + HiddenStrings.EFDCStrings.Get(~1867380183 ^ -1867248310);
                 diag.isWriteLog = false;
             }
             float[][] data = null;
@@ -846,7 +846,7 @@ namespace EVRALIX.EFDC
             }
             if (diag != null && isWriting)
             {
-                diag.Text = diag.Prefix + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-111779355 ^ -112171409);
+                diag.Text = diag.Prefix + HiddenStrings.EFDCStrings.Get(-111779355 ^ -112171409);
                 diag.isWriteLog = true;
             }
             return data;
@@ -864,7 +864,7 @@ namespace EVRALIX.EFDC
             {
                 return null;
             }
-            if (Utilities.AskToESC(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~-1144502855 ^ 1144493986)))
+            if (Utilities.AskToESC(HiddenStrings.EFDCStrings.Get(~-1144502855 ^ 1144493986)))
             {
                 return null;
             }
@@ -874,7 +874,7 @@ namespace EVRALIX.EFDC
             {
                 isWriting = diag.isWriteLog;
                 diag.isWriteLog = false;
-                diag.Text = diag.Prefix + string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(91990982 ^ 92122206), time);
+                diag.Text = diag.Prefix + string.Format(HiddenStrings.EFDCStrings.Get(91990982 ^ 92122206), time);
             }
             int i = 0;
             // Cell IDs are stored 0-based, in the same order as SelCells.
@@ -935,13 +935,13 @@ namespace EVRALIX.EFDC
             }
             if (diag != null)
             {
-                diag.Text = diag.Prefix + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1926056488 ^ 1925926306);
+                diag.Text = diag.Prefix + HiddenStrings.EFDCStrings.Get(1926056488 ^ 1925926306);
                 diag.isWriteLog = isWriting;
             }
             // The particle count is shown only when logging was on before this call.
             if ((diag != null && parameter.ID == Parameters.LPT_Count) && isWriting)
             {
-                diag.Text = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-2049530230 ^ -2049925102), time, ((LPTLayer)layer).ParticleCount);
+                diag.Text = string.Format(HiddenStrings.EFDCStrings.Get(-2049530230 ^ -2049925102), time, ((LPTLayer)layer).ParticleCount);
             }
             return arr;
         }

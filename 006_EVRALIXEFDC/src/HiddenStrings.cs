@@ -2,20 +2,17 @@
 // Each one returns a placeholder made of "str" and the key it is given, never the text, and decodes nothing.
 using System.Globalization;
 
-namespace j6kWU9ZiXb5iwhfiWxy4
+namespace HiddenStrings
 {
-    public static class jZqbm4ZigH8DbHqh56e9
+    public static class EFDCStrings
     {
-        public static string KSpZiRWgthd(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
+        public static string Get(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
     }
-}
 
-namespace jm28iIZs832ZYCB5BMNL
-{
-    public static class zogMGJZsv5eKk2mjQsXj
+    public static class EFDCRuntime
     {
         /// <summary>The helper's start-up call; the stand-in has nothing to start.</summary>
-        public static void jWWZ3ZMPTqe() { }
+        public static void Initialize() { }
     }
 }
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using static EVRALIX.Utilities;
 using System.Linq;
-using j6kWU9ZiXb5iwhfiWxy4;
+using HiddenStrings;
 namespace EVRALIX.EFDC
 {
 	public partial class InputMaster :IDisposable
@@ -79,7 +79,7 @@ namespace EVRALIX.EFDC
 			if (len >= 8)
 				try
 				{
-					if (Line.IndexOf(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-973872551 >> 3 ^ -122400691)) > 0 || Line.IndexOf(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(841039941 ^ 841706591)) > 0)
+					if (Line.IndexOf(HiddenStrings.EFDCStrings.Get(-973872551 >> 3 ^ -122400691)) > 0 || Line.IndexOf(HiddenStrings.EFDCStrings.Get(841039941 ^ 841706591)) > 0)
 					{
 						model.NQSIJ = Utilities.ParseInt(vals[0], model.NQSIJ);
 						model.NQJPIJ = Utilities.ParseInt(vals[1], model.NQJPIJ);
@@ -96,7 +96,7 @@ namespace EVRALIX.EFDC
 							model.NQCTRULES = Utilities.ParseInt(vals[10], model.NQCTRULES);
 						}
 					}
-					else if (Line.IndexOf(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-681744763 ^ -682145099)) > 0 || Line.IndexOf(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-753834057 ^ 2076477289 ^ -1461728030)) > 0)
+					else if (Line.IndexOf(HiddenStrings.EFDCStrings.Get(-681744763 ^ -682145099)) > 0 || Line.IndexOf(HiddenStrings.EFDCStrings.Get(-753834057 ^ 2076477289 ^ -1461728030)) > 0)
 					{
 						model.NVBS = Utilities.ParseInt(vals[0], model.NVBS);
 						model.NUBW = Utilities.ParseInt(vals[1], model.NUBW);
@@ -121,7 +121,7 @@ namespace EVRALIX.EFDC
 						model.NQSER = Utilities.ParseInt(vals[2], model.NQSER);
 						model.NQCTL = Utilities.ParseInt(vals[3], model.NQCTL);
 						model.NQCTLT = Utilities.ParseInt(vals[4], model.NQCTLT);
-						if (Line.IndexOf(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(368546410 >> 2 ^ 91736274)) > 0)
+						if (Line.IndexOf(HiddenStrings.EFDCStrings.Get(368546410 >> 2 ^ 91736274)) > 0)
 						{
 							model.NHYDST = Utilities.ParseInt(vals[5], model.NHYDST);
 							model.NQWR = Utilities.ParseInt(vals[6], model.NQWR);
@@ -161,7 +161,7 @@ namespace EVRALIX.EFDC
 			int len;
 			int nerrors = 0;
 			int i, c;
-			bool parseWidAndFact = strLines[idx].Contains(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1260025738 ^ 1259363282));
+			bool parseWidAndFact = strLines[idx].Contains(HiddenStrings.EFDCStrings.Get(1260025738 ^ 1259363282));
 
 			if (model.NQSIJ > 0) // Flows
 			{
@@ -238,13 +238,13 @@ namespace EVRALIX.EFDC
 								// console message, so the cell is kept rather than rejected.
 								if (cell.IQSERQ < 0 || cell.IQSERQ > model.NQSER)
 								{
-									Console.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~-635665781 ^ 636047644) + (i + 1) + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(587445569 ^ -1964034138 ^ -1444499929));
+									Console.WriteLine(HiddenStrings.EFDCStrings.Get(~-635665781 ^ 636047644) + (i + 1) + HiddenStrings.EFDCStrings.Get(587445569 ^ -1964034138 ^ -1444499929));
 									cell.IQSERQ = 0;
 								}
 								for (c = 1; c < 8; c++)
 									if (cell.ICSER[c] < 0 || cell.ICSER[c] > model.NCSER[c])
 									{
-										Console.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-715007528 ^ -714345170) + (i + 1) + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1396931732 ^ 1397314038) + Utilities.GetDescription((ConstituentType)c) + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(368546410 >> 2 ^ 91736554));
+										Console.WriteLine(HiddenStrings.EFDCStrings.Get(-715007528 ^ -714345170) + (i + 1) + HiddenStrings.EFDCStrings.Get(1396931732 ^ 1397314038) + Utilities.GetDescription((ConstituentType)c) + HiddenStrings.EFDCStrings.Get(368546410 >> 2 ^ 91736554));
 										cell.ICSER[c] = 0;
 									}
 
@@ -342,7 +342,7 @@ namespace EVRALIX.EFDC
 
 									// A blank group name gets a fixed prefix followed by the group
 									// ID.
-									group.Name = groupName == null || groupName.Trim() == "" ? j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-212853004 ^ -212498624) + id : groupName;
+									group.Name = groupName == null || groupName.Trim() == "" ? HiddenStrings.EFDCStrings.Get(-212853004 ^ -212498624) + id : groupName;
 									model.BcGroupFlow.Add(group);
 
 									group.FlowMultiplier = (BoundaryFlowMultiplier)cell.NQSMUL;
@@ -647,7 +647,7 @@ namespace EVRALIX.EFDC
 								cell.GroupID = id;
 								group.Type = cell.Type;
 								group.Cells.Add(cell);
-								group.Name = groupName == null || groupName.Trim() == "" ? j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(313918051 + 1404598871) ^ 1718347108) + id : groupName;
+								group.Name = groupName == null || groupName.Trim() == "" ? HiddenStrings.EFDCStrings.Get(unchecked(313918051 + 1404598871) ^ 1718347108) + id : groupName;
 								model.BcGroupJet.Add(group);
 							}
 							else

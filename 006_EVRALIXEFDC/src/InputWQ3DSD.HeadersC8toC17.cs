@@ -17,7 +17,7 @@ namespace EVRALIX.EFDC
         {
             // No caching happens here: each call goes back to the lookup, so a header costs one
             // lookup per line every time a card is written.
-            return j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(key);
+            return HiddenStrings.EFDCStrings.Get(key);
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using j6kWU9ZiXb5iwhfiWxy4;
+using HiddenStrings;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,7 +32,7 @@ namespace EVRALIX.EFDC
             m_model = model;
             if (string.IsNullOrEmpty(fileName))
             {
-                m_FileName = Path.Combine(model.WorkPath, jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(844220550 ^ 844456014));
+                m_FileName = Path.Combine(model.WorkPath, EFDCStrings.Get(844220550 ^ 844456014));
             }
         }
 

@@ -1,4 +1,4 @@
-using j6kWU9ZiXb5iwhfiWxy4;
+using HiddenStrings;
 using System.IO;
 namespace EVRALIX.EFDC
 {
@@ -24,7 +24,7 @@ namespace EVRALIX.EFDC
             m_CellSize = 4;
             if (string.IsNullOrEmpty(fileName))
             {
-                m_FileName = Path.Combine(model.WorkPath, jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-814769718 + 260628345) ^ -553856587));
+                m_FileName = Path.Combine(model.WorkPath, EFDCStrings.Get(unchecked(-814769718 + 260628345) ^ -553856587));
             }
         }
 

@@ -1,4 +1,4 @@
-using j6kWU9ZiXb5iwhfiWxy4;
+using HiddenStrings;
 using System.IO;
 
 namespace EVRALIX.EFDC
@@ -29,7 +29,7 @@ namespace EVRALIX.EFDC
             m_CellSize = 4;
             if (string.IsNullOrEmpty(fileName))
             {
-                m_FileName = Path.Combine(model.WorkPath, jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1260025738 ^ 1260314262));
+                m_FileName = Path.Combine(model.WorkPath, EFDCStrings.Get(1260025738 ^ 1260314262));
             }
         }
 

@@ -12,8 +12,8 @@ namespace EVRALIX.EFDC
         /// </summary>
         static Report()
         {
-            jm28iIZs832ZYCB5BMNL.zogMGJZsv5eKk2mjQsXj.jWWZ3ZMPTqe();
-            ProdRelease = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-208256076 ^ -208455420);
+            HiddenStrings.EFDCRuntime.Initialize();
+            ProdRelease = HiddenStrings.EFDCStrings.Get(-208256076 ^ -208455420);
         }
 
         /// <summary>
@@ -24,11 +24,11 @@ namespace EVRALIX.EFDC
         public static string ModelCalibReport(Model model, System.Collections.Generic.List<Station> list, string caption, string fileStats, bool isSeparated = true)
         {
             StringWriter sw = new StringWriter();
-            WriteReportHeader(sw, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-450626056 ^ -450456924), isSeparated);
+            WriteReportHeader(sw, HiddenStrings.EFDCStrings.Get(-450626056 ^ -450456924), isSeparated);
             WriteTableCategoryRow(sw, caption);
-            sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1496166135 ^ 1495866481));
-            sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(995032106 ^ 994805850));
-            sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1142169957 ^ 1141986375));
+            sw.WriteLine(HiddenStrings.EFDCStrings.Get(1496166135 ^ 1495866481));
+            sw.Write(HiddenStrings.EFDCStrings.Get(995032106 ^ 994805850));
+            sw.WriteLine(HiddenStrings.EFDCStrings.Get(1142169957 ^ 1141986375));
             string parName = "";
             string unitText = "";
             Units[] unitOptions = null;
@@ -39,27 +39,27 @@ namespace EVRALIX.EFDC
                 // unitOptions is kept from this call. unitText is always empty when passed.
                 unitOptions = Station.GetUnitOptions(str, str.SubOpt, ref parName, unitText);
                 parName = Calibration.GetParName(model, str, true, true);
-                sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1162144935 ^ 1161926927), new object[] { i + 1, str.Name, str.X, str.Y });
+                sw.Write(HiddenStrings.EFDCStrings.Get(1162144935 ^ 1161926927), new object[] { i + 1, str.Name, str.X, str.Y });
 
                 if (str.Parameter == null)
                 {
-                    sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-465711655 ^ -466043955));
+                    sw.Write(HiddenStrings.EFDCStrings.Get(-465711655 ^ -466043955));
                 }
                 else
                 {
                     // For the caption matched here, ParID 0 writes its cell now and ParID -1 writes
                     // the same cell as a station without a parameter; both then reach the switch
                     // below, where the same caption check stops a second write.
-                    if (caption == j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1662272793 ^ -1662071607) && (str.ParID == -1 || str.ParID == 0))
+                    if (caption == HiddenStrings.EFDCStrings.Get(-1662272793 ^ -1662071607) && (str.ParID == -1 || str.ParID == 0))
                     {
                         if (str.ParID == 0)
                         {
-                            sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-973872551 >> 3 ^ -121959911), str.Parameter.DisplayUnits.AsPrefix());
+                            sw.Write(HiddenStrings.EFDCStrings.Get(-973872551 >> 3 ^ -121959911), str.Parameter.DisplayUnits.AsPrefix());
                         }
                         if (str.ParID == -1)
                         {
                             // The row goes on to the layer cells and the closing row write.
-                            sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-465711655 ^ -466043955));
+                            sw.Write(HiddenStrings.EFDCStrings.Get(-465711655 ^ -466043955));
                         }
                     }
                     switch (str.ParID)
@@ -68,25 +68,25 @@ namespace EVRALIX.EFDC
                             // The caption check here mirrors the one above, so ParID -1 with that
                             // caption never reaches this write: the earlier branch has already
                             // written its cell.
-                            if (caption != j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(669550058 - -2125352678) ^ -1500273922))
+                            if (caption != HiddenStrings.EFDCStrings.Get(unchecked(669550058 - -2125352678) ^ -1500273922))
                             {
-                                sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1750658569 ^ 627969585 ^ -1295226548), str.Parameter.DisplayUnits.AsPrefix());
+                                sw.Write(HiddenStrings.EFDCStrings.Get(-1750658569 ^ 627969585 ^ -1295226548), str.Parameter.DisplayUnits.AsPrefix());
                             }
                             break;
 
                         case 0:
-                            if (caption != j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(844220550 ^ 844414632))
+                            if (caption != HiddenStrings.EFDCStrings.Get(844220550 ^ 844414632))
                             {
-                                sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1662272793 ^ -1662071757), str.Parameter.DisplayUnits.AsPrefix());
+                                sw.Write(HiddenStrings.EFDCStrings.Get(-1662272793 ^ -1662071757), str.Parameter.DisplayUnits.AsPrefix());
                             }
                             break;
 
                         case 1:
-                            sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1189325770 ^ 1189534924), str.Parameter.DisplayUnits.AsPrefix());
+                            sw.Write(HiddenStrings.EFDCStrings.Get(1189325770 ^ 1189534924), str.Parameter.DisplayUnits.AsPrefix());
                             break;
 
                         case 2:
-                            sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-78597962 >> 4 ^ -5211079), str.Parameter.DisplayUnits.AsPrefix());
+                            sw.Write(HiddenStrings.EFDCStrings.Get(-78597962 >> 4 ^ -5211079), str.Parameter.DisplayUnits.AsPrefix());
                             break;
 
                         case 3:
@@ -94,12 +94,12 @@ namespace EVRALIX.EFDC
                             // leaves this parameter cell empty and the row one cell short.
                             if ((str.ClsID > 0) && (str.ClsID <= model.NDYE))
                             {
-                                sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-628761013 ^ -629102289), str.ClsID, str.Parameter.DisplayUnits.AsPrefix());
+                                sw.Write(HiddenStrings.EFDCStrings.Get(-628761013 ^ -629102289), str.ClsID, str.Parameter.DisplayUnits.AsPrefix());
                             }
                             break;
 
                         case 5:
-                            sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(785308945 >> 5 ^ 24314226), str.ClsID, str.Parameter.DisplayUnits.AsPrefix());
+                            sw.Write(HiddenStrings.EFDCStrings.Get(785308945 >> 5 ^ 24314226), str.ClsID, str.Parameter.DisplayUnits.AsPrefix());
                             break;
 
                         case 6:
@@ -109,19 +109,19 @@ namespace EVRALIX.EFDC
                             // prints as 1.
                             if (str.ClsID == 0)
                             {
-                                sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-710900204 ^ -710544960), str.Parameter.DisplayUnits.AsPrefix());
+                                sw.Write(HiddenStrings.EFDCStrings.Get(-710900204 ^ -710544960), str.Parameter.DisplayUnits.AsPrefix());
                             }
                             else if ((str.ClsID > 0) && (str.ClsID <= model.NSED))
                             {
-                                sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-979539361 << 4 ^ 1507054086), str.ClsID, str.Parameter.DisplayUnits.AsPrefix());
+                                sw.Write(HiddenStrings.EFDCStrings.Get(-979539361 << 4 ^ 1507054086), str.ClsID, str.Parameter.DisplayUnits.AsPrefix());
                             }
                             else if ((str.ClsID > model.NSED) && (str.ClsID <= model.NSND))
                             {
-                                sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1496166135 ^ 1495848641), str.ClsID - model.NSED, str.Parameter.DisplayUnits.AsPrefix());
+                                sw.Write(HiddenStrings.EFDCStrings.Get(1496166135 ^ 1495848641), str.ClsID - model.NSED, str.Parameter.DisplayUnits.AsPrefix());
                             }
                             else
                             {
-                                sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-996008377 ^ -995662279), str.Parameter.DisplayUnits.AsPrefix());
+                                sw.Write(HiddenStrings.EFDCStrings.Get(-996008377 ^ -995662279), str.Parameter.DisplayUnits.AsPrefix());
                             }
                             break;
 
@@ -130,33 +130,33 @@ namespace EVRALIX.EFDC
                         case 10:
                             if (str.ClsID == 1)
                             {
-                                parName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-57865215 ^ -58066981);
+                                parName = HiddenStrings.EFDCStrings.Get(-57865215 ^ -58066981);
                             }
                             else if (str.ClsID == 2)
                             {
-                                parName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-289089772 ^ -289395944);
+                                parName = HiddenStrings.EFDCStrings.Get(-289089772 ^ -289395944);
                             }
                             else if (str.ClsID == 3)
                             {
-                                parName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1095179205 >> 2 ^ 274021077);
+                                parName = HiddenStrings.EFDCStrings.Get(1095179205 >> 2 ^ 274021077);
                             }
                             else if (str.ClsID == 4)
                             {
-                                parName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~-1546326241 ^ 1546644700);
+                                parName = HiddenStrings.EFDCStrings.Get(~-1546326241 ^ 1546644700);
                             }
                             else if (str.ClsID == 5)
                             {
-                                parName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-667032687 ^ 1318815818 ^ -1767729265);
+                                parName = HiddenStrings.EFDCStrings.Get(-667032687 ^ 1318815818 ^ -1767729265);
                             }
                             else if (str.ClsID == 6)
                             {
-                                parName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1812863419 ^ 802984910 ^ 1138128627);
+                                parName = HiddenStrings.EFDCStrings.Get(1812863419 ^ 802984910 ^ 1138128627);
                             }
                             else
                             {
-                                parName = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-124136686 ^ -124121630);
+                                parName = HiddenStrings.EFDCStrings.Get(-124136686 ^ -124121630);
                             }
-                            sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(722003583 ^ 722312917), parName, str.Parameter.DisplayUnits.AsPrefix());
+                            sw.Write(HiddenStrings.EFDCStrings.Get(722003583 ^ 722312917), parName, str.Parameter.DisplayUnits.AsPrefix());
                             break;
 
                         default:
@@ -165,7 +165,7 @@ namespace EVRALIX.EFDC
                             // in use, or this throws.
                             if ((str.Parameter != null) && (unitOptions != null))
                             {
-                                sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1372840115 << 1 ^ 1549616688), parName, unitOptions[(int)str.Parameter.UnitSystem].AsPrefix());
+                                sw.Write(HiddenStrings.EFDCStrings.Get(-1372840115 << 1 ^ 1549616688), parName, unitOptions[(int)str.Parameter.UnitSystem].AsPrefix());
                             }
                             break;
                     }
@@ -175,36 +175,36 @@ namespace EVRALIX.EFDC
                 // falls to the last branch with K shown.
                 if (str.K > 0)
                 {
-                    sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1243022969 + -291405253) ^ 951971960), str.K);
+                    sw.Write(HiddenStrings.EFDCStrings.Get(unchecked(1243022969 + -291405253) ^ 951971960), str.K);
                 }
                 else if (str.K == 0)
                 {
-                    sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-212853004 ^ -212507136));
+                    sw.Write(HiddenStrings.EFDCStrings.Get(-212853004 ^ -212507136));
                 }
                 else if (str.K == -6)
                 {
-                    sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1191104363 ^ 1190901325));
+                    sw.Write(HiddenStrings.EFDCStrings.Get(1191104363 ^ 1190901325));
                 }
                 else if (str.K == -2)
                 {
-                    sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1191104363 ^ 1190901297), str.Z);
+                    sw.Write(HiddenStrings.EFDCStrings.Get(1191104363 ^ 1190901297), str.Z);
                 }
                 else if (str.K == -3)
                 {
-                    sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-111779355 ^ -111994761), str.Z);
+                    sw.Write(HiddenStrings.EFDCStrings.Get(-111779355 ^ -111994761), str.Z);
                 }
                 else if (str.K == -4)
                 {
-                    sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-996008377 ^ -995661931));
+                    sw.Write(HiddenStrings.EFDCStrings.Get(-996008377 ^ -995661931));
                 }
                 else
                 {
-                    sw.Write(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~-2130192606 ^ 2130531039), str.K);
+                    sw.Write(HiddenStrings.EFDCStrings.Get(~-2130192606 ^ 2130531039), str.K);
                 }
-                sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1592106431 ^ -1591797655), new object[] { str.FileData, str.Ravg, str.GrpID, str.IsUsed });
+                sw.WriteLine(HiddenStrings.EFDCStrings.Get(-1592106431 ^ -1591797655), new object[] { str.FileData, str.Ravg, str.GrpID, str.IsUsed });
 
             }
-            sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1525325642 - -914271059) ^ -1855064059));
+            sw.WriteLine(HiddenStrings.EFDCStrings.Get(unchecked(1525325642 - -914271059) ^ -1855064059));
             // The closing footer is written only when the list is empty or the stats file is
             // absent; otherwise the caller is expected to append the statistics and close the
             // report itself.
@@ -218,7 +218,7 @@ namespace EVRALIX.EFDC
                 }
                 else
                 {
-                    sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1496166135 ^ 1495866459));
+                    sw.WriteLine(HiddenStrings.EFDCStrings.Get(1496166135 ^ 1495866459));
                 }
             }
             return sw.ToString();
@@ -234,12 +234,12 @@ namespace EVRALIX.EFDC
         {
             using (StringWriter sw = new StringWriter())
             {
-                sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1543412711 ^ 1543139733));
-                sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-124136686 ^ -123913840));
-                sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1004576597 ^ 1004828139));
-                sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1265281856 << 4 ^ 1230088076), AppDomain.CurrentDomain.BaseDirectory);
-                sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-276598196 >> 3 ^ -34307475));
-                sw.WriteLine(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1189073019 + 299803130) ^ 1488625231));
+                sw.WriteLine(HiddenStrings.EFDCStrings.Get(1543412711 ^ 1543139733));
+                sw.WriteLine(HiddenStrings.EFDCStrings.Get(-124136686 ^ -123913840));
+                sw.WriteLine(HiddenStrings.EFDCStrings.Get(1004576597 ^ 1004828139));
+                sw.WriteLine(HiddenStrings.EFDCStrings.Get(-1265281856 << 4 ^ 1230088076), AppDomain.CurrentDomain.BaseDirectory);
+                sw.WriteLine(HiddenStrings.EFDCStrings.Get(-276598196 >> 3 ^ -34307475));
+                sw.WriteLine(HiddenStrings.EFDCStrings.Get(unchecked(1189073019 + 299803130) ^ 1488625231));
                 sw.WriteLine(GeneralReport(model, false));
                 sw.WriteLine(DomainReport(model, false));
                 sw.WriteLine(HorizontalGridReport(model, false));
@@ -356,7 +356,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         public static void ShowHtmlReport(WebBrowser wbReport, string html)
         {
-            wbReport.Navigate(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(313918051 + 1404598871) ^ 1718289964));
+            wbReport.Navigate(HiddenStrings.EFDCStrings.Get(unchecked(313918051 + 1404598871) ^ 1718289964));
             wbReport.Document.Write(html);
             wbReport.Refresh();
         }
@@ -390,17 +390,17 @@ namespace EVRALIX.EFDC
             /// </summary>
             public static string TimeVaryingFieldsReport(Model model)
             {
-                ReportTable table = new ReportTable(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~129881141 ^ -129100330), true);
-                string topoReport = FieldReport(model.Topo, model.TopoFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1888641184 >> 4 ^ -117779192), false);
-                string roughnessReport = FieldReport(model.Roughness, model.RoughnessFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1888641184 >> 4 ^ -117774486), false);
-                string pressureReport = FieldReport(model.Pressure, model.PressureFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1496166135 ^ 1495371849), false);
-                string shadingReport = FieldReport(model.AtmShading, model.AtmShadingFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1810818877 ^ -1810029003), false);
-                string rainfallReport = FieldReport(model.Rainfall, model.RainfallFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1700524139 ^ -1700265383), false);
-                string evaporationReport = FieldReport(model.Evaporation, model.EvaporationFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-1023815412 + -50340260) ^ -1074425732), false);
-                string seepageReport = FieldReport(model.Seepage, model.SeepageFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1525325642 - -914271059) ^ -1855633645), false);
-                string vegetationReport = FieldReport(model.Vegetation, model.VegetationFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-57865215 ^ -58654357), false);
-                string windReport = FieldReport(model.Wind, model.WindFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1904949066 ^ 1251708884 ^ -991725480), false);
-                string windShelterReport = FieldReport(model.WindShelter, model.WindShelterFlag, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-324982385 ^ -324196383), false);
+                ReportTable table = new ReportTable(HiddenStrings.EFDCStrings.Get(~129881141 ^ -129100330), true);
+                string topoReport = FieldReport(model.Topo, model.TopoFlag, HiddenStrings.EFDCStrings.Get(-1888641184 >> 4 ^ -117779192), false);
+                string roughnessReport = FieldReport(model.Roughness, model.RoughnessFlag, HiddenStrings.EFDCStrings.Get(-1888641184 >> 4 ^ -117774486), false);
+                string pressureReport = FieldReport(model.Pressure, model.PressureFlag, HiddenStrings.EFDCStrings.Get(1496166135 ^ 1495371849), false);
+                string shadingReport = FieldReport(model.AtmShading, model.AtmShadingFlag, HiddenStrings.EFDCStrings.Get(-1810818877 ^ -1810029003), false);
+                string rainfallReport = FieldReport(model.Rainfall, model.RainfallFlag, HiddenStrings.EFDCStrings.Get(-1700524139 ^ -1700265383), false);
+                string evaporationReport = FieldReport(model.Evaporation, model.EvaporationFlag, HiddenStrings.EFDCStrings.Get(unchecked(-1023815412 + -50340260) ^ -1074425732), false);
+                string seepageReport = FieldReport(model.Seepage, model.SeepageFlag, HiddenStrings.EFDCStrings.Get(unchecked(1525325642 - -914271059) ^ -1855633645), false);
+                string vegetationReport = FieldReport(model.Vegetation, model.VegetationFlag, HiddenStrings.EFDCStrings.Get(-57865215 ^ -58654357), false);
+                string windReport = FieldReport(model.Wind, model.WindFlag, HiddenStrings.EFDCStrings.Get(-1904949066 ^ 1251708884 ^ -991725480), false);
+                string windShelterReport = FieldReport(model.WindShelter, model.WindShelterFlag, HiddenStrings.EFDCStrings.Get(-324982385 ^ -324196383), false);
                 table.InsertSubTable(topoReport);
                 table.InsertSubTable(roughnessReport);
                 table.InsertSubTable(pressureReport);
@@ -422,18 +422,18 @@ namespace EVRALIX.EFDC
             public static string FieldReport(EVRALIX.EFDC.Fields.EfdcField field, int flag, string title, bool isSeperated = true)
             {
                 ReportTable table = new ReportTable(title, isSeperated);
-                table.WriteTableRow(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1493908599 ^ 392485439 ^ 1315166508), (flag > 0) ? j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1496166135 ^ 1495885705) : j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(587445569 ^ -1964034138 ^ -1444396099), true);
+                table.WriteTableRow(HiddenStrings.EFDCStrings.Get(1493908599 ^ 392485439 ^ 1315166508), (flag > 0) ? HiddenStrings.EFDCStrings.Get(1496166135 ^ 1495885705) : HiddenStrings.EFDCStrings.Get(587445569 ^ -1964034138 ^ -1444396099), true);
                 if (field == null)
                 {
                     return table.Content;
                 }
-                table.WriteTableRow(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-495487485 - 1565321629) ^ -2061061358), EnumHelper.GetDescription(field.CurrentFileType), false);
-                table.WriteTableRow(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(995032106 ^ 994231210), field.NT.ToString(), false);
-                table.WriteTableRow(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1424425023 ^ 1424703379), field.NK.ToString(), false);
+                table.WriteTableRow(HiddenStrings.EFDCStrings.Get(unchecked(-495487485 - 1565321629) ^ -2061061358), EnumHelper.GetDescription(field.CurrentFileType), false);
+                table.WriteTableRow(HiddenStrings.EFDCStrings.Get(995032106 ^ 994231210), field.NT.ToString(), false);
+                table.WriteTableRow(HiddenStrings.EFDCStrings.Get(1424425023 ^ 1424703379), field.NK.ToString(), false);
                 // ITOPT and IDIST are each shown as one of two texts: the first when the value is
                 // 0, the second for any other value.
-                table.WriteTableRow(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1077998522 ^ -1078774890), (field.ITOPT == 0) ? j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1451493529 ^ 1451772081) : j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(54768780 ^ 55544688), false);
-                table.WriteTableRow(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1451493529 ^ 1451772117), (field.IDIST == 0) ? j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1451493529 ^ 1451772139) : j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-979539361 << 4 ^ 1506847102), false);
+                table.WriteTableRow(HiddenStrings.EFDCStrings.Get(-1077998522 ^ -1078774890), (field.ITOPT == 0) ? HiddenStrings.EFDCStrings.Get(1451493529 ^ 1451772081) : HiddenStrings.EFDCStrings.Get(54768780 ^ 55544688), false);
+                table.WriteTableRow(HiddenStrings.EFDCStrings.Get(1451493529 ^ 1451772117), (field.IDIST == 0) ? HiddenStrings.EFDCStrings.Get(1451493529 ^ 1451772139) : HiddenStrings.EFDCStrings.Get(-979539361 << 4 ^ 1506847102), false);
                 return table.Content;
             }
         }

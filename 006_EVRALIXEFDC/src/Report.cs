@@ -29,11 +29,11 @@ namespace EVRALIX.EFDC
 				// fallback row.
 				if (model.SSER != null && model.SSER.Count > 0 && hasSeries && boundaryCell.ICSER[seriesIndex] > 0 && boundaryCell.ICSER[seriesIndex] <= model.SSER.Count)
 				{
-					WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd((367687729 - -402334483) ^ 769732974), boundaryCell.ICSER[seriesIndex]), model.SSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
+					WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get((367687729 - -402334483) ^ 769732974), boundaryCell.ICSER[seriesIndex]), model.SSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
 				}
 				else
 				{
-					WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1424425023 ^ 1424206443)), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-667032687 ^ 1318815818 ^ -1767718483), true);
+					WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(1424425023 ^ 1424206443)), HiddenStrings.EFDCStrings.Get(-667032687 ^ 1318815818 ^ -1767718483), true);
 				}
 				// Weighted average = sum(value × cell flow) / totalFlow. For example, cells with
 				// 10 at flow 2 and 20 at flow 6, over totalFlow 8, give (20 + 120) / 8 = 17.5. It
@@ -61,20 +61,20 @@ namespace EVRALIX.EFDC
 					// For a positive totalFlow whose type is neither Flow nor JetPlume, nothing is
 					// summed, so the average is written as 0.
 					average /= totalFlow;
-					WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1979914693 ^ -1980216143), average + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-731545453 ^ -731829725), true);
+					WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1979914693 ^ -1980216143), average + HiddenStrings.EFDCStrings.Get(-731545453 ^ -731829725), true);
 				}
                 else if (group.Type == BoundaryType.North || group.Type == BoundaryType.South || group.Type == BoundaryType.East || group.Type == BoundaryType.West)
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-78597962 >> 4 ^ -5135945), group.Cells[0].SAL[0] + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1260025738 ^ 1260313974) + group.Cells[0].SAL[1] + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1285479248 ^ -1040590850 ^ 1922849278), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-78597962 >> 4 ^ -5135945), group.Cells[0].SAL[0] + HiddenStrings.EFDCStrings.Get(1260025738 ^ 1260313974) + group.Cells[0].SAL[1] + HiddenStrings.EFDCStrings.Get(-1285479248 ^ -1040590850 ^ 1922849278), true);
                 }
                 else
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1285479248 ^ -1040590850 ^ 1922849220), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1543412711 ^ 1543123345), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1285479248 ^ -1040590850 ^ 1922849220), HiddenStrings.EFDCStrings.Get(1543412711 ^ 1543123345), true);
                 }
 			}
 			else
 			{
-                WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1810818877 ^ -1810694973), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-450626056 ^ -450406514), true);
+                WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1810818877 ^ -1810694973), HiddenStrings.EFDCStrings.Get(-450626056 ^ -450406514), true);
             }
         }
         /// <summary>
@@ -89,11 +89,11 @@ namespace EVRALIX.EFDC
                 bool hasSeries = HasValidFlowSeries(writer, model, group);
                 if (model.TSER != null && model.TSER.Count > 0 && hasSeries && boundaryCell.ICSER[seriesIndex] > 0 && boundaryCell.ICSER[seriesIndex] <= model.TSER.Count)
                 {
-                    WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(995032106 ^ 994727724), boundaryCell.ICSER[seriesIndex]), model.TSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
+                    WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(995032106 ^ 994727724), boundaryCell.ICSER[seriesIndex]), model.TSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
                 }
                 else
                 {
-                    WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1384072543 ^ 1383853673)), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-748495839 ^ -748259753), true);
+                    WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(1384072543 ^ 1383853673)), HiddenStrings.EFDCStrings.Get(-748495839 ^ -748259753), true);
                 }
                 if (totalFlow > 0f)
                 {
@@ -113,20 +113,20 @@ namespace EVRALIX.EFDC
                         }
                     }
                     average /= totalFlow;
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1445686252 ^ -1445970102), average + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd((1024178455 - 1987982814) ^ -964089677), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1445686252 ^ -1445970102), average + HiddenStrings.EFDCStrings.Get((1024178455 - 1987982814) ^ -964089677), true);
                 }
                 else if (group.Type == BoundaryType.North || group.Type == BoundaryType.South || group.Type == BoundaryType.East || group.Type == BoundaryType.West)
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1095179205 >> 2 ^ 274034019), group.Cells[0].TEM[0] + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1700524139 ^ -1700747927) + group.Cells[0].TEM[1] + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1130842100 >> 6 ^ -17381014), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(1095179205 >> 2 ^ 274034019), group.Cells[0].TEM[0] + HiddenStrings.EFDCStrings.Get(-1700524139 ^ -1700747927) + group.Cells[0].TEM[1] + HiddenStrings.EFDCStrings.Get(-1130842100 >> 6 ^ -17381014), true);
                 }
                 else
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-324982385 ^ -324697391), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(946153512 << 5 ^ 211922806), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-324982385 ^ -324697391), HiddenStrings.EFDCStrings.Get(946153512 << 5 ^ 211922806), true);
                 }
             }
 			else
 			{
-                WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1514479675 << 3 ^ 768784368), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1947294410 ^ -1481966143 ^ -742453891), true);
+                WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1514479675 << 3 ^ 768784368), HiddenStrings.EFDCStrings.Get(1947294410 ^ -1481966143 ^ -742453891), true);
             }
         }
         /// <summary>
@@ -144,11 +144,11 @@ namespace EVRALIX.EFDC
                 {
                     // Unlike the other writers, the series number is not passed to the format
                     // here.
-                    WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(116573156 ^ 116811836)), model.DSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
+                    WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(116573156 ^ 116811836)), model.DSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
                 }
                 else
                 {
-                    WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1265281856 << 4 ^ 1230104536)), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1888641184 >> 4 ^ -118328448), true);
+                    WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(-1265281856 << 4 ^ 1230104536)), HiddenStrings.EFDCStrings.Get(-1888641184 >> 4 ^ -118328448), true);
                 }
                 if (totalFlow > 0f)
                 {
@@ -180,7 +180,7 @@ namespace EVRALIX.EFDC
                         }
                     }
                     average /= totalFlow;
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1904949066 ^ 1251708884 ^ -991171438), average + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~1418312919 ^ -1418531024), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1904949066 ^ 1251708884 ^ -991171438), average + HiddenStrings.EFDCStrings.Get(~1418312919 ^ -1418531024), true);
                 }
                 else if (group.Type == BoundaryType.North || group.Type == BoundaryType.South || group.Type == BoundaryType.East || group.Type == BoundaryType.West)
                 {
@@ -193,16 +193,16 @@ namespace EVRALIX.EFDC
                         firstTotal += group.Cells[0].DYE[0, k];
                         secondTotal += group.Cells[0].DYE[1, k];
                     }
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-111779355 ^ -112013885), firstTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1381170779 ^ 1381389479) + secondTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(140242155 ^ 140460275), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-111779355 ^ -112013885), firstTotal + HiddenStrings.EFDCStrings.Get(1381170779 ^ 1381389479) + secondTotal + HiddenStrings.EFDCStrings.Get(140242155 ^ 140460275), true);
                 }
                 else
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(368546410 >> 2 ^ 91834566), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1812863419 ^ 802984910 ^ 1138106371), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(368546410 >> 2 ^ 91834566), HiddenStrings.EFDCStrings.Get(1812863419 ^ 802984910 ^ 1138106371), true);
                 }
 			}
 			else
 			{
-                WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(703875731 ^ 703653611), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(429474004 ^ 429779618), true);
+                WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(703875731 ^ 703653611), HiddenStrings.EFDCStrings.Get(429474004 ^ 429779618), true);
             }
         }
         /// <summary>
@@ -222,34 +222,34 @@ namespace EVRALIX.EFDC
                 string text = ""; 
                 if (sedimentModule.IsSedZLJ)
                 {
-                    text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(587445569 ^ -1964034138 ^ -1444401563);
+                    text = HiddenStrings.EFDCStrings.Get(587445569 ^ -1964034138 ^ -1444401563);
                 }
                 else
                 {
-                    text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-656249745 ^ -655966005);
+                    text = HiddenStrings.EFDCStrings.Get(-656249745 ^ -655966005);
                 }
                 bool hasSeries = HasValidFlowSeries(writer, model, group);
                 if (model.SDSER != null && model.SDSER.Count > 0 && hasSeries && boundaryCell.ICSER[seriesIndex] > 0 && boundaryCell.ICSER[seriesIndex] <= model.SDSER.Count)
                 {
-                    WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1496166135 ^ 1495859775), text, boundaryCell.ICSER[seriesIndex]), model.SDSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
+                    WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(1496166135 ^ 1495859775), text, boundaryCell.ICSER[seriesIndex]), model.SDSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
                 }
                 else
                 {
                     // string.Format with text as the only argument treats text as a format string.
                     // It throws FormatException if the text holds braces that are not paired.
-                    WriteTableRow(writer, string.Format(text), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(946153512 << 5 ^ 211922806), true);
+                    WriteTableRow(writer, string.Format(text), HiddenStrings.EFDCStrings.Get(946153512 << 5 ^ 211922806), true);
                 }
                 // classCount bounds the SED columns that are summed. It is NSXD with SedZLJ on and
                 // NSED with it off, so SED must be at least that wide.
                 int classCount = 0;
                 if (sedimentModule.IsSedZLJ)
                 {
-                    text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd((-602619929 + -708005354) ^ -1310335705);
+                    text = HiddenStrings.EFDCStrings.Get((-602619929 + -708005354) ^ -1310335705);
                     classCount = model.NSXD;
                 }
                 else
                 {
-                    text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd((1243022969 + -291405253) ^ 951854160);
+                    text = HiddenStrings.EFDCStrings.Get((1243022969 + -291405253) ^ 951854160);
                     classCount = model.NSED;
                 }
                 if (totalFlow > 0f)
@@ -280,7 +280,7 @@ namespace EVRALIX.EFDC
                         }
                     }
                     average /= totalFlow;
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-272509495 ^ -272271053) + text, average + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~204069436 ^ -204306221), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-272509495 ^ -272271053) + text, average + HiddenStrings.EFDCStrings.Get(~204069436 ^ -204306221), true);
                 }
                 else if (group.Type == BoundaryType.North || group.Type == BoundaryType.South || group.Type == BoundaryType.East || group.Type == BoundaryType.West)
                 {
@@ -291,16 +291,16 @@ namespace EVRALIX.EFDC
                         firstTotal += group.Cells[0].SED[0, k];
                         secondTotal += group.Cells[0].SED[1, k];
                     }
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1662198512 ^ -1662488528) + text, firstTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd((367687729 - -402334483) ^ 769733048) + secondTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(2001387665 ^ 2001628297), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1662198512 ^ -1662488528) + text, firstTotal + HiddenStrings.EFDCStrings.Get((367687729 - -402334483) ^ 769733048) + secondTotal + HiddenStrings.EFDCStrings.Get(2001387665 ^ 2001628297), true);
                 }
                 else
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(755366490 ^ 755062432) + text, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1142169957 ^ 1141934867), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(755366490 ^ 755062432) + text, HiddenStrings.EFDCStrings.Get(1142169957 ^ 1141934867), true);
                 }
             }
 			else
 			{
-                WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1493908599 ^ 392485439 ^ 1315654316), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd((-602619929 + -708005354) ^ -1310336117), true);
+                WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(1493908599 ^ 392485439 ^ 1315654316), HiddenStrings.EFDCStrings.Get((-602619929 + -708005354) ^ -1310336117), true);
             }
 			// The noncohesive block runs whatever the cohesive flag is. When noncohesive is off,
 			// the disabled row is written only when SedZLJ is off, so with SedZLJ on it writes
@@ -312,11 +312,11 @@ namespace EVRALIX.EFDC
                 bool hasSeries = HasValidFlowSeries(writer, model, group);
                 if (model.SNSER != null && model.SNSER.Count > 0 && hasSeries && boundaryCell.ICSER[seriesIndex] > 0 && boundaryCell.ICSER[seriesIndex] <= model.SNSER.Count)
                 {
-                    WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-324982385 ^ -324696865), boundaryCell.ICSER[seriesIndex]), model.SNSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
+                    WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(-324982385 ^ -324696865), boundaryCell.ICSER[seriesIndex]), model.SNSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
                 }
                 else
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-681744763 ^ -681981183), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1888641184 >> 4 ^ -118328448), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-681744763 ^ -681981183), HiddenStrings.EFDCStrings.Get(-1888641184 >> 4 ^ -118328448), true);
                 }
                 if (totalFlow > 0f)
                 {
@@ -355,7 +355,7 @@ namespace EVRALIX.EFDC
                         }
                     }
                     average /= totalFlow;
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1888641184 >> 4 ^ -118328250), average + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1191104363 ^ 1190814579), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1888641184 >> 4 ^ -118328250), average + HiddenStrings.EFDCStrings.Get(1191104363 ^ 1190814579), true);
                 }
                 else if (group.Type == BoundaryType.North || group.Type == BoundaryType.South || group.Type == BoundaryType.East || group.Type == BoundaryType.West)
                 {
@@ -371,16 +371,16 @@ namespace EVRALIX.EFDC
                             secondTotal += group.Cells[0].SND[1, k];
                         }
                     }
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1394420997 ^ -1394180325), firstTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1846382877 - -1512613015) ^ -936206520) + secondTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-748495839 ^ -748261319), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1394420997 ^ -1394180325), firstTotal + HiddenStrings.EFDCStrings.Get(unchecked(1846382877 - -1512613015) ^ -936206520) + secondTotal + HiddenStrings.EFDCStrings.Get(-748495839 ^ -748261319), true);
                 }
                 else
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(435681046 ^ 435378854), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1381170779 ^ 1381389357), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(435681046 ^ 435378854), HiddenStrings.EFDCStrings.Get(1381170779 ^ 1381389357), true);
                 }
 			}
 			else if (!sedimentModule.IsSedZLJ)
 			{
-                WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1191104363 ^ 1190814017), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd((1262018005 - 1646246638) ^ -383940463), true);
+                WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(1191104363 ^ 1190814017), HiddenStrings.EFDCStrings.Get((1262018005 - 1646246638) ^ -383940463), true);
             }
         }
         /// <summary>
@@ -395,11 +395,11 @@ namespace EVRALIX.EFDC
                 bool hasSeries = HasValidFlowSeries(writer, model, group);
                 if (model.TXSER != null && model.TXSER.Count > 0 && hasSeries && boundaryCell.ICSER[seriesIndex] > 0 && boundaryCell.ICSER[seriesIndex] <= model.TXSER.Count)
                 {
-                    WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1424425023 ^ 1424207479), boundaryCell.ICSER[seriesIndex]), model.TXSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
+                    WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(1424425023 ^ 1424207479), boundaryCell.ICSER[seriesIndex]), model.TXSER[boundaryCell.ICSER[seriesIndex] - 1].Name, true);
                 }
                 else
                 {
-                    WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(116573156 ^ 116813192)), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(802676743 ^ 802376305), true);
+                    WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(116573156 ^ 116813192)), HiddenStrings.EFDCStrings.Get(802676743 ^ 802376305), true);
                 }
                 if (totalFlow > 0f)
                 {
@@ -429,7 +429,7 @@ namespace EVRALIX.EFDC
                         }
                     }
                     average /= totalFlow;
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-2029942482 - 2071907510) ^ 193336048), average + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1846382877 - -1512613015) ^ -936207586), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(unchecked(-2029942482 - 2071907510) ^ 193336048), average + HiddenStrings.EFDCStrings.Get(unchecked(1846382877 - -1512613015) ^ -936207586), true);
                 }
                 else if (group.Type == BoundaryType.North || group.Type == BoundaryType.South || group.Type == BoundaryType.East || group.Type == BoundaryType.West)
                 {
@@ -440,16 +440,16 @@ namespace EVRALIX.EFDC
                         firstTotal += group.Cells[0].TOX[0, k];
                         secondTotal += group.Cells[0].TOX[1, k];
                     }
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1592106431 ^ -1591816967), firstTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1750658569 ^ 627969585 ^ -1295141574) + secondTotal + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1077998522 ^ -1078222100), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(-1592106431 ^ -1591816967), firstTotal + HiddenStrings.EFDCStrings.Get(-1750658569 ^ 627969585 ^ -1295141574) + secondTotal + HiddenStrings.EFDCStrings.Get(-1077998522 ^ -1078222100), true);
                 }
                 else
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1189325770 ^ 1189545282), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1662272793 ^ -1662054255), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(1189325770 ^ 1189545282), HiddenStrings.EFDCStrings.Get(-1662272793 ^ -1662054255), true);
                 }
 			}
 			else
 			{
-                WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1543412711 ^ 1543124199), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(993408909 ^ 993172987), true);
+                WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(1543412711 ^ 1543124199), HiddenStrings.EFDCStrings.Get(993408909 ^ 993172987), true);
             }
         }
         /// <summary>
@@ -466,11 +466,11 @@ namespace EVRALIX.EFDC
                 bool hasSeries = HasValidFlowSeries(writer, model, group);
                 if (model.WQModule.CWQSR != null && model.WQModule.CWQSR.Count > 0 && hasSeries && boundaryCell.ICSER[index] > 0 && boundaryCell.ICSER[index] <= model.WQModule.CWQSR.Count)
                 {
-                    WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1445686252 ^ -1445971196), boundaryCell.ICSER[index]), model.WQModule.CWQSR[boundaryCell.ICSER[index] - 1].Name, true);
+                    WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(-1445686252 ^ -1445971196), boundaryCell.ICSER[index]), model.WQModule.CWQSR[boundaryCell.ICSER[index] - 1].Name, true);
                 }
                 else
                 {
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(669550058 - -2125352678) ^ -1500349548), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-2049530230 ^ -2049831684), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(unchecked(669550058 - -2125352678) ^ -1500349548), HiddenStrings.EFDCStrings.Get(-2049530230 ^ -2049831684), true);
                 }
                 if (totalFlow > 0f)
                 {
@@ -487,7 +487,7 @@ namespace EVRALIX.EFDC
                         {
                             // Constituent i is read straight from column i, which matches index
                             // because index also advances once per class.
-                            WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(841039941 ^ 841346869), model.WQModule.Classes[i].ParID), boundaryCell.CWQ[0, i] + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-753834057 ^ 2076477289 ^ -1462678330), true);
+                            WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(841039941 ^ 841346869), model.WQModule.Classes[i].ParID), boundaryCell.CWQ[0, i] + HiddenStrings.EFDCStrings.Get(-753834057 ^ 2076477289 ^ -1462678330), true);
                         }
                         index++;
                     }
@@ -497,7 +497,7 @@ namespace EVRALIX.EFDC
                         {
                             if (j < model.PhytoModule.Classes.Count && model.PhytoModule.Classes[j].IsActive)
                             {
-                                WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-450626056 ^ -450407800), model.PhytoModule.Classes[j].Name), boundaryCell.CWQ[0, index] + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~1867380183 ^ -1867078096), true);
+                                WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(-450626056 ^ -450407800), model.PhytoModule.Classes[j].Name), boundaryCell.CWQ[0, index] + HiddenStrings.EFDCStrings.Get(~1867380183 ^ -1867078096), true);
                             }
                             index++;
                         }
@@ -508,7 +508,7 @@ namespace EVRALIX.EFDC
                         {
                             if (k < model.ZoopModule.Classes.Count && model.ZoopModule.Classes[k].IsActive)
                             {
-                                WriteTableRow(writer, string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-973872551 >> 3 ^ -121973957), model.ZoopModule.Classes[k].Name), boundaryCell.CWQ[0, index] + j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd((-814769718 + 260628345) ^ -553855653), true);
+                                WriteTableRow(writer, string.Format(HiddenStrings.EFDCStrings.Get(-973872551 >> 3 ^ -121973957), model.ZoopModule.Classes[k].Name), boundaryCell.CWQ[0, index] + HiddenStrings.EFDCStrings.Get((-814769718 + 260628345) ^ -553855653), true);
                             }
                             index++;
                         }
@@ -521,13 +521,13 @@ namespace EVRALIX.EFDC
                 {
                     // With no positive totalFlow, a single row is written. No per-constituent
                     // values are written, even for open boundaries.
-                    WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd((-814769718 + 260628345) ^ -553855291), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-564937786 ^ -564719184), true);
+                    WriteTableRow(writer, HiddenStrings.EFDCStrings.Get((-814769718 + 260628345) ^ -553855291), HiddenStrings.EFDCStrings.Get(-564937786 ^ -564719184), true);
                     return;
                 }
             }
             else
             {
-                WriteTableRow(writer, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(902842452 ^ 903145442), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1888641184 >> 4 ^ -118328448), true);
+                WriteTableRow(writer, HiddenStrings.EFDCStrings.Get(902842452 ^ 903145442), HiddenStrings.EFDCStrings.Get(-1888641184 >> 4 ^ -118328448), true);
             }
         }
         /// <summary>

@@ -142,7 +142,7 @@ namespace EVRALIX.EFDC
 
         public frmLayerBlock(Model model, List<Cell> cells)
         {
-            jm28iIZs832ZYCB5BMNL.zogMGJZsv5eKk2mjQsXj.jWWZ3ZMPTqe();
+            HiddenStrings.EFDCRuntime.Initialize();
             // The list must exist before BindList runs, since BindList appends to it.
             _blockedCells = new List<Cell>();
             InitializeComponent();
@@ -156,9 +156,9 @@ namespace EVRALIX.EFDC
         private void InitToolTips()
         {
             _toolTip = new ToolTip();
-            _toolTip.SetToolTip(btnAdd, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(844220550 ^ 844229102));
-            _toolTip.SetToolTip(btnRemove, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-996008377 ^ -996012817));
-            _toolTip.SetToolTip(btnClearAll, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1750658569 ^ 627969585 ^ -1295199952));
+            _toolTip.SetToolTip(btnAdd, HiddenStrings.EFDCStrings.Get(844220550 ^ 844229102));
+            _toolTip.SetToolTip(btnRemove, HiddenStrings.EFDCStrings.Get(-996008377 ^ -996012817));
+            _toolTip.SetToolTip(btnClearAll, HiddenStrings.EFDCStrings.Get(-1750658569 ^ 627969585 ^ -1295199952));
         }
 
         public void BindList(List<Cell> cells)
@@ -211,9 +211,9 @@ namespace EVRALIX.EFDC
             txtRow.Text = cell.Row.ToString();
             // Cell IDs are zero-based in the model but shown one-based, so ID 0 appears as 1.
             txtCellId.Text = (cell.ID + 1).ToString();
-            txtBottomElevation.Text = cell.BELV.ToString(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~-1144502855 ^ 1144503448));
-            txtDepth.Text = cell.Depth.ToString(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-(-1142169957)) ^ 1142171579));
-            txtSurfaceElevation.Text = cell.SurfaceElevation.ToString(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(968233399 ^ 968234857));
+            txtBottomElevation.Text = cell.BELV.ToString(HiddenStrings.EFDCStrings.Get(~-1144502855 ^ 1144503448));
+            txtDepth.Text = cell.Depth.ToString(HiddenStrings.EFDCStrings.Get(unchecked(-(-1142169957)) ^ 1142171579));
+            txtSurfaceElevation.Text = cell.SurfaceElevation.ToString(HiddenStrings.EFDCStrings.Get(968233399 ^ 968234857));
             chkMaskWest.Checked = cell.MaskedWest;
             // A closed west face zeroes its anchor, draft and sill on the model cell itself, not
             // only in the text boxes.
@@ -326,7 +326,7 @@ namespace EVRALIX.EFDC
                     if (cell.ID + 1 != result3)
                     {
                         txtCellId.Text = (cell.ID + 1).ToString();
-                        MessageBox.Show(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-(-1951455934)) ^ 1951733168), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1413307526 ^ 1412993822), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(HiddenStrings.EFDCStrings.Get(unchecked(-(-1951455934)) ^ 1951733168), HiddenStrings.EFDCStrings.Get(1413307526 ^ 1412993822), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
                 else
@@ -344,7 +344,7 @@ namespace EVRALIX.EFDC
             // returned.
             if (cell == null)
             {
-                MessageBox.Show(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-656249745 ^ -655907885), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1130842100 >> 6 ^ -17321226), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(HiddenStrings.EFDCStrings.Get(-656249745 ^ -655907885), HiddenStrings.EFDCStrings.Get(-1130842100 >> 6 ^ -17321226), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             return cell;
         }
@@ -375,7 +375,7 @@ namespace EVRALIX.EFDC
             }
             else
             {
-                MessageBox.Show(string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1926056488 ^ 1925749270), txtCellId.Text, txtCol.Text, txtRow.Text), j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1451493529 ^ 1451492323), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(string.Format(HiddenStrings.EFDCStrings.Get(1926056488 ^ 1925749270), txtCellId.Text, txtCol.Text, txtRow.Text), HiddenStrings.EFDCStrings.Get(1451493529 ^ 1451492323), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -589,7 +589,7 @@ namespace EVRALIX.EFDC
             txtAnchorU.Enabled = !chkZeroAnchorWest.Checked;
             if (chkZeroAnchorWest.Checked)
             {
-                txtAnchorU.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1888641184 >> 4 ^ -118353712);
+                txtAnchorU.Text = HiddenStrings.EFDCStrings.Get(-1888641184 >> 4 ^ -118353712);
             }
         }
 
@@ -598,7 +598,7 @@ namespace EVRALIX.EFDC
             txtAnchorV.Enabled = !chkZeroAnchorSouth.Checked;
             if (chkZeroAnchorSouth.Checked)
             {
-                txtAnchorV.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(926649025 + -1612466031) ^ -686060940);
+                txtAnchorV.Text = HiddenStrings.EFDCStrings.Get(unchecked(926649025 + -1612466031) ^ -686060940);
             }
         }
 
@@ -615,9 +615,9 @@ namespace EVRALIX.EFDC
         private void CreateToolTips()
         {
             ToolTip toolTip = new ToolTip();
-            toolTip.SetToolTip(btnAdd, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1543412711 ^ 1543195515));
-            toolTip.SetToolTip(btnRemove, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(367687729 - -402334483) ^ 769674160));
-            toolTip.SetToolTip(btnClearAll, j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(2131573345 ^ -1795189775 ^ -336103068));
+            toolTip.SetToolTip(btnAdd, HiddenStrings.EFDCStrings.Get(1543412711 ^ 1543195515));
+            toolTip.SetToolTip(btnRemove, HiddenStrings.EFDCStrings.Get(unchecked(367687729 - -402334483) ^ 769674160));
+            toolTip.SetToolTip(btnClearAll, HiddenStrings.EFDCStrings.Get(2131573345 ^ -1795189775 ^ -336103068));
         }
 
         protected override void Dispose(bool disposing)
@@ -694,40 +694,40 @@ namespace EVRALIX.EFDC
             panelBottom.Dock = DockStyle.Bottom;
             panelBottom.Location = new Point(0, 276);
             panelBottom.Margin = new Padding(2);
-            panelBottom.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-814769718 + 260628345) ^ -554140099);
+            panelBottom.Name = HiddenStrings.EFDCStrings.Get(unchecked(-814769718 + 260628345) ^ -554140099);
             panelBottom.Size = new Size(607, 36);
             panelBottom.TabIndex = 0;
             btnOK.DialogResult = DialogResult.OK;
             btnOK.Location = new Point(445, 4);
             btnOK.Margin = new Padding(2);
-            btnOK.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-564937786 ^ -564937594);
+            btnOK.Name = HiddenStrings.EFDCStrings.Get(-564937786 ^ -564937594);
             btnOK.Size = new Size(56, 22);
             btnOK.TabIndex = 0;
-            btnOK.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-731545453 ^ -731905381);
+            btnOK.Text = HiddenStrings.EFDCStrings.Get(-731545453 ^ -731905381);
             btnOK.UseVisualStyleBackColor = true;
             btnOK.Click += btnOK_Click;
             panelList.Controls.Add(groupBoxList);
             panelList.Dock = DockStyle.Left;
             panelList.Location = new Point(0, 0);
             panelList.Margin = new Padding(2);
-            panelList.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(902842452 ^ 902844362);
+            panelList.Name = HiddenStrings.EFDCStrings.Get(902842452 ^ 902844362);
             panelList.Size = new Size(137, 276);
             panelList.TabIndex = 1;
             groupBoxList.Controls.Add(lstCells);
             groupBoxList.Dock = DockStyle.Fill;
             groupBoxList.Location = new Point(0, 0);
             groupBoxList.Margin = new Padding(2);
-            groupBoxList.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-979539361 << 4 ^ 1507244054);
+            groupBoxList.Name = HiddenStrings.EFDCStrings.Get(-979539361 << 4 ^ 1507244054);
             groupBoxList.Padding = new Padding(2);
             groupBoxList.Size = new Size(137, 276);
             groupBoxList.TabIndex = 0;
             groupBoxList.TabStop = false;
-            groupBoxList.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(2131573345 ^ -1795189775 ^ -336103240);
+            groupBoxList.Text = HiddenStrings.EFDCStrings.Get(2131573345 ^ -1795189775 ^ -336103240);
             lstCells.Dock = DockStyle.Fill;
             lstCells.FormattingEnabled = true;
             lstCells.Location = new Point(2, 15);
             lstCells.Margin = new Padding(2);
-            lstCells.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~204069436 ^ -204213115);
+            lstCells.Name = HiddenStrings.EFDCStrings.Get(~204069436 ^ -204213115);
             lstCells.Size = new Size(133, 259);
             lstCells.TabIndex = 1;
             lstCells.SelectedIndexChanged += lstCells_SelectedIndexChanged;
@@ -737,13 +737,13 @@ namespace EVRALIX.EFDC
             panelButtons.Dock = DockStyle.Left;
             panelButtons.Location = new Point(137, 0);
             panelButtons.Margin = new Padding(2);
-            panelButtons.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-656249745 ^ -656249887);
+            panelButtons.Name = HiddenStrings.EFDCStrings.Get(-656249745 ^ -656249887);
             panelButtons.Size = new Size(35, 276);
             panelButtons.TabIndex = 2;
             btnClearAll.Image = Resources._2111;
             btnClearAll.Location = new Point(4, 172);
             btnClearAll.Margin = new Padding(2);
-            btnClearAll.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(902842452 ^ 903190798);
+            btnClearAll.Name = HiddenStrings.EFDCStrings.Get(902842452 ^ 903190798);
             btnClearAll.Size = new Size(24, 26);
             btnClearAll.TabIndex = 0;
             btnClearAll.UseVisualStyleBackColor = true;
@@ -751,7 +751,7 @@ namespace EVRALIX.EFDC
             btnRemove.Image = Resources._2131;
             btnRemove.Location = new Point(4, 122);
             btnRemove.Margin = new Padding(2);
-            btnRemove.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(703875731 ^ 703699965);
+            btnRemove.Name = HiddenStrings.EFDCStrings.Get(703875731 ^ 703699965);
             btnRemove.Size = new Size(24, 26);
             btnRemove.TabIndex = 0;
             btnRemove.UseVisualStyleBackColor = true;
@@ -759,7 +759,7 @@ namespace EVRALIX.EFDC
             btnAdd.Image = Resources._2141;
             btnAdd.Location = new Point(4, 76);
             btnAdd.Margin = new Padding(2);
-            btnAdd.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(755366490 ^ 755358466);
+            btnAdd.Name = HiddenStrings.EFDCStrings.Get(755366490 ^ 755358466);
             btnAdd.Size = new Size(24, 26);
             btnAdd.TabIndex = 0;
             btnAdd.UseVisualStyleBackColor = true;
@@ -771,12 +771,12 @@ namespace EVRALIX.EFDC
             groupBoxProperties.Dock = DockStyle.Fill;
             groupBoxProperties.Location = new Point(0, 0);
             groupBoxProperties.Margin = new Padding(2);
-            groupBoxProperties.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(926649025 + -1612466031) ^ -685810252);
+            groupBoxProperties.Name = HiddenStrings.EFDCStrings.Get(unchecked(926649025 + -1612466031) ^ -685810252);
             groupBoxProperties.Padding = new Padding(2);
             groupBoxProperties.Size = new Size(435, 276);
             groupBoxProperties.TabIndex = 0;
             groupBoxProperties.TabStop = false;
-            groupBoxProperties.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-942801692 << 5 ^ -105231100);
+            groupBoxProperties.Text = HiddenStrings.EFDCStrings.Get(-942801692 << 5 ^ -105231100);
             groupBoxSouth.Controls.Add(chkMaskSouth);
             groupBoxSouth.Controls.Add(chkZeroAnchorSouth);
             groupBoxSouth.Controls.Add(txtSillV);
@@ -787,68 +787,68 @@ namespace EVRALIX.EFDC
             groupBoxSouth.Controls.Add(lblAnchorV);
             groupBoxSouth.Location = new Point(212, 121);
             groupBoxSouth.Margin = new Padding(2);
-            groupBoxSouth.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~-1144502855 ^ 1144155110);
+            groupBoxSouth.Name = HiddenStrings.EFDCStrings.Get(~-1144502855 ^ 1144155110);
             groupBoxSouth.Padding = new Padding(2);
             groupBoxSouth.Size = new Size(212, 144);
             groupBoxSouth.TabIndex = 2;
             groupBoxSouth.TabStop = false;
-            groupBoxSouth.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1812863419 ^ 802984910 ^ 1138187203);
+            groupBoxSouth.Text = HiddenStrings.EFDCStrings.Get(1812863419 ^ 802984910 ^ 1138187203);
             chkMaskSouth.Location = new Point(25, 24);
             chkMaskSouth.Margin = new Padding(2);
-            chkMaskSouth.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(429474004 ^ 429691194);
+            chkMaskSouth.Name = HiddenStrings.EFDCStrings.Get(429474004 ^ 429691194);
             chkMaskSouth.RightToLeft = RightToLeft.Yes;
             chkMaskSouth.Size = new Size(181, 17);
             chkMaskSouth.TabIndex = 0;
-            chkMaskSouth.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(367687729 - -402334483) ^ 769673542);
+            chkMaskSouth.Text = HiddenStrings.EFDCStrings.Get(unchecked(367687729 - -402334483) ^ 769673542);
             chkMaskSouth.UseVisualStyleBackColor = true;
             chkMaskSouth.CheckedChanged += chkMaskSouth_CheckedChanged;
             chkZeroAnchorSouth.Location = new Point(110, 46);
             chkZeroAnchorSouth.Margin = new Padding(2);
-            chkZeroAnchorSouth.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-1330938153 + -1782524272) ^ 1181321043);
+            chkZeroAnchorSouth.Name = HiddenStrings.EFDCStrings.Get(unchecked(-1330938153 + -1782524272) ^ 1181321043);
             chkZeroAnchorSouth.RightToLeft = RightToLeft.Yes;
             chkZeroAnchorSouth.Size = new Size(96, 17);
             chkZeroAnchorSouth.TabIndex = 0;
-            chkZeroAnchorSouth.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-(1700524139)) ^ -1700667937);
+            chkZeroAnchorSouth.Text = HiddenStrings.EFDCStrings.Get(unchecked(-(1700524139)) ^ -1700667937);
             chkZeroAnchorSouth.UseVisualStyleBackColor = true;
             chkZeroAnchorSouth.CheckedChanged += chkZeroAnchorSouth_CheckedChanged;
             txtSillV.Location = new Point(152, 113);
             txtSillV.Margin = new Padding(2);
-            txtSillV.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1024178455 - 1987982814) ^ -964144793);
+            txtSillV.Name = HiddenStrings.EFDCStrings.Get(unchecked(1024178455 - 1987982814) ^ -964144793);
             txtSillV.Size = new Size(54, 20);
             txtSillV.TabIndex = 1;
             txtSillV.KeyDown += txtBlockValue_KeyDown;
             lblSillV.Location = new Point(22, 113);
             lblSillV.Margin = new Padding(2, 0, 2, 0);
-            lblSillV.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1189073019 + 299803130) ^ 1488712877);
+            lblSillV.Name = HiddenStrings.EFDCStrings.Get(unchecked(1189073019 + 299803130) ^ 1488712877);
             lblSillV.Size = new Size(126, 20);
             lblSillV.TabIndex = 0;
-            lblSillV.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~1867380183 ^ -1866999718);
+            lblSillV.Text = HiddenStrings.EFDCStrings.Get(~1867380183 ^ -1866999718);
             lblSillV.TextAlign = ContentAlignment.MiddleRight;
             txtDraftV.Location = new Point(152, 90);
             txtDraftV.Margin = new Padding(2);
-            txtDraftV.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1189073019 + 299803130) ^ 1488691427);
+            txtDraftV.Name = HiddenStrings.EFDCStrings.Get(unchecked(1189073019 + 299803130) ^ 1488691427);
             txtDraftV.Size = new Size(54, 20);
             txtDraftV.TabIndex = 1;
             txtDraftV.KeyDown += txtBlockValue_KeyDown;
             lblDraftV.Location = new Point(47, 90);
             lblDraftV.Margin = new Padding(2, 0, 2, 0);
-            lblDraftV.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1514479675 << 3 ^ 768814212);
+            lblDraftV.Name = HiddenStrings.EFDCStrings.Get(-1514479675 << 3 ^ 768814212);
             lblDraftV.Size = new Size(100, 20);
             lblDraftV.TabIndex = 0;
-            lblDraftV.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-628761013 ^ -629142283);
+            lblDraftV.Text = HiddenStrings.EFDCStrings.Get(-628761013 ^ -629142283);
             lblDraftV.TextAlign = ContentAlignment.MiddleRight;
             txtAnchorV.Location = new Point(152, 67);
             txtAnchorV.Margin = new Padding(2);
-            txtAnchorV.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-1503228310 - 337923221) ^ -1840803069);
+            txtAnchorV.Name = HiddenStrings.EFDCStrings.Get(unchecked(-1503228310 - 337923221) ^ -1840803069);
             txtAnchorV.Size = new Size(54, 20);
             txtAnchorV.TabIndex = 1;
             txtAnchorV.KeyDown += txtBlockValue_KeyDown;
             lblAnchorV.Location = new Point(10, 67);
             lblAnchorV.Margin = new Padding(2, 0, 2, 0);
-            lblAnchorV.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~1582417295 ^ -1582580054);
+            lblAnchorV.Name = HiddenStrings.EFDCStrings.Get(~1582417295 ^ -1582580054);
             lblAnchorV.Size = new Size(138, 20);
             lblAnchorV.TabIndex = 0;
-            lblAnchorV.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-731545453 ^ -731884931);
+            lblAnchorV.Text = HiddenStrings.EFDCStrings.Get(-731545453 ^ -731884931);
             lblAnchorV.TextAlign = ContentAlignment.MiddleRight;
             groupBoxWest.Controls.Add(chkMaskWest);
             groupBoxWest.Controls.Add(chkZeroAnchorWest);
@@ -860,68 +860,68 @@ namespace EVRALIX.EFDC
             groupBoxWest.Controls.Add(lblAnchorU);
             groupBoxWest.Location = new Point(10, 121);
             groupBoxWest.Margin = new Padding(2);
-            groupBoxWest.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-715007528 ^ -714863924);
+            groupBoxWest.Name = HiddenStrings.EFDCStrings.Get(-715007528 ^ -714863924);
             groupBoxWest.Padding = new Padding(2);
             groupBoxWest.Size = new Size(198, 144);
             groupBoxWest.TabIndex = 2;
             groupBoxWest.TabStop = false;
-            groupBoxWest.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-402020454 ^ -401836880);
+            groupBoxWest.Text = HiddenStrings.EFDCStrings.Get(-402020454 ^ -401836880);
             chkMaskWest.Location = new Point(18, 24);
             chkMaskWest.Margin = new Padding(2);
-            chkMaskWest.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~1424388848 ^ -1424204177);
+            chkMaskWest.Name = HiddenStrings.EFDCStrings.Get(~1424388848 ^ -1424204177);
             chkMaskWest.RightToLeft = RightToLeft.Yes;
             chkMaskWest.Size = new Size(176, 17);
             chkMaskWest.TabIndex = 0;
-            chkMaskWest.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1810818877 ^ -1810576703);
+            chkMaskWest.Text = HiddenStrings.EFDCStrings.Get(-1810818877 ^ -1810576703);
             chkMaskWest.UseVisualStyleBackColor = true;
             chkMaskWest.CheckedChanged += chkMaskWest_CheckedChanged;
             chkZeroAnchorWest.Location = new Point(103, 46);
             chkZeroAnchorWest.Margin = new Padding(2);
-            chkZeroAnchorWest.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(313918051 + 1404598871) ^ 1718333390);
+            chkZeroAnchorWest.Name = HiddenStrings.EFDCStrings.Get(unchecked(313918051 + 1404598871) ^ 1718333390);
             chkZeroAnchorWest.RightToLeft = RightToLeft.Yes;
             chkZeroAnchorWest.Size = new Size(91, 17);
             chkZeroAnchorWest.TabIndex = 0;
-            chkZeroAnchorWest.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1657897911 ^ -1658081789);
+            chkZeroAnchorWest.Text = HiddenStrings.EFDCStrings.Get(-1657897911 ^ -1658081789);
             chkZeroAnchorWest.UseVisualStyleBackColor = true;
             chkZeroAnchorWest.CheckedChanged += chkZeroAnchorWest_CheckedChanged;
             txtSillU.Location = new Point(140, 113);
             txtSillU.Margin = new Padding(2);
-            txtSillU.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(435681046 ^ 435299484);
+            txtSillU.Name = HiddenStrings.EFDCStrings.Get(435681046 ^ 435299484);
             txtSillU.Size = new Size(54, 20);
             txtSillU.TabIndex = 1;
             txtSillU.KeyDown += txtBlockValue_KeyDown;
             lblSillU.Location = new Point(30, 111);
             lblSillU.Margin = new Padding(2, 0, 2, 0);
-            lblSillU.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~-1546326241 ^ 1546556938);
+            lblSillU.Name = HiddenStrings.EFDCStrings.Get(~-1546326241 ^ 1546556938);
             lblSillU.Size = new Size(106, 20);
             lblSillU.TabIndex = 0;
-            lblSillU.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1424425023 ^ 1424151117);
+            lblSillU.Text = HiddenStrings.EFDCStrings.Get(1424425023 ^ 1424151117);
             lblSillU.TextAlign = ContentAlignment.MiddleRight;
             txtDraftU.Location = new Point(140, 90);
             txtDraftU.Margin = new Padding(2);
-            txtDraftU.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1888641184 >> 4 ^ -118289816);
+            txtDraftU.Name = HiddenStrings.EFDCStrings.Get(-1888641184 >> 4 ^ -118289816);
             txtDraftU.Size = new Size(54, 20);
             txtDraftU.TabIndex = 1;
             txtDraftU.KeyDown += txtBlockValue_KeyDown;
             lblDraftU.Location = new Point(55, 88);
             lblDraftU.Margin = new Padding(2, 0, 2, 0);
-            lblDraftU.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-748495839 ^ -748487375);
+            lblDraftU.Name = HiddenStrings.EFDCStrings.Get(-748495839 ^ -748487375);
             lblDraftU.Size = new Size(80, 20);
             lblDraftU.TabIndex = 0;
-            lblDraftU.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(54768780 ^ 54945330);
+            lblDraftU.Text = HiddenStrings.EFDCStrings.Get(54768780 ^ 54945330);
             lblDraftU.TextAlign = ContentAlignment.MiddleRight;
             txtAnchorU.Location = new Point(140, 67);
             txtAnchorU.Margin = new Padding(2);
-            txtAnchorU.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1866506439 ^ -1866822515);
+            txtAnchorU.Name = HiddenStrings.EFDCStrings.Get(-1866506439 ^ -1866822515);
             txtAnchorU.Size = new Size(54, 20);
             txtAnchorU.TabIndex = 1;
             txtAnchorU.KeyDown += txtBlockValue_KeyDown;
             lblAnchorU.Location = new Point(18, 65);
             lblAnchorU.Margin = new Padding(2, 0, 2, 0);
-            lblAnchorU.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-715007528 ^ -715012376);
+            lblAnchorU.Name = HiddenStrings.EFDCStrings.Get(-715007528 ^ -715012376);
             lblAnchorU.Size = new Size(118, 20);
             lblAnchorU.TabIndex = 0;
-            lblAnchorU.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(128374093 ^ 128124835);
+            lblAnchorU.Text = HiddenStrings.EFDCStrings.Get(128374093 ^ 128124835);
             lblAnchorU.TextAlign = ContentAlignment.MiddleRight;
             groupBoxCellInfo.Controls.Add(txtSurfaceElevation);
             groupBoxCellInfo.Controls.Add(txtBottomElevation);
@@ -931,48 +931,48 @@ namespace EVRALIX.EFDC
             groupBoxCellInfo.Controls.Add(txtDepth);
             groupBoxCellInfo.Location = new Point(212, 17);
             groupBoxCellInfo.Margin = new Padding(2);
-            groupBoxCellInfo.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-(-1128854551)) ^ 1128846527);
+            groupBoxCellInfo.Name = HiddenStrings.EFDCStrings.Get(unchecked(-(-1128854551)) ^ 1128846527);
             groupBoxCellInfo.Padding = new Padding(2);
             groupBoxCellInfo.Size = new Size(212, 98);
             groupBoxCellInfo.TabIndex = 1;
             groupBoxCellInfo.TabStop = false;
-            groupBoxCellInfo.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1130842100 >> 6 ^ -17377154);
+            groupBoxCellInfo.Text = HiddenStrings.EFDCStrings.Get(-1130842100 >> 6 ^ -17377154);
             txtSurfaceElevation.Location = new Point(152, 72);
             txtSurfaceElevation.Margin = new Padding(2);
-            txtSurfaceElevation.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(755366490 ^ 754985366);
+            txtSurfaceElevation.Name = HiddenStrings.EFDCStrings.Get(755366490 ^ 754985366);
             txtSurfaceElevation.ReadOnly = true;
             txtSurfaceElevation.Size = new Size(54, 20);
             txtSurfaceElevation.TabIndex = 1;
             txtBottomElevation.Location = new Point(152, 24);
             txtBottomElevation.Margin = new Padding(2);
-            txtBottomElevation.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1247486763 ^ 1247736053);
+            txtBottomElevation.Name = HiddenStrings.EFDCStrings.Get(1247486763 ^ 1247736053);
             txtBottomElevation.ReadOnly = true;
             txtBottomElevation.Size = new Size(54, 20);
             txtBottomElevation.TabIndex = 1;
             lblSurfaceElevation.Location = new Point(36, 71);
             lblSurfaceElevation.Margin = new Padding(2, 0, 2, 0);
-            lblSurfaceElevation.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1004576597 ^ 1004568789);
+            lblSurfaceElevation.Name = HiddenStrings.EFDCStrings.Get(1004576597 ^ 1004568789);
             lblSurfaceElevation.Size = new Size(112, 20);
             lblSurfaceElevation.TabIndex = 0;
-            lblSurfaceElevation.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-289089772 ^ -289340192);
+            lblSurfaceElevation.Text = HiddenStrings.EFDCStrings.Get(-289089772 ^ -289340192);
             lblSurfaceElevation.TextAlign = ContentAlignment.MiddleRight;
             lblBottomElevation.Location = new Point(7, 23);
             lblBottomElevation.Margin = new Padding(2, 0, 2, 0);
-            lblBottomElevation.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1262018005 - 1646246638) ^ -384221989);
+            lblBottomElevation.Name = HiddenStrings.EFDCStrings.Get(unchecked(1262018005 - 1646246638) ^ -384221989);
             lblBottomElevation.Size = new Size(141, 20);
             lblBottomElevation.TabIndex = 0;
-            lblBottomElevation.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-(208256076)) ^ -208431170);
+            lblBottomElevation.Text = HiddenStrings.EFDCStrings.Get(unchecked(-(208256076)) ^ -208431170);
             lblBottomElevation.TextAlign = ContentAlignment.MiddleRight;
             lblDepth.Location = new Point(38, 47);
             lblDepth.Margin = new Padding(2, 0, 2, 0);
-            lblDepth.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1243022969 + -291405253) ^ 951621494);
+            lblDepth.Name = HiddenStrings.EFDCStrings.Get(unchecked(1243022969 + -291405253) ^ 951621494);
             lblDepth.Size = new Size(110, 20);
             lblDepth.TabIndex = 0;
-            lblDepth.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1947294410 ^ -1481966143 ^ -742493381);
+            lblDepth.Text = HiddenStrings.EFDCStrings.Get(1947294410 ^ -1481966143 ^ -742493381);
             lblDepth.TextAlign = ContentAlignment.MiddleRight;
             txtDepth.Location = new Point(152, 48);
             txtDepth.Margin = new Padding(2);
-            txtDepth.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-(1700524139)) ^ -1700668451);
+            txtDepth.Name = HiddenStrings.EFDCStrings.Get(unchecked(-(1700524139)) ^ -1700668451);
             txtDepth.ReadOnly = true;
             txtDepth.Size = new Size(54, 20);
             txtDepth.TabIndex = 1;
@@ -984,59 +984,59 @@ namespace EVRALIX.EFDC
             groupBoxCellLocation.Controls.Add(lblCol);
             groupBoxCellLocation.Location = new Point(10, 17);
             groupBoxCellLocation.Margin = new Padding(2);
-            groupBoxCellLocation.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(946153512 << 5 ^ 212146930);
+            groupBoxCellLocation.Name = HiddenStrings.EFDCStrings.Get(946153512 << 5 ^ 212146930);
             groupBoxCellLocation.Padding = new Padding(2);
             groupBoxCellLocation.Size = new Size(198, 98);
             groupBoxCellLocation.TabIndex = 1;
             groupBoxCellLocation.TabStop = false;
-            groupBoxCellLocation.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(2131573345 ^ -1795189775 ^ -336101940);
+            groupBoxCellLocation.Text = HiddenStrings.EFDCStrings.Get(2131573345 ^ -1795189775 ^ -336101940);
             txtCellId.Location = new Point(140, 71);
             txtCellId.Margin = new Padding(2);
-            txtCellId.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1285479248 ^ -1040590850 ^ 1922901814);
+            txtCellId.Name = HiddenStrings.EFDCStrings.Get(-1285479248 ^ -1040590850 ^ 1922901814);
             txtCellId.Size = new Size(54, 20);
             txtCellId.TabIndex = 1;
-            txtCellId.Tag = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-289089772 ^ -289320074);
+            txtCellId.Tag = HiddenStrings.EFDCStrings.Get(-289089772 ^ -289320074);
             txtCellId.KeyDown += txtCellId_KeyDown;
             lblCellId.Location = new Point(76, 71);
             lblCellId.Margin = new Padding(2, 0, 2, 0);
-            lblCellId.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-1343176046 - -232924495) ^ -1110247031);
+            lblCellId.Name = HiddenStrings.EFDCStrings.Get(unchecked(-1343176046 - -232924495) ^ -1110247031);
             lblCellId.Size = new Size(63, 20);
             lblCellId.TabIndex = 0;
-            lblCellId.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(841039941 ^ 841258187);
+            lblCellId.Text = HiddenStrings.EFDCStrings.Get(841039941 ^ 841258187);
             lblCellId.TextAlign = ContentAlignment.MiddleRight;
             txtRow.Location = new Point(140, 47);
             txtRow.Margin = new Padding(2);
-            txtRow.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1258307930 ^ 1258657272);
+            txtRow.Name = HiddenStrings.EFDCStrings.Get(1258307930 ^ 1258657272);
             txtRow.Size = new Size(54, 20);
             txtRow.TabIndex = 1;
-            txtRow.Tag = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-(-1128854551)) ^ 1128851353);
+            txtRow.Tag = HiddenStrings.EFDCStrings.Get(unchecked(-(-1128854551)) ^ 1128851353);
             txtRow.KeyDown += txtColRow_KeyDown;
             lblRow.Location = new Point(74, 46);
             lblRow.Margin = new Padding(2, 0, 2, 0);
-            lblRow.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-465711655 ^ -465710259);
+            lblRow.Name = HiddenStrings.EFDCStrings.Get(-465711655 ^ -465710259);
             lblRow.Size = new Size(62, 20);
             lblRow.TabIndex = 0;
-            lblRow.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1189325770 ^ 1189511026);
+            lblRow.Text = HiddenStrings.EFDCStrings.Get(1189325770 ^ 1189511026);
             lblRow.TextAlign = ContentAlignment.MiddleRight;
             txtCol.Location = new Point(140, 23);
             txtCol.Margin = new Padding(2);
-            txtCol.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(703875731 ^ 703700575);
+            txtCol.Name = HiddenStrings.EFDCStrings.Get(703875731 ^ 703700575);
             txtCol.Size = new Size(54, 20);
             txtCol.TabIndex = 1;
-            txtCol.Tag = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-996008377 ^ -995698847);
+            txtCol.Tag = HiddenStrings.EFDCStrings.Get(-996008377 ^ -995698847);
             txtCol.KeyDown += txtColRow_KeyDown;
             lblCol.Location = new Point(76, 22);
             lblCol.Margin = new Padding(2, 0, 2, 0);
-            lblCol.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1004576597 ^ 1004568983);
+            lblCol.Name = HiddenStrings.EFDCStrings.Get(1004576597 ^ 1004568983);
             lblCol.Size = new Size(60, 20);
             lblCol.TabIndex = 0;
-            lblCol.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(527848753 ^ 527663571);
+            lblCol.Text = HiddenStrings.EFDCStrings.Get(527848753 ^ 527663571);
             lblCol.TextAlign = ContentAlignment.MiddleRight;
             panelProperties.Controls.Add(groupBoxProperties);
             panelProperties.Dock = DockStyle.Fill;
             panelProperties.Location = new Point(172, 0);
             panelProperties.Margin = new Padding(2);
-            panelProperties.Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1866506439 ^ -1866822705);
+            panelProperties.Name = HiddenStrings.EFDCStrings.Get(-1866506439 ^ -1866822705);
             panelProperties.Size = new Size(435, 276);
             panelProperties.TabIndex = 3;
             AutoScaleDimensions = new SizeF(6f, 13f);
@@ -1047,12 +1047,12 @@ namespace EVRALIX.EFDC
             Controls.Add(panelList);
             Controls.Add(panelBottom);
             FormBorderStyle = FormBorderStyle.FixedSingle;
-            Icon = (System.Drawing.Icon)componentResourceManager.GetObject(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1413307526 ^ 1412994302));
+            Icon = (System.Drawing.Icon)componentResourceManager.GetObject(HiddenStrings.EFDCStrings.Get(1413307526 ^ 1412994302));
             Margin = new Padding(2);
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(993408909 ^ 993256075);
-            Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-1330938153 + -1782524272) ^ 1181319235);
+            Name = HiddenStrings.EFDCStrings.Get(993408909 ^ 993256075);
+            Text = HiddenStrings.EFDCStrings.Get(unchecked(-1330938153 + -1782524272) ^ 1181319235);
             panelBottom.ResumeLayout(false);
             panelList.ResumeLayout(false);
             groupBoxList.ResumeLayout(false);

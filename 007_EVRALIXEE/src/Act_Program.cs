@@ -6,17 +6,17 @@ namespace EVRALIX.EE {
         public Act_Program() {
         }
 
-        public static string ProdName = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1979914693 ^ -1979882975);
-        public static string ProdVersion = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247455231);
-        public static string ProdSubVersion = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678) ^ -1500032976);
+        public static string ProdName = HiddenStrings.EEStrings.Get(-1979914693 ^ -1979882975);
+        public static string ProdVersion = HiddenStrings.EEStrings.Get(1247486763 ^ 1247455231);
+        public static string ProdSubVersion = HiddenStrings.EEStrings.Get(unchecked(669550058 - -2125352678) ^ -1500032976);
         /// <summary>
         /// DateTime.Parse follows the current culture and throws if the text does not parse.
         /// Because this runs in a static initializer, such a failure surfaces as a
         /// TypeInitializationException on first use of Act_Program.
         /// </summary>
-        public static DateTime VersionDate = ParseDate(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-78597962 >> 4 ^ -4943875));
-        public static DateTime ReleaseDate = ParseDate(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507270910));
-        public static string ProdNameVersion = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1074255282);
+        public static DateTime VersionDate = ParseDate(HiddenStrings.EEStrings.Get(-78597962 >> 4 ^ -4943875));
+        public static DateTime ReleaseDate = ParseDate(HiddenStrings.EEStrings.Get(-979539361 << 4 ^ 1507270910));
+        public static string ProdNameVersion = HiddenStrings.EEStrings.Get(unchecked(-1023815412 + -50340260) ^ -1074255282);
 
         public static bool PMCBypass = false;
         public static string BetaText = "";
@@ -43,7 +43,7 @@ namespace EVRALIX.EE {
             // PMCBypass must be set before Init runs. Setting it afterwards leaves ReleaseDate
             // unchanged until Init is called again.
             if (PMCBypass) {
-                ReleaseDate = ParseDate(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1189073019 + 299803130) ^ 1488975561));
+                ReleaseDate = ParseDate(HiddenStrings.EEStrings.Get(unchecked(1189073019 + 299803130) ^ 1488975561));
             }
         }
     }

@@ -41,7 +41,7 @@ namespace EVRALIX.EE
                     // series points, and the title is reformatted to include the station's
                     // averaging setting.
                     TS_General.Moving_AvgDate(timeSeriesDatum, interval, station.Ravg, (float)efdcSery.InvalidFlag, out pointfs);
-                    efdcSery.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-2049530230 ^ -2049454154), efdcSery.Title, station.Ravg);
+                    efdcSery.Title = string.Format(HiddenStrings.EEStrings.Get(-2049530230 ^ -2049454154), efdcSery.Title, station.Ravg);
                     efdcSery.Points.Clear();
                     foreach (PointF pointF in pointfs)
                     {
@@ -117,7 +117,7 @@ namespace EVRALIX.EE
                 empty = EFDC.Calibration.GetParName(m_model, stn, true, false);
                 if (stn.Parameter != null && (int)stn.Parameter.ID == 1767)
                 {
-                    empty = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582342378);
+                    empty = HiddenStrings.EEStrings.Get(~1582417295 ^ -1582342378);
                 }
                 if (chartAxi.Units != null && units != null)
                 {
@@ -163,16 +163,16 @@ namespace EVRALIX.EE
                     }
                 }
                 Parameter item = m_model.GetParameter(Parameters.Bottom_Elevation);
-                eFDCChart.BottomAxis = new ChartAxis(eFDCChart, DockStyle.Bottom, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247431243), new Units[] { new UnitLengthMeter(), new UnitLengthFoot() });
-                eFDCChart.LeftAxis = new ChartAxis(eFDCChart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111736687), item.Units);
+                eFDCChart.BottomAxis = new ChartAxis(eFDCChart, DockStyle.Bottom, true, HiddenStrings.EEStrings.Get(1247486763 ^ 1247431243), new Units[] { new UnitLengthMeter(), new UnitLengthFoot() });
+                eFDCChart.LeftAxis = new ChartAxis(eFDCChart, DockStyle.Left, true, HiddenStrings.EEStrings.Get(-111779355 ^ -111736687), item.Units);
                 eFDCChart.LeftAxisQuantity = item;
-                eFDCChart.LeftAxis.Title.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-942801692 << 5 ^ -104925930);
+                eFDCChart.LeftAxis.Title.Text = HiddenStrings.EEStrings.Get(-942801692 << 5 ^ -104925930);
                 eFDCChart.BottomAxis.MinVal = (double)single;
                 eFDCChart.BottomAxis.MaxVal = (double)num;
                 eFDCChart.BottomAxis.MinView = (double)single;
                 eFDCChart.BottomAxis.MaxView = (double)num;
                 eFDCChart.BottomAxis.AutoPrecision = false;
-                eFDCChart.BottomAxis.Format = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(778933192 ^ 778893924);
+                eFDCChart.BottomAxis.Format = HiddenStrings.EEStrings.Get(778933192 ^ 778893924);
                 eFDCChart.BottomAxis.AutoScale = true;
                 eFDCChart.LeftAxis.MinVal = (double)single1;
                 eFDCChart.LeftAxis.MaxVal = (double)num1;
@@ -180,7 +180,7 @@ namespace EVRALIX.EE
                 eFDCChart.LeftAxis.MaxView = (double)num1;
                 eFDCChart.LeftAxis.AutoScale = true;
                 eFDCChart.SubTitle.Visible = true;
-                eFDCChart.SubTitle.Text = (i == 0 ? zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582345312) : zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~204069436 ^ -203993993));
+                eFDCChart.SubTitle.Text = (i == 0 ? HiddenStrings.EEStrings.Get(~1582417295 ^ -1582345312) : HiddenStrings.EEStrings.Get(~204069436 ^ -203993993));
                 eFDCChart.MainTitle.Visible = false;
                 eFDCChart.ShowBox = false;
                 eFDCChart.Parent = parent;
@@ -188,11 +188,11 @@ namespace EVRALIX.EE
                 Mcharts.ListCharts.Add(eFDCChart);
             }
             // A null stn.Parameter leaves the parameter name and units empty in the title.
-            Mcharts.MainTitle.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435592956), m_model.Title, stn.Parameter == null ? "" : stn.Parameter.Name, stn.Parameter == null ? "" : stn.Parameter.DisplayUnits.Abbr);
+            Mcharts.MainTitle.Text = string.Format(HiddenStrings.EEStrings.Get(435681046 ^ 435592956), m_model.Title, stn.Parameter == null ? "" : stn.Parameter.Name, stn.Parameter == null ? "" : stn.Parameter.DisplayUnits.Abbr);
             Mcharts.MainTitle.Visible = true;
             Mcharts.SubTitle.Visible = false;
             Mcharts.IsInit = true;
-            m_diag.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1496166135 ^ 1496107461), stn.Name, stn.Parameter == null ? "" : stn.Parameter.Name);
+            m_diag.Text = string.Format(HiddenStrings.EEStrings.Get(1496166135 ^ 1496107461), stn.Name, stn.Parameter == null ? "" : stn.Parameter.Name);
         }
 
         public static void PlottingStationVP(Model m_model, Station stn, MultiChart Mcharts, Form parent, int n, ref string fileName, IODiagnostic m_diag)
@@ -207,7 +207,7 @@ namespace EVRALIX.EE
             {
                 LineStyle = new Pen(Color.Black, 1f),
                 ShowSymbol = false,
-                Title = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 91971146)
+                Title = HiddenStrings.EEStrings.Get(91990982 ^ 91971146)
             };
             eFDCSery1.LineStyle = new Pen(Color.Red, 2f);
             eFDCSery1.ShowSymbol = true;
@@ -215,14 +215,14 @@ namespace EVRALIX.EE
             eFDCSery1.Symbol.FillColor = Color.Yellow;
             eFDCSery1.Symbol.Outline.Color = Color.Black;
             eFDCSery1.Symbol.Size = 5f;
-            eFDCSery1.Title = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(279283912 ^ 279307716);
+            eFDCSery1.Title = HiddenStrings.EEStrings.Get(279283912 ^ 279307716);
             eFDCSery.LineStyle = new Pen(Color.Blue, 1f);
             eFDCSery.Symbol.Style = SymbolStyle.RotatedSquare;
             eFDCSery.ShowSymbol = false;
             eFDCSery.Symbol.FillColor = Color.Yellow;
             eFDCSery.Symbol.Outline.Color = Color.Black;
             eFDCSery.Symbol.Size = 5f;
-            eFDCSery.Title = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1888641184 >> 4 ^ -118084500);
+            eFDCSery.Title = HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -118084500);
             // The template series are styled before this check, but a null Mcharts ends the method
             // here with fileName untouched.
             if (Mcharts == null)
@@ -234,21 +234,21 @@ namespace EVRALIX.EE
             fileName = stn.FileImage;
             if (eFDCSery.Title == null || eFDCSery.Title == "")
             {
-                eFDCSery.Title = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128792461);
+                eFDCSery.Title = HiddenStrings.EEStrings.Get(unchecked(-(-1128854551)) ^ 1128792461);
             }
             if (eFDCSery1.Title == null || eFDCSery1.Title == "")
             {
-                eFDCSery1.Title = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1565907339 ^ -1565897863);
+                eFDCSery1.Title = HiddenStrings.EEStrings.Get(-1565907339 ^ -1565897863);
             }
             List<EFDCChart> eFDCCharts = new List<EFDCChart>();
-            string name = (stn.Parameter == null ? zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657929583) : stn.Parameter.Name);
+            string name = (stn.Parameter == null ? HiddenStrings.EEStrings.Get(-1657897911 ^ -1657929583) : stn.Parameter.Name);
             Units[] unitsArray = null;
             LayerOptions layerOption = Station.GetLayerOption(stn);
             unitsArray = Station.GetUnitOptions(stn, stn.SubOpt, ref name, EFDC.Calibration.GetClassName(m_model, stn.Parameter, layerOption, true));
             name = EFDC.Calibration.GetParName(m_model, stn, true, false);
             if (stn.Parameter != null && (int)stn.Parameter.ID == 1767)
             {
-                name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247430221);
+                name = HiddenStrings.EEStrings.Get(1247486763 ^ 1247430221);
             }
             Cell cell = null;
             // The first grid cell that contains the station location is used. Without such a cell
@@ -338,7 +338,7 @@ namespace EVRALIX.EE
                             }
                         }
                     }
-                    chartAxi1.Title.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130195949);
+                    chartAxi1.Title.Text = HiddenStrings.EEStrings.Get(2130271355 ^ 2130195949);
                     chartAxi.Title.Text = name;
                     if (stn.Parameter != null)
                     {
@@ -377,9 +377,9 @@ namespace EVRALIX.EE
                         Station station = stn;
                         EFDCChart eFDCChart1 = eFDCChart;
                         List<DataPoint> dataPoints1 = dataPoints;
-                        string str = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-731545453 ^ -731583845);
+                        string str = HiddenStrings.EEStrings.Get(-731545453 ^ -731583845);
                         DateTime dateTime = m_model.Timing.DateBase.AddDays(stn.VPData.Times[i]);
-                        AddSeries(station, eFDCChart1, dataPoints1, string.Concat(str, dateTime.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1688014803 ^ 1969550528 ^ 301546015))), eFDCSery, null);
+                        AddSeries(station, eFDCChart1, dataPoints1, string.Concat(str, dateTime.ToString(HiddenStrings.EEStrings.Get(1688014803 ^ 1969550528 ^ 301546015))), eFDCSery, null);
                         // The subtitle starts with the measured series title. The result series
                         // title is appended further down once a second series exists.
                         eFDCChart.SubTitle.Text = eFDCChart.Series[0].Title;
@@ -394,7 +394,7 @@ namespace EVRALIX.EE
                         {
                             dataPoints2.Add(stn.VPResult.pfDatas[i][ll]);
                         }
-                        AddSeries(stn, eFDCChart, dataPoints2, string.Concat(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1308978409 ^ -1308886769), stn.VPResult.Times[i].ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1445686252 ^ -1445593538))), eFDCSery1, null);
+                        AddSeries(stn, eFDCChart, dataPoints2, string.Concat(HiddenStrings.EEStrings.Get(-1308978409 ^ -1308886769), stn.VPResult.Times[i].ToString(HiddenStrings.EEStrings.Get(-1445686252 ^ -1445593538))), eFDCSery1, null);
                     }
                     List<DataPoint> dataPoints3 = new List<DataPoint>();
                     if (eFDCChart.Series.Count > 0)
@@ -404,7 +404,7 @@ namespace EVRALIX.EE
                         // at least one series already exists, so the axis range has been set.
                         dataPoints3.Add(new DataPoint(eFDCChart.PrimaryXAxis().MinVal, num3));
                         dataPoints3.Add(new DataPoint(eFDCChart.PrimaryXAxis().MaxVal, num3));
-                        AddSeries(stn, eFDCChart, dataPoints3, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1525325642 - -914271059) ^ -1855446865), eFDCSery2, m_model.Parameters[Parameters.Bottom_Elevation]);
+                        AddSeries(stn, eFDCChart, dataPoints3, HiddenStrings.EEStrings.Get(unchecked(1525325642 - -914271059) ^ -1855446865), eFDCSery2, m_model.Parameters[Parameters.Bottom_Elevation]);
                     }
                     dataPoints3.Clear();
                     if (eFDCChart.Series.Count > 0)
@@ -413,12 +413,12 @@ namespace EVRALIX.EE
                         // which is tagged with the water-level quantity.
                         dataPoints3.Add(new DataPoint(eFDCChart.PrimaryXAxis().MinVal, stn.VPResult.pfDatas[i][0].Y));
                         dataPoints3.Add(new DataPoint(eFDCChart.PrimaryXAxis().MaxVal, stn.VPResult.pfDatas[i][0].Y));
-                        AddSeries(stn, eFDCChart, dataPoints3, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(140242155 ^ 140150437), eFDCSery2, m_model.Parameters[Parameters.WaterElevation]);
+                        AddSeries(stn, eFDCChart, dataPoints3, HiddenStrings.EEStrings.Get(140242155 ^ 140150437), eFDCSery2, m_model.Parameters[Parameters.WaterElevation]);
                     }
                     if (eFDCChart.Series.Count > 1)
                     {
                         ChartTitle subTitle = eFDCChart.SubTitle;
-                        subTitle.Text = string.Concat(subTitle.Text, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247430319), eFDCChart.Series[1].Title);
+                        subTitle.Text = string.Concat(subTitle.Text, HiddenStrings.EEStrings.Get(1247486763 ^ 1247430319), eFDCChart.Series[1].Title);
                     }
                     num = Math.Min(num, eFDCChart.BottomAxis.MinVal);
                     num1 = Math.Max(num1, eFDCChart.BottomAxis.MaxVal);
@@ -456,7 +456,7 @@ namespace EVRALIX.EE
                     eFDCCharts1.BottomAxis.MinView = num;
                     foreach (EFDCSeries series in eFDCCharts1.Series)
                     {
-                        if (series.Title == zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(926649025 + -1612466031) ^ -685889184))
+                        if (series.Title == HiddenStrings.EEStrings.Get(unchecked(926649025 + -1612466031) ^ -685889184))
                         {
                             // The reference lines were first drawn to each chart's own X range;
                             // they are stretched here to the shared range so they span the whole
@@ -465,7 +465,7 @@ namespace EVRALIX.EE
                             series.Points[0] = new DataPoint(num, series.Points[0].Y);
                             series.Points[1] = new DataPoint(num1, series.Points[0].Y);
                         }
-                        if (series.Title != zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1812863419 ^ 802984910 ^ 1137958971))
+                        if (series.Title != HiddenStrings.EEStrings.Get(1812863419 ^ 802984910 ^ 1137958971))
                         {
                             continue;
                         }
@@ -504,11 +504,11 @@ namespace EVRALIX.EE
                     oUTWC.Close();
                 }
             }
-            string str1 = string.Concat(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1888641184 >> 4 ^ -117984344), stn.Name, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(87534535 ^ 87474497), stn.I.ToString(), zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1418312919 ^ -1418254676), stn.J.ToString());
+            string str1 = string.Concat(HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -117984344), stn.Name, HiddenStrings.EEStrings.Get(87534535 ^ 87474497), stn.I.ToString(), HiddenStrings.EEStrings.Get(~1418312919 ^ -1418254676), stn.J.ToString());
             Mcharts.MainTitle.Text = m_model.Title;
             Mcharts.SubTitle.Text = str1;
             Mcharts.IsInit = true;
-            m_diag.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001446819), stn.Name, stn.Parameter == null ? "" : stn.Parameter.Name);
+            m_diag.Text = string.Format(HiddenStrings.EEStrings.Get(2001387665 ^ 2001446819), stn.Name, stn.Parameter == null ? "" : stn.Parameter.Name);
         }
         /// <summary>
         /// Adds a copy of the template series to the chart, carrying the given title, points and
@@ -538,7 +538,7 @@ namespace EVRALIX.EE
             if (sta.Parameter != null && tseries.YAxis != null)
             {
                 eFDCSery.YAxis.Title.Visible = true;
-                eFDCSery.YAxis.Title.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657858593);
+                eFDCSery.YAxis.Title.Text = HiddenStrings.EEStrings.Get(-1657897911 ^ -1657858593);
                 eFDCSery.XAxis.Title.Text = sta.Parameter.Name;
                 eFDCSery.XAxis.Title.Visible = true;
             }

@@ -2,26 +2,23 @@
 // Each one returns a placeholder made of "str" and the key it is given, never the text, and decodes nothing.
 using System.Globalization;
 
-namespace zaLFUYDGaEBqWSLKJaGj
+namespace HiddenStrings
 {
-    public static class iJu7HGDGy21XuKHcRUmL
+    public static class EEStrings
     {
-        public static string y33DOvcCBpk(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
+        public static string Get(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
     }
-}
 
-namespace VMv9MdDj0S87agEeT1VX
-{
-    public static class oZI8EgDj5wgRMOydusQ9
+    public static class EERuntime
     {
         /// <summary>The helper's start-up call; the stand-in has nothing to start.</summary>
-        public static void M5IDWr0VDSm() { }
+        public static void Initialize() { }
     }
-}
 
-public static class iii77IKYEJPAKZwX5a0
-{
-    public static string aaj7YU1l2Pl(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
+    public static class DesignerStrings
+    {
+        public static string Get(int id) { return "str" + id.ToString(CultureInfo.InvariantCulture); }
+    }
 }
 
 public static class Vvjj0djfsKdfksSdVIdd

@@ -121,7 +121,7 @@ namespace EVRALIX.EE
                 // dimension.
                 for (int num5 = 0; num5 < m_active.Values.GetUpperBound(0) + 1; num5++)
                 {
-                    names.Add(num5, string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657925475), num5 + 1));
+                    names.Add(num5, string.Format(HiddenStrings.EEStrings.Get(-1657897911 ^ -1657925475), num5 + 1));
                 }
             }
             return names;

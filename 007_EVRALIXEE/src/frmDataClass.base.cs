@@ -23,7 +23,7 @@ namespace EVRALIX.EE
                 {
                     concentrationDataSeries = source;
                 }
-                ((EFDC_DataSeries)concentrationDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(272509495)) ^ -272306979);
+                ((EFDC_DataSeries)concentrationDataSeries).Name += HiddenStrings.EEStrings.Get(unchecked(-(272509495)) ^ -272306979);
                 return concentrationDataSeries;
             }
             catch
@@ -32,7 +32,7 @@ namespace EVRALIX.EE
                 // still appended, so the caller always gets a non-null series whenever source is
                 // non-null.
                 concentrationDataSeries = source;
-                ((EFDC_DataSeries)concentrationDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-57865215 ^ -58182379);
+                ((EFDC_DataSeries)concentrationDataSeries).Name += HiddenStrings.EEStrings.Get(-57865215 ^ -58182379);
                 return concentrationDataSeries;
             }
         }
@@ -53,13 +53,13 @@ namespace EVRALIX.EE
                 {
                     waterQualityDataSeries = source;
                 }
-                ((EFDC_DataSeries)waterQualityDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1077998522 ^ -1078315694);
+                ((EFDC_DataSeries)waterQualityDataSeries).Name += HiddenStrings.EEStrings.Get(-1077998522 ^ -1078315694);
                 return waterQualityDataSeries;
             }
             catch
             {
                 waterQualityDataSeries = source;
-                ((EFDC_DataSeries)waterQualityDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1260025738 ^ 1260342942);
+                ((EFDC_DataSeries)waterQualityDataSeries).Name += HiddenStrings.EEStrings.Get(1260025738 ^ 1260342942);
                 return waterQualityDataSeries;
             }
         }
@@ -98,12 +98,12 @@ namespace EVRALIX.EE
                             {
                                 waterQualityDataSeries = (m_active as WaterQualityDataSeries);
                             }
-                            ((EFDC_DataSeries)waterQualityDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742482401);
+                            ((EFDC_DataSeries)waterQualityDataSeries).Name += HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742482401);
                         }
                         catch
                         {
                             waterQualityDataSeries = (m_active as WaterQualityDataSeries);
-                            ((EFDC_DataSeries)waterQualityDataSeries).Name += zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(450626056)) ^ -450444052);
+                            ((EFDC_DataSeries)waterQualityDataSeries).Name += HiddenStrings.EEStrings.Get(unchecked(-(450626056)) ^ -450444052);
                         }
                         m_active = waterQualityDataSeries;
                         break;

@@ -19,8 +19,8 @@ namespace EVRALIX.EE
             try
             {
                 OpenFileDialog ofd = new OpenFileDialog();
-                ofd.Filter = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(946153512 << 5 ^ 212125778);
-                ofd.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-495487485 - 1565321629) ^ -2060766324));
+                ofd.Filter = HiddenStrings.EEStrings.Get(946153512 << 5 ^ 212125778);
+                ofd.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, HiddenStrings.EEStrings.Get(unchecked(-495487485 - 1565321629) ^ -2060766324));
                 if (ofd.ShowDialog(this) == DialogResult.OK)
                 {
                     txtOverlayFile.Text = ofd.FileName;
@@ -41,7 +41,7 @@ namespace EVRALIX.EE
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.Message, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1189073019 + 299803130) ^ 1488874085), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.Message, HiddenStrings.EEStrings.Get(unchecked(1189073019 + 299803130) ^ 1488874085), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -50,13 +50,13 @@ namespace EVRALIX.EE
             try
             {
                 OpenFileDialog fileDialog = new OpenFileDialog();
-                fileDialog.Title = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-656249745 ^ -656170595);
-                fileDialog.Filter = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 91907556);
+                fileDialog.Title = HiddenStrings.EEStrings.Get(-656249745 ^ -656170595);
+                fileDialog.Filter = HiddenStrings.EEStrings.Get(91990982 ^ 91907556);
                 fileDialog.FilterIndex = 1;
                 // Several files may be selected, but only the first one's name is shown in the
                 // text box.
                 fileDialog.Multiselect = true;
-                fileDialog.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(703875731 ^ 703985017));
+                fileDialog.InitialDirectory = Path.Combine(FolderSettings.ModelFolder, HiddenStrings.EEStrings.Get(703875731 ^ 703985017));
                 if (fileDialog.ShowDialog(this) == DialogResult.OK)
                 {
                     txtCritIndexFile.Text = fileDialog.FileName;
@@ -65,7 +65,7 @@ namespace EVRALIX.EE
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.Message, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(54768780 ^ 54766748), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.Message, HiddenStrings.EEStrings.Get(54768780 ^ 54766748), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -74,8 +74,8 @@ namespace EVRALIX.EE
             try
             {
                 OpenFileDialog fileDialog = new OpenFileDialog();
-                fileDialog.Title = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(279283912 ^ 279269034);
-                fileDialog.Filter = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1750658569 ^ 627969585 ^ -1295394482);
+                fileDialog.Title = HiddenStrings.EEStrings.Get(279283912 ^ 279269034);
+                fileDialog.Filter = HiddenStrings.EEStrings.Get(-1750658569 ^ 627969585 ^ -1295394482);
                 fileDialog.FilterIndex = 1;
                 fileDialog.Multiselect = true;
                 // Opens in the last working folder, so picking from either dialog moves the start
@@ -89,7 +89,7 @@ namespace EVRALIX.EE
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.Message, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(587445569 ^ -1964034138 ^ -1444111625), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.Message, HiddenStrings.EEStrings.Get(587445569 ^ -1964034138 ^ -1444111625), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -100,8 +100,8 @@ namespace EVRALIX.EE
 
         private void plotVolumeChart(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1514479675 << 3 ^ 769077410), new EVRALIX.Units[] { new EVRALIX.UnitAreaSqMeter(), new EVRALIX.UnitAreaSqFoot() });
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92023340), modHabitat.HabitatRun);
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, HiddenStrings.EEStrings.Get(-1514479675 << 3 ^ 769077410), new EVRALIX.Units[] { new EVRALIX.UnitAreaSqMeter(), new EVRALIX.UnitAreaSqFoot() });
+            theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 92023340), modHabitat.HabitatRun);
             // Points whose shifted time index runs past the end of the time array are dropped
             // rather than throwing.
             for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepArea[i]));
@@ -109,26 +109,26 @@ namespace EVRALIX.EE
         }
         private void plotChlAAreaChart(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-715007528 ^ -715122926), null);
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-602619929 + -708005354) ^ -1310671083));
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, HiddenStrings.EEStrings.Get(-715007528 ^ -715122926), null);
+            theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(unchecked(-602619929 + -708005354) ^ -1310671083));
             for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepMeanCriteria[i]));
             chart.Add(theSeries);
 
         }
         private void plotVolumeAndAreaChart(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Right, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1144502855 ^ 1144419676), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicFoot() });
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Right, true, HiddenStrings.EEStrings.Get(~-1144502855 ^ 1144419676), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicFoot() });
             theSeries.YDockType = DockStyle.Right;
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(313918051 + 1404598871) ^ 1718596598));
+            theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(unchecked(313918051 + 1404598871) ^ 1718596598));
             for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepVolume[i]));
             chart.Add(theSeries);
 
             // theSeries is passed by ref, so after this method the caller holds the last series
             // created here, not the one it passed in.
             theSeries = new EFDCSeries(chart);
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Right, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1503228310 - 337923221) ^ -1841066359), new EVRALIX.Units[] { new EVRALIX.UnitAreaSqMeter(), new EVRALIX.UnitAreaSqFoot() });
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Right, true, HiddenStrings.EEStrings.Get(unchecked(-1503228310 - 337923221) ^ -1841066359), new EVRALIX.Units[] { new EVRALIX.UnitAreaSqMeter(), new EVRALIX.UnitAreaSqFoot() });
             theSeries.YDockType = DockStyle.Right;
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(968233399 ^ 968351293));
+            theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(968233399 ^ 968351293));
             for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepArea[i]));
             chart.Add(theSeries);
             theSeries = new EFDCSeries(chart);
@@ -150,20 +150,20 @@ namespace EVRALIX.EE
                 }
             }
 
-            chart.RightAxis.Title.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-635665781 ^ 635613922), new EVRALIX.UnitVolumeCubicMeter().AsPrefix(), new EVRALIX.UnitAreaSqMeter().AsPrefix());
+            chart.RightAxis.Title.Text = string.Format(HiddenStrings.EEStrings.Get(~-635665781 ^ 635613922), new EVRALIX.UnitVolumeCubicMeter().AsPrefix(), new EVRALIX.UnitAreaSqMeter().AsPrefix());
         }
 
         private void plotVolume(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662198512 ^ -1662184708), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicFoot() });
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(527848753 ^ 527926573), modHabitat.HabitatRun);
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, HiddenStrings.EEStrings.Get(-1662198512 ^ -1662184708), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicFoot() });
+            theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(527848753 ^ 527926573), modHabitat.HabitatRun);
             for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepVolume[i]));
             chart.Add(theSeries);
         }
         private void plotHabitatChart(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
             theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, modHabitat.HabitatCriteria[m_criterionIndex].Par.Name, modHabitat.HabitatCriteria[m_criterionIndex].Par.Units);
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191124775) + m_cellNumber.ToString() + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111737759) + modHabitat.HabitatCriteria[m_criterionIndex].Par.Name);
+            theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(1191104363 ^ 1191124775) + m_cellNumber.ToString() + HiddenStrings.EEStrings.Get(-111779355 ^ -111737759) + modHabitat.HabitatCriteria[m_criterionIndex].Par.Name);
             int indexWRTS = -1;
 
             // Finds the series whose id equals m_cellNumber minus 2. If none matches, the model
@@ -185,7 +185,7 @@ namespace EVRALIX.EE
                 theSeries = new EFDCSeries(chart);
                 theSeries.YAxis = new EVRALIX.ChartAxis(chart, System.Windows.Forms.DockStyle.Left, true, modHabitat.HabitatCriteria[m_criterionIndex].Par.Name, modHabitat.HabitatCriteria[m_criterionIndex].Par.Units);
                 theSeries.Title = origTitle;
-                theSeries.Title += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1330938153 + -1782524272) ^ 1181582641), ts.Name);
+                theSeries.Title += string.Format(HiddenStrings.EEStrings.Get(unchecked(-1330938153 + -1782524272) ^ 1181582641), ts.Name);
 
                 // Observed data is plotted at its own X values, so no time offset or length check
                 // applies.
@@ -199,16 +199,16 @@ namespace EVRALIX.EE
         }
         private void plotdTdz(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1074233576), null);
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-731545453 ^ -731623371), modHabitat.HabitatRun);
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, HiddenStrings.EEStrings.Get(unchecked(-1023815412 + -50340260) ^ -1074233576), null);
+            theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(-731545453 ^ -731623371), modHabitat.HabitatRun);
             for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], c1RYqcC7kr[i]));
             chart.Add(theSeries);
         }
         private void plotPlumeTimeSeries(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
-            theSeries.XAxis = new EVRALIX.ChartAxis(chart, DockStyle.Bottom, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(679318654 + -360028858) ^ 319232342), new EVRALIX.Units[] { new EVRALIX.UnitFlowCubicMeterPerSecond(), new EVRALIX.UnitFlowCubicFootPerSecond() });
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130219761), new EVRALIX.Units[] { new EVRALIX.UnitAreaSqMeter(), new EVRALIX.UnitAreaSqFoot() });
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1343176046 - -232924495) ^ -1110234793), modHabitat.HabitatRun);
+            theSeries.XAxis = new EVRALIX.ChartAxis(chart, DockStyle.Bottom, true, HiddenStrings.EEStrings.Get(unchecked(679318654 + -360028858) ^ 319232342), new EVRALIX.Units[] { new EVRALIX.UnitFlowCubicMeterPerSecond(), new EVRALIX.UnitFlowCubicFootPerSecond() });
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, HiddenStrings.EEStrings.Get(2130271355 ^ 2130219761), new EVRALIX.Units[] { new EVRALIX.UnitAreaSqMeter(), new EVRALIX.UnitAreaSqFoot() });
+            theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(unchecked(-1343176046 - -232924495) ^ -1110234793), modHabitat.HabitatRun);
             EVRALIX.EFDC.TimeSeriesData temp = new EVRALIX.EFDC.TimeSeriesData();
             int iIndex = 0;
             double dValue = 0.0;
@@ -232,13 +232,13 @@ namespace EVRALIX.EE
             // and units of their parameter.
             if (((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).iParam == 1000)
             {
-                theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1308978409 ^ -1308933337), null);
-                theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004610025));
+                theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, HiddenStrings.EEStrings.Get(-1308978409 ^ -1308933337), null);
+                theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(1004576597 ^ 1004610025));
             }
             else
             {
                 theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Name, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Units);
-                theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662272793 ^ -1662261047), ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Name);
+                theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(-1662272793 ^ -1662261047), ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Name);
             }
             for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepHabitatMean[i]));
             chart.Add(theSeries);
@@ -246,8 +246,8 @@ namespace EVRALIX.EE
         }
         private void plotDO(EFDCChart chart, ref EFDCSeries theSeries, int timeOffset)
         {
-            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-667032687 ^ 1318815818 ^ -1767392415), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicMeter() });
-            theSeries.Title = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128867009), modHabitat.HabitatRun);
+            theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, HiddenStrings.EEStrings.Get(-667032687 ^ 1318815818 ^ -1767392415), new EVRALIX.Units[] { new EVRALIX.UnitVolumeCubicMeter(), new EVRALIX.UnitVolumeCubicMeter() });
+            theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-1128854551)) ^ 1128867009), modHabitat.HabitatRun);
             // The axis and title are already set when the data is null, but no series is added, so
             // the caller's empty-chart check applies.
             if (m_stepWeight == null) return;
@@ -263,9 +263,9 @@ namespace EVRALIX.EE
         {
             EVRALIX.frmPlotTS dlg = new EVRALIX.frmPlotTS(this, m_model);
             EFDCChart chart = dlg.EFDC_Chart;
-            chart.BottomAxis.Title.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1514479675 << 3 ^ 769032470);
+            chart.BottomAxis.Title.Text = HiddenStrings.EEStrings.Get(-1514479675 << 3 ^ 769032470);
             EFDCSeries theSeries = new EFDCSeries(chart);
-            theSeries.XAxis = new EVRALIX.ChartAxis(chart, DockStyle.Bottom, true, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-973872551 >> 3 ^ -121765003), new EVRALIX.Units[] { new EVRALIX.UnitTimeDay(), new EVRALIX.UnitTimeDay() });
+            theSeries.XAxis = new EVRALIX.ChartAxis(chart, DockStyle.Bottom, true, HiddenStrings.EEStrings.Get(-973872551 >> 3 ^ -121765003), new EVRALIX.Units[] { new EVRALIX.UnitTimeDay(), new EVRALIX.UnitTimeDay() });
             // x is the index in the time array where the selected start time is found. Every plot
             // reads the time at i + x and pairs it with data index i, so the value arrays are
             // aligned to the start time.
@@ -286,7 +286,7 @@ namespace EVRALIX.EE
             }
             // An empty chart shows a message instead of opening. This happens for an unknown
             // iType, a null DO series, or a habitat plot with no match and no observed series.
-            if (chart.Series.Count < 1) { MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1984545335 << 4 ^ 1687968794)); return; }
+            if (chart.Series.Count < 1) { MessageBox.Show(HiddenStrings.EEStrings.Get(1984545335 << 4 ^ 1687968794)); return; }
             dlg.EFDC_Chart.MainTitle.Text = m_model.Title;
             dlg.EFDC_Chart.Set_Properties(EVRALIX.TS_General.ChartTS, false, false, false, true);
             dlg.UpdateAxis(true, false);
@@ -349,11 +349,11 @@ namespace EVRALIX.EE
             // Only negative values are rejected. Zero and 1 both skip the moving average below.
             if (dScale < 0)
             {
-                MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1984545335 << 4 ^ 1688073088));
+                MessageBox.Show(HiddenStrings.EEStrings.Get(1984545335 << 4 ^ 1688073088));
                 return;
             }
             int iLow = cboCritAvg.SelectedIndex;
-            m_diag.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1243022969 + -291405253) ^ 951671276);
+            m_diag.Text = HiddenStrings.EEStrings.Get(unchecked(1243022969 + -291405253) ^ 951671276);
             EVRALIX.EFDC.TimeSeriesData hsiOut = new EVRALIX.EFDC.TimeSeriesData();
             List<EVRALIX.EFDC.TimeSeriesData> Allseries = new List<EVRALIX.EFDC.TimeSeriesData>();
             List<System.Drawing.PointF> points = new List<System.Drawing.PointF>();
@@ -515,7 +515,7 @@ namespace EVRALIX.EE
                     Allseries.Add(plotSeries);
                 }
 
-            m_diag.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1607504012 >> 4 ^ -100456529);
+            m_diag.Text = HiddenStrings.EEStrings.Get(-1607504012 >> 4 ^ -100456529);
             SaveMap(Allseries, dScale);
         }
     }

@@ -31,7 +31,7 @@ namespace EVRALIX.EE
 
 		public frmHiFreqDates()
 		{
-			VMv9MdDj0S87agEeT1VX.oZI8EgDj5wgRMOydusQ9.M5IDWr0VDSm();
+			HiddenStrings.EERuntime.Initialize();
 			InitializeComponent();
 			// Runs after InitializeComponent so the icon from the running executable replaces any
 			// set during layout.
@@ -83,52 +83,52 @@ namespace EVRALIX.EE
 			grpHiFreq.Controls.Add((System.Windows.Forms.Control)lblFirst);
 			grpHiFreq.Location = new System.Drawing.Point(16, 15);
 			grpHiFreq.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-			grpHiFreq.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(140242155 ^ 140241967);
+			grpHiFreq.Name = HiddenStrings.EEStrings.Get(140242155 ^ 140241967);
 			grpHiFreq.Padding = new System.Windows.Forms.Padding(4, 4, 4, 4);
 			grpHiFreq.Size = new System.Drawing.Size(292, 101);
 			grpHiFreq.TabIndex = 28;
 			grpHiFreq.TabStop = false;
-			grpHiFreq.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1043054151);
+			grpHiFreq.Text = HiddenStrings.EEStrings.Get(-1043233429 ^ -1043054151);
 			txtSecond.Location = new System.Drawing.Point(232, 53);
 			txtSecond.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-			txtSecond.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657801367);
+			txtSecond.Name = HiddenStrings.EEStrings.Get(-1657897911 ^ -1657801367);
 			txtSecond.Size = new System.Drawing.Size(45, 22);
 			txtSecond.TabIndex = 5;
 			txtFirst.Location = new System.Drawing.Point(232, 21);
 			txtFirst.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-			txtFirst.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001430743);
+			txtFirst.Name = HiddenStrings.EEStrings.Get(2001387665 ^ 2001430743);
 			txtFirst.Size = new System.Drawing.Size(45, 22);
 			txtFirst.TabIndex = 2;
 			chkSecond.AutoSize = true;
 			chkSecond.Location = new System.Drawing.Point(19, 55);
 			chkSecond.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-			chkSecond.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-814769718 + 260628345) ^ -554117835);
+			chkSecond.Name = HiddenStrings.EEStrings.Get(unchecked(-814769718 + 260628345) ^ -554117835);
 			chkSecond.Size = new System.Drawing.Size(60, 21);
 			chkSecond.TabIndex = 3;
-			chkSecond.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-57865215 ^ -58144359);
+			chkSecond.Text = HiddenStrings.EEStrings.Get(-57865215 ^ -58144359);
 			chkSecond.UseVisualStyleBackColor = true;
 			chkFirst.AutoSize = true;
 			chkFirst.Location = new System.Drawing.Point(19, 23);
 			chkFirst.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-			chkFirst.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1514479675 << 3 ^ 769094694);
+			chkFirst.Name = HiddenStrings.EEStrings.Get(-1514479675 << 3 ^ 769094694);
 			chkFirst.Size = new System.Drawing.Size(78, 21);
 			chkFirst.TabIndex = 0;
-			chkFirst.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004886665);
+			chkFirst.Text = HiddenStrings.EEStrings.Get(1004576597 ^ 1004886665);
 			chkFirst.UseVisualStyleBackColor = true;
 			lblSecond.AutoSize = true;
 			lblSecond.Location = new System.Drawing.Point(163, 56);
 			lblSecond.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-			lblSecond.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-710900204 ^ -710900474);
+			lblSecond.Name = HiddenStrings.EEStrings.Get(-710900204 ^ -710900474);
 			lblSecond.Size = new System.Drawing.Size(61, 17);
 			lblSecond.TabIndex = 4;
-			lblSecond.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-212853004 ^ -212477024);
+			lblSecond.Text = HiddenStrings.EEStrings.Get(-212853004 ^ -212477024);
 			lblFirst.AutoSize = true;
 			lblFirst.Location = new System.Drawing.Point(163, 24);
 			lblFirst.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-			lblFirst.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541746927);
+			lblFirst.Name = HiddenStrings.EEStrings.Get(-541746003 ^ -541746927);
 			lblFirst.Size = new System.Drawing.Size(61, 17);
 			lblFirst.TabIndex = 1;
-			lblFirst.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1688014803 ^ 1969550528 ^ 301743687);
+			lblFirst.Text = HiddenStrings.EEStrings.Get(1688014803 ^ 1969550528 ^ 301743687);
 			base.AutoScaleDimensions = new System.Drawing.SizeF(8f, 16f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			base.ClientSize = new System.Drawing.Size(352, 139);
@@ -138,9 +138,9 @@ namespace EVRALIX.EE
 			Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
-			base.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(902842452 ^ 903185692);
+			base.Name = HiddenStrings.EEStrings.Get(902842452 ^ 903185692);
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(587445569 ^ -1964034138 ^ -1444329931);
+			Text = HiddenStrings.EEStrings.Get(587445569 ^ -1964034138 ^ -1444329931);
 			grpHiFreq.ResumeLayout(false);
 			grpHiFreq.PerformLayout();
 			ResumeLayout(false);

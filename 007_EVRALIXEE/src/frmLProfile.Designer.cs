@@ -13,8 +13,8 @@ namespace EVRALIX.EE
             dictionary.Add(EVRALIX.EFDC.WQBioGrowthFactorOptions.Total, EVRALIX.Utilities.GetDescription(EVRALIX.EFDC.WQBioGrowthFactorOptions.Total));
             this.cboBioUnit.DataSource = null;
             this.cboBioUnit.DataSource = new System.Windows.Forms.BindingSource(dictionary, null);
-            this.cboBioUnit.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92117058);
-            this.cboBioUnit.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-2130192606 ^ 2130384723);
+            this.cboBioUnit.DisplayMember = HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 92117058);
+            this.cboBioUnit.ValueMember = HiddenStrings.EEStrings.Get(~-2130192606 ^ 2130384723);
             this.cboBioUnit.SelectedIndex = 0;
         }
         protected override void Dispose(bool disposing)

@@ -24,7 +24,7 @@ namespace EVRALIX.EE
 
         public frmLinkageLegacy()
         {
-            VMv9MdDj0S87agEeT1VX.oZI8EgDj5wgRMOydusQ9.M5IDWr0VDSm();
+            HiddenStrings.EERuntime.Initialize();
             InitializeComponent();
             // Set after InitializeComponent so the icon comes from the running executable.
             base.Icon = System.Drawing.Icon.ExtractAssociatedIcon(System.Windows.Forms.Application.ExecutablePath);
@@ -72,36 +72,36 @@ namespace EVRALIX.EE
             grpLinkage.Controls.Add((System.Windows.Forms.Control)chkEnable);
             grpLinkage.Controls.Add((System.Windows.Forms.Control)lblValue);
             grpLinkage.Location = new System.Drawing.Point(12, 12);
-            grpLinkage.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -384228829);
+            grpLinkage.Name = HiddenStrings.EEStrings.Get(unchecked(1262018005 - 1646246638) ^ -384228829);
             grpLinkage.Size = new System.Drawing.Size(293, 48);
             grpLinkage.TabIndex = 28;
             grpLinkage.TabStop = false;
-            grpLinkage.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435302684);
+            grpLinkage.Text = HiddenStrings.EEStrings.Get(435681046 ^ 435302684);
             txtValue.Location = new System.Drawing.Point(252, 17);
-            txtValue.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(968233399 ^ 968342001);
+            txtValue.Name = HiddenStrings.EEStrings.Get(968233399 ^ 968342001);
             txtValue.Size = new System.Drawing.Size(35, 20);
             txtValue.TabIndex = 31;
             chkEnable.AutoSize = true;
             chkEnable.Location = new System.Drawing.Point(6, 19);
-            chkEnable.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-276598196 >> 3 ^ -34479033);
+            chkEnable.Name = HiddenStrings.EEStrings.Get(-276598196 >> 3 ^ -34479033);
             chkEnable.Size = new System.Drawing.Size(45, 17);
             chkEnable.TabIndex = 30;
-            chkEnable.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-2049530230 ^ -2049538464);
+            chkEnable.Text = HiddenStrings.EEStrings.Get(-2049530230 ^ -2049538464);
             chkEnable.UseVisualStyleBackColor = true;
             lblValue.Location = new System.Drawing.Point(86, 17);
-            lblValue.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104713258);
+            lblValue.Name = HiddenStrings.EEStrings.Get(2104714646 ^ 2104713258);
             lblValue.Size = new System.Drawing.Size(164, 20);
             lblValue.TabIndex = 29;
-            lblValue.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 116852156);
+            lblValue.Text = HiddenStrings.EEStrings.Get(116573156 ^ 116852156);
             lblValue.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             base.ClientSize = new System.Drawing.Size(317, 71);
             Controls.Add((System.Windows.Forms.Control)grpLinkage);
             base.Enabled = false;
-            base.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(785308945 >> 5 ^ 24361856);
+            base.Name = HiddenStrings.EEStrings.Get(785308945 >> 5 ^ 24361856);
             base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 722281363);
+            Text = HiddenStrings.EEStrings.Get(722003583 ^ 722281363);
             grpLinkage.ResumeLayout(false);
             grpLinkage.PerformLayout();
             ResumeLayout(false);

@@ -32,7 +32,7 @@ namespace EVRALIX.EE
 
         public frmLinkagePrimary()
         {
-            VMv9MdDj0S87agEeT1VX.oZI8EgDj5wgRMOydusQ9.M5IDWr0VDSm();
+            HiddenStrings.EERuntime.Initialize();
             InitializeComponent();
             // Applied after InitializeComponent so the executable's own icon is the one shown.
             base.Icon = System.Drawing.Icon.ExtractAssociatedIcon(System.Windows.Forms.Application.ExecutablePath);
@@ -91,45 +91,45 @@ namespace EVRALIX.EE
             grpLinkage.Controls.Add((System.Windows.Forms.Control)chkSecond);
             grpLinkage.Controls.Add((System.Windows.Forms.Control)chkFirst);
             grpLinkage.Location = new System.Drawing.Point(12, 12);
-            grpLinkage.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1424425023 ^ 1424425211);
+            grpLinkage.Name = HiddenStrings.EEStrings.Get(1424425023 ^ 1424425211);
             grpLinkage.Size = new System.Drawing.Size(312, 87);
             grpLinkage.TabIndex = 28;
             grpLinkage.TabStop = false;
-            grpLinkage.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(54768780 ^ 54949344);
+            grpLinkage.Text = HiddenStrings.EEStrings.Get(54768780 ^ 54949344);
             chkOptionB.AutoSize = true;
             chkOptionB.Location = new System.Drawing.Point(6, 61);
-            chkOptionB.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-710900204 ^ -710587496);
+            chkOptionB.Name = HiddenStrings.EEStrings.Get(-710900204 ^ -710587496);
             chkOptionB.Size = new System.Drawing.Size(93, 17);
             chkOptionB.TabIndex = 4;
-            chkOptionB.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004887709);
+            chkOptionB.Text = HiddenStrings.EEStrings.Get(1004576597 ^ 1004887709);
             chkOptionB.UseVisualStyleBackColor = true;
             chkOptionA.AutoSize = true;
             chkOptionA.Location = new System.Drawing.Point(6, 38);
-            chkOptionA.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(128374093 ^ 128409411);
+            chkOptionA.Name = HiddenStrings.EEStrings.Get(128374093 ^ 128409411);
             chkOptionA.Size = new System.Drawing.Size(95, 17);
             chkOptionA.TabIndex = 3;
-            chkOptionA.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~204069436 ^ -203982851);
+            chkOptionA.Text = HiddenStrings.EEStrings.Get(~204069436 ^ -203982851);
             chkOptionA.UseVisualStyleBackColor = true;
             lblSecond.Location = new System.Drawing.Point(148, 58);
-            lblSecond.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162145717);
+            lblSecond.Name = HiddenStrings.EEStrings.Get(1162144935 ^ 1162145717);
             lblSecond.Size = new System.Drawing.Size(138, 20);
             lblSecond.TabIndex = 5;
-            lblSecond.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-667032687 ^ 1318815818 ^ -1767538747);
+            lblSecond.Text = HiddenStrings.EEStrings.Get(-667032687 ^ 1318815818 ^ -1767538747);
             lblSecond.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             lblFirst.Location = new System.Drawing.Point(30, 15);
-            lblFirst.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657898507);
+            lblFirst.Name = HiddenStrings.EEStrings.Get(-1657897911 ^ -1657898507);
             lblFirst.Size = new System.Drawing.Size(259, 20);
             lblFirst.TabIndex = 1;
-            lblFirst.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(488909907 - -2145286189) ^ -1660459402);
+            lblFirst.Text = HiddenStrings.EEStrings.Get(unchecked(488909907 - -2145286189) ^ -1660459402);
             lblFirst.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             chkSecond.Location = new System.Drawing.Point(291, 62);
-            chkSecond.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247735433);
+            chkSecond.Name = HiddenStrings.EEStrings.Get(1247486763 ^ 1247735433);
             chkSecond.Size = new System.Drawing.Size(15, 14);
             chkSecond.TabIndex = 6;
             chkSecond.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             chkSecond.UseVisualStyleBackColor = true;
             chkFirst.Location = new System.Drawing.Point(291, 20);
-            chkFirst.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1343176046 - -232924495) ^ -1109972391);
+            chkFirst.Name = HiddenStrings.EEStrings.Get(unchecked(-1343176046 - -232924495) ^ -1109972391);
             chkFirst.Size = new System.Drawing.Size(15, 14);
             chkFirst.TabIndex = 2;
             chkFirst.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -140,9 +140,9 @@ namespace EVRALIX.EE
             base.ClientSize = new System.Drawing.Size(344, 112);
             Controls.Add((System.Windows.Forms.Control)grpLinkage);
             base.Enabled = false;
-            base.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(313918051 + 1404598871) ^ 1718333782);
+            base.Name = HiddenStrings.EEStrings.Get(unchecked(313918051 + 1404598871) ^ 1718333782);
             base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1525325642 - -914271059) ^ -1855157263);
+            Text = HiddenStrings.EEStrings.Get(unchecked(1525325642 - -914271059) ^ -1855157263);
             grpLinkage.ResumeLayout(false);
             grpLinkage.PerformLayout();
             ResumeLayout(false);

@@ -32,7 +32,7 @@ namespace EVRALIX.EE
         this.Cursor = Cursors.WaitCursor;
         EFDC_Layer layer = new EFDC_Layer(0);
         List<EFDC_Layer> layers = new List<EFDC_Layer>();
-        layer.Name = iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(46287725) ;
+        layer.Name = HiddenStrings.DesignerStrings.Get(46287725) ;
         layers.Add(layer);
         layer.Parameter = m.GetParameter(EFDC.Parameters.RKD);
 
@@ -85,7 +85,7 @@ namespace EVRALIX.EE
         EVRALIX.ArrayResize.Resize1D<int>(ref layerNums, j + 1);
 
         StringWriter str = new StringWriter();
-        EFDC.Report.WriteReportHeader(str, iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(374690528), false);
+        EFDC.Report.WriteReportHeader(str, HiddenStrings.DesignerStrings.Get(374690528), false);
         str.WriteLine(m.ProjectTitle);
         str.WriteLine(EE_UI.Controls.StringRes.frmMain_TimeSpan);
         str.WriteLine(EE_UI.Controls.StringRes.frmMain_TimeSpan_Units, TBEGIN, TEND);
@@ -100,7 +100,7 @@ namespace EVRALIX.EE
         }
         str.WriteLine("  ");
         EFDC.Report.WriteReportFooter(str);
-        frmReport frmReport = new frmReport(iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(667587561), str.ToString(), "");
+        frmReport frmReport = new frmReport(HiddenStrings.DesignerStrings.Get(667587561), str.ToString(), "");
         this.Cursor = Cursors.Default;
         frmReport.Show();
       }
@@ -125,15 +125,15 @@ namespace EVRALIX.EE
       var EFDC_Chart = frmPlotTS.EFDC_Chart;
       EFDC_Chart.PrePaint += DrawWaterMark;
 
-      EFDC_Chart.BottomAxis = new ChartAxis(EFDC_Chart, DockStyle.Bottom, true, iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(87632347) , new EVRALIX.Units[] { new UnitVolumeMillionCubicMeter(), new UnitVolumeMillionCubicMeter() });
-      EFDC_Chart.LeftAxis = new ChartAxis(EFDC_Chart, DockStyle.Left, true, iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(1243249128) , new EVRALIX.Units[] { new UnitLengthMeter(), new UnitLengthMeter() });
-      EFDC_Chart.TopAxis = new ChartAxis(EFDC_Chart, DockStyle.Top, true, iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(-725197184), new EVRALIX.Units[] { new UnitAreaSqKilometer(), new UnitAreaSqKilometer() });
+      EFDC_Chart.BottomAxis = new ChartAxis(EFDC_Chart, DockStyle.Bottom, true, HiddenStrings.DesignerStrings.Get(87632347) , new EVRALIX.Units[] { new UnitVolumeMillionCubicMeter(), new UnitVolumeMillionCubicMeter() });
+      EFDC_Chart.LeftAxis = new ChartAxis(EFDC_Chart, DockStyle.Left, true, HiddenStrings.DesignerStrings.Get(1243249128) , new EVRALIX.Units[] { new UnitLengthMeter(), new UnitLengthMeter() });
+      EFDC_Chart.TopAxis = new ChartAxis(EFDC_Chart, DockStyle.Top, true, HiddenStrings.DesignerStrings.Get(-725197184), new EVRALIX.Units[] { new UnitAreaSqKilometer(), new UnitAreaSqKilometer() });
 
       EFDCSeries efdc_series1 = new EFDCSeries();
       EFDCSeries efdc_series2 = new EFDCSeries();
 
-      efdc_series1.Title = iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(1414160921);
-      efdc_series2.Title = iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(-1628403084);
+      efdc_series1.Title = HiddenStrings.DesignerStrings.Get(1414160921);
+      efdc_series2.Title = HiddenStrings.DesignerStrings.Get(-1628403084);
 
       efdc_series1.YAxis = EFDC_Chart.LeftAxis;
       efdc_series1.XAxis = EFDC_Chart.BottomAxis;
@@ -232,7 +232,7 @@ namespace EVRALIX.EE
       {
         if (M.isAutoGen)
         {
-          if (!File.Exists(Path.Combine(M.WorkPath + iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(765135539))))
+          if (!File.Exists(Path.Combine(M.WorkPath + HiddenStrings.DesignerStrings.Get(765135539))))
           {
             M.isAutoGen = false;
             GenerateAutoFigures(M);
@@ -244,9 +244,9 @@ namespace EVRALIX.EE
     private void GenerateAutoFigures(EFDC.Model model)
     {
       string[] AF_Paths = new string[3];
-      AF_Paths[0] = EFDC.FolderEE.CheckFolder(model.WorkPath, iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(46286817));
-      AF_Paths[1] = EFDC.FolderEE.CheckFolder(model.WorkPath, iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(-725197184));
-      AF_Paths[2] = EFDC.FolderEE.CheckFolder(model.WorkPath, iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(1414160921));
+      AF_Paths[0] = EFDC.FolderEE.CheckFolder(model.WorkPath, HiddenStrings.DesignerStrings.Get(46286817));
+      AF_Paths[1] = EFDC.FolderEE.CheckFolder(model.WorkPath, HiddenStrings.DesignerStrings.Get(-725197184));
+      AF_Paths[2] = EFDC.FolderEE.CheckFolder(model.WorkPath, HiddenStrings.DesignerStrings.Get(1414160921));
 
       bool[] AF_Params = Enumerable.Repeat(true, 20).ToArray();
 
@@ -278,7 +278,7 @@ namespace EVRALIX.EE
 
       Cursor = Cursors.Default;
       string info = Vvjj0djfsKdfksSdVIdd.jJd1Jw0w01wQxRV3PdQm;
-      diag.Text = info + iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(1932699476) + model.RunID;
+      diag.Text = info + HiddenStrings.DesignerStrings.Get(1932699476) + model.RunID;
     }
 
     private void LayoutSettings3D_Click(object sender, EventArgs e)
@@ -340,7 +340,7 @@ namespace EVRALIX.EE
       for (int i = 0; i < m_manager.Models.Count; i++)
       {
         EFDC.Model M = (EFDC.Model)m_manager.Models[i];
-        Console.WriteLine(iii77IKYEJPAKZwX5a0.aaj7YU1l2Pl(1213974142) + M.WorkPath);
+        Console.WriteLine(HiddenStrings.DesignerStrings.Get(1213974142) + M.WorkPath);
         CloseModel(M);
       }
       m_manager.Models.Clear();

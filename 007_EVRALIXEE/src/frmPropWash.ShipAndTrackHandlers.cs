@@ -17,7 +17,7 @@ public partial class frmPropWash : Form
 			{
 				// Both tab controls are switched so that the MMSI box is visible before it takes
 				// focus. Otherwise Focus would act on a hidden control.
-				errorProvider.SetError(txtMmsi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582547634));
+				errorProvider.SetError(txtMmsi, HiddenStrings.EEStrings.Get(~1582417295 ^ -1582547634));
 				tabShipDetails.SelectedTab = tabShipInfo;
 				tabMain.SelectedTab = tabShips;
 				txtMmsi.Focus();
@@ -74,44 +74,44 @@ public partial class frmPropWash : Form
 	private void SetToolTips()
 	{
 		ToolTip toolTip = new ToolTip();
-		toolTip.SetToolTip(d7PIXBNEN7, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1514479675 << 3 ^ 768929756));
-		toolTip.SetToolTip(EcVI9Y2ls2, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111905843));
-		toolTip.SetToolTip(oUiIg3cDJy, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1846382877 - -1512613015) ^ -936106044));
-		toolTip.SetToolTip(BAKIkDRGRZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1243022969 + -291405253) ^ 951753412));
-		toolTip.SetToolTip(FjMIv7w3O8, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104588070));
-		toolTip.SetToolTip(s6IILH1a2j, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(993408909 ^ 993273189));
-		toolTip.SetToolTip(NsbIHbasKZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(272509495)) ^ -272382219));
-		toolTip.SetToolTip(txtMmsi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1024178455 - 1987982814) ^ -963669847));
-		toolTip.SetToolTip(UCmdUpmhPR, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1043097889));
-		toolTip.SetToolTip(d9EduJ5AGB, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1130842100 >> 6 ^ -17796810));
-		toolTip.SetToolTip(i9vdhG10AO, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130399105));
-		toolTip.SetToolTip(wWKdkBiTX8, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-715007528 ^ -714879540));
-		toolTip.SetToolTip(IWHdCoYnvo, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(844220550 ^ 844356798));
-		toolTip.SetToolTip(qZ4dg19mWE, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1750658569 ^ 627969585 ^ -1295316076));
-		toolTip.SetToolTip(uxvde7FdOm, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(621508173)) ^ -621371957));
-		toolTip.SetToolTip(eTOdXtHff6, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(313918051 + 1404598871) ^ 1718380668));
-		toolTip.SetToolTip(i3jd2f3ukn, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1043099543));
-		toolTip.SetToolTip(jFrd6oQKRX, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1394554923));
-		toolTip.SetToolTip(FpFdN2upBZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1424388848 ^ -1424254873));
-		toolTip.SetToolTip(Sgjyvjspwf, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1024178455 - 1987982814) ^ -963668335));
-		toolTip.SetToolTip(KL9dHBf9uO, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1503228310 - 337923221) ^ -1841277051));
-		toolTip.SetToolTip(jKJdJnCOoQ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130397845));
-		toolTip.SetToolTip(YUAd92yQAy, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92271546));
-		toolTip.SetToolTip(X90dvsS3Hc, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1285479248 ^ -1040590850 ^ 1922753564));
-		toolTip.SetToolTip(glRyLn3twp, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-715007528 ^ -714879468));
-		toolTip.SetToolTip(IuIdrnKWfY, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867509150));
-		toolTip.SetToolTip(JrIdiOU10p, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1493908599 ^ 392485439 ^ 1315831432));
-		toolTip.SetToolTip(a73dWXDQC4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435547758));
-		toolTip.SetToolTip(LTxdRM0FGr, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1260025738 ^ 1259892270));
-		toolTip.SetToolTip(fTddoUc2XA, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 722141083));
-		toolTip.SetToolTip(REnd32PapL, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742802101));
-		toolTip.SetToolTip(dEuds7dn5e, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1607504012 >> 4 ^ -100602827));
-		toolTip.SetToolTip(yN7dqWXAGJ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1418312919 ^ -1418438610));
-		toolTip.SetToolTip(tR4dE08j2n, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1413307526 ^ 1413433300));
-		toolTip.SetToolTip(fy1d0vydoO, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1451493529 ^ 1451627271));
-		toolTip.SetToolTip(K1SdLlw6A6, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546193676));
-		toolTip.SetToolTip(M40yJPt6sA, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-78597962 >> 4 ^ -4778149));
-		toolTip.SetToolTip(p2qyulgswJ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582553372));
+		toolTip.SetToolTip(d7PIXBNEN7, HiddenStrings.EEStrings.Get(-1514479675 << 3 ^ 768929756));
+		toolTip.SetToolTip(EcVI9Y2ls2, HiddenStrings.EEStrings.Get(-111779355 ^ -111905843));
+		toolTip.SetToolTip(oUiIg3cDJy, HiddenStrings.EEStrings.Get(unchecked(1846382877 - -1512613015) ^ -936106044));
+		toolTip.SetToolTip(BAKIkDRGRZ, HiddenStrings.EEStrings.Get(unchecked(1243022969 + -291405253) ^ 951753412));
+		toolTip.SetToolTip(FjMIv7w3O8, HiddenStrings.EEStrings.Get(2104714646 ^ 2104588070));
+		toolTip.SetToolTip(s6IILH1a2j, HiddenStrings.EEStrings.Get(993408909 ^ 993273189));
+		toolTip.SetToolTip(NsbIHbasKZ, HiddenStrings.EEStrings.Get(unchecked(-(272509495)) ^ -272382219));
+		toolTip.SetToolTip(txtMmsi, HiddenStrings.EEStrings.Get(unchecked(1024178455 - 1987982814) ^ -963669847));
+		toolTip.SetToolTip(UCmdUpmhPR, HiddenStrings.EEStrings.Get(-1043233429 ^ -1043097889));
+		toolTip.SetToolTip(d9EduJ5AGB, HiddenStrings.EEStrings.Get(-1130842100 >> 6 ^ -17796810));
+		toolTip.SetToolTip(i9vdhG10AO, HiddenStrings.EEStrings.Get(2130271355 ^ 2130399105));
+		toolTip.SetToolTip(wWKdkBiTX8, HiddenStrings.EEStrings.Get(-715007528 ^ -714879540));
+		toolTip.SetToolTip(IWHdCoYnvo, HiddenStrings.EEStrings.Get(844220550 ^ 844356798));
+		toolTip.SetToolTip(qZ4dg19mWE, HiddenStrings.EEStrings.Get(-1750658569 ^ 627969585 ^ -1295316076));
+		toolTip.SetToolTip(uxvde7FdOm, HiddenStrings.EEStrings.Get(unchecked(-(621508173)) ^ -621371957));
+		toolTip.SetToolTip(eTOdXtHff6, HiddenStrings.EEStrings.Get(unchecked(313918051 + 1404598871) ^ 1718380668));
+		toolTip.SetToolTip(i3jd2f3ukn, HiddenStrings.EEStrings.Get(-1043233429 ^ -1043099543));
+		toolTip.SetToolTip(jFrd6oQKRX, HiddenStrings.EEStrings.Get(unchecked(-(1394420997)) ^ -1394554923));
+		toolTip.SetToolTip(FpFdN2upBZ, HiddenStrings.EEStrings.Get(~1424388848 ^ -1424254873));
+		toolTip.SetToolTip(Sgjyvjspwf, HiddenStrings.EEStrings.Get(unchecked(1024178455 - 1987982814) ^ -963668335));
+		toolTip.SetToolTip(KL9dHBf9uO, HiddenStrings.EEStrings.Get(unchecked(-1503228310 - 337923221) ^ -1841277051));
+		toolTip.SetToolTip(jKJdJnCOoQ, HiddenStrings.EEStrings.Get(2130271355 ^ 2130397845));
+		toolTip.SetToolTip(YUAd92yQAy, HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 92271546));
+		toolTip.SetToolTip(X90dvsS3Hc, HiddenStrings.EEStrings.Get(-1285479248 ^ -1040590850 ^ 1922753564));
+		toolTip.SetToolTip(glRyLn3twp, HiddenStrings.EEStrings.Get(-715007528 ^ -714879468));
+		toolTip.SetToolTip(IuIdrnKWfY, HiddenStrings.EEStrings.Get(~1867380183 ^ -1867509150));
+		toolTip.SetToolTip(JrIdiOU10p, HiddenStrings.EEStrings.Get(1493908599 ^ 392485439 ^ 1315831432));
+		toolTip.SetToolTip(a73dWXDQC4, HiddenStrings.EEStrings.Get(435681046 ^ 435547758));
+		toolTip.SetToolTip(LTxdRM0FGr, HiddenStrings.EEStrings.Get(1260025738 ^ 1259892270));
+		toolTip.SetToolTip(fTddoUc2XA, HiddenStrings.EEStrings.Get(722003583 ^ 722141083));
+		toolTip.SetToolTip(REnd32PapL, HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742802101));
+		toolTip.SetToolTip(dEuds7dn5e, HiddenStrings.EEStrings.Get(-1607504012 >> 4 ^ -100602827));
+		toolTip.SetToolTip(yN7dqWXAGJ, HiddenStrings.EEStrings.Get(~1418312919 ^ -1418438610));
+		toolTip.SetToolTip(tR4dE08j2n, HiddenStrings.EEStrings.Get(1413307526 ^ 1413433300));
+		toolTip.SetToolTip(fy1d0vydoO, HiddenStrings.EEStrings.Get(1451493529 ^ 1451627271));
+		toolTip.SetToolTip(K1SdLlw6A6, HiddenStrings.EEStrings.Get(~-1546326241 ^ 1546193676));
+		toolTip.SetToolTip(M40yJPt6sA, HiddenStrings.EEStrings.Get(-78597962 >> 4 ^ -4778149));
+		toolTip.SetToolTip(p2qyulgswJ, HiddenStrings.EEStrings.Get(~1582417295 ^ -1582553372));
 	}
 
 	private void BorderPanel_Paint(object a, PaintEventArgs c)
@@ -129,9 +129,9 @@ public partial class frmPropWash : Form
 
 	private void ShiftTrackTimes(object a, EventArgs c)
 	{
-		string prompt = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1812863419 ^ 802984910 ^ 1137743725);
+		string prompt = HiddenStrings.EEStrings.Get(1812863419 ^ 802984910 ^ 1137743725);
 		float offset = 0f;
-		InputBoxResult inputBoxResult = InputBox.Show(prompt, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(54768780 ^ 54634958), string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435611066), offset));
+		InputBoxResult inputBoxResult = InputBox.Show(prompt, HiddenStrings.EEStrings.Get(54768780 ^ 54634958), string.Format(HiddenStrings.EEStrings.Get(435681046 ^ 435611066), offset));
 		if (inputBoxResult.ReturnCode == DialogResult.OK)
 		{
 			// A failed parse leaves offset at 0, so the times are unchanged and the labels are
@@ -152,8 +152,8 @@ public partial class frmPropWash : Form
 				}
 				// track[0] assumes the chosen track has at least one point. FilterTrackPoints
 				// keeps only tracks with two or more points.
-				txbTrackStartTime.Text = shipTrack.track[0].t.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(429474004 ^ 429607976));
-				txbTrackEndTime.Text = shipTrack.track[shipTrack.track.Count - 1].t.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549415014));
+				txbTrackStartTime.Text = shipTrack.track[0].t.ToString(HiddenStrings.EEStrings.Get(429474004 ^ 429607976));
+				txbTrackEndTime.Text = shipTrack.track[shipTrack.track.Count - 1].t.ToString(HiddenStrings.EEStrings.Get(-1372840115 << 1 ^ 1549415014));
 			}
 		}
 	}
@@ -328,21 +328,21 @@ public partial class frmPropWash : Form
 		string text = "";
 		if (remainingPoints != totalPoints)
 		{
-			text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162277331), cbbFilterProperty.SelectedItem.ToString(), cbbFilterComparator.SelectedItem.ToString(), threshold, totalPoints, remainingPoints);
+			text = string.Format(HiddenStrings.EEStrings.Get(1162144935 ^ 1162277331), cbbFilterProperty.SelectedItem.ToString(), cbbFilterComparator.SelectedItem.ToString(), threshold, totalPoints, remainingPoints);
 		}
 		else
 		{
-			text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(778933192 ^ 779062696), cbbFilterProperty.SelectedItem.ToString(), cbbFilterComparator.SelectedItem.ToString(), threshold);
+			text = string.Format(HiddenStrings.EEStrings.Get(778933192 ^ 779062696), cbbFilterProperty.SelectedItem.ToString(), cbbFilterComparator.SelectedItem.ToString(), threshold);
 		}
 		if (remainingTracks != totalTracks)
 		{
-			text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541617129), totalTracks, remainingTracks);
+			text += string.Format(HiddenStrings.EEStrings.Get(-541746003 ^ -541617129), totalTracks, remainingTracks);
 		}
 		if (remainingShips != totalShips)
 		{
-			text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-667032687 ^ 1318815818 ^ -1767611661), totalShips, remainingShips);
+			text += string.Format(HiddenStrings.EEStrings.Get(-667032687 ^ 1318815818 ^ -1767611661), totalShips, remainingShips);
 		}
-		MessageBox.Show(text, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-753834057 ^ 2076477289 ^ -1462245044), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+		MessageBox.Show(text, HiddenStrings.EEStrings.Get(-753834057 ^ 2076477289 ^ -1462245044), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 	}
 
 	private void ComparisonCombo_SelectedIndexChanged(object a, EventArgs c)

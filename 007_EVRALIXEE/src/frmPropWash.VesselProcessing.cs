@@ -16,7 +16,7 @@ namespace EVRALIX.EE
         {
             if (!ckbSplitByDistance.Checked && !ckbSplitByTime.Checked)
             {
-                MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549415296), zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1451493529 ^ 1451623757), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(HiddenStrings.EEStrings.Get(-1372840115 << 1 ^ 1549415296), HiddenStrings.EEStrings.Get(1451493529 ^ 1451623757), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
@@ -39,7 +39,7 @@ namespace EVRALIX.EE
             // nothing is split.
             if (distSplit <= 0 && timeSplit <= 0)
             {
-                MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-753834057 ^ 2076477289 ^ -1462243626), zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(450626056)) ^ -450759836), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(HiddenStrings.EEStrings.Get(-753834057 ^ 2076477289 ^ -1462243626), HiddenStrings.EEStrings.Get(unchecked(-(450626056)) ^ -450759836), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
@@ -78,10 +78,10 @@ namespace EVRALIX.EE
             // the final state.
             if (OnRefresh != null)
                 OnRefresh(this, (EventArgs)null);
-            message = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1565907339 ^ -1566037829), totSplit, tracksBefore, tracksAfter);
+            message = string.Format(HiddenStrings.EEStrings.Get(-1565907339 ^ -1566037829), totSplit, tracksBefore, tracksAfter);
             if (shipsAfter != shipsBefore)
-                message += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-814769718 + 260628345) ^ -554012565), shipsBefore, shipsAfter);
-            MessageBox.Show(message, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1190969599), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                message += string.Format(HiddenStrings.EEStrings.Get(unchecked(-814769718 + 260628345) ^ -554012565), shipsBefore, shipsAfter);
+            MessageBox.Show(message, HiddenStrings.EEStrings.Get(1191104363 ^ 1190969599), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         // 将多个航迹段合并成一个航迹段
@@ -134,7 +134,7 @@ namespace EVRALIX.EE
                 ShowVessels();
             if (OnRefresh != null)
                 OnRefresh(this, (EventArgs)null);
-            MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(429474004 ^ 429608724), mergedShips, removedTracks), zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(272509495)) ^ -272382573), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(429474004 ^ 429608724), mergedShips, removedTracks), HiddenStrings.EEStrings.Get(unchecked(-(272509495)) ^ -272382573), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         
         // 对所有船只计算航向航速或插值航迹点
@@ -167,7 +167,7 @@ namespace EVRALIX.EE
                     count += changed;
                 }
             }
-            MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-289089772 ^ -288962672), (object)count, (object)trackCount), zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92272028), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(-289089772 ^ -288962672), (object)count, (object)trackCount), HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 92272028), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         // 应用航迹点属性变更
@@ -395,7 +395,7 @@ namespace EVRALIX.EE
                         break;
                 }
             }
-            MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1043098543), (object)count, (object)this.m_ship.Tracks.Count), zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1735693235), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(-1043233429 ^ -1043098543), (object)count, (object)this.m_ship.Tracks.Count), HiddenStrings.EEStrings.Get(-1735819957 ^ -1735693235), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         // 处理方式选择改变时
@@ -505,7 +505,7 @@ namespace EVRALIX.EE
             {
                 unchecked
                 {
-                    MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742803791) + this.txbNewValue.Text + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1525325642 - -914271059 ^ -1855235215), zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(367687729 - -402334483 ^ 770016084), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742803791) + this.txbNewValue.Text + HiddenStrings.EEStrings.Get(1525325642 - -914271059 ^ -1855235215), HiddenStrings.EEStrings.Get(367687729 - -402334483 ^ 770016084), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             else

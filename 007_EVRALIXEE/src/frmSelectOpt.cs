@@ -58,7 +58,7 @@ namespace EVRALIX.EE
 
         public frmSelectOpt(EVRALIX.EFDC.Model model, EVRALIX.Selection selection)
         {
-            VMv9MdDj0S87agEeT1VX.oZI8EgDj5wgRMOydusQ9.M5IDWr0VDSm();
+            HiddenStrings.EERuntime.Initialize();
             InitializeComponent();
             Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
             this.m_model = model;
@@ -68,7 +68,7 @@ namespace EVRALIX.EE
 
         public frmSelectOpt(EVRALIX.EFDC.Model model, EVRALIX.Selection selection, object parameter, frmMain frmMain)
         {
-            VMv9MdDj0S87agEeT1VX.oZI8EgDj5wgRMOydusQ9.M5IDWr0VDSm();
+            HiddenStrings.EERuntime.Initialize();
             InitializeComponent();
             Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
             this.m_model = model;
@@ -93,8 +93,8 @@ namespace EVRALIX.EE
         {
             Dictionary<EVRALIX.EFDC.Group, string> c = a.Parameters.QuantityGroupsEdiable2DH();
             this.cboGroup.DataSource = new System.Windows.Forms.BindingSource(c, null);
-            this.cboGroup.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1866506439 ^ -1866521631);
-            this.cboGroup.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1904949066 ^ 1251708884 ^ -991135508);
+            this.cboGroup.DisplayMember = HiddenStrings.EEStrings.Get(-1866506439 ^ -1866521631);
+            this.cboGroup.ValueMember = HiddenStrings.EEStrings.Get(-1904949066 ^ 1251708884 ^ -991135508);
             // Preselecting the group of the passed parameter raises cboGroup_SelectedIndexChanged,
             // which fills the parameter list.
             if (m_parameter != null)
@@ -110,49 +110,49 @@ namespace EVRALIX.EE
             this.cboParameter.Items.Clear();
             if (model == null)
                 return;
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1077998522 ^ -1078057338), (object)(EVRALIX.EFDC.Parameters)1300));
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1866506439 ^ -1866707643), (object)(EVRALIX.EFDC.Parameters)651));
+            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1077998522 ^ -1078057338), (object)(EVRALIX.EFDC.Parameters)1300));
+            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1866506439 ^ -1866707643), (object)(EVRALIX.EFDC.Parameters)651));
             if (model.Grid.IGRIDV == 1)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1451493529 ^ 1451289971), (object)(EVRALIX.EFDC.Parameters)111));
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-973872551 >> 3 ^ -121988513), (object)(EVRALIX.EFDC.Parameters)302));
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435360040), (object)(EVRALIX.EFDC.Parameters)301));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(1451493529 ^ 1451289971), (object)(EVRALIX.EFDC.Parameters)111));
+            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-973872551 >> 3 ^ -121988513), (object)(EVRALIX.EFDC.Parameters)302));
+            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(435681046 ^ 435360040), (object)(EVRALIX.EFDC.Parameters)301));
             if (model.IsSalinityOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1592106431 ^ -1591835455), (object)(EVRALIX.EFDC.Parameters)1001));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1592106431 ^ -1591835455), (object)(EVRALIX.EFDC.Parameters)1001));
             if (model.IsTemperatureOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-402020454 ^ -401784514), (object)(EVRALIX.EFDC.Parameters)1002));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-402020454 ^ -401784514), (object)(EVRALIX.EFDC.Parameters)1002));
             if (model.IsDyeOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(208256076)) ^ -208493190), (object)(EVRALIX.EFDC.Parameters)1003));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(-(208256076)) ^ -208493190), (object)(EVRALIX.EFDC.Parameters)1003));
             if (model.IsShellfishOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(946153512 << 5 ^ 211935748), (object)(EVRALIX.EFDC.Parameters)1004));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(946153512 << 5 ^ 211935748), (object)(EVRALIX.EFDC.Parameters)1004));
             if (model.IsSedimentOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004828781), (object)(EVRALIX.EFDC.Parameters)1005));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(1004576597 ^ 1004828781), (object)(EVRALIX.EFDC.Parameters)1005));
             if (model.IsToxicsOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1514479675 << 3 ^ 768743796), (object)(EVRALIX.EFDC.Parameters)1009));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1514479675 << 3 ^ 768743796), (object)(EVRALIX.EFDC.Parameters)1009));
             if (model.IsWaterQualityOn)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-564937786 ^ -564699974), (object)(EVRALIX.EFDC.Parameters)1700));
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1565907339 ^ -1565605409), (object)(EVRALIX.EFDC.Parameters)1801));
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(679318654 + -360028858) ^ 318971394), (object)(EVRALIX.EFDC.Parameters)2200));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-564937786 ^ -564699974), (object)(EVRALIX.EFDC.Parameters)1700));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1565907339 ^ -1565605409), (object)(EVRALIX.EFDC.Parameters)1801));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(679318654 + -360028858) ^ 318971394), (object)(EVRALIX.EFDC.Parameters)2200));
             }
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(429474004 ^ 429762772), (object)(EVRALIX.EFDC.Parameters)650));
+            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(429474004 ^ 429762772), (object)(EVRALIX.EFDC.Parameters)650));
 
             if (model.NWSER > 1)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 116796362), (object)(EVRALIX.EFDC.Parameters)502));
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1129061449), (object)(EVRALIX.EFDC.Parameters)501));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(116573156 ^ 116796362), (object)(EVRALIX.EFDC.Parameters)502));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(-(-1128854551)) ^ 1129061449), (object)(EVRALIX.EFDC.Parameters)501));
             }
             if (model.NASER > 1)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1161823275), (object)(EVRALIX.EFDC.Parameters)511));
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-814769718 + 260628345) ^ -553872901), (object)(EVRALIX.EFDC.Parameters)510));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(1162144935 ^ 1161823275), (object)(EVRALIX.EFDC.Parameters)511));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(-814769718 + 260628345) ^ -553872901), (object)(EVRALIX.EFDC.Parameters)510));
             }
             if (model.IsWaveOn)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867062564), (object)(EVRALIX.EFDC.Parameters)1510));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(~1867380183 ^ -1867062564), (object)(EVRALIX.EFDC.Parameters)1510));
             }
             if (model.IsVegetationOn)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1445686252 ^ -1445954280), (object)(EVRALIX.EFDC.Parameters)652));
+                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1445686252 ^ -1445954280), (object)(EVRALIX.EFDC.Parameters)652));
             }
             // Index 0 is selected first so that a selection exists even when the passed parameter
             // is not in the list.
@@ -238,7 +238,7 @@ namespace EVRALIX.EE
             cboIndex.Items.Clear();
             for (int i = 0; i < a; ++i)
             {
-                cboIndex.Items.Add((object)new EVRALIX.ComboboxItem(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(313918051 + 1404598871) ^ 1718489198), (object)(i + 1)), (object)(i + 1)));
+                cboIndex.Items.Add((object)new EVRALIX.ComboboxItem(string.Format(HiddenStrings.EEStrings.Get(unchecked(313918051 + 1404598871) ^ 1718489198), (object)(i + 1)), (object)(i + 1)));
             }
             // Assumes at least one class; an empty list cannot take index 0.
             cboIndex.SelectedIndex = 0;
@@ -250,9 +250,9 @@ namespace EVRALIX.EE
             if (this.m_par == null) return;
             // Group and radio captions are reset first because the 501/510 case overwrites them,
             // and a later pick of another parameter must not keep those captions.
-            this.grpIndex.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742437317);
-            this.rdoAllIndices.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1514479675 << 3 ^ 768743290);
-            this.rdoSingleIndex.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1926056488 ^ 1925817156);
+            this.grpIndex.Text = HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742437317);
+            this.rdoAllIndices.Text = HiddenStrings.EEStrings.Get(-1514479675 << 3 ^ 768743290);
+            this.rdoSingleIndex.Text = HiddenStrings.EEStrings.Get(1926056488 ^ 1925817156);
             EVRALIX.EFDC.Parameters id = this.m_par.ID;
             switch (id)
             {
@@ -269,7 +269,7 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Parameters)510:
                     this.grpIndex.Text = "Index";
                     rdoAllIndices.Text = "Series";
-                    rdoSingleIndex.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(140242155 ^ 140444965);
+                    rdoSingleIndex.Text = HiddenStrings.EEStrings.Get(140242155 ^ 140444965);
                     grpIndex.Enabled = true;
                     grpLayer.Enabled = false;
                     break;
@@ -412,7 +412,7 @@ namespace EVRALIX.EE
                     cboIndex.Items.Clear();
                     for (int i = 0; i < 3; ++i)
                     {
-                        cboIndex.Items.Add((object)string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1888641184 >> 4 ^ -118345724), (object)(i + 1)));
+                        cboIndex.Items.Add((object)string.Format(HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -118345724), (object)(i + 1)));
                     }
                     cboIndex.SelectedIndex = 0;
                     break;
@@ -434,8 +434,8 @@ namespace EVRALIX.EE
                     this.grpLayer.Enabled = false;
                     // Two fixed entries; the chosen position is again an offset from stratIndex.
                     cboIndex.Items.Clear();
-                    cboIndex.Items.Add((object)string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-802676743)) ^ 802464525)));
-                    cboIndex.Items.Add((object)string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1814783058 ^ 1814570827)));
+                    cboIndex.Items.Add((object)string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-802676743)) ^ 802464525)));
+                    cboIndex.Items.Add((object)string.Format(HiddenStrings.EEStrings.Get(~-1814783058 ^ 1814570827)));
                     cboIndex.SelectedIndex = 0;
                     break;
 

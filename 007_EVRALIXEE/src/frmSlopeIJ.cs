@@ -20,7 +20,7 @@ namespace EVRALIX.EE {
 
 
         public frmSlopeIJ(Form parent, EVRALIX.Selection cells, EVRALIX.EFDC.EE_Surface layer) {
-            VMv9MdDj0S87agEeT1VX.oZI8EgDj5wgRMOydusQ9.M5IDWr0VDSm();
+            HiddenStrings.EERuntime.Initialize();
             InitializeComponent(); 
             _parent                         = parent;
             int selectedCount               = 0;
@@ -148,10 +148,10 @@ namespace EVRALIX.EE {
             // txtBase
             // 
             txtBase.Location = new System.Drawing.Point(123, 24);
-            txtBase.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(72008);
+            txtBase.Name = HiddenStrings.EEStrings.Get(72008);
             txtBase.Size = new System.Drawing.Size(70, 20);
             txtBase.TabIndex = 2;
-            txtBase.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(536);
+            txtBase.Text = HiddenStrings.EEStrings.Get(536);
             txtBase.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // grpParameters
@@ -163,58 +163,58 @@ namespace EVRALIX.EE {
             grpParameters.Controls.Add(txtSlopeI);
             grpParameters.Controls.Add(txtBase);
             grpParameters.Location = new System.Drawing.Point(10, 11);
-            grpParameters.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(196);
+            grpParameters.Name = HiddenStrings.EEStrings.Get(196);
             grpParameters.Size = new System.Drawing.Size(217, 104);
             grpParameters.TabIndex = 1;
             grpParameters.TabStop = false;
-            grpParameters.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85620);
+            grpParameters.Text = HiddenStrings.EEStrings.Get(85620);
             // 
             // lblSlopeJ
             // 
             lblSlopeJ.Location = new System.Drawing.Point(30, 71);
             lblSlopeJ.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-            lblSlopeJ.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1468);
+            lblSlopeJ.Name = HiddenStrings.EEStrings.Get(1468);
             lblSlopeJ.Size = new System.Drawing.Size(88, 20);
             lblSlopeJ.TabIndex = 5;
-            lblSlopeJ.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85650);
+            lblSlopeJ.Text = HiddenStrings.EEStrings.Get(85650);
             lblSlopeJ.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // lblSlopeI
             // 
             lblSlopeI.Location = new System.Drawing.Point(33, 47);
             lblSlopeI.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-            lblSlopeI.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(748);
+            lblSlopeI.Name = HiddenStrings.EEStrings.Get(748);
             lblSlopeI.Size = new System.Drawing.Size(85, 20);
             lblSlopeI.TabIndex = 3;
-            lblSlopeI.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85670);
+            lblSlopeI.Text = HiddenStrings.EEStrings.Get(85670);
             lblSlopeI.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // lblBase
             // 
             lblBase.Location = new System.Drawing.Point(14, 24);
             lblBase.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-            lblBase.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(786);
+            lblBase.Name = HiddenStrings.EEStrings.Get(786);
             lblBase.Size = new System.Drawing.Size(104, 20);
             lblBase.TabIndex = 1;
-            lblBase.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85690);
+            lblBase.Text = HiddenStrings.EEStrings.Get(85690);
             lblBase.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // txtSlopeJ
             // 
             txtSlopeJ.Location = new System.Drawing.Point(123, 71);
-            txtSlopeJ.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85718);
+            txtSlopeJ.Name = HiddenStrings.EEStrings.Get(85718);
             txtSlopeJ.Size = new System.Drawing.Size(70, 20);
             txtSlopeJ.TabIndex = 6;
-            txtSlopeJ.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(536);
+            txtSlopeJ.Text = HiddenStrings.EEStrings.Get(536);
             txtSlopeJ.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // txtSlopeI
             // 
             txtSlopeI.Location = new System.Drawing.Point(123, 47);
-            txtSlopeI.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85740);
+            txtSlopeI.Name = HiddenStrings.EEStrings.Get(85740);
             txtSlopeI.Size = new System.Drawing.Size(70, 20);
             txtSlopeI.TabIndex = 4;
-            txtSlopeI.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(536);
+            txtSlopeI.Text = HiddenStrings.EEStrings.Get(536);
             txtSlopeI.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // grpApplyTo
@@ -223,21 +223,21 @@ namespace EVRALIX.EE {
             grpApplyTo.Controls.Add(rdoAllCells);
             grpApplyTo.Controls.Add(rdoSelectedCells);
             grpApplyTo.Location = new System.Drawing.Point(234, 14);
-            grpApplyTo.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(13580);
+            grpApplyTo.Name = HiddenStrings.EEStrings.Get(13580);
             grpApplyTo.Size = new System.Drawing.Size(141, 104);
             grpApplyTo.TabIndex = 2;
             grpApplyTo.TabStop = false;
-            grpApplyTo.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85762);
+            grpApplyTo.Text = HiddenStrings.EEStrings.Get(85762);
             // 
             // rdoBlankCells
             // 
             rdoBlankCells.AutoSize = true;
             rdoBlankCells.Location = new System.Drawing.Point(6, 46);
-            rdoBlankCells.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85790);
+            rdoBlankCells.Name = HiddenStrings.EEStrings.Get(85790);
             rdoBlankCells.Size = new System.Drawing.Size(77, 17);
             rdoBlankCells.TabIndex = 2;
-            rdoBlankCells.Tag = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(536);
-            rdoBlankCells.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85820);
+            rdoBlankCells.Tag = HiddenStrings.EEStrings.Get(536);
+            rdoBlankCells.Text = HiddenStrings.EEStrings.Get(85820);
             rdoBlankCells.UseVisualStyleBackColor = true;
             // 
             // rdoAllCells
@@ -245,33 +245,33 @@ namespace EVRALIX.EE {
             rdoAllCells.AutoSize = true;
             rdoAllCells.Checked = true;
             rdoAllCells.Location = new System.Drawing.Point(6, 24);
-            rdoAllCells.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(80618);
+            rdoAllCells.Name = HiddenStrings.EEStrings.Get(80618);
             rdoAllCells.Size = new System.Drawing.Size(83, 17);
             rdoAllCells.TabIndex = 1;
             rdoAllCells.TabStop = true;
-            rdoAllCells.Tag = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(536);
-            rdoAllCells.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(80652);
+            rdoAllCells.Tag = HiddenStrings.EEStrings.Get(536);
+            rdoAllCells.Text = HiddenStrings.EEStrings.Get(80652);
             rdoAllCells.UseVisualStyleBackColor = true;
             // 
             // rdoSelectedCells
             // 
             rdoSelectedCells.AutoSize = true;
             rdoSelectedCells.Location = new System.Drawing.Point(6, 71);
-            rdoSelectedCells.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(80684);
+            rdoSelectedCells.Name = HiddenStrings.EEStrings.Get(80684);
             rdoSelectedCells.Size = new System.Drawing.Size(92, 17);
             rdoSelectedCells.TabIndex = 3;
-            rdoSelectedCells.Tag = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(536);
-            rdoSelectedCells.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(80720);
+            rdoSelectedCells.Tag = HiddenStrings.EEStrings.Get(536);
+            rdoSelectedCells.Text = HiddenStrings.EEStrings.Get(80720);
             rdoSelectedCells.UseVisualStyleBackColor = true;
             // 
             // btnApply
             // 
             btnApply.DialogResult = System.Windows.Forms.DialogResult.OK;
             btnApply.Location = new System.Drawing.Point(152, 124);
-            btnApply.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(818);
+            btnApply.Name = HiddenStrings.EEStrings.Get(818);
             btnApply.Size = new System.Drawing.Size(75, 23);
             btnApply.TabIndex = 3;
-            btnApply.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(832);
+            btnApply.Text = HiddenStrings.EEStrings.Get(832);
             btnApply.UseVisualStyleBackColor = true;
             btnApply.Click += btnApply_Click;
             // 
@@ -279,10 +279,10 @@ namespace EVRALIX.EE {
             // 
             btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             btnCancel.Location = new System.Drawing.Point(278, 123);
-            btnCancel.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(840);
+            btnCancel.Name = HiddenStrings.EEStrings.Get(840);
             btnCancel.Size = new System.Drawing.Size(75, 23);
             btnCancel.TabIndex = 4;
-            btnCancel.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(862);
+            btnCancel.Text = HiddenStrings.EEStrings.Get(862);
             btnCancel.UseVisualStyleBackColor = true;
             // 
             // frmSlopeIJ
@@ -295,12 +295,12 @@ namespace EVRALIX.EE {
             Controls.Add(grpParameters);
             Controls.Add(grpApplyTo);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            Icon = ((System.Drawing.Icon)(resources.GetObject(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1878))));
+            Icon = ((System.Drawing.Icon)(resources.GetObject(HiddenStrings.EEStrings.Get(1878))));
             Margin = new System.Windows.Forms.Padding(2);
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85846);
-            Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(85870);
+            Name = HiddenStrings.EEStrings.Get(85846);
+            Text = HiddenStrings.EEStrings.Get(85870);
             grpParameters.ResumeLayout(false);
             grpParameters.PerformLayout();
             grpApplyTo.ResumeLayout(false);

@@ -74,7 +74,7 @@ namespace EVRALIX.EE
       if (parameter.Group == EVRALIX.EFDC.Group.LPT && layer is EVRALIX.EFDC.LPTLayer)
       {
         int count = System.Linq.Enumerable.ToList<EVRALIX.EFDC.DrifterPosition>(System.Linq.Enumerable.Where<EVRALIX.EFDC.DrifterPosition>((System.Collections.Generic.IEnumerable<EVRALIX.EFDC.DrifterPosition>)((EVRALIX.EFDC.LPTLayer)layer).Drifters, new System.Func<EVRALIX.EFDC.DrifterPosition, bool>(d => d.L != null && d.L.Length > 1 && m_model.Grid.Cell(d.L[1]) == cell))).Count;
-        return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(755366490 ^ 755191172), (object)count);
+        return string.Format(HiddenStrings.EEStrings.Get(755366490 ^ 755191172), (object)count);
       }
       // Elevation and water depth are already written from results in the cell panel, so they are
       // skipped here to avoid showing them twice.
@@ -82,19 +82,19 @@ namespace EVRALIX.EE
         return "";
       name = "";
       if (parameter.ID == EVRALIX.EFDC.Parameters.TotalHead)
-        return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1700524139)) ^ -1700612205), (object)zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1888641184 >> 4 ^ -118464022), (object)data[cell.ID - 1].ToString());
+        return string.Format(HiddenStrings.EEStrings.Get(unchecked(-(1700524139)) ^ -1700612205), (object)HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -118464022), (object)data[cell.ID - 1].ToString());
       else if (parameter.ID == EVRALIX.EFDC.Parameters.Bed_Map)
-        return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1418312919 ^ -1418659026), (object)zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-276598196 >> 3 ^ -34306371), (object)data[cell.ID - 1].ToString());
+        return string.Format(HiddenStrings.EEStrings.Get(~1418312919 ^ -1418659026), (object)HiddenStrings.EEStrings.Get(-276598196 >> 3 ^ -34306371), (object)data[cell.ID - 1].ToString());
       if (parameter.ID == EVRALIX.EFDC.Parameters.MPISubdomain || parameter.ID == EVRALIX.EFDC.Parameters.WQ_Zone)
-        return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 116685794), (object)parameter.Desc, (object)data[cell.ID - 1].ToString());
+        return string.Format(HiddenStrings.EEStrings.Get(116573156 ^ 116685794), (object)parameter.Desc, (object)data[cell.ID - 1].ToString());
       if (parameter.ID == EVRALIX.EFDC.Parameters.Dye)
       {
         // A composite layer always reports units of the first dye class; otherwise the layer's
         // one-based class option picks the class.
         if (layer is EVRALIX.EFDC.CompositeLayer)
-          return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(968233399 ^ 967879149), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)((EVRALIX.EFDC.WaterColumnClass)((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.DyeClass>)layer.Model.DyeModule).Classes[0]).Units.Abbr);
+          return string.Format(HiddenStrings.EEStrings.Get(968233399 ^ 967879149), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)((EVRALIX.EFDC.WaterColumnClass)((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.DyeClass>)layer.Model.DyeModule).Classes[0]).Units.Abbr);
         else
-          return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1042858703), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)((EVRALIX.EFDC.WaterColumnClass)((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.DyeClass>)layer.Model.DyeModule).Classes[layer.ClassOption - 1]).Units.Abbr);
+          return string.Format(HiddenStrings.EEStrings.Get(-1043233429 ^ -1042858703), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)((EVRALIX.EFDC.WaterColumnClass)((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.DyeClass>)layer.Model.DyeModule).Classes[layer.ClassOption - 1]).Units.Abbr);
       }
       else if (parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
       {
@@ -103,12 +103,12 @@ namespace EVRALIX.EE
         options = new EVRALIX.LayerOptions(layer);
         name = EVRALIX.EFDC.Parameter.Biota.NameWithUnit((EVRALIX.EFDC.WQBioUnitOptions)layer.WQOption, m_model, options, false);
 
-        return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-753834057 ^ 2076477289 ^ -1462544168), (object)name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
+        return string.Format(HiddenStrings.EEStrings.Get(-753834057 ^ 2076477289 ^ -1462544168), (object)name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
       }
       else if (parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
       {
         name = EVRALIX.EFDC.Parameter.BiotaDensity.NameWithUnit((EVRALIX.EFDC.WQBioUnitOptions)layer.WQOption, m_model, layer.ClassOption, false);
-        return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(703875731 ^ 703787669), (object)name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
+        return string.Format(HiddenStrings.EEStrings.Get(703875731 ^ 703787669), (object)name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
       }
       else if ((object)parameter.DisplayUnits != null && parameter.DisplayUnits.ToString() != "")
       {
@@ -122,10 +122,10 @@ namespace EVRALIX.EE
         else if (parameter.ID == EVRALIX.EFDC.Parameters.Toxics)
           EVRALIX.EFDC.Parameter.ToxicWC.GetLayerName(m_model, layer.ToxicOption, layer.LayerOption, layer.ClassOption, ref units, false);
 
-        return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546496186), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)units);
+        return string.Format(HiddenStrings.EEStrings.Get(~-1546326241 ^ 1546496186), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)units);
       }
       else
-        return string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-78597962 >> 4 ^ -5000435), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
+        return string.Format(HiddenStrings.EEStrings.Get(-78597962 >> 4 ^ -5000435), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
     }
 
     private void CellInfo_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -235,7 +235,7 @@ namespace EVRALIX.EE
       if (-1 < deviceIndex && deviceIndex < m_model.MHK.Devices.Count)
       {
         device = m_model.MHK.Devices[deviceIndex];
-        info = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1424388848 ^ -1424018061), new object[] { device.ID, device.BOFFMHK, device.BOFFSUP, device.CDSUP, device.CTMHK, device.DenMHK });
+        info = string.Format(HiddenStrings.EEStrings.Get(~1424388848 ^ -1424018061), new object[] { device.ID, device.BOFFMHK, device.BOFFSUP, device.CDSUP, device.CTMHK, device.DenMHK });
       }
 
       return info;
@@ -321,7 +321,7 @@ namespace EVRALIX.EE
         // Negative x gives negative angles down to -180.
         pbDirection = 57.29577951308232 * Math.Atan2(valueX, valueY);
         magnitude = Math.Sqrt(valueX * valueX + valueY * valueY);
-        info = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(527848753 ^ 527494249), new object[] { parameter.DisplayValue(valueX), parameter.DisplayValue(valueY), pbDirection, parameter.DisplayValue(magnitude), parameter.DisplayUnits.AsPrefix() });
+        info = string.Format(HiddenStrings.EEStrings.Get(527848753 ^ 527494249), new object[] { parameter.DisplayValue(valueX), parameter.DisplayValue(valueY), pbDirection, parameter.DisplayValue(magnitude), parameter.DisplayUnits.AsPrefix() });
         return info;
       }
 
@@ -360,7 +360,7 @@ namespace EVRALIX.EE
       // HEAD's parameter supplies display units and conversion for all velocity components,
       // whatever the layer's own parameter is.
       velParameter = m_model.GetParameter(EVRALIX.EFDC.Parameters.VelVec);
-      info = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-753834057 ^ 2076477289 ^ -1462544114), new object[] { velParameter.DisplayValue(velX), velParameter.DisplayValue(velY), velParameter.DisplayValue(velZ), direction, velParameter.DisplayValue(speed), velParameter.DisplayUnits.AsPrefix() });
+      info = string.Format(HiddenStrings.EEStrings.Get(-753834057 ^ 2076477289 ^ -1462544114), new object[] { velParameter.DisplayValue(velX), velParameter.DisplayValue(velY), velParameter.DisplayValue(velZ), direction, velParameter.DisplayValue(speed), velParameter.DisplayUnits.AsPrefix() });
       return info;
     }
 
@@ -392,12 +392,12 @@ namespace EVRALIX.EE
           case ObjectType.ShipTrackInfo:
 
             this.lblInfo.Text = si.GetShipID();
-            this.lblInfo.Text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541907253), si.gross_tonnage);
+            this.lblInfo.Text += string.Format(HiddenStrings.EEStrings.Get(-541746003 ^ -541907253), si.gross_tonnage);
             st = so.Objects[1] is EVRALIX.EFDC.ShipTrack ? (EVRALIX.EFDC.ShipTrack)so.Objects[1] : null;
             if (st != null)
             {
               trackNum = so.Indices[1];
-              this.lblInfo.Text += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -383805321), trackNum + 1, si.Tracks.Count);
+              this.lblInfo.Text += string.Format(HiddenStrings.EEStrings.Get(unchecked(1262018005 - 1646246638) ^ -383805321), trackNum + 1, si.Tracks.Count);
               if (so.Objects.Count > 2 && so.Objects[2] is EVRALIX.EFDC.ShipTrackPoint)
               {
                 pointNum = so.Indices[2];
@@ -424,7 +424,7 @@ namespace EVRALIX.EE
               // Point totals are known only when a track was picked; otherwise the count shows as
               // 0.
               int count = st != null && st.track != null ? st.track.Count : 0;
-              this.lblInfo.Text = this.lblInfo.Text + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1095179205 >> 2 ^ 274168881) + stp.GetInfo(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2131573345 ^ -1795189775 ^ -336325802), pointNum + 1, count));
+              this.lblInfo.Text = this.lblInfo.Text + HiddenStrings.EEStrings.Get(1095179205 >> 2 ^ 274168881) + stp.GetInfo(string.Format(HiddenStrings.EEStrings.Get(2131573345 ^ -1795189775 ^ -336325802), pointNum + 1, count));
             }
             this.lblInfo.Visible = true;
             break;
@@ -442,10 +442,10 @@ namespace EVRALIX.EE
           if (layerControl.SelectedLayer is EVRALIX.EFDC.PropWashMeshLayer)
           {
             EVRALIX.EFDC.PropWashMeshLayer layer = (EVRALIX.EFDC.PropWashMeshLayer)layerControl.SelectedLayer;
-            this.lblInfo.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465864955), (object)layer.Name, (object)point.X, (object)point.Y, (object)point.Z);
+            this.lblInfo.Text = string.Format(HiddenStrings.EEStrings.Get(-465711655 ^ -465864955), (object)layer.Name, (object)point.X, (object)point.Y, (object)point.Z);
           }
           else
-            this.lblInfo.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1582417295 ^ -1582792358), (object)point.X, (object)point.Y, (object)point.Z);
+            this.lblInfo.Text = string.Format(HiddenStrings.EEStrings.Get(~1582417295 ^ -1582792358), (object)point.X, (object)point.Y, (object)point.Z);
           this.lblInfo.Visible = true;
           return;
         }
@@ -453,7 +453,7 @@ namespace EVRALIX.EE
         if (this.m_selection.Objects[0] is EVRALIX.EFDC.DrifterPosition)
         { 
           EVRALIX.EFDC.DrifterPosition el = (EVRALIX.EFDC.DrifterPosition)this.m_selection.Objects[0];
-          this.lblInfo.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-973872551 >> 3 ^ -122108115), (object)el.ID);
+          this.lblInfo.Text = string.Format(HiddenStrings.EEStrings.Get(-973872551 >> 3 ^ -122108115), (object)el.ID);
           this.lblInfo.Visible = true;
           return;
         }
@@ -475,9 +475,9 @@ namespace EVRALIX.EE
         tsIndex = this.timeControl.Index;
 
         if (!string.IsNullOrEmpty(this.timeControl.TimeArray.ToString()))
-          cellInfo = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-289089772 ^ -289248098) + this.timeControl.TimeArray.ToString();
+          cellInfo = HiddenStrings.EEStrings.Get(-289089772 ^ -289248098) + this.timeControl.TimeArray.ToString();
         else if (this.m_manager != null)
-          cellInfo = this.m_manager.TimeString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 116684910), "");
+          cellInfo = this.m_manager.TimeString(HiddenStrings.EEStrings.Get(116573156 ^ 116684910), "");
 
         cellInfo +=  selectedObject.CellInfo();
 
@@ -488,8 +488,8 @@ namespace EVRALIX.EE
           EVRALIX.EFDC.Parameter.Parameter parameter;
           
           parameter = this.m_model.GetParameter(EVRALIX.EFDC.Parameters.WaterElevation);
-          cellInfo += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-212853004 ^ -212646206), new object[] { parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(selectedObject.BELV) });
-          cellInfo += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(450626056)) ^ -450845278), new object[] { parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(selectedObject.Depth) });
+          cellInfo += string.Format(HiddenStrings.EEStrings.Get(-212853004 ^ -212646206), new object[] { parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(selectedObject.BELV) });
+          cellInfo += string.Format(HiddenStrings.EEStrings.Get(unchecked(-(450626056)) ^ -450845278), new object[] { parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(selectedObject.Depth) });
         }
         else if (this.m_model.Results != null)
         {
@@ -501,7 +501,7 @@ namespace EVRALIX.EE
           // with the run ID.
           if (tsIndex == -1)
           {
-            diag.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-276598196 >> 3 ^ -34155053) + this.m_model.RunID;
+            diag.Text = HiddenStrings.EEStrings.Get(-276598196 >> 3 ^ -34155053) + this.m_model.RunID;
             tsIndex = 0;
           }
 
@@ -509,14 +509,14 @@ namespace EVRALIX.EE
           if (values != null)
           {
             parameter =  this.m_model.GetParameter(EVRALIX.EFDC.Parameters.WaterElevation);
-            cellInfo += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1073802052), new object[] { parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(values[selectedObject.ID - 1]) });
+            cellInfo += string.Format(HiddenStrings.EEStrings.Get(unchecked(-1023815412 + -50340260) ^ -1073802052), new object[] { parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(values[selectedObject.ID - 1]) });
           }
 
           values = this.m_model.Results.GetWaterDepth(currentTime, tsIndex, null, false);
           if (values != null)
           {
             parameter =  this.m_model.GetParameter(EVRALIX.EFDC.Parameters.WaterDepth);
-            cellInfo += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(785308945 >> 5 ^ 24169750), (object)parameter.DisplayUnits.AsPrefix(), (object)parameter.DisplayValue(values[selectedObject.ID - 1]));
+            cellInfo += string.Format(HiddenStrings.EEStrings.Get(785308945 >> 5 ^ 24169750), (object)parameter.DisplayUnits.AsPrefix(), (object)parameter.DisplayValue(values[selectedObject.ID - 1]));
           }
         }
 
@@ -536,9 +536,9 @@ namespace EVRALIX.EE
               // Option 3 habitat values use the layer's number format; other options print the raw
               // value.
               if (layer.Opt == 3)
-                cellInfo += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(844220550 ^ 844591232), (object)layer.Name, (object)layer.Data[selectedObject.ID - 1].ToString(layer.Format));
+                cellInfo += string.Format(HiddenStrings.EEStrings.Get(844220550 ^ 844591232), (object)layer.Name, (object)layer.Data[selectedObject.ID - 1].ToString(layer.Format));
               else
-                cellInfo += string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1189073019 + 299803130) ^ 1488505459), (object)layer.Name, (object)layer.Data[selectedObject.ID - 1].ToString());
+                cellInfo += string.Format(HiddenStrings.EEStrings.Get(unchecked(1189073019 + 299803130) ^ 1488505459), (object)layer.Name, (object)layer.Data[selectedObject.ID - 1].ToString());
             }
           }
           else if (this.m_layers[i] is EVRALIX.EFDC.MHKLayer)
@@ -627,7 +627,7 @@ namespace EVRALIX.EE
 
             surface.ReDraw();
             glControl.Invalidate();
-            statusLabel2.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1161973889);
+            statusLabel2.Text = HiddenStrings.EEStrings.Get(1162144935 ^ 1161973889);
             EVRALIX.TrackLogs.InsertCode((int)EVRALIX.TrackingCode.Report_2D_Info_DeleteSelectedCells, "");
             // Only the first visible, editable surface is cleared; later surfaces in the layer
             // list are left untouched.

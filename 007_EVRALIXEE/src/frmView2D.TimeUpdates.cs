@@ -25,7 +25,7 @@ namespace EVRALIX.EE
 
                 string key;
                 string frameSection;
-                int count = ini.ReadInteger(section, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1592106431 ^ -1591958425), 0);
+                int count = ini.ReadInteger(section, HiddenStrings.EEStrings.Get(-1592106431 ^ -1591958425), 0);
                 if (count == 0) { return; }
                 double time;
 
@@ -43,8 +43,8 @@ namespace EVRALIX.EE
                     // Each frame starts with time zero; its real position is set by
                     // UpdateTimeFrames once every frame has been read.
                     TimeFrame frame = new TimeFrame(m_model, 0f);
-                    key = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1543412711 ^ 1543003553), j + 1);
-                    frameSection = (section + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435640242)) + key;
+                    key = string.Format(HiddenStrings.EEStrings.Get(1543412711 ^ 1543003553), j + 1);
+                    frameSection = (section + HiddenStrings.EEStrings.Get(435681046 ^ 435640242)) + key;
                     frame.ReadIniFile(ini, frameSection);
                     // A SourceID of -1 means the frame has no source; such a frame is still read
                     // for its control settings and added to the list.
@@ -190,7 +190,7 @@ namespace EVRALIX.EE
                     }
                     // Control layout settings are read after the source is bound, for every frame
                     // including those without a source.
-                    ini.ReadControl(frame, frameSection, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 92106146));
+                    ini.ReadControl(frame, frameSection, HiddenStrings.EEStrings.Get(91990982 ^ 92106146));
                     m_frames.Add(frame);
                 }
                 var activeModel = (Model)m_manager.ActiveModel;
@@ -203,7 +203,7 @@ namespace EVRALIX.EE
             {
                 // Any read error stops loading part way; frames already added stay in the list and
                 // the message is shown in the diagnostics text.
-                diag.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1688014803 ^ 1969550528 ^ 301940093) + exception.Message;
+                diag.Text = HiddenStrings.EEStrings.Get(1688014803 ^ 1969550528 ^ 301940093) + exception.Message;
             }
         }
         #endregion
@@ -212,27 +212,27 @@ namespace EVRALIX.EE
         //event for saving the layout settings of layers
         public void SaveLayersSettings_Event(Object sender, EventArgs e)
         {
-            this.ShowLayoutSettings(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-681744763 ^ -681653827), false);
+            this.ShowLayoutSettings(HiddenStrings.EEStrings.Get(-681744763 ^ -681653827), false);
             EVRALIX.TrackLogs.InsertCode(8005, "");
         }
 
         //public event for loading the layout settings of layers
         public void LoadLayersSettings_Event(Object sender, EventArgs e)
         {
-            this.ShowLayoutSettings(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1260025738 ^ 1259985074), true);
+            this.ShowLayoutSettings(HiddenStrings.EEStrings.Get(1260025738 ^ 1259985074), true);
             EVRALIX.TrackLogs.InsertCode(8006, "");
         }
 
         //public event for saving the 2d layout
         public void Save2DLayout_Event(Object sender, EventArgs e)
         {
-            this.ShowLayoutSettings(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1503228310 - 337923221) ^ -1841120817), false);
+            this.ShowLayoutSettings(HiddenStrings.EEStrings.Get(unchecked(-1503228310 - 337923221) ^ -1841120817), false);
         }
 
         //public event for loading the 2d layout
         public void Load2DLayout_Event(Object sender, EventArgs e)
         {
-            this.ShowLayoutSettings(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1077998522 ^ -1077939108), true);
+            this.ShowLayoutSettings(HiddenStrings.EEStrings.Get(-1077998522 ^ -1077939108), true);
         }
 
         //copy cell values for place mode
@@ -268,8 +268,8 @@ namespace EVRALIX.EE
                             // The cell value is copied as text into the paste box, so pasting
                             // later parses that text again.
                             txtInput.Text = ly.GetCellValue(pcell)
-                                .ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 116559772));
-                            statusLabel2.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1418312919 ^ -1418689140);
+                                .ToString(HiddenStrings.EEStrings.Get(116573156 ^ 116559772));
+                            statusLabel2.Text = HiddenStrings.EEStrings.Get(~1418312919 ^ -1418689140);
                             EVRALIX.TrackLogs.InsertCode(9003, "");
                             return;
                         }
@@ -356,7 +356,7 @@ namespace EVRALIX.EE
 
                         AutoScaleView(ly);
                         glControl.Invalidate();
-                        statusLabel2.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104861530);
+                        statusLabel2.Text = HiddenStrings.EEStrings.Get(2104714646 ^ 2104861530);
                         return;
                     }
                 }

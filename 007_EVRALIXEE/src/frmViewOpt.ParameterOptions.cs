@@ -30,7 +30,7 @@ namespace EVRALIX.EE
             this.chkAllClasses.Enabled = true;
             this.grpClass.Enabled = true;
             this.cboBioClass.Enabled = true;
-            this.chkAllClasses.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1657897911 ^ -1657927903);
+            this.chkAllClasses.Text = HiddenStrings.EEStrings.Get(-1657897911 ^ -1657927903);
             switch (parameter.ID)
             {
                 case Parameters.Bed_Thick:
@@ -57,8 +57,8 @@ namespace EVRALIX.EE
                     // against the new source.
                     this.cboOption.DataSource = null;
                     this.cboOption.DataSource = new BindingSource(dictionary, null);
-                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1004306901 + -166119206) ^ 838190711);
-                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191047397);
+                    this.cboOption.DisplayMember = HiddenStrings.EEStrings.Get(unchecked(1004306901 + -166119206) ^ 838190711);
+                    this.cboOption.ValueMember = HiddenStrings.EEStrings.Get(1191104363 ^ 1191047397);
                     // Bed quantities are limited to KB layers, while water-column quantities
                     // further down use Grid.KC.
                     this.nudLayer.Maximum = m_model.KB;
@@ -80,8 +80,8 @@ namespace EVRALIX.EE
                     dictionary1.Add(BedOption.FromWaterColumn, Utilities.GetDescription(BedOption.FromWaterColumn));
                     this.cboOption.DataSource = null;
                     this.cboOption.DataSource = new BindingSource(dictionary1, null);
-                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004594061);
-                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541678813);
+                    this.cboOption.DisplayMember = HiddenStrings.EEStrings.Get(1004576597 ^ 1004594061);
+                    this.cboOption.ValueMember = HiddenStrings.EEStrings.Get(-541746003 ^ -541678813);
                     this.nudLayer.Maximum = m_model.KB;
                     // Only classes whose type is switched on are listed, cohesive first and then
                     // non-cohesive. If both types are off, the bound list is empty rather than
@@ -117,8 +117,8 @@ namespace EVRALIX.EE
                     dictionary.Add(BedOption.ClayCohesive, Utilities.GetDescription(BedOption.ClayCohesive));
                     this.cboOption.DataSource = null;
                     this.cboOption.DataSource = new BindingSource(dictionary, null);
-                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742663213);
-                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(87534535 ^ 87331913);
+                    this.cboOption.DisplayMember = HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742663213);
+                    this.cboOption.ValueMember = HiddenStrings.EEStrings.Get(87534535 ^ 87331913);
                     this.nudLayer.Maximum = m_model.KB;
                     // This follows the same filtering as the erosion case: cohesive classes first,
                     // then non-cohesive, each only when its type is on.
@@ -154,8 +154,8 @@ namespace EVRALIX.EE
                     dictionary.Add(BedOption.BenthicStress, Utilities.GetDescription(BedOption.BenthicStress));
                     this.cboOption.DataSource = null;
                     this.cboOption.DataSource = new BindingSource(dictionary, null);
-                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-276598196 >> 3 ^ -34598255);
-                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549467924);
+                    this.cboOption.DisplayMember = HiddenStrings.EEStrings.Get(-276598196 >> 3 ^ -34598255);
+                    this.cboOption.ValueMember = HiddenStrings.EEStrings.Get(-1372840115 << 1 ^ 1549467924);
                     // Setting index 0 needs that list to hold at least one item, or the assignment
                     // throws.
                     this.cboToxicOption.SelectedIndex = 0x0;
@@ -175,8 +175,8 @@ namespace EVRALIX.EE
                     dictionary.Add(WCOption.NotActive, Utilities.GetDescription(WCOption.NotActive));
                     this.cboOption.DataSource = null;
                     this.cboOption.DataSource = new BindingSource(dictionary, null);
-                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1189073019 + 299803130) ^ 1488850605);
-                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1496166135 ^ 1496224121);
+                    this.cboOption.DisplayMember = HiddenStrings.EEStrings.Get(unchecked(1189073019 + 299803130) ^ 1488850605);
+                    this.cboOption.ValueMember = HiddenStrings.EEStrings.Get(1496166135 ^ 1496224121);
                     this.cboToxicOption.SelectedIndex = 0x0;
                     if ((m_model.NTOX > 0x0) && m_model.ToxicModule != null)
                     {
@@ -205,7 +205,7 @@ namespace EVRALIX.EE
                     this.grpBio.Visible = true;
                     // The unit row is hidden for growth limits, so the growth-factor label and
                     // list move up into its place. The list sits 2 pixels above the label's top.
-                    this.lblClass.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-57865215 ^ -57696229);
+                    this.lblClass.Text = HiddenStrings.EEStrings.Get(-57865215 ^ -57696229);
                     this.lblClass.Top = this.chkBioAll.Top;
                     this.cboBioOption.Top = this.chkBioAll.Top - 0x2;
                     // The container ends 6 pixels below the label. For example, a label top of 40
@@ -227,7 +227,7 @@ namespace EVRALIX.EE
                     this.chkBioUnit.Visible = true;
                     this.grpBio.Visible = true;
                     this.grpClass.Visible = false;
-                    this.lblClass.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004789093);
+                    this.lblClass.Text = HiddenStrings.EEStrings.Get(1004576597 ^ 1004789093);
                     // The label is placed 6 pixels under the unit row. This is the inverse of the
                     // growth-limit layout, so switching between the two cases restores it.
                     this.lblClass.Top = (this.chkBioAll.Top + this.chkBioAll.Height) + 0x6;
@@ -299,8 +299,8 @@ namespace EVRALIX.EE
                     dictionary2.Add(WCOption.NotActive, Utilities.GetDescription(WCOption.NotActive));
                     this.cboOption.DataSource = null;
                     this.cboOption.DataSource = new BindingSource(dictionary2, null);
-                    this.cboOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507252520);
-                    this.cboOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(778933192 ^ 779004998);
+                    this.cboOption.DisplayMember = HiddenStrings.EEStrings.Get(-979539361 << 4 ^ 1507252520);
+                    this.cboOption.ValueMember = HiddenStrings.EEStrings.Get(778933192 ^ 779004998);
                     break;
                 }
                 case Parameters.ATMOSPHERIC:
@@ -312,7 +312,7 @@ namespace EVRALIX.EE
                         this.cboCell.Items.Clear();
                         // A leading entry comes before the stations, so station i sits at list
                         // index i + 1.
-                        this.cboCell.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(313918051 + 1404598871) ^ 1718136470));
+                        this.cboCell.Items.Add(HiddenStrings.EEStrings.Get(unchecked(313918051 + 1404598871) ^ 1718136470));
                         for (int i = 0; i < m_model.AtmModule.AtmMap.StationCount; i++)
                         {
                             // A station without a matching series in ASER is skipped. Once one is
@@ -331,7 +331,7 @@ namespace EVRALIX.EE
                             {
                                 // Row 0 and row 1 of Times give the two values formatted for
                                 // window j.
-                                this.cboBlock.Items.Add(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-124136686 ^ -123797158), m_model.AtmModule.AtmMap.Times[0x0, j], m_model.AtmModule.AtmMap.Times[0x1, j]));
+                                this.cboBlock.Items.Add(string.Format(HiddenStrings.EEStrings.Get(-124136686 ^ -123797158), m_model.AtmModule.AtmMap.Times[0x0, j], m_model.AtmModule.AtmMap.Times[0x1, j]));
                             }
                             this.cboBlock.SelectedIndex = 0x0;
                         }
@@ -348,7 +348,7 @@ namespace EVRALIX.EE
                     if ((m_model.WindModule.WindMap != null) && (m_model.WindModule.WindMap.Times != null))
                     {
                         this.cboCell.Items.Clear();
-                        this.cboCell.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259136488));
+                        this.cboCell.Items.Add(HiddenStrings.EEStrings.Get(unchecked(-(-259312068)) ^ 259136488));
                         for (int i = 0; i < m_model.WindModule.WindMap.StationCount; i++)
                         {
                             // Unlike the atmospheric case, each station is read from WSER
@@ -362,7 +362,7 @@ namespace EVRALIX.EE
                             this.cboBlock.Enabled = true;
                             for (int j = 0; j < m_model.WindModule.WindMap.TimeCount; j++)
                             {
-                                this.cboBlock.Items.Add(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-802676743)) ^ 802239055), m_model.WindModule.WindMap.Times[0x0, j], m_model.WindModule.WindMap.Times[0x1, j]));
+                                this.cboBlock.Items.Add(string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-802676743)) ^ 802239055), m_model.WindModule.WindMap.Times[0x0, j], m_model.WindModule.WindMap.Times[0x1, j]));
                             }
                             this.cboBlock.SelectedIndex = 0x0;
                         }
@@ -386,7 +386,7 @@ namespace EVRALIX.EE
                                                                where s.Tracks != null && s.Tracks.Count > 0
                                                                orderby s.mmsi ascending
                                                                select s).ToList();
-                                this.chkAllClasses.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1394356039);
+                                this.chkAllClasses.Text = HiddenStrings.EEStrings.Get(unchecked(-(1394420997)) ^ -1394356039);
                                 this.chkAllClasses.Visible = true;
                             }
                             else
@@ -400,7 +400,7 @@ namespace EVRALIX.EE
                                     // A new ToolTip is created on each call, so the one attached
                                     // earlier is not reused.
                                     ToolTip tooltipHere = new ToolTip();
-                                    tooltipHere.SetToolTip(cboClass, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1700524139)) ^ -1700602375));
+                                    tooltipHere.SetToolTip(cboClass, HiddenStrings.EEStrings.Get(unchecked(-(1700524139)) ^ -1700602375));
                                 }
                                 this.cboClass.DataSource = outputMeshList;
                             }
@@ -462,8 +462,8 @@ namespace EVRALIX.EE
             // may share it.
             this.cboBioOption.DataSource = null;
             this.cboBioOption.DataSource = new BindingSource(dictionary, null);
-            this.cboBioOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-324982385 ^ -324971177);
-            this.cboBioOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1525325642 - -914271059) ^ -1855294189);
+            this.cboBioOption.DisplayMember = HiddenStrings.EEStrings.Get(-324982385 ^ -324971177);
+            this.cboBioOption.ValueMember = HiddenStrings.EEStrings.Get(unchecked(1525325642 - -914271059) ^ -1855294189);
             // The first entry added becomes the default unit.
             this.cboBioOption.SelectedIndex = 0x0;
         }
@@ -484,8 +484,8 @@ namespace EVRALIX.EE
             dictionary.Add(WQBioGrowthFactorOptions.Silica, Utilities.GetDescription(WQBioGrowthFactorOptions.Silica));
             this.cboBioOption.DataSource = null;
             this.cboBioOption.DataSource = new BindingSource(dictionary, null);
-            this.cboBioOption.DisplayMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678) ^ -1500076024);
-            this.cboBioOption.ValueMember = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1381170779 ^ 1381089749);
+            this.cboBioOption.DisplayMember = HiddenStrings.EEStrings.Get(unchecked(669550058 - -2125352678) ^ -1500076024);
+            this.cboBioOption.ValueMember = HiddenStrings.EEStrings.Get(1381170779 ^ 1381089749);
             this.cboBioOption.SelectedIndex = 0x0;
         }
     }

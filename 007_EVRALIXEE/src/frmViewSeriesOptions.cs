@@ -131,8 +131,8 @@ namespace EVRALIX.EE
         {
             DataTable table = new DataTable();
 
-            table.Columns.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130279569), typeof(bool));
-            table.Columns.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1128854551 ^ 1128806055), typeof(string));
+            table.Columns.Add(HiddenStrings.EEStrings.Get(2130271355 ^ 2130279569), typeof(bool));
+            table.Columns.Add(HiddenStrings.EEStrings.Get(1128854551 ^ 1128806055), typeof(string));
             if((object)ListHarseries!=null)
             {
                 if (isSeries == null)
@@ -169,8 +169,8 @@ namespace EVRALIX.EE
         {
             DataTable table = new DataTable();
 
-            table.Columns.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-78597962 >> 4 ^ -4903967), typeof(bool));
-            table.Columns.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-628761013 ^ -628810501), typeof(string));
+            table.Columns.Add(HiddenStrings.EEStrings.Get(-78597962 >> 4 ^ -4903967), typeof(bool));
+            table.Columns.Add(HiddenStrings.EEStrings.Get(-628761013 ^ -628810501), typeof(string));
             if ((object)m_lstseries != null)
             {
                 if (isSeries == null)
@@ -205,8 +205,8 @@ namespace EVRALIX.EE
         public void ShowClasses(Model model, int selClss = 0, string sTitle = "Class")
         {
             DataTable table = new DataTable();
-            table.Columns.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-2049530230 ^ -2049538464), typeof(bool));
-            table.Columns.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1717593296 ^ 1486974028 ^ -1052887604), typeof(string));
+            table.Columns.Add(HiddenStrings.EEStrings.Get(-2049530230 ^ -2049538464), typeof(bool));
+            table.Columns.Add(HiddenStrings.EEStrings.Get(-1717593296 ^ 1486974028 ^ -1052887604), typeof(string));
             // A negative selClss means all classes start selected. Any other value selects only
             // that index, so it must be below the class count of the chosen module.
             bool isAllselected = selClss < 0;
@@ -340,7 +340,7 @@ namespace EVRALIX.EE
                     {
                         for (int i = 0; i < m_series.Values.GetUpperBound(0) + 1; i++)
                         {
-                            table.Rows.Add(isClasses[i], String.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(785308945 >> 5 ^ 24517180), (i + 1)));
+                            table.Rows.Add(isClasses[i], String.Format(HiddenStrings.EEStrings.Get(785308945 >> 5 ^ 24517180), (i + 1)));
                         }
                     }
                 }
@@ -359,8 +359,8 @@ namespace EVRALIX.EE
         {
             DataTable table = new DataTable();
 
-            table.Columns.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1496166135 ^ 1496157725), typeof(bool));
-            table.Columns.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104731430), typeof(string));
+            table.Columns.Add(HiddenStrings.EEStrings.Get(1496166135 ^ 1496157725), typeof(bool));
+            table.Columns.Add(HiddenStrings.EEStrings.Get(2104714646 ^ 2104731430), typeof(string));
             if ((object)m_series != null)
             {
                 if (isLayers == null)
@@ -426,7 +426,7 @@ namespace EVRALIX.EE
         {
             if (System.IO.File.Exists(strFile))
             {
-                Process.Start(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(259312068 ^ 259263236), "\"" + strFile + "\"");
+                Process.Start(HiddenStrings.EEStrings.Get(259312068 ^ 259263236), "\"" + strFile + "\"");
             }
         }
 
@@ -542,7 +542,7 @@ namespace EVRALIX.EE
                     isSeries[i] = cb_selectAllSeries.Checked;
                 }
             }
-            ShowSeries(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1565907339 ^ -1565858641));
+            ShowSeries(HiddenStrings.EEStrings.Get(-1565907339 ^ -1565858641));
         }
 
         private void cb_selectAllLayers_CheckedChanged(object sender, EventArgs e)
@@ -571,7 +571,7 @@ namespace EVRALIX.EE
                     isLayers[i] = cb_selectAllLayers.Checked;
                 }
             }
-            ShowValue(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1926056488 ^ 1926090428));
+            ShowValue(HiddenStrings.EEStrings.Get(1926056488 ^ 1926090428));
 
         }
 
@@ -584,7 +584,7 @@ namespace EVRALIX.EE
         {
             // Checking the box passes -1, which selects every class. Clearing it passes 0, which
             // leaves only the first class selected rather than none.
-            ShowClasses(m_model, cb_selectAllClass.Checked ? -1 : 0, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1525325642 - -914271059) ^ -1855354761));
+            ShowClasses(m_model, cb_selectAllClass.Checked ? -1 : 0, HiddenStrings.EEStrings.Get(unchecked(1525325642 - -914271059) ^ -1855354761));
         }
 
         private void dataGridView3_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -721,10 +721,10 @@ namespace EVRALIX.EE
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnOK.Location = new System.Drawing.Point(437, 7);
-            this.btnOK.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549286824);
+            this.btnOK.Name = HiddenStrings.EEStrings.Get(-1372840115 << 1 ^ 1549286824);
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 2;
-            this.btnOK.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(527848753 ^ 527849073);
+            this.btnOK.Text = HiddenStrings.EEStrings.Get(527848753 ^ 527849073);
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
@@ -733,10 +733,10 @@ namespace EVRALIX.EE
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(518, 7);
-            this.btnCancel.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-124136686 ^ -124137382);
+            this.btnCancel.Name = HiddenStrings.EEStrings.Get(-124136686 ^ -124137382);
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 3;
-            this.btnCancel.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((1262018005 - 1646246638) ^ -384228935);
+            this.btnCancel.Text = HiddenStrings.EEStrings.Get((1262018005 - 1646246638) ^ -384228935);
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.cancelBtn_Click);
             // 
@@ -746,7 +746,7 @@ namespace EVRALIX.EE
             this.panel1.Controls.Add(this.btnOK);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel1.Location = new System.Drawing.Point(0, 327);
-            this.panel1.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-402020454 ^ -402057980);
+            this.panel1.Name = HiddenStrings.EEStrings.Get(-402020454 ^ -402057980);
             this.panel1.Size = new System.Drawing.Size(596, 42);
             this.panel1.TabIndex = 1;
             // 
@@ -757,7 +757,7 @@ namespace EVRALIX.EE
             this.tabControl1.Controls.Add(this.tabPage2);
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControl1.Location = new System.Drawing.Point(0, 0);
-            this.tabControl1.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(140242155 ^ 140193299);
+            this.tabControl1.Name = HiddenStrings.EEStrings.Get(140242155 ^ 140193299);
             this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new System.Drawing.Size(596, 327);
             this.tabControl1.TabIndex = 0;
@@ -767,11 +767,11 @@ namespace EVRALIX.EE
             this.tabPage1.Controls.Add(this.dataGridView1);
             this.tabPage1.Controls.Add(this.panel3);
             this.tabPage1.Location = new System.Drawing.Point(4, 22);
-            this.tabPage1.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1142169957 ^ 1142170349);
+            this.tabPage1.Name = HiddenStrings.EEStrings.Get(1142169957 ^ 1142170349);
             this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage1.Size = new System.Drawing.Size(588, 301);
             this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92088234);
+            this.tabPage1.Text = HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 92088234);
             this.tabPage1.UseVisualStyleBackColor = true;
             // 
             // dataGridView1
@@ -782,7 +782,7 @@ namespace EVRALIX.EE
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView1.Location = new System.Drawing.Point(3, 3);
-            this.dataGridView1.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1308978409 ^ -1308995515);
+            this.dataGridView1.Name = HiddenStrings.EEStrings.Get(-1308978409 ^ -1308995515);
             this.dataGridView1.Size = new System.Drawing.Size(582, 258);
             this.dataGridView1.TabIndex = 1;
             this.dataGridView1.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellClick);
@@ -793,7 +793,7 @@ namespace EVRALIX.EE
             this.panel3.Controls.Add(this.cb_selectAllSeries);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel3.Location = new System.Drawing.Point(3, 261);
-            this.panel3.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-973872551 >> 3 ^ -121713279);
+            this.panel3.Name = HiddenStrings.EEStrings.Get(-973872551 >> 3 ^ -121713279);
             this.panel3.Size = new System.Drawing.Size(582, 37);
             this.panel3.TabIndex = 8;
             // 
@@ -801,10 +801,10 @@ namespace EVRALIX.EE
             // 
             this.cb_selectAllSeries.AutoSize = true;
             this.cb_selectAllSeries.Location = new System.Drawing.Point(4, 7);
-            this.cb_selectAllSeries.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((1189073019 + 299803130) ^ 1488892189);
+            this.cb_selectAllSeries.Name = HiddenStrings.EEStrings.Get((1189073019 + 299803130) ^ 1488892189);
             this.cb_selectAllSeries.Size = new System.Drawing.Size(102, 17);
             this.cb_selectAllSeries.TabIndex = 2;
-            this.cb_selectAllSeries.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1565907339 ^ -1565858319);
+            this.cb_selectAllSeries.Text = HiddenStrings.EEStrings.Get(-1565907339 ^ -1565858319);
             this.cb_selectAllSeries.UseVisualStyleBackColor = true;
             this.cb_selectAllSeries.CheckedChanged += new System.EventHandler(this.cb_selectAllSeries_CheckedChanged);
             // 
@@ -813,11 +813,11 @@ namespace EVRALIX.EE
             this.tabPage4.Controls.Add(this.dataGridView3);
             this.tabPage4.Controls.Add(this.panel5);
             this.tabPage4.Location = new System.Drawing.Point(4, 22);
-            this.tabPage4.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((313918051 + 1404598871) ^ 1718516262);
+            this.tabPage4.Name = HiddenStrings.EEStrings.Get((313918051 + 1404598871) ^ 1718516262);
             this.tabPage4.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage4.Size = new System.Drawing.Size(588, 301);
             this.tabPage4.TabIndex = 2;
-            this.tabPage4.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((313918051 + 1404598871) ^ 1718533904);
+            this.tabPage4.Text = HiddenStrings.EEStrings.Get((313918051 + 1404598871) ^ 1718533904);
             this.tabPage4.UseVisualStyleBackColor = true;
             // 
             // dataGridView3
@@ -828,7 +828,7 @@ namespace EVRALIX.EE
             this.dataGridView3.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView3.Location = new System.Drawing.Point(3, 3);
-            this.dataGridView3.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541761693);
+            this.dataGridView3.Name = HiddenStrings.EEStrings.Get(-541746003 ^ -541761693);
             this.dataGridView3.Size = new System.Drawing.Size(582, 258);
             this.dataGridView3.TabIndex = 9;
             this.dataGridView3.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView3_CellClick);
@@ -841,7 +841,7 @@ namespace EVRALIX.EE
             this.panel5.Controls.Add(this.cb_selectAllClass);
             this.panel5.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel5.Location = new System.Drawing.Point(3, 261);
-            this.panel5.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1424425023 ^ 1424472263);
+            this.panel5.Name = HiddenStrings.EEStrings.Get(1424425023 ^ 1424472263);
             this.panel5.Size = new System.Drawing.Size(582, 37);
             this.panel5.TabIndex = 10;
             // 
@@ -849,10 +849,10 @@ namespace EVRALIX.EE
             // 
             this.cb_selectAllClass.AutoSize = true;
             this.cb_selectAllClass.Location = new System.Drawing.Point(4, 7);
-            this.cb_selectAllClass.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507221902);
+            this.cb_selectAllClass.Name = HiddenStrings.EEStrings.Get(-979539361 << 4 ^ 1507221902);
             this.cb_selectAllClass.Size = new System.Drawing.Size(109, 17);
             this.cb_selectAllClass.TabIndex = 2;
-            this.cb_selectAllClass.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((1262018005 - 1646246638) ^ -384178619);
+            this.cb_selectAllClass.Text = HiddenStrings.EEStrings.Get((1262018005 - 1646246638) ^ -384178619);
             this.cb_selectAllClass.UseVisualStyleBackColor = true;
             this.cb_selectAllClass.CheckedChanged += new System.EventHandler(this.cb_selectAllClass_CheckedChanged);
             // 
@@ -860,10 +860,10 @@ namespace EVRALIX.EE
             // 
             this.radioClassSum.AutoSize = true;
             this.radioClassSum.Location = new System.Drawing.Point(120, 6);
-            this.radioClassSum.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-667032687 ^ 1318815818 ^ -1767462851);
+            this.radioClassSum.Name = HiddenStrings.EEStrings.Get(-667032687 ^ 1318815818 ^ -1767462851);
             this.radioClassSum.Size = new System.Drawing.Size(88, 17);
             this.radioClassSum.TabIndex = 7;
-            this.radioClassSum.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(703875731 ^ 703891823);
+            this.radioClassSum.Text = HiddenStrings.EEStrings.Get(703875731 ^ 703891823);
             this.radioClassSum.UseVisualStyleBackColor = true;
             // 
             // radioClassAVG
@@ -871,21 +871,21 @@ namespace EVRALIX.EE
             this.radioClassAVG.AutoSize = true;
             this.radioClassAVG.Checked = true;
             this.radioClassAVG.Location = new System.Drawing.Point(210, 6);
-            this.radioClassAVG.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1424425023 ^ 1424475173);
+            this.radioClassAVG.Name = HiddenStrings.EEStrings.Get(1424425023 ^ 1424475173);
             this.radioClassAVG.Size = new System.Drawing.Size(104, 17);
             this.radioClassAVG.TabIndex = 8;
             this.radioClassAVG.TabStop = true;
-            this.radioClassAVG.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 91975670);
+            this.radioClassAVG.Text = HiddenStrings.EEStrings.Get(91990982 ^ 91975670);
             this.radioClassAVG.UseVisualStyleBackColor = true;
             // 
             // ClassValue
             // 
             this.ClassValue.AutoSize = true;
             this.ClassValue.Location = new System.Drawing.Point(319, 7);
-            this.ClassValue.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((367687729 + 402334483) ^ 770006806);
+            this.ClassValue.Name = HiddenStrings.EEStrings.Get((367687729 + 402334483) ^ 770006806);
             this.ClassValue.Size = new System.Drawing.Size(60, 17);
             this.ClassValue.TabIndex = 9;
-            this.ClassValue.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-124136686 ^ -124184708);
+            this.ClassValue.Text = HiddenStrings.EEStrings.Get(-124136686 ^ -124184708);
             this.ClassValue.UseVisualStyleBackColor = true;
             // 
             // tabPage2
@@ -893,11 +893,11 @@ namespace EVRALIX.EE
             this.tabPage2.Controls.Add(this.panel2);
             this.tabPage2.Controls.Add(this.panel4);
             this.tabPage2.Location = new System.Drawing.Point(4, 22);
-            this.tabPage2.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(755366490 ^ 755367808);
+            this.tabPage2.Name = HiddenStrings.EEStrings.Get(755366490 ^ 755367808);
             this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage2.Size = new System.Drawing.Size(588, 301);
             this.tabPage2.TabIndex = 1;
-            this.tabPage2.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(128374093 ^ 128323975);
+            this.tabPage2.Text = HiddenStrings.EEStrings.Get(128374093 ^ 128323975);
             this.tabPage2.UseVisualStyleBackColor = true;
             // 
             // panel2
@@ -905,7 +905,7 @@ namespace EVRALIX.EE
             this.panel2.Controls.Add(this.dataGridView2);
             this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel2.Location = new System.Drawing.Point(3, 3);
-            this.panel2.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-450626056 ^ -450637258);
+            this.panel2.Name = HiddenStrings.EEStrings.Get(-450626056 ^ -450637258);
             this.panel2.Size = new System.Drawing.Size(582, 263);
             this.panel2.TabIndex = 14;
             // 
@@ -913,20 +913,20 @@ namespace EVRALIX.EE
             // 
             this.cb_selectAllLayers.AutoSize = true;
             this.cb_selectAllLayers.Location = new System.Drawing.Point(5, 7);
-            this.cb_selectAllLayers.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678) ^ -1500114910);
+            this.cb_selectAllLayers.Name = HiddenStrings.EEStrings.Get(unchecked(669550058 - -2125352678) ^ -1500114910);
             this.cb_selectAllLayers.Size = new System.Drawing.Size(104, 17);
             this.cb_selectAllLayers.TabIndex = 3;
-            this.cb_selectAllLayers.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1043251097);
+            this.cb_selectAllLayers.Text = HiddenStrings.EEStrings.Get(-1043233429 ^ -1043251097);
             this.cb_selectAllLayers.UseVisualStyleBackColor = true;
             this.cb_selectAllLayers.CheckedChanged += new System.EventHandler(this.cb_selectAllLayers_CheckedChanged);
             // 
             // btnFieldCalc
             // 
             this.btnFieldCalc.Location = new System.Drawing.Point(424, 3);
-            this.btnFieldCalc.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-621508173 ^ -621523839);
+            this.btnFieldCalc.Name = HiddenStrings.EEStrings.Get(-621508173 ^ -621523839);
             this.btnFieldCalc.Size = new System.Drawing.Size(82, 23);
             this.btnFieldCalc.TabIndex = 7;
-            this.btnFieldCalc.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(785308945 >> 5 ^ 24556450);
+            this.btnFieldCalc.Text = HiddenStrings.EEStrings.Get(785308945 >> 5 ^ 24556450);
             this.btnFieldCalc.UseVisualStyleBackColor = true;
             this.btnFieldCalc.Visible = false;
             this.btnFieldCalc.Click += new System.EventHandler(this.btnFieldCalc_Click);
@@ -939,7 +939,7 @@ namespace EVRALIX.EE
             this.dataGridView2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView2.Location = new System.Drawing.Point(0, 0);
-            this.dataGridView2.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(902842452 ^ 902879292);
+            this.dataGridView2.Name = HiddenStrings.EEStrings.Get(902842452 ^ 902879292);
             this.dataGridView2.Size = new System.Drawing.Size(582, 263);
             this.dataGridView2.TabIndex = 1;
             this.dataGridView2.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView2_CellClick);
@@ -953,7 +953,7 @@ namespace EVRALIX.EE
             this.panel4.Controls.Add(this.rd_0);
             this.panel4.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel4.Location = new System.Drawing.Point(3, 266);
-            this.panel4.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549302480);
+            this.panel4.Name = HiddenStrings.EEStrings.Get(-1372840115 << 1 ^ 1549302480);
             this.panel4.Size = new System.Drawing.Size(582, 32);
             this.panel4.TabIndex = 2;
             // 
@@ -961,10 +961,10 @@ namespace EVRALIX.EE
             // 
             this.radioSum.AutoSize = true;
             this.radioSum.Location = new System.Drawing.Point(113, 6);
-            this.radioSum.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(995032106 ^ 994982220);
+            this.radioSum.Name = HiddenStrings.EEStrings.Get(995032106 ^ 994982220);
             this.radioSum.Size = new System.Drawing.Size(70, 17);
             this.radioSum.TabIndex = 4;
-            this.radioSum.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(902842452 ^ 902860066);
+            this.radioSum.Text = HiddenStrings.EEStrings.Get(902842452 ^ 902860066);
             this.radioSum.UseVisualStyleBackColor = true;
             // 
             // radioAvg
@@ -972,21 +972,21 @@ namespace EVRALIX.EE
             this.radioAvg.AutoSize = true;
             this.radioAvg.Checked = true;
             this.radioAvg.Location = new System.Drawing.Point(193, 6);
-            this.radioAvg.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1543412711 ^ 1543396969);
+            this.radioAvg.Name = HiddenStrings.EEStrings.Get(1543412711 ^ 1543396969);
             this.radioAvg.Size = new System.Drawing.Size(99, 17);
             this.radioAvg.TabIndex = 5;
             this.radioAvg.TabStop = true;
-            this.radioAvg.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1308978409 ^ -1308993911);
+            this.radioAvg.Text = HiddenStrings.EEStrings.Get(-1308978409 ^ -1308993911);
             this.radioAvg.UseVisualStyleBackColor = true;
             // 
             // rd_0
             // 
             this.rd_0.AutoSize = true;
             this.rd_0.Location = new System.Drawing.Point(292, 6);
-            this.rd_0.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(968233399 ^ 968283145);
+            this.rd_0.Name = HiddenStrings.EEStrings.Get(968233399 ^ 968283145);
             this.rd_0.Size = new System.Drawing.Size(60, 17);
             this.rd_0.TabIndex = 6;
-            this.rd_0.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1814783058 ^ 1814798399);
+            this.rd_0.Text = HiddenStrings.EEStrings.Get(~-1814783058 ^ 1814798399);
             this.rd_0.UseVisualStyleBackColor = true;
             // 
             // frmViewSeriesOptions
@@ -997,9 +997,9 @@ namespace EVRALIX.EE
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.panel1);
             this.MinimizeBox = false;
-            this.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((-602619929 + -708005354) ^ -1310608341);
+            this.Name = HiddenStrings.EEStrings.Get((-602619929 + -708005354) ^ -1310608341);
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((-814769718 + 260628345) ^ -554123455);
+            this.Text = HiddenStrings.EEStrings.Get((-814769718 + 260628345) ^ -554123455);
             this.Load += new System.EventHandler(this.frmEFDCEdit_Load);
             this.panel1.ResumeLayout(false);
             this.tabControl1.ResumeLayout(false);

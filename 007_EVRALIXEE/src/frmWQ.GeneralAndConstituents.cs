@@ -16,20 +16,20 @@ namespace EVRALIX.EE
         /// </summary>
         private void btnSolarOptions_Click(object sender, EventArgs e)
         {
-            EVRALIX.EE_General.GenOpts.Caption = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 722424565);
+            EVRALIX.EE_General.GenOpts.Caption = HiddenStrings.EEStrings.Get(722003583 ^ 722424565);
             // GenOpts is shared static state, so the count and all three arrays are rebuilt before
             // each dialog to clear values left by an earlier caller.
             EVRALIX.EE_General.GenOpts.nOpts = 7;
             EVRALIX.EE_General.GenOpts.Prompt = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.Def = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.DefToolTips = new string[EVRALIX.EE_General.GenOpts.nOpts];
-            EVRALIX.EE_General.GenOpts.Prompt[0] = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1260025738 ^ 1260241718);
-            EVRALIX.EE_General.GenOpts.Prompt[1] = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1592106431 ^ -1591879825);
-            EVRALIX.EE_General.GenOpts.Prompt[2] = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1979914693 ^ -1980017739);
-            EVRALIX.EE_General.GenOpts.Prompt[3] = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((-602619929 + -708005354) ^ -1310276567);
-            EVRALIX.EE_General.GenOpts.Prompt[4] = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1372840115 << 1 ^ 1549764826);
-            EVRALIX.EE_General.GenOpts.Prompt[5] = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662272793 ^ -1662251953);
-            EVRALIX.EE_General.GenOpts.Prompt[6] = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(54768780 ^ 54789020);
+            EVRALIX.EE_General.GenOpts.Prompt[0] = HiddenStrings.EEStrings.Get(1260025738 ^ 1260241718);
+            EVRALIX.EE_General.GenOpts.Prompt[1] = HiddenStrings.EEStrings.Get(-1592106431 ^ -1591879825);
+            EVRALIX.EE_General.GenOpts.Prompt[2] = HiddenStrings.EEStrings.Get(-1979914693 ^ -1980017739);
+            EVRALIX.EE_General.GenOpts.Prompt[3] = HiddenStrings.EEStrings.Get((-602619929 + -708005354) ^ -1310276567);
+            EVRALIX.EE_General.GenOpts.Prompt[4] = HiddenStrings.EEStrings.Get(-1372840115 << 1 ^ 1549764826);
+            EVRALIX.EE_General.GenOpts.Prompt[5] = HiddenStrings.EEStrings.Get(-1662272793 ^ -1662251953);
+            EVRALIX.EE_General.GenOpts.Prompt[6] = HiddenStrings.EEStrings.Get(54768780 ^ 54789020);
             EVRALIX.EE_General.GenOpts.Def[0] = this.wq.I0.ToString();
             EVRALIX.EE_General.GenOpts.Def[1] = this.wq.IsMIN.ToString();
             EVRALIX.EE_General.GenOpts.Def[2] = this.wq.FD.ToString();
@@ -107,10 +107,10 @@ namespace EVRALIX.EE
         private void FillSolarRadiationSources()
         {
             this.comboBox1.Items.Clear();
-            this.comboBox1.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546334362));
-            this.comboBox1.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-(-259312068) ^ 259227206));
-            this.comboBox1.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk((1004306901 + -166119206) ^ 837946643));
-            this.comboBox1.Items.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1260025738 ^ 1260241022));
+            this.comboBox1.Items.Add(HiddenStrings.EEStrings.Get(~-1546326241 ^ 1546334362));
+            this.comboBox1.Items.Add(HiddenStrings.EEStrings.Get(-(-259312068) ^ 259227206));
+            this.comboBox1.Items.Add(HiddenStrings.EEStrings.Get((1004306901 + -166119206) ^ 837946643));
+            this.comboBox1.Items.Add(HiddenStrings.EEStrings.Get(1260025738 ^ 1260241022));
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace EVRALIX.EE
             // Option count is 0x13 (19) fixed slots plus one per phytoplankton class plus NZOOP;
             // with 3 algae and 2 zooplankton that is 24 slots.
             int num = 0x13 + ((this.m_Classes != null) ? this.m_Classes.Count : 0) + this.zooph.NZOOP;
-            EVRALIX.EE_General.GenOpts.Caption = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-681744763 ^ -681910605);
+            EVRALIX.EE_General.GenOpts.Caption = HiddenStrings.EEStrings.Get(-681744763 ^ -681910605);
             EVRALIX.EE_General.GenOpts.nOpts = num;
             EVRALIX.EE_General.GenOpts.Prompt = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.Def = new string[EVRALIX.EE_General.GenOpts.nOpts];
@@ -205,7 +205,7 @@ namespace EVRALIX.EE
         private void btnDryDeposition_Click(object sender, EventArgs e)
         {
             int num = 0x13 + ((this.m_Classes != null) ? this.m_Classes.Count : 0) + this.zooph.NZOOP;
-            EVRALIX.EE_General.GenOpts.Caption = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1424388848 ^ -1424083569);
+            EVRALIX.EE_General.GenOpts.Caption = HiddenStrings.EEStrings.Get(~1424388848 ^ -1424083569);
             EVRALIX.EE_General.GenOpts.nOpts = num;
             EVRALIX.EE_General.GenOpts.Prompt = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.Def = new string[EVRALIX.EE_General.GenOpts.nOpts];
@@ -215,11 +215,11 @@ namespace EVRALIX.EE
             {
                 if (i == 20)
                 {
-                    EVRALIX.EE_General.GenOpts.Prompt[i] = this.m_params[i + 9].Desc + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-649676458 >> 6 ^ -10313169);
+                    EVRALIX.EE_General.GenOpts.Prompt[i] = this.m_params[i + 9].Desc + HiddenStrings.EEStrings.Get(-649676458 >> 6 ^ -10313169);
                 }
                 else
                 {
-                    EVRALIX.EE_General.GenOpts.Prompt[i] = this.m_params[i + 9].Desc + zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001565819);
+                    EVRALIX.EE_General.GenOpts.Prompt[i] = this.m_params[i + 9].Desc + HiddenStrings.EEStrings.Get(2001387665 ^ 2001565819);
                 }
                 EVRALIX.EE_General.GenOpts.Def[i] = this.wq.XDSL[i].ToString();
                 index++;
@@ -260,7 +260,7 @@ namespace EVRALIX.EE
         {
             // Pushes the working copies into the model only when NWQV, IWQLVL or a plankton class
             // count has changed and the user does not cancel the prompt.
-            if ((((this.wq.NWQV != this.m_model.WQModule.NWQV) || (this.wq.IWQLVL != this.m_model.WQModule.IWQLVL)) || ((this.phyto.Classes.Count != this.m_model.PhytoModule.Classes.Count) || (this.zooph.Classes.Count != this.m_model.ZoopModule.Classes.Count))) && (MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(995032106 ^ 994657580), "", MessageBoxButtons.OKCancel) != DialogResult.Cancel))
+            if ((((this.wq.NWQV != this.m_model.WQModule.NWQV) || (this.wq.IWQLVL != this.m_model.WQModule.IWQLVL)) || ((this.phyto.Classes.Count != this.m_model.PhytoModule.Classes.Count) || (this.zooph.Classes.Count != this.m_model.ZoopModule.Classes.Count))) && (MessageBox.Show(HiddenStrings.EEStrings.Get(995032106 ^ 994657580), "", MessageBoxButtons.OKCancel) != DialogResult.Cancel))
             {
                 int num = 0;
                 int num2 = 0;
@@ -358,7 +358,7 @@ namespace EVRALIX.EE
             int index = 0;
             int num2 = 0;
             int num3 = 0x13;
-            EVRALIX.EE_General.GenOpts.Caption = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(140242155 ^ 140269219), new object[0]);
+            EVRALIX.EE_General.GenOpts.Caption = string.Format(HiddenStrings.EEStrings.Get(140242155 ^ 140269219), new object[0]);
             EVRALIX.EE_General.GenOpts.nOpts = 0x13 + this.m_Classes.Count + this.zooph.NZOOP;
             EVRALIX.EE_General.GenOpts.Prompt = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.Def = new string[EVRALIX.EE_General.GenOpts.nOpts];
@@ -379,7 +379,7 @@ namespace EVRALIX.EE
                 for (int j = 0; j < this.m_Classes.Count; j++)
                 {
                     EVRALIX.EE_General.GenOpts.Prompt[j + num2] = this.m_Classes[j].Name;
-                    EVRALIX.EE_General.GenOpts.Def[j + num2] = this.m_Classes[j].IsActive ? zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1043232941) : zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1043233429 ^ -1043232909);
+                    EVRALIX.EE_General.GenOpts.Def[j + num2] = this.m_Classes[j].IsActive ? HiddenStrings.EEStrings.Get(-1043233429 ^ -1043232941) : HiddenStrings.EEStrings.Get(-1043233429 ^ -1043232909);
                     index++;
                 }
             }
@@ -388,7 +388,7 @@ namespace EVRALIX.EE
                 for (int k = 0; k < this.m_ZooClasses.Count; k++)
                 {
                     EVRALIX.EE_General.GenOpts.Prompt[index] = this.m_ZooClasses[k].Name;
-                    EVRALIX.EE_General.GenOpts.Def[index] = this.m_ZooClasses[k].IsActive ? zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1130842100 >> 6 ^ -17669928) : zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-(450626056) ^ -450625568);
+                    EVRALIX.EE_General.GenOpts.Def[index] = this.m_ZooClasses[k].IsActive ? HiddenStrings.EEStrings.Get(-1130842100 >> 6 ^ -17669928) : HiddenStrings.EEStrings.Get(-(450626056) ^ -450625568);
                     index++;
                 }
             }
@@ -550,7 +550,7 @@ namespace EVRALIX.EE
         private void btnClearIC_Click(object sender, EventArgs e)
         {
             // Asks for confirmation before any values are cleared.
-            if (MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(844220550 ^ 844398124), EE_Config.ApplicationName(), MessageBoxButtons.OKCancel) == DialogResult.OK)
+            if (MessageBox.Show(HiddenStrings.EEStrings.Get(844220550 ^ 844398124), EE_Config.ApplicationName(), MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
                 for (int i = 0; i < this.m_model.Grid.LC; i++)
                 {
@@ -570,7 +570,7 @@ namespace EVRALIX.EE
                     }
                 }
                 this.RefreshICStats();
-                MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1095179205 >> 2 ^ 273969619), EE_Config.ApplicationName(), MessageBoxButtons.OK);
+                MessageBox.Show(HiddenStrings.EEStrings.Get(1095179205 >> 2 ^ 273969619), EE_Config.ApplicationName(), MessageBoxButtons.OK);
             }
         }
 
@@ -583,7 +583,7 @@ namespace EVRALIX.EE
                 if (this.cboLevelOfDtl.SelectedIndex == 0)
                 {
                     this.btnKinetics.Enabled = false;
-                    this.textBox1.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465709195);
+                    this.textBox1.Text = HiddenStrings.EEStrings.Get(-465711655 ^ -465709195);
                 }
                 else
                 {
@@ -623,7 +623,7 @@ namespace EVRALIX.EE
                 // index is neither 0 nor 3.
                 if ((this.m_model.IsEFDC_GVC && (this.m_model.Grid.IGRIDV == 1)) && ((this.cboLevelOfDtl.SelectedIndex > 0) && (this.cboLevelOfDtl.SelectedIndex != 3)))
                 {
-                    MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1424425023 ^ 1424014013), EE_Config.ApplicationName());
+                    MessageBox.Show(HiddenStrings.EEStrings.Get(1424425023 ^ 1424014013), EE_Config.ApplicationName());
                 }
             }
         }

@@ -17,15 +17,15 @@ namespace EVRALIX.EE
         {
             if (wq.IWQBEN == 0)
             {
-                txtBenthicFluxOption.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1418312919 ^ -1418593854);
+                txtBenthicFluxOption.Text = HiddenStrings.EEStrings.Get(~1418312919 ^ -1418593854);
             }
             else if (wq.IWQBEN == 1)
             {
-                txtBenthicFluxOption.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1445686252 ^ -1445777608);
+                txtBenthicFluxOption.Text = HiddenStrings.EEStrings.Get(-1445686252 ^ -1445777608);
             }
             else if (wq.IWQBEN == 2)
             {
-                txtBenthicFluxOption.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-402020454 ^ -401728320);
+                txtBenthicFluxOption.Text = HiddenStrings.EEStrings.Get(-402020454 ^ -401728320);
             }
             txtSedimentZones.Text = wq.NSMZ.ToString();
             chkRPEM.Checked = wq.ISRPEM > 0;
@@ -56,13 +56,13 @@ namespace EVRALIX.EE
             switch (iWQBEN)
             {
                 case 0:
-                    txtBenthicFluxOption.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(140242155 ^ 140269057);
+                    txtBenthicFluxOption.Text = HiddenStrings.EEStrings.Get(140242155 ^ 140269057);
                     break;
                 case 1:
-                    txtBenthicFluxOption.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678) ^ -1500418052);
+                    txtBenthicFluxOption.Text = HiddenStrings.EEStrings.Get(unchecked(669550058 - -2125352678) ^ -1500418052);
                     break;
                 case 2:
-                    txtBenthicFluxOption.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465930621);
+                    txtBenthicFluxOption.Text = HiddenStrings.EEStrings.Get(-465711655 ^ -465930621);
                     break;
             }
             txtSedimentZones.Text = wq.NSMZ.ToString();
@@ -95,13 +95,13 @@ namespace EVRALIX.EE
         {
             // Shared GenOpts is filled with two prompts and the current decay values before the
             // option dialog reads it.
-            EVRALIX.EE_General.GenOpts.Caption = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~129881141 ^ -129658776);
+            EVRALIX.EE_General.GenOpts.Caption = HiddenStrings.EEStrings.Get(~129881141 ^ -129658776);
             EVRALIX.EE_General.GenOpts.nOpts = 2;
             EVRALIX.EE_General.GenOpts.Prompt = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.Def = new string[EVRALIX.EE_General.GenOpts.nOpts];
             EVRALIX.EE_General.GenOpts.DefToolTips = new string[EVRALIX.EE_General.GenOpts.nOpts];
-            EVRALIX.EE_General.GenOpts.Prompt[0] = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1073867600);
-            EVRALIX.EE_General.GenOpts.Prompt[1] = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 92018676);
+            EVRALIX.EE_General.GenOpts.Prompt[0] = HiddenStrings.EEStrings.Get(unchecked(-1023815412 + -50340260) ^ -1073867600);
+            EVRALIX.EE_General.GenOpts.Prompt[1] = HiddenStrings.EEStrings.Get(91990982 ^ 92018676);
             EVRALIX.EE_General.GenOpts.Def[0] = wq.KFCB.ToString();
             EVRALIX.EE_General.GenOpts.Def[1] = wq.TFCB.ToString();
             frmOptionView frmOptionView2 = new(null);
@@ -116,7 +116,7 @@ namespace EVRALIX.EE
 
         private void SetLayerSpecificLoads()
         {
-            if (MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001566749), ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(HiddenStrings.EEStrings.Get(2001387665 ^ 2001566749), ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 m_model.WQModule.IWQPSL = 2;
                 int num = 0;
@@ -138,13 +138,13 @@ namespace EVRALIX.EE
                     }
                     num++;
                 }
-                _ = MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~204069436 ^ -204367637), wq.CWQSR.Count), ApplicationName());
+                _ = MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(~204069436 ^ -204367637), wq.CWQSR.Count), ApplicationName());
             }
         }
 
         private void SetTotalLoads()
         {
-            if (MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742647149), ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742647149), ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 m_model.WQModule.IWQPSL = 1;
                 int num = 0;
@@ -159,7 +159,7 @@ namespace EVRALIX.EE
                     }
                     num++;
                 }
-                _ = MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1424388848 ^ -1424084189), wq.CWQSR.Count), ApplicationName());
+                _ = MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(~1424388848 ^ -1424084189), wq.CWQSR.Count), ApplicationName());
             }
         }
 
@@ -210,7 +210,7 @@ namespace EVRALIX.EE
             {
                 OpenFileDialog openFileDialog = new();
                 string text = "";
-                openFileDialog.Filter = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(279283912 ^ 278968956);
+                openFileDialog.Filter = HiddenStrings.EEStrings.Get(279283912 ^ 278968956);
                 openFileDialog.FilterIndex = 1;
                 openFileDialog.Multiselect = true;
                 openFileDialog.InitialDirectory = EVRALIX.FolderSettings.GetWorkingFolder("");
@@ -232,14 +232,14 @@ namespace EVRALIX.EE
                     // The shown count is the value returned by Read_WQ_PSL; the series count field
                     // below shows the list size, which includes series kept from before when
                     // clearExisting is false.
-                    _ = MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1506875608), num2), ApplicationName());
+                    _ = MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(-979539361 << 4 ^ 1506875608), num2), ApplicationName());
                     txtNSpecialCondition.Text = wq.CWQSR.Count.ToString();
                     EVRALIX.FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog.FileName));
                 }
             }
             catch (Exception ex)
             {
-                _ = MessageBox.Show(ex.Message, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(993408909 ^ 993406877), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                _ = MessageBox.Show(ex.Message, HiddenStrings.EEStrings.Get(993408909 ^ 993406877), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -256,19 +256,19 @@ namespace EVRALIX.EE
         private void btnImportWQ3DWC_Click(object sender, EventArgs e)
         {
             bool benthicData = true;
-            if (MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(778933192 ^ 778710338), ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(HiddenStrings.EEStrings.Get(778933192 ^ 778710338), ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 try
                 {
                     OpenFileDialog openFileDialog = new();
-                    openFileDialog.Title = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1814783058 ^ 1814879051);
-                    openFileDialog.Filter = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1700524139)) ^ -1700548379);
+                    openFileDialog.Title = HiddenStrings.EEStrings.Get(~-1814783058 ^ 1814879051);
+                    openFileDialog.Filter = HiddenStrings.EEStrings.Get(unchecked(-(1700524139)) ^ -1700548379);
                     openFileDialog.InitialDirectory = EVRALIX.FolderSettings.GetWorkingFolder("");
                     if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                     {
                         // The extension test picks the JSON reader; any other extension uses the
                         // fixed-format reader.
-                        if (System.IO.Path.GetExtension(openFileDialog.FileName).ToLower() == zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-748495839 ^ -748453599))
+                        if (System.IO.Path.GetExtension(openFileDialog.FileName).ToLower() == HiddenStrings.EEStrings.Get(-748495839 ^ -748453599))
                         {
                             EVRALIX.EFDC.InputWQ3DWC.ReadFromFileJSON(m_model, openFileDialog.FileName, null, false);
                         }
@@ -322,7 +322,7 @@ namespace EVRALIX.EE
                 }
                 catch (Exception ex)
                 {
-                    _ = MessageBox.Show(ex.Message, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-753834057 ^ 2076477289 ^ -1462372146), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    _ = MessageBox.Show(ex.Message, HiddenStrings.EEStrings.Get(-753834057 ^ 2076477289 ^ -1462372146), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
@@ -339,13 +339,13 @@ namespace EVRALIX.EE
                     BindGrid();
                     break;
                 case 1:
-                    btnParameterAction.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-495487485 - 1565321629 ^ -2060502038));
-                    toolTip1.SetToolTip(btnParameterAction, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678 ^ -1500290208)));
+                    btnParameterAction.Text = HiddenStrings.EEStrings.Get(unchecked(-495487485 - 1565321629 ^ -2060502038));
+                    toolTip1.SetToolTip(btnParameterAction, HiddenStrings.EEStrings.Get(unchecked(669550058 - -2125352678 ^ -1500290208)));
                     RefreshICStats();
                     break;
                 case 2:
-                    btnParameterAction.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 91771754);
-                    toolTip1.SetToolTip(btnParameterAction, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1926056488 ^ 1925771824));
+                    btnParameterAction.Text = HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 91771754);
+                    toolTip1.SetToolTip(btnParameterAction, HiddenStrings.EEStrings.Get(1926056488 ^ 1925771824));
                     RefreshICStats();
                     break;
             }
@@ -442,7 +442,7 @@ namespace EVRALIX.EE
             if (txtGeneralValue.Text.Trim() != "" && !double.TryParse(txtGeneralValue.Text, out result2))
             {
                 tabControl1.SelectedIndex = 0;
-                errorProvider1.SetError(txtGeneralValue, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130615327));
+                errorProvider1.SetError(txtGeneralValue, HiddenStrings.EEStrings.Get(2130271355 ^ 2130615327));
                 txtGeneralValue.Focus();
                 result = false;
             }
@@ -453,7 +453,7 @@ namespace EVRALIX.EE
             if (txtNWQZ.Text.Trim() != "" && !int.TryParse(txtNWQZ.Text, out result3))
             {
                 tabControl1.SelectedIndex = 0;
-                errorProvider1.SetError(txtNWQZ, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1024178455 - 1987982814 ^ -964017271)));
+                errorProvider1.SetError(txtNWQZ, HiddenStrings.EEStrings.Get(unchecked(1024178455 - 1987982814 ^ -964017271)));
                 txtNWQZ.Focus();
                 result = false;
             }
@@ -471,7 +471,7 @@ namespace EVRALIX.EE
             if (txtConstantValue.Text.Trim() != "" && !double.TryParse(txtConstantValue.Text, out result2))
             {
                 tabControl1.SelectedIndex = 2;
-                errorProvider1.SetError(txtConstantValue, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-2049530230 ^ -2049874320));
+                errorProvider1.SetError(txtConstantValue, HiddenStrings.EEStrings.Get(-2049530230 ^ -2049874320));
                 txtConstantValue.Focus();
                 result = false;
             }
@@ -482,7 +482,7 @@ namespace EVRALIX.EE
             if (txtReferenceValue.Text.Trim() != "" && !double.TryParse(txtReferenceValue.Text, out result2))
             {
                 tabControl1.SelectedIndex = 2;
-                errorProvider1.SetError(txtReferenceValue, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1493908599 ^ 392485439 ^ 1315448672));
+                errorProvider1.SetError(txtReferenceValue, HiddenStrings.EEStrings.Get(1493908599 ^ 392485439 ^ 1315448672));
                 txtReferenceValue.Focus();
                 result = false;
             }
@@ -507,7 +507,7 @@ namespace EVRALIX.EE
 
         private void SetHelpTopic()
         {
-            base.Tag = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(450626056)) ^ -450610062);
+            base.Tag = HiddenStrings.EEStrings.Get(unchecked(-(450626056)) ^ -450610062);
         }
 
         private void ClearState()
@@ -688,7 +688,7 @@ namespace EVRALIX.EE
                     num = num2;
                     list.Add(new EVRALIX.EFDC.PhytoplanktonClass(num2, wq.NWQZ)
                     {
-                        Name = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-2130192606 ^ 2130292351), num)
+                        Name = string.Format(HiddenStrings.EEStrings.Get(~-2130192606 ^ 2130292351), num)
                     });
                 }
                 // Only the local class list changes here; phyto.NALGAE is not updated, so NWQV is
@@ -707,21 +707,21 @@ namespace EVRALIX.EE
         {
             // Reading RPEM files happens only when the user ticks the box and confirms; the JSON
             // file is preferred when it exists.
-            if (chkRPEM.Focused && chkRPEM.Checked && MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1543412711 ^ 1543068229), ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (chkRPEM.Focused && chkRPEM.Checked && MessageBox.Show(HiddenStrings.EEStrings.Get(1543412711 ^ 1543068229), ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                string text = Path.Combine(m_model.WorkPath, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2130615901));
+                string text = Path.Combine(m_model.WorkPath, HiddenStrings.EEStrings.Get(2130271355 ^ 2130615901));
                 if (File.Exists(text))
                 {
                     EVRALIX.EFDC.InputWQRPEM.ReadFromFileJSON(m_model, text, null);
                 }
                 else
                 {
-                    EVRALIX.EFDC.InputWQRPEM.ReadFromFile(m_model, m_model.WorkPath, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(926649025 + -1612466031 ^ -686259950)), null);
+                    EVRALIX.EFDC.InputWQRPEM.ReadFromFile(m_model, m_model.WorkPath, HiddenStrings.EEStrings.Get(unchecked(926649025 + -1612466031 ^ -686259950)), null);
                 }
                 RPEMModule rpem = wq.RPEM;
                 // Initial conditions are read into m_model.WQModule.RPEM using INITRPEM from
                 // wq.RPEM.
-                EVRALIX.EFDC.InputWQRPEM.ReadFromICFile(m_model, m_model.WQModule.RPEM, m_model.WorkPath, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1904949066 ^ 1251708884 ^ -991394502), rpem.INITRPEM);
+                EVRALIX.EFDC.InputWQRPEM.ReadFromICFile(m_model, m_model.WQModule.RPEM, m_model.WorkPath, HiddenStrings.EEStrings.Get(-1904949066 ^ 1251708884 ^ -991394502), rpem.INITRPEM);
             }
             // ISRPEM follows the checkbox even when the prompt is declined.
             wq.ISRPEM = (chkRPEM.Checked ? 1 : 0);

@@ -22,7 +22,7 @@ namespace EVRALIX.EE
             if (TextBox2.Text.Trim() != "" && !float.TryParse(TextBox2.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label8, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1866857208));
+                ErrorProvider1.SetError(Label8, HiddenStrings.EEStrings.Get(~1867380183 ^ -1866857208));
                 TextBox2.Focus();
                 isValid = false;
             }
@@ -34,7 +34,7 @@ namespace EVRALIX.EE
             if (TextBox3.Text.Trim() != "" && !float.TryParse(TextBox3.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label9, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1545805634));
+                ErrorProvider1.SetError(Label9, HiddenStrings.EEStrings.Get(~-1546326241 ^ 1545805634));
                 TextBox3.Focus();
                 isValid = false;
             }
@@ -46,7 +46,7 @@ namespace EVRALIX.EE
             if (TextBox4.Text.Trim() != "" && !float.TryParse(TextBox4.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label10, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(279283912 ^ 279812304));
+                ErrorProvider1.SetError(Label10, HiddenStrings.EEStrings.Get(279283912 ^ 279812304));
                 TextBox4.Focus();
                 isValid = false;
             }
@@ -58,7 +58,7 @@ namespace EVRALIX.EE
             if (TextBox5.Text.Trim() != "" && !float.TryParse(TextBox5.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label11, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1736348365));
+                ErrorProvider1.SetError(Label11, HiddenStrings.EEStrings.Get(-1735819957 ^ -1736348365));
                 TextBox5.Focus();
                 isValid = false;
             }
@@ -70,7 +70,7 @@ namespace EVRALIX.EE
             if (TextBox6.Text.Trim() != "" && !float.TryParse(TextBox6.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label12, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1545797676));
+                ErrorProvider1.SetError(Label12, HiddenStrings.EEStrings.Get(~-1546326241 ^ 1545797676));
                 TextBox6.Focus();
                 isValid = false;
             }
@@ -82,7 +82,7 @@ namespace EVRALIX.EE
             if (TextBox7.Text.Trim() != "" && !float.TryParse(TextBox7.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label13, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 721483579));
+                ErrorProvider1.SetError(Label13, HiddenStrings.EEStrings.Get(722003583 ^ 721483579));
                 TextBox7.Focus();
                 isValid = false;
             }
@@ -94,7 +94,7 @@ namespace EVRALIX.EE
             if (TextBox8.Text.Trim() != "" && !float.TryParse(TextBox8.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label14, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-402020454 ^ -402540988));
+                ErrorProvider1.SetError(Label14, HiddenStrings.EEStrings.Get(-402020454 ^ -402540988));
                 TextBox8.Focus();
                 isValid = false;
             }
@@ -106,7 +106,7 @@ namespace EVRALIX.EE
             if (TextBox9.Text.Trim() != "" && !float.TryParse(TextBox9.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label15, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1144502855 ^ 1145022524));
+                ErrorProvider1.SetError(Label15, HiddenStrings.EEStrings.Get(~-1144502855 ^ 1145022524));
                 TextBox9.Focus();
                 isValid = false;
             }
@@ -118,7 +118,7 @@ namespace EVRALIX.EE
             if (TextBox10.Text.Trim() != "" && !float.TryParse(TextBox10.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label16, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1396931732 ^ 1397452688));
+                ErrorProvider1.SetError(Label16, HiddenStrings.EEStrings.Get(1396931732 ^ 1397452688));
                 TextBox10.Focus();
                 isValid = false;
             }
@@ -130,7 +130,7 @@ namespace EVRALIX.EE
             if (TextBox11.Text.Trim() != "" && !float.TryParse(TextBox11.Text, out value))
             {
                 TabControl1.SelectedIndex = 2;
-                ErrorProvider1.SetError(Label17, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-649676458 >> 6 ^ -9631343));
+                ErrorProvider1.SetError(Label17, HiddenStrings.EEStrings.Get(-649676458 >> 6 ^ -9631343));
                 TextBox11.Focus();
                 isValid = false;
             }
@@ -149,7 +149,7 @@ namespace EVRALIX.EE
             if (TextBox12.Text.Trim() != "" && !float.TryParse(TextBox12.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(Label18, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(116573156 ^ 117100574));
+                ErrorProvider1.SetError(Label18, HiddenStrings.EEStrings.Get(116573156 ^ 117100574));
                 TextBox12.Focus();
                 isValid = false;
             }
@@ -161,7 +161,7 @@ namespace EVRALIX.EE
             if (TextBox13.Text.Trim() != "" && !float.TryParse(TextBox13.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(Label19, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1736349435));
+                ErrorProvider1.SetError(Label19, HiddenStrings.EEStrings.Get(-1735819957 ^ -1736349435));
                 TextBox13.Focus();
                 isValid = false;
             }
@@ -173,7 +173,7 @@ namespace EVRALIX.EE
             if (TextBox14.Text.Trim() != "" && !float.TryParse(TextBox14.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(Label20, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(841039941 ^ 841569495));
+                ErrorProvider1.SetError(Label20, HiddenStrings.EEStrings.Get(841039941 ^ 841569495));
                 TextBox14.Focus();
                 isValid = false;
             }
@@ -185,7 +185,7 @@ namespace EVRALIX.EE
             if (TextBox15.Text.Trim() != "" && !float.TryParse(TextBox15.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(Label21, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1866850610));
+                ErrorProvider1.SetError(Label21, HiddenStrings.EEStrings.Get(~1867380183 ^ -1866850610));
                 TextBox15.Focus();
                 isValid = false;
             }
@@ -197,7 +197,7 @@ namespace EVRALIX.EE
             if (TextBox16.Text.Trim() != "" && !float.TryParse(TextBox16.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(Label22, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-602619929 + -708005354) ^ -1310104401));
+                ErrorProvider1.SetError(Label22, HiddenStrings.EEStrings.Get(unchecked(-602619929 + -708005354) ^ -1310104401));
                 TextBox16.Focus();
                 isValid = false;
             }
@@ -209,7 +209,7 @@ namespace EVRALIX.EE
             if (TextBox17.Text.Trim() != "" && !float.TryParse(TextBox17.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(Label23, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-124136686 ^ -124664152));
+                ErrorProvider1.SetError(Label23, HiddenStrings.EEStrings.Get(-124136686 ^ -124664152));
                 TextBox17.Focus();
                 isValid = false;
             }
@@ -221,7 +221,7 @@ namespace EVRALIX.EE
             if (TextBox18.Text.Trim() != "" && !float.TryParse(TextBox18.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(Label24, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1005095293));
+                ErrorProvider1.SetError(Label24, HiddenStrings.EEStrings.Get(1004576597 ^ 1005095293));
                 TextBox18.Focus();
                 isValid = false;
             }
@@ -233,7 +233,7 @@ namespace EVRALIX.EE
             if (TextBox19.Text.Trim() != "" && !float.TryParse(TextBox19.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(Label25, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -743198307));
+                ErrorProvider1.SetError(Label25, HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -743198307));
                 TextBox19.Focus();
                 isValid = false;
             }
@@ -245,7 +245,7 @@ namespace EVRALIX.EE
             if (TextBox20.Text.Trim() != "" && !float.TryParse(TextBox20.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(TextBox20, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2000868961));
+                ErrorProvider1.SetError(TextBox20, HiddenStrings.EEStrings.Get(2001387665 ^ 2000868961));
                 TextBox20.Focus();
                 isValid = false;
             }
@@ -257,7 +257,7 @@ namespace EVRALIX.EE
             if (TextBox21.Text.Trim() != "" && !float.TryParse(TextBox21.Text, out value))
             {
                 TabControl1.SelectedIndex = 3;
-                ErrorProvider1.SetError(Label26, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1393900083));
+                ErrorProvider1.SetError(Label26, HiddenStrings.EEStrings.Get(unchecked(-(1394420997)) ^ -1393900083));
                 TextBox21.Focus();
                 isValid = false;
             }
@@ -441,7 +441,7 @@ namespace EVRALIX.EE
         {
             int count = WQ.NSMZ;
             int index = ((int)(NumericUpDown1.Value)) - 1;
-            if (System.Windows.Forms.MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507766912), index + 1), EE_Config.ApplicationName(), System.Windows.Forms.MessageBoxButtons.OKCancel, global::System.Windows.Forms.MessageBoxIcon.Question).Equals(System.Windows.Forms.DialogResult.OK))
+            if (System.Windows.Forms.MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(-979539361 << 4 ^ 1507766912), index + 1), EE_Config.ApplicationName(), System.Windows.Forms.MessageBoxButtons.OKCancel, global::System.Windows.Forms.MessageBoxIcon.Question).Equals(System.Windows.Forms.DialogResult.OK))
             {
                 for (int n = index; n < count - 1; n++)
                 {

@@ -35,7 +35,7 @@ namespace EVRALIX.EE
                 tabControl1.SelectedIndex = 5;
                 // The error icon sits on a different control from the text box that gets focus, so
                 // clearing it on success has to name that same control.
-                errorProvider1.SetError(label1,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162281821));
+                errorProvider1.SetError(label1,HiddenStrings.EEStrings.Get(1162144935 ^ 1162281821));
                 txtPMRPE.Focus();
                 valid = false;
             }
@@ -46,7 +46,7 @@ namespace EVRALIX.EE
             if (txtRMRPE.Text.Trim() != "" && !float.TryParse(txtRMRPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(txtRMRPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-1700524139 ^ -1700266035));
+                errorProvider1.SetError(txtRMRPE,HiddenStrings.EEStrings.Get (-1700524139 ^ -1700266035));
                 txtRMRPE.Focus();
                 valid = false;
             }
@@ -55,7 +55,7 @@ namespace EVRALIX.EE
             if (txtLRPE.Text.Trim() != "" && !float.TryParse(txtLRPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(label2,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-36108237 ^ -35981069));
+                errorProvider1.SetError(label2,HiddenStrings.EEStrings.Get (-36108237 ^ -35981069));
                 txtLRPE.Focus();
                 valid = false;
             }
@@ -64,7 +64,7 @@ namespace EVRALIX.EE
             if (txtKHNPRPE.Text.Trim() != "" && !float.TryParse(txtKHNPRPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(label4,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-324982385 ^ -324872027));
+                errorProvider1.SetError(label4,HiddenStrings.EEStrings.Get (-324982385 ^ -324872027));
                 txtKHNPRPE.Focus();
                 valid = false;
             }
@@ -74,7 +74,7 @@ namespace EVRALIX.EE
             {
                 tabControl1.SelectedIndex = 5;
                 // The shift runs before the XOR, since >> binds tighter than ^.
-                errorProvider1.SetError(label17,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-78597962 >> 4 ^ -4785511));
+                errorProvider1.SetError(label17,HiddenStrings.EEStrings.Get (-78597962 >> 4 ^ -4785511));
                 txtCChlRPE.Focus();
                 valid = false;
             }
@@ -83,7 +83,7 @@ namespace EVRALIX.EE
             if (txtKeRPE.Text.Trim() != "" && !float.TryParse(txtKeRPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(label18,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-1662272793 ^ -1662498585));
+                errorProvider1.SetError(label18,HiddenStrings.EEStrings.Get (-1662272793 ^ -1662498585));
                 txtKeRPE.Focus();
                 valid = false;
             }
@@ -94,7 +94,7 @@ namespace EVRALIX.EE
             if (txtKeRPE.Text.Trim() != "" && !float.TryParse(txtKeRPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(label18,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (968233399 ^ 968221623));
+                errorProvider1.SetError(label18,HiddenStrings.EEStrings.Get (968233399 ^ 968221623));
                 txtKeRPE.Focus();
                 valid = false;
             }
@@ -105,7 +105,7 @@ namespace EVRALIX.EE
             if (txtISSOEM.Text.Trim() != "" && !float.TryParse(txtISSOEM.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(label19,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-1308978409 ^ -1309056657));
+                errorProvider1.SetError(label19,HiddenStrings.EEStrings.Get (-1308978409 ^ -1309056657));
                 txtISSOEM.Focus();
                 valid = false;
             }
@@ -116,7 +116,7 @@ namespace EVRALIX.EE
             {
                 tabControl1.SelectedIndex = 5;
                 // The operand uses bitwise complement (~) before the XOR.
-                errorProvider1.SetError(label20,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (~1424388848 ^ -1424334651));
+                errorProvider1.SetError(label20,HiddenStrings.EEStrings.Get (~1424388848 ^ -1424334651));
                 txtTP2RPE.Focus();
                 valid = false;
             }
@@ -125,7 +125,7 @@ namespace EVRALIX.EE
             if (txtTP1RPE.Text.Trim() != "" && !float.TryParse(txtTP1RPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(label21,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 91768196));
+                errorProvider1.SetError(label21,HiddenStrings.EEStrings.Get(91990982 ^ 91768196));
                 txtTP1RPE.Focus();
                 valid = false;
             }
@@ -136,7 +136,7 @@ namespace EVRALIX.EE
                 tabControl1.SelectedIndex = 5;
                 // unchecked lets the subtraction wrap around instead of failing to compile as a
                 // constant overflow.
-                errorProvider1.SetError(txtKTP2RPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (unchecked(-2029942482 - 2071907510) ^ 193024706));
+                errorProvider1.SetError(txtKTP2RPE,HiddenStrings.EEStrings.Get (unchecked(-2029942482 - 2071907510) ^ 193024706));
                 txtKTP2RPE.Focus();
                 valid = false;
             }
@@ -145,7 +145,7 @@ namespace EVRALIX.EE
             if (txtKTP1RPE.Text.Trim() != "" && !float.TryParse(txtKTP1RPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(txtKTP1RPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-57865215 ^ -57744495));
+                errorProvider1.SetError(txtKTP1RPE,HiddenStrings.EEStrings.Get (-57865215 ^ -57744495));
                 txtKTP1RPE.Focus();
                 valid = false;
             }
@@ -154,7 +154,7 @@ namespace EVRALIX.EE
             if (txtTR2RPE.Text.Trim() != "" && !float.TryParse(txtTR2RPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(label22,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (-57865215 ^ -57744949));
+                errorProvider1.SetError(label22,HiddenStrings.EEStrings.Get (-57865215 ^ -57744949));
                 txtTR2RPE.Focus();
                 valid = false;
             }
@@ -163,7 +163,7 @@ namespace EVRALIX.EE
             if (txtTR1RPE.Text.Trim() != "" && !float.TryParse(txtTR1RPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(label23,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (1496166135 ^ 1496203445));
+                errorProvider1.SetError(label23,HiddenStrings.EEStrings.Get (1496166135 ^ 1496203445));
                 txtTR1RPE.Focus();
                 valid = false;
             }
@@ -172,7 +172,7 @@ namespace EVRALIX.EE
             if (txtKTR2RPE.Text.Trim() != "" && !float.TryParse(txtKTR2RPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(txtKTR2RPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (1162144935 ^ 1162281501));
+                errorProvider1.SetError(txtKTR2RPE,HiddenStrings.EEStrings.Get (1162144935 ^ 1162281501));
                 txtKTR2RPE.Focus();
                 valid = false;
             }
@@ -181,7 +181,7 @@ namespace EVRALIX.EE
             if (txtKTR1RPE.Text.Trim() != "" && !float.TryParse(txtKTR1RPE.Text, out _x))
             {
                 tabControl1.SelectedIndex = 5;
-                errorProvider1.SetError(txtKTR1RPE,zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk (2130271355 ^ 2130359275));
+                errorProvider1.SetError(txtKTR1RPE,HiddenStrings.EEStrings.Get (2130271355 ^ 2130359275));
                 txtKTR1RPE.Focus();
                 valid = false;
             }

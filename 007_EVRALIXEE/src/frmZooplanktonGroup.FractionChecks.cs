@@ -17,7 +17,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathTotal())
             {
-                errorProvider1.SetError(txtMortalityMarineZooC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507271628));
+                errorProvider1.SetError(txtMortalityMarineZooC, HiddenStrings.EEStrings.Get(-979539361 << 4 ^ 1507271628));
                 txtMortalityLPOCFractC.Focus();
             }
             else
@@ -30,7 +30,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathTotal())
             {
-                errorProvider1.SetError(txtMortalityMarineZooC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -384260901));
+                errorProvider1.SetError(txtMortalityMarineZooC, HiddenStrings.EEStrings.Get(unchecked(1262018005 - 1646246638) ^ -384260901));
                 txtMortalityRPOCFractC.Focus();
             }
             else
@@ -43,7 +43,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathTotal())
             {
-                errorProvider1.SetError(txtMortalityMarineZooC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1735819957 ^ -1735853193));
+                errorProvider1.SetError(txtMortalityMarineZooC, HiddenStrings.EEStrings.Get(-1735819957 ^ -1735853193));
                 txtMortalityDOCFractC.Focus();
             }
             else
@@ -65,7 +65,7 @@ namespace EVRALIX.EE
             var fractionB = 0.0f;
             if (txtMetabolismDON.Text.Trim() != "" && !(float.TryParse(txtMetabolismDON.Text, out fractionA)))
             {
-                errorProvider1.SetError(txtMetabolismDON, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1607504012 >> 4 ^ -100437175));
+                errorProvider1.SetError(txtMetabolismDON, HiddenStrings.EEStrings.Get(-1607504012 >> 4 ^ -100437175));
                 txtMetabolismDON.Focus();
             }
             else
@@ -76,7 +76,7 @@ namespace EVRALIX.EE
 
             if (txtMetabolismNH4.Text.Trim() != "" && !(float.TryParse(txtMetabolismNH4.Text, out fractionB)))
             {
-                errorProvider1.SetError(txtMetabolismNH4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(785308945 >> 5 ^ 24638294));
+                errorProvider1.SetError(txtMetabolismNH4, HiddenStrings.EEStrings.Get(785308945 >> 5 ^ 24638294));
                 txtMetabolismNH4.Focus();
             }
             else
@@ -85,7 +85,7 @@ namespace EVRALIX.EE
             }
 
             // The sum is shown whether or not it is valid, so the user can see how far off it is.
-            txtStoichiometricC2NOrg.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867360250), (fractionA + fractionB));
+            txtStoichiometricC2NOrg.Text = string.Format(HiddenStrings.EEStrings.Get(~1867380183 ^ -1867360250), (fractionA + fractionB));
             // The sum is taken in float and compared with a tolerance of 1e-6, not checked for
             // exact equality. For example, 0.25 + 0.75 gives 1.0 and passes, while 0.3 + 0.6 gives
             // 0.9 and fails.
@@ -103,7 +103,7 @@ namespace EVRALIX.EE
 
             if (txtMetabolismDOP.Text.Trim() != "" && !(float.TryParse(txtMetabolismDOP.Text, out fractionA)))
             {
-                errorProvider1.SetError(txtMetabolismDOP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1750658569 ^ 627969585 ^ -1295476104));
+                errorProvider1.SetError(txtMetabolismDOP, HiddenStrings.EEStrings.Get(-1750658569 ^ 627969585 ^ -1295476104));
                 txtMetabolismDOP.Focus();
             }
             else
@@ -113,7 +113,7 @@ namespace EVRALIX.EE
 
             if (txtMetabolismPO4.Text.Trim() != "" && !(float.TryParse(txtMetabolismPO4.Text, out fractionB)))
             {
-                errorProvider1.SetError(txtMetabolismPO4, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1424388848 ^ -1424488271));
+                errorProvider1.SetError(txtMetabolismPO4, HiddenStrings.EEStrings.Get(~1424388848 ^ -1424488271));
                 txtMetabolismPO4.Focus();
             }
             else
@@ -121,7 +121,7 @@ namespace EVRALIX.EE
                 errorProvider1.SetError(txtMetabolismPO4, "");
             }
 
-            txtStoichiometricC2POrg.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -465723401), (fractionA + fractionB));
+            txtStoichiometricC2POrg.Text = string.Format(HiddenStrings.EEStrings.Get(-465711655 ^ -465723401), (fractionA + fractionB));
             return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
         }
 
@@ -135,7 +135,7 @@ namespace EVRALIX.EE
             {
                 // The error goes on the sum label, not on the field, because the fault is in the
                 // total.
-                errorProvider1.SetError(txtStoichiometricC2NOrg, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1543412711 ^ 1543445979));
+                errorProvider1.SetError(txtStoichiometricC2NOrg, HiddenStrings.EEStrings.Get(1543412711 ^ 1543445979));
                 txtMetabolismDON.Focus();
             }
             else
@@ -149,7 +149,7 @@ namespace EVRALIX.EE
         {
             if (!CheckZooplanktonFractions())
             {
-                errorProvider1.SetError(txtStoichiometricC2NOrg, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1394420997)) ^ -1394387769));
+                errorProvider1.SetError(txtStoichiometricC2NOrg, HiddenStrings.EEStrings.Get(unchecked(-(1394420997)) ^ -1394387769));
                 txtMetabolismNH4.Focus();
             }
             else
@@ -162,7 +162,7 @@ namespace EVRALIX.EE
         {
             if (!CheckAlgaeFractions())
             {
-                errorProvider1.SetError(txtStoichiometricC2POrg, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(87534535 ^ 87436795));
+                errorProvider1.SetError(txtStoichiometricC2POrg, HiddenStrings.EEStrings.Get(87534535 ^ 87436795));
                 txtMetabolismDOP.Focus();
             }
             else
@@ -175,7 +175,7 @@ namespace EVRALIX.EE
         {
             if (!CheckAlgaeFractions())
             {
-                errorProvider1.SetError(txtStoichiometricC2POrg, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~129881141 ^ -129782282));
+                errorProvider1.SetError(txtStoichiometricC2POrg, HiddenStrings.EEStrings.Get(~129881141 ^ -129782282));
                 txtMetabolismPO4.Focus();
             }
             else
@@ -195,7 +195,7 @@ namespace EVRALIX.EE
         {
             if (!CheckNutrientFractions())
             {
-                errorProvider1.SetError(txtPredationTargetOfZooPlU, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(587445569 ^ -1964034138 ^ -1444084517));
+                errorProvider1.SetError(txtPredationTargetOfZooPlU, HiddenStrings.EEStrings.Get(587445569 ^ -1964034138 ^ -1444084517));
                 txtPredationFractionNH4FractN.Focus();
             }
             else
@@ -217,7 +217,7 @@ namespace EVRALIX.EE
 
             if (txtPredationFractionLPONFractN.Text.Trim() != "" && !(float.TryParse(txtPredationFractionLPONFractN.Text, out fractionA)))
             {
-                errorProvider1.SetError(txtPredationFractionLPONFractN, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259345530));
+                errorProvider1.SetError(txtPredationFractionLPONFractN, HiddenStrings.EEStrings.Get(unchecked(-(-259312068)) ^ 259345530));
                 txtPredationFractionLPONFractN.Focus();
             }
             else
@@ -227,7 +227,7 @@ namespace EVRALIX.EE
 
             if (txtPredationFractionRPONFractN.Text.Trim() != "" && !(float.TryParse(txtPredationFractionRPONFractN.Text, out fractionB)))
             {
-                errorProvider1.SetError(txtPredationFractionRPONFractN, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(679318654 + -360028858) ^ 319192186));
+                errorProvider1.SetError(txtPredationFractionRPONFractN, HiddenStrings.EEStrings.Get(unchecked(679318654 + -360028858) ^ 319192186));
                 txtPredationFractionRPONFractN.Focus();
             }
             else
@@ -237,7 +237,7 @@ namespace EVRALIX.EE
 
             if (txtPredationFractionDONFractN.Text.Trim() != "" && !(float.TryParse(txtPredationFractionDONFractN.Text, out fractionC)))
             {
-                errorProvider1.SetError(txtPredationFractionDONFractN, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-656249745 ^ -656152111));
+                errorProvider1.SetError(txtPredationFractionDONFractN, HiddenStrings.EEStrings.Get(-656249745 ^ -656152111));
                 txtPredationFractionDONFractN.Focus();
             }
             else
@@ -247,7 +247,7 @@ namespace EVRALIX.EE
 
             if (txtPredationFractionNH4FractN.Text.Trim() != "" && !(float.TryParse(txtPredationFractionNH4FractN.Text, out fractionD)))
             {
-                errorProvider1.SetError(txtPredationFractionNH4FractN, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1162144935 ^ 1162176793));
+                errorProvider1.SetError(txtPredationFractionNH4FractN, HiddenStrings.EEStrings.Get(1162144935 ^ 1162176793));
                 txtPredationFractionNH4FractN.Focus();
             }
             else
@@ -256,7 +256,7 @@ namespace EVRALIX.EE
             }
 
             // Uses the same format call as the zooplankton total, so the two sums display alike.
-            txtPredationTargetOfZooPlU.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1867380183 ^ -1867360250), (fractionA + fractionB + fractionC + fractionD));
+            txtPredationTargetOfZooPlU.Text = string.Format(HiddenStrings.EEStrings.Get(~1867380183 ^ -1867360250), (fractionA + fractionB + fractionC + fractionD));
             return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB + fractionC + fractionD), 1E-06);
         }
 
@@ -264,7 +264,7 @@ namespace EVRALIX.EE
         {
             if (!CheckNutrientFractions())
             {
-                errorProvider1.SetError(txtPredationTargetOfZooPlU, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2001387665 ^ 2001421997));
+                errorProvider1.SetError(txtPredationTargetOfZooPlU, HiddenStrings.EEStrings.Get(2001387665 ^ 2001421997));
                 txtPredationFractionDONFractN.Focus();
             }
             else
@@ -277,7 +277,7 @@ namespace EVRALIX.EE
         {
             if (!CheckNutrientFractions())
             {
-                errorProvider1.SetError(txtPredationTargetOfZooPlU, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(844220550 ^ 844123834));
+                errorProvider1.SetError(txtPredationTargetOfZooPlU, HiddenStrings.EEStrings.Get(844220550 ^ 844123834));
                 txtPredationFractionRPONFractN.Focus();
             }
             else
@@ -290,7 +290,7 @@ namespace EVRALIX.EE
         {
             if (!CheckNutrientFractions())
             {
-                errorProvider1.SetError(txtPredationTargetOfZooPlU, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-541746003 ^ -541844847));
+                errorProvider1.SetError(txtPredationTargetOfZooPlU, HiddenStrings.EEStrings.Get(-541746003 ^ -541844847));
                 txtPredationFractionLPONFractN.Focus();
             }
             else
@@ -303,7 +303,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathPhosphorusTotal())
             {
-                errorProvider1.SetError(txtMortalityMarineZooP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-289089772 ^ -289058520));
+                errorProvider1.SetError(txtMortalityMarineZooP, HiddenStrings.EEStrings.Get(-289089772 ^ -289058520));
                 txtMortalityLPOP.Focus();
             }
             else
@@ -316,7 +316,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathPhosphorusTotal())
             {
-                errorProvider1.SetError(txtMortalityMarineZooP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1445686252 ^ -1445653976));
+                errorProvider1.SetError(txtMortalityMarineZooP, HiddenStrings.EEStrings.Get(-1445686252 ^ -1445653976));
                 txtMortalityRPOP.Focus();
             }
             else
@@ -329,7 +329,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathPhosphorusTotal())
             {
-                errorProvider1.SetError(txtMortalityMarineZooP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-814769718 + 260628345) ^ -554041473));
+                errorProvider1.SetError(txtMortalityMarineZooP, HiddenStrings.EEStrings.Get(unchecked(-814769718 + 260628345) ^ -554041473));
                 txtMortalityDOP.Focus();
             }
             else
@@ -342,7 +342,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathPhosphorusTotal())
             {
-                errorProvider1.SetError(txtMortalityMarineZooP, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1247486763 ^ 1247454487));
+                errorProvider1.SetError(txtMortalityMarineZooP, HiddenStrings.EEStrings.Get(1247486763 ^ 1247454487));
                 txtMortalityPO4.Focus();
             }
             else
@@ -355,7 +355,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathSilicaTotal())
             {
-                errorProvider1.SetError(txtMortalitySi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-212853004 ^ -212756280));
+                errorProvider1.SetError(txtMortalitySi, HiddenStrings.EEStrings.Get(-212853004 ^ -212756280));
                 txtMortalitySilicaSU.Focus();
             }
             else
@@ -368,7 +368,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathSilicaTotal())
             {
-                errorProvider1.SetError(txtMortalitySi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-564937786 ^ -565035526));
+                errorProvider1.SetError(txtMortalitySi, HiddenStrings.EEStrings.Get(-564937786 ^ -565035526));
                 txtMortalitySilicaSA.Focus();
             }
             else
@@ -381,7 +381,7 @@ namespace EVRALIX.EE
         {
             if (!ckDeathSilicaTotal())
             {
-                errorProvider1.SetError(txtMortalitySi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128886827));
+                errorProvider1.SetError(txtMortalitySi, HiddenStrings.EEStrings.Get(unchecked(-(-1128854551)) ^ 1128886827));
                 txtMortalitySilicaSU.Focus();
             }
             else
@@ -400,7 +400,7 @@ namespace EVRALIX.EE
             var fractionB = 0.0f;
             if (txtPredationSU_Fic.Text.Trim() != "" && !(float.TryParse(txtPredationSU_Fic.Text, out fractionA)))
             {
-                errorProvider1.SetError(txtPredationSU_Fic, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435581608));
+                errorProvider1.SetError(txtPredationSU_Fic, HiddenStrings.EEStrings.Get(435681046 ^ 435581608));
                 txtPredationSU_Fic.Focus();
             }
             else
@@ -410,7 +410,7 @@ namespace EVRALIX.EE
 
             if (txtPredationSA_Fic.Text.Trim() != "" && !(float.TryParse(txtPredationSA_Fic.Text, out fractionB)))
             {
-                errorProvider1.SetError(txtPredationSA_Fic, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92037412));
+                errorProvider1.SetError(txtPredationSA_Fic, HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 92037412));
                 txtPredationSA_Fic.Focus();
             }
             else
@@ -418,7 +418,7 @@ namespace EVRALIX.EE
                 errorProvider1.SetError(txtPredationSA_Fic, "");
             }
 
-            txtPredationTargetOfZooPlSi.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191091525), (fractionA + fractionB));
+            txtPredationTargetOfZooPlSi.Text = string.Format(HiddenStrings.EEStrings.Get(1191104363 ^ 1191091525), (fractionA + fractionB));
             return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
         }
 
@@ -432,7 +432,7 @@ namespace EVRALIX.EE
             var fractionB = 0.0f;
             if (txtPredationFractionLPOC_C.Text.Trim() != "" && !(float.TryParse(txtPredationFractionLPOC_C.Text, out fractionA)))
             {
-                errorProvider1.SetError(txtPredationFractionLPOC_C, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1979914693 ^ -1979882619));
+                errorProvider1.SetError(txtPredationFractionLPOC_C, HiddenStrings.EEStrings.Get(-1979914693 ^ -1979882619));
                 txtPredationFractionLPOC_C.Focus();
             }
             else
@@ -441,7 +441,7 @@ namespace EVRALIX.EE
             }
             if (txtPredationFractionRPOC_C.Text.Trim() != "" && !(float.TryParse(txtPredationFractionRPOC_C.Text, out fractionB)))
             {
-                errorProvider1.SetError(txtPredationFractionRPOC_C, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-628761013 ^ -628859915));
+                errorProvider1.SetError(txtPredationFractionRPOC_C, HiddenStrings.EEStrings.Get(-628761013 ^ -628859915));
                 txtPredationFractionRPOC_C.Focus();
             }
             else
@@ -449,7 +449,7 @@ namespace EVRALIX.EE
                 errorProvider1.SetError(txtPredationFractionRPOC_C, "");
             }
 
-            txtPredationTargetOfZooPlC.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546339022), (fractionA + fractionB));
+            txtPredationTargetOfZooPlC.Text = string.Format(HiddenStrings.EEStrings.Get(~-1546326241 ^ 1546339022), (fractionA + fractionB));
             return EVRALIX.Utilities.IsClose(1.0, (double)(fractionA + fractionB), 1E-06);
         }
 
@@ -457,7 +457,7 @@ namespace EVRALIX.EE
         {
             if (!CheckCarbonFractions())
             {
-                errorProvider1.SetError(txtPredationTargetOfZooPlSi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-635665781 ^ 635632456));
+                errorProvider1.SetError(txtPredationTargetOfZooPlSi, HiddenStrings.EEStrings.Get(~-635665781 ^ 635632456));
                 txtPredationSU_Fic.Focus();
             }
             else
@@ -470,7 +470,7 @@ namespace EVRALIX.EE
         {
             if (!CheckCarbonFractions())
             {
-                errorProvider1.SetError(txtPredationTargetOfZooPlSi, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(367687729 - -402334483) ^ 769924472));
+                errorProvider1.SetError(txtPredationTargetOfZooPlSi, HiddenStrings.EEStrings.Get(unchecked(367687729 - -402334483) ^ 769924472));
                 txtPredationSA_Fic.Focus();
             }
             else
@@ -483,7 +483,7 @@ namespace EVRALIX.EE
         {
             if (!CheckParticulateFractions())
             {
-                errorProvider1.SetError(txtPredationTargetOfZooPlC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546295004));
+                errorProvider1.SetError(txtPredationTargetOfZooPlC, HiddenStrings.EEStrings.Get(~-1546326241 ^ 1546295004));
                 txtPredationFractionLPOC_C.Focus();
             }
             else
@@ -496,7 +496,7 @@ namespace EVRALIX.EE
         {
             if (!CheckParticulateFractions())
             {
-                errorProvider1.SetError(txtPredationTargetOfZooPlC, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1451493529 ^ 1451593381));
+                errorProvider1.SetError(txtPredationTargetOfZooPlC, HiddenStrings.EEStrings.Get(1451493529 ^ 1451593381));
                 txtPredationFractionRPOC_C.Focus();
             }
             else
@@ -581,7 +581,7 @@ namespace EVRALIX.EE
                     // from 2 to 4 adds groups 3 and 4.
                     count += 1;
                     var newClass = new EVRALIX.EFDC.ZooplanktonClass(count, m_myWaterQualityModule.NWQZ, m_Model.NALGAE);
-                    newClass.Name = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-602619929 + -708005354) ^ -1310479951), count);
+                    newClass.Name = string.Format(HiddenStrings.EEStrings.Get(unchecked(-602619929 + -708005354) ^ -1310479951), count);
                     EVRALIX.EFDC.ZooplanktonClass addedClass = newClass;
                     m_Classes.Add(addedClass);
                 }
@@ -689,7 +689,7 @@ namespace EVRALIX.EE
             var classIndex = (int)(udZooPlanktonClasses.Value - 1);
             if (EVRALIX.Utilities.IsBetween((double)classIndex, 0.0, (double)(m_Classes.Count - 1)))
             {
-                if (System.Windows.Forms.MessageBox.Show(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-259312068)) ^ 259395994), m_Classes[classIndex].Name), EE_Config.ApplicationName(), System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question).Equals(System.Windows.Forms.DialogResult.OK))
+                if (System.Windows.Forms.MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-259312068)) ^ 259395994), m_Classes[classIndex].Name), EE_Config.ApplicationName(), System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question).Equals(System.Windows.Forms.DialogResult.OK))
                 {
                     // Entries after classIndex move down by one. The selector and the m_myWaterQualityModule
                     // entry are adjusted to match.
@@ -737,7 +737,7 @@ namespace EVRALIX.EE
             var count = m_Classes.Count;
             count += 1;
             EVRALIX.EFDC.ZooplanktonClass newClass = new ZooplanktonClass(count, m_myWaterQualityModule.NWQZ, m_Model.NALGAE);
-            newClass.Name = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2104714646 ^ 2104606170), count);
+            newClass.Name = string.Format(HiddenStrings.EEStrings.Get(2104714646 ^ 2104606170), count);
             EVRALIX.EFDC.ZooplanktonClass addedClass = newClass;
             m_Classes.Add(addedClass);
             numZooplanktonClass.Text = count.ToString();

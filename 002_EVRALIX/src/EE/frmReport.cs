@@ -3,8 +3,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using bC1OEfAS7HoLMc9xner6;
-using nuSra1Al8bVi1Sd14vys;
+using HiddenStrings;
 using System.Drawing;
 using System.ComponentModel;
 
@@ -24,7 +23,7 @@ namespace EVRALIX.EE
 		{
 			// Runs before any field is set or the designer builds controls, so every constructor
 			// chains through here first.
-			bXgWAKASZJXxIcgOgkrm.rAIASzslKGv();
+			CoreRuntime.Initialize();
 			m_url = string.Empty;
 			InitializeComponent();
 		}
@@ -34,7 +33,7 @@ namespace EVRALIX.EE
 		{
 			// Called again although this() already ran it, so it must tolerate being called more
 			// than once per instance.
-			bXgWAKASZJXxIcgOgkrm.rAIASzslKGv();
+			CoreRuntime.Initialize();
 			this.Text = title;
 
             // Setting DocumentText loads asynchronously, so the document is not ready when the
@@ -49,7 +48,7 @@ namespace EVRALIX.EE
 
 		public frmReport(Form parent, string title, string contents) : this(title, contents, "")
 		{
-			bXgWAKASZJXxIcgOgkrm.rAIASzslKGv();
+			CoreRuntime.Initialize();
 			m_parent = parent;
 		}
 
@@ -70,7 +69,7 @@ namespace EVRALIX.EE
 
 		public frmReport(Form parent, string title) : this(title, "", "")
 		{
-			bXgWAKASZJXxIcgOgkrm.rAIASzslKGv();
+			CoreRuntime.Initialize();
 			// A null parent is allowed; the form then stays a normal top-level window and m_parent
 			// is still stored as null.
 			if (parent != null)
@@ -89,10 +88,10 @@ namespace EVRALIX.EE
         public frmReport(string Text) :
             this()
         {
-            bXgWAKASZJXxIcgOgkrm.rAIASzslKGv();
+            CoreRuntime.Initialize();
             // The Text argument becomes the page contents, not the window caption, because it
             // hides the form's Text property inside this constructor.
-            this.Text = dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-208256076 ^ -208192720);
+            this.Text = CoreStrings.Get(-208256076 ^ -208192720);
             this.browser.DocumentText = Text;
         }
 
@@ -100,8 +99,8 @@ namespace EVRALIX.EE
 
 		private void PrintButton_Click(object a, System.EventArgs b)
 		{
-            browser.Document.ExecCommand(dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1381170779 ^ 1381205739), false, null);
-            browser.Document.ExecCommand(dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1904949066 ^ 1251708884 ^ -991019100), false, null);
+            browser.Document.ExecCommand(CoreStrings.Get(1381170779 ^ 1381205739), false, null);
+            browser.Document.ExecCommand(CoreStrings.Get(-1904949066 ^ 1251708884 ^ -991019100), false, null);
         }
 
         // method to open the file 
@@ -124,7 +123,7 @@ namespace EVRALIX.EE
 		{
 			// Throws if browser.Url is null, for example before anything has been navigated or
 			// loaded.
-			if (browser.Url.AbsolutePath != dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(527848753 ^ 527904227))
+			if (browser.Url.AbsolutePath != CoreStrings.Get(527848753 ^ 527904227))
 				browser.Refresh();
 		}
 
@@ -135,11 +134,11 @@ namespace EVRALIX.EE
 			try
 			{
 				SaveFileDialog sfd = new SaveFileDialog();
-				sfd.Filter = dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-2130204973 ^ -2130256333);
-				sfd.Title = dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(669550058 - -2125352678) ^ -1500008978);
+				sfd.Filter = CoreStrings.Get(-2130204973 ^ -2130256333);
+				sfd.Title = CoreStrings.Get(unchecked(669550058 - -2125352678) ^ -1500008978);
 				// The folder is built from FolderSettings.ModelFolder, but the chosen folder is
 				// then saved with SetWorkingFolder.
-				sfd.InitialDirectory = System.IO.Path.Combine(FolderSettings.ModelFolder, dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(968233399 ^ 968286603));
+				sfd.InitialDirectory = System.IO.Path.Combine(FolderSettings.ModelFolder, CoreStrings.Get(968233399 ^ 968286603));
 				sfd.FileName = m_FileName;
 				if (sfd.ShowDialog(this) == DialogResult.OK)
 				{
@@ -157,7 +156,7 @@ namespace EVRALIX.EE
 			catch (Exception ex)
 			{
 				this.Cursor = System.Windows.Forms.Cursors.Default;
-				MessageBox.Show(ex.Message, dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(946153512 << 5 ^ 212156566), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				MessageBox.Show(ex.Message, CoreStrings.Get(946153512 << 5 ^ 212156566), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 		}
 
@@ -190,7 +189,7 @@ namespace EVRALIX.EE
 		static public string DocPath(string fileName = "")
 		{
 			string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-										  dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-(36108237)) ^ -36070821));
+										  CoreStrings.Get(unchecked(-(36108237)) ^ -36070821));
 			if (!string.IsNullOrEmpty(fileName))
 				return Path.Combine(path, fileName);
 			return path;

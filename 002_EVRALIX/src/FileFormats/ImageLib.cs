@@ -4,8 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
-using bC1OEfAS7HoLMc9xner6;
-using nuSra1Al8bVi1Sd14vys;
+using HiddenStrings;
 using Size = System.Drawing.Size;
 
 namespace EVRALIX.FileFormats
@@ -14,7 +13,7 @@ namespace EVRALIX.FileFormats
 	{
 		public ImageLib()
 		{
-			bXgWAKASZJXxIcgOgkrm.rAIASzslKGv();
+			CoreRuntime.Initialize();
 		}
 
 		public static void SaveBitmap(Bitmap bmp, string filename)
@@ -22,15 +21,15 @@ namespace EVRALIX.FileFormats
 			// Matching on the extension ignores case; an unrecognised extension saves nothing and
 			// raises no error.
 			string extension = Path.GetExtension(filename).ToLower();
-			if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1750658569 ^ 627969585 ^ -1295500940))
+			if (extension == CoreStrings.Get(-1750658569 ^ 627969585 ^ -1295500940))
 				bmp.Save(filename, ImageFormat.Bmp);
-			else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(968233399 ^ 968321913))
+			else if (extension == CoreStrings.Get(968233399 ^ 968321913))
 				bmp.Save(filename, ImageFormat.Gif);
-			else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(841039941 ^ 840984263))
+			else if (extension == CoreStrings.Get(841039941 ^ 840984263))
 				bmp.Save(filename, ImageFormat.Png);
-            else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1372840115 << 1 ^ 1549354048))
+            else if (extension == CoreStrings.Get(-1372840115 << 1 ^ 1549354048))
                 bmp.Save(filename, ImageFormat.Tiff);
-            else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(~1582417295 ^ -1582359526)|| extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(902842452 ^ 902902460))
+            else if (extension == CoreStrings.Get(~1582417295 ^ -1582359526)|| extension == CoreStrings.Get(902842452 ^ 902902460))
                 bmp.Save(filename, ImageFormat.Jpeg);
         }
 
@@ -45,8 +44,8 @@ namespace EVRALIX.FileFormats
 			try
 			{
 				SaveFileDialog dlg = new SaveFileDialog();
-				dlg.Filter = dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(968233399 ^ 968321857);
-				dlg.Title = dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-276598196 >> 3 ^ -34532855);
+				dlg.Filter = CoreStrings.Get(968233399 ^ 968321857);
+				dlg.Title = CoreStrings.Get(-276598196 >> 3 ^ -34532855);
 				dlg.InitialDirectory = FolderSettings.GetWorkingFolder(path);
 				if (dlg.ShowDialog() == DialogResult.OK && dlg.FileName != "")
 				{
@@ -58,15 +57,15 @@ namespace EVRALIX.FileFormats
 					using (Graphics bg = Graphics.FromImage(bmp))
 						Draw(bg, rect);
 					string extension = Path.GetExtension(dlg.FileName).ToLower();
-					if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1451493529 ^ 1451568667))
+					if (extension == CoreStrings.Get(1451493529 ^ 1451568667))
 						bmp.Save(dlg.FileName, ImageFormat.Png);
-					else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-656249745 ^ -656192803))
+					else if (extension == CoreStrings.Get(-656249745 ^ -656192803))
 						bmp.Save(dlg.FileName, ImageFormat.Bmp);
-                    else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-(-1128854551)) ^ 1128894169))
+                    else if (extension == CoreStrings.Get(unchecked(-(-1128854551)) ^ 1128894169))
 						bmp.Save(dlg.FileName, ImageFormat.Gif);
-					else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(-(36108237)) ^ -36146469))
+					else if (extension == CoreStrings.Get(unchecked(-(36108237)) ^ -36146469))
 						bmp.Save(dlg.FileName, ImageFormat.Jpeg);
-					else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(~1418312919 ^ -1418249742))
+					else if (extension == CoreStrings.Get(~1418312919 ^ -1418249742))
 						bmp.Save(dlg.FileName, ImageFormat.Tiff);
 					else
 						bmp.Save(dlg.FileName);
@@ -75,7 +74,7 @@ namespace EVRALIX.FileFormats
             }
 			catch (System.Exception ex)
 			{
-				MessageBox.Show(ex.Message, dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(993408909 ^ 993423899), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				MessageBox.Show(ex.Message, CoreStrings.Get(993408909 ^ 993423899), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 		}
 
@@ -86,8 +85,8 @@ namespace EVRALIX.FileFormats
 			try
 			{
 				SaveFileDialog dlg = new SaveFileDialog();
-				dlg.Filter = dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1260025738 ^ 1260063726);
-				dlg.Title = dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(140242155 ^ 140152871);
+				dlg.Filter = CoreStrings.Get(1260025738 ^ 1260063726);
+				dlg.Title = CoreStrings.Get(140242155 ^ 140152871);
 				dlg.InitialDirectory = FolderSettings.GetWorkingFolder(path);
 				if (dlg.ShowDialog() == DialogResult.OK && dlg.FileName != "")
 				{
@@ -123,7 +122,7 @@ namespace EVRALIX.FileFormats
             }
 			catch (System.Exception ex)
 			{
-				MessageBox.Show(ex.Message, dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-1750658569 ^ 627969585 ^ -1295426992), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				MessageBox.Show(ex.Message, CoreStrings.Get(-1750658569 ^ 627969585 ^ -1295426992), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 		}
 
@@ -135,7 +134,7 @@ namespace EVRALIX.FileFormats
 			{
 				SaveFileDialog dlg = new SaveFileDialog();
 				dlg.Filter = filter;
-				dlg.Title = dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(1396931732 ^ 1396834400);
+				dlg.Title = CoreStrings.Get(1396931732 ^ 1396834400);
 				dlg.InitialDirectory = FolderSettings.GetWorkingFolder(path);
 				if (dlg.ShowDialog() == DialogResult.OK && dlg.FileName != "")
 				{
@@ -169,7 +168,7 @@ namespace EVRALIX.FileFormats
 					// or its handle taken before this.
 					g.Dispose();
 					string extension = Path.GetExtension(dlg.FileName).ToLower();
-					if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(unchecked(1525325642 - -914271059) ^ -1855441013))
+					if (extension == CoreStrings.Get(unchecked(1525325642 - -914271059) ^ -1855441013))
 					{
 						// After GetHenhmetafile the Metafile object is no longer usable, so the
 						// handle is copied to disk and then deleted. Any other extension writes no
@@ -178,9 +177,9 @@ namespace EVRALIX.FileFormats
 						MetaFileImage.CopyEnhMetaFile(henhmetafile, dlg.FileName);
 						MetaFileImage.DeleteEnhMetaFile(henhmetafile);
 					}
-					else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(~204069436 ^ -204012735))
+					else if (extension == CoreStrings.Get(~204069436 ^ -204012735))
 						metaFile.Save(dlg.FileName, ImageFormat.Png);
-					else if (extension == dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(841039941 ^ 840984311))
+					else if (extension == CoreStrings.Get(841039941 ^ 840984311))
 						metaFile.Save(dlg.FileName, ImageFormat.Bmp);
 					}
 					}
@@ -188,7 +187,7 @@ namespace EVRALIX.FileFormats
             }
 			catch (System.Exception ex)
 			{
-				MessageBox.Show(ex.Message, dSSNTeAlvsLb0oafjgdd.iSJAlOW3pC9(-124136686 ^ -124152188), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				MessageBox.Show(ex.Message, CoreStrings.Get(-124136686 ^ -124152188), MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			}
 		}
 	}

@@ -81,7 +81,7 @@ namespace EVRALIX {
         }
 
         public ParameterTable() {
-            jm28iIZs832ZYCB5BMNL.zogMGJZsv5eKk2mjQsXj.jWWZ3ZMPTqe();
+            HiddenStrings.EFDCRuntime.Initialize();
         }
     }
 
@@ -179,7 +179,7 @@ namespace EVRALIX {
         }
 
         public ValidateDataEventArgs(Generic_Options opt, System.Windows.Forms.DataGridView table, System.Windows.Forms.ErrorProvider provider) {
-            jm28iIZs832ZYCB5BMNL.zogMGJZsv5eKk2mjQsXj.jWWZ3ZMPTqe();
+            HiddenStrings.EFDCRuntime.Initialize();
             Options = opt;
             Table = table;
             Provider = provider;
@@ -209,17 +209,17 @@ namespace EVRALIX {
                 if ((Date2 - Date1) / num > 1.1) {
                     // GenOpts is a shared static, so these arrays and captions replace whatever an
                     // earlier call left there.
-                    GenOpts.Caption = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-621508173 ^ -621507567);
+                    GenOpts.Caption = HiddenStrings.EFDCStrings.Get(-621508173 ^ -621507567);
                     GenOpts.nOpts = 3;
                     GenOpts.Prompt = new string[GenOpts.nOpts];
                     GenOpts.Def = new string[GenOpts.nOpts];
                     GenOpts.DefToolTips = new string[GenOpts.nOpts];
-                    GenOpts.Prompt[0] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1812863419 ^ 802984910 ^ 1137872807);
-                    GenOpts.Prompt[1] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-621508173 ^ -621507491);
-                    GenOpts.Prompt[2] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1514479675 << 3 ^ 769062944);
-                    GenOpts.Def[0] = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~-2130192606 ^ 2130194165), Date1);
-                    GenOpts.Def[1] = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(368546410 >> 2 ^ 92136114), Date2);
-                    GenOpts.Def[2] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1384072543 ^ 1384072039);
+                    GenOpts.Prompt[0] = HiddenStrings.EFDCStrings.Get(1812863419 ^ 802984910 ^ 1137872807);
+                    GenOpts.Prompt[1] = HiddenStrings.EFDCStrings.Get(-621508173 ^ -621507491);
+                    GenOpts.Prompt[2] = HiddenStrings.EFDCStrings.Get(-1514479675 << 3 ^ 769062944);
+                    GenOpts.Def[0] = string.Format(HiddenStrings.EFDCStrings.Get(~-2130192606 ^ 2130194165), Date1);
+                    GenOpts.Def[1] = string.Format(HiddenStrings.EFDCStrings.Get(368546410 >> 2 ^ 92136114), Date2);
+                    GenOpts.Def[2] = HiddenStrings.EFDCStrings.Get(1384072543 ^ 1384072039);
                     // frmOptionView is given the GenOpts struct by value; the later reads of
                     // GenOpts.Def rely on the form writing its edits back into EE_General.GenOpts.
                     frmOptionView frmOptionView2 = new frmOptionView(GenOpts, (System.Windows.Forms.Form)null);
@@ -227,7 +227,7 @@ namespace EVRALIX {
                     System.Windows.Forms.DialogResult dialogResult = frmOptionView2.DialogResult;
                     frmOptionView2.Dispose();
                     if (dialogResult == System.Windows.Forms.DialogResult.Cancel) {
-                        sErr = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1424425023 ^ 1424426617);
+                        sErr = HiddenStrings.EFDCStrings.Get(1424425023 ^ 1424426617);
                         Date1 = double.NaN;
                         // Date2 copies Date1 after it has become NaN, so both come back as NaN.
                         Date2 = Date1;
@@ -246,7 +246,7 @@ namespace EVRALIX {
                     // An empty or reversed range is reported in sErr, but the dates are still
                     // returned as entered.
                     if (Date1 >= Date2) {
-                        sErr = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-628761013 ^ -628762595);
+                        sErr = HiddenStrings.EFDCStrings.Get(-628761013 ^ -628762595);
                     }
                 }
             } catch (System.Exception ex) {
@@ -270,7 +270,7 @@ namespace EVRALIX {
                 num = 1.0;
             }
             if ((Date2 - Date1) / num > 1.1) {
-                GenOpts.Caption = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-36108237 ^ -36106863);
+                GenOpts.Caption = HiddenStrings.EFDCStrings.Get(-36108237 ^ -36106863);
                 // With more than one class, row 0 is kept for the class picker and the date rows
                 // move up by one, so the whole-run flag is at index 3 here but at index 2 in the
                 // three-row layout.
@@ -279,26 +279,26 @@ namespace EVRALIX {
                     GenOpts.Prompt = new string[GenOpts.nOpts];
                     GenOpts.Def = new string[GenOpts.nOpts];
                     GenOpts.DefToolTips = new string[GenOpts.nOpts];
-                    GenOpts.Prompt[0] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1657897911 ^ -1657898277);
-                    GenOpts.Prompt[1] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1496166135 ^ 1496165157);
-                    GenOpts.Prompt[2] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1024178455 - 1987982814) ^ -963803433);
-                    GenOpts.Prompt[3] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-656249745 ^ -656250265);
+                    GenOpts.Prompt[0] = HiddenStrings.EFDCStrings.Get(-1657897911 ^ -1657898277);
+                    GenOpts.Prompt[1] = HiddenStrings.EFDCStrings.Get(1496166135 ^ 1496165157);
+                    GenOpts.Prompt[2] = HiddenStrings.EFDCStrings.Get(unchecked(1024178455 - 1987982814) ^ -963803433);
+                    GenOpts.Prompt[3] = HiddenStrings.EFDCStrings.Get(-656249745 ^ -656250265);
                     // Def[0] is left null in this layout; the form is expected to fill that row
                     // from lClasses.
-                    GenOpts.Def[1] = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-649676458 >> 6 ^ -10150707), Date1);
-                    GenOpts.Def[2] = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-1023815412 + -50340260) ^ -1074157248), Date2);
-                    GenOpts.Def[3] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-814769718 + 260628345) ^ -554139781);
+                    GenOpts.Def[1] = string.Format(HiddenStrings.EFDCStrings.Get(-649676458 >> 6 ^ -10150707), Date1);
+                    GenOpts.Def[2] = string.Format(HiddenStrings.EFDCStrings.Get(unchecked(-1023815412 + -50340260) ^ -1074157248), Date2);
+                    GenOpts.Def[3] = HiddenStrings.EFDCStrings.Get(unchecked(-814769718 + 260628345) ^ -554139781);
                 } else {
                     GenOpts.nOpts = 3;
                     GenOpts.Prompt = new string[GenOpts.nOpts];
                     GenOpts.Def = new string[GenOpts.nOpts];
                     GenOpts.DefToolTips = new string[GenOpts.nOpts];
-                    GenOpts.Prompt[0] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-1445686252 ^ -1445686842);
-                    GenOpts.Prompt[1] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-142190750 ^ -142191988);
-                    GenOpts.Prompt[2] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1396931732 ^ 1396931228);
-                    GenOpts.Def[0] = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1189073019 + 299803130) ^ 1488876637), Date1);
-                    GenOpts.Def[1] = string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(1004306901 + -166119206) ^ 838188167), Date2);
-                    GenOpts.Def[2] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~204069436 ^ -204069893);
+                    GenOpts.Prompt[0] = HiddenStrings.EFDCStrings.Get(-1445686252 ^ -1445686842);
+                    GenOpts.Prompt[1] = HiddenStrings.EFDCStrings.Get(-142190750 ^ -142191988);
+                    GenOpts.Prompt[2] = HiddenStrings.EFDCStrings.Get(1396931732 ^ 1396931228);
+                    GenOpts.Def[0] = string.Format(HiddenStrings.EFDCStrings.Get(unchecked(1189073019 + 299803130) ^ 1488876637), Date1);
+                    GenOpts.Def[1] = string.Format(HiddenStrings.EFDCStrings.Get(unchecked(1004306901 + -166119206) ^ 838188167), Date2);
+                    GenOpts.Def[2] = HiddenStrings.EFDCStrings.Get(~204069436 ^ -204069893);
                 }
                 frmOptionView frmOptionView2 = new frmOptionView(GenOpts, lClasses);
                 frmOptionView2.ShowDialog();
@@ -331,15 +331,15 @@ namespace EVRALIX {
                     Date2 = Utilities.ParseDbl(GenOpts.Def[1], Date2, "");
                 }
                 if (Date1 >= Date2) {
-                    sErr = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-111779355 ^ -111777869);
+                    sErr = HiddenStrings.EFDCStrings.Get(-111779355 ^ -111777869);
                 }
             } else if (lClasses != null && lClasses.Count > 1) {
-                GenOpts.Caption = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(~-635665781 ^ 635665366);
+                GenOpts.Caption = HiddenStrings.EFDCStrings.Get(~-635665781 ^ 635665366);
                 GenOpts.nOpts = 1;
                 GenOpts.Prompt = new string[GenOpts.nOpts];
                 GenOpts.Def = new string[GenOpts.nOpts];
                 GenOpts.DefToolTips = new string[GenOpts.nOpts];
-                GenOpts.Prompt[0] = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(669550058 - -2125352678) ^ -1500065214);
+                GenOpts.Prompt[0] = HiddenStrings.EFDCStrings.Get(unchecked(669550058 - -2125352678) ^ -1500065214);
                 frmOptionView frmOptionView3 = new frmOptionView(GenOpts, lClasses);
                 frmOptionView3.ShowDialog();
                 if (frmOptionView3.cbm != null && frmOptionView3.cbm.Items.Count > 0) {
@@ -366,8 +366,8 @@ namespace EVRALIX {
             form.Text = title;
             label.Text = promptText;
             textBox.Text = value;
-            button.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-667032687 ^ 1318815818 ^ -1767478003);
-            button2.Text = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(1258307930 ^ 1258309404);
+            button.Text = HiddenStrings.EFDCStrings.Get(-667032687 ^ 1318815818 ^ -1767478003);
+            button2.Text = HiddenStrings.EFDCStrings.Get(1258307930 ^ 1258309404);
             button.DialogResult = System.Windows.Forms.DialogResult.OK;
             button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             label.SetBounds(9, 20, 372, 13);
@@ -405,7 +405,7 @@ namespace EVRALIX {
         }
 
         public EE_General() {
-            jm28iIZs832ZYCB5BMNL.zogMGJZsv5eKk2mjQsXj.jWWZ3ZMPTqe();
+            HiddenStrings.EFDCRuntime.Initialize();
         }
     }
 
@@ -425,13 +425,13 @@ namespace EVRALIX {
         public double MaxValue;
 
         public EEParameter() {
-            jm28iIZs832ZYCB5BMNL.zogMGJZsv5eKk2mjQsXj.jWWZ3ZMPTqe();
-            Format = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(798384509 ^ 798386083);
+            HiddenStrings.EFDCRuntime.Initialize();
+            Format = HiddenStrings.EFDCStrings.Get(798384509 ^ 798386083);
         }
 
         public EEParameter(string name, string desc, string abbr, string units, double min = 0.0, double max = double.MaxValue) {
-            jm28iIZs832ZYCB5BMNL.zogMGJZsv5eKk2mjQsXj.jWWZ3ZMPTqe();
-            Format = j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(unchecked(-2029942482 - 2071907510) ^ 193116838);
+            HiddenStrings.EFDCRuntime.Initialize();
+            Format = HiddenStrings.EFDCStrings.Get(unchecked(-2029942482 - 2071907510) ^ 193116838);
             Name = name;
             Desc = desc;
             ShortName = abbr;
@@ -441,7 +441,7 @@ namespace EVRALIX {
         }
 
         public string NameWithUnits() {
-            return string.Format(j6kWU9ZiXb5iwhfiWxy4.jZqbm4ZigH8DbHqh56e9.KSpZiRWgthd(-999926740 ^ -999927094), Desc, Units);
+            return string.Format(HiddenStrings.EFDCStrings.Get(-999926740 ^ -999927094), Desc, Units);
         }
     }
 
@@ -490,7 +490,7 @@ namespace EVRALIX {
         /// edges.
         /// </summary>
         public ControlAnchor(System.Windows.Forms.Control obj) {
-            jm28iIZs832ZYCB5BMNL.zogMGJZsv5eKk2mjQsXj.jWWZ3ZMPTqe();
+            HiddenStrings.EFDCRuntime.Initialize();
             m_vertOffset = 10;
             m_horzOffset = 10;
             m_anchorTop = true;

@@ -20,7 +20,7 @@ namespace EVRALIX
 			foreach (EVRALIX.EFDC.ToxicClass toxClass in toxicClasses)
 				list.Add(toxClass.ToString());
 			var frmInterp = new EVRALIX.EE.frmInterpClass<string>(m_model.Grid, bedToxicIC, list, cboToxSelect.SelectedIndex, m_model.ToxicModule, toxicClasses);
-			frmInterp.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(993408909 ^ 993406867), Constants.InterpolationFormTitle, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(142190750)) ^ -142192816));
+			frmInterp.Text = string.Format(HiddenStrings.EEStrings.Get(993408909 ^ 993406867), Constants.InterpolationFormTitle, HiddenStrings.EEStrings.Get(unchecked(-(142190750)) ^ -142192816));
 			frmInterp.LyrCnt = m_model.KB;
 			Utilities.SetControlCenter(this, frmInterp);
 			if (frmInterp.ShowDialog(this) == DialogResult.OK)
@@ -37,14 +37,14 @@ namespace EVRALIX
 					}
 				}
 				isBedToxicICChanged = true;
-				lblBedToxicIC.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(272509495)) ^ -272507489), TotalConc(bedToxicIC[curToxIndex], false));
+				lblBedToxicIC.Text = string.Format(HiddenStrings.EEStrings.Get(unchecked(-(272509495)) ^ -272507489), TotalConc(bedToxicIC[curToxIndex], false));
 			}
 		}
 
 		private void btnDOCW_Click(object sender, EventArgs e)
 		{
 			EVRALIX.EE.frmInterpLayer frm = new EVRALIX.EE.frmInterpLayer(m_model.Grid, docWaterIC);
-			frm.Text = string.Format("{0} {1}", Constants.InterpolationFormTitle, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1543412711 ^ 1543406549));
+			frm.Text = string.Format("{0} {1}", Constants.InterpolationFormTitle, HiddenStrings.EEStrings.Get(1543412711 ^ 1543406549));
 			Utilities.SetControlCenter(this, frm);
 			if (frm.ShowDialog(this) == DialogResult.OK)
 			{
@@ -57,7 +57,7 @@ namespace EVRALIX
 		private void btnDOBTHK_Click(object sender, EventArgs e)
 		{
 			EVRALIX.EE.frmInterpLayer frm = new EVRALIX.EE.frmInterpLayer(m_model.Grid, docBedIC);
-			frm.Text = string.Format("{0} {1}", Constants.InterpolationFormTitle, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(87534535 ^ 87536629));
+			frm.Text = string.Format("{0} {1}", Constants.InterpolationFormTitle, HiddenStrings.EEStrings.Get(87534535 ^ 87536629));
 			Utilities.SetControlCenter(this, frm);
 			if (frm.ShowDialog(this) == DialogResult.OK)
 			{
@@ -91,22 +91,22 @@ namespace EVRALIX
 			{
 				var list = new List<string>();
 				for (int i = 0; i < NTOX; i++)
-					list.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-715007528 ^ -715013734) + (i + 1).ToString());
+					list.Add(HiddenStrings.EEStrings.Get(-715007528 ^ -715013734) + (i + 1).ToString());
 				var frmInterp = new EVRALIX.EE.frmInterpClass<string>(m_model.Grid, fPOCWIC, list, curToxIndex, 0);
-				frmInterp.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742670571), Constants.InterpolationFormTitle, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(367687729 - -402334483) ^ 770016118));
+				frmInterp.Text = string.Format(HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742670571), Constants.InterpolationFormTitle, HiddenStrings.EEStrings.Get(unchecked(367687729 - -402334483) ^ 770016118));
 						
 				Utilities.SetControlCenter(this, frmInterp);
 				if (frmInterp.ShowDialog(this) == DialogResult.OK)
 				{
 					fPOCWIC  = frmInterp.Results;
 					float[] wcVals = m_toxic.WCAverage(fPOCWIC[curToxIndex], -1);
-					txtPOCW.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~204069436 ^ -204067435), wcVals[0]);
+					txtPOCW.Text = string.Format(HiddenStrings.EEStrings.Get(~204069436 ^ -204067435), wcVals[0]);
 				}
 			}
 			else if (m_toxic.ISTPOCW == 1)
 			{
 				EVRALIX.EE.frmInterpLayer frm = new EVRALIX.EE.frmInterpLayer(m_model.Grid, pocWaterIC);
-				frm.Text = string.Format("{0} {1}", Constants.InterpolationFormTitle, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-57865215 ^ -57863117));
+				frm.Text = string.Format("{0} {1}", Constants.InterpolationFormTitle, HiddenStrings.EEStrings.Get(-57865215 ^ -57863117));
 				Utilities.SetControlCenter(this, frm);
 				if (frm.ShowDialog(this) == DialogResult.OK)
 				{
@@ -114,7 +114,7 @@ namespace EVRALIX
 					IsPOCWChanged = true;					
 
 					float[] wCAvg = m_toxic.WCAverage(pocWaterIC, -1);
-					txtPOCW.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 722005545), wCAvg[0]);
+					txtPOCW.Text = string.Format(HiddenStrings.EEStrings.Get(722003583 ^ 722005545), wCAvg[0]);
 				}
 			}
 		}
@@ -140,24 +140,24 @@ namespace EVRALIX
 			{
 				var list = new List<string>();
 				for (int i = 0; i < NTOX; i++)
-					list.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1546326241 ^ 1546324130) + (i + 1).ToString());
+					list.Add(HiddenStrings.EEStrings.Get(~-1546326241 ^ 1546324130) + (i + 1).ToString());
 				var frmInterp = new EVRALIX.EE.frmInterpClass<string>(m_model.Grid, fPOCBIC, list, curToxIndex, 0);
 				frmInterp.LyrCnt = m_model.KB;
-				frmInterp.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1095179205 >> 2 ^ 273800943), Constants.InterpolationFormTitle, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~204069436 ^ -204063247));
+				frmInterp.Text = string.Format(HiddenStrings.EEStrings.Get(1095179205 >> 2 ^ 273800943), Constants.InterpolationFormTitle, HiddenStrings.EEStrings.Get(~204069436 ^ -204063247));
 				Utilities.SetControlCenter(this, frmInterp);
 				if (frmInterp.ShowDialog(this) == DialogResult.OK)
 				{
 					fPOCBIC  = frmInterp.Results;					
-					lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~129881141 ^ -129883236), TotalConc(fPOCBIC[curToxIndex], false));
+					lblPOB.Text = string.Format(HiddenStrings.EEStrings.Get(~129881141 ^ -129883236), TotalConc(fPOCBIC[curToxIndex], false));
 				}
 			}
 			else if (m_toxic.ISTPOCB == 4)
 			{
 				var list = new List<string>();
-				list.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(946153512 << 5 ^ 212147538));
-				list.Add(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1750658569 ^ 627969585 ^ -1295448168));
+				list.Add(HiddenStrings.EEStrings.Get(946153512 << 5 ^ 212147538));
+				list.Add(HiddenStrings.EEStrings.Get(-1750658569 ^ 627969585 ^ -1295448168));
 				var frmInterp = new EVRALIX.EE.frmInterpClass<string>(m_model.Grid, pocBedFractionIC, list, 1, 0);
-				frmInterp.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-495487485 - 1565321629) ^ -2060807048), Constants.InterpolationFormTitle, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1191104363 ^ 1191106393));
+				frmInterp.Text = string.Format(HiddenStrings.EEStrings.Get(unchecked(-495487485 - 1565321629) ^ -2060807048), Constants.InterpolationFormTitle, HiddenStrings.EEStrings.Get(1191104363 ^ 1191106393));
 				frmInterp.LyrCnt = m_model.KB;
 				// This is the only dialog here that is shown without an owner and is not centered
 				// on this form.
@@ -165,20 +165,20 @@ namespace EVRALIX
 				{
 					pocBedFractionIC = frmInterp.Results;
 					// The label reads entry 1 of the two-entry field, the entry the dialog opens on.
-					lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(208256076)) ^ -208253982), TotalConc(pocBedFractionIC[1], false));
+					lblPOB.Text = string.Format(HiddenStrings.EEStrings.Get(unchecked(-(208256076)) ^ -208253982), TotalConc(pocBedFractionIC[1], false));
 				}
 			}
 			else if (m_toxic.ISTPOCB == 1)
 			{
 				EVRALIX.EE.frmInterpLayer frm = new EVRALIX.EE.frmInterpLayer(m_model.Grid, pocBedIC);
-				frm.Text = string.Format("{0} {1}", Constants.InterpolationFormTitle, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(488909907 - -2145286189) ^ -1660765006));
+				frm.Text = string.Format("{0} {1}", Constants.InterpolationFormTitle, HiddenStrings.EEStrings.Get(unchecked(488909907 - -2145286189) ^ -1660765006));
 				Utilities.SetControlCenter(this, frm);
 				if (frm.ShowDialog(this) == DialogResult.OK)
 				{
 					pocBedIC  = frm.Results;
 					IsPOCBChanged = true;
 
-					lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~1424388848 ^ -1424390823), TotalConc(pocBedIC, false));
+					lblPOB.Text = string.Format(HiddenStrings.EEStrings.Get(~1424388848 ^ -1424390823), TotalConc(pocBedIC, false));
 				}
 			}
 		}
@@ -270,7 +270,7 @@ namespace EVRALIX
 			else
 			{
 				this.lblkDD.Enabled = false;
-				this.txtkDD.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -384223641);
+				this.txtkDD.Text = HiddenStrings.EEStrings.Get(unchecked(1262018005 - 1646246638) ^ -384223641);
 			}
 		}
 
@@ -297,7 +297,7 @@ namespace EVRALIX
 			else
 			{
 				this.lblkWD.Enabled = false;
-				this.txtkWD.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-2029942482 - 2071907510) ^ 193112312);
+				this.txtkWD.Text = HiddenStrings.EEStrings.Get(unchecked(-2029942482 - 2071907510) ^ 193112312);
 			}
 		}
 
@@ -312,7 +312,7 @@ namespace EVRALIX
 			int.TryParse(udNTOX.Text, out temp);
 			if (temp != m_model.NTOX)
 			{
-				if (MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1189325770 ^ 1189330608), "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+				if (MessageBox.Show(HiddenStrings.EEStrings.Get(1189325770 ^ 1189330608), "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
 					return;
 				else
 				{
@@ -505,17 +505,17 @@ namespace EVRALIX
 
 			if (m_toxic.ISTPOCB == 1)
 			{
-				lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1424425023 ^ 1424427113), TotalConc(pocBedIC, false));
+				lblPOB.Text = string.Format(HiddenStrings.EEStrings.Get(1424425023 ^ 1424427113), TotalConc(pocBedIC, false));
 			}
 			else if (m_toxic.ISTPOCB == 3 || m_toxic.ISTPOCB == 2)
 			{
 				int temp = cboToxSelect.SelectedIndex;
-				lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1514479675 << 3 ^ 769062526), TotalConc(fPOCBIC[temp], false));
+				lblPOB.Text = string.Format(HiddenStrings.EEStrings.Get(-1514479675 << 3 ^ 769062526), TotalConc(fPOCBIC[temp], false));
 			}
 			else if (m_toxic.ISTPOCB == 4)
 			{
 				// Entry 1 of the two-entry field, as in the mode-4 dialog handler.
-				lblPOB.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(946153512 << 5 ^ 212143446), TotalConc(pocBedFractionIC[1], false));
+				lblPOB.Text = string.Format(HiddenStrings.EEStrings.Get(946153512 << 5 ^ 212143446), TotalConc(pocBedFractionIC[1], false));
 			}
 
 			// Mode 4 has no log code, so choosing it records nothing.
@@ -546,17 +546,17 @@ namespace EVRALIX
 			btnDOBTHK.Enabled = !radDOCB.Checked;
 			txtDOBTHK.Enabled = !btnDOBTHK.Enabled;
 			lblDOBTHK.Enabled = btnDOBTHK.Enabled;
-			lblDOBTHK.Text = string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(367687729 - -402334483) ^ 770020114), TotalConc(m_toxic.DOCB, false));
+			lblDOBTHK.Text = string.Format(HiddenStrings.EEStrings.Get(unchecked(367687729 - -402334483) ^ 770020114), TotalConc(m_toxic.DOCB, false));
 
 			RadioButton senderCtrl = (RadioButton) sender;
 
 			if (radDOCB.Focused || optDOBTHK2.Focused)
 			{
-				if (senderCtrl.Tag.ToString() == zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1984545335 << 4 ^ 1687953768))
+				if (senderCtrl.Tag.ToString() == HiddenStrings.EEStrings.Get(1984545335 << 4 ^ 1687953768))
 				{
 					TrackLogs.InsertCode(69001,"");
 				}
-				else if (senderCtrl.Tag.ToString() == zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1451493529 ^ 1451494049))
+				else if (senderCtrl.Tag.ToString() == HiddenStrings.EEStrings.Get(1451493529 ^ 1451494049))
 				{
 					TrackLogs.InsertCode(69002,"");
 				}

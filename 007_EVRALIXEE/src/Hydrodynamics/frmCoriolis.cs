@@ -34,8 +34,8 @@ namespace EVRALIX.EE.Hydrodynamics
 
             InitializeComponent();
             Icon = System.Drawing.Icon.ExtractAssociatedIcon(System.Windows.Forms.Application.ExecutablePath);
-            txtLatitude.Text = m_latitude.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 721956077));
-            txtCoriolis.Text = m_coriolis.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(54768780 ^ 55309892));
+            txtLatitude.Text = m_latitude.ToString(HiddenStrings.EEStrings.Get(722003583 ^ 721956077));
+            txtCoriolis.Text = m_coriolis.ToString(HiddenStrings.EEStrings.Get(54768780 ^ 55309892));
         }
 
         private void txtLatitude_TextChanged(object sender, EventArgs e)
@@ -56,7 +56,7 @@ namespace EVRALIX.EE.Hydrodynamics
                         m_latitude = m_latitude * Math.PI / 180;
                         // 0.00014582 is 2·Ω; e.g. latitude 30 gives 0.00014582·0.5 = 7.291e-5.
                         m_coriolis =  0.00014582 * Math.Sin(m_latitude);
-                        txtCoriolis.Text = m_coriolis.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(946153512 << 5 ^ 212682696));
+                        txtCoriolis.Text = m_coriolis.ToString(HiddenStrings.EEStrings.Get(946153512 << 5 ^ 212682696));
                     }
                 }
                 else
@@ -65,7 +65,7 @@ namespace EVRALIX.EE.Hydrodynamics
                     // disables OK instead of showing this message.
                     btnOK.Enabled = false;
                     if (txtLatitude.Text.Trim() != "" && txtLatitude.Text.Trim() != "-")
-                        MessageBox.Show(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2130271355 ^ 2129731227), EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(HiddenStrings.EEStrings.Get(2130271355 ^ 2129731227), EE_Config.ApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             catch (Exception ex)
@@ -110,46 +110,46 @@ namespace EVRALIX.EE.Hydrodynamics
             btnOK = new Button();
             SuspendLayout();
             txtCoriolis.Enabled = false;
-            txtCoriolis.Font = new Font(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435680960), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            txtCoriolis.Font = new Font(HiddenStrings.EEStrings.Get(435681046 ^ 435680960), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             txtCoriolis.Location = new Point(129, 53);
-            txtCoriolis.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(208256076)) ^ -207748930);
+            txtCoriolis.Name = HiddenStrings.EEStrings.Get(unchecked(-(208256076)) ^ -207748930);
             txtCoriolis.Size = new Size(93, 20);
             txtCoriolis.TabIndex = 4;
             txtCoriolis.TextAlign = HorizontalAlignment.Center;
             lblCoriolis.Location = new Point(12, 53);
-            lblCoriolis.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1004576597 ^ 1004580141);
+            lblCoriolis.Name = HiddenStrings.EEStrings.Get(1004576597 ^ 1004580141);
             lblCoriolis.Size = new Size(111, 20);
             lblCoriolis.TabIndex = 3;
-            lblCoriolis.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~129881141 ^ -129341202);
+            lblCoriolis.Text = HiddenStrings.EEStrings.Get(~129881141 ^ -129341202);
             lblCoriolis.TextAlign = ContentAlignment.MiddleRight;
-            txtLatitude.Font = new Font(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-979539361 << 4 ^ 1507238950), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+            txtLatitude.Font = new Font(HiddenStrings.EEStrings.Get(-979539361 << 4 ^ 1507238950), 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             txtLatitude.Location = new Point(129, 24);
-            txtLatitude.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111271251);
+            txtLatitude.Name = HiddenStrings.EEStrings.Get(-111779355 ^ -111271251);
             txtLatitude.Size = new Size(93, 20);
             txtLatitude.TabIndex = 2;
             txtLatitude.TextAlign = HorizontalAlignment.Center;
             txtLatitude.TextChanged += new EventHandler(txtLatitude_TextChanged);
             lblLatitude.Location = new Point(12, 24);
-            lblLatitude.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1888641184 >> 4 ^ -118044994);
+            lblLatitude.Name = HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -118044994);
             lblLatitude.Size = new Size(111, 20);
             lblLatitude.TabIndex = 1;
-            lblLatitude.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1265281856 << 4 ^ 1230835554);
+            lblLatitude.Text = HiddenStrings.EEStrings.Get(-1265281856 << 4 ^ 1230835554);
             lblLatitude.TextAlign = ContentAlignment.MiddleRight;
             btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             btnCancel.Location = new System.Drawing.Point(147, 112);
-            btnCancel.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1260025738 ^ 1260025026);
+            btnCancel.Name = HiddenStrings.EEStrings.Get(1260025738 ^ 1260025026);
             btnCancel.Size = new System.Drawing.Size(75, 23);
             btnCancel.TabIndex = 101;
-            btnCancel.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-710900204 ^ -710891012);
+            btnCancel.Text = HiddenStrings.EEStrings.Get(-710900204 ^ -710891012);
             btnCancel.UseVisualStyleBackColor = true;
             btnOK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             btnOK.DialogResult = DialogResult.OK;
             btnOK.Location = new Point(66, 112);
-            btnOK.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-124136686 ^ -124137440);
+            btnOK.Name = HiddenStrings.EEStrings.Get(-124136686 ^ -124137440);
             btnOK.Size = new Size(75, 23);
             btnOK.TabIndex = 100;
-            btnOK.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-753834057 ^ 2076477289 ^ -1462382848);
+            btnOK.Text = HiddenStrings.EEStrings.Get(-753834057 ^ 2076477289 ^ -1462382848);
             btnOK.UseVisualStyleBackColor = true;
             btnOK.Click += btnOK_Click;
             AutoScaleDimensions = new SizeF(6F, 13F);
@@ -165,9 +165,9 @@ namespace EVRALIX.EE.Hydrodynamics
             HelpButton = true;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1700524139)) ^ -1699984365);
-            Tag = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-465711655 ^ -466252167);
-            Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-996008377 ^ -995467791);
+            Name = HiddenStrings.EEStrings.Get(unchecked(-(1700524139)) ^ -1699984365);
+            Tag = HiddenStrings.EEStrings.Get(-465711655 ^ -466252167);
+            Text = HiddenStrings.EEStrings.Get(-996008377 ^ -995467791);
             HelpButtonClicked += new CancelEventHandler(frmCoriolis_HelpButtonClicked);
             HelpRequested += new HelpEventHandler(frmCoriolis_HelpRequested);
             ResumeLayout(false);

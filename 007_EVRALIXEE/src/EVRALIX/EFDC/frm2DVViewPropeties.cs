@@ -42,12 +42,12 @@ namespace EVRALIX.EFDC
         private ToolTip toolTip1;
         public frm2DVViewPropeties(ChartProfile profile)
         {
-            VMv9MdDj0S87agEeT1VX.oZI8EgDj5wgRMOydusQ9.M5IDWr0VDSm();
+            HiddenStrings.EERuntime.Initialize();
             InitializeComponent();
             try
             {
                 // If the icon cannot be loaded, the dialog simply keeps its default icon.
-                Icon = new System.Drawing.Icon(string.Format(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1142169957)) ^ 1142190769), (object)11));
+                Icon = new System.Drawing.Icon(string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-1142169957)) ^ 1142190769), (object)11));
             }
             catch
             {
@@ -75,8 +75,8 @@ namespace EVRALIX.EFDC
                 // this line replaces it with the layer's ramp. Moving those reads below it would
                 // show the layer's flags instead.
                 chartProfile.ColorRamp = layer.ColorRamp;
-                txtMin.Text = chartProfile.ColorRamp.MinValue.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(142190750)) ^ -142206182));
-                txtMax.Text = chartProfile.ColorRamp.MaxValue.ToString(zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(995032106 ^ 995012690));
+                txtMin.Text = chartProfile.ColorRamp.MinValue.ToString(HiddenStrings.EEStrings.Get(unchecked(-(142190750)) ^ -142206182));
+                txtMax.Text = chartProfile.ColorRamp.MaxValue.ToString(HiddenStrings.EEStrings.Get(995032106 ^ 995012690));
                 colorBox.Color = chartProfile.Color;
                 // The combo gets its own fresh ramp, filled by UpdateSetting, so editing in the
                 // combo does not change the profile's ramp before OK.
@@ -349,99 +349,99 @@ namespace EVRALIX.EFDC
             // 
             label1.AutoSize = true;
             label1.Location = new System.Drawing.Point(17, 20);
-            label1.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1424425023 ^ 1424425773);
+            label1.Name = HiddenStrings.EEStrings.Get(1424425023 ^ 1424425773);
             label1.Size = new System.Drawing.Size(38, 13);
             label1.TabIndex = 1;
-            label1.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-681744763 ^ -681745591);
+            label1.Text = HiddenStrings.EEStrings.Get(-681744763 ^ -681745591);
             // 
             // txtTitle
             // 
             txtTitle.Location = new System.Drawing.Point(58, 16);
-            txtTitle.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2131573345 ^ -1795189775 ^ -336417764);
+            txtTitle.Name = HiddenStrings.EEStrings.Get(2131573345 ^ -1795189775 ^ -336417764);
             txtTitle.Size = new System.Drawing.Size(273, 20);
             txtTitle.TabIndex = 2;
             // 
             // cbVisible
             // 
             cbVisible.Location = new System.Drawing.Point(6, 41);
-            cbVisible.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(778933192 ^ 778932260);
+            cbVisible.Name = HiddenStrings.EEStrings.Get(778933192 ^ 778932260);
             cbVisible.RightToLeft = RightToLeft.Yes;
             cbVisible.Size = new System.Drawing.Size(67, 17);
             cbVisible.TabIndex = 3;
-            cbVisible.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1951455934)) ^ 1951456954);
+            cbVisible.Text = HiddenStrings.EEStrings.Get(unchecked(-(-1951455934)) ^ 1951456954);
             cbVisible.UseVisualStyleBackColor = true;
             // 
             // cbInterpolate
             // 
             cbInterpolate.Location = new System.Drawing.Point(162, 19);
-            cbInterpolate.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1888641184 >> 4 ^ -118060542);
+            cbInterpolate.Name = HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -118060542);
             cbInterpolate.RightToLeft = RightToLeft.Yes;
             cbInterpolate.Size = new System.Drawing.Size(169, 17);
             cbInterpolate.TabIndex = 2;
-            cbInterpolate.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1024178455 - 1987982814) ^ -963782867);
+            cbInterpolate.Text = HiddenStrings.EEStrings.Get(unchecked(1024178455 - 1987982814) ^ -963782867);
             cbInterpolate.UseVisualStyleBackColor = true;
             // 
             // cbAutoScale
             // 
             cbAutoScale.Location = new System.Drawing.Point(6, 19);
-            cbAutoScale.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 92006248);
+            cbAutoScale.Name = HiddenStrings.EEStrings.Get(91990982 ^ 92006248);
             cbAutoScale.RightToLeft = RightToLeft.Yes;
             cbAutoScale.Size = new System.Drawing.Size(140, 17);
             cbAutoScale.TabIndex = 1;
-            cbAutoScale.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(140242155 ^ 140222497);
+            cbAutoScale.Text = HiddenStrings.EEStrings.Get(140242155 ^ 140222497);
             cbAutoScale.UseVisualStyleBackColor = true;
             cbAutoScale.CheckedChanged += new EventHandler(AutoScale_CheckedChanged);
             // 
             // txtMin
             // 
             txtMin.Location = new System.Drawing.Point(103, 68);
-            txtMin.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742659097);
+            txtMin.Name = HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742659097);
             txtMin.Size = new System.Drawing.Size(70, 20);
             txtMin.TabIndex = 7;
             // 
             // label5
             // 
             label5.Location = new System.Drawing.Point(14, 68);
-            label5.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1381170779 ^ 1381170151);
+            label5.Name = HiddenStrings.EEStrings.Get(1381170779 ^ 1381170151);
             label5.Size = new System.Drawing.Size(86, 20);
             label5.TabIndex = 6;
-            label5.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(488909907 - -2145286189) ^ -1660753534);
+            label5.Text = HiddenStrings.EEStrings.Get(unchecked(488909907 - -2145286189) ^ -1660753534);
             label5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // txtMax
             // 
             txtMax.Location = new System.Drawing.Point(260, 68);
-            txtMax.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-1128854551)) ^ 1128839435);
+            txtMax.Name = HiddenStrings.EEStrings.Get(unchecked(-(-1128854551)) ^ 1128839435);
             txtMax.Size = new System.Drawing.Size(71, 20);
             txtMax.TabIndex = 9;
             // 
             // label4
             // 
             label4.Location = new System.Drawing.Point(177, 68);
-            label4.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-656249745 ^ -656249583);
+            label4.Name = HiddenStrings.EEStrings.Get(-656249745 ^ -656249583);
             label4.Size = new System.Drawing.Size(81, 20);
             label4.TabIndex = 8;
-            label4.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(2131573345 ^ -1795189775 ^ -336403294);
+            label4.Text = HiddenStrings.EEStrings.Get(2131573345 ^ -1795189775 ^ -336403294);
             label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // cbLegend
             // 
             cbLegend.Location = new System.Drawing.Point(192, 41);
-            cbLegend.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1607504012 >> 4 ^ -100483721);
+            cbLegend.Name = HiddenStrings.EEStrings.Get(-1607504012 >> 4 ^ -100483721);
             cbLegend.RightToLeft = RightToLeft.Yes;
             cbLegend.Size = new System.Drawing.Size(139, 17);
             cbLegend.TabIndex = 4;
-            cbLegend.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678) ^ -1500078258);
+            cbLegend.Text = HiddenStrings.EEStrings.Get(unchecked(669550058 - -2125352678) ^ -1500078258);
             cbLegend.UseVisualStyleBackColor = true;
             // 
             // btnOK
             // 
             btnOK.DialogResult = DialogResult.OK;
             btnOK.Location = new System.Drawing.Point(178, 423);
-            btnOK.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1424425023 ^ 1424425741);
+            btnOK.Name = HiddenStrings.EEStrings.Get(1424425023 ^ 1424425741);
             btnOK.Size = new System.Drawing.Size(75, 23);
             btnOK.TabIndex = 4;
-            btnOK.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1493908599 ^ 392485439 ^ 1315955976);
+            btnOK.Text = HiddenStrings.EEStrings.Get(1493908599 ^ 392485439 ^ 1315955976);
             btnOK.UseVisualStyleBackColor = true;
             btnOK.Click += new EventHandler(Okbutton_Click);
             // 
@@ -449,30 +449,30 @@ namespace EVRALIX.EFDC
             // 
             btnCancel.DialogResult = DialogResult.Cancel;
             btnCancel.Location = new System.Drawing.Point(275, 423);
-            btnCancel.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-710900204 ^ -710900388);
+            btnCancel.Name = HiddenStrings.EEStrings.Get(-710900204 ^ -710900388);
             btnCancel.Size = new System.Drawing.Size(75, 23);
             btnCancel.TabIndex = 5;
-            btnCancel.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1413307526 ^ 1413308376);
+            btnCancel.Text = HiddenStrings.EEStrings.Get(1413307526 ^ 1413308376);
             btnCancel.UseVisualStyleBackColor = true;
             // 
             // cbInRevClrRamp
             // 
             cbInRevClrRamp.Location = new System.Drawing.Point(221, 16);
-            cbInRevClrRamp.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1525325642 - -914271059) ^ -1855387801);
+            cbInRevClrRamp.Name = HiddenStrings.EEStrings.Get(unchecked(1525325642 - -914271059) ^ -1855387801);
             cbInRevClrRamp.RightToLeft = RightToLeft.Yes;
             cbInRevClrRamp.Size = new System.Drawing.Size(90, 20);
             cbInRevClrRamp.TabIndex = 2;
-            cbInRevClrRamp.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-635665781 ^ 635665518);
+            cbInRevClrRamp.Text = HiddenStrings.EEStrings.Get(~-635665781 ^ 635665518);
             cbInRevClrRamp.UseVisualStyleBackColor = true;
             // 
             // cbShowContour
             // 
             cbShowContour.Location = new System.Drawing.Point(38, 42);
-            cbShowContour.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1866506439 ^ -1866527885);
+            cbShowContour.Name = HiddenStrings.EEStrings.Get(-1866506439 ^ -1866527885);
             cbShowContour.RightToLeft = RightToLeft.Yes;
             cbShowContour.Size = new System.Drawing.Size(108, 17);
             cbShowContour.TabIndex = 3;
-            cbShowContour.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(450626056)) ^ -450647662);
+            cbShowContour.Text = HiddenStrings.EEStrings.Get(unchecked(-(450626056)) ^ -450647662);
             cbShowContour.UseVisualStyleBackColor = true;
             cbShowContour.CheckedChanged += new EventHandler(cbContourLine_CheckedChanged);
             // 
@@ -480,11 +480,11 @@ namespace EVRALIX.EFDC
             // 
             lbContour.AutoSize = true;
             lbContour.Location = new System.Drawing.Point(154, 43);
-            lbContour.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-681744763 ^ -681758205);
+            lbContour.Name = HiddenStrings.EEStrings.Get(-681744763 ^ -681758205);
             lbContour.Size = new System.Drawing.Size(45, 13);
             lbContour.TabIndex = 4;
             lbContour.TabStop = true;
-            lbContour.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(142190750)) ^ -142212148);
+            lbContour.Text = HiddenStrings.EEStrings.Get(unchecked(-(142190750)) ^ -142212148);
             lbContour.LinkClicked += new LinkLabelLinkClickedEventHandler(lbContour_LinkClicked);
             // 
             // cbGrid
@@ -494,29 +494,29 @@ namespace EVRALIX.EFDC
             cbGrid.Checked = true;
             cbGrid.CheckState = CheckState.Checked;
             cbGrid.Location = new System.Drawing.Point(111, 41);
-            cbGrid.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1662272793 ^ -1662258063);
+            cbGrid.Name = HiddenStrings.EEStrings.Get(-1662272793 ^ -1662258063);
             cbGrid.Size = new System.Drawing.Size(75, 17);
             cbGrid.TabIndex = 5;
-            cbGrid.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1947294410 ^ -1481966143 ^ -742659653);
+            cbGrid.Text = HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742659653);
             cbGrid.UseVisualStyleBackColor = true;
             cbGrid.CheckedChanged += new EventHandler(cbGrid_CheckedChanged);
             // 
             // label8
             // 
             label8.Location = new System.Drawing.Point(154, 16);
-            label8.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1265281856 << 4 ^ 1230313666);
+            label8.Name = HiddenStrings.EEStrings.Get(-1265281856 << 4 ^ 1230313666);
             label8.Size = new System.Drawing.Size(104, 20);
             label8.TabIndex = 3;
-            label8.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1904949066 ^ 1251708884 ^ -990964856);
+            label8.Text = HiddenStrings.EEStrings.Get(-1904949066 ^ 1251708884 ^ -990964856);
             label8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // txtThickFactor
             // 
             txtThickFactor.Location = new System.Drawing.Point(260, 16);
-            txtThickFactor.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(621508173)) ^ -621486941);
+            txtThickFactor.Name = HiddenStrings.EEStrings.Get(unchecked(-(621508173)) ^ -621486941);
             txtThickFactor.Size = new System.Drawing.Size(71, 20);
             txtThickFactor.TabIndex = 4;
-            txtThickFactor.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-667032687 ^ 1318815818 ^ -1767478813);
+            txtThickFactor.Text = HiddenStrings.EEStrings.Get(-667032687 ^ 1318815818 ^ -1767478813);
             txtThickFactor.TextChanged += new EventHandler(nudThickFactor_ValueChanged);
             // 
             // nudSedLayers
@@ -529,7 +529,7 @@ namespace EVRALIX.EFDC
                 0,
                 0
             });
-            nudSedLayers.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1688014803 ^ 1969550528 ^ 301575723);
+            nudSedLayers.Name = HiddenStrings.EEStrings.Get(1688014803 ^ 1969550528 ^ 301575723);
             nudSedLayers.Size = new System.Drawing.Size(43, 20);
             nudSedLayers.TabIndex = 2;
             nudSedLayers.Value = new decimal(new int[]
@@ -543,29 +543,29 @@ namespace EVRALIX.EFDC
             // label7
             // 
             label7.Location = new System.Drawing.Point(6, 16);
-            label7.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 92012180);
+            label7.Name = HiddenStrings.EEStrings.Get(91990982 ^ 92012180);
             label7.Size = new System.Drawing.Size(95, 20);
             label7.TabIndex = 1;
-            label7.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-2029942482 - 2071907510) ^ 193128726);
+            label7.Text = HiddenStrings.EEStrings.Get(unchecked(-2029942482 - 2071907510) ^ 193128726);
             label7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // txtFmt
             // 
             txtFmt.Location = new System.Drawing.Point(260, 94);
-            txtFmt.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(722003583 ^ 721990641);
+            txtFmt.Name = HiddenStrings.EEStrings.Get(722003583 ^ 721990641);
             txtFmt.ReadOnly = true;
             txtFmt.Size = new System.Drawing.Size(38, 20);
             txtFmt.TabIndex = 11;
-            toolTip1.SetToolTip(txtFmt, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1979914693 ^ -1979927663));
+            toolTip1.SetToolTip(txtFmt, HiddenStrings.EEStrings.Get(-1979914693 ^ -1979927663));
             txtFmt.DoubleClick += new EventHandler(btfmt_DoubleClick);
             // 
             // label9
             // 
             label9.Location = new System.Drawing.Point(76, 94);
-            label9.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-656249745 ^ -656250819);
+            label9.Name = HiddenStrings.EEStrings.Get(-656249745 ^ -656250819);
             label9.Size = new System.Drawing.Size(182, 20);
             label9.TabIndex = 10;
-            label9.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(279283912 ^ 279305876);
+            label9.Text = HiddenStrings.EEStrings.Get(279283912 ^ 279305876);
             label9.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // gpClrRamp
@@ -577,11 +577,11 @@ namespace EVRALIX.EFDC
             gpClrRamp.Controls.Add(cboColorRamp);
             gpClrRamp.Controls.Add(cbInRevClrRamp);
             gpClrRamp.Location = new System.Drawing.Point(9, 122);
-            gpClrRamp.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(435681046 ^ 435659156);
+            gpClrRamp.Name = HiddenStrings.EEStrings.Get(435681046 ^ 435659156);
             gpClrRamp.Size = new System.Drawing.Size(322, 72);
             gpClrRamp.TabIndex = 12;
             gpClrRamp.TabStop = false;
-            gpClrRamp.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1262018005 - 1646246638) ^ -384207783);
+            gpClrRamp.Text = HiddenStrings.EEStrings.Get(unchecked(1262018005 - 1646246638) ^ -384207783);
             // 
             // colorBox
             // 
@@ -591,7 +591,7 @@ namespace EVRALIX.EFDC
             colorBox.DockSide = DropDownControl.DockSideStyle.Left;
             colorBox.Location = new System.Drawing.Point(94, 41);
             colorBox.Margin = new Padding(2, 2, 2, 4);
-            colorBox.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-942801692 << 5 ^ -104871332);
+            colorBox.Name = HiddenStrings.EEStrings.Get(-942801692 << 5 ^ -104871332);
             colorBox.Padding = new Padding(0, 0, 2, 3);
             colorBox.Size = new System.Drawing.Size(78, 21);
             colorBox.TabIndex = 4;
@@ -601,11 +601,11 @@ namespace EVRALIX.EFDC
             // 
             rbColorOpt1.AutoSize = true;
             rbColorOpt1.Location = new System.Drawing.Point(123, 17);
-            rbColorOpt1.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~204069436 ^ -204052305);
+            rbColorOpt1.Name = HiddenStrings.EEStrings.Get(~204069436 ^ -204052305);
             rbColorOpt1.Size = new System.Drawing.Size(81, 17);
             rbColorOpt1.TabIndex = 1;
-            rbColorOpt1.Tag = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(1846382877 - -1512613015) ^ -935970932);
-            rbColorOpt1.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(1700524139)) ^ -1700511213);
+            rbColorOpt1.Tag = HiddenStrings.EEStrings.Get(unchecked(1846382877 - -1512613015) ^ -935970932);
+            rbColorOpt1.Text = HiddenStrings.EEStrings.Get(unchecked(-(1700524139)) ^ -1700511213);
             rbColorOpt1.UseVisualStyleBackColor = true;
             rbColorOpt1.Visible = false;
             rbColorOpt1.CheckedChanged += new EventHandler(ColorOpt_CheckedChanged);
@@ -615,12 +615,12 @@ namespace EVRALIX.EFDC
             rbColorOpt0.AutoSize = true;
             rbColorOpt0.Checked = true;
             rbColorOpt0.Location = new System.Drawing.Point(11, 17);
-            rbColorOpt0.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-628761013 ^ -628780055);
+            rbColorOpt0.Name = HiddenStrings.EEStrings.Get(-628761013 ^ -628780055);
             rbColorOpt0.Size = new System.Drawing.Size(80, 17);
             rbColorOpt0.TabIndex = 0;
             rbColorOpt0.TabStop = true;
-            rbColorOpt0.Tag = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-57865215 ^ -57862201);
-            rbColorOpt0.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(669550058 - -2125352678) ^ -1500079762);
+            rbColorOpt0.Tag = HiddenStrings.EEStrings.Get(-57865215 ^ -57862201);
+            rbColorOpt0.Text = HiddenStrings.EEStrings.Get(unchecked(669550058 - -2125352678) ^ -1500079762);
             rbColorOpt0.UseVisualStyleBackColor = true;
             rbColorOpt0.Visible = false;
             rbColorOpt0.CheckedChanged += new EventHandler(ColorOpt_CheckedChanged);
@@ -628,10 +628,10 @@ namespace EVRALIX.EFDC
             // label3
             // 
             label3.Location = new System.Drawing.Point(6, 40);
-            label3.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(91990982 ^ 91991640);
+            label3.Name = HiddenStrings.EEStrings.Get(91990982 ^ 91991640);
             label3.Size = new System.Drawing.Size(86, 20);
             label3.TabIndex = 3;
-            label3.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-2130204973 ^ -2130186205);
+            label3.Text = HiddenStrings.EEStrings.Get(-2130204973 ^ -2130186205);
             label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // cboColorRamp
@@ -642,7 +642,7 @@ namespace EVRALIX.EFDC
             cboColorRamp.DropDownStyle = ComboBoxStyle.DropDownList;
             cboColorRamp.FormattingEnabled = true;
             cboColorRamp.Location = new System.Drawing.Point(94, 40);
-            cboColorRamp.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1493908599 ^ 392485439 ^ 1315944164);
+            cboColorRamp.Name = HiddenStrings.EEStrings.Get(1493908599 ^ 392485439 ^ 1315944164);
             cboColorRamp.Size = new System.Drawing.Size(217, 21);
             cboColorRamp.TabIndex = 5;
             // 
@@ -655,18 +655,18 @@ namespace EVRALIX.EFDC
             groupBox1.Controls.Add(cbVisible);
             groupBox1.Controls.Add(cbLegend);
             groupBox1.Location = new System.Drawing.Point(12, 12);
-            groupBox1.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(1688014803 ^ 1969550528 ^ 301575193);
+            groupBox1.Name = HiddenStrings.EEStrings.Get(1688014803 ^ 1969550528 ^ 301575193);
             groupBox1.Size = new System.Drawing.Size(338, 143);
             groupBox1.TabIndex = 1;
             groupBox1.TabStop = false;
-            groupBox1.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(54768780 ^ 54780852);
+            groupBox1.Text = HiddenStrings.EEStrings.Get(54768780 ^ 54780852);
             // 
             // linSty
             // 
-            linSty.Caption = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1285479248 ^ -1040590850 ^ 1922611440);
+            linSty.Caption = HiddenStrings.EEStrings.Get(-1285479248 ^ -1040590850 ^ 1922611440);
             linSty.Location = new System.Drawing.Point(58, 65);
             linSty.Margin = new Padding(4);
-            linSty.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-564937786 ^ -564925276);
+            linSty.Name = HiddenStrings.EEStrings.Get(-564937786 ^ -564925276);
             linSty.SelectedIndex = -1;
             linSty.Size = new System.Drawing.Size(273, 71);
             linSty.TabIndex = 3;
@@ -686,20 +686,20 @@ namespace EVRALIX.EFDC
             groupBox4.Controls.Add(lbContour);
             groupBox4.Controls.Add(cbShowContour);
             groupBox4.Location = new System.Drawing.Point(12, 161);
-            groupBox4.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(208256076)) ^ -208268238);
+            groupBox4.Name = HiddenStrings.EEStrings.Get(unchecked(-(208256076)) ^ -208268238);
             groupBox4.Size = new System.Drawing.Size(338, 205);
             groupBox4.TabIndex = 2;
             groupBox4.TabStop = false;
-            groupBox4.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-649676458 >> 6 ^ -10138297);
+            groupBox4.Text = HiddenStrings.EEStrings.Get(-649676458 >> 6 ^ -10138297);
             // 
             // btfmt
             // 
             btfmt.Location = new System.Drawing.Point(302, 93);
-            btfmt.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(368546410 >> 2 ^ 92123990);
+            btfmt.Name = HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 92123990);
             btfmt.Size = new System.Drawing.Size(30, 22);
             btfmt.TabIndex = 4;
-            btfmt.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-(-798384509)) ^ 798373525);
-            toolTip1.SetToolTip(btfmt, zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-1144502855 ^ 1144516020));
+            btfmt.Text = HiddenStrings.EEStrings.Get(unchecked(-(-798384509)) ^ 798373525);
+            toolTip1.SetToolTip(btfmt, HiddenStrings.EEStrings.Get(~-1144502855 ^ 1144516020));
             btfmt.UseVisualStyleBackColor = true;
             btfmt.Click += new EventHandler(btfmt_DoubleClick);
             // 
@@ -710,11 +710,11 @@ namespace EVRALIX.EFDC
             groupBox3.Controls.Add(txtThickFactor);
             groupBox3.Controls.Add(nudSedLayers);
             groupBox3.Location = new System.Drawing.Point(12, 372);
-            groupBox3.Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(~-635665781 ^ 635665840);
+            groupBox3.Name = HiddenStrings.EEStrings.Get(~-635665781 ^ 635665840);
             groupBox3.Size = new System.Drawing.Size(338, 45);
             groupBox3.TabIndex = 3;
             groupBox3.TabStop = false;
-            groupBox3.Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-111779355 ^ -111789627);
+            groupBox3.Text = HiddenStrings.EEStrings.Get(-111779355 ^ -111789627);
             // 
             // frm2DVViewPropeties
             // 
@@ -729,10 +729,10 @@ namespace EVRALIX.EFDC
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(unchecked(-1023815412 + -50340260) ^ -1074137260);
+            Name = HiddenStrings.EEStrings.Get(unchecked(-1023815412 + -50340260) ^ -1074137260);
             ShowIcon = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = zaLFUYDGaEBqWSLKJaGj.iJu7HGDGy21XuKHcRUmL.y33DOvcCBpk(-1077998522 ^ -1077980128);
+            Text = HiddenStrings.EEStrings.Get(-1077998522 ^ -1077980128);
             Load += new EventHandler(frm2DVViewPropeties_Load);
             ((System.ComponentModel.ISupportInitialize)nudSedLayers).EndInit();
             gpClrRamp.ResumeLayout(false);
