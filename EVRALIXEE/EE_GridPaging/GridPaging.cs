@@ -327,7 +327,7 @@ namespace EE_GridPaging
             this.txtCurrentPage_고정.Text = string.Format("{0}", page);
             // The count is rounded up to whole pages. For 30 rows at 10 per page this gives 3,
             // and 0 rows still count as page 1.
-            this._totalPage = (int)((this.DataSource.Rows.Count - 1) / this.PageSize) + 1;
+            this._totalPage = (this.DataSource.Rows.Count - 1) / this.PageSize + 1;
             this.grdView_고정_ToolStripStatusLabelTotalPageRa.Text = string.Format("/{0}", this._totalPage);
 
             return dataTbl;
@@ -386,7 +386,7 @@ namespace EE_GridPaging
 
             // This must use the same formula as GetDataTable and the Last button, or Next and Last
             // would disagree about where paging stops.
-            int totalPage = (int)((this.DataSource.Rows.Count - 1) / this.PageSize) + 1;
+            int totalPage = (this.DataSource.Rows.Count - 1) / this.PageSize + 1;
             if (this._index >= totalPage)
             {
                 this._index = totalPage;
@@ -408,7 +408,7 @@ namespace EE_GridPaging
 
             // The Last page is worked out directly rather than read from _totalPage, so it is
             // right even before GetDataTable has run for the current data.
-            this._index = (int)((this.DataSource.Rows.Count - 1) / this.PageSize) + 1;
+            this._index = (this.DataSource.Rows.Count - 1) / this.PageSize + 1;
 
             if (ind != this._index)
             {

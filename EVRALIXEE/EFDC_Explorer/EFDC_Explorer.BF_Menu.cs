@@ -105,7 +105,7 @@ namespace EFDC_Explorer
                 // The replacement node is inserted at the old node's index before the old node is
                 // removed, so it takes the same position; removing first would shift the index and
                 // leave Parent and TreeView unavailable on the detached node.
-                m_selectedNode.Parent.Nodes.Insert((int)m_selectedNode.Index, newNode);
+                m_selectedNode.Parent.Nodes.Insert(m_selectedNode.Index, newNode);
                 // Selection moves to the new node before the old one is removed, so the tree never
                 // selects a node that is about to leave it.
                 m_selectedNode.TreeView.SelectedNode = newNode;

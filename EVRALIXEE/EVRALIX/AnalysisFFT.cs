@@ -90,7 +90,7 @@ namespace EVRALIX
         prStep = prStep >> 1;
         // framSiz is the butterfly span 2^level. frame1, frame2 and frame3 are its half, quarter
         // and eighth. Twiddles at 0, 1/8, 1/4 and 3/8 of a turn are done without table lookups.
-        frame1 = (int)(1 << level);
+        frame1 = 1 << level;
         framSiz = frame1;
         frame1 = frame1 >> 1;
         frame2 = frame1 >> 1;

@@ -69,7 +69,7 @@ namespace EVRALIX
                     {
                         for (int j = 0; j < phytoClass.Classes.Count; j++)
                         {
-                            layerDescriptions.Add(((WCTransportModule<PhytoplanktonClass>)phytoClass).Classes[j].Name);
+                            layerDescriptions.Add(phytoClass.Classes[j].Name);
                         }
                     }
 
@@ -78,7 +78,7 @@ namespace EVRALIX
                     {
                         for (int j = 0; j < zoopClass.NZOOP; j++)
                         {
-                            layerDescriptions.Add(((WCTransportModule<ZooplanktonClass>)m_model.ZoopModule).Classes[j].Name);
+                            layerDescriptions.Add(m_model.ZoopModule.Classes[j].Name);
                         }
                     }
 
@@ -90,17 +90,17 @@ namespace EVRALIX
                 {
                     for (int j = 0; j < m_model.ToxicModule.NTOX; j++)
                     {
-                        layerDescriptions.Add(((WCTransportModule<ToxicClass>)m_model.ToxicModule).Classes[j].Name);
+                        layerDescriptions.Add(m_model.ToxicModule.Classes[j].Name);
                     }
                 }
             }
             else if (groupType == DataSeriesType.Cohesive)
             {
-                if (m_model != null && m_model.SedimentModule != null && ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes != null)
+                if (m_model != null && m_model.SedimentModule != null && m_model.SedimentModule.Classes != null)
                 {
                     // Take caps the list at NSED, so a shorter Classes list simply yields fewer
                     // names.
-                    var classes = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Take(m_model.NSED).ToList<SedimentClass>();
+                    var classes = m_model.SedimentModule.Classes.Take(m_model.NSED).ToList<SedimentClass>();
                     for (int j = 0; j < classes.Count; j++)
                     {
                         layerDescriptions.Add(classes[j].Name);
@@ -109,23 +109,23 @@ namespace EVRALIX
             }
             else if (groupType == DataSeriesType.NonCohesive)
             {
-                if (m_model != null && m_model.SedimentModule != null && ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes != null)
+                if (m_model != null && m_model.SedimentModule != null && m_model.SedimentModule.Classes != null)
                 {
                     for (int j = 0; j < m_model.NSND; j++)
                     {
                         // Noncohesive classes follow the NSED cohesive ones in the same Classes
                         // list, so the index is offset by NSED.
-                        layerDescriptions.Add(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes[m_model.NSED + j].Name);
+                        layerDescriptions.Add(m_model.SedimentModule.Classes[m_model.NSED + j].Name);
                     }
                 }
             }
             else if (groupType == DataSeriesType.Zooplankton)
             {
-                if (m_model != null && m_model.ZoopModule != null && ((WCTransportModule<ZooplanktonClass>)m_model.ZoopModule).Classes != null)
+                if (m_model != null && m_model.ZoopModule != null && m_model.ZoopModule.Classes != null)
                 {
                     for (int nFAL=0; nFAL<m_model.NZOOP;nFAL++)
                     {
-                        layerDescriptions.Add(((WCTransportModule<ZooplanktonClass>)m_model.ZoopModule).Classes[nFAL].Name);
+                        layerDescriptions.Add(m_model.ZoopModule.Classes[nFAL].Name);
                     }
                 }
             }
@@ -306,7 +306,7 @@ namespace EVRALIX
             int idx = (this.idxBC < 0 || this.idxBC >= m_data.Count) ? 0 : this.idxBC;
             if (idx < m_data.Count)
             {
-                efdcdata = (ConcentrationDataSeries)m_data[idx];
+                efdcdata = m_data[idx];
             }
 
             Units[] units = null;
@@ -411,12 +411,12 @@ namespace EVRALIX
                                                 // 10 and 20 give (2 + 16) / 1.0 = 18.
                                                 if (LyrOpt == 1)
                                                 {
-                                                    float tmpValue = (float)m_data[i].Values[num4, j, num5] * m_model.Grid.DZC[num5];
+                                                    float tmpValue = m_data[i].Values[num4, j, num5] * m_model.Grid.DZC[num5];
                                                     tmpWeight += m_model.Grid.DZC[num5];
                                                     value1 += tmpValue;
                                                 }
                                                 else
-                                                    value1 += (float)m_data[i].Values[num4, j, num5];
+                                                    value1 += m_data[i].Values[num4, j, num5];
                                                 iLyrCount++;
                                             }
                                         }
@@ -522,12 +522,12 @@ namespace EVRALIX
                                                 // into the class average.
                                                 if (ClsOpt == 1)
                                                 {
-                                                    float value1 = (float)m_data[i].Values[num5, k, j] * m_model.Grid.DZC[j];
+                                                    float value1 = m_data[i].Values[num5, k, j] * m_model.Grid.DZC[j];
                                                     value2 += value1;
                                                     tmpValue += m_model.Grid.DZC[j];
                                                 }
                                                 else
-                                                    value2 += (float)m_data[i].Values[num5, k, j];
+                                                    value2 += m_data[i].Values[num5, k, j];
                                                 iLyrCount++;
                                             }
                                         }
@@ -598,12 +598,12 @@ namespace EVRALIX
                                                 bValueIsValid = true;
                                                 if (LyrOpt == 1)
                                                 {
-                                                    float value1 = (float)m_data[i].Values[j, k, num5] * m_model.Grid.DZC[num5];
+                                                    float value1 = m_data[i].Values[j, k, num5] * m_model.Grid.DZC[num5];
                                                     value2 += value1;
                                                     tmpValue += m_model.Grid.DZC[num5];
                                                 }
                                                 else
-                                                    value2 += (float)m_data[i].Values[j, k, num5];
+                                                    value2 += m_data[i].Values[j, k, num5];
                                                 iLyrCount++;
                                             }
                                         }
@@ -664,16 +664,16 @@ namespace EVRALIX
                                         {
                                             if ((time1 == -1.0) && (time2 == -1.0))
                                             {
-                                                s.Add(m_data[i].Times[num6], (double)m_data[i].Values[j, num6, k]);
+                                                s.Add(m_data[i].Times[num6], m_data[i].Values[j, num6, k]);
                                             }
                                             else if (EFDC_DataSeries.TimeValidInRange(m_data[i].Times, num6, m_data[i].RowCnt, time1, time2))
                                             {
                                                 if ((m_data[i].Times[num6] < time1))
-                                                    s.Add(time1, (double)m_data[i].Values[j, num6, k]);
+                                                    s.Add(time1, m_data[i].Values[j, num6, k]);
                                                 else if (m_data[i].Times[num6] > time2)
-                                                    s.Add(time2, (double)m_data[i].Values[j, num6, k]);
+                                                    s.Add(time2, m_data[i].Values[j, num6, k]);
                                                 else
-                                                    s.Add(m_data[i].Times[num6], (double)m_data[i].Values[j, num6, k]);
+                                                    s.Add(m_data[i].Times[num6], m_data[i].Values[j, num6, k]);
                                             }
                                         }
                                         // Added even when no point fell in the window.
@@ -719,7 +719,7 @@ namespace EVRALIX
                 {
                     EFDCSeries item = new EFDCSeries(chart1);
                     item.XAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Bottom, true, KeyValue.EE_WQ_Utility_LoadTS_Time, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-                    item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[Parameters.WaterElevation].Name, (Units[])null);
+                    item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[Parameters.WaterElevation].Name, null);
                     item.YQuantity = m_model.GetParameter(Parameters.WaterElevation);
                     item.Title = m_model.HARSER[j].Name;
                     double timeInterval = num4 - num3;
@@ -753,7 +753,7 @@ namespace EVRALIX
                     // are added and the check below reports it.
                     while (time < num4)
                     {
-                        calHeadValue = BoundaryLayer.Get_CurBCHead(m_model, (WSELDataSeries)null, m_model.HARSER[j], time, true);
+                        calHeadValue = BoundaryLayer.Get_CurBCHead(m_model, null, m_model.HARSER[j], time, true);
                         item.Add(time, calHeadValue);
                         time += timeStep;
                     }
@@ -800,11 +800,11 @@ namespace EVRALIX
             }
             EFDCSeries item = new EFDCSeries(chart1);
             item.XAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Bottom, true, KeyValue.EE_WQ_Utility_LoadTS_Time, new Units[] { new UnitTimeDay(), new UnitTimeDay() });
-            item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[Parameters.WaterElevation].Name, (Units[])null);
+            item.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_model.Parameters[Parameters.WaterElevation].Name, null);
             item.YQuantity = m_model.GetParameter(Parameters.WaterElevation);
             item.Title = m_model.HARSER[iser].Name;
             double timeInterval = num4 - num3;
-            uint tsDensity = timeInterval > 50 ? (uint)24 : (uint)48;
+            uint tsDensity = timeInterval > 50 ? 24 : (uint)48;
 
             float timeStep = (float)(1.0 / tsDensity);
             if (timeStep < 0.0)
@@ -823,7 +823,7 @@ namespace EVRALIX
             double time = num3;
             while (time < num4)
             {
-                calHeadValue = BoundaryLayer.Get_CurBCHead(m_model, (WSELDataSeries)null, m_model.HARSER[iser], time, true);
+                calHeadValue = BoundaryLayer.Get_CurBCHead(m_model, null, m_model.HARSER[iser], time, true);
                 item.Add(time, calHeadValue);
                 time += timeStep;
             }
@@ -846,7 +846,7 @@ namespace EVRALIX
             int idx = (this.idxBC < 0 || this.idxBC >= m_data.Count) ? 0 : this.idxBC;
             if (idx < m_data.Count)
             {
-                efdcdata = (ConcentrationDataSeries)m_data[idx];
+                efdcdata = m_data[idx];
             }
             Units[] units = null;
 
@@ -885,16 +885,16 @@ namespace EVRALIX
                 {
                     if (time1 == -1.0 && time2 == -1.0)
                     {
-                        item.Add(efdcdata.Times[j], (double)efdcdata.Values[clsOpt, j, i]);
+                        item.Add(efdcdata.Times[j], efdcdata.Values[clsOpt, j, i]);
                     }
                     else if (EFDC_DataSeries.TimeValidInRange(efdcdata.Times, j, efdcdata.RowCnt, time1, time2))
                     {
                         if ((efdcdata.Times[j] < time1))
-                            item.Add(time1, (double)efdcdata.Values[clsOpt, j, i]);
+                            item.Add(time1, efdcdata.Values[clsOpt, j, i]);
                         else if (efdcdata.Times[j] > time2)
-                            item.Add(time2, (double)efdcdata.Values[clsOpt, j, i]);
+                            item.Add(time2, efdcdata.Values[clsOpt, j, i]);
                         else
-                            item.Add(efdcdata.Times[j], (double)efdcdata.Values[clsOpt, j, i]);
+                            item.Add(efdcdata.Times[j], efdcdata.Values[clsOpt, j, i]);
                     }
                 }
                 item.isBcTSData = true;
@@ -909,7 +909,7 @@ namespace EVRALIX
             int idx = (this.idxBC < 0 || this.idxBC >= m_data.Count) ? 0 : this.idxBC;
             if (idx < m_data.Count)
             {
-                efdcdata = (EFDC_DataSeries)m_data[idx];
+                efdcdata = m_data[idx];
             }
             Units[] units = null;
 
@@ -945,11 +945,11 @@ namespace EVRALIX
                             else if (j == 1 && efdcdata.Type == DataSeriesType.GroundWater)
                             {
                                 efdcSeries.YDockType = System.Windows.Forms.DockStyle.Right;
-                                efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Right, true, KeyValue.EE_WQ_Utility_LoadTS_SolidsConc, (Units[])null);
+                                efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Right, true, KeyValue.EE_WQ_Utility_LoadTS_SolidsConc, null);
                             }
                             else if (efdcdata.Type == DataSeriesType.Atmospheric)
                             {
-                                efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_data[i].Columns[j], (Units[])null);
+                                efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Left, true, m_data[i].Columns[j], null);
                             }
                             else if (efdcdata.Type == DataSeriesType.WithdrawReturn)
                             {
@@ -963,7 +963,7 @@ namespace EVRALIX
                                 else
                                 {
                                     efdcSeries.YDockType = System.Windows.Forms.DockStyle.Right;
-                                    efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Right, true, KeyValue.EE_WQ_Utility_LoadTS_ConcentrationAxis, (Units[])null);
+                                    efdcSeries.YAxis = new ChartAxis(chart1, System.Windows.Forms.DockStyle.Right, true, KeyValue.EE_WQ_Utility_LoadTS_ConcentrationAxis, null);
                                 }
                                 // Cleared so the title below falls back to column and units.
                                 m_model_quantity = null;
@@ -986,7 +986,7 @@ namespace EVRALIX
                             {
                                 if (time1 == -1.0 && time2 == -1.0)
                                 {
-                                    efdcSeries.Add(m_data[i].Times[k], (double)m_data[i].Values[k, j]);
+                                    efdcSeries.Add(m_data[i].Times[k], m_data[i].Values[k, j]);
                                 }
                                 else if (EFDC_DataSeries.TimeValidInRange(m_data[i].Times, k, m_data[i].RowCnt, time1, time2))
                                 {
@@ -1020,7 +1020,7 @@ namespace EVRALIX
             int idx = (this.idxBC < 0 || this.idxBC >= m_data.Count) ? 0 : this.idxBC;
             if (idx < m_data.Count)
             {
-                efdcdata = (EFDC_DataSeries)m_data[idx];
+                efdcdata = m_data[idx];
             }
             Units[] units = null;
 
@@ -1068,13 +1068,13 @@ namespace EVRALIX
                                 {
                                     if (isAVG)
                                     {
-                                        float tmp = (float)m_data[i].Values[j, k]
+                                        float tmp = m_data[i].Values[j, k]
                                             * m_model.Grid.DZC[k];
                                         value1 += tmp;
                                         content += m_model.Grid.DZC[k];
                                     }
                                     else
-                                        value1 += (float)m_data[i].Values[j, k];
+                                        value1 += m_data[i].Values[j, k];
                                 }
                             }
 
@@ -1220,7 +1220,7 @@ namespace EVRALIX
             int idx = (this.idxBC < 0 || this.idxBC >= m_data.Count) ? 0 : this.idxBC;
             if (idx < m_data.Count)
             {
-                efdcdata = (EFDC_DataSeries)m_data[idx];
+                efdcdata = m_data[idx];
             }
             Units[] units = null;
 
@@ -1297,7 +1297,7 @@ namespace EVRALIX
             int idx = (this.idxBC < 0 || this.idxBC >= m_data.Count) ? 0 : this.idxBC;
             if (idx < m_data.Count)
             {
-                efdcdata = (EFDC_DataSeries)m_data[idx];
+                efdcdata = m_data[idx];
             }
             Units[] units = null;
 
@@ -1345,7 +1345,7 @@ namespace EVRALIX
                                 {
                                     if (isAVG)
                                     {
-                                        float tmp = (float)m_data[i].Values[j, k] * m_model.Grid.DZC[k];
+                                        float tmp = m_data[i].Values[j, k] * m_model.Grid.DZC[k];
                                         value1 += tmp;
                                         content += m_model.Grid.DZC[k];
                                     }

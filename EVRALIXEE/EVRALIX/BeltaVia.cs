@@ -358,13 +358,13 @@ namespace EVRALIX {
 					// A hidden axis still takes 8 px on the left, 20 px on the right and a
 					// padding-wide gap at top and bottom, so tick labels near the edge are not cut
 					// off.
-					float left = m_pad_left + (rect.X) + (LeftAxis.Visible ? LeftAxis.Width : (float)8);
+					float left = m_pad_left + (rect.X) + (LeftAxis.Visible ? LeftAxis.Width : 8);
 					// A hidden title takes m_pad_top instead of its text height, so the top margin
 					// never shrinks to zero.
 					float top = m_pad_top + (rect.Y) + (this.MainTitle.Visible ? this.MainTitle.TextHeight : this.m_pad_top) +
 							   (this.SubTitle.Visible ? this.m_title_gap + this.SubTitle.TextHeight : this.m_pad_top) +
 							   this.m_title_pad + (this.TopAxis.Visible ? this.TopAxis.Height : this.m_pad_top);
-					right = right - m_pad_right - (RightAxis.Visible ? RightAxis.Width : (float)20);
+					right = right - m_pad_right - (RightAxis.Visible ? RightAxis.Width : 20);
 					bottom = bottom - m_pad_bottom - (BottomAxis.Visible ? BottomAxis.Height : m_pad_top);
 					this.m_rect = new RectangleF(left, top, right - left, bottom - top);
 					if (this.ShowBox) {
@@ -496,15 +496,15 @@ namespace EVRALIX {
 			this.IsMoveMarker = false;
             // The legend tests in its own coordinates, so the control point is shifted by the
             // legend's position.
-            if (Legend.Visible && Legend.IsInside(new Point(e.Location.X - ((Control)Legend).Left, e.Location.Y - ((Control)Legend).Top))) {
+            if (Legend.Visible && Legend.IsInside(new Point(e.Location.X - Legend.Left, e.Location.Y - Legend.Top))) {
                 Selection = Legend;
                 this.IsMoveLegend = true;
                 // The mouse point and the legend position are saved so the drag can move the
                 // legend by the mouse offset.
                 m_xLegendOld = e.X;
                 m_yLegendOld = e.Y;
-                m_xLegendPosOld = ((Control)Legend).Location.X;
-                m_yLegendPosOld = ((Control)Legend).Location.Y;
+                m_xLegendPosOld = Legend.Location.X;
+                m_yLegendPosOld = Legend.Location.Y;
             } else if (MainTitle.Visible && MainTitle.IsInside(e.Location)) {
 				Selection = MainTitle;
 			} else if (SubTitle.Visible && SubTitle.IsInside(e.Location)) {

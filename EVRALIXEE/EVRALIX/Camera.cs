@@ -232,8 +232,8 @@ namespace EVRALIX
 		public void OnMouseMove(int dx, int dy)
 		{
 			float theta = 0.25f;
-			float fSpeedDy = (float)dy * theta;
-			float fSpeedDx = (float)dx * theta;
+			float fSpeedDy = dy * theta;
+			float fSpeedDx = dx * theta;
 			// Update the camera's position to be around a rotation point
 
 			Position -= Reference;

@@ -793,8 +793,8 @@ namespace EVRALIX
                     {
                         // With auto major, the parent's nMajorTick sets how many major divisions
                         // the range gets.
-                        count = (int)m_parent.nMajorTick;
-                        ma = (max - min) / (double)count;
+                        count = m_parent.nMajorTick;
+                        ma = (max - min) / count;
                     }
                     if (m_auto_minor)
                     {

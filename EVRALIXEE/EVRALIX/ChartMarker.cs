@@ -404,7 +404,7 @@ namespace EVRALIX {
       useBGTitle = fi.ReadBoolean(section, prefix + ".useBGTitle", false);
       // When the key is missing, the current SymbolLoc is kept.
       SymbolLoc = (float)fi.ReadFloat(section, prefix + ".SymbolLoc", this.SymbolLoc);
-      m_line = fi.ReadPen(section, prefix + ".LineStyle", (Pen)null);
+      m_line = fi.ReadPen(section, prefix + ".LineStyle", null);
       m_symbol = fi.ReadSymbol(section, prefix + ".Symbol");
     }
 
@@ -429,7 +429,7 @@ namespace EVRALIX {
         Font = fi.ReadFont(sectionName, "Font");
         useBGTitle = fi.ReadBoolean(sectionName, "useBGTitle", false);
         SymbolLoc = (float)fi.ReadFloat(sectionName, "SymbolLoc", this.SymbolLoc);
-        m_line = fi.ReadPen(sectionName, "LineStyle", (Pen)null);
+        m_line = fi.ReadPen(sectionName, "LineStyle", null);
         m_symbol = fi.ReadSymbol(sectionName, "Symbol");
       }
       else {
@@ -470,7 +470,7 @@ namespace EVRALIX {
       int horAlign = fi.ReadInteger(section, "LegendLabelTextAlignment", 0);
 
       string fontName = fi.ReadString(section, "LegendLabelTextFont", "Arial");
-      int fontSize = (int)fi.ReadInteger(section, "LegendLabelTextSize", 8);
+      int fontSize = fi.ReadInteger(section, "LegendLabelTextSize", 8);
 
       // This read overrides the Textcolor key read above, so LegendLabelTextColor takes
       // precedence.
@@ -486,7 +486,7 @@ namespace EVRALIX {
       } else if (italic) {
         fontStyle = FontStyle.Italic;
       }
-      Font = new Font(fontName, (float)fontSize, fontStyle);
+      Font = new Font(fontName, fontSize, fontStyle);
 
     }
 

@@ -1043,7 +1043,7 @@ namespace EVRALIX
             PointF pt = m_chart.ScreenCoords(m_xAxis, m_yAxis, Transformpnt);
 			cell.X[i] = pt.X;
 			cell.Y[i] = pt.Y;
-			cell.Z[i] = (float)point.Z;
+			cell.Z[i] = point.Z;
 		}
 
 		#endregion
@@ -1182,7 +1182,7 @@ namespace EVRALIX
                     // minus Z). For i > 0, the stored per-time arrays are indexed by idx, the
                     // position among profiles that have cells.
                     if (i == 0)
-                        Value = (cProfile.Elev + cProfile.Depth) - (float)drifter.Z[i];
+                        Value = (cProfile.Elev + cProfile.Depth) - drifter.Z[i];
                     else
                         if (i - 1 < llayer.BotElv.Length && llayer.BotElv[i - 1] != null && llayer.Depth[i - 1] != null)
                         Value = (float)(llayer.BotElv[i - 1][idx] + llayer.Depth[i - 1][idx] - drifter.Z[i]);
@@ -1360,9 +1360,9 @@ namespace EVRALIX
                                     // = 10 of 20 samples gives 63, so the newest points stay below
                                     // half opacity.
                                     if (llayer.LayerOption == 0)
-                                        color = Color.FromArgb((int)j * 255 / (int)drifter.X.Length / 2, dgroup.DrifterTrace.Color);
+                                        color = Color.FromArgb(j * 255 / drifter.X.Length / 2, dgroup.DrifterTrace.Color);
                                     else
-                                        color = Color.FromArgb((int)j * 255 / (int)drifter.X.Length / 2, SymbolTrack.FillColor);
+                                        color = Color.FromArgb(j * 255 / drifter.X.Length / 2, SymbolTrack.FillColor);
 
                                     // The group's trace pen and symbol are changed in place, so
                                     // their colour persists after this call.
@@ -1420,9 +1420,9 @@ namespace EVRALIX
 
                                     GetLocation(symb, drifter, j, out xy);
                                     if (llayer.LayerOption == 0)
-                                        color = Color.FromArgb((int)j * 255 / (int)drifter.X.Length / 2, dgroup.DrifterTrace.Color);
+                                        color = Color.FromArgb(j * 255 / drifter.X.Length / 2, dgroup.DrifterTrace.Color);
                                     else
-                                        color = Color.FromArgb((int)j * 255 / (int)drifter.X.Length / 2, symb.FillColor);
+                                        color = Color.FromArgb(j * 255 / drifter.X.Length / 2, symb.FillColor);
 
                                     Pen TrackColor = dgroup.DrifterTrace;
                                     TrackColor.Color = color;
@@ -1555,7 +1555,7 @@ namespace EVRALIX
 			if (profile.ViewLayer is CompositeLayer)
 			{
 				ViewLayer = new CompositeLayer(0);
-				((EFDC_Layer)(CompositeLayer)ViewLayer).UpdateSetting((CompositeLayer)profile.ViewLayer);
+				((CompositeLayer)ViewLayer).UpdateSetting((CompositeLayer)profile.ViewLayer);
 				((CompositeLayer)ViewLayer).BaseLayer = ((CompositeLayer)profile.ViewLayer).BaseLayer;
 				((CompositeLayer)ViewLayer).Kind = ((CompositeLayer)profile.ViewLayer).Kind;
 				((CompositeLayer)ViewLayer).SecondaryLayer = ((CompositeLayer)profile.ViewLayer).SecondaryLayer;

@@ -275,7 +275,7 @@ namespace EVRALIX
                 float[] values = new float[count];
                 for (int j = 0; j < count; j++)
                 {
-                    values[j] = (float)pt.Values[j];
+                    values[j] = pt.Values[j];
                     if (!Single.IsNaN(values[j]))
                         CheckValue(xx, values[j]);
                 }
@@ -317,7 +317,7 @@ namespace EVRALIX
             float[] v = new float[count];
             for (int k = 0; k < count; k++)
             {
-                v[k] = (float)values[k];
+                v[k] = values[k];
                 if (!Single.IsNaN(v[k]))
                 {
                     CheckValue(time, v[k]);

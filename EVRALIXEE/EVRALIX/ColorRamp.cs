@@ -328,7 +328,7 @@ namespace EVRALIX
                 // are mapped with the current scale and offset, so SetLimits has to be called
                 // first for data values to place correctly.
                 m_blend.Positions[i] = values[i] >= 0 && values[i] <= 1
-                    ? (float)values[i] : (float)(values[i] * m_scale + m_offset);
+                    ? values[i] : (float)(values[i] * m_scale + m_offset);
             }
             SetOutOfRangeColors();
         }
@@ -344,7 +344,7 @@ namespace EVRALIX
             {
                 m_blend.Colors[i] = colors[i];
                 m_blend.Positions[i] = values[i] >= 0 && values[i] <= 1
-                    ? (float)values[i] : (float)(values[i] * m_scale + m_offset);
+                    ? values[i] : (float)(values[i] * m_scale + m_offset);
             }
             SetOutOfRangeColors();
         }
@@ -895,8 +895,8 @@ namespace EVRALIX
             m_visible = cormp.IsVisible;
             m_reverse = cormp.IsReverse;
             m_auto = cormp.IsAuto;
-            m_min = (float)cormp.MinValue;
-            m_max = (float)cormp.MaxValue;
+            m_min = cormp.MinValue;
+            m_max = cormp.MaxValue;
             m_scale = cormp.m_scale;
             m_offset = cormp.m_offset;
             // The blend table is copied from the source ramp, not shared. The limits, scale and

@@ -262,7 +262,7 @@ namespace EVRALIX
                 weig[0] = weig[nUD * 2];
                 for (k = (2 * nUD - 1); k > nUD; k--)
                 {
-                    weig[k] = (double)weig[k + 1] + m / nUD;
+                    weig[k] = weig[k + 1] + m / nUD;
                     weig[2 * nUD - k] = weig[k];
                 }
             }

@@ -986,7 +986,7 @@ namespace EVRALIX
                             m_data[i, j] = row[j];
                             if (m_Zmin > row[j])
                             {
-                                m_Zmin = (float)row[j];
+                                m_Zmin = row[j];
                             }
                             if (m_Zmax < row[j])
                             {
@@ -1033,8 +1033,8 @@ namespace EVRALIX
                 String sId = new String(fin.ReadChars(4));
                 m_ver = fin.ReadChar();
                 fin.ReadInt32();            // reserved
-                m_NX = (int)fin.ReadInt16();
-                m_NY = (int)fin.ReadInt16();
+                m_NX = fin.ReadInt16();
+                m_NY = fin.ReadInt16();
                 m_Xmin = fin.ReadDouble();
                 m_Xmax = fin.ReadDouble();
                 m_Ymin = fin.ReadDouble();
@@ -1085,7 +1085,7 @@ namespace EVRALIX
                                 }
                                 if (iTemp > 0)
                                 {
-                                    m_data[j, i] = (float)(m_Zmin + (m_Zmax - m_Zmin) * (iTemp - 1f) / 65534f);
+                                    m_data[j, i] = m_Zmin + (m_Zmax - m_Zmin) * (iTemp - 1f) / 65534f;
                                 }
                                 else
                                     m_data[j, i] = m_nodata;
@@ -1186,7 +1186,7 @@ namespace EVRALIX
                     m_Zmax = float.MinValue;
 
                     long cnt = 0;
-                    while (!sr.EndOfStream && cnt < (long)m_NX * (long)m_NY)
+                    while (!sr.EndOfStream && cnt < m_NX * (long)m_NY)
                     {
                         line = sr.ReadLine();
                         var tokens = System.Text.RegularExpressions.Regex.Split(line.Trim(), "\\s+");
@@ -1309,7 +1309,7 @@ namespace EVRALIX
 
                     m_data = new float[m_NY, m_NX];
                     long cnt = 0;
-                    while (!sr.EndOfStream && cnt < (long)m_NX * (long)m_NY)
+                    while (!sr.EndOfStream && cnt < m_NX * (long)m_NY)
                     {
                         tokens = System.Text.RegularExpressions.Regex.Split(sr.ReadLine().Trim(), "\\s+");
                         for (int i = 0; i < tokens.Length; i++)

@@ -901,7 +901,7 @@ namespace EVRALIX
                     // Connection layers use the east-west style only when the grid has east-west
                     // connections and no north-south ones; otherwise the north-south style.
                     cnn.LineStyle = cnn.Model.Grid.NS.Count < 1 && cnn.Model.Grid.EW.Count > 0 ? cnn.StyleEW : cnn.StyleNS;
-                    BlockPainting(g, textcolorbrush, (Layer)cnn, ref curHeight, true);
+                    BlockPainting(g, textcolorbrush, cnn, ref curHeight, true);
                 }
                 else if (layer is MaskLayer)
                 {

@@ -319,7 +319,7 @@ namespace EVRALIX
             fo.WriteLine("TimeOption={0}", TimeOption.ToString());
             fo.WriteLine("Layer_Units={0}", LayerUnits);
 
-            fo.WriteLine("ColorOpacity={0}", (ColorRamp != null ? (int)ColorRamp.Opacity : 255));
+            fo.WriteLine("ColorOpacity={0}", (ColorRamp != null ? ColorRamp.Opacity : 255));
 
             //New layout settings
             fo.WriteLine("Blanking={0}", m_blanking);
@@ -360,7 +360,7 @@ namespace EVRALIX
             fi.WriteInteger(Section, "BlockTimeID", BlockTimeId);
             fi.WriteInteger(Section, "Toxic_Option", ToxicOption);
 
-            fi.WriteInteger(Section, "ColorOpacity", (ColorRamp != null ? (int)ColorRamp.Opacity : 255));
+            fi.WriteInteger(Section, "ColorOpacity", (ColorRamp != null ? ColorRamp.Opacity : 255));
 
             //New layout settings
             fi.WriteInteger(Section, "Blanking", m_blanking);
@@ -445,7 +445,7 @@ namespace EVRALIX
 
             if (ColorRamp != null)
             {
-                ColorRamp.Opacity = (byte)(fi.ReadInteger(Section, "ColorOpacity", (int)255));
+                ColorRamp.Opacity = (byte)(fi.ReadInteger(Section, "ColorOpacity", 255));
             }
 
             m_blanking = fi.ReadInteger(Section, "Blanking", 0);
@@ -922,7 +922,7 @@ namespace EVRALIX
                             // Corner points are also read as points[j mod 4], so a closing fifth
                             // point repeats corner 0: five points give the indices 0, 1, 2, 3, 0.
                             int ii = j % 4; 
-                            float depth = vertexData != null ? vertexData[i][ii] : (float)0;
+                            float depth = vertexData != null ? vertexData[i][ii] : 0;
                             p.Unproject(points[ii].X, points[ii].Y, out lon, out lat);
                             position += FormattableString.Invariant($"{lon},{lat},{depth} ");
                         }

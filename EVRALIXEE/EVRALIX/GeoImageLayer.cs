@@ -97,7 +97,7 @@ namespace EVRALIX
                     catch (InsufficientMemoryException)
                     {
                         if (i != 1)
-                            factor = Math.Sqrt((double)(count + 1) / (double)(i - 1));
+                            factor = Math.Sqrt((count + 1) / (double)(i - 1));
                         else if (i == 1)
                         {
                             i = 2;

@@ -500,7 +500,7 @@ namespace EVRALIX
                 // skip origin 
                 for (int i = 1; i < Controls.Length; i++)
                 {
-                    ((Point3D)Controls[i]).Offset(dX, dY, 0);
+                    Controls[i].Offset(dX, dY, 0);
                 }
             }
         }
@@ -556,8 +556,8 @@ namespace EVRALIX
             Center = new EVRALIX.Point3D(Controls[0].X, Controls[0].Y, 0);
 
             // 2, 4, 6, 8 are extremities
-            this.R1 = Controls[0].Distance((Point3D)Controls[2]);
-            this.R2 = Controls[0].Distance((Point3D)Controls[6]);
+            this.R1 = Controls[0].Distance(Controls[2]);
+            this.R2 = Controls[0].Distance(Controls[6]);
             double t1 = Geometry.GetAngle(Controls[0], Controls[4], -180);
             double t2 = Geometry.GetAngle(Controls[0], Controls[8], -180);
             while (t2 < t1) t2 += 360;
@@ -680,7 +680,7 @@ namespace EVRALIX
             prompt.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F,
                 System.Drawing.FontStyle.Regular,
                 System.Drawing.GraphicsUnit.Point,
-                ((System.Byte)(0)));
+                0);
             prompt.Location = new System.Drawing.Point(12, 9);
             prompt.Name = "prompt";
             prompt.Size = new System.Drawing.Size(302, 82);

@@ -44,7 +44,7 @@ namespace EVRALIX
 
         public static JToken FromDbl(double[] values)
         {
-            return values == null ? (JToken)JValue.CreateNull() : new JArray(values.Cast<object>().ToArray());
+            return values == null ? JValue.CreateNull() : new JArray(values.Cast<object>().ToArray());
         }
     }
 }

@@ -120,7 +120,7 @@ namespace EVRALIX
             // order, and the declaration has to come first in the output.
             kml.AppendChild(kml.CreateProcessingInstruction("xml", "version=\"1.0\" encoding=\"UTF-8\""));
             var node = kml.CreateElement("kml");
-            XmlElement root = (XmlElement)node;
+            XmlElement root = node;
             // The namespace declarations are set as plain attributes so they appear on the root
             // element in the saved text.
             root.SetAttribute("xmlns", "http://www.opengis.net/kml/2.2");

@@ -545,7 +545,7 @@ namespace EVRALIX
             layer.LoadFromFile(FileName);
             layer.OrthogonalDeviation();
 
-            m_layers.AddLayer((object)layer, true, true);
+            m_layers.AddLayer(layer, true, true);
             m_bounds.Check(layer.Bounds);
         }
 
@@ -556,7 +556,7 @@ namespace EVRALIX
             layer.Type = fileType;
             layer.LoadFromFile(FileName);
 
-            m_layers.AddLayer((object)layer, true, true);
+            m_layers.AddLayer(layer, true, true);
             m_bounds.Check(layer.Bounds);
         }
 
@@ -584,7 +584,7 @@ namespace EVRALIX
                 case LayerType.GridTelemac    : layer.ReadGridTB2        (fileName); break;
             }
             layer.Name = layerName;
-            m_layers.AddLayer((object)layer, true, true);
+            m_layers.AddLayer(layer, true, true);
             m_bounds.Check(layer.Bounds);
         }
 
@@ -594,7 +594,7 @@ namespace EVRALIX
             layer.Name = LayerName;            
             layer.LoadFromFile(FileName);
 
-            m_layers.AddLayer((object)layer, true, true);
+            m_layers.AddLayer(layer, true, true);
             m_bounds.Check(layer.Bounds);
         }
 
@@ -604,7 +604,7 @@ namespace EVRALIX
             layer.Name = layerName;            
             layer.LoadFromFile(fileName);
 
-            m_layers.AddLayer((object)layer, true, true);
+            m_layers.AddLayer(layer, true, true);
             m_bounds.Check(layer.Bounds);
         }
 
@@ -615,7 +615,7 @@ namespace EVRALIX
             layer.LoadFromFile(fileName);
 
             // ADCP layers are added without widening m_bounds.
-            m_layers.AddLayer((object)layer, true, true);
+            m_layers.AddLayer(layer, true, true);
         }
 
         /// <summary>

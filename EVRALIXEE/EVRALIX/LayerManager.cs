@@ -516,7 +516,7 @@ namespace EVRALIX
                         {
                             // Every loaded object is placed at the centroid of the viewer's
                             // bounds, whatever position the file gave.
-                            obj.Position = new Vector3((float)viewer.Bounds.Centroid.X, (float)viewer.Bounds.Centroid.Y, (float)viewer.Bounds.Centroid.Z);
+                            obj.Position = new Vector3(viewer.Bounds.Centroid.X, viewer.Bounds.Centroid.Y, viewer.Bounds.Centroid.Z);
                         }
                     }
                 }

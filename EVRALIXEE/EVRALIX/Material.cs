@@ -68,7 +68,7 @@ namespace EVRALIX
                 float v = 0.01f * value;
                 for (int n = 0; n < 3; n++)
                 {
-                    m_specular[(int)n] = v;
+                    m_specular[n] = v;
                 }
                 m_modified = true;
             }
@@ -85,7 +85,7 @@ namespace EVRALIX
                 float v = 0.01f * value;
                 for (int n = 0; n < 3; n++)
                 {
-                    m_ambient[(int)n] = v;
+                    m_ambient[n] = v;
                 }
                 m_modified = true;
             }
@@ -102,7 +102,7 @@ namespace EVRALIX
                 float v = 0.01f * value;
                 for (int n = 0; n < 3; n++)
                 {
-                    m_diffuse[(int)n] = v;
+                    m_diffuse[n] = v;
                 }
                 m_modified = true;
             }
@@ -119,7 +119,7 @@ namespace EVRALIX
                 float v = 0.01f * value;
                 for (int n = 0; n < 3; n++)
                 {
-                    m_emission[(int)n] = v;
+                    m_emission[n] = v;
                 }
                 m_modified = true;
             }

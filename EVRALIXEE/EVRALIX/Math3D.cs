@@ -169,8 +169,8 @@ namespace EVRALIX
         {
             OpenTK.Vector4 vec;
 
-            vec.X = 2.0f * mouse.X / (float)viewport.Width - 1;
-            vec.Y = -(2.0f * mouse.Y / (float)viewport.Height - 1);
+            vec.X = 2.0f * mouse.X / viewport.Width - 1;
+            vec.Y = -(2.0f * mouse.Y / viewport.Height - 1);
             vec.Z = mouse.Z;
             vec.W = 1.0f;
 

@@ -426,7 +426,7 @@ void main()
                 }
                 if (Geometry.IsClosed(m_points[count - 1], point, tolerance))
                 {
-                    return (double)(count - 1);
+                    return count - 1;
                 }
                 return -1;
             }
@@ -435,7 +435,7 @@ void main()
             {
                 if (Geometry.IsClosed(m_points[i], point, tolerance))
                 {
-                    return (double)i;
+                    return i;
                 }
             }
 
@@ -445,7 +445,7 @@ void main()
                 {
                     double seg = Geometry.IsNearBy(point.X, point.Y, m_points[i].X, m_points[i].Y,
                         m_points[i + 1].X, m_points[i + 1].Y, tolerance);
-                    if (seg >= 0) return (double)i + seg;
+                    if (seg >= 0) return i + seg;
                 }
             }
             return -1;
@@ -855,7 +855,7 @@ void main()
                     GL.Begin(PrimitiveType.LineStrip);
                     for (i = 0; i <= numPoints; ++i)
                     {
-                        point = BSplineVertex((float)i / (float)numPoints);
+                        point = BSplineVertex(i / (float)numPoints);
                         if (viewer != null) viewer.Vertex(point); else GL.Vertex3(point.X, point.Y, point.Z);
                     }
                     GL.End();
@@ -943,7 +943,7 @@ void main()
                     GL.Begin(PrimitiveType.LineStrip);
                     for (i = 0; i <= numPoints; i++)
                     {
-                        pt = BSplineVertex((float)i / (float)numPoints);
+                        pt = BSplineVertex(i / (float)numPoints);
                         viewer.Vertex(pt);
                     }
                     GL.End();
@@ -985,7 +985,7 @@ void main()
 
                     for (i = 0; i <= numPoints; i++)
                     {
-                        pt = BSplineVertex((float)i / (float)numPoints);
+                        pt = BSplineVertex(i / (float)numPoints);
                         viewer.Vertex(pt);
                     }
                 }
@@ -1019,7 +1019,7 @@ void main()
                         GL.Begin(PrimitiveType.LineStrip);
                         for (i = 0; i <= numPoints; i++)
                         {
-                            pt = BSplineVertex((float)i / (float)numPoints);
+                            pt = BSplineVertex(i / (float)numPoints);
                             GL.Vertex3(pt.X, pt.Y, pt.Z);
                         }
                         GL.End();
@@ -1124,7 +1124,7 @@ void main()
 
                 for (int i = 0; i < pointCount; i++)
                 {
-                    pt = BSplineVertex((float)i / (float)(pointCount - 1));
+                    pt = BSplineVertex(i / (float)(pointCount - 1));
                     m_vertices[i] = viewer.Transform((float)pt.X, (float)pt.Y, (float)pt.Z);
                     vectors.Add(new Vector4(lineColor.R / 255.0f, lineColor.G / 255.0f, lineColor.B / 255.0f, 1.0f));
                     colors_p3d.Add(new Vector4(1, 0, 0, 1));
@@ -1613,7 +1613,7 @@ void main()
 
                 for (int i = 0; i <= numPoints; i++)
                 {
-                    increment = (float)i / (float)numPoints;
+                    increment = i / (float)numPoints;
                     Point3D pt = BSplineVertex((float)increment);
                     if (point.IsCloseTo(pt, tolerance))
                     {

@@ -329,7 +329,7 @@ namespace EVRALIX
                 {
                     // DelayCreation reads only the header, so the pixel size is known without
                     // decoding the whole image.
-                    BitmapFrame img = BitmapFrame.Create((System.IO.Stream)fs,
+                    BitmapFrame img = BitmapFrame.Create(fs,
                                                          BitmapCreateOptions.DelayCreation,
                                                          BitmapCacheOption.None);
                     int width = img.PixelWidth;
@@ -589,8 +589,8 @@ namespace EVRALIX
             float x, y;
             WorldToImage(wx, wy, out x, out y);
             // Division by a zero width or height gives infinite or NaN texture coordinates.
-            tx = x / (float)m_width;
-            ty = y / (float)m_height;
+            tx = x / m_width;
+            ty = y / m_height;
         }
         //-----------------------------------------------------------------------------
         public override string ToString()

@@ -1978,8 +1978,8 @@ namespace EVRALIX
 			int newNX, newNY;
             if (this.NX + grid.NX > this.NY + grid.NY)
             {
-                newNX = (int)Math.Max(this.NX + 1, grid.NX + 1);
-                newNY = (int)(this.NY + grid.NY + 5);
+                newNX = Math.Max(this.NX + 1, grid.NX + 1);
+                newNY = this.NY + grid.NY + 5;
                 // Resizing to newNX and newNY also adds spare zero nodes past the merged grid.
                 // Those spare nodes count in the new NX and NY.
                 ArrayResize.Resize2D(ref this.X, newNX, newNY);
@@ -1999,8 +1999,8 @@ namespace EVRALIX
             }
             else
             {
-                newNX = (int)(this.NX + grid.NX + 5);
-                newNY = (int)Math.Max(this.NY + 1, grid.NY + 1);
+                newNX = this.NX + grid.NX + 5;
+                newNY = Math.Max(this.NY + 1, grid.NY + 1);
                 ArrayResize.Resize2D(ref this.X, newNX, newNY);
                 ArrayResize.Resize2D(ref this.Y, newNX, newNY);
                 ArrayResize.Resize2D(ref this.Code, newNX, newNY);

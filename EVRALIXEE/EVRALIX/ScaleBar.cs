@@ -130,8 +130,8 @@ namespace EVRALIX
 			int x0 = Width / 2;
 			// hw is half the bar length, rounded up, and pw is a quarter of it. The right half is
 			// filled, and a tick marks the quarter point left of center.
-			int hw = (int)((m_length + 1) / 2);
-			int pw = (int)((m_length + 2) / 4);
+			int hw = (m_length + 1) / 2;
+			int pw = (m_length + 2) / 4;
 			using (SolidBrush fill = new SolidBrush(m_pen.Color)) g.FillRectangle(fill, x0, m_margin, hw, m_thick);
 			g.DrawRectangle(m_pen, x0 - hw, m_margin, m_length, m_thick);
 			g.DrawLine(m_pen, x0 - pw, m_margin, x0 - pw, m_margin + m_thick);

@@ -609,7 +609,7 @@ namespace EVRALIX
                 Point3D node = Nodes[i];
                 if (point.IsCloseTo(node, tolerance))
                 {                    
-                    node.Tag = (object)this;
+                    node.Tag = this;
                     selectedIndex = i;
                     return i;
                 }

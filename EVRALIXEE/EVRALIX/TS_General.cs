@@ -142,7 +142,7 @@ namespace EVRALIX
                 // zero from the clearing loop above.
                 output[2 * s - 1] = input[s];
             }
-            FFT_FOUR1(output, (object)nPow, 1L);
+            FFT_FOUR1(output, nPow, 1L);
 
             // This zeroes every bin above nCut together with its negative-frequency mirror, so
             // only the lowest nCut frequencies survive the inverse transform.
@@ -150,12 +150,12 @@ namespace EVRALIX
             {
                 output[s] = 0f;
             }
-            FFT_FOUR1(output, (object)nPow, -1L);
+            FFT_FOUR1(output, nPow, -1L);
             for (s = 1; s <= nInput; s++)
             {
                 // The inverse transform is unscaled, so each real part is divided by nPow to bring
                 // it back to the input's magnitude.
-                output[s] = output[2 * s - 1] / (double)nPow;
+                output[s] = output[2 * s - 1] / nPow;
             }
 
             for (s = (nInput + 1); s <= 2 * nPow; s++)
@@ -187,7 +187,7 @@ namespace EVRALIX
                 output[2 * s - 1] = input[s];
             }
 
-            FFT_FOUR1(output, (object)nPow, 1L);
+            FFT_FOUR1(output, nPow, 1L);
             // This clears the lowest 2·nCut slots (nCut complex bins) of the spectrum, removing
             // the low-frequency content.
             for (s = 1; s <= 2 * nCut; s++)
@@ -203,10 +203,10 @@ namespace EVRALIX
             {
                 output[s] = 0;
             }
-            FFT_FOUR1(output, (object)nPow, -1L);
+            FFT_FOUR1(output, nPow, -1L);
             for (s = 1; s <= nInput; s++)
             {
-                output[s] = output[2 * s - 1] / (double)nPow;
+                output[s] = output[2 * s - 1] / nPow;
             }
             for (s = nInput + 1; s <= 2 * nPow; s++)
             {
@@ -291,16 +291,16 @@ namespace EVRALIX
             // leaves xt all zeros.
             if (iType == 1)
             {
-                FFT_FilterType1(hyt, xt, (object)nFilter, nFilter, dt, fmax);
+                FFT_FilterType1(hyt, xt, nFilter, nFilter, dt, fmax);
             }
             else if (iType == 2)
             {
-                FFT_FilterType2(hyt, xt, (object)nFilter, nFilter, dt, fmax);
+                FFT_FilterType2(hyt, xt, nFilter, nFilter, dt, fmax);
             }
 
             for (i = 1; i <= nPoints; i++)
             {
-                YVal[i - 1] = (double)xt[i];
+                YVal[i - 1] = xt[i];
             }
         }
 
@@ -438,11 +438,11 @@ namespace EVRALIX
                     result = result + 1;
 
                     double time0T = xtArr[jt - 1];
-                    yt1 = src[jt - 1].Y == (float)-999 ? total : src[jt - 1].Y;  // Data Point Value
+                    yt1 = src[jt - 1].Y == -999 ? total : src[jt - 1].Y;  // Data Point Value
 
                     double timeT = xtArr[jt];
 
-                    yt = src[jt].Y == (float)-999 ? total : src[jt].Y;  // Data Point Value
+                    yt = src[jt].Y == -999 ? total : src[jt].Y;  // Data Point Value
 
                     if ((xt == timeT) || (timeT - time0T == 0))     // xt is equal to timeT
                     {
@@ -511,14 +511,14 @@ namespace EVRALIX
 
             // X values are in days and peak periods in hours; both become seconds for
             // FFT_Filter_2. f converts back to hours for the title text.
-            timestep *= (double)86400;           // Convert to seconds
-            peakperiod *= (double)3600;          // Convert to seconds
+            timestep *= 86400;           // Convert to seconds
+            peakperiod *= 3600;          // Convert to seconds
 
             // Create New Series
             if (filterApply == 2)      // Single
                 TS_General.NewSeries(out series, beltavia1, sta, series.Points, series.Title, xaxis, yaxis, mseries);
 
-            f = (float)peakperiod / (float)3600;
+            f = (float)peakperiod / 3600;
 
             // Low Pass
             if (FilterMethod == 1)
@@ -562,7 +562,7 @@ namespace EVRALIX
             if (timestep <= 0 || timestep > HrAvg) return;
 
             // From here on, timestep is in days, to match the X values.
-            timestep /= (float)24;
+            timestep /= 24;
 
             // Number of output points
             int nOutPts = (int)((data.Data[data.Data.Count - 1].X - data.Data[0].X) / timestep + 1d);

@@ -474,8 +474,8 @@ namespace EVRALIX
           // Tile corners use a fixed 256-pixel tile regardless of the source's TileSize.
           float mapLeftX = OsmMercator.xToLon(m_xtile * 256, m_zoom);
           float mapTopY = OsmMercator.yToLat(m_ytile * 256, m_zoom);
-          float mapRightX = OsmMercator.xToLon((int)(m_xtile + 1) * 256, m_zoom);
-          float mapBottomY = OsmMercator.yToLat((int)(m_ytile + 1) * 256, m_zoom);
+          float mapRightX = OsmMercator.xToLon((m_xtile + 1) * 256, m_zoom);
+          float mapBottomY = OsmMercator.yToLat((m_ytile + 1) * 256, m_zoom);
           double leftUTMX, rightUTMX, leftUTMY, rightUTMY;
           // if the tile is UTM -> convert tile of the screen Pseudo-mercator to UTM
           if (m_isUTM)

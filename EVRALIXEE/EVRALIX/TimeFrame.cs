@@ -248,8 +248,8 @@ namespace EVRALIX
                             // one time, because Times[0] and the last element are read.
                             for (int k = 0; k < m_model.NPSER; k++)
                             {
-                                min = Math.Min(min, ((EFDC_DataSeries)m_model.PSER[k]).Times[0]);
-                                max = Math.Max(max, ((EFDC_DataSeries)m_model.PSER[k]).Times[((EFDC_DataSeries)m_model.PSER[k]).Times.Length - 1]);
+                                min = Math.Min(min, m_model.PSER[k].Times[0]);
+                                max = Math.Max(max, m_model.PSER[k].Times[m_model.PSER[k].Times.Length - 1]);
                             }
                             HarmonicDataSeries series2 = m_model.HARSER[cell.NPFOR - 1];
                             double span = max - min;
@@ -313,7 +313,7 @@ namespace EVRALIX
                         BcFlowCell cell2 = (BcFlowCell)bcGroup.Cells[0];
                         if (series == null)
                         {
-                            this.SetConst((float)cell2.QSSE);
+                            this.SetConst(cell2.QSSE);
                         }
                     }
                     else if (bcGroup.Cells[0] is BcWRCell)
@@ -321,7 +321,7 @@ namespace EVRALIX
                         BcWRCell cell3 = (BcWRCell)bcGroup.Cells[0];
                         if (series == null) 
                         {
-                            this.SetConst((float)cell3.QWRE);
+                            this.SetConst(cell3.QWRE);
                         }
                     }
                     else if (bcGroup.Cells[0] is BcJetPlumeCell)
@@ -329,7 +329,7 @@ namespace EVRALIX
                         BcJetPlumeCell cell4 = (BcJetPlumeCell)bcGroup.Cells[0];
                         if (series == null)
                         {
-                            this.SetConst((float)cell4.QQJP);
+                            this.SetConst(cell4.QQJP);
                         }
                     }
                     else if (bcGroup.Cells[0] is BcStructCell)
@@ -506,7 +506,7 @@ namespace EVRALIX
             if (this.Data is WindDataSeries && time >= this.m_begin && time <= this.m_end)
             {
                 WindDataSeries data = (WindDataSeries)this.Data;
-                double[] vals = ((EFDC_DataSeries)data).Interpolate(this.m_time, 0, null);
+                double[] vals = data.Interpolate(this.m_time, 0, null);
                 if (vals != null)
                 {
                     this.m_vx = (float)vals[0];
@@ -591,7 +591,7 @@ namespace EVRALIX
                     atmData = (AtmosphericDataSeries)this.Data;
                     if (atmData == null) { axis.Dispose(); brush.Dispose(); return; }
 
-                    pt1 = this.ToScreenTS((float)this.m_time, (float)0);
+                    pt1 = this.ToScreenTS((float)this.m_time, 0);
 
                     g.DrawLine(axis, m_margin, m_margin+rect.Top, m_margin, height+rect.Top);
                     g.DrawLine(axis, m_margin, height, m_margin + width, height);
@@ -601,10 +601,10 @@ namespace EVRALIX
 
                     // The first point uses the series' own Values table, while later points use
                     // m_YVal; the two must hold the same data for this branch.
-                    pt2 = this.ToScreenTS((float)atmData.Times[this.m_beginidx], (float)atmData.Values[this.m_beginidx, this.m_atm]);
+                    pt2 = this.ToScreenTS((float)atmData.Times[this.m_beginidx], atmData.Values[this.m_beginidx, this.m_atm]);
                     for (int k = this.m_beginidx+1; k <= this.m_endidx; k++)
                     {
-                        pt1 = this.ToScreenTS((float)this.m_XVal[k], (float)this.m_YVal[k, this.m_atm]);
+                        pt1 = this.ToScreenTS((float)this.m_XVal[k], this.m_YVal[k, this.m_atm]);
                         g.DrawLine(this.LineStyle, pt2, pt1);
                         pt2 = pt1;
                     }
@@ -613,7 +613,7 @@ namespace EVRALIX
                 case FrameType.OpenBCTS:
                         if (this.m_XVal != null && this.m_YVal != null)
                         {
-                            pt1 = this.ToScreenTS((float)this.m_time, (float)0);
+                            pt1 = this.ToScreenTS((float)this.m_time, 0);
 
                             g.DrawLine(axis, m_X0, m_margin + rect.Top, m_X0, m_margin + height + rect.Top);
                             g.DrawLine(axis, m_margin + rect.Left, m_Y0, m_margin + width+rect.Left, m_Y0);
@@ -630,7 +630,7 @@ namespace EVRALIX
                 case FrameType.TimeSeries:
                         if (this.m_XVal != null && this.m_YVal != null)
                         {
-                            pt1 = this.ToScreenTS((float)this.m_time, (float)0);
+                            pt1 = this.ToScreenTS((float)this.m_time, 0);
 
                             g.DrawLine(axis, m_X0 - width / 2, m_margin + rect.Top, m_X0 - width / 2, m_margin + height + rect.Top);
                             g.DrawLine(axis, m_margin + rect.Left, m_margin + height + rect.Top, m_margin + width + rect.Left, m_margin + height + rect.Top);
@@ -830,8 +830,8 @@ namespace EVRALIX
             // FrameType is read as a float and truncated to the enum's integer value.
             this.Type = (FrameType)(int)fi.ReadFloat(Section, "FrameType", 0);
 
-            this.m_sourceid = (int) fi.ReadInteger(Section, "Source.Index", -1);
-            this.m_sourcetype = (int) fi.ReadInteger(Section, "Source.Type", -1);
+            this.m_sourceid = fi.ReadInteger(Section, "Source.Index", -1);
+            this.m_sourcetype = fi.ReadInteger(Section, "Source.Type", -1);
             this.m_size.Width = (float)fi.ReadFloat(Section, "Size.Width", 0);
             this.m_size.Height = (float)fi.ReadFloat(Section, "Size.Height", 0);
         }//=======================================================================

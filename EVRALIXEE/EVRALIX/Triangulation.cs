@@ -110,7 +110,7 @@ namespace EVRALIX
 
             ConstraintOptions options = new ConstraintOptions();
             QualityOptions quality = new QualityOptions();
-            Mesh mesh = (Mesh)polygon.Triangulate(options, quality);
+            Mesh mesh = polygon.Triangulate(options, quality);
 
             SetArray(mesh); // Set arrays
         }
@@ -167,7 +167,7 @@ namespace EVRALIX
 
             ConstraintOptions options = new ConstraintOptions();
             QualityOptions quality = new QualityOptions();
-            Mesh mesh = (Mesh)polygon.Triangulate(options, quality);
+            Mesh mesh = polygon.Triangulate(options, quality);
 
             SetArray(mesh);
         }

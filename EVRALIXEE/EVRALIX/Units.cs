@@ -179,7 +179,7 @@ namespace EVRALIX
             // Activator.CreateInstance throw.
             foreach (Type t in Assembly.GetAssembly(typeof(Units)).GetTypes().Where(t => t.IsClass && !t.IsAbstract && (t.IsSubclassOf(typeof(Units)) || t == typeof(Units))))
             {
-                Units u = (Units)Activator.CreateInstance(t) as Units;
+                Units u = (Units)Activator.CreateInstance(t);
                 // The first type whose default constructor sets a matching ID wins, so duplicate
                 // IDs resolve by type enumeration order. An unknown id returns null.
                 if (u.ID == id) return u;

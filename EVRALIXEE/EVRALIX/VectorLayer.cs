@@ -414,7 +414,7 @@ namespace EVRALIX
             }
             ConstraintOptions options = new ConstraintOptions();
             QualityOptions quality = new QualityOptions();
-            Mesh mesh = (Mesh)polygon.Triangulate(options, quality);
+            Mesh mesh = polygon.Triangulate(options, quality);
 
             // Triangle.NET may drop duplicate points, so the vertex count can be lower than the
             // input count.

@@ -92,9 +92,9 @@ namespace EVRALIX
                 m_scale.Z = (float)f;
 
                 // The shift moves the scaled centre to the origin.
-                m_shift.X = (float)(-m_scale.X * center.X);
+                m_shift.X = -m_scale.X * center.X;
                 m_shift.Y = (float)(-m_scale.Y* center.Y);
-                m_shift.Z = (float)(-m_scale.Z * center.Z);
+                m_shift.Z = -m_scale.Z * center.Z;
             }
             else
             {
@@ -103,9 +103,9 @@ namespace EVRALIX
                 m_scale.Y = 1f;
                 m_scale.Z = 1f;
                 
-                m_shift.X = (float)(-m_scale.X * center.X);
+                m_shift.X = -m_scale.X * center.X;
                 m_shift.Y = (float)(-m_scale.Y* center.Y);
-                m_shift.Z = (float)(-m_scale.Z * center.Z);
+                m_shift.Z = -m_scale.Z * center.Z;
             }
         }
 

@@ -730,13 +730,13 @@ namespace EVRALIX
                 // Stipple factor 1 repeats each 16-bit pattern once per 16 pixels. Any other dash
                 // style, including Solid, switches stippling off.
                 if (style.DashStyle == DashStyle.Dot)
-                    GL.LineStipple(1, unchecked((short)0x0101));
+                    GL.LineStipple(1, unchecked(0x0101));
                 else if (style.DashStyle == DashStyle.Dash)
-                    GL.LineStipple(1, unchecked((short)0x00ff));
+                    GL.LineStipple(1, unchecked(0x00ff));
                 else if (style.DashStyle == DashStyle.DashDot)
-                    GL.LineStipple(1, unchecked((short)0x0f0f));
+                    GL.LineStipple(1, unchecked(0x0f0f));
                 else if (style.DashStyle == DashStyle.DashDotDot)
-                    GL.LineStipple(1, unchecked((short)0x1c47));
+                    GL.LineStipple(1, unchecked(0x1c47));
                 else
                     GL.Disable(EnableCap.LineStipple);
             }

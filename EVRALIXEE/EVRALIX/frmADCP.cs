@@ -44,7 +44,7 @@ namespace EVRALIX
             uint x, y;
             // Effective DPI of the primary screen; read after InitializeComponent.
             ScreenExtensions.GetDpi(Screen.PrimaryScreen, DpiType.Effective, out x, out y);
-            _dpi = (float)x;
+            _dpi = x;
             menu.MenuItems.Add("Remove", new EventHandler(menu_RemoveObject));
             menu.MenuItems.Add("Clear all", new EventHandler(menu_ClearAll));
             lstFiles.ContextMenu = menu;

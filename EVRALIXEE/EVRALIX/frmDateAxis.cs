@@ -74,7 +74,7 @@ namespace EVRALIX
 			InitializeComponent();
 			chart = parent;
 			chartAxis = axis;
-			if ((object)chartAxis != null)
+			if (chartAxis != null)
 			{
 				LoadAxis();
 				LoadDateAxis();
@@ -244,7 +244,7 @@ namespace EVRALIX
 		private void btnOK_Click(object e, EventArgs g)
 		{
 			// With no axis, OK closes the dialog without saving anything.
-			if ((object)chartAxis != null)
+			if (chartAxis != null)
 			{
 				chartAxis.Title.Text = txtTitle.Text;
 				chartAxis.Title.Font = new Font(txtTitle.Font.Name, chartAxis.Title.Font.Size, txtTitle.Font.Style, chartAxis.Title.Font.Unit);

@@ -78,7 +78,7 @@ namespace EVRALIX
                 colorBoxOver.Color = myLayer.ColorRamp.OverColor;
                 // Opacity is cast to int for a track bar whose Maximum is 255. This relies on the
                 // stored opacity staying within 0 to 255.
-                trackBarOpacity.Value = (int)myLayer.ColorRamp.Opacity;
+                trackBarOpacity.Value = myLayer.ColorRamp.Opacity;
                 chkVector.Checked = myLayer.IsVector;
                 cboStdColorRamp.ColorRamp = myLayer.ColorRamp;
                 chkSingleColor.Checked = (myLayer.ColorRamp.Type == ColorFillStyle.SingleColor);

@@ -54,7 +54,7 @@ namespace EVRALIX
             if (legend != null)
             {
                 m_legend = new EVRALIX.EE.ChartLegend(legend.Parent, new PointF(legend.Location.X, legend.Location.Y), legend.Dock);
-                this.m_legend.SetProperties((ChartLegend)legend, true, false);
+                this.m_legend.SetProperties(legend, true, false);
                 // LocRightTop only toggles button enablement; passing !isMultiChart turns the
                 // list-changing buttons off for multi-chart use.
                 this.LocRightTop(!isMultiChart);
@@ -163,8 +163,8 @@ namespace EVRALIX
         {
             // The skip spinner may go up to Points.Count - 1; with an empty series that is -1, and
             // a stored SkipPoints above the maximum is clamped down to it.
-            numSkipPts.Maximum = (decimal)(e.Points.Count - 1);
-            numSkipPts.Value = ((decimal)e.SkipPoints > this.numSkipPts.Maximum) ? numSkipPts.Maximum : (decimal)e.SkipPoints;
+            numSkipPts.Maximum = e.Points.Count - 1;
+            numSkipPts.Value = (e.SkipPoints > this.numSkipPts.Maximum) ? numSkipPts.Maximum : e.SkipPoints;
             chkSkipSymb.Checked = e.IsSkipSymb;
             chkshowline.Checked = e.ShowLine;
             chkshowsymbol.Checked = e.ShowSymbol;
@@ -309,7 +309,7 @@ namespace EVRALIX
                
                 // The edited legend clone is copied back to the caller's legend only here, so
                 // legend edits are dropped on Cancel.
-                this.m_legend_org.SetProperties((ChartLegend)this.m_legend, true, false);
+                this.m_legend_org.SetProperties(m_legend, true, false);
                 this.m_legend_org.Title.Text = this.m_legend.Title.Text;
             }
         }
@@ -2408,7 +2408,7 @@ namespace EVRALIX
             // 
             // cmdMoveup
             // 
-            this.cmdMoveup.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmdMoveup.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.cmdMoveup.Location = new System.Drawing.Point(321, 161);
             this.cmdMoveup.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
             this.cmdMoveup.Name = "cmdMoveup";
@@ -2531,7 +2531,7 @@ namespace EVRALIX
             // 
             // mathOp12
             // 
-            this.mathOp12.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.mathOp12.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.mathOp12.Name = "mathOp12";
             this.mathOp12.Size = new System.Drawing.Size(92, 27);
             this.mathOp12.Text = "1";
@@ -2623,7 +2623,7 @@ namespace EVRALIX
             // 
             // mathOp1
             // 
-            this.mathOp1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.mathOp1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.mathOp1.Name = "mathOp1";
             this.mathOp1.Size = new System.Drawing.Size(92, 27);
             this.mathOp1.Text = "1";

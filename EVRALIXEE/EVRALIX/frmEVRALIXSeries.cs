@@ -613,7 +613,7 @@ namespace EVRALIX
 			// 
 			// btnUp
 			// 
-			this.btnUp.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnUp.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.btnUp.Location = new System.Drawing.Point(235, 25);
 			this.btnUp.Name = "btnUp";
 			this.btnUp.Size = new System.Drawing.Size(29, 90);
@@ -723,7 +723,7 @@ namespace EVRALIX
 			// 
 			// ToolStripTextBox1
 			// 
-			this.ToolStripTextBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.ToolStripTextBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.ToolStripTextBox1.Name = "ToolStripTextBox1";
 			this.ToolStripTextBox1.Size = new System.Drawing.Size(70, 25);
 			this.ToolStripTextBox1.Text = "1";
@@ -814,7 +814,7 @@ namespace EVRALIX
 			// 
 			// ToolStripTextBox2
 			// 
-			this.ToolStripTextBox2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.ToolStripTextBox2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.ToolStripTextBox2.Name = "ToolStripTextBox2";
 			this.ToolStripTextBox2.Size = new System.Drawing.Size(70, 25);
 			this.ToolStripTextBox2.Text = "1";
@@ -1336,10 +1336,10 @@ namespace EVRALIX
 		{
 			// Skip count is capped at Points.Count - 1. A series with zero points gives a maximum
 			// of -1, and NumericUpDown then raises Minimum to -1 as well.
-			nbrSymbolSkip.Maximum = (decimal)(lSerie.Points.Count - 1);
+			nbrSymbolSkip.Maximum = lSerie.Points.Count - 1;
 			// Clamped to the new maximum because assigning a Value above Maximum throws
 			// ArgumentOutOfRangeException.
-			nbrSymbolSkip.Value = (decimal)lSerie.SkipPoints > nbrSymbolSkip.Maximum ? nbrSymbolSkip.Maximum : (decimal)lSerie.SkipPoints;
+			nbrSymbolSkip.Value = lSerie.SkipPoints > nbrSymbolSkip.Maximum ? nbrSymbolSkip.Maximum : lSerie.SkipPoints;
 			chkSkipSymbolLine.Checked = lSerie.IsSkipSymb;
 			optTransform.Checked = lSerie.bTranform;
 			chkBarVisible.Checked = lSerie.ShowBar;
@@ -2459,11 +2459,11 @@ namespace EVRALIX
 		{
 			// The symbol and line setters push the series' symbol and pen into the style controls
 			// so the previews match the selected series.
-			if ((lSeries.Symbol != (System.Object)null))
+			if ((lSeries.Symbol != null))
 			{
 				Symbol = lSeries.Symbol;
 			}
-			if (lSeries.LineStyle != (System.Object)null)
+			if (lSeries.LineStyle != null)
 			{
 				Style = lSeries.LineStyle;
 			}

@@ -1207,7 +1207,7 @@ namespace EVRALIX
             this.dataGrid.AllowUserToResizeRows = false;
             headerStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             headerStyle.BackColor = System.Drawing.SystemColors.Control;
-            headerStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            headerStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             headerStyle.ForeColor = System.Drawing.SystemColors.WindowText;
             headerStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             headerStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1225,7 +1225,7 @@ namespace EVRALIX
             this.dataGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             cellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             cellStyle.BackColor = System.Drawing.SystemColors.Window;
-            cellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            cellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             cellStyle.ForeColor = System.Drawing.SystemColors.ControlText;
             cellStyle.Format = "N3";
             cellStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;

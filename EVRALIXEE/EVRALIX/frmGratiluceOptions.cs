@@ -91,7 +91,7 @@ namespace EVRALIX
 				txtYmax.Text = layer.Ymax.ToString();
 				txtDelta.Text = layer.Delta.ToString();
 				txtFormat.Text = layer.LabelFormat;
-				numPointCount.Value = (decimal)layer.PointCount;
+				numPointCount.Value = layer.PointCount;
 
 				if (layer.Projection != null)
 				{
@@ -473,7 +473,7 @@ namespace EVRALIX
             // 
             // cmbCoordSys
             // 
-            this.cmbCoordSys.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbCoordSys.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cmbCoordSys.FormattingEnabled = true;
             this.cmbCoordSys.Location = new System.Drawing.Point(103, 18);
             this.cmbCoordSys.Name = "cmbCoordSys";
@@ -534,7 +534,7 @@ namespace EVRALIX
             // 
             // cmbUnits
             // 
-            this.cmbUnits.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbUnits.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cmbUnits.FormattingEnabled = true;
             this.cmbUnits.Location = new System.Drawing.Point(293, 85);
             this.cmbUnits.Name = "cmbUnits";

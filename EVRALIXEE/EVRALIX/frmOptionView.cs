@@ -147,7 +147,7 @@ namespace EVRALIX
 
 				// Adds the grid's left offset on both sides plus 30 pixels of margin, and never
 				// goes narrower than the button panel plus 20.
-				int w = (int) (dgWidth + (dgvData.Location.X) * 2) + 30;
+				int w = dgWidth + (dgvData.Location.X) * 2 + 30;
 				w = (w < panel1.Width + 20)?panel1.Width + 20: w;
 			
 				int titleW = TextRenderer.MeasureText(this.Text, SystemFonts.CaptionFont).Width;
@@ -281,7 +281,7 @@ namespace EVRALIX
 
 				dgvData.ScrollBars = ScrollBars.Both;
 
-				int w = (int) (dgWidth + (dgvData.Location.X) * 2) + 30;
+				int w = dgWidth + (dgvData.Location.X) * 2 + 30;
 				w = (w < panel1.Width + 20)?panel1.Width + 20: w;
 			
 				// Adds 150 pixels to the caption width so the title is not clipped by the

@@ -483,7 +483,7 @@ namespace EVRALIX
                 {
                     frmChartViewSetting frm = new frmChartViewSetting(EEChart1,
                       EEChart1.MainTitle,
-                      EEChart1.SubTitle, (ChartLegend)EEChart1.Legend);
+                      EEChart1.SubTitle, EEChart1.Legend);
 
                     frm.OnChange += OnChange;
                     if (frm.ShowDialog() == DialogResult.OK)

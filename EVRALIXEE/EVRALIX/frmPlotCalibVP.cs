@@ -365,7 +365,7 @@ namespace EVRALIX
                             for (int ic = 0; ic < nCharts; ic++)
                             {
                                 EFDCChart chart = new EFDCChart();
-                                chart.SetProperties((BeltaVia)chart0, true);
+                                chart.SetProperties(chart0, true);
                                 chart.BottomAxis = chart0.PrimaryXAxis();
                                 chart.LeftAxis = chart0.PrimaryYAxis();
                                 line = sr.ReadLine().Trim();
@@ -905,7 +905,7 @@ namespace EVRALIX
             this.mtChart.cHeight = 400;
             this.mtChart.Contour = null;
             this.mtChart.cWidth = 800;
-            this.mtChart.DateBase = new System.DateTime(((long)(0)));
+            this.mtChart.DateBase = new System.DateTime(0);
             this.mtChart.Dock = System.Windows.Forms.DockStyle.Fill;
             this.mtChart.LeftAxisQuantity = null;
             this.mtChart.Location = new System.Drawing.Point(0, 0);

@@ -373,7 +373,7 @@ namespace EVRALIX
                         height = (Profile.YQuantity != null) ? Profile.YQuantity.DisplayValue(cprf.LayThick[k]) : cprf.LayThick[k];
                     }
 
-                    info += String.Format("\n   DX({2}): {0}   DY({2}): {1}", m.ConvertTo((double)cprf.cell.DX, x), m.ConvertTo((double)cprf.cell.DY, x), x.AsPrefix());
+                    info += String.Format("\n   DX({2}): {0}   DY({2}): {1}", m.ConvertTo(cprf.cell.DX, x), m.ConvertTo(cprf.cell.DY, x), x.AsPrefix());
                     info += String.Format("\n   X({2}): {0}   Elevation" + d + "({3}): {1}", m.ConvertTo(sx, x), parZ.Units[0].ConvertTo(eye, parZ.Units[(int)parZ.UnitSystem]), x.AsPrefix(), y.AsPrefix());
                     // Thickness and exaggeration lines are added only when the thickness is
                     // actually exaggerated.
@@ -391,7 +391,7 @@ namespace EVRALIX
                     eye = (Profile.YQuantity != null) ? Profile.YQuantity.DisplayValue(eye) : eye;
                     height = cprf.Depth * m_model.Grid.DZCK(cprf.cell.ID - 1, lidx);          // cell height
 
-                    info += String.Format("\n   DX({2}): {0}   DY({2}): {1}   DZ({4}): {3}", m.ConvertTo((double)cprf.cell.DX, x), m.ConvertTo((double)cprf.cell.DY, x), x.AsPrefix(), m.ConvertTo(height, y), y.AsPrefix());
+                    info += String.Format("\n   DX({2}): {0}   DY({2}): {1}   DZ({4}): {3}", m.ConvertTo(cprf.cell.DX, x), m.ConvertTo(cprf.cell.DY, x), x.AsPrefix(), m.ConvertTo(height, y), y.AsPrefix());
                     info += String.Format("\n   X({2}): {0}   Elevation" + d + "({3}): {1}", m.ConvertTo(sx, x), parZ.Units[0].ConvertTo(eye, parZ.Units[(int)parZ.UnitSystem]), x.AsPrefix(), y.AsPrefix());
                 }
 

@@ -431,8 +431,8 @@ namespace EVRALIX
                 + string.Format("Time range \r\n{0}\r\nto\r\n{1}  {2:yyyy-MM-dd HH:mm:ss.ff} to {3:yyyy-MM-dd HH:mm:ss.ff} ",
                                     m_model.Results.Times[0],
                                     m_model.Results.Times[m_model.Results.Times.Length - 1],
-                                    m_model.Timing.DateBase.AddDays((double)m_model.Results.Times[0]),
-                                    m_model.Timing.DateBase.AddDays((double)m_model.Results.Times[m_model.Results.Times.Length - 1]));
+                                    m_model.Timing.DateBase.AddDays(m_model.Results.Times[0]),
+                                    m_model.Timing.DateBase.AddDays(m_model.Results.Times[m_model.Results.Times.Length - 1]));
 
             string defaultResponse = timeControl1.TimeArray.IsJulian ? timeControl1.GetTime(m_model.Timing.DateBase).ToString() :
                                      timeControl1.Value.ToString(timeControl1.TimeArray.Format);

@@ -345,14 +345,14 @@ namespace EVRALIX
 			{
 				// Notches come as multiples of 120, so one notch gives multiplier 0.9: the span
 				// shrinks to 90% around the cursor, zooming in.
-				multiplier = 1.0 - (double)(e.Delta) / 1200.0;
+				multiplier = 1.0 - e.Delta / 1200.0;
 			}
 			else
 			{
 				// Wheel-down uses the reciprocal so one notch out (Delta -120) gives 1/0.9,
 				// exactly undoing one notch in; 1 + Delta/1200 hits zero at Delta -1200, so this
 				// form assumes smaller turns.
-				multiplier = 1.0 / (1.0 + (double)(e.Delta) / 1200.0);
+				multiplier = 1.0 / (1.0 + e.Delta / 1200.0);
 			}
 			// Infinite bounds are skipped since the weighted average would turn them into NaN or
 			// infinity.

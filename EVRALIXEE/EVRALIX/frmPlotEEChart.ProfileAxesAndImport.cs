@@ -116,7 +116,7 @@ namespace EVRALIX {
                     }
                 } else if (picked is ChartMarker) {
 
-                    frmMarkerOptions frm_title = new frmMarkerOptions(EEChart1.Markers, (BeltaVia)EEChart1, picked as ChartMarker);
+                    frmMarkerOptions frm_title = new frmMarkerOptions(EEChart1.Markers, EEChart1, picked as ChartMarker);
                     EVRALIX.Utilities.SetControlCenter(this, frm_title);
 
                     if (frm_title.ShowDialog(this) == DialogResult.OK) {

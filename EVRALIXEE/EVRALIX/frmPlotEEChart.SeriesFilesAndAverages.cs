@@ -568,7 +568,7 @@ namespace EVRALIX
                         }
                     }
                     if (iTotalNumber > 0)
-                        strCopy += string.Format("{0}       %{1}", serie.Title, (float)(iExceedance) / (float)(iTotalNumber) * 100.0f);
+                        strCopy += string.Format("{0}       %{1}", serie.Title, iExceedance / (float)(iTotalNumber) * 100.0f);
                     else
                         strCopy += string.Format("{0}", serie.Title);
                 }

@@ -351,7 +351,7 @@ namespace EVRALIX
                                 f.ID = ds.Name;
                                 // The frame's source type is kept as an integer in ATM so the
                                 // frame knows which atmospheric quantity to show.
-                                f.ATM = (int)f.SourceType;
+                                f.ATM = f.SourceType;
                                 f.AssignData(ds);
                                 break;
                         }

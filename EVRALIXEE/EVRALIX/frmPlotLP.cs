@@ -416,7 +416,7 @@ namespace EVRALIX
                     if (bBNoteCal && (!bLoaded))
                     {
                         if (iL == 0)
-                            EFDC_Chart.FileName = "LP_Chart" + ((Layer)layer).Name + "_BC";
+                            EFDC_Chart.FileName = "LP_Chart" + layer.Name + "_BC";
 
                         if (layer.Parameter.ID == Parameters.Toxics)
                             toxopt = EVRALIX.EFDC.Parameter.ToxicWC.GetToxOpt(layer.ToxicOption, out units);
@@ -663,7 +663,7 @@ namespace EVRALIX
                         // Only the first updated series sets the export file name.
                         if (n == 0)
                         {
-                            EFDC_Chart.FileName = "LP_Chart" + ((Layer)layer).Name + "_cumsum";
+                            EFDC_Chart.FileName = "LP_Chart" + layer.Name + "_cumsum";
                         }
                         n++;
                     }

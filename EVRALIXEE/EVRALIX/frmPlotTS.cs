@@ -950,7 +950,7 @@ namespace EVRALIX
                             // A composite layer reads the same parameter from its base and
                             // secondary models over the same time window, then AssignData3D
                             // combines the two arrays.
-                            if ((object)lyr is CompositeLayer)
+                            if (lyr is CompositeLayer)
                             {
                                 CompositeLayer comLyr = (CompositeLayer)(object)lyr;
                                 float[][][] data1 = EFDC_Layers.GetDataTS(lcells, comLyr.BaseLayer.Model, lyr.Parameter.ID, times, i0, ref j0,

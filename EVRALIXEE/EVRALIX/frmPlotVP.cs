@@ -251,7 +251,7 @@ namespace EVRALIX
             {
                 // Results and grid arrays are zero-based, while Cell.ID is one-based, hence the
                 // minus 1.
-                cellIDs[i] = (int)selCells[i].ID - 1;       // sequence
+                cellIDs[i] = selCells[i].ID - 1;       // sequence
             }
             // Both arrays are indexed in the same order as selCells, so element i belongs to
             // selCells[i]. If either array is null, the static BELV and Depth of the cell are used
@@ -287,7 +287,7 @@ namespace EVRALIX
                             eLayer.StationId,
                             eLayer.BlockTimeId,
                             eLayer.ToxicOption,
-                            ((EFDC_Layer)compLayer).WQOption,
+                            compLayer.WQOption,
                             eLayer.DOCutoff,
                             eLayer.TimeOption, eLayer.TimeLen, diag);
                         float[][] data_Second = EFDC_Layers.GetDataVP(selCells,
@@ -355,7 +355,7 @@ namespace EVRALIX
                                 // clear all series data 
                                  if (series.Points != null) series.Points.Clear();
 
-                                series.Add((double)matrix[i][selCells[i].KL - 1], bott_Elevation);
+                                series.Add(matrix[i][selCells[i].KL - 1], bott_Elevation);
 
                                 if (this.m_model.Grid.KC - selCells[i].KL == 0)
                                 {
@@ -370,7 +370,7 @@ namespace EVRALIX
                                             bott_Elevation = m_this[i] + m_WaterLevelMatrix[i] * m_model.Grid.DZCK(j, k1, 1.0f);
                                         else
                                             bott_Elevation = selCells[i].BELV + selCells[i].Depth * m_model.Grid.DZCK(j, k1, 1.0f);
-                                        series.Add((double)matrix[i][k1], bott_Elevation);
+                                        series.Add(matrix[i][k1], bott_Elevation);
                                     }
                                 }
                                 else
@@ -388,7 +388,7 @@ namespace EVRALIX
                                             bott_Elevation += (float)(m_WaterLevelMatrix[i] * (m_model.Grid.DZCK(j, k2, 1.0f) + m_model.Grid.DZCK(j, k2 - 1, 1.0f)) / 2.0f);
                                         else
                                             bott_Elevation += (float)(selCells[i].Depth * (m_model.Grid.DZCK(j, k2, 1.0f) + m_model.Grid.DZCK(j, k2 - 1, 1.0f)) / 2.0f);
-                                        series.Add((double)matrix[i][k2], bott_Elevation);
+                                        series.Add(matrix[i][k2], bott_Elevation);
                                     }
                                 }
                             }
@@ -705,7 +705,7 @@ namespace EVRALIX
                                 else
                                     bott_Elevation = cell.BELV + cell.Depth * this.m_model.Grid.DZCK(cell.ID -1, cell.KL - 1, 1.0f) / 2.0f;
 
-                                series.Add((double)matrix[s_idx][cell.KL - 1], bott_Elevation);
+                                series.Add(matrix[s_idx][cell.KL - 1], bott_Elevation);
                                 for (int k = cell.KL; k < this.m_model.Grid.KC; k++)
                                 {
                                     if ((this.m_manager.TimeIndex > 0) && (m_WaterLevelMatrix != null))
@@ -717,7 +717,7 @@ namespace EVRALIX
                                             (this.m_model.Grid.DZCK(cell.ID -1, k, 1.0f) +
                                             this.m_model.Grid.DZCK(cell.ID -1, k - 1, 1.0f)) / 2.0f);
 
-                                    series.Add((double)matrix[s_idx][k], bott_Elevation);
+                                    series.Add(matrix[s_idx][k], bott_Elevation);
                                 }
 
 
@@ -1031,7 +1031,7 @@ namespace EVRALIX
                 }
                 else
                 {
-                    EFDC_Layer efdcLayer = (EFDC_Layer)layer;
+                    EFDC_Layer efdcLayer = layer;
                     efdcLayer.WriteIniFile(fo, "Quantity" + k++.ToString());
                 }
             }

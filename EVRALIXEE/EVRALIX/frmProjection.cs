@@ -193,7 +193,7 @@ public class frmProjection : System.Windows.Forms.Form {
 		// btnOk
 		// 
 		this.btnOk.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-		this.btnOk.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+		this.btnOk.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 		this.btnOk.Location = new System.Drawing.Point(252, 83);
 		this.btnOk.Name = "btnOk";
 		this.btnOk.Size = new System.Drawing.Size(75, 23);
@@ -204,7 +204,7 @@ public class frmProjection : System.Windows.Forms.Form {
 		// btnCancel
 		// 
 		this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.OK;
-		this.btnCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+		this.btnCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 		this.btnCancel.Location = new System.Drawing.Point(118, 83);
 		this.btnCancel.Name = "btnCancel";
 		this.btnCancel.Size = new System.Drawing.Size(75, 23);

@@ -312,7 +312,7 @@ namespace EVRALIX
             // and 1. A single break takes the middle.
             float f = 0.5f;
             if (m_count > 1)
-                f = 1.0f / (float)(m_count - 1);
+                f = 1.0f / (m_count - 1);
             for (int i = 0; i < m_count; i++)
             {
                 m_breaks[i].Color = m_colors.Interpolate(i * f);

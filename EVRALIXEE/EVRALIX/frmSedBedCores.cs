@@ -649,7 +649,7 @@ namespace EVRALIX
                 plotPoints = plotPoints.OrderBy(x => x.Diameter).ToList();
 
                 // The result is stored on the core even when it is NaN. Only the label skips NaN.
-                D50 = (float)BedSample.GrainSize(plotPoints, 50);
+                D50 = BedSample.GrainSize(plotPoints, 50);
 
                 core.D50 = D50;
 

@@ -230,7 +230,7 @@ namespace EVRALIX
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(421, 3);
             this.btnCancel.Name = "";
@@ -241,7 +241,7 @@ namespace EVRALIX
             // 
             // button1
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.button1.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.button1.Location = new System.Drawing.Point(338, 3);
             this.button1.Name = "";
@@ -416,7 +416,7 @@ namespace EVRALIX
                     SizeF sizeerr = g.MeasureString(errmsg, font);
                     // With BMPSIZE 256, midY is 128; the message ends 2 px above the middle and
                     // the zoom/x/y line starts 2 px below it.
-                    float midY = ((float)(BMPSIZE >> 1));
+                    float midY = BMPSIZE >> 1;
                     // This centers the text horizontally; a 100 px wide string gives x = (256 -
                     // 100) / 2 = 78.
                     float x = (BMPSIZE - sizeerr.Width) / 2;

@@ -575,7 +575,7 @@ namespace ScientificData
                 // counting any terminating null, so the attribute holds exactly the string's
                 // characters; characters outside the ANSI code page are converted by the
                 // marshaller before counting matters.
-                IntPtr pString = (IntPtr)Marshal.StringToHGlobalAnsi(sValue);
+                IntPtr pString = Marshal.StringToHGlobalAnsi(sValue);
                 // The returned library code is handed back as is rather than thrown, unlike Open,
                 // Close and the other wrappers; callers must compare it with NC_NOERR themselves.
                 iPut = nc_put_att_text(ncid, varid, name, (IntPtr)len, pString);

@@ -74,7 +74,7 @@ namespace Analytics.DataModels
         {
             if(UtilHelpers.IsNetworkAvailable())
             {
-                this.Country = ((object)UtilHelpers.ApiGetRequest("https://api.ipgeolocation.io/ipgeo?apiKey=YOUR_API_KEY", "country_name")).ToString();
+                this.Country = UtilHelpers.ApiGetRequest("https://api.ipgeolocation.io/ipgeo?apiKey=YOUR_API_KEY", "country_name").ToString();
             }
         }
 

@@ -231,7 +231,7 @@ namespace EVRALIX.EE
                     {
                         for (int col = 0; col < cols; col++)
                         {
-                            UpdateSeries.Values[index, col] = (float)(avgFlow / cols);
+                            UpdateSeries.Values[index, col] = avgFlow / cols;
                         }
                     }
 

@@ -343,7 +343,7 @@ namespace EVRALIX.EE
                             else if (layer.Parameter != null && layer.Parameter.ID == Parameters.Dye)
                             {
                                 // ClassOption is 1-based here; class n is read from index n - 1.
-                                maxtext = profile.Title + " " + ((WaterColumnClass)layer.Model.DyeModule.Classes[layer.ClassOption - 1]).UnitLabel + " ";
+                                maxtext = profile.Title + " " + layer.Model.DyeModule.Classes[layer.ClassOption - 1].UnitLabel + " ";
                             }
                             else if (layer.Parameter.ID == Parameters.WQ_Bio_Density || layer.Parameter.ID == Parameters.WQ_Bio)
                             {
@@ -647,14 +647,14 @@ namespace EVRALIX.EE
                         rows = m_seriescnt / m_colcnt;
                         // This rounds up the running entry count divided by the row count. It is
                         // compared with the clicked column number below.
-                        seriesPerCol = (int)Math.Ceiling((double)m_seriescnt / (double)m_rowcnt);
+                        seriesPerCol = (int)Math.Ceiling(m_seriescnt / (double)m_rowcnt);
                         if (flows > 0)
                         {
                             // For group layers, the test uses the count before this layer's extra
                             // groups. Any row from where the layer starts to where it ends can
                             // then match.
                             vertical = (m_seriescnt - flows) / m_colcnt;
-                            heights = (int)Math.Ceiling((double)(m_seriescnt - flows) / (double)m_rowcnt);
+                            heights = (int)Math.Ceiling((m_seriescnt - flows) / (double)m_rowcnt);
                             if (!(isPointInCol & isPointInRow) || (vertical < rownum && rows < rownum) || (heights < colnum && seriesPerCol < colnum))
                             {
                                 continue;
@@ -837,7 +837,7 @@ namespace EVRALIX.EE
                                 // numberOfRows is in fact the 1-based column index: ceiling(rownum
                                 // / m_rowcnt). For example, rownum 5 with 2 rows per column gives
                                 // column 3.
-                                numberOfRows = (int)Math.Ceiling((double)rownum / (double)m_rowcnt);
+                                numberOfRows = (int)Math.Ceiling(rownum / (double)m_rowcnt);
                                 int tt = (rownum - 1) % m_rowcnt;
                                 if (numberOfRows == 0)
                                 {
@@ -940,7 +940,7 @@ namespace EVRALIX.EE
 
                                 for (int j = 0; j < numberOfSeparates; j = j + 1)
                                 {
-                                    numberOfRows = (int)Math.Ceiling((double)rownum / (double)m_rowcnt);
+                                    numberOfRows = (int)Math.Ceiling(rownum / (double)m_rowcnt);
                                     if ((rownum - 1) % m_rowcnt == 0)
                                     {
                                         y0 = y00;
@@ -1043,7 +1043,7 @@ namespace EVRALIX.EE
                         }
                         else if (layer.Parameter != null && layer.Parameter.ID == Parameters.Dye)
                         {
-                            text = prf.Title + " " + ((WaterColumnClass)layer.Model.DyeModule.Classes[layer.ClassOption - 1]).UnitLabel + " ";
+                            text = prf.Title + " " + layer.Model.DyeModule.Classes[layer.ClassOption - 1].UnitLabel + " ";
                         }
                         else if (layer.Parameter.ID == Parameters.WQ_Bio_Density || layer.Parameter.ID == Parameters.WQ_Bio)
                         {
@@ -1064,7 +1064,7 @@ namespace EVRALIX.EE
                         }
                         // m_rowcnt is used as a divisor below, so it is clamped to at least one.
                         if (m_rowcnt < 1) m_rowcnt = 1;
-                        numberOfRows = (int)Math.Ceiling((double)rownum / (double)m_rowcnt);
+                        numberOfRows = (int)Math.Ceiling(rownum / (double)m_rowcnt);
                         int tt = (rownum - 1) % m_rowcnt;
                         if (numberOfRows == 0)
                         {

@@ -32,7 +32,7 @@ namespace EVRALIX.EE
                         break;
                     case BoundaryType.Struct:
                         group = model.BcGroupStruct[model.BcGroupStruct.Count - 1];
-                        frmBcStructure structureNew = new frmBcStructure(parent, model, group, (BcStructCell)null, true);
+                        frmBcStructure structureNew = new frmBcStructure(parent, model, group, null, true);
                         Utilities.SetControlCenter(parent, structureNew);
                         structureNew.ShowDialog(parent);
                         break;
@@ -43,7 +43,7 @@ namespace EVRALIX.EE
                     case BoundaryType.West:
                     case BoundaryType.North:
                         group = model.BcGroupLevel[model.BcGroupLevel.Count - 1];
-                        frmBcOpen open = new frmBcOpen(parent, model, group, frmNew.Type, true, (BcLevelCell)null, true);
+                        frmBcOpen open = new frmBcOpen(parent, model, group, frmNew.Type, true, null, true);
                         Utilities.SetControlCenter(parent, open);
                         open.ShowDialog(parent);
                         break;
@@ -716,7 +716,7 @@ namespace EVRALIX.EE
 
             // Run length in days is NTC times TREF seconds divided by the seconds in a day. For
             // example, NTC 240 and TREF 3600 give 864000 s, which is 10 days.
-            days = (double)model.Timing.NTC * model.Timing.TREF / (double)Constants.SecondsInDay;
+            days = model.Timing.NTC * model.Timing.TREF / Constants.SecondsInDay;
             if (days < 0.1)
             {
                 minDate = model.Timing.TBEGIN;
@@ -1057,18 +1057,18 @@ namespace EVRALIX.EE
             double total = 0.0;
             // The point count is taken from the last series on the chart, not from the series at
             // count.
-            for (int i = 0; i < ((ChartSeries)chart.Series[chart.Series.Count - 1]).Points.Count; i++)
+            for (int i = 0; i < chart.Series[chart.Series.Count - 1].Points.Count; i++)
             {
-                if (((ChartSeries)chart.Series[count]).Points[i].X >= minDate &&
-                    ((ChartSeries)chart.Series[count]).Points[i].X <= maxDate)
+                if (chart.Series[count].Points[i].X >= minDate &&
+                    chart.Series[count].Points[i].X <= maxDate)
                 {
                     total = 0.0;
                     for (int t = count; t < chart.Series.Count; t++)
                     {
-                        total += ((ChartSeries)chart.Series[t]).Points[i].Y;
-                        ((ChartSeries)chart.Series[t]).Visible = false;
+                        total += chart.Series[t].Points[i].Y;
+                        chart.Series[t].Visible = false;
                     }
-                    curSeries.Add((float)((ChartSeries)chart.Series[count]).Points[i].X, (float)total);
+                    curSeries.Add((float)chart.Series[count].Points[i].X, (float)total);
                 }
             }
 
@@ -1309,7 +1309,7 @@ namespace EVRALIX.EE
             
             float sumMax = 0f, sumMin = 0f;
 
-            days = (double)m.Timing.NTC * m.Timing.TREF / (double)Constants.SecondsInDay;
+            days = m.Timing.NTC * m.Timing.TREF / Constants.SecondsInDay;
             // For runs shorter than 0.1 day, the window is fixed to the run. Otherwise it starts
             // inverted (MaxValue/MinValue) so that the Min/Max calls below widen it to the span of
             // the series used.
@@ -1395,7 +1395,7 @@ namespace EVRALIX.EE
             {
                 foreach (BcFlowCell bcFlow in grp.Cells)
                 {
-                    sum += (float)bcFlow.QSSE;
+                    sum += bcFlow.QSSE;
                     bFoundSeries = (sum > 0f);
                     curCell = m.Grid.Cell(bcFlow.IQS, bcFlow.JQS);
                     // Under EFDC_GVC, a cell's active layers start at KL - 1. Otherwise they start
@@ -1612,7 +1612,7 @@ namespace EVRALIX.EE
             float sumMin = 0f;
             bool[] KC_Lvl = new bool[m.Grid.KC];
 
-            days = (double)m.Timing.NTC * m.Timing.TREF / (double)Constants.SecondsInDay;
+            days = m.Timing.NTC * m.Timing.TREF / Constants.SecondsInDay;
             if (days < 0.1)
             {
                 minDate = m.Timing.TBEGIN;
@@ -1679,7 +1679,7 @@ namespace EVRALIX.EE
             {
                 foreach (BcWRCell bcFlow in grp.Cells)
                 {
-                    sum += (float)bcFlow.QWRE;
+                    sum += bcFlow.QWRE;
                     bFoundSeries = (sum > 0f);
                     curCell = m.Grid.Cell(bcFlow.IWRU, bcFlow.JWRU);
                     for (int n = (m.IsEFDC_GVC) ? curCell.KL - 1 : 0; n < m.Grid.KC; n++)
@@ -1871,7 +1871,7 @@ namespace EVRALIX.EE
             int iMaxRowIdx = 0;
             int rIdx = 0;
 
-            days = (double)m.Timing.NTC * m.Timing.TREF / (double)Constants.SecondsInDay;
+            days = m.Timing.NTC * m.Timing.TREF / Constants.SecondsInDay;
             if (days < 0.1)
             {
                 minDate = m.Timing.TBEGIN;
@@ -2135,7 +2135,7 @@ namespace EVRALIX.EE
             // depth.
             KC_Lvl = Enumerable.Repeat<bool>(true, model.Grid.KC).ToArray();
 
-            days = (double)model.Timing.NTC * model.Timing.TREF / (double)Constants.SecondsInDay;
+            days = model.Timing.NTC * model.Timing.TREF / Constants.SecondsInDay;
             
             WSELDataSeries curSeries = null;
             HarmonicDataSeries curHarmonic = null;
@@ -2263,7 +2263,7 @@ namespace EVRALIX.EE
             {
                 double minDate, maxDate;
                 double days = 0;
-                days = (double)model.Timing.NTC * model.Timing.TREF / (double)Constants.SecondsInDay;
+                days = model.Timing.NTC * model.Timing.TREF / Constants.SecondsInDay;
                 if (days < 0.1)
                 {
                     minDate = model.Timing.TBEGIN;
@@ -2303,7 +2303,7 @@ namespace EVRALIX.EE
 
                     for (int i = 0; i < q0.Length; i++)
                     {
-                        series.Add(q0[i], (double)d0[i, 0]);
+                        series.Add(q0[i], d0[i, 0]);
                     }
                 }
                 else
@@ -2415,7 +2415,7 @@ namespace EVRALIX.EE
                     // 0.1. A range that is zero or inverted shows a message and stops.
                     if (highestUpElevation > lowestUpElevation)
                     {
-                        days = ((highestUpElevation - lowestUpElevation) / (double)99);
+                        days = ((highestUpElevation - lowestUpElevation) / 99);
                     }
                     else
                     {
@@ -2676,8 +2676,8 @@ namespace EVRALIX.EE
 
             eeChart.Add(curSeries);
 
-            ((BeltaVia)eeChart).LeftAxis.Title.Text = curSeries.YAxis.Title.Text;
-            ((BeltaVia)eeChart).BottomAxis.Title.Text = curSeries.XAxis.Title.Text;
+            eeChart.LeftAxis.Title.Text = curSeries.YAxis.Title.Text;
+            eeChart.BottomAxis.Title.Text = curSeries.XAxis.Title.Text;
             frmTS.EFDC_Chart.MainTitle.Text = model.Title;
             frmTS.EFDC_Chart.SubTitle.Text = String.Format(Constants.TOTAL_FLOW + " [{0}]", bcCell.Group.Name);
 
@@ -2766,8 +2766,8 @@ namespace EVRALIX.EE
             curSeries.Title = String.Format(Constants.BOUNDARY_FLOW + " [{0}]", bcGroup.Name);
             eeChart.Add(curSeries);
 
-            ((BeltaVia)eeChart).LeftAxis.Title.Text = curSeries.YAxis.Title.Text;
-            ((BeltaVia)eeChart).BottomAxis.Title.Text = curSeries.XAxis.Title.Text;
+            eeChart.LeftAxis.Title.Text = curSeries.YAxis.Title.Text;
+            eeChart.BottomAxis.Title.Text = curSeries.XAxis.Title.Text;
             frmTS.EFDC_Chart.MainTitle.Text = model.Title;
             frmTS.EFDC_Chart.SubTitle.Text = String.Format(Constants.TOTAL_FLOW + " [{0}]", bcGroup.Name);
 
@@ -2855,8 +2855,8 @@ namespace EVRALIX.EE
                 curSeries.Title = String.Format(Constants.BOUNDARY_FLOW + " [{0}]", bcGroup.Name);
                 eeChart.Add(curSeries);
 
-                ((BeltaVia)eeChart).LeftAxis.Title.Text = curSeries.YAxis.Title.Text;
-                ((BeltaVia)eeChart).BottomAxis.Title.Text = curSeries.XAxis.Title.Text;
+                eeChart.LeftAxis.Title.Text = curSeries.YAxis.Title.Text;
+                eeChart.BottomAxis.Title.Text = curSeries.XAxis.Title.Text;
             }
             outputBC.Close();
             frmTS.EFDC_Chart.MainTitle.Text = model.Title;

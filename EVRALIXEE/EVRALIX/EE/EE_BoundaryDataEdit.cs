@@ -263,7 +263,7 @@ namespace EVRALIX.EE
             foreach (List<BoundaryGroup> list in new[] { model.BcGroupLevel, model.BcGroupFlow, model.BcGroupWR, model.BcGroupStruct, model.BcGroupJet })
             {
                 foreach (BoundaryGroup g in list)
-                    g.Cells.RemoveAll(o => { BoundaryCell c = o as BoundaryCell; return c != null && (c.CellIn == null || !c.CellIn.IsActive); });
+                    g.Cells.RemoveAll(o => { BoundaryCell c = o; return c != null && (c.CellIn == null || !c.CellIn.IsActive); });
                 list.RemoveAll(g => g.Cells.Count == 0);
             }
             UpdateBC(model);

@@ -134,7 +134,7 @@ namespace EVRALIX.EE
             frm.LayoutFile = "Calibration";
             frm.Calitype = EFDC.ComparisonType.TS;
             frm.LayoutFilter = "Cal_TimeSeries";
-            EFDCChart ch = frm.EFDC_Chart as EFDCChart;
+            EFDCChart ch = frm.EFDC_Chart;
 
             ch.DateBase = m_model.Timing.DateBase;
             ChartAxis axi = ch.PrimaryXAxis();
@@ -369,7 +369,7 @@ namespace EVRALIX.EE
             frm.LayoutFile = @"Cal_Layout.ini";
             frm.Calitype = EFDC.ComparisonType.CP;
             frm.LayoutFilter = "Cal_Discharge";
-            EFDCChart ch = frm.EFDC_Chart as EFDCChart;
+            EFDCChart ch = frm.EFDC_Chart;
 
             ch.DateBase = m_model.Timing.DateBase;
             ChartAxis axi = ch.PrimaryXAxis();

@@ -35,7 +35,7 @@ namespace EVRALIX.EE
             chart.Series.Clear();
             // Length of one output interval in hours, passed to the running-mean filter when Ravg
             // is positive. For example, TREF = 86400 and NPPPH = 12 give 86400 / 12 / 3600 = 2.0.
-            double num = ((m_model.Timing.TREF / ((double)m_model.Linkage.NPPPH)) / 3600.0) * 1.0;
+            double num = ((m_model.Timing.TREF / m_model.Linkage.NPPPH) / 3600.0) * 1.0;
             Units[] pUnits_Temp = null;
             if (stations.Count < 1)
                 return;
@@ -173,8 +173,8 @@ namespace EVRALIX.EE
                                 // mean, 1 for the lower bound and 2 for the upper bound.
                                 if (TS_General.isApplyStyle)
                                 {
-                                    chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.MMASeries[0]), true, false);
-                                    chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, ((EFDCSeries)TS_General.MMASeries[0]).Title);
+                                    chart.Series[chart.Series.Count - 1].Set_Properties(TS_General.MMASeries[0], true, false);
+                                    chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, TS_General.MMASeries[0].Title);
                                 }
                             }
                             if ((((station.Result.LBound != null) && (station.Result.LBound.Data.Count > 0))))
@@ -186,8 +186,8 @@ namespace EVRALIX.EE
                                     chart.Series[chart.Series.Count - 1].LineStyle.Color = Color.LimeGreen;
                                     if (TS_General.isApplyStyle)
                                     {
-                                        chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.MMASeries[1]), true, false);
-                                        chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, ((EFDCSeries)TS_General.MMASeries[1]).Title);
+                                        chart.Series[chart.Series.Count - 1].Set_Properties(TS_General.MMASeries[1], true, false);
+                                        chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, TS_General.MMASeries[1].Title);
                                     }
                                 }
                             }
@@ -200,8 +200,8 @@ namespace EVRALIX.EE
                                     chart.Series[chart.Series.Count - 1].LineStyle.Color = Color.Cyan;
                                     if (TS_General.isApplyStyle)
                                     {
-                                        chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.MMASeries[2]), true, false);
-                                        chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, ((EFDCSeries)TS_General.MMASeries[2]).Title);
+                                        chart.Series[chart.Series.Count - 1].Set_Properties(TS_General.MMASeries[2], true, false);
+                                        chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, string.Empty, TS_General.MMASeries[2].Title);
                                     }
                                 }
                             }
@@ -246,8 +246,8 @@ namespace EVRALIX.EE
                             chart.Series[chart.Series.Count - 1].LineStyle.Color = Color.Blue;
                             if (TS_General.isApplyStyle)
                             {
-                                chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.DataSeries[0]), true, false);
-                                chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, str3, ((EFDCSeries)TS_General.DataSeries[0]).Title);
+                                chart.Series[chart.Series.Count - 1].Set_Properties(TS_General.DataSeries[0], true, false);
+                                chart.Series[chart.Series.Count - 1].Title = GetSeriesName(station, seriesName, title, str3, TS_General.DataSeries[0].Title);
                             }
                         }
                     }
@@ -265,8 +265,8 @@ namespace EVRALIX.EE
                             // The style entry is chosen by the series' position on the chart.
                             // TS_General.DataSeries therefore needs at least as many entries as
                             // there are series plotted.
-                            seriesName = GetSeriesName(station, seriesName, title, "", ((EFDCSeries)TS_General.DataSeries[chart.Series.Count - 1]).Title);
-                            chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.DataSeries[chart.Series.Count - 1]), true, false);
+                            seriesName = GetSeriesName(station, seriesName, title, "", TS_General.DataSeries[chart.Series.Count - 1].Title);
+                            chart.Series[chart.Series.Count - 1].Set_Properties(TS_General.DataSeries[chart.Series.Count - 1], true, false);
                             chart.Series[chart.Series.Count - 1].Title = seriesName;
                         }
                     }
@@ -286,13 +286,13 @@ namespace EVRALIX.EE
                         // indexed by chart position.
                         if (station.K == -6)
                         {
-                            chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.MMASeries[chart.Series.Count - 1]), true, false);
-                            yTitle = GetSeriesName(station, yTitle, "", "", ((EFDCSeries)TS_General.MMASeries[chart.Series.Count - 1]).Title);
+                            chart.Series[chart.Series.Count - 1].Set_Properties(TS_General.MMASeries[chart.Series.Count - 1], true, false);
+                            yTitle = GetSeriesName(station, yTitle, "", "", TS_General.MMASeries[chart.Series.Count - 1].Title);
                         }
                         else
                         {
-                            chart.Series[chart.Series.Count - 1].Set_Properties(((EFDCSeries)TS_General.DataSeries[chart.Series.Count - 1]), true, false);
-                            yTitle = GetSeriesName(station, yTitle, "", "", ((EFDCSeries)TS_General.DataSeries[chart.Series.Count - 1]).Title);
+                            chart.Series[chart.Series.Count - 1].Set_Properties(TS_General.DataSeries[chart.Series.Count - 1], true, false);
+                            yTitle = GetSeriesName(station, yTitle, "", "", TS_General.DataSeries[chart.Series.Count - 1].Title);
                         }
                         chart.Series[chart.Series.Count - 1].Title = yTitle;
                     }
@@ -541,7 +541,7 @@ namespace EVRALIX.EE
             // stations carry.
             Parameter parameter = m_model.GetParameter(Parameters.VelZ);
             chart.LeftAxisQuantity = parameter;
-            double num = ((m_model.Timing.TREF / ((double)m_model.Linkage.NPPPH)) / 3600.0) * 1.0;
+            double num = ((m_model.Timing.TREF / m_model.Linkage.NPPPH) / 3600.0) * 1.0;
             foreach (Station station in stations)
             {
                 station.UpdateFileName(ComparisonType.FX, "");

@@ -310,49 +310,49 @@ namespace EVRALIX.EE
             {
                 for (int i = 0; i < _model.WindModule.WSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.WindModule.WSER[i]).ReadIniFile(fi, Section, "WSERN" + (i + 1).ToString());
+                    _model.WindModule.WSER[i].ReadIniFile(fi, Section, "WSERN" + (i + 1).ToString());
                 }
             }
             if (_model.NPSER > 0)
             {
                 for (int k = 0; k < _model.PSER.Count; k++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.PSER[k]).ReadIniFile(fi, Section, "PSER" + (k + 1).ToString());
+                    _model.PSER[k].ReadIniFile(fi, Section, "PSER" + (k + 1).ToString());
                 }
             }
             if (_model.NQSER > 0)
             {
                 for (int m = 0; m < _model.QSER.Count; m++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.QSER[m]).ReadIniFile(fi, Section, "QSER" + (m + 1).ToString());
+                    _model.QSER[m].ReadIniFile(fi, Section, "QSER" + (m + 1).ToString());
                 }
             }
             if (_model.NQWRSR > 0)
             {
                 for (int m = 0; m < _model.QWRSR.Count; m++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.QWRSR[m]).ReadIniFile(fi, Section, "QWRSR" + (m + 1).ToString());
+                    _model.QWRSR[m].ReadIniFile(fi, Section, "QWRSR" + (m + 1).ToString());
                 }
             }
             if (_model.IsSalinityOn && _model.SaltModule !=  null && _model.SSER != null)
             {
                 for (int i = 0; i < _model.SSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.SSER[i]).ReadIniFile(fi, Section, "SSER" + (i + 1).ToString());
+                    _model.SSER[i].ReadIniFile(fi, Section, "SSER" + (i + 1).ToString());
                 }
             }
             if (_model.IsTemperatureOn && _model.TempModule != null && _model.TSER != null)
             {
                 for (int i = 0; i < _model.TSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.TSER[i]).ReadIniFile(fi, Section, "TSER" + (i + 1).ToString());
+                    _model.TSER[i].ReadIniFile(fi, Section, "TSER" + (i + 1).ToString());
                 }
             }
             if (_model.IsDyeOn && _model.DyeModule != null && _model.DSER != null)
             {
                 for (int i = 0; i < _model.DSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.DSER[i]).ReadIniFile(fi, Section, "DSER" + (i + 1).ToString());
+                    _model.DSER[i].ReadIniFile(fi, Section, "DSER" + (i + 1).ToString());
                 }
             }
 
@@ -360,11 +360,11 @@ namespace EVRALIX.EE
             {
                 for (int i = 0; i < _model.SDSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.SDSER[i]).ReadIniFile(fi, Section, "SDSER" + (i + 1).ToString());
+                    _model.SDSER[i].ReadIniFile(fi, Section, "SDSER" + (i + 1).ToString());
                 }
                 for (int i = 0; i < _model.SNSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.SNSER[i]).ReadIniFile(fi, Section, "SNSER" + (i + 1).ToString());
+                    _model.SNSER[i].ReadIniFile(fi, Section, "SNSER" + (i + 1).ToString());
                 }
 
                 var sec = fi.ReadSection("LoadSource");
@@ -391,7 +391,7 @@ namespace EVRALIX.EE
             {
                 for (int i = 0; i < _model.TXSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.TXSER[i]).ReadIniFile(fi, Section, "TXSER" + (i + 1).ToString());
+                    _model.TXSER[i].ReadIniFile(fi, Section, "TXSER" + (i + 1).ToString());
                 }
             }
         }
@@ -858,7 +858,7 @@ namespace EVRALIX.EE
             int k = 0;
             foreach (T ts in list)
             {
-                EFDC.EFDC_DataSeries ser = (EFDC.EFDC_DataSeries)ts;
+                EFDC.EFDC_DataSeries ser = ts;
                 // Wind sections are zero-padded for the first ten series, so k=0 reads
                 // "WSERTITLE\t01". From k=10 the prefix and number are joined with no tab, so k=10
                 // reads "WSERTITLE11".
@@ -1326,28 +1326,28 @@ namespace EVRALIX.EE
             {
                 for (int i = 0; i < _model.WindModule.WSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.WindModule.WSER[i]).WriteIniFile(fi, Section, "WSERN" + (i + 1).ToString());
+                    _model.WindModule.WSER[i].WriteIniFile(fi, Section, "WSERN" + (i + 1).ToString());
                 }
             }
             if (_model.NPSER > 0)
             {
                 for (int i = 0; i < _model.PSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.PSER[i]).WriteIniFile(fi, Section, "PSER" + (i + 1).ToString());
+                    _model.PSER[i].WriteIniFile(fi, Section, "PSER" + (i + 1).ToString());
                 }
             }
             if (_model.NQSER > 0)
             {
                 for (int i = 0; i < _model.QSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.QSER[i]).WriteIniFile(fi, Section, "QSER" + (i + 1).ToString());
+                    _model.QSER[i].WriteIniFile(fi, Section, "QSER" + (i + 1).ToString());
                 }
             }
             if (_model.NQWRSR > 0)
             {
                 for (int i = 0; i < _model.QWRSR.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.QWRSR[i]).WriteIniFile(fi, Section, "QWRSR" + (i + 1).ToString());
+                    _model.QWRSR[i].WriteIniFile(fi, Section, "QWRSR" + (i + 1).ToString());
                 }
             }
 
@@ -1355,39 +1355,39 @@ namespace EVRALIX.EE
             {
                 for (int i = 0; i < _model.SSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.SSER[i]).WriteIniFile(fi, Section, "SSER" + (i + 1).ToString());
+                    _model.SSER[i].WriteIniFile(fi, Section, "SSER" + (i + 1).ToString());
                 }
             }
             if (_model.IsTemperatureOn && _model.TempModule != null && _model.TSER != null)
             {
                 for (int i = 0; i < _model.TSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.TSER[i]).WriteIniFile(fi, Section, "TSER" + (i + 1).ToString());
+                    _model.TSER[i].WriteIniFile(fi, Section, "TSER" + (i + 1).ToString());
                 }
             }
             if (_model.IsDyeOn && _model.DyeModule !=  null && _model.DSER != null)
             {
                 for (int i = 0; i < _model.DSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.DSER[i]).WriteIniFile(fi, Section, "DSER" + (i + 1).ToString());
+                    _model.DSER[i].WriteIniFile(fi, Section, "DSER" + (i + 1).ToString());
                 }
             }
             if (_model.IsSedimentOn)
             {
                 for (int i = 0; i < _model.SDSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.SDSER[i]).WriteIniFile(fi, Section, "SDSER" + (i + 1).ToString());
+                    _model.SDSER[i].WriteIniFile(fi, Section, "SDSER" + (i + 1).ToString());
                 }
                 for (int i = 0; i < _model.SNSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.SNSER[i]).WriteIniFile(fi, Section, "SNSER" + (i + 1).ToString());
+                    _model.SNSER[i].WriteIniFile(fi, Section, "SNSER" + (i + 1).ToString());
                 }
             }
             if (_model.IsToxicsOn)
             {
                 for (int i = 0; i < _model.TXSER.Count; i++)
                 {
-                    ((EFDC.EFDC_DataSeries)_model.TXSER[i]).WriteIniFile(fi, Section, "TXSER" + (i + 1).ToString());
+                    _model.TXSER[i].WriteIniFile(fi, Section, "TXSER" + (i + 1).ToString());
                 }
             }
 

@@ -87,7 +87,7 @@ namespace EVRALIX.EE
                                 if (key100 - key10000 > 0 && key100 - key10000 < 10000)
                                 {
                                     TreeNode node100 = new TreeNode(item3.Value);
-                                    node100.Tag = (int)key10000;
+                                    node100.Tag = key10000;
                                     node10000.Nodes.Add(node100);
                                 
                                 }

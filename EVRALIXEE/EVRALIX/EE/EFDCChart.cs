@@ -1220,7 +1220,7 @@ namespace EVRALIX.EE
 				// lines are painted over the other layers.
 				for (int i = 0; i < m_profiles.Count; i++)
 				{
-					layer = m_profiles[i].ViewLayer is EVRALIX.EFDC_Layer ? (EVRALIX.EFDC_Layer)m_profiles[i].ViewLayer as EVRALIX.EFDC_Layer : null;
+					layer = m_profiles[i].ViewLayer is EVRALIX.EFDC_Layer ? (EVRALIX.EFDC_Layer)m_profiles[i].ViewLayer : null;
 					if (layer != null && layer.IsVisible && layer.Parameter != null && layer.Parameter.ID != EVRALIX.EFDC.Parameters.Bottom_Elevation
 											&& layer.Parameter.ID != EVRALIX.EFDC.Parameters.ParmType_gw_Hbase
 											&& layer.Parameter.ID != EVRALIX.EFDC.Parameters.AGWELV
@@ -1235,7 +1235,7 @@ namespace EVRALIX.EE
 				}
 				for (int i = 0; i < m_profiles.Count; i++)
 				{
-					layer = m_profiles[i].ViewLayer is EVRALIX.EFDC_Layer ? (EVRALIX.EFDC_Layer)m_profiles[i].ViewLayer as EVRALIX.EFDC_Layer : null;
+					layer = m_profiles[i].ViewLayer is EVRALIX.EFDC_Layer ? (EVRALIX.EFDC_Layer)m_profiles[i].ViewLayer : null;
 					if (layer != null && layer.IsVisible && layer.Parameter != null && (layer.Parameter.ID == EVRALIX.EFDC.Parameters.Bottom_Elevation
 											|| layer.Parameter.ID == EVRALIX.EFDC.Parameters.ParmType_gw_Hbase
 											|| layer.Parameter.ID == EVRALIX.EFDC.Parameters.AGWELV

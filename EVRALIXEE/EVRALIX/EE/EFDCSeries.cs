@@ -101,12 +101,12 @@ namespace EVRALIX.EE
                 {
                     // The parent is cast to BeltaVia to build the axis, so the parent must be
                     // of that type whenever an axis is present.
-                    newseries.XAxis = new ChartAxis((BeltaVia)series.Parent, series.XAxis.Type, series.XAxis.Visible, series.XAxis.Title.Text, series.XAxis.Units);
+                    newseries.XAxis = new ChartAxis(series.Parent, series.XAxis.Type, series.XAxis.Visible, series.XAxis.Title.Text, series.XAxis.Units);
                 }
 
                 if (series.YAxis != null)
                 {
-                    newseries.YAxis = new ChartAxis((BeltaVia)series.Parent, series.YAxis.Type, series.YAxis.Visible, series.YAxis.Title.Text, series.YAxis.Units);
+                    newseries.YAxis = new ChartAxis(series.Parent, series.YAxis.Type, series.YAxis.Visible, series.YAxis.Title.Text, series.YAxis.Units);
                 }
 
                 newseries.Parent = series.Parent;
@@ -989,7 +989,7 @@ namespace EVRALIX.EE
         {
             // The key is Prefix + "CellIdx" in Section, and it defaults to -1 when missing. It is
             // read before the base settings.
-            CellIdx = (int)fi.ReadInteger(Section, Prefix + "CellIdx", -1);
+            CellIdx = fi.ReadInteger(Section, Prefix + "CellIdx", -1);
             base.ReadIniFile(fi, Section, Prefix, LoadData);
         }
         public override void WriteIniFile(StreamWriter fo, string Prefix)
@@ -1002,8 +1002,8 @@ namespace EVRALIX.EE
         {
             // This format keeps each series in its own section named Section.Prefix (as the chart
             // writes it and the base class reads it), with unprefixed keys.
-            CellIdx = (int)fi.ReadInteger(Section + "." + Prefix, "CellIdx", -1);
-            LayerIdx = (int)fi.ReadInteger(Section + "." + Prefix, "LayerIdx", -1);
+            CellIdx = fi.ReadInteger(Section + "." + Prefix, "CellIdx", -1);
+            LayerIdx = fi.ReadInteger(Section + "." + Prefix, "LayerIdx", -1);
             base.ReadIniFile11(fi, Section, Prefix, LoadData);
         }
 

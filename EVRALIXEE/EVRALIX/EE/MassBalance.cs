@@ -123,7 +123,7 @@ namespace EVRALIX.EE
             {
                 // The same unit object is passed twice, one for each of the axis's two unit slots.
                 chart.LeftAxis = new ChartAxis(chart, DockStyle.Left, true, varname, new Units[] { factor, factor });
-                chart.RightAxis = new ChartAxis(chart, DockStyle.Right, true, string.Format("BOUNDARY LOAD ({0})", volunit), (Units[])null);
+                chart.RightAxis = new ChartAxis(chart, DockStyle.Right, true, string.Format("BOUNDARY LOAD ({0})", volunit), null);
             }
 
             StringWriter sw = new StringWriter();

@@ -770,7 +770,7 @@ namespace EVRALIX.EE
             // 
             // txtCount2
             // 
-            this.txtCount2.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtCount2.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtCount2.Location = new System.Drawing.Point(715, 22);
             this.txtCount2.Margin = new System.Windows.Forms.Padding(6, 6, 6, 6);
             this.txtCount2.Name = "txtCount2";
@@ -780,7 +780,7 @@ namespace EVRALIX.EE
             // 
             // nmdCRIdx
             // 
-            this.nmdCRIdx.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nmdCRIdx.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.nmdCRIdx.Location = new System.Drawing.Point(513, 22);
             this.nmdCRIdx.Margin = new System.Windows.Forms.Padding(6, 6, 6, 6);
             this.nmdCRIdx.Name = "nmdCRIdx";
@@ -814,7 +814,7 @@ namespace EVRALIX.EE
             // cboRuleVar
             // 
             this.cboRuleVar.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboRuleVar.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboRuleVar.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cboRuleVar.FormattingEnabled = true;
             this.cboRuleVar.Location = new System.Drawing.Point(205, 20);
             this.cboRuleVar.Margin = new System.Windows.Forms.Padding(6, 6, 6, 6);
@@ -830,7 +830,7 @@ namespace EVRALIX.EE
             this.dgvData.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -847,7 +847,7 @@ namespace EVRALIX.EE
             this.Column6});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;

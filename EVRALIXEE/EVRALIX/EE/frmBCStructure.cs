@@ -231,7 +231,7 @@ namespace EVRALIX.EE
             {
                 // Assumes the ControlType values run consecutively from 0 in description order, so
                 // the enum value doubles as the combo index.
-                cbxControlType.SelectedIndex = (int)m_cell.Control.Type;
+                cbxControlType.SelectedIndex = m_cell.Control.Type;
             }
             // The table button shows only for control types that have a separate table. NONE has
             // no parameters, and Time is edited on the main form.

@@ -326,7 +326,7 @@ namespace EVRALIX.EE
 			// 
 			// textBox1
 			// 
-			this.textBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.textBox1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.textBox1.Location = new System.Drawing.Point(161, 10);
 			this.textBox1.Name = "textBox1";
 			this.textBox1.Size = new System.Drawing.Size(244, 20);
@@ -344,7 +344,7 @@ namespace EVRALIX.EE
 			// cboType
 			// 
 			this.cboType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cboType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.cboType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.cboType.FormattingEnabled = true;
 			this.cboType.Items.AddRange(new object[] {
             "Flow",

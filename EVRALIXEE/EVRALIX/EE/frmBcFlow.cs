@@ -1893,7 +1893,7 @@ namespace EVRALIX.EE
             // 
             // tbQWidth
             // 
-            this.tbQWidth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbQWidth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbQWidth.Location = new System.Drawing.Point(247, 74);
             this.tbQWidth.Name = "tbQWidth";
             this.tbQWidth.Size = new System.Drawing.Size(63, 20);
@@ -1997,7 +1997,7 @@ namespace EVRALIX.EE
             // 
             // tbHorScaleFactorCell
             // 
-            this.tbHorScaleFactorCell.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbHorScaleFactorCell.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbHorScaleFactorCell.Location = new System.Drawing.Point(249, 81);
             this.tbHorScaleFactorCell.Name = "tbHorScaleFactorCell";
             this.tbHorScaleFactorCell.Size = new System.Drawing.Size(63, 20);
@@ -2006,7 +2006,7 @@ namespace EVRALIX.EE
             // 
             // tbCurCI
             // 
-            this.tbCurCI.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCurCI.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCurCI.Location = new System.Drawing.Point(250, 52);
             this.tbCurCI.Name = "tbCurCI";
             this.tbCurCI.Size = new System.Drawing.Size(63, 20);
@@ -2056,7 +2056,7 @@ namespace EVRALIX.EE
             // cbName
             // 
             this.cbName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cbName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.cbName.FormattingEnabled = true;
             this.cbName.Location = new System.Drawing.Point(179, 24);
             this.cbName.Name = "cbName";
@@ -2074,7 +2074,7 @@ namespace EVRALIX.EE
             // 
             // tbGroupCells
             // 
-            this.tbGroupCells.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbGroupCells.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbGroupCells.Location = new System.Drawing.Point(110, 20);
             this.tbGroupCells.Name = "tbGroupCells";
             this.tbGroupCells.ReadOnly = true;
@@ -2126,7 +2126,7 @@ namespace EVRALIX.EE
             // 
             // tbBedElev
             // 
-            this.tbBedElev.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbBedElev.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbBedElev.Location = new System.Drawing.Point(376, 99);
             this.tbBedElev.Name = "tbBedElev";
             this.tbBedElev.ReadOnly = true;
@@ -2144,7 +2144,7 @@ namespace EVRALIX.EE
             // 
             // tbDepth
             // 
-            this.tbDepth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbDepth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbDepth.Location = new System.Drawing.Point(235, 99);
             this.tbDepth.Name = "tbDepth";
             this.tbDepth.ReadOnly = true;
@@ -2162,7 +2162,7 @@ namespace EVRALIX.EE
             // 
             // tbWaterElev
             // 
-            this.tbWaterElev.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbWaterElev.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbWaterElev.Location = new System.Drawing.Point(110, 99);
             this.tbWaterElev.Name = "tbWaterElev";
             this.tbWaterElev.ReadOnly = true;
@@ -2180,7 +2180,7 @@ namespace EVRALIX.EE
             // 
             // tbRowIndex
             // 
-            this.tbRowIndex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbRowIndex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbRowIndex.Location = new System.Drawing.Point(376, 71);
             this.tbRowIndex.Name = "tbRowIndex";
             this.tbRowIndex.Size = new System.Drawing.Size(63, 20);
@@ -2200,7 +2200,7 @@ namespace EVRALIX.EE
             // 
             // tbColIndex
             // 
-            this.tbColIndex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbColIndex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbColIndex.Location = new System.Drawing.Point(235, 71);
             this.tbColIndex.Name = "tbColIndex";
             this.tbColIndex.Size = new System.Drawing.Size(63, 20);
@@ -2220,7 +2220,7 @@ namespace EVRALIX.EE
             // 
             // tbCellIndices
             // 
-            this.tbCellIndices.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCellIndices.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCellIndices.Location = new System.Drawing.Point(110, 71);
             this.tbCellIndices.Name = "tbCellIndices";
             this.tbCellIndices.Size = new System.Drawing.Size(63, 20);
@@ -2250,7 +2250,7 @@ namespace EVRALIX.EE
             // 
             // tbCellNumber
             // 
-            this.tbCellNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCellNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCellNumber.Location = new System.Drawing.Point(110, 45);
             this.tbCellNumber.Name = "tbCellNumber";
             this.tbCellNumber.Size = new System.Drawing.Size(63, 20);
@@ -2284,7 +2284,7 @@ namespace EVRALIX.EE
             // cboMultiplyTypes
             // 
             this.cboMultiplyTypes.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboMultiplyTypes.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboMultiplyTypes.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.cboMultiplyTypes.FormattingEnabled = true;
             this.cboMultiplyTypes.Location = new System.Drawing.Point(150, 74);
             this.cboMultiplyTypes.Name = "cboMultiplyTypes";
@@ -2294,7 +2294,7 @@ namespace EVRALIX.EE
             // 
             // tbGroupName
             // 
-            this.tbGroupName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbGroupName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbGroupName.Location = new System.Drawing.Point(150, 48);
             this.tbGroupName.Name = "tbGroupName";
             this.tbGroupName.Size = new System.Drawing.Size(268, 20);
@@ -2303,7 +2303,7 @@ namespace EVRALIX.EE
             // 
             // lblGroupName
             // 
-            this.lblGroupName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblGroupName.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lblGroupName.Location = new System.Drawing.Point(5, 47);
             this.lblGroupName.Name = "lblGroupName";
             this.lblGroupName.Size = new System.Drawing.Size(146, 20);
@@ -2313,7 +2313,7 @@ namespace EVRALIX.EE
             // 
             // label4
             // 
-            this.label4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.label4.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.label4.Location = new System.Drawing.Point(5, 73);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(146, 22);
@@ -2323,7 +2323,7 @@ namespace EVRALIX.EE
             // 
             // tbGroupID
             // 
-            this.tbGroupID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbGroupID.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbGroupID.Location = new System.Drawing.Point(150, 23);
             this.tbGroupID.Name = "tbGroupID";
             this.tbGroupID.ReadOnly = true;
@@ -2332,7 +2332,7 @@ namespace EVRALIX.EE
             // 
             // lblGroupID
             // 
-            this.lblGroupID.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblGroupID.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lblGroupID.Location = new System.Drawing.Point(9, 22);
             this.lblGroupID.Name = "lblGroupID";
             this.lblGroupID.Size = new System.Drawing.Size(142, 20);
@@ -2342,7 +2342,7 @@ namespace EVRALIX.EE
             // 
             // tbTotalCells
             // 
-            this.tbTotalCells.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbTotalCells.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbTotalCells.Location = new System.Drawing.Point(158, 14);
             this.tbTotalCells.Name = "tbTotalCells";
             this.tbTotalCells.ReadOnly = true;
@@ -2360,7 +2360,7 @@ namespace EVRALIX.EE
             // 
             // tbNumberOfSeries
             // 
-            this.tbNumberOfSeries.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbNumberOfSeries.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.tbNumberOfSeries.Location = new System.Drawing.Point(158, 40);
             this.tbNumberOfSeries.Name = "tbNumberOfSeries";
             this.tbNumberOfSeries.ReadOnly = true;

@@ -769,7 +769,7 @@ namespace EVRALIX.EE
                         // Only Polyline3D objects are searched. Other overlay objects are ignored.
                         if (obj is Polyline3D)
                         {
-                            Point3D[] points = ((obj as Polyline3D) as PointCollection).ToArray();
+                            Point3D[] points = (obj as Polyline3D).ToArray();
                             foreach (EFDC.Cell c in m_model.Grid.Cells)
                             {
                                 foreach (Point3D p in points)
@@ -1855,7 +1855,7 @@ namespace EVRALIX.EE
             // lblBCType
             // 
             this.lblBCType.AutoSize = true;
-            this.lblBCType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblBCType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.lblBCType.Location = new System.Drawing.Point(95, 19);
             this.lblBCType.Name = "lblBCType";
             this.lblBCType.Size = new System.Drawing.Size(33, 14);

@@ -99,7 +99,7 @@ namespace EVRALIX.EE
             if (cell != null)
             {
                 m_cell = cell;
-                m_group = ((BoundaryCell)cell).Group;
+                m_group = cell.Group;
                 m_model = m_group.Model;
             }
             else if (group != null)
@@ -395,7 +395,7 @@ namespace EVRALIX.EE
                 ComboboxItem objAdd = new ComboboxItem();
                 objAdd.Text = series.Name;
                 objAdd.Value = series.ID;
-                cboFlowSeries.Items.Add((Object)objAdd);
+                cboFlowSeries.Items.Add(objAdd);
             }
         }
 
@@ -408,7 +408,7 @@ namespace EVRALIX.EE
                 ComboboxItem objAdd = new ComboboxItem();
                 objAdd.Text = series.Name;
                 objAdd.Value = series.ID;
-                cboWRSeries.Items.Add((Object)objAdd);
+                cboWRSeries.Items.Add(objAdd);
             }
         }
 

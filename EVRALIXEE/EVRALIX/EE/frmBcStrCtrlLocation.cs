@@ -499,7 +499,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtDnTop
 			// 
-			this.txtDnTop.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtDnTop.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtDnTop.Location = new System.Drawing.Point(98, 148);
 			this.txtDnTop.Name = "txtDnTop";
 			this.txtDnTop.ReadOnly = true;
@@ -518,7 +518,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtDnJ
 			// 
-			this.txtDnJ.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtDnJ.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtDnJ.Location = new System.Drawing.Point(98, 70);
 			this.txtDnJ.Name = "txtDnJ";
 			this.txtDnJ.Size = new System.Drawing.Size(63, 20);
@@ -527,7 +527,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtDnId
 			// 
-			this.txtDnId.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtDnId.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtDnId.Location = new System.Drawing.Point(98, 18);
 			this.txtDnId.Name = "txtDnId";
 			this.txtDnId.Size = new System.Drawing.Size(63, 20);
@@ -554,7 +554,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtDnI
 			// 
-			this.txtDnI.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtDnI.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtDnI.Location = new System.Drawing.Point(98, 44);
 			this.txtDnI.Name = "txtDnI";
 			this.txtDnI.Size = new System.Drawing.Size(63, 20);
@@ -581,7 +581,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtDnDepth
 			// 
-			this.txtDnDepth.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtDnDepth.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtDnDepth.Location = new System.Drawing.Point(98, 122);
 			this.txtDnDepth.Name = "txtDnDepth";
 			this.txtDnDepth.ReadOnly = true;
@@ -591,7 +591,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtDnBottom
 			// 
-			this.txtDnBottom.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtDnBottom.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtDnBottom.Location = new System.Drawing.Point(98, 96);
 			this.txtDnBottom.Name = "txtDnBottom";
 			this.txtDnBottom.ReadOnly = true;
@@ -635,7 +635,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtUpTop
 			// 
-			this.txtUpTop.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtUpTop.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtUpTop.Location = new System.Drawing.Point(105, 148);
 			this.txtUpTop.Name = "txtUpTop";
 			this.txtUpTop.ReadOnly = true;
@@ -654,7 +654,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtUpId
 			// 
-			this.txtUpId.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtUpId.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtUpId.Location = new System.Drawing.Point(105, 18);
 			this.txtUpId.Name = "txtUpId";
 			this.txtUpId.Size = new System.Drawing.Size(63, 20);
@@ -672,7 +672,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtUpJ
 			// 
-			this.txtUpJ.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtUpJ.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtUpJ.Location = new System.Drawing.Point(105, 70);
 			this.txtUpJ.Name = "txtUpJ";
 			this.txtUpJ.Size = new System.Drawing.Size(63, 20);
@@ -690,7 +690,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtUpI
 			// 
-			this.txtUpI.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtUpI.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtUpI.Location = new System.Drawing.Point(105, 44);
 			this.txtUpI.Name = "txtUpI";
 			this.txtUpI.Size = new System.Drawing.Size(63, 20);
@@ -717,7 +717,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtUpDepth
 			// 
-			this.txtUpDepth.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtUpDepth.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtUpDepth.Location = new System.Drawing.Point(105, 122);
 			this.txtUpDepth.Name = "txtUpDepth";
 			this.txtUpDepth.ReadOnly = true;
@@ -727,7 +727,7 @@ namespace EVRALIX.EE {
 			// 
 			// txtUpBottom
 			// 
-			this.txtUpBottom.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.txtUpBottom.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtUpBottom.Location = new System.Drawing.Point(105, 96);
 			this.txtUpBottom.Name = "txtUpBottom";
 			this.txtUpBottom.ReadOnly = true;

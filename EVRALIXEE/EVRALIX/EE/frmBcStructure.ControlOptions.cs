@@ -381,7 +381,7 @@ namespace EVRALIX.EE
 
 						if (Frm.idxControlRule != -1 && cbxControlDataSeries.Items.Count > 0)
 						{
-							cbxControlDataSeries.SelectedIndex = (int)(Frm.idxControlRule + 1);
+							cbxControlDataSeries.SelectedIndex = Frm.idxControlRule + 1;
 						}
 					}
 					Frm.Dispose();
@@ -673,7 +673,7 @@ namespace EVRALIX.EE
 						// For structures, NQCTLQ is the 1-based position in HYDSTR, or 0 if no
 						// name matches. The match is case-sensitive; surrounding spaces of the stored
 						// name are ignored, as in the list.
-						objCELL.NQCTLQ = (gidx == -1) ? 0 : (int)gidx + 1;
+						objCELL.NQCTLQ = (gidx == -1) ? 0 : gidx + 1;
 					}
 
 					if (flowControlKVP.Key == EVRALIX.EFDC.FlowControlType.FlowderivedfromElevationDifference) float.TryParse(txtwrslfact.Text, out objCELL.QSFACTOR);

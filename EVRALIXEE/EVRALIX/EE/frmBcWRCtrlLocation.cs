@@ -540,7 +540,7 @@ namespace EVRALIX.EE
       grpDownstream.TabStop = false;
       grpDownstream.Text = "";
 
-      txtDownSurface.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtDownSurface.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtDownSurface.Location = new System.Drawing.Point(100, 148);
 
       txtDownSurface.Name = "txtDownSurface";
@@ -560,7 +560,7 @@ namespace EVRALIX.EE
 
       lblDownCell.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-      txtDownRow.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtDownRow.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtDownRow.Location = new System.Drawing.Point(100, 70);
 
       txtDownRow.Name = "txtDownRow";
@@ -568,7 +568,7 @@ namespace EVRALIX.EE
       txtDownRow.TabIndex = 2;
       txtDownRow.Leave += new System.EventHandler(txtDownRow_Leave);
 
-      txtDownCell.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtDownCell.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtDownCell.Location = new System.Drawing.Point(100, 18);
 
       txtDownCell.Name = "txtDownCell";
@@ -597,7 +597,7 @@ namespace EVRALIX.EE
 
       lblDownCol.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-      txtDownCol.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtDownCol.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtDownCol.Location = new System.Drawing.Point(100, 44);
 
       txtDownCol.Name = "txtDownCol";
@@ -625,7 +625,7 @@ namespace EVRALIX.EE
 
       lblDownDepth.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-      txtDownDepth.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtDownDepth.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtDownDepth.Location = new System.Drawing.Point(100, 122);
 
       txtDownDepth.Name = "txtDownDepth";
@@ -635,7 +635,7 @@ namespace EVRALIX.EE
       txtDownDepth.TabIndex = 4;
       txtDownDepth.TabStop = false;
 
-      txtDownBottom.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtDownBottom.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtDownBottom.Location = new System.Drawing.Point(100, 96);
 
       txtDownBottom.Name = "txtDownBottom";
@@ -687,7 +687,7 @@ namespace EVRALIX.EE
       grpUpstream.TabStop = false;
       grpUpstream.Text = "";
 
-      txtUpSurface.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtUpSurface.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtUpSurface.Location = new System.Drawing.Point(99, 148);
 
       txtUpSurface.Name = "txtUpSurface";
@@ -707,7 +707,7 @@ namespace EVRALIX.EE
 
       lblUpCell.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-      txtUpCell.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtUpCell.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtUpCell.Location = new System.Drawing.Point(99, 18);
 
       txtUpCell.Name = "txtUpCell";
@@ -726,7 +726,7 @@ namespace EVRALIX.EE
 
       lblUpRow.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-      txtUpRow.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtUpRow.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtUpRow.Location = new System.Drawing.Point(99, 70);
 
       txtUpRow.Name = "txtUpRow";
@@ -744,7 +744,7 @@ namespace EVRALIX.EE
 
       lblUpCol.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-      txtUpCol.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtUpCol.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtUpCol.Location = new System.Drawing.Point(99, 44);
 
       txtUpCol.Name = "txtUpCol";
@@ -773,7 +773,7 @@ namespace EVRALIX.EE
 
       lblUpDepth.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-      txtUpDepth.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtUpDepth.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtUpDepth.Location = new System.Drawing.Point(99, 122);
 
       txtUpDepth.Name = "txtUpDepth";
@@ -783,7 +783,7 @@ namespace EVRALIX.EE
       txtUpDepth.TabIndex = 4;
       txtUpDepth.TabStop = false;
 
-      txtUpBottom.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      txtUpBottom.Font = new System.Drawing.Font("Mangal Unicode", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       txtUpBottom.Location = new System.Drawing.Point(99, 96);
 
       txtUpBottom.Name = "txtUpBottom";

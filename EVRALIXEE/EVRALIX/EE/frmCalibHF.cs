@@ -1184,11 +1184,11 @@ namespace EVRALIX.EE
             {
                 // The form is sized to the chart plus room for its frame: 16 px wider, and 120 px
                 // taller when it stands alone or 69 px taller when it has a parent.
-                thisform.Size = new Size(((EFDCChart)thisform.EFDC_Chart).cWidth + 16, ((EFDCChart)thisform.EFDC_Chart).cHeight + 120);
+                thisform.Size = new Size(thisform.EFDC_Chart.cWidth + 16, thisform.EFDC_Chart.cHeight + 120);
             }
             else
             {
-                thisform.Size = new Size(((EFDCChart)thisform.EFDC_Chart).cWidth + 16, ((EFDCChart)thisform.EFDC_Chart).cHeight + 69);
+                thisform.Size = new Size(thisform.EFDC_Chart.cWidth + 16, thisform.EFDC_Chart.cHeight + 69);
             }
 
             // The control key combines this name with the form Tag, which gives "Calibration

@@ -69,7 +69,7 @@ namespace EVRALIX.EE
 
         private void BindQuantityGroups()
         {
-            if ((object)m_Model == null) { return; }
+            if (m_Model == null) { return; }
 
             // Groups are bound as key and name pairs; GetCbxGroupSelVal relies on that pair type.
             Dictionary<Group, String> dict = m_Model.Parameters.QuantityGroupsTS(true);
@@ -813,7 +813,7 @@ namespace EVRALIX.EE
         {
             // A station without a parameter falls back to temperature so the later steps have a
             // quantity to select.
-            if ((object)m_station.Parameter == null)
+            if (m_station.Parameter == null)
             {
                 // A model without the temperature module has no such quantity: the water level,
                 // which every model has, is taken then.
@@ -850,7 +850,7 @@ namespace EVRALIX.EE
 
             m_SuspendEvents = false;
 
-            if ((object)station == null) { return; }
+            if (station == null) { return; }
 
             tAvgRange.Text = station.Ravg.ToString();
             tStationName.Text = station.Name;
@@ -977,7 +977,7 @@ namespace EVRALIX.EE
 
             // The layer box is capped at the number of water-column layers KC; bed quantities
             // later cap it at KB instead.
-            nudSpecifiedCell.Maximum = (decimal)m_Model.Grid.KC;
+            nudSpecifiedCell.Maximum = m_Model.Grid.KC;
         }
 
         // ----------------------------------------------------------------
@@ -1097,7 +1097,7 @@ namespace EVRALIX.EE
                     ofd.Filter = "*.ssf ; *.tssf| *.ssf ; *.tssf ";
                     ofd.InitialDirectory = FolderSettings.GetWorkingFolder("");
 
-                    if ((object)station != null && station.FileData != "")
+                    if (station != null && station.FileData != "")
                     {
                         // Starts in the folder of the current data file when one is set, else the
                         // working folder.
@@ -1231,7 +1231,7 @@ namespace EVRALIX.EE
         {
             cbxPhytoClass.Enabled = true;
 
-            if ((object)m_Model == null) { return; }
+            if (m_Model == null) { return; }
 
             if (IsBedClassParameter(paramid))
             {
@@ -1239,9 +1239,9 @@ namespace EVRALIX.EE
                 // is chosen.
                 cbxCaliSubOption.SelectedIndex = Utilities.IsBetween(station.SubOpt, 0, cbxCaliSubOption.Items.Count - 1) ? station.SubOpt : 0;
                 // Bed quantities cap the layer at KB.
-                nudSpecifiedCell.Maximum = (decimal)m_Model.KB;
+                nudSpecifiedCell.Maximum = m_Model.KB;
 
-                if (m_Model.NSXD > 0 && (object)m_Model.SedimentModule != null)
+                if (m_Model.NSXD > 0 && m_Model.SedimentModule != null)
                 {
                     cbxCaliSuspSolidsFrac.DataSource = m_Model.SedimentModule.Classes;
                 }
@@ -1260,7 +1260,7 @@ namespace EVRALIX.EE
 
             if (IsWQLayerParameter(paramid))
             {
-                nudSpecifiedCell.Maximum = (decimal)m_Model.Grid.KC;
+                nudSpecifiedCell.Maximum = m_Model.Grid.KC;
                 // These water-quality outputs only reset the layer cap and keep the current option
                 // list.
                 return;
@@ -1280,7 +1280,7 @@ namespace EVRALIX.EE
                     cbWQBioUnitOptions.Top = ckWQPIP_Option_Inhibition.Top - 2;
                     WQPIP_Group.Height = cbWQBioUnitOptions.Top + cbWQBioUnitOptions.Height + 6;
 
-                    if (m_Model.NALGAE > 0 && (object)m_Model.PhytoModule != null)
+                    if (m_Model.NALGAE > 0 && m_Model.PhytoModule != null)
                     {
                         cbxPhytoClass.DataSource = GetPhytoClassNames();
                     }
@@ -1302,7 +1302,7 @@ namespace EVRALIX.EE
 
                     UpdateActivityOptions(paramid == Parameters.WQBioT1SodiumCyanate ? 0 : 1);
 
-                    if (m_Model.NALGAE > 0 && (object)m_Model.PhytoModule != null)
+                    if (m_Model.NALGAE > 0 && m_Model.PhytoModule != null)
                     {
                         cbxPhytoClass.DataSource = GetPhytoClassNames();
                     }
@@ -1310,9 +1310,9 @@ namespace EVRALIX.EE
                     break;
 
                 case Parameters.Zooplankton:
-                    nudSpecifiedCell.Maximum = (decimal)m_Model.Grid.KC;
+                    nudSpecifiedCell.Maximum = m_Model.Grid.KC;
 
-                    if (m_Model.NZOOP > 0 && (object)m_Model.ZoopModule != null)
+                    if (m_Model.NZOOP > 0 && m_Model.ZoopModule != null)
                     {
                         cbxCaliSuspSolidsFrac.DataSource = m_Model.ZoopModule.Classes;
                     }
@@ -1331,34 +1331,34 @@ namespace EVRALIX.EE
                     cbxWaterColumnOption.DisplayMember = "Value";
                     cbxWaterColumnOption.ValueMember = "Key";
 
-                    nudSpecifiedCell.Maximum = (decimal)m_Model.Grid.KC;
+                    nudSpecifiedCell.Maximum = m_Model.Grid.KC;
 
                     if (paramid == Parameters.Toxics)
                     {
                         cbxCaliSubOption.SelectedIndex = Utilities.IsBetween(station.SubOpt, 0, cbxCaliSubOption.Items.Count - 1) ? station.SubOpt : 0;
 
-                        if (m_Model.NTOX > 0 && (object)m_Model.ToxicModule != null)
+                        if (m_Model.NTOX > 0 && m_Model.ToxicModule != null)
                         {
                             cbxCaliSuspSolidsFrac.DataSource = m_Model.ToxicModule.Classes;
                         }
                     }
                     else if (paramid == Parameters.Dye)
                     {
-                        if (m_Model.NDYE > 0 && (object)m_Model.DyeModule != null)
+                        if (m_Model.NDYE > 0 && m_Model.DyeModule != null)
                         {
                             cbxCaliSuspSolidsFrac.DataSource = m_Model.DyeModule.Classes;
                         }
                     }
                     else if (paramid == Parameters.TSS)
                     {
-                        if (m_Model.NSXD > 0 && (object)m_Model.SedimentModule != null)
+                        if (m_Model.NSXD > 0 && m_Model.SedimentModule != null)
                         {
                             cbxCaliSuspSolidsFrac.DataSource = m_Model.SedimentModule.Classes;
                         }
                     }
                     else if (paramid == Parameters.SED)
                     {
-                        if (m_Model.NSED > 0 && (object)m_Model.SedimentModule != null)
+                        if (m_Model.NSED > 0 && m_Model.SedimentModule != null)
                         {
                             // The first NSED sediment classes are cohesive; the non-cohesive list
                             // below skips them and takes the rest.
@@ -1367,7 +1367,7 @@ namespace EVRALIX.EE
                     }
                     else if (paramid == Parameters.SND)
                     {
-                        if (m_Model.NSND > 0 && (object)m_Model.SedimentModule != null)
+                        if (m_Model.NSND > 0 && m_Model.SedimentModule != null)
                         {
                             cbxCaliSuspSolidsFrac.DataSource = m_Model.SedimentModule.Classes.Skip(m_Model.NSED).ToList();
                         }

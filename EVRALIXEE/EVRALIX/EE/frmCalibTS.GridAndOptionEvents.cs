@@ -245,7 +245,7 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void dgvData_KeyUp(object sender, KeyEventArgs e)
 		{
-			DataGrid.dgvDataCalibration_KeyDown(sender, e, this.dataGridView1, (DataTable)null);
+			DataGrid.dgvDataCalibration_KeyDown(sender, e, this.dataGridView1, null);
 			this.edSeries.Text = this.m_CalTS.Count.ToString();
 		}
 

@@ -1133,7 +1133,7 @@ namespace EVRALIX.EE
 
         private void dgvStations_KeyDown(object sender, KeyEventArgs e)
         {
-            DataGrid.dgvDataCalibration_KeyDown(sender, e, dgvStations, (DataTable)null);
+            DataGrid.dgvDataCalibration_KeyDown(sender, e, dgvStations, null);
         }
 
         private void dgvStations_DataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -1851,7 +1851,7 @@ namespace EVRALIX.EE
             // 
             // txtBeginDate
             // 
-            this.txtBeginDate.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.txtBeginDate.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.txtBeginDate.Location = new Point(230, 14);
             this.txtBeginDate.Name = "txtBeginDate";
             this.txtBeginDate.ReadOnly = true;
@@ -1906,7 +1906,7 @@ namespace EVRALIX.EE
             // 
             // txtEndDate
             // 
-            this.txtEndDate.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.txtEndDate.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.txtEndDate.Location = new Point(230, 41);
             this.txtEndDate.Name = "txtEndDate";
             this.txtEndDate.ReadOnly = true;
@@ -2104,7 +2104,7 @@ namespace EVRALIX.EE
             this.dgvStations.AllowUserToAddRows = false;
             dataGridViewCellStyle6.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle6.BackColor = SystemColors.Control;
-            dataGridViewCellStyle6.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle6.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             dataGridViewCellStyle6.ForeColor = SystemColors.WindowText;
             dataGridViewCellStyle6.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle6.SelectionForeColor = SystemColors.HighlightText;
@@ -2120,7 +2120,7 @@ namespace EVRALIX.EE
             this.colUse});
             dataGridViewCellStyle7.Alignment = DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle7.BackColor = SystemColors.Window;
-            dataGridViewCellStyle7.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle7.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             dataGridViewCellStyle7.ForeColor = SystemColors.ControlText;
             dataGridViewCellStyle7.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle7.SelectionForeColor = SystemColors.HighlightText;

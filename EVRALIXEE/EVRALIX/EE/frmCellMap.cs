@@ -116,7 +116,7 @@ namespace EVRALIX.EE
             id++;
             if (id > 0)
             {
-                m_cur_layerID = ((layerControl1.SelectedLayer as EFDC_Layer) as Layer).ID;
+                m_cur_layerID = (layerControl1.SelectedLayer as EFDC_Layer).ID;
 
                 m_viewer.Bounds.Assign((layerControl1.SelectedLayer as EFDC_Layer).Bounds);
                 UpdateView();
@@ -362,7 +362,7 @@ namespace EVRALIX.EE
                             {
                                 EFDC_Layer layer = (EFDC_Layer)layerControl1.SelectedLayer;
                                 String s = m_cell.CellInfo();
-                                Parameter dep = ((EFDC_Layer)layer).Model.GetParameter(Parameters.Bottom_Elevation);
+                                Parameter dep = layer.Model.GetParameter(Parameters.Bottom_Elevation);
                                 s += String.Format(EncodedStrings.Get(-276598196 >> 3 ^ -34392449), dep.DisplayUnits.AsPrefix(), dep.DisplayValue(m_cell.BELV));
                                 s += String.Format(EncodedStrings.Get(368546410 >> 2 ^ 92191936), dep.DisplayUnits.AsPrefix(), dep.DisplayValue(m_cell.Depth));
                                 Caption.Text = s;
@@ -484,7 +484,7 @@ namespace EVRALIX.EE
                 {
                     if (m_block.Move(dX, dY))
                     {
-                        EFDC_Layer layer = (EFDC_Layer)(layerControl1.SelectedLayer as EFDC_Layer);
+                        EFDC_Layer layer = layerControl1.SelectedLayer as EFDC_Layer;
                         if (layer is CellMap)
                         {
                             (layer as CellMap).ReDraw();
@@ -570,13 +570,13 @@ namespace EVRALIX.EE
                 // A positive wheel Delta gives a factor below 1, which shrinks the view around the
                 // cursor. Example: Delta 120 gives 1 - 120/1200 = 0.9, so each bound moves 10%
                 // toward the point under the mouse.
-                factor = 1.0 - (double)e.Delta / 1200.0;
+                factor = 1.0 - e.Delta / 1200.0;
             }
             else
             {
                 // A negative Delta makes the divisor below 1, so the factor is above 1 and the
                 // view grows. Example: Delta -120 gives 1/(1-0.1) ≈ 1.111.
-                factor = 1.0 / (1.0 + (double)e.Delta / 1200.0);
+                factor = 1.0 / (1.0 + e.Delta / 1200.0);
             }
 
             // Each bound is blended toward the cursor point by the same factor, so the world point

@@ -369,11 +369,11 @@ namespace EVRALIX.EE
             if (m_model == null || m_model.Results == null || m_model.Results.IsOutputWSReady == false)
                 return;
 
-            var times = ((EFDC.Output)m_model.Results.OutputWS).Times;
+            var times = m_model.Results.OutputWS.Times;
             if (times == null || times.Length == 0)
             {
                 // Times may not be loaded yet; read them from the output before giving up.
-                times = ((EFDC.Output)m_model.Results.OutputWS).ReadTimes(true, null);
+                times = m_model.Results.OutputWS.ReadTimes(true, null);
             }
 
             if (times == null)
@@ -739,7 +739,7 @@ namespace EVRALIX.EE
             grpComponents.Text = "Selected Constituents";
 
             lbxComponents.Dock = DockStyle.Fill;
-            lbxComponents.Font = new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            lbxComponents.Font = new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             lbxComponents.FormattingEnabled = true;
             lbxComponents.ItemHeight = 14;
             lbxComponents.Location = new Point(3, 16);
@@ -758,7 +758,7 @@ namespace EVRALIX.EE
             grpTides.Text = "Available Constituents";
 
             lbxTides.Dock = DockStyle.Fill;
-            lbxTides.Font = new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            lbxTides.Font = new Font("Courier New", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             lbxTides.FormattingEnabled = true;
             lbxTides.ItemHeight = 14;
             lbxTides.Location = new Point(3, 16);

@@ -1253,7 +1253,7 @@ namespace EVRALIX.EE
         private void dgvData_KeyDown(object sender, KeyEventArgs e)
         {
             UpdateFormats();
-            DataGrid.dgvData_KeyDown(sender, e, (DataGridView)dgvData, m_table);
+            DataGrid.dgvData_KeyDown(sender, e, dgvData, m_table);
         }
 
         private void btnPlotAdv_Click(object sender, EventArgs e)

@@ -44,17 +44,17 @@ namespace EVRALIX.EE
                     }
                     if (phytoModule != null)
                     {
-                        for (int j = 0; j < ((WCTransportModule<PhytoplanktonClass>)phytoModule).Classes.Count; j++)
+                        for (int j = 0; j < phytoModule.Classes.Count; j++)
                         {
-                            if (((WaterColumnClass)((WCTransportModule<PhytoplanktonClass>)phytoModule).Classes[j]).IsActive)
+                            if (phytoModule.Classes[j].IsActive)
                             {
-                                names.Add(j + num, ((WaterColumnClass)((WCTransportModule<PhytoplanktonClass>)phytoModule).Classes[j]).Name);
+                                names.Add(j + num, phytoModule.Classes[j].Name);
                             }
                         }
 
                         // Zooplankton keys follow every phytoplankton class, active or not. For
                         // example, with 3 algae classes the first zooplankton class gets key 22.
-                        num += ((WCTransportModule<PhytoplanktonClass>)phytoModule).Classes.Count;
+                        num += phytoModule.Classes.Count;
                     }
                     if (m_model != null && m_model.ZoopModule != null)
                     {
@@ -62,9 +62,9 @@ namespace EVRALIX.EE
                         // that many or the indexer throws.
                         for (int k = 0; k < zoopModule.NZOOP; k++)
                         {
-                            if (((WaterColumnClass)((WCTransportModule<ZooplanktonClass>)zoopModule).Classes[k]).IsActive)
+                            if (zoopModule.Classes[k].IsActive)
                             {
-                                names.Add(k + num, ((WaterColumnClass)((WCTransportModule<ZooplanktonClass>)zoopModule).Classes[k]).Name);
+                                names.Add(k + num, zoopModule.Classes[k].Name);
                             }
                         }
                     }
@@ -76,42 +76,42 @@ namespace EVRALIX.EE
                 {
                     for (int l = 0; l < m_model.ToxicModule.NTOX; l++)
                     {
-                        names.Add(l, ((WaterColumnClass)((WCTransportModule<ToxicClass>)m_model.ToxicModule).Classes[l]).Name);
+                        names.Add(l, m_model.ToxicModule.Classes[l].Name);
                     }
                 }
             }
             else if (m_type == DataSeriesType.Cohesive)
             {
-                if (m_model != null && m_model.SedimentModule != null && ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes != null)
+                if (m_model != null && m_model.SedimentModule != null && m_model.SedimentModule.Classes != null)
                 {
                     // Only the first NSED entries of the shared class list are sediments; the rest
                     // are sand.
-                    List<SedimentClass> list = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Take(m_model.NSED).ToList();
+                    List<SedimentClass> list = m_model.SedimentModule.Classes.Take(m_model.NSED).ToList();
                     for (int m = 0; m < list.Count; m++)
                     {
-                        names.Add(m, ((WaterColumnClass)list[m]).Name);
+                        names.Add(m, list[m].Name);
                     }
                 }
             }
             else if (m_type == DataSeriesType.NonCohesive)
             {
-                if (m_model != null && m_model.SedimentModule != null && ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes != null)
+                if (m_model != null && m_model.SedimentModule != null && m_model.SedimentModule.Classes != null)
                 {
                     for (int n = 0; n < m_model.NSND; n++)
                     {
                         // Sand classes follow the NSED sediment entries, so sand n is read at
                         // Classes[NSED + n] but keyed from 0.
-                        names.Add(n, ((WaterColumnClass)((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes[m_model.NSED + n]).Name);
+                        names.Add(n, m_model.SedimentModule.Classes[m_model.NSED + n].Name);
                     }
                 }
             }
             else if (m_type == DataSeriesType.Dye)
             {
-                if (m_model != null && m_model.DyeModule != null && ((WCTransportModule<DyeClass>)m_model.DyeModule).Classes != null)
+                if (m_model != null && m_model.DyeModule != null && m_model.DyeModule.Classes != null)
                 {
-                    for (int num4 = 0; num4 < ((WCTransportModule<DyeClass>)m_model.DyeModule).Classes.Count; num4++)
+                    for (int num4 = 0; num4 < m_model.DyeModule.Classes.Count; num4++)
                     {
-                        names.Add(num4, ((WaterColumnClass)((WCTransportModule<DyeClass>)m_model.DyeModule).Classes[num4]).Name);
+                        names.Add(num4, m_model.DyeModule.Classes[num4].Name);
                     }
                 }
             }
@@ -143,11 +143,11 @@ namespace EVRALIX.EE
                 }
                 // The spinner is set only when the 1-based index fits within its Maximum, so that
                 // assigning Value does not throw.
-                if ((decimal)(m_index + 1) <= nudSeries.Maximum)
+                if (m_index + 1 <= nudSeries.Maximum)
                 {
                     nudSeries.Value = m_index + 1;
                 }
-                txtSeriesName.Text = ((EFDC_DataSeries)m_active).Name;
+                txtSeriesName.Text = m_active.Name;
             }
         }
 

@@ -268,23 +268,23 @@ namespace EVRALIX.EE
                             // writer receives a List of ConcentrationDataSeries.
                             var series = new List<ConcentrationDataSeries>();
                             foreach (var item in m_data)
-                                series.Add((ConcentrationDataSeries)item);
-                            BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)series, DataSeriesType.Cohesive, bseries_info.FullName, diagnostics);
+                                series.Add(item);
+                            BCSeriesData.WriteToFile(m_model, series, DataSeriesType.Cohesive, bseries_info.FullName, diagnostics);
                             break;
                         case DataSeriesType.NonCohesive:
                             m_data[m_index] = m_active;
-                            BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.NonCohesive, bseries_info.FullName, diagnostics);
+                            BCSeriesData.WriteToFile(m_model, m_data, DataSeriesType.NonCohesive, bseries_info.FullName, diagnostics);
                             break;
                         case DataSeriesType.Toxics:
                             {
                                 m_data[m_index] = m_active;
-                                BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.Toxics, bseries_info.FullName, diagnostics);
+                                BCSeriesData.WriteToFile(m_model, m_data, DataSeriesType.Toxics, bseries_info.FullName, diagnostics);
                             }
                             break;
                         case DataSeriesType.Temp:
                             {
                                 m_data[m_index] = m_active;
-                                BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.Temp, bseries_info.FullName, diagnostics);
+                                BCSeriesData.WriteToFile(m_model, m_data, DataSeriesType.Temp, bseries_info.FullName, diagnostics);
                                 break;
                             }
                         case DataSeriesType.Zooplankton:
@@ -292,8 +292,8 @@ namespace EVRALIX.EE
                                 m_data[m_index] = m_active;
                                 var ss = new List<ConcentrationDataSeries>();
                                 foreach (var item in m_data)
-                                    ss.Add((ConcentrationDataSeries)item);
-                                BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)ss, DataSeriesType.Zooplankton, bseries_info.FullName, diagnostics);
+                                    ss.Add(item);
+                                BCSeriesData.WriteToFile(m_model, ss, DataSeriesType.Zooplankton, bseries_info.FullName, diagnostics);
                                 break;
                             }
                         case DataSeriesType.WaterQuality:
@@ -312,7 +312,7 @@ namespace EVRALIX.EE
                         case DataSeriesType.Wind:
                         {
                                 m_data[m_index] = m_active;
-                                BCSeriesData.WriteToFile(m_model, (List<ConcentrationDataSeries>)m_data, DataSeriesType.Wind, bseries_info.FullName, diagnostics);
+                                BCSeriesData.WriteToFile(m_model, m_data, DataSeriesType.Wind, bseries_info.FullName, diagnostics);
                                 break;
                         }
                     }

@@ -35,15 +35,15 @@ namespace EVRALIX.EE
                 // active dye or zooplankton class.
                 if (row > 0)
                 {    
-                    if (((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.Dye)
-                        unit = ((EFDC.DyeClass)m_model.DyeModule.Classes[m_class]).UnitLabel;
-                    else if(((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.Zooplankton)
+                    if (m_active.Type == EFDC.DataSeriesType.Dye)
+                        unit = m_model.DyeModule.Classes[m_class].UnitLabel;
+                    else if(m_active.Type == EFDC.DataSeriesType.Zooplankton)
                     {
                         //Check if Zooplankton is on and run, else Don't update
                         if (m_model.ZoopModule.Classes.Count == 0)
                             return;
 
-                        unit = ((EFDC.ZooplanktonClass)m_model.ZoopModule.Classes[m_class]).UnitLabel;
+                        unit = m_model.ZoopModule.Classes[m_class].UnitLabel;
                     }
                 }
                 if (m_type == EFDC.DataSeriesType.WaterQuality)
@@ -73,17 +73,17 @@ namespace EVRALIX.EE
             // The last column keeps the unit of the class for dye and zooplankton, otherwise the
             // unit read from the last fraction row; in the water quality mode with IWQPSL set to 1
             // its header is left unchanged.
-            if (((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.Dye)
+            if (m_active.Type == EFDC.DataSeriesType.Dye)
             {
                 EFDC.DyeClass dye = m_model.DyeModule.Classes[m_class];
-                grdValues.Columns[colIdx].HeaderCell.Value = @"Solids (" + ((EFDC.WaterColumnClass)dye).UnitLabel + @")";
+                grdValues.Columns[colIdx].HeaderCell.Value = @"Solids (" + dye.UnitLabel + @")";
             }
-            else if (((EFDC.EFDC_DataSeries)m_active).Type == EFDC.DataSeriesType.Zooplankton)
+            else if (m_active.Type == EFDC.DataSeriesType.Zooplankton)
             {
                 EFDC.ZooplanktonClass zoop = m_model.ZoopModule.Classes[m_class];
-                grdValues.Columns[colIdx].HeaderCell.Value = @"Solids (" + ((EFDC.WaterColumnClass)zoop).UnitLabel + @")";
+                grdValues.Columns[colIdx].HeaderCell.Value = @"Solids (" + zoop.UnitLabel + @")";
             }
-            else if (((EFDC.EFDC_DataSeries)m_active).Type != EFDC.DataSeriesType.WaterQuality
+            else if (m_active.Type != EFDC.DataSeriesType.WaterQuality
                     || m_model.WQModule.IWQPSL != 1)
                 grdValues.Columns[colIdx].HeaderCell.Value = @"Solids (" + unit + @")";
 
@@ -354,7 +354,7 @@ namespace EVRALIX.EE
 			Utilities.SetControlCenter(m_parent, info);
 			info.ShowDialog(m_parent);
             // Reselecting by name refreshes the list after the dialog may have renamed the series.
-            cbxSeries.SelectedValue = (((EFDC.EFDC_DataSeries)m_active).Name);
+            cbxSeries.SelectedValue = (m_active.Name);
 		}
         /// <summary>
         /// EFDC tool kit copy the selected table to the clipboard to paste into
@@ -430,7 +430,7 @@ namespace EVRALIX.EE
 				{
 					// Columns whose format contains ".MM:SS" after its first character get 20
 					// extra pixels to fit the longer text.
-					if (((EFDC.EFDC_DataSeries)m_active).Formats[i-1].ToUpper().IndexOf(".MM:SS") > 0)
+					if (m_active.Formats[i-1].ToUpper().IndexOf(".MM:SS") > 0)
 						grdValues.Columns[i].Width += 20;	
 					maxwidth = Math.Max(maxwidth, grdValues.Columns[i].Width);
 				}
@@ -480,7 +480,7 @@ namespace EVRALIX.EE
 				grdValues.Columns[i].Width = (i == 0 ?  100 : 84);
 				if ((i > 0) && (i < grdValues.ColumnCount - 1))
 				{
-					if (((EFDC.EFDC_DataSeries)m_active).Formats[i-1].ToUpper().ToUpper().IndexOf(".MM:SS") > 0)
+					if (m_active.Formats[i-1].ToUpper().ToUpper().IndexOf(".MM:SS") > 0)
 						grdValues.Columns[i].Width += 20;
                     maxwidth = Math.Max(maxwidth, grdValues.Columns[i].Width);
 
@@ -510,7 +510,7 @@ namespace EVRALIX.EE
 				double val = Utilities.ParseDbl(toolStripTextBox1.Text, 0, "");
 				if (tabControl.SelectedIndex == 0)
 				{
-					DataGrid.MathManipulation(grdValues, op, val, ((EFDC.EFDC_DataSeries)m_active).Formats);
+					DataGrid.MathManipulation(grdValues, op, val, m_active.Formats);
 				}
 				else if (tabControl.SelectedIndex == 1)
 				{

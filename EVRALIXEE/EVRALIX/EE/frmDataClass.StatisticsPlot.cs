@@ -121,10 +121,10 @@ namespace EVRALIX.EE
                                         // Thickness weighting: layers of 1 and 3 with DZC 0.2 and
                                         // 0.8 give (0.2 + 2.4) / 1.0 = 2.6.
                                         float nva = m_data[w].Values[v, r, u] * m_model.Grid.DZC[u];
-                                        tmpVal += (float)m_model.Grid.DZC[u];
+                                        tmpVal += m_model.Grid.DZC[u];
                                         wqVal += nva;
                                     }
-                                    else wqVal += (float)m_data[w].Values[v, r, u];
+                                    else wqVal += m_data[w].Values[v, r, u];
                                 }
                                 // If every layer of a class is skipped, tmpVal stays 0, no
                                 // division happens, and that class adds 0 to the sum while still
@@ -194,9 +194,9 @@ namespace EVRALIX.EE
                                         // the valid classes, for example (4 + 6) / 2 = 5.
                                         float nva = m_data[w].Values[v, r, u] * m_model.Grid.DZC[u];
                                         tsVal += nva;
-                                        tmpVal += (float)m_model.Grid.DZC[u];
+                                        tmpVal += m_model.Grid.DZC[u];
                                     }
-                                    else tsVal += (float)m_data[w].Values[v, r, u];
+                                    else tsVal += m_data[w].Values[v, r, u];
                                     ++count;
                                 }
                                 // With ClsOpt other than 1, the class values are summed and count
@@ -262,9 +262,9 @@ namespace EVRALIX.EE
                                     {
                                         float ctva = m_data[w].Values[v, r, u] * m_model.Grid.DZC[u];
                                         tsVal += ctva;
-                                        tmpVal += (float)m_model.Grid.DZC[u];
+                                        tmpVal += m_model.Grid.DZC[u];
                                     }
-                                    else tsVal += (float)m_data[w].Values[v, r, u];
+                                    else tsVal += m_data[w].Values[v, r, u];
                                     // count is computed but not used for division, so with LyrOpt
                                     // == 2 the curve is the sum of the layers, not their mean.
                                     ++count;

@@ -8,8 +8,8 @@ namespace EVRALIX.EE
     { 
         private ConcentrationDataSeries CopyConcentrationSeries(ConcentrationDataSeries source)
         {
-            ConcentrationDataSeries concentrationDataSeries = new ConcentrationDataSeries(((EFDC_DataSeries)source).Type, ((EFDC_DataSeries)source).ColCnt, ((EFDC_DataSeries)source).ClassCnt, m_index + 1);
-            float timeSeriesFileSize = EE_BoundaryDataEdit.GetTimeSeriesFileSize(m_model, ((EFDC_DataSeries)source).Type);
+            ConcentrationDataSeries concentrationDataSeries = new ConcentrationDataSeries(source.Type, source.ColCnt, source.ClassCnt, m_index + 1);
+            float timeSeriesFileSize = EE_BoundaryDataEdit.GetTimeSeriesFileSize(m_model, source.Type);
             try
             {
                 // The series is copied only when the model's time-series file is under the size
@@ -23,7 +23,7 @@ namespace EVRALIX.EE
                 {
                     concentrationDataSeries = source;
                 }
-                ((EFDC_DataSeries)concentrationDataSeries).Name += HiddenStrings.EEStrings.Get(unchecked(-(272509495)) ^ -272306979);
+                concentrationDataSeries.Name += HiddenStrings.EEStrings.Get(unchecked(-(272509495)) ^ -272306979);
                 return concentrationDataSeries;
             }
             catch
@@ -32,34 +32,34 @@ namespace EVRALIX.EE
                 // still appended, so the caller always gets a non-null series whenever source is
                 // non-null.
                 concentrationDataSeries = source;
-                ((EFDC_DataSeries)concentrationDataSeries).Name += HiddenStrings.EEStrings.Get(-57865215 ^ -58182379);
+                concentrationDataSeries.Name += HiddenStrings.EEStrings.Get(-57865215 ^ -58182379);
                 return concentrationDataSeries;
             }
         }
 
         private WaterQualityDataSeries CopyWaterQualitySeries(WaterQualityDataSeries source)
         {
-            WaterQualityDataSeries waterQualityDataSeries = new WaterQualityDataSeries(((EFDC_DataSeries)source).ColCnt, ((EFDC_DataSeries)source).ClassCnt, m_index + 1, m_model.WQModule.IWQPSL);
-            float timeSeriesFileSize = EE_BoundaryDataEdit.GetTimeSeriesFileSize(m_model, ((EFDC_DataSeries)source).Type);
+            WaterQualityDataSeries waterQualityDataSeries = new WaterQualityDataSeries(source.ColCnt, source.ClassCnt, m_index + 1, m_model.WQModule.IWQPSL);
+            float timeSeriesFileSize = EE_BoundaryDataEdit.GetTimeSeriesFileSize(m_model, source.Type);
             try
             {
                 // The same size rule as for concentration series applies: clone below the limit,
                 // reuse the source object at or above it.
                 if (timeSeriesFileSize < EVRALIX.CommonLib.MAX_TIME_SERIES_FILE_SIZE)
                 {
-                    ((ConcentrationDataSeries)waterQualityDataSeries).CloneSeries((ConcentrationDataSeries)source);
+                    waterQualityDataSeries.CloneSeries(source);
                 }
                 else
                 {
                     waterQualityDataSeries = source;
                 }
-                ((EFDC_DataSeries)waterQualityDataSeries).Name += HiddenStrings.EEStrings.Get(-1077998522 ^ -1078315694);
+                waterQualityDataSeries.Name += HiddenStrings.EEStrings.Get(-1077998522 ^ -1078315694);
                 return waterQualityDataSeries;
             }
             catch
             {
                 waterQualityDataSeries = source;
-                ((EFDC_DataSeries)waterQualityDataSeries).Name += HiddenStrings.EEStrings.Get(1260025738 ^ 1260342942);
+                waterQualityDataSeries.Name += HiddenStrings.EEStrings.Get(1260025738 ^ 1260342942);
                 return waterQualityDataSeries;
             }
         }
@@ -84,26 +84,26 @@ namespace EVRALIX.EE
             {
                 case DataSeriesType.WaterQuality:
                     {
-                        WaterQualityDataSeries waterQualityDataSeries = new WaterQualityDataSeries(((EFDC_DataSeries)m_active).ColCnt, ((EFDC_DataSeries)m_active).ClassCnt, m_index + 1, m_model.WQModule.IWQPSL);
-                        float timeSeriesFileSize = EE_BoundaryDataEdit.GetTimeSeriesFileSize(m_model, ((EFDC_DataSeries)m_active).Type);
+                        WaterQualityDataSeries waterQualityDataSeries = new WaterQualityDataSeries(m_active.ColCnt, m_active.ClassCnt, m_index + 1, m_model.WQModule.IWQPSL);
+                        float timeSeriesFileSize = EE_BoundaryDataEdit.GetTimeSeriesFileSize(m_model, m_active.Type);
                         try
                         {
                             // At or above the size limit, m_active itself is renamed and added
                             // again to m_data rather than copied.
                             if (timeSeriesFileSize < EVRALIX.CommonLib.MAX_TIME_SERIES_FILE_SIZE)
                             {
-                                ((ConcentrationDataSeries)waterQualityDataSeries).CloneSeries(m_active);
+                                waterQualityDataSeries.CloneSeries(m_active);
                             }
                             else
                             {
                                 waterQualityDataSeries = (m_active as WaterQualityDataSeries);
                             }
-                            ((EFDC_DataSeries)waterQualityDataSeries).Name += HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742482401);
+                            waterQualityDataSeries.Name += HiddenStrings.EEStrings.Get(1947294410 ^ -1481966143 ^ -742482401);
                         }
                         catch
                         {
                             waterQualityDataSeries = (m_active as WaterQualityDataSeries);
-                            ((EFDC_DataSeries)waterQualityDataSeries).Name += HiddenStrings.EEStrings.Get(unchecked(-(450626056)) ^ -450444052);
+                            waterQualityDataSeries.Name += HiddenStrings.EEStrings.Get(unchecked(-(450626056)) ^ -450444052);
                         }
                         m_active = waterQualityDataSeries;
                         break;
@@ -160,8 +160,8 @@ namespace EVRALIX.EE
                 ShowData(m_data[m_index]);
                 // Maximum is raised before Value so that the new position, m_index + 1, is within
                 // range when it is set.
-                nudSeries.Maximum = (decimal)m_data.Count;
-                nudSeries.Value = (decimal)(m_index + 1);
+                nudSeries.Maximum = m_data.Count;
+                nudSeries.Value = m_index + 1;
                 txtSeriesCount.Text = m_data.Count.ToString();
                 m_ready = true;
                 _SeriesTotalOrNameChanged = true;

@@ -332,7 +332,7 @@ namespace EVRALIX.EE
 
             // The header is always built with input format 0, whatever format the series came
             // from.
-            txtHeader.Text = EFDC_Data.HeaderText(m_model, series.Type, (EFDC.Constants.InputFormat)0);
+            txtHeader.Text = EFDC_Data.HeaderText(m_model, series.Type, 0);
             UpdateFormats();
 
             //Display series name

@@ -713,7 +713,7 @@ namespace EVRALIX.EE
             // 
             // btnOk
             // 
-            this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOk.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnOk.Location = new System.Drawing.Point(153, 3);
             this.btnOk.Name = "btnOk";
@@ -725,7 +725,7 @@ namespace EVRALIX.EE
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(548, 3);
             this.btnCancel.Name = "btnCancel";
@@ -745,7 +745,7 @@ namespace EVRALIX.EE
             // 
             // tbDurationStart
             // 
-            this.tbDurationStart.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbDurationStart.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbDurationStart.Location = new System.Drawing.Point(103, 102);
             this.tbDurationStart.Name = "tbDurationStart";
             this.tbDurationStart.ReadOnly = true;
@@ -755,7 +755,7 @@ namespace EVRALIX.EE
             // 
             // tbDurationEnd
             // 
-            this.tbDurationEnd.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbDurationEnd.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbDurationEnd.Location = new System.Drawing.Point(103, 132);
             this.tbDurationEnd.Name = "tbDurationEnd";
             this.tbDurationEnd.ReadOnly = true;
@@ -774,7 +774,7 @@ namespace EVRALIX.EE
             // 
             // tbMPP
             // 
-            this.tbMPP.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbMPP.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbMPP.Location = new System.Drawing.Point(341, 102);
             this.tbMPP.Name = "tbMPP";
             this.tbMPP.ReadOnly = true;
@@ -793,7 +793,7 @@ namespace EVRALIX.EE
             // 
             // tbDimT
             // 
-            this.tbDimT.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbDimT.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbDimT.Location = new System.Drawing.Point(341, 132);
             this.tbDimT.Name = "tbDimT";
             this.tbDimT.ReadOnly = true;
@@ -812,7 +812,7 @@ namespace EVRALIX.EE
             // 
             // tbDimC
             // 
-            this.tbDimC.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbDimC.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbDimC.Location = new System.Drawing.Point(341, 162);
             this.tbDimC.Name = "tbDimC";
             this.tbDimC.ReadOnly = true;
@@ -831,7 +831,7 @@ namespace EVRALIX.EE
             // 
             // tbDimK
             // 
-            this.tbDimK.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbDimK.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbDimK.Location = new System.Drawing.Point(341, 192);
             this.tbDimK.Name = "tbDimK";
             this.tbDimK.ReadOnly = true;
@@ -852,7 +852,7 @@ namespace EVRALIX.EE
             // 
             this.interpolation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.interpolation.Enabled = false;
-            this.interpolation.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.interpolation.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.interpolation.FormattingEnabled = true;
             this.interpolation.Location = new System.Drawing.Point(106, 259);
             this.interpolation.Name = "interpolation";
@@ -881,7 +881,7 @@ namespace EVRALIX.EE
             // 
             this.updateType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.updateType.Enabled = false;
-            this.updateType.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.updateType.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.updateType.FormattingEnabled = true;
             this.updateType.Location = new System.Drawing.Point(106, 293);
             this.updateType.Name = "updateType";
@@ -901,7 +901,7 @@ namespace EVRALIX.EE
             // 
             this.fileSource.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.fileSource.Enabled = false;
-            this.fileSource.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.fileSource.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.fileSource.FormattingEnabled = true;
             this.fileSource.Items.AddRange(new object[] {
             "ASCII",
@@ -925,7 +925,7 @@ namespace EVRALIX.EE
             // 
             this.cbDistrib.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbDistrib.Enabled = false;
-            this.cbDistrib.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cbDistrib.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cbDistrib.FormattingEnabled = true;
             this.cbDistrib.Items.AddRange(new object[] {
             "Uniform",
@@ -985,7 +985,7 @@ namespace EVRALIX.EE
             // 
             this.cbEnabled.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.cbEnabled.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbEnabled.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cbEnabled.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cbEnabled.Location = new System.Drawing.Point(31, 24);
             this.cbEnabled.Name = "cbEnabled";
             this.cbEnabled.Size = new System.Drawing.Size(85, 20);
@@ -1069,7 +1069,7 @@ namespace EVRALIX.EE
             // 
             // tbBaseDate
             // 
-            this.tbBaseDate.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbBaseDate.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbBaseDate.Location = new System.Drawing.Point(103, 162);
             this.tbBaseDate.Name = "tbBaseDate";
             this.tbBaseDate.ReadOnly = true;
@@ -1078,7 +1078,7 @@ namespace EVRALIX.EE
             // 
             // tbTimeShift
             // 
-            this.tbTimeShift.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbTimeShift.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbTimeShift.Location = new System.Drawing.Point(559, 132);
             this.tbTimeShift.Name = "tbTimeShift";
             this.tbTimeShift.ReadOnly = true;
@@ -1088,7 +1088,7 @@ namespace EVRALIX.EE
             // 
             // tbVShift
             // 
-            this.tbVShift.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbVShift.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbVShift.Location = new System.Drawing.Point(559, 192);
             this.tbVShift.Name = "tbVShift";
             this.tbVShift.ReadOnly = true;
@@ -1098,7 +1098,7 @@ namespace EVRALIX.EE
             // 
             // tbVScale
             // 
-            this.tbVScale.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbVScale.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbVScale.Location = new System.Drawing.Point(559, 162);
             this.tbVScale.Name = "tbVScale";
             this.tbVScale.ReadOnly = true;
@@ -1109,7 +1109,7 @@ namespace EVRALIX.EE
             // 
             // tbTimeScale
             // 
-            this.tbTimeScale.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbTimeScale.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbTimeScale.Location = new System.Drawing.Point(559, 102);
             this.tbTimeScale.Name = "tbTimeScale";
             this.tbTimeScale.ReadOnly = true;
@@ -1196,7 +1196,7 @@ namespace EVRALIX.EE
             // 
             // btnOk2
             // 
-            this.btnOk2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOk2.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnOk2.Enabled = false;
             this.btnOk2.Location = new System.Drawing.Point(40, 3);
             this.btnOk2.Name = "btnOk2";
@@ -1208,7 +1208,7 @@ namespace EVRALIX.EE
             // 
             // btnAccept
             // 
-            this.btnAccept.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnAccept.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnAccept.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnAccept.Location = new System.Drawing.Point(467, 3);
             this.btnAccept.Name = "btnAccept";

@@ -828,7 +828,7 @@ namespace EVRALIX.EE
                 else if (tabData.SelectedIndex == 1)
                 {
                     tsmAddGroup.Click -= new EventHandler(tsmAddGroup_Click);
-                    try { DataGrid.MathManipulation(dataGridViewSeries2, op, value, (string[])null); }
+                    try { DataGrid.MathManipulation(dataGridViewSeries2, op, value, null); }
                     finally { tsmAddGroup.Click += new EventHandler(tsmAddGroup_Click); }
                 }
             }
@@ -841,12 +841,12 @@ namespace EVRALIX.EE
         {
             // Find min and maximum time for series to be plotted
             double minTime = double.MaxValue, maxTime = double.MinValue;
-            EFDCSeries ds = (EFDCSeries)a;
+            EFDCSeries ds = a;
             minTime = double.MaxValue;
             maxTime = double.MinValue;
 
-            minTime = ((ChartSeries)a).Xmin;
-            maxTime = ((ChartSeries)a).Xmax;
+            minTime = a.Xmin;
+            maxTime = a.Xmax;
 
             double simulationStartingDate = m_model.Timing.TBEGIN;
             double simulationEndingDate = m_model.Timing.TEND;
@@ -902,13 +902,13 @@ namespace EVRALIX.EE
                     return;
                 }
 
-                ((ChartSeries)a).Points.Clear();
+                a.Points.Clear();
                 for (int i = 0; i < ds.Points.Count; i++)
                 {
                     // The bounds are compared as float, so times are matched at single precision.
                     if (ds.Points[i].X >= (float)minTime && ds.Points[i].X <= (float)maxTime)
                     {
-                        ((ChartSeries)a).Add(ds.Points[i].X, (double)ds.Points[i].Y);
+                        a.Add(ds.Points[i].X, (double)ds.Points[i].Y);
                     }
                 }
             }
@@ -1063,9 +1063,9 @@ namespace EVRALIX.EE
                 return;
             }
 
-            ((frmPlotEEChart)chartform).EFDC_Chart.MainTitle.Text = m_model.Title;
-            ((frmPlotEEChart)chartform).EFDC_Chart.SubTitle.Text = Constants.BoundaryConditionTimeSeries;
-            ((frmPlotEEChart)chartform).EFDC_Chart.Name = Constants.TimeSeries + Title;
+            chartform.EFDC_Chart.MainTitle.Text = m_model.Title;
+            chartform.EFDC_Chart.SubTitle.Text = Constants.BoundaryConditionTimeSeries;
+            chartform.EFDC_Chart.Name = Constants.TimeSeries + Title;
 
             chartform.clsOpt = -1;  // TS Extractor
             foreach (EFDCSeries item in ch.Series)
@@ -1082,8 +1082,8 @@ namespace EVRALIX.EE
             chartform.isSUM = false;
             chartform.bcSeriesGrpType = m_type;
 
-            ((frmPlotEEChart)chartform).EFDC_Chart.Set_Properties(TS_General.ChartTS, false, false, false, true);
-            ((frmPlotEEChart)chartform).UpdateAxis(true, false);
+            chartform.EFDC_Chart.Set_Properties(TS_General.ChartTS, false, false, false, true);
+            chartform.UpdateAxis(true, false);
 
             // This repositions the editor itself relative to parent, not the chart form.
             Utilities.SetControlCenter(parent, this);
@@ -1212,7 +1212,7 @@ namespace EVRALIX.EE
                 m_index = 0;
 
             // The spinner is moved only when the new position is within its maximum.
-            if ((decimal)(m_index + 1) <= nSeer.Maximum)
+            if (m_index + 1 <= nSeer.Maximum)
                 nSeer.Value = m_index + 1;
 
             txtSeriesName.Text = m_active.Name;
@@ -1815,7 +1815,7 @@ namespace EVRALIX.EE
                 return;
             }
 
-            frmImportData frm = new frmImportData(m_model, m_type, (object)m_data, m_active, DataSeriesAction.Import);
+            frmImportData frm = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.Import);
 
             Utilities.SetControlCenter(m_parent, frm);
 
@@ -1841,7 +1841,7 @@ namespace EVRALIX.EE
 
             // Launch the import/extract dialog. It will pass a reference to the data series to m_current which
             // can be updated and shown.
-            frmImportData frm = new frmImportData(m_model, m_type, (object)m_data, m_active, DataSeriesAction.Merge);
+            frmImportData frm = new frmImportData(m_model, m_type, m_data, m_active, DataSeriesAction.Merge);
             Utilities.SetControlCenter(m_parent, frm);
             if (frm.ShowDialog(m_parent) == DialogResult.OK)
             {
@@ -1984,7 +1984,7 @@ namespace EVRALIX.EE
 
         private void dataGridViewSeries1_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            if (!DataGrid.ValidateNumericDataGridView<float>(dataGridViewSeries1, e.RowIndex, e.ColumnIndex, (int[])null, false))
+            if (!DataGrid.ValidateNumericDataGridView<float>(dataGridViewSeries1, e.RowIndex, e.ColumnIndex, null, false))
             {
                 e.Cancel = true;
             }
@@ -2000,7 +2000,7 @@ namespace EVRALIX.EE
             EE_General.GenOpts.Prompt[0] = "Number of rows to insert";
 
             int rowCount = 0;
-            frmOptionView optionView = new frmOptionView((Form)null);
+            frmOptionView optionView = new frmOptionView(null);
             optionView.DataGridNoHeader = true;
             Utilities.SetControlCenter(this, optionView);
             if (optionView.ShowDialog(this) == DialogResult.OK)
@@ -2137,41 +2137,41 @@ namespace EVRALIX.EE
                     // The copy gets a new id after the existing ones. Its content is cloned from
                     // the active series, and a suffix is added to its name.
                     FlowDataSeries flowSeries = new FlowDataSeries(m_model.Grid.KC, m_index + 1);
-                    ((EFDC_DataSeries)flowSeries).CloneSeries(m_active);
+                    flowSeries.CloneSeries(m_active);
                     flowSeries.Name += Constants.Duplicate;
                     m_active = flowSeries;
                     TrackLogs.InsertCode(102004);
                     break;
                 case DataSeriesType.Cohesive:
                     TransportDataSeries transportSeries_Cohesive = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
-                    ((EFDC_DataSeries)transportSeries_Cohesive).CloneSeries(m_active);
+                    transportSeries_Cohesive.CloneSeries(m_active);
                     transportSeries_Cohesive.Name += Constants.Duplicate;
                     m_active = transportSeries_Cohesive;
                     TrackLogs.InsertCode(109004);
                     break;
                 case DataSeriesType.NonCohesive:
                     TransportDataSeries transportSeries_NonCohesive = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
-                    ((EFDC_DataSeries)transportSeries_NonCohesive).CloneSeries(m_active);
+                    transportSeries_NonCohesive.CloneSeries(m_active);
                     transportSeries_NonCohesive.Name += Constants.Duplicate;
                     m_active = transportSeries_NonCohesive;
                     TrackLogs.InsertCode(110004);
                     break;
                 case DataSeriesType.Salinity:
                     TransportDataSeries transportSeries_Mud = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
-                    ((EFDC_DataSeries)transportSeries_Mud).CloneSeries(m_active);
+                    transportSeries_Mud.CloneSeries(m_active);
                     transportSeries_Mud.Name += Constants.Duplicate;
                     m_active = transportSeries_Mud;
                     TrackLogs.InsertCode(111004);
                     break;
                 case DataSeriesType.Temp:
                     TransportDataSeries transportSeries_WasteLoad = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
-                    ((EFDC_DataSeries)transportSeries_WasteLoad).CloneSeries(m_active);
+                    transportSeries_WasteLoad.CloneSeries(m_active);
                     transportSeries_WasteLoad.Name += Constants.Duplicate;
                     m_active = transportSeries_WasteLoad;
                     break;
                 default:
                     TransportDataSeries generalSeriesLoad = new TransportDataSeries(m_type, m_model.Grid.KC, m_index + 1);
-                    ((EFDC_DataSeries)generalSeriesLoad).CloneSeries(m_active);
+                    generalSeriesLoad.CloneSeries(m_active);
                     generalSeriesLoad.Name += Constants.NameDuplicate;
                     m_active = generalSeriesLoad;
                     break;
@@ -2412,7 +2412,7 @@ namespace EVRALIX.EE
             // 
             // txtSeriesName
             // 
-            this.txtSeriesName.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.txtSeriesName.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.txtSeriesName.Location = new Point(96, 35);
             this.txtSeriesName.Name = "txtSeriesName";
             this.txtSeriesName.Size = new Size(179, 20);
@@ -2423,7 +2423,7 @@ namespace EVRALIX.EE
             // 
             // txtSeries
             // 
-            this.txtSeries.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.txtSeries.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.txtSeries.Location = new Point(372, 10);
             this.txtSeries.Name = "txtSeries";
             this.txtSeries.Size = new Size(61, 20);
@@ -2443,7 +2443,7 @@ namespace EVRALIX.EE
             // 
             // nSeer
             // 
-            this.nSeer.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.nSeer.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.nSeer.Location = new Point(280, 11);
             this.nSeer.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
             this.nSeer.Name = "nSeer";
@@ -2455,7 +2455,7 @@ namespace EVRALIX.EE
             // cboSeries
             // 
             this.cboSeries.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cboSeries.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.cboSeries.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.cboSeries.FormattingEnabled = true;
             this.cboSeries.Location = new Point(96, 10);
             this.cboSeries.Name = "cboSeries";
@@ -2640,7 +2640,7 @@ namespace EVRALIX.EE
             // 
             // txtMultiple
             // 
-            this.txtMultiple.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.txtMultiple.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.txtMultiple.Name = "txtMultiple";
             this.txtMultiple.Size = new Size(100, 27);
             this.txtMultiple.Text = "1";
@@ -2842,7 +2842,7 @@ namespace EVRALIX.EE
             // 
             series1HeaderStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             series1HeaderStyle.BackColor = SystemColors.Control;
-            series1HeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            series1HeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             series1HeaderStyle.ForeColor = SystemColors.WindowText;
             series1HeaderStyle.SelectionBackColor = SystemColors.Highlight;
             series1HeaderStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -2850,7 +2850,7 @@ namespace EVRALIX.EE
             this.dataGridViewSeries1.ColumnHeadersDefaultCellStyle = series1HeaderStyle;
             series1CellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             series1CellStyle.BackColor = SystemColors.Window;
-            series1CellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            series1CellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             series1CellStyle.ForeColor = SystemColors.ControlText;
             series1CellStyle.SelectionBackColor = SystemColors.Highlight;
             series1CellStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -2884,7 +2884,7 @@ namespace EVRALIX.EE
             this.dataGridViewSeries2.AllowUserToDeleteRows = false;
             series2HeaderStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             series2HeaderStyle.BackColor = SystemColors.Control;
-            series2HeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            series2HeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             series2HeaderStyle.ForeColor = SystemColors.WindowText;
             series2HeaderStyle.SelectionBackColor = SystemColors.Highlight;
             series2HeaderStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -2892,7 +2892,7 @@ namespace EVRALIX.EE
             this.dataGridViewSeries2.ColumnHeadersDefaultCellStyle = series2HeaderStyle;
             series2CellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             series2CellStyle.BackColor = SystemColors.Window;
-            series2CellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            series2CellStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             series2CellStyle.ForeColor = SystemColors.ControlText;
             series2CellStyle.SelectionBackColor = SystemColors.Highlight;
             series2CellStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -2903,7 +2903,7 @@ namespace EVRALIX.EE
             this.dataGridViewSeries2.Name = "dataGridViewSeries2";
             series2RowHeaderStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             series2RowHeaderStyle.BackColor = SystemColors.Control;
-            series2RowHeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            series2RowHeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             series2RowHeaderStyle.ForeColor = SystemColors.WindowText;
             series2RowHeaderStyle.SelectionBackColor = SystemColors.Highlight;
             series2RowHeaderStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -2930,7 +2930,7 @@ namespace EVRALIX.EE
             // txtHeader
             // 
             this.txtHeader.Dock = DockStyle.Fill;
-            this.txtHeader.Font = new Font("Courier New", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.txtHeader.Font = new Font("Courier New", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.txtHeader.Location = new Point(3, 3);
             this.txtHeader.Multiline = true;
             this.txtHeader.Name = "txtHeader";
@@ -2955,7 +2955,7 @@ namespace EVRALIX.EE
             this.dataGridViewParams.AllowUserToDeleteRows = false;
             paramsHeaderStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             paramsHeaderStyle.BackColor = SystemColors.Control;
-            paramsHeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            paramsHeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             paramsHeaderStyle.ForeColor = SystemColors.WindowText;
             paramsHeaderStyle.SelectionBackColor = SystemColors.Highlight;
             paramsHeaderStyle.SelectionForeColor = SystemColors.HighlightText;

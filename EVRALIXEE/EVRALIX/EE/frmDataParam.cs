@@ -345,7 +345,7 @@ namespace EVRALIX.EE
         {
             // Key handling for the grid is passed on without a backing table, so any handling
             // there works on the grid cells directly.
-            DataGrid.dgvData_KeyDown(sender, e, dgvMsgParam, (DataTable)null);
+            DataGrid.dgvData_KeyDown(sender, e, dgvMsgParam, null);
         }
 
         #region Windows Form Designer generated code
@@ -393,7 +393,7 @@ namespace EVRALIX.EE
             // 
             // txtSeriesName
             // 
-            this.txtSeriesName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtSeriesName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtSeriesName.Location = new System.Drawing.Point(96, 7);
             this.txtSeriesName.Name = "txtSeriesName";
             this.txtSeriesName.Size = new System.Drawing.Size(325, 20);

@@ -208,7 +208,7 @@ namespace EVRALIX.EE
             m_data = new List<EFDC_DataSeries>();
             foreach (EFDC_DataSeries v in source)
             {
-                EFDC_DataSeries y = (EFDC_DataSeries)(v);
+                EFDC_DataSeries y = v;
                 m_data.Add(y);
             }
         }
@@ -1548,7 +1548,7 @@ namespace EVRALIX.EE
             frmAstroTides dlg = new frmAstroTides(m_model);
             if (m_model != null) dlg.SetTimes(m_model.Timing.DateBase, m_model.Timing.TBEGIN, m_model.Timing.TEND);
             Utilities.SetControlCenter(m_parent, dlg);
-            if (dlg.ShowDialog(m_parent) == DialogResult.OK && (object)dlg.Times != null)
+            if (dlg.ShowDialog(m_parent) == DialogResult.OK && dlg.Times != null)
             {
                  // adjust rows and view
                 int n = dlg.Times.Length;
@@ -2107,8 +2107,8 @@ namespace EVRALIX.EE
             {
                 // Column 0 is read as magnitude and column 1 as direction, so a wind series needs
                 // at least two value columns.
-                m_mag[r] = (float)this.m_active.Values[r, 0];
-                m_dir[r] = (float)this.m_active.Values[r, 1];
+                m_mag[r] = this.m_active.Values[r, 0];
+                m_dir[r] = this.m_active.Values[r, 1];
             }
 
             WindDataSeries wd = (WindDataSeries)this.m_active;
@@ -2334,7 +2334,7 @@ namespace EVRALIX.EE
             // 
             // txtSeriesCount
             // 
-            this.txtSeriesCount.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtSeriesCount.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtSeriesCount.Location = new System.Drawing.Point(371, 10);
             this.txtSeriesCount.Name = "txtSeriesCount";
             this.txtSeriesCount.Size = new System.Drawing.Size(57, 20);
@@ -2344,7 +2344,7 @@ namespace EVRALIX.EE
             // 
             // nudCurrent
             // 
-            this.nudCurrent.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nudCurrent.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.nudCurrent.Location = new System.Drawing.Point(279, 11);
             this.nudCurrent.Name = "nudCurrent";
             this.nudCurrent.Size = new System.Drawing.Size(62, 20);
@@ -2389,7 +2389,7 @@ namespace EVRALIX.EE
             // 
             // txtName
             // 
-            this.txtName.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtName.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtName.Location = new System.Drawing.Point(95, 38);
             this.txtName.Name = "txtName";
             this.txtName.Size = new System.Drawing.Size(179, 20);
@@ -2400,7 +2400,7 @@ namespace EVRALIX.EE
             // cboTideType
             // 
             this.cboTideType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboTideType.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboTideType.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cboTideType.FormattingEnabled = true;
             this.cboTideType.Items.AddRange(new object[] {
             "0",
@@ -2414,7 +2414,7 @@ namespace EVRALIX.EE
             // cboActive
             // 
             this.cboActive.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboActive.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboActive.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cboActive.FormattingEnabled = true;
             this.cboActive.Location = new System.Drawing.Point(95, 9);
             this.cboActive.Name = "cboActive";
@@ -2576,7 +2576,7 @@ namespace EVRALIX.EE
             // 
             // tsxValue
             // 
-            this.tsxValue.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tsxValue.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tsxValue.Name = "tsxValue";
             this.tsxValue.Size = new System.Drawing.Size(100, 27);
             // 
@@ -2708,7 +2708,7 @@ namespace EVRALIX.EE
             // txtHeader
             // 
             this.txtHeader.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.txtHeader.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtHeader.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtHeader.Location = new System.Drawing.Point(3, 3);
             this.txtHeader.Multiline = true;
             this.txtHeader.Name = "txtHeader";
@@ -2732,7 +2732,7 @@ namespace EVRALIX.EE
             this.dgvFormats.AllowUserToDeleteRows = false;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2740,7 +2740,7 @@ namespace EVRALIX.EE
             this.dgvFormats.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2751,7 +2751,7 @@ namespace EVRALIX.EE
             this.dgvFormats.Name = "dgvFormats";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2780,7 +2780,7 @@ namespace EVRALIX.EE
             // 
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle4.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle4.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle4.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle4.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle4.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle4.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2788,7 +2788,7 @@ namespace EVRALIX.EE
             this.dgvData.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle4;
             dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle5.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle5.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle5.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle5.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle5.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle5.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -2848,7 +2848,7 @@ namespace EVRALIX.EE
             this.dgvParms.AllowUserToDeleteRows = false;
             dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle6.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle6.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle6.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont.FontFamily, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle6.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle6.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle6.SelectionForeColor = System.Drawing.SystemColors.HighlightText;

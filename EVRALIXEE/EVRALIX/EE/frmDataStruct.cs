@@ -104,7 +104,7 @@ namespace EVRALIX.EE
             //
             foreach (var item in DataSeriesTemp)
             {
-                EFDC.LookupTableDataSeries DataSeries = (EFDC.LookupTableDataSeries)item;
+                EFDC.LookupTableDataSeries DataSeries = item;
                 EVRALIX.ComboboxItem cmbItem = new EVRALIX.ComboboxItem();
                 cmbItem.Text = DataSeries.Name;
                 cmbItem.Value = DataSeries.Name;

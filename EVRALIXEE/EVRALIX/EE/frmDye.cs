@@ -310,12 +310,12 @@ namespace EVRALIX.EE
         {
             if (type == 0)
             {
-                if (dgvData.Rows[rowIdx].Cells[3].Value != null) dgvData.Rows[rowIdx].Cells[3].Value = (int)0;
-                if (dgvData.Rows[rowIdx].Cells[4].Value != null) dgvData.Rows[rowIdx].Cells[4].Value = (int)0;
-                if (dgvData.Rows[rowIdx].Cells[5].Value != null) dgvData.Rows[rowIdx].Cells[5].Value = (int)0;
-                if (dgvData.Rows[rowIdx].Cells[6].Value != null) dgvData.Rows[rowIdx].Cells[6].Value = (int)0;
-                if (dgvData.Rows[rowIdx].Cells[7].Value != null) dgvData.Rows[rowIdx].Cells[7].Value = (int)0;
-                if (dgvData.Rows[rowIdx].Cells[8].Value != null) dgvData.Rows[rowIdx].Cells[8].Value = (int)0;
+                if (dgvData.Rows[rowIdx].Cells[3].Value != null) dgvData.Rows[rowIdx].Cells[3].Value = 0;
+                if (dgvData.Rows[rowIdx].Cells[4].Value != null) dgvData.Rows[rowIdx].Cells[4].Value = 0;
+                if (dgvData.Rows[rowIdx].Cells[5].Value != null) dgvData.Rows[rowIdx].Cells[5].Value = 0;
+                if (dgvData.Rows[rowIdx].Cells[6].Value != null) dgvData.Rows[rowIdx].Cells[6].Value = 0;
+                if (dgvData.Rows[rowIdx].Cells[7].Value != null) dgvData.Rows[rowIdx].Cells[7].Value = 0;
+                if (dgvData.Rows[rowIdx].Cells[8].Value != null) dgvData.Rows[rowIdx].Cells[8].Value = 0;
 
                 dgvData.Rows[rowIdx].Cells[3].ReadOnly = true;
                 dgvData.Rows[rowIdx].Cells[4].ReadOnly = true;
@@ -327,7 +327,7 @@ namespace EVRALIX.EE
             }
             else if (type == 1)
             {
-                if (dgvData.Rows[rowIdx].Cells[3].Value != null) dgvData.Rows[rowIdx].Cells[3].Value = (int)1;
+                if (dgvData.Rows[rowIdx].Cells[3].Value != null) dgvData.Rows[rowIdx].Cells[3].Value = 1;
                 dgvData.Rows[rowIdx].Cells[3].ReadOnly = false;
                 dgvData.Rows[rowIdx].Cells[4].ReadOnly = false;
                 dgvData.Rows[rowIdx].Cells[5].ReadOnly = false;
@@ -338,12 +338,12 @@ namespace EVRALIX.EE
             }
             else if (type == 2)
             {
-                if (dgvData.Rows[rowIdx].Cells[3].Value != null) dgvData.Rows[rowIdx].Cells[3].Value = (int)-1;
-                if (dgvData.Rows[rowIdx].Cells[4].Value != null) dgvData.Rows[rowIdx].Cells[4].Value = (int)0;
-                if (dgvData.Rows[rowIdx].Cells[5].Value != null) dgvData.Rows[rowIdx].Cells[5].Value = (int)0;
-                if (dgvData.Rows[rowIdx].Cells[6].Value != null) dgvData.Rows[rowIdx].Cells[6].Value = (int)0;
-                if (dgvData.Rows[rowIdx].Cells[7].Value != null) dgvData.Rows[rowIdx].Cells[7].Value = (int)0;
-                if (dgvData.Rows[rowIdx].Cells[8].Value != null) dgvData.Rows[rowIdx].Cells[8].Value = (int)0;
+                if (dgvData.Rows[rowIdx].Cells[3].Value != null) dgvData.Rows[rowIdx].Cells[3].Value = -1;
+                if (dgvData.Rows[rowIdx].Cells[4].Value != null) dgvData.Rows[rowIdx].Cells[4].Value = 0;
+                if (dgvData.Rows[rowIdx].Cells[5].Value != null) dgvData.Rows[rowIdx].Cells[5].Value = 0;
+                if (dgvData.Rows[rowIdx].Cells[6].Value != null) dgvData.Rows[rowIdx].Cells[6].Value = 0;
+                if (dgvData.Rows[rowIdx].Cells[7].Value != null) dgvData.Rows[rowIdx].Cells[7].Value = 0;
+                if (dgvData.Rows[rowIdx].Cells[8].Value != null) dgvData.Rows[rowIdx].Cells[8].Value = 0;
 
                 dgvData.Rows[rowIdx].Cells[3].ReadOnly = false;
                 dgvData.Rows[rowIdx].Cells[4].ReadOnly = true;
@@ -633,7 +633,7 @@ namespace EVRALIX.EE
             // txtNBCS
             // 
             this.txtNBCS.Enabled = false;
-            this.txtNBCS.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtNBCS.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtNBCS.Location = new System.Drawing.Point(166, 19);
             this.txtNBCS.Name = "txtNBCS";
             this.txtNBCS.Size = new System.Drawing.Size(70, 20);
@@ -703,7 +703,7 @@ namespace EVRALIX.EE
             // txtAVGIC
             // 
             this.txtAVGIC.Enabled = false;
-            this.txtAVGIC.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtAVGIC.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtAVGIC.Location = new System.Drawing.Point(207, 50);
             this.txtAVGIC.Name = "txtAVGIC";
             this.txtAVGIC.Size = new System.Drawing.Size(63, 20);
@@ -745,7 +745,7 @@ namespace EVRALIX.EE
             // 
             // txtNDye
             // 
-            this.txtNDye.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtNDye.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtNDye.Location = new System.Drawing.Point(155, 12);
             this.txtNDye.Name = "txtNDye";
             this.txtNDye.Size = new System.Drawing.Size(69, 20);
@@ -796,7 +796,7 @@ namespace EVRALIX.EE
             // txtICIntial
             // 
             this.txtICIntial.Enabled = false;
-            this.txtICIntial.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtICIntial.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtICIntial.Location = new System.Drawing.Point(166, 16);
             this.txtICIntial.Name = "txtICIntial";
             this.txtICIntial.Size = new System.Drawing.Size(70, 20);

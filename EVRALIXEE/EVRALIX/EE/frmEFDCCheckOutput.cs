@@ -1158,7 +1158,7 @@ namespace EVRALIX.EE
             // 
             // txtEndDate
             // 
-            this.txtEndDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtEndDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtEndDate.Location = new System.Drawing.Point(206, 95);
             this.txtEndDate.Name = "txtEndDate";
             this.txtEndDate.ReadOnly = true;
@@ -1167,7 +1167,7 @@ namespace EVRALIX.EE
             // 
             // txtStartDate
             // 
-            this.txtStartDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtStartDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtStartDate.Location = new System.Drawing.Point(206, 69);
             this.txtStartDate.Name = "txtStartDate";
             this.txtStartDate.ReadOnly = true;

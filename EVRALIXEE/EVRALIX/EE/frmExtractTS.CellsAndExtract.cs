@@ -520,7 +520,7 @@ namespace EVRALIX.EE
                 // with runs 2 and 1 becomes "Salinity-(2-1)".
                 cl.Name = l.Name + string.Format("-({0}-{1})", m_modelCompare.RunID, m_model.RunID);
 
-                ((Layer)cl).IsSelectable = true;
+                cl.IsSelectable = true;
                 cl.IsEditable = false;
 
                 // SameGrid follows chkSameGrid, the checkbox enabled together with the compare-run

@@ -167,9 +167,9 @@ namespace EVRALIX.EE
 						// keeps that order whichever processes are on; with both off it is empty.
 						var scs = new List<SedimentClass>();
 						if (m_model.IsCohesiveOn)
-							scs.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => !x.IsNonCohesive).ToList());
+							scs.AddRange(m_model.SedimentModule.Classes.Where(x => !x.IsNonCohesive).ToList());
 						if (m_model.IsNoncohesiveOn)
-							scs.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.IsNonCohesive).ToList());
+							scs.AddRange(m_model.SedimentModule.Classes.Where(x => x.IsNonCohesive).ToList());
 						cboClass.DataSource = scs;
 					}
 					var bd = new Dictionary<BedOption, string> {
@@ -193,9 +193,9 @@ namespace EVRALIX.EE
 					{
 						var scs2 = new List<SedimentClass>();
 						if (m_model.IsCohesiveOn)
-							scs2.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => !x.IsNonCohesive).ToList());
+							scs2.AddRange(m_model.SedimentModule.Classes.Where(x => !x.IsNonCohesive).ToList());
 						if (m_model.IsNoncohesiveOn)
-							scs2.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.IsNonCohesive).ToList());
+							scs2.AddRange(m_model.SedimentModule.Classes.Where(x => x.IsNonCohesive).ToList());
 						cboClass.DataSource = scs2;
 					}
 					var bed2 = new Dictionary<BedOption, string> {
@@ -220,9 +220,9 @@ namespace EVRALIX.EE
 					{
 						var scs3 = new List<SedimentClass>();
 						if (m_model.IsCohesiveOn)
-							scs3.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => !x.IsNonCohesive).ToList());
+							scs3.AddRange(m_model.SedimentModule.Classes.Where(x => !x.IsNonCohesive).ToList());
 						if (m_model.IsNoncohesiveOn)
-							scs3.AddRange(((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Where(x => x.IsNonCohesive).ToList());
+							scs3.AddRange(m_model.SedimentModule.Classes.Where(x => x.IsNonCohesive).ToList());
 						cboClass.DataSource = scs3;
 					}
 					// Grain size and armoring are the only bed properties that also offer the
@@ -252,7 +252,7 @@ namespace EVRALIX.EE
 						nudLayer.Maximum = m_model.KB;
 						cboBedOption.SelectedIndex = 0;
 						if (m_model.NTOX > 0 && m_model.ToxicModule != null)
-							cboClass.DataSource = ((WCTransportModule<ToxicClass>)m_model.ToxicModule).Classes;
+							cboClass.DataSource = m_model.ToxicModule.Classes;
 						break;
 					}
 				case Parameters.Toxics:
@@ -268,7 +268,7 @@ namespace EVRALIX.EE
 						nudLayer.Maximum = m_model.Grid.KC;
 						cboBedOption.SelectedIndex = 0;
 						if (m_model.NTOX > 0 && m_model.ToxicModule != null)
-							cboClass.DataSource = ((WCTransportModule<ToxicClass>)m_model.ToxicModule).Classes;
+							cboClass.DataSource = m_model.ToxicModule.Classes;
 						break;
 					}
 				case Parameters.Salinity:
@@ -278,19 +278,19 @@ namespace EVRALIX.EE
 				case Parameters.Dye:
 					nudLayer.Maximum = m_model.Grid.KC;
 					if (m_model.NDYE > 0 && m_model.DyeModule != null)
-						cboClass.DataSource = ((WCTransportModule<DyeClass>)m_model.DyeModule).Classes;
+						cboClass.DataSource = m_model.DyeModule.Classes;
 					break;
 				case Parameters.TSS:
 					if (m_model.NSXD > 0 && m_model.SedimentModule != null)
-						cboClass.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes;
+						cboClass.DataSource = m_model.SedimentModule.Classes;
 					break;
 				case Parameters.SED:
 					if (m_model.NSED > 0 && m_model.SedimentModule != null)
-						cboClass.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Take(m_model.NSED).ToList();
+						cboClass.DataSource = m_model.SedimentModule.Classes.Take(m_model.NSED).ToList();
 					break;
 				case Parameters.SND:
 					if (m_model.NSND > 0 && m_model.SedimentModule != null)
-						cboClass.DataSource = ((WCTransportModule<SedimentClass>)m_model.SedimentModule).Classes.Skip(m_model.NSED).ToList();
+						cboClass.DataSource = m_model.SedimentModule.Classes.Skip(m_model.NSED).ToList();
 					break;
 				case Parameters.RefractoryPOC:
 				case Parameters.LabilePOC:
@@ -355,7 +355,7 @@ namespace EVRALIX.EE
 				case Parameters.Zooplankton:
 					nudLayer.Maximum = m_model.Grid.KC;
 					if (m_model.NZOOP > 0 && m_model.ZoopModule != null)
-						cboClass.DataSource = ((WCTransportModule<ZooplanktonClass>)m_model.ZoopModule).Classes;
+						cboClass.DataSource = m_model.ZoopModule.Classes;
 					break;
 			}
 		}
@@ -367,9 +367,9 @@ namespace EVRALIX.EE
 		private List<string> get_phyto_class_names()
 		{
 			List<string> list = new List<string>();
-			foreach (PhytoplanktonClass item in ((WCTransportModule<PhytoplanktonClass>)m_model.PhytoModule).Classes)
+			foreach (PhytoplanktonClass item in m_model.PhytoModule.Classes)
 			{
-				list.Add(((WaterColumnClass)item).Name);
+				list.Add(item.Name);
 			}
 
 			return list;

@@ -349,7 +349,7 @@ namespace EVRALIX.EE
             }
             else if (nClassCur > 0)
             {
-                rgLayer = rgLayer + " & " + nClassCur.ToString() + " - " + ((EVRALIX.EFDC.WaterColumnClass)(m.ToxicModule.Classes[nClassCur - 1])).Name;
+                rgLayer = rgLayer + " & " + nClassCur.ToString() + " - " + m.ToxicModule.Classes[nClassCur - 1].Name;
             }
 
             if (!bAppendBedLayer)
@@ -422,7 +422,7 @@ namespace EVRALIX.EE
             }
             else if (nClassCur > 0)
             {
-                rgLayer = rgLayer + " - " + nClassCur.ToString() + Environment.NewLine + ((EVRALIX.EFDC.WaterColumnClass)(m.ToxicModule.Classes[nClassCur - 1])).Name;
+                rgLayer = rgLayer + " - " + nClassCur.ToString() + Environment.NewLine + m.ToxicModule.Classes[nClassCur - 1].Name;
             }
 
             if (!bAppendBedLayer)
@@ -461,7 +461,7 @@ namespace EVRALIX.EE
                     return (parameter.Name + Environment.NewLine + cb2.SelectedValue + Environment.NewLine + cb3.SelectedItem);
                 case EVRALIX.EFDC.Parameters.WCBED_TOXIC:
                     rgLayer = EVRALIX.EFDC.VerticalAggregation.LayerName(m_layer.LayerOption, m_model.Grid.KC, m_layer.Level);
-                    return ((m_layer.ClassOption == 0 ? "Sediments" : ((EVRALIX.EFDC.WaterColumnClass)(m_model.SedimentModule.Classes[m_layer.ClassOption - 1])).Name) + rgLayer);
+                    return ((m_layer.ClassOption == 0 ? "Sediments" : m_model.SedimentModule.Classes[m_layer.ClassOption - 1].Name) + rgLayer);
                 case EVRALIX.EFDC.Parameters.HSED:
                     rgLayer = EVRALIX.EFDC.VerticalAggregation.LayerName(m_layer.LayerOption, m_model.Grid.KC, m_layer.Level);
                     if (m_layer.ClassOption == 0)
@@ -503,7 +503,7 @@ namespace EVRALIX.EE
                             // For dye, ClassOption above 0 is a 1-based index into
                             // DyeModule.Classes.
                             if (parameter.ID == EVRALIX.EFDC.Parameters.Dye && m_layer.ClassOption > 0)
-                                rgLayer = ((EVRALIX.EFDC.WaterColumnClass)(m_model.DyeModule.Classes[m_layer.ClassOption - 1])).Name + EVRALIX.EFDC.VerticalAggregation.LayerName(m_layer.LayerOption, m_model.Grid.KC, m_layer.Level);
+                                rgLayer = m_model.DyeModule.Classes[m_layer.ClassOption - 1].Name + EVRALIX.EFDC.VerticalAggregation.LayerName(m_layer.LayerOption, m_model.Grid.KC, m_layer.Level);
                             else
                                 rgLayer = EVRALIX.EFDC.VerticalAggregation.LayerName(parameter, m_model.Grid.KC, m_layer.LayerOption, m_layer.Level, m_layer.ClassOption, bVPTS);
 

@@ -265,7 +265,7 @@ namespace EVRALIX.EE
       {
         // go through each column. Each thread works on a different cell and writes to a different
         // set of cell-based memory in the r and n arrays, while the inputs are only read.
-        Parallel.For(0, (int)cellCount, (L) =>
+        Parallel.For(0, cellCount, (L) =>
         {
           // vector form distance between the cell and interpolated data
           double dx = m_series[ii].X - grid.Cells[L].Xc;
@@ -392,7 +392,7 @@ namespace EVRALIX.EE
         }
 
         // divide up the output data upon cell
-        Parallel.For(0, (int)cellCount, (L) =>
+        Parallel.For(0, cellCount, (L) =>
         {
           for(int kk = 0; kk < NumLayers; kk++)
           {

@@ -129,7 +129,7 @@ namespace EVRALIX.EE
                         // Uniform cells keep KSIG layers; with KC 20 and KSIG 5 this gives KL 16
                         // and ZScale 4.
                         c.KL = Grd.KC - Hydro.KSIG + 1;
-                        c.ZScale = ((float)Grd.KC / (float)Hydro.KSIG);
+                        c.ZScale = (Grd.KC / (float)Hydro.KSIG);
                     }
                     else if (c.iGVC == 1) //Cell can vary
                     {
@@ -143,7 +143,7 @@ namespace EVRALIX.EE
                         // lays layers. lays is kept within 1..KC, so KL stays within 1..KC.
                         c.KL = Grd.KC - lays + 1;
                         // lays is at least 1, so ZScale stays finite and positive.
-                        c.ZScale = ((float)Grd.KC / (float)lays);
+                        c.ZScale = (Grd.KC / (float)lays);
                     }
                     else
                     {

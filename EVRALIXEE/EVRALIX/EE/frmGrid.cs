@@ -72,7 +72,7 @@ namespace EVRALIX.EE
             System.Array.Copy(this.model.Grid.DZC, DZC, lcSum);
 
             IGRIDV = this.model.Grid.IGRIDV;
-            DeltaSGZ = (double)this.model.Grid.SGZHPDelta;
+            DeltaSGZ = this.model.Grid.SGZHPDelta;
             sgzMin = this.model.Grid.SGZMin;
             minkv = this.model.Grid.MINKV;
 
@@ -638,7 +638,7 @@ namespace EVRALIX.EE
 
                 int cvalue = SetSGZ(false, flags: flags);
                 tbTCT0.Text = cvalue.ToString();
-                IsSGZUpdated = System.Math.Max(depthmax, 0f) > (float)model.HOFF;
+                IsSGZUpdated = System.Math.Max(depthmax, 0f) > model.HOFF;
             }
         }
 
@@ -725,7 +725,7 @@ namespace EVRALIX.EE
                 }
             }
 
-            if (vz <= (float)model.HOFF)
+            if (vz <= model.HOFF)
             {
                 MessageBox.Show("The depth of this system should be higher than 0");
             }
@@ -740,7 +740,7 @@ namespace EVRALIX.EE
                 }
                 else if (ei_flag == 2)
                 {
-                    iret = EFDC.Grid.SigmaZ_UniformLayerThickness(model, lcSum, DZC, sgzMin, vz, darr, (float)model.HOFF, out KL, out Depths, out CShift, out CShift0, out CShift1);
+                    iret = EFDC.Grid.SigmaZ_UniformLayerThickness(model, lcSum, DZC, sgzMin, vz, darr, model.HOFF, out KL, out Depths, out CShift, out CShift0, out CShift1);
                     // Method 2 also takes sgzMin as minkv, and buOK_Click stores that as MINKV.
                     minkv = sgzMin;
                 }
@@ -1079,7 +1079,7 @@ namespace EVRALIX.EE
             // 
             // tbTC
             // 
-            this.tbTC.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbTC.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.tbTC.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbTC.Location = new System.Drawing.Point(210, 124);
             this.tbTC.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
@@ -1091,7 +1091,7 @@ namespace EVRALIX.EE
             // 
             // tbRows
             // 
-            this.tbRows.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbRows.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.tbRows.Location = new System.Drawing.Point(0, 124);
             this.tbRows.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
             this.tbRows.Name = "tbRows";
@@ -1102,7 +1102,7 @@ namespace EVRALIX.EE
             // 
             // tbTCT0
             // 
-            this.tbTCT0.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbTCT0.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.tbTCT0.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbTCT0.Location = new System.Drawing.Point(207, 94);
             this.tbTCT0.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
@@ -1114,7 +1114,7 @@ namespace EVRALIX.EE
             // 
             // tbCover
             // 
-            this.tbCover.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbCover.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.tbCover.Location = new System.Drawing.Point(11, 94);
             this.tbCover.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
             this.tbCover.Name = "tbCover";
@@ -1125,7 +1125,7 @@ namespace EVRALIX.EE
             // 
             // tbTCT1
             // 
-            this.tbTCT1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbTCT1.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.tbTCT1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbTCT1.Location = new System.Drawing.Point(204, 63);
             this.tbTCT1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
@@ -1137,7 +1137,7 @@ namespace EVRALIX.EE
             // 
             // tbICE
             // 
-            this.tbICE.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbICE.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.tbICE.Location = new System.Drawing.Point(11, 63);
             this.tbICE.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
             this.tbICE.Name = "tbICE";

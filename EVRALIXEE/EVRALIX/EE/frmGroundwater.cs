@@ -286,7 +286,7 @@ namespace EVRALIX.EE
             // 
             // button2
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right))));
+            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(328, 184);
             this.btnCancel.Name = "button2";
@@ -298,7 +298,7 @@ namespace EVRALIX.EE
             // 
             // button1
             // 
-            btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right))));
+            btnOK.Anchor = ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
             btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             btnOK.Location = new System.Drawing.Point(247, 184);
             btnOK.Name = "button1";
@@ -364,7 +364,7 @@ namespace EVRALIX.EE
             // comboBox1
             // 
             this.cboGroundwaterType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboGroundwaterType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Regular | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboGroundwaterType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, (System.Drawing.FontStyle.Regular | System.Drawing.FontStyle.Bold), System.Drawing.GraphicsUnit.Point, 0);
             this.cboGroundwaterType.FormattingEnabled = true;
             this.cboGroundwaterType.Items.AddRange(new object[] {
             "Disabled Version of EFDC",

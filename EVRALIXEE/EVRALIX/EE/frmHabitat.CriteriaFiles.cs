@@ -338,32 +338,32 @@ namespace EVRALIX.EE
 		/// </summary>
 		private void UpdateParams(HSCType item)
 		{
-			if (((HabitatType)item).iParam == 1)
+			if (item.iParam == 1)
 			{
 				((HabitatType)item).iParam = 1000;
 				return;
 			}
 
-			if (((HabitatType)item).iParam == 2)
+			if (item.iParam == 2)
 			{
 				((HabitatType)item).iParam = -3;
 				return;
 			}
 
-			if (((HabitatType)item).iParam == 3)
+			if (item.iParam == 3)
 			{
 				((HabitatType)item).iParam = 0;
 				return;
 			}
 
-			if (((HabitatType)item).iParam == 4)
+			if (item.iParam == 4)
 			{
 				((HabitatType)item).iParam = -4;
 				((HabitatType)item).Class = 1;
 				return;
 			}
 
-			if (((HabitatType)item).iParam == 5)
+			if (item.iParam == 5)
 			{
 				((HabitatType)item).iParam = 106;
 				((HabitatType)item).Other = 0.0f;
@@ -371,21 +371,21 @@ namespace EVRALIX.EE
 				return;
 			}
 
-			if (((HabitatType)item).iParam == 6)
+			if (item.iParam == 6)
 			{
 				((HabitatType)item).iParam = -10;
 				((HabitatType)item).Class = 1;
 				return;
 			}
 			
-			if (((HabitatType)item).Desc == "Reach Destination")
+			if (item.Desc == "Reach Destination")
 			{
 				((HabitatType)item).iParam = -6;
 				((HabitatType)item).Class = 0;
 				return;
 			}
 			
-			if (((HabitatType)item).iParam > 6)
+			if (item.iParam > 6)
 			{
 				// Average Salinity
 				// Average Temperature
@@ -395,7 +395,7 @@ namespace EVRALIX.EE
 				// Shear Stress
 				// Average pH
 
-				switch (((HabitatType)item).Desc)
+				switch (item.Desc)
 				{
 					case "Average Salinity":
 						((HabitatType)item).iParam = 1;
@@ -420,7 +420,7 @@ namespace EVRALIX.EE
 						break;
 				}
 
-				if (((HabitatType)item).iParam == 6 || ((HabitatType)item).iParam == 7)
+				if (item.iParam == 6 || item.iParam == 7)
 					((HabitatType)item).Class = 1;
 
 				var groups = m_model.Parameters.QuantityGroupsWQ(false);
@@ -429,12 +429,12 @@ namespace EVRALIX.EE
 				{
 					for (int n = 0; n < m_model.WQModule.NWQV; n++)
 					{
-						if (((HabitatType)item).Desc == "Water Quality " + groups[n])
+						if (item.Desc == "Water Quality " + groups[n])
 							((HabitatType)item).Class = n;
 					}
 				}
 
-				if (((HabitatType)item).Desc.IndexOf("Chem Data") == 0)
+				if (item.Desc.IndexOf("Chem Data") == 0)
 					((HabitatType)item).iParam = 8;				
 			}
 		}

@@ -25,7 +25,7 @@ namespace EVRALIX.EE
 					{
 						// FileShare.ReadWrite lets the file be read while another process still
 						// holds it open for writing.
-						using (StreamReader streamReader = new StreamReader((Stream)new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+						using (StreamReader streamReader = new StreamReader(new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
 						{
 							string txt = "";
 							InputUtilities.SkipLineComments(streamReader);

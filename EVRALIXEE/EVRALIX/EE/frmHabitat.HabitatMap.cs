@@ -262,7 +262,7 @@ namespace EVRALIX.EE
                     t1 = t1 + 1;
                     // Each daily point is placed at mid-day: a sample run in day 12 produces a
                     // point at X = 12.5.
-                    d0 = (float)t0 + 0.5f;
+                    d0 = t0 + 0.5f;
                     if (t2 > 0)
                     {
                         // Choices 3 and 4 keep two accumulators: d3 holds the first half of the
@@ -355,8 +355,8 @@ namespace EVRALIX.EE
                     if (bm && t2 == 2) d3 += d4;
                     else if (!bm) d3 = d4;
                 }
-                d1 = (double)d3 / (float)t2;
-                d0 = (float)t0 + 0.5f;
+                d1 = (double)d3 / t2;
+                d0 = t0 + 0.5f;
                 tsd.Data.Add(new EVRALIX.DataPoint(d0, d1, d2));
             }
 

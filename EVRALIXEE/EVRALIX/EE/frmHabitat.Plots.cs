@@ -230,15 +230,15 @@ namespace EVRALIX.EE
         {
             // A parameter id of 1000 gets a generic axis with no units. Other ids take the name
             // and units of their parameter.
-            if (((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).iParam == 1000)
+            if (modHabitat.HabHSC[m_criterionIndex].iParam == 1000)
             {
                 theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, HiddenStrings.EEStrings.Get(-1308978409 ^ -1308933337), null);
                 theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(1004576597 ^ 1004610025));
             }
             else
             {
-                theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Name, ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Units);
-                theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(-1662272793 ^ -1662261047), ((EVRALIX.EFDC.HabitatType)modHabitat.HabHSC[m_criterionIndex]).Par.Name);
+                theSeries.YAxis = new EVRALIX.ChartAxis(chart, DockStyle.Left, true, modHabitat.HabHSC[m_criterionIndex].Par.Name, modHabitat.HabHSC[m_criterionIndex].Par.Units);
+                theSeries.Title = string.Format(HiddenStrings.EEStrings.Get(-1662272793 ^ -1662261047), modHabitat.HabHSC[m_criterionIndex].Par.Name);
             }
             for (int i = 0; i < m_nSteps; i++) if (i + timeOffset < m_resultTimes.Length) theSeries.Add(new EVRALIX.DataPoint(m_resultTimes[i + timeOffset], m_stepHabitatMean[i]));
             chart.Add(theSeries);
@@ -333,10 +333,10 @@ namespace EVRALIX.EE
             switch (iLow)
             {
                 case 0: return 0;
-                case 1: return (float)-10000;
-                case 2: return (float)10000;
-                case 3: return (float)-10000;
-                case 4: return (float)10000;
+                case 1: return -10000;
+                case 2: return 10000;
+                case 3: return -10000;
+                case 4: return 10000;
                 default: return 0;
             }
         }
@@ -388,7 +388,7 @@ namespace EVRALIX.EE
                             iCount++;
                             // Each daily point is placed at noon of the day being closed. For
                             // example, day 10 gives X = 10.5.
-                            dVal2 = (float)iDate + 12f / 24f;
+                            dVal2 = iDate + 12f / 24f;
                             // iCount2 stays 0 when every sample of the day was no-data. That day
                             // gets hsiOut.NoData instead of a division by zero.
                             if (iCount2 > 0)
@@ -487,7 +487,7 @@ namespace EVRALIX.EE
                             dMax = bMax2 ? dMax + dMax2 : dMax2;
 
                         dVal = dMax / iCount2;
-                        dVal2 = (float)iDate + 12f / 24f;
+                        dVal2 = iDate + 12f / 24f;
                         hsiOut.Data.Add(new EVRALIX.DataPoint(dVal2, dVal, dVal3));
                     }
 

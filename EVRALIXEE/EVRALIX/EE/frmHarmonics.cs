@@ -107,8 +107,8 @@ namespace EVRALIX.EE
 			// plot buttons test to mean "nothing selected".
 			if (m_model.HARSER.Count > 0)
 			{
-				this.nudHSER.Value = (decimal)(m_index + 1);
-				this.nudHSER.Maximum = (decimal)m_model.HARSER.Count;
+				this.nudHSER.Value = m_index + 1;
+				this.nudHSER.Maximum = m_model.HARSER.Count;
 				this.nudHSER.Minimum = 1;
 				this.nudHSER.Enabled = true;
 			}
@@ -137,7 +137,7 @@ namespace EVRALIX.EE
 			this.TIDEGrid.Columns[12].Visible = (m_model.NPFORT > 1);
 			this.TIDEGrid.Columns[13].Visible = (m_model.NPFORT > 1);
 			
-			this.nudHSER.Maximum = (decimal)m_model.HARSER.Count;
+			this.nudHSER.Maximum = m_model.HARSER.Count;
 
 			// Only an in-range index binds a series. The grid edits the series' own Tides array
 			// directly through DataSource.
@@ -246,9 +246,9 @@ namespace EVRALIX.EE
 
 						if (m_model.HARSER.Count > 0)
 						{
-							this.nudHSER.Maximum = (decimal)m_model.HARSER.Count;
+							this.nudHSER.Maximum = m_model.HARSER.Count;
 							this.nudHSER.Minimum = 1;
-							this.nudHSER.Value = (decimal)(m_index + 1);
+							this.nudHSER.Value = m_index + 1;
 						}
 					}
 					ShowValues();
@@ -262,7 +262,7 @@ namespace EVRALIX.EE
 						// difference is the number of trailing series to drop. For example, with 5
 						// series and a request for 2, difference is 3 and RemoveRange(2, 3)
 						// removes entries 2 to 4.
-						int difference = (m_model.HARSER.Count - (int)newCnt);
+						int difference = (m_model.HARSER.Count - newCnt);
 						m_model.NPFOR = newCnt;
                         if (difference < m_model.HARSER.Count)
 						{
@@ -281,13 +281,13 @@ namespace EVRALIX.EE
 							}
 						}
                      
-						m_model.HARSER.RemoveRange((int)newCnt, difference);
+						m_model.HARSER.RemoveRange(newCnt, difference);
 						
 						if (m_model.HARSER.Count > 0)
 						{
-							this.nudHSER.Maximum = (decimal)m_model.HARSER.Count;
+							this.nudHSER.Maximum = m_model.HARSER.Count;
 							this.nudHSER.Minimum = 1;
-							this.nudHSER.Value = (decimal)(m_index + 1);
+							this.nudHSER.Value = m_index + 1;
 						}
 						
 						ShowValues();
@@ -311,9 +311,9 @@ namespace EVRALIX.EE
 				{
 					// The removal uses the 1-based spinner value, not m_index.
 					m_model.HARSER.RemoveAt((int)nudHSER.Value - 1);
-					this.nudHSER.Maximum = (decimal)m_model.HARSER.Count;
+					this.nudHSER.Maximum = m_model.HARSER.Count;
 					this.nudHSER.Minimum = 1;
-					this.nudHSER.Value = (decimal)(m_index + 1);
+					this.nudHSER.Value = m_index + 1;
 				}
 				
 				ShowValues();
@@ -347,7 +347,7 @@ namespace EVRALIX.EE
 			// nothing.
 			if (iser == -1 || iser >= m_model.HARSER.Count) return;
 
-			EFDCChart chart = ((frmPlotEEChart)(frmPlotTS)parent).EFDC_Chart;
+			EFDCChart chart = ((frmPlotTS)parent).EFDC_Chart;
 			List<EFDCSeries> SeriesNew = chart.Series;
 
 			minTime = m_model.Timing.TBEGIN;
@@ -520,13 +520,13 @@ namespace EVRALIX.EE
 			frmPlotTS tsPlot = new frmPlotTS(parent, m_model, SeriesNew);
             // Tagging every series as boundary data lets the plot window treat it as harmonic
             // boundary input rather than model output.
-            foreach (EFDCSeries eachSeries in ((frmPlotEEChart)tsPlot).EFDC_Chart.Series) eachSeries.isBcTSData = true;   // flag that this is BC harmonic / time series data
+            foreach (EFDCSeries eachSeries in tsPlot.EFDC_Chart.Series) eachSeries.isBcTSData = true;   // flag that this is BC harmonic / time series data
             tsPlot.TSPlotType = EFDC.TimeSeriesPlotType.BCTimeseriesData;
 			tsPlot.TimeStart = minTime;
 			tsPlot.TimeEnd = maxTime;
             // idxBC records which series is plotted so the plot window can step through series.
             tsPlot.idxBC = iser;   // track the selected harmonic series in case the user steps through series in the plot
-            tsPlot.bcSeriesGrpType = EFDC.DataSeriesType.Harmonic; 
+            tsPlot.bcSeriesGrpType = EFDC.DataSeriesType.Harmonic;
 			((frmPlotEEChart)tsPlot).EFDC_Chart.BottomAxis.Title.Text = "Time [Day]";
 			((frmPlotEEChart)tsPlot).EFDC_Chart.MainTitle.Text = m_model.Title;
 			((frmPlotEEChart)tsPlot).EFDC_Chart.SubTitle.Text = "Water Surface Elevation";
@@ -634,7 +634,7 @@ namespace EVRALIX.EE
 
 			// Show ChartForm
 			frmPlotTS tsPlot = new frmPlotTS(parent, m_model, SeriesNew);
-            foreach (EFDCSeries eachSeries in ((frmPlotEEChart)tsPlot).EFDC_Chart.Series) eachSeries.isBcTSData = true;  // flag that this is BC harmonic / time series data
+            foreach (EFDCSeries eachSeries in tsPlot.EFDC_Chart.Series) eachSeries.isBcTSData = true;  // flag that this is BC harmonic / time series data
             tsPlot.TSPlotType = EFDC.TimeSeriesPlotType.BCTimeseriesData;
 			tsPlot.TimeStart = minTime;
 			tsPlot.TimeEnd = maxTime;
@@ -772,9 +772,9 @@ namespace EVRALIX.EE
 			m_index = m_model.HARSER.Count - 1;
 			if (m_model.HARSER.Count > 0)
 			{
-				this.nudHSER.Maximum = (decimal)m_model.HARSER.Count;
+				this.nudHSER.Maximum = m_model.HARSER.Count;
 				this.nudHSER.Minimum = 1;
-				this.nudHSER.Value = (decimal)(m_index + 1);
+				this.nudHSER.Value = m_index + 1;
 			}
 			ShowValues();
 
@@ -1088,7 +1088,7 @@ namespace EVRALIX.EE
 			this.TIDEGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
 			dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
 			dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-			dataGridViewCellStyle1.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			dataGridViewCellStyle1.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
 			dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
 			dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -1327,7 +1327,7 @@ namespace EVRALIX.EE
 			// 
 			// txtNumSeries
 			// 
-			this.txtNumSeries.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.txtNumSeries.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.txtNumSeries.Location = new System.Drawing.Point(346, 38);
 			this.txtNumSeries.Name = "txtNumSeries";
 			this.txtNumSeries.Size = new System.Drawing.Size(43, 20);

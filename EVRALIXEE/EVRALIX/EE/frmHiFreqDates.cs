@@ -43,7 +43,7 @@ namespace EVRALIX.EE
 		/// </summary>
 		public void SetControls(EVRALIX.EFDC.Model model)
 		{
-			if ((object)model == null)
+			if (model == null)
 			{
 				return;
 			}
@@ -75,12 +75,12 @@ namespace EVRALIX.EE
 			lblFirst = new Label();
 			grpHiFreq.SuspendLayout();
 			SuspendLayout();
-			grpHiFreq.Controls.Add((System.Windows.Forms.Control)txtSecond);
-			grpHiFreq.Controls.Add((System.Windows.Forms.Control)txtFirst);
-			grpHiFreq.Controls.Add((System.Windows.Forms.Control)chkSecond);
-			grpHiFreq.Controls.Add((System.Windows.Forms.Control)chkFirst);
-			grpHiFreq.Controls.Add((System.Windows.Forms.Control)lblSecond);
-			grpHiFreq.Controls.Add((System.Windows.Forms.Control)lblFirst);
+			grpHiFreq.Controls.Add(txtSecond);
+			grpHiFreq.Controls.Add(txtFirst);
+			grpHiFreq.Controls.Add(chkSecond);
+			grpHiFreq.Controls.Add(chkFirst);
+			grpHiFreq.Controls.Add(lblSecond);
+			grpHiFreq.Controls.Add(lblFirst);
 			grpHiFreq.Location = new System.Drawing.Point(16, 15);
 			grpHiFreq.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
 			grpHiFreq.Name = HiddenStrings.EEStrings.Get(140242155 ^ 140241967);
@@ -132,7 +132,7 @@ namespace EVRALIX.EE
 			base.AutoScaleDimensions = new System.Drawing.SizeF(8f, 16f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			base.ClientSize = new System.Drawing.Size(352, 139);
-			Controls.Add((System.Windows.Forms.Control)grpHiFreq);
+			Controls.Add(grpHiFreq);
 			base.Enabled = false;
 			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);

@@ -551,7 +551,7 @@ namespace EVRALIX.EE
 
             foreach (T enumerableItem in DataSeriesTemp)
             {
-                HydraulicStructure item = (HydraulicStructure)enumerableItem;
+                HydraulicStructure item = enumerableItem;
                 ComboboxItem newComboBoxItem = new ComboboxItem();
                 newComboBoxItem.Text = item.Name;
                 newComboBoxItem.Value = item.Name;
@@ -1030,7 +1030,7 @@ namespace EVRALIX.EE
         {
             // The next ID is the highest existing ID plus one. For example, IDs 3 and 7 give 8. An
             // empty list gives 0 through DefaultIfEmpty, so the first ID is 1.
-            int numstr = (from item in m_model.HYDSTR select (item as HydraulicStructure) == null ? 0 : item.ID).DefaultIfEmpty().Max();
+            int numstr = (from item in m_model.HYDSTR select item == null ? 0 : item.ID).DefaultIfEmpty().Max();
             this.m_str = new HydraulicStructure(numstr + 1);
             // A name the user typed is kept. Otherwise the name is generated, such as "HydStr_8".
             // The flag is then cleared so the next new structure is named automatically.
@@ -1212,7 +1212,7 @@ namespace EVRALIX.EE
             //
             // txtMann
             //
-            this.txtMann.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtMann.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtMann.Location = new System.Drawing.Point(102, 96);
             this.txtMann.Name = "txtMann";
             this.txtMann.Size = new System.Drawing.Size(70, 20);
@@ -1222,7 +1222,7 @@ namespace EVRALIX.EE
             //
             // lbl9
             //
-            this.lbl9.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl9.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lbl9.Location = new System.Drawing.Point(3, 96);
             this.lbl9.Name = "lbl9";
             this.lbl9.Size = new System.Drawing.Size(95, 20);
@@ -1232,7 +1232,7 @@ namespace EVRALIX.EE
             //
             // txtLength
             //
-            this.txtLength.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtLength.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtLength.Location = new System.Drawing.Point(102, 71);
             this.txtLength.Name = "txtLength";
             this.txtLength.Size = new System.Drawing.Size(70, 20);
@@ -1242,7 +1242,7 @@ namespace EVRALIX.EE
             //
             // lbl19
             //
-            this.lbl19.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl19.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lbl19.Location = new System.Drawing.Point(-3, 71);
             this.lbl19.Name = "lbl19";
             this.lbl19.Size = new System.Drawing.Size(101, 20);
@@ -1252,7 +1252,7 @@ namespace EVRALIX.EE
             //
             // txtDSELEV
             //
-            this.txtDSELEV.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtDSELEV.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtDSELEV.Location = new System.Drawing.Point(102, 46);
             this.txtDSELEV.Name = "txtDSELEV";
             this.txtDSELEV.Size = new System.Drawing.Size(70, 20);
@@ -1262,7 +1262,7 @@ namespace EVRALIX.EE
             //
             // lblDown
             //
-            this.lblDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblDown.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lblDown.Location = new System.Drawing.Point(0, 46);
             this.lblDown.Name = "lblDown";
             this.lblDown.Size = new System.Drawing.Size(98, 20);
@@ -1272,7 +1272,7 @@ namespace EVRALIX.EE
             //
             // txtCoef4
             //
-            this.txtCoef4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtCoef4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtCoef4.Location = new System.Drawing.Point(368, 96);
             this.txtCoef4.Name = "txtCoef4";
             this.txtCoef4.Size = new System.Drawing.Size(70, 20);
@@ -1282,7 +1282,7 @@ namespace EVRALIX.EE
             //
             // lbl13
             //
-            this.lbl13.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl13.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lbl13.Location = new System.Drawing.Point(180, 96);
             this.lbl13.Name = "lbl13";
             this.lbl13.Size = new System.Drawing.Size(184, 20);
@@ -1292,7 +1292,7 @@ namespace EVRALIX.EE
             //
             // txtCoef3
             //
-            this.txtCoef3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtCoef3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtCoef3.Location = new System.Drawing.Point(368, 71);
             this.txtCoef3.Name = "txtCoef3";
             this.txtCoef3.Size = new System.Drawing.Size(70, 20);
@@ -1302,7 +1302,7 @@ namespace EVRALIX.EE
             //
             // lbl11
             //
-            this.lbl11.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl11.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lbl11.Location = new System.Drawing.Point(186, 71);
             this.lbl11.Name = "lbl11";
             this.lbl11.Size = new System.Drawing.Size(178, 20);
@@ -1312,7 +1312,7 @@ namespace EVRALIX.EE
             //
             // txtCoef2
             //
-            this.txtCoef2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtCoef2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtCoef2.Location = new System.Drawing.Point(368, 20);
             this.txtCoef2.Name = "txtCoef2";
             this.txtCoef2.Size = new System.Drawing.Size(70, 20);
@@ -1322,7 +1322,7 @@ namespace EVRALIX.EE
             //
             // lbl15
             //
-            this.lbl15.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl15.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lbl15.Location = new System.Drawing.Point(180, 20);
             this.lbl15.Name = "lbl15";
             this.lbl15.Size = new System.Drawing.Size(184, 20);
@@ -1332,7 +1332,7 @@ namespace EVRALIX.EE
             //
             // txtCoef1
             //
-            this.txtCoef1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtCoef1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtCoef1.Location = new System.Drawing.Point(368, 46);
             this.txtCoef1.Name = "txtCoef1";
             this.txtCoef1.Size = new System.Drawing.Size(70, 20);
@@ -1342,7 +1342,7 @@ namespace EVRALIX.EE
             //
             // txtUSELEV
             //
-            this.txtUSELEV.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtUSELEV.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtUSELEV.Location = new System.Drawing.Point(102, 20);
             this.txtUSELEV.Name = "txtUSELEV";
             this.txtUSELEV.Size = new System.Drawing.Size(70, 20);
@@ -1352,7 +1352,7 @@ namespace EVRALIX.EE
             //
             // lblUSE
             //
-            this.lblUSE.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblUSE.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lblUSE.Location = new System.Drawing.Point(6, 20);
             this.lblUSE.Name = "lblUSE";
             this.lblUSE.Size = new System.Drawing.Size(92, 20);
@@ -1362,7 +1362,7 @@ namespace EVRALIX.EE
             //
             // lbl18
             //
-            this.lbl18.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl18.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lbl18.Location = new System.Drawing.Point(183, 46);
             this.lbl18.Name = "lbl18";
             this.lbl18.Size = new System.Drawing.Size(181, 20);
@@ -1415,7 +1415,7 @@ namespace EVRALIX.EE
             // cboXsType
             //
             this.cboXsType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboXsType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboXsType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.cboXsType.FormattingEnabled = true;
             this.cboXsType.Location = new System.Drawing.Point(105, 20);
             this.cboXsType.Name = "cboXsType";
@@ -1425,7 +1425,7 @@ namespace EVRALIX.EE
             //
             // txtAngle
             //
-            this.txtAngle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtAngle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtAngle.Location = new System.Drawing.Point(105, 96);
             this.txtAngle.Name = "txtAngle";
             this.txtAngle.Size = new System.Drawing.Size(97, 20);
@@ -1444,7 +1444,7 @@ namespace EVRALIX.EE
             //
             // lbl20
             //
-            this.lbl20.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl20.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lbl20.Location = new System.Drawing.Point(6, 96);
             this.lbl20.Name = "lbl20";
             this.lbl20.Size = new System.Drawing.Size(98, 20);
@@ -1454,7 +1454,7 @@ namespace EVRALIX.EE
             //
             // txtWidth
             //
-            this.txtWidth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtWidth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtWidth.Location = new System.Drawing.Point(105, 46);
             this.txtWidth.Name = "txtWidth";
             this.txtWidth.Size = new System.Drawing.Size(97, 20);
@@ -1464,7 +1464,7 @@ namespace EVRALIX.EE
             //
             // lbl14
             //
-            this.lbl14.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl14.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lbl14.Location = new System.Drawing.Point(6, 46);
             this.lbl14.Name = "lbl14";
             this.lbl14.Size = new System.Drawing.Size(98, 20);
@@ -1474,7 +1474,7 @@ namespace EVRALIX.EE
             //
             // txtHeight
             //
-            this.txtHeight.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtHeight.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtHeight.Location = new System.Drawing.Point(105, 71);
             this.txtHeight.Name = "txtHeight";
             this.txtHeight.Size = new System.Drawing.Size(97, 20);
@@ -1493,7 +1493,7 @@ namespace EVRALIX.EE
             //
             // lbl17
             //
-            this.lbl17.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lbl17.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lbl17.Location = new System.Drawing.Point(9, 71);
             this.lbl17.Name = "lbl17";
             this.lbl17.Size = new System.Drawing.Size(95, 20);
@@ -1512,7 +1512,7 @@ namespace EVRALIX.EE
             //
             // txtName
             //
-            this.txtName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtName.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.txtName.Location = new System.Drawing.Point(111, 30);
             this.txtName.Name = "txtName";
             this.txtName.Size = new System.Drawing.Size(164, 20);
@@ -1583,7 +1583,7 @@ namespace EVRALIX.EE
             // cboStructure
             //
             this.cboStructure.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboStructure.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboStructure.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.cboStructure.FormattingEnabled = true;
             this.cboStructure.Items.AddRange(new object[] {
             "Culvert",
@@ -1619,7 +1619,7 @@ namespace EVRALIX.EE
             // cboDataSeries
             //
             this.cboDataSeries.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboDataSeries.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboDataSeries.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.cboDataSeries.FormattingEnabled = true;
             this.cboDataSeries.Location = new System.Drawing.Point(111, 4);
             this.cboDataSeries.Name = "cboDataSeries";

@@ -271,7 +271,7 @@ namespace EVRALIX.EE
             // lblWetMinDepth
             // 
             lblWetMinDepth.Enabled = false;
-            lblWetMinDepth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblWetMinDepth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             lblWetMinDepth.Location = new System.Drawing.Point(203, 49);
             lblWetMinDepth.Name = "lblWetMinDepth";
             lblWetMinDepth.Size = new System.Drawing.Size(75, 20);
@@ -291,7 +291,7 @@ namespace EVRALIX.EE
             // tbFlowMinDepth
             // 
             tbFlowMinDepth.Enabled = false;
-            tbFlowMinDepth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            tbFlowMinDepth.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             tbFlowMinDepth.Location = new System.Drawing.Point(203, 23);
             tbFlowMinDepth.Name = "tbFlowMinDepth";
             tbFlowMinDepth.Size = new System.Drawing.Size(75, 20);
@@ -334,7 +334,7 @@ namespace EVRALIX.EE
             // cboWhichHeights
             // 
             cboWhichHeights.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            cboWhichHeights.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            cboWhichHeights.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             cboWhichHeights.FormattingEnabled = true;
             cboWhichHeights.Items.AddRange(new object[] { "Below Mean Highest High Water", "Below Mean High Water", "Above Datum" });
             cboWhichHeights.Location = new System.Drawing.Point(203, 25);
@@ -357,7 +357,7 @@ namespace EVRALIX.EE
             // tbAverage
             // 
             tbAverage.Enabled = false;
-            tbAverage.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            tbAverage.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             tbAverage.Location = new System.Drawing.Point(203, 55);
             tbAverage.Name = "tbAverage";
             tbAverage.Size = new System.Drawing.Size(75, 20);

@@ -803,7 +803,7 @@ namespace EVRALIX.EE
             // 
             // tbCBFIN
             // 
-            this.tbCBFIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCBFIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCBFIN.Location = new System.Drawing.Point(281, 45);
             this.tbCBFIN.Name = "tbCBFIN";
             this.tbCBFIN.Size = new System.Drawing.Size(100, 20);
@@ -813,7 +813,7 @@ namespace EVRALIX.EE
             // 
             // label13
             // 
-            this.label13.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.label13.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.label13.Location = new System.Drawing.Point(6, 45);
             this.label13.Name = "label13";
             this.label13.Size = new System.Drawing.Size(272, 20);
@@ -824,7 +824,7 @@ namespace EVRALIX.EE
             // 
             // tbCVFIN
             // 
-            this.tbCVFIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCVFIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCVFIN.Location = new System.Drawing.Point(281, 19);
             this.tbCVFIN.Name = "tbCVFIN";
             this.tbCVFIN.Size = new System.Drawing.Size(100, 20);
@@ -834,7 +834,7 @@ namespace EVRALIX.EE
             // 
             // label7
             // 
-            this.label7.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.label7.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.label7.Location = new System.Drawing.Point(3, 19);
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(275, 20);
@@ -884,7 +884,7 @@ namespace EVRALIX.EE
             // 
             // tbCBin
             // 
-            this.tbCBin.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCBin.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCBin.Location = new System.Drawing.Point(281, 73);
             this.tbCBin.Name = "tbCBin";
             this.tbCBin.Size = new System.Drawing.Size(100, 20);
@@ -915,7 +915,7 @@ namespace EVRALIX.EE
             // 
             // tbCVin
             // 
-            this.tbCVin.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCVin.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCVin.Location = new System.Drawing.Point(281, 47);
             this.tbCVin.Name = "tbCVin";
             this.tbCVin.Size = new System.Drawing.Size(100, 20);
@@ -936,7 +936,7 @@ namespace EVRALIX.EE
             // cmbSecondaryCurrents
             // 
             this.cmbSecondaryCurrents.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbSecondaryCurrents.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbSecondaryCurrents.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cmbSecondaryCurrents.FormattingEnabled = true;
             this.cmbSecondaryCurrents.Items.AddRange(new object[] {
             "0 - Reset to Defaults",
@@ -1027,7 +1027,7 @@ namespace EVRALIX.EE
             // 
             // tbXYRAT
             // 
-            this.tbXYRAT.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbXYRAT.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbXYRAT.Location = new System.Drawing.Point(378, 151);
             this.tbXYRAT.Name = "tbXYRAT";
             this.tbXYRAT.Size = new System.Drawing.Size(100, 20);
@@ -1044,7 +1044,7 @@ namespace EVRALIX.EE
             // 
             // tbHDRY
             // 
-            this.tbHDRY.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbHDRY.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbHDRY.Location = new System.Drawing.Point(378, 125);
             this.tbHDRY.Name = "tbHDRY";
             this.tbHDRY.Size = new System.Drawing.Size(100, 20);
@@ -1072,7 +1072,7 @@ namespace EVRALIX.EE
             // 
             // tbFCDWIN
             // 
-            this.tbFCDWIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbFCDWIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbFCDWIN.Location = new System.Drawing.Point(378, 71);
             this.tbFCDWIN.Name = "tbFCDWIN";
             this.tbFCDWIN.Size = new System.Drawing.Size(100, 20);
@@ -1091,7 +1091,7 @@ namespace EVRALIX.EE
             // 
             // tbFCLIN
             // 
-            this.tbFCLIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbFCLIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbFCLIN.Location = new System.Drawing.Point(378, 45);
             this.tbFCLIN.Name = "tbFCLIN";
             this.tbFCLIN.Size = new System.Drawing.Size(100, 20);
@@ -1112,7 +1112,7 @@ namespace EVRALIX.EE
             // cmbCstomFile
             // 
             this.cmbCstomFile.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbCstomFile.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbCstomFile.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cmbCstomFile.FormattingEnabled = true;
             this.cmbCstomFile.Items.AddRange(new object[] {
             "0 - None",
@@ -1184,7 +1184,7 @@ namespace EVRALIX.EE
             // tbCTURB1
             // 
             this.tbCTURB1.Enabled = false;
-            this.tbCTURB1.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCTURB1.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCTURB1.Location = new System.Drawing.Point(521, 147);
             this.tbCTURB1.Name = "tbCTURB1";
             this.tbCTURB1.Size = new System.Drawing.Size(72, 20);
@@ -1204,7 +1204,7 @@ namespace EVRALIX.EE
             // tbT5snd
             // 
             this.tbT5snd.Enabled = false;
-            this.tbT5snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbT5snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbT5snd.Location = new System.Drawing.Point(521, 121);
             this.tbT5snd.Name = "tbT5snd";
             this.tbT5snd.Size = new System.Drawing.Size(72, 20);
@@ -1224,7 +1224,7 @@ namespace EVRALIX.EE
             // tbT4snd
             // 
             this.tbT4snd.Enabled = false;
-            this.tbT4snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbT4snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbT4snd.Location = new System.Drawing.Point(521, 95);
             this.tbT4snd.Name = "tbT4snd";
             this.tbT4snd.Size = new System.Drawing.Size(72, 20);
@@ -1244,7 +1244,7 @@ namespace EVRALIX.EE
             // tbT3snd
             // 
             this.tbT3snd.Enabled = false;
-            this.tbT3snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbT3snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbT3snd.Location = new System.Drawing.Point(521, 69);
             this.tbT3snd.Name = "tbT3snd";
             this.tbT3snd.Size = new System.Drawing.Size(72, 20);
@@ -1264,7 +1264,7 @@ namespace EVRALIX.EE
             // tbT2snd
             // 
             this.tbT2snd.Enabled = false;
-            this.tbT2snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbT2snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbT2snd.Location = new System.Drawing.Point(521, 43);
             this.tbT2snd.Name = "tbT2snd";
             this.tbT2snd.Size = new System.Drawing.Size(72, 20);
@@ -1284,7 +1284,7 @@ namespace EVRALIX.EE
             // tbT1snd
             // 
             this.tbT1snd.Enabled = false;
-            this.tbT1snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbT1snd.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbT1snd.Location = new System.Drawing.Point(521, 17);
             this.tbT1snd.Name = "tbT1snd";
             this.tbT1snd.Size = new System.Drawing.Size(72, 20);
@@ -1304,7 +1304,7 @@ namespace EVRALIX.EE
             // tbCTURB2
             // 
             this.tbCTURB2.Enabled = false;
-            this.tbCTURB2.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCTURB2.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCTURB2.Location = new System.Drawing.Point(339, 147);
             this.tbCTURB2.Name = "tbCTURB2";
             this.tbCTURB2.Size = new System.Drawing.Size(72, 20);
@@ -1315,7 +1315,7 @@ namespace EVRALIX.EE
             // tbVRmax
             // 
             this.tbVRmax.Enabled = false;
-            this.tbVRmax.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbVRmax.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbVRmax.Location = new System.Drawing.Point(339, 121);
             this.tbVRmax.Name = "tbVRmax";
             this.tbVRmax.Size = new System.Drawing.Size(72, 20);
@@ -1326,7 +1326,7 @@ namespace EVRALIX.EE
             // tbDPlim
             // 
             this.tbDPlim.Enabled = false;
-            this.tbDPlim.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbDPlim.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbDPlim.Location = new System.Drawing.Point(339, 95);
             this.tbDPlim.Name = "tbDPlim";
             this.tbDPlim.Size = new System.Drawing.Size(72, 20);
@@ -1337,7 +1337,7 @@ namespace EVRALIX.EE
             // tbHPmin
             // 
             this.tbHPmin.Enabled = false;
-            this.tbHPmin.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbHPmin.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbHPmin.Location = new System.Drawing.Point(339, 69);
             this.tbHPmin.Name = "tbHPmin";
             this.tbHPmin.Size = new System.Drawing.Size(72, 20);
@@ -1400,7 +1400,7 @@ namespace EVRALIX.EE
             // tbDPmin
             // 
             this.tbDPmin.Enabled = false;
-            this.tbDPmin.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbDPmin.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbDPmin.Location = new System.Drawing.Point(339, 43);
             this.tbDPmin.Name = "tbDPmin";
             this.tbDPmin.Size = new System.Drawing.Size(72, 20);
@@ -1422,7 +1422,7 @@ namespace EVRALIX.EE
             // tbCVKC
             // 
             this.tbCVKC.Enabled = false;
-            this.tbCVKC.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCVKC.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCVKC.Location = new System.Drawing.Point(339, 17);
             this.tbCVKC.Name = "tbCVKC";
             this.tbCVKC.Size = new System.Drawing.Size(72, 20);
@@ -1448,7 +1448,7 @@ namespace EVRALIX.EE
             // cmbAVKFIN
             // 
             this.cmbAVKFIN.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbAVKFIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbAVKFIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cmbAVKFIN.FormattingEnabled = true;
             this.cmbAVKFIN.Items.AddRange(new object[] {
             "Version<7.3, Compromise Approach: Profile From Max QQL",
@@ -1463,7 +1463,7 @@ namespace EVRALIX.EE
             // cmbDRAGMOD
             // 
             this.cmbDRAGMOD.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbDRAGMOD.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbDRAGMOD.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cmbDRAGMOD.FormattingEnabled = true;
             this.cmbDRAGMOD.Items.AddRange(new object[] {
             "Original Modified Law of the Wall TMC 2002",
@@ -1495,7 +1495,7 @@ namespace EVRALIX.EE
             // cmbSLIN
             // 
             this.cmbSLIN.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbSLIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbSLIN.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cmbSLIN.FormattingEnabled = true;
             this.cmbSLIN.Items.AddRange(new object[] {
             "Version<5.3,Standard but A/Cs/2.83 Sub-Grid Turbulen",
@@ -1556,7 +1556,7 @@ namespace EVRALIX.EE
             // cmbCKCOR
             // 
             this.cmbCKCOR.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbCKCOR.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbCKCOR.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cmbCKCOR.FormattingEnabled = true;
             this.cmbCKCOR.Items.AddRange(new object[] {
             "Dolations for Y* > 60, log layer x = u*, Re>750 Log-law Layer Offsets",
@@ -1579,7 +1579,7 @@ namespace EVRALIX.EE
             // 
             // tbCKYS
             // 
-            this.tbCKYS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCKYS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCKYS.Location = new System.Drawing.Point(251, 237);
             this.tbCKYS.Name = "tbCKYS";
             this.tbCKYS.Size = new System.Drawing.Size(72, 20);
@@ -1596,7 +1596,7 @@ namespace EVRALIX.EE
             // 
             // tbCKXS
             // 
-            this.tbCKXS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCKXS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCKXS.Location = new System.Drawing.Point(251, 211);
             this.tbCKXS.Name = "tbCKXS";
             this.tbCKXS.Size = new System.Drawing.Size(72, 20);
@@ -1613,7 +1613,7 @@ namespace EVRALIX.EE
             // 
             // tbCKUVS
             // 
-            this.tbCKUVS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCKUVS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCKUVS.Location = new System.Drawing.Point(251, 185);
             this.tbCKUVS.Name = "tbCKUVS";
             this.tbCKUVS.Size = new System.Drawing.Size(72, 20);
@@ -1622,7 +1622,7 @@ namespace EVRALIX.EE
             // 
             // tbCKVVS
             // 
-            this.tbCKVVS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCKVVS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCKVVS.Location = new System.Drawing.Point(251, 159);
             this.tbCKVVS.Name = "tbCKVVS";
             this.tbCKVVS.Size = new System.Drawing.Size(72, 20);
@@ -1631,7 +1631,7 @@ namespace EVRALIX.EE
             // 
             // tbCKUS
             // 
-            this.tbCKUS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCKUS.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCKUS.Location = new System.Drawing.Point(251, 133);
             this.tbCKUS.Name = "tbCKUS";
             this.tbCKUS.Size = new System.Drawing.Size(72, 20);
@@ -1640,7 +1640,7 @@ namespace EVRALIX.EE
             // 
             // tbCKUVF
             // 
-            this.tbCKUVF.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCKUVF.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCKUVF.Location = new System.Drawing.Point(251, 107);
             this.tbCKUVF.Name = "tbCKUVF";
             this.tbCKUVF.Size = new System.Drawing.Size(72, 20);
@@ -1697,7 +1697,7 @@ namespace EVRALIX.EE
             // 
             // tbCKVVF
             // 
-            this.tbCKVVF.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCKVVF.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCKVVF.Location = new System.Drawing.Point(251, 81);
             this.tbCKVVF.Name = "tbCKVVF";
             this.tbCKVVF.Size = new System.Drawing.Size(72, 20);
@@ -1706,7 +1706,7 @@ namespace EVRALIX.EE
             // 
             // tbCKUF
             // 
-            this.tbCKUF.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCKUF.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCKUF.Location = new System.Drawing.Point(251, 55);
             this.tbCKUF.Name = "tbCKUF";
             this.tbCKUF.Size = new System.Drawing.Size(72, 20);
@@ -1750,7 +1750,7 @@ namespace EVRALIX.EE
             // 
             // tbCellCount
             // 
-            this.tbCellCount.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCellCount.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCellCount.Location = new System.Drawing.Point(473, 18);
             this.tbCellCount.Name = "tbCellCount";
             this.tbCellCount.ReadOnly = true;
@@ -1788,7 +1788,7 @@ namespace EVRALIX.EE
             // 
             // tbCstomFile
             // 
-            this.tbCstomFile.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCstomFile.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCstomFile.Location = new System.Drawing.Point(5, 44);
             this.tbCstomFile.Name = "tbCstomFile";
             this.tbCstomFile.Size = new System.Drawing.Size(460, 20);
@@ -1805,7 +1805,7 @@ namespace EVRALIX.EE
             // 
             // tbCKYS2
             // 
-            this.tbCKYS2.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbCKYS2.Font = new System.Drawing.Font("Consolas", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.tbCKYS2.Location = new System.Drawing.Point(251, 237);
             this.tbCKYS2.Name = "tbCKYS2";
             this.tbCKYS2.Size = new System.Drawing.Size(72, 20);

@@ -123,7 +123,7 @@ namespace EVRALIX.EE
         {
             frmInterp2D frmCalc = new frmInterp2D(theModel.Grid, BottomElevation);
             frmCalc.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "Edit Bathymetry");
-            Utilities.SetControlCenter((Form)this, frmCalc);
+            Utilities.SetControlCenter(this, frmCalc);
             //
             if (frmCalc.ShowDialog(this) == DialogResult.OK)
             {
@@ -304,7 +304,7 @@ namespace EVRALIX.EE
             // txtMean
             //
             txtMean.Enabled = false;
-            txtMean.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            txtMean.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             txtMean.Location = new System.Drawing.Point(159, 22);
             txtMean.Name = "txtMean";
             txtMean.Size = new System.Drawing.Size(76, 20);
@@ -337,7 +337,7 @@ namespace EVRALIX.EE
             // txtElev
             //
             txtElev.Enabled = false;
-            txtElev.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            txtElev.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             txtElev.Location = new System.Drawing.Point(159, 48);
             txtElev.Name = "txtElev";
             txtElev.Size = new System.Drawing.Size(76, 20);
@@ -357,7 +357,7 @@ namespace EVRALIX.EE
             // txtDatum
             //
             txtDatum.Enabled = false;
-            txtDatum.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            txtDatum.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             txtDatum.Location = new System.Drawing.Point(159, 18);
             txtDatum.Name = "txtDatum";
             txtDatum.Size = new System.Drawing.Size(76, 20);

@@ -278,7 +278,7 @@ namespace EVRALIX.EE
                         {
                             // Only the first component of the series value at TBEGIN is used as
                             // the elevation.
-                            double[] datarray = ((EFDC_DataSeries)m_Model.PSER[ind - 1]).Interpolate(t, 0);
+                            double[] datarray = m_Model.PSER[ind - 1].Interpolate(t, 0);
                             locX.Add(c.Xc);
                             locY.Add(c.Yc);
                             locDepth.Add((float)datarray[0]);
@@ -419,7 +419,7 @@ namespace EVRALIX.EE
             // 
             // txt_Const
             // 
-            this.txt_Const.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txt_Const.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txt_Const.Location = new System.Drawing.Point(145, 19);
             this.txt_Const.Name = "txt_Const";
             this.txt_Const.Size = new System.Drawing.Size(76, 20);
@@ -439,7 +439,7 @@ namespace EVRALIX.EE
             // txt_CONTINUE
             // 
             this.txt_CONTINUE.Enabled = false;
-            this.txt_CONTINUE.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txt_CONTINUE.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txt_CONTINUE.Location = new System.Drawing.Point(145, 69);
             this.txt_CONTINUE.Name = "txt_CONTINUE";
             this.txt_CONTINUE.Size = new System.Drawing.Size(76, 20);
@@ -459,7 +459,7 @@ namespace EVRALIX.EE
             // txt_ISRESTI
             // 
             this.txt_ISRESTI.Enabled = false;
-            this.txt_ISRESTI.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txt_ISRESTI.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txt_ISRESTI.Location = new System.Drawing.Point(145, 43);
             this.txt_ISRESTI.Name = "txt_ISRESTI";
             this.txt_ISRESTI.Size = new System.Drawing.Size(76, 20);
@@ -526,7 +526,7 @@ namespace EVRALIX.EE
             // txt_LEVEL
             // 
             this.txt_LEVEL.Enabled = false;
-            this.txt_LEVEL.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txt_LEVEL.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txt_LEVEL.Location = new System.Drawing.Point(145, 46);
             this.txt_LEVEL.Name = "txt_LEVEL";
             this.txt_LEVEL.Size = new System.Drawing.Size(76, 20);
@@ -558,7 +558,7 @@ namespace EVRALIX.EE
             // txt_Uniform
             // 
             this.txt_Uniform.Enabled = false;
-            this.txt_Uniform.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txt_Uniform.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txt_Uniform.Location = new System.Drawing.Point(145, 20);
             this.txt_Uniform.Name = "txt_Uniform";
             this.txt_Uniform.Size = new System.Drawing.Size(76, 20);

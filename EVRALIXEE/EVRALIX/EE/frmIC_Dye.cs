@@ -49,15 +49,15 @@ namespace EVRALIX.EE
             foreach (EVRALIX.EFDC.DyeClass dyeClass in efdcModel.DyeModule.Classes)
                 classNames.Add(dyeClass.Name.ToString());
             frmInterpClass<string> interpForm = new frmInterpClass<string>(efdcModel.Grid, efdcModel.DyeModule.IC, classNames, cbxDyeClasses.SelectedIndex, 3);
-            interpForm.Text = string.Format("{0} - Normalize {1}", (object)EVRALIX.EFDC.Constants.InterpolationFormTitle, (object)"Dye");
-            EVRALIX.Utilities.SetControlCenter((Form)this, (Form)interpForm);
-            if (interpForm.ShowDialog((IWin32Window)this) == DialogResult.OK)
+            interpForm.Text = string.Format("{0} - Normalize {1}", EFDC.Constants.InterpolationFormTitle, "Dye");
+            EVRALIX.Utilities.SetControlCenter(this, interpForm);
+            if (interpForm.ShowDialog(this) == DialogResult.OK)
             {
                 EVRALIX.TrackLogs.InsertCode(93001, "");
                 efdcModel.DyeModule.IC = interpForm.Results;
                 // ICStats is cleared before Statistics runs so that line 63 reads values for the
                 // new IC, not the old ones.
-                efdcModel.DyeModule.ICStats = (float[][])null;
+                efdcModel.DyeModule.ICStats = null;
                 efdcModel.DyeModule.Statistics(efdcModel.DyeModule.IC);
                 // After normalizing, an option value of 0 is raised to 1; any nonzero value is
                 // left as it is.
@@ -66,7 +66,7 @@ namespace EVRALIX.EE
                     efdcModel.ISTOPT[3] = 1;
                     backupISTOPTRaised = true;
                 }
-                txtDyeValue.Text = string.Format("{0:0.0}", (object)efdcModel.DyeModule.ICStats[cbxDyeClasses.SelectedIndex][0]);
+                txtDyeValue.Text = string.Format("{0:0.0}", efdcModel.DyeModule.ICStats[cbxDyeClasses.SelectedIndex][0]);
             }
         }
         private void cbxDyeClasses_SelectedIndexChanged(object sender, EventArgs e)
@@ -80,9 +80,9 @@ namespace EVRALIX.EE
             // When ICFLAG is 0, the class's own IC value is shown. Otherwise the first statistic
             // for that class is shown with one decimal.
             if (efdcModel.DyeModule.Classes[cbxDyeClasses.SelectedIndex].ICFLAG == 0)
-                txtDyeValue.Text = string.Format(@"{0}", (object)efdcModel.DyeModule.Classes[cbxDyeClasses.SelectedIndex].IC);
+                txtDyeValue.Text = string.Format(@"{0}", efdcModel.DyeModule.Classes[cbxDyeClasses.SelectedIndex].IC);
             else
-                txtDyeValue.Text = string.Format(@"{0:0.0}", (object)efdcModel.DyeModule.ICStats[cbxDyeClasses.SelectedIndex][0]);
+                txtDyeValue.Text = string.Format(@"{0:0.0}", efdcModel.DyeModule.ICStats[cbxDyeClasses.SelectedIndex][0]);
         }
         /// <summary>
         /// This keeps the same array references, not copies. Restore can only undo a change that
@@ -148,12 +148,12 @@ namespace EVRALIX.EE
             btnDyeOK.TabIndex = 36;
             btnDyeOK.Text = "OK";
             btnDyeOK.UseVisualStyleBackColor = true;
-            grpDyeClasses.Controls.Add((Control)cbxDyeClasses);
-            grpDyeClasses.Controls.Add((Control)label2);
-            grpDyeClasses.Controls.Add((Control)txtDyeValue);
-            grpDyeClasses.Controls.Add((Control)label1);
-            grpDyeClasses.Controls.Add((Control)chkSTCOND);
-            grpDyeClasses.Controls.Add((Control)btnDyeNormalize);
+            grpDyeClasses.Controls.Add(cbxDyeClasses);
+            grpDyeClasses.Controls.Add(label2);
+            grpDyeClasses.Controls.Add(txtDyeValue);
+            grpDyeClasses.Controls.Add(label1);
+            grpDyeClasses.Controls.Add(chkSTCOND);
+            grpDyeClasses.Controls.Add(btnDyeNormalize);
             grpDyeClasses.Location = new Point(12, 12);
             grpDyeClasses.Name = "grpDyeClasses";
             grpDyeClasses.Size = new Size(415, 77);
@@ -202,13 +202,13 @@ namespace EVRALIX.EE
             btnDyeNormalize.Text = "Normalize";
             btnDyeNormalize.UseVisualStyleBackColor = true;
             btnDyeNormalize.Click += new EventHandler(btnDyeNormalize_Click);
-            AcceptButton = (IButtonControl)btnDyeOK;
+            AcceptButton = btnDyeOK;
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(439, 128);
-            Controls.Add((Control)grpDyeClasses);
-            Controls.Add((Control)btnDyeRestore);
-            Controls.Add((Control)btnDyeOK);
+            Controls.Add(grpDyeClasses);
+            Controls.Add(btnDyeRestore);
+            Controls.Add(btnDyeOK);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             Icon = (Icon)componentResourceManager.GetObject(@"$this.Icon");
             MaximizeBox = false;

@@ -1497,7 +1497,7 @@ namespace EVRALIX.EE
                                     // Masses are added, not averaged, and the fractions are then
                                     // rebuilt from the merged masses, so each layer's fractions
                                     // still add up to 1.
-                                    m_SedModule.MassIC[m][j][i] = (float)(m_SedModule.MassIC[m][j][i] + m_SedModule.MassIC[m][j][n]);
+                                    m_SedModule.MassIC[m][j][i] = m_SedModule.MassIC[m][j][i] + m_SedModule.MassIC[m][j][n];
                                     massSum += m_SedModule.MassIC[m][j][i];
                                 }
 
@@ -1711,7 +1711,7 @@ namespace EVRALIX.EE
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(615, 362);
             this.btnCancel.Name = "btnCancel";
@@ -1723,7 +1723,7 @@ namespace EVRALIX.EE
             // 
             // btnOK
             // 
-            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOK.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnOK.Location = new System.Drawing.Point(520, 362);
             this.btnOK.Name = "btnOK";
@@ -1886,7 +1886,7 @@ namespace EVRALIX.EE
             // 
             // lblNumLayers
             // 
-            this.lblNumLayers.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblNumLayers.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lblNumLayers.Location = new System.Drawing.Point(135, 76);
             this.lblNumLayers.Name = "lblNumLayers";
             this.lblNumLayers.Size = new System.Drawing.Size(155, 20);

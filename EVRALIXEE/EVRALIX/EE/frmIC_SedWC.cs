@@ -244,7 +244,7 @@ namespace EVRALIX.EE
             // 
             // cboClass
             // 
-            this.cboClass.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboClass.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cboClass.FormattingEnabled = true;
             this.cboClass.Location = new System.Drawing.Point(175, 37);
             this.cboClass.Name = "cboClass";
@@ -265,7 +265,7 @@ namespace EVRALIX.EE
             // txtAverage
             // 
             this.txtAverage.Enabled = false;
-            this.txtAverage.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtAverage.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtAverage.Location = new System.Drawing.Point(175, 67);
             this.txtAverage.Name = "txtAverage";
             this.txtAverage.Size = new System.Drawing.Size(58, 20);

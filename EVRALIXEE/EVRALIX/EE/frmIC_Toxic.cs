@@ -766,7 +766,7 @@ namespace EVRALIX.EE
             // 
             // txtBedConc
             // 
-            this.txtBedConc.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtBedConc.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtBedConc.Location = new System.Drawing.Point(146, 110);
             this.txtBedConc.Name = "txtBedConc";
             this.txtBedConc.ReadOnly = true;
@@ -829,7 +829,7 @@ namespace EVRALIX.EE
             // 
             // txtWCConc
             // 
-            this.txtWCConc.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtWCConc.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtWCConc.Location = new System.Drawing.Point(146, 48);
             this.txtWCConc.Name = "txtWCConc";
             this.txtWCConc.ReadOnly = true;

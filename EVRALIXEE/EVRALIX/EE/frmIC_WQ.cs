@@ -210,7 +210,7 @@ namespace EVRALIX.EE {
         for (int i = 0; i < phytoModule.NALGAE; i++) {
           // Algae prompts are filled only when the first water-quality class has ISTRWQ > 0, so
           // otherwise those entries stay null.
-          if (((WCTransportModule<WaterQualityClass>)wqModule).Classes[0].ISTRWQ > 0) {
+          if (wqModule.Classes[0].ISTRWQ > 0) {
             EE_General.GenOpts.Prompt[i + BminIndex] = phytoModule.Classes[i].NameWithUnits();
             EE_General.GenOpts.Def[i + BminIndex] = Bmin0[i + BminIndex].ToString();
           }
@@ -224,7 +224,7 @@ namespace EVRALIX.EE {
         lastOptsIndex = BminIndex;
 
         for (int i = 0; i < m_Model.NZOOP; i++) {
-          EE_General.GenOpts.Prompt[i + BminIndex + 1] = ((WaterColumnClass)m_Model.ZoopModule.Classes[i]).NameWithUnits();
+          EE_General.GenOpts.Prompt[i + BminIndex + 1] = m_Model.ZoopModule.Classes[i].NameWithUnits();
           EE_General.GenOpts.Def[i + BminIndex + 1] = Bmin0[i + BminIndex].ToString();
         }
 

@@ -632,7 +632,7 @@ namespace EVRALIX.EE
                         prbProgress.Value = index;
                         // Percent of lines read. For example, index 50 with a maximum of 200 gives
                         // 25%.
-                        perc = (int)(((double)prbProgress.Value / (double)prbProgress.Maximum) * 100);
+                        perc = (int)((prbProgress.Value / (double)prbProgress.Maximum) * 100);
                         lblPercent.Text = String.Format("{0}%", perc);
                         // DoEvents lets the progress bar and percentage repaint during the loop,
                         // which runs on the UI thread.
@@ -712,7 +712,7 @@ namespace EVRALIX.EE
                         { }
                         index++;
                         prbProgress.Value = index;
-                        int perc = (int)(((double)prbProgress.Value / (double)prbProgress.Maximum) * 100);
+                        int perc = (int)((prbProgress.Value / (double)prbProgress.Maximum) * 100);
                         lblPercent.Text = String.Format("{0}%", perc);
                         System.Windows.Forms.Application.DoEvents();
                     }
@@ -799,7 +799,7 @@ namespace EVRALIX.EE
                         { }
                         index++;
                         prbProgress.Value = index;
-                        int perc = (int)(((double)prbProgress.Value / (double)prbProgress.Maximum) * 100);
+                        int perc = (int)((prbProgress.Value / (double)prbProgress.Maximum) * 100);
                         lblPercent.Text = String.Format("{0}%", perc);
                         System.Windows.Forms.Application.DoEvents();
                     }
@@ -871,7 +871,7 @@ namespace EVRALIX.EE
                     { }
                     index++;
                     prbProgress.Value = index;
-                    int perc = (int)(((double)prbProgress.Value / (double)prbProgress.Maximum) * 100);
+                    int perc = (int)((prbProgress.Value / (double)prbProgress.Maximum) * 100);
                     lblPercent.Text = String.Format("{0}%", perc);
                     System.Windows.Forms.Application.DoEvents();
                 }
@@ -932,7 +932,7 @@ namespace EVRALIX.EE
                     for (int j = 0; j < m_c_current.Times.Length; j++)
                     {
                         bool gofor = true;
-                        while ((Utilities.ParseDbl(strp[0]) < (double)m_c_current.Times[j]))
+                        while ((Utilities.ParseDbl(strp[0]) < m_c_current.Times[j]))
                         {
                             if (index > 0 && index < m_ascii.Length)
                                 strs_lo = Regex.Split(m_ascii[index - 1], txtDelimiters.Text).Where(x => !string.IsNullOrEmpty(x)).ToArray();
@@ -1723,7 +1723,7 @@ namespace EVRALIX.EE
             this.dgvInfo.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;

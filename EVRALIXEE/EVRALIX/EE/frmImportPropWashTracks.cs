@@ -653,7 +653,7 @@ namespace EVRALIX.EE
 								// Offset for point j is (t of the next larger point − t at the run
 								// start) / (run length) × (j − run start); the first point of the
 								// run keeps its time.
-								track.track[j].t += (track.track[i + 1].t - track.track[num].t) / (double)(i - num + 1) * (double)(j - num);
+								track.track[j].t += (track.track[i + 1].t - track.track[num].t) / (i - num + 1) * (j - num);
 							}
 							num = -1;
 						}

@@ -341,7 +341,7 @@ namespace EVRALIX.EE
 			EE_General.GenOpts.Prompt[2]	= EVRALIX.EE.Properties.Resources.S4355;
 			EE_General.GenOpts.Def[2]		= m_quads.ToString();
 
-			frmOptionView form	= new frmOptionView((Form)null);
+			frmOptionView form	= new frmOptionView(null);
 			EVRALIX.Utilities.SetControlCenter(this, form);
 			if (form.ShowDialog(this) == DialogResult.OK)
 			{

@@ -251,7 +251,7 @@ namespace EVRALIX.EE
 			for (int i = 0; i < m_celcnt; i++)
 			{
 				if (i < m_Z.Length)
-					Z_temp[i] = (float)m_Z[i];
+					Z_temp[i] = m_Z[i];
 			}
 			if (radioButton1.Checked)
 			{

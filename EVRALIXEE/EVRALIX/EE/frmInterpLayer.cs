@@ -713,7 +713,7 @@ namespace EVRALIX.EE
             EVRALIX.EE_General.GenOpts.Prompt[2] = "";
             EVRALIX.EE_General.GenOpts.Def[2] = m_quads.ToString();
 
-            EVRALIX.frmOptionView frm = new EVRALIX.frmOptionView((Form)null);
+            EVRALIX.frmOptionView frm = new EVRALIX.frmOptionView(null);
             EVRALIX.Utilities.SetControlCenter(this, frm);
             if (frm.ShowDialog(this) == DialogResult.OK)
             {

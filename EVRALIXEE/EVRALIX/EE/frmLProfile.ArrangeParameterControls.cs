@@ -53,7 +53,7 @@ namespace EVRALIX.EE
             int top = grpParameter.Top + grpParameter.Height + m_groupSpacing;
 
             // The largest layer value the user can pick is the grid's KC.
-            nudOptions.Maximum = (decimal)m_model.Grid.KC;
+            nudOptions.Maximum = m_model.Grid.KC;
 
             // Both layer offsets use cboSediment.Height. The bottom-layer offset starts from
             // lblNudOptions, which is made visible only in the SSED_*_BOTTOM case.

@@ -354,14 +354,14 @@ namespace EVRALIX.EE
                     lblOptions.Text = "Level to Depth Percent (%):";
                     cboOptions.SelectedValue = WCOption.Linear;
                     // The boxing null check keeps the text empty when Level has no value.
-                    txtOptions.Text = (((object)layer.Level == null) ? "" : ((object)layer.Level).ToString());
+                    txtOptions.Text = ((layer.Level == null) ? "" : layer.Level.ToString());
                 }
                 else if (layer.LayerOption == -3)
                 {
                     lblOptions.Visible = true;
                     lblOptions.Text = "Level to Depth Percent (%):";
                     cboOptions.SelectedValue = WCOption.Exponential;
-                    txtOptions.Text = (((object)layer.Level == null) ? "" : ((object)layer.Level).ToString());
+                    txtOptions.Text = ((layer.Level == null) ? "" : layer.Level.ToString());
                 }
                 else if (layer.LayerOption == -4)
                 {
@@ -629,7 +629,7 @@ namespace EVRALIX.EE
                 // option, class, toxic option and layer type all match. Parameter is compared with
                 // ==, so for reference types two equal but distinct Parameter objects do not
                 // match.
-                if (eFDC_Layer != null && eFDC_Layer.Parameter == layer.Parameter && eFDC_Layer.LayerOption == layer.LayerOption && eFDC_Layer.WQOption == layer.WQOption && eFDC_Layer.ClassOption == layer.ClassOption && eFDC_Layer.ToxicOption == layer.ToxicOption && ((EVRALIX.Layer)eFDC_Layer).Type == ((EVRALIX.Layer)layer).Type)
+                if (eFDC_Layer != null && eFDC_Layer.Parameter == layer.Parameter && eFDC_Layer.LayerOption == layer.LayerOption && eFDC_Layer.WQOption == layer.WQOption && eFDC_Layer.ClassOption == layer.ClassOption && eFDC_Layer.ToxicOption == layer.ToxicOption && eFDC_Layer.Type == layer.Type)
                 {
                     flag = true;
                     // When both layers are composite, they are duplicates only if both base models

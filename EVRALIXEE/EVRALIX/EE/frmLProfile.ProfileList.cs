@@ -431,9 +431,9 @@ namespace EVRALIX.EE
 							List<object> list = new List<object>();
 							// The comparison list holds every model except the current one. An
 							// index of -1 results when the secondary model is not among them.
-							foreach (Model model in (List<object>)this.m_manager.Models)
+							foreach (Model model in m_manager.Models)
 							{
-								if ((object)model != (object)this.m_model)
+								if (model != m_model)
 								{
 									list.Add(model);
 								}
@@ -447,7 +447,7 @@ namespace EVRALIX.EE
 							// Only group 1600 layers carry time options to restore.
 							if ((int)this.m_selectedLayer.Parameter.Group == 1600)
 							{
-								this.SetTimeOption(this.m_selectedLayer.TimeOption, (float)this.m_selectedLayer.TimeLen);
+								this.SetTimeOption(this.m_selectedLayer.TimeOption, m_selectedLayer.TimeLen);
 							}
 							this.ArrangeParameterControls(this.m_selectedLayer.Parameter.ID);
 							this.SetComboBoxSelections(this.m_selectedLayer);

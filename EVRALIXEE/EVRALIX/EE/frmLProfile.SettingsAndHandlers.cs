@@ -133,11 +133,11 @@ namespace EVRALIX.EE
                 {
                     streamWriter.WriteLine("[" + Section + "_Options]");
                     
-                    streamWriter.WriteLine("UseMatLayers={0}", (object)(this.m_lpOpt != 0 ? false : true));
-                    streamWriter.WriteLine("Dragfile={0}", (object)this.m_drapfile);
-                    streamWriter.WriteLine("nud1={0}", (object)this.nudIJin.Value);
+                    streamWriter.WriteLine("UseMatLayers={0}", this.m_lpOpt != 0 ? false : true);
+                    streamWriter.WriteLine("Dragfile={0}", m_drapfile);
+                    streamWriter.WriteLine("nud1={0}", nudIJin.Value);
                     streamWriter.WriteLine("Sig={0}", this.m_lpOpt == 1 ? "True" : "False");
-                    streamWriter.WriteLine("NoCharts={0}", (object)this.m_profiles.Count);
+                    streamWriter.WriteLine("NoCharts={0}", m_profiles.Count);
                     int num = 0;
                     foreach (EVRALIX.ChartProfile current in this.m_profiles)
                     {
@@ -441,7 +441,7 @@ namespace EVRALIX.EE
                     float[] array = new float[this.m_model.Grid.KC];
                     for (int i = 0; i < this.m_model.Grid.KC; i++)
                     {
-                        array[i] = 1f / (float)this.m_model.Grid.KC;
+                        array[i] = 1f / m_model.Grid.KC;
                     }
                     eFDC_Layer.Level = array;
                 }
@@ -508,11 +508,11 @@ namespace EVRALIX.EE
             // UseMatLayers is True only for mode 0. With Sig this stores the three modes: True/any
             // gives 0, False/True gives 1, and False/False gives 2, the same mapping ReadIniFile
             // uses.
-            fo.WriteLine("UseMatLayers={0}", (object)(this.m_lpOpt != 0 ? false : true));
-            fo.WriteLine("Dragfile={0}", (object)this.m_drapfile);
-            fo.WriteLine("nud1={0}", (object)this.nudIJin.Value);
+            fo.WriteLine("UseMatLayers={0}", this.m_lpOpt != 0 ? false : true);
+            fo.WriteLine("Dragfile={0}", m_drapfile);
+            fo.WriteLine("nud1={0}", nudIJin.Value);
             fo.WriteLine("Sig={0}", this.m_lpOpt == 1 ? "True" : "False");
-            fo.WriteLine("NoCharts={0}", (object)this.m_profiles.Count);
+            fo.WriteLine("NoCharts={0}", m_profiles.Count);
             int num = 0;
             // Profiles are numbered from 1 with two digits here too, so the first profile gets the
             // suffix "_Options_Chart01".

@@ -36,7 +36,7 @@ namespace EVRALIX.EE
         /// </summary>
         public void SetControls(EVRALIX.EFDC.Model model)
         {
-            if ((object)model == null)
+            if (model == null)
             {
                 return;
             }
@@ -68,9 +68,9 @@ namespace EVRALIX.EE
             lblValue = new Label();
             grpLinkage.SuspendLayout();
             SuspendLayout();
-            grpLinkage.Controls.Add((System.Windows.Forms.Control)txtValue);
-            grpLinkage.Controls.Add((System.Windows.Forms.Control)chkEnable);
-            grpLinkage.Controls.Add((System.Windows.Forms.Control)lblValue);
+            grpLinkage.Controls.Add(txtValue);
+            grpLinkage.Controls.Add(chkEnable);
+            grpLinkage.Controls.Add(lblValue);
             grpLinkage.Location = new System.Drawing.Point(12, 12);
             grpLinkage.Name = HiddenStrings.EEStrings.Get(unchecked(1262018005 - 1646246638) ^ -384228829);
             grpLinkage.Size = new System.Drawing.Size(293, 48);
@@ -97,7 +97,7 @@ namespace EVRALIX.EE
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             base.ClientSize = new System.Drawing.Size(317, 71);
-            Controls.Add((System.Windows.Forms.Control)grpLinkage);
+            Controls.Add(grpLinkage);
             base.Enabled = false;
             base.Name = HiddenStrings.EEStrings.Get(785308945 >> 5 ^ 24361856);
             base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

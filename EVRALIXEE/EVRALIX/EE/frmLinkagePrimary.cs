@@ -43,7 +43,7 @@ namespace EVRALIX.EE
         /// </summary>
         public void SetControls(EVRALIX.EFDC.Model model)
         {
-            if ((object)model == null)
+            if (model == null)
             {
                 return;
             }
@@ -84,12 +84,12 @@ namespace EVRALIX.EE
             chkFirst = new CheckBox();
             grpLinkage.SuspendLayout();
             SuspendLayout();
-            grpLinkage.Controls.Add((System.Windows.Forms.Control)chkOptionB);
-            grpLinkage.Controls.Add((System.Windows.Forms.Control)chkOptionA);
-            grpLinkage.Controls.Add((System.Windows.Forms.Control)lblSecond);
-            grpLinkage.Controls.Add((System.Windows.Forms.Control)lblFirst);
-            grpLinkage.Controls.Add((System.Windows.Forms.Control)chkSecond);
-            grpLinkage.Controls.Add((System.Windows.Forms.Control)chkFirst);
+            grpLinkage.Controls.Add(chkOptionB);
+            grpLinkage.Controls.Add(chkOptionA);
+            grpLinkage.Controls.Add(lblSecond);
+            grpLinkage.Controls.Add(lblFirst);
+            grpLinkage.Controls.Add(chkSecond);
+            grpLinkage.Controls.Add(chkFirst);
             grpLinkage.Location = new System.Drawing.Point(12, 12);
             grpLinkage.Name = HiddenStrings.EEStrings.Get(1424425023 ^ 1424425211);
             grpLinkage.Size = new System.Drawing.Size(312, 87);
@@ -138,7 +138,7 @@ namespace EVRALIX.EE
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             base.ClientSize = new System.Drawing.Size(344, 112);
-            Controls.Add((System.Windows.Forms.Control)grpLinkage);
+            Controls.Add(grpLinkage);
             base.Enabled = false;
             base.Name = HiddenStrings.EEStrings.Get(unchecked(313918051 + 1404598871) ^ 1718333782);
             base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

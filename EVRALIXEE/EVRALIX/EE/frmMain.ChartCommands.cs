@@ -413,7 +413,7 @@ namespace EVRALIX.EE
                     frm.OnTime += OnGoTime;
                     // The form takes the dry-depth threshold from the model's hydrodynamic
                     // settings, as a float.
-                    frm.HDRY = (float)model.HydroModule.HDRY;
+                    frm.HDRY = model.HydroModule.HDRY;
                     frm.showLPOpt = false;
                     Cursor = Cursors.Default;
                 }

@@ -527,7 +527,7 @@ namespace EVRALIX.EE
             // bitmap to set the frame size and first frame.
             Bitmap bitmap = CaptureAnimationFrame(frm.Rect, forms, options, frame, false);
             AviManager aviManager = new AviManager(frm.ExportFile, false);
-            VideoStream stream = aviManager.AddVideoStream(options.AviCompressed, (double)options.FrameRate, bitmap);
+            VideoStream stream = aviManager.AddVideoStream(options.AviCompressed, options.FrameRate, bitmap);
             Utilities.isEscape = false;
             try
             {

@@ -544,7 +544,7 @@ namespace EVRALIX.EE
                         frm.OnPropeties += new EventHandler(ShowPropeties);
                         frm.OnPlot2DVView += new EventHandler(Plot2DVView);
                         frm.OnChange += new EventHandler(ChangeParams2DV);
-                        frm.HDRY = (float)model.HydroModule.HDRY;
+                        frm.HDRY = model.HydroModule.HDRY;
                         frm.showLPOpt = false;
                         Plot2DVView(frm, e);
                         Cursor = Cursors.WaitCursor;
@@ -663,7 +663,7 @@ namespace EVRALIX.EE
                 // showLPOpt is cleared before the dialog opens so the selection dialog is shown
                 // once per request, whether or not it is accepted.
                 frm.showLPOpt = false;
-                frm.HDRY = (float)model.HydroModule.HDRY;
+                frm.HDRY = model.HydroModule.HDRY;
                 Utilities.SetControlCenter(this, frmSel);
 
                 if (frmSel.ShowDialog(this) == DialogResult.OK)

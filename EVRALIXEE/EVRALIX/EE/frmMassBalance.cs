@@ -116,7 +116,7 @@ namespace EVRALIX.EE
             if (op == null)
                 return false;
             if (op.Times == null)
-                op.Times = op.ReadTimes(false, (IODiagnostic)null);
+                op.Times = op.ReadTimes(false, null);
             if (op.Times != null)
                 return op.Times.Length != 0;
             return false;
@@ -329,7 +329,7 @@ namespace EVRALIX.EE
                 // A combo index of -1, meaning nothing is selected, gives 0, which is below
                 // numNth.Minimum. The resulting exception is swallowed.
                 int index = cbMeasureBy.SelectedIndex + 1;
-                numNth.Value = (decimal)index;
+                numNth.Value = index;
             }
             catch { }
             numNth.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);

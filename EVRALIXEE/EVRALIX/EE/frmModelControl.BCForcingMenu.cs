@@ -129,8 +129,8 @@ namespace EVRALIX.EE
             for (int j = 0; j < rowCnt; j++)
             {
                 // Column 0 is plotted as the rose's y values and column 1 as its x values.
-                y[j] = (float)wind.Values[j, 0];
-                x[j] = (float)wind.Values[j, 1];
+                y[j] = wind.Values[j, 0];
+                x[j] = wind.Values[j, 1];
             }
             frmRose frmrose = new frmRose();
             frmrose.BindData(wind.Name, wind.Times, m_model.Timing.DateBase, y, x, wind.ISWDINT, RoseType.Rose_TimeSeries);

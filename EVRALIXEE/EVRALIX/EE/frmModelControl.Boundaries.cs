@@ -269,21 +269,21 @@ namespace EVRALIX.EE
 
                         if (qSourceIndex >= 0 && qSourceIndex < m_model.QSER.Count)
                         {
-                            for (int i = 0; i < ((EFDC_DataSeries)m_model.QSER[qSourceIndex]).RowCnt; i++)
+                            for (int i = 0; i < m_model.QSER[qSourceIndex].RowCnt; i++)
                             {
                                 q = 0f;
                                 // First the row is summed over all KC layers, so the total flow is
                                 // preserved.
                                 for (int k = 0; k < m_model.Grid.KC; k++)
                                 {
-                                    q = q + ((EFDC_DataSeries)m_model.QSER[qSourceIndex]).Values[i, k];
+                                    q = q + m_model.QSER[qSourceIndex].Values[i, k];
                                 }
 
                                 // Then every layer in the row is cleared, so layers below the
                                 // start layer end at zero.
                                 for (int k = defaultKCbegin; k < m_model.Grid.KC; k++)
                                 {
-                                    ((EFDC_DataSeries)m_model.QSER[qSourceIndex]).Values[i, k] = 0f;
+                                    m_model.QSER[qSourceIndex].Values[i, k] = 0f;
                                 }
 
                                 // KL is 1-based and the array is 0-based, so the loop starts at
@@ -292,7 +292,7 @@ namespace EVRALIX.EE
                                 // every layer gets 3.
                                 for (int k = m_model.Grid.Cells[defaultKCD].KL - 1; k < m_model.Grid.KC; k++)
                                 {
-                                    ((EFDC_DataSeries)m_model.QSER[qSourceIndex]).Values[i, k] = q * m_model.Grid.DZCK(defaultKCD, k, 1f);
+                                    m_model.QSER[qSourceIndex].Values[i, k] = q * m_model.Grid.DZCK(defaultKCD, k, 1f);
                                 }
                             }
                         }

@@ -75,7 +75,7 @@ namespace EVRALIX.EE
         {
             if (m_model == null) return;
             string report = EVRALIX.EFDC.Report.ModelReport(m_model);
-            frmReport frm = new frmReport(m_model.RunID, report,  m_model.RunID as string);
+            frmReport frm = new frmReport(m_model.RunID, report,  m_model.RunID);
             frm.Show();
         }
 
@@ -511,7 +511,7 @@ namespace EVRALIX.EE
                 cnt = (int)g.MeasureString(e.Node.Text, font).Height;
                 // The text is centred vertically within the node bounds using the measured string
                 // height.
-                e.Graphics.DrawString(e.Node.Text, font, Brushes.Black, (float)rect2.Left, rect2.Top + (rect2.Height - cnt) / 2);
+                e.Graphics.DrawString(e.Node.Text, font, Brushes.Black, rect2.Left, rect2.Top + (rect2.Height - cnt) / 2);
             }
             else
             {

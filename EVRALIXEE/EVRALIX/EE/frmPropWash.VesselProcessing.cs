@@ -77,7 +77,7 @@ namespace EVRALIX.EE
             // Listeners are notified after the vessel list and tab counts are updated, so they see
             // the final state.
             if (OnRefresh != null)
-                OnRefresh(this, (EventArgs)null);
+                OnRefresh(this, null);
             message = string.Format(HiddenStrings.EEStrings.Get(-1565907339 ^ -1566037829), totSplit, tracksBefore, tracksAfter);
             if (shipsAfter != shipsBefore)
                 message += string.Format(HiddenStrings.EEStrings.Get(unchecked(-814769718 + 260628345) ^ -554012565), shipsBefore, shipsAfter);
@@ -101,7 +101,7 @@ namespace EVRALIX.EE
                     // sorted. This relies on ShipTrackPoint's own ordering.
                     ShipTrack shipTrack = shipInfo.Tracks[0];
                     for (int index = 1; index < shipInfo.Tracks.Count; ++index)
-                        shipTrack.track.AddRange((IEnumerable<ShipTrackPoint>)shipInfo.Tracks[index].track);
+                        shipTrack.track.AddRange(shipInfo.Tracks[index].track);
                     // A merged track with fewer than two points is not kept. Clearing the tracks
                     // makes the vessel empty, so it is removed below.
                     if (shipTrack.track.Count < 2)
@@ -133,7 +133,7 @@ namespace EVRALIX.EE
             if (shipsAfter != shipsBefore)
                 ShowVessels();
             if (OnRefresh != null)
-                OnRefresh(this, (EventArgs)null);
+                OnRefresh(this, null);
             MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(429474004 ^ 429608724), mergedShips, removedTracks), HiddenStrings.EEStrings.Get(unchecked(-(272509495)) ^ -272382573), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         
@@ -167,7 +167,7 @@ namespace EVRALIX.EE
                     count += changed;
                 }
             }
-            MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(-289089772 ^ -288962672), (object)count, (object)trackCount), HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 92272028), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(-289089772 ^ -288962672), count, trackCount), HiddenStrings.EEStrings.Get(368546410 >> 2 ^ 92272028), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         // 应用航迹点属性变更
@@ -230,7 +230,7 @@ namespace EVRALIX.EE
                                 }
                                 if (matches)
                                 {
-                                    if (float.IsNaN(shipTrackPoint.s) || (double)shipTrackPoint.s == -999.0 | overwrite)
+                                    if (float.IsNaN(shipTrackPoint.s) || shipTrackPoint.s == -999.0 | overwrite)
                                     {
                                         // Each changed point gets a new time. That is the time of
                                         // the last changed point plus the straight-line distance
@@ -272,7 +272,7 @@ namespace EVRALIX.EE
                                 }
                                 if (matches)
                                 {
-                                    if (float.IsNaN(trackPoint.c) || (double)trackPoint.c == -999.0 | overwrite)
+                                    if (float.IsNaN(trackPoint.c) || trackPoint.c == -999.0 | overwrite)
                                     {
                                         trackPoint.c = newValue;
                                         ++count;
@@ -300,7 +300,7 @@ namespace EVRALIX.EE
                                 }
                                 if (matches)
                                 {
-                                    if (float.IsNaN(trackPoint.s) || (double)trackPoint.s == -999.0 | overwrite)
+                                    if (float.IsNaN(trackPoint.s) || trackPoint.s == -999.0 | overwrite)
                                     {
                                         trackPoint.s = newValue;
                                         ++count;
@@ -328,7 +328,7 @@ namespace EVRALIX.EE
                                 }
                                 if (matches)
                                 {
-                                    if (float.IsNaN(trackPoint.d) || (double)trackPoint.d == -999.0 | overwrite)
+                                    if (float.IsNaN(trackPoint.d) || trackPoint.d == -999.0 | overwrite)
                                     {
                                         trackPoint.d = newValue;
                                         ++count;
@@ -356,7 +356,7 @@ namespace EVRALIX.EE
                                 }
                                 if (matches)
                                 {
-                                    if (float.IsNaN(trackPoint.o) || (double)trackPoint.o == -999.0 | overwrite)
+                                    if (float.IsNaN(trackPoint.o) || trackPoint.o == -999.0 | overwrite)
                                     {
                                         trackPoint.o = newValue;
                                         ++count;
@@ -384,7 +384,7 @@ namespace EVRALIX.EE
                                 }
                                 if (matches)
                                 {
-                                    if (float.IsNaN(trackPoint.p) || (double)trackPoint.p == -999.0 | overwrite)
+                                    if (float.IsNaN(trackPoint.p) || trackPoint.p == -999.0 | overwrite)
                                     {
                                         trackPoint.p = newValue;
                                         ++count;
@@ -395,7 +395,7 @@ namespace EVRALIX.EE
                         break;
                 }
             }
-            MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(-1043233429 ^ -1043098543), (object)count, (object)this.m_ship.Tracks.Count), HiddenStrings.EEStrings.Get(-1735819957 ^ -1735693235), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(-1043233429 ^ -1043098543), count, m_ship.Tracks.Count), HiddenStrings.EEStrings.Get(-1735819957 ^ -1735693235), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         // 处理方式选择改变时
@@ -670,7 +670,7 @@ namespace EVRALIX.EE
             // A missing key or a blank value leaves value and found untouched.
             if (!json.ContainsKey(key))
                 return;
-            string str = ((object)json[key]).ToString();
+            string str = json[key].ToString();
             if (string.IsNullOrWhiteSpace(str))
                 return;
             value = str;
@@ -683,7 +683,7 @@ namespace EVRALIX.EE
             // The bounds are exclusive: a value equal to min or max is rejected. If the key is
             // missing or does not parse, value and found stay as they were, so the caller's
             // default survives.
-            if (!json.ContainsKey(key) || !float.TryParse(((object)json[key]).ToString(), out result) || (double)result <= (double)min || (double)result >= (double)max)
+            if (!json.ContainsKey(key) || !float.TryParse(json[key].ToString(), out result) || (double)result <= (double)min || (double)result >= (double)max)
                 return;
             value = result;
             found = true;

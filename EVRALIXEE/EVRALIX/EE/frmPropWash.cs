@@ -280,12 +280,12 @@ namespace EVRALIX.EE
     private void setPropWashParameters()
     {
       List<ComboboxItem> comboboxItemList = new List<ComboboxItem>();
-      comboboxItemList.Add(new ComboboxItem(StringConstants.SurfaceElevation, (object) StringConstants.SurfaceElevation));
-      comboboxItemList.Add(new ComboboxItem(StringConstants.WaterColumn, (object) StringConstants.WaterColumn));
-      comboboxItemList.Add(new ComboboxItem(StringConstants.Bottom, (object) StringConstants.Bottom));
+      comboboxItemList.Add(new ComboboxItem(StringConstants.SurfaceElevation, StringConstants.SurfaceElevation));
+      comboboxItemList.Add(new ComboboxItem(StringConstants.WaterColumn, StringConstants.WaterColumn));
+      comboboxItemList.Add(new ComboboxItem(StringConstants.Bottom, StringConstants.Bottom));
       // Each entry uses the same string as text and value, so the selected value can be compared
       // straight with StringConstants.
-      this.cboLayer.DataSource = (object) comboboxItemList;
+      this.cboLayer.DataSource = comboboxItemList;
       this.cboLayer.SelectedIndex = 0;
     }
 
@@ -298,8 +298,8 @@ namespace EVRALIX.EE
       this.bloading = true;
       // Clearing the source first forces the list to rebind even when m_ships is the same instance
       // as before.
-      this.lstShips.DataSource = (object) null;
-      this.lstShips.DataSource = (object) new BindingSource((object) this.m_ships, (string) null);
+      this.lstShips.DataSource = null;
+      this.lstShips.DataSource = new BindingSource(m_ships, null);
       this.bloading = false;
       // With no ships the old m_ship and its fields are left as they were.
       if (count <= 0)
@@ -473,7 +473,7 @@ namespace EVRALIX.EE
       // Value is set to 1 before Maximum so that lowering Maximum never conflicts with a larger
       // current value; NumericUpDown keeps Value within Minimum and Maximum.
       this.nudTrack.Value = Decimal.One;
-      this.nudTrack.Maximum = (Decimal) count;
+      this.nudTrack.Maximum = count;
       this.nudTrack.Minimum = Decimal.One;
     }
 
@@ -547,13 +547,13 @@ namespace EVRALIX.EE
       // ship info tab; the values are still stored.
       if (this.m_ship.mmsi == 0L)
       {
-        this.errorProvider.SetError((Control) this.txtMmsi, StringConstants.MMSINumberIsInvalid);
+        this.errorProvider.SetError(txtMmsi, StringConstants.MMSINumberIsInvalid);
         this.tabMain.SelectedTab = this.tabShips;
         this.tabShipDetails.SelectedTab = this.tabShipInfo;
         this.txtMmsi.Focus();
       }
       else
-        this.errorProvider.SetError((Control) this.txtMmsi, "");
+        this.errorProvider.SetError(txtMmsi, "");
     }
 
     private void btnImportTracks_Click(object sender, EventArgs e)
@@ -561,12 +561,12 @@ namespace EVRALIX.EE
       // The import dialog receives the same m_ships list and adds to it directly, so only the
       // display is refreshed afterwards.
       frmImportPropWashTracks propWashTracks = new frmImportPropWashTracks(this.m_model, this.m_ships);
-      Utilities.SetControlCenter((Form) this, (Form) propWashTracks);
+      Utilities.SetControlCenter(this, propWashTracks);
       if (propWashTracks.ShowDialog() != DialogResult.OK)
         return;
       // The list is rebound without bloading or restoring the selection, so m_ship is not updated
       // here.
-      this.lstShips.DataSource = (object) new BindingSource((object) this.m_ships, (string) null);
+      this.lstShips.DataSource = new BindingSource(m_ships, null);
       this.txtNumShips.Text = this.m_ships.Count.ToString();
       int num = 0;
       foreach (ShipInfo ship in this.m_ships)
@@ -590,7 +590,7 @@ namespace EVRALIX.EE
       // told.
       if (this.OnRefresh == null)
         return;
-      this.OnRefresh((object) this, (EventArgs) null);
+      this.OnRefresh(this, null);
     }
   }
 }

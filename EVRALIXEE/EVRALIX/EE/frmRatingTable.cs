@@ -56,7 +56,7 @@ namespace EVRALIX.EE
             _Data.Clear();
             foreach (T dataSeries in DataSeriesTemp)
             {
-                EFDC.LookupTableDataSeries dataSeries1 = (EFDC.LookupTableDataSeries)dataSeries;
+                EFDC.LookupTableDataSeries dataSeries1 = dataSeries;
                 ComboboxItem selectItem = new ComboboxItem();
                 selectItem.Text = dataSeries1.Name;
                 selectItem.Value = dataSeries1.Name;
@@ -66,7 +66,7 @@ namespace EVRALIX.EE
             if (selectedDataSeries != null)
             {
                 this.cboSeries.Text = selectedDataSeries.Name;
-                this._Series = (EFDC.LookupTableDataSeries)selectedDataSeries;
+                this._Series = selectedDataSeries;
             }
         }
 

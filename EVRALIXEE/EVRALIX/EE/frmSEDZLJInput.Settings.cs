@@ -86,7 +86,7 @@ namespace EVRALIX.EE
             ShowTable(this.dataGridView1, ClassColumns, Numbers("Class ", this.m_classes.Count), (r, c) =>
             {
                 SedimentClass sediment = this.m_classes[r];
-                return (c == 0) ? sediment.Name : (object) ((c == 1) ? sediment.D50 : (c == 2) ? sediment.TCRE : (c == 3) ? sediment.TCRSUS : sediment.DWS);
+                return (c == 0) ? sediment.Name : (c == 1) ? sediment.D50 : (c == 2) ? sediment.TCRE : (c == 3) ? sediment.TCRSUS : sediment.DWS;
             });
             ShowTable(this.dataGridView4, new[] { "TAUCRITE", "SCND" }, Numbers("Class ", this.m_NSICM), (r, c) => (c == 0) ? this.m_tau[r] : this.m_scnd[r]);
             ShowTable(this.dataGridView3, new[] { "ActDepA", "ActDepN", "ActDepMax" }, Numbers("Class ", this.m_NSICM), (r, c) => this.m_cads[c][r]);

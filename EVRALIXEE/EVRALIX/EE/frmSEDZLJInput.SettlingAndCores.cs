@@ -453,8 +453,8 @@ namespace EVRALIX.EE
       m_core_no = cboCore.SelectedIndex;
       updating = true;//prevent endless recursion
       // The spinner only moves when the new position is below its maximum.
-      if ((decimal)(m_core_no + 1) < numCurrentCoreLayers.Maximum)
-        numCurrentCoreLayers.Value = (decimal)(m_core_no + 1);
+      if (m_core_no + 1 < numCurrentCoreLayers.Maximum)
+        numCurrentCoreLayers.Value = m_core_no + 1;
       updating = prevloading;
       if (m_cores != null && m_core_no < m_cores.Length)
       {

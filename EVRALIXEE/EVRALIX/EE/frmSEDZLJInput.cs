@@ -372,7 +372,7 @@ namespace EVRALIX.EE
                 this.m_model.NSND = this.m_NSND;
                 this.m_model.KB = this.m_KB;
                 this.m_zlj.KB = this.m_KB;
-                this.m_sedMod.ResizeArrays(this.m_model.Grid.LC, (int)this.m_model.KB, (int)this.m_model.NSED, (int)this.m_model.NSND, (float)this.m_model.SedZLJ.Bedload_Cutoff);
+                this.m_sedMod.ResizeArrays(this.m_model.Grid.LC, m_model.KB, m_model.NSED, m_model.NSND, m_model.SedZLJ.Bedload_Cutoff);
                 if (this.m_sedBed != null)
                 {
                     this.m_sedBed.ResizeArrays(this.m_model.Grid.LC, this.m_model.KB, this.m_model.NSXD);
@@ -384,7 +384,7 @@ namespace EVRALIX.EE
 
                 this.m_model.ResizeModuleArrays(this.m_model.NDYE, this.m_model.NSED, this.m_model.NSND, this.m_model.NTOX);
 
-                EVRALIX.EFDC.SedimentModule.ResizeClasses((EFDC.Model)this.m_model, ref this.m_classes, this.m_NSED, this.m_NSND, (float)this.m_model.SedZLJ.Bedload_Cutoff);
+                EVRALIX.EFDC.SedimentModule.ResizeClasses(m_model, ref this.m_classes, this.m_NSED, this.m_NSND, m_model.SedZLJ.Bedload_Cutoff);
             }
             // For a multi-layer bed with ISPPH on, ISBEXP is set and NPSPH[3] takes the value of
             // NPVPH.

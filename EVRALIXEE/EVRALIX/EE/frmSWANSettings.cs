@@ -915,7 +915,7 @@ namespace EVRALIX.EE
       // 
       // bCancel
       // 
-      this.bCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.bCancel.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.bCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
       this.bCancel.Location = new System.Drawing.Point(507, 479);
       this.bCancel.Name = "bCancel";
@@ -926,7 +926,7 @@ namespace EVRALIX.EE
       // 
       // bOK
       // 
-      this.bOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.bOK.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.bOK.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.bOK.Location = new System.Drawing.Point(388, 479);
       this.bOK.Name = "bOK";

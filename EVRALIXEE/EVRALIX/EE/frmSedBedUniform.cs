@@ -1043,8 +1043,8 @@ namespace EVRALIX.EE
             {
                 for (int CN = 0; CN < m_model.NSXD; CN++)
                 {
-                    if ((sedTrans.Classes[CN] as SedimentClass).SSG > 0)
-                        (sedTrans.Classes[CN] as SedimentClass).SDEN = 1 / ((sedTrans.Classes[CN] as SedimentClass).SSG * 1E6);
+                    if (sedTrans.Classes[CN].SSG > 0)
+                        sedTrans.Classes[CN].SDEN = 1 / (sedTrans.Classes[CN].SSG * 1E6);
                 }
             }
 
@@ -1160,7 +1160,7 @@ namespace EVRALIX.EE
             // m_txtNSND
             // 
             this.m_txtNSND.Enabled = false;
-            this.m_txtNSND.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_txtNSND.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.m_txtNSND.Location = new System.Drawing.Point(621, 6);
             this.m_txtNSND.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
             this.m_txtNSND.Name = "m_txtNSND";
@@ -1437,7 +1437,7 @@ namespace EVRALIX.EE
             // 
             // lblNote
             // 
-            this.lblNote.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNote.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.lblNote.Location = new System.Drawing.Point(276, 4);
             this.lblNote.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
             this.lblNote.Name = "lblNote";

@@ -237,7 +237,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void StoreClasses()
         {
-            ((WCTransportModule<SedimentClass>) this.sedimentModule).Classes = sedimentClasses.DeepClone();
+            sedimentModule.Classes = sedimentClasses.DeepClone();
             this.sedimentModule.ClassMax = this.classMax;
         }
 
@@ -247,7 +247,7 @@ namespace EVRALIX.EE
         /// </summary>
         private void CopyClasses()
         {
-            this.sedimentClasses = ((WCTransportModule<SedimentClass>) this.sedimentModule).Classes.DeepClone();
+            this.sedimentClasses = sedimentModule.Classes.DeepClone();
             this.classMax = this.sedimentModule.ClassMax.DeepClone();
         }
 
@@ -446,7 +446,7 @@ namespace EVRALIX.EE
                         int num3 = this.model.Grid.KC - 1;
                         for (int k = this.model.Grid.Cells[j].KL - 1; k <= num3; k++)
                         {
-                            ((WCTransportModule<SedimentClass>) sediments).IC[i][j][k] = (float) ((WCTransportModule<SedimentClass>) sediments).Classes[i].SEDO;
+                            sediments.IC[i][j][k] = (float)sediments.Classes[i].SEDO;
                         }
                     }
                 }

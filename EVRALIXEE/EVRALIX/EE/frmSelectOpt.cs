@@ -98,7 +98,7 @@ namespace EVRALIX.EE
             // Preselecting the group of the passed parameter raises cboGroup_SelectedIndexChanged,
             // which fills the parameter list.
             if (m_parameter != null)
-                this.cboGroup.SelectedValue = (object)a.GetParameter((EVRALIX.EFDC.Parameters)m_parameter).Group;
+                this.cboGroup.SelectedValue = a.GetParameter((Parameters)m_parameter).Group;
         }
 
         /// <summary>
@@ -110,49 +110,49 @@ namespace EVRALIX.EE
             this.cboParameter.Items.Clear();
             if (model == null)
                 return;
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1077998522 ^ -1078057338), (object)(EVRALIX.EFDC.Parameters)1300));
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1866506439 ^ -1866707643), (object)(EVRALIX.EFDC.Parameters)651));
+            this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1077998522 ^ -1078057338), (EVRALIX.EFDC.Parameters)1300));
+            this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1866506439 ^ -1866707643), (EVRALIX.EFDC.Parameters)651));
             if (model.Grid.IGRIDV == 1)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(1451493529 ^ 1451289971), (object)(EVRALIX.EFDC.Parameters)111));
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-973872551 >> 3 ^ -121988513), (object)(EVRALIX.EFDC.Parameters)302));
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(435681046 ^ 435360040), (object)(EVRALIX.EFDC.Parameters)301));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(1451493529 ^ 1451289971), (EVRALIX.EFDC.Parameters)111));
+            this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-973872551 >> 3 ^ -121988513), (EVRALIX.EFDC.Parameters)302));
+            this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(435681046 ^ 435360040), (EVRALIX.EFDC.Parameters)301));
             if (model.IsSalinityOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1592106431 ^ -1591835455), (object)(EVRALIX.EFDC.Parameters)1001));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1592106431 ^ -1591835455), (EVRALIX.EFDC.Parameters)1001));
             if (model.IsTemperatureOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-402020454 ^ -401784514), (object)(EVRALIX.EFDC.Parameters)1002));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-402020454 ^ -401784514), (EVRALIX.EFDC.Parameters)1002));
             if (model.IsDyeOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(-(208256076)) ^ -208493190), (object)(EVRALIX.EFDC.Parameters)1003));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(-(208256076)) ^ -208493190), (EVRALIX.EFDC.Parameters)1003));
             if (model.IsShellfishOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(946153512 << 5 ^ 211935748), (object)(EVRALIX.EFDC.Parameters)1004));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(946153512 << 5 ^ 211935748), (EVRALIX.EFDC.Parameters)1004));
             if (model.IsSedimentOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(1004576597 ^ 1004828781), (object)(EVRALIX.EFDC.Parameters)1005));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(1004576597 ^ 1004828781), (EVRALIX.EFDC.Parameters)1005));
             if (model.IsToxicsOn)
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1514479675 << 3 ^ 768743796), (object)(EVRALIX.EFDC.Parameters)1009));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1514479675 << 3 ^ 768743796), (EVRALIX.EFDC.Parameters)1009));
             if (model.IsWaterQualityOn)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-564937786 ^ -564699974), (object)(EVRALIX.EFDC.Parameters)1700));
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1565907339 ^ -1565605409), (object)(EVRALIX.EFDC.Parameters)1801));
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(679318654 + -360028858) ^ 318971394), (object)(EVRALIX.EFDC.Parameters)2200));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-564937786 ^ -564699974), (EVRALIX.EFDC.Parameters)1700));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1565907339 ^ -1565605409), (EVRALIX.EFDC.Parameters)1801));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(679318654 + -360028858) ^ 318971394), (EVRALIX.EFDC.Parameters)2200));
             }
-            this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(429474004 ^ 429762772), (object)(EVRALIX.EFDC.Parameters)650));
+            this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(429474004 ^ 429762772), (EVRALIX.EFDC.Parameters)650));
 
             if (model.NWSER > 1)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(116573156 ^ 116796362), (object)(EVRALIX.EFDC.Parameters)502));
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(-(-1128854551)) ^ 1129061449), (object)(EVRALIX.EFDC.Parameters)501));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(116573156 ^ 116796362), (EVRALIX.EFDC.Parameters)502));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(-(-1128854551)) ^ 1129061449), (EVRALIX.EFDC.Parameters)501));
             }
             if (model.NASER > 1)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(1162144935 ^ 1161823275), (object)(EVRALIX.EFDC.Parameters)511));
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(-814769718 + 260628345) ^ -553872901), (object)(EVRALIX.EFDC.Parameters)510));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(1162144935 ^ 1161823275), (EVRALIX.EFDC.Parameters)511));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(unchecked(-814769718 + 260628345) ^ -553872901), (EVRALIX.EFDC.Parameters)510));
             }
             if (model.IsWaveOn)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(~1867380183 ^ -1867062564), (object)(EVRALIX.EFDC.Parameters)1510));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(~1867380183 ^ -1867062564), (EVRALIX.EFDC.Parameters)1510));
             }
             if (model.IsVegetationOn)
             {
-                this.cboParameter.Items.Add((object)new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1445686252 ^ -1445954280), (object)(EVRALIX.EFDC.Parameters)652));
+                this.cboParameter.Items.Add(new EVRALIX.ComboboxItem(HiddenStrings.EEStrings.Get(-1445686252 ^ -1445954280), (EVRALIX.EFDC.Parameters)652));
             }
             // Index 0 is selected first so that a selection exists even when the passed parameter
             // is not in the list.
@@ -211,7 +211,7 @@ namespace EVRALIX.EE
             // Checks WQModule even for groups outside water quality, so nothing is bound when that
             // module is absent.
             if (m_model == null || m_model.WQModule == null) return;
-            cboIndex.DataSource = ((System.Collections.IEnumerable)this.m_model.Parameters.GetQuatities(a, EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH, false, false, false));
+            cboIndex.DataSource = this.m_model.Parameters.GetQuatities(a, EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH, false, false, false);
         }
 
         private void BindWaterQualityVariables()
@@ -223,7 +223,7 @@ namespace EVRALIX.EE
                 // Water-quality variables are consecutive ids starting at 1701, so variable i maps
                 // to 1701 + i; the stored value is 1-based.
                 EVRALIX.EFDC.Parameter.Parameter p = m_model.Parameters[(EVRALIX.EFDC.Parameters)(1701 + i)];
-                cboIndex.Items.Add((object)new EVRALIX.ComboboxItem(p.Desc, (object)(i + 1)));
+                cboIndex.Items.Add(new EVRALIX.ComboboxItem(p.Desc, i + 1));
             }
             // Assumes NWQV is at least 1; an empty list cannot take index 0.
             cboIndex.SelectedIndex = 0;
@@ -238,7 +238,7 @@ namespace EVRALIX.EE
             cboIndex.Items.Clear();
             for (int i = 0; i < a; ++i)
             {
-                cboIndex.Items.Add((object)new EVRALIX.ComboboxItem(string.Format(HiddenStrings.EEStrings.Get(unchecked(313918051 + 1404598871) ^ 1718489198), (object)(i + 1)), (object)(i + 1)));
+                cboIndex.Items.Add(new EVRALIX.ComboboxItem(string.Format(HiddenStrings.EEStrings.Get(unchecked(313918051 + 1404598871) ^ 1718489198), i + 1), i + 1));
             }
             // Assumes at least one class; an empty list cannot take index 0.
             cboIndex.SelectedIndex = 0;
@@ -293,7 +293,7 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Parameters)1004:
                     // Water-column parameters allow layers 1 to KC, the model's vertical layer
                     // count.
-                    this.nudLayer.Maximum = (decimal)this.m_model.Grid.KC;
+                    this.nudLayer.Maximum = m_model.Grid.KC;
                     this.grpIndex.Enabled = false;
                     this.grpLayer.Enabled = true;
                     break;
@@ -301,7 +301,7 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Parameters)1003:
                 case (EVRALIX.EFDC.Parameters)1005:
                 case (EVRALIX.EFDC.Parameters)1009:
-                    this.nudLayer.Maximum = (decimal)this.m_model.Grid.KC;
+                    this.nudLayer.Maximum = m_model.Grid.KC;
                     this.FillIndexList(this.m_par);
                     this.grpIndex.Enabled = true;
                     this.grpLayer.Enabled = true;
@@ -312,7 +312,7 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Parameters)1305:
                 case (EVRALIX.EFDC.Parameters)1317:
                     // Bed parameters are limited by KB rather than KC.
-                    this.nudLayer.Maximum = (decimal)this.m_model.KB;
+                    this.nudLayer.Maximum = m_model.KB;
                     this.grpIndex.Enabled = false;
                     this.grpLayer.Enabled = true;
                     break;
@@ -388,7 +388,7 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Parameters)1850:
                     this.grpIndex.Enabled = false;
                     this.grpLayer.Enabled = true;
-                    this.nudLayer.Maximum = (decimal)this.m_model.Grid.KC;
+                    this.nudLayer.Maximum = m_model.Grid.KC;
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1802:
@@ -412,7 +412,7 @@ namespace EVRALIX.EE
                     cboIndex.Items.Clear();
                     for (int i = 0; i < 3; ++i)
                     {
-                        cboIndex.Items.Add((object)string.Format(HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -118345724), (object)(i + 1)));
+                        cboIndex.Items.Add(string.Format(HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -118345724), i + 1));
                     }
                     cboIndex.SelectedIndex = 0;
                     break;
@@ -434,8 +434,8 @@ namespace EVRALIX.EE
                     this.grpLayer.Enabled = false;
                     // Two fixed entries; the chosen position is again an offset from stratIndex.
                     cboIndex.Items.Clear();
-                    cboIndex.Items.Add((object)string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-802676743)) ^ 802464525)));
-                    cboIndex.Items.Add((object)string.Format(HiddenStrings.EEStrings.Get(~-1814783058 ^ 1814570827)));
+                    cboIndex.Items.Add(string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-802676743)) ^ 802464525)));
+                    cboIndex.Items.Add(string.Format(HiddenStrings.EEStrings.Get(~-1814783058 ^ 1814570827)));
                     cboIndex.SelectedIndex = 0;
                     break;
 
@@ -764,7 +764,7 @@ namespace EVRALIX.EE
                 case (EVRALIX.EFDC.Parameters)1001:
                     // Only the first class's initial condition array is edited; its layout is
                     // [cell][layer].
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterColumnClass>)m_model.SaltModule).IC[0], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.SaltModule.IC[0], m_model.Grid.KC, indexLay, a, c);
                     // The ISTOPT flag for this constituent is set to 1 after its initial
                     // conditions are edited by hand; sediment, water quality and toxics below set
                     // no flag.
@@ -772,108 +772,108 @@ namespace EVRALIX.EE
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1002:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterColumnClass>)m_model.TempModule).IC[0], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.TempModule.IC[0], m_model.Grid.KC, indexLay, a, c);
                     m_model.ISTOPT[2] = 1;
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1003:
                     // The dye initial conditions are laid out as [class][cell][layer], with NDYE
                     // classes.
-                    put3DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.DyeClass>)m_model.DyeModule).IC, m_model.NDYE, m_model.Grid.KC, planIndex, indexLay, a, c);
+                    put3DValues(m_model.DyeModule.IC, m_model.NDYE, m_model.Grid.KC, planIndex, indexLay, a, c);
                     m_model.ISTOPT[3] = 1;
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1004:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.ShellfishClass>)m_model.SFLModule).IC[0], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.SFLModule.IC[0], m_model.Grid.KC, indexLay, a, c);
                     m_model.ISTOPT[4] = 1;
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1005:
-                    put3DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.SedimentClass>)sedMod).IC, m_model.NSXD, m_model.Grid.KC, planIndex, indexLay, a, c);
+                    put3DValues(sedMod.IC, m_model.NSXD, m_model.Grid.KC, planIndex, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1701:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[0], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[0], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1702:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[1], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[1], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1703:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[2], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[2], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1704:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[3], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[3], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1705:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[4], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[4], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1706:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[5], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[5], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1707:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[6], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[6], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1708:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[7], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[7], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1709:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[8], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[8], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1710:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[9], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[9], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1711:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[10], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[10], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1712:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[11], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[11], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1713:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[12], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[12], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1714:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[13], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[13], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1715:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[14], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[14], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1716:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[15], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[15], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1717:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[16], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[16], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1718:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[17], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[17], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1719:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[18], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[18], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1720:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[19], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[19], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1721:
-                    put2DValues(((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.WaterQualityClass>)m_model.WQModule).IC[20], m_model.Grid.KC, indexLay, a, c);
+                    put2DValues(m_model.WQModule.IC[20], m_model.Grid.KC, indexLay, a, c);
                     break;
 
                 case (EVRALIX.EFDC.Parameters)1802:
@@ -1062,7 +1062,7 @@ namespace EVRALIX.EE
                     {
                         for (j = 0; j < d; ++j)
                         {
-                            l = (float)a[e][i][j] * g + h;
+                            l = a[e][i][j] * g + h;
                             a[e][i][j] = this.m_par.ValueInRange(l, false);
                         }
                     }
@@ -1093,13 +1093,13 @@ namespace EVRALIX.EE
                         for (h = 0; h < c; h++)
                         {
                             i = a[g][h] * e + f;
-                            a[g][h] = (float)this.m_par.ValueInRange(i, false);
+                            a[g][h] = this.m_par.ValueInRange(i, false);
                         }
                     }
                     else
                     {
-                        i = (float)a[g][d] * e + f;
-                        a[g][d] = (float)this.m_par.ValueInRange(i, false);
+                        i = a[g][d] * e + f;
+                        a[g][d] = this.m_par.ValueInRange(i, false);
                     }
                 }
             }
@@ -1118,8 +1118,8 @@ namespace EVRALIX.EE
                 if (o is EVRALIX.EFDC.Cell)
                 {
                     b = ((EVRALIX.EFDC.Cell)o).ID - 1;
-                    e = (float)a[b] * c + d;
-                    a[b] = (float)this.m_par.ValueInRange(e, false);
+                    e = a[b] * c + d;
+                    a[b] = this.m_par.ValueInRange(e, false);
                 }
             }
         }
@@ -1276,7 +1276,7 @@ namespace EVRALIX.EE
             // 
             // cboParameter
             // 
-            this.cboParameter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboParameter.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cboParameter.FormattingEnabled = true;
             this.cboParameter.Location = new System.Drawing.Point(139, 36);
             this.cboParameter.Name = "cboParameter";
@@ -1308,7 +1308,7 @@ namespace EVRALIX.EE
             // 
             // cboIndex
             // 
-            this.cboIndex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboIndex.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cboIndex.FormattingEnabled = true;
             this.cboIndex.Location = new System.Drawing.Point(117, 41);
             this.cboIndex.Name = "cboIndex";
@@ -1352,7 +1352,7 @@ namespace EVRALIX.EE
             // 
             // nudLayer
             // 
-            this.nudLayer.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nudLayer.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.nudLayer.Location = new System.Drawing.Point(129, 40);
             this.nudLayer.Name = "nudLayer";
             this.nudLayer.Size = new System.Drawing.Size(55, 20);
@@ -1393,7 +1393,7 @@ namespace EVRALIX.EE
             // 
             // txtValue
             // 
-            this.txtValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtValue.Location = new System.Drawing.Point(116, 145);
             this.txtValue.Name = "txtValue";
             this.txtValue.Size = new System.Drawing.Size(100, 20);
@@ -1492,7 +1492,7 @@ namespace EVRALIX.EE
             // 
             // cboGroup
             // 
-            this.cboGroup.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboGroup.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cboGroup.FormattingEnabled = true;
             this.cboGroup.Location = new System.Drawing.Point(139, 9);
             this.cboGroup.Name = "cboGroup";

@@ -25,7 +25,7 @@ namespace EVRALIX.EE
         #region Constructor
         public frmShellfishAQHR(System.Windows.Forms.Form parent, Model model, int cellID) : this()
         {
-            m_parent = (System.Windows.Forms.Form) parent;
+            m_parent = parent;
             m_model = model;
             SetControls(m_model, cellID);
         }

@@ -1204,7 +1204,7 @@ namespace EVRALIX.EE
             // 
             // chkISHFWQ
             // 
-            this.chkISHFWQ.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chkISHFWQ.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.chkISHFWQ.AutoSize = true;
             this.chkISHFWQ.Location = new System.Drawing.Point(38, 18);
             this.chkISHFWQ.Margin = new System.Windows.Forms.Padding(2);

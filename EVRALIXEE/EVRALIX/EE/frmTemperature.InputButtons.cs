@@ -173,8 +173,8 @@ namespace EVRALIX.EE
     {
       // The value 2 is passed to the map weighting form together with the model.
       frmMapWeighting frmMapWeighting = new frmMapWeighting(this.m_model, 2);
-      Utilities.SetControlCenter((Form) this, (Form) frmMapWeighting);
-      frmMapWeighting.ShowDialog((IWin32Window) this);
+      Utilities.SetControlCenter(this, frmMapWeighting);
+      frmMapWeighting.ShowDialog(this);
     }
 
     private void btEditAtmoTimeSeries_Click(object sender, EventArgs e)
@@ -205,9 +205,9 @@ namespace EVRALIX.EE
       if (this.m_model.AtmModule == null)
         return;
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, this.m_model.AtmModule.PShade);
-      frmInterp2D.Text = string.Format("{0} - {1}", (object) Constants.InterpolationFormTitle, (object) "Shading");
-      Utilities.SetControlCenter((Form) this, (Form) frmInterp2D);
-      DialogResult dialogResult = frmInterp2D.ShowDialog((IWin32Window) this);
+      frmInterp2D.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "Shading");
+      Utilities.SetControlCenter(this, frmInterp2D);
+      DialogResult dialogResult = frmInterp2D.ShowDialog(this);
       // PShade is replaced only on OK, but the usage code is logged even when the dialog is
       // cancelled.
       if (dialogResult == DialogResult.OK)
@@ -223,9 +223,9 @@ namespace EVRALIX.EE
       if (!this.m_model.IsTemperatureOn)
         return;
       frmInterpLayer frmInterpLayer = new frmInterpLayer(this.m_model.Grid, this.m_values);
-      frmInterpLayer.Text = string.Format("{0} - {1}", (object) Constants.InterpolationFormTitle, (object) "Initial Water Temperature");
-      Utilities.SetControlCenter((Form) this, (Form) frmInterpLayer);
-      DialogResult dialogResult = frmInterpLayer.ShowDialog((IWin32Window) this);
+      frmInterpLayer.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "Initial Water Temperature");
+      Utilities.SetControlCenter(this, frmInterpLayer);
+      DialogResult dialogResult = frmInterpLayer.ShowDialog(this);
       if (dialogResult != DialogResult.OK)
         return;
       this.checkBoxNoUpdate.Checked = true;
@@ -233,8 +233,8 @@ namespace EVRALIX.EE
       ((WCTransportModule<WaterColumnClass>) this.m_model.TempModule).ICStats = null;
       // The layer values are averaged over the water column and only the first entry of the result
       // is used, for both the displayed text and TEMO.
-      float[] numArray = ((WCTransportModule<WaterColumnClass>) this.m_model.TempModule).WCAverage(((WCTransportModule<WaterColumnClass>) this.m_model.TempModule).IC[0], -1, (bool[]) null, (bool[]) null);
-      this.textBox5.Text = string.Format("{0:f2}", (object) numArray[0]);
+      float[] numArray = m_model.TempModule.WCAverage(m_model.TempModule.IC[0], -1, null, null);
+      this.textBox5.Text = string.Format("{0:f2}", numArray[0]);
       // The stored initial temperature is always negative: an average of 12.5 becomes TEMO =
       // -12.5, and an average of -3 also becomes -3 rather than 3.
       this.m_model.TEMO = -Math.Abs(numArray[0]);
@@ -261,9 +261,9 @@ namespace EVRALIX.EE
           atmModule.TBed[index] = new float[this.m_model.Grid.LC];
       }
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, atmModule.TBed[0]);
-      frmInterp2D.Text = string.Format("{0} - {1}", (object) Constants.InterpolationFormTitle, (object) "Prescribed Bottom Temperature");
-      Utilities.SetControlCenter((Form) this, (Form) frmInterp2D);
-      DialogResult dialogResult = frmInterp2D.ShowDialog((IWin32Window) this);
+      frmInterp2D.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "Prescribed Bottom Temperature");
+      Utilities.SetControlCenter(this, frmInterp2D);
+      DialogResult dialogResult = frmInterp2D.ShowDialog(this);
       if (dialogResult != DialogResult.OK)
         return;
       TrackLogs.InsertCode(92003, "");
@@ -279,7 +279,7 @@ namespace EVRALIX.EE
       Model model = this.m_model;
       if (model.IceModule == null)
         return;
-      EE_General.GenOpts.Caption = string.Format("{0}", (object) "Ice Options");
+      EE_General.GenOpts.Caption = string.Format("{0}", "Ice Options");
       // The index of comboBoxIceType picks the option set: 2 gives 3 prompts, 3 and above give 15, and
       // any other value gives 2. Prompt, Def and the parse block after the dialog must use the
       // same slot order.
@@ -365,9 +365,9 @@ namespace EVRALIX.EE
       }
       // frmOptionView works on the shared EE_General.GenOpts arrays filled above, so they must be
       // fully set before the dialog opens.
-      frmOptionView frmOptionView = new frmOptionView((Form) null);
-      Utilities.SetControlCenter((Form) this, (Form) frmOptionView);
-      if (frmOptionView.ShowDialog((IWin32Window) this) != DialogResult.OK)
+      frmOptionView frmOptionView = new frmOptionView(null);
+      Utilities.SetControlCenter(this, frmOptionView);
+      if (frmOptionView.ShowDialog(this) != DialogResult.OK)
         return;
       // The branch is chosen again from the current index. It must give the same set as before the
       // dialog, or Def indexes would not match the array that was built.
@@ -417,9 +417,9 @@ namespace EVRALIX.EE
       if (atmModule.TBedThk == null)
         atmModule.TBedThk = new float[this.m_model.Grid.LC];
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, atmModule.TBedThk);
-      frmInterp2D.Text = string.Format("{0} - {1}", (object) Constants.InterpolationFormTitle, (object) "Initial Bottom Thickness");
-      Utilities.SetControlCenter((Form) this, (Form) frmInterp2D);
-      DialogResult dialogResult = frmInterp2D.ShowDialog((IWin32Window) this);
+      frmInterp2D.Text = string.Format("{0} - {1}", Constants.InterpolationFormTitle, "Initial Bottom Thickness");
+      Utilities.SetControlCenter(this, frmInterp2D);
+      DialogResult dialogResult = frmInterp2D.ShowDialog(this);
       if (dialogResult != DialogResult.OK)
         return;
       // The array is replaced only on OK, and the thickness display is refreshed afterwards.

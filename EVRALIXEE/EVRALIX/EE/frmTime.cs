@@ -483,7 +483,7 @@ namespace EVRALIX.EE
             // 
             // txtTBEGIN
             // 
-            this.txtTBEGIN.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtTBEGIN.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtTBEGIN.Location = new System.Drawing.Point(246, 94);
             this.txtTBEGIN.Name = "txtTBEGIN";
             this.txtTBEGIN.Size = new System.Drawing.Size(54, 20);
@@ -505,7 +505,7 @@ namespace EVRALIX.EE
             // 
             // txtNTC
             // 
-            this.txtNTC.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtNTC.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtNTC.Location = new System.Drawing.Point(246, 120);
             this.txtNTC.Name = "txtNTC";
             this.txtNTC.Size = new System.Drawing.Size(54, 20);
@@ -527,7 +527,7 @@ namespace EVRALIX.EE
             // 
             // txtTREF
             // 
-            this.txtTREF.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtTREF.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtTREF.Location = new System.Drawing.Point(246, 147);
             this.txtTREF.Name = "txtTREF";
             this.txtTREF.Size = new System.Drawing.Size(54, 20);
@@ -549,7 +549,7 @@ namespace EVRALIX.EE
             // 
             // txtNTSMMT
             // 
-            this.txtNTSMMT.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtNTSMMT.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtNTSMMT.Location = new System.Drawing.Point(246, 173);
             this.txtNTSMMT.Name = "txtNTSMMT";
             this.txtNTSMMT.Size = new System.Drawing.Size(54, 20);
@@ -589,7 +589,7 @@ namespace EVRALIX.EE
             // 
             // txtDTmax
             // 
-            this.txtDTmax.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtDTmax.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtDTmax.Location = new System.Drawing.Point(189, 123);
             this.txtDTmax.Name = "txtDTmax";
             this.txtDTmax.Size = new System.Drawing.Size(54, 20);
@@ -610,7 +610,7 @@ namespace EVRALIX.EE
             // 
             // txtNUPSTEP
             // 
-            this.txtNUPSTEP.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtNUPSTEP.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtNUPSTEP.Location = new System.Drawing.Point(189, 97);
             this.txtNUPSTEP.Name = "txtNUPSTEP";
             this.txtNUPSTEP.Size = new System.Drawing.Size(54, 20);
@@ -631,7 +631,7 @@ namespace EVRALIX.EE
             // 
             // txtDTSSDHDT
             // 
-            this.txtDTSSDHDT.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtDTSSDHDT.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtDTSSDHDT.Location = new System.Drawing.Point(189, 70);
             this.txtDTSSDHDT.Name = "txtDTSSDHDT";
             this.txtDTSSDHDT.Size = new System.Drawing.Size(54, 20);
@@ -652,7 +652,7 @@ namespace EVRALIX.EE
             // 
             // txtRampUp
             // 
-            this.txtRampUp.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtRampUp.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtRampUp.Location = new System.Drawing.Point(189, 44);
             this.txtRampUp.Name = "txtRampUp";
             this.txtRampUp.Size = new System.Drawing.Size(54, 20);
@@ -673,7 +673,7 @@ namespace EVRALIX.EE
             // 
             // txtDTSSFAC
             // 
-            this.txtDTSSFAC.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtDTSSFAC.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtDTSSFAC.Location = new System.Drawing.Point(189, 18);
             this.txtDTSSFAC.Name = "txtDTSSFAC";
             this.txtDTSSFAC.Size = new System.Drawing.Size(54, 20);
@@ -693,7 +693,7 @@ namespace EVRALIX.EE
             // 
             // txtBASEDATE
             // 
-            this.txtBASEDATE.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtBASEDATE.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtBASEDATE.Location = new System.Drawing.Point(156, 18);
             this.txtBASEDATE.Name = "txtBASEDATE";
             this.txtBASEDATE.Size = new System.Drawing.Size(144, 20);
@@ -713,7 +713,7 @@ namespace EVRALIX.EE
             // 
             // txtSTARTDATE
             // 
-            this.txtSTARTDATE.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtSTARTDATE.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtSTARTDATE.Location = new System.Drawing.Point(156, 43);
             this.txtSTARTDATE.Name = "txtSTARTDATE";
             this.txtSTARTDATE.Size = new System.Drawing.Size(144, 20);
@@ -733,7 +733,7 @@ namespace EVRALIX.EE
             // 
             // txtENDDATE
             // 
-            this.txtENDDATE.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtENDDATE.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtENDDATE.Location = new System.Drawing.Point(156, 69);
             this.txtENDDATE.Name = "txtENDDATE";
             this.txtENDDATE.Size = new System.Drawing.Size(144, 20);

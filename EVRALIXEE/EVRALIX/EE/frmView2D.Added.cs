@@ -144,7 +144,7 @@ namespace EVRALIX.EE
             EE_General.GenOpts.Prompt = new string[] { "X", "Y" };
             EE_General.GenOpts.Def = new string[] { center.X.ToString(), center.Y.ToString() };
             EE_General.GenOpts.DefToolTips = new string[2];
-            frmOptionView form = new frmOptionView((Form)null);
+            frmOptionView form = new frmOptionView(null);
             Utilities.SetControlCenter(this, form);
             if (form.ShowDialog(this) != DialogResult.OK) return;
             double x, y;

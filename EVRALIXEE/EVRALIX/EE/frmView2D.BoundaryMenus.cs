@@ -286,7 +286,7 @@ namespace EVRALIX.EE
             int row = options.Cell.Row;
 			// bcCell may be null if the group no longer holds this cell; the edit forms below
 			// receive it as is.
-			EFDC.BoundaryCell bcCell = (BoundaryCell)options.Group.FindBcCell(col, row);
+			EFDC.BoundaryCell bcCell = options.Group.FindBcCell(col, row);
 
 			// see which option is ass eleted
 			switch (options.Option)

@@ -42,7 +42,7 @@ namespace EVRALIX.EE
         break;
       case EVRALIX.MouseMode.SelectPolygon:
         if (layerControl.EditingLayer is EVRALIX.EFDC_Layer)
-          ((EVRALIX.Layer)layerControl.EditingLayer).SelectByPolygon(found, ((EVRALIX.PointCollection)m_poly).ToArray());
+          ((EVRALIX.Layer)layerControl.EditingLayer).SelectByPolygon(found, m_poly.ToArray());
         else
           ((EVRALIX.LayerManager)m_layers).SelectByPolygon(found, ((EVRALIX.PointCollection)m_poly).ToArray());
         ((EVRALIX.PointCollection)m_poly).Clear();
@@ -73,8 +73,8 @@ namespace EVRALIX.EE
       // they return before the null data check.
       if (parameter.Group == EVRALIX.EFDC.Group.LPT && layer is EVRALIX.EFDC.LPTLayer)
       {
-        int count = System.Linq.Enumerable.ToList<EVRALIX.EFDC.DrifterPosition>(System.Linq.Enumerable.Where<EVRALIX.EFDC.DrifterPosition>((System.Collections.Generic.IEnumerable<EVRALIX.EFDC.DrifterPosition>)((EVRALIX.EFDC.LPTLayer)layer).Drifters, new System.Func<EVRALIX.EFDC.DrifterPosition, bool>(d => d.L != null && d.L.Length > 1 && m_model.Grid.Cell(d.L[1]) == cell))).Count;
-        return string.Format(HiddenStrings.EEStrings.Get(755366490 ^ 755191172), (object)count);
+        int count = System.Linq.Enumerable.ToList<EVRALIX.EFDC.DrifterPosition>(System.Linq.Enumerable.Where<EVRALIX.EFDC.DrifterPosition>(((EFDC.LPTLayer)layer).Drifters, new System.Func<EVRALIX.EFDC.DrifterPosition, bool>(d => d.L != null && d.L.Length > 1 && m_model.Grid.Cell(d.L[1]) == cell))).Count;
+        return string.Format(HiddenStrings.EEStrings.Get(755366490 ^ 755191172), count);
       }
       // Elevation and water depth are already written from results in the cell panel, so they are
       // skipped here to avoid showing them twice.
@@ -82,19 +82,19 @@ namespace EVRALIX.EE
         return "";
       name = "";
       if (parameter.ID == EVRALIX.EFDC.Parameters.TotalHead)
-        return string.Format(HiddenStrings.EEStrings.Get(unchecked(-(1700524139)) ^ -1700612205), (object)HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -118464022), (object)data[cell.ID - 1].ToString());
+        return string.Format(HiddenStrings.EEStrings.Get(unchecked(-(1700524139)) ^ -1700612205), HiddenStrings.EEStrings.Get(-1888641184 >> 4 ^ -118464022), data[cell.ID - 1].ToString());
       else if (parameter.ID == EVRALIX.EFDC.Parameters.Bed_Map)
-        return string.Format(HiddenStrings.EEStrings.Get(~1418312919 ^ -1418659026), (object)HiddenStrings.EEStrings.Get(-276598196 >> 3 ^ -34306371), (object)data[cell.ID - 1].ToString());
+        return string.Format(HiddenStrings.EEStrings.Get(~1418312919 ^ -1418659026), HiddenStrings.EEStrings.Get(-276598196 >> 3 ^ -34306371), data[cell.ID - 1].ToString());
       if (parameter.ID == EVRALIX.EFDC.Parameters.MPISubdomain || parameter.ID == EVRALIX.EFDC.Parameters.WQ_Zone)
-        return string.Format(HiddenStrings.EEStrings.Get(116573156 ^ 116685794), (object)parameter.Desc, (object)data[cell.ID - 1].ToString());
+        return string.Format(HiddenStrings.EEStrings.Get(116573156 ^ 116685794), parameter.Desc, data[cell.ID - 1].ToString());
       if (parameter.ID == EVRALIX.EFDC.Parameters.Dye)
       {
         // A composite layer always reports units of the first dye class; otherwise the layer's
         // one-based class option picks the class.
         if (layer is EVRALIX.EFDC.CompositeLayer)
-          return string.Format(HiddenStrings.EEStrings.Get(968233399 ^ 967879149), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)((EVRALIX.EFDC.WaterColumnClass)((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.DyeClass>)layer.Model.DyeModule).Classes[0]).Units.Abbr);
+          return string.Format(HiddenStrings.EEStrings.Get(968233399 ^ 967879149), layer.Name, parameter.DisplayValue(data[cell.ID - 1]).ToString(format), layer.Model.DyeModule.Classes[0].Units.Abbr);
         else
-          return string.Format(HiddenStrings.EEStrings.Get(-1043233429 ^ -1042858703), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)((EVRALIX.EFDC.WaterColumnClass)((EVRALIX.EFDC.WCTransportModule<EVRALIX.EFDC.DyeClass>)layer.Model.DyeModule).Classes[layer.ClassOption - 1]).Units.Abbr);
+          return string.Format(HiddenStrings.EEStrings.Get(-1043233429 ^ -1042858703), layer.Name, parameter.DisplayValue(data[cell.ID - 1]).ToString(format), layer.Model.DyeModule.Classes[layer.ClassOption - 1].Units.Abbr);
       }
       else if (parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio)
       {
@@ -103,14 +103,14 @@ namespace EVRALIX.EE
         options = new EVRALIX.LayerOptions(layer);
         name = EVRALIX.EFDC.Parameter.Biota.NameWithUnit((EVRALIX.EFDC.WQBioUnitOptions)layer.WQOption, m_model, options, false);
 
-        return string.Format(HiddenStrings.EEStrings.Get(-753834057 ^ 2076477289 ^ -1462544168), (object)name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
+        return string.Format(HiddenStrings.EEStrings.Get(-753834057 ^ 2076477289 ^ -1462544168), name, parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
       }
       else if (parameter.ID == EVRALIX.EFDC.Parameters.WQ_Bio_Density)
       {
         name = EVRALIX.EFDC.Parameter.BiotaDensity.NameWithUnit((EVRALIX.EFDC.WQBioUnitOptions)layer.WQOption, m_model, layer.ClassOption, false);
-        return string.Format(HiddenStrings.EEStrings.Get(703875731 ^ 703787669), (object)name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
+        return string.Format(HiddenStrings.EEStrings.Get(703875731 ^ 703787669), name, parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
       }
-      else if ((object)parameter.DisplayUnits != null && parameter.DisplayUnits.ToString() != "")
+      else if (parameter.DisplayUnits != null && parameter.DisplayUnits.ToString() != "")
       {
         string units;
 
@@ -122,10 +122,10 @@ namespace EVRALIX.EE
         else if (parameter.ID == EVRALIX.EFDC.Parameters.Toxics)
           EVRALIX.EFDC.Parameter.ToxicWC.GetLayerName(m_model, layer.ToxicOption, layer.LayerOption, layer.ClassOption, ref units, false);
 
-        return string.Format(HiddenStrings.EEStrings.Get(~-1546326241 ^ 1546496186), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format), (object)units);
+        return string.Format(HiddenStrings.EEStrings.Get(~-1546326241 ^ 1546496186), layer.Name, parameter.DisplayValue(data[cell.ID - 1]).ToString(format), units);
       }
       else
-        return string.Format(HiddenStrings.EEStrings.Get(-78597962 >> 4 ^ -5000435), (object)layer.Name, (object)parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
+        return string.Format(HiddenStrings.EEStrings.Get(-78597962 >> 4 ^ -5000435), layer.Name, parameter.DisplayValue(data[cell.ID - 1]).ToString(format));
     }
 
     private void CellInfo_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -276,7 +276,7 @@ namespace EVRALIX.EE
 
       timeIndex = 0;
       currentTime = 0;
-      GetLayerTimes((System.DateTime)timeControl.Value, layer, out currentTime, out timeIndex);
+      GetLayerTimes(timeControl.Value, layer, out currentTime, out timeIndex);
 
       // The NetCDF file takes precedence over VEL.OUT; with neither present no velocity text is
       // shown at all, and this check runs even for PB, which does not read the file.
@@ -442,10 +442,10 @@ namespace EVRALIX.EE
           if (layerControl.SelectedLayer is EVRALIX.EFDC.PropWashMeshLayer)
           {
             EVRALIX.EFDC.PropWashMeshLayer layer = (EVRALIX.EFDC.PropWashMeshLayer)layerControl.SelectedLayer;
-            this.lblInfo.Text = string.Format(HiddenStrings.EEStrings.Get(-465711655 ^ -465864955), (object)layer.Name, (object)point.X, (object)point.Y, (object)point.Z);
+            this.lblInfo.Text = string.Format(HiddenStrings.EEStrings.Get(-465711655 ^ -465864955), layer.Name, point.X, point.Y, point.Z);
           }
           else
-            this.lblInfo.Text = string.Format(HiddenStrings.EEStrings.Get(~1582417295 ^ -1582792358), (object)point.X, (object)point.Y, (object)point.Z);
+            this.lblInfo.Text = string.Format(HiddenStrings.EEStrings.Get(~1582417295 ^ -1582792358), point.X, point.Y, point.Z);
           this.lblInfo.Visible = true;
           return;
         }
@@ -453,7 +453,7 @@ namespace EVRALIX.EE
         if (this.m_selection.Objects[0] is EVRALIX.EFDC.DrifterPosition)
         { 
           EVRALIX.EFDC.DrifterPosition el = (EVRALIX.EFDC.DrifterPosition)this.m_selection.Objects[0];
-          this.lblInfo.Text = string.Format(HiddenStrings.EEStrings.Get(-973872551 >> 3 ^ -122108115), (object)el.ID);
+          this.lblInfo.Text = string.Format(HiddenStrings.EEStrings.Get(-973872551 >> 3 ^ -122108115), el.ID);
           this.lblInfo.Visible = true;
           return;
         }
@@ -516,7 +516,7 @@ namespace EVRALIX.EE
           if (values != null)
           {
             parameter =  this.m_model.GetParameter(EVRALIX.EFDC.Parameters.WaterDepth);
-            cellInfo += string.Format(HiddenStrings.EEStrings.Get(785308945 >> 5 ^ 24169750), (object)parameter.DisplayUnits.AsPrefix(), (object)parameter.DisplayValue(values[selectedObject.ID - 1]));
+            cellInfo += string.Format(HiddenStrings.EEStrings.Get(785308945 >> 5 ^ 24169750), parameter.DisplayUnits.AsPrefix(), parameter.DisplayValue(values[selectedObject.ID - 1]));
           }
         }
 
@@ -536,16 +536,16 @@ namespace EVRALIX.EE
               // Option 3 habitat values use the layer's number format; other options print the raw
               // value.
               if (layer.Opt == 3)
-                cellInfo += string.Format(HiddenStrings.EEStrings.Get(844220550 ^ 844591232), (object)layer.Name, (object)layer.Data[selectedObject.ID - 1].ToString(layer.Format));
+                cellInfo += string.Format(HiddenStrings.EEStrings.Get(844220550 ^ 844591232), layer.Name, layer.Data[selectedObject.ID - 1].ToString(layer.Format));
               else
-                cellInfo += string.Format(HiddenStrings.EEStrings.Get(unchecked(1189073019 + 299803130) ^ 1488505459), (object)layer.Name, (object)layer.Data[selectedObject.ID - 1].ToString());
+                cellInfo += string.Format(HiddenStrings.EEStrings.Get(unchecked(1189073019 + 299803130) ^ 1488505459), layer.Name, layer.Data[selectedObject.ID - 1].ToString());
             }
           }
           else if (this.m_layers[i] is EVRALIX.EFDC.MHKLayer)
           {
             EVRALIX.EFDC.MHKLayer layer = (EVRALIX.EFDC.MHKLayer)this.m_layers[i];
             if (layer.IsVisible && layer.IsSelectable)
-              cellInfo += this.GetMHKDeviceInfo(layer as EFDC_Layer, selectedObject);
+              cellInfo += this.GetMHKDeviceInfo(layer, selectedObject);
           }
           else if (this.m_layers[i] is EVRALIX.EFDC.EE_Surface)
           {
@@ -620,7 +620,7 @@ namespace EVRALIX.EE
               iArr[index] = index;
             }
             
-            m_eventInfo = new EVRALIX.EFDCDataEventArgs(model, surface.Parameter, (Object)surface.Data, surface.TimeIdx, iArr, surface.ClassOption, surface.LayerOption);
+            m_eventInfo = new EVRALIX.EFDCDataEventArgs(model, surface.Parameter, surface.Data, surface.TimeIdx, iArr, surface.ClassOption, surface.LayerOption);
             // Raise the saving event before redrawing so listeners persist the NaN values for this
             // time index, class and layer option.
             surface.OnDataSaving(surface, m_eventInfo);

@@ -61,7 +61,7 @@ namespace EVRALIX.EE
           ShipInfo ship = (ShipInfo)obj.Objects[0];
           // Indices[1] is the track index. It wraps at both ends: stepping past the last track
           // goes to track 0, and stepping before track 0 goes to the last track.
-          int ti = (int)obj.Indices[1] + dirJ;
+          int ti = obj.Indices[1] + dirJ;
           if (ti >= ship.Tracks.Count)
             ti = 0;
           if (ti < 0)

@@ -420,7 +420,7 @@ namespace EVRALIX.EE
 							factor = frmPolyline3D.Factor;
 							offset = frmPolyline3D.Offset;
 							interval = frmPolyline3D.Interval;
-							polyline3D.CreateRiverMiles(polyline3D.Parent, (LabelLayer)null, interval, factor, offset);
+							polyline3D.CreateRiverMiles(polyline3D.Parent, null, interval, factor, offset);
 							overlayLayer.IsLabeled = polyline3D.ShowRiverMiles;
 						}
 						(m_parent as frmMain).ResetPolyTool();
@@ -458,7 +458,7 @@ namespace EVRALIX.EE
 							{
 								if (@object is Polyline3D)
 								{
-									(@object as Polyline3D).CreateRiverMiles(polyline3D.Parent, (LabelLayer)null, interval, factor, offset);
+									(@object as Polyline3D).CreateRiverMiles(polyline3D.Parent, null, interval, factor, offset);
 								}
 							}
 							overlayLayer.IsLabeled = polyline3D.ShowRiverMiles;

@@ -29,11 +29,11 @@ namespace EVRALIX.EE
                 Cursor = Cursors.WaitCursor;
 
                 key = "Form";
-                fi.ReadControl(this as Control, section, key + "Default", isLocation, isShow);
+                fi.ReadControl(this, section, key + "Default", isLocation, isShow);
                 WindowState = (FormWindowState)fi.ReadInteger(section, key + "WindowState", (int)FormWindowState.Normal);
 
                 key = "Sidebar";
-                fi.ReadControl(layerControl as Control, section, key + "Default", true, true);
+                fi.ReadControl(layerControl, section, key + "Default", true, true);
 
                 //Read in the layer manager
                 key = "Num";
@@ -336,8 +336,8 @@ namespace EVRALIX.EE
                     this.m_viewer.SetView(glControl.ClientRectangle);
 
                     key = "Legend";
-                    fi.ReadControl(m_legend as Control, section, key + "Default", true, true);
-                    ((EVRALIX.EvralixControl)m_legend).ReadIniFile(fi, section, key);
+                    fi.ReadControl(m_legend, section, key + "Default", true, true);
+                    m_legend.ReadIniFile(fi, section, key);
                     if (this.m_legend != null && this.m_legend.Visible == true)
                     {
                         // The legend is refreshed only when visible, because it draws from the
@@ -348,27 +348,27 @@ namespace EVRALIX.EE
 
 
                     key = "Compass";
-                    fi.ReadControl(m_compass as Control, section, key + "Default", true, true);
-                    ((EVRALIX.EvralixControl)m_compass).ReadIniFile(fi, section + "." + key, "");
+                    fi.ReadControl(m_compass, section, key + "Default", true, true);
+                    m_compass.ReadIniFile(fi, section + "." + key, "");
                     if (m_compass.Visible == true) { m_compass.Invalidate(); }
 
                     key = "ScaleBar";
-                    fi.ReadControl(m_scalebar as Control, section, key + "Default", true, true);
-                    ((EVRALIX.EvralixControl)m_scalebar).ReadIniFile(fi, section + "." + key, "");
+                    fi.ReadControl(m_scalebar, section, key + "Default", true, true);
+                    m_scalebar.ReadIniFile(fi, section + "." + key, "");
                     if (m_scalebar.Visible == true) { m_scalebar.Invalidate(); }
 
                     this.ReadTimeFrames(fi, section);
 
                     key = "StatusBar";
-                    fi.ReadControl(objectProperties as Control, section, key + "Default", true, true);
+                    fi.ReadControl(objectProperties, section, key + "Default", true, true);
                     if (objectProperties.Visible == true) objectProperties.Invalidate();
 
                     key = "InputLegend";
-                    fi.ReadControl(pnlInput as Control, section, key + "Default", true, true);
+                    fi.ReadControl(pnlInput, section, key + "Default", true, true);
                     if (pnlInput.Visible == true) pnlInput.Invalidate();
 
                     key = "CellProperties";
-                    fi.ReadControl(this.lblInfo as Control, section, key + "Default", true, true);
+                    fi.ReadControl(lblInfo, section, key + "Default", true, true);
                     if (this.lblInfo.Visible == true)
                     {
                         // The cell index is stored one-based; -1 means no selection was saved, and

@@ -144,7 +144,7 @@ namespace EVRALIX.EE
           if (layer.Parameter != null)
           {
             title = string.Format(Resources.Add(1632326113, 1450306217), layer.Parameter.Name);
-            paramSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, layer.Parameter.Name, (Units[])null);
+            paramSeries.YAxis = new ChartAxis(chart, DockStyle.Left, true, layer.Parameter.Name, null);
             // For ID 1003 the left axis units come from the dye class chosen by ClassOption, which
             // is one based; ClassOption 1 reads Classes[0]. A ClassOption of 0 would index out of
             // range.
@@ -152,8 +152,8 @@ namespace EVRALIX.EE
             {
               chart.LeftAxis = new ChartAxis(chart, DockStyle.Left, true, layer.Parameter.Name, new Units[2]
               {
-                ((WaterColumnClass)layer.Model.DyeModule.Classes[layer.ClassOption - 1]).Units,
-                ((WaterColumnClass)layer.Model.DyeModule.Classes[layer.ClassOption - 1]).Units
+                layer.Model.DyeModule.Classes[layer.ClassOption - 1].Units,
+                layer.Model.DyeModule.Classes[layer.ClassOption - 1].Units
               });
             }
             else
@@ -221,7 +221,7 @@ namespace EVRALIX.EE
       {
         // A label is placed only on an editable cell index layer, and only when the press and
         // release points coincide within the viewer tolerance, so a drag adds nothing.
-        if (layer is EE_CellIndices && ((Layer)(layer as EE_CellIndices)).IsEditable && m_prev.NearPoint(m_current, m_viewer.Eps))
+        if (layer is EE_CellIndices && (layer as EE_CellIndices).IsEditable && m_prev.NearPoint(m_current, m_viewer.Eps))
         {
           object obj = null;
           // Turns the pixel selection tolerance into map distance so the hit test works at any
@@ -231,7 +231,7 @@ namespace EVRALIX.EE
           {
             if (o is EFDC_Layer)
             {
-              obj = ((Layer)(EFDC_Layer)o).GetObjectAt(m_current, distPrec);
+              obj = ((EFDC_Layer)o).GetObjectAt(m_current, distPrec);
               if (obj is Cell)
               {
                 Cell cell = (Cell)obj;

@@ -830,7 +830,7 @@ namespace EVRALIX.EE
                     // The selection tolerance is converted to a map distance through the viewer.
                     // That distance sets how near a track the click must be for a point to be
                     // inserted.
-                    float iddis = (float)((Viewer)m_viewer).Distance(m_sel_tol);
+                    float iddis = (float)m_viewer.Distance(m_sel_tol);
                     EVRALIX.EFDC.ShipTrack itrack = null;
                     int iitrackindex = -1;
 

@@ -506,7 +506,7 @@ namespace EVRALIX.EE
                 Layer g = (Layer)this.m_layers[i];
                 if (g is GridLayer)
                 {
-                    ((g as GridLayer) as Layer).ClearDisplayList();
+                    (g as GridLayer).ClearDisplayList();
                 }
             }
         }

@@ -469,7 +469,7 @@ namespace EVRALIX.EE
                 }
 
                 Cursor = Cursors.WaitCursor;
-                DateTime d = (DateTime)timeControl.Value;
+                DateTime d = timeControl.Value;
                 // Rounding to six decimals keeps the time lookup stable against tiny
                 // floating-point differences in the day count.
                 double dValue = Math.Round(d.Subtract(m_model.Timing.DateBase).TotalDays, 6);

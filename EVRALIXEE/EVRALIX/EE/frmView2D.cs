@@ -412,7 +412,7 @@ public partial class frmView2D : System.Windows.Forms.Form
 		layerControl.ExportAvgTSEvent += ExtractAvgTS;
 		layerControl.Invalidate();
 		m_scalebar.UpdateScale();
-		m_legend = new EE_Legend(glControl, m_model, m_layers, ((object)timeControl).ToString(), m_viewer);
+		m_legend = new EE_Legend(glControl, m_model, m_layers, timeControl.ToString(), m_viewer);
 		m_legend.Location = new Point(lblInfo.Location.X + lblInfo.Width + 10, 5);
 		m_legend.MouseDown += legend_MouseDown;
 		timeControl.ShowGlobal = true;
@@ -659,12 +659,12 @@ public partial class frmView2D : System.Windows.Forms.Form
 	{
 		if (m_legend != null && m_legend.Visible)
 		{
-			string text = ((object)timeControl).ToString();
+			string text = timeControl.ToString();
 			if (string.IsNullOrEmpty(text))
 			{
 				// The time array's text is used when the time control gives an empty label; this
 				// line assumes m_manager is not null.
-				text = ((object)m_manager.TimeArray).ToString();
+				text = m_manager.TimeArray.ToString();
 			}
 			m_legend.Refresh(m_model, m_layers, text, m_viewer);
 			m_legend.Invalidate();

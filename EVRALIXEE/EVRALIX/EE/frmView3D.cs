@@ -350,7 +350,7 @@ namespace EVRALIX.EE
 		}
 		public Rect MakeRectangle()
 		{
-			Control frm = glView as Control;
+			Control frm = glView;
 
 			Point loc = WinCapture.PointToCurrentScreen(frm, Point.Empty);
 
@@ -633,7 +633,7 @@ namespace EVRALIX.EE
 				Matrix4 ortho;
 				// The 45 degree perspective with near 0.125 and far 512 assumes the scene fits in
 				// that depth range. The name ortho does not match what is built.
-				Matrix4.CreatePerspectiveFieldOfView(MathHelper.PiOver4, (float)width / (float)height, 0.125f, 512f, out ortho);
+				Matrix4.CreatePerspectiveFieldOfView(MathHelper.PiOver4, width / (float)height, 0.125f, 512f, out ortho);
 				GL.LoadMatrix(ref ortho);
 				GL.MatrixMode(OpenTK.Graphics.OpenGL.MatrixMode.Modelview);
 				glView.Invalidate();
@@ -992,7 +992,7 @@ namespace EVRALIX.EE
 			{
 				if (MdiParent.ActiveMdiChild != this) return;
 			}
-			m_viewer.OnMouseWheel((float)e.Delta);
+			m_viewer.OnMouseWheel(e.Delta);
 			glView.Invalidate();
 		}
 		private void RefreshView(object sender, EventArgs e)

@@ -211,7 +211,7 @@ namespace EVRALIX.EE
       {
         grpLayer.Visible = true;
         // The layer spinner's upper bound follows the grid's KC.
-        nudLayer.Maximum = (decimal)layer.Model.Grid.KC;
+        nudLayer.Maximum = layer.Model.Grid.KC;
       }
       // The controls and their item lists are rebuilt before any value is restored, so the
       // selections below index lists that already exist.
@@ -241,16 +241,16 @@ namespace EVRALIX.EE
       if (layer.Parameter.Group == Group.SedimentFlux)
         SetTimeOption(layer.TimeOption, layer.TimeLen);
       if (layer.Parameter.Group == Group.ModelMetrics)
-        txtLocalTime.Text = ((EVRALIX.Layer)layer).Time.ToString();
+        txtLocalTime.Text = layer.Time.ToString();
       // The time step is restored only in update mode for a fixed-time layer with a valid index;
       // otherwise both time controls are disabled.
       if (m_update && layer != null && layer.FixedTime 
-        && m_Times != null && ((EVRALIX.Layer)layer).TimeIdx >= 0)
+        && m_Times != null && layer.TimeIdx >= 0)
       {
 
-        tbrTimes.Value = ((EVRALIX.Layer)layer).TimeIdx;
+        tbrTimes.Value = layer.TimeIdx;
         // TimeIdx indexes m_Times directly, so it must be below m_Times' length.
-        this.txtTime.Text = m_Times[((EVRALIX.Layer)layer).TimeIdx].ToString(StringConstants.FormatDateTime);
+        this.txtTime.Text = m_Times[layer.TimeIdx].ToString(StringConstants.FormatDateTime);
       }
       else
       {

@@ -64,7 +64,7 @@ namespace EVRALIX.EE
                     this.nudLayer.Maximum = m_model.KB;
                     if ((m_model.NSXD > 0x0) && m_model.SedimentModule != null)
                     {
-                        cboClass.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes;
+                        cboClass.DataSource = m_model.SedimentModule.Classes;
                     }
                     break;
                 }
@@ -92,13 +92,13 @@ namespace EVRALIX.EE
                         list1 = new List<SedimentClass>();
                         if (m_model.IsCohesiveOn)
                         {
-                            list1.AddRange((from c in (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes
+                            list1.AddRange((from c in m_model.SedimentModule.Classes
                                             where !c.IsNonCohesive
                                             select c).ToList());
                         }
                         if (m_model.IsNoncohesiveOn)
                         {
-                            list1.AddRange((from c in (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes
+                            list1.AddRange((from c in m_model.SedimentModule.Classes
                                             where c.IsNonCohesive
                                             select c).ToList());
                         }
@@ -128,13 +128,13 @@ namespace EVRALIX.EE
                         list = new List<SedimentClass>();
                         if (m_model.IsCohesiveOn)
                         {
-                            list.AddRange((from c in (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes
+                            list.AddRange((from c in m_model.SedimentModule.Classes
                                            where !c.IsNonCohesive
                                            select c).ToList());
                         }
                         if (m_model.IsNoncohesiveOn)
                         {
-                            list.AddRange((from c in (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes
+                            list.AddRange((from c in m_model.SedimentModule.Classes
                                            where c.IsNonCohesive
                                            select c).ToList());
                         }
@@ -161,7 +161,7 @@ namespace EVRALIX.EE
                     this.cboToxicOption.SelectedIndex = 0x0;
                     if ((m_model.NTOX > 0x0) && m_model.ToxicModule != null)
                     {
-                        this.cboClass.DataSource = (m_model.ToxicModule as WCTransportModule<ToxicClass>).Classes;
+                        this.cboClass.DataSource = m_model.ToxicModule.Classes;
                     }
                     break;
                 }
@@ -180,7 +180,7 @@ namespace EVRALIX.EE
                     this.cboToxicOption.SelectedIndex = 0x0;
                     if ((m_model.NTOX > 0x0) && m_model.ToxicModule != null)
                     {
-                        this.cboClass.DataSource = (m_model.ToxicModule as WCTransportModule<ToxicClass>).Classes;
+                        this.cboClass.DataSource = m_model.ToxicModule.Classes;
                     }
                     break;
                 }
@@ -193,7 +193,7 @@ namespace EVRALIX.EE
                     this.chkAllClasses.Visible = false;
                     if ((m_model.NDYE > 0x0) && m_model.DyeModule != null)
                     {
-                        this.cboClass.DataSource = (m_model.DyeModule as WCTransportModule<DyeClass>).Classes;
+                        this.cboClass.DataSource = m_model.DyeModule.Classes;
                     }
                     break;
                 }
@@ -252,7 +252,7 @@ namespace EVRALIX.EE
                     this.chkAllClasses.Visible = true;
                     if ((m_model.NZOOP > 0x0) && m_model.ZoopModule != null)
                     {
-                        this.cboClass.DataSource = (m_model.ZoopModule as WCTransportModule<ZooplanktonClass>).Classes;
+                        this.cboClass.DataSource = m_model.ZoopModule.Classes;
                     }
                     break;
                 }
@@ -260,7 +260,7 @@ namespace EVRALIX.EE
                 {
                     if ((m_model.NSXD > 0x0) && m_model.SedimentModule != null)
                     {
-                        this.cboClass.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes;
+                        this.cboClass.DataSource = m_model.SedimentModule.Classes;
                     }
                     break;
                 }
@@ -270,7 +270,7 @@ namespace EVRALIX.EE
                     // list. If NSED exceeds the count, Take returns every class.
                     if ((m_model.NSED > 0x0) && m_model.SedimentModule != null)
                     {
-                        this.cboClass.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes.Take(m_model.NSED).ToList();
+                        this.cboClass.DataSource = m_model.SedimentModule.Classes.Take(m_model.NSED).ToList();
                     }
                     break;
                 }
@@ -281,7 +281,7 @@ namespace EVRALIX.EE
                         // Non-cohesive classes are whatever follows the first NSED entries. With 5
                         // classes and NSED = 2, that is the last 3. If NSED is greater than or
                         // equal to the count, the list is empty.
-                        this.cboClass.DataSource = (m_model.SedimentModule as WCTransportModule<SedimentClass>).Classes.Skip(m_model.NSED).ToList();
+                        this.cboClass.DataSource = m_model.SedimentModule.Classes.Skip(m_model.NSED).ToList();
                     }
                     break;
                 }
@@ -319,7 +319,7 @@ namespace EVRALIX.EE
                             // skipped, the later stations no longer line up with index i + 1.
                             if (i < m_model.AtmModule.ASER.Count)
                             {
-                                this.cboCell.Items.Add((m_model.AtmModule.ASER[i] as EFDC_DataSeries).Name);
+                                this.cboCell.Items.Add(m_model.AtmModule.ASER[i].Name);
                             }
                         }
                         this.cboCell.SelectedIndex = 0x0;
@@ -353,7 +353,7 @@ namespace EVRALIX.EE
                         {
                             // Unlike the atmospheric case, each station is read from WSER
                             // directly, so WSER must hold at least StationCount entries.
-                            this.cboCell.Items.Add((m_model.WindModule.WSER[i] as EFDC_DataSeries).Name);
+                            this.cboCell.Items.Add(m_model.WindModule.WSER[i].Name);
                         }
                         this.cboCell.SelectedIndex = 0x0;
                         this.cboBlock.Items.Clear();
@@ -431,7 +431,7 @@ namespace EVRALIX.EE
         {
             List<string> list;
             list = new List<string>();
-            foreach (PhytoplanktonClass cls in (m_model.PhytoModule as WCTransportModule<PhytoplanktonClass>).Classes)
+            foreach (PhytoplanktonClass cls in m_model.PhytoModule.Classes)
             {
                 list.Add(cls.Name);
             }

@@ -138,7 +138,7 @@ namespace EVRALIX.EE
                 if (isSeries == null)
                 {
                     // With no earlier selection, every series starts selected.
-                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, (int)ListHarseries.Count));
+                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, ListHarseries.Count));
                 }
                 for (int i = 0; i < ListHarseries.Count; i++)
                 {
@@ -149,7 +149,7 @@ namespace EVRALIX.EE
             {
                 if (isSeries == null)
                 {
-                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, (int)ListHarseries.Count));
+                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, ListHarseries.Count));
                 }
                 if ((object)ListHarseries!=null)
                 {
@@ -171,13 +171,13 @@ namespace EVRALIX.EE
 
             table.Columns.Add(HiddenStrings.EEStrings.Get(-78597962 >> 4 ^ -4903967), typeof(bool));
             table.Columns.Add(HiddenStrings.EEStrings.Get(-628761013 ^ -628810501), typeof(string));
-            if ((object)m_lstseries != null)
+            if (m_lstseries != null)
             {
                 if (isSeries == null)
                 {
                     // With no earlier selection, every series starts selected; the array length
                     // follows the list's count.
-                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, (int)m_lstseries.Count));
+                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, m_lstseries.Count));
                 }
                 for (int i = 0; i < m_lstseries.Count; i++)
                 {
@@ -188,9 +188,9 @@ namespace EVRALIX.EE
             {
                 if (isSeries == null)
                 {
-                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, (int)m_lstcseries.Count));
+                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, m_lstcseries.Count));
                 }
-                if ((object)m_lstcseries != null)
+                if (m_lstcseries != null)
                 {
                     for (int i = 0; i < m_lstcseries.Count; i++)
                     {
@@ -214,7 +214,7 @@ namespace EVRALIX.EE
             {
                 if(model!=null && model.WQModule != null)
                 {
-                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, (int)model.WQModule.NWQV));
+                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, model.WQModule.NWQV));
                     if (!isAllselected && isClasses.Length > 0)
                     {
                         isClasses[selClss] = true;
@@ -260,7 +260,7 @@ namespace EVRALIX.EE
             {
                 if (model != null && model.ToxicModule != null)
                 {
-                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, (int)model.ToxicModule.Classes.Count));
+                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, model.ToxicModule.Classes.Count));
                     if (!isAllselected && isClasses.Length > 0)
                     {
                         isClasses[selClss] = true;
@@ -275,7 +275,7 @@ namespace EVRALIX.EE
             {
                 if (model != null && model.DyeModule != null)
                 {
-                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, (int)model.DyeModule.Classes.Count));
+                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, model.DyeModule.Classes.Count));
                     if (!isAllselected && isClasses.Length > 0)
                     {
                         isClasses[selClss] = true;
@@ -293,7 +293,7 @@ namespace EVRALIX.EE
                     // The first NSED entries of the shared class list are the sediment classes.
                     // For example, with 5 classes and NSED = 3, sediment shows classes 0–2.
                     List<SedimentClass> scls = model.SedimentModule.Classes.Take(model.NSED).ToList();
-                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, (int)scls.Count));
+                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, scls.Count));
                     if (!isAllselected && isClasses.Length > 0)
                     {
                         isClasses[selClss] = true;
@@ -311,7 +311,7 @@ namespace EVRALIX.EE
                     // The entries after the first NSED are shown for the sand module. With 5
                     // classes and NSED = 3, that is classes 3 and 4.
                     List<SedimentClass> scls = model.SedimentModule.Classes.Skip(model.NSED).ToList();
-                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, (int)scls.Count));
+                    isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, scls.Count));
                     if (!isAllselected && isClasses.Length > 0)
                     {
                         isClasses[selClss] = true;
@@ -330,13 +330,13 @@ namespace EVRALIX.EE
                     {
                         // GetUpperBound(0) + 1 is the length of the first dimension. An upper
                         // bound of 4 gives 5 classes.
-                        isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, (int)m_series.Values.GetUpperBound(0) + 1));
+                        isClasses = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(isAllselected, m_series.Values.GetUpperBound(0) + 1));
                     }
                     if (!isAllselected)
                     {
                         isClasses[selClss] = true;
                     }
-                    if ((object)m_series.Values != null)
+                    if (m_series.Values != null)
                     {
                         for (int i = 0; i < m_series.Values.GetUpperBound(0) + 1; i++)
                         {
@@ -361,7 +361,7 @@ namespace EVRALIX.EE
 
             table.Columns.Add(HiddenStrings.EEStrings.Get(1496166135 ^ 1496157725), typeof(bool));
             table.Columns.Add(HiddenStrings.EEStrings.Get(2104714646 ^ 2104731430), typeof(string));
-            if ((object)m_series != null)
+            if (m_series != null)
             {
                 if (isLayers == null)
                 {
@@ -380,7 +380,7 @@ namespace EVRALIX.EE
                 {
                     isLayers = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, m_cseries.ColCnt));
                 }
-                if ((object)m_cseries != null)
+                if (m_cseries != null)
                 {
                     // Tracks whether every layer is ticked so the select-all box matches the rows.
                     // Setting it here goes through the handler, because the handler is not
@@ -509,7 +509,7 @@ namespace EVRALIX.EE
             {
                 if (isSeries == null)
                 {
-                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, (int)ListHarseries.Count));
+                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, ListHarseries.Count));
                 }
                 for (int i = 0; i < ListHarseries.Count; i++)
                 {
@@ -522,7 +522,7 @@ namespace EVRALIX.EE
             {
                 if (isSeries == null)
                 {
-                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, (int)m_lstseries.Count));
+                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, m_lstseries.Count));
                 }
                 // Only indices up to the list count are overwritten; the grid is then rebuilt from
                 // isSeries.
@@ -535,7 +535,7 @@ namespace EVRALIX.EE
             {
                 if (isSeries == null)
                 {
-                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, (int)m_lstcseries.Count));
+                    isSeries = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, m_lstcseries.Count));
                 }
                 for (int i = 0; i < m_lstcseries.Count; i++)
                 {
@@ -553,7 +553,7 @@ namespace EVRALIX.EE
                 {
                     // The layer count is taken from the first series in the list, so all listed
                     // series are expected to share the same columns.
-                    isLayers = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, (int)m_lstseries[0].ColCnt));
+                    isLayers = Enumerable.ToArray<bool>(Enumerable.Repeat<bool>(true, m_lstseries[0].ColCnt));
                 }
                 for (int i = 0; i < m_lstseries[0].ColCnt; i++)
                 {
@@ -719,7 +719,7 @@ namespace EVRALIX.EE
             // 
             // btnOK
             // 
-            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOK.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnOK.Location = new System.Drawing.Point(437, 7);
             this.btnOK.Name = HiddenStrings.EEStrings.Get(-1372840115 << 1 ^ 1549286824);
             this.btnOK.Size = new System.Drawing.Size(75, 23);
@@ -730,7 +730,7 @@ namespace EVRALIX.EE
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(518, 7);
             this.btnCancel.Name = HiddenStrings.EEStrings.Get(-124136686 ^ -124137382);
@@ -1111,7 +1111,7 @@ namespace EVRALIX.EE
                     isChecked = !isChecked;
                     if (this.CheckBoxClicked != null)
                     {
-                        this.CheckBoxClicked((int)e.ColumnIndex, isChecked);
+                        this.CheckBoxClicked(e.ColumnIndex, isChecked);
                         // Repaints the header so the glyph shows the new state. This only happens
                         // when a listener is attached.
                         this.DataGridView.InvalidateCell(this);

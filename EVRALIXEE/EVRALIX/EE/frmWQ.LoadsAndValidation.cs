@@ -228,7 +228,7 @@ namespace EVRALIX.EE
                     int num = (wq.IWQPSL == 1) ? 1 : m_model.Grid.KC;
                     // Rebuilds the path from the directory of the chosen file and its name; with
                     // Multiselect on, only the first selected file (FileName) is read.
-                    int num2 = EVRALIX.EFDC.WaterQualityData.Read_WQ_PSL(wq.CWQSR, wq, EVRALIX.EFDC.DataSeriesType.WaterQuality, num, wq.NWQV, Path.Combine(text.Substring(0, text.LastIndexOf('\\')), Path.GetFileName(openFileDialog.FileName)), (IODiagnostic)null);
+                    int num2 = EVRALIX.EFDC.WaterQualityData.Read_WQ_PSL(wq.CWQSR, wq, EVRALIX.EFDC.DataSeriesType.WaterQuality, num, wq.NWQV, Path.Combine(text.Substring(0, text.LastIndexOf('\\')), Path.GetFileName(openFileDialog.FileName)), null);
                     // The shown count is the value returned by Read_WQ_PSL; the series count field
                     // below shows the list size, which includes series kept from before when
                     // clearExisting is false.
@@ -274,7 +274,7 @@ namespace EVRALIX.EE
                         }
                         else
                         {
-                            EVRALIX.EFDC.InputWQ3DWC.ReadFromFile(m_model, Path.GetDirectoryName(openFileDialog.FileName), Path.GetFileName(openFileDialog.FileName), (IODiagnostic)null, true);
+                            EVRALIX.EFDC.InputWQ3DWC.ReadFromFile(m_model, Path.GetDirectoryName(openFileDialog.FileName), Path.GetFileName(openFileDialog.FileName), null, true);
                         }
                         // After a settings import, the WQ transport flag is forced on and all
                         // series, zone, restart and point-source counts are reset to single-zone

@@ -323,7 +323,7 @@ namespace EVRALIX.EE
             if (SD.SODmult != null && p < SD.SODmult.Length) TextBox20.Text = SD.SODmult[p].ToString();
             // Maximum is set last, after Value = 1. If NSMZ is 0, Maximum drops below Value, and
             // NumericUpDown raises Value to 0.
-            NumericUpDown1.Maximum = (Decimal)WQ.NSMZ;
+            NumericUpDown1.Maximum = WQ.NSMZ;
         }
 
         /// <summary>

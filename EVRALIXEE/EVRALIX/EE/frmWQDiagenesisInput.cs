@@ -451,10 +451,10 @@ namespace EVRALIX.EE
 			this.txtSTEMFAC.Text = this.WQ.STEMFAC.ToString();
 			this.txtTEMSB.Text = string.Format(frmWQDiagenesisInput._MyResources_frmWQDiagenesisInput._019, this.thisModel.WorkPath, this.WQ.WQC51[5]);
 			// A zone spinner runs from 1 to NSMZ, and its text box shows the total count.
-			this.nBenSet.Maximum = (decimal)this.WQ.NSMZ;
+			this.nBenSet.Maximum = WQ.NSMZ;
 			this.nBenSet.Minimum = decimal.One;
 			this.txtnBenSet.Text = this.WQ.NSMZ.ToString();
-			this.nBenTimes.Maximum = (decimal)this.SD.nBenTimes;
+			this.nBenTimes.Maximum = SD.nBenTimes;
 			this.nBenTimes.Minimum = decimal.One;
 			this.txtnBenTimes.Text = this.SD.nBenTimes.ToString();
 			this.SetBenSetLabel();
@@ -602,7 +602,7 @@ namespace EVRALIX.EE
 			}
 			// GenOpts is shared static state, so the dialog reads the prompts and defaults set
 			// above, and on OK it leaves its edits in GenOpts.Def for the read-back below.
-			frmOptionView frmOptionView = new frmOptionView((Form)null);
+			frmOptionView frmOptionView = new frmOptionView(null);
 			frmOptionView.ValidateData += this.Fractions_ValidateData;
 			Utilities.SetControlCenter(this, frmOptionView);
 			if (frmOptionView.ShowDialog(this) == DialogResult.OK)
@@ -657,7 +657,7 @@ namespace EVRALIX.EE
 			GenOpts.Def[6] = this.SD.KST.ToString();
 			GenOpts.Def[7] = this.SD.DpMIN.ToString();
 			GenOpts.Def[8] = this.SD.RBIBT.ToString();
-			frmOptionView frmOptionView = new frmOptionView((Form)null);
+			frmOptionView frmOptionView = new frmOptionView(null);
 			Utilities.SetControlCenter(this, frmOptionView);
 			if (frmOptionView.ShowDialog(this) == DialogResult.OK)
 			{

@@ -109,7 +109,7 @@ namespace EVRALIX.EE
       this.ApplyToModel();
       // Listeners are told after the values are applied. They get a null EventArgs.
       if (this.m_refreshHandler != null)
-        this.m_refreshHandler(sender, (EventArgs) null);
+        this.m_refreshHandler(sender, null);
       this.DialogResult = System.Windows.Forms.DialogResult.OK;
     }
 
@@ -124,7 +124,7 @@ namespace EVRALIX.EE
         int id = this.m_model.Grid.Cells[index].ID - 1;
         // Contains scans the whole IRPEM array, including the -1 padding, so each active cell
         // costs a full pass. The work grows with LC squared.
-        if (!Enumerable.Contains<int>((IEnumerable<int>) this.RPEM.IRPEM, id))
+        if (!Enumerable.Contains<int>(RPEM.IRPEM, id))
         {
           this.RPEM.RP_Shoot[id] = -999f;
           this.RPEM.RP_Root[id] = -999f;
@@ -137,9 +137,9 @@ namespace EVRALIX.EE
     private void ShootButton_Click(object sender, EventArgs e)
     {
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, this.RPEM.RP_Shoot);
-      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Submerged Root Masses (g/m²)", (object) this.label12.Text);
-      EVRALIX.Utilities.SetControlCenter((System.Windows.Forms.Form) this, (System.Windows.Forms.Form) frmInterp2D);
-      if (frmInterp2D.ShowDialog((System.Windows.Forms.IWin32Window) this) != System.Windows.Forms.DialogResult.OK)
+      frmInterp2D.Text = string.Format("{0} {1} {2}", Constants.InterpolationFormTitle, "Submerged Root Masses (g/m²)", label12.Text);
+      EVRALIX.Utilities.SetControlCenter(this, frmInterp2D);
+      if (frmInterp2D.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
         return;
       // The interpolated array replaces the stored one as a whole. Clearing is then done again so
       // values spread into unselected cells are reset to -999.
@@ -150,9 +150,9 @@ namespace EVRALIX.EE
     private void RootButton_Click(object sender, EventArgs e)
     {
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, this.RPEM.RP_Root);
-      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Submerged Root Lengths (m)", (object) this.label13.Text);
-      EVRALIX.Utilities.SetControlCenter((System.Windows.Forms.Form) this, (System.Windows.Forms.Form) frmInterp2D);
-      if (frmInterp2D.ShowDialog((System.Windows.Forms.IWin32Window) this) != System.Windows.Forms.DialogResult.OK)
+      frmInterp2D.Text = string.Format("{0} {1} {2}", Constants.InterpolationFormTitle, "Submerged Root Lengths (m)", label13.Text);
+      EVRALIX.Utilities.SetControlCenter(this, frmInterp2D);
+      if (frmInterp2D.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
         return;
       this.RPEM.RP_Root = frmInterp2D.Results;
       this.ClearUnselectedCells();
@@ -161,7 +161,7 @@ namespace EVRALIX.EE
     private void EpiphyteButton_Click(object sender, EventArgs e)
     {
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, this.RPEM.RP_Epiphyte);
-      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Epiphyton Densities (g D.W./m²)", (object) this.label14.Text);
+      frmInterp2D.Text = string.Format("{0} {1} {2}", Constants.InterpolationFormTitle, "Epiphyton Densities (g D.W./m²)", label14.Text);
       // Unlike the other three buttons, this dialog is shown without an owner and is not centred
       // on this form.
       if (frmInterp2D.ShowDialog() != System.Windows.Forms.DialogResult.OK)
@@ -173,9 +173,9 @@ namespace EVRALIX.EE
     private void DetritusButton_Click(object sender, EventArgs e)
     {
       frmInterp2D frmInterp2D = new frmInterp2D(this.m_model.Grid, this.RPEM.RP_Detritus);
-      frmInterp2D.Text = string.Format("{0} {1} {2}", (object) EVRALIX.EFDC.Constants.InterpolationFormTitle, (object) "Detritus Densities (g D.W./m²)", (object) this.button5.Text);
-      EVRALIX.Utilities.SetControlCenter((System.Windows.Forms.Form) this, (System.Windows.Forms.Form) frmInterp2D);
-      if (frmInterp2D.ShowDialog((System.Windows.Forms.IWin32Window) this) != System.Windows.Forms.DialogResult.OK)
+      frmInterp2D.Text = string.Format("{0} {1} {2}", Constants.InterpolationFormTitle, "Detritus Densities (g D.W./m²)", button5.Text);
+      EVRALIX.Utilities.SetControlCenter(this, frmInterp2D);
+      if (frmInterp2D.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
         return;
       this.RPEM.RP_Detritus = frmInterp2D.Results;
       this.ClearUnselectedCells();
@@ -193,7 +193,7 @@ namespace EVRALIX.EE
         openFileDialog.FilterIndex = 1;
         openFileDialog.Multiselect = true;
         openFileDialog.InitialDirectory = FolderSettings.GetWorkingFolder("");
-        if (openFileDialog.ShowDialog((System.Windows.Forms.IWin32Window) this) == System.Windows.Forms.DialogResult.OK)
+        if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
         {
           foreach (string fileName in openFileDialog.FileNames)
           {
@@ -240,7 +240,7 @@ namespace EVRALIX.EE
           this.RPEM.nRPEMCells = index1;
           this.txtRPEMCells.Text = index1.ToString();
           // The second number is the count of shape layers, not the count of grid cells.
-          System.Windows.Forms.MessageBox.Show(string.Format("{0}/{1} cell(s) selected.", (object) index1, (object) this.m_polygons.Count), EE_Config.ApplicationName());
+          System.Windows.Forms.MessageBox.Show(string.Format("{0}/{1} cell(s) selected.", index1, m_polygons.Count), EE_Config.ApplicationName());
           // Once the selection is rebuilt, cells that are no longer selected lose their shoot,
           // root, epiphyte and detritus values.
           this.ClearUnselectedCells();
@@ -325,75 +325,75 @@ namespace EVRALIX.EE
         this.tabControl1.SelectedIndex = 1;
         // The error icon is set on the label of the value, not on the text box. The hours box
         // below is the one exception.
-        this.errorProvider1.SetError((Control) this.label12, "Value NOT valid.");
+        this.errorProvider1.SetError(label12, "Value NOT valid.");
         this.txtRPSO.Focus();
         flag = false;
       }
       else
-        this.errorProvider1.SetError((Control) this.label12, "");
+        this.errorProvider1.SetError(label12, "");
       if (this.txtRPRO.Text.Trim() != "" && !float.TryParse(this.txtRPRO.Text, out result2))
       {
         this.tabControl1.SelectedIndex = 1;
-        this.errorProvider1.SetError((Control) this.label13, "Value NOT valid.");
+        this.errorProvider1.SetError(label13, "Value NOT valid.");
         this.txtRPRO.Focus();
         flag = false;
       }
       else
-        this.errorProvider1.SetError((Control) this.label13, "");
+        this.errorProvider1.SetError(label13, "");
       if (this.txtRPEO.Text.Trim() != "" && !float.TryParse(this.txtRPEO.Text, out result2))
       {
         this.tabControl1.SelectedIndex = 1;
-        this.errorProvider1.SetError((Control) this.label14, "Value NOT valid.");
+        this.errorProvider1.SetError(label14, "Value NOT valid.");
         this.txtRPEO.Focus();
         flag = false;
       }
       else
-        this.errorProvider1.SetError((Control) this.label14, "");
+        this.errorProvider1.SetError(label14, "");
       if (this.txtRPDO.Text.Trim() != "" && !float.TryParse(this.txtRPDO.Text, out result2))
       {
         this.tabControl1.SelectedIndex = 1;
-        this.errorProvider1.SetError((Control) this.label16, "Value NOT valid.");
+        this.errorProvider1.SetError(label16, "Value NOT valid.");
         this.txtRPDO.Focus();
         flag = false;
       }
       else
-        this.errorProvider1.SetError((Control) this.label16, "");
+        this.errorProvider1.SetError(label16, "");
       if (this.txtSMNH4.Text.Trim() != "" && !float.TryParse(this.txtSMNH4.Text, out result2))
       {
         this.tabControl1.SelectedIndex = 1;
-        this.errorProvider1.SetError((Control) this.label81, "Value NOT valid.");
+        this.errorProvider1.SetError(label81, "Value NOT valid.");
         this.txtSMNH4.Focus();
         flag = false;
       }
       else
-        this.errorProvider1.SetError((Control) this.label81, "");
+        this.errorProvider1.SetError(label81, "");
       if (this.txtSMNO3.Text.Trim() != "" && !float.TryParse(this.txtSMNO3.Text, out result2))
       {
         this.tabControl1.SelectedIndex = 1;
-        this.errorProvider1.SetError((Control) this.label83, "Value NOT valid.");
+        this.errorProvider1.SetError(label83, "Value NOT valid.");
         this.txtSMNO3.Focus();
         flag = false;
       }
       else
-        this.errorProvider1.SetError((Control) this.label83, "");
+        this.errorProvider1.SetError(label83, "");
       if (this.txtSMPO4.Text.Trim() != "" && !float.TryParse(this.txtSMPO4.Text, out result2))
       {
         this.tabControl1.SelectedIndex = 1;
-        this.errorProvider1.SetError((Control) this.label85, "Value NOT valid.");
+        this.errorProvider1.SetError(label85, "Value NOT valid.");
         this.txtSMPO4.Focus();
         flag = false;
       }
       else
-        this.errorProvider1.SetError((Control) this.label85, "");
+        this.errorProvider1.SetError(label85, "");
       if (this.txtHRPEMIC.Text.Trim() != "" && !int.TryParse(this.txtHRPEMIC.Text, out result1))
       {
         this.tabControl1.SelectedIndex = 1;
-        this.errorProvider1.SetError((Control) this.txtHRPEMIC, "Value NOT valid.");
+        this.errorProvider1.SetError(txtHRPEMIC, "Value NOT valid.");
         this.txtHRPEMIC.Focus();
         flag = false;
       }
       else
-        this.errorProvider1.SetError((Control) this.txtHRPEMIC, "");
+        this.errorProvider1.SetError(txtHRPEMIC, "");
       return flag;
     }
   }

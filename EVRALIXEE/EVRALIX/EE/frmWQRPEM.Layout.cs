@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace EVRALIX.EE
 {
     /// <summary>
-    /// The RPEM dialog's layout, which the first commit lacks (frmWQRPEM.xaml.cs is another dialog's
+    /// The RPEM dialog's layout, which the first commit lacks (frmWQRPEM.RunOptionsDialogDesigner.cs is another dialog's
     /// designer code): a plain InitializeComponent for the controls frmWQRPEM.cs declares, each page
     /// holding the entries its validation checks, and the handlers of the code pieces wired.
     /// </summary>

@@ -183,7 +183,7 @@ namespace EVRALIX.EE
                 {
                     for (int i = 0; i < m_region.DataSeries.Count; i++)
                     {
-                        if (m_region.UpdateIndex == ((EFDC.EFDC_DataSeries)m_region.DataSeries[i]).ID)
+                        if (m_region.UpdateIndex == m_region.DataSeries[i].ID)
                         {
                             cbRegionTS.SelectedIndex = i;
                             break;

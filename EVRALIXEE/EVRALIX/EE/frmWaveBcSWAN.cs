@@ -1032,7 +1032,7 @@ namespace EVRALIX.EE
             // 
             // Button1
             // 
-            this.Button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.Button1.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.Button1.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Button1.Location = new System.Drawing.Point(387, 382);
             this.Button1.Name = "Button1";
@@ -1044,7 +1044,7 @@ namespace EVRALIX.EE
             // 
             // Button2
             // 
-            this.Button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.Button2.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.Button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.Button2.Location = new System.Drawing.Point(526, 382);
             this.Button2.Name = "Button2";

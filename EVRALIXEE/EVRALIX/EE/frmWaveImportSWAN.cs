@@ -457,7 +457,7 @@ namespace EVRALIX.EE
             // 
             // Label31
             // 
-            this.Label31.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.Label31.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.Label31.Location = new System.Drawing.Point(8, 68);
             this.Label31.Name = "Label31";
             this.Label31.Size = new System.Drawing.Size(97, 20);
@@ -501,7 +501,7 @@ namespace EVRALIX.EE
             // 
             // Label86
             // 
-            this.Label86.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.Label86.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.Label86.Location = new System.Drawing.Point(8, 94);
             this.Label86.Name = "Label86";
             this.Label86.Size = new System.Drawing.Size(97, 20);
@@ -548,7 +548,7 @@ namespace EVRALIX.EE
             // 
             // Label19
             // 
-            this.Label19.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.Label19.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.Label19.Location = new System.Drawing.Point(8, 120);
             this.Label19.Name = "Label19";
             this.Label19.Size = new System.Drawing.Size(97, 20);

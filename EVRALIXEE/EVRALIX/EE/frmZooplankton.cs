@@ -182,7 +182,7 @@ namespace EVRALIX.EE
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(444, 2);
             this.btnCancel.Margin = new System.Windows.Forms.Padding(2);
@@ -194,7 +194,7 @@ namespace EVRALIX.EE
             // 
             // btnOK
             // 
-            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOK.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(375, 2);
             this.btnOK.Margin = new System.Windows.Forms.Padding(2);
@@ -607,7 +607,7 @@ namespace EVRALIX.EE
             // names.
             if (gridData.CurrentRow == null || gridData.CurrentRow.Index == 0)
                 return;            
-                DataGrid.dgvData_KeyDown(sender, e, gridData, (DataTable)null);
+                DataGrid.dgvData_KeyDown(sender, e, gridData, null);
         }
         #endregion
 

@@ -539,7 +539,7 @@ namespace EVRALIX.EE
             var selectedIndex = cboZooPlanktonKinetClass.SelectedIndex;
             // An index of -1, which a list reports when nothing is selected, falls outside the
             // range and is ignored.
-            if (m_Classes.Count > 0 && EVRALIX.Utilities.IsBetween((double)selectedIndex, 0.0, (double)(m_Classes.Count - 1)))
+            if (m_Classes.Count > 0 && EVRALIX.Utilities.IsBetween(selectedIndex, 0.0, m_Classes.Count - 1))
             {
                 // The numeric selector is 1-based and the list is 0-based. Setting it raises
                 // ValueChanged, which selects the same index again.
@@ -643,7 +643,7 @@ namespace EVRALIX.EE
             // Converts the 1-based selector value to a list index. Out-of-range values, such as 0
             // when there are no groups, are ignored.
             var classIndex = (int)(udZooPlanktonClasses.Value - 1);
-            if (EVRALIX.Utilities.IsBetween((double)classIndex, 0.0, (double)(m_Classes.Count - 1)))
+            if (EVRALIX.Utilities.IsBetween(classIndex, 0.0, m_Classes.Count - 1))
             {
                 cboZooPlanktonKinetClass.SelectedIndex = classIndex;
             }
@@ -687,7 +687,7 @@ namespace EVRALIX.EE
         private void cmdDelete_Click(object sender, System.EventArgs e)
         {
             var classIndex = (int)(udZooPlanktonClasses.Value - 1);
-            if (EVRALIX.Utilities.IsBetween((double)classIndex, 0.0, (double)(m_Classes.Count - 1)))
+            if (EVRALIX.Utilities.IsBetween(classIndex, 0.0, m_Classes.Count - 1))
             {
                 if (System.Windows.Forms.MessageBox.Show(string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-259312068)) ^ 259395994), m_Classes[classIndex].Name), EE_Config.ApplicationName(), System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Question).Equals(System.Windows.Forms.DialogResult.OK))
                 {

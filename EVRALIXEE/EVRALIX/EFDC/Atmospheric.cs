@@ -188,7 +188,7 @@ namespace EVRALIX.EFDC
         {
             for ( int r = 0; r < this.m_RowCnt; r++ )
             {
-                this.Values[r, 2] = (float)ComputeHumidity(this.Values[r, 0], this.Values[r, 1], this.Values[r, 2]);
+                this.Values[r, 2] = ComputeHumidity(this.Values[r, 0], this.Values[r, 1], this.Values[r, 2]);
             }
         }
 

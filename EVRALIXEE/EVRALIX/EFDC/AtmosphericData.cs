@@ -395,8 +395,8 @@ namespace EVRALIX.EFDC
                 }
                 else if (model.ISTOPT[2] == 4)
                 {
-                  am.MiscData[11] = (float)am.SWRATNF;
-                  am.MiscData[12] = (float)am.SWRATNS;
+                  am.MiscData[11] = am.SWRATNF;
+                  am.MiscData[12] = am.SWRATNS;
                   // Fractions below 0.01 count as unset and take the defaults 0.45 and 0.052.
                   if (am.MiscData[11] < 0.01) { am.MiscData[11] = 0.45f; }
                   if (am.MiscData[12] < 0.01) { am.MiscData[12] = 0.052f; } //Default value is 0.052000

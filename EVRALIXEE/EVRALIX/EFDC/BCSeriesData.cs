@@ -338,7 +338,7 @@ namespace EVRALIX.EFDC
                                     if (col + 1 < values.Length)
                                     {
                                         series.Values[0, row, col] = Utilities.ParseFlt(values[col + 1], series.Values[0, row, col]);
-                                        series.Values[0, row, col] = (float)((series.Values[0, row, col] + series.ValueOffset[0]) * series.ValueScale[0]);
+                                        series.Values[0, row, col] = (series.Values[0, row, col] + series.ValueOffset[0]) * series.ValueScale[0];
                                     }
                                 }
                             }
@@ -399,11 +399,11 @@ namespace EVRALIX.EFDC
                                                     series.Values[c, row, col] = Utilities.ParseFlt(values[col + 1], series.Values[c, row, col]);
                                                     if (isEsdOrBed)
                                                     {
-                                                        series.Values[c, row, col] = (float)((series.Values[c, row, col] + series.ValueOffset[c]) * series.ValueScale[c]);
+                                                        series.Values[c, row, col] = (series.Values[c, row, col] + series.ValueOffset[c]) * series.ValueScale[c];
                                                     }
                                                     else
                                                     {
-                                                        series.Values[c, row, col] = (float)((series.Values[c, row, col] + series.ValueOffset[0]) * series.ValueScale[0]);
+                                                        series.Values[c, row, col] = (series.Values[c, row, col] + series.ValueOffset[0]) * series.ValueScale[0];
                                                     }
                                                 }
                                             }
@@ -415,11 +415,11 @@ namespace EVRALIX.EFDC
                                                 series.Values[c, row, col] = Utilities.ParseFlt(values[col], series.Values[c, row, col]);
                                                 if (isEsdOrBed)
                                                 {
-                                                    series.Values[c, row, col] = (float)((series.Values[c, row, col] + series.ValueOffset[c]) * series.ValueScale[c]);
+                                                    series.Values[c, row, col] = (series.Values[c, row, col] + series.ValueOffset[c]) * series.ValueScale[c];
                                                 }
                                                 else
                                                 {
-                                                    series.Values[c, row, col] = (float)((series.Values[c, row, col] + series.ValueOffset[0]) * series.ValueScale[0]);
+                                                    series.Values[c, row, col] = (series.Values[c, row, col] + series.ValueOffset[0]) * series.ValueScale[0];
                                                 }
                                             }
                                         }

@@ -182,8 +182,8 @@ namespace EVRALIX.EFDC
                     loc = cell.Location(m_model.Grid);
                     if (loc != null)
                     {
-                        X += ((Point3D)loc).X;
-                        Y += ((Point3D)loc).Y;
+                        X += loc.X;
+                        Y += loc.Y;
                         n++;
                     }
                 }
@@ -191,7 +191,7 @@ namespace EVRALIX.EFDC
                 // could be located.
                 if (n < 1) return null;
 
-                return new Point3D(X / (double)n, Y / (double)n, 0d);
+                return new Point3D(X / n, Y / n, 0d);
             }
         }
         #endregion
@@ -506,8 +506,8 @@ namespace EVRALIX.EFDC
                     {
                         // Level and flow cell locations are cast to Point3D. A null location adds
                         // a null point.
-                        if (bc is BcLevelCell) pl.Add((Point3D)bc.Location(grid));
-                        if (bc is BcFlowCell) pl.Add((Point3D)bc.Location(grid));
+                        if (bc is BcLevelCell) pl.Add(bc.Location(grid));
+                        if (bc is BcFlowCell) pl.Add(bc.Location(grid));
                     }
                     switch (Type)
                     {

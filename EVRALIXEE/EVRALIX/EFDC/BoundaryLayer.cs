@@ -107,7 +107,7 @@ namespace EVRALIX.EFDC {
                         break;
                     case BoundaryType.West:
                         s = new SymbolObject(SymbolStyle.West, m_line.Color);
-                        s.Size = (float)50;
+                        s.Size = 50;
                         s.Outline = m_line;
                         foreach (BcLevelCell b in bcGroup.Cells)
                         {
@@ -122,7 +122,7 @@ namespace EVRALIX.EFDC {
                         break;
                     case BoundaryType.North:
                         s = new SymbolObject(SymbolStyle.North, m_line.Color);
-                        s.Size = (float)50;
+                        s.Size = 50;
                         s.Outline = m_line;
                         foreach (BcLevelCell b in bcGroup.Cells)
                         {
@@ -138,7 +138,7 @@ namespace EVRALIX.EFDC {
 
                     case BoundaryType.South:
                         s = new SymbolObject(SymbolStyle.South, m_line.Color);
-                        s.Size = (float)50;
+                        s.Size = 50;
                         s.Outline = m_line;
                         foreach (BcLevelCell b in bcGroup.Cells)
                         {
@@ -154,7 +154,7 @@ namespace EVRALIX.EFDC {
 
                     case BoundaryType.Flow:
                         s = new SymbolObject(SymbolStyle.Flow, m_line.Color);
-                        s.Size = (float)50;
+                        s.Size = 50;
                         s.Outline = m_line;
                         foreach (BcFlowCell b in bcGroup.Cells)
                         {
@@ -169,7 +169,7 @@ namespace EVRALIX.EFDC {
                         break;
                     case BoundaryType.WR:
                         s = new SymbolObject(SymbolStyle.WithdrawalReturn, m_line.Color);
-                        s.Size = (float)50;
+                        s.Size = 50;
                         s.Outline = m_line;
                         foreach (BcWRCell b in bcGroup.Cells)
                         {
@@ -195,7 +195,7 @@ namespace EVRALIX.EFDC {
                         break;
                     case BoundaryType.Struct:
                         s = new SymbolObject(SymbolStyle.Structure, m_line.Color);
-                        s.Size = (float)50;
+                        s.Size = 50;
                         s.Outline = m_line;
                         foreach (BcStructCell b in bcGroup.Cells)
                         {
@@ -219,7 +219,7 @@ namespace EVRALIX.EFDC {
                         break;
                     case BoundaryType.JetPlume:
                         s = new SymbolObject(SymbolStyle.JetPlume, m_line.Color);
-                        s.Size = (float)50;
+                        s.Size = 50;
                         s.Outline = m_line;
                         foreach (BcJetPlumeCell b in bcGroup.Cells)
                         {

@@ -776,10 +776,10 @@ namespace EVRALIX.EFDC
             double[] ModelDP = new double[KC];
             report = "";
 
-            EVRALIX.EFDC.OutputWC oWC = (EVRALIX.EFDC.OutputWC)model.Results.OutputWC;
-            EVRALIX.EFDC.OutputWS oWS = (EVRALIX.EFDC.OutputWS)model.Results.OutputWS;
-            EVRALIX.EFDC.OutputVel vel = (EVRALIX.EFDC.OutputVel)model.Results.OutputVel;
-            EVRALIX.EFDC.OutputWQ otoxwq = (EVRALIX.EFDC.OutputWQ)model.Results.OutputWQ;
+            EVRALIX.EFDC.OutputWC oWC = model.Results.OutputWC;
+            EVRALIX.EFDC.OutputWS oWS = model.Results.OutputWS;
+            EVRALIX.EFDC.OutputVel vel = model.Results.OutputVel;
+            EVRALIX.EFDC.OutputWQ otoxwq = model.Results.OutputWQ;
 
             if (vel == null) return;
 
@@ -1021,7 +1021,7 @@ namespace EVRALIX.EFDC
                                 Val2[i, k] += (float)TotVel;
                                 Val1[i, k] += (float)Math.Abs(TotVel);
                                 Var1Cnt[k]++;
-                                if (((object)oPar.Output is OutputWC) || ((object)oPar.Output is OutputWQ))
+                                if ((oPar.Output is OutputWC) || (oPar.Output is OutputWQ))
                                 {
                                     ModelDepth = 0;
 
@@ -1099,7 +1099,7 @@ namespace EVRALIX.EFDC
                             // divided by total absolute flow to give a flow-weighted
                             // concentration.
                             Flx1[k] /= Var1Cnt[k];
-                            if (((object)oPar.Output is OutputWC) || ((object)oPar.Output is OutputWQ))
+                            if ((oPar.Output is OutputWC) || (oPar.Output is OutputWQ))
                             {
                                 if (Button_dep > 0)
                                     ValDn1[i, k] /= Button_dep;
@@ -1192,7 +1192,7 @@ namespace EVRALIX.EFDC
                                 Var1[i, k] += (float)Math.Abs(TotVel);
                                 Var2Cnt[k]++;
 
-                                if (((object)oPar.Output is OutputWC) || ((object)oPar.Output is OutputWQ))
+                                if ((oPar.Output is OutputWC) || (oPar.Output is OutputWQ))
                                 {
                                     ModelDepth = 0;
 
@@ -1261,7 +1261,7 @@ namespace EVRALIX.EFDC
                         if (Var2Cnt[k] > 0)
                         {
                             Flx2[k] = Flx2[k] / Var2Cnt[k];
-                            if (((object)oPar.Output is OutputWC) || ((object)oPar.Output is OutputWQ))
+                            if ((oPar.Output is OutputWC) || (oPar.Output is OutputWQ))
                             {
                                 if (Button_dep != 0)
                                     VarDn1[i, k] /= Button_dep;
@@ -1314,7 +1314,7 @@ namespace EVRALIX.EFDC
                                 if (fluxOpt == 0)
                                 {
                                     TData.AddPoint(times[i], (float)(Var1[i, k] + Val1[i, k]));
-                                    if ((((object)stn.Parameter.Output is OutputWC) || ((object)stn.Parameter.Output is OutputWQ)))
+                                    if (((stn.Parameter.Output is OutputWC) || (stn.Parameter.Output is OutputWQ)))
                                     {
                                         TDatad.AddPoint(times[i], (float)(VarUp1[i, k] + ValUp1[i, k]));
                                         // The total-option concentration is the mean of the two
@@ -1324,8 +1324,8 @@ namespace EVRALIX.EFDC
                                 }
                                 else if (fluxOpt == 1)
                                 {
-                                    TData.AddPoint(times[i], (float)Val2[i, k]);
-                                    if ((((object)stn.Parameter.Output is OutputWC) || ((object)stn.Parameter.Output is OutputWQ)))
+                                    TData.AddPoint(times[i], Val2[i, k]);
+                                    if (((stn.Parameter.Output is OutputWC) || (stn.Parameter.Output is OutputWQ)))
                                     {
                                         TDatad.AddPoint(times[i], (float)ValUp1[i, k]);
 
@@ -1334,8 +1334,8 @@ namespace EVRALIX.EFDC
                                 }
                                 else if (fluxOpt == 2)
                                 {
-                                    TData.AddPoint(times[i], (float)Var2[i, k]);
-                                    if ((((object)stn.Parameter.Output is OutputWC) || ((object)stn.Parameter.Output is OutputWQ)))
+                                    TData.AddPoint(times[i], Var2[i, k]);
+                                    if (((stn.Parameter.Output is OutputWC) || (stn.Parameter.Output is OutputWQ)))
                                     {
                                         TDatad.AddPoint(times[i], (float)VarUp1[i, k]);
 
@@ -1345,10 +1345,10 @@ namespace EVRALIX.EFDC
                                 else
                                 {
                                     if (sm2 > sm1)
-                                        TData.AddPoint(times[i], (double)Var2[i, k]);
+                                        TData.AddPoint(times[i], Var2[i, k]);
                                     else
-                                        TData.AddPoint(times[i], (double)Val2[i, k]);
-                                    if ((((object)stn.Parameter.Output is OutputWC) || ((object)stn.Parameter.Output is OutputWQ)))
+                                        TData.AddPoint(times[i], Val2[i, k]);
+                                    if (((stn.Parameter.Output is OutputWC) || (stn.Parameter.Output is OutputWQ)))
                                     {
                                         if (sm2 > sm1)
                                         {
@@ -1376,7 +1376,7 @@ namespace EVRALIX.EFDC
                         else
                             TData.Name = TData.Name + ((sm2 > sm1) ? @" (Down-Flux)" : @" (Up-Flux)");
 
-                        if ((((object)stn.Parameter.Output is OutputWC) || ((object)stn.Parameter.Output is OutputWQ)))
+                        if (((stn.Parameter.Output is OutputWC) || (stn.Parameter.Output is OutputWQ)))
                         {
                             TDatad.Name = stn.FluxPoly[n].Name; TDatad.Name = TDatad.Name + @" (HorizontalMass Flux)";
                             TDatad.Type = 1;
@@ -1384,7 +1384,7 @@ namespace EVRALIX.EFDC
                             TDatawc.Type = 2;
                         }
                         stn.FluxData.Add(TData);
-                        if ((((object)stn.Parameter.Output is OutputWC) || ((object)stn.Parameter.Output is OutputWQ)))
+                        if (((stn.Parameter.Output is OutputWC) || (stn.Parameter.Output is OutputWQ)))
                         {
                             // The mass-flux and concentration series are added only for the first
                             // polyline, so FluxData index 1 is always the mass flux of polyline 0.
@@ -2199,7 +2199,7 @@ namespace EVRALIX.EFDC
                 {
                     double DVal;
                     sw.WriteLine("{0} {1}", Count, strTitle);
-                    for (long i = 0; i < (long)Count; i++)
+                    for (long i = 0; i < Count; i++)
 
                     {
                         if (double.IsNaN(data[(int)i]))

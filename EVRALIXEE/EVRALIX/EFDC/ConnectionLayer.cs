@@ -74,7 +74,7 @@ namespace EVRALIX.EFDC
         {
             var connLayerFrm = new frmConnectorOptions(this);
             Utilities.SetControlCenter(Manager.Parent, connLayerFrm);
-            connLayerFrm.ShowDialog((IWin32Window)this.Manager.Parent);
+            connLayerFrm.ShowDialog(Manager.Parent);
             connLayerFrm.Dispose();
             m_manager.RefreshData();
             TrackLogs.InsertCode(18001, "");
@@ -131,8 +131,8 @@ namespace EVRALIX.EFDC
                     OpenGL.GL.Begin(OpenGL.PrimitiveType.Lines);
                     foreach (NorthSouthConnector ns in m_model.Grid.NS)
                     {
-                        var northCell = (Cell)ns.North;
-                        var southCell = (Cell)ns.South;
+                        var northCell = ns.North;
+                        var southCell = ns.South;
 
                         var p1 = northCell.Center(m_isBottom, m_offset);
                         var p2 = southCell.Center(m_isBottom, m_offset);
@@ -148,8 +148,8 @@ namespace EVRALIX.EFDC
                     OpenGL.GL.Begin(OpenGL.PrimitiveType.Lines);
                     foreach (EastWestConnector ew in m_model.Grid.EW)
                     {
-                        var eastCell = (Cell)ew.East;
-                        var westCell = (Cell)ew.West;
+                        var eastCell = ew.East;
+                        var westCell = ew.West;
 
                         var p1 = eastCell.Center(m_isBottom, m_offset);
                         var p2 = westCell.Center(m_isBottom, m_offset);
@@ -169,11 +169,11 @@ namespace EVRALIX.EFDC
             if (IsLabeled)
             {
                 OpenGL.GL.Color3(StyleNS.Color);
-                var faceBrush = new SolidBrush((Color)StyleNS.Color);
+                var faceBrush = new SolidBrush(StyleNS.Color);
                 foreach (NorthSouthConnector ns in m_model.Grid.NS)
                 {
-                    var northCell = (Cell)ns.North;
-                    var southCell = (Cell)ns.South;
+                    var northCell = ns.North;
+                    var southCell = ns.South;
 
                     var p1 = northCell.Center(m_isBottom, m_offset);
                     var p2 = southCell.Center(m_isBottom, m_offset);
@@ -190,11 +190,11 @@ namespace EVRALIX.EFDC
 
                 OpenGL.GL.Color3(StyleEW.Color);
                 faceBrush.Dispose();
-                faceBrush = new SolidBrush((Color)StyleEW.Color);
+                faceBrush = new SolidBrush(StyleEW.Color);
                 foreach (EastWestConnector ew in m_model.Grid.EW)
                 {
-                    var eastCell = (Cell)ew.East;
-                    var westCell = (Cell)ew.West;
+                    var eastCell = ew.East;
+                    var westCell = ew.West;
 
                     var p1 = eastCell.Center(m_isBottom, m_offset);
                     var p2 = westCell.Center(m_isBottom, m_offset);
@@ -213,7 +213,7 @@ namespace EVRALIX.EFDC
 
         public override void Draw3D(View3D viewer, bool selectionMode = false)
         {
-            Draw((Viewer)viewer);
+            Draw(viewer);
         }
 
         /// <summary>
@@ -929,8 +929,8 @@ namespace EVRALIX.EFDC
             {
                 var dx = cells[i].X[idx2] - cells[i].X[idx1];
                 var dy = cells[i].Y[idx2] - cells[i].Y[idx1];
-                var centerX01 = (double)cells[i].Xc;
-                var centerY01 = (double)cells[i].Yc;
+                var centerX01 = cells[i].Xc;
+                var centerY01 = cells[i].Yc;
                 // The second centre lies 1.5 edge lengths from the cell centre, with dx and dy
                 // swapped. For dx = 10, dy = 0 the rectangle corners are (Xc-10, Yc), (Xc+10, Yc),
                 // (Xc+10, Yc+15) and (Xc-10, Yc+15).
@@ -957,7 +957,7 @@ namespace EVRALIX.EFDC
                 // Only the first LC entries of Grid.Cells are scanned.
                 for (int j = 0; j < m_model.Grid.LC; j ++)
                 {
-                    cN = (Cell)m_model.Grid.Cells[j];
+                    cN = m_model.Grid.Cells[j];
                     switch (type)
                     {
                         case 0:
@@ -1064,7 +1064,7 @@ namespace EVRALIX.EFDC
         {
             foreach (var c in conns)
             {
-                if ((CellConnector)conn == (CellConnector)c)
+                if (conn == c)
                 {
                     return true;
                 }
@@ -1157,8 +1157,8 @@ namespace EVRALIX.EFDC
             base.ReadIniFile(fi, Section);
 
             m_ShowSymbol = fi.ReadBoolean(Section, "ShowSymbol", true);
-            StyleNS = (Pen)fi.ReadPen(Section, "ConnectorNS", null) ?? StyleNS;
-            StyleEW = (Pen)fi.ReadPen(Section, "ConnectorEW", null) ?? StyleEW;
+            StyleNS = fi.ReadPen(Section, "ConnectorNS", null) ?? StyleNS;
+            StyleEW = fi.ReadPen(Section, "ConnectorEW", null) ?? StyleEW;
         }
     }
 }

@@ -427,14 +427,14 @@ namespace EVRALIX.EFDC
                 {
                     tmpX[j] = x1;
                     tmpY[j] = crData[i - 1].Z[j];
-                    tmpZ[j] = (float)crData[i - 1].Data[j];
+                    tmpZ[j] = crData[i - 1].Data[j];
                 }
                 var oldMax = crData[i - 1].Z.Count;
                 for (int j = 0; j < crData[i].Z.Count; j++)
                 {
                     tmpX[oldMax + j] = x2;
                     tmpY[oldMax + j] = crData[i].Z[j];
-                    tmpZ[oldMax + j] = (float)crData[i].Data[j];
+                    tmpZ[oldMax + j] = crData[i].Data[j];
                 }
                 var d = x2 - x1;
                 var dY = y2 - y1;

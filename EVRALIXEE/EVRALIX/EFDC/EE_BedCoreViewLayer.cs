@@ -168,7 +168,7 @@ namespace EVRALIX.EFDC
     GL.Begin(PrimitiveType.Points);
     if (m_UseColorRamp && m_colorramp != null)
     {
-     foreach (BedCore p in (List<Object>)m_objects)
+     foreach (BedCore p in m_objects)
      {
       temp_color = m_colorramp.Interpolate(p.D50, false);
       GL.Color4(temp_color);

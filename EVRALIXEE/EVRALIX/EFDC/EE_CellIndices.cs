@@ -187,7 +187,7 @@ namespace EVRALIX.EFDC
         public override void Draw3D(View3D viewer, bool selectionMode = false)
         {
             // The 3D view is cast to Viewer and drawn the same way. selectionMode is not used.
-            Draw((Viewer)viewer);
+            Draw(viewer);
         }
     }
 }

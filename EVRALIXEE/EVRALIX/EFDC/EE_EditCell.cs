@@ -561,7 +561,7 @@ namespace EVRALIX.EFDC
         {
             int cellindex = cell.ID - 1;
             float value = cons[cellindex] * scale + offset;
-            cons[cellindex] = (float)layer.Parameter.ValueInRange(value);
+            cons[cellindex] = layer.Parameter.ValueInRange(value);
             data[cellindex] = cons[cellindex];
         }
 
@@ -1251,8 +1251,8 @@ namespace EVRALIX.EFDC
                     break;
                 case Parameters.BotRough:
                     {
-                        cell.Rough = (float)(cell.Rough * scale + offset);
-                        data[cellindex] = (float)(cell.Rough);
+                        cell.Rough = cell.Rough * scale + offset;
+                        data[cellindex] = cell.Rough;
                     }
                     break;
                 case Parameters.Bottom_Elevation:
@@ -1260,14 +1260,14 @@ namespace EVRALIX.EFDC
                         // Depth is kept while the bed moves, so the water surface shifts with the
                         // bed.
                         cell.UpdateBottomDepth((float)(cell.BELV * scale + offset), cell.Depth, model.HOFF);
-                        data[cellindex] = (float)(cell.BELV);
+                        data[cellindex] = cell.BELV;
                     }
                     break;
                 case Parameters.WaterDepth:
                     {
-                        cell.Depth = (float)(cell.Depth * scale + offset);
-                        cell.UpdateBottomDepth((float)(cell.BELV), (float)(cell.Depth), (float)(model.HOFF));
-                        data[cellindex] = (float)(cell.Depth);
+                        cell.Depth = cell.Depth * scale + offset;
+                        cell.UpdateBottomDepth(cell.BELV, cell.Depth, model.HOFF);
+                        data[cellindex] = cell.Depth;
                     }
                     break;
                 case Parameters.WaterElevation:
@@ -1276,7 +1276,7 @@ namespace EVRALIX.EFDC
                         v = (float)(v * scale + offset);
                         // The surface is scaled and depth re-derived. Example: BELV 2 and depth 3
                         // with scale 1 and offset 1 give a surface of 6 and a depth of 4.
-                        cell.UpdateBottomDepth((float)cell.BELV, (float)(v - cell.BELV), (float)model.HOFF);
+                        cell.UpdateBottomDepth(cell.BELV, (float)(v - cell.BELV), model.HOFF);
                         data[cellindex] = v;
                     }
                     break;

@@ -192,7 +192,7 @@ namespace EVRALIX.EFDC
                 // yet it is still coloured below from that zero.
                 if (counts[n] > 0)
                 {
-                    dzin[n] = wet[n] > 0 ? dzin[n] / (float)(wet[n]) : float.NaN;
+                    dzin[n] = wet[n] > 0 ? dzin[n] / wet[n] : float.NaN;
 
                     float zin = dzin[n];
                     if (datamin > dzin[n])

@@ -254,7 +254,7 @@ namespace EVRALIX.EFDC
             {
                 if (m_par != null)
                 {
-                    LayerOptions options = new LayerOptions((EFDC_Layer)this);
+                    LayerOptions options = new LayerOptions(this);
                     // Only the first returned array is shown as the plan view.
                     float[][] values = m_par.GetPlanViewValues(Time, TimeIdx, options);
                     if (values != null && values.Length>0)
@@ -636,7 +636,7 @@ namespace EVRALIX.EFDC
                             if ((color != m_colorramp.UnderColor && color != m_colorramp.OverColor) || color.ToArgb() != Color.Transparent.ToArgb())
                             {
                                 // The ramp opacity is applied as the alpha of the cell colour.
-                                color = Color.FromArgb((int)m_colorramp.Opacity, color);
+                                color = Color.FromArgb(m_colorramp.Opacity, color);
                             }
                         }
                         cell.Draw(viewer, color, cell.BELV, lineWidth);
@@ -709,7 +709,7 @@ namespace EVRALIX.EFDC
                                 // visible.
                                 if ((colors[j] == m_colorramp.UnderColor || colors[j] == m_colorramp.OverColor) && colors[j].ToArgb() == Color.Transparent.ToArgb()) continue;
 
-                                colors[j] = Color.FromArgb((int)m_colorramp.Opacity, colors[j]);
+                                colors[j] = Color.FromArgb(m_colorramp.Opacity, colors[j]);
 
                             }
                         }

@@ -155,7 +155,7 @@ namespace EVRALIX.EFDC
             BGColor = fi.ReadColor(Section, "BGColor", Color.LightYellow);
 
             showDomain_outline = fi.ReadBoolean(Section, "showDomain_outline", true);
-            DomainOutLine = (Pen)fi.ReadPen(Section, "DomainOutLine", null) ?? new Pen(Color.Gray, 1);
+            DomainOutLine = fi.ReadPen(Section, "DomainOutLine", null) ?? new Pen(Color.Gray, 1);
 
             ToleraceWid = (float)fi.ReadFloat(Section, "ToleraceWid", 0);
             UseTolerance = fi.ReadBoolean(Section, "UseTolerance", true);

@@ -210,10 +210,10 @@ namespace EVRALIX.EFDC
             {
                 for (int l = m_cell.KL - 1; l < m_cell.Grid.KC; l++)
                 {
-                    if (m_zMin > (float)m_tsValues[t].Values[l])
-                        m_zMin = (float)m_tsValues[t].Values[l];
-                    if (m_zMax < (float)m_tsValues[t].Values[l])
-                        m_zMax = (float)m_tsValues[t].Values[l];
+                    if (m_zMin > m_tsValues[t].Values[l])
+                        m_zMin = m_tsValues[t].Values[l];
+                    if (m_zMax < m_tsValues[t].Values[l])
+                        m_zMax = m_tsValues[t].Values[l];
                 }
             }
         }

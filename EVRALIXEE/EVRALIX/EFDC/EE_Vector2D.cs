@@ -193,7 +193,7 @@ namespace EVRALIX.EFDC
             // The default arrow scale is the primary screen's horizontal DPI, which overwrites the
             // 96 set above.
             Screen.PrimaryScreen.GetDpi(DpiType.Default, out dpiX, out dpiY);
-            m_scale = (float)dpiX;
+            m_scale = dpiX;
 
         }
 
@@ -211,7 +211,7 @@ namespace EVRALIX.EFDC
 
             uint dpiX, dpiY;
             Screen.PrimaryScreen.GetDpi(DpiType.Default, out dpiX, out dpiY);
-            m_scale = (float)dpiX;
+            m_scale = dpiX;
 
             m_model = model;
             m_par = par;
@@ -600,8 +600,8 @@ namespace EVRALIX.EFDC
                             ex[L][0] = rela;
                             ex[L][1] = Vx;
                             ex[L][2] = Vy;
-                            if (m_maxVal < rela) m_maxVal = (float)rela;
-                            if (m_minVal > rela) m_minVal = (float)rela;
+                            if (m_maxVal < rela) m_maxVal = rela;
+                            if (m_minVal > rela) m_minVal = rela;
                         }
                         // L advances for every point, kept or not, so row L always lines up with
                         // the L-th point. Draw and GenerateLables walk the same objects in the

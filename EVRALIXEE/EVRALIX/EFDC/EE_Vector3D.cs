@@ -200,8 +200,8 @@ namespace EVRALIX.EFDC {
                                 }
                             }
                             if (npoints > 0) {
-                                zb /= (float)npoints;
-                                zs /= (float)npoints;
+                                zb /= npoints;
+                                zs /= npoints;
                                 dz = zs - zb;
                             } else {
                                 zb = cell.BELV;

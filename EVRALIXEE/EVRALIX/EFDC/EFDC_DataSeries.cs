@@ -90,7 +90,7 @@ namespace EVRALIX.EFDC
             TimeFormat = Settings.TimeFormat;
             TimePrec = Settings.TimePrec;
             TimeScale = 86400;
-            ValueScale = (float)1;
+            ValueScale = 1;
             Type = DataSeriesType.Notset;
             ID_ = idx;
             Name = string.Format("Data_{0}", idx);
@@ -223,7 +223,7 @@ namespace EVRALIX.EFDC
             TimeFormat = Settings.TimeFormat;
             TimePrec = Settings.TimePrec;
             TimeScale = 86400;
-            ValueScale = (float)1;
+            ValueScale = 1;
             ID_ = id_;
             Name = name_;
         }
@@ -399,7 +399,7 @@ namespace EVRALIX.EFDC
                             // On a parse failure the previous value of flt is kept, as on the
                             // serial path.
                             flt = Utilities.ParseFlt(cols[c + 1], flt);
-                            Values[n, c] = (float)((flt + ValueOffset) * ValueScale);
+                            Values[n, c] = (flt + ValueOffset) * ValueScale;
                             if (n < 100)
                             {
                                 if (cols[c + 1].ToUpper().IndexOf("E") > 0)
@@ -651,7 +651,7 @@ namespace EVRALIX.EFDC
                             for (int c = 0; c < m_ColCnt && c < cols.Length - 1; c++)
                             {
                                 flt = Utilities.ParseFlt(cols[c + 1], flt);
-                                Values[n, c] = (float)((flt + ValueOffset) * ValueScale);
+                                Values[n, c] = (flt + ValueOffset) * ValueScale;
                                 if (n < 100)
                                 {
                                     if (cols[c + 1].ToUpper().IndexOf("E") > 0)

@@ -360,7 +360,7 @@ namespace EVRALIX.EFDC
                 float[] array = new float[model.Grid.KC];
                 for (int k = 0; k < model.Grid.KC; k++)
                 {
-                    array[k] = 1.0f / (float)model.Grid.KC;
+                    array[k] = 1.0f / model.Grid.KC;
                 }
                 fixedDepth = array;
             }
@@ -661,7 +661,7 @@ namespace EVRALIX.EFDC
 
                 for (int k = 0; k < model.Grid.KC; k++)
                 {
-                    array[k] = 1.0f / (float)model.Grid.KC;
+                    array[k] = 1.0f / model.Grid.KC;
                 }
                 level = array;
             }
@@ -801,7 +801,7 @@ namespace EVRALIX.EFDC
 
                     for (int k = 0; k < model.Grid.KC; k++)
                     {
-                        array[k] = 1.0f / (float)model.Grid.KC;
+                        array[k] = 1.0f / model.Grid.KC;
                     }
                 }
             }

@@ -164,7 +164,7 @@ namespace EVRALIX.EFDC
                         cf.Depth = H - cf.BELV;
                         // Depth is clamped to HOFF so a raised bed cannot give a zero or negative
                         // water column.
-                        if (cf.Depth < fine.HOFF) cf.Depth = (float)fine.HOFF;
+                        if (cf.Depth < fine.HOFF) cf.Depth = fine.HOFF;
                     }
                 }
             }
@@ -184,7 +184,7 @@ namespace EVRALIX.EFDC
                     // 1.2 over a bed of -0.8 gives a depth of 2.0. Unmapped cells keep whatever
                     // value NBL already held, so their depth comes from that leftover value.
                     cf.Depth = NBL[I] - cf.BELV;
-                    if (float.IsNaN(cf.Depth) || cf.Depth < fine.HOFF) cf.Depth = (float)fine.HOFF;
+                    if (float.IsNaN(cf.Depth) || cf.Depth < fine.HOFF) cf.Depth = fine.HOFF;
                 }
 
                 /// 4. Generate 3D IC
@@ -862,7 +862,7 @@ namespace EVRALIX.EFDC
                         ws.Times[J] = CTMS0;
                         // A level boundary gets the coarse water surface, found as coarse bed
                         // elevation plus depth.
-                        ws.Values[J, 0] = (float)(cc.BELV + BVL[0][hI][0]);
+                        ws.Values[J, 0] = cc.BELV + BVL[0][hI][0];
                     }
                 }
 
@@ -1932,7 +1932,7 @@ namespace EVRALIX.EFDC
             float[][] conc = null;
             Parameter.Parameter par = model.GetParameter(parId);
             float[][][] flux;
-            if (parId != Parameters.VelVec && (int)par.ID != 0 && par != null)
+            if (parId != Parameters.VelVec && par.ID != 0 && par != null)
             {
                 float[][][] vals = par.GetValues(time, timeIdx, cellIdx);
                 if (vals != null && clsIdx >= 0 && clsIdx < vals.Length)

@@ -87,7 +87,7 @@ namespace EVRALIX.EFDC
 
             // Share of the progress bar per step; with three modules enabled modelFactor is 3 and
             // each step is 100 / 5 = 20 percent.
-            float mainFactor = 100.0f / (float)(modelFactor + 2);
+            float mainFactor = 100.0f / (modelFactor + 2);
             // Progress is counted again from 1 now that BackupIC has only counted the steps.
             modelFactor = 1;
             diag.Reset(numSteps);
@@ -223,7 +223,7 @@ namespace EVRALIX.EFDC
                 // NaN or very shallow depths are raised to HOFF, which keeps every cell at or
                 // above the model's minimum depth.
                 if (float.IsNaN(c.Depth) || c.Depth < model.HOFF)
-                    c.Depth = (float)model.HOFF;
+                    c.Depth = model.HOFF;
             }
 
             if (model.IsSalinityOn) {
@@ -233,7 +233,7 @@ namespace EVRALIX.EFDC
 
                 data = (model.GetParameter(Parameters.Salinity) as Salinity).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                model.SaltModule.IC = data as float[][][];
+                model.SaltModule.IC = data;
             }
 
             if (model.IsTemperatureOn) {
@@ -243,7 +243,7 @@ namespace EVRALIX.EFDC
 
                 data = (model.GetParameter(Parameters.Temperature) as Temperature).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                model.TempModule.IC = data as float[][][];
+                model.TempModule.IC = data;
 
                 //*** Bed Temp
                 if (model.AtmModule != null && model.AtmModule.TEMBO > 0) {
@@ -265,7 +265,7 @@ namespace EVRALIX.EFDC
 
                 data = model.Results.ReadWaterColumn(Parameters.SFL, tsTarget);
                 if (data == null) return false;
-                model.SFLModule.IC = data as float[][][];
+                model.SFLModule.IC = data;
             }
 
             if (model.IsDyeOn) {
@@ -275,7 +275,7 @@ namespace EVRALIX.EFDC
 
                 data = (model.GetParameter(Parameters.Dye) as Dye).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                model.DyeModule.IC = data as float[][][];
+                model.DyeModule.IC = data;
             }
 
             if (model.IsToxicsOn) {
@@ -284,7 +284,7 @@ namespace EVRALIX.EFDC
                 diag.MoveForward(step++);
                 data = (model.GetParameter(Parameters.Toxics) as ToxicWC).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                model.ToxicModule.IC = data as float[][][];
+                model.ToxicModule.IC = data;
 
 
                 ToxicBed urr = model.GetParameter(Parameters.Bed_Toxics) as ToxicBed;
@@ -293,7 +293,7 @@ namespace EVRALIX.EFDC
                 urr.ToxOpt = -1;
                 data = urr.GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                model.ToxicModule.BedToxicIC = data as float[][][];
+                model.ToxicModule.BedToxicIC = data;
                 urr.ToxOpt = 0;
             }
 
@@ -307,28 +307,28 @@ namespace EVRALIX.EFDC
                 SedimentModule module = model.SedimentModule;
                 data = (model.GetParameter(Parameters.TSS) as SuspendedSediment).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                model.SedimentModule.IC = data as float[][][];
+                model.SedimentModule.IC = data;
 
                 data = (model.GetParameter(Parameters.Bed_Thick) as BedSedimentThickness).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                module.ThicknessIC = data[0] as float[][];
+                module.ThicknessIC = data[0];
 
                 data = (model.GetParameter(Parameters.Bed_WetDensity) as BedSedimentDensity).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                module.WetDensityIC = data[0] as float[][];
+                module.WetDensityIC = data[0];
 
 
                 data = (model.GetParameter(Parameters.Bed_Porosity) as BedSedimentPorosity).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                module.PorosityIC = data[0] as float[][];
+                module.PorosityIC = data[0];
 
                 data = (model.GetParameter(Parameters.Bed_Frac) as BedSedimentFraction).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                module.FractionIC = data as float[][][];
+                module.FractionIC = data;
 
                 data = (model.GetParameter(Parameters.Bed_Mass) as BedSedimentMass).GetValues(timeValue, tsTarget);
                 if (data == null) return false;
-                module.MassIC = data as float[][][];
+                module.MassIC = data;
             }
 
             if (model.IsWaterQualityOn) {
@@ -342,7 +342,7 @@ namespace EVRALIX.EFDC
                 // The values are first copied into the existing arrays for classes present in
                 // both; after that the property is replaced by the loaded array anyway.
                 GenerateClassIC(model, ref model.WQModule.IC, data, data.Length);
-                model.WQModule.IC = data as float[][][];
+                model.WQModule.IC = data;
 
                 if (model.IsDiagenesisOn) {
                     tmpName[0] = $"Processing [{model.RunTitle}: Diagenesis] ...";

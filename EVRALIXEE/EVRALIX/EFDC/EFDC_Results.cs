@@ -681,7 +681,7 @@ namespace EVRALIX.EFDC
                     Utilities.isEscape = false;
                     for (int t = 0; t < times; t++)
                     {
-                        int k = (int)(timeIdxBegin + t);
+                        int k = timeIdxBegin + t;
 
                         if (Utilities.AskToESC() || Utilities.isEscape)
                         {
@@ -786,7 +786,7 @@ namespace EVRALIX.EFDC
             Utilities.isEscape = false;
             for (int t = 0; t < ntimes; t++)
             {
-                timeIdx = (int)(timeIdxBegin + t);
+                timeIdx = timeIdxBegin + t;
                 if (Utilities.AskToESC() || Utilities.isEscape)
                 {
                     ntimes = t;

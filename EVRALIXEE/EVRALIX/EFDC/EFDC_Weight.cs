@@ -71,7 +71,7 @@ namespace EVRALIX.EFDC
 
 			// Example: 4 stations give 0.25 per station, and slot 0 holds their sum.
 			// A zero station count gives a non-finite value.
-			float avg = 1.0f / (float)stnCnt;
+			float avg = 1.0f / stnCnt;
 			for (var s = 0; s <= m_StnCnt; s++)
 			{
 				for (var i = 0; i < m_CellCnt; i++)

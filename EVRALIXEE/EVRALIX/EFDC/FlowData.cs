@@ -98,7 +98,7 @@ namespace EVRALIX.EFDC {
             series.IsWeighting = series.InType > 0;
             series.Weights = new double[series.ColCnt];
             for (int i=0; i< series.ColCnt; i++)
-                series.Weights[i] = 1.0 / (double)series.ColCnt;
+                series.Weights[i] = 1.0 / series.ColCnt;
             if (series.IsWeighting) {
                 linecnt = InputUtilities.ReadDataLine(fi, out lineData, out comment);
                 // Returns before reading weights when the line is missing or its first field is
@@ -115,7 +115,7 @@ namespace EVRALIX.EFDC {
                     if (forcelyr) {
                         ArrayResize.Resize1D(ref series.Weights, series.ColCnt);
                         for (int i = 0; i < series.ColCnt; i++)
-                            series.Weights[i] = 1.0 / (double)series.ColCnt;
+                            series.Weights[i] = 1.0 / series.ColCnt;
                     }
 
                     if (series.Weights != null) {
@@ -129,7 +129,7 @@ namespace EVRALIX.EFDC {
                         // uniform. For example, with 4 columns each weight becomes 0.25.
                         if (sum < 0.9 || sum > 1.01) {  // Check to make sure they add up to nearly one
                             Console.WriteLine("*** Weights do not sum to 1 {0}", series.Name);
-                            for (int i = 0; i < series.ColCnt; i++) series.Weights[i] = 1.0 / (double)series.ColCnt;
+                            for (int i = 0; i < series.ColCnt; i++) series.Weights[i] = 1.0 / series.ColCnt;
                             return;
                         } else {
                             // Each weight is scaled by (1 + diff), not shifted, so larger layers

@@ -384,7 +384,7 @@ namespace EVRALIX.EFDC
                 adCell.Rough /= neighbors;
                 // Veg is an integer class, so it is rounded to the nearest whole value rather than
                 // truncated, e.g. 3 and 4 give 3.5 and round to 4.
-                adCell.Veg = (int)Math.Round(((float)adCell.Veg / (float)neighbors));
+                adCell.Veg = (int)Math.Round((adCell.Veg / (float)neighbors));
                 initialDepth /= neighbors;
             }
             // initialDepth holds averaged surface elevation, so subtracting the averaged bed

@@ -432,7 +432,7 @@ namespace EVRALIX.EFDC
                 // A cell whose four edge neighbours all pass g is added as its own polygon, and
                 // any queued sides for it are removed. Only cells with at least one open edge
                 // contribute sides to trace.
-                if (g((int)col, (int)row + 1) && g((int)col - 1, (int)row) && g((int)col, (int)row - 1) && g((int)col + 1, (int)row))
+                if (g(col, row + 1) && g(col - 1, row) && g(col, row - 1) && g(col + 1, row))
                 {
                     lst.Add(cel.Polygon()); // all four sides are neighbours 
                     for (int i = 0; i < 4; i++)
@@ -445,22 +445,22 @@ namespace EVRALIX.EFDC
                 {
                     // Each open direction queues the two corner indices bordering that edge. One
                     // corner can be queued from two edges, and the set keeps it once.
-                    if (g((int)col - 1, (int)row))
+                    if (g(col - 1, row))
                     {
                         stackSides.Add( (col, row, 1) );
                         stackSides.Add( (col, row, 0) );
                     }
-                    if (g((int)col + 1, (int)row))
+                    if (g(col + 1, row))
                     {
                         stackSides.Add((col, row, 3));
                         stackSides.Add((col, row, 2));
                     }
-                    if (g ((int)col, (int)row - 1))
+                    if (g (col, row - 1))
                     {
                         stackSides.Add((col, row, 0));
                         stackSides.Add((col, row, 3));
                     }
-                    if (g((int)col, (int)row + 1))
+                    if (g(col, row + 1))
                     {
                         stackSides.Add((col, row, 2));
                         stackSides.Add((col, row, 1));
@@ -505,62 +505,62 @@ namespace EVRALIX.EFDC
                     // does not seed a second polyline.
                     if (side == 0)
                     {
-                        if (g((int)col - 1, (int)row) && f((int)col - 1, (int)row - 1))
+                        if (g(col - 1, row) && f(col - 1, row - 1))
                         {
                             stackSides.Remove((col - 1, row - 1, 2));
                             seed = (col - 1, row - 1, 1);
                         }
-                        else if (g((int)col - 1, (int)row - 1) && f((int)col, (int)row - 1))
+                        else if (g(col - 1, row - 1) && f(col, row - 1))
                         {
                             stackSides.Remove((col, row - 1, 1));
                             seed = (col, row - 1, 0);
                         }
-                        else if (g((int)col, (int)row - 1))
+                        else if (g(col, row - 1))
                             seed = (col, row, 3);
                     }
                     else if (side == 1)
                     {
-                        if (g((int)col, (int)row + 1) && f((int)col - 1, (int)row + 1))
+                        if (g(col, row + 1) && f(col - 1, row + 1))
                         {
                             stackSides.Remove((col - 1, row + 1, 3));
                             seed = (col - 1, row + 1, 2);
                         }
-                        else if (g((int)col - 1, (int)row + 1) && f((int)col - 1, (int)row))
+                        else if (g(col - 1, row + 1) && f(col - 1, row))
                         {
                             stackSides.Remove((col - 1, row, 2));
                             seed = (col - 1, row, 1);
                         }
-                        else if (g((int)col - 1, (int)row))
+                        else if (g(col - 1, row))
                             seed = (col, row, 0);
                     }
                     else if (side == 2)
                     {
-                        if (g((int)col + 1, (int)row) && f((int)col + 1, (int)row + 1))
+                        if (g(col + 1, row) && f(col + 1, row + 1))
                         {
                             stackSides.Remove((col + 1, row + 1, 0));
                             seed = (col + 1, row + 1, 3);
                         }
-                        else if (g((int)col + 1, (int)row + 1) && f((int)col, (int)row + 1))
+                        else if (g(col + 1, row + 1) && f(col, row + 1))
                         {
                             stackSides.Remove((col, row + 1, 3));
                             seed = (col, row + 1, 2);
                         }
-                        else if (g((int)col, (int)row + 1))
+                        else if (g(col, row + 1))
                             seed = (col, row, 1);
                     }
                     else if (side == 3)
                     {
-                        if (g((int)col, (int)row - 1) && f((int)col + 1, (int)row - 1))
+                        if (g(col, row - 1) && f(col + 1, row - 1))
                         {
                             stackSides.Remove((col + 1, row - 1, 1));
                             seed = (col + 1, row - 1, 0);
                         }
-                        else if (g((int)col + 1, (int)row - 1) && f((int)col + 1, (int)row))
+                        else if (g(col + 1, row - 1) && f(col + 1, row))
                         {
                             stackSides.Remove((col + 1, row, 0));
                             seed = (col + 1, row, 3);
                         }
-                        else if (g((int)col + 1, (int)row))
+                        else if (g(col + 1, row))
                             seed = (col, row, 2);
                     }
 

@@ -1078,7 +1078,7 @@ namespace EVRALIX.EFDC {
             if (!IsReady)
                 return;
             foreach (var c in m_Cells)
-                c.Draw((Viewer)viewer, Level);
+                c.Draw(viewer, Level);
         }
 
         #endregion

@@ -40,7 +40,7 @@ namespace EVRALIX.EFDC
                 }
                 else if (IGRIDV == 2|| ForceSGZ2 == true)
                 {
-                    SigmaZ_UniformLayerThickness(Model, m_LyrCnt, DZC, SGZMin, MaxDepth, Depth, (float)Model.HOFF, out var KL, out var SGZ, out var DZCKL, out var ZScale, out var ZScale2);
+                    SigmaZ_UniformLayerThickness(Model, m_LyrCnt, DZC, SGZMin, MaxDepth, Depth, Model.HOFF, out var KL, out var SGZ, out var DZCKL, out var ZScale, out var ZScale2);
                     // MINKV follows SGZMin only in the uniform-thickness mode.
                     MINKV = SGZMin;
                     for (int L = 0; L < m_CelCnt; L++)
@@ -472,7 +472,7 @@ namespace EVRALIX.EFDC
             // depth, with k = KC-1 as the top layer. Example: KC=4, DZC all 0.25, maxDepth 10
             // gives SGZ[3]=2.5, SGZ[2]=5, SGZ[1]=7.5 and SGZ[0]=10.
             for (k = KC - 1; k >= 0; k--)
-                SGZ[k] = (k == KC - 1 ? 0 : SGZ[k + 1]) + (float)DZC[k] * maxDepth;
+                SGZ[k] = (k == KC - 1 ? 0 : SGZ[k + 1]) + DZC[k] * maxDepth;
 
             var SGZT = maxDepth / KC;
 
@@ -536,8 +536,8 @@ namespace EVRALIX.EFDC
             {
                 // Etam is the thickness of the top SGZMin layers at maximum depth. Cells shallower
                 // than this get exactly SGZMin layers stretched to fill the cell.
-                if (k > KC - SGZMin - 1) Etam += (float)DZC[k] * maxDepth;
-                DZC2[k] = (float)DZC[k] * maxDepth;
+                if (k > KC - SGZMin - 1) Etam += DZC[k] * maxDepth;
+                DZC2[k] = DZC[k] * maxDepth;
             }
             for (var L = 0; L < LC; L++)
             {

@@ -553,7 +553,7 @@ namespace EVRALIX.EFDC
             get {
                 float[] bv = new float[m_CelCnt];
                 for (int i = 0; i < m_CelCnt; i++) {
-                    bv[i] = (float)m_Cells[i].BELV;
+                    bv[i] = m_Cells[i].BELV;
                 }
                 return bv;
             }
@@ -566,7 +566,7 @@ namespace EVRALIX.EFDC
             get {
                 float[] wd = new float[m_CelCnt];
                 for (int i = 0; i < m_CelCnt; i++) {
-                    wd[i] = (float)m_Cells[i].Depth;
+                    wd[i] = m_Cells[i].Depth;
                 }
                 return wd;
             }
@@ -626,7 +626,7 @@ namespace EVRALIX.EFDC
             get {
                 float[] r = new float[m_CelCnt];
                 for (int i = 0; i < m_CelCnt; i++) {
-                    r[i] = (float)m_Cells[i].Rough;
+                    r[i] = m_Cells[i].Rough;
                 }
                 return r;
             }

@@ -425,7 +425,7 @@ namespace EVRALIX.EFDC
                             vertices.Add(m_viewer.Transform(vtxv0[m].X, vtxv0[m].Y, z1));
                             // total starts at 2 * vcount, so each layer vertex index follows both
                             // full corner blocks.
-                            n[a] = (int)total++;
+                            n[a] = total++;
                         }//end for
 
                         for (int a = 0; a < 4; a++)
@@ -487,7 +487,7 @@ namespace EVRALIX.EFDC
                     float z = bottom;
                     for (i = 0; i < 4; i++) {
                         vertices.Add(m_viewer.Transform((float)cell.X[i], (float)cell.Y[i], z));
-                        id[i] = (int)total++;
+                        id[i] = total++;
                     }//end for
 
                     for (i = 0; i < 4; i++) {
@@ -502,7 +502,7 @@ namespace EVRALIX.EFDC
                         z += m_model.Grid.DZCK(k, j, depth);
                         for (i = 0; i < 4; i++) {
                             vertices.Add(m_viewer.Transform((float)cell.X[i], (float)cell.Y[i], z));
-                            id[i + 4] = (int)total++;
+                            id[i + 4] = total++;
                         }//end for
                         for (i = 0; i < 4; i++) {
                             indices.Add(id[i + 4]);
@@ -536,11 +536,11 @@ namespace EVRALIX.EFDC
                     for (i = 0; i < 4; i++)
                     {
                         vertices.Add(m_viewer.Transform((float)cell.X[i], (float)cell.Y[i], bottom));
-                        id[i] = (int)total++;
+                        id[i] = total++;
                         // The top corner is bed + depth. Bottom and top vertices are interleaved,
                         // so id[i] and id[i + 4] are consecutive indices.
                         vertices.Add(m_viewer.Transform((float)cell.X[i], (float)cell.Y[i], bottom + depth));
-                        id[i + 4] = (int)total++;
+                        id[i + 4] = total++;
                     }//end for
 
                     for (i = 0; i < 4; i++)
@@ -598,8 +598,8 @@ namespace EVRALIX.EFDC
             {
                 // Bed layers are drawn only when both the bed top index and the thickness
                 // parameters exist and return data for the current time.
-                Parameter.BedSedimentTop paramBedTop = (Parameter.BedSedimentTop)m_model.GetParameter(Parameters.Bed_Top) as Parameter.BedSedimentTop;
-                Parameter.BedSedimentThickness paramBedThickness = (Parameter.BedSedimentThickness)m_model.GetParameter(Parameters.Bed_Thick) as Parameter.BedSedimentThickness;
+                Parameter.BedSedimentTop paramBedTop = (Parameter.BedSedimentTop)m_model.GetParameter(Parameters.Bed_Top);
+                Parameter.BedSedimentThickness paramBedThickness = (Parameter.BedSedimentThickness)m_model.GetParameter(Parameters.Bed_Thick);
 
                 if ((paramBedTop != null) && (paramBedThickness != null))
                 {
@@ -655,7 +655,7 @@ namespace EVRALIX.EFDC
                                         {
                                             int m = id[a];
                                             vertices.Add(m_viewer.Transform(m_cbed[m].X, m_cbed[m].Y, m_cbed[m].Z + area));
-                                            n[a] = (int)total++;
+                                            n[a] = total++;
                                         }//end for a
 
                                         for (int a = 0; a < 4; a++)
@@ -683,7 +683,7 @@ namespace EVRALIX.EFDC
                                         {
                                             int m = id[a];
                                             vertices.Add(m_viewer.Transform(m_cbed[m].X, m_cbed[m].Y, m_cbed[m].Z + area));
-                                            n[a] = (int)total++;
+                                            n[a] = total++;
                                         }//end for a
 
                                         for (int a = 0; a < 4; a++)
@@ -756,7 +756,7 @@ namespace EVRALIX.EFDC
                                         float z = m_cwsel[m].Z - m_cbed[m].Z;
                                         float z1 = m_cbed[m].Z + z * dep;
                                         vertices.Add(m_viewer.Transform(m_cbed[m].X, m_cbed[m].Y, z1));
-                                        n[a] = (int)total++;
+                                        n[a] = total++;
                                     }//end for
 
                                     for (int a = 0; a < 4; a++)
@@ -777,7 +777,7 @@ namespace EVRALIX.EFDC
                                             int m = id[a];
                                             vertices.Add(
                                                 m_viewer.Transform(m_cbed[m].X, m_cbed[m].Y, m_cbed[m].Z + area));
-                                            n[a] = (int)total++;
+                                            n[a] = total++;
                                         }//end for a
 
                                         for (int a = 0; a < 4; a++)
@@ -799,7 +799,7 @@ namespace EVRALIX.EFDC
                                         {
                                             int m = id[a];
                                             vertices.Add(m_viewer.Transform(m_cbed[m].X, m_cbed[m].Y,  m_cbed[m].Z + area));
-                                            n[a] = (int)total++;
+                                            n[a] = total++;
                                         }//end for a
 
                                         for (int a = 0; a < 4; a++)
@@ -833,7 +833,7 @@ namespace EVRALIX.EFDC
                                 for (i = 0; i < 4; i++)
                                 {
                                     vertices.Add(m_viewer.Transform((float) cell.X[i], (float) cell.Y[i], z));
-                                    id[i] = (int) total++;
+                                    id[i] = total++;
                                 }//end for
                                 for (i = 0; i < 4; i++)
                                 {
@@ -848,7 +848,7 @@ namespace EVRALIX.EFDC
                                         for (i = 0; i < 4; i++)
                                         {
                                             vertices.Add(m_viewer.Transform((float)cell.X[i], (float)cell.Y[i], z));
-                                            id[i + 4] = (int)total++;
+                                            id[i + 4] = total++;
                                         }
                                         for (i = 0; i < 4; i++)
                                         {
@@ -865,7 +865,7 @@ namespace EVRALIX.EFDC
                                         for (i = 0; i < 4; i++)
                                         {
                                             vertices.Add(m_viewer.Transform((float)cell.X[i], (float)cell.Y[i], z));
-                                            id[i + 4] = (int)total++;
+                                            id[i + 4] = total++;
                                         }
                                         for (i = 0; i < 4; i++)
                                         {
@@ -895,7 +895,7 @@ namespace EVRALIX.EFDC
                                 float bottom = (m_bottom != null) ? m_bottom[k] : cell.BELV;
                                 for (i = 0; i < 4; i++){
                                     vertices.Add(viewer.Transform((float)cell.X[i], (float)cell.Y[i], bottom));
-                                    id[i] = (int) total++;
+                                    id[i] = total++;
                                 }
                                 // Only the total bed thickness is needed here, so bottom drops by
                                 // every layer without drawing a ring for each one.
@@ -914,7 +914,7 @@ namespace EVRALIX.EFDC
                                 for (i = 0; i < 4; i++)
                                 {
                                     vertices.Add(viewer.Transform((float)cell.X[i], (float)cell.Y[i], bottom));
-                                    id[i + 4] = (int) total++;
+                                    id[i + 4] = total++;
                                 }//end for
                                 for (i = 0; i < 4; i++)
                                 {

@@ -690,8 +690,8 @@ namespace EVRALIX.EFDC
                         Cell cell = model.Grid.Cell(col, row);
                         if (cell != null)
                         {
-                            MapAHO[cell.ID - 1] = (float)(Utilities.ParseFlt(strArray[3], MapAHO[cell.ID - 1]));
-                            MapAHD[cell.ID - 1] = (float)(Utilities.ParseFlt(strArray[4], MapAHD[cell.ID - 1]));
+                            MapAHO[cell.ID - 1] = Utilities.ParseFlt(strArray[3], MapAHO[cell.ID - 1]);
+                            MapAHD[cell.ID - 1] = Utilities.ParseFlt(strArray[4], MapAHD[cell.ID - 1]);
                             // A negative value is multiplied by the cell area and made positive.
                             // For -0.01 on a 10 by 10 m cell the result is 1.0.
                             if (MapAHO[cell.ID - 1] < 0) MapAHO[cell.ID - 1] *= -cell.DX * cell.DY;
@@ -794,8 +794,8 @@ namespace EVRALIX.EFDC
                             {
                                 // A field that fails to parse keeps the current entry, which
                                 // starts at zero.
-                                MapAVO[cell.ID - 1] = (float)(Utilities.ParseFlt(strArray[3], MapAVO[cell.ID - 1]));
-                                MapABO[cell.ID - 1] = (float)(Utilities.ParseFlt(strArray[4], MapABO[cell.ID - 1]));
+                                MapAVO[cell.ID - 1] = Utilities.ParseFlt(strArray[3], MapAVO[cell.ID - 1]);
+                                MapABO[cell.ID - 1] = Utilities.ParseFlt(strArray[4], MapABO[cell.ID - 1]);
                             }
                             lin = sr.EndOfStream ? string.Empty : sr.ReadLine().Trim();
                         }

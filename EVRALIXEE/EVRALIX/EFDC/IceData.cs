@@ -143,12 +143,12 @@ namespace EVRALIX.EFDC
                                     if (isLevel)
                                     {
                                         v1 = Utilities.ParseFlt(vals[1], 0);
-                                        series.Values[row, 0] = (float)(v1 * series.ValueScale);
+                                        series.Values[row, 0] = v1 * series.ValueScale;
                                     }
                                     else
                                     {
                                         v1 = Utilities.ParseFlt(vals[1], 0);
-                                        series.Values[row, 0] = (float)(v1 * series.ValueScale);
+                                        series.Values[row, 0] = v1 * series.ValueScale;
                                     }
                                     // Thickness is clamped to at most 1.0 after scaling, so a
                                     // value 2 with scale 1 is stored as 1.0; there is no lower

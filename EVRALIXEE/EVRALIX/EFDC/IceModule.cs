@@ -138,7 +138,7 @@ namespace EVRALIX.EFDC
                 for (int i = 0; i < model.NISER; i++)
                 {
                     float dist = (float)Math.Sqrt(Math.Pow(c.Xc - model.IceModule.ISER[i].X, 2) + Math.Pow(c.Yc - model.IceModule.ISER[i].Y, 2));
-                    newWeights[i] = (float)(1.0f / dist);
+                    newWeights[i] = 1.0f / dist;
                     newWeights[i] = (float)Math.Pow(newWeights[i], InverseDistacePowerMap);
                 }
 
@@ -158,11 +158,11 @@ namespace EVRALIX.EFDC
                         // become zero instead of being divided by zero.
                         if (sum != 0)
                         {
-                            IceMap.Weights((long)t, i)[cell] = (float)(oldWeights[i] / sum);
+                            IceMap.Weights(t, i)[cell] = (float)(oldWeights[i] / sum);
                         }
                         else
                         {
-                            IceMap.Weights((long)t, i)[cell] = 0f;
+                            IceMap.Weights(t, i)[cell] = 0f;
                         }
                     }
                 }

@@ -76,7 +76,7 @@ namespace EVRALIX.EFDC
             model.Dummy.TIMVSFP[index] = model.TMVSFP * (model.Dummy.TIMVSFP[index] + model.TAVSFP);
         }
         // Example: TREF 60, NFLTMT 1 and NTSPTC 10 give 6, so a DTMAX under 12 becomes 3600.
-        double num4 = model.Timing.TREF * model.Timing.NFLTMT / (double) model.Timing.NTSPTC;
+        double num4 = model.Timing.TREF * model.Timing.NFLTMT / model.Timing.NTSPTC;
         if (model.Timing.DTMAX < num4 * 2.0)
           model.Timing.DTMAX = 3600.0;
         if (model.Dummy.TIMVSFP != null)

@@ -76,7 +76,7 @@ namespace EVRALIX.EFDC
 								ps.N = Utilities.ParseInt(strArray[3], ps.N);
 								ps.XPSQ = Utilities.ParseFlt(strArray[4], ps.XPSQ);
 								// QConst keeps the float form of the constant flow read into XPSQ.
-								ps.QConst = (float)ps.XPSQ;
+								ps.QConst = ps.XPSQ;
 
 								//this is for XPS values on the LCG line
 								for (j = 0; j < 6; j++)

@@ -806,13 +806,13 @@ namespace EVRALIX.EFDC
             {
                 // Rows 0 to 6 of WQC47 hold FPO4, FNH4, FNO3, FSAD, FCOD, SOD and STEMFAC, in that
                 // order, at the first zone and first index.
-                sedc.WQC47[0, 0, 0] = (float)wqm.FPO4;
-                sedc.WQC47[1, 0, 0] = (float)wqm.FNH4;
-                sedc.WQC47[2, 0, 0] = (float)wqm.FNO3;
-                sedc.WQC47[3, 0, 0] = (float)wqm.FSAD;
-                sedc.WQC47[4, 0, 0] = (float)wqm.FCOD;
-                sedc.WQC47[5, 0, 0] = (float)wqm.SOD;
-                sedc.WQC47[6, 0, 0] = (float)wqm.STEMFAC;
+                sedc.WQC47[0, 0, 0] = wqm.FPO4;
+                sedc.WQC47[1, 0, 0] = wqm.FNH4;
+                sedc.WQC47[2, 0, 0] = wqm.FNO3;
+                sedc.WQC47[3, 0, 0] = wqm.FSAD;
+                sedc.WQC47[4, 0, 0] = wqm.FCOD;
+                sedc.WQC47[5, 0, 0] = wqm.SOD;
+                sedc.WQC47[6, 0, 0] = wqm.STEMFAC;
 
                 if (wqm.NSMZ > 0)
                 {

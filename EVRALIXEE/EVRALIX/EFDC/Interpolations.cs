@@ -411,7 +411,7 @@ public class Interpolations {
 							float CPUBNK = Utilities.ParseFlt(line.Substring(13), 0);
 
 							long counter2 = 0;
-							long numitems = (long)ICALL * (long)JCALL;
+							long numitems = ICALL * (long)JCALL;
 							while (!sr.EndOfStream && counter2 < numitems) {
 								line = sr.ReadLine();
 								string[] items = Regex.Split(line.Trim(), @"\s+");
@@ -599,7 +599,7 @@ public class Interpolations {
 					double x = cell.Xc;
 					double y = cell.Yc;
 					if (m_model.SedimentBed.MinDepthApply == 0 || cell.Depth > m_model.SedimentBed.MinDepthApply) {
-						m_sed.FractionIC[n][lmn][k] = (float)Interpolation2D.Interpolate_XYZ_Field(x, y, xData, yData, lyrdata, 0, dRadius, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
+						m_sed.FractionIC[n][lmn][k] = Interpolation2D.Interpolate_XYZ_Field(x, y, xData, yData, lyrdata, 0, dRadius, Interpolation2D.PowerInvDist, 0, Interpolation2D.nQuads);
 					}
 				}
 			}
@@ -705,7 +705,7 @@ public class Interpolations {
 							float CPUBNK = Utilities.ParseFlt(line.Substring(13), 0);
 
 							long counter2 = 0;
-							long numitems = (long)ICALL * (long)JCALL;
+							long numitems = ICALL * (long)JCALL;
 							while (!sr.EndOfStream && counter2 < numitems) {
 								line = sr.ReadLine();
 								string[] items = Regex.Split(line.Trim(), @"\s+");
@@ -845,7 +845,7 @@ public class Interpolations {
 		long totalcharcnt = 0;
 		if (progressBar1 != null) {
 			foreach (var file in files) {
-				totalcharcnt += (long)file.Size;
+				totalcharcnt += file.Size;
 			}
 			progressBar1.Value = 0;
 			progressBar1.Maximum = 100;

@@ -1463,7 +1463,7 @@ void main(void)
                 {
                     symbIC.DrawOpenGL(viewer, pt);
                 }
-                ((List<object>)Objects).Add(pt);
+                Objects.Add(pt);
             }
             // This replaces the count with the last group's size and does not add to it.
             ParticleCount = tmpDrifters.Count;
@@ -1514,7 +1514,7 @@ void main(void)
                                 {
                                     symb.DrawOpenGL(viewer, pt);
                                 }
-                                ((List<object>)Objects).Add(d);
+                                Objects.Add(d);
                                 ParticleCount++;
                             }
                         }
@@ -1550,7 +1550,7 @@ void main(void)
                             {
                                 symb.DrawOpenGL(viewer, pt);
                             }
-                            ((List<object>)Objects).Add(d);
+                            Objects.Add(d);
                             ParticleCount++;
                         }
                     }
@@ -1697,7 +1697,7 @@ void main(void)
                                             symb.Outline.Color = symb.FillColor;
                                         Vector3 pt = new Vector3((float)d.X[iv], (float)d.Y[iv], 0);
                                         symb.DrawOpenGL(viewer, pt);
-                                        ((List<object>)Objects).Add(pt);
+                                        Objects.Add(pt);
                                     }
 
                                     ParticleCount++;
@@ -1754,7 +1754,7 @@ void main(void)
                                         symb.Outline.Color = symb.FillColor;
                                     Vector3 pt = new Vector3((float)d.X[iv], (float)d.Y[iv], 0);
                                     symb.DrawOpenGL(viewer, pt);
-                                    ((List<object>)Objects).Add(pt);
+                                    Objects.Add(pt);
                                 }
 
                                 ParticleCount++;
@@ -1807,7 +1807,7 @@ void main(void)
                         val = d.Z[tm];
                     clr = m_colorramp.Interpolate(val, false);
                     // The ramp opacity becomes the alpha of the fill.
-                    symb.FillColor = Color.FromArgb((int)m_colorramp.Opacity, clr);
+                    symb.FillColor = Color.FromArgb(m_colorramp.Opacity, clr);
                 }
             }
             else if (LayerOption == 2)
@@ -1820,7 +1820,7 @@ void main(void)
                     else if (tm - 1 < BotElv.Length && BotElv[tm - 1] != null && Depth[tm - 1] != null)
                         val = BotElv[tm - 1][cell.ID - 1] + Depth[tm - 1][cell.ID - 1] - d.Z[tm];
                     clr = m_colorramp.Interpolate(val, false);
-                    symb.FillColor = Color.FromArgb((int)m_colorramp.Opacity, clr);
+                    symb.FillColor = Color.FromArgb(m_colorramp.Opacity, clr);
                 }
             }
             else if (LayerOption == 3)
@@ -1861,7 +1861,7 @@ void main(void)
                     }
                 }
                 clr = m_colorramp.Interpolate(iv, false);
-                symb.FillColor = Color.FromArgb((int)m_colorramp.Opacity, clr);
+                symb.FillColor = Color.FromArgb(m_colorramp.Opacity, clr);
             }
             else if (LayerOption == 4)
             {
@@ -1876,7 +1876,7 @@ void main(void)
                         clr = m_colorramp.Interpolate((float)m_model.LPTModule.Times[TimeIdx] - (float)d.DayStart, false);
                     }
                 }
-                symb.FillColor = Color.FromArgb((int)m_colorramp.Opacity, clr);
+                symb.FillColor = Color.FromArgb(m_colorramp.Opacity, clr);
             }
 
 
@@ -1927,7 +1927,7 @@ void main(void)
                     else if (tm - 1 < BotElv.Length && BotElv[tm - 1] != null)
                         fv = d.Z[tm];
                     clr = m_colorramp.Interpolate(fv, false);
-                    symb.FillColor = Color.FromArgb((int)m_colorramp.Opacity, clr);
+                    symb.FillColor = Color.FromArgb(m_colorramp.Opacity, clr);
                     if (!symb.IsOutline)
                         symb.Outline.Color = symb.FillColor;
                 }
@@ -1943,7 +1943,7 @@ void main(void)
                         fv = BotElv[tm - 1][cell.ID - 1] + Depth[tm - 1][cell.ID - 1] - d.Z[tm];
 
                     clr = m_colorramp.Interpolate(fv, false);
-                    symb.FillColor = Color.FromArgb((int)m_colorramp.Opacity, clr);
+                    symb.FillColor = Color.FromArgb(m_colorramp.Opacity, clr);
                     if (!symb.IsOutline)
                         symb.Outline.Color = symb.FillColor;
                 }
@@ -1984,7 +1984,7 @@ void main(void)
                     }
                 }
                 clr = m_colorramp.Interpolate(iv, false);
-                symb.FillColor = Color.FromArgb((int)m_colorramp.Opacity, clr);
+                symb.FillColor = Color.FromArgb(m_colorramp.Opacity, clr);
                 if (!symb.IsOutline)
                     symb.Outline.Color = symb.FillColor;
             }
@@ -2001,7 +2001,7 @@ void main(void)
                         clr = m_colorramp.Interpolate((float)m_model.LPTModule.Times[TimeIdx] - (float)d.DayStart, false);
                     }
                 }
-                symb.FillColor = Color.FromArgb((int)m_colorramp.Opacity, clr);
+                symb.FillColor = Color.FromArgb(m_colorramp.Opacity, clr);
             }
 
             return symb.FillColor;
@@ -2059,9 +2059,9 @@ void main(void)
                     verticesL.Add(v3);
                     if (d.isExitPos && ShowExit) c4 = dgroup.SymbolExit.FillColor;
 
-                    float r255 = (float)c4.R * scol8;
-                    float g255 = (float)c4.G * scol8;
-                    float b255 = (float)c4.B * scol8;
+                    float r255 = c4.R * scol8;
+                    float g255 = c4.G * scol8;
+                    float b255 = c4.B * scol8;
                     colorsL.Add(new Vector4(r255, g255, b255, 1));
                     ParticleCount++;
                     if (UseSymbTrack)
@@ -2076,11 +2076,11 @@ void main(void)
                                 verticesL.Add(v3);
                                 // Symbol-track alpha is i * 2.55 / nLength / 2, rising along the
                                 // track to about 1.27 at the end, where the GPU clamps it to 1.
-                                alpha = (float)i * 255.0f / (float)nLength / 100;
+                                alpha = i * 255.0f / nLength / 100;
                                 if (LayerOption == 0) c4 = dgroup.DrifterTrace.Color;
-                                r255 = (float)c4.R * scol8;
-                                g255 = (float)c4.G * scol8;
-                                b255 = (float)c4.B * scol8;
+                                r255 = c4.R * scol8;
+                                g255 = c4.G * scol8;
+                                b255 = c4.B * scol8;
                                 colorsL.Add(new Vector4(r255, g255, b255, alpha / 2));
                                 ParticleCount++;
                             }
@@ -2100,12 +2100,12 @@ void main(void)
                                 // The track alpha stays under about 1.27 after halving. For
                                 // example, with i 5 and nLength 10 it is 5 * 255 / 10 / 200 ≈
                                 // 0.64.
-                                alpha = (float)i * 255.0f / (float)nLength / 200;
+                                alpha = i * 255.0f / nLength / 200;
                                 if (LayerOption == 0) c4 = dgroup.DrifterTrace.Color;
                                 if (d.isExitPos && ShowExit) c4 = dgroup.SymbolExit.FillColor;
-                                r255 = (float)c4.R * scol8;
-                                g255 = (float)c4.G * scol8;
-                                b255 = (float)c4.B * scol8;
+                                r255 = c4.R * scol8;
+                                g255 = c4.G * scol8;
+                                b255 = c4.B * scol8;
                                 colorsLT.Add(new Vector4(r255, g255, b255, alpha));
                                 // Each point joins to the next slot's vertex when that slot is
                                 // also added.
@@ -2429,8 +2429,8 @@ void main(void)
         /// Write To file
         public override void WriteIniFile(IniFile fi, string Section)
         {
-            fi.WriteFloat(Section, "Min", (double)m_min);
-            fi.WriteFloat(Section, "Max", (double)m_max);
+            fi.WriteFloat(Section, "Min", m_min);
+            fi.WriteFloat(Section, "Max", m_max);
             fi.WriteBoolean(Section, "Interpolated", m_interp);
             base.WriteIniFile(fi, Section);
         }

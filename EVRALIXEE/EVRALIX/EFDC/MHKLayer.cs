@@ -38,7 +38,7 @@ namespace EVRALIX.EFDC
                     symbolObject.Outline = this.m_line;
                     // The marker is half the smaller side of the cell, so it stays inside the cell
                     // whatever the aspect ratio.
-                    symbolObject.Size = 0.5f * ((double)gd.DX < (double)gd.DY ? (float)gd.DX : (float)gd.DY);
+                    symbolObject.Size = 0.5f * (gd.DX < (double)gd.DY ? gd.DX : gd.DY);
                     Vector3 c = gd.Center(true, 0f);
                     symbolObject.DrawOpenGL(viewer, c);
                 }
@@ -214,18 +214,18 @@ namespace EVRALIX.EFDC
                             ++num3;
                             if (num2 >= 1.0f)
                             {
-                                v.X /= (float)num3;
-                                v.Y /= (float)num3;
+                                v.X /= num3;
+                                v.Y /= num3;
                                 // Height is the mean bed elevation of the grouped cells plus the
                                 // bottom offset plus half the device height, so the model is
                                 // centred vertically in its band. For example, bed -10, BOFFMHK 2
                                 // and TOFFMHK 8 give -10 + 2 + 3 = -5.
-                                zero.Z = (v.Z / (float)num3) + (device.BOFFMHK + ((float)((device.TOFFMHK - device.BOFFMHK) / 2.0)));
+                                zero.Z = (v.Z / num3) + (device.BOFFMHK + ((float)((device.TOFFMHK - device.BOFFMHK) / 2.0)));
                                 ++num4;
                                 this.AddObject(list, scale, m_model.MHK.Turbine.Settings, new Vector3(v.X, v.Y, zero.Z));
                                 if (list2 != null)
                                 {
-                                    zero.Z = (v.Z / (float)num3) + device.BOFFSUP;
+                                    zero.Z = (v.Z / num3) + device.BOFFSUP;
                                     this.AddObject(list2, scale2, m_model.MHK.Support.Settings, new Vector3(v.X, v.Y, zero.Z));
                                 }
                                 // The accumulators are cleared so that the next group starts
@@ -245,10 +245,10 @@ namespace EVRALIX.EFDC
                             zero.X = (float)gd.Xc;
                             zero.Y = (float)gd.Yc;
                             num = elevation.Average();
-                            zero.Z = (float)(num + (double)device.BOFFMHK + ((float)((device.TOFFMHK - device.BOFFMHK) / 2.0)));
+                            zero.Z = (float)(num + device.BOFFMHK + ((float)((device.TOFFMHK - device.BOFFMHK) / 2.0)));
                             // The support is based at bed plus its own bottom offset, with no
                             // half-height added, so it rises from its stated bottom.
-                            position.Z = (float)(num + (double)device.BOFFSUP);
+                            position.Z = (float)(num + device.BOFFSUP);
                             position.X = zero.X;
                             position.Y = zero.Y;
 
@@ -280,13 +280,13 @@ namespace EVRALIX.EFDC
                                     if (count % 2 == 0)
                                     {
                                         zero.X += (float)(device.WIDTHMHK * (double)array3[0]);
-                                        if ((double)zero.X > gd.Xc + (double)gd.DX / 2.0)
+                                        if (zero.X > gd.Xc + gd.DX / 2.0)
                                         {
                                             zero.X = (float)gdnew.X;
-                                            zero.Y = (float)(gdnew.Y + (double)device.WIDTHMHK * (double)array3[1] / 2.0 * (double)num5 * (double)array[0]);
+                                            zero.Y = (float)(gdnew.Y + device.WIDTHMHK * (double)array3[1] / 2.0 * num5 * array[0]);
                                             ++num5;
                                         }
-                                        if ((double)zero.Y > gd.Yc + (double)gd.DY / 2.0)
+                                        if (zero.Y > gd.Yc + gd.DY / 2.0)
                                         {
                                             // After the rows pass the cell's upper Y edge, the Y
                                             // direction flips to fill the rows below the site
@@ -297,14 +297,14 @@ namespace EVRALIX.EFDC
                                             {
                                                 num5 = 1;
                                                 array2[0] = true;
-                                                zero.Y = (float)(gdnew.Y + (double)device.WIDTHMHK * (double)array3[1] / 2.0 * (double)num5 * (double)array[0]);
+                                                zero.Y = (float)(gdnew.Y + device.WIDTHMHK * (double)array3[1] / 2.0 * num5 * array[0]);
                                             }
-                                            if ((double)zero.Y > gd.Yc + (double)gd.DY / 2.0)
+                                            if (zero.Y > gd.Yc + gd.DY / 2.0)
                                                 zero.Y = (float)gdnew.Y;
                                             // Rows are kept inside the cell's lower edge by
                                             // clamping them half a device width above it.
-                                            if ((double)zero.Y < gd.Yc - (double)gd.DY / 2.0)
-                                                zero.Y = (float)(gd.Yc - gd.DY / 2.0 + (double)device.WIDTHMHK * (double)array3[1] / 2.0);
+                                            if (zero.Y < gd.Yc - gd.DY / 2.0)
+                                                zero.Y = (float)(gd.Yc - gd.DY / 2.0 + device.WIDTHMHK * (double)array3[1] / 2.0);
                                         }
                                         this.AddObject(list, scale, m_model.MHK.Turbine.Settings, new Vector3(zero.X, zero.Y, zero.Z));
                                         if (list2 != null)
@@ -312,25 +312,25 @@ namespace EVRALIX.EFDC
                                     }
                                     else
                                     {
-                                        position.X = (float)(position.X - (double)device.WIDTHMHK * (double)array3[0]);
-                                        if ((double)position.X < gd.Xc - (double)gd.DX / 2.0)
+                                        position.X = (float)(position.X - device.WIDTHMHK * (double)array3[0]);
+                                        if (position.X < gd.Xc - gd.DX / 2.0)
                                         {
-                                            position.X = (float)((double)gdnew.X - (double)(device.WIDTHMHK + ((double)device.WIDTHMHK / 2.0)) * (double)array3[0]);
-                                            position.Y = (float)(gdnew.Y + (double)device.WIDTHMHK * (double)array3[1] / 2.0 * (double)num6 * (double)array[1]);
+                                            position.X = (float)((double)gdnew.X - (double)(device.WIDTHMHK + (device.WIDTHMHK / 2.0)) * array3[0]);
+                                            position.Y = (float)(gdnew.Y + device.WIDTHMHK * (double)array3[1] / 2.0 * num6 * array[1]);
                                             ++num6;
                                         }
-                                        if ((double)position.Y > gd.Yc + (double)gd.DY / 2.0)
+                                        if (position.Y > gd.Yc + gd.DY / 2.0)
                                         {
                                             array[1] = -1;
                                             if (!array2[1])
                                             {
                                                 num6 = 1;
                                                 array2[1] = true;
-                                                position.Y = (float)(gdnew.Y + (double)device.WIDTHMHK * (double)array3[1] / 2.0 * (double)num6 * (double)array[1]);
+                                                position.Y = (float)(gdnew.Y + device.WIDTHMHK * (double)array3[1] / 2.0 * num6 * array[1]);
                                             }
                                         }
-                                        if ((double)position.Y < gd.Yc - (double)gd.DY / 2.0)
-                                            position.Y = (float)(gd.Yc - gd.DY / 2.0 + (double)device.WIDTHMHK * (double)array3[1] / 2.0);
+                                        if (position.Y < gd.Yc - gd.DY / 2.0)
+                                            position.Y = (float)(gd.Yc - gd.DY / 2.0 + device.WIDTHMHK * (double)array3[1] / 2.0);
                                         this.AddObject(list, scale, m_model.MHK.Turbine.Settings, new Vector3(position.X, position.Y, zero.Z));
                                         if (list2 != null)
                                             this.AddObject(list2, scale2, m_model.MHK.Support.Settings, position);
@@ -348,8 +348,8 @@ namespace EVRALIX.EFDC
                     MHKDevice device3 = m_model.MHK.Devices[gdnew.Type - 1];
                     if (device != null && device3 != null)
                     {
-                        v.X /= (float)num3;
-                        v.Y /= (float)num3;
+                        v.X /= num3;
+                        v.Y /= num3;
                         zero.Z = (v.Z / num3) + device3.BOFFMHK + ((float)((device3.TOFFMHK - device3.BOFFMHK) / 2.0));
                         ++num4;
                         this.AddObject(list, scale, m_model.MHK.Turbine.Settings, new Vector3(v.X, v.Y, zero.Z));
@@ -391,7 +391,7 @@ namespace EVRALIX.EFDC
                 }
                 o.Position = position;
                 o.LoadVBO(this.Viewer);
-                ((List<object>)this.m_objects).Add((object)o);
+                m_objects.Add(o);
             }
         }
 
@@ -402,7 +402,7 @@ namespace EVRALIX.EFDC
 
             // The 3D objects are built lazily on the first draw after m_readyVBO is cleared.
             if (!m_readyVBO)
-                Update3D((Viewer)viewer, Time, TimeIdx, null);
+                Update3D(viewer, Time, TimeIdx, null);
 
             // Point and stipple states are enabled only for the duration of this layer's draw,
             // then disabled so other layers are not affected.
@@ -410,12 +410,12 @@ namespace EVRALIX.EFDC
             GL.Enable(EnableCap.PointSmooth);
             GL.Enable(EnableCap.LineStipple);
 
-            foreach (object obj in (List<object>)this.m_objects)
+            foreach (object obj in m_objects)
             {
                 if (obj is Polyline3D)
                     ((Polyline3D)obj).Draw3D(viewer, selectionMode);
                 if (obj is Object3D)
-                    ((Object3D)obj).Draw((Viewer)viewer, selectionMode);
+                    ((Object3D)obj).Draw(viewer, selectionMode);
             }
             GL.Disable(EnableCap.PointSmooth);
             GL.Disable(EnableCap.LineStipple);

@@ -38,7 +38,7 @@ namespace EVRALIX.EFDC
         {
             if (other == null)
                 return false;
-            MPI_Partition op = (MPI_Partition)other;
+            MPI_Partition op = other;
             if (this.X == op.X && this.Y == op.Y && this.L == op.L && this.W == op.W)
                 return true;
             else 
@@ -443,7 +443,7 @@ namespace EVRALIX.EFDC
             {
                 // number of water cells to be reached by the end of this band
                 int golandactive =
-                    (int)((float)(idom + 1) * (float)TotalWater / nvcuts);
+                    (int)((idom + 1) * (float)TotalWater / nvcuts);
                 while (ilandactive < golandactive)
                 {
                     if (jactive >= Height)
@@ -467,7 +467,7 @@ namespace EVRALIX.EFDC
             ilandactive = 0;
             for (int idom = 0; idom < ncuts_h - 1; idom++)
             {
-                int nlandactive = (int)((float)(idom + 1) * (float)TotalWater / ncuts_h);
+                int nlandactive = (int)((idom + 1) * (float)TotalWater / ncuts_h);
                 // Unlike the row loop, this loop has no check on the grid edge.
                 while (ilandactive < nlandactive)
                 {

@@ -2503,7 +2503,7 @@ namespace EVRALIX.EFDC
                                 // The dye decay rate is converted from per day to per second. For
                                 // example, 0.864 gives 1e-5. ITYPE 2 writes 1000 instead. Only dye
                                 // class 0 is used, so DyeModule must have at least one class.
-                                double rateByConversion = (float)model.DyeModule.Classes[0].KRATE1 / 86400; // 1/sec
+                                double rateByConversion = model.DyeModule.Classes[0].KRATE1 / 86400; // 1/sec
                                 if (model.DyeModule.Classes[0].ITYPE == 2) rateByConversion = 1000;
                                 fo.WriteLine(" {0, 7} {1, 7} {2, 7} {3, 7} {4, 7} {5, 7} {6, 7}", model.ISBEDTEMI, model.KBH, rateByConversion, model.NCBS, model.NCBW, model.NCBE, model.NCBN);
 
@@ -2614,7 +2614,7 @@ namespace EVRALIX.EFDC
                                     // divided by 86400.
                                     // The rates per second in exponent form: a rate of 0.35 per day is 4.05E-06 per second,
                                     // which four decimals wrote as 0.
-                                    fo.WriteLine("{0, 7} {1, 7} {2, 13:E6} {3, 13:E6} {4, 9:F4} {5, 9:F4} {6, 9:F4} {7, 7} {8, 7} {9, 9} \"{10}\"", i + 1, dye.ITYPE, (float)dye.KRATE0 / 86400, (float)dye.KRATE1 / 86400,
+                                    fo.WriteLine("{0, 7} {1, 7} {2, 13:E6} {3, 13:E6} {4, 9:F4} {5, 9:F4} {6, 9:F4} {7, 7} {8, 7} {9, 9} \"{10}\"", i + 1, dye.ITYPE, dye.KRATE0 / 86400, dye.KRATE1 / 86400,
                                              dye.TADJ, dye.TREF, dye.SETTLE, dye.ICFLAG, dye.IC, dye.UnitLabel, dye.Name);
                                 }
                             }

@@ -485,7 +485,7 @@ namespace EVRALIX.EFDC
             CheckEFDCDataResult ret = CheckEFDCDataResult.OK;
             for (int i = 0; i < SeriesList.Count; i++)
             {
-                EFDC_DataSeries Series = (EFDC_DataSeries)SeriesList[i];
+                EFDC_DataSeries Series = SeriesList[i];
                 if (used[i])
                 {
                     if (Series.RowCnt > 0)
@@ -688,7 +688,7 @@ namespace EVRALIX.EFDC
         {
             foreach (T item in a)
             {
-                CellConnector Connector = (CellConnector)item;
+                CellConnector Connector = item;
                 Cell up = Connector.First;
                 Cell dn = Connector.Second;
 

@@ -194,7 +194,7 @@ namespace EVRALIX.EFDC
             {
                // The first day begins at the requested start time and later days at midnight; the
                // last day ends at end, the others at the next midnight.
-               t1 = day.Year == start.Year && day.Month == start.Month && day.Day == start.Day ? start : (DateTime?)day;
+               t1 = day.Year == start.Year && day.Month == start.Month && day.Day == start.Day ? start : day;
                t2 = day.Year == end.Year && day.Month == end.Month && day.Day == end.Day ? end : day.AddDays(1);
 
                // Each file name gets days since DateBase as a suffix, which keeps the daily files
@@ -312,7 +312,7 @@ namespace EVRALIX.EFDC
             #region dimensions
             // Only the last nc_def_dim return code is checked below; an earlier failure goes
             // unseen unless a later call also fails.
-            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "time", new IntPtr((long)ScientificData.NCConstants.NC_UNLIMITED), out time_dim);
+            iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "time", new IntPtr(ScientificData.NCConstants.NC_UNLIMITED), out time_dim);
             iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "row", new IntPtr(row_len), out row_dim);
             iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "col", new IntPtr(col_len), out col_dim);
             iRetVal = ScientificData.NetCDFWrapper.nc_def_dim(ncId, "lyr", new IntPtr(lyr_len), out lyr_dim);
@@ -887,7 +887,7 @@ namespace EVRALIX.EFDC
             string info = "";
             if (t < iTmax)
             {
-               info = string.Format("{0} % completed. ", 100f * (float)(t - iTmin) / (float)length);
+               info = string.Format("{0} % completed. ", 100f * (t - iTmin) / length);
                info += string.Format("Process index {0} of {1} - [timeStep:{2}] is converting cur...( Total: {3}", (t - iTmin).ToString(), length.ToString(), time, m_model.Results.Times[iTmax]);
             }
             diag.Text = info;
@@ -1957,7 +1957,7 @@ namespace EVRALIX.EFDC
             string info = "";
             if (t < iTmax)
             {
-               info = string.Format("{0} % completed. ", 100f * (float)(t - iTmin) / (float)length);
+               info = string.Format("{0} % completed. ", 100f * (t - iTmin) / length);
                info += string.Format("Process index {0} of {1} - [timeStep:{2}] is converting cur...( Total: {3}", (t - iTmin).ToString(), length.ToString(), time, times[iTmax]);
             }
             diag.Text = info;

@@ -649,7 +649,7 @@ namespace EVRALIX.EFDC
                         m_Times[i] = m_Reader.ReadDouble();
                         if (SS > 1000 && i % 1000 == 0)
                         {
-                            Console.WriteLine(string.Format(Resources.ReadingTimesSnapshot, (float)i / (float)SS * 100));
+                            Console.WriteLine(string.Format(Resources.ReadingTimesSnapshot, i / (float)SS * 100));
                         }
                     }
                 }
@@ -721,7 +721,7 @@ namespace EVRALIX.EFDC
                         m_Times[i] = m_Reader.ReadSingle();
                         if (SS > 1000 && i % 1000 == 0)
                         {
-                            Console.WriteLine(string.Format(Resources.ReadingTimesSnapshot, (float)i / (float)SS * 100));
+                            Console.WriteLine(string.Format(Resources.ReadingTimesSnapshot, i / (float)SS * 100));
                         }
                     }
                 }

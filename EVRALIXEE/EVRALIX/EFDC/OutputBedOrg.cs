@@ -566,7 +566,7 @@ namespace EVRALIX.EFDC
 
             // Byte position of a time step: header, then timeIdx whole blocks, then the time
             // field; data offsets are added on top.
-            long pos0 = m_HeaderSize + (long)timeIdx * m_BlockSize + m_FieldOffset;
+            long pos0 = m_HeaderSize + timeIdx * m_BlockSize + m_FieldOffset;
             
             byte[] bytes;
             int ptr;

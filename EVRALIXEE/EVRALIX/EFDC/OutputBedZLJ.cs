@@ -81,7 +81,7 @@ namespace EVRALIX.EFDC
             this.m_FileName = fileName;
             // Version 102 has no layer dimension, so it works with a single layer. All other
             // versions take the layer count from the model.
-            this.m_KB = this.Version == (ushort)102 ? 1 : this.m_model.KB;
+            this.m_KB = this.Version == 102 ? 1 : this.m_model.KB;
             // These arrays keep any earlier allocation across reopen. The ones below are always
             // reallocated, so their size follows the current LC and KB.
             this.m_TopLayer = this.m_TopLayer ?? ArrayResize.New<float>(1, this.m_LC, 1);
@@ -111,8 +111,8 @@ namespace EVRALIX.EFDC
         /// </summary>
         public bool ScanData8400()
         {
-            this.m_HeaderSize = (long)this.m_Reader.ReadInt32();
-            this.m_BlockSize = (long)this.m_Reader.ReadInt32();
+            this.m_HeaderSize = this.m_Reader.ReadInt32();
+            this.m_BlockSize = this.m_Reader.ReadInt32();
             this.m_IGRIDV = this.m_Reader.ReadInt32();
             this.m_Cell3D = this.m_Reader.ReadInt32();
             this.m_IC = this.m_Reader.ReadInt32();
@@ -201,7 +201,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         public bool ScanData102()
         {
-            this.m_HeaderSize = (long)this.m_Reader.ReadInt32();
+            this.m_HeaderSize = this.m_Reader.ReadInt32();
             this.m_KC = this.m_Reader.ReadInt32();
             this.m_KB = this.m_Reader.ReadInt32();
             this.m_LC = this.m_Reader.ReadInt32();
@@ -210,7 +210,7 @@ namespace EVRALIX.EFDC
             this.m_NSICM = this.m_Reader.ReadInt32();
             this.m_ConsolMap = new float[this.m_LC];
             for (int index = 0; index < this.m_LC; ++index)
-                this.m_ConsolMap[index] = (float)this.m_Reader.ReadInt32();
+                this.m_ConsolMap[index] = this.m_Reader.ReadInt32();
             this.m_TimeIsDouble = false;
             this.m_TimeOffset = 0;
             this.m_FieldOffset = 4;
@@ -218,7 +218,7 @@ namespace EVRALIX.EFDC
             this.m_FieldOffset += 4;
             // The header size is recomputed from the fixed 32 bytes plus one int per cell. This
             // replaces the value read from the file.
-            this.m_HeaderSize = (long)(32 + this.m_LC * 4);
+            this.m_HeaderSize = 32 + this.m_LC * 4;
             int index1 = 0;
             index1 = this.AddParam(Parameters.Bed_TAU, 1, 1, 1, 0, typeof(float), 1, index1);
             index1 = this.AddParam(Parameters.Bed_D50, 1, 1, 1, 0, typeof(float), 1, index1);
@@ -237,7 +237,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         public bool ScanData8300()
         {
-            this.m_HeaderSize = (long)this.m_Reader.ReadInt32();
+            this.m_HeaderSize = this.m_Reader.ReadInt32();
             this.m_KC = this.m_Reader.ReadInt32();
             this.m_KB = this.m_Reader.ReadInt32();
             this.m_LC = this.m_Reader.ReadInt32();
@@ -256,7 +256,7 @@ namespace EVRALIX.EFDC
             index1 = this.AddParam(Parameters.Bed_TAU, 1, 1, 1, 0, typeof(float), 1, index1);
             index1 = this.AddParam(Parameters.Bed_D50, 1, 1, 1, 0, typeof(float), 1, index1);
             index1 = this.AddParam(Parameters.Bed_ErosionRate, 1, 1, 1, 0, typeof(float), 1, index1);
-            if (this.m_ver != (ushort)100)
+            if (this.m_ver != 100)
                 index1 = this.AddParam(Parameters.Bed_DepositionRate, 1, 1, 1, 0, typeof(float), 1, index1);
             index1 = this.AddParam(Parameters.Bed_Load, this.m_NSCM, 1, 1, 0, typeof(float), this.m_NSCM, index1);
             index1 = this.AddParam(Parameters.Bed_LoadX, this.m_NSCM, 1, 1, 0, typeof(float), this.m_NSCM, index1);
@@ -267,9 +267,9 @@ namespace EVRALIX.EFDC
             index1 = this.AddParam(Parameters.Bed_DryDensity, 1, this.m_KB, 1, 0, typeof(float), this.m_KB, index1);
             // Bed toxics are part of the record only from version 8200 on with toxics enabled, and
             // toxic load only from 8300 on with bed load also computed.
-            if (this.m_ver >= (ushort)8200 && this.m_model.IsToxicsOn)
+            if (this.m_ver >= 8200 && this.m_model.IsToxicsOn)
                 index1 = this.AddParam(Parameters.Bed_Toxics, this.m_NTOX, this.m_KB, 1, 0, typeof(float), this.m_NTOX * this.m_KB, index1);
-            if (this.m_ver >= (ushort)8300 && this.m_model.IsToxicsOn && this.NCALC_BL > 0)
+            if (this.m_ver >= 8300 && this.m_model.IsToxicsOn && this.NCALC_BL > 0)
                 index1 = this.AddParam(Parameters.Bed_ToxicLoad, this.m_NTOX, 1, 1, 0, typeof(float), this.m_NTOX, index1);
             this.m_CellSize = index1;
             this.m_FieldSize = (long)this.m_LC * this.m_CellSize;
@@ -301,7 +301,7 @@ namespace EVRALIX.EFDC
                     // Thickness from layer mass and dry density, both still in file units. With
                     // TSED = 2 and dry density 1.6 this gives 0.01 * 2 / 1.6 = 0.0125. Below 1e-9
                     // mass or at non-positive density the layer counts as empty and gets zero.
-                    if ((double)this.m_TSED[index1][index4] >= 1E-09 && (double)this.m_DryDensity[0][index1][index4] > 0.0)
+                    if (this.m_TSED[index1][index4] >= 1E-09 && this.m_DryDensity[0][index1][index4] > 0.0)
                         this.m_Thickness[0][index1][index4] = 0.01f * this.m_TSED[index1][index4] / this.m_DryDensity[0][index1][index4];
                     else
                         this.m_Thickness[0][index1][index4] = 0.0f;
@@ -321,12 +321,12 @@ namespace EVRALIX.EFDC
             {
                 // The top layer defaults to KB when no layer is thicker than 1e-7. Otherwise it is
                 // the 1-based index of the first such layer.
-                this.m_TopLayer[0][index5][0] = (float)this.m_KB;
+                this.m_TopLayer[0][index5][0] = m_KB;
                 for (int index6 = 0; index6 < this.m_KB; ++index6)
                 {
-                    if ((double)this.m_Thickness[0][index5][index6] > 1E-07)
+                    if (this.m_Thickness[0][index5][index6] > 1E-07)
                     {
-                        this.m_TopLayer[0][index5][0] = (float)(index6 + 1);
+                        this.m_TopLayer[0][index5][0] = index6 + 1;
                         break;
                     }
                 }
@@ -335,7 +335,7 @@ namespace EVRALIX.EFDC
                     // Per-class mass is fraction times layer mass. An empty layer (below 1e-9) has
                     // its fractions and masses zeroed and its porosity set to BEDPORC instead of
                     // the density-based value.
-                    if ((double)this.m_MassLayer[index5][index7] >= 1E-09)
+                    if (this.m_MassLayer[index5][index7] >= 1E-09)
                     {
                         for (int index8 = 0; index8 < this.m_NSCM; ++index8)
                             this.m_Mass[index8][index5][index7] = this.m_Fraction[index8][index5][index7] * this.m_MassLayer[index5][index7];
@@ -385,7 +385,7 @@ namespace EVRALIX.EFDC
                     {
                         if (numArray[index2] == 1)
                         {
-                            this.m_TopLayer[0][index1][0] = (float)index2;
+                            this.m_TopLayer[0][index1][0] = index2;
                             break;
                         }
                     }
@@ -519,15 +519,15 @@ namespace EVRALIX.EFDC
                     // so callers can change them without altering the cached state. The other
                     // cases return the cached arrays themselves, which the next time step
                     // overwrites.
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_BedToxic, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_BedToxic, null);
                 case Parameters.Bed_ToxicLoad:
                     return this.m_CBLTox;
                 case Parameters.Bed_Frac:
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Fraction, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Fraction, null);
                 case Parameters.Bed_Mass:
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Mass, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Mass, null);
                 case Parameters.Bed_Thick:
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Thickness, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Thickness, null);
                 case Parameters.Bed_Change:
                     // Bed change is recomputed on every call from the current thickness and top
                     // layer; it is not cached.
@@ -535,9 +535,9 @@ namespace EVRALIX.EFDC
                 case Parameters.Bed_WetDensity:
                     return this.m_WetDensity;
                 case Parameters.Bed_Porosity:
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Porosity, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Porosity, null);
                 default:
-                    return (float[][][])null;
+                    return null;
             }
         }
 
@@ -555,7 +555,7 @@ namespace EVRALIX.EFDC
                 // class 3 load floats plus KB fractions, then per layer 3 values plus NTOX toxics
                 // when toxics are on, then NTOX toxic-load floats when that block is written. With
                 // NSCM = 2, KB = 3 and toxics off this is (4 + 2*6 + 3*3) * 4 = 100 bytes.
-                int num2 = (4 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * (3 + (this.m_model.IsToxicsOn ? this.m_NTOX : 0))) * 4 + (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && (int)this.m_ver >= 8300 ? this.m_NTOX : 0) * 4;
+                int num2 = (4 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * (3 + (this.m_model.IsToxicsOn ? this.m_NTOX : 0))) * 4 + (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && m_ver >= 8300 ? this.m_NTOX : 0) * 4;
                 for (int index3 = 0; index3 < this.m_LC; ++index3)
                 {
                     int num3 = index3 * num2;
@@ -587,7 +587,7 @@ namespace EVRALIX.EFDC
                         this.m_CBL[index4][index3][0] = BitConverter.ToSingle(this.m_Buffer, num3);
                     }
                 }
-                if (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && (int)this.m_ver >= 8300)
+                if (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && m_ver >= 8300)
                 {
                     for (int index3 = 0; index3 < this.m_LC; ++index3)
                     {
@@ -653,7 +653,7 @@ namespace EVRALIX.EFDC
                 }
                 // Bed toxics appear in the record only from version 8200 on and only when toxics
                 // are on.
-                if (this.m_model.IsToxicsOn && (int)this.m_ver >= 8200)
+                if (this.m_model.IsToxicsOn && m_ver >= 8200)
                 {
                     ArrayResize.Resize3D<float>(ref this.m_BedToxic, this.m_NTOX, this.m_LC, this.m_KB);
                     for (int index3 = 0; index3 < this.m_LC; ++index3)
@@ -693,23 +693,23 @@ namespace EVRALIX.EFDC
                 case Parameters.Bed_LoadY:
                     return this.m_QSBDLDY;
                 case Parameters.Bed_Toxics:
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_BedToxic, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_BedToxic, null);
                 case Parameters.Bed_ToxicLoad:
                     return this.m_CBLTox;
                 case Parameters.Bed_Frac:
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Fraction, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Fraction, null);
                 case Parameters.Bed_Mass:
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Mass, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Mass, null);
                 case Parameters.Bed_Thick:
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Thickness, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Thickness, null);
                 case Parameters.Bed_Change:
                     return this.GetBedChange(timeIdx, cellIdx);
                 case Parameters.Bed_WetDensity:
                     return this.m_WetDensity;
                 case Parameters.Bed_Porosity:
-                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Porosity, (Dictionary<object, object>)null);
+                    return DeepCopyByExpressionTrees.DeepClone<float[][][]>(this.m_Porosity, null);
                 default:
-                    return (float[][][])null;
+                    return null;
             }
         }
 
@@ -744,7 +744,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         public float[][][] ReadField_8_4_0_bak(Parameters parId, int timeIdx, int[] cellIdx = null)
         {
-            float[][][] f = (float[][][])null;
+            float[][][] f = null;
             this.ReadBuffer(timeIdx);
             int startIndex1 = 0;
             switch (parId)
@@ -754,7 +754,7 @@ namespace EVRALIX.EFDC
                     startIndex1 = 0;
                     for (int index = 0; index < this.m_LC; ++index)
                     {
-                        f[0][index][0] = (float)BitConverter.ToInt32(this.m_Buffer, startIndex1);
+                        f[0][index][0] = BitConverter.ToInt32(this.m_Buffer, startIndex1);
                         startIndex1 += 4;
                     }
                     return f;
@@ -957,7 +957,7 @@ namespace EVRALIX.EFDC
                             return f;
                         case Parameters.Bed_Mass:
                             ArrayResize.Resize3D<float>(ref f, this.m_NSCM, this.m_LC, this.m_KB);
-                            float[][][] numArray3 = (float[][][])null;
+                            float[][][] numArray3 = null;
                             ArrayResize.Resize3D<float>(ref numArray3, this.m_NSCM, this.m_LC, this.m_KB);
                             startIndex1 = (3 * (this.m_LC * this.m_KB) + this.m_LC) * 4;
                             for (int index1 = 0; index1 < this.m_NSCM; ++index1)
@@ -977,7 +977,7 @@ namespace EVRALIX.EFDC
                                 {
                                     f[0][index1][index2] = 10000f * numArray1[index1][index2];
                                     for (int index3 = this.m_NSCM - 1; index3 >= 0; --index3)
-                                        f[index3][index1][index2] = (double)f[0][index1][index2] > 1E-09 ? numArray3[index3][index1][index2] * f[0][index1][index2] : 0.0f;
+                                        f[index3][index1][index2] = f[0][index1][index2] > 1E-09 ? numArray3[index3][index1][index2] * f[0][index1][index2] : 0.0f;
                                 }
                             }
                             return f;
@@ -1016,9 +1016,9 @@ namespace EVRALIX.EFDC
         /// </summary>
         public float[][][] ReadField_8_3_0_bak(Parameters parId, int timeIdx, int[] cellIdx = null)
         {
-            float[][][] f = (float[][][])null;
+            float[][][] f = null;
             this.ReadBuffer(timeIdx);
-            int num1 = (4 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * (3 + (this.m_model.IsToxicsOn ? this.m_NTOX : 0))) * 4 + (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && (int)this.m_ver >= 8300 ? this.m_NTOX : 0) * 4;
+            int num1 = (4 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * (3 + (this.m_model.IsToxicsOn ? this.m_NTOX : 0))) * 4 + (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && m_ver >= 8300 ? this.m_NTOX : 0) * 4;
             switch (parId)
             {
                 case Parameters.Bed_Top:
@@ -1030,7 +1030,7 @@ namespace EVRALIX.EFDC
                             // The top flag is the first value of each layer entry and is read as
                             // an int.
                             int num2 = index1 * num1 + this.m_NSCM * (3 + this.m_KB) * 4 + index2 * (3 + (this.m_model.IsToxicsOn ? this.m_NTOX : 0)) * 4 + 16;
-                            f[0][index1][index2] = (float)BitConverter.ToInt32(this.m_Buffer, num2);
+                            f[0][index1][index2] = BitConverter.ToInt32(this.m_Buffer, num2);
                         }
                     }
                     return f;
@@ -1121,7 +1121,7 @@ namespace EVRALIX.EFDC
                     this.m_BedToxic = f;
                     break;
                 case Parameters.Bed_ToxicLoad:
-                    if (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && (int)this.m_ver >= 8300)
+                    if (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && m_ver >= 8300)
                     {
                         ArrayResize.Resize3D<float>(ref f, this.m_NTOX, this.m_LC, 1);
                         for (int index1 = 0; index1 < this.m_LC; ++index1)
@@ -1175,7 +1175,7 @@ namespace EVRALIX.EFDC
                     switch (parId)
                     {
                         case Parameters.Bed_Mass:
-                            float[][][] numArray3 = (float[][][])null;
+                            float[][][] numArray3 = null;
                             ArrayResize.Resize3D<float>(ref numArray3, this.m_NSCM, this.m_LC, this.m_KB);
                             for (int index1 = 0; index1 < this.m_LC; ++index1)
                             {
@@ -1196,7 +1196,7 @@ namespace EVRALIX.EFDC
                                 {
                                     f[0][index1][index2] = 10000f * numArray1[index1][index2];
                                     for (int index3 = this.m_NSCM - 1; index3 >= 0; --index3)
-                                        f[index3][index1][index2] = (double)f[0][index1][index2] > 1E-09 ? numArray3[index3][index1][index2] * f[0][index1][index2] : 0.0f;
+                                        f[index3][index1][index2] = f[0][index1][index2] > 1E-09 ? numArray3[index3][index1][index2] * f[0][index1][index2] : 0.0f;
                                 }
                             }
                             return f;
@@ -1240,13 +1240,13 @@ namespace EVRALIX.EFDC
         /// </summary>
         public float[][][] ReadField_1_0_0(Parameters parId, int timeIdx, int[] cellIdx = null)
         {
-            float[][][] f = (float[][][])null;
+            float[][][] f = null;
             this.ReadBuffer(timeIdx);
             int num = (3 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * 3) * 4;
             switch (parId)
             {
                 case Parameters.Bed_Toxics:
-                    return (float[][][])null;
+                    return null;
                 case Parameters.Bed_Top:
                     ArrayResize.Resize3D<float>(ref f, 1, this.m_LC, this.m_KB);
                     for (int index1 = 0; index1 < this.m_LC; ++index1)
@@ -1256,7 +1256,7 @@ namespace EVRALIX.EFDC
                             // Layer values come after the leading 3 floats and all class blocks, 3
                             // floats per layer, with the top flag first.
                             int num1 = index1 * num + (this.m_NSCM * (3 + this.m_KB) + index2 * 3 + 3) * 4;
-                            f[0][index1][index2] = (float)BitConverter.ToInt32(this.m_Buffer, num1);
+                            f[0][index1][index2] = BitConverter.ToInt32(this.m_Buffer, num1);
                         }
                     }
                     return f;
@@ -1358,7 +1358,7 @@ namespace EVRALIX.EFDC
                     switch (parId)
                     {
                         case Parameters.Bed_Mass:
-                            float[][][] numArray3 = (float[][][])null;
+                            float[][][] numArray3 = null;
                             ArrayResize.Resize3D<float>(ref numArray3, this.m_NSCM, this.m_LC, this.m_KB);
                             for (int index1 = 0; index1 < this.m_LC; ++index1)
                             {
@@ -1379,7 +1379,7 @@ namespace EVRALIX.EFDC
                                 {
                                     f[0][index1][index2] = 10000f * numArray1[index1][index2];
                                     for (int index3 = this.m_NSCM - 1; index3 >= 0; --index3)
-                                        f[index3][index1][index2] = (double)f[0][index1][index2] > 1E-09 ? numArray3[index3][index1][index2] * f[0][index1][index2] : 0.0f;
+                                        f[index3][index1][index2] = f[0][index1][index2] > 1E-09 ? numArray3[index3][index1][index2] * f[0][index1][index2] : 0.0f;
                                 }
                             }
                             return f;
@@ -1400,8 +1400,8 @@ namespace EVRALIX.EFDC
                             }
                             return f;
                         case Parameters.Bed_Porosity:
-                            float[][][] numArray4 = (float[][][])null;
-                            float[][][] numArray5 = (float[][][])null;
+                            float[][][] numArray4 = null;
+                            float[][][] numArray5 = null;
                             ArrayResize.Resize3D<float>(ref numArray4, this.m_NSCM, this.m_LC, this.m_KB);
                             ArrayResize.Resize3D<float>(ref numArray5, this.m_NSCM, this.m_LC, this.m_KB);
                             // Here the class masses are read from a field-major offset rather than
@@ -1429,7 +1429,7 @@ namespace EVRALIX.EFDC
                                 for (int index2 = 0; index2 < this.m_KB; ++index2)
                                 {
                                     f[0][index1][index2] = OutputBedZLJ.BedPorosity(numArray2[index1][index2], this.SSG);
-                                    if ((double)numArray4[0][index1][index2] <= 1E-09)
+                                    if (numArray4[0][index1][index2] <= 1E-09)
                                         f[0][index1][index2] = (float)this.m_model.SedimentBed.BEDPORC;
                                 }
                             }
@@ -1447,7 +1447,7 @@ namespace EVRALIX.EFDC
         /// </summary>
         public float[][][] ReadField_1_0_2(Parameters parId, int timeIdx, int[] cellIdx = null)
         {
-            float[][][] f = (float[][][])null;
+            float[][][] f = null;
             if (this.m_Buffer == null || this.m_TimeIdx != timeIdx)
             {
                 this.m_TimeIdx = timeIdx;
@@ -1456,7 +1456,7 @@ namespace EVRALIX.EFDC
                     this.Open(false);
                 // Seeks to the start of the time block and skips the block lead-in, then
                 // reads FieldSize bytes.
-                long num = this.m_HeaderSize + (long)timeIdx * this.m_BlockSize + this.m_FieldOffset;
+                long num = this.m_HeaderSize + timeIdx * this.m_BlockSize + this.m_FieldOffset;
                 this.m_Stream.Position = num;
                 this.m_Buffer = this.m_Reader.ReadBytes((int)this.m_FieldSize);
                 if (!isOpened)
@@ -1466,7 +1466,7 @@ namespace EVRALIX.EFDC
             switch (parId)
             {
                 case Parameters.Bed_Toxics:
-                    return (float[][][])null;
+                    return null;
                 case Parameters.Bed_Top:
                     // Version 102 has one bed layer, so the top layer is always 1.
                     f = ArrayResize.Assign<float>(1, this.m_LC, 1, 1f);
@@ -1526,7 +1526,7 @@ namespace EVRALIX.EFDC
                     switch (parId)
                     {
                         case Parameters.Bed_Mass:
-                            float[][][] numArray3 = (float[][][])null;
+                            float[][][] numArray3 = null;
                             ArrayResize.Resize3D<float>(ref numArray3, this.m_NSCM, this.m_LC, 1);
                             for (int index1 = 0; index1 < this.m_LC; ++index1)
                             {
@@ -1542,7 +1542,7 @@ namespace EVRALIX.EFDC
                                 for (int index2 = 0; index2 < this.m_NSCM; ++index2)
                                 {
                                     f[index2][index1][0] = 10000f * numArray1[index2][index1];
-                                    f[index2][index1][0] = (double)f[index2][index1][0] > 1E-09 ? numArray3[index2][index1][0] * f[index2][index1][0] : 0.0f;
+                                    f[index2][index1][0] = f[index2][index1][0] > 1E-09 ? numArray3[index2][index1][0] * f[index2][index1][0] : 0.0f;
                                 }
                             }
                             return f;
@@ -1569,7 +1569,7 @@ namespace EVRALIX.EFDC
                             }
                             return f;
                         case Parameters.Bed_Porosity:
-                            float[][][] numArray4 = (float[][][])null;
+                            float[][][] numArray4 = null;
                             ArrayResize.Resize3D<float>(ref numArray4, this.m_NSCM, this.m_LC, this.m_KB);
                             for (int index1 = 0; index1 < this.m_LC; ++index1)
                             {
@@ -1583,7 +1583,7 @@ namespace EVRALIX.EFDC
                                 {
                                     float dryDensity = OutputBedZLJ.BedDryDensity(numArray1[index2][index1], numArray2[index2][index1]);
                                     f[index2][index1][0] = OutputBedZLJ.BedPorosity(dryDensity, this.SSG);
-                                    if ((double)numArray4[0][index1][0] <= 1E-09)
+                                    if (numArray4[0][index1][0] <= 1E-09)
                                         f[index2][index1][0] = (float)this.m_model.SedimentBed.BEDPORC;
                                 }
                             }
@@ -1601,17 +1601,17 @@ namespace EVRALIX.EFDC
         /// </summary>
         public override float[][][] ReadData(Parameters parId, int timeIdx, int[] cellIdx = null)
         {
-            float[][][] numArray = (float[][][])null;
+            float[][][] numArray = null;
             int num = timeIdx == 0 ? 0 : 1;
             if (timeIdx > this.SnapShots)
-                return (float[][][])null;
+                return null;
             SedimentModule sedimentModule = this.m_model.SedimentModule;
             if (num == 1)
             {
                 // Full-grid reads dispatch on version: 8400 and above, 102, 100, then everything
                 // else as 8300.
                 if (cellIdx == null)
-                    numArray = this.m_ver < (ushort)8400 ? (this.m_ver != (ushort)100 ? (this.m_ver != (ushort)102 ? this.ReadField_8_3_0(parId, timeIdx, cellIdx) : this.ReadField_1_0_2(parId, timeIdx, cellIdx)) : this.ReadField_1_0_0(parId, timeIdx, cellIdx)) : this.ReadField_8_4_0(parId, timeIdx, cellIdx);
+                    numArray = this.m_ver < 8400 ? (this.m_ver != 100 ? (this.m_ver != 102 ? this.ReadField_8_3_0(parId, timeIdx, cellIdx) : this.ReadField_1_0_2(parId, timeIdx, cellIdx)) : this.ReadField_1_0_0(parId, timeIdx, cellIdx)) : this.ReadField_8_4_0(parId, timeIdx, cellIdx);
                 else
                     return this.ReadCellBedOut(parId, timeIdx, cellIdx);
             }
@@ -1624,7 +1624,7 @@ namespace EVRALIX.EFDC
                         numArray[0] = new float[1][];
                         // The initial top layer is returned as a single row holding one value per
                         // cell, converted from int.
-                        numArray[0][0] = Array.ConvertAll<int, float>(sedimentModule.TopLayerIC, (Converter<int, float>)(x => (float)x));
+                        numArray[0][0] = Array.ConvertAll<int, float>(sedimentModule.TopLayerIC, x => x);
                         return numArray;
                     case Parameters.Bed_Mass:
                         return sedimentModule.MassIC;
@@ -1660,12 +1660,12 @@ namespace EVRALIX.EFDC
         {
             // Only parameters registered during the scan can be read; others give null.
             if (!this.m_items.ContainsKey(parId))
-                return (float[][][])null;
+                return null;
             OutputItem outputItem = this.m_items[parId];
             int layers = outputItem.Layers;
             int classes = outputItem.Classes;
             int length = cellIdx == null ? this.m_LC : cellIdx.Length;
-            float[][][] f = (float[][][])null;
+            float[][][] f = null;
             ArrayResize.Resize3D<float>(ref f, classes, length, layers);
             bool isOpened = this.m_IsOpened;
             // When the file was closed, it is opened here and closed again at the end, so the
@@ -1680,7 +1680,7 @@ namespace EVRALIX.EFDC
                     // Record position: header, plus whole time blocks, plus the block lead-in,
                     // plus the cell number times the cell record size, plus the field offset
                     // within the record.
-                    this.m_Stream.Position = (long)(this.m_HeaderSize + (long)timeIdx * this.m_BlockSize + this.m_FieldOffset + (long)numIdx * this.m_CellSize) + outputItem.Offset;
+                    this.m_Stream.Position = this.m_HeaderSize + timeIdx * this.m_BlockSize + this.m_FieldOffset + (long)numIdx * this.m_CellSize + outputItem.Offset;
                     int count = outputItem.Classes * outputItem.Layers;
                     byte[] buffer = this.m_Reader.ReadBytes(count * 4);
                     int num5 = 0;
@@ -1720,7 +1720,7 @@ namespace EVRALIX.EFDC
                     {
                         if (parId == Parameters.Bed_Top)
                         {
-                            f[0][index][index1] = (float)BitConverter.ToInt32(buffer, num5);
+                            f[0][index][index1] = BitConverter.ToInt32(buffer, num5);
                             num5 += 4;
                         }
                         if (parId == Parameters.Bed_Mass)
@@ -1750,7 +1750,7 @@ namespace EVRALIX.EFDC
           int timeIdx,
           int[] cellIdx = null)
         {
-            if (!((IEnumerable<Parameters>)new Parameters[5]
+            if (!(new Parameters[5]
             {
         Parameters.Bed_TAU,
         Parameters.Bed_D50,
@@ -1758,12 +1758,12 @@ namespace EVRALIX.EFDC
         Parameters.Bed_Frac,
         Parameters.Bed_Thick
             }).Contains<Parameters>(parId) || !this.m_items.ContainsKey(parId))
-                return (float[][][])null;
+                return null;
             OutputItem outputItem = this.m_items[parId];
             int layers = outputItem.Layers;
             int classes = outputItem.Classes;
             int length = cellIdx == null ? this.m_LC : cellIdx.Length;
-            float[][][] f = (float[][][])null;
+            float[][][] f = null;
             int count;
             byte[] buffer;
             int startIndex = 0;
@@ -1776,7 +1776,7 @@ namespace EVRALIX.EFDC
                 int numIdx = cellIdx == null ? index : cellIdx[index];
                 if (this.m_model.Grid.Cell(numIdx + 1) != null)
                 {
-                    this.m_Stream.Position = (long)(this.m_HeaderSize + (long)timeIdx * this.m_BlockSize + this.m_FieldOffset + (long)numIdx * this.m_CellSize) + outputItem.Offset;
+                    this.m_Stream.Position = this.m_HeaderSize + timeIdx * this.m_BlockSize + this.m_FieldOffset + (long)numIdx * this.m_CellSize + outputItem.Offset;
                     count = outputItem.Classes * outputItem.Layers;
                     buffer = this.m_Reader.ReadBytes(count * 4);
                     startIndex = 0;
@@ -1819,12 +1819,12 @@ namespace EVRALIX.EFDC
           int[] cellIdx = null)
         {
             if (!this.m_items.ContainsKey(parId))
-                return (float[][][])null;
+                return null;
             OutputItem outputItem = this.m_items[parId];
             int layers = outputItem.Layers;
             int classes = outputItem.Classes;
             int length = cellIdx == null ? this.m_LC : cellIdx.Length;
-            float[][][] f = (float[][][])null;
+            float[][][] f = null;
             int count1 = 1;
             byte[] buffer;
             int startIndex = 0;
@@ -1832,7 +1832,7 @@ namespace EVRALIX.EFDC
             bool isOpened = this.m_IsOpened;
             if (!isOpened)
                 this.Open(false);
-            int num4 = (4 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * (3 + (this.m_model.IsToxicsOn ? this.m_NTOX : 0))) * 4 + (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && (int)this.m_ver >= 8300 ? this.m_NTOX : 0) * 4;
+            int num4 = (4 + this.m_NSCM * (3 + this.m_KB) + this.m_KB * (3 + (this.m_model.IsToxicsOn ? this.m_NTOX : 0))) * 4 + (this.m_model.IsToxicsOn && this.NCALC_BL > 0 && m_ver >= 8300 ? this.m_NTOX : 0) * 4;
             for (int index1 = 0; index1 < length; ++index1)
             {
                 int num5 = cellIdx == null ? index1 : cellIdx[index1];
@@ -1840,7 +1840,7 @@ namespace EVRALIX.EFDC
                 {
                     // This is the start of this cell's record in the requested time block. Leading
                     // floats are then reached by skipping 0, 4, 8 or 12 bytes.
-                    this.m_Stream.Position = this.m_HeaderSize + (long)timeIdx * this.m_BlockSize + this.m_FieldOffset + (long)num5 * (long)num4;
+                    this.m_Stream.Position = this.m_HeaderSize + timeIdx * this.m_BlockSize + this.m_FieldOffset + num5 * (long)num4;
                     if (parId == Parameters.Bed_TAU)
                     {
                         buffer = this.m_Reader.ReadBytes(count1 * 4);
@@ -1868,32 +1868,32 @@ namespace EVRALIX.EFDC
                     {
                         // The stream is reset to the record start for every class, because each
                         // read above moved it forward.
-                        this.m_Stream.Position = this.m_HeaderSize + (long)timeIdx * this.m_BlockSize + this.m_FieldOffset + (long)num5 * (long)num4;
+                        this.m_Stream.Position = this.m_HeaderSize + timeIdx * this.m_BlockSize + this.m_FieldOffset + num5 * (long)num4;
                         startIndex = 0;
                         if (parId == Parameters.Bed_Load)
                         {
-                            this.m_Stream.Position += (long)(index2 * (3 + this.m_KB) * 4 + 16);
+                            this.m_Stream.Position += index2 * (3 + this.m_KB) * 4 + 16;
                             buffer = this.m_Reader.ReadBytes(count1 * 4);
                             f[index2][index1][0] = BitConverter.ToSingle(buffer, startIndex);
                             startIndex += 4;
                         }
                         if (parId == Parameters.Bed_LoadX)
                         {
-                            this.m_Stream.Position += (long)(index2 * (3 + this.m_KB) * 4 + 20);
+                            this.m_Stream.Position += index2 * (3 + this.m_KB) * 4 + 20;
                             buffer = this.m_Reader.ReadBytes(count1 * 4);
                             f[index2][index1][0] = BitConverter.ToSingle(buffer, startIndex);
                             startIndex += 4;
                         }
                         if (parId == Parameters.Bed_LoadY)
                         {
-                            this.m_Stream.Position += (long)(index2 * (3 + this.m_KB) * 4 + 24);
+                            this.m_Stream.Position += index2 * (3 + this.m_KB) * 4 + 24;
                             buffer = this.m_Reader.ReadBytes(count1 * 4);
                             f[index2][index1][0] = BitConverter.ToSingle(buffer, startIndex);
                             startIndex += 4;
                         }
                         if (parId == Parameters.Bed_Frac)
                         {
-                            this.m_Stream.Position += (long)(index2 * (3 + this.m_KB) * 4 + 28);
+                            this.m_Stream.Position += index2 * (3 + this.m_KB) * 4 + 28;
                             buffer = this.m_Reader.ReadBytes(this.m_KB * 4);
                             startIndex = 0;
                             for (int index3 = 0; index3 < this.m_KB; ++index3)
@@ -1907,7 +1907,7 @@ namespace EVRALIX.EFDC
                     {
                         // This skips the header floats and all class blocks to reach the first
                         // layer, then reads the whole layer section in one go.
-                        this.m_Stream.Position += (long)(this.m_NSCM * (3 + this.m_KB) * 4 + 16);
+                        this.m_Stream.Position += this.m_NSCM * (3 + this.m_KB) * 4 + 16;
                         count1 = this.m_model.IsToxicsOn ? this.m_KB * (3 + this.m_NTOX) : this.m_KB * 3;
                         buffer = this.m_Reader.ReadBytes(count1 * 4);
                         startIndex = 0;
@@ -1919,7 +1919,7 @@ namespace EVRALIX.EFDC
                             startIndex = this.m_model.IsToxicsOn ? index2 * (3 + this.m_NTOX) * 4 : index2 * 3 * 4;
                             if (parId == Parameters.Bed_Top)
                             {
-                                f[0][index1][index2] = (float)BitConverter.ToInt32(buffer, startIndex);
+                                f[0][index1][index2] = BitConverter.ToInt32(buffer, startIndex);
                                 startIndex += 4;
                             }
                             if (parId == Parameters.Bed_Mass)
@@ -1945,10 +1945,10 @@ namespace EVRALIX.EFDC
                             }
                         }
                     }
-                    if ((int)this.m_ver >= 8300 && this.m_model.IsToxicsOn && this.NCALC_BL > 0 && parId == Parameters.Bed_ToxicLoad)
+                    if (m_ver >= 8300 && this.m_model.IsToxicsOn && this.NCALC_BL > 0 && parId == Parameters.Bed_ToxicLoad)
                     {
-                        this.m_Stream.Position += (long)(this.m_NSCM * (3 + this.m_KB) * 4);
-                        this.m_Stream.Position += this.m_model.IsToxicsOn ? (long)this.m_KB * (long)(3 + this.m_NTOX) : (long)(this.m_KB * 3 + 16);
+                        this.m_Stream.Position += this.m_NSCM * (3 + this.m_KB) * 4;
+                        this.m_Stream.Position += this.m_model.IsToxicsOn ? m_KB * (long)(3 + this.m_NTOX) : this.m_KB * 3 + 16;
                         buffer = this.m_Reader.ReadBytes(this.m_NTOX * 4);
                         startIndex = 0;
                         for (int index2 = 0; index2 < this.m_NTOX; ++index2)
@@ -1969,11 +1969,11 @@ namespace EVRALIX.EFDC
         /// </summary>
         public override float[][][] ReadCellData(Parameters parId, int timeIdx, int[] cellIdx = null)
         {
-            if ((int)this.m_ver >= 8400)
+            if (m_ver >= 8400)
                 return this.ReadCell_084(parId, timeIdx, cellIdx, true);
-            if ((int)this.m_ver == 100)
+            if (m_ver == 100)
                 return this.ReadData100_Cell(parId, timeIdx, cellIdx);
-            return (int)this.m_ver == 102 ? this.ReadData102_Cell(parId, timeIdx, cellIdx) : this.ReadData8300_Cell(parId, timeIdx, cellIdx);
+            return m_ver == 102 ? this.ReadData102_Cell(parId, timeIdx, cellIdx) : this.ReadData8300_Cell(parId, timeIdx, cellIdx);
         }
 
         /// <summary>
@@ -1986,16 +1986,16 @@ namespace EVRALIX.EFDC
           int timeIdx,
           int[] cellIdx = null)
         {
-            float[][][] f1 = (float[][][])null;
-            float[][][] f2 = (float[][][])null;
+            float[][][] f1 = null;
+            float[][][] f2 = null;
             float[][][] f3 = this.ReadCellData(parId, timeIdx, cellIdx);
             int length = cellIdx == null ? this.m_model.Grid.LC : cellIdx.Length;
             switch (parId)
             {
                 case Parameters.Bed_Top:
-                    float[][][] numArray1 = (float[][][])null;
+                    float[][][] numArray1 = null;
                     ArrayResize.Resize3D<float>(ref numArray1, 1, length, this.m_KB);
-                    if (this.m_ver != (ushort)102)
+                    if (this.m_ver != 102)
                     {
                         f1 = this.ReadCellData(Parameters.Bed_Mass, timeIdx, cellIdx);
                         f2 = this.ReadCellData(Parameters.Bed_DryDensity, timeIdx, cellIdx);
@@ -2020,15 +2020,15 @@ namespace EVRALIX.EFDC
                     // The search for the top layer runs over one layer for version 102 and over
                     // the model layer count otherwise. The result is the 1-based first layer
                     // thicker than 1e-7, or the layer count when none is.
-                    int num1 = this.m_ver == (ushort)102 ? 1 : this.m_model.KB;
+                    int num1 = this.m_ver == 102 ? 1 : this.m_model.KB;
                     for (int index1 = 0; index1 < length; ++index1)
                     {
-                        f3[0][index1][0] = (float)num1;
+                        f3[0][index1][0] = num1;
                         for (int index2 = 0; index2 < num1; ++index2)
                         {
-                            if ((double)numArray1[0][index1][index2] > 1E-07)
+                            if (numArray1[0][index1][index2] > 1E-07)
                             {
-                                f3[0][index1][0] = (float)(index2 + 1);
+                                f3[0][index1][0] = index2 + 1;
                                 break;
                             }
                         }
@@ -2056,7 +2056,7 @@ namespace EVRALIX.EFDC
                 case Parameters.Bed_Frac:
                     return f3;
                 case Parameters.Bed_Mass:
-                    float[][][] numArray2 = (float[][][])null;
+                    float[][][] numArray2 = null;
                     ArrayResize.Resize3D<float>(ref numArray2, this.m_NSCM, length, this.m_KB);
                     float[][][] f4 = this.ReadCellData(Parameters.Bed_Frac, timeIdx, cellIdx);
                     for (int index1 = 0; index1 < length; ++index1)
@@ -2068,12 +2068,12 @@ namespace EVRALIX.EFDC
                             // below 1e-9 give zero for every class.
                             f3[0][index1][index2] = 10000f * f3[0][index1][index2];
                             for (int index3 = 0; index3 < this.m_NSCM; ++index3)
-                                numArray2[index3][index1][index2] = (double)f3[0][index1][index2] > 1E-09 ? f4[index3][index1][index2] * f3[0][index1][index2] : 0.0f;
+                                numArray2[index3][index1][index2] = f3[0][index1][index2] > 1E-09 ? f4[index3][index1][index2] * f3[0][index1][index2] : 0.0f;
                         }
                     }
                     return numArray2;
                 case Parameters.Bed_Thick:
-                    if (this.m_ver != (ushort)102)
+                    if (this.m_ver != 102)
                     {
                         f1 = this.ReadCellData(Parameters.Bed_Mass, timeIdx, cellIdx);
                         f2 = this.ReadCellData(Parameters.Bed_DryDensity, timeIdx, cellIdx);
@@ -2088,7 +2088,7 @@ namespace EVRALIX.EFDC
                         f3 = this.ReadCellData(Parameters.Bed_Thick, timeIdx, cellIdx);
                     return f3;
                 case Parameters.Bed_WetDensity:
-                    if (this.m_ver != (ushort)102)
+                    if (this.m_ver != 102)
                     {
                         f2 = this.ReadCellData(Parameters.Bed_DryDensity, timeIdx, cellIdx);
                         ArrayResize.Resize3D<float>(ref f3, 1, length, this.m_KB);
@@ -2116,7 +2116,7 @@ namespace EVRALIX.EFDC
                 case Parameters.Bed_DryDensity:
                     // The 1000 scaling is applied only for 8400+ files; older versions return the
                     // raw values read.
-                    if (this.m_ver >= (ushort)8400)
+                    if (this.m_ver >= 8400)
                     {
                         f2 = this.ReadCellData(Parameters.Bed_DryDensity, timeIdx, cellIdx);
                         ArrayResize.Resize3D<float>(ref f3, 1, length, this.m_KB);
@@ -2128,10 +2128,10 @@ namespace EVRALIX.EFDC
                     }
                     return f3;
                 case Parameters.Bed_Porosity:
-                    float[][][] numArray3 = (float[][][])null;
+                    float[][][] numArray3 = null;
                     ArrayResize.Resize3D<float>(ref numArray3, 1, length, this.m_KB);
                     f1 = this.ReadCellData(Parameters.Bed_Mass, timeIdx, cellIdx);
-                    if (this.m_ver != (ushort)102)
+                    if (this.m_ver != 102)
                     {
                         f2 = this.ReadCellData(Parameters.Bed_DryDensity, timeIdx, cellIdx);
                         ArrayResize.Resize3D<float>(ref f3, 1, length, this.m_KB);

@@ -457,7 +457,7 @@ namespace EVRALIX.EFDC
                 // From 7300 all particles of a record are read in one block, 5 or 6 ints each, and
                 // decoded from the buffer.
                 buf = new byte[LD * f];
-                buf = m_Reader.ReadBytes((int)(LD * f * 4));
+                buf = m_Reader.ReadBytes(LD * f * 4);
             }
 
             if (m_model.LPTModule.DrifterXYZScale == 0)
@@ -510,9 +510,9 @@ namespace EVRALIX.EFDC
                     // scale 100: stored 12345 gives 123.45.
                     var f = 1.0 / m_model.LPTModule.DrifterXYZScale;
 
-                    drifter.X[0] = (double)(f * BitConverter.ToInt32(buf, n));
+                    drifter.X[0] = f * BitConverter.ToInt32(buf, n);
                     n += 4;
-                    drifter.Y[0] = (double)(f * BitConverter.ToInt32(buf, n));
+                    drifter.Y[0] = f * BitConverter.ToInt32(buf, n);
                     n += 4;
                     drifter.Z[0] = (float)(f * BitConverter.ToInt32(buf, n));
                     n += 4;

@@ -168,7 +168,7 @@ namespace EVRALIX.EFDC
       m_FieldSize = pos * m_LC;
       m_BlockSize = m_FieldSize + m_FieldOffset;
       // The header is five 32-bit integers, 20 bytes.
-      m_HeaderSize = (int)(sizeof(int) * 4 + sizeof(int) * 1);
+      m_HeaderSize = sizeof(int) * 4 + sizeof(int) * 1;
       m_CellSize = pos;
       return true;
     }
@@ -226,7 +226,7 @@ namespace EVRALIX.EFDC
         m_TimeIsDouble = true;
       }
 
-      m_HeaderSize = (int)(sizeof(int) * 4 + sizeof(int) * 1);
+      m_HeaderSize = sizeof(int) * 4 + sizeof(int) * 1;
       m_CellSize = pos;
       m_FieldSize = pos * m_LC;
       m_BlockSize = m_FieldSize + m_FieldOffset;
@@ -273,7 +273,7 @@ namespace EVRALIX.EFDC
       // required here.
       m_LC = m_model.Grid.LC;
       // This header is only two integers, 8 bytes.
-      m_HeaderSize = (int)(sizeof(int) * 1 + sizeof(int) * 1);
+      m_HeaderSize = sizeof(int) * 1 + sizeof(int) * 1;
       m_CellSize = pos;
       m_BlockSize = m_CellSize * m_LC + m_FieldOffset;
       m_FieldSize = m_BlockSize - m_FieldOffset;

@@ -164,7 +164,7 @@ namespace EVRALIX.EFDC
 				int cnt = itm.Size / cLs;
 				int ksb, kb;
 				var data = new float[cLs][];
-				long offs = m_HeaderSize + ((long)timeIdx * m_BlockSize) + m_FieldOffset + itm.Offset;
+				long offs = m_HeaderSize + (timeIdx * m_BlockSize) + m_FieldOffset + itm.Offset;
 
 				for (int cl = 0; cl < cLs; cl++)
 				{
@@ -237,7 +237,7 @@ namespace EVRALIX.EFDC
 				Open(false);
 
 			long head = m_HeaderSize + (timeIdx * m_BlockSize) + m_FieldOffset;
-			m_Stream.Position = head + (long)itm.Offset;
+			m_Stream.Position = head + itm.Offset;
 			byte[] buffer = m_Reader.ReadBytes(n * 4);
 
 			if (!wasOpened)

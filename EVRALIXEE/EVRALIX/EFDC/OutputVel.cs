@@ -453,7 +453,7 @@ namespace EVRALIX.EFDC
                     values[d] = new float[lm];
                 }
                 long offset = m_HeaderSize + timeIdx * m_BlockSize + m_FieldOffset;
-                int stride = (int)(m_LayerSize / m_Sizeof);
+                int stride = m_LayerSize / m_Sizeof;
 
                 if (IsSGZ(ForceSGZ))
                 {

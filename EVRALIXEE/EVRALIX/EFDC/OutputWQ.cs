@@ -341,7 +341,7 @@ namespace EVRALIX.EFDC {
             m_CellSize = 0;
             // num counts the floats in one snapshot, and the block adds the 8-byte time stamp on
             // top.
-            m_FieldSize = 4L * (long)num;
+            m_FieldSize = 4L * num;
             m_BlockSize = m_FieldSize + m_FieldOffset;
             return true;
         }
@@ -1035,7 +1035,7 @@ namespace EVRALIX.EFDC {
                     // With sigma-zed the cell position is scaled by the number of saved variables
                     // because values are interleaved per layer. Otherwise the fixed per-cell size
                     // m_CellSize is used.
-                    num5 = IsSGZ(ForceSGZ) ? (num5 + GetCellPositionSGZ(cellIdx) * nWQSaved) : (num5 + (long)(cellIdx * m_CellSize));
+                    num5 = IsSGZ(ForceSGZ) ? (num5 + GetCellPositionSGZ(cellIdx) * nWQSaved) : (num5 + cellIdx * m_CellSize);
                     m_Stream.Position = num5;
                     array = m_Reader.ReadBytes(num4);
                     if (clsIdx > 0 && clsIdx <= outputItem.Classes) {

@@ -90,7 +90,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && ((q.Value.View3D != 0) && ((q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_3D) != 0)))
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && ((q.Value.View3D != 0) && ((q.Value.ViewOpt & Parameter.Parameter.VIEW_3D) != 0)))
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -106,7 +106,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & Parameter.Parameter.VIEW_2DH) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -122,7 +122,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None  && q.Value.IsEditable && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None  && q.Value.IsEditable && (q.Value.ViewOpt & Parameter.Parameter.VIEW_2DH) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -139,7 +139,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DV) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & Parameter.Parameter.VIEW_2DV) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -170,7 +170,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_VP) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & Parameter.Parameter.VIEW_VP) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -224,7 +224,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_LP) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & Parameter.Parameter.VIEW_LP) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -253,7 +253,7 @@ namespace EVRALIX.EFDC
         {
             Dictionary<Group, string> mapping = new Dictionary<Group, string>();
             var groups = m_qnts
-                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_TS) != 0)
+                .Where(q => q.Value.Active && q.Value.ID != EVRALIX.EFDC.Parameters.None && (q.Value.ViewOpt & Parameter.Parameter.VIEW_TS) != 0)
                 .GroupBy(q => q.Value.Group, (k, g) => k)
                 .Select(q => q)
                 .ToList();
@@ -317,30 +317,30 @@ namespace EVRALIX.EFDC
         /// </summary>
         public List<Parameter.Parameter> GetParametersView3D()
         {
-            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_3D) != 0)).ToList();
+            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & Parameter.Parameter.VIEW_3D) != 0)).ToList();
         }
         public List<Parameter.Parameter> GetParametersView2DV()
         {
-            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DV) != 0)).ToList();
+            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & Parameter.Parameter.VIEW_2DV) != 0)).ToList();
         }
         public List<Parameter.Parameter> GetParametersView2DH()
         {
-            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_2DH) != 0)).ToList();
+            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & Parameter.Parameter.VIEW_2DH) != 0)).ToList();
         }
 
         public List<Parameter.Parameter> GetParametersViewLP()
         {
-            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_LP) != 0)).ToList();
+            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & Parameter.Parameter.VIEW_LP) != 0)).ToList();
         }
 
         public List<Parameter.Parameter> GetParametersViewVP()
         {
-            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_VP) != 0)).ToList();
+            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & Parameter.Parameter.VIEW_VP) != 0)).ToList();
         }
 
         public List<Parameter.Parameter> GetParametersViewTS()
         {
-            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & (Int32)EVRALIX.EFDC.Parameter.Parameter.VIEW_TS) != 0)).ToList();
+            return (from p in m_qnts select p.Value).Where(v => ((v.ViewOpt & Parameter.Parameter.VIEW_TS) != 0)).ToList();
         }
 
         /// <summary>

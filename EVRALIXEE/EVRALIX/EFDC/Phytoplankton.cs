@@ -193,7 +193,7 @@ public class PhytoplanktonGrowth
     public float nitrogen_half_saturation = (float)0.01;
     public float silica_half_saturation = (float)0.05;
     public float CO2_half_saturation = (float)0.01;
-    public float halved_microsystis_growth_salinity = (float)1;
+    public float halved_microsystis_growth_salinity = 1;
     public float optimal_depth = (float)0.065;
     public float plant_density_half_saturation_factor = (float)6.5;
     public float minimum_biomass = (float)0.01;

@@ -667,7 +667,7 @@ namespace EVRALIX.EFDC
                             double dy = b.y - a.y;
                             var spd = Math.Sqrt(dx * dx + dy * dy);
                             track.track[j].s = (float)(spd / (deltaT + 1E-6));
-                            track.track[j].s = (float)Math.Min(track.track[j].s, 20);
+                            track.track[j].s = Math.Min(track.track[j].s, 20);
                         }
                     }
                     if (j == 1 && track.track[0].s == -999)

@@ -198,11 +198,11 @@ namespace EVRALIX.EFDC
                     {
                         // Adds up the per-cell flows rather than using QConstTotal, and passes the
                         // total to each constituent section.
-                        foreach (BcFlowCell c in grpBc.Cells) sumQ += (float)c.QSSE;
+                        foreach (BcFlowCell c in grpBc.Cells) sumQ += c.QSSE;
                     }
                     else if (grpBc.Cells[0].Type == BoundaryType.JetPlume)
                     {
-                        foreach (BcJetPlumeCell c in grpBc.Cells) sumQ += (float)c.QQJP;
+                        foreach (BcJetPlumeCell c in grpBc.Cells) sumQ += c.QQJP;
                     }
                     // Salinity
                     WriteSalinityRows(sw, model, grpBc, sumQ);

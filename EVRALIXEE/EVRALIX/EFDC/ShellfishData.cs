@@ -41,7 +41,7 @@ namespace EVRALIX.EFDC
                 }
 
                 this.number_of_species = this.species.Count;
-                this.wq_interact_flag = (int) shellfish.ISHFWQ;
+                this.wq_interact_flag = shellfish.ISHFWQ;
             }
             else
             {

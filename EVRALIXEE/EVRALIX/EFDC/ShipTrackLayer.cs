@@ -565,7 +565,7 @@ namespace EVRALIX.EFDC
             //draw pass track            
             foreach (ShipTrack track in ship.Tracks)
             {
-                track.DrawLine(color, time, (float)this.Gap, this.PastDays, this.FutureDays);
+                track.DrawLine(color, time, Gap, this.PastDays, this.FutureDays);
             }
 
             //draw points at each line

@@ -385,9 +385,9 @@ namespace EVRALIX.EFDC
 				{
 					vInterp = Model.Interpolate_Array(Data.Data[i].X, ref icount, false);
 					icount = -icount;
-					if (vInterp != (double)Model.NoData)
+					if (vInterp != Model.NoData)
 					{
-						var v = new float[2] { (float)Data.Data[i].Y, (float)vInterp };
+						var v = new float[2] { Data.Data[i].Y, (float)vInterp };
 						tss.Add(new DataPoint(Data.Data[i].X, v));
 					}
 				}
@@ -422,7 +422,7 @@ namespace EVRALIX.EFDC
 			for (var i = 0; i < Data.Data.Count; i++)
 			{
 				var v = new float[rank];
-				v[0] = (float)Data.Data[i].Y;
+				v[0] = Data.Data[i].Y;
 				bool hasModel = false;
 				for (int k = 0; k < Model.Count; k++)
 				{
@@ -431,7 +431,7 @@ namespace EVRALIX.EFDC
 					{
 						vInterp = Model[k].Interpolate_Array(Data.Data[i].X, ref icount, false);
 						icount = -icount;
-						if (vInterp != (double)Model[k].NoData)
+						if (vInterp != Model[k].NoData)
 						{
 							v[k + 1] = (float)vInterp;
 							hasModel = true;
@@ -815,7 +815,7 @@ namespace EVRALIX.EFDC
 			if (Data.Count < 1)
 			{
 				iTemp = 0;
-				return (double)(NoData);
+				return NoData;
 			}
 
 			// A single point is returned whatever XVal is.
@@ -827,7 +827,7 @@ namespace EVRALIX.EFDC
 
 			// A negative iTemp is a hint to start the search at index |iTemp|-1. A zero or
 			// positive value starts the search from the first point.
-			if (iTemp < 0) iCurrent = (int)Math.Abs(iTemp) - 1;
+			if (iTemp < 0) iCurrent = Math.Abs(iTemp) - 1;
 			else
 			{
 				iCurrent = 0;

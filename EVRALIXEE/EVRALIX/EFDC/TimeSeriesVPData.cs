@@ -144,7 +144,7 @@ namespace EVRALIX.EFDC
 		{
 			if (tcell == null)
 				return;
-			int sID = (int)station.ClsID;
+			int sID = station.ClsID;
 			EFDC_Layer gL = new EFDC_Layer(1)
 			{
 				Parameter = station.Parameter,
@@ -160,7 +160,7 @@ namespace EVRALIX.EFDC
 			
 			model.Results.GetTimes(model.Results.OutputWS, false, diag);
 			station.L = tcell.ID;
-			station.Elev = (float)tcell.BELV;
+			station.Elev = tcell.BELV;
 			List<Cell> cells = new List<Cell>();
 			cells.Add(tcell);
 			int[] cell1ds = new int[] { tcell.ID - 1 };
@@ -235,8 +235,8 @@ namespace EVRALIX.EFDC
 				{
 					botEs = new float[1];
 					deps = new float[1];
-					botEs[0] = (float)(tcell.BELV);
-					deps[0] = (float)(tcell.Depth);
+					botEs[0] = tcell.BELV;
+					deps[0] = tcell.Depth;
 				}
 				if (diag != null) diag.Text = "Interpolate data";
 				if (diag != null) diag.Text = "";

@@ -28,8 +28,8 @@ namespace EVRALIX.EFDC
 			IWQCB = bc.IWQCB;
 			JWQCB = bc.JWQCB;
 			// bc.IWQOB and bc.WQOBC must be non-null here, or this call fails.
-			IWQOB = (int[])bc.IWQOB.DeepClone();
-			WQOBC = (float[][])bc.WQOBC.DeepClone();
+			IWQOB = bc.IWQOB.DeepClone();
+			WQOBC = bc.WQOBC.DeepClone();
 			ind = bc.ind;
 			L = bc.L;
 		}

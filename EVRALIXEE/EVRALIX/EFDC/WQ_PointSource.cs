@@ -30,12 +30,12 @@ namespace EVRALIX.EFDC
 			this.K = ps.K;
 			this.N = ps.N;
 			this.XPSQ = ps.XPSQ;
-			XPSL = ps.XPSL.DeepClone() as float[];
+			XPSL = ps.XPSL.DeepClone();
 			QSeries = ps.QSeries;
 			CSeries = ps.CSeries;
 			MLSeries = ps.MLSeries;
 			iQSIJ = ps.iQSIJ;
-			WQ = ps.WQ.DeepClone() as float[];
+			WQ = ps.WQ.DeepClone();
 			iGroup = ps.iGroup;
 			QConst = ps.QConst;
 		}

@@ -117,7 +117,7 @@ namespace EVRALIX.EFDC
                                     {
                                         TSS[s][t, k] = 0;
                                         for (int i = 0; i < model.NSED; i++)
-                                            TSS[s][t, k] += (float)retVal[t][i][s][k];
+                                            TSS[s][t, k] += retVal[t][i][s][k];
                                     }
                             }
                             if (model.IsNoncohesiveOn && model.NSND > 0)
@@ -135,7 +135,7 @@ namespace EVRALIX.EFDC
                                             TSS[s][t, k] = 0;
 
                                         for (int i = 0; i < model.NSND; i++)
-                                            TSS[s][t, k] += (float)retVal[t][i][s][k];
+                                            TSS[s][t, k] += retVal[t][i][s][k];
                                     }
                             }                          
                         }
@@ -153,7 +153,7 @@ namespace EVRALIX.EFDC
                                 for (int k = 0; k < gridCount; k++)
                                 {
                                     // Temperature has a single constituent, hence index 0.
-                                    temp[s][t, k] = (float)retVal[t][0][s][k];
+                                    temp[s][t, k] = retVal[t][0][s][k];
                                 }                            
                         }
                     }
@@ -199,7 +199,7 @@ namespace EVRALIX.EFDC
                                 {
                                     // A null read fills the saved rows with NaN rather than
                                     // failing.
-                                    WQ[s][t][n, k] = retVal == null ? float.NaN : (float)retVal[t][r][0][k];
+                                    WQ[s][t][n, k] = retVal == null ? float.NaN : retVal[t][r][0][k];
                                 }
                             }
                             diag.MoveForward();
@@ -279,7 +279,7 @@ namespace EVRALIX.EFDC
             }
             else if (r < model.WQModule.NWQV)
             {
-                result = (float)model.WQModule.WQV[r];
+                result = model.WQModule.WQV[r];
             }
 
             if (overRideIC)

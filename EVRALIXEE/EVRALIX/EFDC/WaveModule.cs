@@ -708,7 +708,7 @@ namespace EVRALIX.EFDC
 
                                         //等于0就不需要进行计算了，并且会出现DSINDS != DSIN，最后得出来主向传播速度为WLEN / TP的情况！
                                         if( Height[k][idx] > 0 )
-                                            CalcRadiationStress((float)pP.Depth, Height[k][idx], (Direction[k][idx] * Constants.DEGtoRAD), Length[k][idx], out Sxx[k][idx], out Sxy[k][idx], out Syy[k][idx]);
+                                            CalcRadiationStress(pP.Depth, Height[k][idx], (Direction[k][idx] * Constants.DEGtoRAD), Length[k][idx], out Sxx[k][idx], out Sxy[k][idx], out Syy[k][idx]);
                                     }
                                 }
                                 pBuf = fi.ReadLine();
@@ -811,7 +811,7 @@ namespace EVRALIX.EFDC
                                         Dissipation[j][cell_idx] = Dissipation[j][cell_idx] / RHO;//excess pressure
                                         //等于0就不需要进行计算了，并且会出现DSINDS != DSIN，最后得出来主向传播速度为WLEN / TP的情况！
                                         if (Height[j][cell_idx] > 0)
-                                            CalcRadiationStress((float)pCell.Depth, Height[j][cell_idx], (Direction[j][cell_idx] * Constants.DEGtoRAD), Length[j][cell_idx], out Sxx[j][cell_idx], out Sxy[j][cell_idx], out Syy[j][cell_idx]);
+                                            CalcRadiationStress(pCell.Depth, Height[j][cell_idx], (Direction[j][cell_idx] * Constants.DEGtoRAD), Length[j][cell_idx], out Sxx[j][cell_idx], out Sxy[j][cell_idx], out Syy[j][cell_idx]);
                                     }
                                     pBuf = fi.ReadLine();
                                     if(pBuf != null)
@@ -842,7 +842,7 @@ namespace EVRALIX.EFDC
                                         Dissipation[j][cell_idx] = Dissipation[j][cell_idx] / RHO;//excess pressure
                                         //等于0就不需要进行计算了，并且会出现DSINDS != DSIN，最后得出来主向传播速度为WLEN / TP的情况！
                                         if (Height[j][cell_idx] > 0)
-                                            CalcRadiationStress((float)pCell.Depth, Height[j][cell_idx], (Direction[j][cell_idx] * Constants.DEGtoRAD), Length[j][cell_idx], out Sxx[j][cell_idx], out Sxy[j][cell_idx], out Syy[j][cell_idx]);
+                                            CalcRadiationStress(pCell.Depth, Height[j][cell_idx], (Direction[j][cell_idx] * Constants.DEGtoRAD), Length[j][cell_idx], out Sxx[j][cell_idx], out Sxy[j][cell_idx], out Syy[j][cell_idx]);
                                     }
 
                                     pBuf = fi.ReadLine();
@@ -1071,7 +1071,7 @@ namespace EVRALIX.EFDC
             {
                 using (StreamWriter so = new StreamWriter(Utilities.LowerFileName(fileName)))
                 {
-                    so.WriteLine("C  {0}", (object)my_model.RunTitle);
+                    so.WriteLine("C  {0}", my_model.RunTitle);
                     so.WriteLine("C  Various EFDC Wave Input Data Formats Provided below:");
                     so.WriteLine("C  EE Wave Type 1 -->  I J WaveHT Dir Period Length Dissipation (Ordered by rows by columns)");
                     so.WriteLine("C  EE Wave Type 2 -->  I J RADSTRES Dir Period Length Dissipation (random order)");
@@ -1220,18 +1220,18 @@ namespace EVRALIX.EFDC
             NTSWV = wave.NTSWV;
             ISSTEAD = wave.ISSTEAD;
             //following properties may vary
-            this.WaveCells = (bool[])wave.WaveCells.DeepClone();
-            this.Times = (double[])wave.Times.DeepClone();
-            this.Height = (float[][])wave.Height.DeepClone();
-            this.Direction = (float[][])wave.Direction.DeepClone();
-            this.Period = (float[][])wave.Period.DeepClone();
-            this.Length = (float[][])wave.Length.DeepClone();
-            this.Dissipation = (float[][])wave.Dissipation.DeepClone();
-            this.Sxx = (float[][])wave.Sxx.DeepClone();
-            this.Sxy = (float[][])wave.Sxy.DeepClone();
-            this.Syy = (float[][])wave.Syy.DeepClone();
-            this.XCEL = (double[])wave.XCEL.DeepClone();
-            this.YCEL = (double[])wave.YCEL.DeepClone();
+            this.WaveCells = wave.WaveCells.DeepClone();
+            this.Times = wave.Times.DeepClone();
+            this.Height = wave.Height.DeepClone();
+            this.Direction = wave.Direction.DeepClone();
+            this.Period = wave.Period.DeepClone();
+            this.Length = wave.Length.DeepClone();
+            this.Dissipation = wave.Dissipation.DeepClone();
+            this.Sxx = wave.Sxx.DeepClone();
+            this.Sxy = wave.Sxy.DeepClone();
+            this.Syy = wave.Syy.DeepClone();
+            this.XCEL = wave.XCEL.DeepClone();
+            this.YCEL = wave.YCEL.DeepClone();
             this.SwanModel = wave.SwanModel;
             //none
             WaveCell = wave.WaveCell;

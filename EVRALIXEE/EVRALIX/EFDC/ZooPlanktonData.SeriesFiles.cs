@@ -71,13 +71,13 @@ namespace EVRALIX.EFDC
                 for (int index1 = 0; index1 < zooplanktonModule.NZOOP; ++index1)
                 {
 
-                    EFDC_Data.m_filename = string.Format("zoosrBC{0}.inp", (object)(index1 + 1));
+                    EFDC_Data.m_filename = string.Format("zoosrBC{0}.inp", index1 + 1);
 
                     ZooPlanktonData.ReadFromZooSRFile(model, data, type, layerCount, classCount, workPath, diag, EFDC_Data.m_filename);
                 }
                 
             }
-            model.NCSER[8] = (int)data.Count;
+            model.NCSER[8] = data.Count;
         }
         public static void ReadFromZooSRFile (
           Model model, List<WaterQualityDataSeries> data, DataSeriesType type, int layerCount,
@@ -275,7 +275,7 @@ namespace EVRALIX.EFDC
             for (index1 = 0; index1 < model.ZoopModule.Classes.Count; ++index1)
             {
                 
-                EFDC_Data.m_filename = string.Format("zoosrBC{0}.inp", (object)(index1 + 1));
+                EFDC_Data.m_filename = string.Format("zoosrBC{0}.inp", index1 + 1);
                 string filePath = System.IO.Path.Combine(strFolder, EFDC_Data.m_filename);
                 try
                 {
@@ -303,7 +303,7 @@ namespace EVRALIX.EFDC
                                 {
                                     if (!string.IsNullOrEmpty(dataSeries.TimeFormat))
                                         timeFormat = "{0," + (object)dataSeries.TimeFormat + "}";
-                                    fo.Write(timeFormat, (object)dataSeries.Times[index4]);
+                                    fo.Write(timeFormat, dataSeries.Times[index4]);
                                     if (dataSeries.IsWeighting) 
                                     {
                                         double num1 = 0.0;
@@ -325,13 +325,13 @@ namespace EVRALIX.EFDC
                                         }
                                         // If every weight is near zero, z stays 0 and the average
                                         // becomes NaN.
-                                        fo.Write(" {0," + dataSeries.Formats[0] + "}", (object)(num1 / z));
+                                        fo.Write(" {0," + dataSeries.Formats[0] + "}", num1 / z);
                                     }
                                     else
                                     {
                                         int index3 = 0;
                                         for (; index3 < dataSeries.ColCnt; ++index3)
-                                            fo.Write(" {0," + dataSeries.Formats[index3] + "}", (object)dataSeries.Values[index1 + num, index4, index3]);
+                                            fo.Write(" {0," + dataSeries.Formats[index3] + "}", dataSeries.Values[index1 + num, index4, index3]);
                                     }
                                     fo.WriteLine();
                                 }

@@ -47,7 +47,7 @@ namespace EVRALIX.EFDC
             try
             {
                 // If the icon cannot be loaded, the dialog simply keeps its default icon.
-                Icon = new System.Drawing.Icon(string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-1142169957)) ^ 1142190769), (object)11));
+                Icon = new System.Drawing.Icon(string.Format(HiddenStrings.EEStrings.Get(unchecked(-(-1142169957)) ^ 1142190769), 11));
             }
             catch
             {

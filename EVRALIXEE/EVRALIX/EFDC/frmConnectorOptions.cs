@@ -56,7 +56,7 @@ namespace EVRALIX.EFDC
 
 		public void ShowValues()
 		{
-			if ((object)this.oLayer != null)
+			if (oLayer != null)
 			{
 				this.txtName.Text = this.oLayer.Name;
 				this.chkVisible.Checked = this.oLayer.IsVisible;
@@ -87,7 +87,7 @@ namespace EVRALIX.EFDC
 
 		private void SetValues()
 		{
-			if ((object)this.oLayer != null)
+			if (oLayer != null)
 			{
 				this.oLayer.Name = this.txtName.Text;
 				this.oLayer.IsVisible = this.chkVisible.Checked;
@@ -137,14 +137,14 @@ namespace EVRALIX.EFDC
 		private void btnSymbolOptions1_Click(object a, EventArgs b)
 		{
 			frmSymbolOptions form = new frmSymbolOptions(this.SymObjPortrait, false);
-			Utilities.SetControlCenter(this.oLayer.Manager.Parent, (Form)form);
+			Utilities.SetControlCenter(this.oLayer.Manager.Parent, form);
 			form.ShowDialog(this.oLayer.Manager.Parent);
 		}
 
 		private void btnSymbolOptions2_Click(object a, EventArgs b)
 		{
 			frmSymbolOptions form = new frmSymbolOptions(this.SymObjLandscape, false);
-			Utilities.SetControlCenter(this.oLayer.Manager.Parent, (Form)form);
+			Utilities.SetControlCenter(this.oLayer.Manager.Parent, form);
 			form.ShowDialog(this.oLayer.Manager.Parent);
 		}
 
@@ -199,7 +199,7 @@ namespace EVRALIX.EFDC
 			this.optLandscape = new RadioButton();
 			this.optPortrait = new RadioButton();
 			this.layerStyle = new LineSettings();
-			this.toolTip1 = new ToolTip((System.ComponentModel.IContainer)this.components);
+			this.toolTip1 = new ToolTip(components);
 			this.grpStyle.SuspendLayout();
 			this.grpFindingOp.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.numBufferCells)).BeginInit();

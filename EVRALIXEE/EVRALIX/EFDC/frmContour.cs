@@ -881,7 +881,7 @@ namespace EVRALIX.EFDC {
             this.radFloat.Text = "Float";
             this.radFloat.UseVisualStyleBackColor = true;
             // numLabelsFormat
-            this.numLabelsFormat.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.numLabelsFormat.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.numLabelsFormat.Location = new System.Drawing.Point(182, 21);
             this.numLabelsFormat.Maximum = new decimal(new int[] { 6, 0, 0, 0 });
             this.numLabelsFormat.Name = "numLabelsFormat";

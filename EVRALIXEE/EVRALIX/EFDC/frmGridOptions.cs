@@ -466,7 +466,7 @@ namespace EVRALIX.EFDC
       //
       // m_visibleCheckBox
       //
-      this.m_visibleCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_visibleCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_visibleCheckBox.Checked = true;
       this.m_visibleCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_visibleCheckBox.Location = new System.Drawing.Point(9, 32);
@@ -479,7 +479,7 @@ namespace EVRALIX.EFDC
       //
       // m_legendCheckBox
       //
-      this.m_legendCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_legendCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_legendCheckBox.Checked = true;
       this.m_legendCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_legendCheckBox.Location = new System.Drawing.Point(130, 32);
@@ -492,7 +492,7 @@ namespace EVRALIX.EFDC
       //
       // m_showEastCheckBox
       //
-      this.m_showEastCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_showEastCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_showEastCheckBox.Checked = true;
       this.m_showEastCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_showEastCheckBox.Location = new System.Drawing.Point(9, 77);
@@ -505,7 +505,7 @@ namespace EVRALIX.EFDC
       //
       // m_showSouthCheckBox
       //
-      this.m_showSouthCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_showSouthCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_showSouthCheckBox.Checked = true;
       this.m_showSouthCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_showSouthCheckBox.Location = new System.Drawing.Point(130, 77);
@@ -539,7 +539,7 @@ namespace EVRALIX.EFDC
       //
       // m_showGridCheckBox
       //
-      this.m_showGridCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_showGridCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_showGridCheckBox.Checked = true;
       this.m_showGridCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_showGridCheckBox.Location = new System.Drawing.Point(10, 54);
@@ -553,7 +553,7 @@ namespace EVRALIX.EFDC
       //
       // m_showOutlineCheckBox
       //
-      this.m_showOutlineCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_showOutlineCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_showOutlineCheckBox.Location = new System.Drawing.Point(130, 54);
       this.m_showOutlineCheckBox.Name = "m_showOutlineCheckBox";
       this.m_showOutlineCheckBox.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -565,7 +565,7 @@ namespace EVRALIX.EFDC
       //
       // m_useCornersCheckBox
       //
-      this.m_useCornersCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_useCornersCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_useCornersCheckBox.Checked = true;
       this.m_useCornersCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_useCornersCheckBox.Location = new System.Drawing.Point(130, 100);
@@ -578,7 +578,7 @@ namespace EVRALIX.EFDC
       //
       // m_viewComboBox
       //
-      this.m_viewComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_viewComboBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_viewComboBox.FormattingEnabled = true;
       this.m_viewComboBox.Items.AddRange(new object[] {
             "None",
@@ -663,7 +663,7 @@ namespace EVRALIX.EFDC
       //
       // m_extrudeCheckBox
       //
-      this.m_extrudeCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_extrudeCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_extrudeCheckBox.Checked = true;
       this.m_extrudeCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_extrudeCheckBox.Location = new System.Drawing.Point(172, 97);
@@ -676,7 +676,7 @@ namespace EVRALIX.EFDC
       //
       // m_sedimentCheckBox
       //
-      this.m_sedimentCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_sedimentCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_sedimentCheckBox.Checked = true;
       this.m_sedimentCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_sedimentCheckBox.Location = new System.Drawing.Point(149, 73);
@@ -689,7 +689,7 @@ namespace EVRALIX.EFDC
       //
       // m_waterCheckBox
       //
-      this.m_waterCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_waterCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_waterCheckBox.Checked = true;
       this.m_waterCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_waterCheckBox.Location = new System.Drawing.Point(52, 50);
@@ -702,7 +702,7 @@ namespace EVRALIX.EFDC
       //
       // m_showLabelsCheckBox
       //
-      this.m_showLabelsCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+      this.m_showLabelsCheckBox.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
       this.m_showLabelsCheckBox.Checked = true;
       this.m_showLabelsCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
       this.m_showLabelsCheckBox.Location = new System.Drawing.Point(9, 100);

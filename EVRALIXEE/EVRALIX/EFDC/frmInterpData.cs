@@ -73,7 +73,7 @@ namespace EVRALIX.EFDC
                 {
                     // Only surfaces are offered as targets, and the one passed in is preselected.
                     int it = cmbFilter.Items.Add((EE_Surface)obj);
-                    if ((object)layer == obj)
+                    if (layer == obj)
                         cmbFilter.SelectedIndex = it;
                 }
                 else if (obj is ScatterLayer)

@@ -252,12 +252,12 @@ namespace EVRALIX.EFDC
             // The zero-anchor box is ticked when the face is open, the anchor is 0, and draft or
             // sill is non-zero. For example, anchor 0 with draft 1.5 ticks it, while anchor 0 with
             // draft 0 and sill 0 leaves it clear.
-            if (!chkMaskWest.Checked && cell.BLANCHORU == 0f && ((double)cell.BLDRAFTU != 0.0 || (double)cell.BLSILLU != 0.0))
+            if (!chkMaskWest.Checked && cell.BLANCHORU == 0f && (cell.BLDRAFTU != 0.0 || cell.BLSILLU != 0.0))
             {
                 chkZeroAnchorWest.Checked = true;
             }
             chkZeroAnchorSouth.Checked = false;
-            if (!chkMaskSouth.Checked && cell.BLANCHORV == 0f && ((double)cell.BLDRAFTV != 0.0 || (double)cell.BLSILLV != 0.0))
+            if (!chkMaskSouth.Checked && cell.BLANCHORV == 0f && (cell.BLDRAFTV != 0.0 || cell.BLSILLV != 0.0))
             {
                 chkZeroAnchorSouth.Checked = true;
             }

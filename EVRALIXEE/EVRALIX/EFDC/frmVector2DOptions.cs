@@ -71,7 +71,7 @@ namespace EVRALIX.EFDC
             UInt32 x, y;
             // The primary screen's dpi sets the initial scale conversion before any paint.
             Screen.PrimaryScreen.GetDpi(DpiType.Default, out x, out y);
-            dpi = (float)x;
+            dpi = x;
             ShowValues(m_velpf);
         }
 

@@ -147,7 +147,7 @@ namespace EVRALIX.EFDC
             // nudLineWidth
             // 
             this.nudLineWidth.DecimalPlaces = 1;
-            this.nudLineWidth.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nudLineWidth.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.nudLineWidth.Increment = new decimal(new int[] { 5, 0, 0, 65536 });
             this.nudLineWidth.Location = new System.Drawing.Point(132, 97);
             this.nudLineWidth.Name = "nudLineWidth";
@@ -158,7 +158,7 @@ namespace EVRALIX.EFDC
             // 
             // nudPosition
             // 
-            this.nudPosition.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nudPosition.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.nudPosition.Increment = new decimal(new int[] { 10, 0, 0, 0 });
             this.nudPosition.Location = new System.Drawing.Point(132, 19);
             this.nudPosition.Name = "nudPosition";
@@ -169,7 +169,7 @@ namespace EVRALIX.EFDC
             // 
             // txtHeadWidth
             // 
-            this.txtHeadWidth.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtHeadWidth.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtHeadWidth.Location = new System.Drawing.Point(132, 71);
             this.txtHeadWidth.Name = "txtHeadWidth";
             this.txtHeadWidth.Size = new System.Drawing.Size(71, 20);
@@ -208,7 +208,7 @@ namespace EVRALIX.EFDC
             // 
             // txtHeadLength
             // 
-            this.txtHeadLength.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtHeadLength.Font = new System.Drawing.Font("", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtHeadLength.Location = new System.Drawing.Point(132, 45);
             this.txtHeadLength.Name = "txtHeadLength";
             this.txtHeadLength.Size = new System.Drawing.Size(71, 20);

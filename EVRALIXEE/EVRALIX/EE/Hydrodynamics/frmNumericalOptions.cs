@@ -235,7 +235,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(424, 170);
             this.btnCancel.Name = "btnCancel";
@@ -247,7 +247,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // 
             // btnOK
             // 
-            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOK.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnOK.Location = new System.Drawing.Point(338, 170);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
@@ -259,7 +259,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // cboConservativeScheme
             // 
             this.cboConservativeScheme.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboConservativeScheme.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboConservativeScheme.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cboConservativeScheme.FormattingEnabled = true;
             this.cboConservativeScheme.Items.AddRange(new object[] {
             "Disabled",
@@ -281,7 +281,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // 
             // txtSteadyConvCriteria
             // 
-            this.txtSteadyConvCriteria.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtSteadyConvCriteria.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtSteadyConvCriteria.Location = new System.Drawing.Point(236, 44);
             this.txtSteadyConvCriteria.Name = "txtSteadyConvCriteria";
             this.txtSteadyConvCriteria.Size = new System.Drawing.Size(83, 20);
@@ -300,7 +300,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // cboInternalPressGradCorr
             // 
             this.cboInternalPressGradCorr.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboInternalPressGradCorr.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cboInternalPressGradCorr.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.cboInternalPressGradCorr.FormattingEnabled = true;
             this.cboInternalPressGradCorr.Items.AddRange(new object[] {
             "Not Included",
@@ -357,7 +357,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // 
             // txtSQVRegStrength
             // 
-            this.txtSQVRegStrength.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtSQVRegStrength.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtSQVRegStrength.Location = new System.Drawing.Point(416, 132);
             this.txtSQVRegStrength.Name = "txtSQVRegStrength";
             this.txtSQVRegStrength.Size = new System.Drawing.Size(83, 20);
@@ -377,7 +377,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // 
             // txtASR
             // 
-            this.txtASR.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtASR.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.txtASR.Location = new System.Drawing.Point(236, 132);
             this.txtASR.Name = "txtASR";
             this.txtASR.Size = new System.Drawing.Size(83, 20);

@@ -380,7 +380,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // 
             // lblDryInterval
             // 
-            this.lblDryInterval.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblDryInterval.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
             this.lblDryInterval.Location = new System.Drawing.Point(337,82);
             this.lblDryInterval.Name = "label12";
             this.lblDryInterval.Size = new System.Drawing.Size(109,20);
@@ -433,7 +433,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(472,238);
             this.btnCancel.Name = "button1";
@@ -444,7 +444,7 @@ namespace EVRALIX.EE.Hydrodynamics
             // 
             // btnOK
             // 
-            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOK.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(386,238);
             this.btnOK.Name = "button2";

@@ -882,12 +882,12 @@ namespace EVRALIX.EFDC.Fields
 
                         NODATA = Utilities.ParseFlt(column[8], NODATA);
                         // Missing time scale and shift default to one day per unit and no shift.
-                        TScale = (n > 9) ? Utilities.ParseFlt(column[9], TScale) : (float)86400;
+                        TScale = (n > 9) ? Utilities.ParseFlt(column[9], TScale) : 86400;
                         TShift = (n > 10) ? Utilities.ParseFlt(column[10], TShift) : 0;
                         if (TScale == 0)
                         {
                             Console.WriteLine("This file is probably not ascii " + FileName);
-                            TScale = (float)86400;
+                            TScale = 86400;
                             TShift = 0;
                         }
                         VScale = (n > 11) ? Utilities.ParseFlt(column[11], VScale) : 1;

@@ -77,7 +77,7 @@ namespace EVRALIX.EFDC.Parameter
       {
         // -2 means the per-cell top layer, read as 1-based from topLayer, so topLayer[j] = 3 reads
         // layer index 2.
-        if (lyrOpt == -2) { iTop = (int)topLayer[j] - 1; iBot = iTop + 1; }
+        if (lyrOpt == -2) { iTop = topLayer[j] - 1; iBot = iTop + 1; }
 
         totalThickness = 0.0f;
         DIA50 = 0.0f;

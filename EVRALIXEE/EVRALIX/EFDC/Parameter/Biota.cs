@@ -254,7 +254,7 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         if (m_UnitOption == WQBioUnitOptions.ug_Chla_Per_L)
                         {
-                            Cal[0][j][i] = data[0][j][i] / (float)wqModule.CChlc;
+                            Cal[0][j][i] = data[0][j][i] / wqModule.CChlc;
                         }
                         else if (m_UnitOption == WQBioUnitOptions.mg_Chla_Per_m2)
                         {
@@ -285,7 +285,7 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         if (m_UnitOption == WQBioUnitOptions.ug_Chla_Per_L)
                         {
-                            Cal[1][j][i] = data[1][j][i] / (float)wqModule.CChld;
+                            Cal[1][j][i] = data[1][j][i] / wqModule.CChld;
                         }
                         else if (m_UnitOption == WQBioUnitOptions.mg_Chla_Per_m2)
                         {
@@ -312,7 +312,7 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         if (m_UnitOption == WQBioUnitOptions.ug_Chla_Per_L)
                         {
-                            Cal[2][j][i] = data[2][j][i] / (float)wqModule.CChlg;
+                            Cal[2][j][i] = data[2][j][i] / wqModule.CChlg;
                         }
                         else if (m_UnitOption == WQBioUnitOptions.mg_Chla_Per_m2)
                         {
@@ -339,7 +339,7 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         if (m_UnitOption == WQBioUnitOptions.ug_Chla_Per_L)
                         {
-                            Cal[3][j][i] = data[3][j][i] / (float)wqModule.CChlg;
+                            Cal[3][j][i] = data[3][j][i] / wqModule.CChlg;
                         }
                         else if (m_UnitOption == WQBioUnitOptions.mg_Chla_Per_m2)
                         {
@@ -504,7 +504,7 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         if (m_UnitOption == WQBioUnitOptions.ug_Chla_Per_L)
                         {
-                            Cal[0][i] = data[0][i] / (float)wqModule.CChlc;
+                            Cal[0][i] = data[0][i] / wqModule.CChlc;
                         }
                         else if (m_UnitOption == WQBioUnitOptions.mg_Chla_Per_m2)
                         {
@@ -525,7 +525,7 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         if (m_UnitOption == WQBioUnitOptions.ug_Chla_Per_L)
                         {
-                            Cal[1][i] = data[1][i] / (float)wqModule.CChld;
+                            Cal[1][i] = data[1][i] / wqModule.CChld;
                         }
                         else if (m_UnitOption == WQBioUnitOptions.mg_Chla_Per_m2)
                         {
@@ -546,7 +546,7 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         if (m_UnitOption == WQBioUnitOptions.ug_Chla_Per_L)
                         {
-                            Cal[2][i] = data[2][i] / (float)wqModule.CChlg;
+                            Cal[2][i] = data[2][i] / wqModule.CChlg;
                         }
                         else if (m_UnitOption == WQBioUnitOptions.mg_Chla_Per_m2)
                         {

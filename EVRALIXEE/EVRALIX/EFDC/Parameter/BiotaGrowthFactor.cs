@@ -155,7 +155,7 @@ namespace EVRALIX.EFDC.Parameter
                     }
                     else
                     {
-                        KeChl = WQM.KeChl * Math.Pow(CMS, (double)WQM.KeChle);
+                        KeChl = WQM.KeChl * Math.Pow(CMS, WQM.KeChle);
                     }
                     KEGW += KeChl;
                 }
@@ -308,8 +308,8 @@ namespace EVRALIX.EFDC.Parameter
                                 // TONNUM is the fraction of the day with light, and SRAVG is
                                 // averaged over all records, dark ones included. An empty day
                                 // counts as fully lit.
-                                TONNUM = (float)NDSER / (float)ND;
-                                SRAVG = SRAVG / (float)ND;
+                                TONNUM = NDSER / (float)ND;
+                                SRAVG = SRAVG / ND;
                             }
                             else
                             {
@@ -802,7 +802,7 @@ namespace EVRALIX.EFDC.Parameter
                         {
                             iLoc = cellIdx == null ? l : cellIdx[l];
                             Cell cell = m_model.Grid.Cells[iLoc];
-                            totDepth = depth != null ? (float)depth[l] : (float)cell.Depth;
+                            totDepth = depth != null ? depth[l] : cell.Depth;
                             retVal[l][t][0] = withdrawal;
                             for (int k = 0; k < retVal[l][t].Length; k++)
                             {
@@ -826,10 +826,10 @@ namespace EVRALIX.EFDC.Parameter
                         {
                             iLoc = cellIdx == null ? l : cellIdx[l];
                             Cell cell = m_model.Grid.Cells[iLoc];
-                            totDepth = depth != null ? (float)depth[l] : (float)cell.Depth;
+                            totDepth = depth != null ? depth[l] : cell.Depth;
                             // The stored bottom elevation is used when the per-time elevation was
                             // not read.
-                            bodyWc = elev != null ? (float)elev[l] : (float)cell.BELV;
+                            bodyWc = elev != null ? elev[l] : cell.BELV;
                             retVal[l][t] = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpts.LayerOption, aggregation[0][l], totDepth, bodyWc, lyrOpts.Level);
 
                             for (int k = 0; k < retVal[l][t].Length; k++)
@@ -938,18 +938,18 @@ namespace EVRALIX.EFDC.Parameter
                 if (lyrOpts.LayerOption == -2 || lyrOpts.LayerOption == -3) //water depth, body elev
                 {
                     depth = j.OutputHF.ReadDataHF(Parameters.WaterDepth, iLoc, loc_size, sID, cell);
-                    float totDepth = depth != null ? (float)depth[0][0] : (float)cell.Depth;
+                    float totDepth = depth != null ? depth[0][0] : cell.Depth;
                     float bodyWc = 0;
                     if (lyrOpts.LayerOption == -3)
                     {
                         depth = j.OutputHF.ReadDataHF(Parameters.Bottom_Elevation, iLoc, loc_size, sID, cell);
-                        bodyWc = depth != null ? (float)depth[0][0] : (float)cell.BELV;
+                        bodyWc = depth != null ? depth[0][0] : cell.BELV;
                     }
                     retVal[t] = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpts.LayerOption, aggregation[t], (float)totDepth, (float)bodyWc, lyrOpts.Level);
                 }
                 else
                 {
-                    retVal[t] = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpts.LayerOption, aggregation[t], (float)0, (float)0, lyrOpts.Level);
+                    retVal[t] = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpts.LayerOption, aggregation[t], 0, 0, lyrOpts.Level);
                 }
                 // Progress is reported only while the index is inside the stored time list.
                 if (m_diag != null && iLoc < m_outHF.Times.Length)

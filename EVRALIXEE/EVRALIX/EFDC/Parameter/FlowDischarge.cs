@@ -178,7 +178,7 @@ namespace EVRALIX.EFDC.Parameter
             // caller sees the clamped or cancelled end.
             timeIdxEnd = times == null ? timeIdxEnd : System.Math.Min(timeIdxEnd, times.Length - 1);
 
-            int nts = (int)(timeIdxEnd - timeIdxBegin + 1);
+            int nts = timeIdxEnd - timeIdxBegin + 1;
             int nlc = cellIdx.Length;
             float uc, vc, vf, zeta, dm = 0;
             int c, k, j;
@@ -291,7 +291,7 @@ namespace EVRALIX.EFDC.Parameter
 
             timeIdxEnd = times == null ? timeIdxEnd : System.Math.Min(timeIdxEnd, times.Length - 1);
 
-            int nts = (int)(timeIdxEnd - timeIdxBegin + 1);
+            int nts = timeIdxEnd - timeIdxBegin + 1;
             int nlc = cellIdx.Length;
             float uc, vc, vf, zeta, dm = 0;
             int c, k, j;
@@ -388,7 +388,7 @@ namespace EVRALIX.EFDC.Parameter
         {
             float[][] x = null;
 
-            int numberOfTimeSteps = (int)(timeIdxEnd - timeIdxBegin + 1);
+            int numberOfTimeSteps = timeIdxEnd - timeIdxBegin + 1;
 
             int ng, isub;
            

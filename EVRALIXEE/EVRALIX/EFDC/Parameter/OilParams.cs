@@ -221,7 +221,7 @@ namespace EVRALIX.EFDC.Parameter
         /// </summary>
         int GetParticleLayer(Model model, int cellID, float gvnt, int level, float[][] botElv, float[][] depth, int iTemp)
         {
-            int ret = (int)1;
+            int ret = 1;
             Cell cell = m_model.Grid.Cell(cellID);
             if (cell != null)
             {
@@ -273,7 +273,7 @@ namespace EVRALIX.EFDC.Parameter
             if (!model.LPTModule.IsOil()) return null;
             int LC = model.Grid.LC;
             float[] ret = new float[cellIdx == null ? LC : cellIdx.Length];
-            int timeOpt = layer == null ? 0 : (int)layer.TimeOption;
+            int timeOpt = layer == null ? 0 : layer.TimeOption;
             return GetOilData(model, timeOpt, dvalues, parId, cellIdx);
         }
 
@@ -282,7 +282,7 @@ namespace EVRALIX.EFDC.Parameter
             if (!model.LPTModule.IsOil()) return null;
             int LC = model.Grid.LC;
             float[] ret = new float[cellIdx == null ? LC : cellIdx.Length];
-            int timeOpt = layer == null ? 0 : (int)layer.TimeOption;
+            int timeOpt = layer == null ? 0 : layer.TimeOption;
             return GetIC(model, timeOpt, parId, cellIdx);
         }
 
@@ -356,7 +356,7 @@ namespace EVRALIX.EFDC.Parameter
                         {
                             counter++;
                             // Example: a group of 100 m3 with 50 drifters gives 2 m3 per particle.
-                            float tempvol = (float)(model.LPTModule.DrifterGroup[group].Volume) / (float)model.LPTModule.DrifterGroup[group].NumDrifters;
+                            float tempvol = (float)(model.LPTModule.DrifterGroup[group].Volume) / model.LPTModule.DrifterGroup[group].NumDrifters;
                             area = Math.Abs(Geometry.PolyArea(cell.X, cell.Y, 0));
                             if (float.IsNaN(ret[iTemp])) ret[iTemp] = 0;
                             if (parId == Parameters.LPT_Thickness)

@@ -199,11 +199,11 @@ namespace EVRALIX.EFDC.Parameter
                 for (int k = this.m_model.Grid.Cells[ic].KL - 1; k < this.m_NK; k++)
                 {
                     if (chc_chd_chg_ron_lon[0] != null)
-                        values[0][ii][k] += chc_chd_chg_ron_lon[0][ii][k] * (float)wqm.ANCc;
+                        values[0][ii][k] += chc_chd_chg_ron_lon[0][ii][k] * wqm.ANCc;
                     if (chc_chd_chg_ron_lon[1] != null)
-                        values[0][ii][k] += chc_chd_chg_ron_lon[1][ii][k] * (float)wqm.ANCd;
+                        values[0][ii][k] += chc_chd_chg_ron_lon[1][ii][k] * wqm.ANCd;
                     if (chc_chd_chg_ron_lon[2] != null)
-                        values[0][ii][k] += chc_chd_chg_ron_lon[2][ii][k] * (float)wqm.ANCg;
+                        values[0][ii][k] += chc_chd_chg_ron_lon[2][ii][k] * wqm.ANCg;
                     for (int ip = 3; ip < 5; ip++)
                     {
                         if (chc_chd_chg_ron_lon[ip] != null)
@@ -336,11 +336,11 @@ namespace EVRALIX.EFDC.Parameter
             for (int k = cell.KL - 1; k < this.m_NK; k++)
             {
                 if (chc_chd_chg_ron_lon[0] != null)
-                    values[0][k] += chc_chd_chg_ron_lon[0][k] * (float)wqm.ANCc;
+                    values[0][k] += chc_chd_chg_ron_lon[0][k] * wqm.ANCc;
                 if (chc_chd_chg_ron_lon[1] != null)
-                    values[0][k] += chc_chd_chg_ron_lon[1][k] * (float)wqm.ANCd;
+                    values[0][k] += chc_chd_chg_ron_lon[1][k] * wqm.ANCd;
                 if (chc_chd_chg_ron_lon[2] != null)
-                    values[0][k] += chc_chd_chg_ron_lon[2][k] * (float)wqm.ANCg;
+                    values[0][k] += chc_chd_chg_ron_lon[2][k] * wqm.ANCg;
                 for (int ip = 3; ip < 5; ip++)
                 {
                     if (chc_chd_chg_ron_lon[ip] != null)

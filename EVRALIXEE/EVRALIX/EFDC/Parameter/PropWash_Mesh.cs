@@ -141,7 +141,7 @@ namespace EVRALIX.EFDC.Parameter
                         m_x0 = binreader.ReadInt32();
                         m_y0 = binreader.ReadInt32();
 
-                        long loc = dataoffset + (long)timeIdx * qsiz;
+                        long loc = dataoffset + timeIdx * qsiz;
                         int bytes = nx * ny * 4;
 
                         if (loc + qsiz <= nbytes)

@@ -155,7 +155,7 @@ namespace EVRALIX.EFDC.Parameter
 
                         // Records are fixed-size, e.g. dataoffset 100, qsiz 5000, timeIdx 2 gives
                         // a record start of 10100.
-                        long loc = dataoffset + (long)timeIdx * qsiz;
+                        long loc = dataoffset + timeIdx * qsiz;
                         int bytes = nx * ny * 4;
 
                         // The whole record must lie inside the file, so a step still being written

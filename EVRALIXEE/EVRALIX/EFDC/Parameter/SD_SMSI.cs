@@ -312,7 +312,7 @@ namespace EVRALIX.EFDC.Parameter
             int lc = cellIdx == null ? m_model.Grid.LC : cellIdx.Length;
             float[][] val = ArrayResize.New<float>(1, lc);
             for (int i = 0; i < lc; i++)
-                val[0][i] = (float)m_model.WQModule.SD.WQSedZn[cellIdx == null ? i : cellIdx[i]];
+                val[0][i] = m_model.WQModule.SD.WQSedZn[cellIdx == null ? i : cellIdx[i]];
             return val;
         }
 

@@ -335,7 +335,7 @@ namespace EVRALIX.EFDC.Parameter
                     // are used instead.
                     WD = TWDX != null ? TWDX[colIdx] : c.Depth;
                     WL = Bottom != null ? Bottom[colIdx] : c.BELV;
-                    results[colIdx][i] = (float[])VerticalAggregation.AggregationWCbyCell(m_model, c, lyrOpts.LayerOption, values[0][colIdx], WD, WL, lyrOpts.Level);
+                    results[colIdx][i] = VerticalAggregation.AggregationWCbyCell(m_model, c, lyrOpts.LayerOption, values[0][colIdx], WD, WL, lyrOpts.Level);
                     for (int clsIdx = 0; clsIdx < results[colIdx][i].Length; clsIdx++)
                     {
                         // Cells at or below the dry depth threshold get NaN for every class so dry

@@ -145,9 +145,9 @@ namespace EVRALIX.EFDC.Parameter
                 int ic = cellIdx == null ? nc : cellIdx[nc];
                 for (int k = m_model.Grid.Cells[ic].KL - 1; k < m_NK; k++)
                 {
-                    if(WQv[0] != null) rvals[0][nc][k] += (WQv[0][nc][k] * (float)WQ.ANCc);
-                    if(WQv[1] != null) rvals[0][nc][k] += (WQv[1][nc][k] * (float)WQ.ANCd);
-                    if (WQv[2] != null) rvals[0][nc][k] += (WQv[2][nc][k] * (float)WQ.ANCg);
+                    if(WQv[0] != null) rvals[0][nc][k] += (WQv[0][nc][k] * WQ.ANCc);
+                    if(WQv[1] != null) rvals[0][nc][k] += (WQv[1][nc][k] * WQ.ANCd);
+                    if (WQv[2] != null) rvals[0][nc][k] += (WQv[2][nc][k] * WQ.ANCg);
                     // Starts at 3 because slots 0 to 2 were already added with their ratios.
                     for(int n = 3; n < 7; n++)
                     {
@@ -262,9 +262,9 @@ namespace EVRALIX.EFDC.Parameter
             float[][] rvals = val = ArrayResize.New<float>(1, m_NK);
             for (int k = cell.KL - 1; k < m_NK; k++)
             {
-                if (WQv[0] != null) rvals[0][k] += (WQv[0][k] * (float)WQ.ANCc);
-                if (WQv[1] != null) rvals[0][k] += (WQv[1][k] * (float)WQ.ANCd);
-                if (WQv[2] != null) rvals[0][k] += (WQv[2][k] * (float)WQ.ANCg);
+                if (WQv[0] != null) rvals[0][k] += (WQv[0][k] * WQ.ANCc);
+                if (WQv[1] != null) rvals[0][k] += (WQv[1][k] * WQ.ANCd);
+                if (WQv[2] != null) rvals[0][k] += (WQv[2][k] * WQ.ANCg);
                 for (int n = 3; n < 7; n++)
                 {
                     if (WQv[n] != null) rvals[0][k] += WQv[n][k];

@@ -184,17 +184,17 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         // Casting to float keeps the sum in the array's precision; with ANCc 0.167
                         // and 3.0 mg/L algae carbon this adds 0.501.
-                        values[0][i][k] += arrays[0][i][k] * (float)wqModule.ANCc;
+                        values[0][i][k] += arrays[0][i][k] * wqModule.ANCc;
                     }
 
                     if (arrays[1] != null)
                     {
-                        values[0][i][k] += arrays[1][i][k] * (float)wqModule.ANCd;
+                        values[0][i][k] += arrays[1][i][k] * wqModule.ANCd;
                     }
 
                     if (arrays[2] != null)
                     {
-                        values[0][i][k] += arrays[2][i][k] * (float)wqModule.ANCg;
+                        values[0][i][k] += arrays[2][i][k] * wqModule.ANCg;
                     }
 
                     // Indices 3 to 7 are already nitrogen and need no ratio.
@@ -378,17 +378,17 @@ namespace EVRALIX.EFDC.Parameter
             {
                 if (arrays[0] != null)
                 {
-                    data[0][k] += arrays[0][k] * (float)wqModule.ANCc;
+                    data[0][k] += arrays[0][k] * wqModule.ANCc;
                 }
 
                 if (arrays[1] != null)
                 {
-                    data[0][k] += arrays[1][k] * (float)wqModule.ANCd;
+                    data[0][k] += arrays[1][k] * wqModule.ANCd;
                 }
 
                 if (arrays[2] != null)
                 {
-                    data[0][k] += arrays[2][k] * (float)wqModule.ANCg;
+                    data[0][k] += arrays[2][k] * wqModule.ANCg;
                 }
 
                 // Entries 3 to 7 are nitrogen components and are added without a ratio.

@@ -184,11 +184,11 @@ namespace EVRALIX.EFDC.Parameter
                 for (int k = m_model.Grid.Cells[c].KL - 1; k < m_NK; k++)
                 {
                     // algae
-                    if (values2[0] != null) { values[0][n][k] += values2[0][n][k] * (float)WQ.ANCc; }
+                    if (values2[0] != null) { values[0][n][k] += values2[0][n][k] * WQ.ANCc; }
                     // Each algae group has its own constant ratio. For example, 2 mg/L of carbon
                     // times ANCd = 0.167 gives about 0.33 mg/L of nitrogen.
-                    if (values2[1] != null) { values[0][n][k] += values2[1][n][k] * (float)WQ.ANCd; }
-                    if (values2[2] != null) { values[0][n][k] += values2[2][n][k] * (float)WQ.ANCg; }
+                    if (values2[1] != null) { values[0][n][k] += values2[1][n][k] * WQ.ANCd; }
+                    if (values2[2] != null) { values[0][n][k] += values2[2][n][k] * WQ.ANCg; }
 
                     // nitrogen
                     for (int i = 3; i < 6; i++)
@@ -383,9 +383,9 @@ namespace EVRALIX.EFDC.Parameter
             for (int k = cell.KL - 1; k < m_NK; k++)
             {
                 // algae
-                if (values2[0] != null) { values[0][k] += values2[0][k] * (float)WQ.ANCc; }
-                if (values2[1] != null) { values[0][k] += values2[1][k] * (float)WQ.ANCd; }
-                if (values2[2] != null) { values[0][k] += values2[2][k] * (float)WQ.ANCg; }
+                if (values2[0] != null) { values[0][k] += values2[0][k] * WQ.ANCc; }
+                if (values2[1] != null) { values[0][k] += values2[1][k] * WQ.ANCd; }
+                if (values2[2] != null) { values[0][k] += values2[2][k] * WQ.ANCg; }
 
                 // nitrogen
                 for (int i = 3; i < 6; i++)

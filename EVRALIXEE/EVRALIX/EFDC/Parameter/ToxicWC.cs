@@ -466,7 +466,7 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         id = cellIdx == null ? lc : cellIdx[lc];
                         Cell cell = m_model.Grid.Cells[id];
-                        depth = hElevs == null ? (float)cell.Depth : hElevs[lc];
+                        depth = hElevs == null ? cell.Depth : hElevs[lc];
                         TSValue[lc][tc][0] = backValue;
                         for (int nc = 0; nc < TSValue[lc][tc].Length; nc++)
                             if (depth <= m_model.HOFF) TSValue[lc][tc][nc] = float.NaN;
@@ -489,8 +489,8 @@ namespace EVRALIX.EFDC.Parameter
                     {
                         id = cellIdx == null ? lc : cellIdx[lc];
                         Cell cell = m_model.Grid.Cells[id];
-                        depth = hElevs == null ? (float)cell.Depth : hElevs[lc];
-                        belvElev = belvElevs != null ? belvElevs[lc] : (hElevs == null ? (float)cell.BELV : hElevs[lc]);
+                        depth = hElevs == null ? cell.Depth : hElevs[lc];
+                        belvElev = belvElevs != null ? belvElevs[lc] : (hElevs == null ? cell.BELV : hElevs[lc]);
                         TSValue[lc][tc] = VerticalAggregation.AggregationWCbyCell(m_model, cell, lyrOpts.LayerOption, float33[0][lc], depth, belvElev, lyrOpts.Level);
                         for (int nc = 0; nc < TSValue[lc][tc].Length; nc++)
                             if (depth <= m_model.HOFF) TSValue[lc][tc][nc] = float.NaN;

@@ -132,11 +132,11 @@ namespace EVRALIX.EFDC.Parameter
                 for (int k = m_model.Grid.Cells[ii].KL - 1; k < m_NK; k++)
                 {
                     // As in the other paths, a missing group array contributes nothing.
-                    act_chla = (_values[0] != null) ? _values[0][i][k] / (float)wqModule.CChlc : 0f;
+                    act_chla = (_values[0] != null) ? _values[0][i][k] / wqModule.CChlc : 0f;
                     if (_values[1] != null)
-                        act_chla += _values[1][i][k] / (float)wqModule.CChld;
+                        act_chla += _values[1][i][k] / wqModule.CChld;
                     if (_values[2] != null)
-                        act_chla += _values[2][i][k] / (float)wqModule.CChlg;
+                        act_chla += _values[2][i][k] / wqModule.CChlg;
                     if (act_chla <= 0.00001)
                         act_chla = 0.00001f;
                     act_chla = (float)(9.81 * Math.Log(act_chla) + 30.6);
@@ -242,17 +242,17 @@ namespace EVRALIX.EFDC.Parameter
                 if (_values[0] != null)
                 {
                     float chlc = _values[0][k];
-                    act_chla = _values[0][k] / (float)wqModule.CChlc;
+                    act_chla = _values[0][k] / wqModule.CChlc;
                 }
                 if (_values[1] != null)
                 {
                     float chld = _values[1][k];
-                    act_chla += _values[1][k] / (float)wqModule.CChld;
+                    act_chla += _values[1][k] / wqModule.CChld;
                 }
                 if (_values[2] != null)
                 {
                     float chlg = _values[2][k];
-                    act_chla += _values[2][k] / (float)wqModule.CChlg;
+                    act_chla += _values[2][k] / wqModule.CChlg;
                 }
                 if (act_chla <= 0.00001)
                     act_chla = 0.00001f;

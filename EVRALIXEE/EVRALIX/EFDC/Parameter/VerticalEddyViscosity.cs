@@ -50,7 +50,7 @@ namespace EVRALIX.EFDC.Parameter
                 for (int c = 0; c < LC; c++)
                 {
                     cIdx = cellIdx == null ? c : cellIdx[c];
-                    values[c] = m_model.HydroModule.isHMD(cIdx) ? (float)m_model.HydroModule.MapAVO[cIdx] : float.NaN;
+                    values[c] = m_model.HydroModule.isHMD(cIdx) ? m_model.HydroModule.MapAVO[cIdx] : float.NaN;
                 }
             }
             return new float[][] { values };

@@ -42,7 +42,7 @@ namespace EVRALIX.EFDC.Parameter
                 if (m_model.HydroModule.ABO >= 0)
                     values[c] = m_model.HydroModule.isHMD(cIdx) ? (float)m_model.HydroModule.ABO : float.NaN;
                 else
-                    values[c] = m_model.HydroModule.isHMD(cIdx) ? (float)m_model.HydroModule.MapABO[cIdx] : float.NaN;
+                    values[c] = m_model.HydroModule.isHMD(cIdx) ? m_model.HydroModule.MapABO[cIdx] : float.NaN;
             }
             return new float[][] { values };
         }

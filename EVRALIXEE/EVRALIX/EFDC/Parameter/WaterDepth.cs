@@ -61,7 +61,7 @@ namespace EVRALIX.EFDC.Parameter
             // cellIdx[i], not the cell number.
             int cc = (cellIdx == null) ? m_model.Grid.LC : cellIdx.Length;
             
-            int lc = (int)m_model.Grid.KC;
+            int lc = m_model.Grid.KC;
             float[][] depths = new float[cc][];
             for (int i = 0; i < cc; i++)
             {
