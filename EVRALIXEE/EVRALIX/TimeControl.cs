@@ -352,10 +352,6 @@ namespace EVRALIX
         /// <param name="index"></param>
         public void CloneTimeArray(object manager, TimeArray times, int index = 0)
         {
-            // Detached before the clone replaces m_times, so the old array stops moving this bar.
-            if (m_times != null)
-                m_times.OnTimeChanged -= TimeChangedHandler;   //remove the previous time handler
-
             DateTime[] values = times.Times;        //this is the selected outcome from openfile
             var clone = new TimeArray(manager, values);    //use the open file values for the new array
             clone.BaseDate = BaseDate;         //keep the same base date
