@@ -56,10 +56,6 @@ namespace Analytics.DataModels
         [BsonIgnore]
         public bool isInDatabase;
 
-        [BsonIgnore]
-        [NonSerialized]
-        private FileSystemWatcher outputWatcher;
-
         // The watchers of runs not yet ended: the caller keeps no reference to the simulation.
         private static readonly List<FileSystemWatcher> runningWatchers = new List<FileSystemWatcher>();
 
@@ -83,7 +79,6 @@ namespace Analytics.DataModels
             // The watcher is held in runningWatchers until the end of its run, so it is not
             // collected before then. Its Deleted handler refers back to this instance.
             var watcher = new FileSystemWatcher(dirPath);
-            outputWatcher = watcher;
             lock (runningWatchers) runningWatchers.Add(watcher);
             watcher.NotifyFilter = NotifyFilters.Attributes | NotifyFilters.DirectoryName | NotifyFilters.FileName | NotifyFilters.LastAccess | NotifyFilters.LastWrite | NotifyFilters.Security;
             watcher.Deleted += OnDeleted;
@@ -100,9 +95,10 @@ namespace Analytics.DataModels
             // other deletion is ignored.
             if(e.Name.Contains(@"0run"))
             {
-                // The run has ended: its watcher is no longer needed.
-                outputWatcher.EnableRaisingEvents = false;
-                lock (runningWatchers) runningWatchers.Remove(outputWatcher);
+                // The run has ended: its watcher, the sender, is no longer needed.
+                var watcher = (FileSystemWatcher)sender;
+                watcher.EnableRaisingEvents = false;
+                lock (runningWatchers) runningWatchers.Remove(watcher);
                 try
                 {
                     // find the path to this simulations timing output and update the elapsed time
