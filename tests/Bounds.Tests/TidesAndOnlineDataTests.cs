@@ -131,22 +131,30 @@ namespace Bounds.Tests
             return file;
         }
 
+        /// <summary>
+        /// The data set's settings file, in the folder the download dialog reads, naming the
+        /// stand-in as its server; returns the file's path.
+        /// </summary>
+        static string SaveDataSet(OnlineDataServer server)
+        {
+            var ds = new OnlineDataSet { Name = "Stand-in levels", Server = server.Url, BaseDate = new DateTime(2020, 1, 1), TimeScale = 3600, TimeOption = TimeOption.Hourly };
+            ds.Lng = new DataVariable("x", 3, 100, 101);
+            ds.Lat = new DataVariable("y", 3, 20, 21);
+            ds.Time = new DataVariable("time", 0, 0, 0);
+            ds.Fields.Add(new DataVariable { Name = "zeta", TimeOption = TimeOption.Hourly, Desc = "Water level" });
+            string name = "test_levels_" + Guid.NewGuid().ToString("N") + ".dat";
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online"));
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online", name);
+            OnlineDataSet.SaveToFile(new List<OnlineDataSet> { ds }, settings);
+            return settings;
+        }
+
         [Fact]
         public void AFieldIsDownloadedAtPointsAndTimesFromTheStandInServer()
         {
             using (var server = new OnlineDataServer(DataFile(), FreePort()))
             {
-                // The data set's settings file, in the folder the download dialog reads, names the
-                // stand-in as its server.
-                var ds = new OnlineDataSet { Name = "Stand-in levels", Server = server.Url, BaseDate = new DateTime(2020, 1, 1), TimeScale = 3600, TimeOption = TimeOption.Hourly };
-                ds.Lng = new DataVariable("x", 3, 100, 101);
-                ds.Lat = new DataVariable("y", 3, 20, 21);
-                ds.Time = new DataVariable("time", 0, 0, 0);
-                ds.Fields.Add(new DataVariable { Name = "zeta", TimeOption = TimeOption.Hourly, Desc = "Water level" });
-                string name = "test_levels_" + Guid.NewGuid().ToString("N") + ".dat";
-                Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online"));
-                string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online", name);
-                OnlineDataSet.SaveToFile(new List<OnlineDataSet> { ds }, settings);
+                string settings = SaveDataSet(server), name = Path.GetFileName(settings);
                 try
                 {
                     // Two points at the centres of grid cells, for hours 1 and 2; the caller's
@@ -183,15 +191,7 @@ namespace Bounds.Tests
         {
             using (var server = new OnlineDataServer(DataFile(), FreePort()))
             {
-                var ds = new OnlineDataSet { Name = "Stand-in levels", Server = server.Url, BaseDate = new DateTime(2020, 1, 1), TimeScale = 3600, TimeOption = TimeOption.Hourly };
-                ds.Lng = new DataVariable("x", 3, 100, 101);
-                ds.Lat = new DataVariable("y", 3, 20, 21);
-                ds.Time = new DataVariable("time", 0, 0, 0);
-                ds.Fields.Add(new DataVariable { Name = "zeta", TimeOption = TimeOption.Hourly, Desc = "Water level" });
-                string name = "test_levels_" + Guid.NewGuid().ToString("N") + ".dat";
-                Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online"));
-                string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Online", name);
-                OnlineDataSet.SaveToFile(new List<OnlineDataSet> { ds }, settings);
+                string settings = SaveDataSet(server), name = Path.GetFileName(settings);
                 try
                 {
                     // The middle node (column 1, row 1) at hour 1.
