@@ -640,12 +640,11 @@ namespace EVRALIX.EE
 
             // Find profiles that are located within a cell
             data.ClearUses();
-            i = 0;
             foreach (Cell cell in this.m_grid.Cells)
             {
                 foreach (VerticalProfile profile in data.Profiles)
                 {
-                    if (isInside[i] && cell.Contains(profile.X, profile.Y, false))  //To speed up recursion
+                    if (cell.Contains(profile.X, profile.Y, false))
                     {
                         // When IGRIDV is 0, the cell is passed by 0-based index with its depth.
                         // Otherwise the cell itself is passed together with KC.
@@ -657,18 +656,7 @@ namespace EVRALIX.EE
                         data.AddUses(profile, this.m_grid, cell, this.m_grid.KC);
                         break;
                     }
-                    else if (cell.Contains(profile.X, profile.Y, false))
-                    {
-                        if (m_grid.IGRIDV == 0)
-                        {
-                            data.AddUses(profile, this.m_grid, cell.ID - 1, cell.Depth);
-                            break;
-                        }
-                        data.AddUses(profile, this.m_grid, cell, this.m_grid.KC);
-                        break;
-                    }
                 }
-                i++;
             }
 
             data.PrepareUses();
