@@ -400,12 +400,12 @@ namespace EVRALIX.EE
             // so layer 3 is index 2.
             int layer = radAllLayers.Checked ? 0 : (int)numLayer.Value - 1;
 
-            float[] data = new float[m_Z == null ? 0 : m_Z.Length];
             if (m_Z == null)
             {
                 this.Cursor = Cursors.Default;
                 return;
             }
+            float[] data = new float[m_Z.Length];
 
             // Seeds data from the current layer, so cells outside the polygons keep their values
             // when the routines only write inside them.
