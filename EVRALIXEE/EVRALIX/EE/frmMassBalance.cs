@@ -471,8 +471,6 @@ namespace EVRALIX.EE
                     frmRep.MdiParent = this.m_parent;
                     this.m_model.AddObject(frmRep);
                     frmRep.Show();
-                    // The wait cursor set in SaveOption is reset here and again once the run completes.
-                    this.Cursor = Cursors.Default;
                 }
             }
             catch (Exception ex)
