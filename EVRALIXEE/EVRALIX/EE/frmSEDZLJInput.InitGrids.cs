@@ -162,13 +162,11 @@ namespace EVRALIX.EE
                     }
                     else if (kk > 1)
                     {
+                        // A positive layer that follows a zero one is reported.
                         if (sedZLJ.Cores[inc].LayerThick[kk] > 0 && sedZLJ.Cores[inc].LayerThick[kk - 1] == 0)
                         {
                             errMsg = errMsg + String.Format("Core {0}, Layer {1}: All / (Large numbered) Layers below a zero thickness layer must to be fixed at zero thickness (unusable)\n", inc + 1, kk + 1);
                         }
-                        // bottomLayerSet turns true once any layer above kk has a positive
-                        // thickness. A positive layer that follows a zero one is reported.
-                        if (sedZLJ.Cores[inc].LayerThick[kk - 1] > 0) { bottomLayerSet = true; }
                     }
                 }
             }
