@@ -373,10 +373,7 @@ namespace EVRALIX.EE
             EE_TSContour contours = new EE_TSContour(t1_idx, t2_idx, cell, layer, m_model);
 
             // Returning here restores the default cursor.
-            if (contours.RetValues == null)
-            { this.Cursor = System.Windows.Forms.Cursors.Default; return; }
-
-            if (contours.RetValues.Count == 0)
+            if (contours.RetValues == null || contours.RetValues.Count == 0)
             { this.Cursor = System.Windows.Forms.Cursors.Default; return; }
 
             frmPlotTS tsp = new frmPlotTS(MdiParent, m_model);
