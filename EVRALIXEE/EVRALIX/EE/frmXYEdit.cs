@@ -252,14 +252,12 @@ namespace EVRALIX.EE
             // fields it sets.
             Update(graphRect);
 
-            System.Drawing.Pen dashedpen = new System.Drawing.Pen(Color.Silver, 1);
             x0 = LeftMargin;
             x1 = LeftMargin + dataWidth;
             y0 = BottomMargin;
             y1 = BottomMargin + dataHeight;
 
-            dashedpen.Dispose();
-            dashedpen = new Pen(Color.Gray, 1);
+            System.Drawing.Pen dashedpen = new Pen(Color.Gray, 1);
 
             // Draw X ticks.
             for (int tickIndex = 0; tickIndex <= numberofXticksize; tickIndex++)
