@@ -139,12 +139,12 @@ namespace EVRALIX.EE
                 if (row.Cells[0].Value == null || row.Cells[1].Value == null) continue;
                 var z = 0;
                 var rowmsg = "Location #" + (row.Index + 1) + ": ";
-                if (row.Cells[0].Value != null && !float.TryParse(row.Cells[0].Value.ToString(), out x))
+                if (!float.TryParse(row.Cells[0].Value.ToString(), out x))
                 {
                     rowmsg += "X-coordinate is not valid";
                     z++;
                 }
-                if (row.Cells[1].Value != null && !float.TryParse(row.Cells[1].Value.ToString(), out y))
+                if (!float.TryParse(row.Cells[1].Value.ToString(), out y))
                 {
                     rowmsg += "; Y-coordinate is not valid";
                     z++;
