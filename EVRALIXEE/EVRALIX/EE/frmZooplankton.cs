@@ -484,8 +484,8 @@ namespace EVRALIX.EE
         }
 
         /// <summary>
-        /// Copies the grid back into m_module.Classes, one column per class. A cell that fails to
-        /// parse leaves 0 in its field, because float.TryParse writes 0 on failure.
+        /// Copies the grid back into the edited list, m_classes, one column per class. A cell that
+        /// fails to parse leaves 0 in its field, because float.TryParse writes 0 on failure.
         /// </summary>
         private void SetGridData()
         {
