@@ -16,14 +16,14 @@ namespace EVRALIX
             {
                 if (!extra)
                     return float.NaN;
+                i = 0;
             }            
-            i = 0;
             if (xval > x[size - 1])
             {
                 if (!extra)
                     return float.NaN;
+                i = size - 2;
             }
-            i = size - 2;
 
             // find relevant intervals for xval
             for (int j = 0; j < size - 1; j++)
