@@ -80,8 +80,8 @@ namespace EVRALIX
             OpenTK.Vector3 invRaydir = this.m_end - this.m_start;
             OpenTK.Vector3 t1 = OpenTK.Vector3.Divide((boxMin - this.m_start), invRaydir);
             OpenTK.Vector3 t2 = OpenTK.Vector3.Divide((boxMax - this.m_start), invRaydir);
-            OpenTK.Vector3 tMin = OpenTK.Vector3.Min(t1, t2);
-            OpenTK.Vector3 tMax = OpenTK.Vector3.Max(t1, t2);
+            OpenTK.Vector3 tMin = OpenTK.Vector3.ComponentMin(t1, t2);
+            OpenTK.Vector3 tMax = OpenTK.Vector3.ComponentMax(t1, t2);
             float t1tmp = tMin.X;
             float t2tmp = tMax.X;
 

@@ -14,4 +14,13 @@ public class GeometryTests
         Assert.Equal(-50f, Interpolation1D.Interpolate(x, y, -5, true), 3);
         Assert.Equal(550f, Interpolation1D.Interpolate(x, y, 25, true), 3);
     }
+
+    [Fact]
+    public void ARayHitsTheBoxItCrossesAndMissesTheOneItPasses()
+    {
+        var box = new[] { new Vector3(0, 0, 0), new Vector3(1, 1, 1) };
+        Assert.True(new Ray3D(new Vector3(0.5f, 0.5f, 2), new Vector3(0.5f, 0.5f, -1)).IntersectBox(box[0], box[1]));
+        Assert.True(new Ray3D(new Vector3(2, -1, 0.5f), new Vector3(-1, 2, 0.5f)).IntersectBox(box[0], box[1]));
+        Assert.False(new Ray3D(new Vector3(3, 0, 0.5f), new Vector3(0, 3, 0.5f)).IntersectBox(box[0], box[1]));
+    }
 }
