@@ -352,7 +352,7 @@ namespace EVRALIX
             // layer count.
             TinLayer tin = new TinLayer(m_viewer, n, m_isView3D, m_objects);
             tin.Name = "Tin_" + this.Name;
-            tin.Type = LayerType.ScatterData;
+            tin.Type = LayerType.DEM;
             m_manager.AddLayer(tin, true, true);
             m_manager.UpdateLayerControl(sender, e);
         }

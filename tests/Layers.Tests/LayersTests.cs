@@ -275,6 +275,24 @@ public class LayersTests
     }
 
     [Fact]
+    public void GenerateTinFromAScatterLayersMenuAddsASurfaceLayer()
+    {
+        var type = Ui.OnSta(() =>
+        {
+            using (var view = new PlanView())
+            {
+                var scatter = new ScatterLayer(view.Viewer, 1);
+                foreach (var p in new[] { new Point3D(350, 350, 1), new Point3D(550, 350, 2), new Point3D(550, 550, 3), new Point3D(350, 550, 4) })
+                    scatter.Objects.Add(p);
+                view.Manager.AddLayer(scatter);
+                scatter.InitContexMenu().MenuItems.Cast<MenuItem>().Single(m => m.Text == "Generate TIN").PerformClick();
+                return view.Manager.Layers.OfType<TinLayer>().Single().Type;
+            }
+        });
+        Assert.Equal(LayerType.DEM, type);
+    }
+
+    [Fact]
     public void TheGridDialogsOkKeepsAnOutlineColumnView()
     {
         var view3D = Ui.OnSta(() =>
