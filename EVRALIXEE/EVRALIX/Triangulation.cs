@@ -82,7 +82,7 @@ namespace EVRALIX
             // An empty list throws here, because points[count - 1] is read before any check.
             int count = points.Count;
             TriangleNet.Geometry.Polygon polygon = new TriangleNet.Geometry.Polygon(count);
-            // Starting "previous" at the last point lets boundary type 2 add the closing segment
+            // Starting "previous" at the last point lets boundary type 1 add the closing segment
             // from last to first at i = 0.
             Vertex previous = points[count - 1];
             int id = 0;
@@ -95,9 +95,9 @@ namespace EVRALIX
                 polygon.Add(p);
                 if(boundaryType>0)
                 {
-                    // Type 1 skips the wrap-around segment at i = 0, which leaves the outline
-                    // open. Type 2 adds it, which closes the loop.
-                    if (boundaryType > 1 || i > 0)
+                    // Type 1 adds the wrap-around segment at i = 0, which closes the loop. Type 2
+                    // skips it, which leaves the outline open.
+                    if (boundaryType == 1 || i > 0)
                         polygon.Add(new Segment(previous, p), false);
                 }
                 

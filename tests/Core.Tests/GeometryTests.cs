@@ -23,4 +23,13 @@ public class GeometryTests
         Assert.True(new Ray3D(new Vector3(2, -1, 0.5f), new Vector3(-1, 2, 0.5f)).IntersectBox(box[0], box[1]));
         Assert.False(new Ray3D(new Vector3(3, 0, 0.5f), new Vector3(0, 3, 0.5f)).IntersectBox(box[0], box[1]));
     }
+
+    [Fact]
+    public void AClosedBoundaryKeepsTheTrianglesInsideIt()
+    {
+        var square = new List<Vertex> { new Vertex(0, 0), new Vertex(1, 0), new Vertex(1, 1), new Vertex(0, 1) };
+        var tri = new Triangulation();
+        tri.Triangulate(square, 1);
+        Assert.Equal(2, tri.TriangleCount);
+    }
 }
