@@ -154,7 +154,7 @@ namespace EVRALIX
             if (Math.Abs(NO) < SMALL_NUM)
                 return false; // ray and triangle are parallel
             float NP = OpenTK.Vector3.Dot(n, v1);
-            float t = (OpenTK.Vector3.Dot(n, this.m_start) + NP) / Math.Abs(NO);
+            float t = (NP - OpenTK.Vector3.Dot(n, this.m_start)) / NO;
 
             if (t < 0.0f)
                 return false; // intersection is behind ray

@@ -25,6 +25,15 @@ public class GeometryTests
     }
 
     [Fact]
+    public void ASlantRayHitsATriangleAboveTheOriginWhereItMeetsItsPlane()
+    {
+        // The ray meets the plane z = 0.5 at (0.3, 0.2), inside the triangle; (0.5, 0.2) is outside it.
+        var ray = new Ray3D(new Vector3(0.2f, 0.2f, 1), new Vector3(0.4f, 0.2f, 0));
+        Assert.True(ray.IntersectTriangle_new(new Vector3(0, 0, 0.5f), new Vector3(0.6f, 0, 0.5f), new Vector3(0, 0.6f, 0.5f)));
+        Assert.False(ray.IntersectTriangle_new(new Vector3(0.4f, 0, 0.5f), new Vector3(1, 0, 0.5f), new Vector3(0.4f, 0.6f, 0.5f)));
+    }
+
+    [Fact]
     public void AClosedBoundaryKeepsTheTrianglesInsideIt()
     {
         var square = new List<Vertex> { new Vertex(0, 0), new Vertex(1, 0), new Vertex(1, 1), new Vertex(0, 1) };
