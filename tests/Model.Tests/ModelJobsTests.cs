@@ -335,6 +335,24 @@ namespace Model.Tests
         }
 
         [Fact]
+        public void ControlRulesAreSavedAndReadBackWithTheirTriggerRows()
+        {
+            // A model with one control structure and a rule of two trigger rows, saved to its
+            // rules file and read back as the model's open does.
+            string folder = Folder("rules");
+            var model = NewModel();
+            model.NQCTL = 1;
+            var rule = new ControlRules { Name = "Gate" };
+            rule.Trigger.Add(new OperationData { Threshold = 1.5f, State = 1, Height = 2, Width = 3, Sill = 0.5f, Units = 1, Flow = 0.6f, Rate = 0.25f, CurveID = 2 });
+            rule.Trigger.Add(new OperationData { Threshold = 2.5f, Height = 1, Width = 3, Units = 9, CurveID = 3 });
+            ControlRules.WriteQCTRULES(model, new System.Collections.Generic.List<ControlRules> { rule }, folder, null);
+
+            ControlRules read = Assert.Single(ControlRules.ReadQCTRULES(model, folder, null));
+            Assert.Equal(new[] { "1.5 1 2 3 0.5 1 0.6 0.25 2", "2.5 0 1 3 0 9 0 0 3" },
+                read.Trigger.Select(o => string.Join(" ", o.Threshold, o.State, o.Height, o.Width, o.Sill, o.Units, o.Flow, o.Rate, o.CurveID)));
+        }
+
+        [Fact]
         public void AGridFileWithAShorterRowOpensWithTheSameCells()
         {
             string folder = Folder("short-row");

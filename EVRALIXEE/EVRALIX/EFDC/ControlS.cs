@@ -272,9 +272,8 @@ namespace EVRALIX.EFDC
                         foreach (OperationData o in list.Trigger)
                         {
                             // The fields are written in the same order that the reader parses
-                            // tokens 0 to 8. Units and CurveID have no space before them, so they
-                            // can run into the previous field and fail to split when read back.
-                            sw.WriteLine("{0,8:0.00}   {1}  {2,6:0.0}{3,10:0.0}{4,10:0.0}{5}  {6,8}{7,8:0.00}{8}", 
+                            // tokens 0 to 8, each set apart by a space so that it splits on read.
+                            sw.WriteLine("{0,8:0.00}   {1}  {2,6:0.0}{3,10:0.0}{4,10:0.0} {5}  {6,8}{7,8:0.00} {8}", 
                                 o.Threshold, o.State, o.Height, o.Width, o.Sill, o.Units, o.Flow, o.Rate, o.CurveID);
                         }
                     }
