@@ -149,8 +149,7 @@ namespace EVRALIX.EFDC
                         if (InputUtilities.ParseDataLine(strLine, out strTokens, out strLine, true) < 8)
                             continue;
 
-                        // Token 1 is the number of trigger rows that follow, and it also limits
-                        // how many type flags are read.
+                        // Token 1 is the number of trigger rows that follow.
                         if (!int.TryParse(strTokens[1], out nCount))
                             continue;
                         // The parsed value is discarded, so the leading field has no effect on the
@@ -158,9 +157,8 @@ namespace EVRALIX.EFDC
                         Utilities.ParseInt(strTokens[0], 0);
                         r = new ControlRules();
 
-                        // The flags come from tokens 2 onward, so nCount must be at most 6 to fit
-                        // isType. A larger value throws inside the try block and stops the read.
-                        for (i = 0; i < nCount; i++)
+                        // The six flags come from tokens 2 to 7.
+                        for (i = 0; i < r.isType.Length; i++)
                             r.isType[i] = Utilities.ParseInt(strTokens[i + 2], r.isType[i]);
                         r.Name = strLine;
                         strLine = sr.ReadLine();
