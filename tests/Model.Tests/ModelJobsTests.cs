@@ -342,13 +342,14 @@ namespace Model.Tests
             string folder = Folder("rules");
             var model = NewModel();
             model.NQCTL = 1;
-            var rule = new ControlRules { Name = "Gate" };
+            var rule = new ControlRules { Name = "Gate 2 north" };
             rule.isType[0] = rule.isType[1] = rule.isType[2] = 1;
             rule.Trigger.Add(new OperationData { Threshold = 1.5f, State = 1, Height = 2, Width = 3, Sill = 0.5f, Units = 1, Flow = 0.6f, Rate = 0.25f, CurveID = 2 });
             rule.Trigger.Add(new OperationData { Threshold = 2.5f, Height = 1, Width = 3, Units = 9, CurveID = 3 });
             ControlRules.WriteQCTRULES(model, new System.Collections.Generic.List<ControlRules> { rule }, folder, null);
 
             ControlRules read = Assert.Single(ControlRules.ReadQCTRULES(model, folder, null));
+            Assert.Equal("Gate 2 north", read.Name);
             Assert.Equal(new[] { "1.5 1 2 3 0.5 1 0.6 0.25 2", "2.5 0 1 3 0 9 0 0 3" },
                 read.Trigger.Select(o => string.Join(" ", o.Threshold, o.State, o.Height, o.Width, o.Sill, o.Units, o.Flow, o.Rate, o.CurveID)));
             // Each of the gate's height, width and sill flags is kept, whatever the row count.

@@ -144,9 +144,9 @@ namespace EVRALIX.EFDC
                             continue;
                         if (Utilities.Comments.Contains(strLine[0]))
                             continue;
-                        // A header line needs at least 8 tokens. ParseDataLine also returns the
-                        // rest of the line in strLine, and that becomes the rule name.
-                        if (InputUtilities.ParseDataLine(strLine, out strTokens, out strLine, true) < 8)
+                        // A header line needs at least 8 tokens. The text after them, or the
+                        // line's quoted or marked comment, becomes the rule name.
+                        if (InputUtilities.ParseDataLine(strLine, out strTokens, out string strComment, true) < 8)
                             continue;
 
                         // Token 1 is the number of trigger rows that follow.
@@ -160,7 +160,7 @@ namespace EVRALIX.EFDC
                         // The six flags come from tokens 2 to 7.
                         for (i = 0; i < r.isType.Length; i++)
                             r.isType[i] = Utilities.ParseInt(strTokens[i + 2], r.isType[i]);
-                        r.Name = strLine;
+                        r.Name = strComment.Length > 0 ? strComment : string.Join(" ", Utilities.Split(strLine).Skip(8));
                         strLine = sr.ReadLine();
                         // Older files have a comment line between the header and the first trigger
                         // row, so that line is skipped.
