@@ -84,6 +84,22 @@ namespace MiscForms.Tests
         }
 
         [Fact]
+        public void AGroupSavedToASettingsFileIsReadBackWithItsSeeding()
+        {
+            // A distributed oil-spill group seeded along a polyline, saved to a settings file and
+            // read into a new group.
+            Model model = Models.New();
+            var group = new EEDrifterGroup(model, 1) { iType = 1, IsDistributed = true, OilSpill = true, PolyFile = "seed.p2d", SEEDH = 1 };
+            Directory.CreateDirectory(root);
+            string path = Path.Combine(root, "drifters.ini");
+            group.WriteIniFile(path, "Drifter1");
+
+            var read = new EEDrifterGroup(model, 2);
+            read.ReadIniFile(new EVRALIX.IniFile(path), "Drifter1");
+            Assert.Equal(new object[] { 1, true, true, "seed.p2d", 1 }, new object[] { read.iType, read.IsDistributed, read.OilSpill, read.PolyFile, read.SEEDH });
+        }
+
+        [Fact]
         public void RemovingAGroupDropsItsDriftersAndRenumbersTheNext()
         {
             Models.Save(Models.New(), root);
