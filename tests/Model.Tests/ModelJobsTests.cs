@@ -357,6 +357,27 @@ namespace Model.Tests
         }
 
         [Fact]
+        public void AWeightedSeriesHeaderIsReadBackWithItsWeights()
+        {
+            // A three-layer flow series whose rows split 20, 30 and 50 % over the layers, its
+            // header and weight line written and read into a new series.
+            var series = new TransportDataSeries(DataSeriesType.Flow, 3, 1) { RowCnt = 2 };
+            for (int r = 0; r < 2; r++)
+                for (int c = 0; c < 3; c++)
+                    series.Values[r, c] = (r + 1) * new[] { 0.2f, 0.3f, 0.5f }[c];
+            var stream = new MemoryStream();
+            using (var writer = new StreamWriter(stream, System.Text.Encoding.ASCII, 1024, true))
+                EFDC_Data.WriteSeriesHeader(writer, series);
+            stream.Position = 0;
+
+            var read = new TransportDataSeries(DataSeriesType.Flow, 3, 2);
+            using (var reader = new StreamReader(stream))
+                EFDC_Data.ReadSeriesHeader(reader, reader.ReadLine(), read);
+            Assert.Equal(2, read.RowCnt);
+            Assert.Equal(new[] { 0.2, 0.3, 0.5 }, read.Weights.Select(w => Math.Round(w, 2)));
+        }
+
+        [Fact]
         public void AGridFileWithAShorterRowOpensWithTheSameCells()
         {
             string folder = Folder("short-row");

@@ -266,10 +266,9 @@ namespace EVRALIX.EFDC
                     series.ValueOffset, series.Name);
                 if (series.IsWeighting && series.Weights != null)
                 {
-                    // The weight line starts with a 1, followed by each weight to two decimals.
-                    // For example, 1/3 is written as 0.33, so three weights sum to 0.99 and still
-                    // pass the reader's 0.95 to 1.05 flow check.
-                    fo.Write("{0,3}", 1);
+                    // The weight line holds each weight to two decimals, the first in the
+                    // reader's first field. For example, 1/3 is written as 0.33, so three weights
+                    // sum to 0.99 and still pass the reader's 0.95 to 1.05 flow check.
                     for (int k = 0; k < series.ColCnt; k++)
                     {
                         fo.Write(" {0,8:F2}", series.Weights[k]);
