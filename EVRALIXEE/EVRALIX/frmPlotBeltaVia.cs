@@ -223,8 +223,8 @@ namespace EVRALIX
             }
             ChartAxis aXAxis = beltaVia1.PrimaryXAxis();
             ChartAxis aYAxis = beltaVia1.PrimaryYAxis();
-            // m_prev stays at the mouse-down point for the whole drag and is never moved.
-            // LastPoint is therefore the drag origin in data coordinates, not the previous move.
+            // m_prev is the mouse-down point, moved to each cursor position as a zoom-mode drag
+            // pans, so LastPoint is the previous move there and the drag origin otherwise.
             DataPoint LastPoint = beltaVia1.DataCoords(aXAxis, aYAxis, m_prev);
             DataPoint NewPoint = beltaVia1.DataCoords(aXAxis, aYAxis, e.Location);
             if (m_active_mode == MouseMode.Zoom && (e.Button == MouseButtons.Left))
@@ -270,6 +270,7 @@ namespace EVRALIX
                         beltaVia1.RightAxis.UpdateTicks();
                     }
                 }
+                m_prev = e.Location;
                 beltaVia1.Invalidate();
             }
             else if (m_active_mode == MouseMode.RectSelect)
