@@ -737,12 +737,8 @@ namespace EVRALIX
             frmSaveLoadSettings frm = new frmSaveLoadSettings(m_model, this, subName, isLoad);
             Utilities.SetControlCenter(this, frm);
 
-            // The dialog is only queued with BeginInvoke, so it has not been shown yet when
-            // DialogResult is read; the return value reflects the state before any user choice.
-            BeginInvoke(new Action(() =>
-            {
-                frm.ShowDialog(this);
-            }));
+            // The dialog is shown modally, so the return value reflects what the user chose.
+            frm.ShowDialog(this);
 
             return (frm.DialogResult == DialogResult.OK);
         }

@@ -19,7 +19,8 @@ namespace Plots.Tests
     /// profile of the velocity at a cell, its layout loaded through File > Load Plot too; a
     /// longitudinal profile of the water level along a line; a longitudinal profile and a vertical
     /// slice along the line drawn from the main window, their layouts loaded with their data (the
-    /// slice's properties closed with OK keep its colour ramp).
+    /// profile's through its plot menu too, its note back in place; the slice's properties closed
+    /// with OK keep its colour ramp).
     /// </summary>
     public class PlotJobsTests : IDisposable
     {
@@ -119,6 +120,24 @@ namespace Plots.Tests
                 Ui.Settle();
             }
             return window.MdiChildren.OfType<T>().Single();
+        }
+
+        /// <summary>
+        /// Puts the chart's first note at a place and shows it, as the plot's comments dialog does on
+        /// OK (or leaves it where it is); its box on the plot.
+        /// </summary>
+        static Control Note(frmPlotTS plot, Point? at = null)
+        {
+            if (at != null)
+            {
+                EVRALIX.Comments note = plot.EFDC_Chart.Comments[0];
+                note.Visible = true;
+                note.Text = "Note";
+                note.Location = at.Value;
+                plot.RemovePicComments();
+                plot.InitPicComments();
+            }
+            return Ui.Field<ToolStripContainer>(plot, "ContainerToolStripPanel").ContentPanel.Controls["picComments_1"];
         }
 
         [Fact]
@@ -276,9 +295,13 @@ namespace Plots.Tests
                     frmPlotLP drawn = DrawAlong<frmPlotLP>(window, "viewProfile", line);
                     Assert.Equal(4, points(drawn));
                     string layout = Path.Combine(root, "profile.chart_lp");
+                    // A note saved with the layout and moved after comes back to its saved place.
+                    Note(drawn, new Point(50, 40));
                     LayoutThroughMenu(drawn, "saveLayoutToolStripMenuItem", layout);
+                    Note(drawn, new Point(120, 90));
                     LayoutThroughMenu(drawn, "loadLayoutToolStripMenuItem", layout);
                     Assert.Equal(4, points(drawn));
+                    Assert.Equal(new Point(50, 40), Note(drawn).Location);
                     drawn.Close();
                     Assert.Equal(4, points(LoadPlot<frmPlotLP>(window, "mnuLoadPlotLP", layout)));
 
