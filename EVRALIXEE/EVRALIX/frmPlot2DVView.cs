@@ -562,7 +562,7 @@ namespace EVRALIX
         {
             frmSaveLoadSettings frm = new frmSaveLoadSettings(m_model, this, sec, loadAll);
             Utilities.SetControlCenter(this, frm);
-            this.BeginInvoke(new Action(() => frm.ShowDialog(this)));
+            frm.ShowDialog(this);
 
             return frm.DialogResult == DialogResult.OK;
         }

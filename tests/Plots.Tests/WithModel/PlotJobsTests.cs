@@ -18,9 +18,9 @@ namespace Plots.Tests
     /// saved and loaded into a new plot and through the main window's File > Load Plot; a vertical
     /// profile of the velocity at a cell, its layout loaded through File > Load Plot too; a
     /// longitudinal profile of the water level along a line; a longitudinal profile and a vertical
-    /// slice along the line drawn from the main window, their layouts loaded with their data (the
-    /// profile's through its plot menu too, its note back in place; the slice's properties closed
-    /// with OK keep its colour ramp).
+    /// slice along the line drawn from the main window, their layouts loaded with their data (through
+    /// their plot menus too, their notes back in place; the slice's properties closed with OK keep its
+    /// colour ramp).
     /// </summary>
     public class PlotJobsTests : IDisposable
     {
@@ -320,7 +320,12 @@ namespace Plots.Tests
                     Assert.Null(error);
                     Assert.Equal(before, colours(shown.ColorRamp));
                     layout = Path.Combine(root, "slice.chart_2d");
+                    // Its note too comes back to its saved place through its plot menu's Load Layout.
+                    Note(slice, new Point(50, 40));
                     LayoutThroughMenu(slice, "saveLayoutToolStripMenuItem", layout);
+                    Note(slice, new Point(120, 90));
+                    LayoutThroughMenu(slice, "loadLayoutToolStripMenuItem", layout);
+                    Assert.Equal(new Point(50, 40), Note(slice).Location);
                     slice.Close();
                     ChartProfile loaded = Assert.Single(LoadPlot<frmPlot2DVView>(window, "mnuLoadPlotVSlice", layout).EFDC_Chart.Profiles);
                     Assert.Equal(3, loaded.CellProfiles.Count);
