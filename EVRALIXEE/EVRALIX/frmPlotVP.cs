@@ -445,6 +445,7 @@ namespace EVRALIX
                                 series.Add((float)this.EEChart1.BottomAxis.MaxVal, this.m_this != null ? this.m_this[i] : cell_1.BELV);
                             }
                         }
+                        i++;
                     }
                     isFind = false;
                 }

@@ -16,7 +16,8 @@ namespace Plots.Tests
     /// as the main window's plot commands build them once their cell dialog is answered: a time series
     /// of the water level at a cell (axes, title, legend), exported as an image and as text, its layout
     /// saved and loaded into a new plot and through the main window's File > Load Plot; a vertical
-    /// profile of the velocity at a cell, its layout loaded through File > Load Plot too; a
+    /// profile of the velocity at a cell, its layout loaded through File > Load Plot too, and at two
+    /// cells as the time is scrolled; a
     /// longitudinal profile of the water level along a line; a longitudinal profile and a vertical
     /// slice along the line drawn from the main window, their layouts loaded with their data (through
     /// their plot menus too, their notes back in place; the slice's properties closed with OK keep its
@@ -238,6 +239,44 @@ namespace Plots.Tests
                     LayoutThroughMenu(plot, "saveLayoutToolStripMenuItem", layout);
                     using (var window = Ui.MainWindow(model))
                         Assert.Equal(model.Grid.KC, Assert.Single(LoadPlot<frmPlotVP>(window, "mnuLoadPlotVP", layout).EFDC_Chart.Series.Cast<EFDCSeries>()).Points.Count);
+                }
+                return true;
+            });
+        }
+
+        [Fact]
+        public void VerticalProfilesAtTwoCellsFollowTheTimeScroll()
+        {
+            Ui.OnSta(() =>
+            {
+                var model = ModelRuns.Run(Path.Combine(root, "vp2"));
+                // Two cells whose beds differ by a metre.
+                var cells = new List<Cell> { model.Grid.Cell(3, 4), model.Grid.Cell(5, 4) };
+                using (var main = Main())
+                using (var plot = new frmPlotVP(main, model, model.Manager))
+                {
+                    // With its surface and bed lines (Level 1, as the cell dialog's check sets it).
+                    model.VPLayers.AddLayer(new EFDC_Layer(1, model, model.GetParameter(Parameters.VelMag)) { Level = 1 }, true, true);
+                    plot.VPLayers = model.VPLayers;
+                    plot.SelCells = cells;
+                    model.Manager.TimeArray.SetTimeIndex(12, null);
+                    plot.TimeIndex = 12;
+                    plot.UpdateSeriesAxis();
+                    plot.VerticalProfilesPlot(new IODiagnostic(), model.Results.Times[12], true);
+                    plot.Show();
+                    Ui.Settle();
+
+                    // Scrolled a step on, each cell's surface line is at its water level then and its
+                    // bed line at its bed.
+                    Ui.Field<TimeControl>(plot, "timeControl1").Index = 13;
+                    Ui.Settle();
+                    float[] level = model.GetParameter(Parameters.WaterElevation).GetPlanViewValues(-1, 13, new LayerOptions())[0];
+                    Func<Layers, Cell, EFDCSeries> line = (kind, c) => plot.EFDC_Chart.Series.Cast<EFDCSeries>().Single(s => s.LayerIdx == (int)kind && s.CellIdx == c.ID);
+                    foreach (Cell c in cells)
+                    {
+                        Assert.All(line(Layers.WaterSurface, c).Points, p => Assert.Equal(level[model.Grid.Cells.IndexOf(c)], p.Y, 3));
+                        Assert.All(line(Layers.BottomSurface, c).Points, p => Assert.Equal(c.BELV, p.Y, 3));
+                    }
                 }
                 return true;
             });
