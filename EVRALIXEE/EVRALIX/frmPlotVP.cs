@@ -329,10 +329,9 @@ namespace EVRALIX
                             if (series == null)
                                 series = new EVRALIX.EE.EFDCSeries(EEChart1);
 
-                            // The elevation start point is only set when KC - KL is greater than 1
-                            // or exactly 0. When KC - KL is 1, bott_Elevation keeps its value from
-                            // the previous cell or layer.
-                            if (m_model.Grid.KC - selCells[i].KL > 1)
+                            // The elevation start point is the middle of the bottom layer when the
+                            // cell has two or more layers, and the bed when it has one.
+                            if (m_model.Grid.KC - selCells[i].KL >= 1)
                             {
                                 if (m_WaterLevelMatrix != null && m_this != null)
                                     bott_Elevation = m_this[i] + m_WaterLevelMatrix[i] * m_model.Grid.DZCK(j, selCells[i].KL - 1, 1.0f) / 2.0f;

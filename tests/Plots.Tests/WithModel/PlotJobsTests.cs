@@ -268,7 +268,10 @@ namespace Plots.Tests
 
                     // Scrolled a step on, each cell's surface line is at its water level then and its
                     // bed line at its bed.
-                    Ui.Field<TimeControl>(plot, "timeControl1").Index = 13;
+                    Func<double[][]> profiles = () => plot.EFDC_Chart.Series.Cast<EFDCSeries>().Where(s => s.LayerIdx >= 0).Select(s => s.Points.SelectMany(p => new[] { p.X, p.Y }).ToArray()).ToArray();
+                    double[][] drawn = profiles();
+                    var time = Ui.Field<TimeControl>(plot, "timeControl1");
+                    time.Index = 13;
                     Ui.Settle();
                     float[] level = model.GetParameter(Parameters.WaterElevation).GetPlanViewValues(-1, 13, new LayerOptions())[0];
                     Func<Layers, Cell, EFDCSeries> line = (kind, c) => plot.EFDC_Chart.Series.Cast<EFDCSeries>().Single(s => s.LayerIdx == (int)kind && s.CellIdx == c.ID);
@@ -277,6 +280,10 @@ namespace Plots.Tests
                         Assert.All(line(Layers.WaterSurface, c).Points, p => Assert.Equal(level[model.Grid.Cells.IndexOf(c)], p.Y, 3));
                         Assert.All(line(Layers.BottomSurface, c).Points, p => Assert.Equal(c.BELV, p.Y, 3));
                     }
+                    // And back: each profile's points where they were drawn, at its layers' middles.
+                    time.Index = 12;
+                    Ui.Settle();
+                    Assert.Equal(drawn, profiles());
                 }
                 return true;
             });
