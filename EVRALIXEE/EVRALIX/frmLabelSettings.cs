@@ -31,9 +31,9 @@ namespace EVRALIX
         private System.Windows.Forms.GroupBox borderStyleGoupBox;
 
         /// <summary>
-        /// Private, so the chosen style is reachable only from inside this form.
+        /// The style chosen in this form, for the caller to read once the dialog closes.
         /// </summary>
-        private LabelStyle DefaultStyle
+        public LabelStyle DefaultStyle
         {
             get { return defaultStyle; }
             set { defaultStyle = value; }

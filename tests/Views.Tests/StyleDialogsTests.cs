@@ -1,0 +1,54 @@
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using EVRALIX;
+using Xunit;
+
+/// <summary>
+/// The style dialogs as their callers open them: the label settings dialog hands back the style
+/// picked in it.
+/// </summary>
+public class StyleDialogsTests
+{
+    // An answer that reports what it throws (Mono drops exceptions of a BeginInvoke'd delegate)
+    // and closes its dialog then, so the test ends.
+    static Action<Form> Reported(List<Exception> errors, Action<Form> answer)
+    {
+        return f => { try { answer(f); } catch (Exception e) { errors.Add(e); f.Close(); } };
+    }
+
+    static Button Find(Control parent, string text)
+    {
+        foreach (Control c in parent.Controls)
+        {
+            if (c is Button && ((Button)c).Text.Replace("&", "") == text) return (Button)c;
+            Button inner = Find(c, text);
+            if (inner != null) return inner;
+        }
+        return null;
+    }
+
+    [Fact]
+    public void TheLabelSettingsDialogHandsBackTheFillColourPickedInIt()
+    {
+        var errors = new List<Exception>();
+        var seen = Ui.OnSta(() =>
+        {
+            using (var form = new frmLabelSettings())
+            {
+                form.Show();
+                Ui.Settle();
+                // Fill Color, answered with the colour dialog's OK.
+                using (new DialogAnswer(Reported(errors, f => Find(f, "OK").PerformClick())))
+                    Ui.Click(form, "btnOk");
+                form.Close();
+                return new[] { form.DefaultStyle.FillColor, Ui.Field<Control>(form, "richTextBox1").BackColor };
+            }
+        });
+        Assert.Empty(errors);
+        Assert.NotEqual(Color.Transparent, seen[0]);
+        Assert.Equal(seen[1], seen[0]);
+    }
+}
