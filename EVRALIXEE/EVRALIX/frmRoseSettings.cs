@@ -90,8 +90,7 @@ namespace EVRALIX
             this.cmbDataType.SelectedIndex = m_parent.DirOpt;
             this.txtGap.Text = m_parent.Gap.ToString();
 
-            // This line puts sentence text into the box that Create later parses as a number.
-            this.txtBreaks.Text = String.Format("Create {0} Classes", m_parent.Breaks.Count);
+            this.txtBreaks.Text = m_parent.Breaks.Count.ToString();
             this.txtCalmRadius.Text = m_parent.CalmRadius.ToString();
             this.txtLabelDir.Text = m_parent.LabelDirection.ToString();
             this.chkInfo.Checked = m_parent.ShowInfo;

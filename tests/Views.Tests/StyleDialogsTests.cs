@@ -8,7 +8,7 @@ using Xunit;
 
 /// <summary>
 /// The style dialogs as their callers open them: the label settings dialog hands back the style
-/// picked in it.
+/// picked in it, and the wind rose settings' Create rebuilds the classes from the range shown.
 /// </summary>
 public class StyleDialogsTests
 {
@@ -50,5 +50,32 @@ public class StyleDialogsTests
         Assert.Empty(errors);
         Assert.NotEqual(Color.Transparent, seen[0]);
         Assert.Equal(seen[1], seen[0]);
+    }
+
+    [Fact]
+    public void TheRoseSettingsCreateRebuildsTheClassesFromTheRangeWithoutRetypingTheCount()
+    {
+        var errors = new List<Exception>();
+        var breaks = Ui.OnSta(() =>
+        {
+            using (var rose = new frmRose())
+            {
+                float[] angles = { 10, 100, 190, 280 };
+                rose.BindData("Wind", angles.Select((a, i) => (double)i).ToArray(), new DateTime(2020, 1, 1), angles.Select(a => 6.0f).ToArray(), angles, 1, RoseType.Wind);
+                rose.Show();
+                // Settings: a new end of the class range, then Create and OK.
+                using (new DialogAnswer(Reported(errors, f =>
+                {
+                    Ui.Field<TextBox>(f, "txtStartWS").Text = "0";
+                    Ui.Field<TextBox>(f, "txtEndWS").Text = "20";
+                    Ui.Click(f, "btnCreate");
+                    Ui.Click(f, "btnOk");
+                })))
+                    Ui.Field<ToolStripButton>(rose, "btnSettings").PerformClick();
+                return rose.Breaks.Select(b => b.Value).ToArray();
+            }
+        });
+        Assert.Empty(errors);
+        Assert.Equal(Break.BeaufortScale(0, 20).Select(b => b.Value), breaks);
     }
 }
