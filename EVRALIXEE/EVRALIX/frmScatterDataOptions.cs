@@ -365,8 +365,9 @@ namespace EVRALIX
 					}
 					m_symbol = frmSymbolOptions.Symbol;
 					// The new symbol fill colour is pushed to the layer point colour immediately,
-					// without waiting for OK.
+					// without waiting for OK, and to the fill settings that OK reads it back from.
 					m_layer.ColorPoint = m_symbol.FillColor;
+					fillSettings.Color = m_layer.ColorPoint;
 				}
 			}
 		}

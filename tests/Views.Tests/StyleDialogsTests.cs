@@ -8,7 +8,8 @@ using Xunit;
 
 /// <summary>
 /// The style dialogs as their callers open them: the label settings dialog hands back the style
-/// picked in it, and the wind rose settings' Create rebuilds the classes from the range shown.
+/// picked in it, the wind rose settings' Create rebuilds the classes from the range shown, and the
+/// scatter layer's options keep a fill colour picked in its label symbol dialog.
 /// </summary>
 public class StyleDialogsTests
 {
@@ -77,5 +78,35 @@ public class StyleDialogsTests
         });
         Assert.Empty(errors);
         Assert.Equal(Break.BeaufortScale(0, 20).Select(b => b.Value), breaks);
+    }
+
+    [Fact]
+    public void TheScatterOptionsKeepTheFillColourPickedInTheLabelSymbolDialog()
+    {
+        var errors = new List<Exception>();
+        var layer = new ScatterLayer(new View2D(), 1);
+        Ui.OnSta(() =>
+        {
+            using (var options = new frmScatterDataOptions(layer))
+            {
+                // Label symbol: a red fill, applied; then OK.
+                using (new DialogAnswer(Reported(errors, f =>
+                {
+                    if (f is frmSymbolOptions)
+                    {
+                        Ui.Field<ColorBox>(Ui.Field<SymbolSettings>(f, "symbolSettings"), "fillColorBox").Color = Color.Red;
+                        Ui.Click(f, "btCancel");
+                        return;
+                    }
+                    Ui.Click(f, "btnLabelSymbol");
+                    Ui.Click(f, "btnOK");
+                })))
+                    options.ShowDialog();
+            }
+            return true;
+        });
+        Assert.Empty(errors);
+        Assert.Equal(Color.Red.ToArgb(), layer.ColorPoint.ToArgb());
+        Assert.Equal(Color.Red.ToArgb(), layer.LableText.Symbol.FillColor.ToArgb());
     }
 }
