@@ -20,10 +20,12 @@ namespace EVRALIX.EFDC
         protected ComposeType m_kind;
         /// <summary>
         /// Maps each base cell to a secondary cell index, with -1 where no secondary cell matches.
-        /// It is built once, on the first AssignData call with a secondary layer, and reused after
-        /// that.
+        /// It is built on the first AssignData call with a secondary layer, and reused while the
+        /// two data sizes and the same-grid setting stay as they were when it was built.
         /// </summary>
         protected int[] m_index;
+        private int m_mapSecondCount;
+        private bool m_mapSameGrid;
 
         public EE_Surface BaseLayer
         {
@@ -116,6 +118,8 @@ namespace EVRALIX.EFDC
             { 
                 return;  
             }
+            m_mapSecondCount = m_second.Data.Length;
+            m_mapSameGrid = m_samegrid;
 
             // The identity map is used only when SameGrid is set and both arrays have the same
             // length. If either check fails, cells are matched by position.
@@ -171,9 +175,9 @@ namespace EVRALIX.EFDC
                 return;
             }
 
-            // The map is not rebuilt when the layers change later. Swapping in grids of a
-            // different size keeps the old cell pairing.
-            if (m_index == null)
+            // The map is rebuilt when either data size or the same-grid setting has changed.
+            if (m_index == null || m_index.Length != m_base.Data.Length
+                || m_mapSecondCount != m_second.Data.Length || m_mapSameGrid != m_samegrid)
             {
                 AssignMap();
             }

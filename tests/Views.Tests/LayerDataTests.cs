@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using EVRALIX;
+using EVRALIX.EFDC;
+using EVRALIX.EFDC.Parameter;
+using Xunit;
+
+/// <summary>
+/// The data behind the view layers: a composite surface pairs its cells again when its surfaces or
+/// its same-grid setting change.
+/// </summary>
+public class LayerDataTests
+{
+    /// <summary>An n x n block of 100 m water cells, from column 3 or, shifted, from column 4.</summary>
+    static EVRALIX.EFDC.Model Block(int n, bool shifted = false)
+    {
+        var model = new EVRALIX.EFDC.Model();
+        var grid = new Grid(model) { IC = n + 5, JC = n + 4 };
+        for (int j = 3; j < 3 + n; j++)
+            for (int i = 3; i < 3 + n; i++)
+            {
+                Cell cell = null;
+                grid.AddCell(shifted ? i + 1 : i, j, ref cell);
+            }
+        foreach (Cell cell in grid.Cells)
+        {
+            double x = 100.0 * cell.Col, y = 100.0 * cell.Row;
+            cell.X = new[] { x, x, x + 100, x + 100 };
+            cell.Y = new[] { y, y + 100, y + 100, y };
+            cell.Xc = x + 50;
+            cell.Yc = y + 50;
+            cell.BELV = (float)(cell.Col + 10 * cell.Row);
+        }
+        model.Grid = grid;
+        model.Grid.Model = model;
+        model.Grid.IsReady = true;
+        model.Parameters.AddParameters();
+        return model;
+    }
+
+    static EE_Surface Bed(EVRALIX.EFDC.Model model)
+    {
+        return new EE_Surface(1, model, model.GetParameter(Parameters.Bottom_Elevation), model.Grid.Cells.Select(c => c.BELV).ToArray(), false, View3DType.None);
+    }
+
+    [Fact]
+    public void ACompositePairsItsCellsAgainWhenItsSurfacesOrItsSameGridSettingChange()
+    {
+        // Secondary minus base; then a larger grid, its bed doubled less its bed: each cell's bed.
+        var composite = new CompositeLayer(1) { Kind = ComposeType.Subtrahend, SameGrid = true };
+        composite.AssignData(Bed(Block(3)), Bed(Block(3)));
+        var larger = Bed(Block(4));
+        var doubled = Bed(Block(4));
+        for (int i = 0; i < doubled.Data.Length; i++) doubled[i] *= 2;
+        composite.AssignData(larger, doubled);
+        Assert.Equal(larger.Data, composite.Data);
+
+        // A block one column east: paired by position once the grids are no longer the same, so
+        // the cells both blocks hold give 0 and the base's first column has no partner.
+        composite.AssignData(larger, Bed(Block(4, true)));
+        composite.SameGrid = false;
+        composite.AssignData();
+        Assert.All(composite.Data, d => Assert.True(d == 0 || float.IsNaN(d), d.ToString()));
+        Assert.Equal(4, composite.Data.Count(float.IsNaN));
+    }
+}
