@@ -7,7 +7,7 @@ using Xunit;
 
 /// <summary>
 /// The data behind the view layers: a composite surface pairs its cells again when its surfaces or
-/// its same-grid setting change.
+/// its same-grid setting change, and pairs every cell of a base grid larger than the secondary's.
 /// </summary>
 public class LayerDataTests
 {
@@ -62,5 +62,16 @@ public class LayerDataTests
         composite.AssignData();
         Assert.All(composite.Data, d => Assert.True(d == 0 || float.IsNaN(d), d.ToString()));
         Assert.Equal(4, composite.Data.Count(float.IsNaN));
+    }
+
+    [Fact]
+    public void ACompositeOverALargerBaseGridPairsEveryBaseCell()
+    {
+        // A 4 x 4 base over a 3 x 3 secondary in its south-west corner, on different grids: the
+        // nine shared cells give 0 and the seven others have no partner.
+        var composite = new CompositeLayer(1) { Kind = ComposeType.Subtrahend, SameGrid = false };
+        composite.AssignData(Bed(Block(4)), Bed(Block(3)));
+        Assert.Equal(9, composite.Data.Count(d => d == 0));
+        Assert.Equal(7, composite.Data.Count(float.IsNaN));
     }
 }

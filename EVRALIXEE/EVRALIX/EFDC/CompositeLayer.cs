@@ -186,9 +186,10 @@ namespace EVRALIX.EFDC
             m_min = float.MaxValue;
             m_max = float.MinValue;
             int a;
-            // Only the first basemin cells are computed. When the base array is longer, the extra
-            // slots keep their default value of 0 and do not count toward min or max.
-            int basemin = Math.Min(primary.Data.Length, secondary.Data.Length);
+            // Every base cell is computed, paired through m_index. When the secondary array is
+            // longer, the extra slots keep their default value of 0 and do not count toward min
+            // or max.
+            int basemin = primary.Data.Length;
             int basemax = Math.Max(primary.Data.Length, secondary.Data.Length);
             m_data = new float[basemax];
 
