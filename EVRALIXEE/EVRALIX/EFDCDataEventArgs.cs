@@ -121,6 +121,8 @@ namespace EVRALIX
             m_model = model;
             m_par = par;
             m_timeIdx = timeIdx;
+            double[] times = (model != null && par != null) ? model.GetTimes(par.ID, false, null, clsOpt) : null;
+            m_timeVal = (times != null && timeIdx >= 0 && timeIdx < times.Length) ? times[timeIdx] : 0;
             m_clsOpt = clsOpt;
             m_lyrOpt = lyrOpt;
         }

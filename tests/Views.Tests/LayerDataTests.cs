@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using EVRALIX;
 using EVRALIX.EFDC;
@@ -7,10 +8,18 @@ using Xunit;
 
 /// <summary>
 /// The data behind the view layers: a composite surface pairs its cells again when its surfaces or
-/// its same-grid setting change, and pairs every cell of a base grid larger than the secondary's.
+/// its same-grid setting change, and pairs every cell of a base grid larger than the secondary's;
+/// a surface's data-loading event reloads the time step it names.
 /// </summary>
-public class LayerDataTests
+public class LayerDataTests : IDisposable
 {
+    readonly string root = Path.Combine(Path.GetTempPath(), "layerdata-tests-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        try { if (Directory.Exists(root)) Directory.Delete(root, true); } catch (IOException) { }
+    }
+
     /// <summary>An n x n block of 100 m water cells, from column 3 or, shifted, from column 4.</summary>
     static EVRALIX.EFDC.Model Block(int n, bool shifted = false)
     {
@@ -73,5 +82,21 @@ public class LayerDataTests
         composite.AssignData(Bed(Block(4)), Bed(Block(3)));
         Assert.Equal(9, composite.Data.Count(d => d == 0));
         Assert.Equal(7, composite.Data.Count(float.IsNaN));
+    }
+
+    [Fact]
+    public void ASurfacesDataLoadingEventReloadsTheTimeStepItNames()
+    {
+        var model = ModelRuns.Run(Path.Combine(root, "loading"));
+        var depth = model.GetParameter(Parameters.WaterDepth);
+        // The water depth surface at the first step, as the plan view builds it; then the step of
+        // 18:00 loaded through its data-loading event.
+        EFDC_Layer layer = null;
+        depth.BuildLayer2DH(ref layer, -1, 0, new LayerOptions());
+        float[] first = (float[])((EE_Surface)layer).Data.Clone();
+        float[] evening = depth.GetPlanViewValues(-1, 18, new LayerOptions())[0];
+        Assert.NotEqual(first, evening);
+        layer.OnDataLoading(layer, new EFDCDataEventArgs(model, depth, layer.Level, 18, null, layer.ClassOption, layer.LayerOption));
+        Assert.Equal(evening, ((EE_Surface)layer).Data);
     }
 }
