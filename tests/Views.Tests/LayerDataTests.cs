@@ -7,8 +7,9 @@ using EVRALIX.EFDC.Parameter;
 using Xunit;
 
 /// <summary>
-/// The data behind the view layers: a composite surface pairs its cells again when its surfaces or
-/// its same-grid setting change, and pairs every cell of a base grid larger than the secondary's;
+/// The data behind the view layers: a composite surface or velocity field pairs its cells again
+/// when its layers or its same-grid setting change, a composite surface pairs every cell of a base
+/// grid larger than the secondary's;
 /// a surface's data-loading event reloads the time step it names.
 /// </summary>
 public class LayerDataTests : IDisposable
@@ -71,6 +72,21 @@ public class LayerDataTests : IDisposable
         composite.AssignData();
         Assert.All(composite.Data, d => Assert.True(d == 0 || float.IsNaN(d), d.ToString()));
         Assert.Equal(4, composite.Data.Count(float.IsNaN));
+
+        // The same for a composite of velocities, each cell's x component its column: the one
+        // column shift, 1 in every cell while the grids are the same, is gone once they are not.
+        var vectors = new CompositeVector(1) { Kind = ComposeType.Subtrahend, SameGrid = true };
+        vectors.AssignData(Columns(Block(4)), Columns(Block(4, true)));
+        Assert.All(vectors.Values, v => Assert.Equal(1, v[1]));
+        vectors.SameGrid = false;
+        vectors.AssignData();
+        Assert.All(vectors.Values, v => Assert.True(v[1] == 0 || float.IsNaN(v[1]), v[1].ToString()));
+    }
+
+    static EE_Vector2D Columns(EVRALIX.EFDC.Model model)
+    {
+        var x = model.Grid.Cells.Select(c => (float)c.Col).ToArray();
+        return new EE_Vector2D(1, model, new VelocityVector(model), new[] { x, new float[x.Length] }, View3DType.None);
     }
 
     [Fact]

@@ -20,10 +20,11 @@ namespace EVRALIX.EFDC
         protected ComposeType m_kind;
         /// <summary>
         /// Maps each base cell to a secondary cell index, with -1 where none matches. It is built
-        /// once and reused while the field sizes stay the same.
+        /// once and reused while the field sizes and the same-grid setting stay the same.
         /// </summary>
         protected int[] m_index;
         private int m_mapSecondCount;
+        private bool m_mapSameGrid;
 
         public EE_Vector2D BaseLayer
         {
@@ -110,6 +111,7 @@ namespace EVRALIX.EFDC
             int n = m_base.Values.Length;
             m_index = new int[n];
             m_mapSecondCount = m_second.Values.Length;
+            m_mapSameGrid = m_samegrid;
 
             if (m_samegrid && m_base.Values.Length == m_second.Values.Length)
             {
@@ -158,9 +160,9 @@ namespace EVRALIX.EFDC
                 return;
             }
 
-            // The map is rebuilt when either field changes size.
+            // The map is rebuilt when either field changes size or the same-grid setting changes.
             if (m_index == null || m_index.Length != m_base.Values.Length
-                || m_mapSecondCount != m_second.Values.Length)
+                || m_mapSecondCount != m_second.Values.Length || m_mapSameGrid != m_samegrid)
             {
                 AssignMap();
             }
