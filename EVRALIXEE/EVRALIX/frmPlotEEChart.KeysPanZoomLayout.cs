@@ -696,14 +696,14 @@ namespace EVRALIX
 			}
 		}
 		/// <summary>
-		/// Writes the section header, then the form geometry under "Form", then the chart settings.
-		/// The section name comes from the caller.
+		/// Writes the section header, then the form geometry under "Form", then the chart settings
+		/// in that same section. The section name comes from the caller.
 		/// </summary>
 		public void WriteIniFile(StreamWriter fo, string Section)
 		{
 			fo.WriteLine("[{0}]", Section);
 			IniWriter.WriteControl(fo, "Form", this);
-			EEChart1.WriteIniFile(fo, Section);
+			EEChart1.WriteIniFile(fo, Section, false);
 			this.Cursor = Cursors.Default;
 
 		}

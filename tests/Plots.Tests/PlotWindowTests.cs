@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EVRALIX;
+using EVRALIX.EE;
+using Xunit;
+
+namespace Plots.Tests
+{
+    /// <summary>
+    /// The time series window's own jobs (frmPlotEEChart): its layout loaded through the settings
+    /// dialog, the style reset to the base layout, the probability and box-whisker views and a
+    /// series file of several title blocks.
+    /// </summary>
+    public class PlotWindowTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "plots-window-" + Guid.NewGuid().ToString("N"));
+        // What the dialog answers threw (a delegate posted with BeginInvoke may fail silently).
+        readonly List<Exception> failures = new List<Exception>();
+
+        public PlotWindowTests()
+        {
+            Directory.CreateDirectory(root);
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        static void Press(Control button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        // Answers each modal box the job opens, keeping what the answer threw.
+        DialogAnswer Answer(Action<Form> answer)
+        {
+            return new DialogAnswer(f =>
+            {
+                try { answer(f); }
+                catch (Exception e) { failures.Add(e); f.Close(); }
+            });
+        }
+
+        // A time series window, shown off the screen, with a series per title of the values given.
+        static frmPlotEEChart Window(params (string title, double[] x, double[] y)[] data)
+        {
+            var plot = new frmPlotEEChart(null, new EVRALIX.EFDC.Model());
+            plot.StartPosition = FormStartPosition.Manual;
+            plot.Location = new Point(-4000, -4000);
+            plot.Show();
+            Application.DoEvents();
+            foreach (var (title, x, y) in data)
+            {
+                var series = new EFDCSeries(plot.EFDC_Chart) { Title = title };
+                for (int i = 0; i < x.Length; i++) series.Add(x[i], y[i]);
+                plot.EFDC_Chart.Add(series);
+            }
+            return plot;
+        }
+
+        static double[] Range(double from, int count)
+        {
+            return Enumerable.Range(0, count).Select(i => from + i).ToArray();
+        }
+
+        [Fact]
+        public void ALayoutSavedByTheWindowLoadsBack()
+        {
+            using (frmPlotEEChart plot = Window(("Level", Range(0, 10), Range(0, 10))))
+            {
+                // A layout with the grid on and the left axis fixed from -2 to 2, as Save Layout
+                // writes it.
+                ChartAxis left = plot.EFDC_Chart.LeftAxis;
+                plot.EFDC_Chart.ShowGrid = true;
+                left.AutoScale = false;
+                left.MinVal = -2;
+                left.MaxVal = 2;
+                string file = Path.Combine(root, "level.tschart");
+                using (var writer = new StreamWriter(file))
+                    plot.WriteIniFile(writer, "");
+
+                // Read back by the window.
+                plot.EFDC_Chart.ShowGrid = false;
+                left.MaxVal = 5;
+                using (var ini = new IniFile(file))
+                    plot.ReadIniFile(ini, "");
+                Assert.True(plot.EFDC_Chart.ShowGrid);
+                Assert.Equal(2.0, plot.EFDC_Chart.LeftAxis.MaxVal);
+            }
+        }
+    }
+}
