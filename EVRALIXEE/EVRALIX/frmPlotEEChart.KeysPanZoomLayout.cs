@@ -570,9 +570,9 @@ namespace EVRALIX
 		}
 
 		/// <summary>
-		/// The return value reflects DialogResult at the time of the call, because the dialog is
-		/// never shown here. Manager and Diag are assigned once now and again on the UI thread
-		/// after pending messages are processed.
+		/// The dialog is shown modally, so the return value is what the user picks. Manager and
+		/// Diag are assigned once now and again on the UI thread after pending messages are
+		/// processed.
 		/// </summary>
 		public bool LoadSaveLayout(string filter, bool loadSettings)
 		{
@@ -586,14 +586,14 @@ namespace EVRALIX
 				settings.Manager = this.Manager;
 				settings.Diag = this.Diag;
 			}));
-			return (settings.DialogResult == DialogResult.OK);
+			return (settings.ShowDialog(this) == DialogResult.OK);
 		}
 
 		public virtual void loadLayoutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			try
 			{
-				if (LoadSaveLayout("EEChart Format (*.ecf)|*.ecf", true))
+				if (LoadSaveLayout("Time series charts (*.tschart)|*.tschart|Lat/Lon charts (*.latlonchart)|*.latlonchart", true))
 				{
 					//we need to make sure the picture boxes are removed before assigning new data
 					RemovePicComments();
@@ -638,7 +638,7 @@ namespace EVRALIX
 				{
 					EEChart1.Series.Clear();
 					// Data is read from a file beside the settings file named with a "-Data.csv"
-					// suffix. For example, a.ecf pairs with a-Data.csv. Existing series are
+					// suffix. For example, a.tschart pairs with a-Data.csv. Existing series are
 					// cleared first.
 					string name = Path.GetFileNameWithoutExtension(fi.FileName) + "-Data.csv";
 					name = Path.Combine(Path.GetDirectoryName(fi.FileName), name);

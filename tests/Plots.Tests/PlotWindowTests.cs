@@ -94,5 +94,41 @@ namespace Plots.Tests
                 Assert.Equal(2.0, plot.EFDC_Chart.LeftAxis.MaxVal);
             }
         }
+
+        [Fact]
+        public void LoadLayoutReadsTheLayoutChosenInTheSettingsDialog()
+        {
+            string modelFolder = FolderSettings.ModelFolder, settingsFile = TS_General.LayoutSettingsFile;
+            FolderSettings.ModelFolder = root;
+            try
+            {
+                using (frmPlotEEChart plot = Window(("Level", Range(0, 10), Range(0, 10))))
+                {
+                    plot.EFDC_Chart.ShowGrid = true;
+                    string file = Path.Combine(root, "level.tschart");
+                    using (var writer = new StreamWriter(file))
+                        plot.WriteIniFile(writer, "");
+                    plot.EFDC_Chart.ShowGrid = false;
+
+                    // Load Layout (menu or Alt+L): the file typed into the dialog, then OK.
+                    var shown = new List<string>();
+                    using (Answer(f =>
+                    {
+                        shown.Add(f.GetType().Name);
+                        Ui.Field<TextBox>(f, "m_Folder").Text = file;
+                        Ui.Click(f, "m_OKButton");
+                    }))
+                        plot.loadLayoutToolStripMenuItem_Click(null, EventArgs.Empty);
+                    Assert.Empty(failures);
+                    Assert.Equal(new[] { "frmSaveLoadSettings" }, shown);
+                    Assert.True(plot.EFDC_Chart.ShowGrid);
+                }
+            }
+            finally
+            {
+                FolderSettings.ModelFolder = modelFolder;
+                TS_General.LayoutSettingsFile = settingsFile;
+            }
+        }
     }
 }
