@@ -57,7 +57,9 @@ namespace EVRALIX
                             }
                             bMulti = true;
                         }
-                        if (!bHeadRead && strLine.StartsWith(headKey))
+                        // With a series per column only the first title is read; with one series
+                        // per block each title starts the next series.
+                        if ((!bHeadRead || bMessageBox) && strLine.StartsWith(headKey))
                         {
                             // Splits the title line on colon separators with optional spaces
                             // around them. Element 0 is the "Title" key itself, so each further

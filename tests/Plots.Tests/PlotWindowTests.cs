@@ -130,5 +130,31 @@ namespace Plots.Tests
                 TS_General.LayoutSettingsFile = settingsFile;
             }
         }
+
+        [Fact]
+        public void ASeriesFileReadAsOneSeriesPerTitleBlockKeepsTheBlocksApart()
+        {
+            // Two stations' title blocks of two values a record, read with Yes to saving the data
+            // as one series: a series for each block.
+            string file = Path.Combine(root, "stations.dat");
+            File.WriteAllLines(file, new[] { "* Levels", "Series Type: 2", "",
+                "Title:          Day : Station A", "1 1.0 2.0", "2 1.5 2.5", "",
+                "Title:          Day : Station B", "3 3.0 4.0", "4 3.5 4.5" });
+            using (frmPlotEEChart plot = Window())
+            using (var reader = new StreamReader(file))
+            {
+                var read = new List<EFDCSeries>();
+                using (Answer(f => f.DialogResult = DialogResult.Yes))
+                    typeof(frmPlotEEChart).GetMethod("ReadTimeSeriesData", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(plot, new object[] { reader, file, read, "", 0.0, -1.0, -1.0 });
+                Assert.Empty(failures);
+                Assert.Equal(2, read.Count);
+                Assert.EndsWith("Station A", read[0].Title);
+                Assert.EndsWith("Station B", read[1].Title);
+                Assert.Equal(new[] { 1.0, 2.0 }, read[0].Points.Select(p => p.X));
+                Assert.Equal(new[] { 3.0, 4.0 }, read[1].Points.Select(p => p.X));
+                Assert.Equal(new[] { 3f, 4f }, read[1].Points[0].Values);
+            }
+        }
     }
 }
