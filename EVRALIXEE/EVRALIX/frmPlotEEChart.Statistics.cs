@@ -634,8 +634,9 @@ namespace EVRALIX
                 if (EFDC_series.Visible && (int)EFDC_series.YDockType == YDockAxis)
                 {
                     i = 0;
-                    // temp and OrgY are never cleared between series, so each later series also
-                    // samples the points of the series before it.
+                    // Each series is sampled from its own points alone.
+                    temp.Clear();
+                    OrgY.Clear();
                     for (; i < EFDC_series.Points.Count; i++)
                     {
                         temp.Add(EFDC_series.Points[i].X); // adding XAx values

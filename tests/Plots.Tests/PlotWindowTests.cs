@@ -156,5 +156,22 @@ namespace Plots.Tests
                 Assert.Equal(new[] { 3f, 4f }, read[1].Points[0].Values);
             }
         }
+
+        [Fact]
+        public void TheProbabilityViewTakesEachSeriesPercentilesFromItsOwnPoints()
+        {
+            // Levels 0 to 99 at one station and 1000 to 1099 at another, over 100 days.
+            using (frmPlotEEChart plot = Window(("A", Range(0, 100), Range(0, 100)), ("B", Range(0, 100), Range(1000, 100))))
+            {
+                ChartAxis x = plot.EFDC_Chart.BottomAxis;
+                x.AutoScale = false;
+                x.MinVal = 0;
+                x.MaxVal = 100;
+                plot.Show_CDFs();
+                Func<int, double> median = s => plot.EFDC_Chart.Series[s].Points.Single(p => p.Y == 50).X;
+                Assert.Equal(49.5, median(0), 6);
+                Assert.Equal(1049.5, median(1), 6);
+            }
+        }
     }
 }
