@@ -77,13 +77,12 @@ namespace EVRALIX
                     if (m_series_i.Points.Count > 0)
                     {
                         // Skips points left of the visible range. If every point lies left of it,
-                        // the method returns at once, so later series are not processed and
-                        // nothing is copied to the clipboard.
+                        // the series gets no boxes and the later series are still processed.
                         while (m_series_i.Points[p].X < XAxis.MinVal)
                         {
                             p++;
                             if (p >= m_series_i.Points.Count)
-                                return;
+                                break;
                         }
                     }
 

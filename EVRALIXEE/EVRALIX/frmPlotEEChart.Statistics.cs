@@ -202,14 +202,13 @@ namespace EVRALIX
                 sTime = binTime.ToOADate() - EFDC_Chart.DateBase.ToOADate();
                 dayMid = 0;
                 // Skips points left of the visible range. A series whose points all lie before the
-                // axis minimum ends the whole command, so no report is shown even for series
-                // already processed.
+                // axis minimum gets no bins, and the later series are still reported.
                 while (cSeries.Points[dayMid].X < XAx.MinVal)
                 {
                     dayMid += 1;
                     if (dayMid >= cSeries.Points.Count)
                     {
-                        return;
+                        break;
                     }
                 }
 

@@ -173,5 +173,37 @@ namespace Plots.Tests
                 Assert.Equal(1049.5, median(1), 6);
             }
         }
+
+        [Fact]
+        public void BoxWhiskersSkipASeriesEndingBeforeTheAxisAndStillBoxTheNext()
+        {
+            // An early series (days 0 to 9) and a late one (days 20 to 49); the axis starts at day 15.
+            using (frmPlotEEChart plot = Window(("Early", Range(0, 10), Range(0, 10)), ("Late", Range(20, 30), Range(20, 30))))
+            {
+                ChartAxis x = plot.EFDC_Chart.BottomAxis;
+                x.AutoScale = false;
+                x.MinVal = 15;
+                x.MaxVal = 50;
+                // Both series ticked, then boxes of 5 days ("1 5 D": whisker options, then the width).
+                using (Answer(f =>
+                {
+                    if (f is frmOptionView)
+                    {
+                        Ui.Field<DataGridView>(f, "dgvData").Rows[1].Cells[2].Value = "True";
+                        Ui.Click(f, "btnOK");
+                    }
+                    else
+                    {
+                        f.Controls["text"].Text = "1 5 D";
+                        Press(f.Controls["OKButton"]);
+                    }
+                }))
+                    plot.Show_BoxWhisker();
+                Assert.Empty(failures);
+                EFDCSeries late = plot.EFDC_Chart.Series[1];
+                Assert.True(late.isBoxW);
+                Assert.Equal(new[] { 17.5, 22.5, 27.5, 32.5, 37.5, 42.5, 47.5 }, late.BoxPos);
+            }
+        }
     }
 }
