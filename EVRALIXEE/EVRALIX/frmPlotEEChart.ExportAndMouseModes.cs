@@ -556,8 +556,9 @@ namespace EVRALIX
 		}
 		public virtual void btnApplyStyle_Click(object sender, EventArgs e)
 		{
-			// Yes copies this chart's layout into the shared default; No restores the chart from
-			// the base layout; Cancel only repaints the legend.
+			// Yes copies this chart's layout into the shared default; No resets the shared default
+			// to the base layout, series included, and restores the chart from it; Cancel only
+			// repaints the legend.
 			DialogResult dlg = MessageBox.Show("Do you want to use the last range settings as the default to apply for this station?",
 					"EEMS_EVRALIX", MessageBoxButtons.YesNoCancel);
 			if (dlg == DialogResult.Yes)
@@ -576,7 +577,7 @@ namespace EVRALIX
 			}
 			if (dlg == DialogResult.No)
 			{
-				TS_General.BaseChartLayout.Series = new List<EFDCSeries>();
+				TS_General.ChartTS.Series = new List<EFDCSeries>();
 				foreach (EFDCSeries ss in TS_General.BaseChartLayout.Series)
 				{
 					TS_General.ChartTS.Series.Add(new EFDCSeries());

@@ -205,5 +205,34 @@ namespace Plots.Tests
                 Assert.Equal(new[] { 17.5, 22.5, 27.5, 32.5, 37.5, 42.5, 47.5 }, late.BoxPos);
             }
         }
+
+        [Fact]
+        public void ApplyStyleAnsweredNoGivesTheSeriesTheBaseLayoutsLines()
+        {
+            EFDCChart chartTS = TS_General.ChartTS, baseLayout = TS_General.BaseChartLayout;
+            try
+            {
+                // The base layout draws its one series in blue, 3 wide.
+                TS_General.ChartTS = new EFDCChart();
+                TS_General.BaseChartLayout = new EFDCChart();
+                TS_General.BaseChartLayout.Series.Add(new EFDCSeries { LineStyle = new Pen(Color.Blue, 3) });
+                using (frmPlotEEChart plot = Window(("Level", Range(0, 10), Range(0, 10))))
+                {
+                    plot.EFDC_Chart.Series[0].LineStyle = new Pen(Color.Red, 1);
+                    using (Answer(f => f.DialogResult = DialogResult.No))
+                        plot.btnApplyStyle_Click(null, EventArgs.Empty);
+                    Assert.Empty(failures);
+                    Pen line = plot.EFDC_Chart.Series[0].LineStyle;
+                    Assert.Equal(Color.Blue.ToArgb(), line.Color.ToArgb());
+                    Assert.Equal(3f, line.Width);
+                    Assert.Single(TS_General.BaseChartLayout.Series);
+                }
+            }
+            finally
+            {
+                TS_General.ChartTS = chartTS;
+                TS_General.BaseChartLayout = baseLayout;
+            }
+        }
     }
 }
