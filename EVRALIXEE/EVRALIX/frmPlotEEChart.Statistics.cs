@@ -534,11 +534,10 @@ namespace EVRALIX
                     var i = 0;
                     foreach (var x in m_series)
                     {
-                        if (BoxWisker[i])
+                        if (BoxWisker[i] && i < sArr.Length)
                         {
                             // Each selected series reads its whisker option from the part at its
-                            // own position. This indexes sArr by series position, so a selected
-                            // series beyond the number of entered parts throws.
+                            // own position; a series beyond the entered parts keeps its option.
                             int.TryParse(sArr[i], out m_series[i].whiskerOpt);
                             // Any non-zero value becomes 1, so the option is a two-state flag.
                             m_series[i].whiskerOpt = m_series[i].whiskerOpt == 0 ? 0 : 1;

@@ -234,5 +234,35 @@ namespace Plots.Tests
                 TS_General.BaseChartLayout = baseLayout;
             }
         }
+
+        [Fact]
+        public void BoxWhiskersOfTwoSeriesTakeTheBinWidthAlone()
+        {
+            // Two stations over 20 days, both ticked, and the width typed alone: 5 days.
+            using (frmPlotEEChart plot = Window(("A", Range(0, 20), Range(0, 20)), ("B", Range(0, 20), Range(100, 20))))
+            {
+                ChartAxis x = plot.EFDC_Chart.BottomAxis;
+                x.AutoScale = false;
+                x.MinVal = 0;
+                x.MaxVal = 20;
+                using (Answer(f =>
+                {
+                    if (f is frmOptionView)
+                    {
+                        Ui.Field<DataGridView>(f, "dgvData").Rows[1].Cells[2].Value = "True";
+                        Ui.Click(f, "btnOK");
+                    }
+                    else
+                    {
+                        f.Controls["text"].Text = "5";
+                        Press(f.Controls["OKButton"]);
+                    }
+                }))
+                    plot.Show_BoxWhisker();
+                Assert.Empty(failures);
+                foreach (EFDCSeries series in plot.EFDC_Chart.Series)
+                    Assert.Equal(new[] { 2.5, 7.5, 12.5, 17.5 }, series.BoxPos);
+            }
+        }
     }
 }
