@@ -519,9 +519,8 @@ namespace EVRALIX
                             strCopy += ya.Title.Text + " Series   Count   Average" + "\n";
                             bFirst = false;
                         }
-                        // The format has three placeholders for four arguments, so the average
-                        // fSerieTotal is never printed.
-                        strCopy += string.Format("   {0:#}    {1}   {2:0.00}\n", (p2 + 1).ToString("##"), serie.Title, nSerieCount[p2], fSerieTotal[p2]);
+                        // Each row gives the series number, title, point count and average.
+                        strCopy += string.Format("   {0:#}    {1}   {2}   {3:0.00}\n", (p2 + 1).ToString("##"), serie.Title, nSerieCount[p2], fSerieTotal[p2]);
                     }
                     p2++;
                 }

@@ -264,5 +264,25 @@ namespace Plots.Tests
                     Assert.Equal(new[] { 2.5, 7.5, 12.5, 17.5 }, series.BoxPos);
             }
         }
+
+        [Fact]
+        public void AveragesReportEachSeriesCountAndAverage()
+        {
+            // Levels 0 to 9 and 10 to 19 over 10 days: 10 points averaging 4.5 and 14.5.
+            using (frmPlotEEChart plot = Window(("A", Range(0, 10), Range(0, 10)), ("B", Range(0, 10), Range(10, 10))))
+            {
+                ChartAxis x = plot.EFDC_Chart.BottomAxis;
+                x.AutoScale = false;
+                x.MinVal = 0;
+                x.MaxVal = 10;
+                using (Answer(f => f.Close()))
+                    plot.AveragesSeries(null, EventArgs.Empty);
+                Assert.Empty(failures);
+                IDataObject copied = Clipboard.GetDataObject();
+                string[] rows = ((string)copied.GetData(copied.GetFormats()[0])).Split('\n');
+                Assert.Equal("   1    A   10   4.50", rows[1]);
+                Assert.Equal("   2    B   10   14.50", rows[2]);
+            }
+        }
     }
 }
