@@ -246,6 +246,32 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void ACruiseSectionIsBuiltWithNoProgressReport()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("cruise", 3, 100, 300, 300));
+            // Salinity on, 20 + the cell's index in both layers, which the run keeps.
+            model.IsSalinityOn = true;
+            ArrayResize.Resize3D(ref model.SaltModule.IC, 1, model.Grid.LC, model.Grid.KC);
+            for (int l = 0; l < model.Grid.LC; l++)
+                for (int k = 0; k < model.Grid.KC; k++) model.SaltModule.IC[0][l][k] = 20 + l;
+            model.SaveASCII(model.WorkPath, new IODiagnostic(), null, null);
+            RunSolver(model);
+            // A cruise along the bottom row, a profile of two samples at cells (3,3) and (5,3), 6 and 12 hours in.
+            Cell[] row = { model.Grid.Cell(3, 3), model.Grid.Cell(4, 3), model.Grid.Cell(5, 3) };
+            string track = Path.Combine(model.WorkPath, "cruise.dat");
+            File.WriteAllLines(track, new[] { 0, 0, 2, 2 }.Select((c, n) => string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "{0} {1} {2} {3} 30", 0.25 * (1 + c / 2), row[c].Xc, row[c].Yc, -1 - n % 2)));
+            var cruise = new Cruise(model, 2);
+            cruise.LoadObservationData(new Station(1) { Type = ComparisonType.CR, FileData = track, Parameter = model.GetParameter(Parameters.Salinity) });
+
+            System.Collections.Generic.List<Cell> data, result;
+            cruise.LoadVPResult(Parameters.Salinity, out data, out result);
+            // The section's quads carry the observed salinity and the model's of the row's cells.
+            Assert.Equal(new[] { 30f }, data.SelectMany(c => c.Z).Distinct());
+            Assert.Equal(row.Select(c => 20f + c.ID - 1), result.SelectMany(c => c.Z).Distinct().OrderBy(v => v));
+        }
+
+        [Fact]
         public void TheBaseDateTypedIsKeptWhenTheStartTimeIsEditedNext()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("basedate", 3, 100, 300, 300));

@@ -393,13 +393,15 @@ namespace EVRALIX.EFDC
             List<CruiseData> allData = new List<CruiseData>();
             CruiseData p = null;
 
-            // Unlike the other loaders, this method uses diag without a null check.
-            diag.Text = @"Computing locations";
-            diag.Reset(crData.Count);
+            if (diag != null)
+            {
+                diag.Text = @"Computing locations";
+                diag.Reset(crData.Count);
+            }
             // Starts at 1 because each step builds the section between profile i−1 and profile i.
             for (int i = 1; i < crData.Count; i++)
             {
-                if (i % 5 == 0) diag.MoveForward(i);
+                if (diag != null && i % 5 == 0) diag.MoveForward(i);
                 // Segments that end outside the model's result time span are skipped, but
                 // startDist then does not grow by their length.
                 var oldIndex = GetIndexResult(m_model, crData[i].Time);
@@ -497,15 +499,18 @@ namespace EVRALIX.EFDC
             data = new List<Cell>();
             result = new List<Cell>();
             int id = 0;
-            diag.Text = @"Creating data and result";
-            diag.Reset(allData.Count);
+            if (diag != null)
+            {
+                diag.Text = @"Creating data and result";
+                diag.Reset(allData.Count);
+            }
             // Each pair of neighbouring columns and each pair of adjacent levels form a quad. The
             // corners are ordered: previous upper, previous lower, current lower, current upper.
             // This needs both columns to have the same number of levels, which holds because every
             // column has KC + 1.
             for (int i = 1; i < allData.Count; i++)
             {
-                if (i % 5 == 0) diag.MoveForward(i);
+                if (diag != null && i % 5 == 0) diag.MoveForward(i);
                 for (int j = 1; j < allData[i].Z.Count; j++)
                 {
                     id++;
