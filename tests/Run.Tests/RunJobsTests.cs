@@ -624,6 +624,35 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void NestedBoundariesReadTheCoarseTimesWhenNotReadYet()
+        {
+            EVRALIX.EFDC.Model coarse = Open(NewModel("bc-coarse", 3, 100, 300, 300));
+            RunSolver(coarse);
+            // A fine model inside it, an open boundary on its west cells (3,4), (3,5).
+            EVRALIX.EFDC.Model fine = Open(NewModel("bc-fine", 4, 50, 350, 350));
+            var west = new BoundaryGroup(fine, 1) { Name = "West", Type = BoundaryType.West };
+            foreach (int row in new[] { 4, 5 })
+            {
+                var bc = new BcLevelCell(fine) { Type = BoundaryType.West, Group = west };
+                bc.SetCellIndices(fine, 3, row);
+                west.Cells.Add(bc);
+            }
+            fine.BcGroupLevel.Add(west);
+            double[] times = coarse.Results.Times;
+
+            OnSta(() =>
+            {
+                // The coarse results' times dropped, as saving the model under a new name leaves them.
+                coarse.Results.Times = null;
+                using (new DialogCloser())
+                    EFDC_Nesting.GenerateBoundaryConditions(coarse, fine, EFDC_Nesting.MapCell(coarse, fine));
+                return true;
+            });
+            // The boundary's water level series over the coarse run's times.
+            Assert.Equal(times, fine.PSER.Single().Times);
+        }
+
+        [Fact]
         public void WettingAndDryingKeepsTheSignOfAGvcDryingCode()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("gvc-dry", 3, 100, 300, 300));

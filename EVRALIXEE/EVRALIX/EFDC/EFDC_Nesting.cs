@@ -442,10 +442,11 @@ namespace EVRALIX.EFDC
         public static void GenerateBoundaryConditions(Model coarse, Model fine, int[] cellmap, ProgressBar prog = null)
         {
             double[] CTMS = coarse.Results.Times;
-            // CTMS was captured before ReadTimes runs, so it stays null even if ReadTimes fills
-            // the results times. A first call with no times loaded therefore always ends at the
-            // message below.
-            if (CTMS == null) coarse.Results.ReadTimes();
+            if (CTMS == null)
+            {
+                coarse.Results.ReadTimes();
+                CTMS = coarse.Results.Times;
+            }
             if (CTMS == null || CTMS.Length == 0)
             {
                 MessageBox.Show("Coarse Model does not have water surface information.");
@@ -1383,7 +1384,10 @@ namespace EVRALIX.EFDC
 
             var dblTime = coarse.Results.Times;
             if (dblTime == null)
+            {
                 coarse.Results.ReadTimes();
+                dblTime = coarse.Results.Times;
+            }
             if (dblTime == null || dblTime.Length == 0)
             {
                 MessageBox.Show("Coarse Model does not have water surface information.");
