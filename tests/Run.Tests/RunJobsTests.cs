@@ -246,6 +246,42 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void AWarmStartWithParticleTrackingLeavesTheModelsDriftersWhereTheyWere()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("warm-lpt", 3, 100, 300, 300));
+            RunSolver(model);
+            // Particle tracking on, a drifter at the centres of cells (3,3) and (4,4).
+            model.IsLPTOn = true;
+            Cell[] at = { model.Grid.Cell(3, 3), model.Grid.Cell(4, 4) };
+            for (int n = 0; n < 2; n++)
+            {
+                var drifter = new DrifterPosition(model) { ID = n + 1 };
+                drifter.X[0] = at[n].Xc;
+                drifter.Y[0] = at[n].Yc;
+                drifter.L[0] = at[n].ID - 1;
+                model.LPTModule.Drifters.Add(drifter);
+            }
+            // The run's drifter output (the 8400 layout, coordinates in hundredths): half a day in,
+            // each drifter 50 m further east.
+            using (var w = new BinaryWriter(File.Create(Path.Combine(model.WorkPath, "EE_DRIFTER.OUT"))))
+            {
+                foreach (int v in new[] { 8400, 24, 2, model.Grid.KC, 100, 0 }) w.Write(v);
+                w.Write(0.5);
+                w.Write(2);
+                for (int n = 0; n < 2; n++)
+                    foreach (double v in new[] { n + 1, at[n].ID, 100 * (at[n].Xc + 50), 100 * at[n].Yc, -100 }) w.Write((int)v);
+            }
+            model.CheckOutput(new IODiagnostic());
+
+            string warm = Path.Combine(root, "warm-lpt-start");
+            Directory.CreateDirectory(warm);
+            var options = new WarmStartOptions { Model = model, ModelFolder = warm, ModelTitle = "Warm start", TimeStart = 0.5,
+                TimeDuration = 1.0, IsUpdateRestart = true, IsUpdateBathymetry = true };
+            Assert.True(new EFDC_Restart().Generate(options, new IODiagnostic()));
+            Assert.Equal(at.Select(c => c.Xc), model.LPTModule.Drifters.Select(d => d.X[0]));
+        }
+
+        [Fact]
         public void ACruiseSectionIsBuiltWithNoProgressReport()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("cruise", 3, 100, 300, 300));

@@ -497,7 +497,7 @@ namespace EVRALIX.EFDC
             }
 
             if (model.IsLPTOn)
-                m_LDToldValue = model.LPTModule.Drifters;
+                m_LDToldValue = model.LPTModule.Drifters.DeepClone();
 
 
             return true;
