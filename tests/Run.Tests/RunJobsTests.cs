@@ -689,6 +689,34 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void NestedBoundarySalinityIsTakenAtTheCoarseLayersOfItsOwnCell()
+        {
+            // A run coarse model, 6 m deep at (3,4), salinity 10 in the bottom layer and 30 in the top.
+            EVRALIX.EFDC.Model coarse = Open(NewModel("salt-coarse", 3, 100, 300, 300));
+            coarse.Grid.Cell(3, 4).Depth = 6;
+            coarse.IsSalinityOn = true;
+            ArrayResize.Resize3D(ref coarse.SaltModule.IC, 1, coarse.Grid.LC, coarse.Grid.KC);
+            foreach (float[] layers in coarse.SaltModule.IC[0]) { layers[0] = 10; layers[1] = 30; }
+            coarse.SaveASCII(coarse.WorkPath, new IODiagnostic(), null, null);
+            RunSolver(coarse);
+            // A fine model on the same cells, an open boundary on its west cells (3,4), (3,5).
+            EVRALIX.EFDC.Model fine = Open(NewModel("salt-fine", 3, 100, 300, 300));
+            fine.IsSalinityOn = true;
+            var west = new BoundaryGroup(fine, 1) { Name = "West", Type = BoundaryType.West };
+            foreach (int row in new[] { 4, 5 })
+            {
+                var bc = new BcLevelCell(fine) { Type = BoundaryType.West, Group = west };
+                bc.SetCellIndices(fine, 3, row);
+                west.Cells.Add(bc);
+            }
+            fine.BcGroupLevel.Add(west);
+
+            OnSta(() => { EFDC_Nesting.GenerateBoundaryConditions(coarse, fine, EFDC_Nesting.MapCell(coarse, fine)); return true; });
+            // The layers' middles are the coarse cell's: the boundary at (3,4) has its salinity at the start.
+            Assert.Equal(new[] { 10.0, 30.0 }, new[] { fine.SSER[0].Values[0, 0], fine.SSER[0].Values[0, 1] }.Select(v => Math.Round(v, 3)));
+        }
+
+        [Fact]
         public void WettingAndDryingKeepsTheSignOfAGvcDryingCode()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("gvc-dry", 3, 100, 300, 300));

@@ -840,9 +840,8 @@ namespace EVRALIX.EFDC
                 }
 
                 CTMS0 = CALTM0 + CTMS[TIM1 + J];
-                // The depth rows follow the cHI order, while line 716 indexes them by coarse cell
-                // index. This assumes ReadData returns a full-grid array whenever a cell list is
-                // given.
+                // The water depth read returns every coarse cell whatever the cell list, so its
+                // rows are indexed by coarse cell index.
                 BVL = OQWS.ReadData(Parameters.WaterDepth, TIM1 + J, cHI);
 
                 if (KF2 > 0)
@@ -872,9 +871,8 @@ namespace EVRALIX.EFDC
                     if (IOUT1)
                     {
                         CQ = OQWC.ReadData(Parameters.Salinity, TIM1 + J, cHIT);
-                        // Depth rows in BVL follow the cHI order, which is used here as the depth
-                        // lookup for cHIT points. Both arrays are filled with the same cells, so
-                        // the rows match.
+                        // The concentration rows follow the cHIT order, while the depth rows of
+                        // BVL are looked up by coarse cell index.
                         AVV = CreatePointValues(coarse, cHIT, BVL, CQ, 1);
                         FillTransportSeries(fine, cellmap, iCF, SSR, 1, BVL, AVV, J, CTMS0);
                     }
@@ -1203,8 +1201,8 @@ namespace EVRALIX.EFDC
             int K, L, I;
             int J, KC;
             // Returns one tuple per active layer per cell: x, y, mid-layer z, then n values. The
-            // depth and value arrays are indexed by the position L in cellIdx, not by the grid
-            // cell index.
+            // value arrays are indexed by the position L in cellIdx, and the depth array, a
+            // full-grid read, by the grid cell index.
             int LF = cellIdx == null ? m.Grid.LC : cellIdx.Length;
             KC = m.Grid.KC;
             double zij;
@@ -1226,7 +1224,7 @@ namespace EVRALIX.EFDC
                 {
                     // The mid-layer height is the running bottom plus half the layer. For example,
                     // with BELV = -5 and layers of 2 and 3, the z values are -4 and -1.5.
-                    DZC = m.Grid.DZCK(K, I, depth[0][L][0]);
+                    DZC = m.Grid.DZCK(K, I, depth[0][K][0]);
                     Value = new float[n + 3];
                     Value[0] = (float)c.Xc;
                     Value[1] = (float)c.Yc;
