@@ -717,6 +717,27 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void ANestedModelOfMoreLayersTakesTheCoarseSalinityProfile()
+        {
+            // A run coarse model of two layers, salinity 10 in the bottom layer and 30 in the top.
+            EVRALIX.EFDC.Model coarse = Open(NewModel("layers-coarse", 3, 100, 300, 300));
+            coarse.IsSalinityOn = true;
+            ArrayResize.Resize3D(ref coarse.SaltModule.IC, 1, coarse.Grid.LC, coarse.Grid.KC);
+            foreach (float[] layers in coarse.SaltModule.IC[0]) { layers[0] = 10; layers[1] = 30; }
+            coarse.SaveASCII(coarse.WorkPath, new IODiagnostic(), null, null);
+            RunSolver(coarse);
+            // A fine model inside it of four layers.
+            EVRALIX.EFDC.Model fine = Open(NewModel("layers-fine", 4, 50, 350, 350));
+            fine.Grid.KC = 4;
+            fine.IsSalinityOn = true;
+
+            EFDC_Nesting.Generate(coarse, fine, getIC: true);
+            // Each fine layer takes the coarse profile at its middle (1/8, 3/8, 5/8 and 7/8 of the depth),
+            // the coarse layers' values at theirs (1/4 and 3/4).
+            Assert.All(fine.SaltModule.IC[0], layers => Assert.Equal(new[] { 10f, 15f, 25f, 30f }, layers));
+        }
+
+        [Fact]
         public void WettingAndDryingKeepsTheSignOfAGvcDryingCode()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("gvc-dry", 3, 100, 300, 300));

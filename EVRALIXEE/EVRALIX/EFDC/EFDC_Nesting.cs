@@ -345,28 +345,30 @@ namespace EVRALIX.EFDC
 
                         DZCFc = cf.DZC ?? DZCF;
 
-                        // The profile is padded at both ends so interpolation never reaches
+                        // The profile is placed at the middle of each active layer, as a fraction
+                        // of the depth, and padded at both ends so interpolation never reaches
                         // outside it. The bottom value, at position 0, repeats the lowest active
                         // layer, and the top value, at position 1, repeats the surface layer.
-                        // Interpolating on DZC values therefore assumes they increase in step with
-                        // height.
                         DZCI = new float[KFact + 2];
                         CICI = new float[KFact + 2];
 
-                        Array.Copy(DZCFc, kInact, DZCI, 1, KFact);
+                        for (J = 1; J <= KFact; J++)
+                            DZCI[J] = DZCI[J - 1] + (J > 1 ? DZCFc[kInact + J - 2] / 2 : 0) + DZCFc[kInact + J - 1] / 2;
                         Array.Copy(baseIC[I2], kInact, CICI, 1, KFact);
                         DZCI[0] = 0;
                         CICI[0] = baseIC[I2][kInact];
                         DZCI[KFact + 1] = 1;
                         CICI[KFact + 1] = baseIC[I2][KF - 1]; 
 
+                        float zJ = 0;
                         for (J = 0; J < KC; J++)
                         {
-                            // The fine layer thickness fraction is used as the lookup coordinate
-                            // on the coarse profile. For example, with coarse DZC of 0.5 and 0.5
-                            // and values of 10 and 20, the padded x values are 0, 0.5, 0.5, 1. A
-                            // fine DZC of 0.25 then falls in the first segment.
-                            nestedIC[I][J] = Interpolation1D.Interpolate(DZCI, CICI, DZCCc[J], false);
+                            // The middle of the fine layer is the lookup coordinate on the coarse
+                            // profile. For example, with coarse DZC of 0.5 and 0.5 and values of
+                            // 10 and 20, the padded x values are 0, 0.25, 0.75, 1. A fine layer of
+                            // 0.25 from 0.25 to 0.5 has its middle at 0.375 and gets 12.5.
+                            zJ += (J > 0 ? DZCCc[J - 1] / 2 : 0) + DZCCc[J] / 2;
+                            nestedIC[I][J] = Interpolation1D.Interpolate(DZCI, CICI, zJ, false);
                         }
                     }
                 }
