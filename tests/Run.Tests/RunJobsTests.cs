@@ -717,6 +717,37 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void ANestedRiverOnACoarseRiverTakesItsSeriesAndLeavesItAsItWas()
+        {
+            // A run coarse model with a river of 5 on cell (4,4), its series of two rows.
+            EVRALIX.EFDC.Model coarse = Open(NewModel("river-coarse", 3, 100, 300, 300));
+            RunSolver(coarse);
+            var series = new FlowDataSeries(coarse.Grid.KC, 1) { Name = "River", RowCnt = 2 };
+            series.Times[1] = 1;
+            for (int k = 0; k < coarse.Grid.KC; k++) series.Values[0, k] = series.Values[1, k] = 5;
+            coarse.QSER.Add(series);
+            var river = new BoundaryGroup(coarse, 1) { Name = "River", PrimaryId = 1 };
+            var cell = new BcFlowCell(coarse) { Type = BoundaryType.Flow, Group = river, QSFACTOR = 0.5f };
+            cell.SetCellIndices(coarse, 4, 4);
+            river.Cells.Add(cell);
+            coarse.BcGroupFlow.Add(river);
+            // A fine model inside it, its river on fine cell (4,4) in that coarse cell.
+            EVRALIX.EFDC.Model fine = Open(NewModel("river-fine", 4, 50, 350, 350));
+            var fineRiver = new BoundaryGroup(fine, 1) { Name = "River" };
+            var fineCell = new BcFlowCell(fine) { Type = BoundaryType.Flow, Group = fineRiver, QSFACTOR = 1f };
+            fineCell.SetCellIndices(fine, 4, 4);
+            fineRiver.Cells.Add(fineCell);
+            fine.BcGroupFlow.Add(fineRiver);
+
+            OnSta(() => { EFDC_Nesting.GenerateBoundaryConditions(coarse, fine, EFDC_Nesting.MapCell(coarse, fine)); return true; });
+            // The fine river takes the coarse river's series and factor; that series keeps its rows.
+            Assert.Same(series, fine.QSER.Single());
+            Assert.Equal(0.5f, fineCell.QSFACTOR);
+            Assert.Equal(new[] { 0.0, 1.0 }, series.Times);
+            Assert.All(new[] { series.Values[0, 0], series.Values[1, 1] }, v => Assert.Equal(5f, v));
+        }
+
+        [Fact]
         public void ANestedModelOfMoreLayersTakesTheCoarseSalinityProfile()
         {
             // A run coarse model of two layers, salinity 10 in the bottom layer and 30 in the top.

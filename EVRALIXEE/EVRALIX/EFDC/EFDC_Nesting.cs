@@ -852,7 +852,7 @@ namespace EVRALIX.EFDC
                     // AVV holds x, y, mid-layer z and u, v, w for each active layer of each listed
                     // coarse cell. It is the point cloud that FillFlowSeries interpolates from.
                     AVV = CreatePointValues(coarse, cEX, BVL, QXY, QXY.Length);
-                    FillFlowSeries(fine, cellmap, hBCQF, bQSER, BVL, AVV, J, CTMS0);
+                    FillFlowSeries(fine, cellmap, hBCQF, bQSER, bExists, BVL, AVV, J, CTMS0);
                 }
                 if (KC2 > 0)
                 {
@@ -1037,17 +1037,19 @@ namespace EVRALIX.EFDC
         /// <param name="cellmap">Coarse cell index for each fine cell</param>
         /// <param name="groups">Flow boundary groups</param>
         /// <param name="series">Flow series of the boundary groups</param>
+        /// <param name="exists">Whether each series is a coarse flow boundary's own, which is left unfilled</param>
         /// <param name="depth">Coarse-grid water depths</param>
         /// <param name="points">Coarse-grid x, y, z, velocity tuples</param>
         /// <param name="J">Time step index</param>
         /// <param name="time">Time of the step</param>
-        static void FillFlowSeries(Model m, int[] cellmap, List<BoundaryGroup> groups, List<FlowDataSeries> series, float[][][] depth, List<float[]> points, int J, double time)
+        static void FillFlowSeries(Model m, int[] cellmap, List<BoundaryGroup> groups, List<FlowDataSeries> series, List<bool> exists, float[][][] depth, List<float[]> points, int J, double time)
         {
-            // For each flow group, the profile is sampled at the fine cell centre, from the bed
-            // upward. Each active layer gets QWidth × layer thickness × normal velocity, and
+            // For each flow group with a new series, the profile is sampled at the fine cell
+            // centre, from the bed upward. Each active layer gets QWidth × layer thickness × normal velocity, and
             // layers below KL are set to zero.
             for (int cnt = series.Count, N = 0; N < cnt; N++)
             {
+                if (exists[N]) continue;
                 BoundaryType bt = groups[N].Type;
                 BcFlowCell bc = (BcFlowCell)groups[N].Cells[0];
                 int idx = m.Grid.Sub2Ind(bc.IQS, bc.JQS);
