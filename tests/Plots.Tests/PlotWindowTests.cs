@@ -47,6 +47,25 @@ namespace Plots.Tests
             });
         }
 
+        // Box-whiskers with both series ticked in the series list and the parts typed.
+        void BoxWhiskers(frmPlotEEChart plot, string typed)
+        {
+            using (Answer(f =>
+            {
+                if (f is frmOptionView)
+                {
+                    Ui.Field<DataGridView>(f, "dgvData").Rows[1].Cells[2].Value = "True";
+                    Ui.Click(f, "btnOK");
+                }
+                else
+                {
+                    f.Controls["text"].Text = typed;
+                    Press(f.Controls["OKButton"]);
+                }
+            }))
+                plot.Show_BoxWhisker();
+        }
+
         // A time series window, shown off the screen, with a series per title of the values given.
         static frmPlotEEChart Window(params (string title, double[] x, double[] y)[] data)
         {
@@ -185,20 +204,7 @@ namespace Plots.Tests
                 x.MinVal = 15;
                 x.MaxVal = 50;
                 // Both series ticked, then boxes of 5 days ("1 5 D": whisker options, then the width).
-                using (Answer(f =>
-                {
-                    if (f is frmOptionView)
-                    {
-                        Ui.Field<DataGridView>(f, "dgvData").Rows[1].Cells[2].Value = "True";
-                        Ui.Click(f, "btnOK");
-                    }
-                    else
-                    {
-                        f.Controls["text"].Text = "1 5 D";
-                        Press(f.Controls["OKButton"]);
-                    }
-                }))
-                    plot.Show_BoxWhisker();
+                BoxWhiskers(plot, "1 5 D");
                 Assert.Empty(failures);
                 EFDCSeries late = plot.EFDC_Chart.Series[1];
                 Assert.True(late.isBoxW);
@@ -245,20 +251,7 @@ namespace Plots.Tests
                 x.AutoScale = false;
                 x.MinVal = 0;
                 x.MaxVal = 20;
-                using (Answer(f =>
-                {
-                    if (f is frmOptionView)
-                    {
-                        Ui.Field<DataGridView>(f, "dgvData").Rows[1].Cells[2].Value = "True";
-                        Ui.Click(f, "btnOK");
-                    }
-                    else
-                    {
-                        f.Controls["text"].Text = "5";
-                        Press(f.Controls["OKButton"]);
-                    }
-                }))
-                    plot.Show_BoxWhisker();
+                BoxWhiskers(plot, "5");
                 Assert.Empty(failures);
                 foreach (EFDCSeries series in plot.EFDC_Chart.Series)
                     Assert.Equal(new[] { 2.5, 7.5, 12.5, 17.5 }, series.BoxPos);

@@ -286,11 +286,7 @@ namespace Run.Tests
         {
             EVRALIX.EFDC.Model model = Open(NewModel("cruise", 3, 100, 300, 300));
             // Salinity on, 20 + the cell's index in both layers, which the run keeps.
-            model.IsSalinityOn = true;
-            ArrayResize.Resize3D(ref model.SaltModule.IC, 1, model.Grid.LC, model.Grid.KC);
-            for (int l = 0; l < model.Grid.LC; l++)
-                for (int k = 0; k < model.Grid.KC; k++) model.SaltModule.IC[0][l][k] = 20 + l;
-            model.SaveASCII(model.WorkPath, new IODiagnostic(), null, null);
+            Salinity(model, (l, k) => 20 + l);
             RunSolver(model);
             // A cruise along the bottom row, a profile of two samples at cells (3,3) and (5,3), 6 and 12 hours in.
             Cell[] row = { model.Grid.Cell(3, 3), model.Grid.Cell(4, 3), model.Grid.Cell(5, 3) };
@@ -659,6 +655,29 @@ namespace Run.Tests
             Assert.Equal(end, fine.Timing.DateEnd);
         }
 
+        // An open boundary on the model's west cells (3,4) and (3,5).
+        static void WestBoundary(EVRALIX.EFDC.Model model)
+        {
+            var west = new BoundaryGroup(model, 1) { Name = "West", Type = BoundaryType.West };
+            foreach (int row in new[] { 4, 5 })
+            {
+                var bc = new BcLevelCell(model) { Type = BoundaryType.West, Group = west };
+                bc.SetCellIndices(model, 3, row);
+                west.Cells.Add(bc);
+            }
+            model.BcGroupLevel.Add(west);
+        }
+
+        // Salinity on, its initial value at cell index l and layer k as given, saved for the run.
+        static void Salinity(EVRALIX.EFDC.Model model, Func<int, int, float> at)
+        {
+            model.IsSalinityOn = true;
+            ArrayResize.Resize3D(ref model.SaltModule.IC, 1, model.Grid.LC, model.Grid.KC);
+            for (int l = 0; l < model.Grid.LC; l++)
+                for (int k = 0; k < model.Grid.KC; k++) model.SaltModule.IC[0][l][k] = at(l, k);
+            model.SaveASCII(model.WorkPath, new IODiagnostic(), null, null);
+        }
+
         [Fact]
         public void NestedBoundariesReadTheCoarseTimesWhenNotReadYet()
         {
@@ -666,14 +685,7 @@ namespace Run.Tests
             RunSolver(coarse);
             // A fine model inside it, an open boundary on its west cells (3,4), (3,5).
             EVRALIX.EFDC.Model fine = Open(NewModel("bc-fine", 4, 50, 350, 350));
-            var west = new BoundaryGroup(fine, 1) { Name = "West", Type = BoundaryType.West };
-            foreach (int row in new[] { 4, 5 })
-            {
-                var bc = new BcLevelCell(fine) { Type = BoundaryType.West, Group = west };
-                bc.SetCellIndices(fine, 3, row);
-                west.Cells.Add(bc);
-            }
-            fine.BcGroupLevel.Add(west);
+            WestBoundary(fine);
             double[] times = coarse.Results.Times;
 
             OnSta(() =>
@@ -694,22 +706,12 @@ namespace Run.Tests
             // A run coarse model, 6 m deep at (3,4), salinity 10 in the bottom layer and 30 in the top.
             EVRALIX.EFDC.Model coarse = Open(NewModel("salt-coarse", 3, 100, 300, 300));
             coarse.Grid.Cell(3, 4).Depth = 6;
-            coarse.IsSalinityOn = true;
-            ArrayResize.Resize3D(ref coarse.SaltModule.IC, 1, coarse.Grid.LC, coarse.Grid.KC);
-            foreach (float[] layers in coarse.SaltModule.IC[0]) { layers[0] = 10; layers[1] = 30; }
-            coarse.SaveASCII(coarse.WorkPath, new IODiagnostic(), null, null);
+            Salinity(coarse, (l, k) => k == 0 ? 10 : 30);
             RunSolver(coarse);
             // A fine model on the same cells, an open boundary on its west cells (3,4), (3,5).
             EVRALIX.EFDC.Model fine = Open(NewModel("salt-fine", 3, 100, 300, 300));
             fine.IsSalinityOn = true;
-            var west = new BoundaryGroup(fine, 1) { Name = "West", Type = BoundaryType.West };
-            foreach (int row in new[] { 4, 5 })
-            {
-                var bc = new BcLevelCell(fine) { Type = BoundaryType.West, Group = west };
-                bc.SetCellIndices(fine, 3, row);
-                west.Cells.Add(bc);
-            }
-            fine.BcGroupLevel.Add(west);
+            WestBoundary(fine);
 
             OnSta(() => { EFDC_Nesting.GenerateBoundaryConditions(coarse, fine, EFDC_Nesting.MapCell(coarse, fine)); return true; });
             // The layers' middles are the coarse cell's: the boundary at (3,4) has its salinity at the start.
@@ -752,10 +754,7 @@ namespace Run.Tests
         {
             // A run coarse model of two layers, salinity 10 in the bottom layer and 30 in the top.
             EVRALIX.EFDC.Model coarse = Open(NewModel("layers-coarse", 3, 100, 300, 300));
-            coarse.IsSalinityOn = true;
-            ArrayResize.Resize3D(ref coarse.SaltModule.IC, 1, coarse.Grid.LC, coarse.Grid.KC);
-            foreach (float[] layers in coarse.SaltModule.IC[0]) { layers[0] = 10; layers[1] = 30; }
-            coarse.SaveASCII(coarse.WorkPath, new IODiagnostic(), null, null);
+            Salinity(coarse, (l, k) => k == 0 ? 10 : 30);
             RunSolver(coarse);
             // A fine model inside it of four layers.
             EVRALIX.EFDC.Model fine = Open(NewModel("layers-fine", 4, 50, 350, 350));
