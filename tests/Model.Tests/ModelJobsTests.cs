@@ -394,5 +394,17 @@ namespace Model.Tests
 
             AssertSame(model, Open(folder));
         }
+
+        [Fact]
+        public void NoncohesiveSeriesAreCheckedWithCohesiveSedimentOff()
+        {
+            // Sand on, clay off: the west boundary's sand series of one record fails the run check.
+            var model = NewModel();
+            model.IsNoncohesiveOn = true;
+            Assert.Equal(EVRALIX.EFDC.Model.CheckEFDCDataResult.OK, model.CheckEFDCData());
+            model.SNSER.Add(new ConcentrationDataSeries(DataSeriesType.NonCohesive, 2, 1, 1) { Name = "Sand", RowCnt = 1 });
+            ((BcLevelCell)model.BcGroupLevel[0].Cells[0]).ICSER[(int)ConstituentType.NonCohesive] = 1;
+            Assert.Equal(EVRALIX.EFDC.Model.CheckEFDCDataResult.ERROR, model.CheckEFDCData());
+        }
     }
 }

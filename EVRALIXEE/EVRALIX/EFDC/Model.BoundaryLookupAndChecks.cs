@@ -458,7 +458,7 @@ namespace EVRALIX.EFDC
                     }
                     break;
                 case DataSeriesType.NonCohesive:
-                    if (IsCohesiveOn)
+                    if (IsNoncohesiveOn)
                     {
                         used = GetUsedStationIndexes<ConcentrationDataSeries>(SNSER, ConstituentType.NonCohesive);
                         prefix = "NonCohesive";
