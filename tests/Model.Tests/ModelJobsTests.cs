@@ -320,6 +320,20 @@ namespace Model.Tests
         }
 
         [Fact]
+        public void TheTimeStepCardHeaderHoldsOnlyCommentLines()
+        {
+            // Between the time-step card's data line and the next card's label the master file
+            // holds the next card's header, whose lines are all blank or comments.
+            string folder = Folder("header");
+            Save(NewModel(), folder);
+
+            string[] master = File.ReadAllLines(Path.Combine(folder, "EFDC.INP"));
+            int data = Array.FindIndex(master, l => l.StartsWith("C8 ")) + 1, next = Array.FindIndex(master, l => l == "C9");
+            Assert.InRange(data, 1, next - 1);
+            Assert.All(master.Skip(data + 1).Take(next - data - 1), l => Assert.True(l == "" || l.StartsWith("C") || l.StartsWith("!"), l));
+        }
+
+        [Fact]
         public void ChannelLinkOfTypeOneIsSavedAndOpensAgain()
         {
             string folder = Folder("modchan");

@@ -66,9 +66,7 @@ namespace EVRALIX.EFDC
       bw.WriteLine("C      ISTOPT   ISBEDGW     BLMNMN    CDMNMN   ISICOMP  KISEDEL   KOSED  MALGAE  MNMALGAE");
       bw.WriteLine("C       2         1      1.0000     0.5e-3        0        1       10     500   40       ");
       bw.WriteLine("C    ISICOMP	  IUNION    ISLEN    ISCS     ISCSA    ISCSXT    ISCSXS     ISQVSV   ISQVDG   ISWQLV  WQPM25OP");
-      // This line is written exactly as given with no "C" prefix. Anything added in front of it
-      // changes where it falls in the output.
-      bw.WriteLine("868717942 217179454 632547115 -1116334181 56801510 -392587140 3772480 0 536871003 135028740      6      0");
+      bw.WriteLine("C 868717942 217179454 632547115 -1116334181 56801510 -392587140 3772480 0 536871003 135028740      6      0");
       bw.WriteLine("C");
       bw.WriteLine("C");
       bw.WriteLine("C");
