@@ -334,6 +334,25 @@ namespace Model.Tests
         }
 
         [Fact]
+        public void AModelWithCohesiveSedimentAloneOpensPastTheBedLoadCard()
+        {
+            // A model of the older layout with one cohesive class and no sand: the bed-load card
+            // has no line to read, and the cards after it are read all the same.
+            string folder = Folder("clay");
+            var model = NewModel();
+            model.IsEFDC_EVRALIX = false;
+            model.IsCohesiveOn = true;
+            model.NSED = 1;
+            model.SedimentModule.ResizeArrays(model.Grid.LC, model.KB, 1, 0, -1);
+            Save(model, folder);
+
+            // The temperature card comes after the bed-load card.
+            var opened = Open(folder);
+            Assert.Equal(12.5, opened.TEMO, 4);
+            Assert.Equal(0.3, opened.HEQT, 4);
+        }
+
+        [Fact]
         public void ChannelLinkOfTypeOneIsSavedAndOpensAgain()
         {
             string folder = Folder("modchan");

@@ -222,8 +222,8 @@ namespace EVRALIX.EFDC
 
         /// <summary>
         /// Bed-load settings for sand. The EFDC_GVC form and GenEVRALIX 3 read one line per sand
-        /// class. Otherwise, when sediment is on, a single line is read and copied to every sand
-        /// class.
+        /// class. Otherwise, when sediment is on with a sand class, a single line is read and copied
+        /// to every sand class.
         /// </summary>
         public static void ReadCard_C42A(ref Model model, ref int idx, List<string> strLines, string CardNo, IODiagnostic diag)
         {
@@ -261,10 +261,9 @@ namespace EVRALIX.EFDC
                     }
                 }
             }
-            else if (model.IsSedimentOn)    //   Assume c# Blank
+            else if (model.IsSedimentOn && model.NSND > 0)    //   Assume c# Blank
             {
-                // This indexes Classes[NSED] without checking NSND or the list size, so it throws
-                // when there is no sand class. The exception is not caught here.
+                // With no sand class the card has no line to read and is skipped.
                 SedimentClass sedClass = model.SedimentModule.Classes[model.NSED];
                 // Only one data line is consumed in this branch, however many sand classes there
                 // are.
