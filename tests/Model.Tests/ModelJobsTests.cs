@@ -353,6 +353,21 @@ namespace Model.Tests
         }
 
         [Fact]
+        public void ACellAddedAtTheLowEdgeSitsNextToItsNeighbour()
+        {
+            // A cell west of the middle row's first cell: the map grows a column on the west, and
+            // the new cell takes the place just west of that cell, which moves one column east.
+            var model = NewModel();
+            Cell first = model.Grid.Cell(3, 4), added = null;
+            int id = model.Grid.AddCell(2, 4, ref added);
+
+            Assert.Equal(8, model.Grid.IC);
+            Assert.Same(first, model.Grid.Cell(4, 4));
+            Assert.Equal(new[] { 3, 4 }, new[] { model.Grid.Cell(id).Col, model.Grid.Cell(id).Row });
+            Assert.Same(model.Grid.Cell(id), model.Grid.Cell(3, 4));
+        }
+
+        [Fact]
         public void ChannelLinkOfTypeOneIsSavedAndOpensAgain()
         {
             string folder = Folder("modchan");

@@ -921,7 +921,7 @@ namespace EVRALIX.EFDC
             int dr = 0, dc = 0;
 
             // Near an edge the map gains one row or column. On the low side, existing entries
-            // shift by one so that a border ring stays free.
+            // and the new cell's place shift by one so that a border ring stays free.
             if (row < 3) { dr = 1; rows++; resize = true; }
             if (row > m_RowCnt - 2) { dr = 0; rows++; resize = true; }
             if (col < 3) { dc = 1; cols++; resize = true; }
@@ -969,12 +969,12 @@ namespace EVRALIX.EFDC
                         CLS.Add(c);
                     }
                     else {
-                        if (col == i + 1 && row == j + 1) {
+                        if (col + dc == i + 1 && row + dr == j + 1) {
                             this.CellIndices.Add(-1);
                             this.m_CellMap[i, j] = ++id;
                             // The created cell gets code QD, and ret is its new 1-based ID. ret
                             // stays -1 if no new cell was made.
-                            Cell c = new Cell(this, id, col, row, (int)CellCodes.QD);
+                            Cell c = new Cell(this, id, i + 1, j + 1, (int)CellCodes.QD);
                             result = c;
                             CLS.Add(c);
                             ret = id;
