@@ -340,6 +340,23 @@ namespace Params.Tests
         }
 
         [Fact]
+        public void CohesiveSedimentOfSomeCellsLeavesTheInitialConditionsAsTheyAre()
+        {
+            var model = OpenedModel("sedic", false);
+            model.IsCohesiveOn = true;
+            model.NSED = 1;
+            model.ResizeModuleArrays(model.NDYE, model.NSED, model.NSND, model.NTOX);
+            float[][] ic = model.SedimentModule.IC[0];
+            foreach (float[] layers in ic) { layers[0] = 5; layers[1] = 7; }
+            // Cell 5's bottom active layer is its second, so its first layer shows no value.
+            model.Grid.Cells[4].KL = 2;
+
+            float[][][] values = new EVRALIX.EFDC.Parameter.CohesiveSedimentWC(model).GetValues(-1, 0, new[] { 4 });
+            Assert.Equal(new[] { float.NaN, 7f }, values[0][0]);
+            Assert.Equal(new[] { 5f, 7f }, ic[4]);
+        }
+
+        [Fact]
         public void AResultFileOfAnotherGridIsRefused()
         {
             // The water surface file names a grid one column wider than the model's (its IC, the

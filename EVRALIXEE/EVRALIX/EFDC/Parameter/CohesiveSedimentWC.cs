@@ -33,11 +33,10 @@ namespace EVRALIX.EFDC.Parameter
                         int cellId = cellIdx == null ? j : cellIdx[j];
                         for (int i = 0; i < m_NC; i++)
                         {
-                            results[i][j] = m_model.SedimentModule.IC[i][cellId];
+                            results[i][j] = (float[])m_model.SedimentModule.IC[i][cellId].Clone();
                             Cell cell = m_model.Grid.Cell(cellId + 1);
-                            // Layers below the cell's bottom active layer KL are set to NaN; since
-                            // the row is the model's own array, this writes NaN into the initial
-                            // conditions too.
+                            // Layers below the cell's bottom active layer KL are set to NaN in the
+                            // copied row; the model's initial conditions are left as they are.
                             for (int k = 0; k < cell.KL - 1; k++)
                             {
                                 results[i][j][k] = float.NaN;
