@@ -357,6 +357,19 @@ namespace Params.Tests
         }
 
         [Fact]
+        public void OilWeightIsShownAsMassPerAreaInEitherUnitSystem()
+        {
+            var model = OpenedModel("oilweight", false);
+            var weight = new EVRALIX.EFDC.Parameter.OilWeight(model);
+            foreach (UnitSystem system in new[] { UnitSystem.SI, UnitSystem.English })
+            {
+                weight.UnitSystem = system;
+                Assert.Equal("kg/m2", weight.DisplayUnits.Abbr);
+                Assert.Equal(2.5f, weight.DisplayValue(2.5f), 5);
+            }
+        }
+
+        [Fact]
         public void AResultFileOfAnotherGridIsRefused()
         {
             // The water surface file names a grid one column wider than the model's (its IC, the

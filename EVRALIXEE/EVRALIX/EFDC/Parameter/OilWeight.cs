@@ -15,7 +15,7 @@ namespace EVRALIX.EFDC.Parameter
             Name = "Oil Weight";
             Desc = "Oil Weight";
             Abbr = "";
-            m_units = new Units[] { new UnitDensityKilogramPerCubicMeter(), new UnitDensityPoundPerCubicFoot() };
+            m_units = new Units[] { new ArealDensityKilogramPerSqMeter(), new ArealDensityKilogramPerSqMeter() };
         }
     }
 }
