@@ -369,6 +369,31 @@ namespace Params.Tests
             }
         }
 
+        /// <summary>
+        /// A field held in memory with two snapshots, at days 0 and 1, in which each cell holds
+        /// value (one layer).
+        /// </summary>
+        static EVRALIX.EFDC.Fields.EfdcField Field(EVRALIX.EFDC.Model model, float value)
+        {
+            var field = new EVRALIX.EFDC.Fields.EfdcField(model, EVRALIX.EFDC.Fields.FieldDataType.Ice, EVRALIX.EFDC.Fields.FieldFileType.Ascii);
+            field.NT = 2;
+            field.Times = new[] { 0.0, 1.0 };
+            field.Data = field.Times.Select(t => new EVRALIX.EFDC.Fields.FieldData(0, 0, 0)
+                { Values = new[] { Enumerable.Range(0, model.Grid.LC).Select(l => new[] { value }).ToArray() } }).ToArray();
+            return field;
+        }
+
+        [Fact]
+        public void TheSnowfallFieldShowsSnowfall()
+        {
+            var model = OpenedModel("snowfall", false);
+            model.SnowDepth = Field(model, 0.3f);
+            model.Snowfall = Field(model, 0.02f);
+
+            float[][][] values = new EVRALIX.EFDC.Parameter.SnowfallField(model).GetValues(0, 0);
+            Assert.All(values[0], layers => Assert.Equal(new[] { 0.02f }, layers));
+        }
+
         [Fact]
         public void AResultFileOfAnotherGridIsRefused()
         {

@@ -25,7 +25,7 @@ namespace EVRALIX.EFDC.Parameter
             Name = "Snowfall_Time";
             Desc = "Snowfall";
             Abbr = "";
-            m_field = m_model.SnowDepth;
+            m_field = m_model.Snowfall;
 
             m_NC = 1;
             m_NK = 1;
