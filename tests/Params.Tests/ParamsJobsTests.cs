@@ -394,6 +394,21 @@ namespace Params.Tests
             Assert.All(values[0], layers => Assert.Equal(new[] { 0.02f }, layers));
         }
 
+        /// <summary>
+        /// A one-layer model's field in the plan view at an elevation inside every cell's water
+        /// column is the field's value.
+        /// </summary>
+        [Fact]
+        public void AFieldAtAnElevationInTheWaterColumnIsItsValue()
+        {
+            var model = OpenedModel("field-level", false, null, 1);
+            model.SnowDepth = Field(model, 0.3f);
+
+            var opts = new LayerOptions { LayerOption = LayerOptions.Level_Bottom, Level = -3f };
+            float[] values = new EVRALIX.EFDC.Parameter.SnowDepthField(model).GetPlanViewValues(0, 0, opts)[0];
+            Assert.All(values, v => Assert.Equal(0.3f, v, 5));
+        }
+
         [Fact]
         public void AResultFileOfAnotherGridIsRefused()
         {

@@ -128,10 +128,10 @@ namespace EVRALIX.EFDC.Parameter
                 float[] wsel = null;
                 float[] bottomE = null;
 
-                // Both height and bottom are taken from water depth; the cell's Depth and BELV are
-                // used only when that read returns null.
+                // Height is the water depth and bottom the bottom elevation; the cell's Depth and
+                // BELV are used only when those reads return null.
                 wsel = m_model.Results.GetWaterDepth(time, timeIdx, cellIdx);
-                bottomE = m_model.Results.GetWaterDepth(time, timeIdx, cellIdx);
+                bottomE = m_model.Results.GetBottomElevation(time, timeIdx, cellIdx);
 
                 for (int k = 0; k < m_NC; k++)
                 {
