@@ -410,6 +410,16 @@ namespace Params.Tests
         }
 
         [Fact]
+        public void EachVelocityCodeIsLabelledWithItsOwnQuantity()
+        {
+            Assert.Equal("Direction", Utilities.GetDescription(Parameter_Codes.VelDir));
+            Assert.Equal("X Component", Utilities.GetDescription(Parameter_Codes.VelX));
+            Assert.Equal("Y-Component", Utilities.GetDescription(Parameter_Codes.VelY).Trim());
+            Assert.Equal("Z-Component", Utilities.GetDescription(Parameter_Codes.VelZ).Trim());
+            Assert.Equal("XYZ Magnitude", Utilities.GetDescription(Parameter_Codes.VelF).Trim());
+        }
+
+        [Fact]
         public void AResultFileOfAnotherGridIsRefused()
         {
             // The water surface file names a grid one column wider than the model's (its IC, the

@@ -46,15 +46,15 @@ namespace EVRALIX.EFDC
 
         [Description("XY Magitude")]
         VelMag = 11, ///< Vector mag
-        [Description("X Component")]
-        VelDir = 12, ///< Vector dir
-        [Description("Y-Component ")]
-        VelX = 13, ///< X
-        [Description("Z-Component ")]
-        VelY = 14, ///< Y
-        [Description("XYZ Magnitude ")]
-        VelZ = 15, ///< Z
         [Description("Direction")]
+        VelDir = 12, ///< Vector dir
+        [Description("X Component")]
+        VelX = 13, ///< X
+        [Description("Y-Component ")]
+        VelY = 14, ///< Y
+        [Description("Z-Component ")]
+        VelZ = 15, ///< Z
+        [Description("XYZ Magnitude ")]
         VelF = 16, ///< F vector
         [Description("Mass Flux")]
         VelFlow = 17,  ///< Volumne flux
