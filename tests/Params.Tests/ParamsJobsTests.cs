@@ -420,6 +420,15 @@ namespace Params.Tests
         }
 
         [Fact]
+        public void TheIceStationIsAQuantityOfItsOwn()
+        {
+            Assert.NotEqual(Parameters.IceWeight, Parameters.IceStation);
+            Assert.Equal("Ice Station", Utilities.GetDescription(Parameters.IceStation));
+            Assert.Equal("Ice Weight", Utilities.GetDescription(Parameters.IceWeight));
+            Assert.Equal(Parameters.IceStation, (Parameters)Enum.Parse(typeof(Parameters), Parameters.IceStation.ToString()));
+        }
+
+        [Fact]
         public void AResultFileOfAnotherGridIsRefused()
         {
             // The water surface file names a grid one column wider than the model's (its IC, the

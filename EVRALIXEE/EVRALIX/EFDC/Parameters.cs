@@ -423,7 +423,7 @@ namespace EVRALIX.EFDC
         [Description("Ice Weight")]
         IceWeight = 1213,
         [Description("Ice Station")]
-        IceStation = 1213,
+        IceStation = 1214,
         #region Bed Sediment
         /// <summary>
         /// Bed sediment group runs 1300 to 1328 without gaps.
