@@ -10,7 +10,8 @@ using Xunit;
 /// The data behind the view layers: a composite surface or velocity field pairs its cells again
 /// when its layers or its same-grid setting change, a composite surface pairs every cell of a base
 /// grid larger than the secondary's;
-/// a surface's data-loading event reloads the time step it names.
+/// a surface's data-loading event reloads the time step it names; a habitat layer keeps the cells
+/// its criteria file allows.
 /// </summary>
 public class LayerDataTests : IDisposable
 {
@@ -114,5 +115,22 @@ public class LayerDataTests : IDisposable
         Assert.NotEqual(first, evening);
         layer.OnDataLoading(layer, new EFDCDataEventArgs(model, depth, layer.Level, 18, null, layer.ClassOption, layer.LayerOption));
         Assert.Equal(evening, ((EE_Surface)layer).Data);
+    }
+
+    [Fact]
+    public void AHabitatLayerFromACriteriaFileKeepsTheCellsWhoseBedIsInTheElevationRange()
+    {
+        var model = ModelRuns.Run(Path.Combine(root, "habitat"));
+        // One criterion, the bottom elevation from -4.2 to -3; the bed is -3.5, -4 and -4.5 in
+        // columns 3, 4 and 5.
+        string file = Path.Combine(root, "habitat", "bed.hcl");
+        File.WriteAllLines(file, new[] { "[VAR1]", "VariableName=Bed", "iParam=-3", "Layer=0", "vMin=-4.2", "vMax=-3", "[HCL]", "Variables=1" });
+        // As the plan view wraps the selected surface in a habitat layer, its criteria file chosen.
+        EFDC_Layer surface = null;
+        model.GetParameter(Parameters.WaterDepth).BuildLayer2DH(ref surface, -1, 0, new LayerOptions());
+        var habitat = new HabitatLayer(surface.ID, surface) { Opt = 2 };
+        habitat.Critical.TideLine = file;
+        habitat.GetData();
+        Assert.Equal(model.Grid.Cells.Select(c => c.Col < 5 ? 1f : float.NaN), habitat.Data);
     }
 }

@@ -219,7 +219,7 @@ namespace EVRALIX.EFDC
                 if (m_model.HabitatModule.HabitatCriteria[i].iParam == -3)
                 {
                     vMin = m_model.HabitatModule.HabitatCriteria[i].vMin;
-                    vMax = m_model.HabitatModule.HabitatCriteria[i].vMin;
+                    vMax = m_model.HabitatModule.HabitatCriteria[i].vMax;
                     break;
                 }
             }
