@@ -11,7 +11,7 @@ using Xunit;
 /// when its layers or its same-grid setting change, a composite surface pairs every cell of a base
 /// grid larger than the secondary's;
 /// a surface's data-loading event reloads the time step it names; a habitat layer keeps the cells
-/// its criteria file allows.
+/// its criteria or curve file allows.
 /// </summary>
 public class LayerDataTests : IDisposable
 {
@@ -118,7 +118,7 @@ public class LayerDataTests : IDisposable
     }
 
     [Fact]
-    public void AHabitatLayerFromACriteriaFileKeepsTheCellsWhoseBedIsInTheElevationRange()
+    public void AHabitatLayerKeepsTheCellsWhoseBedIsInTheElevationRangeOfItsFile()
     {
         var model = ModelRuns.Run(Path.Combine(root, "habitat"));
         // One criterion, the bottom elevation from -4.2 to -3; the bed is -3.5, -4 and -4.5 in
@@ -130,6 +130,13 @@ public class LayerDataTests : IDisposable
         model.GetParameter(Parameters.WaterDepth).BuildLayer2DH(ref surface, -1, 0, new LayerOptions());
         var habitat = new HabitatLayer(surface.ID, surface) { Opt = 2 };
         habitat.Critical.TideLine = file;
+        habitat.GetData();
+        Assert.Equal(model.Grid.Cells.Select(c => c.Col < 5 ? 1f : float.NaN), habitat.Data);
+
+        // A suitability curve file of the same range, suitability 1 along it.
+        habitat.Critical.TideLine = Path.ChangeExtension(file, "hsc");
+        File.WriteAllLines(habitat.Critical.TideLine, new[] { "[VAR1]", "VariableName=Bed", "iParam=-3", "HSCData=2", "X1=-4.2", "Y1=1", "X2=-3", "Y2=1", "[HSC]", "Variables=1" });
+        habitat.Opt = 3;
         habitat.GetData();
         Assert.Equal(model.Grid.Cells.Select(c => c.Col < 5 ? 1f : float.NaN), habitat.Data);
     }

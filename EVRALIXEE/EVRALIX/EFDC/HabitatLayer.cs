@@ -152,6 +152,8 @@ namespace EVRALIX.EFDC
                 // it.
                 if (m_model.HabitatModule.HabHSC[i].iParam == -3)
                 {
+                    // The limits become the lowest and highest elevation of the curve's points.
+                    vMin = double.MaxValue; vMax = double.MinValue;
                     for (int j = 0; j < m_model.HabitatModule.HabHSC[i].HSC.Data.Count; j++)
                     {
                         vMin = Math.Min(m_model.HabitatModule.HabHSC[i].HSC.Data[j].X, vMin);
