@@ -304,6 +304,37 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void ANetCDFExportOfParticleTrackingWithNoDriftersFailsAndClosesItsFile()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("netcdf-lpt", 3, 100, 300, 300));
+            RunSolver(model);
+            // Particle tracking on, the model without drifters; exported through the export form
+            // with every module it lists, the error message closed.
+            model.IsLPTOn = true;
+            model.LPTModule.Drifters = null;
+            string file = Path.Combine(root, "lpt.nc");
+            string status = OnSta(() =>
+            {
+                using (var form = new frmExportNetCDF(model))
+                using (new DialogCloser())
+                {
+                    form.Show();
+                    Field<TextBox>(form, "txtNCFile").Text = file;
+                    Click(form, "btnSet");
+                    return Field<ToolStripStatusLabel>(form, "lblDescription").Text;
+                }
+            });
+            Assert.StartsWith("putAtt Failed", status);
+            // The file was closed: ncdump reads it.
+            using (var ncdump = Process.Start(new ProcessStartInfo("ncdump", "-h \"" + file + "\"") { RedirectStandardOutput = true, UseShellExecute = false }))
+            {
+                ncdump.StandardOutput.ReadToEnd();
+                ncdump.WaitForExit();
+                Assert.Equal(0, ncdump.ExitCode);
+            }
+        }
+
+        [Fact]
         public void TheBaseDateTypedIsKeptWhenTheStartTimeIsEditedNext()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("basedate", 3, 100, 300, 300));

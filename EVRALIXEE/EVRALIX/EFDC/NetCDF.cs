@@ -475,7 +475,10 @@ namespace EVRALIX.EFDC
                   }
                   if (CheckNcError(iRetVal, "putAtt Failed: description " + nc.Name, diag))
                   {
-                     return iRetVal;
+                     // DefineCSVars' error code 1 is not negative, so the file is closed here and
+                     // -1 returned, rather than the code being taken for the file id.
+                     ScientificData.NetCDFWrapper.Close(ncId);
+                     return -1;
                   }
                }
             }
