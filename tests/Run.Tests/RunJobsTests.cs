@@ -335,6 +335,20 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void TheModelAnalysisReportListsEveryEntryOfTheTimingLog()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("report", 3, 100, 300, 300));
+            RunSolver(model);
+            // A timing log of the total time, then twelve rows of two entries each, the last 12.2.
+            File.WriteAllLines(Path.Combine(model.WorkPath, "TIMELOG.OUT"), new[] { "LOOP Wall Clock Time: 3600" }
+                .Concat(Enumerable.Range(1, 12).Select(n => string.Format("T{0}   {0}.1 U{0}   {0}.2", n))));
+            // As the model control tree's output report builds it.
+            string report = Report.ModelAnalysisReport(model, true);
+            Assert.Contains("<td>12.1</td>", report);
+            Assert.Contains("<td>12.2</td>", report);
+        }
+
+        [Fact]
         public void TheBaseDateTypedIsKeptWhenTheStartTimeIsEditedNext()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("basedate", 3, 100, 300, 300));

@@ -54,11 +54,12 @@ namespace EVRALIX.EFDC
                         strWriter.WriteLine("<tbody>");
 
                         var strCPUTime = @"";
-                        // Row text builds up in strCPUTime and is written only when the second
-                        // check below matches. That happens at i = 3, 5, 7 and so on. The first
+                        // Row text builds up in strCPUTime and is written when the second check
+                        // below matches. That happens at i = 3, 5, 7 and so on. The first
                         // write holds entries 1 to 3. Entry 3 is a time cell with no label, opened
                         // with its own row tag. After that, each write holds the pair i-1 and i,
-                        // for example 4 and 5, then 6 and 7.
+                        // for example 4 and 5, then 6 and 7. Text left after the last entry is
+                        // written once the loop ends.
                         for (var i = 1; i < model.CPUDesc.Length; i++)
                         {
                             if (i == 3)
@@ -82,6 +83,7 @@ namespace EVRALIX.EFDC
                                 strCPUTime = @"";
                             }
                         }
+                        if (strCPUTime != @"") strWriter.WriteLine(strCPUTime);
                         strWriter.WriteLine("</tbody>");
                     }
                 }
