@@ -335,7 +335,7 @@ namespace Run.Tests
         }
 
         [Fact]
-        public void TheModelAnalysisReportListsEveryEntryOfTheTimingLog()
+        public void TheModelAnalysisReportShowsTheRunsDatesAndEveryEntryOfTheTimingLog()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("report", 3, 100, 300, 300));
             RunSolver(model);
@@ -346,6 +346,9 @@ namespace Run.Tests
             string report = Report.ModelAnalysisReport(model, true);
             Assert.Contains("<td>12.1</td>", report);
             Assert.Contains("<td>12.2</td>", report);
+            // The run's first and last times, a day apart, as dates from the base date.
+            foreach (double t in new[] { 0.0, 1.0 })
+                Assert.Contains("<b>" + model.Timing.DateBase.AddDays(t).ToString("MM/dd/yyyy HH:mm") + "</b>", report);
         }
 
         [Fact]

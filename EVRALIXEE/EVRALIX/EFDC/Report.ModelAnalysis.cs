@@ -37,8 +37,8 @@ namespace EVRALIX.EFDC
                 if (model.Results != null && model.Results.Times != null && model.Results.Times.Length > 1)
                 {
                     WriteTableRow(strWriter, "Simulation Time Steps", model.Results.Times.Length.ToString(), true);
-                    WriteTableRow(strWriter, "Simulation Start Time", model.Results.Times[0].ToString("MM/dd/yyyy HH:mm"), true);
-                    WriteTableRow(strWriter, "Simulation End Time", model.Results.Times[model.Results.Times.Length - 1].ToString("MM/dd/yyyy HH:mm"), true);
+                    WriteTableRow(strWriter, "Simulation Start Time", model.Timing.DateBase.AddDays(model.Results.Times[0]).ToString("MM/dd/yyyy HH:mm"), true);
+                    WriteTableRow(strWriter, "Simulation End Time", model.Timing.DateBase.AddDays(model.Results.Times[model.Results.Times.Length - 1]).ToString("MM/dd/yyyy HH:mm"), true);
                     // TIMELOG.OUT is read here, before the run statistics rows. RunTitle, CPUDesc
                     // and CPUTime are written after this call, so the call has to come first.
                     model.ReadTIMELOG(Path.Combine(model.WorkPath, "TIMELOG.OUT"), null);
