@@ -335,15 +335,20 @@ namespace Run.Tests
         }
 
         [Fact]
-        public void TheModelAnalysisReportShowsTheRunsDatesAndEveryEntryOfTheTimingLog()
+        public void TheModelAnalysisReportShowsTheRunsDatesTimingLogAndHabitatCriteria()
         {
             EVRALIX.EFDC.Model model = Open(NewModel("report", 3, 100, 300, 300));
             RunSolver(model);
             // A timing log of the total time, then twelve rows of two entries each, the last 12.2.
             File.WriteAllLines(Path.Combine(model.WorkPath, "TIMELOG.OUT"), new[] { "LOOP Wall Clock Time: 3600" }
                 .Concat(Enumerable.Range(1, 12).Select(n => string.Format("T{0}   {0}.1 U{0}   {0}.2", n))));
+            // Habitat criteria read from a criteria file, no suitability curves: the bottom elevation from -4.2.
+            string criteria = Path.Combine(model.WorkPath, "bed.hcl");
+            File.WriteAllLines(criteria, new[] { "[VAR1]", "VariableName=Bed", "iParam=-3", "vMin=-4.2", "vMax=-3", "[HCL]", "Variables=1" });
+            Assert.True(model.HabitatModule.ReadCriteriaFile(criteria));
             // As the model control tree's output report builds it.
             string report = Report.ModelAnalysisReport(model, true);
+            Assert.Contains("<td align=\"center\">-4.2</td>", report);
             Assert.Contains("<td>12.1</td>", report);
             Assert.Contains("<td>12.2</td>", report);
             // The run's first and last times, a day apart, as dates from the base date.

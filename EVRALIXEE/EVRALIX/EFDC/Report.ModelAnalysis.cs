@@ -153,9 +153,9 @@ namespace EVRALIX.EFDC
             strWriter.WriteLine(@"</tr>");
             for (var i = 0; i < habitatModule.nHab; i++)
             {
-                // HSC rows beyond the length of HabHSC are skipped, so nHab can be larger than the
-                // curve array.
-                if (i >= habitatModule.HabHSC.Length) continue;
+                // HSC rows beyond the length of HabHSC, or all of them when no curves were read,
+                // are skipped, so nHab can be larger than the curve array or count criteria.
+                if (habitatModule.HabHSC == null || i >= habitatModule.HabHSC.Length) continue;
                 var hsc = habitatModule.HabHSC[i];
                 strWriter.WriteLine(
                     string.Format(@"<tr><td colspan=""2"">{0} ({1})</td><td align=""center"">{2}</td><td align=""center"">{3}</td></tr>",
