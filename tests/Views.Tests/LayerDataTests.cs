@@ -124,7 +124,8 @@ public class LayerDataTests : IDisposable
         // One criterion, the bottom elevation from -4.2 to -3; the bed is -3.5, -4 and -4.5 in
         // columns 3, 4 and 5.
         string file = Path.Combine(root, "habitat", "bed.hcl");
-        File.WriteAllLines(file, new[] { "[VAR1]", "VariableName=Bed", "iParam=-3", "Layer=0", "vMin=-4.2", "vMax=-3", "[HCL]", "Variables=1" });
+        string[] bed = { "[VAR1]", "VariableName=Bed", "iParam=-3", "Layer=0", "vMin=-4.2", "vMax=-3" };
+        File.WriteAllLines(file, bed.Concat(new[] { "[HCL]", "Variables=1" }));
         // As the plan view wraps the selected surface in a habitat layer, its criteria file chosen.
         EFDC_Layer surface = null;
         model.GetParameter(Parameters.WaterDepth).BuildLayer2DH(ref surface, -1, 0, new LayerOptions());
@@ -133,9 +134,15 @@ public class LayerDataTests : IDisposable
         habitat.GetData();
         Assert.Equal(model.Grid.Cells.Select(c => c.Col < 5 ? 1f : float.NaN), habitat.Data);
 
-        // A suitability curve file of the same range, suitability 1 along it.
+        // With a second criterion over a layer range: the speed over both layers from 0 to 100.
+        File.WriteAllLines(file, bed.Concat(new[] { "[VAR2]", "VariableName=Speed", "iParam=-10", "Layer=-1", "KMin=0", "KMax=2", "vMin=0", "vMax=100", "[HCL]", "Variables=2" }));
+        habitat.GetData();
+        Assert.Equal(model.Grid.Cells.Select(c => c.Col < 5 ? 1f : float.NaN), habitat.Data);
+
+        // A suitability curve file of the same ranges, suitability 1 along each curve.
         habitat.Critical.TideLine = Path.ChangeExtension(file, "hsc");
-        File.WriteAllLines(habitat.Critical.TideLine, new[] { "[VAR1]", "VariableName=Bed", "iParam=-3", "HSCData=2", "X1=-4.2", "Y1=1", "X2=-3", "Y2=1", "[HSC]", "Variables=1" });
+        File.WriteAllLines(habitat.Critical.TideLine, new[] { "[VAR1]", "VariableName=Bed", "iParam=-3", "HSCData=2", "X1=-4.2", "Y1=1", "X2=-3", "Y2=1",
+            "[VAR2]", "VariableName=Speed", "iParam=-10", "Layer=-1", "KMin=0", "KMax=2", "HSCData=2", "X1=0", "Y1=1", "X2=100", "Y2=1", "[HSC]", "Variables=2" });
         habitat.Opt = 3;
         habitat.GetData();
         Assert.Equal(model.Grid.Cells.Select(c => c.Col < 5 ? 1f : float.NaN), habitat.Data);

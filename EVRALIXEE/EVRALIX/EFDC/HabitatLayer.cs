@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
@@ -174,7 +175,7 @@ namespace EVRALIX.EFDC
 
             m_data = new float[nCells]; // final HSC
 
-            h = m_model.HabitatModule.HSC_Series(m_Time[TimeIdx], TimeIdx, wd, ref hsc, ref fhab, ref dwd, ref nnn);
+            h = m_model.HabitatModule.HSC_Series(m_Time[TimeIdx], TimeIdx, wd, ref hsc, ref fhab, ref dwd, ref nnn, Enumerable.Range(0, nCells).ToArray());
             for (int i = 0; i < nCells; i++)
             {
                 // A cell is scored only when its bottom elevation lies inside the limits, and any
@@ -238,7 +239,7 @@ namespace EVRALIX.EFDC
             fhab = new float[nCells];
             m_data = new float[nCells]; // final HSC
 
-            m_model.HabitatModule.HabitatCriteria_Series(m_Time[TimeIdx], TimeIdx, wd, ref hsc, ref dwd, ref nnn, ref fhab);
+            m_model.HabitatModule.HabitatCriteria_Series(m_Time[TimeIdx], TimeIdx, wd, ref hsc, ref dwd, ref nnn, ref fhab, Enumerable.Range(0, nCells).ToArray());
 
             for (int i = 0; i < nCells; i++)
             {
