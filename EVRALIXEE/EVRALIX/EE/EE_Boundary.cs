@@ -1535,10 +1535,9 @@ namespace EVRALIX.EE
                         }
                     }
                     times.Add(nextTime);
-                    epsilon = times[nCnt] + 1e-07;
+                    epsilon = times[nCnt + 1] + 1e-07;
                     if (epsilon == epsilon2)
                     {
-                        nCnt--;
                         break;
                     }
                     else
@@ -1548,7 +1547,7 @@ namespace EVRALIX.EE
                     epsilon2 = epsilon;
                 } while (epsilon < maxDate);
                 rIdx = 0;
-                for (; rIdx < nCnt; rIdx++)
+                for (; rIdx <= nCnt; rIdx++)
                 {
                     sumMin = (float)BoundaryLayer.GetBC_Flow(m, grp, times[rIdx], out q0);
                     if (sumMin > 0f)
@@ -1557,6 +1556,7 @@ namespace EVRALIX.EE
                     }
                     curSeries.Add((float)times[rIdx], (double)sumMin);
                 }
+                chart.Add(curSeries);
                 // In the merged path, every layer counts as active for the concentration
                 // averaging.
                 for (int j = 0; j < m.Grid.KC; j++)
@@ -1762,10 +1762,9 @@ namespace EVRALIX.EE
                         }
                     }
                     times.Add(nextTime);
-                    epsilon = times[nCnt] + 1e-07;
+                    epsilon = times[nCnt + 1] + 1e-07;
                     if (epsilon == epsilon2)
                     {
-                        nCnt--;
                         break;
                     }
                     else
@@ -1775,7 +1774,7 @@ namespace EVRALIX.EE
                     epsilon2 = epsilon;
                 } while (epsilon < maxDate);
                 rIdx = 0;
-                for (; rIdx < nCnt; rIdx++)
+                for (; rIdx <= nCnt; rIdx++)
                 {
                     sumMin = (float)BoundaryLayer.GetBC_Flow(m, grp, times[rIdx], out q0);
                     if (sumMin > 0f)
@@ -1784,6 +1783,7 @@ namespace EVRALIX.EE
                     }
                     curSeries.Add((float)times[rIdx], (double)sumMin);
                 }
+                chart.Add(curSeries);
                 for (int j = 0; j < m.Grid.KC; j++)
                 {
                     KC_Lvl[j] = true;
@@ -2023,10 +2023,9 @@ namespace EVRALIX.EE
                         }
                     }
                     times.Add(nextTime);
-                    epsilon = times[nCnt] + 1e-07;
+                    epsilon = times[nCnt + 1] + 1e-07;
                     if (epsilon == epsilon2)
                     {
-                        nCnt--;
                         break;
                     }
                     else
@@ -2036,7 +2035,7 @@ namespace EVRALIX.EE
                     epsilon2 = epsilon;
                 } while (epsilon < maxDate);
                 rIdx = 0;
-                for (; rIdx < nCnt; rIdx++)
+                for (; rIdx <= nCnt; rIdx++)
                 {
                     sumMin = (float)BoundaryLayer.GetBC_Flow(m, grp, times[rIdx], out q0);
                     if (sumMin > 0f)
@@ -2045,6 +2044,7 @@ namespace EVRALIX.EE
                     }
                     curSeries.Add((float)times[rIdx], (double)sumMin);
                 }
+                chart.Add(curSeries);
                 for (int j = 0; j < m.Grid.KC; j++)
                 {
                     KC_Lvl[j] = true;

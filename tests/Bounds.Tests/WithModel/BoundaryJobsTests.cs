@@ -1002,6 +1002,48 @@ namespace Bounds.Tests.WithModel
             });
         }
 
+        /// <summary>
+        /// A group of the kind on (3,4) and (3,5), its cells on two of three flow (or, for
+        /// withdrawal/return, intake) series, rows a quarter of a day apart, four in the first and
+        /// three in the second, the third's at 0, 0.1, 0.25 and 0.5; viewed as the group list's
+        /// View shows it: the plotted flow has a point at each row time of the two series.
+        /// </summary>
+        [Theory]
+        [InlineData(BoundaryType.Flow, 2, 3, new[] { 0, 0.1, 0.25, 0.5 })]
+        [InlineData(BoundaryType.WR, 2, 3, new[] { 0, 0.1, 0.25, 0.5 })]
+        [InlineData(BoundaryType.JetPlume, 2, 3, new[] { 0, 0.1, 0.25, 0.5 })]
+        public void AGroupOnSeveralSeriesIsPlottedAtEachOfTheirTimes(BoundaryType type, int first, int second, double[] times)
+        {
+            string folder = NewModel("flow-plot", 4);
+            double[] plotted = OnSta(() =>
+            {
+                Model model = Open(folder);
+                foreach (double[] rows in new[] { new double[] { 1, 1, 1, 1 }, new double[] { 2, 2, 2 }, new double[] { 3, 3, 3, 3 } })
+                {
+                    model.QSER.Add(Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "River" }, rows));
+                    model.QWRSR.Add(Fill(new WithdrawlReturnDataSeries(model, 1) { Name = "Intake" }, rows));
+                }
+                model.QSER[2].Times = model.QWRSR[2].Times = new[] { 0, 0.1, 0.25, 0.5 };
+                // Their counts, as the model's series file readers leave them.
+                model.NQSER = model.NQWRSR = 3;
+                BoundaryGroup group;
+                using (new DialogCloser(f => DialogResult.Yes))
+                    group = Add(model, type, "Inflow", Cells(model, 3, 4, 3, 5), type == BoundaryType.Flow ? model.BcGroupFlow : type == BoundaryType.WR ? model.BcGroupWR : model.BcGroupJet);
+                group.Type = type;
+                int[] ids = { first, second };
+                for (int k = 0; k < 2; k++)
+                {
+                    if (group.Cells[k] is BcFlowCell) ((BcFlowCell)group.Cells[k]).IQSERQ = ids[k];
+                    else if (group.Cells[k] is BcWRCell) ((BcWRCell)group.Cells[k]).NQW_RQ = ids[k];
+                    else ((BcJetPlumeCell)group.Cells[k]).NQSERJP = ids[k];
+                }
+                EE_Boundary.View_BCGroups(null, model, group, false);
+                using (var plot = Application.OpenForms.OfType<frmPlotTS>().Single())
+                    return plot.EFDC_Chart.Series[0].Points.Select(p => Math.Round(p.X, 5)).ToArray();
+            });
+            Assert.Equal(times, plotted);
+        }
+
         [Fact]
         public void ALevelSeriesWithWaterUseIsSavedAndReadBack()
         {
