@@ -1529,6 +1529,7 @@ namespace EVRALIX.EE
                                             nextTime = m.QSER[nTag].Times[j];
                                         }
                                     }
+                                    rIdx++;
                                     break;
                                 }
                             }
@@ -1756,6 +1757,7 @@ namespace EVRALIX.EE
                                             nextTime = m.QWRSR[nTag].Times[j];
                                         }
                                     }
+                                    rIdx++;
                                     break;
                                 }
                             }
@@ -2017,6 +2019,7 @@ namespace EVRALIX.EE
                                             nextTime = m.QSER[nTag].Times[j];
                                         }
                                     }
+                                    rIdx++;
                                     break;
                                 }
                             }
