@@ -1509,9 +1509,8 @@ namespace EVRALIX.EE
                     foreach (BoundaryCell cell in grp.Cells)
                     {
                         nTag = (cell as BcFlowCell).IQSERQ - 1;
-                        // Unlike the counting pass above, a reference of 0 is skipped here, and a
-                        // series is skipped again when the previous cell used it.
-                        if (nTag > 0 && nTag <= m.NQSER && nTag != prevQSERID)
+                        // A series is skipped again when the previous cell used it.
+                        if (nTag >= 0 && nTag <= m.NQSER && nTag != prevQSERID)
                         {
                             prevQSERID = nTag;
                             for (int j = 0; j < m.QSER[nTag].Times.Length; j++)
@@ -1739,7 +1738,7 @@ namespace EVRALIX.EE
                     foreach (BoundaryCell cell in grp.Cells)
                     {
                         nTag = (cell as BcWRCell).NQW_RQ - 1;
-                        if (nTag > 0 && nTag <= m.NQWRSR && nTag != prevQSERID)
+                        if (nTag >= 0 && nTag <= m.NQWRSR && nTag != prevQSERID)
                         {
                             prevQSERID = nTag;
                             for (int j = 0; j < m.QWRSR[nTag].Times.Length; j++)
@@ -2001,7 +2000,7 @@ namespace EVRALIX.EE
                     foreach (BoundaryCell cell in grp.Cells)
                     {
                         nTag = (cell as BcJetPlumeCell).NQSERJP - 1;
-                        if (nTag > 0 && nTag <= m.NQSER && nTag != prevQSERID)
+                        if (nTag >= 0 && nTag <= m.NQSER && nTag != prevQSERID)
                         {
                             prevQSERID = nTag;
                             for (int j = 0; j < m.QSER[nTag].Times.Length; j++)

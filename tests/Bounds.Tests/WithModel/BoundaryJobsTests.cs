@@ -1015,6 +1015,9 @@ namespace Bounds.Tests.WithModel
         [InlineData(BoundaryType.Flow, 3, 2, new[] { 0, 0.1, 0.25, 0.5 })]
         [InlineData(BoundaryType.WR, 3, 2, new[] { 0, 0.1, 0.25, 0.5 })]
         [InlineData(BoundaryType.JetPlume, 3, 2, new[] { 0, 0.1, 0.25, 0.5 })]
+        [InlineData(BoundaryType.Flow, 3, 1, new[] { 0, 0.1, 0.25, 0.5, 0.75 })]
+        [InlineData(BoundaryType.WR, 3, 1, new[] { 0, 0.1, 0.25, 0.5, 0.75 })]
+        [InlineData(BoundaryType.JetPlume, 3, 1, new[] { 0, 0.1, 0.25, 0.5, 0.75 })]
         public void AGroupOnSeveralSeriesIsPlottedAtEachOfTheirTimes(BoundaryType type, int first, int second, double[] times)
         {
             string folder = NewModel("flow-plot", 4);
