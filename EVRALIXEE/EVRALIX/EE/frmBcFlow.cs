@@ -649,13 +649,13 @@ namespace EVRALIX.EE
         }
 
 		/// <summary>
-		/// Passes only if the constant flow, column, row and factor fields all parse as numbers;
-		/// the values are not range-checked.
+		/// Passes only if the constant flow (unless mode 0 leaves it empty), column, row and factor
+		/// fields all parse as numbers; the values are not range-checked.
 		/// </summary>
 		private bool doVldt_Freq()
 		{
 			double a;
-			if (!double.TryParse(tbCurCI.Text, out a) ) return false;
+			if (m_group.iForcing != 0 && !double.TryParse(tbCurCI.Text, out a) ) return false;
 			int i;
 			if (!int.TryParse(tbColIndex.Text, out i)) return false;
 			if (!int.TryParse(tbRowIndex.Text, out i)) return false;

@@ -1051,6 +1051,32 @@ namespace Bounds.Tests.WithModel
         }
 
         [Fact]
+        public void AFlowGroupOnItsSeriesAloneIsSavedFromItsDialog()
+        {
+            string folder = NewModel("flow-mode", 4);
+            DialogResult result = OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.QSER.Add(Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "River flow A" }, 2, 4, 3));
+                using (new DialogCloser(f => DialogResult.Yes))
+                {
+                    BoundaryGroup river = Add(model, BoundaryType.Flow, "River inflow", Cells(model, 3, 4), model.BcGroupFlow);
+                    using (var frm = new frmBcFlow(null, model, river, null, true))
+                    {
+                        frm.Show();
+                        // The series-only mode chosen (its constant flow box cleared), the series, then OK.
+                        Field<RadioButton>(frm, "rbForcingFunc").Checked = true;
+                        Field<RadioButton>(frm, "rbHistorical").Checked = true;
+                        Field<ComboBox>(frm, "cbName").SelectedIndex = 1;
+                        Click(frm, "btnOK");
+                        return frm.DialogResult;
+                    }
+                }
+            });
+            Assert.Equal(DialogResult.OK, result);
+        }
+
+        [Fact]
         public void ALevelSeriesWithWaterUseIsSavedAndReadBack()
         {
             string folder = NewModel("series-use", 4);
