@@ -35,9 +35,9 @@ namespace EVRALIX.EE
         {
             m_group = group;
             m_cell = cell;
-            // The title shows the cell's I, J, K indices, so cell must not be null here even
-            // though the constructor defaults it to null.
-            this.Text = string.Format("{0}, {1}, {2}", m_cell.IWRU, m_cell.JWRU, m_cell.KWRU);
+            // The title shows the cell's I, J, K indices; without a cell the grid edits the whole
+            // group and the title stays as designed.
+            if (m_cell != null) this.Text = string.Format("{0}, {1}, {2}", m_cell.IWRU, m_cell.JWRU, m_cell.KWRU);
 
             // Must run before ResizeGrid, which sizes the grid from the columns and rows this
             // fills.
