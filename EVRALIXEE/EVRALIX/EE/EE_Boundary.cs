@@ -1453,7 +1453,7 @@ namespace EVRALIX.EE
                             {
                                 foreach (BcJetPlumeCell bcFlow in grp.Cells)
                                 {
-                                    curCell = m.Grid.Cell(bcFlow.IQJP, bcFlow.IQJP);
+                                    curCell = m.Grid.Cell(bcFlow.IQJP, bcFlow.JQJP);
                                     int st = (m.IsEFDC_GVC) ? curCell.KL - 1 : 0;
                                     for (int n = st; n < m.Grid.KC; n++)
                                     {
@@ -1469,7 +1469,7 @@ namespace EVRALIX.EE
                             {
                                 foreach (BcWRCell bcFlow in grp.Cells)
                                 {
-                                    curCell = m.Grid.Cell(bcFlow.IWRU, bcFlow.IWRU);
+                                    curCell = m.Grid.Cell(bcFlow.IWRU, bcFlow.JWRU);
                                     int st = (m.IsEFDC_GVC) ? curCell.KL - 1 : 0;
                                     for (int n = st; n < m.Grid.KC; n++)
                                     {
@@ -1816,7 +1816,7 @@ namespace EVRALIX.EE
 
                                 foreach (BcWRCell bcFlow in grp.Cells)
                                 {
-                                    curCell = m.Grid.Cell(bcFlow.IWRU, bcFlow.IWRU);
+                                    curCell = m.Grid.Cell(bcFlow.IWRU, bcFlow.JWRU);
                                     for (int i = 1; i < m.QWRSR[nTag].ColCnt; i++)
                                     {
                                         // After this loop, defValue holds the last column of the
@@ -1937,7 +1937,7 @@ namespace EVRALIX.EE
                 {
                     sum += bcJet.QQJP;
                     bFoundSeries = (sum > 0);
-                    curCell = m.Grid.Cell(bcJet.IQJP, bcJet.IQJP);
+                    curCell = m.Grid.Cell(bcJet.IQJP, bcJet.JQJP);
                     for (int n = (m.IsEFDC_GVC) ? curCell.KL - 1 : 0; n < m.Grid.KC; n++)
                     {
                         KC_Lvl[n] = true;
@@ -1964,7 +1964,7 @@ namespace EVRALIX.EE
 
                             foreach (BcJetPlumeCell bcJet in grp.Cells)
                             {
-                                curCell = m.Grid.Cell(bcJet.IQJP, bcJet.IQJP);
+                                curCell = m.Grid.Cell(bcJet.IQJP, bcJet.JQJP);
                                 int st = (m.IsEFDC_GVC) ? curCell.KL - 1 : 0;
                                 for (int n = st; n < m.Grid.KC; n++)
                                 {
@@ -2075,7 +2075,7 @@ namespace EVRALIX.EE
                             {
                                 foreach (BcJetPlumeCell bcJet in grp.Cells)
                                 {
-                                    curCell = m.Grid.Cell(bcJet.IQJP, bcJet.IQJP);
+                                    curCell = m.Grid.Cell(bcJet.IQJP, bcJet.JQJP);
                                     for (int i = 1; i < series.ColCnt; i++)
                                     {
                                         sumMin = series.Values[rIdx, i];

@@ -1050,6 +1050,32 @@ namespace Bounds.Tests.WithModel
             Assert.Equal(times, plotted);
         }
 
+        /// <summary>
+        /// A jet/plume at (4,5) on a two-layer flow series, in a model of varying active layers
+        /// where (4,4) has its upper layer only: the viewed flow sums both layers of its own cell.
+        /// </summary>
+        [Fact]
+        public void AJetPlumeGroupInAModelOfVaryingLayersIsPlottedOverItsOwnCellsLayers()
+        {
+            string folder = NewModel("jet-gvc", 4);
+            double[] plotted = OnSta(() =>
+            {
+                Model model = Open(folder);
+                model.IsEFDC_GVC = true;
+                model.Grid.Cell(4, 4).KL = 2;
+                model.QSER.Add(Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "Plant flow" }, 2, 4, 3));
+                model.NQSER = 1;
+                BoundaryGroup outfall = Add(model, BoundaryType.JetPlume, "Outfall", Cells(model, 4, 5), model.BcGroupJet);
+                // As the jet/plume dialog leaves it, on the series.
+                outfall.Type = BoundaryType.JetPlume;
+                ((BcJetPlumeCell)outfall.Cells[0]).NQSERJP = outfall.PrimaryId = 1;
+                EE_Boundary.View_BCGroups(null, model, outfall, false);
+                using (var plot = Application.OpenForms.OfType<frmPlotTS>().Single())
+                    return plot.EFDC_Chart.Series[0].Points.Select(p => (double)p.Y).ToArray();
+            });
+            Assert.Equal(new double[] { 4, 8, 6 }, plotted);
+        }
+
         [Fact]
         public void AFlowGroupOnItsSeriesAloneIsSavedFromItsDialog()
         {
