@@ -1837,9 +1837,9 @@ namespace EVRALIX.EE
                 }
                 chart.RightAxis.Visible = true;
                 chart.RightAxis.UpdateTicks();
-                // The right axis title lists both velocity units and requires the VEL parameter to
-                // exist.
-                chart.RightAxis.Title.Text = Constants.VELOCITY + ":  " + m.GetParameter(Parameters.VelFlow).Units[1] + " (" + m.GetParameter(Parameters.VelFlow).Units[0] + ")";
+                // The right axis title lists both flow units: the VEL parameter's, or the default
+                // ones when the model has no velocity results.
+                chart.RightAxis.Title.Text = Constants.VELOCITY + ":  " + unit[1] + " (" + unit[0] + ")";
             }
 
             chart.BottomAxis.Title.Text = Constants.JULIAN_DATE;

@@ -1076,6 +1076,36 @@ namespace Bounds.Tests.WithModel
             Assert.Equal(new double[] { 4, 8, 6 }, plotted);
         }
 
+        /// <summary>
+        /// A withdrawal/return group at (5,5) on an intake series (flows 1.5, 1.5 and 2; its further
+        /// columns, the rises, 10 times their column number in the first row), in a model not yet
+        /// run, viewed as the group list's View shows it: each drawn series' first value.
+        /// </summary>
+        float[] ViewedIntake(string name)
+        {
+            string folder = NewModel(name, 4);
+            return OnSta(() =>
+            {
+                Model model = Open(folder);
+                WithdrawlReturnDataSeries intake = Fill(new WithdrawlReturnDataSeries(model, 1) { Name = "Plant intake" }, 1.5, 1.5, 2);
+                for (int c = 1; c < intake.ColCnt; c++) intake.Values[0, c] = 10 * c;
+                model.QWRSR.Add(intake);
+                model.NQWRSR = 1;
+                BoundaryGroup plant = Add(model, BoundaryType.WR, "Plant", Cells(model, 5, 5), model.BcGroupWR);
+                plant.Type = BoundaryType.WR;
+                ((BcWRCell)plant.Cells[0]).NQW_RQ = 1;
+                EE_Boundary.View_BCGroups(null, model, plant, false);
+                using (var plot = Application.OpenForms.OfType<frmPlotTS>().Single())
+                    return plot.EFDC_Chart.Series.Select(se => se.Points[0].Y).ToArray();
+            });
+        }
+
+        [Fact]
+        public void AWithdrawalReturnGroupIsViewedBeforeItsModelHasResults()
+        {
+            Assert.Equal(1.5f, ViewedIntake("wr-view")[0]);
+        }
+
         [Fact]
         public void AFlowGroupOnItsSeriesAloneIsSavedFromItsDialog()
         {
