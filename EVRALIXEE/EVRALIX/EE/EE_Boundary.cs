@@ -1819,10 +1819,9 @@ namespace EVRALIX.EE
                                     curCell = m.Grid.Cell(bcFlow.IWRU, bcFlow.JWRU);
                                     for (int i = 1; i < m.QWRSR[nTag].ColCnt; i++)
                                     {
-                                        // After this loop, defValue holds the last column of the
-                                        // row, so each extra-column series plots that column's
-                                        // value.
-                                        defValue = m.QWRSR[nTag].Values[nRowIdx, i];
+                                        // defValue holds column j of the row, so each
+                                        // extra-column series plots its own column's value.
+                                        defValue = m.QWRSR[nTag].Values[nRowIdx, j];
                                     }
                                 }
                                 if (defValue > 0f)

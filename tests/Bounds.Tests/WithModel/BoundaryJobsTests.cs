@@ -1107,6 +1107,13 @@ namespace Bounds.Tests.WithModel
         }
 
         [Fact]
+        public void AWithdrawalReturnGroupsViewDrawsEachColumnOfItsSeriesWithItsOwnValues()
+        {
+            float[] firsts = ViewedIntake("wr-columns");
+            Assert.Equal(Enumerable.Range(1, firsts.Length - 1).Select(c => 10f * c), firsts.Skip(1));
+        }
+
+        [Fact]
         public void AFlowGroupOnItsSeriesAloneIsSavedFromItsDialog()
         {
             string folder = NewModel("flow-mode", 4);
