@@ -48,6 +48,12 @@ namespace MiscForms.Tests
                 settings.TimeEnd = 1;
                 settings.TimeStep = 3;
                 settings.FilePath = swanFolder;
+                // A boundary of three spectrum points, as frmWaveBcSWAN leaves it.
+                var west = new SwanBoundary(model) { Name = "West", Kind = 2, M1 = 3, N1 = 3, M2 = 3, N2 = 5, Hs = 1.5f, NumPnts = 3 };
+                west.FileNames = new[] { "a.sp2", "b.sp2", "c.sp2" };
+                west.Distance = new[] { 0, 50.5, 101 };
+                west.Seq = new[] { 1f, 2f, 3f };
+                settings.Boundaries = new System.Collections.Generic.List<SwanBoundary> { west };
                 // What frmWaves does with an export the dialog accepted.
                 settings.ExportToSwan(model, 0, new IODiagnostic());
                 return 0;
@@ -67,6 +73,11 @@ namespace MiscForms.Tests
             Assert.Equal(3.0, read.TimeStep);
             Assert.Equal(24, read.NFreq);
             Assert.Equal(swanFolder, read.FilePath);
+            SwanBoundary back = Assert.Single(read.Boundaries);
+            Assert.Equal(new object[] { "West", 2, 3, 3, 3, 5, 1.5f, 3 }, new object[] { back.Name, back.Kind, back.M1, back.N1, back.M2, back.N2, back.Hs, back.NumPnts });
+            Assert.Equal(new[] { "a.sp2", "b.sp2", "c.sp2" }, back.FileNames);
+            Assert.Equal(new[] { 0, 50.5, 101 }, back.Distance);
+            Assert.Equal(new[] { 1f, 2f, 3f }, back.Seq);
 
             // SWAN's table at the points (here written as SWAN would): height, direction,
             // period, length, bottom velocity, dissipation, x, y.

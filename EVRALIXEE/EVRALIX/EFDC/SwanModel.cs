@@ -998,8 +998,7 @@ namespace EVRALIX.EFDC
 
             //Boundaries
             fo.WriteLine();
-            // A bare count is written here, while the reader looks for a "Boundaries" key.
-            fo.WriteLine("{0}", Boundaries.Count);
+            fo.WriteLine("Boundaries={0}", Boundaries.Count);
             for (int i = 0; i < Boundaries.Count; i++)
             {
                 SwanBoundary sb = Boundaries[i];
@@ -1007,14 +1006,14 @@ namespace EVRALIX.EFDC
                 fo.WriteLine("{0}SName={1}", tt, sb.Name);
                 fo.WriteLine("{0}SType={1}", tt, sb.Type);
                 fo.WriteLine("{0}SSide={1}", tt, sb.Side);
-                fo.WriteLine("{0}Sij1={1} {2} {3:F4} {4:F4}", tt, sb.M1, sb.N1, sb.X1, sb.Y1);
-                fo.WriteLine("{0}Sij2={1} {2} {3:F4} {4:F4}", tt, sb.M2, sb.N2, sb.X2, sb.Y2);
+                fo.WriteLine("{0}Sij1={1},{2},{3:F4},{4:F4}", tt, sb.M1, sb.N1, sb.X1, sb.Y1);
+                fo.WriteLine("{0}Sij2={1},{2},{3:F4},{4:F4}", tt, sb.M2, sb.N2, sb.X2, sb.Y2);
                 fo.WriteLine("{0}SKind={1}", tt, sb.Kind);
-                fo.WriteLine("{0}SPar={1:F8} {2:F8} {3:F8} {4:F3}", tt, sb.Hs, sb.Tp, sb.Dm, sb.Dsp);
+                fo.WriteLine("{0}SPar={1:F8},{2:F8},{3:F8},{4:F3}", tt, sb.Hs, sb.Tp, sb.Dm, sb.Dsp);
                 fo.WriteLine("{0}SDistance={1:F4}", tt, sb.Length);
                 fo.WriteLine("{0}NumPnts={1}", tt, sb.NumPnts);
                 for (int j = 0; j < sb.NumPnts; j++)
-                    fo.WriteLine("{0}P-{1}: {2:F1} {3:F8} {4}", tt, j + 1, sb.Seq[j], sb.Distance[j], sb.FileNames[j]);
+                    fo.WriteLine("{0}P-{1}={2:F1},{3:F8},{4}", tt, j + 1, sb.Seq[j], sb.Distance[j], sb.FileNames[j]);
             }
         }
 
@@ -1149,7 +1148,9 @@ namespace EVRALIX.EFDC
                 }
                 sb.Length = fi.ReadFloat(section, br + "SDistance", 0);
                 sb.NumPnts = fi.ReadInteger(section, br + "NumPnts", 0);
-                // Seq, Distance and FileNames must already be sized for NumPnts by SwanBoundary.
+                ArrayResize.Resize1D(ref sb.FileNames, sb.NumPnts);
+                ArrayResize.Resize1D(ref sb.Seq, sb.NumPnts);
+                ArrayResize.Resize1D(ref sb.Distance, sb.NumPnts);
                 for (int j = 0; j < sb.NumPnts; j++)
                 {
                     s = fi.ReadString(section, br + string.Format("P-{0}", j + 1), "");
