@@ -54,6 +54,8 @@ namespace MiscForms.Tests
                 west.Distance = new[] { 0, 50.5, 101 };
                 west.Seq = new[] { 1f, 2f, 3f };
                 settings.Boundaries = new System.Collections.Generic.List<SwanBoundary> { west };
+                // The export dialog's "Cell & Face Information" box unchecked.
+                settings.Used[1] = false;
                 // What frmWaves does with an export the dialog accepted.
                 settings.ExportToSwan(model, 0, new IODiagnostic());
                 return 0;
@@ -73,6 +75,7 @@ namespace MiscForms.Tests
             Assert.Equal(3.0, read.TimeStep);
             Assert.Equal(24, read.NFreq);
             Assert.Equal(swanFolder, read.FilePath);
+            Assert.False(read.Used[1]);
             SwanBoundary back = Assert.Single(read.Boundaries);
             Assert.Equal(new object[] { "West", 2, 3, 3, 3, 5, 1.5f, 3 }, new object[] { back.Name, back.Kind, back.M1, back.N1, back.M2, back.N2, back.Hs, back.NumPnts });
             Assert.Equal(new[] { "a.sp2", "b.sp2", "c.sp2" }, back.FileNames);

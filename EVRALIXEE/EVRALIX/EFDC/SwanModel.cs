@@ -975,9 +975,6 @@ namespace EVRALIX.EFDC
 
             fo.WriteLine("Invalid={0:F8}", Invalid);
 
-            // Writes "Used" with no line break, so it runs into the Level line, and the flags are
-            // written later as one run of digits with no commas.
-            fo.Write("Used");
             fo.WriteLine("Level={0:F8}", Level);
             fo.WriteLine("delta={0:F8}", delta);
             fo.WriteLine("cds1={0:F8}", cds1);
@@ -993,8 +990,9 @@ namespace EVRALIX.EFDC
             fo.WriteLine("RHO={0:F8}", RHO);
             fo.WriteLine("MinDepth={0:F8}", MinDepth);
             fo.WriteLine("North={0:F8}", North);
+            fo.Write("Used=");
             for (int i = 0; i < 10; i++)
-                fo.Write("{0}", Used[i] ? 1 : 0);
+                fo.Write(i == 0 ? "{0}" : ",{0}", Used[i] ? 1 : 0);
 
             //Boundaries
             fo.WriteLine();
