@@ -154,6 +154,25 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void DuplicateSeriesInTheLoadsDialogWithNoLoadsAddsNothingAndDoesNotFail()
+        {
+            // No point-source loads yet: the loads dialog's Duplicate Series, then OK.
+            Model model = WaterQualityModel("noloads");
+            Exception error = null;
+            OnSta(() =>
+            {
+                using (var form = new frmWQ(null, null, model, MainMenuItems.Kinetics))
+                    WithDialogs(form, open => open is frmDataClass loads ? () =>
+                    {
+                        try { Field<ToolStripButton>(loads, "toolStripButton8").PerformClick(); } catch (Exception e) { error = e; }
+                        Click(loads, "btnOK");
+                    } : (Action)null, () => { Application.DoEvents(); Click(form, "btnAddSpecialCondition"); });
+            });
+            Assert.Null(error);
+            Assert.Empty(model.WQModule.CWQSR);
+        }
+
+        [Fact]
         public void TheWaterQualityDialogsOKGivesAFlowCellOnePointSourceAndKeepsItsLoad()
         {
             Model model = WaterQualityModel("sources");

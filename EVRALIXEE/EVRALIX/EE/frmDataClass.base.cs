@@ -67,7 +67,7 @@ namespace EVRALIX.EE
         private void DuplicateSeries_Click(object sender, System.EventArgs e)
         {
             ConcentrationDataSeries concentrationDataSeries = null;
-            if (cbxClass.Items.Count == 0)
+            if (cbxClass.Items.Count == 0 || m_active == null)
             {
                 return;
             }
