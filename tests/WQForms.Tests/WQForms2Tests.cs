@@ -154,6 +154,28 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void ADuplicatedDyeSeriesIsACopyThatEditsApartFromItsOriginal()
+        {
+            Model model = WaterQualityModel("dyecopy", m => m.IsDyeOn = true);
+            var dye = new ConcentrationDataSeries(DataSeriesType.Dye, model.Grid.KC, 1, 1) { Name = "River dye", RowCnt = 1 };
+            dye.Values[0, 0, 0] = dye.Values[0, 0, 1] = 2;
+            model.DSER.Add(dye);
+            OnSta(() =>
+            {
+                // The dye dialog's series: Duplicate Series, the copy's bottom layer 9, OK.
+                using (var form = new frmDye(null, null, model))
+                    WithDialogs(form, open => open is frmDataClass series ? () =>
+                    {
+                        Field<ToolStripButton>(series, "toolStripButton8").PerformClick();
+                        Field<DataGridView>(series, "grdValues").Rows[0].Cells[1].Value = 9;
+                        Click(series, "btnOK");
+                    } : (Action)null, () => { Application.DoEvents(); Click(form, "btIvar"); });
+            });
+            Assert.Equal(2, model.DSER.Count);
+            Assert.Equal(new float[] { 2, 9 }, new[] { model.DSER[0].Values[0, 0, 0], model.DSER[1].Values[0, 0, 0] });
+        }
+
+        [Fact]
         public void DuplicateSeriesInTheLoadsDialogWithNoLoadsAddsNothingAndDoesNotFail()
         {
             // No point-source loads yet: the loads dialog's Duplicate Series, then OK.

@@ -133,12 +133,13 @@ namespace EVRALIX.EE
                     concentrationDataSeries = CopyConcentrationSeries(m_active);
                     m_par = m_model.GetParameter(Parameters.TSKIN);
                     break;
-                // Humidity and Shade create no copy, so concentrationDataSeries stays null and
-                // m_active keeps pointing at the existing series.
                 case DataSeriesType.Humidity:
+                    concentrationDataSeries = CopyConcentrationSeries(m_active);
                     m_par = m_model.GetParameter(Parameters.AtmHumidity);
                     break;
                 case DataSeriesType.Shade:
+                default:
+                    concentrationDataSeries = CopyConcentrationSeries(m_active);
                     break;
             }
             // Only the cases that called CopyConcentrationSeries replace m_active here. The
