@@ -170,6 +170,33 @@ namespace MiscForms.Tests
         }
 
         [Fact]
+        public void SwanSettingsChangedFromTheExportDialogReachTheModelOnOk()
+        {
+            Model model = Models.New();
+            Ui.OnSta(() =>
+            {
+                // The export dialog's Settings: north at 45 degrees, the generation model's wave
+                // steepness 0.004; then the export dialog's OK.
+                using (new DialogAnswer(f =>
+                {
+                    Ui.Field<ComboBox>(f, "cbGenModel").SelectedIndex = 1;
+                    Models.Set(f, "tCoeff2", "0.004");
+                    Models.Set(f, "tNoice", "45");
+                    Ui.Click(f, "bOK");
+                }))
+                using (var export = new frmWaveExportSWAN(model, new IODiagnostic()))
+                {
+                    export.Show();
+                    Ui.Click(export, "btnSettings");
+                    Ui.Click(export, "btnOK");
+                }
+                return 0;
+            });
+            SwanModel swan = model.WaveModule.SwanModel;
+            Assert.Equal(new[] { 45f, 0.004f }, new[] { swan.North, swan.stpm });
+        }
+
+        [Fact]
         public void SwanBoundaryEditsReachTheModelOnlyOnOkWithTheirDistances()
         {
             Model model = Models.New();

@@ -343,6 +343,9 @@ namespace EVRALIX.EFDC
             diameter = sm.diameter;
             Dimention = sm.Dimention;
             kn = sm.kn;
+            cfw = sm.cfw;
+            stpm = sm.stpm;
+            North = sm.North;
         }
         //#region Export to SWAN
         public string ExportToSwan(Model model, int timeIdx = 0, IODiagnostic diag = null)
