@@ -29,6 +29,8 @@ namespace MiscForms.Tests
             Directory.CreateDirectory(swanFolder);
             Model created = Models.New();
             created.ISWAVE = 3;
+            // Grid coordinates past a thousand metres, the bed at 1500 m.
+            foreach (Cell cell in created.Grid.Cells) { cell.X = cell.X.Select(x => x + 1000).ToArray(); cell.Xc += 1000; cell.BELV = -1500; }
             Models.Save(created, folder);
             Model model = Models.Open(folder);
 
@@ -65,6 +67,11 @@ namespace MiscForms.Tests
             string input = File.ReadAllText(Path.Combine(swanFolder, swan.FileMaster));
             Assert.Contains("TABLE 'LOCATIONS' NOHEAD '" + swan.FileTable + "'", input);
             Assert.Contains(" 3 HR", input);
+            // Numbers past a thousand are written without group separators, which SWAN would
+            // read as two numbers.
+            Assert.Contains("SET LEVEL=-1498.500 GRAV=9.810 90. 1025.000", input);
+            Assert.Equal("1300.000 1400.000 1500.000 1600.000 ", File.ReadAllLines(Path.Combine(swanFolder, swan.FileGrid))[2]);
+            Assert.Equal("  1500.00  1500.00  1500.00  1500.00", File.ReadAllLines(Path.Combine(swanFolder, swan.FileDepth))[2]);
             string[] points = File.ReadAllLines(Path.Combine(swanFolder, swan.FilePoints));
             Assert.Equal(9, points.Length);
 

@@ -482,7 +482,7 @@ namespace EVRALIX.EFDC
                             );
 
                     // The averaged surface plus the user offset becomes the still water level.
-                    fo.WriteLine("SET LEVEL={0:n3} GRAV={1:n3} 90. {2:n3}",
+                    fo.WriteLine("SET LEVEL={0:F3} GRAV={1:F3} 90. {2:F3}",
                         bedlevel + Level, Grav, RHO);
                     fo.WriteLine();
                     // Index 4 appears twice, so NFreq fills both the directional count after
@@ -610,7 +610,7 @@ namespace EVRALIX.EFDC
                         {
                             // Vegetation classes with any parameter zero or negative are skipped.
                             if (veg.Height > 0 && veg.Density > 0 && veg.Diameter > 0 && veg.SCVeg > 0)
-                                fo.WriteLine("VEG {0:n3} {1:n3} {2:n3} {3:n3}", veg.Height, veg.Diameter, veg.Density, veg.SCVeg);
+                                fo.WriteLine("VEG {0:F3} {1:F3} {2:F3} {3:F3}", veg.Height, veg.Diameter, veg.Density, veg.SCVeg);
                         }
                     }
                     fo.WriteLine();
@@ -771,13 +771,13 @@ namespace EVRALIX.EFDC
                     for (int j = N2; j >= N1; j--)
                     {
                         for (int i = M1; i <= M2; i++)
-                            fo.Write("{0:n3} ", XYC[i, j, 3] > 0 ? XYC[i, j, 0] : Invalid);
+                            fo.Write("{0:F3} ", XYC[i, j, 3] > 0 ? XYC[i, j, 0] : Invalid);
                         fo.WriteLine();
                     }
                     for (int j = N2; j >= N1; j--)
                     {
                         for (int i = M1; i <= M2; i++)
-                            fo.Write("{0:n3} ", XYC[i, j, 3] > 0 ? XYC[i, j, 1] : Invalid);
+                            fo.Write("{0:F3} ", XYC[i, j, 3] > 0 ? XYC[i, j, 1] : Invalid);
                         fo.WriteLine();
                     }
                 }
@@ -801,7 +801,7 @@ namespace EVRALIX.EFDC
                         for (int i = M1; i <= M2; i++)
                         {
                             if (XYC[i, j, 3] > 0)
-                                fo.Write("  {0:n2}", (-XYC[i, j, 2]));
+                                fo.Write("  {0:F2}", (-XYC[i, j, 2]));
                             else
                                 fo.Write("  {0:n2}", Invalid);
                         }
@@ -834,7 +834,7 @@ namespace EVRALIX.EFDC
                             // Count itself passes.
                             if (c != null && Utilities.IsBetween((double)c.Veg, 0, model.HydroModule.VegClasses.Count))
                             {
-                                    fo.Write("  {0:n2}", model.HydroModule.VegClasses[c.Veg].Density);
+                                    fo.Write("  {0:F2}", model.HydroModule.VegClasses[c.Veg].Density);
                             }
                             else
                                 fo.Write("  {0:n2}", Invalid);
