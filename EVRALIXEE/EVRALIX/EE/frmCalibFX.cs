@@ -1536,7 +1536,7 @@ namespace EVRALIX.EE
                     m_stations = m_CalFlux.Where(x => x.IsUsed == true).ToList();
                     idx = 1;
                 }
-                else if (idx > 0 || idx < m_CalFlux.Count)
+                else if (idx > 0 && idx <= m_CalFlux.Count)
                 {
                     m_tsgroups.Add(idx);
                     m_CalFlux[idx - 1].IsUsed = true;

@@ -709,7 +709,7 @@ namespace EVRALIX.EE
                     m_stations = m_CalHF.Where(s => s.IsUsed).ToList();
                     idx = 1;
                 }
-                else if (idx >= 0 || idx < m_CalHF.Count)
+                else if (idx > 0 && idx <= m_CalHF.Count)
                 {
                     m_tsgroups.Add(idx);
                     m_CalHF[idx - 1].IsUsed = true;

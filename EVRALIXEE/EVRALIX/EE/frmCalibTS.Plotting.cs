@@ -47,7 +47,7 @@ namespace EVRALIX.EE
                 }
                 else
                 {
-                    if (idx >= 0 || idx < m_CalTS.Count)
+                    if (idx > 0 && idx <= m_CalTS.Count)
                     {
                         this.m_tsgroups.Add(idx);
                         // idx is one-based, so the station sits at idx - 1 in m_CalTS.

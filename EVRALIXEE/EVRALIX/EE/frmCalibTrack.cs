@@ -1142,7 +1142,7 @@ namespace EVRALIX.EE
                     m_stations = m_CalTrack.Where(s => s.IsUsed == true).ToList();
                     idx = 1;
                 }
-                else if (idx >= 0 || idx < m_CalTrack.Count)
+                else if (idx > 0 && idx <= m_CalTrack.Count)
                 {
                     tsgroup.Add(idx);
                     m_CalTrack[idx - 1].IsUsed = true;

@@ -237,6 +237,65 @@ namespace Calib.Tests
             }
         }
 
+        /// <summary>
+        /// Model Control's Plot on a node whose station number is past the kind's stations (as a tree
+        /// left from before stations were taken off): the first station is plotted.
+        /// </summary>
+        [Fact]
+        public void APlotMenuItemPastTheStationsPlotsTheFirstStation()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("kinds-menu", Salinity(l => 20 + l));
+                Site gauge = Gauges(model, "G", new[] { model.Grid.Cell(3, 3) }, new[] { 0.1 })[0];
+                Func<ComparisonType, string, string, Station> station = (type, name, file) => new Station(1) { Type = type, isHF = type == ComparisonType.HF, Name = name,
+                    X = gauge.X, Y = gauge.Y, FileData = file, GrpID = 1, IsUsed = true, VarID = Parameters.WaterElevation, Parameter = model.GetParameter(Parameters.WaterElevation) };
+                model.CalTS.Add(station(ComparisonType.TS, "TS", gauge.File));
+                model.CalHF.Add(station(ComparisonType.HF, "HF", gauge.File));
+                string line = Path.Combine(model.WorkPath, "section.ldb"), track = Path.Combine(model.WorkPath, "cruise.dat");
+                File.WriteAllText(line, "Section\n2 2\n450 310\n450 590\n");
+                Station flux = station(ComparisonType.FX, "FX", gauge.File);
+                flux.FXLine = line;
+                flux.VarID = Parameters.Salinity;
+                flux.Parameter = model.GetParameter(Parameters.Salinity);
+                model.CalFlux.Add(flux);
+                Cell cell = model.Grid.Cell(3, 3);
+                File.WriteAllText(track, string.Format(System.Globalization.CultureInfo.InvariantCulture, "0.25 {0} {1} 0.5 20\n", cell.Xc, cell.Yc));
+                Station cruise = station(ComparisonType.CR, "CR", track);
+                cruise.VarID = Parameters.Salinity;
+                cruise.Parameter = model.GetParameter(Parameters.Salinity);
+                model.CalTrack.Add(cruise);
+                foreach (Station s in new[] { model.CalTS[0], model.CalHF[0], flux, cruise }) s.GetViewParametersCode(model);
+                var shown = new List<string>();
+                Ui.OnSta(() =>
+                {
+                    var diag = new IODiagnostic();
+                    using (frmMain main = Ui.MainWindow(model))
+                    using (var control = new frmModelControl(main, model, ref diag))
+                    using (new DialogAnswer(f =>
+                    {
+                        shown.Add(f.GetType().Name);
+                        f.Close();
+                    }))
+                        foreach (MainMenuItems kind in new[] { MainMenuItems.TimeSeriesCalibration, MainMenuItems.HiFreqCalibration, MainMenuItems.TransectCalibration, MainMenuItems.CruiseTracks })
+                            try
+                            {
+                                Call(control, typeof(frmModelControl), "CalibrationPlotClick", new MenuItem("Plot") { Tag = kind + 2 }, EventArgs.Empty);
+                                Ui.Settle();
+                                foreach (frmPlotCalibTS plot in main.MdiChildren.OfType<frmPlotCalibTS>())
+                                {
+                                    shown.Add(plot.EFDC_Chart.Series[0].Title);
+                                    plot.Close();
+                                }
+                            }
+                            catch (Exception e) { shown.Add(kind + ": " + e.InnerException); }
+                    return 0;
+                });
+                // Each kind's plot, its first series named after the station.
+                Assert.True(new[] { "TS", "HF", "FX", "CR" }.SequenceEqual(shown.Select(s => s.Substring(0, 2))), string.Join("\n", shown));
+            }
+        }
+
         [Fact]
         public void FluxStationsThroughTheirLinesArePlottedWithTheirStatistics()
         {
