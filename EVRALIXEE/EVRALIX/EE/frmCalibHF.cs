@@ -235,12 +235,11 @@ namespace EVRALIX.EE
                 {
                     using (IniFile fi = new IniFile(openFileDialog.FileName))
                     {
-                        m_model.CalTS = EE_Calibration.Read_EE_Calib(m_model, fi, EFDCChartName.CalHFList, EFDCChartName.CalHF, ComparisonType.HF);
+                        m_CalHF = new BindingList<Station>(EE_Calibration.Read_EE_Calib(m_model, fi, EFDCChartName.CalHFList, EFDCChartName.CalHF, ComparisonType.HF));
                     }
                     FolderSettings.SetWorkingFolder(Path.GetDirectoryName(openFileDialog.FileName));
                 }
 
-                m_CalHF = new BindingList<Station>(m_model.CalTS);
                 UpdateBindingGrid(m_CalHF);
                 tbNSta.Text = m_CalHF.Count.ToString();
             }

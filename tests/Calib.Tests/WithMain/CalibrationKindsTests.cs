@@ -237,6 +237,68 @@ namespace Calib.Tests
             }
         }
 
+        [Fact]
+        public void AHighFrequencyListIsLoadedFromItsFileLeavingTheTimeSeriesStations()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("kinds-hf-list");
+                Site[] sites = Gauges(model, "H", new[] { model.Grid.Cell(3, 3), model.Grid.Cell(5, 5) }, new[] { 0.1, -0.3 });
+                foreach (Site site in sites)
+                    model.CalHF.Add(new Station(model.CalHF.Count + 1) { Type = ComparisonType.HF, isHF = true, Name = site.Name, X = site.X, Y = site.Y,
+                        FileData = site.File, VarID = site.Quantity, Parameter = model.GetParameter(site.Quantity) });
+                // The stations' list, written as Save writes it; then the model's first station only.
+                string list = Path.Combine(model.WorkPath, "hf.cls");
+                using (var fo = new StreamWriter(list))
+                {
+                    fo.WriteLine("[{0}]", EFDCChartName.CalHFList);
+                    fo.WriteLine("{0}={1}", EFDCChartName.CalHF, model.CalHF.Count);
+                    EE_Calibration.Write_EE_File(fo, model.CalHF, model.Grid.KC, EFDCChartName.CalHF, ComparisonType.HF);
+                }
+                model.CalHF.RemoveAt(1);
+                model.CalTS.Add(new Station(1) { Type = ComparisonType.TS, Name = "Gauge" });
+                var grids = new List<string>();
+                var cancel = false;
+                Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
+                Ui.OnSta(() =>
+                {
+                    using (frmMain main = Ui.MainWindow(model))
+                    using (var form = new frmCalibHF(main, model))
+                    using (new DialogAnswer(f =>
+                    {
+                        try
+                        {
+                            // The list's file chosen, or the dialog cancelled; any other dialog closed.
+                            if (!fileDialogForm.IsInstanceOfType(f)) throw new Exception(f.Text);
+                            FileDialog dialog = Ui.Field<FileDialog>(f, "owner");
+                            Func<string, Control> part = n => (Control)typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                            part("fileNameComboBox").Text = list;
+                            ((Button)part(cancel ? "cancelButton" : "openSaveButton")).PerformClick();
+                        }
+                        catch (Exception e) { grids.Add(e.ToString()); f.Close(); }
+                    }))
+                    {
+                        form.Show(main);
+                        Ui.Settle();
+                        DataGridView rows = Ui.Field<DataGridView>(form, "dgvStations");
+                        Func<string> names = () => string.Join(", ", rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                        // A cancelled Load, then Load of the list.
+                        cancel = true;
+                        Ui.Field<ToolStripButton>(form, "tsbLoadCal").PerformClick();
+                        grids.Add(names());
+                        cancel = false;
+                        Ui.Field<ToolStripButton>(form, "tsbLoadCal").PerformClick();
+                        grids.Add(names() + " " + Ui.Field<TextBox>(form, "tbNSta").Text);
+                    }
+                    return 0;
+                });
+                // The cancelled load keeps the grid; the load fills it from the file, and the
+                // time series stations stay the model's.
+                Assert.Equal(new[] { "H0", "H0, H1 2" }, grids);
+                Assert.Equal("Gauge", model.CalTS.Single().Name);
+            }
+        }
+
         /// <summary>
         /// Model Control's Plot on a node whose station number is past the kind's stations (as a tree
         /// left from before stations were taken off): the first station is plotted.
