@@ -15,8 +15,8 @@ namespace EVRALIX.EE
         /// <summary>
         /// Reads chart settings for one section. When LoadData is true every group's chart is
         /// (re)read; otherwise only the chart of the currently shown group is refreshed. The shown
-        /// chart always ends up styled from CalTS at the current GroupIdx, so that list must
-        /// already hold an entry at that index.
+        /// chart always ends up styled from CalTS at the current GroupIdx, so when LoadData is
+        /// false that list must already hold an entry at that index.
         /// </summary>
         public void ReadIniFile(IniFile fi, string Section, object sender, bool isCP = false, bool LoadData = false, bool isLocation = true, bool isShow = true, IODiagnostic diag = null)
         {
@@ -101,7 +101,8 @@ namespace EVRALIX.EE
                 else
                 {
                     // With no NumGroup key the settings sit directly in Section and only go to the
-                    // current group's chart.
+                    // current group's chart, which is added if the list does not hold it yet.
+                    while (CalTS.Count <= CaliOrigin.GroupIdx) CalTS.Add(new EFDCChart());
                     ReadIniFile(fi, CalTS[CaliOrigin.GroupIdx], Section, LoadData);
                 }
                 if (diag == null)
