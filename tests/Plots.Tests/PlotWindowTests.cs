@@ -66,6 +66,15 @@ namespace Plots.Tests
                 plot.Show_BoxWhisker();
         }
 
+        // The bottom axis fixed to the days from and to.
+        static void Days(frmPlotEEChart plot, double from, double to)
+        {
+            ChartAxis x = plot.EFDC_Chart.BottomAxis;
+            x.AutoScale = false;
+            x.MinVal = from;
+            x.MaxVal = to;
+        }
+
         // A time series window, shown off the screen, with a series per title of the values given.
         static frmPlotEEChart Window(params (string title, double[] x, double[] y)[] data)
         {
@@ -182,10 +191,7 @@ namespace Plots.Tests
             // Levels 0 to 99 at one station and 1000 to 1099 at another, over 100 days.
             using (frmPlotEEChart plot = Window(("A", Range(0, 100), Range(0, 100)), ("B", Range(0, 100), Range(1000, 100))))
             {
-                ChartAxis x = plot.EFDC_Chart.BottomAxis;
-                x.AutoScale = false;
-                x.MinVal = 0;
-                x.MaxVal = 100;
+                Days(plot, 0, 100);
                 plot.Show_CDFs();
                 Func<int, double> median = s => plot.EFDC_Chart.Series[s].Points.Single(p => p.Y == 50).X;
                 Assert.Equal(49.5, median(0), 6);
@@ -199,10 +205,7 @@ namespace Plots.Tests
             // An early series (days 0 to 9) and a late one (days 20 to 49); the axis starts at day 15.
             using (frmPlotEEChart plot = Window(("Early", Range(0, 10), Range(0, 10)), ("Late", Range(20, 30), Range(20, 30))))
             {
-                ChartAxis x = plot.EFDC_Chart.BottomAxis;
-                x.AutoScale = false;
-                x.MinVal = 15;
-                x.MaxVal = 50;
+                Days(plot, 15, 50);
                 // Both series ticked, then boxes of 5 days ("1 5 D": whisker options, then the width).
                 BoxWhiskers(plot, "1 5 D");
                 Assert.Empty(failures);
@@ -247,10 +250,7 @@ namespace Plots.Tests
             // Two stations over 20 days, both ticked, and the width typed alone: 5 days.
             using (frmPlotEEChart plot = Window(("A", Range(0, 20), Range(0, 20)), ("B", Range(0, 20), Range(100, 20))))
             {
-                ChartAxis x = plot.EFDC_Chart.BottomAxis;
-                x.AutoScale = false;
-                x.MinVal = 0;
-                x.MaxVal = 20;
+                Days(plot, 0, 20);
                 BoxWhiskers(plot, "5");
                 Assert.Empty(failures);
                 foreach (EFDCSeries series in plot.EFDC_Chart.Series)
@@ -264,10 +264,7 @@ namespace Plots.Tests
             // Levels 0 to 9 and 10 to 19 over 10 days: 10 points averaging 4.5 and 14.5.
             using (frmPlotEEChart plot = Window(("A", Range(0, 10), Range(0, 10)), ("B", Range(0, 10), Range(10, 10))))
             {
-                ChartAxis x = plot.EFDC_Chart.BottomAxis;
-                x.AutoScale = false;
-                x.MinVal = 0;
-                x.MaxVal = 10;
+                Days(plot, 0, 10);
                 using (Answer(f => f.Close()))
                     plot.AveragesSeries(null, EventArgs.Empty);
                 Assert.Empty(failures);

@@ -310,22 +310,18 @@ namespace Calib.Tests
             {
                 Model model = jobs.RunModel("kinds-menu", Salinity(l => 20 + l));
                 Site gauge = Gauges(model, "G", new[] { model.Grid.Cell(3, 3) }, new[] { 0.1 })[0];
-                Func<ComparisonType, string, string, Station> station = (type, name, file) => new Station(1) { Type = type, isHF = type == ComparisonType.HF, Name = name,
-                    X = gauge.X, Y = gauge.Y, FileData = file, GrpID = 1, IsUsed = true, VarID = Parameters.WaterElevation, Parameter = model.GetParameter(Parameters.WaterElevation) };
-                model.CalTS.Add(station(ComparisonType.TS, "TS", gauge.File));
-                model.CalHF.Add(station(ComparisonType.HF, "HF", gauge.File));
+                Func<ComparisonType, string, string, Parameters, Station> station = (type, name, file, quantity) => new Station(1) { Type = type, isHF = type == ComparisonType.HF,
+                    Name = name, X = gauge.X, Y = gauge.Y, FileData = file, GrpID = 1, IsUsed = true, VarID = quantity, Parameter = model.GetParameter(quantity) };
+                model.CalTS.Add(station(ComparisonType.TS, "TS", gauge.File, Parameters.WaterElevation));
+                model.CalHF.Add(station(ComparisonType.HF, "HF", gauge.File, Parameters.WaterElevation));
                 string line = Path.Combine(model.WorkPath, "section.ldb"), track = Path.Combine(model.WorkPath, "cruise.dat");
                 File.WriteAllText(line, "Section\n2 2\n450 310\n450 590\n");
-                Station flux = station(ComparisonType.FX, "FX", gauge.File);
+                Station flux = station(ComparisonType.FX, "FX", gauge.File, Parameters.Salinity);
                 flux.FXLine = line;
-                flux.VarID = Parameters.Salinity;
-                flux.Parameter = model.GetParameter(Parameters.Salinity);
                 model.CalFlux.Add(flux);
                 Cell cell = model.Grid.Cell(3, 3);
                 File.WriteAllText(track, string.Format(System.Globalization.CultureInfo.InvariantCulture, "0.25 {0} {1} 0.5 20\n", cell.Xc, cell.Yc));
-                Station cruise = station(ComparisonType.CR, "CR", track);
-                cruise.VarID = Parameters.Salinity;
-                cruise.Parameter = model.GetParameter(Parameters.Salinity);
+                Station cruise = station(ComparisonType.CR, "CR", track, Parameters.Salinity);
                 model.CalTrack.Add(cruise);
                 foreach (Station s in new[] { model.CalTS[0], model.CalHF[0], flux, cruise }) s.GetViewParametersCode(model);
                 var shown = new List<string>();
