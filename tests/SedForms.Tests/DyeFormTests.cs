@@ -44,6 +44,41 @@ namespace SedForms.Tests
         }
 
         [Fact]
+        public void DyeGridEditsBeforeTheSeriesEditorAreUndoneByCancel()
+        {
+            Model model = NewModel("dye-cancel", m =>
+            {
+                m.IsDyeOn = true;
+                m.NDYE = 2;
+                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
+            });
+            float krate = model.DyeModule.Classes[1].KRATE0;
+
+            OnSta(() =>
+            {
+                using (var form = new frmDye(null, null, model))
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    form.Show();
+                    Field<DataGridView>(form, "dgvData").Rows[1].Cells[3].Value = "0.35";
+                    // The boundary series editor is closed as it opens; then the dialog's Cancel.
+                    closer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                            if (open != form) open.Close();
+                    };
+                    closer.Start();
+                    Click(form, "btIvar");
+                    closer.Stop();
+                    Click(form, "btnCancel");
+                }
+                return 0;
+            });
+
+            Assert.Equal(krate, model.DyeModule.Classes[1].KRATE0);
+        }
+
+        [Fact]
         public void AProfileApplyAfterXyzFilesLeavesTheValues()
         {
             Model model = NewModel("interp-profile", m => { });

@@ -27,6 +27,7 @@ namespace EVRALIX.EE
         private float[][][] oDye_IC_Backup;
         private float[][] oDye_ICStats_Backup;
         private List<ConcentrationDataSeries> m_ConcentrationSeries_Backup;
+        private List<DyeClass> m_DyeClasses_Backup;
 
         #endregion
 
@@ -462,7 +463,8 @@ namespace EVRALIX.EE
         /// Snapshot taken when the dialog opens, used by Cancel. NDYE is a value copy. IC and
         /// ICStats keep the old references, which is enough because the shown code only replaces
         /// these arrays and never edits them in place. DSER is deep-cloned because the series
-        /// editor receives it by reference.
+        /// editor receives it by reference, and the classes because the series button writes the
+        /// grid into them.
         /// </summary>
         private void CopyBackup()
         {
@@ -470,11 +472,12 @@ namespace EVRALIX.EE
             oDye_ICStats_Backup = m_model.DyeModule.ICStats;
             oDye_IC_Backup = m_model.DyeModule.IC;
             m_ConcentrationSeries_Backup = DeepCopyByExpressionTrees.DeepClone(m_model.DSER);
+            m_DyeClasses_Backup = DeepCopyByExpressionTrees.DeepClone(m_model.DyeModule.Classes);
         }
 
         /// <summary>
-        /// Puts the snapshot back, including the series list, and clears the change flag so the
-        /// caller does not treat the cancelled series as edited.
+        /// Puts the snapshot back, including the series list and classes, and clears the change
+        /// flag so the caller does not treat the cancelled series as edited.
         /// </summary>
         private void RestoreBackup()
         {
@@ -482,6 +485,7 @@ namespace EVRALIX.EE
             m_model.DyeModule.ICStats = oDye_ICStats_Backup;
             m_model.DyeModule.IC = oDye_IC_Backup;
             m_model.DSER = m_ConcentrationSeries_Backup;
+            m_model.DyeModule.Classes = m_DyeClasses_Backup;
             IsDataSeriesChanged = false;
 
         }
