@@ -47,6 +47,40 @@ namespace WQForms.Tests
         }
 
         /// <summary>
+        /// Critical limits and suitability curves chosen in slots 1 and 4, slot 2 left empty, are
+        /// both kept when saved to their settings files.
+        /// </summary>
+        [Fact]
+        public void CriteriaAroundAnEmptySlotAreAllSaved()
+        {
+            using (var wq = new WQFormsTests())
+            {
+                Model model = wq.SavedModel("habitat-gap");
+                FolderSettings.ModelFolder = model.WorkPath;
+                var jobs = new[] { (MainMenuItems.CriticalLimitsTimeSeries, "cmbCriteria", "cmdSaveHCL", "gap.hcl"), (MainMenuItems.HabitatSuitabilityAnalysis, "cmbParameter", "cmdSaveHSC", "gap.hsc") };
+                Run(() =>
+                {
+                    foreach (var (item, slot, save, name) in jobs)
+                        using (var form = new frmHabitat(model, item))
+                        {
+                            form.Show();
+                            // Slots 1 to 4 chosen, then slot 2 emptied: that closes slot 3 and leaves 4 open.
+                            foreach (int n in new[] { 1, 4 })
+                            {
+                                var combo = Field<ComboBox>(form, slot + n);
+                                combo.Enabled = true;
+                                combo.SelectedIndex = combo.FindStringExact("Velocity");
+                            }
+                            using (AnswerDialogs(Path.Combine(model.WorkPath, "habitat", name)))
+                                Click(form, save);
+                        }
+                });
+                Assert.Equal(2, model.HabitatModule.HabitatCriteria.Length);
+                Assert.Equal(2, model.HabitatModule.HabHSC.Length);
+            }
+        }
+
+        /// <summary>
         /// A habitat (HAB) file of one profile and two steps, written by the form as its calculation
         /// writes it, is opened again through the form's Open HAB button: the steps' values come back.
         /// </summary>

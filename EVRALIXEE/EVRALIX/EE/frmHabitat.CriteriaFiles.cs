@@ -448,13 +448,13 @@ namespace EVRALIX.EE
 			HabitatModule hModule = modHabitat;
 			HabitatType ht = new HabitatType();			
 			int count = 0;
-			// This pass counts slots up to the first one that is disabled or has nothing selected
-			// (index 0). Later slots are not counted, and the array is resized to that count.
+			// This pass counts the slots that are enabled and have something selected (index 0 is
+			// nothing), the same slots the second pass fills, and the array is resized to that count.
 			for (int n = 0; n < 5; n++)
 			{
 				var combobox1 = this.Controls.Find(string.Format("cboCriteri{0}", n+1), true).FirstOrDefault() as ComboBox;
 
-				if (!combobox1.Enabled || combobox1.SelectedIndex == 0) break;
+				if (!combobox1.Enabled || combobox1.SelectedIndex == 0) continue;
 				count++;
 			}
 			ArrayResize.Resize1D(ref hModule.HabitatCriteria,count);
@@ -462,7 +462,7 @@ namespace EVRALIX.EE
 			for (int n = 0; n < 5; n++)
 			{
 				var combobox1 = this.Controls.Find(string.Format("cboCriteri{0}", n+1), true).FirstOrDefault() as ComboBox;
-				// This pass skips unused slots instead of stopping at them.
+				// Like the count, this pass skips unused slots.
 				if (combobox1.Enabled == true && combobox1.SelectedIndex != 0)
 				{
 					ht = hModule.HabitatCriteria[count++];

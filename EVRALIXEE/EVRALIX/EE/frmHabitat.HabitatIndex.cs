@@ -19,19 +19,19 @@ namespace EVRALIX.EE
 			int nHab = 0;
 			modHabitat.HabitatRun = txtHabTitle.Text;
 
-			// The first pass only counts the leading run of criteria that are enabled and set; it
-			// stops at the first gap so that HabHSC can be sized before it is filled.
+			// The first pass only counts the criteria that are enabled and set, skipping gaps as
+			// the second pass does, so that HabHSC can be sized before it is filled.
 			for (int n = 0; n < 5; n++)
 			{
 				ComboBox cbo = this.Controls.Find(string.Format("cboHSC{0}", n + 1), true).FirstOrDefault() as ComboBox;
-				if (!cbo.Enabled || cbo.SelectedIndex == 0) break;
+				if (!cbo.Enabled || cbo.SelectedIndex == 0) continue;
 				nHab++;
 			}
 			EVRALIX.ArrayResize.Resize1D<HSCType>(ref habitat.HabHSC, nHab);
 
 			nHab = 0;
-			// Unlike the count loop, this loop does not stop at a gap. If a later combo is set
-			// after an empty one, nHab grows past the array size set above.
+			// Like the count loop, this loop skips a gap, so nHab stays within the array size set
+			// above.
 			for (int n = 0; n < 5; n++)
 			{
 				ComboBox cbo = this.Controls.Find(string.Format("cboHSC{0}", n + 1), true).FirstOrDefault() as ComboBox;
