@@ -102,6 +102,35 @@ namespace SedForms.Tests
         }
 
         [Fact]
+        public void SedZljCoreWetDensityStaysAsKeysArePressedInTheErosionGrid()
+        {
+            // Dry density 1.325 of solids 2.65 in water 1: half solids, so wet density 1.825.
+            Model model = OneClassSedZljModel("sedzlj-wetdens", m =>
+            {
+                SedZLJCore core = m.SedZLJ.Cores[0];
+                core.SedDens = 2.65f;
+                core.WaterDens = 1;
+                core.DryDens = new[] { 1.325f, 1.325f };
+                core.WetDens = new[] { 1.825f, 1.825f };
+            });
+
+            float[] wet = OnSta(() =>
+            {
+                using (var form = new frmSEDZLJInput(null, model))
+                {
+                    form.Show();
+                    var grid = Field<DataGridView>(form, "dgERateSummary");
+                    for (int i = 0; i < 2; i++)
+                        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(grid, new object[] { new KeyEventArgs(Keys.Down) });
+                    return Field<SedZLJCore>(form, "m_core").WetDens;
+                }
+            });
+            Assert.Equal(1.825f, wet[0], 4);
+            Assert.Equal(1.825f, wet[1], 4);
+        }
+
+        [Fact]
         public void SedZljClassCountRaisedIsSaved()
         {
             Model model = OneClassSedZljModel("sedzlj-classes");

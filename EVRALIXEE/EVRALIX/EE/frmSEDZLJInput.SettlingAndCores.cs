@@ -299,10 +299,10 @@ namespace EVRALIX.EE
       float xd;
       for (int n = 0; n < m_KB; n++)
       {
-        // Converts each layer's wet density through the volume fraction derived from the sediment
-        // density. The result is written back in place.
-        xd = (core.WetDens[n] - core.SedDens) / (1 - core.SedDens);
-        core.WetDens[n] = (1 - xd) * core.SedDens;
+        // Each layer's wet density follows its dry density from the grid, through the porosity
+        // derived from the sediment density, so repeated calls give the same value.
+        xd = 1 - core.DryDens[n] / core.SedDens;
+        core.WetDens[n] = core.DryDens[n] + xd * core.WaterDens;
       }
       if (m_NSEDFLUME == 1)
       {
