@@ -255,7 +255,9 @@ namespace EVRALIX.EE
                 }
                 int num = 0;
                 int.TryParse(this.txtITBM.Text, out num);
-                if (num == this.m_ITBM)
+                // TextChanged has already taken the count into m_ITBM, so the percent finer
+                // matrix, still sized to the count last applied here, tells whether it is new.
+                if (num == this.m_ITBM && this._efdcPercentFinerMatrix != null && num == this._efdcPercentFinerMatrix.GetLength(0))
                 {
                     return;
                 }
