@@ -61,12 +61,12 @@ namespace EVRALIX.EE
                     // collection is bound again.
                     this.cboSeries.DataSource = null;
                     this.cboSeries.DataSource = new BindingSource(this.m_model.WindModule.WSER, null);
-                    if (!this.bVPTS)
+                    // With no wind series, SelectedIndex is -1 and the series group stays hidden.
+                    if (!this.bVPTS && this.cboSeries.SelectedIndex > -1)
                     {
                         num = this.Layout(this.gbSeries, this.gbOptions, this.m_spacer, 0);
                         this.cboSeriesColumn.Items.Clear();
-                        // Reads SelectedIndex right after binding. If WSER is empty, the index is
-                        // -1 and this indexer is reached with it.
+                        // Reads SelectedIndex right after binding, so it is the first series.
                         WindDataSeries windSeries = this.m_model.WindModule.WSER[this.cboSeries.SelectedIndex];
                         for (int i = 0; i < windSeries.Columns.Length; i++)
                         {

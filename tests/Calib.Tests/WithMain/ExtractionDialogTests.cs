@@ -41,5 +41,26 @@ namespace Calib.Tests
                 Assert.Equal(new[] { chosen[1] }, kept);
             }
         }
+
+        [Fact]
+        public void WindOptionsWithNoWindSeriesLeaveTheSeriesGroupHidden()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("extract-wind");
+                Assert.Empty(model.WindModule.WSER);
+                bool shown = Ui.OnSta(() =>
+                {
+                    using (var dialog = new frmExtractTS(null, model.Manager, model, model.TSLayers, new EFDCChart(), new List<Cell> { model.Grid.Cell(3, 3) }, false))
+                    {
+                        dialog.Show();
+                        typeof(frmExtractTS).GetMethod("ExtractTimeSeriesOptions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(dialog, new object[] { Parameters.WindVel_Dir });
+                        return Ui.Field<GroupBox>(dialog, "gbSeries").Visible;
+                    }
+                });
+                Assert.False(shown);
+            }
+        }
     }
 }
