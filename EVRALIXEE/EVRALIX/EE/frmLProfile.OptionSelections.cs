@@ -21,8 +21,8 @@ namespace EVRALIX.EE
                         dictionary.Add(WCOption.Linear, EVRALIX.Utilities.GetDescription(WCOption.Linear));
                         dictionary.Add(WCOption.Exponential, EVRALIX.Utilities.GetDescription(WCOption.Exponential));
                         cboOptions.DataSource = new BindingSource(dictionary, null);
-                        cboOptions.DisplayMember = "Key";
-                        cboOptions.ValueMember = "Value";
+                        cboOptions.DisplayMember = "Value";
+                        cboOptions.ValueMember = "Key";
                         // BED does not reset the selection, so the previous index is kept when the
                         // list is rebound.
                         cboOptions.SelectedIndex = 0;
@@ -35,8 +35,8 @@ namespace EVRALIX.EE
                         dictionary.Add(BedOption.Exponential, EVRALIX.Utilities.GetDescription(BedOption.Exponential));
                         dictionary.Add(BedOption.Hydro, EVRALIX.Utilities.GetDescription(BedOption.Hydro));
                         cboOptions.DataSource = new BindingSource(dictionary, null);
-                        cboOptions.DisplayMember = "Key";
-                        cboOptions.ValueMember = "Value";
+                        cboOptions.DisplayMember = "Value";
+                        cboOptions.ValueMember = "Key";
                         break;
                     }
                 case Group.ELAG:
@@ -45,8 +45,8 @@ namespace EVRALIX.EE
                         dictionary.Add(WCOption.Hydro, EVRALIX.Utilities.GetDescription(WCOption.Hydro));
                         dictionary.Add(WCOption.Constant, EVRALIX.Utilities.GetDescription(WCOption.Constant));
                         cboOptions.DataSource = new BindingSource(dictionary, null);
-                        cboOptions.DisplayMember = "Key";
-                        cboOptions.ValueMember = "Value";
+                        cboOptions.DisplayMember = "Value";
+                        cboOptions.ValueMember = "Key";
                         cboOptions.SelectedIndex = 0;
                         break;
                     }

@@ -148,11 +148,11 @@ namespace EVRALIX.EE
 
 
                     // The dictionary is wrapped in a BindingSource because a ComboBox cannot bind
-                    // to a Dictionary directly. Each item is a KeyValuePair, so the enum key is
-                    // displayed and the description string is the value.
+                    // to a Dictionary directly. Each item is a KeyValuePair, so the description string
+                    // is displayed and the enum key is the value.
                     cboOptions.DataSource = new BindingSource(dictA, null);
-                    cboOptions.DisplayMember = "Key";
-                    cboOptions.ValueMember = "Value";
+                    cboOptions.DisplayMember = "Value";
+                    cboOptions.ValueMember = "Key";
                     break;
 
                 case Parameters.BED7:
@@ -186,8 +186,8 @@ namespace EVRALIX.EE
                     dictB.Add(BedOption.StoredVolume, BedOption.StoredVolume.GetDescription());
 
                     cboOptions.DataSource = new BindingSource(dictB, null);
-                    cboOptions.DisplayMember = "Key";
-                    cboOptions.ValueMember = "Value";
+                    cboOptions.DisplayMember = "Value";
+                    cboOptions.ValueMember = "Key";
 
                     break;
 
@@ -223,8 +223,8 @@ namespace EVRALIX.EE
 
 
                     cboOptions.DataSource = new BindingSource(dictC, null);
-                    cboOptions.DisplayMember = "Key";
-                    cboOptions.ValueMember = "Value";
+                    cboOptions.DisplayMember = "Value";
+                    cboOptions.ValueMember = "Key";
 
                     break;
 
@@ -238,8 +238,8 @@ namespace EVRALIX.EE
                     dictD.Add(BedOption.Toc, BedOption.Toc.GetDescription());
 
                     cboOptions.DataSource = new BindingSource(dictD, null);
-                    cboOptions.DisplayMember = "Key";
-                    cboOptions.ValueMember = "Value";
+                    cboOptions.DisplayMember = "Value";
+                    cboOptions.ValueMember = "Key";
                     // Selecting index 0 throws if cboBedParameter has no items, which holds for every branch
                     // that sets it.
                     cboBedParameter.SelectedIndex = 0;
@@ -261,8 +261,8 @@ namespace EVRALIX.EE
                     dictE.Add(WCOption.Exposure, WCOption.Exposure.GetDescription());
 
                     cboOptions.DataSource = new BindingSource(dictE, null);
-                    cboOptions.DisplayMember = "Key";
-                    cboOptions.ValueMember = "Value";
+                    cboOptions.DisplayMember = "Value";
+                    cboOptions.ValueMember = "Key";
                     cboBedParameter.SelectedIndex = 0;
                     nudOptions.Maximum = m_model.Grid.KC;
 

@@ -79,6 +79,35 @@ namespace Calib.Tests
         }
 
         [Fact]
+        public void ProfileLevelOptionsFollowTheChosenAndTheSavedOption()
+        {
+            using (var jobs = new CalibJobsTests())
+            {
+                Model model = jobs.RunModel("profile-options");
+                model.IsTemperatureOn = true;
+                model.Parameters.ActivateQuantities();
+                string got = Ui.OnSta(() =>
+                {
+                    using (var dialog = new frmLProfile(model, model.Manager, 0))
+                    {
+                        dialog.Show();
+                        ComboBox groups = Ui.Field<ComboBox>(dialog, "cboGroup"), options = Ui.Field<ComboBox>(dialog, "cboOptions");
+                        groups.SelectedItem = groups.Items.Cast<KeyValuePair<Group, string>>().Single(g => g.Key == Group.Thermal);
+                        // Constant, as a user picks it, names the level box.
+                        options.SelectedItem = options.Items.Cast<KeyValuePair<WCOption, string>>().Single(o => o.Key == WCOption.Constant);
+                        string label = Ui.Field<Label>(dialog, "lblOptions").Text;
+                        // A saved layer at a depth percent (-2) reselects Linear.
+                        var layer = new EFDC_Layer(1, model, model.GetParameter(Parameters.ExtinctionCoeff)) { LayerOption = -2 };
+                        typeof(frmLProfile).GetMethod("SetLayerOptionSelections", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(dialog, new object[] { layer });
+                        return label + "|" + (options.SelectedItem is KeyValuePair<WCOption, string> o2 ? o2.Key.ToString() : "none");
+                    }
+                });
+                Assert.Equal("Constant Level:|Linear", got);
+            }
+        }
+
+        [Fact]
         public void VectorOptionsOkKeepsTheTypedColourRange()
         {
             var profile = new ChartProfile(null, 1, new Model());
