@@ -455,7 +455,7 @@ public partial class frmLProfile : Form
         this.btnLPDown.TabIndex = 4;
         this.btnLPDown.Text = "↓";
         this.btnLPDown.UseVisualStyleBackColor = true;
-        this.btnLPDown.Click += new EventHandler(this.cmsItmExportAll_Click);
+        this.btnLPDown.Click += new EventHandler(this.btnLPDown_Click);
         //
         // btnLPUp
         //
@@ -467,7 +467,7 @@ public partial class frmLProfile : Form
         this.btnLPUp.TabIndex = 5;
         this.btnLPUp.Text = "↑";
         this.btnLPUp.UseVisualStyleBackColor = true;
-        this.btnLPUp.Click += new EventHandler(this.cmsItmImport_Click);
+        this.btnLPUp.Click += new EventHandler(this.btnLPUp_Click);
         //
         // btnLPRemove
         //
@@ -479,7 +479,7 @@ public partial class frmLProfile : Form
         this.btnLPRemove.Size = new Size(39, 28);
         this.btnLPRemove.TabIndex = 3;
         this.btnLPRemove.UseVisualStyleBackColor = true;
-        this.btnLPRemove.Click += new EventHandler(this.cmsItmColorCode_Click);
+        this.btnLPRemove.Click += new EventHandler(this.btnLPRemove_Click);
         //
         // btnMenuCancel
         //
