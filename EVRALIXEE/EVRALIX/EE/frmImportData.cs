@@ -904,9 +904,14 @@ namespace EVRALIX.EE
             if (m_importMode == ImportMode.SingleColumn)
             {
                 frmEnterVal dlg_val = new frmEnterVal();
-                // GetUpperBound(2) + 1 is the size of the third dimension of Values, the number of
-                // layer columns. It is passed to the layer dialog as its upper choice.
-                dlg_val.lyr = m_c_current.Values.GetUpperBound(2) + 1;
+                // A hydro series (flow, depth and the like) has no concentration series; its own
+                // times and columns are used instead.
+                EFDC.EFDC_DataSeries current = m_c_current != null ? m_c_current : m_current;
+                // GetUpperBound(2) + 1 is the size of the third dimension of Values (the second for a
+                // hydro series), the number of layer columns. It is passed to the layer dialog as
+                // its upper choice.
+                int cols = m_c_current != null ? m_c_current.Values.GetUpperBound(2) + 1 : m_current.Values.GetUpperBound(1) + 1;
+                dlg_val.lyr = cols;
                 Utilities.SetControlCenter(this, dlg_val);
                 if (dlg_val.ShowDialog(this) == DialogResult.OK)
                 {
@@ -928,11 +933,11 @@ namespace EVRALIX.EE
                     // Insert mode: for each time already in the series, step forward through the
                     // file until a line's first field is at or past that time. The line before it
                     // is kept in strs_lo as the lower bracket. Results are written straight into
-                    // m_c_current, not into a clone.
-                    for (int j = 0; j < m_c_current.Times.Length; j++)
+                    // the series, not into a clone.
+                    for (int j = 0; j < current.Times.Length; j++)
                     {
                         bool gofor = true;
-                        while ((Utilities.ParseDbl(strp[0]) < m_c_current.Times[j]))
+                        while ((Utilities.ParseDbl(strp[0]) < current.Times[j]))
                         {
                             if (index > 0 && index < m_ascii.Length)
                                 strs_lo = Regex.Split(m_ascii[index - 1], txtDelimiters.Text).Where(x => !string.IsNullOrEmpty(x)).ToArray();
@@ -950,10 +955,10 @@ namespace EVRALIX.EE
                             break;
                         }
                         // value must be between the min and max values
-                        if (m_c_current.Times[j] > Utilities.ParseDbl(strs[0].ToString())
-                            && m_c_current.Times[j] < Utilities.ParseDbl(strs_end[0].ToString()))
+                        if (current.Times[j] > Utilities.ParseDbl(strs[0].ToString())
+                            && current.Times[j] < Utilities.ParseDbl(strs_end[0].ToString()))
                         {
-                            double value = Interpolate(m_c_current.Times[j],
+                            double value = Interpolate(current.Times[j],
                                 Utilities.ParseDbl(strs_lo[0].ToString()),
                                 Utilities.ParseDbl(strs_lo[(int)ucRowCol.Value - 1]),
                                 Utilities.ParseDbl(strp[0].ToString()),
@@ -962,11 +967,16 @@ namespace EVRALIX.EE
                             // 1-based layer otherwise gives the lyr - 1 index.
                             if (lyr == 0)
                             {
-                                for (int k = 0; k <= m_c_current.Values.GetUpperBound(2); k++)
-                                    m_c_current.Values[classId, j, k] = (float)value;
+                                for (int k = 0; k < cols; k++)
+                                    if (m_c_current != null)
+                                        m_c_current.Values[classId, j, k] = (float)value;
+                                    else
+                                        m_current.Values[j, k] = (float)value;
                             }
-                            else
+                            else if (m_c_current != null)
                                 m_c_current.Values[classId, j, lyr - 1] = (float)value;
+                            else
+                                m_current.Values[j, lyr - 1] = (float)value;
                         }
                     }
                     // Closes the modal form with OK after an insert.

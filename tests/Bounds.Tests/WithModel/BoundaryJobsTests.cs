@@ -759,6 +759,50 @@ namespace Bounds.Tests.WithModel
             });
         }
 
+        [Fact]
+        public void InsertingAFileIntoAFlowSeriesInterpolatesItOntoTheSeriesTimes()
+        {
+            string folder = NewModel("insert-flow", 4);
+            string file = Path.Combine(root, "flow.txt");
+            File.WriteAllText(file, "Time Flow\n0 1\n0.5 3\n");
+            OnSta(() =>
+            {
+                Model model = Open(folder);
+                FolderSettings.SetWorkingFolder(root);
+                // The open file dialog takes the file; the layer dialog keeps 0 (every layer).
+                Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+                    if (f != null && fileDialogForm.IsInstanceOfType(f))
+                    {
+                        FileDialog dialog = Field<FileDialog>(f, "owner");
+                        Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                        Field<Button>(dialog, "openSaveButton").PerformClick();
+                    }
+                    else if (f is frmEnterVal) Click(f, "btnOK");
+                    else if (f != null) f.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                // Insert (the layered series editor's Import/Extract) into a flow series at 0, 0.25 and 0.5 day.
+                var flow = Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "River" }, 5, 5, 5);
+                using (var frm = new frmImportData(model, DataSeriesType.Flow, model.QSER, flow, DataSeriesAction.Merge))
+                {
+                    frm.Show();
+                    Click(frm, "btnBrowse");
+                    Field<TextBox>(frm, "txtDelimiters").Text = @"\s+";
+                    Field<NumericUpDown>(frm, "ucRowCol").Value = 2;
+                    Click(frm, "btnOK");
+                }
+                timer.Dispose();
+
+                // Only the time inside the file's range takes the interpolated flow, in both layers.
+                Assert.Equal(new[] { 5f, 2f, 5f, 5f, 2f, 5f }, new[] { 0, 1, 2 }.Select(i => flow.Values[i, 0]).Concat(new[] { 0, 1, 2 }.Select(i => flow.Values[i, 1])));
+                return 0;
+            });
+        }
+
         static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
