@@ -291,7 +291,7 @@ namespace EVRALIX.EE
 			// see which option is ass eleted
 			switch (options.Option)
 			{
-				case EditOptions.DeleteBcCell:
+				case EditOptions.DeleteBcGroup:
                 {
                     // Level, gate, rating and bathymetry groups all live in the level group list,
                     // so they are deleted from BcGroupLevel; the other types each map to their own
@@ -320,6 +320,7 @@ namespace EVRALIX.EE
 
 					// Redraws the map so the removed group disappears right away.
 					glControl.Invalidate();
+					EE_BoundaryDataEdit.UpdateBC(m_model);
 					break;
 				}
 				case EditOptions.ViewBcGroup:
@@ -338,9 +339,10 @@ namespace EVRALIX.EE
                     EE_Boundary.View_BC_Group_Flow(this.MdiParent, m_model, options.Group);										
 					break;
 				}
-				case EditOptions.ADD_BC_GROUP:
+				case EditOptions.DeleteBcCell:
 				{
                     EE_Boundary.DeleteBcCellBelongGroups(options.Group, bcCell);
+					EE_BoundaryDataEdit.UpdateBC(m_model);
 					break;
 				}
                 case EditOptions.AddBcCellAdjacent:

@@ -395,9 +395,8 @@ namespace EVRALIX.EE
 
         private void ShowHideHabitatLayerOptions()
         {
-            // The cast throws if the selected layer is not an EFDC_Layer. The null check only
-            // covers the case where nothing is selected.
-            EVRALIX.EFDC_Layer structure = (EVRALIX.EFDC_Layer)(layerControl.SelectedLayer);
+            // A selected layer that is not an EFDC_Layer counts as no layer, like nothing selected.
+            EVRALIX.EFDC_Layer structure = layerControl.SelectedLayer as EVRALIX.EFDC_Layer;
             if (structure == null)
             {
                 MessageBox.Show("No layer is selected, please select one.", "No layer", MessageBoxButtons.OK, MessageBoxIcon.Information);

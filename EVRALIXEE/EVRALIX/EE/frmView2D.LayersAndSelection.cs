@@ -220,11 +220,10 @@ namespace EVRALIX.EE
                     // The surface elevation is read before BELV changes, so the new depth is
                     // measured against the existing water level.
                     var elevation = c.SurfaceElevation;
-                    // BELV is assigned even when the value is NaN. Depth then keeps its previous
-                    // value, because the update below is skipped.
-                    c.BELV = _data[j];
+                    // A NaN value (no value) leaves both BELV and depth as they were.
                     if (!float.IsNaN(_data[j]))
                     {
+                        c.BELV = _data[j];
                         // Depth is surface minus bed. Example: surface 5.0 and BELV 3.2 give depth
                         // 1.8. If BELV rises above the surface, the result goes negative and is
                         // clamped below.

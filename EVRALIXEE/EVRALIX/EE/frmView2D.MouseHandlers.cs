@@ -326,10 +326,10 @@ namespace EVRALIX.EE
 						dx = curr.Start.X - last.Start.X;
 						dy = curr.Start.Y - last.Start.Y;
 						(item as Object3D).OnMouseMove(dx, dy);
-						m_lastLoc = e.Location;
 						glControl.Invalidate();
 					}
 				}
+				m_lastLoc = e.Location;
 			}
 		}
 		
