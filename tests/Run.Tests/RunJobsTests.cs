@@ -840,6 +840,57 @@ namespace Run.Tests
             Assert.Equal(-11, model.HydroModule.ISDRY);
         }
 
+        /// <summary>The run form of a new model, shown off the screen.</summary>
+        frmRun RunForm(string name)
+        {
+            var licence = new Act_License(false, new DateTime(2024, 1, 1), new DateTime(2024, 1, 1), "Program", "1.0", "1.0.0", "");
+            var run = new frmRun(Open(NewModel(name, 3, 100, 300, 300)), null, licence) { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(-4000, -4000) };
+            run.Show();
+            Application.DoEvents();
+            return run;
+        }
+
+        [Fact]
+        public void RunCommandReturnsTheCommandsOutputWhenItEnds()
+        {
+            OnSta(() =>
+            {
+                using (new DialogCloser())
+                using (frmRun run = RunForm("command"))
+                {
+                    var clock = Stopwatch.StartNew();
+                    string output = run.RunCommand("echo", "one two");
+                    Assert.True(clock.ElapsedMilliseconds < 5000, "took " + clock.ElapsedMilliseconds + " ms");
+                    Assert.Equal("one two" + Environment.NewLine, output);
+                }
+                return true;
+            });
+        }
+
+        [Fact]
+        public void SavingTheHostListKeepsEachHostsSlotsMaxSlotsAndUser()
+        {
+            string hosts = Path.Combine(root, "hosts.txt"), saved = Path.Combine(root, "saved.txt");
+            Directory.CreateDirectory(root);
+            File.WriteAllLines(hosts, new[] { "node1:4 max_slots=8 user=alice", "node2 slots=2 user=bob" });
+            OnSta(() =>
+            {
+                using (frmRun run = RunForm("hosts"))
+                {
+                    frmRun.HOST_FILE = hosts;
+                    // As the Open button fills the grid once its dialog names the file.
+                    Field<TabControl>(run, "tabControl_run").SelectedTab = Field<TabPage>(run, "tab_hosts");
+                    typeof(frmRun).GetMethod("fillHostGrid", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(run, null);
+                    Application.DoEvents();
+                    Assert.Equal(2, Field<DataGridView>(run, "dgv_Hosts").RowCount - 1);
+                    typeof(frmRun).GetMethod("writeHostList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(run, new object[] { saved });
+                    var read = (System.Collections.Generic.List<Host>)typeof(frmRun).GetMethod("readHostList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(run, new object[] { saved });
+                    Assert.Equal(new[] { "node1 4 8 alice", "node2 2 0 bob" }, read.Select(h => h.Name + " " + h.Slots + " " + h.MaxSlots + " " + h.User));
+                }
+                return true;
+            });
+        }
+
         [Fact]
         public void EachWindDragCoefficientIsShownBesideItsLabel()
         {

@@ -650,9 +650,10 @@ namespace EVRALIX.EE
                 foreach (Host h in m_Hosts)
                 {
                     sw.Write(h.Name);
-                    // Slots are written in "name: N" form, which readHostList parses back;
-                    // MaxSlots is not written, so it is lost on a save and reload.
-                    if (h.Slots > 0) sw.Write(": {0}", h.Slots);
+                    // Slots are written in "name:N" form and MaxSlots as "max_slots=N", which
+                    // readHostList parses back.
+                    if (h.Slots > 0) sw.Write(":{0}", h.Slots);
+                    if (h.MaxSlots > 0) sw.Write(" max_slots={0}", h.MaxSlots);
                     if (!string.IsNullOrEmpty(h.User)) sw.Write(" user={0}", h.User);
                     sw.WriteLine();
                 }
@@ -686,7 +687,9 @@ namespace EVRALIX.EE
                 if (o2 == null || !int.TryParse(o2.ToString(), out slot)) slot = 0;
                 if (o3 == null || !int.TryParse(o3.ToString(), out max)) max = 0;
 
-                list.Add(new Host() { Name = s, Slots = slot, MaxSlots = max });
+                // The grid has no user column, so the user is kept from the row's host.
+                Host bound = dgv_Hosts.Rows[i].DataBoundItem as Host;
+                list.Add(new Host() { Name = s, Slots = slot, MaxSlots = max, User = bound == null ? null : bound.User });
             }
 
             m_Hosts = list;

@@ -706,6 +706,15 @@ namespace EVRALIX.EE
                 {
                     p.StartInfo = pStartInfo;
                     p.OutputDataReceived += processOutput.StandardOutputhandler;
+                    p.OutputDataReceived += (sender, e) =>
+                    {
+                        // A null line marks the end of the output stream, which releases the wait
+                        // below.
+                        if (e.Data == null)
+                        {
+                            waitHandle.Set();
+                        }
+                    };
                     p.ErrorDataReceived += (sender, e) =>
                     {
                         // A null line marks the end of the error stream, which releases the wait
@@ -749,6 +758,7 @@ namespace EVRALIX.EE
                 }
             }
 
+            StandardOutput = processOutput.StdOut;
             return StandardOutput;
         }
 
