@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 namespace MainWindow.Tests
@@ -36,6 +39,40 @@ namespace MainWindow.Tests
                 Assert.True(ended, "still running after 3 minutes; its output:\n" + text);
                 exitCode = p.ExitCode;
                 return text;
+            }
+        }
+
+        // The model explorer in open mode: a click on a model folder's node puts that folder in the
+        // path box, and OK accepts it for its master file, with no message.
+        [Fact]
+        public void TheExplorerOpensTheModelFolderClickedInItsTree()
+        {
+            string folder = Path.Combine(dir, "model");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "EFDC.INP"), "");
+            var messages = new StringBuilder();
+            using (var closer = new Timer { Interval = 100 })
+            using (var explorer = new EVRALIX.EE.frmExplorer(dir, new EVRALIX.EFDC.IODiagnostic()))
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { messages.Append(f.Text); f.Close(); }
+                };
+                closer.Start();
+                Func<string, MethodInfo> method = name => typeof(EVRALIX.EE.frmExplorer).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                var tree = (TreeView)typeof(EVRALIX.EE.frmExplorer).GetField("tvOpenPath", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(explorer);
+                TreeNode node = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "/");
+                foreach (string part in folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    // As expanding the node loads its folders.
+                    method("PopulateTree").Invoke(explorer, new object[] { node });
+                    node = node.Nodes[part];
+                }
+                method("tvOpenPath_NodeMouseClick").Invoke(explorer, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+                explorer.DialogResult = DialogResult.OK;
+                method("OnOKClick").Invoke(explorer, new object[] { null, EventArgs.Empty });
+                Assert.Equal("", messages.ToString());
+                Assert.Equal(DialogResult.OK, explorer.DialogResult);
             }
         }
 

@@ -125,11 +125,10 @@ namespace EVRALIX.EE
             if (path == null)
                 return "";
 
-            // Drops the last backslash segment, so "C:\Models\Bay\Base.inp" becomes
-            // "C:\Models\Bay", but a folder path "C:\Models\Bay" also becomes "C:\Models". Input
-            // with no backslash comes back unchanged.
-            string s = Regex.Replace(path, @"\\[^\\]*$", "");
-            // If the trimmed result still names a file, step up once more to its folder.
+            // Drops trailing backslashes, so "C:\Models\Bay\" becomes "C:\Models\Bay", and a folder
+            // path "C:\Models\Bay" comes back unchanged.
+            string s = Regex.Replace(path, @"\\+$", "");
+            // If the result names a file, such as "C:\Models\Bay\EFDC.INP", step up to its folder.
             if (File.Exists(s))
                 s = Path.GetDirectoryName(s);
             return s;
@@ -244,8 +243,8 @@ namespace EVRALIX.EE
         {
             this.RunAsyncFileLoadTask(e.Node);
             method = true;
-            // The clicked node's path goes through ValidatePath, so the text box gets its parent
-            // path, not the full node path.
+            // The clicked node's path goes through ValidatePath, so the text box gets the node's
+            // folder path.
             this.txtPath.Text = this.ValidatePath(e.Node.FullPath);
             method = false;
         }
@@ -383,8 +382,8 @@ namespace EVRALIX.EE
         /// </summary>
         private void OnOKClick(object sender, EventArgs e)
         {
-            // In open mode, a folder counts as a model only if it contains "Base.inp".
-            if (this._IsOpen && !File.Exists(Path.Combine(this.txtPath.Text,"Base.inp")))
+            // In open mode, a folder counts as a model only if it contains "EFDC.INP".
+            if (this._IsOpen && !File.Exists(Path.Combine(this.txtPath.Text,"EFDC.INP")))
             {
                 MessageBox.Show("A valid EFDC model does not appear to be present...", "ERROR", MessageBoxButtons.OK);
                 // btnOK's DialogResult is OK, so it is reset to None to keep the dialog open.
@@ -413,8 +412,8 @@ namespace EVRALIX.EE
         {
             this.GetSelectedNode(this.cbRecents.Text);
             method = true;
-            // The recent entry's text goes through ValidatePath too, so its last backslash segment
-            // is dropped.
+            // The recent entry's text goes through ValidatePath too, so trailing backslashes are
+            // dropped.
             this.txtPath.Text = this.ValidatePath(this.cbRecents.Text);
             method = false;
         }
@@ -473,8 +472,8 @@ namespace EVRALIX.EE
                         tvOpenPath.SelectedNode = subnode;
                         tvOpenPath.Select();
                         method = true;
-                        // FullPath runs through ValidatePath, which drops the last segment, so the
-                        // text box gets the parent of the new node's path.
+                        // FullPath runs through ValidatePath, so the text box gets the new node's
+                        // path.
                         this.txtPath.Text = this.ValidatePath(subnode.FullPath);
                         method = false;
                         Application.DoEvents();
