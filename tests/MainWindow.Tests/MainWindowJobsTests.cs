@@ -92,9 +92,9 @@ namespace MainWindow.Tests
         // Behind the licence check: the model named on the command line (run by the solver stand-in)
         // opens with the time control on the top row, also with the model's plan view open, whose
         // Last button moves the main window and the view to the last record, and beside the plan
-        // strip the View menu shows; both toolbar rows shown, the model's boxes at their widths and
-        // the folder box to the row's end (also after a resize), and Save As opens its dialog; File >
-        // Open refuses a folder without the master file and opens a model folder, which the window and
+        // strip the View menu shows (with no separator left after the main toolbar's buttons); both
+        // toolbar rows shown, the model's boxes at their widths and the folder box to the row's end
+        // (also after a resize), and Save As opens its dialog; File > Open refuses a folder without the master file and opens a model folder, which the window and
         // the recent models show; the window position and the settings file are saved and read back;
         // Close model; File > New Model (with no model control window open) and File > Save of the new
         // model; Exit ends the session, whose analytics records (session and device) are in the
@@ -108,7 +108,7 @@ namespace MainWindow.Tests
             Assert.Contains("model open: time control on the row True", output);
             Assert.Contains("plan view: time control on the row True, Last there True, time box 120 px", output);
             Assert.Contains("Last: main window 24 of 25, view 24", output);
-            Assert.Contains("plan strip True, time control on the row True", output);
+            Assert.Contains("plan strip True, time control on the row True; separators after the main toolbar's buttons 0", output);
             Assert.Contains("toolbar rows: 28, 28; boxes 60 60 60 60 60; folder box to the row's end True", output);
             Assert.Contains("narrower window: folder box to the row's end True, 100 px narrower", output);
             Assert.Contains("save as: " + Path.Combine(dir, "a"), output);

@@ -23,7 +23,7 @@ namespace EVRALIX.EE
             this.toolStrip3D.Visible = false;
             this.toolStripChart.Visible = false;
             this.toolStripCalibVP.Visible = false;
-            this.YZe45Xu3IRY.Visible = true;
+            this.YZe45Xu3IRY.Visible = false;
             this.zGB4ED5BbLY.Visible = false;
             this.Dr74EARsdjx.Visible = false;
             SetCalibrationButtons(false);

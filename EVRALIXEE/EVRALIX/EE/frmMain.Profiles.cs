@@ -88,7 +88,7 @@ namespace EVRALIX.EE
                                 // single class of the same parameter.
                                 if (layer.ClassOption == ly.ClassOption || layer.ClassOption == -99) return false;
                             }
-                            if (layer.Type == ly.Type && layer.Parameter.ID == ly.Parameter.ID && layer.LayerOption == ly.LayerOption && (layer.ClassOption == ly.ClassOption || layer.ClassOption == -99)) return false;
+                            if (layer.Type == ly.Type && layer.Parameter.ID == ly.Parameter.ID && layer.Parameter.ID != Parameters.PSED && layer.LayerOption == ly.LayerOption && (layer.ClassOption == ly.ClassOption || layer.ClassOption == -99)) return false;
                         }
                         else
                         {
@@ -96,7 +96,7 @@ namespace EVRALIX.EE
                             {
                                 if (layer.ClassOption == ly.ClassOption || layer.ClassOption == -99) return false;
                             }
-                            if (layer.Parameter.ID == ly.Parameter.ID && layer.LayerOption == ly.LayerOption && 
+                            if (layer.Parameter.ID == ly.Parameter.ID && layer.Parameter.ID != Parameters.PSED && layer.LayerOption == ly.LayerOption && 
                                 (layer.ClassOption == ly.ClassOption || layer.ClassOption == -99)) return false;
                         }
                     }

@@ -85,7 +85,8 @@ namespace EVRALIX.EE
 
         private void frmMain_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Closing the form also shows help, the same as the help request below.
+            // Wired to the help button, not to closing: it shows help, the same as the help request
+            // below.
             EVRALIX.CommonLib.ShowHelp(this);
         }
 
