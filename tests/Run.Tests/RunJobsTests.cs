@@ -892,6 +892,42 @@ namespace Run.Tests
         }
 
         [Fact]
+        public void LoadingWaterQualitySeriesFromAFileOfAShortNameLoadsWithNoError()
+        {
+            EVRALIX.EFDC.Model model = Open(NewModel("wqload", 3, 100, 300, 300));
+            string file = Path.Combine(model.WorkPath, "A.WQ");
+            File.WriteAllText(file, "");
+            var shown = new System.Collections.Generic.List<string>();
+            Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
+            OnSta(() =>
+            {
+                var diag = new IODiagnostic();
+                using (var main = new frmMain())
+                using (var control = new frmModelControl(main, model, ref diag))
+                using (new DialogAnswer(f =>
+                {
+                    // The open dialog picks the file; any message is kept and closed.
+                    try
+                    {
+                        if (fileDialogForm.IsInstanceOfType(f))
+                        {
+                            FileDialog dialog = Field<FileDialog>(f, "owner");
+                            ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+                            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                        }
+                        else { shown.Add(Field<string>(f, "msgbox_text")); f.Close(); }
+                    }
+                    catch (Exception e) { shown.Add(e.ToString()); f.Close(); }
+                }))
+                    // Load on the water quality data node's menu.
+                    typeof(frmModelControl).GetMethod("OnLoadInputData", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(control, new object[] { new MenuItem { Tag = MainMenuItems.WaterQualityData }, EventArgs.Empty });
+                return 0;
+            });
+            Assert.Empty(shown);
+        }
+
+        [Fact]
         public void EachWindDragCoefficientIsShownBesideItsLabel()
         {
             OnSta(() =>

@@ -461,12 +461,9 @@ namespace EVRALIX.EE
                                 // duration of the read, then restored afterwards, so the model
                                 // keeps its previous format flag once loading ends.
                                 bool isOld = m_model.WQModule.IsWQ102;
-                                // The upper-cased file name without extension is compared against
-                                // a six-character literal, but Substring(0, 5) yields at most five
-                                // characters, so this comparison as written is never true. A name
-                                // shorter than five characters throws ArgumentOutOfRangeException,
-                                // which the outer catch shows as a message box.
-                                m_model.WQModule.IsWQ102 = Path.GetFileNameWithoutExtension(openFileDialog.FileName).ToUpper().Substring(0, 5) == "WQ102B";
+                                // A file whose upper-cased name without extension starts with
+                                // "WQ102B" is in the old format.
+                                m_model.WQModule.IsWQ102 = Path.GetFileNameWithoutExtension(openFileDialog.FileName).ToUpper().StartsWith("WQ102B");
 
                                 // Reads NWQV + 1 components per series, one more than the
                                 // point-source read above.
