@@ -232,11 +232,10 @@ namespace EVRALIX.EE
                     int cnt = ((VGClasses.Count - numClasses) >= VGClasses.Count) ? VGClasses.Count : (VGClasses.Count - numClasses);
                     VGClasses.RemoveRange(numClasses, cnt);
                 }
-            }
 
-            // The grid is rebuilt on every key press, not only on Return, so unsaved cell edits in
-            // the grid are replaced by the values held in VGClasses.
-            buildGrid();
+                // The grid is rebuilt only on Return, so other key presses keep unsaved cell edits.
+                buildGrid();
+            }
             return;
         }
 
