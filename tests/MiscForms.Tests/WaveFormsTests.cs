@@ -204,6 +204,34 @@ namespace MiscForms.Tests
         }
 
         [Fact]
+        public void SetValueInsideAPolygonChangesTheWaveHeightsOfTheCellsInside()
+        {
+            Model model = Models.New();
+            model.WaveModule.ResizeArray(model.Grid.LC);
+            // A polygon round the middle cell, (4, 4) with its centre at 450, 450.
+            var polygon = new EVRALIX.OverlayLayer(1);
+            polygon.Add(new System.Collections.Generic.List<EVRALIX.Point3D> { new EVRALIX.Point3D(410, 410, 0), new EVRALIX.Point3D(410, 490, 0), new EVRALIX.Point3D(490, 490, 0), new EVRALIX.Point3D(490, 410, 0), new EVRALIX.Point3D(410, 410, 0) });
+            Ui.OnSta(() =>
+            {
+                using (new DialogAnswer(f => f.Close()))
+                using (var form = new frmInterpWave(model))
+                {
+                    form.Show();
+                    // Set Value (the default operation) of 2 m, in the polygon, then OK.
+                    Ui.Field<System.Collections.Generic.List<EVRALIX.OverlayLayer>>(form, "m_polygons").Add(polygon);
+                    Ui.Field<RadioButton>(form, "rbUsePolygons").Checked = true;
+                    Models.Set(form, "tbMissingValues", "2");
+                    Ui.Click(form, "btnInterpolate");
+                    Ui.Click(form, "btnSave");
+                }
+                return 0;
+            });
+            float[] height = model.WaveModule.Height[0];
+            Assert.Equal(2f, height[model.Grid.Cell(4, 4).ID - 1]);
+            Assert.Equal(0f, height[model.Grid.Cell(3, 3).ID - 1]);
+        }
+
+        [Fact]
         public void SwanBoundaryEditsReachTheModelOnlyOnOkWithTheirDistances()
         {
             Model model = Models.New();

@@ -216,8 +216,13 @@ namespace EVRALIX.EE
       {
         m_Z[i] = new float[m_celcnt];
       }
+      // Cell centres, which Set Value and the non-Voronoi methods test against the polygons.
+      m_X = new double[m_celcnt];
+      m_Y = new double[m_celcnt];
       for (int i = 0; i < m_celcnt; i++)
       {
+        m_X[i] = m_grid.Cells[i].Xc;
+        m_Y[i] = m_grid.Cells[i].Yc;
         // Only layer 0 of each wave array is read. StoreWaveValues writes back the same layer.
         m_Z[0][i] = m_model.WaveModule.Height[0][i];
         m_Z[1][i] = m_model.WaveModule.Direction[0][i];
