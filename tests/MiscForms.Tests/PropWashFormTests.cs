@@ -116,6 +116,33 @@ namespace MiscForms.Tests
         }
 
         [Fact]
+        public void ANineDigitVesselIdSetOnTheVesselPageIsKeptWhole()
+        {
+            Model model = Models.New();
+            model.PropWash = new PropWashModel(model);
+            model.PropWash.Ships.Add(new ShipInfo { mmsi = 1 });
+            model.PropWash.Ships.Add(new ShipInfo { mmsi = 2 });
+
+            Ui.OnSta(() =>
+            {
+                using (var form = new frmPropWash(model, null))
+                {
+                    form.Show();
+                    Ui.Field<CheckBox>(form, "chkActivatePropWash").Checked = true;
+                    // The second vessel (the ship page shows the first, which Apply writes back).
+                    Ui.Field<ListBox>(form, "lbxVessels").SetSelected(1, true);
+                    Ui.Field<ComboBox>(form, "cbbVesselInfoProperties").SelectedIndex = 0; // MMSI
+                    Models.Set(form, "txbNewValue", "366999123");
+                    ClickNamed(form, "btnSetVesselProperty");
+                    Ui.Click(form, "button1");
+                }
+                return 0;
+            });
+
+            Assert.Equal(new long[] { 1, 366999123 }, model.PropWash.Ships.Select(s => s.mmsi));
+        }
+
+        [Fact]
         public void ShipTracksImportedWithTheSpeedFactorClearedKeepTheirSpeeds()
         {
             Directory.CreateDirectory(root);

@@ -516,11 +516,12 @@ namespace EVRALIX.EE
                 switch (selectedIndex)
                 {
                     // Integer fields take the parsed value truncated toward zero, so 3.7 becomes
-                    // 3.
+                    // 3. The vessel ID is read again in double precision, which keeps all nine
+                    // digits that single precision would round.
                     case 0:
                         foreach (var item in this.lbxVessels.SelectedItems)
                         {
-                            (item as ShipInfo).mmsi = (long)result;
+                            (item as ShipInfo).mmsi = (long)double.Parse(this.txbNewValue.Text);
                         }
                         break;
                     case 1:
