@@ -127,5 +127,33 @@ namespace MiscForms.Tests
             Assert.Equal(3, lpt.Drifters.Count);
             Assert.All(lpt.Drifters, d => Assert.Equal(1, d.Group));
         }
+
+        [Fact]
+        public void RemoveAllDropsEveryGroupAndDrifter()
+        {
+            Models.Save(Models.New(), root);
+            Model model = Models.Open(root);
+            LPTModule lpt = model.LPTModule;
+            lpt.DrifterGroup.Add(new EEDrifterGroup(model, 2));
+            lpt.DrifterGroup.Add(new EEDrifterGroup(model, 3));
+            foreach (int group in new[] { 1, 2, 3 })
+                lpt.Drifters.Add(new DrifterPosition(model) { Group = group });
+
+            Ui.OnSta(() =>
+            {
+                using (var form = new frmLPTInputSetting(model, null))
+                using (new DialogAnswer(f => f.DialogResult = DialogResult.Yes))
+                {
+                    form.Show();
+                    Ui.Click(form, "btn_clear");
+                    Ui.Settle();
+                    Ui.Click(form, "cmdOK");
+                }
+                return 0;
+            });
+
+            Assert.Empty(lpt.DrifterGroup);
+            Assert.Empty(lpt.Drifters);
+        }
     }
 }

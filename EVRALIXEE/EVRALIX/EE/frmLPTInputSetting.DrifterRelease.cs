@@ -395,7 +395,9 @@ namespace EVRALIX.EE
             // and mass reflect no drifters.
             mDrifters.Clear();
             EVRALIX.EFDC.LPTModule.Drifter_Group_Count(mDrifters, mDrifterGrpList, mDrifterGrpList.Count, ref mModel.LPTModule.OilTotalVolume, ref mModel.LPTModule.OilTotalMass);
-            btnAddGroup_Click(sender, e);
+            // Each pass removes the selected group, and the next group takes the selection.
+            while (cmbOil.SelectedIndex >= 0)
+                btnAddGroup_Click(sender, e);
         }
     }
 }
