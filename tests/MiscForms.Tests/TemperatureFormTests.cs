@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using EVRALIX.EE;
 using EVRALIX.EFDC;
@@ -94,6 +95,39 @@ namespace MiscForms.Tests
 
             Models.Save(model, root);
             Assert.Equal(12.5, Models.Open(root).TEMO, 3);
+        }
+
+        [Fact]
+        public void InitialTemperaturesSetFromTheBoundariesAreUndoneByCancel()
+        {
+            Model created = Models.New();
+            created.IsTemperatureOn = true;
+            Models.Save(created, root);
+            Model model = Models.Open(root);
+            float[] before = model.TempModule.IC[0].SelectMany(c => c).ToArray();
+            // A river at 30 degrees on one cell (the cells start at 20).
+            var river = new BoundaryGroup(model, 1) { Name = "River" };
+            var cell = new BcFlowCell(model) { Type = BoundaryType.Flow, Group = river, QSFACTOR = 1f };
+            cell.SetCellIndices(model, 3, 4);
+            cell.TEM[0] = 30;
+            river.Cells.Add(cell);
+            model.BcGroupFlow.Add(river);
+
+            Ui.OnSta(() =>
+            {
+                // From Boundaries: interpolated to the cells (OK), then the dialog cancelled.
+                using (new DialogAnswer(f => { if (f is frmInterpIC) Ui.Click(f, "btnOK"); else f.Close(); }))
+                using (var form = new frmTemperature(null, null, model, MainMenuItems.TemperatureBC))
+                {
+                    form.Show();
+                    Ui.Click(form, "buttonSetIC");
+                    Assert.Equal(30f, model.TempModule.IC[0][0][0]);
+                    form.Close();
+                }
+                return 0;
+            });
+
+            Assert.Equal(before, model.TempModule.IC[0].SelectMany(c => c));
         }
     }
 }

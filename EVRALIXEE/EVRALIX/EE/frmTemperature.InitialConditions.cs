@@ -435,9 +435,13 @@ namespace EVRALIX.EE
                         int iNeigh = frm.Neighbours;
 
                         float[][][] IC = this.m_model.TempModule.IC;
+                        // The values go into a new array, as in the download path, so the one the
+                        // dialog took on opening still holds the old values for Cancel.
+                        this.m_values = new float[this.m_model.Grid.LC][];
                         for (int iCell = 0; iCell < this.m_model.Grid.Cells.Count; iCell++)
                         {
                             Cell cell = this.m_model.Grid.Cells[iCell];
+                            this.m_values[iCell] = new float[nLayers];
                             for (int iLayer = 0; iLayer < nLayers; iLayer++)
                             {
                                 // A cell keeps its existing initial value as the fallback, or zero
