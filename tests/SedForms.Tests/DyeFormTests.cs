@@ -11,15 +11,18 @@ namespace SedForms.Tests
     // frmInterpClass and EE_BoundaryDataEdit, see tests/SedForms.Tests/SedForms.Tests.csproj).
     public partial class SedimentFormsTests
     {
+        /// <summary>Dye on, with two dye classes.</summary>
+        static void TwoDyes(Model m)
+        {
+            m.IsDyeOn = true;
+            m.NDYE = 2;
+            m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
+        }
+
         [Fact]
         public void DyeClassesAreEditedSavedAndReadBack()
         {
-            Model model = NewModel("dye", m =>
-            {
-                m.IsDyeOn = true;
-                m.NDYE = 2;
-                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
-            });
+            Model model = NewModel("dye", TwoDyes);
             Assert.Equal(2, model.DyeModule.Classes.Count);
 
             OnSta(() =>
@@ -46,12 +49,7 @@ namespace SedForms.Tests
         [Fact]
         public void DyeGridEditsBeforeTheSeriesEditorAreUndoneByCancel()
         {
-            Model model = NewModel("dye-cancel", m =>
-            {
-                m.IsDyeOn = true;
-                m.NDYE = 2;
-                m.ResizeModuleArrays(m.NDYE, m.NSED, m.NSND, m.NTOX);
-            });
+            Model model = NewModel("dye-cancel", TwoDyes);
             float krate = model.DyeModule.Classes[1].KRATE0;
 
             OnSta(() =>

@@ -114,16 +114,6 @@ public class ViewToolsTests : IDisposable
         });
     }
 
-    /// <summary>A plan view of the model, shown as the active window of main.</summary>
-    static frmView2D Plan(Form main, EVRALIX.EFDC.Model model)
-    {
-        var view = new frmView2D(main, model.Manager);
-        view.Show();
-        view.Activate();
-        Ui.Settle(600);
-        return view;
-    }
-
     static void Call(frmView2D view, string method, params object[] args)
     {
         typeof(frmView2D).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, args);
@@ -139,7 +129,7 @@ public class ViewToolsTests : IDisposable
             float bed = cell.BELV, depth = cell.Depth;
             using (var main = Main())
             {
-                var view = Plan(main, model);
+                var view = ViewsTests.Plan(main, model);
                 var surface = view.LayerManager.OfType<EE_Surface>().First(s => s.Parameter.ID == Parameters.Bottom_Elevation);
                 surface.IsVisible = true;
                 Ui.Field<LayerControl>(view, "layerControl").SetLayerEditable(surface, true);
@@ -162,7 +152,7 @@ public class ViewToolsTests : IDisposable
             var model = ModelRuns.Run(Path.Combine(root, "drag"));
             using (var main = Main())
             {
-                var view = Plan(main, model);
+                var view = ViewsTests.Plan(main, model);
                 var objects = new[] { new Object3D(1), new Object3D(2) };
                 // Two overlay objects selected in object-select mode, the mouse down at (300, 300), then moved 40 pixels right.
                 Ui.Field<Selection>(view, "m_selection").AddRange(objects);
@@ -186,7 +176,7 @@ public class ViewToolsTests : IDisposable
             var model = ModelRuns.Run(Path.Combine(root, "habitat"));
             using (var main = Main())
             {
-                var view = Plan(main, model);
+                var view = ViewsTests.Plan(main, model);
                 var layers = Ui.Field<LayerControl>(view, "layerControl");
                 // The layer control's menu > Graticule adds the map grid and selects it.
                 Ui.Field<ContextMenu>(layers, "m_menu").MenuItems.Cast<MenuItem>().Single(m => Equals(m.Tag, 6)).PerformClick();
@@ -220,7 +210,7 @@ public class ViewToolsTests : IDisposable
             Cell shared = model.Grid.Cell(4, 4);
             using (var main = Main())
             {
-                var view = Plan(main, model);
+                var view = ViewsTests.Plan(main, model);
                 var boundaries = view.LayerManager.OfType<BoundaryLayer>().Single();
                 boundaries.IsVisible = true;
                 Ui.Field<LayerControl>(view, "layerControl").EditingLayer = boundaries;

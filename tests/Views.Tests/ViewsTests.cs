@@ -66,7 +66,7 @@ public class ViewsTests : IDisposable
     }
 
     /// <summary>A 2D plan view of the model, opened and synced with the global time as the main window does.</summary>
-    static frmView2D Plan(Form main, EVRALIX.EFDC.Model model)
+    internal static frmView2D Plan(Form main, EVRALIX.EFDC.Model model)
     {
         var view = new frmView2D(main, model.Manager);
         view.timeControl1_GlobalCheck(null, EventArgs.Empty);

@@ -711,6 +711,30 @@ namespace Bounds.Tests.WithModel
             });
         }
 
+        /// <summary>
+        /// Answers the dialog on top (on the job's UI thread) until disposed: the open file dialog
+        /// takes the file, the layer dialog its OK, any other dialog OK.
+        /// </summary>
+        static System.Windows.Forms.Timer FileAnswer(string file)
+        {
+            Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
+                if (f != null && fileDialogForm.IsInstanceOfType(f))
+                {
+                    FileDialog dialog = Field<FileDialog>(f, "owner");
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                }
+                else if (f is frmEnterVal) Click(f, "btnOK");
+                else if (f != null) f.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+            return timer;
+        }
+
         [Fact]
         public void ASeriesFileEndingInABlankLineImportsOneRowPerDataLine()
         {
@@ -723,20 +747,7 @@ namespace Bounds.Tests.WithModel
                 Model model = Open(folder);
                 FolderSettings.SetWorkingFolder(root);
                 // The open file dialog takes the file; the other dialogs are answered OK.
-                Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
-                    if (f != null && fileDialogForm.IsInstanceOfType(f))
-                    {
-                        FileDialog dialog = Field<FileDialog>(f, "owner");
-                        Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
-                        Field<Button>(dialog, "openSaveButton").PerformClick();
-                    }
-                    else if (f != null) f.DialogResult = DialogResult.OK;
-                };
-                timer.Start();
+                var timer = FileAnswer(file);
                 EFDC_DataSeries series;
                 using (var frm = new frmImportData(model, DataSeriesType.Level, model.PSER, new WSELDataSeries(1), DataSeriesAction.Import))
                 {
@@ -770,21 +781,7 @@ namespace Bounds.Tests.WithModel
                 Model model = Open(folder);
                 FolderSettings.SetWorkingFolder(root);
                 // The open file dialog takes the file; the layer dialog keeps 0 (every layer).
-                Type fileDialogForm = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm");
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
-                    if (f != null && fileDialogForm.IsInstanceOfType(f))
-                    {
-                        FileDialog dialog = Field<FileDialog>(f, "owner");
-                        Field<ComboBox>(dialog, "fileNameComboBox").Text = file;
-                        Field<Button>(dialog, "openSaveButton").PerformClick();
-                    }
-                    else if (f is frmEnterVal) Click(f, "btnOK");
-                    else if (f != null) f.DialogResult = DialogResult.OK;
-                };
-                timer.Start();
+                var timer = FileAnswer(file);
                 // Insert (the layered series editor's Import/Extract) into a flow series at 0, 0.25 and 0.5 day.
                 var flow = Fill(new FlowDataSeries(model.Grid.KC, 1) { Name = "River" }, 5, 5, 5);
                 using (var frm = new frmImportData(model, DataSeriesType.Flow, model.QSER, flow, DataSeriesAction.Merge))
