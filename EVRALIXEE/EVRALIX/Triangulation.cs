@@ -184,7 +184,6 @@ namespace EVRALIX
             m_vertices = mesh.Vertices.ToArray();
             m_npoints = m_vertices.Length;
 
-            int id;
             Vertex p1, p2;
 
             // Initialize point triangle list
@@ -245,12 +244,9 @@ namespace EVRALIX
                     // If edge doesn't exist, add it now
                     if (!exists)
                     {
-                        p1 = m_vertices[id1];
-                        p2 = m_vertices[id2];
-                        // The edge label is the shared vertex label, or 0 when the labels differ.
-                        // Boundary segments below override it.
-                        id = p1.Label == p2.Label ? p1.Label : 0;
-                        edges.Add(new int[] { id1, id2, i, -1, id });
+                        // A new edge is unlabelled (0), even between two points of one spline;
+                        // only the boundary segments below give an edge its label.
+                        edges.Add(new int[] { id1, id2, i, -1, 0 });
                         m_triangles[i][3 + j] = m_nedges++;
                     }
                 }

@@ -41,4 +41,21 @@ public class GeometryTests
         tri.Triangulate(square, 1);
         Assert.Equal(2, tri.TriangleCount);
     }
+
+    [Fact]
+    public void PickingInsideAClosedSplineOutlineSelectsAllItsSplines()
+    {
+        // Four splines close a square whose bottom spline bends down through (5, -10); the edge
+        // from (0, 0) to (10, 0) joins two points of that spline but lies inside the outline.
+        var layer = new SplineLayer(null, 1);
+        double[][] splines = { new double[] { 0, 0, 5, -10, 10, 0 }, new double[] { 10, 0, 10, 10 }, new double[] { 10, 10, 0, 10 }, new double[] { 0, 10, 0, 0 } };
+        foreach (double[] xy in splines)
+        {
+            var points = new List<Point3D>();
+            for (int i = 0; i < xy.Length; i += 2) points.Add(new Point3D(xy[i], xy[i + 1]));
+            layer.AddSpline(points);
+        }
+        var picked = (SelectedObject)layer.GetObjectAt(new Point3D(5, -3), 0.01f);
+        Assert.Equal(4, ((List<Spline>)picked.Objects[0]).Count);
+    }
 }
