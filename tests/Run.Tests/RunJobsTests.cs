@@ -301,6 +301,8 @@ namespace Run.Tests
             // The section's quads carry the observed salinity and the model's of the row's cells.
             Assert.Equal(new[] { 30f }, data.SelectMany(c => c.Z).Distinct());
             Assert.Equal(row.Select(c => 20f + c.ID - 1), result.SelectMany(c => c.Z).Distinct().OrderBy(v => v));
+            // The cells sit at their distances along the track: 0, 100 and 200 m.
+            Assert.Equal(new double[] { 0, 100, 200 }, data.SelectMany(c => c.X).Distinct().OrderBy(v => v));
         }
 
         [Fact]

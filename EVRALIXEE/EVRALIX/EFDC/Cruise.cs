@@ -365,6 +365,13 @@ namespace EVRALIX.EFDC
                 minY = cellY;
                 return;
             }
+            // For a horizontal segment, it is (cellX, y1).
+            if (y1 == y2)
+            {
+                minX = cellX;
+                minY = y1;
+                return;
+            }
             // Foot of the perpendicular from the cell centre to the line through the segment. For
             // example, segment (0,0)–(2,2) and centre (2,0) give slope 1, b 0, slopeShort −1, b1
             // 2, so minX = 1 and minY = 1.
