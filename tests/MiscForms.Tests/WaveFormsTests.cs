@@ -204,6 +204,35 @@ namespace MiscForms.Tests
         }
 
         [Fact]
+        public void TheWaveDialogKeepsTheCmsWaveHeightAndItsMinimumApart()
+        {
+            Model model = Models.New();
+            model.WaveModule.ResizeArray(model.Grid.LC);
+            model.ISWAVE = 2;
+            model.WaveModule.WVDISV = 1.5;
+            model.WaveModule.ISDZBR = 7;
+            Ui.OnSta(() =>
+            {
+                // CMS with the polygon file: OK as opened; then the polygon option unticked, 3
+                // typed as the minimum, OK.
+                foreach (bool untick in new[] { false, true })
+                    using (var form = new frmWaves(model, null))
+                    {
+                        form.Show();
+                        if (untick)
+                        {
+                            Ui.Field<CheckBox>(form, "cbPolyline").Checked = false;
+                            Models.Set(form, "txtWVDISV", "3");
+                        }
+                        Ui.Click(form, "OK_Button");
+                        if (!untick) Assert.Equal(1.5, model.WaveModule.WVDISV);
+                    }
+                return 0;
+            });
+            Assert.Equal(new object[] { 1, 3, 1.5 }, new object[] { model.ISWAVE, model.WaveModule.ISDZBR, model.WaveModule.WVDISV });
+        }
+
+        [Fact]
         public void SetValueInsideAPolygonChangesTheWaveHeightsOfTheCellsInside()
         {
             Model model = Models.New();

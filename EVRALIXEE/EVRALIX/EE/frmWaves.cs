@@ -151,7 +151,7 @@ namespace EVRALIX.EE
                     cbPolyline.Checked = false;
                     // For ISWAVE 1 the same text box holds the integer ISDZBR; for every other
                     // value it holds WVDISV. GetControls reads it back the same way, keyed on the
-                    // model's current ISWAVE.
+                    // mode chosen in the dialog.
                     txtWVDISV.Text = oWaveModule.ISDZBR.ToString();
                 }
                 else
@@ -180,8 +180,8 @@ namespace EVRALIX.EE
 
             chkWaveCell.Checked = mvarModel.UseWaveCells;
 
-            // Relabels txtWVDISV and refills it to match the chosen mode. For CMS it always writes
-            // ISDZBR, even when the polygon option would otherwise show WVDISV.
+            // Relabels txtWVDISV and refills it to match the chosen mode: ISDZBR for CMS without
+            // the polygon option, WVDISV otherwise.
             lblWVDISV_Changed();
         }
 
@@ -189,10 +189,9 @@ namespace EVRALIX.EE
         {
             if (mvarModel != null)
             {
-                // This branch is chosen by the ISWAVE stored before this call. The new ISWAVE is
-                // only worked out further down, so switching mode and pressing OK in the same
-                // session reads the box under the old mode.
-                if (mvarModel.ISWAVE == 1)
+                // The box holds ISDZBR exactly when CMS is chosen without the polygon option, as
+                // lblWVDISV_Changed fills it, so it is read back under the mode chosen here.
+                if (rbCMS.Checked == true && cbPolyline.Checked == false)
                 {
                     // TryParse writes 0 to the field when the text does not parse, so blank or
                     // invalid input stores 0 rather than keeping the earlier value.
@@ -628,14 +627,15 @@ namespace EVRALIX.EE
         {
             if (rbCMS.Checked == true)
             {
-                txtWVDISV.Text = oWaveModule.ISDZBR.ToString();
                 if (cbPolyline.Checked == true)
                 {
+                    txtWVDISV.Text = oWaveModule.WVDISV.ToString();
                     lblWVDISV.Text = "Wave Height";
                     ToolTip1.SetToolTip(txtWVDISV, "Uniform Significant Wave Height (blank=use wg fn)");
                 }
                 else
                 {
+                    txtWVDISV.Text = oWaveModule.ISDZBR.ToString();
                     lblWVDISV.Text = "Minimum Wave Height";
                     ToolTip1.SetToolTip(txtWVDISV, "Minimum Wave Height");
                 }
