@@ -12,7 +12,8 @@ using Xunit;
 
 /// <summary>
 /// The result layers of part 006 as the views draw them through OpenGL (a GLControl under Xvfb),
-/// their export to Tecplot, the 3D clipping dialog and the style dialogs.
+/// their export to Tecplot, the 3D clipping dialog, the style dialogs and an oil layer's settings
+/// saved and read back.
 /// </summary>
 public class LayersTests
 {
@@ -578,5 +579,38 @@ public class LayersTests
         });
         Assert.Equal(1.5f, added.BLDRAFTU);
         Assert.Equal(0f, shown.BLDRAFTU);
+    }
+
+    [Fact]
+    public void AnOilLayersBackgroundAndOutlineAreKeptInTheLayerManagersSettingsFile()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "layers-oil-" + Guid.NewGuid().ToString("N") + ".ini");
+        try
+        {
+            var read = Ui.OnSta(() =>
+            {
+                var model = NewModel();
+                Func<EE_Surface_Oil> oil = () => new EE_Surface_Oil(1, model, model.GetParameter(Parameters.WaterDepth), model.Grid.Cells.Select(c => c.Depth).ToArray(), false) { Name = "Oil" };
+                using (var view = new PlanView())
+                {
+                    // A khaki background and a 3 pixel navy outline saved; read into a new oil layer.
+                    var saved = oil();
+                    saved.BGColor = Color.Khaki;
+                    saved.DomainOutLine = new Pen(Color.Navy, 3);
+                    view.Manager.AddLayer(saved);
+                    // Its colour key shown, as its menu's Show Color Key shows it.
+                    saved.ShowColorBarClick(null, EventArgs.Empty);
+                    view.Manager.WriteIniFile(new IniFile(file), "Layers");
+                    view.Manager.Remove(saved);
+                    var back = oil();
+                    view.Manager.AddLayer(back);
+                    view.Manager.ReadIniFile(new IniFile(file), "Layers", 1);
+                    return back;
+                }
+            });
+            Assert.Equal(Color.Khaki.ToArgb(), read.BGColor.ToArgb());
+            Assert.Equal(new[] { Color.Navy.ToArgb(), 3 }, new[] { read.DomainOutLine.Color.ToArgb(), (int)read.DomainOutLine.Width });
+        }
+        finally { File.Delete(file); }
     }
 }

@@ -135,12 +135,13 @@ namespace EVRALIX.EFDC
             fo.WriteLine("UseTolerance = {0}", UseTolerance);
         }
         /// <summary>
-        /// This overload writes only the two flags and ToleraceWid before the base settings;
-        /// BGColor and DomainOutLine are not written here.
+        /// This overload writes the layer's own settings before the base settings.
         /// </summary>
         public override void WriteIniFile(IniFile fi, string Section)
         {
+            fi.WriteColor(Section, "BGColor", BGColor);
             fi.WriteBoolean(Section, "showDomain_outline", showDomain_outline);
+            fi.WritePen(Section, "DomainOutLine", DomainOutLine);
             fi.WriteBoolean(Section, "UseTolerance", UseTolerance);
             fi.WriteFloat(Section, "ToleraceWid", ToleraceWid);
             base.WriteIniFile(fi, Section);
