@@ -16,7 +16,7 @@ using Xunit;
 /// the 2D plan view draws the grid and a result at a chosen time and layer with its legend, vectors
 /// and an overlay, and a graticule added through the layer control's menu; it zooms, pans and selects cells; the cell map editor adds and removes cells,
 /// which the saved model keeps; the 3D view draws the grid's surfaces, its settings dialog
-/// changes the drawing and its Open Layer from File opens a grid file, Surfer and ArcGIS ASCII grids, a label file and a KML line; a plan view's and a 3D view's layouts, saved through the main window's
+/// changes the drawing and the legend's text and time fonts and its Open Layer from File opens a grid file, Surfer and ArcGIS ASCII grids, a label file and a KML line; a plan view's and a 3D view's layouts, saved through the main window's
 /// menus and the view's own Save Layout, are loaded into a new view (also with none open); the view's time steps are captured to an AVI that ffprobe reads (a single
 /// image file is not written here: 002 ImageLib picks the format by hidden extension strings); a field is interpolated from scattered points onto the cells. Drawing is read back from
 /// OpenGL under Xvfb. The licence state is the test's own: an activated full licence.
@@ -424,14 +424,35 @@ public class ViewsTests : IDisposable
                 // The surfaces cover the middle of the view.
                 Assert.False(Near(before.GetPixel(before.Width / 2, before.Height / 2), background, 4), "the grid's surfaces");
 
-                // The settings dialog: a red background.
+                // The settings dialog: a red background; its Legend font button answered with an
+                // underlined font, then its Time font button with a struck-out one.
+                var fonts = 0;
+                Exception fontError = null;
                 using (new DialogAnswer(f =>
                 {
-                    Ui.Field<ColorBox>(f, "cboBackGround").Color = Color.Red;
-                    Ui.Click(f, "btnApply");
-                    f.DialogResult = DialogResult.OK;
+                    if (f is frmView3DSettings)
+                    {
+                        Ui.Field<ColorBox>(f, "cboBackGround").Color = Color.Red;
+                        Ui.Click(f, "btnFont");
+                        Ui.Click(f, "btnTimeFont");
+                        Ui.Click(f, "btnApply");
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                    try
+                    {
+                        var dialog = Ui.Field<CommonDialog>(f, "owner");
+                        Func<string, object> part = n => typeof(FontDialog).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                        ((CheckBox)part(fonts++ == 0 ? "underlinedCheckBox" : "strikethroughCheckBox")).Checked = true;
+                        ((Button)part("okButton")).PerformClick();
+                    }
+                    catch (Exception e) { fontError = e; f.Close(); }
                 }))
                     view.EditSettings();
+                Assert.Null(fontError);
+                var legend = Ui.Field<EE_Legend>(view, "m_legend");
+                Assert.Equal(new[] { true, false }, new[] { legend.TextFont.Underline, legend.TextFont.Strikeout });
+                Assert.Equal(new[] { false, true }, new[] { legend.TimeFont.Underline, legend.TimeFont.Strikeout });
                 Bitmap after = draw();
                 Color corner = after.GetPixel(2, 2);
                 Assert.True(corner.R > 150 && corner.G < 100 && corner.B < 100, "background " + corner);

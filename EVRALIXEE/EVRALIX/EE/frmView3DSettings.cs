@@ -626,10 +626,10 @@ namespace EVRALIX.EE
 			if (m_legend != null)
 			{
 				System.Windows.Forms.FontDialog fontDialog = new System.Windows.Forms.FontDialog();
-				fontDialog.Font = m_legend.TimeFont;
+				fontDialog.Font = m_legend.TextFont;
 				if (fontDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 				{
-					m_legend.TimeFont = fontDialog.Font;
+					m_legend.TextFont = fontDialog.Font;
 				}
 			}
 		}
@@ -639,10 +639,10 @@ namespace EVRALIX.EE
 			if (m_legend != null)
 			{
 				System.Windows.Forms.FontDialog fontDialog = new System.Windows.Forms.FontDialog();
-				fontDialog.Font = m_legend.TextFont;
+				fontDialog.Font = m_legend.TimeFont;
 				if (fontDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 				{
-					m_legend.TextFont = fontDialog.Font;
+					m_legend.TimeFont = fontDialog.Font;
 				}
 			}
 		}
