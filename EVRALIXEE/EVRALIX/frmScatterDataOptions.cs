@@ -234,9 +234,9 @@ namespace EVRALIX
 			if (m_label != null)
 			{
 				chkLabeled.Checked = m_layer.IsLabeled;
-				// This overwrites the layer visibility loaded in the constructor. On save, the one
-				// checkbox drives both the label's Visible and the layer's IsVisible.
-				chkVisible.Checked = m_label.Visible;
+				// The one checkbox shows the layer visibility, as the constructor loaded it. On save,
+				// it drives both the label's Visible and the layer's IsVisible.
+				chkVisible.Checked = m_layer.IsVisible;
 				chkAngle.Checked = m_layer.isTextAngle;
 				m_symbol = m_label.Symbol;
 				txtAngle.Enabled = m_layer.isTextAngle;

@@ -9,7 +9,7 @@ using Xunit;
 /// <summary>
 /// The style dialogs as their callers open them: the label settings dialog hands back the style
 /// picked in it, the wind rose settings' Create rebuilds the classes from the range shown, and the
-/// scatter layer's options keep a fill colour picked in its label symbol dialog.
+/// scatter layer's options keep a fill colour picked in its label symbol dialog and the layer visible.
 /// </summary>
 public class StyleDialogsTests
 {
@@ -85,6 +85,8 @@ public class StyleDialogsTests
     {
         var errors = new List<Exception>();
         var layer = new ScatterLayer(new View2D(), 1);
+        // A visible layer whose label text is hidden.
+        layer.LableText.Visible = false;
         Ui.OnSta(() =>
         {
             using (var options = new frmScatterDataOptions(layer))
@@ -108,5 +110,6 @@ public class StyleDialogsTests
         Assert.Empty(errors);
         Assert.Equal(Color.Red.ToArgb(), layer.ColorPoint.ToArgb());
         Assert.Equal(Color.Red.ToArgb(), layer.LableText.Symbol.FillColor.ToArgb());
+        Assert.True(layer.IsVisible);
     }
 }
