@@ -144,6 +144,9 @@ namespace EVRALIX.EE
                 }
                 case Parameters.Bed_Toxics:
                 {
+                    this.lblToxicOption.Visible = true;
+                    this.cboToxicOption.Visible = true;
+                    this.chkAllClasses.Visible = true;
                     this.nudLayer.Maximum = m_model.KB;
                     Dictionary<BedOption, string> dictionary;
                     dictionary = new Dictionary<BedOption, string>();
@@ -167,6 +170,9 @@ namespace EVRALIX.EE
                 }
                 case Parameters.TOXIC:
                 {
+                    this.lblToxicOption.Visible = true;
+                    this.cboToxicOption.Visible = true;
+                    this.chkAllClasses.Visible = true;
                     this.nudLayer.Maximum = m_model.Grid.KC;
                     Dictionary<WCOption, string> dictionary;
                     dictionary = new Dictionary<WCOption, string>();
