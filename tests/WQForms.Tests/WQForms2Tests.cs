@@ -368,5 +368,29 @@ namespace WQForms.Tests
             });
             Assert.Equal(0.5f, model.ZoopModule.Classes[0].IC);
         }
+
+        [Fact]
+        public void AnAlgaeGroupCountTypedInTheWaterQualityDialogResizesTheZooplanktonGrazing()
+        {
+            Model model = WaterQualityModel("algaecount", m => { m.IsZooplanktonOn = true; m.NZOOP = m.ZoopModule.NZOOP = 1; });
+            OnSta(() =>
+            {
+                using (var form = new frmWQ(null, null, model, MainMenuItems.Kinetics))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // two algae groups typed in the count box, Enter, then OK
+                    var count = Field<TextBox>(form, "txtAlgaeGroupCount");
+                    count.Text = "2";
+                    typeof(frmWQ).GetMethod("txtAlgaeGroupCount_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { count, new KeyEventArgs(Keys.Return) });
+                    Button ok = Field<Button>(form, "btnOK");
+                    ok.Focus();
+                    Application.DoEvents();
+                    Click(form, "btnOK");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+            });
+            Assert.Equal(2, model.ZoopModule.Classes.Single().grazing.utilization_of_algae.Count);
+        }
     }
 }

@@ -691,10 +691,16 @@ namespace EVRALIX.EE
                         Name = string.Format(HiddenStrings.EEStrings.Get(~-2130192606 ^ 2130292351), num)
                     });
                 }
-                // Only the local class list changes here; phyto.NALGAE is not updated, so NWQV is
-                // taken from the typed count.
+                // As after the algal groups dialog: NALGAE and the grazing and shellfish arrays
+                // follow the typed count.
+                phyto.NALGAE = result;
                 wq.NWQV = result + 19 + zooph.NZOOP;
                 wq.ResizeNWQVArrays(wq.NWQV, result, zooph.NZOOP, 0);
+                zooph.ResizeArraysGrazing(result);
+                if (m_model.SFLModule != null)
+                {
+                    m_model.SFLModule.ResizeArraysAlgaes(result);
+                }
                 BindGrid();
             }
         }
