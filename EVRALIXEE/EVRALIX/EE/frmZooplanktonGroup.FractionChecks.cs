@@ -595,9 +595,10 @@ namespace EVRALIX.EE
                 m_SettingValue = false;
                 if (m_Classes.Count > 0)
                 {
-                    // Reselects the old index after rebinding. The flag is already cleared, so
-                    // this fires a real selection change.
-                    cboZooPlanktonKinetClass.SelectedIndex = selectedIndex;
+                    // Reselects the old index after rebinding, or the last group when the list
+                    // is now shorter. The flag is already cleared, so this fires a real selection
+                    // change.
+                    cboZooPlanktonKinetClass.SelectedIndex = Math.Min(selectedIndex, m_Classes.Count - 1);
                 }
 
                 // Caps the selector at the new count and disables it when there are no groups.
