@@ -331,6 +331,47 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void ANutrientConstantMistypedInItsDialogIsRefusedAndKeepsItsValue()
+        {
+            Model model = SavedModel("sd-nutrients");
+            model.IsWaterQualityOn = true;
+            float before = 0, after = 0;
+            OnSta(() =>
+            {
+                var wq = new WaterQualityModule(model);
+                wq.GetDataFrom(model.WQModule);
+                var sd = new SedimentDiagenesisModule(wq);
+                sd.GetDataFrom(wq.SD);
+                PhytoplanktonModule phyto = model.PhytoModule;
+                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    before = form.SD.P1NH4;
+                    // "abc" typed as the first nutrient constant, then OK; the dialog is closed if it stays.
+                    bool clicked = false;
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.OfType<frmOptionView>().ToList())
+                        {
+                            if (clicked) { open.Close(); continue; }
+                            clicked = true;
+                            Field<DataGridView>(open, "dgvData").Rows[0].Cells[2].Value = "abc";
+                            Click(open, "btnOK");
+                        }
+                    };
+                    answer.Start();
+                    Click(form, "Button4");
+                    answer.Stop();
+                    after = form.SD.P1NH4;
+                }
+            });
+            Assert.NotEqual(0f, before);
+            Assert.Equal(before, after);
+        }
+
+        [Fact]
         public void SedimentDiagenesisStoichiometryReachesTheCellsOfItsOwnItem()
         {
             Model model = SavedModel("sd-stoich");

@@ -28,6 +28,7 @@ namespace EVRALIX.EE {
             EVRALIX.EE_General.GenOpts.Def[6] = this.SD.P2PO4.ToString();
             EVRALIX.EE_General.GenOpts.Def[7] = this.SD.DOcPO4.ToString();
             EVRALIX.frmOptionView frmOptionView = new EVRALIX.frmOptionView(null);
+            frmOptionView.ValidateData += this.DecayConstants_ValidateData;
             EVRALIX.Utilities.SetControlCenter(this, frmOptionView);
             if ((frmOptionView.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)) {
                 float.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out this.SD.P1NH4);
@@ -66,6 +67,7 @@ namespace EVRALIX.EE {
             EVRALIX.EE_General.GenOpts.Def[7] = this.SD.ThCH4.ToString();
             EVRALIX.EE_General.GenOpts.Def[8] = this.SD.cSHSCH.ToString();
             EVRALIX.frmOptionView frmOptionView = new EVRALIX.frmOptionView(null);
+            frmOptionView.ValidateData += this.DecayConstants_ValidateData;
             EVRALIX.Utilities.SetControlCenter(this, frmOptionView);
             if ((frmOptionView.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)) {
                 float.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out this.SD.P1H2S);
@@ -93,6 +95,7 @@ namespace EVRALIX.EE {
             EVRALIX.EE_General.GenOpts.Def[1] = this.SD.aO2NO3.ToString();
             EVRALIX.EE_General.GenOpts.Def[2] = this.SD.aO2NH4.ToString();
             EVRALIX.frmOptionView frmOptionView = new EVRALIX.frmOptionView(null);
+            frmOptionView.ValidateData += this.DecayConstants_ValidateData;
             EVRALIX.Utilities.SetControlCenter(this, frmOptionView);
             if ((frmOptionView.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)) {
                 float.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out this.SD.aO2C);
@@ -124,6 +127,7 @@ namespace EVRALIX.EE {
             EVRALIX.EE_General.GenOpts.Def[6] = this.SD.DOcSi.ToString();
             EVRALIX.EE_General.GenOpts.Def[7] = this.SD.DetFPSi.ToString();
             EVRALIX.frmOptionView frmOptionView = new EVRALIX.frmOptionView(null);
+            frmOptionView.ValidateData += this.DecayConstants_ValidateData;
             EVRALIX.Utilities.SetControlCenter(this, frmOptionView);
             if ((frmOptionView.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)) {
                 float.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out this.SD.KSi);
@@ -184,6 +188,7 @@ namespace EVRALIX.EE {
             EVRALIX.EE_General.GenOpts.Def[1] = this.SD.TDMBS.ToString();
             EVRALIX.EE_General.GenOpts.Def[2] = this.SD.TCMBS.ToString();
             EVRALIX.frmOptionView frmOptionView = new EVRALIX.frmOptionView(null);
+            frmOptionView.ValidateData += this.DecayConstants_ValidateData;
             EVRALIX.Utilities.SetControlCenter(this, frmOptionView);
             if ((frmOptionView.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)) {
                 float.TryParse(EVRALIX.EE_General.GenOpts.Def[0], out this.SD.O2BSc);
