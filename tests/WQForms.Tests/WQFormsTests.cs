@@ -292,6 +292,35 @@ namespace WQForms.Tests
         }
 
         [Fact]
+        public void SedimentDiagenesisWithNoZonesTypedIsTakenByOK()
+        {
+            Model model = SavedModel("sd-nozones");
+            model.IsWaterQualityOn = true;
+            int zones = -1;
+            OnSta(() =>
+            {
+                var wq = new WaterQualityModule(model);
+                wq.GetDataFrom(model.WQModule);
+                var sd = new SedimentDiagenesisModule(wq);
+                sd.GetDataFrom(wq.SD);
+                PhytoplanktonModule phyto = model.PhytoModule;
+                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // no zones typed in the zone count box, Enter, then OK
+                    var count = Field<TextBox>(form, "TextBox21");
+                    count.Text = "0";
+                    typeof(frmWQDiagenesisInput).GetMethod("txtNumZones_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { count, new KeyEventArgs(Keys.Return) });
+                    Click(form, "btnOK");
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                    zones = form.WQ.NSMZ;
+                }
+            });
+            Assert.Equal(0, zones);
+        }
+
+        [Fact]
         public void SedimentDiagenesisDecayConstantsKeepTheirValuesThroughTheirDialog()
         {
             Model model = SavedModel("sd-decay");

@@ -333,16 +333,17 @@ namespace EVRALIX.EE
         private void SaveZoneValues()
         {
             int p = (int)NumericUpDown1.Value - 1;
-            // Null or short arrays are skipped, so a zone past an array's end is not saved.
-            if (SD.Hsed != null && p < SD.Hsed.Length) float.TryParse(TextBox12.Text, out SD.Hsed[p]);
-            if (SD.W2 != null && p < SD.W2.Length) float.TryParse(TextBox13.Text, out SD.W2[p]);
-            if (SD.Dd != null && p < SD.Dd.Length) float.TryParse(TextBox14.Text, out SD.Dd[p]);
-            if (SD.Dp != null && p < SD.Dp.Length) float.TryParse(TextBox15.Text, out SD.Dp[p]);
-            if (SD.KNH4 != null && p < SD.KNH4.Length) float.TryParse(TextBox16.Text, out SD.KNH4[p]);
-            if (SD.KNO31 != null && p < SD.KNO31.Length) float.TryParse(TextBox17.Text, out SD.KNO31[p]);
-            if (SD.KNO32 != null && p < SD.KNO32.Length) float.TryParse(TextBox18.Text, out SD.KNO32[p]);
-            if (SD.DP1PO4 != null && p < SD.DP1PO4.Length) float.TryParse(TextBox19.Text, out SD.DP1PO4[p]);
-            if (SD.SODmult != null && p < SD.SODmult.Length) float.TryParse(TextBox20.Text, out SD.SODmult[p]);
+            // Null or short arrays are skipped, so a zone past an array's end is not saved, and
+            // so is every array when there is no zone (p is -1).
+            if (SD.Hsed != null && p >= 0 && p < SD.Hsed.Length) float.TryParse(TextBox12.Text, out SD.Hsed[p]);
+            if (SD.W2 != null && p >= 0 && p < SD.W2.Length) float.TryParse(TextBox13.Text, out SD.W2[p]);
+            if (SD.Dd != null && p >= 0 && p < SD.Dd.Length) float.TryParse(TextBox14.Text, out SD.Dd[p]);
+            if (SD.Dp != null && p >= 0 && p < SD.Dp.Length) float.TryParse(TextBox15.Text, out SD.Dp[p]);
+            if (SD.KNH4 != null && p >= 0 && p < SD.KNH4.Length) float.TryParse(TextBox16.Text, out SD.KNH4[p]);
+            if (SD.KNO31 != null && p >= 0 && p < SD.KNO31.Length) float.TryParse(TextBox17.Text, out SD.KNO31[p]);
+            if (SD.KNO32 != null && p >= 0 && p < SD.KNO32.Length) float.TryParse(TextBox18.Text, out SD.KNO32[p]);
+            if (SD.DP1PO4 != null && p >= 0 && p < SD.DP1PO4.Length) float.TryParse(TextBox19.Text, out SD.DP1PO4[p]);
+            if (SD.SODmult != null && p >= 0 && p < SD.SODmult.Length) float.TryParse(TextBox20.Text, out SD.SODmult[p]);
             int iNSMZ = 0;
             // The zone count changes only if its box holds a valid integer; otherwise NSMZ and the
             // arrays keep their current size.

@@ -377,6 +377,12 @@ namespace EVRALIX.EE
         private void SaveCurrentZone()
         {
             int index = ((int)(NumericUpDown1.Value)) - 1;
+            // With no zones the spinner shows 0 and there is no zone to save.
+            if (index < 0)
+            {
+                return;
+            }
+
             float.TryParse(TextBox12.Text, out SD.Hsed[index]);
             float.TryParse(TextBox13.Text, out SD.W2[index]);
             float.TryParse(TextBox14.Text, out SD.Dd[index]);
@@ -391,6 +397,12 @@ namespace EVRALIX.EE
         private void LoadCurrentZone()
         {
             int index = ((int)(NumericUpDown1.Value)) - 1;
+            // With no zones the spinner shows 0 and there is no zone to show.
+            if (index < 0)
+            {
+                return;
+            }
+
             if (SD.Hsed != null && index < SD.Hsed.Length)
             {
                 TextBox12.Text = SD.Hsed[index].ToString();
