@@ -392,5 +392,46 @@ namespace WQForms.Tests
             });
             Assert.Equal(2, model.ZoopModule.Classes.Single().grazing.utilization_of_algae.Count);
         }
+
+        [Fact]
+        public void CuttingTheShownSedimentFluxZoneShowsAndKeepsTheZoneLeft()
+        {
+            Model model = WaterQualityModel("sodzones");
+            float before = -1, after = -1;
+            OnSta(() =>
+            {
+                var wq = new WaterQualityModule(model);
+                wq.GetDataFrom(model.WQModule);
+                var sd = new SedimentDiagenesisModule(wq);
+                sd.GetDataFrom(wq.SD);
+                PhytoplanktonModule phyto = model.PhytoModule;
+                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                    WithDialogs(form, open => null, () =>
+                    {
+                        // two flux zones, the second shown with an SOD of 7, then one zone (its
+                        // question answered Yes) and OK
+                        Application.DoEvents();
+                        before = form.SD.WQC47[5, 0, 0];
+                        var count = Field<TextBox>(form, "txtnBenSet");
+                        var enter = typeof(frmWQDiagenesisInput).GetMethod("cbSODEditChl_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        count.Text = "2";
+                        enter.Invoke(form, new object[] { count, new KeyEventArgs(Keys.Return) });
+                        var zone = Field<NumericUpDown>(form, "nBenSet");
+                        zone.Focus();
+                        Application.DoEvents();
+                        zone.Value = 2;
+                        Field<TextBox>(form, "txtSOD").Text = "7";
+                        count.Text = "1";
+                        count.Focus();
+                        Application.DoEvents();
+                        enter.Invoke(form, new object[] { count, new KeyEventArgs(Keys.Return) });
+                        Click(form, "btnOK");
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                        after = form.SD.WQC47[5, 0, 0];
+                    });
+            });
+            Assert.NotEqual(7f, before);
+            Assert.Equal(before, after);
+        }
     }
 }

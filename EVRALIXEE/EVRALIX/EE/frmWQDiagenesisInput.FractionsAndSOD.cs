@@ -337,6 +337,10 @@ namespace  EVRALIX.EE
                 {
                     if (MessageBox.Show(Constants.WQChlPointChange, EE_Config.ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
+                        // The shown zone is saved and, when it is cut, the last zone kept is
+                        // shown, before the arrays shrink; so the boxes and Tag match the spinner.
+                        nBenSet.Value = Math.Min(nBenSet.Value, Math.Max(nsmz, 1));
+                        SetSOD();
                         WQ.NSMZ = nsmz;
                         // WQC47 is sized [7, nBenTimes + 1, NSMZ + 1]: seven value rows and one
                         // spare slot in each of the other two dimensions, so 5 zones give a third
@@ -391,6 +395,9 @@ namespace  EVRALIX.EE
                 {
                     if (MessageBox.Show(Constants.WQSODPointChange, EE_Config.ApplicationName(), MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
+                        // As for the zones: the shown time is saved and a cut one left first.
+                        this.nBenTimes.Value = Math.Min(this.nBenTimes.Value, Math.Max(nBenTimes, 1));
+                        SetSOD();
                         SD.nBenTimes = nBenTimes;
                         // BenTimes and WQC47 are both sized nBenTimes + 1 so index nBenTimes stays
                         // valid; the time spinner's Maximum is set to nBenTimes to match.
