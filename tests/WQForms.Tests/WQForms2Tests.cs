@@ -433,5 +433,30 @@ namespace WQForms.Tests
             Assert.NotEqual(7f, before);
             Assert.Equal(before, after);
         }
+
+        [Fact]
+        public void NoSedimentFluxZonesTypedAreTakenByOK()
+        {
+            Model model = WaterQualityModel("sodnozones");
+            OnSta(() =>
+            {
+                var wq = new WaterQualityModule(model);
+                wq.GetDataFrom(model.WQModule);
+                var sd = new SedimentDiagenesisModule(wq);
+                sd.GetDataFrom(wq.SD);
+                PhytoplanktonModule phyto = model.PhytoModule;
+                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                    WithDialogs(form, open => null, () =>
+                    {
+                        // no flux zones typed in their count box, Enter, then OK
+                        Application.DoEvents();
+                        var count = Field<TextBox>(form, "txtnBenSet");
+                        count.Text = "0";
+                        typeof(frmWQDiagenesisInput).GetMethod("cbSODEditChl_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { count, new KeyEventArgs(Keys.Return) });
+                        Click(form, "btnOK");
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                    });
+            });
+        }
     }
 }

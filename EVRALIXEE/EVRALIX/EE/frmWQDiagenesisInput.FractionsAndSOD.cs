@@ -238,11 +238,12 @@ namespace  EVRALIX.EE
         private void SetSOD()
         {
             // Tag holds the 1-based value last shown; subtracting 1 gives the array index. Tag 3
-            // means index 2.
+            // means index 2. With no zones the zone spinner shows 0, and the values go to the
+            // spare zone slot 0.
             int oldTime = EVRALIX.Utilities.ParseInt(nBenTimes.Tag.ToString(), 0, "") - 1;
-            int oldZone = EVRALIX.Utilities.ParseInt(nBenSet.Tag.ToString(), 0, "") - 1;
+            int oldZone = Math.Max(EVRALIX.Utilities.ParseInt(nBenSet.Tag.ToString(), 0, "") - 1, 0);
             int newTime = (int)nBenTimes.Value - 1;
-            int newZone = (int)nBenSet.Value - 1;
+            int newZone = Math.Max((int)nBenSet.Value - 1, 0);
 
             try
             {
@@ -362,8 +363,8 @@ namespace  EVRALIX.EE
                 // unchanged.
                 SD.ResizeNSMZArrays(WQ.NSMZ);
 
-                // With no zones the zone spinner is pinned to 0; SetSOD then computes index -1,
-                // which throws and is swallowed by its catch.
+                // With no zones the zone spinner is pinned to 0; SetSOD and OK then use the spare
+                // zone slot 0.
                 if (WQ.NSMZ > 0)
                 {
                     nBenSet.Minimum = 1;

@@ -475,9 +475,10 @@ namespace EVRALIX.EE
 				this.WQ.IWQBEN = 2;
 			}
 			// These indices use the same spinner-to-index mapping as FillValues, so a value goes
-			// back to the slot it was shown from.
+			// back to the slot it was shown from; with no zones (spinner 0) that is the spare
+			// zone slot 0.
 			int num = (int)this.nBenTimes.Value - 1;
-			int num2 = (int)this.nBenSet.Value - 1;
+			int num2 = Math.Max((int)this.nBenSet.Value - 1, 0);
 			float.TryParse(this.txtSBENP.Text, out this.SD.WQC47[0, num, num2]);
 			float.TryParse(this.txtSBENNH4.Text, out this.SD.WQC47[1, num, num2]);
 			float.TryParse(this.txtSBENNO3.Text, out this.SD.WQC47[2, num, num2]);
