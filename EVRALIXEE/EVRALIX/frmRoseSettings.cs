@@ -300,9 +300,9 @@ namespace EVRALIX
         private void dgvBreaks_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             //
-            // Color Cell
+            // Color Cell (not its header)
             //
-            if (e.ColumnIndex == 2)
+            if (e.ColumnIndex == 2 && e.RowIndex >= 0)
             {
                 var tb = (DataGridViewTextBoxCell)((DataGridView)sender).Rows[e.RowIndex].Cells[e.ColumnIndex];
                 var color = (Color)tb.Value;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -30,6 +31,17 @@ namespace Plots.Tests
                 Application.DoEvents();
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
             }
+        }
+
+        // Answers each modal dialog a job opens, keeping what the answer threw (a delegate posted
+        // with BeginInvoke may fail silently) and closing the dialog then.
+        static DialogAnswer Answer(List<Exception> failures, Action<Form> answer)
+        {
+            return new DialogAnswer(f =>
+            {
+                try { answer(f); }
+                catch (Exception e) { failures.Add(e); f.Close(); }
+            });
         }
 
         internal static BeltaVia Chart()
@@ -91,6 +103,28 @@ namespace Plots.Tests
             Assert.True(chart.ShowGrid);
             Assert.False(chart.Legend.Visible);
             Assert.Same(chart.LeftAxis, options.EditedAxis);
+        }
+
+        [Fact]
+        public void AClickOnTheRoseSettingsColourHeaderLeavesTheDialogOpen()
+        {
+            var failures = new List<Exception>();
+            using (var rose = new frmRose())
+            {
+                float[] angles = { 10, 100, 190, 280 };
+                rose.BindData("Wind", new double[] { 0, 1, 2, 3 }, new DateTime(2020, 1, 1), new float[] { 6, 6, 6, 6 }, angles, 1, RoseType.Wind);
+                rose.Show();
+                // Settings: a click on the header of the Color column, raised as Windows raises it
+                // (row -1; Mono's grid raises none there), then OK.
+                using (Answer(failures, f =>
+                {
+                    f.GetType().GetMethod("dgvBreaks_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(f, new object[] { Field<DataGridView>(f, "dgvBreaks"), new DataGridViewCellEventArgs(2, -1) });
+                    Field<Button>(f, "btnOk").PerformClick();
+                }))
+                    Field<ToolStripButton>(rose, "btnSettings").PerformClick();
+            }
+            Assert.Empty(failures);
         }
 
         [Fact]
