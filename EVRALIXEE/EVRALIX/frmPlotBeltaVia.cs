@@ -1671,11 +1671,10 @@ namespace EVRALIX
         {
             if (beltaVia1.Comments != null)
             {
-                for (int i = 0; i < beltaVia1.Comments.Count; i++)
+                for (int i = 0; i < picComments.Count; i++)
                 {
-                    // The loop runs over the chart's comments, but the index also has to be valid
-                    // for picComments. The two counts differ after the dialog adds or deletes
-                    // notes.
+                    // The loop runs over the boxes, whose count differs from the chart's comments
+                    // after the dialog adds or deletes notes.
                     if (picComments != null && picComments.Count > 0 &&
                         i < picComments.Count && toolStripContainer1.ContentPanel.Controls.Contains(picComments[i]))
                     {
@@ -1755,8 +1754,10 @@ namespace EVRALIX
         protected void picComment_Paint(object sender, PaintEventArgs e)
         {
             PictureBox PicComment = (PictureBox)sender;
-            // The Tag is the comment index set by InitPicComments. It must stay in step with the
-            // chart's Comments list.
+            // The Tag is the comment index set by InitPicComments. A box painted after the
+            // comments dialog deleted its note, before the boxes are rebuilt, is skipped.
+            if ((int)PicComment.Tag >= beltaVia1.Comments.Count)
+                return;
             EVRALIXComment = beltaVia1.Comments[(int)PicComment.Tag];
             Graphics g = e.Graphics;
             SizeF sz = g.MeasureString(EVRALIXComment.Text, EVRALIXComment.Font);

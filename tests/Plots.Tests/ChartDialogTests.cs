@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -125,6 +126,36 @@ namespace Plots.Tests
                     Field<ToolStripButton>(rose, "btnSettings").PerformClick();
             }
             Assert.Empty(failures);
+        }
+
+        [Fact]
+        public void ANoteDeletedInTheCommentsDialogLeavesNoBoxOnTheChart()
+        {
+            var failures = new List<Exception>();
+            using (var plot = new frmPlotBeltaVia { StartPosition = FormStartPosition.Manual, Location = new Point(-4000, -4000) })
+            {
+                plot.Show();
+                Application.DoEvents();
+                // The chart's two notes shown.
+                foreach (Comments note in plot.Chart.Comments) note.Visible = true;
+                // Comments: OK puts a box for each note on the chart; then the second note deleted,
+                // and OK (the dialog's btnCancel reads OK).
+                using (Answer(failures, f => Field<Button>(f, "btnCancel").PerformClick()))
+                    plot.btnComments_Click(null, EventArgs.Empty);
+                using (Answer(failures, f =>
+                {
+                    // Dn deletes the selected note from the chart's list that the dialog edits (under
+                    // Mono the dialog's list box stays empty, so the note is taken out directly).
+                    plot.Chart.Comments.RemoveAt(1);
+                    Field<Button>(f, "btnCancel").PerformClick();
+                }))
+                    plot.btnComments_Click(null, EventArgs.Empty);
+                // Mono paints the boxes as the dialog closes: a box that failed to paint closes the window.
+                Assert.Empty(failures);
+                Assert.False(plot.IsDisposed);
+                Control panel = Field<ToolStripContainer>(plot, "toolStripContainer1").ContentPanel;
+                Assert.Single(panel.Controls.Cast<Control>(), c => c.Name.StartsWith("picComment"));
+            }
         }
 
         [Fact]
