@@ -202,11 +202,18 @@ namespace EVRALIX
 
             InputBoxResult IBR = InputBox.Show("Unit [S]econd / [M]inute / [H]our / [D]ay / [Y]ear:", "Integral", "");
             bool brec = false;
-            if (IBR.ReturnCode == DialogResult.OK)
+            // The X values are days: a unit letter gives the factor from days to that unit.
+            int unit = IBR.Text.Trim().Length == 1 ? "SMHDY".IndexOf(IBR.Text.Trim().ToUpper()) : -1;
+            if (IBR.ReturnCode == DialogResult.OK && unit >= 0)
             {
-                // Any run of characters other than digits and dots acts as a separator, so input
-                // with text on both sides of a number splits into more than one piece and is
-                // rejected.
+                m = new[] { 86400.0, 1440.0, 24.0, 1.0, 1 / 365.25 }[unit];
+                brec = true;
+            }
+            else if (IBR.ReturnCode == DialogResult.OK)
+            {
+                // Otherwise a number is taken as the factor. Any run of characters other than
+                // digits and dots acts as a separator, so input with text on both sides of a
+                // number splits into more than one piece and is rejected.
                 s = System.Text.RegularExpressions.Regex.Split(IBR.Text, @"[^0-9\.]+");
                 if (s.Length != 1)
                     return;
@@ -280,7 +287,7 @@ namespace EVRALIX
             DateTime dt = EFDC_Chart.DateBase;
             string fstart = dt.AddDays(x_min).ToString("yyyy-MM-dd");
             string fend = dt.AddDays(x_max).ToString("yyyy-MM-dd");
-            str += string.Format("Unit Sec. Sum From {0} to {1}", fstart, fend);
+            str += string.Format("Unit {0} Sum From {1} to {2}", new[] { "Sec.", "Min.", "Hour", "Day", "Year" }[Math.Max(unit, 0)], fstart, fend);
 
             string d1_format;
             i = 0;

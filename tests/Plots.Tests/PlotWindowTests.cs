@@ -259,6 +259,30 @@ namespace Plots.Tests
         }
 
         [Fact]
+        public void TheIntegralTakesTheUnitLetterAsked()
+        {
+            // A level of 2 over days 0 to 9, integrated (Ctrl+I) in hours: 2 x 9 x 24 = 432.
+            using (frmPlotEEChart plot = Window(("Level", Range(0, 10), Enumerable.Repeat(2.0, 10).ToArray())))
+            {
+                Days(plot, 0, 10);
+                bool shown = false;
+                using (Answer(f =>
+                {
+                    if (f.Controls["text"] == null) { shown = true; f.Close(); return; }
+                    f.Controls["text"].Text = "H";
+                    Press(f.Controls["OKButton"]);
+                }))
+                    plot.Integrate_LinD();
+                Assert.Empty(failures);
+                Assert.True(shown);
+                IDataObject copied = Clipboard.GetDataObject();
+                string text = (string)copied.GetData(copied.GetFormats()[0]);
+                Assert.Contains("Unit Hour Sum", text);
+                Assert.Contains("Level,432", text);
+            }
+        }
+
+        [Fact]
         public void AveragesReportEachSeriesCountAndAverage()
         {
             // Levels 0 to 9 and 10 to 19 over 10 days: 10 points averaging 4.5 and 14.5.
