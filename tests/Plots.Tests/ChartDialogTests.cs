@@ -36,7 +36,7 @@ namespace Plots.Tests
 
         // Answers each modal dialog a job opens, keeping what the answer threw (a delegate posted
         // with BeginInvoke may fail silently) and closing the dialog then.
-        static DialogAnswer Answer(List<Exception> failures, Action<Form> answer)
+        internal static DialogAnswer Answer(List<Exception> failures, Action<Form> answer)
         {
             return new DialogAnswer(f =>
             {

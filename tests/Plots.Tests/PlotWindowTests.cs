@@ -40,11 +40,7 @@ namespace Plots.Tests
         // Answers each modal box the job opens, keeping what the answer threw.
         DialogAnswer Answer(Action<Form> answer)
         {
-            return new DialogAnswer(f =>
-            {
-                try { answer(f); }
-                catch (Exception e) { failures.Add(e); f.Close(); }
-            });
+            return ChartDialogTests.Answer(failures, answer);
         }
 
         // Box-whiskers with both series ticked in the series list and the parts typed.

@@ -400,12 +400,7 @@ namespace WQForms.Tests
             float before = -1, after = -1;
             OnSta(() =>
             {
-                var wq = new WaterQualityModule(model);
-                wq.GetDataFrom(model.WQModule);
-                var sd = new SedimentDiagenesisModule(wq);
-                sd.GetDataFrom(wq.SD);
-                PhytoplanktonModule phyto = model.PhytoModule;
-                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var form = DiagenesisForm(model))
                     WithDialogs(form, open => null, () =>
                     {
                         // two flux zones, the second shown with an SOD of 7, then one zone (its
@@ -440,12 +435,7 @@ namespace WQForms.Tests
             Model model = WaterQualityModel("sodnozones");
             OnSta(() =>
             {
-                var wq = new WaterQualityModule(model);
-                wq.GetDataFrom(model.WQModule);
-                var sd = new SedimentDiagenesisModule(wq);
-                sd.GetDataFrom(wq.SD);
-                PhytoplanktonModule phyto = model.PhytoModule;
-                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var form = DiagenesisForm(model))
                     WithDialogs(form, open => null, () =>
                     {
                         // no flux zones typed in their count box, Enter, then OK

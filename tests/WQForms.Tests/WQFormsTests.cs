@@ -55,6 +55,17 @@ namespace WQForms.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Control>(form, button), new object[] { EventArgs.Empty });
         }
 
+        /// <summary>The sediment diagenesis dialog as the water quality dialog opens it: on copies of the WQ and diagenesis modules.</summary>
+        internal static frmWQDiagenesisInput DiagenesisForm(Model model)
+        {
+            var wq = new WaterQualityModule(model);
+            wq.GetDataFrom(model.WQModule);
+            var sd = new SedimentDiagenesisModule(wq);
+            sd.GetDataFrom(wq.SD);
+            PhytoplanktonModule phyto = model.PhytoModule;
+            return new frmWQDiagenesisInput(model, sd, wq, ref phyto);
+        }
+
         /// <summary>A model of 3 x 3 water cells, two layers, temperature on, written by the program and opened again.</summary>
         internal Model SavedModel(string name)
         {
@@ -262,13 +273,7 @@ namespace WQForms.Tests
             model.IsWaterQualityOn = true;
             OnSta(() =>
             {
-                // as the water quality dialog opens it: on copies of the WQ and diagenesis modules
-                var wq = new WaterQualityModule(model);
-                wq.GetDataFrom(model.WQModule);
-                var sd = new SedimentDiagenesisModule(wq);
-                sd.GetDataFrom(wq.SD);
-                PhytoplanktonModule phyto = model.PhytoModule;
-                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var form = DiagenesisForm(model))
                 {
                     form.Show();
                     Application.DoEvents();
@@ -299,12 +304,7 @@ namespace WQForms.Tests
             int zones = -1;
             OnSta(() =>
             {
-                var wq = new WaterQualityModule(model);
-                wq.GetDataFrom(model.WQModule);
-                var sd = new SedimentDiagenesisModule(wq);
-                sd.GetDataFrom(wq.SD);
-                PhytoplanktonModule phyto = model.PhytoModule;
-                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var form = DiagenesisForm(model))
                 {
                     form.Show();
                     Application.DoEvents();
@@ -328,12 +328,7 @@ namespace WQForms.Tests
             float kpon1 = 0, thkn1 = 0;
             OnSta(() =>
             {
-                var wq = new WaterQualityModule(model);
-                wq.GetDataFrom(model.WQModule);
-                var sd = new SedimentDiagenesisModule(wq);
-                sd.GetDataFrom(wq.SD);
-                PhytoplanktonModule phyto = model.PhytoModule;
-                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var form = DiagenesisForm(model))
                 using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
                 {
                     form.Show();
@@ -367,12 +362,7 @@ namespace WQForms.Tests
             float before = 0, after = 0;
             OnSta(() =>
             {
-                var wq = new WaterQualityModule(model);
-                wq.GetDataFrom(model.WQModule);
-                var sd = new SedimentDiagenesisModule(wq);
-                sd.GetDataFrom(wq.SD);
-                PhytoplanktonModule phyto = model.PhytoModule;
-                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var form = DiagenesisForm(model))
                 using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
                 {
                     form.Show();
@@ -410,12 +400,7 @@ namespace WQForms.Tests
             float[][][] planes = null;
             OnSta(() =>
             {
-                var wq = new WaterQualityModule(model);
-                wq.GetDataFrom(model.WQModule);
-                var sd = new SedimentDiagenesisModule(wq);
-                sd.GetDataFrom(wq.SD);
-                PhytoplanktonModule phyto = model.PhytoModule;
-                using (var form = new frmWQDiagenesisInput(model, sd, wq, ref phyto))
+                using (var form = DiagenesisForm(model))
                 using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
                 {
                     form.Show();
